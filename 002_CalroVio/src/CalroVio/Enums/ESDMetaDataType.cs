@@ -1,0 +1,23 @@
+using System.ComponentModel;
+
+namespace CalroVio.Enums
+{
+    /// <summary>
+    /// Both enums start at 1, so 0 is not a valid value.
+    /// </summary>
+    public enum ESDMetaDataType
+    {
+        [Description("Request")]
+        Request = 1,
+        [Description("Response")]
+        Response = 2
+    }
+
+    public enum ESDMetaDataCategory
+    {
+        [Description("Status")]
+        Status = 1,
+        [Description("Signing")]
+        Signing = 2
+    }
+}

@@ -1,0 +1,866 @@
+using System.ComponentModel;
+
+namespace CalroVio.Enums
+{
+    /// <summary>
+    /// This defines the TypeIds
+    /// </summary>
+    /// <remarks>Developers can append their details as per the requirement for Domain specific forms.</remarks>
+    public enum MstTypeId
+    {
+        // Accounts
+        [Description("Control Accounts")]
+        ControlAccounts = 1000,
+        [Description("Accounts")]
+        Accounts = 1002,
+        [Description("Sundry Debtors")]
+        CustomerAccounts = 1003,
+        [Description("Sundry Creditors")]
+        SupplierAccounts = 1004,
+        [Description("Cash Accounts")]
+        CashAccounts = 1005,
+        [Description("Bank Accounts")]
+        BankAccounts = 1006,
+        [Description("Sales Accounts")]
+        SalesAccounts = 1007,
+        [Description("Purchase Accounts")]
+        PurchaseAccounts = 1008,
+        [Description("Suspense Accounts")]
+        SuspenseAccounts = 1009,
+        [Description("Liabilities")]
+        Liabilities = 1010,
+        [Description("Assets")]
+        Assets = 1011,
+        [Description("Incomes")]
+        Incomes = 1012,
+        [Description("Other Incomes")]
+        OtherIncomes = 1013,
+        [Description("Expenses")]
+        Expenses = 1014,
+        [Description("Other Expenses")]
+        OtherExpenses = 1015,
+        [Description("Opening Stock Assets")]
+        OpeningStockAssets = 1021,
+        [Description("Closing Stock Assets")]
+        ClosingStockAssets = 1024,
+        [Description("Stock Accounts")]
+        StockAccounts = 1025,
+        [Description("Opening Stock Trading")]
+        OpeningStockTrading = 1027,
+        [Description("Closing Stock Trading")]
+        ClosingStockTrading = 1030,
+        [Description("Profit and Loss Appropriation")]
+        ProfitandLossAppropriation = 1035,
+        [Description("Bank OD Accounts")]
+        BankODAccounts = 1040,
+
+        // Common
+        [Description("Branches")]
+        Branches = 1101,
+        [Description("Locations")]
+        Locations = 1102,
+        [Description("Price Lists")]
+        PriceLists = 1104,
+        [Description("Voucher Types")]
+        VoucherTypes = 1105,
+        [Description("Executives")]
+        Executives = 1106,
+        [Description("Tax Classes")]
+        TaxClasses = 1107,
+        [Description("Tax Rates")]
+        TaxRates = 1108,
+        [Description("Departments")]
+        Departments = 1109,
+        [Description("Divisions")]
+        Divisions = 1110,
+        [Description("Projects")]
+        Projects = 1111,
+        [Description("Profit Centres")]
+        ProfitCentres = 1112,
+        [Description("Cost Centres")]
+        CostCentres = 1113,
+        [Description("Warehouses")]
+        Warehouses = 1114,
+        [Description("Reasons")]
+        Reasons = 1116,
+        [Description("SalesMan")]
+        SalesMan = 1117,
+        [Description("Agents")]
+        Agents = 1181,
+        [Description("Transporters")]
+        Transporters = 1182,
+        [Description("Disc Structure")]
+        DiscStructure = 1196,
+        [Description("Coupons")]
+        Coupons = 1197,
+        [Description("PayModes")]
+        PayModes = 1198,
+        [Description("Gift Vouchers")]
+        GiftVouchers = 1199,
+
+        // Inventory
+        [Description("Products")]
+        Products = 1119,
+        [Description("Units")]
+        Units = 1120,
+        [Description("Product Brands")]
+        ProductBrands = 1121,
+        [Description("Product Categories")]
+        ProductCategories = 1123,
+        [Description("Product Sub Categories")]
+        ProductSubCategories = 1124,
+        [Description("Product Types")]
+        ProductTypes = 1125,
+        [Description("Product Sub Types")]
+        ProductSubTypes = 1126,
+        [Description("Product Styles")]
+        ProductStyles = 1127,
+        [Description("Product Variants")]
+        ProductVariants = 1130,
+        [Description("Product Colors")]
+        ProductColors = 1133,
+        [Description("Product Sizes")]
+        ProductSizes = 1136,
+        [Description("Product Size Sets")]
+        ProductSizeSets = 1137,
+        [Description("Product HSN")]
+        ProductHSN = 1138,
+        [Description("ConversionProcess")]
+        ConversionProcess = 1139,
+        [Description("Racks")]
+        Racks = 1141,
+
+        /// <summary>
+        /// This value is separate from EANorPLUGenerationMst (1566), even though the names are
+        /// alike.
+        /// </summary>
+        [Description("Acc EAN or PLU Generation Mst")]
+        AccEANorPLUGenerationMst = 1143,
+
+        // HR
+        [Description("Designations")]
+        Designations = 1155,
+
+        // Restaurant & Mobile Shop
+        [Description("Services")]
+        Services = 1156,
+
+        // Restaurant
+        [Description("Floors")]
+        Floors = 1157,
+        [Description("Blocks")]
+        Blocks = 1158,
+
+        // Barcode
+        [Description("Barcode Price Types")]
+        BarcodePriceTypes = 1159,
+
+        // TMS
+        [Description("SubLedger")]
+        SubLedger = 1160,
+        [Description("Hamali")]
+        Hamali = 1161,
+        [Description("Followup Mode")]
+        FollowupMode = 1162,
+        [Description("Followup Result")]
+        FollowupResult = 1163,
+        [Description("Followup Type")]
+        FollowupType = 1164,
+
+        // FMCG
+        [Description("FMCG Schemes")]
+        FMCGSchemes = 1165,
+        [Description("Customer Category")]
+        CustomerCategory = 1166,
+
+        /// <summary>
+        /// The caption "Shifts" is also used by Payroll_Shifts (1713). Only the value separates the
+        /// two in a caption list.
+        /// </summary>
+        [Description("Shifts")]
+        GeneralShifts = 1175,
+
+        // Tax
+        [Description("TDS Natures")]
+        TDSNatures = 1151,
+
+        // Document Structure Fields
+        [Description("Document Structure")]
+        DocumentStructures = 1171,
+
+        /// <summary>
+        /// This value is also used by Currencies further down. Changing one of them splits two
+        /// names that now stand for the same stored code.
+        /// </summary>
+        [Description("Company Currency")]
+        CompanyCurrency = 1187,
+        [Description("Exchange Rate Types")]
+        ExchangeRateTypes = 1188,
+
+        [Description("Tax Types")]
+        TaxTypes = 1191,
+
+        [Description("Genders")]
+        Genders = 1192,
+
+        [Description("Months")]
+        Months = 1193,
+
+        // Security
+        [Description("Users")]
+        Users = 9901,
+        [Description("User Roles")]
+        UserRoles = 9902,
+
+        [Description("Items Mst")]
+        ItemsMst = 1565,
+
+        [Description("EAN or PLU Generation Mst")]
+        EANorPLUGenerationMst = 1566,
+
+        [Description("Import Items Master")]
+        ImportItemsMaster = 1567,
+        [Description("Import EAN or PLU Generation Mst")]
+        ImportEANorPLUGenerationMst = 1568,
+
+        [Description("Schemes And Incentives")]
+        SchemesAndIncentives = 1571,
+
+        // Education Management System
+        [Description("State")]
+        EduMgmtState = 1610,
+        [Description("City")]
+        EduMgmtCity = 1611,
+        [Description("Area")]
+        EduMgmtArea = 1613,
+        [Description("InstituteType")]
+        EduMgmtInstituteType = 1616,
+        [Description("InstituteMedium")]
+        EduMgmtInstituteMedium = 1618,
+        [Description("Academic Periods")]
+        EduMgmtAcademicPeriods = 1622,
+        [Description("Academic Terms")]
+        EduMgmtAcademicTerms = 1623,
+        [Description("Academic Years")]
+        EduMgmtAcademicYears = 1624,
+        [Description("Fee Components")]
+        EduMgmtFeeComponents = 1626,
+        [Description("Fee structures")]
+        EduMgmtFeeStructures = 1628,
+        [Description("Subject Types")]
+        EduMgmtSubjectsType = 1630,
+        [Description("Subjects")]
+        EduMgmtSubjects = 1631,
+        [Description("Exam Types")]
+        EduMgmtExamTypes = 1633,
+        /// <summary>
+        /// EduMgmtExams has the same caption, "Exam Types", as EduMgmtExamTypes, but a different
+        /// value (1634 against 1633). A list built from the captions shows two identical entries,
+        /// so only the value tells them apart.
+        /// </summary>
+        [Description("Exam Types")]
+        EduMgmtExams = 1634,
+        [Description("Class Periods")]
+        EduMgmtClassPeriods = 1640,
+        [Description("Holiday Lists")]
+        EduMgmtHolidayLists = 1644,
+        [Description("Teachers")]
+        EduMgmtTeachers = 1646,
+        [Description("Staff")]
+        EduMgmtStaff = 1647,
+        [Description("Castes")]
+        EduMgmtCastes = 1650,
+        [Description("Students")]
+        EduMgmtStudents = 1653,
+        [Description("Sections")]
+        EduMgmtSections = 1636,
+        [Description("Classes")]
+        EduMgmtClasses = 1638,
+        [Description("Document Types")]
+        EduMgmtDocumentTypes = 1648,
+        [Description("Route")]
+        EduMgmtRoute = 1658,
+        [Description("Marks Grade")]
+        EduMgmtMarksGrade = 1659,
+        [Description("Late Fee Structures")]
+        EduMgmtLateFeeStructures = 1660,
+        [Description("Marks Grade Structures")]
+        EduMgmtMarksGradeStructures = 1661,
+        [Description("Admission Types")]
+        EduMgmtAdmissionTypes = 1649,
+        [Description("Room Numbers")]
+        EduMgmtRoomNumbers = 1642,
+        /// <summary>
+        /// Students (1643) has the same caption as EduMgmtStudents (1653). They are two separate
+        /// codes.
+        /// </summary>
+        [Description("Students")]
+        Students = 1643,
+        /// <summary>
+        /// Caste (1669) and EduMgmtCastes (1650) are separate codes with almost the same caption.
+        /// </summary>
+        [Description("Caste")]
+        Caste = 1669,
+        [Description("Scheme Definitions")]
+        SchemeDefinitions = 1673,
+        [Description("Stages")]
+        Stages = 1692,
+        [Description("Product Class")]
+        ProductClass = 1693,
+
+        // Students
+        [Description("Occupancy Types")]
+        OccupancyTypes = 1762,
+
+        // Library Management System
+        [Description("Languages")]
+        Languages = 1662,
+        [Description("Publishers")]
+        Publishers = 1663,
+        [Description("Periodicities")]
+        Periodicities = 1664,
+        [Description("Cards")]
+        Cards = 1666,
+        /// <summary>
+        /// Currencies shares the value 1187 with CompanyCurrency. Both names convert to the same
+        /// integer, so a switch cannot have a case for each. ToString or Enum.GetName on 1187
+        /// returns only one of the two names, and the caption found through that name may be
+        /// "Company Currency" or "Currencies".
+        /// </summary>
+        [Description("Currencies")]
+        Currencies = 1187,
+        [Description("Books")]
+        Books = 1670,
+
+        [Description("Loyality Card Issue")]
+        LoyalityCardIssue = 1677,
+
+        [Description("Barcode Policy")]
+        BarcodePolicy = 1685,
+
+        [Description("Grade Mst")]
+        GradeMst = 1690,
+
+        // Payroll
+        [Description("Pay Location Types")]
+        Payroll_PayLocationTypes = 1702,
+        [Description("Pay Locations")]
+        Payroll_PayLocations = 1703,
+        /// <summary>
+        /// This caption is the same as the one for the library Periodicities (1664). The values
+        /// differ.
+        /// </summary>
+        [Description("Periodicities")]
+        Payroll_Periodicities = 1705,
+        [Description("Pay Periods")]
+        Payroll_PayPeriods = 1706,
+        [Description("PayRoll Years")]
+        PayrollYears = 1707,
+        [Description("PayRoll HolidayLists")]
+        Payroll_HolidayList = 1709,
+        [Description("Attendance Types")]
+        Payroll_AttendanceTypes = 1712,
+        /// <summary>
+        /// This caption is the same as the one for GeneralShifts (1175).
+        /// </summary>
+        [Description("Shifts")]
+        Payroll_Shifts = 1713,
+        [Description("Leave Types")]
+        Payroll_LeaveTypes = 1716,
+        [Description("Leave Structure")]
+        Payroll_LeaveStructure = 1717,
+        [Description("Pay Component Types")]
+        Payroll_PayComponentTypes = 1721,
+        [Description("Pay Component")]
+        Payroll_PayComponent = 1722,
+        [Description("Pay Structures")]
+        Payroll_PayStructures = 1723,
+        /// <summary>
+        /// The caption "Departments" is also used by Departments (1109).
+        /// </summary>
+        [Description("Departments")]
+        Payroll_Departments = 1726,
+        /// <summary>
+        /// The caption "Designations" is also used by Designations (1155).
+        /// </summary>
+        [Description("Designations")]
+        Payroll_Designations = 1730,
+        [Description("Employment Types")]
+        Payroll_EmploymentTypes = 1732,
+        [Description("Employee Types")]
+        Payroll_EmployeeTypes = 1733,
+        [Description("Employees")]
+        Payroll_Employees = 1734,
+        [Description("Loan Types")]
+        Payroll_LoanTypes = 1740,
+        [Description("Advance Types")]
+        Payroll_AdvanceTypes = 1741,
+        [Description("Visa Types")]
+        Payroll_VisaTypes = 1742,
+        [Description("Gratuity Types")]
+        Payroll_GratuityTypes = 1743,
+        [Description("Hotel Sections")]
+        HotelSections = 1754,
+        [Description("Tables")]
+        Tables = 1755,
+        [Description("Waiters")]
+        Waiters = 1756,
+        [Description("Captains")]
+        Captains = 1757,
+        [Description("Hotel Room Types")]
+        HotelRoomTypes = 1764,
+        [Description("Hotel Rooms")]
+        HotelRooms = 1765,
+        [Description("Hotel Floors")]
+        HotelFloors = 1767,
+
+        [Description("Hotel Document Types")]
+        HotelDocumentTypes = 1769,
+        [Description("Room Planning")]
+        RoomPlanning = 1773,
+
+        /// <summary>
+        /// RoomTypes and Rooms are separate from HotelRoomTypes/HotelRooms and
+        /// HSPRoomTypes/HSPRooms, even though the captions are alike.
+        /// </summary>
+        [Description("RoomTypes")]
+        RoomTypes = 1817,
+        [Description("Rooms")]
+        Rooms = 1819,
+
+        [Description("EmployeeShifts")]
+        EmployeeShifts = 1812,
+
+        [Description("Patients")]
+        Patients = 1805,
+
+        [Description("Doctors")]
+        Doctors = 1810,
+        [Description("Reference Doctors")]
+        ReferenceDoctors = 1811,
+        [Description("Diseases")]
+        Diseases = 1815,
+        [Description("Medicines")]
+        Medicines = 1818,
+        [Description("Investigations")]
+        Investigations = 1820,
+        [Description("HSPCharges")]
+        HSPCharges = 1821,
+        [Description("HSPServices")]
+        HSPServices = 1822,
+        [Description("HSPOperations")]
+        HSPOperations = 1823,
+        [Description("Investigation Packages")]
+        InvestigationPackages = 1824,
+        [Description("Hospital Departments")]
+        HSPDepartments = 1825,
+        [Description("Hospital Insurances")]
+        HSPInsurances = 1827,
+        [Description("Specializations")]
+        Specializations = 1828,
+        [Description("Hospital Designations")]
+        HSPDesignations = 1830,
+        [Description("Hospital Document Types")]
+        HSPDocumentTypes = 1838,
+        [Description("Hospital Rooms")]
+        HSPRooms = 1840,
+        [Description("Hospital Room Types")]
+        HSPRoomTypes = 1841,
+        [Description("Hospital Beds")]
+        HSPBeds = 1843,
+        [Description("Hospital Wards")]
+        HSPWards = 1845,
+
+        // Manufacturing
+
+        [Description("Production Managers")]
+        ProductionManager = 1981,
+        [Description("JobWorks")]
+        JobWorks = 1985,
+
+        // EDO
+
+        [Description("Budget")]
+        Budget = 1902,
+        [Description("Tasks")]
+        Tasks = 1926,
+        [Description("Score")]
+        Score = 1928,
+        [Description("Incentives")]
+        Incentives = 1930,
+
+        // Automobles Management
+
+        [Description("Vehicle Models")]
+        Auto_VehicleModels = 1940,
+        [Description("Vehicle Types")]
+        Auto_VehicleTypes = 1941,
+        [Description("Vehicles")]
+        Auto_Vehicles = 1942,
+        [Description("Enquiry Levels")]
+        Auto_EnquiryLevels = 1943,
+        [Description("Appointment Types")]
+        Auto_AppointmentTypes = 1944,
+        [Description("Complaints")]
+        Auto_Complaints = 1952,
+        [Description("Claims")]
+        Auto_Claims = 1955,
+        [Description("Service Executives")]
+        Auto_ServiceExecutives = 1958,
+        [Description("Service Schedule")]
+        Auto_ServiceSchedule = 1951,
+        [Description("Years")]
+        Years = 1959,
+        [Description("Days")]
+        Days = 1960,
+
+        // CBS or Cabs
+        [Description("Cabs Vehicle Types")]
+        CabsVehicleTypes = 9982,
+        [Description("Cabs Locations")]
+        CabsLocations = 9983,
+        [Description("Packages")]
+        Packages = 9984,
+        [Description("Cabs")]
+        Cabs = 9985,
+
+        // infinity Retail fields
+
+        [Description("Branch Zones")]
+        BranchZones = 1145,
+        /// <summary>
+        /// These codes (1145 to 1151) fall inside the range of the Inventory and Tax blocks above.
+        /// The block headings do not reserve number ranges. New values must be checked against the
+        /// whole enum.
+        /// </summary>
+        [Description("Storage Bin Types")]
+        StorageBinTypes = 1146,
+        [Description("Storage Bins")]
+        StorageBins = 1147,
+        [Description("Financial Year")]
+        FinancialYear = 1148,
+        [Description("Product Fits")]
+        ProductFits = 1149,
+        [Description("Product Fashions")]
+        ProductFashions = 1150,
+        /// <summary>
+        /// ProductPatterns has the same value, 1151, as TDSNatures. A stored 1151 cannot tell the
+        /// two apart, and converting it back to a name returns only one of them.
+        /// </summary>
+        [Description("Product Patterns")]
+        ProductPatterns = 1151,
+
+        // Chit Fund Management System
+        [Description("Member Info")]
+        ChitFundMemberInfo = 1890,
+        [Description("Chit Names")]
+        ChitNames = 1891,
+        [Description("Mst Finance Type")]
+        MstFinanceType = 1892,
+
+        [Description("SMSURI")]
+        SMSURI = 9970,
+
+        [Description("Loyalti Card Type")]
+        LoyaltiCardType = 9972,
+
+        // ECMAcademicYears should be an unique ID
+        [Description("ECM Academic Years")]
+        ECMAcademicYears = 1000102,
+        /// <summary>
+        /// The ECM codes start at 1000102 and rise by 2, except that 1000122 is skipped before
+        /// ECMFeeComponents. Their size keeps them apart from the four-digit codes that other
+        /// modules use.
+        /// </summary>
+        [Description("ECM Courses")]
+        ECMCourses = 1000104,
+        [Description("ECM Students")]
+        ECMStudents = 1000106,
+        [Description("ECM Document Types")]
+        ECMDocumentTypes = 1000108,
+        [Description("ECM Admission Types")]
+        ECMAdmissionTypes = 1000110,
+        [Description("ECM Castes")]
+        ECMCastes = 1000112,
+        [Description("ECM Countries")]
+        ECMCountries = 1000114,
+        [Description("ECM Universities")]
+        ECMUniversities = 1000116,
+        [Description("ECM Medium Of Instructions")]
+        ECMMediumOfInstructions = 1000118,
+        [Description("ECM Joining Years")]
+        ECMJoiningYears = 1000120,
+        [Description("ECM Fee Components")]
+        ECMFeeComponents = 1000124,
+        [Description("ECM Fee Structures")]
+        ECMFeeStructures = 1000126,
+
+        [Description("Workers")]
+        Workers = 1883,
+
+        // Construction fields
+        [Description("Items")]
+        Items = 1885,
+        [Description("TMS JobWorks")]
+        TMSJobWorks = 1887,
+
+        [Description("BarcodeType")]
+        BarcodeType = 1962,
+
+        /// <summary>
+        /// RackType (1142) comes right after Racks (1141) in value, but it is declared far from it.
+        /// Check the whole enum for clashes before choosing a new value near it.
+        /// </summary>
+        [Description("RackType")]
+        RackType = 1142,
+
+        // Societies
+        [Description("Members Creation")]
+        SocietiesMembersCreation = 6001,
+        [Description("LoanTypes")]
+        SocietiesLoanTypes = 6003,
+        [Description("Loan Sub Types")]
+        SocietiesLoanSubTypes = 6005,
+        [Description("Interest Types")]
+        SocietiesInstallmentTypes = 6007,
+        [Description("Penal Types")]
+        SocietiesPenalTypes = 6010,
+
+        /// <summary>
+        /// This is a negative value, so it sits outside every positive range used here. Code that
+        /// checks for a valid code by testing greater than zero leaves it out.
+        /// </summary>
+        [Description("Dummy Member Creations")]
+        Soc_DummyMemberCreations = -100,
+
+        [Description("Ornaments")]
+        Soc_Ornaments = 6018,
+
+        [Description("Notice Types")]
+        Soc_NoticeType = 6020,
+
+        //users
+        [Description("User Role Types")]
+        UserRoleTypes = 1200,
+
+        [Description("MartialStatus")]
+        MartialStatus = 1720,
+
+        [Description("Employee Type")]
+        PR_EmployeeType = 1724,
+        [Description("Basis Type")]
+        PR_BasisType = 1725,
+        [Description("Payroll Component Types")]
+        PR_PayComponentTypes = 1735,
+        [Description("Monetary")]
+        PR_Monetary = 1736,
+        [Description("Basis")]
+        PR_Basis = 1737,
+        [Description("Components")]
+        PR_Components = 1738,
+
+        // Automobles Management
+        [Description("Fuel Status")]
+        Auto_FuelStatus = 1953,
+        [Description("Issue Type")]
+        Auto_ServiceIssueType = 1956,
+        [Description("Service Type")]
+        Auto_ServiceType = 1957,
+
+        [Description("FI_DateFormat")]
+        FI_DateFormat = 1968,
+        [Description("Payment Method")]
+        PaymentMethod = 1969,
+        [Description("Country Code")]
+        CountryCode = 1970,
+        [Description("Packaging Unit")]
+        PackagingUnit = 1971,
+        [Description("Debit Note Reason")]
+        DebitNoteReason = 1972,
+        [Description("Import Status")]
+        ImportStatus = 1973,
+
+        /// <summary>
+        /// This is also negative (-120), like Soc_DummyMemberCreations. Changing either one moves
+        /// it into a range that may already be taken.
+        /// </summary>
+        [Description("Dummy Batch Creations")]
+        FMCG_DummyBatchCreations = -120
+    }
+
+    /// <summary>
+    /// This defines the Old SP Names
+    /// </summary>
+    /// <remarks>This enumerator is for developers from older MinoVio versions. This is not applicable for the latest.</remarks>
+    public enum OldSPNames
+    {
+        /// <summary>
+        /// These members have no explicit values, so each one is numbered by its position from 0
+        /// (USP_CommonMst = 0, USP_UserMst = 1, and so on). Inserting or reordering members changes
+        /// the number of every member after that point. Add new names at the end only.
+        /// </summary>
+        USP_CommonMst,
+        /// <summary>
+        /// ToString on a member returns its identifier exactly. For that reason the spelling of
+        /// each name must match the procedure it selects, letter for letter.
+        /// </summary>
+        USP_UserMst,
+        USP_ProductMst,
+        USP_AccountMst,
+        USP_CustomerAccountMst,
+        USP_Mst_GetAccMstbyGivenGroups,
+        USP_MstCommonActivities,
+        USP_Tools,
+        USP_LoginMenu,
+        USP_Printing,
+        USP_DBOperations,
+        USP_GetPreferedNIProduct,
+        USP_SizeSetMst,
+        USP_UserRoleMst,
+        USP_TaxRatesMst,
+        USP_CurrencyMst,
+        USP_CurrencyExchangeRate,
+        USP_BarcodePolicyMst,
+        USP_Synchronization,
+        USP_LocationsMst,
+        USP_BranchesMst,
+        USP_AdmissionTypeMst,
+        USP_ClassMst,
+        USP_StudentMst,
+        USP_StorageBinMst,
+        USP_SizeMst,
+        USP_ExecutiveMst,
+        USP_OLSSynchronization,
+        USP_OLSSyncStatusCheck,
+        USP_OLSSyncForInfinity,
+        USP_OLSSyncForSTInfinity,
+        USP_Inf_Sync_Dow_Trans,
+        USP_Inf_Sync_Dow_EditTrans,
+        USP_Inf_Sync_Dow_DelTrans,
+        USP_Inf_Sync_UP_Trans,
+        USP_Inf_Sync_UP_EditTrans,
+        USP_Inf_Sync_UP_DelTrans,
+        USP_Inf_Sync_Dow_FBTrans,
+        USP_Inf_Sync_Dow_TBTrans,
+        USP_Inf_Sync_Dow_EditFBTrans,
+        USP_Inf_Sync_Dow_EditTBTrans,
+        USP_Inf_Sync_Dow_STPendings,
+        USP_Inf_Sync_Dow_STPenSetoff,
+        USP_Inf_Sync_Dow_MstTypeGroupsData,
+        USP_ConversionProcessMst,
+        USP_DiscStructureMst,
+        USP_AccountMstSearch,
+        USP_AccountingStatements,
+        USP_GettingMaxId,
+        USP_SMSURIMst,
+        USP_SMItemMst,
+        USP_OLSSynchronizationForST,
+        USP_GeneralShiftsMst,
+        USP_EduMgmtTransportation,
+        USP_Configuration,
+        USP_SMSKUAutoGeneration,
+        USP_Authorization,
+        USP_AccPLUAutoGeneration,
+        USP_ADVConfigurationData,
+        USP_MstDataUsingMstId,
+        USP_ProductMstPreferences,
+        USP_PendingStocks,
+        USP_CompanyInfo,
+        USP_UserWiseBranches,
+        USP_ProductMstSearchBySerializedNos,
+        USP_Top50PartyMstData,
+        USP_PDCAccount,
+        USP_Top50UserWiseBranches,
+        USP_ReleaseNoAndDataBase,
+        USP_Top50MasterAliasCommonMst,
+        USP_GeneralSettings,
+        USP_UserWiseBranchesListWithoutPro,
+        USP_ProductMstListWithPro,
+        USP_ProductMstByParentId,
+        USP_Top50ProductMstByIsNonScrap,
+        USP_AllAccountTreeCommonMst,
+        USP_ProductMstByIsNonRawMaterials,
+        USP_AccountMstListWithPro,
+        USP_ClientRegistration,
+        USP_AMCRenewalDate,
+        USP_SyncForLoyalityCard,
+        USP_SyncForSchemesAndOffers,
+        USP_SyncForLoyalityPointsDef,
+        USP_OLSSyncForDataReplication,
+        USP_OLSSynchronizationForRatios,
+        USP_SyncForLCodeId,
+        USP_ProductEANandPLUMst,
+        USP_OLSSyncForSalesRateWithPLU,
+        USP_RPT_OLSSyncStockSearchReportForSM,
+        USP_WA_Tools,
+        USP_WA_SubCategoryMst,
+        USP_WA_TypeMst,
+        USP_Top50PartyMstDataWOBalance,
+        USP_CustomersListSearch,
+        USP_AccMstListByGivenTypeIds,
+        USP_IC_ProdMstListByIsInvByCmnMst,
+        USP_IC_Top50ProdMstListByIsInvByCmnMst,
+        USP_IC_Top50StaticAndAltBarcodeProdList,
+        USP_IC_ProdMstByIsNonInvWoRawMaterial,
+        USP_IC_Top50ProdMstByIsNonInveWoRawMaterial,
+        USP_IC_Top50CommonMstData,
+        USP_IC_Top50ProdMstListByParentIdByCode,
+        USP_IC_ProdMstListBySerNoByParentId,
+        USP_IC_ProdMstLisByParentId,
+        USP_IC_ProductCmnMstList,
+        USP_IC_ProdCmnMstListForBranchWise,
+        USP_IC_Top50ProdMstByCodeForCmnMst,
+        USP_Top50ProduMstByLocationForCmnMst,
+        USP_IC_Top50ProdMstByIsRawMaterial,
+        USP_IC_Top50ProdMstByIsRawMaterialsByName,
+        USP_Top50ProdMstByIsFinishedProd,
+        USP_IC_Top50ProdMstByIsFinishedProdByName,
+        USP_IC_Top50ProdBaseOnProdType,
+        USP_IC_NonRawMaterialProdListBySection,
+        USP_IC_ProdListBySection,
+        USP_IC_Top50ProdListByCodeWithSection,
+        USP_IC_NonRawMaterialProdByCodeSection,
+        USP_IC_ProdMstByIsInvWithParentId,
+        USP_TR_BranchWiseLocations,
+        USP_TR_ConfigurationSave,
+        USP_UpdateClientReginfo,
+        USP_RemoveBRSDetails,
+        USP_IC_Top50ProductsBasedOnParty,
+        USP_ProductMstBaseUnit,
+        USP_OLSDataReplicationWithDate,
+        USP_GetUserRightsData,
+        USP_MstConfigHelper,
+        USP_TR_AuthVouchersStatusUpdation,
+        USP_FI_RPT_STMTForTB,
+        USP_FI_RPT_STMTForPL,
+        USP_FI_RPT_STMTForBS,
+        USP_FI_RPT_STMTForTPL,
+        USP_FI_RPT_FIFOSTMT,
+        USP_FI_RPT_FIFOSTMTForBranchWise,
+        USP_GSTR3BReport,
+        USP_GSTR3BBranchWiseReport,
+        USP_GSTR1Report,
+        USP_GSTR1AllBranchesHSN,
+        USP_GSTR1BranchWiseHSN,
+        USP_GSTR1Docs,
+        USP_GSTR1ReportWithZeroRates,
+        USP_GSTR1BranchWiseReport,
+        USP_GSTR1BranchWiseWithZeroRates,
+        USP_GSTR2Report,
+        USP_GSTR9Report,
+        USP_GiftVouchers,
+        USP_AuthConfig,
+        USP_PartyReceipts,
+        USP_AuthorizationPendingsReport,
+        USP_CheckProductIsNonInventory,
+        USP_OLSSynchronizationForCustomer,
+        USP_HSNValidationData,
+        USP_FI_BalanceSheetReport,
+        USP_FI_ProfitAndLossReport,
+        /// <summary>
+        /// This is the last member, so its value is the count of members minus one. New names go
+        /// after this one, which keeps the earlier numbers the same.
+        /// </summary>
+        USP_UserRights_GetReports
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+
+namespace CalroVio.Enums
+{
+    /// <summary>
+    /// Members take implicit values from zero in declaration order, so inserting or reordering
+    /// entries shifts the number of every later kind.
+    /// </summary>
+    public enum FISettingsType
+    {
+        String,
+        Combo,
+        CustomCombo,
+        ComboString,
+        CheckBox,
+        ImageCheckBox,
+        Qty,
+        Button,
+        Date,
+        Amount,
+        Rate,
+        Int,
+        ComboGroup,
+        DropDownButton,
+        LookUpCombo,
+        DecimalWithDrCr,
+        QtyFormula,
+        RateFormula,
+        IntFormula,
+        AmountFormula,
+        StringFormula,
+        RNoColumn
+    }
+}

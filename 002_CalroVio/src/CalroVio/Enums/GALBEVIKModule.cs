@@ -1,0 +1,88 @@
+using System.ComponentModel;
+
+namespace CalroVio.Enums
+{
+    /// <summary>
+    /// Module codes are not ordered by name or grouping; combined modules have their own single
+    /// codes and are not flag sums. Example: FIAccounting 10 plus FIFinance 99 is not 97.
+    /// </summary>
+    public enum GALBEVIKModule
+    {
+        /// <summary>
+        /// Description is the caption shown when listing modules.
+        /// </summary>
+        [Description("DORBERIA Accounting")]
+        FIAccounting = 10,
+        [Description("CYRAREL")]
+        CYRAREL = 19,
+        [Description("CYRAREL + DORBERIA Finance")]
+        FENLATROFinance = 20,
+        [Description("DORBERIA Jewellery")]
+        FIJewellery = 96,
+        [Description("DORBERIA Jewellery + DORBERIA Accounting")]
+        FIJewelleryFIAccounting = 97,
+        [Description("DORBERIA Finance")]
+        FIFinance = 99,
+        /// <summary>
+        /// SocietiesERP 95 and its Finance combination 98 sit among the jewellery and finance codes
+        /// in numeric terms.
+        /// </summary>
+        [Description("Societies ERP")]
+        SocietiesERP = 95,
+        [Description("Societies ERP + DORBERIA Finance")]
+        SocietiesERPFIFinance = 98,
+        /// <summary>
+        /// Payroll stands alone at 82, outside both the 19–31 and 68–78 runs.
+        /// </summary>
+        [Description("Payroll")]
+        Payroll = 82,
+        [Description("Auto Showroom + DORBERIA Accounting")]
+        AutoShowroomAccounting = 21,
+        [Description("Auto Showroom")]
+        AutoShowroom = 22,
+        [Description("Auto Showroom + DORBERIA Finance")]
+        AutoShowroomFinance = 23,
+        [Description("Auto Service")]
+        AutoService = 24,
+        [Description("Auto Service + DORBERIA Accounting")]
+        AutoServiceAccounting = 25,
+        [Description("Auto Service + DORBERIA Finance")]
+        AutoServiceFinance = 26,
+        [Description("Auto Service + DORBERIA Accounting + DORBERIA Finance")]
+        AutoServiceAccountingFinance = 27,
+        [Description("Auto Showroom + DORBERIA Auto Service")]
+        AutoShowroomAutoService = 28,
+        [Description("Auto Showroom + Auto Service + DORBERIA Accounting")]
+        AutoShowroomAutoServiceAccounting = 29,
+        [Description("Auto Showroom + Auto Service + DORBERIA Finance")]
+        AutoShowroomAutoServiceFinance = 30,
+        [Description("Auto Showroom + Auto Service + DORBERIA Accounting + DORBERIA Finance")]
+        AutoShowroomAutoServiceAccountingFinance = 31,
+        /// <summary>
+        /// Codes 68 to 78 form a second run, with combinations of CYRAREL, Production and Procurement
+        /// from 74 upward.
+        /// </summary>
+        [Description("ERP")]
+        ERP = 68,
+        [Description("ERP + DORBERIA Finance")]
+        ERPFIFinance = 69,
+        [Description("FMCG")]
+        FMCG = 70,
+        [Description("FMCG + DORBERIA Finance")]
+        FMCGFIFinance = 71,
+        [Description("Production")]
+        Production = 72,
+        [Description("Procurement")]
+        Procurement = 73,
+        [Description("CYRAREL + DORBERIA Finance + Production")]
+        FENLATROFinanceProduction = 74,
+        [Description("CYRAREL + DORBERIA Finance + Production + Procurement")]
+        FENLATROFinanceProductionProcurement = 75,
+        [Description("CYRAREL + Production")]
+        CYRARELProduction = 76,
+        [Description("CYRAREL + Production + Procurement")]
+        CYRARELProductionProcurement = 77,
+        [Description("CYRAREL + Procurement")]
+        CYRARELProcurement = 78
+    }
+}

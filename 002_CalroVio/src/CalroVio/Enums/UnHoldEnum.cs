@@ -1,0 +1,33 @@
+namespace CalroVio.Enums
+{
+    /// <summary>
+    /// Numbered from 0 in declaration order. Adding a member in the middle renumbers every member
+    /// after it.
+    /// </summary>
+    public enum UnHoldEnum
+    {
+        AllUsers,
+        Select,
+        VoucherDate,
+        FromDate,
+        ToDate,
+        Get,
+        BillNo,
+        GetBillNo,
+        TransId,
+        CustomerName,
+        GetCID,
+        Or,
+        Clear,
+        BillValue,
+        MobileNo,
+        Barcode,
+        CustName,
+        CustMobileNo,
+        TotalDeduction,
+        OTP,
+        Generate,
+        ReGenerate,
+        GeneratedOTP
+    }
+}

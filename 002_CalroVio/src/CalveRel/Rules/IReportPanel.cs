@@ -1,0 +1,26 @@
+using System.Windows.Controls;
+
+namespace CalveRel.Rules
+{
+    /// <summary>
+    ///         Behaviors of the Report panel type.
+    /// </summary>
+    public interface IReportPanel
+    {
+        /// <summary>
+        ///         Title of the Report Work Area User Control.
+        /// </summary>
+        TextBlock TitleLabel { get; set; }
+
+        /// <summary>
+        /// Gets or sets the value that whether the window is minimized or restored.
+        /// </summary>
+        bool IsWindowMinimized { get; set; }
+
+        /// <summary>
+        ///         Content Host Panel
+        /// </summary>
+        Panel ContentPanel { get; set; }
+
+    }
+}

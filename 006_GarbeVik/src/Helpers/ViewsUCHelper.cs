@@ -1,0 +1,251 @@
+using System.Windows.Controls;
+using CalroVio.Enums;
+using GarbeVik.EInvoiceTrans;
+using FI_MasterToolLib.Views.MastersProperties;
+using SyveNix.Authorization;
+using SyveNix.General;
+using SyveNix.Inventory;
+using GarbeVik.UIViews;
+using FI_SessionLib.Constants;
+using SymeVex.Authorization;
+using SymeVex.Views;
+using FI_TransDesigner;
+using FI_TransDesigner.General;
+using JalveRio.Views;
+using FenlaTra.Designs;
+using SyveNix.PendingsNotifications;
+using ZalnoLix.Reports;
+
+namespace GarbeVik.Helpers;
+
+/// <summary>
+/// Get User Control data
+/// </summary>
+public struct ViewsUCHelper
+{
+    /// <summary>
+    /// Get User Control Data
+    /// </summary>
+    /// <param name="userMenuItemData">User MenuItem Data</param>
+    /// <param name="screenViewType">Screen View Type</param>
+    /// <returns>User Control</returns>
+    public UserControl GetUCData(LandevelMenuItemData userMenuItemData, out string screenViewType)
+    {
+        // Stays empty for any id without a case below.
+        screenViewType = string.Empty;
+        // Routing id precedence is UserReportId over BaseMenuItemId over MenuItemId. Example:
+        // MenuItemId 5001 with BaseMenuItemId 1002 opens AccountsMastersUC; if UserReports is also
+        // set and UserReportId is 9914, UserReportWizardWindow opens instead.
+        var menuItemId = userMenuItemData.MenuItemId;
+        if (userMenuItemData.BaseMenuItemId > 0)
+        {
+            menuItemId = userMenuItemData.BaseMenuItemId;
+        }
+        // A user report id counts only when UserReports is set and the id is positive; this check
+        // runs last so it overrides the base id.
+        if (userMenuItemData.UserReports && userMenuItemData.UserReportId > 0)
+        {
+            menuItemId = userMenuItemData.UserReportId;
+        }
+        // Declared outside the switch because cases 9921 and 9959 both use it.
+        OthersViewsHelper otherView;
+        switch (menuItemId)
+        {
+            case 1002:
+                screenViewType = ScreenViewType.SingleScreenView.ToString();
+                // Controls given userMenuItemData receive the whole record, including the original
+                // MenuItemId, not only the routing id.
+                return new AccountsMastersUC(userMenuItemData);
+            case 1108:
+                screenViewType = ScreenViewType.SingleScreenView.ToString();
+                return new TaxRates();
+            case 1191:
+                screenViewType = ScreenViewType.SingleScreenView.ToString();
+                return new TaxTypeUC();
+            case 1189:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new AssignCurrencyExchangeRatesUC(userMenuItemData);
+            case 1685:
+                screenViewType = ScreenViewType.SingleScreenView.ToString();
+                return new BarcodePolicyUC();
+            case 1136:
+                screenViewType = ScreenViewType.TableEntryView.ToString();
+                return new SizeNew();
+            case 1139:
+                screenViewType = ScreenViewType.TableEntryView.ToString();
+                return new ConversionProcessUC();
+            case 9900://CompanyInfo
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new CompanyInfo();
+            case 9915:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new MobileReportGenerationUC();
+            case 9916:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new NewReportGenerationUC(new CreateProcedureUC());
+            case 9914:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new UserReportWizardWindow();
+            case 9917:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new EmailConfiguration();
+            case 9918:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new SMSConfiguration(userMenuItemData);
+            case 9926:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new WhatsappConfiguration(userMenuItemData);
+            case 9928:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new PendingsNotificationsUC(userMenuItemData);
+            case 9919:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new BarcodeConfiguration(userMenuItemData);
+            case 9921:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                otherView = new OthersViewsHelper();
+                // The helper's out argument replaces the view type set above, so OthersViewsHelper
+                // decides the frame for this id.
+                return otherView.GetUCData(userMenuItemData, out screenViewType);
+            case 9924:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new TCSConfigUC();
+            case 9925:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new AdvancedVoucherSeriesConfigurationUC();
+            case 9930:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new CreateCompanyTemplateUC(userMenuItemData);
+            case 9938:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new FI_MenuConfiguration();
+            case 9958:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new SetBranchStatusUC();
+            case 9901://Users
+                screenViewType = ScreenViewType.SingleScreenView.ToString();
+                return new UsersUC();
+            case 9902://User Roles
+                screenViewType = ScreenViewType.SingleScreenView.ToString();
+                return new UserRoleMstUC();
+            case 9903:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new ClientRegistrationUC(userMenuItemData);
+            case 9920:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new UserTransactionPropertiesUC(userMenuItemData);
+            case 9959:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                otherView = new OthersViewsHelper();
+                // As for 9921, OthersViewsHelper assigns the final view type through the out
+                // argument.
+                return otherView.GetUCData(userMenuItemData, out screenViewType);
+            case 9922:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new UserMastersPropertiesUC();
+            case 9801:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new ChangePassword();
+            case 9802:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new Backup(false);
+            case 9803:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new ApplicationSettingsandPrefernces();
+            case 9806:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new BranchPreferncesUC(userMenuItemData);
+            case 9804:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new UserShortcuts();
+            case 9805:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new UserStartUpScreen();
+            case 9956:
+                // No view type is set here; FinanceViewsHelper assigns it through the out
+                // argument.
+                FinanceViewsHelper finance = new FinanceViewsHelper();
+                return finance.GetFinanceOtherViewsData(userMenuItemData, out screenViewType);
+            case 9905://Users & Rights
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new FI_UserRightsUC();
+            case 9960:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new InfinitySyncWindowUC();
+            case 9970:
+                screenViewType = ScreenViewType.SingleScreenView.ToString();
+                return new SMSURIUC();
+            case 9978:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new IndexRebuildUC();
+            case 9943:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new AuthorizationConfiguarationUC(userMenuItemData);
+            case 9944:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                // Uses the selected item's own MenuItemId, not the routing id, so a screen reached
+                // through BaseMenuItemId still gets the id the user picked.
+                int menuId = userMenuItemData.MenuItemId;
+                AuthorizationPendingsDesign design = new AuthorizationPendingsDesign();
+                return new AuthorizationsPendingsUC(menuId, design.ReportDesign(), true);
+            case 9910:
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                return new DAUpdation();
+            default:
+                // Unknown ids give an empty, non-null control with an empty view type.
+                return new UserControl();
+        }
+    }
+
+    /// <summary>
+    /// Get Einvoice UserControl
+    /// </summary>
+    /// <param name="userMenuItemData">User Menu Item Data</param>
+    /// <param name="screenViewType">Screen View Type</param>
+    /// <returns>User Control</returns>
+    public UserControl GetEInvoiceReportUCData(LandevelMenuItemData userMenuItemData, out string screenViewType)
+    {
+        screenViewType = string.Empty;
+        // Unlike GetUCData, routing uses MenuItemId alone; BaseMenuItemId and user report ids are
+        // not consulted.
+        switch (userMenuItemData.MenuItemId)
+        {
+            case 2181:
+                screenViewType = ScreenViewType.ReportWithPeriodView.ToString();
+                int menuId = userMenuItemData.MenuItemId;
+                EInvoiceCancelDesign design = new EInvoiceCancelDesign();
+                // The report design is built for the same menu item id the screen receives.
+                return new EInvoiceCancellationUC(menuId, design.ReportDesign(userMenuItemData.MenuItemId));
+            case 2182:
+                AccERPViewsHelper einvoiceGsp = new AccERPViewsHelper();
+                // AccERPViewsHelper assigns the view type for this id through the out argument.
+                return einvoiceGsp.GetUCData(userMenuItemData, out screenViewType);
+            case 2183:
+                screenViewType = ScreenViewType.ReportWithPeriodView.ToString();
+                int eMenuId = userMenuItemData.MenuItemId;
+                EWBCancelDesign eWBCancelDesign = new EWBCancelDesign();
+                return new EWBCancellationUC(eMenuId, eWBCancelDesign.ReportDesign(userMenuItemData.MenuItemId));
+            case 2184:
+                screenViewType = ScreenViewType.ReportWithPeriodView.ToString();
+                int eiMenuId = userMenuItemData.MenuItemId;
+                EInvoiceGenerationDesign design1 = new EInvoiceGenerationDesign();
+                return new EInvoiceGenerationUC(eiMenuId, design1.ReportDesign(userMenuItemData.MenuItemId));
+            case 2185:
+                screenViewType = ScreenViewType.ReportWithPeriodView.ToString();
+                int ewbMenuId = userMenuItemData.MenuItemId;
+                EWayBillGenDesign gendesign = new EWayBillGenDesign();
+                return new EWaybillGenerationWithoutIRN(ewbMenuId, gendesign.ReportDesign(userMenuItemData.MenuItemId));
+            case 9911:
+                // Bulk delete is framed as a master screen with period, not as a report like its
+                // neighbours here.
+                screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
+                int bdMenuId = userMenuItemData.MenuItemId;
+                BulkDeleteDesignUC bulkDeleteDesignUC = new BulkDeleteDesignUC();
+                return new BulkDeleteUC(bdMenuId, bulkDeleteDesignUC.ReportDesign(), false);
+            default:
+                // Unknown ids return null here, not an empty control as in GetUCData, so callers
+                // must check for null before framing the result.
+                return null;
+        }
+    }
+}

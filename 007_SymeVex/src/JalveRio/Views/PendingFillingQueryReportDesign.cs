@@ -1,0 +1,53 @@
+using CalroVio;
+using GarbeVik.Models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace JalveRio.Views
+{
+    public struct PendingFillingQueryReportDesign
+    {
+        /// <summary>
+        /// Get Designs
+        /// </summary>
+        public GarbeVik.Models.FusilUserReportData ReportDesign(Int32 menuItemId)
+        {
+            // Options list is always empty; columns and query are fixed.
+            return new GarbeVik.Models.FusilUserReportData()
+            {
+                reportOptionsList = GetReportOptionsList(),
+                reportColumnsList = GetReportColumnsList(),
+                Query = GetQuery(menuItemId),
+            };
+        }
+
+        string GetQuery(Int32 menuItemId)
+        {
+            // Must keep the aliases BButtonName and FillingQueryId, because GetReportColumnsList
+            // binds by those names.
+            string Query = "select EntityId as EntityId, ButtonName as BButtonName," +
+                " FillingQueryName as FillingQueryId,SPName as SPName,TabName as TabName from dbo.FusilPopupFillingQuery";
+            return Query;
+        }
+
+        public List<GarbeVik.Models.FusilReportColumnsData> GetReportOptionsList()
+        {
+            return new List<GarbeVik.Models.FusilReportColumnsData>();
+        }
+
+        public List<GarbeVik.Models.FusilReportColumnsData> GetReportColumnsList()
+        {
+            List<GarbeVik.Models.FusilReportColumnsData> columnList = new List<GarbeVik.Models.FusilReportColumnsData>();
+
+            // Position takes the current list count, so columns are numbered 0 to 3 in the order
+            // they are added.
+            columnList.Add(new GarbeVik.Models.FusilReportColumnsData { ColumnName = "BButtonName", Caption = "Button Name", Width = 160, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.FusilReportColumnsData { ColumnName = "FillingQueryId", Caption = "Filling Query", Width = 130, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.FusilReportColumnsData { ColumnName = "SPName", Caption = "SP Name", Width = 160, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.FusilReportColumnsData { ColumnName = "TabName", Caption = "Tab Name", Width = 70, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
+
+            return columnList;
+        }
+    }
+}

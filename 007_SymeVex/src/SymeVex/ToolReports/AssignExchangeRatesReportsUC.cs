@@ -1,0 +1,37 @@
+using GarbeVik.Models;
+using CalroVio.Enums;
+using GarbeVik;
+using System.Windows;
+using TellaDex.Helpers;
+using FI_SessionLib.Constants;
+using SymeVex.Helpers;
+using static CalroVio.Enums.Enums;
+using DevExpress.XtraReports;
+using GarbeVik.Requests;
+
+namespace SymeVex.ToolReports
+{
+    /// <summary>
+    /// Report screen whose restore-default action rebuilds the layout from EditedVouchersDesign,
+    /// not from a design of its own.
+    /// </summary>
+    public class AssignExchangeRatesReportsUC : DynamicUserReports
+    {
+        private int menuItemId;
+        LandevelUserReportData _reportData;
+        public AssignExchangeRatesReportsUC(int fmmenuItemId, LandevelUserReportData reportData, LandevelMenuItemData fmData) : base(fmmenuItemId, reportData, fmData)
+        {
+            menuItemId = fmmenuItemId;
+            _reportData = reportData;
+        }
+
+        /// <summary>
+        /// Returns a new default layout for the menu item passed to the constructor.
+        /// </summary>
+        public override object RestoreDefaultConfig()
+        {
+            EditedVouchersDesign rd = new EditedVouchersDesign();
+            return rd.ReportDesign(menuItemId);
+        }
+    }
+}

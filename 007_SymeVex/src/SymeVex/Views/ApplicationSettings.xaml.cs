@@ -1,0 +1,30 @@
+using CalveRel.Constants;
+using System.Windows;
+using System.Windows.Controls;
+using static CalroVio.Enums;
+using BelveLin.Helpers;
+using TellaDex.Helpers;
+using FI_MessageLib.Helper;
+using FI_ERDataLib.ERP;
+using FI_ViewModelBankLib.ERP;
+using FI_DataLib.DataAccess;
+using System.Security.Cryptography;
+using FI_DataLib.Helpers;
+using System.Windows.Threading;
+using FI_FaceDetectionLib;
+using CalroVio;
+
+
+namespace SymeVex.Views
+{
+    /// <summary>
+    /// Interaction logic for ApplicationSettings.xaml
+    /// </summary>
+    public partial class ApplicationSettings : UserControl
+    {
+        public ApplicationSettings()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using ZenviRex.CommonFunctionality;
+using ZenviRex.ReportsIntegration;
+using System.Windows;
+using System.Windows.Controls;
+using static CalveRel.Constants.MasterTools;
+using static CalroVio.Enums;
+using System.ComponentModel.DataAnnotations;
+using static CalveRel.Constants.MasterTools.MasterAttrDefinitions;
+using ZenviRex.MastersData;
+using ZenviRex.CommonMastersCMM;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Core;
+using ZenviRex.Constants;
+using DevExpress.Data;
+using System.Windows.Threading;
+
+namespace ZenviRex.MstByDataTables
+{
+    /// <summary>
+    /// Interaction logic for MstUserControl.xaml
+    /// </summary>
+    public partial class MstUserControl : MstDataTableDevExpGridControl
+    {
+        /// <summary>
+        /// InitializeComponent loads the XAML, whose root is MstDataTableDevExpGridControl, so all
+        /// grid behaviour comes from that base class.
+        /// </summary>
+        public MstUserControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using CalroVio.Enums;
+using ZenviRex.Enums;
+using ZenviRex.MasterInfo;
+using ZenviRex.Masters;
+using ZenviRex.MastersData;
+using ZenviRex.MstInfo;
+using LanvaTo.Masters;
+using FI_UIInfo.Misc;
+using FI_UIInfo.UIPageInfo;
+using FI_WebAPIServicesLib.URLConstants;
+using FI_UIInfo.UIPageData;
+using ZenviRex.Structs;
+
+namespace LanvaTo.Masters
+{
+    /// <summary>
+    /// Describes the contact person field. Unlike the other delivery fields, it uses FMstTables and
+    /// FMstTableColumns.
+    /// </summary>
+    public struct MstDeContactPerson
+    {
+        public FMstColumnPropertiesData colData;
+        /// <summary>
+        /// IsSecondaryTable is set, and the value goes to ContactPersons under the MstBranch table.
+        /// It does not go to MstDeliveryAddress.
+        /// </summary>
+        public MstDeContactPerson(int position, string address)
+        {
+            colData = new FMstColumnPropertiesData
+            {
+                ColumnName = MstColumns.MstColNames.DLContactPerson.ToString(),
+                Caption = "Contact Person",
+                DataType = FDataTypes.fDataString.ToString(),
+                TableName = FMstTables.MstBranch.ToString(),
+                TableColumnName = FMstTableColumns.ContactPersons.ToString(),
+                IsSecondaryTable = true,
+                Position = position,
+                Address = address,
+                Width = SizeConstants.MstColumnWidth
+            };
+        }
+    }
+}

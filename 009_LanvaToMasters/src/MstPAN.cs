@@ -1,0 +1,40 @@
+using CalroVio.Enums;
+using ZenviRex.Enums;
+using ZenviRex.MasterInfo;
+using ZenviRex.Masters;
+using ZenviRex.MastersData;
+using ZenviRex.MstInfo;
+using LanvaTo.Masters;
+using FI_UIInfo.Misc;
+using FI_UIInfo.UIPageInfo;
+using FI_WebAPIServicesLib.URLConstants;
+using FI_UIInfo.UIPageData;
+using ZenviRex.Structs;
+
+namespace LanvaTo.Masters
+{
+    /// <summary>
+    /// Describes the PAN field. It is stored in MstRegistrationInfo, not in the address tables.
+    /// </summary>
+    public struct MstPAN
+    {
+        public FMstColumnPropertiesData colData;
+        /// <summary>
+        /// The field is hidden by default and held as a string. The value maps to the PAN column.
+        /// </summary>
+        public MstPAN(int position, string address)
+        {
+            colData = new FMstColumnPropertiesData
+            {
+                ColumnName = MstColumns.MstColNames.PAN.ToString(),
+                DataType = FDataTypes.fDataString.ToString(),
+                TableName = MstColumns.MstTableNames.MstRegistrationInfo.ToString(),
+                TableColumnName = MstColumns.MstColNames.PAN.ToString(),
+                Caption = "PAN",
+                Position = position,
+                Address = address,
+                Width = SizeConstants.MstColumnWidth,IsHidden =true
+            };
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using CalroVio.Enums;
+using ZenviRex.Enums;
+using ZenviRex.MasterInfo;
+using ZenviRex.Masters;
+using ZenviRex.MastersData;
+using ZenviRex.MstInfo;
+using LanvaTo.Masters;
+using FI_UIInfo.Misc;
+using FI_UIInfo.UIPageInfo;
+using FI_WebAPIServicesLib.URLConstants;
+using FI_UIInfo.UIPageData;
+using ZenviRex.Structs;
+
+namespace LanvaTo.Masters
+{
+    /// <summary>
+    /// Describes the main address pincode. It is stored as text, so leading zeros are kept.
+    /// </summary>
+    public struct MstPincode
+    {
+        public FMstColumnPropertiesData colData;
+        /// <summary>
+        /// The field is hidden by default. The value maps to PIN in MstAddress.
+        /// </summary>
+        public MstPincode(int position, string address)
+        {
+            colData = new FMstColumnPropertiesData
+            {
+                ColumnName = MstColumns.MstColNames.PIN.ToString(),
+                DataType = FDataTypes.fDataString.ToString(),
+                TableName = MstColumns.MstTableNames.MstAddress.ToString(),
+                TableColumnName = MstColumns.MstColNames.PIN.ToString(),
+                Caption = "Pincode",
+                Position = position,
+                Address = address,
+                Width = SizeConstants.MstColumnWidth,
+                IsHidden = true
+            };
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace WelneTor.CommonSetup
+{
+    /// <summary>
+    /// Process-wide mutable settings for setup; every caller shares the same values.
+    /// </summary>
+    public static class SetupSession
+    {
+        public static string _connectionString;
+        public static List<string> _modulesList;
+        public static int _IntegrationType;
+        public static int _Version;
+        public static string _LMode;
+    }
+}

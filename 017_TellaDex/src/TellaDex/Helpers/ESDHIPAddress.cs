@@ -1,0 +1,25 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+
+namespace TellaDex.Helpers
+{
+    /// <summary>
+    /// IP address field of the ESD settings, stored in the Location column.
+    /// </summary>
+    public struct ESDHIPAddress
+    {
+        public TransColumnPropertiesData colData;
+
+        public ESDHIPAddress(int position, string address)
+        {
+            this.colData = new TransColumnPropertiesData
+            {
+                ColumnName = FCols.Location.ToString(),
+                DataType = FDataTypes.Textbox.ToString(),
+                Position = position,
+                Address = address,
+                Caption = "IP Address"
+            };
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using CalveRel;
+using CalveRel.Constants;
+using static CalroVio.Enums;
+
+namespace TellaDex.Helpers
+{
+
+    public struct ESDHPOSModel
+    {
+        public TransColumnPropertiesData colData;
+
+        /// <summary>
+        /// Position and address are taken unchecked; only the caption and name are fixed. The
+        /// default struct leaves colData null.
+        /// </summary>
+        public ESDHPOSModel(int position, string address)
+        {
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FCols.ESDHPOSModel.ToString(),
+                DataType = FDataTypes.String.ToString(),
+                Position = position,
+                Address = address,
+                Caption = "POS Model"
+            };
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using CalveRel;
+using CalveRel.Constants;
+using static CalroVio.Enums;
+
+namespace TellaDex.Helpers
+{
+    public struct ESDHPOSSoftVersion
+    {
+        public TransColumnPropertiesData colData;
+        /// <summary>
+        /// Builds a new column definition on each call, so two instances never share the same
+        /// colData object.
+        /// </summary>
+        public ESDHPOSSoftVersion(int position, string address)
+        {
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FCols.ESDHPOSSoftVersion.ToString(),
+                DataType = FDataTypes.String.ToString(),
+                Position = position,
+                Address = address,
+                Caption = "POS SoftVersion"
+            };
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using CalroVio.Enums;
+using CalveRel.Constants;
+namespace TellaDex.Helpers
+{
+    /// <summary>
+    /// Executive combo column, filled from the executive master group and shown as a popup column.
+    /// </summary>
+    public struct FIExecutive
+    {
+        public TransColumnPropertiesData colData;
+        public FIExecutive(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FCols.Executive.ToString(),
+                Caption = "Executive",
+                DataType = FDataTypes.MST_CMB.ToString(),
+                MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.EXECUTIVE) },
+                TableName = FTables.FTaxClassification.ToString(),
+                TableColumnName = FTableColumns.Executive.ToString(),
+                Position = position,
+                Address = address,
+                IsPopupColumn = true
+            };
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+
+namespace TellaDex.Helpers
+{
+    /// <summary>
+    /// Hidden inclusive-tax checkbox read from the InclusiveTax column of the HSN/SAC details,
+    /// editable always; FInclusive builds the same settings.
+    /// </summary>
+    public struct FIInclusive
+    {
+        public TransColumnPropertiesData colData;
+
+        public FIInclusive(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FCols.Inclusive.ToString(),
+                DataType = FDataTypes.CheckBox.ToString(),
+
+                // Popup Attributes
+                TableName = FTables.Mst_HsnSac_Details.ToString(),
+                TableColumnName = FTableColumns.InclusiveTax.ToString(),
+
+                Position = position,
+                Address = address,
+
+                // Misc
+                IsHidden = true,
+                ToolTip = "Inclusive",
+                EditCatogery = EditCatogery.EditAlways.ToString()
+            };
+        }
+    }
+}

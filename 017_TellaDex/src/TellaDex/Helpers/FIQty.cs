@@ -1,0 +1,29 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+
+namespace TellaDex.Helpers
+{
+    /// <summary>
+    /// Defines a required, editable main-unit quantity column stored in the MainUnitQty column of
+    /// tbTransData.
+    /// </summary>
+    public struct FIQty
+    {
+        public TransColumnPropertiesData colData;
+
+        public FIQty(
+          int position,
+          string address) => this.colData = new TransColumnPropertiesData()
+          {
+              ColumnName = FCols.MainUnitQty.ToString(),
+              DataType = FDataTypes.Quantity.ToString(),
+              TableName = FTables.tbTransData.ToString(),
+              TableColumnName = FTableColumns.MainUnitQty.ToString(),
+              Position = position,
+              Address = address,
+              IsRequired = true,
+              Width = 60.0,
+              EditCatogery = EditCatogery.CreateIfNot.ToString()
+          };
+    }
+}

@@ -1,0 +1,25 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+namespace TellaDex.Helpers
+{
+    /// <summary>
+    /// Date-time column for the reference bill date, bound to the bill date table column.
+    /// </summary>
+    public struct FIRefBillDate
+    {
+        public TransColumnPropertiesData colData;
+        public FIRefBillDate(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FCols.RefBillDate.ToString(),
+                Caption = "Ref Bill Date",
+                DataType = FDataTypes.DAT_TIME.ToString(),
+                TableName = FTables.FTaxClassification.ToString(),
+                TableColumnName = FTableColumns.BillDate.ToString(),
+                Position = position,
+                Address = address
+            };
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+namespace TellaDex.Helpers
+{
+    /// <summary>
+    /// Free-text multi-line column for the reference bill number, bound to the bill number table
+    /// column.
+    /// </summary>
+    public struct FIRefBillNo
+    {
+        public TransColumnPropertiesData colData;
+        public FIRefBillNo(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FCols.RefBillNo.ToString(),
+                Caption = "Ref Bill No",
+                DataType = FDataTypes.TXT_MULTI_LINE.ToString(),
+                TableName = FTables.FTaxClassification.ToString(),
+                TableColumnName = FTableColumns.BillNo.ToString(),
+                Position = position,
+                Address = address
+            };
+        }
+    }
+}

@@ -1,0 +1,198 @@
+using FI_DataLib.DataAccess;
+using FI_DataLib.Helpers;
+using CalroVio.Enums;
+using TellaDex.Helpers;
+using TellaDex.UserDefinedHelpers;
+using CalveRel.Constants;
+using CalveRel.Masters;
+using CalveRel.OtherModels;
+using CalveRel.Reports;
+using CalveRel.Transactions;
+using FI_ModulesLib.Modules_ERP.FMCG;
+using FI_ModulesLib.Modules_ERP.FMCG.DatabaseQueries;
+using FI_ModulesLib.Modules_ERP.FMCG.Masters;
+using FI_ModulesLib.Modules_ERP.FMCG.OtherModels;
+using FI_ModulesLib.Modules_ERP.FMCG.Reports;
+using FI_ModulesLib.Modules_ERP.FMCG.TransDesigner.CustomWebFormulas.LBCMWebFormulas;
+using FI_ModulesLib.Modules_ERP.FMCG.Transactions.FMCGVoucherTypeQueries;
+using FI_ModulesLib.Modules_ERP.FMCG.Transactions.OtherModels;
+using FI_ModulesLib.Modules_ERP.SE;
+using FI_ModulesLib.Modules_ERP.TMX;
+using FI_ModulesLib.Properties;
+using FI_URALib.URAResources.Models;
+using FI_URALib.URAResources.URAPreScreens.ViewModels;
+using FI_URALib.URAResources.URAPreScreens.Views;
+using FI_URALib.URAResources.YourGST.Helpers;
+using Newtonsoft.Json;
+using System;
+using static CalroVio.Enums.Enums;
+
+namespace BrasaVio.Transactions
+{
+    #region FMCG
+
+    /// <summary>
+    /// Read-only integer column for tax on retail price, stored in the products table under the
+    /// same name.
+    /// </summary>
+    public struct FMCGTaxCalcOnMrpColumn
+    {
+        public TransColumnPropertiesData colData;
+        public FMCGTaxCalcOnMrpColumn(int position, string address)
+        {
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FMCGCols.TaxRateOnMRP.ToString(),
+                DataType = FDataTypes.Int.ToString(),
+                Caption = "Tax Calc On MRP",
+                IsReadOnly = true,
+                TableName= FMCGTables.FI_Trans_FMCG_Products.ToString(),
+                TableColumnName = FMCGCols.TaxRateOnMRP.ToString(),
+                Position=position,
+                Address = address
+            };
+        }
+    }
+
+    public struct FMCGGoodsMarginColumn
+    {
+        public TransColumnPropertiesData colData;
+        public FMCGGoodsMarginColumn(int position, string address)
+        {
+            // The grid ColumnName and the stored TableColumnName differ here. Code that looks a
+            // column up by one name will not find it under the other.
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FCols.ReceiptsQty.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
+                Position = position,
+                Address = address,
+                TableName = FMCGTables.FI_Trans_FMCG_Products.ToString(),
+                TableColumnName = FMCGCols.GMD.ToString(),
+                Width = 110,
+                IsHidden = true,
+                IsReadOnly = true
+            };
+        }
+    }
+
+    /// <summary>
+    /// The three tax-amount columns share width 110, read-only, hidden by default, and the ZRA edit
+    /// category. Only their ZRA overrides differ.
+    /// </summary>
+    public struct FMCGCentralGstColumn
+    {
+        public TransColumnPropertiesData colData;
+        public FMCGCentralGstColumn(int position, string address)
+        {
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FCols.Tax1Amount.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
+                Position = position,
+                Address = address,
+                TableName = FMCGTables.FI_Trans_FMCG_Products.ToString(),
+                TableColumnName = FCols.Tax1Amount.ToString(),
+                Width = 110,
+                IsHidden = true,
+                IsReadOnly = true, EditCatogery = EditCatogery.ZRA.ToString()
+            };
+            // The ZRA check runs after colData is built, so its caption and visibility changes
+            // replace the initializer values. If the two steps were swapped, the initializer would
+            // overwrite them.
+            ZRAHelper zRAHelper = new ZRAHelper();
+            // Under the ZRA setting this column keeps its "Excise" caption but stays hidden,
+            // because IsHidden is already true from the initializer and is set true again here.
+            // Without the setting, Caption is never assigned in this constructor.
+            if (zRAHelper.ZRAValidation())
+            {
+                colData.Caption = "Excise";
+                colData.IsHidden = true;
+            }
+        }
+
+    }
+
+    public struct FMCGStateGstColumn
+    {
+        public TransColumnPropertiesData colData;
+        public FMCGStateGstColumn(int position, string address)
+        {
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FCols.Tax2Amount.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
+                Position = position,
+                Address = address,
+                TableName = FMCGTables.FI_Trans_FMCG_Products.ToString(),
+                TableColumnName = FCols.Tax2Amount.ToString(),
+                Width = 110,
+                IsHidden = true,
+                IsReadOnly = true,
+                EditCatogery = EditCatogery.ZRA.ToString()
+            };
+            ZRAHelper zRAHelper = new ZRAHelper();
+            // Only this tax column is shown under the ZRA setting, with the caption "VAT". Outside
+            // that setting it stays hidden from the initializer.
+            if (zRAHelper.ZRAValidation())
+            {
+                colData.IsHidden = false;
+                colData.Caption = "VAT";
+            }
+        }
+
+    }
+
+    public struct FMCGIntegratedGstColumn
+    {
+        public TransColumnPropertiesData colData;
+        public FMCGIntegratedGstColumn(int position, string address)
+        {
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FCols.Tax3Amount.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
+                Position = position,
+                Address = address,
+                TableName = FMCGTables.FI_Trans_FMCG_Products.ToString(),
+                TableColumnName = FCols.Tax3Amount.ToString(),
+                Width = 110,
+                IsHidden = true,
+                IsReadOnly = true,
+                EditCatogery = EditCatogery.ZRA.ToString()
+            };
+            ZRAHelper zRAHelper = new ZRAHelper();
+            // This column stays hidden whether or not the ZRA setting holds, so the check has no
+            // effect on what is shown.
+            if (zRAHelper.ZRAValidation())
+            {
+                colData.IsHidden = true;
+            }
+        }
+
+    }
+
+    /// <summary>
+    /// Always visible, read-only net amount column. Its grid and stored names are the same.
+    /// </summary>
+    public struct FMCGNetAmountColumn
+    {
+        public TransColumnPropertiesData colData;
+        public FMCGNetAmountColumn(int position, string address)
+        {
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FCols.GrossAmount.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
+                Position = position,
+                Address = address,
+                TableName = FMCGTables.FI_Trans_FMCG_Products.ToString(),
+                TableColumnName = FCols.GrossAmount.ToString(),
+                Width = 110,
+                IsReadOnly = true
+            };
+        }
+    }
+
+    #endregion 
+}

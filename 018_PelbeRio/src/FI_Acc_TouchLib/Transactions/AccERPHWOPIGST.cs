@@ -1,0 +1,34 @@
+using CalveRel.Constants;
+using fi = CalroVio.Enums;
+
+namespace FI_Acc_TouchLib.Transactions
+{
+    /// <summary>
+    /// Hidden, read-only amount column holding the IGST value; the user can neither see nor edit it
+    /// in the grid.
+    /// </summary>
+    public struct AccERPHWOPIGST
+    {
+        public TransColumnPropertiesData colData;
+
+
+        #region Constructor
+
+        public AccERPHWOPIGST(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = fi.FCols.WOPIGST.ToString(),
+                DataType = fi.FDataTypes.Amount.ToString(),
+                Position = position,
+                Address = address,
+                Width = 110,
+                IsReadOnly = true,
+                IsHidden = true,
+                Caption = "IGST",
+            };
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,152 @@
+using CalroVio.Enums;
+using ZenviRex.Masters;
+using FI_SessionLib.Constants;
+using PelbeRio.Masters.Views;
+using System.Windows.Controls;
+using FI_PrefferedSettings.UserDefaults;
+using static CalveRel.Helpers.ModelHelper;
+using static CalveRel.Constants.TreeValues;
+using ZenviRex.Controls;
+using FI_SessionLib.Session;
+using CalveRel.Helpers;
+using TellaDex.Helpers;
+
+namespace PelbeRio.Masters
+{
+    /// <summary>
+    /// Maps a chosen menu entry to the master screen or workshop screen that should open for it.
+    /// </summary>
+    public struct AutoMenuHelper
+    {
+        /// <summary>
+        /// To Get Masters
+        /// </summary>
+        public UserControl GetMstUCData(LandevelMenuItemData userMenuItemData, out string screenViewType)
+        {
+            #region defaults
+            ScreenViewType viewType = ScreenViewType.Mst;
+            screenViewType = viewType.ToString();
+            int menuItemId = userMenuItemData.MenuItemId;
+            #endregion
+
+            // Matches on MenuItemId directly; unlike GetUCData, no base menu id is consulted here.
+            switch (menuItemId)
+            {
+
+
+                case (int)MstTypeId.VehicleModels:
+
+                    using (var ss = new Auto_VehicleModelsMstUC(userMenuItemData, true)) { return ss; }
+
+                case (int)MstTypeId.Vehicles:
+                    using (var ss = new Auto_VehiclesMstUC(userMenuItemData, true)) { return ss; }
+
+
+                case (int)MstTypeId.ServiceExecutives:
+                    using (var ss = new Auto_ServiceExecutivesMstUC(userMenuItemData, true)) { return ss; }
+
+                case (int)MstTypeId.ServiceSchedule:
+                    using (var ss = new Auto_SereviceScheduleMstUC(userMenuItemData, true)) { return ss; }
+
+                default: return new UserControl();
+            }
+        }
+
+        /// <summary>
+        /// Sets screenViewType to "UC" on every path and returns null when the resolved id matches
+        /// no workshop screen.
+        /// </summary>
+        public UserControl GetUCData(LandevelMenuItemData userMenuItemData, out string screenViewType)
+        {
+            #region defaults
+            ScreenViewType viewType = ScreenViewType.UC;
+
+            screenViewType = viewType.ToString();
+            int menuItemId = userMenuItemData.MenuItemId;
+            #endregion
+
+            // A positive BaseMenuItemId marks a menu entry derived from another one.
+            if (userMenuItemData.BaseMenuItemId > 0)
+            {
+                // For user transactions the menu id is kept as it is, so the entry must itself
+                // match a case below.
+                if (userMenuItemData.UserTransaction == true)
+                {
+                    string subModule = string.Empty;
+                    LandevelMenuItemData reportMenuItemData = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(userMenuItemData.BaseMenuItemId.ToString());
+                    if (reportMenuItemData != null)
+                        subModule = reportMenuItemData.SubModule;
+                }
+                else
+                {
+                    // Otherwise the derived entry opens the screen of its base entry, so copies of
+                    // a menu item need no case of their own.
+                    menuItemId = userMenuItemData.BaseMenuItemId;
+                }
+            }
+
+            switch (menuItemId)
+            {
+                #region
+                case (int)MenuItemIDs.Auto_ServiceAppointments:
+                    using (var ss = new Transactions.Auto_ServiceAppointmentsUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_ServiceEstimations:
+                    using (var ss = new Transactions.Auto_ServiceEstimationsUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_ServiceAppointmentsCancelation:
+                    using (var ss = new Transactions.Auto_ServiceAppointmentsCancelationUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_JobcardBookings:
+                    using (var ss = new Transactions.Auto_JobcardBookingsUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_SparesRequest:
+                    using (var ss = new Transactions.Auto_SparesRequestUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_SparesIssues:
+                    using (var ss = new Transactions.Auto_SparesIssuesUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_SparesReturns:
+                    using (var ss = new Transactions.Auto_SparesReturnsUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_JobCardInvoice:
+                    using (var ss = new Transactions.Auto_JobCardInvoiceUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_WarrantyClaims:
+                    using (var ss = new Transactions.Auto_WarrantyClaimsUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_WarrantyClaimsReceipts:
+                    using (var ss = new Transactions.Auto_WarrantyClaimsReceiptsUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_VehicleServiceReceipts:
+                    using (var ss = new Transactions.Auto_VehicleServiceReceiptsUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_FeedBackFromCustomer:
+                    using (var ss = new Transactions.Auto_FeedBackFromCustomerUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_JobcardBookingCancellation:
+                    using (var ss = new Transactions.Auto_JobcardBookingCancellationUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_ReceiveDocuments:
+                    using (var ss = new Transactions.Auto_ReceiveDocumentsUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_InsuranceCompanyEstimation:
+                    using (var ss = new Transactions.Auto_InsuranceCompanyEstimationUC(userMenuItemData)) { return ss; }
+
+                // Service Bill opens the same job card invoice screen as Auto_JobCardInvoice.
+                case (int)MenuItemIDs.Auto_ServiceBill:
+                    using (var ss = new Transactions.Auto_JobCardInvoiceUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_JobcardInvoiceReturns:
+                    using (var ss = new Transactions.Auto_JobcardInvoiceReturnsUC(userMenuItemData)) { return ss; }
+
+                case (int)MenuItemIDs.Auto_VehicleCustomerData:
+                    using (var ss = new Transactions.Auto_VehicleCustomerDataUC(userMenuItemData)) { return ss; }
+                #endregion
+
+                default: return null;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,265 @@
+using PelbeRio.Design;
+using PelbeRio.Helpers;
+using PelbeRio.Rules;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.CustomControls;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.OtherWindows;
+using FI_TransDesigner.Rules;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using FI_MessageLib.Helper;
+using CalroVio;
+using CalroVio.Enums;
+using BelveLin.Helpers;
+
+namespace PelbeRio.Transactions
+{
+    /// <summary>
+    /// Screen for spare part returns; it adds an e-invoice check before editing and runs UpdateRRP
+    /// after a save.
+    /// </summary>
+    public class Auto_SparesReturnsUC : AutoMasterTransaction
+    {
+        private List<FI_TransDesigner.TransData.ScreenLevelFunctionalityData> screenFunctionalityList;
+       
+
+        public Auto_SparesReturnsUC(FI_SessionLib.Constants.FusilMenuItemData fmData)
+            : base(fmData)
+        {
+            FMData = fmData;
+            Auto_SparesReturnsDesignUC aio = new Auto_SparesReturnsDesignUC(this);
+            // The design's entries come first and configured ones are appended.
+            screenFunctionalityList = aio.Functionality(_configData);
+            if (_configData.screenFunctionalityList != null)
+            {
+                screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
+            }
+            // Stops Tab from moving between tab pages.
+            KeyboardNavigation.SetTabNavigation(_configData.tabControl, KeyboardNavigationMode.None);
+        }
+
+        #region Windows Events
+        public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e)
+        {
+            base.BaseTransaction_Loaded(sender, e);
+            
+        }
+        #endregion
+
+        #region BasicFunctions
+
+        /// <summary>
+        /// Stops at the first failure: base, accounts, stock postings, then pending set-offs.
+        /// </summary>
+        public override bool ValidTransaction()
+        {
+            if (base.ValidTransaction())
+            {
+                if (!_valHel.FinancialAccountsValidation(_configData, screenFunctionalityList))
+                {
+                    return false;
+                }
+                if (!_valHel.InventoryPostingsValidation(_configData, screenFunctionalityList))
+                {
+                    return false;
+                }
+                if (!_valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList))
+                {
+                    return false;
+                }
+
+                return true;
+
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Always returns 1; the form is cleared only after a successful save.
+        /// </summary>
+        public override int SaveTransaction(int voucherMethod)
+        {
+            if (SaveProcess(voucherMethod))
+            {
+                TransClearProcess();
+            }
+            return 1;
+        }
+
+        public override string SavingTransaction(int voucherMethod)
+        {
+            string fTransQuery = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
+            return SaveMechanism(fTransQuery, voucherMethod);
+        }
+
+        /// <summary>
+        /// Null means the id check failed and the save never ran.
+        /// </summary>
+        string SaveMechanism(string query, int voucherMethod)
+        {
+            if (_fdh.CheckTransId(_viewModel._transId))
+            {
+                StringBuilder sb = new StringBuilder();
+                sb.AppendLine(query);
+                string msg = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
+                return msg;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Only an empty, non-null message counts as saved; after that comes UpdateRRP, then the
+        /// after-save message.
+        /// </summary>
+        bool SaveProcess(int voucherMethod)
+        {
+            if (ValidTransaction())
+            {
+                string msg = string.Empty;
+                msg = SavingTransaction(voucherMethod);
+                if (msg != null && string.IsNullOrEmpty(msg))
+                {
+
+                    _viewModel.UpdateRRP(_configData);
+                    _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
+                    return true;
+                }
+                else
+                {
+                    _msgh.MessageBox(MessageType.Error, "Please check the entered values.");
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Always returns true; the print needs a successful save and a confirmed voucher.
+        /// </summary>
+        public override bool PrintTransaction(int voucherMethod)
+        {
+            if (SaveProcess(voucherMethod))
+            {
+                if (_viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo))
+                {
+                    FusilTransPrintProcess ftp = new FusilTransPrintProcess();
+                    ftp.PrintTransactionProcess(FMData, _configData, 1);
+                    base.TransClearProcess();
+                }
+            }
+            return true;
+        }
+
+        #endregion
+
+        #region Edit/Update
+
+        // Update
+        public override int UpdateTransaction()
+        {
+            if (UpdateProcess())
+            {
+                RefreshTransaction();
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// The stock ledger delete goes in the same batch ahead of the update, so stock is posted
+        /// again from the edited return.
+        /// </summary>
+        bool UpdateProcess()
+        {
+            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction() && new FusilTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
+            {
+                FTransUpdateHelper fuh = new FTransUpdateHelper();
+                FI_TransDesigner.OtherWindows.V2UpdateTransWindow upw = fuh.UpdateTransactionReasonProcess();
+                if (upw.Reason > 0 && !string.IsNullOrEmpty(upw.Comments))
+                {
+                    StringBuilder sb = new StringBuilder();
+                    sb.AppendLine(_autoCalHelper.DeleteFStockLedgerData(_configData._editTransDetails._EditTransId));
+                    sb.AppendLine(new FusilTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, upw));
+                    string message = new GetDataBaseResultHelper().TransactionUpdateProcess(sb.ToString(), _configData._editTransDetails._EditTransId, FMData.MenuItemId);
+                    if (string.IsNullOrEmpty(message))
+                    {
+                        _viewModel.GetMsgAfterUpdate(_configData, FMData);
+                        return true;
+                    }
+                    else
+                    {
+                        _msgh.MessageBox(MessageType.Error, "Please check the entered values.");
+                    }
+                }
+            }
+            return false;
+        }
+
+        public override int UpdatePrintTransaction()
+        {
+            if (UpdateProcess())
+            {
+                FusilTransPrintProcess ftp = new FusilTransPrintProcess();
+                ftp.PrintTransactionProcess(FMData, _configData, 1);
+                RefreshTransaction();
+            }
+            return 0;
+        }
+        #endregion
+
+        #region BottomFunctions
+
+        public override int CancelTransaction(bool showWindow)
+        {
+            base.CancelTransactionProcess(screenFunctionalityList, showWindow);
+            return 0;
+        }
+
+        public override int DeleteTransaction(bool showWindow)
+        {
+            base.DeleteTransactionProcess(screenFunctionalityList, showWindow);
+            return 0;
+        }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Pending ids are loaded only when a transaction was opened for edit.
+        /// </summary>
+        public override void EditTransaction(bool showWindow)
+        {
+            base.EditTransaction(showWindow);
+            if (_configData._editTransDetails._EditTransId > 0)
+            {
+                _fdh.FillPendingIdForHeaderAndBody(_configData, screenFunctionalityList, _configData._editTransDetails._EditTransId);
+            }
+        }
+
+        /// <summary>
+        /// Editing is allowed only when the base check and the e-invoice edit check both pass.
+        /// </summary>
+        public override bool ValidateEditTranaction(long editTransId)
+        {
+
+            bool isValidEditTrans = base.ValidateEditTranaction(editTransId);
+
+            //Edit eInvoice Validation - Start
+            if (isValidEditTrans && _einHelper.EInvoiceEditOrDeleteValidationProcess(_configData._editTransDetails._EditTransId, "edit", _configData))
+            {
+                // Sets the edit category, which UpdateProcess later passes to
+                // CheckTransactionBeforeUpdate.
+                _configData._editTransDetails.EditCatogery = EditCatogery.einvoice.ToString();
+
+                return true;
+            }
+            //Edit eInvoice Validation - End
+
+            return false;
+        }
+        #endregion
+
+    }
+}

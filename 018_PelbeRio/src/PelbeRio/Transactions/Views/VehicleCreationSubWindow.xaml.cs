@@ -1,0 +1,33 @@
+using FI_AbstractLib;
+using PelbeRio.Main.Controllers;
+using FI_BioLib;
+using FI_DataLib;
+using CalroVio;
+using TellaDex;
+using ZenviRex;
+using FI_TransDesigner;
+using FI_TransDesigner.CustomControls;
+using FI_ViewsLib.InputForms;
+using FI_ViewsLib.URAClasses;
+using System.Printing;
+using System.Windows;
+using System.Windows.Controls;
+using static FI_ModulesLib.FI_TMS.Transactions.Controllers.BroilerChickenActivityController;
+
+namespace PelbeRio.Transactions.Views
+{
+    /// <summary>
+    /// Interaction logic for VehicleCreationSubWindow.xaml
+    /// </summary>
+    public partial class VehicleCreationSubWindow : UserControl
+    {
+        /// <summary>
+        /// Named elements (btnCreate, btnSave, mstGrid) only exist as fields after
+        /// InitializeComponent runs, so any wiring of them must come after that call.
+        /// </summary>
+        public VehicleCreationSubWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using CalroVio.Enums;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.Rules;
+using FI_TransDesigner.TransData;
+using System.Collections.Generic;
+using System.Windows;
+using PririTix.Helpers;
+using CalroVio.HelperEnums;
+using FI_TransDesigner.Helpers.CalculationHelpers;
+using System.Windows.Controls;
+using BelveLin.Master;
+using TellaDex.CommonTasks;
+using CalveRel.Constants;
+using TellaDex.Helpers;
+using TellaDex.Helpers.Header;
+using BelveLin.Helpers;
+using TellaDex.Constants;
+using FI_SessionLib.Static_Session;
+using TellaDex.Cls;
+using BelveLin.Transaction;
+using FI_TransDesigner.Helpers.BodyCellChangeExtension;
+using FI_TransDesigner.Helpers.ButtonsEventsHelper;
+using FI_TransDesigner.Helpers.SpecialTransactions.AdjustmentInvoice;
+using TellaDex.ProcessHelpers;
+using BelveLin.UI_Locking;
+using TellaDex.ProcessHelpers.OpenCloseProcessHelpers;
+using CalveRel.Constants.AccountMasterMadel;
+using DevExpress.Xpf.Grid;
+using System.Windows.Controls.Primitives;
+using CalveRel.Constants.Rules;
+
+namespace PririTix.Transactions
+{
+    /// <summary>
+    /// Sub-window that lists loan interest rows handed in by the caller. The rows are shown in the
+    /// body grid with their summary totals.
+    /// </summary>
+    public class Soc_LoansICSubWindowUC : LandevelBaseTrans
+    {
+        LandevelTransDesigner _dh;
+        FIDevExpHelper _dexph;
+        #region Constructors
+
+        public Soc_LoansICSubWindowUC(LandevelMenuItemData fmData, List<FTransDynamicData> subWinSource)
+            : base(fmData)
+        {
+            FMData = fmData;
+            _dh = new LandevelTransDesigner(this);
+            _configData = new FTransFeaturesData(FI_TransactionRespLib.Transactions.TransMode.Add);
+            // The design class fills the column definitions into _configData. This must happen
+            // before Design(), because the layout is rendered from that config.
+            _configData = new Soc_LoansICSubWindowDesignUC(this).GetSystemDefinedColumns(_configData);
+            Design();
+
+            // The body grid exists only after Design() has built the layout. Rows go in one per
+            // source item, and an empty list leaves the grid empty.
+            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
+            for (int i = 0; i < subWinSource.Count; i++)
+            {
+                _dexph.AddItemsToSource(bfd, subWinSource[i]);
+            }
+            // Totals are refreshed once, after every row is added, so the footer covers the whole
+            // source.
+            _dexph.UpdateBodySummaryData(bfd);
+            // Focus waits for Loaded because the grid can only take focus once it is in the visual
+            // tree.
+            this.Loaded += new RoutedEventHandler(Soc_DepositsICSubWindowUC_Loaded);
+        }
+        void Soc_DepositsICSubWindowUC_Loaded(object sender, RoutedEventArgs e)
+        {
+            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
+            _dexph.FocusToBody(bfd);
+        }
+        private void Design()
+        {
+            this.Content = _dh.GetHeaderDesignProcess(_configData);
+        }
+
+        public override bool ConfigureTransaction()
+        {
+            FConfigHelper fCnfigHelper = new FConfigHelper();
+            fCnfigHelper.DevExpTransConfigProcess(FMData, _configData, this);
+            return true;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,43 @@
+using CalroVio.Enums;
+using TellaDex.Helpers;
+using CalveRel.Constants;
+using System;
+
+namespace SyvoDex.Transactions
+{
+    /// <summary>
+    /// Popup lookup over the loyalty account master, written to the customer table's loyalty
+    /// account column.
+    /// </summary>
+    public struct AccERPLoyalityAccount
+    {
+        public TransColumnPropertiesData colData;
+        public AccERPLoyalityAccount(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FCols.LoyalityAccount.ToString(),
+                DataType = FDataTypes.Popup.ToString(),
+                Caption = "Loyality A/C",
+                MstTypeGroup = new MstType
+                {
+                    Id = Convert.ToInt64(MstTypeGroups.MstLoyalityAccount)
+                },
+                TableName = FTables.FMFCustomers.ToString(),
+                TableColumnName = FTableColumns.CustomerLoyalityAccount.ToString(),
+                Position = position,
+                Address = address,
+                EditCatogery = EditCatogery.None.ToString(),                
+                IsPopupColumn = true
+            };
+
+            // Hidden when the version check passes; the column is still defined, so its position
+            // and address stay taken.
+            FVersionHelper _versionHelper = new FVersionHelper();
+            if (_versionHelper.CheckVersion())
+            {
+                colData.IsHidden = true;
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using CalroVio.Enums;
+using TellaDex.Helpers;
+using CalveRel.Constants;
+using System;
+
+namespace SyvoDex.Transactions
+{
+    /// <summary>
+    /// Column definition for the reference bill number, stored in the transaction header's
+    /// RefBillNo column.
+    /// </summary>
+    public struct AccERPRefBillNo
+    {
+        public TransColumnPropertiesData colData;
+        public AccERPRefBillNo(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FCols.RefBillNo.ToString(),
+                Caption = "Ref Bill No",
+                DataType = FDataTypes.String.ToString(),
+                TableName = FTables.FTransHeader.ToString(),
+                TableColumnName = FTableColumns.RefBillNo.ToString(),
+                Position = position,
+                Address = address
+            };
+
+            // The caption swap happens after construction, so EFRIS mode relabels the same column
+            // without changing where it is stored.
+            ZRAHelper _helperData = new ZRAHelper();
+            if (_helperData.EFRISValidation())
+            {
+                colData.Caption = "FDN No";
+            }
+        }
+    }
+}

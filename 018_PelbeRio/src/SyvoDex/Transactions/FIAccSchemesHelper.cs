@@ -1,0 +1,241 @@
+using CalroVio.Enums;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace SyvoDex.Transactions
+{
+    public struct FIAccSchemesHelper
+    {
+        FIDevExpHelper _dexph;
+        AccERPCalculationHelper _accERPCalHelper;
+        #region DeleteSchemeProcess
+        public void DeleteSchemeProcess(BFD bfd, FTransDynamicData deletedrowData, FTransFeaturesData configData)
+        {
+            try
+            {
+                if (FI_SessionLib.Constants.LoginUserOptions.AccEnableSchemes)
+                {
+                    if (deletedrowData != null)
+                    {
+                        var items = _dexph.GetBodyDataSource(bfd);
+                        var schemedata = deletedrowData.GetTValue(AccERPColNames.SchemeRowData.ToString());
+                        if (items != null && items.Count > 0)
+                        {
+                            if (schemedata != null && items.Contains(schemedata as FTransDynamicData))
+                            {
+                                items.Remove((schemedata as FTransDynamicData));
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        #endregion DeleteSchemeProcess
+
+        #region HeaderSchemeProcess
+        public void HeaderSchemeProcess(string address, FTransFeaturesData configData)
+        {
+            try
+            {
+                if (FI_SessionLib.Constants.LoginUserOptions.AccEnableSchemes)
+                {
+                    var bfd = _dexph.GetBFD("B1", configData);
+                    var items = _dexph.GetBodyDataSource(bfd);
+                    if (items != null && items.Count > 0)
+                    {
+                        var schemeitems = items.Where(x => x.GetBooleanTValue(AccERPColNames.IsScheme.ToString()).Equals(true)).ToList();
+                        if (schemeitems != null && schemeitems.Count > 0)
+                        {
+                            for (int i = 0; i < schemeitems.Count; i++)
+                            {
+                                items.Remove(schemeitems[i]);
+                            }
+                        }
+                        if (items.Count > 0)
+                        {
+                            for (int i = 0; i < items.Count; i++)
+                            {
+                                this.GetSchemeFreeProductOfAddingProduct(bfd, items[i], configData);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        #endregion HeaderSchemeProcess
+
+        #region HeaderSchemeProcessInPriceListChange
+        public void HeaderSchemeProcessInPriceListChange(string address, FTransFeaturesData configData)
+        {
+            try
+            {
+                if (FI_SessionLib.Constants.LoginUserOptions.AccEnableSchemes)
+                {
+                    var bfd = _dexph.GetBFD("B1", configData);
+                    var items = _dexph.GetBodyDataSource(bfd);
+                    if (items != null && items.Count > 0)
+                    {
+                        for (int i = 0; i < items.Count; i++)
+                        {
+                            if (items[i]._MyDict.ContainsKey(AccERPColNames.IsScheme.ToString()))
+                            {
+                                items[i].AssignKeyValue(FCols.DiscountPercentage.ToString(), 100);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        #endregion HeaderSchemeProcessInPriceListChange
+
+        #region HeaderComboSchemeProcessInPriceListChange
+        public void HeaderComboSchemeProcessInPriceListChange(string address, FTransFeaturesData configData)
+        {
+            try
+            {
+                if (FI_SessionLib.Constants.LoginUserOptions.AccEnableSchemes)
+                {
+                    var bfd = _dexph.GetBFD("B1", configData);
+                    var items = _dexph.GetBodyDataSource(bfd);
+                    if (items != null && items.Count > 0)
+                    {
+                        for (int i = 0; i < items.Count; i++)
+                        {
+                            if (items[i]._MyDict.ContainsKey(AccERPColNames.IsComboScheme.ToString()))
+                            {
+                                var schemedata = items[i].GetTValue(AccERPColNames.ComboSchemeData.ToString());
+                                if (schemedata != null)
+                                {
+                                    var comboscheme = schemedata as SyvoDex.Transactions.Helpers.ComboSchemeHeaderData;
+                                    if (comboscheme != null)
+                                    {
+                                        CalculateComboSchemeDisc(comboscheme.ComboProductsList, comboscheme.ComboDiscAmount, items[i]);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        public void CalculateComboSchemeDisc(List<FTransDynamicData> comboproductsList, decimal combodiscAmount, FTransDynamicData rowData)
+        {
+            if (comboproductsList != null)
+            {
+                var totalamount = comboproductsList.Sum(x => x.GetDecimalTValue(FCols.LineTotal.ToString()));
+                if (totalamount > 0)
+                {
+                    var amount = rowData.GetDecimalTValue(FCols.LineTotal.ToString());
+                    if (amount > 0)
+                    {
+                        var comboprodcurrentdisc = (combodiscAmount * amount) / totalamount;
+                        rowData.AssignKeyValue(FCols.DiscAmt.ToString(), comboprodcurrentdisc);
+                        var newdisc = new AccERPTransHelper().DiscRateCalculation(comboprodcurrentdisc, amount);
+                        rowData.AssignKeyValue(FCols.DiscountPercentage.ToString(), newdisc);
+                    }
+                }
+            }
+        }
+        #endregion HeaderComboSchemeProcessInPriceListChange
+
+        #region InfinitySchemeProcess
+        public void InfinitySchemeProcess(BFD bfd, FTransDynamicData rowData, FTransFeaturesData configData)
+        {
+            if (FI_SessionLib.Constants.LoginUserOptions.AccEnableSchemes)
+            {
+                this.GetSchemeFreeProductOfAddingProduct(bfd, rowData, configData);
+            }
+        }
+        #endregion InfinitySchemeProcess
+
+        #region GetSchemeFreeProductOfAddingProduct
+        public void GetSchemeFreeProductOfAddingProduct(BFD bfd, FTransDynamicData mainRowData, FTransFeaturesData configData)
+        {
+            try
+            {
+                if (mainRowData != null)
+                {
+                    long productId = 0;
+                    long branchId = 0;
+                    decimal qty = 0;
+                    string reportDate = string.Empty;
+                    productId = mainRowData.GetCMDTValue(FCols.ProductId.ToString()).Id;
+                    qty = mainRowData.GetDecimalTValue(FCols.ActualQty.ToString());
+                    branchId = configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id;
+                    reportDate = configData._headerData.GetDateyyyyMMddTValue(FCols.VoucherDate.ToString());
+                    if (productId > 0 && branchId > 0)
+                    {
+                        string query = "Declare @productId bigint set @productId = " + productId + "\r\ndeclare @qty decimal(18,6) set @qty = " + qty + "\r\nif(@qty > 0)\r\nbegin\r\nselect a.TransId,FreeProductId as ProductId, CAST((cast(@qty/a.Qty as int)*a.Qty *a.FreeQty)/a.Qty as int) as Qty,b.ApplyAll  into #tempfreeProd\r\nFrom dbo.AccSchemesFreeProducts a\r\njoin dbo.AccSchemesHeader b on b.TransId = a.TransId\r\njoin dbo.MstBaseUnit m on m.MstId = a.FreeProductId\r\nwhere '" + reportDate + "' between FromDate and ToDate\r\nand a.ProductId in (@productId) and a.Qty<=@qty\r\nif ((select ApplyAll From #tempfreeProd) = 1)\r\nbegin\r\nselect ProductId,Qty from #tempfreeProd\r\nend\r\nelse\r\nbegin\r\nselect FreeProductId as ProductId,CAST((cast(@qty/a.Qty as int)*a.Qty *a.FreeQty)/a.Qty as int) as Qty\r\nFrom dbo.AccSchemesFreeProducts a\r\njoin dbo.AccSchemesHeader b on b.TransId = a.TransId\r\njoin dbo.AccSchemesBranch c on c.TransId = a.TransId\r\njoin dbo.MstBaseUnit m on m.MstId = a.FreeProductId\r\nwhere '" + reportDate + "' between FromDate and ToDate\r\nand a.ProductId in (@productId)\r\nand a.Qty <= @qty\r\nand c.BranchId in (" + branchId + ")\r\nend\r\ndrop table #tempfreeProd\r\nend";
+                        var dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query);
+                        if (dt != null && dt.Rows.Count > 0)
+                        {
+                            var schemedata = mainRowData.GetTValue(AccERPColNames.SchemeRowData.ToString());
+                            if (schemedata != null)
+                            {
+                                var schemeData = schemedata as FTransDynamicData;
+                                if (schemeData != null)
+                                {
+                                    schemeData.AssignKeyValue(FCols.ActualQty.ToString(), dt.Rows[0]["Qty"]);
+                                    _accERPCalHelper.AccERPCalculations(bfd, schemeData, configData._headerData, false, false, false, false);
+                                    return;
+                                }
+                            }
+
+                            for (int i = 0; i < dt.Rows.Count; i++)
+                            {
+                                var rowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
+                                for (int j = 0; j < dt.Columns.Count; j++)
+                                {
+                                    string colname = dt.Columns[j].ColumnName;
+                                    rowData.AssignKeyValue(colname, dt.Rows[i][colname]);
+                                }
+                                rowData.AddMemberToDict(AccERPColNames.IsScheme.ToString(), FDataTypes.BoolT.ToString(), true);
+                                mainRowData.AddMemberToDict(AccERPColNames.SchemeRowData.ToString(), FDataTypes.FTransDynamicData.ToString(), rowData);
+                                rowData.AssignKeyValue(FCols.DiscountPercentage.ToString(), 100);
+                                mainRowData.AssignKeyValue(FCols.DiscountPercentage.ToString(), 0);
+                                mainRowData.AssignKeyValue(FCols.DiscAmt.ToString(), 0);
+                                _accERPCalHelper.AccERPCalculations(bfd, rowData, configData._headerData, true, true, true, false);
+
+                                _dexph.AddItemsToSource(bfd, rowData);
+                            }
+                        }
+                        else
+                        {
+                            if (mainRowData._MyDict.ContainsKey(AccERPColNames.SchemeRowData.ToString()))
+                            {
+                                var schemedata = mainRowData.GetTValue(AccERPColNames.SchemeRowData.ToString());
+                                if (schemedata != null)
+                                {
+                                    var schemeData = schemedata as FTransDynamicData;
+                                    if (schemeData != null)
+                                    {
+                                        _dexph.RemoveDataFromSource(bfd, schemeData, configData._editTransDetails._EditTransId);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        #endregion GetSchemeFreeProductOfAddingProduct
+    }
+}

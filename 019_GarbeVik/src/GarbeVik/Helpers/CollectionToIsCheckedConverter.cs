@@ -1,0 +1,12 @@
+using DevExpress.Xpf.Grid;
+
+namespace GarbeVik.Helpers
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class CollectionToIsCheckedConverter 
+    {
+       
+    }
+}

@@ -1,0 +1,3 @@
+namespace CDT_Tran_Entry
+{
+}

@@ -1,0 +1,3 @@
+namespace FI_DataLib.ExportingData.Local
+{
+}

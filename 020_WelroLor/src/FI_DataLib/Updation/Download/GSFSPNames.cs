@@ -1,0 +1,5 @@
+using FI_DataLib.Classes;
+
+namespace FI_DataLib.Updation.Download
+{
+}

@@ -1,0 +1,34 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+using System.Windows;
+using System.Windows.Controls;
+using ZenviRex.Helpers;
+
+namespace GalveFen.Transactions
+{
+    /// <summary>
+    /// Required as-at date, bound to the Date column of FI_Trans_H.
+    /// </summary>
+    public struct BRSAsAtDate
+    {
+        public TransColumnPropertiesData colData;
+        /// <summary>
+        /// Position and address are taken as given by the caller.
+        /// </summary>
+        public BRSAsAtDate(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FinColNames.Date.ToString(),
+                DataType = FDataTypes.Date.ToString(),
+                Position = position,
+                Address = address,
+                Caption="As At Date",
+                Width=150,
+                IsRequired=true,
+TableName = FTables.FI_Trans_H.ToString(),
+                TableColumnName = FinColNames.Date.ToString()
+            };
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using Newtonsoft.Json;
+
+
+using FI_DataLib.Constants2.Common;
+using CalroVio.Enums;
+using FI_DataLib.Constants2.Gmts;
+using TellaDex.Helpers;
+using CalveRel.Constants;
+using FI_DataLib.Helpers;
+using FI_DataLib.Masters;
+using GarbeVik.Helpers;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.Rules;
+using FI_TransDesigner.TransData;
+using GalveFen.Reports;
+using TellaDex.Models;
+namespace GalveFen.Transactions
+{
+    /// <summary>
+    /// Screen definition for setting off receivables against payables: header and footer fields
+    /// only, with the set-off rules declared in Functionality.
+    /// </summary>
+    public struct FinERPReceivablesPayablesSetOffDesign
+    {
+        private ZRAHelper _zraHelp;
+        private IFContextMenu _icontextMenu;
+
+        public FinERPReceivablesPayablesSetOffDesign(object obj)
+        {
+            _zraHelp = new ZRAHelper();
+            _icontextMenu = obj as IFContextMenu;
+        }
+        public FTransFeaturesData GetSystemDefinedColumns(FTransFeaturesData configData)
+        {
+            // Voucher series code used when the user picks none.
+            configData.DefaultVS = "RPS";
+         
+            //////////////Footer
+            var hfd3 = new HFD(0) { address = FTabs.Footer.ToString() };
+            if (LoginUserSession.DocumentStatus)
+            {
+                //DocAttachment
+                configData.HeaderColsList.Add(new FIDocumentAttachment(configData.HeaderColsList.Count(), hfd3.address).colData);
+            }
+          
+            // Unlike the receipt screen, the footer group goes in before the header, so HfdList[0]
+            // here is the footer.
+            configData.HfdList.Add(hfd3);
+            ///////////////Header
+            var hfd1 = new HFD(0)
+            {
+
+                GBName = "Header",
+                address = FTabs.Header.ToString()
+            };
+
+            int SNo = 0;
+            configData.HeaderColsList.Add(new FIDate(configData.HeaderColsList.Count(), hfd1.address).colData);
+
+            configData.HeaderColsList.Add(new FIBranch(configData.HeaderColsList.Count(), hfd1.address).colData);
+            if (_zraHelp.IntegrationTypeValidation())
+            {
+                configData.HeaderColsList.AddRange(_zraHelp.AddExchangeRateMultiCurColumns(hfd1.address, SNo));
+            }
+            configData.HeaderColsList.Add(new FinAcc(configData.HeaderColsList.Count(), hfd1.address, Convert.ToInt32(MstTypeGroups.Party), "Party").colData);
+
+            // Fill control that loads the party's open receivables and payables into the set-off
+            // grids.
+            configData.HeaderColsList.Add(new RPFill(configData.HeaderColsList.Count(), hfd1.address).colData);
+
+
+            configData.HeaderColsList.Add(new AutoAdjust(configData.HeaderColsList.Count(), hfd1.address).colData);
+
+            
+
+            configData.HeaderColsList.Add(new FIRemarks(configData.HeaderColsList.Count(), hfd1.address).colData);
+
+            configData.HeaderColsList.Add(new HAPARBalance(configData.HeaderColsList.Count(), hfd1.address).colData);
+
+            configData.HeaderColsList.Add(new HLBalance(configData.HeaderColsList.Count(), hfd1.address).colData);
+            configData.HfdList.Add(hfd1);
+
+            return configData;
+        }
+        internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
+        {
+            var list = new List<ScreenLevelFunctionalityData>();
+            
+            // Rules are added only when a body group exists, which this method never adds itself.
+            if (configData.BfdList.Count > 0)
+            {
+                var bd1 = new ScreenLevelFunctionalityData(0);
+                bd1.address = FTabs.AuxInfo1.ToString();
+                // The AuxInfo1 grid settles debit pendings: each row's AmountAdjust is applied to
+                // the pending identified by its Id.
+                var sLevelPdngs = new TransPendingsSettoffData(0);
+                sLevelPdngs.Key = FinColNames.AmountAdjust.ToString();
+                sLevelPdngs.PendingSetoffValue = FinColNames.AmountAdjust.ToString();
+                sLevelPdngs.PendingId = FinColNames.Id.ToString();
+                sLevelPdngs.TabId = PendingSetoffTabIds.Dr.ToString();
+                bd1._screenLevelPendingsSetoffList.Add(sLevelPdngs);
+                list.Add(bd1);
+
+                var bd2 = new ScreenLevelFunctionalityData(0);
+                bd2.address = FTabs.AuxInfo2.ToString();
+                // The AuxInfo2 grid does the same for credit pendings; the two rules differ only
+                // in address and TabId.
+                var sLevelPdngs1 = new TransPendingsSettoffData(0);
+                sLevelPdngs1.Key = FinColNames.AmountAdjust.ToString();
+                sLevelPdngs1.PendingSetoffValue = FinColNames.AmountAdjust.ToString();
+                sLevelPdngs1.PendingId = FinColNames.Id.ToString();
+                sLevelPdngs1.TabId = PendingSetoffTabIds.Cr.ToString();
+                bd2._screenLevelPendingsSetoffList.Add(sLevelPdngs1);
+                list.Add(bd2);
+            }
+            return list;
+        }
+    }
+}

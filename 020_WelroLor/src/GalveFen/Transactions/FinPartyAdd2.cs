@@ -1,0 +1,36 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace GalveFen.Transactions
+{
+    /// <summary>
+    /// Hidden, read-only string popup column for the second line of the party address, marked
+    /// Unload and shown 150 wide.
+    /// </summary>
+    public struct FinPartyAdd2
+    {
+        public TransColumnPropertiesData colData;
+        /// <summary>
+        /// Position orders the column within the tab or group named by address; callers usually
+        /// pass a running counter.
+        /// </summary>
+        public FinPartyAdd2(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FinColNames.PartyAdd2.ToString(),
+                DataType = FDataTypes.String.ToString(),
+                Caption = "Party Add2",
+                Position = position,
+                Address = address,
+                Width = 150,
+                IsHidden = true,
+                IsReadOnly = true,
+                Unload = true,
+                IsPopupColumn = true
+            };
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace GalveFen.Transactions
+{
+    /// <summary>
+    /// Hidden, read-only string popup column holding the party email, marked Unload and shown 150
+    /// wide.
+    /// </summary>
+    public struct FinPartyEmail
+    {
+        public TransColumnPropertiesData colData;
+        /// <summary>
+        /// Position orders the column within the tab or group named by address; callers usually
+        /// pass a running counter.
+        /// </summary>
+        public FinPartyEmail(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+
+                ColumnName = FinColNames.PartyEmail.ToString(),
+                DataType = FDataTypes.String.ToString(),
+                Caption = "Party Email",
+                Position = position,
+                Address = address,
+                Width = 150,
+                IsHidden = true,
+                IsReadOnly = true,
+                Unload = true,
+                IsPopupColumn = true
+            };
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using CalroVio.Enums;
+using System.Windows;
+using System.Windows.Controls;
+using CalveRel.Constants;
+
+namespace GalveFen.Transactions
+{
+    /// <summary>
+    /// Popup account column (FI_Acc_MST type) for the reverse charge IGST account, stored in
+    /// RCMIGSTAccId of FI_Trans_RCMHeader with the EditableDisable edit category.
+    /// </summary>
+    public struct RCMIGSTAccount
+    {
+        public TransColumnPropertiesData colData;
+        /// <summary>
+        /// Position and address are taken as given by the caller.
+        /// </summary>
+        public RCMIGSTAccount(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+
+                ColumnName = FinColNames.RCMIGSTAccId.ToString(),
+                DataType = FDataTypes.FI_Acc_MST.ToString(),
+                Caption = "RCM IGST A/C",
+                Position = position,
+                Address = address,
+                TableName = FinTables.FI_Trans_RCMHeader.ToString(),
+                TableColumnName = FinColNames.RCMIGSTAccId.ToString(),
+                EditCatogery = EditCatogery.EditableDisable.ToString(),
+                IsPopupColumn=true
+            };
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using CalroVio.Enums;
+using System.Windows;
+using System.Windows.Controls;
+using CalveRel.Constants;
+
+namespace GalveFen.Transactions
+{
+    /// <summary>
+    /// Popup account column (FI_Acc_MST type) for the reverse charge SGST account, stored in
+    /// RCMSGSTAccId of FI_Trans_RCMHeader with the EditableDisable edit category.
+    /// </summary>
+    public struct RCMSGSTAccount
+    {
+        public TransColumnPropertiesData colData;
+        /// <summary>
+        /// Position and address are taken as given by the caller.
+        /// </summary>
+        public RCMSGSTAccount(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+
+                ColumnName = FinColNames.RCMSGSTAccId.ToString(),
+                DataType = FDataTypes.FI_Acc_MST.ToString(),
+                Caption = "RCM SGST A/C",
+                Position = position,
+                Address = address,
+                TableName = FinTables.FI_Trans_RCMHeader.ToString(),
+                TableColumnName = FinColNames.RCMSGSTAccId.ToString(),
+                EditCatogery = EditCatogery.EditableDisable.ToString(),
+                IsPopupColumn=true
+            };
+        }
+    }
+}

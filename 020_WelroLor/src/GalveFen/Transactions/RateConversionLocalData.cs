@@ -1,0 +1,5 @@
+using TellaDex.Classes;
+
+namespace GalveFen.Transactions
+{
+}

@@ -1,0 +1,5 @@
+using TellaDex.Classes;
+
+namespace GarbeVik.Reports.Data
+{
+}

@@ -1,0 +1,6 @@
+using CalroVio.Classes;
+using System.Security.Cryptography.X509Certificates;
+
+namespace TellaDex.Classes
+{
+}

@@ -1,0 +1,10 @@
+namespace WelroLor.Transactions
+{
+    /// <summary>
+    /// A single member list for expiry date fields.
+    /// </summary>
+    public enum ExpDateEnums
+    {
+        ExpiryDate
+    }
+}

@@ -1,0 +1,6 @@
+using TellaDex.Classes;
+using WelroLor.Transactions;
+
+namespace WelroLor.Transactions
+{
+}

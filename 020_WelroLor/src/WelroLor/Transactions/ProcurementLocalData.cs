@@ -1,0 +1,8 @@
+using TellaDex.Classes;
+using WelroLor.Transactions;
+using CalroVio.Classes;
+using TellaDex.Global;
+
+namespace WelroLor.Transactions
+{
+}

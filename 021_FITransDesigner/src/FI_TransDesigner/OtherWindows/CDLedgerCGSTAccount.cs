@@ -1,0 +1,32 @@
+using FI_TransDesigner.Enums;
+using CalroVio.Enums;
+using CalveRel.Constants;
+using System;
+
+namespace FI_TransDesigner.OtherWindows
+{
+   /// <summary>
+   /// Hidden, read-only column for the CGST account id as a long. Its lookup is limited to the
+   /// current-liability group.
+   /// </summary>
+   public struct CDLedgerCGSTAccount
+    {
+        public TransColumnPropertiesData colData;
+
+        public CDLedgerCGSTAccount(int position,string address)
+        {
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FTransCols.CDCGSTAccId.ToString(),
+                DataType = FDataTypes.Int64.ToString(),
+                Caption = "CGST A/C",
+                MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups._A02_CurrentLiability) },
+                Position = position,
+                Address = address,
+                IsHidden = true,
+                IsReadOnly = true,
+                EditCatogery = EditCatogery._None.ToString(),
+            };
+        }
+    }
+}

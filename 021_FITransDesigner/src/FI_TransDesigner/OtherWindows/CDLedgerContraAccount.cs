@@ -1,0 +1,35 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+using FI_TransDesigner.Enums;
+
+namespace FI_TransDesigner.OtherWindows
+{
+    /// <summary>
+    /// Hidden, required column holding the contra ledger id as a long. It maps to LedgerId in the
+    /// account master.
+    /// </summary>
+    public struct CDLedgerContraAccount
+    {
+        public TransColumnPropertiesData colData;
+
+        public CDLedgerContraAccount(int position, string address)
+        {
+            colData = new TransColumnPropertiesData()
+            {
+                ColumnName = FCols.LedgerContraAccount.ToString(),
+                DataType = FDataTypes.Int64.ToString(),
+                IsRequired = true,
+                Position = position,
+                Address = address,
+                Caption = "Ledger ContraAccount",
+                IsHidden = true,
+                Width = 200,
+                EditCatogery = EditCatogery._None.ToString(),
+
+                TableName = FTables.FAccountMst.ToString(),
+                TableColumnName = FTableColumns.LedgerId.ToString(),
+            };
+        }
+
+    }
+}

@@ -1,0 +1,26 @@
+using FI_SessionLib.Constants;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Controls;
+
+namespace TorleTec.Configuration
+{
+    /// <summary>
+    /// Interaction logic for TransSaveAsConfigurationUC.xaml
+    /// </summary>
+    public partial class TransSaveAsConfigurationUC : UserControl
+    {
+        public TransSaveAsConfigurationUC()
+        {
+            InitializeComponent();
+        }
+
+        public List<FusilMenuItemData> GetTransactionsList()
+        {
+            // Keeps only session menu items whose MenuItemTypeId equals 2, copied into a new list.
+            // Throws if the session list is null.
+            var transList = LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2)).ToList();
+            return transList;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+using TorleTec.Enums;
+
+namespace TorleTec.OtherWindows
+{
+    /// <summary>
+    /// Clear button for document slot 4; it keeps DisableEnterKey like the other clear buttons, so
+    /// Enter never triggers a clear from keyboard entry.
+    /// </summary>
+    public struct DAClear4
+    {
+        public TransColumnPropertiesData colData;
+        public DAClear4(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FTransCols.Clear4.ToString(),
+                DataType =FDataTypes.Button.ToString(),
+                DisableEnterKey = true,
+                Position = position,Address =  address,Caption = "Clear"
+            };
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using CalroVio.Enums;
+using CalveRel.Constants;
+using TorleTec.Enums;
+
+namespace TorleTec.OtherWindows
+{
+    /// <summary>
+    /// Button column that triggers an update action; it sets no width or read-only flag, so those
+    /// stay at the defaults of TransColumnPropertiesData.
+    /// </summary>
+    public struct LCBUpdate
+    {
+      public TransColumnPropertiesData colData;
+        public LCBUpdate(int position, string address)
+        {
+            colData = new TransColumnPropertiesData
+            {
+                ColumnName = FTransCols.Update.ToString(),
+                DataType = FDataTypes.Button.ToString(),
+                Position = position,
+                Address = address,
+                Caption = "Update"
+            };
+        }
+    }
+}
