@@ -1,5 +1,6 @@
 using Ionic.Zip;
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -18,7 +19,7 @@ namespace FI_FilesUpdater
             try
             {
                 string zipFileName = "AlexTest";
-                FtpWebRequest ftpReq = (FtpWebRequest)FtpWebRequest.Create("ftp://203.0.113.10:2016/FIReleases/" + zipFileName + ".zip");
+                FtpWebRequest ftpReq = (FtpWebRequest)FtpWebRequest.Create(ConfigurationManager.AppSettings["FtpReleasesUrl"] + zipFileName + ".zip");
                 ftpReq.Credentials = new NetworkCredential("YOUR_FTP_USER", "YOUR_FTP_PASSWORD");
                 ftpReq.Method = WebRequestMethods.Ftp.DownloadFile;
                 ftpReq.UsePassive = true;
@@ -123,7 +124,7 @@ namespace FI_FilesUpdater
             try
             {
                 string zipFileName = "LandevelStaticFiles";
-                FtpWebRequest ftpReq = (FtpWebRequest)FtpWebRequest.Create("ftp://203.0.113.10:2016/FIReleases/" + zipFileName + ".zip");
+                FtpWebRequest ftpReq = (FtpWebRequest)FtpWebRequest.Create(ConfigurationManager.AppSettings["FtpReleasesUrl"] + zipFileName + ".zip");
                 ftpReq.Credentials = new NetworkCredential("YOUR_FTP_USER", "YOUR_FTP_PASSWORD");
                 ftpReq.Method = WebRequestMethods.Ftp.DownloadFile;
                 string extractpath = installationPath;
