@@ -1,5 +1,5 @@
 using CalroVio.Enums;
-using DorbeVio.Helper;
+using FI_MessageLib.Helper;
 using DorbeVio.ServiceReference1;
 using System;
 using System.Collections.Generic;

@@ -17,6 +17,17 @@ namespace CalroVio.Enums
         FSP_RGFSIBarcodeSearch,
         FSP_RGFPVBarcodeSearch,
         FSP_CYRARELProductBarcodeSearch,
-        FSP_RGFSReturnNSBCData
+        FSP_RGFSReturnNSBCData,
+
+        // Named by callers in the other parts.
+        Acc_TransData_Exchange,
+        CYRARELBarcodeFillingQuery,
+        New_Get_Stock_Position,
+        NSBarcodeProcess,
+        RGFSIBarcodeDetailsDataGettingSP,
+        SearchPanel,
+        SPBarcodeAdding,
+        spFIGetReturnBillDetailsAutoView,
+        SP_STOCK_ON_HAND
     }
 }

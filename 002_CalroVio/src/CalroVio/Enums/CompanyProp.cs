@@ -5,6 +5,10 @@ namespace CalroVio.Enums
     /// </summary>
     public enum CompanyProp
     {
-        CompanyLogo
+        CompanyLogo,
+
+        // Named by callers in the other parts.
+        Logo,
+        Compnay_Logo
     }
 }

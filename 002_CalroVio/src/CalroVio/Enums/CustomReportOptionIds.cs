@@ -28,6 +28,13 @@ namespace CalroVio.Enums
         [Description("CYRARELProductionPlanningIds")]
         CYRARELProduction_ProductionPlanningIds = 8,
         [Description("CYRARELProductsByProductClass")]
-        CYRARELProduction_ProductsByProductClass = 9
+        CYRARELProduction_ProductsByProductClass = 9,
+
+        // Named by the setup and release-update parts.
+        AllDepositAccount,
+        AllLoanAccounts,
+        DepositReceiptNumbers,
+        EditDepositAccounts,
+        LoanReceiptNumbers
     }
 }

@@ -15,6 +15,14 @@ namespace CalroVio.Enums
         MonthDayYear = 1,
 
         [Description("yyyy-MM-dd")]
-        YearMonthDay = 2
+        YearMonthDay = 2,
+
+        // Named by callers in the other parts.
+        DateFormat_YYYYMMDD = 3,
+        DateMonthYear = 4,
+        dd_MMM_yyyy = 5,
+        DD_MM_YYYY = 6,
+        dd_MM_yyyy = 7,
+        yyyy_MM_dd = 8
     }
 }

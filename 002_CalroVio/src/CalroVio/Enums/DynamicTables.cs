@@ -5,7 +5,10 @@ namespace CalroVio.Enums
     /// </summary>
     public enum DynamicSPs
     {
-        FSP_
+        FSP_,
+
+        // Named by callers in the other parts.
+        cp_
     }
 
     public enum DynamicTables

@@ -14,7 +14,19 @@ namespace CalroVio.Enums
         FSP_ERP_BarcodeScan,
         FSP_ERP_SRBarcodeScan,
         FSP_ERP_DLRBarcodeScan,
-        FSP_ERP_ExchangeBCData
+        FSP_ERP_ExchangeBCData,
+
+        // Named by callers in the other parts.
+        CB_ERPTransactionPageMethodData,
+        ERPOutputBarcodesDetails,
+        erpProductSearchPanel,
+        ERPPVBARCODESEARCH,
+        ERP_GetSIToExchangeProcess,
+        ExchangeDataGet,
+        GetBarcodeDataByBarcode,
+        GetBarcodeDetails,
+        PercentageBillDiscounts,
+        usp_zen_ERPTrans_GetBarcodeData
     }
 
     public enum ERPQueriesEnum

@@ -10,7 +10,11 @@ namespace CalroVio.Enums
         [Description("Request")]
         Request = 1,
         [Description("Response")]
-        Response = 2
+        Response = 2,
+
+        // Named by callers in the other parts.
+        REQUEST = 3,
+        RESPONSE = 4
     }
 
     public enum ESDMetaDataCategory
@@ -18,6 +22,13 @@ namespace CalroVio.Enums
         [Description("Status")]
         Status = 1,
         [Description("Signing")]
-        Signing = 2
+        Signing = 2,
+
+        // Named by callers in the other parts.
+        ESDInvoiceParameter = 3,
+        ESDStatusParameter = 4,
+        FILE = 5,
+        STATUS = 6,
+        VEFD = 7
     }
 }

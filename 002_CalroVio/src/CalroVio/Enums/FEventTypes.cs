@@ -9,6 +9,10 @@ namespace CalroVio.Enums
         RowAdd,
         CarryForwardHeaderValueToBody,
         Checked,
-        None
+        None,
+
+        // Named by callers in the other parts.
+        Loading,
+        NewRow
     }
 }

@@ -29,6 +29,32 @@ namespace CalroVio.Enums
         IntFormula,
         AmountFormula,
         StringFormula,
-        RNoColumn
+        RNoColumn,
+
+        // Named by callers in the other parts.
+        AmountGeneral,
+        ButtonEdit,
+        ButtonGeneral,
+        CheckBoxGeneral,
+        CheckBoxImageGeneral,
+        Check_Box,
+        ComboBox,
+        ComboBoxGroup,
+        ComboGeneral,
+        ComboText,
+        Custom_Combo,
+        DateGeneral,
+        DateTime,
+        DecimalBoxAmount,
+        DecimalBoxQty,
+        DecimalBoxRate,
+        Hour,
+        IntegerBox,
+        JournalType,
+        NoGeneral,
+        None,
+        QtyGeneral,
+        RateGeneral,
+        TextBox
     }
 }

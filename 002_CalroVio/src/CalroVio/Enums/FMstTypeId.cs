@@ -32,6 +32,10 @@ namespace CalroVio.Enums
         MaritalStatus = 917,
 
         [Description("InsuranceType")]
-        InsuranceType = 918
+        InsuranceType = 918,
+
+        // Named by callers in the other parts.
+        MartialStatus = 919,
+        YesNo = 920
     }
 }

@@ -14,6 +14,11 @@ namespace CalroVio.Enums
         InventoryPendings = 2,
 
         [Description("Inventory Financial")]
-        InventoryFinancial = 3
+        InventoryFinancial = 3,
+
+        // Named by callers in the other parts.
+        Due = 4,
+        Overdue = 5,
+        QuotationOverdue = 6
     }
 }

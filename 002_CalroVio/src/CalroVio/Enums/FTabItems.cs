@@ -19,6 +19,11 @@ namespace CalroVio.Enums
         Tab12,
         Tab13,
         Tab14,
-        Tab15
+        Tab15,
+
+        // Named by callers in the other parts.
+        T1,
+        T2,
+        T3
     }
 }

@@ -56,6 +56,16 @@ namespace CalroVio.Enums
         PopupButtonFillingQuery = 210,
 
         [Description("Report Button Action")]
-        ReportButtonAction = 211
+        ReportButtonAction = 211,
+
+        // Named by the setup and release-update parts.
+        Column,
+        Function,
+
+        // Named by callers in the other parts.
+        FPopupButtonName = 214,
+        FusilColumnType = 215,
+        PendingSetoffs = 216,
+        PendingTypeList = 217
     }
 }

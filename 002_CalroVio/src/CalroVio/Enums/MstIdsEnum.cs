@@ -2378,6 +2378,1402 @@ namespace CalroVio.Enums
         [Description("Batch With Multi Units")]
         BatchWithMultiUnits = 10009100000829,
         [Description("Batch Barcode With Expiry")]
-        BatchBarcodeWithExpiry
+        BatchBarcodeWithExpiry,
+
+        // Named by the setup and release-update parts.
+        Bag_BG,
+        BankCustomer,
+        BarcodePriceA,
+        BarcodePriceB,
+        BarcodePriceC,
+        Barrel,
+        BenefitEmployee,
+        BenefitEmployee_Employer,
+        BenefitEmployer,
+        BenefitTypeMedical,
+        BenefitTypeRegular,
+        BenefitTypeSpecial,
+        BenefitTypeTransport,
+        BLL_Barrel,
+        Block,
+        Box_BX,
+        Brand,
+        Bundle,
+        ByProduct,
+        Can_CA,
+        CAP,
+        CARAT,
+        Cell,
+        Centimetre,
+        CnG_Accounts_Receivable_Control_Account,
+        CnG_Asset_Buildings,
+        CnG_Asset_Fixed_Asset,
+        CnG_Asset_Investment_Property,
+        CnG_Asset_Land,
+        CnG_Asset_Other_Assets,
+        CnG_Cash_Control_Account,
+        CnG_Contra_Accounts_Payable,
+        CnG_Contra_Accounts_Receivable,
+        CnG_Contra_Asset_Depreciation_Account,
+        CnG_Contra_Expense_Depreciation_Account,
+        CnG_CONTRA_LEASES_DISPOSALS_ACCOUNT,
+        CnG_CONTRA_LEASES_GRANTED_ACCOUNT,
+        CnG_CONTRA_OTHER_ASSETS_REVENUE_ACCOUNT,
+        CnG_Contra_Other_Revenue,
+        CnG_Contra_Stock_Issued_Not_Invoiced_Account,
+        CnG_Contra_Stock_Issued_Not_Invoiced_Control_Account_Sales_Returns,
+        CnG_Contra_Stock_Received_Not_Invoiced_Account,
+        CnG_Contra_Stock_Received_Not_Invoiced_Control_Account_Purchase_Returns,
+        CnG_CONTRA_ZRA_REFUNDS_CONTROL_ACCOUNT,
+        CnG_Standard_Rate_16_5,
+        CnG_Standard_Rate_17_5,
+        CnG_Standard_Rate_Exempt_by_other_Government_Act,
+        CnG_Standard_Rate_Municipal_Service_Exempt,
+        CnG_Standard_Rate_Out_of_Scope,
+        CnG_Standard_Rate_Zero_Rated,
+        ColdRack,
+        [Description("COSTA RICA")]
+        CR,
+        CubicMetre,
+        Currencies,
+        Customer,
+        DateFilter,
+        Day,
+        DbtNotMthdMngrAprvl,
+        DbtNotMthdNoNeedMngrAprvl,
+        DbtNotMthdProdMngrAprvl,
+        DbtNotMthdProdNoNeedMngrAprvl,
+        DeductionSalaryRelated,
+        Department,
+        Dozen,
+        Drum,
+        EarningNotPaid,
+        EarningPaid,
+        EntitlementBasisAtAnyTime,
+        EntitlementBasisInAdvance,
+        EntitlementBasisProRata,
+        FinishedProduct,
+        FuelStatusInHouse,
+        FuelStatusInTransit,
+        FuelStatusIssued,
+        FuelStatusManualReceipt,
+        [Description("FRANCE, METROPOLITAN")]
+        FX,
+        Gallon,
+        Gram,
+        Gross,
+        GroupBenefitCategory,
+        GroupCostCenter,
+        GroupDepartment,
+        GroupDesignation,
+        GroupEntitlementBasis,
+        GroupFuelStatus,
+        GroupLocalNationality,
+        GroupMedicalProvider,
+        GroupOvertimeType,
+        GroupPayrollType,
+        GroupResignationType,
+        GroupRole,
+        GroupScheduleSlot,
+        GroupTeam,
+        Hourly,
+        ImportStatusNotFound,
+        ImportStatusUpdated,
+        KeyCustomer,
+        KiloGramme,
+        kilometre,
+        kilowatt,
+        LeaveTypeDays,
+        LeaveTypeHours,
+        LeaveTypesGroupAccrual,
+        link,
+        Litre_L,
+        Litre_LTR,
+        MasterServiceTypeMajor,
+        MasterServiceTypeMinor,
+        MasterServiceTypeSchedule,
+        Megawatthour,
+        [Description("BANK CHECK PAYMENT")]
+        METHODOFPAYMENT_BANKCHECKPAYMENT,
+        [Description("PAYMENT USING CARD")]
+        METHODOFPAYMENT_CREDITCARD,
+        [Description("ANY TRANSACTION USING MOBILE MONEY SYSTEM")]
+        METHODOFPAYMENT_MOBILEMONEY,
+        [Description("OTHER MEANS OF PAYMENT")]
+        METHODOFPAYMENT_OTHERS,
+        [Description(" ")]
+        METHODOFPAYMENT_RESERVED,
+        Metre_M,
+        Metre_MTR,
+        [Description("MARSHALL ISLANDS")]
+        MH,
+        Milligram,
+        MilliSeconds,
+        Minutes,
+        Month,
+        mstAgents,
+        mstBankAccounts,
+        mstBranches,
+        mstBranchZones,
+        mstBrand,
+        mstCapital,
+        mstCashFlowExchangeRateType,
+        mstCashInHand,
+        mstCentralSalesTaxAt0Percent,
+        mstCentralSalesTaxAt15Percent,
+        mstCentralSalesTaxAt2Percent,
+        mstCentralSalesTaxAt3Percent,
+        mstColor,
+        mstCoupons,
+        mstCurrancy,
+        mstCustomerCategory,
+        mstEmployees,
+        mstFinancialYears,
+        mstGstRate_28_0_0,
+        mstGstRate_5_0_0,
+        mstHsn,
+        mstInventoryGroup,
+        mstInventoryItems,
+        mstInventorySubGroup,
+        mstInventorySubType,
+        mstInventoryType,
+        mstLocations,
+        mstMaterialCentre,
+        mstOtherIncome,
+        mstPdcs,
+        mstPriceLists,
+        mstPurchase,
+        mstReasons,
+        mstSales,
+        mstSize,
+        mstStock,
+        mstStorageBins,
+        mstStyle,
+        mstSundryCreditors,
+        mstSuspense,
+        mstTaxClasses,
+        mstTaxRates,
+        mstTransporters,
+        mstUnit,
+        mstVariant,
+        mstvat12Percent,
+        mstvat20Percent,
+        mstvat40Percent,
+        mstvat5Percent,
+        mstVoucherTypes,
+        MST_CURRENCY_CNY,
+        MST_CURRENCY_EURO,
+        MST_CURRENCY_GBP,
+        MST_CURRENCY_USD,
+        MST_CURRENCY_ZAR,
+        MST_CURRENCY_ZMW,
+        NonCashBenefit,
+        NonStandardRates,
+        NormalRack,
+        Number,
+        OTTypeDouble,
+        OTTypeNone,
+        OTTypeRegular,
+        [Description("Bag")]
+        PACKAGINGUNIT_BAG,
+        [Description("Bulk, gas (at 1031 mbar 15°C)")]
+        PACKAGINGUNIT_BULKGAS,
+        [Description("A group of items bound or packaged together.")]
+        PACKAGINGUNIT_BUND,
+        [Description("cigarette Mills")]
+        PACKAGINGUNIT_CIGARETTEMILLS,
+        [Description("Indicates individual units or items.")]
+        PACKAGINGUNIT_EA,
+        [Description("Similar to EA, denotes individual units or items.")]
+        PACKAGINGUNIT_EACH,
+        [Description("Refers to an economical or budget-friendly pocket for selling items.")]
+        PACKAGINGUNIT_ECONOMYPOCKET,
+        [Description("Indicates pricing or packaging based on weight in kilograms.")]
+        PACKAGINGUNIT_PERKG,
+        [Description("A small container or compartment.")]
+        PACKAGINGUNIT_POC,
+        [Description("Refers to a tray or container specifically designed for selling items.")]
+        PACKAGINGUNIT_TRAYSELLING,
+        [Description("Indicates items that are wrapped or packaged.")]
+        PACKAGINGUNIT_WRAPPED,
+        Packet,
+        Pair_4B,
+        Pair_PR,
+        PartPerThousand,
+        PayComponentGroupAddition,
+        PayComponentGroupBusinessUsage,
+        Payment,
+        [Description("PAPUA NEW GUINEA")]
+        PG,
+        Pieces_item_Number,
+        Plate,
+        Pound,
+        PriceA1,
+        PriceB1,
+        PriceBand,
+        PriceC1,
+        ProductClassGroup,
+        ProductClassParent,
+        Reel,
+        REFUND_REASON,
+        ResignationTypeResignation,
+        ResignationTypeTermination,
+        RetailCustomer,
+        Roll,
+        ScheduleSlotAll,
+        Seconds,
+        ServiceWithoutStock,
+        Set_SET,
+        Sheet,
+        SquareMetre,
+        StandardRates,
+        Supplier,
+        TaxClasses,
+        TaxTypes,
+        TimeFilter,
+        TonneMetricTon,
+        TransportUndertaking,
+        Tube,
+        [Description("UGANDA")]
+        UG,
+        Uom,
+        [Description("UNITED STATES")]
+        US,
+        Week,
+        Yard,
+        Year,
+        ZRA_Units,
+        B2BAccID_CGST_INPUT,
+        B2BAccID_CGST_OUTPUT,
+        B2BAccID_Card,
+        B2BAccID_Cash,
+        B2BAccID_Cess_INPUT,
+        B2BAccID_Cess_OUTPUT,
+        B2BAccID_Disc,
+        B2BAccID_IGST_INPUT,
+        B2BAccID_IGST_OUTPUT,
+        B2BAccID_Purchase,
+        B2BAccID_Round,
+        B2BAccID_SGST_INPUT,
+        B2BAccID_SGST_OUTPUT,
+        B2BAccID_Sales,
+        B2BAccID_UPI1,
+        B2BAccID_UPI2,
+        B2BAccID_UPI3,
+        B2BAccID_UPI4,
+        B2BAgent,
+        B2BBin01,
+        B2BBin02,
+        B2BBin03,
+        B2BCatId01,
+        B2BDefaultExecutiveId,
+        B2BDefaultLoginExecutiveId,
+        B2BDefaultTaxClassId,
+        B2BDefaultVoucherTypeId,
+        B2BLocationId,
+        B2BPriceListId,
+        B2BStoreId,
+        B2BUnitId1,
+        B2BUnitId2,
+        B2BUserType,
+        B2BZoneId,
+        B2CWithTinNo,
+        B2FB2CWithoutTinNoD07C,
+        BAG,
+        BAL,
+        BDL,
+        BKL,
+        BOU,
+        BOX,
+        BTL,
+        BUN,
+        BarCode_CODE39,
+        BarCode_Code128b,
+        BarCode_EAN13_EAN8,
+        BarCode_EAN_13,
+        BarCode_EAN_8,
+        BarCode_ITF,
+        BarCode_ITF_UPCA_EAN13_EAN8,
+        BarCode_ITF_UPCA_UPCE,
+        BarCode_ITF_UPCA_UPCE_EAN13_EAN8,
+        BarCode_ITF_UPCE_EAN13_EAN8,
+        BarCode_Interleaved2of5,
+        BarCode_MSI_Pair,
+        BarCode_Standard2of5,
+        BarCode_UPCA,
+        BarCode_UPCA_UPCE,
+        BarCode_UPCE,
+        CAN,
+        CBM,
+        CCM,
+        CMS,
+        CTN,
+        DD,
+        DOZ,
+        DRM,
+        Default_Account_For_Stock,
+        Default_Bank_Account,
+        Default_Branch,
+        Default_Branch_Zone,
+        Default_Cash_Account,
+        Default_Customer_Account,
+        Default_Customer_Category,
+        Default_ExchangeRate_Type,
+        Default_Executive,
+        Default_Location,
+        Default_Price_List,
+        Default_Product,
+        Default_Product_Brand,
+        Default_Product_Category,
+        Default_Product_Color,
+        Default_Product_Size,
+        Default_Product_Style,
+        Default_Product_SubCategory,
+        Default_Product_SubType,
+        Default_Product_Type,
+        Default_Product_Variant,
+        Default_Purchase_Account,
+        Default_Reason,
+        Default_Sales_Account,
+        Default_Sales_Agent,
+        Default_StorageBin_Damaged,
+        Default_StorageBin_Normal,
+        Default_StorageBin_Transit,
+        Default_Supplier_Account,
+        Default_UserRole,
+        Default_VoucherType,
+        Default_transporter,
+        DevCompany_Default_PurchaseReturn_Account,
+        DevCompany_Default_SalesReturn_Account,
+        ECS,
+        GGK,
+        GMS,
+        GRS,
+        GYD,
+        Group_Customer_Category,
+        Inter_Branch_Account,
+        IsControlAc,
+        KGS,
+        KLR,
+        KME,
+        LTR,
+        LoyaltiCardScheme1,
+        LoyaltiCardScheme2,
+        LoyaltiCardScheme3,
+        MLT,
+        MTR,
+        MTS,
+        NOS,
+        NearestDown,
+        NearestUp,
+        NearestWhole,
+        OTH,
+        OnHand,
+        Opening_Balances_Control_Account,
+        OwnedStockTransit,
+        PAC,
+        PCS,
+        PDChq,
+        PRS,
+        Profit_Loss_Account,
+        QTL,
+        ROL,
+        RackCategoryBox01,
+        RackCategoryBox02,
+        RackCategoryBox03,
+        Restricted_StockTransfer_DBGodown_Damaged,
+        Restricted_StockTransfer_DBGodown_Normal,
+        Restricted_StockTransfer_DBGodown_Transit,
+        RoundDownWhole,
+        RoundUpWhole,
+        SET,
+        SQF,
+        SQMS,
+        SQYS,
+        Stock_In_Hand,
+        TBS,
+        TGM,
+        THD,
+        TON,
+        TUB,
+        ThirdPartyTransit,
+        UGS,
+        UNT,
+        USDollar,
+        UgShilling,
+        UnderClearance,
+        Unit,
+        YDS,
+        [Description("ASCENSION ISLAND")]
+        AC = Country_ASCENSIONISLAND,
+        [Description("ANDOZRA")]
+        AD = Country_ANDOZRA,
+        [Description("UNITED ARAB EMIRATES")]
+        AE = Country_UNITEDARABEMIRATES,
+        [Description("ANTIGUA AND BARBUDA")]
+        AG = Country_ANTIGUAANDBARBUDA,
+        [Description("ANGUILLA")]
+        AI = Country_ANGUILLA,
+        [Description("ALBANIA")]
+        AL = Country_ALBANIA,
+        [Description("ARMENIA")]
+        AM = Country_ARMENIA,
+        [Description("NETHERLANDS ANTILLES")]
+        AN = Country_NETHERLANDSANTILLES,
+        [Description("ANGOLA")]
+        AO = Country_ANGOLA,
+        [Description("ANTARCTICA")]
+        AQ = Country_ANTARCTICA,
+        [Description("ARGENTINA")]
+        AR = Country_ARGENTINA,
+        [Description("AMERICAN SAMOA")]
+        AS = Country_AMERICANSAMOA,
+        [Description("AUSTRIA")]
+        AT = Country_AUSTRIA,
+        [Description("AUSTRALIA")]
+        AU = Country_AUSTRALIA,
+        [Description("ARUBA")]
+        AW = Country_ARUBA,
+        [Description("ALAND ISLANDS")]
+        AX = Country_ALANDISLANDS,
+        [Description("AZERBAIJAN")]
+        AZ = Country_AZERBAIJAN,
+        [Description("BOSNIA AND HERZEGOVINA")]
+        BA = Country_BOSNIAANDHERZEGOVINA,
+        [Description("BARBADOS")]
+        BB = Country_BARBADOS,
+        [Description("BANGLADESH")]
+        BD = Country_BANGLADESH,
+        [Description("BELGIUM")]
+        BE = Country_BELGIUM,
+        [Description("BURKINA FASO")]
+        BF = Country_BURKINAFASO,
+        [Description("BULGARIA")]
+        BG = Country_BULGARIA,
+        [Description("BAHRAIN")]
+        BH = Country_BAHRAIN,
+        [Description("BURUNDI")]
+        BI = Country_BURUNDI,
+        [Description("BENIN")]
+        BJ = Country_BENIN,
+        [Description("BERMUDA")]
+        BM = Country_BERMUDA,
+        [Description("BRUNEI DARUSSALAM")]
+        BN = Country_BRUNEIDARUSSALAM,
+        [Description("BOLIVIA")]
+        BO = Country_BOLIVIA,
+        [Description("BRAZIL")]
+        BR = Country_BRAZIL,
+        [Description("BAHAMAS")]
+        BS = Country_BAHAMAS,
+        [Description("BHUTAN")]
+        BT = Country_BHUTAN,
+        [Description("BOUVET ISLAND")]
+        BV = Country_BOUVETISLAND,
+        [Description("BOTSWANA")]
+        BW = Country_BOTSWANA,
+        [Description("BELARUS")]
+        BY = Country_BELARUS,
+        [Description("BELIZE")]
+        BZ = Country_BELIZE,
+        [Description("CANADA")]
+        CA = Country_CANADA,
+        [Description("COCOS (KEELING) ISLANDS")]
+        CC = Country_COCOSKEELINGISLANDS,
+        [Description("CONGO, DEMOCRATIC REPUBLIC")]
+        CD = Country_CONGODEMOCRATICREPUBLIC,
+        [Description("CENTRAL AFRICAN REPUBLIC")]
+        CF = Country_CENTRALAFRICANREPUBLIC,
+        [Description("CONGO")]
+        CG = Country_CONGO,
+        [Description("SWITZERLAND")]
+        CH = Country_SWITZERLAND,
+        [Description("COTE DIVOIRE (IVORY COAST)")]
+        CI = Country_COTEDIVOIREIVORYCOAST,
+        [Description("COOK ISLANDS")]
+        CK = Country_COOKISLANDS,
+        [Description("CHILE")]
+        CL = Country_CHILE,
+        [Description("CAMEROON")]
+        CM = Country_CAMEROON,
+        [Description("CHINA")]
+        CN = Country_CHINA,
+        [Description("COLOMBIA")]
+        CO = Country_COLOMBIA,
+        [Description("CZECHOSLOVAKIA (FORMER)")]
+        CS = Country_CZECHOSLOVAKIAFORMER,
+        [Description("CUBA")]
+        CU = Country_CUBA,
+        [Description("CAPE VERDE")]
+        CV = Country_CAPEVERDE,
+        [Description("CHRISTMAS ISLAND")]
+        CX = Country_CHRISTMASISLAND,
+        [Description("CYPRUS")]
+        CY = Country_CYPRUS,
+        [Description("CZECH REPUBLIC")]
+        CZ = Country_CZECHREPUBLIC,
+        [Description("GERMANY")]
+        DE = Country_GERMANY,
+        [Description("DJIBOUTI")]
+        DJ = Country_DJIBOUTI,
+        [Description("DENMARK")]
+        DK = Country_DENMARK,
+        [Description("DOMINICA")]
+        DM = Country_DOMINICA,
+        [Description("DOMINICAN REPUBLIC")]
+        DO = Country_DOMINICANREPUBLIC,
+        [Description("ALGERIA")]
+        DZ = Country_ALGERIA,
+        [Description("ECUADOR")]
+        EC = Country_ECUADOR,
+        [Description("ESTONIA")]
+        EE = Country_ESTONIA,
+        [Description("EGYPT")]
+        EG = Country_EGYPT,
+        [Description("WESTERN SAHARA")]
+        EH = Country_WESTERNSAHARA,
+        [Description("ERITREA")]
+        ER = Country_ERITREA,
+        [Description("SPAIN")]
+        ES = Country_SPAIN,
+        [Description("ETHIOPIA")]
+        ET = Country_ETHIOPIA,
+        [Description("EUROPEAN UNION")]
+        EU = Country_EUROPEANUNION,
+        [Description("FINLAND")]
+        FI = Country_FINLAND,
+        [Description("FIJI")]
+        FJ = Country_FIJI,
+        [Description("FALKLAND ISLANDS (MALVINAS)")]
+        FK = Country_FALKLANDISLANDSMALVINAS,
+        [Description("MICRONESIA")]
+        FM = Country_MICRONESIA,
+        [Description("FAROE ISLANDS")]
+        FO = Country_FAROEISLANDS,
+        [Description("FRANCE")]
+        FR = Country_FRANCE,
+        [Description("GABON")]
+        GA = Country_GABON,
+        [Description("GREAT BRITAIN (UK)")]
+        GB = Country_GREATBRITAINUK,
+        [Description("GRENADA")]
+        GD = Country_GRENADA,
+        [Description("GEORGIA")]
+        GE = Country_GEORGIA,
+        [Description("FRENCH GUIANA")]
+        GF = Country_FRENCHGUIANA,
+        [Description("GUERNSEY")]
+        GG = Country_GUERNSEY,
+        [Description("GHANA")]
+        GH = Country_GHANA,
+        [Description("GIBRALTAR")]
+        GI = Country_GIBRALTAR,
+        [Description("GREENLAND")]
+        GL = Country_GREENLAND,
+        [Description("GAMBIA")]
+        GM = Country_GAMBIA,
+        [Description("GUINEA")]
+        GN = Country_GUINEA,
+        [Description("GUADELOUPE")]
+        GP = Country_GUADELOUPE,
+        [Description("EQUATORIAL GUINEA")]
+        GQ = Country_EQUATORIALGUINEA,
+        [Description("GREECE")]
+        GR = Country_GREECE,
+        [Description("S. GEORGIA AND S. SANDWICH ISLS.")]
+        GS = Country_SGEORGIAANDSSANDWICHISLS,
+        [Description("GUAM")]
+        GU = Country_GUAM,
+        [Description("GUINEA BISSAU")]
+        GW = Country_GUINEABISSAU,
+        [Description("GUYANA")]
+        GY = Country_GUYANA,
+        [Description("HONG KONG")]
+        HK = Country_HONGKONG,
+        [Description("HEARD AND MCDONALD ISLANDS")]
+        HM = Country_HEARDANDMCDONALDISLANDS,
+        [Description("HONDURAS")]
+        HN = Country_HONDURAS,
+        [Description("CROATIA (HRVATSKA)")]
+        HR = Country_CROATIAHRVATSKA,
+        [Description("HAITI")]
+        HT = Country_HAITI,
+        [Description("HUNGARY")]
+        HU = Country_HUNGARY,
+        [Description("INDONESIA")]
+        ID = Country_INDONESIA,
+        [Description("IRELAND")]
+        IE = Country_IRELAND,
+        [Description("ISRAEL")]
+        IL = Country_ISRAEL,
+        [Description("ISLE OF MAN")]
+        IM = Country_ISLEOFMAN,
+        [Description("INDIA")]
+        IN = Country_INDIA,
+        [Description("BRITISH INDIAN OCEAN TERRITORY")]
+        IO = Country_BRITISHINDIANOCEANTERRITORY,
+        [Description("IRAQ")]
+        IQ = Country_IRAQ,
+        [Description("IRAN")]
+        IR = Country_IRAN,
+        [Description("ICELAND")]
+        IS = Country_ICELAND,
+        [Description("ITALY")]
+        IT = Country_ITALY,
+        [Description("JERSEY")]
+        JE = Country_JERSEY,
+        [Description("JAMAICA")]
+        JM = Country_JAMAICA,
+        [Description("JORDAN")]
+        JO = Country_JORDAN,
+        [Description("JAPAN")]
+        JP = Country_JAPAN,
+        [Description("KENYA")]
+        KE = Country_KENYA,
+        [Description("KYRGYZSTAN")]
+        KG = Country_KYRGYZSTAN,
+        [Description("CAMBODIA")]
+        KH = Country_CAMBODIA,
+        [Description("KIRIBATI")]
+        KI = Country_KIRIBATI,
+        [Description("COMOROS")]
+        KM = Country_COMOROS,
+        [Description("SAINT KITTS AND NEVIS")]
+        KN = Country_SAINTKITTSANDNEVIS,
+        [Description("NORTH KOREA")]
+        KP = Country_NORTHKOREA,
+        [Description("SOUTH KOREA")]
+        KR = Country_SOUTHKOREA,
+        [Description("KUWAIT")]
+        KW = Country_KUWAIT,
+        [Description("CAYMAN ISLANDS")]
+        KY = Country_CAYMANISLANDS,
+        [Description("KAZAKHSTAN")]
+        KZ = Country_KAZAKHSTAN,
+        [Description("LAOS")]
+        LA = Country_LAOS,
+        [Description("LEBANON")]
+        LB = Country_LEBANON,
+        [Description("SAINT LUCIA")]
+        LC = Country_SAINTLUCIA,
+        [Description("LIECHTENSTEIN")]
+        LI = Country_LIECHTENSTEIN,
+        [Description("SRI LANKA")]
+        LK = Country_SRILANKA,
+        [Description("LIBERIA")]
+        LR = Country_LIBERIA,
+        [Description("LESOTHO")]
+        LS = Country_LESOTHO,
+        [Description("LITHUANIA")]
+        LT = Country_LITHUANIA,
+        [Description("LUXEMBOURG")]
+        LU = Country_LUXEMBOURG,
+        [Description("LATVIA")]
+        LV = Country_LATVIA,
+        [Description("LIBYA")]
+        LY = Country_LIBYA,
+        [Description("MOROCCO")]
+        MA = Country_MOROCCO,
+        [Description("MONACO")]
+        MC = Country_MONACO,
+        [Description("MOLDOVA")]
+        MD = Country_MOLDOVA,
+        [Description("MONTENEGRO")]
+        ME = Country_MONTENEGRO,
+        [Description("CASH")]
+        METHODOFPAYMENT_CASH = CASH,
+        [Description("CASH/CREDIT")]
+        METHODOFPAYMENT_CASHCREDIT = CASHCREDIT,
+        [Description("CREDIT")]
+        METHODOFPAYMENT_CREDIT = CREDIT,
+        [Description("MADAGASCAR")]
+        MG = Country_MADAGASCAR,
+        [Description("F.Y.R.O.M. (MACEDONIA)")]
+        MK = Country_FYROMMACEDONIA,
+        [Description("MALI")]
+        ML = Country_MALI,
+        [Description("MYANMAR")]
+        MM = Country_MYANMAR,
+        [Description("MONGOLIA")]
+        MN = Country_MONGOLIA,
+        [Description("MACAU")]
+        MO = Country_MACAU,
+        [Description("NORTHERN MARIANA ISLANDS")]
+        MP = Country_NORTHERNMARIANAISLANDS,
+        [Description("MARTINIQUE")]
+        MQ = Country_MARTINIQUE,
+        [Description("MAURITANIA")]
+        MR = Country_MAURITANIA,
+        [Description("MONTSEZRAT")]
+        MS = Country_MONTSEZRAT,
+        [Description("MALTA")]
+        MT = Country_MALTA,
+        [Description("MAURITIUS")]
+        MU = Country_MAURITIUS,
+        [Description("MALDIVES")]
+        MV = Country_MALDIVES,
+        [Description("MALAWI")]
+        MW = Country_MALAWI,
+        [Description("MEXICO")]
+        MX = Country_MEXICO,
+        [Description("MALAYSIA")]
+        MY = Country_MALAYSIA,
+        [Description("MOZAMBIQUE")]
+        MZ = Country_MOZAMBIQUE,
+        [Description("NAMIBIA")]
+        NA = Country_NAMIBIA,
+        [Description("NEW CALEDONIA")]
+        NC = Country_NEWCALEDONIA,
+        [Description("NIGER")]
+        NE = Country_NIGER,
+        [Description("NORFOLK ISLAND")]
+        NF = Country_NORFOLKISLAND,
+        [Description("NIGERIA")]
+        NG = Country_NIGERIA,
+        [Description("NICARAGUA")]
+        NI = Country_NICARAGUA,
+        [Description("NETHERLANDS")]
+        NL = Country_NETHERLANDS,
+        [Description("NORWAY")]
+        NO = Country_NORWAY,
+        [Description("NEPAL")]
+        NP = Country_NEPAL,
+        [Description("NAURU")]
+        NR = Country_NAURU,
+        [Description("NEUTRAL ZONE")]
+        NT = Country_NEUTRALZONE,
+        [Description("NIUE")]
+        NU = Country_NIUE,
+        [Description("NEW ZEALAND (AOTEAROA)")]
+        NZ = Country_NEWZEALANDAOTEAROA,
+        [Description("OMAN")]
+        OM = Country_OMAN,
+        [Description("PANAMA")]
+        PA = Country_PANAMA,
+        [Description("Ampoule")]
+        PACKAGINGUNIT_AMPOULE = PackUnit_Ampoule,
+        [Description("Bag")]
+        PACKAGINGUNIT_BAGBZ = PackUnit_Bag_BZ,
+        [Description("Bale")]
+        PACKAGINGUNIT_BALE = PackUnit_Bale,
+        [Description("Balloon, non-protected")]
+        PACKAGINGUNIT_BALLOONNONPROTECTED = PackUnit_Balloonnonprotected,
+        [Description("Bar")]
+        PACKAGINGUNIT_BAR = PackUnit_Bar,
+        [Description("Barrel")]
+        PACKAGINGUNIT_BARREL = PackUnit_Barrel,
+        [Description("Basket")]
+        PACKAGINGUNIT_BASKET = PackUnit_Basket,
+        [Description("A container for storing or transporting goods")]
+        PACKAGINGUNIT_BIN = PackUnit_Bin,
+        [Description("Refers to a lug or container that is black in color.")]
+        PACKAGINGUNIT_BLACKLUG = PackUnit_BlackLug,
+        [Description("A container typically used for liquids")]
+        PACKAGINGUNIT_BOTTLE = PackUnit_Bottle,
+        [Description("Bottle, bulbous")]
+        PACKAGINGUNIT_BOTTLEBULBOUS = PackUnit_Bottlebulbous,
+        [Description("Bottle crate")]
+        PACKAGINGUNIT_BOTTLECRATE = PackUnit_Bottlecrate,
+        [Description("Bottle, protected cylindrical")]
+        PACKAGINGUNIT_BOTTLEPROTECTEDCYLINDRICAL = PackUnit_Bottleprotectedcylindrical,
+        [Description("A collection of flowers or other items bundled together")]
+        PACKAGINGUNIT_BOUQUET = PackUnit_Bouquet,
+        [Description("A round or oval container used for holding food or other items.")]
+        PACKAGINGUNIT_BOWL = PackUnit_Bowl,
+        [Description("A rectangular container typically used for packaging and storage.")]
+        PACKAGINGUNIT_BOX = PackUnit_Box,
+        [Description("Bucket")]
+        PACKAGINGUNIT_BUCKET = PackUnit_Bucket,
+        [Description("A bag designed for economical or budget-conscious purposes.")]
+        PACKAGINGUNIT_BUDGETBAG = PackUnit_BudgetBag,
+        [Description("Bulk, fine particles (powder)")]
+        PACKAGINGUNIT_BULKFINEPARTICLES = PackUnit_Bulkfineparticlespowder,
+        [Description("Bulk, gas (liquefied at abnormal temperature/pressure)")]
+        PACKAGINGUNIT_BULKGASLIQUEFIED = PackUnit_Bulkgasliquefiedatabnormaltemperaturepressure,
+        [Description("Bulk, liquid (at normal temperature/pressure)")]
+        PACKAGINGUNIT_BULKLIQUID = PackUnit_Bulkliquidatnormaltemperaturepressure,
+        [Description("Packaging designed for large quantities of items.")]
+        PACKAGINGUNIT_BULKPACK = PackUnit_BulkPack,
+        [Description("Bulk, solid, granular particles (grains)")]
+        PACKAGINGUNIT_BULKSOLIDGRANULARPARTICLES = PackUnit_Bulksolidgranularparticlesgrains,
+        [Description("Bulk, solid, large particles (nodules)")]
+        PACKAGINGUNIT_BULKSOLIDLARGEPARTICLES = PackUnit_Bulksolidlargeparticlesnodules,
+        [Description("A grouping or collection of items, often tied together.")]
+        PACKAGINGUNIT_BUNCH = PackUnit_Bunch,
+        [Description("Bundle")]
+        PACKAGINGUNIT_BUNDLE = ZRAUnits_Bundle,
+        [Description("Can")]
+        PACKAGINGUNIT_CAN = PackUnit_Can,
+        [Description("Canester")]
+        PACKAGINGUNIT_CANESTER = PackUnit_Canester,
+        [Description("Carton")]
+        PACKAGINGUNIT_CARTON = PackUnit_Carton,
+        [Description("Cassette")]
+        PACKAGINGUNIT_CASSETTE = PackUnit_Cassette,
+        [Description("Chest")]
+        PACKAGINGUNIT_CHEST = PackUnit_Chest,
+        [Description("A lid or covering that is transparent or see-through.")]
+        PACKAGINGUNIT_CLEARLID = PackUnit_ClearLid,
+        [Description("Coffin")]
+        PACKAGINGUNIT_COFFIN = PackUnit_Coffin,
+        [Description("Coil")]
+        PACKAGINGUNIT_COIL = PackUnit_Coil,
+        [Description("Container")]
+        PACKAGINGUNIT_CONTAINER = PackUnit_Container,
+        [Description("Cylinder")]
+        PACKAGINGUNIT_CYLINDER = PackUnit_Cylinder,
+        [Description("Drum")]
+        PACKAGINGUNIT_DRUM = PackUnit_Drum,
+        [Description("A bag designed for cost-effective or budget-friendly use.")]
+        PACKAGINGUNIT_ECONOMYBAG = PackUnit_EconomyBag,
+        [Description("Extra Bulk Item")]
+        PACKAGINGUNIT_EXTRABULKITEM = PackUnit_ExtraBulkItem,
+        [Description("Extra Countable Item")]
+        PACKAGINGUNIT_EXTRACOUNTABLEITEM = PackUnit_ExtraCountableItem,
+        [Description("Lugs or containers that are green in color.")]
+        PACKAGINGUNIT_GREENLUG = PackUnit_GreenLugs,
+        [Description("Hand Baggage")]
+        PACKAGINGUNIT_HANDBAGGAGE = PackUnit_HandBaggage,
+        [Description("Ingots")]
+        PACKAGINGUNIT_INGOTS = PackUnit_Ingots,
+        [Description("Jar")]
+        PACKAGINGUNIT_JAR = PackUnit_Jar,
+        [Description("Jerry CAN Cylindrical")]
+        PACKAGINGUNIT_JERRYCANCYLINDRICAL = PackUnit_JerryCANCylindrical,
+        [Description("Jug")]
+        PACKAGINGUNIT_JUG = PackUnit_Jug,
+        [Description("Specific packaging or container type.")]
+        PACKAGINGUNIT_KARR = PackUnit_Karripoc,
+        [Description("Refers to adhesive labels used for marking or identifying items.")]
+        PACKAGINGUNIT_LABEL = PackUnit_Labels,
+        [Description("Logs, in bundle/bunch/truss")]
+        PACKAGINGUNIT_LOGSINBUNDLE = PackUnit_Logsinbundlebunchtruss,
+        [Description("Packaging material made of interconnected strands or fibers.")]
+        PACKAGINGUNIT_MESH = PackUnit_Mesh,
+        [Description("Net")]
+        PACKAGINGUNIT_NET = PackUnit_Net,
+        [Description("Refers to a type of net or netting used in packaging.")]
+        PACKAGINGUNIT_NETTING = PackUnit_Net,
+        [Description("Non-Exterior Packaging Unit")]
+        PACKAGINGUNIT_NONEXTERIORPACKAGINGUNIT = PackUnit_NonExteriorPackagingUnit,
+        [Description("General term for packaging or packaging units.")]
+        PACKAGINGUNIT_PACK = PackUnit_PACK,
+        [Description("Specific type of packaging or container.")]
+        PACKAGINGUNIT_PCRT = PackUnit_PCRT,
+        [Description("Pilot")]
+        PACKAGINGUNIT_PILOT = PackUnit_Pilot,
+        [Description("Specific type of packaging or container.")]
+        PACKAGINGUNIT_PILP = PackUnit_Pilpac,
+        [Description("Pipe")]
+        PACKAGINGUNIT_PIPE = PackUnit_Pipe,
+        [Description("Plate")]
+        PACKAGINGUNIT_PLATE = PackUnit_Plate,
+        [Description("Refers to a pocket or small container used for selling items.")]
+        PACKAGINGUNIT_POCKETSELLING = PackUnit_Pocket,
+        [Description("Poddon")]
+        PACKAGINGUNIT_PODDON = PackUnit_Poddon,
+        [Description("Bags made of polyethylene or similar materials.")]
+        PACKAGINGUNIT_POLYBAG = PackUnit_PolyBags,
+        [Description("Containers typically used for planting or holding plants.")]
+        PACKAGINGUNIT_POT = PackUnit_Pots,
+        [Description("Items or units that are prepackaged or prepared.")]
+        PACKAGINGUNIT_PREPACKED = PackUnit_Prepack,
+        [Description("Refers to a tray or container for specific items.")]
+        PACKAGINGUNIT_PUND = PackUnit_PunDTray,
+        [Description("A specific type of packaging often used for fruits or vegetables.")]
+        PACKAGINGUNIT_PUNNET = PackUnit_PunnetPackaging,
+        [Description("Reel")]
+        PACKAGINGUNIT_REEL = PackUnit_Reel,
+        [Description("Rods, in bundle/bunch/truss")]
+        PACKAGINGUNIT_RODSINBUNDLE = PackUnit_Rodsinbundlebunchtruss,
+        [Description("Roll")]
+        PACKAGINGUNIT_ROLL = PackUnit_Roll,
+        [Description("Skeletoncase")]
+        PACKAGINGUNIT_SKELETONCASE = PackUnit_Skeletoncase,
+        [Description("A covering or protective layer.")]
+        PACKAGINGUNIT_SLEEVE = PackUnit_Sleeve,
+        [Description("A fabric covering often used for protection or packaging.")]
+        PACKAGINGUNIT_SOCK = PackUnit_Sock,
+        [Description("1TAN REFER TO 20BAGS")]
+        PACKAGINGUNIT_TAN = PackUnit_TAN,
+        [Description("Tank, cylindrical")]
+        PACKAGINGUNIT_TANKCYLINDRICAL = PackUnit_Tankcylindrical,
+        [Description("A flat, shallow container used for holding or displaying items.")]
+        PACKAGINGUNIT_TRAY = PackUnit_Tray,
+        [Description("Traypack")]
+        PACKAGINGUNIT_TRAYPACK = PackUnit_Traypack,
+        [Description("A container typically with a round shape and open top.")]
+        PACKAGINGUNIT_TUB = PackUnit_TUB,
+        [Description("Indicates items that are not wrapped or packaged.")]
+        PACKAGINGUNIT_UNWRAPPED = PackUnit_Unwrap,
+        [Description("Wooden Box, Wooden Case")]
+        PACKAGINGUNIT_WOODENBOX = PackUnit_WoodenBoxWoodenCase,
+        [Description("PERU")]
+        PE = Country_PERU,
+        [Description("FRENCH POLYNESIA")]
+        PF = Country_FRENCHPOLYNESIA,
+        [Description("PHILIPPINES")]
+        PH = Country_PHILIPPINES,
+        [Description("PAKISTAN")]
+        PK = Country_PAKISTAN,
+        [Description("POLAND")]
+        PL = Country_POLAND,
+        [Description("ST. PIERRE AND MIQUELON")]
+        PM = Country_STPIERREANDMIQUELON,
+        [Description("PITCAIRN")]
+        PN = Country_PITCAIRN,
+        [Description("PUERTO RICO")]
+        PR = Country_PUERTORICO,
+        [Description("PALESTINIAN TERRITORY, OCCUPIED")]
+        PS = Country_PALESTINIANTERRITORYOCCUPIED,
+        [Description("PORTUGAL")]
+        PT = Country_PORTUGAL,
+        [Description("PALAU")]
+        PW = Country_PALAU,
+        [Description("PARAGUAY")]
+        PY = Country_PARAGUAY,
+        [Description("QATAR")]
+        QA = Country_QATAR,
+        [Description("REUNION")]
+        RE = Country_REUNION,
+        [Description("Damaged")]
+        REFUND_REASON_DAMAGED = Refund_Damaged,
+        [Description("Missing Item")]
+        REFUND_REASON_MISSINGITEM = Refund_MissingItem,
+        [Description("Missing Quantity")]
+        REFUND_REASON_MISSINGQUANTITY = Refund_MissingQuantity,
+        [Description("Other Reason")]
+        REFUND_REASON_OTHERREASON = Refund_OtherReason,
+        [Description("Raw Material Shortage")]
+        REFUND_REASON_RAWMATERIALSHORTAGE = Refund_RawMaterialShortage,
+        [Description("Refund")]
+        REFUND_REASON_REFUND = Refund_Refund,
+        [Description("Wasted")]
+        REFUND_REASON_WASTED = Refund_Wasted,
+        [Description("Wrong Amount/price")]
+        REFUND_REASON_WRONGAMOUNTPRICE = Refund_WrongAmountprice,
+        [Description("Wrong Customer name")]
+        REFUND_REASON_WRONGCUSTOMERNAME = Refund_WrongCustomername,
+        [Description("Wrong Customer TPIN")]
+        REFUND_REASON_WRONGCUSTOMERTPIN = Refund_WrongCustomerTPIN,
+        [Description("Wrong Item(s)")]
+        REFUND_REASON_WRONGITEM = Refund_WrongItems,
+        [Description("Wrong Quantity")]
+        REFUND_REASON_WRONGQUANTITY = Refund_WrongQuantity,
+        [Description("Wrong tax type")]
+        REFUND_REASON_WRONGTAXTYPE = Refund_Wrongtaxtype,
+        [Description("ROMANIA")]
+        RO = Country_ROMANIA,
+        [Description("SERBIA")]
+        RS = Country_SERBIA,
+        [Description("RUSSIAN FEDERATION")]
+        RU = Country_RUSSIANFEDERATION,
+        [Description("RWANDA")]
+        RW = Country_RWANDA,
+        [Description("SAUDI ARABIA")]
+        SA = Country_SAUDIARABIA,
+        [Description("SOLOMON ISLANDS")]
+        SB = Country_SOLOMONISLANDS,
+        [Description("SEYCHELLES")]
+        SC = Country_SEYCHELLES,
+        [Description("SUDAN")]
+        SD = Country_SUDAN,
+        [Description("SWEDEN")]
+        SE = Country_SWEDEN,
+        [Description("SINGAPORE")]
+        SG = Country_SINGAPORE,
+        [Description("ST. HELENA")]
+        SH = Country_STHELENA,
+        [Description("SLOVENIA")]
+        SI = Country_SLOVENIA,
+        [Description("SVALBARD & JAN MAYEN ISLANDS")]
+        SJ = Country_SVALBARDJANMAYENISLANDS,
+        [Description("SLOVAK REPUBLIC")]
+        SK = Country_SLOVAKREPUBLIC,
+        [Description("SIEZRA LEONE")]
+        SL = Country_SIEZRALEONE,
+        [Description("SAN MARINO")]
+        SM = Country_SANMARINO,
+        [Description("SENEGAL")]
+        SN = Country_SENEGAL,
+        [Description("SOMALIA")]
+        SO = Country_SOMALIA,
+        [Description("SURINAME")]
+        SR = Country_SURINAME,
+        [Description("SAO TOME AND PRINCIPE")]
+        ST = Country_SAOTOMEANDPRINCIPE,
+        [Description("USSR (FORMER)")]
+        SU = Country_USSRFORMER,
+        [Description("EL SALVADOR")]
+        SV = Country_ELSALVADOR,
+        [Description("SYRIA")]
+        SY = Country_SYRIA,
+        [Description("SWAZILAND")]
+        SZ = Country_SWAZILAND,
+        [Description("TURKS AND CAICOS ISLANDS")]
+        TC = Country_TURKSANDCAICOSISLANDS,
+        [Description("CHAD")]
+        TD = Country_CHAD,
+        [Description("FRENCH SOUTHERN TERRITORIES")]
+        TF = Country_FRENCHSOUTHERNTERRITORIES,
+        [Description("TOGO")]
+        TG = Country_TOGO,
+        [Description("THAILAND")]
+        TH = Country_THAILAND,
+        [Description("TAJIKISTAN")]
+        TJ = Country_TAJIKISTAN,
+        [Description("TOKELAU")]
+        TK = Country_TOKELAU,
+        [Description("TURKMENISTAN")]
+        TM = Country_TURKMENISTAN,
+        [Description("TUNISIA")]
+        TN = Country_TUNISIA,
+        [Description("TONGA")]
+        TO = Country_TONGA,
+        [Description("EAST TIMOR")]
+        TP = Country_EASTTIMOR,
+        [Description("TURKEY")]
+        TR = Country_TURKEY,
+        [Description("TRINIDAD AND TOBAGO")]
+        TT = Country_TRINIDADANDTOBAGO,
+        [Description("TUVALU")]
+        TV = Country_TUVALU,
+        [Description("TAIWAN")]
+        TW = Country_TAIWAN,
+        [Description("TANZANIA")]
+        TZ = Country_TANZANIA,
+        [Description("UKRAINE")]
+        UA = Country_UKRAINE,
+        [Description("UNITED KINGDOM")]
+        UK = Country_UNITEDKINGDOM,
+        [Description("US MINOR OUTLYING ISLANDS")]
+        UM = Country_USMINOROUTLYINGISLANDS,
+        [Description("URUGUAY")]
+        UY = Country_URUGUAY,
+        [Description("UZBEKISTAN")]
+        UZ = Country_UZBEKISTAN,
+        [Description("VATICAN CITY STATE (HOLY SEE)")]
+        VA = Country_VATICANCITYSTATEHOLYSEE,
+        [Description("SAINT VINCENT & THE GRENADINES")]
+        VC = Country_SAINTVINCENTTHEGRENADINES,
+        [Description("VENEZUELA")]
+        VE = Country_VENEZUELA,
+        [Description("BRITISH VIRGIN ISLANDS")]
+        VG = Country_BRITISHVIRGINISLANDS,
+        [Description("VIRGIN ISLANDS (U.S.)")]
+        VI = Country_VIRGINISLANDSUS,
+        [Description("VIET NAM")]
+        VN = Country_VIETNAM,
+        [Description("VANUATU")]
+        VU = Country_VANUATU,
+        [Description("WALLIS AND FUTUNA ISLANDS")]
+        WF = Country_WALLISANDFUTUNAISLANDS,
+        [Description("SAMOA")]
+        WS = Country_SAMOA,
+        [Description("YEMEN")]
+        YE = Country_YEMEN,
+        [Description("MAYOTTE")]
+        YT = Country_MAYOTTE,
+        [Description("SERBIA AND MONTENEGRO (FORMER)")]
+        YU = Country_SERBIAANDMONTENEGROFORMER,
+        [Description("SOUTH AFRICA")]
+        ZA = Country_SOUTHAFRICA,
+        [Description("ZAMBIA")]
+        ZM = Country_ZAMBIA,
+        [Description("(ZAIRE) SEE CD CONGO, DEMOCRATIC REPUBLIC")]
+        ZR = Country_ZAIRESEECDCONGODEMOCRATICREPUBLIC,
+        [Description("ZIMBABWE")]
+        ZW = Country_ZIMBABWE,
+        [Description("XS")]
+        _10009100000043 = 10009100000043,
+        [Description("S")]
+        _10009100000044 = 10009100000044,
+        [Description("M")]
+        _10009100000045 = 10009100000045,
+        [Description("L")]
+        _10009100000046 = 10009100000046,
+        [Description("XL")]
+        _10009100000047 = 10009100000047,
+        [Description("XXL")]
+        _10009100000048 = 10009100000048,
+        [Description("XXXL")]
+        _10009100000049 = 10009100000049,
+        [Description("26")]
+        _10009100000050 = 10009100000050,
+        [Description("28")]
+        _10009100000051 = 10009100000051,
+        [Description("30")]
+        _10009100000052 = 10009100000052,
+        [Description("32")]
+        _10009100000053 = 10009100000053,
+        [Description("34")]
+        _10009100000054 = 10009100000054,
+        [Description("36")]
+        _10009100000055 = 10009100000055,
+        [Description("38")]
+        _10009100000056 = 10009100000056,
+        [Description("40")]
+        _10009100000057 = 10009100000057,
+        [Description("42")]
+        _10009100000058 = 10009100000058,
+        [Description("44")]
+        _10009100000059 = 10009100000059,
+        [Description("All Barcode Policy")]
+        _10009100000076 = 10009100000076,
+        [Description("BP (Basic 10 digits)")]
+        _10009100000077 = 10009100000077,
+        [Description("BP (Brand Wise 12 digits)")]
+        _10009100000078 = 10009100000078,
+        [Description("Billing User Role")]
+        _10009100000079 = 10009100000079,
+        [Description("Stock Entry User Role")]
+        _10009100000080 = 10009100000080,
+        [Description("Admin User Role")]
+        _10009100000081 = 10009100000081,
+        [Description("stock")]
+        _10009100000082 = 10009100000082,
+        [Description("pos")]
+        _10009100000083 = 10009100000083,
+        [Description("admin")]
+        _10009100000084 = 10009100000084,
+        [Description("Normal Invoicing Mode")]
+        _10009100000085 = 10009100000085,
+        [Description("Privileged Person Mode")]
+        _10009100000086 = 10009100000086,
+        [Description("Export Mode")]
+        _10009100000087 = 10009100000087,
+        [Description("All Role Types")]
+        _10009100000209 = 10009100000209,
+        [Description("Normal Users")]
+        _10009100000210 = 10009100000210,
+        [Description("Admin Users")]
+        _10009100000211 = 10009100000211,
+        [Description("Super Users")]
+        _10009100000212 = 10009100000212,
+        [Description("Super User Role")]
+        _10009100000213 = 10009100000213,
+        [Description("User Config Role")]
+        _10009100000808 = 10009100000808,
+        [Description("All Tax Classes")]
+        _10010100000012 = 10010100000012,
+        [Description("All Product Sizes")]
+        _10010100000025 = 10010100000025,
+        [Description("All User Roles")]
+        _10010100000027 = 10010100000027,
+        [Description("Default Branch")]
+        _10010100000070 = 10010100000070,
+
+        // Named by callers in the other parts.
+        AccesoriesCost = 10010100000167,
+        Actual360Days = 10010100000168,
+        Admin = 10010100000169,
+        Administrator = 10010100000170,
+        AllJobcardinvoice = 10010100000171,
+        ALSalesBranchId = 10010100000172,
+        AltSerialNoProduct = 10010100000173,
+        AmtWiseDiscount = 10010100000174,
+        AmtWiseFreeProduct = 10010100000175,
+        ArticleCodeSizeWise = 10010100000176,
+        Assorted = 10010100000177,
+        Auto = 10010100000178,
+        AutoGenerated = 10010100000179,
+        Barcode = 10010100000180,
+        BarcodeIdSerialNo = 10010100000181,
+        BASICPAY = 10010100000182,
+        Batch = 10010100000183,
+        BatchCombination01 = 10010100000184,
+        BonoIdSerialNo = 10010100000185,
+        BoxNo = 10010100000186,
+        CB = 10010100000187,
+        CentralSalesTaxClass = 10010100000188,
+        CGSTRCMPAYABLE = 10010100000189,
+        CLEARED = 10010100000190,
+        CommonLCardType = 10010100000191,
+        Continuous = 10010100000192,
+        CumilativeFixedDeposit = 10010100000193,
+        CurrentFiYear = 10010100000194,
+        CydeNoMst = 10010100000195,
+        DayWiseInterest = 10010100000196,
+        DEDUCTIONS = 10010100000197,
+        Deductions = 10010100000198,
+        DefaultLocationGroupId = 10010100000199,
+        DepositTypeGroupDepositId = 10010100000200,
+        Deposit_Transfer = 10010100000201,
+        DMBIN_1001010000007300 = 10010100000202,
+        DynamicGTIN = 10010100000203,
+        Earning = 10010100000204,
+        EARNINGS = 10010100000205,
+        Earnings = 10010100000206,
+        earnings = 10010100000207,
+        Earnings_10009100000236 = 10010100000208,
+        ElectronicsDecorations = 10010100000209,
+        ErrorTypeNearest = 10010100000210,
+        ErrorTypeWithRPU = 10010100000211,
+        EXCESS_BIN_1001010000007400 = 10010100000212,
+        F10009100000112 = 10010100000213,
+        F10009100000172 = 10010100000214,
+        F10009100000175 = 10010100000215,
+        FBN0DBN0VMA00000102IgiDamagedB = 10010100000216,
+        FBN0NBNRMMA00000101IgiNormalB = 10010100000217,
+        FBN0TBNIOM000000103IgiTransitB = 10010100000218,
+        FiServiceItems = 10010100000219,
+        FixedAmt = 10010100000220,
+        FL0CReO000010101IgiRoot = 10010100000221,
+        FL2BNOLT0000000007Root = 10010100000222,
+        FootWear = 10010100000223,
+        Garments = 10010100000224,
+        Generic = 10010100000225,
+        Gold = 10010100000226,
+        HalfYearly = 10010100000227,
+        HasBatchScanOptions = 10010100000228,
+        HasMultiUnitOption = 10010100000229,
+        HasSerialNoScanOption = 10010100000230,
+        IGSTRCMPAYABLE = 10010100000231,
+        IMEI = 10010100000232,
+        ISFixedDeposit = 10010100000233,
+        IsSerialNoProduct = 10010100000234,
+        IsSerialNumberProduct = 10010100000235,
+        IssueType = 10010100000236,
+        itembarcodetype_ID = 10010100000237,
+        ItemWise = 10010100000238,
+        Jewellery14K = 10010100000239,
+        Jewellery22K = 10010100000240,
+        ListOfAccountsHistoryId = 10010100000241,
+        ListOfAccountsLedgerId = 10010100000242,
+        LoanSubTypeId_DepositLoan = 10010100000243,
+        LoanSubTypeId_GoldLoan = 10010100000244,
+        LoanSubTypeId_Mortgage = 10010100000245,
+        LoanSubTypeId_VehicleLoan = 10010100000246,
+        LoanType_EMI = 10010100000247,
+        LoanType_OneTime = 10010100000248,
+        LoanType_OneTimeWithGratis = 10010100000249,
+        LocalSalesTaxClass = 10010100000250,
+        LorbezaMst = 10010100000251,
+        LoyaltyCardType = 10010100000252,
+        LPO = 10010100000253,
+        LTPersonalLoanId = 10010100000254,
+        MI_SOC_INT_TYP_FLATRATE = 10010100000255,
+        MI_SOC_INT_TYP_REDUCINGBALANCE = 10010100000256,
+        Monthly = 10010100000257,
+        MSTID10009100000210 = 10010100000258,
+        MSTID10009100000211 = 10010100000259,
+        MSTID10009100000212 = 10010100000260,
+        MstId_ProductClassId_PressPart = 10010100000261,
+        MstId_ProductClassId_StandardPart = 10010100000262,
+        MstNoTId = 10010100000263,
+        MstUserRoleClients = 10010100000264,
+        MstUserRoleExecutive = 10010100000265,
+        Mst_DealBased = 10010100000266,
+        Mst_FreeProducts = 10010100000267,
+        Mst_GiftProducts = 10010100000268,
+        Mst_MultiPriceAtBilling = 10010100000269,
+        Mst_NonInventory = 10010100000270,
+        Mst_SetProductsBill = 10010100000271,
+        NewRef = 10010100000272,
+        NonChargeable = 10010100000273,
+        nonrawbarcodetype_ID = 10010100000274,
+        NotApplicable = 10010100000275,
+        NSpecialDeposit = 10010100000276,
+        OB = 10010100000277,
+        OnlyForOneMonth = 10010100000278,
+        OnlyForTwoMonths = 10010100000279,
+        OperationMst = 10010100000280,
+        OS = 10010100000281,
+        OSDebtors = 10010100000282,
+        OS_MSR = 10010100000283,
+        OS_PUR_Credit = 10010100000284,
+        PackageUnitNA = 10010100000285,
+        PackBarcode = 10010100000286,
+        PackBarcodeNewPLM = 10010100000287,
+        Positions = 10010100000288,
+        ProdKit = 10010100000289,
+        Product = 10010100000290,
+        ProductWOBarCodeAutoId = 10010100000291,
+        ProductWOBarCodeMyId = 10010100000292,
+        PRODUCT_IS_SERIAL_NO_GROUP_ID_MINUS_ONE = 10010100000293,
+        PRODUCT_IS_SERIAL_NO_GROUP_ID_PLUS_ONE = 10010100000294,
+        PromotionProduct = 10010100000295,
+        Purchase = 10010100000296,
+        PV = 10010100000297,
+        PV_N = 10010100000298,
+        QtyWiseDiscount = 10010100000299,
+        Quaterly = 10010100000300,
+        RalmezaMst = 10010100000301,
+        rawbarcodetype_ID = 10010100000302,
+        RECONSILE = 10010100000303,
+        Recurring = 10010100000304,
+        RecurringDeposit = 10010100000305,
+        Registered = 10010100000306,
+        Repair = 10010100000307,
+        RoleType_Admin = 10010100000308,
+        Sales = 10010100000309,
+        SalesTax = 10010100000310,
+        Salutation = 10010100000311,
+        SavingsDeposit = 10010100000312,
+        SavingsMonthly = 10010100000313,
+        SemiFinished = 10010100000314,
+        Serial = 10010100000315,
+        SerialNo = 10010100000316,
+        SerialNoBatch = 10010100000317,
+        SerialNoPdtWithVariations = 10010100000318,
+        SerialNoProduct = 10010100000319,
+        SerialWithManfDate = 10010100000320,
+        SGSTRCMPAYABLE = 10010100000321,
+        SingleBarcodeWithMultipleSerialNopdt = 10010100000322,
+        skubarcodetype_ID = 10010100000323,
+        SocMDS = 10010100000324,
+        SocNearestRupee = 10010100000325,
+        Solveno920Mst = 10010100000326,
+        SP = 10010100000327,
+        Static = 10010100000328,
+        StockGroup = 10010100000329,
+        StockItem = 10010100000330,
+        Store = 10010100000331,
+        StoreAdmin = 10010100000332,
+        SuperAdmin = 10010100000333,
+        SystemAdmin = 10010100000334,
+        SystemBarcode = 10010100000335,
+        T10009100000148 = 10010100000336,
+        T10009100000149 = 10010100000337,
+        T10009100000150 = 10010100000338,
+        T10009100000156 = 10010100000339,
+        T10009100000157 = 10010100000340,
+        T10009100000158 = 10010100000341,
+        T10009100000159 = 10010100000342,
+        T10009100000160 = 10010100000343,
+        T10009100000161 = 10010100000344,
+        T10009100000162 = 10010100000345,
+        T10009100000163 = 10010100000346,
+        TradingProduct = 10010100000347,
+        Transfer = 10010100000348,
+        TransferIn = 10010100000349,
+        UnRegistered = 10010100000350,
+        Updated = 10010100000351,
+        UserRole_Admin = 10010100000352,
+        UserRole_SuperAdmin = 10010100000353,
+        Vehicle = 10010100000354,
+        Wages = 10010100000355,
+        WC = 10010100000356,
+        WCBilling = 10010100000357,
+        Weighing = 10010100000358,
+        whlocationbarcodetype_ID = 10010100000359,
+        whskubarcodetype_ID = 10010100000360,
+        whtrackbarcodetype_ID = 10010100000361,
+        WIPBIN_1001010000007400 = 10010100000362,
+        YEARLY = 10010100000363,
+        _30_360Days = 10010100000364,
+        _MainStack = 10010100000365,
+        _Production = 10010100000366,
+        JammuAndKashmir = 10010100000367,
+        DamanAndDiu = 10010100000368,
+        DadraAndNagarHaveli = 10010100000369,
+        AndamanAndNicobarIslands = 10010100000370,
+        CM_Mst = 10010100000371,
+        StoreCounterBin = 10010100000372,
+        AbsoluteFormula = 10010100000373,
+        BaseFormula = 10010100000374,
+        SlabFormula = 10010100000375,
+        IssueTypeInit = 10010100000376,
+        Sundry = 10010100000377
     }
 }

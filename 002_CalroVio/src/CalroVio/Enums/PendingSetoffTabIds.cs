@@ -20,6 +20,11 @@ namespace CalroVio.Enums
         [Description("PayablesSetoff")]
         PayablesSetoff = 6,
         [Description("BRSBounce")]
-        BRSBounce = 7
+        BRSBounce = 7,
+
+        // Named by callers in the other parts.
+        Cr = 8,
+        Dr = 9,
+        Pendingsetoff = 10
     }
 }

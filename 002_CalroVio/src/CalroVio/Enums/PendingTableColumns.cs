@@ -15,6 +15,12 @@ namespace CalroVio.Enums
         PendingBaseId,
         PendingItemId,
         PendingValue,
-        PendingToBranchId
+        PendingToBranchId,
+
+        // Named by callers in the other parts.
+        PendingBase,
+        PendingBranch,
+        PendingItem,
+        PendingToBranch
     }
 }

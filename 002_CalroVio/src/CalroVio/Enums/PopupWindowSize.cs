@@ -5,6 +5,9 @@ namespace CalroVio.Enums
     /// </summary>
     public enum PopupWindowSize
     {
-        Small, Medium, Large, FullScreen
+        Small, Medium, Large, FullScreen,
+
+        // Named by callers in the other parts.
+        Big
     }
 }

@@ -13,6 +13,9 @@ namespace CalroVio.Enums
         [Description("Touch")]
         TouchCategory = 1,
         [Description("Mobile")]
-        MobileCategory = 2
+        MobileCategory = 2,
+
+        // Named by callers in the other parts.
+        Mobile = 3
     }
 }

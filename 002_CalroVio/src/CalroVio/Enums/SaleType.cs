@@ -11,6 +11,12 @@ namespace CalroVio.Enums
         CashSale = 0,
 
         [Description("Credit Sale")]
-        CreditSale = 1
+        CreditSale = 1,
+
+        // Named by callers in the other parts.
+        AdvanceSale = 2,
+        Ex = 3,
+        In = 4,
+        Sale = 5
     }
 }

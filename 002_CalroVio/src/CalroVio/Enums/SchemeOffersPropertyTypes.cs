@@ -16,5 +16,17 @@ namespace CalroVio.Enums
         ProductBrand = 2,        
         [Description("Category")]
         ProductCategory = 3,
+
+        // Named by callers in the other parts.
+        Brand = 4,
+        CategoryBased = 5,
+        DiscountProduct = 6,
+        FOCProduct = 7,
+        NormalProduct = 8,
+        ProductWise = 9,
+        SubCategoryBased = 10,
+        ONOF = 11,
+        BUPRO = 12,
+        BGPRO = 13
     }    
 }

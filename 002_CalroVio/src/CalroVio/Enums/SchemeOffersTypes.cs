@@ -24,5 +24,10 @@ namespace CalroVio.Enums
         NormalLMRPDiscountScheme = 6,
         [Description("Fixed Rate")]
         NormalFixedRateDiscountScheme = 7,
+
+        // Named by callers in the other parts.
+        BillWise = 8,
+        BillWiseScheme = 9,
+        ProductBillwise = 10
     }
 }

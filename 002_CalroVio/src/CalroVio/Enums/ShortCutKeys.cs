@@ -31,5 +31,12 @@ namespace CalroVio.Enums
 
         [Description("Importing")]
         Importing = 40,
+
+        // Named by the help dialog (005_BranoVo) and the screens that open it.
+        [Description("Pos Transactions")]
+        Pos_Transactions = 22,
+
+        [Description("Help")]
+        Help = 50,
     }
 }

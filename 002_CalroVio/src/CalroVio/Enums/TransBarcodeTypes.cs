@@ -6,6 +6,32 @@ namespace CalroVio.Enums
     public enum TransBarcodeTypes
     {
         Purchase,
-        Sale
+        Sale,
+
+        // Named by callers in the other parts.
+        Article,
+        Auto,
+        AutoGeneration,
+        Barcode,
+        BarcodeData,
+        BarcodeWise,
+        Batch,
+        BID,
+        Eligible,
+        FRACTION,
+        GoodsReceipt,
+        Ineligible,
+        InputTransaction,
+        InventoryIn,
+        InventoryOut,
+        Oth,
+        OutputTransaction,
+        ProductLevel,
+        ProductLevelWithHistory,
+        PurchaseInvoice,
+        RateWise,
+        Server,
+        SKU,
+        View
     }
 }

@@ -13,5 +13,13 @@ namespace CalroVio.Enums
         CreditNote = 1,
         [Description("Debit Note")]
         DebitNote = 2,
+
+        // Named by callers in the other parts.
+        BillToBillS = 3,
+        Sale = 4,
+        Sales = 5,
+        SalesInvoice = 6,
+        SalesReturn = 7,
+        SalesVoucher = 8
     }
 }

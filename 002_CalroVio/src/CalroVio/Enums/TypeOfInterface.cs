@@ -12,6 +12,22 @@ namespace CalroVio.Enums
         ButtonAction,
         CustomPendingsFilling,
         DraftSave,
-        RowAddButton
+        RowAddButton,
+
+        // Named by callers in the other parts.
+        Basic,
+        DYN,
+        Editing,
+        EntryPos,
+        FusilNew,
+        HoldUnHold,
+        PendingBills,
+        Renewal,
+        RowEdit,
+        RowEditing,
+        Trans,
+        Transaction,
+        TransEntry,
+        DraftEdit
     }
 }

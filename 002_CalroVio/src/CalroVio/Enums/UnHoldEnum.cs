@@ -28,6 +28,32 @@ namespace CalroVio.Enums
         OTP,
         Generate,
         ReGenerate,
-        GeneratedOTP
+        GeneratedOTP,
+
+        // Named by callers in the other parts.
+        c1,
+        c10,
+        c11,
+        c12,
+        c13,
+        c14,
+        c2,
+        c3,
+        c4,
+        c5,
+        c6,
+        c7,
+        c8,
+        c9,
+        CustomerId,
+        CustomerIdText,
+        EnterOTP,
+        FBillValue,
+        FCustMobile,
+        FCustName,
+        FVoucherDate,
+        QueryString,
+        Temp1,
+        TransNo
     }
 }

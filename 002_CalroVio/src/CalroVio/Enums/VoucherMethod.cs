@@ -41,8 +41,23 @@ namespace CalroVio.Enums
         [Description("MobilePrint")]
         MobilePrint = 13,
         [Description("WebSave")]
-        WebSave = 14
+        WebSave = 14,
 
-
+        // Named by callers in the other parts.
+        Accounting = 15,
+        Collections = 16,
+        Create = 17,
+        DeletedRestore = 18,
+        Direct = 19,
+        From_Manual_Print = 20,
+        From_Manual_Save = 21,
+        General = 22,
+        Manual = 23,
+        reprint = 24,
+        ReverseSalesReturn = 25,
+        Sales = 26,
+        SHORTAGES = 27,
+        voucher = 28,
+        Auto = 29
     }
 }
