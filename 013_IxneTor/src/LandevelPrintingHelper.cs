@@ -7,10 +7,8 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Collections.Generic;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.BarCode;
 using CalroVio;
 using IxneTor;
-using DevExpress.XtraReports.Parameters;
 using System.IO;
 
 namespace IxneTor

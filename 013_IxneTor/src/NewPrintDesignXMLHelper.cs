@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using CalroVio.Enums;
 using System.Xml.Linq;
-using CalveRel.Helpers;
 using CalveRel;
 using FI_DataLib;
 using CalveRel.Constants;

@@ -2,8 +2,6 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using IxneTor.ExistTableLoading;
-using IxneTor.NewDesignHelpers;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

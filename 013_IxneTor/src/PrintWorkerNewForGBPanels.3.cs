@@ -1,7 +1,3 @@
-using IxneTor.HelperComponent;
-using IxneTor.PropertiesDataTypes;
-using IxneTor.TextSettingsDataTypes;
-using LandevelPrintEnums;
 using System;
 using System.IO;
 using System.Linq;
@@ -10,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Xml.Linq;
-using PM.TextSettingss;
 
 namespace IxneTor
 {

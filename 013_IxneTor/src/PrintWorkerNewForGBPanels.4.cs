@@ -1,17 +1,12 @@
 #region using directives
-using DevExpress.Printing;
-using DevExpress.Xpf.DocumentViewer;
 using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.Layout;
 using System;
 using System.Drawing;
 using System.Linq.Expressions;
 using CalroVio;
-using static IxneTor.DataProcessing;
 using FI_DataLib;
 using System.Xml.Linq;
-using DevExpress.XtraPrinting.DataNodes;
 #endregion
 
 

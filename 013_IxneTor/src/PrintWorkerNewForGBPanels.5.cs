@@ -1,8 +1,5 @@
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using FI_AppLogger;
-using FI_AppSecurityLib;
-using PlatFormDB;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,17 +7,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
-using BelveLin.Processors;
 using System.Windows.Controls.Primitives;
 using System.Reflection;
 using CalveRel.Constants;
-using DevExpress.XtraReports.Parameters;
 using QRCoder;
-using Code128;
 using BelveLin.Helpers;
 using System.Drawing;
-using static CalroVio.AllEnums;
-using CalveRel.Constants.TransactionsData;
 using CalveRel;
 
 namespace IxneTor

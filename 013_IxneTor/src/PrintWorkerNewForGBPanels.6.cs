@@ -1,13 +1,10 @@
 using System;
 using System.Reflection;
-using DevExpress.Xpf.Reports.UserDesigner;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using FI_UtilitiesLib;
 using CalveRel.Constants;
 using CalroVio.Enums;
-using DevExpress.Xpf.Reports.UserDesigner.PreviewTab;
 
 namespace IxneTor
 {

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Resources;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps;
-using FIPrintableLibrary;
 using System.Drawing.Printing;
 using System.Windows.Markup;
 using System.Printing.IndexedProperties;
@@ -19,13 +18,11 @@ using System.Data;
 using System.Xml.Linq;
 using System.Windows.Documents.Serialization;
 using CalroVio.Helpers;
-using CalroVio.Colors.ColorCode;
 using CalroVio.Enums;
 using System.Windows.Media.TextFormatting;
 using DevExpress.XtraReports.UI;
 using BelveLin.Helpers;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Drawing;
 
 namespace IxneTor
 {

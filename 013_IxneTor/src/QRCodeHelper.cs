@@ -1,12 +1,10 @@
 using System;
 using System.Text;
 using DevExpress.BarCodes;
-using DevExpress.Xpf.Reports.UserDesigner.ToolboxTab;
 using System.Drawing;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls;
-using FI_UtilitiesLib;
 
 namespace IxneTor
 {

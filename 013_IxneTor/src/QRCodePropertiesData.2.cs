@@ -5,7 +5,7 @@ namespace IxneTor
     /// <summary>
     /// Changes go out through PropertyChanged so that bound screens update.
     /// </summary>
-    public class QRCodePropertiesData : INotifyPropertyChanged
+    public partial class QRCodePropertiesData : INotifyPropertyChanged
     {
         string data = string.Empty;
         string member = string.Empty;

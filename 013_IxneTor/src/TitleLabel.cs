@@ -1,9 +1,7 @@
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Media;
-using DevExpress.Xpf.Reports.UserDesigner.PreviewTab;
 using System.Windows.Data;
-using DevExpress.Xpf.Reports.UserDesigner;
 
 namespace IxneTor
 {

@@ -644,7 +644,6 @@ namespace CalroVio.Enums
         // Named by the setup and release-update parts.
         CYRAREL_ProductionMaster,
         Documents,
-
         // Named by callers in the other parts.
         AccMasters = 1000127,
         Account = 1000128,

@@ -695,15 +695,14 @@ namespace CalroVio.Enums
         ModeOfPayment,
         ProductUnits,
         ScreenBasedGroups,
-        _1702_Payroll_Master_ManageLeaveTypes,
-        _1726_Payroll_Master_ManageComponents,
-        _1732_PayRoll_Master_ManageBasis,
-        _1733_PayRoll_Master_ManageBasisType,
-        _1740_PayRoll_Master_ManageComponentTypes,
-        _1741_PayRoll_Master_ManageEmployeeTypes,
-        _1742_PayRoll_Master_ManageEmployeeMaster,
-        _1743_PayRoll_Master_ManageSalaryRevision,
-
+        _1702_Payroll_Master_ManageLeaveTypes = 1702,
+        _1726_Payroll_Master_ManageComponents = 1726,
+        _1732_PayRoll_Master_ManageBasis = 1732,
+        _1733_PayRoll_Master_ManageBasisType = 1733,
+        _1740_PayRoll_Master_ManageComponentTypes = 1740,
+        _1741_PayRoll_Master_ManageEmployeeTypes = 1741,
+        _1742_PayRoll_Master_ManageEmployeeMaster = 1742,
+        _1743_PayRoll_Master_ManageSalaryRevision = 1743,
         // Named by callers in the other parts.
         Account = 1000127,
         AccountLedgerId = 1000128,
@@ -1055,7 +1054,8 @@ namespace CalroVio.Enums
         IndianStates = 1000474,
         ProductGroups = 1000475,
         CREDIT_ACCOUNT = 1000476,
-        Item_Type = 1000477
+        Item_Type = 1000477,
+        GodFather = 1000478
     }
 
     /// <summary>

@@ -245,7 +245,10 @@ namespace CalroVio.Enums
         WarningColumn,
 
         // Named by callers in the other parts.
-        Label
+        Label,
+        Currency,
+        Master,
+        MasterList
     }
     #endregion
 
@@ -361,7 +364,6 @@ namespace CalroVio.Enums
         Soc_ERP_StoreProceduresFilePathName,
         Soc_ProcTransactionFilePathName,
         Strd_Procs,
-
         // Named by callers in the other parts.
         FSP_CGP_UserWiseItemWiseQtyDataFilling,
         FSP_CGP_UserWiseItemWiseQtyHeadFilling,
@@ -434,7 +436,13 @@ namespace CalroVio.Enums
         Transaction,
         View,
         WithPreview,
-        DesignPrint
+        DesignPrint,
+        Normal,
+        AddNew,
+        BragFastReport,
+        BragToCrystal,
+        PrintAfterSave,
+        ReprintMode
     }
 
     /// <summary>

@@ -178,7 +178,6 @@ namespace CalroVio.Enums
 
         // Named by the setup and release-update parts.
         U_TransactionDetails,
-
         // Named by callers in the other parts.
         AccBillAdjustments,
         AccRTransHeader,

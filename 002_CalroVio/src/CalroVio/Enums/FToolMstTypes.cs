@@ -61,7 +61,6 @@ namespace CalroVio.Enums
         // Named by the setup and release-update parts.
         Column,
         Function,
-
         // Named by callers in the other parts.
         FPopupButtonName = 214,
         FusilColumnType = 215,

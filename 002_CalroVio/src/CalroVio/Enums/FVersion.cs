@@ -34,7 +34,6 @@ namespace CalroVio.Enums
         Version3 = 3,
         [Description("InfinityERP")]
         Version5 = 5,
-
         // Named by callers in the other parts.
         Accounting = 8,
         Base = 9,

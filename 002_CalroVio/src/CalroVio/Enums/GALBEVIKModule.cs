@@ -124,7 +124,6 @@ namespace CalroVio.Enums
         Society,
         Soc_ERP,
         ZRA,
-
         // Named by callers in the other parts.
         Account_Manager = 117,
         AgroAgency = 118,

@@ -3439,7 +3439,6 @@ namespace CalroVio.Enums
         UOMConv,
         UPIPolicy,
         UrdDetailsReport,
-
         // Named by callers in the other parts.
         Academic = 3000256,
         AccERPOpeningStockUC = 3000257,

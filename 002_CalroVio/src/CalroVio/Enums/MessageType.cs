@@ -16,7 +16,6 @@ namespace CalroVio.Enums
         Information,
         Question,
         Validation,
-
         // Named by callers in the other parts.
         Acknowledgement,
         Alert,

@@ -3562,7 +3562,6 @@ namespace CalroVio.Enums
         _10010100000027 = 10010100000027,
         [Description("Default Branch")]
         _10010100000070 = 10010100000070,
-
         // Named by callers in the other parts.
         AccesoriesCost = 10010100000167,
         Actual360Days = 10010100000168,

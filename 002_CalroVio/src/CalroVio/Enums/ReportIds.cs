@@ -1685,7 +1685,6 @@ namespace CalroVio.Enums
         _14631 = 14631,
         [Description("JobCard Proforma Invoices Report")]
         _14667 = 14667,
-
         // Named by callers in the other parts.
         AgroAgencyStockSummary = 14907,
         BillWiseAgeingByPendingVoucherReport = 14908,

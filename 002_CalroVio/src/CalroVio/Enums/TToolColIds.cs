@@ -646,7 +646,6 @@ namespace CalroVio.Enums
         ERPTBalFunctions,
         ERPTBalances,
         RGFIBTAddScriptView,
-
         // Named by callers in the other parts.
         Free_Qty = 774,
         Negative_Stock_Validation = 775,

@@ -171,6 +171,7 @@ namespace CalroVio.Enums
         _DRAFTID,
         _PENDINGID,
         _TRANSID,
-        MemberInfo
+        MemberInfo,
+        DeletePrintDesign
     }
 }

@@ -1,15 +1,9 @@
 using DevExpress.XtraReports.UI;
-using FI_CommonLib.Helpers;
-using FI_ControlLib.CustomControls.Windows;
-using BelveLin.CommonMasters;
 using BelveLin.Helpers;
 using FI_DataLib;
 using CalroVio.Enums;
-using TellaDex.Grid_Helpers;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Masters;
-using CalveRel.RegistrationModels;
 using FI_SessionLib.Helpers;
 using IxneTor.Helpers;
 using System;

@@ -1,4 +1,3 @@
-using CalroVio.Constants;
 using CalroVio.Enums;
 using BelveLin.Helpers;
 using FI_SessionLib.Constants;
@@ -84,7 +83,7 @@ namespace FI_PrintHelpLib.Helpers
             // Anyone else always gets a new save.
             if (designpanel.SaveAsMode)
             {
-                int userIdForSelectedDesign = designpanel.GetUserForTheSelectedExistingDesign();
+                long userIdForSelectedDesign = designpanel.GetUserForTheSelectedExistingDesign();
                 if (LoginUserSessionForDataLib._userId == userIdForSelectedDesign)
                 {
                     FI_MessageLib.Helper.MSGHelper msgh = new FI_MessageLib.Helper.MSGHelper();

@@ -1,7 +1,6 @@
 using FI_MessageLib.Default;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
-using CalroVio.Constants;
 using CalroVio.Helpers;
 using System;
 using System.Collections.Generic;

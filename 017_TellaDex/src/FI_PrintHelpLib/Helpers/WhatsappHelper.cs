@@ -529,7 +529,7 @@ namespace FI_PrintHelpLib.Helpers
                                         // GetDataFromDataTable never returns null. A missing
                                         // column or DBNull gives an empty string, so the company
                                         // fallback applies to both.
-                                        var colvalue = GetDataFromDataTable(dtt.Rows[i], item);
+                                        object colvalue = GetDataFromDataTable(dtt.Rows[i], item);
                                         if (colvalue != null && string.IsNullOrEmpty(colvalue.ToString()))
                                         {
                                             colvalue = GetValueForWhatappMsg(item, companyHeaderdict);

@@ -14,11 +14,11 @@ namespace FI_SessionLib.Constants
     /// Menu item with a fixed Tahoma 15 normal font that carries its menu, permission and
     /// configuration data in _Data.
     /// </summary>
-    public class FusilMenuItem : MenuItem
+    public class LandevelMenuItem : MenuItem
     {
 
         #region Constructors
-        public FusilMenuItem()
+        public LandevelMenuItem()
         {
             this.FontSize = 15;
             this.FontFamily = new System.Windows.Media.FontFamily("Tahoma");
@@ -32,14 +32,14 @@ namespace FI_SessionLib.Constants
         /// <summary>
         /// Each menu item gets its own data instance, created at construction.
         /// </summary>
-        public FusilMenuItemData _Data = new FusilMenuItemData();
+        public LandevelMenuItemData _Data = new LandevelMenuItemData();
 
         #endregion
     }
     /// <summary>
     /// FM DATA
     /// </summary>
-    public class FusilMenuItemData
+    public class LandevelMenuItemData
     {
         #region TAG
 

@@ -75,6 +75,10 @@ namespace FI_SessionLib.Constants
         public static bool _generateBRSStatement = false;
 
         public static List<FusilMenuItemData> _FusilMenuItemDataList = new List<FusilMenuItemData>();
+        /// <summary>
+        /// The same list under the name the newer screens use.
+        /// </summary>
+        public static List<LandevelMenuItemData> _LandevelMenuItemDataList { get { return _FusilMenuItemDataList; } }
 
         public static int _FDBId = 0;
         public static string _branchCodeId = string.Empty;        

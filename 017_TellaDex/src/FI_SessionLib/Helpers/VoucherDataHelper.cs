@@ -1,12 +1,7 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.EFIRS_Integration.Helpers;
-using TellaDex.EFIRS_Integration.Requests;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.ModelHelpers;
-using CalveRel.Models;
-using CalveRel.UIModels;
 using FI_SessionLib.Constants;
 using System;
 using System.Data.SqlClient;

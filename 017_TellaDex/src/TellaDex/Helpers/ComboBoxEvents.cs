@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Input;
 using CalveRel.Constants;
-using CalveRel.Masters;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
 

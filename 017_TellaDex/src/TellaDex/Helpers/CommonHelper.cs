@@ -6,7 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace TellaDex.Helpers
 {

@@ -1,7 +1,7 @@
 using CalroVio;
 using CalveRel;
 using CalveRel.Constants;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace TellaDex.Helpers
 {

@@ -1,6 +1,6 @@
 using CalveRel;
 using CalveRel.Constants;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace TellaDex.Helpers
 {

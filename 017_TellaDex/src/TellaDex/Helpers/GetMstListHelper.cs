@@ -1,9 +1,7 @@
 using BelveLin.Helpers;
 using FI_DataLib;
 using CalroVio.Enums;
-using TellaDex.UIHelpers;
 using CalveRel.Constants;
-using CalveRel.Constraint;
 using FI_SessionLib.Constants;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using BelveLin.Helpers;
 using CalroVio;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace TellaDex.Helpers
 {

@@ -6,8 +6,6 @@ using System.Xml.Linq;
 using BelveLin.Helpers;
 using FI_SessionLib.Constants;
 using CalroVio.Enums;
-using FI_DataLib.Helpers;
-using CalroVio.Constants;
 
 namespace TellaDex.Helpers
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using FI_SessionLib.Constants;
 using CalveRel.Constants;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using BelveLin.Helpers;
 
 namespace TellaDex.Helpers

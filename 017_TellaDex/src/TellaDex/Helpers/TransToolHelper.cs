@@ -1,6 +1,5 @@
 using System.Data;
 using System.Linq;
-using CalroVio.Constants;
 using CalroVio.Enums;
 
 namespace TellaDex.Helpers

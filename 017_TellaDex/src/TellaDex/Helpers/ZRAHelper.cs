@@ -1,7 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.EFIRS_Integration.Helpers;
-using TellaDex.EFIRS_Integration.PostModel;
 using FI_SessionLib.Constants;
 using CalveRel.Constants;
 using FI_SessionLib.Helpers;
