@@ -1,0 +1,18 @@
+// Stand-in for the dispatch-from address of an e-way bill (e-invoice client), as the callers store it.
+namespace TaxProEInvoice.API
+{
+    public class DispatchedDetails
+    {
+        public string Nm { get; set; }
+
+        public string Addr1 { get; set; }
+
+        public string Addr2 { get; set; }
+
+        public string Loc { get; set; }
+
+        public int Pin { get; set; }
+
+        public string Stcd { get; set; }
+    }
+}
