@@ -8,6 +8,14 @@ namespace InfinitySetup
 {
     public class DownloadLandevelStaticFilesFromFTP
     {
+        /// <summary>
+        /// The FTP folder of the release files, from the ReleasesFtpFolder setting (this machine by default).
+        /// </summary>
+        private static string ReleasesFtpFolder
+        {
+            get { return System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpFolder"] ?? "ftp://127.0.0.1:2016/FIReleases/"; }
+        }
+
         public DownloadLandevelStaticFilesFromFTP()
         { }
 
@@ -46,7 +54,7 @@ namespace InfinitySetup
             try
             {
                 string FilesName = "LandevelStaticFiles";
-                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create("ftp://203.0.113.10:2016/FIReleases/" + FilesName + ".zip");
+                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(ReleasesFtpFolder + FilesName + ".zip");
                 request.Credentials = new System.Net.NetworkCredential("<ftp-user>", "<ftp-password>");
 
                 request.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
@@ -139,7 +147,7 @@ namespace InfinitySetup
             try
             {
                 string FilesName = "apache-tomcat-9.0.89";
-                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create("ftp://203.0.113.10:2016/FIReleases/" + FilesName + ".zip");
+                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(ReleasesFtpFolder + FilesName + ".zip");
                 request.Credentials = new System.Net.NetworkCredential("<ftp-user>", "<ftp-password>");
 
                 request.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
@@ -211,7 +219,7 @@ namespace InfinitySetup
             try
             {
                 string FilesName = "LandevelWhatsapp";
-                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create("ftp://203.0.113.10:2016/FIReleases/" + FilesName + ".zip");
+                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(ReleasesFtpFolder + FilesName + ".zip");
                 request.Credentials = new System.Net.NetworkCredential("<ftp-user>", "<ftp-password>");
 
                 request.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;

@@ -1,5 +1,5 @@
-using EnumsLib.Enums;
 using CalroVio.Enums;
+using ReleaseUpdateLib.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,7 +72,7 @@ namespace InfinitySetup
 
             if (await this.ah.ValidateLandevelSystemsForCons(_authorizedData))
             {
-                this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
+                this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
             }
 
             this.wpAuth.DataContext = this._authorizedData;
@@ -1236,7 +1236,7 @@ namespace InfinitySetup
 
             if (await this.ValidateLandevelSystems())
             {
-                this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
+                this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
             }
         }
 
@@ -1273,7 +1273,7 @@ namespace InfinitySetup
 
                 if (await this.ValidateLandevelSystems())
                 {
-                    this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
+                    this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
                 }
             }
         }

@@ -1,9 +1,6 @@
 using CalroVio.Enums;
-using CalroVio.Models;
-using WelneTor.Factories;
 using InfinitySetup;
 using License;
-using Prirator.Classes;
 using ReleaseUpdateLib;
 using ReleaseUpdateLib.Models;
 using ReleaseUpdateLib.SetupDataLibProject;
@@ -63,6 +60,13 @@ namespace InfinitySetup
             GetClientInfo();
             wpAuth.DataContext = _authorizedData;
             this.Loaded += LicenseRegistrationUC_Loaded;
+            btnGet.Click += async (s, e) => await btnGet_Click(s, e);
+            btnGenerate.Click += async (s, e) => await btnGenerate_Click(s, e);
+            btnReGenerate.Click += async (s, e) => await btnReGenerate_Click(s, e);
+            btnAuth.Click += async (s, e) => await btnAuth_Click(s, e);
+            btnLandevelReg.Click += async (s, e) => await btnLandevelReg_Click(s, e);
+            btnClear.Click += btnClear_Click;
+            btnHome.Click += btnHome_Click;
         }
 
         private void LicenseRegistrationUC_Loaded(object sender, RoutedEventArgs e)

@@ -1,4 +1,3 @@
-using InfinitySetup.Models;
 
 using ReleaseUpdateLib.Models;
 
@@ -21,7 +20,6 @@ using License;
 
 using ReleaseUpdateLib.Models;
 using System.Windows.Threading;
-using ReleaseUpdateLib.ClientHandlersInfinity;
 
 namespace InfinitySetup
 {
@@ -70,7 +68,7 @@ namespace InfinitySetup
 
             if (await ah.ValidateLandevelSystemsForCons(_authorizedData))
             {
-                _authorizedData.LicenseUpgradeStatus = ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
+                _authorizedData.LicenseUpgradeStatus = ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
             }
 
             wpAuth.DataContext = _authorizedData;
@@ -941,7 +939,7 @@ namespace InfinitySetup
             }
             if (await ValidateLandevelSystems())
             {
-                _authorizedData.LicenseUpgradeStatus = ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
+                _authorizedData.LicenseUpgradeStatus = ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
             }
         }
 

@@ -78,7 +78,7 @@ namespace InfinitySetup
                 {
                     if (new ReleaseUpdateLib.SetupDataLibProject.MessageHelper().MessageBox(CalroVio.Enums.MessageType.Question, "Are you sure login by run as administrator then clik on Yes? \n\n If you login directly, Please do re-login by run as administrator.\n If you login directly all prerequisites not install correctly.", "Yes", "No") == true)
                     {
-                        if (new DownloadFusilStaticFilesFromFTP().DownloadapachetomcatZipFolder(AppDomain.CurrentDomain.BaseDirectory))
+                        if (new DownloadLandevelStaticFilesFromFTP().DownloadapachetomcatZipFolder(AppDomain.CurrentDomain.BaseDirectory))
                         {
                             string Zipfilepath = AppDomain.CurrentDomain.BaseDirectory + "apache-tomcat-9.0.89.zip";
                             if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "apache-tomcat-9.0.89"))
@@ -254,7 +254,7 @@ namespace InfinitySetup
             try
             {
 
-               if(new DownloadFusilStaticFilesFromFTP().DownloadFiles(AppDomain.CurrentDomain.BaseDirectory))
+               if(new DownloadLandevelStaticFilesFromFTP().DownloadFiles(AppDomain.CurrentDomain.BaseDirectory))
                 {
                     MessageBox.Show("Fusil files downloaded successfully.");
                 }
@@ -275,7 +275,7 @@ namespace InfinitySetup
         {
             try
             {
-                if (new DownloadFusilStaticFilesFromFTP().CreateFusilWhatsappFolder(AppDomain.CurrentDomain.BaseDirectory))
+                if (new DownloadLandevelStaticFilesFromFTP().CreateLandevelWhatsappFolder(AppDomain.CurrentDomain.BaseDirectory))
                 {
                     MessageBox.Show("Whatsapp File downloaded successfully.");
                 }

@@ -10,7 +10,7 @@ using System.Xml.Linq;
 
 namespace InfinitySetup
 {
-    public class SetupHelper
+    public class SetupHelper : ReleaseUpdateLib.Models.SetupHelper
     {
         public SetupHelper()
         {

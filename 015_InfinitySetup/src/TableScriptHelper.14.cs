@@ -1,5 +1,3 @@
-using FI.AtomLib.Enums;
-using FI.Common.Lib;
 using System;
 
 namespace InfinitySetup

@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 using System;
 using System.Linq;
 using System.Data.SqlClient;

@@ -4,7 +4,7 @@ using WelneTor.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace WelneTor.CYRARELSetup
 {

@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 using System;
 using System.Collections.Generic;
 using CalroVio;

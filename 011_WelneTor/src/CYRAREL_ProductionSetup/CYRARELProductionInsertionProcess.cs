@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 using CalroVio;
 using WelneTor.CommonSetup;
 using WelneTor.Helpers;

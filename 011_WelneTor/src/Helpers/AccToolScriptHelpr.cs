@@ -24,7 +24,7 @@ namespace WelneTor.Helpers
 		{
 			StringBuilder sb = new StringBuilder();
 			///New Component
-			string componentInsertion = _th.GetFusilComponentScript(_helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt));
+			string componentInsertion = _th.GetFusilComponentScript(_helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents));
 			sb.AppendLine(componentInsertion);
 			//New Tab Function to display 
 			XElement xelement = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccRowAccBalQty));
@@ -32,7 +32,7 @@ namespace WelneTor.Helpers
 			{
 				// FunctionParameter and FunctionCode are read straight off the element. If either
 				// attribute is missing, this throws a NullReferenceException.
-				string funInsertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccRowAccBalQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccRowAccBalQty), xelement.Attribute("FunctionParameter").Value, xelement.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt));
+				string funInsertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccRowAccBalQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccRowAccBalQty), xelement.Attribute("FunctionParameter").Value, xelement.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents));
 				sb.AppendLine(funInsertion);
 			}
 			return sb.ToString();
@@ -47,7 +47,7 @@ namespace WelneTor.Helpers
 			StringBuilder sb = new StringBuilder();
 			#region New Column
 			// NB: Insertion of Function Column
-			string columnInsertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccBalanceQty), "Decimal", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.AccRowAccBalQty), 0, "", "", "", 1, CalroVio.Enums.FEventTypes.None.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccBalanceQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccRowAccBalQty));
+			string columnInsertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccBalanceQty), "Decimal", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.AccRowAccBalQty), 0, "", "", "", 1, CalroVio.Enums.FEventTypes.None.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccBalanceQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccRowAccBalQty));
 			sb.AppendLine(columnInsertion);
 			#endregion
 			sb.AppendLine(AssignAccBalanceQtyCols(menuItemIdsList));
@@ -127,7 +127,7 @@ namespace WelneTor.Helpers
 			// Removes every row the enable path created, across component, function, column
 			// definitions and all screen assignments. The statements go in one batch, separated by
 			// spaces.
-			var deletequery = "delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt) + "' " +
+			var deletequery = "delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents) + "' " +
 						   " delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccRowAccBalQty) + "' " +
 						   " delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccBalanceQty) + "' " +
 						   " delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccBalanceQty) + "'";
@@ -183,7 +183,7 @@ namespace WelneTor.Helpers
 			// This also deletes the shared balance quantity component row, although the Bal Qty
 			// column and its function stay in place. Re-enabling inserts the component again
 			// through AccNegStockReqColsInsertion.
-			string deletequery = "delete from dbo.FusilComponents Where ComponentName In('" + _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt) + "')" +
+			string deletequery = "delete from dbo.FusilComponents Where ComponentName In('" + _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents) + "')" +
 						"delete from dbo.FusilColumnProperties where ColumnName IN( " +
 						"'" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccEBalQty) + "'," +
 						"'" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccTBalQty) + "'," +
@@ -208,19 +208,19 @@ namespace WelneTor.Helpers
 		{
 			StringBuilder sb = new StringBuilder();
 			///New Component
-			string componentInsertion = _th.GetFusilComponentScript(_helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt));
+			string componentInsertion = _th.GetFusilComponentScript(_helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents));
 			sb.AppendLine(componentInsertion);
 			#region For New CCOlumn
 
 			//NB: E Balance Qty Column
-			string columnInsertion1 = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccEBalQty), "Decimal", "Standared", 0, 0, "", "", "", 1, CalroVio.Enums.FEventTypes.RowAdd.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccEBalQty), "");
+			string columnInsertion1 = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccEBalQty), "Decimal", "Standared", 0, 0, "", "", "", 1, CalroVio.Enums.FEventTypes.RowAdd.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccEBalQty), "");
 			sb.AppendLine(columnInsertion1);
 
 			//E Balance Qty Function
 			XElement xelement = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccROwEBalQty));
 			if (xelement != null)
 			{
-				string funInsertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccROwEBalQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccROwEBalQty), xelement.Attribute("FunctionParameter").Value, xelement.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt));
+				string funInsertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccROwEBalQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccROwEBalQty), xelement.Attribute("FunctionParameter").Value, xelement.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents));
 				sb.AppendLine(funInsertion);
 			}
 
@@ -228,7 +228,7 @@ namespace WelneTor.Helpers
 			XElement xelement1 = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccROwTBalQty));
 			if (xelement1 != null)
 			{
-				string funInsertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccROwTBalQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccROwTBalQty), xelement1.Attribute("FunctionParameter").Value, xelement1.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt));
+				string funInsertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccROwTBalQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccROwTBalQty), xelement1.Attribute("FunctionParameter").Value, xelement1.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents));
 				sb.AppendLine(funInsertion);
 			}
 
@@ -238,7 +238,7 @@ namespace WelneTor.Helpers
 
 			// T Bal Qty is a function column driven by the E Bal Qty row function, so that
 			// function is inserted earlier in the same script.
-			string columnInsertion2 = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccTBalQty), "Decimal", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.AccROwEBalQty), 0, "", "", "", 1, CalroVio.Enums.FEventTypes.RowAdd.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccTBalQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccROwEBalQty));
+			string columnInsertion2 = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccTBalQty), "Decimal", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.AccROwEBalQty), 0, "", "", "", 1, CalroVio.Enums.FEventTypes.RowAdd.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccTBalQty), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccROwEBalQty));
 			sb.AppendLine(columnInsertion2);
 
 			//Component NegativeStocks
@@ -247,12 +247,12 @@ namespace WelneTor.Helpers
 
 			// The validation column calls AccNegativeStockValFun on LostFocus, which ties the
 			// negative check to leaving the cell.
-			string columnInsertion3 = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccNagativeQty), "ValidationColumn", "Function", 0, 0, "", "", "", 1, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccNagativeQty), "AccNegativeStockValFun");
+			string columnInsertion3 = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccNagativeQty), "ValidationColumn", "Function", 0, 0, "", "", "", 1, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccNagativeQty), "AccNegativeStockValFun");
 			sb.AppendLine(columnInsertion3);
 			// Adds the extended view query for screen 8130. The @@#TransId@@# token is left in the
 			// stored text for the transaction screen to fill in, not for this code.
 			sb.AppendLine(" Insert into dbo.FusilTransExtViewData Values(8130,0,'B1'," +
-				"'select p.Qty as AccEBalQty from dbo.FProducts p join dbo.FHeader h on h.TransId=p.TransId where p.TransId = @@#TransId@@#','','" + _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt) + "')");
+				"'select p.Qty as AccEBalQty from dbo.FProducts p join dbo.FHeader h on h.TransId=p.TransId where p.TransId = @@#TransId@@#','','" + _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents) + "')");
 			#endregion For New CCOlumn
 			sb.AppendLine(AssignAccNegStockCols(menuItemIdsList));
 			return sb.ToString();
@@ -380,21 +380,21 @@ namespace WelneTor.Helpers
 			StringBuilder sb = new StringBuilder();
 
 			//Component
-			string insertion = _th.GetFusilComponentScript(_helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent));
+			string insertion = _th.GetFusilComponentScript(_helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents));
 			sb.AppendLine(insertion);
 
 			//Copy Product Unit XElement to get the tabname in TV
 			XElement function_copyproductunit = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyProductUnit));
 			if (function_copyproductunit != null)
 			{
-				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyProductUnit), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyProductUnit), function_copyproductunit.Attribute("FunctionParameter").Value, function_copyproductunit.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent));
+				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyProductUnit), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyProductUnit), function_copyproductunit.Attribute("FunctionParameter").Value, function_copyproductunit.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents));
 				sb.AppendLine(insertion);
 			}
 			//Copy Product CF XElement to get the tabname in TV
 			XElement function_copyCF = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyProductCF));
 			if (function_copyCF != null)
 			{
-				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyProductCF), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyProductCF), function_copyCF.Attribute("FunctionParameter").Value, function_copyCF.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent));
+				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyProductCF), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyProductCF), function_copyCF.Attribute("FunctionParameter").Value, function_copyCF.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents));
 				sb.AppendLine(insertion);
 			}
 
@@ -402,7 +402,7 @@ namespace WelneTor.Helpers
 			XElement function_copyqtyinbase = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyQtyInBase));
 			if (function_copyqtyinbase != null)
 			{
-				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyQtyInBase), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyQtyInBase), function_copyqtyinbase.Attribute("FunctionParameter").Value, function_copyqtyinbase.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent));
+				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyQtyInBase), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyQtyInBase), function_copyqtyinbase.Attribute("FunctionParameter").Value, function_copyqtyinbase.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents));
 				sb.AppendLine(insertion);
 			}
 
@@ -410,7 +410,7 @@ namespace WelneTor.Helpers
 			XElement function_copyrowunitid = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowUnitId));
 			if (function_copyrowunitid != null)
 			{
-				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyRowUnitId), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowUnitId), function_copyrowunitid.Attribute("FunctionParameter").Value, function_copyrowunitid.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent));
+				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyRowUnitId), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowUnitId), function_copyrowunitid.Attribute("FunctionParameter").Value, function_copyrowunitid.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents));
 				sb.AppendLine(insertion);
 			}
 
@@ -418,7 +418,7 @@ namespace WelneTor.Helpers
 			XElement function_copyrowCF = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowCF));
 			if (function_copyrowCF != null)
 			{
-				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyRowCF), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowCF), function_copyrowCF.Attribute("FunctionParameter").Value, function_copyrowCF.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent));
+				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyRowCF), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowCF), function_copyrowCF.Attribute("FunctionParameter").Value, function_copyrowCF.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents));
 				sb.AppendLine(insertion);
 			}
 
@@ -426,33 +426,33 @@ namespace WelneTor.Helpers
 			XElement function_copyrowqtybase = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowQtyBase));
 			if (function_copyrowqtybase != null)
 			{
-				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyRowQtyBase), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowQtyBase), function_copyrowqtybase.Attribute("FunctionParameter").Value, function_copyrowqtybase.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent));
+				insertion = _th.GetFusilFunctionsScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyRowQtyBase), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowQtyBase), function_copyrowqtybase.Attribute("FunctionParameter").Value, function_copyrowqtybase.Attribute("FunctionCode").Value, _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents));
 				sb.AppendLine(insertion);
 			}
 
 			//Insert New ProductDetails Column
-			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvProductUnitId), "Combo", "Standared", 0, Convert.ToInt32(CalroVio.Enums.MstTypeId.ProductUnits), "", "", "", 1, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvProductUnitId), "");
+			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvProductUnitId), "Combo", "Standared", 0, Convert.ToInt32(CalroVio.Enums.MstTypeId.ProductUnits), "", "", "", 1, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvProductUnitId), "");
 			sb.AppendLine(insertion);
 
-			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvProductUnitCF), "Decimal", "Standared", 0, 0, "", "", "", 1, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvProductUnitCF), "");
+			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvProductUnitCF), "Decimal", "Standared", 0, 0, "", "", "", 1, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvProductUnitCF), "");
 			sb.AppendLine(insertion);
 
 
 			//Insert New ProductDetails Qty and row col
-			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvProductUnitQtyInBase), "Decimal", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyQtyInBase), 0, "", "", "", 1, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvProductUnitQtyInBase), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyQtyInBase));
+			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvProductUnitQtyInBase), "Decimal", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyQtyInBase), 0, "", "", "", 1, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvProductUnitQtyInBase), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyQtyInBase));
 			sb.AppendLine(insertion);
 
 			//New Product Details Row Columns B1
 
-			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvRowUnitId), "Combo", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyRowUnitId), Convert.ToInt32(CalroVio.Enums.MstTypeId.ProductUnits), "", "FMultiUnits", "UnitId", 0, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvRowUnitId), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowUnitId));
+			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvRowUnitId), "Combo", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvCopyRowUnitId), Convert.ToInt32(CalroVio.Enums.MstTypeId.ProductUnits), "", "FMultiUnits", "UnitId", 0, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvRowUnitId), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowUnitId));
 			sb.AppendLine(insertion);
 
-			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvRowUnitCF), "Decimal", "Standared", 0, 0, "", "FMultiUnits", "CF", 0, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvRowUnitCF), "");
+			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvRowUnitCF), "Decimal", "Standared", 0, 0, "", "FMultiUnits", "CF", 0, CalroVio.Enums.FEventTypes.LostFocus.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvRowUnitCF), "");
 			sb.AppendLine(insertion);
 
 			// This column names SInvRowUnitQtyInBase as its own function id while linking to the
 			// SInvCopyRowCF function name.
-			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvRowUnitQtyInBase), "Decimal", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvRowUnitQtyInBase), 0, "", "", "", 1, CalroVio.Enums.FEventTypes.RowAdd.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvRowUnitQtyInBase), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowCF));
+			insertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvRowUnitQtyInBase), "Decimal", "Function", Convert.ToInt32(CalroVio.Enums.TToolColIds.SInvRowUnitQtyInBase), 0, "", "", "", 1, CalroVio.Enums.FEventTypes.RowAdd.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvRowUnitQtyInBase), _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvCopyRowCF));
 			sb.AppendLine(insertion);
 
 			//INbound COLUMNS
@@ -560,7 +560,7 @@ namespace WelneTor.Helpers
 					" delete from dbo.FusilAssignInboundColumns where ColumnName = '" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvInboundRate) + "' " +
 					" delete from dbo.FusilDependencyColumnProperties where ColumnName =  '" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvRowDependencyHUnitId) + "' " +
 					" delete from dbo.FusilAssignDependencyColumns where ColumnName =  '" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.SInvRowDependencyHUnitId) + "' " +
-					" Delete from dbo.FusilComponents where ComponentName = '" + _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.FISMulitiplUnitComponent) + "'";
+					" Delete from dbo.FusilComponents where ComponentName = '" + _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.MultiUnitsComponents) + "'";
 			new DataConnectionHelper().GetResult(deletequery);
 			_msgh.MessageBox(CalroVio.Enums.MessageType.Info, "Multi Units Disabled Successfully.");
 
@@ -589,12 +589,12 @@ namespace WelneTor.Helpers
 		{
 			StringBuilder sb = new StringBuilder();
 			//New Component
-			string componentInsertion = _th.GetFusilComponentScript(_helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt));
+			string componentInsertion = _th.GetFusilComponentScript(_helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents));
 			sb.AppendLine(componentInsertion);
 			#region New Column
 
 			string columnInsertion = _th.GetFusilColumnPropertiesScript(Convert.ToInt32(CalroVio.Enums.TToolColIds.AccountingFreeQty), "Decimal", "Standared", 0, 0, "",
-				"FI_Trans_FreeQty", "FreeQty", 0, CalroVio.Enums.FEventTypes.None.ToString(), _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt),
+				"FI_Trans_FreeQty", "FreeQty", 0, CalroVio.Enums.FEventTypes.None.ToString(), _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents),
 				_helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccountingFreeQty), "");
 			sb.AppendLine(columnInsertion);
 			#endregion
@@ -796,7 +796,7 @@ namespace WelneTor.Helpers
 			string freeqtyvalue = "\"Value\": \"FreeQty\"";
 			// Deleting the shared balance quantity component also affects the Bal Qty and negative
 			// stock features that were built on it.
-			string deletequery = " delete from dbo.FusilComponents  Where ComponentName =  '" + _helper.GetEnumDescription(CalroVio.Enums.FusilComponents.AccountingProductBalQt) + "'" + Environment.NewLine +
+			string deletequery = " delete from dbo.FusilComponents  Where ComponentName =  '" + _helper.GetEnumDescription(CalroVio.Enums.LandevelComponents.AccBalQtyFunComponents) + "'" + Environment.NewLine +
 						   " delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccountingFreeQty) + "'" + Environment.NewLine +
 						   " delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(CalroVio.Enums.TToolColIds.AccountingFreeQty) + "'" + Environment.NewLine +
 						   " Delete from dbo.FusilCustomInventoryPostings WHERE GenerationData like'%" + freeqtyvalue + "%'";

@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 using CalroVio;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
@@ -23,14 +24,14 @@ namespace WelneTor.Helpers
         string CYRARELBalanceQtyFunInsertion()
         {
             StringBuilder query = new StringBuilder();
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents)));
             // The function row is added only when a definition for CYRARELBlncQtyFn is found.
             // Otherwise only the component script is produced.
             var xEle = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(Enums.TToolColIds.CYRARELBlncQtyFn));
             if (xEle != null)
             {
                 query.AppendLine(_th.GetFusilFunctionsScript(System.Convert.ToInt32(Enums.TToolColIds.CYRARELBlncQtyFn), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELBlncQtyFn)
-                    , xEle.Attribute("FunctionParameter").Value, xEle.Attribute("FunctionCode").Value, _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess)));
+                    , xEle.Attribute("FunctionParameter").Value, xEle.Attribute("FunctionCode").Value, _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents)));
             }
             return query.ToString();
         }
@@ -38,7 +39,7 @@ namespace WelneTor.Helpers
         {
             StringBuilder query = new StringBuilder();
             query.AppendLine(_th.GetFusilColumnPropertiesScript(System.Convert.ToInt32(Enums.TToolColIds.CYRARELBlncQtyCol), "Decimal", "Function", System.Convert.ToInt32(Enums.TToolColIds.CYRARELBlncQtyFn), 0, "", "", "", 1,
-                "None", _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELBlncQtyCol),
+                "None", _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELBlncQtyCol),
                 _helper.GetEnumDescription(Enums.TToolColIds.CYRARELBlncQtyFn)));
             query.AppendLine(AssignCYRARELProductBalanceQty(menuItemIdsList));
             return query.ToString();
@@ -85,7 +86,7 @@ namespace WelneTor.Helpers
         }
         public void CYRARELProductBalQtyDisable()
         {
-            string _query = "delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess) +
+            string _query = "delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents) +
                 "' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(Enums.TToolColIds.CYRARELBlncQtyFn) +
                 "' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(Enums.TToolColIds.CYRARELBlncQtyCol) +
                 "' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(Enums.TToolColIds.CYRARELBlncQtyCol) + "'";
@@ -186,17 +187,17 @@ namespace WelneTor.Helpers
         string CYRARELNegStockReqColsInsertion(List<int> menuItemIdsList)
         {
             StringBuilder query = new StringBuilder();
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents)));
             // Order matters here. The component comes first, then the standard column, then both
             // functions. After that come the two function-type columns that refer to those
             // function ids, the extended view row, and finally the per-screen rows.
             query.AppendLine(_th.GetFusilColumnPropertiesScript(System.Convert.ToInt32(Enums.TToolColIds.CYRARELNegNegBlncQtyCol), "Decimal", "Standared", 0, 0, "", "", "", 1,
-                "RowAdd", _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegNegBlncQtyCol), ""));
+                "RowAdd", _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegNegBlncQtyCol), ""));
             var xEle = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegNegBlncQtyFn));
             if (xEle != null)
             {
                 query.AppendLine(_th.GetFusilFunctionsScript(System.Convert.ToInt32(Enums.TToolColIds.CYRARELNegNegBlncQtyFn), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegNegBlncQtyFn)
-                    , xEle.Attribute("FunctionParameter").Value, xEle.Attribute("FunctionCode").Value, _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess)));
+                    , xEle.Attribute("FunctionParameter").Value, xEle.Attribute("FunctionCode").Value, _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents)));
             }
             // The second function is inserted with an empty name. Its column is still linked to it
             // by the CYRARELNegBlncQtyFn1 id.
@@ -204,14 +205,14 @@ namespace WelneTor.Helpers
             if (xEle2 != null)
             {
                 query.AppendLine(_th.GetFusilFunctionsScript(System.Convert.ToInt32(Enums.TToolColIds.CYRARELNegBlncQtyFn1), ""
-                    , xEle2.Attribute("FunctionParameter").Value, xEle2.Attribute("FunctionCode").Value, _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess)));
+                    , xEle2.Attribute("FunctionParameter").Value, xEle2.Attribute("FunctionCode").Value, _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents)));
             }
             query.AppendLine(_th.GetFusilColumnPropertiesScript(System.Convert.ToInt32(Enums.TToolColIds.CYRARELNegBlncQtyCol), "Decimal", "Function", System.Convert.ToInt32(Enums.TToolColIds.CYRARELNegNegBlncQtyFn), 0, "", "", "", 1,
-                "RowAdd", _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegBlncQtyCol), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegNegBlncQtyFn)));
+                "RowAdd", _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegBlncQtyCol), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegNegBlncQtyFn)));
             // This column is a ValidationColumn fired on LostFocus, unlike the RowAdd columns
             // above it.
             query.AppendLine(_th.GetFusilColumnPropertiesScript(System.Convert.ToInt32(Enums.TToolColIds.CYRARELNegBlncQtyCol1), "ValidationColumn", "Function", System.Convert.ToInt32(Enums.TToolColIds.CYRARELNegBlncQtyFn1), 0, "", "", "", 1,
-                "LostFocus", _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGeneralProcess), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegBlncQtyCol1), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegBlncQtyFn1)));
+                "LostFocus", _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegBlncQtyCol1), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegBlncQtyFn1)));
             // @@#TransId@@# is left in the SQL text as a literal placeholder. Nothing here
             // replaces it.
             query.AppendLine(@"Insert into dbo.FusilTransExtViewData Values(8330,0,'B1','select p.Qty as RGFEBalQty from dbo.FProducts p join dbo.FHeader h on h.TransId=p.TransId where p.TransId = @@#TransId@@#','')");
@@ -296,7 +297,7 @@ namespace WelneTor.Helpers
 
         void GiftVoucherComponent()
         {
-            string query = "Insert into dbo.FusilComponents values ('" + _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGiftVoucherData) + "')";
+            string query = "Insert into dbo.FusilComponents values ('" + _helper.GetEnumDescription(Enums.LandevelComponents.RGFGVComponents) + "')";
             new DataConnectionHelper().GetResult(query);
         }
 
@@ -323,7 +324,7 @@ namespace WelneTor.Helpers
         
         public void DeleteComponetForGiftVoucher()
         {
-            string query = "delete from dbo.FusilComponents where ComponentName ='" + _helper.GetEnumDescription(Enums.FusilComponents.CYRARELGiftVoucherData) + "'";
+            string query = "delete from dbo.FusilComponents where ComponentName ='" + _helper.GetEnumDescription(Enums.LandevelComponents.RGFGVComponents) + "'";
             new DataConnectionHelper().GetResult(query);
         }
         #region CYRAREL User Reports

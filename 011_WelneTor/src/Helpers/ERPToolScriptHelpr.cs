@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +32,7 @@ namespace WelneTor.Helpers
 
             // The component row comes first in the batch, ahead of the function row that names the
             // same component.
-            _strBldr.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(Enums.FusilComponents.ERPBalanceQty)));
+            _strBldr.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(Enums.LandevelComponents.ERPBalQtyFunComponents)));
 
             var _erpBalQtyFind = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(Enums.TToolColIds.ERPBalanceQtyFunction));
 
@@ -45,7 +46,7 @@ namespace WelneTor.Helpers
                     _helper.GetEnumDescription(Enums.TToolColIds.ERPBalanceQtyFunction),
                     _erpBalQtyFind.Attribute("FunctionParameter").Value,
                     _erpBalQtyFind.Attribute("FunctionCode").Value,
-                    _helper.GetEnumDescription(Enums.FusilComponents.ERPBalanceQty)));
+                    _helper.GetEnumDescription(Enums.LandevelComponents.ERPBalQtyFunComponents)));
             }
 
             return _strBldr.ToString();
@@ -59,7 +60,7 @@ namespace WelneTor.Helpers
         {
             StringBuilder _strBldr = new StringBuilder();
             _strBldr.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(Enums.TToolColIds.ERPBalanceQtyLabel), "Decimal", "Function",
-                Convert.ToInt32(Enums.TToolColIds.ERPBalanceQtyFunction), 0, "", "", "", 1, "None", _helper.GetEnumDescription(Enums.FusilComponents.ERPBalanceQty),
+                Convert.ToInt32(Enums.TToolColIds.ERPBalanceQtyFunction), 0, "", "", "", 1, "None", _helper.GetEnumDescription(Enums.LandevelComponents.ERPBalQtyFunComponents),
                 _helper.GetEnumDescription(Enums.TToolColIds.ERPBalanceQtyLabel), _helper.GetEnumDescription(Enums.TToolColIds.ERPBalanceQtyFunction)));
 
             /// Product Balance Qty  Assigning in UserData
@@ -134,7 +135,7 @@ namespace WelneTor.Helpers
         {
             // Four deletes sent as one batch, keyed by the same names the enable path writes. The
             // user data rows go as well, so no screen keeps the column.
-            var _query = " delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(Enums.FusilComponents.ERPBalanceQty) +
+            var _query = " delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(Enums.LandevelComponents.ERPBalQtyFunComponents) +
                 "' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(Enums.TToolColIds.ERPBalanceQtyFunction) +
                 "' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(Enums.TToolColIds.ERPBalanceQtyLabel) +
                 "' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(Enums.TToolColIds.ERPBalanceQtyLabel) +

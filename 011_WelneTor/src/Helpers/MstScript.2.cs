@@ -2,8 +2,6 @@ using System;
 using System.Text;
 using CalroVio;
 using CalroVio.Enums;
-using TellaDex;
-using static TellaDex.DBHelper;
 
 namespace WelneTor.Helpers
 {

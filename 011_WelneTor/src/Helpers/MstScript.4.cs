@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 using System;
 using CalroVio;
 

@@ -1,5 +1,5 @@
+using Enums = CalroVio.Enums;
 using CalroVio;
-using TellaDex;
 using System;
 
 namespace WelneTor.Helpers

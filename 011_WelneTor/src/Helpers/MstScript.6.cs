@@ -1,6 +1,6 @@
 using CalroVio;
 using System;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace WelneTor.Helpers
 {

@@ -231,13 +231,13 @@ namespace WelneTor.Helpers
             return string.Join(",", values);
         }
 
-        public string GetFIMstUserMastersScript(int menuItemId, int masterId, string caption, int subModule,int postion, int isHidden)
+        public string GetFIMstUserMastersScript(int userMastersId, int toolMstId, string _1282SubMenuId, int ToolTypeId, int slNo, int isSchemaTool)
         {
-            return "If Not Exists(select MenuItemId from dbo.FI_Mst_UserMasters where MenuItemId = " + menuItemId + ")" +
+            return "If Not Exists(select MenuItemId from dbo.FI_Mst_UserMasters where MenuItemId = " + userMastersId + ")" +
                 Environment.NewLine +
                 "Begin" + 
                 Environment.NewLine +
-                "Insert into dbo.FI_Mst_UserMasters Values(" + menuItemId + "," + masterId + ",'" + caption + "'," + subModule + "," + postion + "," + isHidden + ")" +
+                "Insert into dbo.FI_Mst_UserMasters Values(" + userMastersId + "," + toolMstId + ",'" + _1282SubMenuId + "'," + ToolTypeId + "," + slNo + "," + isSchemaTool + ")" +
                 Environment.NewLine + 
                 "End";
         }

@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 using CalroVio;
 using CalroVio.Enums;
 using FI_MessageLib.Helper;
@@ -5,7 +6,6 @@ using WelneTor.CommonSetup;
 using WelneTor.Helpers;
 using WelneTor.ZRASetup;
 using System.Collections.Generic;
-using CalroVio.Models;
 using System.Windows.Threading;
 using System.Windows;
 

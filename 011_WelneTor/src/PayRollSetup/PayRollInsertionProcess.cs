@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 namespace WelneTor.PayRollSetup
 {
     using CalroVio;

@@ -4,7 +4,7 @@ using WelneTor.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 namespace WelneTor.ProductionSetup
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 using System.Collections.Generic;
 using CalroVio;
 using WelneTor.Helpers;

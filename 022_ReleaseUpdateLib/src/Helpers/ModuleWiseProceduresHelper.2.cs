@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using CalroVio.Helpers;
-using WelneTor.DBConnectionLib;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

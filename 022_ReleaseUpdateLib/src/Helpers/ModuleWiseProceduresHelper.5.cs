@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using CalroVio.Enums;
-using CalroVio.Helpers.Functions;
 
 namespace ReleaseUpdateLib.Helpers
 {

@@ -9,14 +9,11 @@ using CalroVio.Enums;
 namespace ReleaseUpdateLib.Helpers
 {
 	/// <summary>
-	/// Each private method emits the script text for one release. The methods dereference _helper
-	/// and _eth, so both must be assigned before any of them runs; a default-constructed struct
-	/// leaves them null.
+	/// Each private method emits the script text for one release. The methods use _helper and
+	/// _eth, declared in ModuleWiseProceduresHelper.cs; _eth is set by the public entry points.
 	/// </summary>
-	public struct ModuleWiseProceduresHelper
+	public partial struct ModuleWiseProceduresHelper
 	{
-		private FISetupHelper _helper;
-		private EnumsDescHelper _eth;
 		#region Procedures
 		/// <summary>
 		/// Release 2217 adds nothing to the script. AppendLine on this empty result still

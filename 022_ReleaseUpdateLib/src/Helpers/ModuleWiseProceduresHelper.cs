@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using Helper = WelneTor.Helpers.FISetupHelper;
 
 namespace ReleaseUpdateLib.Helpers
@@ -12,8 +12,8 @@ namespace ReleaseUpdateLib.Helpers
     public partial struct ModuleWiseProceduresHelper
     {
         /// <summary>
-        /// Both helpers are fields of a struct. A default-constructed instance leaves them unset
-        /// until they are assigned, so every method here expects them to be set first.
+        /// Both helpers are fields of a struct. _helper keeps no state, so its default value works;
+        /// _eth is created at the start of each public entry point.
         /// </summary>
         private Helper _helper;
         private EnumsDescHelper _eth;
@@ -26,6 +26,7 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string AlterOrCreateAllProcedures(List<string> moduleList)
         {
+            _eth = new EnumsDescHelper();
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(_helper.PreprareAllFSPQuery(_helper.GetEnumDescription(FileNamePathName.FSP_FI_GetUserWiseItemMasterCodeRuleProperties)));
             sb.AppendLine(_helper.PreprareAllFSPQuery(_helper.GetEnumDescription(FileNamePathName.FSP_Sys_ValidateOutstandingInRunningTrans)));
@@ -103,6 +104,7 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string ModuleWiseTablesUpdation(int versionNo, List<string> moduleList)
         {
+            _eth = new EnumsDescHelper();
             switch (versionNo)
             {
                 case 2206: return AlterProcedures2206(moduleList);

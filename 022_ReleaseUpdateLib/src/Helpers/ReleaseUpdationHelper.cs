@@ -1,3 +1,4 @@
+using FI_MessageLib.Default;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -570,8 +571,8 @@ GO";
                 FVersionUpdateWinUC uc = new FVersionUpdateWinUC();
                 if (uc.cww.OKClicked)
                 {
-                    // Assumes a selection exists; a null selection throws here.
-                    var item = (uc.comboVersion.SelectedValue as EnumData);
+                    // OK is accepted only with a selection, so an item is selected here.
+                    var item = (uc.comboVersion.SelectedItem as EnumData);
                     _fVersion = item.Id;
                     string query = "update dbo.SecurityAuthorization set FVersion = " + _fVersion.ToString();
                     if (new GetResult().CommandExecution(query))

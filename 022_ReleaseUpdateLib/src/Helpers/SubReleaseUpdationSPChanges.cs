@@ -25,7 +25,8 @@ namespace ReleaseUpdateLib.Helpers
         TableScriptHelper2 tsh;
 
         /// <summary>
-        /// Maps module description strings from the module list to GALBEVIKModule values.
+        /// Maps module description strings from the module list to GALBEVIKModule values; created
+        /// for each call in GetSubVersionScriptBySubRelNo.
         /// </summary>
         EnumsDescHelper _eth;
         // Method used to GetScriptBySubRelNo
@@ -34,6 +35,7 @@ namespace ReleaseUpdateLib.Helpers
             // Get2215Point1TablesScript uses tsh, so tsh must be created here before any version
             // branch runs; a version not listed below returns an empty string.
             tsh = new TableScriptHelper2();
+            _eth = new EnumsDescHelper();
             string script = string.Empty;
             switch (version)
             {

@@ -1,4 +1,3 @@
-using FrontOffice;
 using System;
 using System.Data.SqlClient;
 using System.Windows;

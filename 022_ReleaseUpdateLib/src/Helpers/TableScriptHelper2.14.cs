@@ -1,14 +1,7 @@
-using FI.BL;
-using FI.DAL;
-using FI.UtilityServices;
 using System;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Windows;
-using FI.Atna.RecieptFormatDesigner;
-using FI.Utility.Services.Database;
-using FI.Utility.Services.VersionUpdation;
-using FI.AtnaIE.ViewModel;
 using Newtonsoft.Json;
 namespace ReleaseUpdateLib.Helpers
 {

@@ -1,21 +1,5 @@
-using FormulaHelper;
-using TxtSecurityLib;
-using SecurityDLL;
 using System.Text;
 using System.Windows;
-using static FI.Securities.SecurityImplement;
-using static ReleaseUpdateLib.Helpers.SqlScripts;
-using FI.AtoZn;
-using FI.DataAccessLayer;
-using static ReleaseUpdateLib.Helpers.TranSqlScripts;
-using FI.AtoZn.BLL;
-using FI.AtoZn.Entities;
-using FI.AtoZn.DAL;
-using FI.AtoZn.Securities;
-using SecurityImplementation.ExtentionMethods;
-using Fiscal;
-using LoyalityProgramDLL;
-using FinishedStockDLL;
 
 namespace ReleaseUpdateLib.Helpers
 {

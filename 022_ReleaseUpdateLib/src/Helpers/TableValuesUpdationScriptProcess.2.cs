@@ -1,13 +1,6 @@
 using CalroVio;
 using CalroVio.Enums;
 using WelneTor;
-using WelneTor.CompanySetup;
-using WelneTor.LandevelAuthorisation;
-using WelneTor.LandevelClass;
-using WelneTor.LandevelCommon;
-using WelneTor.LandevelIDataAccess;
-using WelneTor.LandevelIGettingLedgerData;
-using WelneTor.LandevelIHelp;
 using ReleaseUpdateLib.Helpers;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using PosFromStock;
 using System;
 using System.Text;
 

@@ -9,7 +9,7 @@ namespace ReleaseUpdateLib.Helpers
     /// script built so far and returns it with its own fragment appended. None of them runs SQL or
     /// looks at the database, so the order of calls is the order the statements will run in.
     /// </summary>
-    public class TablesScriptHelper
+    public partial class TablesScriptHelper
     {
         /// <summary>
         /// Appends the fragment that creates AutoCustomerData, MstClassApplicableSubjects,

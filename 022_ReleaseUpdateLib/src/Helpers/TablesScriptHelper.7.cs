@@ -1,3 +1,4 @@
+using Enums = CalroVio.Enums;
 using CalroVio;
 using System;
 

@@ -1,6 +1,6 @@
+using Enums = CalroVio.Enums;
 using CalroVio.Enums;
 using CalroVio.Helpers;
-using QA.LandevelLibrary;
 using ReleaseUpdateLib.SetupDataLibProject;
 using System;
 using System.Collections.Generic;

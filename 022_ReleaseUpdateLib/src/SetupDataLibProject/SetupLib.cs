@@ -1,4 +1,5 @@
 using CalroVio.Enums;
+using FI_DataLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using FI_MessageLib.Default;
 using ReleaseUpdateLib.Models;
 using ReleaseUpdateLib.SetupDataLibProject;
 using System;

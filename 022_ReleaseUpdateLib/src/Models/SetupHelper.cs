@@ -1,0 +1,78 @@
+using ReleaseUpdateLib.SetupDataLibProject;
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Threading.Tasks;
+
+namespace ReleaseUpdateLib.Models
+{
+    /// <summary>
+    /// Database facts the release update needs: the release the database is on, and whether its
+    /// connection is a cloud one (whose SQL login comes from the client authorization server).
+    /// </summary>
+    public class SetupHelper
+    {
+        /// <summary>
+        /// The release number of the newest ReleaseInfo row (0 when there is none or it is not a
+        /// number); minorRelNo gets its MinorReleaseNo the same way.
+        /// </summary>
+        public int GetLCurrentVersion(out int minorRelNo)
+        {
+            int releaseNo = 0;
+            minorRelNo = 0;
+            if (string.IsNullOrEmpty(FISetupSession._ConnectionString))
+                return releaseNo;
+            try
+            {
+                using (var cn = new SqlConnection(FISetupSession._ConnectionString))
+                using (var cmd = new SqlCommand("select top(1) ReleaseNo, MinorReleaseNo from dbo.ReleaseInfo order by EntityId desc", cn))
+                {
+                    cn.Open();
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+                            int.TryParse(Convert.ToString(reader[0]), out releaseNo);
+                            int.TryParse(Convert.ToString(reader[1]), out minorRelNo);
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return releaseNo;
+        }
+
+        /// <summary>
+        /// Opens the session on the application's connection string (the first one of its
+        /// configuration file; a cloud database gets its SQL login first): the connection string,
+        /// server and database name. True when a database is named.
+        /// </summary>
+        public async Task<bool> GetDataBaseName()
+        {
+            foreach (ConnectionStringSettings settings in ConfigurationManager.ConnectionStrings)
+            {
+                if (settings.Name == "LocalSqlServer" || string.IsNullOrEmpty(settings.ConnectionString))
+                    continue;
+                string cs = await GetCloudConnectionString(settings.ConnectionString);
+                var builder = new SqlConnectionStringBuilder(cs);
+                FISetupSession._ConnectionString = cs;
+                FISetupSession.ServerName = builder.DataSource;
+                FISetupSession.DataBaseName = builder.InitialCatalog;
+                return !string.IsNullOrEmpty(builder.InitialCatalog);
+            }
+            return false;
+        }
+
+        public async Task<string> GetCloudConnectionString(string connectionString)
+        {
+            return (await new BelveLin.Helpers.DBHelper().GetCloudConnectionString(connectionString)).ConnString;
+        }
+
+        public async Task<bool> GetCloudConnectionStringIsCloud(string connectionString)
+        {
+            return (await new BelveLin.Helpers.DBHelper().GetCloudConnectionString(connectionString)).isCloud;
+        }
+    }
+}

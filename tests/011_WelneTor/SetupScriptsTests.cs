@@ -1,0 +1,47 @@
+using CalroVio.Enums;
+using WelneTor.CommonSetup;
+using WelneTor.Helpers;
+using WelneTor.PayRollSetup;
+using Xunit;
+
+namespace Tests.WelneTor
+{
+    public class SetupScriptsTests
+    {
+        [Fact]
+        public void ColoursScriptSeedsEachColourUnderTheColourHeadOnce()
+        {
+            string script = new MstScript().CYRARELGetColorsScript();
+
+            Assert.Contains("if not exists (select MstId from dbo.Mst where MstId = " + (long)MstIdsEnum.AllProductColors + ")", script);
+            Assert.Contains("Values (" + (long)MstIdsEnum.Red + ", 'Red', 1133, " + (long)MstIdsEnum.AllProductColors + ",", script);
+            Assert.Contains("Values (" + (long)MstIdsEnum.Orange + ", 'Orange', 1133, " + (long)MstIdsEnum.AllProductColors + ",", script);
+        }
+
+        [Fact]
+        public void UserReportRowIsWrittenOnlyUpToTheSessionVersion()
+        {
+            var helper = new TransToolTablesHelper();
+            int saved = SetupSession._Version;
+            try
+            {
+                SetupSession._Version = 3;
+                Assert.StartsWith("insert into dbo.SystemReports", helper.GetUserReportTableScript(14113, "Sales Register", 1, 12, "14080", 0, 3));
+                Assert.Equal(string.Empty, helper.GetUserReportTableScript(14113, "Sales Register", 1, 12, "14080", 0, 5));
+            }
+            finally
+            {
+                SetupSession._Version = saved;
+            }
+        }
+
+        [Fact]
+        public void PayrollUserMastersLinkEachUserMasterToItsToolInSerialOrder()
+        {
+            string script = new PayRollinsertionProcess().CommomMastersUserMastersTableScriptForPayRoll();
+
+            Assert.Contains("Values(" + (int)FIMstUserMastersIds._6000024_Payroll_ManageLeaveTypes + "," + (int)FIMstToolMstIds._100024_Payroll_ManageLeaveTypes + ",'',431,1,0)", script);
+            Assert.Contains("Values(" + (int)FIMstUserMastersIds._6000026_Payroll_ManageBasis + "," + (int)FIMstToolMstIds._100026_Payroll_ManageBasis + ",'',439,3,1)", script);
+        }
+    }
+}
