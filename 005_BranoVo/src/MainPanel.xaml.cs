@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Input;
 using System.Windows.Threading;
 using System.Xml.Linq;
 using DevExpress.Xpf.Core;
@@ -17,8 +18,8 @@ namespace BranoVo
     /// </summary>
     public partial class MainPanel : UserControl
     {
-        public List<FI_SessionLib.Constants.FusilMenuItem> _fusilMenuItemList;
-        public List<FI_SessionLib.Constants.FusilMenuItem> _OtherMenuItemList;
+        public List<FI_SessionLib.Constants.LandevelMenuItem> _landevelMenuItemList;
+        public List<FI_SessionLib.Constants.LandevelMenuItem> _OtherMenuItemList;
 
         public bool IsMaximized;
         public Window _mainWin;

@@ -437,7 +437,7 @@ namespace BranoVo
         {
             if (fmData != null)
             {
-                List<FusilMenuItemData> fmdAll = _mlh.GetFusilMenuItemDataListByGivenParentId(fmData.MenuItemParentId.ToString());
+                List<FusilMenuItemData> fmdAll = _mlh.GetLandevelMenuItemDataListByGivenParentId(fmData.MenuItemParentId.ToString());
                 if (fmdAll != null && fmdAll.Count > 0)
                 {
                     // Previous is the highest MenuItemId below the current one among items with
@@ -473,7 +473,7 @@ namespace BranoVo
         {
             if (fmData != null)
             {
-                List<FusilMenuItemData> fmdAll = _mlh.GetFusilMenuItemDataListByGivenParentId(fmData.MenuItemParentId.ToString());
+                List<FusilMenuItemData> fmdAll = _mlh.GetLandevelMenuItemDataListByGivenParentId(fmData.MenuItemParentId.ToString());
                 if (fmdAll != null && fmdAll.Count > 0)
                 {
                     // Next is the lowest MenuItemId above the current one among items with

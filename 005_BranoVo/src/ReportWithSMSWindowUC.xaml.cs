@@ -18,13 +18,9 @@ using BranoVo.Helpers;
 using DevExpress.Xpf.Printing.Native;
 using TellaDex.Helpers;
 using DevExpress.Data.Filtering;
-using FI_SystemSetup.DataAccess.User;
 using FI_MessageLib.Helper;
-using FI_DataLib.UserTablesHandler;
 using System.Data;
 using System.Windows.Interop;
-using FI_SessionLib.ShortCutKeys;
-using FI_DataLib.TransactionsDataAccess.Expense;
 
 
 

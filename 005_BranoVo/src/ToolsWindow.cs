@@ -260,7 +260,7 @@ namespace BranoVo
                 global::FI_SessionLib.Constants.LandevelMenuItemData fmData = this.Tag as global::FI_SessionLib.Constants.LandevelMenuItemData;
                 if (fmData != null) {
                     BranoVo.Helpers.ShortCutsKeysHelper skh = new BranoVo.Helpers.ShortCutsKeysHelper();
-                    skh.WindowHelper(fmData, (int)CalroVio.Enums.ShortCutKeys.HELP, string.Empty);
+                    skh.WindowHelper(fmData, (int)CalroVio.Enums.ShortCutKeys.Help, string.Empty);
                 }
             }
         }

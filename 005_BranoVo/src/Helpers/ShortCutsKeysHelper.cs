@@ -44,7 +44,7 @@ namespace BranoVo.Helpers
                         baseMenuDetails = " ---> BaseMenu (" + bmenu[0].MenuItemName.ToString() + " - " + fmdata.BaseMenuItemId.ToString() + ")";
                     }
                 }
-                else if (windowTypeId == Convert.ToInt32(Enums.ShortCutKeys.Masters) && fmdata.MstTypeId > 0)
+                else if (windowTypeId == Convert.ToInt32(Enums.ShortCutKeys.Master) && fmdata.MstTypeId > 0)
                 {
                     baseMenuDetails = " -->  Mst TypeId - " + fmdata.MstTypeId.ToString();
                 }
@@ -217,10 +217,10 @@ namespace BranoVo.Helpers
             switch (windowTypeId)
             {
 
-                case (int)Enums.ShortCutKeys.Masters:
+                case (int)Enums.ShortCutKeys.Master:
                     sp.Children.Add(PrepareShortCutkeys(MastersInterfaceShortCuts, CommonInterfaceShortCuts));
                     break;
-                case (int)Enums.ShortCutKeys.Transactions:
+                case (int)Enums.ShortCutKeys.Transcation:
                     // Only Transactions asks for a screen-wise list. A null result means the menu
                     // has none, and that box is left out. Pos_Transactions gets the generic list
                     // only.
@@ -237,10 +237,10 @@ namespace BranoVo.Helpers
                 case (int)Enums.ShortCutKeys.Report:
                     sp.Children.Add(PrepareShortCutkeys(ReportInterfaceShortCuts, CommonInterfaceShortCuts));
                     break;
-                case (int)Enums.ShortCutKeys.SMSReport:
+                case (int)Enums.ShortCutKeys.ReportWithSMS:
                     sp.Children.Add(PrepareShortCutkeys(ReportInterfaceShortCuts, CommonInterfaceShortCuts));
                     break;
-                case (int)Enums.ShortCutKeys.Import:
+                case (int)Enums.ShortCutKeys.Importing:
                     sp.Children.Add(PrepareShortCutkeys(ImportInterfaceShortCuts, CommonInterfaceShortCuts));
                     break;
             }

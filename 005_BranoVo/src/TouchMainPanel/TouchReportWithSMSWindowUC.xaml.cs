@@ -11,7 +11,7 @@ using FontAwesome.WPF;
 
 namespace BranoVo.TouchMainPanel
 {
-    public partial class TouchReportWithSMSWindowUC : UserControl, CalveRel.Rules.IReportPanel
+    public partial class TouchReportWithSMSWindowUC : UserControl, CalveRel.Rules.IReportPanel, IDisposable
     {
         /// <summary>
         /// Every button handler checks this for null and does nothing when no report was passed in.

@@ -12,7 +12,7 @@ using System.Windows.Input;
 
 namespace BranoVo.TouchMainPanel
 {
-    public partial class TouchTransWin : UserControl, CalveRel.Rules.ITransactionPanel
+    public partial class TouchTransWin : UserControl, CalveRel.Rules.ITransactionPanel, IDisposable
     {
         /// <summary>
         /// Either field is null when the passed object lacks that interface. Only _iTransaction is
@@ -194,7 +194,7 @@ namespace BranoVo.TouchMainPanel
                         }
                         else
                         {
-                            int re = _iTransaction.SaveTransaction(Convert.ToInt32(VoucherMethod.SAVE));
+                            int re = _iTransaction.SaveTransaction(Convert.ToInt32(VoucherMethod.Save));
 
                             // A positive result counts as saved, and only then is an edit opened
                             // from a report closed.
@@ -238,7 +238,7 @@ namespace BranoVo.TouchMainPanel
                         }
                         else
                         {
-                            _iTransaction.PrintTransaction(Convert.ToInt32(VoucherMethod.PRINT));
+                            _iTransaction.PrintTransaction(Convert.ToInt32(VoucherMethod.Print));
                         }
                     }
                 }

@@ -5,10 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
 using CalroVio;
-using CalroVio.Model.Base.Common;
 using TellaDex;
-using TellaDex.Class;
-using CalveRel.Common;
+using TeltaZa.ControlFactory;
 using CalveRel.Constants;
 
 namespace ZenviRex.Controls
@@ -94,10 +92,10 @@ namespace ZenviRex.Controls
                        new XAttribute("Inactive", baseData.Inactive),
                        new XAttribute("GroupId", baseData.GroupId),
                        new XAttribute("RoleId", baseData.RoleId),
-                       new XAttribute("UserId", Enums.LoginUserSessionForDataLib._userId),
+                       new XAttribute("UserId", CalroVio.Enums.LoginUserSessionForDataLib._userId),
                        new XAttribute("CreatedDate", CreatedDate),
                        new XAttribute("CreatedTime", CreatedTime),
-                       new XAttribute("MachineId", Enums.LoginUserSessionForDataLib._SysCode));
+                       new XAttribute("MachineId", CalroVio.Enums.LoginUserSessionForDataLib._SysCode));
         }
 
         public void ClearingValues()

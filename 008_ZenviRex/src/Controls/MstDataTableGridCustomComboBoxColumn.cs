@@ -1,23 +1,18 @@
 using DevExpress.Mvvm;
 using DevExpress.Xpf.DemoBase;
 using DevExpress.Xpf.Editors;
+using DevExpress.Data.Filtering;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using BranoVo.AddedControlClasses;
 using System.Data;
 using System.Windows;
 using System.Windows.Input;
 using DevExpress.Xpf.Editors.Popups;
-using ZenviRex.EditorWindows;
 using BranoVo;
-using CalveRel.Models;
 using FI_SessionLib.Constants;
 using CalveRel.Constants;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using ZenviRex.DataClasses;
-using FI_SessionLib.Bom.History;
-using ZenviRex.MasterEntryDataHelpers;
 using ZenviRex.MstByDataTables;
 
 namespace ZenviRex.Controls

@@ -65,7 +65,8 @@ namespace ZenviRex.Enums
         WifeOrHusband,
         WifeOrHusbandDOB,
         Child1DOB,
-        Child2DOB
+        Child2DOB,
+        ContactPersons
     }
 
     /// <summary>
@@ -87,7 +88,9 @@ namespace ZenviRex.Enums
         EditedMst,
         UpdatedMst,
         UserBranches,
-        MstBranchId
+        MstBranchId,
+        MstBranch,
+        MstBranches
     }
 
     //Reusable Master Tables Column Names
@@ -191,7 +194,8 @@ namespace ZenviRex.Enums
         /// </summary>
         NonpostingColumn,
         EventType,
-        IsHidden
+        IsHidden,
+        EntityId
     }
 
     //Reusable Master tables

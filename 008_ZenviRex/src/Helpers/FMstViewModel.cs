@@ -2,8 +2,6 @@ using DevExpress.Mvvm;
 using CalroVio;
 using TellaDex.Helpers;
 using BranoVo.Helpers;
-using BranoVo.Panels;
-using BranoVo.Windows;
 using ZenviRex.Enums;
 using ZenviRex.MastersData;
 using FI_MessageLib.Helper;

@@ -2,7 +2,6 @@ using ZenviRex.MastersData;
 using ZenviRex.Rules;
 using ZenviRex.ToolHelper;
 using CalveRel.Constants;
-using CalveRel.Models;
 using FI_SessionLib.Constants;
 using System;
 using System.Collections.Generic;

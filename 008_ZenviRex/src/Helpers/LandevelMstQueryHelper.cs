@@ -2,7 +2,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using ZenviRex.Enums;
 using ZenviRex.MastersData;
-using CalveRel.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -7,7 +7,6 @@ using ZenviRex.Enums;
 using ZenviRex.MastersData;
 
 using CalveRel.Constants;
-using CalveRel.DashBoards.Global;
 
 using System;
 using System.Collections.Generic;

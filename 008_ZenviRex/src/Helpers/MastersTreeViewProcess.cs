@@ -1,5 +1,4 @@
 using BelveLin.Helpers;
-using FI_DBTableGridsHelperLib.Helpers;
 using CalroVio.Enums;
 using System.Windows;
 using System.Windows.Controls;

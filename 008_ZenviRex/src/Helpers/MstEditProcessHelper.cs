@@ -1,4 +1,3 @@
-using FI_DBTableGridsHelperLib.Helpers;
 using CalroVio.Enums;
 using ZenviRex.Enums;
 using ZenviRex.MastersData;

@@ -1,6 +1,4 @@
 using CalroVio.Enums;
-using ZenviRex.MasterConfiguration.Design;
-using ZenviRex.MasterConfiguration.ThreeLiner;
 using ZenviRex.MastersData;
 using ZenviRex.Rules;
 using System;
@@ -602,7 +600,7 @@ namespace ZenviRex.MasterConfiguration
         /// Runs the configuration screen for a menu item. Any exception thrown while building it is
         /// caught and dropped, so a failure leaves no screen and reports nothing to the caller.
         /// </summary>
-        public void ConfigurationProcess(FI_SessionLib.Constants.FusilMenuItemData fmData, int masterTypeId, ZenviRex.MastersData.FMstFeaturesData configData, IMstConfig iconfig)
+        public void ConfigurationProcess(FI_SessionLib.Constants.LandevelMenuItemData fmData, int masterTypeId, ZenviRex.MastersData.FMstFeaturesData configData, IMstConfig iconfig)
         {
             try
             {
@@ -622,7 +620,7 @@ namespace ZenviRex.MasterConfiguration
 
             // Only menu items of type 1 whose id matches are taken; when several match, the first
             // one supplies the master and module.
-            List<FI_SessionLib.Constants.FusilMenuItemData> fdm = FI_SessionLib.Constants.LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(1)).ToList().Where(x => x.MenuItemId.Equals(menuItemId)).ToList();
+            List<FI_SessionLib.Constants.LandevelMenuItemData> fdm = FI_SessionLib.Constants.LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(1)).ToList().Where(x => x.MenuItemId.Equals(menuItemId)).ToList();
             if (fdm != null && fdm.Count > 0)
             {
                 mstconfig._configData._headerData.AssignKeyValue(FIMstConfigEnums.Master.ToString(), new CalveRel.Constants.CommonMstData { Id = fdm[0].MenuItemId, Name = fdm[0].MenuItemName });

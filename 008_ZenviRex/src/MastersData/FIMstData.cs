@@ -50,7 +50,7 @@ namespace ZenviRex.MastersData
 
 
 
-        public FMstFeaturesData(int test)
+        public FMstFeaturesData(int test = 0)
         {
             DesignList = new List<MstConfigDesignData>();
             // Header values start as an empty dictionary wrapped in FMstDynamicData, keyed by

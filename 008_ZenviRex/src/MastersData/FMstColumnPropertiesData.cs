@@ -4,12 +4,11 @@ using System.ComponentModel;
 
 using System.Windows.Markup;
 using System.Windows.Controls;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using System.Windows;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using System.Reflection;
-using TellaDex.HelperClasses;
 
 
 namespace ZenviRex.MastersData

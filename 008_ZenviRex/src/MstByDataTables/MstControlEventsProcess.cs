@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using ZenviRex.MastersData;
 using CalveRel.Constants;
-using CalveRel.DocsWorking;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -360,7 +360,7 @@ namespace ZenviRex.MstByDataTables
         {
             try
             {
-                FusilMstDesignerHelper fusilMstDesignerHelper = new FusilMstDesignerHelper();
+                LandevelMstDesignerHelper fusilMstDesignerHelper = new LandevelMstDesignerHelper();
                 DataTable dt = sender as DataTable;
                 if (dt != null)
                 {
@@ -403,7 +403,7 @@ namespace ZenviRex.MstByDataTables
                    && tGridControl._viewModel != null)
                 {
                     DataRowView dataRowView = e.Row as DataRowView;
-                    isvalid = _ifControls.BCheckRowEditEndingData(tGridControl.Tag as MstBFD, dataRowView, out message, tGridControl._viewModel._screenConfigData);
+                    isvalid = _ifControls.BCheckRowEditEndingData((tGridControl.Tag as MstBFD?).GetValueOrDefault(), dataRowView, out message, tGridControl._viewModel._screenConfigData);
                     e.ErrorContent = message;
                     e.IsValid = isvalid;
                 }
@@ -426,7 +426,7 @@ namespace ZenviRex.MstByDataTables
                 if (_ifControls != null && tGridControl != null && tGridControl.Tag != null && tGridControl.Tag is MstBFD
                    && tGridControl._viewModel != null)
                 {
-                    object response = _ifControls.BDataGridRowEditEnding(tGridControl.Tag as MstBFD, tGridControl._viewModel._screenConfigData);
+                    object response = _ifControls.BDataGridRowEditEnding((tGridControl.Tag as MstBFD?).GetValueOrDefault(), tGridControl._viewModel._screenConfigData);
                     if (response != null)
                     {
                         e.NewObject = response;

@@ -1,16 +1,10 @@
-using ZenviRex.CommonFunctionality;
-using ZenviRex.ReportsIntegration;
 using System.Windows;
 using System.Windows.Controls;
-using static CalveRel.Constants.MasterTools;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using System.ComponentModel.DataAnnotations;
-using static CalveRel.Constants.MasterTools.MasterAttrDefinitions;
 using ZenviRex.MastersData;
-using ZenviRex.CommonMastersCMM;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Core;
-using ZenviRex.Constants;
 using DevExpress.Data;
 using System.Windows.Threading;
 

@@ -13,7 +13,8 @@ namespace ZenviRex.OtherViews
     public enum MstDesignType
     {
         MainDesign,
-        PopupDesign
+        PopupDesign,
+        Modify
     }
     /// <summary>
     /// A value type with public fields. Assigning or passing it makes a copy, so changing a field

@@ -4,7 +4,6 @@ using ZenviRex.Controls;
 using ZenviRex.Enums;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using ZenviRex.Models;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;

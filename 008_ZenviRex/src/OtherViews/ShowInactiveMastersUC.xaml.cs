@@ -3,15 +3,11 @@ using DevExpress.Xpf.Grid;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using BranoVo.Views.OtherViews;
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using CalveRel.Banking;
-using CalveRel.DocsWorking;
-using CalveRel.Pos;
 using System;
 using System.Data;
 using System.Data.OleDb;
@@ -66,7 +62,7 @@ namespace ZenviRex.OtherViews
             }
             else
             {
-                { MSGHelper msg = new MSGHelper(); msg.MessageBox(Enums.MessageType.Warning, "There is no inactive masters."); }
+                { MSGHelper msg = new MSGHelper(); msg.MessageBox(CalroVio.Enums.MessageType.Warning, "There is no inactive masters."); }
             }
         }
         private void ShowInactiveMastersUC_Loaded(object sender, RoutedEventArgs e)

@@ -175,7 +175,7 @@ namespace ZenviRex.Panels
         {
             if (_iMaster != null)
             {
-                if (_iMaster.MasterTypeId == Convert.ToInt32(Enums.MstTypeId.GodFather))
+                if (_iMaster.MasterTypeId == Convert.ToInt32(CalroVio.Enums.MstTypeId.GodFather))
                 {
                     btnShowInactiveMasters.Visibility = Visibility.Collapsed;
                     btnGroup.Visibility = Visibility.Collapsed;
@@ -477,7 +477,7 @@ namespace ZenviRex.Panels
                 LandevelMenuItemData fmData = this.Tag as LandevelMenuItemData;
                 if (fmData != null)
                 {
-                    new ShortCutsKeysHelper().WindowHelper(fmData, Convert.ToInt32(Enums.ShortCutKeys.Help), string.Empty);
+                    new ShortCutsKeysHelper().WindowHelper(fmData, Convert.ToInt32(CalroVio.Enums.ShortCutKeys.Help), string.Empty);
                 }
             }
         }

@@ -8,9 +8,10 @@ namespace FI_MessageLib.Helper
     /// <summary>
     /// The application's message boxes: each call shows FI_DataLib's CustomMessageBox as a dialog over
     /// the main window and waits for it. The forms that ask return true only when the first (OK) button
-    /// closed the box; Escape, X and the second button give false.
+    /// closed the box; Escape, X and the second button give false. A struct holding nothing: many callers
+    /// keep an MSGHelper field that they never assign, and its default value serves them.
     /// </summary>
-    public class MSGHelper : IDisposable
+    public struct MSGHelper : IDisposable
     {
         /// <summary>Shows the message with an OK button only.</summary>
         public void MessageBox(MessageType msgType, string content)

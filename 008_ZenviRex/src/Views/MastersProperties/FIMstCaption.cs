@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using ZenviRex.MastersData;
 using ZenviRex.Enums;
 using ZenviRex.Properties;
-using TellaDex.Functions;
 
 
 namespace ZenviRex.Views.MastersProperties

@@ -26,7 +26,7 @@ namespace ZenviRex.Views.MastersProperties
 	public class FusilAssignMasterUC : IMstInterfaces
 	{
 		public FMstFeaturesData _configData;
-		FusilMstDesigner _dh;
+		LandevelMstDesigner _dh;
 		FMstValidationHelper _valHel;
 
 		List<CommonMstData> modulesList;
@@ -41,9 +41,9 @@ namespace ZenviRex.Views.MastersProperties
 			// layout, and the layout must exist before the lists, grid data and button toggling
 			// that look up its controls.
 			_configData = new FMstFeaturesData(0);
-			_dh = new FusilMstDesigner(this);
+			_dh = new LandevelMstDesigner(this);
 			_valHel = new FMstValidationHelper();
-			FusilAssignMstDesign fusilAssignMstDesign = new FusilAssignMstDesign(this);
+			LandevelAssignMstDesign fusilAssignMstDesign = new LandevelAssignMstDesign(this);
 			fusilAssignMstDesign.GetSystemDefinedColumns(_configData);
 			Design();
 			modulesList = GetModulesListByMenuItemParentId();
@@ -282,7 +282,7 @@ namespace ZenviRex.Views.MastersProperties
 
 		private void FirstControlFocus()
 		{
-			FusilMstDesignerHelper _dexph = new FusilMstDesignerHelper();
+			LandevelMstDesignerHelper _dexph = new LandevelMstDesignerHelper();
 			_dexph.FirstControlFocus(_configData.HeaderColsList.ToArray());
 		}
 

@@ -4,7 +4,6 @@ using ZenviRex.Controls;
 using ZenviRex.MastersData;
 using System.Windows;
 using System.Windows.Controls;
-using static FI_DataLib.TabConfigurations.TabConfigs;
 
 namespace ZenviRex.Views.MastersProperties
 {

@@ -16,7 +16,7 @@ namespace FI_MasterToolLib.Views.MastersProperties
         {
             // Switches the header to sub-screen mode before the new view is added.
             BackButtonProcess(sender);
-            FusilCreateMstTypeUC fusilMaster = new()
+            LandevelCreateMstTypeUC fusilMaster = new()
             {
                 Margin = new Thickness(25)
             };
@@ -35,7 +35,7 @@ namespace FI_MasterToolLib.Views.MastersProperties
         private void btnCreateMstProperties_Click(object sender, RoutedEventArgs e)
         {
             BackButtonProcess(sender);
-            FusilCreateMasterPropertiesUC fusilMaster = new()
+            LandevelCreateMasterPropertiesUC fusilMaster = new()
             {
                 Margin = new Thickness(25)
             };

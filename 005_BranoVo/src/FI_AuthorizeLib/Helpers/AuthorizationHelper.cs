@@ -1,0 +1,27 @@
+using System;
+using System.Threading.Tasks;
+
+namespace FI_AuthorizeLib.Helpers
+{
+    /// <summary>
+    /// Decides whether the maintenance contract (AMC) that the main panel reads from the database
+    /// still holds. Written from its callers, MainPanel and TouchMainPanel.
+    /// </summary>
+    public class AuthorizationHelper
+    {
+        public AuthorizationHelper() { }
+
+        /// <summary>
+        /// The contract holds through its due date and then for the grace days after it. From the
+        /// day after that the result is "0", on which the caller shows the login-fail message and
+        /// closes the main window; while it holds the result is "1". Example: due 2024-03-31 with 5
+        /// grace days holds through 2024-04-05. Status and isThread are carried as the callers
+        /// read them; the decision rests on the dates.
+        /// </summary>
+        public Task<string> UpdateAMCDataInDataBase(DateTime dueDate, int graceDays, int status, bool isThread)
+        {
+            DateTime lastValidDay = dueDate.Date.AddDays(graceDays);
+            return Task.FromResult(DateTime.Today > lastValidDay ? "0" : "1");
+        }
+    }
+}

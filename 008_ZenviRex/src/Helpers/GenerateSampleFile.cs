@@ -1,0 +1,106 @@
+using CalroVio.Enums;
+using FI_MessageLib.Helper;
+using Microsoft.Win32;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Controls;
+using ZenviRex.Controls;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace BranoVo.Classes.CommonHelpers
+{
+    /// <summary>
+    /// Writes the Excel files of the masters import (MastersImportUC): the sample file, one sheet
+    /// per tab named after it with the tab grid's column headers, which the import reads back;
+    /// and the errors file, the flagged rows of a tab with their error.
+    /// </summary>
+    public class GenerateSampleFile
+    {
+        /// <summary>
+        /// The sample file of the tabs' grids, saved where the user chooses (fileName offered).
+        /// </summary>
+        public void GenerateMastersSampleFile(TabControl tabControl, string fileName)
+        {
+            List<TabItem> tabs = tabControl.Items.OfType<TabItem>().Where(x => x.Content is DataGrid).ToList();
+            SaveWorkbook(fileName, tabs, tab => new List<ImportMastersData>(), false);
+        }
+
+        /// <summary>
+        /// The rows flagged in the tab's grid, each with its error in the last column.
+        /// </summary>
+        public void GenerateErrorsSampleFile(TabItem tabItem, List<ImportMastersData> invalidRows)
+        {
+            SaveWorkbook(tabItem.Header + "Errors", new List<TabItem> { tabItem }, tab => invalidRows, true);
+        }
+
+        private void SaveWorkbook(string fileName, List<TabItem> tabs, Func<TabItem, List<ImportMastersData>> rowsOf, bool withErrors)
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "Excel Files|*.xlsx";
+            dialog.FileName = fileName;
+            if (tabs.Count == 0 || dialog.ShowDialog() != true)
+            {
+                return;
+            }
+            try
+            {
+                Excel.Application app = new Excel.Application();
+                Excel.Workbook workbook = app.Workbooks.Add();
+                Excel.Worksheet sheet = (Excel.Worksheet)workbook.Worksheets[1];
+                for (int t = 0; t < tabs.Count; t++)
+                {
+                    if (t > 0)
+                    {
+                        sheet = (Excel.Worksheet)workbook.Worksheets.Add(After: sheet);
+                    }
+                    sheet.Name = tabs[t].Header.ToString();
+                    List<string> headers = ((DataGrid)tabs[t].Content).Columns.Select(x => x.Header.ToString()).ToList();
+                    if (withErrors)
+                    {
+                        headers.Add("Error");
+                    }
+                    for (int j = 0; j < headers.Count; j++)
+                    {
+                        sheet.Cells[1, j + 1].Value = headers[j];
+                        sheet.Cells[1, j + 1].Font.Bold = true;
+                    }
+                    int i = 2;
+                    foreach (ImportMastersData row in rowsOf(tabs[t]))
+                    {
+                        for (int j = 0; j < headers.Count; j++)
+                        {
+                            sheet.Cells[i, j + 1].Value = GetValue(row, headers[j]);
+                        }
+                        i++;
+                    }
+                }
+                workbook.SaveAs(dialog.FileName);
+                workbook.Close(false);
+                app.Quit();
+                new MSGHelper().MessageBox(MessageType.Information, "File saved: " + dialog.FileName);
+            }
+            catch (Exception ex)
+            {
+                new MSGHelper().MessageBox(MessageType.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The row's value under the column header that the import reads it from.
+        /// </summary>
+        private string GetValue(ImportMastersData row, string header)
+        {
+            switch (header)
+            {
+                case "Name": return row.Name;
+                case "Type": return row.Type == null ? string.Empty : row.Type.Name;
+                case "Group": return row.Group == null ? string.Empty : row.Group.Name;
+                case "Code": return row.Code;
+                case "Description": return row.Description;
+                case "Error": return row.ToolTip;
+                default: return string.Empty;
+            }
+        }
+    }
+}
