@@ -1,5 +1,3 @@
-using FI_DataLib.Model;
-using FI_DataLib.StructData;
 using ZenviRex.Controls;
 using ZenviRex.MastersData;
 using System.Windows;
@@ -8,8 +6,6 @@ using CalroVio.Enums;
 using System;
 using FI_SessionLib.Constants;
 using FI_DataLib;
-using FI_URALib.BLLs;
-using FI_SessionLib.DLL;
 using ZenviRex.Helpers;
 using TellaDex.Helpers;
 

@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using TellaDex.Helpers;
 
 using ZenviRex.MastersData;
-using FI_SessionLib.Helper;
 using CalroVio.Enums;
 using ZenviRex.OtherViews;
 using ZenviRex.Controls;
@@ -153,22 +152,22 @@ namespace LanvaTo.Masters
         /// </summary>
         private bool GSTNumberValidation(FMstDynamicData headerData)
         {
-            if (headerData._MyDict.ContainsKey(FMstCols.GSTRegNo.ToString()))
+            if (headerData._MyDict.ContainsKey(FMstCols.GST.ToString()))
             {
-                if (!string.IsNullOrEmpty(headerData.GetStringTValue(FMstCols.GSTRegNo.ToString())))
+                if (!string.IsNullOrEmpty(headerData.GetStringTValue(FMstCols.GST.ToString())))
                 {
                     string kCode;
-                    if (headerData.GetStringTValue(FMstCols.GSTRegNo.ToString()).Length.Equals(15))
+                    if (headerData.GetStringTValue(FMstCols.GST.ToString()).Length.Equals(15))
                     {
-                        if (headerData._MyDict.ContainsKey(FMstCols.StateId.ToString()))
+                        if (headerData._MyDict.ContainsKey(FMstCols.State.ToString()))
                         {
-                            if (headerData.GetCMDTValue(FMstCols.StateId.ToString()).Id > 0)
+                            if (headerData.GetCMDTValue(FMstCols.State.ToString()).Id > 0)
                             {
-                                kCode = headerData.GetStringTValue(FMstCols.GSTRegNo.ToString()).Substring(0, 2);
+                                kCode = headerData.GetStringTValue(FMstCols.GST.ToString()).Substring(0, 2);
                                 // The first two characters of a 15 character GST number must match
                                 // the start of the selected state name, e.g. a number beginning
                                 // "27" needs a state name beginning "27".
-                                if (headerData.GetCMDTValue(FMstCols.StateId.ToString()).Name.StartsWith(kCode))
+                                if (headerData.GetCMDTValue(FMstCols.State.ToString()).Name.StartsWith(kCode))
                                 {
                                     return true;
                                 }
@@ -285,7 +284,7 @@ namespace LanvaTo.Masters
         {
             if (new ZRAHelper().ZRASmartInvoiceValidation())
             {
-                if ((this.MasterTypeId.Equals(Convert.ToInt32(MenuItemId.Parties)) || this.MasterTypeId.Equals(Convert.ToInt32(MenuItemId.Agent))))
+                if ((this.MasterTypeId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.Parties)) || this.MasterTypeId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.Agent))))
                 {
                     if (address.Equals(FTabs.General.ToString()))
                     {
@@ -321,9 +320,9 @@ namespace LanvaTo.Masters
         private void AssignRegTypeToCustomer(FMstDynamicData headerData)
         {
             
-            if (headerData._MyDict.ContainsKey(FMstCols.GSTRegNo.ToString()))
+            if (headerData._MyDict.ContainsKey(FMstCols.GST.ToString()))
             {
-                if (string.IsNullOrEmpty(headerData.GetStringTValue(FMstCols.GSTRegNo.ToString())))
+                if (string.IsNullOrEmpty(headerData.GetStringTValue(FMstCols.GST.ToString())))
                 {
                     CommonMstData kCommonMstData = new CommonMstData();
                     kCommonMstData.Id = Convert.ToInt64(MstIdsEnum.UnRegistered);
@@ -331,7 +330,7 @@ namespace LanvaTo.Masters
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(headerData.GetStringTValue(FMstCols.GSTRegNo.ToString())))
+                    if (!string.IsNullOrEmpty(headerData.GetStringTValue(FMstCols.GST.ToString())))
                     {
                         if (headerData.GetCMDTValue(MstColumns.MstColNames.GSTRegTypeId.ToString()).Id == 0)
                         {
@@ -356,14 +355,14 @@ namespace LanvaTo.Masters
                 {
                     switch (columnData.ColumnName)
                     {                        
-                        case MstColumns.MstColNames.EFRISSearch:
+                        case nameof(MstColumns.MstColNames.EFRISSearch):
                             EFRISSearchButtonProcess();
                             break;
-                        case MstColumns.MstColNames.GSTValidate:
+                        case nameof(MstColumns.MstColNames.GSTValidate):
                             GSTValidateProcess(rowdata);
                             break;
                         // Revalidation uses the same lookup as the first validation.
-                        case MstColumns.MstColNames.GSTReValidate:
+                        case nameof(MstColumns.MstColNames.GSTReValidate):
                             GSTValidateProcess(rowdata);
                             break;
                         default:
@@ -383,7 +382,7 @@ namespace LanvaTo.Masters
                 baseMstUC._configData._headerData.AssignKeyValue(FMstCols.Name.ToString(), win._configData._headerData.GetStringTValue("legalName"));
                 baseMstUC._configData._headerData.AssignKeyValue(FMstCols.MobileNo.ToString(), win._configData._headerData.GetStringTValue("contactNumber"));
 
-                baseMstUC._configData._headerData.AssignKeyValue(FMstCols.TaxPayerType.ToString(), win._configData._headerData.GetStringTValue("taxpayerType"));
+                baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.TaxpayerType.ToString(), win._configData._headerData.GetStringTValue("taxpayerType"));
             }
         }
 
@@ -392,7 +391,7 @@ namespace LanvaTo.Masters
         /// </summary>
         private void GSTValidateProcess(FMstDynamicData rowData)
         {
-            if(!string.IsNullOrEmpty(rowData.GetStringTValue(FMstCols.GSTRegNo.ToString())))
+            if(!string.IsNullOrEmpty(rowData.GetStringTValue(FMstCols.GST.ToString())))
             {
                 SearchGSTIN(rowData);
             }
@@ -408,16 +407,16 @@ namespace LanvaTo.Masters
         /// </summary>
         public async Task<string> SearchGSTIN(FMstDynamicData rowData)
         {
-            if (!string.IsNullOrEmpty(rowData.GetStringTValue(FMstCols.GSTRegNo.ToString())))
+            if (!string.IsNullOrEmpty(rowData.GetStringTValue(FMstCols.GST.ToString())))
             {
                 // The service is called only for a 15 character GSTIN; shorter or longer values
                 // show a message without a request.
-                if (rowData.GetStringTValue(FMstCols.GSTRegNo.ToString()).Length == 15)
+                if (rowData.GetStringTValue(FMstCols.GST.ToString()).Length == 15)
                 {
                     try
                     {
 
-                        string getGst = rowData.GetStringTValue(FMstCols.GSTRegNo.ToString());
+                        string getGst = rowData.GetStringTValue(FMstCols.GST.ToString());
                         string apiURL = "https://deprecatedgstapi.charteredinfo.com/commonapi/v1.1/";
 
                         string actionType = "TP";
@@ -439,15 +438,15 @@ namespace LanvaTo.Masters
 
                                     if (win.cwin.OKClicked)
                                     {
-                                        rowData.AssignKeyValue(FMstCols.Tradename.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.TradeName.ToString()));
+                                        rowData.AssignKeyValue(MstColumns.MstColNames.TradeName.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.TradeName.ToString()));
                                         rowData.AssignKeyValue(FMstCols.Name.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.LegalNameofBusiness.ToString()));
-                                        rowData.AssignKeyValue(FMstCols.GSTRegNo.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.GST.ToString()));
+                                        rowData.AssignKeyValue(FMstCols.GST.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.GST.ToString()));
                                         rowData.AssignKeyValue(FMstCols.Address1.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.Address1.ToString()));
                                         rowData.AssignKeyValue(FMstCols.Address2.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.Address2.ToString()));
                                         rowData.AssignKeyValue(FMstCols.Address3.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.Address3.ToString()));
                                         rowData.AssignKeyValue(FMstCols.City.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.City.ToString()));
                                         rowData.AssignKeyValue(FMstCols.PIN.ToString(), win._configData._headerData.GetStringTValue(MstColumns.MstColNames.PIN.ToString()));
-                                        rowData.AssignKeyValue(FMstCols.StateId.ToString(), win._configData._headerData.GetCMDTValue(MstColumns.MstColNames.State.ToString()));
+                                        rowData.AssignKeyValue(FMstCols.State.ToString(), win._configData._headerData.GetCMDTValue(MstColumns.MstColNames.State.ToString()));
                                         rowData.AssignKeyValue(MstColumns.MstColNames.GSTRegTypeId.ToString(), win._configData._headerData.GetCMDTValue(MstColumns.MstColNames.GSTRegTypeId.ToString()));
                                         // Marks the GST as validated;
                                         // GSTValidateEnableDisableProcess reads this flag to swap
@@ -485,7 +484,7 @@ namespace LanvaTo.Masters
             if (columnData != null && rowData != null)
             {
                 FMstDynamicData rowdata = rowData as FMstDynamicData;
-                if (columnData.ColumnName == MstColumns.MstColNames.SameAsAddress)
+                if (columnData.ColumnName == MstColumns.MstColNames.SameAsAddress.ToString())
                 {
                     SameAsButtonProcess(rowdata);
                 }
@@ -502,8 +501,8 @@ namespace LanvaTo.Masters
             baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLAddress2.ToString(), headerData.GetStringTValue(FMstCols.Address2.ToString()));
             baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLAddress3.ToString(), headerData.GetStringTValue(FMstCols.Address3.ToString()));
             baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLCity.ToString(), headerData.GetStringTValue(FMstCols.City.ToString()));
-            baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLState.ToString(), headerData.GetCMDTValue(FMstCols.StateId.ToString()));
-            baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLCountry.ToString(), headerData.GetStringTValue(FMstCols.CountryId.ToString()));
+            baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLState.ToString(), headerData.GetCMDTValue(FMstCols.State.ToString()));
+            baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLCountry.ToString(), headerData.GetStringTValue(FMstCols.Country.ToString()));
             baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLPIN.ToString(), headerData.GetStringTValue(FMstCols.PIN.ToString()));
             baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLMobileNo.ToString(), headerData.GetStringTValue(FMstCols.MobileNo.ToString()));
             baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLAltMobileNo.ToString(), headerData.GetStringTValue(FMstCols.AltMobileNo.ToString()));
@@ -511,7 +510,7 @@ namespace LanvaTo.Masters
             baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLResidenceNo.ToString(), headerData.GetStringTValue(FMstCols.ResidenceNo.ToString()));
             baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLContactPerson.ToString(), headerData.GetStringTValue(FMstCols.ContactPerson.ToString()));
             baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLEmail.ToString(), headerData.GetStringTValue(FMstCols.Email.ToString()));
-            baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLAltEmail.ToString(), headerData.GetStringTValue(FMstCols.AltEmailAddress.ToString()));
+            baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.DLAltEmail.ToString(), headerData.GetStringTValue(FMstCols.AltEmail.ToString()));
         }
 
         private bool partyGroupValueAssignedFromMaster;
@@ -526,7 +525,7 @@ namespace LanvaTo.Masters
         }
         private void AssignBranchWisePartyGroups(List<FMstColumnPropertiesData> colsList)
         {
-            if (this.MasterTypeId.Equals(Convert.ToInt32(MenuItemId.Parties)))
+            if (this.MasterTypeId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.Parties)))
             {
                 // A default group is taken only when the user works with exactly one branch; with
                 // several branches no default applies.
@@ -537,7 +536,7 @@ namespace LanvaTo.Masters
                     {
                         string sGroupId = branchWiseAccountPreferencesdatatable.Rows[0]["SalesPartyGroupId"].ToString();
 
-                        FMstColumnPropertiesData kColPropData = colsList.Where(x => x.ColumnName.Equals(FMstCols.GroupId.ToString())).FirstOrDefault();
+                        FMstColumnPropertiesData kColPropData = colsList.Where(x => x.ColumnName.Equals(FMstCols.ParentId.ToString())).FirstOrDefault();
                         // A group already set in the column configuration is kept; the flag
                         // records that the value came from branch preferences.
                         if (kColPropData != null && string.IsNullOrEmpty(kColPropData.GroupValue))
@@ -557,7 +556,7 @@ namespace LanvaTo.Masters
             // are not overwritten by a click.
             if (mstDesignType == MstDesignType.Modify)
             {
-                object controlBySameAsAddress = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.SameAsAddress);
+                object controlBySameAsAddress = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.SameAsAddress.ToString());
                 if (controlBySameAsAddress != null)
                 {
                     if (controlBySameAsAddress is CheckBox)
@@ -568,7 +567,7 @@ namespace LanvaTo.Masters
             }
             // Mobile, alternate, delivery and office number boxes all share the same digit and
             // length filter.
-            object controlByMobileNo = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.MobileNo);
+            object controlByMobileNo = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.MobileNo.ToString());
             if (controlByMobileNo != null)
             {
                 if (controlByMobileNo is TextBox)
@@ -576,7 +575,7 @@ namespace LanvaTo.Masters
                     (controlByMobileNo as TextBox).PreviewTextInput += MobileNo_PreviewTextInput;
                 }
             }
-            object controlByAltMI = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.AltMobileNo);
+            object controlByAltMI = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.AltMobileNo.ToString());
             if (controlByAltMI != null)
             {
                 if (controlByAltMI is TextBox)
@@ -584,7 +583,7 @@ namespace LanvaTo.Masters
                     (controlByAltMI as TextBox).PreviewTextInput += MobileNo_PreviewTextInput;
                 }
             }
-            object controlByDlmobile = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.DLMobileNo);
+            object controlByDlmobile = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.DLMobileNo.ToString());
             if (controlByDlmobile != null)
             {
                 if (controlByDlmobile is TextBox)
@@ -592,7 +591,7 @@ namespace LanvaTo.Masters
                     (controlByDlmobile as TextBox).PreviewTextInput += MobileNo_PreviewTextInput;
                 }
             }
-            object controlByDLAltMI = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.DLAltMobileNo);
+            object controlByDLAltMI = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.DLAltMobileNo.ToString());
             if (controlByDLAltMI != null)
             {
                 if (controlByDLAltMI is TextBox)
@@ -600,7 +599,7 @@ namespace LanvaTo.Masters
                     (controlByDLAltMI as TextBox).PreviewTextInput += MobileNo_PreviewTextInput;
                 }
             }
-            object controlByOfficeNo = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.OfficeNo);
+            object controlByOfficeNo = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.OfficeNo.ToString());
             if (controlByOfficeNo != null)
             {
                 if (controlByOfficeNo is TextBox)
@@ -608,7 +607,7 @@ namespace LanvaTo.Masters
                     (controlByOfficeNo as TextBox).PreviewTextInput += MobileNo_PreviewTextInput;
                 }
             }
-            object controlByDLOfficeNo = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.DLOfficeNo);
+            object controlByDLOfficeNo = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.DLOfficeNo.ToString());
             if (controlByDLOfficeNo != null)
             {
                 if (controlByDLOfficeNo is TextBox)
@@ -616,7 +615,7 @@ namespace LanvaTo.Masters
                     (controlByDLOfficeNo as TextBox).PreviewTextInput += MobileNo_PreviewTextInput;
                 }
             }
-            object controlByGst = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.GST);
+            object controlByGst = _dh.GetControlByColumnName(configData.HeaderColsList.ToArray(), MstColumns.MstColNames.GST.ToString());
             if (controlByGst != null)
             {
                 if (controlByGst is TextBox)
@@ -637,8 +636,8 @@ namespace LanvaTo.Masters
                 {
                     int sIsProceed = configData._headerData.GetIntTValue(MstColumns.MstColNames.GSTValid.ToString());
 
-                    object btnGSTValidate = _dh.GetControlByColumnName(baseMstUC._configData.HeaderColsList.ToArray(),MstColumns.MstColNames.GSTValidate);
-                    object btnGSTReValidate = _dh.GetControlByColumnName(baseMstUC._configData.HeaderColsList.ToArray(), MstColumns.MstColNames.GSTReValidate);
+                    object btnGSTValidate = _dh.GetControlByColumnName(baseMstUC._configData.HeaderColsList.ToArray(),MstColumns.MstColNames.GSTValidate.ToString());
+                    object btnGSTReValidate = _dh.GetControlByColumnName(baseMstUC._configData.HeaderColsList.ToArray(), MstColumns.MstColNames.GSTReValidate.ToString());
 
                     // A GSTValid value of 1 shows only the revalidate button; any other value
                     // shows only the validate button.
@@ -685,9 +684,9 @@ namespace LanvaTo.Masters
         {
             // A group filled in from branch preferences is cleared before saving the screen
             // configuration so it is not stored as a fixed default.
-            if (this.MasterTypeId.Equals(Convert.ToInt32(MenuItemId.Parties)) && partyGroupValueAssignedFromMaster)
+            if (this.MasterTypeId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.Parties)) && partyGroupValueAssignedFromMaster)
             {
-                FMstColumnPropertiesData kColPropData = baseMstUC._configData.HeaderColsList.Where(x => x.ColumnName.Equals(FMstCols.GroupId.ToString())).FirstOrDefault();
+                FMstColumnPropertiesData kColPropData = baseMstUC._configData.HeaderColsList.Where(x => x.ColumnName.Equals(FMstCols.ParentId.ToString())).FirstOrDefault();
                 if(kColPropData != null)
                 {
                     kColPropData.GroupValue = string.Empty;

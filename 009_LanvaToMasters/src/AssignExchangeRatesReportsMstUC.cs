@@ -18,7 +18,7 @@ namespace LanvaTo.Masters
     {
         private FMstApplyScreenConfigHelper conHelp;
 
-        public AssignExchangeRatesReportsMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData, true)
+        public AssignExchangeRatesReportsMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData, true)
         {
             FMstFeaturesData cg2;
             List<FMstColumnPropertiesData> pcData;

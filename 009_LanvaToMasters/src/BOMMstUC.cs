@@ -26,7 +26,7 @@ namespace LanvaTo.Masters
     {
         private FMstApplyScreenConfigHelper conHelp;
 
-        public BOMMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData, true)
+        public BOMMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData, true)
         {
             FMstFeaturesData cg2;
             List<FMstColumnPropertiesData> pcData;

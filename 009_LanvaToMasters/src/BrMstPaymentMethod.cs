@@ -1,18 +1,10 @@
 using System.Net.Http;
 using System.Windows;
-using ZenviRex.Masters;
 using CalroVio.Enums;
 using ZenviRex.Enums;
-using ZenviRex.MstInfo;
 using ZenviRex.MastersData;
 using LanvaTo.Masters;
-using FI_UIInfo.Misc;
-using FI_UIInfo.UIPageInfo;
-using FI_WebAPIServicesLib.WebAPIHelper;
-using FI_WebAPIServicesLib.URLConstants;
-using FI_UIInfo.UIPageData;
 using System;
-using CalveRel.ModelMstPagePermissions;
 using TellaDex.Helpers;
 using ZenviRex.Structs;
 

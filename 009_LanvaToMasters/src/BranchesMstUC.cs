@@ -18,7 +18,6 @@ using CalroVio.Enums;
 using LanvaTo.Masters;
 using ZenviRex.Views;
 using FI_SessionLib.Constants;
-using FI_DataLib.BusinessLogics;
 
 namespace LanvaTo.Masters
 {
@@ -27,7 +26,7 @@ namespace LanvaTo.Masters
         FMstApplyScreenConfigHelper conHelp;
         long editId;
         
-        public BranchesMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData, true)
+        public BranchesMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData, true)
         {
             FMstFeaturesData cg2;
             List<FMstColumnPropertiesData> pcData;

@@ -1,7 +1,6 @@
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using ZenviRex.Masters;
 using ZenviRex.OtherViews;
 using ZenviRex.Views;
 using CalroVio.Enums;
@@ -20,7 +19,7 @@ namespace LanvaTo.Masters
 
         #region Constructors
 
-        public CashAccountsMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData)
+        public CashAccountsMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData)
         {
             // Fetches the column configuration once and passes the same object to the base control
             // and to the role-based configuration step.

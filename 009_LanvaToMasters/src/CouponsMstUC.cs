@@ -4,9 +4,7 @@ using ZenviRex.Helpers;
 using ZenviRex.MastersData;
 using ZenviRex.OtherViews;
 using ZenviRex.Views;
-using FI_MessageLib.MsgBox;
 using FI_SessionLib.Constants;
-using FI_WindowMenuLib.Windows.DetailsWindow;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -25,7 +23,7 @@ namespace LanvaTo.Masters
         #endregion
 
         #region --Public Constructor--
-        public CouponsMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData, true)
+        public CouponsMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData, true)
         {
             var mstScreenConfig = new MstScreenConfigData();
 

@@ -1,7 +1,6 @@
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using ZenviRex.Masters;
 using ZenviRex.OtherViews;
 using ZenviRex.Views;
 using FI_SessionLib.Constants;
@@ -17,7 +16,7 @@ namespace LanvaTo.Masters
 
         #region Constructors
 
-        public CurrenciesMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData)
+        public CurrenciesMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData)
         {
             // A single configuration object feeds both the base control and the role-based
             // configuration below.

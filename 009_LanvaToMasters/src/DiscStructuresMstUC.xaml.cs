@@ -16,7 +16,7 @@ namespace LanvaTo.Masters
 
         #region Constructors
 
-        public DiscStructuresMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData)
+        public DiscStructuresMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData)
         {
             // The same configuration object goes to the base control and to the role-based step.
             var configData = new MstScreenConfigData().GetMastersColumns(fmData, new FMstFeaturesData(), this, MasterTypeId);

@@ -16,7 +16,7 @@ namespace LanvaTo.Masters
 
         #region Constructors
 
-        public DocumentStructuresMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData)
+        public DocumentStructuresMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData)
         {
             // One configuration object is shared by the base control and the role-based step
             // below.

@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using ZenviRex.Enums;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using FI_MessageLib.FMessageBox;
 using FI_MessageLib.Helper;
 using LanvaTo.Masters.MstColumns;
 using FI_URALib.Constants;
@@ -32,7 +31,7 @@ namespace LanvaTo.Masters
         {
             if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(MstColNames.ALias.ToString())))
             {
-                if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FMstCols.CategoryId.ToString())))
+                if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FMstCols.Code.ToString())))
                 {
                     var measureUnit = UnitCodeGetting(configData._headerData);
                     // The currency is looked up before the unit check runs, so it is queried even
@@ -44,7 +43,7 @@ namespace LanvaTo.Masters
                         {
                             // The Count field is sent as stockPrewarning, so zero or a negative
                             // value stops the upload.
-                            if (configData._headerData.GetDecimalTValue(FMstCols.Count.ToString()) > 0)
+                            if (configData._headerData.GetDecimalTValue(MstColNames.PurchaseQty.ToString()) > 0)
                             {
                                 var goodsUploadData = GoodsUploadDataPreparation(configData, measureUnit, currency); ;
                                 if (!string.IsNullOrEmpty(goodsUploadData))
@@ -201,10 +200,10 @@ namespace LanvaTo.Masters
             goodsUploadData.measureUnit = unitCode;
             goodsUploadData.unitPrice = rate;
             goodsUploadData.currency = currency;
-            goodsUploadData.commodityCategoryId = configData._headerData.GetStringTValue(FMstCols.CategoryId.ToString());
+            goodsUploadData.commodityCategoryId = configData._headerData.GetStringTValue(FMstCols.Code.ToString());
             goodsUploadData.haveExciseTax = ((int)haveExciseTax.No).ToString();
             goodsUploadData.description = configData._headerData.GetStringTValue(FMstCols.Description.ToString());
-            goodsUploadData.stockPrewarning = configData._headerData.GetDecimalTValue(FMstCols.Count.ToString()).ToString();
+            goodsUploadData.stockPrewarning = configData._headerData.GetDecimalTValue(MstColNames.PurchaseQty.ToString()).ToString();
             goodsUploadData.pieceMeasureUnit = "101";
             goodsUploadData.havePieceUnit = ((int)havePieceUnit.Yes).ToString();
             // The piece unit price equals the unit price, and both scaled values are 1, so one

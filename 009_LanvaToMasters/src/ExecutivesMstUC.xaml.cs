@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using TellaDex.Helpers;
-using ZenviRex.Masters;
 using System.Linq;
 using ZenviRex.Enums;
 
@@ -28,7 +27,7 @@ namespace LanvaTo.Masters
         /// clear it again.
         /// </summary>
         bool executiveGroupValueAssignedFromMaster = false;
-        public ExecutivesMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData)
+        public ExecutivesMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData)
         {
             var configData = new MstScreenConfigData().GetMastersColumns(fmData, new FMstFeaturesData(), this, MasterTypeId);
 
@@ -95,7 +94,7 @@ namespace LanvaTo.Masters
                     if (designData.Rows[0]["ExecutiveGroupId"] != null)
                     {
                         var executiveGroupValue = designData.Rows[0]["ExecutiveGroupId"].ToString();
-                        var executiveGroupObj = colsList.Where(x => x.ColumnName.Equals(FMstCols.GroupId.ToString())).FirstOrDefault();
+                        var executiveGroupObj = colsList.Where(x => x.ColumnName.Equals(FMstCols.ParentId.ToString())).FirstOrDefault();
                         if(executiveGroupObj != null)
                         {
                             // A group value that is already configured takes precedence; the
@@ -129,7 +128,7 @@ namespace LanvaTo.Masters
         {
             if(executiveGroupValueAssignedFromMaster)
             {
-                var executiveGroupObj = baseMstUC._configData.HeaderColsList.Where(x => x.ColumnName.Equals(FMstCols.GroupId.ToString())).FirstOrDefault();
+                var executiveGroupObj = baseMstUC._configData.HeaderColsList.Where(x => x.ColumnName.Equals(FMstCols.ParentId.ToString())).FirstOrDefault();
                 if (executiveGroupObj != null)
                 {
                     executiveGroupObj.GroupValue = string.Empty;

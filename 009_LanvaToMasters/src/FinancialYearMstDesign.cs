@@ -2,8 +2,6 @@ using CalroVio.Enums;
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using static ZenviRex.Helpers.FMstColumnEnum;
-using TellaDex.Cls;
 namespace LanvaTo.Masters
 {
     /// <summary>

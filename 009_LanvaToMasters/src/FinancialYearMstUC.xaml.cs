@@ -1,7 +1,6 @@
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using ZenviRex.Masters;
 using ZenviRex.OtherViews;
 using ZenviRex.Views;
 using FI_SessionLib.Constants;
@@ -26,7 +25,7 @@ namespace LanvaTo.Masters
 
         #region Constructors
 
-        public FinancialYearMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData)
+        public FinancialYearMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData)
         {
             var configData = new MstScreenConfigData().GetMastersColumns(fmData, new FMstFeaturesData(), this, MasterTypeId);
 

@@ -1,7 +1,6 @@
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using ZenviRex.Masters;
 using ZenviRex.OtherViews;
 using ZenviRex.Views;
 using FI_SessionLib.Constants;
@@ -17,7 +16,7 @@ namespace LanvaTo.Masters
 
         #region Constructors
 
-        public GiftVouchersMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData)
+        public GiftVouchersMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData)
         {
             // A single configuration object is shared by the base control and the role-based step.
             var configData = new MstScreenConfigData().GetMastersColumns(fmData, new FMstFeaturesData(), this, MasterTypeId);

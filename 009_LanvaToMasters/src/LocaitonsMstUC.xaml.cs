@@ -1,7 +1,6 @@
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using ZenviRex.Masters;
 using ZenviRex.OtherViews;
 using ZenviRex.Views;
 using System.Linq;
@@ -18,7 +17,7 @@ namespace LanvaTo.Masters
 
         #region Constructors
 
-        public LocaitonsMstUC(FusilMenuItemData fmData, bool systemDesign) : base(fmData)
+        public LocaitonsMstUC(LandevelMenuItemData fmData, bool systemDesign) : base(fmData)
         {
             // The same configuration object feeds the base control and the role-based step.
             var configData = new MstScreenConfigData().GetMastersColumns(fmData, new FMstFeaturesData(), this, MasterTypeId);

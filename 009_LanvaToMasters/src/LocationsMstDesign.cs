@@ -2,7 +2,6 @@ using CalroVio.Enums;
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using TellaDex.Cls;
 namespace LanvaTo.Masters
 {
     /// <summary>

@@ -1,23 +1,11 @@
 using System;
 using System.Net.Http;
-using FI_DataLib.Data;
-using FI_DataLib.UserControlls;
 using CalroVio.Enums;
-using TellaDex.Assist;
 using TellaDex.Helpers;
 using ZenviRex.Enums;
 using ZenviRex.Helpers;
-using ZenviRex.Masters;
 using ZenviRex.MastersData;
-using ZenviRex.MstInfo;
 using ZenviRex.Structs;
-using CalveRel.ModelMstPagePermissions;
-using LanvaTo.Validation;
-using FI_UIInfo.Misc;
-using FI_UIInfo.UIPageData;
-using FI_UIInfo.UIPageInfo;
-using FI_WebAPIServicesLib.URLConstants;
-using FI_WebAPIServicesLib.WebAPIHelper;
 
 namespace LanvaTo.Masters
 {

@@ -4,7 +4,6 @@ using ZenviRex.OtherViews;
 using ZenviRex.Views;
 using LanvaTo.Masters;
 using LanvaTo.Masters.MstDesigns;
-using LanvaTo.Masters.Views;
 using FI_SessionLib.Constants;
 using System.Windows.Controls;
 
@@ -17,7 +16,7 @@ namespace LanvaTo.Masters
     public struct MstMenuHelper
     {
         #region --Public Methods--
-        public UserControl GetUCData(FusilMenuItemData userMenuItemData, out string screenViewType)
+        public UserControl GetUCData(LandevelMenuItemData userMenuItemData, out string screenViewType)
         {
             int menuItemId = userMenuItemData.MenuItemId;
             // List view is the default for every case; only Import sets a different value.

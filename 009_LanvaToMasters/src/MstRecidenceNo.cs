@@ -1,14 +1,7 @@
 using CalroVio.Enums;
 using ZenviRex.Enums;
-using ZenviRex.MasterInfo;
-using ZenviRex.Masters;
 using ZenviRex.MastersData;
-using ZenviRex.MstInfo;
 using LanvaTo.Masters;
-using FI_UIInfo.Misc;
-using FI_UIInfo.UIPageInfo;
-using FI_WebAPIServicesLib.URLConstants;
-using FI_UIInfo.UIPageData;
 using ZenviRex.Structs;
 
 namespace LanvaTo.Masters

@@ -1,19 +1,10 @@
 using System.Net.Http;
 using CalroVio.Enums;
 using ZenviRex.Enums;
-using ZenviRex.Masters;
-using ZenviRex.MstInfo;
 using ZenviRex.MastersData;
 using LanvaTo.Masters;
-using FI_UIInfo.Misc;
-using FI_UIInfo.UIPageInfo;
-using FI_WebAPIServicesLib.WebAPIHelper;
-using FI_WebAPIServicesLib.URLConstants;
-using FI_UIInfo.UIPageData;
 using System.Windows;
 using System.Windows.Controls;
-using FI_DataLib.UserControlls;
-using FI_DataLib.Data;
 using ZenviRex.Structs;
 
 namespace LanvaTo.Masters

@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using ZenviRex.Controls;
 using ZenviRex.MastersData;
-using LanvaTo.Masters.DataModel;
 using LanvaTo.Masters.MstDesigns;
 using FI_SessionLib.Constants;
 using System;
@@ -16,7 +15,7 @@ namespace LanvaTo.Masters
     {
         #region --Public Methods--
 
-        public FMstFeaturesData GetMastersColumns(FusilMenuItemData fmData, FMstFeaturesData configData, object uc, int masterTypeId)
+        public FMstFeaturesData GetMastersColumns(LandevelMenuItemData fmData, FMstFeaturesData configData, object uc, int masterTypeId)
         {
             int stepperMenuItemId = fmData.MenuItemId;
             // Derived menu items share their base item's layout. For example, an item with

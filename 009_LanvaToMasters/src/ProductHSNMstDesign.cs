@@ -2,8 +2,6 @@ using CalroVio.Enums;
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
-using ZenviRex.MstBehaviour;
-using ZenviRex.MstHelpers;
 using FI_SessionLib.Constants;
 using System.Windows;
 using System.Windows.Controls;
@@ -34,13 +32,13 @@ namespace LanvaTo.Masters
                 address = FTabs.General.ToString(),
                 TabItemName = "General",
                 WPOrientation = Orientation.Vertical,
-                HorizontalScrollBarVisibility = ScrollLockBehaviour.ScrollBarVisibilityStatus.Auto.ToString(),
-                VerticalScrollBarVisibility = ScrollLockBehaviour.ScrollBarVisibilityStatus.Disabled.ToString(),
+                HorizontalScrollBarVisibility = ScrollBarVisibility.Auto.ToString(),
+                VerticalScrollBarVisibility = ScrollBarVisibility.Disabled.ToString(),
                 SPMargin = new Thickness(5)
             };
 
             // The search box is numbered first, so it comes ahead of the name field.
-            configData.HeaderColsList.Add(new HSNSearch(++sn, _HfdList.address, widthLimit: 200).colData);
+            configData.HeaderColsList.Add(new HSNSearch(++sn, _HfdList.address, width: 200).colData);
             FMstColumnPropertiesData colFIMstName = new FIMstName(++sn, _HfdList.address).colData;
             colFIMstName.Width = 200;
             configData.HeaderColsList.Add(colFIMstName);

@@ -4,7 +4,6 @@ using TellaDex.Helpers;
 using ZenviRex.Controls;
 using ZenviRex.Enums;
 using ZenviRex.Helpers;
-using ZenviRex.MasterLoadProcess;
 using ZenviRex.MastersData;
 using ZenviRex.OtherViews;
 using ZenviRex.Views;
@@ -140,11 +139,11 @@ namespace LanvaTo.Masters
                     // still fills the other.
                     if (dr.Table.Columns.Contains("BHSNName"))
                     {
-                        rowData.AssignKeyValue(FMstCols.HSNNameValue.ToString(), dr["BHSNName"].ToString());
+                        rowData.AssignKeyValue(FMstCols.Name.ToString(), dr["BHSNName"].ToString());
                     }
                     if (dr.Table.Columns.Contains("BHSNDescription"))
                     {
-                        rowData.AssignKeyValue(FMstCols.HSNDescription.ToString(), dr["BHSNDescription"].ToString());
+                        rowData.AssignKeyValue(FMstCols.Description.ToString(), dr["BHSNDescription"].ToString());
                     }
                 }
             }

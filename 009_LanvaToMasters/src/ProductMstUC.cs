@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using ZenviRex.Controls;
 using ZenviRex.Helpers;
-using ZenviRex.MasterLoadProcess;
 using ZenviRex.MastersData;
 using ZenviRex.OtherViews;
 using ZenviRex.Views;

@@ -1,6 +1,7 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using ZenviRex.Controls;
+using ZenviRex.Helpers;
 using ZenviRex.MastersData;
 using LanvaTo.Masters.MstColumns;
 using FI_SessionLib.Constants;

@@ -2,7 +2,6 @@ using CalroVio.Enums;
 using ZenviRex.Helpers;
 using ZenviRex.MastersData;
 using ZenviRex.OtherViews;
-using ZenviRex.URAHelpers;
 using ZenviRex.Views;
 using FI_SessionLib.Constants;
 

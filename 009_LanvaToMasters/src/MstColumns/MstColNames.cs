@@ -36,6 +36,7 @@ RoundoffTypeId, RoundoffAccId, SalesAccId, SalesReturnAccId, PurchaseAccId, Purc
 /// </summary>
 VoucherSeries, EnableFYVSWithDefaultVSForAllTransactions, GSTValidate, LegalNameofBusiness, TradeName, ConstitutionofBusiness, GSTINStatus, TaxpayerType, GSTRegTypeId, TransportModeId, 
 TransportName, Distance, GSTValid, GSTReValidate, SectionId, BOMId, ProductClassId, RackTypeId, MstRSPMargin, MstRSPMarkUp, MstRSPDiscRate, MstMRPMargin, MstWSPMargin, ColourId, PartNo, DesignNo, DoNotCalculateTCS, CaseRate, PieceRate, PackageUnitId, CountryId, 
-PurchasePartyId, SalesPartyGroupId, ExecutiveGroupId, PartyForDMSLedgerId, PaymentMethodId, BarcodePriceTypeId, EInvStatus
+PurchasePartyId, SalesPartyGroupId, ExecutiveGroupId, PartyForDMSLedgerId, PaymentMethodId, BarcodePriceTypeId, EInvStatus,
+Name, MstId, EFRISSearch, FinishedGoodId, FinishedGoodCode, FinishedGoodDesc, RawMaterialId, RawMaterialCode, RawMaterialDesc
     }
 }

@@ -49,7 +49,7 @@ namespace GarbeVik
         /// <summary>
         /// The report dates default to the company's financial-year dates from the login session.
         /// </summary>
-        public FIProfitAndLossReportUC(int menuItemId, FusilUserReportData reportData, bool isPivot, FI_SessionLib.Constants.FusilMenuItemData fmData) : base(menuItemId, reportData, isPivot, fmData)
+        public FIProfitAndLossReportUC(int menuItemId, FusilUserReportData reportData, bool isPivot, FI_SessionLib.Constants.LandevelMenuItemData fmData) : base(menuItemId, reportData, isPivot, fmData)
         {
             _reportData = reportData;
             _design.EnableQtyToPrintToEditMode();

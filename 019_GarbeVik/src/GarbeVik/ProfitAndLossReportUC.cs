@@ -13,7 +13,7 @@ namespace GarbeVik
     {
         FusilUserReportData _reportData;
         ReportContextMenu _contextMenu;
-        public ProfitAndLossReportUC(int menuItemId, FusilUserReportData reportData, FI_SessionLib.Constants.FusilMenuItemData fmData) : base(menuItemId, reportData,fmData)
+        public ProfitAndLossReportUC(int menuItemId, FusilUserReportData reportData, FI_SessionLib.Constants.LandevelMenuItemData fmData) : base(menuItemId, reportData,fmData)
         {
             _reportData = reportData;
             // Created here but not used by the shown members.

@@ -11,10 +11,10 @@ namespace JalveRio.Views
         /// <summary>
         /// Get Designs
         /// </summary>
-        public GarbeVik.Models.FusilUserReportData ReportDesign(Int32 menuItemId)
+        public GarbeVik.Models.LandevelUserReportData ReportDesign(Int32 menuItemId)
         {
             // Options list is always empty; columns and query are fixed.
-            return new GarbeVik.Models.FusilUserReportData()
+            return new GarbeVik.Models.LandevelUserReportData()
             {
                 reportOptionsList = GetReportOptionsList(),
                 reportColumnsList = GetReportColumnsList(),
@@ -31,21 +31,21 @@ namespace JalveRio.Views
             return Query;
         }
 
-        public List<GarbeVik.Models.FusilReportColumnsData> GetReportOptionsList()
+        public List<GarbeVik.Models.LandevelReportColumnsData> GetReportOptionsList()
         {
-            return new List<GarbeVik.Models.FusilReportColumnsData>();
+            return new List<GarbeVik.Models.LandevelReportColumnsData>();
         }
 
-        public List<GarbeVik.Models.FusilReportColumnsData> GetReportColumnsList()
+        public List<GarbeVik.Models.LandevelReportColumnsData> GetReportColumnsList()
         {
-            List<GarbeVik.Models.FusilReportColumnsData> columnList = new List<GarbeVik.Models.FusilReportColumnsData>();
+            List<GarbeVik.Models.LandevelReportColumnsData> columnList = new List<GarbeVik.Models.LandevelReportColumnsData>();
 
             // Position takes the current list count, so columns are numbered 0 to 3 in the order
             // they are added.
-            columnList.Add(new GarbeVik.Models.FusilReportColumnsData { ColumnName = "BButtonName", Caption = "Button Name", Width = 160, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
-            columnList.Add(new GarbeVik.Models.FusilReportColumnsData { ColumnName = "FillingQueryId", Caption = "Filling Query", Width = 130, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
-            columnList.Add(new GarbeVik.Models.FusilReportColumnsData { ColumnName = "SPName", Caption = "SP Name", Width = 160, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
-            columnList.Add(new GarbeVik.Models.FusilReportColumnsData { ColumnName = "TabName", Caption = "Tab Name", Width = 70, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "BButtonName", Caption = "Button Name", Width = 160, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "FillingQueryId", Caption = "Filling Query", Width = 130, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "SPName", Caption = "SP Name", Width = 160, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "TabName", Caption = "Tab Name", Width = 70, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
 
             return columnList;
         }

@@ -17,7 +17,7 @@ namespace JalveRio.Views
     {
         #region Private Fields
 
-        private GarbeVik.Models.FusilUserReportData _reportData;
+        private GarbeVik.Models.LandevelUserReportData _reportData;
         CustomContextMenu _contextMenu;
 
         #endregion Private Fields
@@ -35,7 +35,7 @@ namespace JalveRio.Views
         /// <summary>
         /// isPivotButton is ignored; the base class always receives false.
         /// </summary>
-        public PendingFillingQueryReportUC(Int32 menuItemId, GarbeVik.Models.FusilUserReportData reportData, Boolean isPivotButton)
+        public PendingFillingQueryReportUC(Int32 menuItemId, GarbeVik.Models.LandevelUserReportData reportData, Boolean isPivotButton)
             : base(menuItemId, reportData, false)
         {
             _reportData = reportData;

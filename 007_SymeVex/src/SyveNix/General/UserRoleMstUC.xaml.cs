@@ -6,6 +6,7 @@ using SyveNix.Helpers;
 using SyveNix.ViewModels;
 using FI_MasterConfigLib.Helper;
 using FI_MessageLib.Helper;
+using FI_MessageLib.Default;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using System;

@@ -22,7 +22,7 @@ namespace FI_PrintHelpLib.Helpers
         public string selectedPrintMode = FusilPrintMode.Normal.ToString();
         private bool _saveAsMode;
         private MyModelPopupWindow mpw;
-        private FI_MessageLib.Helper.MSGHelper _msgh;
+        private FI_MessageLib.Helper.MSGHelper _msgh = new FI_MessageLib.Helper.MSGHelper();
         public PrintDesignHelper(int menuItemId)
         {
             _menuItemId = menuItemId;

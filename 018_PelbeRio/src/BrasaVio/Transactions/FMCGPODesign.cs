@@ -21,7 +21,7 @@ namespace BrasaVio.Transactions
         public FMCGPODesign(object obj)
         {
             _icontextMenu = obj as IFContextMenu;
-            if (obj is FI_TransDesigner.Helpers.FusilBaseTrans sa)
+            if (obj is FI_TransDesigner.Helpers.LandevelBaseTrans sa)
                 _fmData = sa.FMData;
             else
                 _fmData = new FusilMenuItemData();

@@ -88,7 +88,7 @@ namespace PelbeRio.Transactions
             // An Id of zero or below skips the lookup, and the fields keep their defaults.
             if (_customerId > 0)
             {
-                var P_Result = new FI_TransDesigner.Helpers.FusilTransProcess().GetResultBySP(ENums.SPName.spGetCustomerDetailsByCustomer.ToString(), _configData._headerData);
+                var P_Result = new FI_TransDesigner.Helpers.LandevelTransProcess().GetResultBySP(ENums.SPName.spGetCustomerDetailsByCustomer.ToString(), _configData._headerData);
                 if (P_Result != null && P_Result.Rows.Count > 0)
                 {
                     // Only the first result row is used, and each column name is used as a header

@@ -112,7 +112,7 @@ namespace PelbeRio.Transactions
                 // number. The method returns true in every case.
                 if (_viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo))
                 {
-                    new FI_TransDesigner.Helpers.FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
+                    new FI_TransDesigner.Helpers.LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
                 }
             }
@@ -140,14 +140,14 @@ namespace PelbeRio.Transactions
             FI_TransDesigner.Helpers.FTransUpdateHelper _util = new FI_TransDesigner.Helpers.FTransUpdateHelper();
             // An update needs an existing edit Id, valid data and a passing pre-update check, all
             // before the reason dialog is shown.
-            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction() && new FI_TransDesigner.Helpers.FusilTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
+            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction() && new TorleTec.Helpers.LandevelTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
             {
                 V2UpdateTransWindow up = _util.UpdateTransactionReasonProcess();
                 // Both a chosen reason and a non-empty comment are required. Otherwise nothing is
                 // updated and no message is shown.
                 if (up.Reason > 0 && !string.IsNullOrEmpty(up.Comments))
                 {
-                    var query = new FI_TransDesigner.Helpers.FusilTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, up);
+                    var query = new TorleTec.Helpers.LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, up);
                     // An empty result means success; any other result keeps the form as it is and
                     // shows a warning.
                     if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionUpdateProcess(query, _configData._editTransDetails._EditTransId, FMData.MenuItemId)))
@@ -165,7 +165,7 @@ namespace PelbeRio.Transactions
         {
             if (UpdateProcess())
             {
-                new FI_TransDesigner.Helpers.FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
+                new FI_TransDesigner.Helpers.LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                 RefreshTransaction();
             }
             return 0;

@@ -25,7 +25,7 @@ namespace PelbeRio.Transactions
     {
         private List<FI_TransDesigner.TransData.ScreenLevelFunctionalityData> screenFunctionalityList;
 
-        public Auto_SparesIssuesUC(FI_SessionLib.Constants.FusilMenuItemData fmData)
+        public Auto_SparesIssuesUC(FI_SessionLib.Constants.LandevelMenuItemData fmData)
             : base(fmData)
         {
             FMData = fmData;

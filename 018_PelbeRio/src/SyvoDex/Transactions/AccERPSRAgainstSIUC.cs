@@ -38,7 +38,7 @@ namespace SyvoDex.Transactions
         public AccERPCalculationHelper _accHelper;
 
         bool _isEFRIS = false;
-        public AccERPSRAgainstSIUC(FI_SessionLib.Constants.FusilMenuItemData fmData)
+        public AccERPSRAgainstSIUC(FI_SessionLib.Constants.LandevelMenuItemData fmData)
             : base(fmData)
         {
             this.FMData = fmData;

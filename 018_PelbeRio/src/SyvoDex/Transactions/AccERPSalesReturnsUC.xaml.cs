@@ -35,7 +35,7 @@ namespace SyvoDex.Transactions
     {
         List<ScreenLevelFunctionalityData> screenFunctionalityList;
         bool _isEFRIS = false;
-        public AccERPSalesReturnsUC(FI_SessionLib.Constants.FusilMenuItemData fmData)
+        public AccERPSalesReturnsUC(FI_SessionLib.Constants.LandevelMenuItemData fmData)
             : base(fmData)
         {
             FMData = fmData;

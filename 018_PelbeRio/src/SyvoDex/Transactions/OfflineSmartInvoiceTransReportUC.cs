@@ -27,7 +27,7 @@ namespace SyvoDex.Transactions
         private StackPanel sp;
         private bool _isAutoProcess;
         public FI_MessageLib.Default.CustomWindow cwin;
-        public OfflineSmartInvoiceTransReportUC(int menuItemId, GarbeVik.Models.FusilUserReportData reportData, bool isAutoProcess)
+        public OfflineSmartInvoiceTransReportUC(int menuItemId, GarbeVik.Models.LandevelUserReportData reportData, bool isAutoProcess)
             : base(menuItemId, reportData, true)
         {
             _reportData = reportData;
@@ -271,7 +271,7 @@ namespace SyvoDex.Transactions
                 fReportData.VS = vs;
                 fReportData.VNo = vn;
                 fReportData.VSNo = VsNo;
-                FI_SessionLib.Constants.FusilMenuItemData fmData = new MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(menuItemId.ToString());
+                FI_SessionLib.Constants.LandevelMenuItemData fmData = new MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(menuItemId.ToString());
                 if (fmData != null)
                 {
                     // A menu item that is derived from another is dispatched by its base menu item

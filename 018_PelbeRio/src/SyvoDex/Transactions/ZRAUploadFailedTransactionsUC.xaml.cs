@@ -18,7 +18,7 @@ namespace SyvoDex.Transactions
     {
         #region --Private Variables--
 
-        GarbeVik.Models.FusilUserReportData _reportData;
+        GarbeVik.Models.LandevelUserReportData _reportData;
         MSGHelper _msgh;
         ProgressBar pbar;
         TextBlock pTB;

@@ -42,7 +42,7 @@ namespace GalveFen.Transactions
 
             // This simulates pressing the "View" header button so the report runs at once with the
             // account filter.
-            GarbeVik.Models.FusilReportColumnsData _viewCol = new GarbeVik.Models.FusilReportColumnsData();
+            GarbeVik.Models.LandevelReportColumnsData _viewCol = new GarbeVik.Models.LandevelReportColumnsData();
             _viewCol.ColumnName = "View";
             // The account id must be set before the view runs, or the report is not limited to
             // this customer.

@@ -1,6 +1,6 @@
 using CalroVio.Enums;
 using TellaDex;
-using M = FI_TransDesigner.Helpers.FusilDesignerHelper;
+using M = FI_TransDesigner.Helpers.LandevelDesignerHelper;
 using F = FI_TransDesigner.Helpers.FusilFormulaAndFunctionProcess;
 using MenuIds = CalroVio.Enums.MenuItemId;
 using System;

@@ -37,7 +37,7 @@ namespace WelroLor.Transactions
     /// A modal pop-up with a single decimal field named colName. On OK the value is written into
     /// the row data, the table, or both. The constructor does not return until the dialog closes.
     /// </summary>
-    public class CYRARELQtySubWinUC : FI_TransDesigner.Helpers.FusilBaseTrans
+    public class CYRARELQtySubWinUC : FI_TransDesigner.Helpers.LandevelBaseTrans
     {
         private FusilTransDesigner _dh;
         public FI_MessageLib.Default.CustomWindow cwin = null;

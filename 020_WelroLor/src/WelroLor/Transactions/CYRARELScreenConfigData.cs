@@ -22,7 +22,7 @@ namespace WelroLor.Transactions
     /// </summary>
     public  struct CYRARELScreenConfigData
     {
-        public FTransFeaturesData GetTransactionColumns(FI_SessionLib.Constants.FusilMenuItemData fmData,
+        public FTransFeaturesData GetTransactionColumns(FI_SessionLib.Constants.LandevelMenuItemData fmData,
             FTransFeaturesData configData, object uc)
         {
             // A screen derived from a base menu item takes the base item's layout, so derived

@@ -30,7 +30,7 @@ using System.Windows.Input;
 
 namespace WelroLor.Transactions
 {
-    public class CYRARELStockAuditExecutionUC : FI_TransDesigner.Helpers.FusilBaseTrans
+    public class CYRARELStockAuditExecutionUC : FI_TransDesigner.Helpers.LandevelBaseTrans
     {
 
         #region Fields
@@ -38,7 +38,7 @@ namespace WelroLor.Transactions
         List<FI_TransDesigner.TransData.ScreenLevelFunctionalityData> screenFunctionalityList;
         FusilTransValidationHelper _valHel;
         public CYRARELCalculationHelper _cyrarelCalHelper;
-        public FI_TransDesigner.Helpers.FusilTransProcess _oth;
+        public FI_TransDesigner.Helpers.LandevelTransProcess _oth;
         FusilTransDesigner _dh;
         internal FI_TransDesigner.Helpers.FTransViewModel _viewModel;
         internal FI_TransDesigner.Helpers.FIDevExpHelper _dexph;
@@ -1302,7 +1302,7 @@ namespace WelroLor.Transactions
         #region Configuration
         public override int ImportColumns()
         {
-            FI_TransDesigner.Import.FusilImportProcess ip = new FI_TransDesigner.Import.FusilImportProcess();
+            FI_TransDesigner.Import.LandevelImportProcess ip = new FI_TransDesigner.Import.LandevelImportProcess();
             {
                 ip.ImportColumnsProcess(this.FMData, _configData);
                 return 0;
@@ -1331,7 +1331,7 @@ namespace WelroLor.Transactions
             BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodyAlreadyData;
 
-            FI_TransDesigner.Import.FusilImportProcess iProcess = new FI_TransDesigner.Import.FusilImportProcess();
+            FI_TransDesigner.Import.LandevelImportProcess iProcess = new FI_TransDesigner.Import.LandevelImportProcess();
             {
                 iProcess.GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
 
@@ -1409,7 +1409,7 @@ namespace WelroLor.Transactions
         #region BrowseandImportProcess
         private void BrowseAndImportProcess(Window win)
         {
-            FI_TransDesigner.Import.FusilImportProcess ip = new FI_TransDesigner.Import.FusilImportProcess();
+            FI_TransDesigner.Import.LandevelImportProcess ip = new FI_TransDesigner.Import.LandevelImportProcess();
             ImportFeaturesData ifd = new FusilImportHelper().GetImportFeaturesData
                 (FMData.MenuItemId, _configData);
             if (ifd.headerList.Count() > 0)
@@ -1465,7 +1465,7 @@ namespace WelroLor.Transactions
         public override int ImportSaveTransaction()
         {
 
-            FI_TransDesigner.Import.FusilImportProcess ip = new FI_TransDesigner.Import.FusilImportProcess();
+            FI_TransDesigner.Import.LandevelImportProcess ip = new FI_TransDesigner.Import.LandevelImportProcess();
             ip.ImportSaveProcess(this, _configData, _viewModel._ifd);
 
             return 0;

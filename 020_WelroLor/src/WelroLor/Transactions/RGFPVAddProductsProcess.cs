@@ -10,7 +10,7 @@ namespace WelroLor.Transactions
     /// </summary>
     public struct RGFPVAddProductsProcess
     {
-        FI_TransDesigner.Helpers.FusilDesignerHelper _fdh;
+        FI_TransDesigner.Helpers.LandevelDesignerHelper _fdh;
         FI_TransDesigner.Helpers.FIDevExpHelper _dexph;
         FI_MessageLib.Helper.MSGHelper _msgh;
         /// <summary>
@@ -18,7 +18,7 @@ namespace WelroLor.Transactions
         /// value shows its own message and stops the add.
         /// </summary>
         public void AddProductsButtonProcess(FI_TransDesigner.TransData.FTransFeaturesData configData, 
-            FI_SessionLib.Constants.FusilMenuItemData fmData)
+            FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             long fromSizeId = configData._headerData.GetCMDTValue(CYRARELColNames.FromSize.ToString()).Id;
             if (fromSizeId>0)
@@ -50,7 +50,7 @@ namespace WelroLor.Transactions
         /// Opens the size pop-up for the sizes in the range. Nothing changes unless OK is clicked.
         /// </summary>
         void AddProductsSizesWiseToBody(long fromSizeId,long toSizeId,decimal qty, FI_TransDesigner.TransData.FTransFeaturesData configData,
-            FI_SessionLib.Constants.FusilMenuItemData fmData)
+            FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             var bfdData = _fdh.GetBFD(CalroVio.Enums.FTabs.BODY.ToString(), configData);
             var listOfSizes = GetSizesBySequence(fromSizeId, toSizeId);
@@ -185,7 +185,7 @@ namespace WelroLor.Transactions
         /// path.
         /// </summary>
         public void GarmentsAddProductsButtonProcess(FI_TransDesigner.TransData.FTransFeaturesData configData,
-            FI_SessionLib.Constants.FusilMenuItemData fmData)
+            FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             // The null check must come before the Id read, or a missing Product would throw
             // instead of showing the message.
@@ -202,7 +202,7 @@ namespace WelroLor.Transactions
                     if (headerColsListPanel != null && headerColsListPanel.Count > 0)
                     {
                         var listOfRequiredColumns = headerColsListPanel.Where(x => x.IsRequired == true).ToList();
-                        FI_TransDesigner.Helpers.FusilTransValidationHelper validationHelper = new FI_TransDesigner.Helpers.FusilTransValidationHelper();
+                        FI_TransDesigner.Helpers.LandevelTransValidationHelper validationHelper = new FI_TransDesigner.Helpers.LandevelTransValidationHelper();
                         validationPassed = validationHelper.HeaderValidation((listOfRequiredColumns), configData._headerData);
                     }
                 }
@@ -265,7 +265,7 @@ namespace WelroLor.Transactions
         /// Adds the header row directly, then clears the product fields in the header.
         /// </summary>
         void NormalProductsAdding(FI_TransDesigner.TransData.FTransDynamicData rowData, FI_TransDesigner.TransData.FTransFeaturesData configData,
-            FI_SessionLib.Constants.FusilMenuItemData fmData)
+            FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             var barcodesList = new List<CalveRel.Constants.CommonMstData>();
             AddAllProductsToBody(rowData, barcodesList,configData, fmData);
@@ -276,7 +276,7 @@ namespace WelroLor.Transactions
         /// Merges into a matching existing line when merging is on; otherwise appends a new line.
         /// </summary>
         void AddAllProductsToBody(FI_TransDesigner.TransData.FTransDynamicData rowData, List<CalveRel.Constants.CommonMstData> barcodeList,
-            FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.FusilMenuItemData fmData)
+            FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             var bfd = _fdh.GetBFD(CalroVio.Enums.FTabs.BODY.ToString(),configData);
             //Aggregate Multiple Lines into One Line Feature Start
@@ -321,7 +321,7 @@ namespace WelroLor.Transactions
         /// Builds a new body line from the header row and flags price editing by product type.
         /// </summary>
         void AddProductsToBody(FI_TransDesigner.TransData.BFD bfd, FI_TransDesigner.TransData.FTransDynamicData rowData, List<CalveRel.Constants.CommonMstData> barcodesList,
-            FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.FusilMenuItemData fmData)
+            FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             FI_TransDesigner.Helpers.FV2DesignerHelper v2DesignerHelper = new FI_TransDesigner.Helpers.FV2DesignerHelper();
             var bodyData = new FI_TransDesigner.TransData.FTransDynamicData(v2DesignerHelper.GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
@@ -362,7 +362,7 @@ namespace WelroLor.Transactions
         FI_TransDesigner.TransData.FTransDynamicData AddProducts(FI_TransDesigner.TransData.FTransDynamicData rowData, int refRno,
             FI_TransDesigner.TransData.FTransDynamicData bodyData, FI_TransDesigner.TransData.FTransFeaturesData configData,
             FI_TransDesigner.TransData.BFD bfd,
-            FI_SessionLib.Constants.FusilMenuItemData fmData)
+            FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             // The body line takes Item from the header's Product. This is also the key the merge
             // lookup compares.
@@ -396,7 +396,7 @@ namespace WelroLor.Transactions
         /// line.
         /// </summary>
         void AddingGarmentsProductsToBody(FI_TransDesigner.TransData.FTransFeaturesData configData,
-            FI_SessionLib.Constants.FusilMenuItemData fmData)
+            FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             var bfdGP = _fdh.GetBFD(CalroVio.Enums.FTabs.BODY.ToString(), configData);
             var dcGP = _dexph.GetBodyDataSource(bfdGP);

@@ -17,10 +17,10 @@ namespace WelroLor.Transactions
     {
         private ZRAHelper _zraHelp;
         private FI_TransDesigner.Rules.IFContextMenu _icontextMenu;
-        FI_SessionLib.Constants.FusilMenuItemData _fmData;
+        FI_SessionLib.Constants.LandevelMenuItemData _fmData;
 
         int siAginstDLmenuItemId;
-        public RGFSIDesign(object obj, FI_SessionLib.Constants.FusilMenuItemData fmData)
+        public RGFSIDesign(object obj, FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             
             // The 'as' cast gives null when obj does not implement IFContextMenu, and that null

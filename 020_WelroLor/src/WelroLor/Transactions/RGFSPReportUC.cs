@@ -113,9 +113,9 @@ namespace WelroLor.Transactions
         /// Adds a scanned product to the Body2 tab, either merging into an existing line or
         /// creating a new one. Returns the affected line, or null when the stock check refuses it.
         /// </summary>
-        public FI_TransDesigner.TransData.FTransDynamicData AddAllProductsToBody(DataRow rowData, FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.FusilMenuItemData fmData)
+        public FI_TransDesigner.TransData.FTransDynamicData AddAllProductsToBody(DataRow rowData, FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
-            FI_TransDesigner.Helpers.FusilDesignerHelper fhpr = new FI_TransDesigner.Helpers.FusilDesignerHelper();
+            FI_TransDesigner.Helpers.LandevelDesignerHelper fhpr = new FI_TransDesigner.Helpers.LandevelDesignerHelper();
             FI_TransDesigner.TransData.BFD bfd = fhpr.GetBFD(FTabs.Body2.ToString(), configData);
             // When the DNAQWS header flag is set, every scan becomes a new line instead of raising
             // quantity on a matching one.
@@ -202,7 +202,7 @@ namespace WelroLor.Transactions
         /// Creates a new body line from the default column dictionary, fills it from the row, adds
         /// it and recalculates totals.
         /// </summary>
-        private FI_TransDesigner.TransData.FTransDynamicData AddProductsToBody(FI_TransDesigner.TransData.BFD bfd, DataRow rowData, FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.FusilMenuItemData fmData)
+        private FI_TransDesigner.TransData.FTransDynamicData AddProductsToBody(FI_TransDesigner.TransData.BFD bfd, DataRow rowData, FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             FI_TransDesigner.TransData.FTransDynamicData bodyData = new FI_TransDesigner.TransData.FTransDynamicData(new FI_TransDesigner.Helpers.FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
             bodyData = AddProducts(rowData, bodyData, configData, bfd);

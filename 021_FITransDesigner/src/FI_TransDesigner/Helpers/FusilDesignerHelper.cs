@@ -15,7 +15,7 @@ using System.Data;
 
 namespace FI_TransDesigner.Helpers
 {
-    public struct FusilDesignerHelper
+    public struct LandevelDesignerHelper
     {
 
         public void ChangeAccountIdInCDAndPay(FTransFeaturesData configData)

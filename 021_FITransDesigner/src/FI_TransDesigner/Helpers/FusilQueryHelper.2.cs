@@ -656,7 +656,7 @@ namespace FI_TransDesigner.Helpers
         /// Header ledger lines are written before body ledger lines, and both go to
         /// FTransLedgerData.
         /// </summary>
-        public string LedgerQueryPreparation(long transId, FTransFeaturesData configData, FTransDynamicData headerData, FI_SessionLib.Constants.FusilMenuItemData fmData, List<ScreenLevelFunctionalityData> screenFunctionalityList)
+        public string LedgerQueryPreparation(long transId, FTransFeaturesData configData, FTransDynamicData headerData, FI_SessionLib.Constants.LandevelMenuItemData fmData, List<ScreenLevelFunctionalityData> screenFunctionalityList)
         {
             StringBuilder FLEd = new StringBuilder();
             FLEd.AppendLine(FHeaderLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FTransLedgerData.ToString()));
@@ -668,7 +668,7 @@ namespace FI_TransDesigner.Helpers
         /// This follows the same order as LedgerQueryPreparation, but the lines are written to
         /// FAuthLedgerData.
         /// </summary>
-        public string AuthLedgerQueryPreparation(long transId, FTransFeaturesData configData, FTransDynamicData headerData, FI_SessionLib.Constants.FusilMenuItemData fmData, List<ScreenLevelFunctionalityData> screenFunctionalityList)
+        public string AuthLedgerQueryPreparation(long transId, FTransFeaturesData configData, FTransDynamicData headerData, FI_SessionLib.Constants.LandevelMenuItemData fmData, List<ScreenLevelFunctionalityData> screenFunctionalityList)
         {
             StringBuilder FLEd = new StringBuilder();
             FLEd.AppendLine(FHeaderLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FAuthLedgerData.ToString()));
@@ -680,7 +680,7 @@ namespace FI_TransDesigner.Helpers
         /// Builds ledger lines for header sections. When the passed header holds the key, that
         /// header is used. Otherwise the values come from configData's header.
         /// </summary>
-        private string FHeaderLedgerQueryPreparation(long transId, FTransFeaturesData configData, FTransDynamicData headerData, FI_SessionLib.Constants.FusilMenuItemData fmData, List<ScreenLevelFunctionalityData> screenFunctionalityList, string tableName)
+        private string FHeaderLedgerQueryPreparation(long transId, FTransFeaturesData configData, FTransDynamicData headerData, FI_SessionLib.Constants.LandevelMenuItemData fmData, List<ScreenLevelFunctionalityData> screenFunctionalityList, string tableName)
         {
             StringBuilder FLEd = new StringBuilder();
             var hScreenLevelValues = screenFunctionalityList.Where(x => x.address.StartsWith("H") && x._screenLevelLedgerList.Count() > 0).ToList();

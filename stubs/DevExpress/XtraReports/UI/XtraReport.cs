@@ -93,6 +93,7 @@ namespace DevExpress.XtraReports.UI
         public bool Landscape { get; set; }
         public int PageWidth { get; set; } = 850;
         public int PageHeight { get; set; } = 1100;
+        public System.Drawing.Printing.Margins Margins { get; set; } = new System.Drawing.Printing.Margins();
         public PrintingSystemBase PrintingSystem { get; } = new PrintingSystemBase();
         public string Name { get; set; }
         public object DataSource { get; set; }

@@ -23,7 +23,7 @@ using PelbeRio.ShowRoom.SRHelper;
 
 namespace PelbeRio.ShowRoom.SRCRM
 {
-    public class FollowupDateChangeUC : FI_TransDesigner.Helpers.FusilBaseTrans, CalroVio.Enums.IFSubWindowConfig
+    public class FollowupDateChangeUC : FI_TransDesigner.Helpers.LandevelBaseTrans, CalroVio.Enums.IFSubWindowConfig
     {
         #region variables
         FusilTransDesigner _dh;

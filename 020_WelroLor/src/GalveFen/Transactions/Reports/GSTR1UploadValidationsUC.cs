@@ -25,7 +25,7 @@ namespace GalveFen.Transactions.Reports
 	/// <summary>
 	/// Interaction logic
 	/// </summary>
-	public class GSTR1UploadValidationsUC : FI_TransDesigner.Helpers.FusilBaseTrans
+	public class GSTR1UploadValidationsUC : FI_TransDesigner.Helpers.LandevelBaseTrans
 	{
 		public CustomGrid mainGrid;
 		public CustomGrid mainGridPanel;
@@ -37,7 +37,7 @@ namespace GalveFen.Transactions.Reports
 		private WpfClass _myObj;
 
 		#region Constructors		
-		public GSTR1UploadValidationsUC(FI_SessionLib.Constants.FusilMenuItemData fmData) 
+		public GSTR1UploadValidationsUC(FI_SessionLib.Constants.LandevelMenuItemData fmData) 
 			: base(fmData)
 		{
 			FMData = fmData;

@@ -16,7 +16,7 @@ namespace WelroLor.Transactions.CYRARELDesigns
     public class CYRARELSimpleProductionDesign
     {
         IFContextMenu _icontextMenu;
-        FI_SessionLib.Constants.FusilMenuItemData _fmData;
+        FI_SessionLib.Constants.LandevelMenuItemData _fmData;
         public CYRARELSimpleProductionDesign(object obj)
         {
             var fusilBaseTransValue = obj as FusilBaseTrans;
@@ -25,7 +25,7 @@ namespace WelroLor.Transactions.CYRARELDesigns
             {
                 _fmData = fusilBaseTransValue.FMData;
             }
-            else { _fmData = new FI_SessionLib.Constants.FusilMenuItemData(); }
+            else { _fmData = new FI_SessionLib.Constants.LandevelMenuItemData(); }
         }
         public FTransFeaturesData GetSystemDefinedColumns(FTransFeaturesData configData)
         {

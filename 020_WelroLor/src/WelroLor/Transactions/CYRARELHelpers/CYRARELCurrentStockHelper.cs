@@ -63,7 +63,7 @@ namespace WelroLor.Transactions.CYRARELHelpers
         /// quantity and previously picked barcodes. Picks are written back only on OK; the row is
         /// always returned.
         /// </summary>
-        public FTransDynamicData AddSerialNoProductsProcess(FTransDynamicData rowData, FTransFeaturesData configData, FI_SessionLib.Constants.FusilMenuItemData fmData,
+        public FTransDynamicData AddSerialNoProductsProcess(FTransDynamicData rowData, FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData fmData,
             ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination)
         {
             List<CalveRel.Constants.CommonMstData> bpList = new List<CalveRel.Constants.CommonMstData>();

@@ -1,0 +1,99 @@
+namespace SyvoDex.Transactions.ReportDesigns
+{
+    /// <summary>
+    /// Menu item ids of the accounting ERP screens, compared with the ids of dbo.Menu (case labels
+    /// in AccERPMenuHelper and AccERPScreenConfigData). The numbers are the rows that WelneTor's
+    /// MenuScript inserts (FI Accounting, ZRA smart invoice, EFRIS and general blocks) for the
+    /// screen each case opens; the touch library's menu helper shows 8130 and 8136 the same way.
+    /// </summary>
+    public static class MenuItemIds
+    {
+        // Inventory. The two adjustments both open the opening-stock screen; of the FI Accounting
+        // inventory rows only Opening Stock (8041) and Excess (8042) are left for them, and the
+        // code does not show which is which.
+        public const int AdjustMentStockIn = 8041;
+        public const int AdjustMentStockOut = 8042;
+        public const int StockShortages = 8043;
+        public const int StockTransfers = 8046;
+        public const int StockConversion = 8048;
+        public const int SimpleProduction = 8050;
+        public const int StockAudit = 8061;
+        public const int TransferToBranch = 8203;
+        public const int StockReceivedFromBranch = 8205;
+
+        // Purchase. PurchaseExpense and ExcisePVNetOff open the purchase-voucher screen with its
+        // design like PurchaseInvoice; the rows left for them are Purchase Vouchers Against
+        // Material Receipts (8089) and Get Purchases (8098), and the code does not show which is
+        // which.
+        public const int PurchaseOrder = 8086;
+        public const int MaterialReceiptNote = 8088;
+        public const int PurchaseExpense = 8089;
+        public const int PurchaseInvoice = 8090;
+        public const int ZRAGetImportsAndUpdate = 8091;
+        public const int PurchaseOrderCancellation = 8092;
+        public const int MaterialReturnNote = 8094;
+        public const int PurchaseReturnNote = 8096;
+        public const int ExcisePVNetOff = 8098;
+
+        // Sales. CO opens the sales-order screen like SO; the row left for it is Proforma Sales
+        // (8123). SalesInvoiceMgt and the three excise entries open the invoice screen with its
+        // design like SalesInvoice; the rows left for them are Sales Invoices Against Deliveries
+        // (8129), Debit Note After Sales Invoices (8141), Sales Invoices LPO (8142) and Sales
+        // Invoices Exports (8143). Which takes which is not shown by the code beyond the debit
+        // note in the name.
+        public const int CO = 8123;
+        public const int SO = 8126;
+        public const int DeliveryNote = 8128;
+        public const int SalesInvoiceMgt = 8129;
+        public const int SalesInvoice = 8130;
+        public const int SOCancellation = 8132;
+        public const int DeliveryReturnNote = 8134;
+        public const int SalesReturnNote = 8136;
+        public const int SalesReturnAgainstSI = 8137;
+        public const int EFRISExcisePVNetOffDebitNote = 8141;
+        public const int SavedExcisePVNetOff = 8142;
+        public const int EFRISExcisePVNetOff = 8143;
+
+        // FI Accounting setup.
+        public const int SchemeMaster = 8150;
+        public const int ComboMaster = 8152;
+        public const int StaticBarcodePrinting = 8153;
+        public const int LedgerRepost = 8154;
+
+        // EFRIS menu.
+        public const int EFRISServerTimeChecking = 9651;
+        public const int EFRISLoginTime = 9652;
+        public const int EFRISGetAllBranches = 9653;
+        public const int EFRISGoodsUploadVerification = 9655;
+        public const int EFRISGoodsServicesInqunquiry = 9656;
+        public const int EFRISEditGoods = 9657;
+        public const int EFRISGoodsServiceInquiryByGoodsCode = 9658;
+        public const int EFRISCurrentStockSearch = 9659;
+        public const int EFRISGetUsersByTaxPayerDetails = 9661;
+        public const int EFRISSystemDictionaryUpdate = 9666;
+        public const int EFRISGetAllExchangeRates = 9668;
+        public const int EFRISQueryExciseDuty = 9669;
+        public const int EFRISConfig = 9670;
+
+        // ZRA smart invoice menu. OfflineSmartInvoiceTransStatus takes Upload Offline
+        // Transactions (9856), the row of this block left after the others.
+        public const int ZRAProductsUpload = 9855;
+        public const int OfflineSmartInvoiceTransStatus = 9856;
+        public const int ZRASmartInvoiceLog = 9857;
+        public const int ZRATransactionResponse = 9858;
+        public const int ZRAUpdatedImports = 9859;
+        public const int ZRAUploadFailedTransactions = 9862;
+
+        // General menu. GarbeVik's ViewsUCHelper hands 2182 (E-Way Bill Generation by IRN) to a
+        // GetUCData(menu item, out screenViewType) of the same form as AccERPMenuHelper's and
+        // opens 2185 (generation without IRN) itself.
+        public const int EWBEwaybillGeneration = 2182;
+        public const int OnlineStockSearch = 9952;
+        public const int BackupScheduler = 9957;
+        public const int SynchronizationData = 9960;
+
+        // No menu row or other code gives this id; the value only keeps the case apart from the
+        // others and matches no menu item.
+        public const int DayClosing = -1;
+    }
+}
