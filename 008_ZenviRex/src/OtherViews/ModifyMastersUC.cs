@@ -314,15 +314,20 @@ namespace ZenviRex.OtherViews
             LoadMastersList();
         }
 
+        /// <summary>
+        /// The groups of the type, to edit, rename, move or make inactive.
+        /// </summary>
         public void ModifyGroup()
         {
+            using (new ModifyGroupsUC(MasterTypeId, _fmData)) { }
         }
 
         /// <summary>
-        /// The masters tree (MastersTreeViewProcess) is not in the build yet: it needs MstTreeViewUC1.
+        /// The masters of the type as a tree.
         /// </summary>
         public void TreeViewMaster()
         {
+            new MastersTreeViewProcess().TreeViewProcess(MasterTypeId);
         }
 
         /// <summary>
@@ -360,9 +365,13 @@ namespace ZenviRex.OtherViews
         #endregion
 
         #region IFMstImport
+        /// <summary>
+        /// The window of the import buttons, which call back this screen's import steps.
+        /// </summary>
         public virtual int ImportMaster()
         {
-            return 0;
+            using (new LandevelMstImportWindowUC(this)) { }
+            return 1;
         }
 
         public virtual int GSF()
@@ -370,9 +379,17 @@ namespace ZenviRex.OtherViews
             return 0;
         }
 
+        /// <summary>
+        /// Imports the sheets of a chosen workbook into the tables the form's columns map to.
+        /// </summary>
         public virtual int BrowseAndImport(Window win)
         {
-            return 0;
+            if (baseMstUC == null)
+            {
+                return 0;
+            }
+            new NewImportProcess().ImportExcelToDataBase(baseMstUC._configData);
+            return 1;
         }
 
         public virtual int BrowseAndGroupsImport(Window win)

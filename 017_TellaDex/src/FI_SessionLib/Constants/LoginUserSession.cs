@@ -23,9 +23,13 @@ namespace FI_SessionLib.Constants
         public static bool ConnStr1IsCloud = false;
         public static bool ConnStr2IsCloud = false;
 
-        public static System.Windows.Media.Brush _BorderBrush = null;
-        public static System.Windows.Media.Brush _HoverBackground = null;
-        public static System.Windows.Media.Brush _HoverBorder = null;
+        // Properties over object fields, so that the class loads where WPF is absent (the tests under Mono).
+        private static object _BorderBrushValue;
+        public static System.Windows.Media.Brush _BorderBrush { get { return (System.Windows.Media.Brush)_BorderBrushValue; } set { _BorderBrushValue = value; } }
+        private static object _HoverBackgroundValue;
+        public static System.Windows.Media.Brush _HoverBackground { get { return (System.Windows.Media.Brush)_HoverBackgroundValue; } set { _HoverBackgroundValue = value; } }
+        private static object _HoverBorderValue;
+        public static System.Windows.Media.Brush _HoverBorder { get { return (System.Windows.Media.Brush)_HoverBorderValue; } set { _HoverBorderValue = value; } }
         public static string ThemeName = null;
 
         public static string _mstUserSysCode  = string.Empty;
@@ -89,11 +93,16 @@ namespace FI_SessionLib.Constants
         public static List<UserRequiredBranchesData> _userRequiredBranchesList = new List<UserRequiredBranchesData>();        
         public static List<DiscStructureMstData> _discStructureMstDataList = new List<DiscStructureMstData>();
 
-        public static System.Windows.Controls.Grid _mainWindowPanelMainGrid;
-        public static System.Windows.Controls.StackPanel _mainWindowPanelMinimizeContainer;
+        private static object _mainWindowPanelMainGridValue;
+        public static System.Windows.Controls.Grid _mainWindowPanelMainGrid { get { return (System.Windows.Controls.Grid)_mainWindowPanelMainGridValue; } set { _mainWindowPanelMainGridValue = value; } }
+        private static object _mainWindowPanelMinimizeContainerValue;
+        public static System.Windows.Controls.StackPanel _mainWindowPanelMinimizeContainer { get { return (System.Windows.Controls.StackPanel)_mainWindowPanelMinimizeContainerValue; } set { _mainWindowPanelMinimizeContainerValue = value; } }
  
-        public static List<FusilMenuItem> _mainWindowPanelmenuItemList = new List<FusilMenuItem>();
-        public static List<FusilMenuItem> _mainWindowPanelOthermenuItemList = new List<FusilMenuItem>();
+        // The menu item is a WPF MenuItem: each list is made on first use, as the field was at start.
+        private static object _mainWindowPanelmenuItemListValue;
+        public static List<FusilMenuItem> _mainWindowPanelmenuItemList { get { return (List<FusilMenuItem>)(_mainWindowPanelmenuItemListValue ?? (_mainWindowPanelmenuItemListValue = new List<FusilMenuItem>())); } set { _mainWindowPanelmenuItemListValue = value; } }
+        private static object _mainWindowPanelOthermenuItemListValue;
+        public static List<FusilMenuItem> _mainWindowPanelOthermenuItemList { get { return (List<FusilMenuItem>)(_mainWindowPanelOthermenuItemListValue ?? (_mainWindowPanelOthermenuItemListValue = new List<FusilMenuItem>())); } set { _mainWindowPanelOthermenuItemListValue = value; } }
 
         public static bool _WindowFullScreenOn = false;
 
