@@ -94,11 +94,11 @@ namespace GarbeVik.Helpers
 
                             if (LoginUserSessionForDataLib._userRoleTypeId == Convert.ToInt64(MstIdsEnum.RoleType_Admin))
                             {
-                                mlp.PrepareFusilMenuItemListByLoginMenuXElement(loginMenuData, true);
+                                mlp.PrepareLandevelMenuItemListByLoginMenuXElement(loginMenuData, true);
                             }
                             else
                             {
-                                mlp.PrepareFusilMenuItemListByLoginMenuXElement(loginMenuData, false);
+                                mlp.PrepareLandevelMenuItemListByLoginMenuXElement(loginMenuData, false);
                             }
                         }
                     }

@@ -255,7 +255,7 @@ namespace GarbeVik.Helpers
         /// </summary>
         private void AddingUserMastersToMenu(bool isAdmin)
         {
-            List<LandevelMenuItem> landevelMenuMastersList = new NewMstGenerationHelper().GetLandevelUserMastersList();
+            List<LandevelMenuItem> landevelMenuMastersList = new NewMstGenerationHelper().GetFusilUserMastersList();
             if (landevelMenuMastersList != null && landevelMenuMastersList.Count() > 0)
             {
                 for (int counter = 0; counter < landevelMenuMastersList.Count; counter++)
@@ -282,7 +282,7 @@ namespace GarbeVik.Helpers
         /// </summary>
         private void AddingUserTransactionsToMenu(bool isAdmin)
         {
-            List<LandevelMenuItem> landevelMenuTransactionsList = new NewReportGenerationHelper().GetLandevelUserTransactionsList();
+            List<LandevelMenuItem> landevelMenuTransactionsList = new NewReportGenerationHelper().GetFusilUserTransactionsList();
             if (landevelMenuTransactionsList != null && landevelMenuTransactionsList.Count() > 0)
             {
                 for (int counter = 0; counter < landevelMenuTransactionsList.Count; counter++)

@@ -1,6 +1,4 @@
 using System;
-using FI_DataLib.Tables.Transactions;
-using FI_DataLib.ViewModels.V2;
 using CalroVio;
 using CalroVio.Enums;
 using CalveRel.Constants;

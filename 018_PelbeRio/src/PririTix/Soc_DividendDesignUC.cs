@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.Models.Transactions;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
 using FI_TransDesigner;
@@ -10,7 +9,6 @@ using System.Windows;
 
 using System.Windows.Controls;
 
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using FI_TransDesigner.Rules;
 

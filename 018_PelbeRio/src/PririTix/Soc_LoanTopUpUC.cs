@@ -1,11 +1,8 @@
-using FI_AccountsLib.AccountHelpers;
 using BelveLin;
-using BelveLin.Constants;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Filters;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
 using PririTix.Transactions;
@@ -13,7 +10,6 @@ using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
-using FI_VoucherLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,10 +17,8 @@ using System.Data;
 using System.Text;
 using System.Windows.Input;
 using System.Windows.Controls;
-using FI_SessionLib.AddColumnsData;
 using GarbeVik.ReportModelData;
 using System.Windows;
-using ZenviRex.OtherWindows;
 
 namespace PririTix 
 {

@@ -491,7 +491,7 @@ namespace PririTix
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             decimal roundOffAmt = _configData._headerData.GetDecimalTValue(SocERPCols.EMIRoundoffAmt.ToString());
             double emiAmt = 0;
-            var emiList = new EMICalculationsHelper().CalculateEMI(Convert.ToDouble(loanAmount), tenure, Convert.ToDouble(interestRate), emiDate, interestTypeId, roundAmount: roundOffAmt, emi: out emiAmt);
+            var emiList = new EMICalculationsHelper().CalculateEMI(Convert.ToDouble(loanAmount), tenure, Convert.ToDouble(interestRate), emiDate, interestTypeId, 0, roundOffAmt, out emiAmt);
             if (emiList.Count > 0)
             {
                 for (int i = 0; i < emiList.Count; i++)

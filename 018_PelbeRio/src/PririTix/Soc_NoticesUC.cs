@@ -1,10 +1,7 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using CalveRel.Constants;
-using CalveRel.AccImplementation.Transaction;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Models;
 using PririTix.Helpers;
 using PririTix.Transactions;
 using FI_TransDesigner.Abstractions;

@@ -1,11 +1,7 @@
-using BelveLin.Constants;
 using BelveLin.Helpers;
 using CalroVio;
-using CalroVio.Constants;
 using CalroVio.Enums;
-using ZenviRex.Constants;
 using CalveRel.Constants;
-using CalveRel.Models;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
 using FI_TransDesigner.Components;

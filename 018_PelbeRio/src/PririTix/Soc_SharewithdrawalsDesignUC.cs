@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
-using FI_DataLib.Tables;
 using CalroVio;
 using CalroVio.Enums;
 using TellaDex.Helpers;

@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using TellaDex.Constants;
 using GarbeVik;
 using GarbeVik.Models;
 using CalveRel.Constants;

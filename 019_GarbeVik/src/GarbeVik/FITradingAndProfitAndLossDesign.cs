@@ -1,6 +1,6 @@
 using CalroVio;
 using System.Collections.Generic;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using GarbeVik.Models;
 using System;
 

@@ -21,7 +21,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml.Linq;
-using Enums = CalroVio.Enums;
 
 namespace GarbeVik
 {

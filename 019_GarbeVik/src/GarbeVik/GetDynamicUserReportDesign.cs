@@ -54,7 +54,7 @@ namespace GarbeVik
             systemDefinedColumns = systemDefinedColumns.OrderBy(x => x.Position).ToList();
             #endregion
             _reportColsList = systemDefinedColumns;
-            _gridControl = gc.GetReportGridControl(_gridControl, systemDefinedColumns, requiredTreeView, treeKeyName, treeParentName, allColorColsXEle);
+            _gridControl = gc.GetReportGridControl(_gridControl, systemDefinedColumns, requiredTreeView, treeKeyName, treeParentName, allColorColsXEle, 0, 0, 0);
         }
 
         public ReportDataTableDevExpGridControl GetReportDataTableDevExpGridControl()

@@ -1,4 +1,3 @@
-using BelveLin.FIDataAccess;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

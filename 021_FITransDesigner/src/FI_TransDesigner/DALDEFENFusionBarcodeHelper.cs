@@ -1,5 +1,4 @@
 using FI_TransDesigner;
-using BelveLin.FIDataAccess;
 using BelveLin.Helpers;
 using static FI_StartupLib.ClassFunctions.ClassMstTypes;
 using CalroVio.Enums;

@@ -2,17 +2,12 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using GarbeVik.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.SetPrices;
 using FI_TransDesigner.TransData;
-using FI_VoucherLib.Helpers;
-using FI_VoucherLib.MasterReferenceForm;
-using FI_VoucherLib.TextProperties;
-using LandevelVoucherLib.Data.Field;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -22,7 +17,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
-using LandevelVoucherLib.Dt_Validations;
 using System.Windows.Input;
 
 namespace FI_TransDesigner

@@ -3,17 +3,18 @@ using CalroVio;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using TorleTec.Helpers;
-using TorleTec.ModelClasses;
-using TorleTec.Rules;
-using TorleTec.TransData;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.Rules;
+using FI_TransDesigner.TransData;
 using System;
 using System.Linq;
 using System.Text;
 using System.Windows.Controls;
 
-namespace TorleTec
+namespace FI_TransDesigner
 {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     /// <summary>
     /// Interaction logic for BranchPreferncesUC.xaml
     /// </summary>
@@ -150,14 +151,14 @@ namespace TorleTec
     /// </summary>
     public struct BranchPreferncesDesign
     {
-        TorleTec.Rules.IFContextMenu _icontextMenu;
+        FI_TransDesigner.Rules.IFContextMenu _icontextMenu;
         TellaDex.Helpers.ZRAHelper _zraHelper;
         /// <summary>
         /// GetPreferncesCols reads _zraHelper, which this constructor sets to its default value.
         /// </summary>
         public BranchPreferncesDesign(object obj)
         {
-            _icontextMenu = obj as TorleTec.Rules.IFContextMenu;
+            _icontextMenu = obj as FI_TransDesigner.Rules.IFContextMenu;
             _zraHelper = default(TellaDex.Helpers.ZRAHelper);
         }
         public FTransFeaturesData GetPreferncesCols()

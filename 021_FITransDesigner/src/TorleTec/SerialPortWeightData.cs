@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.IO.Ports;
 
-namespace TorleTec
+namespace FI_TransDesigner
 {
     public class SerialPortWeightData : INotifyPropertyChanged
     {

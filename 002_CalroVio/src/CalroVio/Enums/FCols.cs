@@ -2995,6 +2995,11 @@ namespace CalroVio.Enums
         PartyAccount,
         Int1,
         OTId,
-        PVTId
+        PVTId,
+        FAccCode,
+        GetQty,
+        PayAmount,
+        PayInstrumentNo,
+        QtyAmount
     }
 }

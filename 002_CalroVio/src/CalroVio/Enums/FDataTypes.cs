@@ -795,6 +795,17 @@ namespace CalroVio.Enums
         AsyncPupUp = 783,
         GridComboBoxEdit = 784,
         SMALLINT = 785,
-        ConcurrentBag = 786
+        ConcurrentBag = 786,
+        BoolDropDown = 787,
+        ICAccount = 788,
+        MasterTextBox = 789,
+        Narration = 790,
+        ParchaQty = 791,
+        Product = 792,
+        QCMDT = 793,
+        QtyAmount = 794,
+        TableDropDown = 795,
+        UIntStep5 = 796,
+        VoucherNoSeries = 797
     }
 }

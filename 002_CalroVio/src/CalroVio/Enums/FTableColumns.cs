@@ -374,6 +374,13 @@ namespace CalroVio.Enums
         VchType,
         VoucherType,
         wsp,
-        CYRAREL_ERP_AgainstTransId
+        CYRAREL_ERP_AgainstTransId,
+        Adjustments,
+        HasCharges,
+        HasDeductions,
+        PayAccount,
+        PayAmount,
+        PayHeaderAccount,
+        ProductVariant
     }
 }

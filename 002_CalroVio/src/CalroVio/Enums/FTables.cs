@@ -469,6 +469,13 @@ namespace CalroVio.Enums
         FVoucherAttachments,
         FApprovalTracking,
         PENDING,
-        PENDINGSETOFF
+        PENDINGSETOFF,
+        CYRARELBody,
+        FBBarcode,
+        FBody,
+        MBarcode,
+        TAdjustTrans,
+        TAdjustTransMaster,
+        TTrans
     }
 }

@@ -793,6 +793,7 @@ namespace CalroVio.Enums
         Settings,
         HeaderA,
         HeaderLeftTab,
-        XtraTabFinanceBody
+        XtraTabFinanceBody,
+        ShowDrafts
     }
 }

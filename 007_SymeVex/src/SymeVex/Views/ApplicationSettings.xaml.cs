@@ -1,7 +1,7 @@
 using CalveRel.Constants;
 using System.Windows;
 using System.Windows.Controls;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using BelveLin.Helpers;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
 using System.Data;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using CalveRel.Constants;
 using BelveLin.Helpers;
 using TellaDex.Helpers;

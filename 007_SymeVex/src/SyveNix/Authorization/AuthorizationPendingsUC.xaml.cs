@@ -17,6 +17,7 @@ namespace SyveNix.Authorization
     using FI_MessageLib.Helper;
     using CalveRel.Constants;
     using FI_SessionLib.Constants;
+    using RalsaZa.DataModels;
 
     /// <summary>
     /// Interaction logic for AuthorizationPendingsUC.xaml.

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace SyveNix.Helpers
 {

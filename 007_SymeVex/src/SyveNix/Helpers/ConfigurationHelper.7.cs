@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using System.Xml.Linq;
-using static CalroVio.Enums;
+using CalroVio.Enums;
  
 
 namespace SyveNix.Helpers 

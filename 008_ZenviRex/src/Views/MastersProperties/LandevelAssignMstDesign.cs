@@ -33,7 +33,9 @@ namespace ZenviRex.Views.MastersProperties
             #region HEADER  
             MstHFD mstHFD = new MstHFD(0);
             mstHFD.ColumnDefinitions = 0;
-            mstHFD.address = FTabs.TAB_1.ToString();
+            // The screen's handlers take header controls by an address starting with "H" (header tab
+            // H1).
+            mstHFD.address = FTabs.H1.ToString();
             mstHFD.TabItemName = "General";
             mstHFD.SPMargin = new Thickness(5);
             // With the pre-increment the first header field gets position 1, and the eleven fields
@@ -60,7 +62,8 @@ namespace ZenviRex.Views.MastersProperties
             #region BODY
 
             MstBFD mstBFD = new MstBFD(0);
-            mstBFD.address = FTabs.TAB_16.ToString();
+            // The screen looks its grid up by this address.
+            mstBFD.address = FTabs.FIMstToolMaster.ToString();
             // Both menu entries share the one context-menu handler taken in the constructor.
             mstBFD._customMenuItemsList.Add(new CustomSettings()
             {

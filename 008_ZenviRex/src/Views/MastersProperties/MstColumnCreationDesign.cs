@@ -27,7 +27,9 @@ namespace ZenviRex.Views.MastersProperties
             #region HEADER  
             MstHFD mstHFD = new MstHFD(0);
             mstHFD.ColumnDefinitions = 0;
-            mstHFD.address = FTabs.TAB_1.ToString();
+            // The screen's handlers take header controls by an address starting with "H" (header tab
+            // H1).
+            mstHFD.address = FTabs.H1.ToString();
             mstHFD.TabItemName = "Create Master Type";
             mstHFD.SPMargin = new Thickness(5);
             // Only this layout sets a vertical orientation for its header tab.

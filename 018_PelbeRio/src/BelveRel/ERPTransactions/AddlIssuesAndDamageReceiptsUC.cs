@@ -17,9 +17,7 @@ using FI_SessionLib.Constants;
 using CalroVio.Enums;
 using GarbeVik.Controls;
 using TellaDex.Helpers;
-using TellaDex._StaticClasses;
 using GarbeVik.Logics;
-using BelveRel.PopUps;
 using BelveRel.ERP_Transactions;
 using FI_TransDesigner.TransData.ViewData;
 

@@ -4,7 +4,6 @@ using TellaDex.Helpers;
 using GarbeVik.Reports;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_TransTypeLib;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,3 @@
-using BelveRel.ERPTransactions.ERPTransactions;
 using CalroVio.Enums;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;

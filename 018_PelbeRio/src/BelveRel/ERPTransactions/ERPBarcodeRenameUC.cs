@@ -4,7 +4,6 @@ using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.Default;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.CustomControls;

@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.Helpers.DesignerHelpers;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;

@@ -1,4 +1,3 @@
-using FI_CommonLib.ConstantsData;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using FI_MessageLib.Default;

@@ -6,17 +6,11 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
-using BelveLin.Attributes;
 using BelveLin.Helpers;
-using BelveLin.Procedures;
 using CalroVio.Enums;
-using CalroVio.Exceptions;
-using TellaDex.Converter;
-using TellaDex.Helper;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.FModels;
 using GarbeVik.ReportCreater.Helper;
 using GarbeVik.ReportCreater.Helper.Attributes.ExportAttributes;
 using FI_SessionLib.Constants;
@@ -26,8 +20,6 @@ using FI_TransDesigner.CustomControls.SelectorControl;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_URALib.URAAttributes.ExportAttributes;
-using BelveRel.Masters.BARCODE;
 
 namespace BelveRel.ERPTransactions
 {

@@ -1,30 +1,7 @@
 using DevExpress.Xpf.Bars;
 using CalroVio.Enums;
-using TellaDex.AccountHelper;
-using TellaDex.CommonHelper;
-using TellaDex.CommonHelpers;
-using TellaDex.PrintHelpers;
-using ZenviRex.Binders.DarkBinders;
-using ZenviRex.Controllers;
-using ZenviRex.DataBaseAccess;
-using ZenviRex.Facade;
 using ZenviRex.Helpers;
-using ZenviRex.Models;
-using ZenviRex.Prediction;
-using ZenviRex.TransDesigner;
-using ZenviRex.TransInMasterProducts;
-using ZenviRex.Trigger;
-using ZenviRex.Trigger.ReadTrigger;
-using ZenviRex.Trigger.VoucherChangeTrigger;
-using ZenviRex.Trigger.WriteTrigger;
-using ZenviRex.Trigger.WriteTrigger.ChargeCalculation;
-using ZenviRex.XtraReportDatas;
-using CalveRel.Connections;
 using CalveRel.Constants;
-using CalveRel.Helpers;
-using CalveRel.Models.DataSettings;
-using CalveRel.Trigger.ReadTrigger;
-using CalveRel.Trigger.WriteTrigger;
 using GarbeVik.PDF;
 using GarbeVik.XtraReportEmail;
 using GarbeVik.XtraReports;
@@ -35,8 +12,6 @@ using FI_TransDesigner.Lib.TransDesignerManagers;
 using FI_TransDesigner.Models;
 using FI_TransDesigner.ModelSystem;
 using FI_TransDesigner.Repository;
-using FIL.DBHandler;
-using FIL.Logging;
 using System;
 namespace BelveRel.ERPTransactions
 {
@@ -648,7 +623,7 @@ namespace BelveRel.ERPTransactions
     public struct FIFromRack
     {
         public TransColumnPropertiesData colData;
-        public FIFromRack(int position, string address, bool isReadOnly, bool isHidden)
+        public FIFromRack(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData()
             {

@@ -1,15 +1,8 @@
 using CalroVio.Enums;
 using ZenviRex.Helpers;
 using CalveRel.Constants;
-using CalveRel.ImportExport;
 using GarbeVik.ReportHelpers;
-using FI_TransLib;
-using FI_TransLib.HelperClasses;
-using FI_TransLib.Mst;
-using FI_TransLib.Reports.UserReportDesigner;
-using FI_TransLib.Trans;
 using FI_URALib;
-using FI_URALib.Helprs;
 using System;
 using System.Windows;
 

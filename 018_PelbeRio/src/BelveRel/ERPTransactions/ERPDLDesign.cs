@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using CalveRel.BAL.BALTransDesigner;
 using CalveRel.Constants;
 using GarbeVik;
 using FI_SessionLib.Constants;
@@ -96,7 +95,7 @@ namespace BelveRel.ERPTransactions
 
             // The alias column is optional. The counter is still advanced when it returns null, so
             // the executive field always starts at position 2 in this group.
-            var addaliascol = ERPTransHelper.AddProductAliasColumn(++j, headerData1.address);
+            var addaliascol = new ERPTransHelper().AddProductAliasColumn(++j, headerData1.address);
             if (addaliascol != null)
                 configData.HeaderColsList.Add(addaliascol);
             configData.HeaderColsList.Add(new ERPHExecutiveId(++j, headerData1.address).colData);
@@ -295,7 +294,7 @@ namespace BelveRel.ERPTransactions
                 // method runs.
                 screenData._screenLevelStockLedgerList.Add(new FTransStockLedgerData(0)
                 {
-                    TransBarcodeType = TransConfigHelper.GetERPTransBarcodeTypes(_fmData),
+                    TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData),
                     BinId = Convert.ToString(FCols.IStorageBin),
                     Key = Convert.ToString(FCols.OutputQty),
                     BarcodeId = Convert.ToString(FCols.IBarcodes),

@@ -4,7 +4,6 @@ using BelveRel.ERP_Transactions;
 using CalveRel.Constants;
 using GarbeVik.Helpers;
 using FI_SessionLib.Constants;
-using FI_SessionLib.SessionServices;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

@@ -4,7 +4,6 @@ using CalroVio.Enums;
 using CalveRel.Constants;
 using System.Windows.Controls;
 using GarbeVik.Reports;
-using FI_TransTypeLib;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using FI_DataLib;

@@ -2,7 +2,6 @@ using CalroVio.Enums;
  
 using CalveRel;
 using CalveRel.Constants;
-using CalveRel.Master;
  
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;

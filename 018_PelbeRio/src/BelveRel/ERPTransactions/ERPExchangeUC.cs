@@ -205,7 +205,7 @@ namespace BelveRel.ERPTransactions
                               " join dbo.FCustomerMst c on a.CustomerId = c.CustomerId " + Environment.NewLine +
                               " where a.CustomerId IN(" + exCustomerId.ToString() + ") " + Environment.NewLine +
                               " and b.BranchId = " + _branchId.ToString() + Environment.NewLine +
-                              " and  dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(MenuItemId.PosSalesInvoice) + Environment.NewLine +
+                              " and  dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(CalroVio.Enums.MenuItemId.POSSalesInvoice) + Environment.NewLine +
                               " and a.TransId Not IN(Select LinkedId from dbo.FLinkedData)";
                 string strQuery2 = " and DATEDIFF(Day,  b.Date, GETDATE())<= " + exchangeDays.ToString();
 
@@ -237,7 +237,7 @@ namespace BelveRel.ERPTransactions
                                           " join dbo.FCustomerMst c on a.CustomerId = c.CustomerId " + Environment.NewLine +
                                           " where c.Name like ('" + _configData._headerData.GetStringTValue(UnHoldEnum.CustomerName.ToString()).Replace("'", "''") + "') " + Environment.NewLine +
                                           " and b.BranchId = " + _branchId.ToString() + Environment.NewLine +
-                                          " and dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(MenuItemId.PosSalesInvoice).ToString() + Environment.NewLine +
+                                          " and dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(CalroVio.Enums.MenuItemId.POSSalesInvoice).ToString() + Environment.NewLine +
                                           " and a.TransId Not IN(Select LinkedId from dbo.FLinkedData)";
                 string strQuery2 = " and DATEDIFF(Day,  b.Date, GETDATE())<= " + exchangeDays.ToString();
 
@@ -269,7 +269,7 @@ namespace BelveRel.ERPTransactions
                                           " join dbo.FCustomerMst c on a.CustomerId = c.CustomerId " + Environment.NewLine +
                                           " where c.MobileNo like ('" + _configData._headerData.GetStringTValue(UnHoldEnum.MobileNo.ToString()).Replace("'", "''") + "') " + Environment.NewLine +
                                           " and b.BranchId = " + _branchId.ToString() + Environment.NewLine +
-                                          " and dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(MenuItemId.PosSalesInvoice).ToString() + Environment.NewLine +
+                                          " and dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(CalroVio.Enums.MenuItemId.POSSalesInvoice).ToString() + Environment.NewLine +
                                           " and a.TransId Not IN(Select LinkedId from dbo.FLinkedData)";
                 string strQuery2 = " and DATEDIFF(Day,  b.Date, GETDATE())<= " + exchangeDays.ToString();
 
@@ -309,7 +309,7 @@ namespace BelveRel.ERPTransactions
                                           " join dbo.FSecHeader c on b.TransId = c.TransId " + Environment.NewLine +
                                           " join dbo.FI_Trans_ERP_SalesHeader d on a.TransId = d.TransId " + Environment.NewLine +
                                           " left join dbo.FCustomerMst e on d.CustomerId = e.CustomerId " + Environment.NewLine +
-                                          " Where a.MenuItemId = " + Convert.ToInt32(MenuItemId.PosSalesInvoice) + Environment.NewLine +
+                                          " Where a.MenuItemId = " + Convert.ToInt32(CalroVio.Enums.MenuItemId.POSSalesInvoice) + Environment.NewLine +
                                           " and b.BranchId = " + _branchId.ToString() + Environment.NewLine +
                                           " and a.TransId Not IN(Select LinkedId from dbo.FLinkedData)" + Environment.NewLine +
                                           " and dbo.VoucherSeriesNo(a.TransId) = '" + _configData._headerData.GetStringTValue(UnHoldEnum.BillNo.ToString()).Replace("'", "''") + "'";
@@ -350,7 +350,7 @@ namespace BelveRel.ERPTransactions
                                           " left join dbo.FCustomerMst e on d.CustomerId = e.CustomerId " + Environment.NewLine +
                                           " join dbo.FStockLedger f on a.TransId = f.TransId " + Environment.NewLine +
                                           " join dbo.FBarcodeMst g on f.CRNo = g.BId" + Environment.NewLine +
-                                          " Where a.MenuItemId = " + Convert.ToInt32(MenuItemId.PosSalesInvoice) + Environment.NewLine +
+                                          " Where a.MenuItemId = " + Convert.ToInt32(CalroVio.Enums.MenuItemId.POSSalesInvoice) + Environment.NewLine +
                                           " and b.BranchId = " + _branchId.ToString() + Environment.NewLine +
                                           " and a.TransId Not IN(Select LinkedId from dbo.FLinkedData)" + Environment.NewLine +
                                           " and G.Barcode = '" + _configData._headerData.GetStringTValue(UnHoldEnum.Barcode.ToString()).Replace("'", "''") + "'";
@@ -406,7 +406,7 @@ namespace BelveRel.ERPTransactions
                                         " join dbo.FSecHeader c on b.TransId = c.TransId " + Environment.NewLine +
                                         " join dbo.FI_Trans_ERP_SalesHeader d on a.TransId = d.TransId " + Environment.NewLine +
                                         " left join dbo.FCustomerMst e on d.CustomerId = e.CustomerId " + Environment.NewLine +
-                                        " Where a.MenuItemId = " + Convert.ToInt32(MenuItemId.PosSalesInvoice) + Environment.NewLine +
+                                        " Where a.MenuItemId = " + Convert.ToInt32(CalroVio.Enums.MenuItemId.POSSalesInvoice) + Environment.NewLine +
                                         " and a.TransId Not IN(Select LinkedId from dbo.FLinkedData) " + Environment.NewLine +
                                         " and b.BranchId = " + _branchId.ToString() + Environment.NewLine +
                                         " and b.Date between '" + _configData._headerData.GetDateTimeTValue(UnHoldEnum.FromDate.ToString()).ToString("yyyy-MM-dd") +

@@ -8,13 +8,9 @@ using CalroVio.Enums;
 using ZenviRex;
 using CalveRel.Constants;
 using GarbeVik.ERPReports;
-using TellaDex.AuthHelper;
-using TellaDex.SearchHelper;
 using FI_MessageLib.Helper;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_UIHelperLib.EDC.Helper;
-using FI_ViewsLib.FViews;
 
 
 namespace BelveRel.ERPTransactions

@@ -1,8 +1,5 @@
-using BelveRel.ERP_ExtraModels;
 using CalroVio.Enums;
-using BelveRel.ERP_Validations;
 using BelveRel.ERP_Transactions;
-using BelveRel.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
@@ -222,7 +219,7 @@ namespace BelveRel.ERPTransactions
                     string fOtherQuery = string.Empty; 
                     // The stock reversal query is built here and handed to the delete, so the
                     // stock coming from this receipt is taken off.
-                    fOtherQuery = new BelveRel.ERP_Transactions.ERPCurrentStockHelper().ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId);
+                    fOtherQuery = new BelveRel.ERPTransactions.ERPCurrentStockHelper().ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId);
 
                     return fDelHelp.DeleteMechanism(this, attachTables, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.TransId.ToString()).ToString(), screenFunctionalityList, fOtherQuery, reason, showWindow);
                 }

@@ -10,9 +10,7 @@ using FI_TransDesigner.Helpers;
 using FI_DataLib;
 using FI_TransDesigner.OtherWindows;
 using CalveRel.Constants;
-using BelveRel.Helpers;
 using BelveRel.ERP_Transactions;
-using BelveRel.ERP_Validations;
 using BelveLin.Helpers;
 
 namespace BelveRel.ERPTransactions
@@ -326,7 +324,7 @@ namespace BelveRel.ERPTransactions
             {
                 string fOtherQuery = string.Empty; 
                 // Stock from this return is reversed as part of the delete.
-                fOtherQuery = new BelveRel.ERP_Transactions.ERPCurrentStockHelper().ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId);
+                fOtherQuery = new BelveRel.ERPTransactions.ERPCurrentStockHelper().ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId);
 
                 return fDelHelp.DeleteMechanism(this, attachTables, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.TransId.ToString()).ToString(), screenFunctionalityList, fOtherQuery, reason, showWindow);
             }

@@ -137,13 +137,13 @@ namespace BelveRel.ERPTransactions
                     }
 
                 case (int)ERPMenuItemIdEnum.PurchaseOrdersMenuListItemId:
-                    using (ERP_Transactions.ERPPurchaseOrdersUC _uc = new ERP_Transactions.ERPPurchaseOrdersUC(userMenuItemData))
+                    using (ERPPurchaseOrdersUC _uc = new ERPPurchaseOrdersUC(userMenuItemData))
                     {
                         return _uc;
                     }
 
                 case (int)ERPMenuItemIdEnum.GRNFromPOMenuListItemId:
-                    using (ERP_Transactions.ERPMaterialReceiptsUC _uc = new ERP_Transactions.ERPMaterialReceiptsUC(userMenuItemData))
+                    using (ERPMaterialReceiptsUC _uc = new ERPMaterialReceiptsUC(userMenuItemData))
                     {
                         return _uc;
                     }
@@ -161,20 +161,20 @@ namespace BelveRel.ERPTransactions
                     }
 
                 case (int)ERPMenuItemIdEnum.POClosureMenuListItemId:
-                    using (ERP_Transactions.ERPPurchaseOrdersCancellationUC _uc = new ERP_Transactions.ERPPurchaseOrdersCancellationUC(userMenuItemData))
+                    using (ERPPurchaseOrdersCancellationUC _uc = new ERPPurchaseOrdersCancellationUC(userMenuItemData))
                     {
                         return _uc;
                     }
 
                 case (int)ERPMenuItemIdEnum.ReplacementMenuListItemId:
-                    using (ERP_Transactions.ERPMaterialReturnsUC _uc = new ERP_Transactions.ERPMaterialReturnsUC(userMenuItemData))
+                    using (ERPMaterialReturnsUC _uc = new ERPMaterialReturnsUC(userMenuItemData))
                     {
                         return _uc;
                     }
 
 
                 case (int)ERPMenuItemIdEnum.ReturnsMenuListItemId:
-                    using (ERP_Transactions.ERPPurchaseReturnsUC _uc = new ERP_Transactions.ERPPurchaseReturnsUC(userMenuItemData))
+                    using (ERPPurchaseReturnsUC _uc = new ERPPurchaseReturnsUC(userMenuItemData))
                     {
                         return _uc;
                     }
@@ -185,7 +185,7 @@ namespace BelveRel.ERPTransactions
                         return _uc;
                     }
                 case (int)ERPMenuItemIdEnum.SalesOrderMenuListItemId:
-                    using (ERP_Transactions.ERPSalesOrdersUC _uc = new ERP_Transactions.ERPSalesOrdersUC(userMenuItemData))
+                    using (ERPSalesOrdersUC _uc = new ERPSalesOrdersUC(userMenuItemData))
                     {
                         return _uc;
                     }
@@ -193,13 +193,13 @@ namespace BelveRel.ERPTransactions
                 // Quotations reuse the sales order control and are told apart only by the menu
                 // item data.
                 case (int)ERPMenuItemIdEnum.SalesQuotationMenuListItemId:
-                    using (ERP_Transactions.ERPSalesOrdersUC _uc = new ERP_Transactions.ERPSalesOrdersUC(userMenuItemData))
+                    using (ERPSalesOrdersUC _uc = new ERPSalesOrdersUC(userMenuItemData))
                     {
                         return _uc;
                     }
 
                 case (int)ERPMenuItemIdEnum.DeliveryMenuListItemId:
-                    using (ERP_Transactions.ERPDeliveriesUC _uc = new ERP_Transactions.ERPDeliveriesUC(userMenuItemData))
+                    using (ERPDeliveriesUC _uc = new ERPDeliveriesUC(userMenuItemData))
                     {
                         return _uc;
                     }
@@ -219,62 +219,62 @@ namespace BelveRel.ERPTransactions
                     }
 
                 case (int)ERPMenuItemIdEnum.SalesOrderClosureMenuListItemId:
-                    using (ERP_Transactions.ERPSalesOrdersCancellationUC _uc = new ERP_Transactions.ERPSalesOrdersCancellationUC(userMenuItemData))
+                    using (ERPSalesOrdersCancellationUC _uc = new ERPSalesOrdersCancellationUC(userMenuItemData))
                     {
                         return _uc;
                     }
 
                 case (int)ERPMenuItemIdEnum.SalesReturnMenuListItemId:
-                    using (ERP_Transactions.ERPDeliveryReturnsUC _uc = new ERP_Transactions.ERPDeliveryReturnsUC(userMenuItemData))
+                    using (ERPDeliveryReturnsUC _uc = new ERPDeliveryReturnsUC(userMenuItemData))
                     {
                         return _uc;
                     }
 
                 case (int)ERPMenuItemIdEnum.DirectSalesReturnMenuListItemId:
-                    using (ERP_Transactions.ERPSalesReturnsUC _uc = new ERP_Transactions.ERPSalesReturnsUC(userMenuItemData))
+                    using (ERPSalesReturnsUC _uc = new ERPSalesReturnsUC(userMenuItemData))
                     {
                         return _uc;
                     }
 
                 case (int)ERPMenuItemIdEnum.POSReturnMenuListItemId:
-                    using (ERP_Transactions.ERPPOSReturnsAgainstPOSUC _uc = new ERP_Transactions.ERPPOSReturnsAgainstPOSUC(userMenuItemData))
+                    using (ERPPOSReturnsAgainstPOSUC _uc = new ERPPOSReturnsAgainstPOSUC(userMenuItemData))
                     {
                         return _uc;
                     }
                 case (int)ERPMenuItemIdEnum.ProductionPlanningMenuListItemId:
-                    using (ERPModulesLib.ERP_Transactions.ProductionPlanningUC _uc = new ERPModulesLib.ERP_Transactions.ProductionPlanningUC(userMenuItemData))
+                    using (ProductionPlanningUC _uc = new ProductionPlanningUC(userMenuItemData))
                     {
                         return _uc;
                     }
                 case (int)ERPMenuItemIdEnum.ProductionIndentMenuListItemId:
-                    using (ERPModulesLib.ERP_Transactions.ProductionIndentUC _uc = new ERPModulesLib.ERP_Transactions.ProductionIndentUC(userMenuItemData))
+                    using (ProductionIndentUC _uc = new ProductionIndentUC(userMenuItemData))
                     {
                         return _uc;
                     }
                 case (int)ERPMenuItemIdEnum.IssuesToProductionMenuListItemId:
-                    using (ERPModulesLib.ERP_Transactions.IssuesToProductionUC _uc = new ERPModulesLib.ERP_Transactions.IssuesToProductionUC(userMenuItemData))
+                    using (IssuesToProductionUC _uc = new IssuesToProductionUC(userMenuItemData))
                     {
                         return _uc;
                     }
                 // The Damages item opens the receipts-from-production control, not a
                 // damage-specific screen.
                 case (int)ERPMenuItemIdEnum.DamagesMenuListItemId:
-                    using (ERPModulesLib.ERP_Transactions.ReceiptsFromProductionUC _uc = new ERPModulesLib.ERP_Transactions.ReceiptsFromProductionUC(userMenuItemData))
+                    using (ReceiptsFromProductionUC _uc = new ReceiptsFromProductionUC(userMenuItemData))
                     {
                         return _uc;
                     }
                 case (int)ERPMenuItemIdEnum.AdditionalIssueMenuListItemId:
-                    using (ERPModulesLib.ERP_Transactions.AddlIssuesAndDamageReceiptsUC _uc = new ERPModulesLib.ERP_Transactions.AddlIssuesAndDamageReceiptsUC(userMenuItemData))
+                    using (AddlIssuesAndDamageReceiptsUC _uc = new AddlIssuesAndDamageReceiptsUC(userMenuItemData))
                     {
                         return _uc;
                     }
                 case (int)ERPMenuItemIdEnum.ReceiptsInProductionMenuListItemId:
-                    using (ERPModulesLib.ERP_Transactions.FinishedGoodReceiptsUC _uc = new ERPModulesLib.ERP_Transactions.FinishedGoodReceiptsUC(userMenuItemData))
+                    using (FinishedGoodReceiptsUC _uc = new FinishedGoodReceiptsUC(userMenuItemData))
                     {
                         return _uc;
                     }
                 case (int)ERPMenuItemIdEnum.ProductionClosingMenuListItemId:
-                    using (ERPModulesLib.ERP_Transactions.ProductionClosingUC _uc = new ERPModulesLib.ERP_Transactions.ProductionClosingUC(userMenuItemData))
+                    using (ProductionClosingUC _uc = new ProductionClosingUC(userMenuItemData))
                     {
                         return _uc;
                     }
@@ -299,7 +299,7 @@ namespace BelveRel.ERPTransactions
                     screenViewType = ScreenViewType.SearchView.ToString();
                     int menuId = userMenuItemData.MenuItemId;
                     // Search reports receive their column design built for this same menu id.
-                    using (ERP_Reports.ERPStockSearchReportUC _uc = new ERP_Reports.ERPStockSearchReportUC(menuId, new StockSearchReportDesign().ReportDesign(userMenuItemData.MenuItemId)))
+                    using (ERPStockSearchReportUC _uc = new ERPStockSearchReportUC(menuId, new StockSearchReportDesign().ReportDesign(userMenuItemData.MenuItemId)))
                     {
                         return _uc;
                     }
@@ -308,7 +308,7 @@ namespace BelveRel.ERPTransactions
                     screenViewType = ScreenViewType.MasterFormView.ToString();
                     // The exchange masters are returned without a using block, unlike the other
                     // cases.
-                    return new ERP_Masters.ERPRateConversionUC(userMenuItemData);
+                    return new ERPRateConversionUC(userMenuItemData);
                 case (int)ERPMenuItemIdEnum.ExchangeDayClosureMenuItemId:
                     screenViewType = ScreenViewType.MasterFormView.ToString();
                     return new ERP_Masters.ERPExchangeDaysUC(userMenuItemData);
@@ -323,7 +323,7 @@ namespace BelveRel.ERPTransactions
                 case (int)ERPMenuItemIdEnum.BatchWiseSearchEmployessMenuListItemId:
                     screenViewType = ScreenViewType.SearchView.ToString();
                     int rptMenuId = userMenuItemData.MenuItemId;
-                    using (ERP_Reports.ERPSPAttributeUpdationReportUC _uc = new ERP_Reports.ERPSPAttributeUpdationReportUC(rptMenuId, new ERP_Reports.ERPSPAttributeUpdationReportDesign().ReportDesign(userMenuItemData.MenuItemId)))
+                    using (ERPSPAttributeUpdationReportUC _uc = new ERPSPAttributeUpdationReportUC(rptMenuId, new ERPSPAttributeUpdationReportDesign().ReportDesign(userMenuItemData.MenuItemId)))
                     {
                         return _uc;
                     }

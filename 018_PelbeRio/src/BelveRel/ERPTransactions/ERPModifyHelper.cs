@@ -1,15 +1,8 @@
 using DevExpress.Xpo;
-using FI_CalculationHelpers;
 using BelveLin.Helpers;
-using FI_DataLib.Services.SQL_Services;
-using FI_DataLib.Services.WPFServices;
-using FI_DataLibServices.Helper;
 using CalroVio.Enums;
-using FI_GeneralLib;
-using ZenviRex.Master_Tools;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using FI_MessageLib.MSG;
 using CalveRel.Constants;
 using GarbeVik.ERPReports;
 using FI_TransDesigner;
@@ -18,8 +11,6 @@ using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.TransModules.Purchase.Data;
-using FI_Transaction;
-using FI_URALib.Services.Window;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -29,7 +20,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace BelveRel.ERPTransactions
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using FI_TransDesigner.Helpers;
 using System.Windows;
 using System.Linq;
-using CalroVio.Settings;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Rules;
 using CalroVio.Enums;

@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_TransDesigner.TransData;
-using ZenviRex.Default;
 
 namespace BelveRel.ERPTransactions
 {

@@ -5,8 +5,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using CalroVio.Enums;
-using BelveRel.Helpers;
-using BelveRel.ERP_Validations;
 using System.Text;
 using BelveRel.ERP_Transactions;
 using FI_SessionLib;

@@ -167,7 +167,7 @@ namespace BelveRel.ERPTransactions
                 }
                 if (string.IsNullOrEmpty(msg))
                 {
-                    new TellaDex.Helpers.MstListHelper().SaveFScreenSaveHistory((int)MenuItemId.ERPRateConversion, actualData, "");
+                    new TellaDex.Helpers.MstListHelper().SaveFScreenSaveHistory((int)CalroVio.Enums.MenuItemId.ERPRateConversion, actualData, "");
                     _msgh.MessageBox(MessageType.SuccessMsgType, "Rate Conversion Values Saved Successfully.");
                 }
             }

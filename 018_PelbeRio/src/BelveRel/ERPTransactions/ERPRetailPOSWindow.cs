@@ -1,18 +1,13 @@
 using CalroVio.Enums;
 using FI_MessageLib.Default;
-using FI_MessageLib.Messages;
  
 using CalveRel.Constants;
-using CalveRel.Master;
 using FI_SessionLib;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_WindowLib.FiMasterForms;
-using FI_WindowLib.FiUCLib;
-using FI_WindowLib.H_18_Reports;
 using System.Windows.Controls;
 using static CalroVio.Enums.FEnums;
 

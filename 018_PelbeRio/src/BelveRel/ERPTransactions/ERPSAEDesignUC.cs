@@ -103,7 +103,7 @@ namespace BelveRel.ERPTransactions
             int df3 = 0;
             // The alias column is optional; the counter advances even when it returns null, so the
             // barcode column is at position 2 either way.
-            var aliasColumn = ERPTransHelper.AddProductAliasColumn(++df3, hfdd.address);
+            var aliasColumn = new ERPTransHelper().AddProductAliasColumn(++df3, hfdd.address);
             if (aliasColumn != null)
             {
                 configData.HeaderColsList.Add(aliasColumn);
@@ -173,7 +173,7 @@ namespace BelveRel.ERPTransactions
                 #region STOCK LEDGER
 
                 FTransStockLedgerData stock = new FTransStockLedgerData();
-                stock.TransBarcodeType = TransConfigHelper.GetERPTransBarcodeTypes(_fmData);
+                stock.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 stock.BarcodeList = FCols.Barcode.ToString();
                 // Posting is keyed on the difference quantity; a positive difference posts through
                 // DiffAdd as stock in and a shortfall through DiffLess as stock out, e.g. system

@@ -1,4 +1,3 @@
-using FI_ClassHelperLib.Helpers.FIGridHelpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
@@ -91,7 +90,7 @@ namespace BelveRel.ERPTransactions
             int df2 = 0;
             // The counter is consumed even if no alias column is returned, keeping later positions
             // fixed.
-            var aliasColumn = ERPTransHelper.AddProductAliasColumn(++df2, hfdd.address);
+            var aliasColumn = new ERPTransHelper().AddProductAliasColumn(++df2, hfdd.address);
             if (aliasColumn != null)
             {
                 configData.HeaderColsList.Add(aliasColumn);
@@ -165,7 +164,7 @@ namespace BelveRel.ERPTransactions
                 #region STOCK LEDGER
 
                 FTransStockLedgerData stock = new FTransStockLedgerData();
-                stock.TransBarcodeType = TransConfigHelper.GetERPTransBarcodeTypes(_fmData);
+                stock.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 // Bin and rack identify where the issued stock leaves from; the rack is read from
                 // the body row.
                 stock.BinId = FCols.Bin.ToString();

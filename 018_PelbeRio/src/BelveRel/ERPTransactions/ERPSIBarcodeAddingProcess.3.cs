@@ -5,12 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
 using CalroVio.Enums;
-using CalroVio.FI_USPs_Procs;
-using FI_EventLib;
-using FI_LocalizedLib;
-using ZenviRex.CachingHelpers;
-using ZenviRex.ConnectorHelpers.DBConnHelpers;
-using ZenviRex.MasterHelpers.ProductMasterHelpers;
 using GarbeVik.DataBaseTables;
 using GarbeVik.LogReportingTools;
 using GarbeVik.ReportPrintingTools;
@@ -19,8 +13,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.DataHelpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_ModulesLib.ERPTransactions.Helpers;
-using FI_InfrastructureLib;
 using static FI_ModulesLib.ERPTransactions.Helpers.ERPSchemeandOfferHelper;
 using static ZenviRex.MasterCachingHelper;
 using static FI_EventLib.FIErrorHandler;
@@ -29,7 +21,6 @@ using static FI_DataLib.FIDataTransactions;
 using FI_TransDesigner.Transactions;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
-using FI_ApplicationServices.Operations.DataExchange;
 
 namespace BelveRel.ERPTransactions
 {

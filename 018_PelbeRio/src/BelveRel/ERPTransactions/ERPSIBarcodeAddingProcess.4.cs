@@ -1,11 +1,7 @@
 using DevExpress.Xpf.Grid.Native;
-using CalroVio.CommonUIComponents;
 using CalroVio.Enums;
 using TellaDex;
-using TellaDex.PresentationControls;
 using GarbeVik;
-using FI_URALib.URAUtilities;
-using FI_URALib.URAUtilities.URATransaction;
 using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;

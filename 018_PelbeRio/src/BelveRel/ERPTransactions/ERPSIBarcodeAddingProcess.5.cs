@@ -5,11 +5,8 @@ using System.Xml.Linq;
 using System.Linq;
 using CalroVio.Enums;
 using TellaDex;
-using ZenviRex.BindingModel;
-using ZenviRex.ConfigurationModel;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_ModulesLib.Common;
 
 namespace BelveRel.ERPTransactions
 {

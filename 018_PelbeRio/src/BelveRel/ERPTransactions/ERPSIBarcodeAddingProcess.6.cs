@@ -3,18 +3,10 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Xml.Linq;
 using FI_DataLib;
-using FI_DataLib.DynamicDBTableNames;
-using FI_DataLib.Products;
 using CalroVio;
-using TellaDex.CMAdminHelper;
-using TellaDex.MAdminHelpers;
-using TellaDex.Masters;
-using ZenviRex.ToolBox;
-using FI_ModulesLib.CoreTrans.TransactionMasters.TransAddins;
-using FI_ModulesLib.CoreTrans.TransactionMasters.TransAddins.Stocks;
 using GarbeVik.Reports;
 using FI_TransDesigner.TransData;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace BelveRel.ERPTransactions
 {

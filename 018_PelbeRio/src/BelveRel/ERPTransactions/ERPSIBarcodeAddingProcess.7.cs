@@ -9,7 +9,6 @@ using CalroVio.Enums;
 using BelveRel.ERPTransactions.ERPOtherTabs;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
-using FI_MessageLib.MessageBox;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;

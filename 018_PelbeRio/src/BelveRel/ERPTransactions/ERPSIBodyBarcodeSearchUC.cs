@@ -7,8 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using BelveRel.ErpGeneral;
-using BelveRel.ErpTransactionsMaster;
 using ZenviRex.Controls;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;

@@ -1,7 +1,6 @@
 using System.Windows;
 
 using CalroVio.Enums;
-using TellaDex.Interface;
 using FI_MessageLib.Default;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;

@@ -10,7 +10,6 @@ using System.Windows.Input;
 using System.Net.NetworkInformation;
 using System.Net.WebSockets;
 using FI_SessionLib.Constants;
-using CalveRel.ComboItems;
 
 
 using CalveRel.Constants;

@@ -352,7 +352,7 @@ namespace BelveRel.ERPTransactions
             {
                 // The current-stock adjustment for this transaction runs within the cancel
                 // mechanism, together with FI_Trans_ERPProductBarcodeDetails.
-                string _additionalQuery = ERPCurrentStockHelper.ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId);
+                string _additionalQuery = new ERPCurrentStockHelper().ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId);
                 return ch.CancelMechanism(this, _tables, _configData, _viewModel._transId, _ccr.VoucherSeries, _ccr.VoucherNo, FMData, _configData._headerData.GetStringTValue(FCols.TransNo.ToString()).ToString(),
                     screenFunctionalityList, _additionalQuery, _ccr.Reason, _ccr.Details, showWindow);
             }
@@ -374,14 +374,14 @@ namespace BelveRel.ERPTransactions
             {
                 // Deletion is refused once any of this voucher's input barcodes have been
                 // executed.
-                if (ERPTransHelper.DeleteTransactionValidationForInputBarcodes(_viewModel._transId))
+                if (new ERPTransHelper().DeleteTransactionValidationForInputBarcodes(_viewModel._transId))
                 {
                     StringBuilder query = new StringBuilder();
                     #region Additional Query
                     // The barcode list has to be fetched before the delete runs, because the query
                     // that removes their master, attribute, rate and series rows is built from it.
-                    var barcodes = ERPTransHelper.BarcodesListByVoucher(_viewModel._transId);
-                    query.AppendLine(ERPTransHelper.PrepareDeleteQueryFromBarcodeMstAttributesRatesSeries(barcodes));
+                    var barcodes = new ERPTransHelper().BarcodesListByVoucher(_viewModel._transId);
+                    query.AppendLine(new ERPTransHelper().PrepareDeleteQueryFromBarcodeMstAttributesRatesSeries(barcodes));
                     // This text is appended without a line break, so it runs straight on from the
                     // previous statement. It should stay last unless a separator is added.
                     query.Append("Delete from dbo.FI_Trans_ERP_StockPanningData where TransId = " + _viewModel._transId.ToString());

@@ -218,14 +218,14 @@ namespace BelveRel.ERPTransactions
             if (_viewModel._transId > 0)
             {
                 // Deletion is blocked once any input barcode from this voucher has been executed.
-                if (ERPTransHelper.DeleteTransactionValidationForInputBarcodes(_viewModel._transId))
+                if (new ERPTransHelper().DeleteTransactionValidationForInputBarcodes(_viewModel._transId))
                 {
                     StringBuilder query = new StringBuilder();
                     #region Additional Query
                     // The stock effect of the voucher is reversed as part of the same delete
                     // mechanism. FI_Trans_ERPProductBarcodeDetails rows are removed together with
                     // it.
-                    query.AppendLine(ERPCurrentStockHelper.ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId));
+                    query.AppendLine(new ERPCurrentStockHelper().ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId));
                     #endregion
                     return dh.DeleteMechanism(this, _tables, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.TransNo.ToString()).ToString(),
                         screenFunctionalityList, query.ToString(), _ddr, showWindow);

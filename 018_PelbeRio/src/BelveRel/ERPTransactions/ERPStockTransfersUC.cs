@@ -223,11 +223,11 @@ namespace BelveRel.ERPTransactions
             {
                 // This uses the stock-transfer barcode check rather than the input-barcode check
                 // used by the other screens.
-                if (ERPTransHelper.DeleteTransactionValidationForStockTransferBarcodes(_viewModel._transId))
+                if (new ERPTransHelper().DeleteTransactionValidationForStockTransferBarcodes(_viewModel._transId))
                 {
                     StringBuilder query = new StringBuilder();
                     #region Additional Query
-                    query.AppendLine(ERPCurrentStockHelper.ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId));
+                    query.AppendLine(new ERPCurrentStockHelper().ERPUpdateFcurrentStockQueryInDelete(_viewModel._transId));
                     #endregion
                     return dh.DeleteMechanism(this, _tables, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.TransNo.ToString()).ToString(),
                         screenFunctionalityList, query.ToString(), _ddr, showWindow);

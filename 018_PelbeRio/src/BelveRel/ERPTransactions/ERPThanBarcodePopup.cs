@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using FI_TransDesigner.TransData;
 using System.Windows;
 using GarbeVik.Reports;
-using FI_TransTypeLib;
 using FI_MessageLib.Default;
 using CalroVio.Enums;
 using TellaDex.Helpers;

@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using FI_FindLib.Helpers;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using GarbeVik.Constants;

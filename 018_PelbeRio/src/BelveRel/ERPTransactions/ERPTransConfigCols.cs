@@ -1,15 +1,6 @@
-using FI_EditorLib.Helpers;
-using FI_EditorLib.ImplimentCode;
-using FI_EditorLib.Interfaces;
 using CalroVio.Enums;
-using FI_FindLib.Helpers;
-using FI_FormLib.Helpers;
-using FI_FormLib.ImplimentCode;
-using FI_FormLib.Interfaces;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.ImplimentCode;
-using CalveRel.Interfaces;
 using CalveRel.Models;
 using GarbeVik.Constants;
 using FI_SessionLib.Constants;

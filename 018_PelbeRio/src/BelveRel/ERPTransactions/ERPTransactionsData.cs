@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.Enums;
 
 namespace BelveRel.ERPTransactions
 {

@@ -188,7 +188,7 @@ namespace BelveRel.ERPTransactions
                     " join dbo.FCustomerMst c on d.CustomerId = c.CustomerId " + Environment.NewLine +
                     " where c.Name like ('" + _configData._headerData.GetStringTValue(UnHoldEnum.CustomerName.ToString()).Replace("'", "''") + "') " + Environment.NewLine +
                     " and b.BranchId = " + _branchId.ToString() + Environment.NewLine +
-                    " and dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(MenuItemId.SalesWithPOS).ToString() + Environment.NewLine +
+                    " and dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(_menuItemId).ToString() + Environment.NewLine +
                     " and a.TransId Not IN(Select LinkedId from dbo.FLinkedData) " + query;
                 DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(qry);
                 if (dt != null && dt.Rows.Count > 0)

@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.MastersHelper;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.AutoManupulation;
 using FI_TransDesigner.Helpers;

@@ -1,4 +1,3 @@
-using FI_BI.Constants.Enums;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using BelveRel.ERP_Transactions;
@@ -6,7 +5,6 @@ using BelveRel.ERPTransactions.ERPOtherTabs;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using FI_SessionLib.LoginData;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

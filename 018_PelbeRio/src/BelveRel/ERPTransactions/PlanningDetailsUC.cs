@@ -1,11 +1,9 @@
-using BelveRel.ERPTransactions.PopupScreens;
 using CalroVio.Enums;
 using BelveRel.ERP_Transactions;
 using TellaDex.Helpers;
 using ZenviRex.Helpers;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
-using CalveRel.Helpers;
 using GarbeVik.Reports;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

@@ -1,5 +1,4 @@
 using BelveLin.Helpers;
-using BelveRel.ERPTransactions.PopupScreens;
 using System.Linq;
 using CalroVio.Enums;
 using BelveRel.ERP_Transactions;
@@ -19,7 +18,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using BelveRel.ERPReports.PopupWindows;
 
 namespace BelveRel.ERPTransactions
 {

@@ -9,7 +9,6 @@ using GarbeVik.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_ViewControlsLib.Controls.Lists;
 
 namespace BelveRel.ERPTransactions
 {

@@ -104,7 +104,7 @@ namespace BelveRel.ERPTransactions
             configData.HeaderColsList.Add(new PHBalQty(++h, hfdCMTProduction.address).colData);
             // Only the quantity column is created with isCol: true. It is the entry field of this
             // group; the other columns show values.
-            configData.HeaderColsList.Add(new PQty(++h, hfdCMTProduction.address, isCol: true).colData);
+            configData.HeaderColsList.Add(new PQty(++h, hfdCMTProduction.address, true).colData);
             configData.HfdList.Add(hfdCMTProduction);
             #endregion
 
@@ -133,7 +133,7 @@ namespace BelveRel.ERPTransactions
             bfd.bodyColsList.Add(new BRMQty(++a,bfd.address).colData);
             bfd.bodyColsList.Add(new FIQty(++a,bfd.address).colData);
             // The BOM HMB column is created as required, so a grid row cannot be saved without it.
-            bfd.bodyColsList.Add(new ERPBOMHMBAdd(++a,bfd.address, isRequired: true).colData);
+            bfd.bodyColsList.Add(new ERPBOMHMBAdd(++a,bfd.address, true).colData);
             bfd.bodyColsList.Add(new ProExcessQty(++a,bfd.address).colData);
             bfd.bodyColsList.Add(new FIBarcodes(++a,bfd.address).colData);
             bfd.bodyColsList.Add(new FINarration(++a,bfd.address).colData);

@@ -97,9 +97,9 @@ namespace BelveRel.ERPTransactions
             configData.HeaderColsList.Add(new PHBalQty(++h, hfdCMTProduction.address).colData);
             // The received quantity is the only column here created both as an entry column and
             // enabled.
-            configData.HeaderColsList.Add(new PRecQty(++h, hfdCMTProduction.address, isCol: true, isEnabled: true).colData);
+            configData.HeaderColsList.Add(new PRecQty(++h, hfdCMTProduction.address, true, true).colData);
             configData.HeaderColsList.Add(new ProductionRack(++h, hfdCMTProduction.address).colData);
-            configData.HeaderColsList.Add(new ERPHMBAdd(++h, hfdCMTProduction.address, isRequired: true).colData);
+            configData.HeaderColsList.Add(new ERPHMBAdd(++h, hfdCMTProduction.address, true).colData);
             configData.HeaderColsList.Add(new ProHIsUnique(++h, hfdCMTProduction.address).colData);
             configData.HeaderColsList.Add(new PHBarcodes(++h, hfdCMTProduction.address).colData);
             configData.HeaderColsList.Add(new ProIsNonInventory(++h, hfdCMTProduction.address).colData);

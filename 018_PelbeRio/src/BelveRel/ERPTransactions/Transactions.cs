@@ -1,29 +1,21 @@
 using FI_DataLib;
 using FI_TransDesigner;
 using FI_TransDesigner.Data;
-using CalroVio.Connections;
 using CalroVio;
 using System;
 using Newtonsoft.Json.Linq;
-using FI_Module.Classes;
 using System.Windows;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using Microsoft.Win32;
 using System.Windows.Controls;
-using CalveRel.Securities;
 using System.Linq;
 using CalroVio.Enums;
 using DevExpress.Xpf.Grid;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.Helpers;
-using TellaDex.Dialogs;
-using CalveRel.Constants.InvoiceData;
 using DevExpress.Xpf.Core;
-using FI_URALib.BusinessObjects.AccTransactions;
-using FI_URALib.BusinessObjects;
-using CalveRel.Constants.Accounts;
 using System.Data.SqlClient;
 using System.Linq.Expressions;
 using DevExpress.Printing;
@@ -122,11 +114,11 @@ namespace BelveRel.ERPTransactions
             // Find, Refresh and FillQty come after the filter fields so the buttons take the last
             // header indexes.
             features.HeaderColsList.Add(new Find(features.HeaderColsList.Count(), item.address,
-    IsPopup: false).colData);
+    false).colData);
             features.HeaderColsList.Add(new Refresh(features.HeaderColsList.Count(), item.address,
-    IsPopup: false).colData);
+    false).colData);
             features.HeaderColsList.Add(new FillQty(features.HeaderColsList.Count(), item.address,
-    IsPopup: false).colData);
+    false).colData);
 
             // The header group is registered only after all its columns are added to the shared
             // header list.
@@ -304,29 +296,29 @@ bodyFeature.address).colData);
             // Filter fields stay enabled and open as popups; the grid copies below use IsDisabled:
             // true so results cannot be changed there.
             features.HeaderColsList.Add(new FIBrand(features.HeaderColsList.Count(), item.address,
-    IsDisabled: false, IsPopup: true).colData);
+    false, true).colData);
             features.HeaderColsList.Add(new FICategory(features.HeaderColsList.Count(), item.address,
-                 IsDisabled: false, IsPopup: true).colData);
+                 false, true).colData);
             features.HeaderColsList.Add(new FISubCategory(features.HeaderColsList.Count(), item.address,
-                IsDisabled: false, IsPopup: true).colData);
+                false, true).colData);
             features.HeaderColsList.Add(new FIType(features.HeaderColsList.Count(), item.address,
-                IsDisabled: false, IsPopup: true).colData);
+                false, true).colData);
             features.HeaderColsList.Add(new FIColour(features.HeaderColsList.Count(), item.address,
-                IsDisabled: false, IsPopup: true).colData);
+                false, true).colData);
 
             features.HeaderColsList.Add(new FISize(features.HeaderColsList.Count(), item.address,
-                IsDisabled: false, IsPopup: true).colData);
+                false, true).colData);
             features.HeaderColsList.Add(new FIPartNo(features.HeaderColsList.Count(), item.address,
-                IsDisabled: false, IsPopup: true).colData);
+                false, true).colData);
 
             // The action buttons are added after the filters so they keep the trailing header
             // indexes.
             features.HeaderColsList.Add(new Find(features.HeaderColsList.Count(), item.address,
-    IsPopup: false).colData);
+    false).colData);
             features.HeaderColsList.Add(new Refresh(features.HeaderColsList.Count(), item.address,
-    IsPopup: false).colData);
+    false).colData);
             features.HeaderColsList.Add(new FillQty(features.HeaderColsList.Count(), item.address,
-    IsPopup: false).colData);
+    false).colData);
 
             features.HfdList.Add(item);
 
@@ -367,23 +359,23 @@ bodyFeature.address).colData);
                 bodyFeature.address).colData);
 
             bodyFeature.bodyColsList.Add(new FIBrand(bodyFeature.bodyColsList.Count(), bodyFeature.address,
-                              IsDisabled: true, IsPopup: true).colData);
+                              true, true).colData);
             bodyFeature.bodyColsList.Add(new FICategory(bodyFeature.bodyColsList.Count(), bodyFeature.address,
-                 IsDisabled: true, IsPopup: true).colData);
+                 true, true).colData);
             bodyFeature.bodyColsList.Add(new FISubCategory(bodyFeature.bodyColsList.Count(), bodyFeature.address,
-                IsDisabled: true, IsPopup: true).colData);
+                true, true).colData);
             bodyFeature.bodyColsList.Add(new FIType(bodyFeature.bodyColsList.Count(), bodyFeature.address,
-                IsDisabled: true, IsPopup: true).colData);
+                true, true).colData);
             bodyFeature.bodyColsList.Add(new FIColour(bodyFeature.bodyColsList.Count(), bodyFeature.address,
-                IsDisabled: true, IsPopup: true).colData);
+                true, true).colData);
             bodyFeature.bodyColsList.Add(new FISize(bodyFeature.bodyColsList.Count(), bodyFeature.address,
-                IsDisabled: true, IsPopup: true).colData);
+                true, true).colData);
             bodyFeature.bodyColsList.Add(new FIPartNo(bodyFeature.bodyColsList.Count(), bodyFeature.address,
-                IsDisabled: true, IsPopup: true).colData);
+                true, true).colData);
             bodyFeature.bodyColsList.Add(new FIStyleNo(bodyFeature.bodyColsList.Count(), bodyFeature.address,
-                IsDisabled: true, IsPopup: true).colData);
+                true, true).colData);
             bodyFeature.bodyColsList.Add(new FIDesignNo(bodyFeature.bodyColsList.Count(), bodyFeature.address,
-                IsDisabled: true, IsPopup: true).colData);
+                true, true).colData);
 
             // These rate columns still pass unnamed flags, in the same positions as the purchase
             // layout.

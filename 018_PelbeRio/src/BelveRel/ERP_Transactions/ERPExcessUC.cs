@@ -134,7 +134,7 @@ namespace BelveRel.ERP_Transactions
         {
             // Update needs an existing edit id, a valid screen and the edit check, in that order;
             // a zero id stops before validation.
-            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction() && (new TorleTec.Helpers.LandevelTransEditProcess()).CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
+            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction() && (new FI_TransDesigner.Helpers.LandevelTransEditProcess()).CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
             {
                 FI_TransDesigner.Helpers.FTransUpdateHelper fUpdateHelper = new FI_TransDesigner.Helpers.FTransUpdateHelper();
                 //--------Update Reason-------
@@ -153,7 +153,7 @@ namespace BelveRel.ERP_Transactions
                     queries.AppendLine(est.DeletedAllRowsFromStockLedgerQuery(_configData._editTransDetails._EditTransId));
 
                     //------Update Process-------
-                    queries.AppendLine(new TorleTec.Helpers.LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, updateData));
+                    queries.AppendLine(new FI_TransDesigner.Helpers.LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, updateData));
 
                     //---UpdatedCurrentStock---
                     queries.AppendLine(est.ERPFCurrentStockUpdationQuery(_configData._editTransDetails._EditTransId));

@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using BrasaVio.Transactions;
 using TellaDex;
-using TellaDex.DataHelper;
 using GarbeVik.Models;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using BelveLin.Helpers;
-using BelveLin.TransactionWindows.Helper;
 using CalroVio.Enums;
 using BrasaVio.Enums;
 using BrasaVio.Schemes;

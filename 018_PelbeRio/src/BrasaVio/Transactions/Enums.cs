@@ -51,7 +51,9 @@ namespace BrasaVio.Transactions
          OtherInfo1, OtherInfo2, OtherInfo3,OtherInfo4,OtherInfo5,
           MFGDate, ExpiryDate,
          ToBinId, ToLocationId,ToBranchId,
-        LastPCaseRate,LastPPieceRate,LastSCaseRate,LastSPieceRate,ApplySchemes ,SchemeTypeId,IsScheme,SchemeName
+        LastPCaseRate,LastPPieceRate,LastSCaseRate,LastSPieceRate,ApplySchemes ,SchemeTypeId,IsScheme,SchemeName,
+        AddlDiscAmountFill, AddlDiscPersFill, BVBfrRoundoff, CC, CopyVNoFill, CS, DA, DiscPersFill, EWaybillDetails, GMD, HSNSummary,
+        Inclusive, IsEInvoice, IsEWaybill, PC, ProductAlias, RoundoffTypeId, TaxRateOnMRP
     }
 
     /// <summary>

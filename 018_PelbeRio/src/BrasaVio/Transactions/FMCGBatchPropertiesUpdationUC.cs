@@ -1,16 +1,12 @@
 #region NameSpaces
 
 using CalroVio.Enums;
-using FI_CommonOprnsLib.Helpers;
 using BelveLin.Helpers;
 using BrasaVio.Transactions.Helpers;
-using FI_LandevelFinanceLib.Helpers;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.DataWrapper;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;

@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.Methods;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

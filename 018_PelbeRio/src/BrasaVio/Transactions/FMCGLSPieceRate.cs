@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using BrasaVio.Masters;
 using CalveRel.Constants;
-using FMCGLib.Transactions;
 
 namespace BrasaVio.Transactions
 {

@@ -2,10 +2,7 @@ using CalroVio.Enums;
 using BrasaVio.Masters;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Transactions;
 using SyveNix.StockItems;
-using FI_TransactionLib.Transactions;
-using FMCGLib.Transactions;
 using System;
 
 namespace BrasaVio.Transactions

@@ -5,8 +5,6 @@ using BrasaVio.Transactions.Helpers;
 using BrasaVio.Transactions.Reports;
 using TellaDex;
 using CalveRel.Constants;
-using CalveRel.EInvoice;
-using CalveRel.Report;
 using GarbeVik.ReportTables.ModelClasses;
 using GarbeVik.ReportTables.Processes;
 using GarbeVik.ReportTables.ViewModels;

@@ -1,19 +1,13 @@
 #region NameSpaces
 
 using System.Windows.Controls;
-using FI_CommonOprnsLib.Helpers;
-using FI_CommonOprnsLib.Helpers.ItemTrans;
-using BelveLin.Constants;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using BrasaVio.Masters;
 using BrasaVio.Transactions.Purchases;
-using FI_LandevelFinanceLib.Helpers;
 using TellaDex.Helpers;
-using ZenviRex.Constants;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.DataWrapper;
 using GarbeVik.Constants;
 using GarbeVik.Default;
 using FI_SessionLib.Constants;

@@ -187,12 +187,12 @@ namespace BrasaVio.Transactions
             bfd.bodyColsList.Add(new FMCGCQty (++ibcol, bfd.address).colData);
             bfd.bodyColsList.Add(new FMCGPQty (++ibcol, bfd.address).colData);
             bfd.bodyColsList.Add(new FMCGQtyInBu (++ibcol, bfd.address).colData);
-            bfd.bodyColsList.Add(new FMCGCFreeQty (++ibcol, bfd.address, expand: false).colData);
-            bfd.bodyColsList.Add(new FMCGPFreeQty(++ibcol, bfd.address, expand: false).colData);
+            bfd.bodyColsList.Add(new FMCGCFreeQty (++ibcol, bfd.address, false).colData);
+            bfd.bodyColsList.Add(new FMCGPFreeQty(++ibcol, bfd.address, false).colData);
             bfd.bodyColsList.Add(new FMCGFreeQtyInBu (++ibcol, bfd.address).colData);
             bfd.bodyColsList.Add(new FMCGCPTotalQty (++ibcol, bfd.address).colData);
             bfd.bodyColsList.Add(new FMCGCRate (++ibcol, bfd.address).colData);
-            bfd.bodyColsList.Add(new FMCGPRate(++ibcol, bfd.address, expand: false).colData);
+            bfd.bodyColsList.Add(new FMCGPRate(++ibcol, bfd.address).colData);
             bfd.bodyColsList.Add(new FMCGLPCaseRate (++ibcol, bfd.address).colData);
             bfd.bodyColsList.Add(new FMCGLPPieceRate (++ibcol, bfd.address).colData);
             bfd.bodyColsList.Add(new FMCGLSCaseRate (++ibcol, bfd.address).colData);

@@ -11,7 +11,6 @@ namespace BrasaVio.Transactions
     using FI_SessionLib.Constants;
     using BrasaVio.Transactions;
     using BrasaVio.Helper;
-    using FI_GridLib.Views;
     using TellaDex.Helpers;
     using CalroVio.Enums;
     using BrasaVio;

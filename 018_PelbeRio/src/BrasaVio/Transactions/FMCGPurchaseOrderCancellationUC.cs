@@ -1,4 +1,3 @@
-using FI_CommonFormsLib.Messages;
 using BelveLin.Helpers;
 using CalroVio;
 using BrasaVio.Transactions.Helpers;

@@ -4,33 +4,25 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using CalroVio.ResultMsgsDir;
-using TellaDex.Features;
-using TellaDex.Interfaces;
 using TellaDex.Helpers;
 using CalroVio.Enums;
-using TellaDex.Controls;
 using CalveRel.Constants;
-using CalveRel.Controls;
-using CalveRel.DbModels;
 using CalveRel.ViewModels;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
 using FI_SessionLib.Constants;
 using SyvoDex.Accounts.AccReports;
 using GarbeVik.Transactions;
-using CalroVio.ResultMsgsDir.TransEnums;
 using FI_TransDesigner.Rules;
-using FI_DataLib.TransRepositories;
-using CalroVio.Enums.FMCG;
 using SyvoDex.Accounts.MstExtendedDataRows;
 using FI_TransDesigner.TableDesignDbModels;
 using ZenviRex.Controls;
+using IFContextMenu = FI_TransDesigner.Rules.IFContextMenu;
+using CustomMenuItem = FI_TransDesigner.Helpers.CustomMenuItem;
 using FI_TransDesigner.Log;
 using FI_TransDesigner.TransHelpers;
 using FI_TransDesigner;
 using SyvoDex.Accounts.Masters;
-using CalveRel.TableModelLib;
 using Newtonsoft.Json;
 
 namespace BrasaVio.Transactions
@@ -90,13 +82,12 @@ namespace BrasaVio.Transactions
 
             configData.HeaderColsList.Add(new FMCGLocation(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FMCGStorageBin(++cbCount, address: headerData.address).colData);
-            // The party account lookup lists only sundry debtor accounts. goBack is false here,
-            // while the sales order screen passes true.
-            configData.HeaderColsList.Add(new FIAccount(++cbCount, goBack: false, address: headerData.address, groupId: (int)MstTypeGroups.SUNDRYDEBTORS).colData);
+            // The party account lookup lists only sundry debtor accounts.
+            configData.HeaderColsList.Add(new FIAccount(++cbCount, headerData.address, true, (int)MstTypeGroups.SUNDRYDEBTORS).colData);
             configData.HeaderColsList.Add(new FMCGPartyBalance(++cbCount, address: headerData.address).colData);
             // The contra account lookup is limited to the purchase accounts group and prompts with
             // "Purchase A/C".
-            configData.HeaderColsList.Add(new FMCGContraAccount(++cbCount, goBack: false, address: headerData.address, welcomeMsg: "Purchase A/C", groupId: (int)MstTypeGroups.PURCHASEACCOUNTS).colData);
+            configData.HeaderColsList.Add(new FMCGContraAccount(++cbCount, headerData.address, true, "Purchase A/C", (int)MstTypeGroups.PURCHASEACCOUNTS).colData);
             configData.HeaderColsList.Add(new FMCGRoundoffAccount(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FITaxClass(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FMCGPriceList(++cbCount, address: headerData.address).colData);

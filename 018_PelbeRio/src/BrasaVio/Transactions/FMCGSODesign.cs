@@ -4,35 +4,25 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using CalroVio.ResultMsgsDir;
-using TellaDex.Features;
-using TellaDex.Interfaces;
 using TellaDex.Helpers;
 using CalroVio.Enums;
-using TellaDex.Controls;
 using CalveRel.Constants;
-using CalveRel.Controls;
-using CalveRel.DbModels;
 using CalveRel.ViewModels;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
-using FI_DataLib.Table;
-using TellaDex.DBHelpers;
 using FI_SessionLib.Constants;
 using SyvoDex.Accounts.AccReports;
 using GarbeVik.Transactions;
-using CalroVio.ResultMsgsDir.TransEnums;
 using FI_TransDesigner.Rules;
-using FI_DataLib.TransRepositories;
-using CalroVio.Enums.FMCG;
 using SyvoDex.Accounts.MstExtendedDataRows;
 using FI_TransDesigner.TableDesignDbModels;
 using ZenviRex.Controls;
+using IFContextMenu = FI_TransDesigner.Rules.IFContextMenu;
+using CustomMenuItem = FI_TransDesigner.Helpers.CustomMenuItem;
 using FI_TransDesigner.Log;
 using FI_TransDesigner.TransHelpers;
 using FI_TransDesigner;
 using SyvoDex.Accounts.Masters;
-using CalveRel.TableModelLib;
 using Newtonsoft.Json;
 using System.Data;
 
@@ -97,12 +87,11 @@ namespace BrasaVio.Transactions
             }
             configData.HeaderColsList.Add(new FMCGLocation(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FMCGStorageBin(++cbCount, address: headerData.address).colData);
-            // The party lookup is limited to sundry debtors. goBack is true here, unlike the other
-            // order design.
-            configData.HeaderColsList.Add(new FIAccount(++cbCount, goBack: true, address: headerData.address, groupId: (int)MstTypeGroups.SUNDRYDEBTORS).colData);
+            // The party lookup is limited to sundry debtors.
+            configData.HeaderColsList.Add(new FIAccount(++cbCount, headerData.address, true, (int)MstTypeGroups.SUNDRYDEBTORS).colData);
             configData.HeaderColsList.Add(new FMCGPartyBalance(++cbCount, address: headerData.address).colData);
             // The contra lookup is limited to sales accounts and prompts with "Sales A/C".
-            configData.HeaderColsList.Add(new FMCGContraAccount(++cbCount, goBack: true, address: headerData.address, welcomeMsg: "Sales A/C", groupId: (int)MstTypeGroups.SALESACCOUNTS).colData);
+            configData.HeaderColsList.Add(new FMCGContraAccount(++cbCount, headerData.address, true, "Sales A/C", (int)MstTypeGroups.SALESACCOUNTS).colData);
             configData.HeaderColsList.Add(new FMCGRoundoffAccount(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FITaxClass(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FMCGPriceList(++cbCount, address: headerData.address).colData);

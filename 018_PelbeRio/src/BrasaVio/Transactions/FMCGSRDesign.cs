@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using FI_MasterLookUp;
 using CalveRel.Constants;
-using CalveRel.MasterData;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.StockLedgerData;
 using FI_TransDesigner.TransData;
-using FusilBar;
-using FusilBar.Helpers;
 using BrasaVio.Helpers;
 
 namespace BrasaVio.Transactions

@@ -6,12 +6,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using BelveLin.Helpers;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using BrasaVio.Constants;
 using BrasaVio.OtherWindows;
 using BrasaVio.Transactions.Helpers;
-using ZenviRex.MasterTools;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
@@ -20,7 +18,6 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_URALib.FILogics;
 
 namespace BrasaVio.Transactions
 {

@@ -9,7 +9,6 @@ using BrasaVio.Transactions.Helpers;
 using CalveRel.Rules;
 using FI_TransDesigner.Views;
 using BrasaVio.Transactions.ViewModels;
-using FI_SessionLib.Globals;
 using System.Collections.Generic;
 using CalveRel.Constants;
 using System.Threading.Tasks;

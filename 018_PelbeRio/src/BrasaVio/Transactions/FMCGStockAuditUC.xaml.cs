@@ -1,10 +1,8 @@
 using BelveLin.Helpers;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using BrasaVio.Transactions.Helpers;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
-using FI_MessageLib.Window;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;

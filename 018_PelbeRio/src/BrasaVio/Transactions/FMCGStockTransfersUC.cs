@@ -1,6 +1,4 @@
 using BelveLin.Helpers;
-using CalroVio.Constants;
-using CalroVio.Constants.Others;
 using CalroVio.Enums;
 using CalroVio.Helpers;
 using FI_SessionLib.Constants;
@@ -11,16 +9,10 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using FI_DataLib.TableConstants;
-using CalroVio.Constants.DecimalValues;
 using TellaDex.Helpers;
-using FI_ModulesLib.Helpers;
 using FI_TransDesigner.Helpers;
-using FMCG_Library;
 using System.Data.SqlClient;
 using FI_TransDesigner.BaseTrans;
-using FMCGLib.DataConstants;
-using FMCG_Library.Helpers;
 
 namespace BrasaVio.Transactions
 {

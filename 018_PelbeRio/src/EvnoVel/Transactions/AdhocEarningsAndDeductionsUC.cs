@@ -1,24 +1,17 @@
-using FI_AccountingLib;
-using FI_AccountingLib.Helpers;
 using BelveLin.Helpers;
-using BelveLin.Helpers.FTransGrid;
 using CalroVio.Enums;
-using FI_ModulesLib.Transactions;
-using EvnoVel.Properties;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Transactions;
 using FI_TransDesigner.TransData;
-using LandevelAccountingLib;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
-using ViewModel;
 
 namespace EvnoVel.Transactions
 {
@@ -179,7 +172,7 @@ namespace EvnoVel.Transactions
             // reports true even when nothing was printed.
             if (SaveProcess(voucherMethod) && _viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo))
             {
-                LandevelTransPrintProcess.PrintTransactionProcess(FMData, _configData,1);
+                new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData,1);
                 TransClearProcess();
             }
             return true;
@@ -227,7 +220,7 @@ namespace EvnoVel.Transactions
         {
             if (UpdateProcess())
             {
-                LandevelTransPrintProcess.PrintTransactionProcess(FMData, _configData,1);
+                new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData,1);
                 RefreshTransaction();
             }
             return 0;

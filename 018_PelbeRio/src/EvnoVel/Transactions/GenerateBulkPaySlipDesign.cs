@@ -8,12 +8,7 @@ using FI_TransDesigner.ViewModels;
 using CalroVio.Enums;
 using EvnoVel.Masters;
 using TellaDex.Helpers;
-using FI_UIHelperLib.Controls;
-using FI_UIHelperLib.FChart;
-using FI_UIHelperLib.FControls;
 using CalveRel.Models;
-using FI_URALib.SQLQueries;
-using FI_URALib.PayrollRU;
 
 namespace EvnoVel.Transactions
 {

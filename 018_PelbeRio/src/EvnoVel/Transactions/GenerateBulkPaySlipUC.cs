@@ -1,23 +1,16 @@
-using FI_AccountingLib;
-using FI_AccountingLib.Helpers;
 using BelveLin.Helpers;
-using BelveLin.Helpers.FTransGrid;
 using CalroVio.Enums;
-using FI_ModulesLib.Transactions;
-using EvnoVel.Properties;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Transactions;
 using FI_TransDesigner.TransData;
-using LandevelAccountingLib;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
-using ViewModel;
 
 namespace EvnoVel.Transactions
 {
@@ -235,7 +228,7 @@ namespace EvnoVel.Transactions
         {
             if (SaveProcess(voucherMethod) && _viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo))
             {
-                LandevelTransPrintProcess.PrintTransactionProcessForBulkPaySlip(FMData, _configData, 1);
+                new LandevelTransPrintProcess().PrintTransactionProcessForBulkPaySlip(FMData, _configData, 1);
                 TransClearProcess();
             }
             return true;
@@ -251,7 +244,7 @@ namespace EvnoVel.Transactions
                 // Actual amounts and component amounts are recomputed before printing, so the
                 // printed payslip shows the calculated values.
                 CalculateActualValues();
-                LandevelTransPrintProcess.PrintTransactionProcessForBulkPaySlip(FMData, _configData, 2);
+                new LandevelTransPrintProcess().PrintTransactionProcessForBulkPaySlip(FMData, _configData, 2);
             }
             else
             {
@@ -259,7 +252,7 @@ namespace EvnoVel.Transactions
                 if (reprintP.ReprintTransactionProcess(FMData, _configData, this, showWindow) > 0)
                 {
                     CalculateActualValues();
-                    LandevelTransPrintProcess.PrintTransactionProcessForBulkPaySlip(FMData, _configData, 2);
+                    new LandevelTransPrintProcess().PrintTransactionProcessForBulkPaySlip(FMData, _configData, 2);
                     TransClearProcess();
                 }
             }
@@ -334,7 +327,7 @@ namespace EvnoVel.Transactions
             {
                 // The bulk print used by save and reprint is not called here. This path uses the
                 // general print.
-                LandevelTransPrintProcess.PrintTransactionProcess(FMData, _configData, 1);
+                new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                 RefreshTransaction();
             }
             return 0;
@@ -378,7 +371,7 @@ namespace EvnoVel.Transactions
         #region Print Design
         public override void PrintDesignTransaction()
         {
-            LandevelTransPrintProcess.PrintDesignProcessForBulkPaySlip(this, FMData, LandevelPrintMode.PrintTemplate, _configData);
+            new LandevelTransPrintProcess().PrintDesignProcessForBulkPaySlip(this, FMData, LandevelPrintMode.PrintTemplate, _configData);
         }
         #endregion
     }

@@ -6,7 +6,6 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Rules;
 using FI_MessageLib.Default;
-using FI_MessageLib.Default.SubWindows;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;

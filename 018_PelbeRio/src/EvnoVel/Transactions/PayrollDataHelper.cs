@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace EvnoVel.Transactions
 {

@@ -1,6 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using FI_InveLib.Inventory.Transactions.Windows;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
@@ -11,7 +10,6 @@ using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.ShortcutsHelper;
 using FI_TransDesigner.TransData;
-using EvnoVel.Reports.DataReports;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 using System;

@@ -17,10 +17,7 @@ using FI_TransDesigner.CustomControls;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
 using DevExpress.Xpf.Grid;
-using FI_ReportLib.ReportProcess;
 using GarbeVik;
-using EvnoVel.Base;
-using EvnoVel.Trans;
 using FI_SessionLib.Constants;
 
 namespace EvnoVel.Transactions

@@ -11,7 +11,7 @@ using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Windows.Controls;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using static TellaDex.Constants.FI_LibEnums;
 using static CalveRel.Constants.AppMemberConstants;
 using static CalveRel.PayrollConstants.PayrollMemberConstants;

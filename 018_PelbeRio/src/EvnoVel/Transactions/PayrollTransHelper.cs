@@ -6,7 +6,6 @@ using CalveRel.ERPConstants;
 using CalveRel.PayrollConstants;
 using CalveRel.Reports;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Lib;
 using FI_TransDesigner.Helpers;
 using DevExpress.Xpf.Grid;
 using System.Windows;

@@ -14,16 +14,11 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.OtherWindows;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
-using ReportProcess;
 using FI_TransDesigner.CustomControls;
-using FI_ReportLib.ReportProcess;
-using TellaDex.SqlDbHelper;
 using GarbeVik;
 using BelveLin.Helpers;
-using FI_PopUpLib.SubWindows;
 using System.Windows.Input;
 using FI_SessionLib.Constants;
-using FI_PTaxLib.Trans;
 
 namespace EvnoVel.Transactions
 {

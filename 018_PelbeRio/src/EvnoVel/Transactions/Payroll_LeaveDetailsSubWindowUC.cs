@@ -9,10 +9,7 @@ using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.CustomControls;
-using EvnoVel.Trans;
 using FI_SessionLib.Constants;
-using FI_DataLib.ConstantData;
-using ZenviRex.Base;
 
 namespace EvnoVel.Transactions
 {

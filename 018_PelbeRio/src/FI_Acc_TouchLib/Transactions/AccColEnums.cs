@@ -1,6 +1,5 @@
 using System;
 using CalveRel.Constants;
-using CalveRel.Columns;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 

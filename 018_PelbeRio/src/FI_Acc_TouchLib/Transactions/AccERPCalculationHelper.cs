@@ -14,6 +14,7 @@ using CalroVio;
 using FI_Acc_TouchLib.Transactions.Models;
 using System.Xml.Linq;
 using FI_SessionLib.Helpers;
+using FI_SessionLib.Constants;
 using TellaDex.Helpers;
 
 namespace FI_Acc_TouchLib.Transactions

@@ -5,6 +5,8 @@ namespace FI_Acc_TouchLib.Transactions
     using FI_Acc_TouchLib.Transactions;
     using FI_Acc_TouchLib.Transactions.Helpers;
     using FI_Acc_TouchLib.Transactions.Models;
+    using AccERPTransHelper = FI_Acc_TouchLib.Transactions.Models.AccERPTransHelper;
+    using AccSIAddProcess = FI_Acc_TouchLib.Transactions.Models.AccSIAddProcess;
     using BelveLin.Helpers;
     using BelveLin.Models;
     using FI_DataLib;

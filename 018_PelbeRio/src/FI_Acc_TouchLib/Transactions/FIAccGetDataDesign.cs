@@ -1,4 +1,3 @@
-using FI_Acc_TouchLib.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

@@ -1,14 +1,8 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using CalroVio.GridEnums;
-using ZenviRex.DesignTools.Images;
-using ZenviRex.Helpers.Controls;
-using ZenviRex.PopUps.Mobile;
-using ZenviRex.Validations;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.DataModels.DBTables;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;

@@ -1,4 +1,3 @@
-using FI_Acc_TouchLib.Helpers;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using FI_MessageLib.Default;

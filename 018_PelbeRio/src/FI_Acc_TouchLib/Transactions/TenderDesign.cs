@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CalroVio.Enums;
-using CalveRel.BusinessLayer;
-using CalveRel.BusinessModel;
 using CalveRel.Constants;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

@@ -1,14 +1,10 @@
 using CalroVio.Enums;
-using ZenviRex.Masters;
 using FI_SessionLib.Constants;
 using PelbeRio.Masters.Views;
 using System.Windows.Controls;
-using FI_PrefferedSettings.UserDefaults;
 using static CalveRel.Helpers.ModelHelper;
 using static CalveRel.Constants.TreeValues;
 using ZenviRex.Controls;
-using FI_SessionLib.Session;
-using CalveRel.Helpers;
 using TellaDex.Helpers;
 
 namespace PelbeRio.Masters

@@ -1,4 +1,3 @@
-using CalveRel.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
 

@@ -136,7 +136,7 @@ namespace PelbeRio.ShowRoom
             _bfd.bodyColsList.Add(new FPendingRefBillNo(_bfd.bodyColsList.Count(), _bfd.address).colData);
             _bfd.bodyColsList.Add(new FPendingRefBillDate(_bfd.bodyColsList.Count(), _bfd.address).colData);
             _bfd.bodyColsList.Add(new FPendingBalanceQty(++j, _bfd.address).colData);
-            _bfd.bodyColsList.Add(new FIProductHSN(++j, _bfd.address).colData);
+            _bfd.bodyColsList.Add(new FIProductHSN(++j, _bfd.address, false).colData);
             _bfd.bodyColsList.Add(new AutoSR_BQty(++j, _bfd.address).colData);
             _bfd.bodyColsList.Add(new AutoSR_Rate(++j, _bfd.address).colData);
             _bfd.bodyColsList.Add(new AutoSR_Gross(++j, _bfd.address).colData);

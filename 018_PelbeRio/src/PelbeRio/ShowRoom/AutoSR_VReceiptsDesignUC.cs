@@ -1,19 +1,14 @@
 using System;
 using System.Data;
 using System.Linq;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.Master;
 using CalveRel.Constants;
-using CalveRel.User;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
-using FusionLib.Helpers;
-using FX.Data;
 using PelbeRio.ShowRoom.SRHelper;
 using static FX.Data.GeneralConvertors;
 namespace PelbeRio.ShowRoom

@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using CalroVio.Constants;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
-using ZenviRex.Logic;
 using CalveRel.Constants;
 using GarbeVik.Constants;
 using GarbeVik.Helpers;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Logic;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

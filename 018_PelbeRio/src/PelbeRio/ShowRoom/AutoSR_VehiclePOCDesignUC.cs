@@ -61,11 +61,11 @@ namespace PelbeRio.ShowRoom
             // purchase group.
             if (LoginUserOptions.EnableIntegratedInventory)
             {
-                configData.HeaderColsList.Add(new FIContraAccount(++x, headerDesign.address, enableDashBrd: true, caption: "Purchase A/C", groupId: Convert.ToInt32(MstTypeGroups.SalesAndPurchaseAccounts)).colData);
+                configData.HeaderColsList.Add(new FIContraAccount(++x, headerDesign.address, true, "Purchase A/C", Convert.ToInt32(MstTypeGroups.SalesAndPurchaseAccounts)).colData);
             }
             else
             {
-                configData.HeaderColsList.Add(new FIContraAccount(++x, headerDesign.address, enableDashBrd: true, caption: "Purchase A/C", groupId: Convert.ToInt32(MstTypeGroups.VehiclePurchaseAccounts)).colData);
+                configData.HeaderColsList.Add(new FIContraAccount(++x, headerDesign.address, true, "Purchase A/C", Convert.ToInt32(MstTypeGroups.VehiclePurchaseAccounts)).colData);
             }
             configData.HeaderColsList.Add(new FIRoundoffAccount(++x, headerDesign.address).colData);
             configData.HeaderColsList.Add(new FITaxClass(++x, headerDesign.address).colData);

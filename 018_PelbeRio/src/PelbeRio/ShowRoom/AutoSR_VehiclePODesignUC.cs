@@ -1,6 +1,5 @@
 using PelbeRio.ShowRoom.SRHelper;
 using CalroVio.Enums;
-using CalroVio.Settings;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

@@ -1,9 +1,7 @@
  #region NameSpaces
 
 using PelbeRio.ShowRoom.SRHelper;
-using FI_DataLib.Constants;
 using CalroVio;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using GarbeVik.Report_DataSet.DSModels;
@@ -14,7 +12,7 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System;
 using System.Linq;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 #endregion
 namespace PelbeRio.ShowRoom

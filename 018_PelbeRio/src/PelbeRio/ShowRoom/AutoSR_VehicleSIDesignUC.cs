@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PelbeRio.ShowRoom.SRHelper;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

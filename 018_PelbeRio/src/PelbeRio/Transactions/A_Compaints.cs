@@ -14,7 +14,7 @@ namespace PelbeRio.Transactions
         /// <summary>
         /// isReadOnly sets both IsReadOnly and, below, which data type the column uses.
         /// </summary>
-        public Auto_ComplaintId(int position, string address, bool isReadOnly)
+        public Auto_ComplaintId(int position, string address, bool isReadOnly = false)
         {
             colData = new TransColumnPropertiesData
             {
@@ -51,7 +51,7 @@ namespace PelbeRio.Transactions
     public struct Auto_LineInfo
     {
         public TransColumnPropertiesData colData;
-        public Auto_LineInfo(int position, string address, bool isReadOnly)
+        public Auto_LineInfo(int position, string address, bool isReadOnly = false)
         {
             colData = new TransColumnPropertiesData
             {

@@ -9,7 +9,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Xml.Linq;
 using static PelbeRio.Transactions.AutomationHelper;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace PelbeRio.Transactions
 {
@@ -228,7 +228,7 @@ namespace PelbeRio.Transactions
         /// plus labour 1000 is 5000. Adding discount 50 and taking off charge 20 gives 5030. A 2
         /// percent bill discount of 100.6 leaves 4929.4.
         /// </summary>
-        public void CalculateBVBfrRoundoff(FTransFeaturesData configData, List<XElement> schdata)
+        public void CalculateBVBfrRoundoff(FTransFeaturesData configData, List<XElement> schdata = null)
         {
             var bodyBfd = _dexph.GetBFD(FTabs.F.ToString(), configData);
 
@@ -265,7 +265,7 @@ namespace PelbeRio.Transactions
             configData._headerData.AssignKeyValue(AutoTransCols.ProductNet.ToString(), productTotal);
         }
 
-        public void CalculateBillValueAndBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination)
+        public void CalculateBillValueAndBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination = null)
         {
             CalculateBV(configData);
 
@@ -751,7 +751,7 @@ namespace PelbeRio.Transactions
         /// Recalculates every body row of the given grid in order, using the same header values for
         /// each.
         /// </summary>
-        public void AutoCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure)
+        public void AutoCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure = false)
         {
             var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
 
@@ -767,7 +767,7 @@ namespace PelbeRio.Transactions
         /// The body values are calculated first, because the designer's calculated columns then
         /// read the results.
         /// </summary>
-        public void AutoCalculations(BFD bfd, FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure)
+        public void AutoCalculations(BFD bfd, FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties = false, bool discStructure = false)
         {
             CalculateBodyValues(rowData, headerData, productRates, taxRates, productProperties, discStructure,bfd);
 

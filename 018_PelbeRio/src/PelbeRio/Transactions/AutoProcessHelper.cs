@@ -15,7 +15,7 @@ namespace PelbeRio.Transactions
     {
         FI_MessageLib.Helper.MSGHelper _msgh;
         LandevelDesignerHelper _fdh;
-        public void GetVehicleDetails(long vehicleId, FTransDynamicData rowData, bool showpopUp)
+        public void GetVehicleDetails(long vehicleId, FTransDynamicData rowData, bool showpopUp = false)
         {
             if (vehicleId > 0)
             {
@@ -26,7 +26,7 @@ namespace PelbeRio.Transactions
                 _msgh.MessageBox(MessageType.Error, "Vehicle Required.");
             }
         }
-        public void GetCustomerDetailsForSelectedVehicle(long customerId, FTransDynamicData rowData, bool showpopUp)
+        public void GetCustomerDetailsForSelectedVehicle(long customerId, FTransDynamicData rowData, bool showpopUp = false)
         {
             if (customerId > 0)
             {
@@ -37,7 +37,7 @@ namespace PelbeRio.Transactions
                 _msgh.MessageBox(MessageType.Error, "Customer Required.");
             }
         }
-        public void GetJobcardDetails(long jobcardId, FTransDynamicData rowData, bool showpopUp)
+        public void GetJobcardDetails(long jobcardId, FTransDynamicData rowData, bool showpopUp = false)
         {
             if (jobcardId > 0)
             {

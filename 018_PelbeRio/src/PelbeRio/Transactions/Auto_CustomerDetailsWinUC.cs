@@ -1,15 +1,11 @@
-using BelveLin.ReadData.GeneralMasterReadProcess;
-using CalroVio.MasterEnums;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.Masters.GeneralMasters;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using Fing.DataAccessLayer;
 using System;
 using System.Windows;
 using ENums = CalroVio.Enums;

@@ -1,6 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using CalroVio.FilterEnums;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
@@ -140,14 +139,14 @@ namespace PelbeRio.Transactions
             FI_TransDesigner.Helpers.FTransUpdateHelper _util = new FI_TransDesigner.Helpers.FTransUpdateHelper();
             // An update needs an existing edit Id, valid data and a passing pre-update check, all
             // before the reason dialog is shown.
-            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction() && new TorleTec.Helpers.LandevelTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
+            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction() && new FI_TransDesigner.Helpers.LandevelTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
             {
                 V2UpdateTransWindow up = _util.UpdateTransactionReasonProcess();
                 // Both a chosen reason and a non-empty comment are required. Otherwise nothing is
                 // updated and no message is shown.
                 if (up.Reason > 0 && !string.IsNullOrEmpty(up.Comments))
                 {
-                    var query = new TorleTec.Helpers.LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, up);
+                    var query = new FI_TransDesigner.Helpers.LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, up);
                     // An empty result means success; any other result keeps the form as it is and
                     // shows a warning.
                     if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionUpdateProcess(query, _configData._editTransDetails._EditTransId, FMData.MenuItemId)))

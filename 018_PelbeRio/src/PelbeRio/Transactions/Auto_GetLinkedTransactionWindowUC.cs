@@ -1,5 +1,4 @@
 using DevExpress.Xpf.Grid;
-using BelveLin.ReadData.HelperData;
 using CalroVio.Enums;
 using FI_MessageLib.Default;
 using FI_TransDesigner.CustomControls;

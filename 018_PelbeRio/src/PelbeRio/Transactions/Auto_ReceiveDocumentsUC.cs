@@ -4,30 +4,18 @@ using System.Data;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
-using FI_AccountingLib.Enums;
-using FI_AccountingLib.Helpers;
-using FI_AccountingLib.UserControls;
-using FI_AccountingLib.ViewModels;
 using PelbeRio.UserControls;
-using FI_CommonLib.Utility.Class_Files;
-using BelveLin.HelperClasses;
 using BelveLin.Helpers;
-using BelveLin.OtherClasses;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.ViewModel;
-using CalveRel.ViewModel.Transactions;
 using GarbeVik.TransPrintHelper;
 using FI_SessionLib.Constants;
-using FI_SessionLib.DHModel;
 using FI_SessionLib.Helpers;
-using FI_SessionLib.Utility.Class_Files;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.ViewModels;
-using FI_URALib.TransUtility;
 
 namespace PelbeRio.Transactions
 {

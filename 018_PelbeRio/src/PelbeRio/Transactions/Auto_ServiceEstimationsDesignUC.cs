@@ -1,7 +1,6 @@
 namespace PelbeRio.Transactions
 {
     using PelbeRio.Constants;
-    using CalroVio.Constants;
     using CalroVio.Enums;
     using TellaDex.Helpers;
     using FI_TransDesigner.Helpers;

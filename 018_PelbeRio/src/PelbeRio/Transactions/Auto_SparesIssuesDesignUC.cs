@@ -1,10 +1,8 @@
 namespace PelbeRio.Transactions
 {
     using PelbeRio.Constants;
-    using CalroVio.Constants;
     using CalroVio.Enums;
     using TellaDex.Helpers;
-    using TellaDex.Validations;
     using FI_TransDesigner.Helpers;
     using FI_TransDesigner.Rules;
     using FI_TransDesigner.TransData;

@@ -1,16 +1,10 @@
 using BelveLin.Helpers;
-using FI_DataLib.DBProcesses;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.ModelHelpers.SQLDbHelpers;
 using ZenviRex;
-using ZenviRex.Masters.A17_ProductGroup2;
-using ZenviRex.Masters.C3_Supplier;
 using CalveRel.Constants;
-using FI_PrintingLib.PrintingProcess;
 using GarbeVik.Reports.R01_Trial;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Windows;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;

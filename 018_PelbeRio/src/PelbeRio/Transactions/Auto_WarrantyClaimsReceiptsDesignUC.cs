@@ -1,8 +1,6 @@
 using PelbeRio.Transactions;
 using CalroVio.Enums;
-using TellaDex.Binders;
 using TellaDex.Helpers;
-using ZenviRex.CRUD;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;

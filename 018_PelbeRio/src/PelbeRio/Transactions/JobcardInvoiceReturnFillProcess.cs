@@ -1,8 +1,6 @@
-using FI_Commons.Lib.TransHelpers.TransArgs;
 using BelveLin.Helpers;
 using CalroVio;
 using CalroVio.Enums;
-using FI_FDataAccessLib.FDataAccessLib;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

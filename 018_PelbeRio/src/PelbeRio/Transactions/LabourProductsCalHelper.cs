@@ -1,7 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio;
 using CalroVio.Enums;
-using FI_FDataAccessLib.FDataAccessLib;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
@@ -29,7 +28,7 @@ namespace PelbeRio.Transactions
         /// passed on.
         /// </summary>
         public void LabourProductsCalculationsForAllRows(BFD bfd,
-            FTransDynamicData headerData,bool productRates, bool taxRates, bool productProperties, bool discStructure)
+            FTransDynamicData headerData,bool productRates, bool taxRates, bool productProperties, bool discStructure = false)
         {
             var inclusive = headerData.GetBooleanTValue(FCols.F8.ToString());
             ObservableCollection<FTransDynamicData> trTransData = _dexph.GetBodyDataSource(bfd);

@@ -1,5 +1,3 @@
-using FI_ApplicationLib;
-using FI_AttachLib;
 using CalroVio.Enums;
 using Newtonsoft.Json;
 using System;
@@ -10,29 +8,20 @@ using System.Windows.Forms;
 
 using CalveRel.ViewModels;
 using CalveRel.Constants;
-using FI_RegLib.Helpers;
-using FI_TypeEditor;
-using FI_AttchedProperties;
-using FI_AttchedProperties.Helpers;
 using GarbeVik.Helpers;
 using DevExpress.Xpo;
-using CalveRel.Entities;
 using CalveRel;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Core;
 using System.Data.OleDb;
-using FI_TechSupport;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Data;
 using System.ComponentModel;
-using FI_DataLib.DTOs;
 using DevExpress.Xpf.Grid.TreeList;
 using DevExpress.Xpf.Grid;
-using FI_SQLDataManager;
 using CalroVio;
 using DevExpress.Utils;
 using DevExpress.Xpf.Editors;
-using FI_UDTDataManager;
 using FI_TransDesigner.ViewModels.ViewModels_TransList;
 using PririTix.Services.Cls_Printing;
 

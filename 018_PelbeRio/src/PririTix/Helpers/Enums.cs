@@ -70,7 +70,7 @@ namespace PririTix.Helpers
         PrinciplePendingId,PrincipleTypeId,PrincipleValue,PendingPrincipleBal,InterestTypeId,InterestPendingId,InterestValue,PendingIntBal,PrincipleAmt,InterestAmt,ToAccNoBal,ChargesConfig,AdjAccountNo,FinancialYearId,DOJ,
         DividendAmount,NetDividend,DividendPer,BDividendPer, ActualDividendAmount,
         ShareBalance,ToAccId,  MaturityAmountUpdate,
-        LedgerBal, OpenDate
+        LedgerBal, OpenDate, BulkDelete, FromAgeDays, RoundoffTypeId
     }
 
     /// <summary>
@@ -118,6 +118,10 @@ namespace PririTix.Helpers
         Soc_ChargesConfiguration,  
         FI_Trans_Soc_ShareDividendHeader,
         FI_Trans_Soc_ShareDividendBody,
-        FI_Trans_Soc_LoanTopUpHeader
+        FI_Trans_Soc_LoanTopUpHeader,
+        Soc_DepositMemberDetails,
+        Soc_DepositOutStandings,
+        Soc_LeanDetails,
+        Soc_LoanOutStandings
     }
 }

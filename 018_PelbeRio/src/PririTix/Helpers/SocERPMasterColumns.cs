@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using ZenviRex.MastersData;
 using CalveRel.Constants;
-using CalveRel.Consts.Common;
 using FI_SessionLib.Constants;
 
 namespace PririTix.Helpers

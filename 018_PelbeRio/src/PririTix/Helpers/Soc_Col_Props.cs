@@ -2,7 +2,6 @@ using System;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using TellaDex.Helpers;
-using FI_URALib.ERPBusinessLogic.MstGrouping;
 namespace PririTix.Helpers
 {
     /// <summary>
@@ -540,7 +539,7 @@ namespace PririTix.Helpers
         public TransColumnPropertiesData colData;
         public FinAcc(int position, string address, int mstType, string caption)
         {
-            colData = new FIAccount(position: position, address: address, is_disabled: true, mstType: mstType).colData;
+            colData = new FIAccount(position, address, false, mstType, true).colData;
             colData.Caption = caption;
         }
     }

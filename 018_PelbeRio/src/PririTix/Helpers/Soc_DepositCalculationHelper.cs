@@ -3,8 +3,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
-using CalveRel.Models.Transactions;
-using CalveRel.Models.Wrappers;
 using FI_SessionLib.Constants;
 using PririTix.Transactions;
 using FI_TransDesigner.Helpers;

@@ -1,11 +1,5 @@
-using FI_DataLib.DataAccess;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.Masters;
-using CalveRel.OtherModels;
-using CalveRel.Reports;
-using CalveRel.Transactions;
-using FI_ModulesLib.Modules_ERP.SocietiesERP.TransDesigner;
 using PririTix.Helpers;
 using Newtonsoft.Json;
 

@@ -1,4 +1,3 @@
-using FI_AccountingLib.Constants.R02_Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

@@ -1,12 +1,10 @@
 using System.Windows;
 using TellaDex;
 using ZenviRex;
-using FI_UraLib;
 using DevExpress.Xpf.Grid;
 using GarbeVik;
 using DevExpress.Xpf.Editors;
 using Newtonsoft.Json;
-using FI_DataLib.B2B;
 using FI_DataLib;
 
 namespace PririTix.Masters

@@ -1,5 +1,3 @@
-using FI_AccountingLib.Constants;
-using FI_AccountingLib.Constants.R02_Constants;
 using CalveRel.Constants;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

@@ -5,7 +5,6 @@ using PririTix.Helpers;
 using System.Linq;
 using CalroVio.Enums;
 using FI_SessionLib.Helpers;
-using FI_API;
 
 namespace PririTix.Masters
 {

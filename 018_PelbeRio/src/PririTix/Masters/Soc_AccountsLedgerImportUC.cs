@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using System.Data.SqlClient;
-using CalroVio.Validations;
 using ZenviRex.OtherViews;
 using System.Collections;
 using System.Windows;

@@ -2,7 +2,6 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using ZenviRex.OtherViews;
 using CalveRel.Constants;
-using CalveRel.DbModels;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
 using FI_TransDesigner.Helpers;

@@ -1,25 +1,17 @@
 using CalveRel.Constants;
-using CalveRel.Models;
 using ZenviRex.Controls;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;
 using ZenviRex.Helpers;
-using FI_CommonLib.Helpers;
-using FI_LocalJsonDataLib.Controllers;
 using Newtonsoft.Json;
 using System;
-using FI_SessionLib.Controllers;
-using ZenviRex.Controllers;
 using ZenviRex.MastersData;
-using FI_API;
-using FI_CommonLib.ExtensionMethods;
 using PririTix.Controllers;
 using PririTix.Helpers;
 using CalroVio.Enums;
 using System.Windows;
 using static FI_CommonLib.Models.XmlModel;
 using static FI_CommonLib.Models.FXMLModel;
-using FI_CommonLib.UIClasses;
 
 namespace PririTix.Masters
 {

@@ -14,7 +14,6 @@ using CalroVio.Enums;
 using PririTix.Helpers;
 using System.Windows;
 using ZenviRex.MastersData;
-using FI_CommonLib.Helpers;
 using PririTix.Controllers;
 
 namespace PririTix.Masters

@@ -1,4 +1,3 @@
-using FI_API;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using PririTix.Helpers;

@@ -12,21 +12,13 @@ using BelveLin;
 using GarbeVik;
 using GarbeVik.Models;
 using ZenviRex;
-using ZenviRex.Utilities.General;
 using BelveLin.Helpers;
-using FI_ModulesLib.Controls.Tool_UserControls;
 using Microsoft.Win32;
 using FI_SessionLib.Constants;
-using TellaDex.Constants;
 using CalroVio.Enums;
-using BelveLin.savmer;
 using DevExpress.Xpf.Grid;
 using TellaDex;
-using FI_SessionLib.MVVMComponents.Models;
-using ZenviRex.MasterWindows;
 using System.Windows.Automation;
-using FI_ModulesLib.Sales_General.Bodies;
-using FI_ModulesLib.UserControls.ModuleUserControls.General;
 using PririTix.Helpers;
 
 namespace PririTix.Reprots

@@ -11,7 +11,6 @@ using FI_SessionLib.Constants;
 using GarbeVik;
 using GarbeVik.Models;
 using CalroVio;
-using BelveLin.Models;
 using BelveLin;
 using System.Windows.Controls;
 using BelveLin.Helpers;

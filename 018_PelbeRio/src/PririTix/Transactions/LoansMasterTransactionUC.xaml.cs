@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using BelveLin.Constants;
 using BelveLin.Helpers;
 using CalroVio;
 using FI_MessageLib.Helper;
@@ -18,7 +17,7 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 namespace PririTix.Transactions
 {
     /// <summary>

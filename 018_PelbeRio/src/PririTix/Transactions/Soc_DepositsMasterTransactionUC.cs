@@ -1,7 +1,5 @@
-using FI_DataLib.SessionTaskData;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.ReadersData;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
 using FI_TransDesigner.Forms.TransViews;

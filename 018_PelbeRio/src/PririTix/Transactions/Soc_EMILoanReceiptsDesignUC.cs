@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TellaDex.Controls;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

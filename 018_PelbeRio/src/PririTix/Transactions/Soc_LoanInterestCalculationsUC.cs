@@ -1,6 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using FI_GenLib.Helpers;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

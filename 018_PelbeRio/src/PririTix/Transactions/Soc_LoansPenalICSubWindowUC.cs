@@ -5,29 +5,16 @@ using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 using System.Windows;
 using PririTix.Helpers;
-using CalroVio.HelperEnums;
 using FI_TransDesigner.Helpers.CalculationHelpers;
 using System.Windows.Controls;
-using BelveLin.Master;
-using TellaDex.CommonTasks;
 using CalveRel.Constants;
 using TellaDex.Helpers;
-using TellaDex.Helpers.Header;
 using BelveLin.Helpers;
-using TellaDex.Constants;
-using FI_SessionLib.Static_Session;
-using TellaDex.Cls;
-using BelveLin.Transaction;
 using FI_TransDesigner.Helpers.BodyCellChangeExtension;
 using FI_TransDesigner.Helpers.ButtonsEventsHelper;
 using FI_TransDesigner.Helpers.SpecialTransactions.AdjustmentInvoice;
-using TellaDex.ProcessHelpers;
-using BelveLin.UI_Locking;
-using TellaDex.ProcessHelpers.OpenCloseProcessHelpers;
-using CalveRel.Constants.AccountMasterMadel;
 using DevExpress.Xpf.Grid;
 using System.Windows.Controls.Primitives;
-using CalveRel.Constants.Rules;
 
 namespace PririTix.Transactions
 {

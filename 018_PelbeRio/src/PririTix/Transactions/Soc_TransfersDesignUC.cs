@@ -10,7 +10,6 @@ using CalroVio.Enums;
 using System.Collections.Generic;
 using System.Linq;
 using PririTix.Helpers;
-using TellaDex.Constants;
 
 namespace PririTix.Transactions
 {

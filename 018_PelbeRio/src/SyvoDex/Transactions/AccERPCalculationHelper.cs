@@ -247,7 +247,7 @@ namespace SyvoDex.Transactions
 
         #region Addl Discount Percentage and CalculatiOn Of Discount Based On Percentage
 
-        public void CalculateBVBfrRoundoff(BFD bfd, FTransFeaturesData configData, List<XElement> schdata)
+        public void CalculateBVBfrRoundoff(BFD bfd, FTransFeaturesData configData, List<XElement> schdata = null)
         {
             List<FTransDynamicData> _rowDatas = _dexph.GetBodyDataSource(bfd).ToList();
             if (_rowDatas != null)
@@ -266,7 +266,7 @@ namespace SyvoDex.Transactions
             }
         }
 
-        public void CalculateBillValueAndBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination)
+        public void CalculateBillValueAndBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination = null)
         {
             CalculateBV(configData);
             CalculateBalance(configData, loyaltiCardsDefination);
@@ -698,7 +698,7 @@ namespace SyvoDex.Transactions
         /// Each row's calculation also recomputes line-wise costs for the whole grid, so the work
         /// grows with the square of the row count.
         /// </summary>
-        public void AccERPCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure)
+        public void AccERPCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties = false, bool discStructure = false)
         {
             bool _isIntax = headerData.GetBooleanTValue(FCols.IsInclusiveTax.ToString());
             ObservableCollection<FTransDynamicData> _rowDatas = _dexph.GetBodyDataSource(bfd);
@@ -707,7 +707,7 @@ namespace SyvoDex.Transactions
                 AccERPCalculations(bfd, _rowDatas[i], headerData, productRates, taxRates, productProperties, discStructure);
             }
         }
-        public void AccERPCalculations(BFD bfd, FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure)
+        public void AccERPCalculations(BFD bfd, FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure = false)
         {
             CalculateBodyValues(rowData, headerData, productRates, taxRates, productProperties, discStructure, bfd);
             new LandevelDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.Mode.ToString()), rowData);

@@ -1,4 +1,3 @@
- using CalroVio.Attributes;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

@@ -10,7 +10,6 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
 using FI_URALib;
-using LandevelERP2017.Views;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -33,7 +33,8 @@ namespace SyvoDex.Transactions
         HConsignmentNo, HPartNo2, BConsignmentNo, BPartNo2, BNarration, ToBranchId, ToLocationId, ToBinId, BOMId, ReqQty, FGGross, FGRate, WtAvgRates, PriceListRates, LastPRates,
         ExcessQty, CF, HQtyInBase, RMHQtyInBase, FGHQtyInBase, RMQtyInBase, FGQtyInBase, FinishedGoodId, FGCF,
         UnitId, HBarcodes, PaymentMethodId, TaxRateCode, PartyCreation, ProductCreation, HUnitId, HCF, CountryId, LPONumber, IsZRASmartInvoice, RcptNo, IntrlData, RcptSign, VsdcRcptPbctDate,
-        SdcId, MRCNo, QRCodeUrl, UploadDirectSmartInvoice, DisableSmartInvoicePrompt
+        SdcId, MRCNo, QRCodeUrl, UploadDirectSmartInvoice, DisableSmartInvoicePrompt,
+        CGSTAmount, DiscAmount, IGSTAmount, ProductAlias, ProductId, Qty, SGSTAmount, UserId
     }
     /// <summary>
     /// Table column names, looked up by member name, so a member's spelling has to match the column

@@ -4,14 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using CalveRel.ViewModel;
 using CalroVio.Enums;
-using CalroVio.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;
-using BelveLin.Query.Transaction;
-using BelveLin.Query.ConfigQueries;
-using FI_RTD_MT_Lib.MasterTools.Transaction.TransMasterTools;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 
@@ -19,7 +14,6 @@ using SyvoDex.Helpers;
 
 using SyvoDex.Transactions.Designers;
 using BelveLin.Helpers;
-using BelveLin.Report_LoadBase;
 
 namespace SyvoDex.Transactions
 {

@@ -2,27 +2,18 @@ using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.V2Interfaces;
-using FI_ViewModelLib.ControlViewModel;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using CalroVio.Enums;
-using FI_CommonLib;
 using System.Data.SqlClient;
-using FI_ViewModelLib;
-using FI_KeyBoardLib.V2KeyBoardDesign;
-using TellaDex.LanguageData;
-using TellaDex.Resource;
 using System.Text;
 using BelveLin.Helpers;
 using FI_SessionLib.Constants;
-using FI_Controls;
 using TellaDex.Helpers;
 using FI_TransDesigner;
 using FI_TransDesigner.OtherWindows;
-using FI_ViewModelLib.ControlViewModel.MenuWiseViewModel.AccountsErpViewModel;
-using FI_ViewModelLib.ControlViewModel.MenuWiseViewModel.AccountsErpViewModel.PostingViewModel;
 
 namespace SyvoDex.Transactions
 {

@@ -1,16 +1,12 @@
 using SyvoDex.FormulaAndFunctions.Acc;
 using BelveLin.Helpers;
-using FI_DataStorage;
 using CalroVio;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using FI_MsgHelperLib.Constants.Acc;
-using FI_MsgHelperLib.Interpreter.Acc;
 using FI_SessionLib.Constants;
-using FI_StoreProcedures.Helpers;
 using FI_TransDesigner;
 using FI_TransDesigner.AccSalesReturns;
 using FI_TransDesigner.CustomControls;

@@ -1,7 +1,5 @@
-using BelveLin.Intefaces;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.System;
 using GarbeVik.Classes;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;

@@ -1,16 +1,13 @@
-using BelveLin.Intefaces;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.System;
 using GarbeVik.Classes;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
-using FI_URALib.Classes;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,7 +1,6 @@
 using SyvoDex.Helpers;
 using BelveLin.Helpers;
 using System;
-using FI_CommonLib.Helpers;
 using System.Linq;
 using CalroVio.Enums;
 using System.Threading.Tasks;
@@ -16,17 +15,12 @@ using System.Collections.ObjectModel;
 using System.Text;
 using System.Collections.Generic;
 using FI_URALib.Helpers;
-using CalveRel.Models;
 using CalveRel.Constants;
 using FI_URALib.Constants;
 using Newtonsoft.Json;
-using FI_CommonLib.Model;
 using System.Transactions;
 using System.Xml.Linq;
 using SyvoDex.ERP_Data;
-using FI_EInvoiceLib.MasterIntegration;
-using FI_EInvoiceLib.Constants;
-using FI_EInvoiceLib.TransactionIntegration;
 using FI_MessageLib.Helper;
 using TellaDex.Helpers;
 

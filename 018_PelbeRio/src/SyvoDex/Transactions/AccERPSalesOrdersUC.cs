@@ -11,7 +11,6 @@ using BelveLin.Helpers;
 using CalroVio;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
-using FI_SessionLib.SessionHelper;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;

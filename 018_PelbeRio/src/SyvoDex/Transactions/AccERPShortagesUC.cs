@@ -13,15 +13,8 @@ using System.Windows.Documents;
 using DevExpress.Xpf.Grid.Printing;
 using BelveLin.Helpers;
 using FI_TransDesigner.OtherWindows;
-using BelveLin.Loader;
 using System.Text;
 using DevExpress.Xpf.Docking;
-using FI_BusinessLogicLib.Actions;
-using FI_BusinessLogicLib.Actions.BackgroundWorkers.FI_MasterData.SYS_DB_Help;
-using FI_BusinessLogicLib.Actions.BackgroundWorkers.FI_MasterData.SYS_DB_Help.AccountHelp;
-using FIConfigsLib.Core;
-using FIConfigsLib.Models.CloudConfigurations;
-using FIConfigsLib.Configs;
 
 namespace SyvoDex.Transactions
 {

@@ -16,13 +16,9 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using DevExpress.Xpf.Core;
 using SyvoDex.Transactions;
-using FI_MasterLib;
-using FI_PurchaseLib.Helpers;
 using System.Data.SqlTypes;
 using FI_TransDesigner.OtherWindows;
-using FI_CommonLib.Helper;
 using System.Collections.ObjectModel;
-using FI_CommonLib.Constant;
 using BelveLin.Helpers;
 using FI_MessageLib.Helper;
 

@@ -1,15 +1,11 @@
 using SyvoDex.ZRA;
 using SyvoDex.EFRIS;
 using BelveLin.Helpers;
-using CalroVio.Constants;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Models.ZRA;
 using GarbeVik.Helpers;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Models;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

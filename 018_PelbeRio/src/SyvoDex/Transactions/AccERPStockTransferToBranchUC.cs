@@ -2,20 +2,15 @@ using Newtonsoft.Json;
 using SyvoDex.ZRA;
 using SyvoDex.EFRIS;
 using BelveLin.Helpers;
-using CalroVio.Constants;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Models.ZRA;
 using GarbeVik.Helpers;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Models;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
-using FI_UralLib.Models;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -295,7 +290,7 @@ namespace SyvoDex.Transactions
                     // waybill is requested, so it carries current values.
                     if (showmsg)
                     {
-                        _accERPCalHelper.AccERPCalculationsForAllRows(bFD, _configData._headerData, false, isRecalculation: true);
+                        _accERPCalHelper.AccERPCalculationsForAllRows(bFD, _configData._headerData, false, false);
                         _accERPCalHelper.CalculateBVBfrRoundoff(bFD, _configData);
                         _accERPCalHelper.CalculateBillValueAndBalance(_configData);
 

@@ -4,7 +4,6 @@ using System.Linq;
 using SyvoDex.Transactions;
 using FI_DataLib;
 using CalroVio.Enums;
-using ZenviRex.Assigners;
 using CalveRel;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
@@ -15,7 +14,6 @@ using FI_TransDesigner.TransData;
 using FI_MessageLib.Helper;
 using System.Windows.Controls;
 using TellaDex.Helpers;
-using TellaDex.TransHelpers;
 
 namespace SyvoDex.Transactions
 {

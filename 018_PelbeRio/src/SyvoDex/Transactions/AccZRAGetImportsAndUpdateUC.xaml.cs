@@ -3,7 +3,6 @@ using SyvoDex.Validations.FormulaProcess;
 using SyvoDex.Validations.TermsCalculation;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

@@ -17,7 +17,6 @@ using SyvoDex.Actions;
 using System.Collections.Generic;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData.OtherData;
-using FI_GeneralLib.DataAccessHelpers.UpdateHelpers;
 
 namespace SyvoDex.Transactions
 {

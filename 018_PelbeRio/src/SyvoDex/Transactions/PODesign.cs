@@ -9,9 +9,7 @@ using FI_TransDesigner.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_SessionLib.Constants;
-using FI_EventsLib.Events;
 using System.Windows.Controls;
-using Account.Models.Helpers;
 
 namespace SyvoDex.Transactions
 {

@@ -1,16 +1,12 @@
-using CalroVio.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using CalroVio.Enums;
-using ZenviRex.MasterBuilders;
 using FI_TransDesigner.Enums;
 using GarbeVik.Reports.Transactions;
 using GarbeVik.Reports;
 using GarbeVik.Configs;
 using System.Windows.Controls;
-using FI_URALib.Constants.Enums.EInvoice;
-using FI_URALib.Constants.Transactions;
 
 namespace SyvoDex.Transactions
 {
@@ -278,7 +274,7 @@ namespace SyvoDex.Transactions
                 bfd1.bodyColsList.Add(new AccBUnitId(bfd1.bodyColsList.Count(), bfd1.address).colData);
                 bfd1.bodyColsList.Add(new AccBCF(bfd1.bodyColsList.Count(), bfd1.address).colData);
             }
-            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(bfd1.bodyColsList.Count(), bfd1.address).colData);
+            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(bfd1.bodyColsList.Count(), bfd1.address, false).colData);
             if (new TellaDex.Helpers.ZRAHelper().ZRASmartInvoiceValidation())
                 bfd1.bodyColsList.Add(new AccTaxRateCode(bfd1.bodyColsList.Count(), bfd1.address).colData);
             // These pending columns show the source voucher, its reference bill and the pending

@@ -6,7 +6,7 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 using System.Linq;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace SyvoDex.Transactions
 {

@@ -19,11 +19,8 @@ using SyvoDex.Transactions;
 using Newtonsoft.Json;
 using static FI_TransDesigner.Rules.TransPendings;
 using CalroVio.Enums;
-using FI_DataLib.Master;
-using FI_DataLib.Transaction;
 using System.Windows.Threading;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Sessions;
 
 namespace SyvoDex.Transactions
 {

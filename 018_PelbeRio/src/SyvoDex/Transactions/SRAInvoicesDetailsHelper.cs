@@ -1,6 +1,5 @@
 using SyvoDex.AccModelLib;
 using BelveLin.Helpers;
-using FI_DataLib.Constants;
 using CalroVio.Enums;
 using TellaDex;
 using TellaDex.Helpers;
@@ -8,7 +7,6 @@ using ZenviRex;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.Models;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.AccSalesReturns;

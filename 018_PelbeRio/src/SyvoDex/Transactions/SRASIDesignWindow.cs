@@ -4,8 +4,8 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using static SyvoDex.AccGetEnums;
-using static CalroVio.Enums;
+using static FI_Acc_TouchLib.Transactions.AccGetEnums;
+using CalroVio.Enums;
 
 namespace SyvoDex.Transactions
 {

@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.ViewModels;
 using FI_TransDesigner.Enums;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;

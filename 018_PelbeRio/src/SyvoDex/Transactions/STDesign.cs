@@ -1,8 +1,6 @@
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Models;
 using GarbeVik.ManagersList;
 using GarbeVik.MasterLists;
 using FI_SessionLib.Constants;

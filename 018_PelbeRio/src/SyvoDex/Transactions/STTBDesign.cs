@@ -233,7 +233,7 @@ namespace SyvoDex.Transactions
                     _5BFD.bodyColsList.Add(new AccBCF(_5BFD.bodyColsList.Count(), _5BFD.address).colData);
                }
 
-               _5BFD.bodyColsList.Add(new FIProductHSN(_5BFD.bodyColsList.Count(), _5BFD.address).colData);
+               _5BFD.bodyColsList.Add(new FIProductHSN(_5BFD.bodyColsList.Count(), _5BFD.address, false).colData);
 
                // Pending voucher number, pending quantity and balance quantity carry the link to
                // an open transfer this line settles.

@@ -10,14 +10,13 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using ZenviRex.Helpers;
-using CalveRel.Methods;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using static CalroVio.Enums.Enums;
-using static SyvoDex.Helpers.AccERPTransHelper;
+using static FI_Acc_TouchLib.Transactions.Models.AccERPTransHelper;
 using MessageBox = System.Windows.MessageBox;
 using System.Windows.Forms;
 

@@ -1,11 +1,7 @@
-using SyvoDex.Constants;
-using SyvoDex.Helpers;
 using SyvoDex.Transactions;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.Constants;
-using ZenviRex.Trans;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;

@@ -2,7 +2,6 @@ using System.Windows;
 using CalroVio.Enums;
 using GarbeVik;
 using GarbeVik.Models;
-using TellaDex.ConfigClass;
 using FI_SessionLib.Constants;
 using System.Collections.Generic;
 

@@ -42,10 +42,10 @@ namespace GalveFen.Transactions
             colList.Add(new FusilReportColumnsData() { ColumnName = FCols.AccountId.ToString(), Caption = FCaptions.Account, DataType = FusilDataTypes.Long.ToString(), IsHidden = true, Position = colList.Count });
             // View is hidden because the history screen presses it in code when it loads. The
             // print buttons stay visible.
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.View, DataType = FCols.Button, Position = colList.Count, IsHidden =true });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.Print, DataType = FCols.Button, Position = colList.Count});
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.AdvPrint, DataType = FCols.Button, Position = colList.Count });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.PrintDesign, DataType = FCols.Button, Position = colList.Count });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.View.ToString(), DataType = FCols.Button.ToString(), Position = colList.Count, IsHidden =true });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.Print.ToString(), DataType = FCols.Button.ToString(), Position = colList.Count});
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.AdvPrint.ToString(), DataType = FCols.Button.ToString(), Position = colList.Count });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.PrintDesign.ToString(), DataType = FCols.Button.ToString(), Position = colList.Count });
             return colList;
         }
         /// <summary>
@@ -56,16 +56,16 @@ namespace GalveFen.Transactions
         public List<FusilReportColumnsData> GetReportColumnsList()
         {
             List<FusilReportColumnsData> colList = new List<FusilReportColumnsData>();
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.FollowupOn, Caption = FCaptions.FollowupOn, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.FollowupModeId, Caption = FCaptions.FollowupMode, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.FollowupResultId, Caption = FCaptions.FollowupResult, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.FollowupTypeId, Caption = FCaptions.CollectionType, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.ExecutiveId, Caption = FCaptions.CollectionPerson, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.VisitFrom, Caption = FCaptions.VisitFrom, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.VisitTo, Caption = FCaptions.VisitTo, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.NextFollowupDate, Caption = FCaptions.NextFollowupDate, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.Response, Caption = FCaptions.Response, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
-            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.UserId, Caption = FCaptions.User, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.FollowupOn.ToString(), Caption = FCaptions.FollowupOn, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.FollowupModeId.ToString(), Caption = FCaptions.FollowupMode, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.FollowupResultId.ToString(), Caption = FCaptions.FollowupResult, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.FollowupTypeId.ToString(), Caption = FCaptions.CollectionType, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.ExecutiveId.ToString(), Caption = FCaptions.CollectionPerson, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.VisitFrom.ToString(), Caption = FCaptions.VisitFrom, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.VisitTo.ToString(), Caption = FCaptions.VisitTo, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.NextFollowupDate.ToString(), Caption = FCaptions.NextFollowupDate, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.Response.ToString(), Caption = FCaptions.Response, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
+            colList.Add(new FusilReportColumnsData() { ColumnName = FCols.UserId.ToString(), Caption = FCaptions.User, DataType = FusilDataTypes.Text.ToString(), Position = colList.Count, Width = 120 });
             return colList;
         }
     }

@@ -3,12 +3,9 @@ using TellaDex.Helpers;
 using GarbeVik;
 using GarbeVik.Helpers;
 using GarbeVik.Models;
-using GarbeVik.TransData;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.ReportUCs;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransUCs;
 using FenlaTra;
 using System.Windows;
 

@@ -1,16 +1,11 @@
 using CalroVio.Enums;
-using CalroVio.Models;
 using TellaDex.Helpers;
-using ZenviRex.Masters.Form;
-using ZenviRex.Masters.Helpers;
-using ZenviRex.Masters.ViewModels;
 using FI_MessageLib.Default;
 using GarbeVik;
 using GarbeVik.Helpers;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
-using FI_TransDesigner.UserInteraction;
 using System.Data;
 using System.Windows;
 using System.Windows.Controls;
@@ -49,7 +44,7 @@ namespace GalveFen.Transactions
         private void OutstandingFollowupBillwiseReportUC_Loaded(object sender, RoutedEventArgs e)
         {
             FusilReportColumnsData columnsData = new FusilReportColumnsData();
-            columnsData.ColumnName = FCols.View;
+            columnsData.ColumnName = FCols.View.ToString();
             // The account id has to be written into the option data before the base View runs,
             // because the query reads its filter from that data.
             _reportData._reportOptData.AssignKeyValue(FCols.AccountId.ToString(), _accountId);
@@ -72,7 +67,7 @@ namespace GalveFen.Transactions
         {
             if (columnData != null)
             {
-                if (columnData.ColumnName == FCols.View)
+                if (columnData.ColumnName == FCols.View.ToString())
                 {
                     base.HeaderButtonProcess(sender, e, columnData, rowData);
                     return;

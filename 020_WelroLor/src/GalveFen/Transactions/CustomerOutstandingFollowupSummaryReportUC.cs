@@ -228,7 +228,7 @@ namespace GalveFen.Transactions
             {
                 // The View branch and the other branch make the same base call. The return only
                 // stops anything after the if from running.
-                if (columnData.ColumnName == FCols.View)
+                if (columnData.ColumnName == FCols.View.ToString())
                 {
                     base.HeaderButtonProcess(sender, e, columnData, rowData);
                     return;

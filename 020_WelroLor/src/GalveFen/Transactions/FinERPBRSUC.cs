@@ -1,11 +1,7 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using GalveFen.Constants;
-using TellaDex.Constants;
-using TellaDex.DataBaseScripts;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using WelroLor.Vouchers.TransData;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

@@ -1,4 +1,3 @@
-using GalveFen.Helpers;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;

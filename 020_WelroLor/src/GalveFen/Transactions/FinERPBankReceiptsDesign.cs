@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using GalveFen.Helpers;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

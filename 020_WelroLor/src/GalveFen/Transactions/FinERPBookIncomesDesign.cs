@@ -2,7 +2,6 @@ using CalroVio;
 using TellaDex;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using ZenviRex.MasterBasess;
 
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;

@@ -1,6 +1,5 @@
 #region NameSpaces
 
-using FI_CommonLib.Helpers;
 using BelveLin.Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
@@ -11,7 +10,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 #endregion
 

@@ -8,8 +8,8 @@ using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static CalroVio.Enums;
-using static FI_SessionLib.Constants;
+using CalroVio.Enums;
+using FI_SessionLib.Constants;
 
 namespace GalveFen.Transactions
 {

@@ -1,11 +1,10 @@
-using GalveFen.Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace GalveFen.Transactions
 {

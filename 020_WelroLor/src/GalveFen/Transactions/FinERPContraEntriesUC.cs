@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace GalveFen.Transactions
 {

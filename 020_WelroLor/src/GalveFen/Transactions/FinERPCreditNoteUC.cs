@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using static CalveRel.Constants.GlobalValidations;
 
 namespace GalveFen.Transactions

@@ -1,6 +1,4 @@
 using CalroVio.Enums;
-using GalveFen.DesignerSettings;
-using TellaDex.DesignerHelpers;
 using CalveRel.Constants;
 using CalveRel.Rules;
 using FI_SessionLib.Constants;

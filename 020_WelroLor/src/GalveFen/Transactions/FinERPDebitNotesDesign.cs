@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using FI_SessionLib.Constants;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.Management.BalanceSheetReport;
-using FI_TransDesigner.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.UIControls;
 
 namespace GalveFen.Transactions
 {

@@ -1,15 +1,10 @@
 using CalroVio.Enums;
-using TellaDex.ApplicationClasses;
-using CalveRel.Attributes;
 using CalveRel.Constants;
 using WelroLor.GalveFen.Transactions;
-using WelroLor.FI_Trans;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using FenlaTra;
-using FenlaTra.DataQueries.UpdateQueries;
-using FenlaTra.DataRecords;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -17,9 +12,7 @@ using System.Data;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
-using ZenviRex.MasterToolTypes.TransactionTools;
 using BelveLin.Helpers;
-using GarbeVik.ReportsHelpers;
 
 namespace GalveFen.Transactions
 {

@@ -1,6 +1,4 @@
 using CalroVio.Enums;
-using GalveFen.DesignerSettings;
-using TellaDex.DesignerHelpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;

@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using System.Linq;
 using FI_TransDesigner.Rules;

@@ -11,7 +11,6 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using ZenviRex;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Helpers.Common;
 
 namespace GalveFen.Transactions
 {

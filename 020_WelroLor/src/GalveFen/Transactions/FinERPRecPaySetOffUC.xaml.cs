@@ -1,10 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using CalroVio.FIFinReports;
-using TellaDex.FIFinReports.FI_Models;
-using TellaDex.HelperClasses;
-using GarbeVik.Services.ReportsHeaderServices;
 using FI_TransDesigner.CustomControls;
 
 namespace GalveFen.Transactions

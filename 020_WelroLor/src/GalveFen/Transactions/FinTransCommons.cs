@@ -1,6 +1,5 @@
 using System;
 
-using CalveRel.Model;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using TellaDex.Helpers;

@@ -1,4 +1,3 @@
-using CalroVio.Classes;
 using System.Security.Cryptography.X509Certificates;
 
 namespace TellaDex.Classes

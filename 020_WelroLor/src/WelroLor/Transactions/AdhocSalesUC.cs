@@ -7,11 +7,9 @@ using System.Windows.Controls;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.UIControlClasses;
 using GarbeVik;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.DTOs;
 
 namespace WelroLor.Transactions
 {

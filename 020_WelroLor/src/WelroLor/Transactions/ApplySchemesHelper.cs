@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BelveLin;
 using BelveLin.Helpers;
 using TellaDex.Helpers;
-using TellaDex.Miscellaneous;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using System.Xml.Linq;
@@ -13,18 +12,13 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;
 using CalroVio.Enums;
-using CalroVio.Constants;
 using System.Data;
 using ZenviRex;
-using CalveRel.CommonData;
-using ZenviRex.Rates;
 using CalveRel.Constants;
 using SyveNix;
-using FI_TransDesigner.Loyality;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner;
 using WelroLor;
-using PS_MasterFormLib;
 namespace WelroLor.Transactions
 {
     /// <summary>

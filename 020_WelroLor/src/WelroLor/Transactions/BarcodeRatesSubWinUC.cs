@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using ZenviRex.Tools.Print;
 using FI_MessageLib.Default;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
@@ -8,14 +7,8 @@ using FI_TransDesigner.TransData;
 using System;
 
 using System.Windows;
-using TellaDex.Helpers.GDataInputHelper;
 using FI_SessionLib.Constants;
-using BelveLin.Common;
-using CalroVio.GEnums;
 using System.Data;
-using FI_SyncLib.Tables;
-using FI_SyncLib.Constants;
-using FI_SyncLib.Helpers;
 using CalveRel.Constants;
 
 namespace WelroLor.Transactions

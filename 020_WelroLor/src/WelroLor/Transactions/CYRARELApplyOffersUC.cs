@@ -4,7 +4,6 @@ using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib;
-using FI_TableNames;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;

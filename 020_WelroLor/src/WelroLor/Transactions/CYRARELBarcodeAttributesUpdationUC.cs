@@ -1,5 +1,3 @@
-using WelroLor.StockTakeTrans;
-using WelroLor.Stock_TakeTrans;
 using System;
 using System.Linq;
 using System.Windows;
@@ -16,7 +14,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using FI_CYRAREL_IGFModelLib.CYRARELModel;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Rules;

@@ -9,8 +9,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Controls;
 using GarbeVik.CrystalReports.ViewerForms;
-using WelroLor.Transactions.SalesReturn;
-using WelroLor.Transactions.Sales;
 using FI_SessionLib.Constants;
 using System.Windows;
 using System.Collections.ObjectModel;
@@ -19,14 +17,8 @@ using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.UserControls;
 using System.Windows.Documents;
 using CalroVio.TransHelpers.MailModels;
-using WelroLor.Transactions.PreBooking;
-using WelroLor.Transactions.StockAudit;
 using FI_SpecificLib.TransHelpers;
-using WelroLor.Transactions.PendingSetOff;
 using WelroLor.Transactions.CYRARELSalesReturn;
-using WelroLor.Transactions.CYRARELSalesReturnCoupons;
-using WelroLor.Transactions.InvoiceReturn;
-using WelroLor.Transactions.SalesImport;
 
 namespace WelroLor.Transactions
 {

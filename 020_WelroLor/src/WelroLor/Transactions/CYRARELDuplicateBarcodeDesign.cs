@@ -11,12 +11,6 @@ using FI_SessionLib.Constants;
 
 using TellaDex.Helpers;
 
-using WelroLor.Helpers;
-using FI_SPLib.SQLDB;
-using GarbeVik.Reports.Trans;
-using GarbeVik.Reports.Trans.Sales;
-using FI_ConfigLib.Configuration;
-using ZenviRex.MasterDB;
 
 namespace WelroLor.Transactions
 {

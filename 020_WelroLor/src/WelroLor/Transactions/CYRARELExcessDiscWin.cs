@@ -7,7 +7,6 @@ using FI_TransDesigner.TransData;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Enums = CalroVio.Enums;
 
 namespace WelroLor.Transactions
 {

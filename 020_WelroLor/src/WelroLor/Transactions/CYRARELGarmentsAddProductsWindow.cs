@@ -1,33 +1,14 @@
-using FI_ApplicationLib.SessionData;
 using BelveLin.Helpers;
-using FI_DataLib.APIClasses;
-using FI_DataLib.Classes;
 using CalroVio.Enums;
-using TellaDex.Classes.ApplicationClasses;
-using ZenviRex.Classes;
-using ZenviRex.Classes.Events;
 using CalveRel.Constants;
-using CalveRel.Helpers;
-using CalveRel.Masters;
 using CalveRel.Rules;
-using CalveRel.Transactions;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using GarbeVik.Constants;
-using GarbeVik.Helper;
-using GarbeVik.Rules;
-using TellaDex.Classes.EventHandler;
 using TellaDex.Constants;
 using TellaDex.Helpers;
-using TellaDex.Helpers.Validations;
-using GarbeVik.Rules.DesignerClasses;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.Helpers.KeyUp;
 using FI_TransDesigner.TransData;
-using FenlaTra.Syncing.API;
-using FenlaTra.Syncing.Classes;
-using FenlaTra.Syncing.Helpers;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -38,10 +19,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Xml.Linq;
-using FI_TransDesigner.Helpers.Classes.KeyUpClasses;
-using CalveRel.Masters.Designer;
 using CalroVio;
-using TellaDex.Constants.Currency;
 
 namespace WelroLor.Transactions
 {

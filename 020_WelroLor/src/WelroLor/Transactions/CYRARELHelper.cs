@@ -1,10 +1,7 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.EmailExHelpers;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Loyalti;
-using CalveRel.Transactions;
 using GarbeVik.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

@@ -132,7 +132,8 @@ namespace WelroLor.Transactions
         FLinkedDataSetoff,FI_Trans_FIneligibleITC,CYRARELProductBarcodeDetails,FTransReasons,
         FI_Trans_AgentTransporter,FI_Trans_CYRARELSimpleProductionHeader,FI_Trans_CYRARELSimpleProductionBody,
         FI_Trans_CYRAREL_TRHeader,FI_Trans_CYRAREL_TRLinkedData,FI_Trans_CYRAREL_TRProducts,FI_Trans_CYRAREL_ProcurementBody, FI_Trans_CYRAREL_ProcurementHeader,
-        FI_Trans_CYRAREL_LandedCost,FI_Trans_CYRAREL_StockPreReqData,FI_Trans_CYRAREL_ReqLinkedData
+        FI_Trans_CYRAREL_LandedCost,FI_Trans_CYRAREL_StockPreReqData,FI_Trans_CYRAREL_ReqLinkedData,
+        RGFconf
     }
     /// <summary>
     /// Filters and actions on the held bills screen.

@@ -1,8 +1,5 @@
 using BelveLin.Helpers;
-using FI_DesignLib.Tally;
 using CalroVio.Enums;
-using WelroLor.CYRARELTally;
-using WelroLor.Transactions.CYRARELDataManager;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

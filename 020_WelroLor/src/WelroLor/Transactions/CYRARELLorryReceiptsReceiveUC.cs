@@ -2,33 +2,14 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Controls;
 using System.Windows.Input;
-using FI_AccountsMasterLib;
-using FI_AccountsMasterLib.MasterData;
-using FI_AccountsMasterLib.Methods;
-using BelveLin.Extensions;
 using BelveLin.Helpers;
-using BelveLin.Methods;
-using CalroVio.Constants;
 using CalroVio.Enums;
-using CalroVio.FilterEnums;
-using CalroVio.Methods;
 using TellaDex;
-using TellaDex.MasterEnum;
-using TellaDex.MasterHelpers;
-using FI_InventoryLib;
-using FI_InventoryLib.Methods;
-using FI_InventoryLib.ViewInventoryMaster;
-using FI_MasterFormLib;
-using WelroLor.CustomAddressLib;
-using WelroLor.Helpers;
 using FI_SessionLib.Constants;
 using FI_SessionLib.Helpers;
-using FI_SyncLib.Helpers;
-using FI_SyncLib.SyncMethods;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransMethods;
 
 namespace WelroLor.Transactions
 {

@@ -1,14 +1,9 @@
 using FI_AccountingLib.HelperCls;
-using FI_AccountingLib.TransHelper;
 using BelveLin.Helpers;
 using CalroVio;
 using TellaDex;
-using ZenviRex.MasterHelpers;
 using CalveRel.Constants;
 using GarbeVik.Helpers;
-using WelroLor.AccountingHelpers;
-using WelroLor.ConstantFile;
-using WelroLor.CYRARELConstants;
 using WelroLor.Transactions.CYRARELHelpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
@@ -21,7 +16,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using static FI_AccountingLib.HelperCls.V2InventoryHelper;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace WelroLor.Transactions
 {

@@ -12,7 +12,6 @@ using WelroLor.Transactions.Setup;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using System;
-using Enums = CalroVio.Enums;
 
 namespace WelroLor.Transactions
 {

@@ -3,21 +3,16 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using BelveLin.Helpers;
-using BelveLin.Transactions;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using FI_IModelLib.Constants;
-using FI_IModelLib.Masters;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using GarbeVik.Helpers;
-using FI_SettingsLib.Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Windows;
-using FI_DataLib.MasterDataImport;
 using System.Data;
 
 namespace WelroLor.Transactions

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Controls;
-using Enums = CalroVio.Enums;
 
 namespace WelroLor.Transactions
 {

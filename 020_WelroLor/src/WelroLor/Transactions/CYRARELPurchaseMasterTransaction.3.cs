@@ -2,7 +2,6 @@
 
 using CalroVio.Enums;
 using CalveRel.Constants;
-using WelroLor.Production;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using System;

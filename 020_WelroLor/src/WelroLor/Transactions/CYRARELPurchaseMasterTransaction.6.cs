@@ -5,10 +5,7 @@ namespace WelroLor.Transactions
     using System.Collections.ObjectModel;
     using System.Collections.Generic;
     using System.Linq;
-    using FI_ViewsLib.Helpers;
     using CalroVio.Enums;
-    using TellaDex.General;
-    using CalveRel.GENModels;
     using System.Data;
     using CalveRel.Constants;
     using FI_TransDesigner.TransData;
@@ -16,10 +13,6 @@ namespace WelroLor.Transactions
     using FI_TransDesigner;
     using FI_TransDesigner.OtherWindows;
     using FI_MessageLib.Helper;
-    using FI_LandevelRDLC;
-    using GarbeVik.UC;
-    using FI_ViewsLib.UC;
-    using GarbeVik.UserControls.Reports.FormatA;
 
     public partial class CYRARELPurchaseMasterTransaction : LandevelBaseTrans
     {

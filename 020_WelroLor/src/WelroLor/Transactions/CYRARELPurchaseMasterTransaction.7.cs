@@ -1,16 +1,11 @@
 namespace WelroLor.Transactions
 {
-    using TeltaZa.Default.DatePicker;
     using BelveLin.Helpers;
-    using FI_DataLib.DataLib;
-    using FI_DataLib.Helpers;
-    using FI_DataLib.Models;
     using CalroVio.Enums;
     using TellaDex.Helpers;
     using FI_MessageLib.Default;
     using FI_MessageLib.Helper;
     using CalveRel.Constants;
-    using CalveRel.Models;
     using GarbeVik.Helpers;
     using FI_SessionLib.Constants;
     using FI_TransDesigner;
@@ -20,7 +15,6 @@ namespace WelroLor.Transactions
     using FI_TransDesigner.Rules;
     using FI_TransDesigner.ShortcutsHelper;
     using FI_TransDesigner.TransData;
-    using FenlaTra.Helper;
     using Newtonsoft.Json;
     using System;
     using System.Collections.Generic;

@@ -7,7 +7,6 @@ using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.OtherControls;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
 using BribeVo.BarcodePrinting;

@@ -10,26 +10,12 @@ using System.Runtime;
 
 using CalroVio.Enums;
 using FI_TransDesigner.TransData;
-using FI_LookUpLib.LookUp;
-using FI_MasterDesignLib.Masters;
 using FI_TransDesigner.Helpers;
-using FI_MessageLib.Warnings;
-using FI_MessageLib.Questions;
-using FI_MessageLib.Progress;
 using FI_MessageLib.Default;
 using FI_MasterDesignLib.Masters;
-using FI_MasterDesignLib.Views;
 using TellaDex.Helpers;
-using FI_MasterDesignLib.MastersData;
-using FI_SettingsLib.SettingsData;
-using TellaDex.Helpers.ExportHelper;
-using GarbeVik.Report;
-using FI_EventsLib.ModelData;
-using CalroVio.Enums.Trans;
-using TeltaZa.Mask;
 using System.Data;
 using System.Windows.Input;
-using FI_TransDesigner.Trans;
 
 namespace WelroLor.Transactions
 {

@@ -9,7 +9,6 @@ using FI_SessionLib.Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.Transactions;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows;

@@ -23,7 +23,6 @@ namespace WelroLor.Transactions
 
     using System.Windows.Controls;
 
-    using CalveRel.Default;
     using System.Data;
 
     /// <summary>

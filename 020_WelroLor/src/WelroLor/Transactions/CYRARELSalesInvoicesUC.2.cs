@@ -12,34 +12,16 @@ using CalveRel.Rules;
 using CalroVio.Enums;
 using BelveLin.Helpers;
 using FI_TransDesigner.TransData;
-using CalroVio.TransactionEnums;
 using FI_TransDesigner.Helpers;
-using GarbeVik.ReportsHelper;
-using GarbeVik.ReportsData;
-using GarbeVik.ReportsDesign;
 using FI_MessageLib.Helper;
 using TellaDex.Helpers;
-using FI_TransDesigner.TransDesigns;
 using FI_MessageLib.Default;
-using FI_TransDesigner.TransData.InvoicingItemsData;
-using FI_TransDesigner.TransData.VouchersData;
 
-using FI_DataLib.Masters.MstData.BasicMasters;
-using FI_DataLib.Masters.MstData;
 
-using FI_DataLib.TransData.VouchersData;
-using CalroVio.Helper;
 
-using FI_TransDesigner.Helpers.IventoryMethods;
-using FI_TransDesigner.Helpers.MastersCreation;
 using FI_TransDesigner.OtherWindows;
-using FI_TransDesigner.TransDesigns.InvoicesProcess;
-using FI_DataLib.Queries.SpMapData;
-using FI_DataLib.TransData.Helper;
-using LandevelSynLib.Masters.MstAdditionalDetailsData;
 using FIMP = FI_TransDesigner.Helpers.IventoryMethods.FIventoryMethodProcessHelper;
 
-using FI_TransDesigner.Loyalti.Helpers;
 using FI_TransDesigner.Loyalti;
 
 namespace WelroLor.Transactions

@@ -1,7 +1,5 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using FI_TransDesigner.MainViewModel;
-using FI_TransDesigner.Transactions;
 using System;
 
 namespace WelroLor.Transactions

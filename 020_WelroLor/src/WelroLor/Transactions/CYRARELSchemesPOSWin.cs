@@ -8,13 +8,8 @@ using System.Windows;
 using FI_MessageLib.Default;
 using CalroVio;
 using CalroVio.Enums;
-using GarbeVik.ViewModels;
-using GarbeVik.Model;
 using static TellaDex.Helpers.FBAHelper;
-using FI_ReportingLib.Helpers;
 using GarbeVik.Reports;
-using GarbeVik.Model.BaseModel;
-using GarbeVik.Report;
 
 namespace WelroLor.Transactions
 {

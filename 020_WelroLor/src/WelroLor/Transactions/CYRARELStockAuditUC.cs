@@ -1,12 +1,9 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.OtherWindows;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using FI_MessageLib.TranslucentWindows;
 using CalveRel.Constants;
-using GarbeVik.Helper;
 using WelroLor.Helpers;
 using WelroLor.Transactions.CYRARELHelpers;
 using FI_SessionLib.Constants;

@@ -1,12 +1,9 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using CalroVio.EnumsHelpers;
 using CalveRel.Constants;
-using WelroLor.TransWindows;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
-using FI_TransDesigner.Transactions;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 using System.Windows;

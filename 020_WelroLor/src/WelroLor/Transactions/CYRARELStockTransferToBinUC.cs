@@ -9,7 +9,6 @@ using System.Windows.Input;
 using BelveLin.Helpers;
 using FI_DataLib.Helpers;
 using CalroVio.Enums;
-using TellaDex.Helpers.EWNHelper;
 using CalveRel.Constants;
 using GarbeVik.Reports;
 using WelroLor.Transactions.CYRARELHelpers;

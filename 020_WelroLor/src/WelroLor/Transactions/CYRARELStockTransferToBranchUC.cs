@@ -1,9 +1,7 @@
 using BelveLin.Helpers;
-using FI_DesignLib.Tally;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using CalveRel.Designer;
-using WelroLor.Transactions.CYRARELDataManager;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

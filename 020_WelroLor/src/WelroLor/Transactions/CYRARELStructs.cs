@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Interfaces;
 using System;
 using System.Windows.Media;
 namespace WelroLor.Transactions

@@ -15,22 +15,13 @@ using Microsoft.Win32;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
-using GarbeVik.Reports.Trans;
-using GarbeVik.Reports.Trans.Purchase;
 using CalroVio.Enums;
 using CalveRel.Constants;
 
 using FI_MessageLib.Default;
 
-using FI_ConfigLib.Configuration;
-using FI_DataLib.TransDB;
 using FI_SessionLib.Constants;
-using SymeVex.StringExtenders;
-using FI_SPLib.SQLDB;
-using CalroVio.MessageConstants;
-using FI_ClassLib.DataMessages;
 using FI_MessageLib.Helper;
-using FI_ConfigLib.ConfigMessages;
 using System.Data.Common;
 
 

@@ -1,11 +1,7 @@
 using CalveRel.Constants;
-using WelroLor.Transactions.OnlineIntegration;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.ServiceConfigs;
 using FI_TransDesigner.TransData;
-using FI_WpfLib.Helpers;
-using FITaxLib.TaxLib;
 using FenlaTra.Helpers;
 using System.Collections.Generic;
 using System.Text;

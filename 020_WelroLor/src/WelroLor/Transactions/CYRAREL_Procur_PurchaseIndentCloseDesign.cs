@@ -13,7 +13,6 @@ using FI_TransDesigner.Helpers;
 using TellaDex.Helpers;
 using FI_TransDesigner.Rules;
 using FI_SessionLib.Constants;
-using TellaDex.FusilHelper;
 using FI_TransDesigner.TransData;
 
 #endregion

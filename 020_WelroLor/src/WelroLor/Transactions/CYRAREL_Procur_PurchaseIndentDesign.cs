@@ -8,7 +8,7 @@ using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using static FI_SessionLib.Constants.LoginUserFeatures;
 using static FI_SessionLib.Constants.LoginUserSession;
 

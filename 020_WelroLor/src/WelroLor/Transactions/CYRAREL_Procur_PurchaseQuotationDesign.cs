@@ -4,8 +4,6 @@ using CalveRel.Constants;
 using WelroLor.Helpers;
 using WelroLor.Master;
 using WelroLor.Transactions.BarCodeBased;
-using WelroLor.Transactions.OnlineIntegration;
-using WelroLor.Transactions.ToExcelColumns;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.Helpers;

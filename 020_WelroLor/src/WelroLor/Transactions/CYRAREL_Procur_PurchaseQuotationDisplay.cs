@@ -1,13 +1,9 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.TransViewGenerateHelpers;
 using CalveRel.Constants;
-using WelroLor.Master;
-using WelroLor.Transactions.OnlineIntegration;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
-using FI_TransDesigner.WindowsController;
 using System;
 
 namespace WelroLor.Transactions

@@ -1,14 +1,10 @@
 using CalroVio.Enums;
 using FI_MessageLib.Default;
-using FI_MessageLib.Messages;
 using CalveRel.Constants;
-using CalveRel.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransData.BoundData;
-using RetailAssist.TransData.BoundData;
 using System;
 using System.Linq;
 using System.Windows;

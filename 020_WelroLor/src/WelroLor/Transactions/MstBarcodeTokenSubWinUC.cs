@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
-using FI_TransDesigner.Tools;
 using FI_TransDesigner.TransData;
 using CalveRel.Constants;
 using System;

@@ -2,7 +2,6 @@ using CalroVio.Enums;
 using FI_TransDesigner.Helpers;
 using FI_MessageLib.Default;
 using FI_TransDesigner.Rules;
-using FI_TransDesigner.Tools;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 using System.Windows;

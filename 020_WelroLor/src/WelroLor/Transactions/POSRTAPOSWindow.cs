@@ -1,15 +1,12 @@
 using CalroVio.Enums;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
-using CalveRel.Data;
-using CalveRel.Helpers;
 using FI_SessionLib;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransData.BoundData;
 using System.Windows;
 using System.Windows.Controls;
 

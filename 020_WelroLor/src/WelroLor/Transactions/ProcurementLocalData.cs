@@ -1,7 +1,5 @@
 using TellaDex.Classes;
 using WelroLor.Transactions;
-using CalroVio.Classes;
-using TellaDex.Global;
 
 namespace WelroLor.Transactions
 {

@@ -8,8 +8,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using ReportDesigner.Helpers;
-using ReportDesigner.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

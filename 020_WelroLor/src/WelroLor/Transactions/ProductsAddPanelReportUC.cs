@@ -4,12 +4,8 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows;
 using CalroVio.Enums;
-using TellaDex.HelperClasses;
-using TellaDex.Services;
 using CalveRel.Constants;
-using CalveRel.TDesign;
 using GarbeVik;
-using GarbeVik.Enums;
 using GarbeVik.Models;
 using GarbeVik.Helpers;
 using FI_TransDesigner.Helpers;
@@ -19,7 +15,6 @@ using FenlaTra;
 using WelroLor.Helpers;
 using static CalroVio.Enums.Enums;
 using FI_TransDesigner.TransData;
-using WelroLor.Constants;
 
 
 namespace WelroLor.Transactions

@@ -14,7 +14,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using FI_MessageLib.Helper;
-using WelroLor.CYRARELHelpers;
 using System.Xml.Linq;
 
 namespace WelroLor.Transactions

@@ -8,7 +8,6 @@ using FI_TransDesigner.TransData;
 using CalroVio.Enums;
 using FI_TransDesigner.Enums;
 using CalveRel.Constants;
-using FI_TransDesigner.Controls;
 using FI_TransDesigner;
 using TellaDex.Helpers;
 using WelroLor;

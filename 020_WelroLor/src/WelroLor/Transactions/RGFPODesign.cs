@@ -8,7 +8,7 @@ using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using Helpers = TellaDex.Helpers;
 
 namespace WelroLor.Transactions

@@ -12,7 +12,7 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace WelroLor.Transactions
 {

@@ -1,9 +1,6 @@
 using CalroVio.Enums;
-using TellaDex.Helper;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using WelroLor.Constants;
-using WelroLor.ModelClasses;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.TransData;
@@ -175,8 +172,8 @@ namespace WelroLor.Transactions
                     // Generic and weighed products drop the barcode text from the match. Two scans
                     // of the same product, MRP and bin then land on one line even when their
                     // barcode strings differ.
-                    if (rowDataTypeId == Convert.ToInt64((int)MstIdsEnum.Generic) ||
-                        rowDataTypeId == Convert.ToInt64((int)MstIdsEnum.Weighing))
+                    if (rowDataTypeId == Convert.ToInt64((long)MstIdsEnum.Generic) ||
+                        rowDataTypeId == Convert.ToInt64((long)MstIdsEnum.Weighing))
                     {
                         filterrd = cpBodyDataSourceOld.Where(x => x.GetCMDTValue(FCols.BarcodeId.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.HBarcodeId.ToString()).Id) &&
                             x.GetDecimalTValue(FCols.Qty.ToString()) > 0 &&
@@ -207,7 +204,7 @@ namespace WelroLor.Transactions
                             // asked for a split quantity before it is added. If the window is
                             // closed without OK, the quantity from the entry fields is used
                             // instead.
-                            if (rowDataTypeId == Convert.ToInt64((int)MstIdsEnum.Weighing) &&
+                            if (rowDataTypeId == Convert.ToInt64((long)MstIdsEnum.Weighing) &&
                             FI_SessionLib.Constants.LoginUserOptions.EnableWeighingMachine)
                             {
                                 FControlsFocusHelper fc = new FControlsFocusHelper();
@@ -290,8 +287,8 @@ namespace WelroLor.Transactions
             long BarcodeType = bodyDataSourceNew.GetLongTValue(FCols.BarcodeType.ToString());
             // A type of 0, Generic or Weighing has no separate serial barcodes. The product itself
             // is recorded as the line's only barcode, with its own id as both Id and ParentId.
-            if (BarcodeType == 0 || BarcodeType == Convert.ToInt64((int)MstIdsEnum.Generic) ||
-                BarcodeType == Convert.ToInt64((int)MstIdsEnum.Weighing))
+            if (BarcodeType == 0 || BarcodeType == Convert.ToInt64((long)MstIdsEnum.Generic) ||
+                BarcodeType == Convert.ToInt64((long)MstIdsEnum.Weighing))
             {
                 bodyDataSourceNew.AddMemberToDict(FCols.hBarcodeId.ToString(),
                     FDataTypes.LONG.ToString(),
@@ -385,7 +382,7 @@ namespace WelroLor.Transactions
             {
                 // This has the same split quantity rule as for merged lines, but here the split
                 // value becomes the line's whole quantity.
-                if (rowData.GetLongTValue(FCols.BarcodeType.ToString()) == Convert.ToInt64((int)MstIdsEnum.Weighing) &&
+                if (rowData.GetLongTValue(FCols.BarcodeType.ToString()) == Convert.ToInt64((long)MstIdsEnum.Weighing) &&
                         FI_SessionLib.Constants.LoginUserOptions.EnableWeighingMachine)
                 {
                     FControlsFocusHelper fc = new FControlsFocusHelper();
@@ -560,8 +557,8 @@ namespace WelroLor.Transactions
                     // For serial-numbered and weighed lines, the newly scanned barcodes are
                     // appended to the line's list. The comma-joined BarCodes text is then rebuilt
                     // from the full list.
-                    if (filterrd[0].GetLongTValue(FCols.BarcodeType.ToString()).Equals(Convert.ToInt64((int)MstIdsEnum.SerialNo)) ||
-                        filterrd[0].GetLongTValue(FCols.BarcodeType.ToString()).Equals(Convert.ToInt64((int)MstIdsEnum.Weighing)))
+                    if (filterrd[0].GetLongTValue(FCols.BarcodeType.ToString()).Equals(Convert.ToInt64((long)MstIdsEnum.SerialNo)) ||
+                        filterrd[0].GetLongTValue(FCols.BarcodeType.ToString()).Equals(Convert.ToInt64((long)MstIdsEnum.Weighing)))
                     {
                         if (filterrd[0].GetTValue(FCols.Barcodes.ToString()) != null)
                         {
@@ -599,10 +596,10 @@ namespace WelroLor.Transactions
             long BarcodeType = bodyDataSourceNew.GetLongTValue(FCols.BarcodeType.ToString());
             // Weighed products do not get the comma-joined barcode text. Generic lines and lines
             // of type 0 still get the product recorded as their own barcode, in either branch.
-            if (!BarcodeType.Equals(Convert.ToInt64((int)MstIdsEnum.Weighing)))
+            if (!BarcodeType.Equals(Convert.ToInt64((long)MstIdsEnum.Weighing)))
             {
                 bodyDataSourceNew.AssignKeyValue(FCols.BarCodes.ToString(), GetConatinationBarodes(barcodesList));
-                if (BarcodeType == 0 || BarcodeType == Convert.ToInt64((int)MstIdsEnum.Generic))
+                if (BarcodeType == 0 || BarcodeType == Convert.ToInt64((long)MstIdsEnum.Generic))
                 {
                     bodyDataSourceNew.AddMemberToDict(FCols.hBarcodeId.ToString(),
                    FDataTypes.LONG.ToString(),
@@ -621,7 +618,7 @@ namespace WelroLor.Transactions
             }
             else
             {
-                if (BarcodeType == 0 || BarcodeType == Convert.ToInt64((int)MstIdsEnum.Generic))
+                if (BarcodeType == 0 || BarcodeType == Convert.ToInt64((long)MstIdsEnum.Generic))
                 {
                     bodyDataSourceNew.AddMemberToDict(FCols.hBarcodeId.ToString(),
                    FDataTypes.LONG.ToString(),

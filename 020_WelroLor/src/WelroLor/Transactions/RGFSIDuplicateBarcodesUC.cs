@@ -11,14 +11,11 @@ using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using GarbeVik.Helper;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Core;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.Validations;
 using FenlaTra;
 
 namespace WelroLor.Transactions

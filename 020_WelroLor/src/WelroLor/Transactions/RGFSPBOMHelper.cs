@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using System.Data;
-using CalveRel.Helpers;
 using CalveRel.Constants;
 using CalroVio.Enums;
 using System.Linq;
@@ -12,7 +11,6 @@ using BelveLin.Helpers;
 using System;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
-using ZenviRex.INIFile;
 
 namespace WelroLor.Transactions
 {

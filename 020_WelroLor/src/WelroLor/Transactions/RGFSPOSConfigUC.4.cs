@@ -1,22 +1,16 @@
 using CalveRel.Constants;
-using FI_TransDesigner.Data_Binding;
 using FI_TransDesigner.Enums;
 using System.Windows;
 using FI_SessionLib.Constants;
 using System.Collections.Generic;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using FI_CANVASLib.Controls;
-using FI_UCLib.UC.Inputs;
 using System;
 
 using static FI_UILib.UI_Helpers.UICommands;
 using FI_UCLib.UC.Messages;
-using TellaDex.Config;
 using FI_TransDesigner.TransData;
 using System.Windows.Controls;
-using FI_UCLib.UC.Transactions;
-using FI_CANVASLib.Designers;
 
 namespace WelroLor.Transactions
 {

@@ -7,7 +7,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using FI_BusinessLogic.Constants;
 using CalroVio;
 using System.Windows;
 using System.Windows.Media.Effects;
@@ -18,7 +17,7 @@ namespace WelroLor.Transactions
     /// Builds the POS screen's visual styles from colour strings and defines the column descriptors
     /// for its header fields, on top of the sales invoice screen.
     /// </summary>
-    public class RGFSPOSConfigUC : RGFSGSalesInvoicesUC
+    public partial class RGFSPOSConfigUC : RGFSGSalesInvoicesUC
     {
         /// <summary>
         /// Returns a TextBox style whose read-only and disabled look is tinted by the given colour.

@@ -1,10 +1,8 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.Compression;
 using FI_TransDesigner.Enums;
 using FI_UCLib.UC.Messages;
-using FI_UILib.UI_Helpers;
 using System;
 using System.Linq;
 using System.Windows;

@@ -5,9 +5,6 @@ using FI_DataLib;
 using CalroVio;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using FI_MessageLib.Message.Resources;
-using GarbeVik.IO;
-using GarbeVik.RDLC;
 
 namespace WelroLor.Transactions
 {

@@ -7,7 +7,6 @@ using TellaDex.Helpers;
 using GarbeVik;
 using GarbeVik.Helpers;
 using GarbeVik.Models;
-using WelroLor.ReportDesigns;
 
 namespace WelroLor.Transactions
 {

@@ -10,9 +10,6 @@ using FI_TransDesigner.CustomControls;
 using FI_MessageLib.Default;
 using FI_SessionLib.Constants;
 using CalveRel.Constants;
-using ZenviRex.MasterDB;
-using FI_SPLib.SQLDB;
-using GarbeVik.Reports.Trans;
 using FI_MessageLib.Helper;
 
 namespace WelroLor.Transactions

@@ -15,7 +15,6 @@ using FI_MessageLib.Default;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using FI_DataLib.DBaseCon;
 using BelveLin.Helpers;
 
 

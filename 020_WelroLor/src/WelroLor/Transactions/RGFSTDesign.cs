@@ -1,6 +1,5 @@
 using FI_BaseLib.Constants;
 using FI_BaseLib.Transactions;
-using FI_DataLib.Connection;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
@@ -11,7 +10,6 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using FenlaTra;
-using Injections.FI_BaseLib.Transactions;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using TellaDex;
-using WelroLor.HelperLib;
 using FI_DataLib;
 using GarbeVik;
 using ZenviRex;

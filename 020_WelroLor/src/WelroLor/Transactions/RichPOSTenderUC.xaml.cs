@@ -1,8 +1,6 @@
-using CalroVio.FIEnums.EnumDeclarations;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.Structs;
 using System.Windows;
 using static TellaDex.Models.RetailPOS.ExchangeVoucherModel;
 

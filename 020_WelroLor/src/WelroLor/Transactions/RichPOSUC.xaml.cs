@@ -7,7 +7,6 @@ using FenlaTra;
 using ZenviRex;
 using FI_TransDesigner.CustomControls;
 using TellaDex;
-using WelroLor.HelperLib;
 using CalroVio;
 
 namespace WelroLor.Transactions

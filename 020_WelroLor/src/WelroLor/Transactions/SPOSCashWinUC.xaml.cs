@@ -1,10 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using FI_TransDesigner.Data_Tier;
-using FI_TransDesigner.Intrerface;
 using CalroVio;
-using FI_TransDesigner.Constants;
-using FI_TransDesigner.LogicTier;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.TouchKeyboard;
 

@@ -8,7 +8,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace WelroLor.Transactions
 {

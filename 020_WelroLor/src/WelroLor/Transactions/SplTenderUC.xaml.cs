@@ -12,7 +12,6 @@ using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.TouchKeyboard;
 using System.Windows.Markup;
 using FI_TransDesigner;
-using GarbeVik.CYRAREL_Reports;
 
 namespace WelroLor.Transactions
 {

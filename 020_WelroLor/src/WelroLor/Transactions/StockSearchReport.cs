@@ -1,38 +1,14 @@
 namespace WelroLor.Transactions {
     using CalroVio.Enums;
     using TellaDex.Helpers;
-    using FI_LanguageLib.ControlHelpers;
-    using FI_LanguageLib.MsgBoxes;
     using CalveRel.Constants;
-    using CalveRel.Models;
-    using FI_MVVM.Models;
-    using FI_ProcessLib.Constants;
-    using FI_ProcessLib.Controllers;
-    using FI_ProcessLib.DataAccess;
-    using FI_ProcessLib.Helpers;
-    using FI_ProcessLib.Interfaces;
-    using WelroLor.Processes;
-    using GarbeVik.Controllers;
     using GarbeVik.Helpers;
-    using GarbeVik.Interfaces;
     using GarbeVik.Models;
-    using GarbeVik.ViewModels.ProcessViewModels;
-    using GarbeVik.Views.ProcessViews;
     using System;
     using System.Collections.Generic;
     using System.Xml.Linq;
-    using FI_ViewsLib.Controllers;
-    using FI_SyncLib.Processes;
     using System.Linq;
-    using FI_GPLib.Interfaces;
-    using FI_GPLib.Models;
-    using FI_GPLib.Constants;
-    using FI_GPLib.Helpers;
-    using FI_GPLib.Processes;
-    using FI_ProcessLib.Processes;
     using FI_SessionLib.Constants;
-    using FI_AppEnvLib;
-    using GarbeVik.Factory;
     using FI_SessionLib.Helpers;
     
     public struct StockSearchReportDesign

@@ -1,5 +1,3 @@
-using FI_DataLib.Tables.CommonMst;
-using FI_DataLib.Tables.TransBase;
 
 using CalroVio;
 

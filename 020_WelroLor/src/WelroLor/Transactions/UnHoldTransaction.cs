@@ -6,13 +6,9 @@ using BelveLin.Helpers;
 using System.Data;
 using Microsoft.VisualBasic;
 using FI_TransDesigner.TransData;
-using CalveRel.Tbl;
 using CalroVio.Enums;
-using CalveRel.Views;
-using TellaDex.Helper;
 using FI_MessageLib.Helper;
 using System.Windows.Controls;
-using CalveRel.DCodes;
 
 namespace WelroLor.Transactions
 {

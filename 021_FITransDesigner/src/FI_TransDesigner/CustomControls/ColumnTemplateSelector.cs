@@ -2,7 +2,6 @@ using DevExpress.Xpf.Grid;
 using CalroVio;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.ViewModels;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -10,6 +9,8 @@ using System.Windows.Markup;
 
 namespace FI_TransDesigner.CustomControls
 {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     public class ColumnTemplateSelector : DataTemplateSelector
     {
         /// <summary>

@@ -7,15 +7,10 @@ using System.Windows.Controls.Primitives;
 using CalveRel.Constants;
 using System.Windows.Threading;
 using DevExpress.Xpf.Grid;
-using LanvaTo.Models.MasterClass;
 
 using System;
 using System.Windows.Media.Animation;
-using LanvaTo.Forms.AccoountMstMain;
-using FI_TransDesigner.ViewModel;
-using LanvaTo.Models;
 using TellaDex.Helpers;
-using TellaDex.Converters;
 using DevExpress.Xpf.Core;
 
 namespace FI_TransDesigner.CustomControls

@@ -12,9 +12,6 @@ using DevExpress.Xpf.Editors;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls.Primitives;
-using CalroVio.Interfaces;
-using LanvaTo.Models.MasterClass;
-using LanvaTo.Models;
 
 namespace FI_TransDesigner.CustomControls
 {

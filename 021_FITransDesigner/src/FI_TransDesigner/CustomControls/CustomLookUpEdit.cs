@@ -5,7 +5,6 @@ using DevExpress.Xpf.Grid;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid.LookUp;
 using DevExpress.Mvvm.UI.Interactivity;
-using FI_TransDesigner.ViewModel;
 using FI_TransDesigner.Helpers;
 
 using CalveRel.Constants;

@@ -1,8 +1,6 @@
-using CalroVio.Common;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using LanvaTo.Common;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System;

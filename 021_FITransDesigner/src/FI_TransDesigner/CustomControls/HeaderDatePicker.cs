@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using FI_MessageLib.Messages;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using System;

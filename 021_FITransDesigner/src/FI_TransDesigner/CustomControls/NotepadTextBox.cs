@@ -8,9 +8,7 @@ using System.Windows.Documents;
 
 using CalroVio;
 using System.Windows.Media.Animation;
-using LanvaTo.Forms.AccoountMstMain;
 using System.Windows.Threading;
-using FI_TransDesigner.ViewModel;
 using TellaDex.Helpers;
 using FI_TransDesigner;
 

@@ -1,4 +1,3 @@
-using CalveRel.WPFDataModel;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -14,8 +14,6 @@ using System.Reflection;
 using FI_TransDesigner.CustomControls;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;
-using CalroVio.Constants;
-using FI_DataLib.Constants;
 
 namespace FI_TransDesigner.General
 {

@@ -2,22 +2,19 @@ using BelveLin.Helpers;
 using CalroVio;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
-using FI_ReportLib.Data;
-using FI_ReportLib.Helper;
 using WelneTor;
-using WelneTor.Data;
-using WelneTor.Helper;
-using FI_TransDesigner.Class;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace FI_TransDesigner.General
 {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     /// <summary>
     /// Interaction logic for UserReportWizardControl.xaml
     /// </summary>

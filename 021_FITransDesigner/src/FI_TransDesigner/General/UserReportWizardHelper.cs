@@ -7,7 +7,6 @@ using System.Linq;
 using System.Data;
 using System.Collections.ObjectModel;
 using System.Windows;
-using CalroVio.Constants;
 
 namespace FI_TransDesigner.General
 {

@@ -2,7 +2,7 @@ using TellaDex.Helpers;
 using FI_TransDesigner.Enums;
 using System;
 using System.Collections.Generic;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace FI_TransDesigner.Helpers
 {

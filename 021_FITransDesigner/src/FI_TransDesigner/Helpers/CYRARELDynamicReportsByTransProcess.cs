@@ -26,6 +26,8 @@ using System.Linq;
 using System.Text;
 namespace FI_TransDesigner.Helpers
 {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     /// <summary>
     /// Builds the report query for a transaction menu from the configured header and body columns,
     /// then wraps it in a pivot or standard report control.

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using BelveLin.Helpers;
-using FI_DataLib.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

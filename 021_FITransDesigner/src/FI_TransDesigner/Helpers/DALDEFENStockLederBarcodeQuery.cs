@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows;
 using CalroVio.Enums;
 using TellaDex.Classes;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_TransDesigner.TransData;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using CalveRel.Constants;
-using LanvaTo.DataModels;
-using GarbeVik.DataModels;
 using FI_TransDesigner.TransData;
 
 namespace FI_TransDesigner.Helpers

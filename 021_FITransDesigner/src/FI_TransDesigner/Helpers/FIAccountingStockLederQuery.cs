@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.Helpers.NonStatics;
 
 using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;

@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.AccessorysHelper;
 using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;

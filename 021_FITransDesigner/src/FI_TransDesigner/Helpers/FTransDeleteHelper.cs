@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace FI_TransDesigner.Helpers
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using FI_DataLib.Models;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_TransDesigner.TransData;

@@ -1,11 +1,9 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.Transformers;
 using System;
 using System.Collections.Generic;
 using System.Data;

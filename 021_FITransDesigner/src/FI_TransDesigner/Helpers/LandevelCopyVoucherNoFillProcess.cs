@@ -4,7 +4,6 @@ using CalroVio.Enums;
 
 using FI_MessageLib.Helper;
 
-using GarbeVik.Constants;
 
 using FI_SessionLib.Constants;
 

@@ -6,16 +6,10 @@ using System.Linq;
 
 using System.Text;
 using TellaDex.Helpers;
-using FI_DataLib.DLModels;
 using static TellaDex.Enums.HelperEnums;
 using CalveRel.Constants;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
-using WelneTor.Constants;
-using CalroVio.MasterEnums;
-using FI_DataLib.Account;
-using FI_DataLib.Masters;
-using FI_DataLib.Settings;
 using static LanvaTo.MstServiceHelpers.AccOptionsDLFunctions;
 
 using Newtonsoft.Json;

@@ -9,14 +9,9 @@ using CalroVio.Helpers;
 using TellaDex;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Datas;
-using FI_SecurityLib;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
-using FI_TransDesigner.Models;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransWPF;
-using FI_TransDesigner.ViewModels;
 
 
 namespace FI_TransDesigner.Helpers

@@ -6,10 +6,8 @@ using System.Windows.Input;
 using ManualVoucherInfo = FI_TransDesigner.Helpers.ManualVoucherJSON.ManualVoucherData;
 using FI_MessageLib.Default;
 using CalroVio.Enums;
-using GarbeVik.ReportHelper;
 using FI_MessageLib.Helper;
 using FI_TransDesigner.Helpers;
-using FI_PrintLib.Helpers;
 using FI_SessionLib.Constants;
 
 namespace FI_TransDesigner.Helpers

@@ -1,6 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio;
-using TellaDex.Repository;
 using CalveRel.Constants;
 using GarbeVik.Helpers;
 using FI_TransDesigner.TransData;
@@ -13,6 +12,8 @@ using System.Windows.Documents;
 
 namespace FI_TransDesigner.Helpers
 {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     /// <summary>
     /// Fills master-property columns into a row by querying the database for the selected
     /// properties of a master column and copying each result column into the row by name.

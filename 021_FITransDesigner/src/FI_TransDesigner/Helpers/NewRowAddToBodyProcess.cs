@@ -1,6 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio;
-using TellaDex.Repository;
 using CalveRel.Constants;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
@@ -10,6 +9,8 @@ using System.Windows;
 
 namespace FI_TransDesigner.Helpers
 {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     /// <summary>
     /// Adds one body row whose values are copied from header columns, using the mapping stored for
     /// the given column id.

@@ -1,8 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio;
-using TellaDex.Repository;
-using FI_MessageLib.Constants;
-using FI_MessageLib.Functions;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.OtherWindows;
@@ -10,6 +7,8 @@ using FI_TransDesigner.TransData;
 
 namespace FI_TransDesigner.Helpers
 {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     /// <summary>
     /// Shows the OTP window for different actions and returns true when the user confirms or when
     /// no OTP is required.

@@ -1,8 +1,6 @@
 using CalroVio.Enums;
 using FI_PrintHelpLib.Helpers;
 using GarbeVik;
-using GarbeVik.DataObjects;
-using GarbeVik.HelperClasses;
 using GarbeVik.Models;
 using FI_TransDesigner.Enums;
 using System;

@@ -4,7 +4,6 @@ using TellaDex.Helpers;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.ViewHelpers;
 using System;
 
 namespace FI_TransDesigner.Helpers

@@ -1,22 +1,15 @@
-using FI_CommonLib.UIHelper;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using CalroVio.Constants;
 using FI_SessionLib.Constants;
-using FI_UiModelLib.Constants;
 using FI_TransDesigner.CustomControls;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using CalveRel.Constants;
-using CalroVio.Constants;
 using FI_MessageLib.Helper;
-using BelveLin.Constants;
 using FI_MessageLib.Default;
-using TellaDex.Helper;
 using Newtonsoft.Json;
-using FI_TransDesigner.TransPrintItems;
 
 namespace FI_TransDesigner.Helpers
 {

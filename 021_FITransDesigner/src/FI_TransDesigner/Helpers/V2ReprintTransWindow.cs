@@ -1,19 +1,14 @@
-using FI_AppLogger;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using CalroVio.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
-using FI_UiModelLib.Constants;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using CalveRel.Constants;
-using CalroVio.Constants;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using FI_SessionLib.Helper;
 using System.Xml.Linq;
 
 namespace FI_TransDesigner.Helpers

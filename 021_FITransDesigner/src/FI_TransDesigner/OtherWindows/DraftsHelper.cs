@@ -26,6 +26,8 @@ using System.Xml.Linq;
 
 namespace FI_TransDesigner.OtherWindows
 {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     public class DraftsHelper
     {
         private FIDevExpHelper _dexph = new FIDevExpHelper();

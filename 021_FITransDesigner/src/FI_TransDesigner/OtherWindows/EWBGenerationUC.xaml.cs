@@ -16,7 +16,7 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace FI_TransDesigner.OtherWindows
 {

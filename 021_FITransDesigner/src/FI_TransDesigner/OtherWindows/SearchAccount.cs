@@ -1,12 +1,13 @@
 using System;
 using CalroVio;
 using TellaDex;
-using CalveRel.CReports;
 using WelneTor;
 using CalveRel.Constants;
 
 namespace FI_TransDesigner.OtherWindows
 {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     /// <summary>
     /// Button column with no caption or width; DisableEnterKey stops Enter on this cell from
     /// triggering the button's action.

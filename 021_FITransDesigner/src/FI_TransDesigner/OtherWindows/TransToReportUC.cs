@@ -1,7 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.Transactions.TransValue;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

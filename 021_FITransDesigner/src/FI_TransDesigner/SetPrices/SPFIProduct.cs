@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using TellaDex.General;
 using CalveRel.Constants;
 
 namespace FI_TransDesigner.SetPrices

@@ -6,7 +6,6 @@ using TellaDex.Helpers;
 
 using CalveRel.Constants;
 
-using LanvaTo.ApplicationClasses;
 
 using FI_TransDesigner.Helpers;
 

@@ -1,8 +1,4 @@
-using SyvoDex.Default.DSets;
-using FI_DataLib.FeatureDescScripts;
-using FI_DataLib.FeatureDescScripts.TransToolFeatures;
 using CalroVio.Enums;
-using TellaDex.DataHelpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;

@@ -1,10 +1,8 @@
 using CalroVio;
-using CalroVio.StoreProcedures;
 using FI_MessageLib.Helper;
 using WelneTor.Helpers;
 using WelneTor.CYRARELSetup;
-using FI_SQLHelperLib.Class;
-using TorleTec.CustomControls;
+using FI_TransDesigner.CustomControls;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using WelneTor.AdminToolsHelp;
 using WelneTor.Helpers;
 using JalveRio.Features;
 using System;

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 using WelneTor.AccSetup;
 using WelneTor.FinanceSetup;
 using WelneTor.Helpers;

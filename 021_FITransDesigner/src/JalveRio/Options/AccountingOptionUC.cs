@@ -1,6 +1,4 @@
 using CalroVio;
-using FI_ExceptionsLib;
-using TellaDex.AppHelper;
 using GarbeVik;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;

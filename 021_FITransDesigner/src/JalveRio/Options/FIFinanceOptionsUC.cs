@@ -1,5 +1,4 @@
 using CalroVio;
-using TellaDex.AppHelper;
 using GarbeVik;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;

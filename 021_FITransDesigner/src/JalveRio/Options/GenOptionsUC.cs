@@ -1,6 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;

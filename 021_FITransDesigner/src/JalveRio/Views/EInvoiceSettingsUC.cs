@@ -1,4 +1,3 @@
-using FI_CommonLib.Constants;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using ZalnoLix;
@@ -9,7 +8,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using JalveRio._Transactions;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data;

@@ -1,17 +1,13 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using ZalnoLix;
-using TellaDex.Constants;
 using TellaDex.Helpers;
-using FI_MessageLib.Constructor;
 using FI_MessageLib.Helper;
-using LanvaTo.MasterData.Views.Utilities;
-using GarbeVik.Constants;
 using GarbeVik.Helpers;
 using FI_SessionLib.Constants;
-using TorleTec.CustomControls;
-using TorleTec.Helpers;
-using TorleTec.TransData;
+using FI_TransDesigner.CustomControls;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -25,7 +21,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using TellaDex.Common.PickList;
 using CalveRel.Constants;
 
 namespace JalveRio.Views

@@ -1,12 +1,9 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using FI_TransDesigner.Helpers.Rules;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 using System.Linq;
-using TellaDex.Helpers.Rules;
-using LanvaTo.Models;
 
 namespace JalveRio.Views
 {

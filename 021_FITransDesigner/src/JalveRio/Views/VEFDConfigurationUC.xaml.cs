@@ -16,7 +16,6 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using System.Collections.Generic;
 using BelveLin.Helpers;
-using FI_TransDesigner.Views;
 using System.Collections.ObjectModel;
 using DevExpress.Data.Filtering;
 using Newtonsoft.Json;

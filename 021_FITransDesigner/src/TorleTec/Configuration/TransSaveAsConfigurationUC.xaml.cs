@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 
-namespace TorleTec.Configuration
+namespace FI_TransDesigner.Configuration
 {
     /// <summary>
     /// Interaction logic for TransSaveAsConfigurationUC.xaml

@@ -5,7 +5,7 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Data;
 using CalveRel.Constants;
-namespace TorleTec.CustomControls
+namespace FI_TransDesigner.CustomControls
 {
     /// <summary>
     /// Template column whose display cell is a TextBlock showing the bound item's Name and whose

@@ -4,7 +4,7 @@ using CalveRel.Constants;
 using System.Windows.Markup;
 using System.Windows.Data;
 
-namespace TorleTec.CustomControls
+namespace FI_TransDesigner.CustomControls
 {
     /// <summary>
     /// Date column that uses a TransDatePicker for both display and editing, both bound two-way to

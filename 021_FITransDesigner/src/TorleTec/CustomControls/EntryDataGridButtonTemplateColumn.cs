@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using CalveRel.Constants;
 
-namespace TorleTec.CustomControls
+namespace FI_TransDesigner.CustomControls
 {
     /// <summary>
     /// Button-only column: it has a CellTemplate but no CellEditingTemplate, so clicks come from

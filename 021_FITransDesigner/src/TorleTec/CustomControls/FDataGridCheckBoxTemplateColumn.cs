@@ -5,7 +5,7 @@ using CalveRel.Constants;
 using GarbeVik.Models;
 using TellaDex;
 
-namespace TorleTec.CustomControls
+namespace FI_TransDesigner.CustomControls
 {
     /// <summary>
     /// Check box column that shows a CustomCheckBox in both display and editing cells, each bound

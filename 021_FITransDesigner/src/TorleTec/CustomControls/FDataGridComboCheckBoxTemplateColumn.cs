@@ -5,7 +5,7 @@ using System.Windows.Media;
 using System.Windows.Data;
 using CalveRel.Constants;
 
-namespace TorleTec.CustomControls
+namespace FI_TransDesigner.CustomControls
 {
     /// <summary>
     /// Multi-select dropdown column: a TextBlock showing the bound value's Name for display and a

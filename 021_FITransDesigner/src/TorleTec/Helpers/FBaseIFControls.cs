@@ -1,4 +1,4 @@
-namespace TorleTec.Helpers
+namespace FI_TransDesigner.Helpers
 {
     using CalroVio;
     using TellaDex.Helpers;
@@ -10,7 +10,6 @@ namespace TorleTec.Helpers
     using System.Windows.Input;
     using TransData;
     using Rules;
-    using TellaDex.LookUp;
 
     /// <summary>
     /// Base implementation of IFControls whose hooks do nothing; derived screens override only the

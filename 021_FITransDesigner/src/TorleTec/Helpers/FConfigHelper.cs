@@ -1,9 +1,9 @@
-namespace TorleTec.Helpers {
-    using FI_DataLib.Constants;
+namespace FI_TransDesigner.Helpers {
+    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
+    using Enums = CalroVio.Enums;
     using FI_SessionLib.Constants;
     using CalroVio;
     using CalveRel.Constants;
-    using LookUp;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -15,7 +15,6 @@ namespace TorleTec.Helpers {
     using Newtonsoft.Json.Linq;
     using Rules;
     using Configuration;
-    using CalveRel.LinQConstants;
 
     public struct FConfigHelper
     {

@@ -1,4 +1,4 @@
-namespace TorleTec.Helpers {
+namespace FI_TransDesigner.Helpers {
     using System.Linq;
     using System.Windows.Controls;
 

@@ -1,10 +1,10 @@
 using CalveRel.Constants;
 using System.Collections.Generic;
 using System.Windows;
-using TorleTec.TransData;
+using FI_TransDesigner.TransData;
 
 
-namespace TorleTec.Helpers {
+namespace FI_TransDesigner.Helpers {
     /// <summary>
     /// Header-less view that shows the given columns in a single "Vouchers" grid.
     /// </summary>

@@ -3,7 +3,7 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using TorleTec.TransData;
+using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace TorleTec.Helpers
+namespace FI_TransDesigner.Helpers
 {
     public struct FIDependencyHelper
     {

@@ -5,10 +5,10 @@ using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_PrintHelpLib.Helpers;
 using FI_SessionLib.Constants;
-using TorleTec.Objects;
-using TorleTec.OtherWindows;
-using TorleTec.Rules;
-using TorleTec.TransData;
+using FI_TransDesigner.Objects;
+using FI_TransDesigner.OtherWindows;
+using FI_TransDesigner.Rules;
+using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -19,7 +19,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 
-namespace TorleTec.Helpers
+namespace FI_TransDesigner.Helpers
 {
     /// <summary>
     /// Screen-side helper for one voucher screen. It holds the transaction id, voucher series and

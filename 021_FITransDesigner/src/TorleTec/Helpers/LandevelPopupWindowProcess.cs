@@ -2,8 +2,8 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using TorleTec.Rules;
-using TorleTec.TransData;
+using FI_TransDesigner.Rules;
+using FI_TransDesigner.TransData;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-namespace TorleTec.Helpers
+namespace FI_TransDesigner.Helpers
 {
     public class LandevelPopupWindowProcess : IDisposable
     {

@@ -4,9 +4,9 @@ using TellaDex.Helpers;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using TorleTec.Enums;
-using TorleTec.OtherWindows;
-using TorleTec.TransData;
+using FI_TransDesigner.Enums;
+using FI_TransDesigner.OtherWindows;
+using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,7 +15,7 @@ using System.Text;
 using System.Windows;
 using System.Xml.Linq;
 
-namespace TorleTec.Helpers
+namespace FI_TransDesigner.Helpers
 {
     public class LandevelTransEditProcess : IDisposable
     {

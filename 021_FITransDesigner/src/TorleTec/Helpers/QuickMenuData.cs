@@ -2,7 +2,7 @@
 
 using System.ComponentModel;
 
-namespace TorleTec.Helpers
+namespace FI_TransDesigner.Helpers
 {
     /// <summary>
     /// Row model for a quick-menu list; every setter raises PropertyChanged, so bound grids and

@@ -7,7 +7,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace TorleTec.Helpers
+namespace FI_TransDesigner.Helpers
 {
     /// <summary>
     /// Asks for a voucher series and number. VoucherSeries and VoucherNo are set only once both

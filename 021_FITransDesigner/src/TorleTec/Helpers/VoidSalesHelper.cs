@@ -3,7 +3,7 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using TorleTec.TransData;
+using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -11,7 +11,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 
-namespace TorleTec.Helpers
+namespace FI_TransDesigner.Helpers
 {
     public struct VoidSalesHelper
     {

@@ -1,7 +1,7 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Read-only unit column for the tax summary; the struct is named BaseUnit but the column key

@@ -1,7 +1,7 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// CGST rate column with no caption; it is the only rate column given the Matching edit

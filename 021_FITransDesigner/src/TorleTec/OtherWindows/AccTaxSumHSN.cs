@@ -1,7 +1,7 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Read-only text column for the HSN code in the tax summary; it is text, not a number, so

@@ -1,7 +1,7 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Read-only IGST rate column using the DoubleNumber type, 100 wide; like the other rate

@@ -1,7 +1,7 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Read-only quantity column using the Qty data type rather than Number, so quantity formatting

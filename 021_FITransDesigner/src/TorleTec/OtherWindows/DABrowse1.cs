@@ -1,8 +1,8 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using TorleTec.Enums;
+using FI_TransDesigner.Enums;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Browse button column for document slot 1, 100 wide; buttons are not marked read-only, so the

@@ -1,8 +1,8 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using TorleTec.Enums;
+using FI_TransDesigner.Enums;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Clear button for document slot 5; its name comes from FTransCols, while the browse buttons

@@ -1,8 +1,8 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using TorleTec.Enums;
+using FI_TransDesigner.Enums;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Read-only document slot 3 mapped to Documents.DocumentWithDateTime3; keep the column name,

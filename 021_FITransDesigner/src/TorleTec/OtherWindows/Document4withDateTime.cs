@@ -1,8 +1,8 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using TorleTec.Enums;
+using FI_TransDesigner.Enums;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Read-only document slot 4 mapped to Documents.DocumentWithDateTime4; the caption matches

@@ -1,12 +1,12 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TorleTec.Helpers;
-using TorleTec.TransData;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Builds the design of the bill-adjustment screen. If the constructor argument is not an
@@ -14,11 +14,11 @@ namespace TorleTec.OtherWindows
     /// </summary>
     public struct FBADesign
     {
-        TorleTec.Rules.IFContextMenu _iContextMenu;
+        FI_TransDesigner.Rules.IFContextMenu _iContextMenu;
 
         public FBADesign(object iContextMenu)
         {
-            _iContextMenu = iContextMenu as TorleTec.Rules.IFContextMenu;
+            _iContextMenu = iContextMenu as FI_TransDesigner.Rules.IFContextMenu;
         }
 
         // Header and Body Tabs Details

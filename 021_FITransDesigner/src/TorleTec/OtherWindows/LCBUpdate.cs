@@ -1,8 +1,8 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using TorleTec.Enums;
+using FI_TransDesigner.Enums;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Button column that triggers an update action; it sets no width or read-only flag, so those

@@ -1,17 +1,11 @@
 using DevExpress.Xpf.Grid;
-using BranoVo.Converters;
 using LanvaTo;
-using LanvaTo.TrnPublicMstsSelection;
 using WelneTor;
-using TorleTec.CustomControls;
-using TorleTec.Model;
-using TorleTec.PayrollCalculation;
-using TorleTec.Prints;
-using GridControl.API;
+using FI_TransDesigner.CustomControls;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     public partial class MstCreationSubWindow : UserControl
     {

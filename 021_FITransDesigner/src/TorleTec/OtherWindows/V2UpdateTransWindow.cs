@@ -6,8 +6,8 @@ using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using TorleTec.CustomControls;
-using TorleTec.TransData;
+using FI_TransDesigner.CustomControls;
+using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,7 +16,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 
-namespace TorleTec.OtherWindows
+namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
     /// Modal dialog that requires a reason and comments. Reason and Comments are set only when OK

@@ -2,8 +2,8 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using TorleTec.Helpers;
-using TorleTec.Rules;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.Rules;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -13,7 +13,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace TorleTec.TransData
+namespace FI_TransDesigner.TransData
 {
     /// <summary>
     /// Stateless apart from the last run-time call message, so callers create a fresh instance per

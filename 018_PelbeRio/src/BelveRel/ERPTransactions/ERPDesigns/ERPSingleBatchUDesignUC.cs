@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.MasterTransactions;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

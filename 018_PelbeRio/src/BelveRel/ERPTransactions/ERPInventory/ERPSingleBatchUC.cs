@@ -6,7 +6,6 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_UraLib.UCSettingsCode;
 using System.Collections.Generic;
 using System.Data;
 using System;

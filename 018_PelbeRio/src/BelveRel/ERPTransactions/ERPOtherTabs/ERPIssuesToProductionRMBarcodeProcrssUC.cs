@@ -5,25 +5,17 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using FI_CommonLib.Controls;
 using CalroVio.Enums;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using TellaDex.General;
-using FI_ManagementLib.Repository;
-using FI_CommonLib.Helpers;
-using TellaDex.Json;
-using CalveRel.Connects;
 using CalveRel.Models;
 using FI_SessionLib.Constants;
-using TellaDex.Connects;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Sessions;
 using FI_URALib.Helpers;
-using FI_ManagementLib.Questions;
 
 #endregion
 

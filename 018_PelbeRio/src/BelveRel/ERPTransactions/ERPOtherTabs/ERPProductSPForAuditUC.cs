@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using BelveRel.ERPTransactions.ERPRowHeaders;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;

@@ -1,18 +1,9 @@
-using FI_AccountingEnums.Enums;
-using FI_AccountingLib.Helpers;
-using BelveLin.CommonData;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using FI_LangLib;
 using CalveRel.Constants;
-using CalveRel.Methods;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_TransModuleLib.Transactions.Methods;
-using FI_UIControlsLib.Components;
-using FI_UIControlsLib.UControls;
-using FI_URALib.URALibMethods;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -534,7 +525,7 @@ namespace BrasaVio.Transactions.Helpers
         /// To Calculate Body Calculations For All Rows
         /// </summary>
         public void FMCGCalculationsForAllRows(BFD bfd, FTransDynamicData headerData,
-           bool taxRates, bool productProperties, bool productRates)
+           bool taxRates, bool productProperties, bool productRates = false)
         {
             var inclusive = headerData.GetBooleanTValue(FCols.BVAT.ToString());
             // Every body row is recalculated with the same flags and header, one after another.

@@ -17,7 +17,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using FI_MessageLib.LiveSearch;
 using FI_TransDesigner.CustomControls;
 
 namespace BrasaVio.Transactions.Models

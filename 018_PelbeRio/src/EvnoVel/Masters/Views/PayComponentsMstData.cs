@@ -1,4 +1,3 @@
-using EvnoVel.Enums;
 using FI_TransDesigner.DependecyInjector;
 using System.ComponentModel;
 

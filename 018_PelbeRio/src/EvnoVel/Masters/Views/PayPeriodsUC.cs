@@ -3,18 +3,14 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using CalroVio.Enums;
-using ZenviRex.ControlDesigners;
 using ZenviRex.Controls;
 
 using ZenviRex.MastersData;
 using CalveRel.Constants;
-using FI_DataLib.DB.BaseDB;
-using ZenviRex.MastersData.Collections;
 using ZenviRex.Helpers;
 using FI_SessionLib.Constants;
 using ZenviRex.Views;
 using ZenviRex.OtherViews;
-using ZenviRex.Helpers.MastersData;
 using EvnoVel.Masters.Helpers;
 
 namespace EvnoVel.Masters.Views

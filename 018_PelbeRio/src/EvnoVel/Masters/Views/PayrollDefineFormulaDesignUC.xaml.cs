@@ -6,14 +6,10 @@ using System.Windows.Controls;
 using CalroVio.Enums;
 using FI_TransDesigner.CustomControls;
 using FI_SessionLib.Constants;
-using FI_DataLib.DB.BaseDB;
 using ZenviRex.MastersData;
 using CalveRel.Constants;
 using FI_MessageLib.Default;
-using FI_MessageLib.Common;
-using CalroVio.Permissions;
 using System.Security.Principal;
-using FI_FunctionsLib.Constants;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using ZenviRex.Constants;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

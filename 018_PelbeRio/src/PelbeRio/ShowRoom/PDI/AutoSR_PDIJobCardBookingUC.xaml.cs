@@ -12,7 +12,6 @@ using PelbeRio.ShowRoom.SRMasterTransaction;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.Constants;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

@@ -1,15 +1,10 @@
-using FI_AccountsLib.CommonClasses;
 using PelbeRio.AutoDataAccess.DealDBHandling;
 using PelbeRio.ShowRoom.SRMasterTransaction;
 using PelbeRio.ShowRoom.SRValidationHelpers;
-using FI_CommonLib.Helpers;
 using BelveLin.Helpers;
 using FI_DataLib;
-using FI_DataLib.DataLibModels;
 using CalroVio.Enums;
-using FI_SessionLib.Behaviour;
 using FI_SessionLib.Constants;
-using FI_SessunHelpers;
 using FI_TransDesigner.CommonClasses;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Helpers;

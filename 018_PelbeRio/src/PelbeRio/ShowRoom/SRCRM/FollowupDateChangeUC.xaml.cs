@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using ZenviRex.Constants;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;

@@ -8,7 +8,6 @@ using System.Windows;
 using CalroVio;
 using CalveRel;
 using CalveRel.Constants;
-using CalroVio.CoreEnums;
 
 namespace PelbeRio.ShowRoom.SRDesigns
 {

@@ -16,7 +16,6 @@ using System.Windows.Controls;
 using CalroVio;
 using CalveRel;
 using CalveRel.Constants;
-using CalroVio.CoreEnums;
 
 namespace PelbeRio.ShowRoom.SRDesigns
 {

@@ -1,6 +1,5 @@
 using PelbeRio.ShowRoom.SRHelper;
 using PelbeRio.Transactions;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

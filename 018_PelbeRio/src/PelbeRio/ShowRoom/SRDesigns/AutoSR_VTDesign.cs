@@ -7,7 +7,6 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
-using FI_ViewLib.ScreenBase;
 using TellaDex.Helpers;
 
 namespace PelbeRio.ShowRoom.SRDesigns

@@ -1,5 +1,4 @@
 using PelbeRio.ShowRoom.SRHelper;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

@@ -7,7 +7,6 @@ using PelbeRio.ShowRoom.SRDesigns;
 using PelbeRio.ShowRoom.SRPurchase;
 using PelbeRio.ShowRoom.SRSales;
 using PelbeRio.ShowRoom.SRWhStock;
-using TellaDex.Access;
 using FI_SessionLib.Constants;
 using System.Windows.Controls;
 using Vm = TellaDex.ViewModel;
@@ -15,15 +14,7 @@ using D = TellaDex.Dto;
 using CalroVio;
 using CalroVio.Enums;
 using SyvoDex.MasterUI;
-using FI_DataLib.ContactPerson;
-using CalroVio.Enums.Acc;
-using TellaDex.CrystalHelper;
 using TellaDex.Helpers;
-using TellaDex.ProcessHelper;
-using FI_URALib.Gateway;
-using FI_Auto_Lib.ShowRoom.SRReports;
-using FI_Auto_Lib.ShowRoom.ConsoleSales;
-using FI_Auto_Lib.ShowRoom.SRSales;
 using PelbeRio.ShowRoom.SRReports;
 
 namespace PelbeRio.ShowRoom.SRHelper

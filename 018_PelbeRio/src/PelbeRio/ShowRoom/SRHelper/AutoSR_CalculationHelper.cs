@@ -143,7 +143,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             configData._headerData.AssignKeyValue(AutoTransCols.ProductNet.ToString(), GrandTotal);
         }
 
-        public void CalculateBillValueAndBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination)
+        public void CalculateBillValueAndBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination = null)
         {           
             // calculates bv after account rounding            
             CalculateBV(configData);
@@ -451,7 +451,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         }
 
         //calcuate body total value
-        public void AutoCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
+        public void AutoCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties = false)
         {
             bool inclusive = headerData.GetBooleanTValue(FCols.TDS.ToString(), 0);
             ObservableCollection<FTransDynamicData> rowsCol = _dexph.GetBodyDataSource(bfd);

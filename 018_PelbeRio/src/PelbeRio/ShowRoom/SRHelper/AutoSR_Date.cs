@@ -42,7 +42,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         /// The IsReadOnly parameter is accepted but never copied into colData, so this branch
         /// column is editable whatever the caller passes.
         /// </summary>
-        public AutoSR_BranchId(int position, string address, bool IsReadOnly)
+        public AutoSR_BranchId(int position, string address, bool IsReadOnly = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -316,7 +316,7 @@ namespace PelbeRio.ShowRoom.SRHelper
     {
         public TransColumnPropertiesData colData;
 
-        public AutoSR_VehicleModelId(int position, string address, bool IsReadOnly)
+        public AutoSR_VehicleModelId(int position, string address, bool IsReadOnly = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -480,7 +480,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         /// Qty defaults to the text "1" through CommonMst.Name and is always hidden. The IsReadOnly
         /// flag only matters if something later unhides it.
         /// </summary>
-        public AutoSR_Qty(int position, string address, bool IsReadOnly)
+        public AutoSR_Qty(int position, string address, bool IsReadOnly = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -529,7 +529,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         /// This uses the same Qty column name as AutoSR_Qty but is bound to FI_Trans_ASM_Products.
         /// It is marked Header for editing even though it maps to the products table.
         /// </summary>
-        public AutoSR_BQty(int position, string address, bool IsReadOnly)
+        public AutoSR_BQty(int position, string address, bool IsReadOnly = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -787,7 +787,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         /// This is a required, text chassis number sharing the ChassisNo column name with
         /// AutoSR_PChassisNo, so the two should not be placed on the same grid.
         /// </summary>
-        public AutoSR_BChassisNo(int position, string address, bool IsReadOnly)
+        public AutoSR_BChassisNo(int position, string address, bool IsReadOnly = false)
         {
             colData = new TransColumnPropertiesData()
             {

@@ -1,12 +1,6 @@
 using PelbeRio.Helper;
 using CalroVio.Enums;
-using ZenviRex.Modules;
-using ZenviRex.MstHelper;
 using CalveRel.Constants;
-using CalveRel.Models.DataModel;
-using CalveRel.Models.DataModel.Audit;
-using CalveRel.Models.DataModel.ASM;
-using FI_ModulesLib.ShowRoom.SRConst;
 using GarbeVik.ReportHelper;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalroVio.CoreEnums;
 
 namespace PelbeRio.ShowRoom.SRHelper
 {

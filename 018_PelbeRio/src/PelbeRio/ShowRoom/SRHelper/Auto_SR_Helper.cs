@@ -8,7 +8,6 @@ using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using CalroVio;
-using CalroVio.CoreEnums;
 
 namespace PelbeRio.ShowRoom.SRHelper
 {

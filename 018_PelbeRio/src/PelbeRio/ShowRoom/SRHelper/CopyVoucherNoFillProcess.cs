@@ -10,7 +10,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using CalroVio.CoreEnums;
 
 namespace PelbeRio.ShowRoom.SRHelper
 {

@@ -1,17 +1,9 @@
 using PelbeRio.ShowRoom.SRModels;
-using FI_ProductManagementLib.ProductMgmt.ProductHelper;
-using FI_UserManagementLib.UserMgmt.UserHelper;
 
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.Constants.FTechTables;
-using CalveRel.Constants.Masters.MstAccount;
-using CalveRel.Constants.Masters.MstProduct;
-using CalveRel.Constants.Masters.MstUser;
-using CalveRel.Constants.Masters.MstWareHouse;
 using FI_TransDesigner.TransDB.DBProcedures;
 using FI_TransDesigner.TransGenVar;
-using FI_UtilityLib.Utilities.BLL.Procedures;
 using System;
 
 namespace PelbeRio.ShowRoom.SRHelper
@@ -77,7 +69,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         /// This column is backed by the vehicle type master list. When it is read-only, the
         /// DataType set below is replaced by a label.
         /// </summary>
-        public AutoSR_VehicleTypeId(int position, string address, bool IsReadOnly, bool IsHidden)
+        public AutoSR_VehicleTypeId(int position, string address, bool IsReadOnly = false, bool IsHidden = false)
         {
             colData = new TransColumnPropertiesData
             {
@@ -118,7 +110,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         /// There is no width-free overload. The width is fixed at 150 and the column is always
         /// required.
         /// </summary>
-        public AutoSR_ColorId(int position, string address, bool IsReadOnly)
+        public AutoSR_ColorId(int position, string address, bool IsReadOnly = false)
         {
             colData = new TransColumnPropertiesData
             {
@@ -697,7 +689,7 @@ namespace PelbeRio.ShowRoom.SRHelper
     {
         public TransColumnPropertiesData colData;
 
-        public AutoSR_PDIVModelId(int position, string address, bool IsReadOnly)
+        public AutoSR_PDIVModelId(int position, string address, bool IsReadOnly = false)
         {
             // This uses a searchable dropdown backed by the vehicle model master list. The colour
             // columns filter on this value.
@@ -735,7 +727,7 @@ namespace PelbeRio.ShowRoom.SRHelper
     {
         public TransColumnPropertiesData colData;
 
-        public AutoSR_PDIVColorId(int position, string address,bool IsReadOnly)
+        public AutoSR_PDIVColorId(int position, string address, bool IsReadOnly = false)
         {
             colData = new TransColumnPropertiesData
             {
@@ -764,7 +756,7 @@ namespace PelbeRio.ShowRoom.SRHelper
     {
         public TransColumnPropertiesData colData;
 
-        public AutoSR_PDIVTypeId(int position, string address,bool IsReadOnly,bool IsHidden)
+        public AutoSR_PDIVTypeId(int position, string address, bool IsReadOnly = false, bool IsHidden = false)
         {
             colData = new TransColumnPropertiesData
             {
@@ -798,7 +790,7 @@ namespace PelbeRio.ShowRoom.SRHelper
     {
         public TransColumnPropertiesData colData;
 
-        public AutoSR_PDIChassisNo(int position, string address, bool IsHidden,bool IsReadOnly)
+        public AutoSR_PDIChassisNo(int position, string address, bool IsHidden = false, bool IsReadOnly = false)
         {
             colData = new TransColumnPropertiesData
             {

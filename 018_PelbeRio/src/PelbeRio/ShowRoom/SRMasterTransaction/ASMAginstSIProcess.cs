@@ -2,7 +2,7 @@ using TellaDex.Helpers;
 using FI_TransDesigner.Helpers;
 using System;
 using System.Windows;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 
 namespace PelbeRio.ShowRoom.SRMasterTransaction
 {

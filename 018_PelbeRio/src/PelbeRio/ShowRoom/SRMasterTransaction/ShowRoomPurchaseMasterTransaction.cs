@@ -21,8 +21,6 @@ using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Import;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.ShortcutsHelper;
-using FI_DataLib.FdbConn;
-using FI_UIElementLib.Constants;
 using GarbeVik.Report;
 using PelbeRio.Transactions;
 using PelbeRio.ShowRoom.SRHelper;

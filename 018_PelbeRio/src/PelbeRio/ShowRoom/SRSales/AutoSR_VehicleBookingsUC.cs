@@ -13,7 +13,7 @@ using FI_TransDesigner.TransData;
 using FI_TransDesigner.OtherWindows;
 using PelbeRio.ShowRoom.SRMasterTransaction;
 using System.Text;
-using static CalroVio.Enums;
+using CalroVio.Enums;
 namespace PelbeRio.ShowRoom.SRSales
 {
     /// <summary>

@@ -2,7 +2,6 @@ using PelbeRio.ShowRoom.SRMasterTransaction;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.General;
 using CalveRel.Rules;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

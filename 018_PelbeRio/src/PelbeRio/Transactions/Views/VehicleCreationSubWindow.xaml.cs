@@ -1,14 +1,10 @@
-using FI_AbstractLib;
 using PelbeRio.Main.Controllers;
-using FI_BioLib;
 using FI_DataLib;
 using CalroVio;
 using TellaDex;
 using ZenviRex;
 using FI_TransDesigner;
 using FI_TransDesigner.CustomControls;
-using FI_ViewsLib.InputForms;
-using FI_ViewsLib.URAClasses;
 using System.Printing;
 using System.Windows;
 using System.Windows.Controls;

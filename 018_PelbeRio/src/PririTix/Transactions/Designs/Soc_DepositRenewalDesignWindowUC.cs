@@ -1,11 +1,6 @@
 using TeltaZa.Usercontrols;
-using BelveLin.Masters.Forms;
-using BelveLin.MainClasses;
-using BelveLin.SqlHandlers;
 using CalroVio;
 using CalroVio.Enums;
-using TellaDex.CommonHelpers;
-using ZenviRex.Navigations;
 using PririTix.Constants;
 using PririTix.Helpers;
 using FI_TransDesigner.Helpers;

@@ -8,11 +8,8 @@ using System.Windows;
 using System.Windows.Controls;
 
 using CalroVio.Enums;
-using CalroVio.EByteEnums;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
-using FI_ModulesLib.Helpers;
-using FI_ModulesLib.Toolbox.Sales;
 using BelveLin.Helpers;
 
 namespace SyvoDex.Transactions.LedgerRepost

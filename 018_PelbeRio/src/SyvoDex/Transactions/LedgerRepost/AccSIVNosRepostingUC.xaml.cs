@@ -2,7 +2,6 @@ using SyvoDex.Lists;
 using BelveLin;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
 using System;

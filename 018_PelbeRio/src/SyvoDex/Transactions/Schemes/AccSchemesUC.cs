@@ -1,12 +1,8 @@
 using SyvoDex.Masters.Helpers;
 using CalroVio.Enums;
-using BelveLin.DataAccessLib.DynamicMethods;
 using BelveLin.Helpers;
 using TellaDex.Helpers;
-using TellaDex.Keyboards;
 using CalveRel.Constants;
-using FI_GridHelpers.Helpers;
-using TellaDex.Settings;
 using FI_MessageLib.Helper;
 using GarbeVik.Columns;
 using GarbeVik.Reports;
@@ -22,6 +18,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
 using ZenviRex.Controls;
+using CustomGrid = FI_TransDesigner.CustomControls.CustomGrid;
+using CustomComboBox = FI_TransDesigner.CustomControls.CustomComboBox;
 
 namespace SyvoDex.Transactions.Schemes
 {

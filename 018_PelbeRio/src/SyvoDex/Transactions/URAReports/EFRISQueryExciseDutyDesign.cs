@@ -7,7 +7,6 @@ using CalroVio.Enums;
 using System;
 using System.Linq;
 using System.Windows;
-using CalveRel.Helpers.Interface;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Notifier.Helpers;
 

@@ -6,7 +6,6 @@ using FI_TransDesigner.TransData;
 using CalroVio.Enums;
 using System.Windows.Forms;
 using TellaDex.Helpers;
-using CalveRel.Helpers.Interface;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Notifier.Helpers;
 

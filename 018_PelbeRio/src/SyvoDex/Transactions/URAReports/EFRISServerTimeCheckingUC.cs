@@ -6,16 +6,13 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.JsonProcess.EFRIS;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using FI_SessionLib.DBConnection;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransActions;
 using FI_TransDesigner.TransData;
-using BelveLin.QueryHelper;
 
 namespace SyvoDex.Transactions.URAReports
 {

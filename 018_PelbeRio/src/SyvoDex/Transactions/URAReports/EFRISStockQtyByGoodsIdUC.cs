@@ -1,8 +1,6 @@
 using BelveLin.Helpers;
-using TellaDex.FConstants;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.TransTables;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
@@ -16,10 +14,7 @@ using CalroVio.Enums;
 using ZenviRex.Helpers;
 using GarbeVik.Base;
 using FI_TransDesigner.Converters;
-using ZenviRex.EFRIS_Management.EFRIS_Stock_Management;
 using Newtonsoft.Json;
-using CalveRel.Common_Tables;
-using FI_CommonLib.InstantData;
 using GarbeVik.PrintingHelpers;
 
 namespace SyvoDex.Transactions.URAReports

@@ -8,8 +8,6 @@ using FI_TransDesigner.DevExpStaticHelpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_URALib.Common;
-using FI_URALib.UEnums;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -3,8 +3,6 @@ using System;
 using FI_TransDesigner.Rules;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using LandevelTrans.Transactions.Reports.ERM_Personal;
-using TellaDex.FConstants;
 using System.Windows;
 
 namespace SyvoDex.Transactions.URAReports

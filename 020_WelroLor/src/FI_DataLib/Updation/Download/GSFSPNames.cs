@@ -1,4 +1,3 @@
-using FI_DataLib.Classes;
 
 namespace FI_DataLib.Updation.Download
 {

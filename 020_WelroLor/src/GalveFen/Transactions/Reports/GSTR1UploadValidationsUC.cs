@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Xml.Linq;
 using CalroVio.Enums;
-using GalveFen.Helpers.Documents;
 using BelveLin.Helpers;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
@@ -12,13 +11,9 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using Newtonsoft.Json;
 using CalroVio.Helpers;
-using CalveRel.GeneralModelHelpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Models;
-using TellaDex.Generic;
 using FI_MessageLib.Helper;
-using FI_TransDesigner.Helpers.ApplyRules;
 
 namespace GalveFen.Transactions.Reports
 {

@@ -8,13 +8,10 @@ using System.Windows.Controls;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.Masters;
-using CalveRel.Models;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using TellaDex.Helpers;
-using FI_TransDesigner.Converters;
 using GalveFen.Transactions;
 using System.Windows.Documents;
 

@@ -1,10 +1,8 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using FI_TransDesigner.Controls_D;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.UserControls_D;
 using System.Collections.Generic;
 
 namespace WelroLor.Transactions.CYRARELDesigns

@@ -1,5 +1,3 @@
-using WelroLor.Transactions.CYRARELColumnsModels;
-using WelroLor.Transactions.CYRARELCommonControls;
 using System;
 using System.Collections.Generic;
 using System.Linq;

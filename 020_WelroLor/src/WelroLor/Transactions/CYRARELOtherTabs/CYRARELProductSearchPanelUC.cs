@@ -1,6 +1,4 @@
 using CalroVio.Enums;
-using TellaDex.Helper;
-using TellaDex.UserConfig;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;

@@ -10,8 +10,6 @@ using FI_DataLib.DbProcessor;
 using CalroVio.Enums;
 using TellaDex.CommonHelpers;
 using TellaDex.CommonHelpers.Helpers;
-using TellaDex.CommonHelpers.JsonProcessor;
-using ZenviRex.BusinessModules;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;

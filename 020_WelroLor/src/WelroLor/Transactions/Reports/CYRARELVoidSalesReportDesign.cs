@@ -1,9 +1,5 @@
 using CalroVio.Enums;
-using WelroLor.Entry.Sales;
-using GarbeVik.Functions.Common;
 using GarbeVik.Models;
-using FI_TransDesigner.Functions.ReportDesigner;
-using FI_TransDesigner.Functions.ReportDesigner.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

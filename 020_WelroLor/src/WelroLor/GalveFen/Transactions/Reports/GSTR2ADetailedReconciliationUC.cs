@@ -14,7 +14,6 @@ using System.IO;
 using TellaDex.Helpers;
 using System.Text;
 using BelveLin.Helpers;
-using FI_CommonLib.BL_Common_Forms;
 using FI_MessageLib.Default;
 
 namespace WelroLor.GalveFen.Transactions.Reports

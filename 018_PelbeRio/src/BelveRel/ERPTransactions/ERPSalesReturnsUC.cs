@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using System.Windows.Input;
+using CalroVio.Enums;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+
+namespace BelveRel.ERPTransactions
+{
+    /// <summary>
+    /// Direct sales return screen. The return design's rules (ledger, pending and stock postings)
+    /// are the screen's rules, so the shared sales flow saves, updates, cancels and deletes with
+    /// them, and the current stock is updated in the same batch as the return.
+    /// </summary>
+    public class ERPSalesReturnsUC : ERPSalesMasterTransaction
+    {
+        public ERPSalesReturnsUC(LandevelMenuItemData fmData) : base(fmData)
+        {
+            FMData = fmData;
+            // The design's rules come first and any configured ones are appended after them.
+            List<ScreenLevelFunctionalityData> screenFunctionalityList = new ERPSRDesign(this).Functionality(_configData);
+            if (_configData.screenFunctionalityList != null)
+            {
+                screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
+            }
+            _configData.screenFunctionalityList = screenFunctionalityList;
+            KeyboardNavigation.SetTabNavigation(_configData.tabControl, KeyboardNavigationMode.None);
+        }
+
+        public override int SaveTransaction(int voucherMethod)
+        {
+            if (SaveProcess(voucherMethod))
+            {
+                TransClearProcess();
+            }
+            return 1;
+        }
+
+        public override bool PrintTransaction(int voucherMethod)
+        {
+            if (SaveProcess(voucherMethod) && _viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo))
+            {
+                _fth.GetTaxSummaryDetailsByHSN(_configData, false);
+                new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
+                TransClearProcess();
+            }
+            return true;
+        }
+
+        public override void EditTransaction(bool showWindow)
+        {
+            base.EditTransaction(showWindow);
+            // The shared flow fills the pending ids only for user transactions.
+            if (_configData._editTransDetails._EditTransId > 0 && !FMData.UserTransaction)
+            {
+                _fdh.FillPendingIdForHeaderAndBody(_configData, _configData.screenFunctionalityList, _configData._editTransDetails._EditTransId);
+            }
+        }
+
+        /// <summary>
+        /// Saves after every check of the shared sales flow has passed; an empty result with a
+        /// transaction id above zero is a successful save.
+        /// </summary>
+        private bool SaveProcess(int voucherMethod)
+        {
+            if (ValidateMasterTransaction())
+            {
+                if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)) && _viewModel._transId > 0)
+                {
+                    _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
+                    return true;
+                }
+                _msgh.MessageBox(MessageType.Error, "Please check the entered values.");
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,552 @@
+using CalroVio.Enums;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Printing;
+using FI_MessageLib.Default;
+using FI_MessageLib.Helper;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
+using GarbeVik.Helpers;
+using GarbeVik.Models;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Xml.Linq;
+
+namespace GarbeVik
+{
+    /// <summary>
+    /// Report screen built from a report definition (LandevelUserReportData): an options panel
+    /// with one input per report option and a grid with one column per report column. View runs
+    /// the report's query with the option values put in place of its @@#Name@@# tokens and shows
+    /// the result. The user reports of the menu are shown by this class itself; the system reports
+    /// derive from it, give their default definition through RestoreDefaultConfig and handle their
+    /// own buttons in HeaderButtonProcess / BodyButtonProcess before handing on to the base.
+    /// </summary>
+    public class DynamicUserReports : UserControl, IReportWithSMS, IReportConfig, IReportBtnClick, IDisposable
+    {
+        public int _menuItemId;
+        public string _menuItemName = string.Empty;
+        public LandevelUserReportData reportData;
+        public GetDynamicUserReportDesign _design;
+        public MSGHelper _msgh;
+        protected LandevelMenuItemData _fmData;
+        protected bool _isPivot;
+
+        public int ReportID { get; set; }
+
+        /// <summary>
+        /// A user report of the menu: its definition is read from the database by menu item id.
+        /// </summary>
+        public DynamicUserReports(int menuItemId, LandevelMenuItemData fmData)
+            : this(menuItemId, new LandevelUserReportsHelper().GetDynamicUserReportData(menuItemId), false, fmData)
+        {
+        }
+
+        public DynamicUserReports(int menuItemId, bool isPivot, LandevelMenuItemData fmData)
+            : this(menuItemId, new LandevelUserReportsHelper().GetDynamicUserReportData(menuItemId), isPivot, fmData)
+        {
+        }
+
+        public DynamicUserReports(int menuItemId, LandevelUserReportData reportData)
+            : this(menuItemId, reportData, false, null)
+        {
+        }
+
+        public DynamicUserReports(int menuItemId, LandevelUserReportData reportData, LandevelMenuItemData fmData)
+            : this(menuItemId, reportData, false, fmData)
+        {
+        }
+
+        /// <summary>
+        /// The saved configuration of the user's role is laid over the given definition before the
+        /// options panel and the grid are built.
+        /// </summary>
+        public DynamicUserReports(int menuItemId, LandevelUserReportData reportData, bool isPivot, LandevelMenuItemData fmData = null)
+        {
+            _menuItemId = menuItemId;
+            ReportID = menuItemId;
+            _isPivot = isPivot;
+            _msgh = new MSGHelper();
+            _fmData = fmData;
+            if (_fmData == null && LoginUserSession._LandevelMenuItemDataList != null)
+            {
+                _fmData = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemId == menuItemId).FirstOrDefault();
+            }
+            if (_fmData != null)
+            {
+                _menuItemName = string.IsNullOrEmpty(_fmData.MenuItemCaption) ? _fmData.MenuItemName : _fmData.MenuItemCaption;
+            }
+
+            LandevelUserReportsHelper helper = new LandevelUserReportsHelper();
+            this.reportData = reportData ?? new LandevelUserReportData();
+            try
+            {
+                this.reportData = helper.GetConfigurationData(menuItemId, this.reportData, LoginUserSessionForDataLib._userRoleId);
+                List<LandevelReportColumnsData> dynamicOptions = helper.GetDynamicReportOptionsList(menuItemId, _fmData, this.reportData);
+                dynamicOptions.AddRange(helper.AddSummaryViewButtons(this.reportData));
+                this.reportData.DynamicReportOptsList = dynamicOptions;
+            }
+            catch
+            {
+            }
+
+            _design = new GetDynamicUserReportDesign(this, this.reportData);
+            Content = _design.Design();
+            new ReportDesignerHelper().ReportOptionsDesignProcessNew(this.reportData, _design.reportOptionsUC, this, menuItemId, _fmData);
+            AddDynamicOptions();
+        }
+
+        /// <summary>
+        /// The buttons that come from the menu (custom actions, transaction buttons, summary
+        /// views) are added to the options panel after the report's own options.
+        /// </summary>
+        private void AddDynamicOptions()
+        {
+            if (reportData.DynamicReportOptsList == null || reportData._reportOptData == null)
+            {
+                return;
+            }
+            foreach (LandevelReportColumnsData data in reportData.DynamicReportOptsList)
+            {
+                if (data.IsHidden || reportData._reportOptData._MyDict.ContainsKey(data.ColumnName))
+                {
+                    continue;
+                }
+                StackPanel sp = new StackPanel() { Margin = new Thickness(1), Orientation = Orientation.Horizontal };
+                sp = new ReportDesignerHelper().HeaderColumnAddingProcess(data, sp, reportData._reportOptData._MyDict, this, reportData);
+                _design.reportOptionsUC.spOptions.Children.Add(sp);
+            }
+        }
+
+        #region Button clicks
+
+        /// <summary>
+        /// "View" runs the report; a transaction button hands the selected rows on to its
+        /// transaction, a summary-view button shows the rows grouped by its keys, and a button with
+        /// a function runs that function over the option values and the rows.
+        /// </summary>
+        public virtual void HeaderButtonProcess(object sender, RoutedEventArgs e, LandevelReportColumnsData columnData, DynamicReportDataObject rowData)
+        {
+            if (columnData == null)
+            {
+                return;
+            }
+            try
+            {
+                if (columnData.ColumnName == "View")
+                {
+                    ViewReport();
+                }
+                else if (columnData.Tag is LandevelTransactionButtonToReportData)
+                {
+                    new DynamicUserReportsHeaderButtonClickHelper().HeaderButtonClickProcess(columnData, reportData, _design);
+                }
+                else if (!string.IsNullOrEmpty(columnData.SummaryViewKeys) && !string.IsNullOrEmpty(columnData.SummaryViewValues))
+                {
+                    ShowSummaryView(columnData);
+                }
+                else if (columnData.FunctionId > 0)
+                {
+                    DataTable dt = _design.GetBodyDataSource();
+                    new ReportCustomButtonProcessHelper().ReportButtonProcess(columnData, GetOptionValues(), _design.GetDataTableDictionaryList(dt), null);
+                }
+            }
+            catch (Exception ex)
+            {
+                _msgh.MessageBox(MessageType.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// A check box or multi-selection among the options; the screens that derive from this
+        /// one fill or react to their own lists.
+        /// </summary>
+        public virtual void HeaderCheckBoxProcess(object sender, RoutedEventArgs e, LandevelReportColumnsData columnData, DynamicReportDataObject rowData)
+        {
+        }
+
+        /// <summary>
+        /// A button in a grid row runs the column's function over the option values, the rows and
+        /// the clicked row.
+        /// </summary>
+        public virtual void BodyButtonProcess(object sender, RoutedEventArgs e, LandevelReportColumnsData columnData, DataRow rowData)
+        {
+            if (columnData == null || columnData.FunctionId <= 0)
+            {
+                return;
+            }
+            try
+            {
+                DataTable dt = _design.GetBodyDataSource();
+                Dictionary<string, object> row = rowData != null ? _design.GetDataRowAsDict(rowData) : null;
+                new ReportCustomButtonProcessHelper().ReportButtonProcess(columnData, GetOptionValues(), _design.GetDataTableDictionaryList(dt), row);
+            }
+            catch (Exception ex)
+            {
+                _msgh.MessageBox(MessageType.Error, ex.Message);
+            }
+        }
+
+        private void ShowSummaryView(LandevelReportColumnsData columnData)
+        {
+            DataTable body = _design.GetBodyDataSource();
+            if (body == null || body.Rows.Count == 0)
+            {
+                _msgh.MessageBox(MessageType.Information, "There is no Data.");
+                return;
+            }
+            List<string> keys = columnData.SummaryViewKeys.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            List<string> values = columnData.SummaryViewValues.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            DataTable grouped = new LandevelUserReportsHelper().ReportGroupByProcess(body, keys, values);
+            GridControl grid = new GridControl() { AutoGenerateColumns = AutoGenerateColumnsMode.AddNew, ItemsSource = grouped, View = new TableView() };
+            CustomWindow win = new CustomWindow(grid, string.Empty, "Close", string.IsNullOrEmpty(columnData.Caption) ? columnData.ColumnName : columnData.Caption);
+            win.ShowDialog();
+        }
+
+        #endregion Button clicks
+
+        #region View
+
+        /// <summary>
+        /// Runs the report and shows its rows.
+        /// </summary>
+        public virtual bool ViewReport()
+        {
+            ViewReportProcess();
+            return true;
+        }
+
+        /// <summary>
+        /// Puts the option values into the report's query (or, without a query, the query built
+        /// from the column mappings), runs it and binds the result to the grid.
+        /// </summary>
+        public void ViewReportProcess()
+        {
+            try
+            {
+                string query = GetReportQuery();
+                if (string.IsNullOrWhiteSpace(query))
+                {
+                    return;
+                }
+                DataTable dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query) ?? new DataTable();
+                _design.SetBodyDataSource(dt);
+                _design.UpdateSummary();
+                if (dt.Rows.Count == 0 && reportData.EnableMsgBox == 1)
+                {
+                    _msgh.MessageBox(MessageType.Information, "There is no Data.");
+                }
+            }
+            catch (Exception ex)
+            {
+                _msgh.MessageBox(MessageType.Error, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The report's query with each @@#Name@@# token replaced by the value of option Name.
+        /// </summary>
+        public string GetReportQuery()
+        {
+            string query = reportData.Query;
+            if (string.IsNullOrWhiteSpace(query))
+            {
+                query = new PrepareSystemQuery().GetQuery(reportData);
+            }
+            return ReplaceQueryTokens(query, GetOptionValues());
+        }
+
+        /// <summary>
+        /// Replaces every @@#Name@@# token whose name is among the values: a date as yyyy-MM-dd, a
+        /// master as its id, a selection list as its ids joined by commas, a flag as 1 or 0 and
+        /// text with its quotes doubled. Tokens without a value become empty.
+        /// </summary>
+        public static string ReplaceQueryTokens(string query, Dictionary<string, object> values)
+        {
+            if (string.IsNullOrEmpty(query) || !query.Contains("@@#"))
+            {
+                return query;
+            }
+            string[] parts = query.Split(new[] { "@@#" }, StringSplitOptions.None);
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(parts[0]);
+            for (int i = 1; i < parts.Length; i++)
+            {
+                // Odd parts are token names when a closing marker follows them.
+                if (i % 2 == 1 && i + 1 < parts.Length)
+                {
+                    object value = null;
+                    if (values != null)
+                    {
+                        values.TryGetValue(parts[i], out value);
+                    }
+                    sb.Append(GetQueryValue(value));
+                }
+                else if (i % 2 == 1)
+                {
+                    sb.Append("@@#").Append(parts[i]);
+                }
+                else
+                {
+                    sb.Append(parts[i]);
+                }
+            }
+            return sb.ToString();
+        }
+
+        private static string GetQueryValue(object value)
+        {
+            if (value == null || value == DBNull.Value)
+            {
+                return string.Empty;
+            }
+            if (value is DateTime date)
+            {
+                return date.ToString("yyyy-MM-dd");
+            }
+            if (value is bool flag)
+            {
+                return flag ? "1" : "0";
+            }
+            if (value is ReportCMD cmd)
+            {
+                return cmd.Id.ToString();
+            }
+            if (value is CalveRel.Constants.CommonMstData mst)
+            {
+                return mst.Id.ToString();
+            }
+            if (value is string text)
+            {
+                return text.Replace("'", "''");
+            }
+            if (value is IEnumerable list)
+            {
+                List<string> items = new List<string>();
+                foreach (object item in list)
+                {
+                    if (item is ReportSelectionCMD sel)
+                    {
+                        if (sel.Selected)
+                        {
+                            items.Add(sel.Id.ToString());
+                        }
+                    }
+                    else if (item != null)
+                    {
+                        items.Add(GetQueryValue(item));
+                    }
+                }
+                return string.Join(",", items);
+            }
+            return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private Dictionary<string, object> GetOptionValues()
+        {
+            if (reportData._reportOptData != null && reportData._reportOptData._MyDict != null)
+            {
+                return reportData._reportOptData._MyDict;
+            }
+            return new Dictionary<string, object>();
+        }
+
+        /// <summary>
+        /// Takes one row off the grid (after the screen has deleted what it stands for).
+        /// </summary>
+        public void RemoveDataFromBodyDataSource(DataRow rowData)
+        {
+            if (rowData == null)
+            {
+                return;
+            }
+            DataTable dt = rowData.Table;
+            if (dt != null && rowData.RowState != DataRowState.Detached && rowData.RowState != DataRowState.Deleted)
+            {
+                dt.Rows.Remove(rowData);
+                dt.AcceptChanges();
+                _design.UpdateSummary();
+            }
+        }
+
+        /// <summary>
+        /// Limits the height of the grid, for reports shown inside another window.
+        /// </summary>
+        public void SetMaxHeightOfGrid(int maxHeight)
+        {
+            if (_design != null && _design._gridControl != null)
+            {
+                _design._gridControl.MaxHeight = maxHeight;
+            }
+        }
+
+        /// <summary>
+        /// Saves each listed transaction again: it is opened in edit mode on its own screen and
+        /// updated, which posts it anew. A row's own MenuItemId is used when the list has that
+        /// column, else the given one.
+        /// </summary>
+        public void RepostData(DataTable dt, int menuItemId)
+        {
+            if (dt == null || dt.Rows.Count == 0 || LoginUserSession._LandevelMenuItemDataList == null)
+            {
+                return;
+            }
+            foreach (DataRow row in dt.Rows)
+            {
+                int rowMenuId = menuItemId;
+                if (dt.Columns.Contains("MenuItemId") && row["MenuItemId"] != DBNull.Value)
+                {
+                    rowMenuId = Convert.ToInt32(row["MenuItemId"]);
+                }
+                LandevelMenuItemData itemData = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemId == rowMenuId).FirstOrDefault();
+                if (itemData == null)
+                {
+                    continue;
+                }
+                string controlName;
+                object control = new MenuHelper().GetScreenUserControl(itemData, out controlName);
+                LandevelBaseTrans trans = control as LandevelBaseTrans;
+                if (trans == null)
+                {
+                    continue;
+                }
+                FReportToTransData data = new FReportToTransData();
+                data.MenuItemId = rowMenuId;
+                data.TransId = Convert.ToInt64(row["TransId"]);
+                data.VSNo = dt.Columns.Contains("VoucherNo") ? Convert.ToString(row["VoucherNo"]) : string.Empty;
+                data.DoNotShowMsgWhileDelete = true;
+                itemData.Tag = data;
+                try
+                {
+                    trans.EditTransaction(false);
+                    trans.UpdateTransaction();
+                }
+                finally
+                {
+                    itemData.Tag = null;
+                    trans.Dispose();
+                }
+            }
+        }
+
+        #endregion View
+
+        #region IReportWithSMS
+
+        public int ReportOptions()
+        {
+            return GetOptionValues().Count;
+        }
+
+        public virtual void PrintDesign()
+        {
+        }
+
+        public virtual bool PrintReport()
+        {
+            if (_design._gridControl.View is TableView view)
+            {
+                new PrintableControlLink(view).ShowPrintPreviewDialog(Window.GetWindow(this));
+                return true;
+            }
+            return false;
+        }
+
+        public virtual bool AdvPrintReport()
+        {
+            return PrintReport();
+        }
+
+        /// <summary>
+        /// Exports the rows shown to a file and gives its path (empty when there is no data).
+        /// </summary>
+        public virtual string ExportReport()
+        {
+            DataTable dt = _design.GetBodyDataSource();
+            if (dt == null || dt.Rows.Count == 0)
+            {
+                _msgh.MessageBox(MessageType.Information, "There is no Data.");
+                return string.Empty;
+            }
+            return new ReportNewExportProcess().ExportReportProcess(null, _menuItemName, _design._gridControl.View as TableView, reportData);
+        }
+
+        public virtual bool EmailReport(XElement xele)
+        {
+            string filePath = ExportReport();
+            if (string.IsNullOrEmpty(filePath))
+            {
+                return false;
+            }
+            return new LandevelUserReportsHelper().SendingtheExportedFile(filePath, _menuItemId);
+        }
+
+        /// <summary>
+        /// Opens the report configuration for this report's grid.
+        /// </summary>
+        public virtual bool SaveConfigSettings()
+        {
+            new LandevelUserReportsHelper().ReportConfigurationProcess(reportData, _menuItemId, this, _design._gridControl);
+            return true;
+        }
+
+        public virtual void RefreshReport()
+        {
+            ViewReport();
+        }
+
+        public virtual void ClearReport()
+        {
+            _design.BodyClearProcess();
+        }
+
+        public virtual void SMSReport()
+        {
+            DataTable dt = _design.GetBodyDataSource();
+            new SMSHelperForReports().SMSProcess(_menuItemId, _design.GetDataTableDictionaryList(dt), GetOptionValues());
+        }
+
+        public virtual void BulkEmailReport()
+        {
+            EmailReport(null);
+        }
+
+        public virtual void BestFitGridColumns()
+        {
+            if (_design._gridControl.View is TableView view)
+            {
+                view.BestFitColumns();
+            }
+        }
+
+        public virtual void CopyQueryToClipboard()
+        {
+            Clipboard.SetText(GetReportQuery() ?? string.Empty);
+        }
+
+        public virtual void WhatsAppReport()
+        {
+        }
+
+        #endregion IReportWithSMS
+
+        /// <summary>
+        /// The report's definition as first made; the system reports give their own.
+        /// </summary>
+        public virtual object RestoreDefaultConfig()
+        {
+            return new LandevelUserReportsHelper().GetDynamicUserReportData(_menuItemId);
+        }
+
+        public void Dispose()
+        {
+            if (_design != null && _design._gridControl != null && _design._gridControl._viewModel != null)
+            {
+                _design._gridControl._viewModel.DisposeBodyDataSource();
+            }
+        }
+    }
+}
