@@ -7,17 +7,11 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using FI_ModulesLib.AccPayment.Views;
 using ZenviRex.OtherViews;
 using GarbeVik;
 using GarbeVik.Properties;
-using GarbeVik.OtherViews;
-using FI_TransDesigner.OtherViews;
 using SymeVex;
-using FI_ModulesLib.Default;
 using FI_MessageLib.Default;
-using GarbeVik.Automatics.Views;
-using SyvoDex.Masters;
 using SyvoDex.Transactions;
 
 namespace GarbeVik.Helpers
@@ -78,7 +72,7 @@ namespace GarbeVik.Helpers
 
                 // This control stays in LayoutRoot only until the first screen opens, because
                 // AddPage clears LayoutRoot.
-                _mainWinPanel.LayoutRoot.Children.Add(new SyncWindowUC());
+                _mainWinPanel.LayoutRoot.Children.Add(new InfinitySyncWindowUC());
             }
             else
             {

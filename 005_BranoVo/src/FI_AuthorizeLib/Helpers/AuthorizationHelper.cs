@@ -23,5 +23,16 @@ namespace FI_AuthorizeLib.Helpers
             DateTime lastValidDay = dueDate.Date.AddDays(graceDays);
             return Task.FromResult(DateTime.Today > lastValidDay ? "0" : "1");
         }
+
+        /// <summary>
+        /// The module (edition) the installation is authorized for, from its SecurityAuthorization
+        /// row; 0 when there is none.
+        /// </summary>
+        public int GetModuleId()
+        {
+            int moduleId = 0;
+            int.TryParse(new BelveLin.Helpers.GetDataBaseResultHelper().GetResultFromDB("select top(1) Module from dbo.SecurityAuthorization"), out moduleId);
+            return moduleId;
+        }
     }
 }

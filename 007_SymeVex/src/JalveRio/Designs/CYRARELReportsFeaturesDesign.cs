@@ -1,7 +1,4 @@
 using CalroVio;
-using TellaDex.Constants;
-using TellaDex.Managers;
-using GarbeVik.Designs;
 using GarbeVik.Models;
 using System;
 using System.Collections.Generic;

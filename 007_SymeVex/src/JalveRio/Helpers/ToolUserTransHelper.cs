@@ -1,10 +1,7 @@
 using BelveLin.Helpers;
 using CalroVio;
-using TellaDex.GenericModels;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Helpers;
-using CalveRel.Interfaces;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -6,7 +6,6 @@ namespace JalveRio.Views
     using System.ComponentModel;
     using System.Windows;
     using System.Reflection;
-    using TellaDex.BaseClass;
     using CalveRel.Constants;
     using FI_SessionLib.Constants;
     #endregion

@@ -1,7 +1,6 @@
 using TeltaZa.ControlFactory;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;

@@ -1,5 +1,3 @@
-using TeltaZa.ButtonFactory.Command;
-using TeltaZa.Default;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;

@@ -1,9 +1,6 @@
-using TeltaZa.ViewModels;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
-using FI_MessageLib.Enums;
 using CalveRel.Constants;
-using GarbeVik.Interfaces;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using System;

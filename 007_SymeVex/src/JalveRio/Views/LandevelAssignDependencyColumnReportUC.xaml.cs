@@ -6,7 +6,6 @@ using System.Windows;
 using TeltaZa.ControlFactory;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using GarbeVik;

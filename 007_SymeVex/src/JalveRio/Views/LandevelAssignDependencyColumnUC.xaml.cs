@@ -1,4 +1,3 @@
-using TeltaZa.ViewModels;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;

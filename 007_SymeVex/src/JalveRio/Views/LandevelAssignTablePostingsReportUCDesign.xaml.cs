@@ -1,6 +1,3 @@
-using FI_DataLib.Helpers;
-using FI_DataLib.Models;
-using FI_DataLib.Tables;
 using CalroVio;
 using CalroVio.Enums;
 using TellaDex.Helpers;

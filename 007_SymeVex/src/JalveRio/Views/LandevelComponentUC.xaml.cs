@@ -2,7 +2,6 @@ using DevExpress.Xpf.Core.ConditionalFormatting;
 using DevExpress.XtraRichEdit.Layout;
 using TeltaZa.ControlFactory;
 using BelveLin.Helpers;
-using FI_DataLib.Models;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;

@@ -1,6 +1,5 @@
 using TeltaZa.ControlFactory;
 using CalroVio.Enums;
-using FI_FormLib.Main_Forms;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using GarbeVik;

@@ -4,7 +4,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
-using FI_OperationLib.Defaults;
 using GarbeVik;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;

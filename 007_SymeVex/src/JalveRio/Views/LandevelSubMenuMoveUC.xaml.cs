@@ -1,5 +1,4 @@
 using BelveLin.Helpers;
-using FI_DataLib.FI_ToolTransactions;
 using CalroVio.Enums;
 using FI_MessageLib.Helper;
 using TeltaZa.ControlFactory;

@@ -1,5 +1,4 @@
 using System;
-using TellaDex.Events;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 

@@ -1,7 +1,6 @@
 #region NameSpaces
 using System;
 
-using RalsaZa.ReferenceData;
 using FI_DataLib;
 using CalroVio;
 using TellaDex;

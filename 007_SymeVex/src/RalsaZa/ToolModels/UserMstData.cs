@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using CalveRel.Constants;
-using CalveRel.Interface;
 using FI_SessionLib.Constants;
 using RalsaZa.DataModels;
 

@@ -1,9 +1,6 @@
 using FI_DataLib;
 using CalroVio.Enums;
 using GarbeVik.Models;
-using FI_SessionLib.Current_Session;
-using FI_SessionLib.Modules;
-using FI_SessionLib.Table_Classes.SystemModules;
 using SymeVex.ToolReports;
 using System.Collections.Generic;
 

@@ -1,9 +1,7 @@
 using DevExpress.Xpf.Grid;
 using BelveLin.Helpers;
-using BelveLin.Helpers.HelperMethods;
 using FI_DataLib;
 using CalroVio.Enums;
-using FI_ExLib.FValidator;
 using TellaDex.Helpers;
 using RalsaZa.DataModels;
 using FI_MessageLib.Helper;
@@ -11,7 +9,6 @@ using GarbeVik;
 using GarbeVik.Helpers;
 using GarbeVik.Models;
 using GarbeVik.Reports;
-using FI_SessionLib.Current_Session;
 using SymeVex.ToolReports;
 using System;
 using System.Collections.Generic;

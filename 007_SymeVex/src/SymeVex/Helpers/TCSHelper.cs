@@ -9,8 +9,6 @@ using GarbeVik.Helpers;
 using GarbeVik.Models;
 using GarbeVik.Reports;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Current_Session;
-using SymeVex.ToolCntrls;
 using SymeVex.ToolReports;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using FI_SessionLib.Constants;
 using SymeVex.Helpers;
 using static CalroVio.Enums.Enums;
 using DevExpress.XtraReports;
-using GarbeVik.Requests;
 
 namespace SymeVex.ToolReports
 {

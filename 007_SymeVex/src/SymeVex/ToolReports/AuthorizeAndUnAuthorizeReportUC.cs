@@ -11,7 +11,6 @@ using FI_SessionLib.Constants;
 using SymeVex.Helpers;
 using static CalroVio.Enums.Enums;
 using DevExpress.XtraReports;
-using GarbeVik.Requests;
 using System.Xml.Linq;
 using BelveLin.Helpers;
 

@@ -1,6 +1,5 @@
 using FI_MessageLib.Helper;
 using GarbeVik;
-using GarbeVik.Interfaces;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using System;

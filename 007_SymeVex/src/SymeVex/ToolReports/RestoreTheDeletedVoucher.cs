@@ -12,7 +12,6 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Globalization;
 using System.Text;
-using BelveLin.QueryData;
 using TellaDex.Helpers;
 using UIMsg = FI_MessageLib.UIMessages.UIMessages;
 using FI_MessageLib.Helper;

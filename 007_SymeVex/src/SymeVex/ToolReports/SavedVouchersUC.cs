@@ -7,7 +7,6 @@ using CalroVio.Enums;
 using BelveLin.Helpers;
 using TeltaZa.ControlFactory;
 using FI_MessageLib.Default;
-using FI_InterfaceLib.Interfaces;
 
 namespace SymeVex.ToolReports
 {

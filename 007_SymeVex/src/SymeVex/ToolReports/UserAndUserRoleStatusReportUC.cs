@@ -6,7 +6,6 @@ using System.Windows;
 using CalroVio.Enums;
 using BelveLin.Helpers;
 using FI_MessageLib.Helper;
-using FI_MessageLib.IconsHelper;
 using TellaDex.Helpers;
 
 namespace SymeVex.ToolReports

@@ -5,11 +5,9 @@ using System.Data;
 using System.Windows.Controls;
 using FI_SessionLib.Constants;
 using System.Windows;
-using FI_InterfaceLib.Interfaces;
 using CalroVio.Enums;
 using BelveLin.Helpers;
 using FI_MessageLib.Helper;
-using FI_MessageLib.IconsHelper;
 using TellaDex.Helpers;
 
 namespace SymeVex.ToolReports

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using RalsaZa.ToolModels;
 using FI_SessionLib.Constants;
-using FI_TypesLib.Helpers.Utilities;
 
 namespace SymeVex.ViewModels
 {

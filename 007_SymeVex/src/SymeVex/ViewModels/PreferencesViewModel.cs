@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using RalsaZa.ToolModels;
 using CalveRel.Constants;

@@ -1,9 +1,6 @@
 using CalroVio;
-using TellaDex.Models;
-using TellaDex.Repository.InternalSPModels;
 using GarbeVik;
 using GarbeVik.Models;
-using SymeVex.Constants;
 using System.Collections.Generic;
 
 namespace SymeVex.Views

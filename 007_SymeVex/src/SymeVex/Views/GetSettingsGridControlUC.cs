@@ -1,7 +1,3 @@
-using TellaDex.Models;
-using TellaDex.Querries;
-using TellaDex.Repository.InternalSPModels;
-using TellaDex.Utilities;
 using GarbeVik;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;

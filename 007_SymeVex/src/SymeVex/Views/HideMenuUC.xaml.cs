@@ -12,7 +12,6 @@ using TellaDex.Helpers;
 using RalsaZa.ToolModels;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using GarbeVik.Helpers.Constants;
 using FI_SessionLib.Constants;
 using SymeVex.Helpers;
 using SymeVex.ViewModels;

@@ -9,7 +9,6 @@ namespace SyveNix.General
     #region User Defined Libraries
 
     using TeltaZa.ControlFactory;
-    using CalroVio.EnumFactory;
     using SyveNix.ViewModels;
 
     #endregion User Defined Libraries

@@ -1,14 +1,10 @@
 using TeltaZa.ControlFactory;
 using BelveLin.Helpers;
-using BelveLin.Model;
 using CalroVio.Enums;
-using FI_FaceDetectionLib.Model;
 using TellaDex.Helpers;
 using SyveNix.ViewModels;
-using SyveNix.XMLConverter;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using FI_FaceDetectionLib.Methods;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

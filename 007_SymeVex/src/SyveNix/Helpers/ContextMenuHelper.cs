@@ -6,8 +6,6 @@ using System.Windows.Controls;
 using TeltaZa.ControlFactory;
 using CalroVio.Enums;
 using RalsaZa.DataModels;
-using FI_ObjModelLib.Report;
-using GarbeVik.ProductMst;
 using FI_SessionLib.Constants;
 using SPType = CalroVio.Enums.OldSPNames;
 using TransTypes = CalroVio.Enums.OldTransTypes;

@@ -1,19 +1,10 @@
 #region Using Directives
 
-using BelveLin.Constants;
 using BelveLin.Helpers;
-using FI_DataLib.Constants;
-using FI_DataLib.Helpers;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
-using FI_MasterDataAccessLib.Helpers;
-using FI_MasterDataAccessLib.Model;
 using RalsaZa.DataModels;
-using RalsaZa.DBModels;
 using CalveRel.Constants;
-using CalveRel.Masters;
-using CalveRel.ViewModel.PartyMaster;
 using FI_SessionLib.Constants;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,8 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using FI_FaceDetectionLib.Helpers;
 using TellaDex.Helpers;
 using RalsaZa.DataModels;
 using CalveRel.Constants;
-using GarbeVik.DataModels;
 using FI_SessionLib.Constants;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using TellaDex.Enums;
 using SyveNix.ViewModels;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using TeltaZa.ControlFactory;
 using FI_DataLib;
-using TellaDex.UtilityClasses;
 using System.Windows;
 using System.Windows.Controls;
 

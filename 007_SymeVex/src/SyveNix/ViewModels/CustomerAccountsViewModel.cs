@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using RalsaZa.DataModels;
-using GarbeVik.ReportsClasses.FetchReportsData;
 using System.Data;
 using CalveRel.Constants;
 using SyveNix.Helpers;

@@ -1,15 +1,8 @@
-using CalroVio.Default;
-using TellaDex.CacheHelper;
-using TellaDex.Configuration;
 using RalsaZa.DataModels;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
-using CalveRel.TransactionModel;
-using CalveRel.TransactionModels;
 using SyveNix.Helpers;
 using FI_MessageLib.Helper;
-using GarbeVik.Default;
-using FI_TransLib.HelperClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,3 @@
-using CalveRel.TransactionModel;
-using CalveRel.TransactionModels;
 using SyveNix.Helpers;
 using RalsaZa.DataModels;
 using System.Collections.Generic;
@@ -10,7 +8,6 @@ using System.Windows;
 using TeltaZa.ControlFactory;
 using System.Windows.Controls.Primitives;
 using DevExpress.Xpf.Grid;
-using TeltaZa.Master;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 

@@ -5,7 +5,6 @@ using CalroVio.Enums;
 using System.Xml.Linq;
 using SyveNix.Helpers;
 using BelveLin.Helpers;
-using CalveRel.Models;
 using RalsaZa.ToolModels;
 using TellaDex.Helpers;
 

@@ -1,7 +1,5 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using TellaDex.Helper;
-using CalroVio.TypeEnums;
 using System.Windows;
 using System.Windows.Controls;
 

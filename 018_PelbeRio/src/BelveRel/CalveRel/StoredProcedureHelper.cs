@@ -1,12 +1,24 @@
 namespace CalveRel.Classes
 {
     /// <summary>
-    /// Numbers that the ERP screens write into their queries and loops by name (through
-    /// <c>using static</c>), read with ToIntiger().
+    /// Numbers that the ERP screens write into their queries, loops and checks by name (through
+    /// <c>using static</c>), read with ToIntiger() or ToDecimal().
     /// </summary>
-    public enum StoredProcedureHelper
+    public static class StoredProcedureHelper
     {
-        Zero = 0,
-        One = 1
+        public enum Numbers
+        {
+            Zero = 0,
+            One = 1
+        }
+
+        /// <summary>Value of an active flag: ZeroOrNone is an active (not inactive) row.</summary>
+        public enum InActive
+        {
+            ZeroOrNone = 0
+        }
+
+        public const Numbers Zero = Numbers.Zero;
+        public const Numbers One = Numbers.One;
     }
 }

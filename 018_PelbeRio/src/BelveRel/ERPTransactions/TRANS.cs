@@ -14,13 +14,18 @@ namespace BelveRel.ERPTransactions
     }
 
     /// <summary>
-    /// Gives the number of an enum member, e.g. for a grid index or a SQL value.
+    /// Give the number of an enum member, e.g. for a grid index, a SQL value or a comparison.
     /// </summary>
     public static class EnumNumberExtensions
     {
         public static int ToIntiger(this System.Enum value)
         {
             return System.Convert.ToInt32(value);
+        }
+
+        public static decimal ToDecimal(this System.Enum value)
+        {
+            return System.Convert.ToDecimal(value);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Data;
 using System.Xml.Linq;
 using BelveLin.Helpers;
 using CalroVio.Enums;
+using CalveRel.Constants;
 using FI_MessageLib.Helper;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;

@@ -1,9 +1,5 @@
 using CalroVio;
-using TellaDex.Constants;
 using CalveRel.Constants;
-using CalveRel.ERPConstants;
-using CalveRel.PayrollConstants;
-using CalveRel.Reports;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
@@ -12,12 +8,7 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Windows.Controls;
 using CalroVio.Enums;
-using static TellaDex.Constants.FI_LibEnums;
-using static CalveRel.Constants.AppMemberConstants;
-using static CalveRel.PayrollConstants.PayrollMemberConstants;
-using static FI_SessionLib.Constants.GlobalConstants;
 using static FI_TransDesigner.Helpers.TransHelpers;
-using static FI_URALib.Constants.URAEnums;
 
 namespace EvnoVel.Transactions
 {

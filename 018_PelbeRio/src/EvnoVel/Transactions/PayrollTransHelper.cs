@@ -1,20 +1,12 @@
 using CalroVio;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.ERPConstants;
-using CalveRel.PayrollConstants;
-using CalveRel.Reports;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using DevExpress.Xpf.Grid;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using static TellaDex.Constants.ACC_Template;
-using static CalveRel.Constants.AppMemberConstants;
-using static CalveRel.PayrollConstants.PayrollMemberConstants;
-using static FI_SessionLib.Constants.GlobalConstants;
 
 namespace EvnoVel.Transactions
 {

@@ -300,7 +300,7 @@ namespace GalveFen.Transactions
                 TransPendingsData tpd = new TransPendingsData(0);
                 // Only rows whose AccTypeId equals "0" record a pending. Each one stores the row's
                 // BBalance against its contra account and branch as a supplier outstanding.
-                tpd.Key = FinColNames.AccTypeId.ToString(); tpd.Condition = FConditions.Equals.ToString(); tpd.ConditionValue = "0";
+                tpd.Key = FinColNames.AccTypeId.ToString(); tpd.Condition = FConditions.Equal.ToString(); tpd.ConditionValue = "0";
                 tpd.PendingBranch = FCols.BranchId.ToString(); tpd.PendingBase = FinColNames.ContraAccountId.ToString();
                 tpd.PendingBaseAddress = FTabs.BodyTab.ToString(); tpd.PendingValue = FinColNames.BBalance.ToString(); tpd.PendingValueAddress = FTabs.BodyTab.ToString();
                 tpd.PendingType = Convert.ToInt32(Enums.PendingType.SupplierOutstandings);

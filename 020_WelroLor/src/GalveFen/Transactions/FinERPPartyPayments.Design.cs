@@ -221,7 +221,7 @@ namespace GalveFen.Transactions
                     pendings.Key = FCols.AmountDebit.ToString();
                     // The rule compares AmountDebit against "0" using the Equals condition. It
                     // then decreases the row balance by the same AmountDebit column.
-                    pendings.Condition = FConditions.Equals.ToString();
+                    pendings.Condition = FConditions.Equal.ToString();
                     pendings.ConditionValue = "0";
                     pendings.PendingValue = FCols.AmountDebit.ToString();
                     pendings.PendingType = Convert.ToInt32(PendingType.DecRowBalance);
@@ -311,7 +311,7 @@ namespace GalveFen.Transactions
                 // pendings unchanged.
                 TransPendingsData pd4 = new TransPendingsData(0);
                 pd4.Key = FinColNames.AccTypeId.ToString();
-                pd4.Condition = FConditions.Equals.ToString();
+                pd4.Condition = FConditions.Equal.ToString();
                 pd4.ConditionValue = "0";
                 pd4.PendingBranch = FCols.Branch.ToString();
                 pd4.PendingBase = FinColNames.ContraAccountId.ToString();

@@ -260,7 +260,7 @@ namespace GalveFen.Transactions
                 pendings1.PendingBranch = Enums.FCols.BranchId.ToString();
                 pendings1.PendingBase = Enums.FCols.AccountId.ToString();
                 pendings1.Key = Enums.FCols.BillValue.ToString();
-                pendings1.Condition = Enums.FConditions.Equals.ToString();
+                pendings1.Condition = Enums.FConditions.Equal.ToString();
                 // The condition value is passed as a string and compared under the Equals
                 // condition.
                 pendings1.ConditionValue = "0";
@@ -404,7 +404,7 @@ namespace GalveFen.Transactions
                 TransPendingsData pendings3 = new TransPendingsData();
                 
                 pendings3.Key = FinColNames.AccTypeId.ToString();
-                pendings3.Condition = Enums.FConditions.Equals.ToString();
+                pendings3.Condition = Enums.FConditions.Equal.ToString();
                 pendings3.ConditionValue = "0";
                 pendings3.PendingBranch = Enums.FCols.BranchId.ToString();
                 pendings3.PendingBase = FinColNames.ContraAccountId.ToString();

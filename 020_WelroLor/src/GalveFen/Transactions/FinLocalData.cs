@@ -77,7 +77,29 @@ namespace GalveFen.Transactions
         BBA,
         BBalance,
         LBalance,
-        APARBalance
+        APARBalance,
+
+        // Named by the party receipts, dispatch and interest calculation designs.
+        BranchId,
+        HAmount,
+        Id,
+        Narration,
+        Roundoff,
+        RoundoffAccountId,
+        GetPendings,
+        GetDispatchers,
+        Courier,
+        DispatchDate,
+        TrackingNo,
+        InvoiceDate,
+        InvoiceValue,
+        DueDays,
+        AgeDays,
+        InterestAccId,
+        InterestRate,
+        CalcIntRate,
+        InterestDays,
+        InterestAmount
 
     }
     /// <summary>
@@ -91,7 +113,11 @@ namespace GalveFen.Transactions
         USP_BRSOpeningBalanceData,
         USP_BRSPreviousData,
         USP_BRSEditedVoucherData,
-        USP_BRSB2EditedVoucherData
+        USP_BRSB2EditedVoucherData,
+        USP_PartyPaymentStatusAsAtDateData,
+        USP_PartyPaymentStatusEditedVoucherData,
+        USP_FinICPendingVouchersData,
+        USP_FYEGetIncExp
     }
     /// <summary>
     /// Column names for the gift voucher screen. Date also exists in FinColNames, so the enum type
@@ -158,6 +184,9 @@ namespace GalveFen.Transactions
         FBRSBody,
         FI_Trans_RCMHeader,
         FI_Trans_CCLedger,
-        FBRSBody2
+        FBRSBody2,
+        FI_Trans_Fin_PartyPaymetStatusUpdate,
+        FI_Trans_Fin_InterestCalculationHeader,
+        FI_Trans_Fin_InterestCalculationBody
     }
 }

@@ -115,7 +115,7 @@ namespace WelroLor.Transactions
                 // Pendings are keyed on FGQty under an equals-"0" condition, and they are filtered
                 // by location on both the branch and the base side.
                 t2.Key = CYRARELColNames.FGQty.ToString();
-                t2.Condition = Enums.FConditions.Equals.ToString();
+                t2.Condition = Enums.FConditions.Equal.ToString();
                 t2.ConditionValue = "0";
 
                 t2.PendingItem = CYRARELProductionColNames.FinishedGoodId.ToString();

@@ -1019,7 +1019,7 @@ namespace WelroLor.Transactions
                 transPendingsData2.PendingBranch = FCols.FBranchId.ToString();
                 transPendingsData2.PendingBase = FCols.FAccountId.ToString();
                 transPendingsData2.Key = FCols.FDebit.ToString();
-                transPendingsData2.Condition = FConditions.Equals.ToString();
+                transPendingsData2.Condition = FConditions.Equal.ToString();
                 transPendingsData2.ConditionValue = "0";
                 transPendingsData2.PendingValue = FCols.FBalance.ToString();
                 transPendingsData2.PendingType = Convert.ToInt32(PendingType.YouWillGive);
@@ -1278,7 +1278,7 @@ namespace WelroLor.Transactions
                     var sldata = new FTransStockLedgerData(0)
                     {
                         ConditionName = CYRARELColNames.QtyInBU.ToString(),
-                        Condition = FConditions.Equals.ToString(),
+                        Condition = FConditions.Equal.ToString(),
                         ConditionValue = "0",
                         TransBarcodeType = "Sale",
                         BinId = FCols.FStorageBinId.ToString(),

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows;
 using BelveLin.Helpers;
@@ -78,13 +79,23 @@ namespace FI_TransDesigner.Helpers
         /// </summary>
         public FTransFeaturesData GetTransConfigurationValues(int menuItemId, long userRoleId, FTransFeaturesData configData, int category)
         {
-            string query = " Select ConfigurationValues From dbo." + FTables.TransConfiguration.ToString() + " Where MenuItemId In (" + menuItemId.ToString() + ")  And UserRoleId In (" + userRoleId.ToString() + ") and Category = " + category.ToString();
-            string response = new DBHelper().GetJSONResult(query);
+            JSONHelper json = new JSONHelper();
+            string query = " Select ConfigurationValues From dbo." + FTables.TransConfiguration.ToString() + " Where MenuItemId = @MenuItemId And UserRoleId = @UserRoleId and Category = @Category";
+            string response = json.PrepareJSONStringByGivenDataTable(GetDataTable(query, command =>
+            {
+                command.Parameters.Add("@MenuItemId", SqlDbType.Int).Value = menuItemId;
+                command.Parameters.Add("@UserRoleId", SqlDbType.BigInt).Value = userRoleId;
+                command.Parameters.Add("@Category", SqlDbType.Int).Value = category;
+            }));
             JObject configObj = GetConfigurationObject(response, false);
             if (configObj == null)
             {
-                query = " Select ConfigurationValues From dbo." + FTables.TransConfiguration.ToString() + " Where MenuItemId In (" + menuItemId.ToString() + ") and Category = " + category.ToString();
-                string allRolesResponse = new DBHelper().GetJSONResult(query);
+                query = " Select ConfigurationValues From dbo." + FTables.TransConfiguration.ToString() + " Where MenuItemId = @MenuItemId and Category = @Category";
+                string allRolesResponse = json.PrepareJSONStringByGivenDataTable(GetDataTable(query, command =>
+                {
+                    command.Parameters.Add("@MenuItemId", SqlDbType.Int).Value = menuItemId;
+                    command.Parameters.Add("@Category", SqlDbType.Int).Value = category;
+                }));
                 configObj = GetConfigurationObject(allRolesResponse, true);
                 response = configObj != null ? allRolesResponse : string.Empty;
             }
@@ -164,29 +175,45 @@ namespace FI_TransDesigner.Helpers
         /// </summary>
         public FTransFeaturesData AssignTablePostings(string menuItemIds, FTransFeaturesData configData)
         {
-            string ids = string.Join(",", (menuItemIds ?? string.Empty).Split(',').Select(x => x.Trim()).Where(x => { long id; return long.TryParse(x, out id); }));
-            if (string.IsNullOrEmpty(ids))
+            List<long> idList = new List<long>();
+            foreach (string x in (menuItemIds ?? string.Empty).Split(','))
+            {
+                long id;
+                if (long.TryParse(x.Trim(), out id))
+                {
+                    idList.Add(id);
+                }
+            }
+            if (idList.Count == 0)
             {
                 return configData;
             }
+            // One parameter per menu item id: "@Id0,@Id1,..." in the In list.
+            string ids = string.Join(",", idList.Select((x, i) => "@Id" + i.ToString()));
+            Action<SqlCommand> addIds = command =>
+            {
+                for (int i = 0; i < idList.Count; i++)
+                {
+                    command.Parameters.Add("@Id" + i.ToString(), SqlDbType.BigInt).Value = idList[i];
+                }
+            };
             if (configData.screenFunctionalityList == null)
             {
                 configData.screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
             }
-            GetDataBaseResultHelper db = new GetDataBaseResultHelper();
             UserTransHelper uth = new UserTransHelper();
 
-            DataTable dt = db.GetDataTableByQuery(" Select TabName, GenerationData From dbo." + FTables.LandevelCustomFinancialPostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")");
+            DataTable dt = GetDataTable(" Select TabName, GenerationData From dbo." + FTables.LandevelCustomFinancialPostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")", addIds);
             foreach (DataRow dr in Rows(dt))
             {
                 GetFunctionality(dr, configData)._screenLevelLedgerList.Add(uth.GetCustomFiancialGenerationData(dr, new FTransLedgerData(0)));
             }
-            dt = db.GetDataTableByQuery(" Select TabName, GenerationData From dbo." + FTables.LandevelCustomInventoryPostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")");
+            dt = GetDataTable(" Select TabName, GenerationData From dbo." + FTables.LandevelCustomInventoryPostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")", addIds);
             foreach (DataRow dr in Rows(dt))
             {
                 GetFunctionality(dr, configData)._screenLevelStockLedgerList.Add(uth.GetCustomInventoryGenerationData(dr, new FTransStockLedgerData(0)));
             }
-            dt = db.GetDataTableByQuery(" Select TabName, PendingTypeId, GenerationData From dbo." + FTables.LandevelCustomPendingGeneration.ToString() + " Where MenuItemId In (" + ids + ")");
+            dt = GetDataTable(" Select TabName, PendingTypeId, GenerationData From dbo." + FTables.LandevelCustomPendingGeneration.ToString() + " Where MenuItemId In (" + ids + ")", addIds);
             foreach (DataRow dr in Rows(dt))
             {
                 TransPendingsData pData = uth.GetCustomPendingGenerationData(dr, new TransPendingsData(0));
@@ -196,13 +223,38 @@ namespace FI_TransDesigner.Helpers
                 }
                 GetFunctionality(dr, configData)._screenLevelPendingsList.Add(pData);
             }
-            dt = db.GetDataTableByQuery(" Select TabName, TableName, GenerationData From dbo." + FTables.LandevelAssignTablePostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")");
+            dt = GetDataTable(" Select TabName, TableName, GenerationData From dbo." + FTables.LandevelAssignTablePostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")", addIds);
             foreach (DataRow dr in Rows(dt))
             {
                 FOtherTablesPostingsData tpData = new FOtherTablesPostingsData() { TableName = dr["TableName"].ToString(), TableColumnsList = new List<FOtherTablesColsList>() };
                 GetFunctionality(dr, configData)._screenLevelOtherTablesPostingsList.Add(uth.GetOtherTablesPostingsData(dr, tpData));
             }
             return configData;
+        }
+
+        /// <summary>
+        /// Runs a query on the session's connection with its values added as parameters by
+        /// addParameters; an empty table, after showing the error, when it fails.
+        /// </summary>
+        private static DataTable GetDataTable(string query, Action<SqlCommand> addParameters)
+        {
+            try
+            {
+                using (SqlConnection connection = new SqlConnection(LoginUserSessionForDataLib._connectionString))
+                using (SqlCommand command = new SqlCommand(query, connection))
+                using (SqlDataAdapter adapter = new SqlDataAdapter(command))
+                {
+                    addParameters(command);
+                    DataTable dt = new DataTable();
+                    adapter.Fill(dt);
+                    return dt;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return new DataTable();
+            }
         }
 
         private static IEnumerable<DataRow> Rows(DataTable dt)

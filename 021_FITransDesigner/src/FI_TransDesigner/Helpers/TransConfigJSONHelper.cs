@@ -93,19 +93,19 @@ namespace FI_TransDesigner.Helpers
 					List<BFD> bfd = configData.BfdList.Where(x => x.address.Equals(tabName)).ToList();
 					if (bfd != null && bfd.Count > 0)
 					{
-						if (jobj["DonotShowFilterRow"] != null)
+						if (jobj["DoNotShowFilterRow"] != null)
 						{
 							// Only the first body entry with a matching address receives these
 							// flags; any duplicates keep their old values.
-							bfd[0].SetDonotShowFilterRow((int)jobj["DonotShowFilterRow"]);
+							bfd[0].SetDonotShowFilterRow((int)jobj["DoNotShowFilterRow"]);
 						}
-						if (jobj["DonotRequiredRowDelete"] != null)
+						if (jobj["DoNotRequiredRowDelete"] != null)
 						{
-							bfd[0].SetDonotRequiredRowDelete((int)jobj["DonotRequiredRowDelete"]);
+							bfd[0].SetDonotRequiredRowDelete((int)jobj["DoNotRequiredRowDelete"]);
 						}
-						if (jobj["DonotRequiredRowModify"] != null)
+						if (jobj["DoNotRequiredRowModify"] != null)
 						{
-							bfd[0].SetDonotRequiredRowModify((int)jobj["DonotRequiredRowModify"]);
+							bfd[0].SetDonotRequiredRowModify((int)jobj["DoNotRequiredRowModify"]);
 						}
 						if (jobj["RequiredDefaultRow"] != null)
 						{
@@ -142,7 +142,7 @@ namespace FI_TransDesigner.Helpers
 
 						// Summary view entries are only read for tabs that matched a body entry;
 						// each one is turned into a header button column.
-						JArray jsonSummaryViewData = (JArray)jobj["SummaryView"];
+						JArray jsonSummaryViewData = (JArray)jobj["KeyValues"];
 						if (jsonSummaryViewData != null)
 						{
 							foreach (JObject jObjSummaryView in jsonSummaryViewData.Children())

@@ -1,4 +1,3 @@
-using TeltaZa.ControlFactory.BaseControls;
 using TeltaZa.ControlFactory.CustomControls;
 using System.ComponentModel;
 
