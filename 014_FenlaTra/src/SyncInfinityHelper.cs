@@ -1,10 +1,7 @@
-using FI_ConnectionLib.Helpers;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using FI_ESkyLocalLib.Models;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
-using FI_ModulesLib.Models.Masters.Tran;
 using FI_SessionLib.Constants;
 using FenlaTra.Designs;
 using FenlaTra.Helpers;
@@ -18,7 +15,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Xml.Linq;
-using static FenlaTra.Designs.InfinitySyncScreenUC;
+using static FenlaTra.Designs.InfinitySyncWindowUC;
 
 namespace FenlaTra
 {
@@ -136,7 +133,7 @@ namespace FenlaTra
                 return true;
             else
             {
-                if (!CalroVio.Enums.LoginUserSessionForDataLib._isSchedulerSync && FI_ConnectionLib.Constants.ConnectionStringHelper._zraUrl != "" && FI_ConnectionLib.Constants.ConnectionStringHelper._zraUrl != null)
+                if (!CalroVio.Enums.LoginUserSessionForDataLib._isSchedulerSync && LoginUserSession.ZRAURL != "" && LoginUserSession.ZRAURL != null)
                 {
                     return true;
                 }

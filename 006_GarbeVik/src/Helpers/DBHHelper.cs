@@ -1,40 +1,15 @@
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Flyout;
-using FI_AccountingReports.AccountsStatements;
 using TeltaZa.ControlFactory;
 using FI_DashboardLib.Views;
 using BelveLin.Helpers;
-using FI_DataLib.PayrollAndAttendance;
-using FI_DataLib.PayrollAndAttendance.Views;
 using CalroVio;
 using TellaDex.Helpers;
-using TellaDex.Helpers.AccountHelper;
 using BranoVo;
 using GarbeVik;
-using GarbeVik.MenuViews;
-using FI_ModulesLib;
-using LanvaTo.Lib.CommonViews;
-using LanvaTo.Lib.IncentiveSchemes.Views;
-using LanvaTo.Lib.IncentiveSchemes.Views.Helpers;
-using LanvaTo.Lib.LayoutDesignScreen.ViewModels;
-using FI_ProjectsTest.RequirementScreens;
-using GarbeVik.Controls.CorpReports;
-using GarbeVik.Controls.ShiftReports;
-using GarbeVik.Controls.VisitorBook;
-using FI_ServiceSchedulerLib.Views.LogScreens;
 using FI_SessionLib.Constants;
-using FI_SignalRLib.Views;
 using FI_TransDesigner;
-using FI_TransDesigner.Designer;
-using FI_TransLib.Attendance;
-using FI_TransLib.Payroll.AccountSection;
-using FI_TransLib.Payroll.BankRemittance.Views;
-using FI_TransLib.Payroll.EmployeeTransactions.Views;
-using FI_TransLib.Payroll.PayrollAndEmployeeTransactions.Views;
-using FI_TransLib.Payroll.Reports;
-using FI_TransLib.Payroll.Reports.MISReports;
 using FontAwesome.WPF;
-using ReleaseUpdateLib.Controls;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -52,7 +27,7 @@ namespace GarbeVik.Helpers
     /// </summary>
     public class DBHHelper
     {
-        FI_DashboardLib.Views.DashboardDesignUC uc;
+        global::FI_DashboardLib.Views.DashboardDesignUC uc;
         MainPanel _mwp = null;
         MenuListHelper mih;
         /// <summary>
@@ -69,7 +44,7 @@ namespace GarbeVik.Helpers
         public void GetDashboardPanel(MainPanel mwp, List<LandevelMenuItemData> quickMenuList, List<FavioriteData> UserShortcutslist)
         {
             _mwp = mwp;
-            uc = new FI_DashboardLib.Views.DashboardDesignUC();
+            uc = new global::FI_DashboardLib.Views.DashboardDesignUC();
             // These handlers capture the list instances given here. Refresh and the checkbox
             // reload use those same lists, so changes made to them later are picked up on the next
             // reload.
@@ -143,8 +118,8 @@ namespace GarbeVik.Helpers
                 // uc.list is reloaded for the logged-in user id before LoadingDashboard runs, so
                 // the rebuild sees the reloaded list.
                 uc.ClearHeaderFields();
-                uc.list = new List<FI_DashboardLib.Constants.DashBoardConfigData>();
-                uc.list = new FI_DashboardLib.Helpers.DashboardHelper().GetDBCData(CalroVio.Enums.LoginUserSessionForDataLib._userId);
+                uc.list = new List<global::FI_DashboardLib.Constants.DashBoardConfigData>();
+                uc.list = new global::FI_DashboardLib.Helpers.DashboardHelper().GetDBCData(CalroVio.Enums.LoginUserSessionForDataLib._userId);
                 LoadingDashboard(quickMenuList, UserShortcutslist);
             }
 

@@ -1,6 +1,5 @@
 using BelveLin.Helpers;
 using FI_DataLib;
-using FI_DataLib.Repository;
 using CalroVio.Enums;
 using GalveFen.Transactions;
 using TellaDex.Helpers;
@@ -13,9 +12,7 @@ using GarbeVik;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using SymeVex.ToolReports;
-using SymeVex.ToolReports.Models;
 using SymeVex.ToolReports.Views;
-using FI_TransDesigner.Class;
 using System;
 using System.Collections.Generic;
 using System.Data;

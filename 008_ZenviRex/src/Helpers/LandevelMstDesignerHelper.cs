@@ -12,6 +12,18 @@ using System.Windows.Input;
 namespace ZenviRex.Helpers
 {
     /// <summary>
+    /// The header controls LandevelMstDesigner lays a column out as.
+    /// </summary>
+    public enum MstControlKind
+    {
+        Text,
+        Number,
+        Combo,
+        CheckBox,
+        Button
+    }
+
+    /// <summary>
     /// Works on a laid-out master screen: clears its header and body values, focuses its first
     /// control, finds columns by name, and gives the default value of a data type.
     /// </summary>
@@ -46,7 +58,7 @@ namespace ZenviRex.Helpers
             foreach (FMstColumnPropertiesData col in colsList)
             {
                 FMstValuesData data = configData._headerData.GetValue(col.ColumnName);
-                if (data != null && data.DataType != FMstDataTypes.Button.ToString())
+                if (data != null && GetControlKind(data.DataType) != MstControlKind.Button)
                 {
                     configData._headerData.AssignKeyValue(col.ColumnName, GetDefaultValue(col.CommonMst, data.DataType));
                 }
@@ -97,7 +109,7 @@ namespace ZenviRex.Helpers
             List<FMstColumnPropertiesData> result = new List<FMstColumnPropertiesData>();
             foreach (FMstColumnPropertiesData col in configData.HeaderColsList.OrderBy(x => x.Position))
             {
-                if (string.IsNullOrEmpty(col.TableName) || string.IsNullOrEmpty(col.TableColumnName) || systemCols.Contains(col.ColumnName) || col.DataType == FMstDataTypes.Button.ToString())
+                if (string.IsNullOrEmpty(col.TableName) || string.IsNullOrEmpty(col.TableColumnName) || systemCols.Contains(col.ColumnName) || GetControlKind(col.DataType) == MstControlKind.Button)
                 {
                     continue;
                 }
@@ -181,8 +193,78 @@ namespace ZenviRex.Helpers
                     return false;
                 case "Date":
                     return DateTime.Now;
+            }
+            // The design names (FDataTypes) of the same kinds: a combo, a check box or a number.
+            switch (GetControlKind(dataType))
+            {
+                case MstControlKind.Combo:
+                    return defaultMst ?? new CommonMstData();
+                case MstControlKind.CheckBox:
+                    return false;
+                case MstControlKind.Number:
+                    return decimal.Zero;
                 default:
                     return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// The header control a column's data type is laid out as. The designs name their types
+        /// both by FMstDataTypes (Button, Combo, CheckBox...) and by FDataTypes (FButton, FCombo,
+        /// FBool, FLong...); the masters' designs use more of the FDataTypes names (Bit for their
+        /// action buttons, Byte for their flags, FilteredCombobox, Lookup...). Any other type
+        /// (String, FPKey, Date...) is a text box.
+        /// </summary>
+        public static MstControlKind GetControlKind(string dataType)
+        {
+            switch (dataType)
+            {
+                case "Button":
+                case "FButton":
+                case "btn":
+                case "Bit":
+                    return MstControlKind.Button;
+                case "Combo":
+                case "CustomCombo":
+                case "ComboString":
+                case "ComboGroup":
+                case "ComboWithGroup":
+                case "LookUpCombo":
+                case "FCombo":
+                case "ComboBox":
+                case "Combobox":
+                case "fDataCombo":
+                case "fDataLookUp":
+                case "FilteredCombobox":
+                case "ComboBoxWithPopup":
+                case "Lookup":
+                case "ObjCombo":
+                case "Searchable":
+                case "cmdt":
+                    return MstControlKind.Combo;
+                case "CheckBox":
+                case "ValidationColumn":
+                case "FBool":
+                case "Bool":
+                case "Boolean":
+                case "Byte":
+                case "Check":
+                case "fDataCheck":
+                    return MstControlKind.CheckBox;
+                case "Decimal":
+                case "Int":
+                case "Qty":
+                case "Amount":
+                case "Rate":
+                case "FLong":
+                case "Long":
+                case "Integer":
+                case "InTeger":
+                case "Int32":
+                case "Double":
+                    return MstControlKind.Number;
+                default:
+                    return MstControlKind.Text;
             }
         }
 

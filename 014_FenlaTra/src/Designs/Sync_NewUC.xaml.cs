@@ -1,5 +1,4 @@
 using CalroVio;
-using TellaDex.HelperModels;
 using FI_MessageLib;
 using FI_MessageLib.Helper;
 using FenlaTra.DataModel;

@@ -32,7 +32,9 @@ namespace CalroVio.Enums
         PV,
         SO,
         SOC,
-        SP
+        SP,
+        SAE,
+        SH
     }
 
     public enum GroupedMst

@@ -1,4 +1,5 @@
 using CalveRel.Constants;
+using FI_SessionLib.Constants;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 

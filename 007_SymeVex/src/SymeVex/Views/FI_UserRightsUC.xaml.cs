@@ -54,30 +54,30 @@ namespace SymeVex.Views
             // the ones the load, save and clear steps use later.
             int dgMasterParam = 0;
             GetMastersGridControlDesignUC dgMasterDesign = new GetMastersGridControlDesignUC();
-            dgMaster = new GetMastersGridControlUC(dgMasterParam, dgMasterDesign.ReportDesign());
+            dgMaster = new GetMastersGridControlUC(dgMasterParam, dgMasterDesign.ReportDesign(dgMasterParam));
             tabItemMasters.Content = dgMaster;
 
 
             int dgTransactionsParam = 0;
             GetTransactionsGridControlDesignUC dgTransactionsDesign = new GetTransactionsGridControlDesignUC();
-            dgTransaction = new GetTransactionsGridControlUC(dgTransactionsParam, dgTransactionsDesign.ReportDesign());
+            dgTransaction = new GetTransactionsGridControlUC(dgTransactionsParam, dgTransactionsDesign.ReportDesign(dgTransactionsParam));
             // The negative top margin moves the transactions grid up by 30 units inside its tab.
             dgTransaction.Margin = new Thickness(0, -30, 0, 0);
             tabItemTransactions.Content = dgTransaction;
 
             int reportParam = 0;
             GetReportsGridControlDesignUC dgReportDesign = new GetReportsGridControlDesignUC();
-            dgReport = new GetReportsGridControlUC(reportParam, dgReportDesign.ReportDesign());
+            dgReport = new GetReportsGridControlUC(reportParam, dgReportDesign.ReportDesign(reportParam));
             tabItemReports.Content = dgReport;
 
             int toolsParam = 0;
             GetToolsGridControlDesignUC tolsDesign = new GetToolsGridControlDesignUC();
-            dgTools = new GetToolsGridControlUC(toolsParam, tolsDesign.ReportDesign());
+            dgTools = new GetToolsGridControlUC(toolsParam, tolsDesign.ReportDesign(toolsParam));
             tabItemTools.Content = dgTools;
 
             int settingsParam = 0;
             GetSettingsGridControlDesignUC dgSettingsDesign = new GetSettingsGridControlDesignUC();
-            dgSettings = new GetSettingsGridControlUC(settingsParam, dgSettingsDesign.ReportDesign());
+            dgSettings = new GetSettingsGridControlUC(settingsParam, dgSettingsDesign.ReportDesign(settingsParam));
             tabItemSettings.Content = dgSettings;
         }
 

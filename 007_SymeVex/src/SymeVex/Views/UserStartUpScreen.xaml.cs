@@ -136,22 +136,22 @@ namespace SymeVex.Views
         {
             if (this._viewModel._headerData.MenuType == "Masters")
             {
-                List<FI_SessionLib.Constants.LandevelMenuItemData> list = new MenuListHelper().GetMenuListBasedOnModuleAndMenuItemTypeId(_viewModel._headerData.Module, CalroVio.Enums.MenuItemTypeId.Masters);
+                List<FI_SessionLib.Constants.LandevelMenuItemData> list = new MenuListHelper().GetMenuListBasedOnModuleAndMenuItemTypeId(_viewModel._headerData.Module, (int)CalroVio.Enums.MenuItemTypeId.Masters);
                 // For Masters, the General module also lists the Inventory masters, appended after
                 // General's own items.
                 if (this._viewModel._headerData.Module.Equals("General"))
                 {
-                    list.AddRange(new MenuListHelper().GetMenuListBasedOnModuleAndMenuItemTypeId("Inventory", CalroVio.Enums.MenuItemTypeId.Masters));
+                    list.AddRange(new MenuListHelper().GetMenuListBasedOnModuleAndMenuItemTypeId("Inventory", (int)CalroVio.Enums.MenuItemTypeId.Masters));
                 }
                 this.comboMenu.ItemsSource = list;
             }
             else if (this._viewModel._headerData.MenuType == "Transactions")
             {
-                this.comboMenu.ItemsSource = new MenuListHelper().GetMenuListBasedOnModuleAndMenuItemTypeId(_viewModel._headerData.Module, CalroVio.Enums.MenuItemTypeId.Transactions);
+                this.comboMenu.ItemsSource = new MenuListHelper().GetMenuListBasedOnModuleAndMenuItemTypeId(_viewModel._headerData.Module, (int)CalroVio.Enums.MenuItemTypeId.Transactions);
             }
             else if (this._viewModel._headerData.MenuType == "Reports")
             {
-                this.comboMenu.ItemsSource = new MenuListHelper().GetMenuListBasedOnModuleAndMenuItemTypeId(_viewModel._headerData.Module, CalroVio.Enums.MenuItemTypeId.Reports);
+                this.comboMenu.ItemsSource = new MenuListHelper().GetMenuListBasedOnModuleAndMenuItemTypeId(_viewModel._headerData.Module, (int)CalroVio.Enums.MenuItemTypeId.Reports);
             }
         }
 

@@ -2,6 +2,7 @@ using TellaDex.Helpers;
 using RalsaZa.DataModels;
 using SyveNix.Helpers;
 using CalveRel.Constants;
+using FI_SessionLib.Constants;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

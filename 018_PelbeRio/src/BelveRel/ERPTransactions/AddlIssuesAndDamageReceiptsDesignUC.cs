@@ -5,7 +5,6 @@ using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
-using FI_TransDesigner.Transactions;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 

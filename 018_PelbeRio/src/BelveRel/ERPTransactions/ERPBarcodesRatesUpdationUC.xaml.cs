@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using FI_TransDesigner.Actions;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;

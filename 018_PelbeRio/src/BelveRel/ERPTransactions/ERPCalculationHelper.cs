@@ -21,7 +21,7 @@ namespace BelveRel.ERPTransactions
     /// </summary>
     public struct ERPCalculationHelper
     {
-        FI_TransDesigner.Helpers.FusilTransHelper _fth;
+        FI_TransDesigner.Helpers.LandevelTransHelper _fth;
         FI_TransDesigner.Helpers.FIDevExpHelper _dexph;
 
         /// <summary>
@@ -1217,7 +1217,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                     ObservableCollection<FTransDynamicData> bdata = _dexph.GetBodyDataSource(bfd);
                     // The control is created and disposed at once, so any work must happen inside
                     // its constructor.
-                    using (ERPManualBarcodeProcessUC bdWin = new ERPManualBarcodeProcessUC(rowData, FCols.ProdQty.ToString(), bdata))
+                    using (ERPManualBarcodeProcessUC bdWin = new ERPManualBarcodeProcessUC(rowData, FCols.ProdQty.ToString(), bdata, prodid, configData._headerData))
                     {
 
                     }

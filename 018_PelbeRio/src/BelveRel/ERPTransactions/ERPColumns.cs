@@ -2,16 +2,7 @@ using DevExpress.Xpf.Bars;
 using CalroVio.Enums;
 using ZenviRex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.PDF;
-using GarbeVik.XtraReportEmail;
-using GarbeVik.XtraReports;
-using FI_TransDesigner.Controllers;
-using FI_TransDesigner.Controllers.ColumnHandlers;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.Lib.TransDesignerManagers;
-using FI_TransDesigner.Models;
-using FI_TransDesigner.ModelSystem;
-using FI_TransDesigner.Repository;
 using System;
 namespace BelveRel.ERPTransactions
 {

@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using ZenviRex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.ReportHelpers;
 using FI_URALib;
 using System;
 using System.Windows;

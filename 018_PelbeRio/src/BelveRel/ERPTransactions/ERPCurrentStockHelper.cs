@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.Report;
 
 namespace BelveRel.ERPTransactions
 {

@@ -5,7 +5,6 @@ using GarbeVik;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.Implementation;
 using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;

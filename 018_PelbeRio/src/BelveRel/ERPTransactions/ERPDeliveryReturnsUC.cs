@@ -10,8 +10,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
-using GarbeVik.Constants;
-using GarbeVik.Default.Utilities;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

@@ -10,7 +10,6 @@ using FI_DataLib;
 using System.Data;
 using System;
 using System.Linq;
-using CalveRel.Transactions;
 
 namespace BelveRel.ERPTransactions
 {

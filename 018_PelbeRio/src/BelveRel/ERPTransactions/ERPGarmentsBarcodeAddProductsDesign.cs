@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using CalveRel.Constants;
 using CalroVio.Enums;
-using FI_DataLib.FISql;
-using FI_DataLib.FISqlData;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.OtherWindows;
-using FI_URALib.URATools;
 using TellaDex.Helpers;
 using FI_TransDesigner.Helpers;
 

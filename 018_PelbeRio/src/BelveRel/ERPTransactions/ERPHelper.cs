@@ -7,7 +7,6 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using ZenviRex;
 using CalveRel.Constants;
-using GarbeVik.ERPReports;
 using FI_MessageLib.Helper;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;

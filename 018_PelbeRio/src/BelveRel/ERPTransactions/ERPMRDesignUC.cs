@@ -4,15 +4,11 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using CalroVio.Enums;
-using GarbeVik.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.Reports.Trans;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
-using FI_TransDesigner.Rules.FProduct;
-using FI_TransDesigner.Rules.FTransactions;
 using FI_TransDesigner.TransData;
 
 namespace BelveRel.ERPTransactions

@@ -7,7 +7,6 @@ using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransUserControls.TransGrids;
 using FI_URALib.Constants;
 using System;
 using System.Collections.Generic;

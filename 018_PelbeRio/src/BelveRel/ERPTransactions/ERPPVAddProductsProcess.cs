@@ -10,7 +10,6 @@ using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.Windows;
 
 namespace BelveRel.ERPTransactions
 {

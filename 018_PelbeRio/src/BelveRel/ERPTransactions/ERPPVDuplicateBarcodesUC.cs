@@ -20,7 +20,6 @@ using FI_MessageLib.Helper;
 using TellaDex.Helpers;
 using FI_TransDesigner.Helpers;
 using CalveRel.Constants;
-using ZenviRex.Helper;
 using FI_TransDesigner.Rules;
 using System.Security.Policy;
 using System.Printing;

@@ -1,9 +1,7 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using FI_MasterLib.Helpers;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Construction;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

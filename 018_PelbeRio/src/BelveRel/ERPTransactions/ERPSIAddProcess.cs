@@ -1,9 +1,7 @@
 using CalroVio.Enums;
 using TellaDex;
-using FI_MessageLib.Constants;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using GarbeVik.FastReports;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;

@@ -164,7 +164,7 @@ namespace BelveRel.ERPTransactions
                                                 // A product match also needs the barcode check. When
                                                 // SchemeProType is present it must be ProductWise;
                                                 // when absent, the product match alone counts.
-                                                bool productWiseScheme = rowData.GetCMDTValue(FCols.CmbProductsId.ToString()).Id.Equals(Convert.ToInt64(xdet.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(xdet, rowData);
+                                                bool productWiseScheme = rowData.GetCMDTValue(FCols.CmbProductsId.ToString()).Id.Equals(Convert.ToInt64(xdet.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(xdet, rowData, FCols.PCode.ToString());
                                                 if (productWiseScheme && xel.Attribute("SchemeProType") != null)
                                                 {
                                                     var schPrType = Convert.ToInt32(xel.Attribute("SchemeProType").Value);
@@ -177,7 +177,7 @@ namespace BelveRel.ERPTransactions
                                                     string qtyType = string.Empty;
                                                     // qtyType and checkItemIsBarcodeWise decide below
                                                     // whether rows must also match on PCode.
-                                                    decimal totalAvblQty = GetAvailbleQtyForQtyBaseScheme(_bodyDataSource, xdet, out qtyType, out checkItemIsBarcodeWise);
+                                                    decimal totalAvblQty = GetAvailbleQtyForQtyBaseScheme(_bodyDataSource, xdet, out qtyType, out checkItemIsBarcodeWise, FCols.CmbProductsId.ToString(), FCols.PCode.ToString(), FCols.Quantity.ToString());
                                                     decimal qtyinRow = rowData.GetDecimalTValue(FCols.Quantity.ToString());
                                                     decimal schQty = Convert.ToDecimal(xdet.Attribute("Qty").Value);
                                                     decimal discountPercentage = 0;
@@ -338,7 +338,7 @@ namespace BelveRel.ERPTransactions
                                                 // For category schemes the ProductId attribute is
                                                 // compared with the row's CmbBrand1 id, and
                                                 // SchemeProType must be present.
-                                                if (rowData.GetCMDTValue(FCols.CmbBrand1.ToString()).Id.Equals(Convert.ToInt64(xdet.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(xdet, rowData) && xel.Attribute("SchemeProType") != null)
+                                                if (rowData.GetCMDTValue(FCols.CmbBrand1.ToString()).Id.Equals(Convert.ToInt64(xdet.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(xdet, rowData, FCols.PCode.ToString()) && xel.Attribute("SchemeProType") != null)
                                                 {
                                                     var schPrType = Convert.ToInt32(xel.Attribute("SchemeProType").Value);
                                                     if (schPrType.Equals(Convert.ToInt32(SchemeOffersPropertyTypes.CategoryBased)))
@@ -351,7 +351,7 @@ namespace BelveRel.ERPTransactions
                                                 }
                                                 // For subcategory schemes the ProductId attribute is
                                                 // compared with the row's CmbBrand2 id.
-                                                if (rowData.GetCMDTValue(FCols.CmbBrand2.ToString()).Id.Equals(Convert.ToInt64(xdet.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(xdet, rowData) && xel.Attribute("SchemeProType") != null)
+                                                if (rowData.GetCMDTValue(FCols.CmbBrand2.ToString()).Id.Equals(Convert.ToInt64(xdet.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(xdet, rowData, FCols.PCode.ToString()) && xel.Attribute("SchemeProType") != null)
                                                 {
                                                     var schPrType = Convert.ToInt32(xel.Attribute("SchemeProType").Value);
                                                     if (schPrType.Equals(Convert.ToInt32(SchemeOffersPropertyTypes.SubCategoryBased)))

@@ -13,11 +13,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.DataHelpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using static FI_ModulesLib.ERPTransactions.Helpers.ERPSchemeandOfferHelper;
-using static ZenviRex.MasterCachingHelper;
-using static FI_EventLib.FIErrorHandler;
-using static FI_UserAccessTracker.FISecurityMaintenanceHelpers;
-using static FI_DataLib.FIDataTransactions;
 using FI_TransDesigner.Transactions;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
@@ -268,12 +263,12 @@ namespace BelveRel.ERPTransactions
                                             {
                                                 // Product schemes also apply when SchemeProType is
                                                 // absent. Category and brand schemes require it.
-                                                if (data.GetCMDTValue(FCols.SPRODUCT.ToString()).Id.Equals(Convert.ToInt64(ele.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(ele, data) && (element.Attribute("SchemeProType") == null || Convert.ToInt32(element.Attribute("SchemeProType").Value).Equals(Convert.ToInt32(SchemeOffersPropertyTypes.Product))))
+                                                if (data.GetCMDTValue(FCols.SPRODUCT.ToString()).Id.Equals(Convert.ToInt64(ele.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(ele, data, FCols.SPECIALPRODUCTBARCODE.ToString()) && (element.Attribute("SchemeProType") == null || Convert.ToInt32(element.Attribute("SchemeProType").Value).Equals(Convert.ToInt32(SchemeOffersPropertyTypes.Product))))
                                                 {
                                                     count++;
                                                     bool _isBarcodeWise = false;
                                                     string _pro = string.Empty;
-                                                    decimal availableQty = GetAvailbleQtyForQtyBaseScheme(bodyCtrl, ele, out _pro, out _isBarcodeWise);
+                                                    decimal availableQty = GetAvailbleQtyForQtyBaseScheme(bodyCtrl, ele, out _pro, out _isBarcodeWise, FCols.SPRODUCT.ToString(), FCols.SPECIALPRODUCTBARCODE.ToString(), FCols.SQUANTITY.ToString());
                                                     decimal xQty = Convert.ToDecimal(ele.Attribute("Qty").Value);
                                                     decimal discPer = 0;
                                                     decimal discPri = 0;
@@ -384,12 +379,12 @@ namespace BelveRel.ERPTransactions
                                                         }
                                                     }
                                                 }
-                                                else if (data.GetCMDTValue(FCols.NRSPRODCATEGORY.ToString()) != null && data.GetCMDTValue(FCols.NRSPRODCATEGORY.ToString()).Id.Equals(Convert.ToInt64(ele.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(ele, data) && element.Attribute("SchemeProType") != null && Convert.ToInt32(element.Attribute("SchemeProType").Value).Equals(Convert.ToInt32(SchemeOffersPropertyTypes.ProductCategory)))
+                                                else if (data.GetCMDTValue(FCols.NRSPRODCATEGORY.ToString()) != null && data.GetCMDTValue(FCols.NRSPRODCATEGORY.ToString()).Id.Equals(Convert.ToInt64(ele.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(ele, data, FCols.SPECIALPRODUCTBARCODE.ToString()) && element.Attribute("SchemeProType") != null && Convert.ToInt32(element.Attribute("SchemeProType").Value).Equals(Convert.ToInt32(SchemeOffersPropertyTypes.ProductCategory)))
                                                 {
                                                     count++;
                                                     ApplyQtyInBaseDiscSchemesBasedOnProType(data, ele, count, Convert.ToInt32(SchemeOffersPropertyTypes.ProductCategory), bodyCtrl);
                                                 }
-                                                else if (data.GetCMDTValue(FCols.NRSPRODBRAND.ToString()) != null && data.GetCMDTValue(FCols.NRSPRODBRAND.ToString()).Id.Equals(Convert.ToInt64(ele.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(ele, data) && element.Attribute("SchemeProType") != null && Convert.ToInt32(element.Attribute("SchemeProType").Value).Equals(Convert.ToInt32(SchemeOffersPropertyTypes.Brand)))
+                                                else if (data.GetCMDTValue(FCols.NRSPRODBRAND.ToString()) != null && data.GetCMDTValue(FCols.NRSPRODBRAND.ToString()).Id.Equals(Convert.ToInt64(ele.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(ele, data, FCols.SPECIALPRODUCTBARCODE.ToString()) && element.Attribute("SchemeProType") != null && Convert.ToInt32(element.Attribute("SchemeProType").Value).Equals(Convert.ToInt32(SchemeOffersPropertyTypes.Brand)))
                                                 {
                                                     count++;
                                                     ApplyQtyInBaseDiscSchemesBasedOnProType(data, ele, count, Convert.ToInt32(SchemeOffersPropertyTypes.Brand), bodyCtrl);

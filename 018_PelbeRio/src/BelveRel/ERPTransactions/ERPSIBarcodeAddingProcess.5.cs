@@ -60,7 +60,7 @@ namespace BelveRel.ERPTransactions
                                         // A group is picked only when the line being edited is one
                                         // of its products. It is added once per matching element,
                                         // so the same group can appear more than once.
-                                        if (bodyData.GetCMDTValue(FCols.LockedProduct.ToString()).Id.Equals(Convert.ToInt64(SchmEle.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(SchmEle, bodyData))
+                                        if (bodyData.GetCMDTValue(FCols.LockedProduct.ToString()).Id.Equals(Convert.ToInt64(SchmEle.Attribute("ProductId").Value)) && ValidationToCheckIsBarcodeWiseSchemes(SchmEle, bodyData, FCols.EANCode.ToString()))
                                         {
                                             schemesList.Add(SelectEle);
                                         }

@@ -4,7 +4,6 @@ using CalroVio.Enums;
 using TellaDex;
 using ZenviRex;
 using CalveRel.Constants;
-using GarbeVik.LoadWindows;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;

@@ -4,7 +4,6 @@ using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.InventoryTransDesigners.FIAttributes;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using TellaDex.Helpers;

@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using BelveLin.Helpers;
 using FI_MessageLib.Helper;
-using GarbeVik.ReportMapperPanels;
 using FI_TransDesigner.Helpers;
 using System;
 using System.Collections.Generic;
@@ -11,7 +10,6 @@ using System.Linq;
 using System.Windows.Controls;
 using CalveRel.Constants;
 using ItemsPanelTemplate = System.Windows.Controls.ItemsPanelTemplate;
-using GarbeVik.ReportMapperView;
 using FI_TransDesigner.TransData;
 using System.Windows;
 

@@ -26,40 +26,21 @@ using DevExpress.Xpf.Bars;
 #endregion
 
 #region Tormelio DataLib
-using FI_DataLib.DAO;
 using FI_DataLib;
 #endregion
 
 #region Tormelio EnumsLib
-using CalroVio.TransactionTypes;
-using CalroVio.HelperEnums;
-using CalroVio.TormelioWork_Instructions;
-using CalroVio.Reports;
 #endregion
 
 #region Tormelio HelperLib
-using TellaDex.ConfigReader;
-using TellaDex.SecurityCentre;
 using TellaDex.Helpers;
-using TellaDex.ServiceClientHelper;
-using TellaDex.Event_Handler;
 #endregion
 
 #region Tormelio ModelLib
 using CalveRel.Constants;
-using CalveRel.ERP;
-using CalveRel.Reports;
-using CalveRel.Config;
-using CalveRel.TormelioModel;
-using CalveRel.Filter;
-using CalveRel.Work_Instructions;
 #endregion
 
 #region Tormelio MasterToolsLib
-using ZenviRex.ERP;
-using ZenviRex.PregeneratedTablesUpdator;
-using ZenviRex.MasterInfo;
-using ZenviRex.TrackingInfo;
 #endregion
 
 #region Tormelio SessionLib
@@ -69,16 +50,13 @@ using FI_SessionLib.Constants;
 
 #region Tormelio ReportsLib
 using GarbeVik;
-using GarbeVik.Common;
 #endregion
 
 #region Tormelio TransDesigner
 using FI_TransDesigner;
-using FI_TransDesigner.Transaction;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.OtherWindows;
-using FI_TransDesigner.ReportDesigner;
 using FI_TransDesigner.Rules;
 #endregion
 
@@ -94,7 +72,6 @@ using FI_URALib;
 using BelveRel.ERPTransactions.ERPDesigns;
 #endregion
 
-using FI_URALib.TormelioURASamples;
 #endregion
 namespace BelveRel.ERPTransactions
 {

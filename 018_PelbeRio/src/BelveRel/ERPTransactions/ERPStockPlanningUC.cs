@@ -3,7 +3,6 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using SymeVex.FRTLayout.Tools;
 using FI_TransDesigner.Helpers;
 using System;
 using System.Collections.Generic;

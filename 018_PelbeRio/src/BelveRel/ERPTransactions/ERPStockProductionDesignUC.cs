@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
-using BelveRel.AppRibbons;
 using CalroVio.Enums;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -18,9 +17,7 @@ using FI_SessionLib.Constants;
 using CalveRel.Constants;
 using TellaDex.Helpers;
 using FI_TransDesigner.Rules;
-using FI_DataLib.DataHub;
 using DevExpress.Xpf.Grid;
-using CalroVio.Constants;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
 

@@ -2,7 +2,6 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using BelveRel.ERP_Transactions;
 using FI_SessionLib.Constants;
-using SymeVex.FRTLayout.Tools;
 using FI_TransDesigner.Helpers;
 using System.Collections.Generic;
 using System.Text;

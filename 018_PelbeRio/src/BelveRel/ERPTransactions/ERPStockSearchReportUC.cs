@@ -8,7 +8,6 @@ using System.Windows.Documents;
 using GarbeVik;
 using FI_MessageLib.Helper;
 
-using GarbeVik.CustomControls;
 using GarbeVik.Models;
 using FI_TransDesigner.CustomControls;
 using System.Data;
@@ -16,7 +15,6 @@ using CalroVio.Enums;
 using FI_SessionLib.Constants;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
-using ZenviRex.Helper;
 using FI_SessionLib;
 using DevExpress.Xpf.Grid;
 

@@ -4,7 +4,6 @@ using BelveRel.ERP_Transactions;
 using FI_SessionLib.Constants;
 using System.Windows;
 using FI_TransDesigner.Helpers;
-using SymeVex.FRTLayout.Tools;
 using System.Windows.Input;
 using CalroVio.Enums;
 using BelveLin.Helpers;

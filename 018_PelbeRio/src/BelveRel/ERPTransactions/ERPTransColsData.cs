@@ -1,9 +1,7 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.Constants;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Constants;
 using System;
 using System.Collections.Generic;
 

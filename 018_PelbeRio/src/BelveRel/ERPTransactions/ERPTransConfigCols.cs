@@ -1,13 +1,8 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Models;
-using GarbeVik.Constants;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Constants;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.ImplimentCode;
-using FI_TransDesigner.Interfaces;
 using Newtonsoft.Json;
 
 namespace BelveRel.ERPTransactions

@@ -1,9 +1,7 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.AutoManupulation;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.HomePageDNDHelpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;

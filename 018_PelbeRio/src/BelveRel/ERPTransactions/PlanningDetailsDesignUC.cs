@@ -1,7 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using FI_TransDesigner.AutoManupulation;
-using FI_TransDesigner.HomePageDNDHelpers;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,6 @@ using GarbeVik.Reports;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
-using FI_TransDesigner.Properties;
 using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;

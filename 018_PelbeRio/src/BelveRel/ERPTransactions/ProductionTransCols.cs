@@ -4,8 +4,6 @@ using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.VariantsData;
-using FI_TransDesigner.ViewData;
 
 namespace BelveRel.ERPTransactions
 {

@@ -1,6 +1,5 @@
 using FI_DataLib;
 using FI_TransDesigner;
-using FI_TransDesigner.Data;
 using CalroVio;
 using System;
 using Newtonsoft.Json.Linq;
@@ -20,8 +19,6 @@ using System.Data.SqlClient;
 using System.Linq.Expressions;
 using DevExpress.Printing;
 using DevExpress.Xpf.Grid.Printing;
-using FI_TransDesigner.TransData.BGrid;
-using FI_TransDesigner.TransData.HGrid;
 using GarbeVik;
 namespace BelveRel.ERPTransactions
 {

@@ -1535,7 +1535,7 @@ namespace BelveRel.ERP_Transactions
 
                 if (inscKindId.Equals(10009100000125))
                 {
-                    using (ERPBOMManualBArcodeProcessUC fManualBarcodeProcessUC = new ERPBOMManualBArcodeProcessUC(rowData, ERPTransCols.FGQty.ToString()))
+                    using (ERPBOMManualBArcodeProcessUC fManualBarcodeProcessUC = new ERPBOMManualBArcodeProcessUC(rowData, ERPTransCols.FGQty.ToString(), new System.Collections.ObjectModel.ObservableCollection<FTransDynamicData>(), inscKindId, _configData._headerData))
                     {
                     }
                 }

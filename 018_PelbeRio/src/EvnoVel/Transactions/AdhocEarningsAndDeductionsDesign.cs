@@ -1,7 +1,5 @@
 using CalveRel.Constants;
-using FI_TransDesigner.Controls;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.Repository;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
-using FI_TransDesigner.Transactions;
 using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.ViewModels;
 using CalroVio.Enums;
 using EvnoVel.Masters;
 using TellaDex.Helpers;

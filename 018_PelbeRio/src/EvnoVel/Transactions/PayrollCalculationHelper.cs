@@ -1,10 +1,7 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using GarbeVik.ParentClasses;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.HeplerInts;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.UIControlHelpers;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

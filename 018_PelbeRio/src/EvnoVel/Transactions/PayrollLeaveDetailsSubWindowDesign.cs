@@ -1,12 +1,10 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using CalveRel.Masters;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System;
-using FI_TransDesigner.Input;
 using System.Collections.Generic;
 
 namespace EvnoVel.Transactions

@@ -5,14 +5,8 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
 using CalveRel.Constants;
-using CalveRel.Masters;
-using CalveRel.Settings;
-using FI_CommonLib.Masters;
-using FI_GatewayLib;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using FI_TransDesigner.Input;
-using FI_DataLib.DataServices.MasterData;
 using EvnoVel.Masters;
 
 namespace EvnoVel.Transactions

@@ -26,6 +26,7 @@ using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.ShortcutsHelper;
 using FI_TransDesigner.TransData;
+using ZRACommonHelper = SyvoDex.Transactions.ZRACommonHelper;
 
 #region ---------- Warnings Clear ----------
 #pragma warning disable IDE0059

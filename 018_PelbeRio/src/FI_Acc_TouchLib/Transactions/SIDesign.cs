@@ -1,6 +1,5 @@
 using SyvoDex.Transactions;
 using CalroVio.Enums;
-using TellaDex.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

@@ -7,7 +7,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_TransDesigner.Enums;
-using FI_TransDesigner.FI_FN.ZRASmartInvoice;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

@@ -22,7 +22,7 @@ namespace PririTix.Helpers
     /// </summary>
     public class Soc_DepositCalculationHelper
     {
-        SocERPQueryHelper _qh;
+        SocERPQueryHelper _qh = new SocERPQueryHelper();
         CommonMstData nearestrupeeCmd;
         public Soc_DepositCalculationHelper()
         {

@@ -2,7 +2,6 @@ using DevExpress.Charts.Native;
 using DevExpress.Xpf.Grid;
 using FI_SessionLib;
 using FI_SessionLib.Constants;
-using LandevelWPFLibrary.LandevelPrintAdv;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

@@ -1,5 +1,6 @@
 using System.Linq;
 using CalveRel.Constants;
+using GSTR3BReportData = GalveFen.Transactions.Reports.GSTR3BReportData;
 
 namespace GarbeVik.TaxReports
 {

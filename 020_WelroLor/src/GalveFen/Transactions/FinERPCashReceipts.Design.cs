@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
+using Constants = CalveRel.Constants;
 
 namespace GalveFen.Transactions
 {

@@ -1,7 +1,7 @@
 using CalroVio.Enums;
 using TellaDex;
 using M = FI_TransDesigner.Helpers.LandevelDesignerHelper;
-using F = FI_TransDesigner.Helpers.FusilFormulaAndFunctionProcess;
+using F = FI_TransDesigner.Helpers.LandevelFormulaAndFunctionProcess;
 using MenuIds = CalroVio.Enums.MenuItemId;
 using System;
 using System.Collections.Generic;

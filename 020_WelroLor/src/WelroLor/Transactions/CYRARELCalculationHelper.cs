@@ -255,7 +255,7 @@ namespace WelroLor.Transactions
             configData._headerData.AssignKeyValue(FCols.TotalSale.ToString(), bv);
         }
 
-        public void CalculateBillValueAndBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination)
+        public void CalculateBillValueAndBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination = null)
         {
             CalculateBV(configData);
             CalculateBalance(configData,loyaltiCardsDefination);

@@ -25,22 +25,22 @@ namespace WelroLor.Transactions
         #region Declaration
 
         public FusilTransValidationHelper _valHel;
-        public CYRARELCalculationHelper _cyrarelCalHelper;
+        public CYRARELCalculationHelper _cyrarelCalHelper = new CYRARELCalculationHelper();
         public FusilTransDesigner _dh;
         internal FTransViewModel _viewModel;
-        internal FIDevExpHelper _dexph;
-        public CYRARELTransHelper _cyrarelHelper;
+        internal FIDevExpHelper _dexph = new FIDevExpHelper();
+        public CYRARELTransHelper _cyrarelHelper = new CYRARELTransHelper();
 
         //Rate Conversion Logic
         private Dictionary<string, string> RateConversionList;
 
         FTransDynamicData copyRowData;
-        public MSGHelper _msgh;
-        public FusilTransProcess _oth;
-        public CYRARELCurrentStockHelper _rgfcsh;
-        public EInvoiceHelper _einHelper;
-        public Dictionary<string, object> _eWaybillDict;
-        public FusilTransHelper _fth;
+        public MSGHelper _msgh = new MSGHelper();
+        public FusilTransProcess _oth = new FusilTransProcess();
+        public CYRARELCurrentStockHelper _rgfcsh = new CYRARELCurrentStockHelper();
+        public EInvoiceHelper _einHelper = new EInvoiceHelper();
+        public Dictionary<string, object> _eWaybillDict = new Dictionary<string, object>();
+        public FusilTransHelper _fth = new FusilTransHelper();
         #endregion
         #endregion
         #region Contructor

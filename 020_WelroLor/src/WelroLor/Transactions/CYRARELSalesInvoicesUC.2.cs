@@ -20,7 +20,6 @@ using FI_MessageLib.Default;
 
 
 using FI_TransDesigner.OtherWindows;
-using FIMP = FI_TransDesigner.Helpers.IventoryMethods.FIventoryMethodProcessHelper;
 
 using FI_TransDesigner.Loyalti;
 

@@ -1,5 +1,8 @@
+using BelveLin.Helpers;
+using CalroVio.Enums;
 using FI_MessageLib.Default;
 using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
@@ -10,8 +13,10 @@ namespace WelroLor.Transactions
 {
     /// <summary>
     /// The sales invoice screen's constructor and the state its other parts share: the calculation
-    /// helper, the loyalty card definitions, the screen's functionality list, and the exchange, hold
-    /// and unhold windows it opens. The POS screens (RGFSPOSConfigUC) build on this class.
+    /// helper, the loyalty card definitions, the screen's functionality list, the e-invoice helper
+    /// and e-way bill details, the last tender (payment) window's figures, and the exchange, hold
+    /// and unhold windows it opens. The POS screens (RGFSPOSConfigUC) build on this class. The
+    /// e-invoice and e-way bill views (ITransEInv) follow the other sales screens.
     /// </summary>
     public partial class CYRARELSalesInvoicesUC
     {
@@ -26,6 +31,9 @@ namespace WelroLor.Transactions
         private int holdvno;
         private CustomWindow holdWin;
         protected CustomWindow moreCwin;
+        protected EInvoiceHelper _einHelper = new EInvoiceHelper();
+        public Dictionary<string, object> _eWaybillDict = new Dictionary<string, object>();
+        protected RetailPOSTenderWindowData _tenderData;
 
         /// <summary>
         /// Like the other CYRAREL screens, the functionality list held in the config data is taken
@@ -40,6 +48,74 @@ namespace WelroLor.Transactions
                 screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
             }
             KeyboardNavigation.SetTabNavigation(_configData.tabControl, KeyboardNavigationMode.None);
+        }
+
+        /// <summary>
+        /// Opens the saved invoice (voucher series vs, number vn of menu item menuItemId), fills
+        /// the party and tax class details for the e-invoice, recalculates the bill and generates
+        /// its IRN. Nothing happens unless the voucher exists and may be edited.
+        /// </summary>
+        public bool ViewTransactionEInv(int menuItemId, string vs, int vn)
+        {
+            using (LandevelTransEditProcess editProcess = new LandevelTransEditProcess())
+            {
+                _configData._editTransDetails._EditTransId = new TransHelpers().VoucherTransIdGetting(vs, vn, menuItemId);
+                if (_configData._editTransDetails._EditTransId > 0 && ValidateEditTranaction(_configData._editTransDetails._EditTransId))
+                {
+                    FMData.MenuItemId = menuItemId;
+                    editProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
+                    _configData._editTransDetails.EditCatogery = editProcess.editPosibilities;
+
+                    _configData._headerData.AssignKeyValue(FCols.IsEInvoice.ToString(), true);
+                    BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                    _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.Party.ToString());
+                    _einHelper.TaxclassDescriptionProcess(_configData._headerData);
+
+                    _cyrarelCalHelper.CYRARELCalculationsForAllRows(bfd, _configData._headerData, false, true, false, false, FMData);
+                    _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
+                    _cyrarelCalHelper.CalculateBV(_configData);
+
+                    _configData._headerData.AddMemberToDict(FCols.VoucherSeries.ToString(), FDataTypes.String.ToString(), vs);
+                    _configData._headerData.AddMemberToDict(FCols.VoucherNo.ToString(), FDataTypes.Int.ToString(), vn);
+                    _einHelper.GenerateIRN(_configData, _eWaybillDict, _configData._editTransDetails._EditTransId.ToString(), vs, vn, "INV");
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Opens the saved invoice, lets the user choose the e-way bill details and, when chosen,
+        /// recalculates the bill and generates the e-way bill.
+        /// </summary>
+        public bool ViewTransactionEWB(int menuItemId, string vs, int vn)
+        {
+            using (LandevelTransEditProcess editProcess = new LandevelTransEditProcess())
+            {
+                _configData._editTransDetails._EditTransId = new TransHelpers().VoucherTransIdGetting(vs, vn, menuItemId);
+                if (_configData._editTransDetails._EditTransId > 0 && ValidateEditTranaction(_configData._editTransDetails._EditTransId))
+                {
+                    FMData.MenuItemId = menuItemId;
+                    editProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
+                    _configData._editTransDetails.EditCatogery = editProcess.editPosibilities;
+
+                    BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                    _configData._headerData.AssignKeyValue(FCols.IsEWaybill.ToString(), true);
+                    _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.Party.ToString());
+                    bool hasSelected = false;
+                    _eWaybillDict = _einHelper.EWaybillDetailsButtonProcess(_eWaybillDict, _configData._headerData, _configData._editTransDetails._EditTransId, out hasSelected);
+                    if (hasSelected)
+                    {
+                        _cyrarelCalHelper.CYRARELCalculationsForAllRows(bfd, _configData._headerData, false, true, false, false, FMData);
+                        _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
+                        _cyrarelCalHelper.CalculateBV(_configData);
+
+                        _configData._headerData.AddMemberToDict(FCols.VoucherSeries.ToString(), FDataTypes.String.ToString(), vs);
+                        _configData._headerData.AddMemberToDict(FCols.VoucherNo.ToString(), FDataTypes.Int.ToString(), vn);
+                        _einHelper.GenEWBAsync(_configData._editTransDetails._EditTransId.ToString(), vs, vn, "SalInv", "INV", _configData, _eWaybillDict);
+                    }
+                }
+            }
+            return false;
         }
     }
 }

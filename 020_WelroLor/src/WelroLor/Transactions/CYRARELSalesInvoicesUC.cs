@@ -1,10 +1,7 @@
-using FI_AuthorizationLib.CustomControls;
 using CalroVio.Enums;
 using ZenviRex.Helpers;
-using ZenviRex.MasterTools;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using CalveRel.Actions;
 using CalveRel.Constants;
 using CalveRel.Rules;
 using WelroLor.Transactions.CYRARELHelpers;
@@ -19,7 +16,6 @@ using System.Windows;
 using System.Linq;
 using BelveLin.Helpers;
 using System.Text;
-using FI_TransDesigner.Printing;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System;

@@ -43,18 +43,18 @@ namespace WelroLor.Transactions
     {
         #region Variables
         public LandevelTransValidationHelper _valHel;
-        public CYRARELCalculationHelper _cyrarelCalHelper;
-        public LandevelTransProcess _oth;
+        public CYRARELCalculationHelper _cyrarelCalHelper = new CYRARELCalculationHelper();
+        public LandevelTransProcess _oth = new LandevelTransProcess();
         LandevelTransDesigner _dh;
         internal FTransViewModel _viewModel;
-        internal FIDevExpHelper _dexph;
+        internal FIDevExpHelper _dexph = new FIDevExpHelper();
         public List<long> dupBarcodeTransIdList;
-        public MSGHelper _msgh;
+        public MSGHelper _msgh = new MSGHelper();
         public ObservableCollection<LoyalityCardsDefinationData> _LoyalityCardsDefination;
-        public CYRARELCurrentStockHelper _rgfcsh;
-        private EInvoiceHelper _einHelper;
-        public Dictionary<string, object> _eWaybillDict;
-        public LandevelTransHelper _fth;
+        public CYRARELCurrentStockHelper _rgfcsh = new CYRARELCurrentStockHelper();
+        private EInvoiceHelper _einHelper = new EInvoiceHelper();
+        public Dictionary<string, object> _eWaybillDict = new Dictionary<string, object>();
+        public LandevelTransHelper _fth = new LandevelTransHelper();
         private bool partyGroupValueAssignedFromMaster;
         private bool executiveGroupValueAssignedFromMaster;
         #endregion

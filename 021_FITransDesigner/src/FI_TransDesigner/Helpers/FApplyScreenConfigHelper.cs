@@ -81,7 +81,7 @@ namespace FI_TransDesigner.Helpers
         {
             JSONHelper json = new JSONHelper();
             string query = " Select ConfigurationValues From dbo." + FTables.TransConfiguration.ToString() + " Where MenuItemId = @MenuItemId And UserRoleId = @UserRoleId and Category = @Category";
-            string response = json.PrepareJSONStringByGivenDataTable(GetDataTable(query, command =>
+            string response = json.PrepareJSONStringByGivenDataTable(TransParameterQueryHelper.GetDataTable(query, command =>
             {
                 command.Parameters.Add("@MenuItemId", SqlDbType.Int).Value = menuItemId;
                 command.Parameters.Add("@UserRoleId", SqlDbType.BigInt).Value = userRoleId;
@@ -91,7 +91,7 @@ namespace FI_TransDesigner.Helpers
             if (configObj == null)
             {
                 query = " Select ConfigurationValues From dbo." + FTables.TransConfiguration.ToString() + " Where MenuItemId = @MenuItemId and Category = @Category";
-                string allRolesResponse = json.PrepareJSONStringByGivenDataTable(GetDataTable(query, command =>
+                string allRolesResponse = json.PrepareJSONStringByGivenDataTable(TransParameterQueryHelper.GetDataTable(query, command =>
                 {
                     command.Parameters.Add("@MenuItemId", SqlDbType.Int).Value = menuItemId;
                     command.Parameters.Add("@Category", SqlDbType.Int).Value = category;
@@ -203,17 +203,17 @@ namespace FI_TransDesigner.Helpers
             }
             UserTransHelper uth = new UserTransHelper();
 
-            DataTable dt = GetDataTable(" Select TabName, GenerationData From dbo." + FTables.LandevelCustomFinancialPostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")", addIds);
+            DataTable dt = TransParameterQueryHelper.GetDataTable(" Select TabName, GenerationData From dbo." + FTables.LandevelCustomFinancialPostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")", addIds);
             foreach (DataRow dr in Rows(dt))
             {
                 GetFunctionality(dr, configData)._screenLevelLedgerList.Add(uth.GetCustomFiancialGenerationData(dr, new FTransLedgerData(0)));
             }
-            dt = GetDataTable(" Select TabName, GenerationData From dbo." + FTables.LandevelCustomInventoryPostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")", addIds);
+            dt = TransParameterQueryHelper.GetDataTable(" Select TabName, GenerationData From dbo." + FTables.LandevelCustomInventoryPostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")", addIds);
             foreach (DataRow dr in Rows(dt))
             {
                 GetFunctionality(dr, configData)._screenLevelStockLedgerList.Add(uth.GetCustomInventoryGenerationData(dr, new FTransStockLedgerData(0)));
             }
-            dt = GetDataTable(" Select TabName, PendingTypeId, GenerationData From dbo." + FTables.LandevelCustomPendingGeneration.ToString() + " Where MenuItemId In (" + ids + ")", addIds);
+            dt = TransParameterQueryHelper.GetDataTable(" Select TabName, PendingTypeId, GenerationData From dbo." + FTables.LandevelCustomPendingGeneration.ToString() + " Where MenuItemId In (" + ids + ")", addIds);
             foreach (DataRow dr in Rows(dt))
             {
                 TransPendingsData pData = uth.GetCustomPendingGenerationData(dr, new TransPendingsData(0));
@@ -223,38 +223,13 @@ namespace FI_TransDesigner.Helpers
                 }
                 GetFunctionality(dr, configData)._screenLevelPendingsList.Add(pData);
             }
-            dt = GetDataTable(" Select TabName, TableName, GenerationData From dbo." + FTables.LandevelAssignTablePostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")", addIds);
+            dt = TransParameterQueryHelper.GetDataTable(" Select TabName, TableName, GenerationData From dbo." + FTables.LandevelAssignTablePostings.ToString() + " Where OtherTabId = 0 and MenuItemId In (" + ids + ")", addIds);
             foreach (DataRow dr in Rows(dt))
             {
                 FOtherTablesPostingsData tpData = new FOtherTablesPostingsData() { TableName = dr["TableName"].ToString(), TableColumnsList = new List<FOtherTablesColsList>() };
                 GetFunctionality(dr, configData)._screenLevelOtherTablesPostingsList.Add(uth.GetOtherTablesPostingsData(dr, tpData));
             }
             return configData;
-        }
-
-        /// <summary>
-        /// Runs a query on the session's connection with its values added as parameters by
-        /// addParameters; an empty table, after showing the error, when it fails.
-        /// </summary>
-        private static DataTable GetDataTable(string query, Action<SqlCommand> addParameters)
-        {
-            try
-            {
-                using (SqlConnection connection = new SqlConnection(LoginUserSessionForDataLib._connectionString))
-                using (SqlCommand command = new SqlCommand(query, connection))
-                using (SqlDataAdapter adapter = new SqlDataAdapter(command))
-                {
-                    addParameters(command);
-                    DataTable dt = new DataTable();
-                    adapter.Fill(dt);
-                    return dt;
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-                return new DataTable();
-            }
         }
 
         private static IEnumerable<DataRow> Rows(DataTable dt)

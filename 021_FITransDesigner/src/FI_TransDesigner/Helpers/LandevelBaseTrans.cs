@@ -21,8 +21,8 @@ namespace FI_TransDesigner.Helpers
     {
         public FTransFeaturesData _configData;
         public bool viewClicked = false;
-        LandevelFormulaAndFunctionProcess _fff;
-        public LandevelDesignerHelper _fdh;
+        LandevelFormulaAndFunctionProcess _fff = new LandevelFormulaAndFunctionProcess();
+        public LandevelDesignerHelper _fdh = new LandevelDesignerHelper();
         public object LastUIElement = null;
         public LandevelMenuItemData FMData;
         public System.Data.DataTable _paramsDict = null;

@@ -1,7 +1,6 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
 using ZenviRex.MastersData;
-using ZenviRex.MastersModels;
 using EvnoVel.Masters.Helpers;
 
 namespace EvnoVel.Masters.PayrollColumns

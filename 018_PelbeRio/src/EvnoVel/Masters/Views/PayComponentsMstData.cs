@@ -1,4 +1,3 @@
-using FI_TransDesigner.DependecyInjector;
 using System.ComponentModel;
 
 namespace EvnoVel.Masters.Views
