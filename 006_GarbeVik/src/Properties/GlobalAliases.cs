@@ -61,3 +61,4 @@ global using FIsRequired = ZenviRex.TabControlBoolen;
 global using ERPManualBarcodeProcessUC = WelroLor.Transactions.CYRARELManualBarcodeProcessUC;
 global using ERPBOMManualBArcodeProcessUC = WelroLor.Transactions.CYRARELManualBarcodeProcessUC;
 global using MenuItems = GalveFen.Transactions.FTransContextMenu;
+global using NarrationShortCutKeyForBodyUC = GarbeVik.Helpers.ReportNarrationShortCutKeyForBodyUC;

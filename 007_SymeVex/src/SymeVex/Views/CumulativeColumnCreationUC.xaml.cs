@@ -115,7 +115,7 @@ namespace SymeVex.Views
         {
             try
             {
-                TeltaZa.ControlFactory.CustomControls.NarrationShortCutKeyForBodyUC _narrationUC = new TeltaZa.ControlFactory.CustomControls.NarrationShortCutKeyForBodyUC(_headerData.Formula, "FunctionCode");
+                NarrationShortCutKeyForBodyUC _narrationUC = new NarrationShortCutKeyForBodyUC(_headerData.Formula, "FunctionCode");
                 if (_narrationUC.win.OKClicked)
                 {
                     _headerData.Formula = _narrationUC._narrationData.Narration1;

@@ -133,7 +133,7 @@ namespace FI_Acc_TouchLib.Transactions
         string ProductsListQuery()
         {
             string query = "";
-            query = " Select  m.MstId as MstId, m.Name as Name, m.TypeId as TypeId,dbo.MstTypeName(m.TypeId) as TypeName, m.ParentId as ParentId,  m.Code as Code, m.Description as Description,m.GroupId as GroupId From dbo.Mst m Where m.TypeId = " + (int)FMasters.Product + " And m.Inactive = " + (int)JalveRio.False + " ";
+            query = " Select  m.MstId as MstId, m.Name as Name, m.TypeId as TypeId,dbo.MstTypeName(m.TypeId) as TypeName, m.ParentId as ParentId,  m.Code as Code, m.Description as Description,m.GroupId as GroupId From dbo.Mst m Where m.TypeId = " + (int)FMasters.Product + " And m.Inactive = " + (int)ZenviRex.TabControlBoolen.False + " ";
             return query;
         }
 

@@ -2,6 +2,7 @@ using CalroVio.Enums;
 using CalveRel.Constants;
 using GarbeVik.Helpers;
 using GarbeVik.Models;
+using SyvoDex.Transactions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

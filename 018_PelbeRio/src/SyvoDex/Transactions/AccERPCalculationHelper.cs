@@ -9,6 +9,7 @@ using System.Xml.Linq;
 using SyvoDex.Constants;
 using BelveLin.Helpers;
 using CalroVio.Enums;
+using SyvoDex.Reports;
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using CalveRel.Constants;

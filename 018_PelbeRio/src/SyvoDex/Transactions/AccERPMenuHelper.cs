@@ -2,6 +2,7 @@ using System;
 using System.Windows.Controls;
 using SyvoDex.Transactions.ReportDesigns;
 using CalroVio.Enums;
+using SyvoDex.Reports;
 using TellaDex.Helpers;
 using FI_SessionLib.Constants;
 

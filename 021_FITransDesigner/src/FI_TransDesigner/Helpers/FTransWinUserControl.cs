@@ -69,7 +69,7 @@ namespace TellaDex
         public virtual int ButtonProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
             LandevelBaseTrans baseTrans = this as LandevelBaseTrans;
-            if (baseTrans == null || columnData == null || columnData.Tag == null || baseTrans._configData == null)
+            if (baseTrans == null || columnData == null || columnData.Tag == null)
             {
                 return 1;
             }
