@@ -13,7 +13,8 @@ namespace BranoVo.Classes.CommonHelpers
     /// <summary>
     /// Writes the Excel files of the masters import (MastersImportUC): the sample file, one sheet
     /// per tab named after it with the tab grid's column headers, which the import reads back;
-    /// and the errors file, the flagged rows of a tab with their error.
+    /// and the errors file, the flagged rows of a tab with their error; also the one-sheet sample
+    /// file of given column names (MstGenerateSampleFileHelper).
     /// </summary>
     public class GenerateSampleFile
     {
@@ -34,12 +35,34 @@ namespace BranoVo.Classes.CommonHelpers
             SaveWorkbook(tabItem.Header + "Errors", new List<TabItem> { tabItem }, tab => invalidRows, true);
         }
 
+        /// <summary>
+        /// A sample file of one sheet (sheetName) whose first row holds the given column names,
+        /// saved where the user chooses (fileName offered).
+        /// </summary>
+        public void GenerateSampleFileByColumnNames(List<string> columnNames, string fileName, string sheetName)
+        {
+            SaveWorkbook(fileName, 1, t => sheetName, t => new List<string>(columnNames), t => new List<ImportMastersData>());
+        }
+
         private void SaveWorkbook(string fileName, List<TabItem> tabs, Func<TabItem, List<ImportMastersData>> rowsOf, bool withErrors)
+        {
+            SaveWorkbook(fileName, tabs.Count, t => tabs[t].Header.ToString(), t =>
+            {
+                List<string> headers = ((DataGrid)tabs[t].Content).Columns.Select(x => x.Header.ToString()).ToList();
+                if (withErrors)
+                {
+                    headers.Add("Error");
+                }
+                return headers;
+            }, t => rowsOf(tabs[t]));
+        }
+
+        private void SaveWorkbook(string fileName, int sheetCount, Func<int, string> sheetNameOf, Func<int, List<string>> headersOf, Func<int, List<ImportMastersData>> rowsOf)
         {
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.Filter = "Excel Files|*.xlsx";
             dialog.FileName = fileName;
-            if (tabs.Count == 0 || dialog.ShowDialog() != true)
+            if (sheetCount == 0 || dialog.ShowDialog() != true)
             {
                 return;
             }
@@ -48,25 +71,21 @@ namespace BranoVo.Classes.CommonHelpers
                 Excel.Application app = new Excel.Application();
                 Excel.Workbook workbook = app.Workbooks.Add();
                 Excel.Worksheet sheet = (Excel.Worksheet)workbook.Worksheets[1];
-                for (int t = 0; t < tabs.Count; t++)
+                for (int t = 0; t < sheetCount; t++)
                 {
                     if (t > 0)
                     {
                         sheet = (Excel.Worksheet)workbook.Worksheets.Add(After: sheet);
                     }
-                    sheet.Name = tabs[t].Header.ToString();
-                    List<string> headers = ((DataGrid)tabs[t].Content).Columns.Select(x => x.Header.ToString()).ToList();
-                    if (withErrors)
-                    {
-                        headers.Add("Error");
-                    }
+                    sheet.Name = sheetNameOf(t);
+                    List<string> headers = headersOf(t);
                     for (int j = 0; j < headers.Count; j++)
                     {
                         sheet.Cells[1, j + 1].Value = headers[j];
                         sheet.Cells[1, j + 1].Font.Bold = true;
                     }
                     int i = 2;
-                    foreach (ImportMastersData row in rowsOf(tabs[t]))
+                    foreach (ImportMastersData row in rowsOf(t))
                     {
                         for (int j = 0; j < headers.Count; j++)
                         {

@@ -45,6 +45,12 @@ namespace ZenviRex.OtherViews
         public FIMstDevExpHelper _dexph = new FIMstDevExpHelper();
         public MSGHelper _msgh = new MSGHelper();
         public FMstViewModel _viewModel = new FMstViewModel();
+        public FMstValidationHelper _valHel = new FMstValidationHelper();
+        /// <summary>
+        /// The order of the masters list (SQL over the alias m of dbo.Mst); a screen may set its
+        /// own, e.g. by the number in the name.
+        /// </summary>
+        public string OrderBy { get; set; } = "m.Name";
         private readonly LandevelMenuItemData _fmData;
         private DataTable _mastersList;
 
@@ -374,9 +380,21 @@ namespace ZenviRex.OtherViews
             return 1;
         }
 
+        /// <summary>
+        /// The sample file of the form's first section: one sheet named after it, headed by the
+        /// names of its columns, which the import (BrowseAndImport) matches by sheet and name.
+        /// </summary>
         public virtual int GSF()
         {
-            return 0;
+            if (baseMstUC == null || baseMstUC._configData.HfdList.Count == 0)
+            {
+                return 0;
+            }
+            MstHFD hfd = baseMstUC._configData.HfdList[0];
+            string sheetName = string.IsNullOrEmpty(hfd.TabItemName) ? hfd.address : hfd.TabItemName;
+            System.Collections.Generic.List<string> columnNames = baseMstUC._configData.HeaderColsList.Where(x => x.Address == hfd.address).Select(x => x.ColumnName).Distinct().ToList();
+            new MstGenerateSampleFileHelper().GenerateSampleFileByColumnNamesList(columnNames, sheetName, sheetName);
+            return 1;
         }
 
         /// <summary>
@@ -455,7 +473,7 @@ namespace ZenviRex.OtherViews
                 return;
             }
             string query = " Select m.MstId as MstId, m.Name as Name, m.ParentId as ParentId, dbo.MstName(m.ParentId) as GroupName, m.Code as Code, m.Description as Description " +
-                " From dbo.Mst m Where m.TypeId = @TypeId and m.GroupId = 0 and m.Inactive = 0 Order By m.Name";
+                " From dbo.Mst m Where m.TypeId = @TypeId and m.GroupId = 0 and m.Inactive = 0 Order By " + OrderBy;
             DataTable list = new DataTable();
             if (RunWithParameters(query, command =>
             {

@@ -476,6 +476,7 @@ namespace CalroVio.Enums
         MBarcode,
         TAdjustTrans,
         TAdjustTransMaster,
-        TTrans
+        TTrans,
+        FTool_Query
     }
 }

@@ -369,7 +369,7 @@ namespace JalveRio.Views
                                     _headerData.SubModule = submoduleData;
                             }
                         }
-                        var fmdata = new MenuListHelper().GetTransFusilMenuItemDataByMenuItemId((dr["BaseMenuItemId"].ToString()));
+                        var fmdata = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId((dr["BaseMenuItemId"].ToString()));
                         if (fmdata != null)
                         {
                             // When the transaction list has not been filled yet, the object

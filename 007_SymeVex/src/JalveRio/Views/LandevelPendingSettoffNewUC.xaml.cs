@@ -37,9 +37,9 @@ namespace JalveRio.Views
         List<FToolMstData> pendingSetoffPostingsList;
         List<MstType> pendingSetofftabIdList;        
 
-        private PrepareQueryHelper _pqh = null;
-        private ToolDesignerHelper _tth = null;
-        private MSGHelper _msgh = null;
+        private PrepareQueryHelper _pqh = default;
+        private ToolDesignerHelper _tth = default;
+        private MSGHelper _msgh = default;
         private List<string> _componentList = null;
         public LandevelPendingSettoffNewUC()
         {
@@ -126,7 +126,7 @@ namespace JalveRio.Views
                 {
                     LandevelMenuItemData mnu = new LandevelMenuItemData();
                     mnu.MenuItemId = Convert.ToInt32(tent);
-                    mnu.MenuItemName = tent.GetEnumDescription();
+                    mnu.MenuItemName = LoginUserSession.GetEnumDescription(tent);
                     MenuItemNameList.Add(mnu);
 
                 }

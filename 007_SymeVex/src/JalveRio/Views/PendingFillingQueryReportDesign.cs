@@ -42,10 +42,10 @@ namespace JalveRio.Views
 
             // Position takes the current list count, so columns are numbered 0 to 3 in the order
             // they are added.
-            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "BButtonName", Caption = "Button Name", Width = 160, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
-            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "FillingQueryId", Caption = "Filling Query", Width = 130, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
-            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "SPName", Caption = "SP Name", Width = 160, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
-            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "TabName", Caption = "Tab Name", Width = 70, DataType = Enums.FusilDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "BButtonName", Caption = "Button Name", Width = 160, DataType = Enums.LandevelDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "FillingQueryId", Caption = "Filling Query", Width = 130, DataType = Enums.LandevelDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "SPName", Caption = "SP Name", Width = 160, DataType = Enums.LandevelDataTypes.String.ToString(), Position = columnList.Count });
+            columnList.Add(new GarbeVik.Models.LandevelReportColumnsData { ColumnName = "TabName", Caption = "Tab Name", Width = 70, DataType = Enums.LandevelDataTypes.String.ToString(), Position = columnList.Count });
 
             return columnList;
         }

@@ -208,7 +208,7 @@ namespace RalsaZa.MstControls
             }
             // Ledger is added only when the ledger menu entry resolves to a positive id, which
             // ties its presence to the user's menu.
-            FusilMenuItemData resultFusilMenuItemData = new MenuListHelper().GetFusilMenuItemData(Convert.ToInt32(MenuItemId.Ledger));
+            FusilMenuItemData resultFusilMenuItemData = new MenuListHelper().GetLandevelMenuItemData(Convert.ToInt32(MenuItemId.Ledger));
             if (resultFusilMenuItemData != null && resultFusilMenuItemData.MenuItemId > 0)
             {
                 MenuItem miLedger = new MenuItem() { Header = "Ledger" };
@@ -266,7 +266,7 @@ namespace RalsaZa.MstControls
                 }
                 if (!string.IsNullOrEmpty(Name))
                 {
-                    FusilMenuItemData selectedItem = new MenuListHelper().GetFusilMenuItemData(Convert.ToInt32(MenuItemId.Ledger));
+                    FusilMenuItemData selectedItem = new MenuListHelper().GetLandevelMenuItemData(Convert.ToInt32(MenuItemId.Ledger));
                     // The ledger screen receives the selected name through the menu entry's Tag,
                     // so Tag must be set before the screen is assigned.
                     selectedItem.Tag = Name;
@@ -298,7 +298,7 @@ namespace RalsaZa.MstControls
                 }
                 if (Id > 0)
                 {
-                    FusilMenuItemData getSelectedItem = new MenuListHelper().GetFusilMenuItemData(this.typeId);
+                    FusilMenuItemData getSelectedItem = new MenuListHelper().GetLandevelMenuItemData(this.typeId);
                     // The record id is passed to the master screen through Tag. This reads the
                     // typeId field as it stands after the line above.
                     getSelectedItem.Tag = Id;

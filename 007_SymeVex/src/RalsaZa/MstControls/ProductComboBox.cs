@@ -87,7 +87,7 @@ namespace RalsaZa.MstControls
         {
             ContextMenu contextMenu = new ContextMenu();
             FusilMenuItemData fusilData; MenuListHelper mlHelper = new MenuListHelper();
-            fusilData = mlHelper.GetFusilMenuItemData(Convert.ToInt32(MstTypeId.AccountNameEntryMaster));
+            fusilData = mlHelper.GetLandevelMenuItemData(Convert.ToInt32(MstTypeId.AccountNameEntryMaster));
             if (fusilData != null && fusilData.MenuItemId > 0)
             {
                 MenuItem miModify = new MenuItem { Header = "Edit" };
@@ -95,7 +95,7 @@ namespace RalsaZa.MstControls
                 contextMenu.Items.Add(miModify);
             }
             mlHelper = new MenuListHelper();
-            fusilData = mlHelper.GetFusilMenuItemData(Convert.ToInt32(MenuItemId.StockLedger));
+            fusilData = mlHelper.GetLandevelMenuItemData(Convert.ToInt32(MenuItemId.StockLedger));
             if (fusilData != null && fusilData.MenuItemId > 0)
             {
                 MenuItem miStockLedger = new MenuItem { Header = "Stock Ledger" };
@@ -142,7 +142,7 @@ namespace RalsaZa.MstControls
                 if (!String.IsNullOrEmpty(name))
                 {
                     FusilMenuItemData fusilData; MenuListHelper mlHelper = new MenuListHelper();
-                    fusilData = mlHelper.GetFusilMenuItemData(Convert.ToInt32(MenuItemId.StockLedger));
+                    fusilData = mlHelper.GetLandevelMenuItemData(Convert.ToInt32(MenuItemId.StockLedger));
 
                     fusilData.Tag = name;
 
@@ -187,7 +187,7 @@ namespace RalsaZa.MstControls
                     FusilMenuItemData fusilData; MenuListHelper mlHelper = new MenuListHelper();
                     // For ItemMstData selections typeId stays zero, so the menu lookup is made
                     // with zero.
-                    fusilData = mlHelper.GetFusilMenuItemData(typeId);
+                    fusilData = mlHelper.GetLandevelMenuItemData(typeId);
 
                     if (fusilData != null && fusilData.MenuItemId > 0)
                     {

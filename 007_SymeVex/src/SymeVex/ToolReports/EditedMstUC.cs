@@ -524,7 +524,7 @@ namespace SymeVex.ToolReports
         {
             // The header grid and the body grids are built from the same column list, widths
             // included.
-            var headerComparisionUserReport = new GetDynamicUserReportDesign(this, GetHeaderComparisionReportColumnsList(), 0, string.Empty, string.Empty);
+            var headerComparisionUserReport = new GetDynamicUserReportDesign(this, GetHeaderComparisionReportColumnsList(), 0, string.Empty, string.Empty, null);
             _design.SetGridControlPropertiesForEditedVouchers(headerComparisionUserReport);
             uc.headerGrid.Children.Add(_design.GetGridControlForStaticReports(headerComparisionUserReport));
             headerComparisionUserReport.SetBodyDataSource(headerList);
@@ -532,7 +532,7 @@ namespace SymeVex.ToolReports
         // Body Comparision Grid
         private void BodyComparisionGrid(List<MstComparisionData> bodyList, System.Windows.Controls.Grid bodyrowsGrid)
         {
-            var bodyComparisionUserReport = new GetDynamicUserReportDesign(this, GetHeaderComparisionReportColumnsList(), 0, string.Empty, string.Empty);
+            var bodyComparisionUserReport = new GetDynamicUserReportDesign(this, GetHeaderComparisionReportColumnsList(), 0, string.Empty, string.Empty, null);
             _design.SetGridControlPropertiesForEditedVouchers(bodyComparisionUserReport);
             Grid grid = _design.GetGridControlForStaticReports(bodyComparisionUserReport);
             bodyComparisionUserReport.SetBodyDataSource(bodyList);

@@ -1,4 +1,3 @@
-using TeltaZa.Base;
 using TeltaZa.ControlFactory;
 using BelveLin.Helpers;
 using CalroVio.Enums;

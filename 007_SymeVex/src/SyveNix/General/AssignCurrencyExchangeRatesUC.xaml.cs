@@ -33,15 +33,15 @@ namespace SyveNix.General
 
 		private ObservableCollection<AssignExchangeRatesData> _bodyDataSource = null;
 
-		private MstListHelper _lh = null;
+		private MstListHelper _lh = default;
 
 		private long _transId = 0;
 
 		private LandevelMenuItemData _fmData = null;
 		private int voucherNo;
-		private ConfigurationHelper ch = null;
+		private ConfigurationHelper ch = default;
 		private DataConnHelper dch = null;
-		private MSGHelper msh = null;
+		private MSGHelper msh = default;
 		public AssignCurrencyExchangeRatesUC(LandevelMenuItemData fmData)
         {
             InitializeComponent();
@@ -168,7 +168,7 @@ namespace SyveNix.General
 
 				// voucherNo still holds the number from the previous save, or 0 before the first
 				// save.
-				var advVoucherXelm = this.ch.GetAdvancedVoucherDataXElement(this._fmData.MenuItemId, this._voucherSeries, this.voucherNo, 0, false, this._transId);
+				var advVoucherXelm = this.ch.GetAdvancedVoucherDataXElement(this._fmData.MenuItemId, this._voucherSeries, this.voucherNo, 0, false, this._transId, 0);
 
 				XElement currencyXelement = this.GetCurrencyXElement();
 
@@ -235,7 +235,7 @@ namespace SyveNix.General
 				// check.
 				if (count < this._bodyDataSource.Count)
 				{
-					CommonHelper commonHelper = new CommonHelper();
+					TellaDex.Helpers.CommonHelper commonHelper = new TellaDex.Helpers.CommonHelper();
 
 					if(!commonHelper.CompanyCurrencyValidation(bdd.ExchangeRate, bdd.Currency.Id))
 					{

@@ -14,7 +14,6 @@ using FI_MasterConfigLib.Helper;
 using CalroVio.Helpers;
 using RalsaZa.DataModels;
 using CalroVio.Models;
-using GarbeVik.ReportMaker;
 using FI_SessionLib.Constants;
 using System.Xml.Linq;
 using SyveNix.ViewModels;

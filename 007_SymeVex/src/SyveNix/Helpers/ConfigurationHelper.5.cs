@@ -54,7 +54,7 @@ namespace SyveNix.Helpers
                     kText = string.Empty;
                     kText += e.Text;
 
-                    TextBox tbo = senderCB.GetVisualChild<TextBox>();
+                    TextBox tbo = TellaDex.Helpers.DataGridHelper.GetVisualChild<TextBox>(senderCB);
                     if (tbo != null && !string.IsNullOrEmpty(e.Text))
                     {
                         String existText = tbo.Text;
@@ -428,7 +428,7 @@ namespace SyveNix.Helpers
                     kText = string.Empty;
                     kText += e.Text;
 
-                    TextBox tbo = senderCB.GetVisualChild<TextBox>();
+                    TextBox tbo = TellaDex.Helpers.DataGridHelper.GetVisualChild<TextBox>(senderCB);
                     if (tbo != null && !string.IsNullOrEmpty(e.Text))
                     {
                         String existText = tbo.Text;

@@ -9,7 +9,6 @@ using FI_TransDesigner.TransData;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using PririTix.Enums;
 using PririTix.Transactions;
 
 namespace PririTix.Helpers

@@ -1056,9 +1056,9 @@ namespace SyvoDex.Transactions
             ObservableCollection<FTransDynamicData> bdSource = _dexph.GetBodyDataSource(pbfd);
             if (bdSource is not null && bdSource.Count > 0)
             {
-                // Only picked rows with LineNo greater than 0 are added. Each one gets a fresh
+                // Only picked rows with Qty greater than 0 are added. Each one gets a fresh
                 // default row, so old values are not carried over.
-                FTransDynamicData[] rowsData = bdSource.Where(x => x.GetDecimalTValue(FCols.LineNo.ToString()) > Decimal.Zero).ToArray();
+                FTransDynamicData[] rowsData = bdSource.Where(x => x.GetDecimalTValue(FCols.Qty.ToString()) > Decimal.Zero).ToArray();
                 if (rowsData is not null && rowsData.Count() > 0)
                 {
                     BFD bfdT = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
@@ -1066,8 +1066,8 @@ namespace SyvoDex.Transactions
                     {
                         FTransDynamicData newRowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfdT)));
 
-                        newRowData.AssignKeyValue(FCols.ProductId.ToString(), rowsData[m].GetCMDTValue(FCols.ProductId.ToString()));
-                        newRowData.AssignKeyValue(FCols.LineNo.ToString(), rowsData[m].GetDecimalTValue(FCols.LineNo.ToString()));
+                        newRowData.AssignKeyValue(FCols.ProductId.ToString(), rowsData[m].GetCMDTValue(FCols.Product.ToString()));
+                        newRowData.AssignKeyValue(FCols.LineNo.ToString(), rowsData[m].GetDecimalTValue(FCols.Qty.ToString()));
 
                         // All flags are true here, so the price, the product defaults and the
                         // discount structure are applied to each added row before it joins the

@@ -144,7 +144,7 @@ namespace ZendaVan.LandevelDesigner
             }
 
             
-            BFD bfd = _fdh.GetBFD(FTabs.GetProducts.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
            
             for (int i = 0; i < LoginUserSession.LoginProductsList.Count; i++)
@@ -152,8 +152,8 @@ namespace ZendaVan.LandevelDesigner
                 // Each row starts from a fresh default dictionary, so rows never share field
                 // values.
                 FTransDynamicData temprowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
-                temprowData.AssignKeyValue(nameof(FCols.CM), LoginUserSession.LoginProductsList[i]);
-                temprowData.AssignKeyValue(nameof(FCols.Q), 0);
+                temprowData.AssignKeyValue(nameof(FCols.Product), LoginUserSession.LoginProductsList[i]);
+                temprowData.AssignKeyValue(nameof(FCols.Qty), 0);
 
                 _dexph.AddItemsToSource(bfd, temprowData);
             }
@@ -235,7 +235,7 @@ namespace ZendaVan.LandevelDesigner
         {
             if (columnData != null)
             {
-                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.GetProducts.ToString(), _configData);
+                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                 // Only columns whose address starts with "B" and that are named ShowBalQty trigger
                 // the balance lookup. Every sender returns 0.
                 if (columnData.Address.StartsWith("B"))
@@ -263,7 +263,7 @@ namespace ZendaVan.LandevelDesigner
                     string query = " select SUM(sl.InputQty) - SUM(sl.OutputQty) as BalQty from dbo.FStockLedger sl " +Environment.NewLine +
                         " join dbo.AccHeader ah on sl.TransId = ah.TransId " + Environment.NewLine +
                         " where ah.BinId = " + _rowData.GetCMDTValue(nameof(FCols.BID)).Id.ToString()+Environment.NewLine+
-                        " and sl.BarcodeId = "+ rowData.GetCMDTValue(nameof(FCols.CM)).Id.ToString()+Environment.NewLine+
+                        " and sl.BarcodeId = "+ rowData.GetCMDTValue(nameof(FCols.Product)).Id.ToString()+Environment.NewLine+
                         " group by ah.BinId,sl.BarcodeId ";
 
                     string res = new GetDataBaseResultHelper().GetResultFromDB(query);

@@ -7,7 +7,7 @@ using FI_TransDesigner.TransData;
 namespace ZendaVan.LandevelDesigner
 {
     /// <summary>
-    /// Layout of the products popup (AccERPSIGetProductsUC): one grid on the GetProducts tab with
+    /// Layout of the products popup (AccERPSIGetProductsUC): one Body grid with
     /// the product, the quantity to take, the balance quantity and the button that shows it, and
     /// a Delete row command when the popup is given as the context-menu owner.
     /// </summary>
@@ -31,7 +31,7 @@ namespace ZendaVan.LandevelDesigner
 
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
-            bfd.address = FTabs.GetProducts.ToString();
+            bfd.address = FTabs.Body.ToString();
             bfd.RequiredFooter = 1;
             bfd.RowDefinitions = 0;
             if (_icontextMenu != null)

@@ -17,7 +17,7 @@ namespace ZendaVan.LandevelDesigner
             // renaming Product changes both.
             colData = new FI_Model.TransColumnPropertiesData
             {
-                ColumnName = FI_Enums.FCols.F_Product.ToString(),
+                ColumnName = FI_Enums.FCols.Product.ToString(),
                 DataType = FI_Enums.FDataTypes.TextBox.ToString(),
                 MstTypeGroup = new FI_Model.MstType
                 {
@@ -39,7 +39,7 @@ namespace ZendaVan.LandevelDesigner
         {
             colData = new FI_Model.TransColumnPropertiesData
             {
-                ColumnName = FI_Enums.FCols.F_Qty.ToString(),
+                ColumnName = FI_Enums.FCols.Qty.ToString(),
                 DataType = FI_Enums.FDataTypes.Calculator.ToString(),
                 Position = position,
                 Address = address,
@@ -56,7 +56,7 @@ namespace ZendaVan.LandevelDesigner
         {
             colData = new FI_Model.TransColumnPropertiesData
             {
-                ColumnName = FI_Enums.FCols.F_BalQty.ToString(),
+                ColumnName = FI_Enums.FCols.BalQty.ToString(),
                 DataType = FI_Enums.FDataTypes.Calculator.ToString(),
                 Position = position,
                 Address = address,

@@ -518,6 +518,15 @@ namespace FI_TransDesigner.Helpers
             return 1;
         }
 
+        /// <summary>
+        /// A button or image column was clicked; the screens handle their own buttons and call
+        /// this last.
+        /// </summary>
+        public virtual int ButtonProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
+        {
+            return 1;
+        }
+
         public virtual int TextBoxPreviewKeyDown(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData, KeyEventArgs e)
         {
             LastUIElement = sender;

@@ -392,7 +392,7 @@ namespace FI_TransDesigner.Helpers
         /// WhatsApp delivery from header values. The method returns the print engine's result, and
         /// returns false after showing an error message if anything throws.
         /// </summary>
-        public bool PrintTransactionProcess(LandevelMenuItemData fmData, FTransFeaturesData configData, int printVariation)
+        public bool PrintTransactionProcess(LandevelMenuItemData fmData, FTransFeaturesData configData, int printVariation = 1)
         {
             bool status = false;
             try

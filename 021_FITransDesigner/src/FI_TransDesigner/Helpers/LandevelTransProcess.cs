@@ -185,13 +185,13 @@ namespace FI_TransDesigner.Helpers
                             case "View":
                                 rTData.ContextMenuItemName = string.Empty;
                                 fmData.Tag = rTData;
-                                baseTrans.ViewTransaction();
+                                baseTrans.ViewTransaction(false);
                                 break;
                             case "Print":
                                 rTData.ContextMenuItemName = string.Empty;
                                 fmData.Tag = rTData;
                                 DisableSaveButtonsWhenPrintFromReport(baseTrans);
-                                baseTrans.ReprintTransaction();
+                                baseTrans.ReprintTransaction(false);
                                 baseTrans.RefreshTransaction();
                                 break;
                             case "Edit":
@@ -203,7 +203,7 @@ namespace FI_TransDesigner.Helpers
                                         {
                                             rTData.ContextMenuItemName = string.Empty;
                                             fmData.Tag = rTData;
-                                            baseTrans.EditTransaction();
+                                            baseTrans.EditTransaction(false);
                                         }
                                     }
                                 }
@@ -218,7 +218,7 @@ namespace FI_TransDesigner.Helpers
                                         {
                                             rTData.ContextMenuItemName = string.Empty;
                                             fmData.Tag = rTData;
-                                            baseTrans.DeleteTransaction();
+                                            baseTrans.DeleteTransaction(false);
                                         }
                                     }
                                 }

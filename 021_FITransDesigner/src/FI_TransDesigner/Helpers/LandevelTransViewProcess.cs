@@ -2123,7 +2123,7 @@ namespace FI_TransDesigner.Helpers
             }
         }
 
-        public void BodyFilling1(System.Data.DataTable dt, BFD bfd, int tabId, long transId)
+        public void BodyFilling1(System.Data.DataTable dt, BFD bfd, int tabId = 0, long transId = 0)
         {
             long tid = transId;
 
