@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Editors.Settings;
 using TellaDex;
-using FI_ModulesLib;
 using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
@@ -10,14 +9,12 @@ using System.Linq;
 using GarbeVik.Helpers;
 using System.Windows;
 using GarbeVik;
-using GarbeVik.Controls.ReportMaster;
 using CalroVio;
 using FI_TransDesigner;
 using WelroLor;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using CalveRel.Constants;
-using WelroLor.Controls;
 
 namespace GarbeVik
 {

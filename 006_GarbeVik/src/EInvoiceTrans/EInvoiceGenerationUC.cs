@@ -212,7 +212,7 @@ namespace GarbeVik.EInvoiceTrans
                 _sd.MenuItemId = Convert.ToInt32(menuItemId);
                 _sd.DoNotShowMsgWhileDelete = true;
 
-                FusilMenuItemData fmd = new TellaDex.Helpers.MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(
+                FusilMenuItemData fmd = new TellaDex.Helpers.MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(
                     menuItemId.ToString());
 
                 if (fmd != null)

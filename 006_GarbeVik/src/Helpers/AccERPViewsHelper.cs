@@ -3,12 +3,8 @@ using System.Windows.Controls;
 
 using FI_SessionLib.Constants;
 
-using FI_AppLib;
 
-using BranoVo.Controls;
-using BranoVo.Helper;
 
-using SyvoDex.Constants;
 using SyvoDex.Transactions;
 
 namespace GarbeVik.Helpers

@@ -3,10 +3,7 @@ using System.Windows.Controls;
 
 using FI_SessionLib.Constants;
 
-using FI_AppLib;
 
-using BranoVo.Controls;
-using BranoVo.Helper;
 using PririTix.Helpers;
 
 namespace GarbeVik.Helpers

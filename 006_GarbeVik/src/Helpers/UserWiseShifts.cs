@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using CalroVio.Enums;
 using System.Windows;
 using System.Windows.Input;
-using CalveRel.Masters.DataModels;
 
 namespace GarbeVik.Helpers
 {

@@ -5,7 +5,6 @@ using FI_MasterToolLib.Views.MastersProperties;
 using SyveNix.Authorization;
 using SyveNix.General;
 using SyveNix.Inventory;
-using GarbeVik.UIViews;
 using FI_SessionLib.Constants;
 using SymeVex.Authorization;
 using SymeVex.Views;

@@ -1,8 +1,8 @@
 // Names that the code of these parts uses for one class under two names (Landevel... and Fusil...), and Enums.X
 // for the enums of namespace CalroVio.Enums: aliases for the whole project (see README, Notes on names).
 // (its class does not compile yet) global using FusilBaseTrans = FI_TransDesigner.Helpers.LandevelBaseTrans;
-// (its class does not compile yet) global using FusilReportColumnsData = GarbeVik.Models.LandevelReportColumnsData;
-// (its class does not compile yet) global using FusilUserReportData = GarbeVik.Models.LandevelUserReportData;
+global using FusilReportColumnsData = GarbeVik.Models.LandevelReportColumnsData;
+global using FusilUserReportData = GarbeVik.Models.LandevelUserReportData;
 // (its class does not compile yet) global using FusilDesignerHelper = FI_TransDesigner.Helpers.LandevelDesignerHelper;
 // (its class does not compile yet) global using FusilTransPrintProcess = FI_TransDesigner.Helpers.LandevelTransPrintProcess;
 // (its class does not compile yet) global using FusilTransDesigner = FI_TransDesigner.Helpers.LandevelTransDesigner;
@@ -64,3 +64,5 @@ global using MenuItems = GalveFen.Transactions.FTransContextMenu;
 global using NarrationShortCutKeyForBodyUC = GarbeVik.Helpers.ReportNarrationShortCutKeyForBodyUC;
 global using ModuleMenuItemType = CalroVio.Enums.MenuItemTypeId;
 global using MenuItemType = CalroVio.Enums.MenuItemTypeId;
+global using TransData = FI_TransDesigner.TransData;
+global using FV2Helper = ZenviRex.ToolHelper.FV2Helper;

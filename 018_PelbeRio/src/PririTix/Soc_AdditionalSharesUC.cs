@@ -5,7 +5,6 @@ using TellaDex.Helpers;
 using PririTix;
 using PririTix.Helpers;
 using PririTix.Transactions;
-using FI_TransDesigner.TransMasterData;
 using System.Text;
 using System.Windows.Input;
 

@@ -6,7 +6,6 @@ using PririTix;
 using PririTix.Helpers;
 using PririTix.Transactions;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransMasterData;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -17,7 +17,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Input;
 using System.Windows.Controls;
-using GarbeVik.ReportModelData;
 using System.Windows;
 
 namespace PririTix 

@@ -5,7 +5,6 @@ using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
-using FI_TransDesigner.Classes;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

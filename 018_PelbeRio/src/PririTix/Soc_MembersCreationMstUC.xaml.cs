@@ -18,7 +18,6 @@ using ZenviRex.Helpers;
 using ZenviRex.Controls;
 using ZenviRex.OtherViews;
 using ZenviRex.Views;
-using TeltaZa.Controls;
 using FI_SessionLib.Constants;
 using FI_MessageLib.Helper;
 using CalroVio.Enums;

@@ -4,7 +4,6 @@ using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
-using FI_TransDesigner.Components;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;

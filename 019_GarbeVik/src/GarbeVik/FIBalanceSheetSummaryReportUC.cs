@@ -1,13 +1,9 @@
 using DevExpress.Xpf.Grid;
 using BelveLin.Helpers;
-using BelveLin.Queries;
 using CalroVio.Enums;
-using CalroVio.FilterEnums;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.Masters;
-using CalveRel.Reports;
 using GarbeVik.DynamicAddedReports;
 using GarbeVik.Helpers;
 using GarbeVik.Models;

@@ -2,8 +2,6 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpo.DB;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using GarbeVik.ByDevGridControl;
-using GarbeVik.DashboardReport;
 using GarbeVik.DynamicAddedReports;
 using GarbeVik.Helpers;
 using GarbeVik.Models;

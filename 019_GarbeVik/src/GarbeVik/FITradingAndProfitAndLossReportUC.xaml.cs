@@ -14,10 +14,7 @@ using System.Windows;
 using System.Xml.Linq;
 using static CalroVio.Enums.Enums;
 using System.Data;
-using FI_DataLib.Models;
 using FI_SessionLib.Constants;
-using TellaDex.Helpers.Common;
-using FI_DataLib.DataProvider;
 
 namespace GarbeVik
 {

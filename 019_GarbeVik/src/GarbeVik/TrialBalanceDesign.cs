@@ -1,4 +1,3 @@
-using FI_DataLib.Schema;
 using CalroVio;
 using CalroVio.Enums;
 using GarbeVik.Helpers;

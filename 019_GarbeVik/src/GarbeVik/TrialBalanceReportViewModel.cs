@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using GarbeVik.Models;
-using FI_SessionLib.Session;
 using System;
 using System.Collections.Generic;
 using System.Linq;

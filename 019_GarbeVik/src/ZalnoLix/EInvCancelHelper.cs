@@ -60,7 +60,7 @@ namespace ZalnoLix
                     // On failure the portal outcome is logged, shown to the user, and false is
                     // returned.
                     _gspH.SaveGSPMetaData(transId, (int)EGSPTransType.EInvCancel, (int)ETransStatus.Err, txnRespWithObj.TxnOutcome);
-                    FI_MessageLib.Helper.MSGHelper.MessageBox(CalroVio.Enums.MessageType.Error, txnRespWithObj.TxnOutcome);
+                    new FI_MessageLib.Helper.MSGHelper().MessageBox(CalroVio.Enums.MessageType.Error, txnRespWithObj.TxnOutcome);
                 }
             }
             return false;              

@@ -794,6 +794,8 @@ namespace CalroVio.Enums
         HeaderA,
         HeaderLeftTab,
         XtraTabFinanceBody,
-        ShowDrafts
+        ShowDrafts,
+        GridTab,
+        Gridcs
     }
 }

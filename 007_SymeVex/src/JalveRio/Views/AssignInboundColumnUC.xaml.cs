@@ -1,9 +1,6 @@
 #region Open Namespaces.
 
-using TeltaZa.Helper.Resources.Images;
-using BelveLin.Att;
 using BelveLin.Helpers;
-using BelveLin.Log;
 using CalroVio;
 using CalroVio.Enums;
 using GarbeVik;
@@ -21,12 +18,10 @@ using FI_MasterAppHelpLib.Master_Doc_Index;
 using CalveRel.Constants;
 using FI_ConnectLib;
 using FI_SessionLib.Constants;
-using JalveRio.Controls;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
 using FI_MessageLib.Default;
 using FI_SessionLib;
-using GarbeVik.View;
 
 #endregion
 namespace JalveRio.Views

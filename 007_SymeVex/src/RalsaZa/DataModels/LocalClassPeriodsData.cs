@@ -1,5 +1,4 @@
 using CalveRel.Constants;
-using CalveRel.ItemMaster;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using CalveRel.Constants;
-using CalveRel.ItemMaster;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 

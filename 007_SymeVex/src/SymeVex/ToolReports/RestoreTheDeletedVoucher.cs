@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using System.Globalization;
 using System.Text;
 using TellaDex.Helpers;
-using UIMsg = FI_MessageLib.UIMessages.UIMessages;
 using FI_MessageLib.Helper;
 using System.Windows;
 using System.Windows.Controls;

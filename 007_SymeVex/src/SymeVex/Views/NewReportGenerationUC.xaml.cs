@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using GarbeVik.ReportValues;
 using SymeVex.ToolReports;
 using System.Windows;
 using System.Windows.Controls;

@@ -9,7 +9,6 @@ using SyveNix.Helpers;
 using SyveNix.ViewModels;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using GarbeVik.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using CalveRel.Constants;
 using RalsaZa.DataModels;
-using CalroVio.EnumStatus;
 using System;
 using System.ComponentModel;
 

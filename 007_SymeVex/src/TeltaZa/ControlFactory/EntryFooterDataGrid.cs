@@ -1,6 +1,7 @@
 using CalroVio.Enums;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media;
 
 namespace TeltaZa.ControlFactory

@@ -8,18 +8,14 @@ using System.Windows.Input;
 using DevExpress.Xpf.Grid;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransData.GridData;
 using FI_TransDesigner.OtherWindows;
 using BelveLin.Helpers;
 using ZenviRex;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using CalroVio.Enums;
-using GarbeVik.Controls;
 using TellaDex.Helpers;
-using GarbeVik.Logics;
 using BelveRel.ERP_Transactions;
-using FI_TransDesigner.TransData.ViewData;
 
 
 namespace BelveRel.ERPTransactions

@@ -11,7 +11,6 @@ using FI_MessageLib.Helper;
 using CalroVio.Enums;
 using CalveRel;
 using System.Collections.ObjectModel;
-using FI_TransDesigner.Actions;
 using CalveRel.Constants;
 using BelveLin.Helpers;
 using System.Data;

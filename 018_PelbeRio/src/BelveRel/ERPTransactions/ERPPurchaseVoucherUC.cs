@@ -1,5 +1,4 @@
 using BelveLin.Helpers;
-using FI_DataLib.Helpers;
 using CalroVio;
 using CalroVio.Enums;
 using BelveRel.ERP_Transactions;

@@ -5,15 +5,9 @@ using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
 using CalroVio.Enums;
-using GarbeVik.DataBaseTables;
-using GarbeVik.LogReportingTools;
-using GarbeVik.ReportPrintingTools;
-using GarbeVik.ReportPrintingTools.ReportPrintingConfig;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.DataHelpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.Transactions;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
 

@@ -2,7 +2,6 @@ using CalroVio.Enums;
 using BelveLin.Helpers;
 using BelveRel.ERPTransactions.ERPModels;
 using TellaDex.Helpers;
-using GarbeVik.TransVoucher;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.CustomControls;
@@ -12,7 +11,6 @@ using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.ShortcutsHelper;
-using FI_TransDesigner.ThermalPrints;
 using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
@@ -30,7 +28,6 @@ using System.Collections;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
 using FI_MessageLib.Helper;
-using FI_TransDesigner.Helpers.Interfaces;
 using Newtonsoft.Json;
 
 namespace BelveRel.ERPTransactions

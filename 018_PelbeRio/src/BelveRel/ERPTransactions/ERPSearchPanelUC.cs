@@ -15,7 +15,6 @@ using FI_SessionLib.Constants;
 using CalroVio.Enums;
 using FI_TransDesigner.Helpers;
 using FI_MessageLib.Helper;
-using CalveRel.Models;
 
 namespace BelveRel.ERPTransactions
 {

@@ -14,8 +14,6 @@ using CalroVio;
 using FI_SessionLib.Constants;
 using FI_SessionLib;
 
-using TeltaZa.Clients;
-using TeltaZa.Clients.ICustomControls;
 using TeltaZa.Helpers;
 
 using BelveLin.Helpers;

@@ -1,10 +1,8 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using BrasaVio.Enums;
 using BrasaVio.Schemes;
 using CalveRel.Constants;
 using FI_MessageLib.Helper;
-using FI_TransDesigner.BaseForms.WindowBase;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using System;

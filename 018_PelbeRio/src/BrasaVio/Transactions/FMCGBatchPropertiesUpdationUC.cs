@@ -10,7 +10,6 @@ using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.ItemReceipt;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

@@ -1,8 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio;
-using BrasaVio.FMCGMethods;
-using BrasaVio.Helpers;
-using BrasaVio.TransactionsDesign;
 using TellaDex;
 using GarbeVik.Reports;
 using FI_TransDesigner.Helpers;
@@ -13,14 +10,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Input;
 using CalroVio.Enums;
-using FI_TransDesigner.EditTransHelper;
-using FI_TransDesigner.Helpers.AmountValidationHelper;
-using BrasaVio.SpecialCases.PDC;
 using FI_SessionLib.Constants;
 using FI_URALib;
-using BrasaVio.FMCGMethods.GstLiabilityMethod;
 using BrasaVio.Transactions.Helpers;
-using BrasaVio.SpecialCases.Purchase;
 
 namespace BrasaVio.Transactions
 {

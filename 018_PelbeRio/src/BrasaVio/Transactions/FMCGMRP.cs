@@ -2,7 +2,6 @@ using CalroVio.Enums;
 using BrasaVio.Masters;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using SyveNix.StockItems;
 using System;
 
 namespace BrasaVio.Transactions

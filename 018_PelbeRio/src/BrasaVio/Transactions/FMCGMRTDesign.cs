@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using BrasaVio.Helpers;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using System;

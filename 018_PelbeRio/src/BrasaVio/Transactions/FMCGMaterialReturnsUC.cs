@@ -1,25 +1,11 @@
 using CalroVio;
-using BrasaVio.Transactions.Controls;
-using BrasaVio.Transactions.Designer;
 using BrasaVio.Transactions.Helpers;
-using BrasaVio.Transactions.Reports;
 using TellaDex;
 using CalveRel.Constants;
-using GarbeVik.ReportTables.ModelClasses;
-using GarbeVik.ReportTables.Processes;
-using GarbeVik.ReportTables.ViewModels;
-using GarbeVik.ReportTables.Windows;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner;
-using FI_TransDesigner.Ledger.Helpers;
-using FI_TransDesigner.Ledger.Process;
 using FI_TransDesigner.OtherWindows;
-using FI_TransDesigner.Voucher.Enums;
-using FI_TransDesigner.Voucher.Helpers;
-using FI_TransDesigner.Voucher.VoucherType.BodyTypes.DocType;
-using FI_TransDesigner.Voucher.VoucherType.BodyTypes.PDCType;
-using FI_TransDesigner.Voucher.VoucherType;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -27,7 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using BelveLin.Helpers;
-using BrasaVio.Transactions.Reports.FTrans;
 
 namespace BrasaVio.Transactions
 {

@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using BrasaVio.FMCGMasters;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

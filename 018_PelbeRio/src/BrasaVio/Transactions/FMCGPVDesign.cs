@@ -10,7 +10,6 @@ namespace BrasaVio.Transactions
     using FI_TransDesigner.Rules;
     using FI_SessionLib.Constants;
     using BrasaVio.Transactions;
-    using BrasaVio.Helper;
     using TellaDex.Helpers;
     using CalroVio.Enums;
     using BrasaVio;

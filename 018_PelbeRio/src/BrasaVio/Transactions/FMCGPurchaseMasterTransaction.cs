@@ -15,12 +15,8 @@ using FI_SessionLib.Constants;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_TransDesigner.Rules;
-using FI_TransDesigner.SetupAssistant.Windows;
 using FI_MessageLib.Helper;
-using BrasaVio.SetupAssistant.Windows;
 using FI_TransDesigner.Import;
-using FI_TransDesigner.AccountingTaxation;
-using FI_TransDesigner.TransactionEvents;
 
 namespace BrasaVio.Transactions
 {

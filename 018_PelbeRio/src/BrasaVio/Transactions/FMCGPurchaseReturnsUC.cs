@@ -8,7 +8,6 @@ using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.Voucher.Enums;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,4 +1,3 @@
-using BrasaVio.Design;
 using BrasaVio.Transactions.Helpers;
 using CalroVio.Enums;
 using BelveLin.Helpers;

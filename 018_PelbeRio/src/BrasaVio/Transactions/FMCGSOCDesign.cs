@@ -11,18 +11,11 @@ using CalveRel.ViewModels;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
 using FI_SessionLib.Constants;
-using SyvoDex.Accounts.AccReports;
-using GarbeVik.Transactions;
 using FI_TransDesigner.Rules;
-using SyvoDex.Accounts.MstExtendedDataRows;
-using FI_TransDesigner.TableDesignDbModels;
 using ZenviRex.Controls;
 using IFContextMenu = FI_TransDesigner.Rules.IFContextMenu;
 using CustomMenuItem = FI_TransDesigner.Helpers.CustomMenuItem;
-using FI_TransDesigner.Log;
-using FI_TransDesigner.TransHelpers;
 using FI_TransDesigner;
-using SyvoDex.Accounts.Masters;
 using Newtonsoft.Json;
 
 namespace BrasaVio.Transactions

@@ -5,12 +5,9 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
-using FI_TransDesigner.StockLedgerData;
 using FI_TransDesigner.TransData;
-using BrasaVio.Helpers;
 
 namespace BrasaVio.Transactions
 {

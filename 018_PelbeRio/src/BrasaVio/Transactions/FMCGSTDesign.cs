@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using BrasaVio.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

@@ -7,8 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using BrasaVio.Constants;
-using BrasaVio.OtherWindows;
 using BrasaVio.Transactions.Helpers;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;

@@ -7,8 +7,6 @@ using CalroVio.Enums;
 using System.Text;
 using BrasaVio.Transactions.Helpers;
 using CalveRel.Rules;
-using FI_TransDesigner.Views;
-using BrasaVio.Transactions.ViewModels;
 using System.Collections.Generic;
 using CalveRel.Constants;
 using System.Threading.Tasks;

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using BrasaVio.Design;
 using BrasaVio.Transactions.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

@@ -1,12 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio;
-using BrasaVio.FMCGMethods;
-using BrasaVio.FormattedReceipt;
-using BrasaVio.Helpers;
-using BrasaVio.SpecialCases.PDC;
-using BrasaVio.SpecialCases.Purchase;
 using BrasaVio.Transactions.Helpers;
-using BrasaVio.TransactionsDesign;
 using TellaDex;
 using GarbeVik.Reports;
 using FI_SessionLib.Constants;
@@ -17,15 +11,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using BrasaVio.SpecialCases.Purchase.MultiMaterialCentreBillMethod;
 using CalroVio.Enums;
 using System.Windows.Input;
-using FI_TransDesigner.EditTransHelper;
-using FI_TransDesigner.Helpers.AmountValidationHelper;
 using FI_URALib;
 using System.Windows;
-using BrasaVio.MasterUserControl;
-using BrasaVio.FMCGMethods.GstLiabilityMethod;
 
 namespace BrasaVio.Transactions
 {

@@ -12,7 +12,6 @@ using System.Windows.Input;
 using TellaDex.Helpers;
 using FI_TransDesigner.Helpers;
 using System.Data.SqlClient;
-using FI_TransDesigner.BaseTrans;
 
 namespace BrasaVio.Transactions
 {

@@ -3,7 +3,6 @@ using ZenviRex.Controls;
 using EvnoVel.Masters;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.Models;
 using FI_TransDesigner.TransData;
 
 namespace EvnoVel.Transactions

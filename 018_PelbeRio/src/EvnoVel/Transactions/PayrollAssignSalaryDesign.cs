@@ -7,7 +7,6 @@ using FI_TransDesigner.TransData;
 using CalroVio.Enums;
 using EvnoVel.Masters;
 using TellaDex.Helpers;
-using CalveRel.Models;
 
 
 namespace EvnoVel.Transactions

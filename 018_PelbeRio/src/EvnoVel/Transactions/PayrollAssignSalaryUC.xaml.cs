@@ -20,7 +20,6 @@ using Newtonsoft.Json;
 using CalroVio;
 using FI_TransDesigner.OtherWindows;
 using TellaDex.Helpers;
-using FI_TransDesigner.Designers;
 using CalveRel.Constants;
 
 namespace EvnoVel.Transactions

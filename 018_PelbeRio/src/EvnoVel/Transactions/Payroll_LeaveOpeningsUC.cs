@@ -1,7 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using ZenviRex.Helpers;
-using ZenviRex.TablesLib;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

@@ -23,16 +23,12 @@ using FI_TransDesigner.ShortcutsHelper;
 using FI_Acc_TouchLib.Transactions.Helpers;
 using FI_TransDesigner.TransData;
 using CalveRel.Constants;
-using CalveRel.Models;
-using FI_TransDesigner.ExternalData;
 using FI_TransDesigner.OtherWindows;
-using SyvoDex.Masters.Base;
 using DevExpress.Xpf.Grid;
 using System.Windows.Input;
 using DevExpress.Data.Printing;
 using FI_MessageLib.Default;
 using System.Windows.Media.Animation;
-using FI_TransDesigner.Helpers.AutoCompleteHelper;
 
 namespace FI_Acc_TouchLib.Transactions
 {

@@ -1,13 +1,10 @@
 #region NameSpaces
 
 using DevExpress.Xpf.Grid;
-using PelbeRio.Shared_Arguments.ShowRoom_Service_Dealer_SA;
 using PelbeRio.ShowRoom.SRDesigns;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using GarbeVik;
-using GarbeVik.Reports_UserControls.RDLCInterface.Automobile.ShowRoom;
-using GarbeVik.Reports_UserControls.Transactions.Automobile.ShowRoom;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;

@@ -3,7 +3,6 @@ using System.Linq;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.Constants;
 using GarbeVik.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

@@ -4,7 +4,6 @@ using PelbeRio.ShowRoom.SRHelper;
 using CalroVio;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.Report_DataSet.DSModels;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;

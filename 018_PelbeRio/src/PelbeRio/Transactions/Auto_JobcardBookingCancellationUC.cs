@@ -1,11 +1,9 @@
-using PelbeRio.Helpers;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.Helpers.ButtonProcess;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
 using System;

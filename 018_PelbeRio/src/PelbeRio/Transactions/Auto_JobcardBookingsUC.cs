@@ -11,7 +11,6 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
 using BelveLin.Helpers;
-using PelbeRio.Temps;
 
 namespace PelbeRio.Transactions
 {

@@ -1,4 +1,3 @@
-using PelbeRio.Temps;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using FI_MessageLib.Default;

@@ -4,18 +4,15 @@ using System.Data;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
-using PelbeRio.UserControls;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.TransPrintHelper;
 using FI_SessionLib.Constants;
 using FI_SessionLib.Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.ViewModels;
 
 namespace PelbeRio.Transactions
 {

@@ -1,6 +1,5 @@
 namespace PelbeRio.Transactions
 {
-    using PelbeRio.Constants;
     using CalroVio.Enums;
     using TellaDex.Helpers;
     using FI_TransDesigner.Helpers;

@@ -1,4 +1,3 @@
-using PelbeRio.Helpers;
 using CalroVio;
 using CalveRel.Constants;
 using FI_TransDesigner.Rules;

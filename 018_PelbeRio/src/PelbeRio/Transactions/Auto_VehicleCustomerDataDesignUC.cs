@@ -1,4 +1,3 @@
-using PelbeRio.Helpers;
 using CalroVio;
 using CalroVio.Enums;
 using CalveRel.Constants;

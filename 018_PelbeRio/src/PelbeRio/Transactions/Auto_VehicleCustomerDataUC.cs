@@ -1,6 +1,3 @@
-using PelbeRio.Design;
-using PelbeRio.Helpers;
-using PelbeRio.Rules;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;

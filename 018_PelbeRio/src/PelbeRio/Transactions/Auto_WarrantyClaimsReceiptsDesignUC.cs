@@ -6,7 +6,6 @@ using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransWins;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using ZenviRex;
 using CalveRel.Constants;
-using GarbeVik.Reports.R01_Trial;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

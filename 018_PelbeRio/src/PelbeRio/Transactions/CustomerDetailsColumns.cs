@@ -2,7 +2,6 @@ using CalroVio;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.TransactionsHelpers;
 
 namespace PelbeRio.Transactions
 {

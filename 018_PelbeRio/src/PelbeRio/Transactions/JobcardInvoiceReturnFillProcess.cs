@@ -5,7 +5,6 @@ using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.TransactionsHelpers;
 using FI_TransDesigner.TransData;
 using System;
 using System.Data;

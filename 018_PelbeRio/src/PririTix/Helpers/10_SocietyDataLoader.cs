@@ -22,8 +22,6 @@ using DevExpress.Xpf.Grid;
 using CalroVio;
 using DevExpress.Utils;
 using DevExpress.Xpf.Editors;
-using FI_TransDesigner.ViewModels.ViewModels_TransList;
-using PririTix.Services.Cls_Printing;
 
 namespace PririTix.Helpers
 {

@@ -2,7 +2,6 @@ using CalroVio.Enums;
 
 using FI_SessionLib.Constants;
 
-using PririTix.Constants;
 
 using PririTix.Helpers;
 

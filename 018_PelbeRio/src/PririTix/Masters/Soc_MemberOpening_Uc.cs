@@ -6,7 +6,6 @@ using ZenviRex.Helpers;
 using Newtonsoft.Json;
 using System;
 using ZenviRex.MastersData;
-using PririTix.Controllers;
 using PririTix.Helpers;
 using CalroVio.Enums;
 using System.Windows;

@@ -14,7 +14,6 @@ using CalroVio.Enums;
 using PririTix.Helpers;
 using System.Windows;
 using ZenviRex.MastersData;
-using PririTix.Controllers;
 
 namespace PririTix.Masters
 {

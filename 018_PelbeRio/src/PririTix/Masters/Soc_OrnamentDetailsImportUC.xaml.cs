@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using ZenviRex.OtherViews;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using GarbeVik.Constants;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
 using FI_TransDesigner;

@@ -9,7 +9,6 @@ using DevExpress.Xpf.Grid;
 using CalveRel.Constants;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using PririTix.Services;
 using Newtonsoft.Json.Linq;
 using TellaDex.Helpers;
 using FI_TransDesigner.Helpers;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.Constants;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
-using FI_TransDesigner.AppData;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 

@@ -2,7 +2,6 @@ using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using PririTix.Helpers;
-using FI_TransDesigner.Forms.TransViews;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Import;
 using FI_TransDesigner.OtherWindows;

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using PririTix.ReportsUC;
 using static CalroVio.Enums.Enums;
 using static FI_GenLib.Helpers.DateTimeHelpers;
 using System.Windows;

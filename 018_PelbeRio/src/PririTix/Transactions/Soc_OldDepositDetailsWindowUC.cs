@@ -7,14 +7,10 @@ using System.Data;
 using System.Linq;
 using System.Windows;
 using PririTix.Helpers;
-using FI_TransDesigner.Helpers.CalculationHelpers;
 using System.Windows.Controls;
 using CalveRel.Constants;
 using TellaDex.Helpers;
 using BelveLin.Helpers;
-using FI_TransDesigner.Helpers.BodyCellChangeExtension;
-using FI_TransDesigner.Helpers.ButtonsEventsHelper;
-using FI_TransDesigner.Helpers.SpecialTransactions.AdjustmentInvoice;
 
 namespace PririTix.Transactions
 {

@@ -5,14 +5,10 @@ using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 using System.Windows;
 using PririTix.Helpers;
-using FI_TransDesigner.Helpers.CalculationHelpers;
 using System.Windows.Controls;
 using CalveRel.Constants;
 using TellaDex.Helpers;
 using BelveLin.Helpers;
-using FI_TransDesigner.Helpers.BodyCellChangeExtension;
-using FI_TransDesigner.Helpers.ButtonsEventsHelper;
-using FI_TransDesigner.Helpers.SpecialTransactions.AdjustmentInvoice;
 using DevExpress.Xpf.Grid;
 using System.Windows.Controls.Primitives;
 

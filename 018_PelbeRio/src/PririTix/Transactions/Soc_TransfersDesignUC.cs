@@ -5,7 +5,6 @@ using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.TransUIDesign;
 using CalroVio.Enums;
 using System.Collections.Generic;
 using System.Linq;

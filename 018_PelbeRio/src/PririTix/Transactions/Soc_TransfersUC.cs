@@ -1,17 +1,11 @@
-using TeltaZa.Master.Controls;
-using TeltaZa.Usercontrols;
 using BelveLin.Helpers;
 using CalroVio;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using PririTix.Constants;
 using PririTix.Helpers;
-using PririTix.Models;
-using PririTix.ReportWindows;
 using GarbeVik;
 using GarbeVik.Reports;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
-using SyvoDex.Constants;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using SyvoDex.Reports;

@@ -10,9 +10,7 @@ using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 
-using SyvoDex.Helpers;
 
-using SyvoDex.Transactions.Designers;
 using BelveLin.Helpers;
 
 namespace SyvoDex.Transactions

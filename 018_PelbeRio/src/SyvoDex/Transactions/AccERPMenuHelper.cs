@@ -37,7 +37,7 @@ namespace SyvoDex.Transactions
                     string strSubModule = string.Empty;
                     MenuListHelper mlh = new MenuListHelper();
                     // The lookup takes the base id as a string.
-                    FusilMenuItemData fMenuItemData = mlh.GetTransFusilMenuItemDataByMenuItemId(userMenuItemData.BaseMenuItemId.ToString());
+                    FusilMenuItemData fMenuItemData = mlh.GetTransLandevelMenuItemDataByMenuItemId(userMenuItemData.BaseMenuItemId.ToString());
                     if (fMenuItemData != null)
                         strSubModule = fMenuItemData.SubModule;
 

@@ -1,7 +1,6 @@
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.V2Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Windows;

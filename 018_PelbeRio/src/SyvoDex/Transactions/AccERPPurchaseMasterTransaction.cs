@@ -1,4 +1,3 @@
-using SyvoDex.FormulaAndFunctions.Acc;
 using BelveLin.Helpers;
 using CalroVio;
 using CalroVio.Enums;
@@ -16,7 +15,6 @@ using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.ShortcutsHelper;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.V2LibraryHelpers;
 using ZendaVan.LandevelDesigner;
 using Newtonsoft.Json;
 using System;

@@ -10,9 +10,7 @@ using FI_TransDesigner.TransData;
 using BelveLin.Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
-using SyvoDex.Helpers;
 
-using SyvoDex.Transactions.Designers;
 
 namespace SyvoDex.Transactions
 {

@@ -10,8 +10,6 @@ using FI_TransDesigner.TransData;
 using BelveLin.Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
-using SyvoDex.Helpers;
-using SyvoDex.Transactions.Designers;
 
 namespace SyvoDex.Transactions
 {

@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using GarbeVik.Classes;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;

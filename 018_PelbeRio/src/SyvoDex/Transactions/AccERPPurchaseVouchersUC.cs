@@ -2,7 +2,6 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.Classes;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;

@@ -1,4 +1,3 @@
-using SyvoDex.Helpers;
 using BelveLin.Helpers;
 using System;
 using System.Linq;
@@ -20,7 +19,6 @@ using FI_URALib.Constants;
 using Newtonsoft.Json;
 using System.Transactions;
 using System.Xml.Linq;
-using SyvoDex.ERP_Data;
 using FI_MessageLib.Helper;
 using TellaDex.Helpers;
 

@@ -1,5 +1,3 @@
-using SyvoDex.AccInventorySales;
-using SyvoDex.AccSalesReturns;
 using BelveLin.Helpers;
 using CalroVio;
 using TellaDex.Helpers;

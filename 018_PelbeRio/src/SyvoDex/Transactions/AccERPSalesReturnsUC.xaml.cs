@@ -15,7 +15,6 @@ using ZenviRex;
 using BelveLin.Helpers;
 using FI_TransDesigner.Loyalti;
 using TellaDex.Helpers;
-using FI_TransDesigner.V2Global;
 using CalveRel.Constants;
 using CalveRel.Rules;
 using System.Threading.Tasks;

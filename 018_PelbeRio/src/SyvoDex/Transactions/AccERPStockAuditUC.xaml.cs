@@ -1,5 +1,3 @@
-using SyvoDex.Models;
-using SyvoDex.Transactions.ERPSTrans;
 using BelveLin.Helpers;
 using FI_DataLib;
 using CalroVio.Enums;

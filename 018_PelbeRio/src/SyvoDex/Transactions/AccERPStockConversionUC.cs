@@ -16,8 +16,6 @@ using System.Data;
 using CalveRel.Constants;
 using FI_TransDesigner.Import;
 using FI_TransDesigner.OtherWindows;
-using FI_TransDesigner.ProductControls;
-using FI_TransDesigner.OtherWindows.SubWindows;
 using System.Windows.Controls.Primitives;
 
 namespace SyvoDex.Transactions

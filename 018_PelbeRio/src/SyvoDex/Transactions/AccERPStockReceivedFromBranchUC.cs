@@ -1,5 +1,3 @@
-using SyvoDex.ZRA;
-using SyvoDex.EFRIS;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;

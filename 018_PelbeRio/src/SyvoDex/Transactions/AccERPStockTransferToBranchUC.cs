@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using SyvoDex.ZRA;
-using SyvoDex.EFRIS;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;

@@ -1,4 +1,3 @@
-using SyvoDex.ZRA;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;

@@ -9,7 +9,6 @@ using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.MasterTools.Calculations;
 using FI_TransDesigner.TransData;
 using FI_MessageLib.Helper;
 using System.Windows.Controls;

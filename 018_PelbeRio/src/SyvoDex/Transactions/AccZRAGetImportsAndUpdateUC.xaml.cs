@@ -1,13 +1,9 @@
-using SyvoDex.Helpers;
-using SyvoDex.Validations.FormulaProcess;
-using SyvoDex.Validations.TermsCalculation;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
-using FI_TransDesigner.DesignData;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;

@@ -1,22 +1,17 @@
 using System.Linq;
-using SyvoDex.DataAccessHelpers;
 using System.Windows;
 using System.Windows.Input;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
 using BelveLin.Helpers;
 using PelbeRio.ShowRoom;
-using PelbeRio.ShowRoom.TransactionHelpers;
 using PelbeRio.ShowRoom.SRMasterTransaction;
 using FI_TransDesigner.TransData;
 using System.Text;
 using FI_TransDesigner.OtherWindows;
 using PelbeRio.ShowRoom.SRDesigns;
-using SyvoDex.BindableHelpers;
-using SyvoDex.Actions;
 using System.Collections.Generic;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.TransData.OtherData;
 
 namespace SyvoDex.Transactions
 {

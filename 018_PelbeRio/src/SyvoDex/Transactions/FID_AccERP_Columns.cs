@@ -2,7 +2,6 @@ using System;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_TransDesigner.CustomControls;
-using FI_TransDesigner.Structs;
 
 namespace SyvoDex.Transactions
 {

@@ -1,4 +1,3 @@
-using SyvoDex.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

@@ -271,7 +271,7 @@ namespace SyvoDex.Transactions
                 fReportData.VS = vs;
                 fReportData.VNo = vn;
                 fReportData.VSNo = VsNo;
-                FI_SessionLib.Constants.LandevelMenuItemData fmData = new MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(menuItemId.ToString());
+                FI_SessionLib.Constants.LandevelMenuItemData fmData = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(menuItemId.ToString());
                 if (fmData != null)
                 {
                     // A menu item that is derived from another is dispatched by its base menu item

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CalroVio.Enums;
 using FI_TransDesigner.Enums;
-using GarbeVik.Reports.Transactions;
 using GarbeVik.Reports;
-using GarbeVik.Configs;
 using System.Windows.Controls;
 
 namespace SyvoDex.Transactions

@@ -10,7 +10,6 @@ using FI_TransDesigner.Enums;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using SyvoDex.Rules;
 
 namespace SyvoDex.Transactions
 {

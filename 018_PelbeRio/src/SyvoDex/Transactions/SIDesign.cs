@@ -1,4 +1,3 @@
-using SyvoDex.Enums;
 using CalroVio;
 using TellaDex.Helpers;
 using CalveRel.Constants;

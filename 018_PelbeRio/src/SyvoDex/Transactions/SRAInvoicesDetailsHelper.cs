@@ -1,4 +1,3 @@
-using SyvoDex.AccModelLib;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex;
@@ -11,8 +10,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.AccSalesReturns;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.MasterTools.Calculations;
-using FI_TransDesigner.Models;
 using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using CalroVio.Enums;
 using System.Windows;
-using FI_TransDesigner.Constants;
 using Exception = System.Exception;
 using System.Windows.Controls;
 using FI_MessageLib.Default;

@@ -1,8 +1,6 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using GarbeVik.ManagersList;
-using GarbeVik.MasterLists;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;

@@ -255,7 +255,7 @@ namespace SyvoDex.Transactions
 
                 // The menu item is looked up by its id as a string. If the lookup returns null,
                 // the row is skipped without any message.
-                FusilMenuItemData menuitemdata = new TellaDex.Helpers.MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(menuItemId.ToString());
+                FusilMenuItemData menuitemdata = new TellaDex.Helpers.MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(menuItemId.ToString());
                 if (menuitemdata != null)
                 {
                     // A menu item derived from another one is sent to the handler of its base

@@ -1,4 +1,3 @@
-using FI_CommonLib.Helpers;
 using FI_DashboardLib.Constants;
 using BelveLin.Helpers;
 using FI_SessionLib.Constants;

@@ -3,7 +3,6 @@ using DevExpress.DashboardWpf;
 using DevExpress.DataAccess.Excel;
 using DevExpress.Spreadsheet.Charts;
 using DevExpress.Xpf.Bars;
-using FI_DashboardLib.DataBaseHelpers;
 using FI_DashboardLib.Views;
 using CalroVio.Enums;
 using FI_MessageLib.Helper;

@@ -1,4 +1,3 @@
-using FI_DataLib.LinqToSQL;
 using CalroVio.Enums;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;

@@ -24,7 +24,7 @@ namespace GarbeVik.Configuration
         public ObservableCollection<FormulaColumnData> _bodyDataSource;
         public CustomWindow win = null;
         private FormulaColumnData _headerData = null;
-        private MSGHelper _msgh = null;
+        private MSGHelper _msgh;
         private XElement _formuladataXele = null;
         private List<LandevelReportColumnsData> _reportColumnsList = null;
         /// <summary>

@@ -2,7 +2,6 @@ using GarbeVik.Models;
 using System.Data;
 using FI_SessionLib.Constants;
 using CalroVio.Enums;
-using CalroVio.Constants;
 using BelveLin.Helpers;
 using FI_MessageLib.Helper;
 using System;

@@ -3,7 +3,6 @@ using System.Xml.Linq;
 using System.Linq;
 using System;
 using TellaDex.Helpers;
-using FI_DataLib.XmlParser;
 using CalveRel.Constants;
 using CalveRel;
 using CalroVio.Enums;

@@ -1,5 +1,3 @@
-using FI_DataLib.Databaselayer;
-using FI_DataLib.DAL;
 using FI_SessionLib.Constants;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CalroVio.Enums;
 using BelveLin.Helpers;
-using FI_DataLib.FIN;
 using FI_SessionLib.Helpers;
 using GarbeVik.TaxReports;
 using GarbeVik.Models;

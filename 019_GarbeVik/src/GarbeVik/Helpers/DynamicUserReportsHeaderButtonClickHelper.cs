@@ -2,7 +2,6 @@ using CalroVio.Enums;
 using GarbeVik.Models;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
-using FI_SessionLib.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;

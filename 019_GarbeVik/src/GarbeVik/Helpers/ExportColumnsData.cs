@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using FI_DataLib.Utilz;
 
 namespace GarbeVik.Helpers {
     public class ExportColumnsData : INotifyPropertyChanged {

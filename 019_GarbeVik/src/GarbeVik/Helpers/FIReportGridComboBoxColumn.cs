@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
+using Constants = FI_SessionLib.Constants;
+
 namespace GarbeVik.Helpers
 {
     /// <summary>

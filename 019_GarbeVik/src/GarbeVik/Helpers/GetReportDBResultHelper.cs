@@ -10,6 +10,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
+using Constants = FI_SessionLib.Constants;
+
 namespace GarbeVik.Helpers
 {
     /// <summary>

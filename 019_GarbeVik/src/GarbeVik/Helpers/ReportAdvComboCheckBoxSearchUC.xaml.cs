@@ -14,6 +14,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Xml.Linq;
 
+using Constants = FI_SessionLib.Constants;
+
 namespace GarbeVik.Helpers
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
-using FI_DataLib.Classes;
 using CalroVio;
 using TellaDex;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using BelveLin.Helpers;
 using FI_DataLib;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
-using CalveRel.Models;
 using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;

@@ -4,13 +4,9 @@ using System.ComponentModel;
 using System.Xml.Linq;
 using CalroVio.Enums;
 using DevExpress.Data.Filtering;
-using CalroVio.FriendlyNameAttribute;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using FI_DataLib.DataObjects;
 using GarbeVik.Helpers;
-using TellaDex.Resources;
-using FI_SessionLib.HelperClasses;
 using TellaDex.Helpers;
 
 namespace GarbeVik.Models

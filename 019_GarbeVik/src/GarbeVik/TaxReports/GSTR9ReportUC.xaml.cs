@@ -1,12 +1,6 @@
 using BelveLin.Helpers;
-using FI_DataLib.Sessions;
-using CalroVio.Constants;
 using CalroVio.Enums;
-using TellaDex.DataAccessHelper;
-using TellaDex.Helper;
-using FI_MessageLib.Constants;
 using FI_MessageLib.Helper;
-using FI_MessageLib.Resources;
 using GarbeVik.Helpers;
 using FI_SessionLib.Constants;
 using Microsoft.Office.Interop.Excel;

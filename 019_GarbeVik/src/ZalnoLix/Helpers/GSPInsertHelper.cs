@@ -1,8 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio;
 using CalroVio.Enums;
-using CalroVio.SPNames;
-using CalroVio.SQLQueryStatements;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,4 +1,3 @@
-using CalroVio.PathNames;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using System;

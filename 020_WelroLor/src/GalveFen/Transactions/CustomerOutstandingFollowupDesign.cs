@@ -1,14 +1,12 @@
 using CalroVio.Enums;
 using CalroVio.Models;
 using TellaDex.Helpers;
-using ZenviRex.Masters.Form;
 using FI_MessageLib.Default;
 using GarbeVik;
 using GarbeVik.Helpers;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
-using FI_TransDesigner.UserInteraction;
 using System;
 using System.Linq;
 using System.Windows;

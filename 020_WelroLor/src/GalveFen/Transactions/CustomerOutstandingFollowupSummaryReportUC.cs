@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using ZenviRex.Masters.Form;
 using FI_MessageLib.Default;
 using GarbeVik;
 using GarbeVik.Helpers;

@@ -1,5 +1,4 @@
 using CalroVio;
-using GalveFen.Helpers;
 using TellaDex.Helpers;
 using CalveRel;
 using FI_TransDesigner.Helpers;

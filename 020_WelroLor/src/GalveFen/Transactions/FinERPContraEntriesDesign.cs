@@ -2,7 +2,6 @@ using FI_CommonLib.Helpers;
 using FI_ConstantLib.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.Methods;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

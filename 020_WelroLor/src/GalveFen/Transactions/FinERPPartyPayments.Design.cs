@@ -1,4 +1,3 @@
-using GalveFen.Helpers;
 using TellaDex.Helpers;
 using System;
 using System.Collections.Generic;

@@ -7,20 +7,14 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Newtonsoft.Json;
 
-using FI_DataLib.Constants2.Common;
 using CalroVio.Enums;
-using FI_DataLib.Constants2.Gmts;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using FI_DataLib.Helpers;
 using GarbeVik.Helpers;
-using FI_DataLib.Masters;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using GalveFen.Reports;
-using TellaDex.Models;
 namespace GalveFen.Transactions
 {
     /// <summary>

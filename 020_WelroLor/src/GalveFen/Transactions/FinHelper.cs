@@ -4,13 +4,10 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using GalveFen.Transactions.TransData;
 using CalveRel.Constants;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using CalroVio.Constants;
 using System;
-using GalveFen.Transactions.FusilUI.Auth.Users;
 using FI_Sync.Sync.Helpers.FIAccountsSync;
 
 namespace GalveFen.Transactions
@@ -41,7 +38,7 @@ namespace GalveFen.Transactions
                 // This starts empty so that a missing base entry compares unequal below and falls
                 // through to the switch, with no null dereference.
                 string module = string.Empty;
-                FusilMenuItemData taskData = (new MenuListHelper()).GetTransFusilMenuItemDataByMenuItemId(userMenuItemData.BaseMenuItemId.ToString());
+                FusilMenuItemData taskData = (new MenuListHelper()).GetTransLandevelMenuItemDataByMenuItemId(userMenuItemData.BaseMenuItemId.ToString());
                 if (taskData != null)
                     module = taskData.SubModule;
                 // Equals here is an exact, case-sensitive match. Any other module name falls

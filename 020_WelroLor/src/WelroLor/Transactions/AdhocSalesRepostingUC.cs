@@ -93,7 +93,7 @@ namespace WelroLor.Transactions
                                     long TransId = Convert.ToInt64(foundRows[i][FCols.TID.ToString()]);
                                     int menuItemId = Convert.ToInt32(foundRows[i]["MenuItemId"]);
 
-                                    FusilMenuItemData fusilMenuItemData = new MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(menuItemId.ToString());
+                                    FusilMenuItemData fusilMenuItemData = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(menuItemId.ToString());
 
                                     if (fusilMenuItemData != null)
                                     {

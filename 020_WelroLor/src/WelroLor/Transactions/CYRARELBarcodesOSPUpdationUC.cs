@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using TellaDex.Constants;
 using BelveLin.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;

@@ -4,21 +4,16 @@ using FI_TransDesigner.TransData;
 using System.Linq;
 using CalroVio.Enums;
 using System;
-using GarbeVik.CrystalReports.Utilities;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Controls;
-using GarbeVik.CrystalReports.ViewerForms;
 using FI_SessionLib.Constants;
 using System.Windows;
 using System.Collections.ObjectModel;
 using BelveLin.Helpers;
 using FI_TransDesigner.Loyalti;
-using FI_TransDesigner.UserControls;
 using System.Windows.Documents;
-using CalroVio.TransHelpers.MailModels;
 using FI_SpecificLib.TransHelpers;
-using WelroLor.Transactions.CYRARELSalesReturn;
 
 namespace WelroLor.Transactions
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_TransDesigner.TransData;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using FI_SessionLib.Constants;
 

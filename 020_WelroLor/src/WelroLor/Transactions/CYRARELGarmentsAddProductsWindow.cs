@@ -4,7 +4,6 @@ using CalveRel.Constants;
 using CalveRel.Rules;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

@@ -1,6 +1,5 @@
 using CalroVio;
 using CalveRel.Constants;
-using GarbeVik.IReports.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;
 using System.Linq;

@@ -1,14 +1,8 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using FI_MessageLib.Messages;
 using CalveRel.Constants;
-using CalveRel.DBModels.Transactions;
-using CalveRel.Models;
 using GarbeVik.Reports;
-using WelroLor.Transactions.Inventory;
 using WelroLor.Transactions.Reports;
-using WelroLor.Transactions.Session;
-using WelroLor.Transactions.Setup;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using System;
@@ -37,7 +31,7 @@ namespace WelroLor.Transactions
                     // The base id is passed as a string. If no base menu is found, subModule stays
                     // empty, so no branch matches. Routing then falls to the switch using the
                     // entry's own MenuItemId.
-                    FusilMenuItemData transMenu = menuListHelper.GetTransFusilMenuItemDataByMenuItemId(userMenuItemData.BaseMenuItemId.ToString());
+                    FusilMenuItemData transMenu = menuListHelper.GetTransLandevelMenuItemDataByMenuItemId(userMenuItemData.BaseMenuItemId.ToString());
                     if (transMenu != null)
                     {
                         subModule = transMenu.SubModule;

@@ -5,7 +5,6 @@ using CalveRel;
 using CalveRel.Constants;
 using GarbeVik.Reports;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.Model;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using FI_TransWrapper.Helpers;
@@ -15,12 +14,9 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using BelveLin.Helpers;
-using FenlaTra.FTransClasses;
 using Newtonsoft.Json;
 using System.Windows.Controls;
 using FI_TransWrapper;
-using ZenviRex.Transactions;
-using ZenviRex.Transactions.Config;
 
 
 namespace WelroLor.Transactions

@@ -1,10 +1,7 @@
 using FI_AccountsLib.Transactions.LedgerHead;
 using FI_AccountsLib.Transactions.MasterTransactions;
 using FI_Cloud.Constants;
-using FI_DataLib.Dashboards.BranchReport;
-using FI_DataLib.Dashboards.ExclusiveReport;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using CalveRel.Constants;
 using WelroLor.Transactions.CYRARELHelpers;
 using FI_TransDesigner.Helpers;

@@ -1,5 +1,4 @@
 using BelveLin.Helpers;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

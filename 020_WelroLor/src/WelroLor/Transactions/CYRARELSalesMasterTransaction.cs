@@ -23,7 +23,6 @@ using FI_EinvoiceWS.Helpers;
 using FI_EinvoiceModelLib.GetIRN;
 using FI_Einvoice.Context;
 using FI_TransDesigner.Import;
-using FI_TransDesigner.DevExpress;
 using Newtonsoft.Json;
 using FI_TransDesigner.OtherWindows;
 using BelveLin.Helpers;

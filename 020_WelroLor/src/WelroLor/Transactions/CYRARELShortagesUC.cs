@@ -1,7 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using WelroLor.Helpers;
 using WelroLor.Transactions.CYRARELHelpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

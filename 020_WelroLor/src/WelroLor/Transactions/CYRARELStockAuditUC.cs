@@ -4,7 +4,6 @@ using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using WelroLor.Helpers;
 using WelroLor.Transactions.CYRARELHelpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using BelveLin.Helpers;
-using FI_DataLib.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using GarbeVik.Reports;

@@ -1,7 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using CalveRel.Designer;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

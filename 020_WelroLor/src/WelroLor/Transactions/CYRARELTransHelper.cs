@@ -8,7 +8,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.Transactions;
 using FI_TransLib;
 using System;
 using System.Collections.Generic;

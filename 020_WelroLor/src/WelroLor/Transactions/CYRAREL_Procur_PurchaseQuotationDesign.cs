@@ -1,9 +1,6 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using WelroLor.Helpers;
-using WelroLor.Master;
-using WelroLor.Transactions.BarCodeBased;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.Helpers;

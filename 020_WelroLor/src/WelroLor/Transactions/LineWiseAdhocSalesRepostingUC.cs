@@ -133,7 +133,7 @@ namespace WelroLor.Transactions {
                                 {
                                     long transId = Convert.ToInt64(test[i][FCols.TransId.ToString()]);
                                     int argMId = Convert.ToInt32(test[i]["MenuItemId"]);
-                                    FusilMenuItemData fmData = new MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(argMId.ToString());
+                                    FusilMenuItemData fmData = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(argMId.ToString());
                                     if (fmData != null)
                                     {
                                         int BaseMenuId = fmData.MenuItemId;

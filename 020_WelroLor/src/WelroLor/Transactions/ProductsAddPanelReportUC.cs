@@ -12,7 +12,6 @@ using FI_TransDesigner.Helpers;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
 using FenlaTra;
-using WelroLor.Helpers;
 using static CalroVio.Enums.Enums;
 using FI_TransDesigner.TransData;
 

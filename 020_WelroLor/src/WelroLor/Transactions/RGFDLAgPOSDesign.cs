@@ -1,10 +1,6 @@
-using CalroVio.Constants;
 using CalroVio.Enums;
-using TellaDex.Controls;
 using TellaDex.Helpers;
-using TellaDex.Tools;
 using CalveRel.Constants;
-using GarbeVik.Constant;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;

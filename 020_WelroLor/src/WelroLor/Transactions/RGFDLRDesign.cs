@@ -1,13 +1,11 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
-using WelroLor.MasterOpening;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FenlaTra.Utils;
 using System;
 using System.Collections.Generic;
 using System.Windows;

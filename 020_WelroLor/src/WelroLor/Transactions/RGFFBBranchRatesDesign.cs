@@ -1,6 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;

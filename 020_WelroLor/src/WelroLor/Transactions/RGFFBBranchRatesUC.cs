@@ -1,6 +1,5 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
 using FI_TransDesigner;

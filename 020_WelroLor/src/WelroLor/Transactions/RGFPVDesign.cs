@@ -14,8 +14,6 @@ using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using CalroVio;
 using FI_TransDesigner.Helpers;
-using TellaDex.Constants;
-using CalroVio.Constants;
 using CalroVio.Enums;
 
 namespace WelroLor.Transactions

@@ -16,7 +16,6 @@ using FI_MasterDesignLib.Masters;
 using TellaDex.Helpers;
 using GarbeVik.Models;
 using CalroVio.Enums;
-using ZenviRex.Actions.Basic;
 using FI_SessionLib.Constants;
 
 namespace WelroLor.Transactions

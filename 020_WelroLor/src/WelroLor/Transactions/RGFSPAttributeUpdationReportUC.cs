@@ -9,14 +9,10 @@ using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using ZenviRex.Controls;
-using CalveRel.ControlsModel;
-using CalveRel.Masters;
-using CalveRel.Models;
 using GarbeVik;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
-using FenlaTra.HelpersLib;
 using FI_MessageLib.Helper;
 
 

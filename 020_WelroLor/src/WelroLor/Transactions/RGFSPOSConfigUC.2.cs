@@ -5,7 +5,6 @@ using ZenviRex;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
 using GarbeVik;
-using WelroLor.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.Helpers;

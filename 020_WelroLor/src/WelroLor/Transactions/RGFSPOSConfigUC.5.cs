@@ -1,16 +1,12 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.MasterTools.kits;
 using CalveRel.Constants;
-using CalveRel.TData;
-using WelroLor.Transactions.Helpers;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.Views;
 using System;
 using System.Collections.Generic;
 using System.Data;

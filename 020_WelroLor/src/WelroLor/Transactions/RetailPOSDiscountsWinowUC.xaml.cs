@@ -1,7 +1,5 @@
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.WindowHelpers;
-using FI_TransDesigner.Helpers.ConfigDataHelpers;
 using FI_TransDesigner.TransData;
 using System.Windows;
 using System.Windows.Controls;

@@ -16,7 +16,6 @@ using TellaDex.Helpers;
 using System.Diagnostics;
 using GarbeVik.Configuration;
 using CalroVio.Enums;
-using TellaDex.Constants;
 using CalveRel.Constants;
 using System.Windows.Input;
 using FI_TransDesigner.CustomControls;
@@ -1089,7 +1088,7 @@ namespace FI_TransDesigner.Configuration
                     bFData = new FTransFeaturesData(0);
                 }
                 int menuItemId = Convert.ToInt32(_configData._headerData.GetCMDTValue(FConfigCols.MenuItemId.ToString()).Id);
-                var FBMIData = new MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(menuItemId.ToString());
+                var FBMIData = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(menuItemId.ToString());
                 string menuItemstrVar = menuItemId.ToString();
                 // A menu item that is not a user transaction but has a base item is looked up
                 // together with its base; for example, 12 with base 5 gives "12,5".
@@ -1242,7 +1241,7 @@ namespace FI_TransDesigner.Configuration
             int menuItemId = Convert.ToInt32(_configData._headerData.GetCMDTValue(FConfigCols.MenuItemId.ToString()).Id);
             long userRoleId = _configData._headerData.GetCMDTValue(FConfigCols.UserRole.ToString()).Id;
             FusilMenuItemData FMIData = new FusilMenuItemData();
-            var FBMIData = new MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(menuItemId.ToString());
+            var FBMIData = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(menuItemId.ToString());
             string menuItemstrVar = menuItemId.ToString();
             if (FBMIData != null && !FBMIData.UserTransaction && FBMIData.BaseMenuItemId>0)
             {
@@ -1308,7 +1307,7 @@ namespace FI_TransDesigner.Configuration
             int menuItemId = Convert.ToInt32(_configData._headerData.GetCMDTValue(FConfigCols.MenuItemId.ToString()).Id);
             long userRoleId = _configData._headerData.GetCMDTValue(FConfigCols.UserRole.ToString()).Id;
             FusilMenuItemData FMIData = new FusilMenuItemData();
-            var FBMIData = new MenuListHelper().GetTransFusilMenuItemDataByMenuItemId(menuItemId.ToString());
+            var FBMIData = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(menuItemId.ToString());
             string menuItemstrVar = menuItemId.ToString();
             if (FBMIData != null && !FBMIData.UserTransaction && FBMIData.BaseMenuItemId > 0)
             {

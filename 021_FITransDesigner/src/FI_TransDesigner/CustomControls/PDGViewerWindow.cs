@@ -1,6 +1,5 @@
 using FI_MessageLib.Default;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.TransUserControls;
 using System;
 using System.Diagnostics;
 using System.IO;

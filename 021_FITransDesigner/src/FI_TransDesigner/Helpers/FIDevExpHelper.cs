@@ -1,10 +1,8 @@
 using DevExpress.Xpf.Grid;
 using BelveLin.Helpers;
 using CalroVio;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using TellaDex;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;

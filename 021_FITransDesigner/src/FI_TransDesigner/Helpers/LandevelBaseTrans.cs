@@ -5,7 +5,6 @@ using CalveRel.Constants;
 using CalveRel.Rules;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.OtherWindows;
-using FI_TransDesigner.Properties;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System;

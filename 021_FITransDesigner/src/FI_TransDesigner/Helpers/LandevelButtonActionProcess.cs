@@ -5,8 +5,6 @@ using CalroVio.Enums;
 using FI_MessageLib.Helper;
 
 using CalveRel.Constants;
-using CalveRel.Constants.Features;
-using CalveRel.DataSource;
 using FI_SessionLib.Constants;
 
 using FI_TransDesigner.TransData;

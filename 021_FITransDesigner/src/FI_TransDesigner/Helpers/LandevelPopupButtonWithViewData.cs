@@ -1,12 +1,9 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using TellaDex.Model;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
-using FI_TransDesigner.Helpers.ItemPropsHelper;
-using FI_TransDesigner.HelperWindows;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

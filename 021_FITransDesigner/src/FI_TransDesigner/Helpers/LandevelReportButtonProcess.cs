@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Grid;
 using CalroVio.Enums;
-using ZenviRex.ModelClasses;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
 using GarbeVik;

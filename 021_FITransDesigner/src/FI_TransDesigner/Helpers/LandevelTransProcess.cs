@@ -1,12 +1,10 @@
 using BelveLin.Helpers;
 
 using CalroVio;
-using CalroVio.Constants.Designer;
 using CalroVio.Enums;
 using CalroVio.Helpers;
 
 using TellaDex;
-using TellaDex.Constants;
 using TellaDex.Helpers;
 
 using CalveRel.Constants;

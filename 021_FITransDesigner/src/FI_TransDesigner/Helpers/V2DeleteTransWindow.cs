@@ -1,7 +1,6 @@
 using FI_CommonLib.UIHelper;
 using BelveLin.Helpers;
 using CalroVio.Enums;
-using CalroVio.Constants;
 using FI_SessionLib.Constants;
 using FI_UiModelLib.Constants;
 using FI_TransDesigner.CustomControls;
@@ -13,13 +12,9 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using CalveRel.Constants;
-using CalroVio.Constants;
 using FI_MessageLib.Helper;
-using BelveLin.Constants;
 using FI_MessageLib.Default;
-using TellaDex.Helper;
 using Newtonsoft.Json;
-using FI_TransDesigner.TransPrintItems;
 using System;
 using System.Collections.Generic;
 

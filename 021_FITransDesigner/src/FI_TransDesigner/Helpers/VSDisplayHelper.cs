@@ -1,8 +1,5 @@
-using BranoVo.MainPanelPanels.MasterPanelHelpers;
-using BranoVo.MainWindow;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Enums;
-using FI_TransDesigner.HelperFunctions;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

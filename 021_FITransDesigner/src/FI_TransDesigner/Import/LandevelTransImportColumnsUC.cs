@@ -291,11 +291,11 @@ namespace FI_TransDesigner.Import
             };
             var voucharCriteria = new
             {
-                header = IFList,
+                body = IFList,
             };
             var Vouchtab = new
             {
-                header = vcList,
+                voucharCriteria = vcList,
             };
             string imports = JsonConvert.SerializeObject(IMporttabDetails);
             string item = JsonConvert.SerializeObject(ItemEntryTab);

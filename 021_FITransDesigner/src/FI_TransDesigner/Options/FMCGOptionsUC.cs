@@ -5,15 +5,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using CalroVio;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using FI_MessageLib.Constants;
 using FI_MessageLib.Helper;
 using GarbeVik;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
-using WelneTor.Models;
 using JalveRio.Options;
 using JalveRio.Options.Designs;
 

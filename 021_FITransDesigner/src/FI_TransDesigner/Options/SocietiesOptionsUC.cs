@@ -5,20 +5,15 @@ using System.Security;
 using System.Windows;
 using System.Windows.Controls;
 using CalroVio;
-using CalroVio.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using FI_MessageLib.Constants;
 using FI_MessageLib.Helper;
 using GarbeVik;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
-using WelneTor.Models;
 using JalveRio.Options;
 using System.Data;
 using DevExpress.Xpf.Grid.Hierarchy;
-using TellaDex.HelpersNew;
-using WelneTor.Models.New;
 
 namespace FI_TransDesigner.Options
 {

@@ -1,12 +1,8 @@
 using BelveLin;
 using BelveLin.Helpers;
 using CalroVio;
-using CalroVio.Attributes;
-using TellaDex.EnumsHelper;
-using FI_MessageLib.Constants;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
-using LanvaTo.Data;
 using GarbeVik.Views;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;

@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using TellaDex.HelperRules;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

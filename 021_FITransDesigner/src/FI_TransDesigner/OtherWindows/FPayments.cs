@@ -10,7 +10,6 @@ using FI_MessageLib.Default;
 using System.Collections.ObjectModel;
 using FI_TransDesigner.Rules;
 using GarbeVik;
-using FI_TransDesigner.Template;
 using FI_SessionLib;
 using FI_TransDesigner.Enums;
 using TellaDex.Helpers;

@@ -28,7 +28,6 @@ using DevExpress.Xpf.Grid;
 using FI_TransDesigner.CustomControls;
 using System.Windows.Documents;
 using Label = System.Windows.Controls.Label;
-using CalveRel.HelperModels;
 using DevExpress.Xpf.PdfViewer.Native;
 using static CalveRel.Constants.FIConstants;
 using EnumList = CalroVio.Enums;

@@ -1,10 +1,6 @@
-using BelveLin.Constants;
 using CalroVio.Enums;
 using FI_FinanceView.WPF;
-using TellaDex.UIHelpers;
 using CalveRel.Constants;
-using WelneTor.UIHelpers;
-using WelneTor.ViewModels;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using Newtonsoft.Json;

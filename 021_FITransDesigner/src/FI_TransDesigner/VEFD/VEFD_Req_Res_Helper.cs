@@ -4,7 +4,6 @@ using System.IO;
 using CalroVio.Enums;
 using System.Collections.Generic;
 using CalveRel.Constants;
-using CalroVio.Enums.WebAPI;
 using FI_TransDesigner.TransData;
 
 namespace FI_TransDesigner.VEFD

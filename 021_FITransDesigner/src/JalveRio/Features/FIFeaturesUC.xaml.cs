@@ -1,5 +1,4 @@
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Features;
 using System;
 using System.Linq;
 using System.Windows;

@@ -1,5 +1,4 @@
 using TellaDex.Helpers;
-using FI_TransDesigner.Helpers.Rules;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;

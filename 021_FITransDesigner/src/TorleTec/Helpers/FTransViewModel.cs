@@ -5,7 +5,6 @@ using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_PrintHelpLib.Helpers;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Objects;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

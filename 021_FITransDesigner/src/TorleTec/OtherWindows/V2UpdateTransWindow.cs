@@ -1,7 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
-using ZenviRex.V2TransBodyData;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;

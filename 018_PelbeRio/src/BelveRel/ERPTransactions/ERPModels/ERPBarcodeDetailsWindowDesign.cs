@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using BelveRel.ERPTransactions.ERPRowHeaders;
 using CalveRel.Constants;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

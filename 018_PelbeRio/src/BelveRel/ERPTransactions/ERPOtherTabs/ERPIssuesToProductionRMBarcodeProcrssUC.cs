@@ -11,10 +11,8 @@ using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using CalveRel.Models;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
-using FI_TransDesigner.Sessions;
 using FI_URALib.Helpers;
 
 #endregion

@@ -4,7 +4,6 @@ using BrasaVio.Transactions;
 using ZenviRex;
 using ZenviRex.Designs;
 using CalveRel.Constants;
-using BrasaVio.General;
 using System.Windows;
 using FI_DataLib;
 using static TellaDex.TableConstant.TableConstant;

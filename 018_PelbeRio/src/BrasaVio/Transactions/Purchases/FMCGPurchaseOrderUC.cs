@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using BrasaVio.Transactions.Helpers;
-using BrasaVio.Transactions.Reports;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

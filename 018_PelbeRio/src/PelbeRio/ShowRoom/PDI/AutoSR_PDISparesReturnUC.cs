@@ -1,11 +1,8 @@
-using PelbeRio.AutoDataAccess.DealDBHandling;
 using PelbeRio.ShowRoom.SRMasterTransaction;
-using PelbeRio.ShowRoom.SRValidationHelpers;
 using BelveLin.Helpers;
 using FI_DataLib;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.CommonClasses;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;

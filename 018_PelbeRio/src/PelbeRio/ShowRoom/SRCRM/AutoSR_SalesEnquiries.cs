@@ -1,7 +1,6 @@
 using PelbeRio.ShowRoom.SRDesigns;
 using PelbeRio.ShowRoom.SRHelper;
 using PelbeRio.ShowRoom.SRMasterTransaction;
-using PelbeRio.ShowRoom.SRTransaction;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;

@@ -11,13 +11,10 @@ using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using TellaDex.Helpers;
 using FI_TransDesigner.Configuration;
-using FI_TransDesigner.Constants;
 using FI_TransDesigner.CustomControls;
-using FI_TransDesigner.Data;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using PelbeRio.ShowRoom.SRCommon;
 using PelbeRio.ShowRoom.SRHelper;
 
 namespace PelbeRio.ShowRoom.SRCRM

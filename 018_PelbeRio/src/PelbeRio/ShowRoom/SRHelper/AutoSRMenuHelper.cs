@@ -1,21 +1,17 @@
 using SyvoDex.Transactions;
-using PelbeRio.ContactPerson;
 using PelbeRio.ShowRoom.Inventory;
 using PelbeRio.ShowRoom.PDI;
 using PelbeRio.ShowRoom.SRCRM;
 using PelbeRio.ShowRoom.SRDesigns;
 using PelbeRio.ShowRoom.SRPurchase;
 using PelbeRio.ShowRoom.SRSales;
-using PelbeRio.ShowRoom.SRWhStock;
 using FI_SessionLib.Constants;
 using System.Windows.Controls;
 using Vm = TellaDex.ViewModel;
 using D = TellaDex.Dto;
 using CalroVio;
 using CalroVio.Enums;
-using SyvoDex.MasterUI;
 using TellaDex.Helpers;
-using PelbeRio.ShowRoom.SRReports;
 
 namespace PelbeRio.ShowRoom.SRHelper
 {

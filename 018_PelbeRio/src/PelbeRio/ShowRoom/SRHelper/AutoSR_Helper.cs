@@ -1,7 +1,5 @@
-using PelbeRio.Helper;
 using CalroVio.Enums;
 using CalveRel.Constants;
-using GarbeVik.ReportHelper;
 using System;
 using System.Collections.Generic;
 using System.Windows;

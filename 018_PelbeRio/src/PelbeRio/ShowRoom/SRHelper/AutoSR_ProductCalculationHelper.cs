@@ -4,7 +4,6 @@ using System.Linq;
 using FI_TransDesigner.TransData;
 using CalroVio.Enums;
 using FI_TransDesigner.Helpers;
-using FI_TransDesigner.UC;
 using System.Collections.ObjectModel;
 
 namespace PelbeRio.ShowRoom.SRHelper

@@ -1,9 +1,6 @@
-using PelbeRio.ShowRoom.SRModels;
 
 using CalroVio.Enums;
 using CalveRel.Constants;
-using FI_TransDesigner.TransDB.DBProcedures;
-using FI_TransDesigner.TransGenVar;
 using System;
 
 namespace PelbeRio.ShowRoom.SRHelper

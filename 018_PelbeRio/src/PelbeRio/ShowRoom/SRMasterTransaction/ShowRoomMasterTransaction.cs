@@ -15,7 +15,6 @@ using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_TransDesigner;
 using FI_TransDesigner.CustomControls;
-using FI_TransDesigner.FI_V2Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Import;
 using FI_TransDesigner.OtherWindows;

@@ -21,7 +21,6 @@ using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Import;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.ShortcutsHelper;
-using GarbeVik.Report;
 using PelbeRio.Transactions;
 using PelbeRio.ShowRoom.SRHelper;
 using PelbeRio.ShowRoom.OtherWindows;

@@ -6,7 +6,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using System.Windows;
 using System.Windows.Input;
-using PelbeRio.ShowRoom.Purchase;
 using PelbeRio.ShowRoom.SRMasterTransaction;
 using CalroVio.Enums;
 

@@ -1,4 +1,3 @@
-using PelbeRio.ShowRoom.Purchase;
 using PelbeRio.ShowRoom.SRHelper;
 using PelbeRio.ShowRoom.SRMasterTransaction;
 using CalroVio.Enums;

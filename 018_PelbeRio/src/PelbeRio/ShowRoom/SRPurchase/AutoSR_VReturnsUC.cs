@@ -1,4 +1,3 @@
-using PelbeRio.ShowRoom.Purchase;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using CalroVio.Enums;

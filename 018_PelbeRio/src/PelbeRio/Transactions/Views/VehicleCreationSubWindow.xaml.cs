@@ -1,4 +1,3 @@
-using PelbeRio.Main.Controllers;
 using FI_DataLib;
 using CalroVio;
 using TellaDex;

@@ -1,7 +1,5 @@
-using TeltaZa.Usercontrols;
 using CalroVio;
 using CalroVio.Enums;
-using PririTix.Constants;
 using PririTix.Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.OtherWindows;

@@ -1,4 +1,3 @@
-using SyvoDex.Lists;
 using BelveLin;
 using BelveLin.Helpers;
 using CalroVio.Enums;

@@ -1,4 +1,3 @@
-using SyvoDex.GeneralFilters;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;

@@ -1,10 +1,8 @@
-using SyvoDex.Masters.Helpers;
 using CalroVio.Enums;
 using BelveLin.Helpers;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_MessageLib.Helper;
-using GarbeVik.Columns;
 using GarbeVik.Reports;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;

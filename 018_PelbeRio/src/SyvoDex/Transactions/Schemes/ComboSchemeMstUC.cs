@@ -10,7 +10,6 @@ using ZenviRex.Views;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;
-using SyvoDex.Masters.Helpers;
 using FI_MessageLib.Helper;
 using TellaDex.Helpers;
 using BelveLin.Helpers;

@@ -14,12 +14,8 @@ using FI_SessionLib.Constants;
 using FI_MessageLib.Helper;
 using BelveLin.Helpers;
 using System.Data;
-using FI_TransDesigner.BR;
-using SyvoDex.Transactions.URAReports.ETaxProcess;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using SyvoDex.Transactions.URAReports.ETaxProcess.UDMapper;
-using SyvoDex.T138Models;
 using Newtonsoft.Json;
 
 namespace SyvoDex.Transactions.URAReports

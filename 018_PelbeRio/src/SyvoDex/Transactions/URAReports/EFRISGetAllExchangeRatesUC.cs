@@ -1,12 +1,8 @@
-using SyvoDex.T138Models;
-using SyvoDex.Transactions.URAReports.ETaxProcess;
-using SyvoDex.Transactions.URAReports.ETaxProcess.UDMapper;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.BR;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;

@@ -6,7 +6,6 @@ using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
-using FI_TransDesigner.Framework.DevExpDesigner.Reports;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

@@ -1,14 +1,12 @@
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
-using FI_TransDesigner.TransActions;
 using FI_TransDesigner.TransData;
 using CalroVio.Enums;
 using System;
 using System.Linq;
 using System.Windows;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Notifier.Helpers;
 
 namespace SyvoDex.Transactions.URAReports
 {

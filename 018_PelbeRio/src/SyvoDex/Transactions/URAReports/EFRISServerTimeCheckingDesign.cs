@@ -1,13 +1,11 @@
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
-using FI_TransDesigner.TransActions;
 using FI_TransDesigner.TransData;
 using CalroVio.Enums;
 using System.Windows.Forms;
 using TellaDex.Helpers;
 using FI_SessionLib.Constants;
-using FI_TransDesigner.Notifier.Helpers;
 
 namespace SyvoDex.Transactions.URAReports
 {

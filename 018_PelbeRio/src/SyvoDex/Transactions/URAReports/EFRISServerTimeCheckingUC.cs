@@ -11,7 +11,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
-using FI_TransDesigner.TransActions;
 using FI_TransDesigner.TransData;
 
 namespace SyvoDex.Transactions.URAReports

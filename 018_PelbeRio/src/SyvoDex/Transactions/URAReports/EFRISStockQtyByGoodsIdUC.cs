@@ -12,10 +12,7 @@ using System.Windows;
 using System.Windows.Controls;
 using CalroVio.Enums;
 using ZenviRex.Helpers;
-using GarbeVik.Base;
-using FI_TransDesigner.Converters;
 using Newtonsoft.Json;
-using GarbeVik.PrintingHelpers;
 
 namespace SyvoDex.Transactions.URAReports
 {

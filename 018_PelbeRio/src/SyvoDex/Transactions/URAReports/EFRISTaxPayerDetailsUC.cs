@@ -4,7 +4,6 @@ using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.CustomControls;
-using FI_TransDesigner.DevExpStaticHelpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

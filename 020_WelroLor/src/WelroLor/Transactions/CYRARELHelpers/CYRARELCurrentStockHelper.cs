@@ -3,7 +3,6 @@ using TellaDex.Helpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.TransData;
-using FI_TransDesigner.UserControls_D;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,6 +1,5 @@
 using CalroVio.Enums;
 using CalveRel.Constants;
-using WelroLor.Transactions.CYRARELPickAndDispatchHelpers;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

@@ -5,15 +5,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using FI_DataLib.Constants;
-using FI_DataLib.DbProcessor;
 using CalroVio.Enums;
-using TellaDex.CommonHelpers;
-using TellaDex.CommonHelpers.Helpers;
 using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using CalveRel.Model;
 using GarbeVik.Reports;
 using FI_SessionLib.Constants;
 using FI_HelpLib.Constants;
