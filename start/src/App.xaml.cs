@@ -1,5 +1,12 @@
+using System.Collections.Generic;
+using System.Data;
 using System.Windows;
+using System.Xml.Linq;
+using BelveLin.Helpers;
 using BranoVo;
+using CalroVio.Enums;
+using FI_SessionLib.Constants;
+using GarbeVik.Helpers;
 
 namespace ERPStart
 {
@@ -25,9 +32,17 @@ namespace ERPStart
                 return;
             }
 
-            // LOGIN (006_GarbeVik, not yet in the build): here the login procedure's result becomes
-            // session state through LoginDataHelper.AssignLoginData, and the menus go into
-            // mainPanel through MenuListPreparation.
+            // The login procedure's result becomes session state, then the menus of the user go
+            // into the main panel.
+            XElement loginRequest = new XElement("LoginData",
+                new XAttribute("UserName", LoginUserSessionForDataLib._userName),
+                new XAttribute("UserPassword", LoginUserSession._userPassword));
+            DataTable loginMenuData = new DataConnHelper().GetDataTableFromDataBase("USP_FI_UserLoginData", loginRequest,
+                OldTransTypes.GetUserLoginMenuData.ToString());
+            mainPanel._landevelMenuItemList = new List<LandevelMenuItem>();
+            MenuListPreparation menuListPreparation = new MenuListPreparation();
+            new LoginDataHelper(mainPanel, mainPanel._landevelMenuItemList).AssignLoginData(loginMenuData, menuListPreparation);
+            mainPanel._landevelMenuItemList = menuListPreparation.PrepareMenuList(mainPanel, loginMenuData);
 
             ShutdownMode = ShutdownMode.OnMainWindowClose;
             mainWindow.Show();

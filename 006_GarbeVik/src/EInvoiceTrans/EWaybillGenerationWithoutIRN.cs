@@ -6,7 +6,6 @@ using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using GarbeVik;
 using System.Data;
-using FI_ModulesLib.ModulesData;
 using System.Threading.Tasks;
 
 namespace GarbeVik.EInvoiceTrans

@@ -233,7 +233,7 @@ public struct ViewsUCHelper
                 screenViewType = ScreenViewType.ReportWithPeriodView.ToString();
                 int ewbMenuId = userMenuItemData.MenuItemId;
                 EWayBillGenDesign gendesign = new EWayBillGenDesign();
-                return new EWaybillGenerationWithoutIRN(ewbMenuId, gendesign.ReportDesign(userMenuItemData.MenuItemId));
+                return new GarbeVik.EInvoiceTrans.EWaybillGenerationWithoutIRN(ewbMenuId, gendesign.ReportDesign(userMenuItemData.MenuItemId, string.Empty));
             case 9911:
                 // Bulk delete is framed as a master screen with period, not as a report like its
                 // neighbours here.

@@ -66,3 +66,7 @@ global using ModuleMenuItemType = CalroVio.Enums.MenuItemTypeId;
 global using MenuItemType = CalroVio.Enums.MenuItemTypeId;
 global using TransData = FI_TransDesigner.TransData;
 global using FV2Helper = ZenviRex.ToolHelper.FV2Helper;
+global using FusilCustomFillingData = FI_TransDesigner.TransData.LandevelCustomFillingData;
+global using LandevelCustomPendingsSetoffData = FI_TransDesigner.TransData.FusilCustomPendingsSetoffData;
+global using AccGetHeader = CalroVio.Enums.UnHoldEnum;
+global using FMasters = CalroVio.Enums.MstTypeId;

@@ -8,8 +8,6 @@ using GarbeVik.Models;
 using GarbeVik.Pivot;
 using GarbeVik.ReportByDataTable;
 using FI_SessionLib.Constants;
-using FusionTheam;
-using FX.Export.Excel;
 using System;
 using System.Collections.Generic;
 using System.Data;

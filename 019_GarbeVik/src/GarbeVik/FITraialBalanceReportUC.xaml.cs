@@ -177,7 +177,7 @@ namespace GarbeVik
                         }
                         List<Dictionary<string, object>> dataTableDictionaryList = _design.GetDataTableDictionaryList(dt);
                         DynamicExportHelper _ExportData = new DynamicExportHelper(_menuItemId, _menuItemName);
-                        return _ExportData.ExportProcess111(_reportData, _reportData.reportColumnsList, dataTableDictionaryList, _design._gridControl);
+                        return _ExportData.ExportProcess111(_reportData, _reportData.reportColumnsList, dataTableDictionaryList, _design._gridControl, null);
                     }
                     else
                     {

@@ -225,8 +225,11 @@ namespace BelveLin.Helpers
         public bool isCloud;
     }
 
-    public struct DBHelper
+    public struct DBHelper : System.IDisposable
     {
+        /// <summary>Holds nothing to release; lets callers scope it in a using block.</summary>
+        public void Dispose() { }
+
 
         public string GetJSONResult(string query)
         {

@@ -4087,6 +4087,14 @@ namespace CalroVio.Enums
         AGAINSTTAXINVOICE = -20759,
         AccSchemes = -20760,
         BULKDELETE = -20761,
-        ADHOCDELETE = -20762
+        ADHOCDELETE = -20762,
+        // Accounting ERP purchase screens (SyvoDex MenuItemIds: PurchaseInvoice, PurchaseReturnNote,
+        // TransferToBranch); the export ids are not given by the code.
+        PURCHASE_INVOICE = 8090,
+        PURCHASE_RETURN = 8096,
+        LOCATION_TRANSFER = 8203,
+        PURCHASE_INVOICE_EXPORT = -20763,
+        PURCHASE_RETURN_EXPORT = -20764,
+        CUSTOMER = Customer
     }
 }

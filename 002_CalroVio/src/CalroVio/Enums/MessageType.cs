@@ -91,6 +91,7 @@ namespace CalroVio.Enums
         _Error,
         _Information,
         error,
-        NORMAL
+        NORMAL,
+        MessageBox
     }
 }

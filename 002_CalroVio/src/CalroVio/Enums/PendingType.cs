@@ -402,6 +402,7 @@ namespace CalroVio.Enums
         Production = 2499501,
         VPVClosed = 2499502,
         VPVPending = 2499503,
-        Separate = 2499504
+        Separate = 2499504,
+        PurInv = 2499505
     }
 }

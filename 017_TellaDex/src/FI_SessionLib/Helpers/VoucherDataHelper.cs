@@ -10,8 +10,11 @@ using System.Windows.Controls;
 
 namespace FI_SessionLib.Helpers
 {
-    public struct VoucherDataHelper
+    public struct VoucherDataHelper : System.IDisposable
     {
+        /// <summary>Holds nothing to release; lets callers scope it in a using block.</summary>
+        public void Dispose() { }
+
         #region Fusil Masters Function
 
         /// <summary>

@@ -252,13 +252,13 @@ namespace BelveRel.ERPTransactions
                         // Tag and Code are set on the same CommonMstData objects that are the
                         // line's barcode list, so the line's data changes even if the dialog is
                         // cancelled.
-                        bardatavalus[p].Tag = dtbbal.Rows[0]["Qty"];
+                        bardatavalus[p].Tag = dtbbal.Rows[0]["Qty"].ToString();
                         bardatavalus[p].Code = "Available";
                     }
                     else
                     {
                         bodyRow.AssignKeyValue(FCols.Status.ToString(), "Sold");
-                        bardatavalus[p].Tag = 0m;
+                        bardatavalus[p].Tag = 0m.ToString();
                         bardatavalus[p].Code = "Sold";
                     }
                     new FIDevExpHelper().AddItemsToSource(bfd, bodyRow);

@@ -105,7 +105,7 @@ namespace BelveRel.ERPTransactions
                         var rowData1 = _dh.RowDeleteProcess(contextMenuItem, _configData, this);
                         BFD bfd = _fdh.GetBFD(contextMenuItem.address, _configData);
                         _erpCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
-                        _erpCalHelper.CalculateBillValueAndBalance(_configData);
+                        _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                         // Only a plain row delete returns the removed row; deleting invalid rows
                         // falls through and returns null.
                         return rowData1;
@@ -115,7 +115,7 @@ namespace BelveRel.ERPTransactions
                         BFD bfd = _fdh.GetBFD(contextMenuItem.address, _configData);
                         _valHel.BodyInvalidRowsDeleteProcess(bfd, _configData);
                         _erpCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
-                        _erpCalHelper.CalculateBillValueAndBalance(_configData);
+                        _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                     }
                 }
             }
@@ -588,13 +588,13 @@ namespace BelveRel.ERPTransactions
             {
                 switch (columnData.ColumnName)
                 {
-                    case ERPTransCols.WtAvgRates:
+                    case nameof(ERPTransCols.WtAvgRates):
                         GetWtAvgCheckBoxProcess();
                         break;
-                    case ERPTransCols.PriceListRates:
+                    case nameof(ERPTransCols.PriceListRates):
                         GetPriceListCheckBoxProcess();
                         break;
-                    case ERPTransCols.LastPRates:
+                    case nameof(ERPTransCols.LastPRates):
                         GetLastPeriodCheckBoxProcess();
                         break;
                     default:

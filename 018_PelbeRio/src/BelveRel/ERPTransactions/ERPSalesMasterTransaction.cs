@@ -1279,7 +1279,7 @@ namespace BelveRel.ERPTransactions
             }
             FIBodyShortcuts fids = new FIBodyShortcuts(colsList, rowData, this, bfd, _configData._editTransDetails.EditCatogery);
             fids._cwin._ButtonOkClickEvent += new FIBodyShortcutHelper(fids, _configData, bfd, this).ShortcutOkClickProcess;
-            fids.ShowDialog();
+            fids._cwin.ShowDialog();
             // Totals are recalculated only when the shortcut dialog is confirmed.
             if (fids != null && fids._cwin.OKClicked)
             {
@@ -1371,7 +1371,7 @@ namespace BelveRel.ERPTransactions
         private void ImportCalculationProcess()
         {
             BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
-            List<FTransDynamicData> rowList;
+            System.Collections.ObjectModel.ObservableCollection<FTransDynamicData> rowList;
             new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             rowList = _dexph.GetBodyDataSource(_bfd);
             for (int i = 0; i < rowList.Count(); i++)

@@ -1682,7 +1682,7 @@ namespace BelveRel.ERP_Transactions
             {
                 subModuleId = 2;
             }
-            return new ERPScreenConfigData().GetOtherTabsColumnsInViewProcess(menuItemId, new FTransFeaturesData(), this, moduleTypeId: subModuleId);
+            return new ERPScreenConfigData().GetOtherTabsColumnsInViewProcess(menuItemId, new FTransFeaturesData(), this, transactionType: subModuleId);
         }
 
         #region ERPTransactionForms Methods
@@ -1707,7 +1707,7 @@ namespace BelveRel.ERP_Transactions
 
             ERPSIAddProcess siAddPro = new ERPSIAddProcess();
 
-            return siAddPro.AddButtonClickProcess(_configData._headerData, _configData, FMData);
+            return siAddPro.AddButtonClickProcess(_configData._headerData, _configData, FMData, null);
             #endregion AddButtonClick
         }
         private FTransDynamicData AddButtonClickProcess()

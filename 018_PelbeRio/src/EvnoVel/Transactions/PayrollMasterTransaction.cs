@@ -529,7 +529,7 @@ namespace EvnoVel.Transactions
                 {
                     switch (columnData.ColumnName)
                     {
-                        case nameof(PRTansCols.RoundoffTypeId):
+                        case nameof(FCols.RoundoffType):
                             _payrollCalHelper.CalculateTotalNetSalary(_configData);
                             break;
                         case nameof(PRTansCols.YearId):

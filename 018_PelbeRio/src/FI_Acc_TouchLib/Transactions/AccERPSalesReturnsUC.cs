@@ -1400,12 +1400,12 @@ namespace FI_Acc_TouchLib.Transactions
             // are skipped.
             if (colsList != null && colsList.Count == 1)
             {
-                if (colsList[0].ColumnName == AccERPColNames.NarrationTrans.ToString())
+                if (colsList[0].ColumnName == FCols.Narration.ToString())
                 {
-                    NarrationShortCutBodyUC narUC = new NarrationShortCutBodyUC(rowData.GetStringTValue(AccERPColNames.NarrationTrans.ToString()), AccERPColNames.NarrationTrans.ToString());
+                    NarrationShortCutBodyUC narUC = new NarrationShortCutBodyUC(rowData.GetStringTValue(FCols.Narration.ToString()), FCols.Narration.ToString());
                     if (narUC.win.OKClicked)
                     {
-                        rowData.AssignKeyValue(AccERPColNames.NarrationTrans.ToString(), narUC._narrationData.Narration1);
+                        rowData.AssignKeyValue(FCols.Narration.ToString(), narUC._narrationData.Narration1);
                     }
                     return;
                 }

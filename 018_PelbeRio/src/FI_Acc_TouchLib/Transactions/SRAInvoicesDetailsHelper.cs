@@ -101,7 +101,7 @@ namespace FI_Acc_TouchLib.Transactions
                                     // Order matters here: the amount before round-off, then the
                                     // bill value, then balance. Each step uses the result of the
                                     // one before.
-                                    new AccERPCalculationHelper().CalculateBVBfrRoundoff(bfd, _tconfigData);
+                                    new AccERPCalculationHelper().CalculateBVBfrRoundoff(bfd, _tconfigData, null);
                                     new AccERPCalculationHelper().CalculateBV(_tconfigData);//this is intentionally for displaying BV after adding new items to invoice
                                     new AccERPCalculationHelper().CalculateBillValueAndBalance(_tconfigData);
                                 }

@@ -891,7 +891,7 @@ namespace PelbeRio.Transactions
             if (vehiclesMstUC.baseMstUC._configData._editMstDetails._EditMstId == 0)
             {
                 //take the name od vehicle 
-                string vmName = vehiclesMstUC.baseMstUC._configData._headerData.GetStringTValue(FMstCols.MstName.ToString());
+                string vmName = vehiclesMstUC.baseMstUC._configData._headerData.GetStringTValue(FMstCols.Name.ToString());
                 if (vehiclesMstUC.SaveMaster() == 1)
                 {
                     //get the mstId of created vehicle and add it to header vehicleId column

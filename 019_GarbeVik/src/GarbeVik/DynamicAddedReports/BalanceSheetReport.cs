@@ -8,10 +8,8 @@ using System;
 using System.Xml.Linq;
 using GarbeVik.Helpers;
 using CalveRel.Constants;
-using static TellaDex.Helpers.DisplayValues;
 using TellaDex.Helpers;
 using System.Linq;
-using LandevelMessageLib;
 using CalroVio;
 using System.Collections.Generic;
 
@@ -145,7 +143,7 @@ namespace GarbeVik.DynamicAddedReports
                     {
                         // Each branch becomes its own MstData element, e.g. branches 3 and 5 give
                         // <MstData BranchId="3"/><MstData BranchId="5"/>.
-                        string[] Branches = _rlh.GetUserRequiredBranchesList();
+                        string[] Branches = _rlh.GetUserRequiredBranchesList().ToArray();
                         foreach (var bId in Branches)
                         {
                             XElement Element2 = new XElement("MstData", new XAttribute("BranchId", bId));

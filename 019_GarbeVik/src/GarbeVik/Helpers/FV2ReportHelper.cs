@@ -9,8 +9,11 @@ using System.Windows;
 
 namespace GarbeVik.Helpers
 {
-    public struct FV2ReportHelper
+    public struct FV2ReportHelper : System.IDisposable
     {
+        /// <summary>Holds nothing to release; lets callers scope it in a using block.</summary>
+        public void Dispose() { }
+
         public object RunTimeMethodCallingProcess(object[] parameters, string funName, string funCode, out string outparameter)
         {
             outparameter = string.Empty;

@@ -107,7 +107,7 @@ namespace GarbeVik.TaxReports
                         // reads the filled data from the temp file and not the empty template.
                         excelWorkbook.Save();
                         this.Dispatcher.Invoke((Action)(() => {
-                            ssctrl.LoadDocument(tempFilePath, DocumentFormat.Xlsx);
+                            ssctrl.LoadDocument(tempFilePath, DevExpress.Spreadsheet.DocumentFormat.Xlsx);
                             SetPrograssbarValue(70);
                         }));
                         try

@@ -250,7 +250,7 @@ end", transId, transId);
         public void SaveGSPTransEwbDataWithoutIRN(string transId, string EwbNo, string EwbDt, string EwbValidTill)
         {
             string strReq = string.Empty;
-            DateTimeFormat dtf = new DateTimeFormat();
+            TellaDex.Helpers.DateTimeFormat dtf = new TellaDex.Helpers.DateTimeFormat();
             // The bill date is normalised through GetDateReplace here, unlike SaveGSPTransEwbData,
             // which stores the date as given.
             EwbDt = dtf.GetDateReplace(EwbDt);

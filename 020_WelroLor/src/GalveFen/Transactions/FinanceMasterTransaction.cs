@@ -814,7 +814,7 @@ namespace GalveFen.Transactions
                     case "Inclusive":
                         // Toggling Inclusive recalculates the header first. Rows and the bill
                         // value are recalculated only when the body has data.
-                        _finCalHelper.FinCalculations(bfdHpd, _configData._headerData, _configData._headerData, true);
+                        _finCalHelper.FinCalculations(bfdHpd, _configData._headerData, _configData._headerData, true, false);
                         List<FTransDynamicData> headerDyn = _dexph.GetBodyDataSource(bfdHpd).ToList();
                         if (headerDyn != null && 
                             headerDyn.Count > 0)
@@ -1128,11 +1128,11 @@ namespace GalveFen.Transactions
         private void ImportCalculationProcess()
         {
             BFD bfd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
-            ObservableCollection<FTransDynamicData> dynamicData = new FusilImportProcess().
-                GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
+            ObservableCollection<FTransDynamicData> dynamicData;
+            new FusilImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             {
-                // The source returned by GetBodyMstDataToSource is replaced here with the grid's
-                // current data source. Only rows already bound to the grid are recalculated.
+                // GetBodyMstDataToSource fills the grids' data sources; the rows bound to the grid
+                // are recalculated.
                 dynamicData = _dexph.GetBodyDataSource(bfd);
                 for (int i = 0; i < dynamicData.Count(); i++)
                 {

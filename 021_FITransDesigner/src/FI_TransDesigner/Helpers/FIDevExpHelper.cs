@@ -6,6 +6,8 @@ using TellaDex;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
+using Constants = CalveRel.Constants;
+using FI_SessionLib.Constants;
 using GarbeVik.Models;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Rules;
@@ -212,7 +214,7 @@ namespace FI_TransDesigner.Helpers
                 CommonMst = { Id = data.CommonMst.Id, Name = data.CommonMst.Name },
                 MstTypeGroup = Convert.ToInt32(data.MstTypeGroup.Id),
                 Element = element,
-                InboundColFunParameters = data.InboundColParameters,
+                InboundColFunParameters = data.InboundColParameters?.ToList(),
                 InboundColFunCode = data.InboundColCode,
                 InboundColFunName = data.InboundColFunName,
                 TabName = data.Address,

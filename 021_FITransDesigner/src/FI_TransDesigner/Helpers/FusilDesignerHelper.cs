@@ -17,6 +17,21 @@ namespace FI_TransDesigner.Helpers
 {
     public struct LandevelDesignerHelper
     {
+        /// <summary>
+        /// After the header price list changes, marks every body row (PriceListSelection true) as
+        /// needing its rate from the new price list.
+        /// </summary>
+        public void ChangePriceListSelectionTrueOnPriceListChange(FTransFeaturesData configData)
+        {
+            foreach (BFD bfd in configData.BfdList)
+            {
+                var dataSource = new FIDevExpHelper().GetBodyDataSource(bfd);
+                for (int i = 0; i < dataSource.Count; i++)
+                {
+                    dataSource[i].AddMemberToDict("PriceListSelection", FDataTypes.Boolean.ToString(), true);
+                }
+            }
+        }
 
         public void ChangeAccountIdInCDAndPay(FTransFeaturesData configData)
         {

@@ -8,7 +8,6 @@ using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.TransData;
-using MainPanel.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,6 @@
 using CalroVio.Enums;
 using CalveRel;
+using Constants = CalveRel.Constants;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -11,10 +12,10 @@ namespace FI_TransDesigner.Helpers
 {
     public class LandevelTransSummaryViewProcess : IDisposable
     {
-        TransData.FTransFeaturesData _baseconfigData = null;
+        TransData.FTransFeaturesData _baseconfigData = default;
         Configuration.KeyValuesColumnsData _summaryData = null;
-        FIDevExpHelper _dexph = null;
-        TransData.FTransFeaturesData btnconfigData = null;
+        FIDevExpHelper _dexph = default;
+        TransData.FTransFeaturesData btnconfigData = default;
         FI_MessageLib.Default.CustomWindow win = null;
 
         string _mainColName = null;

@@ -209,7 +209,7 @@ namespace FI_TransDesigner.TransData
 
                 // The field is stored before this call so the helper sees the new value. A
                 // non-null result replaces it.
-                var helperReturnVal = _helper.FusilInboundFunctionality(this, member, fv2trMemberData);
+                var helperReturnVal = _helper.LandevelInboundFunctionality(this, member, fv2trMemberData);
                 if (helperReturnVal != null)
                 {
                     fv2trMemberData.TValue = GetValueByType(fv2trMemberData, helperReturnVal);

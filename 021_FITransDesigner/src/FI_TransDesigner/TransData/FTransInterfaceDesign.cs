@@ -1206,7 +1206,7 @@ namespace FI_TransDesigner.TransData
 
                     if(reportFmData != null && reportFmData.Count() > 0)
                     {
-                        GenerateStatementHelper.GenerateStatementOfRequiredTransaction(_fmData,reportFmData[0]);
+                        new GenerateStatementHelper().GenerateStatementOfRequiredTransaction(_fmData,reportFmData[0]);
                     }
                 }
             }

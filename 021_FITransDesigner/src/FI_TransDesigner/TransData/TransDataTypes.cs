@@ -1,3 +1,4 @@
+using TeltaZa.ControlFactory;
 using CalveRel.Constants;
 using WelneTor;
 using FI_TransDesigner.CustomControls;

@@ -78,7 +78,7 @@ namespace DevExpress.Xpf.Editors
         public FindMode FindMode { get; set; }
         public EditorPlacement FindButtonPlacement { get; set; }
         public double PopupWidth { get; set; } = double.NaN;
-        public DataTemplate PopupContentTemplate { get; set; }
+        public ControlTemplate PopupContentTemplate { get; set; }
 
         public event EditValueChangedEventHandler EditValueChanged;
         public event RoutedEventHandler SelectedIndexChanged;

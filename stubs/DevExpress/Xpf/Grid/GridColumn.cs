@@ -34,6 +34,8 @@ namespace DevExpress.Xpf.Grid
         public DefaultBoolean AllowEditing { get => (DefaultBoolean)GetValue(AllowEditingProperty); set => SetValue(AllowEditingProperty, value); }
         public bool ReadOnly { get => IsReadOnly; set => IsReadOnly = value; }
         public bool Visible { get => Visibility == Visibility.Visible; set => Visibility = value ? Visibility.Visible : Visibility.Collapsed; }
+        /// <summary>The column's place among the grouping columns; -1 when the grid is not grouped by it.</summary>
+        public int GroupIndex { get; set; } = -1;
         public int VisibleIndex { get => DisplayIndex; set { if (DataGridOwner != null && value >= 0 && value < DataGridOwner.Columns.Count) DisplayIndex = value; } }
         public BindingBase Binding { get; set; }
         public UnboundColumnType UnboundType { get; set; }
@@ -98,5 +100,14 @@ namespace DevExpress.Xpf.Grid
         public object Tag { get; set; }
     }
 
-    public class GridSummaryItemCollection : ObservableCollection<GridSummaryItem> { }
+    public class GridSummaryItemCollection : ObservableCollection<GridSummaryItem>
+    {
+        /// <summary>Adds a summary of the given kind over a field, shown in that field's column.</summary>
+        public GridSummaryItem Add(SummaryItemType summaryType, string fieldName)
+        {
+            var item = new GridSummaryItem { SummaryType = summaryType, FieldName = fieldName };
+            Add(item);
+            return item;
+        }
+    }
 }

@@ -19,6 +19,18 @@ namespace DevExpress.Xpf.Grid
         private GridControl _grid;
         private Control _activeEditor;
 
+        /// <summary>
+        /// The cell element of a row and column when it is a LightweightCellEditor (the hosted grid builds the cell's
+        /// content from the column's template); null for a row that is not generated.
+        /// </summary>
+        public System.Windows.FrameworkElement GetCellElementByRowHandleAndColumn(int rowHandle, ColumnBase column)
+        {
+            if (_grid == null || column == null || rowHandle < 0)
+                return null;
+            var row = _grid.Inner.ItemContainerGenerator.ContainerFromIndex(rowHandle) as DataGridRow;
+            return row == null ? null : column.GetCellContent(row) as LightweightCellEditor;
+        }
+
         public GridControl Grid
         {
             get => _grid;

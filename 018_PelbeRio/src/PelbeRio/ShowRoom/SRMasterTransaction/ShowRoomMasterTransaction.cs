@@ -1394,7 +1394,7 @@ end";
                 FIBodyShortcuts wind = new FIBodyShortcuts(colsList, rowData, this, bfd, this._configData._editTransDetails.EditCatogery);
                 wind._cwin._ButtonOkClickEvent += new CustomWindow.ButtonOkRoutedEventHandler(
                     new FIBodyShortcutHelper(wind, this._configData, bfd, this).ShortcutOkClickProcess);
-                wind.ShowDialog();
+                wind._cwin.ShowDialog();
 
             }
         }
