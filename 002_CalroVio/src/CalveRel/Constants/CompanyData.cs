@@ -23,6 +23,6 @@ namespace CalveRel.Constants
 
         public string MobileNo { get; set; }
 
-        public CommonMstData CompanyCurrency { get; set; }
+        public CommonMstData CompanyCurrency { get; set; } = new CommonMstData();
     }
 }
