@@ -13,8 +13,6 @@ using System.Windows.Controls;
 
 namespace FI_TransDesigner
 {
-    // FI_TransDesigner.Enums hides the project-wide alias Enums (CalroVio.Enums) in this namespace
-    using Enums = CalroVio.Enums;
     /// <summary>
     /// Interaction logic for BranchPreferncesUC.xaml
     /// </summary>
@@ -76,7 +74,7 @@ namespace FI_TransDesigner
         {
             // Only buttons whose address starts with the first letter of the Header tab name are
             // handled here; all buttons still reach the base handler afterwards.
-            if (columnData.Address.StartsWith(Enums.FTabs.Header.ToString()[0].ToString()))
+            if (columnData.Address.StartsWith(CalroVio.Enums.FTabs.Header.ToString()[0].ToString()))
             {
                 switch (columnData.ColumnName)
                 {
@@ -130,7 +128,7 @@ namespace FI_TransDesigner
                     if (string.IsNullOrEmpty(new GetDataBaseResultHelper().GetResultFromDB(sb.ToString())))
                     {
                         RefreshTransaction();
-                        _msgh.MessageBox(Enums.MessageType.Information, "Branch preferences saved successfully.");
+                        _msgh.MessageBox(CalroVio.Enums.MessageType.Information, "Branch preferences saved successfully.");
                     }
                 }
             }
@@ -174,7 +172,7 @@ namespace FI_TransDesigner
             HFD saveRefreshHFD = new HFD(0);
             saveRefreshHFD.GBRequired = false;
             saveRefreshHFD.RowDefinitions = 0;
-            saveRefreshHFD.address = Enums.FTabs.Header.ToString();
+            saveRefreshHFD.address = CalroVio.Enums.FTabs.Header.ToString();
             int headerPos = 0;
             // Save and Refresh take positions 1 and 2 under the Header address, the prefix that
             // ButtonProcess checks.
@@ -185,7 +183,7 @@ namespace FI_TransDesigner
 
             HFD balanceHfd = new HFD(0);
             balanceHfd.RowDefinitions = 1;
-            balanceHfd.address = Enums.FTabs.Tab1Header.ToString();
+            balanceHfd.address = CalroVio.Enums.FTabs.Tab1Header.ToString();
             balanceHfd.GBName = "Branch Preferences";
             int tab1Pos = 0;            
             configData.HeaderColsList.Add(new BrSalesAcc(++tab1Pos, balanceHfd.address).colData);
@@ -247,11 +245,11 @@ namespace FI_TransDesigner
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.VoucherTypeId.ToString(),
-                DataType = Enums.FDataTypes.TextBox.ToString(),
+                DataType = CalroVio.Enums.FDataTypes.TextBox.ToString(),
                 Caption = "Voucher Type",
                 MstTypeGroup = new MstType()
                 {
-                    Id = Convert.ToInt64(Enums.MstTypeGroups.VoucherType) 
+                    Id = Convert.ToInt64(CalroVio.Enums.MstTypeGroups.VoucherType) 
                 },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = BranchPreFCols.VoucherTypeId.ToString(),
@@ -274,10 +272,10 @@ namespace FI_TransDesigner
             {
                 ColumnName = BranchPreFCols.ExecutiveId.ToString(),
                 Caption = "Executive",
-                DataType = Enums.FDataTypes.TextBox.ToString(),
+                DataType = CalroVio.Enums.FDataTypes.TextBox.ToString(),
                 MstTypeGroup = new MstType()
                 {
-                    Id = Convert.ToInt64(Enums.MstTypeGroups.ExecutiveRole) 
+                    Id = Convert.ToInt64(CalroVio.Enums.MstTypeGroups.ExecutiveRole) 
                 },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = BranchPreFCols.ExecutiveId.ToString(),

@@ -164,6 +164,29 @@ namespace CalroVio.Enums
         VehicleType,
         VehicleTypeCode,
         VehNum,
-        VehType
+        VehType,
+        // Named by the e-way bill generation screen (EWBGenerationUC).
+        Dist,
+        FPRNO,
+        FrAd1,
+        FrAd2,
+        FrLo,
+        FrNm,
+        FrPn,
+        FrSt,
+        ToAd1,
+        ToAd2,
+        ToGst,
+        ToLo,
+        ToNm,
+        ToPn,
+        ToSt,
+        ToTrdNm,
+        TrpDoc,
+        TrpId,
+        TrpMode,
+        TrpName,
+        VehNo,
+        VhclType
     }
 }

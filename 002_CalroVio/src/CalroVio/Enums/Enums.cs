@@ -442,7 +442,8 @@ namespace CalroVio.Enums
         BragFastReport,
         BragToCrystal,
         PrintAfterSave,
-        ReprintMode
+        ReprintMode,
+        Save
     }
 
     /// <summary>

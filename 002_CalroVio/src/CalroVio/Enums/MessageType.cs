@@ -92,6 +92,8 @@ namespace CalroVio.Enums
         _Information,
         error,
         NORMAL,
-        MessageBox
+        MessageBox,
+        WARNING,
+        Attention
     }
 }

@@ -516,6 +516,9 @@ namespace TeltaZa.ControlFactory
 
     public class CustomLabel : TextBlock
     {
+        /// <summary>The views set the label text as Content, as on a Label; it is the text block's Text.</summary>
+        public object Content { get { return Text; } set { Text = value == null ? string.Empty : value.ToString(); } }
+
         private int typeId;
         private int rNoPosition;
         private bool isConfigable = true;

@@ -23,7 +23,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using static FI_TransDesigner.Helpers.TransReqValsHelper;
-using static FI_TransDesigner.Helpers.FV2TransHelper;
 using System.Collections;
 using FI_MessageLib.Default;
 using CalveRel.Constants;

@@ -462,7 +462,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             for (int bfdCount = 0; bfdCount < _configData.BfdList.Count; bfdCount++)
             {
-                _dh.RowEditEndingProcess(_configData.BfdList[bfdCount]);
+                _dh.NewRowData(_configData.BfdList[bfdCount]);
             }
         }
 

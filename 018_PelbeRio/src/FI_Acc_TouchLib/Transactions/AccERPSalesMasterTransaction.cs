@@ -354,7 +354,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             for (int i = 0; i < _configData.BfdList.Count; i++)
             {
-                _dh.RowEditEndingProcess(_configData.BfdList[i]);
+                _dh.NewRowData(_configData.BfdList[i]);
             }
         }
 

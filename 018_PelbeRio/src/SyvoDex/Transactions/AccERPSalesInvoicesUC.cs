@@ -164,7 +164,7 @@ namespace SyvoDex.Transactions {
             _oth.ScreenLoadingProcess(_configData, _configData._editTransDetails._EditTransId, viewClicked, FMData, this);
 
             //CheckESDStatus
-            new CheckESDStatus().AssignMembersToDict(_configData);
+            new CheckESDStatus().AssignMembersToDict(_configData, 0);
 
             new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData, FTabs.Header.ToString());
             base.BaseTransaction_Loaded(sender, e);

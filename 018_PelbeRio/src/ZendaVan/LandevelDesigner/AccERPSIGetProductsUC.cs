@@ -176,7 +176,7 @@ namespace ZendaVan.LandevelDesigner
 
         public override FTransDynamicData DataGridRowEditEnding(BFD bfd)
         {
-            FTransDynamicData rowData = _dh.RowEditEndingProcess(bfd);
+            FTransDynamicData rowData = _dh.NewRowData(bfd);
             if (rowData != null)
             {
                 // Each edited row is stamped with the FID of the calling screen's row.

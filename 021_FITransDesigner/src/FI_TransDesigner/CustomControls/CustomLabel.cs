@@ -11,6 +11,9 @@ namespace FI_TransDesigner.CustomControls
     /// </summary>
     public class CustomLabel : TextBlock
     {
+        /// <summary>The views set the label text as Content, as on a Label; it is the text block's Text.</summary>
+        public object Content { get { return Text; } set { Text = value == null ? string.Empty : value.ToString(); } }
+
         public CustomLabel()
         {
             this.Height = 25;

@@ -7,6 +7,7 @@ using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_TransDesigner.TouchKeyboard;
 using FI_TransDesigner.Helpers;
+using TeltaZa.ControlFactory;
 
 namespace FI_TransDesigner.CustomControls
 {

@@ -6,6 +6,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using CalveRel.Constants;
 
 namespace FI_TransDesigner.CustomControls
 {

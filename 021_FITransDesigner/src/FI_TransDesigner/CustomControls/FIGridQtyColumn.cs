@@ -5,6 +5,7 @@ using FI_TransDesigner.TouchKeyboard;
 using System;
 using System.Globalization;
 using System.Windows;
+using TeltaZa.ControlFactory;
 
 namespace FI_TransDesigner.CustomControls
 {

@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
+using TeltaZa.ControlFactory;
 
 namespace FI_TransDesigner.CustomControls
 {

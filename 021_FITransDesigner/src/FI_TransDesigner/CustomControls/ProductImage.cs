@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
+using TeltaZa.ControlFactory;
 
 namespace FI_TransDesigner.CustomControls
 {

@@ -11,6 +11,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using BelveLin.Helpers;
+using FI_TransDesigner.Helpers;
 
 namespace FI_TransDesigner.General
 {

@@ -293,22 +293,22 @@ namespace FI_TransDesigner.Helpers
         /// A voucher with an active IRN or e-way bill can't be edited or deleted; one opened to
         /// generate its IRN or e-way bill (IsEinv) passes.
         /// </summary>
-        public bool EInvoiceEditOrDeleteValidationProcess(long transId, string process, FTransFeaturesData configData)
+        public bool EInvoiceEditOrDeleteValidationProcess(long transId, string operationType, FTransFeaturesData configData)
         {
             if (configData._editTransDetails != null && configData._editTransDetails.IsEinv)
             {
                 return true;
             }
-            return GeneratedDocumentsCheck(transId, process);
+            return GeneratedDocumentsCheck(transId, operationType);
         }
 
         /// <summary>
         /// A voucher with an active IRN or e-way bill is cancelled only after these are cancelled at
         /// the portal (E-Invoice / E-Way Bill cancellation).
         /// </summary>
-        public bool EInvoiceCancelValidationProcess(long transId, string process)
+        public bool EInvoiceCancelValidationProcess(long transId, string operationType)
         {
-            return GeneratedDocumentsCheck(transId, process);
+            return GeneratedDocumentsCheck(transId, operationType);
         }
 
         private bool GeneratedDocumentsCheck(long transId, string process)

@@ -37,7 +37,7 @@ namespace FI_TransDesigner.Helpers
         public IFControls _ifctrls;
         private FTransFeaturesData configDataForFocus;
         LandevelBaseTrans _baseTrans = null;
-        private BFD _bfd = null;
+        private BFD _bfd = default;
         /// <summary>
         /// Set by TableView1_ValidateRow and read by TableView1_InvalidRowException, so validation
         /// has to run before the exception handler for the result to apply.

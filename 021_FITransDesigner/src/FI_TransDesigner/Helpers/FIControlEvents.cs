@@ -143,9 +143,9 @@ namespace FI_TransDesigner.Helpers
             }
             else if (sender is ComboBoxEdit)
             {
-                ComboBoxEdit cb = sender as ComboBoxEdit; 
+                ComboBoxEdit cbEdit = sender as ComboBoxEdit; 
                 if (_iTransConftrols != null)
-                    GetComboBoxEditProcess(cb);
+                    GetComboBoxEditProcess(cbEdit);
             }
         }
         private void GetComboBoxEditProcess(ComboBoxEdit cb)
@@ -492,7 +492,7 @@ namespace FI_TransDesigner.Helpers
                     if (cb.ItemsSource == null)
                     {
                         GetMstListHelper mstList = new GetMstListHelper();
-                        lstCommonMstData = mstList.GetComboBoxesList(columnData.MstTypeGroup.Id, columnData);
+                        lstCommonMstData = mstList.GetComboBoxesList(columnData.MstTypeGroup.Id, columnData, 0, 0);
                     }
                     else
                         lstCommonMstData = cb.ItemsSource as List<CommonMstData>;
@@ -530,7 +530,7 @@ namespace FI_TransDesigner.Helpers
                     if (cb.ItemsSource == null)
                     {
                         GetMstListHelper mstList = new GetMstListHelper();
-                        lstCommonMstData = mstList.GetComboBoxesList(columnData.MstTypeGroup.Id, columnData);
+                        lstCommonMstData = mstList.GetComboBoxesList(columnData.MstTypeGroup.Id, columnData, 0, 0);
                     }
                     else
                         lstCommonMstData = cb.ItemsSource as List<CommonMstData>;

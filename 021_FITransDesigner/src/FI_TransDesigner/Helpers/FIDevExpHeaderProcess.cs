@@ -1,6 +1,7 @@
 using CalveRel.Constants;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.CustomControls;
+using TeltaZa.ControlFactory;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;

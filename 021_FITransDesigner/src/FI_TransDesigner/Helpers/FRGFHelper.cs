@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using TeltaZa.ControlFactory;
 
 namespace FI_TransDesigner.Helpers
 {

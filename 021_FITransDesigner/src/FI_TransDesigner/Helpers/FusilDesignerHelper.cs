@@ -451,7 +451,7 @@ namespace FI_TransDesigner.Helpers
                         {
                             // Tag records the location on each bin so that bins shared across
                             // locations can be told apart in the body combo.
-                            result[i].Tag = locationId;
+                            result[i].Tag = locationId.ToString();
                         }
                         // The combo list is replaced only when the location has bins. For an empty
                         // result or a non-positive location, the list stays as it was and an empty

@@ -1,7 +1,14 @@
+using CalroVio.Enums;
+using FI_MessageLib.Helper;
+using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;
+using Microsoft.Win32;
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using ZenviRex.Helpers;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace FI_TransDesigner.Helpers
 {
@@ -42,6 +49,69 @@ namespace FI_TransDesigner.Helpers
                 }
                 dexph.AddItemsToSource(bfd, rowData);
             }
+        }
+
+        /// <summary>
+        /// The import sample file of a transaction screen, saved where the user chooses: a sheet
+        /// "Header" with the names of the header columns, then one sheet per body grid, named after
+        /// its address, with the names of the grid's columns (the sheets and first rows that
+        /// BrowseAndImportExcelByColumnNames reads back). Buttons and hidden columns are left out.
+        /// </summary>
+        public void GenerateSampleFileForTransactionsWithTabs(LandevelMenuItemData fmData, FTransFeaturesData configData)
+        {
+            List<KeyValuePair<string, List<string>>> sheets = new List<KeyValuePair<string, List<string>>>();
+            if (configData.HeaderColsList != null && configData.HeaderColsList.Count > 0)
+            {
+                sheets.Add(new KeyValuePair<string, List<string>>("Header", ImportColumnNames(configData.HeaderColsList)));
+            }
+            if (configData.BfdList != null)
+            {
+                foreach (BFD bfd in configData.BfdList.Where(x => x.bodyColsList != null && x.bodyColsList.Count > 0))
+                {
+                    sheets.Add(new KeyValuePair<string, List<string>>(bfd.address, ImportColumnNames(bfd.bodyColsList)));
+                }
+            }
+
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "Excel Files|*.xlsx";
+            dialog.FileName = fmData != null ? fmData.MenuItemName : "Import";
+            if (sheets.Count == 0 || dialog.ShowDialog() != true)
+            {
+                return;
+            }
+            try
+            {
+                Excel.Application app = new Excel.Application();
+                Excel.Workbook workbook = app.Workbooks.Add();
+                Excel.Worksheet sheet = (Excel.Worksheet)workbook.Worksheets[1];
+                for (int t = 0; t < sheets.Count; t++)
+                {
+                    if (t > 0)
+                    {
+                        sheet = (Excel.Worksheet)workbook.Worksheets.Add(After: sheet);
+                    }
+                    sheet.Name = sheets[t].Key;
+                    for (int j = 0; j < sheets[t].Value.Count; j++)
+                    {
+                        sheet.Cells[1, j + 1].Value = sheets[t].Value[j];
+                        sheet.Cells[1, j + 1].Font.Bold = true;
+                    }
+                }
+                workbook.SaveAs(dialog.FileName);
+                workbook.Close(false);
+                app.Quit();
+                new MSGHelper().MessageBox(MessageType.Information, "File saved: " + dialog.FileName);
+            }
+            catch (Exception ex)
+            {
+                new MSGHelper().MessageBox(MessageType.Error, ex.Message);
+            }
+        }
+
+        private List<string> ImportColumnNames(List<CalveRel.Constants.TransColumnPropertiesData> columns)
+        {
+            return columns.Where(x => !string.IsNullOrEmpty(x.ColumnName) && !x.IsHidden && x.DataType != FDataTypes.Button.ToString())
+                .Select(x => x.ColumnName).Distinct().ToList();
         }
 
         public void Dispose()

@@ -144,7 +144,7 @@ namespace FI_TransDesigner.Helpers
                 if (rowData != null && sndr != null && sndr.Tag != null)
                 {
                     FIDevExpHelper dcHelper = new FIDevExpHelper();
-                    dcHelper.RowAddFunctionsCalculations(sndr.Tag as BFD, rowData, _configData);
+                    dcHelper.RowAddFunctionsCalculations((BFD)sndr.Tag, rowData, _configData);
                 }
             }
         }

@@ -4,7 +4,6 @@ using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FV2.Helper;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;

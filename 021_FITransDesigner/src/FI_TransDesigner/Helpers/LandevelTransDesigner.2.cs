@@ -12,6 +12,7 @@ using static CalroVio.Enums.LoginUserSessionForDataLib;
 using CommonMstData = CalveRel.Constants.CommonMstData;
 using TellaDex.Helpers;
 using CalveRel.Constants;
+using FDevExpComboBox = TeltaZa.ControlFactory.FDevExpComboBox;
 
 namespace FI_TransDesigner.Helpers
 {

@@ -22,6 +22,7 @@ using System.Data;
 using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
+using FI_TransDesigner.Enums;
 
 namespace FI_TransDesigner.Helpers
 {
@@ -237,10 +238,11 @@ namespace FI_TransDesigner.Helpers
                             rTData.TransId = Convert.ToInt64(bulkPrintList[i].TransId);
                             rTData.VSNo = bulkPrintList[i].VSNo;
                             rTData.VS = bulkPrintList[i].VS;
-                            int.TryParse(bulkPrintList[i].VN, out rTData.VNo);
+                            int.TryParse(bulkPrintList[i].VN, out int vNo);
+                            rTData.VNo = vNo;
                             fmData.Tag = rTData;
                             DisableSaveButtonsWhenPrintFromReport(baseTrans);
-                            baseTrans.ReprintTransaction();
+                            baseTrans.ReprintTransaction(false);
                             fmData.Tag = null;
                         }
                         baseTrans.RefreshTransaction();
@@ -261,7 +263,7 @@ namespace FI_TransDesigner.Helpers
                                         rTData.VSNo = listBulkDeleteData[i].VoucherNo;
                                         rTData.DoNotShowMsgWhileDelete = true;
                                         fmData.Tag = rTData;
-                                        baseTrans.DeleteTransaction();
+                                        baseTrans.DeleteTransaction(false);
                                         fmData.Tag = null;
                                     }
                                     baseTrans.RefreshTransaction();

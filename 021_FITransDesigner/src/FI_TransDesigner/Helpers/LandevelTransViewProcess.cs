@@ -31,7 +31,7 @@ namespace FI_TransDesigner.Helpers
         LandevelBaseTrans _baseTrans = null;
         private string _editPosibilities;
         FIDevExpHelper _devexpHep;
-        FTransFeaturesData _buttonConfigData = null;
+        FTransFeaturesData _buttonConfigData = default;
         private FI_MessageLib.Helper.MSGHelper _msgh;
 
         public long ViewTransactionProcess(LandevelMenuItemData fmData, FTransFeaturesData configData, LandevelBaseTrans baseTrans, bool showWindow)
@@ -232,11 +232,11 @@ namespace FI_TransDesigner.Helpers
 
             if (transId > 0)
             {
-                List<LandevelTransExtViewData> extViewList = _tvh.GetLandevelTransExtViewData(baseMenuItemId);
+                List<LandevelTransExtViewData> extViewList = _tvh.GetFusilTransExtViewData(baseMenuItemId);
 
                 if (extViewList != null && baseMenuItemId != menuItemId)
                 {
-                    List<LandevelTransExtViewData> extendedViewList = _tvh.GetLandevelTransExtViewData(menuItemId);
+                    List<LandevelTransExtViewData> extendedViewList = _tvh.GetFusilTransExtViewData(menuItemId);
                     if (extendedViewList != null && extendedViewList.Count > 0)
                     {
                         extViewList.AddRange(extendedViewList);

@@ -7,6 +7,7 @@ using FI_TransDesigner;
 using FI_TransDesigner.TransData;
 using System.Windows.Input;
 using System.Windows.Controls;
+using FI_SessionLib.Constants;
 
 
 namespace FI_TransDesigner.Helpers

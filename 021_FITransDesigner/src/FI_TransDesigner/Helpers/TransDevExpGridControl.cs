@@ -49,7 +49,7 @@ namespace FI_TransDesigner.Helpers
         public FTransFeaturesData configDataForFocus;
         public FTransDynamicData copyRowData = null;
 
-        public BFD _bfd = null;
+        public BFD _bfd = default;
         public IFControls _ifctrls = null;
         public LandevelBaseTrans _baseTrans = null;
 

@@ -1,8 +1,6 @@
-using FI_CommonLib.UIHelper;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
-using FI_UiModelLib.Constants;
 using FI_TransDesigner.CustomControls;
 using System;
 using System.Collections.Generic;

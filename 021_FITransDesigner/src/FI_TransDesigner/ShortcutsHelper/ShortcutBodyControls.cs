@@ -1,4 +1,3 @@
-using FI_ContextMenus.MenuData;
 using CalroVio;
 using TellaDex;
 using FI_MessageLib.Default;
@@ -8,8 +7,6 @@ using WelneTor;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
-using FlashERP.UTILITIES.CLASSES;
-using FlashERP.UTILITIES.MODELS;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -293,7 +293,7 @@ namespace FI_TransDesigner.TransData
             btnNext.Click += BtnNext_Click;
             btnNext.MouseEnter += BtnNext_MouseEnter;
             // A right-click on Next opens the menu list for this menu item.
-            btnNext.ContextMenu = TellaDex.Helpers.MenuListHelper.GetMenuListContextMenu(_fmData.MenuItemId);
+            btnNext.ContextMenu = new TellaDex.Helpers.MenuListHelper().GetMenuListContextMenu(_fmData.MenuItemId);
             row1.Children.Add(btnNext);
 
             StackPanel row2 = new StackPanel();
@@ -464,7 +464,7 @@ namespace FI_TransDesigner.TransData
         }
         private void BtnClose_Click(object sender, RoutedEventArgs e)
         {
-            WindowClosingHelper.WindowCloseForTrans();
+            new WindowClosingHelper().WindowCloseForTrans();
         }
         public void BtnHelp_Click(object sender, RoutedEventArgs e)
         {
@@ -515,7 +515,7 @@ namespace FI_TransDesigner.TransData
         {
             if (fmData != null)
             {
-                List<LandevelMenuItemData> landevelMenuItemDataList = MenuListHelper.GetLandevelMenuItemDataListByGivenParentId(fmData.MenuItemParentId.ToString());
+                List<LandevelMenuItemData> landevelMenuItemDataList = new MenuListHelper().GetLandevelMenuItemDataListByGivenParentId(fmData.MenuItemParentId.ToString());
 
                 if (landevelMenuItemDataList != null && landevelMenuItemDataList.Count > 0)
                 {
@@ -579,7 +579,7 @@ namespace FI_TransDesigner.TransData
             {
                 // Both previous and next screen navigation end here. The screen is opened by its
                 // menu item id through the content panel helper.
-                WindowClosingHelper.AssignScreenToContentPanel(fmData.MenuItemId);
+                new WindowClosingHelper().AssignScreenToContentPanel(fmData.MenuItemId);
             }
         }
 
@@ -587,7 +587,7 @@ namespace FI_TransDesigner.TransData
         {
             if (fmData != null)
             {
-                List<LandevelMenuItemData> landevelMenuItemDataList = MenuListHelper.GetLandevelMenuItemDataListByGivenParentId(fmData.MenuItemParentId.ToString());
+                List<LandevelMenuItemData> landevelMenuItemDataList = new MenuListHelper().GetLandevelMenuItemDataListByGivenParentId(fmData.MenuItemParentId.ToString());
 
                 if (landevelMenuItemDataList != null && landevelMenuItemDataList.Count > 0)
                 {
@@ -812,7 +812,7 @@ namespace FI_TransDesigner.TransData
             // passes. A flag of 0 collapses its button, and any other value leaves it as built.
             if (_fmData != null)
             {
-                var canAccess = GetMstListHelper.ValidateUserRoleForInterface();
+                var canAccess = new GetMstListHelper().ValidateUserRoleForInterface();
                 if (canAccess)
                 {
                     if (_fmData.CanSave == 0)
