@@ -76,3 +76,4 @@ global using FMasters = CalroVio.Enums.MstTypeId;
 global using FAddress = CalroVio.Enums.FTabs;
 global using EDMinMaxRules = CalroVio.Enums.EditCatogery;
 global using FusilTransExtViewData = FI_TransDesigner.Helpers.LandevelTransExtViewData;
+global using FusilBAData = TellaDex.Helpers.LandevelBAData;

@@ -11,9 +11,6 @@ using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static TellaDex.Helpers.HelperMethods;
-using static PririTix.Helpers.SocHelperMethods;
-using static FI_TransDesigner.Classes.ConstructScreenFromDesignData;
 
 #endregion NameSpaces
 

@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using FI_TransDesigner.TransData;
 using System.Text;
 using TellaDex.Helpers;
-using static CalroVio.Enums.FEnums;
 using Newtonsoft.Json;
 using BelveLin.Helpers;
 using Microsoft.VisualBasic;

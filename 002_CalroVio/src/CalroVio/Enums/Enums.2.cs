@@ -1027,6 +1027,8 @@ namespace CalroVio.Enums
         dcBranch = 1000506,
         VoucherType = 1000507,
         ExecutiveRole = 1000508,
-        PurchaseGroup = 1000509
+        PurchaseGroup = 1000509,
+        Barcode = 1000510,
+        Pdt_Exten = 1000511
     }
 }

@@ -47,6 +47,7 @@ namespace CalroVio.Enums
         _requires_MR_Qty_greater_than_Quantity = 37,
         E = 38,
         GT = 39,
-        EQ = 40
+        EQ = 40,
+        Equals = 41
     }
 }

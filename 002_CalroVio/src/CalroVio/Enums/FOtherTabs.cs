@@ -539,6 +539,7 @@ namespace CalroVio.Enums
         VehicleDetails = 299,
         VehicleDetailsWindow = 300,
         _CustomerSearch = 301,
-        RGFPVDuplicateBarcodes = 302
+        RGFPVDuplicateBarcodes = 302,
+        DashBoard = 303
     }
 }

@@ -641,7 +641,8 @@ namespace CalroVio.Enums
         spSRAutoASMPRSelectHeaderZRA,
         spSRAutoASM_PRSelectHeader,
         spSRAutoASM_PRSelectBody,
-        spSRAutoASMPRSelectHeader
+        spSRAutoASMPRSelectHeader,
+        UpdateDatas
     }
 
 }

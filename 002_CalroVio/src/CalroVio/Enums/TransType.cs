@@ -172,6 +172,7 @@ namespace CalroVio.Enums
         _PENDINGID,
         _TRANSID,
         MemberInfo,
-        DeletePrintDesign
+        DeletePrintDesign,
+        a
     }
 }

@@ -28,6 +28,7 @@ namespace CalroVio.Enums
         Trans,
         Transaction,
         TransEntry,
-        DraftEdit
+        DraftEdit,
+        DEV2
     }
 }

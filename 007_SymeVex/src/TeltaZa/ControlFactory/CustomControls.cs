@@ -518,6 +518,9 @@ namespace TeltaZa.ControlFactory
     {
         /// <summary>The views set the label text as Content, as on a Label; it is the text block's Text.</summary>
         public object Content { get { return Text; } set { Text = value == null ? string.Empty : value.ToString(); } }
+        /// <summary>The control the views name as this label's target, as on a Label.</summary>
+        public static readonly DependencyProperty TargetProperty = DependencyProperty.Register("Target", typeof(UIElement), typeof(CustomLabel));
+        public UIElement Target { get { return (UIElement)GetValue(TargetProperty); } set { SetValue(TargetProperty, value); } }
 
         private int typeId;
         private int rNoPosition;

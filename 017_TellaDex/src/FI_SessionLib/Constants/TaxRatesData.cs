@@ -59,5 +59,7 @@ namespace FI_SessionLib.Constants
         public decimal GSTRate { get; set; }
         public decimal CGSTRate { get; set; }
         public decimal IGSTRate { get; set; }
+        public decimal CessRate { get; set; }
+        public decimal CessPer1KQty { get; set; }
     }
 }

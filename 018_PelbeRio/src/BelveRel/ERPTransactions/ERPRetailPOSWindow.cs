@@ -9,7 +9,6 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Windows.Controls;
-using static CalroVio.Enums.FEnums;
 
 namespace BelveRel.ERPTransactions
 {

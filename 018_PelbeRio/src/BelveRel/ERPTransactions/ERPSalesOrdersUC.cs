@@ -15,7 +15,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 
-using ThisDataGridColumnType = FI_TransDesigner.Enums.GenDatagridColumnDataType;
 
 namespace BelveRel.ERPTransactions
 {

@@ -165,7 +165,7 @@ namespace BelveRel.ERPTransactions
 
             if (!string.IsNullOrEmpty(barcodesStr))
             {
-                return new LandevelQueryHelper().PrepareDeleteQueryFromBarcodeMstAttributesRatesSeries(barcodesStr);
+                return new FusilQueryHelper().PrepareDeleteQueryFromBarcodeMstAttributesRatesSeries(barcodesStr);
             }
             // Callers must treat an empty string as "nothing to delete" and not run it.
             return string.Empty;

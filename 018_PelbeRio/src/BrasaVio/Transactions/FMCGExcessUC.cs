@@ -85,7 +85,7 @@ namespace BrasaVio.Transactions
             // failing check stops the rest from running, and its message is the one the user sees.
             if (base.ValidTransaction())
             {
-                int itemAccountId = _configData._headerData.GetCMDTValue(FCols.Pts.ToString()).Id;
+                long itemAccountId = _configData._headerData.GetCMDTValue(FCols.Pts.ToString()).Id;
 
                 // The pending balance check is measured against purchase challans.
                 if (_valHel.FinancialAccountsValidation(_configData, screenFunctionalityList)

@@ -89,7 +89,7 @@ namespace BrasaVio.Transactions
         {
             if (base.ValidTransaction())
             {
-                int PartyId = _configData._headerData.GetCMDTValue(Enums.FCols.Party.ToString()).Id;
+                long PartyId = _configData._headerData.GetCMDTValue(Enums.FCols.Party.ToString()).Id;
 
                 // The pending balance check is passed the OtherOfficialsExpensesVoucher menu id,
                 // not this screen's own id.

@@ -60,7 +60,7 @@ namespace BrasaVio.Transactions
         {
             if (base.ValidTransaction())
             {
-                int PartyId = _configData._headerData.GetCMDTValue(Enums.FCols.Party.ToString()).Id;
+                long PartyId = _configData._headerData.GetCMDTValue(Enums.FCols.Party.ToString()).Id;
 
                 if (_valHel.FinancialAccountsValidation(_configData, screenFunctionalityList) &&
                     _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(Enums.MenuItemId.OtherOfficialsExpensesVoucher)) &&

@@ -8,11 +8,6 @@ using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static CalroVio.Enums.BarcodeEntryType;
-using static CalroVio.Enums.FTExpValidationType;
-using static CalroVio.Enums.FTInputType;
-using static CalroVio.Enums.FTOutputType;
-using static CalroVio.Enums.StockTransType;
 
 namespace BrasaVio.Transactions
 {

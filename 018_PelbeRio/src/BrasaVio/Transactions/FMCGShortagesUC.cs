@@ -85,7 +85,7 @@ namespace BrasaVio.Transactions
             // before the entry can be saved or updated.
             if (base.ValidTransaction())
             {
-                int itemAccountId = _configData._headerData.GetCMDTValue(FCols.Pts.ToString()).Id;
+                long itemAccountId = _configData._headerData.GetCMDTValue(FCols.Pts.ToString()).Id;
 
                 if (_valHel.FinancialAccountsValidation(_configData, screenFunctionalityList)
                     && _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(CalroVio.Enums.MenuItemId.FMCGPurchaseChallan))

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using static CalveRel.Constants.TransRedirectionData;
 
 namespace FI_Acc_TouchLib.Transactions
 {

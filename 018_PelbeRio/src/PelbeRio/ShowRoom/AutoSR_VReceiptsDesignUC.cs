@@ -10,7 +10,6 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
 using PelbeRio.ShowRoom.SRHelper;
-using static FX.Data.GeneralConvertors;
 namespace PelbeRio.ShowRoom
 {
     public class AutoSR_VReceiptsDesignUC

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Xml.Linq;
-using static PelbeRio.Transactions.AutomationHelper;
 using CalroVio.Enums;
 
 namespace PelbeRio.Transactions

@@ -3,7 +3,6 @@ using CalveRel.Constants;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using SocERPCols = CalveRel.Constants.SocietiesERPCols;
 
 namespace PririTix.Helpers
 {

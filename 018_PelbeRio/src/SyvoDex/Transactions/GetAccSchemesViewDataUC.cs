@@ -12,7 +12,6 @@ using static FI_Acc_TouchLib.Transactions.AccGetEnums;
 using TellaDex.Helpers;
 using GarbeVik;
 using GarbeVik.Models;
-using static GarbeVik.Models.LandevelReport.ReportBaseUC;
 
 namespace SyvoDex.Transactions
 {

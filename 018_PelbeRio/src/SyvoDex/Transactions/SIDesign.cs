@@ -1,4 +1,5 @@
 using CalroVio;
+using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;

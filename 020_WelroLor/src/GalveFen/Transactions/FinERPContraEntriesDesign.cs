@@ -1,4 +1,3 @@
-using FI_CommonLib.Helpers;
 using FI_ConstantLib.Constants;
 using CalroVio.Enums;
 using TellaDex.Helpers;

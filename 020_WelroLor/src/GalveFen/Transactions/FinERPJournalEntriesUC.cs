@@ -194,7 +194,7 @@ namespace GalveFen.Transactions
                                && ValidTransaction()
                                && new FusilTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
             {
-                var reason = FTransUpdateHelper.UpdateTransactionReasonProcess();
+                var reason = new FTransUpdateHelper().UpdateTransactionReasonProcess();
                 // Both a reason code above 0 and a non-empty comment are required. Otherwise the
                 // update is dropped without any message.
                 if (reason.Reason > 0 && !string.IsNullOrEmpty(reason.Comments))

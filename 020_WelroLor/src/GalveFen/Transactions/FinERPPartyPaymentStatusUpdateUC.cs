@@ -438,7 +438,7 @@ namespace GalveFen.Transactions
             FTransCancelHelper cancelHelper = new FTransCancelHelper();
             V2CancelTransWindow window = cancelHelper
                                             .CancelTransactionProcess(_configData._headerData.GetStringTValue(FCols.TransType.ToString()).ToString(),
-                                                                                FMData, ref _viewModel._transId, showWindow);
+                                                                                FMData, out _viewModel._transId, showWindow);
 
             if (_viewModel._transId > 0)
             {
@@ -469,7 +469,7 @@ namespace GalveFen.Transactions
             
             FTransDeleteHelper delHelper = new FTransDeleteHelper();
             V2DeleteTransWindow window = delHelper.DeleteTransactionProcess(_configData._headerData.GetStringTValue(FCols.TransType.ToString()).ToString(),
-                                                                                    FMData, ref _viewModel._transId, showWindow);
+                                                                                    FMData, out _viewModel._transId, showWindow);
             
             if (_viewModel._transId > 0)
             {

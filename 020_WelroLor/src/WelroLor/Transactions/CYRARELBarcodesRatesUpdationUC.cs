@@ -17,7 +17,6 @@ using System.Windows;
 using System.Xml.Linq;
 using static FI_TransDesigner.TransData.BFD;
 using static FI_TransDesigner.TransData.HFD;
-using static FI_TransDesigner.TransData.TransConfigDataExS;
 
 namespace WelroLor.Transactions
 {

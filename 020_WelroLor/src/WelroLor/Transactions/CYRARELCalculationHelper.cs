@@ -13,7 +13,6 @@ using System.Collections.ObjectModel;
 using BelveLin.Helpers;
 using FI_TransDesigner.Loyalti;
 using System.Windows.Documents;
-using FI_SpecificLib.TransHelpers;
 
 namespace WelroLor.Transactions
 {

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
-using static FI_AccountingLib.HelperCls.V2InventoryHelper;
 using CalroVio.Enums;
 
 namespace WelroLor.Transactions

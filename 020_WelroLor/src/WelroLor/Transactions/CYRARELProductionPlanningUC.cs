@@ -21,7 +21,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static FI_DataLib.Operations.DataBaseOperations;
 
 
 namespace WelroLor.Transactions

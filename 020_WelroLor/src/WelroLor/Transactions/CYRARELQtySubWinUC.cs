@@ -12,7 +12,6 @@ using CalroVio.Enums;
 using FI_TransDesigner.TransData;
 using FI_TransDesigner.Helpers;
 using FI_MessageLib.Default;
-using FI_MasterDesignLib.Masters;
 using TellaDex.Helpers;
 using System.Data;
 using System.Windows.Input;

@@ -3,12 +3,10 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
-using FI_Reports.Reports.Transactions;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransLib;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -129,7 +127,7 @@ namespace WelroLor.Transactions
         {
             string barcodes = new PrepareQueryHelper().list(barcodesList);
             if(!string.IsNullOrEmpty(barcodes))
-                return new LandevelQueryHelper().PrepareDeleteQueryFromBarcodeMstAttributesRatesSeries(barcodes);
+                return new FusilQueryHelper().PrepareDeleteQueryFromBarcodeMstAttributesRatesSeries(barcodes);
             return string.Empty;
         }
 

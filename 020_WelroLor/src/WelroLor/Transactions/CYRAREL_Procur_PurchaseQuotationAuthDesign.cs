@@ -12,7 +12,6 @@ using static TellaDex.Helpers.FIBranch;
 using static TellaDex.Helpers.FIDate;
 using static FI_SessionLib.Constants.LoginUserFeatures;
 using static FI_SessionLib.Constants.LoginUserSession;
-using static FI_SessionLib.Constants.LoginUserColumns;
 using static FI_TransDesigner.Enums.FI_PartyGST;
 using static FI_TransDesigner.Enums.FI_PartyMobile;
 using static FI_TransDesigner.Enums.FI_PartyEmail;

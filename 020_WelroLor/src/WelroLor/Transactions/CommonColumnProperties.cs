@@ -3,7 +3,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
-using static WelroLor.Transactions.TransGridPropertiesHandler;
 
 namespace WelroLor.Transactions
 {

@@ -4,7 +4,6 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using RootHelperLib.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

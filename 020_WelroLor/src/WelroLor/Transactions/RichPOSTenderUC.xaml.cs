@@ -2,7 +2,6 @@ using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.Helpers;
 using System.Windows;
-using static TellaDex.Models.RetailPOS.ExchangeVoucherModel;
 
 namespace WelroLor.Transactions
 {

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using ReportCols = GarbeVik.Configuration.FormulaColumnUC.ReportCols;
 
 namespace FI_TransDesigner.Configuration
 {

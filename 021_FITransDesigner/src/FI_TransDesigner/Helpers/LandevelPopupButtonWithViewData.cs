@@ -472,7 +472,7 @@ namespace FI_TransDesigner.Helpers
 		}
 		public List<TransColumnPropertiesData> GetConfigColsList(JToken jsonData)
 		{
-			GetMstListHelper gMstHelper = null;
+			GetMstListHelper gMstHelper = default;
 			List<TransColumnPropertiesData> headerColsList = new List<TransColumnPropertiesData>();
 			foreach (JObject root in jsonData.Children())
 			{

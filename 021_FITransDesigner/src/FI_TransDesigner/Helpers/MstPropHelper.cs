@@ -98,11 +98,11 @@ namespace FI_TransDesigner.Helpers
                                     {
                                         for (int i = 0; i < coldata.selectedMstPropertiesList.Count; i++)
                                         {
-                                            var data = coldata.selectedMstPropertiesList[i];
+                                            var propData = coldata.selectedMstPropertiesList[i];
                                             // Derived columns are found by the same
                                             // "<ColumnName>_<PropColumnName>" naming that the
                                             // query aliases use.
-                                            TransColumnPropertiesData _data = colsList.Where(x => x.ColumnName.Equals(coldata.ColumnName + '_' + data.ColumnName)).FirstOrDefault();
+                                            TransColumnPropertiesData _data = colsList.Where(x => x.ColumnName.Equals(coldata.ColumnName + '_' + propData.ColumnName)).FirstOrDefault();
                                             if (_data != null)
                                                 new LandevelDesignerHelper().ClearProcess(_data, headerData);
                                         }

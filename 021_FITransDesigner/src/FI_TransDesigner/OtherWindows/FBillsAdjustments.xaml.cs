@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using CalroVio;
-using FI_PublicLib;
 using CalveRel;
 using WelneTor;
 using FI_SessionLib.Constants;

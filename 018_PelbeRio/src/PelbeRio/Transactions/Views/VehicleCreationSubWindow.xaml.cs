@@ -7,7 +7,6 @@ using FI_TransDesigner.CustomControls;
 using System.Printing;
 using System.Windows;
 using System.Windows.Controls;
-using static FI_ModulesLib.FI_TMS.Transactions.Controllers.BroilerChickenActivityController;
 
 namespace PelbeRio.Transactions.Views
 {
