@@ -310,7 +310,7 @@ namespace FI_TransDesigner.Helpers
                 for (int i = 0; i < barcodeList.Count; i++)
                 {
                     int newRow = i+1;
-                    sb.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, 
+                    sb.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, 
                         bmid, transDate, rowData));
                     sb.AppendLine(_fqh.InsertBarcodeRates(barcodeList[i].Id,rowData, 
                         barcodeList[i].ParentId, branchId,transDate));
@@ -393,10 +393,10 @@ namespace FI_TransDesigner.Helpers
                             // long, TryParse leaves the id at 0.
                             long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out newBarcodeMstId);
                             long.TryParse(bidCombination + bid.ToString(), out bId);
-                            sb.AppendLine(_fqh.FusilBarcodeMstInsertForB(newBarcodeMstId, barcode, bmid, transDate, rowData));
+                            sb.AppendLine(_fqh.LandevelBarcodeMstInsertForB(newBarcodeMstId, barcode, bmid, transDate, rowData));
                             // Writing the series row records the used number, so later calls to
                             // GetMaxBN read past it.
-                            sb.AppendLine(_fqh.InsertFusilBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
+                            sb.AppendLine(_fqh.InsertLandevelBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
                             sb.AppendLine(_fqh.InsertBarcodeRates(newBarcodeMstId, rowData, bId, branchId,transDate));
                             sb.AppendLine(_fqh.PrepareStockLedgerQueryForCYRAREL(transId, rno, newRow, bId, newBarcodeMstId, inputQty, outputQty, tableId, binid));
                             sb.AppendLine(_fqh.PrepareProductBarcodeDetailsQueryForCYRAREL(transId, rno, newRow, bId, newBarcodeMstId, inputQty, outputQty));
@@ -940,7 +940,7 @@ namespace FI_TransDesigner.Helpers
                 for (int i = 0; i < barcodeList.Count; i++)
                 {
                     int newTransRow = i + 1;
-                    sb.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name,
+                    sb.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name,
                         bmid,transDate, rowData));
                     sb.AppendLine(_fqh.InsertBarcodeRates(barcodeList[i].Id, rowData, barcodeList[i].ParentId,
                           branchId,transDate));
@@ -1008,9 +1008,9 @@ namespace FI_TransDesigner.Helpers
                         bid++;
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out newBarcodeMstId);
                         long.TryParse(bidCombination + bid.ToString(), out bId);
-                        sb.AppendLine(_fqh.FusilBarcodeMstInsertForB(newBarcodeMstId, barcode,
+                        sb.AppendLine(_fqh.LandevelBarcodeMstInsertForB(newBarcodeMstId, barcode,
                             bmid,transDate, rowData));
-                        sb.AppendLine(_fqh.InsertFusilBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
+                        sb.AppendLine(_fqh.InsertLandevelBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
                         sb.AppendLine(_fqh.InsertBarcodeRates(newBarcodeMstId, rowData, bId,
                            branchId,transDate));
                         sb.AppendLine(_fqh.PrepareStockLedgerQueryForCYRAREL(transId, rno, newTransRow, bId, newBarcodeMstId,
@@ -1318,7 +1318,7 @@ namespace FI_TransDesigner.Helpers
                             bid++;
                             long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out newBarcodeMstId);
                             long.TryParse(bidCombination + bid.ToString(), out bId);
-                            sb.AppendLine(_fqh.FusilBarcodeMstInsertForH(newBarcodeMstId, barcodeList[i].Name, bmid,
+                            sb.AppendLine(_fqh.LandevelBarcodeMstInsertForH(newBarcodeMstId, barcodeList[i].Name, bmid,
                                 transDate, rowData));
                             sb.AppendLine(_fqh.InsertBarcodeRatesH(newBarcodeMstId, rowData, bId,
                                  branchId,transDate));
@@ -1347,7 +1347,7 @@ namespace FI_TransDesigner.Helpers
                             bid++;
                             long.TryParse(bidCombination + bid.ToString(), out bId);
                         }
-                        sb.AppendLine(_fqh.FusilBarcodeMstInsertForH(barcodeList[i].Id, barcodeList[i].Name, bmid,
+                        sb.AppendLine(_fqh.LandevelBarcodeMstInsertForH(barcodeList[i].Id, barcodeList[i].Name, bmid,
                             transDate, rowData));
                         sb.AppendLine(_fqh.InsertBarcodeRatesH(barcodeList[i].Id, rowData, bId,
                              branchId,transDate));
@@ -1416,9 +1416,9 @@ namespace FI_TransDesigner.Helpers
                                 bid++;
                                 long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out newBarcodeMstId);
                                 long.TryParse(bidCombination + bid.ToString(), out bId);
-                                sb.AppendLine(_fqh.FusilBarcodeMstInsertForH(newBarcodeMstId, barcode, bmid,
+                                sb.AppendLine(_fqh.LandevelBarcodeMstInsertForH(newBarcodeMstId, barcode, bmid,
                                     transDate, rowData));
-                                sb.AppendLine(_fqh.InsertFusilBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
+                                sb.AppendLine(_fqh.InsertLandevelBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
                                 sb.AppendLine(_fqh.InsertBarcodeRatesH(newBarcodeMstId, rowData, bId, 
                                      branchId,transDate));
                                 sb.AppendLine(_fqh.PrepareStockLedgerQueryForCYRAREL(transId, rno, newRow, bId, 
@@ -1484,9 +1484,9 @@ namespace FI_TransDesigner.Helpers
                         bid++;
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out newBarcodeMstId);
                         long.TryParse(bidCombination + bid.ToString(), out bId);
-                        sb.AppendLine(_fqh.FusilBarcodeMstInsertForH(newBarcodeMstId, barcode, bmid,
+                        sb.AppendLine(_fqh.LandevelBarcodeMstInsertForH(newBarcodeMstId, barcode, bmid,
                                 transDate, rowData));
-                        sb.AppendLine(_fqh.InsertFusilBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
+                        sb.AppendLine(_fqh.InsertLandevelBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
                         sb.AppendLine(_fqh.InsertBarcodeRatesH(newBarcodeMstId, rowData, bId,
                               branchId,transDate));
                         // A non-unique header barcode is posted on sub-row 1 when rno is 0,
@@ -1573,7 +1573,7 @@ namespace FI_TransDesigner.Helpers
                             bid++;
                             long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out newBarcodeMstId);
                             long.TryParse(bidCombination + bid.ToString(), out bId);
-                            sb.AppendLine(_fqh.FusilBarcodeMstInsertForH(newBarcodeMstId, barcodeList[i].Name, bmid,
+                            sb.AppendLine(_fqh.LandevelBarcodeMstInsertForH(newBarcodeMstId, barcodeList[i].Name, bmid,
                                 transDate, rowData));
                             sb.AppendLine(_fqh.InsertBarcodeRatesH(newBarcodeMstId, rowData, bId,
                                  branchId,transDate));
@@ -1593,7 +1593,7 @@ namespace FI_TransDesigner.Helpers
                         long bId = 0;
                         bid++;
                         long.TryParse(bidCombination + bid.ToString(), out bId);
-                        sb.AppendLine(_fqh.FusilBarcodeMstInsertForH(barcodeList[i].Id, barcodeList[i].Name, bmid,
+                        sb.AppendLine(_fqh.LandevelBarcodeMstInsertForH(barcodeList[i].Id, barcodeList[i].Name, bmid,
                             transDate, rowData));
                         sb.AppendLine(_fqh.PrepareStockLedgerQueryForCYRAREL(transId, rno, newRow, bId,
                             barcodeList[i].Id, inputQty, outputQty, tableId, binid));
@@ -1653,9 +1653,9 @@ namespace FI_TransDesigner.Helpers
                             bid++;
                             long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out newBarcodeMstId);
                             long.TryParse(bidCombination + bid.ToString(), out bId);
-                            sb.AppendLine(_fqh.FusilBarcodeMstInsertForH(newBarcodeMstId, barcode, bmid,
+                            sb.AppendLine(_fqh.LandevelBarcodeMstInsertForH(newBarcodeMstId, barcode, bmid,
                                 transDate, rowData));
-                            sb.AppendLine(_fqh.InsertFusilBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
+                            sb.AppendLine(_fqh.InsertLandevelBarcodeSeries(newBarcodeMstId, barcodeData, bNo));
                             sb.AppendLine(_fqh.InsertBarcodeRatesH(newBarcodeMstId, rowData, bId,
                                  branchId,transDate));
                             sb.AppendLine(_fqh.PrepareStockLedgerQueryForCYRAREL(transId, rno, newRow, bId, newBarcodeMstId,
@@ -2292,7 +2292,7 @@ namespace FI_TransDesigner.Helpers
 
                     if (barcodeList[i].Id > 0)
                     {
-                        sb.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, headerbmid,
+                        sb.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, headerbmid,
                             transDate, rowData));
                         sb.AppendLine(_fqh.InsertBarcodeRatesForAdhocStock(barcodeList[i].Id, rowData,
                             headerData.GetDateTimeTValue(FCols.HTransDate.ToString()), 
@@ -2406,7 +2406,7 @@ namespace FI_TransDesigner.Helpers
                         bid++;
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out newBarcodeMstId);
                         long.TryParse(bidCombination + bid.ToString(), out bId);
-                        sb.AppendLine(_fqh.FusilBarcodeMstInsertForB(newBarcodeMstId, barcodeList[i].Name, headerbmid,
+                        sb.AppendLine(_fqh.LandevelBarcodeMstInsertForB(newBarcodeMstId, barcodeList[i].Name, headerbmid,
                             transDate, rowData));
                         sb.AppendLine(_fqh.InsertBarcodeRatesForAdhocStock(newBarcodeMstId, rowData,
                             headerData.GetDateTimeTValue(FCols.HTransDate.ToString()), bId,branchId));

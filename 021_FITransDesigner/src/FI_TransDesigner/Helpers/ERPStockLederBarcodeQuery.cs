@@ -379,8 +379,8 @@ namespace FI_TransDesigner.Helpers
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
 
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForH(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForH(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty, tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty));
                         if (slData.RequiredStockValuationPostings)
@@ -395,8 +395,8 @@ namespace FI_TransDesigner.Helpers
                         long maxBId = 0;
                         bid++;
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, barcodeId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, barcodeList[i].Id, inputQty, outputQty, tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, barcodeList[i].Id, inputQty, outputQty));
                         if (slData.RequiredStockValuationPostings)
@@ -461,11 +461,11 @@ namespace FI_TransDesigner.Helpers
                         bid++;
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForH(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForH(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         // The series row records prefix and serial so that GetMaxBN finds this
                         // serial as the new maximum next time.
-                        resultQuery.AppendLine(_fqh.InsertFusilBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
+                        resultQuery.AppendLine(_fqh.InsertLandevelBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty,
                             tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId,
@@ -563,8 +563,8 @@ namespace FI_TransDesigner.Helpers
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
 
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForH(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForH(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty, tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty));
                         if (slData.RequiredStockValuationPostings)
@@ -587,8 +587,8 @@ namespace FI_TransDesigner.Helpers
                             long.TryParse(bidCombination + bid.ToString(), out maxBId);
                         }
 
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, barcodeId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, barcodeList[i].Id, inputQty, outputQty, 
                             tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, barcodeList[i].Id, inputQty, outputQty));
@@ -645,9 +645,9 @@ namespace FI_TransDesigner.Helpers
                         bid++;
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForH(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
-                        resultQuery.AppendLine(_fqh.InsertFusilBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForH(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.InsertLandevelBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty,
                             tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId,
@@ -709,9 +709,9 @@ namespace FI_TransDesigner.Helpers
                 bid++;
                 long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                 long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
-                resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
-                resultQuery.AppendLine(_fqh.InsertFusilBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
+                resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
+                resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
+                resultQuery.AppendLine(_fqh.InsertLandevelBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
                 // The header passes row number 0, and the line position must start at 1, so 0 is
                 // mapped to 1.
                 int rNoX = 0;
@@ -891,8 +891,8 @@ namespace FI_TransDesigner.Helpers
                         bid++;
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForH(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, headerData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForH(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, headerData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty,
                             tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty));
@@ -974,8 +974,8 @@ namespace FI_TransDesigner.Helpers
                         bid++;
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForH(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, headerData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForH(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, headerData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty,
                             tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty));
@@ -1117,8 +1117,8 @@ namespace FI_TransDesigner.Helpers
                         long.TryParse(barcodeMstIdCombin+barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination+bid.ToString(), out maxBId);
 
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         // New barcodes from this list are posted with rack 0, while existing ones
                         // below use the row's rack.
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty, tabId, binId, 0, rate));
@@ -1140,8 +1140,8 @@ namespace FI_TransDesigner.Helpers
                             long.TryParse(bidCombination + bid.ToString(), out maxBId);
                         }
 
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, barcodeId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, barcodeList[i].Id, inputQty, outputQty, tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, barcodeList[i].Id, inputQty, outputQty));
                         if (slData.RequiredStockValuationPostings)
@@ -1213,9 +1213,9 @@ namespace FI_TransDesigner.Helpers
                         bid++;
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
-                        resultQuery.AppendLine(_fqh.InsertFusilBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.InsertLandevelBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty, tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty));
                         if (slData.RequiredStockValuationPostings)
@@ -1789,8 +1789,8 @@ namespace FI_TransDesigner.Helpers
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
 
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty, tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty));
                         if (slData.RequiredStockValuationPostings)
@@ -1810,9 +1810,9 @@ namespace FI_TransDesigner.Helpers
                             long.TryParse(bidCombination + bid.ToString(), out maxBId);
                         }
 
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, barcodeId,
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeList[i].Id, barcodeList[i].Name, barcodeId,
                             tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, barcodeList[i].Id, 
                             inputQty, outputQty, tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, barcodeList[i].Id, inputQty, outputQty));
@@ -1875,9 +1875,9 @@ namespace FI_TransDesigner.Helpers
                     bid++;
                     long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                     long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                    resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
-                    resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
-                    resultQuery.AppendLine(_fqh.InsertFusilBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
+                    resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(maxBarcodeId, barcodeName, fBarcodeMstId, tDate, rowData));
+                    resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
+                    resultQuery.AppendLine(_fqh.InsertLandevelBarcodeSeries(maxBarcodeId, barcodeNameInStr, maxBN));
                     // Generated batch lines all use the item row number as the line position,
                     // unlike the supplied-barcode path, which numbers from 1.
                     resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rno, maxBId, maxBarcodeId, inputQty, outputQty, tabId, 
@@ -1964,7 +1964,7 @@ namespace FI_TransDesigner.Helpers
                         long maxBId = 0;
                         // A batch entry without an id is written against the product barcode id,
                         // so no new master id is consumed.
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, barcodeId, inputQty, outputQty, tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, barcodeId, inputQty, outputQty));
                         if (slData.RequiredStockValuationPostings)
@@ -2013,7 +2013,7 @@ namespace FI_TransDesigner.Helpers
                     long maxBId = 0;
                     // The barcode name comes from the helper, not from the policy, so this path
                     // never touches the serial cache.
-                    resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeId, barcodeName, barcodeId, tDate, rowData));
+                    resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeId, barcodeName, barcodeId, tDate, rowData));
                     resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rno, maxBId, barcodeId, inputQty, outputQty, tabId, 
                         binId, rackId, rate));
                     resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rno, maxBId, barcodeId, inputQty, outputQty));
@@ -2146,8 +2146,8 @@ namespace FI_TransDesigner.Helpers
                             bid++;
                             long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                             long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                            resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
-                            resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                            resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
+                            resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                             resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty,
                                 tabId, binId, rackId, rate));
                             resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty));
@@ -2186,8 +2186,8 @@ namespace FI_TransDesigner.Helpers
                             bid++;
                             long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                             long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                            resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
-                            resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                            resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
+                            resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                             resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty,
                                 tabId, binId, rackId, rate));
                             resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty));
@@ -2266,8 +2266,8 @@ namespace FI_TransDesigner.Helpers
                         bid++;
                         long.TryParse(barcodeMstIdCombin + barcodeMstId.ToString(), out maxBarcodeId);
                         long.TryParse(bidCombination + bid.ToString(), out maxBId);
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(maxBarcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty, 
                             tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, maxBarcodeId, inputQty, outputQty));
@@ -2340,8 +2340,8 @@ namespace FI_TransDesigner.Helpers
                     else
                     {
                         long maxBId = 0;
-                        resultQuery.AppendLine(_fqh.FusilBarcodeMstInsertForB(barcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
-                        resultQuery.AppendLine(_fqh.FusilBIdInsert(maxBId));
+                        resultQuery.AppendLine(_fqh.LandevelBarcodeMstInsertForB(barcodeId, barcodeList[i].Name, barcodeId, tDate, rowData));
+                        resultQuery.AppendLine(_fqh.LandevelBIdInsert(maxBId));
                         resultQuery.AppendLine(_fqh.PrepareStockLedgerQuery(transId, rno, rNo, maxBId, barcodeId, inputQty, outputQty, 
                             tabId, binId, rackId, rate));
                         resultQuery.AppendLine(_fqh.PrepareERPProductBarcodeDetailsQueryForCYRAREL(transId, rno, rNo, maxBId, barcodeId, inputQty, outputQty));

@@ -8,7 +8,7 @@ using FI_TransDesigner.TransData;
 
 namespace FI_TransDesigner.Helpers
 {
-    public partial struct FusilQueryHelper
+    public partial struct LandevelQueryHelper
     {
         #region FusilKeyCondition
 

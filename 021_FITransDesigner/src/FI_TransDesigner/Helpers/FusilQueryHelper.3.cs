@@ -13,7 +13,7 @@ using System.Xml.Linq;
 
 namespace FI_TransDesigner.Helpers
 {
-    public partial struct FusilQueryHelper
+    public partial struct LandevelQueryHelper
     {
         #region Barcode Tab Insert
 

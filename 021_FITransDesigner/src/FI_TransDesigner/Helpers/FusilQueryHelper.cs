@@ -11,7 +11,7 @@ using FI_TransDesigner.TransData;
 
 namespace FI_TransDesigner.Helpers
 {
-    public partial struct FusilQueryHelper
+    public partial struct LandevelQueryHelper
     {
         /// <summary>
         /// The helper fields are used without being assigned here, so calls that reach them depend

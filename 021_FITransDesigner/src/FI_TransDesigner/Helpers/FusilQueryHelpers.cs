@@ -12,7 +12,7 @@ using System.Xml.Linq;
 
 namespace FI_TransDesigner.Helpers
 {
-    public partial struct FusilQueryHelper
+    public partial struct LandevelQueryHelper
     {
         #region FTransFeaturData Buttons QueryPreparation
         /// <summary>

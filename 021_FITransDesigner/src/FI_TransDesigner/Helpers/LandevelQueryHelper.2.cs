@@ -6,18 +6,14 @@ using System.Linq;
 
 using System.Text;
 using TellaDex.Helpers;
-using static TellaDex.Enums.HelperEnums;
 using CalveRel.Constants;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
-using static LanvaTo.MstServiceHelpers.AccOptionsDLFunctions;
 
 using Newtonsoft.Json;
 using System.Data;
 using System.Data.OleDb;
 
-using static TellaDex.LogHelpers.CommLinqDB;
-using static TellaDex.LogHelpers.CommonLogHelper;
 using FI_TransDesigner.Enums;
 using FI_TransDesigner.TransData;
 using LandevelQueryHelper = FI_TransDesigner.Helpers.LandevelQueryHelper;
