@@ -8,7 +8,6 @@ using FI_SessionLib.Constants;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using static FI_ApplicationLib.Global.Globals;
 namespace JalveRio.Views
 {
     /// <summary>

@@ -5,7 +5,6 @@ using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using System.Data;
 using System.Windows;
-using static FI_ApplicationLib.Global.Globals;
 using System.Collections.Generic;
 using CalroVio.Enums;
 namespace JalveRio.Views

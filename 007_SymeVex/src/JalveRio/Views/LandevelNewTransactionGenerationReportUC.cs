@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows;
-using static FI_ApplicationLib.Global.Globals;
 
 namespace JalveRio.Views
 {

@@ -168,7 +168,7 @@ namespace BelveRel.ERPTransactions
             // before reuse.
             if (_headerData.GetTValue(ERPTransCols.CV.ToString()) != null)
             {
-                if ((_headerData.GetTValue(ERPTransCols.CV.ToString()) as FTransFeaturesData) != null)
+                if (_headerData.GetTValue(ERPTransCols.CV.ToString()) is FTransFeaturesData)
                 {
                     GetExistingData((FTransFeaturesData)_headerData.GetTValue(ERPTransCols.CV.ToString()));
                 }

@@ -237,7 +237,7 @@ namespace BelveRel.ERPTransactions
 
             #region Body_TabPage
             // This is the single body grid, with one window.
-            BFD bfdApp8 = new BFD(windowCount: 1);
+            BFD bfdApp8 = new BFD(1);
 
             bfdApp8.TabName = "Products";
             bfdApp8.RequiredFooter = 1;

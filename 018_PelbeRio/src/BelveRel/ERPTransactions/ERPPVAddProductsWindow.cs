@@ -463,7 +463,7 @@ namespace BelveRel.ERPTransactions
 
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
         {
-            FTransFeaturesData configdata = null;
+            FTransFeaturesData configdata = default;
             ERPPVBarcodeAddProductsDesign _barcode = new ERPPVBarcodeAddProductsDesign();
             configdata = _barcode.GetBCAddProductsColumns(this._sizesList, this._bodyColsList);
             // Restore also reapplies the default window size, so a restored layout never has a

@@ -378,7 +378,7 @@ namespace BrasaVio.Transactions
                                     // up the new batch after the dialog closes.
                                     CommonMstData _common = new CommonMstData();
                                     _common.Id = batchMstId;
-                                    _common.Tag = productId;
+                                    _common.Tag = productId.ToString();
                                     _common.Code = "0.00";
                                     _common.Name = _configData._headerData.GetStringTValue(FMCGCols.BatchNo.ToString());
                                     _configData._headerData.AssignKeyValue(FMCGCols.BatchId.ToString(), _common);

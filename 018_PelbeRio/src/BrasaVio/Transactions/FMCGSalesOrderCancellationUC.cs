@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Input;
-using static GarbeVik.Helpers.FMCGHelpers.FCommonHelper;
 
 namespace BrasaVio.Transactions
 {
@@ -47,7 +46,7 @@ namespace BrasaVio.Transactions
         {
             if (base.ValidTransaction())
             {
-                int convertTypeCMId = _configData._headerData.GetCMDTValue(FCols.ConvertType.ToString()).Id;
+                long convertTypeCMId = _configData._headerData.GetCMDTValue(FCols.ConvertType.ToString()).Id;
 
                 // The checks run in order and stop at the first failure: financial accounts, then
                 // inventory postings, then pending set-offs.

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Input;
-using static GarbeVik.Helpers.FMCGHelpers.FCommonHelper;
 
 namespace BrasaVio.Transactions
 {
@@ -43,7 +42,7 @@ namespace BrasaVio.Transactions
         {
             if (base.ValidTransaction())
             {
-                int convertTypeCMId = _configData._headerData.GetCMDTValue(FCols.ConvertType.ToString()).Id;
+                long convertTypeCMId = _configData._headerData.GetCMDTValue(FCols.ConvertType.ToString()).Id;
 
                 // These are short-circuit checks: a failure in accounts skips the inventory and
                 // set-off checks.

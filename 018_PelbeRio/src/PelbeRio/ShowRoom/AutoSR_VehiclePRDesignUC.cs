@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using System.Windows.Controls;
 using System.Collections.Generic;
-using AutoSR_TransCols = PelbeRio.ShowRoom.SRHelper.AutoSR_TransCols;
+using AutoSR_TransCols = PelbeRio.ShowRoom.AutoSR_TransCols;
 using LandevelMenuItemData = FI_SessionLib.Constants.LandevelMenuItemData;
 #endregion
 #region NameSpaces-#2
@@ -15,8 +15,6 @@ using TellaDex.Helpers;
 using FTransFeaturesData = FI_TransDesigner.TransData.FTransFeaturesData;
 using HFD = FI_TransDesigner.TransData.HFD;
 using BFD = FI_TransDesigner.TransData.BFD;
-using CustomColumn = FI_TransDesigner.Helpers.CustomColumn;
-using ASMProductStockDetails = PelbeRio.ShowRoom.ASMProductStockDetails;
 using IFContextMenu = FI_TransDesigner.Rules.IFContextMenu;
 using CustomMenuItem = FI_TransDesigner.Helpers.CustomMenuItem;
 using SRHelper = PelbeRio.ShowRoom.SRHelper;

@@ -9,8 +9,6 @@ using ZenviRex.MastersData;
 using PririTix.Helpers;
 using CalroVio.Enums;
 using System.Windows;
-using static FI_CommonLib.Models.XmlModel;
-using static FI_CommonLib.Models.FXMLModel;
 
 namespace PririTix.Masters
 {

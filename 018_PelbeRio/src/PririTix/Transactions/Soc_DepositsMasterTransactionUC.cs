@@ -405,7 +405,7 @@ namespace PririTix.Transactions
 
         public override bool ConfigureTransaction()
         {
-            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData as FTransFeaturesData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
         public override bool CheckRowEditEndingData(BFD bfd, FTransDynamicData rowData, out string errorMsg)

@@ -12,7 +12,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using static CalroVio.Enums.Enums;
-using static FI_GenLib.Helpers.DateTimeHelpers;
 using System.Windows;
 using FI_TransDesigner.OtherWindows;
 using System.Windows.Input;

@@ -1,4 +1,5 @@
 using CalroVio.Enums;
+using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;

@@ -34,8 +34,8 @@ namespace SyvoDex.Transactions
         #region Private Members
         private List<ScreenLevelFunctionalityData> screenFunctionalityList = null;
         private LandevelTransValidationHelper _valHel = new LandevelTransValidationHelper();
-        AccERPCalculationHelper _accERPCalHelper = null;
-        public LandevelTransProcess _oth = null;
+        AccERPCalculationHelper _accERPCalHelper = default;
+        public LandevelTransProcess _oth = default;
         LandevelTransDesigner _dh = null;
         internal FTransViewModel _viewModel = null;
         private MSGHelper _msgh;

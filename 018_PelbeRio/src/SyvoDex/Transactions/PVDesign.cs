@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
+using BelveRel.ERPTransactions;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

@@ -32,7 +32,7 @@ namespace GalveFen.Transactions
             // The menu is built before it is attached to the grid. Some of its items depend on the
             // session menu list at that moment, so they are fixed for the life of this control.
             GetMenuItem();
-            _design.AddContextMenuToGrid(_contextMenu, FCols.Party);
+            _design.AddContextMenuToGrid(_contextMenu, FCols.Party.ToString());
         }
         private void GetMenuItem()
         {

@@ -206,7 +206,7 @@ namespace GalveFen.Transactions
             using (FusilTransEditProcess fusilTransEditProcess = new FusilTransEditProcess())
             {
                 long transId = 0;
-                transId = _trhh.VoucherTransIdGetting(vs, vn, menuItemId);
+                transId = new TransHelpers().VoucherTransIdGetting(vs, vn, menuItemId);
                 _configData._editTransDetails._EditTransId = transId;
                 // Runs only when a voucher is found (id > 0) and the edit validation accepts it.
                 if (_configData._editTransDetails._EditTransId > 0 && ValidateEditTranaction(_configData._editTransDetails._EditTransId))
@@ -290,7 +290,7 @@ namespace GalveFen.Transactions
                                && ValidTransaction()
                                && new FusilTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
             {
-                var reason = FTransUpdateHelper.UpdateTransactionReasonProcess();
+                var reason = new FTransUpdateHelper().UpdateTransactionReasonProcess();
                 // Both a reason code above 0 and a non-empty comment are required. Otherwise the
                 // update is dropped without any message.
                 if (reason.Reason > 0 && !string.IsNullOrEmpty(reason.Comments))

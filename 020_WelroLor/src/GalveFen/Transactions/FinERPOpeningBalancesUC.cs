@@ -116,7 +116,7 @@ namespace GalveFen.Transactions
             // number; the method returns true either way.
             if (SaveProcess(voucherMethod) && _viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo))
 			{
-				LandevelTransPrintProcess.PrintTransactionProcess(FMData, _configData);
+				new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData);
 				TransClearProcess();
 			}
             return true;
@@ -168,7 +168,7 @@ namespace GalveFen.Transactions
             // Prints only after a successful update, then refreshes the screen.
             if (UpdateProcess())
 			{
-				LandevelTransPrintProcess.PrintTransactionProcess(FMData, _configData);
+				new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData);
 				
                 RefreshTransaction();
 			}

@@ -124,7 +124,7 @@ namespace GalveFen.Transactions
             // either way.
             if (SaveProcess(voucherMethod) && _viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo))
 			{
-				LandevelTransPrintProcess.PrintTransactionProcess(FMData, _configData);
+				new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData);
 				TransClearProcess();
 			}
             return true;
@@ -177,7 +177,7 @@ namespace GalveFen.Transactions
         {
             if (UpdateProcess())
 			{
-				LandevelTransPrintProcess.PrintTransactionProcess(FMData, _configData);
+				new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData);
 				
                 RefreshTransaction();
 			}

@@ -102,6 +102,11 @@ namespace GalveFen.Transactions
                 EditCatogery=EditCatogery.Others.ToString()
             };
         }
+        public BRSContraAccount(int position, string address, bool isRequired, string caption)
+            : this(position, address, isRequired)
+        {
+            colData.Caption = caption;
+        }
     }
 
   

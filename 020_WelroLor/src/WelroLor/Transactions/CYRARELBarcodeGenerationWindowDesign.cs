@@ -111,7 +111,7 @@ namespace WelroLor.Transactions
 
             // Expiry date depends on a session feature flag that is read each time the layout is
             // built, not on type. Toggling the flag changes the positions of the three buttons.
-            if (Constants.LoginUserFeatures.EnableExpiryDate)
+            if (FI_SessionLib.Constants.LoginUserFeatures.EnableExpiryDate)
             {
                 configData.HeaderColsList.Add(new BRGFExpiryDate(++i, hfd.address, false).colData);
             }

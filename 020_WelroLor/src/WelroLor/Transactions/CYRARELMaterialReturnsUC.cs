@@ -1,4 +1,3 @@
-using FI_AccountingLib.HelperCls;
 using BelveLin.Helpers;
 using CalroVio;
 using TellaDex;
@@ -15,7 +14,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using static FI_AccountingLib.HelperCls.V2InventoryHelper;
 using CalroVio.Enums;
 
 namespace WelroLor.Transactions

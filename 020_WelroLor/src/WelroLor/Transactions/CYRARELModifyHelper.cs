@@ -398,13 +398,13 @@ namespace WelroLor.Transactions
                         newModRow.AssignKeyValue(FCols.Dec_1.ToString(), dtroqty.Rows[0]["Qty"]);
 
                         newModRow.AssignKeyValue(FCols.Str_1.ToString(), "Available");
-                        barcodelist[m].Tag = dtroqty.Rows[0]["Qty"];
+                        barcodelist[m].Tag = dtroqty.Rows[0]["Qty"].ToString();
                         barcodelist[m].Code = "Available";
                     }
                     else
                     {
                         newModRow.AssignKeyValue(FCols.Str_1.ToString(), "Sold");
-                        barcodelist[m].Tag = decimal.Zero;
+                        barcodelist[m].Tag = decimal.Zero.ToString();
                         barcodelist[m].Code = "Sold";
                     }
                     new FI_TransDesigner.Helpers.FIDevExpHelper().AddItemsToSource(bfd, newModRow);

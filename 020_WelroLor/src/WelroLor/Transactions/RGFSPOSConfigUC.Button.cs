@@ -2,7 +2,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;
 using FI_TransDesigner.Enums;
-using FI_UCLib.UC.Messages;
 using System;
 using System.Linq;
 using System.Windows;

@@ -1,5 +1,3 @@
-using FI_BaseLib.Constants;
-using FI_BaseLib.Transactions;
 using CalroVio.Enums;
 using TellaDex.Helpers;
 using CalveRel.Constants;

@@ -397,6 +397,10 @@ namespace FI_TransDesigner.Helpers
             return maxHeight;
 
         }
+        public FI_TransDesigner.CustomControls.CustomGrid BodyDesignProcess(FI_TransDesigner.TransData.FTransFeaturesData configData, FI_TransDesigner.CustomControls.CustomGrid mainGrid)
+        {
+            return BodyDesignProcess(configData, mainGrid, configData.BfdList);
+        }
         /// <summary>
         /// One panel, or a group where some panel has no user tab name, goes to the single-item
         /// layout. Only groups where every panel is named are split into tabs.

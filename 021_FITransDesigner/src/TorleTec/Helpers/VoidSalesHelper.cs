@@ -24,7 +24,7 @@ namespace FI_TransDesigner.Helpers
             if(bodySource != null && bodySource.Count > 0)
             {
                 string cmdtext = GetVoidSalesCommonQuery(configData, fmData);
-                bool isExecuted = new GetDataBaseResultHelper().ExecuteQueryFromDB(cmdtext);
+                bool isExecuted = string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(cmdtext));
             }
         }
         public long GetMaxVoidSalesTransId(long branchId)

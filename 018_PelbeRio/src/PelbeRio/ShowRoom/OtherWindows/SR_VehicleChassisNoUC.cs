@@ -108,7 +108,7 @@ namespace PelbeRio.ShowRoom.OtherWindows
                 //this condition existingChassisNoOREngineNo values from stock_txport excel.
                 if (_rowData.GetTValue(AutoSR_TransCols.ChassisNo.ToString()) is FTransFeaturesData)
                 {
-                    GetExistingData(_rowData.GetTValue(AutoSR_TransCols.ChassisNo.ToString()) as FTransFeaturesData);
+                    GetExistingData((FTransFeaturesData)_rowData.GetTValue(AutoSR_TransCols.ChassisNo.ToString()));
                 }
             }
         }

@@ -41,7 +41,7 @@ namespace PelbeRio.ShowRoom.SRCRM
             // The default layout is built first, and the saved role configuration is applied on
             // top of it. Reversing these two steps would leave the configuration nothing to apply
             // to.
-            _configData = (GetBarcodeAttributesUpdationCols(false) as FTransFeaturesData);
+            _configData = GetBarcodeAttributesUpdationCols(false);
             _configData = new FApplyScreenConfigHelper().ApplyConfiguration(Convert.ToInt32(FOtherTabs.FollowUpDateChange), LoginUserSession._userConfigRoleId, _configData);
             CustomGrid tpg = _dh.GetHeaderDesignProcess(_configData);
             cwin = new CustomWindow(tpg, "Update", "Close", "FollowUp Date Change", false, this);

@@ -7,8 +7,6 @@ using PelbeRio.ShowRoom.SRPurchase;
 using PelbeRio.ShowRoom.SRSales;
 using FI_SessionLib.Constants;
 using System.Windows.Controls;
-using Vm = TellaDex.ViewModel;
-using D = TellaDex.Dto;
 using CalroVio;
 using CalroVio.Enums;
 using TellaDex.Helpers;

@@ -24,7 +24,7 @@ namespace SyvoDex.Transactions.LedgerRepost
     /// 
     public partial class AccPRVNosRepostingUC : UserControl
     {
-        FI_MessageLib.Helper.MSGHelper _msgh = null;
+        FI_MessageLib.Helper.MSGHelper _msgh = default;
         string menuItemIds = "";
 
         public AccPRVNosRepostingUC()

@@ -32,7 +32,7 @@ namespace SyvoDex.Transactions.Schemes
         private LandevelTransDesigner _dh = null;
         internal FTransViewModel _viewModel = null;
         internal FIDevExpHelper _dexph;
-        private MSGHelper _msgh = null;
+        private MSGHelper _msgh = default;
         public CustomGrid mainGridPanel;
         public AccSchemesUC(LandevelMenuItemData fmData) : base(fmData)
         {

@@ -40,7 +40,7 @@ namespace SyvoDex.Transactions.URAReports
             this.FMData = fmData;
             _viewModel = new FTransViewModel(FMData);
             _dh = new LandevelTransDesigner(this);
-            _configData = new FTransFeaturesData(null);
+            _configData = new FTransFeaturesData(0);
             // The column layout must be built before Design and before the load, since both read
             // the header columns and header data from _configData.
             _configData = new EFRISConfigurationDesign(this).GetSystemDefinedColumns(_configData);

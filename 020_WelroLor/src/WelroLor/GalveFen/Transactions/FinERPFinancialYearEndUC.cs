@@ -297,7 +297,7 @@ namespace WelroLor.GalveFen.Transactions
 
             var ds = new FTransDeleteHelper().DeleteTransactionProcess(
                                     _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()).ToString(),
-                                    FMData, ref _viewModel._transId, showWindow);
+                                    FMData, out _viewModel._transId, showWindow);
 
             if (_viewModel._transId > 0)
                 return new FTransDeleteHelper().DeleteMechanism
