@@ -2,7 +2,7 @@
 """Regenerates the exclude list of the combined project (006_GarbeVik/GarbeVik.csproj) and its table in README.md.
 
 The project compiles the sources of 006, 007, 014, 018, 019, 020 and 021, of which not all compile yet. This script
-clears the generated part of the exclude list, then builds the project again and again, leaving out each file that
+clears the generated part of the exclude list and puts back the aliases it commented out, then builds the project again and again, leaving out each file that
 has a compiler error (a .xaml with its .xaml.cs), until the rest compiles. A shared alias in
 src/Properties/GlobalAliases.cs whose class does not compile yet is commented out instead. It writes each left-out
 file with its first error into the project file and README.md, and prints the root files: left-out files whose own
@@ -52,6 +52,11 @@ def main():
         while text[end:].startswith('    <Compile Remove="../') or text[end:].startswith('    <Page Remove="../') or text[end:].startswith('    <Compile Remove="src') or text[end:].startswith('    <Page Remove="src'):
             end = text.index('\n', end) + 1
         text = text[:start] + text[end:]
+    aliases_path = os.path.join(PROJ_DIR, ALIASES)  # aliases left out last time are tried again
+    with open(aliases_path) as f:
+        aliases_text = f.read()
+    with open(aliases_path, 'w') as f:
+        f.write(aliases_text.replace('// (its class does not compile yet) ', ''))
     xamls = sources('.xaml')
     excluded = collections.OrderedDict()
     for _ in range(80):
