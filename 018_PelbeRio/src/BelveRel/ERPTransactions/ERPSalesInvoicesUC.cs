@@ -59,74 +59,16 @@ namespace BelveRel.ERPTransactions
             }
         }
 
-        /// <summary>
-        /// Reopens a saved invoice, found by its series and number, recalculates it and requests its
-        /// IRN. The IRN request is not awaited, so this returns false before it completes.
-        /// </summary>
+        /// <summary>Requests the IRN of a saved voucher (document type INV).</summary>
         public bool ViewTransactionEInv(int menuItemId, string vs, int vn)
         {
-            using (LandevelTransEditProcess ftep = new LandevelTransEditProcess())
-            {
-                _configData._editTransDetails._EditTransId = new TransHelpers().VoucherTransIdGetting(vs, vn, menuItemId);
-                if (_configData._editTransDetails._EditTransId > 0)
-                {
-                    _configData._editTransDetails.IsEinv = true;
-                    if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
-                    {
-                        FMData.MenuItemId = menuItemId;
-                        ftep.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
-                        _configData._editTransDetails.EditCatogery = ftep.editPosibilities;
-                        _configData._headerData.AssignKeyValue(FCols.IsEInvoice.ToString(), true);
-                        BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
-                        _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.AccountId.ToString());
-                        _einHelper.TaxclassDescriptionProcess(_configData._headerData);
-                        _erpCalHelper.ERPCalculationsForAllRows(bfd, _configData._headerData, false, false, true, false);
-                        _erpCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
-                        _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
-                        _configData._headerData.AddMemberToDict(FCols.VoucherSeries.ToString(), FDataTypes.String.ToString(), vs);
-                        _configData._headerData.AddMemberToDict(FCols.VoucherNo.ToString(), FDataTypes.Int.ToString(), vn);
-                        _einHelper.GenerateIRN(_configData, _eWaybillDict, _configData._editTransDetails._EditTransId.ToString(), vs, vn, "INV");
-                    }
-                }
-            }
-            return false;
+            return ViewTransactionEInvProcess(menuItemId, vs, vn, "INV");
         }
 
-        /// <summary>
-        /// E-way bill counterpart of ViewTransactionEInv: the bill is requested only after the
-        /// details dialog is confirmed, and the request is not awaited.
-        /// </summary>
+        /// <summary>Requests the e-way bill of a saved voucher (SalInv, document type INV).</summary>
         public bool ViewTransactionEWB(int menuItemId, string vs, int vn)
         {
-            using (LandevelTransEditProcess ftep = new LandevelTransEditProcess())
-            {
-                _configData._editTransDetails._EditTransId = new TransHelpers().VoucherTransIdGetting(vs, vn, menuItemId);
-                if (_configData._editTransDetails._EditTransId > 0)
-                {
-                    _configData._editTransDetails.IsEinv = true;
-                    if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
-                    {
-                        FMData.MenuItemId = menuItemId;
-                        ftep.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
-                        _configData._editTransDetails.EditCatogery = ftep.editPosibilities;
-                        BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
-                        _configData._headerData.AssignKeyValue(FCols.IsEWaybill.ToString(), true);
-                        _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.AccountId.ToString());
-                        bool isValid = false;
-                        _eWaybillDict = _einHelper.EWaybillDetailsButtonProcess(_eWaybillDict, _configData._headerData, _configData._editTransDetails._EditTransId, out isValid);
-                        if (isValid)
-                        {
-                            _erpCalHelper.ERPCalculationsForAllRows(bfd, _configData._headerData, false, true, false, false);
-                            _erpCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
-                            _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
-                            _configData._headerData.AddMemberToDict(FCols.VoucherSeries.ToString(), FDataTypes.String.ToString(), vs);
-                            _configData._headerData.AddMemberToDict(FCols.VoucherNo.ToString(), FDataTypes.Int.ToString(), vn);
-                            _einHelper.GenEWBAsync(_configData._editTransDetails._EditTransId.ToString(), vs, vn, "SalInv", "INV", _configData, _eWaybillDict);
-                        }
-                    }
-                }
-            }
-            return false;
+            return ViewTransactionEWBProcess(menuItemId, vs, vn, "SalInv", "INV");
         }
 
         /// <summary>
