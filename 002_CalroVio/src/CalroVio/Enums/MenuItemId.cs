@@ -4095,6 +4095,27 @@ namespace CalroVio.Enums
         LOCATION_TRANSFER = 8203,
         PURCHASE_INVOICE_EXPORT = -20763,
         PURCHASE_RETURN_EXPORT = -20764,
+        // Menus that 020's GST returns, year end, sales returns and duplicate barcodes ask for; the
+        // sources give no ids.
+        SalesTransaction = -21801,
+        SalesReturnTransaction = -21802,
+        DeliveryReceiptIssue = -21803,
+        DeliveryInvoiceIssue = -21804,
+        DeliveryReceiptReceive = -21805,
+        POSQuickCashReceipt = -21806,
+        RetailOutlet = -21807,
+        RetailSalesReturnInvoice = -21808,
+        ProjectSalesTransaction = -21809,
+        ProjectSalesReturnTransaction = -21810,
+        BrokerageInvoiceClaim = -21811,
+        FixedAssetTransactionCRUD = -21812,
+        MiSalesOrder = -21813,
+        MiProformaInvoice = -21814,
+        RTailSales = -21815,
+        RateConversion = -21816,
+        SalesDC = -21817,
+        SalesDCAPIV2 = -21818,
+        SalesDCRGF = -21819,
         CUSTOMER = Customer
     }
 }

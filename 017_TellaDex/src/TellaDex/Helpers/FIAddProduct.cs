@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         public FIAddProduct(
           int position,
           string address,
-          bool isHiden)
+          bool isHiden = false)
            => colData = new TransColumnPropertiesData()
            {
                ColumnName = FCols.ProductName.ToString(),

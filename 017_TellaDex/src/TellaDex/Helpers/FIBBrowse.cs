@@ -10,7 +10,7 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
-        public FIBBrowse(int position, string address, bool isHidded, string caption)
+        public FIBBrowse(int position, string address, bool isHidded, string caption = "BBrowse")
         {
             colData = new TransColumnPropertiesData
             {

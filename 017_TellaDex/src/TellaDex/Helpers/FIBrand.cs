@@ -8,7 +8,7 @@ namespace TellaDex.Helpers
     public struct FIBrand
     {
         public TransColumnPropertiesData colData;
-        public FIBrand(int position, string address, bool isReadOnly, bool isHidden)
+        public FIBrand(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {

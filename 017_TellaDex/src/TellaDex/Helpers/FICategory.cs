@@ -8,7 +8,7 @@ namespace TellaDex.Helpers
     public struct FICategory
     {
         public TransColumnPropertiesData colData;
-        public FICategory(int position, string address, bool isReadOnly, bool isHidden)
+        public FICategory(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {

@@ -10,7 +10,7 @@ namespace TellaDex.Helpers
     public struct FIDesignNo
     {
         public TransColumnPropertiesData colData;
-        public FIDesignNo(int position, string address, bool isReadOnly, bool isHidden)
+        public FIDesignNo(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             this.colData = new TransColumnPropertiesData
             {

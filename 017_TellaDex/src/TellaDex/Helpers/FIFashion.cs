@@ -12,7 +12,7 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
-        public FIFashion(int position, string address, bool isReadOnly, bool isHidden)
+        public FIFashion(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             this.colData = new TransColumnPropertiesData
             {

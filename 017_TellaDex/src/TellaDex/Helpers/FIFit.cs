@@ -11,7 +11,7 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
-        public FIFit(int position, string address, bool isReadOnly, bool isHidden)
+        public FIFit(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             this.colData = new TransColumnPropertiesData
             {

@@ -10,7 +10,7 @@ namespace TellaDex.Helpers
     public struct FIPartNo
     {
         public TransColumnPropertiesData colData;
-        public FIPartNo(int position, string address, bool isReadOnly, bool isHidden)
+        public FIPartNo(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             this.colData = new TransColumnPropertiesData
             {

@@ -10,7 +10,7 @@ namespace TellaDex.Helpers
     public struct FIStyleNo
     {
         public TransColumnPropertiesData colData;
-        public FIStyleNo(int position, string address, bool isReadOnly, bool isHidden)
+        public FIStyleNo(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             this.colData = new TransColumnPropertiesData
             {

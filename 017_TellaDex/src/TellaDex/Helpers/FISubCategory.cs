@@ -8,7 +8,7 @@ namespace TellaDex.Helpers
     public struct FISubCategory
     {
         public TransColumnPropertiesData colData;
-        public FISubCategory(int position, string address, bool isReadOnly, bool isHidden)
+        public FISubCategory(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {

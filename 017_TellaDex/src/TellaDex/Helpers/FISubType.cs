@@ -9,7 +9,7 @@ namespace TellaDex.Helpers
     public struct FISubType
     {
         public TransColumnPropertiesData colData;
-        public FISubType(int position, string address, bool isReadOnly, bool isHidden)
+        public FISubType(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {

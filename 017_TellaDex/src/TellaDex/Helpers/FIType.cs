@@ -8,7 +8,7 @@ namespace TellaDex.Helpers
     public struct FIType
     {
         public TransColumnPropertiesData colData;
-        public FIType(int position, string address, bool isReadOnly, bool isHidden)
+        public FIType(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {

@@ -219,10 +219,10 @@ namespace WelroLor.Transactions
             bfdheader.SetDonotShowFilterRow(1);
             bfdheader.address = FTabs.OffersTab.ToString();
             int i = 0;
-            bfdheader.bodyColsList.Add(new CYRARELOfferQty(++i, bfdheader.address, isVisible : true, isReadOnly : false).colData);
-            bfdheader.bodyColsList.Add(new CYRARELOfferAmount(++i, bfdheader.address, isVisible : true, isReadOnly : false).colData);
-            bfdheader.bodyColsList.Add(new CYRARELOfferRSPDiscRate(++i, bfdheader.address, isVisible : true, isReadOnly : true).colData);
-            bfdheader.bodyColsList.Add(new CYRARELOfferRSPDisc(++i, bfdheader.address, isVisible : true, isReadOnly : true).colData);          
+            bfdheader.bodyColsList.Add(new CYRARELOfferQty(++i, bfdheader.address, isreadonly : false, IsHidden : false).colData);
+            bfdheader.bodyColsList.Add(new CYRARELOfferAmount(++i, bfdheader.address, isreadonly : false, IsHidden : false).colData);
+            bfdheader.bodyColsList.Add(new CYRARELOfferRSPDiscRate(++i, bfdheader.address, isreadonly : true, ishidden : false).colData);
+            bfdheader.bodyColsList.Add(new CYRARELOfferRSPDisc(++i, bfdheader.address, isreadonly : true, ishidden : false).colData);          
             #endregion
             #region Table 
             configData.BfdList.Add(bfdheader);

@@ -148,7 +148,7 @@ namespace WelroLor.Transactions
             hfd.RowDefinitions = 0;
             hfd.ColumnDefinitions = 0;
             configData.HeaderColsList.Add(ReadOnlyBarcode(configData.HeaderColsList.Count, hfd.address));
-            configData.HeaderColsList.Add(new FIBarcodes(configData.HeaderColsList.Count, hfd.address, isMultiSelect: false).colData);
+            configData.HeaderColsList.Add(new FIBarcodes(configData.HeaderColsList.Count, hfd.address, false, true).colData);
             configData.HfdList.Add(hfd);
             return configData;
         }

@@ -297,7 +297,7 @@ namespace WelroLor.Transactions
     public struct Find
     {
         public TransColumnPropertiesData colData;
-        public Find(int position, string address, bool isHiden)
+        public Find(int position, string address, bool isHiden = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -316,7 +316,7 @@ namespace WelroLor.Transactions
     public struct Refresh
     {
         public TransColumnPropertiesData colData;
-        public Refresh(int position, string address, bool isHiden)
+        public Refresh(int position, string address, bool isHiden = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -336,7 +336,7 @@ namespace WelroLor.Transactions
     public struct FillQty
     {
         public TransColumnPropertiesData colData;
-        public FillQty(int position, string address, bool isHiden)
+        public FillQty(int position, string address, bool isHiden = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -1089,7 +1089,7 @@ namespace WelroLor.Transactions
         /// Fixed width of 120. Use the four-argument overload when the screen needs a different
         /// width.
         /// </summary>
-        public RGFMRP(int position, string address, bool isReadonly)
+        public RGFMRP(int position, string address, bool isReadonly = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -1231,7 +1231,7 @@ namespace WelroLor.Transactions
     public struct RGFPRate
     {
         public TransColumnPropertiesData colData;
-        public RGFPRate(int position, string address, bool isReadonly, bool isHidden)
+        public RGFPRate(int position, string address, bool isReadonly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {

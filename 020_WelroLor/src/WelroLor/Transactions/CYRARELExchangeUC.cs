@@ -318,10 +318,10 @@ namespace WelroLor.Transactions
             if (customerId > 0)
             {
                 StringBuilder sb = new StringBuilder();
-                string menuItemIds = Convert.ToInt32(MenuItemId.CYRARELSalesBillManual).ToString() + ","
-                                   + Convert.ToInt32(MenuItemId.CYRARELSalesReturnManual).ToString() + ","
-                                   + Convert.ToInt32(MenuItemId.CYRAREL1CashSalesBillManual).ToString() + ","
-                                   + Convert.ToInt32(MenuItemId.CYRAREL1CashSalesReturnManual).ToString();
+                string menuItemIds = Convert.ToInt32(Enums.MenuItemId.CYRARELSalesBillManual).ToString() + ","
+                                   + Convert.ToInt32(Enums.MenuItemId.CYRARELSalesReturnManual).ToString() + ","
+                                   + Convert.ToInt32(Enums.MenuItemId.CYRAREL1CashSalesBillManual).ToString() + ","
+                                   + Convert.ToInt32(Enums.MenuItemId.CYRAREL1CashSalesReturnManual).ToString();
 
                 string qryHeader = " select dbo.VoucherSeriesNo(a.TransId) as VoucherNo, " + Environment.NewLine +
                                     " CONVERT(VARCHAR(10), b.Date, 105) AS VoucherDate, " + Environment.NewLine +
@@ -362,10 +362,10 @@ namespace WelroLor.Transactions
             else if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(UnHoldEnum.CustomerName.ToString())))
             {
                 StringBuilder sb = new StringBuilder();
-                string menuItemIds = Convert.ToInt32(MenuItemId.CYRARELSalesBillManual).ToString() + ","
-                                   + Convert.ToInt32(MenuItemId.CYRARELSalesReturnManual).ToString() + ","
-                                   + Convert.ToInt32(MenuItemId.CYRAREL1CashSalesBillManual).ToString() + ","
-                                   + Convert.ToInt32(MenuItemId.CYRAREL1CashSalesReturnManual).ToString();
+                string menuItemIds = Convert.ToInt32(Enums.MenuItemId.CYRARELSalesBillManual).ToString() + ","
+                                   + Convert.ToInt32(Enums.MenuItemId.CYRARELSalesReturnManual).ToString() + ","
+                                   + Convert.ToInt32(Enums.MenuItemId.CYRAREL1CashSalesBillManual).ToString() + ","
+                                   + Convert.ToInt32(Enums.MenuItemId.CYRAREL1CashSalesReturnManual).ToString();
 
                 string qryHeader = " select dbo.VoucherSeriesNo(a.TransId) as VoucherNo, " + Environment.NewLine +
                                    " CONVERT(VARCHAR(10), b.Date, 105) AS VoucherDate, " + Environment.NewLine +
@@ -407,10 +407,10 @@ namespace WelroLor.Transactions
             else if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(UnHoldEnum.MobileNo.ToString())))
             {
                 StringBuilder sb = new StringBuilder();
-                string menuItemIds = Convert.ToInt32(MenuItemId.CYRARELSalesBillManual).ToString() + ","
-                                   + Convert.ToInt32(MenuItemId.CYRARELSalesReturnManual).ToString() + ","
-                                   + Convert.ToInt32(MenuItemId.CYRAREL1CashSalesBillManual).ToString() + ","
-                                   + Convert.ToInt32(MenuItemId.CYRAREL1CashSalesReturnManual).ToString();
+                string menuItemIds = Convert.ToInt32(Enums.MenuItemId.CYRARELSalesBillManual).ToString() + ","
+                                   + Convert.ToInt32(Enums.MenuItemId.CYRARELSalesReturnManual).ToString() + ","
+                                   + Convert.ToInt32(Enums.MenuItemId.CYRAREL1CashSalesBillManual).ToString() + ","
+                                   + Convert.ToInt32(Enums.MenuItemId.CYRAREL1CashSalesReturnManual).ToString();
 
                 string qryHeader = " select dbo.VoucherSeriesNo(a.TransId) as VoucherNo, " + Environment.NewLine +
                                    " CONVERT(VARCHAR(10), b.Date, 105) AS VoucherDate, " + Environment.NewLine +
@@ -457,10 +457,10 @@ namespace WelroLor.Transactions
 
         void BillNoGetProcess()
         {
-            string menuItemIds = Convert.ToInt32(MenuItemId.CYRARELSalesBillManual).ToString() + ","
-                               + Convert.ToInt32(MenuItemId.CYRARELSalesReturnManual).ToString() + ","
-                               + Convert.ToInt32(MenuItemId.CYRAREL1CashSalesBillManual).ToString() + ","
-                               + Convert.ToInt32(MenuItemId.CYRAREL1CashSalesReturnManual).ToString();
+            string menuItemIds = Convert.ToInt32(Enums.MenuItemId.CYRARELSalesBillManual).ToString() + ","
+                               + Convert.ToInt32(Enums.MenuItemId.CYRARELSalesReturnManual).ToString() + ","
+                               + Convert.ToInt32(Enums.MenuItemId.CYRAREL1CashSalesBillManual).ToString() + ","
+                               + Convert.ToInt32(Enums.MenuItemId.CYRAREL1CashSalesReturnManual).ToString();
 
             if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(UnHoldEnum.BillNo.ToString())))
             {

@@ -128,7 +128,7 @@ namespace WelroLor.Transactions
                         FTransDynamicData newRowData = new RGFSIAddProcess().AddAllProductsToBodyWhileBarcodeScan(rowData, lstProductData, configData);
                         // Calculations run on the row returned by the add step. The bin and margin
                         // steps below act on the pre-add rowData object.
-                        trcHelper.CYRARELCalculations(bodyFormData, newRowData, configData._headerData, false, true, true, fm: fmData);
+                        trcHelper.CYRARELCalculations(bodyFormData, newRowData, configData._headerData, false, true, true, false, fmData);
                         rowData.AssignKeyValue(CYRARELColNames.BBinId.ToString(), configData._headerData.GetCMDTValue(CYRARELColNames.HBinId.ToString()));
 
                         CYRARELTransHelper pthelper = new CYRARELTransHelper();
@@ -214,7 +214,7 @@ namespace WelroLor.Transactions
                     rowData.AddMemberToDict(FCols.Dynamic4.ToString(), FDataTypes.COLLECTION.ToString(), lstProductData);
                     FTransDynamicData newRowData = new RGFSIAddProcess().AddAllProductsToBodyWhileBarcodeScan(rowData, lstProductData, configData);
                     CYRARELCalculationHelper trcHelper = new CYRARELCalculationHelper();
-                    trcHelper.CYRARELCalculations(bodyFormData, newRowData, configData._headerData, false, true, true, fm: fmData);
+                    trcHelper.CYRARELCalculations(bodyFormData, newRowData, configData._headerData, false, true, true, false, fmData);
 
                     CYRARELTransHelper pthelper = new CYRARELTransHelper();
                     pthelper.CalculateMargings(rowData, configData._headerData);
@@ -287,7 +287,7 @@ namespace WelroLor.Transactions
                     // with the literal key "HBinId".
                     newRowData.AssignKeyValue(CYRARELColNames.BBinId.ToString(), configData._headerData.GetCMDTValue("HBinId"));
                     CYRARELCalculationHelper trcHelper = new CYRARELCalculationHelper();
-                    trcHelper.CYRARELCalculations(bodyFormData, newRowData, configData._headerData, false, true, true, fm: fmData);
+                    trcHelper.CYRARELCalculations(bodyFormData, newRowData, configData._headerData, false, true, true, false, fmData);
 
                     CYRARELTransHelper pthelper = new CYRARELTransHelper();
                     pthelper.CalculateMargings(rowData, configData._headerData);

@@ -7,7 +7,7 @@ using GarbeVik.Reports;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_TransWrapper.Helpers;
+using TellaDex.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,7 +16,6 @@ using System.Text;
 using BelveLin.Helpers;
 using Newtonsoft.Json;
 using System.Windows.Controls;
-using FI_TransWrapper;
 
 
 namespace WelroLor.Transactions

@@ -1,6 +1,3 @@
-using FI_AccountsLib.Transactions.LedgerHead;
-using FI_AccountsLib.Transactions.MasterTransactions;
-using FI_Cloud.Constants;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using WelroLor.Transactions.CYRARELHelpers;
@@ -11,11 +8,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using DAL = BelveLin.Transactions.StockAndSales;
 using Newtonsoft.Json;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
-using DataAccessLib;
 using BelveLin.Helpers;
 
 namespace WelroLor.Transactions
@@ -63,7 +58,7 @@ namespace WelroLor.Transactions
                             // line-wise cost spread over the lines.
                             _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                             _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
-                            _cyrarelCalHelper.CalculateLineWiseCosts(_configData._headerData, bfd);
+                            _cyrarelCalHelper.CalculateLineWiseCosts(_configData._headerData, bfd, true);
                             // Header product fields are cleared only when the add step reports it,
                             // so the entry stays visible for correction when the add does not go
                             // through.
@@ -207,7 +202,7 @@ namespace WelroLor.Transactions
                             // barcode details and totals are refreshed for every row.
                             if (rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString()) > 0)
                             {
-                                _rgfcsh.AddSerialNoProductsProcess(rowData, _configData, FMData);
+                                _rgfcsh.AddSerialNoProductsProcess(rowData, _configData, FMData, null);
                             }
                             var barcodeDetailsHelper = new BarcodeVersion2Helper();
                             barcodeDetailsHelper.BarcodeDetailsProcess(rowData, rowData);
@@ -351,7 +346,7 @@ drop table #temp";
                 {
                     // The window does its work while it is being built; the empty using block only
                     // makes sure it is disposed afterwards.
-                    using (var w = new RGFBOMManualBArcodeProcessUC(rowData, CYRARELColNames.FGQty.ToString())) { }
+                    using (var w = new CYRARELManualBarcodeProcessUC(rowData, CYRARELColNames.FGQty.ToString(), new System.Collections.ObjectModel.ObservableCollection<FTransDynamicData>(), isSerial, _configData._headerData)) { }
                 }
             }
         }

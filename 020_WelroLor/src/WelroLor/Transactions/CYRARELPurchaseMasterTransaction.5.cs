@@ -118,7 +118,7 @@ namespace WelroLor.Transactions
                                 // and LinkedRNo) before the barcode lookup below, because that
                                 // lookup reads the list this call fills in.
                                 rowCalHelper.AssignBarcodesList(fTransDynamicData.GetLongTValue(CYRARELColNames.LinkedTransId.ToString()),
-                                  fTransDynamicData.GetIntTValue(CYRARELColNames.LinkedRNo.ToString()), fTransDynamicData, 4, 0, FCols.FMisc9Id.ToString());
+                                  fTransDynamicData.GetIntTValue(CYRARELColNames.LinkedRNo.ToString()), fTransDynamicData, 4, 0, FCols.FMisc9Id.ToString(), false, string.Empty);
 
                                 List<CommonMstData> qTable = _dexph.GetBarcodeList(fTransDynamicData);
                                 // Only the first barcode in the list drives the barcode
@@ -218,7 +218,7 @@ namespace WelroLor.Transactions
         }
         private void CopyVNoFillProcess()
         {
-            CopyVoucherNoFillProcess _cpProcess = new CopyVoucherNoFillProcess();
+            var _cpProcess = new BelveRel.ERPTransactions.CopyVoucherNoFillProcess();
             _cpProcess.CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()), FMData, _configData);
         }
         private void BAButtonProcess()

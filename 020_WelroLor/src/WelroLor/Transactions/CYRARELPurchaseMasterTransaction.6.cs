@@ -193,7 +193,7 @@ namespace WelroLor.Transactions
             CommonMstData itemData = rowData.GetCMDTValue(FCols.Item_Code.ToString());
 
             using (RGFBOMBodyBarcodeSearchUC _window = new RGFBOMBodyBarcodeSearchUC(binData, itemData,
-                    rowData.GetDecimalTValue(FCols.Quantity.ToString()), products))
+                    rowData.GetDecimalTValue(FCols.Quantity.ToString()), products, 0))
             {
                 // When the dialog is cancelled the row is returned as it was.
                 if (_window.cwin.OKClicked)

@@ -354,7 +354,7 @@ namespace WelroLor.Transactions
                 _cyrarelHelper.CalculateMargings(rowDataList[i], _configData._headerData);
                 decimal netRsp = _cyrarelHelper.CalculateNetRSP(rowDataList[i].GetDecimalTValue(FCols.C96.ToString()), rowDataList[i].GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()));
                 rowDataList[i].AssignKeyValue(CYRARELColNames.NetRSP.ToString(), netRsp);
-                base.AllBodyFunctionsCalculations(rowDataList[i], bfd.bodyColsList);
+                base.AllBodyFunctionsCalculations(rowDataList[i], bfd.bodyColsList, string.Empty);
             }
             _dexph.AssignItemSourceToDataGrid(bfd, rowDataList);
 

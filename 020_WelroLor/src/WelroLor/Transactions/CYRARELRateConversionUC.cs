@@ -148,7 +148,7 @@ namespace WelroLor.Transactions
                 // The history is saved only when the insert succeeds or was skipped.
                 if (string.IsNullOrEmpty(queryResult))
                 {
-                    new MstListHelper().SaveFScreenSaveHistory((int)MenuItemId.RateConversion, xDocumentHistory, "");
+                    new MstListHelper().SaveFScreenSaveHistory((int)Enums.MenuItemId.RateConversion, xDocumentHistory, "");
                     _msgh.MessageBox(MessageType.Message, "Rate Conversion Values Saved Successfully.");
                 }
             }

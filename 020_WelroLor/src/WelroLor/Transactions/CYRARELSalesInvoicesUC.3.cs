@@ -1,11 +1,13 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using FI_MessageLib.Default;
+using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.TransData;
 using System.Collections.Generic;
+using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 
@@ -34,6 +36,9 @@ namespace WelroLor.Transactions
         protected EInvoiceHelper _einHelper = new EInvoiceHelper();
         public Dictionary<string, object> _eWaybillDict = new Dictionary<string, object>();
         protected RetailPOSTenderWindowData _tenderData;
+        internal FTransViewModel _viewModel;
+        internal FIDevExpHelper _dexph = new FIDevExpHelper();
+        public MSGHelper _msgh = new MSGHelper();
 
         /// <summary>
         /// Like the other CYRAREL screens, the functionality list held in the config data is taken
@@ -42,12 +47,57 @@ namespace WelroLor.Transactions
         public CYRARELSalesInvoicesUC(LandevelMenuItemData fmData) : base(fmData)
         {
             this.FMData = fmData;
+            _viewModel = new FTransViewModel(FMData);
             screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
             if (_configData.screenFunctionalityList != null)
             {
                 screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
             }
             KeyboardNavigation.SetTabNavigation(_configData.tabControl, KeyboardNavigationMode.None);
+        }
+
+        /// <summary>
+        /// After a save or a hold: the e-invoice and e-way bill details are cleared, then the screen.
+        /// </summary>
+        public virtual void TransClearProcess()
+        {
+            new TransReqValsHelper().ClearEInvoiceWayBillClearProcess(_configData, _eWaybillDict, FCols.Party.ToString());
+            _viewModel.TransClearProcessAfterSave(_configData, _paramsDict);
+        }
+
+        /// <summary>
+        /// The financier can be chosen only while Is Finance is ticked.
+        /// </summary>
+        private void FinancierEnableProcess()
+        {
+            if (_configData._headerData.GetBooleanTValue(CYRARELColNames.IsFinance.ToString()))
+                _fdh.MakeControlEnable(_configData.HeaderColsList.ToArray(), FCols.Financier.ToString());
+            else
+                _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.Financier.ToString());
+        }
+
+        /// <summary>
+        /// Once an amount is adjusted against bills, branch and party are locked so the adjustment
+        /// stays tied to them.
+        /// </summary>
+        private void ReadOnlyBARelatedColumns()
+        {
+            if (_configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString()) > 0)
+            {
+                _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.BranchId.ToString());
+                _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.AccountId.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Links this transaction to the held voucher it was resumed from.
+        /// </summary>
+        private string PrepareFLinkedDataTableQuery(long transId)
+        {
+            Dictionary<string, object> dict = new Dictionary<string, object>();
+            dict.Add("TransId", _viewModel._transId);
+            dict.Add("LinkedId", transId);
+            return new PrepareQueryHelper().PrepareInsertQuery(FTables.FLinkedData.ToString(), dict);
         }
 
         /// <summary>

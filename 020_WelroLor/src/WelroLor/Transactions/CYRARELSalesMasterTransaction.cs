@@ -1313,7 +1313,7 @@ namespace WelroLor.Transactions
         }
         private void CopyVNoFillProcess()
         {
-            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()), FMData, _configData);
+            new BelveRel.ERPTransactions.CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()), FMData, _configData);
         }
         #endregion
         #endregion

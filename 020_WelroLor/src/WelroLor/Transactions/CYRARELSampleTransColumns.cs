@@ -20,7 +20,7 @@ namespace WelroLor.Transactions
         /// and the column name and caption are fixed. The fourth argument is copied to IsHidden, so
         /// pass the hidden flag the grid should get, whatever the parameter is called.
         /// </summary>
-        public RGFPCost(int position, string address, bool isReadonly, bool isEnable)
+        public RGFPCost(int position, string address, bool isReadonly = false, bool isEnable = false)
         {
             // Properties not set in this initializer keep whatever default
             // TransColumnPropertiesData gives them. The same holds for every struct below.
@@ -172,7 +172,7 @@ namespace WelroLor.Transactions
         /// There are two overloads, chosen by the type of the fourth argument. A bool picks this
         /// one: decimal2 type, width 120, and an explicit hidden flag.
         /// </summary>
-        public RGFRSP(int position, string address, bool isreadonly, bool IsHidden)
+        public RGFRSP(int position, string address, bool isreadonly = false, bool IsHidden = false)
         {
             colData = new TransColumnPropertiesData
             {
@@ -362,7 +362,7 @@ namespace WelroLor.Transactions
         /// The three-argument form sets EditCatogery to None. The width overload below does not set
         /// it, so the two forms may edit differently.
         /// </summary>
-        public RGFRSPDiscRate(int position, string address, bool isreadonly)
+        public RGFRSPDiscRate(int position, string address, bool isreadonly = false)
         {
             colData = new TransColumnPropertiesData
             {
@@ -513,7 +513,7 @@ namespace WelroLor.Transactions
         /// <summary>
         /// A fixed width of 120. Use the overload below for a different width.
         /// </summary>
-        public CYRARELTokenRate(int position, string address, bool isReadonly)
+        public CYRARELTokenRate(int position, string address, bool isReadonly = false)
         {
             colData = new TransColumnPropertiesData
             {
@@ -549,7 +549,7 @@ namespace WelroLor.Transactions
         /// <summary>
         /// Token amount uses decimal2 precision, while token rate uses decimal15.
         /// </summary>
-        public CYRARELTokenAmt(int position, string address, bool isReadOnly)
+        public CYRARELTokenAmt(int position, string address, bool isReadOnly = false)
         {
             colData = new TransColumnPropertiesData
             {
@@ -756,7 +756,7 @@ namespace WelroLor.Transactions
     public struct CYRARELExpiryDate
     {
         public TransColumnPropertiesData colData;
-        public CYRARELExpiryDate(int position, string address, bool isReadOnly)
+        public CYRARELExpiryDate(int position, string address, bool isReadOnly = false)
         {
             colData = new TransColumnPropertiesData
             {

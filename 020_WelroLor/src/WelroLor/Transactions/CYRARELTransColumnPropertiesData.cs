@@ -704,7 +704,7 @@ namespace WelroLor.Transactions
         /// The caller decides whether the column is visible and editable. No table binding is set,
         /// so the rate is not stored directly.
         /// </summary>
-        public CYRARELDiscRate(Int32 position, string address,Boolean isHidden, Boolean isReadonly)
+        public CYRARELDiscRate(Int32 position, string address,Boolean isHidden = false, Boolean isReadonly = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -731,7 +731,7 @@ namespace WelroLor.Transactions
         /// The discount amount is stored as RbDiscA in FI_Acc_Transaction, which is the accounts
         /// table, not the line table FI_Trans_FI2.
         /// </summary>
-        public CYRARELDisc(Int32 position, string address, Boolean isHidden,Boolean isReadonly)
+        public CYRARELDisc(Int32 position, string address, Boolean isHidden = false,Boolean isReadonly = false)
         {
             colData = new TransColumnPropertiesData()
             {
@@ -786,7 +786,7 @@ namespace WelroLor.Transactions
         /// Enter here does not act like in other cells. There is no table binding, so the barcode
         /// is saved only through other columns.
         /// </summary>
-        public CYRARELProductBarcode(Int32 position, string address,Boolean isHiden)
+        public CYRARELProductBarcode(Int32 position, string address,Boolean isHiden = false)
         {
             colData = new TransColumnPropertiesData()
             {

@@ -1081,7 +1081,7 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
 
-        public CYRARELCopyPRateToRate(int position, string address,string defaultValue)
+        public CYRARELCopyPRateToRate(int position, string address,string defaultValue = "")
         {
             colData = new TransColumnPropertiesData
             {

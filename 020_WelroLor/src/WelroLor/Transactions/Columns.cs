@@ -448,7 +448,7 @@ namespace WelroLor.Transactions
         /// <summary>
         /// The label width is widened to 100 so the longer "Gift Voucher No" caption fits.
         /// </summary>
-        public RGFGVNo(int position, string address, bool isReadonly, bool isHidden, bool isPopup, double width)
+        public RGFGVNo(int position, string address, bool isReadonly, bool isHidden = false, bool isPopup = false, double width = 120)
         {
             colData = new TransColumnPropertiesData()
             {

@@ -190,7 +190,7 @@ namespace WelroLor.Transactions
             {
                 menuItemId = fmData.BaseMenuItemId;
             }
-            if (menuItemId.Equals(Convert.ToInt32(MenuItemId.MiSalesOrder))|| menuItemId.Equals(Convert.ToInt32(MenuItemId.MiProformaInvoice)))
+            if (menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.MiSalesOrder))|| menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.MiProformaInvoice)))
             {
                 // On those two document types the balance quantity is kept as SystemQty on the new
                 // row.

@@ -114,7 +114,7 @@ namespace WelroLor.Transactions
                             else if (configData._headerData.GetBooleanTValue(CYRARELColNames.PriceListRates.ToString()))
                             {
                                 CYRARELCalculationHelper cHelper = new CYRARELCalculationHelper();
-                                cHelper.CYRARELCalculations(bfd, rowData, configData._headerData, true, true, true, false);
+                                cHelper.CYRARELCalculations(bfd, rowData, configData._headerData, true, true, true, false, null);
                             }
                         }
                         _dexph.AddItemsToSource(bfd, rowData);

@@ -591,7 +591,7 @@ into #temp
 FROM DBO.Voucher a
 left join dbo.CYRARELSalesHeader b on a.TransId = b.TransId
 left join dbo.FSecHeader c on a.TransId = c.TransId 
-where a.MenuItemId =  " + Convert.ToInt32(MenuItemId.RichPOSIntf).ToString() + @"
+where a.MenuItemId =  " + Convert.ToInt32(Enums.MenuItemId.RichPOSIntf).ToString() + @"
 and a.UserId = " + LoginUserSessionForDataLib._userId.ToString() + @"
 order by a.EntityId desc 
 select top(1) * from #temp

@@ -279,7 +279,7 @@ namespace WelroLor.Transactions
                 string numQu = "select a.TransId from dbo.Voucher a " + Environment.NewLine +
                     " join dbo.FHeader b on a.TransId = b.TransId " + Environment.NewLine +
                     " where dbo.VoucherSeriesNo(a.TransId) = '" + _configData._headerData.GetStringTValue(UnHoldEnum.BillNo.ToString()).Replace("'", "''") + "'" + Environment.NewLine +
-                    " and  a.MenuItemId in( select * from dbo.GetMultiMenuItemIds('" + Convert.ToInt32(MenuItemId.SalesDC) + "," + Convert.ToInt32(MenuItemId.SalesDCRGF) + "," + Convert.ToInt32(MenuItemId.SalesDCAPIV2) + "," + Convert.ToInt32(MenuItemId.RTailSales) + "'))";
+                    " and  a.MenuItemId in( select * from dbo.GetMultiMenuItemIds('" + Convert.ToInt32(Enums.MenuItemId.SalesDC) + "," + Convert.ToInt32(Enums.MenuItemId.SalesDCRGF) + "," + Convert.ToInt32(Enums.MenuItemId.SalesDCAPIV2) + "," + Convert.ToInt32(Enums.MenuItemId.RTailSales) + "'))";
 
                 string daysexc =  " and DATEDIFF(Day,  b.Date, GETDATE())<= " + exchangeDays.ToString();
 

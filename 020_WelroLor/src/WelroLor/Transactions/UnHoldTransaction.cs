@@ -194,7 +194,7 @@ namespace WelroLor.Transactions
                                 " join dbo.FCustomerMst c on d.CustomerId = c.CustomerId " + Environment.NewLine +
                                 " where c.Name like ('" + (this._configData._headerData.GetStringTValue(UnHoldEnum.CustomerName.ToString()) ?? string.Empty).Replace("'", "''") + "') " + Environment.NewLine +
                                 " and b.BranchId = " + this._branchId.ToString() + Environment.NewLine +
-                                " and dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(MenuItemId.StockTransfer_Deliver_CustomerBilled).ToString() + Environment.NewLine +
+                                " and dbo.GetTransMenuId(a.TransId) = " + Convert.ToInt32(Enums.MenuItemId.StockTransfer_Deliver_CustomerBilled).ToString() + Environment.NewLine +
                                 " and a.TransId Not IN(Select LinkedId from dbo.FLinkedData) " + str;
 
                 DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);

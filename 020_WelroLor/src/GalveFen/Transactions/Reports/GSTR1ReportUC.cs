@@ -568,17 +568,17 @@ namespace GalveFen.Transactions.Reports
             // The menu items are sent as "SalesData" for sales-side documents and
             // "SalesReturnData" for return-side documents. The stored procedure picks the
             // transactions from this list.
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.SalesTransaction)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.SalesReturnTransaction)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.DeliveryReceiptIssue)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.DeliveryInvoiceIssue)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.DeliveryReceiptReceive)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.POSQuickCashReceipt)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.RetailOutlet)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.RetailSalesReturnInvoice)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.ProjectSalesTransaction)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.ProjectSalesReturnTransaction)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.BrokerageInvoiceClaim)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.SalesTransaction)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.SalesReturnTransaction)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.DeliveryReceiptIssue)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.DeliveryInvoiceIssue)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.DeliveryReceiptReceive)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.POSQuickCashReceipt)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.RetailOutlet)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.RetailSalesReturnInvoice)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.ProjectSalesTransaction)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.ProjectSalesReturnTransaction)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.BrokerageInvoiceClaim)));
             // BranchesXELement never returns null, so an empty <Branches/> is still sent if no
             // branch resolves.
             if (branchesXEle != null)
@@ -697,17 +697,17 @@ namespace GalveFen.Transactions.Reports
             {
                 reportDataXele.Add(new XAttribute("VC", FI_SessionLib.Constants.LoginUserSession.voucherChar));
             }
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.SalesTransaction)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.SalesReturnTransaction)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.DeliveryReceiptIssue)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.DeliveryInvoiceIssue)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.DeliveryReceiptReceive)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.POSQuickCashReceipt)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.RetailOutlet)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.RetailSalesReturnInvoice)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.ProjectSalesTransaction)));
-            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)MenuItemId.ProjectSalesReturnTransaction)));
-            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)MenuItemId.BrokerageInvoiceClaim)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.SalesTransaction)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.SalesReturnTransaction)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.DeliveryReceiptIssue)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.DeliveryInvoiceIssue)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.DeliveryReceiptReceive)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.POSQuickCashReceipt)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.RetailOutlet)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.RetailSalesReturnInvoice)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.ProjectSalesTransaction)));
+            reportDataXele.Add(new XElement("SalesReturnData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.ProjectSalesReturnTransaction)));
+            reportDataXele.Add(new XElement("SalesData", new XAttribute("MenuItemId", (int)Enums.MenuItemId.BrokerageInvoiceClaim)));
 
             if (type == 1)
             {

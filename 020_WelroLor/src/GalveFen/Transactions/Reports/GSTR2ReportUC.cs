@@ -781,16 +781,16 @@ namespace GalveFen.Transactions.Reports
             // Year is read again here, so the header must still hold a year with a positive Id.
             // GenerateClickProcess checks this before calling.
             _xInput.Add(new XAttribute("Year", _configData._headerData.GetCMDTValue("Year").Id));
-            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.PurchaseInvoiceUC))));
-            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.PurchaseInvoiceAreaBasedUC))));
-            _xInput.Add(new XElement("PurchaseReturnData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.PurchaseReturnInvoiceUC))));
-            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.FabricPurchaseUC))));
-            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.FabricPurchaseAreaBasedUC))));
-            _xInput.Add(new XElement("PurchaseReturnData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.FabricPurchaseReturnUC))));
-            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.PurchaseOrderUC))));
-            _xInput.Add(new XElement("PurchaseReturnData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.PurchaseReturnInvoiceUC))));
-            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.PaintPurchaseUC))));
-            _xInput.Add(new XElement("PurchaseReturnData", new XAttribute("MenuItemId", Convert.ToInt32(MenuItemId.PaintPurchaseReturnUC))));
+            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.PurchaseInvoiceUC))));
+            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.PurchaseInvoiceAreaBasedUC))));
+            _xInput.Add(new XElement("PurchaseReturnData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.PurchaseReturnInvoiceUC))));
+            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.FabricPurchaseUC))));
+            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.FabricPurchaseAreaBasedUC))));
+            _xInput.Add(new XElement("PurchaseReturnData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.FabricPurchaseReturnUC))));
+            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.PurchaseOrderUC))));
+            _xInput.Add(new XElement("PurchaseReturnData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.PurchaseReturnInvoiceUC))));
+            _xInput.Add(new XElement("PurchaseData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.PaintPurchaseUC))));
+            _xInput.Add(new XElement("PurchaseReturnData", new XAttribute("MenuItemId", Convert.ToInt32(Enums.MenuItemId.PaintPurchaseReturnUC))));
 
 
             if (type == 1)//b2b

@@ -61,7 +61,7 @@ namespace WelroLor.GalveFen.Transactions
                            "SELECT dbo.VoucherSeriesNo(a.TransId) as VoucherNo\r\n" +
                            "into #temp\r\n" +
                            "FROM DBO.Voucher a\r\n" +
-                           "where a.MenuItemId =  " + Convert.ToInt32(MenuItemId.FixedAssetTransactionCRUD).ToString() + "\r\n" +
+                           "where a.MenuItemId =  " + Convert.ToInt32(Enums.MenuItemId.FixedAssetTransactionCRUD).ToString() + "\r\n" +
                            "and a.UserId = " + LoginUserSessionForDataLib._userId.ToString() + "\r\n" +
                            "order by a.EntityId desc \r\n" +
                            "select top(1) * from #temp\r\n" +

@@ -149,12 +149,12 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
                 {
                     List<FTransDynamicData> lstBodyData = new List<FTransDynamicData>();
                     //To get the avail quantiy in selected bin
-                    if (fmData.MenuItemId == Convert.ToInt32(MenuItemId.SaleInvoice) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SaleInvoice) ||
-                         fmData.MenuItemId == Convert.ToInt32(MenuItemId.SalePickList) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SalePickList) ||
-                        fmData.MenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceRetail) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceRetail) ||
-                        fmData.MenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceHO) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceHO) ||
-                        fmData.MenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceJobWork) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceJobWork) ||
-                        fmData.MenuItemId == Convert.ToInt32(MenuItemId.SalePosScreen) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SalePosScreen))
+                    if (fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoice) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoice) ||
+                         fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SalePickList) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SalePickList) ||
+                        fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceRetail) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceRetail) ||
+                        fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceHO) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceHO) ||
+                        fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceJobWork) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceJobWork) ||
+                        fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SalePosScreen) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SalePosScreen))
                     {
                         // Sale screens match existing lines through
                         // GetListByBIdValuesForSaleInvoice with the whole row. Other menus match
@@ -173,12 +173,12 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
                     if (lstBodyData != null && lstBodyData.Count() > 0)
                     {
                         //To check whether the same prooduct exist other wise additional row will be create
-                        if (fmData.MenuItemId == Convert.ToInt32(MenuItemId.SaleInvoice) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SaleInvoice) ||
-                          fmData.MenuItemId == Convert.ToInt32(MenuItemId.SalePickList) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SalePickList) ||
-                         fmData.MenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceRetail) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceRetail) ||
-                         fmData.MenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceHO) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceHO) ||
-                         fmData.MenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceJobWork) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SaleInvoiceJobWork) ||
-                         fmData.MenuItemId == Convert.ToInt32(MenuItemId.SalePosScreen) || fmData.BaseMenuItemId == Convert.ToInt32(MenuItemId.SalePosScreen))
+                        if (fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoice) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoice) ||
+                          fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SalePickList) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SalePickList) ||
+                         fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceRetail) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceRetail) ||
+                         fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceHO) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceHO) ||
+                         fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceJobWork) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SaleInvoiceJobWork) ||
+                         fmData.MenuItemId == Convert.ToInt32(Enums.MenuItemId.SalePosScreen) || fmData.BaseMenuItemId == Convert.ToInt32(Enums.MenuItemId.SalePosScreen))
                         {
                             List<CommonMstData> cmBIdList = new List<CommonMstData>();
                             if(lstBodyData[0].GetTValue(FCols.BIdCMDList.ToString()) != null)

@@ -43,9 +43,9 @@ namespace WelroLor.Transactions.Production.Views
         {
             CYRARELProductionHelper prd_h = new CYRARELProductionHelper();
             var bodyDetails = _dexph.GetBFD(FTabs.Products.ToString(), _configData);
-            prd_h.GetIssuesBodyData(bodyDetails, planningId, secId, Convert.ToInt32(MenuItemId.PwithBOM), _configData._editTransDetails._EditTransId);
+            prd_h.GetIssuesBodyData(bodyDetails, planningId, secId, Convert.ToInt32(Enums.MenuItemId.PwithBOM), _configData._editTransDetails._EditTransId);
             var bodyDetails1 = _dexph.GetBFD(FTabs.SourceProducts.ToString(), _configData);
-            prd_h.GetIssuesBodyData(bodyDetails1, planningId, secId, Convert.ToInt32(MenuItemId.Receipt), _configData._editTransDetails._EditTransId);
+            prd_h.GetIssuesBodyData(bodyDetails1, planningId, secId, Convert.ToInt32(Enums.MenuItemId.Receipt), _configData._editTransDetails._EditTransId);
         }
     }
 }
