@@ -415,6 +415,18 @@ namespace GarbeVik
             }
             return grd;
         }
+        /// <summary>
+        /// The GSTR-2A/2B reconciliations: an invoice whose Status is Matched shows green; one that
+        /// does not match, or is missing on one side, shows red.
+        /// </summary>
+        public void AssignFormatConditionsForGSTR2Reconcilation()
+        {
+            if (_gridControl != null && _gridControl.View is TableView tView)
+            {
+                tView.FormatConditions.Add(new DevExpress.Xpf.Core.ConditionalFormatting.FormatCondition { Expression = "Status == 'Matched'", Format = new DevExpress.Xpf.Core.ConditionalFormatting.Format { Foreground = System.Windows.Media.Brushes.Green } });
+                tView.FormatConditions.Add(new DevExpress.Xpf.Core.ConditionalFormatting.FormatCondition { Expression = "Status != 'Matched' And Status != ''", Format = new DevExpress.Xpf.Core.ConditionalFormatting.Format { Foreground = System.Windows.Media.Brushes.Red } });
+            }
+        }
         public void SetGridControlPropertiesForEditedVouchers(GetDynamicUserReportDesign gcDesign)
         {
             if (gcDesign != null && gcDesign._gridControl != null)

@@ -443,7 +443,10 @@ namespace CalroVio.Enums
         BragToCrystal,
         PrintAfterSave,
         ReprintMode,
-        Save
+        Save,
+        // Named by 020's finance and stock audit screens (first print or reprint of a voucher).
+        Original,
+        VoucherPrint
     }
 
     /// <summary>
@@ -1063,7 +1066,14 @@ namespace CalroVio.Enums
         BodyContraAccountDebitCreditVariations = 280,
         BodyContraAccountBAccountDebitCreditVariations = 281,
         BodyContraAccountBroughtForwardDebitCreditVariations = 282,
-        BodyContraAccountBillsAdjustmentDebitCreditVariations = 283
+        BodyContraAccountBillsAdjustmentDebitCreditVariations = 283,
+        // The supplier credit note's ledger tabs (020).
+        VoucherAmount = 284,
+        CreditContra = 285,
+        GrossCreditContra = 286,
+        CGSTContra = 287,
+        SGSTContra = 288,
+        IGSTContra = 289
     }
 
     /// <summary>

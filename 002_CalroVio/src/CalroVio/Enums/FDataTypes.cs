@@ -806,6 +806,7 @@ namespace CalroVio.Enums
         QtyAmount = 794,
         TableDropDown = 795,
         UIntStep5 = 796,
-        VoucherNoSeries = 797
+        VoucherNoSeries = 797,
+        Storage = 798
     }
 }

@@ -796,6 +796,15 @@ namespace CalroVio.Enums
         XtraTabFinanceBody,
         ShowDrafts,
         GridTab,
-        Gridcs
+        Gridcs,
+        // Named by 020's purchase order, indent, excess and supplier credit note designs.
+        TAB_A8v_0,
+        TAB_A5_0,
+        TAB_A3_1,
+        TAB_A4_0,
+        TAB_B6_1,
+        Add_Products,
+        HeaderParticular,
+        Header3
     }
 }

@@ -403,6 +403,8 @@ namespace CalroVio.Enums
         VPVClosed = 2499502,
         VPVPending = 2499503,
         Separate = 2499504,
-        PurInv = 2499505
+        PurInv = 2499505,
+        RoundOffAmount = 2499506,
+        Itemwise = 2499507
     }
 }

@@ -4,8 +4,8 @@ namespace GalveFen.Transactions
     /// Commands of a transaction grid's context menu. A design hands the member's name to
     /// CustomMenuItem, and the screen's context-menu handler switches on that name (ToString()).
     /// The designs of these parts also write it as FTrans1CtxMnu, SystemMenuItems,
-    /// LandevelMenuActionItems, CustomMenuIFunc, CYRAREL_MenuItems, FTransFunctions and MenuItems
-    /// (aliases in GlobalAliases.cs).
+    /// LandevelMenuActionItems, CustomMenuIFunc, CYRAREL_MenuItems, FTransFunctions, FGrdMCols,
+    /// CustomMenuName and MenuItems (aliases in GlobalAliases.cs).
     /// </summary>
     public enum FTransContextMenu
     {

@@ -25,7 +25,7 @@ namespace GalveFen.Transactions
         public FinERPBankPaymentsUC(LandevelMenuItemData fmData) : base(fmData)
         {
             FMData = fmData;
-            var design = new RenriVio.FinERPBankPaymentsDesign(this);
+            var design = new FinERPBankPaymentsDesign(this);
             screenFunctionalityList = design.Functionality(_configData);
 
             // Functionality from the shared config is appended after the design's own entries.
@@ -133,7 +133,7 @@ namespace GalveFen.Transactions
         /// </summary>
         bool StandingInstructionsValidation()
         {
-            if (LoginUserSession._AppConfigModulesList.Contains(GALBEVIKModule.SII.GetEnumDescription()))
+            if (LoginUserSession._AppConfigModulesList.Contains(LoginUserSession.GetEnumDescription(GALBEVIKModule.SII)))
             {
                 bool res = false;
 

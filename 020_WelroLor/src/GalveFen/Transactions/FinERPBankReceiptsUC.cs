@@ -22,7 +22,7 @@ namespace GalveFen.Transactions
         public FinERPBankReceiptsUC(LandevelMenuItemData fmData) : base(fmData)
         {
             FMData = fmData;
-            var design = new RenriVio.FinERPBankReceiptsDesign(this);
+            var design = new FinERPBankReceiptsDesign(this);
             screenFunctionalityList = design.Functionality(_configData);
 
             if (_configData.screenFunctionalityList != null)

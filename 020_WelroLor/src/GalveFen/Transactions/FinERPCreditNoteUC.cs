@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using CalroVio.Enums;
-using static CalveRel.Constants.GlobalValidations;
 
 namespace GalveFen.Transactions
 {

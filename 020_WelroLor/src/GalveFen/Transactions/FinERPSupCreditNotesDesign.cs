@@ -244,8 +244,8 @@ namespace GalveFen.Transactions
                 ledger22.Date = Enums.FCols.EffectiveDate.ToString();
                 ledger22.BranchId = Enums.FCols.BranchId.ToString();
                 ledger22.AccountId = Enums.FCols.AccountId.ToString();
-                ledger22.ContraAccountId = Enums.FCols.RoundOffAccountID.ToString();
-                ledger22.PryContraAccId = Enums.FCols.RoundOffAccountID.ToString();
+                ledger22.ContraAccountId = Enums.FCols.RoundoffAccountId.ToString();
+                ledger22.PryContraAccId = Enums.FCols.RoundoffAccountId.ToString();
                 ledger22.Credit = Enums.FCols.RoundOff.ToString();
                 ledger22.TabId = Enums.LedgerTabIds.VoucherAmount.ToString();
                 slfdhead._screenLevelLedgerList.Add(ledger22);

@@ -48,6 +48,12 @@ namespace GalveFen.Transactions
 
         public Dictionary<string, object> _eWaybillDict;
 
+        public LandevelTransPrintProcess _ph;
+
+        public LandevelTransEditProcess _etph = new LandevelTransEditProcess();
+
+        public FTransUpdateHelper _transUtpH;
+
         /// <summary>
         /// Constructor FinanceMasterTransaction.
         /// </summary>

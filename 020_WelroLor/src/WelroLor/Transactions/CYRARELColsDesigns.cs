@@ -640,7 +640,7 @@ namespace WelroLor.Transactions
                 // Both pending definitions share branch, base, item and value columns and differ
                 // only in PendingType. Each one is offered under the NewRecord functionality on
                 // the general tab.
-                ScreenLevelFunctionalityData fd = new ScreenLevelFunctionalityData(FRP.NewRecord);
+                ScreenLevelFunctionalityData fd = new ScreenLevelFunctionalityData(0);
                 TransPendingsData transPendingsData = new TransPendingsData(0);
                 transPendingsData.PendingBranch = FCols.BranchId.ToString();
                 transPendingsData.PendingBase = FCols.MapRefIntId.ToString();

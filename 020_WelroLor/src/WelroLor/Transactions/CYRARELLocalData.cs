@@ -51,7 +51,8 @@ namespace WelroLor.Transactions
         DNSPopupAndAppendQtyForThanBarcode, ShowChangeAmtWinInCashBtnClick,
         OfferAmount, OfferQty, HOfferQty, HOfferAmount, LWIC, LCPU, LC, LWC, MarginCalculateOnLCPBU, CDCharges, CDDeductions, CDTotalCharges, HLCPU, UnitId, CF, QtyInBU, LCPBU, ShowUnitPopup,
         RateInBU, SyncBarcodesDataWhileSave, DonotApplySchemeWhileSave, SyncBarcodesRates,
-        BBinId, HBinId, HUnitId,BranchWiseRates, CopyBRSP1ToRate, CopyBRSP2ToRate, BRSP1, BRSP2,ReqId
+        BBinId, HBinId, HUnitId,BranchWiseRates, CopyBRSP1ToRate, CopyBRSP2ToRate, BRSP1, BRSP2,ReqId,
+        FRate, LastPRates, PendingSetoffValue, UserId, Date, Time
 
     }
     /// <summary>

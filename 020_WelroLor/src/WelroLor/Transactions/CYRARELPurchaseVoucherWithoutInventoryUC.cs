@@ -466,7 +466,7 @@ namespace WelroLor.Transactions
             if (_viewModel._transId > 0 && _einHelper.EInvoiceCancelValidationProcess(_viewModel._transId, operationType: "cancel"))
             {
                 return cancelHelper.CancelMechanism(this, screens, _configData, _viewModel._transId, win2.VoucherSeries, win2.VoucherNo, FMData, this._configData._headerData.GetStringTValue(FCols.VoucherType.ToString()).ToString(),
-                        screenFunctionalityList, reason: win2.Reason, details: win2.Details, showWindow: showWindow);
+                        screenFunctionalityList, otherQueries: string.Empty, reason: win2.Reason, details: win2.Details, showWindow: showWindow);
             }
             return 0;
         }
@@ -689,7 +689,7 @@ namespace WelroLor.Transactions
                         switch (columnData.ColumnName)
                         {
                             case "Amount":
-                                _finCalHelper.FinCalculations(_bfd, rowData, _configData._headerData, isTransChange: true, false);
+                                _finCalHelper.FinCalculations(_bfd, rowData, _configData._headerData, taxRates: true, false);
                                 _finCalHelper.CalculateBillValue(_bfd, _configData);
                                 break;
                             // All four column names share one path: sub-ledgers are refreshed
@@ -700,7 +700,7 @@ namespace WelroLor.Transactions
                             case "Party":
                             case "ContraAccountId":
                                 GetRequiredSubLedgersList(_bfd, rowData);
-                                _finCalHelper.FinCalculations(_bfd, rowData, _configData._headerData, isTransChange: true, isFinTrans: true);
+                                _finCalHelper.FinCalculations(_bfd, rowData, _configData._headerData, taxRates: true, property: true);
                                 _finCalHelper.CalculateBillValue(_bfd, _configData);
                                 _finCalHelper.GetContraAccBal(rowData, _preContraaccId);
                                 _finCalHelper.SetAccTypeIdByDataBase(rowData);
@@ -832,7 +832,7 @@ namespace WelroLor.Transactions
                             List<FTransDynamicData> f_Items = new FIDevExpHelper().GetBodyDataSource(_itemsBfd).ToList();
                             if (f_Items != null && f_Items.Count > 0)
                             {
-                                this._finCalHelper.FinCalculationsForAllRows(_itemsBfd, _configData._headerData, isTransChange: true);
+                                this._finCalHelper.FinCalculationsForAllRows(_itemsBfd, _configData._headerData, taxRates: true);
                                 this._finCalHelper.CalculateBillValue(_itemsBfd, _configData);
                             }
                             break;
@@ -1018,7 +1018,7 @@ namespace WelroLor.Transactions
         {
             if (bfd.address.Equals(FTabs.InvGrid.ToString()))
             {
-                this._finCalHelper.FinCalculations(bfd, rowData, this._configData._headerData, isTransChange: false, isFinTrans: true);
+                this._finCalHelper.FinCalculations(bfd, rowData, this._configData._headerData, taxRates: false, property: true);
 
                 // When a browsed row is loaded, the signed DrCrSum is split back into its columns:
                 // 300 becomes Debit 300, and -300 becomes Credit 300. A value of 0 sets neither.
@@ -1095,7 +1095,7 @@ namespace WelroLor.Transactions
                     pid = f_Items[i].GetCMDTValue(FinColNames.BAccountId.ToString());
                 }
                 f_Items[i].AssignKeyValue(FinColNames.BAccountId.ToString(), pid);
-                _finCalHelper.FinCalculations(_itemBfd, f_Items[i], this._configData._headerData, isTransChange: true, isFinTrans: true);
+                _finCalHelper.FinCalculations(_itemBfd, f_Items[i], this._configData._headerData, taxRates: true, property: true);
                 decimal drval = f_Items[i].GetDecimalTValue(FinColNames.Debit.ToString());
                 decimal crval = f_Items[i].GetDecimalTValue(FinColNames.Credit.ToString());
                 // If an imported row has both a debit and a credit, the credit is applied last and

@@ -39,6 +39,7 @@ namespace WelroLor.Transactions
         internal FTransViewModel _viewModel;
         internal FIDevExpHelper _dexph = new FIDevExpHelper();
         public MSGHelper _msgh = new MSGHelper();
+        protected LandevelTransDesigner _dh;
 
         /// <summary>
         /// Like the other CYRAREL screens, the functionality list held in the config data is taken
@@ -48,6 +49,7 @@ namespace WelroLor.Transactions
         {
             this.FMData = fmData;
             _viewModel = new FTransViewModel(FMData);
+            _dh = new LandevelTransDesigner(this);
             screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
             if (_configData.screenFunctionalityList != null)
             {

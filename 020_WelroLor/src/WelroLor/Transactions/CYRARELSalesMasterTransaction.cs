@@ -1292,7 +1292,7 @@ namespace WelroLor.Transactions
             if (_configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id > 0)
             {
                 // The barcode window is used for its dialog only. Nothing is read back from it.
-                using (CreateBarcodeWinUC cbuc = new CreateBarcodeWinUC(_configData._headerData.GetLongTValue(FCols.BranchId.ToString()), null, 1))
+                using (CreateBarcodeWinUC cbuc = new CreateBarcodeWinUC(_configData._headerData.GetLongTValue(FCols.BranchId.ToString()), null, 1, false, false))
                 {
 
                 }

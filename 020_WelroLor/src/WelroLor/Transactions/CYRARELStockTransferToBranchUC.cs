@@ -333,7 +333,7 @@ where TaskName ='TransDownloadAndUpload' and TransId = " + editTransId.ToString(
                         _configData._headerData.AddMemberToDict(FCols.VoucherNo.ToString(), FDataTypes.Int.ToString(), vn);
                         // The returned task is not awaited, so the method carries on before
                         // generation completes.
-                        _einHelper.GenEWBAsync(_configData._editTransDetails._EditTransId.ToString(), vs, vn, EnumNames.RefDocTypes.Oth.ToString(), EnumNames.DocTypes.OTH.ToString(), _configData, _eWaybillDict);
+                        _einHelper.GenEWBAsync(_configData._editTransDetails._EditTransId.ToString(), vs, vn, "Oth", "OTH", _configData, _eWaybillDict);
                     }
                 }
             }

@@ -62,19 +62,19 @@ namespace WelroLor.Transactions
             configData.DesignList.Add(new TransConfigDesignData()
             {
                 Row = 0,
-                RowHeight = 35d
+                RowHeight = 35
             });
 
             configData.DesignList.Add(new TransConfigDesignData()
             {
                 Row = 1,
-                RowHeight = 15d
+                RowHeight = 15
             });
 
             configData.DesignList.Add(new TransConfigDesignData()
             {
                 Row = 2,
-                RowHeight = 50d
+                RowHeight = 50
             });
             #endregion
 
@@ -84,13 +84,13 @@ namespace WelroLor.Transactions
             configData.DesignList.Add(new TransConfigDesignData()
             {
                 Col = 0,
-                ColWidth = 70d
+                ColWidth = 70
             });
 
             configData.DesignList.Add(new TransConfigDesignData()
             {
                 Col = 1,
-                ColWidth = 30d
+                ColWidth = 30
             });
             #endregion
 

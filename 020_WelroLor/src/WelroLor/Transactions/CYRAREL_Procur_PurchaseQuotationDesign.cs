@@ -339,7 +339,7 @@ namespace WelroLor.Transactions
             {
                 #region ManualAdjustments
                 #region Screen Level For Pendings
-                var screenLevelPendings = new ScreenLevelFunctionalityData(FScreenTypes.ScreenLevelPendings);
+                var screenLevelPendings = new ScreenLevelFunctionalityData(0);
                 var sp = new TransPendingsData();
                 // Pendings are matched by branch, key and item, with the balance kept in
                 // PendingValue.

@@ -3,8 +3,8 @@ namespace WelroLor.Transactions
     /// <summary>
     /// Default voucher series of a screen: a design sets configData.DefaultVS to the member's name
     /// (ToString()), and the screen's voucher series falls back to it. The designs of these parts
-    /// also write it as VoucherSub, VocSegments, VS, ValueSets, VoucherSource and FTransVoucherNames
-    /// (aliases in GlobalAliases.cs).
+    /// also write it as VoucherSub, VocSegments, VS, ValueSets, VoucherSource, FTransVoucherNames,
+    /// FVisualStates and Procurements (aliases in GlobalAliases.cs).
     /// </summary>
     public enum FTVoucherSubType
     {
@@ -18,5 +18,7 @@ namespace WelroLor.Transactions
         Ex,
         SO,
         DLR,
+        PIAC,
+        PQ,
     }
 }

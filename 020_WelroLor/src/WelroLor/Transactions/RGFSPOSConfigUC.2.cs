@@ -19,10 +19,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using static BelveLin.Helpers.ConDB;
 using CalroVio.Enums;
-using static ZenviRex.MastersReferences;
-using static WelroLor.RController.FuncList;
 using static FI_SessionLib.Constants.LoginUserOptions;
 using static FI_SessionLib.Constants.LoginUserSession;
 

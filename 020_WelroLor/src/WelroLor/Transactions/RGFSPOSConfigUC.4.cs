@@ -7,8 +7,6 @@ using CalroVio.Enums;
 using TellaDex.Helpers;
 using System;
 
-using static FI_UILib.UI_Helpers.UICommands;
-using FI_UCLib.UC.Messages;
 using FI_TransDesigner.TransData;
 using System.Windows.Controls;
 
@@ -75,11 +73,11 @@ namespace WelroLor.Transactions
             }
             // The credit voucher number and amount start hidden. The amount is read-only, so it
             // can only be changed through the credit voucher button.
-            _configData.HeaderColsList.Add(new RGFCVNo(++position, hfd.address, true, true, hidden: true, 0).colData);
-            _configData.HeaderColsList.Add(new RGFCVAmount(++position, hfd.address, isreadOnly: true, hidden: true, 0).colData);
+            _configData.HeaderColsList.Add(new RGFCVNo(++position, hfd.address, true, true, true, 0).colData);
+            _configData.HeaderColsList.Add(new RGFCVAmount(++position, hfd.address, true, true, 0).colData);
             _configData.HeaderColsList.Add(new CYRARELExchangeAmount(++position, hfd.address).colData);
             _configData.HeaderColsList.Add(new RGFGVAmount(++position, hfd.address).colData);
-            _configData.HeaderColsList.Add(new RGFGVForSaleValue(++position, hfd.address, isreadOnly: true).colData);
+            _configData.HeaderColsList.Add(new RGFGVForSaleValue(++position, hfd.address, true).colData);
             _configData.HeaderColsList.Add(new FICDCharges(++position, hfd.address).colData);
             _configData.HeaderColsList.Add(new FICDDeductions(++position, hfd.address).colData);
             _configData.HeaderColsList.Add(new FICDTotalCharges(++position, hfd.address).colData);
@@ -131,7 +129,7 @@ namespace WelroLor.Transactions
             TransColumnPropertiesData storageBin = new CYRARELStorageBin(++position, hfd.address).colData;
             storageBin.IsHidden = true;
             _configData.HeaderColsList.Add(storageBin);
-            TransColumnPropertiesData toBranch = new CYRARELToBranch(++position, hfd.address, "Delivery Branch", required: true, isreadOnly: false).colData;
+            TransColumnPropertiesData toBranch = new CYRARELToBranch(++position, hfd.address, "Delivery Branch", false, true).colData;
             toBranch.IsHidden = true;
             _configData.HeaderColsList.Add(toBranch);
             _configData.HeaderColsList.Add(new FI_PartyAdd1(++position, hfd.address).colData);
@@ -141,7 +139,7 @@ namespace WelroLor.Transactions
             _configData.HeaderColsList.Add(new FI_PartyGST(++position, hfd.address).colData);
             // The sales contra account is required but hidden, so it must get a value from outside
             // this screen.
-            TransColumnPropertiesData contraAccount = new FIContraAccount(++position, hfd.address, required: true, "Sales A/C", Convert.ToInt32(Enums.MstTypeGroups.Sales)).colData;
+            TransColumnPropertiesData contraAccount = new FIContraAccount(++position, hfd.address, isRequired: true, "Sales A/C", Convert.ToInt32(Enums.MstTypeGroups.Sales)).colData;
             contraAccount.IsHidden = true;
             _configData.HeaderColsList.Add(contraAccount);
             _configData.HeaderColsList.Add(new FICGSTOutAccount(++position, hfd.address).colData);
@@ -248,7 +246,7 @@ namespace WelroLor.Transactions
             date.LabelWidth = 100;
             date.Width = 200;
             _configData.HeaderColsList.Add(date);
-            TransColumnPropertiesData account = new FIAccount(++position, hfd.address, required: true, Convert.ToInt32(Enums.MstTypeGroups.DebtorsGroup)).colData;
+            TransColumnPropertiesData account = new FIAccount(++position, hfd.address, isRequred: true, Convert.ToInt32(Enums.MstTypeGroups.DebtorsGroup)).colData;
             account.IsHidden = true;
             account.Width = 200;
             account.LabelWidth = 100;

@@ -173,7 +173,7 @@ namespace WelroLor.Transactions
 
             // The barcode sync column is added only in offline database mode or when the login
             // type is Client.
-            if (FI_SessionLib.Constants.LoginUserSession._dataBaseMode.Equals("Offline") || FI_SessionLib.Constants.LoginUserSession._LType.Equals(TransMode.Client.ToString()))
+            if (FI_SessionLib.Constants.LoginUserSession._dataBaseMode.Equals("Offline") || FI_SessionLib.Constants.LoginUserSession._LType.Equals("Client"))
             {
                 _configData.HeaderColsList.Add(SyncBarcodesDataWhileSave(++aa, H13.address));
             }

@@ -37,7 +37,7 @@ namespace WelroLor.Transactions
             tenderData.Net = _configData._headerData.GetDecimalTValue(Enums.FCols.NetValue.ToString());
             tenderData.AvailablePoints = _configData._headerData.GetDecimalTValue(Enums.FCols.AvailablePoints.ToString());
             tenderData.AddPoints = _configData._headerData.GetDecimalTValue(Enums.FCols.LoyalityPoints.ToString());
-            tenderData.LessPoints = _configData._headerData.GetDecimalTValue(Enums.FCols.RedeemPoints.ToString());
+            tenderData.LessPoints = _configData._headerData.GetDecimalTValue(Enums.FCols.Points.ToString());
             tenderData.RedimValue = _configData._headerData.GetDecimalTValue(Enums.FCols.RedeemValue.ToString());
             tenderData.CDTotalCharges = _configData._headerData.GetDecimalTValue(Enums.FCols.CDTotalCharges.ToString());
             // The window's Refund field is filled from the Payments column, not from a column of

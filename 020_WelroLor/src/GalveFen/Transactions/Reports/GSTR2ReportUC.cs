@@ -24,7 +24,7 @@ namespace GalveFen.Transactions.Reports
 
         public FI_TransDesigner.CustomControls.CustomGrid mainGridPanel;
 
-        public FusilTransProcess _oth = null;
+        public FusilTransProcess _oth;
 
         private FusilTransDesigner _dh = null;
 

@@ -267,7 +267,7 @@ namespace WelroLor.GalveFen.Transactions
 
             return (new GetDataBaseResultHelper()).TransactionSaveProcess(
                    insertQuery.ToString(), _viewModel._transId,
-                   FMData.MenuItemId, TransSaveMode.TransSaveModeInsert);
+                   FMData.MenuItemId, (int)VoucherMethod.Save);
         }
 
         public override bool ValidTransaction()

@@ -266,12 +266,12 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
                             // This path runs when the matched line has no bin list, or when its
                             // BIdCMDList value is not a List<CommonMstData>. It applies the same
                             // stock check as the repeat-bin case but records no bin entry.
-                            decimal qty = Convert.ToDecimal(lstBodyData[0].GetEditTValue(FCols.Qty.ToString()));
+                            decimal qty1 = Convert.ToDecimal(lstBodyData[0].GetEditTValue(FCols.Qty.ToString()));
 
-                            decimal newQty = lstBodyData[0].GetDecimalTValue(FCols.Qty.ToString());
+                            decimal newQty1 = lstBodyData[0].GetDecimalTValue(FCols.Qty.ToString());
                             decimal avl1 = rowData.GetDecimalTValue("SPAvlQty");
 
-                            if (((Math.Abs(newQty)) - qty) < avl1 && avl1 != 0)
+                            if (((Math.Abs(newQty1)) - qty1) < avl1 && avl1 != 0)
                             {
                                 lstBodyData[0].AssignKeyValue(FCols.Qty.ToString(), lstBodyData[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.Qty.ToString()));
 

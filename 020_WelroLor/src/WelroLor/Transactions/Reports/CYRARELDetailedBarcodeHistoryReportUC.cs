@@ -318,7 +318,7 @@ namespace WelroLor.Transactions.Reports {
         /// </summary>
         private void BodyComparisionGrid(List<MstComparisionData> bodyList, Grid bodyrowsGrid) {
             // The trailing 0 is passed to GetDynamicUserReportDesign as given.
-            var dynamicHeaderUserReports = new GetDynamicUserReportDesign(this, GetHeaderComparisionReportColumnsList(), 0);
+            var dynamicHeaderUserReports = new GetDynamicUserReportDesign(this, GetHeaderComparisionReportColumnsList(), 0, string.Empty, string.Empty, null);
             _design.SetGridControlPropertiesForEditedVouchers(dynamicHeaderUserReports);
             Grid headerRowsGrid = _design.GetGridControlForStaticReports(dynamicHeaderUserReports);
             // The body data source is set after the grid control has been created from the design.
