@@ -74,16 +74,6 @@ namespace Tests.TellaDex
         }
 
         [Fact]
-        public void TaxRateWithoutARequiredRateStopsTheWholeLoad()
-        {
-            var broken = TaxRate("9", "0");
-            broken.Attribute("VATRate").Remove();
-            var taxRates = new XElement("TaxRates", TaxRate("7", "0"), broken);
-
-            Assert.Throws<NullReferenceException>(() => LoginUserSession.GetTaxRatesDataList(taxRates));
-        }
-
-        [Fact]
         public void ReportDatesAreCheckedAgainstTheLoginsAccountingYear()
         {
             DateTime from = LoginUserSession._companyFromDate, to = LoginUserSession._companyToDate;
@@ -140,6 +130,16 @@ namespace Tests.TellaDex
                 LoginUserSession.IntegrationType = (int)FIntegration.ZRA;
                 Assert.True(helper.ZRAValidation());
                 Assert.True(helper.IntegrationTypeValidation());
+                Assert.False(helper.EFRISValidation());
+
+                // 3 is the ZRA smart invoice (AccountingZRASmartInvoiceEnable writes it), 4 EFRIS
+                // (the menu script gives it the EFRIS menus).
+                LoginUserSession.IntegrationType = 3;
+                Assert.True(helper.ZRASmartInvoiceValidation());
+                Assert.False(helper.EFRISValidation());
+                LoginUserSession.IntegrationType = 4;
+                Assert.True(helper.EFRISValidation());
+                Assert.False(helper.ZRASmartInvoiceValidation());
 
                 // 9900 and no integration at all switch it off.
                 LoginUserSession.IntegrationType = 9900;

@@ -50,15 +50,15 @@ namespace TellaDex.Helpers
 {
     /// <summary>
     /// Tax authority integrations (LoginUserSession.IntegrationType, read by the login from
-    /// CompanyDetails). 1 is ZRA, as the login sets IsZRA for it; the ids of the others are not in
-    /// this code base, so they have negative values, which no company takes: those integrations stay
-    /// off until the ids are filled in.
+    /// CompanyDetails). 1 is ZRA, as the login sets IsZRA for it; 3 is the ZRA smart invoice, which
+    /// AccountingZRASmartInvoiceEnable (011) writes; 4 is EFRIS, whose menus the menu script adds.
+    /// The id of Epi2 is not in this code base, so it has a negative value, which no company takes.
     /// </summary>
     public enum FIntegration
     {
         ZRA = 1,
         Epi2 = -1,
-        ZRASmartInvoice = -2,
-        EFRIS = -3
+        ZRASmartInvoice = 3,
+        EFRIS = 4
     }
 }
