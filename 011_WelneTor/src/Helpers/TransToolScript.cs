@@ -192,7 +192,7 @@ namespace WelneTor.Helpers
         /// </summary>
         public void CreditLimitDisable()
         {
-            string deleteScript = @"delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent) +
+            string deleteScript = @"delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent) +
                                          @"' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(TToolColIds.CreditLimttFun) +
                                          @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.CreditAmount) +
                                          @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.CreditAmount) + @"'";
@@ -207,16 +207,16 @@ namespace WelneTor.Helpers
         private string CreditLimitInsertion(List<int> menuItemIdsList)
         {
             StringBuilder query = new StringBuilder();
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
             var st = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(TToolColIds.CreditLimttFun));
             if (st != null)
             {
-                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.CreditLimttFun), _helper.GetEnumDescription(TToolColIds.CreditLimttFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent)));
+                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.CreditLimttFun), _helper.GetEnumDescription(TToolColIds.CreditLimttFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
             }
 
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.CreditAmount), "Decimal", "Function", Convert.ToInt32(TToolColIds.CreditLimttFun), 0, "", "", "", 1, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent),
+                _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent),
                _helper.GetEnumDescription(TToolColIds.CreditAmount),
                 _helper.GetEnumDescription(TToolColIds.CreditLimttFun)));
             query.AppendLine(AssginToScreenCreditLimit(menuItemIdsList));
@@ -335,18 +335,18 @@ namespace WelneTor.Helpers
         private string CreditLimitValidationInsertion(List<int> menuItemIdsList)
         {
             StringBuilder query = new StringBuilder();
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
             var st = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(TToolColIds.CreditLimitValidationFun));
             if (st != null)
             {
-                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.CreditLimitValidationFun), _helper.GetEnumDescription(TToolColIds.CreditLimitValidationFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent)));
+                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.CreditLimitValidationFun), _helper.GetEnumDescription(TToolColIds.CreditLimitValidationFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
             }
 
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
             // Column type "WarningColumn" marks this as a warning, unlike the decimal value
             // columns.
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.CreditLimitValidation), "WarningColumn", "Function", Convert.ToInt32(TToolColIds.CreditLimitValidationFun), 0, "", "", "", 1, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent),
+                _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent),
                _helper.GetEnumDescription(TToolColIds.CreditLimitValidation),
                 _helper.GetEnumDescription(TToolColIds.CreditLimitValidationFun)));
             query.AppendLine(AssginToScreenCreditLimitValidation(menuItemIdsList));

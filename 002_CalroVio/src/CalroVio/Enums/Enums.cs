@@ -217,7 +217,9 @@ namespace CalroVio.Enums
         [Description("CYRAREL GiftVoucher Component")]
         RGFGVComponents,
         [Description("ERP BalQty Component")]
-        ERPBalQtyFunComponents
+        ERPBalQtyFunComponents,
+        [Description("CreditLimit Component")]
+        CreditLimitComponent
     }
 
     /// <summary>

@@ -8,6 +8,10 @@ namespace TellaDex.Helpers
     public struct FCopyVNo
     {
         public TransColumnPropertiesData colData;
+        public FCopyVNo(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FCopyVNo(int position, string address)
         {
             colData = new TransColumnPropertiesData

@@ -9,6 +9,10 @@ namespace TellaDex.Helpers
     public struct FCopyVNoFill
     {
         public TransColumnPropertiesData colData;
+        public FCopyVNoFill(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FCopyVNoFill(int position, string address)
         {
             colData = new TransColumnPropertiesData

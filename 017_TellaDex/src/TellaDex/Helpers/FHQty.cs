@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FHQty(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FHQty(int position, string address)
         {
             colData = new TransColumnPropertiesData

@@ -12,6 +12,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FHeaderProduct(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FHeaderProduct(int position, string address)
         {
             colData = new TransColumnPropertiesData

@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FHeaderRate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FHeaderRate(int position, string address)
         {
             colData = new TransColumnPropertiesData

@@ -12,6 +12,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FIAdjusted(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIAdjusted(int position, string address)
         {
             colData = new TransColumnPropertiesData

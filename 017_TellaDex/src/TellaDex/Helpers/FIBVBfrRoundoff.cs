@@ -12,6 +12,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FIBVBfrRoundoff(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIBVBfrRoundoff(int position, string address)
         {
             colData = new TransColumnPropertiesData

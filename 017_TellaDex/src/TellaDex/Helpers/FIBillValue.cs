@@ -9,6 +9,10 @@ namespace TellaDex.Helpers
     public struct FIBillValue
     {
         public TransColumnPropertiesData colData;
+        public FIBillValue(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIBillValue(int position, string address)
         {
             colData = new TransColumnPropertiesData

@@ -13,6 +13,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FIBillsAdjustment(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIBillsAdjustment(int position, string address)
         {
             colData = new TransColumnPropertiesData

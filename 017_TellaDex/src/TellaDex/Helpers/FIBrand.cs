@@ -8,6 +8,10 @@ namespace TellaDex.Helpers
     public struct FIBrand
     {
         public TransColumnPropertiesData colData;
+        public FIBrand(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
         public FIBrand(int position, string address, bool isReadOnly, bool isHidden)
         {
             colData = new TransColumnPropertiesData

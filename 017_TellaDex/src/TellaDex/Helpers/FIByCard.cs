@@ -252,6 +252,10 @@ namespace TellaDex.Helpers
     public struct FIDate
     {
         public TransColumnPropertiesData colData;
+        public FIDate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIDate(int position, string address)
         {
             colData = new TransColumnPropertiesData
@@ -273,6 +277,10 @@ namespace TellaDex.Helpers
     public struct FITime
     {
         public TransColumnPropertiesData colData;
+        public FITime(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FITime(int position, string address)
         {
             colData = new TransColumnPropertiesData
@@ -351,6 +359,10 @@ namespace TellaDex.Helpers
     public struct FIBranch
     {
         public TransColumnPropertiesData colData;
+        public FIBranch(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIBranch(int position, string address)
         {
             // A struct constructor must assign every field before it calls an instance method, so
@@ -430,6 +442,10 @@ namespace TellaDex.Helpers
             colData = null;
             GetColData(position, address, isRequred, typeId, isReadonly);
         }
+        public FIAccount(ref int position, string address, bool isRequred, int typeId) : this(position++, address, isRequred, typeId)
+        {
+        }
+
         /// <summary>
         /// This overload leaves the column editable.
         /// </summary>
@@ -473,6 +489,10 @@ namespace TellaDex.Helpers
     public struct FIContraAccount
     {
         public TransColumnPropertiesData colData;
+        public FIContraAccount(ref int position, string address, bool isRequired, string caption, int typeId) : this(position++, address, isRequired, caption, typeId)
+        {
+        }
+
         public FIContraAccount(int position, string address, bool isRequired, string caption, int typeId)
         {
             colData = new TransColumnPropertiesData

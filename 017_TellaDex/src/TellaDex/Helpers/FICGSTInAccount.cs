@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FICGSTInAccount
     {
         public TransColumnPropertiesData colData;
+        public FICGSTInAccount(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FICGSTInAccount(int position, string address)
         {
             colData = new TransColumnPropertiesData

@@ -8,6 +8,10 @@ namespace TellaDex.Helpers
     public struct FICategory
     {
         public TransColumnPropertiesData colData;
+        public FICategory(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
         public FICategory(int position, string address, bool isReadOnly, bool isHidden)
         {
             colData = new TransColumnPropertiesData

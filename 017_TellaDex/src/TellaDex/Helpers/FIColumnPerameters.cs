@@ -9,6 +9,10 @@ namespace TellaDex.Helpers
     public struct FIRate
     {
         public TransColumnPropertiesData colData;
+        public FIRate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         /// <summary>
         /// Rate is always required. This overload leaves IsReadOnly at its default.
         /// </summary>
@@ -51,6 +55,10 @@ namespace TellaDex.Helpers
     public struct FIMRP
     {
         public TransColumnPropertiesData colData;
+        public FIMRP(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIMRP(int position, string address)
         {
             // MRP uses the PRICE data type while Rate uses AMOUNT. This overload leaves IsReadOnly
@@ -70,6 +78,10 @@ namespace TellaDex.Helpers
     public struct FIMRPAmount
     {
         public TransColumnPropertiesData colData;
+        public FIMRPAmount(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIMRPAmount(int position, string address)
         {
             // The value is computed from the FormulaNew expression QTY*MRP, built from column
@@ -103,6 +115,10 @@ namespace TellaDex.Helpers
     public struct FIGross
     {
         public TransColumnPropertiesData colData;
+        public FIGross(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIGross(int position, string address)
         {
             // Gross has no table mapping and is read-only, so it is filled by the grid rather than
@@ -117,6 +133,10 @@ namespace TellaDex.Helpers
     public struct FIDiscRate
     {
         public TransColumnPropertiesData colData;
+        public FIDiscRate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIDiscRate(int position, string address)
         {
             // The discount rate is stored in DISCOUNTRATE. Its FCols name, DISCRATE, differs from
@@ -136,6 +156,10 @@ namespace TellaDex.Helpers
     public struct FIDisc
     {
         public TransColumnPropertiesData colData;
+        public FIDisc(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIDisc(int position, string address)
         {
             // The discount amount is stored in the DISCOUNT table column, with the PRICE data
@@ -189,6 +213,10 @@ namespace TellaDex.Helpers
     public struct FIGMD
     {
         public TransColumnPropertiesData colData;
+        public FIGMD(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIGMD(int position, string address)
         {
             // GMD is hidden, read-only and unmapped, so it is carried only inside the grid.
@@ -202,6 +230,10 @@ namespace TellaDex.Helpers
     public struct FIAV
     {
         public TransColumnPropertiesData colData;
+        public FIAV(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIAV(int position, string address)
         {
             // The assessable value is stored in the ASSESSABLEVALUE table column but is never
@@ -217,6 +249,10 @@ namespace TellaDex.Helpers
     public struct FICGSTRate
     {
         public TransColumnPropertiesData colData;
+        public FICGSTRate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FICGSTRate(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -239,6 +275,10 @@ namespace TellaDex.Helpers
     public struct FICGST
     {
         public TransColumnPropertiesData colData;
+        public FICGST(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FICGST(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -255,6 +295,10 @@ namespace TellaDex.Helpers
     public struct FISGSTRate
     {
         public TransColumnPropertiesData colData;
+        public FISGSTRate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FISGSTRate(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -273,6 +317,10 @@ namespace TellaDex.Helpers
     public struct FISGST
     {
         public TransColumnPropertiesData colData;
+        public FISGST(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FISGST(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -291,6 +339,10 @@ namespace TellaDex.Helpers
     public struct FIIGSTRate
     {
         public TransColumnPropertiesData colData;
+        public FIIGSTRate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIIGSTRate(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -307,6 +359,10 @@ namespace TellaDex.Helpers
     public struct FIIGST
     {
         public TransColumnPropertiesData colData;
+        public FIIGST(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIIGST(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -324,6 +380,10 @@ namespace TellaDex.Helpers
     public struct FINet
     {
         public TransColumnPropertiesData colData;
+        public FINet(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FINet(int position, string address)
         {
             // Net has no table mapping and is read-only, and it sits at width 110 like the other
@@ -351,6 +411,10 @@ namespace TellaDex.Helpers
     public struct FIBarcodes
     {
         public TransColumnPropertiesData colData;
+        public FIBarcodes(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIBarcodes(int position, string address)
         {
             // This overload is fixed as read-only and not required. Use the four-argument form
@@ -422,6 +486,10 @@ namespace TellaDex.Helpers
     public struct FINarration
     {
         public TransColumnPropertiesData colData;
+        public FINarration(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FINarration(int position, string address)
         {
             // Narration is free text stored in TRANSACTIONCHILD and stays editable, since
@@ -437,6 +505,10 @@ namespace TellaDex.Helpers
     public struct FIWOPQty
     {
         public TransColumnPropertiesData colData;
+        public FIWOPQty(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIWOPQty(int position, string address)
         {
             // The wholesale-pack quantity is required and is initialised with a CommonMst whose
@@ -474,6 +546,10 @@ namespace TellaDex.Helpers
     public struct FIWOPRate
     {
         public TransColumnPropertiesData colData;
+        public FIWOPRate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIWOPRate(int position, string address)
         {
             // The wholesale-pack rate is required and not flagged as a popup column, so it behaves

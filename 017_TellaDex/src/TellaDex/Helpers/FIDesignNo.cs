@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FIDesignNo
     {
         public TransColumnPropertiesData colData;
+        public FIDesignNo(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
         public FIDesignNo(int position, string address, bool isReadOnly, bool isHidden)
         {
             this.colData = new TransColumnPropertiesData

@@ -9,6 +9,10 @@ namespace TellaDex.Helpers
     public struct FIExecutive
     {
         public TransColumnPropertiesData colData;
+        public FIExecutive(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIExecutive(int position, string address)
         {
             colData = new TransColumnPropertiesData

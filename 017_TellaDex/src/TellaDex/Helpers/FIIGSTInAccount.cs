@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FIIGSTInAccount
     {
         public TransColumnPropertiesData colData;
+        public FIIGSTInAccount(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIIGSTInAccount(int position, string address)
         {
             colData = new TransColumnPropertiesData

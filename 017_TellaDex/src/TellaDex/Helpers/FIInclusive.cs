@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FIInclusive(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIInclusive(int position, string address)
         {
             colData = new TransColumnPropertiesData

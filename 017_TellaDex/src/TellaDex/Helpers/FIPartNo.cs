@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FIPartNo
     {
         public TransColumnPropertiesData colData;
+        public FIPartNo(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
         public FIPartNo(int position, string address, bool isReadOnly, bool isHidden)
         {
             this.colData = new TransColumnPropertiesData

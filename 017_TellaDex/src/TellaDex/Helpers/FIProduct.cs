@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FIProduct(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIProduct(int position, string address) => this.colData = new TransColumnPropertiesData()
         {
             ColumnName = FCols.ProductName.ToString(),

@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FIProductHSN(ref int position, string address, bool isHiden) : this(position++, address, isHiden)
+        {
+        }
+
         public FIProductHSN(
           int position,
           string address,

@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FIQty(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIQty(
           int position,
           string address) => this.colData = new TransColumnPropertiesData()

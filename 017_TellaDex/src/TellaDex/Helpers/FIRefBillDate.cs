@@ -8,6 +8,10 @@ namespace TellaDex.Helpers
     public struct FIRefBillDate
     {
         public TransColumnPropertiesData colData;
+        public FIRefBillDate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIRefBillDate(int position, string address)
         {
             colData = new TransColumnPropertiesData

@@ -9,6 +9,10 @@ namespace TellaDex.Helpers
     public struct FIRefBillNo
     {
         public TransColumnPropertiesData colData;
+        public FIRefBillNo(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIRefBillNo(int position, string address)
         {
             colData = new TransColumnPropertiesData

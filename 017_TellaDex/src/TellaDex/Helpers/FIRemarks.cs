@@ -8,6 +8,10 @@ namespace TellaDex.Helpers
     public struct FIRemarks
     {
         public TransColumnPropertiesData colData;
+        public FIRemarks(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIRemarks(int position, string address)
         {
             colData = new TransColumnPropertiesData

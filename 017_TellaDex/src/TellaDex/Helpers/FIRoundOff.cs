@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FIRoundoff
     {
         public TransColumnPropertiesData colData;
+        public FIRoundoff(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIRoundoff(int position, string address)
         {
             colData = new TransColumnPropertiesData

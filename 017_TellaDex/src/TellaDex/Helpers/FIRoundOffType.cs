@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     public struct FIRoundoffType
     {
         public TransColumnPropertiesData colData;
+        public FIRoundoffType(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIRoundoffType(int position, string address)
         {
             colData = new TransColumnPropertiesData

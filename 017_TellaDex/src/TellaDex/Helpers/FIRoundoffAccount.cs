@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FIRoundoffAccount
     {
         public TransColumnPropertiesData colData;
+        public FIRoundoffAccount(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIRoundoffAccount(int position, string address)
         {
             // Hidden and not required by default, with no ZRA branch, so its visibility is the

@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FISGSTInAccount
     {
         public TransColumnPropertiesData colData;
+        public FISGSTInAccount(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FISGSTInAccount(int position, string address)
         {
             colData = new TransColumnPropertiesData

@@ -12,6 +12,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FISize(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
         public FISize(int position, string address, bool isReadOnly, bool isHidden)
         {
             this.colData = new TransColumnPropertiesData

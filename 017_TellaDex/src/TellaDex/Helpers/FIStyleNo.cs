@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FIStyleNo
     {
         public TransColumnPropertiesData colData;
+        public FIStyleNo(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
         public FIStyleNo(int position, string address, bool isReadOnly, bool isHidden)
         {
             this.colData = new TransColumnPropertiesData

@@ -8,6 +8,10 @@ namespace TellaDex.Helpers
     public struct FISubCategory
     {
         public TransColumnPropertiesData colData;
+        public FISubCategory(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
         public FISubCategory(int position, string address, bool isReadOnly, bool isHidden)
         {
             colData = new TransColumnPropertiesData

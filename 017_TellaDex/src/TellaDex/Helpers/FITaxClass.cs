@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FITaxClass
     {
         public TransColumnPropertiesData colData;
+        public FITaxClass(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FITaxClass(int position, string address)
         {
             // A struct constructor must assign every field before calling an instance method, so

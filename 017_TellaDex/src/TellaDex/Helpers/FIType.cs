@@ -8,6 +8,10 @@ namespace TellaDex.Helpers
     public struct FIType
     {
         public TransColumnPropertiesData colData;
+        public FIType(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
         public FIType(int position, string address, bool isReadOnly, bool isHidden)
         {
             colData = new TransColumnPropertiesData

@@ -10,6 +10,10 @@ namespace TellaDex.Helpers
     public struct FIVoucherType
     {
         public TransColumnPropertiesData colData;
+        public FIVoucherType(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIVoucherType(int position, string address)
         {
             colData = new TransColumnPropertiesData

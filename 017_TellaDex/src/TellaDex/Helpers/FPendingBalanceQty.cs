@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FPendingBalanceQty(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FPendingBalanceQty(
           int position,
           string address) => this.colData = new TransColumnPropertiesData()

@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FPendingQty(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FPendingQty(
           int position,
           string address) => this.colData = new TransColumnPropertiesData()

@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FPendingRefBillDate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FPendingRefBillDate(
           int position,
           string address) => this.colData = new TransColumnPropertiesData()

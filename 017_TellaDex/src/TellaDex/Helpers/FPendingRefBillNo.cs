@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FPendingRefBillNo(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FPendingRefBillNo(
           int position,
           string address) => this.colData = new TransColumnPropertiesData()

@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FPendingVNo(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FPendingVNo(
           int position,
           string address) => this.colData = new TransColumnPropertiesData()

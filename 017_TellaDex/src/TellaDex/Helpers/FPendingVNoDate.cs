@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
     {
         public TransColumnPropertiesData colData;
 
+        public FPendingVNoDate(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FPendingVNoDate(
           int position,
           string address) => this.colData = new TransColumnPropertiesData()

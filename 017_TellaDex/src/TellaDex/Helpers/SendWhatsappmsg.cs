@@ -11,6 +11,10 @@ namespace TellaDex.Helpers
    public struct SendWhatsappmsg
     {
         public TransColumnPropertiesData colData;
+        public SendWhatsappmsg(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public SendWhatsappmsg(int position, string address)
         {
             colData = new TransColumnPropertiesData

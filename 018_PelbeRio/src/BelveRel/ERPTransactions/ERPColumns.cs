@@ -574,6 +574,10 @@ namespace BelveRel.ERPTransactions
     public struct FIRackReadOnly
     {
         public TransColumnPropertiesData colData;
+        public FIRackReadOnly(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
         public FIRackReadOnly(int position, string address, bool isReadOnly, bool isHidden)
         {
             colData = new TransColumnPropertiesData()
@@ -881,6 +885,10 @@ namespace BelveRel.ERPTransactions
     {
         
         public TransColumnPropertiesData colData;
+        public ERPDoNotAppendQty(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPDoNotAppendQty(int position, string address)
         {
             colData = new TransColumnPropertiesData()

@@ -225,6 +225,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPCustomerId
     {
         public TransColumnPropertiesData colData;
+        public ERPCustomerId(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPCustomerId(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -252,6 +256,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPCustName
     {
         public TransColumnPropertiesData colData;
+        public ERPCustName(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPCustName(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -268,6 +276,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPCustMobileNo
     {
         public TransColumnPropertiesData colData;
+        public ERPCustMobileNo(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPCustMobileNo(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -305,6 +317,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPCustAddress1
     {
         public TransColumnPropertiesData colData;
+        public ERPCustAddress1(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPCustAddress1(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -323,6 +339,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPCustAddress2
     {
         public TransColumnPropertiesData colData;
+        public ERPCustAddress2(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPCustAddress2(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -341,6 +361,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPCustAddress3
     {
         public TransColumnPropertiesData colData;
+        public ERPCustAddress3(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPCustAddress3(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -359,6 +383,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPCustGSTN
     {
         public TransColumnPropertiesData colData;
+        public ERPCustGSTN(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPCustGSTN(int position, string address)
         {
             colData = new TransColumnPropertiesData()

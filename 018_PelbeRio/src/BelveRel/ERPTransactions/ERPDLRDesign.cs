@@ -59,19 +59,19 @@ namespace BelveRel.ERPTransactions
 
 
             int HColIndex = 0;
-            // Each call takes the running column index and advances it, so the order of
+            // Each helper takes the running column index by ref and advances it, so the order of
             // the Add calls below is the left-to-right order of the fields in the master strip.
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillsAdjustment(HColIndex++, hfd1.address).colData);
-            configData.HeaderColsList.Add(new ERPSearchPanel(HColIndex++, hfd1.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FIInclusive(HColIndex++, hfd1.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillsAdjustment(ref HColIndex, hfd1.address).colData);
+            configData.HeaderColsList.Add(new ERPSearchPanel(ref HColIndex, hfd1.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FIInclusive(ref HColIndex, hfd1.address).colData);
             // The attachment field is only added when document status is on in the session; when
             // it is off, every later master field shifts one column left.
             if (LoginUserSession.DocumentStatus)
             {
-                configData.HeaderColsList.Add(new FI_TransDesigner.Helpers.FIDocumentAttachment(HColIndex++, hfd1.address).colData);
+                configData.HeaderColsList.Add(new FI_TransDesigner.Helpers.FIDocumentAttachment(ref HColIndex, hfd1.address).colData);
             }
-            configData.HeaderColsList.Add(new ERPDoNotAppendQty(HColIndex++, hfd1.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.SendWhatsappmsg(HColIndex++, hfd1.address).colData);
+            configData.HeaderColsList.Add(new ERPDoNotAppendQty(ref HColIndex, hfd1.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.SendWhatsappmsg(ref HColIndex, hfd1.address).colData);
 
 
             //Products grid
@@ -84,15 +84,15 @@ namespace BelveRel.ERPTransactions
             int hfd4ColIndex = 0;
             // The alias column is optional: the helper may return null, and then nothing is added
             // and the barcode field starts at the same index the alias would have used.
-            var aliase = new ERPTransHelper().AddProductAliasColumn(hfd4ColIndex++, hfd4.address);
+            var aliase = ERPTransHelper.AddProductAliasColumn(ref hfd4ColIndex, hfd4.address);
             if (aliase != null) configData.HeaderColsList.Add(aliase);
-            configData.HeaderColsList.Add(new ERPProductOutBarcode(hfd4ColIndex++, hfd4.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FHeaderProduct(hfd4ColIndex++, hfd4.address).colData);
+            configData.HeaderColsList.Add(new ERPProductOutBarcode(ref hfd4ColIndex, hfd4.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FHeaderProduct(ref hfd4ColIndex, hfd4.address).colData);
                        
-            configData.HeaderColsList.Add(new FHQty(hfd4ColIndex++, hfd4.address).colData);
+            configData.HeaderColsList.Add(new FHQty(ref hfd4ColIndex, hfd4.address).colData);
 
-            configData.HeaderColsList.Add(new FHeaderRate(hfd4ColIndex++, hfd4.address).colData);
-            configData.HeaderColsList.Add(new ERPOutAdd(hfd4ColIndex++, hfd4.address).colData);
+            configData.HeaderColsList.Add(new FHeaderRate(ref hfd4ColIndex, hfd4.address).colData);
+            configData.HeaderColsList.Add(new ERPOutAdd(ref hfd4ColIndex, hfd4.address).colData);
 
             //Header
             HFD hfd2 = new HFD(0);
@@ -102,35 +102,35 @@ namespace BelveRel.ERPTransactions
             hfd2.address = FTabs.Header.ToString();
 
             int hfdColIndex = 0;
-            configData.HeaderColsList.Add(new FIDate(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FITime(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FIBranch(hfdColIndex++, hfd2.address).colData); //Branch
-            configData.HeaderColsList.Add(new ERPLocation(hfdColIndex++, hfd2.address).colData); //Location
-            configData.HeaderColsList.Add(new ERPStorageBin(hfdColIndex++, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIDate(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FITime(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIBranch(ref hfdColIndex, hfd2.address).colData); //Branch
+            configData.HeaderColsList.Add(new ERPLocation(ref hfdColIndex, hfd2.address).colData); //Location
+            configData.HeaderColsList.Add(new ERPStorageBin(ref hfdColIndex, hfd2.address).colData);
             // The account is filtered to the customer type group, and the contra account, labelled
             // as the sales account, is filtered to the purchase-account type group.
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FIAccount(hfdColIndex++, hfd2.address, true, Convert.ToInt32((MstTypeGroups)FTypeGroup.Customer)).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FIContraAccount(hfdColIndex++, hfd2.address, true, "Sales A/C", Convert.ToInt32((MstTypeGroups)FTypeGroup.PurchaseAccount)).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FICGSTInAccount(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FISGSTInAccount(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FIIGSTInAccount(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffAccount(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FITaxClass(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPPriceList(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FIVoucherType(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FIExecutive(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FIRefBillNo(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FIRefBillDate(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FIRemarks(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPReason(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPComments(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPCustomerId(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPCustName(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPCustMobileNo(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPCustAddress1(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPCustAddress2(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPCustAddress3(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPCustGSTN(hfdColIndex++, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FIAccount(ref hfdColIndex, hfd2.address, true, Convert.ToInt32((MstTypeGroups)FTypeGroup.Customer)).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FIContraAccount(ref hfdColIndex, hfd2.address, true, "Sales A/C", Convert.ToInt32((MstTypeGroups)FTypeGroup.PurchaseAccount)).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FICGSTInAccount(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FISGSTInAccount(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FIIGSTInAccount(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffAccount(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FITaxClass(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPPriceList(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FIVoucherType(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FIExecutive(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIRefBillNo(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIRefBillDate(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FIRemarks(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPReason(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPComments(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPCustomerId(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPCustName(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPCustMobileNo(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPCustAddress1(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPCustAddress2(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPCustAddress3(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPCustGSTN(ref hfdColIndex, hfd2.address).colData);
 
 
             // These two are placed by the current count of HeaderColsList rather than by a running
@@ -147,11 +147,11 @@ namespace BelveRel.ERPTransactions
             hfd3.address = FTabs.Summary.ToString();
 
             int colIndex = 0;
-            configData.HeaderColsList.Add(new FIAdjusted(colIndex++, hfd3.address).colData);
-            configData.HeaderColsList.Add(new FIBVBfrRoundoff(colIndex++, hfd3.address).colData);
-            configData.HeaderColsList.Add(new FIRoundoffType(colIndex++, hfd3.address).colData);
-            configData.HeaderColsList.Add(new FIRoundoff(colIndex++, hfd3.address).colData);
-            configData.HeaderColsList.Add(new FIBillValue(colIndex++, hfd3.address).colData);
+            configData.HeaderColsList.Add(new FIAdjusted(ref colIndex, hfd3.address).colData);
+            configData.HeaderColsList.Add(new FIBVBfrRoundoff(ref colIndex, hfd3.address).colData);
+            configData.HeaderColsList.Add(new FIRoundoffType(ref colIndex, hfd3.address).colData);
+            configData.HeaderColsList.Add(new FIRoundoff(ref colIndex, hfd3.address).colData);
+            configData.HeaderColsList.Add(new FIBillValue(ref colIndex, hfd3.address).colData);
 
             // Groups are registered master, products, header, summary, so the products entry strip
             // comes before the header in this screen's group list.
@@ -184,54 +184,55 @@ namespace BelveRel.ERPTransactions
             bfd.ColSpan = 3;
 
             int bColIndex = 0;
-            bfd.bodyColsList.Add(new FIProduct(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FIBaseUnit(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(bColIndex++, bfd.address, false).colData);
+            bfd.bodyColsList.Add(new FIProduct(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIBaseUnit(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(ref bColIndex, bfd.address, false).colData);
 
-            bfd.bodyColsList.Add(new FIRackReadOnly(bColIndex++, bfd.address, true, false).colData);
+            bfd.bodyColsList.Add(new FIRackReadOnly(ref bColIndex, bfd.address, true, false).colData);
 
-            bfd.bodyColsList.Add(new FIBrand(bColIndex++, bfd.address, false, true).colData);
-            bfd.bodyColsList.Add(new FICategory(bColIndex++, bfd.address, false, true).colData);
-            bfd.bodyColsList.Add(new FISubCategory(bColIndex++, bfd.address, false, true).colData);
-            bfd.bodyColsList.Add(new FIType(bColIndex++, bfd.address, false, true).colData);
-            bfd.bodyColsList.Add(new FIColour(bColIndex++, bfd.address, false, true).colData);
-            bfd.bodyColsList.Add(new FISize(bColIndex++, bfd.address, false, true).colData);
-            bfd.bodyColsList.Add(new FIPartNo(bColIndex++, bfd.address, false, true).colData);
-            bfd.bodyColsList.Add(new FIStyleNo(bColIndex++, bfd.address, false, true).colData);
-            bfd.bodyColsList.Add(new FIDesignNo(bColIndex++, bfd.address, false, true).colData);
-            bfd.bodyColsList.Add(new FPendingVNo(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FPendingVNoDate(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FPendingRefBillNo(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FPendingRefBillDate(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FPendingQty(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FPendingBalanceQty(bColIndex++, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIBrand(ref bColIndex, bfd.address, false, true).colData);
+            bfd.bodyColsList.Add(new FICategory(ref bColIndex, bfd.address, false, true).colData);
+            bfd.bodyColsList.Add(new FISubCategory(ref bColIndex, bfd.address, false, true).colData);
+            bfd.bodyColsList.Add(new FIType(ref bColIndex, bfd.address, false, true).colData);
+            bfd.bodyColsList.Add(new FIColour(ref bColIndex, bfd.address, false, true).colData);
+            bfd.bodyColsList.Add(new FISize(ref bColIndex, bfd.address, false, true).colData);
+            bfd.bodyColsList.Add(new FIPartNo(ref bColIndex, bfd.address, false, true).colData);
+            bfd.bodyColsList.Add(new FIStyleNo(ref bColIndex, bfd.address, false, true).colData);
+            bfd.bodyColsList.Add(new FIDesignNo(ref bColIndex, bfd.address, false, true).colData);
+            bfd.bodyColsList.Add(new FPendingVNo(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FPendingVNoDate(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FPendingRefBillNo(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FPendingRefBillDate(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FPendingQty(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FPendingBalanceQty(ref bColIndex, bfd.address).colData);
 
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIQty(bColIndex++, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIQty(ref bColIndex, bfd.address).colData);
 
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIRate(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIGross(bColIndex++, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIRate(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIGross(ref bColIndex, bfd.address).colData);
 
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIMRP(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIMRPAmount(bColIndex++, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIMRP(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIMRPAmount(ref bColIndex, bfd.address).colData);
 
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIDiscRate(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIDisc(bColIndex++, bfd.address).colData);
-            // Additional discount rate and amount take the index with a post-increment like the
-            // helpers around them, so each consumes exactly one column.
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIDiscRate(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIDisc(ref bColIndex, bfd.address).colData);
+            // Additional discount rate and amount take the index by value with a post-increment
+            // here, so each consumes exactly one column; the ref-based helpers around them advance
+            // the shared index themselves.
             bfd.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(bColIndex++, bfd.address).colData);
             bfd.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIGMD(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIAV(bColIndex++, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIGMD(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIAV(ref bColIndex, bfd.address).colData);
 
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FICGSTRate(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FICGST(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FISGSTRate(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FISGST(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIIGSTRate(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIIGST(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FINet(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FIBarcodes(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FINarration(bColIndex++, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FICGSTRate(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FICGST(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FISGSTRate(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FISGST(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIIGSTRate(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIIGST(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FINet(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIBarcodes(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FINarration(ref bColIndex, bfd.address).colData);
             
             configData.BfdList.Add(bfd);
 

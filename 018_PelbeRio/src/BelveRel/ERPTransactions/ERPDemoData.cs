@@ -466,6 +466,10 @@ namespace BelveRel.ERPTransactions
     public struct FIBaseUnit
     {
         public TransColumnPropertiesData colData;
+        public FIBaseUnit(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public FIBaseUnit(int position, string address)
         {
             colData = new TransColumnPropertiesData
@@ -1031,6 +1035,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPReason
     {
         public TransColumnPropertiesData colData;
+        public ERPReason(ref int position, string address) : this(position++, address)
+        {
+        }
+
         /// <summary>
         /// Required reason chosen from the ReasonType group and stored in FTransReasons, with
         /// ERPComments on the same record.
@@ -1054,6 +1062,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPComments
     {
         public TransColumnPropertiesData colData;
+        public ERPComments(ref int position, string address) : this(position++, address)
+        {
+        }
+
         /// <summary>
         /// The comment is required and stored in FTransReasons' Description. The BarCode type is
         /// used here for free text.

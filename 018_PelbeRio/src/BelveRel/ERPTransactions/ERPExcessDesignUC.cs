@@ -55,9 +55,9 @@ namespace BelveRel.ERPTransactions
             // do-not-append-quantity option takes column 0.
             if (LoginUserSession.DocumentStatus)
             {
-                configData.HeaderColsList.Add(new FI_TransDesigner.Helpers.FIDocumentAttachment(hfd1ColIndex++, hfd1.address).colData);
+                configData.HeaderColsList.Add(new FI_TransDesigner.Helpers.FIDocumentAttachment(ref hfd1ColIndex, hfd1.address).colData);
             }
-            configData.HeaderColsList.Add(new ERPDoNotAppendQty(hfd1ColIndex++, hfd1.address).colData);
+            configData.HeaderColsList.Add(new ERPDoNotAppendQty(ref hfd1ColIndex, hfd1.address).colData);
 
 
 
@@ -68,23 +68,23 @@ namespace BelveRel.ERPTransactions
             hfd2.address = FTabs.Header.ToString();
 
             int hfdColIndex = 0;
-            configData.HeaderColsList.Add(new FIDate(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FITime(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FIBranch(hfdColIndex++, hfd2.address).colData); //Branch
-            configData.HeaderColsList.Add(new ERPLocation(hfdColIndex++, hfd2.address).colData); //Location
-            configData.HeaderColsList.Add(new ERPStorageBin(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new ERPPriceList(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FIVoucherType(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FIExecutive(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FIRefBillNo(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FIRefBillDate(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new FIRemarks(hfdColIndex++, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIDate(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FITime(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIBranch(ref hfdColIndex, hfd2.address).colData); //Branch
+            configData.HeaderColsList.Add(new ERPLocation(ref hfdColIndex, hfd2.address).colData); //Location
+            configData.HeaderColsList.Add(new ERPStorageBin(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new ERPPriceList(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIVoucherType(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIExecutive(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIRefBillNo(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIRefBillDate(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new FIRemarks(ref hfdColIndex, hfd2.address).colData);
 
 
             // Unlike the DLR screen, the copy-voucher fields here share the header's running index
             // and address, so they sit at the end of the header fields.
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNo(hfdColIndex++, hfd2.address).colData);
-            configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNoFill(hfdColIndex++, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNo(ref hfdColIndex, hfd2.address).colData);
+            configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNoFill(ref hfdColIndex, hfd2.address).colData);
 
             //Products
             HFD hfd4 = new HFD(0);
@@ -95,13 +95,13 @@ namespace BelveRel.ERPTransactions
             hfd4.RowDefinitions = 1;
 
             int hfd4ColIndex = 0;
-            var aliase = new ERPTransHelper().AddProductAliasColumn(hfd4ColIndex++, hfd4.address);
+            var aliase = ERPTransHelper.AddProductAliasColumn(ref hfd4ColIndex, hfd4.address);
             if (aliase != null) configData.HeaderColsList.Add(aliase);
-            configData.HeaderColsList.Add(new ERPProductOutBarcode(hfd4ColIndex++, hfd4.address).colData);
-            configData.HeaderColsList.Add(new FHeaderProduct(hfd4ColIndex++, hfd4.address).colData);
-            configData.HeaderColsList.Add(new FIWOPQty(hfd4ColIndex++, hfd4.address).colData);
-            configData.HeaderColsList.Add(new FIWOPRate(hfd4ColIndex++, hfd4.address).colData);
-            configData.HeaderColsList.Add(new ERPOutAdd(hfd4ColIndex++, hfd4.address).colData);
+            configData.HeaderColsList.Add(new ERPProductOutBarcode(ref hfd4ColIndex, hfd4.address).colData);
+            configData.HeaderColsList.Add(new FHeaderProduct(ref hfd4ColIndex, hfd4.address).colData);
+            configData.HeaderColsList.Add(new FIWOPQty(ref hfd4ColIndex, hfd4.address).colData);
+            configData.HeaderColsList.Add(new FIWOPRate(ref hfd4ColIndex, hfd4.address).colData);
+            configData.HeaderColsList.Add(new ERPOutAdd(ref hfd4ColIndex, hfd4.address).colData);
 
             // Only three groups are registered here; this screen has no summary group, so there
             // are no totals, tax or round-off fields.
@@ -130,30 +130,30 @@ namespace BelveRel.ERPTransactions
             int bColIndex = 0;
             // The grid sits in layout row 2, the row with height 65.
             bfd.RowDefinitions = 2;
-            bfd.bodyColsList.Add(new FIProduct(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FIBaseUnit(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(bColIndex++, bfd.address, false).colData);
+            bfd.bodyColsList.Add(new FIProduct(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIBaseUnit(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(ref bColIndex, bfd.address, false).colData);
            
-             bfd.bodyColsList.Add(new FIRackReadOnly(bColIndex++, bfd.address, true, false).colData);
+             bfd.bodyColsList.Add(new FIRackReadOnly(ref bColIndex, bfd.address, true, false).colData);
 
             // The attribute columns are built with their first flag set to true, where the DLR
             // grid passes false for the same columns.
-            bfd.bodyColsList.Add(new FIBrand(bColIndex++, bfd.address, true, true).colData);
-            bfd.bodyColsList.Add(new FICategory(bColIndex++, bfd.address, true, true).colData);
-            bfd.bodyColsList.Add(new FISubCategory(bColIndex++, bfd.address, true, true).colData);
-            bfd.bodyColsList.Add(new FIType(bColIndex++, bfd.address, true, true).colData);
-            bfd.bodyColsList.Add(new FIColour(bColIndex++, bfd.address, true, true).colData);
-            bfd.bodyColsList.Add(new FISize(bColIndex++, bfd.address, true, true).colData);
-            bfd.bodyColsList.Add(new FIPartNo(bColIndex++, bfd.address, true, true).colData);
-            bfd.bodyColsList.Add(new FIStyleNo(bColIndex++, bfd.address, true, true).colData);
-            bfd.bodyColsList.Add(new FIDesignNo(bColIndex++, bfd.address, true, true).colData);
+            bfd.bodyColsList.Add(new FIBrand(ref bColIndex, bfd.address, true, true).colData);
+            bfd.bodyColsList.Add(new FICategory(ref bColIndex, bfd.address, true, true).colData);
+            bfd.bodyColsList.Add(new FISubCategory(ref bColIndex, bfd.address, true, true).colData);
+            bfd.bodyColsList.Add(new FIType(ref bColIndex, bfd.address, true, true).colData);
+            bfd.bodyColsList.Add(new FIColour(ref bColIndex, bfd.address, true, true).colData);
+            bfd.bodyColsList.Add(new FISize(ref bColIndex, bfd.address, true, true).colData);
+            bfd.bodyColsList.Add(new FIPartNo(ref bColIndex, bfd.address, true, true).colData);
+            bfd.bodyColsList.Add(new FIStyleNo(ref bColIndex, bfd.address, true, true).colData);
+            bfd.bodyColsList.Add(new FIDesignNo(ref bColIndex, bfd.address, true, true).colData);
 
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIQty(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIRate(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIGross(bColIndex++, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIQty(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIRate(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIGross(ref bColIndex, bfd.address).colData);
 
-            bfd.bodyColsList.Add(new FIBarcodes(bColIndex++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FINarration(bColIndex++, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIBarcodes(ref bColIndex, bfd.address).colData);
+            bfd.bodyColsList.Add(new FINarration(ref bColIndex, bfd.address).colData);
             configData.BfdList.Add(bfd);
 
             return configData;

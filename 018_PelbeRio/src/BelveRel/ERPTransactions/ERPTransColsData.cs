@@ -454,6 +454,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPStorageBin
     {
         public TransColumnPropertiesData colData;
+        public ERPStorageBin(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPStorageBin(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -582,6 +586,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPPriceList
     {
         public TransColumnPropertiesData colData;
+        public ERPPriceList(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPPriceList(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -819,6 +827,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPLocation
     {
         public TransColumnPropertiesData colData;
+        public ERPLocation(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPLocation(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -844,6 +856,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPOutAdd
     {
         public TransColumnPropertiesData colData;
+        public ERPOutAdd(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPOutAdd(int position, string address)
         {
             // This is the only column name given as a literal string instead of an enum value, so
@@ -863,6 +879,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPProductOutBarcode
     {
         public TransColumnPropertiesData colData;
+        public ERPProductOutBarcode(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPProductOutBarcode(int position, string address)
         {
             colData = new TransColumnPropertiesData()
@@ -908,6 +928,10 @@ namespace BelveRel.ERPTransactions
     public struct ERPSearchPanel
     {
         public TransColumnPropertiesData colData;
+        public ERPSearchPanel(ref int position, string address) : this(position++, address)
+        {
+        }
+
         public ERPSearchPanel(int position, string address)
         {
             colData = new TransColumnPropertiesData()

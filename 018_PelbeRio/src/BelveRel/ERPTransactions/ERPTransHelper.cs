@@ -1736,6 +1736,16 @@ namespace BelveRel.ERPTransactions
             return null;
         }
 
+        public static TransColumnPropertiesData AddProductAliasColumn(ref int position, string address)
+        {
+            // The running index only advances when the alias column is added.
+            if (LoginUserOptions.EnableProductAlias)
+            {
+                return new ERPProductAlias(position++, address).colData;
+            }
+            return null;
+        }
+
         static string EscapeSqlText(string value)
         {
             // Doubling single quotes keeps text inside a T-SQL string literal intact, so "O'Neil"

@@ -1128,11 +1128,11 @@ namespace GalveFen.Transactions
         private void ImportCalculationProcess()
         {
             BFD bfd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
-            ObservableCollection<FTransDynamicData> dynamicData;
-            new FusilImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
+            ObservableCollection<FTransDynamicData> dynamicData = new FusilImportProcess().
+                GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             {
-                // GetBodyMstDataToSource fills the grids' data sources; the rows bound to the grid
-                // are recalculated.
+                // The source returned by GetBodyMstDataToSource is replaced here with the grid's
+                // current data source. Only rows already bound to the grid are recalculated.
                 dynamicData = _dexph.GetBodyDataSource(bfd);
                 for (int i = 0; i < dynamicData.Count(); i++)
                 {
