@@ -12,7 +12,7 @@ namespace TellaDex.Helpers
         {
         }
 
-        public FICategory(int position, string address, bool isReadOnly, bool isHidden)
+        public FICategory(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {

@@ -16,7 +16,7 @@ namespace TellaDex.Helpers
         {
         }
 
-        public FIColour(int position, string address, bool isReadOnly, bool isHidden)
+        public FIColour(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             this.colData = new TransColumnPropertiesData
             {

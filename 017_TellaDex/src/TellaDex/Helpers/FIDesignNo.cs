@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
         }
 
-        public FIDesignNo(int position, string address, bool isReadOnly, bool isHidden)
+        public FIDesignNo(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             this.colData = new TransColumnPropertiesData
             {

@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
         }
 
-        public FIPartNo(int position, string address, bool isReadOnly, bool isHidden)
+        public FIPartNo(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             this.colData = new TransColumnPropertiesData
             {

@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
         }
 
-        public FIStyleNo(int position, string address, bool isReadOnly, bool isHidden)
+        public FIStyleNo(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             this.colData = new TransColumnPropertiesData
             {

@@ -12,7 +12,7 @@ namespace TellaDex.Helpers
         {
         }
 
-        public FIType(int position, string address, bool isReadOnly, bool isHidden)
+        public FIType(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {
