@@ -3,7 +3,6 @@ using TellaDex.Helpers;
 using CalveRel.Constants;
 using System;
 using System.Collections.Generic;
-using static FI_StartupLib.ClassFunctions.ClassMstTypes;
 using static System.Convert;
 
 namespace FI_TransDesigner

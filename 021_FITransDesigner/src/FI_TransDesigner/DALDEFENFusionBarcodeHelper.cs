@@ -1,6 +1,5 @@
 using FI_TransDesigner;
 using BelveLin.Helpers;
-using static FI_StartupLib.ClassFunctions.ClassMstTypes;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using System.Data;

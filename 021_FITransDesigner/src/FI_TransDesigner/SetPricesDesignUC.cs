@@ -28,7 +28,7 @@ namespace FI_TransDesigner
         /// </summary>
         public FTransFeaturesData GetSetPricesDefinationCols()
         {
-            FTransFeaturesData configData = new FTransFeaturesData(codeLineNo: 0);
+            FTransFeaturesData configData = new FTransFeaturesData(0);
             configData.DefaultVS = "SP";
             // Rows 0, 1 and 2 match the RowDefinitions of the actions group, the main group and
             // the products grid below. Their heights are 15, 30 and 45.
@@ -36,7 +36,7 @@ namespace FI_TransDesigner
             configData.DesignList.Add(new TransConfigDesignData { Row = 1, RowHeight = 30 });
             configData.DesignList.Add(new TransConfigDesignData { Row = 2, RowHeight = 45 });
 
-            HFD hfdActions = new HFD(codeLineNo: 0)
+            HFD hfdActions = new HFD(0)
             {
                 GBName = "",
                 address = FTabs.Actions.ToString(),
@@ -54,7 +54,7 @@ namespace FI_TransDesigner
             configData.HfdList.Add(hfdActions);
             configData.DefaultVS = "SP";
 
-            HFD hfdMain = new HFD(codeLineNo: 0)
+            HFD hfdMain = new HFD(0)
             {
                 GBName = "Set Prices",
                 address = FTabs.Main.ToString(),
@@ -105,7 +105,7 @@ namespace FI_TransDesigner
 
             configData.HfdList.Add(hfdMain);
 
-            BFD bfdProducts = new BFD(codeLineNo: 1)
+            BFD bfdProducts = new BFD(1)
             {
                 TabName = "Products",
                 RequiredFooter = 1,

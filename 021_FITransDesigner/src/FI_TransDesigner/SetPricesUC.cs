@@ -180,10 +180,10 @@ namespace FI_TransDesigner
                             // never used.
                             SetPricesProcessForDiscRateModifierType(h,newDiscRate);
                             break;
-                        case GridFormCols.Configuration:
+                        case nameof(SetPricesCols.Configuration):
                             ConfigureTransaction();
                             break;
-                        case GridFormCols.Refresh:
+                        case nameof(SetPricesCols.Refresh):
                             RefreshTransaction();
                             // Refresh shows the Save button again, whatever visibility it had
                             // before.
@@ -834,8 +834,8 @@ End";
        private void SaveProcess()
         {
             menuItemData = new FI_SessionLib.Constants.LandevelMenuItemData();
-            menuItemData.MenuItemId = Convert.ToInt32(MenuItemId.SetPrices);
-            menuItemData.MenuItemName = MenuItemId.SetPrices.ToString();
+            menuItemData.MenuItemId = Convert.ToInt32(CalroVio.Enums.MenuItemId.SetPrices);
+            menuItemData.MenuItemName = CalroVio.Enums.MenuItemId.SetPrices.ToString();
 
             StringBuilder queryBuilder = new StringBuilder();
 
@@ -852,7 +852,7 @@ End";
                 queryBuilder.AppendLine(EditedMstSaveQuery());
                if(string.IsNullOrEmpty( (new GetDataBaseResultHelper()).TransactionSaveProcess(queryBuilder.ToString(),_viewModel._transId,FMData.MenuItemId,0)))
                 {
-                    _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData);
+                    _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, Convert.ToInt32(VoucherMethod.Save));
                     RefreshTransaction();
                 }
             }
@@ -954,8 +954,8 @@ values (" + id + ",'" + SqlText(name) + "'," + typeId + "," + parentId + ",'" + 
         private XElement GetVoucherXElement(long transId)
         {
             menuItemData = new FI_SessionLib.Constants.LandevelMenuItemData();
-            menuItemData.MenuItemId = Convert.ToInt32(MenuItemId.SetPrices);
-            menuItemData.MenuItemName = MenuItemId.SetPrices.ToString();
+            menuItemData.MenuItemId = Convert.ToInt32(CalroVio.Enums.MenuItemId.SetPrices);
+            menuItemData.MenuItemName = CalroVio.Enums.MenuItemId.SetPrices.ToString();
             string newHourDate = null;
             string newDateDate = null;
             DateTime hourDateObject = DateTime.Now; ;
@@ -970,7 +970,7 @@ values (" + id + ",'" + SqlText(name) + "'," + typeId + "," + parentId + ",'" + 
             // The voucher series is built from the screen's text properties with the prefix "SP".
             // The voucher number is the current maximum for that series and this menu item.
             vs = _viewModel.vsd.GetAdvancedVoucherSeries(_viewModel.GetVoucherSeriesTextProperties(_configData, menuItemData), "SP");
-            vNo= _viewModel.vsd.GetMaxVoucherNo(vs, Convert.ToInt32(MenuItemId.SetPrices));
+            vNo= _viewModel.vsd.GetMaxVoucherNo(vs, Convert.ToInt32(CalroVio.Enums.MenuItemId.SetPrices));
             XElement voucherXEle = new XElement("VoucherData",
             new XAttribute("TransId", transId),
             new XAttribute("MenuItemId", menuItemData.MenuItemId),
@@ -988,8 +988,8 @@ values (" + id + ",'" + SqlText(name) + "'," + typeId + "," + parentId + ",'" + 
         public XElement GetBodyDataXElement(long transId)
         {
             menuItemData = new FI_SessionLib.Constants.LandevelMenuItemData();
-            menuItemData.MenuItemId = Convert.ToInt32(MenuItemId.SetPrices);
-            menuItemData.MenuItemName = MenuItemId.SetPrices.ToString();
+            menuItemData.MenuItemId = Convert.ToInt32(CalroVio.Enums.MenuItemId.SetPrices);
+            menuItemData.MenuItemName = CalroVio.Enums.MenuItemId.SetPrices.ToString();
             XElement rateXEle = new XElement("Rates");
             int rNo = 0;
             BFD bfd = _fdh.GetBFD(FTabs.BodyTVC.ToString(), _configData);

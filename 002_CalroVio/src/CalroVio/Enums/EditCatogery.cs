@@ -99,6 +99,7 @@ namespace CalroVio.Enums
         EditOnNew = 89,
         EditWithEInvDetails = 90,
         PQtyChange = 91,
-        TransReadOnlyAuth = 92
+        TransReadOnlyAuth = 92,
+        Edit = 93
     }
 }

@@ -64,6 +64,11 @@ namespace CalroVio.Enums
         View
     }
 
+    public enum ReportBtnNames
+    {
+        Save
+    }
+
     public enum ReportSP
     {
         USP_GetReportData

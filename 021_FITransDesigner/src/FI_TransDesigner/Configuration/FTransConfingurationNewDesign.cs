@@ -55,7 +55,7 @@ namespace FI_TransDesigner.Configuration
             #region Header Properties
             // One header definition groups every header button and option added below. It is added
             // to HfdList only after all its columns are in HeaderColsList.
-            HFD hfdDefn = new HFD(rowDefinitions: 0);
+            HFD hfdDefn = new HFD(0);
             hfdDefn.address = FTabs.Header.ToString();
             hfdDefn.RequiredValidation = false;
             hfdDefn.RowDefinitions = 0;
@@ -63,23 +63,23 @@ namespace FI_TransDesigner.Configuration
             // Each header column takes the current list count as its index, so the order of these
             // Add calls sets the column order. The first entry gets 0, the next 1, and so on.
             // Inserting a line in the middle shifts the index of every later column.
-            configData.HeaderColsList.Add(new FModule(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FTransaction(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FUserRole(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);            
-            configData.HeaderColsList.Add(new FGet(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FRestoreDefault(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FSave(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FSaveAs(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FApplyAll(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FSMS(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FEmail(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FDPSMWPIS(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new ValidateRowAddPanel(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FEmailBox(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FIHeaderLabelWidth(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FFormula(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FExport(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FBrowse(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FModule(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FTransaction(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FUserRole(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);            
+            configData.HeaderColsList.Add(new FGet(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FRestoreDefault(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FSave(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FSaveAs(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FApplyAll(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FSMS(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FEmail(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FDPSMWPIS(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new ValidateRowAddPanel(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FEmailBox(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FIHeaderLabelWidth(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FFormula(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FExport(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FBrowse(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
             
             // The admin role check runs only when touch mode is off, which is a session value of
             // 0.
@@ -93,7 +93,7 @@ namespace FI_TransDesigner.Configuration
             #endregion Header Properties
 
             #region FDesign
-            BFD fdesignConfig = new BFD(rowDefinitions: 1);
+            BFD fdesignConfig = new BFD(1);
             fdesignConfig.TabName = "Header Configuration";
             // This uses the lowercase header tab name, not the Header value used for the header
             // properties above. The two addresses keep these columns apart from the header
@@ -102,51 +102,51 @@ namespace FI_TransDesigner.Configuration
             fdesignConfig.RowDefinitions = 1;
             // A value of 1 hides the filter row for this settings grid. All the designer tabs
             // below set it the same way.
-            fdesignConfig.SetDonotShowFilterRow(donotShow: 1);
-            fdesignConfig.bodyColsList.Add(new FHColumnName(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-            fdesignConfig.bodyColsList.Add(new FHAddress(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-            fdesignConfig.bodyColsList.Add(new FHPosition(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-            fdesignConfig.bodyColsList.Add(new FHCaption(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);         
-            fdesignConfig.bodyColsList.Add(new FHGroupValue(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-            fdesignConfig.bodyColsList.Add(new FHDefaultValue(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.SetDonotShowFilterRow(1);
+            fdesignConfig.bodyColsList.Add(new FHColumnName(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FHAddress(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FHPosition(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FHCaption(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);         
+            fdesignConfig.bodyColsList.Add(new FHGroupValue(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FHDefaultValue(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
 
             // The master type group column is left out for the Crm_Questions and Crm_Answers menu
             // items. Every column after it then takes an index one lower than on other screens.
             if (!menuitemid.Equals(Convert.ToInt32(FOtherTabs.Crm_Questions)) && 
                 !menuitemid.Equals(Convert.ToInt32(FOtherTabs.Crm_Answers)))
             {
-                fdesignConfig.bodyColsList.Add(new FHMstTypeGroup(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHMstTypeGroup(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
             }
-            fdesignConfig.bodyColsList.Add(new FHHide(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-            fdesignConfig.bodyColsList.Add(new FHIsPopupColumn(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FHHide(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FHIsPopupColumn(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
             // To get the Columns only in the higher versions
             if (LoginUserSession._FVersion > Convert.ToInt32(FVersion.Base))
             {
-                fdesignConfig.bodyColsList.Add(new FHIsRequired(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-                fdesignConfig.bodyColsList.Add(new FHIsReadOnly(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-                fdesignConfig.bodyColsList.Add(new FHHeight(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHIsRequired(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHIsReadOnly(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHHeight(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
             }
-            fdesignConfig.bodyColsList.Add(new FHWidth(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FHWidth(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
             if (LoginUserSession._FVersion > Convert.ToInt32(FVersion.Base))
             {
-                fdesignConfig.bodyColsList.Add(new FHUnload(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);                
-                fdesignConfig.bodyColsList.Add(new FHFontSize(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-                fdesignConfig.bodyColsList.Add(new FHFontStyle(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-                fdesignConfig.bodyColsList.Add(new FHFontType(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-                fdesignConfig.bodyColsList.Add(new FHForeground(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-                fdesignConfig.bodyColsList.Add(new FHColumnType(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHUnload(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);                
+                fdesignConfig.bodyColsList.Add(new FHFontSize(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHFontStyle(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHFontType(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHForeground(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHColumnType(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
             }
             // Table name and table column name are offered only when the session system code is
             // one of the listed values. The same list is repeated for the body tab below and must
             // be changed in both places.
             if (LoginUserSessionForDataLib._SysCode == "0000BEFBF044" || LoginUserSessionForDataLib._SysCode == "0000BEFB598E" || LoginUserSessionForDataLib._SysCode == "LMQBBEFB8C0A" || LoginUserSessionForDataLib._SysCode == "b oTBEFBCE2A")
             {
-                fdesignConfig.bodyColsList.Add(new FHTableName(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-                fdesignConfig.bodyColsList.Add(new FHTableColumnName(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHTableName(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+                fdesignConfig.bodyColsList.Add(new FHTableColumnName(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
             }
-            fdesignConfig.bodyColsList.Add(new FHCustomDataType(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-            fdesignConfig.bodyColsList.Add(new FHBackground(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
-            fdesignConfig.bodyColsList.Add(new FReqKeyBoard(colCount: fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FHCustomDataType(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FHBackground(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
+            fdesignConfig.bodyColsList.Add(new FReqKeyBoard(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
             configData.BfdList.Add(fdesignConfig);
             #endregion FDesign
 
@@ -154,11 +154,11 @@ namespace FI_TransDesigner.Configuration
             // The Body Configuration tab numbers its columns with this running counter instead of
             // the list count. It is only advanced by the calls that pass c++.
             int c = 0;
-            BFD bdesignConfig = new BFD(rowDefinitions: 1);
+            BFD bdesignConfig = new BFD(1);
             bdesignConfig.TabName = "Body Configuration";
             bdesignConfig.address = FTabs.Body.ToString();
             bdesignConfig.RowDefinitions = 1;
-            bdesignConfig.SetDonotShowFilterRow(donotShow: 1);
+            bdesignConfig.SetDonotShowFilterRow(1);
             bdesignConfig.bodyColsList.Add(new FHColumnName(c++, address: bdesignConfig.address).colData);
             bdesignConfig.bodyColsList.Add(new FHAddress(c++, address: bdesignConfig.address).colData);
             bdesignConfig.bodyColsList.Add(new FHPosition(c++, address: bdesignConfig.address).colData);
@@ -175,8 +175,8 @@ namespace FI_TransDesigner.Configuration
             // Unlike its neighbours, this column and the next take their index from the list
             // count, not the counter. That makes them independent of whether the group-type column
             // was added above.
-            bdesignConfig.bodyColsList.Add(new FHHide(colCount: bdesignConfig.bodyColsList.Count(), address: bdesignConfig.address).colData);                        
-            bdesignConfig.bodyColsList.Add(new FHWidth(colCount: bdesignConfig.bodyColsList.Count(), address: bdesignConfig.address).colData);
+            bdesignConfig.bodyColsList.Add(new FHHide(bdesignConfig.bodyColsList.Count(), address: bdesignConfig.address).colData);                        
+            bdesignConfig.bodyColsList.Add(new FHWidth(bdesignConfig.bodyColsList.Count(), address: bdesignConfig.address).colData);
             // The body tab adds required and read-only only on versions above Base. It has no
             // height column, unlike the header tab.
             if (LoginUserSession._FVersion > Convert.ToInt32(FVersion.Base))
@@ -209,12 +209,12 @@ namespace FI_TransDesigner.Configuration
             // To get the Columns only in the higher versions
             if (LoginUserSession._FVersion > Convert.ToInt32(FVersion.Base))
             {
-                BFD bPropDesignConfig = new BFD(rowDefinitions: 1);
+                BFD bPropDesignConfig = new BFD(1);
                 bPropDesignConfig.TabName = "Body Properties";
                 bPropDesignConfig.address = FTabs.Body_Properties.ToString();
                 bPropDesignConfig.RowDefinitions = 1;
                 int b = 0;
-                bPropDesignConfig.SetDonotShowFilterRow(donotShow: 1);
+                bPropDesignConfig.SetDonotShowFilterRow(1);
                 bPropDesignConfig.bodyColsList.Add(new FHAddress(b++, address: bPropDesignConfig.address).colData);
                 bPropDesignConfig.bodyColsList.Add(new FConfigDonotShowFilterRow(b++, address: bPropDesignConfig.address).colData);
                 bPropDesignConfig.bodyColsList.Add(new FConfigDonotRequiredRowDetele(b++, address: bPropDesignConfig.address).colData);
@@ -230,11 +230,11 @@ namespace FI_TransDesigner.Configuration
             // To get the Columns only in the higher versions
             if (LoginUserSession._FVersion > Convert.ToInt32(FVersion.Base))
             {
-                BFD tabdesignConfig = new BFD(rowDefinitions: 1);
+                BFD tabdesignConfig = new BFD(1);
                 tabdesignConfig.TabName = "Design Properties";
                 tabdesignConfig.address = FTabs.Body_Designer.ToString();
                 tabdesignConfig.RowDefinitions = 1;
-                tabdesignConfig.SetDonotShowFilterRow(donotShow: 1);
+                tabdesignConfig.SetDonotShowFilterRow(1);
                 tabdesignConfig.bodyColsList.Add(new FConfigTabName(tabdesignConfig.bodyColsList.Count(), address: tabdesignConfig.address).colData);
                 tabdesignConfig.bodyColsList.Add(new FConfigGBName(tabdesignConfig.bodyColsList.Count(), address: tabdesignConfig.address).colData);
                 tabdesignConfig.bodyColsList.Add(new FConfigRowDefi(tabdesignConfig.bodyColsList.Count(), address: tabdesignConfig.address).colData);
@@ -252,11 +252,11 @@ namespace FI_TransDesigner.Configuration
             // height and width.
             if (LoginUserSession._FVersion > Convert.ToInt32(FVersion.Base))
             {
-                BFD windowConfig = new BFD(rowDefinitions: 2);
+                BFD windowConfig = new BFD(2);
                 windowConfig.TabName = "Window Configuration";
                 windowConfig.address = FTabs.Modal_Window_Height.ToString();
                 windowConfig.RowDefinitions = 1;
-                windowConfig.SetDonotShowFilterRow(donotShow: 1);
+                windowConfig.SetDonotShowFilterRow(1);
                 windowConfig.bodyColsList.Add(new FHWindowHeight(windowConfig.bodyColsList.Count(), address: windowConfig.address).colData);
                 windowConfig.bodyColsList.Add(new FHWindowWidth(windowConfig.bodyColsList.Count(), address: windowConfig.address).colData);
 
@@ -272,11 +272,11 @@ namespace FI_TransDesigner.Configuration
         public FTransFeaturesData GetGroupValueCols(FTransFeaturesData configData)
         {
             #region Header Properties
-            HFD hfdDefn = new HFD(rowDefinitions: 0);
+            HFD hfdDefn = new HFD(0);
             hfdDefn.address = FTabs.Header.ToString();
             hfdDefn.RequiredValidation = false;            
             hfdDefn.RequiredPopup = false;
-            configData.HeaderColsList.Add(new FGroupValueComboCheckBox(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FGroupValueComboCheckBox(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
             configData.HfdList.Add(hfdDefn);
             #endregion
             return configData;
@@ -287,12 +287,12 @@ namespace FI_TransDesigner.Configuration
         public FTransFeaturesData GetKeyValueCols(FTransFeaturesData configData)
         {
             #region Header Properties
-            HFD hfdDefn = new HFD(rowDefinitions: 0);
+            HFD hfdDefn = new HFD(0);
             hfdDefn.address = FTabs.Header.ToString();
             hfdDefn.RequiredValidation = false;
             hfdDefn.RequiredPopup = false;
-            configData.HeaderColsList.Add(new FKeyComboCheckBox(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FValuesComboCheckBox(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FKeyComboCheckBox(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FValuesComboCheckBox(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
             configData.HfdList.Add(hfdDefn);
             #endregion
             return configData;
@@ -304,13 +304,13 @@ namespace FI_TransDesigner.Configuration
         public FTransFeaturesData GetDefaultValueCols(FTransFeaturesData configData, int mstTypeId, string colName, string groupValueIdsStr)
         {
             #region Header Properties
-            HFD hfdDefn = new HFD(rowDefinitions: 0);
+            HFD hfdDefn = new HFD(0);
             hfdDefn.address = FTabs.Header.ToString();
             hfdDefn.RequiredValidation = false;
             hfdDefn.RequiredPopup = false;
             if (mstTypeId > 0)
             {
-                configData.HeaderColsList.Add(new FDefaultValueCombo(colCount: configData.HeaderColsList.Count(), address: hfdDefn.address, mastTypeId: mstTypeId, colName:colName, groupValueIdsStr: groupValueIdsStr).colData);
+                configData.HeaderColsList.Add(new FDefaultValueCombo(configData.HeaderColsList.Count(), address: hfdDefn.address, mstTypeId: mstTypeId, colName:colName, groupValueIdsStr: groupValueIdsStr).colData);
             }
             
             configData.HfdList.Add(hfdDefn);

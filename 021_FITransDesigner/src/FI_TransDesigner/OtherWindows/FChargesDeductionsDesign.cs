@@ -56,9 +56,8 @@ namespace FI_TransDesigner.OtherWindows
             // column was added before it. Inserting or moving a line shifts the index of every
             // column after it.
             bfd.bodyColsList.Add(new CDAccount(bfd.bodyColsList.Count(), bfd.address).colData);
-            // The HSN column comes from a shared helper. The isChargesDeductions flag is passed
-            // only for this grid.
-            bfd.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(bfd.bodyColsList.Count(), bfd.address, isChargesDeductions: true).colData);
+            // The HSN column comes from a shared helper and is hidden in this grid.
+            bfd.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(bfd.bodyColsList.Count(), bfd.address, isHiden: true).colData);
             bfd.bodyColsList.Add(new CDLedgerContraAccount(bfd.bodyColsList.Count(), bfd.address).colData);
             bfd.bodyColsList.Add(new CDLedgerCGSTAccount(bfd.bodyColsList.Count(), bfd.address).colData);
             bfd.bodyColsList.Add(new CDLedgerSGSTAccount(bfd.bodyColsList.Count(), bfd.address).colData);

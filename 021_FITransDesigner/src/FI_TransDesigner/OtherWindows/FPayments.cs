@@ -27,7 +27,7 @@ namespace FI_TransDesigner.OtherWindows
         public CustomWindow cwin = null;
         FTransDynamicData _rowData = null;
         int _transactionType = 0;
-        FIDevExpHelper _dexph = null;
+        FIDevExpHelper _dexph = default;
         EditTransDetails _editTransDetails = null;
 
         public FPayments(FTransDynamicData rowData, int transactionType, EditTransDetails editTransDetails)

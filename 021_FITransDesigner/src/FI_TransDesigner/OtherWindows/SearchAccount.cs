@@ -342,8 +342,8 @@ namespace FI_TransDesigner.OtherWindows
                 Width = 200,
                 MstTypeGroup = new MstType()
                 {
-                    Id = Convert.ToInt64(Enums.MstTypeGroups.AccountLedger),
-                    Name = Enums.MstTypeGroups.AccountLedger.ToString()
+                    Id = Convert.ToInt64(Enums.MstTypeGroups.AccountsGroup),
+                    Name = Enums.MstTypeGroups.AccountsGroup.ToString()
                 },
                 IsRequired = true,
             };
@@ -365,8 +365,8 @@ namespace FI_TransDesigner.OtherWindows
                 Width = 200,
                 MstTypeGroup = new MstType()
                 {
-                    Id = Convert.ToInt64(Enums.MstTypeGroups.AccountLedger),
-                    Name = Enums.MstTypeGroups.AccountLedger.ToString()
+                    Id = Convert.ToInt64(Enums.MstTypeGroups.AccountsGroup),
+                    Name = Enums.MstTypeGroups.AccountsGroup.ToString()
                 },
                 IsRequired = true,
             };
@@ -510,7 +510,7 @@ namespace FI_TransDesigner.OtherWindows
     public struct CustEmail
     {
         public TransColumnPropertiesData colData;
-        public CustEmail(int position, double width, bool isReadOnly, string address,bool isHidden)
+        public CustEmail(int position, double width, bool isReadOnly, string address,bool isHidden = false)
         {
 
             this.colData = new TransColumnPropertiesData
@@ -532,7 +532,7 @@ namespace FI_TransDesigner.OtherWindows
     public struct CustAddress1
     {
         public TransColumnPropertiesData colData;
-        public CustAddress1(int position, string address, bool isHidden)
+        public CustAddress1(int position, string address, bool isHidden = false)
         {
 
             this.colData = new TransColumnPropertiesData
@@ -550,7 +550,7 @@ namespace FI_TransDesigner.OtherWindows
     public struct CustAddress2
     {
         public TransColumnPropertiesData colData;
-        public CustAddress2(int position, string address, bool isHidden)
+        public CustAddress2(int position, string address, bool isHidden = false)
         {
 
             this.colData = new TransColumnPropertiesData
@@ -568,7 +568,7 @@ namespace FI_TransDesigner.OtherWindows
     public struct CustAddress3
     {
         public TransColumnPropertiesData colData;
-        public CustAddress3(int position, string address, bool isHidden)
+        public CustAddress3(int position, string address, bool isHidden = false)
         {
 
             this.colData = new TransColumnPropertiesData
@@ -590,7 +590,7 @@ namespace FI_TransDesigner.OtherWindows
     public struct CustGSTN
     {
         public TransColumnPropertiesData colData;
-        public CustGSTN(int position, double width, bool isReadOnly, string address,bool isHidden)
+        public CustGSTN(int position, double width, bool isReadOnly, string address,bool isHidden = false)
         {
 
             this.colData = new TransColumnPropertiesData
@@ -609,7 +609,7 @@ namespace FI_TransDesigner.OtherWindows
     public struct CustState
     {
         public TransColumnPropertiesData colData;
-        public CustState(int position, double width, bool isReadOnly, string address, bool isHidden)
+        public CustState(int position, double width, bool isReadOnly, string address, bool isHidden = false)
         {
 
             this.colData = new TransColumnPropertiesData
@@ -635,7 +635,7 @@ namespace FI_TransDesigner.OtherWindows
     public struct CustDOB
     {
         public TransColumnPropertiesData colData;
-        public CustDOB(int position, double width, bool isReadOnly, string address, bool isHidden)
+        public CustDOB(int position, double width, bool isReadOnly, string address, bool isHidden = false)
         {
 
             this.colData = new TransColumnPropertiesData
@@ -654,7 +654,7 @@ namespace FI_TransDesigner.OtherWindows
     public struct CustDOA
     {
         public TransColumnPropertiesData colData;
-        public CustDOA(int position, double width, bool isReadOnly, string address, bool isHidden)
+        public CustDOA(int position, double width, bool isReadOnly, string address, bool isHidden = false)
         {
 
             this.colData = new TransColumnPropertiesData
@@ -673,7 +673,7 @@ namespace FI_TransDesigner.OtherWindows
     public struct CustBState
     {
         public TransColumnPropertiesData colData;
-        public CustBState(int position, double width, bool isReadOnly, string address, bool isHidden)
+        public CustBState(int position, double width, bool isReadOnly, string address, bool isHidden = false)
         {
 
             this.colData = new TransColumnPropertiesData
@@ -870,8 +870,8 @@ namespace FI_TransDesigner.OtherWindows
                 Width = 200,
                 MstTypeGroup = new MstType()
                 {
-                    Id = Convert.ToInt64(Enums.MstTypeGroups.CashAndBank),
-                    Name = Enums.MstTypeGroups.AccountLedger.ToString()
+                    Id = Convert.ToInt64(Enums.MstTypeGroups.CashBankAccountsGroup),
+                    Name = Enums.MstTypeGroups.AccountsGroup.ToString()
                 },
                 IsRequired = true,
                 EditCatogery = Enums.EditCatogery.Edit.ToString(),
@@ -908,8 +908,8 @@ namespace FI_TransDesigner.OtherWindows
             colData.Width = 200;
             colData.MstTypeGroup = new MstType()
             {
-                Id = Convert.ToInt64(Enums.MstTypeGroups.AccountLedger),
-                Name = Enums.MstTypeGroups.AccountLedger.ToString()
+                Id = Convert.ToInt64(Enums.MstTypeGroups.AccountsGroup),
+                Name = Enums.MstTypeGroups.AccountsGroup.ToString()
             };
         }
     }

@@ -287,7 +287,7 @@ namespace FI_TransDesigner.OtherWindows
 	/// </summary>
 	public struct LCCardNo {
 		public TransColumnPropertiesData colData;
-		public LCCardNo(int position, double width, bool isReadOnly, string address, bool isHidden) {
+		public LCCardNo(int position, double width, bool isReadOnly, string address, bool isHidden = false) {
 			colData = new TransColumnPropertiesData() { ColumnName = FCols.CardNo.ToString(), DataType = FDataTypes.AcNarration.ToString(), Caption = "Card No", Position = position, Address = address, Width = width, DisableEnterKey = true, IsReadOnly = isReadOnly, IsHidden = isHidden };
 		}
 	}
@@ -297,7 +297,7 @@ namespace FI_TransDesigner.OtherWindows
 	/// </summary>
 	public struct LCCardType {
 		public TransColumnPropertiesData colData;
-		public LCCardType(int position, double width, bool isReadOnly, string address, bool isHidden) {
+		public LCCardType(int position, double width, bool isReadOnly, string address, bool isHidden = false) {
 			colData = new TransColumnPropertiesData() {
 				ColumnName = FCols.CardTypeId.ToString(), DataType = FDataTypes.MstAutoSuggestion.ToString(), Position = position, Address = address, Caption = "Card Type", IsReadOnly = isReadOnly, IsHidden = isHidden, Width = width, MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeId.CardType), Name = MstTypeId.CardType.ToString() }
 			};
@@ -341,7 +341,7 @@ namespace FI_TransDesigner.OtherWindows
 	/// </summary>
 	public struct LCBCardType {
 		public TransColumnPropertiesData colData;
-		public LCBCardType(int position, double width, bool isReadOnly, string address, bool isHidden) {
+		public LCBCardType(int position, double width, bool isReadOnly, string address, bool isHidden = false) {
 			colData = new TransColumnPropertiesData() {
 				ColumnName = FCols.CardTypeId.ToString(), DataType = FDataTypes.Combo.ToString(), Position = position, Address = address, Caption = "Card Type", Width = width, IsReadOnly = isReadOnly, IsHidden = isHidden, MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeId.CardType), Name = MstTypeId.CardType.ToString() }
 			};
@@ -352,7 +352,7 @@ namespace FI_TransDesigner.OtherWindows
 	/// </summary>
 	public struct LCBCardNo {
 		public TransColumnPropertiesData colData;
-		public LCBCardNo(int position, double width, bool isReadOnly, string address, bool isHidden) {
+		public LCBCardNo(int position, double width, bool isReadOnly, string address, bool isHidden = false) {
 			colData = new TransColumnPropertiesData() { ColumnName = FCols.CardNo.ToString(), DataType = FDataTypes.AcNarration.ToString(), Caption = "Card No", Position = position, Address = address, Width = width, IsReadOnly = isReadOnly, IsHidden = isHidden };
 		}
 	}

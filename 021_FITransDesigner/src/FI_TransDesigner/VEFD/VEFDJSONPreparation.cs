@@ -1,5 +1,4 @@
 using CalroVio.Enums;
-using FI_FinanceView.WPF;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;

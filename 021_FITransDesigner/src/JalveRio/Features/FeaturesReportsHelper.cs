@@ -80,9 +80,9 @@ namespace JalveRio.Features
                                 {
                                     // An empty result from the permission call is the only
                                     // condition under which procedures are created from files.
-                                    if (string.IsNullOrEmpty(new DataConnectionHelper().GetNonServiceResult(SPName.FIX_SetReportMenuPermissions.ToString(), XReportDataEle, TransType.IsForData.ToString())))
+                                    if (string.IsNullOrEmpty(new BelveLin.Helpers.DataConnHelper().GetResultFromDataBase(SPName.FIX_SetReportMenuPermissions.ToString(), XReportDataEle, TransType.IsForData.ToString())))
                                     {
-                                        _setupHelp.StoredProceduresCreateAndUpdationFromFiles(spName, _spNamesList);
+                                        foreach (string spFile in _spNamesList) new DataConnectionHelper().GetResult(_setupHelp.FSPUpdationProcessInRelUpdation(spFile, spName));
                                     }
                                     // The message is set even when procedure creation was skipped,
                                     // so one selected row is enough to report "Created".

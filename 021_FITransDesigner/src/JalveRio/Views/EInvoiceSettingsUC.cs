@@ -658,7 +658,7 @@ namespace JalveRio.Views
                     // without a message.
                     if (string.IsNullOrEmpty(result))
                     {
-                        new MstListHelper().SaveFScreenSaveHistory(Convert.ToInt32(MenuItemId.EInvoiceSettings), clientXE, "");
+                        new MstListHelper().SaveFScreenSaveHistory(Convert.ToInt32(Enums.MenuItemId.EInvoiceAPISettings), clientXE, "");
 
                         if (type == "Save")
                         {

@@ -1,8 +1,3 @@
-using FI_AlatZakatMstLib.BsnsLogic.BsnssLogicLayer;
-using FI_BsnsLayerDataObjects;
-using FI_BsnsLayerDataObjects.AccBssnsLogic;
-using FI_BsnsLayerDataObjects.Enums;
-using FI_BsnsLayerDataObjects.Helpers;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using TellaDex.Helpers;
@@ -14,7 +9,6 @@ using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using JalveRio.Views;
-using FIT.HelperLib.Helpers;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -35,10 +29,10 @@ namespace JalveRio.Views
 
         public CustomGrid mainGrid = null;
         public CustomGrid mainGridPanel = null;
-        public LandevelTransProcess _oth = null;
+        public LandevelTransProcess _oth = default;
         LandevelTransDesigner _dh = null;
         internal FTransViewModel _viewModel = null;
-        internal FIDevExpHelper _dexph = null;
+        internal FIDevExpHelper _dexph = default;
 
         MSGHelper _msgh = new MSGHelper();
 

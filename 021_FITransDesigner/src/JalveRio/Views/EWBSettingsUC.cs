@@ -443,7 +443,7 @@ namespace JalveRio.Views
                     string serverResult = new GetDataBaseResultHelper().GetResultFromDB(serverQry.ToString());
                     if (string.IsNullOrEmpty(serverResult))
                     {
-                        new MstListHelper().SaveFScreenSaveHistory(Convert.ToInt32(MenuItemId.Ewb_Settings), clientXE, "");
+                        new MstListHelper().SaveFScreenSaveHistory(Convert.ToInt32(Enums.MenuItemId.EWBAPISettings), clientXE, "");
                         if (type == "Save")
                         {
                             _msgh.MessageBox(CalroVio.Enums.MessageType.Success, "Setup saved successfully.");
@@ -531,7 +531,7 @@ namespace JalveRio.Views
             try
             {
                 EWBCancelHelper ewbh = new EWBCancelHelper(string.Empty);
-                var ewbStatusResult = await ewbh.GetEwbStatus(string.Empty);
+                await ewbh.GetEwbStatus(string.Empty);
                 var tokenResult = await ewbh.GetAuthToken();
             }
             catch
