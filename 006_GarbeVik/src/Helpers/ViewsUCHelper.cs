@@ -33,8 +33,8 @@ public struct ViewsUCHelper
         // Stays empty for any id without a case below.
         screenViewType = string.Empty;
         // Routing id precedence is UserReportId over BaseMenuItemId over MenuItemId. Example:
-        // MenuItemId 5001 with BaseMenuItemId 1002 opens AccountsMastersUC; if UserReports is also
-        // set and UserReportId is 9914, UserReportWizardWindow opens instead.
+        // MenuItemId 5001 with BaseMenuItemId 1002 opens AccountsMstUC; if UserReports is also
+        // set and UserReportId is 9914, UserReportWizardControl opens instead.
         var menuItemId = userMenuItemData.MenuItemId;
         if (userMenuItemData.BaseMenuItemId > 0)
         {
@@ -54,7 +54,7 @@ public struct ViewsUCHelper
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
                 // Controls given userMenuItemData receive the whole record, including the original
                 // MenuItemId, not only the routing id.
-                return new AccountsMastersUC(userMenuItemData);
+                return new LanvaTo.Masters.AccountsMstUC(userMenuItemData, true);
             case 1108:
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
                 return new TaxRates();
@@ -66,10 +66,10 @@ public struct ViewsUCHelper
                 return new AssignCurrencyExchangeRatesUC(userMenuItemData);
             case 1685:
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
-                return new BarcodePolicyUC();
+                return new BarcodePolicyOptionsUC();
             case 1136:
                 screenViewType = ScreenViewType.TableEntryView.ToString();
-                return new SizeNew();
+                return new LanvaTo.Masters.ProductMstUC(userMenuItemData, true);
             case 1139:
                 screenViewType = ScreenViewType.TableEntryView.ToString();
                 return new ConversionProcessUC();
@@ -84,10 +84,10 @@ public struct ViewsUCHelper
                 return new NewReportGenerationUC(new CreateProcedureUC());
             case 9914:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
-                return new UserReportWizardWindow();
+                return new UserReportWizardControl();
             case 9917:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
-                return new EmailConfiguration();
+                return new UserEmailConfigurationDataUC();
             case 9918:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new SMSConfiguration(userMenuItemData);
@@ -117,7 +117,7 @@ public struct ViewsUCHelper
                 return new CreateCompanyTemplateUC(userMenuItemData);
             case 9938:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
-                return new FI_MenuConfiguration();
+                return new SymeVex.Views.MenuConfigurationUC();
             case 9958:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new SetBranchStatusUC();
