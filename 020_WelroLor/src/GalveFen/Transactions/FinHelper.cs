@@ -8,7 +8,6 @@ using CalveRel.Constants;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System;
-using FI_Sync.Sync.Helpers.FIAccountsSync;
 
 namespace GalveFen.Transactions
 {

@@ -6,6 +6,7 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.TransData;
+using TellaDex.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;

@@ -19,17 +19,12 @@ using System.Collections.ObjectModel;
 using FI_TransDesigner.ShortcutsHelper;
 using WelroLor.Transactions.CYRARELHelpers;
 using CalveRel.Constants;
-using FI_EinvoiceWS.Helpers;
-using FI_EinvoiceModelLib.GetIRN;
-using FI_Einvoice.Context;
 using FI_TransDesigner.Import;
 using Newtonsoft.Json;
 using FI_TransDesigner.OtherWindows;
 using BelveLin.Helpers;
-using FI_BardcodeSetupLib.Helper;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.CustomControls;
-using FI_SyncLib;
 
 #pragma warning restore IDE1006 // Naming Styles
 namespace WelroLor.Transactions
@@ -2026,7 +2021,7 @@ namespace WelroLor.Transactions
                 {
                     if (rowData != null)
                     {
-                        var _ncller = new NarrationShortCutUC(rowData.GetStringTValue(FCols.Narration.ToString()));
+                        var _ncller = new FI_TransDesigner.CustomControls.NarrationShortCutBodyUC(rowData.GetStringTValue(FCols.Narration.ToString()), FCols.Narration.ToString());
                         if (_ncller.win.OKClicked)
                         {
                             rowData.AssignKeyValue(FCols.Narration.ToString(), _ncller._narrationData.Narration1);

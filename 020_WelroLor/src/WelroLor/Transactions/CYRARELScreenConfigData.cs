@@ -8,7 +8,6 @@ using CalroVio.Enums;
 using static TellaDex.Helpers.FBAHelper;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using FI_0Lib;
 using WelroLor.Transactions.CYRARELDesigns;
 using FI_TransDesigner.Rules;
 

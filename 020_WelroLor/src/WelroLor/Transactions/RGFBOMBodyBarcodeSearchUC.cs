@@ -10,7 +10,6 @@ using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using CYRAREL.Util.CYRARELModels.Master;
 using System;
 using System.Collections.Generic;
 using System.Data;

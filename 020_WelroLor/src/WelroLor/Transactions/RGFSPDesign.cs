@@ -8,6 +8,7 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using CalveRel.Constants;
+using TellaDex.Helpers;
 
 namespace WelroLor.Transactions
 {

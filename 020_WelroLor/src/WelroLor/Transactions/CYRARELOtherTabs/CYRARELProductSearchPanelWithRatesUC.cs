@@ -11,7 +11,6 @@ using FI_MessageLib.Helper;
 using CalveRel.Constants;
 using GarbeVik.Reports;
 using FI_SessionLib.Constants;
-using FI_HelpLib.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
