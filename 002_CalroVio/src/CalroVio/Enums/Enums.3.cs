@@ -1055,7 +1055,9 @@ namespace CalroVio.Enums
         ProductGroups = 1000475,
         CREDIT_ACCOUNT = 1000476,
         Item_Type = 1000477,
-        GodFather = 1000478
+        GodFather = 1000478,
+        GroupMaster = 1000479,
+        BatchMaster = 1000480
     }
 
     /// <summary>

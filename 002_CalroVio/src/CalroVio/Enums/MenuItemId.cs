@@ -4095,6 +4095,8 @@ namespace CalroVio.Enums
         LOCATION_TRANSFER = 8203,
         PURCHASE_INVOICE_EXPORT = -20763,
         PURCHASE_RETURN_EXPORT = -20764,
+        // The societies' membership lookup (its popup shows membership no, name and mobile no).
+        MemberShip = -20765,
         CUSTOMER = Customer
     }
 }

@@ -29,6 +29,7 @@ namespace CalroVio.Enums
         Transaction,
         TransEntry,
         DraftEdit,
-        DEV2
+        DEV2,
+        Keyboard
     }
 }

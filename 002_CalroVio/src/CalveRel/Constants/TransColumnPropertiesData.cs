@@ -273,6 +273,11 @@ namespace CalveRel.Constants
         }
         public bool DoestRequiredLable;
         public string GBName = string.Empty;
+        /// <summary>
+        /// The designer gives the screen's header label width to the header columns whose grouping
+        /// type is the month interval.
+        /// </summary>
+        public string GroupingType = string.Empty;
         private MstType mstTypeGroup = new MstType();
         public MstType MstTypeGroup
         {

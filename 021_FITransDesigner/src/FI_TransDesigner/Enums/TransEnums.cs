@@ -100,9 +100,12 @@ namespace FI_TransDesigner.Enums
         OSP,
         BRSP1,
         BRSP2,
-        FBBranchRates
-        
-        
+        FBBranchRates,
+        // Named by the finance screens' standing instructions and exchange fluctuation.
+        SICheck,
+        SIID,
+        ConformedAmount,
+        VisualCurrencyTypeId
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using DevExpress.Spreadsheet;
 using DevExpress.Xpf.Printing;
-using ExcelDataReader;
 using CalroVio;
 using CalroVio.Enums;
 using TellaDex.Helpers;
@@ -10,7 +9,6 @@ using FI_SessionLib.Constants;
 using FI_SessionLib.Helpers;
 using FI_TransDesigner.Configuration;
 using FI_TransDesigner.TransData;
-using FI_TransLib.TransTables;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -166,7 +166,7 @@ namespace FI_TransDesigner.Helpers
                             if (!string.IsNullOrEmpty(hfd.address))
                             {
                                 List<TransColumnPropertiesData> list4 = (from x in configData.HeaderColsList
-                                                                         where (x.LabelNameToBeDisplayed_0 == hfd.address)
+                                                                         where (x.Address == hfd.address)
                                                                          select x).ToList<TransColumnPropertiesData>();
                                 if ((list4 != null) && (list4.Count == 0))
                                 {
@@ -207,7 +207,7 @@ namespace FI_TransDesigner.Helpers
 
                             // rowsCount is counted but never read.
                             rowsCount++;
-                            List<TransColumnPropertiesData> list7 = (from x in configData.HeaderColsList.Where(x => (x.LabelNameToBeDisplayed_0 == hfdList[i].address)) select x).ToList<TransColumnPropertiesData>();
+                            List<TransColumnPropertiesData> list7 = (from x in configData.HeaderColsList.Where(x => (x.Address == hfdList[i].address)) select x).ToList<TransColumnPropertiesData>();
                             if ((list7 != null) && (list7.Count > 0))
                             {
                                 FI_TransDesigner.CustomControls.CustomGrid hContainerGrid = new FI_TransDesigner.CustomControls.CustomGrid
@@ -317,6 +317,44 @@ namespace FI_TransDesigner.Helpers
                 return child;
             }
             return grid3;
+        }
+        /// <summary>
+        /// Whether the screen has a bottom button panel: a header group at the H0Panel address
+        /// with loaded columns of its own.
+        /// </summary>
+        private bool CheckButtonsPanelExistesOrNot(FTransFeaturesData configData)
+        {
+            string panelAddress = CalroVio.Enums.FTabs.H0Panel.ToString();
+            return configData.HfdList != null && configData.HeaderColsList != null
+                && configData.HfdList.Any(x => panelAddress.Equals(x.address))
+                && configData.HeaderColsList.Any(x => panelAddress.Equals(x.Address) && x.Unload == false);
+        }
+
+        /// <summary>
+        /// The bottom button panel: the H0Panel group's visible columns in Position order, in one
+        /// horizontal row, their values in the header data like any header column's; null when
+        /// the group has no visible column.
+        /// </summary>
+        private CustomGrid H0PanelDesignProcess(FTransFeaturesData configData)
+        {
+            string panelAddress = CalroVio.Enums.FTabs.H0Panel.ToString();
+            HFD hfd = configData.HfdList.FirstOrDefault(x => panelAddress.Equals(x.address));
+            TransColumnPropertiesData[] cols = configData.HeaderColsList.Where(x => panelAddress.Equals(x.Address)).ToArray();
+            InvisibleColumnsAddingToDictionary(cols, configData._headerData._MyDict);
+            TransColumnPropertiesData[] visibleCols = cols.Where(x => x.Unload == false).Where(x => x.IsHidden == false).OrderBy(x => x.Position).ToArray();
+            if (visibleCols.Length == 0)
+            {
+                return null;
+            }
+            WrapPanel wp = new WrapPanel();
+            wp.Orientation = Orientation.Horizontal;
+            for (int i = 0; i < visibleCols.Length; i++)
+            {
+                HeaderColumnAddingProcess(visibleCols[i], wp, configData._headerData._MyDict, hfd.IsDevExpDesign, configData);
+            }
+            CustomGrid panelGrid = new CustomGrid();
+            panelGrid.Children.Add(wp);
+            return panelGrid;
         }
         /// <summary>
         /// Caps sv to the screen share of its design row or column. Always returns 0: the computed
@@ -523,7 +561,7 @@ namespace FI_TransDesigner.Helpers
 
 
                                     FIAdvGridControl _gridobj = new FIAdvGridControl(_iTransConftrols);
-                                    FI_TransDesigner.TransUI.TransDevExpGridControl traGridControl = _gridobj.DevExpressDataGridDesignProcess(bodyPanelData, configData, _iTransConftrols, _fusilbaseTransobj);
+                                    TransDevExpGridControl traGridControl = _gridobj.DevExpressDataGridDesignProcess(bodyPanelData, configData, _iTransConftrols, _fusilbaseTransobj);
                                     bodyDesingTabItemGrid.Children.Add(traGridControl);
                                 }
 

@@ -72,6 +72,222 @@ namespace FI_TransDesigner.Helpers
 
             }
         }
+
+        /// <summary>
+        /// Lays out a body section as the plain entry grid (bfd.dgBody): one column a loaded,
+        /// visible body column in Position order, bound to the row's member of that name, each
+        /// column's default value in the grid's body dictionary, the section's menu items in the
+        /// row headers' context menu, and the footer grid of totals below it when the section asks
+        /// for one. Sections sharing a design row go into tabs of the screen's tab control, as the
+        /// DevExpress grids do, unless every one of them names its own tab; a lone section is
+        /// placed in its row of mainGrid.
+        /// </summary>
+        private void NormalDataGridDesignProcess(BFD bfd, CustomGrid mainGrid, FTransFeaturesData configData)
+        {
+            FTransEntryDataGrid dg = bfd.dgBody;
+            if (dg == null)
+            {
+                return;
+            }
+            _transconfigData = _fbaseTrans == null ? configData : _transconfigData;
+            dg.Columns.Clear();
+            dg.Tag = bfd;
+            InvisibleColumnsAddingToDictionary(bfd.bodyColsList.ToArray(), dg._bodyDict);
+            List<TransColumnPropertiesData> visibleCols = bfd.bodyColsList.Where(x => x.Unload == false).Where(x => x.IsHidden == false).OrderBy(x => x.Position).ToList();
+            foreach (TransColumnPropertiesData col in visibleCols)
+            {
+                DataGridColumn column = GetNormalDataGridColumn(col);
+                dg.Columns.Add(column);
+                if (!dg._bodyDict.ContainsKey(col.ColumnName))
+                {
+                    FTransValuesData values = _dexph.GetFTValuesData(col, column, _iTransConftrols);
+                    values.TValue = _fv2dh.GetDefaultValue(col.CommonMst, col.DataType, col.CustomDataType);
+                    dg._bodyDict.Add(col.ColumnName, values);
+                }
+            }
+            if (bfd._menuItemsList != null)
+            {
+                foreach (CustomMenuItem item in bfd._menuItemsList)
+                {
+                    item.Tag = configData;
+                    if (!dg.bodyContextMenu.Items.Contains(item))
+                    {
+                        dg.bodyContextMenu.Items.Add(item);
+                    }
+                }
+            }
+            if (bfd.RequiredDefaultRow == (int)AFBoolStatus.Yes && dg._bodyDataSource.Count == 0)
+            {
+                dg._bodyDataSource.Add(new FTransDynamicData(_fv2dh.GetDefaultDictionary(dg._bodyDict)));
+            }
+            dg.ItemsSource = dg._bodyDataSource;
+            dg.RowEditEnding += (s, e) => NormalDataGridRowEditEnding(bfd, e);
+
+            CustomGrid gridPanel = new CustomGrid();
+            gridPanel.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
+            gridPanel.Children.Add(dg);
+            if (bfd.RequiredFooter == (int)AFBoolStatus.Yes && bfd.dgFooter != null)
+            {
+                FTransEntryFooterDataGrid footer = bfd.dgFooter;
+                footer.Columns.Clear();
+                foreach (TransColumnPropertiesData col in visibleCols)
+                {
+                    FDataGridFooterColumn footerColumn = new FDataGridFooterColumn(col);
+                    footerColumn.Width = dg.Columns[visibleCols.IndexOf(col)].Width;
+                    footerColumn.Binding = new System.Windows.Data.Binding(col.ColumnName);
+                    footer.Columns.Add(footerColumn);
+                    if (col.DataType == FDataTypes.Decimal.ToString() || col.DataType == FDataTypes.Amount.ToString() || col.DataType == FDataTypes.Rate.ToString() || col.DataType == FDataTypes.Qty.ToString())
+                    {
+                        footer._footerData.AddMemberToDict(col.ColumnName, col.DataType, 0M);
+                    }
+                }
+                footer.ItemsSource = footer._footerDataSource;
+                gridPanel.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+                footer.SetValue(Grid.RowProperty, 1);
+                gridPanel.Children.Add(footer);
+                dg.UpdateSummaryData(bfd);
+            }
+
+            List<BFD> rowGroup = configData.BfdList.Where(x => x.RowDefinitions == bfd.RowDefinitions).ToList();
+            if (rowGroup.Count > 1 && rowGroup.Any(x => string.IsNullOrEmpty(x.UserTabItemName)))
+            {
+                bfd.tabItem.Name = bfd.address + "Tab";
+                bfd.tabItem.Content = gridPanel;
+                bfd.tabItem.Header = bfd.TabName;
+                configData.tabControl.Items.Add(bfd.tabItem);
+            }
+            else
+            {
+                gridPanel.SetValue(Grid.RowProperty, bfd.RowDefinitions);
+                mainGrid.Children.Add(gridPanel);
+            }
+        }
+
+        /// <summary>
+        /// The entry grid's column for a body column, by its data type (a Custom column by its
+        /// CustomDataType): combos pick from the column's masters, numbers show with the amount,
+        /// rate or quantity format, check boxes tick, and master-valued strings show the Name of
+        /// the master they hold. The column's editing events go to the screen.
+        /// </summary>
+        private DataGridColumn GetNormalDataGridColumn(TransColumnPropertiesData col)
+        {
+            string dataType = col.DataType;
+            if (dataType == FDataTypes.Custom.ToString() && !string.IsNullOrEmpty(col.CustomDataType))
+            {
+                dataType = col.CustomDataType;
+            }
+            System.Windows.Data.Binding binding = new System.Windows.Data.Binding(col.ColumnName);
+            binding.Mode = System.Windows.Data.BindingMode.TwoWay;
+            binding.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged;
+            DataGridColumn column;
+            switch (dataType)
+            {
+                case nameof(FDataTypes.Combo):
+                case nameof(FDataTypes.CustomCombo):
+                case nameof(FDataTypes.LookUpCombo):
+                case nameof(FDataTypes.JournalType):
+                    {
+                        FDataGridComboBoxColumn comboColumn = new FDataGridComboBoxColumn(col);
+                        comboColumn.ComboLoadedEvent += _fce.dgtc_ComboLoadedEvent;
+                        comboColumn.selectionChanged += _fce.ComboboxSelectionChangedEvent;
+                        comboColumn.LostKeyboardFocusEvent += (s, e) => _fce.dgtc_LostKeyboardFocusEvent(s, e, _transconfigData);
+                        return comboColumn;
+                    }
+                case nameof(FDataTypes.Qty):
+                case nameof(FDataTypes.Amount):
+                case nameof(FDataTypes.Rate):
+                case nameof(FDataTypes.Decimal):
+                    {
+                        FDataGridDecimalTextColumn decimalColumn = new FDataGridDecimalTextColumn(col);
+                        ApplyConverter(col, binding);
+                        decimalColumn.Binding = binding;
+                        decimalColumn.PreviewKeyDownEvent += _fce.txt_PreviewKeyDown;
+                        decimalColumn.LostKeyboardFocusEvent += (s, e) => _fce.dgtc_LostKeyboardFocusEvent(s, e, _transconfigData);
+                        column = decimalColumn;
+                        break;
+                    }
+                case nameof(FDataTypes.Int):
+                case nameof(FDataTypes.Long):
+                    {
+                        FDataGridIntTextColumn intColumn = new FDataGridIntTextColumn(col);
+                        intColumn.Binding = binding;
+                        intColumn.PreviewKeyDownEvent += _fce.txt_PreviewKeyDown;
+                        intColumn.LostKeyboardFocusEvent += (s, e) => _fce.dgtc_LostKeyboardFocusEvent(s, e, _transconfigData);
+                        column = intColumn;
+                        break;
+                    }
+                case nameof(FDataTypes.CheckBox):
+                    {
+                        DataGridCheckBoxColumn checkColumn = new DataGridCheckBoxColumn();
+                        checkColumn.Header = col.Caption == string.Empty ? col.ColumnName : col.Caption;
+                        checkColumn.IsReadOnly = col.IsReadOnly;
+                        checkColumn.Binding = binding;
+                        if (col.Width > 0)
+                        {
+                            checkColumn.Width = col.Width;
+                        }
+                        column = checkColumn;
+                        break;
+                    }
+                default:
+                    {
+                        FDataGridTextColumn textColumn = new FDataGridTextColumn(col);
+                        if (dataType == nameof(FDataTypes.ComboString) || dataType == nameof(FDataTypes.VoucherString) || dataType == nameof(FDataTypes.ImportString))
+                        {
+                            binding.Path = new PropertyPath(col.ColumnName + ".Name");
+                        }
+                        else if (dataType == nameof(FDataTypes.Date))
+                        {
+                            binding.StringFormat = "dd-MM-yyyy";
+                        }
+                        textColumn.Binding = binding;
+                        column = textColumn;
+                        break;
+                    }
+            }
+            col.Element = column;
+            return column;
+        }
+
+        /// <summary>
+        /// A committed row of the entry grid must pass the screen's row check; a rejected row stays
+        /// in edit with the check's message. After the last row is committed, a grid that keeps a
+        /// default row gets the screen's next row, and a grid with a footer recounts its totals.
+        /// </summary>
+        private void NormalDataGridRowEditEnding(BFD bfd, DataGridRowEditEndingEventArgs e)
+        {
+            if (e.EditAction != DataGridEditAction.Commit || _iTransConftrols == null)
+            {
+                return;
+            }
+            FTransDynamicData rowData = e.Row.Item as FTransDynamicData;
+            if (rowData == null)
+            {
+                return;
+            }
+            string errorMsg;
+            if (!_iTransConftrols.CheckRowEditEndingData(bfd, rowData, out errorMsg))
+            {
+                e.Cancel = true;
+                if (!string.IsNullOrEmpty(errorMsg))
+                {
+                    new MSGHelper().MessageBox(MessageType.Alert, errorMsg);
+                }
+                return;
+            }
+            if (bfd.RequiredDefaultRow == (int)AFBoolStatus.Yes && bfd.dgBody._bodyDataSource.IndexOf(rowData) == bfd.dgBody._bodyDataSource.Count - 1)
+            {
+                FTransDynamicData newRow = _iTransConftrols.DataGridRowEditEnding(bfd);
+                if (newRow != null)
+                {
+                    bfd.dgBody._bodyDataSource.Add(newRow);
+                }
+            }
+            if (bfd.RequiredFooter == (int)AFBoolStatus.Yes)
+            {
+                bfd.dgBody.UpdateSummaryData(bfd);
+            }
+        }
         #endregion
 
 

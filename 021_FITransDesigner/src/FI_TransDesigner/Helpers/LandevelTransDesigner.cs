@@ -147,6 +147,294 @@ namespace FI_TransDesigner.Helpers
         }
 
         /// <summary>
+        /// Adds one header column to the panel: a stack of its label and its control, chosen by
+        /// the column's data type (a Custom column by its CustomDataType), bound two-way to the
+        /// column's member of the header data and registered in headerDict with its first value.
+        /// The DevExpress design builds the DevExpress editors where there is one for the type.
+        /// </summary>
+        public void HeaderColumnAddingProcess(TransColumnPropertiesData data, WrapPanel wp, Dictionary<String, FTransValuesData> headerDict, bool isDevExpDesign, FTransFeaturesData configData)
+        {
+            if (_fbaseTrans == null)
+            {
+                _transconfigData = configData;
+            }
+            StackPanel sp = new StackPanel();
+            sp.Orientation = Orientation.Horizontal;
+            sp.Margin = new Thickness(5, 2, 5, 2);
+
+            string dataType = data.DataType;
+            if (dataType == FDataTypes.Custom.ToString() && !String.IsNullOrEmpty(data.CustomDataType))
+            {
+                dataType = data.CustomDataType;
+            }
+            FIDevExpHeaderProcess devHeader = new FIDevExpHeaderProcess(_fbaseTrans);
+            switch (dataType)
+            {
+                case nameof(FDataTypes.Label):
+                    GetLableProcess(data, sp);
+                    break;
+                case nameof(FDataTypes.Date):
+                    if (isDevExpDesign)
+                    {
+                        AddLabel(data, sp);
+                        devHeader.GetDevExpDateProcess(data, sp, headerDict, _iTransConftrols);
+                    }
+                    else
+                    {
+                        GetDateProcess(data, sp, headerDict, isDevExpDesign);
+                    }
+                    break;
+                case nameof(FDataTypes.Combo):
+                    GetComboProcess(data, sp, headerDict, isDevExpDesign);
+                    break;
+                case nameof(FDataTypes.CustomCombo):
+                    if (isDevExpDesign)
+                    {
+                        AddLabel(data, sp);
+                        GetDevExpCustomComboBoxProcess(data, sp, headerDict);
+                    }
+                    else
+                    {
+                        GetCustomComboProcess(data, sp, headerDict, isDevExpDesign);
+                    }
+                    break;
+                case nameof(FDataTypes.ComboCheckBox):
+                    GetComboCheckBoxProcess(data, sp, headerDict);
+                    break;
+                case nameof(FDataTypes.LookUpCombo):
+                    AddLabel(data, sp);
+                    GetLookUpComboProcess(data, sp, headerDict, configData);
+                    break;
+                case nameof(FDataTypes.Qty):
+                case nameof(FDataTypes.Amount):
+                case nameof(FDataTypes.Rate):
+                case nameof(FDataTypes.Decimal):
+                    GetDecimalTextBoxProcess(data, sp, headerDict, isDevExpDesign);
+                    break;
+                case nameof(FDataTypes.Int):
+                case nameof(FDataTypes.Long):
+                    {
+                        AddLabel(data, sp);
+                        IntTextBox intBox = GetIntTextBox(data);
+                        intBox.PreviewKeyDown += _fce.txt_PreviewKeyDown;
+                        if (!data.DisableEnterKey)
+                        {
+                            intBox.KeyDown += _fce.txt_KeyDown;
+                        }
+                        AddHeaderValue(data, intBox, headerDict);
+                        sp.Children.Add(intBox);
+                        break;
+                    }
+                case nameof(FDataTypes.CheckBox):
+                    {
+                        AddLabel(data, sp);
+                        CustomCheckBox cb = new CustomCheckBox();
+                        cb.VerticalAlignment = VerticalAlignment.Center;
+                        cb.IsEnabled = !data.IsReadOnly;
+                        if (!String.IsNullOrEmpty(data.ToolTip))
+                        {
+                            cb.ToolTip = data.ToolTip;
+                        }
+                        Binding b = new Binding(data.ColumnName);
+                        b.Mode = BindingMode.TwoWay;
+                        b.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
+                        cb.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, b);
+                        cb.Tag = data;
+                        data.Element = cb;
+                        cb.Click += _fce.cb_Click;
+                        AddHeaderValue(data, cb, headerDict);
+                        sp.Children.Add(cb);
+                        break;
+                    }
+                case nameof(FDataTypes.Button):
+                    if (isDevExpDesign)
+                    {
+                        devHeader.GetDevExpButtonProcess(data, sp, headerDict, _iTransConftrols);
+                    }
+                    else
+                    {
+                        CustomButton btn = new CustomButton();
+                        btn.Content = String.IsNullOrEmpty(data.Caption) ? data.ColumnName : data.Caption;
+                        btn.Width = data.Width > 0 ? data.Width : btn.Width;
+                        btn.Height = data.Height > 0 ? data.Height : btn.Height;
+                        btn.IsEnabled = !data.IsReadOnly;
+                        if (!String.IsNullOrEmpty(data.ToolTip))
+                        {
+                            btn.ToolTip = data.ToolTip;
+                        }
+                        btn.Tag = data;
+                        data.Element = btn;
+                        btn.Click += _fce.btn_Click;
+                        FTransValuesData btnValue = _dexph.GetFTValuesData(data, btn, _iTransConftrols);
+                        btnValue.TValue = new object();
+                        if (!headerDict.ContainsKey(data.ColumnName))
+                        {
+                            headerDict.Add(data.ColumnName, btnValue);
+                        }
+                        sp.Children.Add(btn);
+                    }
+                    break;
+                case nameof(FDataTypes.Image):
+                    {
+                        AddLabel(data, sp);
+                        ProductImage image = new ProductImage(data.ColumnName);
+                        image.Width = data.Width > 0 ? data.Width : 100;
+                        image.Height = data.Height > 0 ? data.Height : 100;
+                        image.Tag = data;
+                        data.Element = image;
+                        AddHeaderValue(data, image, headerDict);
+                        sp.Children.Add(image);
+                        break;
+                    }
+                default:
+                    AddLabel(data, sp);
+                    if (isDevExpDesign)
+                    {
+                        devHeader.GetDevExpTextBox(data, sp, headerDict, _iTransConftrols);
+                    }
+                    else
+                    {
+                        TextBox txt = GetCustomTextBox(data, new CustomTextBox());
+                        // Master-valued strings show the Name of the master they hold.
+                        bool isMasterString = dataType == nameof(FDataTypes.ComboString) || dataType == nameof(FDataTypes.VoucherString) || dataType == nameof(FDataTypes.ImportString);
+                        Binding b = new Binding(isMasterString ? data.ColumnName + ".Name" : data.ColumnName);
+                        b.Mode = BindingMode.TwoWay;
+                        b.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
+                        txt.SetBinding(TextBox.TextProperty, b);
+                        txt.Tag = data;
+                        txt.PreviewKeyDown += _fce.txt_PreviewKeyDown;
+                        if (!data.DisableEnterKey)
+                        {
+                            txt.KeyDown += _fce.txt_KeyDown;
+                        }
+                        AddHeaderValue(data, txt, headerDict);
+                        sp.Children.Add(txt);
+                    }
+                    break;
+            }
+
+            if (data.IsHidden)
+            {
+                sp.Visibility = Visibility.Collapsed;
+            }
+            data.ParentElement = sp;
+            wp.Children.Add(sp);
+        }
+
+        private void AddLabel(TransColumnPropertiesData data, StackPanel sp)
+        {
+            FCustomLabel label = GetCustomLabel(data);
+            if (label != null)
+            {
+                sp.Children.Add(label);
+            }
+        }
+
+        /// <summary>
+        /// Registers the column in headerDict with the default value of its type, unless the
+        /// column is already there.
+        /// </summary>
+        private void AddHeaderValue(TransColumnPropertiesData data, object element, Dictionary<String, FTransValuesData> headerDict)
+        {
+            if (!headerDict.ContainsKey(data.ColumnName))
+            {
+                FTransValuesData values = _dexph.GetFTValuesData(data, element, _iTransConftrols);
+                values.TValue = _fv2dh.GetDefaultValue(values.CommonMst, values.DataType, values.CustomDataType);
+                values.OldTValue = values.TValue;
+                headerDict.Add(data.ColumnName, values);
+            }
+        }
+
+        /// <summary>
+        /// A searchable lookup over the header data's item list of the column (HComboItemsList),
+        /// filled from the column's master type, its selection bound to the column's member.
+        /// </summary>
+        private void GetLookUpComboProcess(TransColumnPropertiesData data, StackPanel sp, Dictionary<String, FTransValuesData> headerDict, FTransFeaturesData configData)
+        {
+            CustomLookUpEdit lookup = new CustomLookUpEdit();
+            lookup.Width = data.Width > 0 ? data.Width : lookup.Width;
+            lookup.Height = data.Height > 0 ? data.Height : lookup.Height;
+            lookup.IsEnabled = !data.IsReadOnly;
+            lookup.DisplayMember = String.IsNullOrEmpty(data.DisplayMemberPath) ? "Name" : data.DisplayMemberPath;
+            if (!String.IsNullOrEmpty(data.ToolTip))
+            {
+                lookup.ToolTip = data.ToolTip;
+            }
+            if (configData._headerData != null)
+            {
+                System.Collections.ObjectModel.ObservableCollection<CommonMstData> items;
+                if (!configData._headerData.HComboItemsList.TryGetValue(data.ColumnName, out items))
+                {
+                    items = new System.Collections.ObjectModel.ObservableCollection<CommonMstData>(
+                        data.MstTypeGroup.Id > 0 ? new GetMstListHelper().GetComboBoxesList(data.MstTypeGroup.Id, data, 0, 0) : new List<CommonMstData>());
+                    configData._headerData.HComboItemsList.Add(data.ColumnName, items);
+                }
+                lookup.ItemsSource = items;
+            }
+            Binding b = new Binding(String.IsNullOrEmpty(data.BindingMember) ? data.ColumnName : data.BindingMember);
+            b.Mode = BindingMode.TwoWay;
+            b.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
+            lookup.SetBinding(DevExpress.Xpf.Editors.LookUpEditBase.SelectedItemProperty, b);
+            lookup.Tag = data;
+            data.Element = lookup;
+            lookup.PreviewKeyDown += combo_PreviewKeyDown;
+            lookup.KeyDown += combo_KeyDown;
+            lookup.KeyUp += combo_KeyUp;
+            lookup.LostKeyboardFocus += delegate (object s, System.Windows.Input.KeyboardFocusChangedEventArgs e)
+            {
+                _fce.dgtc_LostKeyboardFocusEvent(s, e, _transconfigData);
+            };
+            AddHeaderValue(data, lookup, headerDict);
+            sp.Children.Add(lookup);
+        }
+
+        /// <summary>
+        /// Gives a numeric binding the display converter of the column's kind: amounts, rates and
+        /// quantities (decimal columns show as quantities, as in the body grid).
+        /// </summary>
+        private void ApplyConverter(TransColumnPropertiesData data, Binding binding)
+        {
+            string dataType = data.DataType;
+            if (dataType == FDataTypes.Custom.ToString() && !String.IsNullOrEmpty(data.CustomDataType))
+            {
+                dataType = data.CustomDataType;
+            }
+            if (dataType == nameof(FDataTypes.Amount))
+            {
+                binding.Converter = new TeltaZa.ControlFactory.AmountConverter();
+            }
+            else if (dataType == nameof(FDataTypes.Rate))
+            {
+                binding.Converter = new TeltaZa.ControlFactory.RateConverter();
+            }
+            else if (dataType == nameof(FDataTypes.Qty) || dataType == nameof(FDataTypes.Decimal))
+            {
+                binding.Converter = new TeltaZa.ControlFactory.QtyConverter();
+            }
+        }
+
+        /// <summary>
+        /// A header date change goes to the screen with the picker's column.
+        /// </summary>
+        private void dp_SelectedDateChanged(object sender, SelectionChangedEventArgs e)
+        {
+            DatePicker dp = sender as DatePicker;
+            if (dp != null && _iTransConftrols != null)
+            {
+                TransColumnPropertiesData columnData = dp.Tag as TransColumnPropertiesData;
+                if (columnData != null)
+                {
+                    _iTransConftrols.DatePickerSelectedDateChanged(dp, columnData);
+                }
+            }
+        }
+
+        private void CustomCombo_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
+        {
+            new ComboBoxEvents().CustomComboPreviewTextInput(sender, e);
+        }
+
+        /// <summary>
         /// Builds the caption for a column and appends its shortcut key, if one exists, in
         /// brackets, for example " (F2)". Returns null when the column asks for no label, so
         /// callers must handle a missing label.

@@ -116,7 +116,7 @@ namespace FI_TransDesigner.Helpers
                     printReportObjList.Add(new PrintingDataObjects() { Name = "Body1", ObjList = body1List});
                     printReportObjList.Add(new PrintingDataObjects() { Name = "Body2", ObjList = body2List });
 
-                    printHelp.PrintProcessForAll(optionsDesign.reportData._reportOptData._MyDict, printReportObjList, (new Dictionary<string, object>()));
+                    printHelp.PrintProcessForAll(optionsDesign.reportData._reportOptData._MyDict, printReportObjList, (new Dictionary<string, object>()), 0);
 
                     return true;
                 }

@@ -88,9 +88,9 @@ namespace FI_TransDesigner.TransData
         {
             new FIDevExpHelper().SetGCMinGridHeight(DevExpGC, minDevExpGridHeight);
         }
-        public void SetDonotShowFilterRow(int showFilterRow)
+        public void SetDonotShowFilterRow(int donotShow)
         {
-            new FIDevExpHelper().SetGCDonotShowFilterRow(DevExpGC, showFilterRow);
+            new FIDevExpHelper().SetGCDonotShowFilterRow(DevExpGC, donotShow);
         }
         public void SetDonotRequiredRowDelete(int donotRequiredRowDelete)
         {

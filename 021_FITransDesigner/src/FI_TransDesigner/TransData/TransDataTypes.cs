@@ -34,6 +34,11 @@ namespace FI_TransDesigner.TransData
         public bool RequiredPopup;
         public Orientation TOrientation;
         public bool DoNotSetMaxHeight;
+        /// <summary>
+        /// Marks the header group whose columns hold the labels of a design column; the designer
+        /// stops adding design columns after one whose label group has no header columns.
+        /// </summary>
+        public bool IsLabelHeader;
 
         /// <summary>
         /// HFD is a struct, but this field, the popup list and the flyout control are references.
