@@ -78,3 +78,4 @@ global using EDMinMaxRules = CalroVio.Enums.EditCatogery;
 global using FusilTransExtViewData = FI_TransDesigner.Helpers.LandevelTransExtViewData;
 global using FusilBAData = TellaDex.Helpers.LandevelBAData;
 // (its class does not compile yet) global using FusilQueryHelper = FI_TransDesigner.Helpers.LandevelQueryHelper;
+global using MasterConfigurationData = RalsaZa.ToolModels.TransactionConfigurationBodyData;

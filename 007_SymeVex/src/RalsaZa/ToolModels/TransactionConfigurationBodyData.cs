@@ -252,6 +252,14 @@ namespace RalsaZa.ToolModels
             set { headerSelectedAccountGroupsList = value; FirePropertyChanges("HeaderSelectedAccountGroupsList"); }
         }
 
+        string gvSelected = string.Empty;
+        /// <summary>The names of the selected groups, comma separated, as the group-value window shows them.</summary>
+        public string GVSelected
+        {
+            get { return gvSelected; }
+            set { gvSelected = value; FirePropertyChanges("GVSelected"); }
+        }
+
         List<SectionSelectionCommonMstData> selectedAccountGroupsList = new List<SectionSelectionCommonMstData>();
         public List<SectionSelectionCommonMstData> SelectedAccountGroupsList
         {

@@ -399,6 +399,62 @@ and b.UserRoleTypeId not in (" + Convert.ToInt64(MstIdsEnum.MSTID10009100000212)
                                 );
             return xmlFile;
         }
+
+        /// <summary>
+        /// Keeps the header box's lower-cased text under its name (an empty box drops its filter)
+        /// and gives the grid's rows that pass every filter of that grid.
+        /// </summary>
+        private ObservableCollection<UserRightsTransactionsData> DoSearch(TextBox textBox, ObservableCollection<UserRightsTransactionsData> dgDataSource, string gridName)
+        {
+            string searchText = textBox.Text.ToLower();
+            if (!string.IsNullOrEmpty(searchText))
+                filterDict[textBox.Name] = searchText;
+            else
+                filterDict.Remove(textBox.Name);
+            return new ObservableCollection<UserRightsTransactionsData>(GetFilterList(dgDataSource, gridName));
+        }
+
+        /// <summary>
+        /// The rows of the grid named dg + gridName that pass its header filters, one after the
+        /// other: the box txtX filters the column headerX by its bound member, with the criteria
+        /// its button shows (ReportFilterHelper's S, E, D, else contains). Filters of the other
+        /// grids are left out; with none, all rows in their order.
+        /// </summary>
+        private List<UserRightsTransactionsData> GetFilterList(ObservableCollection<UserRightsTransactionsData> dgDataSource, string gridName)
+        {
+            IEnumerable<object> rows = dgDataSource;
+            DataGrid grid = FindName("dg" + gridName) as DataGrid;
+            foreach (KeyValuePair<string, string> filter in filterDict)
+            {
+                EntryDataGridTextColumn column = FindName("header" + filter.Key.Remove(0, 3)) as EntryDataGridTextColumn;
+                if (column != null && grid != null && grid.Columns.Contains(column))
+                    rows = new ReportFilterHelper().GetStringFilterList(column.ButtonContent, rows, column.SortMemberPath, filter.Value);
+            }
+            return rows.Cast<UserRightsTransactionsData>().ToList();
+        }
+
+        /// <summary>
+        /// The menu of a menu-item cell: Check All and Uncheck All set every right of that row.
+        /// </summary>
+        private ContextMenu ApplyContextMenu()
+        {
+            ContextMenu menu = new ContextMenu() { Background = new SolidColorBrush(Colors.LightYellow) };
+            foreach (bool check in new[] { true, false })
+            {
+                MenuItem item = new MenuItem() { Header = check ? "Check All" : "Uncheck All" };
+                item.Click += (s, e) =>
+                {
+                    UserRightsTransactionsData ur = (menu.PlacementTarget as FrameworkElement)?.DataContext as UserRightsTransactionsData;
+                    if (ur == null)
+                        return;
+                    ur.View = ur.Save = ur.Edit = ur.PrintDesign = ur.Print = ur.Reprint = ur.Configuration = ur.Delete = ur.Cancel = check;
+                    ur.Export = ur.Email = ur.ManualVoucher = ur.EditAuth = ur.DeleteAuth = ur.Import = ur.Visible = check;
+                    dg.Items.Refresh();
+                };
+                menu.Items.Add(item);
+            }
+            return menu;
+        }
         #endregion helper
 
 
