@@ -85,3 +85,4 @@ global using FScreenTypes = CalroVio.Enums.MenuItemId;
 global using FDefaultViewCols = CalroVio.Enums.FCols;
 global using FTransMenuIcons = GalveFen.Transactions.FTransContextMenu;
 global using OptionModules = CalroVio.Enums.GALBEVIKModule;
+global using MasterConfigurationData = RalsaZa.ToolModels.TransactionConfigurationBodyData;
