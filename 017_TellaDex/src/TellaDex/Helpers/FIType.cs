@@ -8,7 +8,11 @@ namespace TellaDex.Helpers
     public struct FIType
     {
         public TransColumnPropertiesData colData;
-        public FIType(int position, string address, bool isReadOnly, bool isHidden)
+        public FIType(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
+        public FIType(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {
