@@ -39,7 +39,7 @@ namespace FI_TransDesigner
             HFD hfdActions = new HFD(0)
             {
                 GBName = "",
-                address = FTabs.Actions.ToString(),
+                address = FTabs.H0.ToString(),
                 RowDefinitions = 0,
                 ColSpan = 2,
             };
@@ -57,7 +57,7 @@ namespace FI_TransDesigner
             HFD hfdMain = new HFD(0)
             {
                 GBName = "Set Prices",
-                address = FTabs.Main.ToString(),
+                address = FTabs.H1.ToString(),
                 RowDefinitions = 1,
                 ColSpan = 2,
             };
@@ -109,7 +109,7 @@ namespace FI_TransDesigner
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.Products.ToString(),
+                address = FTabs.BodyTVC.ToString(),
                 RowDefinitions = 2,
             };
             bfdProducts.SetDonotShowFilterRow(1);

@@ -4,7 +4,7 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// IP address field of the ESD settings, stored in the Location column.
+    /// IP address field of the ESD settings, read by the ESD registration screen as ESDHeaderIPAddress.
     /// </summary>
     public struct ESDHIPAddress
     {
@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
             this.colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.Location.ToString(),
+                ColumnName = FCols.ESDHeaderIPAddress.ToString(),
                 DataType = FDataTypes.Textbox.ToString(),
                 Position = position,
                 Address = address,

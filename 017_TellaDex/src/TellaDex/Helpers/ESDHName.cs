@@ -4,7 +4,7 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Required name field of the ESD settings, stored in the WsName column.
+    /// Required name field of the ESD settings, read by the ESD registration screen as ESDHeaderName.
     /// </summary>
     public struct ESDHName
     {
@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
             this.colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.WsName.ToString(),
+                ColumnName = FCols.ESDHeaderName.ToString(),
                 DataType = FDataTypes.Textbox.ToString(),
                 Position = position,
                 Address = address,

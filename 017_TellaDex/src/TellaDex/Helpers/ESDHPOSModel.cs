@@ -17,7 +17,7 @@ namespace TellaDex.Helpers
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.ESDHPOSModel.ToString(),
+                ColumnName = FCols.ESDHeaderPosModel.ToString(),
                 DataType = FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,

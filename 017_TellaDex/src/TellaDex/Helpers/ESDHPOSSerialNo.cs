@@ -17,7 +17,7 @@ namespace TellaDex.Helpers
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.ESDHPOSSerialNo.ToString(),
+                ColumnName = FCols.ESDHeaderPOSSerialNo.ToString(),
                 DataType = FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,

@@ -15,7 +15,7 @@ namespace TellaDex.Helpers
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.ESDHPOSSoftVersion.ToString(),
+                ColumnName = FCols.ESDHeaderVersion.ToString(),
                 DataType = FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,

@@ -16,7 +16,7 @@ namespace TellaDex.Helpers
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.ESDHPOSVender.ToString(),
+                ColumnName = FCols.ESDHeaderPosVendor.ToString(),
                 DataType = FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,

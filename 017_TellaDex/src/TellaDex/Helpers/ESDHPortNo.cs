@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
             this.colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.PortNo.ToString(),
+                ColumnName = FCols.ESDHeaderPortNo.ToString(),
                 DataType = FDataTypes.Textbox.ToString(),
                 Position = position,
                 Address = address,

@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
             this.colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.TerminalId.ToString(),
+                ColumnName = FCols.ESDHeaderTerminalID.ToString(),
                 DataType = FDataTypes.Textbox.ToString(),
                 Position = position,
                 Address = address,

@@ -33,7 +33,7 @@ namespace FI_TransDesigner.Loyalti
             featuresData.DesignList.Add(new TransConfigDesignData { Col = 1, ColWidth = 40 });
             HFD tandCAction = new HFD(0);
             tandCAction.GBName = "";
-            tandCAction.address = FTabs.TCActions.ToString();
+            tandCAction.address = FTabs.H0.ToString();
             tandCAction.RowDefinitions = 0;
             tandCAction.ColSpan = 2;
             // The action buttons are numbered from their own counter, starting at 0. Their order
@@ -51,7 +51,7 @@ namespace FI_TransDesigner.Loyalti
 
             HFD hfdObj = new HFD(0);
             hfdObj.GBName = "Loyalti Points Defination";
-            hfdObj.address = FTabs.Transaction.ToString();
+            hfdObj.address = FTabs.H1.ToString();
             hfdObj.RowDefinitions = 1;
             hfdObj.ColumnDefinitions = 0;
 
@@ -77,7 +77,7 @@ namespace FI_TransDesigner.Loyalti
             BFD sales = new BFD(1)
             {
                 TabName = "Sales Values",
-                address = FTabs.SlabSales.ToString(),
+                address = FTabs.Body_Loyality_By_Disc_Rate.ToString(),
                 RowDefinitions = 1,
                 ColumnDefinitions = 1,
                 RequiredDefaultRow = 1,                
@@ -98,7 +98,7 @@ namespace FI_TransDesigner.Loyalti
             BFD tab2 = new BFD(1)
             {
                 TabName = "Points Defination",
-                address = FTabs.PDefination.ToString(),
+                address = FTabs.Body_Loyality_Points_Defination.ToString(),
                 RowDefinitions = 2,
                 ColSpan = 2
             };

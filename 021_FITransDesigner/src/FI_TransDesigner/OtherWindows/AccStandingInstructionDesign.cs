@@ -32,7 +32,7 @@ namespace FI_TransDesigner.OtherWindows
 
             var bfd = new BFD(1);
             bfd.TabName = "Standing Instruction";
-            bfd.address = FTabs.StandingInstruction.ToString();
+            bfd.address = FTabs.B.ToString();
             bfd.RequiredFooter = 1;
             bfd.RequiredDefaultRow = 1;
             // The grid keeps a minimum height of 400 inside the single 100-high design row set

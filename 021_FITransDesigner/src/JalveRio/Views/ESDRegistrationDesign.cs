@@ -37,7 +37,7 @@ namespace JalveRio.Views
             configData.DefaultVS = "ESD";
 
             FI_TransDesigner.TransData.HFD headerFooterData = new FI_TransDesigner.TransData.HFD(0);
-            headerFooterData.address = CalroVio.Enums.FTabs.FMain.ToString();
+            headerFooterData.address = CalroVio.Enums.FTabs.H0.ToString();
             headerFooterData.RowDefinitions = 0;
             headerFooterData.GBRequired = false;
             headerFooterData.RequiredPopup = false;
@@ -60,9 +60,9 @@ namespace JalveRio.Views
             hfData2.RequiredPopup = false;
             hfData2.RowDefinitions = 1;
             hfData2.ColumnDefinitions = 0;
-            // Uses the ApiSettings tab address, the same one the e-invoice screen uses for its API
-            // group.
-            hfData2.address = CalroVio.Enums.FTabs.ApiSettings.ToString();
+            // The screen handles header buttons by an address starting with H and clears the
+            // registration fields by the H address.
+            hfData2.address = CalroVio.Enums.FTabs.H.ToString();
 
             var hName = new ESDHName(configData.HeaderColsList.Count(), hfData2.address);
             configData.HeaderColsList.Add(hName.colData);
@@ -94,14 +94,14 @@ namespace JalveRio.Views
             configData.HfdList.Add(headerFooterData);
             configData.HfdList.Add(hfData2);
 
-            // Grid of registered devices, on the BusFTab address; its body positions are numbered
+            // Grid of registered devices, on the B address the screen reads; its body positions are numbered
             // from the grid's own column count, so ESDId through ESDStatus take 0 to 9 on an empty
             // list.
             FI_TransDesigner.TransData.BFD bFD2 = new FI_TransDesigner.TransData.BFD(1);
             bFD2.TabName = "Products";
             bFD2.RowDefinitions = 2;
             bFD2.RequiredFooter = 1;
-            bFD2.address = CalroVio.Enums.FTabs.BusFTab.ToString();
+            bFD2.address = CalroVio.Enums.FTabs.B.ToString();
             bFD2.SetGCMinHeight(450);
             // No default empty row is added, so the grid starts with only the stored devices.
             bFD2.RequiredDefaultRow = 0;

@@ -51,7 +51,7 @@ namespace JalveRio.Views
             hFD.ColSpan = 2;
             // The address string is what ties each field to its group; every field built below
             // with hFD.address lands in the button bar.
-            hFD.address = FTabs.tab1.ToString();
+            hFD.address = FTabs.H0.ToString();
             int colPosition = 0;
 
             // Pre-increment means positions inside a group start at 1, not 0, so the four buttons
@@ -67,9 +67,9 @@ namespace JalveRio.Views
             hfd1.GBName = "API Settings";
             hfd1.RowDefinitions = 1;
             hfd1.ColumnDefinitions = 0;
-            // Fields share a group only by carrying the same address string, here the one for
-            // tab2.
-            hfd1.address = FTabs.tab2.ToString();
+            // Fields share a group only by carrying the same address string, here H1; the screen
+            // handles header columns by an address starting with H.
+            hfd1.address = FTabs.H1.ToString();
             // The counter restarts for each group because positions are counted within a group's
             // address; the API Settings fields run from 1 to 8.
             colPosition = 0;
@@ -89,7 +89,7 @@ namespace JalveRio.Views
             hfd2.GBName = "API Login Details";
             hfd2.RowDefinitions = 1;
             hfd2.ColumnDefinitions = 0;
-            hfd2.address = FTabs.tab3.ToString();
+            hfd2.address = FTabs.H2.ToString();
             // Only this group sets a vertical orientation; the other groups leave TOrientation
             // unset.
             hfd2.TOrientation = System.Windows.Controls.Orientation.Vertical;

@@ -47,7 +47,7 @@ namespace JalveRio.Views
 
             // Main tab holding the button bar; it has no group box and no popup.
             HFD headerFooterData = new HFD(0);
-            headerFooterData.address = FTabs.FMain.ToString();
+            headerFooterData.address = FTabs.H0.ToString();
             headerFooterData.GBRequired = false;
             headerFooterData.RequiredPopup = false;
             headerFooterData.RowDefinitions = 0;
@@ -70,7 +70,7 @@ namespace JalveRio.Views
             hfData2.GBName = "API Settings";
             hfData2.RowDefinitions = 1;
             hfData2.ColumnDefinitions = 0;
-            hfData2.address = FTabs.ApiSettings.ToString();
+            hfData2.address = FTabs.H1.ToString();
 
             // Numbering starts again at 1 for this group, so GSP Name through Cancel EWB URL take
             // positions 1 to 9.
@@ -93,7 +93,7 @@ namespace JalveRio.Views
             hfData3.RowDefinitions = 1;
             hfData3.ColumnDefinitions = 0;
             hfData3.GBName = "API Login Details";
-            hfData3.address = FTabs.APILoginDetails.ToString();
+            hfData3.address = FTabs.H2.ToString();
             hfData3.TOrientation = System.Windows.Controls.Orientation.Vertical;
 
             // User name 1, password 2, GSTIN 3, status 4. The first three are required and

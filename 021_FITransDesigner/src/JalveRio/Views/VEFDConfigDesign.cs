@@ -44,9 +44,9 @@ namespace JalveRio.Views
             hfdVEFDControls.ColumnDefinitions = 0;
             hfdVEFDControls.GBRequired = false;
             hfdVEFDControls.RequiredPopup = false;
-            // The button panel is addressed by the Master tab name, and the parameter panel below
-            // by the Summary tab name. The same string is stamped on every column in each panel.
-            hfdVEFDControls.address = FTabs.Master.ToString();
+            // The button panel is addressed H0 and the parameter panel below Header, the addresses
+            // the screen handles and clears. The same string is stamped on every column in each panel.
+            hfdVEFDControls.address = FTabs.H0.ToString();
             int hfdVEFDControlsPos = 0;
             // Header positions are pre-incremented from 0, so they start at 1. Save gets 1, Clear
             // gets 2 and Get gets 3, in the order the calls run. Reordering these calls reorders
@@ -62,8 +62,8 @@ namespace JalveRio.Views
             hfdVEFDConfigurationParameter.ColSpan = 2;
             hfdVEFDConfigurationParameter.GBRequired = false;
             hfdVEFDConfigurationParameter.RequiredPopup = false;
-            // All parameter fields share this address, so they all belong to the Summary panel.
-            hfdVEFDConfigurationParameter.address = FTabs.Summary.ToString();
+            // All parameter fields share this address, so they all belong to the parameter panel.
+            hfdVEFDConfigurationParameter.address = FTabs.Header.ToString();
             int hfdVEFDConfigurationParameterPos = 0;
             // The parameter fields use their own counter, also starting at 1. The Base URL field
             // gets 1, the Content_Type field gets 9, and the Add button below gets 10. Inserting a
@@ -98,7 +98,7 @@ namespace JalveRio.Views
             vefdDetails.RequiredFooter = 1;
             // The grid's columns and its Delete menu item all take this address. Changing it here
             // keeps them together, because each reads it back from vefdDetails.address.
-            vefdDetails.address = FTabs.MSummaryItem.ToString();
+            vefdDetails.address = FTabs.Products.ToString();
             vefdDetails.SetGCMinHeight(320);
             vefdDetails.RequiredDefaultRow = 0;
             CustomMenuItem[] BVEFDGridMenu = new CustomMenuItem[1];

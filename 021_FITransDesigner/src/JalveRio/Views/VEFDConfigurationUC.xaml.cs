@@ -188,7 +188,7 @@ namespace JalveRio.Views
                     case "Add":
                         AddProductsButtonProcess();
                         break;
-                    case "VEFD":
+                    case "VEFDSave":
                         SaveTransaction();
                         break;
                     case "VEFDClear":
