@@ -14,9 +14,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using FI_MasterAppHelpLib.Master_Doc_Index;
 using CalveRel.Constants;
-using FI_ConnectLib;
 using FI_SessionLib.Constants;
 using TellaDex.Helpers;
 using FI_MessageLib.Helper;
@@ -236,7 +234,7 @@ namespace JalveRio.Views
         {
             int EntityId = 0;
             CustomWindow win;
-            FusilInboundFunctionalityReportUC uc = new FusilInboundFunctionalityReportUC(EntityId, FusilInboundFunctionalityReportUCDesign.ReportDesign(this._headerData.Transaction.MenuItemId), false);
+            FusilInboundFunctionalityReportUC uc = new FusilInboundFunctionalityReportUC(EntityId, new FusilInboundFunctionalityReportUCDesign().ReportDesign(this._headerData.Transaction.MenuItemId), false);
             win = new CustomWindow(uc, "", "Close", "Inbound Column's Report") { Width = 670, Height = 400 };
             uc.win = win;
             win.ShowDialog();
