@@ -86,7 +86,7 @@ namespace PririTix
             {
                 // The pending balance check is run against the Products menu item id and the
                 // Amount column.
-                if(_valHel.PendingBalanceQtyValidation(FMData, _configData,Convert.ToInt32(MenuItemId.Products), SocERPCols.Amount.ToString()) && _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList) && _valHel.BAValuesValidation(_configData) && _valHel.AmountAdjustValidation(_configData))
+                if(_valHel.PendingBalanceQtyValidation(FMData, _configData,Convert.ToInt32(Enums.MenuItemId.Products), SocERPCols.Amount.ToString()) && _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList) && _valHel.BAValuesValidation(_configData) && _valHel.AmountAdjustValidation(_configData))
                 {
                     return true;
                 }

@@ -60,7 +60,7 @@ namespace PririTix
             {
                 // Unlike the share screen, this one also checks the balance of each account
                 // number.
-                if (_valHel.PendingBalanceQtyValidation(FMData, _configData, System.Convert.ToInt32(MenuItemId.Products), SocERPCols.Amount.ToString()) && _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList) && _valHel.BAValuesValidation(_configData) && _valHel.AmountAdjustValidation(_configData) && _socCalHelper.AccountNoBalanceValidation(_configData))
+                if (_valHel.PendingBalanceQtyValidation(FMData, _configData, System.Convert.ToInt32(Enums.MenuItemId.Products), SocERPCols.Amount.ToString()) && _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList) && _valHel.BAValuesValidation(_configData) && _valHel.AmountAdjustValidation(_configData) && _socCalHelper.AccountNoBalanceValidation(_configData))
                 {
                     return true;
                 }

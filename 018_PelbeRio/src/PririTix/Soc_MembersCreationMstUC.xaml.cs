@@ -68,7 +68,7 @@ namespace PririTix
             {
                 // MemberCode is hidden because the member number comes from Series and StartNo
                 // instead.
-                FMstColumnPropertiesData memberCode = bFD.bodyColsList.Where(x => x.ColumnName.Equals(FMstCols.MemberCode.ToString())).FirstOrDefault();
+                FMstColumnPropertiesData memberCode = bFD.bodyColsList.Where(x => x.ColumnName.Equals(FMstCols.Code.ToString())).FirstOrDefault();
                 if (memberCode != null)
                 {
                     memberCode.IsHidden = true;
@@ -477,7 +477,7 @@ namespace PririTix
             {
                 string query = @"select v.VS as VS, v.VN as VN,v.TransId as TransId,MenuItemId as MenuItemId from dbo.Voucher v 
 join dbo.FHeader h on v.TransId = h.TransId
-where TaxClassId =" + mstId.ToString() + " and v.MenuItemId In( " + MasterTypeId + "," + Convert.ToInt32(MenuItemId.Soc_Membership_Transaction) + ")";
+where TaxClassId =" + mstId.ToString() + " and v.MenuItemId In( " + MasterTypeId + "," + Convert.ToInt32(Enums.MenuItemId.Soc_Membership_Transaction) + ")";
                 DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -495,7 +495,7 @@ where TaxClassId =" + mstId.ToString() + " and v.MenuItemId In( " + MasterTypeId
             // Pendings and ledgers are rebuilt only for members whose voucher was raised under the
             // opening menu item; for any other member, or when there is no voucher, an empty
             // string is returned and only the master row is updated.
-            if (transId > 0 && menuItemId.Equals(Convert.ToInt32(MenuItemId.MemberShip_Opening_Transaction)))
+            if (transId > 0 && menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.MemberShip_Opening_Transaction)))
             {
                 int shareValue = baseMstUC._configData._headerData.GetIntTValue(PririTix.Helpers.SocERPCols.ShareValue.ToString());
                 long shareId = baseMstUC._configData._headerData.GetCMDTValue(PririTix.Helpers.SocERPCols.ShareAccId.ToString()).Id;
@@ -710,7 +710,7 @@ where TaxClassId =" + mstId.ToString() + " and v.MenuItemId In( " + MasterTypeId
                 {
 
                     long masterId = configData._headerData
-                        .GetLongTValue(FMstCols.HeaderId.ToString());
+                        .GetLongTValue(FMstCols.MstId.ToString());
 
                     if (masterId > 0)
                     {

@@ -517,7 +517,7 @@ and sh.DueDate <='" + date.ToString("yyyy-MM-dd") + @"'
 where PendingId IN(select PendingId from dbo.pending
 where TransId IN(select a.TransId  from dbo.Voucher a
 join dbo." + SocTables.FI_Trans_Soc_LoanOutStandings.ToString() + @" b on a.TransId = b.LoanNo
-where MenuItemId = " + Convert.ToInt32(MenuItemId.TopUp_Loan_Entry).ToString() + @"
+where MenuItemId = " + Convert.ToInt32(Enums.MenuItemId.TopUp_Loan_Entry).ToString() + @"
 group by a.TransId
 Having SUM(PDr) - SUM(PCr) > 0))
 and p.PendingValue = ISNULL((Select Sum(ps.PendingSetoffValue) From dbo.PendingSetoff ps      
@@ -525,7 +525,7 @@ Where p.PendingId = ps.PendingId), 0)
 union all
 select a.TransId as Id, dbo.VoucherSeriesNo(a.TransId) as Name   from dbo.Voucher a
 join dbo.FI_Trans_Soc_LoanOutStandings b on a.TransId = b.LoanNo
-where MenuItemId = " + Convert.ToInt32(MenuItemId.TopUp_Loan_Entry).ToString() + @"
+where MenuItemId = " + Convert.ToInt32(Enums.MenuItemId.TopUp_Loan_Entry).ToString() + @"
 and a.TransId not in(select TransId from dbo.pending)
 group by a.TransId
 Having SUM(PDr) - SUM(PCr) > 0 
@@ -565,7 +565,7 @@ drop table #topuptemp
                 {
                     if (_valHel.InventoryPostingsValidation(_configData, screenFunctionalityList))
                     {
-                        if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(MenuItemId.PendingBillEntry), SocERPCols.Amount.ToString()))
+                        if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(Enums.MenuItemId.PendingBillEntry), SocERPCols.Amount.ToString()))
                         {
                             if (_valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList))
                             {

@@ -75,7 +75,7 @@ namespace PririTix
                 && _valHel.FinancialAccountsValidation( _configData, screenFunctionalityList ) 
                 && _valHel.InventoryPostingsValidation( _configData, screenFunctionalityList ))
             {
-                if(_valHel.PendingBalanceQtyValidation(FMData, _configData,(int)MenuItemId.Loans, SocERPCols.Amount.ToString())
+                if(_valHel.PendingBalanceQtyValidation(FMData, _configData,(int)Enums.MenuItemId.Loans, SocERPCols.Amount.ToString())
                     && _valHel.PendingSetoffPostingsValidation(_configData,screenFunctionalityList ) 
                     && _valHel.BAValuesValidation(_configData)
                     && _valHel.AmountAdjustValidation( _configData ) && MemberValidation())

@@ -504,7 +504,7 @@ namespace PririTix
                     if (cb != null)
                     {
                         List<CommonMstData> comL = new List<CommonMstData>();
-                        List<CommonMstData> comLi = (new GetMstListHelper()).GetComboBoxesListForMst(Convert.ToInt32(MenuItemId.T6007), string.Empty, Convert.ToInt32(MenuItemId.T6007));
+                        List<CommonMstData> comLi = (new GetMstListHelper()).GetComboBoxesListForMst(Convert.ToInt32(Enums.MenuItemId.T6007), string.Empty, Convert.ToInt32(Enums.MenuItemId.T6007));
                         if (comLi != null)
                         {
                             for (int j = 0; j < comLi.Count; j++)
@@ -540,7 +540,7 @@ namespace PririTix
                     if (cb != null)
                     {
                         List<CommonMstData> comL = new List<CommonMstData>();
-                        List<CommonMstData> comLi = (new GetMstListHelper()).GetComboBoxesListForMst(Convert.ToInt32(MenuItemId.T6007), string.Empty, Convert.ToInt32(MenuItemId.T6007));
+                        List<CommonMstData> comLi = (new GetMstListHelper()).GetComboBoxesListForMst(Convert.ToInt32(Enums.MenuItemId.T6007), string.Empty, Convert.ToInt32(Enums.MenuItemId.T6007));
                         if (comLi != null)
                         {
                             // Each loan type has its own allowed set of interest types. A loan

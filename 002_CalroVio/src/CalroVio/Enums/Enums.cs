@@ -443,7 +443,12 @@ namespace CalroVio.Enums
         BragToCrystal,
         PrintAfterSave,
         ReprintMode,
-        Save
+        Save,
+        POSPrintTemp,
+        ThermalPrint,
+        ReprintCopy,
+        Default,
+        NormalReprint
     }
 
     /// <summary>

@@ -4116,6 +4116,18 @@ namespace CalroVio.Enums
         SalesDC = -21817,
         SalesDCAPIV2 = -21818,
         SalesDCRGF = -21819,
+        // Menus that 018's societies and FMCG screens ask for under these names: the ids of the menu
+        // scripts where they name the menu, placeholders where the sources give no id.
+        Soc_Loans = Soc_Loan,
+        Loans = Soc_Loan,
+        Soc_LoanTransaction = Soc_Loan,
+        CashReceipt = Soc_CashReceipts,
+        SocietiesERP_Deposits = Soc_Deposits,
+        TopUp_Loan_Entry = Soc_LoanTopUp,
+        T6007 = Soc_InterestTypes,
+        Products = Product,
+        DepositOutStanging = -22501,
+        PendingBillEntry = -22502,
         CUSTOMER = Customer
     }
 }

@@ -34,7 +34,10 @@ namespace CalroVio.Enums
         SOC,
         SP,
         SAE,
-        SH
+        SH,
+        DL,
+        LIC,
+        LR
     }
 
     public enum GroupedMst

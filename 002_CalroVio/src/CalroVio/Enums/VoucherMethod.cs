@@ -58,6 +58,8 @@ namespace CalroVio.Enums
         Sales = 26,
         SHORTAGES = 27,
         voucher = 28,
-        Auto = 29
+        Auto = 29,
+        // The societies' opening entries (saved with method 4) under their EMI reports' name.
+        ExtraAmount = Import
     }
 }

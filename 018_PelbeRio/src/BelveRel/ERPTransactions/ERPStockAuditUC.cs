@@ -14,9 +14,6 @@ using FI_TransDesigner.OtherWindows;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.ShortcutsHelper;
 using FI_TransDesigner.TransData;
-using FI_URALib.UCWindows.BarcodeUCs;
-using FI_URALib.UCWindows.RowsAdding;
-using FI_URALib.UCWindows.RowsModifying;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -1287,7 +1284,7 @@ namespace BelveRel.ERPTransactions
         private void ImportCalculationProcess()
         {
             BFD headerbfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
-            List<ImportBodyData> dt;
+            ObservableCollection<FTransDynamicData> dt;
             ObservableCollection<FTransDynamicData> bodyCol;
             // The returned import data is not used in this loop.
             dt = new FusilImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);

@@ -139,7 +139,7 @@ namespace BelveRel.ERPTransactions
             if (SaveProcess(voucherMethod) && _viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo))
             {
                 var _TransPrintProcess = new LandevelTransPrintProcess();
-                _TransPrintProcess.PrintTransactionProcess(FMData, _configData, PrintWindowTypes.Normal);
+                _TransPrintProcess.PrintTransactionProcess(FMData, _configData, (int)PrintWindowTypes.Normal);
                 TransClearProcess();
             }
             return true;
@@ -197,7 +197,7 @@ namespace BelveRel.ERPTransactions
             if (UpdateProcess())
             {
                 var _TransPrintProcess = new LandevelTransPrintProcess();
-                _TransPrintProcess.PrintTransactionProcess(FMData, _configData, PrintWindowTypes.Normal);
+                _TransPrintProcess.PrintTransactionProcess(FMData, _configData, (int)PrintWindowTypes.Normal);
                 RefreshTransaction();
             }
 

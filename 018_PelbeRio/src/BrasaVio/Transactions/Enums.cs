@@ -82,4 +82,13 @@ namespace BrasaVio.Transactions
     [Description("FMCGERP")]
      FMCGERP = 7,
     }
+
+    /// <summary>
+    /// Which rates of a product's batches are listed (GetBatchesListbyProduct's purchaseOrSale: 1
+    /// purchase, 2 sales); the sales screens list them at the sales rates of the product's unit.
+    /// </summary>
+    public enum AliasType
+    {
+        ProdUnit = 2
+    }
 }

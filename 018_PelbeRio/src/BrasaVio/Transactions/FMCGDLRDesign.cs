@@ -39,7 +39,7 @@ namespace BrasaVio.Transactions
             configData.DesignList.Add(new TransConfigDesignData { Col = 1, ColWidth = 30 });
 
             HFD headerGroup1 = new HFD();
-            headerGroup1.GBName = GroupBoxNames.Header;
+            headerGroup1.GBName = GroupBoxNames.Header.ToString();
             headerGroup1.RowDefinitions = 0;
             headerGroup1.ColumnDefinitions = 0;
             // Header fields find their group by this address string, so every field added for this
@@ -114,7 +114,7 @@ namespace BrasaVio.Transactions
             HFD headerGroup2 = new HFD();
             headerGroup2.RowDefinitions = 0;
             headerGroup2.ColumnDefinitions = 1;
-            headerGroup2.GBName = GroupBoxNames.Summary;
+            headerGroup2.GBName = GroupBoxNames.Summary.ToString();
             headerGroup2.address = ((FTabs)FTabs.Summary).ToString();
 
             // These run in computation order: adjusted, value before round-off, round-off type,

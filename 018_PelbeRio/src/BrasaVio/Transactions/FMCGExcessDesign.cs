@@ -64,7 +64,7 @@ namespace BrasaVio.Transactions
             }
 
             HFD headerGroup2 = new HFD();
-            headerGroup2.GBName = GroupBoxNames.Header;
+            headerGroup2.GBName = GroupBoxNames.Header.ToString();
             headerGroup2.RowDefinitions = 0;
             headerGroup2.address = ((FTabs)FTabs.HeaderOne).ToString();
             int headerTwoIndex = 0;

@@ -19,7 +19,7 @@ namespace BrasaVio.Transactions
     public class FMCGMRTDesign
     {
         private IFContextMenu? _icontextMenu;
-        private ZRAHelper? _zraHelp;
+        private ZRAHelper _zraHelp;
         /// <summary>
         /// The argument is taken with "as", so any object that does not implement IFContextMenu
         /// leaves _icontextMenu null. The row menu items built later take that value with the

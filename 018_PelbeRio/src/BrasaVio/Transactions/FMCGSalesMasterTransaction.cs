@@ -100,7 +100,7 @@ namespace BrasaVio.Transactions
                 {
                     // Return screens read input preferences and may also set the sales-return
                     // account. Every other screen reads output preferences.
-                    if (menuItemId.Equals(Convert.ToInt32(MenuItemId.FMASalesReturn_MIG)) || menuItemId.Equals(Convert.ToInt32(MenuItemId.FMAPOSSalesReturn_MIG)))
+                    if (menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.FMASalesReturn_MIG)) || menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.FMAPOSSalesReturn_MIG)))
                     {
                         DataTable dt = _oth.SetBranchPreferencesForInputs(this._configData._headerData, this._configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id);
                         if (dt != null && dt.Rows.Count > 0)
@@ -458,7 +458,7 @@ namespace BrasaVio.Transactions
             {
                 this._fth.GetTaxSummaryDetailsByHSN(this._configData);
                 FusilTransPrintProcess pProcess = new FusilTransPrintProcess();
-                pProcess.PrintTransactionProcess(this.FMData, this._configData, FusilPrintType.ReprintCopy);
+                pProcess.PrintTransactionProcess(this.FMData, this._configData, (int)FusilPrintType.ReprintCopy);
                 base.RefreshTransaction();
             }
             else
@@ -468,7 +468,7 @@ namespace BrasaVio.Transactions
                 {
                     this._fth.GetTaxSummaryDetailsByHSN(this._configData);
                     FusilTransPrintProcess pProcess = new FusilTransPrintProcess();
-                    pProcess.PrintTransactionProcess(this.FMData, this._configData, FusilPrintType.ReprintCopy);
+                    pProcess.PrintTransactionProcess(this.FMData, this._configData, (int)FusilPrintType.ReprintCopy);
                     TransClearProcess();
                 }
             }
@@ -556,9 +556,9 @@ namespace BrasaVio.Transactions
             int menuItemId1 = this.FMData.MenuItemId;
             if (this.FMData.BaseMenuItemId > 0)
                 menuItemId1 = this.FMData.BaseMenuItemId;
-            if (menuItemId1.Equals(Convert.ToInt32(MenuItemId.FMAPOSales_MIG)) || menuItemId1.Equals(Convert.ToInt32(MenuItemId.QuickPOSSales_MIP)))
+            if (menuItemId1.Equals(Convert.ToInt32(Enums.MenuItemId.FMAPOSales_MIG)) || menuItemId1.Equals(Convert.ToInt32(Enums.MenuItemId.QuickPOSSales_MIP)))
                 forTransRef = 2;
-            else if (menuItemId1.Equals(Convert.ToInt32(MenuItemId.FMAPOSSalesReturn_MIG)))
+            else if (menuItemId1.Equals(Convert.ToInt32(Enums.MenuItemId.FMAPOSSalesReturn_MIG)))
                 forTransRef = 1;
             FMCGScreenConfigData gc = new FMCGScreenConfigData();
             return gc.GetOtherTabsColumnsInViewProcess(menuItemId, new FTransFeaturesData(0), this, forTransRef);
@@ -852,10 +852,10 @@ namespace BrasaVio.Transactions
             string menuItemIdType = string.Empty;
             switch (menuItemId)
             {
-                case (int)MenuItemId.FMAPOSales_MIG:
+                case (int)Enums.MenuItemId.FMAPOSales_MIG:
                     menuItemIdType = Convert.ToInt32(PendingType.SalesPending).ToString();
                     break;
-                case (int)MenuItemId.FMAPOSSalesReturn_MIG:
+                case (int)Enums.MenuItemId.FMAPOSSalesReturn_MIG:
                     menuItemIdType = Convert.ToInt32(PendingType.CustomerPending).ToString();
                     break;
                 default:
@@ -902,7 +902,7 @@ namespace BrasaVio.Transactions
             int menuItemId = this.FMData.MenuItemId;
             if (this.FMData.BaseMenuItemId > 0)
                 menuItemId = this.FMData.BaseMenuItemId;
-            if (menuItemId.Equals(Convert.ToInt32(MenuItemId.FMAPOSales_MIG)) || menuItemId.Equals(Convert.ToInt32(MenuItemId.QuickPOSSales_MIP)))
+            if (menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.FMAPOSales_MIG)) || menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.QuickPOSSales_MIP)))
             {
                 using (FChargesDeductionsUC fCD = new FChargesDeductionsUC(this._configData._headerData, 2, this._configData._editTransDetails))
                 {
@@ -911,7 +911,7 @@ namespace BrasaVio.Transactions
                     this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
                 }
             }
-            else if (menuItemId.Equals(Convert.ToInt32(MenuItemId.FMAPOSSalesReturn_MIG)))
+            else if (menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.FMAPOSSalesReturn_MIG)))
             {
                 using (FChargesDeductionsUC fCD = new FChargesDeductionsUC(this._configData._headerData, 1, this._configData._editTransDetails))
                 {
@@ -929,7 +929,7 @@ namespace BrasaVio.Transactions
             int menuItemId = this.FMData.MenuItemId;
             if (this.FMData.BaseMenuItemId > 0)
                 menuItemId = this.FMData.BaseMenuItemId;
-            if (menuItemId.Equals(Convert.ToInt32(MenuItemId.FMAPOSales_MIG)) || menuItemId.Equals(Convert.ToInt32(MenuItemId.QuickPOSSales_MIP)))
+            if (menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.FMAPOSales_MIG)) || menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.QuickPOSSales_MIP)))
             {
                 using (FPayments fP = new FPayments(this._configData._headerData, 2, this._configData._editTransDetails))
                 {
@@ -938,7 +938,7 @@ namespace BrasaVio.Transactions
                     this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
                 }
             }
-            else if (menuItemId.Equals(Convert.ToInt32(MenuItemId.FMAPOSSalesReturn_MIG)))
+            else if (menuItemId.Equals(Convert.ToInt32(Enums.MenuItemId.FMAPOSSalesReturn_MIG)))
             {
                 using (FPayments fP = new FPayments(this._configData._headerData, 1, this._configData._editTransDetails))
                 {

@@ -63,7 +63,7 @@ namespace BrasaVio.Transactions
         {
             if (base.ValidTransaction())
             {
-                int partyId = _configData._headerData.GetCMDTValue(FCols.PartyId.ToString()).Id;
+                long partyId = _configData._headerData.GetCMDTValue(FCols.PartyId.ToString()).Id;
                 if (_valHel.FinancialAccountsValidation(_configData, screenFunctionalityList))
                 {
                     // Pending balance quantities are checked against the sales-against-invoice

@@ -151,7 +151,7 @@ namespace PririTix.Masters
 where PendingId IN(select PendingId from dbo.pending
 where TransId IN(select a.TransId  from dbo.Voucher a
 join dbo."+SocTables.FI_Trans_Soc_LoanOutStandings.ToString()+@" b on a.TransId = b.LoanNo
-where MenuItemId = "+ Convert.ToInt32(MenuItemId.SocLoanIntroductionOpenings).ToString() +@"
+where MenuItemId = "+ Convert.ToInt32(Enums.MenuItemId.SocLoanIntroductionOpenings).ToString() +@"
 group by a.TransId
 Having SUM(PDr) - SUM(PCr) > 0))
 and p.PendingValue = ISNULL((Select Sum(ps.PendingSetoffValue) From dbo.PendingSetoff ps      

@@ -211,7 +211,7 @@ namespace PririTix.Masters
                                      "where PendingId IN(select PendingId from dbo.pending\r\n" +
                                      "where TransId IN(select a.TransId  from dbo.Voucher a\r\n" +
                                      "join dbo."+ SocTables.FI_Trans_Soc_LoanOutStandings.ToString() + " b on a.TransId = b.LoanNo\r\n" +
-                                     "where MenuItemId = "+ ((int)MenuItemId.Soc_LoanTransaction).ToString() + "\r\n" +
+                                     "where MenuItemId = "+ ((int)Enums.MenuItemId.Soc_LoanTransaction).ToString() + "\r\n" +
                                      "group by a.TransId\r\n" +
                                      "Having SUM(PDr) - SUM(PCr) > 0))\r\n" +
                                      "and p.PendingValue = ISNULL((Select Sum(ps.PendingSetoffValue) From dbo.PendingSetoff ps      \r\n" +
@@ -220,7 +220,7 @@ namespace PririTix.Masters
 
                                      "select a.TransId as Id, dbo.VoucherSeriesNo(a.TransId) as Name   from dbo.Voucher a\r\n" +
                                      "join dbo."+SocTables.FI_Trans_Soc_LoanOutStandings.ToString()+" b on a.TransId = b.LoanNo\r\n" +
-                                     "where MenuItemId = "+ ((int)MenuItemId.Soc_LoanTransaction).ToString()+"\r\n" +
+                                     "where MenuItemId = "+ ((int)Enums.MenuItemId.Soc_LoanTransaction).ToString()+"\r\n" +
                                      "and a.TransId not in(select TransId from dbo.pending)\r\n" +
                                      "group by a.TransId\r\n" +
                                      "Having SUM(PDr) - SUM(PCr) > 0\r\n";

@@ -108,7 +108,7 @@ namespace PririTix.Masters
 + "where PendingId IN(select PendingId from dbo.pending\r\n"
 + "where TransId IN(select a.TransId  from dbo.Voucher a\r\n"
 + "join dbo." + SocTables.FI_Trans_Soc_LoanOutStandings.ToString() + " b on a.TransId = b.LoanNo\r\n"
-+ "where MenuItemId = " + Convert.ToInt32(MenuItemId.LoanDisbursement).ToString()
++ "where MenuItemId = " + Convert.ToInt32(Enums.MenuItemId.LoanDisbursement).ToString()
 + "\r\n"
 + "group by a.TransId\r\n"
 + "Having SUM(PDr) - SUM(PCr) > 0))\r\n"
@@ -117,7 +117,7 @@ namespace PririTix.Masters
 + "union all\r\n"
 + "select a.TransId as Id, dbo.VoucherSeriesNo(a.TransId) as Name   from dbo.Voucher a\r\n"
 + "join dbo." + SocTables.FI_Trans_Soc_LoanOutStandings.ToString() + " b on a.TransId = b.LoanNo\r\n"+
-"where MenuItemId = " + Convert.ToInt32(MenuItemId.LoanDisbursement).ToString()+ "\r\n"
+"where MenuItemId = " + Convert.ToInt32(Enums.MenuItemId.LoanDisbursement).ToString()+ "\r\n"
 + "and a.TransId not in(select TransId from dbo.pending)\r\n"
 + "group by a.TransId\r\n"
 + "Having SUM(PDr) - SUM(PCr) > 0\r\n";

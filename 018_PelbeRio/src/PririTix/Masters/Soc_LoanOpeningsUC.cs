@@ -225,7 +225,7 @@ namespace PririTix.Masters
         private void VoucherBulkDelete()
         {
             int settledIds = 0;
-            BFD _bfd = new LoanOpeningsVoucherBulkDeleteReportDesignUC().ReportDesign();
+            FusilUserReportData _bfd = new LoanOpeningsVoucherBulkDeleteReportDesignUC().ReportDesign();
             LoanOpeningsVoucherBulkDeleteReportUC _vbpsr = new LoanOpeningsVoucherBulkDeleteReportUC(settledIds, _bfd, true);
             _vbpsr.cwin = new CustomWindow(_vbpsr, "Ok", "Cancel", "Loan Openings Bulk Delete");
             _vbpsr.cwin.Width = 600;

@@ -111,14 +111,14 @@ namespace PririTix.Masters
                         $"where PendingId IN(select PendingId from dbo.pending " +
                         $"where TransId IN(select a.TransId  from dbo.Voucher a " +
                         $"join dbo.{SocTables.FI_Trans_Soc_LoanOutStandings.ToString()} b on a.TransId = b.LoanNo " +
-                        $"where MenuItemId = {Convert.ToInt32(MenuItemId.MI_Society_LoanEntry)} " +
+                        $"where MenuItemId = {Convert.ToInt32(Enums.MenuItemId.MI_Society_LoanEntry)} " +
                         $"group by a.TransId Having SUM(PDr) - SUM(PCr) > 0))" +
                         $"and p.PendingValue = ISNULL((Select Sum(ps.PendingSetoffValue) From dbo.PendingSetoff ps " +
                         $"Where p.PendingId = ps.PendingId), 0)" +
                         $"union all " +
                         $"select a.TransId as Id, dbo.VoucherSeriesNo(a.TransId) as Name   from dbo.Voucher a " +
                         $"join dbo.FI_Trans_Soc_LoanOutStandings b on a.TransId = b.LoanNo " +
-                        $"where MenuItemId = {Convert.ToInt32(MenuItemId.MI_Society_LoanEntry)} " +
+                        $"where MenuItemId = {Convert.ToInt32(Enums.MenuItemId.MI_Society_LoanEntry)} " +
                         $"and a.TransId not in(select TransId from dbo.pending) " +
                         $"group by a.TransId Having SUM(PDr) - SUM(PCr) > 0 ";
 

@@ -54,7 +54,7 @@ namespace PririTix.Transactions
             if (base.ValidTransaction()
                             && _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList)
                             && _valHel.InventoryPostingsValidation(_configData, screenFunctionalityList)
-                            && _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(MenuItemId.CashReceipt), SocERPCols.Amount.ToString())
+                            && _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(Enums.MenuItemId.CashReceipt), SocERPCols.Amount.ToString())
                             && _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList)
                             && _valHel.BAValuesValidation(_configData)
                             && _valHel.AmountAdjustValidation(_configData)

@@ -94,7 +94,7 @@ namespace PririTix.Transactions
 
             if (base.ValidTransaction() && _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList) && _valHel.InventoryPostingsValidation(_configData, screenFunctionalityList))
             {
-                if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(MenuItemId.SocietiesERP_Deposits),
+                if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(Enums.MenuItemId.SocietiesERP_Deposits),
                 Helpers.SocERPCols.Amount.ToString()) && _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList) && _valHel.BAValuesValidation(_configData)
                 && _valHel.AmountAdjustValidation(_configData) && DepositNoValidation()) { return true; }
             }

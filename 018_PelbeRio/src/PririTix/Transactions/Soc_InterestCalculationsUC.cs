@@ -93,7 +93,7 @@ namespace PririTix.Transactions
 
                 // The pending balance check runs against the deposit outstanding menu on the
                 // Amount column.
-                if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(MenuItemId.DepositOutStanging), SocERPCols.Amount.ToString()) &&
+                if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(Enums.MenuItemId.DepositOutStanging), SocERPCols.Amount.ToString()) &&
                   _valHel.PendingSetoffPostingsValidation(this._configData, screenFunctionalityList) &&
                 _valHel.BAValuesValidation(this._configData) &&
                 _valHel.AmountAdjustValidation(this._configData))

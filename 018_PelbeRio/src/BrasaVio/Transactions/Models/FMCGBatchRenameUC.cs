@@ -157,7 +157,7 @@ namespace BrasaVio.Transactions.Models
             // The read-only field is added first and the editable batch number second. Each
             // position comes from the current list count, so the fields get positions 0 and 1.
             configData.HeaderColsList.Add(ReadOnlyBatch(configData.HeaderColsList.Count(), hfd.address));
-            configData.HeaderColsList.Add(new MstBatchNo(configData.HeaderColsList.Count(), hfd.address).colData);
+            configData.HeaderColsList.Add(new FMCGPBatchNo(configData.HeaderColsList.Count(), hfd.address).colData);
             configData.HfdList.Add(hfd);
 
             return configData;
