@@ -445,7 +445,12 @@ namespace CalroVio.Enums
         BragToCrystal,
         PrintAfterSave,
         ReprintMode,
-        Save
+        Save,
+        POSPrintTemp,
+        ThermalPrint,
+        ReprintCopy,
+        Default,
+        NormalReprint
     }
 
     /// <summary>
