@@ -4,7 +4,9 @@ namespace FI_URALib.Constants
     /// <summary>operationType of a goods upload.</summary>
     public enum goodsoperationType
     {
-        Save = 101
+        Save = 101,
+        /// <summary>The same upload of new goods, as the accounting screens name it.</summary>
+        Add = Save
     }
 
     /// <summary>haveExciseTax of a goods upload.</summary>

@@ -360,9 +360,11 @@ namespace BelveLin.Helpers
         }
     }
 
-    public class GetDataBaseResultHelper
+    public class GetDataBaseResultHelper : IDisposable
     {
         public GetDataBaseResultHelper() { }
+        /// <summary>Holds nothing to release; lets callers scope it in a using block.</summary>
+        public void Dispose() { }
         public string GetResultFromDB(string query)
         {
             StartCursor();

@@ -1029,6 +1029,7 @@ namespace CalroVio.Enums
         ExecutiveRole = 1000508,
         PurchaseGroup = 1000509,
         Barcode = 1000510,
-        Pdt_Exten = 1000511
+        Pdt_Exten = 1000511,
+        SDBShipped_to = 1000512
     }
 }

@@ -1063,7 +1063,18 @@ namespace CalroVio.Enums
         BodyContraAccountDebitCreditVariations = 280,
         BodyContraAccountBAccountDebitCreditVariations = 281,
         BodyContraAccountBroughtForwardDebitCreditVariations = 282,
-        BodyContraAccountBillsAdjustmentDebitCreditVariations = 283
+        BodyContraAccountBillsAdjustmentDebitCreditVariations = 283,
+        CashTab = 284,
+        CardTab = 285,
+        UPITab = 286,
+        UPITab2 = 287,
+        CashRefund = 288,
+        Net = 289,
+        LoyalitCredit = 290,
+        LedgerSegregation_1 = 291,
+        LedgerSegregation_2 = 292,
+        LedgerSegregation_3 = 293,
+        LedgerSegregation_4 = 294
     }
 
     /// <summary>

@@ -3000,6 +3000,7 @@ namespace CalroVio.Enums
         GetQty,
         PayAmount,
         PayInstrumentNo,
-        QtyAmount
+        QtyAmount,
+        BBase
     }
 }

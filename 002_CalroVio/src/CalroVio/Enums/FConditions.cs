@@ -48,6 +48,7 @@ namespace CalroVio.Enums
         E = 38,
         GT = 39,
         EQ = 40,
-        Equals = 41
+        Equals = 41,
+        LTE = 42
     }
 }

@@ -796,6 +796,12 @@ namespace CalroVio.Enums
         XtraTabFinanceBody,
         ShowDrafts,
         GridTab,
-        Gridcs
+        Gridcs,
+        Header_MainTabs,
+        Footer_Payments,
+        Footer_LastTab,
+        Body_MainTab,
+        HeaderTable,
+        Tab9
     }
 }

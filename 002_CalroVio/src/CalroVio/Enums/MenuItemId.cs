@@ -3688,7 +3688,7 @@ namespace CalroVio.Enums
         InwardOrder = -20375,
         INWARDS_FROM_FACTORY = -20376,
         INWARD_FROM_JOBWORKER = -20377,
-        JobcardInvoice = -20378,
+        JobcardInvoice = 2961, // Auto Service 'Jobcard Invoices'
         JobcardToVehicleInspection = -20379,
         JobcardTravelTaxirePurchase = -20380,
         JobcardVehicleInspection = -20381,
@@ -4095,6 +4095,29 @@ namespace CalroVio.Enums
         LOCATION_TRANSFER = 8203,
         PURCHASE_INVOICE_EXPORT = -20763,
         PURCHASE_RETURN_EXPORT = -20764,
+        // Automobile service and showroom and accounting ERP screens (018 PelbeRio, SyvoDex).
+        Auto_ServiceAppointments = 2951, // Auto Service 'Service Appointments'
+        ServiceAppointments = 2951, // Auto Service 'Service Appointments'
+        Auto_JobCardInvoice = 2961, // Auto Service 'Jobcard Invoices'
+        Auto_JobcardInvoiceReturns = 2994, // Auto Service 'Jobcard Invoice Returns'
+        Auto_VehicleCustomerData = 2974, // AutoScreenConfigData's case for the vehicle customer data design
+        AutoSR_Sales_VehicleBookings = 2931, // Auto Showroom 'Vehicle Bookings'
+        MaterialReceiptVoucher = 8088, // FI Accounting 'Material Receipts'
+        SalesOrderCancellation = 8132, // FI Accounting 'Sales Orders Cancellation'
+        Schemes = 8150, // FI Accounting 'Simple Scheme' (SyvoDex MenuItemIds.SchemeMaster)
+        // Not given by the code: placeholders that match no menu item.
+        Auto_ServiceBill = -21601,
+        NoviceJobcard = -21602,
+        Vehicle_Sales_Invoice_V2 = -21603,
+        AutoSR_Sales_OwnStock_TaxInvoice = -21604,
+        VehicleOrderSheet = -21605,
+        VEHSSBIL = -21606,
+        PostedPendingforPO = -21607,
+        PostedPendingforSL = -21608,
+        SalesInvoiceWeb = -21609,
+        ReturnableChallans = -21610,
+        RRP = -21611,
+        ERPStockTransferTOBranchSetoff = -21612,
         CUSTOMER = Customer
     }
 }

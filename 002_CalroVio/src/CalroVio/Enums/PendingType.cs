@@ -403,6 +403,9 @@ namespace CalroVio.Enums
         VPVClosed = 2499502,
         VPVPending = 2499503,
         Separate = 2499504,
-        PurInv = 2499505
+        PurInv = 2499505,
+        FinAutOps = 2499506,
+        Normal_MultipleQty = 2499507,
+        PartyCreation = 2499508
     }
 }

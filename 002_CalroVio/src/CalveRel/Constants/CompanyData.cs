@@ -23,6 +23,8 @@ namespace CalveRel.Constants
 
         public string MobileNo { get; set; }
 
+        public string OfficeNo { get; set; }
+
         public CommonMstData CompanyCurrency { get; set; } = new CommonMstData();
     }
 }

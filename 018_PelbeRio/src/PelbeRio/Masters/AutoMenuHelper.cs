@@ -2,8 +2,6 @@ using CalroVio.Enums;
 using FI_SessionLib.Constants;
 using PelbeRio.Masters.Views;
 using System.Windows.Controls;
-using static CalveRel.Helpers.ModelHelper;
-using static CalveRel.Constants.TreeValues;
 using ZenviRex.Controls;
 using TellaDex.Helpers;
 

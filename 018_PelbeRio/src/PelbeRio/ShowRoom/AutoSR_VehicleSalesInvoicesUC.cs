@@ -56,7 +56,7 @@ namespace PelbeRio.ShowRoom
             {
                 menuItemId = FMData.BaseMenuItemId;
             }
-            if (menuItemId.Equals(Convert.ToInt32(MenuItemId.Vehicle_Sales_Invoice_V2)))
+            if (menuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.Vehicle_Sales_Invoice_V2)))
             {
                 _configData._headerData.AssignKeyValue(FCols.OSValue.ToString(), true);
             }

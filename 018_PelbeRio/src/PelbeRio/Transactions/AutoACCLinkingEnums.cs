@@ -246,4 +246,15 @@ namespace PelbeRio.Transactions
         ServiceScheduleId,
         PartyMobile
     }
+
+    /// <summary>
+    /// The print variation the service screens hand the print after a save: 1, the print's
+    /// default, as the other screens print.
+    /// </summary>
+    public enum PrintMethod { Print = 1 }
+    public enum FTransPrintType { Auto = 1 }
+    /// <summary>
+    /// Layout rows of the job card lookup window: the three header rows, then the body row.
+    /// </summary>
+    public enum FHeaderRow { H_1 = 0, H_2 = 1, H_3 = 2, BodyRow = 3 }
 }

@@ -95,7 +95,7 @@ join dbo.Voucher v on v.TransId =a.TransId
 where VehicleId= @vehicleId
 and a.TransId not in(select SATransId from dbo.FI_Trans_Auto_ServiceAppoinmentClose where AppointmentClose =1)
 and a.TransId!=@editTransid
-and v.MenuItemId in(select Menuitemid from dbo.GetMultiMenuItemIds('" + Convert.ToInt32(MenuItemId.ServiceAppointments).ToString() + @"')))
+and v.MenuItemId in(select Menuitemid from dbo.GetMultiMenuItemIds('" + Convert.ToInt32(CalroVio.Enums.MenuItemId.ServiceAppointments).ToString() + @"')))
 select 1
 else 
 select 0
@@ -106,7 +106,7 @@ if exists(select VehicleId from dbo.FI_Trans_Auto_ServiceHeader a
 join dbo.Voucher v on v.TransId =a.TransId
 where VehicleId= @vehicleId
 and a.TransId not in(select SATransId from dbo.FI_Trans_Auto_ServiceAppoinmentClose where AppointmentClose =1)
-and v.MenuItemId in(select Menuitemid from dbo.GetMultiMenuItemIds('" + Convert.ToInt32(MenuItemId.ServiceAppointments).ToString() + @"')))
+and v.MenuItemId in(select Menuitemid from dbo.GetMultiMenuItemIds('" + Convert.ToInt32(CalroVio.Enums.MenuItemId.ServiceAppointments).ToString() + @"')))
 select 1
 else 
 select 0

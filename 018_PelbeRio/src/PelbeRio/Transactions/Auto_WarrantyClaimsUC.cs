@@ -193,7 +193,7 @@ Select
  join dbo.FProducts p on v.TransId = p.TransId 
  Join dbo.FI_Trans_Auto_Products b ON p.TransId = b.TransId  and P.RNo = B.RNo
  Join dbo.FI_Trans_Auto_ServiceHeader h ON v.TransId = h.TransId
- Where b.IssueTypeId = " + IssueTypeId.ToString() + " and v.MenuItemId in (select MenuItemId from dbo.GetMenuItemIds('" + Convert.ToInt32(MenuItemId.NoviceJobcard).ToString() + "'))and b.TransId not in (select LinkedId from dbo.FLinkedData)\r\n and b.RNo not in (select wc.JIRNo from dbo.FI_Trans_Auto_WarrantyClaims wc where wc.JBInvoiceNo =b.TransId)";
+ Where b.IssueTypeId = " + IssueTypeId.ToString() + " and v.MenuItemId in (select MenuItemId from dbo.GetMenuItemIds('" + Convert.ToInt32(CalroVio.Enums.MenuItemId.NoviceJobcard).ToString() + "'))and b.TransId not in (select LinkedId from dbo.FLinkedData)\r\n and b.RNo not in (select wc.JIRNo from dbo.FI_Trans_Auto_WarrantyClaims wc where wc.JBInvoiceNo =b.TransId)";
 
             DataTable dtJobcardInfo = new GetDataBaseResultHelper().GetDataTableByQuery(qyJobcardFewInfo);
 

@@ -442,9 +442,9 @@ namespace SyvoDex.Transactions
         public TransColumnPropertiesData colData;
 
         /// <summary>
-        /// The caption argument is used unchanged. A null caption gives a column with no caption.
+        /// The caption argument is used unchanged. A null caption, or none, gives a column with no caption.
         /// </summary>
-        public AccERPToBranch(int position, string address , string caption)
+        public AccERPToBranch(int position, string address , string caption = null)
         {
             colData = new TransColumnPropertiesData()
             {

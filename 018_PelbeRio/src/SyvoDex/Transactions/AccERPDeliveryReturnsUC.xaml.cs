@@ -56,7 +56,7 @@ namespace SyvoDex.Transactions
         {
             // The pending balance check is tied to the returnable challans menu, so a return
             // cannot exceed the quantity still pending. The checks stop at the first failure.
-            if (base.ValidTransaction() && _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList) && _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32((int)MenuItemId.ReturnableChallans)) &&
+            if (base.ValidTransaction() && _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList) && _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32((int)CalroVio.Enums.MenuItemId.ReturnableChallans)) &&
                 _valHel.InventoryPostingsValidation(_configData, screenFunctionalityList) &&
                 _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList))
                 return true;

@@ -91,4 +91,43 @@ namespace SyvoDex.Transactions
         Product, Code, Description, ProductGroup, Brand, Category, SubCategory,
         Type, SubType, Style, Variant, Branch, Location, Bin, AvlQty,
     }
+
+    /// <summary>
+    /// Layout numbers the designs write by name: the number the name ends in (R0 is row 0, C1
+    /// column 1, X0 position 0, CS2 a span of two); Zero and One are 0 and 1.
+    /// </summary>
+    public enum FV { Zero = 0, One = 1 }
+    public enum ECN { C0 = 0, C1 = 1 }
+    public enum HFDEnum { R0 = 0, R1 = 1 }
+    public enum XMLnPos { X0 = 0 }
+    public enum FRowDefinitions { R0 = 0, R1 = 1, R2 = 2 }
+    public enum FColumnDefinitions { C0 = 0 }
+    public enum FColSpan { CS2 = 2 }
+    /// <summary>
+    /// The body grid's id and its footer: 1, as the other designs give BFD and RequiredFooter.
+    /// </summary>
+    public enum VisibleGridStatus { Visible = 1 }
+    public enum FooterColumns { Visible = 1 }
+    public enum FFooter { NetLandingCost = 1 }
+    /// <summary>
+    /// The header member that carries the transaction id into the header query.
+    /// </summary>
+    public enum FHeaders { _TransId }
+    /// <summary>
+    /// Group box and tab names of the purchase returns design.
+    /// </summary>
+    public enum FilterSetupEnums { Header, Summary, Products }
+    /// <summary>
+    /// The e-way bill's transaction and document type of a delivery (the invoices send SalInv and
+    /// INV).
+    /// </summary>
+    public enum TransTypes { DL, CHL }
+    /// <summary>
+    /// The sales screens whose saves SalesValiations checks: their MenuItemIds ids.
+    /// </summary>
+    public enum EMenu
+    {
+        Sales = ReportDesigns.MenuItemIds.SalesInvoice,
+        SalesReturns = ReportDesigns.MenuItemIds.SalesReturnNote
+    }
 }

@@ -61,7 +61,7 @@ namespace SyvoDex.Transactions
             if (base.ValidTransaction()
                 && this._valHel.FinancialAccountsValidation(this._configData, screenFunctionalityList)
                 && this._valHel.InventoryPostingsValidation(this._configData, screenFunctionalityList)
-                && this._valHel.PendingBalanceQtyValidation(this.FMData, this._configData, (int)MenuItemId.MaterialReceiptVoucher)
+                && this._valHel.PendingBalanceQtyValidation(this.FMData, this._configData, (int)CalroVio.Enums.MenuItemId.MaterialReceiptVoucher)
                 && this._valHel.PendingSetoffPostingsValidation(this._configData, screenFunctionalityList))
             {
                 return true;

@@ -60,7 +60,7 @@ namespace SyvoDex.Transactions
                 && this._valHel.FinancialAccountsValidation(this._configData, screenFunctionalityList)
                 && this._valHel.InventoryPostingsValidation(this._configData, screenFunctionalityList)
                 && this._valHel.PendingSetoffPostingsValidation(this._configData, screenFunctionalityList)
-                && this._valHel.PendingBalanceQtyValidation(this.FMData, this._configData, (int)MenuItemId.PurchaseOrders))
+                && this._valHel.PendingBalanceQtyValidation(this.FMData, this._configData, (int)CalroVio.Enums.MenuItemId.PurchaseOrders))
             {
                 return true;
             }

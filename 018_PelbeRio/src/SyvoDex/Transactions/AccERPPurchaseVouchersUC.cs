@@ -49,13 +49,13 @@ namespace SyvoDex.Transactions
             int _mId = 0;
             // Matches RRP either as the base menu item or as the menu item itself. For RRP, the
             // product or alias field does not take focus.
-            if (FMData.BaseMenuItemId > 0 && FMData.BaseMenuItemId.Equals(Convert.ToInt32(MenuItemId.RRP)))
+            if (FMData.BaseMenuItemId > 0 && FMData.BaseMenuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.RRP)))
             {
-                _mId = Convert.ToInt32(MenuItemId.RRP);
+                _mId = Convert.ToInt32(CalroVio.Enums.MenuItemId.RRP);
             }
-            else if (FMData.MenuItemId.Equals(Convert.ToInt32(MenuItemId.RRP)))
+            else if (FMData.MenuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.RRP)))
             {
-                _mId = Convert.ToInt32(MenuItemId.RRP);
+                _mId = Convert.ToInt32(CalroVio.Enums.MenuItemId.RRP);
             }
 
             if (_mId == 0)
@@ -79,7 +79,7 @@ namespace SyvoDex.Transactions
                 if (_viewModel.RRPPriceListValidation(_configData) &&
                     _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList) &&
                 _valHel.InventoryPostingsValidation(_configData, screenFunctionalityList) &&
-                _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(MenuItemId.RRP)) &&
+                _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(CalroVio.Enums.MenuItemId.RRP)) &&
                 _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList))
                 {
                     return true;

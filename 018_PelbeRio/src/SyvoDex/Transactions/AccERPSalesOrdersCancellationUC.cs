@@ -59,7 +59,7 @@ namespace SyvoDex.Transactions
                 _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList) &&
                 _valHel.InventoryPostingsValidation(_configData, screenFunctionalityList) &&
                 _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList) &&
-                _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(MenuItemId.SalesOrderCancellation)))
+                _valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(CalroVio.Enums.MenuItemId.SalesOrderCancellation)))
                 return true;
             else
                 return false;

@@ -51,7 +51,7 @@ namespace SyvoDex.Transactions
                 _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList) && 
                 _valHel.InventoryPostingsValidation(_configData, screenFunctionalityList) && 
                 _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList) &&
-                _valHel.PendingBalanceQtyValidation(FMData, _configData, (int)MenuItemId.ERPStockTransferTOBranchSetoff))
+                _valHel.PendingBalanceQtyValidation(FMData, _configData, (int)CalroVio.Enums.MenuItemId.ERPStockTransferTOBranchSetoff))
             {
                 return true;
             }

@@ -195,12 +195,13 @@ namespace SyvoDex.Transactions
     }
 
     /// <summary>
-    /// Hidden boolean for tax-inclusive pricing, read from the unit configuration table.
+    /// Hidden boolean for tax-inclusive pricing, read from the unit configuration table. Left out,
+    /// isInclusive is set, as the sales designs pass it and the touch screens' flag always is.
     /// </summary>
     public struct AccInclusive
     {
         public TransColumnPropertiesData colData;
-        public AccInclusive(int position, string address, bool isInclusive)
+        public AccInclusive(int position, string address, bool isInclusive = true)
         {
             colData = new TransColumnPropertiesData
             {

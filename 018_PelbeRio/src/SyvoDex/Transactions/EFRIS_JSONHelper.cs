@@ -330,6 +330,15 @@ namespace SyvoDex.Transactions
                 payWay = paywayList
             });
         }
+        //SalesReturn
+        /// <summary>
+        /// The credit note of a sales return (T110): the return's seller, buyer, lines, taxes and
+        /// payment in the invoice's form, under the return's own voucher number.
+        /// </summary>
+        public string PrepareSalesReturnsJSON(FTransFeaturesData configData, string vsNO)
+        {
+            return PrepareSalesInvoiceJSON(configData, vsNO);
+        }
         /// <summary>
         /// Reads DeviceNo from the JSON in the first Configuration row. It returns an empty string
         /// if there is no row or the key is absent.

@@ -14,9 +14,11 @@ namespace SyvoDex.Transactions
     /// Stateless helper over the tax service submissions. As a struct it is copied on assignment,
     /// so each caller holds its own _msgh value.
     /// </summary>
-    public struct EFRIS_SavingHelper
+    public struct EFRIS_SavingHelper : IDisposable
     {
         MSGHelper _msgh;
+        /// <summary>Holds nothing to release; lets callers scope it in a using block.</summary>
+        public void Dispose() { }
         /// <summary>
         /// Submits a stock adjustment. Returns true only when the branch code is set, the JSON was
         /// built and the service call gave back a non-empty result; every other path shows a

@@ -212,9 +212,9 @@ namespace SyvoDex.Transactions
             if (FI_SessionLib.Constants.LoginUserSession.DocumentStatus)
                 configData.HeaderColsList.Add(new FI_TransDesigner.Helpers.FIDocumentAttachment(++sno, hfd4.address).colData);
 
-            // The inclusive-tax field belongs to the footer group but is not shown on the footer's
-            // column tab.
-            configData.HeaderColsList.Add(new AccInclusive(++sno, hfd4.address, IncludeColumnTabFooter: false).colData);
+            // The inclusive-tax field belongs to the footer group; a purchase return does not set
+            // it, as the other purchase designs do not.
+            configData.HeaderColsList.Add(new AccInclusive(++sno, hfd4.address, false).colData);
             configData.HeaderColsList.Add(new AccERPDoNotAppendQty(++sno, hfd4.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIsEWaybill(++sno, hfd4.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FEWaybillDetails(++sno, hfd4.address).colData);

@@ -60,7 +60,7 @@ namespace SyvoDex.Transactions
             configData.HeaderColsList.Add(new FILocation(++columnIndex, hfd.address).colData);
             configData.HeaderColsList.Add(new AccStorageBin(++columnIndex, hfd.address).colData);
             configData.HeaderColsList.Add(new AccPriceList(++columnIndex, hfd.address).colData);
-            if (ZRAHelper.ZRASmartInvoiceValidation())
+            if (new ZRAHelper().ZRASmartInvoiceValidation())
             {
                 configData.HeaderColsList.Add(new FITaxClass(++columnIndex, hfd.address).colData);
             }
@@ -109,7 +109,7 @@ namespace SyvoDex.Transactions
             {
                 configData.HeaderColsList.Add(new FIDocumentAttachment(++columnIndex, settingsData.address).colData);
             }
-            if (ZRAHelper.ZRASmartInvoiceValidation())
+            if (new ZRAHelper().ZRASmartInvoiceValidation())
             {
                 configData.HeaderColsList.Add(new AccERPIsZRASmartInvoice(++columnIndex, settingsData.address).colData);
                 configData.HeaderColsList.Add(new AccERPUploadDirectSmartInvoice(++columnIndex, settingsData.address).colData);
@@ -130,7 +130,7 @@ namespace SyvoDex.Transactions
             body.address = FTabs.BodyProducts.ToString();
             // Body rows use the same check as the product column below. When rows can be added,
             // the grid starts with one default row.
-            if (AccERPTransHelper.ValidationForRowAdding())
+            if (new AccERPTransHelper().ValidationForRowAdding())
             {
                 body.RequiredDefaultRow = 1;
             }
@@ -148,7 +148,7 @@ namespace SyvoDex.Transactions
             var temp = new FIProduct(body.bodyColsList.Count(), body.address).colData;
             // When rows can be typed into directly, the product cell becomes an editable combo box
             // instead of a read-only field.
-            if (AccERPTransHelper.ValidationForRowAdding())
+            if (new AccERPTransHelper().ValidationForRowAdding())
             {
                 temp.DataType = FDataTypes.GridComboBoxEdit.ToString();
                 temp.IsReadOnly = false;
@@ -166,7 +166,7 @@ namespace SyvoDex.Transactions
             {
                 body.bodyColsList.Add(new AccBQtyInBase(body.bodyColsList.Count(), body.address).colData);
             }
-            if (ZRAHelper.ZRASmartInvoiceValidation())
+            if (new ZRAHelper().ZRASmartInvoiceValidation())
             {
                 body.bodyColsList.Add(new AccTaxRateCode(body.bodyColsList.Count(), body.address).colData);
             }
@@ -198,12 +198,12 @@ namespace SyvoDex.Transactions
                 FTransStockLedgerData sl = new FTransStockLedgerData(0);
                 // Key and OutputQty both come from the transaction quantity type, so the ledger
                 // posts the same quantity column it is keyed on.
-                sl.Key = AccERPScreenConfigData.GetTransactionQtyType(configData);
+                sl.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 sl.BarcodeId = FCols.BarcodeId.ToString();
                 // Tab names here must match the body address set in GetSystemDefinedColumns, or
                 // the ledger will not find the grid's barcode, quantity and rate columns.
                 sl.BarcodeIdTabName = FTabs.BodyProducts.ToString();
-                sl.OutputQty = AccERPScreenConfigData.GetTransactionQtyType(configData);
+                sl.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 sl.OutputQtyTabName = FTabs.BodyProducts.ToString();
                 sl.BinId = FCols.BinId.ToString();
                 sl.TabId = StockLedgerTabIds.body.ToString();

@@ -499,23 +499,23 @@ namespace SyvoDex.Transactions
                 // range exactly, so every value falls under one rule and never both. Both rules
                 // set the same address, so the second assignment does nothing new.
                 TransPendingsData Slvl = new TransPendingsData(0);
-                Slvl.PendingBranch = FCols.Column23.ToString();
-                Slvl.PendingBase = FCols.Column26.ToString();
-                Slvl.Key = FCols.Column12.ToString();
+                Slvl.PendingBranch = FCols.BranchId.ToString();
+                Slvl.PendingBase = FCols.AccountId.ToString();
+                Slvl.Key = FCols.CB.ToString();
                 Slvl.Condition = FConditions.LTE.ToString();
                 Slvl.ConditionValue = (0).ToString();
-                Slvl.PendingValue = FCols.Column134.ToString();
+                Slvl.PendingValue = FCols.Balance.ToString();
                 Slvl.PendingType = System.Convert.ToInt32(PendingType.Sales);
                 SLvlFun.address = configData.HfdList[0].address;
                 SLvlFun._screenLevelPendingsList.Add(Slvl);
 
                 TransPendingsData Slvl1 = new TransPendingsData(0);
-                Slvl1.PendingBranch = FCols.Column23.ToString();
-                Slvl1.PendingBase = FCols.Column26.ToString();
-                Slvl1.Key = FCols.Column12.ToString();
+                Slvl1.PendingBranch = FCols.BranchId.ToString();
+                Slvl1.PendingBase = FCols.AccountId.ToString();
+                Slvl1.Key = FCols.CB.ToString();
                 Slvl1.Condition = FConditions.GT.ToString();
                 Slvl1.ConditionValue = (0).ToString();
-                Slvl1.PendingValue = FCols.Column134.ToString();
+                Slvl1.PendingValue = FCols.Balance.ToString();
                 Slvl1.PendingType = System.Convert.ToInt32(PendingType.SalesReturn);
                 SLvlFun.address = configData.HfdList[0].address;
                 SLvlFun._screenLevelPendingsList.Add(Slvl1);
@@ -528,72 +528,72 @@ namespace SyvoDex.Transactions
                 // account. Cash, card and both UPI collections are credits. The cash refund and
                 // the net value are debits.
                 FTransLedgerData Ledger = new FTransLedgerData(0);
-                Ledger.Key = FCols.Column144.ToString();
-                Ledger.Date = FCols.Column21.ToString();
-                Ledger.BranchId = FCols.Column23.ToString();
-                Ledger.AccountId = FCols.Column26.ToString();
+                Ledger.Key = FCols.CashAmt.ToString();
+                Ledger.Date = FCols.Date.ToString();
+                Ledger.BranchId = FCols.BranchId.ToString();
+                Ledger.AccountId = FCols.AccountId.ToString();
                 Ledger.ContraAccountId = AccERPColNames.CashAccId.ToString();
-                Ledger.PryContraAccId = FCols.Column151.ToString();
-                Ledger.Credit = FCols.Column144.ToString();
+                Ledger.PryContraAccId = FCols.CashAccId.ToString();
+                Ledger.Credit = FCols.CashAmt.ToString();
                 Ledger.TabId = LedgerTabIds.CashTab.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger);
 
                 // Card is the only payment whose contra and primary contra both come from one
                 // column.
                 FTransLedgerData Ledger1 = new FTransLedgerData(0);
-                Ledger1.Key = FCols.Column145.ToString();
-                Ledger1.Date = FCols.Column21.ToString();
-                Ledger1.BranchId = FCols.Column23.ToString();
-                Ledger1.AccountId = FCols.Column26.ToString();
-                Ledger1.ContraAccountId = FCols.Column150.ToString();
-                Ledger1.PryContraAccId = FCols.Column150.ToString();
-                Ledger1.Credit = FCols.Column145.ToString();
+                Ledger1.Key = FCols.CardAmt.ToString();
+                Ledger1.Date = FCols.Date.ToString();
+                Ledger1.BranchId = FCols.BranchId.ToString();
+                Ledger1.AccountId = FCols.AccountId.ToString();
+                Ledger1.ContraAccountId = FCols.CardAccId.ToString();
+                Ledger1.PryContraAccId = FCols.CardAccId.ToString();
+                Ledger1.Credit = FCols.CardAmt.ToString();
                 Ledger1.TabId = LedgerTabIds.CardTab.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger1);
 
                 FTransLedgerData Ledger2 = new FTransLedgerData(0);
-                Ledger2.Key = FCols.Column146.ToString();
-                Ledger2.Date = FCols.Column21.ToString();
-                Ledger2.BranchId = FCols.Column23.ToString();
-                Ledger2.AccountId = FCols.Column26.ToString();
+                Ledger2.Key = FCols.UPI.ToString();
+                Ledger2.Date = FCols.Date.ToString();
+                Ledger2.BranchId = FCols.BranchId.ToString();
+                Ledger2.AccountId = FCols.AccountId.ToString();
                 Ledger2.ContraAccountId = AccERPColNames.UPIAccId.ToString();
-                Ledger2.PryContraAccId = FCols.Column152.ToString();
-                Ledger2.Credit = FCols.Column146.ToString();
+                Ledger2.PryContraAccId = FCols.UPIAccId.ToString();
+                Ledger2.Credit = FCols.UPI.ToString();
                 Ledger2.TabId = LedgerTabIds.UPITab.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger2);
 
                 FTransLedgerData LedgerUPI2 = new FTransLedgerData(0);
-                LedgerUPI2.Key = FCols.Column147.ToString();
-                LedgerUPI2.Date = FCols.Column21.ToString();
-                LedgerUPI2.BranchId = FCols.Column23.ToString();
-                LedgerUPI2.AccountId = FCols.Column26.ToString();
+                LedgerUPI2.Key = FCols.UPI2.ToString();
+                LedgerUPI2.Date = FCols.Date.ToString();
+                LedgerUPI2.BranchId = FCols.BranchId.ToString();
+                LedgerUPI2.AccountId = FCols.AccountId.ToString();
                 LedgerUPI2.ContraAccountId = AccERPColNames.UPIAccId2.ToString();
-                LedgerUPI2.PryContraAccId = FCols.Column153.ToString();
-                LedgerUPI2.Credit = FCols.Column147.ToString();
+                LedgerUPI2.PryContraAccId = FCols.UPIAccId2.ToString();
+                LedgerUPI2.Credit = FCols.UPI2.ToString();
                 LedgerUPI2.TabId = LedgerTabIds.UPITab2.ToString();
                 SLvlFun._screenLevelLedgerList.Add(LedgerUPI2);
 
                 // The cash refund posts against the same cash accounts as cash collection, but as
                 // a debit, so money paid back reverses the direction.
                 FTransLedgerData Ledger3 = new FTransLedgerData(0);
-                Ledger3.Key = FCols.Column148.ToString();
-                Ledger3.Date = FCols.Column21.ToString();
-                Ledger3.BranchId = FCols.Column23.ToString();
-                Ledger3.AccountId = FCols.Column26.ToString();
+                Ledger3.Key = FCols.Refund.ToString();
+                Ledger3.Date = FCols.Date.ToString();
+                Ledger3.BranchId = FCols.BranchId.ToString();
+                Ledger3.AccountId = FCols.AccountId.ToString();
                 Ledger3.ContraAccountId = AccERPColNames.CashAccId.ToString();
-                Ledger3.PryContraAccId = FCols.Column151.ToString();
-                Ledger3.Debit = FCols.Column148.ToString();
+                Ledger3.PryContraAccId = FCols.CashAccId.ToString();
+                Ledger3.Debit = FCols.Refund.ToString();
                 Ledger3.TabId = LedgerTabIds.CashRefund.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger3);
 
                 FTransLedgerData Ledger4 = new FTransLedgerData(0);
-                Ledger4.Key = FCols.Column46.ToString();
-                Ledger4.Date = FCols.Column21.ToString();
-                Ledger4.BranchId = FCols.Column23.ToString();
-                Ledger4.AccountId = FCols.Column26.ToString();
-                Ledger4.ContraAccountId = FCols.Column43.ToString();
-                Ledger4.PryContraAccId = FCols.Column28.ToString();
-                Ledger4.Debit = FCols.Column46.ToString();
+                Ledger4.Key = FCols.RoundoffAmt.ToString();
+                Ledger4.Date = FCols.Date.ToString();
+                Ledger4.BranchId = FCols.BranchId.ToString();
+                Ledger4.AccountId = FCols.AccountId.ToString();
+                Ledger4.ContraAccountId = FCols.RoundoffAccId.ToString();
+                Ledger4.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger4.Debit = FCols.RoundoffAmt.ToString();
                 Ledger4.TabId = LedgerTabIds.Net.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger4);
 
@@ -601,11 +601,11 @@ namespace SyvoDex.Transactions
                 // contra is the same sales-side column used for the net posting.
                 FTransLedgerData BillDiscLedger = new FTransLedgerData(0);
                 BillDiscLedger.Key = AccERPColNames.BillDisc.ToString();
-                BillDiscLedger.Date = FCols.Column21.ToString();
-                BillDiscLedger.BranchId = FCols.Column23.ToString();
-                BillDiscLedger.AccountId = FCols.Column26.ToString();
+                BillDiscLedger.Date = FCols.Date.ToString();
+                BillDiscLedger.BranchId = FCols.BranchId.ToString();
+                BillDiscLedger.AccountId = FCols.AccountId.ToString();
                 BillDiscLedger.ContraAccountId = AccERPColNames.BillDiscAccId.ToString();
-                BillDiscLedger.PryContraAccId = FCols.Column28.ToString();
+                BillDiscLedger.PryContraAccId = FCols.ContraAccId.ToString();
                 BillDiscLedger.Credit = AccERPColNames.BillDisc.ToString();
                 BillDiscLedger.TabId = LedgerTabIds.BillDisc.ToString();
                 SLvlFun._screenLevelLedgerList.Add(BillDiscLedger);
@@ -616,13 +616,13 @@ namespace SyvoDex.Transactions
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
                     FTransLedgerData LedgerLoy = new FTransLedgerData(0);
-                    LedgerLoy.Key = FCols.Column262.ToString();
-                    LedgerLoy.Date = FCols.Column21.ToString();
-                    LedgerLoy.BranchId = FCols.Column23.ToString();
-                    LedgerLoy.AccountId = FCols.Column26.ToString();
-                    LedgerLoy.ContraAccountId = FCols.Column270.ToString();
-                    LedgerLoy.PryContraAccId = FCols.Column28.ToString();
-                    LedgerLoy.Credit = FCols.Column262.ToString();
+                    LedgerLoy.Key = FCols.RedeemValue.ToString();
+                    LedgerLoy.Date = FCols.Date.ToString();
+                    LedgerLoy.BranchId = FCols.BranchId.ToString();
+                    LedgerLoy.AccountId = FCols.AccountId.ToString();
+                    LedgerLoy.ContraAccountId = FCols.LoyalityAccId.ToString();
+                    LedgerLoy.PryContraAccId = FCols.ContraAccId.ToString();
+                    LedgerLoy.Credit = FCols.RedeemValue.ToString();
                     LedgerLoy.TabId = LedgerTabIds.LoyalitCredit.ToString();
                     SLvlFun._screenLevelLedgerList.Add(LedgerLoy);
                 }
@@ -631,46 +631,46 @@ namespace SyvoDex.Transactions
                 // first uses the named contra account, and the other three use individual columns.
                 // All four share the same primary contra as the net posting.
                 FTransLedgerData Ledger1Seg = new FTransLedgerData(0);
-                Ledger1Seg.Key = FCols.Column96.ToString();
-                Ledger1Seg.Date = FCols.Column21.ToString();
-                Ledger1Seg.BranchId = FCols.Column23.ToString();
-                Ledger1Seg.AccountId = FCols.Column26.ToString();
+                Ledger1Seg.Key = FCols.AV.ToString();
+                Ledger1Seg.Date = FCols.Date.ToString();
+                Ledger1Seg.BranchId = FCols.BranchId.ToString();
+                Ledger1Seg.AccountId = FCols.AccountId.ToString();
                 Ledger1Seg.ContraAccountId = AccERPColNames.ContraAccId.ToString();
-                Ledger1Seg.PryContraAccId = FCols.Column28.ToString();
-                Ledger1Seg.Debit = FCols.Column96.ToString();
+                Ledger1Seg.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger1Seg.Debit = FCols.AV.ToString();
                 Ledger1Seg.TabId = LedgerTabIds.LedgerSegregation_1.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger1Seg);
 
                 FTransLedgerData Ledger2Seg = new FTransLedgerData(0);
-                Ledger2Seg.Key = FCols.Column98.ToString();
-                Ledger2Seg.Date = FCols.Column21.ToString();
-                Ledger2Seg.BranchId = FCols.Column23.ToString();
-                Ledger2Seg.AccountId = FCols.Column26.ToString();
-                Ledger2Seg.ContraAccountId = FCols.Column31.ToString();
-                Ledger2Seg.PryContraAccId = FCols.Column28.ToString();
-                Ledger2Seg.Debit = FCols.Column98.ToString();
+                Ledger2Seg.Key = FCols.CGST.ToString();
+                Ledger2Seg.Date = FCols.Date.ToString();
+                Ledger2Seg.BranchId = FCols.BranchId.ToString();
+                Ledger2Seg.AccountId = FCols.AccountId.ToString();
+                Ledger2Seg.ContraAccountId = FCols.CGSTAccId.ToString();
+                Ledger2Seg.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger2Seg.Debit = FCols.CGST.ToString();
                 Ledger2Seg.TabId = LedgerTabIds.LedgerSegregation_2.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger2Seg);
 
                 FTransLedgerData Ledger3Seg = new FTransLedgerData(0);
-                Ledger3Seg.Key = FCols.Column100.ToString();
-                Ledger3Seg.Date = FCols.Column21.ToString();
-                Ledger3Seg.BranchId = FCols.Column23.ToString();
-                Ledger3Seg.AccountId = FCols.Column26.ToString();
-                Ledger3Seg.ContraAccountId = FCols.Column30.ToString();
-                Ledger3Seg.PryContraAccId = FCols.Column28.ToString();
-                Ledger3Seg.Debit = FCols.Column100.ToString();
+                Ledger3Seg.Key = FCols.SGST.ToString();
+                Ledger3Seg.Date = FCols.Date.ToString();
+                Ledger3Seg.BranchId = FCols.BranchId.ToString();
+                Ledger3Seg.AccountId = FCols.AccountId.ToString();
+                Ledger3Seg.ContraAccountId = FCols.SGSTAccId.ToString();
+                Ledger3Seg.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger3Seg.Debit = FCols.SGST.ToString();
                 Ledger3Seg.TabId = LedgerTabIds.LedgerSegregation_3.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger3Seg);
 
                 FTransLedgerData Ledger4Seg = new FTransLedgerData(0);
-                Ledger4Seg.Key = FCols.Column102.ToString();
-                Ledger4Seg.Date = FCols.Column21.ToString();
-                Ledger4Seg.BranchId = FCols.Column23.ToString();
-                Ledger4Seg.AccountId = FCols.Column26.ToString();
-                Ledger4Seg.ContraAccountId = FCols.Column29.ToString();
-                Ledger4Seg.PryContraAccId = FCols.Column28.ToString();
-                Ledger4Seg.Debit = FCols.Column102.ToString();
+                Ledger4Seg.Key = FCols.IGST.ToString();
+                Ledger4Seg.Date = FCols.Date.ToString();
+                Ledger4Seg.BranchId = FCols.BranchId.ToString();
+                Ledger4Seg.AccountId = FCols.AccountId.ToString();
+                Ledger4Seg.ContraAccountId = FCols.IGSTAccId.ToString();
+                Ledger4Seg.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger4Seg.Debit = FCols.IGST.ToString();
                 Ledger4Seg.TabId = LedgerTabIds.LedgerSegregation_4.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger4Seg);
                 #endregion
@@ -688,21 +688,21 @@ namespace SyvoDex.Transactions
                     FTransStockLedgerData StockLedger = new FTransStockLedgerData(0);
                     // A row moves stock only when this column equals the party-creation pending
                     // type. The value is compared as its integer text.
-                    StockLedger.ConditionName = FCols.Column141.ToString();
+                    StockLedger.ConditionName = FCols.PendingTypeId.ToString();
                     StockLedger.Condition = FConditions.EQ.ToString();
                     StockLedger.ConditionValue = ((int)PendingType.PartyCreation).ToString();
                     // Key and output quantity both come from the same quantity-type lookup, so the
                     // moved quantity is the one the ledger is keyed on. With multi-unit support,
                     // that can be the base-unit quantity.
                     StockLedger.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                    StockLedger.BarcodeId = FCols.Column78.ToString();
+                    StockLedger.BarcodeId = FCols.ProductId.ToString();
                     StockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                     StockLedger.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                     StockLedger.OutputQtyTabName = FTabs.Body.ToString();
                     SLvlFunSLed.address = FTabs.Body.ToString();
-                    StockLedger.BinId = FCols.Column25.ToString();
+                    StockLedger.BinId = FCols.BinId.ToString();
                     StockLedger.TabId = StockLedgerTabIds.Sales.ToString();
-                    StockLedger.Rate = FCols.Column87.ToString();
+                    StockLedger.Rate = FCols.Rate.ToString();
                     StockLedger.RateTabName = FTabs.Body.ToString();
 
                     SLvlFunSLed._screenLevelStockLedgerList.Add(StockLedger);

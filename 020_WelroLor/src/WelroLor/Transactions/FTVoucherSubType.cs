@@ -3,8 +3,9 @@ namespace WelroLor.Transactions
     /// <summary>
     /// Default voucher series of a screen: a design sets configData.DefaultVS to the member's name
     /// (ToString()), and the screen's voucher series falls back to it. The designs of these parts
-    /// also write it as VoucherSub, VocSegments, VS, ValueSets, VoucherSource and FTransVoucherNames
-    /// (aliases in GlobalAliases.cs).
+    /// also write it as VoucherSub, VocSegments, VS, ValueSets, VoucherSource, FTransVoucherNames,
+    /// AccERPVoucherSeries, AutoSR_VoucherSeries, VchSubType, VSEnum and VerticalSplitter (aliases in
+    /// GlobalAliases.cs).
     /// </summary>
     public enum FTVoucherSubType
     {
@@ -18,5 +19,10 @@ namespace WelroLor.Transactions
         Ex,
         SO,
         DLR,
+        SC,
+        VBC,
+        STB,
+        TP,
+        SRB
     }
 }

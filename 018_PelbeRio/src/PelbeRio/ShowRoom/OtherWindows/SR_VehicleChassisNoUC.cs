@@ -52,8 +52,8 @@ namespace PelbeRio.ShowRoom.OtherWindows
                 checkfrommenuId = fmdata.BaseMenuItemId;
             }
 
-            if (checkfrommenuId.Equals(Convert.ToInt32(MenuItemId.PostedPendingforPO)) ||
-                checkfrommenuId.Equals(Convert.ToInt32(MenuItemId.PostedPendingforSL)))
+            if (checkfrommenuId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.PostedPendingforPO)) ||
+                checkfrommenuId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.PostedPendingforSL)))
             {
                 string pendingtype = rowData.GetStringTValue(FCols.PendingType.ToString());
                 // On those pending screens, and only for those two pending types, the Ok caption

@@ -175,7 +175,7 @@ Select
  From voucher v 
  join dbo.FI_Trans_ASM_SIProducts p on v.TransId = p.TransId 
  Join dbo.FI_Trans_Auto_Products b ON p.TransId = b.TransId  and P.RNo = B.RNo
- Where b.IssueTypeId = " + jobCardWCIssueTypeId + " and v.MenuItemId in (select MenuItemId from dbo.GetMenuItemIds('" + Convert.ToInt32(MenuItemId.JobcardInvoice) + "'))and b.TransId not in (select LinkedId from dbo.FLinkedData)\r\n";
+ Where b.IssueTypeId = " + jobCardWCIssueTypeId + " and v.MenuItemId in (select MenuItemId from dbo.GetMenuItemIds('" + Convert.ToInt32(CalroVio.Enums.MenuItemId.JobcardInvoice) + "'))and b.TransId not in (select LinkedId from dbo.FLinkedData)\r\n";
 
             #region Query with Linkedid, NoWarrantyClaims
             // This excludes invoice lines already on a warranty claim for the same invoice

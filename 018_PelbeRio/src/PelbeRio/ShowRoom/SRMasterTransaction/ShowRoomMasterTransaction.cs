@@ -47,6 +47,11 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
         private AutoSR_ProductCalculationHelper _SRPCalHelp;
         private Auto_SR_Helper _sw;
         public LandevelTransHelper _fth;
+        /// <summary>
+        /// What the sales screens return from a save and hand the print as its variation: 1, as
+        /// every other screen returns and prints.
+        /// </summary>
+        protected const int GWindowId = 1;
 
         //Constructors
         public ShowRoomMasterTransaction(LandevelMenuItemData fmData) : base(fmData)

@@ -54,7 +54,7 @@ namespace PelbeRio.ShowRoom.SRSales
             }
             // Stock release is true only for the own-stock tax invoice menu and false for every
             // other menu, so the header key is always set.
-            if (itemId.Equals(Convert.ToInt32(MenuItemId.AutoSR_Sales_OwnStock_TaxInvoice)))
+            if (itemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.AutoSR_Sales_OwnStock_TaxInvoice)))
             {
                 _configData._headerData.AssignKeyValue(Enums.FCols.ShowRoomStockRelease.ToString(), true);
             }
@@ -88,7 +88,7 @@ namespace PelbeRio.ShowRoom.SRSales
                             // The pending balance is checked against the vehicle-bookings menu id,
                             // not this screen's own id, so cancellations are limited by what is
                             // still open on bookings.
-                            if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(MenuItemId.AutoSR_Sales_VehicleBookings)))
+                            if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(CalroVio.Enums.MenuItemId.AutoSR_Sales_VehicleBookings)))
                             {
                                 return true;
                             }

@@ -47,7 +47,7 @@ namespace PelbeRio.ShowRoom.SRSales
             }
             // Only the own-stock tax invoice menu sets stock release to true. Every other menu
             // stores false explicitly.
-            if (itemId.Equals(Convert.ToInt32(MenuItemId.AutoSR_Sales_OwnStock_TaxInvoice)))
+            if (itemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.AutoSR_Sales_OwnStock_TaxInvoice)))
             {
                 _configData._headerData.AssignKeyValue(Enums.FCols.ShowRoomStockRelease.ToString(), true);
             }

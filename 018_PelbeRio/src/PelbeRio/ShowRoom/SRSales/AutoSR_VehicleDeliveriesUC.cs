@@ -47,7 +47,7 @@ namespace PelbeRio.ShowRoom.SRSales
                 itemId = FMData.BaseMenuItemId;
             }
             // True only for the own-stock tax invoice menu. All other menus set the flag to false.
-            if (itemId.Equals(Convert.ToInt32(MenuItemId.AutoSR_Sales_OwnStock_TaxInvoice)))
+            if (itemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.AutoSR_Sales_OwnStock_TaxInvoice)))
             {
                 _configData._headerData.AssignKeyValue(Enums.FCols.ShowRoomStockRelease.ToString(), true);
             }

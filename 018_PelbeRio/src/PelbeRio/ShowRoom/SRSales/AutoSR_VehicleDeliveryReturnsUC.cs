@@ -48,7 +48,7 @@ namespace PelbeRio.ShowRoom.SRSales
                 itemId = FMData.BaseMenuItemId;
             }
             // Only the own-stock tax invoice menu stores true. Every other menu stores false.
-            if (itemId.Equals(Convert.ToInt32(MenuItemId.AutoSR_Sales_OwnStock_TaxInvoice)))
+            if (itemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.AutoSR_Sales_OwnStock_TaxInvoice)))
             {
                 _configData._headerData.AssignKeyValue(Enums.FCols.ShowRoomStockRelease.ToString(), true);
             }

@@ -46,7 +46,7 @@ namespace PelbeRio.ShowRoom.SRSales
             {
                 munItemId = FMData.BaseMenuItemId;
             }
-            if (munItemId.Equals(System.Convert.ToInt32(MenuItemId.VehicleOrderSheet)))
+            if (munItemId.Equals(System.Convert.ToInt32(CalroVio.Enums.MenuItemId.VehicleOrderSheet)))
             {
                 _configData._headerData.AssignKeyValue(FCols.IsOrderSheet.ToString(), true);
             }

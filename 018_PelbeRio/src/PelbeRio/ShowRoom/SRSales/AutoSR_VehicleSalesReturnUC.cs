@@ -54,7 +54,7 @@ namespace PelbeRio.ShowRoom.SRSales
             int menuItemId = FMData.MenuItemId;
             if (FMData.BaseMenuItemId > 0)
                 menuItemId = FMData.BaseMenuItemId;
-            if (menuItemId.Equals(Convert.ToInt32(MenuItemId.VEHSSBIL)))
+            if (menuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.VEHSSBIL)))
                 _configData._headerData.AssignKeyValue(FCols.OSInvoiceId.ToString(), true);
             else
                 _configData._headerData.AssignKeyValue(FCols.OSInvoiceId.ToString(), false);

@@ -376,7 +376,7 @@ namespace PelbeRio.Transactions.AutoOtherTabs
 
             // The body column order follows the ++k sequence. TransId sits at 2 but is hidden.
             BFD fd4 = new BFD(1);
-            fd4.RequiredFooter = true;
+            fd4.RequiredFooter = 1;
             fd4.address = FTabs.Body.ToString();
             fd4.RowDefinitions = (int)FHeaderRow.BodyRow;
             int k = 0;

@@ -277,13 +277,13 @@ namespace SyvoDex.Transactions.Schemes
             if (string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(sb.ToString())))
             {
                 // Sync tasks are flagged only after the insert succeeds.
-                new MstListHelper().UpdateSyncAdminTasks((int)MenuItemId.Schemes);
+                new MstListHelper().UpdateSyncAdminTasks((int)CalroVio.Enums.MenuItemId.Schemes);
                 // Save history is best effort: any failure turning the SQL into XML or storing it
                 // is swallowed and does not stop the success message.
                 try
                 {
                     XElement xelement = new TransHelpers().ConvertInsertQueryToXElement(sb.ToString());
-                    new MstListHelper().SaveFScreenSaveHistory((int)MenuItemId.Schemes, xelement, "");
+                    new MstListHelper().SaveFScreenSaveHistory((int)CalroVio.Enums.MenuItemId.Schemes, xelement, "");
                 }
                 catch (Exception)
                 {

@@ -9,6 +9,7 @@ using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
+using FI_URALib.DataModel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
