@@ -8,7 +8,11 @@ namespace TellaDex.Helpers
     public struct FICategory
     {
         public TransColumnPropertiesData colData;
-        public FICategory(int position, string address, bool isReadOnly, bool isHidden)
+        public FICategory(ref int position, string address, bool isReadOnly, bool isHidden) : this(position++, address, isReadOnly, isHidden)
+        {
+        }
+
+        public FICategory(int position, string address, bool isReadOnly = false, bool isHidden = false)
         {
             colData = new TransColumnPropertiesData
             {
