@@ -450,7 +450,10 @@ namespace CalroVio.Enums
         ThermalPrint,
         ReprintCopy,
         Default,
-        NormalReprint
+        NormalReprint,
+        // Named by 020's finance and stock audit screens (first print or reprint of a voucher).
+        Original,
+        VoucherPrint
     }
 
     /// <summary>
@@ -1081,7 +1084,14 @@ namespace CalroVio.Enums
         LedgerSegregation_1 = 291,
         LedgerSegregation_2 = 292,
         LedgerSegregation_3 = 293,
-        LedgerSegregation_4 = 294
+        LedgerSegregation_4 = 294,
+        // The supplier credit note's ledger tabs (020).
+        VoucherAmount = 295,
+        CreditContra = 296,
+        GrossCreditContra = 297,
+        CGSTContra = 298,
+        SGSTContra = 299,
+        IGSTContra = 300
     }
 
     /// <summary>

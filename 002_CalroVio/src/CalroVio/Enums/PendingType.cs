@@ -406,6 +406,8 @@ namespace CalroVio.Enums
         PurInv = 2499505,
         FinAutOps = 2499506,
         Normal_MultipleQty = 2499507,
-        PartyCreation = 2499508
+        PartyCreation = 2499508,
+        RoundOffAmount = 2499509,
+        Itemwise = 2499510
     }
 }

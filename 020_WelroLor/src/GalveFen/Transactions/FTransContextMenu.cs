@@ -5,8 +5,8 @@ namespace GalveFen.Transactions
     /// CustomMenuItem, and the screen's context-menu handler switches on that name (ToString()).
     /// The designs of these parts also write it as FTrans1CtxMnu, SystemMenuItems,
     /// LandevelMenuActionItems, CustomMenuIFunc, CYRAREL_MenuItems, FTransFunctions, MenuItems,
-    /// LanguageKeyTags, ContextMenuItems, CustomMenuOptions, FContextMenuCommands and ButtonOperation
-    /// (aliases in GlobalAliases.cs).
+    /// LanguageKeyTags, ContextMenuItems, CustomMenuOptions, FContextMenuCommands, ButtonOperation,
+    /// FGrdMCols and CustomMenuName (aliases in GlobalAliases.cs).
     /// </summary>
     public enum FTransContextMenu
     {

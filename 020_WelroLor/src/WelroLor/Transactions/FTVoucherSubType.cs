@@ -4,8 +4,8 @@ namespace WelroLor.Transactions
     /// Default voucher series of a screen: a design sets configData.DefaultVS to the member's name
     /// (ToString()), and the screen's voucher series falls back to it. The designs of these parts
     /// also write it as VoucherSub, VocSegments, VS, ValueSets, VoucherSource, FTransVoucherNames,
-    /// AccERPVoucherSeries, AutoSR_VoucherSeries, VchSubType, VSEnum and VerticalSplitter (aliases in
-    /// GlobalAliases.cs).
+    /// AccERPVoucherSeries, AutoSR_VoucherSeries, VchSubType, VSEnum, VerticalSplitter, FVisualStates
+    /// and Procurements (aliases in GlobalAliases.cs).
     /// </summary>
     public enum FTVoucherSubType
     {
@@ -23,6 +23,8 @@ namespace WelroLor.Transactions
         VBC,
         STB,
         TP,
-        SRB
+        SRB,
+        PIAC,
+        PQ,
     }
 }
