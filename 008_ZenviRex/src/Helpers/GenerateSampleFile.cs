@@ -13,8 +13,9 @@ namespace BranoVo.Classes.CommonHelpers
     /// <summary>
     /// Writes the Excel files of the masters import (MastersImportUC): the sample file, one sheet
     /// per tab named after it with the tab grid's column headers, which the import reads back;
-    /// and the errors file, the flagged rows of a tab with their error; also the one-sheet sample
-    /// file of given column names (MstGenerateSampleFileHelper).
+    /// and the errors file, the flagged rows of a tab with their error; also the sample files of
+    /// given column names (MstGenerateSampleFileHelper, the advanced import) and the export of a
+    /// master type's masters.
     /// </summary>
     public class GenerateSampleFile
     {
@@ -42,6 +43,24 @@ namespace BranoVo.Classes.CommonHelpers
         public void GenerateSampleFileByColumnNames(List<string> columnNames, string fileName, string sheetName)
         {
             SaveWorkbook(fileName, 1, t => sheetName, t => new List<string>(columnNames), t => new List<ImportMastersData>());
+        }
+
+        /// <summary>
+        /// A sample file of one sheet per name in sheetNames, each headed by the column names at
+        /// the same place in columnNames, saved where the user chooses (fileName offered).
+        /// </summary>
+        public void GenerateSampleFileBySheets(string fileName, List<string> sheetNames, List<List<string>> columnNames)
+        {
+            SaveWorkbook(fileName, sheetNames.Count, t => sheetNames[t], t => columnNames[t], t => new List<ImportMastersData>());
+        }
+
+        /// <summary>
+        /// The given masters in the sheet "Masters" under the headers the masters import reads
+        /// (Name, Type, Group, Code, Description), saved where the user chooses (fileName offered).
+        /// </summary>
+        public void GenerateMastersFile(List<ImportMastersData> masters, string fileName)
+        {
+            SaveWorkbook(fileName, 1, t => "Masters", t => new List<string> { "Name", "Type", "Group", "Code", "Description" }, t => masters);
         }
 
         private void SaveWorkbook(string fileName, List<TabItem> tabs, Func<TabItem, List<ImportMastersData>> rowsOf, bool withErrors)

@@ -1,15 +1,20 @@
 using BelveLin.Helpers;
+using BranoVo.Classes.CommonHelpers;
 using CalroVio.Enums;
+using CalveRel.Constants;
+using FI_MessageLib.Default;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
 using TellaDex.Helpers;
 using ZenviRex.Controls;
 using ZenviRex.Enums;
 using ZenviRex.Helpers;
+using ZenviRex.MasterConfiguration;
 using ZenviRex.MastersData;
 using ZenviRex.Rules;
 using ZenviRex.Views;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
@@ -252,10 +257,16 @@ namespace ZenviRex.OtherViews
         }
 
         /// <summary>
-        /// Saves the form's layout for the user's role (done by the configuration screen).
+        /// Opens the configuration screen of the master's form, which saves its layout for the
+        /// user's role; false when the screen has no form.
         /// </summary>
         public virtual bool SaveConfiguration()
         {
+            if (baseMstUC == null)
+            {
+                return false;
+            }
+            new FIMstConfigHelper().ConfigurationProcess(_fmData, MasterTypeId, baseMstUC._configData, this);
             return true;
         }
 
@@ -292,8 +303,31 @@ namespace ZenviRex.OtherViews
             new InactiveMasterHelper().ShowInactiveProcess(MasterTypeId);
         }
 
+        /// <summary>
+        /// The Create Group form of the type (GroupMasterCreationDesign) in a window; a group that
+        /// was saved is added to the Group combo of the master's form.
+        /// </summary>
         public void CreateGroup()
         {
+            FMstFeaturesData groupConfig = new GroupMasterCreationDesign().GetSystemDefinedColumns(new FMstFeaturesData(0), MasterTypeId);
+            IMstInterfaces groupForm = new IMstInterfaces();
+            groupForm.Content = new LandevelMstDesigner(groupForm).MstDesignProcess(groupConfig);
+            GroupCreationHelper groupHelper = new GroupCreationHelper();
+            CustomWindow win = new CustomWindow(groupForm, "Save", "Cancel", "Create Group");
+            win.SizeToContent = SizeToContent.WidthAndHeight;
+            win._ButtonOkClickEvent += (sender, e) =>
+            {
+                if (groupHelper.SaveGroupProcess(groupConfig, MasterTypeId))
+                {
+                    win.OKClicked = true;
+                    win.Close();
+                }
+            };
+            win.ShowDialog();
+            if (win.OKClicked && baseMstUC != null)
+            {
+                groupHelper.AssignDataToCombo(baseMstUC._configData, groupHelper._createdGroup);
+            }
         }
 
         /// <summary>
@@ -410,9 +444,25 @@ namespace ZenviRex.OtherViews
             return 1;
         }
 
+        /// <summary>
+        /// Reads the sheet of a chosen workbook that is named after the form's groups tab ("A")
+        /// into that tab's grid, whose groups ImportGroupsSaveTransaction then saves.
+        /// </summary>
         public virtual int BrowseAndGroupsImport(Window win)
         {
-            return 0;
+            MstBFD bfd = baseMstUC == null ? new MstBFD() : baseMstUC._configData.BfdList.FirstOrDefault(x => x.address == FTabs.A.ToString());
+            if (bfd.address != FTabs.A.ToString())
+            {
+                return 0;
+            }
+            FMstBrowseAndImportProcessHelper excel = new FMstBrowseAndImportProcessHelper();
+            string fileName = excel.OpenDialogBox();
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return 0;
+            }
+            _dexph.AssignMstDataTableGridControl(bfd, excel.ReadExcelFile(GetSheetName(bfd), fileName));
+            return 1;
         }
 
         /// <summary>
@@ -436,9 +486,20 @@ namespace ZenviRex.OtherViews
             return 0;
         }
 
+        /// <summary>
+        /// The sample file of the advanced import: one sheet for each tab of the form (the groups
+        /// tab "A", the header tabs "H..." and the body tabs "B..."), named after the tab and
+        /// headed by the names of its columns, as AdvMastersImportProcess reads them.
+        /// </summary>
         public virtual int AdvGSF()
         {
-            return 0;
+            if (baseMstUC == null || baseMstUC._configData.BfdList.Count == 0)
+            {
+                return 0;
+            }
+            List<MstBFD> tabs = baseMstUC._configData.BfdList;
+            new GenerateSampleFile().GenerateSampleFileBySheets(MasterName, tabs.Select(x => GetSheetName(x)).ToList(), tabs.Select(x => x.bodyColsList.Select(y => y.ColumnName).ToList()).ToList());
+            return 1;
         }
 
         public virtual int AdvMastersImportProcess(Window win)
@@ -450,9 +511,33 @@ namespace ZenviRex.OtherViews
             return 0;
         }
 
+        /// <summary>
+        /// The active masters of the type in a workbook laid out as the masters import file
+        /// (sheet "Masters": Name, Type, Group, Code, Description).
+        /// </summary>
         public virtual int ExportMaster()
         {
-            return 0;
+            DataTable list = GetMastersList();
+            if (list == null || list.Rows.Count == 0)
+            {
+                return 0;
+            }
+            MstTypeWithGroupListData type = new MstTypeWithGroupListData { Id = MasterTypeId, Name = MasterName };
+            List<ImportMastersData> masters = list.Rows.Cast<DataRow>().Select(x => new ImportMastersData
+            {
+                Name = x["Name"].ToString(),
+                Type = type,
+                Group = new CommonMstData(Convert.ToInt64(x["ParentId"]), x["GroupName"].ToString()),
+                Code = x["Code"].ToString(),
+                Description = x["Description"].ToString()
+            }).ToList();
+            new GenerateSampleFile().GenerateMastersFile(masters, MasterName);
+            return 1;
+        }
+
+        private static string GetSheetName(MstBFD bfd)
+        {
+            return string.IsNullOrEmpty(bfd.TabName) ? bfd.address : bfd.TabName;
         }
         #endregion
 
@@ -472,21 +557,31 @@ namespace ZenviRex.OtherViews
             {
                 return;
             }
+            DataTable list = GetMastersList();
+            if (list != null)
+            {
+                _mastersList = list;
+            }
+            ShowMastersList(_mastersList);
+        }
+
+        /// <summary>
+        /// The active masters of the type, in the list's order; null, after showing the error,
+        /// when they can't be read.
+        /// </summary>
+        private DataTable GetMastersList()
+        {
             string query = " Select m.MstId as MstId, m.Name as Name, m.ParentId as ParentId, dbo.MstName(m.ParentId) as GroupName, m.Code as Code, m.Description as Description " +
                 " From dbo.Mst m Where m.TypeId = @TypeId and m.GroupId = 0 and m.Inactive = 0 Order By " + OrderBy;
             DataTable list = new DataTable();
-            if (RunWithParameters(query, command =>
+            return RunWithParameters(query, command =>
             {
                 command.Parameters.Add("@TypeId", SqlDbType.Int).Value = MasterTypeId;
                 using (SqlDataAdapter adapter = new SqlDataAdapter(command))
                 {
                     adapter.Fill(list);
                 }
-            }))
-            {
-                _mastersList = list;
-            }
-            ShowMastersList(_mastersList);
+            }) ? list : null;
         }
 
         private void ShowMastersList(DataTable list)
