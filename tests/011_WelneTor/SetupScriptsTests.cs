@@ -11,11 +11,18 @@ namespace Tests.WelneTor
         [Fact]
         public void ColoursScriptSeedsEachColourUnderTheColourHeadOnce()
         {
-            string script = new MstScript().CYRARELGetColorsScript();
+            var script = new MstScript().CYRARELGetColorsScript();
+            string red = ((long)MstIdsEnum.Red).ToString(), head = ((long)MstIdsEnum.AllProductColors).ToString();
 
-            Assert.Contains("if not exists (select MstId from dbo.Mst where MstId = " + (long)MstIdsEnum.AllProductColors + ")", script);
-            Assert.Contains("Values (" + (long)MstIdsEnum.Red + ", 'Red', 1133, " + (long)MstIdsEnum.AllProductColors + ",", script);
-            Assert.Contains("Values (" + (long)MstIdsEnum.Orange + ", 'Orange', 1133, " + (long)MstIdsEnum.AllProductColors + ",", script);
+            // The values go beside the script as parameters, none in its text.
+            Assert.Contains("if not exists (select MstId from dbo.Mst where MstId = @MstId" + head + ")", script.Text);
+            Assert.Contains("Values (@MstId" + red + ", @Name" + red + ", @TypeId" + red + ", @ParentId" + red + ",", script.Text);
+            Assert.DoesNotContain("'Red'", script.Text);
+            Assert.Equal("Red", script.Parameters["@Name" + red]);
+            Assert.Equal(1133, script.Parameters["@TypeId" + red]);
+            Assert.Equal((long)MstIdsEnum.AllProductColors, script.Parameters["@ParentId" + red]);
+            Assert.Equal(0L, script.Parameters["@ParentId" + head]);
+            Assert.Equal("Orange", script.Parameters["@Name" + (long)MstIdsEnum.Orange]);
         }
 
         [Fact]

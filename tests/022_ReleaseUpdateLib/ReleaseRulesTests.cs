@@ -54,16 +54,36 @@ namespace Tests.ReleaseUpdateLib
         }
 
         [Fact]
-        public void ReleaseInfoUpdateTakesAValidReleaseDateElseToday()
+        public void ReleaseInfoUpdateTakesAValidReleaseDateElseTodayAsParameters()
         {
             var helper = new MenuValuesUpdationHelper();
 
-            string withDate = helper.UpdateVersionNosInReleaseInfoTable(2253, "2024-03-05", 2);
-            Assert.Contains("@ReleaseNo nvarchar(250) = '2253'", withDate);
-            Assert.Contains("@MinorReleaseNo nvarchar(250) = '2'", withDate);
-            Assert.Contains("@ReleaseDate datetime = '2024-03-05'", withDate);
+            string script = helper.UpdateVersionNosInReleaseInfoTable(2253, "2024-03-05", 2);
+            Assert.Contains("set ReleaseNo = @UpdatedReleaseNo, MinorReleaseNo = @UpdatedMinorReleaseNo, ReleaseDate = isnull(@UpdatedReleaseDate, getdate())", script);
+            Assert.DoesNotContain("2253", script);
+            Assert.Equal("2253", FISetupSession.ScriptParameters["@UpdatedReleaseNo"]);
+            Assert.Equal("2", FISetupSession.ScriptParameters["@UpdatedMinorReleaseNo"]);
+            Assert.Equal(new DateTime(2024, 3, 5), FISetupSession.ScriptParameters["@UpdatedReleaseDate"]);
 
-            Assert.Contains("@ReleaseDate datetime = getdate()", helper.UpdateVersionNosInReleaseInfoTable(2253, "5'; drop table x", 2));
+            string bad = helper.UpdateVersionNosInReleaseInfoTable(2253, "5'; drop table x", 2);
+            Assert.DoesNotContain("drop table", bad);
+            Assert.Equal(DBNull.Value, FISetupSession.ScriptParameters["@UpdatedReleaseDate"]);
+        }
+
+        [Fact]
+        public void ReleaseBookkeepingScriptsNameTheirValuesAsParameters()
+        {
+            var helper = new TablesScriptHelper(0, 0);
+
+            string history = helper.GetReleaseInfoHistoryQuery(2253, 0, "2024-03-05");
+            string minor = helper.GetReleaseInfoMinorRelNoScriptBySubRelNo(2253, 4);
+            Assert.Contains("values(@HistoryReleaseNo, isnull(@HistoryReleaseDate, getdate()), getdate(), convert(nvarchar(8), getdate(), 108), @HistoryMinorReleaseNo)", history);
+            Assert.Contains("set MinorReleaseNo = @ReleaseInfoMinorReleaseNo where", minor);
+            Assert.DoesNotContain("2253", history + minor + helper.GetAppVersionScriptBySubRelNo(2253, 4) + helper.GetOfflineReleaseCompatabilityQuery(2253));
+            // The history row and the newest row's sub release keep their own values in one batch.
+            Assert.Equal("0", FISetupSession.ScriptParameters["@HistoryMinorReleaseNo"]);
+            Assert.Equal("4", FISetupSession.ScriptParameters["@ReleaseInfoMinorReleaseNo"]);
+            Assert.Equal(2253, FISetupSession.ScriptParameters["@OfflineReleaseNo"]);
         }
 
         [Fact]

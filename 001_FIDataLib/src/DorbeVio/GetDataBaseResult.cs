@@ -25,6 +25,12 @@ namespace DorbeVio
             return GetResult(LoginUserSessionForDataLib._connectionString, query);
         }
 
+        /// <summary>As GetResultFromDB, the query's values bound as parameters.</summary>
+        public string GetResultFromDB(CalveRel.Constants.ParameterizedQuery query)
+        {
+            return GetResult(LoginUserSessionForDataLib._connectionString, query.Text, query.Parameters);
+        }
+
         public string GetResultFromDBForClient(string query)
         {
             return GetResult(LoginUserSessionForDataLib._connectionString, query);
@@ -38,6 +44,12 @@ namespace DorbeVio
         public DataTable GetDataTableByQuery(string query)
         {
             return GetDataTable(LoginUserSessionForDataLib._connectionString, query);
+        }
+
+        /// <summary>As GetDataTableByQuery, the query's values bound as parameters.</summary>
+        public DataTable GetDataTableByQuery(CalveRel.Constants.ParameterizedQuery query)
+        {
+            return GetDataTable(LoginUserSessionForDataLib._connectionString, query.Text, query.Parameters);
         }
 
         public DataTable GetDataTableByQueryForReports(string query)
@@ -189,7 +201,7 @@ namespace DorbeVio
             return "exec " + spName + (string.IsNullOrEmpty(parameters) ? string.Empty : " " + parameters);
         }
 
-        private string GetResult(string cs, string query)
+        private string GetResult(string cs, string query, IDictionary<string, object> parameters = null)
         {
             string result = string.Empty;
             if (string.IsNullOrEmpty(query))
@@ -201,6 +213,7 @@ namespace DorbeVio
                 using (SqlConnection connection = new SqlConnection(cs))
                 using (SqlCommand command = new SqlCommand(query, connection) { CommandTimeout = 0 })
                 {
+                    AddParameters(command, parameters);
                     connection.Open();
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -218,7 +231,7 @@ namespace DorbeVio
             return result;
         }
 
-        private DataTable GetDataTable(string cs, string query)
+        private DataTable GetDataTable(string cs, string query, IDictionary<string, object> parameters = null)
         {
             DataTable dt = new DataTable("LandevelDataTable");
             if (string.IsNullOrEmpty(query))
@@ -231,6 +244,7 @@ namespace DorbeVio
                 using (SqlCommand command = new SqlCommand(query, connection) { CommandTimeout = 0 })
                 using (SqlDataAdapter adapter = new SqlDataAdapter(command))
                 {
+                    AddParameters(command, parameters);
                     adapter.Fill(dt);
                 }
             }
@@ -239,6 +253,14 @@ namespace DorbeVio
                 ShowError(ex);
             }
             return dt;
+        }
+
+        private static void AddParameters(SqlCommand command, IDictionary<string, object> parameters)
+        {
+            foreach (KeyValuePair<string, object> parameter in parameters ?? new Dictionary<string, object>())
+            {
+                command.Parameters.AddWithValue(parameter.Key, parameter.Value ?? DBNull.Value);
+            }
         }
 
         private static string Execute(string cs, string query, Action<SqlCommand> addParameters)

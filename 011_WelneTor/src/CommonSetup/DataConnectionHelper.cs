@@ -39,6 +39,14 @@ namespace WelneTor.Helpers
             return Execute(script, null, true);
         }
 
+        /// <summary>
+        /// As GetResult, the script's values bound as parameters.
+        /// </summary>
+        public string GetResult(CalveRel.Constants.ParameterizedQuery script)
+        {
+            return Execute(script.Text, script.Parameters, true);
+        }
+
         public string GetResultWithoutRollBack(string script)
         {
             return Execute(script, null, false);

@@ -1,7 +1,7 @@
 using CalroVio.Enums;
+using CalveRel.Constants;
 using System;
 using System.ComponentModel;
-using System.Text;
 
 namespace WelneTor.Helpers
 {
@@ -29,44 +29,60 @@ namespace WelneTor.Helpers
             return HelperFunctions.CurrentDate.GetTimeByTimeFormat();
         }
 
-        private string DefaultMstRow(MstIdsEnum mstId, MstTypeId typeId, long parentId, string date, string time)
+        /// <summary>
+        /// Adds to the script the row of one default master, inserted only when its MstId is not
+        /// there yet; its values are parameters named after the MstId (@Name + MstId, ...).
+        /// </summary>
+        private void DefaultMstRow(ParameterizedQuery script, MstIdsEnum mstId, MstTypeId typeId, long parentId)
         {
-            return "if not exists (select MstId from dbo.Mst where MstId = " + Convert.ToInt64(mstId) + ")" + Environment.NewLine +
+            string id = Convert.ToInt64(mstId).ToString();
+            script.Text += "if not exists (select MstId from dbo.Mst where MstId = @MstId" + id + ")" + Environment.NewLine +
                 " Insert Into dbo.Mst(MstId, Name, TypeId, ParentId, Code, Description, Inactive, GroupId, RoleId, UserId, CreatedDate, CreatedTime) " +
-                " Values (" + Convert.ToInt64(mstId) + ", '" + GetEnumDescription(mstId).Replace("'", "''") + "', " + (int)typeId + ", " + parentId + ", '', '', 0, 0, " + (int)typeId + ", 1, '" + date + "', '" + time + "')" + Environment.NewLine;
+                " Values (@MstId" + id + ", @Name" + id + ", @TypeId" + id + ", @ParentId" + id + ", '', '', 0, 0, @TypeId" + id + ", 1, @CreatedDate, @CreatedTime)" + Environment.NewLine;
+            script.Parameters["@MstId" + id] = Convert.ToInt64(mstId);
+            script.Parameters["@Name" + id] = GetEnumDescription(mstId);
+            script.Parameters["@TypeId" + id] = (int)typeId;
+            script.Parameters["@ParentId" + id] = parentId;
         }
 
-        private string DefaultMstGroup(MstTypeId typeId, MstIdsEnum head, params MstIdsEnum[] members)
+        /// <summary>
+        /// Adds to the script the head master of the type and the members under it, all stamped
+        /// with the current date and time.
+        /// </summary>
+        private ParameterizedQuery DefaultMstGroup(ParameterizedQuery script, MstTypeId typeId, MstIdsEnum head, params MstIdsEnum[] members)
         {
-            string date = GetDateYYYYmmDD();
-            string time = GetTimeByTimeFormat();
-            var sb = new StringBuilder(DefaultMstRow(head, typeId, 0, date, time));
+            script.Parameters["@CreatedDate"] = GetDateYYYYmmDD();
+            script.Parameters["@CreatedTime"] = GetTimeByTimeFormat();
+            DefaultMstRow(script, head, typeId, 0);
             foreach (var m in members)
-                sb.Append(DefaultMstRow(m, typeId, Convert.ToInt64(head), date, time));
-            return sb.ToString();
+            {
+                DefaultMstRow(script, m, typeId, Convert.ToInt64(head));
+            }
+            return script;
         }
 
-        public string CYRARELGetColorsScript()
+        public ParameterizedQuery CYRARELGetColorsScript()
         {
-            return DefaultMstGroup(MstTypeId.ProductColors, MstIdsEnum.AllProductColors,
+            return DefaultMstGroup(new ParameterizedQuery(), MstTypeId.ProductColors, MstIdsEnum.AllProductColors,
                 MstIdsEnum.Red, MstIdsEnum.Blue, MstIdsEnum.Green, MstIdsEnum.Orange);
         }
 
-        public string CYRARELGetSalesManScript()
+        public ParameterizedQuery CYRARELGetSalesManScript()
         {
-            return DefaultMstGroup(MstTypeId.SalesMan, MstIdsEnum.AllSalesMan, MstIdsEnum.DefaultSalesMan);
+            return DefaultMstGroup(new ParameterizedQuery(), MstTypeId.SalesMan, MstIdsEnum.AllSalesMan, MstIdsEnum.DefaultSalesMan);
         }
 
-        public string Soc_GetDefaultMstScript()
+        public ParameterizedQuery Soc_GetDefaultMstScript()
         {
-            return DefaultMstGroup(MstTypeId.SocietiesLoanTypes, MstIdsEnum.Soc_AllLoanTypes,
-                       MstIdsEnum.Soc_Gold, MstIdsEnum.Soc_Deposit, MstIdsEnum.Soc_Mortigage, MstIdsEnum.Soc_Vehicle, MstIdsEnum.Soc_CashCreditLoan)
-                 + DefaultMstGroup(MstTypeId.SocietiesLoanSubTypes, MstIdsEnum.Soc_AllLoanSubTypes,
-                       MstIdsEnum.Soc_OneTimeAcural, MstIdsEnum.Soc_OneTimeDirect, MstIdsEnum.Soc_EMI)
-                 + DefaultMstGroup(MstTypeId.SocietiesInstallmentTypes, MstIdsEnum.Soc_AllInterestTypes,
-                       MstIdsEnum.Soc_Monthly, MstIdsEnum.Soc_Quarterly, MstIdsEnum.Soc_HalfYearly, MstIdsEnum.Soc_Yearly)
-                 + DefaultMstGroup(MstTypeId.SocietiesPenalTypes, MstIdsEnum.Soc_AllPenalTypes,
-                       MstIdsEnum.Soc_Standard, MstIdsEnum.Soc_Fixed, MstIdsEnum.Soc_SlabWise, MstIdsEnum.Soc_IOI, MstIdsEnum.Soc_DirectPercentage, MstIdsEnum.Soc_AgeDays);
+            ParameterizedQuery script = new ParameterizedQuery();
+            DefaultMstGroup(script, MstTypeId.SocietiesLoanTypes, MstIdsEnum.Soc_AllLoanTypes,
+                MstIdsEnum.Soc_Gold, MstIdsEnum.Soc_Deposit, MstIdsEnum.Soc_Mortigage, MstIdsEnum.Soc_Vehicle, MstIdsEnum.Soc_CashCreditLoan);
+            DefaultMstGroup(script, MstTypeId.SocietiesLoanSubTypes, MstIdsEnum.Soc_AllLoanSubTypes,
+                MstIdsEnum.Soc_OneTimeAcural, MstIdsEnum.Soc_OneTimeDirect, MstIdsEnum.Soc_EMI);
+            DefaultMstGroup(script, MstTypeId.SocietiesInstallmentTypes, MstIdsEnum.Soc_AllInterestTypes,
+                MstIdsEnum.Soc_Monthly, MstIdsEnum.Soc_Quarterly, MstIdsEnum.Soc_HalfYearly, MstIdsEnum.Soc_Yearly);
+            return DefaultMstGroup(script, MstTypeId.SocietiesPenalTypes, MstIdsEnum.Soc_AllPenalTypes,
+                MstIdsEnum.Soc_Standard, MstIdsEnum.Soc_Fixed, MstIdsEnum.Soc_SlabWise, MstIdsEnum.Soc_IOI, MstIdsEnum.Soc_DirectPercentage, MstIdsEnum.Soc_AgeDays);
         }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using ReleaseUpdateLib.SetupDataLibProject;
 
 namespace ReleaseUpdateLib.Helpers
 {
@@ -28,22 +29,20 @@ namespace ReleaseUpdateLib.Helpers
 
         /// <summary>
         /// Sets the newest ReleaseInfo row (or adds one) to the release and sub release, with the
-        /// release date when it is given as yyyy-MM-dd, and today as the update date and time.
+        /// release date when it is given as yyyy-MM-dd, and today as the update date and time. The
+        /// values are parameters (FISetupSession.ScriptParameter).
         /// </summary>
         public string UpdateVersionNosInReleaseInfoTable(int currentVersionNo, string releaseDateyyyyMMdd, int subRelNo)
         {
-            DateTime releaseDate;
-            string date = DateTime.TryParseExact(releaseDateyyyyMMdd, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out releaseDate)
-                ? "'" + releaseDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'" : "getdate()";
-            return " declare @ReleaseNo nvarchar(250) = '" + currentVersionNo.ToString(CultureInfo.InvariantCulture) + "'," +
-                " @MinorReleaseNo nvarchar(250) = '" + subRelNo.ToString(CultureInfo.InvariantCulture) + "'," +
-                " @ReleaseDate datetime = " + date + Environment.NewLine +
-                " if exists(select EntityId from dbo.ReleaseInfo)" + Environment.NewLine +
-                " update dbo.ReleaseInfo set ReleaseNo = @ReleaseNo, MinorReleaseNo = @MinorReleaseNo, ReleaseDate = @ReleaseDate," +
+            string releaseNo = FISetupSession.ScriptParameter("@UpdatedReleaseNo", currentVersionNo.ToString(CultureInfo.InvariantCulture));
+            string minorReleaseNo = FISetupSession.ScriptParameter("@UpdatedMinorReleaseNo", subRelNo.ToString(CultureInfo.InvariantCulture));
+            string releaseDate = "isnull(" + FISetupSession.ScriptParameter("@UpdatedReleaseDate", TablesScriptHelper.ReleaseDate(releaseDateyyyyMMdd)) + ", getdate())";
+            return " if exists(select EntityId from dbo.ReleaseInfo)" + Environment.NewLine +
+                " update dbo.ReleaseInfo set ReleaseNo = " + releaseNo + ", MinorReleaseNo = " + minorReleaseNo + ", ReleaseDate = " + releaseDate + "," +
                 " ReleaseUpdatedDate = getdate(), ReleaseUpdatedTime = convert(nvarchar(8), getdate(), 108)" +
                 " where EntityId = (select max(EntityId) from dbo.ReleaseInfo)" + Environment.NewLine +
                 " else insert into dbo.ReleaseInfo(ReleaseNo, ReleaseDate, ReleaseUpdatedDate, ReleaseUpdatedTime, MinorReleaseNo)" +
-                " values(@ReleaseNo, @ReleaseDate, getdate(), convert(nvarchar(8), getdate(), 108), @MinorReleaseNo)";
+                " values(" + releaseNo + ", " + releaseDate + ", getdate(), convert(nvarchar(8), getdate(), 108), " + minorReleaseNo + ")";
         }
     }
 }

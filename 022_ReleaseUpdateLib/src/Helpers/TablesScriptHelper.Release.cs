@@ -76,17 +76,21 @@ namespace ReleaseUpdateLib.Helpers
 
         /// <summary>
         /// Replaces the AppVersions rows with the release and sub release of both setup packages.
+        /// The values are parameters (FISetupSession.ScriptParameter), as in the scripts below.
         /// </summary>
         public string GetAppVersionScriptBySubRelNo(int versionNo, int subRelNo)
         {
+            string releaseNo = FISetupSession.ScriptParameter("@AppVersionReleaseNo", Number(versionNo));
+            string minorReleaseNo = FISetupSession.ScriptParameter("@AppVersionMinorReleaseNo", Number(subRelNo));
             return "Delete from dbo.AppVersions" + Environment.NewLine +
                    "Insert into dbo.AppVersions(AppId,LibName,ReleaseNo,MinorReleaseNo,DBRelNo) Values " + Environment.NewLine +
-                   " (0,'setup.exe','" + Number(versionNo) + "','" + Number(subRelNo) + "','" + Number(versionNo) + "')," +
-                   "(0,'FUSILINFINITYSETUP.msi','" + Number(versionNo) + "','" + Number(subRelNo) + "','" + Number(versionNo) + "')";
+                   " (0,'setup.exe'," + releaseNo + "," + minorReleaseNo + "," + releaseNo + ")," +
+                   "(0,'FUSILINFINITYSETUP.msi'," + releaseNo + "," + minorReleaseNo + "," + releaseNo + ")";
         }
 
         /// <summary>
-        /// No main views package is versioned by this code, so there are no rows to add.
+        /// The sources name no main views package and no library of it, so there are no rows to
+        /// add (README).
         /// </summary>
         public string GetMainViewsAppVersionScriptBySubRelNo(int versionNo, int subRelNo)
         {
@@ -98,8 +102,8 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string GetReleaseInfoMinorRelNoScriptBySubRelNo(int versionNo, int subRelNo)
         {
-            return "update dbo.ReleaseInfo set MinorReleaseNo = '" + Number(subRelNo) + "'" +
-                   " where EntityId = (select max(EntityId) from dbo.ReleaseInfo) and ReleaseNo = '" + Number(versionNo) + "'";
+            return "update dbo.ReleaseInfo set MinorReleaseNo = " + FISetupSession.ScriptParameter("@ReleaseInfoMinorReleaseNo", Number(subRelNo)) +
+                   " where EntityId = (select max(EntityId) from dbo.ReleaseInfo) and ReleaseNo = " + FISetupSession.ScriptParameter("@ReleaseInfoReleaseNo", Number(versionNo));
         }
 
         /// <summary>
@@ -109,11 +113,23 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string GetReleaseInfoHistoryQuery(int versionNo, int subRelNo, string releaseDateyyyyMMdd)
         {
-            DateTime releaseDate;
-            string date = DateTime.TryParseExact(releaseDateyyyyMMdd, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out releaseDate)
-                ? "'" + releaseDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'" : "getdate()";
             return "insert into dbo.ReleaseInfo(ReleaseNo, ReleaseDate, ReleaseUpdatedDate, ReleaseUpdatedTime, MinorReleaseNo)" +
-                   " values('" + Number(versionNo) + "', " + date + ", getdate(), convert(nvarchar(8), getdate(), 108), '" + Number(subRelNo) + "')";
+                   " values(" + FISetupSession.ScriptParameter("@HistoryReleaseNo", Number(versionNo)) +
+                   ", isnull(" + FISetupSession.ScriptParameter("@HistoryReleaseDate", ReleaseDate(releaseDateyyyyMMdd)) + ", getdate())" +
+                   ", getdate(), convert(nvarchar(8), getdate(), 108), " + FISetupSession.ScriptParameter("@HistoryMinorReleaseNo", Number(subRelNo)) + ")";
+        }
+
+        /// <summary>
+        /// The release date when it is given as yyyy-MM-dd; null otherwise.
+        /// </summary>
+        public static DateTime? ReleaseDate(string releaseDateyyyyMMdd)
+        {
+            DateTime releaseDate;
+            if (DateTime.TryParseExact(releaseDateyyyyMMdd, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out releaseDate))
+            {
+                return releaseDate;
+            }
+            return null;
         }
 
         /// <summary>
@@ -121,8 +137,9 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string GetOfflineReleaseCompatabilityQuery(int versionNo)
         {
-            return "if not exists(select OBReleaseNo from dbo.OfflineReleaseCompatability where OBReleaseNo = " + Number(versionNo) + " and OMSCompatabilityReleaseNo = " + Number(versionNo) + ")" +
-                   " insert Into dbo.OfflineReleaseCompatability(OBReleaseNo,OMSCompatabilityReleaseNo) values (" + Number(versionNo) + "," + Number(versionNo) + ")";
+            string releaseNo = FISetupSession.ScriptParameter("@OfflineReleaseNo", versionNo);
+            return "if not exists(select OBReleaseNo from dbo.OfflineReleaseCompatability where OBReleaseNo = " + releaseNo + " and OMSCompatabilityReleaseNo = " + releaseNo + ")" +
+                   " insert Into dbo.OfflineReleaseCompatability(OBReleaseNo,OMSCompatabilityReleaseNo) values (" + releaseNo + "," + releaseNo + ")";
         }
     }
 }

@@ -28,6 +28,22 @@ namespace ReleaseUpdateLib.SetupDataLibProject
         public static string InstallationPath = string.Empty;
         public static string ReleaseDate = string.Empty;
         public static string MultiCompanyDataBaseName = string.Empty;
+
+        /// <summary>
+        /// The values of the release bookkeeping scripts, by the parameter name (@...) that stands
+        /// for each in the script text; GetResult.ExecuteQuery binds to each batch the ones it
+        /// names.
+        /// </summary>
+        public static Dictionary<string, object> ScriptParameters = new Dictionary<string, object>();
+
+        /// <summary>
+        /// Keeps the value for the scripts and gives back the name that stands for it in their text.
+        /// </summary>
+        public static string ScriptParameter(string name, object value)
+        {
+            ScriptParameters[name] = value ?? DBNull.Value;
+            return name;
+        }
     }
     public class GetResult
     {
@@ -192,6 +208,10 @@ namespace ReleaseUpdateLib.SetupDataLibProject
                                         {
                                             command.Transaction = tr;
                                             command.CommandTimeout = 0;
+                                            foreach (KeyValuePair<string, object> parameter in FISetupSession.ScriptParameters.Where(x => Regex.IsMatch(commandString, Regex.Escape(x.Key) + @"(?![\w@#$])")))
+                                            {
+                                                command.Parameters.AddWithValue(parameter.Key, parameter.Value);
+                                            }
                                             command.ExecuteNonQuery();
                                         }
                                     }

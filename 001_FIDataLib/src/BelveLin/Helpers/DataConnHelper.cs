@@ -370,7 +370,21 @@ namespace BelveLin.Helpers
             StopCursor();
             return result;
         }
+        public string GetResultFromDB(CalveRel.Constants.ParameterizedQuery query)
+        {
+            StartCursor();
+            var result = new GetDataBaseResult().GetResultFromDB(query);
+            StopCursor();
+            return result;
+        }
         public DataTable GetDataTableByQuery(string query)
+        {
+            StartCursor();
+            var dt = new GetDataBaseResult().GetDataTableByQuery(query);
+            StopCursor();
+            return dt;
+        }
+        public DataTable GetDataTableByQuery(CalveRel.Constants.ParameterizedQuery query)
         {
             StartCursor();
             var dt = new GetDataBaseResult().GetDataTableByQuery(query);

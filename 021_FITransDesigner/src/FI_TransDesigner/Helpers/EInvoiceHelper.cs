@@ -404,11 +404,11 @@ namespace FI_TransDesigner.Helpers
         }
 
         /// <summary>
-        /// The query as a parameterised statement: exec sp_executesql N'... @Id ...', N'@Id bigint', @Id = 12.
+        /// The query with its value beside it as the parameter name (e.g. @Id = 12), bound when it runs.
         /// </summary>
-        private static string WithParameter(string sql, string name, long value)
+        private static ParameterizedQuery WithParameter(string sql, string name, long value)
         {
-            return "exec sp_executesql N'" + sql.Replace("'", "''") + "', N'" + name + " bigint', " + name + " = " + value.ToString(CultureInfo.InvariantCulture);
+            return new ParameterizedQuery(sql) { Parameters = { { name, value } } };
         }
 
         #endregion
