@@ -1030,7 +1030,8 @@ namespace CalroVio.Enums
         PurchaseGroup = 1000509,
         Barcode = 1000510,
         Pdt_Exten = 1000511,
-        DebtorsGroup = 1000512,
-        SUNDRY_CREDITORS = 1000513
+        SDBShipped_to = 1000512,
+        DebtorsGroup = 1000513,
+        SUNDRY_CREDITORS = 1000514
     }
 }

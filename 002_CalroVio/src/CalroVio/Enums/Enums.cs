@@ -446,6 +446,11 @@ namespace CalroVio.Enums
         PrintAfterSave,
         ReprintMode,
         Save,
+        POSPrintTemp,
+        ThermalPrint,
+        ReprintCopy,
+        Default,
+        NormalReprint,
         // Named by 020's finance and stock audit screens (first print or reprint of a voucher).
         Original,
         VoucherPrint
@@ -1069,13 +1074,24 @@ namespace CalroVio.Enums
         BodyContraAccountBAccountDebitCreditVariations = 281,
         BodyContraAccountBroughtForwardDebitCreditVariations = 282,
         BodyContraAccountBillsAdjustmentDebitCreditVariations = 283,
+        CashTab = 284,
+        CardTab = 285,
+        UPITab = 286,
+        UPITab2 = 287,
+        CashRefund = 288,
+        Net = 289,
+        LoyalitCredit = 290,
+        LedgerSegregation_1 = 291,
+        LedgerSegregation_2 = 292,
+        LedgerSegregation_3 = 293,
+        LedgerSegregation_4 = 294,
         // The supplier credit note's ledger tabs (020).
-        VoucherAmount = 284,
-        CreditContra = 285,
-        GrossCreditContra = 286,
-        CGSTContra = 287,
-        SGSTContra = 288,
-        IGSTContra = 289
+        VoucherAmount = 295,
+        CreditContra = 296,
+        GrossCreditContra = 297,
+        CGSTContra = 298,
+        SGSTContra = 299,
+        IGSTContra = 300
     }
 
     /// <summary>

@@ -3004,6 +3004,7 @@ namespace CalroVio.Enums
         GetQty,
         PayAmount,
         PayInstrumentNo,
-        QtyAmount
+        QtyAmount,
+        BBase
     }
 }

@@ -797,6 +797,12 @@ namespace CalroVio.Enums
         ShowDrafts,
         GridTab,
         Gridcs,
+        Header_MainTabs,
+        Footer_Payments,
+        Footer_LastTab,
+        Body_MainTab,
+        HeaderTable,
+        Tab9,
         // Named by 020's purchase order, indent, excess and supplier credit note designs.
         TAB_A8v_0,
         TAB_A5_0,

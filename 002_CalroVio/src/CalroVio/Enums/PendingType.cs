@@ -404,7 +404,10 @@ namespace CalroVio.Enums
         VPVPending = 2499503,
         Separate = 2499504,
         PurInv = 2499505,
-        RoundOffAmount = 2499506,
-        Itemwise = 2499507
+        FinAutOps = 2499506,
+        Normal_MultipleQty = 2499507,
+        PartyCreation = 2499508,
+        RoundOffAmount = 2499509,
+        Itemwise = 2499510
     }
 }
