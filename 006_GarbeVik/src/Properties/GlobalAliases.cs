@@ -3,6 +3,7 @@
 // (its class does not compile yet) global using FusilBaseTrans = FI_TransDesigner.Helpers.LandevelBaseTrans;
 global using FusilReportColumnsData = GarbeVik.Models.LandevelReportColumnsData;
 global using FusilUserReportData = GarbeVik.Models.LandevelUserReportData;
+global using ReportDesign = GarbeVik.Models.LandevelUserReportData;
 // (its class does not compile yet) global using FusilDesignerHelper = FI_TransDesigner.Helpers.LandevelDesignerHelper;
 // (its class does not compile yet) global using FusilTransPrintProcess = FI_TransDesigner.Helpers.LandevelTransPrintProcess;
 // (its class does not compile yet) global using FusilTransDesigner = FI_TransDesigner.Helpers.LandevelTransDesigner;
@@ -52,6 +53,7 @@ global using LandevelMenuActionItems = GalveFen.Transactions.FTransContextMenu;
 global using CustomMenuIFunc = GalveFen.Transactions.FTransContextMenu;
 global using CYRAREL_MenuItems = GalveFen.Transactions.FTransContextMenu;
 // (its class does not compile yet) global using RGFSGSalesInvoicesUC = WelroLor.Transactions.CYRARELSalesInvoicesUC;
+// (its class does not compile yet) global using RichPOSConfigUC = WelroLor.Transactions.RGFSPOSConfigUC;
 global using VoucherSub = WelroLor.Transactions.FTVoucherSubType;
 global using VocSegments = WelroLor.Transactions.FTVoucherSubType;
 global using VS = WelroLor.Transactions.FTVoucherSubType;

@@ -21,6 +21,17 @@ namespace WelroLor.Transactions
 {
     public struct CYRARELTransHelper
     {
+        /// <summary>
+        /// The product alias column of a design, or null when product aliases are off (the
+        /// designs then leave it out).
+        /// </summary>
+        public TransColumnPropertiesData AddProductAliasColumn(int position, string address)
+        {
+            if (LoginUserOptions.EnableProductAlias)
+                return new CYRARELProductAlias(position, address).colData;
+            return null;
+        }
+
 
         LandevelDesignerHelper _fdh;
         internal FIDevExpHelper _dexph;

@@ -1,0 +1,536 @@
+/* GENERATION_INFO_START
+TRANS_DESIGN_CS
+
+TransGlobalAddress&&Configuration.TGlobalAddresses.cs
+TransGlobalAddress&&Configuration.TGlobalAccount.cs
+TransGlobalAddress&&Configuration.TGlobalInventory.cs
+TransGlobalAddress&&Configuration.TGlobalHeader.cs
+TransGlobalAddress&&Configuration.TGlobalBody.cs
+TransGlobalAddress&&Configuration.TGlobalSummary.cs
+TransGlobalAddress&&Configuration.TGlobalPending.cs
+GENERATION_INFO_END */
+using System.Collections.Generic;
+using System.Linq;
+using CalveRel.Constants;
+using CalroVio.Enums;
+using FI_TransDesigner.TransData;
+using System;
+//GENERATION_PART_START TransGlobalAddress
+using FI_TransDesigner.Helpers;
+using System.Windows.Controls;
+using FI_TransDesigner.Rules;
+//GENERATION_PART_END
+namespace WelroLor.Transactions
+{
+    /// <summary>
+    /// Holds the layout and the posting rules for the sales return entry screen. The constructor
+    /// reads its menu data and its context menu from a single host object.
+    /// </summary>
+    public class RGFSRDesign
+    {
+        //GENERATION_PART_START TransGlobalAddress
+        private IFContextMenu _icontextMenu;
+        //GENERATION_PART_END
+        private FI_SessionLib.Constants.LandevelMenuItemData _fmData;
+        /// <summary>
+        /// The as-casts return null rather than throwing, so any host object is accepted. If it is
+        /// not a LandevelBaseTrans, the menu data falls back to a new instance. If it is not an
+        /// IFContextMenu, _icontextMenu stays null.
+        /// </summary>
+        public RGFSRDesign(object obj)
+        {
+            //GENERATION_PART_START TransGlobalAddress
+            FI_TransDesigner.Helpers.LandevelBaseTrans obj2 = obj as FI_TransDesigner.Helpers.LandevelBaseTrans; _icontextMenu = obj as FI_TransDesigner.Rules.IFContextMenu;
+            //GENERATION_PART_END
+            //LINE_REPLACE_START TransGlobalAddress&&Configuration&&TGlobalAddresses&1
+            if (obj2 != null)
+            {
+                _fmData = obj2.FMData;
+            }
+            else
+            {
+                // This keeps _fmData non-null, because Functionality passes it on to
+                // GetERPTransBarcodeTypes when it builds the stock ledger rule.
+                _fmData = new FI_SessionLib.Constants.LandevelMenuItemData();
+            }
+            //LINE_REPLACE_END
+        }
+        //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalAddresses
+        /// <summary>
+        /// Function is used to Design the Screen
+        /// </summary>
+        /// <param name="configData"></param>
+        /// <returns></returns>
+        public FTransFeaturesData GetSystemDefinedColumns(FTransFeaturesData configData)
+        {
+            //LINE_REPLACE_START TransGlobalAddress&&Configuration&&TGlobalAddresses&2
+            configData.DefaultVS = "POSRT";
+            // The grid has two rows, 35 and 65 high, and three columns whose widths add up to 100
+            // (28 + 44 + 28). Change the widths together if that sum has to hold.
+            configData.DesignList.Add(new TransConfigDesignData { Row = 0, RowHeight = 35 });
+            configData.DesignList.Add(new TransConfigDesignData { Row = 1, RowHeight = 65 });
+            // Columns 0 to 2 are the columns that the body section spans through its ColSpan of 3.
+            configData.DesignList.Add(new TransConfigDesignData { Col = 0, ColWidth = 28 });
+            configData.DesignList.Add(new TransConfigDesignData { Col = 1, ColWidth = 44 });
+            configData.DesignList.Add(new TransConfigDesignData { Col = 2, ColWidth = 28 });
+            //Header
+            HFD obj = new HFD(0);
+            obj.address = FTabs.THeader0.ToString(); //Header
+            //GENERATION_PART_END
+            {
+                // Each section restarts i at 0, and ++i numbers its fields 1, 2, 3 in the order
+                // they are added. Moving a line changes the position of every field after it.
+                int i = 0;
+                //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalHeader
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIPay(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillsAdjustment(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new CYRARELSearchPanel(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new CYRARELAdhocStock(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIInclusive(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new CYRARELDoNotAppendQty(++i, obj.address).colData);
+                // The attachment field is added only when the session flag is set. With the flag
+                // off, each later header field takes a number one lower, so e-invoice is 7 instead
+                // of 8.
+                if (FI_SessionLib.Constants.LoginUserSession.DocumentStatus)
+                {
+                    configData.HeaderColsList.Add(new FI_TransDesigner.Helpers.FIDocumentAttachment(++i, obj.address).colData);
+                }
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIsEInvoice(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIsEWaybill(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FEWaybillDetails(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new CYRARELGetData(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.SendWhatsappmsg(++i, obj.address).colData);
+                //GENERATION_PART_END
+                //LINE_REPLACE_START TransGlobalAddress&&Configuration&&TGlobalHeader&5
+            }
+
+            //Body
+            HFD obj2 = new HFD(0);
+            {
+                ///Table Name or GroupBox Name .B For Body, T For Txn Footer	
+                //Products
+                obj2.GBName = "Products";
+                obj2.address = FTabs.TBody1.ToString();
+                obj2.RequiredValidation = false;
+                //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalBody
+                /////Minimum Row which should get displayed
+                obj2.RowDefinitions = 0;
+                /////Minimum Col which should get displayed
+                obj2.ColumnDefinitions = 0;
+                //Header                
+                /////No.Of Columns should display in body
+                int i = 0;
+                // The alias column can be null and is then left out. The ++i has already run, so
+                // the executive field is always 2 whether or not the alias column exists.
+                var prdSpec = new CYRARELTransHelper().AddProductAliasColumn(++i, obj2.address);
+                if (prdSpec != null)
+                {
+                    configData.HeaderColsList.Add(prdSpec);
+                }
+
+                configData.HeaderColsList.Add(new CYRARELExecutive(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new CYRARELProductOutBarcode(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new RGFNSBarcode(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FHeaderProduct(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FHQty(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPRate(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPGross(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPDiscRate(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPDisc(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new CYRARELOutAdd(++i, obj2.address).colData);
+                //GENERATION_PART_END
+            }
+
+            //Header
+            //Header
+            HFD obj3 = new HFD(0);
+            {
+                obj3.GBName = @"Header";
+                obj3.RowDefinitions = 0;
+                // The header group uses column definition 1 and the summary group uses 2, so the
+                // two sit in different grid columns.
+                obj3.ColumnDefinitions = 1;
+                obj3.address = FTabs.THeader1.ToString(); //Header
+                //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalHeader
+                //Header                
+                int i = 0;
+
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDate(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FITime(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBranch(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELLocation(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELStorageBin(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAccount(++i, obj3.address, true, Convert.ToInt32(MstTypeGroups.Sundry_Creditors)).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIContraAccount(++i, obj3.address, true, "Sales A/C", Convert.ToInt32(MstTypeGroups.Sales)).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FICGSTInAccount(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FISGSTInAccount(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIIGSTInAccount(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffAccount(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCashAccount(++i, obj3.address).colData);
+                // The loyalty account, the loyalty customer and card fields, the points fields in
+                // the summary and the loyalty ledger posting all depend on this same option. Keep
+                // them switched on and off together so the loyalty posting never looks for a
+                // column the screen does not have.
+                if (FI_SessionLib.Constants.LoginUserOptions.EnableLoyalityPoints)
+                {
+                    configData.HeaderColsList.Add(new CYRARELLoyalityAccount(++i, obj3.address).colData);
+                }
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FITaxClass(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELPriceList(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscPercentage(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscPersFill(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscAmount(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscAmountFill(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscPercentage(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscPersFill(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscAmount(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscAmountFill(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIVoucherType(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIExecutive(++i, obj3.address).colData); //SalesMan
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRefBillNo(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRefBillDate(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustomerId(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustName(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustMobileNo(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustAddress1(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustAddress2(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustAddress3(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustGSTN(++i, obj3.address).colData);
+                // When loyalty is off these three fields are not added, and remarks, reason and
+                // comments each move three positions earlier.
+                if (FI_SessionLib.Constants.LoginUserOptions.EnableLoyalityPoints)
+                {
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FILCustomerId(++i, obj3.address).colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FILCardNo(++i, obj3.address).colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FILCardType(++i, obj3.address).colData);
+                }
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRemarks(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELReason(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new CYRARELComments(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNo(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNoFill(++i, obj2.address).colData);
+                //GENERATION_PART_END
+                //LINE_REPLACE_START TransGlobalAddress&&Configuration&&TGlobalHeader&5
+            }
+
+            //Summary
+            HFD obj4 = new HFD(0);
+            {
+                obj4.RowDefinitions = 0;
+                obj4.ColumnDefinitions = 2;
+                obj4.GBName = "Summary"; //Same in All PlugIns
+                obj4.address = FTabs.TSummary3.ToString();
+                //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalSummary
+                int i = 0;
+                configData.HeaderColsList.Add(new CYRARELAmountReturn(++i, obj4.address).colData);
+                // The points and redeem value fields exist only with loyalty enabled. The loyalty
+                // ledger posting in Functionality uses the same condition.
+                if (FI_SessionLib.Constants.LoginUserOptions.EnableLoyalityPoints)
+                {
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FIAvailablePoints(++i, obj4.address).colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FIReturnRedeemPoints(++i, obj4.address).colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FIReturnLoyalityPoints(++i, obj4.address).colData);
+                    configData.HeaderColsList.Add(new CYRARELRedeemValue(++i, obj4.address, "Ret Redeem Value").colData);
+                }
+
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAdjusted(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBVBfrRoundoff(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffType(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoff(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillValue(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FBillPayments(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBalance(++i, obj4.address).colData);
+
+                // Non Payment Controls 
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPAV(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPCGST(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPSGST(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPIGST(++i, obj4.address).colData);
+                //GENERATION_PART_END
+            }
+
+            // All four header-level groups are registered here. Functionality creates the pending
+            // and ledger rules only when HfdList is not empty.
+            configData.HfdList.Add(obj);
+            configData.HfdList.Add(obj2);
+            configData.HfdList.Add(obj3);
+            configData.HfdList.Add(obj4);
+            //Entire Body
+            BFD obj5 = new BFD(1);
+            {
+                ///for instance "THeader0" for header, "TBody1" for body, "TFooter2" for footer
+                obj5.TabName = "Products"; //Product Specifications
+                // A value of 1 binds the body grid to a footer, and 0 would leave it without one.
+                obj5.RequiredFooter = 1; //0 for No Footer binding
+                //ContextMenu
+                //Products - This can also be handled at section level
+                obj5.address = FTabs.TBodyMainBFFull16.ToString();
+
+                // All three menu items use the body address, so each item is tied to the product
+                // grid and not to a header section.
+                CustomMenuItem item1 = new CustomMenuItem(_icontextMenu, "Modify");
+                item1.address = obj5.address;
+
+                CustomMenuItem item2 = new CustomMenuItem(_icontextMenu, "Delete");
+                item2.address = obj5.address;
+
+                // The header text is set here because the default label would be the raw key
+                // without spaces.
+                CustomMenuItem item3 = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows") { Header = "Delete Invalid Rows" };
+                item3.address = obj5.address;
+
+                obj5._menuItemsList = new CustomMenuItem[] { item1, item2, item3 };
+
+                //GENERATION_PART_END
+                //LINE_REPLACE_START TransGlobalAddress&&Configuration&&TGlobalBody&1
+                obj5.RowDefinitions = 1;
+                // The body spans all three layout columns, 28 + 44 + 28 = 100 in total width.
+                obj5.ColSpan = 3;
+                //Body
+                //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalBody
+                int i = 0;
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIProduct(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new FIBaseUnit(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(++i, obj5.address, false).colData);
+                obj5.bodyColsList.Add(new CYRARELRackReadOnly(++i, obj5.address, true, false).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIBrand(++i, obj5.address, true, true).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FICategory(++i, obj5.address, true, true).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FISubCategory(++i, obj5.address, true, true).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIType(++i, obj5.address, true, true).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIColour(++i, obj5.address, true, true).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FISize(++i, obj5.address, true, true).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIPartNo(++i, obj5.address, true, true).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIStyleNo(++i, obj5.address, false, true).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIDesignNo(++i, obj5.address, false, true).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FPendingVNo(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FPendingVNoDate(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FInvQty(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIQty(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new RGFPRateForAS(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIRate(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIGross(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIMRP(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIMRPAmount(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIDiscRate(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIDisc(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(i++, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(i++, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIGMD(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAV(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FICGSTRate(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FICGST(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FISGSTRate(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FISGST(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIIGSTRate(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIIGST(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FINet(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIBarcodes(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FINarration(++i, obj5.address).colData);
+                //GENERATION_PART_END
+            }
+            // Adding the body here is what makes BfdList non-empty, and Functionality needs that
+            // to create the stock ledger rule.
+            configData.BfdList.Add(obj5);
+            //LINE_REPLACE_END
+            return configData;
+        }
+
+        /// <summary>
+        /// Functionality.
+        /// </summary>
+        /// <param name="configData"></param>
+        /// <returns></returns>
+        internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
+        {
+            List<ScreenLevelFunctionalityData> rLines = new List<ScreenLevelFunctionalityData>();
+            // When no header groups were designed, this method returns no pending or ledger rules.
+            // At most it returns the stock ledger rule.
+            if (configData.HfdList.Count() > 0)
+            {
+                ScreenLevelFunctionalityData obj = new ScreenLevelFunctionalityData(0);
+                obj.address = FTabs.TSummary3.ToString();
+                //LINE_REPLACE_START TransGlobalPending&&Configuration&&TGlobalPending&1
+                //PendingHere
+                #region Pending
+
+                TransPendingsData pObj = new TransPendingsData(0);
+                // The two pending rules share the same branch, base account and key, and their
+                // conditions are opposites. A return whose key value is not "0" counts against
+                // sales return bills, and one whose key value is "0" counts against cancelled
+                // returns. For example, a key value of 5 goes to the first rule and 0 goes to the
+                // second, so each return matches exactly one rule.
+                pObj.PendingBranch = FCols.C23.ToString();
+                pObj.PendingBase = FCols.C26.ToString();
+                pObj.Key = FCols.C134.ToString();
+                pObj.Condition = FConditions.NEQ.ToString();
+                // The value is compared as the string "0", so it has to match how the key column
+                // holds zero.
+                pObj.ConditionValue = "0";
+                pObj.PendingValue = FCols.C134.ToString();
+                pObj.PendingType = Convert.ToInt32(PendingType.AgainSRBills);
+                obj._screenLevelPendingsList.Add(pObj);
+
+                TransPendingsData p1Obj = new TransPendingsData(0);
+                p1Obj.PendingBranch = FCols.C23.ToString();
+                p1Obj.PendingBase = FCols.C26.ToString();
+                p1Obj.Key = FCols.C134.ToString();
+                p1Obj.Condition = FConditions.EQUAL.ToString();
+                p1Obj.ConditionValue = "0";
+                p1Obj.PendingValue = FCols.C134.ToString();
+                p1Obj.PendingType = Convert.ToInt32(PendingType.AgainstCancelledSR);
+                obj._screenLevelPendingsList.Add(p1Obj);
+
+                #endregion
+                //LINE_REPLACE_END
+
+                //GENERATION_PART_START TransGlobalLedger&&Configuration&TGlobalLedger
+                //Ledger
+                #region Ledger
+
+                FTransLedgerData pObj2 = new FTransLedgerData(0);
+                // Every ledger rule takes its key and its amount from the same column. A rule
+                // posts only when that column has a value.
+                pObj2.Key = FCols.C46.ToString();
+                pObj2.Date = FCols.C21.ToString();
+                pObj2.BranchId = FCols.C23.ToString();
+                pObj2.AccountId = FCols.C26.ToString();
+                pObj2.ContraAccountId = FCols.C43.ToString();
+                pObj2.PryContraAccId = FCols.C28.ToString();
+                // This posting is a credit. The cash and loyalty postings below are debits, so
+                // they sit on the other side of the same account.
+                pObj2.Credit = FCols.C46.ToString();
+                //For Any Other Code's other transaction code and Tab id should be Different
+                pObj2.TabId = LedgerTabIds.Tab5.ToString();
+                obj._screenLevelLedgerList.Add(pObj2);
+
+                FTransLedgerData pObj3 = new FTransLedgerData(0);
+                pObj3.Key = FCols.C49.ToString();
+                // KeyValidate ties the cash posting to the amount return field, so the cash leg
+                // also depends on that field.
+                pObj3.KeyValidate = CYRARELColNames.AmountReturn.ToString();
+                pObj3.Date = FCols.C21.ToString();
+                pObj3.BranchId = FCols.C23.ToString();
+                pObj3.AccountId = FCols.C26.ToString();
+                // The contra account here is the cash account field, not the contra account column
+                // that the tax postings use.
+                pObj3.ContraAccountId = CYRARELColNames.CashAccId.ToString();
+                pObj3.PryContraAccId = FCols.C151.ToString();
+                pObj3.Debit = FCols.C49.ToString();
+                //For Any Other Code's other transaction code and Tab id should be Different
+                pObj3.TabId = LedgerTabIds.Tab12.ToString();
+                obj._screenLevelLedgerList.Add(pObj3);
+
+                if (FI_SessionLib.Constants.LoginUserOptions.EnableLoyalityPoints)
+                {
+                    // This debit uses the loyalty account column as its contra account. That
+                    // column exists only when loyalty is enabled, which is why the rule sits
+                    // inside the same check.
+                    FTransLedgerData pObj4 = new FTransLedgerData(0);
+                    pObj4.Key = FCols.C262.ToString();
+                    pObj4.Date = FCols.C21.ToString();
+                    pObj4.BranchId = FCols.C23.ToString();
+                    pObj4.AccountId = FCols.C26.ToString();
+                    pObj4.ContraAccountId = FCols.C270.ToString();
+                    pObj4.PryContraAccId = FCols.C28.ToString();
+                    pObj4.Debit = FCols.C262.ToString();
+                    //For Any Other Code's other transaction code and Tab id should be Different
+                    pObj4.TabId = LedgerTabIds.Tab11.ToString();
+                    obj._screenLevelLedgerList.Add(pObj4);
+                }
+
+                // The four postings from here on use the same pattern: a credit to the account
+                // with its own contra account column. Only the key column, the contra account
+                // column and the tab id differ between them.
+                FTransLedgerData ppObj2 = new FTransLedgerData(0);
+                ppObj2.Key = FCols.C96.ToString();
+                ppObj2.Date = FCols.C21.ToString();
+                ppObj2.BranchId = FCols.C23.ToString();
+                ppObj2.AccountId = FCols.C26.ToString();
+                ppObj2.ContraAccountId = CYRARELColNames.ContraAccId.ToString();
+                ppObj2.PryContraAccId = FCols.C28.ToString();
+                ppObj2.Credit = FCols.C96.ToString();
+                //For Any Other Code's other transaction code and Tab id should be Different
+                ppObj2.TabId = LedgerTabIds.Tab14.ToString();
+                obj._screenLevelLedgerList.Add(ppObj2);
+
+                FTransLedgerData ppObj3 = new FTransLedgerData(0);
+                ppObj3.Key = FCols.C98.ToString();
+                ppObj3.Date = FCols.C21.ToString();
+                ppObj3.BranchId = FCols.C23.ToString();
+                ppObj3.AccountId = FCols.C26.ToString();
+                ppObj3.ContraAccountId = FCols.C31.ToString();
+                ppObj3.PryContraAccId = FCols.C28.ToString();
+                ppObj3.Credit = FCols.C98.ToString();
+                //For Any Other Code's other transaction code and Tab id should be Different
+                ppObj3.TabId = LedgerTabIds.Tab15.ToString();
+                obj._screenLevelLedgerList.Add(ppObj3);
+
+                FTransLedgerData ppObj4 = new FTransLedgerData(0);
+                ppObj4.Key = FCols.C100.ToString();
+                ppObj4.Date = FCols.C21.ToString();
+                ppObj4.BranchId = FCols.C23.ToString();
+                ppObj4.AccountId = FCols.C26.ToString();
+                ppObj4.ContraAccountId = FCols.C30.ToString();
+                ppObj4.PryContraAccId = FCols.C28.ToString();
+                ppObj4.Credit = FCols.C100.ToString();
+                //For Any Other Code's other transaction code and Tab id should be Different
+                ppObj4.TabId = LedgerTabIds.Tab16.ToString();
+                obj._screenLevelLedgerList.Add(ppObj4);
+
+                FTransLedgerData ppObj5 = new FTransLedgerData(0);
+                ppObj5.Key = FCols.C102.ToString();
+                ppObj5.Date = FCols.C21.ToString();
+                ppObj5.BranchId = FCols.C23.ToString();
+                ppObj5.AccountId = FCols.C26.ToString();
+                ppObj5.ContraAccountId = FCols.C29.ToString();
+                ppObj5.PryContraAccId = FCols.C28.ToString();
+                ppObj5.Credit = FCols.C102.ToString();
+                //For Any Other Code's other transaction code and Tab id should be Different
+                ppObj5.TabId = LedgerTabIds.Tab17.ToString();
+                obj._screenLevelLedgerList.Add(ppObj5);
+                // One functionality entry, addressed to the summary, carries both pending rules
+                // and all the ledger postings.
+                rLines.Add(obj);
+
+                #endregion
+            }
+
+            if (configData.BfdList.Count > 0)
+            {
+                // This entry is addressed to the body tab because stock movement is recorded per
+                // product row.
+                ScreenLevelFunctionalityData obj3 = new ScreenLevelFunctionalityData(0);
+
+                #region Stock Ledger
+                FTransStockLedgerData pObjst = new FTransStockLedgerData(0);
+                // The barcode types come from the menu data. This is why the constructor never
+                // leaves _fmData null.
+                pObjst.TransBarcodeType = new TellaDex.Helpers.TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
+                pObjst.BinId = FCols.C25.ToString();
+                // The key and the input quantity read the same column, so a row with no quantity
+                // produces no stock entry.
+                pObjst.Key = FCols.C85.ToString();
+                pObjst.BarcodeId = FCols.C78.ToString();
+                // The barcode, quantity, rack and rate all name the same body tab. If the body
+                // address changes, all of these tab names and the address below have to change
+                // with it.
+                pObjst.BarcodeIdTabName = FTabs.TBodyMainBFFull16.ToString();
+                pObjst.InputQty = FCols.C85.ToString();
+                pObjst.InputQtyTabName = FTabs.TBodyMainBFFull16.ToString();
+                pObjst.TabId = StockLedgerTabIds.Tab4.ToString();
+                // The rack id comes from ERPTransCols rather than FCols, but it is read from the
+                // same body tab.
+                pObjst.RackId = CYRARELColNames.RackId.ToString();
+                pObjst.RackIdTabName = FTabs.TBodyMainBFFull16.ToString();
+                pObjst.Rate = FCols.C87.ToString();
+                pObjst.RateTabName = FTabs.TBodyMainBFFull16.ToString();
+                obj3.address = FTabs.TBodyMainBFFull16.ToString();
+                obj3._screenLevelStockLedgerList.Add(pObjst);
+                rLines.Add(obj3);
+                #endregion
+            }
+            //GENERATION_PART_END
+            return rLines;
+        }
+    }
+}
