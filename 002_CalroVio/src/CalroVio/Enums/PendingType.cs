@@ -403,6 +403,11 @@ namespace CalroVio.Enums
         VPVClosed = 2499502,
         VPVPending = 2499503,
         Separate = 2499504,
-        PurInv = 2499505
+        PurInv = 2499505,
+        FinAutOps = 2499506,
+        Normal_MultipleQty = 2499507,
+        PartyCreation = 2499508,
+        RoundOffAmount = 2499509,
+        Itemwise = 2499510
     }
 }
