@@ -37,7 +37,7 @@ namespace FI_TransDesigner.OtherWindows
 
             HFD hfd = new HFD(0);
             hfd.GBName = "Creation";
-            hfd.address = CalroVio.Enums.FTabs.Creation.ToString();
+            hfd.address = CalroVio.Enums.FTabs.Header.ToString();
             hfd.RowDefinitions = 0;
             // Each column's index is the list count at the moment it is added, so reordering,
             // inserting or removing an Add shifts the index of every later column.
@@ -50,7 +50,7 @@ namespace FI_TransDesigner.OtherWindows
 
             HFD hfd1 = new HFD(0);
             hfd1.GBName = "Customer Details";
-            hfd1.address = CalroVio.Enums.FTabs.Customer.ToString();
+            hfd1.address = CalroVio.Enums.FTabs.H1.ToString();
             // This puts the details group on row 1, under the Creation group on row 0. The grid
             // uses row 2.
             hfd1.RowDefinitions = 1;
@@ -74,7 +74,7 @@ namespace FI_TransDesigner.OtherWindows
 
             BFD bfd = new BFD(1);
             bfd.TabName = "Customer Search";
-            bfd.address = CalroVio.Enums.FTabs.CustomerSearch.ToString();
+            bfd.address = CalroVio.Enums.FTabs.CustomerCreation.ToString();
             bfd.RequiredFooter = 1;
             bfd.RowDefinitions = 2;
             // The menu list is assigned only when a menu host exists; otherwise _menuItemsList
@@ -122,7 +122,7 @@ namespace FI_TransDesigner.OtherWindows
             hfd.GBName = "Customer Search";
             // This keeps the Creation address even though the group is titled "Customer Search",
             // so these fields use the same address as the creation header.
-            hfd.address = CalroVio.Enums.FTabs.Creation.ToString();
+            hfd.address = CalroVio.Enums.FTabs.H0.ToString();
             hfd.RowDefinitions = 0;
             TransFData.HeaderColsList.Add(new CustMobileNo(TransFData.HeaderColsList.Count(), 150, false, false, hfd.address).colData);
             // OR sits between mobile number and name, showing that either value can be used for
@@ -135,7 +135,7 @@ namespace FI_TransDesigner.OtherWindows
 
             BFD bfd = new BFD(1);
             bfd.TabName = "Customer Search";
-            bfd.address = CalroVio.Enums.FTabs.CustomerSearch.ToString();
+            bfd.address = CalroVio.Enums.FTabs.Body.ToString();
             bfd.SetGCMinHeight(250);
             bfd.RequiredFooter = 1;
             bfd.RowDefinitions = 1;

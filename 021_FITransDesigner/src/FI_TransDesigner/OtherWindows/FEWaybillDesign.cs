@@ -39,7 +39,7 @@ namespace FI_TransDesigner.OtherWindows
             var hfdDispatch = new HFD(0)
             {
                 GBName = "Dispatch Details",
-                address = FTabs.Dispatch.ToString(),
+                address = FTabs.H0.ToString(),
                 RequiredPopup = false,
                 RowDefinitions = 0,
                 ColumnDefinitions = 0
@@ -56,7 +56,7 @@ namespace FI_TransDesigner.OtherWindows
             var hfdShipping = new HFD(0)
             {
                 GBName = "Shipping Details",
-                address = FTabs.Shipping.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredPopup = false,
                 RowDefinitions = 0,
                 ColumnDefinitions = 1
@@ -74,7 +74,7 @@ namespace FI_TransDesigner.OtherWindows
             var hfdTranportation = new HFD(0)
             {
                 GBName = "Transportation Details",
-                address = FTabs.Transportation.ToString(),
+                address = FTabs.H2.ToString(),
                 RequiredPopup = false,
                 RowDefinitions = 0,
                 ColumnDefinitions = 2

@@ -48,7 +48,7 @@ namespace FI_TransDesigner.OtherWindows
 
             BFD bfdValue = new BFD(1);
             bfdValue.TabName = "Bills Adjustments";
-            bfdValue.address = FTabs.BodyTab1.ToString();
+            bfdValue.address = FTabs.BillsAdjustments.ToString();
             bfdValue.RequiredFooter = 1;// Add Footer by default
             bfdValue.RowDefinitions = 1;            
             bfdValue.SetGCMinHeight(380);
