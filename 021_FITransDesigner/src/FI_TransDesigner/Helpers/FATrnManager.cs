@@ -30,6 +30,12 @@ namespace FI_TransDesigner.Helpers
                 Background = System.Windows.Media.Colors.LightSeaGreen.ToString()
             };
         }
+        /// <summary>
+        /// Takes the column at position, then advances it by one for the next column.
+        /// </summary>
+        public FIDocumentAttachment(ref int position, string address) : this(position++, address)
+        {
+        }
     }
 
     /// <summary>

@@ -290,7 +290,7 @@ namespace FI_TransDesigner.Helpers
             }
             return new Dictionary<string, FTransValuesData>();
         }
-        public void AddComboItemToComboBoxList(BFD bfd,long mstId, string colName,string tag, long typeId)
+        public void AddComboItemToComboBoxList(BFD bfd,long mstId, string colName,string tag = null, long typeId = 0)
         {
             if (mstId > 0)
             {

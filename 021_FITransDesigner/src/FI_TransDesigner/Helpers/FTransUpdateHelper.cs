@@ -6,8 +6,15 @@ using System.Windows;
 
 namespace FI_TransDesigner.Helpers
 {
-    public struct FTransUpdateHelper
+    public struct FTransUpdateHelper : System.IDisposable
     {
+        /// <summary>
+        /// The helper holds nothing to release; it is disposable for the callers' using blocks.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         /// <summary>
         /// Shows the update-reason window modally and returns it after it closes, so the caller can
         /// read what was entered.

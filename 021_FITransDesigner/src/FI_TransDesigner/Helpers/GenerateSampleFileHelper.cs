@@ -72,9 +72,29 @@ namespace FI_TransDesigner.Helpers
                 }
             }
 
+            SaveSampleWorkbook(fmData != null ? fmData.MenuItemName : "Import", sheets);
+        }
+
+        /// <summary>
+        /// The sample file of the EFRIS stock list import, saved where the user chooses (fileName
+        /// is the name offered): the sheet "Stock List" with the columns the import reads.
+        /// </summary>
+        public void GenerateSampleFileForEFRIS(string fileName)
+        {
+            List<KeyValuePair<string, List<string>>> sheets = new List<KeyValuePair<string, List<string>>>();
+            sheets.Add(new KeyValuePair<string, List<string>>("Stock List", new List<string> { "My Product Code", "Package Measure Unit", "Stock", "Headquarter/Branch Name" }));
+            SaveSampleWorkbook(fileName, sheets);
+        }
+
+        /// <summary>
+        /// Saves a workbook with one sheet a pair (its name, then its column names in the first row)
+        /// where the user chooses.
+        /// </summary>
+        private void SaveSampleWorkbook(string fileName, List<KeyValuePair<string, List<string>>> sheets)
+        {
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.Filter = "Excel Files|*.xlsx";
-            dialog.FileName = fmData != null ? fmData.MenuItemName : "Import";
+            dialog.FileName = fileName;
             if (sheets.Count == 0 || dialog.ShowDialog() != true)
             {
                 return;

@@ -392,7 +392,7 @@ namespace FI_TransDesigner.Helpers
         /// WhatsApp delivery from header values. The method returns the print engine's result, and
         /// returns false after showing an error message if anything throws.
         /// </summary>
-        public bool PrintTransactionProcess(LandevelMenuItemData fmData, FTransFeaturesData configData, int printVariation = 1)
+        public bool PrintTransactionProcess(LandevelMenuItemData fmData, FTransFeaturesData configData, int report_print = 1)
         {
             bool status = false;
             try
@@ -465,7 +465,7 @@ namespace FI_TransDesigner.Helpers
                     }
                 }
 
-                status = printHelper.PrintProcessForAll(HDict, list, new Dictionary<string, object>(), printVariation);
+                status = printHelper.PrintProcessForAll(HDict, list, new Dictionary<string, object>(), report_print);
             }
             catch (Exception e)
             {

@@ -45,7 +45,10 @@ namespace FI_TransDesigner.Helpers
         CreateVehicleMaster,
         ColorId,
         VehicleKey,
-        
+        // Named by the vehicle sales invoice (the header's location, a chassis row's registration
+        // number).
+        CiLocationId,
+        VehicleNo,
     }
 }
 

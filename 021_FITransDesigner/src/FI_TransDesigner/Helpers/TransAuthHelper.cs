@@ -9,8 +9,15 @@ namespace FI_TransDesigner.Helpers
     /// Sets and updates a transaction's authorization status, either through stored procedure calls
     /// or through direct queries.
     /// </summary>
-    public struct TransAuthHelper
+    public struct TransAuthHelper : System.IDisposable
     {
+        /// <summary>
+        /// The helper holds nothing to release; it is disposable for the callers' using blocks.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         public void SetAuthorizationStatusForSoc_ERP(int menuItemId, long transId, decimal value)
         {
             // A zero or negative value leaves the voucher status and the auth table untouched.

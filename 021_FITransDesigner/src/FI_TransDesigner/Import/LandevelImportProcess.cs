@@ -235,8 +235,13 @@ namespace FI_TransDesigner.Import
             return ImportfilePath;
         }
 
-        public void GetBodyMstDataToSource(BFD[] transBfdList, ImportFeaturesData ifd)
+        /// <summary>
+        /// Rebuilds each grid's data source from its imported table, and returns the rows it
+        /// added, over all the grids.
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<FTransDynamicData> GetBodyMstDataToSource(BFD[] transBfdList, ImportFeaturesData ifd)
         {
+            System.Collections.ObjectModel.ObservableCollection<FTransDynamicData> addedRows = new System.Collections.ObjectModel.ObservableCollection<FTransDynamicData>();
             for (int i = 0; i < transBfdList.Count(); i++)
             {
                 BFD bfd = transBfdList[i];
@@ -385,12 +390,15 @@ namespace FI_TransDesigner.Import
                                 }
                                 #endregion
 
-                                bfd.dgBody._bodyDataSource.Add(new FTransDynamicData(memberValues));
+                                FTransDynamicData rowData = new FTransDynamicData(memberValues);
+                                bfd.dgBody._bodyDataSource.Add(rowData);
+                                addedRows.Add(rowData);
                             }
                         }
                     }
                 }
             }
+            return addedRows;
         }
 
         public void ImportSaveProcess(LandevelBaseTrans baseTrans, FTransFeaturesData configData, ImportFeaturesData ifd)

@@ -36,6 +36,10 @@ namespace FI_TransDesigner.TransData
         public int RequiredDefaultRow;
         public string UserTabItemName;
         public Orientation TOrientation;
+        /// <summary>
+        /// 0 marks a grid whose rows are not saved with the transaction (a design's view-only grid).
+        /// </summary>
+        public int RequiredToSave;
 
         /// <summary>
         /// 1 creates a DevExpress grid, 2 marks a header design with no grid, and any other value

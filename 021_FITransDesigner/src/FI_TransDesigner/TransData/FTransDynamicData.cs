@@ -478,7 +478,10 @@ namespace FI_TransDesigner.TransData
             return 0;
         }
 
-        public decimal GetDecimalTValue(string colName)
+        /// <summary>
+        /// The column's value as a decimal; valueIfMissing when the row has no such column.
+        /// </summary>
+        public decimal GetDecimalTValue(string colName, decimal valueIfMissing = decimal.Zero)
         {
             var obj = _helper.GetValue(colName, _MyDict);
             if (obj != null)
@@ -486,7 +489,7 @@ namespace FI_TransDesigner.TransData
                 var myMem = obj.TValue;
                 return _helper.GetDecimalResultOfMember(myMem);
             }
-            return decimal.Zero;
+            return valueIfMissing;
         }
 
         public double GetDoubleTValue(string colName)
@@ -511,7 +514,11 @@ namespace FI_TransDesigner.TransData
             return 0;
         }
 
-        public bool GetBooleanTValue(string colName)
+        /// <summary>
+        /// The column's value as a bool; when the row has no such column, whether valueIfMissing
+        /// is non-zero.
+        /// </summary>
+        public bool GetBooleanTValue(string colName, int valueIfMissing = 0)
         {
             var obj = _helper.GetValue(colName, _MyDict);
             if (obj != null)
@@ -519,7 +526,7 @@ namespace FI_TransDesigner.TransData
                 var myMem = obj.TValue;
                 return _helper.GetBooleanResultOfMember(myMem);
             }
-            return false;
+            return valueIfMissing != 0;
         }
 
         public DateTime GetDateTimeTValue(string colName)

@@ -99,11 +99,21 @@ public struct ScreenLevelFunctionalityData
         public List<FOtherTablesPostingsData> _screenLevelOtherTablesPostingsList;
 
         /// <summary>
-        /// The argument is ignored. It exists only so the struct gets a constructor that creates
-        /// every list. With default(ScreenLevelFunctionalityData) all the lists are null.
+        /// The argument a number, or 0 (a design posts the functionality only when it is above 0).
         /// </summary>
+        public int _test;
+
+        /// <summary>
+        /// Both constructors create every list; the argument, when it is a number, is kept as
+        /// _test. With default(ScreenLevelFunctionalityData) all the lists are null.
+        /// </summary>
+        public ScreenLevelFunctionalityData() : this(null)
+        {
+        }
+
         public ScreenLevelFunctionalityData(object test)
         {
+            _test = test is int testValue ? testValue : 0;
             address = string.Empty;
             _screenLevelLedgerList = new List<FTransLedgerData>();
             _screenLevelPendingsList = new List<TransPendingsData>();
@@ -139,6 +149,10 @@ public struct ScreenLevelFunctionalityData
         public string RNo;
         public string PryContraAccId;
         public string PryContraAccIdTabName;
+        /// <summary>
+        /// The sign a design gives the posting (1 for the credit side it names).
+        /// </summary>
+        public int Sign;
 
         /// <summary>
         /// The argument is ignored. All fields start as empty strings rather than null, so callers
