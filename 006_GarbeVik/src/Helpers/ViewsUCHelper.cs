@@ -132,7 +132,7 @@ public struct ViewsUCHelper
                 return new ClientRegistrationUC(userMenuItemData);
             case 9920:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
-                return new UserTransactionPropertiesUC(userMenuItemData);
+                return new FusilNewTransactionGenerationUC();
             case 9959:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 otherView = new OthersViewsHelper();
