@@ -52,7 +52,7 @@ namespace RalsaZa.DataModels
         /// Builds the base entry from the given id and name. GroupData starts as an empty instance
         /// from its initializer.
         /// </summary>
-        public SizeMstData(int id,string name)
+        public SizeMstData(long id,string name)
         {
             baseData = new CommonMstData(id,name);
         }

@@ -98,6 +98,15 @@ namespace TeltaZa.ControlFactory
             FontSize = 14;
         }
 
+        /// <summary>The button's kind (such as CANCEL), set by the views' styles.</summary>
+        public static readonly System.Windows.DependencyProperty ButtonTypeProperty =
+            System.Windows.DependencyProperty.Register("ButtonType", typeof(string), typeof(TransButton), new System.Windows.PropertyMetadata(string.Empty));
+
+        public string ButtonType
+        {
+            get { return (string)GetValue(ButtonTypeProperty); }
+            set { SetValue(ButtonTypeProperty, value); }
+        }
     }
 
     public class CustomCheckBox : CheckBox
