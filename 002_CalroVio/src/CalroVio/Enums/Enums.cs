@@ -217,7 +217,9 @@ namespace CalroVio.Enums
         [Description("CYRAREL GiftVoucher Component")]
         RGFGVComponents,
         [Description("ERP BalQty Component")]
-        ERPBalQtyFunComponents
+        ERPBalQtyFunComponents,
+        [Description("CreditLimit Component")]
+        CreditLimitComponent
     }
 
     /// <summary>
@@ -443,7 +445,15 @@ namespace CalroVio.Enums
         BragToCrystal,
         PrintAfterSave,
         ReprintMode,
-        Save
+        Save,
+        POSPrintTemp,
+        ThermalPrint,
+        ReprintCopy,
+        Default,
+        NormalReprint,
+        // Named by 020's finance and stock audit screens (first print or reprint of a voucher).
+        Original,
+        VoucherPrint
     }
 
     /// <summary>
@@ -1063,7 +1073,25 @@ namespace CalroVio.Enums
         BodyContraAccountDebitCreditVariations = 280,
         BodyContraAccountBAccountDebitCreditVariations = 281,
         BodyContraAccountBroughtForwardDebitCreditVariations = 282,
-        BodyContraAccountBillsAdjustmentDebitCreditVariations = 283
+        BodyContraAccountBillsAdjustmentDebitCreditVariations = 283,
+        CashTab = 284,
+        CardTab = 285,
+        UPITab = 286,
+        UPITab2 = 287,
+        CashRefund = 288,
+        Net = 289,
+        LoyalitCredit = 290,
+        LedgerSegregation_1 = 291,
+        LedgerSegregation_2 = 292,
+        LedgerSegregation_3 = 293,
+        LedgerSegregation_4 = 294,
+        // The supplier credit note's ledger tabs (020).
+        VoucherAmount = 295,
+        CreditContra = 296,
+        GrossCreditContra = 297,
+        CGSTContra = 298,
+        SGSTContra = 299,
+        IGSTContra = 300
     }
 
     /// <summary>

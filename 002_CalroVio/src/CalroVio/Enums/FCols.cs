@@ -781,6 +781,10 @@ namespace CalroVio.Enums
         C93,
         C96,
         C98,
+        C23_Branch,
+        C26_Base,
+        C78_ARTICLE_ID,
+        C85_PendingQty,
         Cancel,
         CanPrintEWB,
         Card,
@@ -3000,6 +3004,7 @@ namespace CalroVio.Enums
         GetQty,
         PayAmount,
         PayInstrumentNo,
-        QtyAmount
+        QtyAmount,
+        BBase
     }
 }

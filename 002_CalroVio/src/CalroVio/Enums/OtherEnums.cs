@@ -34,7 +34,10 @@ namespace CalroVio.Enums
         SOC,
         SP,
         SAE,
-        SH
+        SH,
+        DL,
+        LIC,
+        LR
     }
 
     public enum GroupedMst
@@ -62,6 +65,11 @@ namespace CalroVio.Enums
         CreateNew,
         Edit,
         View
+    }
+
+    public enum ReportBtnNames
+    {
+        Save
     }
 
     public enum ReportSP

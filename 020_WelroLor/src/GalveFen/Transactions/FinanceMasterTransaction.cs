@@ -48,6 +48,12 @@ namespace GalveFen.Transactions
 
         public Dictionary<string, object> _eWaybillDict;
 
+        public LandevelTransPrintProcess _ph;
+
+        public LandevelTransEditProcess _etph = new LandevelTransEditProcess();
+
+        public FTransUpdateHelper _transUtpH;
+
         /// <summary>
         /// Constructor FinanceMasterTransaction.
         /// </summary>
@@ -1128,11 +1134,11 @@ namespace GalveFen.Transactions
         private void ImportCalculationProcess()
         {
             BFD bfd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
-            ObservableCollection<FTransDynamicData> dynamicData;
-            new FusilImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
+            ObservableCollection<FTransDynamicData> dynamicData = new FusilImportProcess().
+                GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             {
-                // GetBodyMstDataToSource fills the grids' data sources; the rows bound to the grid
-                // are recalculated.
+                // The source returned by GetBodyMstDataToSource is replaced here with the grid's
+                // current data source. Only rows already bound to the grid are recalculated.
                 dynamicData = _dexph.GetBodyDataSource(bfd);
                 for (int i = 0; i < dynamicData.Count(); i++)
                 {
