@@ -360,9 +360,11 @@ namespace BelveLin.Helpers
         }
     }
 
-    public class GetDataBaseResultHelper
+    public class GetDataBaseResultHelper : IDisposable
     {
         public GetDataBaseResultHelper() { }
+        /// <summary>Holds nothing to release; lets callers scope it in a using block.</summary>
+        public void Dispose() { }
         public string GetResultFromDB(string query)
         {
             StartCursor();
@@ -370,7 +372,21 @@ namespace BelveLin.Helpers
             StopCursor();
             return result;
         }
+        public string GetResultFromDB(CalveRel.Constants.ParameterizedQuery query)
+        {
+            StartCursor();
+            var result = new GetDataBaseResult().GetResultFromDB(query);
+            StopCursor();
+            return result;
+        }
         public DataTable GetDataTableByQuery(string query)
+        {
+            StartCursor();
+            var dt = new GetDataBaseResult().GetDataTableByQuery(query);
+            StopCursor();
+            return dt;
+        }
+        public DataTable GetDataTableByQuery(CalveRel.Constants.ParameterizedQuery query)
         {
             StartCursor();
             var dt = new GetDataBaseResult().GetDataTableByQuery(query);

@@ -6,6 +6,7 @@ using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.TransData;
+using TellaDex.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
@@ -39,6 +40,7 @@ namespace WelroLor.Transactions
         internal FTransViewModel _viewModel;
         internal FIDevExpHelper _dexph = new FIDevExpHelper();
         public MSGHelper _msgh = new MSGHelper();
+        protected LandevelTransDesigner _dh;
 
         /// <summary>
         /// Like the other CYRAREL screens, the functionality list held in the config data is taken
@@ -48,6 +50,7 @@ namespace WelroLor.Transactions
         {
             this.FMData = fmData;
             _viewModel = new FTransViewModel(FMData);
+            _dh = new LandevelTransDesigner(this);
             screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
             if (_configData.screenFunctionalityList != null)
             {

@@ -6,10 +6,7 @@ using FI_TransDesigner.Enums;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using FI_WpfLib.Helpers;
-using FITaxLib.TaxLib;
 using FenlaTra.Helpers;
-using PrineRoary.Controls.XButton;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -339,7 +336,7 @@ namespace WelroLor.Transactions
             {
                 #region ManualAdjustments
                 #region Screen Level For Pendings
-                var screenLevelPendings = new ScreenLevelFunctionalityData(FScreenTypes.ScreenLevelPendings);
+                var screenLevelPendings = new ScreenLevelFunctionalityData(0);
                 var sp = new TransPendingsData();
                 // Pendings are matched by branch, key and item, with the balance kept in
                 // PendingValue.
