@@ -2,7 +2,8 @@ using System.Collections.Generic;
 
 namespace ReleaseUpdateLib.Helpers
 {
-    // Releases that the dispatchers name but that bring no procedure or table value changes.
+    // Releases that the dispatchers name but that bring no procedure or table value changes: the sources hold none
+    // for them (README, What the sources don't hold).
 
     public partial struct ModuleWiseProceduresHelper
     {

@@ -1,6 +1,4 @@
 using FI_URALib.Helpers;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace SyvoDex.Transactions
@@ -12,16 +10,12 @@ namespace SyvoDex.Transactions
     public class ZRAHttpWebReqHelper
     {
         /// <summary>
-        /// Posts the JSON body to the url and returns the reply's body.
+        /// Posts the JSON body to the device at the url and returns the reply's body (the device is the stand-in
+        /// of stubs/ZRAVsdc).
         /// </summary>
-        public async Task<string> ResponseProcess(string url, string requestBody)
+        public Task<string> ResponseProcess(string url, string requestBody)
         {
-            using (HttpClient client = new HttpClient())
-            using (StringContent content = new StringContent(requestBody ?? string.Empty, Encoding.UTF8, "application/json"))
-            using (HttpResponseMessage response = await client.PostAsync(url, content).ConfigureAwait(false))
-            {
-                return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-            }
+            return new ZRAVsdc.VsdcDevice().PostAsync(url, requestBody ?? string.Empty);
         }
 
         /// <summary>
