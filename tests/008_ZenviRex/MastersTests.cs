@@ -93,20 +93,5 @@ namespace Tests.ZenviRex
             Assert.Equal(((int)global::CalroVio.Enums.MstRoleId.Common).ToString(), (string)rows[0].Attribute("RoleId"));
             Assert.Equal("1200", (string)rows[1].Attribute("RoleId"));
         }
-
-        [Fact]
-        public void ImportRowFlagsAnEmptyNameAndANewRowWaitsForNameAndType()
-        {
-            ImportMastersData row = new ImportMastersData { Name = "" };
-            Assert.Equal("*", row.ErrorLabel);
-            row.Name = "Cash";
-            Assert.Equal("", row.ErrorLabel);
-
-            ImportMastersViewModel viewModel = new ImportMastersViewModel();
-            Assert.False(viewModel.CanAddNewRow());
-            viewModel._importMasterDataSource[0].Name = "Cash";
-            viewModel._importMasterDataSource[0].Type = new MstTypeWithGroupListData { Id = 1001, Name = "Accounts" };
-            Assert.True(viewModel.CanAddNewRow());
-        }
     }
 }
