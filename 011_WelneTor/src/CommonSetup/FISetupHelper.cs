@@ -39,9 +39,13 @@ namespace WelneTor.Helpers
             {
                 StreamResourceInfo info = System.Windows.Application.GetResourceStream(new Uri(path, UriKind.Relative));
                 if (info == null)
+                {
                     return null;
+                }
                 using (Stream s = info.Stream)
+                {
                     return XElement.Load(s);
+                }
             }
             catch (IOException)
             {
@@ -55,9 +59,13 @@ namespace WelneTor.Helpers
             {
                 XElement root = LoadFile(file);
                 if (root == null)
+                {
                     continue;
+                }
                 foreach (XElement x in root.Elements())
+                {
                     yield return x;
+                }
             }
         }
 
@@ -83,7 +91,9 @@ namespace WelneTor.Helpers
             foreach (XElement x in FileElements(files))
             {
                 if (Name(x).Length > 0)
+                {
                     DropProcedures(Name(x));
+                }
                 new DataConnectionHelper().GetResult(x.Value);
             }
         }
@@ -93,7 +103,9 @@ namespace WelneTor.Helpers
             foreach (XElement x in FileElements(files))
             {
                 if (Name(x).Length > 0)
+                {
                     DropProcedures(Name(x));
+                }
             }
         }
 
@@ -121,7 +133,9 @@ namespace WelneTor.Helpers
         {
             var sb = new StringBuilder();
             foreach (XElement x in FileElements(new[] { filePath }))
+            {
                 sb.Append(Name(x).Length > 0 ? ProcedureScript(x) : x.Value + Environment.NewLine + "GO" + Environment.NewLine);
+            }
             return sb.ToString();
         }
 
@@ -132,17 +146,35 @@ namespace WelneTor.Helpers
                 + Environment.NewLine + "GO" + Environment.NewLine + x.Value + Environment.NewLine + "GO" + Environment.NewLine;
         }
 
-        public void SqlFilesScriptInsertion(List<string> files) { RunScripts(files); }
+        public void SqlFilesScriptInsertion(List<string> files)
+        {
+            RunScripts(files);
+        }
 
-        public void TablesInsertionFromFiles(List<string> files) { RunScripts(files); }
+        public void TablesInsertionFromFiles(List<string> files)
+        {
+            RunScripts(files);
+        }
 
-        public void TableTypesInsertionFromFiles(List<string> files) { RunScripts(files); }
+        public void TableTypesInsertionFromFiles(List<string> files)
+        {
+            RunScripts(files);
+        }
 
-        public void PrintFormatsInsertionByFiles(List<string> files) { RunScripts(files); }
+        public void PrintFormatsInsertionByFiles(List<string> files)
+        {
+            RunScripts(files);
+        }
 
-        public void UserRightsInsertionFromFiles(List<string> files) { RunScripts(files); }
+        public void UserRightsInsertionFromFiles(List<string> files)
+        {
+            RunScripts(files);
+        }
 
-        public void PivotReportsInsertionFromFiles(List<string> files) { RunScripts(files); }
+        public void PivotReportsInsertionFromFiles(List<string> files)
+        {
+            RunScripts(files);
+        }
 
         #endregion
 
@@ -189,7 +221,9 @@ namespace WelneTor.Helpers
         public void UserReportsInsertionFromFiles(List<string> files)
         {
             foreach (XElement r in Reports(files))
+            {
                 SaveReport(r);
+            }
         }
 
         public void AllReportsInsertOrUpdate(ReportFilePath file)
@@ -200,7 +234,9 @@ namespace WelneTor.Helpers
         public void UserReportsInsertOrUpdateFromFileNameAndReportName(ReportFilePath file, string reportName)
         {
             foreach (XElement r in Reports(new[] { GetEnumDescription(file) }).Where(r => (string)r.Attribute("MenuItemName") == reportName))
+            {
                 SaveReport(r);
+            }
         }
 
         /// <summary>
@@ -224,15 +260,19 @@ namespace WelneTor.Helpers
         public void DeleteUserReportsFromFiles(List<string> files)
         {
             foreach (XElement r in Reports(files))
+            {
                 DeleteUserReportsFromTableByMenuItemId((string)r.Attribute("MenuItemId"));
+            }
         }
 
         public void DeleteUserReportsFromTableByMenuItemId(string menuItemId)
         {
             int id;
             if (int.TryParse(menuItemId, out id))
+            {
                 new DataConnectionHelper().Execute("delete from dbo.SystemReports where MenuItemId = @MenuItemId",
                     new Dictionary<string, object> { { "@MenuItemId", id } }, true);
+            }
         }
 
         #endregion
