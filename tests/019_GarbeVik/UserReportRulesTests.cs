@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Xml.Linq;
+using global::CalroVio.Enums;
+using global::GarbeVik.Helpers;
+using global::GarbeVik.Models;
+using Xunit;
+
+namespace Tests.GarbeVik
+{
+    /// <summary>
+    /// The rules of the user-defined reports (LandevelUserReportsHelper): the summary view's
+    /// grouping, the formula columns, the default pivot area of a column and the date range
+    /// option.
+    /// </summary>
+    public class UserReportRulesTests
+    {
+        private static DataTable Sales()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Branch", typeof(string));
+            dt.Columns.Add("Product", typeof(string));
+            dt.Columns.Add("Amount", typeof(decimal));
+            dt.Rows.Add("B1", "Tea", 10m);
+            dt.Rows.Add("B1", "Tea", 30m);
+            dt.Rows.Add("B2", "Tea", 5m);
+            dt.Rows.Add("B1", "Milk", 7m);
+            return dt;
+        }
+
+        [Fact]
+        public void Summary_groups_by_the_key_columns_and_applies_the_operation_named_after_the_underscore()
+        {
+            DataTable result = new LandevelUserReportsHelper().ReportGroupByProcessByCondition(Sales(),
+                new List<string> { "Branch", "Missing" }, new List<string> { "Amount", "Amount_Max", "Amount_Min", "Amount_Avg", "Other_Sum" });
+
+            Assert.Equal(new[] { "Branch", "Amount", "Amount_Max", "Amount_Min", "Amount_Avg" }, result.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            DataRow b1 = result.Rows.Cast<DataRow>().Single(r => (string)r["Branch"] == "B1");
+            Assert.Equal(47m, b1["Amount"]);
+            Assert.Equal(30m, b1["Amount_Max"]);
+            Assert.Equal(7m, b1["Amount_Min"]);
+            Assert.Equal(47m / 3, b1["Amount_Avg"]);
+            Assert.Equal(2, result.Rows.Count);
+        }
+
+        [Fact]
+        public void Plain_grouping_sums_every_value_column_per_key_combination()
+        {
+            DataTable result = new LandevelUserReportsHelper().ReportGroupByProcess(Sales(), new List<string> { "Branch", "Product" }, new List<string> { "Amount" });
+
+            Assert.Equal(new[] { "B1,Tea,40", "B2,Tea,5", "B1,Milk,7" },
+                result.Rows.Cast<DataRow>().Select(r => r["Branch"] + "," + r["Product"] + "," + Convert.ToDecimal(r["Amount"]).ToString("0")));
+        }
+
+        [Fact]
+        public void Distinct_key_grouping_gives_back_the_rows_unchanged_when_a_value_is_empty()
+        {
+            DataTable sales = Sales();
+            sales.Rows[3]["Amount"] = DBNull.Value;
+
+            Assert.Same(sales, new LandevelUserReportsHelper().ReportGroupByProcess1(sales, new List<string> { "Branch" }, new List<string> { "Amount" }));
+        }
+
+        [Fact]
+        public void Formula_columns_are_added_unless_named_already_and_number_or_text_formulas_get_a_total()
+        {
+            List<LandevelReportColumnsData> columns = new List<LandevelReportColumnsData> { new LandevelReportColumnsData { ColumnName = "Net", Caption = "Net amount" } };
+            XElement formulas = new XElement("Formulas",
+                Formula("Net", LandevelDataTypes.DoubleFormulaCol),
+                Formula("Margin", LandevelDataTypes.DoubleFormulaCol),
+                Formula("Remark", LandevelDataTypes.String));
+
+            new LandevelUserReportsHelper().AssignFormulaColsToReportColsList(formulas, columns);
+
+            Assert.Equal(new[] { "Net", "Margin", "Remark" }, columns.Select(c => c.ColumnName));
+            Assert.Equal("Net amount", columns[0].Caption);
+            Assert.True(columns[1].TotalSum && columns[1].isFormulaCol);
+            Assert.False(columns[2].TotalSum);
+        }
+
+        private static XElement Formula(string name, LandevelDataTypes dataType)
+        {
+            return new XElement("Formula", new XAttribute("ColumnName", name), new XAttribute("Caption", name),
+                new XAttribute("Formula", "[Gross]-[Disc]"), new XAttribute("Width", "120"),
+                new XAttribute("DataType", dataType.ToString()), new XAttribute("Position", "9"));
+        }
+
+        [Fact]
+        public void A_column_goes_to_its_default_pivot_area_by_name()
+        {
+            LandevelUserReportsHelper helper = new LandevelUserReportsHelper();
+
+            Assert.Equal("Row Fields", helper.SetReportsDefaultPivotType("BranchId").Name);
+            Assert.Equal(1, helper.SetReportsDefaultPivotType("Product").Id);
+            Assert.Equal("Summary Fields", helper.SetReportsDefaultPivotType("Qty").Name);
+            Assert.Equal("Filter Fields", helper.SetReportsDefaultPivotType("ProductId_Code").Name);
+        }
+
+        [Fact]
+        public void A_date_range_option_comes_first_once_both_dates_are_options()
+        {
+            LandevelUserReportsHelper helper = new LandevelUserReportsHelper();
+            List<LandevelReportColumnsData> options = new List<LandevelReportColumnsData> { new LandevelReportColumnsData { ColumnName = FCols.FromDate.ToString() } };
+
+            Assert.Single(helper.AddDateRangeColumn(options));
+            options.Add(new LandevelReportColumnsData { ColumnName = FCols.ToDate.ToString() });
+            helper.AddDateRangeColumn(options);
+            helper.AddDateRangeColumn(options);
+
+            LandevelReportColumnsData range = options.Single(c => c.ColumnName == FCols.DateRange.ToString());
+            Assert.Equal(-1, range.Position);
+            Assert.Equal(FDataTypes.DateRange.ToString(), range.DataType);
+        }
+    }
+}
