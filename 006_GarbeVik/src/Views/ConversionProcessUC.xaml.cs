@@ -56,6 +56,9 @@ namespace SyveNix.Inventory
                 new MSGHelper().MessageBox(MessageType.Information, "Please enter the name and the products, each with its unit.");
                 return;
             }
+            // The master XML trims the code and the description.
+            _viewModel._baseMstData.Code = _viewModel._baseMstData.Code ?? string.Empty;
+            _viewModel._baseMstData.Description = _viewModel._baseMstData.Description ?? string.Empty;
             _viewModel._baseMstData.Id = new ConfigurationHelper().GetMasterId();
             _viewModel._baseMstData.TypeId = Convert.ToInt32(MstTypeId.ConversionProcess);
             long result;

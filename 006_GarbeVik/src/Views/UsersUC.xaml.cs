@@ -30,12 +30,15 @@ namespace SyveNix.General
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            if (string.IsNullOrWhiteSpace(_viewModel._userData.BaseData.Name) || _viewModel._userData.UserRole == null || _viewModel._userData.ConfigRole == null)
+            if (string.IsNullOrWhiteSpace(_viewModel._userData.BaseData.Name) || !(_viewModel._userData.UserRole?.Id > 0) || !(_viewModel._userData.ConfigRole?.Id > 0))
             {
                 new MSGHelper().MessageBox(MessageType.Information, "Please enter the user name and select the roles.");
                 return;
             }
             _viewModel._userData.Password = txtPassword.Password;
+            // The master XML trims the code and the description.
+            _viewModel._userData.BaseData.Code = _viewModel._userData.BaseData.Code ?? string.Empty;
+            _viewModel._userData.BaseData.Description = _viewModel._userData.BaseData.Description ?? string.Empty;
             _viewModel._userData.BaseData.Id = new ConfigurationHelper().GetMasterId();
             _viewModel._userData.BaseData.TypeId = Convert.ToInt32(MstTypeId.FI_UserDetails);
             _viewModel._userData.AppBranchesDataSource.Clear();
