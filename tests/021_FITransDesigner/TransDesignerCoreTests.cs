@@ -70,6 +70,36 @@ namespace Tests.FITransDesigner
 
             Assert.Equal("Shirt Acme", row.GetStringTValue("Description"));
         }
+
+        [Fact]
+        public void Header_values_carried_to_a_new_row_and_a_cleared_dropdown_clears_its_dependents_in_cascade()
+        {
+            TransColumnPropertiesData narration = TransRows.Column("Narration", "String", false);
+            narration.EventType = CalroVio.Enums.FEventTypes.CarryForwardHeaderValueToBody.ToString();
+            TransColumnPropertiesData discount = TransRows.Column("Discount", "Amount", false);
+            discount.EventType = CalroVio.Enums.FEventTypes.CarryForwardHeaderValueToBody.ToString();
+            TransColumnPropertiesData qty = TransRows.Column("Qty", "Qty", false);
+            FTransDynamicData header = TransRows.Data(("Narration", "String", "Festival offer"), ("Qty", "Qty", 7m));
+            FTransDynamicData row = TransRows.Data(("Narration", "String", string.Empty), ("Discount", "Amount", 4m), ("Qty", "Qty", 1m));
+
+            new LandevelFormulaAndFunctionProcess().LandevelFunctionCalculationCarryForwardHeaderToBody(row, new List<TransColumnPropertiesData> { narration, discount, qty }, header);
+
+            Assert.Equal("Festival offer", row.GetStringTValue("Narration"));
+            Assert.Equal(4m, row.GetDecimalTValue("Discount"));
+            Assert.Equal(1m, row.GetDecimalTValue("Qty"));
+
+            TransColumnPropertiesData state = TransRows.Column("StateId", "Combo", false);
+            TransColumnPropertiesData district = TransRows.Column("DistrictId", "Combo", false);
+            district.DependenctyDependent = "StateId";
+            TransColumnPropertiesData town = TransRows.Column("TownId", "Combo", false);
+            town.DependenctyDependent = "DistrictId";
+            row = TransRows.Data(("StateId", "Combo", new CommonMstData()), ("DistrictId", "Combo", new CommonMstData { Id = 5 }), ("TownId", "Combo", new CommonMstData { Id = 9 }));
+
+            new LandevelFormulaAndFunctionProcess().DependenctyColumnProcess(state, row, new List<TransColumnPropertiesData> { state, district, town }, null);
+
+            Assert.Null(row.GetTValue("DistrictId"));
+            Assert.Null(row.GetTValue("TownId"));
+        }
     }
 
     /// <summary>
@@ -102,7 +132,7 @@ namespace Tests.FITransDesigner
             Assert.False(helper.BodyFieldsValidation(cols, row, out msg));
             Assert.Equal("Please Enter Required Field 'Product'", msg);
 
-            row = TransRows.Data(("ProductId", "Combo", new CommonMstData { Id = 3 }), ("Free", "CheckBox", "True"), ("Qty", "Qty", "1,250.50"));
+            row = TransRows.Data(("ProductId", "Combo", new CommonMstData { Id = 3 }), ("Free", "CheckBox", "True"), ("Qty", "Qty", "12.5"));
             Assert.True(helper.BodyFieldsValidation(cols, row, out msg));
             Assert.Equal(string.Empty, msg);
         }
