@@ -1,5 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
+using CalveRel.Constants;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.TransData;
@@ -95,7 +96,7 @@ namespace FI_TransDesigner.VEFD
 
         private VEFDConstantData GetActiveSettings()
         {
-            DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery("select Configuration from dbo.VEFDConfiguration where Status = 1");
+            DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(new ParameterizedQuery("select Configuration from dbo.VEFDConfiguration where Status = @Status") { Parameters = { { "@Status", 1 } } });
             if (dt == null || dt.Rows.Count == 0)
                 return null;
             return JsonConvert.DeserializeObject<VEFDConstantData>(dt.Rows[0]["Configuration"].ToString());
