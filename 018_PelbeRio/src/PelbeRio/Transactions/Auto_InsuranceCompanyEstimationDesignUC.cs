@@ -140,7 +140,7 @@ namespace PelbeRio.Transactions
 
                 // The functionality is added only when _test is above zero; otherwise an empty
                 // list is returned and nothing is posted.
-                if (_checkFunctionality != null && _checkFunctionality._test > 0)
+                if (_checkFunctionality._test > 0)
                 {
                     returnList.Add(_checkFunctionality);
                 }

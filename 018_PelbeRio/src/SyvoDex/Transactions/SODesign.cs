@@ -17,7 +17,6 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.Enums;
 using SyvoDex.Transactions;
 using Newtonsoft.Json;
-using static FI_TransDesigner.Rules.TransPendings;
 using CalroVio.Enums;
 using System.Windows.Threading;
 using FI_SessionLib.Constants;
