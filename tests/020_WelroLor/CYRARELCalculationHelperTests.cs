@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using global::CalroVio.Enums;
+using global::CalveRel.Constants;
 using global::FI_TransDesigner.TransData;
 using global::WelroLor.Transactions;
 using Xunit;
