@@ -190,5 +190,27 @@ namespace Tests.FITransDesigner
 
             Assert.Equal("Insert into dbo.TransOtherDetails(TransId,RNo,PartyId,BranchId,Amount,Remarks,LineNo) Values(15,2,42,3,125.5,N'It''s paid',2)", query);
         }
+
+        [Fact]
+        public void Pending_and_stock_posting_conditions_hold_under_each_name_the_designs_give_them()
+        {
+            var helper = new LandevelQueryHelper();
+
+            Assert.True(helper.CheckCondition("GT", "0", 5m));
+            Assert.False(helper.CheckCondition("Above", "0", 0m));
+            Assert.True(helper.CheckCondition("E", "2", "2.00"));
+            Assert.True(helper.CheckCondition("NotEquals", "2", 3));
+            Assert.True(helper.CheckCondition("GreaterThanOrEqual", "1", 1));
+            Assert.False(helper.CheckCondition("Sometimes", "0", 0));
+            Assert.True(helper.CheckCondition(string.Empty, "0", 0));
+
+            FTransDynamicData row = TransRows.Data(("Qty", "Qty", -2m), ("Scheme", "String", "NONE"));
+            var stock = new FTransStockLedgerData(0) { ConditionName = "Qty", Condition = "LTE", ConditionValue = "0" };
+            Assert.True(helper.ConditionCheckProcess(stock, row));
+            stock.Condition = "GT";
+            Assert.False(helper.ConditionCheckProcess(stock, row));
+            stock = new FTransStockLedgerData(0) { ConditionName = "Scheme", Condition = "EQ", ConditionValue = "NONE" };
+            Assert.True(helper.ConditionCheckProcess(stock, row));
+        }
     }
 }

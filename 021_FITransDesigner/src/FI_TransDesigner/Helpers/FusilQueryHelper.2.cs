@@ -61,7 +61,8 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// An empty condition always passes. Otherwise both sides are compared as decimals. If
-        /// either side fails to parse, it becomes 0, so "abc" Equal "0" is true. An unknown
+        /// either side fails to parse, it becomes 0, so "abc" Equal "0" is true. Each name the
+        /// designs give a comparison is read (ConditionNames), LTE as less or equal. An unknown
         /// condition name returns false. pVal must not be null, because ToString is called on it.
         /// </summary>
         public bool CheckCondition(string condition, string conValue, object pVal)
@@ -74,7 +75,7 @@ namespace FI_TransDesigner.Helpers
                 decimal.TryParse(pVal.ToString(), out pv);
                 decimal cv = 0;
                 decimal.TryParse(conValue, out cv);
-                switch(condition)
+                switch(FI_TransDesigner.Enums.ConditionNames.Canonical(condition))
                 {
                     case "GreaterThan":
                         if(pv > cv)
@@ -100,6 +101,10 @@ namespace FI_TransDesigner.Helpers
                             return true;
                         }
                         break;
+                    case "GreaterThanOrEqual":
+                        return pv >= cv;
+                    case "LTE":
+                        return pv <= cv;
                     default:
                         break;
                 }

@@ -441,7 +441,8 @@ namespace FI_TransDesigner.Helpers
         {
             if (!string.IsNullOrEmpty(condition))
             {
-                switch (condition)
+                // Each name the designs give a comparison is read (ConditionNames).
+                switch (ConditionNames.Canonical(condition))
                 {
                     // Equal and NotEqual compare the raw strings ordinally, so "5" and "5.00" are
                     // treated as different values.
@@ -491,6 +492,13 @@ namespace FI_TransDesigner.Helpers
                         {
                             break;
                         }
+                    case "GreaterThanOrEqual":
+                    case "LTE":
+                        decimal resultValue2 = 0;
+                        decimal conditionValue2 = 0;
+                        decimal.TryParse(result, out resultValue2);
+                        decimal.TryParse(conValue, out conditionValue2);
+                        return condition == "LTE" ? resultValue2 <= conditionValue2 : resultValue2 >= conditionValue2;
                 }
 
                 // An unknown condition name, or a failed comparison, rejects the row. Only an
