@@ -1,0 +1,88 @@
+using System;
+using global::CalroVio.Enums;
+using global::CalveRel.Constants;
+using global::FI_TransDesigner.TransData;
+using global::PririTix.Helpers;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// The societies' loans (SocERPCalculationHelper): a gold loan's sanctionable amount, a
+    /// one-time loan's due date, a loan receipt's interest and how the amount received is spread
+    /// over charges, penal interest, interest and principal, and the penal interest of each penal
+    /// type, none within the grace days.
+    /// </summary>
+    public class SocLoanCalculationTests
+    {
+        private static (string, string, object) Date(SocERPCols col, DateTime value) => (col.ToString(), "Date", value);
+
+        private static (string, string, object) Master(SocERPCols col, long id) => (col.ToString(), "Combo", new CommonMstData { Id = id });
+
+        [Fact]
+        public void A_gold_loan_may_be_sanctioned_up_to_the_rate_per_gram_times_the_net_weight()
+        {
+            Assert.Equal(56250m, new SocERPCalculationHelper().GetLoanSanctioner(4500m, 12.5m));
+        }
+
+        [Fact]
+        public void A_one_time_loan_falls_due_its_tenure_in_months_after_the_loan_date()
+        {
+            FTransDynamicData header = Row(Date(SocERPCols.LoanDate, new DateTime(2024, 1, 31)), (SocERPCols.Tenure.ToString(), "Int", 1),
+                Date(SocERPCols.DueDate, DateTime.MinValue));
+
+            new SocERPCalculationHelper().CalculateDueDate(header);
+
+            Assert.Equal(new DateTime(2024, 2, 29), header.GetDateTimeTValue(SocERPCols.DueDate.ToString()));
+        }
+
+        [Fact]
+        public void A_receipt_pays_the_interest_to_the_receipt_date_first_and_the_rest_goes_to_the_principal()
+        {
+            FTransDynamicData header = Row(Master(SocERPCols.LoanTypeId, Convert.ToInt64(MstIdsEnum.Soc_OneTimeDirect)),
+                Master(SocERPCols.IntrestTypeId, 0), Date(SocERPCols.LoanDate, new DateTime(2023, 7, 1)),
+                Date(SocERPCols.LastIntCalDate, new DateTime(2024, 1, 1)), Date(SocERPCols.IntCalulatedDate, new DateTime(2024, 3, 1)),
+                Date(SocERPCols.DueDate, new DateTime(2024, 12, 31)), Date(SocERPCols.PenalIntCalDate, new DateTime(2024, 12, 31)),
+                Date(SocERPCols.PenalIntCalculatedDate, DateTime.MinValue), Flag(SocERPCols.AccountClose, false),
+                Amount(SocERPCols.BalancePrinciple, 100000), Amount(SocERPCols.InterestRate, 12), Amount(SocERPCols.PreclosingIntRate, 0),
+                Amount(SocERPCols.AdjustedAmount, 5000), Amount(SocERPCols.ChargesAmount, 0), (SocERPCols.NoofDays.ToString(), "Int", 0),
+                Amount(SocERPCols.SlabInterestRate, 0), Amount(SocERPCols.InterestAmount, 0), Amount(SocERPCols.ActualInterestAmount, 0),
+                Amount(SocERPCols.PenalInterest, 0), Amount(SocERPCols.ActualPenalInterestAmount, 0), Amount(SocERPCols.TotalInterest, 0),
+                Amount(SocERPCols.AdjustedCharges, 0), Amount(SocERPCols.AdjustedPenalInterest, 0), Amount(SocERPCols.AdjustedInterest, 0),
+                Amount(SocERPCols.AdjustedPrinciple, 0), Amount(SocERPCols.FinalBalance, 0));
+
+            new SocERPCalculationHelper().CalculateLoanReceiptValues(header, null);
+
+            // 60 days (2024 is a leap year) of 12% a year on 100,000: 1,972.60, to the nearest rupee.
+            Assert.Equal(60, header.GetIntTValue(SocERPCols.NoofDays.ToString()));
+            Assert.Equal(1973m, header.GetDecimalTValue(SocERPCols.InterestAmount.ToString()));
+            Assert.Equal(0m, header.GetDecimalTValue(SocERPCols.PenalInterest.ToString()));
+            Assert.Equal(1973m, header.GetDecimalTValue(SocERPCols.AdjustedInterest.ToString()));
+            Assert.Equal(3027m, header.GetDecimalTValue(SocERPCols.AdjustedPrinciple.ToString()));
+            Assert.Equal(96973m, header.GetDecimalTValue(SocERPCols.FinalBalance.ToString()));
+        }
+
+        [Fact]
+        public void Penal_interest_follows_the_penal_type_once_the_grace_days_are_over()
+        {
+            var helper = new SocERPCalculationHelper();
+            Func<MstIdsEnum, decimal, decimal> penal = (type, rate) => helper.CalculateEMIPenalInterestNew(5000m, 5, Convert.ToInt64(type), rate, 20000m, 30);
+
+            Assert.Equal(250m, penal(MstIdsEnum.Soc_Fixed, 250));
+            Assert.Equal(400m, penal(MstIdsEnum.Soc_DirectPercentage, 2));
+            // Interest on the instalment (5,000 at 24% for 30 days) and on the balance (20,000).
+            Assert.Equal(99m, penal(MstIdsEnum.Soc_IOI, 24));
+            Assert.Equal(395m, helper.CalculateEMIPenalInterestNew(5000m, 5, 0, 24, 20000m, 30));
+        }
+
+        [Fact]
+        public void No_penal_interest_is_charged_within_the_grace_days_or_without_a_rate()
+        {
+            var helper = new SocERPCalculationHelper();
+
+            Assert.Equal(0m, helper.CalculateEMIPenalInterestNew(5000m, 5, Convert.ToInt64(MstIdsEnum.Soc_Fixed), 250, 20000m, 5));
+            Assert.Equal(0m, helper.CalculateEMIPenalInterestNew(5000m, 5, Convert.ToInt64(MstIdsEnum.Soc_Fixed), 0, 20000m, 30));
+        }
+    }
+}

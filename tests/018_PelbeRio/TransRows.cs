@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using global::CalveRel.Constants;
+using global::FI_TransDesigner.TransData;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// A header or grid row as the transaction designer holds it: each column with its data type
+    /// and value (the designer adds a row's columns the same way, AddMemberToDict).
+    /// </summary>
+    internal static class TransRows
+    {
+        internal static FTransDynamicData Row(params (string column, string dataType, object value)[] columns)
+        {
+            var row = new FTransDynamicData(new Dictionary<string, FTransValuesData>());
+            foreach (var (column, dataType, value) in columns)
+            {
+                row.AddMemberToDict(column, dataType, value);
+            }
+            return row;
+        }
+
+        internal static (string, string, object) Amount(object column, decimal value) => (column.ToString(), "Amount", value);
+
+        internal static (string, string, object) Flag(object column, bool value) => (column.ToString(), "CheckBox", value);
+    }
+}
