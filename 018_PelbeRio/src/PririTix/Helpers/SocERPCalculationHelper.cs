@@ -407,6 +407,53 @@ group by h.Date order by h.Date", Param("@LoanNo", SqlDbType.BigInt, loanNo), Pa
 
         #region Shares and members
 
+        /// <summary>
+        /// A member's dividend for the year fromDate to toDate at rate %: the year is cut at each
+        /// date the holding changed, each piece earns the rate on the value then held for its
+        /// share of the year's days (rounded to paise), and gets a detail line under sourceColName.
+        /// moves are the holding's changes (date, shares, value) up to toDate.
+        /// </summary>
+        public decimal DividendByMovements(List<(DateTime Date, int Shares, decimal Value)> moves, DateTime fromDate, DateTime toDate, decimal rate, FTransDynamicData rowData, string sourceColName)
+        {
+            int yearDays = CalculateNoofDays(fromDate.Date, toDate.Date) + 1;
+            var before = moves.Where(x => x.Date < fromDate.Date).ToList();
+            int shares = before.Sum(x => x.Shares);
+            decimal balance = before.Sum(x => x.Value), moved = balance, total = 0;
+            DateTime start = fromDate.Date;
+            foreach (var day in moves.Where(x => x.Date >= fromDate.Date && x.Date <= toDate.Date).GroupBy(x => x.Date).OrderBy(x => x.Key))
+            {
+                total += DividendPiece(start, day.Key, shares, moved, balance, rate, yearDays, rowData, sourceColName);
+                shares += day.Sum(x => x.Shares);
+                moved = day.Sum(x => x.Value);
+                balance += moved;
+                start = day.Key;
+            }
+            return total + DividendPiece(start, toDate.Date.AddDays(1), shares, moved, balance, rate, yearDays, rowData, sourceColName);
+        }
+
+        private decimal DividendPiece(DateTime from, DateTime next, int shares, decimal moved, decimal balance, decimal rate, int yearDays, FTransDynamicData rowData, string sourceColName)
+        {
+            int days = CalculateNoofDays(from, next);
+            if (days <= 0 || balance <= 0)
+            {
+                return 0;
+            }
+            decimal dividend = Math.Round(balance * rate / 100 * days / yearDays, 2, MidpointRounding.AwayFromZero);
+            List<FTransDynamicData> lines = rowData.GetTValue(sourceColName) as List<FTransDynamicData> ?? new List<FTransDynamicData>();
+            FTransDynamicData line = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(new Dictionary<string, FTransValuesData>()));
+            line.AddMemberToDict(SocERPCols.FromDate.ToString(), FDataTypes.Date.ToString(), from.ToString("dd-MM-yyyy"));
+            line.AddMemberToDict(SocERPCols.ToDate.ToString(), FDataTypes.Date.ToString(), next.AddDays(-1).ToString("dd-MM-yyyy"));
+            line.AddMemberToDict(SocERPCols.NoOfShares.ToString(), FDataTypes.Int.ToString(), shares);
+            line.AddMemberToDict(SocERPCols.ShareValue.ToString(), FDataTypes.Decimal.ToString(), moved);
+            line.AddMemberToDict(SocERPCols.ShareBalance.ToString(), FDataTypes.Decimal.ToString(), balance);
+            line.AddMemberToDict(SocERPCols.NoofDays.ToString(), FDataTypes.Int.ToString(), days);
+            line.AddMemberToDict(SocERPCols.InterestRate.ToString(), FDataTypes.Decimal.ToString(), rate);
+            line.AddMemberToDict(SocERPCols.InterestAmount.ToString(), FDataTypes.Decimal.ToString(), dividend);
+            lines.Add(line);
+            rowData.AddMemberToDict(sourceColName, FDataTypes.ListSource.ToString(), lines);
+            return dividend;
+        }
+
         public int CalculateShareValue(int noOfShares, int eachShare)
         {
             return noOfShares * eachShare;

@@ -167,6 +167,50 @@ namespace PririTix.Helpers
         }
 
         /// <summary>
+        /// Every member's share holding changes up to toDate, one row a member and voucher date:
+        /// the shares bought less those given up and their value at each voucher's share value.
+        /// </summary>
+        public DataTable GetMemberShareMovements(DateTime toDate)
+        {
+            return Read(@"select a.MemberId as MemberId, dbo.MstName(a.MemberId) as MemberNo, dbo.MstCode(a.MemberId) as MemberName,
+dbo.MstDescription(a.MemberId) as MobileNo, h.Date as Date, Sum(a.SharesIn) - Sum(a.SharesOut) as Shares,
+Sum((a.SharesIn - a.SharesOut) * a.EachShare) as Value
+from dbo.FI_Trans_Soc_MemberSharesLedger a
+join dbo.FHeader h on a.TransId = h.TransId
+join dbo.Voucher v on v.TransId = a.TransId and v.Status = 0
+where h.Date <= @ToDate
+group by a.MemberId, h.Date order by a.MemberId, h.Date", Param("@ToDate", SqlDbType.DateTime, toDate.Date));
+        }
+
+        /// <summary>
+        /// The first and last day of a financial year (its master's FromDate and ToDate).
+        /// </summary>
+        public DataTable GetFinancialYearDates(long financialYearId)
+        {
+            return Read("select FromDate, ToDate from dbo.MstFinancialYearData where MstId = @MstId", Param("@MstId", SqlDbType.BigInt, financialYearId));
+        }
+
+        /// <summary>
+        /// The live deposits (menu Deposits) with their amount, rate, maturity date and maturity
+        /// amount.
+        /// </summary>
+        public DataTable GetDepositMaturities()
+        {
+            return Read(@"select c.TransId as DepositNo, dbo.VoucherSeriesNo(c.TransId) as DepositNoName, dbo.MstCode(h.TaxClassId) as MemberName,
+h.Date as Date, c.Amount as Amount, c.InterestRate as InterestRate, c.MaturityDate as MaturityDate, c.MaturityAmount as MaturityAmount
+from dbo.FI_Trans_Soc_DepositHeader c
+join dbo.FHeader h on c.TransId = h.TransId
+join dbo.Voucher v on v.TransId = c.TransId and v.Status = 0
+where v.MenuItemId = @MenuItemId order by h.Date", Param("@MenuItemId", SqlDbType.Int, (int)CalroVio.Enums.MenuItemId.Soc_Deposits));
+        }
+
+        public string GetMaturityAmountUpdateQuery(long depositNo, decimal maturityAmount)
+        {
+            return Statement("Update dbo." + SocTables.FI_Trans_Soc_DepositHeader + " Set MaturityAmount = @MaturityAmount Where TransId = @TransId",
+                ("@MaturityAmount", "decimal(18,6)", maturityAmount), ("@TransId", "bigint", depositNo));
+        }
+
+        /// <summary>
         /// The society account type of a ledger (AccountType as int), from the member, loan,
         /// deposit and charges configurations; 0 for any other ledger.
         /// </summary>
