@@ -19,8 +19,8 @@ using FI_TransDesigner.TransData;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Screen definition for setting off receivables against payables: header and footer fields
-    /// only, with the set-off rules declared in Functionality.
+    /// Screen definition for setting off receivables against payables: header and footer fields,
+    /// the party's receivables and payables grids, with the set-off rules declared in Functionality.
     /// </summary>
     public struct FinERPReceivablesPayablesSetOffDesign
     {
@@ -82,13 +82,49 @@ namespace GalveFen.Transactions
             configData.HeaderColsList.Add(new HLBalance(configData.HeaderColsList.Count(), hfd1.address).colData);
             configData.HfdList.Add(hfd1);
 
+            ///////////////Receivables (left) and payables (right) below the header
+            configData.DesignList.Add(new TransConfigDesignData() { Row = 0, RowHeight = 25 });
+            configData.DesignList.Add(new TransConfigDesignData() { Row = 1, RowHeight = 75 });
+            string rec = FTabs.AuxInfo1.ToString(), pay = FTabs.AuxInfo2.ToString();
+            configData.BfdList.Add(SetOffGrid(rec, "Receivables", 0, new BRVNo(0, rec).colData, new BRDate(0, rec).colData,
+                new BRRecRefBillNo(0, rec).colData, new BRRecRefBillDate(0, rec).colData, new BRAgainstTransId(0, rec).colData, new BRBillValue(0, rec).colData,
+                new BRPendingValue(0, rec).colData, new BRPendingBalance(0, rec).colData, new BRAmountAdjust(0, rec).colData));
+            configData.BfdList.Add(SetOffGrid(pay, "Payables", 1, new BPayableVNo(0, pay).colData, new BPayableDate(0, pay).colData,
+                new BPayRefBillNo(0, pay).colData, new BPayRefBillDate(0, pay).colData, new BPayableAgainstTransId(0, pay).colData, new BPayableBillValue(0, pay).colData,
+                new BPayablePendingValue(0, pay).colData, new BPayablePendingBal(0, pay).colData, new BPayableAmtAdjust(0, pay).colData));
+
             return configData;
         }
+
+        /// <summary>
+        /// One set-off grid: the open bills that Fill loads, side by side in row 1; only rows with
+        /// an amount adjusted are saved.
+        /// </summary>
+        private static BFD SetOffGrid(string address, string tabName, int column, params TransColumnPropertiesData[] columns)
+        {
+            var bfd = new BFD(1) { address = address, TabName = tabName, RequiredFooter = 1, RowDefinitions = 1, ColumnDefinitions = column };
+            bfd.Key = FinColNames.AmountAdjust.ToString();
+            foreach (var col in columns.Concat(new[] { PendingIdCol(address) }))
+            {
+                col.Position = bfd.bodyColsList.Count;
+                bfd.bodyColsList.Add(col);
+            }
+            return bfd;
+        }
+
+        /// <summary>
+        /// The hidden pending id of the bill, which the set-off rules below settle.
+        /// </summary>
+        private static TransColumnPropertiesData PendingIdCol(string address)
+        {
+            return new TransColumnPropertiesData() { ColumnName = FinColNames.Id.ToString(), DataType = FDataTypes.Long.ToString(), Caption = "Pending Id", Address = address, IsHidden = true, IsReadOnly = true };
+        }
+
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             var list = new List<ScreenLevelFunctionalityData>();
             
-            // Rules are added only when a body group exists, which this method never adds itself.
+            // Rules are added only when the set-off grids exist.
             if (configData.BfdList.Count > 0)
             {
                 var bd1 = new ScreenLevelFunctionalityData(0);

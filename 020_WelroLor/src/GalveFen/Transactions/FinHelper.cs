@@ -470,6 +470,9 @@ namespace GalveFen.Transactions
                     case FMenu.ExFluc01:
                         configData = new FinERPBookExFluctuationDesign(uc).GetSystemDefinedColumns(configData);
                         break;
+                    case FMenu.ReceivablesPayables01:
+                        configData = new FinERPReceivablesPayablesSetOffDesign(uc).GetSystemDefinedColumns(configData);
+                        break;
                     default:
                         break;
                 }

@@ -6,7 +6,7 @@ using FTables = CalroVio.Enums.FTables;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Receivable bill number column, hidden and read-only, tied to RefBillNo in AREntryDetails.
+    /// Receivable bill number column, hidden and read-only, tied to RefBillNo in FI_Trans_ReceivablesSetOff.
     /// </summary>
     public struct BRRecRefBillNo
     {
@@ -23,7 +23,7 @@ namespace GalveFen.Transactions
                 Caption = "Ref Bill No",
                 Width = 120,
                 IsHidden = true,
-                TableName = FTables.AREntryDetails.ToString(),
+                TableName = FTables.FI_Trans_ReceivablesSetOff.ToString(),
                 TableColumnName = FCols.RefBillNo.ToString(),
                 IsReadOnly = true
             };
@@ -31,7 +31,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Receivable bill date column, hidden and read-only, tied to RefBillDate in AREntryDetails.
+    /// Receivable bill date column, hidden and read-only, tied to RefBillDate in FI_Trans_ReceivablesSetOff.
     /// </summary>
     public struct BRRecRefBillDate
     {
@@ -48,7 +48,7 @@ namespace GalveFen.Transactions
                 Caption = "Ref Bill Date",
                 Width = 120,
                 IsHidden = true,
-                TableName = FTables.AREntryDetails.ToString(),
+                TableName = FTables.FI_Trans_ReceivablesSetOff.ToString(),
                 TableColumnName = FCols.RefBillDate.ToString(),
                 IsReadOnly = true
             };
@@ -56,8 +56,8 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Shares the Date column name with BPayableDate; only TableName tells AREntryDetails apart
-    /// from APEntryDetails.
+    /// Shares the Date column name with BPayableDate; only TableName tells FI_Trans_ReceivablesSetOff apart
+    /// from FI_Trans_PayablesSetOff.
     /// </summary>
     public struct BRDate
     {
@@ -73,7 +73,7 @@ namespace GalveFen.Transactions
                 Address = address,
                 Caption = "Date",
                 Width = 150,
-                TableName = FTables.AREntryDetails.ToString(),
+                TableName = FTables.FI_Trans_ReceivablesSetOff.ToString(),
                 TableColumnName = FCols.Date.ToString(),
                 IsReadOnly = true
             };
@@ -81,7 +81,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Payable twin of BRDate, differing only in pointing at APEntryDetails.
+    /// Payable twin of BRDate, differing only in pointing at FI_Trans_PayablesSetOff.
     /// </summary>
     public struct BPayableDate
     {
@@ -95,7 +95,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.DATEPICKER.ToString(),
                 Position = position,
                 Address = address,
-                TableName = FTables.APEntryDetails.ToString(),
+                TableName = FTables.FI_Trans_PayablesSetOff.ToString(),
                 TableColumnName = FCols.Date.ToString(),
                 Caption = "Date",
                 Width = 150,
@@ -105,7 +105,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Payable twin of BRRecRefBillNo, hidden and read-only, tied to APEntryDetails.
+    /// Payable twin of BRRecRefBillNo, hidden and read-only, tied to FI_Trans_PayablesSetOff.
     /// </summary>
     public struct BPayRefBillNo
     {
@@ -119,7 +119,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.TEXTBOX.ToString(),
                 Position = position,
                 Address = address,
-                TableName = FTables.APEntryDetails.ToString(),
+                TableName = FTables.FI_Trans_PayablesSetOff.ToString(),
                 TableColumnName = FCols.RefBillNo.ToString(),
                 Caption = "Ref Bill No",
                 IsHidden = true,
@@ -130,7 +130,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Payable twin of BRRecRefBillDate, hidden and read-only, tied to APEntryDetails.
+    /// Payable twin of BRRecRefBillDate, hidden and read-only, tied to FI_Trans_PayablesSetOff.
     /// </summary>
     public struct BPayRefBillDate
     {
@@ -144,7 +144,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.DATEPICKER.ToString(),
                 Position = position,
                 Address = address,
-                TableName = FTables.APEntryDetails.ToString(),
+                TableName = FTables.FI_Trans_PayablesSetOff.ToString(),
                 TableColumnName = FCols.RefBillDate.ToString(),
                 Caption = "Ref Bill Date",
                 Width = 120,
@@ -200,8 +200,8 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Captioned Bill Value but bound to the Balance column of AREntryDetails, so a rename of
-    /// FCols.Balance moves both the grid name and the table mapping.
+    /// Captioned Bill Value: the grid's Balance column, saved as BillValue in
+    /// FI_Trans_ReceivablesSetOff.
     /// </summary>
     public struct BRBillValue
     {
@@ -216,8 +216,8 @@ namespace GalveFen.Transactions
                 Position = position,
                 Address = address,
                 Caption = "Bill Value",
-                TableName = FTables.AREntryDetails.ToString(),
-                TableColumnName = FCols.Balance.ToString(),
+                TableName = FTables.FI_Trans_ReceivablesSetOff.ToString(),
+                TableColumnName = FCols.BillValue.ToString(),
                 Width = 100,
                 IsReadOnly = true
             };
@@ -225,7 +225,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Payable bill value, bound to Balance in APEntryDetails.
+    /// Payable bill value, saved as BillValue in FI_Trans_PayablesSetOff.
     /// </summary>
     public struct BPayableBillValue
     {
@@ -241,8 +241,8 @@ namespace GalveFen.Transactions
                 Address = address,
                 Caption = "Bill Value",
                 Width = 100,
-                TableName = FTables.APEntryDetails.ToString(),
-                TableColumnName = FCols.Balance.ToString(),
+                TableName = FTables.FI_Trans_PayablesSetOff.ToString(),
+                TableColumnName = FCols.BillValue.ToString(),
                 IsReadOnly = true
             };
         }
@@ -262,7 +262,7 @@ namespace GalveFen.Transactions
                 ColumnName = FinColNames.PendingBalance.ToString(),
                 DataType = FDataTypes.NUMERIC.ToString(),
                 Position = position,
-                TableName = FTables.AREntryDetails.ToString(),
+                TableName = FTables.FI_Trans_ReceivablesSetOff.ToString(),
                 TableColumnName = FinColNames.PendingBalance.ToString(),
                 Address = address,
                 Caption = "Pending Balance",
@@ -273,7 +273,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Payable twin of BRPendingBalance, bound to APEntryDetails.
+    /// Payable twin of BRPendingBalance, bound to FI_Trans_PayablesSetOff.
     /// </summary>
     public struct BPayablePendingBal
     {
@@ -287,7 +287,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.NUMERIC.ToString(),
                 Position = position,
                 Address = address,
-                TableName = FTables.APEntryDetails.ToString(),
+                TableName = FTables.FI_Trans_PayablesSetOff.ToString(),
                 TableColumnName = FinColNames.PendingBalance.ToString(),
                 Caption = "Pending Balance",
                 Width = 100,
@@ -313,7 +313,7 @@ namespace GalveFen.Transactions
                 Position = position,
                 Address = address,
                 Caption = "Pending Value",
-                TableName = FTables.AREntryDetails.ToString(),
+                TableName = FTables.FI_Trans_ReceivablesSetOff.ToString(),
                 TableColumnName = FinColNames.PendingRaised.ToString(),
                 Width = 100,
                 IsReadOnly = true
@@ -322,7 +322,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Payable twin of BRPendingValue, bound to PendingRaised in APEntryDetails.
+    /// Payable twin of BRPendingValue, bound to PendingRaised in FI_Trans_PayablesSetOff.
     /// </summary>
     public struct BPayablePendingValue
     {
@@ -337,7 +337,7 @@ namespace GalveFen.Transactions
                 Position = position,
                 Address = address,
                 Caption = "Pending Value",
-                TableName = FTables.APEntryDetails.ToString(),
+                TableName = FTables.FI_Trans_PayablesSetOff.ToString(),
                 TableColumnName = FinColNames.PendingRaised.ToString(),
                 Width = 100,
                 IsReadOnly = true
@@ -347,7 +347,7 @@ namespace GalveFen.Transactions
 
     /// <summary>
     /// Unlike the other receivable bill columns, IsReadOnly is not set, leaving the amount adjusted
-    /// in AREntryDetails as the one figure here open to entry.
+    /// in FI_Trans_ReceivablesSetOff as the one figure here open to entry.
     /// </summary>
     public struct BRAmountAdjust
     {
@@ -361,7 +361,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.NUMERIC.ToString(),
                 Position = position,
                 Address = address,
-                TableName = FTables.AREntryDetails.ToString(),
+                TableName = FTables.FI_Trans_ReceivablesSetOff.ToString(),
                 TableColumnName = FinColNames.AmountAdjust.ToString(),
                 Caption = "Amount Adjust",
                 Width = 100
@@ -420,7 +420,7 @@ namespace GalveFen.Transactions
 
     /// <summary>
     /// Lookup of the receivable transaction adjusted against, stored as AgainstTransId in
-    /// AREntryDetails; captioned V No, unlike the VNo caption on BRVNo.
+    /// FI_Trans_ReceivablesSetOff; captioned V No, unlike the VNo caption on BRVNo.
     /// </summary>
     public struct BRAgainstTransId
     {
@@ -434,7 +434,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.TRANSLOOKUP.ToString(),
                 Position = position,
                 Address = address,
-                TableName = FTables.AREntryDetails.ToString(),
+                TableName = FTables.FI_Trans_ReceivablesSetOff.ToString(),
                 TableColumnName = FCols.AgainstTransId.ToString(),
                 Caption = "V No",
                 Width = 100,
@@ -444,7 +444,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Payable twin of BRAgainstTransId, bound to APEntryDetails.
+    /// Payable twin of BRAgainstTransId, bound to FI_Trans_PayablesSetOff.
     /// </summary>
     public struct BPayableAgainstTransId
     {
@@ -458,7 +458,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.TRANSLOOKUP.ToString(),
                 Position = position,
                 Address = address,
-                TableName = FTables.APEntryDetails.ToString(),
+                TableName = FTables.FI_Trans_PayablesSetOff.ToString(),
                 TableColumnName = FCols.AgainstTransId.ToString(),
                 Caption = "V No",
                 Width = 100,
@@ -482,7 +482,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.NUMERIC.ToString(),
                 Position = position,
                 Address = address,
-                TableName = FTables.APEntryDetails.ToString(),
+                TableName = FTables.FI_Trans_PayablesSetOff.ToString(),
                 TableColumnName = FinColNames.AmountAdjust.ToString(),
                 Caption = "Amount Adjust",
                 Width = 100
