@@ -276,7 +276,7 @@ namespace SyvoDex.Transactions
         /// <summary>
         /// The code of a master (a payment method, classification or import status); empty for none.
         /// </summary>
-        private static string MstCode(long mstId)
+        internal static string MstCode(long mstId)
         {
             return MstValue("select Code from dbo.Mst where MstId = @MstId", mstId);
         }
@@ -289,7 +289,7 @@ namespace SyvoDex.Transactions
             return MstValue("select Description from dbo.Mst where MstId = @MstId", productId);
         }
 
-        private static string MstValue(string query, long mstId)
+        internal static string MstValue(string query, long mstId)
         {
             ParameterizedQuery parameterized = new ParameterizedQuery(query);
             parameterized.Parameters.Add("@MstId", mstId);
