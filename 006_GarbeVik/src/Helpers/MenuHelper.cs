@@ -414,9 +414,10 @@ namespace GarbeVik.Helpers
         }
 
         /// <summary>
-        /// Wraps the control according to the view type the helper reported. A control whose type
-        /// matches none of the five names is dropped and null is returned, so nothing is shown;
-        /// these names must match the strings the view helpers hand back.
+        /// Wraps the control according to the view type the helper reported. The other view types the
+        /// helpers hand back (ScreenViewType's layouts: SingleScreenView, UserMasterWithPeriodView, ...)
+        /// show each screen in the frame of its own kind, a screen with its own buttons in the tools
+        /// frame; an empty or unknown view type shows nothing and null is returned.
         /// </summary>
         public UIElement GetScreenView(FI_SessionLib.Constants.LandevelMenuItemData userMenuItemData)
         {
@@ -431,13 +432,27 @@ namespace GarbeVik.Helpers
                     case "OldMasters":
                         return new AddPageHelper().AddUserMaster(screenControl, userMenuItemData);
                     case "Masters":
+                    case "Master":
                         return new AddPageHelper().AddUserFIMaster(screenControl, userMenuItemData);
                     case "Transactions":
                         return new AddPageHelper().AddV2LandevelTransaction(screenControl, userMenuItemData);
                     case "Reports":
+                    case "Report":
                         return new AddPageHelper().AddUserReportWithSMS(screenControl, userMenuItemData);
                     case "Tools":
+                    case "TOOL":
                         return new AddPageHelper().AddUserTools(screenControl, userMenuItemData);
+                    default:
+                        if (Enum.IsDefined(typeof(CalroVio.Enums.ScreenViewType), screenViewType))
+                        {
+                            AddPageHelper aph = new AddPageHelper();
+                            return screenControl is CalroVio.Enums.IMaster ? aph.AddUserMaster(screenControl, userMenuItemData)
+                                : screenControl is ZenviRex.Rules.IFMst ? aph.AddUserFIMaster(screenControl, userMenuItemData)
+                                : screenControl is TellaDex.FTransWinUserControl ? aph.AddV2LandevelTransaction(screenControl, userMenuItemData)
+                                : screenControl is CalroVio.Enums.IReportWithSMS ? aph.AddUserReportWithSMS(screenControl, userMenuItemData)
+                                : aph.AddUserTools(screenControl, userMenuItemData);
+                        }
+                        break;
                 }
             }
 
