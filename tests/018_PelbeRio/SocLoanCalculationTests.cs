@@ -85,4 +85,33 @@ namespace Tests.PelbeRio
             Assert.Equal(0m, helper.CalculateEMIPenalInterestNew(5000m, 5, Convert.ToInt64(MstIdsEnum.Soc_Fixed), 0, 20000m, 30));
         }
     }
+
+    /// <summary>
+    /// A member's share dividend (SocERPCalculationHelper.DividendByMovements, which the share
+    /// dividend screen runs for each member): the year is cut where the holding changed and each
+    /// piece earns the rate on the value then held for its share of the year's days.
+    /// </summary>
+    public class SocShareDividendTests
+    {
+        [Fact]
+        public void Shares_bought_during_the_year_earn_only_from_the_day_they_are_held()
+        {
+            FTransDynamicData row = Row();
+            var moves = new System.Collections.Generic.List<(DateTime, int, decimal)>
+            {
+                (new DateTime(2022, 5, 1), 10, 1000m),
+                (new DateTime(2023, 10, 1), 10, 1000m),
+            };
+
+            decimal dividend = new SocERPCalculationHelper().DividendByMovements(moves, new DateTime(2023, 4, 1), new DateTime(2024, 3, 31), 10, row, SocERPCols.SubWinSource.ToString());
+
+            // 183 of the year's 366 days on 1,000, then 183 days on 2,000.
+            Assert.Equal(150m, dividend);
+            var lines = (System.Collections.Generic.List<FTransDynamicData>)row.GetTValue(SocERPCols.SubWinSource.ToString());
+            Assert.Equal(2, lines.Count);
+            Assert.Equal(20, lines[1].GetIntTValue(SocERPCols.NoOfShares.ToString()));
+            Assert.Equal(2000m, lines[1].GetDecimalTValue(SocERPCols.ShareBalance.ToString()));
+            Assert.Equal(100m, lines[1].GetDecimalTValue(SocERPCols.InterestAmount.ToString()));
+        }
+    }
 }
