@@ -118,6 +118,11 @@ namespace TeltaZa.ControlFactory
 
     public class CustomComboBox : ComboBox
     {
+        /// <summary>The views mark the fields that must be filled; the screens check them when saving.</summary>
+        public bool IsRequired { get; set; }
+
+        public bool IsAllowBlankData { get; set; }
+
         public CustomComboBox()
         {
             Height = 25;

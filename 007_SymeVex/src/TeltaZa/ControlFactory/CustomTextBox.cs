@@ -10,6 +10,11 @@ namespace TeltaZa.ControlFactory
     /// </summary>
     public class CustomTextBox : TextBox
     {
+        /// <summary>The views mark the fields that must be filled; the screens check them when saving.</summary>
+        public bool IsRequired { get; set; }
+
+        public bool IsAllowBlankData { get; set; }
+
         public CustomTextBox()
         {
             Height = 25;
