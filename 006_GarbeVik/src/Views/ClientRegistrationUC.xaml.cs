@@ -17,7 +17,7 @@ namespace SymeVex.Views
 {
     /// <summary>
     /// The client systems of this database: machine id (ClientCode), system name, kind of client
-    /// (the licence's kinds of users: LAN, online, mobile), whether it is active, and remarks.
+    /// (ClientType: the licence's LAN, online and mobile users), whether it is active, and remarks.
     /// </summary>
     public partial class ClientRegistrationUC : UserControl
     {
@@ -26,7 +26,7 @@ namespace SymeVex.Views
         public ClientRegistrationUC(LandevelMenuItemData userMenuItemData)
         {
             InitializeComponent();
-            List<MstType> clientTypes = new List<MstType> { new MstType(1, "LAN"), new MstType(2, "Online"), new MstType(3, "Mobile") };
+            List<MstType> clientTypes = Enum.GetValues(typeof(ClientType)).Cast<ClientType>().Select(x => new MstType((int)x, new CalroVio.Helpers.EnumsDescHelper().GetEnumDescription(x))).ToList();
             colClientType.ItemsSource = clientTypes;
             colActive.ItemsSource = new List<KeyValuePair<int, string>> { new KeyValuePair<int, string>(1, "Yes"), new KeyValuePair<int, string>(0, "No") };
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery("select SystemName, MachineId, ClientTypeId, Active, Remarks from dbo.ClientRegistrationInfo order by EntityId");

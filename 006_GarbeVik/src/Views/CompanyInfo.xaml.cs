@@ -16,8 +16,8 @@ namespace SymeVex.Views
 {
     /// <summary>
     /// The company's details, read from and saved to the one row of dbo.CompanyDetails. The state,
-    /// currency and financial year are masters (their MstId is stored); the stock valuation is 0 or
-    /// FIFO (2), the value the accounts reports read.
+    /// currency and financial year are masters (their MstId is stored); the stock valuation is a
+    /// StkValuationMethod (weighted average 1, FIFO 2; 0 is neither), which the accounts reports read.
     /// </summary>
     public partial class CompanyInfo : UserControl
     {
@@ -46,7 +46,7 @@ namespace SymeVex.Views
                 comboState.ItemsSource = lists.GetAllCommonMstDataByTypeId(Convert.ToInt64(MstTypeGroups.StateMaster));
                 comboCurrency.ItemsSource = lists.GetAllCommonMstDataByTypeId(Convert.ToInt64(MstTypeId.Currencyaccounting));
                 comboFinancialYear.ItemsSource = lists.GetMastersByTypeId(Convert.ToInt32(MstTypeId.FinancialYear));
-                comboStkValuation.ItemsSource = new List<MstType> { new MstType(0, string.Empty), new MstType(2, "FIFO") };
+                comboStkValuation.ItemsSource = Enum.GetValues(typeof(StkValuationMethod)).Cast<StkValuationMethod>().Select(x => new MstType((int)x, new CalroVio.Helpers.EnumsDescHelper().GetEnumDescription(x))).ToList();
                 LoadCompanyDetails();
             }
         }

@@ -820,11 +820,13 @@ namespace CalroVio.Enums
         FitItemGroupMasterType = 1000240,
         Fits_Show = 1000241,
         FixedAssets = 1000242,
-        FI_Branches = 1000243,
+        // FI_Branches, FI_UserDetails, FI_UserRole(s): the branches, users, role types and roles, under the types the setup
+        // scripts (011 MstScript) store them.
+        FI_Branches = Branches,
         FI_Category = 1000244,
-        FI_UserDetails = 1000245,
-        FI_UserRole = 1000246,
-        FI_UserRoles = 1000247,
+        FI_UserDetails = Users,
+        FI_UserRole = UserRoleTypes,
+        FI_UserRoles = UserRoles,
         FMCGBatch = 1000248,
         FmcgProductGroup = 1000249,
         FORMTYPESID = 1000250,

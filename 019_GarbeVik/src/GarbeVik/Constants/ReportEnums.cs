@@ -23,7 +23,7 @@ namespace GarbeVik
     /// </summary>
     public enum StockValuationEnum
     {
-        SVFIFO = 2
+        SVFIFO = (int)CalroVio.Enums.StkValuationMethod.FIFOMethod
     }
 
     /// <summary>
