@@ -233,7 +233,7 @@ namespace SyvoDex.Transactions
         /// <summary>
         /// The general request body (CreateRequestBodyGeneral) with the device's TPIN and branch.
         /// </summary>
-        private Dictionary<string, object> RequestBody(FTransFeaturesData configData)
+        internal Dictionary<string, object> RequestBody(FTransFeaturesData configData)
         {
             DataTable dt = GetCompanyTPINAndBranchId(configData);
             bool initialised = dt != null && dt.Rows.Count > 0;
@@ -307,7 +307,7 @@ namespace SyvoDex.Transactions
         /// true when the device accepted it (result code 000). Otherwise, or when the device can't be reached, the
         /// user is told why.
         /// </summary>
-        private bool SendToDevice(string endPoint, string title, long transId, Dictionary<string, object> request, out JObject response)
+        internal bool SendToDevice(string endPoint, string title, long transId, Dictionary<string, object> request, out JObject response)
         {
             response = null;
             string requestBody = JsonConvert.SerializeObject(request);
