@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using global::WelroLor.Transactions;
+using Xunit;
+
+namespace Tests.WelroLor
+{
+    /// <summary>
+    /// A CYRAREL scheme keeps only the slabs that set something, in the slab table of its kind,
+    /// where the point of sale's scheme apply reads them.
+    /// </summary>
+    public class CYRARELSchemesTests
+    {
+        [Fact]
+        public void Filled_quantity_slabs_are_saved_in_order_and_value_slabs_apart()
+        {
+            var qty = CYRARELSchemesUC.FilledSlabs(new List<SchemeBuyData> { new SchemeBuyData { FromQty = 2, GetQty = 1 }, new SchemeBuyData { FromQty = 5 }, new SchemeBuyData { FromQty = 10, DiscRate = 10 } }, false);
+            Assert.Equal(new decimal[] { 2, 10 }, qty.ConvertAll(x => x.FromQty).ToArray());
+            string query = CYRARELSchemesUC.SlabsQuery(7, qty, false);
+            Assert.Contains("FISchemesBuy", query);
+            Assert.DoesNotContain("FISchemesValueBased", query);
+
+            var value = CYRARELSchemesUC.FilledSlabs(new List<SchemeBuyData> { new SchemeBuyData { FromValue = 1000, ToValue = 1999, Disc = 100 }, new SchemeBuyData { FromValue = 2000 } }, true);
+            Assert.Single(value);
+            Assert.Contains("FISchemesValueBased", CYRARELSchemesUC.SlabsQuery(7, value, true));
+            Assert.Equal(string.Empty, CYRARELSchemesUC.SlabsQuery(7, new List<SchemeBuyData>(), true));
+        }
+    }
+}
