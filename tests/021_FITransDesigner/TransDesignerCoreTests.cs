@@ -75,9 +75,9 @@ namespace Tests.FITransDesigner
         public void Header_values_carried_to_a_new_row_and_a_cleared_dropdown_clears_its_dependents_in_cascade()
         {
             TransColumnPropertiesData narration = TransRows.Column("Narration", "String", false);
-            narration.EventType = CalroVio.Enums.FEventTypes.CarryForwardHeaderValueToBody.ToString();
+            narration.EventType = global::CalroVio.Enums.FEventTypes.CarryForwardHeaderValueToBody.ToString();
             TransColumnPropertiesData discount = TransRows.Column("Discount", "Amount", false);
-            discount.EventType = CalroVio.Enums.FEventTypes.CarryForwardHeaderValueToBody.ToString();
+            discount.EventType = global::CalroVio.Enums.FEventTypes.CarryForwardHeaderValueToBody.ToString();
             TransColumnPropertiesData qty = TransRows.Column("Qty", "Qty", false);
             FTransDynamicData header = TransRows.Data(("Narration", "String", "Festival offer"), ("Qty", "Qty", 7m));
             FTransDynamicData row = TransRows.Data(("Narration", "String", string.Empty), ("Discount", "Amount", 4m), ("Qty", "Qty", 1m));

@@ -19,7 +19,6 @@ using System.Data;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using static FI_CommonOprnsLib.Helpers.FCommonOprnsHelper;
 using Control = System.Windows.Controls.Control;
 using MessageBox = FI_MessageLib.Helper.MSGHelper;
 

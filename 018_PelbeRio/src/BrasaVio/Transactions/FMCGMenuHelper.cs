@@ -17,7 +17,6 @@ using FI_TransDesigner.TransData;
 using System;
 using System.Data.SqlClient;
 using System.Windows;
-using static FI_CommonOprnsLib.Helpers.FCommonOprnsHelper;
 
 
 #endregion NameSpaces

@@ -5,13 +5,6 @@ namespace PririTix.Helpers
     // header or toolbar row, RequiredFooter 1 shows a grid's footer and SetDonotShowFilterRow(1) its
     // filter row.
 
-    /// <summary>
-    /// Lets <c>using static PririTix.Helpers.SocLabels;</c> compile; its users name no member of it.
-    /// </summary>
-    public static class SocLabels
-    {
-    }
-
     /// <summary>The argument of the HFD (NONE) and BFD (Y: a DevExpress grid) constructors.</summary>
     public enum GridOrientation
     {

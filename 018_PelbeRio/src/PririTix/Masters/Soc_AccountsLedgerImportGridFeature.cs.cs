@@ -4,7 +4,6 @@ using CalveRel.Constants;
 using PririTix.Helpers;
 using FI_TransDesigner.TransData;
 using System;
-using static PririTix.Helpers.SocLabels;
 
 namespace PririTix.Masters
 {

@@ -5,7 +5,6 @@ using PririTix.Helpers;
 using FI_TransDesigner.TransData;
 using System;
 using System.Linq;
-using static CalroVio.Enums.ErrorStatement;
 
 namespace PririTix.Masters
 {

@@ -6,15 +6,12 @@ using ZenviRex.Designs;
 using CalveRel.Constants;
 using System.Windows;
 using FI_DataLib;
-using static TellaDex.TableConstant.TableConstant;
-using static TellaDex.DataTableColumns.DataTableColumns;
 using static BrasaVio.General.FMCGFunctions;
 
 using static CalroVio.Transactions;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid.Hierarchy;
 using TellaDex.Helpers;
-using static TellaDex.Static_View_DataModel;
 
 
 namespace BrasaVio.Masters.Designs
