@@ -99,7 +99,7 @@ namespace PririTix
 
                 ScreenLevelFunctionalityData obj = new ScreenLevelFunctionalityData(0);
                 TransPendingsData o = new TransPendingsData(0);
-                o.PendingBranch = FCols.Col3.ToString();
+                o.PendingBranch = FCols.BranchId.ToString();
 
                 o.PendingBase = SocERPCols.ShareAccId.ToString();
 

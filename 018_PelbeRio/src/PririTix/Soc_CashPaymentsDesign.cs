@@ -167,14 +167,14 @@ namespace PririTix
                 l.Key = SocERPCols.Amount.ToString();
                 // Date, branch and account come from generic column ids with no tab name given,
                 // while contra account, credit and narration name the body tab explicitly.
-                l.Date = FCols.Col1.ToString();
-                l.BranchId = FCols.Col3.ToString();
-                l.AccountId = FCols.Col6.ToString();
+                l.Date = FCols.Date.ToString();
+                l.BranchId = FCols.BranchId.ToString();
+                l.AccountId = FCols.AccountId.ToString();
                 l.ContraAccountId = SocERPCols.ContraAccountId.ToString();
                 l.ContraAccountIdTabName = FTabs.BodyTab.ToString();
                 l.Credit = SocERPCols.Amount.ToString();
                 l.CreditTabName = FTabs.BodyTab.ToString();
-                l.Narration = FCols.Col84.ToString();
+                l.Narration = FCols.Narration.ToString();
                 l.NarrationTabName = FTabs.BodyTab.ToString();
                 l.TabId = LedgerTabIds.Body.ToString();
 

@@ -203,7 +203,7 @@ namespace BelveRel.ERPTransactions
             configData.HeaderColsList.Add(new ERPStorageBin(p = p + 1, hfdp.address).colData);
             // The party account lookup is limited to the Sundry Debtors group, and the sales
             // contra account below is limited to Sales Accounts. The ledger rules read the party
-            // account from Col24.
+            // account from AccountId.
             configData.HeaderColsList.Add(new FIAccount(p = p + 1, hfdp.address, true, Convert.ToInt32(Enums.MstTypeGroups.Sundry_Debtors)).colData);
             configData.HeaderColsList.Add(new FI_PartyAdd1(p = p + 1, hfdp.address).colData);
             configData.HeaderColsList.Add(new FI_PartyAdd2(p = p + 1, hfdp.address).colData);
@@ -409,17 +409,17 @@ namespace BelveRel.ERPTransactions
             if (configData.HfdList.Count() > 0)
             {
                 ScreenLevelFunctionalityData cData = new ScreenLevelFunctionalityData(0);
-                // The two pending rules share branch, base account, key column Col10 and value
-                // column Col132. Only the test on Col10 differs: equal to "0" tracks the amount
+                // The two pending rules share branch, base account, key column CB and value
+                // column Balance. Only the test on CB differs: equal to "0" tracks the amount
                 // outstanding against an exchange bill, and greater than "0" tracks it against a
                 // return bill.
                 TransPendingsData pen = new TransPendingsData(0);
-                pen.PendingBranch = Enums.FCols.Col21.ToString();
-                pen.PendingBase = Enums.FCols.Col24.ToString();
-                pen.Key = Enums.FCols.Col10.ToString();
+                pen.PendingBranch = Enums.FCols.BranchId.ToString();
+                pen.PendingBase = Enums.FCols.AccountId.ToString();
+                pen.Key = Enums.FCols.CB.ToString();
                 pen.Condition = Enums.FConditions.E.ToString();
                 pen.ConditionValue = "0";
-                pen.PendingValue = Enums.FCols.Col132.ToString();
+                pen.PendingValue = Enums.FCols.Balance.ToString();
                 pen.PendingType = Convert.ToInt32(Enums.PendingType.POSAmtOutstandingAgstEXBill);
                 // The address is HfdList[0], which is the products panel in normal mode and the
                 // config group in delivery list mode. It is assigned the same value again for
@@ -428,24 +428,24 @@ namespace BelveRel.ERPTransactions
                 cData._screenLevelPendingsList.Add(pen);
 
                 TransPendingsData pen1 = new TransPendingsData(0);
-                pen1.PendingBranch = Enums.FCols.Col21.ToString();
-                pen1.PendingBase = Enums.FCols.Col24.ToString();
-                pen1.Key = Enums.FCols.Col10.ToString();
+                pen1.PendingBranch = Enums.FCols.BranchId.ToString();
+                pen1.PendingBase = Enums.FCols.AccountId.ToString();
+                pen1.Key = Enums.FCols.CB.ToString();
                 pen1.Condition = Enums.FConditions.GT.ToString();
                 pen1.ConditionValue = "0";
-                pen1.PendingValue = Enums.FCols.Col132.ToString();
+                pen1.PendingValue = Enums.FCols.Balance.ToString();
                 pen1.PendingType = Convert.ToInt32(Enums.PendingType.POSAmtOutstandingAgstRTPBill);
                 cData.address = configData.HfdList[0].address;
                 cData._screenLevelPendingsList.Add(pen1);
 
-                // Every ledger rule posts against the party account in Col24, with date Col19 and
-                // branch Col21. Cash, card and UPI receipts credit the party and name the matching
+                // Every ledger rule posts against the party account in AccountId, with date Date and
+                // branch BranchId. Cash, card and UPI receipts credit the party and name the matching
                 // collection account as contra.
                 FTransLedgerData cashLedger = new FTransLedgerData(0);
                 cashLedger.Key = ERPTransCols.CashAmt.ToString();
-                cashLedger.Date = Enums.FCols.Col19.ToString();
-                cashLedger.BranchId = Enums.FCols.Col21.ToString();
-                cashLedger.AccountId = Enums.FCols.Col24.ToString();
+                cashLedger.Date = Enums.FCols.Date.ToString();
+                cashLedger.BranchId = Enums.FCols.BranchId.ToString();
+                cashLedger.AccountId = Enums.FCols.AccountId.ToString();
                 cashLedger.ContraAccountId = ERPTransCols.CashAccId.ToString();
                 cashLedger.PryContraAccId = ERPTransCols.CashAccId.ToString();
                 cashLedger.Credit = ERPTransCols.CashAmt.ToString();
@@ -454,9 +454,9 @@ namespace BelveRel.ERPTransactions
 
                 FTransLedgerData cardLedger = new FTransLedgerData(0);
                 cardLedger.Key = ERPTransCols.CardAmt.ToString();
-                cardLedger.Date = Enums.FCols.Col19.ToString();
-                cardLedger.BranchId = Enums.FCols.Col21.ToString();
-                cardLedger.AccountId = Enums.FCols.Col24.ToString();
+                cardLedger.Date = Enums.FCols.Date.ToString();
+                cardLedger.BranchId = Enums.FCols.BranchId.ToString();
+                cardLedger.AccountId = Enums.FCols.AccountId.ToString();
                 cardLedger.ContraAccountId = ERPTransCols.CardAccId.ToString();
                 cardLedger.PryContraAccId = ERPTransCols.CardAccId.ToString();
                 cardLedger.Credit = ERPTransCols.CardAmt.ToString();
@@ -466,9 +466,9 @@ namespace BelveRel.ERPTransactions
 
                 FTransLedgerData UPILedger = new FTransLedgerData(0);
                 UPILedger.Key = ERPTransCols.UPI.ToString();
-                UPILedger.Date = Enums.FCols.Col19.ToString();
-                UPILedger.BranchId = Enums.FCols.Col21.ToString();
-                UPILedger.AccountId = Enums.FCols.Col24.ToString();
+                UPILedger.Date = Enums.FCols.Date.ToString();
+                UPILedger.BranchId = Enums.FCols.BranchId.ToString();
+                UPILedger.AccountId = Enums.FCols.AccountId.ToString();
                 UPILedger.ContraAccountId = ERPTransCols.UPIAccId.ToString();
                 UPILedger.PryContraAccId = ERPTransCols.UPIAccId.ToString();
                 UPILedger.Credit = ERPTransCols.UPI.ToString();
@@ -479,37 +479,37 @@ namespace BelveRel.ERPTransactions
                 // contra is the cash account, the same as for cash receipts.
                 FTransLedgerData RefundLedger = new FTransLedgerData(0);
                 RefundLedger.Key = ERPTransCols.Refund.ToString();
-                RefundLedger.Date = Enums.FCols.Col19.ToString();
-                RefundLedger.BranchId = Enums.FCols.Col21.ToString();
-                RefundLedger.AccountId = Enums.FCols.Col24.ToString();
+                RefundLedger.Date = Enums.FCols.Date.ToString();
+                RefundLedger.BranchId = Enums.FCols.BranchId.ToString();
+                RefundLedger.AccountId = Enums.FCols.AccountId.ToString();
                 RefundLedger.ContraAccountId = ERPTransCols.CashAccId.ToString();
                 RefundLedger.PryContraAccId = ERPTransCols.CashAccId.ToString();
                 RefundLedger.Debit = ERPTransCols.Refund.ToString();
                 RefundLedger.TabId = Enums.LedgerTabIds.SIPaymentInRefund.ToString();
                 cData._screenLevelLedgerList.Add(RefundLedger);
 
-                // The bill value in Col44 is debited to the party, with the sales contra account
-                // as the primary contra. The bill discount below credits the party against the
-                // bill discount account.
+                // The round-off amount (RoundoffAmt) is debited to the party against the round-off
+                // account, with the sales contra account as the primary contra. The bill discount
+                // below credits the party against the bill discount account.
                 FTransLedgerData billValueLedger = new FTransLedgerData(0);
-                billValueLedger.Key = Enums.FCols.Col44.ToString();
-                billValueLedger.Date = Enums.FCols.Col19.ToString();
-                billValueLedger.BranchId = Enums.FCols.Col21.ToString();
-                billValueLedger.AccountId = Enums.FCols.Col24.ToString();
-                billValueLedger.ContraAccountId = Enums.FCols.Col41.ToString();
-                billValueLedger.PryContraAccId = Enums.FCols.Col26.ToString();
-                billValueLedger.Debit = Enums.FCols.Col44.ToString();
+                billValueLedger.Key = Enums.FCols.RoundoffAmt.ToString();
+                billValueLedger.Date = Enums.FCols.Date.ToString();
+                billValueLedger.BranchId = Enums.FCols.BranchId.ToString();
+                billValueLedger.AccountId = Enums.FCols.AccountId.ToString();
+                billValueLedger.ContraAccountId = Enums.FCols.RoundoffAccId.ToString();
+                billValueLedger.PryContraAccId = Enums.FCols.ContraAccId.ToString();
+                billValueLedger.Debit = Enums.FCols.RoundoffAmt.ToString();
                 billValueLedger.TabId = Enums.LedgerTabIds.TradingArc.ToString();
                 cData._screenLevelLedgerList.Add(billValueLedger);
 
 
                 FTransLedgerData billDiscLedger = new FTransLedgerData(0);
                 billDiscLedger.Key = ERPTransCols.BillDisc.ToString();
-                billDiscLedger.Date = Enums.FCols.Col19.ToString();
-                billDiscLedger.BranchId = Enums.FCols.Col21.ToString();
-                billDiscLedger.AccountId = Enums.FCols.Col24.ToString();
+                billDiscLedger.Date = Enums.FCols.Date.ToString();
+                billDiscLedger.BranchId = Enums.FCols.BranchId.ToString();
+                billDiscLedger.AccountId = Enums.FCols.AccountId.ToString();
                 billDiscLedger.ContraAccountId = ERPTransCols.BillDiscAccId.ToString();
-                billDiscLedger.PryContraAccId = Enums.FCols.Col26.ToString();
+                billDiscLedger.PryContraAccId = Enums.FCols.ContraAccId.ToString();
                 billDiscLedger.Credit = ERPTransCols.BillDisc.ToString();
                 billDiscLedger.TabId = Enums.LedgerTabIds.SIBillDiscAgstSalesAccountTabId.ToString();
                 cData._screenLevelLedgerList.Add(billDiscLedger);
@@ -519,60 +519,60 @@ namespace BelveRel.ERPTransactions
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
                     FTransLedgerData loyalityRedeem = new FTransLedgerData(0);
-                    loyalityRedeem.Key = Enums.FCols.Col260.ToString();
-                    loyalityRedeem.Date = Enums.FCols.Col19.ToString();
-                    loyalityRedeem.BranchId = Enums.FCols.Col21.ToString();
-                    loyalityRedeem.AccountId = Enums.FCols.Col24.ToString();
-                    loyalityRedeem.ContraAccountId = Enums.FCols.Col268.ToString();
-                    loyalityRedeem.PryContraAccId = Enums.FCols.Col26.ToString();
-                    loyalityRedeem.Credit = Enums.FCols.Col260.ToString();
+                    loyalityRedeem.Key = Enums.FCols.RedeemValue.ToString();
+                    loyalityRedeem.Date = Enums.FCols.Date.ToString();
+                    loyalityRedeem.BranchId = Enums.FCols.BranchId.ToString();
+                    loyalityRedeem.AccountId = Enums.FCols.AccountId.ToString();
+                    loyalityRedeem.ContraAccountId = Enums.FCols.LoyalityAccId.ToString();
+                    loyalityRedeem.PryContraAccId = Enums.FCols.ContraAccId.ToString();
+                    loyalityRedeem.Credit = Enums.FCols.RedeemValue.ToString();
                     loyalityRedeem.TabId = Enums.LedgerTabIds.SILoyalityRedeem.ToString();
                     cData._screenLevelLedgerList.Add(loyalityRedeem);
                 }
-                // This rule and the three after it each debit one amount column: Col94, then CGST
-                // Col96 against Col29, SGST Col98 against Col28, and IGST Col100 against Col27.
+                // This rule and the three after it each debit one amount column: AV, then CGST
+                // against CGSTAccId, SGST against SGSTAccId, and IGST against IGSTAccId.
                 // All four use ContraAccId as the primary contra.
                 FTransLedgerData stock = new FTransLedgerData(0);
-                stock.Key = Enums.FCols.Col94.ToString();
-                stock.Date = Enums.FCols.Col19.ToString();
-                stock.BranchId = Enums.FCols.Col21.ToString();
-                stock.AccountId = Enums.FCols.Col24.ToString();
+                stock.Key = Enums.FCols.AV.ToString();
+                stock.Date = Enums.FCols.Date.ToString();
+                stock.BranchId = Enums.FCols.BranchId.ToString();
+                stock.AccountId = Enums.FCols.AccountId.ToString();
                 stock.ContraAccountId = ERPTransCols.ContraAccId.ToString();
                 stock.PryContraAccId = ERPTransCols.ContraAccId.ToString();
-                stock.Debit = Enums.FCols.Col94.ToString();
+                stock.Debit = Enums.FCols.AV.ToString();
                 stock.TabId = Enums.LedgerTabIds.TaxLedger.ToString();
                 cData._screenLevelLedgerList.Add(stock);
 
                 FTransLedgerData taxRate = new FTransLedgerData(0);
-                taxRate.Key = Enums.FCols.Col96.ToString();
-                taxRate.Date = Enums.FCols.Col19.ToString();
-                taxRate.BranchId = Enums.FCols.Col21.ToString();
-                taxRate.AccountId = Enums.FCols.Col24.ToString();
-                taxRate.ContraAccountId = Enums.FCols.Col29.ToString();
+                taxRate.Key = Enums.FCols.CGST.ToString();
+                taxRate.Date = Enums.FCols.Date.ToString();
+                taxRate.BranchId = Enums.FCols.BranchId.ToString();
+                taxRate.AccountId = Enums.FCols.AccountId.ToString();
+                taxRate.ContraAccountId = Enums.FCols.CGSTAccId.ToString();
                 taxRate.PryContraAccId = ERPTransCols.ContraAccId.ToString();
-                taxRate.Debit = Enums.FCols.Col96.ToString();
+                taxRate.Debit = Enums.FCols.CGST.ToString();
                 taxRate.TabId = Enums.LedgerTabIds.CGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxRate);
 
                 FTransLedgerData taxLedger = new FTransLedgerData(0);
-                taxLedger.Key = Enums.FCols.Col98.ToString();
-                taxLedger.Date = Enums.FCols.Col19.ToString();
-                taxLedger.BranchId = Enums.FCols.Col21.ToString();
-                taxLedger.AccountId = Enums.FCols.Col24.ToString();
-                taxLedger.ContraAccountId = Enums.FCols.Col28.ToString();
+                taxLedger.Key = Enums.FCols.SGST.ToString();
+                taxLedger.Date = Enums.FCols.Date.ToString();
+                taxLedger.BranchId = Enums.FCols.BranchId.ToString();
+                taxLedger.AccountId = Enums.FCols.AccountId.ToString();
+                taxLedger.ContraAccountId = Enums.FCols.SGSTAccId.ToString();
                 taxLedger.PryContraAccId = ERPTransCols.ContraAccId.ToString();
-                taxLedger.Debit = Enums.FCols.Col98.ToString();
+                taxLedger.Debit = Enums.FCols.SGST.ToString();
                 taxLedger.TabId = Enums.LedgerTabIds.SGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxLedger);
 
                 FTransLedgerData taxDif = new FTransLedgerData(0);
-                taxDif.Key = Enums.FCols.Col100.ToString();
-                taxDif.Date = Enums.FCols.Col19.ToString();
-                taxDif.BranchId = Enums.FCols.Col21.ToString();
-                taxDif.AccountId = Enums.FCols.Col24.ToString();
-                taxDif.ContraAccountId = Enums.FCols.Col27.ToString();
+                taxDif.Key = Enums.FCols.IGST.ToString();
+                taxDif.Date = Enums.FCols.Date.ToString();
+                taxDif.BranchId = Enums.FCols.BranchId.ToString();
+                taxDif.AccountId = Enums.FCols.AccountId.ToString();
+                taxDif.ContraAccountId = Enums.FCols.IGSTAccId.ToString();
                 taxDif.PryContraAccId = ERPTransCols.ContraAccId.ToString();
-                taxDif.Debit = Enums.FCols.Col100.ToString();
+                taxDif.Debit = Enums.FCols.IGST.ToString();
                 taxDif.TabId = Enums.LedgerTabIds.IGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxDif);
                 // All pending and ledger rules go into one functionality entry, which is added
@@ -585,25 +585,25 @@ namespace BelveRel.ERPTransactions
                 // The address is set here and set to the same value again inside each branch.
                 cStockData.address = Enums.FTabs._ProductsTable.ToString();
                 // In normal mode the grid feeds the stock ledger. The rule is conditional: it
-                // applies when Col139 equals the POS-bill-against-delivery-list pending type. The
-                // quantity comes from Col83 and the rate from Col85.
+                // applies when PendingTypeId equals the POS-bill-against-delivery-list pending type. The
+                // quantity comes from Qty and the rate from Rate.
                 if (siAginstDLmenuItemId == 0)
                 {
                     FTransStockLedgerData cStockInputData = new FTransStockLedgerData(0);
-                    cStockInputData.ConditionName = Enums.FCols.Col139.ToString();
+                    cStockInputData.ConditionName = Enums.FCols.PendingTypeId.ToString();
                     cStockInputData.Condition = Enums.FConditions.EQ.ToString();
                     cStockInputData.ConditionValue = Convert.ToInt32(Enums.PendingType.POSBillQtyOutstandingAgstDLQty).ToString();
                     cStockInputData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-                    cStockInputData.BinId = Enums.FCols.Col23.ToString();
-                    cStockInputData.BarcodeList = Enums.FCols.Col118.ToString();
-                    cStockInputData.Key = Enums.FCols.Col83.ToString();
-                    cStockInputData.BarcodeId = Enums.FCols.Col76.ToString();
+                    cStockInputData.BinId = Enums.FCols.BinId.ToString();
+                    cStockInputData.BarcodeList = Enums.FCols.BarcodesList.ToString();
+                    cStockInputData.Key = Enums.FCols.Qty.ToString();
+                    cStockInputData.BarcodeId = Enums.FCols.ProductId.ToString();
                     cStockInputData.BarcodeIdTabName = Enums.FTabs._ProductsTable.ToString();
-                    cStockInputData.OutputQty = Enums.FCols.Col83.ToString();
+                    cStockInputData.OutputQty = Enums.FCols.Qty.ToString();
                     cStockInputData.OutputQtyTabName = Enums.FTabs._ProductsTable.ToString();
                     cStockInputData.RackId = ERPTransCols.RackId.ToString();
                     cStockInputData.RackIdTabName = Enums.FTabs._ProductsTable.ToString();
-                    cStockInputData.Rate = Enums.FCols.Col85.ToString();
+                    cStockInputData.Rate = Enums.FCols.Rate.ToString();
                     cStockInputData.RateTabName = Enums.FTabs._ProductsTable.ToString();
                     cStockInputData.TabId = Enums.StockLedgerTabIds.ProductsTable.ToString();
                     cStockData.address = Enums.FTabs._ProductsTable.ToString();
@@ -614,14 +614,14 @@ namespace BelveRel.ERPTransactions
                 {
                     FTransStockLedgerData cStockInputData1 = new FTransStockLedgerData(0);
                     cStockInputData1.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-                    cStockInputData1.BinId = Enums.FCols.Col23.ToString();
-                    cStockInputData1.BarcodeList = Enums.FCols.Col118.ToString();
-                    cStockInputData1.Key = Enums.FCols.Col83.ToString();
-                    cStockInputData1.BarcodeId = Enums.FCols.Col76.ToString();
+                    cStockInputData1.BinId = Enums.FCols.BinId.ToString();
+                    cStockInputData1.BarcodeList = Enums.FCols.BarcodesList.ToString();
+                    cStockInputData1.Key = Enums.FCols.Qty.ToString();
+                    cStockInputData1.BarcodeId = Enums.FCols.ProductId.ToString();
                     cStockInputData1.BarcodeIdTabName = Enums.FTabs._ProductsTable.ToString();
-                    cStockInputData1.Rate = Enums.FCols.Col85.ToString();
+                    cStockInputData1.Rate = Enums.FCols.Rate.ToString();
                     cStockInputData1.RateTabName = Enums.FTabs._ProductsTable.ToString();
-                    cStockInputData1.OutputQty = Enums.FCols.Col83.ToString();
+                    cStockInputData1.OutputQty = Enums.FCols.Qty.ToString();
                     cStockInputData1.OutputQtyTabName = Enums.FTabs._ProductsTable.ToString();
                     cStockInputData1.TabId = Enums.StockLedgerTabIds.ProductsTable.ToString();
                     cStockInputData1.RackId = ERPTransCols.RackId.ToString();

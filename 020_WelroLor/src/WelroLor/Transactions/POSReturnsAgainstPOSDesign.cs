@@ -261,12 +261,12 @@ namespace WelroLor.Transactions
                 // other. A value of exactly zero matches neither condition, so nothing is recorded
                 // as pending.
                 TransPendingsData trPending1Work = new TransPendingsData(0);
-                trPending1Work.PendingBranch = FCols.Col23.ToString();
-                trPending1Work.PendingBase = FCols.Col26.ToString();
-                trPending1Work.Key = FCols.Col134.ToString();
+                trPending1Work.PendingBranch = FCols.BranchId.ToString();
+                trPending1Work.PendingBase = FCols.AccountId.ToString();
+                trPending1Work.Key = FCols.Balance.ToString();
                 trPending1Work.Condition = FConditions.Greater.ToString();
                 trPending1Work.ConditionValue = "0";
-                trPending1Work.PendingValue = FCols.Col134.ToString();
+                trPending1Work.PendingValue = FCols.Balance.ToString();
                 trPending1Work.PendingType = Convert.ToInt32(PendingType.CPend_POSReturnVSTransact);
                 _tab3Work._screenLevelPendingsList.Add(trPending1Work);
 
@@ -274,26 +274,26 @@ namespace WelroLor.Transactions
                 // opposite condition). Changing one without the other makes one sign of the value
                 // go untracked.
                 TransPendingsData trPending2Work = new TransPendingsData(0);
-                trPending2Work.PendingBranch = FCols.Col23.ToString();
-                trPending2Work.PendingBase = FCols.Col26.ToString();
-                trPending2Work.Key = FCols.Col134.ToString();
+                trPending2Work.PendingBranch = FCols.BranchId.ToString();
+                trPending2Work.PendingBase = FCols.AccountId.ToString();
+                trPending2Work.Key = FCols.Balance.ToString();
                 trPending2Work.Condition = FConditions.Less.ToString();
                 trPending2Work.ConditionValue = "0";
-                trPending2Work.PendingValue = FCols.Col134.ToString();
+                trPending2Work.PendingValue = FCols.Balance.ToString();
                 trPending2Work.PendingType = Convert.ToInt32(PendingType.CPend_POSrVSTransact);
                 _tab3Work._screenLevelPendingsList.Add(trPending2Work);
 
                 // In each ledger line, Key and the amount column are the same field, so a line is
-                // driven by the value it posts. The account is always Col26 and the date always
-                // Col21.
+                // driven by the value it posts. The account is always AccountId and the date always
+                // Date.
                 FTransLedgerData trLedger1 = new FTransLedgerData(0);
-                trLedger1.Key = FCols.Col46.ToString();
-                trLedger1.Date = FCols.Col21.ToString();
-                trLedger1.BranchId = FCols.Col23.ToString();
-                trLedger1.AccountId = FCols.Col26.ToString();
-                trLedger1.ContraAccountId = FCols.Col43.ToString();
-                trLedger1.PryContraAccId = FCols.Col28.ToString();
-                trLedger1.Credit = FCols.Col46.ToString();
+                trLedger1.Key = FCols.RoundoffAmt.ToString();
+                trLedger1.Date = FCols.Date.ToString();
+                trLedger1.BranchId = FCols.BranchId.ToString();
+                trLedger1.AccountId = FCols.AccountId.ToString();
+                trLedger1.ContraAccountId = FCols.RoundoffAccId.ToString();
+                trLedger1.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger1.Credit = FCols.RoundoffAmt.ToString();
                 trLedger1.TabId = LedgerTabIds.BillBasic.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger1);
 
@@ -301,16 +301,16 @@ namespace WelroLor.Transactions
                 // named transaction column (CashAccId) rather than a numbered one, apart from the
                 // discount line at 275.
                 FTransLedgerData trLedger2 = new FTransLedgerData(0);
-                trLedger2.Key = FCols.Col49.ToString();
+                trLedger2.Key = FCols.BillValue.ToString();
                 // KeyValidate ties this tender-return posting to the AmountReturn summary field,
                 // so the cash-side debit is checked against the amount returned. The plain Key
                 // still names the column whose value is posted.
                 trLedger2.KeyValidate = CYRARELColNames.AmountReturn.ToString();
-                trLedger2.Date = FCols.Col21.ToString();
-                trLedger2.BranchId = FCols.Col23.ToString();
-                trLedger2.AccountId = FCols.Col26.ToString();
+                trLedger2.Date = FCols.Date.ToString();
+                trLedger2.BranchId = FCols.BranchId.ToString();
+                trLedger2.AccountId = FCols.AccountId.ToString();
                 trLedger2.ContraAccountId = CYRARELColNames.CashAccId.ToString();
-                trLedger2.Debit = FCols.Col49.ToString();
+                trLedger2.Debit = FCols.BillValue.ToString();
                 trLedger2.TabId = LedgerTabIds.TenderReturn.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger2);
 
@@ -321,12 +321,12 @@ namespace WelroLor.Transactions
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
                     FTransLedgerData trLedger3 = new FTransLedgerData(0);
-                    trLedger3.Key = FCols.Col262.ToString();
-                    trLedger3.Date = FCols.Col21.ToString();
-                    trLedger3.BranchId = FCols.Col23.ToString();
-                    trLedger3.AccountId = FCols.Col26.ToString();
-                    trLedger3.ContraAccountId = FCols.Col270.ToString();
-                    trLedger3.Debit = FCols.Col262.ToString();
+                    trLedger3.Key = FCols.RedeemValue.ToString();
+                    trLedger3.Date = FCols.Date.ToString();
+                    trLedger3.BranchId = FCols.BranchId.ToString();
+                    trLedger3.AccountId = FCols.AccountId.ToString();
+                    trLedger3.ContraAccountId = FCols.LoyalityAccId.ToString();
+                    trLedger3.Debit = FCols.RedeemValue.ToString();
                     trLedger3.TabId = LedgerTabIds.HPointsReturn.ToString();
                     _tab3Work._screenLevelLedgerList.Add(trLedger3);
                 }
@@ -334,13 +334,13 @@ namespace WelroLor.Transactions
                 // The discount line takes its contra account from ContraAccId. The tax lines below
                 // each use their own numbered account column.
                 FTransLedgerData trLedger4 = new FTransLedgerData(0);
-                trLedger4.Key = FCols.Col96.ToString();
-                trLedger4.Date = FCols.Col21.ToString();
-                trLedger4.BranchId = FCols.Col23.ToString();
-                trLedger4.AccountId = FCols.Col26.ToString();
+                trLedger4.Key = FCols.AV.ToString();
+                trLedger4.Date = FCols.Date.ToString();
+                trLedger4.BranchId = FCols.BranchId.ToString();
+                trLedger4.AccountId = FCols.AccountId.ToString();
                 trLedger4.ContraAccountId = CYRARELColNames.ContraAccId.ToString();
-                trLedger4.PryContraAccId = FCols.Col28.ToString();
-                trLedger4.Credit = FCols.Col96.ToString();
+                trLedger4.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger4.Credit = FCols.AV.ToString();
                 trLedger4.TabId = LedgerTabIds.Discount.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger4);
 
@@ -348,35 +348,35 @@ namespace WelroLor.Transactions
                 // amount column, with the contra account taken from the matching tax account
                 // column.
                 FTransLedgerData trLedger5 = new FTransLedgerData(0);
-                trLedger5.Key = FCols.Col98.ToString();
-                trLedger5.Date = FCols.Col21.ToString();
-                trLedger5.BranchId = FCols.Col23.ToString();
-                trLedger5.AccountId = FCols.Col26.ToString();
-                trLedger5.ContraAccountId = FCols.Col31.ToString();
-                trLedger5.PryContraAccId = FCols.Col28.ToString();
-                trLedger5.Credit = FCols.Col98.ToString();
+                trLedger5.Key = FCols.CGST.ToString();
+                trLedger5.Date = FCols.Date.ToString();
+                trLedger5.BranchId = FCols.BranchId.ToString();
+                trLedger5.AccountId = FCols.AccountId.ToString();
+                trLedger5.ContraAccountId = FCols.CGSTAccId.ToString();
+                trLedger5.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger5.Credit = FCols.CGST.ToString();
                 trLedger5.TabId = LedgerTabIds.CGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger5);
 
                 FTransLedgerData trLedger6 = new FTransLedgerData(0);
-                trLedger6.Key = FCols.Col100.ToString();
-                trLedger6.Date = FCols.Col21.ToString();
-                trLedger6.BranchId = FCols.Col23.ToString();
-                trLedger6.AccountId = FCols.Col26.ToString();
-                trLedger6.ContraAccountId = FCols.Col30.ToString();
-                trLedger6.PryContraAccId = FCols.Col28.ToString();
-                trLedger6.Credit = FCols.Col100.ToString();
+                trLedger6.Key = FCols.SGST.ToString();
+                trLedger6.Date = FCols.Date.ToString();
+                trLedger6.BranchId = FCols.BranchId.ToString();
+                trLedger6.AccountId = FCols.AccountId.ToString();
+                trLedger6.ContraAccountId = FCols.SGSTAccId.ToString();
+                trLedger6.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger6.Credit = FCols.SGST.ToString();
                 trLedger6.TabId = LedgerTabIds.SGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger6);
 
                 FTransLedgerData trLedger7 = new FTransLedgerData(0);
-                trLedger7.Key = FCols.Col102.ToString();
-                trLedger7.Date = FCols.Col21.ToString();
-                trLedger7.BranchId = FCols.Col23.ToString();
-                trLedger7.AccountId = FCols.Col26.ToString();
-                trLedger7.ContraAccountId = FCols.Col29.ToString();
-                trLedger7.PryContraAccId = FCols.Col28.ToString();
-                trLedger7.Credit = FCols.Col102.ToString();
+                trLedger7.Key = FCols.IGST.ToString();
+                trLedger7.Date = FCols.Date.ToString();
+                trLedger7.BranchId = FCols.BranchId.ToString();
+                trLedger7.AccountId = FCols.AccountId.ToString();
+                trLedger7.ContraAccountId = FCols.IGSTAccId.ToString();
+                trLedger7.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger7.Credit = FCols.IGST.ToString();
                 trLedger7.TabId = LedgerTabIds.IGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger7);
 
@@ -398,13 +398,13 @@ namespace WelroLor.Transactions
                 // that object was created empty, this receives whatever the helper returns for an
                 // empty LandevelMenuItemData.
                 tsTrans1.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-                tsTrans1.BinId = FCols.Col25.ToString();
-                tsTrans1.Key = FCols.Col85.ToString();
-                tsTrans1.BarcodeId = FCols.Col78.ToString();
+                tsTrans1.BinId = FCols.BinId.ToString();
+                tsTrans1.Key = FCols.Qty.ToString();
+                tsTrans1.BarcodeId = FCols.ProductId.ToString();
                 tsTrans1.BarcodeIdTabName = FTabs.Tab16.ToString();
-                tsTrans1.InputQty = FCols.Col85.ToString();
+                tsTrans1.InputQty = FCols.Qty.ToString();
                 tsTrans1.InputQtyTabName = FTabs.Tab16.ToString();
-                tsTrans1.Rate = FCols.Col87.ToString();
+                tsTrans1.Rate = FCols.Rate.ToString();
                 tsTrans1.RateTabName = FTabs.Tab16.ToString();
                 // The stock ledger tab id used for this entry is Sale.
                 tsTrans1.TabId = StockLedgerTabIds.Sale.ToString();

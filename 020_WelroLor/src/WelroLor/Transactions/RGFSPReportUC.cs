@@ -25,7 +25,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Returns true only when at least one row is selected and, except for barcode stock
-        /// posting, every selected row has a Col85 quantity above zero. Returns false with no
+        /// posting, every selected row has a Qty above zero. Returns false with no
         /// message when the body is empty.
         /// </summary>
         public bool btnOk_Click()
@@ -48,7 +48,7 @@ namespace WelroLor.Transactions
                             decimal qty = 0;
                             // A quantity that fails to parse is treated as zero and stops the
                             // check with a message.
-                            decimal.TryParse(rows[i][FCols.Col85.ToString()].ToString(), out qty);
+                            decimal.TryParse(rows[i][FCols.Qty.ToString()].ToString(), out qty);
                             if (qty > 0)
                             {
                                 _retvalue = true;
@@ -92,7 +92,7 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Copies available stock into Col85 for every row, selected or not, overwriting any
+        /// Copies available stock into Qty for every row, selected or not, overwriting any
         /// quantity already entered.
         /// </summary>
         private void QtyFillingProcess()
@@ -102,7 +102,7 @@ namespace WelroLor.Transactions
             {
                 for (int i = 0; i < BodyData.Rows.Count; i++)
                 {
-                    BodyData.Rows[i][FCols.Col85.ToString()] = BodyData.Rows[i][CYRARELColNames.SPAvlQty.ToString()];
+                    BodyData.Rows[i][FCols.Qty.ToString()] = BodyData.Rows[i][CYRARELColNames.SPAvlQty.ToString()];
                 }
                 _design.SetBodyDataSource(BodyData);
             }
@@ -124,15 +124,15 @@ namespace WelroLor.Transactions
                 if (bodyData != null && bodyData.Count > 0)
                 {
                     long bid = 0;
-                    long.TryParse(rowData[FCols.Col118.ToString()].ToString(), out bid);
-                    // Looks for an existing body line with the same Col118 value; the first match
+                    long.TryParse(rowData[FCols.BId.ToString()].ToString(), out bid);
+                    // Looks for an existing body line with the same BId value; the first match
                     // is the one whose quantity is raised, so duplicates beyond it are never
                     // touched.
                     var bodyList = new GetVarValue().GetListByBIdValues(bodyData, bid);
                     if (bodyList != null && bodyList.Count() > 0)
                     {                        
-                        decimal bodyQty = Convert.ToDecimal(bodyList[0].GetEditTValue(FCols.Col85.ToString()));
-                        decimal tempQty = bodyList[0].GetDecimalTValue(FCols.Col85.ToString());
+                        decimal bodyQty = Convert.ToDecimal(bodyList[0].GetEditTValue(FCols.Qty.ToString()));
+                        decimal tempQty = bodyList[0].GetDecimalTValue(FCols.Qty.ToString());
                         decimal sp_Aval = 0;
                         decimal.TryParse(rowData["SPAvlQty"].ToString(), out sp_Aval);
                         bool _isenter = false;
@@ -158,9 +158,9 @@ namespace WelroLor.Transactions
                         {
                             decimal addQty = 0;
                             decimal.TryParse(rowData["Qty"].ToString(), out addQty);
-                            // Adds the scanned "Qty" to the line's current Col85 value; an
+                            // Adds the scanned "Qty" to the line's current Qty value; an
                             // unparsable "Qty" adds zero but still triggers recalculation.
-                            bodyList[0].AssignKeyValue(FCols.Col85.ToString(), bodyList[0].GetDecimalTValue(FCols.Col85.ToString()) + addQty);
+                            bodyList[0].AssignKeyValue(FCols.Qty.ToString(), bodyList[0].GetDecimalTValue(FCols.Qty.ToString()) + addQty);
                             CYRARELCalculationHelper hpr = new CYRARELCalculationHelper();
                             // Recalculation must run after the quantity change and before the
                             // summary update, otherwise totals reflect the old quantity.
@@ -210,8 +210,8 @@ namespace WelroLor.Transactions
             _dexph.AddItemsToSource(bfd, bodyData);
             decimal qty = 0;
 
-            decimal.TryParse(bodyData.GetDecimalTValue(FCols.Col87.ToString()).ToString(), out qty);
-            // Col87 decides the first flag passed to the calculation: true only when Col87 is zero
+            decimal.TryParse(bodyData.GetDecimalTValue(FCols.Rate.ToString()).ToString(), out qty);
+            // Rate decides the first flag passed to the calculation: true only when Rate is zero
             // or negative.
             if (qty > 0)
             {
@@ -233,23 +233,23 @@ namespace WelroLor.Transactions
         /// </summary>
         private FI_TransDesigner.TransData.FTransDynamicData AddProducts(DataRow rowData, FI_TransDesigner.TransData.FTransDynamicData bodyData, FI_TransDesigner.TransData.FTransFeaturesData configData, FI_TransDesigner.TransData.BFD bfd)
         {
-            bodyData.AssignKeyValue(FCols.Col78.ToString(), rowData[FCols.Col78.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col116.ToString(), rowData[FCols.Col116.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col105.ToString(), rowData[FCols.Col105.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col106.ToString(), rowData[FCols.Col106.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col107.ToString(), rowData[FCols.Col107.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col108.ToString(), rowData[FCols.Col108.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col109.ToString(), rowData[FCols.Col109.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col110.ToString(), rowData[FCols.Col110.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col305.ToString(), rowData[FCols.Col305.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col306.ToString(), rowData[FCols.Col306.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col307.ToString(), rowData[FCols.Col307.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col308.ToString(), rowData[FCols.Col308.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col111.ToString(), rowData[FCols.Col111.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col113.ToString(), rowData[FCols.Col113.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col112.ToString(), rowData[FCols.Col112.ToString()]);
+            bodyData.AssignKeyValue(FCols.ProductId.ToString(), rowData[FCols.ProductId.ToString()]);
+            bodyData.AssignKeyValue(FCols.Barcodes.ToString(), rowData[FCols.Barcodes.ToString()]);
+            bodyData.AssignKeyValue(FCols.BrandId.ToString(), rowData[FCols.BrandId.ToString()]);
+            bodyData.AssignKeyValue(FCols.CategoryId.ToString(), rowData[FCols.CategoryId.ToString()]);
+            bodyData.AssignKeyValue(FCols.SubCategoryId.ToString(), rowData[FCols.SubCategoryId.ToString()]);
+            bodyData.AssignKeyValue(FCols.TypeId.ToString(), rowData[FCols.TypeId.ToString()]);
+            bodyData.AssignKeyValue(FCols.ColourId.ToString(), rowData[FCols.ColourId.ToString()]);
+            bodyData.AssignKeyValue(FCols.SizeId.ToString(), rowData[FCols.SizeId.ToString()]);
+            bodyData.AssignKeyValue(FCols.SubTypeId.ToString(), rowData[FCols.SubTypeId.ToString()]);
+            bodyData.AssignKeyValue(FCols.FitId.ToString(), rowData[FCols.FitId.ToString()]);
+            bodyData.AssignKeyValue(FCols.FashionId.ToString(), rowData[FCols.FashionId.ToString()]);
+            bodyData.AssignKeyValue(FCols.PatternId.ToString(), rowData[FCols.PatternId.ToString()]);
+            bodyData.AssignKeyValue(FCols.PartNo.ToString(), rowData[FCols.PartNo.ToString()]);
+            bodyData.AssignKeyValue(FCols.StyleNo.ToString(), rowData[FCols.StyleNo.ToString()]);
+            bodyData.AssignKeyValue(FCols.DesignNo.ToString(), rowData[FCols.DesignNo.ToString()]);
             bodyData.AssignKeyValue(CYRARELColNames.ExpiryDate.ToString(), rowData[CYRARELColNames.ExpiryDate.ToString()]);
-            bodyData.AssignKeyValue(FCols.Col89.ToString(), rowData[FCols.Col89.ToString()]);
+            bodyData.AssignKeyValue(FCols.MRP.ToString(), rowData[FCols.MRP.ToString()]);
             // RSPDiscRate, RSPDisc and OSP are optional in the row, so they are copied only when
             // the column exists.
             if (rowData.Table.Columns.Contains(CYRARELColNames.RSPDiscRate.ToString()))
@@ -274,25 +274,25 @@ namespace WelroLor.Transactions
                 if (rowData.Table.Columns.Contains(CYRARELColNames.OSP.ToString()))
                     bodyData.AssignKeyValue(CYRARELColNames.OSP.ToString(), rowData[CYRARELColNames.OSP.ToString()]);
             }
-            bodyData.AssignKeyValue(FCols.Col85.ToString(), rowData[FCols.Col85.ToString()]);
-            bodyData.AddMemberToDict(FCols.Col117.ToString(), FDataTypes.ObjectV.ToString(), rowData[FCols.Col117.ToString()]);
+            bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData[FCols.Qty.ToString()]);
+            bodyData.AddMemberToDict(FCols.BarcodeId.ToString(), FDataTypes.ObjectV.ToString(), rowData[FCols.BarcodeId.ToString()]);
             List<CalveRel.Constants.CommonMstData> serCmMst = new List<CalveRel.Constants.CommonMstData>();
             decimal qty = 0;
-            decimal.TryParse(rowData[FCols.Col85.ToString()].ToString(), out qty);
-            // Builds a single-entry list holding the Col117 id, the Col116 name with commas
-            // trimmed from both ends, and Col118 as parent id; it is stored as Col120 and passed
+            decimal.TryParse(rowData[FCols.Qty.ToString()].ToString(), out qty);
+            // Builds a single-entry list holding the BarcodeId id, the Barcodes name with commas
+            // trimmed from both ends, and BId as parent id; it is stored as BarcodesList and passed
             // to the barcode helper.
             var CmMst = new CalveRel.Constants.CommonMstData();
-            CmMst.Id = bodyData.GetLongTValue(FCols.Col117.ToString());
-            CmMst.Name = bodyData.GetStringTValue(FCols.Col116.ToString()).Trim(',');
+            CmMst.Id = bodyData.GetLongTValue(FCols.BarcodeId.ToString());
+            CmMst.Name = bodyData.GetStringTValue(FCols.Barcodes.ToString()).Trim(',');
             long fid = 0;
-            // An unparsable Col118 gives parent id 0.
-            long.TryParse(rowData[FCols.Col118.ToString()].ToString(), out fid);
+            // An unparsable BId gives parent id 0.
+            long.TryParse(rowData[FCols.BId.ToString()].ToString(), out fid);
             CmMst.ParentId = fid;
             serCmMst.Add(CmMst);
-            bodyData.AddMemberToDict(FCols.Col120.ToString(), FDataTypes.CommonMasterListData.ToString(), serCmMst);
-            bodyData.AddMemberToDict(FCols.Col118.ToString(), FDataTypes.LongV.ToString(), CmMst.ParentId);
-            bodyData.AssignKeyValue(FCols.Col289.ToString(), configData._headerData.GetCMDTValue(FCols.Col288.ToString()));
+            bodyData.AddMemberToDict(FCols.BarcodesList.ToString(), FDataTypes.CommonMasterListData.ToString(), serCmMst);
+            bodyData.AddMemberToDict(FCols.BId.ToString(), FDataTypes.LongV.ToString(), CmMst.ParentId);
+            bodyData.AssignKeyValue(FCols.SalesmanId.ToString(), configData._headerData.GetCMDTValue(FCols.HSalesmanId.ToString()));
             bodyData.AssignKeyValue(CYRARELColNames.BBinId.ToString(), configData._headerData.GetCMDTValue(CYRARELColNames.HBinId.ToString()));
             BarcodeVersion2Helper bhpr = new BarcodeVersion2Helper();
             bhpr.AssignBarcodeDetailsProperties(qty, serCmMst, CmMst.Id.ToString(), fid.ToString(), CmMst.Name, bodyData);
