@@ -730,7 +730,9 @@ namespace CalroVio.Enums
         Att_AttendaceType = 1000150,
         AutoModel = 1000151,
         Auto_IssueTypeId = 1000152,
-        BalanceSheetHeads = 1000153,
+        // The head rows of the profit and loss report: the accounts tree's 'Balance Sheet' (TreeId 2)
+        // and 'Profit and Loss' (TreeId 3), children of 'All' (1) in the release's AccountsTree seed.
+        BalanceSheetHeads = 2,
         BarcodePriceType = 1000154,
         BaseUnitTypeId = 1000155,
         Batch = 1000156,
@@ -1009,7 +1011,7 @@ namespace CalroVio.Enums
         TaxRateId = 1000427,
         TaxType_App = 1000428,
         TerminalMasterType = 1000429,
-        TradingAccountHeads = 1000430,
+        TradingAccountHeads = 3,
         TransitBin = 1000431,
         Transporter = 1000432,
         TripDepotMasterType = 1000433,
