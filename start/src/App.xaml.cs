@@ -4,6 +4,7 @@ using System.Windows;
 using System.Xml.Linq;
 using BelveLin.Helpers;
 using BranoVo;
+using FenlaTra.Designs;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
 using GarbeVik.Helpers;
@@ -25,29 +26,48 @@ namespace ERPStart
             mainWindow.Content = mainPanel;
             MainWindow = mainWindow;
 
-            LoginWindow loginWindow = new LoginWindow();
-            if (loginWindow.ShowDialog() != true)
+            // "--sync user password taskName time": the sync scheduler (012) runs a scheduled sync
+            // under that login, with no login window; the sync ends the program when it is done.
+            bool scheduledSync = e.Args.Length >= 5 && e.Args[0] == "--sync";
+            if (scheduledSync)
             {
-                Shutdown();
-                return;
+                LoginUserSessionForDataLib._userName = e.Args[1];
+                LoginUserSession._userPassword = e.Args[2];
+            }
+            else
+            {
+                LoginWindow loginWindow = new LoginWindow();
+                if (loginWindow.ShowDialog() != true)
+                {
+                    Shutdown();
+                    return;
+                }
             }
 
             // The login procedure's result becomes session state, then the menus of the user go
-            // into the main panel.
+            // into the main panel through MenuHelper.
             XElement loginRequest = new XElement("LoginData",
                 new XAttribute("UserName", LoginUserSessionForDataLib._userName),
                 new XAttribute("UserPassword", LoginUserSession._userPassword));
             DataTable loginMenuData = new DataConnHelper().GetDataTableFromDataBase("USP_FI_UserLoginData", loginRequest,
                 OldTransTypes.GetUserLoginMenuData.ToString());
             mainPanel._landevelMenuItemList = new List<LandevelMenuItem>();
-            MenuListPreparation menuListPreparation = new MenuListPreparation();
-            new LoginDataHelper(mainPanel, mainPanel._landevelMenuItemList).AssignLoginData(loginMenuData, menuListPreparation);
-            mainPanel._landevelMenuItemList = menuListPreparation.PrepareMenuList(mainPanel, loginMenuData);
-
+            SampleLoginData loginData = new LoginDataHelper(mainPanel, mainPanel._landevelMenuItemList).AssignLoginData(loginMenuData, new MenuListPreparation());
             ShutdownMode = ShutdownMode.OnMainWindowClose;
-            mainWindow.Show();
-            // The maintenance contract check of the main panel; it closes the main window when the
-            // contract has run out.
+            if (scheduledSync)
+            {
+                new Sync_NewUC().SyncProcess(false, true, e.Args[3], e.Args[4]);
+            }
+            else
+            {
+                // MenuHelper prepares the menu list, fills the main menu (a click opens its screen
+                // through AddPage) and hands the list to the panel; then the user's start-up screen opens.
+                MenuHelper menuHelper = new MenuHelper(mainPanel, loginMenuData);
+                menuHelper.GetUserStartUpScreen(loginData.UserStartupMenuItemId);
+                mainWindow.Show();
+            }
+            // The maintenance contract check of the main panel, for a scheduled sync too; it closes
+            // the main window, and so ends the program, when the contract has run out.
             mainPanel.ThreadProcessForAMC();
         }
     }
