@@ -14,6 +14,7 @@ namespace Tests.PelbeRio
     /// the additional discount, the amount net of both, the discount rate, and the assessable value and
     /// grand total of a tax-inclusive and a tax-exclusive row. Whole amounts throughout.
     /// </summary>
+    [Collection("Cluster session")]
     public class AutoSR_CalculationHelperTests : IDisposable
     {
         private readonly long userId = LoginUserSessionForDataLib._userId;
