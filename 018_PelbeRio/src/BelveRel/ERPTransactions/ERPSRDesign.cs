@@ -360,24 +360,24 @@ namespace BelveRel.ERPTransactions
                 // sales return bills, and one whose key value is "0" counts against cancelled
                 // returns. For example, a key value of 5 goes to the first rule and 0 goes to the
                 // second, so each return matches exactly one rule.
-                pObj.PendingBranch = FCols.C23.ToString();
-                pObj.PendingBase = FCols.C26.ToString();
-                pObj.Key = FCols.C134.ToString();
+                pObj.PendingBranch = FCols.BranchId.ToString();
+                pObj.PendingBase = FCols.AccountId.ToString();
+                pObj.Key = FCols.Balance.ToString();
                 pObj.Condition = FConditions.NEQ.ToString();
                 // The value is compared as the string "0", so it has to match how the key column
                 // holds zero.
                 pObj.ConditionValue = "0";
-                pObj.PendingValue = FCols.C134.ToString();
+                pObj.PendingValue = FCols.Balance.ToString();
                 pObj.PendingType = Convert.ToInt32(PendingType.AgainSRBills);
                 obj._screenLevelPendingsList.Add(pObj);
 
                 TransPendingsData p1Obj = new TransPendingsData(0);
-                p1Obj.PendingBranch = FCols.C23.ToString();
-                p1Obj.PendingBase = FCols.C26.ToString();
-                p1Obj.Key = FCols.C134.ToString();
+                p1Obj.PendingBranch = FCols.BranchId.ToString();
+                p1Obj.PendingBase = FCols.AccountId.ToString();
+                p1Obj.Key = FCols.Balance.ToString();
                 p1Obj.Condition = FConditions.EQUAL.ToString();
                 p1Obj.ConditionValue = "0";
-                p1Obj.PendingValue = FCols.C134.ToString();
+                p1Obj.PendingValue = FCols.Balance.ToString();
                 p1Obj.PendingType = Convert.ToInt32(PendingType.AgainstCancelledSR);
                 obj._screenLevelPendingsList.Add(p1Obj);
 
@@ -391,32 +391,32 @@ namespace BelveRel.ERPTransactions
                 FTransLedgerData pObj2 = new FTransLedgerData(0);
                 // Every ledger rule takes its key and its amount from the same column. A rule
                 // posts only when that column has a value.
-                pObj2.Key = FCols.C46.ToString();
-                pObj2.Date = FCols.C21.ToString();
-                pObj2.BranchId = FCols.C23.ToString();
-                pObj2.AccountId = FCols.C26.ToString();
-                pObj2.ContraAccountId = FCols.C43.ToString();
-                pObj2.PryContraAccId = FCols.C28.ToString();
+                pObj2.Key = FCols.RoundoffAmt.ToString();
+                pObj2.Date = FCols.Date.ToString();
+                pObj2.BranchId = FCols.BranchId.ToString();
+                pObj2.AccountId = FCols.AccountId.ToString();
+                pObj2.ContraAccountId = FCols.RoundoffAccId.ToString();
+                pObj2.PryContraAccId = FCols.ContraAccId.ToString();
                 // This posting is a credit. The cash and loyalty postings below are debits, so
                 // they sit on the other side of the same account.
-                pObj2.Credit = FCols.C46.ToString();
+                pObj2.Credit = FCols.RoundoffAmt.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 pObj2.TabId = LedgerTabIds.Tab5.ToString();
                 obj._screenLevelLedgerList.Add(pObj2);
 
                 FTransLedgerData pObj3 = new FTransLedgerData(0);
-                pObj3.Key = FCols.C49.ToString();
+                pObj3.Key = FCols.BillValue.ToString();
                 // KeyValidate ties the cash posting to the amount return field, so the cash leg
                 // also depends on that field.
                 pObj3.KeyValidate = ERPTransCols.AmountReturn.ToString();
-                pObj3.Date = FCols.C21.ToString();
-                pObj3.BranchId = FCols.C23.ToString();
-                pObj3.AccountId = FCols.C26.ToString();
+                pObj3.Date = FCols.Date.ToString();
+                pObj3.BranchId = FCols.BranchId.ToString();
+                pObj3.AccountId = FCols.AccountId.ToString();
                 // The contra account here is the cash account field, not the contra account column
                 // that the tax postings use.
                 pObj3.ContraAccountId = ERPTransCols.CashAccId.ToString();
-                pObj3.PryContraAccId = FCols.C151.ToString();
-                pObj3.Debit = FCols.C49.ToString();
+                pObj3.PryContraAccId = FCols.CashAccId.ToString();
+                pObj3.Debit = FCols.BillValue.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 pObj3.TabId = LedgerTabIds.Tab12.ToString();
                 obj._screenLevelLedgerList.Add(pObj3);
@@ -427,13 +427,13 @@ namespace BelveRel.ERPTransactions
                     // column exists only when loyalty is enabled, which is why the rule sits
                     // inside the same check.
                     FTransLedgerData pObj4 = new FTransLedgerData(0);
-                    pObj4.Key = FCols.C262.ToString();
-                    pObj4.Date = FCols.C21.ToString();
-                    pObj4.BranchId = FCols.C23.ToString();
-                    pObj4.AccountId = FCols.C26.ToString();
-                    pObj4.ContraAccountId = FCols.C270.ToString();
-                    pObj4.PryContraAccId = FCols.C28.ToString();
-                    pObj4.Debit = FCols.C262.ToString();
+                    pObj4.Key = FCols.RedeemValue.ToString();
+                    pObj4.Date = FCols.Date.ToString();
+                    pObj4.BranchId = FCols.BranchId.ToString();
+                    pObj4.AccountId = FCols.AccountId.ToString();
+                    pObj4.ContraAccountId = FCols.LoyalityAccId.ToString();
+                    pObj4.PryContraAccId = FCols.ContraAccId.ToString();
+                    pObj4.Debit = FCols.RedeemValue.ToString();
                     //For Any Other Code's other transaction code and Tab id should be Different
                     pObj4.TabId = LedgerTabIds.Tab11.ToString();
                     obj._screenLevelLedgerList.Add(pObj4);
@@ -443,49 +443,49 @@ namespace BelveRel.ERPTransactions
                 // with its own contra account column. Only the key column, the contra account
                 // column and the tab id differ between them.
                 FTransLedgerData ppObj2 = new FTransLedgerData(0);
-                ppObj2.Key = FCols.C96.ToString();
-                ppObj2.Date = FCols.C21.ToString();
-                ppObj2.BranchId = FCols.C23.ToString();
-                ppObj2.AccountId = FCols.C26.ToString();
+                ppObj2.Key = FCols.AV.ToString();
+                ppObj2.Date = FCols.Date.ToString();
+                ppObj2.BranchId = FCols.BranchId.ToString();
+                ppObj2.AccountId = FCols.AccountId.ToString();
                 ppObj2.ContraAccountId = ERPTransCols.ContraAccId.ToString();
-                ppObj2.PryContraAccId = FCols.C28.ToString();
-                ppObj2.Credit = FCols.C96.ToString();
+                ppObj2.PryContraAccId = FCols.ContraAccId.ToString();
+                ppObj2.Credit = FCols.AV.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj2.TabId = LedgerTabIds.Tab14.ToString();
                 obj._screenLevelLedgerList.Add(ppObj2);
 
                 FTransLedgerData ppObj3 = new FTransLedgerData(0);
-                ppObj3.Key = FCols.C98.ToString();
-                ppObj3.Date = FCols.C21.ToString();
-                ppObj3.BranchId = FCols.C23.ToString();
-                ppObj3.AccountId = FCols.C26.ToString();
-                ppObj3.ContraAccountId = FCols.C31.ToString();
-                ppObj3.PryContraAccId = FCols.C28.ToString();
-                ppObj3.Credit = FCols.C98.ToString();
+                ppObj3.Key = FCols.CGST.ToString();
+                ppObj3.Date = FCols.Date.ToString();
+                ppObj3.BranchId = FCols.BranchId.ToString();
+                ppObj3.AccountId = FCols.AccountId.ToString();
+                ppObj3.ContraAccountId = FCols.CGSTAccId.ToString();
+                ppObj3.PryContraAccId = FCols.ContraAccId.ToString();
+                ppObj3.Credit = FCols.CGST.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj3.TabId = LedgerTabIds.Tab15.ToString();
                 obj._screenLevelLedgerList.Add(ppObj3);
 
                 FTransLedgerData ppObj4 = new FTransLedgerData(0);
-                ppObj4.Key = FCols.C100.ToString();
-                ppObj4.Date = FCols.C21.ToString();
-                ppObj4.BranchId = FCols.C23.ToString();
-                ppObj4.AccountId = FCols.C26.ToString();
-                ppObj4.ContraAccountId = FCols.C30.ToString();
-                ppObj4.PryContraAccId = FCols.C28.ToString();
-                ppObj4.Credit = FCols.C100.ToString();
+                ppObj4.Key = FCols.SGST.ToString();
+                ppObj4.Date = FCols.Date.ToString();
+                ppObj4.BranchId = FCols.BranchId.ToString();
+                ppObj4.AccountId = FCols.AccountId.ToString();
+                ppObj4.ContraAccountId = FCols.SGSTAccId.ToString();
+                ppObj4.PryContraAccId = FCols.ContraAccId.ToString();
+                ppObj4.Credit = FCols.SGST.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj4.TabId = LedgerTabIds.Tab16.ToString();
                 obj._screenLevelLedgerList.Add(ppObj4);
 
                 FTransLedgerData ppObj5 = new FTransLedgerData(0);
-                ppObj5.Key = FCols.C102.ToString();
-                ppObj5.Date = FCols.C21.ToString();
-                ppObj5.BranchId = FCols.C23.ToString();
-                ppObj5.AccountId = FCols.C26.ToString();
-                ppObj5.ContraAccountId = FCols.C29.ToString();
-                ppObj5.PryContraAccId = FCols.C28.ToString();
-                ppObj5.Credit = FCols.C102.ToString();
+                ppObj5.Key = FCols.IGST.ToString();
+                ppObj5.Date = FCols.Date.ToString();
+                ppObj5.BranchId = FCols.BranchId.ToString();
+                ppObj5.AccountId = FCols.AccountId.ToString();
+                ppObj5.ContraAccountId = FCols.IGSTAccId.ToString();
+                ppObj5.PryContraAccId = FCols.ContraAccId.ToString();
+                ppObj5.Credit = FCols.IGST.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj5.TabId = LedgerTabIds.Tab17.ToString();
                 obj._screenLevelLedgerList.Add(ppObj5);
@@ -507,23 +507,23 @@ namespace BelveRel.ERPTransactions
                 // The barcode types come from the menu data. This is why the constructor never
                 // leaves _fmData null.
                 pObjst.TransBarcodeType = new TellaDex.Helpers.TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-                pObjst.BinId = FCols.C25.ToString();
+                pObjst.BinId = FCols.BinId.ToString();
                 // The key and the input quantity read the same column, so a row with no quantity
                 // produces no stock entry.
-                pObjst.Key = FCols.C85.ToString();
-                pObjst.BarcodeId = FCols.C78.ToString();
+                pObjst.Key = FCols.Qty.ToString();
+                pObjst.BarcodeId = FCols.ProductId.ToString();
                 // The barcode, quantity, rack and rate all name the same body tab. If the body
                 // address changes, all of these tab names and the address below have to change
                 // with it.
                 pObjst.BarcodeIdTabName = FTabs.TBodyMainBFFull16.ToString();
-                pObjst.InputQty = FCols.C85.ToString();
+                pObjst.InputQty = FCols.Qty.ToString();
                 pObjst.InputQtyTabName = FTabs.TBodyMainBFFull16.ToString();
                 pObjst.TabId = StockLedgerTabIds.Tab4.ToString();
                 // The rack id comes from ERPTransCols rather than FCols, but it is read from the
                 // same body tab.
                 pObjst.RackId = ERPTransCols.RackId.ToString();
                 pObjst.RackIdTabName = FTabs.TBodyMainBFFull16.ToString();
-                pObjst.Rate = FCols.C87.ToString();
+                pObjst.Rate = FCols.Rate.ToString();
                 pObjst.RateTabName = FTabs.TBodyMainBFFull16.ToString();
                 obj3.address = FTabs.TBodyMainBFFull16.ToString();
                 obj3._screenLevelStockLedgerList.Add(pObjst);

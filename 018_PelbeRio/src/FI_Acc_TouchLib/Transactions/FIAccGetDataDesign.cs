@@ -93,7 +93,7 @@ namespace FI_Acc_TouchLib.Transactions
             #endregion headerview
             #region BodyView
 
-            // Body grid of bill lines on tab L2. The Select column c1 and the Bal Qty column are
+            // Body grid of bill lines on tab L2. The Select column and the Bal Qty column are
             // read by the return helper when OK is pressed.
             var bfd1 = new BFD(1);
             bfd1.TabName = "Exchange";
@@ -153,14 +153,14 @@ namespace FI_Acc_TouchLib.Transactions
         }
 
         /// <summary>
-        /// Uses the same column name c9 as the read-only Customer Name body column, but this one is
+        /// Uses the same column name CustomerName as the read-only Customer Name body column, but this one is
         /// an editable, required header input.
         /// </summary>
         private TransColumnPropertiesData GetCustomerName(int position, string address)
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c9.ToString(),
+                ColumnName = UnHoldEnum.CustomerName.ToString(),
                 DataType = FDataTypes.TextData.ToString(),
                 Position = position,
                 Address = address,
@@ -190,13 +190,13 @@ namespace FI_Acc_TouchLib.Transactions
 
         /// <summary>
         /// A label with no data type of its own, placed between the customer search fields. Both
-        /// "Or" labels share the column name c11.
+        /// "Or" labels share the column name Or.
         /// </summary>
         private TransColumnPropertiesData GetOrLabel(int position, string address)
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c11.ToString(),
+                ColumnName = UnHoldEnum.Or.ToString(),
                 DataType = FDataTypes.LabelData.ToString(),
                 Position = position,
                 Address = address,
@@ -226,7 +226,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c10.ToString(),
+                ColumnName = UnHoldEnum.GetCID.ToString(),
                 DataType = FDataTypes.ButtonData.ToString(),
                 Position = position,
                 Address = address,
@@ -351,7 +351,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c3.ToString(),
+                ColumnName = UnHoldEnum.FromDate.ToString(),
                 DataType = FDataTypes.DateData.ToString(),
                 Position = position,
                 Address = address,
@@ -365,7 +365,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c4.ToString(),
+                ColumnName = UnHoldEnum.ToDate.ToString(),
                 DataType = FDataTypes.DateData.ToString(),
                 Position = position,
                 Address = address,
@@ -378,7 +378,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c5.ToString(),
+                ColumnName = UnHoldEnum.Get.ToString(),
                 DataType = FDataTypes.ButtonData.ToString(),
                 Position = position,
                 Address = address,
@@ -389,7 +389,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c12.ToString(),
+                ColumnName = UnHoldEnum.Clear.ToString(),
                 DataType = FDataTypes.ButtonData.ToString(),
                 Position = position,
                 Address = address,
@@ -402,7 +402,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c7.ToString(),
+                ColumnName = UnHoldEnum.GetBillNo.ToString(),
                 DataType = FDataTypes.ButtonData.ToString(),
                 Position = position,
                 Address = address,
@@ -415,7 +415,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c6.ToString(),
+                ColumnName = UnHoldEnum.BillNo.ToString(),
                 DataType = FDataTypes.TextData.ToString(),
                 Position = position,
                 Address = address,
@@ -434,7 +434,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c1.ToString(),
+                ColumnName = UnHoldEnum.Select.ToString(),
                 DataType = FDataTypes.CheckData.ToString(),
                 Position = position,
                 Address = address,
@@ -462,7 +462,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c2.ToString(),
+                ColumnName = UnHoldEnum.VoucherDate.ToString(),
                 DataType = FDataTypes.TextData.ToString(),
                 Position = position,
                 Address = address,
@@ -479,7 +479,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c8.ToString(),
+                ColumnName = UnHoldEnum.TransId.ToString(),
                 DataType = FDataTypes.TextData.ToString(),
                 Position = position,
                 Address = address,
@@ -494,7 +494,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c13.ToString(),
+                ColumnName = UnHoldEnum.BillValue.ToString(),
                 DataType = FDataTypes.DoubleData.ToString(),
                 Position = position,
                 Address = address,
@@ -508,7 +508,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c9.ToString(),
+                ColumnName = UnHoldEnum.CustomerName.ToString(),
                 DataType = FDataTypes.TextData.ToString(),
                 Position = position,
                 Address = address,
@@ -525,7 +525,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             var col1 = new TransColumnPropertiesData
             {
-                ColumnName = UnHoldEnum.c14.ToString(),
+                ColumnName = UnHoldEnum.MobileNo.ToString(),
                 DataType = FDataTypes.TextData.ToString(),
                 Position = position,
                 Address = address,

@@ -281,110 +281,110 @@ namespace FI_Acc_TouchLib.Transactions
                 #region HFD             
                 ScreenLevelFunctionalityData sFunData = new ScreenLevelFunctionalityData(0);
                 TransPendingsData sLevelPendingData52 = new TransPendingsData(0);
-                sLevelPendingData52.PendingBranch = FCols._23_BranchId.ToString();
-                sLevelPendingData52.PendingBase = FCols._26_AccountId.ToString();
-                sLevelPendingData52.Key = FCols._12_Code.ToString();
+                sLevelPendingData52.PendingBranch = FCols.BranchId.ToString();
+                sLevelPendingData52.PendingBase = FCols.AccountId.ToString();
+                sLevelPendingData52.Key = FCols.CB.ToString();
                 // This entry and the next use the same key and the same value, 0, with opposite
-                // conditions. Every code value therefore matches exactly one of them: 0 gives an
+                // conditions. Every CB (credit bill) value therefore matches exactly one of them: 0 gives an
                 // info popup, anything else gives a warning.
                 sLevelPendingData52.Condition = FConditions._0_Equal_To.ToString();
                 sLevelPendingData52.ConditionValue = "0";
-                sLevelPendingData52.PendingValue = FCols._134_TotalHContraDebit.ToString();
+                sLevelPendingData52.PendingValue = FCols.Balance.ToString();
                 sLevelPendingData52.PendingType = Convert.ToInt32(PendingType.GenericInfo);
                 // The address is HfdList[0], which is the buttons tab given the order in
                 // GetSystemDefinedColumns.
                 sFunData.address = configData.HfdList[0].address;
                 sFunData._screenLevelPendingsList.Add(sLevelPendingData52); //single account pending pop up
                 TransPendingsData sLevelPendingData53 = new TransPendingsData(0);
-                sLevelPendingData53.PendingBranch = FCols._23_BranchId.ToString();
-                sLevelPendingData53.PendingBase = FCols._26_AccountId.ToString();
-                sLevelPendingData53.Key = FCols._12_Code.ToString();
+                sLevelPendingData53.PendingBranch = FCols.BranchId.ToString();
+                sLevelPendingData53.PendingBase = FCols.AccountId.ToString();
+                sLevelPendingData53.Key = FCols.CB.ToString();
                 sLevelPendingData53.Condition = FConditions._1_Not_Equal_To.ToString();
                 sLevelPendingData53.ConditionValue = "0";
-                sLevelPendingData53.PendingValue = FCols._134_TotalHContraDebit.ToString();
+                sLevelPendingData53.PendingValue = FCols.Balance.ToString();
                 sLevelPendingData53.PendingType = Convert.ToInt32(PendingType.GenericWarning);
                 // This is the same address as above. Assigning it again changes nothing.
                 sFunData.address = configData.HfdList[0].address;
                 sFunData._screenLevelPendingsList.Add(sLevelPendingData53); //single account pending pop up
                 //Add related tab ledgers
                 FTransLedgerData sLevelLedgerData23_1 = new FTransLedgerData(0);
-                sLevelLedgerData23_1.Key = FCols._144.ToString();
-                sLevelLedgerData23_1.Date = FCols._21_Date.ToString();
-                sLevelLedgerData23_1.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData23_1.AccountId = FCols._26_AccountId.ToString();
+                sLevelLedgerData23_1.Key = FCols.CashAmt.ToString();
+                sLevelLedgerData23_1.Date = FCols.Date.ToString();
+                sLevelLedgerData23_1.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData23_1.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData23_1.ContraAccountId = AccERPColNames.CashAccId.ToString();
                 // Unlike the other cash-style entries, the primary contra here is a separate
                 // column and not the cash account itself.
-                sLevelLedgerData23_1.PryContraAccId = FCols._151.ToString();
-                sLevelLedgerData23_1.Credit = FCols._144.ToString();
+                sLevelLedgerData23_1.PryContraAccId = FCols.CashAccId.ToString();
+                sLevelLedgerData23_1.Credit = FCols.CashAmt.ToString();
                 sLevelLedgerData23_1.TabId = LedgerTabIds.AccERPHPCash.ToString(); //For header cash                                      
                 
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData23_1); //Ledger functionality
                 
                 FTransLedgerData sLevelLedgerData23_2 = new FTransLedgerData(0);
-                sLevelLedgerData23_2.Key = FCols._145.ToString();
-                sLevelLedgerData23_2.Date = FCols._21_Date.ToString();
-                sLevelLedgerData23_2.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData23_2.AccountId = FCols._26_AccountId.ToString();
-                sLevelLedgerData23_2.ContraAccountId = FCols._150.ToString();
-                sLevelLedgerData23_2.PryContraAccId = FCols._150.ToString();
-                sLevelLedgerData23_2.Credit = FCols._145.ToString();
+                sLevelLedgerData23_2.Key = FCols.CardAmt.ToString();
+                sLevelLedgerData23_2.Date = FCols.Date.ToString();
+                sLevelLedgerData23_2.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData23_2.AccountId = FCols.AccountId.ToString();
+                sLevelLedgerData23_2.ContraAccountId = FCols.CardAccId.ToString();
+                sLevelLedgerData23_2.PryContraAccId = FCols.CardAccId.ToString();
+                sLevelLedgerData23_2.Credit = FCols.CardAmt.ToString();
                 sLevelLedgerData23_2.TabId = LedgerTabIds.AccERPHPCard.ToString(); //For header Card
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData23_2); //Ledger functionality
 
                 FTransLedgerData sLevelLedgerData24_1 = new FTransLedgerData(0);
-                sLevelLedgerData24_1.Key = FCols._146.ToString();
-                sLevelLedgerData24_1.Date = FCols._21_Date.ToString();
-                sLevelLedgerData24_1.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData24_1.AccountId = FCols._26_AccountId.ToString();
+                sLevelLedgerData24_1.Key = FCols.UPI.ToString();
+                sLevelLedgerData24_1.Date = FCols.Date.ToString();
+                sLevelLedgerData24_1.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData24_1.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData24_1.ContraAccountId = AccERPColNames.UPIAccId.ToString();
                 sLevelLedgerData24_1.PryContraAccId= AccERPColNames.UPIAccId.ToString();
-                sLevelLedgerData24_1.Credit = FCols._146.ToString();
+                sLevelLedgerData24_1.Credit = FCols.UPI.ToString();
                 sLevelLedgerData24_1.TabId = LedgerTabIds.AccERPHPCard1.ToString(); //For header UPI
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData24_1); 
 
                 FTransLedgerData sLevelLedgerData24_2 = new FTransLedgerData(0);
-                sLevelLedgerData24_2.Key = FCols._147.ToString();
-                sLevelLedgerData24_2.Date = FCols._21_Date.ToString();
-                sLevelLedgerData24_2.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData24_2.AccountId = FCols._26_AccountId.ToString();
+                sLevelLedgerData24_2.Key = FCols.UPI2.ToString();
+                sLevelLedgerData24_2.Date = FCols.Date.ToString();
+                sLevelLedgerData24_2.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData24_2.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData24_2.ContraAccountId = AccERPColNames.UPIAccId2.ToString();
                 sLevelLedgerData24_2.PryContraAccId = AccERPColNames.UPIAccId2.ToString();
-                sLevelLedgerData24_2.Credit = FCols._147.ToString();
+                sLevelLedgerData24_2.Credit = FCols.UPI2.ToString();
                 sLevelLedgerData24_2.TabId = LedgerTabIds.AccERPHPNewUPI.ToString(); //For header UPI
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData24_2);
 
                 FTransLedgerData sLevelLedgerData26_3 = new FTransLedgerData(0);
-                sLevelLedgerData26_3.Key = FCols._148.ToString();
-                sLevelLedgerData26_3.Date = FCols._21_Date.ToString();
-                sLevelLedgerData26_3.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData26_3.AccountId = FCols._26_AccountId.ToString();
+                sLevelLedgerData26_3.Key = FCols.Refund.ToString();
+                sLevelLedgerData26_3.Date = FCols.Date.ToString();
+                sLevelLedgerData26_3.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData26_3.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData26_3.ContraAccountId = AccERPColNames.CashAccId.ToString();
                 sLevelLedgerData26_3.PryContraAccId = AccERPColNames.CashAccId.ToString();
                 // Round off is a debit against the cash account, so it sits opposite the
                 // collection credits.
-                sLevelLedgerData26_3.Debit = FCols._148.ToString();
+                sLevelLedgerData26_3.Debit = FCols.Refund.ToString();
                 sLevelLedgerData26_3.TabId = LedgerTabIds.AccERPHPRoundOff.ToString(); //For header round off
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData26_3);
 
                 FTransLedgerData sLevelLedgerData27 = new FTransLedgerData(0);
-                sLevelLedgerData27.Key = FCols._46.ToString();
-                sLevelLedgerData27.Date = FCols._21_Date.ToString();
-                sLevelLedgerData27.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData27.AccountId = FCols._26_AccountId.ToString();
-                sLevelLedgerData27.ContraAccountId = FCols._43_TaxHContraId.ToString();
-                // The tax entries record the party as the primary contra, while the actual contra
-                // is the tax output account. The CGST entry on ContraAccId is the exception.
-                sLevelLedgerData27.PryContraAccId = FCols._28_PartyId.ToString();
-                sLevelLedgerData27.Debit = FCols._46.ToString();
+                sLevelLedgerData27.Key = FCols.RoundoffAmt.ToString();
+                sLevelLedgerData27.Date = FCols.Date.ToString();
+                sLevelLedgerData27.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData27.AccountId = FCols.AccountId.ToString();
+                sLevelLedgerData27.ContraAccountId = FCols.RoundoffAccId.ToString();
+                // The tax entries record the contra account (ContraAccId) as the primary contra, while the
+                // actual contra is the tax output account. The CGST entry on ContraAccId is the exception.
+                sLevelLedgerData27.PryContraAccId = FCols.ContraAccId.ToString();
+                sLevelLedgerData27.Debit = FCols.RoundoffAmt.ToString();
                 sLevelLedgerData27.TabId = LedgerTabIds.TaxHContra.ToString(); //For tax value
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData27); //Ledger functionality
 
                 FTransLedgerData sLevelLedgerData28 = new FTransLedgerData(0);
                 sLevelLedgerData28.Key = AccERPColNames.BillDisc.ToString();
-                sLevelLedgerData28.Date = FCols._21_Date.ToString();
-                sLevelLedgerData28.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData28.AccountId = FCols._26_AccountId.ToString();
+                sLevelLedgerData28.Date = FCols.Date.ToString();
+                sLevelLedgerData28.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData28.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData28.ContraAccountId = AccERPColNames.ContraAccId.ToString();
                 sLevelLedgerData28.PryContraAccId = AccERPColNames.ContraAccId.ToString();
                 // The bill discount is credited against the sales contra account.
@@ -393,46 +393,46 @@ namespace FI_Acc_TouchLib.Transactions
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData28);
 
                 FTransLedgerData sLevelLedgerData29 = new FTransLedgerData(0);
-                sLevelLedgerData29.Key = FCols._96.ToString();
-                sLevelLedgerData29.Date = FCols._21_Date.ToString();
-                sLevelLedgerData29.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData29.AccountId = FCols._26_AccountId.ToString();
+                sLevelLedgerData29.Key = FCols.AV.ToString();
+                sLevelLedgerData29.Date = FCols.Date.ToString();
+                sLevelLedgerData29.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData29.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData29.ContraAccountId = AccERPColNames.ContraAccId.ToString(); 
                 sLevelLedgerData29.PryContraAccId = AccERPColNames.ContraAccId.ToString(); 
-                sLevelLedgerData29.Debit = FCols._96.ToString();
+                sLevelLedgerData29.Debit = FCols.AV.ToString();
                 sLevelLedgerData29.TabId = LedgerTabIds.AccERPHPCGST.ToString(); //For header CGST value
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData29);
 
                 FTransLedgerData sLevelLedgerData30 = new FTransLedgerData(0);
-                sLevelLedgerData30.Key = FCols._98.ToString();
-                sLevelLedgerData30.Date = FCols._21_Date.ToString();
-                sLevelLedgerData30.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData30.AccountId = FCols._26_AccountId.ToString();
-                sLevelLedgerData30.ContraAccountId = FCols._31_CGSTOutId.ToString();
-                sLevelLedgerData30.PryContraAccId = FCols._28_PartyId.ToString();
-                sLevelLedgerData30.Debit = FCols._98.ToString();
+                sLevelLedgerData30.Key = FCols.CGST.ToString();
+                sLevelLedgerData30.Date = FCols.Date.ToString();
+                sLevelLedgerData30.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData30.AccountId = FCols.AccountId.ToString();
+                sLevelLedgerData30.ContraAccountId = FCols.CGSTAccId.ToString();
+                sLevelLedgerData30.PryContraAccId = FCols.ContraAccId.ToString();
+                sLevelLedgerData30.Debit = FCols.CGST.ToString();
                 sLevelLedgerData30.TabId = LedgerTabIds.AccERPHPCGSTValue.ToString(); //For header CGST value
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData30);
 
                 FTransLedgerData sLevelLedgerData31 = new FTransLedgerData(0);
-                sLevelLedgerData31.Key = FCols._100.ToString();
-                sLevelLedgerData31.Date = FCols._21_Date.ToString();
-                sLevelLedgerData31.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData31.AccountId = FCols._26_AccountId.ToString();
-                sLevelLedgerData31.ContraAccountId = FCols._30_SGSTOutId.ToString();
-                sLevelLedgerData31.PryContraAccId = FCols._28_PartyId.ToString();
-                sLevelLedgerData31.Debit = FCols._100.ToString();
+                sLevelLedgerData31.Key = FCols.SGST.ToString();
+                sLevelLedgerData31.Date = FCols.Date.ToString();
+                sLevelLedgerData31.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData31.AccountId = FCols.AccountId.ToString();
+                sLevelLedgerData31.ContraAccountId = FCols.SGSTAccId.ToString();
+                sLevelLedgerData31.PryContraAccId = FCols.ContraAccId.ToString();
+                sLevelLedgerData31.Debit = FCols.SGST.ToString();
                 sLevelLedgerData31.TabId = LedgerTabIds.AccERPHPSGSTValue.ToString(); //For header SGST value
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData31);
 
                 FTransLedgerData sLevelLedgerData32 = new FTransLedgerData(0);
-                sLevelLedgerData32.Key = FCols._102.ToString();
-                sLevelLedgerData32.Date = FCols._21_Date.ToString();
-                sLevelLedgerData32.BranchId = FCols._23_BranchId.ToString();
-                sLevelLedgerData32.AccountId = FCols._26_AccountId.ToString();
-                sLevelLedgerData32.ContraAccountId = FCols._29_IGSTOutId.ToString();
-                sLevelLedgerData32.PryContraAccId = FCols._28_PartyId.ToString();
-                sLevelLedgerData32.Debit = FCols._102.ToString();
+                sLevelLedgerData32.Key = FCols.IGST.ToString();
+                sLevelLedgerData32.Date = FCols.Date.ToString();
+                sLevelLedgerData32.BranchId = FCols.BranchId.ToString();
+                sLevelLedgerData32.AccountId = FCols.AccountId.ToString();
+                sLevelLedgerData32.ContraAccountId = FCols.IGSTAccId.ToString();
+                sLevelLedgerData32.PryContraAccId = FCols.ContraAccId.ToString();
+                sLevelLedgerData32.Debit = FCols.IGST.ToString();
                 sLevelLedgerData32.TabId = LedgerTabIds.AccERPHPIGSTValue.ToString(); //For header IGST value
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData32);
 
@@ -449,24 +449,24 @@ namespace FI_Acc_TouchLib.Transactions
                 sFunDataStock.address = FTabs.ProductsData.ToString();
                 #region Stock Ledger functionality
                 FTransStockLedgerData hFLedgerData1 = new FTransStockLedgerData(0);
-                // Stock is only deducted for rows whose process id contains the sales invoice
-                // pending type, compared as text. Because the check is "contains", any process id
-                // that includes that number as a substring also matches.
-                hFLedgerData1.ConditionName = FCols._141_ProcessId_.ToString();
+                // Stock is only deducted for rows whose pending type id contains the sales invoice
+                // pending type, compared as text. Because the check is "contains", any pending type
+                // id that includes that number as a substring also matches.
+                hFLedgerData1.ConditionName = FCols.PendingTypeId.ToString();
                 hFLedgerData1.Condition = FConditions._3_Contains_.ToString();
                 hFLedgerData1.ConditionValue = Convert.ToInt32(PendingType.SalesInvoice).ToString();
-                // Closing quantity is both the key and the output quantity, so the sold quantity
-                // is deducted by product code and bin at the row rate.
-                hFLedgerData1.Key = FCols._85_ClosingQty.ToString();
-                hFLedgerData1.BarcodeId = FCols._78_ProdCodeId.ToString();
+                // Qty is both the key and the output quantity, so the sold quantity
+                // is deducted by product and bin at the row rate.
+                hFLedgerData1.Key = FCols.Qty.ToString();
+                hFLedgerData1.BarcodeId = FCols.ProductId.ToString();
                 hFLedgerData1.BarcodeIdTabName = FTabs.ProductsData.ToString();
-                hFLedgerData1.OutputQty = FCols._85_ClosingQty.ToString();
+                hFLedgerData1.OutputQty = FCols.Qty.ToString();
                 hFLedgerData1.OutputQtyTabName = FTabs.ProductsData.ToString();
                 hFLedgerData1.TabId = StockLedgerTabIds.AccERPBillDC.ToString();
-                hFLedgerData1.Rate = FCols._87_Rate.ToString();
+                hFLedgerData1.Rate = FCols.Rate.ToString();
                 hFLedgerData1.RateTabName = FTabs.ProductsData.ToString();
                 sFunDataStock.address = FTabs.ProductsData.ToString();
-                hFLedgerData1.BinId = FCols._25_BinId.ToString();
+                hFLedgerData1.BinId = FCols.BinId.ToString();
                 sFunDataStock._screenLevelStockLedgerList.Add(hFLedgerData1);
                 #endregion
 

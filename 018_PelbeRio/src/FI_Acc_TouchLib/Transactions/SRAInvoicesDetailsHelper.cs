@@ -60,7 +60,7 @@ namespace FI_Acc_TouchLib.Transactions
                 if (list != null && list.Count > 0)
                 {
 
-                    var selectList = list.Where(x => x.GetBooleanTValue(UnHoldEnum.c1.ToString())).ToList();
+                    var selectList = list.Where(x => x.GetBooleanTValue(UnHoldEnum.Select.ToString())).ToList();
                     if (selectList.Count > 0)
                     {
                         if (BalanceQtyValidationForSubWin(selectList))

@@ -316,110 +316,110 @@ namespace FI_Acc_TouchLib.Transactions
                 {
                     address = FTabs.T2.ToString()
                 };
-                // Customer pending entries keyed on C134. A positive value records a credit
-                // pending against the branch (C23) and account (C26); a negative value records a
+                // Customer pending entries keyed on Balance. A positive value records a credit
+                // pending against the branch (BranchId) and account (AccountId); a negative value records a
                 // debit. A value of exactly zero matches neither rule, so nothing is recorded.
                 TransPendingsData transPendingsData = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.C23.ToString(),
-                    PendingBase = FCols.C26.ToString(),
-                    Key = FCols.C134.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
+                    PendingBase = FCols.AccountId.ToString(),
+                    Key = FCols.Balance.ToString(),
                     Condition = FConditions.Greater.ToString(),
                     ConditionValue = "0",
-                    PendingValue = FCols.C134.ToString(),
+                    PendingValue = FCols.Balance.ToString(),
                     PendingType = Convert.ToInt32(PendingType.Credit)
                 };
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(transPendingsData);
                 TransPendingsData transPendingsData2 = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.C23.ToString(),
-                    PendingBase = FCols.C26.ToString(),
-                    Key = FCols.C134.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
+                    PendingBase = FCols.AccountId.ToString(),
+                    Key = FCols.Balance.ToString(),
                     Condition = FConditions.Less.ToString(),
                     ConditionValue = "0",
-                    PendingValue = FCols.C134.ToString(),
+                    PendingValue = FCols.Balance.ToString(),
                     PendingType = Convert.ToInt32(PendingType.Debit)
                 };
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(transPendingsData2);
-                // Credits the customer account with C46, with C43 as the contra account and C28 as
+                // Credits the customer account with RoundoffAmt, with RoundoffAccId as the contra account and ContraAccId as
                 // the primary contra.
                 FTransLedgerData fTransLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.C46.ToString(),
-                    Date = FCols.C21.ToString(),
-                    BranchId = FCols.C23.ToString(),
-                    AccountId = FCols.C26.ToString(),
-                    ContraAccountId = FCols.C43.ToString(),
-                    PryContraAccId = FCols.C28.ToString(),
-                    Credit = FCols.C46.ToString(),
+                    Key = FCols.RoundoffAmt.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.RoundoffAccId.ToString(),
+                    PryContraAccId = FCols.ContraAccId.ToString(),
+                    Credit = FCols.RoundoffAmt.ToString(),
                     TabId = LedgerTabIds.T5.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData);
-                // Debits the customer with C49 against the cash account. KeyValidate links this
+                // Debits the customer with BillValue against the cash account. KeyValidate links this
                 // entry to the AmountReturn field, so the cash leg depends on that value.
                 FTransLedgerData fTransLedgerData2 = new FTransLedgerData(0)
                 {
-                    Key = FCols.C49.ToString(),
+                    Key = FCols.BillValue.ToString(),
                     KeyValidate = AccERPColNames.AmountReturn.ToString(),
-                    Date = FCols.C21.ToString(),
-                    BranchId = FCols.C23.ToString(),
-                    AccountId = FCols.C26.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = AccERPColNames.CashAccId.ToString(),
                     PryContraAccId = AccERPColNames.CashAccId.ToString(),
-                    Debit = FCols.C49.ToString(),
+                    Debit = FCols.BillValue.ToString(),
                     TabId = LedgerTabIds.T12.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData2);
-                // Credits the customer with C96 against the sales contra account chosen in the
+                // Credits the customer with AV against the sales contra account chosen in the
                 // header.
                 FTransLedgerData fTransLedgerData3 = new FTransLedgerData(0)
                 {
-                    Key = FCols.C96.ToString(),
-                    Date = FCols.C21.ToString(),
-                    BranchId = FCols.C23.ToString(),
-                    AccountId = FCols.C26.ToString(),
+                    Key = FCols.AV.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = AccERPColNames.ContraAccId.ToString(),
                     PryContraAccId = AccERPColNames.ContraAccId.ToString(),
-                    Credit = FCols.C96.ToString(),
+                    Credit = FCols.AV.ToString(),
                     TabId = LedgerTabIds.T14.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData3);
-                // The three entries below credit the customer with the tax amounts C98, C100 and
-                // C102. Their contra accounts are C31, C30 and C29, each on its own ledger tab
+                // The three entries below credit the customer with the tax amounts CGST, SGST and
+                // IGST. Their contra accounts are CGSTAccId, SGSTAccId and IGSTAccId, each on its own ledger tab
                 // (T15, T16, T17).
                 FTransLedgerData fTransLedgerData4 = new FTransLedgerData(0)
                 {
-                    Key = FCols.C98.ToString(),
-                    Date = FCols.C21.ToString(),
-                    BranchId = FCols.C23.ToString(),
-                    AccountId = FCols.C26.ToString(),
-                    ContraAccountId = FCols.C31.ToString(),
-                    PryContraAccId = FCols.C28.ToString(),
-                    Credit = FCols.C98.ToString(),
+                    Key = FCols.CGST.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.CGSTAccId.ToString(),
+                    PryContraAccId = FCols.ContraAccId.ToString(),
+                    Credit = FCols.CGST.ToString(),
                     TabId = LedgerTabIds.T15.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData4);
                 FTransLedgerData fTransLedgerData5 = new FTransLedgerData(0)
                 {
-                    Key = FCols.C100.ToString(),
-                    Date = FCols.C21.ToString(),
-                    BranchId = FCols.C23.ToString(),
-                    AccountId = FCols.C26.ToString(),
-                    ContraAccountId = FCols.C30.ToString(),
-                    PryContraAccId = FCols.C28.ToString(),
-                    Credit = FCols.C100.ToString(),
+                    Key = FCols.SGST.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.SGSTAccId.ToString(),
+                    PryContraAccId = FCols.ContraAccId.ToString(),
+                    Credit = FCols.SGST.ToString(),
                     TabId = LedgerTabIds.T16.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData5);
                 FTransLedgerData fTransLedgerData6 = new FTransLedgerData(0)
                 {
-                    Key = FCols.C102.ToString(),
-                    Date = FCols.C21.ToString(),
-                    BranchId = FCols.C23.ToString(),
-                    AccountId = FCols.C26.ToString(),
-                    ContraAccountId = FCols.C29.ToString(),
-                    PryContraAccId = FCols.C28.ToString(),
-                    Credit = FCols.C102.ToString(),
+                    Key = FCols.IGST.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.IGSTAccId.ToString(),
+                    PryContraAccId = FCols.ContraAccId.ToString(),
+                    Credit = FCols.IGST.ToString(),
                     TabId = LedgerTabIds.T17.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData6);
@@ -432,18 +432,18 @@ namespace FI_Acc_TouchLib.Transactions
                     address = FTabs.T16.ToString()
                 };
                 // A return brings goods back into stock, so this uses the IN stock tab. Barcode
-                // (C78), quantity (C85) and rate (C87) are read from the T16 grid rows, and the
-                // bin comes from C25.
+                // (ProductId), quantity (Qty) and rate (Rate) are read from the T16 grid rows, and the
+                // bin comes from BinId.
                 FTransStockLedgerData fTransStockLedgerData = new FTransStockLedgerData(0)
                 {
-                    Key = FCols.C85.ToString(),
-                    BarcodeId = FCols.C78.ToString(),
+                    Key = FCols.Qty.ToString(),
+                    BarcodeId = FCols.ProductId.ToString(),
                     BarcodeIdTabName = FTabs.T16.ToString(),
-                    InputQty = FCols.C85.ToString(),
+                    InputQty = FCols.Qty.ToString(),
                     InputQtyTabName = FTabs.T16.ToString(),
-                    BinId = FCols.C25.ToString(),
+                    BinId = FCols.BinId.ToString(),
                     TabId = StockLedgerTabIds.IN.ToString(),
-                    Rate = FCols.C87.ToString(),
+                    Rate = FCols.Rate.ToString(),
                     RateTabName = FTabs.T16.ToString()
                 };
                 screenLevelFunctionalityData2.address = FTabs.T16.ToString();

@@ -93,7 +93,7 @@ namespace PelbeRio.ShowRoom
             configData.HeaderColsList.Add(new FI_TransDesigner.Enums.FI_PartyEmail(++pos, mainTab.address).colData);
             configData.HeaderColsList.Add(new FI_TransDesigner.Enums.FI_PartyGST(++pos, mainTab.address).colData);
             // The contra account is captioned "Sales A/C" and limited to group GroupId1007. The
-            // pending links and the ledger postings read it through DesignCol28.
+            // pending links and the ledger postings read it through ContraAccId.
             configData.HeaderColsList.Add(new FIContraAccount(++pos, mainTab.address, true, "Sales A/C",
                 Convert.ToInt32(MstTypeGroups.GroupId1007)).colData);
             configData.HeaderColsList.Add(new FICGSTInAccount(++pos, mainTab.address).colData);
@@ -241,28 +241,28 @@ namespace PelbeRio.ShowRoom
             {
                 ScreenLevelFunctionalityData _sld = new ScreenLevelFunctionalityData(0);
                 _sld.address = FTabs.Tab3.ToString();
-                // Both pending links read the same key column, DesignCol134, and its sign picks
+                // Both pending links read the same key column, Balance, and its sign picks
                 // the source. A value above 0 links to sales order pendings and a value below 0 to
                 // quotation pendings. A value of exactly 0 links to neither.
                 TransPendingsData _item1 = new TransPendingsData(0);
-                // Pendings are looked up by the voucher's branch (DesignCol23) and party account
-                // (DesignCol26).
-                _item1.PendingBranch = FCols.DesignCol23.ToString();
-                _item1.PendingBase = FCols.DesignCol26.ToString();
-                _item1.Key = FCols.DesignCol134.ToString();
+                // Pendings are looked up by the voucher's branch (BranchId) and party account
+                // (AccountId).
+                _item1.PendingBranch = FCols.BranchId.ToString();
+                _item1.PendingBase = FCols.AccountId.ToString();
+                _item1.Key = FCols.Balance.ToString();
                 _item1.Condition = FConditions.GreaterThan.ToString();
                 _item1.ConditionValue = "0";
-                _item1.PendingValue = FCols.DesignCol134.ToString();
+                _item1.PendingValue = FCols.Balance.ToString();
                 _item1.PendingType = Convert.ToInt32(CalroVio.Enums.PendingType.SalesOrderPendings);
                 _sld._screenLevelPendingsList.Add(_item1);
 
                 TransPendingsData _item2 = new TransPendingsData(0);
-                _item2.PendingBranch = FCols.DesignCol23.ToString();
-                _item2.PendingBase = FCols.DesignCol26.ToString();
-                _item2.Key = FCols.DesignCol134.ToString();
+                _item2.PendingBranch = FCols.BranchId.ToString();
+                _item2.PendingBase = FCols.AccountId.ToString();
+                _item2.Key = FCols.Balance.ToString();
                 _item2.Condition = FConditions.LessThan.ToString();
                 _item2.ConditionValue = "0";
-                _item2.PendingValue = FCols.DesignCol134.ToString();
+                _item2.PendingValue = FCols.Balance.ToString();
                 _item2.PendingType = Convert.ToInt32(CalroVio.Enums.PendingType.QuotationPendings);
                 _sld._screenLevelPendingsList.Add(_item2);
 
@@ -270,62 +270,62 @@ namespace PelbeRio.ShowRoom
                 // account on the voucher date and branch. They differ only in the amount column,
                 // the contra account column and the ledger tab.
                 FTransLedgerData ScreenLevelLedger1 = new FTransLedgerData(0);
-                // This first posting takes its contra from DesignCol43, while the primary contra
-                // stays the sales account (DesignCol28).
-                ScreenLevelLedger1.Key = FCols.DesignCol46.ToString(); // Amount
-                ScreenLevelLedger1.Date = FCols.DesignCol21.ToString(); //Date
-                ScreenLevelLedger1.BranchId = FCols.DesignCol23.ToString(); //BranchCol
-                ScreenLevelLedger1.AccountId = FCols.DesignCol26.ToString(); //Account Col
-                ScreenLevelLedger1.ContraAccountId = FCols.DesignCol43.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger1.PryContraAccId = FCols.DesignCol28.ToString(); //PryContraAccountIdCol
-                ScreenLevelLedger1.Credit = FCols.DesignCol46.ToString();
+                // This first posting takes its contra from RoundoffAccId, while the primary contra
+                // stays the sales account (ContraAccId).
+                ScreenLevelLedger1.Key = FCols.RoundoffAmt.ToString(); // Amount
+                ScreenLevelLedger1.Date = FCols.Date.ToString(); //Date
+                ScreenLevelLedger1.BranchId = FCols.BranchId.ToString(); //BranchCol
+                ScreenLevelLedger1.AccountId = FCols.AccountId.ToString(); //Account Col
+                ScreenLevelLedger1.ContraAccountId = FCols.RoundoffAccId.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger1.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger1.Credit = FCols.RoundoffAmt.ToString();
                 ScreenLevelLedger1.TabId = LedgerTabIds.Tab_5.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger1);
 
                 FTransLedgerData ScreenLevelLedger2 = new FTransLedgerData(0);
-                ScreenLevelLedger2.Key = FCols.DesignCol96.ToString(); // Amount
-                ScreenLevelLedger2.Date = FCols.DesignCol21.ToString(); //Date
-                ScreenLevelLedger2.BranchId = FCols.DesignCol23.ToString(); //BranchCol
-                ScreenLevelLedger2.AccountId = FCols.DesignCol26.ToString(); //Account Col
+                ScreenLevelLedger2.Key = FCols.AV.ToString(); // Amount
+                ScreenLevelLedger2.Date = FCols.Date.ToString(); //Date
+                ScreenLevelLedger2.BranchId = FCols.BranchId.ToString(); //BranchCol
+                ScreenLevelLedger2.AccountId = FCols.AccountId.ToString(); //Account Col
                 // Here the contra and the primary contra are both the sales account column.
-                ScreenLevelLedger2.ContraAccountId = FCols.DesignCol28.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger2.PryContraAccId = FCols.DesignCol28.ToString(); //PryContraAccountIdCol
-                ScreenLevelLedger2.Credit = FCols.DesignCol96.ToString();
+                ScreenLevelLedger2.ContraAccountId = FCols.ContraAccId.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger2.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger2.Credit = FCols.AV.ToString();
                 ScreenLevelLedger2.TabId = LedgerTabIds.Tab_14.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger2);
 
                 FTransLedgerData ScreenLevelLedger3 = new FTransLedgerData(0);
-                ScreenLevelLedger3.Key = FCols.DesignCol98.ToString(); // Amount
-                ScreenLevelLedger3.Date = FCols.DesignCol21.ToString(); //Date
-                ScreenLevelLedger3.BranchId = FCols.DesignCol23.ToString(); //BranchCol
-                ScreenLevelLedger3.AccountId = FCols.DesignCol26.ToString(); //Account Col
-                // The last three postings use DesignCol31, DesignCol30 and DesignCol29 as contra
+                ScreenLevelLedger3.Key = FCols.CGST.ToString(); // Amount
+                ScreenLevelLedger3.Date = FCols.Date.ToString(); //Date
+                ScreenLevelLedger3.BranchId = FCols.BranchId.ToString(); //BranchCol
+                ScreenLevelLedger3.AccountId = FCols.AccountId.ToString(); //Account Col
+                // The last three postings use CGSTAccId, SGSTAccId and IGSTAccId as contra
                 // accounts, each with its own amount column: 98, 100 and 102.
-                ScreenLevelLedger3.ContraAccountId = FCols.DesignCol31.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger3.PryContraAccId = FCols.DesignCol28.ToString(); //PryContraAccountIdCol
-                ScreenLevelLedger3.Credit = FCols.DesignCol98.ToString();
+                ScreenLevelLedger3.ContraAccountId = FCols.CGSTAccId.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger3.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger3.Credit = FCols.CGST.ToString();
                 ScreenLevelLedger3.TabId = LedgerTabIds.Tab_15.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger3);
 
                 FTransLedgerData ScreenLevelLedger4 = new FTransLedgerData(0);
-                ScreenLevelLedger4.Key = FCols.DesignCol100.ToString(); // Amount
-                ScreenLevelLedger4.Date = FCols.DesignCol21.ToString(); //Date
-                ScreenLevelLedger4.BranchId = FCols.DesignCol23.ToString(); //BranchCol
-                ScreenLevelLedger4.AccountId = FCols.DesignCol26.ToString(); //Account Col
-                ScreenLevelLedger4.ContraAccountId = FCols.DesignCol30.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger4.PryContraAccId = FCols.DesignCol28.ToString(); //PryContraAccountIdCol
-                ScreenLevelLedger4.Credit = FCols.DesignCol100.ToString();
+                ScreenLevelLedger4.Key = FCols.SGST.ToString(); // Amount
+                ScreenLevelLedger4.Date = FCols.Date.ToString(); //Date
+                ScreenLevelLedger4.BranchId = FCols.BranchId.ToString(); //BranchCol
+                ScreenLevelLedger4.AccountId = FCols.AccountId.ToString(); //Account Col
+                ScreenLevelLedger4.ContraAccountId = FCols.SGSTAccId.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger4.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger4.Credit = FCols.SGST.ToString();
                 ScreenLevelLedger4.TabId = LedgerTabIds.Tab_16.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger4);
 
                 FTransLedgerData ScreenLevelLedger5 = new FTransLedgerData(0);
-                ScreenLevelLedger5.Key = FCols.DesignCol102.ToString(); // Amount
-                ScreenLevelLedger5.Date = FCols.DesignCol21.ToString(); //Date
-                ScreenLevelLedger5.BranchId = FCols.DesignCol23.ToString(); //BranchCol
-                ScreenLevelLedger5.AccountId = FCols.DesignCol26.ToString(); //Account Col
-                ScreenLevelLedger5.ContraAccountId = FCols.DesignCol29.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger5.PryContraAccId = FCols.DesignCol28.ToString(); //PryContraAccountIdCol
-                ScreenLevelLedger5.Credit = FCols.DesignCol102.ToString();
+                ScreenLevelLedger5.Key = FCols.IGST.ToString(); // Amount
+                ScreenLevelLedger5.Date = FCols.Date.ToString(); //Date
+                ScreenLevelLedger5.BranchId = FCols.BranchId.ToString(); //BranchCol
+                ScreenLevelLedger5.AccountId = FCols.AccountId.ToString(); //Account Col
+                ScreenLevelLedger5.ContraAccountId = FCols.IGSTAccId.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger5.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger5.Credit = FCols.IGST.ToString();
                 ScreenLevelLedger5.TabId = CalroVio.Enums.LedgerTabIds.Tab_17.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger5);
                 _list.Add(_sld);
@@ -412,7 +412,7 @@ namespace PelbeRio.ShowRoom
     }
 
     /// <summary>
-    /// Hidden read-only grid column for the linked quantity. The grid column is DesignCol85, but it
+    /// Hidden read-only grid column for the linked quantity. The grid column is Qty, but it
     /// maps to the PendingSetoffValue column of FLinkedDataSetoff. Renaming either side breaks that
     /// mapping.
     /// </summary>
@@ -424,7 +424,7 @@ namespace PelbeRio.ShowRoom
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.DesignCol85.ToString(),
+                ColumnName = FCols.Qty.ToString(),
                 Caption = "Linked Qty",
                 DataType = FDataTypes.DECIMAL.ToString(),
                 TableName = AutoSR_Tables.FLinkedDataSetoff.ToString(),

@@ -30,7 +30,7 @@ namespace PelbeRio.Transactions
         public void LabourProductsCalculationsForAllRows(BFD bfd,
             FTransDynamicData headerData,bool productRates, bool taxRates, bool productProperties, bool discStructure = false)
         {
-            var inclusive = headerData.GetBooleanTValue(FCols.F8.ToString());
+            var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             ObservableCollection<FTransDynamicData> trTransData = _dexph.GetBodyDataSource(bfd);
                 for (int i = 0; i < trTransData.Count(); i++)
                 {
@@ -46,7 +46,7 @@ namespace PelbeRio.Transactions
         public void LabourProductsCalculations(FTransDynamicData rowData,
             FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.F8.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             if (productProperties)
             {
                 _fth.SetProductProperties(rowData,AutoTransCols.LProductId.ToString());
@@ -194,36 +194,36 @@ namespace PelbeRio.Transactions
                             var tlist = ratesData.GSTList.Where(x => x.FromValue1 <= lamount).OrderByDescending(x => x.FromValue1).ToList();
                             if (tlist != null && tlist.Count > 0)
                             {
-                                // For GST, F99 and F97 get the state and central rates and F101 is
+                                // For GST, SGSTRate and CGSTRate get the state and central rates and IGSTRate is
                                 // 0. For IGST, it is the other way round.
                                 if (IsGSTTaxTypeId(ratesData))
                                 {
-                                    if (!taxRates.ContainsKey(FCols.F99.ToString()))
+                                    if (!taxRates.ContainsKey(FCols.SGSTRate.ToString()))
                                     {
-                                        taxRates.Add(FCols.F99.ToString(), tlist[0].GSTRate);
+                                        taxRates.Add(FCols.SGSTRate.ToString(), tlist[0].GSTRate);
                                     }
-                                    if (!taxRates.ContainsKey(FCols.F97.ToString()))
+                                    if (!taxRates.ContainsKey(FCols.CGSTRate.ToString()))
                                     {
-                                        taxRates.Add(FCols.F97.ToString(), tlist[0].CGSTRate);
+                                        taxRates.Add(FCols.CGSTRate.ToString(), tlist[0].CGSTRate);
                                     }
-                                    if (!taxRates.ContainsKey(FCols.F101.ToString()))
+                                    if (!taxRates.ContainsKey(FCols.IGSTRate.ToString()))
                                     {
-                                        taxRates.Add(FCols.F101.ToString(), 0m);
+                                        taxRates.Add(FCols.IGSTRate.ToString(), 0m);
                                     }
                                 }
                                 else if (IsIGSTTaxType(ratesData))
                                 {
-                                    if (!taxRates.ContainsKey(FCols.F101.ToString()))
+                                    if (!taxRates.ContainsKey(FCols.IGSTRate.ToString()))
                                     {
-                                        taxRates.Add(FCols.F101.ToString(), tlist[0].IGSTRate);
+                                        taxRates.Add(FCols.IGSTRate.ToString(), tlist[0].IGSTRate);
                                     }
-                                    if (!taxRates.ContainsKey(FCols.F99.ToString()))
+                                    if (!taxRates.ContainsKey(FCols.SGSTRate.ToString()))
                                     {
-                                        taxRates.Add(FCols.F99.ToString(), 0m);
+                                        taxRates.Add(FCols.SGSTRate.ToString(), 0m);
                                     }
-                                    if (!taxRates.ContainsKey(FCols.F97.ToString()))
+                                    if (!taxRates.ContainsKey(FCols.CGSTRate.ToString()))
                                     {
-                                        taxRates.Add(FCols.F97.ToString(), 0m);
+                                        taxRates.Add(FCols.CGSTRate.ToString(), 0m);
                                     }
                                 }
                             }
@@ -231,17 +231,17 @@ namespace PelbeRio.Transactions
                             {
                                 // If no slab applies, the VAT, ST and CST rates fill the same
                                 // three keys.
-                                if (!taxRates.ContainsKey(FCols.F99.ToString()))
+                                if (!taxRates.ContainsKey(FCols.SGSTRate.ToString()))
                                 {
-                                    taxRates.Add(FCols.F99.ToString(), ratesData.VATRate);
+                                    taxRates.Add(FCols.SGSTRate.ToString(), ratesData.VATRate);
                                 }
-                                if (!taxRates.ContainsKey(FCols.F97.ToString()))
+                                if (!taxRates.ContainsKey(FCols.CGSTRate.ToString()))
                                 {
-                                    taxRates.Add(FCols.F97.ToString(), ratesData.STRate);
+                                    taxRates.Add(FCols.CGSTRate.ToString(), ratesData.STRate);
                                 }
-                                if (!taxRates.ContainsKey(FCols.F101.ToString()))
+                                if (!taxRates.ContainsKey(FCols.IGSTRate.ToString()))
                                 {
-                                    taxRates.Add(FCols.F101.ToString(), ratesData.CSTRate);
+                                    taxRates.Add(FCols.IGSTRate.ToString(), ratesData.CSTRate);
                                 }
                             }
                         }
@@ -280,8 +280,8 @@ namespace PelbeRio.Transactions
             string sgstRateName, string cgstRateName, string igstRateName)
         {
             var productId = rowData.GetCMDTValue(productName).Id;
-            var taxClassId = headerData.GetCMDTValue(FCols.F33.ToString()).Id;
-            var invDate = headerData.GetDateyyyyMMddTValue(FCols.F21.ToString());
+            var taxClassId = headerData.GetCMDTValue(FCols.TaxClassId.ToString()).Id;
+            var invDate = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             
             // Calls the helper's version of GetProductTaxRates, not the one defined in this
             // struct.
@@ -289,21 +289,21 @@ namespace PelbeRio.Transactions
             if (taxDict.Count > 0)
             {
                 string sgstrate = string.Empty;
-                if (taxDict.ContainsKey(FCols.F99.ToString()))
+                if (taxDict.ContainsKey(FCols.SGSTRate.ToString()))
                 {
-                    sgstrate = taxDict[FCols.F99.ToString()].ToString();
+                    sgstrate = taxDict[FCols.SGSTRate.ToString()].ToString();
                 }
 
                 string cgstrate = string.Empty;
-                if (taxDict.ContainsKey(FCols.F97.ToString()))
+                if (taxDict.ContainsKey(FCols.CGSTRate.ToString()))
                 {
-                    cgstrate = taxDict[FCols.F97.ToString()].ToString();
+                    cgstrate = taxDict[FCols.CGSTRate.ToString()].ToString();
                 }
 
                 string igstrate = string.Empty;
-                if (taxDict.ContainsKey(FCols.F101.ToString()))
+                if (taxDict.ContainsKey(FCols.IGSTRate.ToString()))
                 {
-                    igstrate = taxDict[FCols.F101.ToString()].ToString();
+                    igstrate = taxDict[FCols.IGSTRate.ToString()].ToString();
                 }
 
                 rowData.AssignKeyValue(sgstRateName, sgstrate);
@@ -332,9 +332,9 @@ namespace PelbeRio.Transactions
                 if (prdRates.Count > 0)
                 {
                     string rate = string.Empty;
-                    if (prdRates.ContainsKey(FCols.F87.ToString()))
+                    if (prdRates.ContainsKey(FCols.Rate.ToString()))
                     {
-                        rate = prdRates[FCols.F87.ToString()].ToString();
+                        rate = prdRates[FCols.Rate.ToString()].ToString();
                     }
                     if (!string.IsNullOrEmpty(rate))
                     {

@@ -500,7 +500,7 @@ namespace SyvoDex.Transactions
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.C113.ToString(),
+                ColumnName = FCols.HSNSummary.ToString(),
                 DataType = FDataTypes.Bool.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.HSNTaxSummary),
 

@@ -195,12 +195,12 @@ namespace GalveFen.Transactions
                 // value is taken from the same column as the key.
                 TransPendingsData pendingsData = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.col23.ToString(),
-                    PendingBase = FCols.col26.ToString(),
-                    Key = FCols.col134.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
+                    PendingBase = FCols.AccountId.ToString(),
+                    Key = FCols.Balance.ToString(),
                     Condition = FConditions.NotEquals.ToString(),
                     ConditionValue = "0",
-                    PendingValue = FCols.col134.ToString(),
+                    PendingValue = FCols.Balance.ToString(),
                     PendingType = Convert.ToInt32(PendingType.AccBranches),
                 };
                 slfData._screenLevelPendingsList.Add(pendingsData);
@@ -209,13 +209,13 @@ namespace GalveFen.Transactions
                 // without that amount.
                 FTransLedgerData data1 = new FTransLedgerData(0)
                 {
-                    Key = FCols.col46.ToString(),
-                    Date = FCols.col21.ToString(),
-                    BranchId = FCols.col23.ToString(),
-                    AccountId = FCols.col26.ToString(),
-                    ContraAccountId = FCols.col43.ToString(),
-                    PryContraAccId = FCols.col43.ToString(),
-                    Credit = FCols.col46.ToString(),
+                    Key = FCols.RoundoffAmt.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.RoundoffAccId.ToString(),
+                    PryContraAccId = FCols.RoundoffAccId.ToString(),
+                    Credit = FCols.RoundoffAmt.ToString(),
                     TabId = LedgerTabIds.LedgerGeneral.ToString()
                 };
                 slfData._screenLevelLedgerList.Add(data1);
@@ -237,18 +237,18 @@ namespace GalveFen.Transactions
                 // lookup reads the body row rather than the header.
                 FTransLedgerData ledData0 = new FTransLedgerData(0)
                 {
-                    Key = FCols.col149.ToString(),
-                    Date = FCols.col21.ToString(),
-                    BranchId = FCols.col23.ToString(),
+                    Key = FCols.Charges.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
                     AccountId = FinColNames.ContraAccountId.ToString(),
                     AccountIdTabName = FTabs.Tab16.ToString(),
                     ContraAccountId = FinColNames.ChargesAccountId.ToString(),
                     ContraAccountIdTabName=FTabs.Tab16.ToString(),
                     PryContraAccId = FinColNames.ChargesAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.Tab16.ToString(),
-                    Credit = FCols.col149.ToString(),
+                    Credit = FCols.Charges.ToString(),
                     CreditTabName = FTabs.Tab16.ToString(),
-                    Narration = FCols.col104.ToString(),
+                    Narration = FCols.Narration.ToString(),
                     NarrationTabName= FTabs.Tab16.ToString(),
                     TabId = LedgerTabIds.LedgerChargeColumnLocal.ToString()
                 };
@@ -259,17 +259,17 @@ namespace GalveFen.Transactions
                 // column, so a row whose tax column is empty or zero does not drive this entry.
                 FTransLedgerData ledData0CGst = new FTransLedgerData(0)
                 {
-                    Key = FCols.col96.ToString(),
-                    Date = FCols.col21.ToString(),
-                    BranchId = FCols.col23.ToString(),
-                    AccountId = FCols.col26.ToString(),
+                    Key = FCols.AV.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FinColNames.ContraAccountId.ToString(),
                     ContraAccountIdTabName = FTabs.Tab16.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.Tab16.ToString(),
-                    Credit = FCols.col96.ToString(),
+                    Credit = FCols.AV.ToString(),
                     CreditTabName = FTabs.Tab16.ToString(),
-                    Narration = FCols.col104.ToString(),
+                    Narration = FCols.Narration.ToString(),
                     NarrationTabName = FTabs.Tab16.ToString(),
                     TabId = LedgerTabIds.LedgerCGSTAccountLocal.ToString()
                 };
@@ -279,16 +279,16 @@ namespace GalveFen.Transactions
                 // the header. The primary contra account is still read from the body row.
                 FTransLedgerData ledDataSGST = new FTransLedgerData(0)
                 {
-                    Key = FCols.col98.ToString(),
-                    Date = FCols.col21.ToString(),
-                    BranchId = FCols.col23.ToString(),
-                    AccountId = FCols.col26.ToString(),
-                    ContraAccountId = FCols.col31.ToString(),
+                    Key = FCols.CGST.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.CGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.Tab16.ToString(),
-                    Credit = FCols.col98.ToString(),
+                    Credit = FCols.CGST.ToString(),
                     CreditTabName = FTabs.Tab16.ToString(),
-                    Narration = FCols.col104.ToString(),
+                    Narration = FCols.Narration.ToString(),
                     NarrationTabName = FTabs.Tab16.ToString(),
                     TabId = LedgerTabIds.LedgerSGSTAccountLocal.ToString()
                 };
@@ -298,16 +298,16 @@ namespace GalveFen.Transactions
                 // header column and the primary contra account from the body row.
                 FTransLedgerData ledDataI0GST = new FTransLedgerData(0)
                 {
-                    Key = FCols.col100.ToString(),
-                    Date = FCols.col21.ToString(),
-                    BranchId = FCols.col23.ToString(),
-                    AccountId = FCols.col26.ToString(),
-                    ContraAccountId = FCols.col30.ToString(),
+                    Key = FCols.SGST.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.SGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.Tab16.ToString(),
-                    Credit = FCols.col100.ToString(),
+                    Credit = FCols.SGST.ToString(),
                     CreditTabName = FTabs.Tab16.ToString(),
-                    Narration = FCols.col104.ToString(),
+                    Narration = FCols.Narration.ToString(),
                     NarrationTabName = FTabs.Tab16.ToString(),
                     TabId = LedgerTabIds.LedgerIGSTAccountLocal.ToString()
                 };
@@ -318,16 +318,16 @@ namespace GalveFen.Transactions
                 // separate.
                 FTransLedgerData ledDataChgAccGST = new FTransLedgerData(0)
                 {
-                    Key = FCols.col102.ToString(),
-                    Date = FCols.col21.ToString(),
-                    BranchId = FCols.col23.ToString(),
-                    AccountId = FCols.col26.ToString(),
-                    ContraAccountId = FCols.col29.ToString(),
+                    Key = FCols.IGST.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.IGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.Tab16.ToString(),
-                    Credit = FCols.col102.ToString(),
+                    Credit = FCols.IGST.ToString(),
                     CreditTabName = FTabs.Tab16.ToString(),
-                    Narration = FCols.col104.ToString(),
+                    Narration = FCols.Narration.ToString(),
                     NarrationTabName = FTabs.Tab16.ToString(),
                     TabId = LedgerTabIds.LedgerChargeAccountLocal.ToString()
                 };
@@ -341,7 +341,7 @@ namespace GalveFen.Transactions
                     Key= FinColNames.AccTypeId.ToString(),
                     Condition = FConditions.NotEquals.ToString(),
                     ConditionValue = "0",
-                    PendingBranch = FCols.col23.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FinColNames.ContraAccountId.ToString(),
                     PendingBaseAddress = FTabs.Tab16.ToString(),
                     PendingValue = FinColNames.Amount.ToString(),

@@ -95,7 +95,7 @@ namespace GalveFen.Transactions
 
             configData.HeaderColsList.Add(new FIRoundoffAccount(configData.HeaderColsList.Count(), _headerData02.address).colData);
             // These are the tax accounts read from the header. The CGST, SGST and IGST body ledger
-            // entries use HT31, HT30 and HT29 as contra accounts.
+            // entries use CGSTAccId, SGSTAccId and IGSTAccId as contra accounts.
             configData.HeaderColsList.Add(new FICGSTOutAccount(configData.HeaderColsList.Count(), _headerData02.address).colData);
             configData.HeaderColsList.Add(new FISGSTOutAccount(configData.HeaderColsList.Count(), _headerData02.address).colData);
             configData.HeaderColsList.Add(new FIIGSTOutAccount(configData.HeaderColsList.Count(), _headerData02.address).colData);
@@ -202,13 +202,13 @@ namespace GalveFen.Transactions
                 {
                     address = FTabs.H01.ToString()
                 };
-                // Creates a pending entry for the supplier (HT26) in the header branch, carrying
+                // Creates a pending entry for the supplier (AccountId) in the header branch, carrying
                 // TotalDebit as its value. The condition compares TotalDebit with "0" using
                 // EqualTo.
                 TransPendingsData tellers01 = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.HTBranchId.ToString(),
-                    PendingBase = FCols.HT26.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
+                    PendingBase = FCols.AccountId.ToString(),
                     Key = FCols.TotalDebit.ToString(),
                     Condition = FConditions.EqualTo.ToString(),
                     ConditionValue = "0",
@@ -217,17 +217,17 @@ namespace GalveFen.Transactions
                 };
                 _tabFunc._screenLevelPendingsList.Add(tellers01);
 
-                // Header ledger line: debits the supplier account HT26 by HT46, with HT43 as the
-                // contra account. Its key is also HT46.
+                // Header ledger line: debits the supplier account AccountId by RoundoffAmt, with RoundoffAccId as the
+                // contra account. Its key is also RoundoffAmt.
                 FTransLedgerData ledger01 = new FTransLedgerData(0)
                 {
-                    Key = FCols.HT46.ToString(),
-                    Date = FCols.HTDate.ToString(),
-                    BranchId = FCols.HTBranchId.ToString(),
-                    AccountId = FCols.HT26.ToString(),
-                    ContraAccountId = FCols.HT43.ToString(),
-                    PryContraAccId = FCols.HT43.ToString(),
-                    Debit = FCols.HT46.ToString(),
+                    Key = FCols.RoundoffAmt.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.RoundoffAccId.ToString(),
+                    PryContraAccId = FCols.RoundoffAccId.ToString(),
+                    Debit = FCols.RoundoffAmt.ToString(),
                     TabId = LedgerTabIds.DebitNotesHeader.ToString()
                 };
                 _tabFunc._screenLevelLedgerList.Add(ledger01);
@@ -248,8 +248,8 @@ namespace GalveFen.Transactions
                 FTransLedgerData creditJournal = new FTransLedgerData(0)
                 {
                     Key = FCols.Credit.ToString(),
-                    Date = FCols.HTDate.ToString(),
-                    BranchId = FCols.HTBranchId.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
                     AccountId = FinColNames.ContraAccountId.ToString(),
                     AccountIdTabName = FTabs.B00.ToString(),
                     ContraAccountId = FinColNames.ChargesAccountId.ToString(),
@@ -268,9 +268,9 @@ namespace GalveFen.Transactions
                 FTransLedgerData debitJournal = new FTransLedgerData(0)
                 {
                     Key = FCols.Debit.ToString(),
-                    Date = FCols.HTDate.ToString(),
-                    BranchId = FCols.HTBranchId.ToString(),
-                    AccountId = FCols.HT26.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FinColNames.ContraAccountId.ToString(),
                     ContraAccountIdTabName = FTabs.B00.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
@@ -286,10 +286,10 @@ namespace GalveFen.Transactions
                 FTransLedgerData cgstDebitJournal = new FTransLedgerData(0)
                 {
                     Key = FCols.CGST.ToString(),
-                    Date = FCols.HTDate.ToString(),
-                    BranchId = FCols.HTBranchId.ToString(),
-                    AccountId = FCols.HT26.ToString(),
-                    ContraAccountId = FCols.HT31.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.CGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B00.ToString(),
                     Debit = FCols.CGST.ToString(),
@@ -304,10 +304,10 @@ namespace GalveFen.Transactions
                 FTransLedgerData sgstDebitJournal = new FTransLedgerData(0)
                 {
                     Key = FCols.SGST.ToString(),
-                    Date = FCols.HTDate.ToString(),
-                    BranchId = FCols.HTBranchId.ToString(),
-                    AccountId = FCols.HT26.ToString(),
-                    ContraAccountId = FCols.HT30.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.SGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B00.ToString(),
                     Debit = FCols.SGST.ToString(),
@@ -322,10 +322,10 @@ namespace GalveFen.Transactions
                 FTransLedgerData igstDebitJournal = new FTransLedgerData(0)
                 {
                     Key = FCols.IGST.ToString(),
-                    Date = FCols.HTDate.ToString(),
-                    BranchId = FCols.HTBranchId.ToString(),
-                    AccountId = FCols.HT26.ToString(),
-                    ContraAccountId = FCols.HT29.ToString(),
+                    Date = FCols.Date.ToString(),
+                    BranchId = FCols.BranchId.ToString(),
+                    AccountId = FCols.AccountId.ToString(),
+                    ContraAccountId = FCols.IGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B00.ToString(),
                     Debit = FCols.IGST.ToString(),
@@ -344,7 +344,7 @@ namespace GalveFen.Transactions
                     Key = FinColNames.AccTypeId.ToString(),
                     Condition = FConditions.EqualTo.ToString(),
                     ConditionValue = "0",
-                    PendingBranch = FCols.HTBranchId.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FinColNames.ContraAccountId.ToString(),
                     PendingBaseAddress = FTabs.B00.ToString(),
                     PendingValue = FinColNames.Amount.ToString(),

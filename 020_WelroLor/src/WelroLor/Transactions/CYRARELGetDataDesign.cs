@@ -126,7 +126,7 @@ namespace WelroLor.Transactions
             bfd.bodyColsList.Add(new TellaDex.Helpers.FINet(++rowposition, bfd.address).colData);
             bfd.bodyColsList.Add(new FENLATROBarcodes(++rowposition, bfd.address).colData);
             bfd.bodyColsList.Add(new FENLATROSalesManId(++rowposition, bfd.address, true).colData);
-            bfd.bodyColsList.Add(new RGFBStorageBin(++rowposition, bfd.address, Enums.FDataTypes.Type10.ToString(), true).colData);
+            bfd.bodyColsList.Add(new RGFBStorageBin(++rowposition, bfd.address, Enums.FDataTypes.ComboString.ToString(), true).colData);
             bfd.bodyColsList.Add(new FENLATRONarration(++rowposition, bfd.address).colData);
 
             // The header boxes are registered in H1, H2, H3 order, after all their columns have
@@ -176,7 +176,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.CustomerName.ToString(),
-                DataType = Enums.FDataTypes.Type9.ToString(),
+                DataType = Enums.FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,
@@ -191,8 +191,8 @@ namespace WelroLor.Transactions
         {
             return new TransColumnPropertiesData
             {
-                ColumnName = Enums.FCols.C196.ToString(),
-                DataType = Enums.FDataTypes.Type18.ToString(),
+                ColumnName = Enums.FCols.CustomerId.ToString(),
+                DataType = Enums.FDataTypes.Long.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,
@@ -210,7 +210,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.Or.ToString(),
-                DataType = Enums.FDataTypes.Type2.ToString(),
+                DataType = Enums.FDataTypes.Label.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Or",
@@ -223,7 +223,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = "Note",
-                DataType = Enums.FDataTypes.Type2.ToString(),
+                DataType = Enums.FDataTypes.Label.ToString(),
                 Position = position,
                 Address = address,
                 Width = 450,
@@ -236,7 +236,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.GetCID.ToString(),
-                DataType = Enums.FDataTypes.Type3.ToString(),
+                DataType = Enums.FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Get"
@@ -333,7 +333,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = CYRARELGetEnums.ExQty.ToString(),
-                DataType = Enums.FDataTypes.Type7.ToString(),
+                DataType = Enums.FDataTypes.Qty.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,
@@ -351,7 +351,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = CYRARELGetEnums.GetRetData.ToString(),
-                DataType = Enums.FDataTypes.Type13.ToString(),
+                DataType = Enums.FDataTypes.CheckBox.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,
@@ -364,7 +364,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.FromDate.ToString(),
-                DataType = Enums.FDataTypes.Type0.ToString(),
+                DataType = Enums.FDataTypes.Date.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,
@@ -377,7 +377,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.ToDate.ToString(),
-                DataType = Enums.FDataTypes.Type0.ToString(),
+                DataType = Enums.FDataTypes.Date.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,
@@ -390,7 +390,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.Get.ToString(),
-                DataType = Enums.FDataTypes.Type3.ToString(),
+                DataType = Enums.FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
             };
@@ -401,7 +401,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.Clear.ToString(),
-                DataType = Enums.FDataTypes.Type3.ToString(),
+                DataType = Enums.FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Clear Fields"
@@ -413,7 +413,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.GetBillNo.ToString(),
-                DataType = Enums.FDataTypes.Type3.ToString(),
+                DataType = Enums.FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Get"
@@ -425,7 +425,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.BillNo.ToString(),
-                DataType = Enums.FDataTypes.Type9.ToString(),
+                DataType = Enums.FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Voucher No",
@@ -439,7 +439,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.Barcode.ToString(),
-                DataType = Enums.FDataTypes.Type9.ToString(),
+                DataType = Enums.FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Barcode",
@@ -457,7 +457,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.Select.ToString(),
-                DataType = Enums.FDataTypes.Type13.ToString(),
+                DataType = Enums.FDataTypes.CheckBox.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Select",
@@ -469,8 +469,8 @@ namespace WelroLor.Transactions
         {
             return new TransColumnPropertiesData
             {
-                ColumnName = Enums.FCols.C138.ToString(),
-                DataType = Enums.FDataTypes.Type9.ToString(),
+                ColumnName = Enums.FCols.VoucherNo.ToString(),
+                DataType = Enums.FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Voucher No",
@@ -483,7 +483,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.VoucherDate.ToString(),
-                DataType = Enums.FDataTypes.Type9.ToString(),
+                DataType = Enums.FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Voucher Date",
@@ -498,7 +498,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.TransId.ToString(),
-                DataType = Enums.FDataTypes.Type9.ToString(),
+                DataType = Enums.FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "TransId",
@@ -511,7 +511,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.BillValue.ToString(),
-                DataType = Enums.FDataTypes.Type8.ToString(),
+                DataType = Enums.FDataTypes.Amount.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Bill Value",
@@ -524,7 +524,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.CustomerName.ToString(),
-                DataType = Enums.FDataTypes.Type9.ToString(),
+                DataType = Enums.FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Customer Name",
@@ -541,7 +541,7 @@ namespace WelroLor.Transactions
             return new TransColumnPropertiesData
             {
                 ColumnName = UnHoldEnum.MobileNo.ToString(),
-                DataType = Enums.FDataTypes.Type9.ToString(),
+                DataType = Enums.FDataTypes.String.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Mobile No",

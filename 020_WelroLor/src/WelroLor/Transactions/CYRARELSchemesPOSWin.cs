@@ -85,7 +85,7 @@ namespace WelroLor.Transactions
         {
             return new TransColumnPropertiesData
             {
-                ColumnName = FCols.NVarchar58.ToString(),
+                ColumnName = FCols.HProduct.ToString(),
                 DataType = FDataTypes.MstText.ToString(),
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.PRODUCTS) },
                 Caption = "Product",
@@ -101,7 +101,7 @@ namespace WelroLor.Transactions
         {
             return new TransColumnPropertiesData
             {
-                ColumnName = FCols.NVarchar58.ToString(),
+                ColumnName = FCols.HProduct.ToString(),
                 DataType = FDataTypes.MstText.ToString(),
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.PRODUCTS) },
 
@@ -116,7 +116,7 @@ namespace WelroLor.Transactions
         {
             return new TransColumnPropertiesData
             {
-                ColumnName = FCols.Numeric61.ToString(),
+                ColumnName = FCols.HQty.ToString(),
                 DataType = FDataTypes.Qty.ToString(),
 
                 Caption = "Qty",
@@ -133,7 +133,7 @@ namespace WelroLor.Transactions
         {
             return new TransColumnPropertiesData
             {
-                ColumnName = FCols.NVarchar57.ToString(),
+                ColumnName = FCols.ProductBarcode.ToString(),
                 DataType = FDataTypes.SearchText.ToString(),
                 Caption = "Barcode",
                 Position = position,
@@ -146,7 +146,7 @@ namespace WelroLor.Transactions
         {
             return new TransColumnPropertiesData
             {
-                ColumnName = FCols.Numeric86.ToString(),
+                ColumnName = FCols.FreeQty.ToString(),
                 DataType = FDataTypes.Qty.ToString(),
                 Caption = "Free Qty",
                 Position = position,
@@ -186,7 +186,7 @@ namespace WelroLor.Transactions
         {
             return new TransColumnPropertiesData
             {
-                ColumnName = FCols.NVarchar78.ToString(),
+                ColumnName = FCols.ProductId.ToString(),
                 Caption = "Free Product",
                 DataType = FDataTypes.PureText.ToString(),
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.PRODUCTS) },

@@ -295,10 +295,10 @@ namespace WelroLor.Transactions
                 ScreenLevelFunctionalityData functionalityBodyList = new ScreenLevelFunctionalityData(0);
                 //Pendings
                 TransPendingsData addPendingData = new TransPendingsData(0);
-                addPendingData.PendingBranch = FCols.C23_Branch.ToString();
-                addPendingData.PendingBase = FCols.C26_Base.ToString();
-                addPendingData.PendingItem = FCols.C78_ARTICLE_ID.ToString();
-                addPendingData.PendingValue = FCols.C85_PendingQty.ToString();
+                addPendingData.PendingBranch = FCols.BranchId.ToString();
+                addPendingData.PendingBase = FCols.AccountId.ToString();
+                addPendingData.PendingItem = FCols.ProductId.ToString();
+                addPendingData.PendingValue = FCols.Qty.ToString();
                 // The pending type selects purchase pendings for this screen.
                 addPendingData.PendingType = Convert.ToInt32(PendingType.Purchase);
 

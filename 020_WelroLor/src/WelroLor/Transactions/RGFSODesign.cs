@@ -385,8 +385,8 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Returns at most one entry, and only when a grid with the FIProducts address exists. The
-        /// entry links pending documents to that grid through the Branch, Base, ColVar17 (item) and
-        /// ColVar24 (value) columns.
+        /// entry links pending documents to that grid through the Branch, Base, ProductId (item) and
+        /// Qty (value) columns.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
@@ -406,9 +406,9 @@ namespace WelroLor.Transactions
                     var Data = new TransPendingsData();
                     Data.PendingBranch = FCols.Branch.ToString();
                     Data.PendingBase = FCols.Base.ToString();
-                    Data.PendingItem = FCols.ColVar17.ToString();
+                    Data.PendingItem = FCols.ProductId.ToString();
                     Data.PendingItemAddress = FTabs.FIProducts.ToString();
-                    Data.PendingValue = FCols.ColVar24.ToString();
+                    Data.PendingValue = FCols.Qty.ToString();
                     Data.PendingValueAddress = FTabs.FIProducts.ToString();
                     Data.PendingType = Convert.ToInt32(PendingType.SODNPending);
 
@@ -424,9 +424,9 @@ namespace WelroLor.Transactions
                     var Data = new TransPendingsData();
                     Data.PendingBranch = FCols.Branch.ToString();
                     Data.PendingBase = FCols.Base.ToString();
-                    Data.PendingItem = FCols.ColVar17.ToString();
+                    Data.PendingItem = FCols.ProductId.ToString();
                     Data.PendingItemAddress = FTabs.FIProducts.ToString();
-                    Data.PendingValue = FCols.ColVar24.ToString();
+                    Data.PendingValue = FCols.Qty.ToString();
                     Data.PendingValueAddress = FTabs.FIProducts.ToString();
                     Data.PendingType = Convert.ToInt32(PendingType.SOPending);
 

@@ -29,7 +29,7 @@ namespace WelroLor.Transactions
             Grid grid = _dh.GetHeaderDesignProcess(_configData);
             // The product name must be assigned after the header grid is built, because the grid
             // creates the header data that receives it.
-            _configData._headerData.AssignKeyValue(Enums.FCols.C58.ToString(), productName);
+            _configData._headerData.AssignKeyValue(Enums.FCols.HProduct.ToString(), productName);
             cwin = new CustomWindow(grid, "OK", "Close", "Qty", false, true);
             _configData = SetWindowHeightWidth(_configData);
             cwin.Height = 200;
@@ -96,12 +96,12 @@ namespace WelroLor.Transactions
             QtyGetting();
             // One retry if the first reading parses to zero, for example when the scale sent
             // nothing yet. A second zero is kept as the quantity.
-            if (_configData._headerData.GetDecimalTValue(Enums.FCols.C85.ToString()) == 0)
+            if (_configData._headerData.GetDecimalTValue(Enums.FCols.Qty.ToString()) == 0)
             {
                 QtyGetting();
             }
-            decimal IntProdWeight = _configData._headerData.GetDecimalTValue(Enums.FCols.C85.ToString());
-            _configData._headerData.AssignKeyValue(Enums.FCols.C85.ToString(), IntProdWeight);
+            decimal IntProdWeight = _configData._headerData.GetDecimalTValue(Enums.FCols.Qty.ToString());
+            _configData._headerData.AssignKeyValue(Enums.FCols.Qty.ToString(), IntProdWeight);
         }
         private void QtyGetting()
         {
@@ -111,7 +111,7 @@ namespace WelroLor.Transactions
             sph = new SerialPortWeightMachineHelper();
             QtyString = sph.qtyStr;
             decimal IntProdWeight = ConvertStringToQty(QtyString, sph.portdata.PrefixRemoveLength, sph.portdata.SuffixRemoveLength);
-            _configData._headerData.AssignKeyValue(Enums.FCols.C85.ToString(), IntProdWeight);
+            _configData._headerData.AssignKeyValue(Enums.FCols.Qty.ToString(), IntProdWeight);
         }
         /// <summary>
         /// Returns 0 for empty or unparseable text. For example, "st,+0001.25kg" with prefix 4 and
