@@ -927,7 +927,7 @@ namespace GarbeVik
                             data.LiabilitiesAccountName = "  Opening Balances Control Account";
                             data.LiabilitiesAccount.GroupId = 1;
                             data.LiabilitiesAccount.Id = -99;
-                            data.LiabilitiesAccount.ParentId = Convert.ToInt32(MstTypeId.Liability);
+                            data.LiabilitiesAccount.ParentId = Convert.ToInt32(MstTypeId.Liabilities);
                             data.LiabilitiesBalance = Math.Abs(opnglCntrlBlnce);
                             data.LiabilitiesTotal = Math.Abs(opnglCntrlBlnce);
 
@@ -955,7 +955,7 @@ namespace GarbeVik
                             {
                                 // When the difference is nonzero and there is no -99 opening row
                                 // on the liabilities side yet, an empty -99 row is added under
-                                // Liability. It serves as the parent of the synthetic -9 control
+                                // Liabilities. It serves as the parent of the synthetic -9 control
                                 // row created for an unknown account.
                                 if (controlListBlnce != 0 || cBalanceInCC != 0)
                                 {
@@ -973,7 +973,7 @@ namespace GarbeVik
                                             cntrlData.LiabilitiesAccountName = "  Opening Balances Control Account";
                                             cntrlData.LiabilitiesAccount.GroupId = 1;
                                             cntrlData.LiabilitiesAccount.Id = -99;
-                                            cntrlData.LiabilitiesAccount.ParentId = Convert.ToInt32(MstTypeId.Liability);
+                                            cntrlData.LiabilitiesAccount.ParentId = Convert.ToInt32(MstTypeId.Liabilities);
 
                                             liabilitiesList.Add(cntrlData);
                                         }
@@ -1153,10 +1153,10 @@ namespace GarbeVik
                 // attribute minus the DebitInCC attribute, and each missing attribute counts as 0.
                 d.LiabilitiesBalanceInCC = d.LiabilitiesDebitInCC - d.LiabilitiesCreditInCC;
 
-                // Rows with zero balances are dropped, except rows of the Gains type, which are
+                // Rows with zero balances are dropped, except rows of the profit and loss account type, which are
                 // kept even at zero. Their parent rows are added before them, so the list stays in
                 // tree order.
-                if (d.LiabilitiesBalance != 0 || d.LiabilitiesBalanceInCC != 0 || d.TypeId.Equals(Convert.ToInt32(MstTypeId.Gains)))
+                if (d.LiabilitiesBalance != 0 || d.LiabilitiesBalanceInCC != 0 || d.TypeId.Equals(Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
                 {
                     foreach (BalanceSheetReportData parentsData in _viewModel.GetLiabilitiesParentData(d, newLiabilityParentsList))
                     {
@@ -1220,7 +1220,7 @@ namespace GarbeVik
 
                 // A zero balance takes this branch, so zero-balance accounts stay on their own
                 // side. The Prepare methods then drop them unless they have a CC balance or are of
-                // the Gains type.
+                // the profit and loss account type.
                 if (balance > 0 || balance == 0)
                 {
                     if (isLiability)
@@ -1241,7 +1241,7 @@ namespace GarbeVik
                 }
                 else
                 {
-                    if (isLiability || typeId == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts))
+                    if (isLiability || typeId == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation))
                     {
                         PrepareAssetsList(xele, debit, credit, newAssetsParentsList);
                     }
@@ -1284,9 +1284,9 @@ namespace GarbeVik
             d.LiabilitiesBalance = d.LiabilitiesDebit - d.LiabilitiesCredit;
             d.LiabilitiesBalanceInCC = d.LiabilitiesDebitInCC - d.LiabilitiesCreditInCC;
 
-            // Zero-balance rows are skipped unless they are of the Gains type. A skipped row also
+            // Zero-balance rows are skipped unless they are of the profit and loss account type. A skipped row also
             // adds none of its parents.
-            if (d.LiabilitiesBalance != 0 || d.LiabilitiesBalanceInCC != 0 || d.TypeId.Equals(Convert.ToInt32(MstTypeId.Gains)))
+            if (d.LiabilitiesBalance != 0 || d.LiabilitiesBalanceInCC != 0 || d.TypeId.Equals(Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
             {
                 foreach (BalanceSheetReportData parentsData in _viewModel.GetLiabilitiesParentData(d, newLiabilityParentsList))
                 {
@@ -1336,7 +1336,7 @@ namespace GarbeVik
             // replaces the debit side: AssetsDebit becomes stkValue divided by AssetsCredit, its
             // CC twin copies it, and AssetsCredit is zeroed. When stkValue is 0 or less, the
             // amounts are left as read.
-            if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts)))
+            if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
             {
                 if (d.AssetsCredit != 0)
                 {
@@ -1358,7 +1358,7 @@ namespace GarbeVik
             {
                 // Profit and loss rows are shown with the opposite sign. For example, stored
                 // AssetsCredit 0 and AssetsDebit 400 first give -400, then 400 here.
-                if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts)))
+                if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
                 {
                     d.AssetsBalance = d.AssetsDebit - d.AssetsCredit;
                     d.AssetsBalanceInCC = d.AssetsDebitInCC - d.AssetsCreditInCC;
@@ -1421,7 +1421,7 @@ namespace GarbeVik
                 }
                 // Unlike PrepareAssetsList, this branch does not require a positive stock value.
                 // With stkValue 0 the debit side becomes 0 and the credit side is cleared too.
-                if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts)))
+                if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
                 {
                     if (d.AssetsCredit != 0)
                     {
@@ -1437,7 +1437,7 @@ namespace GarbeVik
                 {
                     // Reverses the sign for profit and loss rows after the keep-or-drop test, as
                     // in PrepareAssetsList.
-                    if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts)))
+                    if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
                     {
                         d.AssetsBalance = d.AssetsDebit - d.AssetsCredit;
                         d.AssetsBalanceInCC = d.AssetsDebitInCC - d.AssetsCreditInCC;
@@ -1497,10 +1497,10 @@ namespace GarbeVik
 
             if (_viewModel._reportDataSource.Count > 0)
             {
-                // Drops the first row whose liabilities account is the Liability root. Its totals
+                // Drops the first row whose liabilities account is the Liabilities root. Its totals
                 // are already in the summary data, and the asset columns merged into that row go
                 // with it.
-                var oldcntrlList = _viewModel._reportDataSource.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liability))).ToList();
+                var oldcntrlList = _viewModel._reportDataSource.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities))).ToList();
                 if (oldcntrlList != null && oldcntrlList.Count > 0)
                 {
                     _viewModel._reportDataSource.Remove(oldcntrlList[0]);
@@ -1773,7 +1773,7 @@ namespace GarbeVik
         {
             List<BalanceSheetReportData> dummyList = new List<BalanceSheetReportData>();
 
-            foreach (var parentItem in liabilitiesList.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liability)) || x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets))).ToList())
+            foreach (var parentItem in liabilitiesList.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities)) || x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets))).ToList())
             {
                 dummyList.Add(parentItem);
                 var childList = liabilitiesList.Where(x => x.LiabilitiesAccount.ParentId.Equals(parentItem.LiabilitiesAccount.Id)).ToList();
@@ -1837,7 +1837,7 @@ namespace GarbeVik
             List<BalanceSheetReportData> dummyList = new List<BalanceSheetReportData>();
 
             foreach (var parentItem in assetsList.Where(x => x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets)) ||
-            x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liability))).OrderByDescending(x => x.AssetsAccount.Id).ToList())
+            x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities))).OrderByDescending(x => x.AssetsAccount.Id).ToList())
             {
                 dummyList.Add(parentItem);
                 var childList = assetsList.Where(x => x.AssetsAccount.ParentId.Equals(parentItem.AssetsAccount.Id)).ToList();
@@ -1896,9 +1896,9 @@ namespace GarbeVik
         public void LiabilityParentDataCalculationProcess()
         {
             // The bounds are exclusive, so ids 4 to 9999 are treated as parent rows.
-            var parentList = liabilitiesList.Where(x => (x.LiabilitiesAccount.GroupId == 1) || (x.LiabilitiesAccount.Id > 3 && x.LiabilitiesAccount.Id < 10000) || (x.LiabilitiesAccount.GroupId == 0 && (x.LiabilitiesAccount.ParentId.Equals(Convert.ToInt32(MstTypeId.Liability)) || x.LiabilitiesAccount.ParentId.Equals(Convert.ToInt32(MstTypeId.Assets))))).ToList();
+            var parentList = liabilitiesList.Where(x => (x.LiabilitiesAccount.GroupId == 1) || (x.LiabilitiesAccount.Id > 3 && x.LiabilitiesAccount.Id < 10000) || (x.LiabilitiesAccount.GroupId == 0 && (x.LiabilitiesAccount.ParentId.Equals(Convert.ToInt32(MstTypeId.Liabilities)) || x.LiabilitiesAccount.ParentId.Equals(Convert.ToInt32(MstTypeId.Assets))))).ToList();
 
-            foreach (var parentItem in parentList.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liability)) || x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets))).ToList())
+            foreach (var parentItem in parentList.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities)) || x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets))).ToList())
             {
                 var childList = parentList.Where(x => x.LiabilitiesAccount.ParentId.Equals(parentItem.LiabilitiesAccount.Id)).ToList();
                 if (childList != null && childList.Count > 0)
@@ -1955,7 +1955,7 @@ namespace GarbeVik
                 // A row directly under a root shows its figure in the Total column. With children,
                 // Total is the sum of the children's Balance. Without children, its own Balance
                 // moves to Total and Balance becomes 0.
-                if (item.LiabilitiesAccount.ParentId == Convert.ToInt32(MstTypeId.Liability) || item.LiabilitiesAccount.ParentId == Convert.ToInt32(MstTypeId.Assets))
+                if (item.LiabilitiesAccount.ParentId == Convert.ToInt32(MstTypeId.Liabilities) || item.LiabilitiesAccount.ParentId == Convert.ToInt32(MstTypeId.Assets))
                 {
                     if (noChildCount != null && noChildCount.Count > 0 && item.LiabilitiesAccount.Id != -99)
                     {
@@ -2005,9 +2005,9 @@ namespace GarbeVik
         /// </summary>
         public void AssetsParentDataCalculationProcess()
         {
-            var parentList = assetsList.Where(x => (x.AssetsAccount.GroupId == 1) || (x.AssetsAccount.Id > 3 && x.AssetsAccount.Id < 10000) || ((x.AssetsAccount.GroupId == 0) && (x.AssetsAccount.ParentId.Equals(Convert.ToInt32(MstTypeId.Assets)) || x.AssetsAccount.ParentId.Equals(Convert.ToInt32(MstTypeId.Liability))))).ToList();
+            var parentList = assetsList.Where(x => (x.AssetsAccount.GroupId == 1) || (x.AssetsAccount.Id > 3 && x.AssetsAccount.Id < 10000) || ((x.AssetsAccount.GroupId == 0) && (x.AssetsAccount.ParentId.Equals(Convert.ToInt32(MstTypeId.Assets)) || x.AssetsAccount.ParentId.Equals(Convert.ToInt32(MstTypeId.Liabilities))))).ToList();
 
-            foreach (var parentItem in parentList.Where(x => x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets)) || x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liability))).ToList())
+            foreach (var parentItem in parentList.Where(x => x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets)) || x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities))).ToList())
             {
                 var childList = parentList.Where(x => x.AssetsAccount.ParentId.Equals(parentItem.AssetsAccount.Id)).ToList();
                 if (childList != null && childList.Count > 0)
@@ -2058,7 +2058,7 @@ namespace GarbeVik
                     noChildCount = assetsList.Where(x => x.AssetsAccount.ParentId == 0 && x.AssetsAccount.TypeId.Equals(item.AssetsAccount.Id)).ToList();
                 }
 
-                if (item.AssetsAccount.ParentId == Convert.ToInt32(MstTypeId.Assets) || item.AssetsAccount.ParentId == Convert.ToInt32(MstTypeId.Liability))
+                if (item.AssetsAccount.ParentId == Convert.ToInt32(MstTypeId.Assets) || item.AssetsAccount.ParentId == Convert.ToInt32(MstTypeId.Liabilities))
                 {
                     if (noChildCount != null && noChildCount.Count > 0)
                     {
@@ -2262,7 +2262,7 @@ namespace GarbeVik
                             }
                         }
                     }
-                    else if (data.LiabilitiesAccount.ParentId == Convert.ToInt32(MstTypeId.Liability))
+                    else if (data.LiabilitiesAccount.ParentId == Convert.ToInt32(MstTypeId.Liabilities))
                     {
                         newList1.Add(data);
 
@@ -2284,7 +2284,7 @@ namespace GarbeVik
                     // 999. Profit and loss rows are excluded.
                     if ((data.AssetsAccount.Id == 0) || ((data.AssetsAccount.Id > 3 && data.AssetsAccount.Id < 10000) || data.AssetsAccount.ParentId < 999))
                     {
-                        if (data.AssetsAccount.Id != Convert.ToInt32(MstTypeId.ProfitAndLossAccounts))
+                        if (data.AssetsAccount.Id != Convert.ToInt32(MstTypeId.ProfitandLossAppropriation))
                         {
                             // A row is added only while at most one row with the opening control
                             // name is already in the list. After two such rows, later rows are
@@ -2378,7 +2378,7 @@ namespace GarbeVik
         /// </summary>
         public void UpdateSummaryData(List<BalanceSheetReportData> list)
         {
-            List<BalanceSheetReportData> Liablilist = list.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liability)) || x.LiabilitiesAccountName.Equals("Opening Balances Control Account")).ToList();
+            List<BalanceSheetReportData> Liablilist = list.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities)) || x.LiabilitiesAccountName.Equals("Opening Balances Control Account")).ToList();
             int decimalPlaces = LoginUserSessionForDataLib._amountDecimalPlaces;
 
             _viewModel._summaryData.LiabilitiesDebit = ApplyDecimalPlaces(Liablilist.Sum(x => x.LiabilitiesDebit), decimalPlaces);

@@ -355,10 +355,10 @@ namespace GarbeVik
                         List<ProfitAndLossReportData> classList = _viewModel.GetReportDataList(showXNode, stkValuation, closingStkValue, openingStkValue);
                         if (classList != null && classList.Count>0)
                         {
-                            List<ProfitAndLossReportData> incomesList = classList.Where(x => x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.Sales)) || x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.Incomes))
+                            List<ProfitAndLossReportData> incomesList = classList.Where(x => x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.SalesAccounts)) || x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.Incomes))
                                 || x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.OtherIncomes))).ToList() ;
 
-                            List<ProfitAndLossReportData> expensesList = classList.Where(x => x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.Purchases)) || x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.Expenses))
+                            List<ProfitAndLossReportData> expensesList = classList.Where(x => x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.PurchaseAccounts)) || x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.Expenses))
                                 || x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.OtherExpenses))).ToList();
 
                             List<ProfitAndLossReportData> openingStockList = classList.Where(x => x.AccountTypeId.Equals(Convert.ToInt32(MstTypeId.OpeningStock))).ToList(); 

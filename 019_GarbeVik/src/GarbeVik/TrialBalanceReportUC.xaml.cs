@@ -125,7 +125,7 @@ namespace GarbeVik
                 finalList.Clear();
                 ListFiltering((int)MstTypeId.Assets);
                 ListFiltering((int)MstTypeId.Liabilities);
-                ListFiltering((int)MstTypeId.Income);
+                ListFiltering((int)MstTypeId.Incomes);
                 ListFiltering((int)MstTypeId.Expenses);
                 ListFiltering();
                 // ItemsSource is cleared before reassigning so the grid rebinds even though the
@@ -235,7 +235,7 @@ namespace GarbeVik
                         crTotalInCC += itemList[0].CreditInCC;
                         cbTotal += itemList[0].CloseingBal;
                     }
-                    itemList = finalList.Where(x => x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Income))).ToList();
+                    itemList = finalList.Where(x => x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Incomes))).ToList();
                     if (itemList is not null && itemList.Count > 0)
                     {
                         obTotal += itemList[0].OpeningBal;
@@ -366,7 +366,7 @@ namespace GarbeVik
         /// </summary>
         public void GroupsTotalCalculation()
         {
-            List<TrailBalanceTreeViewSampleData> supperParentsList = accountList.Where(x => x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Liabilities)) || x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Assets)) || x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Income)) || x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Expenses))).ToList();
+            List<TrailBalanceTreeViewSampleData> supperParentsList = accountList.Where(x => x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Liabilities)) || x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Assets)) || x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Incomes)) || x.BaseData.Id.Equals(Convert.ToInt32((int)MstTypeId.Expenses))).ToList();
             if (supperParentsList is not null && supperParentsList.Count > 0)
             {
                 foreach (TrailBalanceTreeViewSampleData parent in supperParentsList)
@@ -622,7 +622,7 @@ namespace GarbeVik
                         }
                         // The four root type rows stay unindented. Every other group gets one
                         // three-space step per ancestor level.
-                        if (parent.BaseData.Id != Convert.ToInt32((int)MstTypeId.Liabilities) && parent.BaseData.Id != Convert.ToInt32((int)MstTypeId.Assets) && parent.BaseData.Id != Convert.ToInt32((int)MstTypeId.Income) && parent.BaseData.Id != Convert.ToInt32((int)MstTypeId.Expenses))
+                        if (parent.BaseData.Id != Convert.ToInt32((int)MstTypeId.Liabilities) && parent.BaseData.Id != Convert.ToInt32((int)MstTypeId.Assets) && parent.BaseData.Id != Convert.ToInt32((int)MstTypeId.Incomes) && parent.BaseData.Id != Convert.ToInt32((int)MstTypeId.Expenses))
                         {
                             string emptySpace = ApplyEmptySpaces(parent.BaseData, string.Empty);
                             parent.AccountName = emptySpace + parent.AccountName;
@@ -761,7 +761,7 @@ namespace GarbeVik
                             {
                                 parentData.ParentId = parentData.TypeId;
                             }
-                            if (parentData.Id != Convert.ToInt32((int)MstTypeId.Liabilities) && parentData.Id != Convert.ToInt32((int)MstTypeId.Assets) && parentData.Id != Convert.ToInt32((int)MstTypeId.Income) && parentData.Id != Convert.ToInt32((int)MstTypeId.Expenses))
+                            if (parentData.Id != Convert.ToInt32((int)MstTypeId.Liabilities) && parentData.Id != Convert.ToInt32((int)MstTypeId.Assets) && parentData.Id != Convert.ToInt32((int)MstTypeId.Incomes) && parentData.Id != Convert.ToInt32((int)MstTypeId.Expenses))
                             {
                                 string emptySpace = ApplyEmptySpaces(parentData, string.Empty);
                                 newRow["AccountName"] = emptySpace + newDt.Rows[lp1]["AccountName"]?.ToString();
