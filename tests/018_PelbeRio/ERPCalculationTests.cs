@@ -1,7 +1,11 @@
 using System;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
 using global::BelveRel.ERPTransactions;
+using global::CalveRel.Constants;
 using global::CalroVio.Enums;
 using global::FI_SessionLib.Constants;
+using global::FI_TransDesigner.Helpers;
 using global::FI_TransDesigner.TransData;
 using Xunit;
 using static Tests.PelbeRio.TransRows;
@@ -11,18 +15,23 @@ namespace Tests.PelbeRio
     /// <summary>
     /// The ERP screens' line amounts (ERPCalculationHelper.ERPHeaderCalculations, the chain of the
     /// header's product line): gross, line discount, the bill discount on what is left, the
-    /// assessable value and the taxes, tax-exclusive and tax-inclusive, and the discount cap.
+    /// assessable value and the taxes, tax-exclusive and tax-inclusive, and the discount cap; then
+    /// the header's bill value as the screens work it out once the lines change
+    /// (CalculateBVBfrRoundoff, then CalculateBillValueAndBalance): the bill discount on the net
+    /// with charges less the cash discount, the round off, and the balances.
     /// </summary>
     [Collection("Cluster session")]
     public class ERPCalculationTests : IDisposable
     {
         private readonly long userId = LoginUserSessionForDataLib._userId;
         private readonly decimal maxDiscRate = LoginUserSession._userMaxDiscRate;
+        private readonly bool loyalityPoints = LoginUserOptions.EnableLoyalityPoints;
 
         public void Dispose()
         {
             LoginUserSessionForDataLib._userId = userId;
             LoginUserSession._userMaxDiscRate = maxDiscRate;
+            LoginUserOptions.EnableLoyalityPoints = loyalityPoints;
         }
 
         private static FTransDynamicData Line(decimal qty, decimal rate, decimal discRate, decimal billDiscRate, decimal gstRate)
@@ -33,7 +42,7 @@ namespace Tests.PelbeRio
                 Amount(FCols.TSGST, 0), Amount(FCols.TCGST, 0), Amount(FCols.TIGST, 0), Amount(FCols.TATaxable, 0), Amount(FCols.TNetValue, 0));
         }
 
-        private static decimal Value(FTransDynamicData row, FCols col) => row.GetDecimalTValue(col.ToString());
+        private static decimal Value(FTransDynamicData row, object col) => row.GetDecimalTValue(col.ToString());
 
         [Fact]
         public void A_line_takes_its_discount_then_the_bill_discount_and_adds_the_taxes_to_the_assessable_value()
@@ -80,6 +89,71 @@ namespace Tests.PelbeRio
             Assert.Equal(0m, Value(line, FCols.TDisc));
             Assert.Equal(1000m, Value(line, FCols.TGMD));
             Assert.Equal(1000m, Value(line, FCols.TNetValue));
+        }
+    
+        /// <summary>
+        /// A sales screen with its lines in the body grid (the designer's entry grid, which
+        /// Mono can't build: only its rows are set) and the header's bill columns.
+        /// </summary>
+        private static FTransFeaturesData Bill(long roundoffTypeId, decimal billDiscRate, decimal billDisc, params decimal[] lineNetValues)
+        {
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>();
+            foreach (decimal net in lineNetValues)
+            {
+                grid._bodyDataSource.Add(Row(Amount(FCols.Qty, 1), Amount(FCols.NetValue, net)));
+            }
+            return new FTransFeaturesData
+            {
+                _headerData = Row(Amount(FCols.OtherCharges, 50), Amount(FCols.CDAmount, 30), Amount(ERPTransCols.BillDiscRate, billDiscRate),
+                    Amount(ERPTransCols.BillDisc, billDisc), Amount(FCols.BillValue, 0), Amount(FCols.GrandTotal, 0),
+                    (FCols.RoundoffTypeId.ToString(), "Combo", new CommonMstData { Id = roundoffTypeId }), Amount(FCols.Roundoff, 0),
+                    Amount(FCols.BillingValue, 0), Amount(FCols.CashAmount, 500), Amount(ERPTransCols.CVAmount, 0), Amount(FCols.CardAmount, 200),
+                    Amount(FCols.ChequeAmount, 0), Amount(FCols.OnAccount, 0), Amount(FCols.BalanceAmt, 0), Amount(FCols.Balance, 0),
+                    Flag(ERPTransCols.AmountReturn, false)),
+                BfdList = new System.Collections.Generic.List<BFD> { new BFD { dgBody = grid } },
+            };
+        }
+
+        private static void WorkOutBill(FTransFeaturesData bill)
+        {
+            LoginUserOptions.EnableLoyalityPoints = false;
+            var helper = new ERPCalculationHelper();
+            helper.CalculateBVBfrRoundoff(bill.BfdList[0], bill);
+            helper.CalculateBillValueAndBalance(bill, null);
+        }
+
+        [Fact]
+        public void The_bill_discount_is_taken_on_the_net_with_charges_less_cash_discount_and_the_bill_rounds_to_the_nearest_rupee()
+        {
+            FTransFeaturesData bill = Bill(Convert.ToInt64(MstIdsEnum.NearestRupee), 5, 0, 600.20m, 400m);
+
+            WorkOutBill(bill);
+
+            FTransDynamicData header = bill._headerData;
+            // 1,000.20 + 50 charges - 30 cash discount = 1,020.20; 5% of it is 51.01.
+            Assert.Equal(51.01m, Value(header, ERPTransCols.BillDisc));
+            Assert.Equal(969.19m, Value(header, FCols.BillValue));
+            Assert.Equal(1000.20m, Value(header, FCols.GrandTotal));
+            Assert.Equal(-0.19m, Value(header, FCols.Roundoff));
+            Assert.Equal(969m, Value(header, FCols.BillingValue));
+            // Cash and credit voucher against the bill; the balance takes the card too.
+            Assert.Equal(469m, Value(header, FCols.BalanceAmt));
+            Assert.Equal(269m, Value(header, FCols.Balance));
+        }
+
+        [Fact]
+        public void A_bill_discount_given_as_an_amount_without_a_rate_stays_and_the_round_off_may_add()
+        {
+            FTransFeaturesData bill = Bill(Convert.ToInt64(MstIdsEnum.NearestNextRupee), 0, 20.50m, 1000.20m);
+
+            WorkOutBill(bill);
+
+            FTransDynamicData header = bill._headerData;
+            Assert.Equal(20.50m, Value(header, ERPTransCols.BillDisc));
+            Assert.Equal(999.70m, Value(header, FCols.BillValue));
+            Assert.Equal(0.30m, Value(header, FCols.Roundoff));
+            Assert.Equal(1000m, Value(header, FCols.BillingValue));
         }
     }
 }
