@@ -24,6 +24,10 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty EditSettingsProperty = DependencyProperty.Register(nameof(EditSettings), typeof(BaseEditSettings), typeof(ColumnBase));
         public static readonly DependencyProperty AllowEditingProperty = DependencyProperty.Register(nameof(AllowEditing), typeof(DefaultBoolean), typeof(ColumnBase),
             new PropertyMetadata(DefaultBoolean.Default, (d, e) => ((ColumnBase)d).IsReadOnly = (DefaultBoolean)e.NewValue == DefaultBoolean.False));
+        // ReadOnly and TabStop are dependency properties, as the column templates bind them.
+        public static readonly DependencyProperty ReadOnlyProperty = DependencyProperty.Register(nameof(ReadOnly), typeof(bool), typeof(ColumnBase),
+            new PropertyMetadata(false, (d, e) => ((ColumnBase)d).IsReadOnly = (bool)e.NewValue));
+        public static readonly DependencyProperty TabStopProperty = DependencyProperty.Register(nameof(TabStop), typeof(bool), typeof(ColumnBase), new PropertyMetadata(true));
 
         public string FieldName { get => (string)GetValue(FieldNameProperty); set => SetValue(FieldNameProperty, value); }
         public Type FieldType { get => (Type)GetValue(FieldTypeProperty); set => SetValue(FieldTypeProperty, value); }
@@ -32,7 +36,7 @@ namespace DevExpress.Xpf.Grid
         public DataTemplate CellTemplate { get => (DataTemplate)GetValue(CellTemplateProperty); set => SetValue(CellTemplateProperty, value); }
         public BaseEditSettings EditSettings { get => (BaseEditSettings)GetValue(EditSettingsProperty); set => SetValue(EditSettingsProperty, value); }
         public DefaultBoolean AllowEditing { get => (DefaultBoolean)GetValue(AllowEditingProperty); set => SetValue(AllowEditingProperty, value); }
-        public bool ReadOnly { get => IsReadOnly; set => IsReadOnly = value; }
+        public bool ReadOnly { get => IsReadOnly; set { SetValue(ReadOnlyProperty, value); IsReadOnly = value; } }
         public bool Visible { get => Visibility == Visibility.Visible; set => Visibility = value ? Visibility.Visible : Visibility.Collapsed; }
         /// <summary>The column's place among the grouping columns; -1 when the grid is not grouped by it.</summary>
         public int GroupIndex { get; set; } = -1;
@@ -41,7 +45,7 @@ namespace DevExpress.Xpf.Grid
         public UnboundColumnType UnboundType { get; set; }
         public FilterPopupMode FilterPopupMode { get; set; }
         public DefaultBoolean ShowAllTableValuesInCheckedFilterPopup { get; set; }
-        public bool TabStop { get; set; } = true;
+        public bool TabStop { get => (bool)GetValue(TabStopProperty); set => SetValue(TabStopProperty, value); }
 
         internal GridControl Owner => (DataGridOwner as GridControl.InnerDataGrid)?.Owner;
         public DependencyObject Parent => Owner;
