@@ -1,19 +1,23 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using global::FI_SessionLib.Constants;
+using global::GarbeVik.Helpers;
 using global::TellaDex.Helpers;
 using Xunit;
 
 namespace Tests.GarbeVik
 {
     /// <summary>
-    /// The menu rows of the login as the menus use them (MenuListHelper over the session's menu
-    /// list): the start-up screen's item and a module's group of transactions, which the
-    /// configuration screens offer.
+    /// The menu rows of the login as the menus use them: how MenuListPreparation turns the login
+    /// procedure's rows into the menu list and its module groups, then (MenuListHelper over the
+    /// session's menu list) the start-up screen's item and a module's group of transactions, which
+    /// the configuration screens offer.
     /// </summary>
     public class MenuListRulesTests : System.IDisposable
     {
         private readonly List<LandevelMenuItemData> saved = LoginUserSession._FusilMenuItemDataList.ToList();
+        private readonly List<string> savedModules = LoginUserSession._AppConfigModulesList.ToList();
 
         public MenuListRulesTests()
         {
@@ -33,6 +37,8 @@ namespace Tests.GarbeVik
         {
             LoginUserSession._FusilMenuItemDataList.Clear();
             LoginUserSession._FusilMenuItemDataList.AddRange(saved);
+            LoginUserSession._AppConfigModulesList.Clear();
+            LoginUserSession._AppConfigModulesList.AddRange(savedModules);
         }
 
         private static LandevelMenuItemData Item(int id, string name, int parentId, int typeId, string module, string subModule, int order)
@@ -64,6 +70,42 @@ namespace Tests.GarbeVik
             Assert.Equal(new[] { 2010, 2012 }, helper.GetMenuListBasedOnModuleAndMenuItemTypeId("Sales", 2).Select(x => x.MenuItemId));
             Assert.Equal(new[] { 3016 }, helper.GetMenuListBasedOnModuleAndMenuItemTypeId("Accounts", 3).Select(x => x.MenuItemId));
             Assert.Empty(helper.GetMenuListBasedOnModuleAndMenuItemTypeId(string.Empty, 2));
+        }
+
+        /// <summary>A row of the login procedure's menu result (GetUserLoginMenuData), with the rights columns it returns.</summary>
+        private static void LoginRow(DataTable rows, int id, string name, int typeId, int parentId, string module, string subModule, int hide = 0)
+        {
+            rows.Rows.Add(id, name, string.Empty, typeId, parentId, module, subModule, hide, 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0, 1, 1, System.DBNull.Value, System.DBNull.Value, 0, 0);
+        }
+
+        [Fact]
+        public void The_login_rows_of_the_configured_modules_become_the_menu_list_module_groups_first_and_a_submodule_brings_its_module()
+        {
+            var rows = new DataTable();
+            foreach (string column in new[] { "MenuItemId", "MenuItemName", "MenuItemCaption", "MenuItemTypeId", "MenuItemParentId", "Module", "SubModule",
+                "MenuItemHide", "MenuItemOrder", "CanSave", "CanView", "CanEdit", "CanPrintDesign", "CanPrint", "CanReprint", "CanConfiguration", "CanDelete",
+                "CanCancel", "LockDays", "CanExport", "CanEmail", "CanEditAuth", "CanDeleteAuth", "Import", "EditDays" })
+            {
+                rows.Columns.Add(column, column.StartsWith("MenuItemN") || column.StartsWith("MenuItemC") || column.EndsWith("Module") ? typeof(string) : typeof(int));
+            }
+            LoginRow(rows, 2010, "SalesInvoices", 2, 20, "ERP", "Sales");
+            LoginRow(rows, 2011, "SalesOrders", 2, 20, "ERP", "Sales", hide: 1);
+            LoginRow(rows, 1, "ERP", 0, 0, "ERP", "ERP");
+            LoginRow(rows, 20, "Sales", 0, 1, "ERP", "Sales");
+            LoginRow(rows, 2, "POS", 0, 0, "POS", "POS");
+            LoginRow(rows, 30, "Billing", 0, 2, "POS", "Billing");
+            LoginRow(rows, 3010, "POSBills", 2, 30, "POS", "Billing");
+            LoginRow(rows, 4, "Payroll", 0, 0, "Payroll", "Payroll");
+            LoginRow(rows, 4010, "Salaries", 2, 4, "Payroll", "Payroll");
+            LoginUserSession._AppConfigModulesList.Clear();
+            LoginUserSession._AppConfigModulesList.AddRange(new[] { "ERP ", "billing" });
+            LoginUserSession._FusilMenuItemDataList.Clear();
+            var preparation = new MenuListPreparation { landevelMenuItemList = new List<LandevelMenuItem>() };
+
+            preparation.PrepareLandevelMenuItemListByLoginMenuXElement(rows, false);
+
+            Assert.Equal(new[] { 1, 20, 2, 30, 2010, 3010 }, preparation.landevelMenuItemList.Select(x => x._Data.MenuItemId));
+            Assert.Equal(new[] { 2010, 2011, 3010 }, LoginUserSession._FusilMenuItemDataList.Select(x => x.MenuItemId));
         }
     }
 }

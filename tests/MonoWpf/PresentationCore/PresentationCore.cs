@@ -1,7 +1,8 @@
 // Test-only stand-in of WPF's PresentationCore for the xunit run under Mono, which has no WPF (tests/MonoWpf,
 // README "Stand-ins"): only the types that loading the tested classes needs (base classes of the project's controls,
-// types of their fields and of their virtual methods' signatures), under WPF's namespaces, names and base classes.
-// No members, no behaviour. WindowsBase (DependencyObject, DispatcherObject, Key) is Mono's own.
+// types of their fields and of their virtual methods' signatures), under WPF's namespaces, names and base classes,
+// and the members that a tested path touches, in their plainest form: auto-properties, constructors that store their
+// arguments, static values. No behaviour. WindowsBase (DependencyObject, DispatcherObject, Key) is Mono's own.
 using System.Windows.Media;
 
 namespace System.Windows
@@ -9,6 +10,11 @@ namespace System.Windows
     public class RoutedEventArgs : EventArgs { }
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
     public class UIElement : Visual { }
+    public struct FontWeight { }
+    public static class FontWeights
+    {
+        public static FontWeight Normal { get; }
+    }
 }
 
 namespace System.Windows.Input
@@ -21,4 +27,9 @@ namespace System.Windows.Input
 namespace System.Windows.Media
 {
     public abstract class Visual : DependencyObject { }
+    public class FontFamily
+    {
+        public FontFamily(string familyName) { Source = familyName; }
+        public string Source { get; }
+    }
 }

@@ -1,9 +1,11 @@
 // Test-only stand-in of WPF's PresentationFramework for the xunit run under Mono, which has no WPF (tests/MonoWpf,
 // README "Stand-ins"): only the types that loading the tested classes needs (base classes of the project's controls
-// and of the DevExpress stand-ins, types of their fields), under WPF's namespaces, names and base classes.
-// No members, no behaviour.
+// and of the DevExpress stand-ins, types of their fields), under WPF's namespaces, names and base classes, and the
+// members that a tested path touches, in their plainest form: auto-properties, constructors that store their
+// arguments, methods that do nothing or return a default. No behaviour.
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Media;
 using System.Windows.Threading;
 
 namespace System.Windows
@@ -16,7 +18,12 @@ namespace System.Windows
 
 namespace System.Windows.Controls
 {
-    public class Control : FrameworkElement { }
+    public class Control : FrameworkElement
+    {
+        public double FontSize { get; set; }
+        public FontFamily FontFamily { get; set; }
+        public FontWeight FontWeight { get; set; }
+    }
     public class ContentControl : Control { }
     public class HeaderedContentControl : ContentControl { }
     public class UserControl : ContentControl { }
