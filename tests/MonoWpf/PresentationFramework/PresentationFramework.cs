@@ -14,6 +14,14 @@ namespace System.Windows
     public abstract class FrameworkTemplate : DispatcherObject { }
     public class DataTemplate : FrameworkTemplate { }
     public class Window : ContentControl { }
+    public struct Thickness
+    {
+        public Thickness(double uniformLength) { Left = Top = Right = Bottom = uniformLength; }
+        public double Left { get; set; }
+        public double Top { get; set; }
+        public double Right { get; set; }
+        public double Bottom { get; set; }
+    }
 }
 
 namespace System.Windows.Controls
