@@ -1,9 +1,11 @@
 // Test-only stand-in of WPF's PresentationFramework for the xunit run under Mono, which has no WPF (tests/MonoWpf,
 // README "Stand-ins"): only the types that loading the tested classes needs (base classes of the project's controls
-// and of the DevExpress stand-ins, types of their fields), under WPF's namespaces, names and base classes.
-// No members, no behaviour.
+// and of the DevExpress stand-ins, types of their fields), under WPF's namespaces, names and base classes, and the
+// members that a tested path touches, in their plainest form: auto-properties, constructors that store their
+// arguments, methods that do nothing or return a default. No behaviour.
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Media;
 using System.Windows.Threading;
 
 namespace System.Windows
@@ -12,11 +14,24 @@ namespace System.Windows
     public abstract class FrameworkTemplate : DispatcherObject { }
     public class DataTemplate : FrameworkTemplate { }
     public class Window : ContentControl { }
+    public struct Thickness
+    {
+        public Thickness(double uniformLength) { Left = Top = Right = Bottom = uniformLength; }
+        public double Left { get; set; }
+        public double Top { get; set; }
+        public double Right { get; set; }
+        public double Bottom { get; set; }
+    }
 }
 
 namespace System.Windows.Controls
 {
-    public class Control : FrameworkElement { }
+    public class Control : FrameworkElement
+    {
+        public double FontSize { get; set; }
+        public FontFamily FontFamily { get; set; }
+        public FontWeight FontWeight { get; set; }
+    }
     public class ContentControl : Control { }
     public class HeaderedContentControl : ContentControl { }
     public class UserControl : ContentControl { }
