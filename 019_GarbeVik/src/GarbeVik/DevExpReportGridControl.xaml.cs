@@ -228,15 +228,13 @@ namespace GarbeVik
                             bind.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged;
                             gridColumn.Binding = bind;
 
-                            // The colour style is used only when colour settings exist. It is
-                            // loaded from the LandevelViews assembly, which must be available at
-                            // run time.
+                            // The colour style is used only when colour settings exist.
                             if (data.colorsColumnXEle != null && data.colorsColumnXEle.Count() > 0)
                             {
                                 if (gridColumn != null)
                                 {
                                     ResourceDictionary resrc = new ResourceDictionary();
-                                    resrc.Source = new Uri("pack://application:,,,/LandevelViews;component/Resources/DevExpDataGridCellStyle.xaml", UriKind.RelativeOrAbsolute);
+                                    resrc.Source = new Uri("pack://application:,,,/GarbeVik;component/Resources/DevExpDataGridCellStyle.xaml", UriKind.RelativeOrAbsolute);
                                     gridColumn.CellStyle = (Style)resrc["DevExpressDataGridCellStyleUsingColorConverter"];
                                 }
                             }
@@ -464,7 +462,7 @@ namespace GarbeVik
                         if (gridColumn != null)
                         {
                             ResourceDictionary resrc = new ResourceDictionary();
-                            resrc.Source = new Uri("pack://application:,,,/LandevelViews;component/Resources/DevExpDataGridCellStyle.xaml", UriKind.RelativeOrAbsolute);
+                            resrc.Source = new Uri("pack://application:,,,/GarbeVik;component/Resources/DevExpDataGridCellStyle.xaml", UriKind.RelativeOrAbsolute);
                             gridColumn.CellStyle = (Style)resrc["DevExpressDataGridCellStyleUsingColorConverter"];
                         }
                     }

@@ -152,9 +152,9 @@ namespace TeltaZa.ControlFactory
             this.KeyUp += CustomComboBox_KeyUp;
             this.PreviewKeyUp += CustomComboBox_PreviewKeyUp;
             ResourceDictionary myStyle = new ResourceDictionary();
-            // The pack URI needs the SyveNix assembly loaded. If the "comboboxStyle" key is
-            // missing, the cast gives null and the default style applies.
-            myStyle.Source = new System.Uri("pack://application:,,,/SyveNix;component/TeltaZa/Resources/FIAdvStyles.xaml", UriKind.RelativeOrAbsolute);
+            // If the "comboboxStyle" key is missing, the cast gives null and the default style
+            // applies.
+            myStyle.Source = new System.Uri("pack://application:,,,/GarbeVik;component/SyveNix/TeltaZa/Resources/FIAdvStyles.xaml", UriKind.RelativeOrAbsolute);
             Style = myStyle["comboboxStyle"] as Style;
         }
 
@@ -745,7 +745,7 @@ namespace TeltaZa.ControlFactory
         public CustomTabItem()
         {
             // Each tab item loads the same resource file and takes its "TabItemStyle".
-            MyStyle.Source = new System.Uri("pack://application:,,,/SyveNix;component/TeltaZa/Resources/FIAdvStyles.xaml", UriKind.RelativeOrAbsolute);
+            MyStyle.Source = new System.Uri("pack://application:,,,/GarbeVik;component/SyveNix/TeltaZa/Resources/FIAdvStyles.xaml", UriKind.RelativeOrAbsolute);
             Style = MyStyle["TabItemStyle"] as Style;
         }
 

@@ -280,7 +280,7 @@ namespace GarbeVik.Helpers
                         if (textColumn != null)
                         {
                             System.Windows.ResourceDictionary rd = new ResourceDictionary();
-                            rd.Source = new Uri("pack://application:,,,/LandevelViews;component/Resources/DevExpDataGridCellStyle.xaml", UriKind.RelativeOrAbsolute);
+                            rd.Source = new Uri("pack://application:,,,/GarbeVik;component/Resources/DevExpDataGridCellStyle.xaml", UriKind.RelativeOrAbsolute);
                             textColumn.CellStyle = (Style)rd["DevExpressDataGridCellStyleUsingColorConverter"];
                         }
                     }

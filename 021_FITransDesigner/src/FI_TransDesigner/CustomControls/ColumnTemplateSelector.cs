@@ -30,7 +30,7 @@ namespace FI_TransDesigner.CustomControls
             // dictionary.
             var res = new ResourceDictionary
             {
-                Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Resources/FIAdvGridTemplates.xaml", UriKind.RelativeOrAbsolute)
+                Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/FIAdvGridTemplates.xaml", UriKind.RelativeOrAbsolute)
             };
 
             // The "is" test is already false for a null Tag. Columns without properties data, or
@@ -266,8 +266,8 @@ namespace FI_TransDesigner.CustomControls
                 contextMemberShip.XmlnsDictionary.Add("dx", "http://schemas.devexpress.com/winfx/2008/xaml/core");
                 contextMemberShip.XmlnsDictionary.Add("dxci", "http://schemas.devexpress.com/winfx/2008/xaml/core/internal");
                 contextMemberShip.XmlnsDictionary.Add("dxmvvm", "http://schemas.devexpress.com/winfx/2008/xaml/mvvm");
-                contextMemberShip.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=FI_TransDesigner");
-                contextMemberShip.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=FI_TransDesigner");
+                contextMemberShip.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=GarbeVik");
+                contextMemberShip.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=GarbeVik");
                 // Parse failures surface here as exceptions while the grid is being built. They
                 // are not caught in this class.
                 return (DataTemplate)XamlReader.Parse(lookUpComboBoxXamlMemberShip, contextMemberShip);
@@ -282,8 +282,8 @@ namespace FI_TransDesigner.CustomControls
                 contextMemberShip.XmlnsDictionary.Add("dx", "http://schemas.devexpress.com/winfx/2008/xaml/core");
                 contextMemberShip.XmlnsDictionary.Add("dxci", "http://schemas.devexpress.com/winfx/2008/xaml/core/internal");
                 contextMemberShip.XmlnsDictionary.Add("dxmvvm", "http://schemas.devexpress.com/winfx/2008/xaml/mvvm");
-                contextMemberShip.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=FI_TransDesigner");
-                contextMemberShip.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=FI_TransDesigner");
+                contextMemberShip.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=GarbeVik");
+                contextMemberShip.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=GarbeVik");
                 return (DataTemplate)XamlReader.Parse(lookUpComboBoxXamlGroupMaster, contextMemberShip);
             }
             else if (typeId.Equals(Convert.ToInt64(Enums.MstTypeId.BatchMaster)))
@@ -296,8 +296,8 @@ namespace FI_TransDesigner.CustomControls
                 contextMemberShip.XmlnsDictionary.Add("dx", "http://schemas.devexpress.com/winfx/2008/xaml/core");
                 contextMemberShip.XmlnsDictionary.Add("dxci", "http://schemas.devexpress.com/winfx/2008/xaml/core/internal");
                 contextMemberShip.XmlnsDictionary.Add("dxmvvm", "http://schemas.devexpress.com/winfx/2008/xaml/mvvm");
-                contextMemberShip.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=FI_TransDesigner");
-                contextMemberShip.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=FI_TransDesigner");
+                contextMemberShip.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=GarbeVik");
+                contextMemberShip.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=GarbeVik");
                 return (DataTemplate)XamlReader.Parse(lookUpComboBoxXamlBatchMaster, contextMemberShip);
             }
             else
@@ -310,8 +310,8 @@ namespace FI_TransDesigner.CustomControls
                 contextMemberShip.XmlnsDictionary.Add("dx", "http://schemas.devexpress.com/winfx/2008/xaml/core");
                 contextMemberShip.XmlnsDictionary.Add("dxci", "http://schemas.devexpress.com/winfx/2008/xaml/core/internal");
                 contextMemberShip.XmlnsDictionary.Add("dxmvvm", "http://schemas.devexpress.com/winfx/2008/xaml/mvvm");
-                contextMemberShip.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=FI_TransDesigner");
-                contextMemberShip.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=FI_TransDesigner");
+                contextMemberShip.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=GarbeVik");
+                contextMemberShip.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=GarbeVik");
                 return (DataTemplate)XamlReader.Parse(lookUpComboBoxXamlDefault, contextMemberShip);
             }
 
@@ -432,8 +432,8 @@ namespace FI_TransDesigner.CustomControls
             context.XmlnsDictionary.Add("dx", "http://schemas.devexpress.com/winfx/2008/xaml/core");
             context.XmlnsDictionary.Add("dxci", "http://schemas.devexpress.com/winfx/2008/xaml/core/internal");
             context.XmlnsDictionary.Add("dxmvvm", "http://schemas.devexpress.com/winfx/2008/xaml/mvvm");
-            context.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=FI_TransDesigner");
-            context.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=FI_TransDesigner");
+            context.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=GarbeVik");
+            context.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=GarbeVik");
 
             // A missing ComboItemsList entry for the column name does not fail here. The binding
             // resolves only at run time, and the list then stays empty.
@@ -480,8 +480,8 @@ namespace FI_TransDesigner.CustomControls
             context.XmlnsDictionary.Add("dx", "http://schemas.devexpress.com/winfx/2008/xaml/core");
             context.XmlnsDictionary.Add("dxci", "http://schemas.devexpress.com/winfx/2008/xaml/core/internal");
             context.XmlnsDictionary.Add("dxmvvm", "http://schemas.devexpress.com/winfx/2008/xaml/mvvm");
-            context.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=FI_TransDesigner");
-            context.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=FI_TransDesigner");
+            context.XmlnsDictionary.Add("k", "clr-namespace:FI_TransDesigner.TouchKeyboard;assembly=GarbeVik");
+            context.XmlnsDictionary.Add("cf", "clr-namespace:FI_TransDesigner.CustomControls;assembly=GarbeVik");
 
             // A new template is parsed each time a Combo column is selected. Nothing is cached
             // between calls.

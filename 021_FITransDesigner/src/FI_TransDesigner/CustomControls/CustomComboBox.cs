@@ -51,7 +51,7 @@ namespace FI_TransDesigner.CustomControls
             this.PreviewKeyUp += CustomComboBox_PreviewKeyUp;
 
             var resources = new ResourceDictionary();
-            resources.Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
+            resources.Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
 
             this.Style = (Style)resources["comboboxStyle"];
         }

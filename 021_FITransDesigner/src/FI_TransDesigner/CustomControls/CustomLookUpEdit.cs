@@ -70,7 +70,7 @@ namespace FI_TransDesigner.CustomControls
             this.AllowNullInput = true;
             this.FocusPopupOnOpen = true;
             var resources = new ResourceDictionary();
-            resources.Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
+            resources.Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
 
             // The style is loaded from TransGridStyles.xaml; if that key is missing, the cast
             // gives a null Style.

@@ -58,7 +58,7 @@ namespace FI_TransDesigner.CustomControls
             #endregion
 
             var resources = new ResourceDictionary();
-            resources.Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
+            resources.Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
 
             this.Style = (Style)resources["textboxStyle"];
 

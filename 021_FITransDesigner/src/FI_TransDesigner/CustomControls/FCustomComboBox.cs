@@ -44,7 +44,7 @@ namespace FI_TransDesigner.CustomControls
             var rd = new ResourceDictionary();
             // The style is loaded from the assembly's resource dictionary; the constructor throws
             // if that resource or its comboboxStyle key is missing.
-            rd.Source = new System.Uri("pack://application:,,,/FI_TransDesigner;component/Resources/TransGridStyles.xaml", System.UriKind.RelativeOrAbsolute);
+            rd.Source = new System.Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/TransGridStyles.xaml", System.UriKind.RelativeOrAbsolute);
             this.Style = (Style)(rd["comboboxStyle"]);
         }
 

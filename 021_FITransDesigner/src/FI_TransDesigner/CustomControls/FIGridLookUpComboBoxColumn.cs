@@ -60,7 +60,7 @@ namespace FI_TransDesigner.CustomControls
             // The lookup style is loaded from the designer's resource dictionary each time an
             // editor is built.
             ResourceDictionary fIDictionary = new ResourceDictionary();
-            fIDictionary.Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
+            fIDictionary.Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
             this.Style = (Style)fIDictionary["StandardLookupEditStyle"];
             this.SelectAllOnAcceptPopup = true;
             // Popup columns are not generated automatically, so they must be defined by the

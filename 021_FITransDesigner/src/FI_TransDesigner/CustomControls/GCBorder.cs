@@ -16,7 +16,7 @@ namespace FI_TransDesigner.CustomControls
         {
             System.Windows.ResourceDictionary resources = new System.Windows.ResourceDictionary();
             // The dictionary is loaded again for every border created.
-            resources.Source = new System.Uri("pack://application:,,,/FI_TransDesigner;component/Resources/TransGridStyles.xaml", System.UriKind.RelativeOrAbsolute);
+            resources.Source = new System.Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/TransGridStyles.xaml", System.UriKind.RelativeOrAbsolute);
             // The cast throws if the key is not a Style; a missing key gives null, which clears
             // the style.
             Style s = (Style)resources["borderStyle"];

@@ -15,7 +15,7 @@ namespace FI_TransDesigner.CustomControls
         public VoucherTextBox()
         {
             var resources = new ResourceDictionary();
-            resources.Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
+            resources.Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
 
             this.Style = (Style)resources["VoucherTextBoxStyle"];
 

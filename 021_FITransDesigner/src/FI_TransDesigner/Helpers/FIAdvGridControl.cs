@@ -168,7 +168,7 @@ namespace FI_TransDesigner.Helpers
                     degc.HorizontalAlignment = HorizontalAlignment.Stretch;
                     degc.VerticalAlignment = VerticalAlignment.Stretch;
                     ResourceDictionary res3 = new ResourceDictionary();
-                    res3.Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Resources/FIAdvGridTemplates.xaml", UriKind.RelativeOrAbsolute);
+                    res3.Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/FIAdvGridTemplates.xaml", UriKind.RelativeOrAbsolute);
                     degc.ColumnGeneratorTemplateSelector = (DataTemplateSelector)res3["ColumnTemplateSelector"];
 
                     // ItemsSource is bound to the view model's Source through GridBindingHelper,
@@ -244,7 +244,7 @@ namespace FI_TransDesigner.Helpers
 
 
                     ResourceDictionary res1 = new ResourceDictionary();
-                    res1.Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
+                    res1.Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute);
                     tableview1.DataRowTemplate = (DataTemplate)res1["GridControlFocusedRowStyle"];
                     tableview1.RowStyle = (Style)res1["unoptimizedRowStyle"];
                     tableview1.CellStyle = (Style)res1["GridControlCellStyle"];

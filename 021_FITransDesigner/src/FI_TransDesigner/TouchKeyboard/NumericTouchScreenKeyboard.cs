@@ -158,7 +158,7 @@ namespace FI_TransDesigner.TouchKeyboard
             ResourceDictionary objRes = new ResourceDictionary();
 
             // The NumericKeyStyle key must exist in NumericGeneric.xaml in this assembly.
-            objRes.Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Themes/NumericGeneric.xaml", UriKind.RelativeOrAbsolute);
+            objRes.Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Themes/NumericGeneric.xaml", UriKind.RelativeOrAbsolute);
             Style = (Style)objRes["NumericKeyStyle"];
 
             this.Focus();

@@ -861,7 +861,7 @@ namespace FI_TransDesigner.TransData
             // "PuffedPanelStyle" key must exist there or the cast yields null.
             var puffedPanelStyle = (Style)new ResourceDictionary()
             {
-                Source = new Uri("pack://application:,,,/FI_TransDesigner;component/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute)
+                Source = new Uri("pack://application:,,,/GarbeVik;component/FI_TransDesigner/Resources/TransGridStyles.xaml", UriKind.RelativeOrAbsolute)
             }["PuffedPanelStyle"];
 
             return new Border() { Child = ButtonsPanelLayout, Style = puffedPanelStyle };
