@@ -62,6 +62,9 @@ namespace ERPStart
             {
                 // MenuHelper prepares the menu list, fills the main menu (a click opens its screen
                 // through AddPage) and hands the list to the panel; then the user's start-up screen opens.
+                // AssignLoginData has already put the menu data into the session once; MenuHelper puts
+                // it there again with the main menu's own items, so the session keeps that pass only.
+                LoginUserSession._LandevelMenuItemDataList.Clear();
                 MenuHelper menuHelper = new MenuHelper(mainPanel, loginMenuData);
                 menuHelper.GetUserStartUpScreen(loginData.UserStartupMenuItemId);
                 mainWindow.Show();
