@@ -73,7 +73,9 @@ namespace WelneTor.Helpers
             Uri fileInfOut = new Uri("/WelneTor;component/AccSetup/AccToolScripts/FusilFunctions.xml", UriKind.Relative);
             if (fileInfOut != null)
             {
-                System.Windows.Resources.StreamResourceInfo info = System.Windows.Application.GetResourceStream(fileInfOut);
+                // A file that is not in the assembly (IOException) is read as absent.
+                System.Windows.Resources.StreamResourceInfo info = null;
+                try { info = System.Windows.Application.GetResourceStream(fileInfOut); } catch (IOException) { }
                 if (info != null)
                 {
                     XElement xdoc = XElement.Load(info.Stream);
@@ -95,7 +97,9 @@ namespace WelneTor.Helpers
             Uri fileInfOut = new Uri("/WelneTor;component/AccSetup/AccToolScripts/FusilDependencys.xml", UriKind.Relative);
             if (fileInfOut != null)
             {
-                System.Windows.Resources.StreamResourceInfo info = System.Windows.Application.GetResourceStream(fileInfOut);
+                // A file that is not in the assembly (IOException) is read as absent.
+                System.Windows.Resources.StreamResourceInfo info = null;
+                try { info = System.Windows.Application.GetResourceStream(fileInfOut); } catch (IOException) { }
                 if (info != null)
                 {
                     XElement xdoc = XElement.Load(info.Stream);

@@ -143,9 +143,10 @@ namespace JalveRio
                 var uri = new Uri(path, UriKind.Relative);
                 if (uri != null)
                 {
-                    // GetResourceStream gives null when no resource matches, and that file is
-                    // skipped.
-                    StreamResourceInfo sri = System.Windows.Application.GetResourceStream(uri);
+                    // GetResourceStream throws IOException when no resource matches, and that file
+                    // is skipped.
+                    StreamResourceInfo sri = null;
+                    try { sri = System.Windows.Application.GetResourceStream(uri); } catch (System.IO.IOException) { }
                     if (sri != null)
                     {
                         XElement xele = XElement.Load(sri.Stream);
