@@ -9,7 +9,6 @@ using CalveRel.Constants;
 using FI_TransDesigner.CustomControls;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
-using LandevelHelper;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
