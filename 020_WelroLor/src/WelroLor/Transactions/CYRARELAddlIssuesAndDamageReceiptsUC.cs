@@ -295,14 +295,13 @@ namespace WelroLor.Transactions
 
                 #region 
 
-                // One row per barcode and row number, with Qty summed across the detail lines. The
-                // trans id is concatenated into the SQL text.
+                // One row per barcode and row number, with Qty summed across the detail lines.
                 string barCodesQuery = "select  bmst.BarcodeId as BarcodeId, bmst.Barcode as Barcode,bar.RNo as PRNo,bmst.BId as CRNo,SUM(bar.Qty) as Qty\r\n" +
                                         "from FI_Trans_ERPProductBarcodeDetails bar\r\n" +
                                         "join dbo.FBarcodeMst bmst on bar.BId = bmst.BId\r\n" +
-                            "Where TransId = " + _configData._editTransDetails._EditTransId.ToString() + " \r\ngroup by bmst.BarcodeId,bmst.Barcode,bar.RNo,bmst.BId";
+                            "Where TransId = @TransId \r\ngroup by bmst.BarcodeId,bmst.Barcode,bar.RNo,bmst.BId";
 
-                DataTable dbResult = new GetDataBaseResultHelper().GetDataTableByQuery(barCodesQuery);
+                DataTable dbResult = new GetDataBaseResultHelper().GetDataTableByQuery(new ParameterizedQuery(barCodesQuery) { Parameters = { { "@TransId", _configData._editTransDetails._EditTransId } } });
 
 
                 if (dbResult != null && dbResult.Rows.Count > 0)

@@ -308,12 +308,11 @@ namespace WelroLor.Transactions
         private decimal GetBalQtyBarcodeBalQtyByBin(long barcodeId, long bid, long binId)
         {
             decimal avlBalQty = 0;
-            // The ids are joined straight into the SQL text. Only rows with a positive quantity
-            // count, and only the first matching row is read. When nothing matches, the result is
-            // zero.
+            // Only rows with a positive quantity count, and only the first matching row is read.
+            // When nothing matches, the result is zero.
             string query = " select Qty as Qty from dbo." + FTables.FI_Trans_ERPCurrentStock.ToString() + " a " +
-             " Where a.BId in(" + bid + ") and a.BinId IN(" + binId + ") and Qty>0 and a.BarcodeId=" + barcodeId;
-            DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
+             " Where a.BId in(@BId) and a.BinId IN(@BinId) and Qty>0 and a.BarcodeId=@BarcodeId";
+            DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(new ParameterizedQuery(query) { Parameters = { { "@BId", bid }, { "@BinId", binId }, { "@BarcodeId", barcodeId } } });
             if (dt != null && dt.Rows.Count > 0)
             {
                 return Convert.ToDecimal(dt.Rows[0]["Qty"]);
@@ -384,10 +383,10 @@ namespace WelroLor.Transactions
                             // Pending balance is the pending value minus all setoffs made so far
                             // against it. ISNULL treats "no setoffs yet" as zero.
                             string query = @"Select c.PendingValue - ISNULL((Select Sum(ps.PendingSetoffValue)   From dbo.PendingSetoff ps   
-Where ps.PendingId = " + pendingId + @"),0) as PendingBalanceQty
+Where ps.PendingId = @PendingId),0) as PendingBalanceQty
 From dbo.Pending c
-Where PendingId = " + pendingId + @"";
-                            string result = new GetDataBaseResultHelper().GetResultFromDB(query);
+Where PendingId = @PendingId";
+                            string result = new GetDataBaseResultHelper().GetResultFromDB(new ParameterizedQuery(query) { Parameters = { { "@PendingId", pendingId } } });
                             if (!string.IsNullOrEmpty(result))
                             {
                                 decimal pendingBalanceQty = 0;
@@ -493,8 +492,7 @@ Where PendingId = " + pendingId + @"";
                 long productId = bodyDataList[i].GetLongTValue(FCols.ProductM.ToString());
                 decimal qty = bodyDataList[i].GetDecimalTValue(FCols.Qty.ToString());
 
-                // The header bin is read again on every row. Each row gets its own query with the
-                // ids joined into the SQL text.
+                // The header bin is read again on every row. Each row gets its own query.
                 long binId = _configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id;
                 // The left join combined with the filter on b.BinId keeps only barcodes that have
                 // a stock row in this bin. When none exist, a serial-number product falls back to
@@ -503,21 +501,21 @@ Where PendingId = " + pendingId + @"";
 into #temp
 From dbo.FBarcodeMst a 
 left join dbo.FI_Trans_ERPCurrentStock b on a.BarcodeId = b.BarcodeId 
-where a.ProductId =" + productId + " and b.BinId =" + binId + @"
+where a.ProductId =@ProductId and b.BinId =@BinId
 
 if not exists(select BarcodeId from #temp)
 Begin
-if exists (select MstId from dbo.MstBaseUnit where MstId = " + productId + @" and IsSerialNoProduct=10009100000386)
+if exists (select MstId from dbo.MstBaseUnit where MstId = @ProductId and IsSerialNoProduct=10009100000386)
 begin
-if exists (Select Barcode from dbo.FBarcodeMst where BarcodeId =" + productId + @")
+if exists (Select Barcode from dbo.FBarcodeMst where BarcodeId =@ProductId)
 Begin
-insert into dbo.#temp values(" + productId + @"," + productId + @",(Select Barcode from dbo.FBarcodeMst where BarcodeId =" + productId + @"),1,1,0,0) 
+insert into dbo.#temp values(@ProductId,@ProductId,(Select Barcode from dbo.FBarcodeMst where BarcodeId =@ProductId),1,1,0,0) 
 End
 End
 End 
 Select * from #temp
 drop table #temp";
-                DataTable dtb = new GetDataBaseResultHelper().GetDataTableByQuery(query);
+                DataTable dtb = new GetDataBaseResultHelper().GetDataTableByQuery(new ParameterizedQuery(query) { Parameters = { { "@ProductId", productId }, { "@BinId", binId } } });
                 // A barcode is filled in only when exactly one matches. When there are several or
                 // none, the row is left for the user to pick in the barcode window.
                 if (dtb != null && dtb.Rows.Count == 1)
