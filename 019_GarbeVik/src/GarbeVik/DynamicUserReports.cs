@@ -222,7 +222,8 @@ namespace GarbeVik
 
         /// <summary>
         /// Puts the option values into the report's query (or, without a query, the query built
-        /// from the column mappings), runs it and binds the result to the grid.
+        /// from the column mappings), runs it with the report's QueryParameters bound and binds the
+        /// result to the grid.
         /// </summary>
         public void ViewReportProcess()
         {
@@ -233,7 +234,12 @@ namespace GarbeVik
                 {
                     return;
                 }
-                DataTable dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query) ?? new DataTable();
+                CalveRel.Constants.ParameterizedQuery parameterized = new CalveRel.Constants.ParameterizedQuery(query);
+                foreach (KeyValuePair<string, object> parameter in reportData.QueryParameters)
+                {
+                    parameterized.Parameters[parameter.Key] = parameter.Value;
+                }
+                DataTable dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(parameterized) ?? new DataTable();
                 _design.SetBodyDataSource(dt);
                 _design.UpdateSummary();
                 if (dt.Rows.Count == 0 && reportData.EnableMsgBox == 1)

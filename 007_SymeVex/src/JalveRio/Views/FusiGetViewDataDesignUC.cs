@@ -18,8 +18,9 @@ namespace JalveRio.Views
                 reportColumnsList = GetReportColumnsList(),
                 Query = " select a.EntityId as EntityId, a.MenuItemId as MenuItemId, dbo.MenuItemName(a.MenuItemId) as MenuItemName, a.ButtonName as ButtonName," +
                         " a.FunctionName as FunctionName, a.ComponentName as ComponentName from dbo." + FTables.FI_Report_ButtonActionData.ToString() + " a" +
-                        " where a.MenuItemId in (select MenuItemId from dbo.Menu where MenuItemParentId = " + subModuleId.ToString() +
-                        " union all select MenuItemId from dbo.UserReports where SubModule = " + subModuleId.ToString() + ") order by MenuItemName",
+                        " where a.MenuItemId in (select MenuItemId from dbo.Menu where MenuItemParentId = @SubModuleId" +
+                        " union all select MenuItemId from dbo.UserReports where SubModule = @SubModuleId) order by MenuItemName",
+                QueryParameters = { { "@SubModuleId", subModuleId } },
             };
         }
 

@@ -270,6 +270,8 @@ namespace GarbeVik.Models
         public List<string> valuesList;
         public List<ReportConfigConditionsData> conditionsList;
         public List<LandevelReportColumnsData> DynamicReportOptsList;
+        /// <summary>The values the query takes as parameters (@Name), bound when the report is viewed.</summary>
+        public Dictionary<string, object> QueryParameters = new Dictionary<string, object>();
 
         public LandevelUserReportData()
         {
