@@ -5,8 +5,10 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Resources;
 using System.Xml.Linq;
+using WelneTor.CommonSetup;
 
 namespace WelneTor.Helpers
 {
@@ -241,17 +243,20 @@ namespace WelneTor.Helpers
 
         /// <summary>
         /// The update of report reportName as script text, for the release script; empty when the
-        /// report is not in the file.
+        /// report is not in the file. Its values are parameters, named for this report (@Name_N),
+        /// kept in SetupSession._scriptParameters for the release updation to bind.
         /// </summary>
         public string UserReportsUpdationFromScript(ReportFilePath file, string reportName)
         {
             var sb = new StringBuilder();
             foreach (XElement r in Reports(new[] { GetEnumDescription(file) }).Where(r => (string)r.Attribute("MenuItemName") == reportName))
             {
-                string declare = string.Join(Environment.NewLine, ReportParameters(r).Select(p =>
-                    "declare " + p.Key + " " + (p.Value is int ? "int = " + p.Value : "nvarchar(max) = N'" + p.Value.ToString().Replace("'", "''") + "'") + ";"));
-                sb.AppendLine(declare);
-                sb.AppendLine(ReportUpsert);
+                string suffix = "_" + SetupSession._scriptParameters.Count;
+                foreach (KeyValuePair<string, object> p in ReportParameters(r))
+                {
+                    SetupSession._scriptParameters[p.Key + suffix] = p.Value;
+                }
+                sb.AppendLine(Regex.Replace(ReportUpsert, @"@\w+", m => m.Value + suffix));
                 sb.AppendLine("GO");
             }
             return sb.ToString();

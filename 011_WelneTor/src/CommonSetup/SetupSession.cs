@@ -12,5 +12,10 @@ namespace WelneTor.CommonSetup
         public static int _IntegrationType;
         public static int _Version;
         public static string _LMode;
+        /// <summary>
+        /// The values the release scripts name as parameters (@...), by name; the release updation
+        /// binds to each batch the ones it names (FISetupSession.ScriptParameters is this one).
+        /// </summary>
+        public static Dictionary<string, object> _scriptParameters = new Dictionary<string, object>();
     }
 }

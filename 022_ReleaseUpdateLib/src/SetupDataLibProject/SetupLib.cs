@@ -30,11 +30,11 @@ namespace ReleaseUpdateLib.SetupDataLibProject
         public static string MultiCompanyDataBaseName = string.Empty;
 
         /// <summary>
-        /// The values of the release bookkeeping scripts, by the parameter name (@...) that stands
-        /// for each in the script text; GetResult.ExecuteQuery binds to each batch the ones it
-        /// names.
+        /// The values of the release scripts, by the parameter name (@...) that stands for each in
+        /// the script text; GetResult.ExecuteQuery binds to each batch the ones it names. The setup
+        /// helpers' scripts keep theirs in the same dictionary (SetupSession._scriptParameters).
         /// </summary>
-        public static Dictionary<string, object> ScriptParameters = new Dictionary<string, object>();
+        public static Dictionary<string, object> ScriptParameters = WelneTor.CommonSetup.SetupSession._scriptParameters;
 
         /// <summary>
         /// Keeps the value for the scripts and gives back the name that stands for it in their text.
