@@ -204,10 +204,14 @@ join dbo.Voucher v on v.TransId = c.TransId and v.Status = 0
 where v.MenuItemId = @MenuItemId order by h.Date", Param("@MenuItemId", SqlDbType.Int, (int)CalroVio.Enums.MenuItemId.Soc_Deposits));
         }
 
-        public string GetMaturityAmountUpdateQuery(long depositNo, decimal maturityAmount)
+        /// <summary>
+        /// Sets the maturity amounts of the deposits given in the XML @input
+        /// (/Deposits/Deposit with TransId and MaturityAmount).
+        /// </summary>
+        public string GetMaturityAmountUpdateQuery()
         {
-            return Statement("Update dbo." + SocTables.FI_Trans_Soc_DepositHeader + " Set MaturityAmount = @MaturityAmount Where TransId = @TransId",
-                ("@MaturityAmount", "decimal(18,6)", maturityAmount), ("@TransId", "bigint", depositNo));
+            return "Update d Set MaturityAmount = T.C.value('@MaturityAmount', 'decimal(18,6)') From dbo." + SocTables.FI_Trans_Soc_DepositHeader +
+                " d join @input.nodes('/Deposits/Deposit') T(C) on d.TransId = T.C.value('@TransId', 'bigint')";
         }
 
         /// <summary>

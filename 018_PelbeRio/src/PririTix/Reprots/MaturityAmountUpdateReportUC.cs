@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Text;
 using System.Windows;
+using System.Xml.Linq;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
@@ -64,26 +64,26 @@ namespace PririTix.Reprots
         }
 
         /// <summary>
-        /// One update a deposit whose amount was changed; true when there was none or all were
-        /// written.
+        /// Writes the amounts that were changed, the deposits and amounts as XML; true when there
+        /// was none or all were written.
         /// </summary>
         private bool UpdateMaturityAmounts()
         {
-            StringBuilder sb = new StringBuilder();
+            XElement input = new XElement("Deposits");
             foreach (FTransDynamicData row in _dexph.GetBodyDataSource(_fdh.GetBFD(FTabs.Body.ToString(), _configData)))
             {
                 long depositNo = row.GetLongTValue(SocERPCols.DepositNo.ToString());
                 decimal amount = row.GetDecimalTValue(SocERPCols.MaturityAmount.ToString());
                 if (_stored.TryGetValue(depositNo, out decimal stored) && stored != amount)
                 {
-                    sb.AppendLine(_qh.GetMaturityAmountUpdateQuery(depositNo, amount));
+                    input.Add(new XElement("Deposit", new XAttribute("TransId", depositNo), new XAttribute("MaturityAmount", amount)));
                 }
             }
-            if (sb.Length == 0)
+            if (!input.HasElements)
             {
                 return true;
             }
-            string result = new GetDataBaseResultHelper().ExecuteQueryFromDB(sb.ToString());
+            string result = new GetDataBaseResultHelper().ExecuteQueryWithXML(input, _qh.GetMaturityAmountUpdateQuery());
             new MSGHelper().MessageBox(string.IsNullOrEmpty(result) ? MessageType.Success : MessageType.Error,
                 string.IsNullOrEmpty(result) ? "Maturity amounts updated." : result);
             return string.IsNullOrEmpty(result);
