@@ -270,7 +270,7 @@ namespace GarbeVik.Models
         public List<string> valuesList;
         public List<ReportConfigConditionsData> conditionsList;
         public List<LandevelReportColumnsData> DynamicReportOptsList;
-        /// <summary>The values the query takes as parameters (@Name), bound when the report is viewed.</summary>
+        /// <summary>The values the query takes as parameters (@Name); DynamicUserReports binds them when it views.</summary>
         public Dictionary<string, object> QueryParameters = new Dictionary<string, object>();
 
         public LandevelUserReportData()
