@@ -103,7 +103,9 @@ def main():
             for p, (c, m) in excluded.items()]
     section = (head + ' (not compiling yet)\n\nThe combined project\'s exclude list names each file that does not compile yet with the first compiler error that keeps it\n'
                'out (often a class that another left-out file holds). The list only shrinks as the gaps are filled; `006_GarbeVik/update-exclude-list.py` regenerates it.\n\n'
-               '| file | first error |\n|---|---|\n' + '\n'.join(rows) + '\n')
+               '| file | first error |\n|---|---|\n' + '\n'.join(rows) + '\n') if rows else (
+        head + ' (not compiling yet)\n\nNone: every file of the combined project compiles, save those in the table above. Should a file stop compiling,\n'
+        '`006_GarbeVik/update-exclude-list.py` leaves it out with its first compiler error and lists it here.\n')
     readme = readme[:readme.index(head)] + section if head in readme else readme.rstrip('\n') + '\n\n' + section
     open(os.path.join(ROOT, 'README.md'), 'w').write(readme)
     # roots: left-out files not held back only by a type of another left-out file
