@@ -1153,10 +1153,10 @@ namespace GarbeVik
                 // attribute minus the DebitInCC attribute, and each missing attribute counts as 0.
                 d.LiabilitiesBalanceInCC = d.LiabilitiesDebitInCC - d.LiabilitiesCreditInCC;
 
-                // Rows with zero balances are dropped, except rows of the profit and loss account type, which are
+                // Rows with zero balances are dropped, except rows of the Gains type, which are
                 // kept even at zero. Their parent rows are added before them, so the list stays in
                 // tree order.
-                if (d.LiabilitiesBalance != 0 || d.LiabilitiesBalanceInCC != 0 || d.TypeId.Equals(Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
+                if (d.LiabilitiesBalance != 0 || d.LiabilitiesBalanceInCC != 0 || d.TypeId.Equals(Convert.ToInt32(MstTypeId.Gains)))
                 {
                     foreach (BalanceSheetReportData parentsData in _viewModel.GetLiabilitiesParentData(d, newLiabilityParentsList))
                     {
@@ -1220,7 +1220,7 @@ namespace GarbeVik
 
                 // A zero balance takes this branch, so zero-balance accounts stay on their own
                 // side. The Prepare methods then drop them unless they have a CC balance or are of
-                // the profit and loss account type.
+                // the Gains type.
                 if (balance > 0 || balance == 0)
                 {
                     if (isLiability)
@@ -1241,7 +1241,7 @@ namespace GarbeVik
                 }
                 else
                 {
-                    if (isLiability || typeId == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation))
+                    if (isLiability || typeId == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts))
                     {
                         PrepareAssetsList(xele, debit, credit, newAssetsParentsList);
                     }
@@ -1284,9 +1284,9 @@ namespace GarbeVik
             d.LiabilitiesBalance = d.LiabilitiesDebit - d.LiabilitiesCredit;
             d.LiabilitiesBalanceInCC = d.LiabilitiesDebitInCC - d.LiabilitiesCreditInCC;
 
-            // Zero-balance rows are skipped unless they are of the profit and loss account type. A skipped row also
+            // Zero-balance rows are skipped unless they are of the Gains type. A skipped row also
             // adds none of its parents.
-            if (d.LiabilitiesBalance != 0 || d.LiabilitiesBalanceInCC != 0 || d.TypeId.Equals(Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
+            if (d.LiabilitiesBalance != 0 || d.LiabilitiesBalanceInCC != 0 || d.TypeId.Equals(Convert.ToInt32(MstTypeId.Gains)))
             {
                 foreach (BalanceSheetReportData parentsData in _viewModel.GetLiabilitiesParentData(d, newLiabilityParentsList))
                 {
@@ -1336,7 +1336,7 @@ namespace GarbeVik
             // replaces the debit side: AssetsDebit becomes stkValue divided by AssetsCredit, its
             // CC twin copies it, and AssetsCredit is zeroed. When stkValue is 0 or less, the
             // amounts are left as read.
-            if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
+            if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts)))
             {
                 if (d.AssetsCredit != 0)
                 {
@@ -1358,7 +1358,7 @@ namespace GarbeVik
             {
                 // Profit and loss rows are shown with the opposite sign. For example, stored
                 // AssetsCredit 0 and AssetsDebit 400 first give -400, then 400 here.
-                if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
+                if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts)))
                 {
                     d.AssetsBalance = d.AssetsDebit - d.AssetsCredit;
                     d.AssetsBalanceInCC = d.AssetsDebitInCC - d.AssetsCreditInCC;
@@ -1421,7 +1421,7 @@ namespace GarbeVik
                 }
                 // Unlike PrepareAssetsList, this branch does not require a positive stock value.
                 // With stkValue 0 the debit side becomes 0 and the credit side is cleared too.
-                if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
+                if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts)))
                 {
                     if (d.AssetsCredit != 0)
                     {
@@ -1437,7 +1437,7 @@ namespace GarbeVik
                 {
                     // Reverses the sign for profit and loss rows after the keep-or-drop test, as
                     // in PrepareAssetsList.
-                    if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitandLossAppropriation)))
+                    if (xele.Attribute("TypeId") != null && (Convert.ToInt32(xele.Attribute("TypeId").Value) == Convert.ToInt32(MstTypeId.ProfitAndLossAccounts)))
                     {
                         d.AssetsBalance = d.AssetsDebit - d.AssetsCredit;
                         d.AssetsBalanceInCC = d.AssetsDebitInCC - d.AssetsCreditInCC;
@@ -2284,7 +2284,7 @@ namespace GarbeVik
                     // 999. Profit and loss rows are excluded.
                     if ((data.AssetsAccount.Id == 0) || ((data.AssetsAccount.Id > 3 && data.AssetsAccount.Id < 10000) || data.AssetsAccount.ParentId < 999))
                     {
-                        if (data.AssetsAccount.Id != Convert.ToInt32(MstTypeId.ProfitandLossAppropriation))
+                        if (data.AssetsAccount.Id != Convert.ToInt32(MstTypeId.ProfitAndLossAccounts))
                         {
                             // A row is added only while at most one row with the opening control
                             // name is already in the list. After two such rows, later rows are

@@ -105,9 +105,9 @@ namespace GarbeVik.DynamicAddedReports
                 newRptData.LiabilitiesBalanceInCC = newRptData.LiabilitiesDebitInCC - newRptData.LiabilitiesCreditInCC;
 
                 // Zero-balance accounts are dropped from the liabilities side, except for
-                // profit and loss account rows (type 1035), which are always listed. Parents are only added for
+                // ProfitAndLoss-type rows, which are always listed. Parents are only added for
                 // rows that pass this test.
-                if ((newRptData.LiabilitiesBalance != Convert.ToDecimal(0)) || (newRptData.TypeId.Equals(Convert.ToInt32(MstTypeId.ProfitandLossAppropriation))))
+                if ((newRptData.LiabilitiesBalance != Convert.ToDecimal(0)) || (newRptData.TypeId.Equals(Convert.ToInt32(MstTypeId.ProfitAndLoss))))
                 {
                     // newLiabilityParentsList lives for the whole loop, so each parent group is
                     // emitted only once, under the first child that reaches it. The returned
@@ -294,7 +294,7 @@ namespace GarbeVik.DynamicAddedReports
                 // example, Debit="300" and Credit="100" give a balance of 200.
                 newRptData.AssetsBalance = newRptData.AssetsCredit - newRptData.AssetsDebit;
                 newRptData.AssetsBalanceInCC = newRptData.AssetsCreditInCC - newRptData.AssetsDebitInCC;
-                // Zero-balance asset rows are always dropped; there is no profit and loss exception
+                // Zero-balance asset rows are always dropped; there is no ProfitAndLoss exception
                 // on this side. The TypeId check runs only for rows that have a balance.
                 if (newRptData.AssetsBalance != Convert.ToDecimal(0))
                 {
