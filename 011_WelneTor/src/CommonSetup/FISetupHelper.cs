@@ -129,6 +129,14 @@ namespace WelneTor.Helpers
         }
 
         /// <summary>
+        /// Creates or updates procedure spName from each of the files that holds it.
+        /// </summary>
+        public void StoredProceduresCreateAndUpdationFromFiles(string spName, List<string> files)
+        {
+            foreach (string file in files) new DataConnectionHelper().GetResult(FSPUpdationProcessInRelUpdation(file, spName));
+        }
+
+        /// <summary>
         /// The scripts of every procedure in the file, to be run in the release script.
         /// </summary>
         public string PreprareAllFSPQuery(string filePath)

@@ -14,6 +14,11 @@ namespace System.Windows
     public abstract class FrameworkTemplate : DispatcherObject { }
     public class DataTemplate : FrameworkTemplate { }
     public class Window : ContentControl { }
+    public enum MessageBoxResult { None }
+    public sealed class MessageBox
+    {
+        public static MessageBoxResult Show(string messageBoxText) { return MessageBoxResult.None; }
+    }
     public struct Thickness
     {
         public Thickness(double uniformLength) { Left = Top = Right = Bottom = uniformLength; }

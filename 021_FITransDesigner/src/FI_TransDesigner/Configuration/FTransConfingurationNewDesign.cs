@@ -102,7 +102,7 @@ namespace FI_TransDesigner.Configuration
             fdesignConfig.RowDefinitions = 1;
             // A value of 1 hides the filter row for this settings grid. All the designer tabs
             // below set it the same way.
-            fdesignConfig.SetDonotShowFilterRow(1);
+            fdesignConfig.SetDonotShowFilterRow(donotShow: 1);
             fdesignConfig.bodyColsList.Add(new FHColumnName(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
             fdesignConfig.bodyColsList.Add(new FHAddress(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
             fdesignConfig.bodyColsList.Add(new FHPosition(fdesignConfig.bodyColsList.Count(), address: fdesignConfig.address).colData);
@@ -158,7 +158,7 @@ namespace FI_TransDesigner.Configuration
             bdesignConfig.TabName = "Body Configuration";
             bdesignConfig.address = FTabs.Body.ToString();
             bdesignConfig.RowDefinitions = 1;
-            bdesignConfig.SetDonotShowFilterRow(1);
+            bdesignConfig.SetDonotShowFilterRow(donotShow: 1);
             bdesignConfig.bodyColsList.Add(new FHColumnName(c++, address: bdesignConfig.address).colData);
             bdesignConfig.bodyColsList.Add(new FHAddress(c++, address: bdesignConfig.address).colData);
             bdesignConfig.bodyColsList.Add(new FHPosition(c++, address: bdesignConfig.address).colData);
@@ -214,7 +214,7 @@ namespace FI_TransDesigner.Configuration
                 bPropDesignConfig.address = FTabs.Body_Properties.ToString();
                 bPropDesignConfig.RowDefinitions = 1;
                 int b = 0;
-                bPropDesignConfig.SetDonotShowFilterRow(1);
+                bPropDesignConfig.SetDonotShowFilterRow(donotShow: 1);
                 bPropDesignConfig.bodyColsList.Add(new FHAddress(b++, address: bPropDesignConfig.address).colData);
                 bPropDesignConfig.bodyColsList.Add(new FConfigDonotShowFilterRow(b++, address: bPropDesignConfig.address).colData);
                 bPropDesignConfig.bodyColsList.Add(new FConfigDonotRequiredRowDetele(b++, address: bPropDesignConfig.address).colData);
@@ -234,7 +234,7 @@ namespace FI_TransDesigner.Configuration
                 tabdesignConfig.TabName = "Design Properties";
                 tabdesignConfig.address = FTabs.Body_Designer.ToString();
                 tabdesignConfig.RowDefinitions = 1;
-                tabdesignConfig.SetDonotShowFilterRow(1);
+                tabdesignConfig.SetDonotShowFilterRow(donotShow: 1);
                 tabdesignConfig.bodyColsList.Add(new FConfigTabName(tabdesignConfig.bodyColsList.Count(), address: tabdesignConfig.address).colData);
                 tabdesignConfig.bodyColsList.Add(new FConfigGBName(tabdesignConfig.bodyColsList.Count(), address: tabdesignConfig.address).colData);
                 tabdesignConfig.bodyColsList.Add(new FConfigRowDefi(tabdesignConfig.bodyColsList.Count(), address: tabdesignConfig.address).colData);
@@ -256,7 +256,7 @@ namespace FI_TransDesigner.Configuration
                 windowConfig.TabName = "Window Configuration";
                 windowConfig.address = FTabs.Modal_Window_Height.ToString();
                 windowConfig.RowDefinitions = 1;
-                windowConfig.SetDonotShowFilterRow(1);
+                windowConfig.SetDonotShowFilterRow(donotShow: 1);
                 windowConfig.bodyColsList.Add(new FHWindowHeight(windowConfig.bodyColsList.Count(), address: windowConfig.address).colData);
                 windowConfig.bodyColsList.Add(new FHWindowWidth(windowConfig.bodyColsList.Count(), address: windowConfig.address).colData);
 

@@ -1,5 +1,6 @@
 using DevExpress.Spreadsheet;
 using DevExpress.Xpf.Printing;
+using ExcelDataReader;
 using CalroVio;
 using CalroVio.Enums;
 using TellaDex.Helpers;

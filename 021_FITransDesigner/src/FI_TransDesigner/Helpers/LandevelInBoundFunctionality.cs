@@ -61,17 +61,8 @@ namespace FI_TransDesigner.Helpers
             }
             catch (System.Exception ex)
             {
-                ShowInboundError(ex.Message + " Column Name: " + member);
+                System.Windows.MessageBox.Show(ex.Message + " Column Name: " + member);
             }
-        }
-
-        /// <summary>
-        /// WPF's message box in a method of its own, so the rules' normal path loads no WPF (the
-        /// tests run it under Mono, which has none).
-        /// </summary>
-        private static void ShowInboundError(string text)
-        {
-            System.Windows.MessageBox.Show(text);
         }
         /// <summary>
         /// Refreshes only the columns whose parameter list names the member.

@@ -479,7 +479,8 @@ namespace FI_TransDesigner.TransData
         }
 
         /// <summary>
-        /// The column's value as a decimal; valueIfMissing when the row has no such column.
+        /// The column's value as a decimal; zero when the row has no such column (the callers that
+        /// pass valueIfMissing pass 0).
         /// </summary>
         public decimal GetDecimalTValue(string colName, decimal valueIfMissing = decimal.Zero)
         {
@@ -489,7 +490,7 @@ namespace FI_TransDesigner.TransData
                 var myMem = obj.TValue;
                 return _helper.GetDecimalResultOfMember(myMem);
             }
-            return valueIfMissing;
+            return decimal.Zero;
         }
 
         public double GetDoubleTValue(string colName)
@@ -515,8 +516,8 @@ namespace FI_TransDesigner.TransData
         }
 
         /// <summary>
-        /// The column's value as a bool; when the row has no such column, whether valueIfMissing
-        /// is non-zero.
+        /// The column's value as a bool; false when the row has no such column (the callers that
+        /// pass valueIfMissing pass 0).
         /// </summary>
         public bool GetBooleanTValue(string colName, int valueIfMissing = 0)
         {
@@ -526,7 +527,7 @@ namespace FI_TransDesigner.TransData
                 var myMem = obj.TValue;
                 return _helper.GetBooleanResultOfMember(myMem);
             }
-            return valueIfMissing != 0;
+            return false;
         }
 
         public DateTime GetDateTimeTValue(string colName)

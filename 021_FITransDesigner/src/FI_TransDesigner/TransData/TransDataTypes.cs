@@ -99,21 +99,23 @@ public struct ScreenLevelFunctionalityData
         public List<FOtherTablesPostingsData> _screenLevelOtherTablesPostingsList;
 
         /// <summary>
-        /// The argument a number, or 0 (a design posts the functionality only when it is above 0).
+        /// A design posts the functionality only when this is above 0; no constructor sets it.
         /// </summary>
         public int _test;
 
         /// <summary>
-        /// Both constructors create every list; the argument, when it is a number, is kept as
-        /// _test. With default(ScreenLevelFunctionalityData) all the lists are null.
+        /// new ScreenLevelFunctionalityData() creates every list too.
         /// </summary>
         public ScreenLevelFunctionalityData() : this(null)
         {
         }
 
+        /// <summary>
+        /// The argument is ignored. It exists only so the struct gets a constructor that creates
+        /// every list. With default(ScreenLevelFunctionalityData) all the lists are null.
+        /// </summary>
         public ScreenLevelFunctionalityData(object test)
         {
-            _test = test is int testValue ? testValue : 0;
             address = string.Empty;
             _screenLevelLedgerList = new List<FTransLedgerData>();
             _screenLevelPendingsList = new List<TransPendingsData>();

@@ -82,7 +82,7 @@ namespace JalveRio.Features
                                     // condition under which procedures are created from files.
                                     if (string.IsNullOrEmpty(new BelveLin.Helpers.DataConnHelper().GetResultFromDataBase(SPName.FIX_SetReportMenuPermissions.ToString(), XReportDataEle, TransType.IsForData.ToString())))
                                     {
-                                        foreach (string spFile in _spNamesList) new DataConnectionHelper().GetResult(_setupHelp.FSPUpdationProcessInRelUpdation(spFile, spName));
+                                        _setupHelp.StoredProceduresCreateAndUpdationFromFiles(spName, _spNamesList);
                                     }
                                     // The message is set even when procedure creation was skipped,
                                     // so one selected row is enough to report "Created".
