@@ -61,9 +61,9 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// An empty condition always passes. Otherwise both sides are compared as decimals. If
-        /// either side fails to parse, it becomes 0, so "abc" Equal "0" is true. Each name the
-        /// designs give a comparison is read (ConditionNames), LTE as less or equal. An unknown
+        /// either side fails to parse, it becomes 0, so "abc" Equal "0" is true. An unknown
         /// condition name returns false. pVal must not be null, because ToString is called on it.
+        /// Each name the designs give a comparison is read (ConditionNames), LTE as less or equal.
         /// </summary>
         public bool CheckCondition(string condition, string conValue, object pVal)
         {

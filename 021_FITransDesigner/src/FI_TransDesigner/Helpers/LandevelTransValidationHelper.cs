@@ -944,9 +944,9 @@ namespace FI_TransDesigner.Helpers
                 decimal conValueNum = 0;
                 decimal.TryParse(conValue, out conValueNum);
 
-                // Only GreaterThan and LessThan are recognised, under each name the designs give
-                // them (ConditionNames). Any other non-empty condition makes the body count as not
-                // applicable.
+                // Only GreaterThan and LessThan are recognised. Any other non-empty condition
+                // makes the body count as not applicable.
+                // Each name the designs give them is read (ConditionNames).
                 switch (FI_TransDesigner.Enums.ConditionNames.Canonical(condition))
                 {
                     case "GreaterThan":

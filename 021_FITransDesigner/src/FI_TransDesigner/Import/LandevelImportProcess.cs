@@ -390,9 +390,8 @@ namespace FI_TransDesigner.Import
                                 }
                                 #endregion
 
-                                FTransDynamicData rowData = new FTransDynamicData(memberValues);
-                                bfd.dgBody._bodyDataSource.Add(rowData);
-                                addedRows.Add(rowData);
+                                bfd.dgBody._bodyDataSource.Add(new FTransDynamicData(memberValues));
+                                addedRows.Add(bfd.dgBody._bodyDataSource.Last());
                             }
                         }
                     }

@@ -122,7 +122,7 @@ namespace FI_TransDesigner.OtherWindows
             hfd.GBName = "Customer Search";
             // This keeps the Creation address even though the group is titled "Customer Search",
             // so these fields use the same address as the creation header.
-            hfd.address = CalroVio.Enums.FTabs.H0.ToString();
+            hfd.address = CalroVio.Enums.FTabs.Header.ToString();
             hfd.RowDefinitions = 0;
             TransFData.HeaderColsList.Add(new CustMobileNo(TransFData.HeaderColsList.Count(), 150, false, false, hfd.address).colData);
             // OR sits between mobile number and name, showing that either value can be used for

@@ -93,7 +93,7 @@ namespace JalveRio.Views
             // Only this group sets a vertical orientation; the other groups leave TOrientation
             // unset.
             hfd2.TOrientation = System.Windows.Controls.Orientation.Vertical;
-            // Reset again so the login fields take positions 1 to 4 under tab3, independent of the
+            // Reset again so the login fields take positions 1 to 4 under H2, independent of the
             // counts used by the earlier groups.
             colPosition = 0;
 

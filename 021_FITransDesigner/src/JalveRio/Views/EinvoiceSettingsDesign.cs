@@ -62,7 +62,7 @@ namespace JalveRio.Views
             configData.HeaderColsList.Add(Refresh(++position, headerFooterData.address));
             configData.HeaderColsList.Add(GetAuthToken(++position, headerFooterData.address));
 
-            // API settings group, addressed by the ApiSettings tab name.
+            // API settings group, addressed H1.
             HFD hfData2 = new HFD(0);
             // This sets the main tab's HFD again, to the value it already has, and leaves hfData2
             // unchanged.
@@ -106,7 +106,7 @@ namespace JalveRio.Views
             
 
             // Only the main and login HFDs are added to HfdList. The API Settings fields still go
-            // into HeaderColsList under the ApiSettings address, but hfData2 itself is not
+            // into HeaderColsList under the H1 address, but hfData2 itself is not
             // registered.
             configData.HfdList.Add(headerFooterData);
             configData.HfdList.Add(hfData3);
