@@ -33,6 +33,8 @@ namespace ERPStart
             {
                 LoginUserSessionForDataLib._userName = e.Args[1];
                 LoginUserSession._userPassword = e.Args[2];
+                // The data access logs its failures instead of showing them during a scheduled sync.
+                LoginUserSessionForDataLib._isSchedulerSync = true;
             }
             else
             {
