@@ -228,7 +228,9 @@ namespace GarbeVik
                             bind.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged;
                             gridColumn.Binding = bind;
 
-                            // The colour style is used only when colour settings exist.
+                            // The colour style is used only when colour settings exist. It is
+                            // loaded from the GarbeVik assembly, which must be available at
+                            // run time.
                             if (data.colorsColumnXEle != null && data.colorsColumnXEle.Count() > 0)
                             {
                                 if (gridColumn != null)

@@ -152,8 +152,8 @@ namespace TeltaZa.ControlFactory
             this.KeyUp += CustomComboBox_KeyUp;
             this.PreviewKeyUp += CustomComboBox_PreviewKeyUp;
             ResourceDictionary myStyle = new ResourceDictionary();
-            // If the "comboboxStyle" key is missing, the cast gives null and the default style
-            // applies.
+            // The pack URI needs the GarbeVik assembly loaded. If the "comboboxStyle" key is
+            // missing, the cast gives null and the default style applies.
             myStyle.Source = new System.Uri("pack://application:,,,/GarbeVik;component/SyveNix/TeltaZa/Resources/FIAdvStyles.xaml", UriKind.RelativeOrAbsolute);
             Style = myStyle["comboboxStyle"] as Style;
         }
