@@ -428,7 +428,7 @@ namespace FI_TransDesigner.Configuration
         /// isReadonly is only the starting value. The role checks below can turn it on, but they
         /// never turn it off.
         /// </summary>
-        public FApplyAll(int position, string address, bool isReadonly = false)
+        public FApplyAll(int position, string address, bool isReadonly)
         {
             colData = new TransColumnPropertiesData();
             colData.ColumnName = FConfigCols.ApplyAll.ToString();

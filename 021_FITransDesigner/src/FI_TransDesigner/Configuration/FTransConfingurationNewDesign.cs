@@ -70,7 +70,7 @@ namespace FI_TransDesigner.Configuration
             configData.HeaderColsList.Add(new FRestoreDefault(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
             configData.HeaderColsList.Add(new FSave(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
             configData.HeaderColsList.Add(new FSaveAs(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
-            configData.HeaderColsList.Add(new FApplyAll(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
+            configData.HeaderColsList.Add(new FApplyAll(configData.HeaderColsList.Count(), address: hfdDefn.address, isReadonly: false).colData);
             configData.HeaderColsList.Add(new FSMS(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
             configData.HeaderColsList.Add(new FEmail(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
             configData.HeaderColsList.Add(new FDPSMWPIS(configData.HeaderColsList.Count(), address: hfdDefn.address).colData);
