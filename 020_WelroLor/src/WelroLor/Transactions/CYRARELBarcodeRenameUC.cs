@@ -148,7 +148,7 @@ namespace WelroLor.Transactions
             hfd.RowDefinitions = 0;
             hfd.ColumnDefinitions = 0;
             configData.HeaderColsList.Add(ReadOnlyBarcode(configData.HeaderColsList.Count, hfd.address));
-            configData.HeaderColsList.Add(new FIBarcodes(configData.HeaderColsList.Count, hfd.address, false, true).colData);
+            configData.HeaderColsList.Add(new FIBarcodes(configData.HeaderColsList.Count, hfd.address, false, false).colData);
             configData.HfdList.Add(hfd);
             return configData;
         }

@@ -12,6 +12,7 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Input;
+using CopyVoucherNoFillProcess = BelveRel.ERPTransactions.CopyVoucherNoFillProcess;
 
 namespace WelroLor.Transactions
 {
@@ -218,7 +219,7 @@ namespace WelroLor.Transactions
         }
         private void CopyVNoFillProcess()
         {
-            var _cpProcess = new BelveRel.ERPTransactions.CopyVoucherNoFillProcess();
+            CopyVoucherNoFillProcess _cpProcess = new CopyVoucherNoFillProcess();
             _cpProcess.CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()), FMData, _configData);
         }
         private void BAButtonProcess()

@@ -25,6 +25,7 @@ using FI_TransDesigner.OtherWindows;
 using BelveLin.Helpers;
 using FI_TransDesigner.Loyalti;
 using FI_TransDesigner.CustomControls;
+using CopyVoucherNoFillProcess = BelveRel.ERPTransactions.CopyVoucherNoFillProcess;
 
 #pragma warning restore IDE1006 // Naming Styles
 namespace WelroLor.Transactions
@@ -1308,7 +1309,7 @@ namespace WelroLor.Transactions
         }
         private void CopyVNoFillProcess()
         {
-            new BelveRel.ERPTransactions.CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()), FMData, _configData);
+            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()), FMData, _configData);
         }
         #endregion
         #endregion
