@@ -148,7 +148,10 @@ namespace WelroLor.Transactions
             hfd.RowDefinitions = 0;
             hfd.ColumnDefinitions = 0;
             configData.HeaderColsList.Add(ReadOnlyBarcode(configData.HeaderColsList.Count, hfd.address));
-            configData.HeaderColsList.Add(new FIBarcodes(configData.HeaderColsList.Count, hfd.address, false, false).colData);
+            TransColumnPropertiesData barcodes = new FIBarcodes(configData.HeaderColsList.Count, hfd.address, false, false).colData;
+            // The screen fills, reads and saves the new barcodes under the Barcodes column.
+            barcodes.ColumnName = FCols.Barcodes.ToString();
+            configData.HeaderColsList.Add(barcodes);
             configData.HfdList.Add(hfd);
             return configData;
         }
