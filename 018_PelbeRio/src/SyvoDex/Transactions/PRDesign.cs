@@ -1,3 +1,4 @@
+using CalroVio.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

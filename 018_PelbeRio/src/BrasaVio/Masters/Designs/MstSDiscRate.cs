@@ -4,6 +4,7 @@ using BrasaVio.Transactions;
 using ZenviRex;
 using ZenviRex.Designs;
 using CalveRel.Constants;
+using BrasaVio.General;
 using System.Windows;
 using FI_DataLib;
 using static BrasaVio.General.FMCGFunctions;
