@@ -285,7 +285,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelPendingData52.PendingBase = FCols.AccountId.ToString();
                 sLevelPendingData52.Key = FCols.CB.ToString();
                 // This entry and the next use the same key and the same value, 0, with opposite
-                // conditions. Every CB (credit bill) value therefore matches exactly one of them: 0 gives an
+                // conditions. Every code value therefore matches exactly one of them: 0 gives an
                 // info popup, anything else gives a warning.
                 sLevelPendingData52.Condition = FConditions._0_Equal_To.ToString();
                 sLevelPendingData52.ConditionValue = "0";
