@@ -442,7 +442,8 @@ namespace SyvoDex.Transactions
         public TransColumnPropertiesData colData;
 
         /// <summary>
-        /// The caption argument is used unchanged. A null caption, or none, gives a column with no caption.
+        /// The caption argument is used unchanged. A null caption gives a column with no caption.
+        /// Left out, the caption is null.
         /// </summary>
         public AccERPToBranch(int position, string address , string caption = null)
         {

@@ -195,8 +195,8 @@ namespace SyvoDex.Transactions
     }
 
     /// <summary>
-    /// Hidden boolean for tax-inclusive pricing, read from the unit configuration table. Left out,
-    /// isInclusive is set, as the sales designs pass it and the touch screens' flag always is.
+    /// Hidden boolean for tax-inclusive pricing, read from the unit configuration table.
+    /// Left out, isInclusive is set, as the sales designs pass it and the touch screens' flag always is.
     /// </summary>
     public struct AccInclusive
     {
