@@ -107,16 +107,16 @@ namespace BelveRel.ERPTransactions
             CalculateBalance(configData, loyaltiCardsDefination);
         }
         /// <summary>
-        /// The unrounded BillValue is the base. Both branches come to BillValue + Roundoff. Example:
-        /// 100.40 with Roundoff -0.40 gives BillingValue 100.00.
+        /// The unrounded BillValue is the base. Both branches come to BillValue + Roffamt. Example:
+        /// 100.40 with Roffamt -0.40 gives BillingValue 100.00.
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
             var minimumValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
-            // Roundoff is read after this call, so this step must come first.
+            // Roffamt is read after this call, so this step must come first.
             _fth.SetRounoff(FCols.BillingValue.ToString(), minimumValue, configData._headerData);
 
-            decimal rOff = configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString());
+            decimal rOff = configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString());
             if (rOff < 0)
             {
                 configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), minimumValue - Math.Abs(rOff));
@@ -1123,15 +1123,15 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
 
         public void BillValueAndBalanceCalculationInEditMode(FTransFeaturesData configData)
         {
-            // In edit mode the stored Roundoff is reused instead of computed again. Balance here
+            // In edit mode the stored Roffamt is reused instead of computed again. Balance here
             // leaves out cheque and on-account amounts.
-            if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
+            if (configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()));
             }
             decimal cash = configData._headerData.GetDecimalTValue(FCols.CashAmount.ToString());
             decimal card = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
@@ -1162,13 +1162,13 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         {
             var cashPaymentBFD = new FusilDesignerHelper().GetBFD(FTabs.CashPayment.ToString(), configData);
 
-            if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
+            if (configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()));
             }
 
             var helper = new FIDevExpHelper();

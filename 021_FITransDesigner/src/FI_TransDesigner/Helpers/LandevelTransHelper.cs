@@ -239,13 +239,14 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// Rounds value by the header's round off type (nearest, next or lowest rupee, nearest 5
-        /// rupees; none or no type leaves it) and writes the difference to Roundoff and the rounded
-        /// value to colName.
+        /// rupees; none or no type leaves it) and writes the difference to Roundoff, and to Roffamt
+        /// (which the ERP screens read; no design has it as a column), and the rounded value to colName.
         /// </summary>
         public void SetRounoff(string colName, decimal value, FTransDynamicData headerData)
         {
             decimal rounded = GetRoundedValue(value, headerData);
             headerData.AssignKeyValue(FCols.Roundoff.ToString(), rounded - value);
+            headerData.AddMemberToDict(FCols.Roffamt.ToString(), FDataTypes.TBig_Decimal.ToString(), rounded - value);
             headerData.AssignKeyValue(colName, rounded);
         }
 
