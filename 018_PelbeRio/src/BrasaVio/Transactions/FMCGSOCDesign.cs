@@ -75,12 +75,13 @@ namespace BrasaVio.Transactions
 
             configData.HeaderColsList.Add(new FMCGLocation(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FMCGStorageBin(++cbCount, address: headerData.address).colData);
-            // The party account lookup lists only sundry debtor accounts.
-            configData.HeaderColsList.Add(new FIAccount(++cbCount, headerData.address, true, (int)MstTypeGroups.SUNDRYDEBTORS).colData);
+            // The party account lookup lists only sundry debtor accounts. goBack is false here,
+            // while the sales order screen passes true.
+            configData.HeaderColsList.Add(new FIAccount(++cbCount, headerData.address, false, (int)MstTypeGroups.SUNDRYDEBTORS).colData);
             configData.HeaderColsList.Add(new FMCGPartyBalance(++cbCount, address: headerData.address).colData);
             // The contra account lookup is limited to the purchase accounts group and prompts with
             // "Purchase A/C".
-            configData.HeaderColsList.Add(new FMCGContraAccount(++cbCount, headerData.address, true, "Purchase A/C", (int)MstTypeGroups.PURCHASEACCOUNTS).colData);
+            configData.HeaderColsList.Add(new FMCGContraAccount(++cbCount, headerData.address, false, "Purchase A/C", (int)MstTypeGroups.PURCHASEACCOUNTS).colData);
             configData.HeaderColsList.Add(new FMCGRoundoffAccount(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FITaxClass(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FMCGPriceList(++cbCount, address: headerData.address).colData);

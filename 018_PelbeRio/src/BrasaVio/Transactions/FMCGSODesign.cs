@@ -80,7 +80,8 @@ namespace BrasaVio.Transactions
             }
             configData.HeaderColsList.Add(new FMCGLocation(++cbCount, address: headerData.address).colData);
             configData.HeaderColsList.Add(new FMCGStorageBin(++cbCount, address: headerData.address).colData);
-            // The party lookup is limited to sundry debtors.
+            // The party lookup is limited to sundry debtors. goBack is true here, unlike the other
+            // order design.
             configData.HeaderColsList.Add(new FIAccount(++cbCount, headerData.address, true, (int)MstTypeGroups.SUNDRYDEBTORS).colData);
             configData.HeaderColsList.Add(new FMCGPartyBalance(++cbCount, address: headerData.address).colData);
             // The contra lookup is limited to sales accounts and prompts with "Sales A/C".
