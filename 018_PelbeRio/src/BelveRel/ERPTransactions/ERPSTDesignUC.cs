@@ -175,15 +175,15 @@ namespace BelveRel.ERPTransactions
                     tr.Caption = "To Rack";
                     bfdTabProducts.bodyColsList.Add(tr);
 
-                bfdTabProducts.bodyColsList.Add(new FIBrand(++cIndexbfdTabProducts, bfdTabProducts.address, true, true).colData);
-                bfdTabProducts.bodyColsList.Add(new FICategory(++cIndexbfdTabProducts, bfdTabProducts.address, true, true).colData);
-                bfdTabProducts.bodyColsList.Add(new FISubCategory(++cIndexbfdTabProducts, bfdTabProducts.address, true, true).colData);
-                bfdTabProducts.bodyColsList.Add(new FIType(++cIndexbfdTabProducts, bfdTabProducts.address, true, true).colData);
-                bfdTabProducts.bodyColsList.Add(new FIColour(++cIndexbfdTabProducts, bfdTabProducts.address, true, true).colData);
-                bfdTabProducts.bodyColsList.Add(new FISize(++cIndexbfdTabProducts, bfdTabProducts.address, true, true).colData);
-                bfdTabProducts.bodyColsList.Add(new FIPartNo(++cIndexbfdTabProducts, bfdTabProducts.address, true, true).colData);
-                bfdTabProducts.bodyColsList.Add(new FIStyleNo(++cIndexbfdTabProducts, bfdTabProducts.address, true, true).colData);
-                bfdTabProducts.bodyColsList.Add(new FIDesignNo(++cIndexbfdTabProducts, bfdTabProducts.address, true, true).colData);
+                bfdTabProducts.bodyColsList.Add(new FIBrand(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FICategory(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FISubCategory(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FIType(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FIColour(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FISize(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FIPartNo(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FIStyleNo(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FIDesignNo(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
 
                  bfdTabProducts.bodyColsList.Add(new FPendingVNo(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
                  bfdTabProducts.bodyColsList.Add(new FPendingQty(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
