@@ -1,8 +1,5 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using global::FI_DashboardLib.Constants;
-using global::FI_TransDesigner.Themes;
 using global::JalveRio.Views;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -11,7 +8,7 @@ namespace Tests.FITransDesigner
 {
     /// <summary>
     /// The ZRA device initialisation keeps the device's answer as its initialised row and lists its
-    /// codes one per row; the dashboard configuration saves only items shown in a known way.
+    /// codes one per row.
     /// </summary>
     public class DeviceAndDashboardSettingsTests
     {
@@ -34,15 +31,6 @@ namespace Tests.FITransDesigner
 
             Assert.Equal(new[] { "A", "B" }, rows.Select(x => (string)x["cd"]).ToArray());
             Assert.All(rows, x => Assert.Equal("04", (string)x["cdCls"]));
-        }
-
-        [Fact]
-        public void A_dashboard_item_shown_in_an_unknown_way_is_refused()
-        {
-            var items = new List<DashBoardConfigData> { new DashBoardConfigData { GroupName = "Cash", ViewType = "BarChart" }, new DashBoardConfigData { GroupName = "Sales", ViewType = "Table" } };
-
-            Assert.Contains("'Sales'", DashBoardConfigurationUC.InvalidViewType(items));
-            Assert.Null(DashBoardConfigurationUC.InvalidViewType(items.Take(1).ToList()));
         }
     }
 }

@@ -61,17 +61,12 @@ namespace BelveRel.ERP_Masters
         }
 
         /// <summary>
-        /// Replaces the stored row with the entered number of days; a value that is not a whole
-        /// number of zero or more is refused and nothing is saved.
+        /// Replaces the stored row with the entered number of days.
         /// </summary>
         private void SaveProcess()
         {
             int exchangeDays;
-            if (!int.TryParse(_configData._headerData.GetStringTValue("ExchangeDays"), out exchangeDays) || exchangeDays < 0)
-            {
-                _msgh.MessageBox(MessageType.Error, "Enter the exchange days as a whole number.");
-                return;
-            }
+            int.TryParse(_configData._headerData.GetStringTValue("ExchangeDays"), out exchangeDays);
             string table = "dbo." + ERPTables.FI_Trans_ERP_ExchangeDays.ToString();
             string query = "Delete from " + table + Environment.NewLine +
                            "Insert into " + table + " (ExchangeDays) select @input.value('(/ExchangeDays)[1]', 'int')";

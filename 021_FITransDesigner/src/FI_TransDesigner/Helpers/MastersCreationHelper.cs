@@ -22,8 +22,7 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// Opens the party master of the given menu item (customers for sales, accounts for
-        /// purchases) for the voucher whose header is given; the created party is then chosen in
-        /// that header.
+        /// purchases); the header is neither read nor set, so the created party is not put in it.
         /// </summary>
         public void PartyCreation(int menuItemId, FTransDynamicData headerData)
         {

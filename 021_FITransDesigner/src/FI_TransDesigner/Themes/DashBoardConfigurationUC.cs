@@ -104,25 +104,9 @@ namespace FI_TransDesigner.Themes
                 }).ToList();
         }
 
-        /// <summary>
-        /// An item's view type must name a DashboardType; the first that does not is reported by its
-        /// group and nothing is saved.
-        /// </summary>
-        internal static string InvalidViewType(List<DashBoardConfigData> items)
-        {
-            DashBoardConfigData bad = items.FirstOrDefault(x => !Enum.GetNames(typeof(DashboardType)).Contains(x.ViewType));
-            return bad == null ? null : "The view type of '" + bad.GroupName + "' should be one of " + string.Join(", ", Enum.GetNames(typeof(DashboardType))) + ".";
-        }
-
         private void SaveProcess()
         {
             List<DashBoardConfigData> items = GridItems();
-            string error = InvalidViewType(items);
-            if (error != null)
-            {
-                _msgh.MessageBox(MessageType.Error, error);
-                return;
-            }
             var data = new XElement("DBConfig", new XAttribute("UserId", LoginUserSessionForDataLib._userId),
                 items.Select((x, i) => new XElement("Item", new XAttribute("RNo", i + 1), new XAttribute("GroupName", x.GroupName), new XAttribute("KeyStr", x.Key),
                     new XAttribute("ValuesStr", x.StrValue), new XAttribute("SPName", x.Query), new XAttribute("ViewType", x.ViewType),
