@@ -1,6 +1,7 @@
 using CalroVio.Enums;
 using FI_MessageLib.Helper;
 using FI_SessionLib.Constants;
+using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using Microsoft.Win32;
 using System;
@@ -52,27 +53,28 @@ namespace FI_TransDesigner.Helpers
         }
 
         /// <summary>
-        /// The import sample file of a transaction screen, saved where the user chooses: a sheet
-        /// "Header" with the names of the header columns, then one sheet per body grid, named after
-        /// its address, with the names of the grid's columns (the sheets and first rows that
-        /// BrowseAndImportExcelByColumnNames reads back). Buttons and hidden columns are left out.
+        /// The import sample file of a transaction screen, saved where the user chooses: the sheet
+        /// "B1" that the import reads, with the columns of the screen's import configuration on its
+        /// first row. Nothing is saved when the import is not configured.
         /// </summary>
         public void GenerateSampleFileForTransactionsWithTabs(LandevelMenuItemData fmData, FTransFeaturesData configData)
         {
-            List<KeyValuePair<string, List<string>>> sheets = new List<KeyValuePair<string, List<string>>>();
-            if (configData.HeaderColsList != null && configData.HeaderColsList.Count > 0)
-            {
-                sheets.Add(new KeyValuePair<string, List<string>>("Header", ImportColumnNames(configData.HeaderColsList)));
-            }
-            if (configData.BfdList != null)
-            {
-                foreach (BFD bfd in configData.BfdList.Where(x => x.bodyColsList != null && x.bodyColsList.Count > 0))
-                {
-                    sheets.Add(new KeyValuePair<string, List<string>>(bfd.address, ImportColumnNames(bfd.bodyColsList)));
-                }
-            }
+            SaveSampleWorkbook(fmData.MenuItemName, ImportSampleSheets(new LandevelImportHelper().GetImportFeaturesData(fmData.MenuItemId, configData)));
+        }
 
-            SaveSampleWorkbook(fmData != null ? fmData.MenuItemName : "Import", sheets);
+        /// <summary>
+        /// The sheet "B1" with the configured header and body columns, as the import reads them;
+        /// none when no column is configured.
+        /// </summary>
+        internal static List<KeyValuePair<string, List<string>>> ImportSampleSheets(ImportFeaturesData ifd)
+        {
+            List<string> columns = ifd.headerList.Select(x => x.ColumnName).Concat(ifd.bodyList.Select(x => x.ColumnName)).Distinct().ToList();
+            List<KeyValuePair<string, List<string>>> sheets = new List<KeyValuePair<string, List<string>>>();
+            if (columns.Count > 0)
+            {
+                sheets.Add(new KeyValuePair<string, List<string>>("B1", columns));
+            }
+            return sheets;
         }
 
         /// <summary>
@@ -101,25 +103,7 @@ namespace FI_TransDesigner.Helpers
             }
             try
             {
-                Excel.Application app = new Excel.Application();
-                Excel.Workbook workbook = app.Workbooks.Add();
-                Excel.Worksheet sheet = (Excel.Worksheet)workbook.Worksheets[1];
-                for (int t = 0; t < sheets.Count; t++)
-                {
-                    if (t > 0)
-                    {
-                        sheet = (Excel.Worksheet)workbook.Worksheets.Add(After: sheet);
-                    }
-                    sheet.Name = sheets[t].Key;
-                    for (int j = 0; j < sheets[t].Value.Count; j++)
-                    {
-                        sheet.Cells[1, j + 1].Value = sheets[t].Value[j];
-                        sheet.Cells[1, j + 1].Font.Bold = true;
-                    }
-                }
-                workbook.SaveAs(dialog.FileName);
-                workbook.Close(false);
-                app.Quit();
+                WriteSampleWorkbook(dialog.FileName, sheets);
                 new MSGHelper().MessageBox(MessageType.Information, "File saved: " + dialog.FileName);
             }
             catch (Exception ex)
@@ -128,10 +112,30 @@ namespace FI_TransDesigner.Helpers
             }
         }
 
-        private List<string> ImportColumnNames(List<CalveRel.Constants.TransColumnPropertiesData> columns)
+        /// <summary>
+        /// Writes the workbook of the sheets to fileName.
+        /// </summary>
+        internal static void WriteSampleWorkbook(string fileName, List<KeyValuePair<string, List<string>>> sheets)
         {
-            return columns.Where(x => !string.IsNullOrEmpty(x.ColumnName) && !x.IsHidden && x.DataType != FDataTypes.Button.ToString())
-                .Select(x => x.ColumnName).Distinct().ToList();
+            Excel.Application app = new Excel.Application();
+            Excel.Workbook workbook = app.Workbooks.Add();
+            Excel.Worksheet sheet = (Excel.Worksheet)workbook.Worksheets[1];
+            for (int t = 0; t < sheets.Count; t++)
+            {
+                if (t > 0)
+                {
+                    sheet = (Excel.Worksheet)workbook.Worksheets.Add(After: sheet);
+                }
+                sheet.Name = sheets[t].Key;
+                for (int j = 0; j < sheets[t].Value.Count; j++)
+                {
+                    sheet.Cells[1, j + 1].Value = sheets[t].Value[j];
+                    sheet.Cells[1, j + 1].Font.Bold = true;
+                }
+            }
+            workbook.SaveAs(fileName);
+            workbook.Close(false);
+            app.Quit();
         }
 
         public void Dispose()
