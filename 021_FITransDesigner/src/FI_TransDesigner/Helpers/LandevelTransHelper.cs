@@ -53,19 +53,20 @@ namespace FI_TransDesigner.Helpers
         }
 
         /// <summary>
-        /// The tax rates of the product in the tax class on the date (yyyyMMdd): SGSTRate, CGSTRate,
-        /// IGSTRate, CessRate and TaxRateId. The tax rate is the product's own or its HSN's, as the
-        /// user option says, unless taxRateId names one. The GST slab is chosen by the row's value
-        /// per quantity. Empty when nothing is found.
+        /// The tax rates of the product on the date (yyyyMMdd): SGSTRate, CGSTRate, IGSTRate,
+        /// CessRate and TaxRateId, in the tax class of what the caller passes (taxClassId: a tax
+        /// class, or a party, ledger, account or state; see TaxClassOf). The tax rate is the
+        /// product's own or its HSN's, as the user option says, unless taxRateId names one. The GST
+        /// slab is chosen by the row's value per quantity. Empty when nothing is found.
         /// </summary>
         public Dictionary<string, object> GetProductTaxRates(long taxClassId, string date, long productId, FTransDynamicData rowData, long taxRateId = 0)
         {
             Dictionary<string, object> dict = new Dictionary<string, object>();
-            if (taxRateId <= 0 && productId > 0 && taxClassId > 0)
+            if (taxRateId <= 0 && productId > 0)
             {
                 DataTable dt = LoginUserOptions.EnableProductWiseTaxesInsteadOfHSN
-                    ? GetTaxesData(" Select top(1) TaxRateId From dbo.MstTaxes Where TaxClassId = @TaxClassId and MstId = @MstId and EffectiveFrom <= @Date Order by EffectiveFrom desc", taxClassId, productId, date)
-                    : GetTaxesData(" Select top(1) TaxRateId From dbo.MstTaxes Where TaxClassId = @TaxClassId and MstId In (Select HSN From dbo.MstBaseUnit Where MstId = @MstId) and EffectiveFrom <= @Date Order by EffectiveFrom desc", taxClassId, productId, date);
+                    ? GetTaxesData(TaxClassOf + " Select top(1) TaxRateId From dbo.MstTaxes Where TaxClassId = @Cls and MstId = @MstId and EffectiveFrom <= @Date Order by EffectiveFrom desc", taxClassId, productId, date)
+                    : GetTaxesData(TaxClassOf + " Select top(1) TaxRateId From dbo.MstTaxes Where TaxClassId = @Cls and MstId In (Select HSN From dbo.MstBaseUnit Where MstId = @MstId) and EffectiveFrom <= @Date Order by EffectiveFrom desc", taxClassId, productId, date);
                 if (dt.Rows.Count > 0 && dt.Columns.Contains(FCols.TaxRateId.ToString()) && dt.Rows[0][FCols.TaxRateId.ToString()] != DBNull.Value)
                 {
                     taxRateId = Convert.ToInt64(dt.Rows[0][FCols.TaxRateId.ToString()]);
@@ -105,8 +106,8 @@ namespace FI_TransDesigner.Helpers
         /// <summary>
         /// The GST rates of an account (a charge, deduction or contra account) on the date
         /// (yyyyMMdd): CGSTPercent, SGSTPercent and IGSTPercent, from the latest tax row of the
-        /// account (the rates of its first GST slab; IGST for an IGST rate). Empty when the account
-        /// has no tax row.
+        /// account in the tax class of the delivery address (deliveryLocId; see TaxClassOf): the
+        /// rates of its first GST slab, IGST for an IGST rate. Empty when the account has no tax row.
         /// </summary>
         public Dictionary<string, object> GetProductTaxRatesForAccounts(long deliveryLocId, string date, long productId)
         {
@@ -115,11 +116,7 @@ namespace FI_TransDesigner.Helpers
             {
                 return dict;
             }
-            DataTable dt = TransParameterQueryHelper.GetDataTable(" Select top(1) TaxRateId From dbo.MstTaxes Where MstId = @MstId and EffectiveFrom <= @Date Order by EffectiveFrom desc", command =>
-            {
-                command.Parameters.Add("@MstId", SqlDbType.BigInt).Value = productId;
-                command.Parameters.Add("@Date", SqlDbType.NVarChar, 20).Value = GetDate(date);
-            });
+            DataTable dt = GetTaxesData(TaxClassOf + " Select top(1) TaxRateId From dbo.MstTaxes Where TaxClassId = @Cls and MstId = @MstId and EffectiveFrom <= @Date Order by EffectiveFrom desc", deliveryLocId, productId, date);
             if (dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value)
             {
                 return dict;
@@ -497,11 +494,32 @@ namespace FI_TransDesigner.Helpers
 
         #region Tax helpers
 
+        /// <summary>
+        /// Sets @Cls to the tax class of what the caller passed (@Id). A tax class (one the taxes
+        /// name) stands; for a party, ledger, account, address or state the class is local or
+        /// central as its state (its address's) and the branch's, else the company's, compare,
+        /// and the branch's tax class when either state is unknown, as the transaction header
+        /// chooses it (FTransViewModel.AssignTaxclassAsperAccountState).
+        /// </summary>
+        private const string TaxClassOf = @"declare @Cls bigint = @Id
+if not exists (select 1 from dbo.MstTaxes where TaxClassId = @Id)
+begin
+declare @state bigint = isnull((select top(1) State from dbo.MstAddress where MstId = @Id), @Id)
+declare @brState bigint = isnull((select top(1) State from dbo.MstAddress where MstId = @BranchId), 0)
+if @brState = 0 set @brState = isnull((select top(1) State from dbo.CompanyDetails), 0)
+set @Cls = case when @state = 0 or @brState = 0 then (select top(1) TaxClassId from dbo.MstBranchPreferences where MstId = @BranchId)
+when @state = @brState then @Local else @Central end
+end
+";
+
         private static DataTable GetTaxesData(string query, long taxClassId, long productId, string date)
         {
             return TransParameterQueryHelper.GetDataTable(query, command =>
             {
-                command.Parameters.Add("@TaxClassId", SqlDbType.BigInt).Value = taxClassId;
+                command.Parameters.Add("@Id", SqlDbType.BigInt).Value = taxClassId;
+                command.Parameters.Add("@BranchId", SqlDbType.BigInt).Value = LoginUserSession._userWiseBranchPreferences != null ? LoginUserSession._userWiseBranchPreferences.BranchId : 0;
+                command.Parameters.Add("@Local", SqlDbType.BigInt).Value = Convert.ToInt64(MstIdsEnum.LocalSalesTaxClass);
+                command.Parameters.Add("@Central", SqlDbType.BigInt).Value = Convert.ToInt64(MstIdsEnum.CentralSalesTaxClass);
                 command.Parameters.Add("@MstId", SqlDbType.BigInt).Value = productId;
                 command.Parameters.Add("@Date", SqlDbType.NVarChar, 20).Value = GetDate(date);
             });
