@@ -8,7 +8,8 @@ namespace GarriRex
     /// <summary>
     /// Shows the installed setup's version against the MSI's, and the release numbers and module
     /// that App read from the command line into RelUpdaterSession, and runs the release updation of
-    /// ReleaseUpdateLib on the database of the configuration's connection string.
+    /// ReleaseUpdateLib with them (the database's release, module and mode) on the company database
+    /// of the ERP program's configuration.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -47,12 +48,16 @@ namespace GarriRex
             {
                 if (!await new SetupHelper().GetDataBaseName())
                 {
-                    tbResult.Text = "No database is named in the configuration's connection string.";
+                    tbResult.Text = "No company database is named in the program's configuration.";
                     return;
                 }
                 ReleaseUpdationProcess process = new ReleaseUpdationProcess(false);
+                process.ModuleName = RelUpdaterSession.ModuleName;
+                process.LMode = RelUpdaterSession.Lmode;
                 process.RelUpdationInitializations();
-                bool updated = await process.ReleaseUpdationButtonClickProcess();
+                bool updated = RelUpdaterSession.MainRelNo > 0
+                    ? await process.ReleaseUpdationButtonClickProcess(RelUpdaterSession.MainRelNo, RelUpdaterSession.SubRelNo)
+                    : await process.ReleaseUpdationButtonClickProcess();
                 tbResult.Text = updated ? "Release updated." : "Release not updated.";
             }
             catch (Exception ex)

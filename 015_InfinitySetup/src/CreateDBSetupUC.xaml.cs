@@ -9,7 +9,8 @@ namespace InfinitySetup
 {
     /// <summary>
     /// Create New Company: creates the company database on the server (Windows authentication)
-    /// when it is not there yet, and opens the setup session on it.
+    /// when it is not there yet, opens the setup session on it and writes it into the ERP program's
+    /// configuration.
     /// </summary>
     public partial class CreateDBSetupUC : UserControl
     {
@@ -23,7 +24,7 @@ namespace InfinitySetup
             _isEncryption = isEncryption;
         }
 
-        private void btnCreate_Click(object sender, RoutedEventArgs e)
+        private async void btnCreate_Click(object sender, RoutedEventArgs e)
         {
             var messageHelper = new MessageHelper();
             string server = txtServerName.Text.Trim();
@@ -47,6 +48,7 @@ namespace InfinitySetup
                 FISetupSession._ConnectionString = company.ConnectionString;
                 FISetupSession.ServerName = server;
                 FISetupSession.DataBaseName = database;
+                await new SetupHelper().ReplaceDataConnectionInConfigFile(company.ConnectionString);
                 messageHelper.MessageBox(MessageType.Success, "Company database '" + database + "' is ready.");
             }
             catch (Exception ex)

@@ -1,8 +1,10 @@
 using ReleaseUpdateLib.SetupDataLibProject;
 using System;
-using System.Configuration;
 using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 
 namespace ReleaseUpdateLib.Models
 {
@@ -45,24 +47,46 @@ namespace ReleaseUpdateLib.Models
         }
 
         /// <summary>
-        /// Opens the session on the application's connection string (the first one of its
-        /// configuration file; a cloud database gets its SQL login first): the connection string,
-        /// server and database name. True when a database is named.
+        /// Opens the session on the company database: the setup session's when it has one (a
+        /// company just created), else the first connection string of the ERP program's
+        /// configuration beside this program, which the setup writes (a cloud database gets its
+        /// SQL login first): the connection string, server and database name. True when a
+        /// database is named.
         /// </summary>
         public async Task<bool> GetDataBaseName()
         {
-            foreach (ConnectionStringSettings settings in ConfigurationManager.ConnectionStrings)
+            string cs = FISetupSession._ConnectionString;
+            if (string.IsNullOrEmpty(cs))
             {
-                if (settings.Name == "LocalSqlServer" || string.IsNullOrEmpty(settings.ConnectionString))
-                    continue;
-                string cs = await GetCloudConnectionString(settings.ConnectionString);
-                var builder = new SqlConnectionStringBuilder(cs);
-                FISetupSession._ConnectionString = cs;
-                FISetupSession.ServerName = builder.DataSource;
-                FISetupSession.DataBaseName = builder.InitialCatalog;
-                return !string.IsNullOrEmpty(builder.InitialCatalog);
+                cs = GetProgramConnectionString();
+                if (string.IsNullOrEmpty(cs))
+                    return false;
+                cs = await GetCloudConnectionString(cs);
             }
-            return false;
+            var builder = new SqlConnectionStringBuilder(cs);
+            FISetupSession._ConnectionString = cs;
+            FISetupSession.ServerName = builder.DataSource;
+            FISetupSession.DataBaseName = builder.InitialCatalog;
+            return !string.IsNullOrEmpty(builder.InitialCatalog);
+        }
+
+        /// <summary>
+        /// The first connection string of the ERP program's configuration (Landevel.exe.config,
+        /// FUSILINFINITY.exe.config or Gallanor.exe.config, the first found, as the setup's
+        /// ReplaceDataConnectionInConfigFile writes it); empty when there is none.
+        /// </summary>
+        public string GetProgramConnectionString()
+        {
+            foreach (string name in new[] { "Landevel.exe.config", "FUSILINFINITY.exe.config", "Gallanor.exe.config" })
+            {
+                string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+                if (File.Exists(path))
+                {
+                    XElement connection = XElement.Load(path).Elements("connectionStrings").Elements().FirstOrDefault();
+                    return connection?.Attribute("connectionString")?.Value ?? string.Empty;
+                }
+            }
+            return string.Empty;
         }
 
         public async Task<string> GetCloudConnectionString(string connectionString)

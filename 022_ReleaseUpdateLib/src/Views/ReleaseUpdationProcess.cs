@@ -37,6 +37,13 @@ namespace ReleaseUpdateLib.Views
         GetResult _dch;
         LicenseGenerator lg;
         /// <summary>
+        /// The module and mode the release updater was started with (its ModuleName, a module id
+        /// or edition name, and LMode); where given, they stand for the licence's module and the
+        /// database's mode.
+        /// </summary>
+        public string ModuleName { get; set; }
+        public string LMode { get; set; }
+        /// <summary>
         /// The test flag is not read.
         /// </summary>
         public ReleaseUpdationProcess(bool test)
@@ -55,6 +62,11 @@ namespace ReleaseUpdateLib.Views
             IntegrationTypeForReleaseUpDatation();
             Version ver = Assembly.GetExecutingAssembly().GetName().Version;
             LicenceDataGettingForReleaseUpDatation();
+            ModuleVersion module;
+            if (Enum.TryParse(ModuleName, out module))
+            {
+                _moduleId = (int)module;
+            }
             _currentSubRelNo = ver.Minor;
 
             modulesList = _oh.GetFIModuleList(_moduleId);
@@ -65,6 +77,10 @@ namespace ReleaseUpdateLib.Views
             else
             {
                 _dataBaseType = "Offline";
+            }
+            if (!string.IsNullOrEmpty(LMode))
+            {
+                _dataBaseType = LMode;
             }
 
             _rh = new ReleaseUpdationHelper(_oldSubReleaseNo, _currentSubRelNo, modulesList);
