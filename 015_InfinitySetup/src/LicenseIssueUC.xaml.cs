@@ -72,7 +72,7 @@ namespace InfinitySetup
 
             if (await this.ah.ValidateLandevelSystemsForCons(_authorizedData))
             {
-                this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
+                this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
             }
 
             this.wpAuth.DataContext = this._authorizedData;
@@ -1236,7 +1236,7 @@ namespace InfinitySetup
 
             if (await this.ValidateLandevelSystems())
             {
-                this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
+                this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
             }
         }
 
@@ -1273,7 +1273,7 @@ namespace InfinitySetup
 
                 if (await this.ValidateLandevelSystems())
                 {
-                    this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
+                    this._authorizedData.LicenseStatus = this.ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
                 }
             }
         }

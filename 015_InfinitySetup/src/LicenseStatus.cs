@@ -19,7 +19,7 @@ namespace InfinitySetup
         [Description("License Activated")]
         LicenseActivated = 4,
         [Description("Fusil System")]
-        FusilSystem = 5,
+        LandevelSystem = 5,
         [Description("License Deactivated")]
         LicenseDeactivated = 6,
         [Description("License Pending")]

@@ -68,7 +68,7 @@ namespace InfinitySetup
 
             if (await ah.ValidateLandevelSystemsForCons(_authorizedData))
             {
-                _authorizedData.LicenseUpgradeStatus = ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
+                _authorizedData.LicenseUpgradeStatus = ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
             }
 
             wpAuth.DataContext = _authorizedData;
@@ -939,7 +939,7 @@ namespace InfinitySetup
             }
             if (await ValidateLandevelSystems())
             {
-                _authorizedData.LicenseUpgradeStatus = ah.GetEnumDescriptionForLicense(LicenseStatus.FusilSystem);
+                _authorizedData.LicenseUpgradeStatus = ah.GetEnumDescriptionForLicense(LicenseStatus.LandevelSystem);
             }
         }
 

@@ -86,7 +86,7 @@ namespace WelneTor.Helpers
         /// </summary>
         public void PartyBalanceDisable()
         {
-            string deleteScript = @"delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent) +
+            string deleteScript = @"delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(FusilComponents.PartyBalComponent) +
                                          @"' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(TToolColIds.PartyBalanceFun) +
                                          @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.CreditLimit) +
                                          @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.CreditLimit) + @"'";
@@ -101,18 +101,18 @@ namespace WelneTor.Helpers
         private string PartyBalanceInsertion(List<int> menuItemIdsList)
         {
             StringBuilder query = new StringBuilder();
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(FusilComponents.PartyBalComponent)));
             var st = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(TToolColIds.PartyBalanceFun));
             // A null lookup leaves the function row out, but the column properties that point at
             // the function id are still written.
             if (st != null)
             {
-                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.PartyBalanceFun), _helper.GetEnumDescription(TToolColIds.PartyBalanceFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent)));
+                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.PartyBalanceFun), _helper.GetEnumDescription(TToolColIds.PartyBalanceFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(FusilComponents.PartyBalComponent)));
             }
 
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(FusilComponents.PartyBalComponent)));
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.CreditLimit), "Decimal", "Function", Convert.ToInt32(TToolColIds.PartyBalanceFun), 0, "", "", "", 1, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.PartyBalAndCreditLimitComponent),
+                _helper.GetEnumDescription(FusilComponents.PartyBalComponent),
                _helper.GetEnumDescription(TToolColIds.CreditLimit),
                 _helper.GetEnumDescription(TToolColIds.PartyBalanceFun)));
             query.AppendLine(AssignPartyBalanceToMenu(menuItemIdsList));
@@ -192,7 +192,7 @@ namespace WelneTor.Helpers
         /// </summary>
         public void CreditLimitDisable()
         {
-            string deleteScript = @"delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent) +
+            string deleteScript = @"delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(FusilComponents.CreditLimitComponent) +
                                          @"' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(TToolColIds.CreditLimttFun) +
                                          @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.CreditAmount) +
                                          @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.CreditAmount) + @"'";
@@ -207,16 +207,16 @@ namespace WelneTor.Helpers
         private string CreditLimitInsertion(List<int> menuItemIdsList)
         {
             StringBuilder query = new StringBuilder();
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(FusilComponents.CreditLimitComponent)));
             var st = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(TToolColIds.CreditLimttFun));
             if (st != null)
             {
-                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.CreditLimttFun), _helper.GetEnumDescription(TToolColIds.CreditLimttFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
+                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.CreditLimttFun), _helper.GetEnumDescription(TToolColIds.CreditLimttFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(FusilComponents.CreditLimitComponent)));
             }
 
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(FusilComponents.CreditLimitComponent)));
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.CreditAmount), "Decimal", "Function", Convert.ToInt32(TToolColIds.CreditLimttFun), 0, "", "", "", 1, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent),
+                _helper.GetEnumDescription(FusilComponents.CreditLimitComponent),
                _helper.GetEnumDescription(TToolColIds.CreditAmount),
                 _helper.GetEnumDescription(TToolColIds.CreditLimttFun)));
             query.AppendLine(AssginToScreenCreditLimit(menuItemIdsList));
@@ -335,18 +335,18 @@ namespace WelneTor.Helpers
         private string CreditLimitValidationInsertion(List<int> menuItemIdsList)
         {
             StringBuilder query = new StringBuilder();
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(FusilComponents.CreditLimitComponent)));
             var st = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(TToolColIds.CreditLimitValidationFun));
             if (st != null)
             {
-                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.CreditLimitValidationFun), _helper.GetEnumDescription(TToolColIds.CreditLimitValidationFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
+                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.CreditLimitValidationFun), _helper.GetEnumDescription(TToolColIds.CreditLimitValidationFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(FusilComponents.CreditLimitComponent)));
             }
 
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.CreditLimitComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(FusilComponents.CreditLimitComponent)));
             // Column type "WarningColumn" marks this as a warning, unlike the decimal value
             // columns.
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.CreditLimitValidation), "WarningColumn", "Function", Convert.ToInt32(TToolColIds.CreditLimitValidationFun), 0, "", "", "", 1, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.CreditLimitComponent),
+                _helper.GetEnumDescription(FusilComponents.CreditLimitComponent),
                _helper.GetEnumDescription(TToolColIds.CreditLimitValidation),
                 _helper.GetEnumDescription(TToolColIds.CreditLimitValidationFun)));
             query.AppendLine(AssginToScreenCreditLimitValidation(menuItemIdsList));
@@ -421,16 +421,16 @@ namespace WelneTor.Helpers
         private string RefBillNoValidationInsertion(List<int> menuItemIdsList)
         {
             StringBuilder query = new StringBuilder();
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.RefBillNoValComponent)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(FusilComponents.RefbillComponents)));
             var st = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(TToolColIds.RefBIllNOValidationFUn));
             if (st != null)
             {
-                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.RefBIllNOValidationFUn), _helper.GetEnumDescription(TToolColIds.RefBIllNOValidationFUn), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.RefBillNoValComponent)));
+                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.RefBIllNOValidationFUn), _helper.GetEnumDescription(TToolColIds.RefBIllNOValidationFUn), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(FusilComponents.RefbillComponents)));
             }
             // Column type "ValidationColumn" with the message "RefBillNo Already Exists." as
             // caption.
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.RefbillValidation), "ValidationColumn", "Function", Convert.ToInt32(TToolColIds.RefBIllNOValidationFUn), 0, "", "", "", 1, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.RefBillNoValComponent),
+                _helper.GetEnumDescription(FusilComponents.RefbillComponents),
                _helper.GetEnumDescription(TToolColIds.RefbillValidation),
                 _helper.GetEnumDescription(TToolColIds.RefBIllNOValidationFUn)));
             query.AppendLine(AssginToScreenRefBillNoValidation(menuItemIdsList));
@@ -439,7 +439,7 @@ namespace WelneTor.Helpers
 
         public void RefBillNoValidationDisable()
         {
-            string deleteScript = @"delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(LandevelComponents.RefBillNoValComponent) +
+            string deleteScript = @"delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(FusilComponents.RefbillComponents) +
                                          @"' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(TToolColIds.RefBIllNOValidationFUn) +
                                          @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.RefbillValidation) +
                                          @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.RefbillValidation) + @"'";
@@ -868,7 +868,7 @@ namespace WelneTor.Helpers
             {
                 // The component row goes first, because the extended view rows written last refer
                 // to it by name.
-                ComponetInsertForEInvoice(_helper.GetEnumDescription(LandevelComponents.EInvoiceComponent));
+                ComponetInsertForEInvoice(_helper.GetEnumDescription(FusilComponents.EinvoiceComponent));
                 FeatureEWayBillMenu();
 
                 EInvStoredProceduresInsertion();
@@ -922,7 +922,7 @@ namespace WelneTor.Helpers
         private void FeatureEWayBillExtView()
         {
             string query = @" Insert Into dbo.FusilTransExtViewData (MenuItemId,OtherTabId,TabName,Query,SPName,ComponentName) Values  " + Environment.NewLine +
-                            @" (8014,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8022,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8023,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8024,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8025,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8096,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8128,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8129,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8130,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8136,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8137,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8203,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8251,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8255,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8296,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8328,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8329,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8330,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8336,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8337,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8605,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8617,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8623,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8624,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8625,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8628,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (8629,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (2933,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (2935,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (2961,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (6220,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (6226,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (6227,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (6230,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (6235,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'), (9386,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"')";
+                            @" (8014,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8022,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8023,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8024,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8025,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8096,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8128,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8129,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8130,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8136,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8137,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8203,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8251,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8255,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8296,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8328,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8329,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8330,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8336,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8337,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8605,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8617,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8623,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8624,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8625,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8628,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (8629,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (2933,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (2935,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (2961,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (6220,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (6226,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (6227,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (6230,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (6235,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'), (9386,0,'H1','','FSP_EInvEwbDataAtExtView','" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"')";
 
 
             new DataConnectionHelper().GetResult(query);
@@ -1005,55 +1005,55 @@ namespace WelneTor.Helpers
         {
             StringBuilder query = new StringBuilder();
 
-            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents)));
+            query.AppendLine(_th.GetFusilComponentScript(_helper.GetEnumDescription(FusilComponents.TCSFunctionComponent)));
             var st = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(TToolColIds.TCSFun));
             if (st != null)
             {
-                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.TCSFun), _helper.GetEnumDescription(TToolColIds.TCSFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents)));
+                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.TCSFun), _helper.GetEnumDescription(TToolColIds.TCSFun), st.Attribute("FunctionParameter").Value, st.Attribute("FunctionCode").Value, _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent)));
             }
 
             var save = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(TToolColIds.TCSAVFun));
             if (save != null)
             {
-                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.TCSAVFun), _helper.GetEnumDescription(TToolColIds.TCSAVFun), save.Attribute("FunctionParameter").Value, save.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents)));
+                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.TCSAVFun), _helper.GetEnumDescription(TToolColIds.TCSAVFun), save.Attribute("FunctionParameter").Value, save.Attribute("FunctionCode").Value, _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent)));
             }
 
             var tcsAmtFun = _th.GetFunctionInsertByFunId(_helper.GetEnumDescription(TToolColIds.TCSAmtFun));
             if (tcsAmtFun != null)
             {
-                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.TCSAmtFun), _helper.GetEnumDescription(TToolColIds.TCSAmtFun), tcsAmtFun.Attribute("FunctionParameter").Value, tcsAmtFun.Attribute("FunctionCode").Value, _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents)));
+                query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.TCSAmtFun), _helper.GetEnumDescription(TToolColIds.TCSAmtFun), tcsAmtFun.Attribute("FunctionParameter").Value, tcsAmtFun.Attribute("FunctionCode").Value, _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent)));
             }
 
             // TCSAmount is computed by the main TCS function and maps to FI_Trans_TCS.TCSAmt. The
             // 0 after the mapping separates it from TCSNetAmt, which is not mapped and passes 1.
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSAmount), "Decimal", "Function", Convert.ToInt32(TToolColIds.TCSFun), 0, "", "FI_Trans_TCS", "TCSAmt", 0, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents),
+                _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent),
                _helper.GetEnumDescription(TToolColIds.TCSAmount),
                 _helper.GetEnumDescription(TToolColIds.TCSFun)));
 
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSAv), "Decimal", "Standared", 0, 0, "", "FI_Trans_TCS", "TCSAV", 0, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents),
+                _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent),
                _helper.GetEnumDescription(TToolColIds.TCSAv),
                 ""));
 
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSNetAmt), "Decimal", "Standared", 0, 0, "", "", "", 1, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents),
+                _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent),
                _helper.GetEnumDescription(TToolColIds.TCSNetAmt),
                 ""));
 
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSRate), "Decimal", "Standared", 0, 0, "", "FI_Trans_TCS", "TCSRate", 0, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents),
+                _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent),
                _helper.GetEnumDescription(TToolColIds.TCSRate),
                 ""));
             // The account column is a combo box filled from ledger masters (MstTypeId.Ledger).
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSAccountId), "Combo", "Standared", 0, Convert.ToInt32(MstTypeId.Ledger), "", "FI_Trans_TCS", "TCSAccountId", 0, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents),
+                _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent),
                _helper.GetEnumDescription(TToolColIds.TCSAccountId),
                 ""));
 
             // Previous party sales come from the amount function, not from the main TCS function.
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.PartyPrvSales), "Decimal", "Function", Convert.ToInt32(TToolColIds.TCSAmtFun), 0, "", "FI_Trans_TCS", "PartyPrvSales", 0, "LostFocus",
-                _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents),
+                _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent),
                _helper.GetEnumDescription(TToolColIds.PartyPrvSales),
                 _helper.GetEnumDescription(TToolColIds.TCSAmtFun)));
 
@@ -1166,7 +1166,7 @@ namespace WelneTor.Helpers
             StringBuilder query = new StringBuilder();
             query.AppendLine(DeleteCustomFinancialScriptForTCS());
 
-            string deleteScript = @" delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(LandevelComponents.TCSAmtFunctionsComponents) +
+            string deleteScript = @" delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent) +
                                         @"' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(TToolColIds.TCSFun) +
                                         @"' delete from dbo.FusilFunctions Where FunctionName ='" + _helper.GetEnumDescription(TToolColIds.TCSAVFun) + @"' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(TToolColIds.TCSAmtFun) +
                                         @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAccountId) +
@@ -1228,7 +1228,7 @@ namespace WelneTor.Helpers
 
         public void DeleteEInvComponent()
         {
-            string query = @"delete from dbo.FusilComponents where ComponentName ='" + _helper.GetEnumDescription(LandevelComponents.EInvoiceComponent) + @"'";
+            string query = @"delete from dbo.FusilComponents where ComponentName ='" + _helper.GetEnumDescription(FusilComponents.EinvoiceComponent) + @"'";
             new DataConnectionHelper().GetResult(query);
         }
 
