@@ -8,14 +8,6 @@ namespace InfinitySetup
 {
     public class DownloadLandevelStaticFilesFromFTP
     {
-        /// <summary>
-        /// The FTP folder of the release files, from the ReleasesFtpFolder setting (this machine by default).
-        /// </summary>
-        private static string ReleasesFtpFolder
-        {
-            get { return System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpFolder"] ?? "ftp://127.0.0.1:2016/FIReleases/"; }
-        }
-
         public DownloadLandevelStaticFilesFromFTP()
         { }
 
@@ -54,7 +46,7 @@ namespace InfinitySetup
             try
             {
                 string FilesName = "LandevelStaticFiles";
-                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(ReleasesFtpFolder + FilesName + ".zip");
+                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpFolder"] + FilesName + ".zip");
                 request.Credentials = new System.Net.NetworkCredential("<ftp-user>", "<ftp-password>");
 
                 request.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
@@ -147,7 +139,7 @@ namespace InfinitySetup
             try
             {
                 string FilesName = "apache-tomcat-9.0.89";
-                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(ReleasesFtpFolder + FilesName + ".zip");
+                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpFolder"] + FilesName + ".zip");
                 request.Credentials = new System.Net.NetworkCredential("<ftp-user>", "<ftp-password>");
 
                 request.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
@@ -219,7 +211,7 @@ namespace InfinitySetup
             try
             {
                 string FilesName = "LandevelWhatsapp";
-                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(ReleasesFtpFolder + FilesName + ".zip");
+                System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpFolder"] + FilesName + ".zip");
                 request.Credentials = new System.Net.NetworkCredential("<ftp-user>", "<ftp-password>");
 
                 request.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;

@@ -421,7 +421,7 @@ namespace InfinitySetup
 
         string Get436VersionTableValuesUpdationScript(string script)
         {
-            var defaultValues = new ReleaseUpdateLib.Helpers.TableValuesUpdationScriptProcess();
+            var defaultValues = new DefaultValuesInsertion();
             // The default type groups come from DefaultValuesInsertion and are placed before the
             // credentials row in the same appended text.
             string script2 = $@"{defaultValues.GetMstTypeGroupDefaultValuesInsertionScript()}" + Environment.NewLine + @"INSERT INTO dbo.UserCredentials Values ('2','FA','<password>','1')";
@@ -433,7 +433,7 @@ namespace InfinitySetup
         {
             // The default accounts tree text from DefaultValuesInsertion goes inside the
             // BEGIN…END, so it runs only under the empty-table check.
-            var defaultValues = new ReleaseUpdateLib.Helpers.TableValuesUpdationScriptProcess();
+            var defaultValues = new DefaultValuesInsertion();
             // The default accounts tree is inserted only when AccountsTree has no rows. A database
             // that already holds accounts keeps its own tree.
             string script2 = $@" declare @totalRowNo1  as int " + Environment.NewLine + @"

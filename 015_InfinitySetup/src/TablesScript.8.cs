@@ -1,4 +1,3 @@
-using Enums = CalroVio.Enums;
 using System;
 using CalroVio;
 

@@ -1,4 +1,3 @@
-using Enums = CalroVio.Enums;
 using System;
 using System.Linq;
 using System.Data.SqlClient;

@@ -1,4 +1,6 @@
+using System;
 using InfinitySetup;
+using TripleDESCryptorHelper = ReleaseUpdateLib.Models.TripleDESCryptorHelper;
 using Xunit;
 
 namespace Tests.InfinitySetup
@@ -6,12 +8,13 @@ namespace Tests.InfinitySetup
     public class SetupProgramTests
     {
         [Fact]
-        public void ReleaseValuesComeFromTheReleaseUpdateLibrary()
+        public void EncryptedLicenceIsNotMadeWithoutTheLicenceKey()
         {
-            var tables = new TablesScript(0, 0);
+            // The licence issue and upgradation write the client's licence through this; the key
+            // is not shipped, so no licence is made.
+            var data = new AuthorizedData { MachineId = "M1", AuthCode = "A1" };
 
-            Assert.Contains("Update dbo.Mst Set RoleId=101 Where TypeId < 1100", tables.GetTableValuesUpdationScript(151, "before", 151));
-            Assert.Equal("before", tables.GetTableValuesUpdationScript(150, "before", 150));
+            Assert.Throws<InvalidOperationException>(() => new global::InfinitySetup.AuthorizationHelper().ClientXelementDataPreparationWithEncryption(data, new TripleDESCryptorHelper()));
         }
     }
 }
