@@ -574,7 +574,7 @@ namespace ZenviRex.OtherViews
             string query = " Select m.MstId as MstId, m.Name as Name, m.ParentId as ParentId, dbo.MstName(m.ParentId) as GroupName, m.Code as Code, m.Description as Description " +
                 " From dbo.Mst m Where m.TypeId = @TypeId and m.GroupId = 0 and m.Inactive = 0 Order By " + OrderBy;
             DataTable list = new DataTable();
-            return RunWithParameters(query, command =>
+            return MstParameterQueryHelper.Run(query, command =>
             {
                 command.Parameters.Add("@TypeId", SqlDbType.Int).Value = MasterTypeId;
                 using (SqlDataAdapter adapter = new SqlDataAdapter(command))
@@ -608,35 +608,13 @@ namespace ZenviRex.OtherViews
             string query = "Update dbo.Mst Set Inactive=1 where MstId = @MstId" +
                 " delete from dbo." + FMstTables.UpdatedMst.ToString() + " where MstId = @MstId" +
                 " Insert into dbo." + FMstTables.UpdatedMst.ToString() + " Values(@MstId) ";
-            return RunWithParameters(query, command =>
+            return MstParameterQueryHelper.Run(query, command =>
             {
                 command.Parameters.Add("@MstId", SqlDbType.BigInt).Value = mstId;
                 command.ExecuteNonQuery();
             });
         }
 
-        /// <summary>
-        /// Runs a query of this screen on the session's connection; run adds the query's values
-        /// as parameters and executes it. False, after showing the error, when it fails.
-        /// </summary>
-        private bool RunWithParameters(string query, Action<SqlCommand> run)
-        {
-            try
-            {
-                using (SqlConnection connection = new SqlConnection(LoginUserSessionForDataLib._connectionString))
-                using (SqlCommand command = new SqlCommand(query, connection))
-                {
-                    connection.Open();
-                    run(command);
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                _msgh.MessageBox(MessageType.Error, ex.Message);
-                return false;
-            }
-        }
         #endregion
     }
 }
