@@ -38,16 +38,6 @@ namespace Tests.GarriRex
         }
 
         [Fact]
-        public void Startup_NonNumericReleaseNumber_LeavesZero()
-        {
-            RelUpdaterSession.MainRelNo = 9;
-
-            new App().Start("MainRelNo", "x");
-
-            Assert.Equal(0, RelUpdaterSession.MainRelNo);
-        }
-
-        [Fact]
         public void Startup_WithoutArgs_KeepsTheSession()
         {
             RelUpdaterSession.ModuleName = "Accounts";

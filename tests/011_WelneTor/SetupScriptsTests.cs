@@ -1,4 +1,5 @@
 using CalroVio.Enums;
+using ReleaseUpdateLib.Models;
 using WelneTor.CommonSetup;
 using WelneTor.Helpers;
 using WelneTor.PayRollSetup;
@@ -39,6 +40,29 @@ namespace Tests.WelneTor
             finally
             {
                 SetupSession._Version = saved;
+            }
+        }
+
+        [Fact]
+        public void ModuleSetupMenuHoldsTheLicencesModulesOnly()
+        {
+            // The release updation opens the module setup on the licence's modules, then rebuilds the menu.
+            var modulesList = SetupSession._modulesList;
+            int integrationType = SetupSession._IntegrationType, version = SetupSession._Version;
+            string connectionString = SetupSession._connectionString, lMode = SetupSession._LMode;
+            try
+            {
+                var modules = new OthersHelper().GetFIModuleList((int)GALBEVIKModule.FENLATROFinance);
+                new FIModuleWIseSetup(string.Empty, modules, 0, 0, "Online");
+
+                string script = new OthersHelper().UpdationOfMenuTable(modules);
+
+                Assert.Contains("(196, 'CYRAREL'", script);
+                Assert.DoesNotContain("'Payroll'", script);
+            }
+            finally
+            {
+                new FIModuleWIseSetup(connectionString, modulesList, integrationType, version, lMode);
             }
         }
 

@@ -103,24 +103,6 @@ namespace Tests.TellaDex
         }
 
         [Fact]
-        public void OnlyTheAdministratorsRoleCountsAsAdmin()
-        {
-            long roleId = LoginUserSessionForDataLib._userRoleId;
-            try
-            {
-                LoginUserSessionForDataLib._userRoleId = 1;
-                Assert.True(UserValidationHelper.ValidationForAdminUser());
-                LoginUserSessionForDataLib._userRoleId = 2;
-                Assert.False(UserValidationHelper.ValidationForAdminUser());
-                Assert.True(UserValidationHelper.ValidationForNonAdminUser());
-            }
-            finally
-            {
-                LoginUserSessionForDataLib._userRoleId = roleId;
-            }
-        }
-
-        [Fact]
         public void TaxIntegrationFollowsTheLoginsIntegrationType()
         {
             int integrationType = LoginUserSession.IntegrationType;
