@@ -919,6 +919,12 @@ namespace GarbeVik.Helpers
                     }
                     break;
 
+                // The job card proforma invoices' screen, which no module helper names.
+                case (int)CalroVio.Enums.MenuItemId.Auto_JobcardProformaInvoice:
+                    screenViewType = CalroVio.Enums.ScreenViewType.UC.ToString();
+                    screenControl = new PelbeRio.Transactions.Auto_JobcardProformaInvoiceUC(userMenuItemData);
+                    break;
+
                 #endregion Automative
 
                 #region General ERP
@@ -997,9 +1003,74 @@ namespace GarbeVik.Helpers
                     break;
 
                     #endregion all others
+
+                // The menu script's rows carry their screens' own ids, which only the module
+                // helpers name.
+                default:
+                    screenControl = GetModuleScreenUserControl(userMenuItemData, out screenViewType);
+                    break;
             }
 
             return screenControl;
+        }
+
+        private delegate UserControl ScreenUserControl(FI_SessionLib.Constants.LandevelMenuItemData userMenuItemData, out string screenViewType);
+
+        /// <summary>
+        /// Opens a row through the views helpers of its Module (the menu script's), a General row
+        /// through those that hold the General ids; each is asked in turn, and one without the id
+        /// gives null or a bare UserControl, so a row that no helper holds opens nothing.
+        /// </summary>
+        private UserControl GetModuleScreenUserControl(FI_SessionLib.Constants.LandevelMenuItemData userMenuItemData, out string screenViewType)
+        {
+            ScreenUserControl[] helpers;
+            switch (userMenuItemData.Module.ToUpper())
+            {
+                case "FI ACCOUNTING":
+                    helpers = new ScreenUserControl[] { new AccERPViewsHelper().GetUCData, new AccERPMenuHelper().GetOtheUCData };
+                    break;
+                case "FI FINANCE":
+                    helpers = new ScreenUserControl[] { new FinanceViewsHelper().GetFinanceScreens, new FinanceViewsHelper().GetFinanceOtherViewsData };
+                    break;
+                case "CYRAREL":
+                    helpers = new ScreenUserControl[] { new CYRARELViewsHelper().GetUCData, new CYRARELViewsHelper().GetOthersUCData };
+                    break;
+                case "ERP":
+                    helpers = new ScreenUserControl[] { new ERPViewsHelper().GetUCData, new ERPViewsHelper().GetOthersUCData };
+                    break;
+                case "FMCG":
+                    helpers = new ScreenUserControl[] { new FMCGViewsHelper().GetUCData, new FMCGViewsHelper().GetOthersUCData };
+                    break;
+                case "SOCIETIES ERP":
+                    helpers = new ScreenUserControl[] { new SocERPViewsHelper().GetUCData };
+                    break;
+                case "PAYROLL":
+                    helpers = new ScreenUserControl[] { new PayrollViewsHelper().GetMstUCData, new PayrollViewsHelper().GetUCData };
+                    break;
+                case "AUTO":
+                case "AUTO SERVICE":
+                    helpers = new ScreenUserControl[] { new AutoViewsHelper().GetMstUCData, new AutoViewsHelper().GetUCData };
+                    break;
+                case "AUTO SHOWROOM":
+                    helpers = new ScreenUserControl[] { new AutoShowroomViewsHelper().GetUCData, new AutoShowroomViewsHelper().GetOthersUCData };
+                    break;
+                default:
+                    helpers = new ScreenUserControl[] { new ViewsUCHelper().GetUCData, new ViewsUCHelper().GetEInvoiceReportUCData, new ToolsReportHelper().GetReportUCData,
+                        new FIGeneralMstViewsHelper().GetMstUCData, new OthersViewsHelper().GetUCData, new AccERPViewsHelper().GetUCData, new AccERPMenuHelper().GetOtheUCData };
+                    break;
+            }
+
+            screenViewType = string.Empty;
+            foreach (ScreenUserControl helper in helpers)
+            {
+                UserControl screenControl = helper(userMenuItemData, out screenViewType);
+                if (screenControl != null && screenControl.GetType() != typeof(UserControl))
+                {
+                    return screenControl;
+                }
+            }
+
+            return null;
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ namespace System.Windows
     public class RoutedEventArgs : EventArgs { }
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
     public class UIElement : Visual { }
+    public class ContentElement : DependencyObject { }
     public struct FontWeight { }
     public static class FontWeights
     {

@@ -11,6 +11,7 @@ using System.Windows.Threading;
 namespace System.Windows
 {
     public class FrameworkElement : UIElement { }
+    public class FrameworkContentElement : ContentElement { }
     public abstract class FrameworkTemplate : DispatcherObject { }
     public class DataTemplate : FrameworkTemplate { }
     public class Window : ContentControl { }
@@ -51,6 +52,18 @@ namespace System.Windows.Controls
     public abstract class DataGridColumn : DependencyObject { }
     public class DataTemplateSelector { }
     public class TextBlock : FrameworkElement { }
+    public abstract class Panel : FrameworkElement { }
+    public class Grid : Panel { }
+    public class StackPanel : Panel { }
+    public abstract class DefinitionBase : FrameworkContentElement { }
+    public class ColumnDefinition : DefinitionBase { }
+    public class RowDefinition : DefinitionBase { }
+    public class Decorator : FrameworkElement { }
+    public class Border : Decorator { }
+    public class Menu : MenuBase { }
+    public class ScrollViewer : ContentControl { }
+    public class Button : ButtonBase { }
+    public class Image : FrameworkElement { }
     public enum Orientation { }
 }
 
@@ -59,4 +72,8 @@ namespace System.Windows.Controls.Primitives
     public abstract class MenuBase : ItemsControl { }
     public abstract class Selector : ItemsControl { }
     public abstract class MultiSelector : Selector { }
+    public abstract class ButtonBase : ContentControl { }
+    public class RepeatButton : ButtonBase { }
+    public abstract class RangeBase : Control { }
+    public class ScrollBar : RangeBase { }
 }
