@@ -8,11 +8,11 @@ namespace SyvoDex.Transactions.ReportDesigns
     /// </summary>
     public static class MenuItemIds
     {
-        // Inventory. The two adjustments both open the opening-stock screen; of the FI Accounting
-        // inventory rows only Opening Stock (8041) and Excess (8042) are left for them, and the
-        // code does not show which is which.
+        // Inventory. The two adjustments both open the opening-stock screen, which the ZRA
+        // re-upload names AccERPOpeningStock: stock in is Opening Stock (8041). No row is a stock
+        // out (Excess, 8042, is a stock in too), so AdjustMentStockOut matches no menu item.
         public const int AdjustMentStockIn = 8041;
-        public const int AdjustMentStockOut = 8042;
+        public const int AdjustMentStockOut = -2;
         public const int StockShortages = 8043;
         public const int StockTransfers = 8046;
         public const int StockConversion = 8048;
@@ -22,25 +22,25 @@ namespace SyvoDex.Transactions.ReportDesigns
         public const int StockReceivedFromBranch = 8205;
 
         // Purchase. PurchaseExpense and ExcisePVNetOff open the purchase-voucher screen with its
-        // design like PurchaseInvoice; the rows left for them are Purchase Vouchers Against
-        // Material Receipts (8089) and Get Purchases (8098), and the code does not show which is
-        // which.
+        // design like PurchaseInvoice; no source gives them a row (Purchase Vouchers Against
+        // Material Receipts, 8089, and the ZRA Get Purchases, 8098, are neither), so they match no
+        // menu item.
         public const int PurchaseOrder = 8086;
         public const int MaterialReceiptNote = 8088;
-        public const int PurchaseExpense = 8089;
+        public const int PurchaseExpense = -3;
         public const int PurchaseInvoice = 8090;
         public const int ZRAGetImportsAndUpdate = 8091;
         public const int PurchaseOrderCancellation = 8092;
         public const int MaterialReturnNote = 8094;
         public const int PurchaseReturnNote = 8096;
-        public const int ExcisePVNetOff = 8098;
+        public const int ExcisePVNetOff = -4;
 
-        // Sales. CO opens the sales-order screen like SO; the row left for it is Proforma Sales
-        // (8123). SalesInvoiceMgt and the three excise entries open the invoice screen with its
-        // design like SalesInvoice; the rows left for them are Sales Invoices Against Deliveries
-        // (8129), Debit Note After Sales Invoices (8141), Sales Invoices LPO (8142) and Sales
-        // Invoices Exports (8143). Which takes which is not shown by the code beyond the debit
-        // note in the name.
+        // Sales. CO opens the sales-order screen like SO, as Proforma Sales does in the CYRAREL
+        // (8323) and ERP (8621) menus: Proforma Sales (8123). SalesInvoiceMgt opens the invoice
+        // screen like SalesInvoice, as the e-way bill screen opens Sales Invoices Against
+        // Deliveries (8129). The three EFRIS excise entries open the invoice screen too; no source
+        // gives them a row (the ZRA sales rows 8141-8143 are not EFRIS's), so they match no menu
+        // item.
         public const int CO = 8123;
         public const int SO = 8126;
         public const int DeliveryNote = 8128;
@@ -50,9 +50,9 @@ namespace SyvoDex.Transactions.ReportDesigns
         public const int DeliveryReturnNote = 8134;
         public const int SalesReturnNote = 8136;
         public const int SalesReturnAgainstSI = 8137;
-        public const int EFRISExcisePVNetOffDebitNote = 8141;
-        public const int SavedExcisePVNetOff = 8142;
-        public const int EFRISExcisePVNetOff = 8143;
+        public const int EFRISExcisePVNetOffDebitNote = -5;
+        public const int SavedExcisePVNetOff = -6;
+        public const int EFRISExcisePVNetOff = -7;
 
         // FI Accounting setup.
         public const int SchemeMaster = 8150;
@@ -75,8 +75,8 @@ namespace SyvoDex.Transactions.ReportDesigns
         public const int EFRISQueryExciseDuty = 9669;
         public const int EFRISConfig = 9670;
 
-        // ZRA smart invoice menu. OfflineSmartInvoiceTransStatus takes Upload Offline
-        // Transactions (9856), the row of this block left after the others.
+        // ZRA smart invoice menu. OfflineSmartInvoiceTransStatus, the offline transactions' report
+        // that uploads them, is Upload Offline Transactions (9856).
         public const int ZRAProductsUpload = 9855;
         public const int OfflineSmartInvoiceTransStatus = 9856;
         public const int ZRASmartInvoiceLog = 9857;
@@ -86,11 +86,12 @@ namespace SyvoDex.Transactions.ReportDesigns
 
         // General menu. GarbeVik's ViewsUCHelper hands 2182 (E-Way Bill Generation by IRN) to a
         // GetUCData(menu item, out screenViewType) of the same form as AccERPMenuHelper's and
-        // opens 2185 (generation without IRN) itself.
+        // opens 2185 (generation without IRN) itself. SynchronizationData starts the sync
+        // scheduler: Sync Scheduler (9961, MenuItemId.SyncScheduler).
         public const int EWBEwaybillGeneration = 2182;
         public const int OnlineStockSearch = 9952;
         public const int BackupScheduler = 9957;
-        public const int SynchronizationData = 9960;
+        public const int SynchronizationData = 9961;
 
         // No menu row or other code gives this id; the value only keeps the case apart from the
         // others and matches no menu item.
