@@ -1,61 +1,63 @@
+using CalroVio.Enums;
+
 namespace BelveRel.ERPTransactions
 {
     /// <summary>
     /// Menu item ids of the ERP screens that ERPMenuHelper routes (case labels compared with
-    /// dbo.Menu's MenuItemId). The numbers are the rows that WelneTor's MenuScript.GetERPMenu
-    /// inserts for the screen each case opens (the same numbers as CalroVio.Enums.MenuItemId.ERP...).
+    /// dbo.Menu's MenuItemId): the ids of CalroVio.Enums.MenuItemId for the rows that WelneTor's
+    /// MenuScript.GetERPMenu inserts for the screen each case opens.
     /// </summary>
     public enum ERPMenuItemIdEnum
     {
         // Inventory: Opening Stock opens the purchase-voucher screen.
-        GoodsReceivedNoteMenuListItemId = 8601,
-        ShortageMenuListItemId = 8602,
-        ExcessMenuListItemId = 8603,
-        StockTransfersMenuListItemId = 8604,
-        StockTransferToBranchMenuListItemId = 8605,
-        StockReceivedFromBranchMenuListItemId = 8606,
-        StockPlanningMenuListItemId = 8607,
-        StockAuditExecutionMenuListItemId = 8608,
-        StockAuditMenuListItemId = 8609,
-        BatchCreationMenuListItemId = 8610,
+        GoodsReceivedNoteMenuListItemId = (int)MenuItemId.ERPOpeningStock,
+        ShortageMenuListItemId = (int)MenuItemId.ERPShortages,
+        ExcessMenuListItemId = (int)MenuItemId.ERPExcess,
+        StockTransfersMenuListItemId = (int)MenuItemId.ERPStockTransfers,
+        StockTransferToBranchMenuListItemId = (int)MenuItemId.ERPStockTransferToBranch,
+        StockReceivedFromBranchMenuListItemId = (int)MenuItemId.ERPStockReceivedFromBranch,
+        StockPlanningMenuListItemId = (int)MenuItemId.ERPStockPlanning,
+        StockAuditExecutionMenuListItemId = (int)MenuItemId.ERPStockAuditExecution,
+        StockAuditMenuListItemId = (int)MenuItemId.ERPStockAudit,
+        BatchCreationMenuListItemId = (int)MenuItemId.ERPStaticBatchUpdation,
         // Stock Production opens ERPSPUC.
-        StatePurchaseMenuListItemId = 8254,
+        StatePurchaseMenuListItemId = (int)MenuItemId.Production_ERPStockProduction,
 
         // Purchase.
-        PurchaseOrdersMenuListItemId = 8611,
-        GRNFromPOMenuListItemId = 8612,
-        PurchaseInvoiceFromPOMenuListItemId = 8613,
-        PurchaseInvoiceMenuListItemId = 8614,
-        POClosureMenuListItemId = 8615,
-        ReplacementMenuListItemId = 8616,
-        ReturnsMenuListItemId = 8617,
+        PurchaseOrdersMenuListItemId = (int)MenuItemId.ERPPurchaseOrders,
+        GRNFromPOMenuListItemId = (int)MenuItemId.ERPMaterialReceipts,
+        PurchaseInvoiceFromPOMenuListItemId = (int)MenuItemId.ERPPurchaseVouchersAgainstMaterialReceipts,
+        PurchaseInvoiceMenuListItemId = (int)MenuItemId.ERPPurchseVoucher,
+        POClosureMenuListItemId = (int)MenuItemId.ERPPurchaseOrdersCancellation,
+        ReplacementMenuListItemId = (int)MenuItemId.ERPMaterialReturns,
+        ReturnsMenuListItemId = (int)MenuItemId.ERPPurchaseReturns,
 
         // Sales: Proforma Sales opens the sales-order screen; POS Against Delivery Note and POS
         // open the invoice screen.
-        SalesQuotationMenuListItemId = 8621,
-        SalesOrderMenuListItemId = 8622,
-        DeliveryMenuListItemId = 8623,
-        SalesInvoiceFromSoMenuListItemId = 8624,
-        SalesInvoiceMenuListItemId = 8625,
-        SalesOrderClosureMenuListItemId = 8626,
-        SalesReturnMenuListItemId = 8627,
-        DirectSalesReturnMenuListItemId = 8628,
-        POSReturnMenuListItemId = 8629,
+        SalesQuotationMenuListItemId = (int)MenuItemId.ERPProformaSales,
+        SalesOrderMenuListItemId = (int)MenuItemId.ERPSalesOrders,
+        DeliveryMenuListItemId = (int)MenuItemId.ERPDeliveries,
+        SalesInvoiceFromSoMenuListItemId = (int)MenuItemId.ERPPOSAgainstDeliveries,
+        SalesInvoiceMenuListItemId = (int)MenuItemId.ERPSalesInvoices,
+        SalesOrderClosureMenuListItemId = (int)MenuItemId.ERPSalesOrdersCancellation,
+        SalesReturnMenuListItemId = (int)MenuItemId.ERPDeliveryReturns,
+        DirectSalesReturnMenuListItemId = (int)MenuItemId.ERPSalesReturns,
+        POSReturnMenuListItemId = (int)MenuItemId.ERPPOSReturnsAgainstPOS,
 
         // Production.
-        ProductionPlanningMenuListItemId = 8501,
-        ProductionIndentMenuListItemId = 8502,
-        IssuesToProductionMenuListItemId = 8503,
-        AdditionalIssueMenuListItemId = 8504,
-        DamagesMenuListItemId = 8505,
-        ReceiptsInProductionMenuListItemId = 8506,
-        ProductionClosingMenuListItemId = 8507,
+        ProductionPlanningMenuListItemId = (int)MenuItemId.ProductionPlanning,
+        ProductionIndentMenuListItemId = (int)MenuItemId.ProductionIndent,
+        IssuesToProductionMenuListItemId = (int)MenuItemId.IssuesToProduction,
+        AdditionalIssueMenuListItemId = (int)MenuItemId.Production_AdditionalIssuesAndDamageReceipts,
+        DamagesMenuListItemId = (int)MenuItemId.ReceiptsFromProduction,
+        ReceiptsInProductionMenuListItemId = (int)MenuItemId.Production_FinishedGoodReceipts,
+        ProductionClosingMenuListItemId = (int)MenuItemId.ProductionClosing,
 
         // Reports, setup and masters (GetOthersUCData).
-        BatchWiseSearchEmployessMenuListItemId = 8401,
-        BatchWiseStockSearchMenuListItemId = 8402,
-        MasterRateConversionMenuItemId = 8631,
-        ExchangeDayClosureMenuItemId = 8632,
-        MasterProductionStagesMenuItemId = 1226
+        BatchWiseSearchEmployessMenuListItemId = (int)MenuItemId.CYRARELStockProductionAttributesUpdationReport,
+        BatchWiseStockSearchMenuListItemId = (int)MenuItemId.ERPStockSearchReport,
+        MasterRateConversionMenuItemId = (int)MenuItemId.ERPRateConversion,
+        ExchangeDayClosureMenuItemId = (int)MenuItemId.ERPExchangeDaysSetupFRateConversion,
+        MasterProductionStagesMenuItemId = (int)MenuItemId.Production_ProductionStages
     }
 }
