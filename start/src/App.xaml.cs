@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.Windows;
 using System.Xml.Linq;
@@ -25,6 +26,9 @@ namespace ERPStart
             MainPanel mainPanel = new MainPanel(mainWindow);
             mainWindow.Content = mainPanel;
             MainWindow = mainWindow;
+
+            // The configuration's mode and connections go into the session before the login.
+            SessionConnection.SetFromConfiguration(ConfigurationManager.AppSettings["Mode"], ConfigurationManager.ConnectionStrings);
 
             // "--sync user password taskName time": the sync scheduler (012) runs a scheduled sync
             // under that login, with no login window; the sync ends the program when it is done.
