@@ -26,9 +26,7 @@ namespace GarbeVik.Helpers
 
             if (LoginUserSession._moduleId != 0 && CalroVio.Enums.LoginUserSessionForDataLib._userId != 0)
             {
-                SetModuleList();
-
-                if (LoginUserSession._AppConfigModulesList != null && LoginUserSession._AppConfigModulesList.Count > 0)
+                if (SetModuleList() && LoginUserSession._AppConfigModulesList != null && LoginUserSession._AppConfigModulesList.Count > 0)
                 {
                     dt = PrepareMenus();
                 }
