@@ -79,7 +79,9 @@ namespace ERPStart
             }
             else if ((LoginUserSession._EnableTouch = new MainScreenHelper().IsTouchScreen()) == 1)
             {
-                // Touch mode: the module, transaction and report buttons in place of the menus.
+                // Touch mode: the module, transaction and report buttons in place of the menus;
+                // the panel's window toggle takes its touch branch.
+                mainPanel.isTouchLoginClicked = true;
                 new TouchHelper(mainPanel).PrapareModuleWiseMenuButtons();
                 mainWindow.Show();
             }

@@ -72,7 +72,7 @@ namespace Tests.GarbeVik
             Assert.Empty(helper.GetMenuListBasedOnModuleAndMenuItemTypeId(string.Empty, 2));
         }
 
-        /// <summary>A row of the login procedure's menu result (GetUserLoginMenuData), with the rights columns it returns.</summary>
+        /// <summary>A menu row of the login (GettingMenusHelper.PrepareMenus), with the rights columns it returns.</summary>
         private static void LoginRow(DataTable rows, int id, string name, int typeId, int parentId, string module, string subModule, int hide = 0)
         {
             rows.Rows.Add(id, name, string.Empty, typeId, parentId, module, subModule, hide, 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0, 1, 1, System.DBNull.Value, System.DBNull.Value, 0, 0);
