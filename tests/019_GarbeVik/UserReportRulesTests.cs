@@ -99,6 +99,30 @@ namespace Tests.GarbeVik
         }
 
         [Fact]
+        public void A_user_report_binds_its_option_values_as_parameters_and_a_quote_stays_a_value()
+        {
+            LandevelUserReportData report = new LandevelUserReportData
+            {
+                Query = "select * from dbo.Mst where Name = '@@#Name@@#' and Code like 'A@@#Name@@#%' and BranchId in(@@#BranchId@@#) and TypeId = @@#TypeId@@#",
+                _reportOptData = new DynamicReportDataObject(new Dictionary<string, object>
+                {
+                    { "Name", "O'Brien'; drop table dbo.Mst --" },
+                    { "BranchId", new List<ReportSelectionCMD> { new ReportSelectionCMD { Id = 4, Selected = true }, new ReportSelectionCMD { Id = 5 }, new ReportSelectionCMD { Id = 6, Selected = true } } },
+                }),
+            };
+            report.QueryParameters["@SubModuleId"] = 2;
+
+            CalveRel.Constants.ParameterizedQuery query = global::GarbeVik.DynamicUserReports.GetReportQuery(report);
+
+            Assert.Equal("select * from dbo.Mst where Name = @Name and Code like 'A' + @Name + '%' and BranchId in(@BranchId,@BranchId_1) and TypeId = @TypeId", query.Text);
+            Assert.Equal("O'Brien'; drop table dbo.Mst --", query.Parameters["@Name"]);
+            Assert.Equal(4L, query.Parameters["@BranchId"]);
+            Assert.Equal(6L, query.Parameters["@BranchId_1"]);
+            Assert.Equal(DBNull.Value, query.Parameters["@TypeId"]);
+            Assert.Equal(2, query.Parameters["@SubModuleId"]);
+        }
+
+        [Fact]
         public void A_date_range_option_comes_first_once_both_dates_are_options()
         {
             LandevelUserReportsHelper helper = new LandevelUserReportsHelper();

@@ -15,9 +15,9 @@ namespace GarbeVik
 {
     /// <summary>
     /// User report shown as charts (menu items with IsPivotReport 2): an options panel with one
-    /// input per report option above the chart area. View runs the report's query with the option
-    /// values in place of its @@#Name@@# tokens and hands the rows to the chart control, where the
-    /// user picks the argument and value columns, draws, saves and prints the charts.
+    /// input per report option above the chart area. View runs the report's query as the user
+    /// reports do (DynamicUserReports.GetReportData) and hands the rows to the chart control, where
+    /// the user picks the argument and value columns, draws, saves and prints the charts.
     /// </summary>
     public class ChartUserReportUC : UserControl, IReportWithSMS, IReportConfig, IReportBtnClick
     {
@@ -76,19 +76,19 @@ namespace GarbeVik
         #region View
 
         /// <summary>
-        /// Runs the report's query (or, without one, the query built from the column mappings)
-        /// with the option values and shows a new chart control over the rows.
+        /// Runs the report's query with the option values and shows a new chart control over the
+        /// rows.
         /// </summary>
         public void ViewReportProcess()
         {
             try
             {
-                string query = GetReportQuery();
-                if (string.IsNullOrWhiteSpace(query))
+                DataTable dt = DynamicUserReports.GetReportData(reportData);
+                if (dt == null)
                 {
                     return;
                 }
-                _bodyData = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query) ?? new DataTable();
+                _bodyData = dt;
                 _design.ChartGrid.Children.Clear();
                 if (_bodyData.Rows.Count == 0)
                 {
@@ -106,32 +106,13 @@ namespace GarbeVik
             }
         }
 
-        public string GetReportQuery()
-        {
-            string query = reportData.Query;
-            if (string.IsNullOrWhiteSpace(query))
-            {
-                query = new PrepareSystemQuery().GetQuery(reportData);
-            }
-            return DynamicUserReports.ReplaceQueryTokens(query, GetOptionValues());
-        }
-
-        private Dictionary<string, object> GetOptionValues()
-        {
-            if (reportData._reportOptData != null && reportData._reportOptData._MyDict != null)
-            {
-                return reportData._reportOptData._MyDict;
-            }
-            return new Dictionary<string, object>();
-        }
-
         #endregion View
 
         #region IReportWithSMS
 
         public int ReportOptions()
         {
-            return GetOptionValues().Count;
+            return DynamicUserReports.GetOptionValues(reportData).Count;
         }
 
         public bool ViewReport()
@@ -185,7 +166,7 @@ namespace GarbeVik
 
         public void SMSReport()
         {
-            new SMSHelperForReports().SMSProcess(_menuItemId, _design.GetDataTableDictionaryList(_bodyData ?? new DataTable()), GetOptionValues());
+            new SMSHelperForReports().SMSProcess(_menuItemId, _design.GetDataTableDictionaryList(_bodyData ?? new DataTable()), DynamicUserReports.GetOptionValues(reportData));
         }
 
         public void BulkEmailReport()
@@ -198,7 +179,7 @@ namespace GarbeVik
 
         public void CopyQueryToClipboard()
         {
-            Clipboard.SetText(GetReportQuery() ?? string.Empty);
+            Clipboard.SetText(DynamicUserReports.GetReportQuery(reportData).Text ?? string.Empty);
         }
 
         public void WhatsAppReport()

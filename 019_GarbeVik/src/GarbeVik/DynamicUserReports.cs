@@ -21,8 +21,8 @@ namespace GarbeVik
     /// <summary>
     /// Report screen built from a report definition (LandevelUserReportData): an options panel
     /// with one input per report option and a grid with one column per report column. View runs
-    /// the report's query with the option values put in place of its @@#Name@@# tokens and shows
-    /// the result. The user reports of the menu are shown by this class itself; the system reports
+    /// the report's query with the option values bound as parameters in place of its @@#Name@@#
+    /// tokens and shows the result. The user reports of the menu are shown by this class itself; the system reports
     /// derive from it, give their default definition through RestoreDefaultConfig and handle their
     /// own buttons in HeaderButtonProcess / BodyButtonProcess before handing on to the base.
     /// </summary>
@@ -221,25 +221,18 @@ namespace GarbeVik
         }
 
         /// <summary>
-        /// Puts the option values into the report's query (or, without a query, the query built
-        /// from the column mappings), runs it with the report's QueryParameters bound and binds the
-        /// result to the grid.
+        /// Runs the report's query with the option values and the report's QueryParameters bound
+        /// (GetReportQuery) and binds the result to the grid.
         /// </summary>
         public void ViewReportProcess()
         {
             try
             {
-                string query = GetReportQuery();
-                if (string.IsNullOrWhiteSpace(query))
+                DataTable dt = GetReportData(reportData);
+                if (dt == null)
                 {
                     return;
                 }
-                CalveRel.Constants.ParameterizedQuery parameterized = new CalveRel.Constants.ParameterizedQuery(query);
-                foreach (KeyValuePair<string, object> parameter in reportData.QueryParameters)
-                {
-                    parameterized.Parameters[parameter.Key] = parameter.Value;
-                }
-                DataTable dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(parameterized) ?? new DataTable();
                 _design.SetBodyDataSource(dt);
                 _design.UpdateSummary();
                 if (dt.Rows.Count == 0 && reportData.EnableMsgBox == 1)
@@ -254,28 +247,53 @@ namespace GarbeVik
         }
 
         /// <summary>
-        /// The report's query with each @@#Name@@# token replaced by the value of option Name.
+        /// The rows of the report's query (GetReportQuery); null when the report has no query.
+        /// The chart and pivot views read their rows here too.
         /// </summary>
-        public string GetReportQuery()
+        public static DataTable GetReportData(LandevelUserReportData reportData)
+        {
+            CalveRel.Constants.ParameterizedQuery query = GetReportQuery(reportData);
+            if (string.IsNullOrWhiteSpace(query.Text))
+            {
+                return null;
+            }
+            return new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query) ?? new DataTable();
+        }
+
+        /// <summary>
+        /// The report's query (or, without one, the query built from the column mappings) with
+        /// each @@#Name@@# token as the parameter @Name holding the value of option Name
+        /// (ParameterizeQueryTokens), and the report's QueryParameters beside them.
+        /// </summary>
+        public static CalveRel.Constants.ParameterizedQuery GetReportQuery(LandevelUserReportData reportData)
         {
             string query = reportData.Query;
             if (string.IsNullOrWhiteSpace(query))
             {
                 query = new PrepareSystemQuery().GetQuery(reportData);
             }
-            return ReplaceQueryTokens(query, GetOptionValues());
+            CalveRel.Constants.ParameterizedQuery parameterized = ParameterizeQueryTokens(query, GetOptionValues(reportData));
+            foreach (KeyValuePair<string, object> parameter in reportData.QueryParameters)
+            {
+                parameterized.Parameters[parameter.Key] = parameter.Value;
+            }
+            return parameterized;
         }
 
         /// <summary>
-        /// Replaces every @@#Name@@# token whose name is among the values: a date as yyyy-MM-dd, a
-        /// master as its id, a selection list as its ids joined by commas, a flag as 1 or 0 and
-        /// text with its quotes doubled. Tokens without a value become empty.
+        /// Puts the parameter @Name in place of every @@#Name@@# token and binds the value of Name
+        /// to it: a date as its day, a master as its id, a selection list as the ids selected, a
+        /// flag as 1 or 0, text as it is; a token without a value binds null. Standing alone, a
+        /// list binds one parameter per id (@Name, @Name_1, ...), for "in (@@#Name@@#)". A quoted
+        /// token ('@@#Name@@#') stands for the value, so its quotes go; inside other quoted text
+        /// the value, as text (ids joined by commas), is joined to that text.
         /// </summary>
-        public static string ReplaceQueryTokens(string query, Dictionary<string, object> values)
+        public static CalveRel.Constants.ParameterizedQuery ParameterizeQueryTokens(string query, Dictionary<string, object> values)
         {
+            CalveRel.Constants.ParameterizedQuery parameterized = new CalveRel.Constants.ParameterizedQuery(query);
             if (string.IsNullOrEmpty(query) || !query.Contains("@@#"))
             {
-                return query;
+                return parameterized;
             }
             string[] parts = query.Split(new[] { "@@#" }, StringSplitOptions.None);
             System.Text.StringBuilder sb = new System.Text.StringBuilder(parts[0]);
@@ -289,7 +307,31 @@ namespace GarbeVik
                     {
                         values.TryGetValue(parts[i], out value);
                     }
-                    sb.Append(GetQueryValue(value));
+                    string name = "@" + parts[i];
+                    List<object> items = GetQueryValues(value);
+                    string text = string.Join(",", items.Where(x => x != DBNull.Value).Select(x => x is DateTime date ? date.ToString("yyyy-MM-dd") : Convert.ToString(x, System.Globalization.CultureInfo.InvariantCulture)));
+                    bool inText = sb.ToString().Count(x => x == '\'') % 2 == 1;
+                    if (inText && sb[sb.Length - 1] == '\'' && parts[i + 1].StartsWith("'"))
+                    {
+                        sb.Length--;
+                        parts[i + 1] = parts[i + 1].Substring(1);
+                        sb.Append(name);
+                        parameterized.Parameters[name] = items.Count == 1 && !(value is IEnumerable && !(value is string)) ? items[0] : text;
+                    }
+                    else if (inText)
+                    {
+                        sb.Append("' + ").Append(name).Append(" + '");
+                        parameterized.Parameters[name] = text;
+                    }
+                    else
+                    {
+                        for (int j = 0; j < items.Count; j++)
+                        {
+                            string itemName = j == 0 ? name : name + "_" + j;
+                            sb.Append(j == 0 ? string.Empty : ",").Append(itemName);
+                            parameterized.Parameters[itemName] = items[j];
+                        }
+                    }
                 }
                 else if (i % 2 == 1)
                 {
@@ -300,45 +342,26 @@ namespace GarbeVik
                     sb.Append(parts[i]);
                 }
             }
-            return sb.ToString();
+            parameterized.Text = sb.ToString();
+            return parameterized;
         }
 
-        private static string GetQueryValue(object value)
+        /// <summary>
+        /// The value of an option as the query takes it; a list gives the ids of its selected
+        /// items (or its items' values), and nothing gives null.
+        /// </summary>
+        private static List<object> GetQueryValues(object value)
         {
-            if (value == null || value == DBNull.Value)
+            List<object> items = new List<object>();
+            if (value is IEnumerable list && !(value is string))
             {
-                return string.Empty;
-            }
-            if (value is DateTime date)
-            {
-                return date.ToString("yyyy-MM-dd");
-            }
-            if (value is bool flag)
-            {
-                return flag ? "1" : "0";
-            }
-            if (value is ReportCMD cmd)
-            {
-                return cmd.Id.ToString();
-            }
-            if (value is CalveRel.Constants.CommonMstData mst)
-            {
-                return mst.Id.ToString();
-            }
-            if (value is string text)
-            {
-                return text.Replace("'", "''");
-            }
-            if (value is IEnumerable list)
-            {
-                List<string> items = new List<string>();
                 foreach (object item in list)
                 {
                     if (item is ReportSelectionCMD sel)
                     {
                         if (sel.Selected)
                         {
-                            items.Add(sel.Id.ToString());
+                            items.Add(sel.Id);
                         }
                     }
                     else if (item != null)
@@ -346,18 +369,54 @@ namespace GarbeVik
                         items.Add(GetQueryValue(item));
                     }
                 }
-                return string.Join(",", items);
             }
-            return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+            else if (value != null)
+            {
+                items.Add(GetQueryValue(value));
+            }
+            if (items.Count == 0)
+            {
+                items.Add(DBNull.Value);
+            }
+            return items;
         }
 
-        private Dictionary<string, object> GetOptionValues()
+        private static object GetQueryValue(object value)
+        {
+            if (value is DateTime date)
+            {
+                return date.Date;
+            }
+            if (value is bool flag)
+            {
+                return flag ? 1 : 0;
+            }
+            if (value is ReportCMD cmd)
+            {
+                return cmd.Id;
+            }
+            if (value is CalveRel.Constants.CommonMstData mst)
+            {
+                return mst.Id;
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// The values of the report's options (empty before its options panel is built).
+        /// </summary>
+        public static Dictionary<string, object> GetOptionValues(LandevelUserReportData reportData)
         {
             if (reportData._reportOptData != null && reportData._reportOptData._MyDict != null)
             {
                 return reportData._reportOptData._MyDict;
             }
             return new Dictionary<string, object>();
+        }
+
+        private Dictionary<string, object> GetOptionValues()
+        {
+            return GetOptionValues(reportData);
         }
 
         /// <summary>
@@ -530,7 +589,7 @@ namespace GarbeVik
 
         public virtual void CopyQueryToClipboard()
         {
-            Clipboard.SetText(GetReportQuery() ?? string.Empty);
+            Clipboard.SetText(GetReportQuery(reportData).Text ?? string.Empty);
         }
 
         public virtual void WhatsAppReport()

@@ -19,7 +19,7 @@ namespace GarbeVik
     /// <summary>
     /// User report shown as a pivot grid (menu items with IsPivotReport 1): an options panel with
     /// one input per report option above a pivot grid with one field per report column. View runs
-    /// the report's query with the option values in place of its @@#Name@@# tokens; the saved
+    /// the report's query as the user reports do (DynamicUserReports.GetReportData); the saved
     /// pivot layouts of the report are managed in the pivot configuration window.
     /// </summary>
     public class PivotUserReportUC : UserControl, IReportWithSMS, IReportConfig, IReportBtnClick
@@ -97,19 +97,17 @@ namespace GarbeVik
         #region View
 
         /// <summary>
-        /// Runs the report's query (or, without one, the query built from the column mappings)
-        /// with the option values and puts the rows into the pivot grid.
+        /// Runs the report's query with the option values and puts the rows into the pivot grid.
         /// </summary>
         public void ViewReportProcess()
         {
             try
             {
-                string query = GetReportQuery();
-                if (string.IsNullOrWhiteSpace(query))
+                DataTable dt = DynamicUserReports.GetReportData(reportData);
+                if (dt == null)
                 {
                     return;
                 }
-                DataTable dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query) ?? new DataTable();
                 _design.SetBodyDataSource(dt);
                 if (dt.Rows.Count == 0 && reportData.EnableMsgBox == 1)
                 {
@@ -120,25 +118,6 @@ namespace GarbeVik
             {
                 _msgh.MessageBox(MessageType.Error, ex.Message);
             }
-        }
-
-        public string GetReportQuery()
-        {
-            string query = reportData.Query;
-            if (string.IsNullOrWhiteSpace(query))
-            {
-                query = new PrepareSystemQuery().GetQuery(reportData);
-            }
-            return DynamicUserReports.ReplaceQueryTokens(query, GetOptionValues());
-        }
-
-        private Dictionary<string, object> GetOptionValues()
-        {
-            if (reportData._reportOptData != null && reportData._reportOptData._MyDict != null)
-            {
-                return reportData._reportOptData._MyDict;
-            }
-            return new Dictionary<string, object>();
         }
 
         private DataTable GetBodyDataSource()
@@ -152,7 +131,7 @@ namespace GarbeVik
 
         public int ReportOptions()
         {
-            return GetOptionValues().Count;
+            return DynamicUserReports.GetOptionValues(reportData).Count;
         }
 
         public bool ViewReport()
@@ -233,7 +212,7 @@ namespace GarbeVik
 
         public void SMSReport()
         {
-            new SMSHelperForReports().SMSProcess(_menuItemId, _design.GetDataTableDictionaryList(GetBodyDataSource() ?? new DataTable()), GetOptionValues());
+            new SMSHelperForReports().SMSProcess(_menuItemId, _design.GetDataTableDictionaryList(GetBodyDataSource() ?? new DataTable()), DynamicUserReports.GetOptionValues(reportData));
         }
 
         public void BulkEmailReport()
@@ -247,7 +226,7 @@ namespace GarbeVik
 
         public void CopyQueryToClipboard()
         {
-            Clipboard.SetText(GetReportQuery() ?? string.Empty);
+            Clipboard.SetText(DynamicUserReports.GetReportQuery(reportData).Text ?? string.Empty);
         }
 
         public void WhatsAppReport()
