@@ -955,7 +955,7 @@ namespace GarbeVik
                             {
                                 // When the difference is nonzero and there is no -99 opening row
                                 // on the liabilities side yet, an empty -99 row is added under
-                                // Liabilities. It serves as the parent of the synthetic -9 control
+                                // Liability. It serves as the parent of the synthetic -9 control
                                 // row created for an unknown account.
                                 if (controlListBlnce != 0 || cBalanceInCC != 0)
                                 {
@@ -1497,7 +1497,7 @@ namespace GarbeVik
 
             if (_viewModel._reportDataSource.Count > 0)
             {
-                // Drops the first row whose liabilities account is the Liabilities root. Its totals
+                // Drops the first row whose liabilities account is the Liability root. Its totals
                 // are already in the summary data, and the asset columns merged into that row go
                 // with it.
                 var oldcntrlList = _viewModel._reportDataSource.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities))).ToList();
