@@ -123,6 +123,7 @@ namespace GarbeVik
 
         public void PrintDesign()
         {
+            DynamicUserReports.PrintDesign(_menuItemId, reportData);
         }
 
         /// <summary>
@@ -169,10 +170,26 @@ namespace GarbeVik
             new SMSHelperForReports().SMSProcess(_menuItemId, _design.GetDataTableDictionaryList(_bodyData ?? new DataTable()), DynamicUserReports.GetOptionValues(reportData));
         }
 
+        /// <summary>
+        /// Mails the rows drawn, exported as the user reports export them.
+        /// </summary>
         public void BulkEmailReport()
         {
+            if (_bodyData == null || _bodyData.Rows.Count == 0)
+            {
+                _msgh.MessageBox(MessageType.Information, "There is no Data.");
+                return;
+            }
+            string filePath = new ReportNewExportProcess().ExportReportProcess(_bodyData, _fmData != null ? _fmData.MenuItemName : string.Empty, null, reportData);
+            if (!string.IsNullOrEmpty(filePath))
+            {
+                new LandevelUserReportsHelper().SendingtheExportedFile(filePath, _menuItemId);
+            }
         }
 
+        /// <summary>
+        /// The charts have no grid columns to fit.
+        /// </summary>
         public void BestFitGridColumns()
         {
         }
@@ -184,6 +201,7 @@ namespace GarbeVik
 
         public void WhatsAppReport()
         {
+            new FI_PrintHelpLib.Helpers.WhatsappHelper().SendWhatsappMessage(_bodyData, _menuItemId, new List<string>());
         }
 
         #endregion IReportWithSMS

@@ -508,6 +508,24 @@ namespace GarbeVik
 
         public virtual void PrintDesign()
         {
+            PrintDesign(_menuItemId, reportData);
+        }
+
+        /// <summary>
+        /// Opens the print designer of the report's menu item as the two-body reports do
+        /// (ReportPrintMultiBodyPrinting): the option values for the header, the report's columns
+        /// for the fields of the body (Body1).
+        /// </summary>
+        public static void PrintDesign(int menuItemId, LandevelUserReportData reportData)
+        {
+            Dictionary<string, object> body = new Dictionary<string, object>();
+            foreach (LandevelReportColumnsData column in reportData.reportColumnsList ?? new List<LandevelReportColumnsData>())
+            {
+                body[column.ColumnName] = new object();
+            }
+            FI_PrintHelpLib.Helpers.PrintDesignHelper printHelp = new FI_PrintHelpLib.Helpers.PrintDesignHelper(menuItemId);
+            printHelp.selectedPrintMode = LandevelPrintMode.ReportFI.ToString();
+            printHelp.PrintDesignProcess(GetOptionValues(reportData), new List<PrintingDataObjects>() { new PrintingDataObjects() { Name = "Body1", Obj = body } }, new Dictionary<string, object>());
         }
 
         public virtual bool PrintReport()
@@ -592,8 +610,12 @@ namespace GarbeVik
             Clipboard.SetText(GetReportQuery(reportData).Text ?? string.Empty);
         }
 
+        /// <summary>
+        /// Sends the WhatsApp message of the report's menu item for each row shown.
+        /// </summary>
         public virtual void WhatsAppReport()
         {
+            new FI_PrintHelpLib.Helpers.WhatsappHelper().SendWhatsappMessage(_design.GetBodyDataSource(), _menuItemId, new List<string>());
         }
 
         #endregion IReportWithSMS

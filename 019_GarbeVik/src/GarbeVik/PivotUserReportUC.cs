@@ -142,6 +142,7 @@ namespace GarbeVik
 
         public void PrintDesign()
         {
+            DynamicUserReports.PrintDesign(_menuItemId, reportData);
         }
 
         public bool PrintReport()
@@ -222,6 +223,7 @@ namespace GarbeVik
 
         public void BestFitGridColumns()
         {
+            _design._pivotgridControl.BestFit();
         }
 
         public void CopyQueryToClipboard()
@@ -231,6 +233,7 @@ namespace GarbeVik
 
         public void WhatsAppReport()
         {
+            new FI_PrintHelpLib.Helpers.WhatsappHelper().SendWhatsappMessage(GetBodyDataSource(), _menuItemId, new List<string>());
         }
 
         #endregion IReportWithSMS

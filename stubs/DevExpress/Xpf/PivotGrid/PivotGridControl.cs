@@ -41,6 +41,7 @@ namespace DevExpress.Xpf.PivotGrid
         public event PivotCustomCellAppearanceEventHandler CustomCellAppearance;
         public event PivotCustomValueAppearanceEventHandler CustomValueAppearance;
         public void ExportToXls(string filePath, DevExpress.XtraPrinting.XlsExportOptions options) => throw new NotSupportedException("Pivot export is not available in this build.");
+        public void BestFit() { }
         public void PrintDirect() => throw new NotSupportedException("Pivot printing is not available in this build.");
         public void ShowPrintPreview(FrameworkElement owner) => throw new NotSupportedException("Pivot print preview is not available in this build.");
     }
