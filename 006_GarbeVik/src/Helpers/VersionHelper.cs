@@ -58,5 +58,16 @@ namespace GarbeVik.Helpers
             }
             return moduleId.ToString();
         }
+
+        /// <summary>
+        /// Closes the program and starts the release updater for the server's release relNo.subRelNo
+        /// (ReleaseUpdationUC's five-argument form); the client's release is the program's own
+        /// version, the one the release updation compares with the server's.
+        /// </summary>
+        public void ApplicationClosingandReplacetheDlls1(System.Collections.Generic.List<ProjectVersionData> copyList, string relNo, string subRelNo)
+        {
+            Version version = typeof(VersionHelper).Assembly.GetName().Version;
+            new GarbeVik.Views.ReleaseUpdationUC().ApplicationClosingandReplacetheDlls1(copyList, relNo, subRelNo, version.Major.ToString(), version.Minor.ToString());
+        }
     }
 }

@@ -105,7 +105,7 @@ namespace GarbeVik.Views
 
                         if (msbh.MessageBox(MessageType.Message, "Application release mismatch. Do you want to update the dlls.",
                              "Yes", "No"))
-                            ApplicationClosingandReplacetheDlls1(copyList, mainVerNo.ToString(), subVerNo.ToString(), actMainVerNo.ToString(), actSubVerNo.ToString());
+                            new VersionHelper().ApplicationClosingandReplacetheDlls1(copyList, mainVerNo.ToString(), subVerNo.ToString());
                         else
 
                             return false;
