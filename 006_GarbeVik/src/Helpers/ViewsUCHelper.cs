@@ -33,8 +33,9 @@ public struct ViewsUCHelper
         // Stays empty for any id without a case below.
         screenViewType = string.Empty;
         // Routing id precedence is UserReportId over BaseMenuItemId over MenuItemId. Example:
-        // MenuItemId 5001 with BaseMenuItemId 1002 opens AccountsMstUC; if UserReports is also
-        // set and UserReportId is 9914, UserReportWizardControl opens instead.
+        // MenuItemId 5001 with BaseMenuItemId 1002 opens AccountsMastersUC; if UserReports is also
+        // set and UserReportId is 9914, UserReportWizardWindow opens instead.
+        // (AccountsMastersUC is AccountsMstUC here, UserReportWizardWindow UserReportWizardControl.)
         var menuItemId = userMenuItemData.MenuItemId;
         if (userMenuItemData.BaseMenuItemId > 0)
         {
