@@ -6,7 +6,7 @@ namespace CalveRel.Constants
     /// </summary>
     public class FunctionData
     {
-        public int FunctionId { get; set; }
+        public long FunctionId { get; set; }
 
         public string FunctionCode { get; set; }
 

@@ -57,9 +57,9 @@ namespace JalveRio.Helpers
         {
             FunctionData functionData = new FunctionData();
 
-            // Explicit JToken-to-int cast throws if the FunctionId key is missing or null, so
+            // Explicit JToken-to-long cast throws if the FunctionId key is missing or null, so
             // every query feeding this must return that column.
-            functionData.FunctionId = (int)jobj[nameof(functionData.FunctionId)];
+            functionData.FunctionId = (long)jobj[nameof(functionData.FunctionId)];
 
             if (jobj["FuncitonName"] != null)
             {
