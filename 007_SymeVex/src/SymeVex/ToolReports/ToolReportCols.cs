@@ -23,6 +23,7 @@ namespace SymeVex.ToolReports
         BillValue, EffectiveFrom, Currency, ExchangeRate, ExchangeRateType, User, VS, VN, ReportName, SubModule, Position, UseSp, SPName, btnQuery, Query, btnReportOptions, ReportOptions, btnReportColumns, ReportColumns,
         Delete, btnDelete, ColumnName, Caption, DataType, MstType, MultiSelection, Width, Compare, EntityId, OldValue,
         NewValue, MenuItemId, Party, Value, UserId, Module, Menu, MenuType, UserRoleTypeId, Comments, Reason,MstId,
-        Name, VoucherTypeId, ExecutiveId, CancelledUser, CancelledDate, CancelledTime,Status, AuthUserId, ClearData, FromDate, ToDate, View,
+        Name, VoucherTypeId, ExecutiveId, CancelledUser, CancelledDate, CancelledTime,Status, AuthUserId,
+        ClearData, FromDate, ToDate, View,
     }
 }
