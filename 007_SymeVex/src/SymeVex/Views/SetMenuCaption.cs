@@ -16,8 +16,7 @@ namespace SymeVex.Views
     /// <summary>
     /// Sets the caption a menu item shows: the item is chosen by module and menu kind (masters,
     /// transactions, reports) among the session's menu items. Save sends it as the hide-menu
-    /// screen sends its rows (usp_InsertHideMenu), with the SetMenuCaption trans type; Clear drops
-    /// every caption (SetMenuCaptionClear).
+    /// screen sends its rows (usp_InsertHideMenu), with the SetMenuCaption trans type.
     /// </summary>
     public class SetMenuCaption : UserControl
     {
@@ -38,8 +37,6 @@ namespace SymeVex.Views
             comboMenuItem.SelectionChanged += (s, e) => _data.Caption = _data.MenuItemData?.MenuItemCaption ?? string.Empty;
             TextBox txtCaption = new TextBox { MinWidth = 250 };
             txtCaption.SetBinding(TextBox.TextProperty, new Binding("Caption") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
-            Button btnClear = new Button { Content = "Clear All Captions", Margin = new Thickness(0, 10, 0, 0) };
-            btnClear.Click += (s, e) => Send(new XElement("Menu"), OldTransTypes.SetMenuCaptionClear, "Menu Captions Cleared Successfully.");
 
             StackPanel panel = new StackPanel { Margin = new Thickness(10), DataContext = _data };
             foreach (var field in new (string, UIElement)[] { ("Module", comboModule), ("Menu Type", comboMenuType), ("Menu Item", comboMenuItem), ("Caption", txtCaption) })
@@ -47,7 +44,6 @@ namespace SymeVex.Views
                 panel.Children.Add(new TextBlock { Text = field.Item1, Margin = new Thickness(0, 6, 0, 2) });
                 panel.Children.Add(field.Item2);
             }
-            panel.Children.Add(btnClear);
             Content = panel;
 
             cwin = new CustomWindow(this, "Save", "Close", "Set Menu Caption") { Width = 350, Height = 400 };
