@@ -106,10 +106,9 @@ namespace SymeVex.Views
         {
             MSGHelper msgh = new MSGHelper();
             int position = 0;
+            int.TryParse(txtPosition.Text, out position);
             string message = string.IsNullOrWhiteSpace(txtName.Text) ? "Please enter Report Name."
                            : !(comboSubModule.SelectedItem is MstType) ? "Please select Sub Module."
-                           : !int.TryParse(txtPosition.Text, out position) ? "Please enter Position."
-                           : (chbxUseSP.IsChecked == true ? string.IsNullOrWhiteSpace(txtSPName.Text) : string.IsNullOrWhiteSpace(txtQuery.Text)) ? "Please enter the Query or the Procedure."
                            : _columns.All(x => string.IsNullOrEmpty(x.ColumnName)) ? "Please enter the Report Columns."
                            : string.Empty;
             if (!string.IsNullOrEmpty(message))
