@@ -11,6 +11,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
+using System.Text;
+using FI_TransDesigner.OtherWindows;
+using WelroLor.Transactions.CYRARELHelpers;
 
 namespace WelroLor.Transactions
 {
@@ -42,16 +45,24 @@ namespace WelroLor.Transactions
         public MSGHelper _msgh = new MSGHelper();
         protected LandevelTransDesigner _dh;
 
+        protected LandevelTransValidationHelper _valHel = new LandevelTransValidationHelper();
+        protected CYRARELCurrentStockHelper _rgfcsh = new CYRARELCurrentStockHelper();
+
         /// <summary>
-        /// Like the other CYRAREL screens, the functionality list held in the config data is taken
-        /// over, and Tab stays inside the current tab.
+        /// Like the other CYRAREL screens: the screen's columns (RGFSIDesign), the role's
+        /// configuration, the window, then the design's functionality followed by the entries held
+        /// in the config data; Tab stays inside the current tab.
         /// </summary>
         public CYRARELSalesInvoicesUC(LandevelMenuItemData fmData) : base(fmData)
         {
             this.FMData = fmData;
             _viewModel = new FTransViewModel(FMData);
             _dh = new LandevelTransDesigner(this);
-            screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
+            _configData = new FTransFeaturesData(0);
+            _configData = new CYRARELScreenConfigData().GetTransactionColumns(fmData, _configData, this);
+            _configData = new FApplyScreenConfigHelper().ApplyConfiguration(fmData, LoginUserSession._userConfigRoleId, _configData);
+            Design();
+            screenFunctionalityList = new RGFSIDesign(this, fmData).Functionality(_configData);
             if (_configData.screenFunctionalityList != null)
             {
                 screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
@@ -67,6 +78,143 @@ namespace WelroLor.Transactions
             new TransReqValsHelper().ClearEInvoiceWayBillClearProcess(_configData, _eWaybillDict, FCols.Party.ToString());
             _viewModel.TransClearProcessAfterSave(_configData, _paramsDict);
         }
+
+        private void Design()
+        {
+            this.Content = _dh.GetTransWindowWithInterface(_configData, FMData, this);
+        }
+
+        #region TRANSACTION-METHODS
+        /// <summary>
+        /// As the ERP sales invoice: the ledger, stock and pending postings of the screen's
+        /// functionality must be valid too.
+        /// </summary>
+        public override bool ValidTransaction()
+        {
+            return base.ValidTransaction() && _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList) && _valHel.InventoryPostingsValidation(_configData, screenFunctionalityList) && _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList);
+        }
+        public override int SaveTransaction(int voucherMethod)
+        {
+            if (SaveProcess(voucherMethod))
+            {
+                TransClearProcess();
+                return 1;
+            }
+            return 0;
+        }
+        /// <summary>
+        /// The invoice and the CYRAREL current stock update go in one batch, under the same
+        /// transaction id.
+        /// </summary>
+        public override string SavingTransaction(int voucherMethod)
+        {
+            string transQuery = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
+            if (_fdh.CheckTransId(_viewModel._transId))
+            {
+                StringBuilder saveQuery = new StringBuilder();
+                saveQuery.AppendLine(transQuery);
+                saveQuery.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
+                return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
+            }
+            return null;
+        }
+        private bool SaveProcess(int voucherMethod)
+        {
+            if (ValidTransaction())
+            {
+                if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)) && _viewModel._transId > 0)
+                {
+                    _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
+                    return true;
+                }
+                _msgh.MessageBox(MessageType.Error, "Please check the entered values.");
+            }
+            return false;
+        }
+        public override bool PrintTransaction(int voucherMethod)
+        {
+            if (SaveProcess(voucherMethod) && _viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo))
+            {
+                new LandevelTransHelper().GetTaxSummaryDetailsByHSN(_configData, false);
+                new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
+                TransClearProcess();
+                return true;
+            }
+            return false;
+        }
+
+        public override int UpdateTransaction()
+        {
+            if (UpdateProcess())
+            {
+                RefreshTransaction();
+            }
+            return 0;
+        }
+        /// <summary>
+        /// The stored invoice's stock is reversed and its stock ledger rows removed before it is
+        /// rewritten; the stock is then applied again from the new rows.
+        /// </summary>
+        private bool UpdateProcess()
+        {
+            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction() && new LandevelTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
+            {
+                V2UpdateTransWindow tw = new FTransUpdateHelper().UpdateTransactionReasonProcess();
+                if (tw.Reason > 0 && !string.IsNullOrEmpty(tw.Comments))
+                {
+                    StringBuilder updationQuery = new StringBuilder();
+                    updationQuery.AppendLine(_rgfcsh.CYRARELUpdateFcurrentStockQueryInDelete(_configData._editTransDetails._EditTransId));
+                    updationQuery.AppendLine(_rgfcsh.DeletedAllRowsFromStockLedgerQuery(_configData._editTransDetails._EditTransId));
+                    updationQuery.AppendLine(new LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, tw));
+                    updationQuery.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_configData._editTransDetails._EditTransId));
+                    if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionUpdateProcess(updationQuery.ToString(), _configData._editTransDetails._EditTransId, FMData.MenuItemId)))
+                    {
+                        _viewModel.GetMsgAfterUpdate(_configData, FMData);
+                        return true;
+                    }
+                    _msgh.MessageBox(MessageType.Error, "Please check the entered values.");
+                }
+            }
+            return false;
+        }
+        public override int UpdatePrintTransaction()
+        {
+            if (UpdateProcess())
+            {
+                new LandevelTransHelper().GetTaxSummaryDetailsByHSN(_configData, false);
+                new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
+                RefreshTransaction();
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Cancel and delete go ahead only for a chosen invoice that the e-invoice check allows;
+        /// its CYRAREL current stock is reversed in the same batch.
+        /// </summary>
+        public override int CancelTransaction(bool showWindow)
+        {
+            FTransCancelHelper cHelper = new FTransCancelHelper();
+            V2CancelTransWindow tw = cHelper.CancelTransactionProcess(_configData._headerData.GetStringTValue(FCols.Date.ToString()).ToString(), FMData, out _viewModel._transId, showWindow);
+            if (_viewModel._transId > 0 && _einHelper.EInvoiceCancelValidationProcess(_viewModel._transId, "cancel"))
+            {
+                string otherProcess = _rgfcsh.CYRARELUpdateFcurrentStockQueryInDelete(_viewModel._transId);
+                return cHelper.CancelMechanism(this, null, _configData, _viewModel._transId, tw.VoucherSeries, tw.VoucherNo, FMData, _configData._headerData.GetStringTValue(FCols.Date.ToString()).ToString(), screenFunctionalityList, otherProcess, tw.Reason, tw.Details, showWindow);
+            }
+            return 0;
+        }
+        public override int DeleteTransaction(bool showWindow)
+        {
+            FTransDeleteHelper dHelper = new FTransDeleteHelper();
+            V2DeleteTransWindow tw = dHelper.DeleteTransactionProcess(_configData._headerData.GetStringTValue(FCols.Date.ToString()).ToString(), FMData, out _viewModel._transId, showWindow);
+            if (_viewModel._transId > 0 && _einHelper.EInvoiceEditOrDeleteValidationProcess(_viewModel._transId, "delete", _configData))
+            {
+                string otherProcess = _rgfcsh.CYRARELUpdateFcurrentStockQueryInDelete(_viewModel._transId);
+                return dHelper.DeleteMechanism(this, null, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.Date.ToString()).ToString(), screenFunctionalityList, otherProcess, tw, showWindow);
+            }
+            return 0;
+        }
+        #endregion TRANSACTION-METHODS
 
         /// <summary>
         /// The financier can be chosen only while Is Finance is ticked.
