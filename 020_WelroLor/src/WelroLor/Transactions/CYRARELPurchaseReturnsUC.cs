@@ -26,8 +26,8 @@ namespace WelroLor.Transactions
         public CYRARELPurchaseReturnsUC(LandevelMenuItemData fmData) : base(fmData)
         {
             FMData = fmData;
-            // The functionality list is the one the screen config built with the design.
-            screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
+            // The design's functionality comes first, then the entries held in the config data.
+            screenFunctionalityList = new RGFPRDesign(this).Functionality(_configData);
             if (_configData.screenFunctionalityList != null) screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
             KeyboardNavigation.SetTabNavigation(_configData.tabControl, KeyboardNavigationMode.None);
         }

@@ -27,8 +27,8 @@ namespace WelroLor.Transactions
         public CYRARELSalesReturnsUC(LandevelMenuItemData fmData) : base(fmData)
         {
             FMData = fmData;
-            // The functionality list is the one the screen config built with the design.
-            screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
+            // The design's functionality comes first, then the entries held in the config data.
+            screenFunctionalityList = new RGFSRDesign(this).Functionality(_configData);
             if (_configData.screenFunctionalityList != null) screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
             KeyboardNavigation.SetTabNavigation(_configData.tabControl, KeyboardNavigationMode.None);
         }
