@@ -297,7 +297,7 @@ namespace WelroLor.Transactions
 
                 // One row per barcode and row number, with Qty summed across the detail lines.
                 string barCodesQuery = "select  bmst.BarcodeId as BarcodeId, bmst.Barcode as Barcode,bar.RNo as PRNo,bmst.BId as CRNo,SUM(bar.Qty) as Qty\r\n" +
-                                        "from FI_Trans_ERPProductBarcodeDetails bar\r\n" +
+                                        "from dbo.CYRARELProductBarcodeDetails bar\r\n" +
                                         "join dbo.FBarcodeMst bmst on bar.BId = bmst.BId\r\n" +
                             "Where TransId = @TransId \r\ngroup by bmst.BarcodeId,bmst.Barcode,bar.RNo,bmst.BId";
 

@@ -254,7 +254,7 @@ namespace WelroLor.Transactions
         {
             // Runs the lookup on the header values, which include the scanned barcode. An empty or
             // null result means no earlier voucher matches, so the picker never opens.
-            DataTable res = new LandevelTransProcess().GetResultBySP(ERPQueriesSP.CB_ERPTransactionPageMethodData.ToString(), _configData._headerData);
+            DataTable res = new LandevelTransProcess().GetResultBySP(CYRARELQueriesSP.FSP_RGFDLRBarcodeScan.ToString(), _configData._headerData);
             if (res != null && res.Rows.Count > 0)
             {
                 // The picker is disposed once ShowDialog returns. The OK handler works through the

@@ -310,7 +310,7 @@ namespace WelroLor.Transactions
             decimal avlBalQty = 0;
             // Only rows with a positive quantity count, and only the first matching row is read.
             // When nothing matches, the result is zero.
-            string query = " select Qty as Qty from dbo." + FTables.FI_Trans_ERPCurrentStock.ToString() + " a " +
+            string query = " select Qty as Qty from dbo." + FTables.FI_Trans_CYRAREL_CurrentStock.ToString() + " a " +
              " Where a.BId in(@BId) and a.BinId IN(@BinId) and Qty>0 and a.BarcodeId=@BarcodeId";
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(new ParameterizedQuery(query) { Parameters = { { "@BId", bid }, { "@BinId", binId }, { "@BarcodeId", barcodeId } } });
             if (dt != null && dt.Rows.Count > 0)
@@ -500,7 +500,7 @@ Where PendingId = @PendingId";
                 string query = @"select a.ProductId,a.BarcodeId,a.Barcode as Barcodes,1 as RNo,1 as PRNo,b.BId,b.RackId as RackId 
 into #temp
 From dbo.FBarcodeMst a 
-left join dbo.FI_Trans_ERPCurrentStock b on a.BarcodeId = b.BarcodeId 
+left join dbo.FI_Trans_CYRAREL_CurrentStock b on a.BarcodeId = b.BarcodeId 
 where a.ProductId =@ProductId and b.BinId =@BinId
 
 if not exists(select BarcodeId from #temp)

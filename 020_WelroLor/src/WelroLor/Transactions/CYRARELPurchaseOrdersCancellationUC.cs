@@ -49,7 +49,7 @@ namespace WelroLor.Transactions
                 if (_valHel.FinancialAccountsValidation(_configData, screenFunctionalityList))
                     if (_valHel.InventoryPostingsValidation(_configData, screenFunctionalityList))
                         if (_valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList))
-                            if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(CalroVio.Enums.MenuItemId.ERPPurchaseOrders)))
+                            if (_valHel.PendingBalanceQtyValidation(FMData, _configData, Convert.ToInt32(CalroVio.Enums.MenuItemId.CYRARELPurchaseOrders)))
                                 return true;
             }
             return false;
