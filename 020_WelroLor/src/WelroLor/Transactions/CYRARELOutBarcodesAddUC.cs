@@ -21,7 +21,7 @@ namespace WelroLor.Transactions
     /// in Barcodes; OK takes them when each fits its stock (unless negative stock is allowed) and
     /// together they make the row's quantity. The stock is the bin's current stock, whatever the
     /// voucher's date. The constructor shows the window modally; the caller reads cwin.OKClicked and
-    /// the grid.
+    /// the grid it hands back (HandBack).
     /// </summary>
     public class CYRARELOutBarcodesAddUC : LandevelBaseTrans
     {
@@ -154,8 +154,28 @@ Order by fb.ExpiryDate, fb.Barcode";
                 _msgh.MessageBox(MessageType.Error, error);
                 return;
             }
+            HandBack();
             cwin.OKClicked = true;
             cwin.Close();
+        }
+
+        /// <summary>
+        /// What the caller reads: the grid as Products, each row with IsFilled (ticked), BarcodeNo,
+        /// Qty (the quantity going out), OQty (its stock) and Rate.
+        /// </summary>
+        private void HandBack()
+        {
+            BFD products = _fdh.GetBFD(FTabs.TabDetails.ToString(), _configData);
+            products.address = FTabs.Products.ToString();
+            _configData.BfdList.Add(products);
+            foreach (FTransDynamicData row in Rows())
+            {
+                row.AddMemberToDict(FCols.IsFilled.ToString(), FDataTypes.Bool.ToString(), row.GetBooleanTValue(FCols.Select.ToString()));
+                row.AddMemberToDict(FCols.BarcodeNo.ToString(), FDataTypes.String.ToString(), row.GetStringTValue(FCols.BARCODE.ToString()));
+                row.AddMemberToDict(FCols.Qty.ToString(), FDataTypes.Decimal.ToString(), row.GetDecimalTValue(FCols.SPLQty.ToString()));
+                row.AddMemberToDict(FCols.OQty.ToString(), FDataTypes.Decimal.ToString(), row.GetDecimalTValue(CYRARELColNames.SPAvlQty.ToString()));
+                row.AddMemberToDict(FCols.Rate.ToString(), FDataTypes.Decimal.ToString(), row.GetDecimalTValue(FCols.BarRate.ToString()));
+            }
         }
 
         /// <summary>

@@ -85,19 +85,19 @@ namespace WelroLor.Transactions.CYRARELHelpers
                     string listofproducts = string.Empty;
                     bpList = new List<CalveRel.Constants.CommonMstData>();
                     FIDevExpHelper _dexph = new FIDevExpHelper();
-                    var bodyData = _dexph.GetBFD(FTabs.TabDetails.ToString(), w._configData);
+                    var bodyData = _dexph.GetBFD(FTabs.Products.ToString(), w._configData);
                     List<FTransDynamicData> drListOthers;
-                    // Only ticked rows count as picked.
-                    drListOthers = _dexph.GetBodyDataSource(bodyData).ToList().Where(x => x.GetBooleanTValue(FCols.Select.ToString())).ToList();
+                    // Only rows flagged IsFilled count as picked.
+                    drListOthers = _dexph.GetBodyDataSource(bodyData).ToList().Where(x => x.GetBooleanTValue(FCols.IsFilled.ToString())).ToList();
 
                     for (int j = 0; j < drListOthers.Count; j++)
                     {
                         var bp = new CalveRel.Constants.CommonMstData();
                         bp.Id = drListOthers[j].GetLongTValue(FCols.BarcodeId.ToString());
-                        bp.Name = drListOthers[j].GetStringTValue(FCols.BARCODE.ToString()).Trim(',');
+                        bp.Name = drListOthers[j].GetStringTValue(FCols.BarcodeNo.ToString()).Trim(',');
                         bp.ParentId = drListOthers[j].GetLongTValue(FCols.QStockId.ToString());
-                        bp.TypeName = drListOthers[j].GetDecimalTValue(FCols.SPLQty.ToString()).ToString();
-                        bp.TypeIds = drListOthers[j].GetDecimalTValue(CYRARELColNames.SPAvlQty.ToString()).ToString();
+                        bp.TypeName = drListOthers[j].GetDecimalTValue(FCols.Qty.ToString()).ToString();
+                        bp.TypeIds = drListOthers[j].GetDecimalTValue(FCols.OQty.ToString()).ToString();
                         // The barcode text keeps a trailing comma after each number, for example
                         // "B1,B2,", and each picked number has its own commas trimmed first.
                         listofproducts = listofproducts + bp.Name + ",";
@@ -114,9 +114,9 @@ namespace WelroLor.Transactions.CYRARELHelpers
                         // plain rate.
                         if (rowData._MyDict.ContainsKey(CYRARELColNames.RateInBU.ToString()))
                         {
-                            rowData.AssignKeyValue(CYRARELColNames.RateInBU.ToString(), drListOthers[0].GetDecimalTValue(FCols.BarRate.ToString()));
+                            rowData.AssignKeyValue(CYRARELColNames.RateInBU.ToString(), drListOthers[0].GetDecimalTValue(FCols.Rate.ToString()));
                         }
-                        else { rowData.AssignKeyValue(FCols.Rate.ToString(), drListOthers[0].GetDecimalTValue(FCols.BarRate.ToString())); }
+                        else { rowData.AssignKeyValue(FCols.Rate.ToString(), drListOthers[0].GetDecimalTValue(FCols.Rate.ToString())); }
                         rowData.AssignKeyValue(CYRARELColNames.ExpiryDate.ToString(), drListOthers[0].GetDateTimeTValue(CYRARELColNames.ExpiryDate.ToString()));
                         CYRARELCalculationHelper _cyrarelCalHelper = new CYRARELCalculationHelper();
                         _cyrarelCalHelper.CalAfterCFValuesByUnit(rowData, bndrp, configData._headerData);
