@@ -445,6 +445,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(new FIPartNo(configData.HeaderColsList.Count(), hfd.address).colData);
             configData.HeaderColsList.Add(new FIDesignNo(configData.HeaderColsList.Count(), hfd.address).colData);
             configData.HeaderColsList.Add(new FIStyleNo(configData.HeaderColsList.Count(), hfd.address).colData);
+            // Focus starts on the DNADisc field.
             configData.HeaderColsList.Add(new FIDNADisc(configData.HeaderColsList.Count(), hfd.address, false, false).colData);
             configData.HfdList.Add(hfd);
             return configData;

@@ -77,7 +77,7 @@ namespace WelroLor.Transactions
             _configData.HeaderColsList.Add(new RGFCVAmount(++position, hfd.address, true, true, 0).colData);
             _configData.HeaderColsList.Add(new CYRARELExchangeAmount(++position, hfd.address).colData);
             _configData.HeaderColsList.Add(new RGFGVAmount(++position, hfd.address).colData);
-            _configData.HeaderColsList.Add(new RGFGVForSaleValue(++position, hfd.address, true).colData);
+            _configData.HeaderColsList.Add(new RGFGVForSaleValue(++position, hfd.address, ishidden: false).colData);
             _configData.HeaderColsList.Add(new FICDCharges(++position, hfd.address).colData);
             _configData.HeaderColsList.Add(new FICDDeductions(++position, hfd.address).colData);
             _configData.HeaderColsList.Add(new FICDTotalCharges(++position, hfd.address).colData);
