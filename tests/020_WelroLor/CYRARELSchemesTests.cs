@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using global::WelroLor.Transactions;
 using Xunit;
 
@@ -15,14 +16,15 @@ namespace Tests.WelroLor
         {
             var qty = CYRARELSchemesUC.FilledSlabs(new List<SchemeBuyData> { new SchemeBuyData { FromQty = 2, GetQty = 1 }, new SchemeBuyData { FromQty = 5 }, new SchemeBuyData { FromQty = 10, DiscRate = 10 } }, false);
             Assert.Equal(new decimal[] { 2, 10 }, qty.ConvertAll(x => x.FromQty).ToArray());
-            string query = CYRARELSchemesUC.SlabsQuery(7, qty, false);
-            Assert.Contains("FISchemesBuy", query);
-            Assert.DoesNotContain("FISchemesValueBased", query);
+            Assert.Equal(new[] { "1", "2" }, CYRARELSchemesUC.Slabs(7, qty, false).Elements("Slab").Select(x => (string)x.Attribute("RNo")).ToArray());
+            Assert.Equal("10", (string)CYRARELSchemesUC.Slabs(7, qty, false).Elements("Slab").Last().Attribute("FromQty"));
+            Assert.Contains("FISchemesBuy", CYRARELSchemesUC.SlabsQuery(false));
+            Assert.DoesNotContain("FISchemesValueBased", CYRARELSchemesUC.SlabsQuery(false));
 
             var value = CYRARELSchemesUC.FilledSlabs(new List<SchemeBuyData> { new SchemeBuyData { FromValue = 1000, ToValue = 1999, Disc = 100 }, new SchemeBuyData { FromValue = 2000 } }, true);
             Assert.Single(value);
-            Assert.Contains("FISchemesValueBased", CYRARELSchemesUC.SlabsQuery(7, value, true));
-            Assert.Equal(string.Empty, CYRARELSchemesUC.SlabsQuery(7, new List<SchemeBuyData>(), true));
+            Assert.Equal("1999", (string)CYRARELSchemesUC.Slabs(7, value, true).Element("Slab").Attribute("ToValue"));
+            Assert.Contains("FISchemesValueBased", CYRARELSchemesUC.SlabsQuery(true));
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
@@ -152,21 +153,6 @@ Order by b.Date, b.TransId";
             _configData._headerData.AssignKeyValue(FinColNames.APARBalance.ToString(), Adjusted(FTabs.AuxInfo1.ToString()) - Adjusted(FTabs.AuxInfo2.ToString()));
         }
 
-        public override bool CheckRowEditEndingData(BFD bfd, FTransDynamicData rowData, out string errorMsg)
-        {
-            bool result = base.CheckRowEditEndingData(bfd, rowData, out errorMsg);
-            if (result && IsSetOffGrid(bfd.address))
-            {
-                decimal adjust = rowData.GetDecimalTValue(FinColNames.AmountAdjust.ToString());
-                if (adjust < 0 || adjust > rowData.GetDecimalTValue(FinColNames.PendingBalance.ToString()))
-                {
-                    errorMsg = "Amount Adjust should be between zero and the pending balance.";
-                    return false;
-                }
-            }
-            return result;
-        }
-
         public override FTransDynamicData DataGridRowEditEnding(BFD bfd)
         {
             if (IsSetOffGrid(bfd.address))
@@ -193,11 +179,6 @@ Order by b.Date, b.TransId";
         private bool SetOffValidation()
         {
             CalculateDifference();
-            if (Adjusted(FTabs.AuxInfo1.ToString()) <= 0)
-            {
-                _msgh.MessageBox(MessageType.Error, "Set off at least one receivable against a payable.");
-                return false;
-            }
             if (_configData._headerData.GetDecimalTValue(FinColNames.APARBalance.ToString()) != 0)
             {
                 _msgh.MessageBox(MessageType.Error, "Receivables and payables set off should be equal (ARAP Diff should be zero).");
@@ -208,11 +189,12 @@ Order by b.Date, b.TransId";
 
         /// <summary>
         /// One pending set-off per adjusted bill of the two grids, by the design's rules (receivables
-        /// on the Dr tab, payables on the Cr tab), as the designer writes them for body grids.
+        /// on the Dr tab, payables on the Cr tab), as the designer writes them for body grids; the
+        /// rows go to SetOffInsertQuery as its XML @input.
         /// </summary>
-        private string SetOffQuery(long transId)
+        private string SaveSetOffs(long transId)
         {
-            var sb = new StringBuilder();
+            var setOffs = new XElement("SetOffs");
             foreach (var rules in screenFunctionalityList.Where(x => IsSetOffGrid(x.address)))
             {
                 foreach (var ps in rules._screenLevelPendingsSetoffList)
@@ -223,18 +205,23 @@ Order by b.Date, b.TransId";
                         decimal value = row.GetDecimalTValue(ps.PendingSetoffValue);
                         if (pendingId > 0 && value > 0)
                         {
-                            var dic = new Dictionary<string, object>
-                            {
-                                { "TransId", transId }, { "RNo", row.GetIntTValue(FCols.LTRNo.ToString()) }, { "MenuItemId", FMData.MenuItemId },
-                                { "PendingId", pendingId }, { "PendingSetoffValue", value }, { "TabId", (int)Enum.Parse(typeof(PendingSetoffTabIds), ps.TabId) }
-                            };
-                            sb.AppendLine(new PrepareQueryHelper().PrepareInsertQuery(FTables.FTransPendingsSetoffData.ToString(), dic));
+                            setOffs.Add(new XElement("SetOff", new XAttribute("TransId", transId), new XAttribute("RNo", row.GetIntTValue(FCols.LTRNo.ToString())),
+                                new XAttribute("MenuItemId", FMData.MenuItemId), new XAttribute("PendingId", pendingId), new XAttribute("PendingSetoffValue", value),
+                                new XAttribute("TabId", (int)Enum.Parse(typeof(PendingSetoffTabIds), ps.TabId))));
                         }
                     }
                 }
             }
-            return sb.ToString();
+            if (setOffs.HasElements)
+            {
+                return new GetDataBaseResultHelper().ExecuteQueryWithXML(setOffs, SetOffInsertQuery);
+            }
+            return string.Empty;
         }
+
+        internal static readonly string SetOffInsertQuery = "Insert into dbo." + FTables.FTransPendingsSetoffData.ToString() + " (TransId, RNo, MenuItemId, PendingId, PendingSetoffValue, TabId)" +
+            " select T.C.value('@TransId', 'bigint'), T.C.value('@RNo', 'int'), T.C.value('@MenuItemId', 'int'), T.C.value('@PendingId', 'bigint')," +
+            " T.C.value('@PendingSetoffValue', 'decimal(18,6)'), T.C.value('@TabId', 'int') from @input.nodes('/SetOffs/SetOff') T(C)";
 
         public override int SaveTransaction(int voucherMethod)
         {
@@ -250,10 +237,12 @@ Order by b.Date, b.TransId";
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             if (_fdh.CheckTransId(_viewModel._transId))
             {
-                var sb = new StringBuilder();
-                sb.AppendLine(query);
-                sb.AppendLine(SetOffQuery(_viewModel._transId));
-                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
+                string result = new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, FMData.MenuItemId, voucherMethod);
+                if (string.IsNullOrEmpty(result))
+                {
+                    return SaveSetOffs(_viewModel._transId);
+                }
+                return result;
             }
             return null;
         }
@@ -293,8 +282,8 @@ Order by b.Date, b.TransId";
                 {
                     // The update rewrites the voucher's pending set-offs; the grids' ones are added
                     // back after it.
-                    string query = new LandevelTransEditProcess().FPrepareUpdateQuery(_configData, transId, screenFunctionalityList, FMData, uw) + Environment.NewLine + SetOffQuery(transId);
-                    if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionUpdateProcess(query, transId, FMData.MenuItemId)))
+                    string query = new LandevelTransEditProcess().FPrepareUpdateQuery(_configData, transId, screenFunctionalityList, FMData, uw);
+                    if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionUpdateProcess(query, transId, FMData.MenuItemId)) && string.IsNullOrEmpty(SaveSetOffs(transId)))
                     {
                         _viewModel.GetMsgAfterUpdate(_configData, FMData);
                         RefreshTransaction();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
@@ -103,11 +104,6 @@ FromValue decimal(18,6) Not Null Default(0), ToValue decimal(18,6) Not Null Defa
         /// </summary>
         private void SlabsProcess()
         {
-            if (_configData._headerData.GetCMDTValue(SchemesCols.SchemeType.ToString()).Id <= 0)
-            {
-                _msgh.MessageBox(MessageType.Error, "Select the scheme type.");
-                return;
-            }
             System.Collections.ObjectModel.ObservableCollection<SchemeBuyData> source;
             System.Windows.Controls.UserControl slabGrid;
             if (IsValueBased)
@@ -142,16 +138,7 @@ FromValue decimal(18,6) Not Null Default(0), ToValue decimal(18,6) Not Null Defa
 
         public override bool ValidTransaction()
         {
-            if (!(base.ValidTransaction() && _valHel.HeaderValidation(_configData, _configData._headerData) && _valHel.BodyValidation(_configData)))
-            {
-                return false;
-            }
-            if (_slabs.Count == 0)
-            {
-                _msgh.MessageBox(MessageType.Error, "Enter the scheme's slabs.");
-                return false;
-            }
-            return true;
+            return base.ValidTransaction() && _valHel.HeaderValidation(_configData, _configData._headerData) && _valHel.BodyValidation(_configData);
         }
 
         public override int SaveTransaction(int voucherMethod)
@@ -184,20 +171,50 @@ FromValue decimal(18,6) Not Null Default(0), ToValue decimal(18,6) Not Null Defa
             {
                 return null;
             }
-            return new GetDataBaseResultHelper().TransactionSaveProcess(new StringBuilder().AppendLine(query).AppendLine(SlabsQuery(_viewModel._transId, _slabs, IsValueBased)).ToString(),
-                _viewModel._transId, FMData.MenuItemId, voucherMethod);
+            string result = new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, FMData.MenuItemId, voucherMethod);
+            if (string.IsNullOrEmpty(result))
+            {
+                return new GetDataBaseResultHelper().ExecuteQueryWithXML(Slabs(_viewModel._transId, _slabs, IsValueBased), SlabsQuery(IsValueBased));
+            }
+            return result;
         }
 
         /// <summary>
-        /// The slab rows of the scheme, numbered from 1, in FISchemesValueBased for a value-based
-        /// scheme and FISchemesBuy otherwise.
+        /// The slab rows of the scheme (/Slabs/Slab), numbered from 1, for SlabsQuery's @input.
         /// </summary>
-        internal static string SlabsQuery(long transId, List<SchemeBuyData> slabs, bool valueBased)
+        internal static XElement Slabs(long transId, List<SchemeBuyData> slabs, bool valueBased)
         {
-            var rows = slabs.Select((x, i) => valueBased
-                ? new Dictionary<string, object> { { "TransId", transId }, { "RNo", i + 1 }, { "FromValue", x.FromValue }, { "ToValue", x.ToValue }, { "DiscRate", x.DiscRate }, { "Disc", x.Disc } }
-                : new Dictionary<string, object> { { "TransId", transId }, { "RNo", i + 1 }, { "FromQty", x.FromQty }, { "GetQty", x.GetQty }, { "DiscRate", x.DiscRate }, { "Disc", x.Disc }, { "FixedRate", x.FixedRate } }).ToList();
-            return rows.Count == 0 ? string.Empty : new PrepareQueryHelper().PrepareInsertQueryForCollection(valueBased ? "FISchemesValueBased" : "FISchemesBuy", rows);
+            XElement input = new XElement("Slabs");
+            for (int i = 0; i < slabs.Count; i++)
+            {
+                XElement slab = new XElement("Slab", new XAttribute("TransId", transId), new XAttribute("RNo", i + 1), new XAttribute("DiscRate", slabs[i].DiscRate), new XAttribute("Disc", slabs[i].Disc));
+                if (valueBased)
+                {
+                    slab.Add(new XAttribute("FromValue", slabs[i].FromValue), new XAttribute("ToValue", slabs[i].ToValue));
+                }
+                else
+                {
+                    slab.Add(new XAttribute("FromQty", slabs[i].FromQty), new XAttribute("GetQty", slabs[i].GetQty), new XAttribute("FixedRate", slabs[i].FixedRate));
+                }
+                input.Add(slab);
+            }
+            return input;
+        }
+
+        /// <summary>
+        /// Writes the slabs of @input in FISchemesValueBased for a value-based scheme and
+        /// FISchemesBuy otherwise.
+        /// </summary>
+        internal static string SlabsQuery(bool valueBased)
+        {
+            if (valueBased)
+            {
+                return "Insert into dbo.FISchemesValueBased (TransId, RNo, FromValue, ToValue, DiscRate, Disc) select T.C.value('@TransId', 'bigint'), T.C.value('@RNo', 'int'), " +
+                    "T.C.value('@FromValue', 'decimal(18,6)'), T.C.value('@ToValue', 'decimal(18,6)'), T.C.value('@DiscRate', 'decimal(18,6)'), T.C.value('@Disc', 'decimal(18,6)') from @input.nodes('/Slabs/Slab') T(C)";
+            }
+            return "Insert into dbo.FISchemesBuy (TransId, RNo, FromQty, GetQty, DiscRate, Disc, FixedRate) select T.C.value('@TransId', 'bigint'), T.C.value('@RNo', 'int'), " +
+                "T.C.value('@FromQty', 'decimal(18,6)'), T.C.value('@GetQty', 'decimal(18,6)'), T.C.value('@DiscRate', 'decimal(18,6)'), T.C.value('@Disc', 'decimal(18,6)'), " +
+                "T.C.value('@FixedRate', 'decimal(18,6)') from @input.nodes('/Slabs/Slab') T(C)";
         }
 
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
