@@ -126,11 +126,6 @@ order by fb.Barcode, r.BId";
         {
             object branch = Option(BarcodesMstEnum.BranchId);
             long branchId = branch is ReportCMD cmd ? cmd.Id : 0;
-            if (branchId <= 0)
-            {
-                new FI_MessageLib.Helper.MSGHelper().MessageBox(MessageType.Error, "Select the branch.");
-                return;
-            }
             using (new CreateBarcodeWinUC(branchId, null, 1, false, _isOffline))
             {
             }

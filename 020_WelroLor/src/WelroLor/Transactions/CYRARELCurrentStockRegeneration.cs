@@ -71,21 +71,11 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Deletes the chosen barcodes' current stock and inserts it again as the ledger's inputs
-        /// less its outputs per barcode, batch and bin, in one transaction. Re Generate without any
-        /// filter is refused.
+        /// less its outputs per barcode, batch and bin, in one transaction.
         /// </summary>
         private void Regenerate(bool all)
         {
             XElement filter = FilterData(all);
-            if (!all && filter.Attributes().All(x => x.Name == "All" || x.Value == "0" || x.Value == string.Empty))
-            {
-                _msgh.MessageBox(MessageType.Error, "Select a product, brand, category, colour, size or style no.");
-                return;
-            }
-            if (!_msgh.MessageBox(MessageType.Question, "Regenerate the current stock of " + (all ? "all barcodes" : "the selected barcodes") + "?", "Yes", "No"))
-            {
-                return;
-            }
             string result = new GetDataBaseResultHelper().ExecuteQueryWithXML(filter, RegenerationQuery);
             if (string.IsNullOrEmpty(result))
             {

@@ -81,20 +81,14 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Replaces the stored row with the entered values; exchange days that are not a whole
-        /// number of zero or more are refused and nothing is saved. The new article takes effect at
-        /// once, as at the next login.
+        /// Replaces the stored row with the entered values. The new article takes effect at once, as
+        /// at the next login.
         /// </summary>
         private void SaveProcess()
         {
             FTransDynamicData hd = _configData._headerData;
             int exchangeDays = 0;
-            string days = hd.GetStringTValue(CYRARELSettingsDesign.ExchangeDays);
-            if (!string.IsNullOrEmpty(days) && (!int.TryParse(days, out exchangeDays) || exchangeDays < 0))
-            {
-                _msgh.MessageBox(MessageType.Error, "Enter the exchange days as a whole number.");
-                return;
-            }
+            int.TryParse(hd.GetStringTValue(CYRARELSettingsDesign.ExchangeDays), out exchangeDays);
             string article = hd.GetStringTValue(CYRARELColNames.Article.ToString()) ?? string.Empty;
             var data = new XElement("CYRARELSettings",
                 new XAttribute("Article", article),
