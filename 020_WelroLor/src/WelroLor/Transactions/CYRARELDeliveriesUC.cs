@@ -28,9 +28,16 @@ namespace WelroLor.Transactions
         {
             FMData = fmData;
             // The design's functionality comes first, then the entries held in the config data.
-            screenFunctionalityList = new RGFDLDesign(this).Functionality(_configData);
+            screenFunctionalityList = DesignFunctionality();
             if (_configData.screenFunctionalityList != null) screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
             KeyboardNavigation.SetTabNavigation(_configData.tabControl, KeyboardNavigationMode.None);
+        }
+        /// <summary>
+        /// The design's functionality; the deliveries against POS bills give their design's.
+        /// </summary>
+        protected virtual List<ScreenLevelFunctionalityData> DesignFunctionality()
+        {
+            return new RGFDLDesign(this).Functionality(_configData);
         }
         #region DEFAULT-METHODS
         public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e) => base.BaseTransaction_Loaded(sender, e);

@@ -24,16 +24,25 @@ namespace WelroLor.Transactions
         public CYRAREL_Procur_PurchaseEnquiryAuthorizationsUC(FusilMenuItemData fmData) : base(fmData)
         {
             FMData = fmData;
-            CYRAREL_Procur_PurchaseEnquiryAuthDesign transDesignObj = new CYRAREL_Procur_PurchaseEnquiryAuthDesign(this);
             // Design functionality is built first, then any screen rules already on configData are
             // added after it, so the design rules come first.
-            screenFunctionalityList = transDesignObj.Functionality(_configData);
+            screenFunctionalityList = DesignFunctionality();
             if (_configData.screenFunctionalityList != null)
             {
                 screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
             }
             // Tab key navigation inside the tab control is turned off.
             KeyboardNavigation.SetTabNavigation(_configData.tabControl, KeyboardNavigationMode.None);
+        }
+
+        /// <summary>
+        /// The design's functionality. The other procurement screens and the purchase orders are
+        /// this screen with their own design's.
+        /// </summary>
+        protected virtual List<ScreenLevelFunctionalityData> DesignFunctionality()
+        {
+            CYRAREL_Procur_PurchaseEnquiryAuthDesign transDesignObj = new CYRAREL_Procur_PurchaseEnquiryAuthDesign(this);
+            return transDesignObj.Functionality(_configData);
         }
 
 
