@@ -19,8 +19,8 @@ using FI_TransDesigner.TransData;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Screen definition for setting off receivables against payables: header and footer fields,
-    /// the party's receivables and payables grids, with the set-off rules declared in Functionality.
+    /// Screen definition for setting off receivables against payables: header and footer fields
+    /// only, with the set-off rules declared in Functionality.
     /// </summary>
     public struct FinERPReceivablesPayablesSetOffDesign
     {
@@ -82,27 +82,34 @@ namespace GalveFen.Transactions
             configData.HeaderColsList.Add(new HLBalance(configData.HeaderColsList.Count(), hfd1.address).colData);
             configData.HfdList.Add(hfd1);
 
-            ///////////////Receivables (left) and payables (right) below the header
-            configData.DesignList.Add(new TransConfigDesignData() { Row = 0, RowHeight = 25 });
-            configData.DesignList.Add(new TransConfigDesignData() { Row = 1, RowHeight = 75 });
-            string rec = FTabs.AuxInfo1.ToString(), pay = FTabs.AuxInfo2.ToString();
-            configData.BfdList.Add(SetOffGrid(rec, "Receivables", 0, new BRVNo(0, rec).colData, new BRDate(0, rec).colData,
-                new BRRecRefBillNo(0, rec).colData, new BRRecRefBillDate(0, rec).colData, new BRAgainstTransId(0, rec).colData, new BRBillValue(0, rec).colData,
-                new BRPendingValue(0, rec).colData, new BRPendingBalance(0, rec).colData, new BRAmountAdjust(0, rec).colData));
-            configData.BfdList.Add(SetOffGrid(pay, "Payables", 1, new BPayableVNo(0, pay).colData, new BPayableDate(0, pay).colData,
-                new BPayRefBillNo(0, pay).colData, new BPayRefBillDate(0, pay).colData, new BPayableAgainstTransId(0, pay).colData, new BPayableBillValue(0, pay).colData,
-                new BPayablePendingValue(0, pay).colData, new BPayablePendingBal(0, pay).colData, new BPayableAmtAdjust(0, pay).colData));
-
             return configData;
         }
 
         /// <summary>
-        /// One set-off grid: the open bills that Fill loads, side by side in row 1; only rows with
-        /// an amount adjusted are saved.
+        /// The party's receivables and payables grids, which the screen lays out in its own layout
+        /// (FinERPRecPaySetOffUC) below the header.
         /// </summary>
-        private static BFD SetOffGrid(string address, string tabName, int column, params TransColumnPropertiesData[] columns)
+        internal static List<BFD> SetOffGrids()
         {
-            var bfd = new BFD(1) { address = address, TabName = tabName, RequiredFooter = 1, RowDefinitions = 1, ColumnDefinitions = column };
+            string rec = FTabs.AuxInfo1.ToString(), pay = FTabs.AuxInfo2.ToString();
+            return new List<BFD>
+            {
+                SetOffGrid(rec, "Receivables", new BRVNo(0, rec).colData, new BRDate(0, rec).colData,
+                    new BRRecRefBillNo(0, rec).colData, new BRRecRefBillDate(0, rec).colData, new BRAgainstTransId(0, rec).colData, new BRBillValue(0, rec).colData,
+                    new BRPendingValue(0, rec).colData, new BRPendingBalance(0, rec).colData, new BRAmountAdjust(0, rec).colData),
+                SetOffGrid(pay, "Payables", new BPayableVNo(0, pay).colData, new BPayableDate(0, pay).colData,
+                    new BPayRefBillNo(0, pay).colData, new BPayRefBillDate(0, pay).colData, new BPayableAgainstTransId(0, pay).colData, new BPayableBillValue(0, pay).colData,
+                    new BPayablePendingValue(0, pay).colData, new BPayablePendingBal(0, pay).colData, new BPayableAmtAdjust(0, pay).colData)
+            };
+        }
+
+        /// <summary>
+        /// One set-off grid: the open bills that Fill loads; only rows with an amount adjusted are
+        /// saved.
+        /// </summary>
+        private static BFD SetOffGrid(string address, string tabName, params TransColumnPropertiesData[] columns)
+        {
+            var bfd = new BFD(1) { address = address, TabName = tabName, RequiredFooter = 1 };
             bfd.Key = FinColNames.AmountAdjust.ToString();
             foreach (var col in columns.Concat(new[] { PendingIdCol(address) }))
             {
@@ -124,7 +131,7 @@ namespace GalveFen.Transactions
         {
             var list = new List<ScreenLevelFunctionalityData>();
             
-            // Rules are added only when the set-off grids exist.
+            // Rules are added only when a body group exists, which this method never adds itself.
             if (configData.BfdList.Count > 0)
             {
                 var bd1 = new ScreenLevelFunctionalityData(0);

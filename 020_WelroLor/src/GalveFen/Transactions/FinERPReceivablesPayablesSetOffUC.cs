@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
+using System.Windows;
+using System.Windows.Controls;
 using System.Xml.Linq;
 using BelveLin.Helpers;
 using CalroVio.Enums;
@@ -28,11 +30,30 @@ namespace GalveFen.Transactions
         public FinERPReceivablesPayablesSetOffUC(FI_SessionLib.Constants.LandevelMenuItemData fmData) : base(fmData)
         {
             FMData = fmData;
+            SetOffLayout();
             screenFunctionalityList = new FinERPReceivablesPayablesSetOffDesign(this).Functionality(_configData);
             if (_configData.screenFunctionalityList != null)
             {
                 screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
             }
+        }
+
+        /// <summary>
+        /// The screen's own layout (FinERPRecPaySetOffUC): the voucher window with its header in the
+        /// top row, the receivables grid on the left and the payables grid on the right below it.
+        /// </summary>
+        private void SetOffLayout()
+        {
+            FinERPRecPaySetOffUC layout = new FinERPRecPaySetOffUC();
+            UIElement window = Content as UIElement;
+            Content = layout;
+            layout.headerGrid.Children.Add(window);
+            List<BFD> grids = FinERPReceivablesPayablesSetOffDesign.SetOffGrids();
+            _configData.BfdList.AddRange(grids);
+            layout.textblock.Children.Add(new TextBlock { Text = grids[0].TabName });
+            layout.paytextblock.Children.Add(new TextBlock { Text = grids[1].TabName });
+            _dh.BodyDesignProcess(_configData, layout.recbodyGrid, new List<BFD> { grids[0] });
+            _dh.BodyDesignProcess(_configData, layout.paybodyGrid, new List<BFD> { grids[1] });
         }
 
         #region Fill and adjust
