@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows;
+using BelveLin.Helpers;
+using CalveRel.Constants;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
@@ -53,31 +55,37 @@ order by fb.Barcode, r.BId";
             }
 
             var columns = new List<LandevelReportColumnsData>();
-            Action<string, string, string, bool> add = (name, type, caption, hidden) =>
-                columns.Add(new LandevelReportColumnsData { ColumnName = name, DataType = type, Caption = caption, Position = columns.Count, Width = 100, IsHidden = hidden });
-            add(FCols.Barcodes.ToString(), LandevelDataTypes.String.ToString(), "Barcode", false);
-            add(FCols.BarcodeId.ToString(), LandevelDataTypes.String.ToString(), "Barcode Id", true);
-            add(FCols.BId.ToString(), LandevelDataTypes.String.ToString(), "Batch Id", true);
+            AddColumn(columns, FCols.Barcodes.ToString(), LandevelDataTypes.String.ToString(), "Barcode", false);
+            AddColumn(columns, FCols.BarcodeId.ToString(), LandevelDataTypes.String.ToString(), "Barcode Id", true);
+            AddColumn(columns, FCols.BId.ToString(), LandevelDataTypes.String.ToString(), "Batch Id", true);
             foreach (string attribute in new[] { "Product", "Brand", "Category", "SubCategory", "Type", "Colour", "Size", "StyleNo", "DesignNo", "PartNo" })
             {
-                add(attribute, LandevelDataTypes.String.ToString(), attribute, false);
+                AddColumn(columns, attribute, LandevelDataTypes.String.ToString(), attribute, false);
             }
             foreach (string rate in new[] { "MRP", "RSP", "PRate", "WSP", "OSP", "TokenRate", "TokenAmt" })
             {
-                add(rate, LandevelDataTypes.Money.ToString(), rate, false);
+                AddColumn(columns, rate, LandevelDataTypes.Money.ToString(), rate, false);
             }
-            add(CYRARELColNames.ExpiryDate.ToString(), LandevelDataTypes.Date.ToString(), "Expiry Date", false);
+            AddColumn(columns, CYRARELColNames.ExpiryDate.ToString(), LandevelDataTypes.Date.ToString(), "Expiry Date", false);
             foreach (string button in new[] { Rates, Attributes, Rename, Offers })
             {
-                add(button, LandevelDataTypes.Button.ToString(), button, false);
+                AddColumn(columns, button, LandevelDataTypes.Button.ToString(), button, false);
             }
             return new LandevelUserReportData { reportOptionsList = options, reportColumnsList = columns, Query = BarcodesQuery };
+        }
+
+        private static void AddColumn(List<LandevelReportColumnsData> columns, string name, string type, string caption, bool hidden)
+        {
+            columns.Add(new LandevelReportColumnsData { ColumnName = name, DataType = type, Caption = caption, Position = columns.Count, Width = 100, IsHidden = hidden });
         }
 
         private object Option(BarcodesMstEnum option)
         {
             object value = null;
-            reportData._reportOptData?._MyDict.TryGetValue(option.ToString(), out value);
+            if (reportData._reportOptData != null)
+            {
+                reportData._reportOptData._MyDict.TryGetValue(option.ToString(), out value);
+            }
             return value;
         }
 
@@ -87,8 +95,16 @@ order by fb.Barcode, r.BId";
         private void Show(bool all)
         {
             object barcode = all ? null : Option(BarcodesMstEnum.HBarcode);
-            string text = barcode is ReportCMD cmd ? cmd.Name : Convert.ToString(barcode);
-            DataTable dt = TransParameterQueryHelper.GetDataTable(BarcodesQuery, c => c.Parameters.Add("@Barcode", SqlDbType.NVarChar).Value = (text ?? string.Empty).Trim());
+            string text = Convert.ToString(barcode);
+            if (barcode is ReportCMD)
+            {
+                text = ((ReportCMD)barcode).Name;
+            }
+            if (string.IsNullOrEmpty(text))
+            {
+                text = string.Empty;
+            }
+            DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(new ParameterizedQuery(BarcodesQuery) { Parameters = { { "@Barcode", text.Trim() } } });
             _design.SetBodyDataSource(dt);
             _design.UpdateSummary();
         }
@@ -101,23 +117,33 @@ order by fb.Barcode, r.BId";
 
         public override void HeaderButtonProcess(object sender, RoutedEventArgs e, LandevelReportColumnsData columnData, DynamicReportDataObject rowData)
         {
-            switch (columnData?.ColumnName)
+            if (columnData != null)
             {
-                case nameof(BarcodesMstEnum.Find):
+                if (columnData.ColumnName == BarcodesMstEnum.Find.ToString())
+                {
                     Show(false);
                     return;
-                case nameof(BarcodesMstEnum.All):
+                }
+                if (columnData.ColumnName == BarcodesMstEnum.All.ToString())
+                {
                     Show(true);
                     return;
-                case nameof(BarcodesMstEnum.Clear):
+                }
+                if (columnData.ColumnName == BarcodesMstEnum.Clear.ToString())
+                {
                     ClearReport();
                     return;
-                case nameof(BarcodesMstEnum.New):
+                }
+                if (columnData.ColumnName == BarcodesMstEnum.New.ToString())
+                {
                     NewBarcode();
                     return;
-                case nameof(BarcodesMstEnum.SyncBarcodeData):
+                }
+                if (columnData.ColumnName == BarcodesMstEnum.SyncBarcodeData.ToString())
+                {
                     new OfflineBatchHelper().BarcodesSyncProcessFromBranchToServer1(true, null, null);
                     return;
+                }
             }
             base.HeaderButtonProcess(sender, e, columnData, rowData);
         }
@@ -125,7 +151,11 @@ order by fb.Barcode, r.BId";
         private void NewBarcode()
         {
             object branch = Option(BarcodesMstEnum.BranchId);
-            long branchId = branch is ReportCMD cmd ? cmd.Id : 0;
+            long branchId = 0;
+            if (branch is ReportCMD)
+            {
+                branchId = ((ReportCMD)branch).Id;
+            }
             using (new CreateBarcodeWinUC(branchId, null, 1, false, _isOffline))
             {
             }

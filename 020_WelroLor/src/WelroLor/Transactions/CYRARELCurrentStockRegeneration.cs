@@ -94,6 +94,11 @@ namespace WelroLor.Transactions
         private XElement FilterData(bool all)
         {
             FTransDynamicData hd = _configData._headerData;
+            string styleNo = hd.GetStringTValue(FCols.StyleNo.ToString());
+            if (string.IsNullOrEmpty(styleNo))
+            {
+                styleNo = string.Empty;
+            }
             return new XElement("Filter",
                 new XAttribute("All", all ? 1 : 0),
                 new XAttribute(FCols.ProductId.ToString(), hd.GetCMDTValue(FCols.ProductId.ToString()).Id),
@@ -101,7 +106,7 @@ namespace WelroLor.Transactions
                 new XAttribute(FCols.CategoryId.ToString(), hd.GetCMDTValue(FCols.CategoryId.ToString()).Id),
                 new XAttribute(FCols.ColourId.ToString(), hd.GetCMDTValue(FCols.ColourId.ToString()).Id),
                 new XAttribute(FCols.SizeId.ToString(), hd.GetCMDTValue(FCols.SizeId.ToString()).Id),
-                new XAttribute(FCols.StyleNo.ToString(), (hd.GetStringTValue(FCols.StyleNo.ToString()) ?? string.Empty).Trim()));
+                new XAttribute(FCols.StyleNo.ToString(), styleNo.Trim()));
         }
 
         internal const string RegenerationQuery = @"Set XACT_ABORT On

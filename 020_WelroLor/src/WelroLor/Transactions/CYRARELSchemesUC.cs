@@ -64,13 +64,16 @@ FixedRate decimal(18,6) Not Null Default(0))
 If Object_Id('dbo.FISchemesValueBased') Is Null Create Table dbo.FISchemesValueBased (EntityId int Identity(1,1) Not Null, TransId bigint Not Null Default(0), RNo int Not Null Default(0),
 FromValue decimal(18,6) Not Null Default(0), ToValue decimal(18,6) Not Null Default(0), DiscRate decimal(18,6) Not Null Default(0), Disc decimal(18,6) Not Null Default(0))";
 
-        private bool IsValueBased => _configData._headerData.GetCMDTValue(SchemesCols.SchemeType.ToString()).Id == (long)SchemeType.ValueBased;
+        private bool IsValueBased
+        {
+            get { return _configData._headerData.GetCMDTValue(SchemesCols.SchemeType.ToString()).Id == (long)SchemeType.ValueBased; }
+        }
 
         public override int ComboBoxLoadedProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            if (columnData != null && columnData.ColumnName == SchemesCols.SchemeType.ToString() && sender is CustomComboBox combo)
+            if (columnData != null && columnData.ColumnName == SchemesCols.SchemeType.ToString() && sender is CustomComboBox)
             {
-                combo.ItemsSource = SchemeTypes;
+                ((CustomComboBox)sender).ItemsSource = SchemeTypes;
             }
             return base.ComboBoxLoadedProcess(sender, columnData, rowData);
         }

@@ -42,7 +42,7 @@ namespace WelroLor.Transactions
             GetExistsData();
         }
 
-        private static string Table => "dbo." + CYRARELTables.CYRARELSettings.ToString();
+        private static readonly string Table = "dbo." + CYRARELTables.CYRARELSettings.ToString();
 
         /// <summary>
         /// Shows the stored row; with no row the article is empty and the numbers zero.
@@ -57,16 +57,21 @@ namespace WelroLor.Transactions
             {
                 _configData._headerData.AssignKeyValue(CYRARELColNames.Article.ToString(), dt.Rows[0]["Article"].ToString());
                 int type = Convert.ToInt32(dt.Rows[0]["RSPMRPRoundoffType"]);
-                _configData._headerData.AssignKeyValue(CYRARELColNames.RSPMRPRoundoffType.ToString(), _roundoffTypes.FirstOrDefault(x => x.Id == type) ?? new CommonMstData());
+                CommonMstData roundoffType = _roundoffTypes.FirstOrDefault(x => x.Id == type);
+                if (roundoffType == null)
+                {
+                    roundoffType = new CommonMstData();
+                }
+                _configData._headerData.AssignKeyValue(CYRARELColNames.RSPMRPRoundoffType.ToString(), roundoffType);
                 _configData._headerData.AssignKeyValue(CYRARELSettingsDesign.ExchangeDays, dt.Rows[0]["ExchangeDays"].ToString());
             }
         }
 
         public override int ComboBoxLoadedProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            if (columnData != null && columnData.ColumnName == CYRARELColNames.RSPMRPRoundoffType.ToString() && sender is CustomComboBox combo)
+            if (columnData != null && columnData.ColumnName == CYRARELColNames.RSPMRPRoundoffType.ToString() && sender is CustomComboBox)
             {
-                combo.ItemsSource = _roundoffTypes;
+                ((CustomComboBox)sender).ItemsSource = _roundoffTypes;
             }
             return base.ComboBoxLoadedProcess(sender, columnData, rowData);
         }
@@ -89,7 +94,11 @@ namespace WelroLor.Transactions
             FTransDynamicData hd = _configData._headerData;
             int exchangeDays = 0;
             int.TryParse(hd.GetStringTValue(CYRARELSettingsDesign.ExchangeDays), out exchangeDays);
-            string article = hd.GetStringTValue(CYRARELColNames.Article.ToString()) ?? string.Empty;
+            string article = hd.GetStringTValue(CYRARELColNames.Article.ToString());
+            if (article == null)
+            {
+                article = string.Empty;
+            }
             var data = new XElement("CYRARELSettings",
                 new XAttribute("Article", article),
                 new XAttribute("RSPMRPRoundoffType", hd.GetCMDTValue(CYRARELColNames.RSPMRPRoundoffType.ToString()).Id),
