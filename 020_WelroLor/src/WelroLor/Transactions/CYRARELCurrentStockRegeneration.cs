@@ -71,21 +71,11 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Deletes the chosen barcodes' current stock and inserts it again as the ledger's inputs
-        /// less its outputs per barcode, batch and bin, in one transaction. Re Generate without any
-        /// filter is refused.
+        /// less its outputs per barcode, batch and bin, in one transaction.
         /// </summary>
         private void Regenerate(bool all)
         {
             XElement filter = FilterData(all);
-            if (!all && filter.Attributes().All(x => x.Name == "All" || x.Value == "0" || x.Value == string.Empty))
-            {
-                _msgh.MessageBox(MessageType.Error, "Select a product, brand, category, colour, size or style no.");
-                return;
-            }
-            if (!_msgh.MessageBox(MessageType.Question, "Regenerate the current stock of " + (all ? "all barcodes" : "the selected barcodes") + "?", "Yes", "No"))
-            {
-                return;
-            }
             string result = new GetDataBaseResultHelper().ExecuteQueryWithXML(filter, RegenerationQuery);
             if (string.IsNullOrEmpty(result))
             {
@@ -104,6 +94,11 @@ namespace WelroLor.Transactions
         private XElement FilterData(bool all)
         {
             FTransDynamicData hd = _configData._headerData;
+            string styleNo = hd.GetStringTValue(FCols.StyleNo.ToString());
+            if (string.IsNullOrEmpty(styleNo))
+            {
+                styleNo = string.Empty;
+            }
             return new XElement("Filter",
                 new XAttribute("All", all ? 1 : 0),
                 new XAttribute(FCols.ProductId.ToString(), hd.GetCMDTValue(FCols.ProductId.ToString()).Id),
@@ -111,7 +106,7 @@ namespace WelroLor.Transactions
                 new XAttribute(FCols.CategoryId.ToString(), hd.GetCMDTValue(FCols.CategoryId.ToString()).Id),
                 new XAttribute(FCols.ColourId.ToString(), hd.GetCMDTValue(FCols.ColourId.ToString()).Id),
                 new XAttribute(FCols.SizeId.ToString(), hd.GetCMDTValue(FCols.SizeId.ToString()).Id),
-                new XAttribute(FCols.StyleNo.ToString(), (hd.GetStringTValue(FCols.StyleNo.ToString()) ?? string.Empty).Trim()));
+                new XAttribute(FCols.StyleNo.ToString(), styleNo.Trim()));
         }
 
         internal const string RegenerationQuery = @"Set XACT_ABORT On
