@@ -20,10 +20,10 @@ namespace PririTix.Helpers
     /// Interest is simple interest on a 365-day year; amounts are rounded with
     /// SocERPQueryHelper.SetRounoff.
     /// </summary>
-    public class SocERPCalculationHelper
+    public struct SocERPCalculationHelper
     {
-        private readonly SocERPQueryHelper _qh = new SocERPQueryHelper();
-        private readonly CommonMstData _nearestRupee = new CommonMstData(Convert.ToInt64(MstIdsEnum.SocNearestRupee), "Nearest Rupee");
+        private static readonly SocERPQueryHelper _qh = new SocERPQueryHelper();
+        private static readonly CommonMstData _nearestRupee = new CommonMstData(Convert.ToInt64(MstIdsEnum.SocNearestRupee), "Nearest Rupee");
 
         private static DataTable Read(string query, params SqlParameter[] parameters)
         {

@@ -22,7 +22,7 @@ namespace FI_TransDesigner.Helpers
     /// have an IRN or an e-way bill. The portal calls go through ZalnoLix (EInvHelper,
     /// EWBGenerationHelper), which log and show a refusal and return false.
     /// </summary>
-    public class EInvoiceHelper
+    public struct EInvoiceHelper
     {
         MSGHelper _msgh;
         TransReqValsHelper _trvh;

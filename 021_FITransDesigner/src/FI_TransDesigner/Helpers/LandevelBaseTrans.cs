@@ -20,8 +20,8 @@ namespace FI_TransDesigner.Helpers
     {
         public FTransFeaturesData _configData;
         public bool viewClicked = false;
-        LandevelFormulaAndFunctionProcess _fff = new LandevelFormulaAndFunctionProcess();
-        public LandevelDesignerHelper _fdh = new LandevelDesignerHelper();
+        LandevelFormulaAndFunctionProcess _fff;
+        public LandevelDesignerHelper _fdh;
         public object LastUIElement = null;
         public LandevelMenuItemData FMData;
         public System.Data.DataTable _paramsDict = null;
@@ -513,15 +513,6 @@ namespace FI_TransDesigner.Helpers
         //For DateEdit
 
         public virtual int DatePickerSelectedDateChanged(object sender, TransColumnPropertiesData columnData)
-        {
-            return 1;
-        }
-
-        /// <summary>
-        /// A button or image column was clicked; the screens handle their own buttons and call
-        /// this last.
-        /// </summary>
-        public virtual int ButtonProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
             return 1;
         }
