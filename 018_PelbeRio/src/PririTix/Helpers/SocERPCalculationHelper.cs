@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using static PririTix.Helpers.SocERPQueryHelper;
 
 namespace PririTix.Helpers
 {
@@ -24,33 +25,6 @@ namespace PririTix.Helpers
     {
         private static readonly SocERPQueryHelper _qh = new SocERPQueryHelper();
         private static readonly CommonMstData _nearestRupee = new CommonMstData(Convert.ToInt64(MstIdsEnum.SocNearestRupee), "Nearest Rupee");
-
-        private static DataTable Read(string query, params SqlParameter[] parameters)
-        {
-            DataTable dt = new DataTable();
-            try
-            {
-                using (SqlConnection connection = new SqlConnection(LoginUserSessionForDataLib._connectionString))
-                using (SqlCommand command = new SqlCommand(query, connection))
-                {
-                    command.Parameters.AddRange(parameters);
-                    using (SqlDataAdapter adapter = new SqlDataAdapter(command))
-                    {
-                        adapter.Fill(dt);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                new MSGHelper().MessageBox(MessageType.Error, ex.Message);
-            }
-            return dt;
-        }
-
-        private static SqlParameter Param(string name, SqlDbType type, object value)
-        {
-            return new SqlParameter(name, type) { Value = value ?? DBNull.Value };
-        }
 
         /// <summary>
         /// Simple interest for days on amount at rate % a year (365 days), not rounded.

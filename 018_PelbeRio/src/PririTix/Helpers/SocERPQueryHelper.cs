@@ -136,32 +136,15 @@ namespace PririTix.Helpers
         #region Look-ups
 
         /// <summary>
-        /// Runs a select on the session's connection with its values as parameters. An empty
-        /// table, after showing the error, when it fails.
+        /// Runs a select through the data access with its values as parameters. An empty table,
+        /// after the data access has shown the error, when it fails.
         /// </summary>
-        private static DataTable Read(string query, params SqlParameter[] parameters)
+        internal static DataTable Read(string query, params SqlParameter[] parameters)
         {
-            DataTable dt = new DataTable();
-            try
-            {
-                using (SqlConnection connection = new SqlConnection(LoginUserSessionForDataLib._connectionString))
-                using (SqlCommand command = new SqlCommand(query, connection))
-                {
-                    command.Parameters.AddRange(parameters);
-                    using (SqlDataAdapter adapter = new SqlDataAdapter(command))
-                    {
-                        adapter.Fill(dt);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                new MSGHelper().MessageBox(MessageType.Error, ex.Message);
-            }
-            return dt;
+            return FI_TransDesigner.Helpers.TransParameterQueryHelper.GetDataTable(query, command => command.Parameters.AddRange(parameters));
         }
 
-        private static SqlParameter Param(string name, SqlDbType type, object value)
+        internal static SqlParameter Param(string name, SqlDbType type, object value)
         {
             return new SqlParameter(name, type) { Value = value ?? DBNull.Value };
         }

@@ -1,11 +1,12 @@
+using BelveLin.Helpers;
 using CalroVio.Enums;
+using CalveRel.Constants;
 using FI_TransDesigner.Rules;
 using FI_TransDesigner.TransData;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using ZenviRex.Helpers;
 
@@ -43,25 +44,10 @@ namespace FI_TransDesigner.Helpers
         /// </summary>
         public ImportFeaturesData GetImportFeaturesData(int menuItemId, FTransFeaturesData configData)
         {
-            string json = string.Empty;
-            try
+            string json = new GetDataBaseResultHelper().GetResultFromDB(new ParameterizedQuery("Select Top 1 ImportColumns From dbo." + FTables.LandevelImporting.ToString() + " Where MenuItemId = @MenuItemId Order By EntityId Desc")
             {
-                using (SqlConnection connection = new SqlConnection(LoginUserSessionForDataLib._connectionString))
-                using (SqlCommand command = new SqlCommand("Select Top 1 ImportColumns From dbo." + FTables.LandevelImporting.ToString() + " Where MenuItemId = @MenuItemId Order By EntityId Desc", connection))
-                {
-                    command.Parameters.AddWithValue("@MenuItemId", menuItemId);
-                    connection.Open();
-                    object result = command.ExecuteScalar();
-                    if (result != null && !(result is DBNull))
-                    {
-                        json = result.ToString();
-                    }
-                }
-            }
-            catch (Exception)
-            {
-                json = string.Empty;
-            }
+                Parameters = { { "@MenuItemId", menuItemId } }
+            });
             return GetImportFeaturesData(json, configData);
         }
 

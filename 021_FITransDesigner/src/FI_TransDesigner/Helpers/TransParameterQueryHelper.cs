@@ -1,39 +1,34 @@
-using CalroVio.Enums;
+using BelveLin.Helpers;
+using CalveRel.Constants;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Windows;
 
 namespace FI_TransDesigner.Helpers
 {
     /// <summary>
-    /// Runs a query of the transaction helpers on the session's connection with its values as
-    /// parameters: addParameters adds them to the command before it runs.
+    /// Runs a query of the transaction helpers through the data access (GetDataBaseResultHelper)
+    /// with its values as parameters: addParameters adds them to a command, whose parameters the
+    /// query then carries.
     /// </summary>
     internal static class TransParameterQueryHelper
     {
         /// <summary>
-        /// The rows of the query; an empty table, after showing the error, when it fails.
+        /// The rows of the query; an empty table, after the data access has shown the error, when
+        /// it fails.
         /// </summary>
         public static DataTable GetDataTable(string query, Action<SqlCommand> addParameters)
         {
-            try
+            ParameterizedQuery parameterized = new ParameterizedQuery(query);
+            using (SqlCommand command = new SqlCommand())
             {
-                using (SqlConnection connection = new SqlConnection(LoginUserSessionForDataLib._connectionString))
-                using (SqlCommand command = new SqlCommand(query, connection))
-                using (SqlDataAdapter adapter = new SqlDataAdapter(command))
+                addParameters?.Invoke(command);
+                foreach (SqlParameter parameter in command.Parameters)
                 {
-                    addParameters?.Invoke(command);
-                    DataTable dt = new DataTable();
-                    adapter.Fill(dt);
-                    return dt;
+                    parameterized.Parameters[parameter.ParameterName] = parameter.Value;
                 }
             }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-                return new DataTable();
-            }
+            return new GetDataBaseResultHelper().GetDataTableByQuery(parameterized);
         }
     }
 }
