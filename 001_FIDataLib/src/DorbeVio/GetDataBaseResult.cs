@@ -20,6 +20,25 @@ namespace DorbeVio
     {
         private readonly MSGHelper _msgh = new MSGHelper();
 
+        /// <summary>
+        /// The values of save-batch statements, one row R (numbered N) a statement, which the batch
+        /// reads from the XML parameter @batchValues; Execute binds them to the batch that names it
+        /// and starts the rows anew.
+        /// </summary>
+        private static readonly XElement _batchValues = new XElement("V");
+        private static int _batchRowNo;
+
+        /// <summary>Keeps the values of a batch statement as a row; returns the row's number N.</summary>
+        public static int AddBatchValues(IEnumerable<XAttribute> values)
+        {
+            lock (_batchValues)
+            {
+                _batchRowNo++;
+                _batchValues.Add(new XElement("R", new XAttribute("N", _batchRowNo), values));
+                return _batchRowNo;
+            }
+        }
+
         public string GetResultFromDB(string query)
         {
             return GetResult(LoginUserSessionForDataLib._connectionString, query);
@@ -271,6 +290,7 @@ namespace DorbeVio
                 using (SqlCommand command = new SqlCommand(query, connection) { CommandTimeout = 0 })
                 {
                     addParameters?.Invoke(command);
+                    AddBatchValues(command, query);
                     connection.Open();
                     command.ExecuteNonQuery();
                 }
@@ -279,6 +299,18 @@ namespace DorbeVio
             catch (Exception ex)
             {
                 return ex.Message;
+            }
+        }
+
+        private static void AddBatchValues(SqlCommand command, string query)
+        {
+            if (query != null && query.Contains("@batchValues"))
+            {
+                lock (_batchValues)
+                {
+                    command.Parameters.Add("@batchValues", SqlDbType.Xml).Value = _batchValues.ToString();
+                    _batchValues.RemoveNodes();
+                }
             }
         }
 

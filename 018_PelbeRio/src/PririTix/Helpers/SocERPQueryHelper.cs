@@ -13,40 +13,46 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Controls;
+using System.Xml.Linq;
 
 namespace PririTix.Helpers
 {
     /// <summary>
     /// Queries of the society screens: the outstanding and share-ledger rows that go into a save
-    /// batch (as parameterised sp_executesql statements), the look-ups of accounts, loans and
-    /// share holdings, and the share and round-off arithmetic that goes with them.
+    /// batch (their values as parameters), the look-ups of accounts, loans and share holdings,
+    /// and the share and round-off arithmetic that goes with them.
     /// </summary>
     public class SocERPQueryHelper
     {
         #region Batch statements
 
         /// <summary>
-        /// One statement of a save batch with its values as parameters, e.g.
-        /// exec sp_executesql N'delete ... where TransId = @TransId', N'@TransId bigint', @TransId = 12.
-        /// The values are numbers, written in the invariant culture.
+        /// The statements of a save batch take their values as parameters: each statement's values
+        /// are a row of the data access's batch values (GetDataBaseResult.AddBatchValues), which
+        /// the batch reads from @batchValues, e.g. Delete From dbo.X Where TransId In (Select
+        /// R.V.value('@TransId', 'bigint') From @batchValues.nodes('/V/R[@N=12]') R(V)).
         /// </summary>
-        private static string Statement(string sql, params (string Name, string Type, object Value)[] values)
+        private static string Row(params (string Name, string Type, object Value)[] values)
         {
-            StringBuilder sb = new StringBuilder();
-            sb.Append("exec sp_executesql N'").Append(sql.Replace("'", "''")).Append("', N'");
-            sb.Append(string.Join(", ", values.Select(v => v.Name + " " + v.Type))).Append("'");
-            foreach (var v in values)
-            {
-                sb.Append(", ").Append(v.Name).Append(" = ").Append(Convert.ToString(v.Value, CultureInfo.InvariantCulture));
-            }
-            return sb.ToString();
+            int n = DorbeVio.GetDataBaseResult.AddBatchValues(values.Select(v => new XAttribute(v.Name.TrimStart('@'), Convert.ToString(v.Value, CultureInfo.InvariantCulture))));
+            return "@batchValues.nodes('/V/R[@N=" + n + "]') R(V)";
+        }
+
+        private static string Value((string Name, string Type, object Value) value)
+        {
+            return "R.V.value('" + value.Name + "', '" + value.Type + "')";
         }
 
         private static string Insert(string table, params (string Name, string Type, object Value)[] values)
         {
-            string sql = "Insert Into dbo." + table + "(" + string.Join(",", values.Select(v => v.Name.TrimStart('@')))
-                + ") Values(" + string.Join(",", values.Select(v => v.Name)) + ")";
-            return Statement(sql, values);
+            return "Insert Into dbo." + table + "(" + string.Join(",", values.Select(v => v.Name.TrimStart('@')))
+                + ") Select " + string.Join(",", values.Select(Value)) + " From " + Row(values);
+        }
+
+        private static string DeleteByTransId(object table, long transId)
+        {
+            var value = ("@TransId", "bigint", (object)transId);
+            return "Delete From dbo." + table + " Where TransId In (Select " + Value(value) + " From " + Row(value) + ")";
         }
 
         /// <summary>
@@ -111,7 +117,7 @@ namespace PririTix.Helpers
             StringBuilder sb = new StringBuilder();
             foreach (SocTables table in new[] { SocTables.FI_Trans_Soc_LoanOutStandings, SocTables.FI_Trans_Soc_DepositOutStandings, SocTables.FI_Trans_Soc_MemberOutStanding })
             {
-                sb.AppendLine(Statement("Delete From dbo." + table + " Where TransId = @TransId", ("@TransId", "bigint", transId)));
+                sb.AppendLine(DeleteByTransId(table, transId));
             }
             return sb.ToString();
         }
@@ -128,7 +134,7 @@ namespace PririTix.Helpers
 
         public string GetDeleteMemberSharesLedgerQuery(long transId)
         {
-            return Statement("Delete From dbo." + SocTables.FI_Trans_Soc_MemberSharesLedger + " Where TransId = @TransId", ("@TransId", "bigint", transId));
+            return DeleteByTransId(SocTables.FI_Trans_Soc_MemberSharesLedger, transId);
         }
 
         #endregion

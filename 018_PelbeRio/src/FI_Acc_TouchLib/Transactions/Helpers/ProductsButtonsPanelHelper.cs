@@ -70,7 +70,8 @@ namespace FI_Acc_TouchLib.Transactions.Helpers
         private List<CommonMstData> GetProducts()
         {
             List<CommonMstData> products = new List<CommonMstData>();
-            string query = "select MstId, Name from dbo.Mst where TypeId = " + Convert.ToInt32(MstTypeId.Product) + " and Inactive = 0 and GroupId = 0 order by Name";
+            ParameterizedQuery query = new ParameterizedQuery("select MstId, Name from dbo.Mst where TypeId = @TypeId and Inactive = 0 and GroupId = 0 order by Name");
+            query.Parameters.Add("@TypeId", Convert.ToInt32(MstTypeId.Product));
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
             if (dt != null)
             {
