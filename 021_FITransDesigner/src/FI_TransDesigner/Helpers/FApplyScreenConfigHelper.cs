@@ -63,6 +63,7 @@ namespace FI_TransDesigner.Helpers
                 {
                     configData = AssignTablePostings(menuItemIds, configData);
                 }
+                configData = AddConfiguredButtons(fmData.MenuItemId, configData);
                 configData = GetTransConfigurationValues(fmData.MenuItemId, userRoleId, configData, category);
             }
             catch (Exception ex)
@@ -139,26 +140,9 @@ namespace FI_TransDesigner.Helpers
             List<TransColumnPropertiesData> addedColumns = new List<TransColumnPropertiesData>();
             foreach (TransColumnPropertiesData col in userColumns)
             {
-                if (string.IsNullOrEmpty(col.Address))
+                if (AddColumn(col, configData))
                 {
-                    continue;
-                }
-                if (col.Address.StartsWith("H"))
-                {
-                    if (!configData.HeaderColsList.Any(x => x.ColumnName.Equals(col.ColumnName)))
-                    {
-                        configData.HeaderColsList.Add(col);
-                        addedColumns.Add(col);
-                    }
-                }
-                else if (configData.BfdList != null)
-                {
-                    BFD bfd = configData.BfdList.FirstOrDefault(x => x.address.Equals(col.Address));
-                    if (bfd.bodyColsList != null && !bfd.bodyColsList.Any(x => x.ColumnName.Equals(col.ColumnName)))
-                    {
-                        bfd.bodyColsList.Add(col);
-                        addedColumns.Add(col);
-                    }
+                    addedColumns.Add(col);
                 }
             }
             if (addedColumns.Count > 0)
@@ -166,6 +150,98 @@ namespace FI_TransDesigner.Helpers
                 configData.TransUserDefinedColumnsList = (configData.TransUserDefinedColumnsList ?? new TransColumnPropertiesData[0]).Concat(addedColumns).ToArray();
             }
             return configData;
+        }
+
+        /// <summary>
+        /// Adds the column to the header (address H...) or to the body tab of its address; false when
+        /// it has no address, no such tab, or the screen already has a column of its name.
+        /// </summary>
+        private static bool AddColumn(TransColumnPropertiesData col, FTransFeaturesData configData)
+        {
+            if (string.IsNullOrEmpty(col.Address))
+            {
+                return false;
+            }
+            if (col.Address.StartsWith("H"))
+            {
+                if (configData.HeaderColsList == null)
+                {
+                    configData.HeaderColsList = new List<TransColumnPropertiesData>();
+                }
+                if (!configData.HeaderColsList.Any(x => x.ColumnName.Equals(col.ColumnName)))
+                {
+                    configData.HeaderColsList.Add(col);
+                    return true;
+                }
+            }
+            else if (configData.BfdList != null)
+            {
+                BFD bfd = configData.BfdList.FirstOrDefault(x => x.address.Equals(col.Address));
+                if (bfd.bodyColsList != null && !bfd.bodyColsList.Any(x => x.ColumnName.Equals(col.ColumnName)))
+                {
+                    bfd.bodyColsList.Add(col);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The buttons configured for the menu item, as button columns of the screen whose Tag
+        /// tells FTransWinUserControl.ButtonProcess what a click runs: the report buttons
+        /// (dbo.LandevelReportButton), the custom pending set-offs and custom fillings
+        /// (TransConfigJSONHelper), and the popup buttons (dbo.LandevelAssignPopupBAData, with the
+        /// button name of their view in dbo.LandevelPopupViewData). Hidden ones (IsHide) are left out.
+        /// </summary>
+        public FTransFeaturesData AddConfiguredButtons(int menuItemId, FTransFeaturesData configData)
+        {
+            Action<SqlCommand> addMenuItemId = command => command.Parameters.Add("@MenuItemId", SqlDbType.Int).Value = menuItemId;
+            DataTable dt = TransParameterQueryHelper.GetDataTable(" Select ReportId, dbo.MenuItemName(ReportId) as ReportName, TabName, Position, Width, Caption From dbo." + FTables.LandevelReportButton.ToString() + " Where MenuItemId = @MenuItemId and ISNULL(IsHide, 0) = 0", addMenuItemId);
+            foreach (DataRow dr in Rows(dt))
+            {
+                LandevelReportButtonData data = new LandevelReportButtonData { ReportId = GetInt(dr["ReportId"]), ReportName = dr["ReportName"].ToString(), Caption = dr["Caption"].ToString() };
+                AddColumn(ButtonColumn("ReportButton" + data.ReportId, data.Caption, dr, data), configData);
+            }
+            foreach (FusilCustomPendingsSetoffData data in new TransConfigJSONHelper(null).GetCustomPendingSetoffButtons(menuItemId) ?? new FusilCustomPendingsSetoffData[0])
+            {
+                AddColumn(ButtonColumn(data.ButtonName, data.ButtonName, data.TabName, 0, 0, data), configData);
+            }
+            foreach (LandevelCustomFillingData data in new TransConfigJSONHelper(null).GetFusilCustomFillingData(menuItemId) ?? new LandevelCustomFillingData[0])
+            {
+                AddColumn(ButtonColumn(data.ButtonName, data.ButtonName, data.TabName, 0, 0, data), configData);
+            }
+            dt = TransParameterQueryHelper.GetDataTable(" Select v.ButtonName, a.TabName, a.Position, a.Width, a.Caption From dbo." + FTables.LandevelAssignPopupBAData.ToString() + " a join dbo." + FTables.LandevelPopupViewData.ToString() + " v on v.Id = a.Id Where a.MenuItemId = @MenuItemId and ISNULL(a.IsHide, 0) = 0", addMenuItemId);
+            foreach (DataRow dr in Rows(dt))
+            {
+                LandevelPopupButtonWithViewData data = new LandevelPopupButtonWithViewData { ButtonName = dr["ButtonName"].ToString() };
+                AddColumn(ButtonColumn(data.ButtonName, dr["Caption"].ToString(), dr, data), configData);
+            }
+            return configData;
+        }
+
+        private static TransColumnPropertiesData ButtonColumn(string name, string caption, DataRow dr, object tag)
+        {
+            return ButtonColumn(name, caption, dr["TabName"].ToString(), GetInt(dr["Position"]), GetInt(dr["Width"]), tag);
+        }
+
+        private static TransColumnPropertiesData ButtonColumn(string name, string caption, string tabName, int position, int width, object tag)
+        {
+            return new TransColumnPropertiesData
+            {
+                ColumnName = System.Text.RegularExpressions.Regex.Replace(name ?? string.Empty, @"\W", string.Empty),
+                Caption = caption,
+                DataType = FDataTypes.Button.ToString(),
+                Address = tabName,
+                Position = position,
+                Width = width,
+                Tag = tag
+            };
+        }
+
+        private static int GetInt(object value)
+        {
+            int result;
+            return value != null && int.TryParse(value.ToString(), out result) ? result : 0;
         }
 
         /// <summary>
