@@ -337,7 +337,6 @@ namespace CalroVio.Enums
         FusilAssignMobileMenu,
         FusilAssignPopupBAData,
         FusilCompanyTemplateHistory,
-        FusilCsutomPendingsSetoffData,
         FusilCustomFillingData,
         FusilCustomFinancialPostings,
         FusilCustomInboundColumnProperties,

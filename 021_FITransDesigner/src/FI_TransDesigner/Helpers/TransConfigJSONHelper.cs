@@ -35,7 +35,7 @@ namespace FI_TransDesigner.Helpers
 		{
 			FusilCustomPendingsSetoffData[] obj = null;
 			string query = " ";
-			query +=" select ButtonName, TabName, PendingTypeId from dbo." + FTables.FusilCsutomPendingsSetoffData.ToString() + " where MenuItemId = " + menuItemId;
+			query +=" select ButtonName, TabName, PendingTypeId from dbo." + FTables.LandevelCustomPendingsSetoff.ToString() + " where MenuItemId = " + menuItemId;
 			var dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
 			if (dt != null && dt.Rows.Count > 0)
 			{
