@@ -1,4 +1,5 @@
 using CalveRel.Constants;
+using LanvaTo.Masters;
 using Xunit;
 using ZenviRex.Helpers;
 using ZenviRex.Views.MastersProperties;
@@ -28,6 +29,14 @@ namespace Tests.ZenviRex
             Assert.Same(defaultMst, helper.GetDefaultValue(defaultMst, new FIMstHMstType(1, "H1").colData.DataType));
             Assert.Equal(decimal.Zero, helper.GetDefaultValue(null, new FIMstHPosition(1, "H1").colData.DataType));
             Assert.Equal(string.Empty, helper.GetDefaultValue(null, new FIMstColumnName(1, "H1").colData.DataType));
+        }
+
+        [Fact]
+        public void A_masters_column_named_under_another_name_is_laid_out_as_the_member_it_means()
+        {
+            // ButtonEdit (the EFRIS search cell) means Button, Entry (the party's price list) Combo.
+            Assert.Equal(MstControlKind.Button, LandevelMstDesignerHelper.GetControlKind(new EFRISSearch(1, "B1").colData.DataType));
+            Assert.Equal(MstControlKind.Combo, LandevelMstDesignerHelper.GetControlKind(new MstPriceList(2, "H1").colData.DataType));
         }
     }
 }

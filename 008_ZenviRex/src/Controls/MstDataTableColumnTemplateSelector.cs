@@ -34,7 +34,7 @@ namespace ZenviRex.Controls
                     FMstColumnPropertiesData fMstColumnPropertiesData = gridColumn.Tag as FMstColumnPropertiesData;
                     if (fMstColumnPropertiesData != null)
                     {
-                        switch (fMstColumnPropertiesData.DataType)
+                        switch (CalroVio.Enums.FDataTypeNames.Meant(fMstColumnPropertiesData.DataType))
                         {
                             // "Combo" and "ComboGroup" share the plain combo editor, and
                             // "ComboWithGroup" and "CustomCombo" share the custom one.

@@ -212,8 +212,8 @@ namespace ZenviRex.Helpers
         /// The header control a column's data type is laid out as. The designs name their types
         /// both by FMstDataTypes (Button, Combo, CheckBox...) and by FDataTypes (FButton, FCombo,
         /// FBool, FLong...); the masters' designs use more of the FDataTypes names (Bit for their
-        /// action buttons, Byte for their flags, FilteredCombobox, Lookup...). Any other type
-        /// (String, FPKey, Date...) is a text box.
+        /// action buttons, Byte for their flags, FilteredCombobox, Lookup...). Any other name is the
+        /// kind of the member it means; the rest (String, FPKey, Date...) is a text box.
         /// </summary>
         public static MstControlKind GetControlKind(string dataType)
         {
@@ -264,7 +264,9 @@ namespace ZenviRex.Helpers
                 case "Double":
                     return MstControlKind.Number;
                 default:
-                    return MstControlKind.Text;
+                    // Any other name is laid out as the member it means (FDataTypeNames).
+                    string meant = FDataTypeNames.Meant(dataType);
+                    return meant != dataType ? GetControlKind(meant) : MstControlKind.Text;
             }
         }
 
@@ -275,7 +277,7 @@ namespace ZenviRex.Helpers
         public object GetValueForFilling(string dataType, object value)
         {
             GetMstValuesOfDict gvd = new GetMstValuesOfDict();
-            switch (dataType)
+            switch (FDataTypeNames.Meant(dataType))
             {
                 case "Combo":
                 case "CustomCombo":

@@ -37,7 +37,7 @@ namespace ZenviRex.Helpers
             {
                 return string.Empty;
             }
-            switch (data.DataType)
+            switch (CalroVio.Enums.FDataTypeNames.Meant(data.DataType))
             {
                 case "Combo":
                 case "CustomCombo":
@@ -75,7 +75,7 @@ namespace ZenviRex.Helpers
             {
                 return value;
             }
-            switch (data.DataType)
+            switch (CalroVio.Enums.FDataTypeNames.Meant(data.DataType))
             {
                 case "Combo":
                 case "CustomCombo":
@@ -133,7 +133,7 @@ namespace ZenviRex.Helpers
             {
                 return false;
             }
-            switch (dataType)
+            switch (CalroVio.Enums.FDataTypeNames.Meant(dataType))
             {
                 case "Combo":
                 case "CustomCombo":
@@ -166,7 +166,7 @@ namespace ZenviRex.Helpers
         /// </summary>
         public object GetValueForPosting(string dataType, object value)
         {
-            switch (dataType)
+            switch (CalroVio.Enums.FDataTypeNames.Meant(dataType))
             {
                 case "String":
                     return "N'" + GetStringResultForPosting(value) + "'";
@@ -183,7 +183,7 @@ namespace ZenviRex.Helpers
         /// </summary>
         public object GetValueForPostingInImport(string dataType, object value)
         {
-            switch (dataType)
+            switch (CalroVio.Enums.FDataTypeNames.Meant(dataType))
             {
                 case "String":
                     return value == null ? string.Empty : value.ToString();

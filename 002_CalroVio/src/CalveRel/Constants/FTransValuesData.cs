@@ -29,7 +29,8 @@ namespace CalveRel.Constants
 
         public bool isRequired { get; set; }
 
-        public CommonMstData CommonMst { get; set; }
+        /// <summary>The default master of the column (GetFTValuesData fills it in place).</summary>
+        public CommonMstData CommonMst { get; set; } = new CommonMstData();
 
         public int MstTypeGroup { get; set; }
 

@@ -40,10 +40,10 @@ namespace FI_TransDesigner.CustomControls
                 TransColumnPropertiesData colData = gridColumn.Tag as TransColumnPropertiesData;
                 if (colData != null)
                 {
-                    // The DataType match is exact and case-sensitive. "combo" or "Lookupcombo"
-                    // falls to the default branch and gets the plain shared template instead of a
-                    // drop-down.
-                    switch (colData.DataType)
+                    // The match is on the member the DataType means (ComboBox is Combo) and is
+                    // case-sensitive: a name that means none, such as "Lookupcombo", falls to the
+                    // default branch and gets the plain shared template instead of a drop-down.
+                    switch (CalroVio.Enums.FDataTypeNames.Meant(colData.DataType))
                     {
                         case "CustomCombo":
                             return GetCustomComboBoxTemplate(colData);

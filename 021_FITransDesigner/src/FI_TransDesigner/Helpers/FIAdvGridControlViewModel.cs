@@ -79,6 +79,7 @@ namespace FI_TransDesigner.Helpers
                     {
                         datatypep = colsList[i].CustomDataType;
                     }
+                    datatypep = FDataTypeNames.Meant(datatypep);
                     if (datatypep.Equals("Combo"))
                     {
                         gridColumn.Settings = FISettingsType.ComboGeneral;

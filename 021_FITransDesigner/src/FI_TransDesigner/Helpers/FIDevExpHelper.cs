@@ -2413,7 +2413,7 @@ namespace FI_TransDesigner.Helpers
         {
             if (tvData != null)
             {
-                switch (tvData.DataType)
+                switch (FDataTypeNames.Meant(tvData.DataType))
                 {
                     case "String":
                         return string.Empty;

@@ -128,12 +128,12 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// Copies column totals of the body rows into the footer. Only Decimal, Amount, Rate and
-        /// Qty columns are totalled, and only when the footer already has a key for that column.
+        /// Qty columns (or columns whose data type name means one of them) are totalled, and only when the footer already has a key for that column.
         /// With rows of 10.50 and 4.25 the footer gets 14.75. An empty body gives 0.
         /// </summary>
         public void UpdateSummaryData(BFD bfd)
         {
-            List<TransColumnPropertiesData> footerColumns = bfd.bodyColsList.Where(x => x.DataType.Equals("Decimal") || x.DataType.Equals("Amount") || x.DataType.Equals("Rate") || x.DataType.Equals("Qty")).ToList();
+            List<TransColumnPropertiesData> footerColumns = bfd.bodyColsList.Where(x => FDataTypeNames.Meant(x.DataType) is "Decimal" or "Amount" or "Rate" or "Qty").ToList();
             
             // Where never returns null, so only the Count test matters here.
             if (footerColumns != null && footerColumns.Count() > 0)

@@ -341,6 +341,7 @@ namespace FI_TransDesigner.Helpers
             {
                 dataType = customDataType;
             }
+            dataType = FDataTypeNames.Meant(dataType);
 
             switch (dataType)
             {
@@ -384,7 +385,7 @@ namespace FI_TransDesigner.Helpers
                 case nameof(FDataTypes.CheckBox):
                     {
                         // The default is checked only when the master Name is exactly "1".
-                        if (cmd.Name.Equals("1"))
+                        if ("1".Equals(cmd.Name))
                         { return true; }
                         return false;
                     }
@@ -439,7 +440,7 @@ namespace FI_TransDesigner.Helpers
         public object GetValueForFilling(string dataType, object value)
         {
 
-            switch (dataType)
+            switch (FDataTypeNames.Meant(dataType))
             {
                 case nameof(FDataTypes.LookUpCombo)
                     or nameof(FDataTypes.Combo)

@@ -136,7 +136,8 @@ namespace FI_TransDesigner.Helpers
                     footerColumn.Width = dg.Columns[visibleCols.IndexOf(col)].Width;
                     footerColumn.Binding = new System.Windows.Data.Binding(col.ColumnName);
                     footer.Columns.Add(footerColumn);
-                    if (col.DataType == FDataTypes.Decimal.ToString() || col.DataType == FDataTypes.Amount.ToString() || col.DataType == FDataTypes.Rate.ToString() || col.DataType == FDataTypes.Qty.ToString())
+                    string footerType = FDataTypeNames.Meant(col.DataType);
+                    if (footerType == FDataTypes.Decimal.ToString() || footerType == FDataTypes.Amount.ToString() || footerType == FDataTypes.Rate.ToString() || footerType == FDataTypes.Qty.ToString())
                     {
                         footer._footerData.AddMemberToDict(col.ColumnName, col.DataType, 0M);
                     }
@@ -176,6 +177,7 @@ namespace FI_TransDesigner.Helpers
             {
                 dataType = col.CustomDataType;
             }
+            dataType = FDataTypeNames.Meant(dataType);
             System.Windows.Data.Binding binding = new System.Windows.Data.Binding(col.ColumnName);
             binding.Mode = System.Windows.Data.BindingMode.TwoWay;
             binding.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged;

@@ -167,6 +167,7 @@ namespace FI_TransDesigner.Helpers
             {
                 dataType = data.CustomDataType;
             }
+            dataType = FDataTypeNames.Meant(dataType);
             FIDevExpHeaderProcess devHeader = new FIDevExpHeaderProcess(_fbaseTrans);
             switch (dataType)
             {
@@ -399,6 +400,7 @@ namespace FI_TransDesigner.Helpers
             {
                 dataType = data.CustomDataType;
             }
+            dataType = FDataTypeNames.Meant(dataType);
             if (dataType == nameof(FDataTypes.Amount))
             {
                 binding.Converter = new TeltaZa.ControlFactory.AmountConverter();

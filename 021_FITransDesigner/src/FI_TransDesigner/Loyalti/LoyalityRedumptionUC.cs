@@ -167,7 +167,7 @@ namespace FI_TransDesigner.Loyalti
             return new TransColumnPropertiesData
             {
                 ColumnName = columnName,
-                DataType = FDataTypes.Decimal2.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
                 Caption = caption,
                 IsReadOnly = true,
                 Position = position,

@@ -89,7 +89,7 @@ namespace FI_TransDesigner.ShortcutsHelper
             return new TransColumnPropertiesData()
             {
                 ColumnName = columnName,
-                DataType = EnumList.FDataTypes.Decimal2.ToString(),
+                DataType = EnumList.FDataTypes.Decimal.ToString(),
                 Position = position,
                 Address = address
             };

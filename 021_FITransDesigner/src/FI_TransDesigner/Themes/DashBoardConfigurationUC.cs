@@ -166,7 +166,7 @@ from @input.nodes('/DBConfig/Item') as t(i)";
             configData.DesignList.Add(new TransConfigDesignData { Row = 1, RowHeight = 90 });
             configData.DefaultVS = "DBC";
             var hfd = new HFD(0) { GBRequired = false, RequiredPopup = false, address = FTabs.Main.ToString(), RowDefinitions = 0 };
-            configData.HeaderColsList.Add(Column("Save", FDataTypes.StButton, "Save", 0, hfd.address, 100));
+            configData.HeaderColsList.Add(Column("Save", FDataTypes.Button, "Save", 0, hfd.address, 100));
             configData.HfdList.Add(hfd);
 
             var bfd = new BFD(1) { TabName = "Dashboard Items", RequiredFooter = 1, address = FTabs.Fields.ToString(), RequiredDefaultRow = 1, RowDefinitions = 1 };

@@ -323,7 +323,7 @@ namespace FI_TransDesigner.TransData
 
                 // The previous value is reset to 0 for numeric types and to null otherwise. Any
                 // later comparison therefore sees the written value as a change from nothing.
-                switch (fv2trMemberData.DataType)
+                switch (FDataTypeNames.Meant(fv2trMemberData.DataType))
                 {
                     case "Qty":
                     case "Amount":

@@ -48,7 +48,7 @@ namespace FI_TransDesigner.TransData
             if (dict.ContainsKey(colName))
             {
                 var data = dict[colName];
-                switch (data.DataType)
+                switch (FDataTypeNames.Meant(data.DataType))
                 {
                     case "LookUpCombo":
                     case "Combo":
@@ -98,7 +98,7 @@ namespace FI_TransDesigner.TransData
         /// </summary>
         public object GetValueByType(FTransValuesData data, object value)
         {
-            switch (data.DataType)
+            switch (FDataTypeNames.Meant(data.DataType))
             {
                 case "LookUpCombo":
                 case "Combo":
@@ -200,7 +200,7 @@ namespace FI_TransDesigner.TransData
         /// </summary>
         public bool CheckTValue(string dataType, object value)
         {
-            switch (dataType)
+            switch (FDataTypeNames.Meant(dataType))
             {
                 case "LookUpCombo":
                 case "Combo":
@@ -242,7 +242,7 @@ namespace FI_TransDesigner.TransData
         /// </summary>
         public object GetValueForPosting(string dataType, object value)
         {
-            switch (dataType)
+            switch (FDataTypeNames.Meant(dataType))
             {
                 case "String":
                     if (FI_SessionLib.Constants.LoginUserSession.isDraftSave)
@@ -292,7 +292,7 @@ namespace FI_TransDesigner.TransData
         /// </summary>
         public object GetValueForPostingForPendings(string dataType, object value)
         {
-            switch (dataType)
+            switch (FDataTypeNames.Meant(dataType))
             {
                 case "String":
                     return GetStringResultForPosting(value);
