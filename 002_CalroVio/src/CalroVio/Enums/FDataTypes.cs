@@ -574,7 +574,7 @@ namespace CalroVio.Enums
         Null = 556,
         [Description(nameof(Date))] NullableDate = 557,
         [Description(nameof(Combo))] Numary = 558,
-        [Description(nameof(Decimal))] Number = 559,
+        Number = 559,
         [Description(nameof(Decimal))] NUMERIC = 560,
         [Description(nameof(Decimal))] Numeric = 561,
         [Description(nameof(Decimal))] numeric = 562,

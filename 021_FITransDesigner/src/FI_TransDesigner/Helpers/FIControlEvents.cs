@@ -120,7 +120,7 @@ namespace FI_TransDesigner.Helpers
                                     {
                                         GetBranchId(rowData, colData.ColumnName);
                                         GetLocationId(rowData, colData.ColumnName);
-                                        switch (colData.DataType)
+                                        switch (FDataTypeNames.Meant(colData.DataType))
                                         {
                                             case ("LookUpCombo"):
                                             case ("Combo"):
@@ -201,7 +201,7 @@ namespace FI_TransDesigner.Helpers
                             {
                                 GetBranchId(rowData, colData.ColumnName);
                                 GetLocationId(rowData, colData.ColumnName);
-                                switch (colData.DataType)
+                                switch (FDataTypeNames.Meant(colData.DataType))
                                 {
                                     case ("LookUpCombo"):
                                     case ("Combo"):
@@ -651,7 +651,7 @@ namespace FI_TransDesigner.Helpers
                         }
                         if (rowData != null)
                         {
-                            if (columnData != null && columnData.DataType.Equals(FDataTypes.Combo.ToString()))
+                            if (columnData != null && FDataTypeNames.Meant(columnData.DataType).Equals(FDataTypes.Combo.ToString()))
                             {
                                 if (CheckColumnValueWithOldValueforbodycombo(columnData, rowData))
                                 {
@@ -914,7 +914,7 @@ namespace FI_TransDesigner.Helpers
 
             if (columnData.MstTypeGroup.Id > 0)
             {
-                switch (columnData.DataType)
+                switch (FDataTypeNames.Meant(columnData.DataType))
                 {
                     case ("LookUpCombo"):
                     case ("Combo"):
@@ -1220,7 +1220,7 @@ namespace FI_TransDesigner.Helpers
                                     tVals = headerData.GetValue(str);
                                 if (tVals != null)
                                 {
-                                    switch (tVals.DataType)
+                                    switch (FDataTypeNames.Meant(tVals.DataType))
                                     {
                                         case ("LookUpCombo"):
                                         case ("Combo"):

@@ -500,9 +500,9 @@ namespace FI_TransDesigner.Helpers
         public string[] GetButtonsTablesList(FTransFeaturesData configData, string[] existingtablesArray, out String[] ledgerList, FusilBaseTrans baseTrans)
         {
             ledgerList = new[] { "" };
-            TransColumnPropertiesData[] headerBColsList = configData.HeaderColsList.Where(y => y.DataType.Equals(FDataTypes.Button.ToString()) && y.OtherTabId > 0).ToArray();
+            TransColumnPropertiesData[] headerBColsList = configData.HeaderColsList.Where(y => FDataTypeNames.Meant(y.DataType).Equals(FDataTypes.Button.ToString()) && y.OtherTabId > 0).ToArray();
             FusilDesignerHelper trHelper = new FusilDesignerHelper();
-            TransColumnPropertiesData[] bodyBColsList = trHelper.GetBFD(FTabs.BodyTab.ToString(), configData).bodyColsList.Where(x => x.DataType.Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0 ).ToArray();
+            TransColumnPropertiesData[] bodyBColsList = trHelper.GetBFD(FTabs.BodyTab.ToString(), configData).bodyColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0 ).ToArray();
 
             if (headerBColsList != null && headerBColsList.Count() > 0)
             {

@@ -496,8 +496,8 @@ namespace FI_TransDesigner.Helpers
         public string[] GetButtonsTablesList(FTransFeaturesData configData, string[] existingtablesArray, out string[] ledgerList, LandevelBaseTrans baseTrans)
         {
             ledgerList = new[] { "" };
-            TransColumnPropertiesData[] otherwindowCols = configData.HeaderColsList.Where(y => y.DataType.Equals(FDataTypes.Button.ToString()) && y.OtherTabId > 0).ToArray();
-            TransColumnPropertiesData[] bodyotherwindowCols = (new LandevelDesignerHelper().GetBFD(FTabs.B.ToString(), configData)).bodyColsList.Where(x => x.DataType.Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToArray();
+            TransColumnPropertiesData[] otherwindowCols = configData.HeaderColsList.Where(y => FDataTypeNames.Meant(y.DataType).Equals(FDataTypes.Button.ToString()) && y.OtherTabId > 0).ToArray();
+            TransColumnPropertiesData[] bodyotherwindowCols = (new LandevelDesignerHelper().GetBFD(FTabs.B.ToString(), configData)).bodyColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToArray();
 
             if (otherwindowCols != null && otherwindowCols.Count() > 0)
             {

@@ -247,7 +247,7 @@ namespace FI_TransDesigner.Helpers
 
                 GetHeaderDataAndFillValues(transId, headerTablesList1, configData);
 
-                TransColumnPropertiesData[] array = configData.HeaderColsList.Where(y => y.DataType.Equals(FDataTypes.Button.ToString()) && y.OtherTabId > 0 && !y.IsHidden).ToArray();
+                TransColumnPropertiesData[] array = configData.HeaderColsList.Where(y => FDataTypeNames.Meant(y.DataType).Equals(FDataTypes.Button.ToString()) && y.OtherTabId > 0 && !y.IsHidden).ToArray();
 
                 ButtonsFillingProcess(transId, configData, extViewList, array);
 
@@ -1527,7 +1527,7 @@ namespace FI_TransDesigner.Helpers
         {
             FTransFeaturesData configData = new FTransFeaturesData(0);
 
-            TransColumnPropertiesData[] tranColList = bfd.bodyColsList.Where(y => y.DataType.Equals(FDataTypes.Button.ToString()) && y.OtherTabId > 0 && !y.IsHidden).ToArray();
+            TransColumnPropertiesData[] tranColList = bfd.bodyColsList.Where(y => FDataTypeNames.Meant(y.DataType).Equals(FDataTypes.Button.ToString()) && y.OtherTabId > 0 && !y.IsHidden).ToArray();
 
             if (tranColList != null && tranColList.Count() > 0)
             {

@@ -1301,8 +1301,8 @@ namespace FI_TransDesigner.Helpers
 
             var bfd = _fdh.GetBFD(FTabs.SETOFF.ToString(), configData);
 
-            List<TransColumnPropertiesData> hcBtnList = configData.HeaderColsList.Where(x => x.DataType.Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
-            List<TransColumnPropertiesData> bcBtnList = bfd.bodyColsList.Where(x => x.DataType.Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
+            List<TransColumnPropertiesData> hcBtnList = configData.HeaderColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
+            List<TransColumnPropertiesData> bcBtnList = bfd.bodyColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
             if (hcBtnList != null && hcBtnList.Count > 0)
             {
                 for (int i = 0; i < hcBtnList.Count; i++)
