@@ -169,8 +169,8 @@ namespace FI_TransDesigner.Helpers
 
         private FDevExpDecimalTextBox GetDecimalTextBox(TransColumnPropertiesData data, IFControls ifControls)
         {
-            // The column's DataType is passed to the decimal box constructor.
-            FDevExpDecimalTextBox box = new FDevExpDecimalTextBox(data.DataType);
+            // The member the column's DataType means is passed to the decimal box constructor.
+            FDevExpDecimalTextBox box = new FDevExpDecimalTextBox(CalroVio.Enums.FDataTypeNames.Meant(data.DataType));
             Binding binding = new Binding();
             binding.Path = new PropertyPath(data.ColumnName);
             binding.Mode = BindingMode.TwoWay;
