@@ -55,7 +55,7 @@ namespace FI_TransDesigner.Helpers
         /// <summary>
         /// The tax rates of the product on the date (yyyyMMdd): SGSTRate, CGSTRate, IGSTRate,
         /// CessRate and TaxRateId, in the tax class of what the caller passes (taxClassId: a tax
-        /// class, or a party, ledger, account or state; see TaxClassOf). The tax rate is the
+        /// class, or a party, ledger, account or branch; see TaxClassOf). The tax rate is the
         /// product's own or its HSN's, as the user option says, unless taxRateId names one. The GST
         /// slab is chosen by the row's value per quantity. Empty when nothing is found.
         /// </summary>
@@ -496,15 +496,15 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// Sets @Cls to the tax class of what the caller passed (@Id). A tax class (one the taxes
-        /// name) stands; for a party, ledger, account, address or state the class is local or
-        /// central as its state (its address's) and the branch's, else the company's, compare,
-        /// and the branch's tax class when either state is unknown, as the transaction header
+        /// name) stands; for a party, ledger, account or branch the class is local or central as
+        /// its state (its address's) and the branch's, else the company's, compare, and the
+        /// branch's tax class when either state is unknown (no address), as the transaction header
         /// chooses it (FTransViewModel.AssignTaxclassAsperAccountState).
         /// </summary>
         private const string TaxClassOf = @"declare @Cls bigint = @Id
 if not exists (select 1 from dbo.MstTaxes where TaxClassId = @Id)
 begin
-declare @state bigint = isnull((select top(1) State from dbo.MstAddress where MstId = @Id), @Id)
+declare @state bigint = isnull((select top(1) State from dbo.MstAddress where MstId = @Id), 0)
 declare @brState bigint = isnull((select top(1) State from dbo.MstAddress where MstId = @BranchId), 0)
 if @brState = 0 set @brState = isnull((select top(1) State from dbo.CompanyDetails), 0)
 set @Cls = case when @state = 0 or @brState = 0 then (select top(1) TaxClassId from dbo.MstBranchPreferences where MstId = @BranchId)
