@@ -155,5 +155,21 @@ namespace Tests.PelbeRio
             Assert.Equal(0.30m, Value(header, FCols.Roundoff));
             Assert.Equal(1000m, Value(header, FCols.BillingValue));
         }
+
+        [Fact]
+        public void A_voucher_opened_for_edit_keeps_its_stored_round_off()
+        {
+            LoginUserOptions.EnableLoyalityPoints = false;
+            var bill = new FTransFeaturesData
+            {
+                _headerData = Row(Amount(FCols.BillValue, 969.19m), Amount(FCols.Roundoff, -0.19m), Amount(FCols.BillingValue, 0),
+                    Amount(FCols.CashAmount, 500), Amount(FCols.CardAmount, 200), Amount(FCols.Balance, 0), Flag(ERPTransCols.AmountReturn, false)),
+            };
+
+            new ERPCalculationHelper().BillValueAndBalanceCalculationInEditMode(bill);
+
+            Assert.Equal(969m, Value(bill._headerData, FCols.BillingValue));
+            Assert.Equal(269m, Value(bill._headerData, FCols.Balance));
+        }
     }
 }

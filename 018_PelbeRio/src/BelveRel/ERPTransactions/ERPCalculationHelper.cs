@@ -1123,6 +1123,8 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
 
         public void BillValueAndBalanceCalculationInEditMode(FTransFeaturesData configData)
         {
+            // A voucher loaded from the database holds its round off in Roundoff (no design has Roffamt).
+            configData._headerData.AddMemberToDict(FCols.Roffamt.ToString(), FDataTypes.TBig_Decimal.ToString(), configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
             // In edit mode the stored Roffamt is reused instead of computed again. Balance here
             // leaves out cheque and on-account amounts.
             if (configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()) < 0)
@@ -1161,6 +1163,8 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
             var cashPaymentBFD = new FusilDesignerHelper().GetBFD(FTabs.CashPayment.ToString(), configData);
+            // A voucher loaded from the database holds its round off in Roundoff (no design has Roffamt).
+            configData._headerData.AddMemberToDict(FCols.Roffamt.ToString(), FDataTypes.TBig_Decimal.ToString(), configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
 
             if (configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()) < 0)
             {
