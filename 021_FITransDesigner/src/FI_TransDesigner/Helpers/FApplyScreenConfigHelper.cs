@@ -190,8 +190,9 @@ namespace FI_TransDesigner.Helpers
         /// The buttons configured for the menu item, as button columns of the screen whose Tag
         /// tells FTransWinUserControl.ButtonProcess what a click runs: the report buttons
         /// (dbo.LandevelReportButton), the custom pending set-offs and custom fillings
-        /// (TransConfigJSONHelper), and the popup buttons (dbo.LandevelAssignPopupBAData, with the
-        /// button name of their view in dbo.LandevelPopupViewData). Hidden ones (IsHide) are left out.
+        /// (TransConfigJSONHelper), and the popup buttons (dbo.FusilAssignPopupBAData, as the popup
+        /// button assignment writes them, with the button name their view is found by). Hidden
+        /// ones (IsHide) are left out.
         /// </summary>
         public FTransFeaturesData AddConfiguredButtons(int menuItemId, FTransFeaturesData configData)
         {
@@ -210,7 +211,7 @@ namespace FI_TransDesigner.Helpers
             {
                 AddColumn(ButtonColumn(data.ButtonName, data.ButtonName, data.TabName, 0, 0, data), configData);
             }
-            dt = TransParameterQueryHelper.GetDataTable(" Select v.ButtonName, a.TabName, a.Position, a.Width, a.Caption From dbo." + FTables.LandevelAssignPopupBAData.ToString() + " a join dbo." + FTables.LandevelPopupViewData.ToString() + " v on v.Id = a.Id Where a.MenuItemId = @MenuItemId and ISNULL(a.IsHide, 0) = 0", addMenuItemId);
+            dt = TransParameterQueryHelper.GetDataTable(" Select ButtonName, TabName, Position, Width, Caption From dbo." + FTables.FusilAssignPopupBAData.ToString() + " Where MenuItemId = @MenuItemId and ISNULL(IsHide, 0) = 0", addMenuItemId);
             foreach (DataRow dr in Rows(dt))
             {
                 LandevelPopupButtonWithViewData data = new LandevelPopupButtonWithViewData { ButtonName = dr["ButtonName"].ToString() };
