@@ -25,6 +25,8 @@ namespace ERPStart
             MainPanel mainPanel = new MainPanel(mainWindow);
             mainWindow.Content = mainPanel;
             MainWindow = mainWindow;
+            // The panel's close button closes the program as the main window's close does.
+            mainPanel.btnClose.Click += (s, a) => new MainScreenHelper().WindowCloseProcess(mainWindow);
 
             // The configuration's mode and connections go into the session before the login;
             // the sync's log files go into the program's folder.

@@ -32,8 +32,6 @@ namespace GarbeVik.Helpers
         {
             _mwp = mwp;
             fusilMenuItemList = fusil_MenuItemList;
-            // The panel's close button closes the program as the main window's close does.
-            _mwp.btnClose.Click += (s, e) => new MainScreenHelper().WindowCloseProcess(_mwp._mainWin);
         }
         /// <summary>
         /// This fills the static LoginUserSession and LoginUserSessionForDataLib state as a side
