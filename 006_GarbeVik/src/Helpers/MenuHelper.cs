@@ -485,7 +485,8 @@ namespace GarbeVik.Helpers
 
             // Case labels come from many separate enums, so each value must be unique across all
             // of them; two members with the same number would not compile. An id with no matching
-            // case returns null, and AddPage then leaves the current screen in place.
+            // case goes to the helpers of its module (default); one that none of them holds returns
+            // null, and AddPage then leaves the current screen in place.
             switch (screenId)
             {
                 // Home builds no control; the window close process runs and null is returned.
