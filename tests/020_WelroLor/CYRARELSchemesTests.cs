@@ -18,13 +18,16 @@ namespace Tests.WelroLor
             Assert.Equal(new decimal[] { 2, 10 }, qty.ConvertAll(x => x.FromQty).ToArray());
             Assert.Equal(new[] { "1", "2" }, CYRARELSchemesUC.Slabs(7, qty, false).Elements("Slab").Select(x => (string)x.Attribute("RNo")).ToArray());
             Assert.Equal("10", (string)CYRARELSchemesUC.Slabs(7, qty, false).Elements("Slab").Last().Attribute("FromQty"));
-            Assert.Contains("FISchemesBuy", CYRARELSchemesUC.SlabsQuery(false));
-            Assert.DoesNotContain("FISchemesValueBased", CYRARELSchemesUC.SlabsQuery(false));
+            string query = CYRARELSchemesUC.SlabsQuery(7, qty, false);
+            Assert.Equal(2, query.Split('\n').Count(x => x.StartsWith("Insert into dbo.FISchemesBuy ") && x.Contains("@batchValues")));
+            Assert.DoesNotContain("FISchemesValueBased", query);
 
             var value = CYRARELSchemesUC.FilledSlabs(new List<SchemeBuyData> { new SchemeBuyData { FromValue = 1000, ToValue = 1999, Disc = 100 }, new SchemeBuyData { FromValue = 2000 } }, true);
             Assert.Single(value);
             Assert.Equal("1999", (string)CYRARELSchemesUC.Slabs(7, value, true).Element("Slab").Attribute("ToValue"));
-            Assert.Contains("FISchemesValueBased", CYRARELSchemesUC.SlabsQuery(true));
+            query = CYRARELSchemesUC.SlabsQuery(7, value, true);
+            Assert.Contains("FISchemesValueBased", query);
+            Assert.DoesNotContain("1999", query);
         }
     }
 }

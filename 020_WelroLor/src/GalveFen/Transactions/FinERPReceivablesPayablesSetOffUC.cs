@@ -210,12 +210,12 @@ Order by b.Date, b.TransId";
 
         /// <summary>
         /// One pending set-off per adjusted bill of the two grids, by the design's rules (receivables
-        /// on the Dr tab, payables on the Cr tab), as the designer writes them for body grids; the
-        /// rows go to SetOffInsertQuery as its XML @input.
+        /// on the Dr tab, payables on the Cr tab), as the designer writes them for body grids; each
+        /// statement reads its values from its row of the save batch's @batchValues.
         /// </summary>
-        private string SaveSetOffs(long transId)
+        private string SetOffQuery(long transId)
         {
-            var setOffs = new XElement("SetOffs");
+            var sb = new StringBuilder();
             foreach (var rules in screenFunctionalityList.Where(x => IsSetOffGrid(x.address)))
             {
                 foreach (var ps in rules._screenLevelPendingsSetoffList)
@@ -226,23 +226,20 @@ Order by b.Date, b.TransId";
                         decimal value = row.GetDecimalTValue(ps.PendingSetoffValue);
                         if (pendingId > 0 && value > 0)
                         {
-                            setOffs.Add(new XElement("SetOff", new XAttribute("TransId", transId), new XAttribute("RNo", row.GetIntTValue(FCols.LTRNo.ToString())),
+                            int n = DorbeVio.GetDataBaseResult.AddBatchValues(new[] { new XAttribute("TransId", transId), new XAttribute("RNo", row.GetIntTValue(FCols.LTRNo.ToString())),
                                 new XAttribute("MenuItemId", FMData.MenuItemId), new XAttribute("PendingId", pendingId), new XAttribute("PendingSetoffValue", value),
-                                new XAttribute("TabId", (int)Enum.Parse(typeof(PendingSetoffTabIds), ps.TabId))));
+                                new XAttribute("TabId", (int)Enum.Parse(typeof(PendingSetoffTabIds), ps.TabId)) });
+                            sb.AppendLine(string.Format(SetOffInsertQuery, n));
                         }
                     }
                 }
             }
-            if (setOffs.HasElements)
-            {
-                return new GetDataBaseResultHelper().ExecuteQueryWithXML(setOffs, SetOffInsertQuery);
-            }
-            return string.Empty;
+            return sb.ToString();
         }
 
         internal static readonly string SetOffInsertQuery = "Insert into dbo." + FTables.FTransPendingsSetoffData.ToString() + " (TransId, RNo, MenuItemId, PendingId, PendingSetoffValue, TabId)" +
             " select T.C.value('@TransId', 'bigint'), T.C.value('@RNo', 'int'), T.C.value('@MenuItemId', 'int'), T.C.value('@PendingId', 'bigint')," +
-            " T.C.value('@PendingSetoffValue', 'decimal(18,6)'), T.C.value('@TabId', 'int') from @input.nodes('/SetOffs/SetOff') T(C)";
+            " T.C.value('@PendingSetoffValue', 'decimal(18,6)'), T.C.value('@TabId', 'int') from @batchValues.nodes('/V/R[@N={0}]') T(C)";
 
         public override int SaveTransaction(int voucherMethod)
         {
@@ -258,12 +255,10 @@ Order by b.Date, b.TransId";
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             if (_fdh.CheckTransId(_viewModel._transId))
             {
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                if (string.IsNullOrEmpty(result))
-                {
-                    return SaveSetOffs(_viewModel._transId);
-                }
-                return result;
+                var sb = new StringBuilder();
+                sb.AppendLine(query);
+                sb.AppendLine(SetOffQuery(_viewModel._transId));
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }
@@ -303,8 +298,8 @@ Order by b.Date, b.TransId";
                 {
                     // The update rewrites the voucher's pending set-offs; the grids' ones are added
                     // back after it.
-                    string query = new LandevelTransEditProcess().FPrepareUpdateQuery(_configData, transId, screenFunctionalityList, FMData, uw);
-                    if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionUpdateProcess(query, transId, FMData.MenuItemId)) && string.IsNullOrEmpty(SaveSetOffs(transId)))
+                    string query = new LandevelTransEditProcess().FPrepareUpdateQuery(_configData, transId, screenFunctionalityList, FMData, uw) + Environment.NewLine + SetOffQuery(transId);
+                    if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionUpdateProcess(query, transId, FMData.MenuItemId)))
                     {
                         _viewModel.GetMsgAfterUpdate(_configData, FMData);
                         RefreshTransaction();

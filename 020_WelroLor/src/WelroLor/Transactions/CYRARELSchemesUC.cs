@@ -174,16 +174,13 @@ FromValue decimal(18,6) Not Null Default(0), ToValue decimal(18,6) Not Null Defa
             {
                 return null;
             }
-            string result = new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, FMData.MenuItemId, voucherMethod);
-            if (string.IsNullOrEmpty(result))
-            {
-                return new GetDataBaseResultHelper().ExecuteQueryWithXML(Slabs(_viewModel._transId, _slabs, IsValueBased), SlabsQuery(IsValueBased));
-            }
-            return result;
+            return new GetDataBaseResultHelper().TransactionSaveProcess(new StringBuilder().AppendLine(query).AppendLine(SlabsQuery(_viewModel._transId, _slabs, IsValueBased)).ToString(),
+                _viewModel._transId, FMData.MenuItemId, voucherMethod);
         }
 
         /// <summary>
-        /// The slab rows of the scheme (/Slabs/Slab), numbered from 1, for SlabsQuery's @input.
+        /// The slab rows of the scheme (/Slabs/Slab), numbered from 1, whose values SlabsQuery's
+        /// statements read.
         /// </summary>
         internal static XElement Slabs(long transId, List<SchemeBuyData> slabs, bool valueBased)
         {
@@ -205,19 +202,25 @@ FromValue decimal(18,6) Not Null Default(0), ToValue decimal(18,6) Not Null Defa
         }
 
         /// <summary>
-        /// Writes the slabs of @input in FISchemesValueBased for a value-based scheme and
-        /// FISchemesBuy otherwise.
+        /// Writes each slab in FISchemesValueBased for a value-based scheme and FISchemesBuy
+        /// otherwise; each statement reads its values from its row of the save batch's @batchValues.
         /// </summary>
-        internal static string SlabsQuery(bool valueBased)
+        internal static string SlabsQuery(long transId, List<SchemeBuyData> slabs, bool valueBased)
         {
+            string insert = "Insert into dbo.FISchemesBuy (TransId, RNo, FromQty, GetQty, DiscRate, Disc, FixedRate) select T.C.value('@TransId', 'bigint'), T.C.value('@RNo', 'int'), " +
+                "T.C.value('@FromQty', 'decimal(18,6)'), T.C.value('@GetQty', 'decimal(18,6)'), T.C.value('@DiscRate', 'decimal(18,6)'), T.C.value('@Disc', 'decimal(18,6)'), " +
+                "T.C.value('@FixedRate', 'decimal(18,6)') from @batchValues.nodes('/V/R[@N={0}]') T(C)";
             if (valueBased)
             {
-                return "Insert into dbo.FISchemesValueBased (TransId, RNo, FromValue, ToValue, DiscRate, Disc) select T.C.value('@TransId', 'bigint'), T.C.value('@RNo', 'int'), " +
-                    "T.C.value('@FromValue', 'decimal(18,6)'), T.C.value('@ToValue', 'decimal(18,6)'), T.C.value('@DiscRate', 'decimal(18,6)'), T.C.value('@Disc', 'decimal(18,6)') from @input.nodes('/Slabs/Slab') T(C)";
+                insert = "Insert into dbo.FISchemesValueBased (TransId, RNo, FromValue, ToValue, DiscRate, Disc) select T.C.value('@TransId', 'bigint'), T.C.value('@RNo', 'int'), " +
+                    "T.C.value('@FromValue', 'decimal(18,6)'), T.C.value('@ToValue', 'decimal(18,6)'), T.C.value('@DiscRate', 'decimal(18,6)'), T.C.value('@Disc', 'decimal(18,6)') from @batchValues.nodes('/V/R[@N={0}]') T(C)";
             }
-            return "Insert into dbo.FISchemesBuy (TransId, RNo, FromQty, GetQty, DiscRate, Disc, FixedRate) select T.C.value('@TransId', 'bigint'), T.C.value('@RNo', 'int'), " +
-                "T.C.value('@FromQty', 'decimal(18,6)'), T.C.value('@GetQty', 'decimal(18,6)'), T.C.value('@DiscRate', 'decimal(18,6)'), T.C.value('@Disc', 'decimal(18,6)'), " +
-                "T.C.value('@FixedRate', 'decimal(18,6)') from @input.nodes('/Slabs/Slab') T(C)";
+            StringBuilder sb = new StringBuilder();
+            foreach (XElement slab in Slabs(transId, slabs, valueBased).Elements())
+            {
+                sb.AppendLine(string.Format(insert, DorbeVio.GetDataBaseResult.AddBatchValues(slab.Attributes())));
+            }
+            return sb.ToString();
         }
 
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
