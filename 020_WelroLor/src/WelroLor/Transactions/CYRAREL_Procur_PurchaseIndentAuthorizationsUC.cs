@@ -5,8 +5,10 @@ using FI_TransDesigner.TransData;
 namespace WelroLor.Transactions
 {
     /// <summary>
-    /// Procurement screen for purchase indent authorizations (CYRAREL_Procur_PurchaseIndentAuthDesign): the purchase enquiry
-    /// authorizations screen with this design's functionality. The voucher moves no stock, so its save posts no current-stock query.
+    /// Procurement screen for purchase indent authorizations
+    /// (CYRAREL_Procur_PurchaseIndentAuthDesign): the purchase enquiry authorizations screen with
+    /// this design's functionality. The voucher moves no stock, so its save posts no current-stock
+    /// query.
     /// </summary>
     public class CYRAREL_Procur_PurchaseIndentAuthorizationsUC : CYRAREL_Procur_PurchaseEnquiryAuthorizationsUC
     {

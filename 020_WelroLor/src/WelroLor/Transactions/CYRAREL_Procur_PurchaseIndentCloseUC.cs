@@ -5,8 +5,9 @@ using FI_TransDesigner.TransData;
 namespace WelroLor.Transactions
 {
     /// <summary>
-    /// Procurement screen for closing purchase indents (CYRAREL_Procur_PurchaseIndentCloseDesign): the purchase enquiry
-    /// authorizations screen with this design's functionality. The voucher moves no stock, so its save posts no current-stock query.
+    /// Procurement screen for closing purchase indents (CYRAREL_Procur_PurchaseIndentCloseDesign):
+    /// the purchase enquiry authorizations screen with this design's functionality. The voucher
+    /// moves no stock, so its save posts no current-stock query.
     /// </summary>
     public class CYRAREL_Procur_PurchaseIndentCloseUC : CYRAREL_Procur_PurchaseEnquiryAuthorizationsUC
     {
