@@ -58,6 +58,7 @@ namespace Tests.WelneTor
                 string script = new OthersHelper().UpdationOfMenuTable(modules);
 
                 Assert.Contains("(196, 'CYRAREL'", script);
+                Assert.Contains("(191,'FI Finance'", script);
                 Assert.DoesNotContain("'Payroll'", script);
             }
             finally

@@ -12,9 +12,9 @@ namespace Tests.ReleaseUpdateLib
         [Fact]
         public void ModuleListSplitsTheLicenceModulesInOrder()
         {
-            var modules = new OthersHelper().GetFIModuleList((int)GALBEVIKModule.FENLATROFinance);
+            var modules = new OthersHelper().GetFIModuleList((int)GALBEVIKModule.SocietiesERPFIFinance);
 
-            Assert.Equal(new List<string> { "CYRAREL", "DORBERIA Finance" }, modules);
+            Assert.Equal(new List<string> { "Societies ERP", "DORBERIA Finance" }, modules);
         }
 
         [Fact]

@@ -86,25 +86,19 @@ namespace CalroVio.Enums
         CYRARELProcurement = 78,
 
         // Named by the setup and release-update parts.
-        Acc,
+        Acc = 166,
         Accounting,
         Accounts,
         ASM,
         Assembly,
         Aut,
-        Auto_Service,
-        Auto_Showroom,
         BusinessIntelligence,
         CoreAdvanced,
         CreditCash,
-        CYRAREL_Procurement,
-        CYRAREL_Production,
         DBMS,
         FiCyrarel,
         FinalGoodsInventory,
         FinancialAccounting,
-        FI_Accounting,
-        FI_Finance,
         FMCGSales,
         ForeignExchange,
         Godown,
@@ -122,7 +116,6 @@ namespace CalroVio.Enums
         Services,
         SOC,
         Society,
-        Soc_ERP,
         ZRA,
         // Named by callers in the other parts.
         Account_Manager = 117,
@@ -173,6 +166,21 @@ namespace CalroVio.Enums
         VANSALES = 162,
         Velocity_ERP = 163,
         WorkFlow = 164,
-        PURCHASE_CYCLE = 165
+        PURCHASE_CYCLE = 165,
+        // The menu script's names of the modules above.
+        [Description("DORBERIA Accounting")]
+        FI_Accounting = FIAccounting,
+        [Description("DORBERIA Finance")]
+        FI_Finance = FIFinance,
+        [Description("Auto Service")]
+        Auto_Service = AutoService,
+        [Description("Auto Showroom")]
+        Auto_Showroom = AutoShowroom,
+        [Description("Societies ERP")]
+        Soc_ERP = SocietiesERP,
+        [Description("Production")]
+        CYRAREL_Production = Production,
+        [Description("Procurement")]
+        CYRAREL_Procurement = Procurement
     }
 }
