@@ -316,7 +316,7 @@ namespace GarbeVik
                         sb.Length--;
                         parts[i + 1] = parts[i + 1].Substring(1);
                         sb.Append(name);
-                        parameterized.Parameters[name] = items.Count == 1 && !(value is IEnumerable && !(value is string)) ? items[0] : text;
+                        parameterized.Parameters[name] = value is IEnumerable && !(value is string) ? text : items[0];
                     }
                     else if (inText)
                     {
