@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using InfinitySetup;
+using ReleaseUpdateLib.Helpers;
+using ReleaseUpdateLib.SetupDataLibProject;
 using TripleDESCryptorHelper = ReleaseUpdateLib.Models.TripleDESCryptorHelper;
 using Xunit;
 
@@ -15,6 +18,31 @@ namespace Tests.InfinitySetup
             var data = new AuthorizedData { MachineId = "M1", AuthCode = "A1" };
 
             Assert.Throws<InvalidOperationException>(() => new global::InfinitySetup.AuthorizationHelper().ClientXelementDataPreparationWithEncryption(data, new TripleDESCryptorHelper()));
+        }
+
+        [Fact]
+        public void ReleaseUpdationOpensTheCompanyOfTheProgramsConfiguration()
+        {
+            // The setup's release updation (ReleasesUC) opens the company database of the ERP
+            // program's configuration, which the setup writes.
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Landevel.exe.config");
+            string connectionString = FISetupSession._ConnectionString, server = FISetupSession.ServerName, dataBase = FISetupSession.DataBaseName;
+            File.WriteAllText(path, "<configuration><connectionStrings><add name=\"Landevel\" connectionString=\"Data Source=.;Initial Catalog=Company1;User ID=u;Password=p;Connect Timeout=1\" /></connectionStrings></configuration>");
+            try
+            {
+                FISetupSession._ConnectionString = null;
+
+                new RelUpdationHelp().UpdateRelease();
+
+                Assert.Equal("Company1", FISetupSession.DataBaseName);
+            }
+            finally
+            {
+                File.Delete(path);
+                FISetupSession._ConnectionString = connectionString;
+                FISetupSession.ServerName = server;
+                FISetupSession.DataBaseName = dataBase;
+            }
         }
     }
 }
