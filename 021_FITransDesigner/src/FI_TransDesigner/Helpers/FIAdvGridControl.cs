@@ -737,7 +737,7 @@ namespace FI_TransDesigner.Helpers
                             }
                             // The CheckBox rule runs after the new value has been written to the
                             // row.
-                            if (TcColProp != null && TcColProp.DataType.Equals("CheckBox"))
+                            if (TcColProp != null && FDataTypeNames.Meant(TcColProp.DataType).Equals("CheckBox"))
                             {
                                 if (_ifctrls != null)
                                 {
@@ -752,8 +752,9 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// Adds a Count summary to the first column whose type is not DcNumber, DrRow, Text,
-        /// DcText, CrRow or "Decimal". Qty and Amount columns also get their own summary item, and
-        /// Number columns are summed only when RequiredFooter is 1.
+        /// DcText, CrRow or "Decimal". Qty and Amount columns (by the member the data type means)
+        /// also get their own summary item, and Number columns are summed only when RequiredFooter
+        /// is 1.
         /// </summary>
         public void TotalSummary(TransDevExpGridControl gc)
         {
@@ -783,7 +784,8 @@ namespace FI_TransDesigner.Helpers
                                 gc.TotalSummary.Add(summaryItem);
                             }
                         }
-                        if (Col.DataType.Equals("Qty") || Col.DataType.Equals("Amount"))
+                        string summaryType = FDataTypeNames.Meant(Col.DataType);
+                        if (summaryType.Equals("Qty") || summaryType.Equals("Amount"))
                         {
                             DevExpGridSummaryItem summaryItem = new DevExpGridSummaryItem();
                             // A Qty or Amount column with RequiredFooter of 0 gets a Sum. Any
@@ -794,12 +796,12 @@ namespace FI_TransDesigner.Helpers
                             }
                             summaryItem.FieldName = Col.ColumnName;
                             summaryItem.ShowInColumn = Col.ColumnName;
-                            if (Col.DataType == "Amount")
+                            if (summaryType == "Amount")
                             {
                                 // Amount and Qty use the session's decimal places; for example, 2
                                 // places gives the format "N2", which shows 1234.5 as 1,234.50.
                                 summaryItem.DisplayFormat = "N" + LoginUserSessionForDataLib._amountDecimalPlaces.ToString();
-                            } else if (Col.DataType == "Qty")
+                            } else if (summaryType == "Qty")
                             {
                                 summaryItem.DisplayFormat = "N" + LoginUserSessionForDataLib._qtyDecimalPlaces.ToString();
                             }

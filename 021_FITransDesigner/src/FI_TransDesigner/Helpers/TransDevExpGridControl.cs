@@ -619,10 +619,10 @@ namespace FI_TransDesigner.Helpers
                             else
                             {
                                 var bfdProp = (grid.CurrentColumn.Tag as TransColumnPropertiesData);
-                                // DataType is compared with the literal "CheckBox" and not an
-                                // FDataTypes value; Enter or Space toggles the checkbox through
+                                // The member the DataType means is compared with the literal
+                                // "CheckBox"; Enter or Space toggles the checkbox through
                                 // _ifctrls.
-                                if (bfdProp != null && bfdProp.DataType.Equals("CheckBox"))
+                                if (bfdProp != null && FDataTypeNames.Meant(bfdProp.DataType).Equals("CheckBox"))
                                 {
                                     var obj = grid.CurrentItem as FTransDynamicData;
                                     if (obj != null && _ifctrls != null)

@@ -133,9 +133,9 @@ namespace FI_TransDesigner.Import
                         headerCol[0].Address = bfd.address;
                         // Lookup-style types are shown as read-only text, so the imported values
                         // appear as raw strings rather than pickers.
-                        if (headerCol[0].DataType.Equals(nameof(FDataTypes.Combo))
-                            || headerCol[0].DataType.Equals(nameof(FDataTypes.CustomCombo))
-                            || headerCol[0].DataType.Equals(nameof(FDataTypes.LookUpCombo))
+                        if (FDataTypeNames.Meant(headerCol[0].DataType).Equals(nameof(FDataTypes.Combo))
+                            || FDataTypeNames.Meant(headerCol[0].DataType).Equals(nameof(FDataTypes.CustomCombo))
+                            || FDataTypeNames.Meant(headerCol[0].DataType).Equals(nameof(FDataTypes.LookUpCombo))
                             || headerCol[0].DataType.Equals(FDataTypes.Account.ToString())
                             || headerCol[0].DataType.Equals(FDataTypes.Master.ToString()))
                         {
@@ -153,9 +153,9 @@ namespace FI_TransDesigner.Import
                 {
                     bodyCol[0].Position = ++colPos;
                     bodyCol[0].Address = bfd.address;
-                    if (bodyCol[0].DataType.Equals(nameof(FDataTypes.Combo))
-                        || bodyCol[0].DataType.Equals(nameof(FDataTypes.CustomCombo))
-                        || bodyCol[0].DataType.Equals(FDataTypes.LookUpCombo.ToString())
+                    if (FDataTypeNames.Meant(bodyCol[0].DataType).Equals(nameof(FDataTypes.Combo))
+                        || FDataTypeNames.Meant(bodyCol[0].DataType).Equals(nameof(FDataTypes.CustomCombo))
+                        || FDataTypeNames.Meant(bodyCol[0].DataType).Equals(FDataTypes.LookUpCombo.ToString())
                         || bodyCol[0].DataType.Equals(FDataTypes.Account.ToString())
                         || bodyCol[0].DataType.Equals(FDataTypes.Master.ToString()))
                     {
