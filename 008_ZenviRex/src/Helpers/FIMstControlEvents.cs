@@ -1063,7 +1063,7 @@ namespace ZenviRex.Helpers
             List<CommonMstData> comboList = new List<CommonMstData>();
             if (columnData.MstTypeGroup.Id > 0)
             {
-                switch (columnData.DataType)
+                switch (CalroVio.Enums.FDataTypeNames.Meant(columnData.DataType))
                 {
                     case "LookUpCombo":
                     case "Combo":

@@ -111,7 +111,7 @@ namespace ZenviRex.Helpers
                     {
                         mstValue = headerData.GetValue(depColData.DependencyColumnName);
                     }
-                    if (mstValue != null && mstValue.DataType.Equals("Combo"))
+                    if (mstValue != null && CalroVio.Enums.FDataTypeNames.Meant(mstValue.DataType).Equals("Combo"))
                     {
                         List<FMstColumnPropertiesData> objList = colsList.Where(x => (x.ColumnName.Equals(depColData.DependencyColumnName))).ToList();
                         if (objList != null && objList.Count() > 0)

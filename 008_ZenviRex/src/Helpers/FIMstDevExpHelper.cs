@@ -108,7 +108,7 @@ namespace ZenviRex.Helpers
         {
             if (tvData != null)
             {
-                switch (tvData.DataType)
+                switch (FDataTypeNames.Meant(tvData.DataType))
                 {
                     case "Image":
                     case "String":
@@ -623,7 +623,7 @@ namespace ZenviRex.Helpers
         /// </summary>
         public void AddColumnToDataTable(string dataType, string colName, DataTable bodyDataTable)
         {
-            switch (dataType)
+            switch (FDataTypeNames.Meant(dataType))
             {
                 case "Combo":
                 case "CustomCombo":

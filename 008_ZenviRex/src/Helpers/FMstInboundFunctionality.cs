@@ -132,7 +132,7 @@ namespace ZenviRex.Helpers
                         break;
                     // get data Type
                     string dataType = data.DataType;
-                    switch (dataType)
+                    switch (CalroVio.Enums.FDataTypeNames.Meant(dataType))
                     {
                         case "Combo":
                         case "CustomCombo":

@@ -259,7 +259,7 @@ namespace ZenviRex.Helpers
 								// this array.
 								break;
 							}
-							switch (fMstValuesData.DataType)
+							switch (FDataTypeNames.Meant(fMstValuesData.DataType))
 							{
 							case "Combo":
 							case "CustomCombo":

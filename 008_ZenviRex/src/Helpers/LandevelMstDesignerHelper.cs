@@ -170,7 +170,7 @@ namespace ZenviRex.Helpers
         /// </summary>
         public object GetDefaultValue(CommonMstData defaultMst, string dataType)
         {
-            switch (dataType)
+            switch (FDataTypeNames.Meant(dataType))
             {
                 case "Combo":
                 case "CustomCombo":

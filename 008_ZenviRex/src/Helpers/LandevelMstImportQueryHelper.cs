@@ -665,7 +665,7 @@ namespace ZenviRex.Helpers
                         // Combo columns carry ids and are read as bigint. Quantities, rates and
                         // amounts use decimal(18, 6), and anything unrecognised falls back to
                         // nvarchar(MAX).
-                        switch (dict[k].DataType)
+                        switch (FDataTypeNames.Meant(dict[k].DataType))
                         {
                             case "Combo":
                             case "ComboString":
@@ -767,7 +767,7 @@ namespace ZenviRex.Helpers
                     for (int k = 0; k < dict.Count; k++)
                     {
                         string sqlType = string.Empty;
-                        switch (dict[k].DataType)
+                        switch (FDataTypeNames.Meant(dict[k].DataType))
                         {
                             case "Combo":
                             case "ComboString":

@@ -84,7 +84,7 @@ namespace ZenviRex.Helpers
                     if (colData != null)
                     {
                         string dataType = colData.DataType;
-                        switch (dataType)
+                        switch (CalroVio.Enums.FDataTypeNames.Meant(dataType))
                         {
                             case "Combo":
                             case "CustomCombo":

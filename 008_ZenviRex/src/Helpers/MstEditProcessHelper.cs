@@ -95,8 +95,8 @@ namespace ZenviRex.Helpers
                                 var colValue = dt.Rows[i][dc];
                                 _dexph.AssignKeyValue(newRow, cols[0].ColumnName, colValue);
                                 if (cols[0].DataType.Equals("ComboWithGroup") ||
-                                   cols[0].DataType.Equals("Combo")
-                                   || cols[0].DataType.Equals("CustomCombo")
+                                   FDataTypeNames.Meant(cols[0].DataType).Equals("Combo")
+                                   || FDataTypeNames.Meant(cols[0].DataType).Equals("CustomCombo")
                                    || cols[0].DataType.Equals("ComboGroup")
                                     )
                                 {
@@ -157,8 +157,8 @@ namespace ZenviRex.Helpers
                                     var colValue = dt.Rows[i][dc];
                                     _dexph.AssignKeyValue(nullDataTable.Rows[i], cols[0].ColumnName, colValue);
                                     if (cols[0].DataType.Equals("ComboWithGroup") ||
-                                       cols[0].DataType.Equals("Combo")
-                                       || cols[0].DataType.Equals("CustomCombo")
+                                       FDataTypeNames.Meant(cols[0].DataType).Equals("Combo")
+                                       || FDataTypeNames.Meant(cols[0].DataType).Equals("CustomCombo")
                                        || cols[0].DataType.Equals("ComboGroup")
                                         )
                                     {
