@@ -751,7 +751,7 @@ Update dbo.MstRates set UnitId = {rowData.GetCMDTValue(FCols.BaseUnitId.ToString
                     FTransValuesData? data = bodySource[bodyRowsCount].GetValue(bfd.bodyColsList[i].ColumnName);
                     if (data != null)
                     {
-                        switch (data.DataType)
+                        switch (FDataTypeNames.Meant(data.DataType))
                         {
                             case "LookUpCombo":
                             case "Combo":

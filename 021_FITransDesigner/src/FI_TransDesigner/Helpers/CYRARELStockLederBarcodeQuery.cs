@@ -787,7 +787,7 @@ namespace FI_TransDesigner.Helpers
                             }
                             if (tempValue != null)
                             {
-                                switch (tempValue.DataType)
+                                switch (FDataTypeNames.Meant(tempValue.DataType))
                                 {
                                     case "LookUpCombo":
                                     case "Combo":

@@ -1620,7 +1620,7 @@ namespace FI_TransDesigner.Helpers
 
                                 if (tData != null)
                                 {
-                                    switch (tData.DataType)
+                                    switch (FDataTypeNames.Meant(tData.DataType))
                                     {
                                         // Lookup-style columns hold a CommonMstData, and its Name
                                         // is used as the segment text. A non-null value of another

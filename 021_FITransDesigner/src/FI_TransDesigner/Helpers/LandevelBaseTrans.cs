@@ -895,7 +895,7 @@ namespace FI_TransDesigner.Helpers
                             {
                                 // A checkbox shortcut flips the stored value and then runs the
                                 // same processing as a click.
-                                if (columnsList[0].DataType == FDataTypes.CheckBox.ToString())
+                                if (FDataTypeNames.Meant(columnsList[0].DataType) == FDataTypes.CheckBox.ToString())
                                 {
                                     if (_configData._headerData.GetBooleanTValue(columnsList[0].ColumnName))
                                     {
@@ -907,7 +907,7 @@ namespace FI_TransDesigner.Helpers
                                     }
                                     CheckBoxProcess(columnsList[0].Element, columnsList[0], _configData._headerData);
                                 }
-                                else if (columnsList[0].DataType == FDataTypes.Image.ToString())
+                                else if (FDataTypeNames.Meant(columnsList[0].DataType) == FDataTypes.Image.ToString())
                                 {
                                     ButtonProcess(columnsList[0].Element, columnsList[0], _configData._headerData);
                                 }

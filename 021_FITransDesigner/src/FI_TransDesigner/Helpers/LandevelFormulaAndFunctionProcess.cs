@@ -95,7 +95,7 @@ namespace FI_TransDesigner.Helpers
             {
                 return;
             }
-            List<TransColumnPropertiesData> totalColumns = bfd.bodyColsList.Where(x => x.DataType != null && (x.DataType.Equals(FDataTypes.Decimal.ToString()) || x.DataType.Equals(FDataTypes.Amount.ToString()) || x.DataType.Equals(FDataTypes.Rate.ToString()) || x.DataType.Equals(FDataTypes.Qty.ToString()))).ToList();
+            List<TransColumnPropertiesData> totalColumns = bfd.bodyColsList.Where(x => x.DataType != null && (FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Decimal.ToString()) || FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Amount.ToString()) || FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Rate.ToString()) || FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Qty.ToString()))).ToList();
             if (totalColumns.Count == 0)
             {
                 return;
@@ -460,7 +460,7 @@ namespace FI_TransDesigner.Helpers
         private static object GetParameterValue(FTransValuesData valuesData)
         {
             GetValuesOfDict helper = new GetValuesOfDict();
-            switch (valuesData.DataType)
+            switch (FDataTypeNames.Meant(valuesData.DataType))
             {
                 case "Combo":
                 case "CustomCombo":

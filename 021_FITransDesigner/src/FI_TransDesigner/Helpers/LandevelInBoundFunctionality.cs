@@ -175,7 +175,7 @@ namespace FI_TransDesigner.Helpers
                     {
                         break;
                     }
-                    switch (GetActualValue.DataType)
+                    switch (FDataTypeNames.Meant(GetActualValue.DataType))
                     {
                         case "LookUpCombo":
                         case "Combo":

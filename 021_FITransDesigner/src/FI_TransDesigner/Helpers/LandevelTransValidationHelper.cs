@@ -672,7 +672,7 @@ namespace FI_TransDesigner.Helpers
                         }
                         if (ftv != null)
                         {
-                            switch (ftv.DataType)
+                            switch (FDataTypeNames.Meant(ftv.DataType))
                             {
                                 case "LookUpCombo":
                                 case "Combo":
@@ -1532,7 +1532,7 @@ Where ps.PendingId = " + pendingId.ToString() + "),0) as PendingBalanceQty\r\nFr
                     FTransValuesData ftv = bodySource[i].GetValue(bfd.bodyColsList[j].ColumnName);
                     if (ftv != null)
                     {
-                        switch (ftv.DataType)
+                        switch (FDataTypeNames.Meant(ftv.DataType))
                         {
                             case "LookUpCombo":
                             case "Combo":

@@ -11,7 +11,7 @@ namespace FI_TransDesigner.Import
         public void GetValueByType(string value, TransColumnPropertiesData data)
         {
             string datatype = data.DataType;
-            switch (datatype)
+            switch (FDataTypeNames.Meant(datatype))
             {
                 case "String":
                     data.CommonMst.Name = value;
@@ -45,7 +45,7 @@ namespace FI_TransDesigner.Import
         }
         public object GetBodyValueByType(string value, TransColumnPropertiesData data)
         {
-            switch (data.DataType)
+            switch (FDataTypeNames.Meant(data.DataType))
             {
                 case "String":
                     return value;

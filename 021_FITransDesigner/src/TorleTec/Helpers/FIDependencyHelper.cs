@@ -110,7 +110,7 @@ namespace FI_TransDesigner.Helpers
                     }
 
                     //If Not Set from Query, Refetch from Mst List
-                    if (valueData != null && valueData.DataType.Equals("Combo"))
+                    if (valueData != null && FDataTypeNames.Meant(valueData.DataType).Equals("Combo"))
                     {
                         List<TransColumnPropertiesData> colList = colsList.Where(x => x.ColumnName.Equals(depColData.DependencyColumnName)).ToList();
                         if (colList != null && colList.Count() > 0)

@@ -339,7 +339,7 @@ namespace FI_TransDesigner.TransData
             if (dict.ContainsKey(colName))
             {
                 var data = dict[colName];
-                switch (data.DataType)
+                switch (FDataTypeNames.Meant(data.DataType))
                 {
                     case "LookUpCombo":
                     case "Combo":
@@ -1601,7 +1601,7 @@ namespace FI_TransDesigner.TransData
                             break;
                         }
 
-                        switch (data.DataType)
+                        switch (FDataTypeNames.Meant(data.DataType))
                         {
                             case "LookUpCombo":
                             case "Combo":
