@@ -371,7 +371,7 @@ namespace ZenviRex.Helpers
 				{
 					// Only dropdown columns with a selection whose Id is above zero refill their
 					// dependents here; empty selections leave dependents as they are.
-					if (colsList[i].DataType.Equals(FDataTypes.Combo.ToString()) || colsList[i].DataType.Equals(FDataTypes.CustomCombo.ToString()) || colsList[i].DataType.Equals(FDataTypes.ComboGroup.ToString()))
+					if (FDataTypeNames.Meant(colsList[i].DataType).Equals(FDataTypes.Combo.ToString()) || FDataTypeNames.Meant(colsList[i].DataType).Equals(FDataTypes.CustomCombo.ToString()) || colsList[i].DataType.Equals(FDataTypes.ComboGroup.ToString()))
 					{
 						CommonMstData commonMstData = headerData.GetCMDTValue(colsList[i].ColumnName);
 						if (commonMstData != null && commonMstData.Id > 0)

@@ -149,7 +149,7 @@ namespace ZenviRex.Helpers
                                 // mapped.
                                 if (dtb.Columns.Contains(colData.ColumnName))
                                 {
-                                    if (colData.DataType.Equals("Combo") || colData.DataType.Equals("CustomCombo")||colData.DataType.Equals("ComboGroup"))
+                                    if (FDataTypeNames.Meant(colData.DataType).Equals("Combo") || FDataTypeNames.Meant(colData.DataType).Equals("CustomCombo")||colData.DataType.Equals("ComboGroup"))
                                     {
                                         // The cell is overwritten with the text of a lookup
                                         // expression built from its value, and that text is what
