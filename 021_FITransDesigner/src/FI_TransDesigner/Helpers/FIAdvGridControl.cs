@@ -473,7 +473,7 @@ namespace FI_TransDesigner.Helpers
                         // For these column types, selecting the whole text is queued at Input
                         // priority, so it runs after the editor has taken focus and placed its
                         // caret, which would otherwise undo the selection.
-                        if (colPro.DataType.Equals(FDataTypes.Amount.ToString()) || colPro.DataType.Equals(FDataTypes.CrRow.ToString()) || colPro.DataType.Equals(FDataTypes.Number.ToString()) || colPro.DataType.Equals(FDataTypes.Text.ToString()) || colPro.DataType.Equals(FDataTypes.DcText.ToString()) || colPro.DataType.Equals(FDataTypes.Qty.ToString()) || colPro.DataType.Equals(FDataTypes.Drop.ToString()) || colPro.DataType.Equals(FDataTypes.CrLedCol.ToString()) || colPro.DataType.Equals(FDataTypes.DrLedCol.ToString()) || colPro.DataType.Equals(FDataTypes.MultiDrop.ToString()))
+                        if (FDataTypeNames.Meant(colPro.DataType).Equals(FDataTypes.Amount.ToString()) || colPro.DataType.Equals(FDataTypes.CrRow.ToString()) || colPro.DataType.Equals(FDataTypes.Number.ToString()) || colPro.DataType.Equals(FDataTypes.Text.ToString()) || colPro.DataType.Equals(FDataTypes.DcText.ToString()) || FDataTypeNames.Meant(colPro.DataType).Equals(FDataTypes.Qty.ToString()) || colPro.DataType.Equals(FDataTypes.Drop.ToString()) || colPro.DataType.Equals(FDataTypes.CrLedCol.ToString()) || colPro.DataType.Equals(FDataTypes.DrLedCol.ToString()) || colPro.DataType.Equals(FDataTypes.MultiDrop.ToString()))
                         {
                             degc.Dispatcher.BeginInvoke(new Action(() => {
                                 if (e.Editor is TextEdit && ((TextEdit)e.Editor).SelectAllOnGotFocus)

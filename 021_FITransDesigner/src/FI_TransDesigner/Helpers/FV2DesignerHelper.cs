@@ -45,7 +45,7 @@ namespace FI_TransDesigner.Helpers
             {
                 // Skips hidden, read-only and popup columns, plus Object, Image and Phone types,
                 // because these cannot take typed input.
-                var obj = headerColsList.Where(x => !x.IsHidden && !x.IsReadOnly && x.IsPopupColumn == false && !x.DataType.Equals(FDataTypes.Object.ToString()) && !x.DataType.Equals(FDataTypes.Image.ToString()) && !x.DataType.Equals(FDataTypes.Phone.ToString())).ToList();
+                var obj = headerColsList.Where(x => !x.IsHidden && !x.IsReadOnly && x.IsPopupColumn == false && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Object.ToString()) && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Image.ToString()) && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Phone.ToString())).ToList();
 
                 if (obj != null && obj.Count > 0)
                 {
@@ -122,7 +122,7 @@ namespace FI_TransDesigner.Helpers
                 // Unlike FirstControlFocus, this does not exclude popup columns or check live
                 // control state. It takes the first match in list order, and if that match has no
                 // Element, nothing is focused.
-                var obj = headerColsList.Where(x => !x.IsHidden && !x.IsReadOnly && !x.DataType.Equals(FDataTypes.Object.ToString()) && !x.DataType.Equals(FDataTypes.Image.ToString()) && !x.DataType.Equals(FDataTypes.Phone.ToString())).FirstOrDefault();
+                var obj = headerColsList.Where(x => !x.IsHidden && !x.IsReadOnly && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Object.ToString()) && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Image.ToString()) && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Phone.ToString())).FirstOrDefault();
                 if (obj != null && obj.Element != null)
                 {
                     FocusToElement(obj.Element as UIElement);
@@ -136,7 +136,7 @@ namespace FI_TransDesigner.Helpers
                 // The second OrderBy replaces the first ordering. The result is sorted by Address,
                 // with Position breaking ties only because LINQ's OrderBy is a stable sort.
                 // CheckBox columns are also excluded here.
-                var obj = headerColsList.Where(x => !x.IsHidden && !x.IsReadOnly && !x.DataType.Equals(FDataTypes.Object.ToString()) && !x.DataType.Equals(FDataTypes.Image.ToString()) && !x.DataType.Equals(FDataTypes.Phone.ToString()) && !x.DataType.Equals(FDataTypes.CheckBox.ToString())).OrderBy(x => x.Position).OrderBy(x => x.Address).ToList();
+                var obj = headerColsList.Where(x => !x.IsHidden && !x.IsReadOnly && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Object.ToString()) && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Image.ToString()) && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Phone.ToString()) && !FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.CheckBox.ToString())).OrderBy(x => x.Position).OrderBy(x => x.Address).ToList();
                 if (obj != null && obj.Count > 0)
                 {
                     if (obj[0].Element != null)

@@ -264,7 +264,7 @@ namespace FI_TransDesigner.Helpers
                         {
                             // Returning early keeps a numeric item field from being read as a
                             // master-data object below.
-                            if (fTV.DataType.Equals(FDataTypes.Long.ToString()))
+                            if (FDataTypeNames.Meant(fTV.DataType).Equals(FDataTypes.Long.ToString()))
                             {
                                 id = headerData.GetLongTValue(pData.PendingItem);
                                 return id;
@@ -279,7 +279,7 @@ namespace FI_TransDesigner.Helpers
                         var fTV = rowData.GetValue(pData.PendingItem);
                         if (fTV != null)
                         {
-                            if (fTV.DataType.Equals(FDataTypes.Long.ToString()))
+                            if (FDataTypeNames.Meant(fTV.DataType).Equals(FDataTypes.Long.ToString()))
                             {
                                 id = rowData.GetLongTValue(pData.PendingItem);
                                 return id;
@@ -295,7 +295,7 @@ namespace FI_TransDesigner.Helpers
                     var fTV = headerData.GetValue(pData.PendingItem);
                     if (fTV != null)
                     {
-                        if (fTV.DataType.Equals(FDataTypes.Long.ToString()))
+                        if (FDataTypeNames.Meant(fTV.DataType).Equals(FDataTypes.Long.ToString()))
                         {
                             id = headerData.GetLongTValue(pData.PendingItem);
                             return id;

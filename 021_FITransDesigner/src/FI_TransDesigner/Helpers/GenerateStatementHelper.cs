@@ -155,7 +155,7 @@ namespace FI_TransDesigner.Helpers
                                         "dbo.VoucherSeriesNo( a" + i + "." + tableTransColsList[j].TableColumnName + ")) as " + tableTransColsList[j].ColumnName + "";
                             }
                         }
-                        else if (tableTransColsList[j].DataType.Equals(FDataTypes.Date.ToString()))
+                        else if (FDataTypeNames.Meant(tableTransColsList[j].DataType).Equals(FDataTypes.Date.ToString()))
                         {
                             if (!string.IsNullOrEmpty(headercolstr))
                             {
@@ -359,7 +359,7 @@ namespace FI_TransDesigner.Helpers
                                     "dbo.VoucherSeriesNo( b" + i + "." + tableTransColsList[j].TableColumnName + ")) as " + tableTransColsList[j].ColumnName + "";
                             }
                         }
-                        else if (tableTransColsList[j].DataType.Equals(FDataTypes.Date.ToString()))
+                        else if (FDataTypeNames.Meant(tableTransColsList[j].DataType).Equals(FDataTypes.Date.ToString()))
                         {
                             if (!string.IsNullOrEmpty(bodycolstr))
                             {
@@ -554,14 +554,14 @@ namespace FI_TransDesigner.Helpers
                             IsHidden = reportColsList[j].IsHidden,
                             Width = reportColsList[j].Width
                         };
-                        if (reportColsList[j].DataType.Equals(FDataTypes.Date.ToString()))
+                        if (FDataTypeNames.Meant(reportColsList[j].DataType).Equals(FDataTypes.Date.ToString()))
                         {
                             // Dates are typed as strings because the query already returns them
                             // formatted as text.
                             fobj.DataType = LandevelDataTypes.FStringDT.ToString();
                         }
                         // Only Decimal and Number columns get a total sum.
-                        if (fobj.DataType.Equals(FDataTypes.Decimal.ToString()) ||
+                        if (FDataTypeNames.Meant(fobj.DataType).Equals(FDataTypes.Decimal.ToString()) ||
                             fobj.DataType.Equals(FDataTypes.Number.ToString()))
                         {
                             fobj.TotalSum = true;

@@ -364,7 +364,7 @@ namespace FI_TransDesigner.Helpers
             {
                 // Only image columns tagged for pending set-off or custom filling have their
                 // buttons hidden in edit mode. Other image buttons stay visible.
-                var imageColsList = _configData.HeaderColsList.Where(x => x.DataType.Equals(FDataTypes.Image.ToString())).ToList();
+                var imageColsList = _configData.HeaderColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Image.ToString())).ToList();
                 if (imageColsList != null)
                 {
                     for (int i = 0; i < imageColsList.Count; i++)

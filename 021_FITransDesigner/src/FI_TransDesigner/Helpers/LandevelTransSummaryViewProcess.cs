@@ -139,7 +139,7 @@ namespace FI_TransDesigner.Helpers
                                         var value = data4[0].GetCMDTValue(keysArray[j]).Name;
                                         newData.AssignKeyValue(keysArray[j], value);
                                     }
-                                    else if (data3.DataType == FDataTypes.String.ToString())
+                                    else if (FDataTypeNames.Meant(data3.DataType) == FDataTypes.String.ToString())
                                     {
                                         string value = data4[0].GetStringTValue(keysArray[j]);
                                         newData.AssignKeyValue(keysArray[j], value);
@@ -178,7 +178,7 @@ namespace FI_TransDesigner.Helpers
                                         string value = _qh.list(data4.Select(x => x.GetCMDTValue(valuesArray[j]).Name).ToList());
                                         newData.AssignKeyValue(valuesArray[j], value);
                                     }
-                                    else if (data3.DataType == FDataTypes.String.ToString())
+                                    else if (FDataTypeNames.Meant(data3.DataType) == FDataTypes.String.ToString())
                                     {
                                         string value = _qh.list(data4.Select(x => x.GetStringTValue(valuesArray[j])).ToList());
                                         newData.AssignKeyValue(valuesArray[j], value);

@@ -88,7 +88,7 @@ namespace FI_TransDesigner.Helpers
                         {
                             data = (fvl.TValue as CalveRel.Constants.CommonMstData).Name;
                         }
-                        else if (fvl.DataType == FDataTypes.Date.ToString())
+                        else if (FDataTypeNames.Meant(fvl.DataType) == FDataTypes.Date.ToString())
                         {
                             // The value round-trips through its string form, so it must be
                             // parseable as a date in the current culture or the whole send fails.

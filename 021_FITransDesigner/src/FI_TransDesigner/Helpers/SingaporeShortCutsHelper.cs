@@ -87,7 +87,7 @@ namespace FI_TransDesigner.Helpers
                                         baseTrans.ButtonProcess(headerList[0].Element, headerList[0], configData._headerData);
                                     }
                                     else if (
-                                        headerList[0].DataType == FDataTypes.Date.ToString() ||
+                                        FDataTypeNames.Meant(headerList[0].DataType) == FDataTypes.Date.ToString() ||
                                          headerList[0].DataType == FDataTypes.LookupMasterCode.ToString() ||
                                          headerList[0].DataType == FDataTypes.LookupMasterName.ToString() ||
                                          headerList[0].DataType == FDataTypes.HashMasterCode.ToString() ||
