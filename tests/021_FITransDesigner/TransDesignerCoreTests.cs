@@ -64,9 +64,9 @@ namespace Tests.FITransDesigner
         public void A_text_formula_joins_master_names_and_the_text_between_them()
         {
             FTransDynamicData row = TransRows.Data(("ProductId", "Combo", new CommonMstData { Id = 5, Name = "Shirt" }),
-                ("BrandId", "Combo", new CommonMstData { Id = 8, Name = "Acme" }), ("Description", "String", string.Empty));
+                ("BrandId", "Combo", new CommonMstData { Id = 8, Name = "Acme" }), ("Description", "TextBox", string.Empty));
 
-            new LandevelFormulaAndFunctionProcess().TransFormulaCalcualtion("ProductId+ +BrandId", "Description", row, null, "String");
+            new LandevelFormulaAndFunctionProcess().TransFormulaCalcualtion("ProductId+ +BrandId", "Description", row, null, "TextBox");
 
             Assert.Equal("Shirt Acme", row.GetStringTValue("Description"));
         }

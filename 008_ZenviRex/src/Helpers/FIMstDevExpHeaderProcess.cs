@@ -227,7 +227,7 @@ namespace ZenviRex.Helpers
 
         private FDevExpDecimalTextBox GetDecimalTextBox(FMstColumnPropertiesData data, IFHeaderControls ifControls)
         {
-            FDevExpDecimalTextBox txt = new FDevExpDecimalTextBox(data.DataType);
+            FDevExpDecimalTextBox txt = new FDevExpDecimalTextBox(CalroVio.Enums.FDataTypeNames.Meant(data.DataType));
             Binding b = new Binding();
             b.Path = new PropertyPath(data.ColumnName);
             b.Mode = BindingMode.TwoWay;

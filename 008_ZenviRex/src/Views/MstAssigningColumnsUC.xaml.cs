@@ -340,7 +340,7 @@ namespace ZenviRex.Views
         /// </summary>
         private void DataTypeProcess(FMstColumnPropertiesData columnData)
         {
-            string datatype = _configData._headerData.GetCMDTValue(FTMstCols.DataType.ToString()).Name;
+            string datatype = CalroVio.Enums.FDataTypeNames.Meant(_configData._headerData.GetCMDTValue(FTMstCols.DataType.ToString()).Name);
 
             if (!string.IsNullOrEmpty(datatype))
             {

@@ -211,7 +211,7 @@ namespace FI_TransDesigner.Helpers
 
         private static bool IsTextFormula(string dataType)
         {
-            return dataType != null && (dataType.Equals(FDataTypes.String.ToString()) || dataType.Equals(FDataTypes.Text.ToString()) || dataType.Equals(FDataTypes.Formula.ToString()) || dataType.Equals(LandevelDataTypes.StringFormula.ToString()));
+            return dataType != null && (FDataTypeNames.Meant(dataType).Equals(FDataTypes.String.ToString()) || dataType.Equals(FDataTypes.Text.ToString()) || dataType.Equals(FDataTypes.Formula.ToString()) || dataType.Equals(LandevelDataTypes.StringFormula.ToString()));
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace FI_TransDesigner.Helpers
             }
             for (int i = 0; i < colsList.Count; i++)
             {
-                string dataType = colsList[i].DataType;
+                string dataType = FDataTypeNames.Meant(colsList[i].DataType);
                 if (dataType == null || !(dataType.Equals(FDataTypes.Combo.ToString()) || dataType.Equals(FDataTypes.CustomCombo.ToString()) || dataType.Equals(FDataTypes.ComboGroup.ToString())))
                 {
                     continue;

@@ -666,7 +666,7 @@ namespace FI_TransDesigner.Helpers
                                     TransColumnPropertiesData bfdColpropData = gridCol.Tag as TransColumnPropertiesData;                                   
                                     // Minus is swallowed in numeric columns, so it can't be typed
                                     // there.
-                                    if (bfdColpropData.DataType.Equals(FDataTypes.Number.ToString()) || bfdColpropData.DataType.Equals(FDataTypes.Numeric.ToString()) || bfdColpropData.DataType.Equals(FDataTypes.Decimal.ToString()) || bfdColpropData.DataType.Equals(FDataTypes.Amount.ToString()) || bfdColpropData.DataType.Equals(FDataTypes.Quantity.ToString()))
+                                    if (bfdColpropData.DataType.Equals(FDataTypes.Number.ToString()) || bfdColpropData.DataType.Equals(FDataTypes.Numeric.ToString()) || FDataTypeNames.Meant(bfdColpropData.DataType).Equals(FDataTypes.Decimal.ToString()) || FDataTypeNames.Meant(bfdColpropData.DataType).Equals(FDataTypes.Amount.ToString()) || bfdColpropData.DataType.Equals(FDataTypes.Quantity.ToString()))
                                     {
                                         e.Handled = true;
                                     }

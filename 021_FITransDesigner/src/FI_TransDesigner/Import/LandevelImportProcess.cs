@@ -436,7 +436,7 @@ namespace FI_TransDesigner.Import
                                     // A date key read from the sheet is text, but the row value is
                                     // compared through ToString. The text is parsed and formatted
                                     // again so both sides use the same format before Equals.
-                                    if (memberData[0]._MyDict[voucherCriteria[y]].DataType == FDataTypes.Date.ToString())
+                                    if (FDataTypeNames.Meant(memberData[0]._MyDict[voucherCriteria[y]].DataType) == FDataTypes.Date.ToString())
                                     {
                                         #region Date Convert with
                                         DateTime dt = DateTime.Now;
@@ -457,7 +457,7 @@ namespace FI_TransDesigner.Import
                             {
                                 if (temBodyDataList.Count > 0)
                                 {
-                                    if (temBodyDataList[0]._MyDict[voucherCriteria[y]].DataType == FDataTypes.Date.ToString())
+                                    if (FDataTypeNames.Meant(temBodyDataList[0]._MyDict[voucherCriteria[y]].DataType) == FDataTypes.Date.ToString())
                                     {
                                         #region Date Convert with
                                         DateTime dt = DateTime.Now;
@@ -572,7 +572,7 @@ namespace FI_TransDesigner.Import
                             {
                                 if (memberData.Count() > 0)
                                 {
-                                    if (memberData[0]._MyDict[voucherCriteria[j]].DataType == FDataTypes.Date.ToString())
+                                    if (FDataTypeNames.Meant(memberData[0]._MyDict[voucherCriteria[j]].DataType) == FDataTypes.Date.ToString())
                                     {
                                         #region Date Convert with Sample
                                         DateTime dt = DateTime.Now;
@@ -588,7 +588,7 @@ namespace FI_TransDesigner.Import
                             {
                                 if (finBodyDataList != null && finBodyDataList.Count() > 0)
                                 {
-                                    if (finBodyDataList[0]._MyDict[voucherCriteria[j]].DataType == FDataTypes.Date.ToString())
+                                    if (FDataTypeNames.Meant(finBodyDataList[0]._MyDict[voucherCriteria[j]].DataType) == FDataTypes.Date.ToString())
                                     {
                                         #region Date Convert with 
                                         DateTime dt = DateTime.Now;
@@ -744,7 +744,7 @@ namespace FI_TransDesigner.Import
                             {
                                 if (memberData.Count() > 0)
                                 {
-                                    if (memberData[0]._MyDict[voucherCriteria[j]].DataType == FDataTypes.Date.ToString())
+                                    if (FDataTypeNames.Meant(memberData[0]._MyDict[voucherCriteria[j]].DataType) == FDataTypes.Date.ToString())
                                     {
                                         #region Date Convert with 
                                         DateTime dt = DateTime.Now;
@@ -760,7 +760,7 @@ namespace FI_TransDesigner.Import
                             {
                                 if (temBodyDataList.Count > 0)
                                 {
-                                    if (temBodyDataList[0]._MyDict[voucherCriteria[j]].DataType == FDataTypes.Date.ToString())
+                                    if (FDataTypeNames.Meant(temBodyDataList[0]._MyDict[voucherCriteria[j]].DataType) == FDataTypes.Date.ToString())
                                     {
                                         #region Date Convert with 
                                         DateTime dt = DateTime.Now;

@@ -972,8 +972,8 @@ namespace FI_TransDesigner.Helpers
             }
             if (!type.Equals("Delete"))
             {
-                if (dataType.Equals(FDataTypes.Decimal.ToString()) || dataType.Equals(FDataTypes.Qty.ToString()) ||
-                    dataType.Equals(FDataTypes.Rate.ToString()) || dataType.Equals(FDataTypes.Amount.ToString()))
+                if (FDataTypeNames.Meant(dataType).Equals(FDataTypes.Decimal.ToString()) || FDataTypeNames.Meant(dataType).Equals(FDataTypes.Qty.ToString()) ||
+                    FDataTypeNames.Meant(dataType).Equals(FDataTypes.Rate.ToString()) || FDataTypeNames.Meant(dataType).Equals(FDataTypes.Amount.ToString()))
                 {
                     decimal outTemp = 0;
                     decimal.TryParse(oldValueStr, out outTemp);
