@@ -334,7 +334,7 @@ namespace ZenviRex.Views
         }
 
         /// <summary>
-        /// The linked controls are shown only when the DataType is "Combo" or "CustomCombo", and
+        /// The linked controls are shown only when the DataType means "Combo" or "CustomCombo", and
         /// collapsed for every other type. When no DataType is selected, they keep their current
         /// visibility.
         /// </summary>
