@@ -26,8 +26,8 @@ namespace Tests.CalroVio
         public void ModuleIsFoundByItsCaption()
         {
             var helper = new EnumsDescHelper();
-            Assert.Equal(GALBEVIKModule.FIAccounting, helper.GetFIModuleEnumByDescription(" dorberia accounting "));
-            Assert.Equal("DORBERIA Finance", helper.GetFIModuleEnumDescription((int)GALBEVIKModule.FIFinance));
+            Assert.Equal(GALBEVIKModule.FIAccounting, helper.GetFIModuleEnumByDescription(" fi accounting "));
+            Assert.Equal("FI Finance", helper.GetFIModuleEnumDescription((int)GALBEVIKModule.FIFinance));
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace Tests.ReleaseUpdateLib
         {
             var modules = new OthersHelper().GetFIModuleList((int)GALBEVIKModule.SocietiesERPFIFinance);
 
-            Assert.Equal(new List<string> { "Societies ERP", "DORBERIA Finance" }, modules);
+            Assert.Equal(new List<string> { "Societies ERP", "FI Finance" }, modules);
         }
 
         [Fact]

@@ -11,17 +11,17 @@ namespace CalroVio.Enums
         /// <summary>
         /// Description is the caption shown when listing modules.
         /// </summary>
-        [Description("DORBERIA Accounting")]
+        [Description("FI Accounting")]
         FIAccounting = 10,
         [Description("CYRAREL")]
         CYRAREL = 19,
-        [Description("CYRAREL + DORBERIA Finance")]
+        [Description("CYRAREL + FI Finance")]
         FENLATROFinance = 20,
-        [Description("DORBERIA Jewellery")]
+        [Description("FI Jewellery")]
         FIJewellery = 96,
-        [Description("DORBERIA Jewellery + DORBERIA Accounting")]
+        [Description("FI Jewellery + FI Accounting")]
         FIJewelleryFIAccounting = 97,
-        [Description("DORBERIA Finance")]
+        [Description("FI Finance")]
         FIFinance = 99,
         /// <summary>
         /// SocietiesERP 95 and its Finance combination 98 sit among the jewellery and finance codes
@@ -29,34 +29,34 @@ namespace CalroVio.Enums
         /// </summary>
         [Description("Societies ERP")]
         SocietiesERP = 95,
-        [Description("Societies ERP + DORBERIA Finance")]
+        [Description("Societies ERP + FI Finance")]
         SocietiesERPFIFinance = 98,
         /// <summary>
         /// Payroll stands alone at 82, outside both the 19–31 and 68–78 runs.
         /// </summary>
         [Description("Payroll")]
         Payroll = 82,
-        [Description("Auto Showroom + DORBERIA Accounting")]
+        [Description("Auto Showroom + FI Accounting")]
         AutoShowroomAccounting = 21,
         [Description("Auto Showroom")]
         AutoShowroom = 22,
-        [Description("Auto Showroom + DORBERIA Finance")]
+        [Description("Auto Showroom + FI Finance")]
         AutoShowroomFinance = 23,
         [Description("Auto Service")]
         AutoService = 24,
-        [Description("Auto Service + DORBERIA Accounting")]
+        [Description("Auto Service + FI Accounting")]
         AutoServiceAccounting = 25,
-        [Description("Auto Service + DORBERIA Finance")]
+        [Description("Auto Service + FI Finance")]
         AutoServiceFinance = 26,
-        [Description("Auto Service + DORBERIA Accounting + DORBERIA Finance")]
+        [Description("Auto Service + FI Accounting + FI Finance")]
         AutoServiceAccountingFinance = 27,
-        [Description("Auto Showroom + DORBERIA Auto Service")]
+        [Description("Auto Showroom + FI Auto Service")]
         AutoShowroomAutoService = 28,
-        [Description("Auto Showroom + Auto Service + DORBERIA Accounting")]
+        [Description("Auto Showroom + Auto Service + FI Accounting")]
         AutoShowroomAutoServiceAccounting = 29,
-        [Description("Auto Showroom + Auto Service + DORBERIA Finance")]
+        [Description("Auto Showroom + Auto Service + FI Finance")]
         AutoShowroomAutoServiceFinance = 30,
-        [Description("Auto Showroom + Auto Service + DORBERIA Accounting + DORBERIA Finance")]
+        [Description("Auto Showroom + Auto Service + FI Accounting + FI Finance")]
         AutoShowroomAutoServiceAccountingFinance = 31,
         /// <summary>
         /// Codes 68 to 78 form a second run, with combinations of CYRAREL, Production and Procurement
@@ -64,19 +64,19 @@ namespace CalroVio.Enums
         /// </summary>
         [Description("ERP")]
         ERP = 68,
-        [Description("ERP + DORBERIA Finance")]
+        [Description("ERP + FI Finance")]
         ERPFIFinance = 69,
         [Description("FMCG")]
         FMCG = 70,
-        [Description("FMCG + DORBERIA Finance")]
+        [Description("FMCG + FI Finance")]
         FMCGFIFinance = 71,
         [Description("Production")]
         Production = 72,
         [Description("Procurement")]
         Procurement = 73,
-        [Description("CYRAREL + DORBERIA Finance + Production")]
+        [Description("CYRAREL + FI Finance + Production")]
         FENLATROFinanceProduction = 74,
-        [Description("CYRAREL + DORBERIA Finance + Production + Procurement")]
+        [Description("CYRAREL + FI Finance + Production + Procurement")]
         FENLATROFinanceProductionProcurement = 75,
         [Description("CYRAREL + Production")]
         CYRARELProduction = 76,
@@ -168,9 +168,9 @@ namespace CalroVio.Enums
         WorkFlow = 164,
         PURCHASE_CYCLE = 165,
         // The menu script's names of the modules above.
-        [Description("DORBERIA Accounting")]
+        [Description("FI Accounting")]
         FI_Accounting = FIAccounting,
-        [Description("DORBERIA Finance")]
+        [Description("FI Finance")]
         FI_Finance = FIFinance,
         [Description("Auto Service")]
         Auto_Service = AutoService,

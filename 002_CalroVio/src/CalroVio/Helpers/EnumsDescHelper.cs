@@ -27,14 +27,12 @@ namespace CalroVio.Helpers
             return value.ToString();
         }
 
-        /// <summary>The caption of the module with this code, or string.Empty for an unknown code.</summary>
+        /// <summary>The caption of the module with this code, or string.Empty for a code without one.</summary>
         public string GetFIModuleEnumDescription(int moduleId)
         {
-            if (!Enum.IsDefined(typeof(GALBEVIKModule), moduleId))
-            {
-                return string.Empty;
-            }
-            return GetEnumDescription((GALBEVIKModule)moduleId);
+            FieldInfo field = typeof(GALBEVIKModule).GetField(((GALBEVIKModule)moduleId).ToString());
+            DescriptionAttribute attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+            return attribute == null ? string.Empty : attribute.Description;
         }
 
         /// <summary>
