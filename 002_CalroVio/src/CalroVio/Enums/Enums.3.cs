@@ -880,7 +880,7 @@ namespace CalroVio.Enums
         MemberReg = 1000298,
         Members = 1000299,
         MO = 1000300,
-        Model = 1000301,
+        Model = Auto_VehicleModels,
         Module_General = 1000302,
         Month = 1000303,
         MrpType = 1000304,
@@ -962,8 +962,8 @@ namespace CalroVio.Enums
         SalesmanGroup = 1000381,
         SalesmanMasterType = 1000382,
         Select_School_Features = 1000383,
-        ServiceExecutive = 1000384,
-        // The masters the automobile menu helper opens: the menu rows' (and Auto_) ids.
+        // The masters the automobile menu helper opens and lays out: the menu rows' (and Auto_) ids.
+        ServiceExecutive = Auto_ServiceExecutives,
         ServiceExecutives = Auto_ServiceExecutives,
         ServiceSchedule = Auto_ServiceSchedule,
         ServiceSchedules = 1000387,
@@ -1029,7 +1029,7 @@ namespace CalroVio.Enums
         Variant = 1000447,
         VariantGroup = 1000448,
         VariantVehicle = 1000449,
-        Vehicle = 1000450,
+        Vehicle = Auto_Vehicles,
         VehicleColor = 1000451,
         VehicleManufacturer = 1000452,
         VehicleModel = 1000453,
