@@ -1,3 +1,4 @@
+using System;
 using global::FI_SessionLib.Constants;
 using global::GarbeVik.Helpers;
 using Xunit;
@@ -12,14 +13,15 @@ namespace Tests.GarbeVik
     public class MenuScreenRoutingTests
     {
         [Fact]
-        public void A_payroll_row_reaches_the_payroll_helpers_and_a_bare_control_of_one_without_its_id_opens_nothing()
+        public void An_automobile_master_row_reaches_its_master_screen_through_the_Auto_helpers()
         {
-            string screenViewType;
+            string screenViewType = null;
 
-            // Gratuity (2741): the masters helper answers with a bare control, the transactions
-            // helper with no screen in its own layout.
-            Assert.Null(new MenuHelper().GetScreenUserControl(new LandevelMenuItemData { MenuItemId = 2741, Module = "Payroll" }, out screenViewType));
-            Assert.Equal("FORM", screenViewType);
+            // Service Executives (1958, Module 'Auto'): AutoMenuHelper gives the masters' layout, then
+            // builds the screen, which Mono's WPF stand-ins cannot.
+            Exception error = Assert.ThrowsAny<Exception>(() => new MenuHelper().GetScreenUserControl(new LandevelMenuItemData { MenuItemId = 1958, Module = "Auto" }, out screenViewType));
+            Assert.Equal("Mst", screenViewType);
+            Assert.Contains("Auto_ServiceExecutivesMstUC..ctor", error.StackTrace);
         }
     }
 }

@@ -1019,8 +1019,9 @@ namespace GarbeVik.Helpers
 
         /// <summary>
         /// Opens a row through the views helpers of its Module (the menu script's), a General row
-        /// through those that hold the General ids; each is asked in turn, and one without the id
-        /// gives null or a bare UserControl, so a row that no helper holds opens nothing.
+        /// through those that hold the General ids, a CYRAREL row also through those that hold its
+        /// gift voucher screens; each is asked in turn, and one without the id gives null or a bare
+        /// UserControl, so a row that no helper holds opens nothing.
         /// </summary>
         private UserControl GetModuleScreenUserControl(FI_SessionLib.Constants.LandevelMenuItemData userMenuItemData, out string screenViewType)
         {
@@ -1034,7 +1035,8 @@ namespace GarbeVik.Helpers
                     helpers = new ScreenUserControl[] { new FinanceViewsHelper().GetFinanceScreens, new FinanceViewsHelper().GetFinanceOtherViewsData };
                     break;
                 case "CYRAREL":
-                    helpers = new ScreenUserControl[] { new CYRARELViewsHelper().GetUCData, new CYRARELViewsHelper().GetOthersUCData };
+                    helpers = new ScreenUserControl[] { new CYRARELViewsHelper().GetUCData, new CYRARELViewsHelper().GetOthersUCData,
+                        new FIGeneralMstViewsHelper().GetMstUCData, new FinanceViewsHelper().GetFinanceScreens, new ToolsReportHelper().GetReportUCData };
                     break;
                 case "ERP":
                     helpers = new ScreenUserControl[] { new ERPViewsHelper().GetUCData, new ERPViewsHelper().GetOthersUCData };
