@@ -50,7 +50,7 @@ namespace CalroVio.Enums
         AutoServiceFinance = 26,
         [Description("Auto Service + FI Accounting + FI Finance")]
         AutoServiceAccountingFinance = 27,
-        [Description("Auto Showroom + FI Auto Service")]
+        [Description("Auto Showroom + Auto Service")]
         AutoShowroomAutoService = 28,
         [Description("Auto Showroom + Auto Service + FI Accounting")]
         AutoShowroomAutoServiceAccounting = 29,
