@@ -241,19 +241,6 @@ namespace ReleaseUpdateLib.Helpers
  ALTER TABLE [dbo].[LandevelCustomPendingsSetoff] ADD  DEFAULT ('') FOR [FillingQuery]";
             query += TableConstraintValidation("[dbo].[LandevelCustomPendingsSetoff]", landevelCustomPendingsSetoff) + Environment.NewLine;
 
-            // The custom filling buttons of a transaction (TransConfigJSONHelper.GetFusilCustomFillingData).
-            string fusilCustomFillingData = @" CREATE TABLE [dbo].[FusilCustomFillingData](
-	[EntityId] [int] IDENTITY(1,1) NOT NULL,
-	[MenuItemId] [int] NOT NULL,
-	[ButtonName] [varchar](150) NOT NULL,
-	[TabName] [varchar](50) NOT NULL
- ) ON [PRIMARY]
- SET ANSI_PADDING OFF
- ALTER TABLE [dbo].[FusilCustomFillingData] ADD  DEFAULT ((0)) FOR [MenuItemId]
- ALTER TABLE [dbo].[FusilCustomFillingData] ADD  DEFAULT ('') FOR [ButtonName]
- ALTER TABLE [dbo].[FusilCustomFillingData] ADD  DEFAULT ('') FOR [TabName]";
-            query += TableConstraintValidation("[dbo].[FusilCustomFillingData]", fusilCustomFillingData) + Environment.NewLine;
-
             string landevelTransTables = @" CREATE TABLE [dbo].[LandevelTransTables](
     [EntityId] [int] IDENTITY(1,1) NOT NULL,
 	[ColumnId] [int] NOT NULL,

@@ -522,11 +522,11 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         private void AssignTaxes(FTransDynamicData rowData, FTransDynamicData headerData, string productName, string sgstRateName, string cgstRateName, string igstRateName)
         {
             var productId = rowData.GetCMDTValue(productName).Id;
-            // Tax rates depend on the DebtorBranch state and the transaction date, so changing
+            // Tax rates depend on the header's tax class and the transaction date, so changing
             // either calls for a fresh lookup.
-            var suppStateId = headerData.GetCMDTValue(FCols.DebtorBranch.ToString()).Id;
+            var taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
             var taxDate = headerData.GetDateyyyyMMddTValue(FCols.TransDate.ToString());
-            var taxDict = _fth.GetProductTaxRates(suppStateId, taxDate, productId, rowData);
+            var taxDict = _fth.GetProductTaxRates(taxClassId, taxDate, productId, rowData);
 
             if (taxDict.Count > 0)
             {

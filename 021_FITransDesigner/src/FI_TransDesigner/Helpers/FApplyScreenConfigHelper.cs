@@ -23,13 +23,15 @@ namespace FI_TransDesigner.Helpers
     public struct FApplyScreenConfigHelper
     {
         /// <summary>
-        /// For sub windows and other tabs: their user-defined columns are merged by their own
-        /// screen config data, so only the saved configuration is applied here.
+        /// For sub windows, other tabs and screens that pass their menu item id: their user-defined
+        /// columns are merged by their own screen config data, so only the configured buttons and
+        /// the saved configuration are applied here.
         /// </summary>
         public FTransFeaturesData ApplyConfiguration(int menuItemId, long userRoleId, FTransFeaturesData configData)
         {
             try
             {
+                configData = AddConfiguredButtons(menuItemId, configData);
                 configData = GetTransConfigurationValues(menuItemId, userRoleId, configData, configData.Category);
             }
             catch (Exception ex)
@@ -189,10 +191,12 @@ namespace FI_TransDesigner.Helpers
         /// <summary>
         /// The buttons configured for the menu item, as button columns of the screen whose Tag
         /// tells FTransWinUserControl.ButtonProcess what a click runs: the report buttons
-        /// (dbo.LandevelReportButton), the custom pending set-offs and custom fillings
-        /// (TransConfigJSONHelper), and the popup buttons (dbo.FusilAssignPopupBAData, as the popup
-        /// button assignment writes them, with the button name their view is found by). Hidden
-        /// ones (IsHide) are left out.
+        /// (dbo.LandevelReportButton), the custom pending set-offs (TransConfigJSONHelper), the
+        /// button actions (dbo.LandevelAssignButtonActionData, as the release assigns them, on the
+        /// tab of the assignment or else of the action's properties, with the name
+        /// LandevelButtonActionProcess finds their filling by) and the popup buttons
+        /// (dbo.FusilAssignPopupBAData, as the popup button assignment writes them, with the
+        /// button name their view is found by). Hidden ones (IsHide) are left out.
         /// </summary>
         public FTransFeaturesData AddConfiguredButtons(int menuItemId, FTransFeaturesData configData)
         {
@@ -207,9 +211,11 @@ namespace FI_TransDesigner.Helpers
             {
                 AddColumn(ButtonColumn(data.ButtonName, data.ButtonName, data.TabName, 0, 0, data), configData);
             }
-            foreach (LandevelCustomFillingData data in new TransConfigJSONHelper(null).GetFusilCustomFillingData(menuItemId) ?? new LandevelCustomFillingData[0])
+            dt = TransParameterQueryHelper.GetDataTable(" Select a.ButtonActionName, ISNULL(NULLIF(a.TabName, ''), p.TabName) as TabName, a.Position, a.Width From dbo." + FTables.LandevelAssignButtonActionData.ToString() + " a join dbo." + FTables.LandevelButtonActionProperties.ToString() + " p on p.ButtonActionName = a.ButtonActionName Where a.MenuItemId = @MenuItemId and a.ButtonActionName <> ''", addMenuItemId);
+            foreach (DataRow dr in Rows(dt))
             {
-                AddColumn(ButtonColumn(data.ButtonName, data.ButtonName, data.TabName, 0, 0, data), configData);
+                LandevelCustomFillingData data = new LandevelCustomFillingData { ButtonName = dr["ButtonActionName"].ToString(), TabName = dr["TabName"].ToString() };
+                AddColumn(ButtonColumn(data.ButtonName, data.ButtonName, dr, data), configData);
             }
             dt = TransParameterQueryHelper.GetDataTable(" Select ButtonName, TabName, Position, Width, Caption From dbo." + FTables.FusilAssignPopupBAData.ToString() + " Where MenuItemId = @MenuItemId and ISNULL(IsHide, 0) = 0", addMenuItemId);
             foreach (DataRow dr in Rows(dt))

@@ -55,14 +55,14 @@ namespace FI_TransDesigner.Helpers
         /// <summary>
         /// The tax rates of the product on the date (yyyyMMdd): SGSTRate, CGSTRate, IGSTRate,
         /// CessRate and TaxRateId, in the tax class of what the caller passes (taxClassId: a tax
-        /// class, or a party, ledger, account or branch; see TaxClassOf). The tax rate is the
+        /// class, or a party, ledger or account; see TaxClassOf). The tax rate is the
         /// product's own or its HSN's, as the user option says, unless taxRateId names one. The GST
         /// slab is chosen by the row's value per quantity. Empty when nothing is found.
         /// </summary>
         public Dictionary<string, object> GetProductTaxRates(long taxClassId, string date, long productId, FTransDynamicData rowData, long taxRateId = 0)
         {
             Dictionary<string, object> dict = new Dictionary<string, object>();
-            if (taxRateId <= 0 && productId > 0)
+            if (taxRateId <= 0 && productId > 0 && taxClassId > 0)
             {
                 DataTable dt = LoginUserOptions.EnableProductWiseTaxesInsteadOfHSN
                     ? GetTaxesData(TaxClassOf + " Select top(1) TaxRateId From dbo.MstTaxes Where TaxClassId = @Cls and MstId = @MstId and EffectiveFrom <= @Date Order by EffectiveFrom desc", taxClassId, productId, date)
@@ -496,7 +496,7 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// Sets @Cls to the tax class of what the caller passed (@Id). A tax class (one the taxes
-        /// name) stands; for a party, ledger, account or branch the class is local or central as
+        /// name) stands; for a party, ledger, account or address the class is local or central as
         /// its state (its address's) and the branch's, else the company's, compare, and the
         /// branch's tax class when either state is unknown (no address), as the transaction header
         /// chooses it (FTransViewModel.AssignTaxclassAsperAccountState).

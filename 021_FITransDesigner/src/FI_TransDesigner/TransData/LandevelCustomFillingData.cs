@@ -4,7 +4,7 @@ namespace FI_TransDesigner.TransData
     /// Tag of a button column that fills the screen from a button action
     /// (dbo.LandevelButtonActionProperties / LandevelButtonFillingData): the button, its tab, and
     /// the filling query or stored procedure with the tab it fills. Also known as
-    /// FusilCustomFillingData (dbo.FusilCustomFillingData).
+    /// FusilCustomFillingData.
     /// </summary>
     public class LandevelCustomFillingData
     {
