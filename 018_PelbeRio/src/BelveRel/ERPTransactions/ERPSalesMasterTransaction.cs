@@ -488,7 +488,7 @@ namespace BelveRel.ERPTransactions
                         _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
                         _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                         break;
-                    case "TaxClassId":
+                    case "TaxClass":
                         _erpCalHelper.ERPCalculationsForAllRows(_bfd, _configData._headerData, false, true, false, false);
                         _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);

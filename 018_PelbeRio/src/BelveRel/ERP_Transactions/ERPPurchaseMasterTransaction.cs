@@ -753,7 +753,7 @@ namespace BelveRel.ERP_Transactions
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                             RateConversionProcess(_configData);
                             break;
-                        case nameof(FCols.TaxClassId):
+                        case nameof(FCols.TaxClass):
                             _erpCalHelper.ERPCalculationsForAllRows(body, _configData._headerData, false, true, false, false);
                             _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
 
