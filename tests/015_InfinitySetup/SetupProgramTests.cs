@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using InfinitySetup;
 using ReleaseUpdateLib.Helpers;
 using ReleaseUpdateLib.SetupDataLibProject;
@@ -10,6 +12,17 @@ namespace Tests.InfinitySetup
 {
     public class SetupProgramTests
     {
+        /// <summary>Tells when an async void method (the release updation) has ended.</summary>
+        private class UpdationContext : SynchronizationContext
+        {
+            public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
+
+            public override void OperationCompleted()
+            {
+                Done.Set();
+            }
+        }
+
         [Fact]
         public void EncryptedLicenceIsNotMadeWithoutTheLicenceKey()
         {
@@ -20,21 +33,31 @@ namespace Tests.InfinitySetup
             Assert.Throws<InvalidOperationException>(() => new global::InfinitySetup.AuthorizationHelper().ClientXelementDataPreparationWithEncryption(data, new TripleDESCryptorHelper()));
         }
 
-        [Fact]
-        public void ReleaseUpdationOpensTheCompanyOfTheProgramsConfiguration()
+        [Theory]
+        [InlineData("User ID=u;Password=p")]
+        [InlineData("Integrated Security=True")]
+        public void ReleaseUpdationOpensTheCompanyOfTheProgramsConfiguration(string login)
         {
             // The setup's release updation (ReleasesUC) opens the company database of the ERP
-            // program's configuration, which the setup writes.
+            // program's configuration, which the setup writes, and the release build passes its
+            // testing-build check there, on a Windows-login database (Create New Company's) too.
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Landevel.exe.config");
             string connectionString = FISetupSession._ConnectionString, server = FISetupSession.ServerName, dataBase = FISetupSession.DataBaseName;
-            File.WriteAllText(path, "<configuration><connectionStrings><add name=\"Landevel\" connectionString=\"Data Source=.;Initial Catalog=Company1;User ID=u;Password=p;Connect Timeout=1\" /></connectionStrings></configuration>");
+            File.WriteAllText(path, "<configuration><connectionStrings><add name=\"Landevel\" connectionString=\"Data Source=.;Initial Catalog=Company1;" + login + ";Connect Timeout=1\" /></connectionStrings></configuration>");
             try
             {
                 FISetupSession._ConnectionString = null;
+                var helper = new RelUpdationHelp();
+                var context = new UpdationContext();
 
-                new RelUpdationHelp().UpdateRelease();
+                // A Windows login asks the cloud check first, so the updation is waited for.
+                SynchronizationContext.SetSynchronizationContext(context);
+                helper.UpdateRelease();
+                SynchronizationContext.SetSynchronizationContext(null);
+                Assert.True(context.Done.Wait(30000));
 
                 Assert.Equal("Company1", FISetupSession.DataBaseName);
+                Assert.True((bool)typeof(RelUpdationHelp).GetMethod("CheckTestingReleaseNotUpdateInCloud", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(helper, null));
             }
             finally
             {

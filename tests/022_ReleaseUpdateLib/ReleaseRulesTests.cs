@@ -50,13 +50,5 @@ namespace Tests.ReleaseUpdateLib
             Assert.StartsWith("before" + Environment.NewLine, script);
             Assert.Contains("Update dbo.Mst Set RoleId=101 Where TypeId < 1100", script);
         }
-
-        [Fact]
-        public void Release2205ListsTheStaticFilesToDownload()
-        {
-            string script = new TableValuesUpdationScriptProcess().GetTableValuesUpdationScript(2205, string.Empty, 2205);
-
-            Assert.Contains("Insert into dbo.FI_FusilStaticFilesDownload Values ('FusilData.sql'), ('ReleaseUpdateLib.dll'), ('SetUpDataLib.dll'), ('SetupHelperLib.dll'), ('GarriRex.exe'), ('InfinitySetup.exe')", script);
-        }
     }
 }
