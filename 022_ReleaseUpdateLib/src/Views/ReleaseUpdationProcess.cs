@@ -39,7 +39,7 @@ namespace ReleaseUpdateLib.Views
         /// <summary>
         /// The module and mode the release updater was started with (its ModuleName, a module id
         /// or edition name, and LMode); where given, they stand for the licence's module and the
-        /// database's mode.
+        /// database's mode (LMode only where it is Online or Offline, as the database's check gives).
         /// </summary>
         public string ModuleName { get; set; }
         public string LMode { get; set; }
@@ -78,7 +78,7 @@ namespace ReleaseUpdateLib.Views
             {
                 _dataBaseType = "Offline";
             }
-            if (!string.IsNullOrEmpty(LMode))
+            if (LMode == "Online" || LMode == "Offline")
             {
                 _dataBaseType = LMode;
             }
