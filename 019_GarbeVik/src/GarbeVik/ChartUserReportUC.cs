@@ -139,14 +139,17 @@ namespace GarbeVik
             return false;
         }
 
+        /// <summary>
+        /// Exports and mails the rows drawn as the user reports export and mail theirs.
+        /// </summary>
         public string ExportReport()
         {
-            return string.Empty;
+            return DynamicUserReports.ExportRows(_bodyData, null, _fmData != null ? _fmData.MenuItemName : string.Empty, reportData);
         }
 
         public bool EmailReport(XElement xele)
         {
-            return false;
+            return DynamicUserReports.EmailExportedFile(ExportReport(), _menuItemId);
         }
 
         public bool SaveConfigSettings()
@@ -170,21 +173,9 @@ namespace GarbeVik
             new SMSHelperForReports().SMSProcess(_menuItemId, _design.GetDataTableDictionaryList(_bodyData ?? new DataTable()), DynamicUserReports.GetOptionValues(reportData));
         }
 
-        /// <summary>
-        /// Mails the rows drawn, exported as the user reports export them.
-        /// </summary>
         public void BulkEmailReport()
         {
-            if (_bodyData == null || _bodyData.Rows.Count == 0)
-            {
-                _msgh.MessageBox(MessageType.Information, "There is no Data.");
-                return;
-            }
-            string filePath = new ReportNewExportProcess().ExportReportProcess(_bodyData, _fmData != null ? _fmData.MenuItemName : string.Empty, null, reportData);
-            if (!string.IsNullOrEmpty(filePath))
-            {
-                new LandevelUserReportsHelper().SendingtheExportedFile(filePath, _menuItemId);
-            }
+            EmailReport(null);
         }
 
         /// <summary>

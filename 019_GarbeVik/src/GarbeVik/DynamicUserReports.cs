@@ -543,28 +543,37 @@ namespace GarbeVik
             return PrintReport();
         }
 
-        /// <summary>
-        /// Exports the rows shown to a file and gives its path (empty when there is no data).
-        /// </summary>
         public virtual string ExportReport()
         {
-            DataTable dt = _design.GetBodyDataSource();
-            if (dt == null || dt.Rows.Count == 0)
-            {
-                _msgh.MessageBox(MessageType.Information, "There is no Data.");
-                return string.Empty;
-            }
-            return new ReportNewExportProcess().ExportReportProcess(null, _menuItemName, _design._gridControl.View as TableView, reportData);
+            return ExportRows(_design.GetBodyDataSource(), _design._gridControl.View as TableView, _menuItemName, reportData);
         }
 
         public virtual bool EmailReport(XElement xele)
         {
-            string filePath = ExportReport();
+            return EmailExportedFile(ExportReport(), _menuItemId);
+        }
+
+        /// <summary>
+        /// Exports the rows shown (through the grid's view where there is one) to a file and gives
+        /// its path (empty when there is no data); the chart reports export theirs the same way.
+        /// </summary>
+        public static string ExportRows(DataTable dt, TableView view, string menuItemName, LandevelUserReportData reportData)
+        {
+            if (dt == null || dt.Rows.Count == 0)
+            {
+                new MSGHelper().MessageBox(MessageType.Information, "There is no Data.");
+                return string.Empty;
+            }
+            return new ReportNewExportProcess().ExportReportProcess(view == null ? dt : null, menuItemName, view, reportData);
+        }
+
+        public static bool EmailExportedFile(string filePath, int menuItemId)
+        {
             if (string.IsNullOrEmpty(filePath))
             {
                 return false;
             }
-            return new LandevelUserReportsHelper().SendingtheExportedFile(filePath, _menuItemId);
+            return new LandevelUserReportsHelper().SendingtheExportedFile(filePath, menuItemId);
         }
 
         /// <summary>
