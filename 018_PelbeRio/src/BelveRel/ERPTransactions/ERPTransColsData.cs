@@ -30,7 +30,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.CashAccId.ToString(),
-                DataType = FDataTypes.Numeric.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Cash A/C",
                 MstTypeGroup = new MstType()
                 {
@@ -66,7 +66,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.CardAccId.ToString(),
-                DataType = FDataTypes.Numeric.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Card A/C",
                 MstTypeGroup = new MstType()
                 {
@@ -101,7 +101,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.UPIAccId.ToString(),
-                DataType = FDataTypes.Numeric.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 Caption = "UPI A/C",
                 MstTypeGroup = new MstType()
@@ -136,7 +136,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FCols.LoyalityAccId.ToString(),
-                DataType = FDataTypes.Numeric.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Loyality A/C",
                 MstTypeGroup = new MstType()
                 {
@@ -265,7 +265,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.BillDiscAccId.ToString(),
-                DataType = FDataTypes.Numeric.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "BillDisc A/C",
                 IsRequired = true,
                 MstTypeGroup = new MstType()
@@ -464,7 +464,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = ERPTransCols.BinId.ToString(),
                 Caption = "Storage Bin",
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 MstTypeGroup = new MstType()
                 {
@@ -539,7 +539,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = ProductionColNames.DMBinId.ToString(),
                 Caption = "Damage Bin",
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 MstTypeGroup = new MstType()
                 {
@@ -565,7 +565,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FCols.BranchId.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 MstTypeGroup = new MstType()
                 {
@@ -595,7 +595,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.PriceListId.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Price List",
                 MstTypeGroup = new MstType()
                 {
@@ -624,7 +624,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.PriceListId.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Price List",
                 MstTypeGroup = new MstType()
                 {
@@ -653,7 +653,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FCols.BarcodePolicyId.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Barcode Policy",
                 MstTypeGroup = new MstType()
                 {
@@ -700,7 +700,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.FromSize.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "From Size",
                 MstTypeGroup = new MstType()
                 {
@@ -722,7 +722,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.ToSize.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "To Size",
                 MstTypeGroup = new MstType()
                 {
@@ -806,7 +806,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.ToBranchId.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 MstTypeGroup = new MstType()
                 {
@@ -837,7 +837,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = ERPTransCols.LocationId.ToString(),
                 Caption = "Location",
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 MstTypeGroup = new MstType()
                 {

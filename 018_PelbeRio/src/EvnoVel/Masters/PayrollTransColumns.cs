@@ -20,7 +20,7 @@ namespace EvnoVel.Masters
     #region Cols List
 
     /// <summary>
-    /// Leave type column. It is a number whose values are looked up from the LeaveTypes master.
+    /// Leave type column. It is a combo whose values are looked up from the LeaveTypes master.
     /// </summary>
     public struct PRLeaveType
     {
@@ -32,7 +32,7 @@ namespace EvnoVel.Masters
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = PRTansCols.AdjLeaveType.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType()
                 {
                     Id = Convert.ToInt64(MstTypeId.LeaveTypes)
@@ -197,7 +197,7 @@ namespace EvnoVel.Masters
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = PRTansCols.PayLocationId.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = PRTransTables.FI_Trans_Payroll_Header.ToString(),
                 TableColumnName = PRTansCols.PayLocationId.ToString(),
                 Caption = "Pay Location",
@@ -225,7 +225,7 @@ namespace EvnoVel.Masters
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = PRTansCols.MonthId.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = PRTransTables.FI_Trans_Payroll_Header.ToString(),
                 TableColumnName = PRTansCols.MonthId.ToString(),
                 Caption = "Month",
@@ -254,7 +254,7 @@ namespace EvnoVel.Masters
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = PRTansCols.YearId.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = PRTransTables.FI_Trans_Payroll_Header.ToString(),
                 TableColumnName = PRTansCols.YearId.ToString(),
                 Caption = "Year",

@@ -30,14 +30,14 @@ namespace PririTix.Helpers
 
         {
 
-            // Data type is Number because the stored value is the master id, not the caption text.
+            // Data type is Combo because the stored value is the master id, not the caption text.
             colData = new TransDataModel
 
             {
 
                 ColumnName = SocERPCols.Salutation.ToString(),
 
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
 
                 Caption = "Salutation",
 
