@@ -12,6 +12,8 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using System.Text;
+using System.Data;
+using System.Windows;
 using FI_TransDesigner.OtherWindows;
 using WelroLor.Transactions.CYRARELHelpers;
 
@@ -28,7 +30,7 @@ namespace WelroLor.Transactions
     {
         protected CYRARELCalculationHelper _cyrarelCalHelper = new CYRARELCalculationHelper();
         protected ObservableCollection<LoyalityCardsDefinationData> _LoyalityCardsDefination = new ObservableCollection<LoyalityCardsDefinationData>();
-        protected List<ScreenLevelFunctionalityData> screenFunctionalityList;
+        protected List<ScreenLevelFunctionalityData> screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
 
         private CYRARELExchangeUC exuc;
         private UnHoldTransaction unholduc;
@@ -47,11 +49,11 @@ namespace WelroLor.Transactions
 
         protected LandevelTransValidationHelper _valHel = new LandevelTransValidationHelper();
         protected CYRARELCurrentStockHelper _rgfcsh = new CYRARELCurrentStockHelper();
+        public LandevelTransProcess _oth = new LandevelTransProcess();
 
         /// <summary>
-        /// Like the other CYRAREL screens: the screen's columns (RGFSIDesign), the role's
-        /// configuration, the window, then the design's functionality followed by the entries held
-        /// in the config data; Tab stays inside the current tab.
+        /// Like the other CYRAREL screens: the screen's design (Design), Tab kept inside the
+        /// current tab, then the login branch, its preferences and the mobile app notifications.
         /// </summary>
         public CYRARELSalesInvoicesUC(LandevelMenuItemData fmData) : base(fmData)
         {
@@ -59,15 +61,35 @@ namespace WelroLor.Transactions
             _viewModel = new FTransViewModel(FMData);
             _dh = new LandevelTransDesigner(this);
             _configData = new FTransFeaturesData(0);
-            _configData = new CYRARELScreenConfigData().GetTransactionColumns(fmData, _configData, this);
-            _configData = new FApplyScreenConfigHelper().ApplyConfiguration(fmData, LoginUserSession._userConfigRoleId, _configData);
             Design();
-            screenFunctionalityList = new RGFSIDesign(this, fmData).Functionality(_configData);
-            if (_configData.screenFunctionalityList != null)
-            {
-                screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
-            }
             KeyboardNavigation.SetTabNavigation(_configData.tabControl, KeyboardNavigationMode.None);
+            _oth.SetBranchId(_configData._headerData);
+            SetBranchPreferences();
+            _viewModel.AssignSendMobAppNotifications(fmData, _configData);
+        }
+
+        public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e)
+        {
+            _oth.ScreenLoadingProcess(_configData, _configData._editTransDetails._EditTransId, viewClicked, FMData, this);
+            base.BaseTransaction_Loaded(sender, e);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData, FTabs.Header.ToString());
+        }
+
+        /// <summary>
+        /// For a new invoice: the branch's output preferences and the party among them, then the
+        /// tax class from the party's state.
+        /// </summary>
+        private void SetBranchPreferences()
+        {
+            if (_configData._editTransDetails._EditTransId == 0 && _configData._editTransDetails._ViewTransId == 0)
+            {
+                DataTable dt = _oth.SetBranchPreferencesForOutputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id);
+                if (dt != null && dt.Rows.Count > 0)
+                {
+                    _oth.CheckHeaderValueAndAssign(FCols.AccountId.ToString(), dt.Rows[0]["AccountId"].ToString(), dt.Rows[0]["AccountIdName"].ToString(), _configData._headerData);
+                }
+                _viewModel.AssignTaxclassAsperAccountState(_configData._headerData);
+            }
         }
 
         /// <summary>
@@ -79,9 +101,21 @@ namespace WelroLor.Transactions
             _viewModel.TransClearProcessAfterSave(_configData, _paramsDict);
         }
 
-        private void Design()
+        /// <summary>
+        /// The screen's columns (CYRARELScreenConfigData), the role's configuration, the window,
+        /// then the design's functionality followed by the entries held in the config data. The
+        /// POS screens lay out their own.
+        /// </summary>
+        protected virtual void Design()
         {
+            _configData = new CYRARELScreenConfigData().GetTransactionColumns(FMData, _configData, this);
+            _configData = new FApplyScreenConfigHelper().ApplyConfiguration(FMData, LoginUserSession._userConfigRoleId, _configData);
             this.Content = _dh.GetTransWindowWithInterface(_configData, FMData, this);
+            screenFunctionalityList = new RGFSIDesign(this, FMData).Functionality(_configData);
+            if (_configData.screenFunctionalityList != null)
+            {
+                screenFunctionalityList.AddRange(_configData.screenFunctionalityList);
+            }
         }
 
         #region TRANSACTION-METHODS
@@ -213,6 +247,17 @@ namespace WelroLor.Transactions
                 return dHelper.DeleteMechanism(this, null, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.Date.ToString()).ToString(), screenFunctionalityList, otherProcess, tw, showWindow);
             }
             return 0;
+        }
+
+        public override void EditTransaction(bool showWindow)
+        {
+            base.EditTransaction(showWindow);
+            if (_configData._editTransDetails._EditTransId > 0)
+            {
+                // Refills the pending ids of the loaded invoice, so that its update keeps them and
+                // the receipts adjusted against it stay linked.
+                _fdh.FillPendingIdForHeaderAndBody(_configData, screenFunctionalityList, _configData._editTransDetails._EditTransId);
+            }
         }
         #endregion TRANSACTION-METHODS
 

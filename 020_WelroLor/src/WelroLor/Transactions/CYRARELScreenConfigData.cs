@@ -168,6 +168,12 @@ namespace WelroLor.Transactions
                     case (int)FMenuItems.SI_INTERNAL:
                         configData = new RGFSIDesign(uc, fmData).GetSystemDefinedColumns(configData);
                         break;
+                    // The POS bills are sales invoices in the invoice's header and body tables;
+                    // the POS screen lays them out itself, and their delete reads them here.
+                    case (int)MenuItemId.RGFSPOS:
+                    case (int)MenuItemId.CYRARELFusilRetailPOS:
+                        configData = new RGFSIDesign(uc, fmData).GetSystemDefinedColumns(configData);
+                        break;
                     case (int)FMenuItems.DELIVERYNOTE_MULTIPLEAGAINSTPLO:
                         configData = new RGFDLAgPOSDesign(uc).GetSystemDefinedColumns(configData);
                         break;

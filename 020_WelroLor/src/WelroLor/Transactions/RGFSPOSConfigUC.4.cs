@@ -16,9 +16,9 @@ namespace WelroLor.Transactions
     {
         /// <summary>
         /// Builds the point-of-sale control, applies the layout to it and only then makes it this
-        /// control's content.
+        /// control's content; the sales invoice screen's constructor runs it in place of its own.
         /// </summary>
-        private void Design()
+        protected override void Design()
         {
             RichPOSUC richPOSUC = new RichPOSUC();
             SPOSDesign(richPOSUC);

@@ -10,13 +10,12 @@ namespace WelroLor.Transactions
         private Button savebtn, editbtn, printbtn;
 
         /// <summary>
-        /// The POS screen opened from the menu (8335): the sales invoice screen's set-up, then the
+        /// The POS screen opened from the menu (8335): the sales invoice screen's set-up, with the
         /// POS layout built by Design() as this control's content.
         /// </summary>
         public RGFSPOSConfigUC(LandevelMenuItemData fmData) : base(fmData)
         {
             this.FMData = fmData;
-            Design();
             savebtn = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), CYRARELColNames.Save.ToString()) as Button;
             printbtn = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), CYRARELColNames.Print.ToString()) as Button;
         }
