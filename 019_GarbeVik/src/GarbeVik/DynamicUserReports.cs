@@ -545,7 +545,7 @@ namespace GarbeVik
 
         public virtual string ExportReport()
         {
-            return ExportRows(_design.GetBodyDataSource(), _design._gridControl.View as TableView, _menuItemName, reportData);
+            return ExportRows(_design.GetBodyDataSource(), _design._gridControl.View, _menuItemName, reportData);
         }
 
         public virtual bool EmailReport(XElement xele)
@@ -554,17 +554,17 @@ namespace GarbeVik
         }
 
         /// <summary>
-        /// Exports the rows shown (through the grid's view where there is one) to a file and gives
-        /// its path (empty when there is no data); the chart reports export theirs the same way.
+        /// Exports the rows shown to a file through the grid's table view, or the rows themselves
+        /// where there is no grid (the chart reports), and gives its path (empty when there is no data).
         /// </summary>
-        public static string ExportRows(DataTable dt, TableView view, string menuItemName, LandevelUserReportData reportData)
+        public static string ExportRows(DataTable dt, DataViewBase view, string menuItemName, LandevelUserReportData reportData)
         {
             if (dt == null || dt.Rows.Count == 0)
             {
                 new MSGHelper().MessageBox(MessageType.Information, "There is no Data.");
                 return string.Empty;
             }
-            return new ReportNewExportProcess().ExportReportProcess(view == null ? dt : null, menuItemName, view, reportData);
+            return new ReportNewExportProcess().ExportReportProcess(view == null ? dt : null, menuItemName, view as TableView, reportData);
         }
 
         public static bool EmailExportedFile(string filePath, int menuItemId)
