@@ -170,7 +170,7 @@ Order by fb.ExpiryDate, fb.Barcode";
             _configData.BfdList.Add(products);
             foreach (FTransDynamicData row in Rows())
             {
-                row.AddMemberToDict(FCols.IsFilled.ToString(), FDataTypes.Bool.ToString(), row.GetBooleanTValue(FCols.Select.ToString()));
+                row.AddMemberToDict(FCols.IsFilled.ToString(), FDataTypes.CheckBox.ToString(), row.GetBooleanTValue(FCols.Select.ToString()));
                 row.AddMemberToDict(FCols.BarcodeNo.ToString(), FDataTypes.String.ToString(), row.GetStringTValue(FCols.BARCODE.ToString()));
                 row.AddMemberToDict(FCols.Qty.ToString(), FDataTypes.Decimal.ToString(), row.GetDecimalTValue(FCols.SPLQty.ToString()));
                 row.AddMemberToDict(FCols.OQty.ToString(), FDataTypes.Decimal.ToString(), row.GetDecimalTValue(CYRARELColNames.SPAvlQty.ToString()));

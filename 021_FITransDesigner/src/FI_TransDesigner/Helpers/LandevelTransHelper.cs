@@ -243,7 +243,7 @@ namespace FI_TransDesigner.Helpers
         {
             decimal rounded = GetRoundedValue(value, headerData);
             headerData.AssignKeyValue(FCols.Roundoff.ToString(), rounded - value);
-            headerData.AddMemberToDict(FCols.Roffamt.ToString(), FDataTypes.TBig_Decimal.ToString(), rounded - value);
+            headerData.AddMemberToDict(FCols.Roffamt.ToString(), FDataTypes.Decimal.ToString(), rounded - value);
             headerData.AssignKeyValue(colName, rounded);
         }
 
