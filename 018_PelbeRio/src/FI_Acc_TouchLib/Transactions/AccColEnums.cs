@@ -966,7 +966,7 @@ namespace FI_Acc_TouchLib.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AccERPColNames.Combo.ToString(),
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 Height=40,

@@ -667,7 +667,7 @@ namespace PelbeRio.Transactions
     }
 
     /// <summary>
-    /// UseOnlyInEdit limits this checkbox to edit mode, unlike the Both setting on Advance and the
+    /// UseOnlyInEdit limits this button to edit mode, unlike the Both setting on Advance and the
     /// bill discount account.
     /// </summary>
     public struct Auto_VehicleCreation
@@ -678,7 +678,7 @@ namespace PelbeRio.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AutoTransCols.VehicleCreation.ToString(),
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Vehicle Creation",

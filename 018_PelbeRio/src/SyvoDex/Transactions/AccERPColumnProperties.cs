@@ -430,12 +430,12 @@ namespace SyvoDex.Transactions
         public TransColumnPropertiesData colData;
         public AccERPAdd(int position, string address)
         {
-            // EditCatogery CB is applied to this Boolean checkbox column. The name is used as it
+            // EditCatogery CB is applied to this button column. The name is used as it
             // stands, since the enum spells it that way.
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AccERPColNames.Add.ToString(),
-                DataType = FDataTypes.Boolean.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 DisableEnterKey = true,
                 Position = position,
                 Address = address,

@@ -508,7 +508,7 @@ namespace SyvoDex.Transactions
     }
 
     /// <summary>
-    /// Boolean Fill flag with no width and no table binding.
+    /// Fill button with no width and no table binding.
     /// </summary>
     public struct AccSimpleProFill
     {
@@ -519,7 +519,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AccERPColNames.Fill.ToString(),
-                DataType = FDataTypes.Boolean.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Fill",
                 Position = position,
                 Address = address

@@ -174,7 +174,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = GetUserFormEnums.EWaybillDetails.ToString(), //EWaybillDetails
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
 
                 Position = position,
                 Address = address,
@@ -193,7 +193,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = GetUserFormEnums.OSS.ToString(), //OnlineStockSearch
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
 
                 Position = position,
                 Address = address,
@@ -213,7 +213,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AccERPColNames.GetProducts.ToString(),
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.GetProducts),
 
                 Position = position,
@@ -392,7 +392,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AccERPColNames.GetData.ToString(),
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.InvoicesSearch),
 
                 Position = position,
@@ -501,7 +501,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.HSNSummary.ToString(),
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.HSNTaxSummary),
 
 
@@ -587,7 +587,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = "GetImports",
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
 
                 Position = position,
                 Address = address,
@@ -604,7 +604,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = "UpdateImports",
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
 
                 Position = position,
                 Address = address,
@@ -622,7 +622,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = "GetPurchases",
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
 
                 Position = position,
                 Address = address,

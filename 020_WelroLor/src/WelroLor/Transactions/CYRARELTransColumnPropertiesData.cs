@@ -219,7 +219,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = "GetData",
-                DataType = FDataTypes.Boolean.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Get Data",
                 Position = position,
                 Address = address,
@@ -235,15 +235,14 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// This boolean column has no table binding, so its state lasts only for the life of the
-        /// grid.
+        /// This button column has no table binding.
         /// </summary>
         public CYRARELPhQtyFillData(Int32 position, string address)
         {
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.PhyQtyFill.ToString(),
-                DataType = FDataTypes.Boolean.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Physical Qty Fill",
                 Position = position,
                 Address = address,
@@ -529,7 +528,7 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// This hidden boolean opens the PostDesc other-tab through OtherTabId.
+        /// This hidden button opens the PostDesc other-tab through OtherTabId.
         /// </summary>
         public FBarcodeDetails(Int32 position, string address)
         {
@@ -537,7 +536,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.BarcodeDetails.ToString(),
                 Caption = "Barcode Details",
-                DataType = FDataTypes.Boolean.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 Width = Columns.x150.Dbl(),
@@ -556,7 +555,7 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// This boolean opens the BranchWiseRates other-tab. Unlike the barcode-details column, it
+        /// This button opens the BranchWiseRates other-tab. Unlike the barcode-details column, it
         /// is visible.
         /// </summary>
         public FBranchWiseRates(Int32 position, string address)
@@ -565,7 +564,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.BranchWiseRates.ToString(),
                 Caption = "Branch Wise Rates",
-                DataType = FDataTypes.Boolean.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 Width = Columns.x150.Dbl(),
@@ -583,7 +582,7 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// This is a hidden boolean with no table binding, used in opening entry to choose between
+        /// This is a hidden button with no table binding, used in opening entry to choose between
         /// adding and changing barcodes.
         /// </summary>
         public FBarcodesChange(Int32 position, string address)
@@ -592,7 +591,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.AddOrChange.ToString(),
                 Caption = "Add/Change",
-                DataType = FDataTypes.Boolean.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 IsHidden = true,
                 Position = position,
                 Address = address,
@@ -750,20 +749,20 @@ namespace WelroLor.Transactions
     }
 
     /// <summary>
-    /// Structure To Add Column CYRARELAllCalculate To Transactions for holding the state of button 
+    /// Structure To Add Column CYRARELAllCalculate To Transactions
     /// </summary>
     public struct CYRARELAllCalculate
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// This hidden boolean only holds the state of a button and has no table binding.
+        /// This hidden button has no table binding.
         /// </summary>
         public CYRARELAllCalculate(Int32 position, string address)
         {
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.AllCalculate.ToString(),
-                DataType = FDataTypes.Boolean.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 IsHidden = true,
