@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+using global::CalroVio.Enums;
+using global::CalveRel.Constants;
+using global::FI_TransDesigner.Helpers;
+using global::FI_TransDesigner.TransData;
+using global::WelroLor.Transactions;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.WelroLor
+{
+    /// <summary>
+    /// A button column named Boolean in its design (the stock audit execution's Physical Qty
+    /// Fill): the header designer draws the member its data type name means, and a Button's click
+    /// goes to the screen's ButtonProcess (FIControlEvents.btn_Click), which runs its action. Mono
+    /// can't build the screen, so only its fields are set.
+    /// </summary>
+    public class ButtonColumnsTests
+    {
+        [Fact]
+        public void A_button_column_named_Boolean_is_drawn_as_a_button_whose_click_runs_the_screens_action()
+        {
+            TransColumnPropertiesData fill = new CYRARELPhQtyFillData(1, FTabs.H1.ToString()).colData;
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Amount(FCols.Qty, 0), Amount(CYRARELColNames.SystemQty, 3), Amount(CYRARELColNames.DiffQty, 0), Amount(CYRARELColNames.DiffAdd, 0), Amount(CYRARELColNames.DiffLess, 0), Amount(CYRARELColNames.DiffQtyOutForStockPosting, 0)) };
+            var screen = (CYRARELStockAuditExecutionUC)FormatterServices.GetUninitializedObject(typeof(CYRARELStockAuditExecutionUC));
+            screen._configData = new FTransFeaturesData
+            {
+                _headerData = Row(Amount(CYRARELColNames.HPhysicalQty, 5)),
+                BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } },
+            };
+
+            Assert.Equal(nameof(FDataTypes.Button), FDataTypeNames.Meant(fill.DataType));
+            screen.ButtonProcess(null, fill, screen._configData._headerData);
+
+            Assert.Equal(5m, grid._bodyDataSource[0].GetDecimalTValue(FCols.Qty.ToString()));
+            Assert.Equal(2m, grid._bodyDataSource[0].GetDecimalTValue(CYRARELColNames.DiffQty.ToString()));
+        }
+    }
+}
