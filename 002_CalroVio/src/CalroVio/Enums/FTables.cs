@@ -376,7 +376,6 @@ namespace CalroVio.Enums
         LandevelAssignSystemButton,
         LandevelBAQuery,
         LandevelButtonActions,
-        LandevelButtonFillingData,
         LandevelButtonFillingQueries,
         LandevelColumns,
         LandevelComponentsTables,

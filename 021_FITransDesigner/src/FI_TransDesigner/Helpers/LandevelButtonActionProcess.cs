@@ -31,8 +31,8 @@ namespace FI_TransDesigner.Helpers
             List<LandevelCustomFillingData> fcList = new List<LandevelCustomFillingData>();
 
             var getButtonFillingQuery = "" +
-                               " select b.Query as FillingQuery,b.SPName as SPName, a.FillingTabName as FillingTabName from dbo." + FTables.LandevelButtonActionProperties.ToString() +
-                               " a join dbo." + FTables.LandevelButtonFillingData.ToString() +
+                               " select b.Query as FillingQuery,b.SPName as SPName, a.FillingTabName as FillingTabName from dbo." + FTables.LandevelButtonActionData.ToString() +
+                               " a join dbo." + FTables.LandevelButtonFillingQuery.ToString() +
                                " b on a.ButtonFillingQueryName = b.ButtonFillName Where ButtonActionName= '" + (fData.ButtonName ?? string.Empty).Replace("'", "''") + "'";
 
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(getButtonFillingQuery);

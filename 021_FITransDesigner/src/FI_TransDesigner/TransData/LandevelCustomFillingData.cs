@@ -2,7 +2,7 @@ namespace FI_TransDesigner.TransData
 {
     /// <summary>
     /// Tag of a button column that fills the screen from a button action
-    /// (dbo.LandevelButtonActionProperties / LandevelButtonFillingData): the button, its tab, and
+    /// (dbo.LandevelButtonActionData / LandevelButtonFillingQuery): the button, its tab, and
     /// the filling query or stored procedure with the tab it fills. Also known as
     /// FusilCustomFillingData.
     /// </summary>
