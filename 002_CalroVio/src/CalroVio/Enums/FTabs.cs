@@ -302,7 +302,6 @@ namespace CalroVio.Enums
         FTab,
         FTbHProduct,
         FTbMenuStrip,
-        FTbPlaningDatas,
         FTbProducts,
         FTbTransHeader,
         FTransBFD,

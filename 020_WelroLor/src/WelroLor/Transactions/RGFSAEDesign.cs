@@ -56,7 +56,7 @@ namespace WelroLor.Transactions
             HFD HFDHeader = new HFD(0);
             HFDHeader.GBName = "Header";
             HFDHeader.RowDefinitions = 0;
-            HFDHeader.address = FTabs.FTbTransHeader.ToString();
+            HFDHeader.address = FTabs.H0.ToString();
 
             // One counter numbers every header column across all groups, so ids stay unique and
             // increasing. A column added under a feature flag shifts the ids of every column after
@@ -73,7 +73,7 @@ namespace WelroLor.Transactions
             //Get Prepared Plannings
             HFD HFDPlanningProduct = new HFD(0);
             HFDPlanningProduct.GBName = "Get Prepared Plannings";
-            HFDPlanningProduct.address = FTabs.FTbPlaningDatas.ToString();
+            HFDPlanningProduct.address = FTabs.H1.ToString();
             // The planning and product-picker groups are helpers for filling the grid, so their
             // empty fields must not block saving.
             HFDPlanningProduct.RequiredValidation = false;
@@ -87,7 +87,7 @@ namespace WelroLor.Transactions
             //Select first Product:
             HFD HFDFirstProduct = new HFD(0);
             HFDFirstProduct.GBName = "Products";
-            HFDFirstProduct.address = FTabs.FTbHProduct.ToString();
+            HFDFirstProduct.address = FTabs.H2.ToString();
             HFDFirstProduct.RequiredValidation = false;
             HFDFirstProduct.RowDefinitions = 2;
 
@@ -101,7 +101,7 @@ namespace WelroLor.Transactions
 
             //Menu Items:
             HFD HFDMenuStrip = new HFD(0);
-            HFDMenuStrip.address = FTabs.FTbMenuStrip.ToString();
+            HFDMenuStrip.address = FTabs.H3.ToString();
 
             configData.HeaderColsList.Add(new FIHold(++i, HFDMenuStrip.address).colData);
             configData.HeaderColsList.Add(new FIUnHold(++i, HFDMenuStrip.address).colData);
@@ -135,7 +135,7 @@ namespace WelroLor.Transactions
             BFDDetails.TabName = "Products";
             // Turns on the totals footer for the product grid.
             BFDDetails.RequiredFooter = 1;
-            BFDDetails.address = FTabs.FTbProducts.ToString();
+            BFDDetails.address = FTabs.B1.ToString();
 
             //==========ContextMenu==============
             CustomMenuItem _modify = new CustomMenuItem(_icontextMenu, "Modify");
@@ -235,7 +235,7 @@ namespace WelroLor.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData BFDMaster = new ScreenLevelFunctionalityData(0);
-                BFDMaster.address = FTabs.FTbProducts.ToString();
+                BFDMaster.address = FTabs.B1.ToString();
 
                 //Stock Ledger
                 FTransStockLedgerData stockLedgerData = new FTransStockLedgerData(0);
@@ -245,18 +245,18 @@ namespace WelroLor.Transactions
                 stockLedgerData.TransBarcodeType = tca.GetCYRARELTransBarcodeTypes(_fmData);
                 stockLedgerData.BarcodeList = FCols.FFIBarcodes.ToString();
                 stockLedgerData.BinId = CYRARELColNames.BBinId.ToString();
-                stockLedgerData.BinIdTabName = FTabs.FTbProducts.ToString();
+                stockLedgerData.BinIdTabName = FTabs.B1.ToString();
                 // The ledger keys on the difference quantity. Its inward quantity is DiffAdd and
                 // its outward quantity is DiffLess, all from the product grid. Example: a row with
                 // DiffAdd 3 and DiffLess 0 posts 3 units in and none out. No rate column is mapped
                 // for this screen.
                 stockLedgerData.Key = CYRARELColNames.DiffQty.ToString();
                 stockLedgerData.BarcodeId = FCols.FFIBarcode.ToString();
-                stockLedgerData.BarcodeIdTabName = FTabs.FTbProducts.ToString();
+                stockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
                 stockLedgerData.InputQty = CYRARELColNames.DiffAdd.ToString();
-                stockLedgerData.InputQtyTabName = FTabs.FTbProducts.ToString();
+                stockLedgerData.InputQtyTabName = FTabs.B1.ToString();
                 stockLedgerData.OutputQty = CYRARELColNames.DiffLess.ToString();
-                stockLedgerData.OutputQtyTabName = FTabs.FTbProducts.ToString();
+                stockLedgerData.OutputQtyTabName = FTabs.B1.ToString();
                 stockLedgerData.TabId = StockLedgerTabIds.FTbDetails.ToString();
 
                 BFDMaster._screenLevelStockLedgerList.Add(stockLedgerData);
