@@ -495,7 +495,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = ProductionColNames.WIPBinId.ToString(),
                 Caption = "WIP Bin",
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 TableName = ProductionTables.FI_Trans_ProductionHeader.ToString(),
                 TableColumnName = ProductionColNames.WIPBinId.ToString(),
@@ -517,7 +517,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = ProductionColNames.ExcessBinId.ToString(),
                 Caption = "Excess Storage Bin",
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 TableName = ProductionTables.FI_Trans_ProductionHeader.ToString(),
                 TableColumnName = ProductionColNames.ExcessBinId.ToString(),
