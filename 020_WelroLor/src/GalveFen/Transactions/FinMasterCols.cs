@@ -6,7 +6,7 @@ using System;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Hidden integer account column in the account table; the caller picks the master type group
+    /// Hidden account column (a master) in the account table; the caller picks the master type group
     /// through typeId.
     /// </summary>
     public struct FinBAccount
@@ -17,7 +17,7 @@ namespace GalveFen.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FinColNames.BAccountId.ToString(),
-                DataType = FDataTypes.Int.ToString(),
+                DataType = FDataTypes.ComboBoxEditable.ToString(),
                 Caption = caption,
                 IsReadOnly = readOnly,
                 IsHidden = true,

@@ -649,8 +649,8 @@ namespace WelroLor.Transactions
         }
     }
     /// <summary>
-    /// Carries a Rack master type group although the data type is TextBox. It is hidden and saved
-    /// to RackId in the production header.
+    /// A Rack master, whose Id the production postings read. It is hidden and saved to RackId in
+    /// the production header.
     /// </summary>
     public struct ProductionRack
     {
@@ -660,7 +660,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELProductionColNames.RackId.ToString(),
-                DataType = FDataTypes.TextBox.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Rack",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.Rack) },
                 Position = position,

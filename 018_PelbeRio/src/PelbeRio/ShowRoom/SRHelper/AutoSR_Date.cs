@@ -75,7 +75,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AutoSR_TransCols.ToBranchId.ToString(),
-                DataType = FDataTypes.Long.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.Branches) },
                 TableName = FTables.FI_Trans_BranchJournal.ToString(),
@@ -102,7 +102,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AutoSR_TransCols.ToBranchId.ToString(),
-                DataType = FDataTypes.Long.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.Branches) },
                 TableName = FCols.FI_Trans_Journal.ToString(),
@@ -128,7 +128,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AutoSR_TransCols.LocationId.ToString(),
-                DataType = FDataTypes.Long.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Location",
@@ -151,7 +151,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AutoSR_TransCols.BinId.ToString(),
-                DataType = FDataTypes.Long.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Storage Bin",
@@ -178,7 +178,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AutoSR_TransCols.PriceListId.ToString(),
-                DataType = FDataTypes.Long.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Price List",
