@@ -71,7 +71,7 @@ namespace BelveRel.ERPTransactions
                 int cotindex = 0;
                 configData.HeaderColsList.Add(new FIDate(++cotindex, hfdTabOther.address).colData);
                 // The source fields (branch, location, bin) come first, followed by their
-                // destination counterparts. The ledger reads Bin and ToBinId from this Other tab.
+                // destination counterparts. The ledger reads BinId and ToBinId from the header.
                 configData.HeaderColsList.Add(new FIBranch(++cotindex, hfdTabOther.address).colData);
                 configData.HeaderColsList.Add(new ERPLocation(++cotindex, hfdTabOther.address).colData);
                 configData.HeaderColsList.Add(new ERPStorageBin(++cotindex, hfdTabOther.address).colData);
@@ -234,14 +234,13 @@ namespace BelveRel.ERPTransactions
                 ScreenLevelFunctionalityData products = new ScreenLevelFunctionalityData(0);
                 products.address = FTabs.Products.ToString();
 
-                // Out line: the grid quantity is posted as OutputQty from the source bin (Other
-                // tab) and the source rack (Products tab).
+                // Out line: the grid quantity is posted as OutputQty from the source bin (the
+                // header's) and the source rack (Products tab).
                 FTransStockLedgerData fsrc = new FTransStockLedgerData(0);
                 fsrc.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 fsrc.Key = FCols.Quantity.ToString();
                 fsrc.BarcodeId = FCols.MasterBarcode.ToString();
-                fsrc.BinId = FCols.Bin.ToString();
-                fsrc.BinIdTabName = FTabs.Other.ToString();
+                fsrc.BinId = ERPTransCols.BinId.ToString();
                 fsrc.RackId = ERPTransCols.FromRackId.ToString();
                 fsrc.RackIdTabName = FTabs.Products.ToString();
                 fsrc.BarcodeIdTabName = FTabs.Products.ToString();
@@ -261,7 +260,6 @@ namespace BelveRel.ERPTransactions
                 fsrc_ST.BarcodeId = FCols.MasterBarcode.ToString();
                 fsrc_ST.BarcodeIdTabName = FTabs.Products.ToString();
                 fsrc_ST.BinId = ERPTransCols.ToBinId.ToString();
-                fsrc_ST.BinIdTabName = FTabs.Other.ToString();
                 fsrc_ST.RackId = ERPTransCols.RackId.ToString();
                 fsrc_ST.RackIdTabName = FTabs.Products.ToString();
                 fsrc_ST.InputQty = FCols.Quantity.ToString();
