@@ -148,7 +148,6 @@ namespace CalroVio.Enums
         PurchaseOrders = 144,
         Quotations = 145,
         ReceiptSale = 146,
-        REPAIRANDSERVICE = 147,
         Review = 148,
         RoutineGatePassApp = 149,
         Sales_ERP = 150,
@@ -181,6 +180,9 @@ namespace CalroVio.Enums
         [Description("Production")]
         CYRAREL_Production = Production,
         [Description("Procurement")]
-        CYRAREL_Procurement = Procurement
+        CYRAREL_Procurement = Procurement,
+        // The ERP stock builder's name of the ERP module, the only module that reaches it.
+        [Description("ERP")]
+        REPAIRANDSERVICE = ERP
     }
 }

@@ -80,8 +80,8 @@ namespace FI_TransDesigner.Helpers
                             // skipped.
                             if (!string.IsNullOrEmpty(searchedSLData[i]._screenLevelStockLedgerList[j].Key))
                             {
-                                // Only the repair-and-service module gets header postings here;
-                                // every other module yields an empty string.
+                                // Only the ERP module (REPAIRANDSERVICE) gets header postings
+                                // here; every other module yields an empty string.
                                 if (new EnumsDescHelper().GetFIModuleEnumByDescription(fmData.Module) == GALBEVIKModule.REPAIRANDSERVICE)
                                 {
                                     query.AppendLine(help.CYRARELStockQueryForHPreparation(searchedSLData[i]._screenLevelStockLedgerList[j], transId, headerData, fmData));
@@ -120,8 +120,8 @@ namespace FI_TransDesigner.Helpers
                             {
                                 if (!string.IsNullOrEmpty(searchedSLData[i]._screenLevelStockLedgerList[j].Key))
                                 {
-                                    // As for the header, only the repair-and-service module posts
-                                    // anything; the check is repeated per setting.
+                                    // As for the header, only the ERP module posts anything; the
+                                    // check is repeated per setting.
                                     if (new EnumsDescHelper().GetFIModuleEnumByDescription(fmData.Module) == GALBEVIKModule.REPAIRANDSERVICE)
                                     {
                                         query.AppendLine(help.CYRARELStockQueryPreparation(searchedSLData[i]._screenLevelStockLedgerList[j], transId, bfd, headerData, fmData));
