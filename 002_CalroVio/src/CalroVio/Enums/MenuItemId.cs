@@ -3964,7 +3964,7 @@ namespace CalroVio.Enums
         VehiclePurchase = -20642,
         VehiclePurchaseDCNote = -20643,
         VehiclePurchaseSCNote = -20644,
-        VehiclesMaster = -20645,
+        VehiclesMaster = Auto_Vehicles, // Auto 'Vehicles'
         VehicleTransfer = 2945, // Auto Showroom 'Vehicle Transfers'
         VehicleVoucher = -20646,
         VEHICLE_PURCHASE_ORDER = 2906, // Auto Showroom 'Vehicle Purchase Orders'
