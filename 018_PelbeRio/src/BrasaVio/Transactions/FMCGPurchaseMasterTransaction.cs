@@ -808,7 +808,7 @@ namespace BrasaVio.Transactions
                         // Taxes change, so the charges and deductions taxes are also recalculated
                         // before the bill value. Cash and card amounts are then reassigned after
                         // CalculateBV instead of using the balance method.
-                        case "TaxClassId":
+                        case "TaxClass":
                             _fmcgCalHelper.FMCGCalculationsForAllRows(bfd, _configData._headerData, true, true, false);
                             _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);
                             _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);

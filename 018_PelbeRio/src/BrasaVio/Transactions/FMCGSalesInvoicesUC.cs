@@ -759,7 +759,7 @@ namespace BrasaVio.Transactions
                                 _fmcgCalHelper.CalculateBV(_configData);
                                 _fmcgCalHelper.AssignCashCardValues(_configData);
                                 break;
-                            case "TaxClassId":
+                            case "TaxClass":
                                 // The tax class description is set before the rows are
                                 // recalculated, so the e-invoice fields match the new tax class.
                                 _einHelper.TaxclassDescriptionProcess(_configData._headerData);

@@ -1010,7 +1010,7 @@ namespace BrasaVio.Transactions
                             this._fmcgCalHelper.CalculateBV(this._configData);
                             this._fmcgCalHelper.AssignCashCardValues(this._configData);
                             break;
-                        case "TaxClassId":
+                        case "TaxClass":
                             this._fmcgCalHelper.FMCGCalculationsForAllRows(bfd, this._configData._headerData, true, false, false);
                             this._viewModel.CalculateTaxesInCDInTaxClassChange(this._configData);
                             this._fmcgCalHelper.CalculateBVBfrRoundoff(bfd, this._configData);

@@ -566,7 +566,7 @@ namespace PelbeRio.Transactions
                         _autoCalHelper.CalculateBVBfrRoundoff(_configData, null);
                         _autoCalHelper.CalculateBillValueAndBalance(_configData, null);
                         break;
-                    case "TaxClassId":
+                    case "TaxClass":
                         _autoCalHelper.AutoCalculationsForAllRows(bodyBfd, _configData._headerData, false, true, false);
                         _lpCalHelp.LabourProductsCalculationsForAllRows(body2Bfd, _configData._headerData, false, true, false);
                         _autoCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);

@@ -280,7 +280,7 @@ namespace PelbeRio.Transactions
             string sgstRateName, string cgstRateName, string igstRateName)
         {
             var productId = rowData.GetCMDTValue(productName).Id;
-            var taxClassId = headerData.GetCMDTValue(FCols.TaxClassId.ToString()).Id;
+            var taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
             var invDate = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             
             // Calls the helper's version of GetProductTaxRates, not the one defined in this

@@ -631,7 +631,7 @@ namespace SyvoDex.Transactions
                         _accERPCalHelper.CalculateBVBfrRoundoff(bfdPL, _configData, null);
                         _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                         break;
-                    case "TaxClassId":
+                    case "TaxClass":
                         BFD bfdTC = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                         _accERPCalHelper.AccERPCalculationsForAllRows(bfdTC, _configData._headerData, false, true, false, false);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);

@@ -975,7 +975,7 @@ namespace SyvoDex.Transactions {
                         _accERPCalHelper.CalculateBV(_configData);
                         _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
                         break;
-                    case "TaxClassId":
+                    case "TaxClass":
                         _einHelper.TaxclassDescriptionProcess(_configData._headerData);
                         _accERPCalHelper.AccERPCalculationsForAllRows(bfd, _configData._headerData, false, true, false);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);

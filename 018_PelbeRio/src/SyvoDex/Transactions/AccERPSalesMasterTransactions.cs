@@ -662,7 +662,7 @@ namespace SyvoDex.Transactions
 						_accERPCalHelper.CalculateBVBfrRoundoff(body1, _configData);
 						_accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
 						break;
-					case "TaxClassId":
+					case "TaxClass":
 						BFD body2 = _fdh.GetBFD(Enums.FTabs.Body.ToString(), _configData);
 						_accERPCalHelper.AccERPCalculationsForAllRows(body2, _configData._headerData, false, true, false, false);
 						_accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);

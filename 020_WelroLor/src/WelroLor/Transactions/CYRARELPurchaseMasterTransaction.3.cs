@@ -105,7 +105,7 @@ namespace WelroLor.Transactions
                         _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
                         RateConversionProcess(_configData);
                         break;
-                    case "TaxClassId":
+                    case "TaxClass":
                         _cyrarelCalHelper.CYRARELCalculationsForAllRows(b, _configData._headerData, false, true, false, false, FMData);
                         _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false, FMData);
                         // Taxes are recomputed only after rows and header reflect the new tax

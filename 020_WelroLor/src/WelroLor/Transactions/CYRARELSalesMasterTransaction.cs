@@ -791,7 +791,7 @@ namespace WelroLor.Transactions
                             _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                             _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                             break;
-                        case "TaxClassId":
+                        case "TaxClass":
                             _cyrarelCalHelper.CYRARELCalculationsForAllRows(bfd, _configData._headerData, false, true, false,false,FMData);
                             _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false, FMData);
                             _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);

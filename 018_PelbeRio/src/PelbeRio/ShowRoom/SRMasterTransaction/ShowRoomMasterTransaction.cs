@@ -566,7 +566,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                         this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                         this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                         break;
-                    case "TaxClassId":
+                    case "TaxClass":
                         this._asmCalHelper.AutoCalculationsForAllRows(cols, this._configData._headerData, false, true, false);
                         this._SRPCalHelp.SPProductsCalculationsForAllRows(this._configData._headerData, true, true, false, _configData);
                         this._viewModel.CalculateTaxesInCDInTaxClassChange(this._configData);

@@ -631,7 +631,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                             _asmCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
                         }
-                    case "TaxClassId":
+                    case "TaxClass":
                         {
                             _asmCalHelper.AutoCalculationsForAllRows(bfd, _configData._headerData, false, true, false);
                             // Taxes in charges and deductions are recalculated after the body so
