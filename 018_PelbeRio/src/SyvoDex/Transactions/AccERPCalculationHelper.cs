@@ -579,7 +579,7 @@ namespace SyvoDex.Transactions
         private void AssignTaxes(FTransDynamicData rowData, FTransDynamicData headerData, string productName, string sgstRateName, string cgstRateName, string igstRateName, long taxrateId)
         {
             long _productId = rowData.GetCMDTValue(productName).Id;
-            long _taxClassId = headerData.GetCMDTValue(FCols.TaxClassification.ToString()).Id;
+            long _taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
             string _dbformatdate = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             Dictionary<string, object> _rates = _fth.GetProductTaxRates(_taxClassId, _dbformatdate, _productId, rowData, taxrateId);
             if (_rates.Count > 0)
@@ -724,7 +724,7 @@ namespace SyvoDex.Transactions
             long _productId = rowData.GetCMDTValue(productName).Id;
             long _pricelistId = headerData.GetCMDTValue(AccERPColNames.PriceListId.ToString()).Id;
             long _unitId = rowData.GetCMDTValue(unitName).Id;
-            long _taxClassId = headerData.GetCMDTValue(FCols.TaxClassification.ToString()).Id;
+            long _taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
             string _dbformatdate = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             if (_productId > 0)
             {
