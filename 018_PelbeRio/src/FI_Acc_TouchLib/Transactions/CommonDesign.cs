@@ -31,9 +31,9 @@ namespace FI_Acc_TouchLib.Transactions
         /// </summary>
         public FTransFeaturesData GetSystemDefinedColumns(FTransFeaturesData configData, LandevelMenuItemData fmData, object baseTrans)
         {
-            // A fresh FTransFeaturesData is filled with the full transaction column set, from
-            // which touch groups pick their columns by address.
-            FTransFeaturesData tempConfigData = new AccERPScreenConfigData().GetTransactionColumns(fmData, new FTransFeaturesData(0), baseTrans);
+            // A fresh FTransFeaturesData is filled with the accounting ERP's full transaction
+            // column set, from which touch groups pick their columns by address.
+            FTransFeaturesData tempConfigData = new SyvoDex.Transactions.AccERPScreenConfigData().GetTransactionColumns(fmData, new FTransFeaturesData(0), baseTrans);
             configData.DefaultVS = tempConfigData.DefaultVS;
             // Three rows of 25, 45 and 30 and three columns of 32, 20 and 48 are added; column
             // widths sum to 100.
