@@ -55,7 +55,7 @@ namespace BelveRel.ERPTransactions
 
                 //Master Tab
                 HFD hfdTabMaster = new HFD(0);
-                hfdTabMaster.address = FTabs.Master.ToString();
+                hfdTabMaster.address = FTabs.H0.ToString();
                 int cIndex = 0;
                 configData.HeaderColsList.Add(new FIInclusive(++cIndex, hfdTabMaster.address).colData);
                 configData.HeaderColsList.Add(new ERPDoNotAppendQty(++cIndex, hfdTabMaster.address).colData);
@@ -67,7 +67,7 @@ namespace BelveRel.ERPTransactions
                 hfdTabOther.GBName = "Header";
                 hfdTabOther.RowDefinitions = 0;
                 hfdTabOther.ColumnDefinitions = 0;
-                hfdTabOther.address = FTabs.Other.ToString();
+                hfdTabOther.address = FTabs.H1.ToString();
                 int cotindex = 0;
                 configData.HeaderColsList.Add(new FIDate(++cotindex, hfdTabOther.address).colData);
                 // The source fields (branch, location, bin) come first, followed by their
@@ -98,7 +98,7 @@ namespace BelveRel.ERPTransactions
                 hfdTabSummary.RowDefinitions = 0;
                 hfdTabSummary.ColumnDefinitions = 1;
                 hfdTabSummary.GBName = "Summary";
-                hfdTabSummary.address = FTabs.Address.ToString();
+                hfdTabSummary.address = FTabs.H2.ToString();
                 int cSummarybIndex = 0;
                 configData.HeaderColsList.Add(new FIBVBfrRoundoff(++cSummarybIndex, hfdTabSummary.address).colData);
                 configData.HeaderColsList.Add(new FIRoundoffType(++cSummarybIndex, hfdTabSummary.address).colData);
@@ -108,7 +108,7 @@ namespace BelveRel.ERPTransactions
                 //Address Tab
                 HFD hfdAddress = new HFD(0);
                 hfdAddress.GBName = "Products";
-                hfdAddress.address = FTabs.Summary.ToString();
+                hfdAddress.address = FTabs.H3.ToString();
                 // Validation is turned off for this strip, so its empty fields do not block saving
                 // the document.
                 hfdAddress.RequiredValidation = false;
@@ -140,7 +140,7 @@ namespace BelveRel.ERPTransactions
                 BFD bfdTabProducts = new BFD(1);
                 bfdTabProducts.TabName = "Products";
                 bfdTabProducts.RequiredFooter = 1;
-                bfdTabProducts.address = FTabs.Products.ToString();
+                bfdTabProducts.address = FTabs.B1.ToString();
                 bfdTabProducts.ColSpan = 2;
 
 
@@ -232,7 +232,7 @@ namespace BelveRel.ERPTransactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData products = new ScreenLevelFunctionalityData(0);
-                products.address = FTabs.Products.ToString();
+                products.address = FTabs.B1.ToString();
 
                 // Out line: the grid quantity is posted as OutputQty from the source bin (the
                 // header's) and the source rack (Products tab).
@@ -242,12 +242,12 @@ namespace BelveRel.ERPTransactions
                 fsrc.BarcodeId = FCols.MasterBarcode.ToString();
                 fsrc.BinId = ERPTransCols.BinId.ToString();
                 fsrc.RackId = ERPTransCols.FromRackId.ToString();
-                fsrc.RackIdTabName = FTabs.Products.ToString();
-                fsrc.BarcodeIdTabName = FTabs.Products.ToString();
+                fsrc.RackIdTabName = FTabs.B1.ToString();
+                fsrc.BarcodeIdTabName = FTabs.B1.ToString();
                 fsrc.OutputQty = FCols.Quantity.ToString();
-                fsrc.OutputQtyTabName = FTabs.Products.ToString();
+                fsrc.OutputQtyTabName = FTabs.B1.ToString();
                 fsrc.Rate = FCols.Rate.ToString();
-                fsrc.RateTabName = FTabs.Products.ToString();
+                fsrc.RateTabName = FTabs.B1.ToString();
                 fsrc.TabId = StockLedgerTabIds.Products.ToString();
                 products._screenLevelStockLedgerList.Add(fsrc);
 
@@ -258,14 +258,14 @@ namespace BelveRel.ERPTransactions
                 fsrc_ST.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 fsrc_ST.Key = FCols.Quantity.ToString();
                 fsrc_ST.BarcodeId = FCols.MasterBarcode.ToString();
-                fsrc_ST.BarcodeIdTabName = FTabs.Products.ToString();
+                fsrc_ST.BarcodeIdTabName = FTabs.B1.ToString();
                 fsrc_ST.BinId = ERPTransCols.ToBinId.ToString();
                 fsrc_ST.RackId = ERPTransCols.RackId.ToString();
-                fsrc_ST.RackIdTabName = FTabs.Products.ToString();
+                fsrc_ST.RackIdTabName = FTabs.B1.ToString();
                 fsrc_ST.InputQty = FCols.Quantity.ToString();
-                fsrc_ST.InputQtyTabName = FTabs.Products.ToString();
+                fsrc_ST.InputQtyTabName = FTabs.B1.ToString();
                 fsrc_ST.Rate = FCols.Rate.ToString();
-                fsrc_ST.RateTabName = FTabs.Products.ToString();
+                fsrc_ST.RateTabName = FTabs.B1.ToString();
                 fsrc_ST.TabId = StockLedgerTabIds.Products.ToString();
                 products._screenLevelStockLedgerList.Add(fsrc_ST);
 
