@@ -679,7 +679,7 @@ namespace BelveRel.ERP_Transactions
                 if (columnData.Address.StartsWith("H"))
                 {
                     // Header changes always recalculate against the first body tab.
-                    BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData); 
+                    BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData); 
                     switch (columnData.ColumnName)
                     {
                         case nameof(FCols.Date):
@@ -788,7 +788,7 @@ namespace BelveRel.ERP_Transactions
                         case nameof(FCols.RoundoffTypeId):
                             // The tab lookup here does not change body. The totals use the body
                             // fetched above.
-                            _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                            _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                             RateConversionProcess(_configData);
@@ -1008,7 +1008,7 @@ namespace BelveRel.ERP_Transactions
             }
 
             //Body Regarding Barcodes Clearing
-            BFD body = _dexph.GetBFD(FTabs.Tab1.ToString(), _configData);
+            BFD body = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.ClearBodyBarcodeTypeProducts(body, _configData);
         }
 
@@ -1082,7 +1082,7 @@ namespace BelveRel.ERP_Transactions
         {
             if (columnData != null)
             {
-                BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     #region HeaderRows
@@ -1206,7 +1206,7 @@ namespace BelveRel.ERP_Transactions
                     }
                     #endregion HeaderRows
                 }
-                else if (columnData.Address.Equals(FTabs.Tab1.ToString()) && rowData != null)
+                else if (columnData.Address.Equals(FTabs.B1.ToString()) && rowData != null)
                 {
                     #region BodyRows
                     switch (columnData.ColumnName)
@@ -1406,7 +1406,7 @@ namespace BelveRel.ERP_Transactions
                 {
                     // The totals are recalculated while the adjustments window is still in scope,
                     // after it has changed the header.
-                    BFD tab1 = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                    BFD tab1 = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _erpCalHelper.CalculateBVBfrRoundoff(tab1, _configData);
                     _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                 }
@@ -1424,7 +1424,7 @@ namespace BelveRel.ERP_Transactions
                 if (columnData.Address.StartsWith("H"))
                 {
                     #region Header
-                    BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                    BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
                         case nameof(FCols.Inclusive):
@@ -1482,7 +1482,7 @@ namespace BelveRel.ERP_Transactions
                 }
                 else
                 {
-                    if (columnData.Address.Equals(FTabs.Tab1.ToString()))
+                    if (columnData.Address.Equals(FTabs.B1.ToString()))
                     {
                         _fdh.GetBFD(columnData.Address, _configData);
                     }
@@ -1615,7 +1615,7 @@ namespace BelveRel.ERP_Transactions
             {
                 if (string.IsNullOrEmpty(_configData._editTransDetails.EditCatogery))
                 {
-                    BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                    BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     if (columnData.ColumnName.Equals(FCols.ProductBarcode.ToString()))
                     {
                         new ERPHelper().ProductBarcodeProcessWithBin(_configData);
@@ -1737,7 +1737,7 @@ namespace BelveRel.ERP_Transactions
             {
                 using (FChargesDeductionsUC cDWin = new FChargesDeductionsUC(_configData._headerData, 1, _configData._editTransDetails))
                 {
-                    BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                    BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                     _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                     // Line-wise costs are spread again after the bill value, because charges
@@ -1749,7 +1749,7 @@ namespace BelveRel.ERP_Transactions
             {
                 using (FChargesDeductionsUC cDWin = new FChargesDeductionsUC(_configData._headerData, 2, _configData._editTransDetails))
                 {
-                    BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                    BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                     _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                     _erpCalHelper.CalculateLineWiseCosts(_configData._headerData, body);
@@ -1762,7 +1762,7 @@ namespace BelveRel.ERP_Transactions
         {
             using (FImportCostsUC cDWin = new FImportCostsUC(_configData._headerData, _configData._editTransDetails))
             {
-                BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 // Import costs change only the line-wise costs, so the bill value is not
                 // recalculated here.
                 _erpCalHelper.CalculateLineWiseCosts(_configData._headerData, body);
@@ -1781,7 +1781,7 @@ namespace BelveRel.ERP_Transactions
             {
                 using (FPayments payWin = new FPayments(_configData._headerData, 1, _configData._editTransDetails))
                 {
-                    BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                    BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                     _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                 }
@@ -1790,7 +1790,7 @@ namespace BelveRel.ERP_Transactions
             {
                 using (FPayments payWin = new FPayments(_configData._headerData, 2, _configData._editTransDetails))
                 {
-                    BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                    BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                     _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                 }
@@ -1842,7 +1842,7 @@ namespace BelveRel.ERP_Transactions
                                 {
                                     search.AddAllProductsToBody(lst[i], _configData);
 
-                                    BFD body1 = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                                    BFD body1 = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                                     _erpCalHelper.CalculateBVBfrRoundoff(body1, _configData);
                                     _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                                 }
@@ -1863,7 +1863,7 @@ namespace BelveRel.ERP_Transactions
 
         private void DiscPercentageFillButtonProcess()
         {
-            BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+            BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(body);
             for (int i = 0; i < lstBodyData.Count(); i++)
             {
@@ -1888,7 +1888,7 @@ namespace BelveRel.ERP_Transactions
 
         private void DiscAmountFillButtonProcess()
         {
-            BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+            BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(body);
             if (lstBodyData != null && lstBodyData.Count > 0)
             {
@@ -1937,7 +1937,7 @@ namespace BelveRel.ERP_Transactions
 
         private void AddlDiscPercentageFillButtonProcess()
         {
-            BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+            BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(body);
             for (int i = 0; i < lstBodyData.Count(); i++)
             {
@@ -1957,7 +1957,7 @@ namespace BelveRel.ERP_Transactions
 
         private void AddlDiscAmountFillButtonProcess()
         {
-            BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+            BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(body);
             if (lstBodyData != null && lstBodyData.Count > 0)
             {
@@ -2008,7 +2008,7 @@ namespace BelveRel.ERP_Transactions
 
         private void RSPMarginFillButtonProcess()
         {
-            BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+            BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(body);
             for (int i = 0; i < lstBodyData.Count(); i++)
             {
@@ -2034,7 +2034,7 @@ namespace BelveRel.ERP_Transactions
 
         private void RSPDiscFillButtonProcess()
         {
-            BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+            BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(body);
             for (int i = 0; i < lstBodyData.Count(); i++)
             {
@@ -2103,7 +2103,7 @@ namespace BelveRel.ERP_Transactions
         }
         private void ImportCalculationProcess()
         {
-            BFD body1 = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+            BFD body1 = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodyDataSource;
 
             new FusilImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
@@ -2206,7 +2206,7 @@ namespace BelveRel.ERP_Transactions
                     ImportDesignProcess();
                     _viewModel._ifd = ifd;
 
-                    BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                    BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // The grid is bound to the DataTable view filled by the import.
                     body.dgBody.ItemsSource = body.dgBody.dt.DefaultView;
                     _configData._headerData.AddMemberToDict("_MenuItemId", FDataTypes.LongT.ToString(), FMData.MenuItemId);
@@ -2247,7 +2247,7 @@ namespace BelveRel.ERP_Transactions
 
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            BFD body1 = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+            BFD body1 = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new FusilFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(_configData);
             _erpCalHelper.CalculateBVBfrRoundoff(body1, _configData);
             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
@@ -2258,7 +2258,7 @@ namespace BelveRel.ERP_Transactions
         {
             if (tabId == 0)
             {
-                if (bfd.address.Equals(FTabs.Tab1.ToString()))
+                if (bfd.address.Equals(FTabs.B1.ToString()))
                 {
                     // The edit flag is true only when transactionType is exactly Edit.
                     bool _flag = false;
@@ -2420,7 +2420,7 @@ namespace BelveRel.ERP_Transactions
             // whole step does nothing.
             if (RateConversionList != null && RateConversionList.Count() > 0)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.Tab1.ToString(), configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                 ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(bfd);
 
                 #region If "RateConversion" Column Present
@@ -2470,7 +2470,7 @@ namespace BelveRel.ERP_Transactions
         #endregion Rate Conversion
         private void NetRSPCalculation(FTransFeaturesData configData)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.Tab1.ToString(), configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             {
                 ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(bfd);
                 #region If Body is not 0
@@ -2491,7 +2491,7 @@ namespace BelveRel.ERP_Transactions
                 string fileName = OpenDialogMethod();
                 if (!string.IsNullOrEmpty(fileName))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Tab1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(bfd).ToList();
 
                     if (lstBodyData != null && lstBodyData.Count > 0)
