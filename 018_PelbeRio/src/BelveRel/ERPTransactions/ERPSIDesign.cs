@@ -92,7 +92,7 @@ namespace BelveRel.ERPTransactions
             // expression x = x + 1 hands out 1, 2, 3 and so on in call order, so reordering these
             // lines or adding a field changes the index of every field after it.
             HFD hfd = new HFD((byte)0);
-            hfd.address = Enums.FTabs._HConfig.ToString();
+            hfd.address = Enums.FTabs.H0.ToString();
             int x = 0;
             configData.HeaderColsList.Add(new FIPartyCreation(x = x + 1, hfd.address).colData);
             configData.HeaderColsList.Add(new FICustomerCreation(x = x + 1, hfd.address).colData);
@@ -140,7 +140,7 @@ namespace BelveRel.ERPTransactions
             {
                 HFD hfd1 = new HFD(0);
                 hfd1.GBName = "Products";
-                hfd1.address = Enums.FTabs.ProductsTable.ToString();
+                hfd1.address = Enums.FTabs.H1.ToString();
                 hfd1.RequiredValidation = false;
                 hfd1.RowDefinitions = 0;
                 hfd1.ColumnDefinitions = 0;
@@ -188,13 +188,13 @@ namespace BelveRel.ERPTransactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = Enums.FTabs._ProductsTable.ToString();
+            bfd.address = Enums.FTabs.B1.ToString();
 
             HFD hfdp = new HFD(0);
             hfdp.GBName = "Header";
             hfdp.RowDefinitions = 0;
             hfdp.ColumnDefinitions = 1;
-            hfdp.address = Enums.FTabs.PartyCreation.ToString();
+            hfdp.address = Enums.FTabs.H2.ToString();
             int p = 0;
             configData.HeaderColsList.Add(new FIDate(p = p + 1, hfdp.address).colData);
             configData.HeaderColsList.Add(new FITime(p = p + 1, hfdp.address).colData);
@@ -263,7 +263,7 @@ namespace BelveRel.ERPTransactions
             hfdc.RowDefinitions = 0;
             hfdc.ColumnDefinitions = 2;
             hfdc.GBName = "Collection";
-            hfdc.address = Enums.FTabs.Collection.ToString();
+            hfdc.address = Enums.FTabs.H3.ToString();
             int c = 0;
             configData.HeaderColsList.Add(new FIBillValue(c = c + 1, hfdc.address).colData);
             configData.HeaderColsList.Add(new ERPCash(c = c + 1, hfdc.address).colData);
@@ -583,7 +583,7 @@ namespace BelveRel.ERPTransactions
             {
                 ScreenLevelFunctionalityData cStockData = new ScreenLevelFunctionalityData(0);
                 // The address is set here and set to the same value again inside each branch.
-                cStockData.address = Enums.FTabs._ProductsTable.ToString();
+                cStockData.address = Enums.FTabs.B1.ToString();
                 // In normal mode the grid feeds the stock ledger. The rule is conditional: it
                 // applies when PendingTypeId equals the POS-bill-against-delivery-list pending type. The
                 // quantity comes from Qty and the rate from Rate.
@@ -598,15 +598,15 @@ namespace BelveRel.ERPTransactions
                     cStockInputData.BarcodeList = Enums.FCols.BarcodesList.ToString();
                     cStockInputData.Key = Enums.FCols.Qty.ToString();
                     cStockInputData.BarcodeId = Enums.FCols.ProductId.ToString();
-                    cStockInputData.BarcodeIdTabName = Enums.FTabs._ProductsTable.ToString();
+                    cStockInputData.BarcodeIdTabName = Enums.FTabs.B1.ToString();
                     cStockInputData.OutputQty = Enums.FCols.Qty.ToString();
-                    cStockInputData.OutputQtyTabName = Enums.FTabs._ProductsTable.ToString();
+                    cStockInputData.OutputQtyTabName = Enums.FTabs.B1.ToString();
                     cStockInputData.RackId = ERPTransCols.RackId.ToString();
-                    cStockInputData.RackIdTabName = Enums.FTabs._ProductsTable.ToString();
+                    cStockInputData.RackIdTabName = Enums.FTabs.B1.ToString();
                     cStockInputData.Rate = Enums.FCols.Rate.ToString();
-                    cStockInputData.RateTabName = Enums.FTabs._ProductsTable.ToString();
+                    cStockInputData.RateTabName = Enums.FTabs.B1.ToString();
                     cStockInputData.TabId = Enums.StockLedgerTabIds.ProductsTable.ToString();
-                    cStockData.address = Enums.FTabs._ProductsTable.ToString();
+                    cStockData.address = Enums.FTabs.B1.ToString();
                     cStockData._screenLevelStockLedgerList.Add(cStockInputData);
                     configList.Add(cStockData);
                 }
@@ -618,15 +618,15 @@ namespace BelveRel.ERPTransactions
                     cStockInputData1.BarcodeList = Enums.FCols.BarcodesList.ToString();
                     cStockInputData1.Key = Enums.FCols.Qty.ToString();
                     cStockInputData1.BarcodeId = Enums.FCols.ProductId.ToString();
-                    cStockInputData1.BarcodeIdTabName = Enums.FTabs._ProductsTable.ToString();
+                    cStockInputData1.BarcodeIdTabName = Enums.FTabs.B1.ToString();
                     cStockInputData1.Rate = Enums.FCols.Rate.ToString();
-                    cStockInputData1.RateTabName = Enums.FTabs._ProductsTable.ToString();
+                    cStockInputData1.RateTabName = Enums.FTabs.B1.ToString();
                     cStockInputData1.OutputQty = Enums.FCols.Qty.ToString();
-                    cStockInputData1.OutputQtyTabName = Enums.FTabs._ProductsTable.ToString();
+                    cStockInputData1.OutputQtyTabName = Enums.FTabs.B1.ToString();
                     cStockInputData1.TabId = Enums.StockLedgerTabIds.ProductsTable.ToString();
                     cStockInputData1.RackId = ERPTransCols.RackId.ToString();
-                    cStockInputData1.RackIdTabName = Enums.FTabs._ProductsTable.ToString();
-                    cStockData.address = Enums.FTabs._ProductsTable.ToString();
+                    cStockInputData1.RackIdTabName = Enums.FTabs.B1.ToString();
+                    cStockData.address = Enums.FTabs.B1.ToString();
                     cStockData._screenLevelStockValuationList.Add(cStockInputData1);
                     configList.Add(cStockData);
                 }
