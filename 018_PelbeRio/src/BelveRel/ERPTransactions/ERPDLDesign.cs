@@ -56,7 +56,7 @@ namespace BelveRel.ERPTransactions
             configData.DesignList.Add(new TransConfigDesignData { Col = 2, ColWidth = 28 });
 
             var headerData = new HFD(0) {
-                address = FTabs.Properties.ToString()
+                address = FTabs.H0.ToString()
             };
             int i = 0;
             configData.HeaderColsList.Add(new FICustomerCreation(++i, headerData.address).colData);
@@ -85,7 +85,7 @@ namespace BelveRel.ERPTransactions
             var headerData1 = new HFD(0)
             {
                 GBName = "Products",
-                address = FTabs.GroupBox1.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions=0
             };
@@ -109,7 +109,7 @@ namespace BelveRel.ERPTransactions
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions=1,
-                address = FTabs.GroupBox2.ToString()
+                address = FTabs.H2.ToString()
             };
 
             int k = 0;
@@ -164,7 +164,7 @@ namespace BelveRel.ERPTransactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 2,
                 GBName = "Summary",
-                address = FTabs.GroupBox3.ToString()
+                address = FTabs.H3.ToString()
             };
             int ll = 0;
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++ll, headerData3.address).colData);
@@ -184,7 +184,7 @@ namespace BelveRel.ERPTransactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.TabEntry.ToString()
+                address = FTabs.B1.ToString()
             };
             
             // Menu commands are sent to the context-menu handler taken from the constructor
@@ -260,12 +260,12 @@ namespace BelveRel.ERPTransactions
         {
 
             var _configList = new List<ScreenLevelFunctionalityData>();
-            var bfData = configData.BfdList.Where(x => x.address.Equals(FTabs.TabEntry.ToString())).ToArray();
+            var bfData = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (bfData.Count() > 0)
             {
                 var screenData = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.TabEntry.ToString()
+                    address = FTabs.B1.ToString()
                 };
 
                 var fbaseData = new ScreenLevelFunctionalityData(0);
@@ -278,9 +278,9 @@ namespace BelveRel.ERPTransactions
                     PendingBranch = Convert.ToString(FCols.IBranch),
                     PendingBase = Convert.ToString(FCols.FBase),
                     PendingItem = Convert.ToString(FCols.IBarcodes),
-                    PendingItemAddress = FTabs.TabEntry.ToString(),
+                    PendingItemAddress = FTabs.B1.ToString(),
                     PendingValue = Convert.ToString(FCols.OutputQty),
-                    PendingValueAddress = FTabs.TabEntry.ToString(),
+                    PendingValueAddress = FTabs.B1.ToString(),
                     PendingType = Convert.ToInt32(PendingType.DCPending),
 
                 });
@@ -297,13 +297,13 @@ namespace BelveRel.ERPTransactions
                     BinId = Convert.ToString(FCols.IStorageBin),
                     Key = Convert.ToString(FCols.OutputQty),
                     BarcodeId = Convert.ToString(FCols.IBarcodes),
-                    BarcodeIdTabName = Convert.ToString(FTabs.TabEntry),
+                    BarcodeIdTabName = Convert.ToString(FTabs.B1),
                     OutputQty = Convert.ToString(FCols.OutputQty),
-                    OutputQtyTabName = Convert.ToString(FTabs.TabEntry),
+                    OutputQtyTabName = Convert.ToString(FTabs.B1),
                     RackId = Convert.ToString(ERPTransCols.RackId),
-                    RackIdTabName = Convert.ToString(FTabs.TabEntry),
+                    RackIdTabName = Convert.ToString(FTabs.B1),
                     Rate = Convert.ToString(FCols.Rate),
-                    RateTabName = Convert.ToString(FTabs.TabEntry),
+                    RateTabName = Convert.ToString(FTabs.B1),
                     TabId = Convert.ToString(StockLedgerTabIds.Default)
                 });
                 _configList.Add(screenData);

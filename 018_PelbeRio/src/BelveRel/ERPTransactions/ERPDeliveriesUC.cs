@@ -147,7 +147,7 @@ namespace BelveRel.ERPTransactions
                     StringBuilder sb = new StringBuilder();
                     sb.AppendLine(mainQuery);
                     sb.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                    var bfd = new LandevelDesignerHelper().GetBFD(FTabs.FBody.ToString(), _configData);
+                    var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
 
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, _multiGstin, "DL", "CHL"))
                     {
@@ -202,7 +202,7 @@ namespace BelveRel.ERPTransactions
                         FTEP.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs,vn);
                         _configData._editTransDetails.EditCatogery = FTEP.editPosibilities;
                     }
-                    var bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.IsEWBYNApplicable.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.AccountId.ToString());
                     bool showCompleteDetailsHeader = false;
