@@ -91,7 +91,7 @@ namespace BelveRel.ERPTransactions
             // Validation is off for it.
             HFD hfdProducts = new HFD(0);
             hfdProducts.GBName = "Products";
-            hfdProducts.address = CalroVio.Enums.FTabs.Products.ToString();
+            hfdProducts.address = CalroVio.Enums.FTabs.H1.ToString();
             hfdProducts.RequiredValidation = false;
             hfdProducts.RowDefinitions = 1;
             hfdProducts.ColSpan = 2;
@@ -118,7 +118,7 @@ namespace BelveRel.ERPTransactions
             bfdProducts.TabName = "Products";
             bfdProducts.RequiredFooter = 1;
 
-            bfdProducts.address = FTabs.ProductsGrid.ToString();
+            bfdProducts.address = FTabs.B1.ToString();
 
             // All three menu items act on the product grid, and their handling goes through
             // _icontextMenu, which may be null.
@@ -170,7 +170,7 @@ namespace BelveRel.ERPTransactions
 
 
             // The grid is added to BfdList before the footer fields are built. Functionality later
-            // finds it by its ProductsGrid address.
+            // finds it by its B1 address.
             configData.BfdList.Add(bfdProducts);
 
             HFD hfdFooter = new HFD(0);
@@ -178,7 +178,7 @@ namespace BelveRel.ERPTransactions
             hfdFooter.RowDefinitions = 0;
             hfdFooter.ColumnDefinitions = 0;
 
-            hfdFooter.address = CalroVio.Enums.FTabs.Footer.ToString();
+            hfdFooter.address = CalroVio.Enums.FTabs.H2.ToString();
             int footerHFDCount = 0;
 
             configData.HeaderColsList.Add(new FIDate(++footerHFDCount, hfdFooter.address).colData);
@@ -212,7 +212,7 @@ namespace BelveRel.ERPTransactions
             hfdSummary.RowDefinitions = 0;
             hfdSummary.ColumnDefinitions = 1;
             hfdSummary.GBName = "Summary";
-            hfdSummary.address = CalroVio.Enums.FTabs.Summary.ToString();
+            hfdSummary.address = CalroVio.Enums.FTabs.H3.ToString();
 
             int summaryHFDCount = 0;
 
@@ -235,7 +235,7 @@ namespace BelveRel.ERPTransactions
         #endregion
         #region Functionality
         /// <summary>
-        /// Under Menu_500 no pending link is made. Otherwise, when a ProductsGrid body exists, each
+        /// Under Menu_500 no pending link is made. Otherwise, when a B1 body exists, each
         /// line's Qty is matched against the pending quantity for the same Branch, Base and
         /// Product. Where is never null, so only the count check matters.
         /// </summary>
@@ -245,7 +245,7 @@ namespace BelveRel.ERPTransactions
 
             if (_fmData.MenuItemId != Convert.ToInt32(CalroVio.Enums.MenuItemId.Menu_500))
             {
-                BFD[] bfdProducts = configData.BfdList.Where(x => x.address.Equals(CalroVio.Enums.FTabs.ProductsGrid.ToString())).ToArray();
+                BFD[] bfdProducts = configData.BfdList.Where(x => x.address.Equals(CalroVio.Enums.FTabs.B1.ToString())).ToArray();
                 if (bfdProducts != null && bfdProducts.Count() > 0)
                 {
                     ScreenLevelFunctionalityData screenLevelData = new ScreenLevelFunctionalityData(0);
@@ -253,9 +253,9 @@ namespace BelveRel.ERPTransactions
                     transPending.PendingBranch = CalroVio.Enums.FCols.Branch.ToString();
                     transPending.PendingBase = CalroVio.Enums.FCols.Base.ToString();
                     transPending.PendingItem = CalroVio.Enums.FCols.Product.ToString();
-                    transPending.PendingItemAddress = CalroVio.Enums.FTabs.ProductsGrid.ToString();
+                    transPending.PendingItemAddress = CalroVio.Enums.FTabs.B1.ToString();
                     transPending.PendingValue = CalroVio.Enums.FCols.Qty.ToString();
-                    transPending.PendingValueAddress = CalroVio.Enums.FTabs.ProductsGrid.ToString();
+                    transPending.PendingValueAddress = CalroVio.Enums.FTabs.B1.ToString();
                     // Pending is tracked by remaining quantity. Both the item and the value are
                     // read from the product grid.
                     transPending.PendingType = Convert.ToInt32(CalroVio.Enums.PendingType.ByPendingQty);
