@@ -55,7 +55,7 @@ namespace BelveRel.ERPTransactions
 
             //Master
             HFD hfd1 = new HFD(0);
-            hfd1.address = FTabs.Master.ToString();
+            hfd1.address = FTabs.H0.ToString();
 
 
             int HColIndex = 0;
@@ -77,7 +77,7 @@ namespace BelveRel.ERPTransactions
             //Products grid
             HFD hfd4 = new HFD(0);
             hfd4.GBName = "Products";
-            hfd4.address = FTabs.GridTab.ToString();
+            hfd4.address = FTabs.H1.ToString();
             hfd4.RequiredValidation = false;
             hfd4.RowDefinitions = 0;
 
@@ -144,7 +144,7 @@ namespace BelveRel.ERPTransactions
             hfd3.RowDefinitions = 0;
             hfd3.ColumnDefinitions = 2;
             hfd3.GBName = "Summary";
-            hfd3.address = FTabs.Summary.ToString();
+            hfd3.address = FTabs.H2.ToString();
 
             int colIndex = 0;
             configData.HeaderColsList.Add(new FIAdjusted(ref colIndex, hfd3.address).colData);
@@ -163,7 +163,7 @@ namespace BelveRel.ERPTransactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Gridcs.ToString();
+            bfd.address = FTabs.B1.ToString();
 
             var custmodifyMenu = new CustomMenuItem(_icontextMenu, "Modify");
             custmodifyMenu.address = bfd.address;
@@ -261,19 +261,19 @@ namespace BelveRel.ERPTransactions
                 // rate are all read from the same grid tab.
                 FTStockLedgerData.Key = FCols.Qty.ToString();
                 FTStockLedgerData.BarcodeId = FCols.Barcode.ToString();
-                FTStockLedgerData.BarcodeIdTabName = FTabs.Gridcs.ToString();
+                FTStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
                 FTStockLedgerData.InputQty = FCols.Qty.ToString();
-                FTStockLedgerData.InputQtyTabName = FTabs.Gridcs.ToString();
+                FTStockLedgerData.InputQtyTabName = FTabs.B1.ToString();
                 FTStockLedgerData.TabId = CalroVio.Enums.StockLedgerTabIds.GridTab.ToString();
 
                 FTStockLedgerData.RackId = ERPTransCols.RackId.ToString();
-                FTStockLedgerData.RackIdTabName = FTabs.Gridcs.ToString();
+                FTStockLedgerData.RackIdTabName = FTabs.B1.ToString();
                 FTStockLedgerData.Rate = FCols.Rate.ToString();
-                FTStockLedgerData.RateTabName = FTabs.Gridcs.ToString();
+                FTStockLedgerData.RateTabName = FTabs.B1.ToString();
 
                 gridTabFunclty._screenLevelStockLedgerList.Add(FTStockLedgerData);
 
-                gridTabFunclty.address = FTabs.Gridcs.ToString();
+                gridTabFunclty.address = FTabs.B1.ToString();
 
                 functionalitiesData.Add(gridTabFunclty);
             }
