@@ -142,7 +142,6 @@ namespace CalroVio.Enums
         BodyTab0,
         BodyTab1,
         BodyTVC,
-        BodyType1,
         BodyType2,
         BodyValue,
         Body_1,

@@ -106,7 +106,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private bool BalanceQtyValidation()
         {
-            BFD bfd = _dexph.GetBFD(FTabs.BodyType1.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             List<FTransDynamicData> body = _dexph.GetBodyDataSource(bfd).ToList();
             // valid starts false and only becomes true once a row passes, so an empty body fails
             // this check without showing any message.
@@ -237,7 +237,7 @@ namespace BelveRel.ERPTransactions
                     if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out data))
                     {
                         string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                        BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.BodyType1.ToString(), _configData);
+                        BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                         // "CRN" is the document type passed to the e-invoice helper for this
                         // return.
                         if (await _einHelper.IsIRNGenerated(_configData._headerData, bfd,
@@ -307,7 +307,7 @@ namespace BelveRel.ERPTransactions
                     // The e-invoice flag is set before the totals are recalculated, so those
                     // calculations run on the e-invoice path.
                     _configData._headerData.AssignKeyValue(FCols.PrintWithEInvoice.ToString(), true);
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyType1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.PartyId.ToString());
                     _einHelper.TaxclassDescriptionProcess(_configData._headerData);
                     // The rows are recalculated, then the totals before round-off, then the bill
@@ -351,7 +351,7 @@ namespace BelveRel.ERPTransactions
                     if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out data))
                     {
                         string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                        BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.BodyType1.ToString(), _configData);
+                        BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                         // "SalRet" and "CRN" are the e-waybill type codes used for a sales return.
                         // As with the e-invoice flow, the e-waybill is generated before the
                         // database save.
@@ -416,7 +416,7 @@ namespace BelveRel.ERPTransactions
                         _configData._editTransDetails.EditCatogery = fetp.editPosibilities;
                     }
 
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyType1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.PrintWithEWaybill.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.PartyId.ToString());
                     bool invValidationResult = false;
@@ -563,7 +563,7 @@ namespace BelveRel.ERPTransactions
         {
             if (columnData != null)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.BodyType1.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 // Only header buttons are handled here, and only the one named GetData. Every
                 // button, including GetData, still goes on to the base handler.
                 if (columnData.Address.StartsWith("H"))
@@ -618,7 +618,7 @@ namespace BelveRel.ERPTransactions
                     {
                         if (BalanceQtyValidationForSubWin(selectList))
                         {
-                            BFD bfd = _fdh.GetBFD(FTabs.BodyType1.ToString(), _configData);
+                            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             List<FTransDynamicData> body = _dexph.GetBodyDataSource(bfd).ToList();
 
                             // A picked line is skipped when the body already holds a row with the
