@@ -47,7 +47,7 @@ namespace BelveRel.ERPTransactions
         private void BodyFillingProcess(LandevelBaseTrans baseTrans, string voucherSeriesNo,
            FTransFeaturesData configData, string spName)
         {
-            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Products.ToString(), configData);
+            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             var resultSet = new LandevelTransProcess().GetResultBySP(spName, voucherSeriesNo);
             if (resultSet != null && resultSet.Rows.Count > 0)
             {
