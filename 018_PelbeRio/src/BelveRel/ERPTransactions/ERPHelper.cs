@@ -250,7 +250,7 @@ namespace BelveRel.ERPTransactions
 
 
                 var currenttabbody = new LandevelDesignerHelper()
-                    .GetBFD(FTabs.TranHistory.ToString(), configData);
+                    .GetBFD(FTabs.B1.ToString(), configData);
 
                 // Joining current stock on BId and filtering on the header's BinId returns only
                 // barcodes that have a stock row in the chosen bin. If a barcode exists but has no

@@ -382,7 +382,7 @@ namespace BelveRel.ERPTransactions
         public FTransDynamicData AddAllProductsToBodyWhileBarcodeScan(FTransDynamicData rowData, List<CommonMstData> barcodeList, FTransFeaturesData configData)
         {
             LandevelDesignerHelper _fdh = new LandevelDesignerHelper();
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             if (!configData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()))
             {
                 var bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();

@@ -62,7 +62,7 @@ namespace BelveRel.ERPTransactions
         {
             if (dt != null && dt.Rows.Count > 0)
             {
-                BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyDatagrid1.ToString(), configData);
+                BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 if (dt.Rows.Count == 1)
                 {
                     ObservableCollection<FTransDynamicData> _bodyList = _dexHelp.GetBodyDataSource(_bfd);
@@ -160,7 +160,7 @@ namespace BelveRel.ERPTransactions
                 else
                 {
                     #region Multipleview
-                    BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyDatagrid1.ToString(), configData);
+                    BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                     if (!configData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()))
                     {
                         ObservableCollection<FTransDynamicData> _bodyList = _dexHelp.GetBodyDataSource(_bfd);
@@ -200,7 +200,7 @@ namespace BelveRel.ERPTransactions
 
         private void StaticBarcodeAddingToBody(FTransFeaturesData configData, string productId, string productCode)
         {
-            BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyDatagrid1.ToString(), configData);
+            BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             FTransDynamicData _data = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexHelp.GetBodyDict(_bfd)));
             _data.AssignKeyValue(FCols.ProductId.ToString(), productId);
             _data.AssignKeyValue(FCols.Qty.ToString(), 1);

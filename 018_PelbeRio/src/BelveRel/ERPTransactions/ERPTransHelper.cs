@@ -280,7 +280,7 @@ namespace BelveRel.ERPTransactions
         {
             bool isExist = false;
 
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.TabBody.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
             var bodyData = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
 
@@ -411,7 +411,7 @@ namespace BelveRel.ERPTransactions
         /// <returns></returns>
         private bool BarcodeValidation(FTransFeaturesData configData, long binId)
         {
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.TabBody.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
             if (BarcodeValidationWhileSave(bfd, binId, configData._editTransDetails._EditTransId))
             {
