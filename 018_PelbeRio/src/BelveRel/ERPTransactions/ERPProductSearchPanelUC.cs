@@ -158,7 +158,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData, FTransFeaturesData configData)
         {
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             // When the DNAQWS header flag is set, no existing line is looked up and a new line is
             // always added.
             if (!configData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()))

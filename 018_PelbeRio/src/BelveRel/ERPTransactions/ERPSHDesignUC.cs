@@ -107,7 +107,7 @@ namespace BelveRel.ERPTransactions
             BFD bfd = new BFD();
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Body.ToString();
+            bfd.address = FTabs.B1.ToString();
 
             var modifyBtn = new CustomMenuItem(_icontextMenu, FContextMenu.Modify.ToString());
             modifyBtn.address = bfd.address;
@@ -157,7 +157,7 @@ namespace BelveRel.ERPTransactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData scrnFunc = new ScreenLevelFunctionalityData();
-                scrnFunc.address = FTabs.Body.ToString();
+                scrnFunc.address = FTabs.B1.ToString();
 
                 #region STOCK LEDGER
 
@@ -167,17 +167,17 @@ namespace BelveRel.ERPTransactions
                 // the body row.
                 stock.BinId = FCols.Bin.ToString();
                 stock.RackId = ERPTransCols.RackId.ToString();
-                stock.RackIdTabName = FTabs.Body.ToString();
+                stock.RackIdTabName = FTabs.B1.ToString();
                 // The same ActualQty column is the key and the output quantity, so every row posts
                 // only stock out, never stock in.
                 stock.Key = FCols.ActualQty.ToString();
                 stock.BarcodeId = FCols.Product.ToString();
-                stock.BarcodeIdTabName = FTabs.Body.ToString();
+                stock.BarcodeIdTabName = FTabs.B1.ToString();
                 stock.OutputQty = FCols.ActualQty.ToString();
-                stock.OutputQtyTabName = FTabs.Body.ToString();
+                stock.OutputQtyTabName = FTabs.B1.ToString();
                 // SalesRate is the rate posted with the issued quantity.
                 stock.Rate = FCols.SalesRate.ToString();
-                stock.RateTabName = FTabs.Body.ToString();
+                stock.RateTabName = FTabs.B1.ToString();
                 stock.TabId = StockLedgerTabIds.FBConfigBarcodes.ToString();
                 scrnFunc._screenLevelStockLedgerList.Add(stock);
                 #endregion

@@ -81,7 +81,7 @@ namespace BelveRel.ERPTransactions
                             {
                                 if (bodyData[i].GetDecimalTValue(FCols.BQty.ToString()) > 0)
                                 {
-                                    var _bFD = _fdh.GetBFD(FTabs.Body.ToString(), configData);
+                                    var _bFD = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                                     bodyAllData = ERPPSP.AddAllProductsToBody(bodyData[i], configData);
                                     _erpCalHelper.CalculateBVBfrRoundoff(_bFD, configData);
                                     _erpCalHelper.CalculateBV(configData);
@@ -174,7 +174,7 @@ namespace BelveRel.ERPTransactions
         public FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData, List<CommonMstData> barcodeList, FTransFeaturesData configData, int transactionType)
         {
             LandevelDesignerHelper _fdh = new LandevelDesignerHelper();
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             // When DNAQWS is set in the header, merging is skipped and every add creates a new
             // row.
             if (!configData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()))
@@ -311,7 +311,7 @@ namespace BelveRel.ERPTransactions
             bodyData.AssignKeyValue(FCols.BTAX2.ToString(), rowData.GetDecimalTValue(FCols.TAX2.ToString()));
             bodyData.AssignKeyValue(FCols.BRewardCashback.ToString(), rowData.GetDecimalTValue(FCols.RewardCashback.ToString()));
             bodyData.AssignKeyValue(FCols.BRewardCashback.ToString(), rowData.GetDecimalTValue(FCols.RewardLP.ToString()));
-            var bfd = _dexph.GetBFD(FTabs.Body.ToString(), configData);
+            var bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);
             // With a positive rate the first calculation flag is false; a zero or negative rate
             // sets it, so the helper handles the rate differently.
             if (rowData.GetDecimalTValue(FCols.Rate.ToString()) > 0)
