@@ -412,7 +412,6 @@ namespace CalroVio.Enums
         L2,
         L2401,
         L2402,
-        LA,
         LastBillCount,
         Ledger,
         LedgerTab2,

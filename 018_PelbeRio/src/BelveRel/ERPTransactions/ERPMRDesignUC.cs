@@ -58,7 +58,7 @@ namespace BelveRel.ERPTransactions
             #region Header
             {
                 HFD hfd = new HFD(0);
-                hfd.address = FTabs.A.ToString();
+                hfd.address = FTabs.H0.ToString();
 
                 // Each panel keeps its own counter, and pre-incrementing makes positions start at
                 // 1 in the order the fields are added. Reordering these lines reorders the screen.
@@ -87,7 +87,7 @@ namespace BelveRel.ERPTransactions
                 hfd1.GBName = "Header";
                 hfd1.RowDefinitions = 0;
                 hfd1.ColumnDefinitions = 0;
-                hfd1.address = FTabs.B.ToString();
+                hfd1.address = FTabs.H1.ToString();
                 int cntB = 0;
 
                 configData.HeaderColsList.Add(new FIDate(++cntB, hfd1.address).colData);
@@ -129,7 +129,7 @@ namespace BelveRel.ERPTransactions
                 hfd3.RowDefinitions = 0;
                 hfd3.ColumnDefinitions = 1;
                 hfd3.GBName = "Summary";
-                hfd3.address = FTabs.D.ToString();
+                hfd3.address = FTabs.H2.ToString();
                 int cntD = 0;
                 configData.HeaderColsList.Add(new FICDCharges(++cntD, hfd3.address).colData);
                 configData.HeaderColsList.Add(new FICDDeductions(++cntD, hfd3.address).colData);
@@ -141,7 +141,7 @@ namespace BelveRel.ERPTransactions
 
                 HFD hfd2 = new HFD(0);
                 hfd2.GBName = "Products";
-                hfd2.address = FTabs.C.ToString();
+                hfd2.address = FTabs.H3.ToString();
                 // Product-entry fields are only a staging area for adding rows, so they are not
                 // required when the document is saved.
                 hfd2.RequiredValidation = false;
@@ -182,12 +182,12 @@ namespace BelveRel.ERPTransactions
 
             #region Body
 
-            // The grid uses the LA address that Functionality looks up. Changing it here
+            // The grid uses the B1 address that Functionality looks up. Changing it here
             // disconnects the pending and stock-ledger links.
             BFD bh = new BFD(1);
             bh.TabName = "Products";
             bh.RequiredFooter = 1;
-            bh.address = FTabs.LA.ToString();
+            bh.address = FTabs.B1.ToString();
             bh.EnableCopyPasteRows = true;
             // Every menu item carries the grid's address, so its command acts on this grid's rows.
             var cmiModify = new CustomMenuItem(_icontextMenu, "Modify");
@@ -267,9 +267,9 @@ namespace BelveRel.ERPTransactions
         {
             List<ScreenLevelFunctionalityData> sscList = new List<ScreenLevelFunctionalityData>();
 
-            // Pending and stock-ledger links are built only when a body grid sits at the LA
+            // Pending and stock-ledger links are built only when a body grid sits at the B1
             // address. Without it the method returns an empty list, not null.
-            BFD[] bfdA = configData.BfdList.Where(x => x.address.Equals(FTabs.LA.ToString())).ToArray();
+            BFD[] bfdA = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (bfdA != null && bfdA.Count() > 0)
             {
                 // Pending Data
@@ -277,15 +277,15 @@ namespace BelveRel.ERPTransactions
                 ScreenLevelFunctionalityData scfd1 = new ScreenLevelFunctionalityData(0);
 
                 // Pending purchase-bill lines are matched by branch, base unit and barcode. Their
-                // quantity is drawn into the Qty column of the LA grid, so those columns must stay
+                // quantity is drawn into the Qty column of the B1 grid, so those columns must stay
                 // in the body grid.
                 TransPendingsData pd = new TransPendingsData(0);
                 pd.PendingBranch = FCols.Branch.ToString();
                 pd.PendingBase = FCols.BaseUnit.ToString();
                 pd.PendingItem = FCols.Barcode.ToString();
-                pd.PendingItemAddress = FTabs.LA.ToString();
+                pd.PendingItemAddress = FTabs.B1.ToString();
                 pd.PendingValue = FCols.Qty.ToString();
-                pd.PendingValueAddress = FTabs.LA.ToString();
+                pd.PendingValueAddress = FTabs.B1.ToString();
                 pd.PendingType = Convert.ToInt32(PendingType.PurchaseBill);
                 scfd1.address = bfdA[0].address;
                 scfd1._screenLevelPendingsList.Add(pd);
@@ -297,7 +297,7 @@ namespace BelveRel.ERPTransactions
                 ScreenLevelFunctionalityData scfdB = new ScreenLevelFunctionalityData(0);
 
                 // Posts one stock-ledger entry per grid row under the purchase-bill base tab. The
-                // key, quantity, barcode, rack and rate all come from the LA grid. The rate feeds
+                // key, quantity, barcode, rack and rate all come from the B1 grid. The rate feeds
                 // the stock valuation postings that are switched on below.
                 FTransStockLedgerData fTrnSL = new FTransStockLedgerData(0);
                 // Reads the barcode types from _fmData, which the constructor always fills, even
@@ -306,20 +306,20 @@ namespace BelveRel.ERPTransactions
                 fTrnSL.BinId = FCols.BinId.ToString();
 
                 fTrnSL.RackId = ERPTransCols.RackId.ToString();
-                fTrnSL.RackIdTabName = FTabs.LA.ToString();
+                fTrnSL.RackIdTabName = FTabs.B1.ToString();
                 fTrnSL.Key = FCols.Qty.ToString();
                 fTrnSL.BarcodeId = FCols.Barcode.ToString();
-                fTrnSL.BarcodeIdTabName = FTabs.LA.ToString();
+                fTrnSL.BarcodeIdTabName = FTabs.B1.ToString();
                 fTrnSL.InputQty = FCols.Qty.ToString();
-                fTrnSL.InputQtyTabName = FTabs.LA.ToString();
+                fTrnSL.InputQtyTabName = FTabs.B1.ToString();
                 fTrnSL.TabId = StockLedgerTabIds.PBBase.ToString();
                 fTrnSL.Rate = FCols.Rate.ToString();
-                fTrnSL.RateTabName = FTabs.LA.ToString();
+                fTrnSL.RateTabName = FTabs.B1.ToString();
                 // Without this flag only quantities post to the stock ledger, with no valuation
                 // entries.
                 fTrnSL.RequiredStockValuationPostings = true;
 
-                scfdB.address = FTabs.LA.ToString();
+                scfdB.address = FTabs.B1.ToString();
                 scfdB._screenLevelStockLedgerList.Add(fTrnSL);
 
                 sscList.Add(scfdB);
