@@ -111,7 +111,6 @@ namespace CalroVio.Enums
         BFP3,
         Bill,
         BillingData,
-        BillItemDetails,
         Bills,
         BillsAdjustments,
         BillValues,

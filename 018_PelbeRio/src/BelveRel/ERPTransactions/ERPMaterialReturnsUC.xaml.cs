@@ -140,7 +140,7 @@ namespace BelveRel.ERPTransactions
                         // This query uses the current _transId, so GetFTransCommonQuery must run
                         // first.
                         Q.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                        BFD fbfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.BillItemDetails.ToString(), _configData);
+                        BFD fbfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                         // The voucher is saved only after the e-way bill is generated. If
                         // generation fails, nothing is written.
                         if (await _einHelper.IsEWBGenerated(_configData._headerData, fbfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, compdata, "PurRet", "OTH"))
@@ -194,7 +194,7 @@ namespace BelveRel.ERPTransactions
                         fEditProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = fEditProcess.editPosibilities;
                     }
-                    BFD BillItemDetailsTFD = _fdh.GetBFD(FTabs.BillItemDetails.ToString(), _configData);
+                    BFD BillItemDetailsTFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // EWayBillGen is set before the defaults are filled, so the e-way bill details
                     // are prepared for this voucher.
                     _configData._headerData.AssignKeyValue(FCols.EWayBillGen.ToString(), true);
