@@ -468,7 +468,6 @@ namespace CalroVio.Enums
         Options,
         Orderitems,
         OthDetails,
-        Other,
         OtherDetails,
         OtherInfo,
         Others,

@@ -52,7 +52,7 @@ namespace BelveRel.ERPTransactions
 
             //Master Tab
             HFD hfdTabMaster = new HFD(0);
-            hfdTabMaster.address = FTabs.Master.ToString();
+            hfdTabMaster.address = FTabs.H0.ToString();
             int cIndex = 0;
             // Pre-increment makes the first column index 1.
             configData.HeaderColsList.Add(new FIInclusive(++cIndex, hfdTabMaster.address).colData);
@@ -67,7 +67,7 @@ namespace BelveRel.ERPTransactions
             hfdTabOther.GBName = "Header";
             hfdTabOther.RowDefinitions = 0;
             hfdTabOther.ColumnDefinitions = 0;
-            hfdTabOther.address = FTabs.Other.ToString();
+            hfdTabOther.address = FTabs.H1.ToString();
             int cotindex = 0;
             configData.HeaderColsList.Add(new FIDate(++cotindex, hfdTabOther.address).colData);
             configData.HeaderColsList.Add(new FITime(++cotindex, hfdTabOther.address).colData);
@@ -97,7 +97,7 @@ namespace BelveRel.ERPTransactions
             hfdTabSummary.RowDefinitions = 0;
             hfdTabSummary.ColumnDefinitions = 1;
             hfdTabSummary.GBName = "Summary";
-            hfdTabSummary.address = FTabs.Summary.ToString();
+            hfdTabSummary.address = FTabs.H2.ToString();
             int cSummarybIndex = 0;
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++cSummarybIndex, hfdTabSummary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(++cSummarybIndex, hfdTabSummary.address).colData);
@@ -113,7 +113,7 @@ namespace BelveRel.ERPTransactions
             BFD bfdTabProducts = new BFD(1);
             bfdTabProducts.TabName = "Products";
             bfdTabProducts.RequiredFooter = 1;
-            bfdTabProducts.address = FTabs.Products.ToString();
+            bfdTabProducts.address = FTabs.B1.ToString();
             bfdTabProducts.ColSpan = 2;
 
 
@@ -187,7 +187,7 @@ namespace BelveRel.ERPTransactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData products = new ScreenLevelFunctionalityData(0);
-                products.address = FTabs.Products.ToString();
+                products.address = FTabs.B1.ToString();
 
                 // A single ledger line per grid row. Quantity is posted as InputQty, so a return
                 // brings stock in, with the rack, barcode and rate taken from the Products tab.
@@ -197,13 +197,13 @@ namespace BelveRel.ERPTransactions
                 fsrc.Key = FCols.Quantity.ToString();
                 fsrc.BinId = FCols.Bin.ToString();
                 fsrc.RackId = ERPTransCols.RackId.ToString();
-                fsrc.RackIdTabName = FTabs.Products.ToString();
+                fsrc.RackIdTabName = FTabs.B1.ToString();
                 fsrc.BarcodeId = FCols.MasterBarcode.ToString();
-                fsrc.BarcodeIdTabName = FTabs.Products.ToString();
+                fsrc.BarcodeIdTabName = FTabs.B1.ToString();
                 fsrc.InputQty = FCols.Quantity.ToString();
-                fsrc.InputQtyTabName = FTabs.Products.ToString();
+                fsrc.InputQtyTabName = FTabs.B1.ToString();
                 fsrc.Rate = FCols.Rate.ToString();
-                fsrc.RateTabName = FTabs.Products.ToString();
+                fsrc.RateTabName = FTabs.B1.ToString();
                 // Ties this ledger entry to the Products grid.
                 fsrc.TabId = StockLedgerTabIds.Products.ToString();
                 products._screenLevelStockLedgerList.Add(fsrc);
