@@ -157,7 +157,6 @@ namespace CalroVio.Enums
         BranchWiseRates,
         BTab1,
         BTabData,
-        BTDesAdd,
         BThird,
         Btn,
         BusFTab,

@@ -172,7 +172,7 @@ namespace BelveRel.ERPTransactions
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out cmpData))
                 {
                     string queryStr = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    var bfd = new LandevelDesignerHelper().GetBFD(FTabs.BTDesAdd.ToString(), _configData);
+                    var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                     // The voucher is saved only after IsEWBGenerated returns true; if the bill is
                     // not generated, nothing is written and no message is shown here.
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bfd, _viewModel._transId,
@@ -236,7 +236,7 @@ namespace BelveRel.ERPTransactions
                         fteditspc.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = fteditspc.editPosibilities;
                     }
-                    BFD mainBFD = _fdh.GetBFD(FTabs.BTDesAdd.ToString(), _configData);
+                    BFD mainBFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // This flag sends later Save and Print calls down the e-way bill path.
                     _configData._headerData.AssignKeyValue(FCols.IsIRNViewEWB.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.ToBranchId.ToString());
