@@ -781,8 +781,6 @@ namespace CalroVio.Enums
         HeaderLeftTab,
         XtraTabFinanceBody,
         ShowDrafts,
-        GridTab,
-        Gridcs,
         Header_MainTabs,
         Footer_Payments,
         Footer_LastTab,

@@ -48,7 +48,7 @@ namespace BelveRel.ERPTransactions
 
             //Master
             HFD hfd1 = new HFD(0);
-            hfd1.address = FTabs.Master.ToString();
+            hfd1.address = FTabs.H0.ToString();
 
             int hfd1ColIndex = 0;
             // The attachment field is added only when document status is on; when it is off, the
@@ -89,7 +89,7 @@ namespace BelveRel.ERPTransactions
             //Products
             HFD hfd4 = new HFD(0);
             hfd4.GBName = "Products";
-            hfd4.address = FTabs.GridTab.ToString();
+            hfd4.address = FTabs.H2.ToString();
             hfd4.RequiredValidation = false;
             // The products strip occupies layout row 1, between the master row and the grid row.
             hfd4.RowDefinitions = 1;
@@ -113,7 +113,7 @@ namespace BelveRel.ERPTransactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Gridcs.ToString();
+            bfd.address = FTabs.B1.ToString();
 
             var custmodifyMenu = new CustomMenuItem(_icontextMenu, "Modify");
             custmodifyMenu.address = bfd.address;
@@ -170,21 +170,21 @@ namespace BelveRel.ERPTransactions
             if (configData.BfdList.Count > 0)
             {
                 var gridTabFunclty = new FI_TransDesigner.TransData.ScreenLevelFunctionalityData(0);
-                gridTabFunclty.address = FTabs.Gridcs.ToString();
+                gridTabFunclty.address = FTabs.B1.ToString();
 
                 var FTStockLedgerData = new FTransStockLedgerData(0);
                 FTStockLedgerData.TransBarcodeType = new TellaDex.Helpers.TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 FTStockLedgerData.BinId = FCols.BinId.ToString();
 
                 FTStockLedgerData.RackId = ERPTransCols.RackId.ToString();
-                FTStockLedgerData.RackIdTabName = FTabs.Gridcs.ToString();
+                FTStockLedgerData.RackIdTabName = FTabs.B1.ToString();
                 FTStockLedgerData.Key = FCols.Qty.ToString();
                 FTStockLedgerData.BarcodeId = FCols.Barcode.ToString();
-                FTStockLedgerData.BarcodeIdTabName = FTabs.Gridcs.ToString();
+                FTStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
                 FTStockLedgerData.InputQty = FCols.Qty.ToString();
-                FTStockLedgerData.InputQtyTabName = FTabs.Gridcs.ToString();
+                FTStockLedgerData.InputQtyTabName = FTabs.B1.ToString();
                 FTStockLedgerData.Rate = FCols.Rate.ToString();
-                FTStockLedgerData.RateTabName = FTabs.Gridcs.ToString();
+                FTStockLedgerData.RateTabName = FTabs.B1.ToString();
                 FTStockLedgerData.TabId = CalroVio.Enums.StockLedgerTabIds.GridTab.ToString();
 
                 gridTabFunclty._screenLevelStockLedgerList.Add(FTStockLedgerData);
