@@ -193,9 +193,9 @@ namespace BelveRel.ERPTransactions
                 // brings stock in, with the rack, barcode and rate taken from the Products tab.
                 FTransStockLedgerData fsrc = new FTransStockLedgerData(0);
                 fsrc.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-                fsrc.BinId = FCols.Bin.ToString();
+                fsrc.BinId = ERPTransCols.BinId.ToString();
                 fsrc.Key = FCols.Quantity.ToString();
-                fsrc.BinId = FCols.Bin.ToString();
+                fsrc.BinId = ERPTransCols.BinId.ToString();
                 fsrc.RackId = ERPTransCols.RackId.ToString();
                 fsrc.RackIdTabName = FTabs.B1.ToString();
                 fsrc.BarcodeId = FCols.MasterBarcode.ToString();
