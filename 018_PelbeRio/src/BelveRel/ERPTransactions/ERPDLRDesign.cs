@@ -134,7 +134,7 @@ namespace BelveRel.ERPTransactions
 
 
             // These two are placed by the current count of HeaderColsList rather than by a running
-            // column index, and they take the grid-tab address, so they belong to the products
+            // column index, and they take the products strip address, so they belong to the products
             // strip and not to the header, even though they are added after the header fields.
             configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNo(configData.HeaderColsList.Count(), hfd4.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNoFill(configData.HeaderColsList.Count(), hfd4.address).colData);

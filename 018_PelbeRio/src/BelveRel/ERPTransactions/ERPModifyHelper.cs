@@ -52,7 +52,7 @@ namespace BelveRel.ERPTransactions
             }
 
 
-            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
 
 
             modifyWin = new ERPModifyRowWindow(FOtherTabs.SalesModify, colsList, rowData, ifBaseControls, currentCellValue, bfd, configData._editTransDetails.EditCatogery);
@@ -119,7 +119,7 @@ namespace BelveRel.ERPTransactions
 
                     // The totals are recalculated on the bill's own body grid (_configdata), not
                     // on the dialog's grid, so the edited line is counted in them.
-                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configdata);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configdata);
                     new FIDevExpHelper().UpdateBodySummaryData(bfd);
 
                     // The value before roundoff is calculated first, then the bill value, then the

@@ -36,7 +36,7 @@ drop table #temp";
                 var dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                 if (dt != null && dt.Rows.Count > 0)
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Sales.ToString(), configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                     var bodyData = _dexph.GetBodyDataSource(bfd).ToList();
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {

@@ -235,7 +235,7 @@ namespace BelveRel.ERPTransactions
                 products.address = FTabs.B1.ToString();
 
                 // Out line: the grid quantity is posted as OutputQty from the source bin (the
-                // header's) and the source rack (Products tab).
+                // header's) and the source rack (the grid).
                 FTransStockLedgerData fsrc = new FTransStockLedgerData(0);
                 fsrc.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 fsrc.Key = FCols.Quantity.ToString();
