@@ -87,7 +87,7 @@ namespace BelveRel.ERPTransactions
             //CostCenter 0
 
             HFD hfdcc = new HFD(0);
-            hfdcc.address = FTabs.CostCenter.ToString();
+            hfdcc.address = FTabs.H0.ToString();
             // One counter numbers every column in the cost-center, header and summary groups, so
             // ordinals run on across groups. Each conditional add below shifts the numbers of all
             // later columns. For example, with document status off, FIBC gets 4 instead of 5.
@@ -195,7 +195,7 @@ namespace BelveRel.ERPTransactions
             hfdH.RowDefinitions = 0;
             hfdS.ColumnDefinitions = 1;
             hfdS.GBName = "Summary";
-            hfdS.address = FTabs.Summary.ToString();
+            hfdS.address = FTabs.H1.ToString();
             configData.HeaderColsList.Add(new FICDCharges(++cc, hfdS.address).colData);
             configData.HeaderColsList.Add(new FICDDeductions(++cc, hfdS.address).colData);
             configData.HeaderColsList.Add(new FICDTotalCharges(++cc, hfdS.address).colData);
@@ -225,7 +225,7 @@ namespace BelveRel.ERPTransactions
                 //product Name
                 HFD hfdP = new HFD(0);
                 hfdP.GBName = "Products";
-                hfdP.address = FTabs.Products.ToString();
+                hfdP.address = FTabs.H2.ToString();
                 hfdP.RequiredValidation = false;
                 hfdP.RowDefinitions = 1;
                 hfdP.ColSpan = 2;
@@ -253,7 +253,7 @@ namespace BelveRel.ERPTransactions
             // One footer row, copy/paste of rows enabled, and a two-column span.
             hfd.TabName = "Products";
             hfd.RequiredFooter = 1;
-            hfd.address = FTabs.ProductsBTab.ToString();
+            hfd.address = FTabs.B1.ToString();
             hfd.EnableCopyPasteRows = true;
             hfd.RowDefinitions = 2;
             hfd.ColSpan = 2;
@@ -485,7 +485,7 @@ namespace BelveRel.ERPTransactions
             {
                 //Stock Leder Tran Dt
                 var spd2 = new ScreenLevelFunctionalityData(0);
-                spd2.address = FTabs.ProductsBTab.ToString();
+                spd2.address = FTabs.B1.ToString();
                 // The constructor leaves the field at either 0 or the purchase-against-receipt id.
                 // Because of that, one of these two branches always runs and spd2 is always added
                 // when the grid exists.
@@ -504,14 +504,14 @@ namespace BelveRel.ERPTransactions
                     fl.BinId = FCols.BinId.ToString();
                     fl.Key = FCols.Qty.ToString();
                     fl.BarcodeId = FCols.BarCode.ToString();
-                    fl.BarcodeIdTabName = FTabs.ProductsBTab.ToString();
+                    fl.BarcodeIdTabName = FTabs.B1.ToString();
                     fl.InputQty = FCols.Qty.ToString();
-                    fl.InputQtyTabName = FTabs.ProductsBTab.ToString();
+                    fl.InputQtyTabName = FTabs.B1.ToString();
                     fl.TabId = StockLedgerTabIds.BarcodeSalesReturned.ToString();
                     fl.RackId = ERPTransCols.RackId.ToString();
-                    fl.RackIdTabName = FTabs.ProductsBTab.ToString();
+                    fl.RackIdTabName = FTabs.B1.ToString();
                     fl.Rate = FCols.Rate.ToString();
-                    fl.RateTabName = FTabs.ProductsBTab.ToString();
+                    fl.RateTabName = FTabs.B1.ToString();
                     // This branch writes stock-ledger entries and also asks for stock-valuation
                     // postings.
                     fl.RequiredStockValuationPostings = true;
@@ -532,14 +532,14 @@ namespace BelveRel.ERPTransactions
                     fl.BinId = FCols.BinId.ToString();
                     fl.Key = FCols.Qty.ToString();
                     fl.BarcodeId = FCols.BarCode.ToString();
-                    fl.BarcodeIdTabName = FTabs.ProductsBTab.ToString();
+                    fl.BarcodeIdTabName = FTabs.B1.ToString();
                     fl.Rate = FCols.Rate.ToString();
-                    fl.RateTabName = FTabs.ProductsBTab.ToString();
+                    fl.RateTabName = FTabs.B1.ToString();
                     fl.InputQty = FCols.Qty.ToString();
-                    fl.InputQtyTabName = FTabs.ProductsBTab.ToString();
+                    fl.InputQtyTabName = FTabs.B1.ToString();
                     fl.TabId = StockLedgerTabIds.BarcodeSalesReturned.ToString();
                     fl.RackId = ERPTransCols.RackId.ToString();
-                    fl.RackIdTabName = FTabs.ProductsBTab.ToString();
+                    fl.RackIdTabName = FTabs.B1.ToString();
                     spd2._screenLevelStockValuationList.Add(fl);
                     //screen Level Functionality Data
                     sList.Add(spd2);

@@ -344,7 +344,7 @@ namespace BelveRel.ERPTransactions
         {
             if (columnData != null)
             {
-                _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     if (columnData.ColumnName == "BC")
@@ -362,7 +362,7 @@ namespace BelveRel.ERPTransactions
         {
             List<FTransDynamicData> rows = new List<FTransDynamicData>();
             rows.Add(rowData);
-            _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+            _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new BarcodePrintHelper().BarcodeFileGenerationAndPrintProcessForTransactions(_configData._headerData, null, rows, -1);
         }
 
@@ -390,7 +390,7 @@ namespace BelveRel.ERPTransactions
             }
             if (isSaved)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 new BarcodePrintHelper().BarcodeFileGenerationAndPrintProcessForTransactions(_configData._headerData, null, _dexph.GetBodyDataSource(bfd), -1);
                 if (_configData._editTransDetails._EditTransId > 0 || isImportSave)
                 {
@@ -410,7 +410,7 @@ namespace BelveRel.ERPTransactions
                 {
                     ERPHelper barcodeHelper = new ERPHelper();
                     barcodeHelper.ProductBarcodeProcessWithoutBin(_configData);
-                    BFD bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     rowData.AssignKeyValue(FCols.BarCodeNo.ToString(), string.Empty);
                     _erpCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _erpCalHelper.CalculateBillValueAndBalance(_configData, null);

@@ -718,7 +718,7 @@ namespace BelveRel.ERPTransactions
                 bool disableSystemBarcode = configData._headerData.GetBooleanTValue(
                 ERPTransCols.DisableSystemBarcode.ToString());
 
-                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.TabBody.ToString(), configData);
+                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 if (PurchaseBarcodeValidationWhileSave(bfd, binId, disableSystemBarcode))
                 {
                     return true;
