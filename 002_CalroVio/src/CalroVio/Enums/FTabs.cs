@@ -349,7 +349,6 @@ namespace CalroVio.Enums
         HeaderFields3,
         HeaderFirstSection,
         HeaderFooter,
-        HeaderGridTab,
         HeaderHi,
         HeaderInfo,
         HeaderMaster,

@@ -159,7 +159,7 @@ namespace BelveRel.ERPTransactions
                         // The stock update uses the current transaction id, read before the save
                         // helper runs.
                         sb.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                        BFD bFD = new FusilDesignerHelper().GetBFD(CalroVio.Enums.FTabs.HeaderGridTab.ToString(), _configData);
+                        BFD bFD = new FusilDesignerHelper().GetBFD(CalroVio.Enums.FTabs.B1.ToString(), _configData);
                         if (await _einHelper.IsEWBGenerated(_configData._headerData, bFD, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyData, "PurRet", "OTH"))
                         {
                             var result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
@@ -214,7 +214,7 @@ namespace BelveRel.ERPTransactions
                 // A voucher that cannot be found gives an id of 0, and nothing further is done.
                 if (_configData._editTransDetails._EditTransId > 0)
                 {
-                    // If the edit validation fails, the header grid is still read and the e-way
+                    // If the edit validation fails, the product grid is still read and the e-way
                     // bill steps still run, using whatever header data is already loaded.
                     if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
                     {
@@ -223,7 +223,7 @@ namespace BelveRel.ERPTransactions
                         _configData._editTransDetails.EditCatogery = _editProcess.editPosibilities;
                     }
 
-                    BFD bfdData = _fdh.GetBFD(CalroVio.Enums.FTabs.HeaderGridTab.ToString(), _configData);
+                    BFD bfdData = _fdh.GetBFD(CalroVio.Enums.FTabs.B1.ToString(), _configData);
 
                     _configData._headerData.AssignKeyValue(FCols.TransGenerateEwayBill.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.TransDocumentNo.ToString());
