@@ -122,7 +122,6 @@ namespace CalroVio.Enums
         body,
         Body0Tag1Grid,
         Body1,
-        Body1_Grid,
         Body2,
         BodyChildGrid,
         BodyD,

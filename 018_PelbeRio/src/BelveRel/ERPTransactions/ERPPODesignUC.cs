@@ -63,7 +63,7 @@ namespace BelveRel.ERPTransactions
             Group2.GBName = "Header"; //87
             Group2.RowDefinitions = 0; //219
             Group2.ColumnDefinitions = 0; //219
-            Group2.address = FTabs.Body.ToString(); //156
+            Group2.address = FTabs.H0.ToString(); //156
             int hgrp2i = 0; //68
             configData.HeaderColsList.Add(new FIDate(++hgrp2i, Group2.address).colData);
             configData.HeaderColsList.Add(new FITime(++hgrp2i, Group2.address).colData);
@@ -98,7 +98,7 @@ namespace BelveRel.ERPTransactions
             Group3.RowDefinitions = 0; //219
             Group3.ColumnDefinitions = 1; //219
             Group3.GBName = "Collection"; //73
-            Group3.address = FTabs.Body2.ToString(); //156
+            Group3.address = FTabs.H1.ToString(); //156
             int hgrp3i = 0; //68
             // Ordered as amount before round off, round off type, round off and final bill value,
             // so the totals read top to bottom in the order they are worked out.
@@ -110,7 +110,7 @@ namespace BelveRel.ERPTransactions
             #region GB4
             HFD Group4 = new HFD(0);
             Group4.GBName = "Products"; //87
-            Group4.address = FTabs.Body1.ToString(); //156
+            Group4.address = FTabs.H2.ToString(); //156
             // Quick product entry fields are not checked by header validation, so an empty
             // product, quantity or rate here does not block saving.
             Group4.RequiredValidation = false; //87
@@ -139,7 +139,7 @@ namespace BelveRel.ERPTransactions
             {
                 TabName = "Products", //71
                 RequiredFooter = 1, //71
-                address = FTabs.Body1_Grid.ToString() //156
+                address = FTabs.B1.ToString() //156
             };
             #region MENUITEMS
             #region MENU1
@@ -208,10 +208,10 @@ namespace BelveRel.ERPTransactions
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> _sfcollist = new List<ScreenLevelFunctionalityData>(); //139
-            // Only the grid whose address is Body1_Grid is picked up, so the pendings rule below
+            // Only the grid whose address is B1 is picked up, so the pendings rule below
             // attaches to that grid alone; if the design list has no such grid, an empty list is
             // returned and the screen gets no pending-document linking.
-            BFD[] _bfdData = configData.BfdList.Where(x => x.address.Equals(FTabs.Body1_Grid.ToString())).ToArray(); //134
+            BFD[] _bfdData = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray(); //134
             if (_bfdData != null && _bfdData.Count() > 0)
             {
                 ScreenLevelFunctionalityData _slfData = new ScreenLevelFunctionalityData(0); //140
@@ -224,9 +224,9 @@ namespace BelveRel.ERPTransactions
                 _tpData.PendingBranch = FCols.Branch.ToString(); //143
                 _tpData.PendingBase = FCols.BaseUnit.ToString(); //155
                 _tpData.PendingItem = FCols.Item.ToString(); //155
-                _tpData.PendingItemAddress = FTabs.Body1_Grid.ToString(); //155
+                _tpData.PendingItemAddress = FTabs.B1.ToString(); //155
                 _tpData.PendingValue = FCols.PendingQty.ToString(); //155
-                _tpData.PendingValueAddress = FTabs.Body1_Grid.ToString(); //155
+                _tpData.PendingValueAddress = FTabs.B1.ToString(); //155
                 _tpData.PendingType = Convert.ToInt32(PendingType.PendingTran); //155
                 // The functionality entry is keyed to the first matching grid's address, which is
                 // how the screen finds which grid these pendings belong to.
