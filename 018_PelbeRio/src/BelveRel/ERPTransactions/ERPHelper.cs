@@ -24,7 +24,7 @@ namespace BelveRel.ERPTransactions
             if (!string.IsNullOrEmpty(productbarcode))
             {
                 var currenttabbody = new LandevelDesignerHelper()
-                    .GetBFD(FTabs.TranHistory.ToString(), configData);
+                    .GetBFD(FTabs.B1.ToString(), configData);
 
                 // Single quotes in the code are doubled before it goes into the SQL text, so a
                 // quote in the barcode stays inside the string literal. Quantity, CF and CFQty
