@@ -15,24 +15,22 @@ namespace CalroVio.Helpers
             {
                 return string.Empty;
             }
-            FieldInfo field = value.GetType().GetField(value.ToString());
-            if (field != null)
-            {
-                DescriptionAttribute attribute = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
-                if (attribute != null)
-                {
-                    return attribute.Description;
-                }
-            }
-            return value.ToString();
+            DescriptionAttribute attribute = GetDescriptionAttribute(value);
+            return attribute == null ? value.ToString() : attribute.Description;
         }
 
         /// <summary>The caption of the module with this code, or string.Empty for a code without one.</summary>
         public string GetFIModuleEnumDescription(int moduleId)
         {
-            FieldInfo field = typeof(GALBEVIKModule).GetField(((GALBEVIKModule)moduleId).ToString());
-            DescriptionAttribute attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+            DescriptionAttribute attribute = GetDescriptionAttribute((GALBEVIKModule)moduleId);
             return attribute == null ? string.Empty : attribute.Description;
+        }
+
+        /// <summary>The member's Description attribute, or null for a member without one or a value no member has.</summary>
+        private static DescriptionAttribute GetDescriptionAttribute(Enum value)
+        {
+            FieldInfo field = value.GetType().GetField(value.ToString());
+            return field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
         }
 
         /// <summary>
