@@ -62,7 +62,7 @@ namespace FI_TransDesigner.Helpers
         public Dictionary<string, object> GetProductTaxRates(long taxClassId, string date, long productId, FTransDynamicData rowData, long taxRateId = 0)
         {
             Dictionary<string, object> dict = new Dictionary<string, object>();
-            if (taxRateId <= 0 && productId > 0 && taxClassId > 0)
+            if (taxRateId <= 0 && productId > 0)
             {
                 DataTable dt = LoginUserOptions.EnableProductWiseTaxesInsteadOfHSN
                     ? GetTaxesData(TaxClassOf + " Select top(1) TaxRateId From dbo.MstTaxes Where TaxClassId = @Cls and MstId = @MstId and EffectiveFrom <= @Date Order by EffectiveFrom desc", taxClassId, productId, date)
