@@ -971,6 +971,7 @@ namespace FI_TransDesigner.Helpers
                     CheckHeaderValueAndAssign(FCols.CardAccId.ToString(), dataTable.Rows[0]["CardAccId"].ToString(), dataTable.Rows[0]["CardAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.UPIAccId.ToString(), dataTable.Rows[0]["UPIAccId"].ToString(), dataTable.Rows[0]["UPIAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.TaxClassId.ToString(), dataTable.Rows[0]["TaxClassId"].ToString(), dataTable.Rows[0]["TaxClassIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.TaxClass.ToString(), dataTable.Rows[0]["TaxClassId"].ToString(), dataTable.Rows[0]["TaxClassIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign("DiscStructure", dataTable.Rows[0]["DiscStructureId"].ToString(), dataTable.Rows[0]["DiscStructureIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.VoucherTypeId.ToString(), dataTable.Rows[0]["VoucherTypeId"].ToString(), dataTable.Rows[0]["VoucherTypeIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.ExecutiveId.ToString(), dataTable.Rows[0]["ExecutiveId"].ToString(), dataTable.Rows[0]["ExecutiveIdName"].ToString(), headerData);
@@ -1031,6 +1032,7 @@ namespace FI_TransDesigner.Helpers
                     CheckHeaderValueAndAssign(FCols.UPIAccId4.ToString(), dataTable.Rows[0]["UPIAccId4"].ToString(), dataTable.Rows[0]["UPIAccId4Name"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.PriceListId.ToString(), dataTable.Rows[0]["PriceListId"].ToString(), dataTable.Rows[0]["PriceListIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.TaxClassId.ToString(), dataTable.Rows[0]["TaxClassId"].ToString(), dataTable.Rows[0]["TaxClassIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.TaxClass.ToString(), dataTable.Rows[0]["TaxClassId"].ToString(), dataTable.Rows[0]["TaxClassIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign("DiscStructure", dataTable.Rows[0]["DiscStructureId"].ToString(), dataTable.Rows[0]["DiscStructureIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.VoucherTypeId.ToString(), dataTable.Rows[0]["VoucherTypeId"].ToString(), dataTable.Rows[0]["VoucherTypeIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.ExecutiveId.ToString(), dataTable.Rows[0]["ExecutiveId"].ToString(), dataTable.Rows[0]["ExecutiveIdName"].ToString(), headerData);

@@ -177,9 +177,9 @@ namespace FI_TransDesigner.Helpers
             // Uses the FCols name for the branch key when the header contains it, and the literal
             // "Branch" otherwise. The same pattern appears again in
             // GetVoucherSeriesTextProperties.
-            if (configData._headerData._MyDict.ContainsKey(FCols.Branch.ToString()))
+            if (configData._headerData._MyDict.ContainsKey(FCols.BranchId.ToString()))
             {
-                BranchPropName = FCols.Branch.ToString();
+                BranchPropName = FCols.BranchId.ToString();
             }
             long BranchId = configData._headerData.GetCMDTValue(BranchPropName).Id;
             _transId = vsd.GetMaxTransId(BranchId);
@@ -225,9 +225,9 @@ namespace FI_TransDesigner.Helpers
         public GetVSText GetVoucherSeriesTextProperties(FTransFeaturesData configData, LandevelMenuItemData FMData)
         {
             string BranchPropName = "Branch";
-            if (configData._headerData._MyDict.ContainsKey(FCols.Branch.ToString()))
+            if (configData._headerData._MyDict.ContainsKey(FCols.BranchId.ToString()))
             {
-                BranchPropName = FCols.Branch.ToString();
+                BranchPropName = FCols.BranchId.ToString();
             }
             string VoucherTypePropName = "VoucherType";
             if (configData._headerData._MyDict.ContainsKey(FCols.VoucherType.ToString()))
@@ -1063,8 +1063,8 @@ End";
                 }
                 else
                 {
-                    long PartyOrAccount = headerData.GetCMDTValue(FCols.RelatedTo.ToString()).Id;
-                    long Branch = headerData.GetCMDTValue(FCols.Branch.ToString()).Id;
+                    long PartyOrAccount = headerData.GetCMDTValue(FCols.AccountId.ToString()).Id;
+                    long Branch = headerData.GetCMDTValue(FCols.BranchId.ToString()).Id;
 
                     long TaxClassLocal = Convert.ToInt64(MstIdsEnum.LocalSalesTaxClass);
                     long TaxClassCentral = Convert.ToInt64(MstIdsEnum.CentralSalesTaxClass);
