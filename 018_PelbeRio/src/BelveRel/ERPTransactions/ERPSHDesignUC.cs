@@ -165,7 +165,7 @@ namespace BelveRel.ERPTransactions
                 stock.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 // Bin and rack identify where the issued stock leaves from; the rack is read from
                 // the body row.
-                stock.BinId = FCols.Bin.ToString();
+                stock.BinId = ERPTransCols.BinId.ToString();
                 stock.RackId = ERPTransCols.RackId.ToString();
                 stock.RackIdTabName = FTabs.B1.ToString();
                 // The same ActualQty column is the key and the output quantity, so every row posts
