@@ -64,7 +64,7 @@ namespace BelveRel.ERPTransactions
             HFD p1Data = new HFD(0);
             p1Data.GBName = "Planning Details";
             p1Data.RowDefinitions = 1;
-            p1Data.address = FTabs.P1.ToString();
+            p1Data.address = FTabs.H0.ToString();
             int position1 = 0;
             configData.HeaderColsList.Add(new PPlanningVNo(++position1, p1Data.address).colData);
             configData.HeaderColsList.Add(new PHPlanningTransId(++position1, p1Data.address).colData);
@@ -77,7 +77,7 @@ namespace BelveRel.ERPTransactions
             HFD p2Data = new HFD(0);
             p2Data.GBName = "Additional Issues and Damage Receipts";
             p2Data.RowDefinitions = 2;
-            p2Data.address = FTabs.P2.ToString();
+            p2Data.address = FTabs.H1.ToString();
             int position2 = 0;
             // The section, BOM and rack columns are read-only; the remaining P2 columns keep their
             // defaults.

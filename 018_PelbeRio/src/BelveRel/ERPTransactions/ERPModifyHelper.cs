@@ -273,7 +273,7 @@ namespace BelveRel.ERPTransactions
         public FTransDynamicData ProcessForPurchaseModifyRowProcess(List<TransColumnPropertiesData> colsList, FTransDynamicData rowData, string currentCellValue, IFControls ifBaseControls, FTransFeaturesData configData)
         {
             this._configdata = configData;
-            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
 
             modifyWin = new ERPModifyRowWindow(FOtherTabs.PurchaseModify, colsList, rowData, ifBaseControls, currentCellValue, bfd, _configdata._editTransDetails.EditCatogery);
             modifyWin._cwin._ButtonOkClickEvent += btnPurchaseOk_Click;
@@ -325,7 +325,7 @@ namespace BelveRel.ERPTransactions
                     }
                     modifyWin._rowData.AssignKeyValue(FCols.NoOfSerial.ToString(), noOfSerial);
 
-                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configdata);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configdata);
                     _dexph.UpdateBodySummaryData(bfd);
 
                     new ERPCalculationHelper().CalculateBVBfrRoundoff(bfd, this._configdata);

@@ -122,7 +122,7 @@ namespace BelveRel.ERPTransactions
             BFD bfd = new BFD();
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Body.ToString();
+            bfd.address = FTabs.B1.ToString();
 
             var modifyBtn = new CustomMenuItem(_icontextMenu, FContextMenu.Modify.ToString());
             modifyBtn.address = bfd.address;
@@ -166,7 +166,7 @@ namespace BelveRel.ERPTransactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData scrnFunc = new ScreenLevelFunctionalityData();
-                scrnFunc.address = FTabs.Body.ToString();
+                scrnFunc.address = FTabs.B1.ToString();
 
                 #region STOCK LEDGER
 
@@ -178,11 +178,11 @@ namespace BelveRel.ERPTransactions
                 // 10 and physical 7 gives 3 out.
                 stock.Key = ERPTransCols.DiffQty.ToString();
                 stock.BarcodeId = FCols.Product.ToString();
-                stock.BarcodeIdTabName = FTabs.Body.ToString();
+                stock.BarcodeIdTabName = FTabs.B1.ToString();
                 stock.InputQty = ERPTransCols.DiffAdd.ToString();
-                stock.InputQtyTabName = FTabs.Body.ToString();
+                stock.InputQtyTabName = FTabs.B1.ToString();
                 stock.OutputQty = ERPTransCols.DiffLess.ToString();
-                stock.OutputQtyTabName = FTabs.Body.ToString();
+                stock.OutputQtyTabName = FTabs.B1.ToString();
                 stock.TabId = StockLedgerTabIds.FBConfigBarcodes.ToString();
                 scrnFunc._screenLevelStockLedgerList.Add(stock);
                 #endregion

@@ -338,7 +338,7 @@ namespace BelveRel.ERPTransactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
                         case "Date":
@@ -382,7 +382,7 @@ namespace BelveRel.ERPTransactions
             if (columnData != null)
             {
                 LandevelDesignerHelper fh = new LandevelDesignerHelper();
-                BFD bfd = fh.GetBFD(FTabs.Header.ToString(), _configData);
+                BFD bfd = fh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -413,7 +413,7 @@ namespace BelveRel.ERPTransactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     if (columnData.ColumnName == "Inclusive")
                     {
                         _erpCalHelper.ERPCalculations(_configData._headerData, _configData._headerData, false, false, false, false, bfd);
@@ -426,7 +426,7 @@ namespace BelveRel.ERPTransactions
                         }
                     }
                 }
-                else if (columnData.Address.Equals(FTabs.Header.ToString()))
+                else if (columnData.Address.Equals(FTabs.B1.ToString()))
                 {
                     BFD bfd = _fdh.GetBFD(columnData.Address, _configData);
                 }
@@ -494,7 +494,7 @@ namespace BelveRel.ERPTransactions
                             FTransDynamicData OutAddRowData = OutAddButtonClickProcess();
                             if (OutAddRowData != null)
                             {
-                                BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+                                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                                 new ERPSIAddProcess().ClearProductsFieldsInHeader(_configData);
                                 _erpCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                                 _erpCalHelper.CalculateBV(_configData);
@@ -620,7 +620,7 @@ namespace BelveRel.ERPTransactions
         {
             if (unholduc != null)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), unholduc._configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), unholduc._configData);
                 List<FTransDynamicData> filteredBodyData = _dexph.GetBodyDataSource(bfd).ToList();
                 if (filteredBodyData != null && filteredBodyData.Count > 0)
                 {
@@ -680,7 +680,7 @@ namespace BelveRel.ERPTransactions
                 string FileName = OpenDialogMethod();
                 if (!string.IsNullOrEmpty(FileName))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> filteredBodyData = _dexph.GetBodyDataSource(bfd).ToList();
                     if (filteredBodyData != null && filteredBodyData.Count > 0)
                     {
@@ -787,7 +787,7 @@ namespace BelveRel.ERPTransactions
                     _fdh.BodyClearProcess(_configData);
                     if (dt1 != null && dt1.Rows.Count > 0)
                     {
-                        BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         for (int i = 0; dt1.Rows.Count > i; i++)
                         {
                             // Each row starts from the body's default dictionary so every designed
@@ -855,7 +855,7 @@ namespace BelveRel.ERPTransactions
         {
             if (!string.IsNullOrEmpty(barcode))
             {
-                BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 ObservableCollection<FTransDynamicData> itemSource = _dexph.GetBodyDataSource(bfd);
                 if (itemSource != null && itemSource.Count > 0)
                 {
@@ -956,7 +956,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         void ImportCalculationProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             ObservableCollection<FTransDynamicData> filteredBodyData = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < filteredBodyData.Count(); i++)
@@ -1042,7 +1042,7 @@ namespace BelveRel.ERPTransactions
                 {
                     ImportDesignProcess();
                     _viewModel._ifd = import_data;
-                    BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     bfd.dgBody.ItemsSource = bfd.dgBody.dt.DefaultView;
                     _configData._headerData.AddMemberToDict("_MenuItemId", CalroVio.Enums.FDataTypes.int_type.ToString(), FMData.MenuItemId);
                     _configData._headerData.AddMemberToDict("_EditTransId", CalroVio.Enums.FDataTypes.int_type.ToString(), 0);
@@ -1073,7 +1073,7 @@ namespace BelveRel.ERPTransactions
         }
         public override int ImportCalculateSummaryValues(IEnumerable<Object> bodyDataSource)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new LandevelFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(_configData);
             _erpCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
@@ -1088,7 +1088,7 @@ namespace BelveRel.ERPTransactions
         {
             if (tabId == 0)
             {
-                if (bfd.address.Equals(FTabs.Header.ToString()))
+                if (bfd.address.Equals(FTabs.B1.ToString()))
                 {
                     bool editClicked = false;
                     if (transactionType.Equals(TypeOfInterface.Edit.ToString()))

@@ -64,10 +64,10 @@ namespace BelveRel.ERPTransactions
 
             // The two grids differ only in tab and menu item id; both take the current edit
             // transaction id.
-            BFD _issuesGrid = _dexph.GetBFD(FTabs.IssueedFG.ToString(), _configData);
+            BFD _issuesGrid = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             _helper.GetIssuesBodyData(_issuesGrid, planningId, secId,(int)CalroVio.Enums.MenuItemId.ProductionIssueMI, _configData._editTransDetails._EditTransId);
 
-            BFD _issuesGrid1 = _dexph.GetBFD(FTabs.RemnantJoinedLotsBarcodes.ToString(), _configData);
+            BFD _issuesGrid1 = _dexph.GetBFD(FTabs.B2.ToString(), _configData);
             _helper.GetIssuesBodyData(_issuesGrid1, planningId, secId, (int)CalroVio.Enums.MenuItemId.ProductionIssueM2PI, _configData._editTransDetails._EditTransId);
 
         }

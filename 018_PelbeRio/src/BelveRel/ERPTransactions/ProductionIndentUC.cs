@@ -94,7 +94,7 @@ namespace BelveRel.ERPTransactions
         }
         private bool BarcodeValidationITP(FTransFeaturesData configData, long binId)
         {
-            var bfdHeaderCollection = new LandevelDesignerHelper().GetBFD(FTabs.BodyChildGrid.ToString(), configData);
+            var bfdHeaderCollection = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             bool TransValid = false;
 
             if (BarcodeValidationWhileSaveITP(bfdHeaderCollection, binId, configData._editTransDetails._EditTransId))
@@ -384,8 +384,8 @@ namespace BelveRel.ERPTransactions
         {
             if (columnData != null)
             {
-                var bfdHeaderCollection = _fdh.GetBFD(FTabs.BodyChildGrid.ToString(), _configData);
-                if (columnData.Address.Equals(FTabs.BodyChildGrid.ToString()))
+                var bfdHeaderCollection = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                if (columnData.Address.Equals(FTabs.B1.ToString()))
                 {
                     if (rowData != null)
                     {
@@ -419,7 +419,7 @@ namespace BelveRel.ERPTransactions
         }
         private void BatchfillforRawmetrials()
         {
-            var bfdHeaderCollection = new LandevelDesignerHelper().GetBFD(FTabs.BodyChildGrid.ToString(), _configData);
+            var bfdHeaderCollection = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
             var rowsList = _dexph.GetBodyDataSource(bfdHeaderCollection).ToList();
             for (int i = 0; i < rowsList.Count; i++)
             {
@@ -499,7 +499,7 @@ namespace BelveRel.ERPTransactions
                         // A confirmed pick replaces the earlier list instead of adding to it.
                         // Cancelling keeps the row as it was.
                         barcodeListExists = new List<CommonMstData>();
-                        var bfd = _fdh.GetBFD(FTabs.BodyChildGrid.ToString(), issuesToProductionRMBarcodeProcrss._configData);
+                        var bfd = _fdh.GetBFD(FTabs.Body.ToString(), issuesToProductionRMBarcodeProcrss._configData);
                         var selectedRows = _dexph.GetBodyDataSource(bfd).ToList().Where(x => x.GetBooleanTValue(ERPTransCols.Select.ToString())).ToList();
 
                         for (int i = 0; i < selectedRows.Count; i++)
@@ -583,7 +583,7 @@ namespace BelveRel.ERPTransactions
             // updating rewrites them instead of duplicating them.
             strQry.AppendLine("delete from dbo." + ProductionTables.FI_Trans_ERPProductBarcodeDetails.ToString() + " where transid =" + transId);
 
-            var bfdchild = _fdh.GetBFD(FTabs.BodyChildGrid.ToString(), _configData);
+            var bfdchild = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             var rowsList = _dexph.GetBodyDataSource(bfdchild).ToList();
             if (rowsList != null && rowsList.Count > 0)
             {

@@ -48,7 +48,7 @@ namespace BelveRel.ERPTransactions
             configData.DesignList.Add(new TransConfigDesignData() { Row = 3, RowHeight = 40 });
             int i = 0;
             HFD hfdDoc = new HFD(0);
-            hfdDoc.address = FTabs.Document.ToString();
+            hfdDoc.address = FTabs.H0.ToString();
             // The attachment column is added only when the session has document handling on. It
             // uses its own counter i, separate from the header's j.
             if (LoginUserSession.DocumentStatus)
@@ -79,7 +79,7 @@ namespace BelveRel.ERPTransactions
             HFD hfdCMTProduction = new HFD(0);
             hfdCMTProduction.GBName = "Finished Goods";
             hfdCMTProduction.RowDefinitions = 1;
-            hfdCMTProduction.address = FTabs.ReferenceDetail.ToString();
+            hfdCMTProduction.address = FTabs.H1.ToString();
             // This group spans two layout columns and holds only finished-good columns; this
             // screen has no body grid.
             hfdCMTProduction.ColSpan = 2;

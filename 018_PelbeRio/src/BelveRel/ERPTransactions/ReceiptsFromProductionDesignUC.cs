@@ -72,7 +72,7 @@ namespace BelveRel.ERPTransactions
             HFD hfdProdDetails = new HFD(0);
             hfdProdDetails.GBName = "Planning Details";
             hfdProdDetails.RowDefinitions = 1;
-            hfdProdDetails.address = FTabs.ReferenceDetail.ToString();
+            hfdProdDetails.address = FTabs.H0.ToString();
             int j = 0;
             configData.HeaderColsList.Add(new PPlanningVNo(++j, hfdProdDetails.address).colData);
             configData.HeaderColsList.Add(new PHPlanningTransId(++j, hfdProdDetails.address).colData);
@@ -86,7 +86,7 @@ namespace BelveRel.ERPTransactions
             HFD hfdCMTProduction = new HFD(0);
             hfdCMTProduction.GBName = "Receipts To Productions";
             hfdCMTProduction.RowDefinitions = 2;
-            hfdCMTProduction.address = FTabs.InventoryDetail.ToString();
+            hfdCMTProduction.address = FTabs.H1.ToString();
             int h = 0;
             configData.HeaderColsList.Add(new ProductionHSectionId(++h, hfdCMTProduction.address).colData);
             configData.HeaderColsList.Add(new ProductionBOMId(++h, hfdCMTProduction.address).colData);
@@ -112,7 +112,7 @@ namespace BelveRel.ERPTransactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Products.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.RowDefinitions = 3;
             // CheckBody is turned off for this grid, unlike the indent grid, which keeps its
             // default.
@@ -172,7 +172,7 @@ namespace BelveRel.ERPTransactions
             transStockLedger.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             transStockLedger.BinId = FCols.HHBinId.ToString();
             transStockLedger.BarcodeId = ProductionColNames.FinishedGoodId.ToString();
-            transStockLedger.BarcodeIdTabName = FTabs.Products.ToString();
+            transStockLedger.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedger.InputQty = ERPTransCols.FGQty.ToString();
             transStockLedger.TabId = "1";
             transStockLedger.RackId = ERPTransCols.RackId.ToString();
@@ -182,7 +182,7 @@ namespace BelveRel.ERPTransactions
             // The body postings run per product row (ProductWise), using each row's product, rack
             // and barcode list.
             ScreenLevelFunctionalityData screenLevelFuncBody = new ScreenLevelFunctionalityData(0);
-            screenLevelFuncBody.address = FTabs.Products.ToString();
+            screenLevelFuncBody.address = FTabs.B1.ToString();
 
             // The required quantity leaves the WIP bin as output.
             FTransStockLedgerData transStockLedgerDM = new FTransStockLedgerData(0);
@@ -190,12 +190,12 @@ namespace BelveRel.ERPTransactions
             transStockLedgerDM.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             transStockLedgerDM.BinId = ProductionColNames.WIPBinId.ToString();
             transStockLedgerDM.BarcodeId = FCols.HProductId.ToString();
-            transStockLedgerDM.BarcodeIdTabName = FTabs.Products.ToString();
+            transStockLedgerDM.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedgerDM.OutputQty = ProductionColNames.RecReqQty.ToString();            
-            transStockLedgerDM.OutputQtyTabName = FTabs.Products.ToString();            
+            transStockLedgerDM.OutputQtyTabName = FTabs.B1.ToString();            
             transStockLedgerDM.TabId = StockLedgerTabIds.ProductWise.ToString();
             transStockLedgerDM.RackId = ERPTransCols.RackId.ToString();
-            transStockLedgerDM.RackIdTabName = FTabs.Products.ToString();
+            transStockLedgerDM.RackIdTabName = FTabs.B1.ToString();
             transStockLedgerDM.BarcodeList = FCols.Barcodes.ToString();
             screenLevelFuncBody._screenLevelStockLedgerList.Add(transStockLedgerDM);
 
@@ -206,15 +206,15 @@ namespace BelveRel.ERPTransactions
             transStockLedgerRMExcess.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             transStockLedgerRMExcess.BinId = ProductionColNames.ExcessBinId.ToString();
             transStockLedgerRMExcess.BarcodeId = FCols.HProductId.ToString();
-            transStockLedgerRMExcess.BarcodeIdTabName = FTabs.Products.ToString();
+            transStockLedgerRMExcess.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedgerRMExcess.OutputQty = ProductionColNames.RMExcessQty.ToString();            
-            transStockLedgerRMExcess.OutputQtyTabName = FTabs.Products.ToString();
+            transStockLedgerRMExcess.OutputQtyTabName = FTabs.B1.ToString();
             transStockLedgerRMExcess.TabId = StockLedgerTabIds.ProductWise.ToString();
             transStockLedgerRMExcess.RackId = ERPTransCols.RackId.ToString();
-            transStockLedgerRMExcess.RackIdTabName = FTabs.Products.ToString();
+            transStockLedgerRMExcess.RackIdTabName = FTabs.B1.ToString();
             transStockLedgerRMExcess.BarcodeList = FCols.Barcodes.ToString();
             transStockLedgerRMExcess.Rate = FCols.BRecRate.ToString();
-            transStockLedgerRMExcess.RateTabName = FTabs.Products.ToString();
+            transStockLedgerRMExcess.RateTabName = FTabs.B1.ToString();
             screenLevelFuncBody._screenLevelStockLedgerList.Add(transStockLedgerRMExcess);
 
             // The raw-material DM quantity is posted twice. First it is output from the excess
@@ -226,15 +226,15 @@ namespace BelveRel.ERPTransactions
             transStockLedgerRMDM.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             transStockLedgerRMDM.BinId = ProductionColNames.ExcessBinId.ToString();
             transStockLedgerRMDM.BarcodeId = FCols.HProductId.ToString();
-            transStockLedgerRMDM.BarcodeIdTabName = FTabs.Products.ToString();
+            transStockLedgerRMDM.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedgerRMDM.OutputQty = ProductionColNames.RMDMQty.ToString();            
-            transStockLedgerRMDM.OutputQtyTabName = FTabs.Products.ToString();
+            transStockLedgerRMDM.OutputQtyTabName = FTabs.B1.ToString();
             transStockLedgerRMDM.TabId = StockLedgerTabIds.ProductWise.ToString();
             transStockLedgerRMDM.RackId = ERPTransCols.RackId.ToString();
-            transStockLedgerRMDM.RackIdTabName = FTabs.Products.ToString();
+            transStockLedgerRMDM.RackIdTabName = FTabs.B1.ToString();
             transStockLedgerRMDM.BarcodeList = FCols.Barcodes.ToString();
             transStockLedgerRMDM.Rate = FCols.BRecRate.ToString();
-            transStockLedgerRMDM.RateTabName = FTabs.Products.ToString();
+            transStockLedgerRMDM.RateTabName = FTabs.B1.ToString();
             screenLevelFuncBody._screenLevelStockLedgerList.Add(transStockLedgerRMDM);
 
             // This line is the input half of the move. It uses the same key, quantity and rate as
@@ -244,15 +244,15 @@ namespace BelveRel.ERPTransactions
             transStockLedgerDM2.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             transStockLedgerDM2.BinId = ProductionColNames.DMBinId.ToString();
             transStockLedgerDM2.BarcodeId = FCols.HProductId.ToString();
-            transStockLedgerDM2.BarcodeIdTabName = FTabs.Products.ToString();
+            transStockLedgerDM2.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedgerDM2.InputQty = ProductionColNames.RMDMQty.ToString();
-            transStockLedgerDM2.InputQtyTabName = FTabs.Products.ToString();
+            transStockLedgerDM2.InputQtyTabName = FTabs.B1.ToString();
             transStockLedgerDM2.TabId = StockLedgerTabIds.ProductWise.ToString();
             transStockLedgerDM2.RackId = ERPTransCols.RackId.ToString();
-            transStockLedgerDM2.RackIdTabName = FTabs.Products.ToString();
+            transStockLedgerDM2.RackIdTabName = FTabs.B1.ToString();
             transStockLedgerDM2.BarcodeList = FCols.Barcodes.ToString();
             transStockLedgerDM2.Rate = FCols.BRecRate.ToString();
-            transStockLedgerDM2.RateTabName = FTabs.Products.ToString();
+            transStockLedgerDM2.RateTabName = FTabs.B1.ToString();
             screenLevelFuncBody._screenLevelStockLedgerList.Add(transStockLedgerDM2);
 
             scrLvlSLList.Add(screenLevelFuncBody);

@@ -73,7 +73,7 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
             _configData = new FApplyScreenConfigHelper().ApplyConfiguration(
                 Convert.ToInt32(FOtherTabs.ERPIssuestoProductionRMBarcodeProcess),
                 LoginUserSession._userConfigRoleId, _configData);
-            var _bfd = _fdh.GetBFD(FTabs.FooterDetails.ToString(), _configData);
+            var _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
 
             erpHelp.AddContextMenuToGrid(_bfd, _contextMenu);
@@ -134,7 +134,7 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
                     _configData._headerData);
                 if (ds != null && ds.Rows.Count > 0)
                 {
-                    var bfd = _fdh.GetBFD(FTabs.FooterDetails.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     BodyFillingProcessByBarcode(ds, bfd);
                     _dexph.AssignGridControlRowFocusByIndex(bfd, 0);
                 }
@@ -210,7 +210,7 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
         {
             try
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FooterDetails.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 List<FTransDynamicData> dataSourceList =
                     _dexph.GetBodyDataSource(bfd).ToList();
 
@@ -297,7 +297,7 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
 
         private bool ValidationForQty()
         {
-            var bfd = _fdh.GetBFD(FTabs.FooterDetails.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             List<FTransDynamicData> dataSourceList = _dexph.GetBodyDataSource(bfd).ToList();
             var searchSelectedRow =
                 dataSourceList.Where(x => x.GetBooleanTValue(ERPTransCols.Select.ToString()))
@@ -361,7 +361,7 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
             // With a required quantity of zero or less, nothing is filled.
             if (_qty > 0M)
             {
-                var bfd = _fdh.GetBFD(FTabs.FooterDetails.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 var bodyDt = _dexph.GetBodyDataSource(bfd).ToList();
 
                 // sp_OpenQty is the quantity assigned so far.
