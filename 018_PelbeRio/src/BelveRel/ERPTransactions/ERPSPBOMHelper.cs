@@ -85,7 +85,7 @@ namespace BelveRel.ERPTransactions
             // is not changed.
             if (configData._headerData.GetCMDTValue(ERPTransCols.BOMId.ToString()).Id > 0)
             {
-                BFD prodfgdfd = _fdh.GetBFD(FTabs.ProductionFgDataFD.ToString(), configData);
+                BFD prodfgdfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                 LandevelTransHelper _fth = new LandevelTransHelper();
                 _fth.GetProductProperties(configData._headerData.GetCMDTValue(ProductionColNames.FinishedGoodId.ToString()).Id, configData._headerData._MyDict, configData._headerData);
 
@@ -188,7 +188,7 @@ namespace BelveRel.ERPTransactions
         {
             if (configData._headerData.GetDecimalTValue(ERPTransCols.FGQty.ToString()) > 0)
             {
-                BFD prodfgdfd = _fdh.GetBFD(FTabs.ProductionFgDataFD.ToString(), configData);
+                BFD prodfgdfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                 decimal fggross = new FIDevExpHelper().GetSumValue(prodfgdfd, FCols.Gross.ToString());
                 configData._headerData.AssignKeyValue(ERPTransCols.FGGross.ToString(), fggross);
                 // Unit rate of the finished good. For example, a gross of 1500 over FGQty 10 gives
@@ -216,7 +216,7 @@ namespace BelveRel.ERPTransactions
                 // TotalQty is FGQty plus BOMFGQty. For example, 10 and 4 give 14. This runs before
                 // the row lookups and even when the grid is empty.
                 CalculteIssuesTotalQty(configData._headerData);
-                BFD prodfgdfd = _fdh.GetBFD(FTabs.ProductionFgDataFD.ToString(), configData);
+                BFD prodfgdfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                 ObservableCollection<FTransDynamicData> dataSource = _dexph.GetBodyDataSource(prodfgdfd);
                 // With no raw material rows loaded yet, there is nothing to rescale, so quantities
                 // and totals are left as they are.

@@ -55,10 +55,10 @@ namespace BelveRel.ERPTransactions
             configData.DesignList.Add(new TransConfigDesignData() { Row = 2, RowHeight = 20 });
             configData.DesignList.Add(new TransConfigDesignData() { Row = 3, RowHeight = 40 });
 
-            //ATTFileGroup_(Rows=0) columns < HFD>
+            //H0_(Rows=0) columns < HFD>
             int indexNum = 0;
             HFD haf = new HFD(0);
-            haf.address = FTabs.ATTFileGroup.ToString();
+            haf.address = FTabs.H0.ToString();
  
             //select the "Is Document Attachment Mandatory?" column from user maintenance to show this column.
             //if({"Is Document Attachment Mandatory?' is selected),then 
@@ -102,7 +102,7 @@ namespace BelveRel.ERPTransactions
             HFD hbom = new HFD(0);
             hbom.GBName = "BOM";
             hbom.RowDefinitions = 1;
-            hbom.address = FTabs.BOM.ToString();
+            hbom.address = FTabs.H1.ToString();
             // The BOM group spans two columns of the layout.
             hbom.ColSpan = 2;
             int hindex1 = 0;
@@ -135,7 +135,7 @@ namespace BelveRel.ERPTransactions
             //Raw Materials group (Rows=2) columns < HFD>
             HFD hHeaderGrp = new HFD(0);
             hHeaderGrp.GBName = "Raw Materials";
-            hHeaderGrp.address = FTabs.ItemHeader.ToString();
+            hHeaderGrp.address = FTabs.H2.ToString();
             hHeaderGrp.RequiredValidation = false;
 
             hHeaderGrp.RowDefinitions = 2;
@@ -163,7 +163,7 @@ namespace BelveRel.ERPTransactions
             BFD detail = new BFD(1);
             detail.TabName = "Products";
             detail.RequiredFooter = 1;
-            detail.address = FTabs.ProductDetails.ToString();
+            detail.address = FTabs.B1.ToString();
 
             CustomMenuItem menuItem1 = new CustomMenuItem(_icontextMenu, FQcGridContextMenuItems.Modify.ToString());
             menuItem1.address = detail.address;
@@ -206,7 +206,7 @@ namespace BelveRel.ERPTransactions
             ScreenLevelFunctionalityData invodata = new ScreenLevelFunctionalityData();
             // The finished good posting is always added, even when there is no product grid, and
             // is attached to the raw material header group.
-            invodata.address = FTabs.ItemHeader.ToString();
+            invodata.address = FTabs.H2.ToString();
             FTransStockLedgerData FGstockLedgerInvoData = new FTransStockLedgerData();
 
 
@@ -215,18 +215,18 @@ namespace BelveRel.ERPTransactions
             // 10 in, valued at FGRate.
             FGstockLedgerInvoData.Key = ERPTransCols.FGQty.ToString();
             FGstockLedgerInvoData.BarcodeId = ProductionColNames.FinishedGoodId.ToString();
-            FGstockLedgerInvoData.BarcodeIdTabName = FTabs.BOM.ToString();
+            FGstockLedgerInvoData.BarcodeIdTabName = FTabs.H1.ToString();
 
             FGstockLedgerInvoData.RackId = ERPTransCols.HRackId.ToString();
-            FGstockLedgerInvoData.RackIdTabName = FTabs.BOM.ToString();
+            FGstockLedgerInvoData.RackIdTabName = FTabs.H1.ToString();
             FGstockLedgerInvoData.InputQty = ERPTransCols.FGQty.ToString();
-            FGstockLedgerInvoData.InputQtyTabName = FTabs.BOM.ToString();
+            FGstockLedgerInvoData.InputQtyTabName = FTabs.H1.ToString();
             // This TabId is overwritten on the next line, so the value in effect is "1".
             FGstockLedgerInvoData.TabId = StockLedgerTabIds._Production.ToString();
             FGstockLedgerInvoData.TabId = "1";
 
             FGstockLedgerInvoData.Rate = ERPTransCols.FGRate.ToString();
-            FGstockLedgerInvoData.RateTabName = FTabs.BOM.ToString();
+            FGstockLedgerInvoData.RateTabName = FTabs.H1.ToString();
             // Both postings ask for stock valuation entries, using FGRate for the finished good
             // and Rate for each raw material row.
             FGstockLedgerInvoData.RequiredStockValuationPostings = true;
@@ -238,11 +238,11 @@ namespace BelveRel.ERPTransactions
 
             // The raw material outflow is posted only when a product grid with the ProductDetails
             // address exists.
-            if (configData.BfdList.Where(x => x.address.Equals(FTabs.ProductDetails.ToString())).ToArray().Count() > 0)
+            if (configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray().Count() > 0)
             {
 
                 ScreenLevelFunctionalityData opdata = new ScreenLevelFunctionalityData();
-                opdata.address = FTabs.ProductDetails.ToString();
+                opdata.address = FTabs.B1.ToString();
 
                 FTransStockLedgerData prodstockLedgerInvoData = new FTransStockLedgerData();
                 prodstockLedgerInvoData.BinId = FCols.StorageBinId.ToString();
@@ -251,16 +251,16 @@ namespace BelveRel.ERPTransactions
                 prodstockLedgerInvoData.Key = FCols.OutputQty.ToString();
 
                 prodstockLedgerInvoData.RackId = ERPTransCols.RackId.ToString();
-                prodstockLedgerInvoData.RackIdTabName = FTabs.ProductDetails.ToString();
+                prodstockLedgerInvoData.RackIdTabName = FTabs.B1.ToString();
 
                 prodstockLedgerInvoData.BarcodeId = FCols.BarCodeId.ToString();
-                prodstockLedgerInvoData.BarcodeIdTabName = FTabs.ProductDetails.ToString();
+                prodstockLedgerInvoData.BarcodeIdTabName = FTabs.B1.ToString();
 
                 prodstockLedgerInvoData.OutputQty = FCols.OutputQty.ToString();
-                prodstockLedgerInvoData.OutputQtyTabName = FTabs.ProductDetails.ToString();
+                prodstockLedgerInvoData.OutputQtyTabName = FTabs.B1.ToString();
 
                 prodstockLedgerInvoData.Rate = FCols.Rate.ToString();
-                prodstockLedgerInvoData.RateTabName = FTabs.ProductDetails.ToString();
+                prodstockLedgerInvoData.RateTabName = FTabs.B1.ToString();
 
 
                 // Raw material postings go to the barcode master table, unlike the finished good

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Runtime.Serialization;
+using BelveRel.ERPTransactions;
+using CalroVio.Enums;
+using CalveRel.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// The ERP stock production's stock rules (menu 8254), read the way the ERP stock builder reads
+    /// them: header rules by an address starting with "H", body rules by one starting with "B" and
+    /// their grid by that address, then each value from the header or the row as the rule's tab name
+    /// says. Mono can't build the design's WPF groups and grids (HFD(0)'s flyout, the DevExpress
+    /// grid), so the screen holds the grid at the address the design and its screen read (B1).
+    /// </summary>
+    public class ERPProductionTabAddressTests
+    {
+        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
+
+        [Fact]
+        public void A_stock_production_posts_its_finished_good_in_from_the_header_and_its_raw_materials_out_of_the_grid()
+        {
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
+            {
+                Row(Amount(FCols.OutputQty, 4), Master(FCols.BarCodeId, 12), Master(ERPTransCols.RackId, 8), Amount(FCols.Rate, 20))
+            };
+            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } } };
+            FTransDynamicData header = Row(Master(ProductionColNames.FinishedGoodId, 21), Master(ERPTransCols.HRackId, 5), Amount(ERPTransCols.FGRate, 150), Amount(ERPTransCols.FGQty, 10));
+
+            List<ScreenLevelFunctionalityData> rules = new ERPStockProductionDesignUC(new object()).Functionality(screen);
+            FTransStockLedgerData finishedGood = Assert.Single(Assert.Single(rules, x => x.address.StartsWith("H"))._screenLevelStockLedgerList);
+            ScreenLevelFunctionalityData body = Assert.Single(rules, x => x.address.StartsWith("B"));
+            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(new LandevelDesignerHelper().GetBFD(body.address, screen)));
+            var queries = new LandevelQueryHelper();
+            var rawMaterial = Assert.Single(body._screenLevelStockLedgerList);
+
+            Assert.Equal((21L, 5L, 150m, ERPTransCols.FGQty.ToString()), (queries.GetBarcodeId(finishedGood, header, null), queries.GetRackId(finishedGood, header, null), queries.GetRate(finishedGood, header, null), finishedGood.InputQty));
+            Assert.Equal((12L, 8L, 20m, FCols.OutputQty.ToString()), (queries.GetBarcodeId(rawMaterial, header, row), queries.GetRackId(rawMaterial, header, row), queries.GetRate(rawMaterial, header, row), rawMaterial.OutputQty));
+        }
+    }
+}
