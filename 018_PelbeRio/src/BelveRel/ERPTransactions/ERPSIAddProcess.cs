@@ -503,7 +503,7 @@ namespace BelveRel.ERPTransactions
         public FTransDynamicData AddAllProductsToBodyForStockAudit(FTransDynamicData rowData, List<CommonMstData> barcodeList, FTransFeaturesData configData)
         {
             LandevelDesignerHelper _fdh = new LandevelDesignerHelper();
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             var bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
 
             if (bodyDataSource != null)

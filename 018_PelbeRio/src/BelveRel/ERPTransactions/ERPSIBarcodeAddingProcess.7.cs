@@ -56,7 +56,7 @@ namespace BelveRel.ERPTransactions
                         {
                             if (win.cwin.OKClicked)
                             {
-                                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Sales.ToString(), win._configData);
+                                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.ERPProductBarcode.ToString(), win._configData);
                                 var bodyRows = _dexHelp.GetBodyDataSource(bfd).ToList();
                                 FTransDynamicData newRow = null;
                                 for (int m = 0; m < bodyRows.Count; m++)
@@ -68,7 +68,7 @@ namespace BelveRel.ERPTransactions
                                     {
                                         if (bodyRows[m].GetDecimalTValue(FCols.QTY.ToString()) > 0)
                                         {
-                                            var bfd1 = new LandevelDesignerHelper().GetBFD(FTabs.Sales.ToString(),
+                                            var bfd1 = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(),
                                                 configData);
                                             newRow = win.AddAllProductsToBody(bodyRows[m], configData);
                                         }
@@ -101,7 +101,7 @@ namespace BelveRel.ERPTransactions
         {
             if (dt != null && dt.Rows.Count > 0)
             {
-                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Sales.ToString(), configData);
+                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
                 if (dt.Rows.Count == 1)
                 {

@@ -53,7 +53,7 @@ namespace BelveRel.ERPTransactions
 
             int footerHFDCount = 0;
 
-            hfdFooter.address = CalroVio.Enums.FTabs.Footer.ToString();
+            hfdFooter.address = CalroVio.Enums.FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new FIDate(++footerHFDCount, hfdFooter.address).colData);
             configData.HeaderColsList.Add(new FITime(++footerHFDCount, hfdFooter.address).colData);
@@ -64,11 +64,11 @@ namespace BelveRel.ERPTransactions
             configData.HeaderColsList.Add(new SPPriceList(++footerHFDCount, hfdFooter.address).colData);            
             configData.HeaderColsList.Add(new FIRemarks(++footerHFDCount, hfdFooter.address).colData);
 
-            // These planning fields are validated, and they sit under the Products address even
+            // These planning fields are validated, and they sit under the H1 address even
             // though there is no grid body.
             HFD hfdBodyFooter = new HFD(0);
             hfdBodyFooter.GBName = "Products";
-            hfdBodyFooter.address = CalroVio.Enums.FTabs.Products.ToString();
+            hfdBodyFooter.address = CalroVio.Enums.FTabs.H1.ToString();
             hfdBodyFooter.RequiredValidation = true;
             hfdBodyFooter.RowDefinitions = 1;
             int bodyHFDCount = 0;

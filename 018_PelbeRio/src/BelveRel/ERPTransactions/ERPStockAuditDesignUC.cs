@@ -76,7 +76,7 @@ namespace BelveRel.ERPTransactions
             //ProductsGroup_(Rows=1) columns < HFD>
             HFD hbarcode = new HFD(0);
             hbarcode.GBName = "Products";
-            hbarcode.address = FTabs.GetByBarcode.ToString();
+            hbarcode.address = FTabs.H1.ToString();
             // Barcode entry fields are a quick-add row, so they are left out of required-field
             // validation on save.
             hbarcode.RequiredValidation = false;
@@ -89,7 +89,7 @@ namespace BelveRel.ERPTransactions
             configData.HeaderColsList.Add(new ERPOutAdd(++hindex, hbarcode.address).colData);
 
             HFD shold = new HFD(0);
-            shold.address = FTabs.HoldGroup.ToString();
+            shold.address = FTabs.H0.ToString();
             // The hold group has no GBName or RowDefinitions of its own and sits outside the three
             // numbered rows.
             configData.HeaderColsList.Add(new FIHold(++hindex, shold.address).colData);
@@ -114,7 +114,7 @@ namespace BelveRel.ERPTransactions
             detail.TabName = "Products";
             detail.RequiredFooter = 1;
 
-            detail.address = FTabs.ProductDetails.ToString();
+            detail.address = FTabs.B1.ToString();
 
 
 
@@ -173,7 +173,7 @@ namespace BelveRel.ERPTransactions
                 #region "Stock Validation"
 
                 ScreenLevelFunctionalityData invodata = new ScreenLevelFunctionalityData();
-                invodata.address = FTabs.ProductDetails.ToString();
+                invodata.address = FTabs.B1.ToString();
                 // Stock Ledger Validation for Product Grid
                 FTransStockLedgerData prodstockLedgerInvoData = new FTransStockLedgerData();
                 TransConfigHelper TransFunctions1 = new TransConfigHelper();
@@ -187,14 +187,14 @@ namespace BelveRel.ERPTransactions
                 // the row's product and rack.
                 prodstockLedgerInvoData.Key = ERPTransCols.DiffQty.ToString();
                 prodstockLedgerInvoData.BarcodeId = FCols.ProductId.ToString();
-                prodstockLedgerInvoData.BarcodeIdTabName = FTabs.ProductDetails.ToString();
+                prodstockLedgerInvoData.BarcodeIdTabName = FTabs.B1.ToString();
                 prodstockLedgerInvoData.InputQty = ERPTransCols.DiffAdd.ToString();
-                prodstockLedgerInvoData.InputQtyTabName = FTabs.ProductDetails.ToString();
+                prodstockLedgerInvoData.InputQtyTabName = FTabs.B1.ToString();
                 prodstockLedgerInvoData.OutputQty = ERPTransCols.DiffLess.ToString();
-                prodstockLedgerInvoData.OutputQtyTabName = FTabs.ProductDetails.ToString();
+                prodstockLedgerInvoData.OutputQtyTabName = FTabs.B1.ToString();
 
                 prodstockLedgerInvoData.RackId = ERPTransCols.RackId.ToString(); 
-                prodstockLedgerInvoData.RackIdTabName = FTabs.ProductDetails.ToString();
+                prodstockLedgerInvoData.RackIdTabName = FTabs.B1.ToString();
 
                 // Audit postings are made against the barcode master table.
                 prodstockLedgerInvoData.TabId = StockLedgerTabIds._BarcodeMaster.ToString();

@@ -500,7 +500,7 @@ namespace BelveRel.ERPTransactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
                         case "HProduct":
@@ -597,7 +597,7 @@ namespace BelveRel.ERPTransactions
                 {
                     // The return value is discarded; only the lookup's side effects, if any,
                     // remain.
-                    _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 }
             }
 
@@ -612,7 +612,7 @@ namespace BelveRel.ERPTransactions
         {
             if (columnData != null)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -652,7 +652,7 @@ namespace BelveRel.ERPTransactions
             string fileName = OpenDialogMethod();
             if(!string.IsNullOrEmpty(fileName))
             {
-                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> bodyData = _dexph.GetBodyDataSource(bfd).ToList();
                 if(bodyData!=null && bodyData.Count>0)
                 {
@@ -734,7 +734,7 @@ namespace BelveRel.ERPTransactions
         {
             if(!string.IsNullOrEmpty(barcode))
             {
-                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 ObservableCollection<FTransDynamicData> dataSource = _dexph.GetBodyDataSource(bfd);
                 if (dataSource != null && dataSource.Count>0)
                 {
@@ -910,7 +910,7 @@ namespace BelveRel.ERPTransactions
         {
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             }
             return base.CheckBoxProcess(sender, columnData, rowData);
         }
@@ -924,7 +924,7 @@ namespace BelveRel.ERPTransactions
         {
             if (e.Key == Key.Return && string.IsNullOrEmpty(_configData._editTransDetails.EditCatogery))
             {
-                _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.ColumnName.Equals(FCols.HBarcode.ToString()))
                 {
                     if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(FCols.HBarcode.ToString())))
@@ -993,7 +993,7 @@ namespace BelveRel.ERPTransactions
         {
             if (dt != null && dt.Rows.Count > 0)
             {
-                BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+                BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 if (dt.Rows.Count == 1)
                 {
                     ObservableCollection<FTransDynamicData> dataSource = _dexph.GetBodyDataSource(bfd);
@@ -1283,7 +1283,7 @@ namespace BelveRel.ERPTransactions
 
         private void ImportCalculationProcess()
         {
-            BFD headerbfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            BFD headerbfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> dt;
             ObservableCollection<FTransDynamicData> bodyCol;
             // The returned import data is not used in this loop.
@@ -1378,7 +1378,7 @@ namespace BelveRel.ERPTransactions
                     ImportDesignProcess();
                     _viewModel._ifd = ifd;
 
-                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     bfd.dgBody.ItemsSource = bfd.dgBody.dt.DefaultView;
                 }
                 else
@@ -1416,7 +1416,7 @@ namespace BelveRel.ERPTransactions
 
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new FusilFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(_configData);
             _erpCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
