@@ -134,7 +134,7 @@ namespace BelveRel.ERPTransactions
 
                 HFD _hfd = new HFD(0);
                 _hfd.GBName = "Product Details";
-                _hfd.address = FTabs.TabIF1.ToString();
+                _hfd.address = FTabs.H0.ToString();
                 _hfd.RowDefinitions = 0;
                 _hfd.ColumnDefinitions = 0;
 

@@ -43,7 +43,7 @@ namespace BelveRel.ERPTransactions
 
         private void AssignBodyDataSource()
         {
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.bAdd.ToString(), _configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
             var newRow = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
             // The grid gets a single row holding only the product and barcodes copied from the row
             // passed in. Any other columns keep their default values.
@@ -100,7 +100,7 @@ namespace BelveRel.ERPTransactions
         {
             FTransFeaturesData configData = new FTransFeaturesData(0);
             HFD hfd = new HFD(0);
-            hfd.address = FTabs.Msg.ToString();
+            hfd.address = FTabs.H0.ToString();
             hfd.RowDefinitions = 0;
             hfd.ColumnDefinitions = 0;
             // Each position is the current list count, so the two message labels get positions 0
@@ -110,7 +110,7 @@ namespace BelveRel.ERPTransactions
             configData.HfdList.Add(hfd);
             BFD bfd = new BFD(1);
             bfd.TabName = "Add Products";
-            bfd.address = FTabs.bAdd.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.RequiredFooter = 1;
             // The post-increment gives Product position 0 and Barcodes position 1. Reordering the
             // lines swaps the columns.

@@ -50,11 +50,11 @@ namespace BelveRel.ERPTransactions
 
             #region BodyData
 
-            // The body address must match FTabs.CreditVoucher, because the window looks the grid
+            // The body address must match FTabs.B1, because the window looks the grid
             // up by that name.
             BFD Bfd = new BFD((int)BFDStatus.MultipleRowMasterSubLedger);
             Bfd.TabName = "Add Products";
-            Bfd.address = FTabs.CreditVoucher.ToString();
+            Bfd.address = FTabs.B1.ToString();
             Bfd.RequiredFooter = 1;
             Bfd.RowDefinitions = 1;
             int i = 0;
@@ -95,7 +95,7 @@ namespace BelveRel.ERPTransactions
 
                 ScreenLevelFunctionalityData ScreenLevelFunctionality = new ScreenLevelFunctionalityData(0);
 
-                ScreenLevelFunctionality.address = FTabs.CreditVoucher.ToString();
+                ScreenLevelFunctionality.address = FTabs.B1.ToString();
 
                 // Each body row sets off its CVAmount against the pending named by CVPendingId;
                 // these key names must match the columns added in GetSystemDefinedColumns.

@@ -124,7 +124,7 @@ namespace BelveRel.ERPTransactions
             new LandevelFormulaAndFunctionProcess().CarryForwordTotals(_configData.BfdList.ToArray(), _headerData);
 
 
-            var _bfd = _fdh.GetBFD(FTabs.CreditVoucher.ToString(), _configData);
+            var _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             List<FTransDynamicData> _bodyDataSource = _dexph.GetBodyDataSource(_bfd).ToList();
 
             if (_bodyDataSource.Count() > 0)
@@ -193,7 +193,7 @@ namespace BelveRel.ERPTransactions
 
         private bool OKCLickValidation()
         {
-            var _bfd = _fdh.GetBFD(FTabs.CreditVoucher.ToString(), _configData);
+            var _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             if (_dexph.GetRowsCountOfBody(_bfd) > 0)
             {
                 return true;
@@ -247,7 +247,7 @@ namespace BelveRel.ERPTransactions
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     #region body Data
-                    var _bfd = _fdh.GetBFD(FTabs.CreditVoucher.ToString(), _configData);
+                    var _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     FTransDynamicData _bodyData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(_bfd)));
 
                     _bodyData.AssignKeyValue(ERPTransCols.CVNo.ToString(), dt.Rows[0]["VoucherNo"].ToString());
@@ -277,7 +277,7 @@ namespace BelveRel.ERPTransactions
         {
             if (!string.IsNullOrEmpty(creditVoucherNo))
             {
-                var _bfd = _fdh.GetBFD(FTabs.CreditVoucher.ToString(), _configData);
+                var _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 // The duplicate check ignores case, so "a1" is rejected when "A1" is already
                 // present.
                 if (_dexph.GetBodyDataSource(_bfd).ToList().Where(x => x.GetStringTValue(ERPTransCols.CVNo.ToString()).ToUpper().Equals(creditVoucherNo.ToUpper())).ToList().Count == 0)

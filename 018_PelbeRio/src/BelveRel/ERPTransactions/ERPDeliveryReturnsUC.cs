@@ -263,7 +263,7 @@ namespace BelveRel.ERPTransactions
                 using (ERPSRDuplicateBarcodesUC dupBarwin = new ERPSRDuplicateBarcodesUC(_configData._headerData.GetCMDTValue(FCols.ProductId.ToString()).Id, _configData._headerData.GetStringTValue(FCols.BarCode.ToString()), _configData._headerData))
                 {
                     duplicateBarcodeUC = dupBarwin;
-                    BFD bfdGrid = _fdh.GetBFD(FTabs.Grid.ToString(), dupBarwin._configData);
+                    BFD bfdGrid = _fdh.GetBFD(FTabs.B1.ToString(), dupBarwin._configData);
                     new ERPSIBarcodeAddingProcess().BFDValuesFilling(res, bfdGrid, dupBarwin._configData);
                     dupBarwin.cwin._ButtonOkClickEvent += DupBarwin__ButtonOkClickEvent;
                     dupBarwin.cwin.ShowDialog();
@@ -279,7 +279,7 @@ namespace BelveRel.ERPTransactions
         {
             if (duplicateBarcodeUC != null)
             {
-                BFD bfdGrid = _fdh.GetBFD(FTabs.Grid.ToString(), duplicateBarcodeUC._configData);
+                BFD bfdGrid = _fdh.GetBFD(FTabs.B1.ToString(), duplicateBarcodeUC._configData);
                 List<FTransDynamicData> deletionGridList = _dexph.GetBodyDataSource(bfdGrid).ToList();
                 if (deletionGridList != null && deletionGridList.Count > 0)
                 {

@@ -41,7 +41,7 @@ namespace BelveRel.ERPTransactions
             _bfd.TabName = "Exchange";
             _bfd.RequiredFooter = 1;//Header Footer required
 
-            _bfd.address = FTabs.TabIF17.ToString();
+            _bfd.address = FTabs.B1.ToString();
 
             // Positions come from the pre-increment, so the first column gets 1 and each later
             // column one more; inserting a column shifts every position after it.

@@ -51,13 +51,13 @@ namespace BelveRel.ERPTransactions
             var predata = new HFD(0);
             predata.GBRequired = false;
             predata.RequiredPopup = false;
-            predata.address = FTabs.L1.ToString();
+            predata.address = FTabs.H0.ToString();
             predata.RowDefinitions = 1;
-            // ExchangeDays goes to the L1 address, which lives on row 1, apart from the header
+            // ExchangeDays goes to the H0 address, which lives on row 1, apart from the header
             // holding the Save button.
             configData.HeaderColsList.Add(GetExDays(configData.HeaderColsList.Count(), predata.address));
 
-            // The header definitions are added after their columns, keeping the same H then L1
+            // The header definitions are added after their columns, keeping the same H then H0
             // order as the columns.
             configData.HfdList.Add(headerData);
             configData.HfdList.Add(predata);

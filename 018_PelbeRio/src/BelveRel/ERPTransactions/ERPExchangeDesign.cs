@@ -46,7 +46,7 @@ namespace BelveRel.ERPTransactions
             tdo.HeaderColsList.Add(GetBtn(++i, fil.address));
             //========================== Bill No =================================
             var rcbhfd = new HFD(0);
-            rcbhfd.GBName = "By bill number"; rcbhfd.address = FTabs.RCBH.ToString(); rcbhfd.RowDefinitions = 1;
+            rcbhfd.GBName = "By bill number"; rcbhfd.address = FTabs.H0.ToString(); rcbhfd.RowDefinitions = 1;
             // This position comes from the list count, which is 3 at this point, while the next
             // fields carry on the shared counter at 4, 5 and 6. Bill number and From Date
             // therefore do not share a position even though they sit in different groups.
@@ -61,7 +61,7 @@ namespace BelveRel.ERPTransactions
             var rvcBhfd = new HFD(0);
             // The customer group uses its own counter starting at 1, so its positions overlap
             // those of the other groups and depend on the address to be kept apart.
-            rvcBhfd.GBName = "All bills of the customer"; rvcBhfd.address = FTabs.RVCH.ToString(); rvcBhfd.RowDefinitions = 2;
+            rvcBhfd.GBName = "All bills of the customer"; rvcBhfd.address = FTabs.H1.ToString(); rvcBhfd.RowDefinitions = 2;
             int vh = 0;
             tdo.HeaderColsList.Add(GetCustomerId(++vh, rvcBhfd.address));
             tdo.HeaderColsList.Add(GetOrLabel(++vh, rvcBhfd.address));
@@ -183,7 +183,7 @@ namespace BelveRel.ERPTransactions
         {
             var sptree = new BFD(1);
             sptree.TabName = "Exchange"; sptree.RequiredFooter = 1;
-            sptree.address = FTabs.Exchange.ToString(); sptree.RowDefinitions = 3;
+            sptree.address = FTabs.B1.ToString(); sptree.RowDefinitions = 3;
             int i = 0;
             // The Select check box comes first so lines can be picked for exchange. Its header
             // check box is turned off, so each line has to be ticked on its own.

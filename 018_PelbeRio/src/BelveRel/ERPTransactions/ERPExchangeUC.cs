@@ -161,7 +161,7 @@ namespace BelveRel.ERPTransactions
             if (dt != null && dt.Rows.Count > 0)
             {
                 _exTransId = rowData.GetLongTValue("TransId");
-                var fExbody = _fdh.GetBFD(FTabs.ExBody.ToString(), _configData);
+                var fExbody = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 new ERPSIBarcodeAddingProcess().BFDValuesFilling(dt, fExbody, _configData);
                 _dexph.AssignGridControlRowFocusByIndex(fExbody, 0);
             }

@@ -31,7 +31,7 @@ namespace BelveRel.ERPTransactions
 
             var byDate = new HFD(0);
             byDate.GBName = "All bills within the date range";
-            byDate.address = FTabs.ByBillsDate.ToString();
+            byDate.address = FTabs.H0.ToString();
             byDate.RowDefinitions = 0;
             // Positions are 1-based within a group. Each ++counter hands the next slot, so the
             // date group gets From Date 1, To Date 2 and the button 3.
@@ -42,7 +42,7 @@ namespace BelveRel.ERPTransactions
 
             var byBill = new HFD(0);
             byBill.GBName = "By bill number";
-            byBill.address = FTabs.ByBillNo.ToString();
+            byBill.address = FTabs.H1.ToString();
             byBill.RowDefinitions = 1;
             // Unlike the other header fields, this position comes from the list count, not from
             // the counter. At this point the date group holds 3 columns, so the bill number gets
@@ -57,7 +57,7 @@ namespace BelveRel.ERPTransactions
 
             var byCustomer = new HFD(0);
             byCustomer.GBName = "All bills of the customer";
-            byCustomer.address = FTabs.ByCustomer.ToString();
+            byCustomer.address = FTabs.H2.ToString();
             byCustomer.RowDefinitions = 2;
             // This group restarts numbering, giving positions 1 to 7 from Cust Id through the note
             // label.
@@ -79,7 +79,7 @@ namespace BelveRel.ERPTransactions
             var exchangeBFD = new BFD(1);
             exchangeBFD.TabName = "Exchange";
             exchangeBFD.RequiredFooter = 1;
-            exchangeBFD.address = FTabs.Exchange.ToString();
+            exchangeBFD.address = FTabs.B1.ToString();
             exchangeBFD.RowDefinitions = 3;
             // Reset so the grid columns start at position 1, independent of the header groups.
             counter = 0;
@@ -222,7 +222,7 @@ namespace BelveRel.ERPTransactions
             var voucher = new BFD(1);
             voucher.TabName = "Vouchers";
             voucher.RequiredFooter = 1;
-            voucher.address = FTabs.Vouchers.ToString();
+            voucher.address = FTabs.Body.ToString();
             voucher.RowDefinitions = 3;
             // Keeps the grid at least 180 high even when few bills are returned.
             voucher.SetGCMinHeight(180);
@@ -246,7 +246,7 @@ namespace BelveRel.ERPTransactions
             var exchangeBFD = new BFD(1);
             exchangeBFD.TabName = "Exchange";
             exchangeBFD.RequiredFooter = 1;
-            exchangeBFD.address = FTabs.Exchange.ToString();
+            exchangeBFD.address = FTabs.B1.ToString();
             exchangeBFD.SetGCMinHeight(180);
             exchangeBFD.RowDefinitions = 3;
             int counter = 0;

@@ -53,7 +53,7 @@ namespace BelveRel.ERPTransactions
         {
             // Focus moves to the first body row once the window is loaded, so that the keyboard
             // selects straight away.
-            var bfd = _fdh.GetBFD(FTabs.Sales_1.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.AssignGridControlRowFocusByIndex(bfd, 0);
         }
 
@@ -74,7 +74,7 @@ namespace BelveRel.ERPTransactions
 
         private void AssignDynamicBody()
         {
-            var bfd = _fdh.GetBFD(FTabs.Sales.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             mainGrid = _dexph.RemoveDevBodyGrid(bfd.DevExpGC, mainGrid);
             // Body definitions are cleared before the duplicate barcode columns are added, so the
             // columns are not listed twice. The role configuration is then applied again to the

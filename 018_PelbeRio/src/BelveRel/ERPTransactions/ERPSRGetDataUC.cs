@@ -185,7 +185,7 @@ namespace BelveRel.ERPTransactions
         private void AssignExchangeBody(FTransDynamicData rowData)
         {
             string EBillStatus = rowData.GetStringTValue(FCols.EBillStatus.ToString());
-            BFD exchangeTran = _fdh.GetBFD(FTabs.BodyValue.ToString(), _configData);
+            BFD exchangeTran = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             mainGrid = _dexph.RemoveDevBodyGrid(exchangeTran.DevExpGC, mainGrid);
             _configData.BfdList.Clear();
             (new ERPGetDataDesign()).GetGetDataBFD(_configData);
@@ -198,7 +198,7 @@ namespace BelveRel.ERPTransactions
             {
                 // The TransId is kept only when the voucher returns rows.
                 _exTransId = rowData.GetLongTValue("TransId");
-                BFD exchangeDetails = _fdh.GetBFD(FTabs.ExchangeBodyValue.ToString(), _configData);
+                BFD exchangeDetails = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 (new ERPSIBarcodeAddingProcess()).BFDValuesFilling(dt, exchangeDetails, _configData);
                 _dexph.AssignGridControlRowFocusByIndex(exchangeDetails, 0);
             }
@@ -398,7 +398,7 @@ namespace BelveRel.ERPTransactions
             if (uc != null && uc.Tag != null)
             {
                 DataTable dt = uc.Tag as DataTable;
-                BFD df = _fdh.GetBFD(FTabs.BodyValue.ToString(), uc._configData);
+                BFD df = _fdh.GetBFD(FTabs.Body.ToString(), uc._configData);
                 _dexph.ClearBodyDataSource(df, uc._configData._editTransDetails._EditTransId);
                 for (int l = 0; l < dt.Rows.Count; l++)
                 {
@@ -418,7 +418,7 @@ namespace BelveRel.ERPTransactions
             if (uc != null && uc.Tag != null)
             {
                 DataTable dt = uc.Tag as DataTable;
-                BFD df = _fdh.GetBFD(FTabs.BodyValue.ToString(), uc._configData);
+                BFD df = _fdh.GetBFD(FTabs.Body.ToString(), uc._configData);
                 List<FTransDynamicData> body = _dexph.GetBodyDataSource(df).ToList <FTransDynamicData>();
                 if(body!=null && body.Count> 0)
                 {
@@ -459,7 +459,7 @@ namespace BelveRel.ERPTransactions
 
         private void FillingB2BodyDataSource(DataTable dt)
         {
-            BFD df = _fdh.GetBFD(FTabs.ExchangeBodyValue.ToString(), _configData);
+            BFD df = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Existing exchange rows are cleared first, so each load replaces the grid rather than
             // appending to it.
             _dexph.ClearBodyDataSource(df, _configData._editTransDetails._EditTransId);
