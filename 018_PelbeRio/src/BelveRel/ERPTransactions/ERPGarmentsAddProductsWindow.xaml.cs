@@ -172,7 +172,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         bool OKCLickValidation()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.SubxE2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             if (_configData._headerData.GetDecimalTValue(ERPTransCols.BCTotalQty.ToString()) == _dexph.GetSumValue(bfd, FCols.Qty.ToString()))
             {
                 return true;
@@ -265,7 +265,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void TokenCalculate()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.SubxE2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodySource = _dexph.GetBodyDataSource(bfd);
             decimal TokenRate = _configData._headerData.GetDecimalTValue(ERPTransCols.TokenRate.ToString());
             decimal TokenAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.TokenAmt.ToString());
@@ -293,7 +293,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void MRPCalculation()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.SubxE2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodySource = _dexph.GetBodyDataSource(bfd);
             decimal IncrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.MRPIncBy.ToString());
             decimal DecrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.MRPDecBy.ToString());
@@ -423,7 +423,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void WSPCalculation()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.SubxE2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodySource = _dexph.GetBodyDataSource(bfd);
             decimal IncrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.WSPIncBy.ToString());
             decimal DecrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.WSPDecBy.ToString());
@@ -535,7 +535,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void SRateCalculation()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.SubxE2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodySource = _dexph.GetBodyDataSource(bfd);
             decimal IncrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.RSPIncBy.ToString());
             decimal DecrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.RSPDecBy.ToString());
@@ -758,7 +758,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void PRateCalculation()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.SubxE2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodySource = _dexph.GetBodyDataSource(bfd);
             decimal IncrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.PRateIncBy.ToString());
             decimal DecrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.PRateDecBy.ToString());
@@ -866,7 +866,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void PCostCalculation()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.SubxE2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodySource = _dexph.GetBodyDataSource(bfd);
             decimal IncrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.PRateIncBy.ToString());
             decimal DecrementAmt = _configData._headerData.GetDecimalTValue(ERPTransCols.PRateDecBy.ToString());
@@ -1052,7 +1052,7 @@ namespace BelveRel.ERPTransactions
                 {
                     colors.Remove(colors[0]);
                 }
-                BFD bfd = _fdh.GetBFD(FTabs.SubxE2.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 // Existing rows are cleared first, so pressing Generate twice does not duplicate
                 // rows.
                 _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
@@ -1178,7 +1178,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.SubxE2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             if (columnData != null && columnData.Address.StartsWith("H") && rowData != null)
             {

@@ -51,7 +51,7 @@ namespace BelveRel.ERPTransactions
 
             #region Header_TabPage_One
             HFD hfdApp7 = new HFD(0);
-            hfdApp7.address = FTabs.Attributes.ToString();
+            hfdApp7.address = FTabs.H0.ToString();
             hfdApp7.RowDefinitions = 0;
             hfdApp7.ColumnDefinitions = 0;
             hfdApp7.GBName = "Attributes";
@@ -94,7 +94,7 @@ namespace BelveRel.ERPTransactions
 
             #region Header_TabPage_Three
             HFD hfdApp9 = new HFD(0);
-            hfdApp9.address = FTabs.PriceRate.ToString();
+            hfdApp9.address = FTabs.H1.ToString();
             hfdApp9.RowDefinitions = 0;
             hfdApp9.ColumnDefinitions = 2;
             hfdApp9.GBName = "P Rate";
@@ -115,7 +115,7 @@ namespace BelveRel.ERPTransactions
 
             #region Header_TabPage_Four
             HFD hfdApp10 = new HFD(0);
-            hfdApp10.address = FTabs.MRP.ToString();
+            hfdApp10.address = FTabs.H2.ToString();
             hfdApp10.RowDefinitions = 0;
             hfdApp10.ColumnDefinitions = 3;
             hfdApp10.GBName = "MRP";
@@ -132,7 +132,7 @@ namespace BelveRel.ERPTransactions
 
             #region Header_TabPage_Five
             HFD hfdApp11 = new HFD(0);
-            hfdApp11.address = FTabs.RSP.ToString();
+            hfdApp11.address = FTabs.H3.ToString();
             hfdApp11.RowDefinitions = 1;
             hfdApp11.ColumnDefinitions = 0;
             hfdApp11.ColSpan = 2;
@@ -155,7 +155,7 @@ namespace BelveRel.ERPTransactions
 
             #region Header_TabPage_Six
             HFD HfdApp12 = new HFD(0);
-            HfdApp12.address = FTabs.Token.ToString();
+            HfdApp12.address = FTabs.H4.ToString();
             HfdApp12.RowDefinitions = 1;
             HfdApp12.ColumnDefinitions = 2;
             // Token gets half the width when the WSP tab shares its row, and full width otherwise.
@@ -177,7 +177,7 @@ namespace BelveRel.ERPTransactions
             #region header_page seven
 
             HFD HfdApp21 = new HFD(0);
-            HfdApp21.address = FTabs.WSP.ToString();
+            HfdApp21.address = FTabs.H6.ToString();
 
             // The WSP tab's fields are added only when EnableWSP is set. The HFD itself is always
             // created, but it is added to HfdList only under the same flag further down.
@@ -204,7 +204,7 @@ namespace BelveRel.ERPTransactions
             // This tab holds only the overall calculate field. GBRequired is false, and it spans
             // all four columns on row 2.
             HFD HfdApp13 = new HFD(0);
-            HfdApp13.address = FTabs.AllCalc.ToString();
+            HfdApp13.address = FTabs.H5.ToString();
             HfdApp13.RowDefinitions = 2;
             HfdApp13.ColSpan = 4;
             HfdApp13.GBRequired = false;
@@ -226,7 +226,7 @@ namespace BelveRel.ERPTransactions
             configData.HfdList.Add(HfdApp13);
 
             // This must use the same flag as the WSP header fields above. Otherwise those fields
-            // would name the WSP address with no tab added for it, or the tab would be added
+            // would name the H6 address with no tab added for it, or the tab would be added
             // empty.
             if (LoginUserFeatures.EnableWSP)
             {
@@ -241,7 +241,7 @@ namespace BelveRel.ERPTransactions
 
             bfdApp8.TabName = "Products";
             bfdApp8.RequiredFooter = 1;
-            bfdApp8.address = FTabs.Body1.ToString();
+            bfdApp8.address = FTabs.B1.ToString();
 
             //menu items goes here
             CustomMenuItem menu_Check = new CustomMenuItem(_iContextMenu, "Delete");

@@ -66,7 +66,7 @@ namespace BelveRel.ERPTransactions
 
         private void AddProductsSizesWiseToBody(long fromSizeId, long toSizeId, decimal qty, FTransFeaturesData configData)
         {
-            BFD bodyData = _fdh.GetBFD(FTabs.Details.ToString(), configData);
+            BFD bodyData = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             List<CommonMstData> sizesCollection = GetSizesBySequence(fromSizeId, toSizeId);
             using (ERPPVAddProductsWindow win = new ERPPVAddProductsWindow(configData._headerData, qty, sizesCollection, bodyData.bodyColsList))
             {
@@ -74,7 +74,7 @@ namespace BelveRel.ERPTransactions
                 {
                     if (win._configData.BfdList != null)
                     {
-                        var bfd = _fdh.GetBFD(FTabs.Details.ToString(), win._configData);
+                        var bfd = _fdh.GetBFD(FTabs.B1.ToString(), win._configData);
                         if (bfd.bodyColsList.Count > 0)
                         {
                             List<FTransDynamicData> secondGridRows = _dexph.GetBodyDataSource(bfd).ToList();
@@ -226,7 +226,7 @@ namespace BelveRel.ERPTransactions
 
         private void AddAllProductsToBody(FTransDynamicData rowData, List<CommonMstData> barcodeList, FTransFeaturesData configData)
         {
-            var bfd = _fdh.GetBFD(FTabs.Details.ToString(), configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
 
             // When the DNAQWS flag is set, the merge check is skipped and every entry becomes a
             // new line.
@@ -296,7 +296,7 @@ namespace BelveRel.ERPTransactions
             bodyData.AssignKeyValue(FCols.Rate.ToString(), rowData.GetDecimalTValue(FCols.Rate.ToString()));
             bodyData.AssignKeyValue(FCols.PDiscount.ToString(), rowData.GetDecimalTValue(FCols.PDisc.ToString()));
 
-            var bfd = _dexph.GetBFD(FTabs.Details.ToString(), configData);
+            var bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);
 
             ERPCalculationHelper fit;
             // The first flag passed to the calculation is true only when the entered rate is zero
@@ -317,7 +317,7 @@ namespace BelveRel.ERPTransactions
 
         private void AddingGarmentsProductsToBody(FTransFeaturesData configData)
         {
-            var bfd = _fdh.GetBFD(FTabs.Details.ToString(), configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             FIDevExpHelper fidex;
             ObservableCollection<FTransDynamicData> SecondGridData = new FIDevExpHelper().GetBodyDataSource(bfd);
             using (ERPGarmentsAddProductsWindow win = new ERPGarmentsAddProductsWindow(configData._headerData, SecondGridData))
@@ -326,7 +326,7 @@ namespace BelveRel.ERPTransactions
                 {
                     if (win._configData.BfdList != null)
                     {
-                        var bfd1 = _fdh.GetBFD(FTabs.Details.ToString(), win._configData);
+                        var bfd1 = _fdh.GetBFD(FTabs.B1.ToString(), win._configData);
                         if (bfd1.bodyColsList.Count > 0)
                         {
                             fidex = new FIDevExpHelper();

@@ -128,7 +128,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private bool OKCLickValidation()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.AddProduct.ToString(), this._configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), this._configData);
             List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
             decimal bodyQty = 0;
             for (int i = 0; i < bodyDataSource.Count(); i++)
@@ -153,7 +153,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.AddProduct.ToString(), this._configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), this._configData);
             // Addresses starting with "B" belong to body columns. Header cells skip the price
             // recalculation.
             if (columnData != null && columnData.Address.StartsWith("B") && rowData != null)
@@ -392,7 +392,7 @@ namespace BelveRel.ERPTransactions
             // Only header check boxes are handled here. "H" marks header addresses.
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                BFD bfd = _fdh.GetBFD(FTabs.AddProduct.ToString(), this._configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), this._configData);
                 if (columnData.ColumnName == ERPTransCols.CopyMRPToRSP.ToString())
                 {
                     // Ticking CopyMRPToRSP copies MRP into the retail price of every existing row
@@ -514,7 +514,7 @@ namespace BelveRel.ERPTransactions
             #region Body
             BFD b = new BFD(1);
             b.TabName = "Add Products";
-            b.address = FTabs.AddProduct.ToString();
+            b.address = FTabs.B1.ToString();
             b.RequiredFooter = (int)FRadioOptions.Enable;
             b.RowDefinitions = (int)FRadioOptions.Enable;
             b.RequiredDefaultRow = (int)FRadioOptions.Enable;

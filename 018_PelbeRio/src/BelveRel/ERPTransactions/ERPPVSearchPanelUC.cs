@@ -46,7 +46,7 @@ namespace BelveRel.ERPTransactions
             _configData = new FApplyScreenConfigHelper().ApplyConfiguration(Convert.ToInt32(FOtherTabs.ERPPV_SEARCHPANEL), LoginUserSession._userConfigRoleId, _configData);
 
             Grid g1 = _dh.GetHeaderDesignProcess(_configData);
-            BFD bfd = _fdh.GetBFD(FTabs.ERPPVSERCHPANELBODY.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             GetMenuItem();
             _erpHelp.AddContextMenuToGrid(bfd, _contextMenu);
@@ -133,7 +133,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.ERPPVSERCHPANELBODY.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             List<FTransDynamicData> bodyData = _dexph.GetBodyDataSource(bfd).ToList();
             if (bodyData != null)
             {
@@ -156,7 +156,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData, FTransFeaturesData configData)
         {
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.ERPPVSERCHPANELBODY.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             if (!configData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()))
             {
                 var bodySource = _dexph.GetBodyDataSource(bfd);
@@ -256,7 +256,7 @@ namespace BelveRel.ERPTransactions
 
             bodyData.AddMemberToDict(FCols.CMDSEARCH.ToString(), FDataTypes.OCOLLMSTDATA.ToString(), databinList);
 
-            BFD g2BFD = _dexph.GetBFD(FTabs.ERPPVSERCHPANELBODY.ToString(), configData);
+            BFD g2BFD = _dexph.GetBFD(FTabs.B1.ToString(), configData);
             // Rows with an MRP above zero are calculated with the first flag off, and rows without
             // an MRP with it on. The other flags are the same in both branches.
             if (rowData.GetDecimalTValue(FCols.MRP.ToString()) > default(int))
@@ -328,7 +328,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void QtyFillingProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.ERPPVSERCHPANELBODY.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             var bodySource = _dexph.GetBodyDataSource(bfd);
             if (bodySource != null && bodySource.Count() > 0)
             {
@@ -368,7 +368,7 @@ namespace BelveRel.ERPTransactions
                 DataTable dt = new LandevelTransProcess().GetResultBySP(ERPQueriesSP.ERPPVBARCODESEARCH.ToString(), _configData._headerData);
                 if (dt != null && dt.Rows.Count > 0)
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.ERPPVSERCHPANELBODY.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     BodyFillingProcessByBarcode(dt, bfd);
                     // Focus moves to the first row so keyboard entry can start straight away.
                     _dexph.AssignGridControlRowFocusByIndex(bfd, 0);

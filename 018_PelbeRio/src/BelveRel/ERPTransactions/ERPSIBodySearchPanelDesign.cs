@@ -40,7 +40,7 @@ namespace BelveRel.ERPTransactions
 
             BFD body = new BFD(1);
             body.TabName = "Search Panel";
-            body.address = FTabs.ERPTransSIProductBodySearchPanel.ToString();
+            body.address = FTabs.Body.ToString();
             // The body grid shows a footer.
             body.RequiredFooter = 1;
             body.RowDefinitions = 1;

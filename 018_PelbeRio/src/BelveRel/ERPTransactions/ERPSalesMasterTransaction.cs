@@ -740,7 +740,7 @@ namespace BelveRel.ERPTransactions
                             // The list is rebuilt from the rows ticked in the popup, so barcodes
                             // that were unticked are dropped from the row.
                             existingBarcodes = new List<CommonMstData>();
-                            BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), win._configData);
+                            BFD _bfd = _fdh.GetBFD(FTabs.Body.ToString(), win._configData);
                             var acs=_dexph.GetBodyDataSource(_bfd).ToList().Where(x=>x.GetBooleanTValue(ERPTransCols.Select.ToString())).ToList();
                             for(int i=0;i< acs.Count;i++)
                             {

@@ -50,7 +50,7 @@ namespace BelveRel.ERPTransactions
             this._configData = new FApplyScreenConfigHelper().ApplyConfiguration(Convert.ToInt32(FOtherTabs.ERPSearchPanel), LoginUserSession._userConfigRoleId, _configData);
             Grid _gridControl = _dh.GetHeaderDesignProcess(_configData);
 
-            BFD bfd = _fdh.GetBFD(FTabs.pnlBody.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             GetMenuItem();
             _erpHelp.AddContextMenuToGrid(bfd, _contextMenu);
             // The bin and date are stored as header members so the barcode stored procedure can
@@ -143,7 +143,7 @@ namespace BelveRel.ERPTransactions
 
         void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.pnlBody.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             List<FTransDynamicData> rowData = _dexph.GetBodyDataSource(bfd).ToList();
             if (rowData != null)
@@ -171,7 +171,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData, FTransFeaturesData configData)
         {
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.pnlBody.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             if (configData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()) == false)
             {
                 ObservableCollection<FTransDynamicData> olddata = _dexph.GetBodyDataSource(bfd);
@@ -287,7 +287,7 @@ namespace BelveRel.ERPTransactions
             bodyData.AddMemberToDict(FCols.ErpBarcodeDetails.ToString(), FDataTypes.IEnumerableSM.ToString(), itemLst);
 
             bodyData.AddMemberToDict(FCols.BId.ToString(), FDataTypes.L.ToString(), item.ParentId);
-            BFD bfd = _dexph.GetBFD(FTabs.pnlBody.ToString(), configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);
 
             ERPCalculationHelper erpCal = new ERPCalculationHelper();
             // Rows with an MRP above zero and rows with zero or negative MRP are calculated with a
@@ -335,7 +335,7 @@ namespace BelveRel.ERPTransactions
             if (e.Key == Key.Return)
             {
 
-                BFD bfd = _fdh.GetBFD(FTabs.pnlBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.ColumnName.Equals(FCols.ProductId.ToString()) || columnData.ColumnName.Equals(FCols.BarCode.ToString()))
                 {
                     FindProcess();
@@ -378,7 +378,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void QtyFillingProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.pnlBody.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> rowData = _dexph.GetBodyDataSource(bfd);
             if (rowData != null && rowData.Count() > 0)
             {
@@ -424,7 +424,7 @@ namespace BelveRel.ERPTransactions
                 DataTable dt = new LandevelTransProcess().GetResultBySP(ERPQueriesSP.usp_zen_ERPTrans_GetBarcodeData.ToString(), _configData._headerData);
                 if (dt != null && dt.Rows.Count > 0)
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.pnlBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     BodyFillingProcessByBarcode(dt, bfd);
                     // Focus moves to the first result row so the user can go straight to entering
                     // quantities.

@@ -59,14 +59,14 @@ namespace BelveRel.ERPTransactions
         private void Cwin_Loaded(object sender, RoutedEventArgs e)
         {
             AssignTableToBody(_dt);
-            BFD bfd = _fdh.GetBFD(FTabs.EasyAddBaarcodesListBody.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.AssignGridControlRowFocusByIndex(bfd, 0);
         }
 
         private void Cwin__ButtonOkClickEvent(object sender, RoutedEventArgs e)
         {
             long bid;
-            var bfd = new FusilDesignerHelper().GetBFD(FTabs.EasyAddBaarcodesListBody.ToString(), _configData);
+            var bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
             var bodyData = _dexph.GetBodyDataSource(_mainbfd);
             var focusedRow = _dexph.GetFocusedRow(bfd);
             if (focusedRow != null)
@@ -185,7 +185,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         void AssignTableToBody(DataTable dt)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.EasyAddBaarcodesListBody.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 var bodyDict = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
@@ -259,7 +259,7 @@ namespace BelveRel.ERPTransactions
             scanBodyDetails.TabName = "Duplicate";
             scanBodyDetails.RequiredFooter = 1;
             scanBodyDetails.SetDonotShowFilterRow(1);
-            scanBodyDetails.address = FTabs.EasyAddBaarcodesListBody.ToString();
+            scanBodyDetails.address = FTabs.B1.ToString();
             int colCount = 0;
             scanBodyDetails.bodyColsList.Add(new FIProduct(++colCount, scanBodyDetails.address).colData);
             scanBodyDetails.bodyColsList.Add(new FIBarcodes(++colCount, scanBodyDetails.address).colData);

@@ -126,7 +126,7 @@ namespace BelveRel.ERPTransactions
 
             bodyFeature.TabName = "Search Panel";
 
-            bodyFeature.address = FTabs.BTabData.ToString();
+            bodyFeature.address = FTabs.B1.ToString();
 
             // Turns the grid footer on, where the rate and quantity columns can show totals.
             bodyFeature.RequiredFooter = (short)CalroVio.Enums.Option.Yes;
@@ -323,7 +323,7 @@ bodyFeature.address).colData);
 
             bodyFeature.TabName = "Search Panel";
 
-            bodyFeature.address = FTabs.BTabData.ToString();
+            bodyFeature.address = FTabs.B1.ToString();
 
 
             // Here the filter row is hidden before the footer is set, the reverse of the purchase

@@ -1273,7 +1273,7 @@ namespace BelveRel.ERP_Transactions
                 {
                     string barcode = string.Empty;
                     barcodeList = new List<CommonMstData>();
-                    BFD body1 = _fdh.GetBFD(FTabs.Tab1.ToString(), barcodeSearch._configData);
+                    BFD body1 = _fdh.GetBFD(FTabs.Body.ToString(), barcodeSearch._configData);
                     // Only rows ticked Select in the search window are taken, and their order sets
                     // the barcode text order.
                     List<FTransDynamicData> lstDetails = _dexph.GetBodyDataSource(body1).ToList().Where(x => x.GetBooleanTValue(ERPTransCols.Select.ToString())).ToList();
@@ -1336,7 +1336,7 @@ namespace BelveRel.ERP_Transactions
                 {
                     string barcode = string.Empty;
                     barcodeList = new List<CommonMstData>();
-                    BFD body1 = _fdh.GetBFD(FTabs.Tab1.ToString(), barcodeSearch._configData);
+                    BFD body1 = _fdh.GetBFD(FTabs.Body.ToString(), barcodeSearch._configData);
                     List<FTransDynamicData> lstDetails = _dexph.GetBodyDataSource(body1).ToList().Where(x => x.GetBooleanTValue(ERPTransCols.Select.ToString())).ToList();
                     for (int dtc = 0; dtc < lstDetails.Count; dtc++)
                     {
@@ -1563,7 +1563,7 @@ namespace BelveRel.ERP_Transactions
                     {
                         string barcode = string.Empty;
                         barcodeList = new List<CommonMstData>();
-                        BFD body1 = _fdh.GetBFD(FTabs.Tab1.ToString(), barcodeSearch._configData);
+                        BFD body1 = _fdh.GetBFD(FTabs.Body.ToString(), barcodeSearch._configData);
                         List<FTransDynamicData> lstDetails = _dexph.GetBodyDataSource(body1).ToList().Where(x => x.GetBooleanTValue(ERPTransCols.Select.ToString())).ToList();
                         for (int dtc = 0; dtc < lstDetails.Count; dtc++)
                         {
@@ -1830,7 +1830,7 @@ namespace BelveRel.ERP_Transactions
                 {
                     if (search.cwin.OKClicked)
                     {
-                        BFD body = _fdh.GetBFD(FTabs.Tab1.ToString(), search._configData);
+                        BFD body = _fdh.GetBFD(FTabs.B1.ToString(), search._configData);
                         List<FTransDynamicData> lst = _dexph.GetBodyDataSource(body).ToList();
                         for (int i = 0; i < lst.Count; i++)
                         {

@@ -68,7 +68,7 @@ namespace BelveRel.ERPTransactions.ERPDesigns
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.BodyTab.ToString()
+                address = FTabs.B1.ToString()
             };
 
             // Each item carries the body tab address so its action targets the product grid, not
@@ -99,7 +99,7 @@ namespace BelveRel.ERPTransactions.ERPDesigns
             var list = new List<ScreenLevelFunctionalityData>();
             if (configData.BfdList.Count > 0)
             {
-                var bod = new ScreenLevelFunctionalityData(0) { address = FTabs.BodyTab.ToString() };
+                var bod = new ScreenLevelFunctionalityData(0) { address = FTabs.B1.ToString() };
             }
             return list;
         }

@@ -78,7 +78,7 @@ namespace BelveRel.ERPTransactions.ERPInventory
             // loaded rows belong to the previous bin.
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                BFD bfdBData = _fdh.GetBFD(FTabs.BodyDetails.ToString(), _configData);
+                BFD bfdBData = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.ColumnName == "BinId")
                 {
                     _dexph.ClearBodyDataSource(bfdBData, _configData._editTransDetails._EditTransId);
@@ -114,7 +114,7 @@ namespace BelveRel.ERPTransactions.ERPInventory
             var business = _configData._headerData.GetCMDTValue(ERPTransCols.BinId.ToString());
             if (prodclass.Id > 0 && business.Id > 0)
             {
-                BFD bfdBData = _dexph.GetBFD(FTabs.BodyDetails.ToString(), _configData);
+                BFD bfdBData = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 // The body is cleared before the query runs, so an empty result leaves an empty
                 // grid.
                 _dexph.ClearBodyDataSource(bfdBData, _configData._editTransDetails._EditTransId);
@@ -181,7 +181,7 @@ namespace BelveRel.ERPTransactions.ERPInventory
         private string FProductsAndStockLedgerQueryPreparation(long transId)
         {
             StringBuilder sbQuery = new StringBuilder();
-            BFD bfdBData = _fdh.GetBFD(FTabs.BodyDetails.ToString(), _configData);
+            BFD bfdBData = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             List<FTransDynamicData> bodysourcelist;
             {
                 FI_TransDesigner.Helpers.FIDevExpHelper dexph = new FI_TransDesigner.Helpers.FIDevExpHelper();
@@ -338,7 +338,7 @@ namespace BelveRel.ERPTransactions.ERPInventory
 
         private string RowWiseFproductsPrepareQuery(int rno, FTransDynamicData rowData, long transId)
         {
-            BFD bfdBData = _fdh.GetBFD(FTabs.BodyDetails.ToString(), _configData);
+            BFD bfdBData = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             Dictionary<string, object> nameAndValues = new Dictionary<string, object>();
             nameAndValues.Add(TRANS.TransId.ToString(), transId);
             nameAndValues.Add(TRANS.RNo.ToString(), rno);
