@@ -31,10 +31,10 @@ namespace FI_TransDesigner.OtherWindows
 
             BFD bfd;
             var tabName = "Charges Deductions";
-            var fTab = FTabs.ChargesDeductionsTabId;
+            var fTab = FTabs.B1;
 
-            // The grid's address is the tab id as a string. The ledger definitions below use the
-            // same tab id to find their source columns, so the two must stay in step.
+            // The grid's address is B1. The ledger definitions below use the
+            // same address to find their source columns, so the two must stay in step.
             bfd = new BFD(1);
             bfd.TabName = tabName;
             bfd.address = fTab.ToString();
@@ -106,7 +106,7 @@ namespace FI_TransDesigner.OtherWindows
         {
             var transLedList = new List<ScreenLevelFunctionalityData>();
             var s = new ScreenLevelFunctionalityData(0);
-            s.address = FTabs.ChargesDeductionsTabId.ToString();
+            s.address = FTabs.B1.ToString();
             // On sales, each tax amount column is posted only as a debit. The purchase version
             // posts the same column only as a credit.
             var fSGSTCol = new FTransLedgerData(0)
@@ -115,15 +115,15 @@ namespace FI_TransDesigner.OtherWindows
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
                 AccountId = FCols.CDAccount.ToString(),
-                AccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDSGSTAccId.ToString(),
-                ContraAccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
-                PryContraAccIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                PryContraAccIdTabName = FTabs.B1.ToString(),
                 Debit = FCols.CDSGSTAccLedCol.ToString(),
                 Narration = FCols.Narration.ToString(),
-                NarrationTabName = FTabs.ChargesDeductionsTabId.ToString(),
-                DebitTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                NarrationTabName = FTabs.B1.ToString(),
+                DebitTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsSGSTTaxId.ToString()
             };
             s._screenLevelLedgerList.Add(fSGSTCol);
@@ -134,15 +134,15 @@ namespace FI_TransDesigner.OtherWindows
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
                 AccountId = FCols.CDAccount.ToString(),
-                AccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDCGSTAccId.ToString(),
-                ContraAccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
-                PryContraAccIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                PryContraAccIdTabName = FTabs.B1.ToString(),
                 Debit = FCols.CDCGSTAccLedCol.ToString(),
-                DebitTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                DebitTabName = FTabs.B1.ToString(),
                 Narration = FCols.Narration.ToString(),
-                NarrationTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsCGSTTaxId.ToString()
             };
             s._screenLevelLedgerList.Add(fCGSTCol);
@@ -153,15 +153,15 @@ namespace FI_TransDesigner.OtherWindows
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
                 AccountId = FCols.CDAccount.ToString(),
-                AccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDIGSTAccId.ToString(),
-                ContraAccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
-                PryContraAccIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                PryContraAccIdTabName = FTabs.B1.ToString(),
                 Debit = FCols.CDIGSTAccLedCol.ToString(),
-                DebitTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                DebitTabName = FTabs.B1.ToString(),
                 Narration = FCols.Narration.ToString(),
-                NarrationTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsIGSTTaxId.ToString()
             };
             s._screenLevelLedgerList.Add(fIGSTCol);
@@ -174,17 +174,17 @@ namespace FI_TransDesigner.OtherWindows
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
                 AccountId = FCols.CDAccount.ToString(),
-                AccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FCols.CDLedgerContraAccountId.ToString(),
-                ContraAccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
-                PryContraAccIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                PryContraAccIdTabName = FTabs.B1.ToString(),
                 Debit = FCols.CDAccSourceDebit.ToString(),
-                DebitTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                DebitTabName = FTabs.B1.ToString(),
                 Credit = FCols.CDContraLedColAmt.ToString(),
-                CreditTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                CreditTabName = FTabs.B1.ToString(),
                 Narration = FCols.CDNarration.ToString(),
-                NarrationTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsTabId.ToString()
             };
             s._screenLevelLedgerList.Add(fContraLedCol);
@@ -201,22 +201,22 @@ namespace FI_TransDesigner.OtherWindows
         {
             var transLedList = new List<ScreenLevelFunctionalityData>();
             var s = new ScreenLevelFunctionalityData(0);
-            s.address = FTabs.ChargesDeductionsTabId.ToString();
+            s.address = FTabs.B1.ToString();
             var fSGSTCol = new FTransLedgerData(0)
             {
                 Key = FCols.CDSGSTAccLedCol.ToString(),
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
                 AccountId = FCols.CDAccount.ToString(),
-                AccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDSGSTAccId.ToString(),
-                ContraAccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
-                PryContraAccIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                PryContraAccIdTabName = FTabs.B1.ToString(),
                 Credit = FCols.CDSGSTAccLedCol.ToString(),
-                CreditTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                CreditTabName = FTabs.B1.ToString(),
                 Narration = FCols.Narration.ToString(),
-                NarrationTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsSGSTTaxId.ToString()
             };
             s._screenLevelLedgerList.Add(fSGSTCol);
@@ -227,15 +227,15 @@ namespace FI_TransDesigner.OtherWindows
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
                 AccountId = FCols.CDAccount.ToString(),
-                AccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDCGSTAccId.ToString(),
-                ContraAccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
-                PryContraAccIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                PryContraAccIdTabName = FTabs.B1.ToString(),
                 Credit = FCols.CDCGSTAccLedCol.ToString(),
-                CreditTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                CreditTabName = FTabs.B1.ToString(),
                 Narration = FCols.Narration.ToString(),
-                NarrationTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsCGSTTaxId.ToString()
             };
             s._screenLevelLedgerList.Add(fCGSTCol);
@@ -246,15 +246,15 @@ namespace FI_TransDesigner.OtherWindows
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
                 AccountId = FCols.CDAccount.ToString(),
-                AccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDIGSTAccId.ToString(),
-                ContraAccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
-                PryContraAccIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                PryContraAccIdTabName = FTabs.B1.ToString(),
                 Credit = FCols.CDIGSTAccLedCol.ToString(),
-                CreditTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                CreditTabName = FTabs.B1.ToString(),
                 Narration = FCols.Narration.ToString(),
-                NarrationTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsIGSTTaxId.ToString()
             };
             s._screenLevelLedgerList.Add(fIGSTCol);
@@ -267,17 +267,17 @@ namespace FI_TransDesigner.OtherWindows
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
                 AccountId = FCols.CDAccount.ToString(),
-                AccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FCols.CDLedgerContraAccountId.ToString(),
-                ContraAccountIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
-                PryContraAccIdTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                PryContraAccIdTabName = FTabs.B1.ToString(),
                 Debit = FCols.CDContraLedColAmt.ToString(),
-                DebitTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                DebitTabName = FTabs.B1.ToString(),
                 Credit = FCols.CDAccSourceDebit.ToString(),
-                CreditTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                CreditTabName = FTabs.B1.ToString(),
                 Narration = FCols.CDNarration.ToString(),
-                NarrationTabName = FTabs.ChargesDeductionsTabId.ToString(),
+                NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsTabId.ToString()
             };
             s._screenLevelLedgerList.Add(fContraLedCol);

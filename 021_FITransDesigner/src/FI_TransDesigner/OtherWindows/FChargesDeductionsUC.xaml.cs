@@ -56,7 +56,7 @@ namespace FI_TransDesigner.OtherWindows
                 partyName = FCols.PartyAccId.ToString();
             }
             
-            BFD bfd = _fdh.GetBFD(FTabs.XD.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             List<FTransDynamicData> memberData = _dexph.GetBodyDataSource(bfd).ToList();
             // Only a grid that starts with exactly one row is seeded here. Restored rows are
             // seeded in GetExistingData, and new rows in DataGridRowEditEnding, with the same five
@@ -83,7 +83,7 @@ namespace FI_TransDesigner.OtherWindows
 
         private void Cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.XD.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Rows saved by an earlier OK are restored only when the stored value is a
             // FTransFeaturesData; any other value is ignored.
             if (_rowData.GetTValue(FCols.ConfigData.ToString()) != null)
@@ -151,7 +151,7 @@ namespace FI_TransDesigner.OtherWindows
         /// </summary>
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.XD.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             var dataGridValidation = _dexph.GetBodyDataSource(bfd).ToList().Count();
             // An empty grid skips all validation and is accepted as is, so the saved settings and
             // the carried totals may hold no rows.
@@ -222,7 +222,7 @@ namespace FI_TransDesigner.OtherWindows
 
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.XD.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Only columns whose address starts with "B" trigger recalculation; header columns
             // fall straight through to the base handler.
             if (columnData!=null  && columnData.Address.StartsWith("B") && rowData!=null)

@@ -53,7 +53,7 @@ namespace FI_TransDesigner.OtherWindows
 
             mainGrid = _dh.BodyDesignProcess(_configData, mainGrid);
 
-            _fdh.GetBFD(FTabs.GST.ToString(), _configData);
+            _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // The window receives this instance, unlike the tax summary dialog, so it can call
             // back into this class.
             cwin = new CustomWindow(mainGrid, "OK", "Close", "Import Cost", false, this);
@@ -74,7 +74,7 @@ namespace FI_TransDesigner.OtherWindows
 
         private void Cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.GST.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             // Data saved on the row by an earlier OK is reloaded into the grid, but only when it
             // is an FTransFeaturesData.
@@ -115,7 +115,7 @@ namespace FI_TransDesigner.OtherWindows
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.GST.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             var tranDatum = _dexph.GetBodyDataSource(bfd).ToList();
 
@@ -175,7 +175,7 @@ namespace FI_TransDesigner.OtherWindows
 
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.GST.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             if (columnData != null)
             {
@@ -269,7 +269,7 @@ namespace FI_TransDesigner.OtherWindows
             BFD bfd = new BFD(1);
 
             bfd.TabName = "Import Costs";
-            bfd.address = FTabs.GST.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.RequiredFooter = 1;
             bfd.RequiredDefaultRow = 1;
             bfd.SetGCMinHeight(400);
@@ -303,27 +303,27 @@ namespace FI_TransDesigner.OtherWindows
             List<ScreenLevelFunctionalityData> screenLevelFunctionalityDatas = new ();
 
             ScreenLevelFunctionalityData sFData = new ScreenLevelFunctionalityData(0);
-            sFData.address = FTabs.GST.ToString();
+            sFData.address = FTabs.B1.ToString();
 
             // One ledger entry per import cost line, keyed by DebitPurchase, using the row's
-            // account and contra account from the GST grid.
+            // account and contra account from the B1 grid.
             FTransLedgerData pProductDebit = new FTransLedgerData(0);
             pProductDebit.Key = FCols.DebitPurchase.ToString();
             pProductDebit.Date = FCols.PrepareDate.ToString();
             pProductDebit.BranchId = FCols.BranchId.ToString();
             pProductDebit.AccountId = FCols.CPAccountId.ToString();
-            pProductDebit.AccountIdTabName = FTabs.GST.ToString();
+            pProductDebit.AccountIdTabName = FTabs.B1.ToString();
             // These contra-account fields use a literal column name instead of an FCols value, so
             // renaming that column must keep this string in step.
             pProductDebit.ContraAccountId = "ContraAccId";
-            pProductDebit.ContraAccountIdTabName = FTabs.GST.ToString();
+            pProductDebit.ContraAccountIdTabName = FTabs.B1.ToString();
             pProductDebit.PryContraAccId = "ContraAccId";
-            pProductDebit.PryContraAccIdTabName = FTabs.GST.ToString();
+            pProductDebit.PryContraAccIdTabName = FTabs.B1.ToString();
             pProductDebit.Credit = FCols.DebitPurchase.ToString();
-            pProductDebit.CreditTabName = FTabs.GST.ToString();
+            pProductDebit.CreditTabName = FTabs.B1.ToString();
             pProductDebit.Narration = FCols.Narration.ToString();
-            pProductDebit.NarrationTabName = FTabs.GST.ToString();
-            pProductDebit.DebitTabName = FTabs.GST.ToString();
+            pProductDebit.NarrationTabName = FTabs.B1.ToString();
+            pProductDebit.DebitTabName = FTabs.B1.ToString();
             pProductDebit.TabId = LedgerTabIds.ImportCosts.ToString();
 
           
@@ -336,14 +336,14 @@ namespace FI_TransDesigner.OtherWindows
 
         /// <summary>
         /// Purchase ledger postings: three tax entries keyed by IGST, SGST and CGST, then one
-        /// debit/credit entry, all in the GST grid and tagged with the Purchase tab id.
+        /// debit/credit entry, all in the B1 grid and tagged with the Purchase tab id.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> GetPurchaseLedgerFunctionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> screenLevelFunctionalityDatas = new();
 
             ScreenLevelFunctionalityData sFData = new ScreenLevelFunctionalityData(0);
-            sFData.address = FTabs.GST.ToString();
+            sFData.address = FTabs.B1.ToString();
 
             FTransLedgerData fProductDebit = new FTransLedgerData(0);
 
@@ -351,13 +351,13 @@ namespace FI_TransDesigner.OtherWindows
             fProductDebit.Date = FCols.PrepareDate.ToString();
             fProductDebit.BranchId = FCols.BranchId.ToString();
             fProductDebit.AccountId = FCols.QPAccountId.ToString();
-            fProductDebit.AccountIdTabName = FTabs.GST.ToString();
+            fProductDebit.AccountIdTabName = FTabs.B1.ToString();
             fProductDebit.ContraAccountId = FCols.QPContraAccountId.ToString();
-            fProductDebit.ContraAccountIdTabName = FTabs.GST.ToString();
+            fProductDebit.ContraAccountIdTabName = FTabs.B1.ToString();
             fProductDebit.Credit = FCols.DebitIGSTPurch.ToString();
-            fProductDebit.CreditTabName = FTabs.GST.ToString();
+            fProductDebit.CreditTabName = FTabs.B1.ToString();
             fProductDebit.Narration = FCols.Narration.ToString();
-            fProductDebit.NarrationTabName = FTabs.GST.ToString();
+            fProductDebit.NarrationTabName = FTabs.B1.ToString();
             fProductDebit.TabId = LedgerTabIds.Purchase.ToString();
 
             sFData._screenLevelLedgerList.Add(fProductDebit);
@@ -369,13 +369,13 @@ namespace FI_TransDesigner.OtherWindows
             pProductDebit.Date = FCols.PrepareDate.ToString();
             pProductDebit.BranchId = FCols.BranchId.ToString();
             pProductDebit.AccountId = FCols.QPAccountId.ToString();
-            pProductDebit.AccountIdTabName = FTabs.GST.ToString();
+            pProductDebit.AccountIdTabName = FTabs.B1.ToString();
             pProductDebit.ContraAccountId = FCols.QPContraAccountId.ToString();
-            pProductDebit.ContraAccountIdTabName = FTabs.GST.ToString();
+            pProductDebit.ContraAccountIdTabName = FTabs.B1.ToString();
             pProductDebit.Credit = FCols.DebitSGSTPurch.ToString();
-            pProductDebit.CreditTabName = FTabs.GST.ToString();
+            pProductDebit.CreditTabName = FTabs.B1.ToString();
             pProductDebit.Narration = FCols.Narration.ToString();
-            pProductDebit.NarrationTabName = FTabs.GST.ToString();
+            pProductDebit.NarrationTabName = FTabs.B1.ToString();
             pProductDebit.TabId = LedgerTabIds.Purchase.ToString();
 
             sFData._screenLevelLedgerList.Add(pProductDebit);
@@ -386,13 +386,13 @@ namespace FI_TransDesigner.OtherWindows
             pProductDebit1.Date = FCols.PrepareDate.ToString();
             pProductDebit1.BranchId = FCols.BranchId.ToString();
             pProductDebit1.AccountId = FCols.QPAccountId.ToString();
-            pProductDebit1.AccountIdTabName = FTabs.GST.ToString();
+            pProductDebit1.AccountIdTabName = FTabs.B1.ToString();
             pProductDebit1.ContraAccountId = FCols.QPContraAccountId.ToString();
-            pProductDebit1.ContraAccountIdTabName = FTabs.GST.ToString();
+            pProductDebit1.ContraAccountIdTabName = FTabs.B1.ToString();
             pProductDebit1.Credit = FCols.DebitCGSTPurch.ToString();
-            pProductDebit1.CreditTabName = FTabs.GST.ToString();
+            pProductDebit1.CreditTabName = FTabs.B1.ToString();
             pProductDebit1.Narration = FCols.Narration.ToString();
-            pProductDebit1.NarrationTabName = FTabs.GST.ToString();
+            pProductDebit1.NarrationTabName = FTabs.B1.ToString();
             pProductDebit1.TabId = LedgerTabIds.Purchase.ToString();
 
             sFData._screenLevelLedgerList.Add(pProductDebit1);
@@ -405,15 +405,15 @@ namespace FI_TransDesigner.OtherWindows
             cData.Date = FCols.PrepareDate.ToString();
             cData.BranchId = FCols.BranchId.ToString();
             cData.AccountId = FCols.QPAccountId.ToString();
-            cData.AccountIdTabName = FTabs.GST.ToString();
+            cData.AccountIdTabName = FTabs.B1.ToString();
             cData.ContraAccountId = FCols.QPContraAccountId.ToString();
-            cData.ContraAccountIdTabName = FTabs.GST.ToString();         
+            cData.ContraAccountIdTabName = FTabs.B1.ToString();         
             cData.Debit = FCols.Debit.ToString();
-            cData.DebitTabName = FTabs.GST.ToString();
+            cData.DebitTabName = FTabs.B1.ToString();
             cData.Credit = FCols.Credit.ToString();
-            cData.CreditTabName = FTabs.GST.ToString();
+            cData.CreditTabName = FTabs.B1.ToString();
             cData.Narration = FCols.Narrative.ToString();
-            cData.NarrationTabName = FTabs.GST.ToString();
+            cData.NarrationTabName = FTabs.B1.ToString();
             cData.TabId = LedgerTabIds.Purchase.ToString();
 
             sFData._screenLevelLedgerList.Add(cData);

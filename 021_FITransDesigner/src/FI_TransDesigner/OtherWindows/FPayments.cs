@@ -68,7 +68,7 @@ namespace FI_TransDesigner.OtherWindows
         /// </summary>
         private void Cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            BFD bfdBody = this._fdh.GetBFD(FTabs.Payments.ToString(), this._configData);
+            BFD bfdBody = this._fdh.GetBFD(FTabs.B1.ToString(), this._configData);
             // Saved rows are restored only when the stored value is a features object; any other
             // value is ignored.
             if (_rowData.GetTValue(FCols.OtherTabItemsMasterData.ToString()) != null)
@@ -130,7 +130,7 @@ namespace FI_TransDesigner.OtherWindows
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
             LandevelTransValidationHelper _validationHelper = new LandevelTransValidationHelper();
-            BFD bfdBody = this._fdh.GetBFD(FTabs.Payments.ToString(), this._configData);
+            BFD bfdBody = this._fdh.GetBFD(FTabs.B1.ToString(), this._configData);
             if (_dexph.GetBodyDataSource(bfdBody).ToList().Count() > 0)
             {
                 if (_validationHelper.HeaderValidation(this._configData, this._configData._headerData))
@@ -260,7 +260,7 @@ namespace FI_TransDesigner.OtherWindows
             BFD bfdBody = new BFD(1);
             bfdBody.TabName = FOtherTabs.Payments.ToString();
             bfdBody.RequiredDefaultRow = 1;
-            bfdBody.address = FTabs.Payments.ToString();
+            bfdBody.address = FTabs.B1.ToString();
             bfdBody.SetGCMinHeight(400);
             bfdBody.RequiredFooter = 1;
             bfdBody.RowDefinitions = 0;
@@ -311,27 +311,27 @@ namespace FI_TransDesigner.OtherWindows
         {
             List<ScreenLevelFunctionalityData> list = new List<ScreenLevelFunctionalityData>();
             ScreenLevelFunctionalityData functionalityData = new ScreenLevelFunctionalityData(0);
-            functionalityData.address = FOtherTabs.Payments.ToString();
+            functionalityData.address = FTabs.B1.ToString();
             FTransLedgerData ledgerData = new FTransLedgerData(0);
             ledgerData.Key = FCols.Charge.ToString();
             ledgerData.Date = FCols.PayInstrumentDate.ToString();
             ledgerData.BranchId = FCols.BranchId.ToString();
 
             ledgerData.AccountId = FCols.PayAccount.ToString();
-            ledgerData.AccountIdTabName = FOtherTabs.Payments.ToString();
+            ledgerData.AccountIdTabName = FTabs.B1.ToString();
 
             ledgerData.ContraAccountId = FCols.PayInstrumentType.ToString();
-            ledgerData.ContraAccountIdTabName = FOtherTabs.Payments.ToString();
+            ledgerData.ContraAccountIdTabName = FTabs.B1.ToString();
 
             ledgerData.PryContraAccId = FTransCols.PryContraAccId.ToString();
-            ledgerData.PryContraAccIdTabName = FOtherTabs.Payments.ToString();
+            ledgerData.PryContraAccIdTabName = FTabs.B1.ToString();
 
             ledgerData.Credit = FCols.Charge.ToString();
 
             ledgerData.Narration = FCols.PayInstrumentDetails.ToString();
-            ledgerData.NarrationTabName = FOtherTabs.Payments.ToString();
+            ledgerData.NarrationTabName = FTabs.B1.ToString();
 
-            ledgerData.CreditTabName = FOtherTabs.Payments.ToString();
+            ledgerData.CreditTabName = FTabs.B1.ToString();
             ledgerData.TabId = LedgerTabIds.Sales.ToString();
             functionalityData._screenLevelLedgerList.Add(ledgerData);
 
@@ -346,25 +346,25 @@ namespace FI_TransDesigner.OtherWindows
         {
             List<ScreenLevelFunctionalityData> list = new List<ScreenLevelFunctionalityData>();
             ScreenLevelFunctionalityData functionalityData = new ScreenLevelFunctionalityData(0);
-            functionalityData.address = FOtherTabs.Payments.ToString();
+            functionalityData.address = FTabs.B1.ToString();
             FTransLedgerData ledgerData = new FTransLedgerData(0);
             ledgerData.Key = FCols.Charge.ToString();
             ledgerData.Date = FCols.PayInstrumentDate.ToString();
             ledgerData.BranchId = FCols.BranchId.ToString();
 
             ledgerData.AccountId = FCols.PayAccount.ToString();
-            ledgerData.AccountIdTabName = FOtherTabs.Payments.ToString();
+            ledgerData.AccountIdTabName = FTabs.B1.ToString();
 
             ledgerData.ContraAccountId = FCols.PayInstrumentType.ToString();
-            ledgerData.ContraAccountIdTabName = FOtherTabs.Payments.ToString();
+            ledgerData.ContraAccountIdTabName = FTabs.B1.ToString();
 
             ledgerData.PryContraAccId = FTransCols.PryContraAccId.ToString();
-            ledgerData.PryContraAccIdTabName = FOtherTabs.Payments.ToString();
+            ledgerData.PryContraAccIdTabName = FTabs.B1.ToString();
 
             ledgerData.Narration = FCols.PayInstrumentDetails.ToString();
-            ledgerData.NarrationTabName = FOtherTabs.Payments.ToString();
+            ledgerData.NarrationTabName = FTabs.B1.ToString();
 
-            ledgerData.DebitTabName = FOtherTabs.Payments.ToString();
+            ledgerData.DebitTabName = FTabs.B1.ToString();
             ledgerData.Debit = FCols.Charge.ToString();
 
             // The tab id is Sales here as well as in the sales rules.
