@@ -89,7 +89,7 @@ namespace FI_TransDesigner.Configuration
 
             HFD h1 = new HFD(0);
             h1.GBRequired = false;
-            h1.address = FTabs.Tab1.ToString();
+            h1.address = FTabs.H0.ToString();
             h1.RequiredPopup = false;
             h1.RowDefinitions = 0;
             // Each Position is the list count before the add, giving To Mail 0, CC 1, BCC 2,

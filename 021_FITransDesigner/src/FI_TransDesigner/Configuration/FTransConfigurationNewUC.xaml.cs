@@ -115,10 +115,10 @@ namespace FI_TransDesigner.Configuration
             userrolesList = GetUserRolesList();
             MstTypeGroupsList = new GetMstListHelper().GetMstTypeGroupList();
             Design();
-            // Header (HF) and body (BF) grids share one context menu that holds the default-value
+            // Header (B1) and body (BF) grids share one context menu that holds the default-value
             // and group-value items. The clicked row reaches the handlers through
             // defValcontextMenu.Tag.
-            var headerbfd = _fdh.GetBFD(FTabs.HF.ToString(), _configData);
+            var headerbfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.AddContextMenuToDefaultValue(headerbfd, defValcontextMenu, GetDefValMenuItem(), GetGroupValMenuItem());
             var bodybfd = _fdh.GetBFD(FTabs.BF.ToString(), _configData);
             _dexph.AddContextMenuToDefaultValue(bodybfd, defValcontextMenu, GetDefValMenuItem(), GetGroupValMenuItem());
@@ -404,7 +404,7 @@ namespace FI_TransDesigner.Configuration
         /// </summary>
         public void Win_Loaded(object sender, RoutedEventArgs e)
         {
-            var headerBfd = _fdh.GetBFD(FTabs.HF.ToString(), _configData);
+            var headerBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             if (headerBfd.DevExpGrid)
             {
                 var gc = headerBfd.DevExpGC as TransDevExpGridControl;
@@ -838,7 +838,7 @@ namespace FI_TransDesigner.Configuration
 
         /// <summary>
         /// Fills combo sources when a combo loads. H-addressed combos get the group-value list or
-        /// the role list. HF and BF grid combos get their lookup lists merged into the grid's combo
+        /// the role list. B1 and BF grid combos get their lookup lists merged into the grid's combo
         /// store.
         /// </summary>
         public int ComboBoxLoadedProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
@@ -878,9 +878,9 @@ namespace FI_TransDesigner.Configuration
                 }
                 else
                 {
-                    if (columnData.Address.Equals(FTabs.HF.ToString()))
+                    if (columnData.Address.Equals(FTabs.B1.ToString()))
                     {
-                        var bbfd = _fdh.GetBFD(FTabs.HF.ToString(), _configData);
+                        var bbfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         switch (columnData.ColumnName)
                         {
                             case "FontSize":
@@ -1100,7 +1100,7 @@ namespace FI_TransDesigner.Configuration
                 // The grids are cleared before the refill, because the Assign* methods only add
                 // rows.
                 _fdh.BodyClearProcess(_configData);
-                var headerbfd = _fdh.GetBFD(FTabs.HF.ToString(), _configData);
+                var headerbfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 AssignHeaderConfigData(bFData, headerbfd);
                 var bodybfd = _fdh.GetBFD(FTabs.BF.ToString(), _configData);
                 AssignBodyConfigData(bFData, bodybfd);
@@ -1356,7 +1356,7 @@ namespace FI_TransDesigner.Configuration
         {
             if (configData.HeaderColsList != null && configData.HeaderColsList.Count > 0)
             {
-                var headerbfd = _fdh.GetBFD(FTabs.HF.ToString(), _configData);
+                var headerbfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 HeadercolsListAssignToBody(configData.HeaderColsList, headerbfd);
                 _dexph.AssignGridControlRowFocusByIndex(headerbfd, 0);
             }
@@ -1394,7 +1394,7 @@ namespace FI_TransDesigner.Configuration
         {
             if (HeaderValidation())
             {
-                BFD bFD = _fdh.GetBFD(FTabs.HF.ToString(), _configData);
+                BFD bFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 BFD bFD1 = _fdh.GetBFD(FTabs.BF.ToString(), _configData);
                 if (_dexph.GetRowsCountOfBody(bFD) > 0 ||_dexph.GetRowsCountOfBody(bFD1) > 0)
                 {
@@ -1468,7 +1468,7 @@ namespace FI_TransDesigner.Configuration
             if (userRoletype.Equals(Convert.ToInt64(MstIdsEnum.UserRole_SuperAdmin)) && isapplyall == 1)
             {
                 UserRolesModificationUC urmuc = new UserRolesModificationUC();
-                var bodybfd = _fdh.GetBFD(FTabs.HF.ToString(), urmuc._configData);
+                var bodybfd = _fdh.GetBFD(FTabs.B.ToString(), urmuc._configData);
                 _dexph.ClearBodyDataSource(bodybfd, urmuc._configData._editTransDetails._EditTransId);
                 // The role type check uses the role being saved. The query covers every category
                 // for this menu item.
@@ -1562,7 +1562,7 @@ namespace FI_TransDesigner.Configuration
                 emailCriteria.Add("Subject", _configData._headerData.GetStringTValue(FConfigCols.EmailSubject.ToString()));
                 emailCriteria.Add("Body", _configData._headerData.GetStringTValue(FConfigCols.EmailBody.ToString()));
             }
-            var headerColumnList = _dexph.GetBodyDataSource(_fdh.GetBFD(FTabs.HF.ToString(), _configData)).ToList();
+            var headerColumnList = _dexph.GetBodyDataSource(_fdh.GetBFD(FTabs.B1.ToString(), _configData)).ToList();
             List<Dictionary<string, object>> headerList = new List<Dictionary<string, object>>();
             if (headerColumnList != null)
             {
@@ -2060,7 +2060,7 @@ namespace FI_TransDesigner.Configuration
                     string colName = tag.GetStringTValue(FConfigCols.ColumnName.ToString());
 
                     // The parent column is looked up in the header grid only.
-                    var bodybfd = _fdh.GetBFD(FTabs.HF.ToString(), _configData);
+                    var bodybfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     CommonMstData selectedCMD = new CommonMstData();
                     if (colName.Equals(FCols.LocationId.ToString()))
                     {
@@ -2487,7 +2487,7 @@ namespace FI_TransDesigner.Configuration
                 defaultValueXele.Add(new JObject(new JProperty("ColumnName", data.ColumnName), new JProperty("Formula", data.Formula), new JProperty("Address", data.Address), new JProperty("DataType", data.DataType)));
                 if (data.Address.StartsWith("H"))
                 {
-                    AssignFormulaToBodySource(FTabs.HF.ToString(), data);
+                    AssignFormulaToBodySource(FTabs.B1.ToString(), data);
                 }
                 else if(data.Address.StartsWith("B"))
                 {
@@ -2506,7 +2506,7 @@ namespace FI_TransDesigner.Configuration
                     bodyDataSource.Remove(bformulalist[x]);
                 }
             }
-            var headerbfd = _dexph.GetBFD(FTabs.HF.ToString(), _configData);
+            var headerbfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             var headerDataSource = _dexph.GetBodyDataSource(headerbfd);
             List<FTransDynamicData> formulalist = headerDataSource.Where(x => x.GetBooleanTValue("isFormulaCol")).ToList();
             for (int i = 0; i < formulalist.Count; i++)

@@ -95,10 +95,10 @@ namespace FI_TransDesigner.Configuration
             #region FDesign
             BFD fdesignConfig = new BFD(1);
             fdesignConfig.TabName = "Header Configuration";
-            // This uses the lowercase header tab name, not the Header value used for the header
+            // This uses B1, not the Header value used for the header
             // properties above. The two addresses keep these columns apart from the header
             // buttons.
-            fdesignConfig.address = FTabs.header.ToString();
+            fdesignConfig.address = FTabs.B1.ToString();
             fdesignConfig.RowDefinitions = 1;
             // A value of 1 hides the filter row for this settings grid. All the designer tabs
             // below set it the same way.
@@ -156,7 +156,7 @@ namespace FI_TransDesigner.Configuration
             int c = 0;
             BFD bdesignConfig = new BFD(1);
             bdesignConfig.TabName = "Body Configuration";
-            bdesignConfig.address = FTabs.Body.ToString();
+            bdesignConfig.address = FTabs.BF.ToString();
             bdesignConfig.RowDefinitions = 1;
             bdesignConfig.SetDonotShowFilterRow(donotShow: 1);
             bdesignConfig.bodyColsList.Add(new FHColumnName(c++, address: bdesignConfig.address).colData);
@@ -211,7 +211,7 @@ namespace FI_TransDesigner.Configuration
             {
                 BFD bPropDesignConfig = new BFD(1);
                 bPropDesignConfig.TabName = "Body Properties";
-                bPropDesignConfig.address = FTabs.Body_Properties.ToString();
+                bPropDesignConfig.address = FTabs.BFP2.ToString();
                 bPropDesignConfig.RowDefinitions = 1;
                 int b = 0;
                 bPropDesignConfig.SetDonotShowFilterRow(donotShow: 1);
@@ -232,7 +232,7 @@ namespace FI_TransDesigner.Configuration
             {
                 BFD tabdesignConfig = new BFD(1);
                 tabdesignConfig.TabName = "Design Properties";
-                tabdesignConfig.address = FTabs.Body_Designer.ToString();
+                tabdesignConfig.address = FTabs.BFP.ToString();
                 tabdesignConfig.RowDefinitions = 1;
                 tabdesignConfig.SetDonotShowFilterRow(donotShow: 1);
                 tabdesignConfig.bodyColsList.Add(new FConfigTabName(tabdesignConfig.bodyColsList.Count(), address: tabdesignConfig.address).colData);
@@ -254,7 +254,7 @@ namespace FI_TransDesigner.Configuration
             {
                 BFD windowConfig = new BFD(2);
                 windowConfig.TabName = "Window Configuration";
-                windowConfig.address = FTabs.Modal_Window_Height.ToString();
+                windowConfig.address = FTabs.BFP3.ToString();
                 windowConfig.RowDefinitions = 1;
                 windowConfig.SetDonotShowFilterRow(donotShow: 1);
                 windowConfig.bodyColsList.Add(new FHWindowHeight(windowConfig.bodyColsList.Count(), address: windowConfig.address).colData);

@@ -74,7 +74,7 @@ namespace FI_TransDesigner.OtherWindows
 
             BFD bfd = new BFD(1);
             bfd.TabName = "Customer Search";
-            bfd.address = CalroVio.Enums.FTabs.CustomerCreation.ToString();
+            bfd.address = CalroVio.Enums.FTabs.B1.ToString();
             bfd.RequiredFooter = 1;
             bfd.RowDefinitions = 2;
             // The menu list is assigned only when a menu host exists; otherwise _menuItemsList

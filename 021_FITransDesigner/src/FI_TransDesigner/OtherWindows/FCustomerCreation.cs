@@ -101,7 +101,7 @@ namespace FI_TransDesigner.OtherWindows
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    _fdh.GetBFD(FTabs.CustomerCreation.ToString(), _configData);
+                    _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     if (columnData.ColumnName == "CustMobileNo")
                     {
                         MobileNoASLCardNoProcess();
@@ -155,7 +155,7 @@ namespace FI_TransDesigner.OtherWindows
         {
             if (e.Key == Key.Return)
             {
-                _fdh.GetBFD(FTabs.CustomerCreation.ToString(), _configData);
+                _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.ColumnName.Equals(FCols.LCardNo.ToString()))
                 {
                     if (LoginUserOptions.EnableLoyalityPoints)
@@ -256,14 +256,14 @@ namespace FI_TransDesigner.OtherWindows
             string query = GetQuery();
             if (!string.IsNullOrEmpty(query))
             {
-                BFD bfdata = _fdh.GetBFD(FTabs.CustomerCreation.ToString(), _configData);
+                BFD bfdata = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 {
                     new FIDevExpHelper().GetBodyDataSource(bfdata).Clear();
                 }
                 var dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                 if (dt != null && dt.Rows.Count > 0)
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.CustomerCreation.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     for (int j = 0; j < dt.Rows.Count; j++)
                     {
                         FTransDynamicData rd = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(new FIDevExpHelper().GetBodyDict(bfd)));
@@ -394,14 +394,14 @@ namespace FI_TransDesigner.OtherWindows
                 if (!string.IsNullOrEmpty(query))
                 {
                     DataTable dt;
-                    BFD bfdata = _fdh.GetBFD(FTabs.CustomerCreation.ToString(), _configData);
+                    BFD bfdata = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     {
                         new FIDevExpHelper().GetBodyDataSource(bfdata).Clear();
                         dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                     }
                     if (dt != null && dt.Rows.Count > 0)
                     {
-                        BFD bfd = _fdh.GetBFD(FTabs.CustomerCreation.ToString(), _configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         for (int j = 0; j < dt.Rows.Count; j++)
                         {
                             FTransDynamicData rd = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(new FIDevExpHelper().GetBodyDict(bfd)));

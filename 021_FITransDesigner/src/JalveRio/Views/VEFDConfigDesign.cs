@@ -98,7 +98,7 @@ namespace JalveRio.Views
             vefdDetails.RequiredFooter = 1;
             // The grid's columns and its Delete menu item all take this address. Changing it here
             // keeps them together, because each reads it back from vefdDetails.address.
-            vefdDetails.address = FTabs.Products.ToString();
+            vefdDetails.address = FTabs.B1.ToString();
             vefdDetails.SetGCMinHeight(320);
             vefdDetails.RequiredDefaultRow = 0;
             CustomMenuItem[] BVEFDGridMenu = new CustomMenuItem[1];

@@ -92,7 +92,7 @@ namespace JalveRio.Views
         {
             try
             {
-                BFD _bfd = _fdh.GetBFD(FTabs.Products.ToString(), _configData);
+                BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                 // === 读取数据库中的数据
                 string _gettingSql = "select * from dbo.VEFDConfiguration";
@@ -139,7 +139,7 @@ namespace JalveRio.Views
             if (columnData != null && columnData.Address.StartsWith("B"))
             {
                 #region ====== Body CheckBoxProcess ==========
-                BFD _bfd = _fdh.GetBFD(FTabs.Products.ToString(), _configData);
+                BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
                     case "VEFDStatus":
@@ -158,7 +158,7 @@ namespace JalveRio.Views
         /// <param name="rowData"></param>
         private void CheckBoxCheckProcess(FTransDynamicData rowData)
         {
-            BFD _bfd = _fdh.GetBFD(FTabs.Products.ToString(), _configData);
+            BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // === Clearing Process
             ObservableCollection<FTransDynamicData> existProducts = _dexph.GetBodyDataSource(_bfd);
             if (existProducts != null && existProducts.Count() > 0)
@@ -218,7 +218,7 @@ namespace JalveRio.Views
             if (_valHel.HeaderValidation(_configData, _configData._headerData))
             {
                 #region =========== 商品项 ===========
-                BFD _bfd = _fdh.GetBFD(FTabs.Products.ToString(), _configData);
+                BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> _addedProductList = new List<FTransDynamicData>();
                 #region Fetching the Added Products
                 ObservableCollection<FTransDynamicData> _addedProducts = _dexph.GetBodyDataSource(_bfd);
@@ -332,7 +332,7 @@ namespace JalveRio.Views
         /// <returns></returns>
         private bool TransactionValidation()
         {
-            BFD _bfd = _fdh.GetBFD(FTabs.Products.ToString(), _configData);
+            BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> _bItemsList = _dexph.GetBodyDataSource(_bfd);
             if (_bItemsList != null && _bItemsList.Count > 0)
             {
@@ -427,7 +427,7 @@ namespace JalveRio.Views
         private Dictionary<string, object> RowWisePrepareQuery(List<TransColumnPropertiesData> colsList, int rno, FTransDynamicData rowData)
         {
             #region ===  Getting the Body Items ===
-            var _bfdBody = _fdh.GetBFD(FTabs.Products.ToString(), _configData);
+            var _bfdBody = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> _bItemsList = _dexph.GetBodyDataSource(_bfdBody);
             #endregion =================================
             Dictionary<string, object> _returnVal = new Dictionary<string, object>();
