@@ -107,7 +107,7 @@ namespace BrasaVio.Transactions
             HeaderGrid.GBName = "Header";
             HeaderGrid.RowDefinitions = 0;
             HeaderGrid.ColumnDefinitions = 1;
-            HeaderGrid.address = Enums.FTabs.BillDetailsTab.ToString();
+            HeaderGrid.address = Enums.FTabs.H0.ToString();
             // Pre-increment makes the first header column order 1. Each later column takes the
             // next number in the order it is added.
             int HeaderOrder = 0;
@@ -210,7 +210,7 @@ namespace BrasaVio.Transactions
             CollectionGrid.RowDefinitions = 0;
             CollectionGrid.ColumnDefinitions = 2;
             CollectionGrid.GBName = "Collection";
-            CollectionGrid.address = Enums.FTabs.CollectionsTab.ToString();
+            CollectionGrid.address = Enums.FTabs.H1.ToString();
             // The order counter restarts at 1 for the collection tab because orders are numbered
             // separately for each tab address.
             HeaderOrder = 0;
@@ -257,7 +257,7 @@ namespace BrasaVio.Transactions
             // The option checkboxes go on the misc tab. HeaderOrder is not reset here, so these
             // numbers continue from the collection columns.
             HFD TransCheckBoxGrid = new HFD(0);
-            TransCheckBoxGrid.address = Enums.FTabs.MiscTab.ToString();
+            TransCheckBoxGrid.address = Enums.FTabs.H2.ToString();
 
             configData.HeaderColsList.Add(new FIPartyCreation(++HeaderOrder, TransCheckBoxGrid.address).colData);
             configData.HeaderColsList.Add(new FICustomerCreation(++HeaderOrder, TransCheckBoxGrid.address).colData);
@@ -300,7 +300,7 @@ namespace BrasaVio.Transactions
             // The product grid asks for a footer row. RequiredDefaultRow below starts it with one
             // empty row.
             ProductsGrid.RequiredFooter = 1;
-            ProductsGrid.address = Enums.FTabs.ProductDetailsTab.ToString();
+            ProductsGrid.address = Enums.FTabs.BodyTab.ToString();
 
             //Body Context Menu Dynamically Created
             CustomMenuItem cm = new CustomMenuItem(_icontextMenu, "Delete");
@@ -646,7 +646,7 @@ namespace BrasaVio.Transactions
             if ((configData.BfdList.Count > 0))
             {
                 ScreenLevelFunctionalityData transLevel0 = new ScreenLevelFunctionalityData(0);
-                transLevel0.address = Enums.FTabs.ProductDetailsTab.ToString();
+                transLevel0.address = Enums.FTabs.BodyTab.ToString();
 
                 // level0 is the same object as transLevel0. It is added to the list only inside
                 // one of the branches below.
@@ -670,18 +670,18 @@ namespace BrasaVio.Transactions
                     // recorded alongside, all from the product tab, by batch.
                     stockSales.Key = FMCGCols.TotalQty.ToString();
                     stockSales.BarcodeId = FMCGCols.BatchId.ToString();
-                    stockSales.BarcodeIdTabName = Enums.FTabs.ProductDetailsTab.ToString();
+                    stockSales.BarcodeIdTabName = Enums.FTabs.BodyTab.ToString();
                     stockSales.OutputQty = FMCGCols.CaseQty.ToString();
-                    stockSales.OutputQtyTabName = Enums.FTabs.ProductDetailsTab.ToString();
+                    stockSales.OutputQtyTabName = Enums.FTabs.BodyTab.ToString();
                     stockSales.OutputPieceQty = FMCGCols.PieceQty.ToString();
-                    stockSales.OutputPieceQtyTabName = Enums.FTabs.ProductDetailsTab.ToString();
+                    stockSales.OutputPieceQtyTabName = Enums.FTabs.BodyTab.ToString();
                     stockSales.Rate = FMCGCols.CaseRate.ToString();
-                    stockSales.RateTabName = Enums.FTabs.ProductDetailsTab.ToString();
+                    stockSales.RateTabName = Enums.FTabs.BodyTab.ToString();
                     stockSales.PieceRate = FMCGCols.PieceRate.ToString();
-                    stockSales.PieceRateTabName = Enums.FTabs.ProductDetailsTab.ToString();
+                    stockSales.PieceRateTabName = Enums.FTabs.BodyTab.ToString();
                     stockSales.TabId = Enums.StockLedgerTabIds.Sales.ToString();
 
-                    level0.address = Enums.FTabs.ProductDetailsTab.ToString();
+                    level0.address = Enums.FTabs.BodyTab.ToString();
                     level0._screenLevelStockLedgerList.Add(stockSales);
                     functionalityList.Add(level0);
                 }
@@ -698,14 +698,14 @@ namespace BrasaVio.Transactions
                     ledger_productStockCreditDCSI.BarcodeList = Enums.FCols.ProductId.ToString();
                     ledger_productStockCreditDCSI.Key = Enums.FCols.BatchQty.ToString();
                     ledger_productStockCreditDCSI.BarcodeId = Enums.FCols.ProductRefNo.ToString();
-                    ledger_productStockCreditDCSI.BarcodeIdTabName = Enums.FTabs.ProductDetailsTab.ToString();
+                    ledger_productStockCreditDCSI.BarcodeIdTabName = Enums.FTabs.BodyTab.ToString();
                     ledger_productStockCreditDCSI.OutputQty = Enums.FCols.BatchQty.ToString();
-                    ledger_productStockCreditDCSI.OutputQtyTabName = Enums.FTabs.ProductDetailsTab.ToString();
+                    ledger_productStockCreditDCSI.OutputQtyTabName = Enums.FTabs.BodyTab.ToString();
                     ledger_productStockCreditDCSI.TabId = Enums.StockLedgerTabIds.Sales.ToString();
                     ledger_productStockCreditDCSI.Rate = Enums.FCols.Rate.ToString();
-                    ledger_productStockCreditDCSI.RateTabName = Enums.FTabs.ProductDetailsTab.ToString();
+                    ledger_productStockCreditDCSI.RateTabName = Enums.FTabs.BodyTab.ToString();
 
-                    level0.address = Enums.FTabs.ProductDetailsTab.ToString();
+                    level0.address = Enums.FTabs.BodyTab.ToString();
                     level0._screenLevelStockLedgerList.Add(ledger_productStockCreditDCSI);
                     functionalityList.Add(level0);
                 }
