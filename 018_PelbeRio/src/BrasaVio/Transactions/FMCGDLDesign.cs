@@ -125,7 +125,7 @@ namespace BrasaVio.Transactions
             HFD7.RowDefinitions = 0;
             HFD7.ColumnDefinitions = 1;
             HFD7.GBName = "Collection";
-            HFD7.address = FTabs.CollectionsTab.ToString();
+            HFD7.address = FTabs.H0.ToString();
             // The collections tab has its own counter starting at 1, separate from the header's p.
             int coll = 0;
             // Value before round-off, round-off type, round-off and bill value: the order follows
@@ -139,7 +139,7 @@ namespace BrasaVio.Transactions
 
             #region Footer
             var HFD2 = new HFD(0);
-            HFD2.address = FTabs.FooterTab.ToString();
+            HFD2.address = FTabs.H1.ToString();
             // Footer positions continue from the collections counter, so the first footer field is
             // position 5, not 1.
             configData.HeaderColsList.Add(new FICustomerCreation(++coll, HFD2.address).colData);
@@ -161,7 +161,7 @@ namespace BrasaVio.Transactions
             // RequiredFooter and RequiredDefaultRow are set to 1, so the grid gets a footer row
             // and starts with one default row.
             BFD1.RequiredFooter = 1;
-            BFD1.address = FTabs.ProductsTab.ToString();
+            BFD1.address = FTabs.Body.ToString();
             var menuItem = new CustomMenuItem(_icontextMenu, "Delete");
             menuItem.address = BFD1.address;
             CustomMenuItem deleteInvalidRows = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows");
@@ -246,7 +246,7 @@ namespace BrasaVio.Transactions
             var _lstScreenLevelFunctionality = new List<ScreenLevelFunctionalityData>();
             //===================================================Screen Level Pendings=====================================================================
 
-            BFD[] BFD1 = configData.BfdList.Where(x => x.address.Equals(FTabs.ProductsTab.ToString())).ToArray();
+            BFD[] BFD1 = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
             // Where() never returns null, so the Count check is the one that decides.
             if (BFD1 != null && BFD1.Count() > 0)
             {
@@ -258,9 +258,9 @@ namespace BrasaVio.Transactions
                 pendingRowData.PendingBranch = FCols.PendBranchId.ToString();
                 pendingRowData.PendingBase = FCols.PendAccountId.ToString();
                 pendingRowData.PendingItem = FCols.ProductId.ToString();
-                pendingRowData.PendingItemAddress = FTabs.ProductsTab.ToString();
+                pendingRowData.PendingItemAddress = FTabs.Body.ToString();
                 pendingRowData.PendingValue = FMCGCols.PieceQty.ToString();
-                pendingRowData.PendingValueAddress = FTabs.ProductsTab.ToString();
+                pendingRowData.PendingValueAddress = FTabs.Body.ToString();
                 // BalanceQty is used, so linked rows reduce the pending order's remaining
                 // quantity.
                 pendingRowData.PendingType = (int)PendingType.BalanceQty;
@@ -278,18 +278,18 @@ namespace BrasaVio.Transactions
                 // The key and the output quantity are both CaseQty.
                 stockLedgerRowData.Key = FMCGCols.CaseQty.ToString();
                 stockLedgerRowData.BarcodeId = FMCGCols.BatchId.ToString();
-                stockLedgerRowData.BarcodeIdTabName = (FTabs.ProductsTab).ToString();
+                stockLedgerRowData.BarcodeIdTabName = (FTabs.Body).ToString();
                 stockLedgerRowData.OutputQty = (FMCGCols.CaseQty).ToString();
-                stockLedgerRowData.OutputQtyTabName = (FTabs.ProductsTab).ToString();
+                stockLedgerRowData.OutputQtyTabName = (FTabs.Body).ToString();
                 stockLedgerRowData.OutputPieceQty = (FMCGCols.PieceQty).ToString();
-                stockLedgerRowData.OutputPieceQtyTabName = (FTabs.ProductsTab).ToString();
+                stockLedgerRowData.OutputPieceQtyTabName = (FTabs.Body).ToString();
                 stockLedgerRowData.Rate = (FMCGCols.CaseRate).ToString();
-                stockLedgerRowData.RateTabName = (FTabs.ProductsTab).ToString();
+                stockLedgerRowData.RateTabName = (FTabs.Body).ToString();
                 stockLedgerRowData.PieceRate = (FMCGCols.PieceRate).ToString();
-                stockLedgerRowData.PieceRateTabName = (FTabs.ProductsTab).ToString();
+                stockLedgerRowData.PieceRateTabName = (FTabs.Body).ToString();
                 stockLedgerRowData.TabId = (StockLedgerTabIds.Qty).ToString();
                 _ssclStockLedger._screenLevelStockLedgerList.Add(stockLedgerRowData);
-                _ssclStockLedger.address = FTabs.ProductsTab.ToString();
+                _ssclStockLedger.address = FTabs.Body.ToString();
                 _lstScreenLevelFunctionality.Add(_ssclStockLedger);
                 #endregion
             }

@@ -115,7 +115,7 @@ namespace BrasaVio.Transactions
             headerGroup2.RowDefinitions = 0;
             headerGroup2.ColumnDefinitions = 1;
             headerGroup2.GBName = GroupBoxNames.Summary.ToString();
-            headerGroup2.address = ((FTabs)FTabs.Summary).ToString();
+            headerGroup2.address = ((FTabs)FTabs.H0).ToString();
 
             // These run in computation order: adjusted, value before round-off, round-off type,
             // round-off, then the final bill value.
@@ -131,7 +131,7 @@ namespace BrasaVio.Transactions
             // The footer group sets only its address and leaves GBName and row/column definitions
             // at their defaults.
             HFD headerGroup3 = new HFD();
-            headerGroup3.address = ((FTabs)FTabs.Footer).ToString();
+            headerGroup3.address = ((FTabs)FTabs.H1).ToString();
 
             configData.HeaderColsList.Add(new FIBillsAdjustment(++Index, headerGroup3.address).colData);
             // The attachment field appears only when document handling is on for the session. When
@@ -151,7 +151,7 @@ namespace BrasaVio.Transactions
             // RequiredFooter and RequiredDefaultRow both set to 1 make the grid open with a totals
             // footer and one empty entry row.
             bodyGroup1.RequiredFooter = 1;
-            bodyGroup1.address = ((FTabs)FTabs.Bills).ToString();
+            bodyGroup1.address = ((FTabs)FTabs.Body).ToString();
 
             // The command names "Delete" and "DeleteInvalidRows" are passed to the context-menu
             // handler, so they must match what that handler expects. Header only sets the caption
@@ -162,7 +162,7 @@ namespace BrasaVio.Transactions
             deleteInvalidRow.address = bodyGroup1.address;
             deleteInvalidRow.Header = "Delete Invalid Rows";
 
-            // The menu items use the grid's address so their actions apply to the Bills tab rows.
+            // The menu items use the grid's address so their actions apply to the Body grid rows.
             bodyGroup1._menuItemsList = new CustomMenuItem[] { deleteRow, deleteInvalidRow };
             bodyGroup1.RowDefinitions = 1;
             // The grid spans 3 columns on row 1, below the header and summary row.
@@ -242,7 +242,7 @@ namespace BrasaVio.Transactions
             List<ScreenLevelFunctionalityData> list = new List<ScreenLevelFunctionalityData>();
             if (configData.BfdList.Count > 0)
             {
-                // Holds the screen-level settings for the Bills grid. The stock-ledger entry below
+                // Holds the screen-level settings for the Body grid. The stock-ledger entry below
                 // names the grid columns it reads.
                 ScreenLevelFunctionalityData obj = new ScreenLevelFunctionalityData(0);
 
@@ -251,23 +251,23 @@ namespace BrasaVio.Transactions
                 // used as the barcode identifier.
                 ObjSLData.Key = FMCGCols.CaseQty.ToString();
                 ObjSLData.BarcodeId = FMCGCols.BatchId.ToString();
-                ObjSLData.BarcodeIdTabName = ((FTabs)FTabs.Bills).ToString();
+                ObjSLData.BarcodeIdTabName = ((FTabs)FTabs.Body).ToString();
                 ObjSLData.InputQty = FMCGCols.CaseQty.ToString();
-                ObjSLData.InputQtyTabName = ((FTabs)FTabs.Bills).ToString();
+                ObjSLData.InputQtyTabName = ((FTabs)FTabs.Body).ToString();
                 ObjSLData.InputPieceQty = FMCGCols.PieceQty.ToString();
-                ObjSLData.InputPieceQtyTabName = ((FTabs)FTabs.Bills).ToString();
+                ObjSLData.InputPieceQtyTabName = ((FTabs)FTabs.Body).ToString();
                 // Stock-ledger entries from this screen are filed under the Sales tab.
                 ObjSLData.TabId = ((StockLedgerTabIds)StockLedgerTabIds.Sales).ToString();
                 // Case and piece rates are mapped separately, so a row can be valued by either
                 // unit.
                 ObjSLData.Rate = FMCGCols.CaseRate.ToString();
-                ObjSLData.RateTabName = ((FTabs)FTabs.Bills).ToString();
+                ObjSLData.RateTabName = ((FTabs)FTabs.Body).ToString();
                 ObjSLData.PieceRate = FMCGCols.PieceRate.ToString();
-                ObjSLData.PieceRateTabName = ((FTabs)FTabs.Bills).ToString();
+                ObjSLData.PieceRateTabName = ((FTabs)FTabs.Body).ToString();
                 obj._screenLevelStockLedgerList.Add(ObjSLData);
                 // The address is set after the first add. The object was added by reference, so
                 // the later address still applies to that entry too.
-                obj.address = ((FTabs)FTabs.Bills).ToString();
+                obj.address = ((FTabs)FTabs.Body).ToString();
                 obj._screenLevelStockLedgerList.Add(ObjSLData);
 
                 list.Add(obj);

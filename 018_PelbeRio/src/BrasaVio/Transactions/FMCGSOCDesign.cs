@@ -53,13 +53,13 @@ namespace BrasaVio.Transactions
 
             #region Header
 
-            // The header group sits in row 0, column 0, and is addressed as FG_1. Every header
+            // The header group sits in row 0, column 0, and is addressed as H0. Every header
             // field passes this address so it is placed in this group.
             HFD headerData = new HFD();
             headerData.GBName = "Header";
             headerData.RowDefinitions = 0;
             headerData.ColumnDefinitions = 0;
-            headerData.address = FTabs.FG_1.ToString();
+            headerData.address = FTabs.H0.ToString();
 
             // cbCount gives each header field its order within the group, starting at 1 and
             // increasing by one per field, so the order of the Add calls is the on-screen order.
@@ -115,7 +115,7 @@ namespace BrasaVio.Transactions
             summaryData.ColumnDefinitions = 1;
 
             summaryData.GBName = "Summary";
-            summaryData.address = FTabs.FG_2.ToString();
+            summaryData.address = FTabs.H1.ToString();
             // Summary fields keep their own order count from 1, separate from the header count.
             // Order is counted within each address.
             int cbCountS = 0;
@@ -131,10 +131,10 @@ namespace BrasaVio.Transactions
 
             #region  Special
 
-            // The special group (FG_0) holds option check fields. It sets no grid row, column or
+            // The special group (H2) holds option check fields. It sets no grid row, column or
             // group name.
             HFD specialData = new HFD();
-            specialData.address = FTabs.FG_0.ToString();
+            specialData.address = FTabs.H2.ToString();
             int cbCountSp = 0;
             configData.HeaderColsList.Add(new FIInclusive(++cbCountSp, address: specialData.address).colData);
             // The document attachment option is added only when the session's DocumentStatus is
@@ -151,12 +151,12 @@ namespace BrasaVio.Transactions
 
             #region  Body  
 
-            // The product grid is a tab named "Products" at FG_16. RequiredFooter is 1, so the
+            // The product grid is a tab named "Products" at Body. RequiredFooter is 1, so the
             // grid has a footer row.
             BFD bodyData = new BFD();
             bodyData.TabName = "Products";
             bodyData.RequiredFooter = 1;
-            bodyData.address = FTabs.FG_16.ToString();
+            bodyData.address = FTabs.Body.ToString();
 
             // Both context menu items use the same IFContextMenu handler and are told apart by the
             // "Delete" and "DeleteInvalidRows" keys. The second key gets a readable header.

@@ -66,9 +66,9 @@ namespace BrasaVio.Transactions
             headerData.GBName = "Header";
             headerData.RowDefinitions = 0;
             headerData.ColumnDefinitions = 0;
-            headerData.address = FTabs.FG_1.ToString();
+            headerData.address = FTabs.H0.ToString();
 
-            // cbCount sets each header field's order within FG_1, starting at 1, so the order of
+            // cbCount sets each header field's order within H0, starting at 1, so the order of
             // the Add calls is the display order.
             int cbCount = 0;
             configData.HeaderColsList.Add(new FIDate(++cbCount, address: headerData.address).colData);
@@ -119,7 +119,7 @@ namespace BrasaVio.Transactions
             configData.HeaderColsList.Add(new FCopyVNoFill(++cbCount, address: headerData.address).colData);
 
             // Header fields stay in HeaderColsList and are tied to the header group only through
-            // the shared FG_1 address.
+            // the shared H0 address.
             configData.HfdList.Add(headerData);
 
             #endregion 
@@ -131,9 +131,9 @@ namespace BrasaVio.Transactions
             summaryData.ColumnDefinitions = 1;
 
             summaryData.GBName = "Summary";
-            // The summary uses address FG_3, not FG_2. Its fields must use the same address to
+            // The summary uses address H1. Its fields must use the same address to
             // land in this group.
-            summaryData.address = FTabs.FG_3.ToString();
+            summaryData.address = FTabs.H1.ToString();
             // Summary order starts again at 1: the value before round-off, the round-off type, the
             // round-off amount, the bill value, then payments.
             int cbCountS = 0;
@@ -150,10 +150,10 @@ namespace BrasaVio.Transactions
 
             #region  Special
 
-            // Option check fields go in the FG_0 group. The pay option is first, so every later
+            // Option check fields go in the H2 group. The pay option is first, so every later
             // option's order is one higher than on the other order screen.
             HFD specialData = new HFD();
-            specialData.address = FTabs.FG_0.ToString();
+            specialData.address = FTabs.H2.ToString();
             int cbCountSp = 0;
             configData.HeaderColsList.Add(new FIPay(++cbCountSp, address: specialData.address).colData);
             configData.HeaderColsList.Add(new FIInclusive(++cbCountSp, address: specialData.address).colData);
@@ -177,12 +177,12 @@ namespace BrasaVio.Transactions
 
             #region  Body  
 
-            // The product grid is at FG_16. Functionality looks for this same address, so the two
+            // The product grid is at Body. Functionality looks for this same address, so the two
             // must stay equal.
             BFD bodyData = new BFD();
             bodyData.TabName = "Products";
             bodyData.RequiredFooter = 1;
-            bodyData.address = FTabs.FG_16.ToString();
+            bodyData.address = FTabs.Body.ToString();
 
             // Both context menu entries share the IFContextMenu handler and are told apart by
             // their keys.
@@ -284,9 +284,9 @@ namespace BrasaVio.Transactions
 
             if (_menuItemId != Convert.ToInt32(MenuItemId.POS))
             {
-                // Finds the grid by its FG_16 address. If no grid has that address, nothing is
+                // Finds the grid by its Body address. If no grid has that address, nothing is
                 // added and the list comes back empty.
-                var bfddata = configData.BfdList.Where(x => x.address.Equals(FTabs.FG_16.ToString())).ToArray();
+                var bfddata = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
                 if (bfddata != null && (bfddata.Count() > 0))
                 {
                     // Pending stock is keyed by branch, product and batch. The pending value is

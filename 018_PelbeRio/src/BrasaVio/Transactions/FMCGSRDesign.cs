@@ -76,7 +76,7 @@ namespace BrasaVio.Transactions
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = FTabs.Master.ToString()
+                address = FTabs.H0.ToString()
             };
 
             // ++colCounter gives the first field position 1. Inserting or removing a line
@@ -165,7 +165,7 @@ namespace BrasaVio.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = FTabs.Summary.ToString()
+                address = FTabs.H1.ToString()
             };
             // Summary fields restart at 1 because they belong to a separate group with its own
             // address.
@@ -191,7 +191,7 @@ namespace BrasaVio.Transactions
 
             HFD addInfoHFD = new HFD(0)
             {
-                address = FTabs.AdditionalInfo.ToString()
+                address = FTabs.H2.ToString()
             };
 
             // Additional-info fields restart at 1. The attachment field is added only when
@@ -220,7 +220,7 @@ namespace BrasaVio.Transactions
                 TabName = FTabs.Products.ToString(),
                 RequiredFooter = 1,
 
-                address = FTabs.Products.ToString()
+                address = FTabs.Body.ToString()
             };
 
             // Both menu items share the grid's address so they act on the Products grid only.
@@ -328,11 +328,11 @@ namespace BrasaVio.Transactions
             // all.
             if (configData.HfdList.Count() > 0)
             {
-                // The account postings hang on the Summary address because their amounts
+                // The account postings hang on the summary group (H1) because their amounts
                 // (BillValue, NPAV, taxes) are summary fields.
                 ScreenLevelFunctionalityData sLevelHfd = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.Summary.ToString()
+                    address = FTabs.H1.ToString()
                 };
 
                 /*For Pendings*/
@@ -520,7 +520,7 @@ namespace BrasaVio.Transactions
                 ScreenLevelFunctionalityData sLevelBFD = new ScreenLevelFunctionalityData(0)
                 {
 
-                    address = FTabs.Products.ToString()
+                    address = FTabs.Body.ToString()
                 };
 
                 // The stock entry takes case and piece quantities and rates separately. Key is
@@ -531,15 +531,15 @@ namespace BrasaVio.Transactions
                     BinId = FCols.BinId.ToString(),
                     Key = FMCGCols.TotalQty.ToString(),
                     BarcodeId = FMCGCols.BatchId.ToString(),
-                    BarcodeIdTabName = FTabs.Products.ToString(),
+                    BarcodeIdTabName = FTabs.Body.ToString(),
                     OutputQty = FMCGCols.CaseQty.ToString(),
-                    OutputQtyTabName = FTabs.Products.ToString(),
+                    OutputQtyTabName = FTabs.Body.ToString(),
                     OutputPieceQty = FMCGCols.PieceQty.ToString(),
-                    OutputPieceQtyTabName = FTabs.Products.ToString(),
+                    OutputPieceQtyTabName = FTabs.Body.ToString(),
                     Rate = FMCGCols.CaseRate.ToString(),
-                    RateTabName = FTabs.Products.ToString(),
+                    RateTabName = FTabs.Body.ToString(),
                     PieceRate = FMCGCols.PieceRate.ToString(),
-                    PieceRateTabName = FTabs.Products.ToString(),
+                    PieceRateTabName = FTabs.Body.ToString(),
                     TabId = StockLedgerTabIds.IStockSales.ToString()
                 };
 

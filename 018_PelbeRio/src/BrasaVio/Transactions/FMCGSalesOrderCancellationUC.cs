@@ -244,7 +244,7 @@ namespace BrasaVio.Transactions
             if (deletedRow != null)
             {
                 int refRno = deletedRow.GetIntTValue(FCols.FBRNo.ToString());
-                var bodyData = this._fdh.GetBFD(FTabs.T0003Body.ToString(), this._configData);
+                var bodyData = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                 var dataSource = this._dexph.GetBodyDataSource(bodyData);
                 if (dataSource.Count() > 0)
                 {

@@ -239,7 +239,7 @@ namespace BrasaVio.Transactions
                 // are copied to an array before any removal, so the source is not changed while
                 // the query is reading it.
                 int refRno = deletedRow.GetIntTValue(FCols.FBRNo.ToString());
-                var bodyData = this._fdh.GetBFD(FTabs.T0003Body.ToString(), this._configData);
+                var bodyData = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                 var dataSource = this._dexph.GetBodyDataSource(bodyData);
                 if (dataSource.Count() > 0)
                 {

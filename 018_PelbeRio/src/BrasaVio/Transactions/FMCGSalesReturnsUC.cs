@@ -183,7 +183,7 @@ namespace BrasaVio.Transactions
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out _headerData))
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD _sgfd = _fdh.GetBFD(FTabs.Grid.ToString(), _configData);
+                    BFD _sgfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     bool irnstatus = await _einHelper.IsIRNGenerated(_configData._headerData, _sgfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict,
                                 _headerData, "CRN");
                     if (irnstatus)
@@ -254,7 +254,7 @@ namespace BrasaVio.Transactions
                         // The EInvoice flag is forced on so the reloaded header is treated as an
                         // e-invoice voucher.
                         _configData._headerData.AssignKeyValue(FCols.EInvoice.ToString(), true);
-                        BFD _sgfd = _fdh.GetBFD(FTabs.Grid.ToString(), _configData);
+                        BFD _sgfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                         _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.PartyId.ToString());
                         _einHelper.TaxclassDescriptionProcess(_configData._headerData);
                         // Order matters: row values first, then the bill value before round-off,
@@ -291,7 +291,7 @@ namespace BrasaVio.Transactions
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out _headerData))
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD _sgfd = _fdh.GetBFD(FTabs.Grid.ToString(), _configData);
+                    BFD _sgfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     bool irnstatus = await _einHelper.IsEWBGenerated(_configData._headerData, _sgfd, _viewModel._transId, _viewModel._voucherSeries,
                             _viewModel.voucherNo, _eWaybillDict, _headerData, "SalRet", "CRN");
                     if (irnstatus)
@@ -355,7 +355,7 @@ namespace BrasaVio.Transactions
                         _treh.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = _treh.editPosibilities;
                     }
-                    BFD _sgfd = _fdh.GetBFD(FTabs.Grid.ToString(), _configData);
+                    BFD _sgfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EWayBill.ToString(), true);
                     // Defaults are filled from the party first, and the details dialog then works
                     // on that dictionary.

@@ -249,7 +249,7 @@ namespace BrasaVio.Transactions
             {
                 // All rows sharing this RefRNo value are treated as one group.
                 int refRno = deletedRow.GetIntTValue(FCols.RefRNo.ToString());
-                BFD bFD = _fdh.GetBFD(FTabs.F.ToString(), _configData);
+                BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 var bodyData = _dexph.GetBodyDataSource(bFD);
                 if (bodyData.Count() > 0)
                 {

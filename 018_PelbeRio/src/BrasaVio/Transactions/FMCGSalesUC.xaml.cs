@@ -256,7 +256,7 @@ namespace BrasaVio.Transactions
             if (deletedRow != null)
             {
                 int refRno = deletedRow.GetIntTValue(FCols.RefRNo.ToString());
-                BFD bFD = _fdh.GetBFD(FTabs.F.ToString(), _configData);
+                BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 var bodyData = _dexph.GetBodyDataSource(bFD);
                 if (bodyData.Count() > 0)
                 {
