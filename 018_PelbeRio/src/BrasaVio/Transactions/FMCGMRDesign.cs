@@ -53,7 +53,7 @@ namespace BrasaVio.Transactions
             hfd.GBName = "Header";
             hfd.RowDefinitions = 0;
             hfd.ColumnDefinitions = 0;
-            hfd.address = FTabs.TabHeader.ToString();
+            hfd.address = FTabs.H0.ToString();
             // One counter numbers the header, summary and option columns, because all three go
             // into HeaderColsList and are told apart only by address. Date gets 1, branch 2,
             // location 3, and so on.
@@ -112,7 +112,7 @@ namespace BrasaVio.Transactions
             hfd.RowDefinitions = 0;
             hfdSummary.ColumnDefinitions = 1;
             hfdSummary.GBName = "Summary";
-            hfdSummary.address = FTabs.TabSummary.ToString();
+            hfdSummary.address = FTabs.H1.ToString();
 
             
             // Summary columns continue the header numbering, so their numbers depend on how many
@@ -132,7 +132,7 @@ namespace BrasaVio.Transactions
 
             #region Options
             HFD hfdOptions = new HFD(0);
-            hfdOptions.address = FTabs.TabOptions.ToString();
+            hfdOptions.address = FTabs.H2.ToString();
             
             configData.HeaderColsList.Add(new FIChargesDeductions(++iData, hfdOptions.address).colData);
             configData.HeaderColsList.Add(new FIBillsAdjustment(++iData, hfdOptions.address).colData);
@@ -160,7 +160,7 @@ namespace BrasaVio.Transactions
             bfdProducts.TabName = "Products";
             // A footer row is required, and one default empty row is created.
             bfdProducts.RequiredFooter = 1;
-            bfdProducts.address = FTabs.TabMaterialReceipt.ToString();
+            bfdProducts.address = FTabs.Body.ToString();
 
             CustomMenuItem mnuDelete = new CustomMenuItem(_icontextMenu, "Delete");
             mnuDelete.address = bfdProducts.address;
@@ -269,7 +269,7 @@ namespace BrasaVio.Transactions
             List<ScreenLevelFunctionalityData> screenLevelFunctionalitiDatasList = new List<ScreenLevelFunctionalityData>();
             // Only the grid at the material receipt address gets pending and stock ledger
             // settings. If no such grid is in BfdList, an empty list is returned.
-            BFD[] bfdProducts = configData.BfdList.Where(x => x.address.Equals(FTabs.TabMaterialReceipt.ToString())).ToArray();
+            BFD[] bfdProducts = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
             if (bfdProducts != null && bfdProducts.Count() > 0)
             {
                 ScreenLevelFunctionalityData screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
@@ -277,11 +277,11 @@ namespace BrasaVio.Transactions
                 pendinsData.PendingBranch = FCols.FBranchAcID.ToString();
                 pendinsData.PendingBase = FCols.FBaseUnitId.ToString();
                 pendinsData.PendingItem = FCols.FIProdId.ToString();
-                pendinsData.PendingItemAddress = FTabs.TabMaterialReceipt.ToString();   
+                pendinsData.PendingItemAddress = FTabs.Body.ToString();   
                 // Pending balances are tracked on the piece quantity column of the product grid.
                 // The settings are keyed by branch, base unit and product.
                 pendinsData.PendingValue = FMCGCols.PieceQty.ToString();
-                pendinsData.PendingValueAddress = FTabs.TabMaterialReceipt.ToString();
+                pendinsData.PendingValueAddress = FTabs.Body.ToString();
                 // The pending type is CSR, so rows are matched against pending documents of that
                 // type.
                 pendinsData.PendingType = Convert.ToInt32(PendingType.CSR);
@@ -296,20 +296,20 @@ namespace BrasaVio.Transactions
                 stockInfo.Key = FMCGCols.TotalQty.ToString();
                 // The batch column serves as the barcode id, so stock is posted per batch.
                 stockInfo.BarcodeId = FMCGCols.BatchId.ToString();
-                stockInfo.BarcodeIdTabName = FTabs.TabMaterialReceipt.ToString();
+                stockInfo.BarcodeIdTabName = FTabs.Body.ToString();
                 stockInfo.InputQty = FMCGCols.CaseQty.ToString();
-                stockInfo.InputQtyTabName = FTabs.TabMaterialReceipt.ToString();
+                stockInfo.InputQtyTabName = FTabs.Body.ToString();
                 stockInfo.InputPieceQty = FMCGCols.PieceQty.ToString();
-                stockInfo.InputPieceQtyTabName = FTabs.TabMaterialReceipt.ToString();
+                stockInfo.InputPieceQtyTabName = FTabs.Body.ToString();
                 stockInfo.TabId = StockLedgerTabIds.MaterialReceipt.ToString();
                 stockInfo.Rate = FCols.Rate.ToString();
-                stockInfo.RateTabName = FTabs.TabMaterialReceipt.ToString();
+                stockInfo.RateTabName = FTabs.Body.ToString();
                 // Stock valuation postings are requested, using the rate column of the same grid.
                 stockInfo.RequiredStockValuationPostings = true;
                 screenLevelFunctionalityData2._screenLevelStockLedgerList.Add(stockInfo);
                 // This second functionality entry targets the same grid address as the pendings
                 // entry but is kept as a separate item in the list.
-                screenLevelFunctionalityData2.address = FTabs.TabMaterialReceipt.ToString();
+                screenLevelFunctionalityData2.address = FTabs.Body.ToString();
                 screenLevelFunctionalitiDatasList.Add(screenLevelFunctionalityData2);
             }
             return screenLevelFunctionalitiDatasList;

@@ -55,7 +55,7 @@ namespace BrasaVio.Transactions
                 ColumnDefinitions = 0,
                 address = FTabs.Header.ToString(),
             };
-            // One running index numbers every header field across the Header, Summary and General
+            // One running index numbers every header field across the Header, Summary and H1
             // groups, so it is never reset between groups and inserting a field shifts the numbers
             // of all later ones.
             var index = 0;
@@ -102,7 +102,7 @@ namespace BrasaVio.Transactions
 
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = FTabs.Summary.ToString(),
+                address = FTabs.H0.ToString(),
             };
             // Groups are built as object initialisers and added to HfdList only after their
             // fields, so the group objects themselves hold no field list; fields are tied to a
@@ -120,11 +120,11 @@ namespace BrasaVio.Transactions
             configData.HeaderColsList.Add(new FIBalance(++index, groupBox2.address).colData);
             configData.HfdList.Add(groupBox2);
 
-            // The General group sets only an address and no name or grid position, so its
+            // The H1 group sets only an address and no name or grid position, so its
             // remaining settings are whatever HFD(0) starts with.
             var groupBox3 = new HFD(0)
             {
-                address = FTabs.General.ToString(),
+                address = FTabs.H1.ToString(),
             };
             configData.HeaderColsList.Add(new FIPay(++index, groupBox3.address).colData);
             configData.HeaderColsList.Add(new FIChargesDeductions(++index, groupBox3.address).colData);

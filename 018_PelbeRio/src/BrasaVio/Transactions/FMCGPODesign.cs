@@ -45,7 +45,7 @@ namespace BrasaVio.Transactions
             hfd.GBName = "Header";
             hfd.RowDefinitions = 0;
             hfd.ColumnDefinitions = 0;
-            hfd.address = FTabs.Main.ToString();
+            hfd.address = FTabs.H0.ToString();
             int i = 0;
 
             // The counter i is shared by every header field across all three groups, so each field
@@ -90,12 +90,12 @@ namespace BrasaVio.Transactions
             configData.HeaderColsList.Add(new FMCGProductGroupId(++i, hfd.address).colData);
             configData.HfdList.Add(hfd);
 
-            //Tab1
+            //H1
             var hfd3 = new HFD(0); // second right gourp box
             hfd.RowDefinitions = 0;
             hfd3.ColumnDefinitions = 1;
             hfd3.GBName = "Summary";
-            hfd3.address = FTabs.Tab1.ToString();
+            hfd3.address = FTabs.H1.ToString();
 
             // Numbering continues from the header group rather than restarting, which keeps
             // summary field indexes distinct from header ones.
@@ -112,12 +112,12 @@ namespace BrasaVio.Transactions
 
             configData.HfdList.Add(hfd3);
 
-            //Tab3
+            //H2
             var hfd5 = new HFD(0);
-            hfd5.address = FTabs.Tab3.ToString();
+            hfd5.address = FTabs.H2.ToString();
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIInclusive(++i, hfd5.address).colData);
             // The attachment option is added only when the session allows documents, so the
-            // indexes of the later Tab3 fields differ between sessions with and without it.
+            // indexes of the later H2 fields differ between sessions with and without it.
             if (LoginUserSession.DocumentStatus)
             {
                 configData.HeaderColsList.Add(new FIDocumentAttachment(++i, hfd5.address).colData);
@@ -134,7 +134,7 @@ namespace BrasaVio.Transactions
             bfd.TabName = "Products";    // tab name of grid
             // The grid shows only footer totals.
             bfd.RequiredFooter = 1;    // 1 if only footer data required otherwise 0   
-            bfd.address = FTabs.Total.ToString();
+            bfd.address = FTabs.Body.ToString();
             bfd.EnableCopyPasteRows = true;
             bfd.RowDefinitions = 2;
             // The grid spans both layout columns so it runs the full width under the header and
@@ -240,9 +240,9 @@ namespace BrasaVio.Transactions
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> screenLevelFunctionalityDatas = new List<ScreenLevelFunctionalityData>();
-            // Only the grid whose address is the Total tab gets pending-document linking; if no
+            // Only the grid whose address is Body gets pending-document linking; if no
             // such grid exists, the returned list is empty rather than null.
-            BFD[] bfds = configData.BfdList.Where(x => x.address.Equals(FTabs.Total.ToString())).ToArray();
+            BFD[] bfds = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
             if (bfds != null && bfds.Count() > 0)
             {
                 ScreenLevelFunctionalityData obj = new ScreenLevelFunctionalityData(0);

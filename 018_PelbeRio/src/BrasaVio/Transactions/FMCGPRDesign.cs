@@ -106,7 +106,7 @@ namespace BrasaVio.Transactions
             var headerHfd = hfd;
             // ColumnDefinitions = 1 puts the Summary group in the second layout column (width 35)
             // beside the header.
-            hfd = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Summary", address = FTabs.Summary.ToString() };
+            hfd = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Summary", address = FTabs.H1.ToString() };
             configData.HeaderColsList.Add(new FICDCharges(++icol, hfd.address).colData);
             configData.HeaderColsList.Add(new FICDDeductions(++icol, hfd.address).colData);
             configData.HeaderColsList.Add(new FICDTotalCharges(++icol, hfd.address).colData);
@@ -127,7 +127,7 @@ namespace BrasaVio.Transactions
             #region Footer
             // Keep the Summary group before hfd is reused for Footer.
             var summaryHfd = hfd;
-            hfd = new HFD(0) { address = FTabs.Footer.ToString() };
+            hfd = new HFD(0) { address = FTabs.H0.ToString() };
             configData.HeaderColsList.Add(new FIPay(++icol, hfd.address).colData);
             configData.HeaderColsList.Add(new FIChargesDeductions(++icol, hfd.address).colData);
             configData.HeaderColsList.Add(new FIBillsAdjustment(++icol, hfd.address).colData);
@@ -147,7 +147,7 @@ namespace BrasaVio.Transactions
             #endregion
 
             #region Preview 
-            // The order of HfdList matters. Footer is at index 0, then Header, then Summary.
+            // The order of HfdList matters. H0 (footer) is at index 0, then Header, then Summary.
             // Functionality binds all supplier pendings and ledger postings to HfdList[0].address,
             // so reordering these lines changes which group they attach to.
             configData.HfdList.Add(hfd);
@@ -158,7 +158,7 @@ namespace BrasaVio.Transactions
             #region Body
             // The body is a single Products tab with a footer row. Its address is the tab name the
             // stock posting refers to.
-            BFD bfd = new BFD(1) { TabName = "Products", RequiredFooter = 1, address = FTabs.Products.ToString() };
+            BFD bfd = new BFD(1) { TabName = "Products", RequiredFooter = 1, address = FTabs.Body.ToString() };
             var iProducts = new CustomMenuItem(_icontextMenu, "Delete") { address = bfd.address };
             var iBatchProducts = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows") { address = bfd.address, Header = "Delete Invalid Rows" };
             // These two row actions, Delete and Delete Invalid Rows, are the grid's only context
@@ -259,7 +259,7 @@ namespace BrasaVio.Transactions
                     PendingValue = FCols.SupplierBalance.ToString(),
                     PendingType = Convert.ToInt32(PendingType.InvoicingPysicalGoods_LongForm)
                 };
-                // HfdList[0] is the Footer group, given the order set in GetSystemDefinedColumns.
+                // HfdList[0] is the footer group, H0, given the order set in GetSystemDefinedColumns.
                 screenLevelFunctionalityData.address = configData.HfdList[0].address;
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(hdsP);
                 // The same supplier-balance check, for a credit balance, reported as the
@@ -384,21 +384,21 @@ namespace BrasaVio.Transactions
                     ConditionValue = Convert.ToInt32(PendingType.StockAwaitingInClearance).ToString(),
                     Key = FMCGCols.TotalQty.ToString(),
                     BarcodeId = FMCGCols.BatchId.ToString(),
-                    BarcodeIdTabName = FTabs.Products.ToString(),
+                    BarcodeIdTabName = FTabs.Body.ToString(),
                     InputQty = FMCGCols.CaseQty.ToString(),
-                    InputQtyTabName = FTabs.Products.ToString(),
+                    InputQtyTabName = FTabs.Body.ToString(),
                     InputPieceQty = FMCGCols.PieceQty.ToString(),
-                    InputPieceQtyTabName =FTabs.Products.ToString(),
+                    InputPieceQtyTabName =FTabs.Body.ToString(),
                     BinId = FCols.StorageBin.ToString(),
                     TabId = StockLedgerTabIds.SalesDistributionInvoice.ToString(),
                     Rate = FCols.Rate.ToString(),
                     PieceRate = FMCGCols.PieceRate.ToString(),
-                    PieceRateTabName = FTabs.Products.ToString(),
-                    RateTabName = FTabs.Products.ToString()
+                    PieceRateTabName = FTabs.Body.ToString(),
+                    RateTabName = FTabs.Body.ToString()
                 };
                 // Unlike the ledger block, the stock posting is bound to the Products tab rather
                 // than a header group.
-                screenLevelFunctionalityData.address = FTabs.Products.ToString();
+                screenLevelFunctionalityData.address = FTabs.Body.ToString();
                 screenLevelFunctionalityData._screenLevelStockLedgerList.Add(hStockLedger);
                 list.Add(screenLevelFunctionalityData);
             }

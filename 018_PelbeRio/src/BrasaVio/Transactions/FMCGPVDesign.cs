@@ -115,7 +115,7 @@ namespace BrasaVio.Transactions
             hfd.GBName = "Header";
             hfd.RowDefinitions = 0;
             hfd.ColumnDefinitions = 0;
-            hfd.address = FTabs.Basic.ToString();
+            hfd.address = FTabs.H0.ToString();
 
             // Header Columns
 
@@ -215,7 +215,7 @@ namespace BrasaVio.Transactions
             hfd.GBName = "Summary";
 
             // Only the address separates summary columns from header columns in the shared list.
-            hfd.address = FTabs.Summary.ToString();
+            hfd.address = FTabs.H1.ToString();
 
             configData.HeaderColsList.Add(new TellaDex.Helpers.FICDCharges(childIndex += 1, hfd.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FICDDeductions(childIndex += 1, hfd.address).colData);
@@ -241,7 +241,7 @@ namespace BrasaVio.Transactions
             hfd = new FI_TransDesigner.TransData.HFD(0);
             // The balance group sets no GBName or row and column definitions. Only its address is
             // assigned.
-            hfd.address = FTabs.Balance.ToString();
+            hfd.address = FTabs.H2.ToString();
 
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIPay(childIndex += 1, hfd.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIChargesDeductions(childIndex += 1, hfd.address).colData);
@@ -270,7 +270,7 @@ namespace BrasaVio.Transactions
             FI_TransDesigner.TransData.BFD bfd = new FI_TransDesigner.TransData.BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Products.ToString();
+            bfd.address = FTabs.Body.ToString();
             bfd.RowDefinitions = 2;
             bfd.ColSpan = 2;
 
@@ -403,7 +403,7 @@ namespace BrasaVio.Transactions
                 {
                     FI_TransDesigner.TransData.ScreenLevelFunctionalityData screenLevelFunctionality = new FI_TransDesigner.TransData.ScreenLevelFunctionalityData(0);
                     // HfdList[0] is the first group added in GetSystemDefinedColumns, the header
-                    // group on the Basic tab.
+                    // group at H0.
                     screenLevelFunctionality.address = configData.HfdList[0].address;
 
                     FI_TransDesigner.TransData.TransPendingsData pendings = new FI_TransDesigner.TransData.TransPendingsData(0);
@@ -521,7 +521,7 @@ namespace BrasaVio.Transactions
             if (configData.BfdList.Count > 0)
             {
                 FI_TransDesigner.TransData.ScreenLevelFunctionalityData screenLevelFunctionality = new FI_TransDesigner.TransData.ScreenLevelFunctionalityData(0);
-                screenLevelFunctionality.address = FTabs.Products.ToString();
+                screenLevelFunctionality.address = FTabs.Body.ToString();
 
                 // A plain purchase voucher or opening stock (id 0) posts stock quantities and also
                 // requests valuation postings.
@@ -538,16 +538,16 @@ namespace BrasaVio.Transactions
                     // passed separately so the stock ledger can split them.
                     stockLedger.Key = FMCGCols.TotalQty.ToString();
                     stockLedger.BarcodeId = FMCGCols.BatchId.ToString();
-                    stockLedger.BarcodeIdTabName = FTabs.Products.ToString();
+                    stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                     stockLedger.InputQty = FMCGCols.CaseQty.ToString();
-                    stockLedger.InputQtyTabName = FTabs.Products.ToString();
+                    stockLedger.InputQtyTabName = FTabs.Body.ToString();
                     stockLedger.InputPieceQty = FMCGCols.PieceQty.ToString();
-                    stockLedger.InputPieceQtyTabName = FTabs.Products.ToString();
+                    stockLedger.InputPieceQtyTabName = FTabs.Body.ToString();
                     stockLedger.TabId = StockLedgerTabIds.PartyCreditors.ToString();
                     stockLedger.Rate = FMCGCols.CaseRate.ToString();
-                    stockLedger.RateTabName = FTabs.Products.ToString();
+                    stockLedger.RateTabName = FTabs.Body.ToString();
                     stockLedger.PieceRate = FMCGCols.PieceRate.ToString();
-                    stockLedger.PieceRateTabName = FTabs.Products.ToString();
+                    stockLedger.PieceRateTabName = FTabs.Body.ToString();
                     stockLedger.RequiredStockValuationPostings = true;
                     screenLevelFunctionality._screenLevelStockLedgerList.Add(stockLedger);
 
@@ -566,13 +566,13 @@ namespace BrasaVio.Transactions
                     // from the FMCG batch and case or piece rate columns. It sets no piece rate
                     // and no transaction-type filter.
                     stockLedger.BarcodeId = FCols.FIBatchId.ToString();
-                    stockLedger.BarcodeIdTabName = FTabs.Products.ToString();
+                    stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                     stockLedger.Rate = FCols.FIRate.ToString();
-                    stockLedger.RateTabName = FTabs.Products.ToString();
+                    stockLedger.RateTabName = FTabs.Body.ToString();
                     stockLedger.InputQty = FMCGCols.CaseQty.ToString();
-                    stockLedger.InputQtyTabName = FTabs.Products.ToString();
+                    stockLedger.InputQtyTabName = FTabs.Body.ToString();
                     stockLedger.InputPieceQty = FMCGCols.PieceQty.ToString();
-                    stockLedger.InputPieceQtyTabName = FTabs.Products.ToString();
+                    stockLedger.InputPieceQtyTabName = FTabs.Body.ToString();
                     stockLedger.TabId = StockLedgerTabIds.PartyCreditors.ToString();
                     screenLevelFunctionality._screenLevelStockValuationList.Add(stockLedger);
 

@@ -67,8 +67,8 @@ namespace BrasaVio.Transactions
             new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData, FTabs.Header.ToString());
             _dexph.SetColumnVisibilityCollapse(_configData.HeaderColsList, "GetPendingOrders");
 
-            // The footer's product group default is stored once when the screen loads.
-            var item = _dexph.GetBFD(FTabs.Footer.ToString(), _configData).bodyColsList.Where(x => x.ColumnName.Equals(FCols.ProductGroupId.ToString())).FirstOrDefault();
+            // The Body grid's product group default is stored once when the screen loads.
+            var item = _dexph.GetBFD(FTabs.Body.ToString(), _configData).bodyColsList.Where(x => x.ColumnName.Equals(FCols.ProductGroupId.ToString())).FirstOrDefault();
             if(item != null)
             {
                 productdefaultGroupValues = item.GroupValue;
@@ -228,7 +228,7 @@ namespace BrasaVio.Transactions
         }
 
         /// <summary>
-        /// Checks every footer row: a positive CaseQty needs a positive CaseRate, and a positive
+        /// Checks every Body row: a positive CaseQty needs a positive CaseRate, and a positive
         /// PieceQty needs a positive PieceRate. It stops at the first failing row and puts the
         /// message in msg. An empty or null grid returns false with an empty msg, so callers see a
         /// failure with no text.
@@ -237,7 +237,7 @@ namespace BrasaVio.Transactions
         {
             msg = string.Empty;
             var result = false;
-            var bfd = _dexph.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             var tList = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
             if (tList != null && tList.Count > 0)
             {
@@ -405,7 +405,7 @@ namespace BrasaVio.Transactions
 
             SetBranchPreferences();
 
-            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
             // Batch combo items added for the last voucher are cleared so they do not appear on
             // the next one.
             new FIDevExpHelper().ClearComboItemToComboBoxList(bfd, FMCGCols.BatchId.ToString());
@@ -706,12 +706,12 @@ namespace BrasaVio.Transactions
         }
 
         /// <summary>
-        /// Only footer rows on tab 0 get line calculations. When transactionType is empty, all
+        /// Only Body rows on tab 0 get line calculations. When transactionType is empty, all
         /// three AccERPCalculations flags are on.
         /// </summary>
         private void BodyRowValuesCalculationProcess(BFD bfd, FTransDynamicData rowData, long transId, int tabId, string transactionType)
         {
-            if (bfd.address.Equals(FTabs.Footer.ToString()) && tabId == 0)
+            if (bfd.address.Equals(FTabs.Body.ToString()) && tabId == 0)
             {
                 if (!string.IsNullOrEmpty(transactionType))
                 {
@@ -751,7 +751,7 @@ namespace BrasaVio.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
                         case "Date":
@@ -1012,7 +1012,7 @@ namespace BrasaVio.Transactions
         {
             if (columnData != null)
             {
-                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Footer.ToString(), _configData);
+                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -1082,7 +1082,7 @@ namespace BrasaVio.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
                         case nameof(FMCGCols.Inclusive):
@@ -1140,7 +1140,7 @@ namespace BrasaVio.Transactions
 
         private void SpecialDiscAmountFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             var oiList = _dexph.GetBodyDataSource(bfd);
 
             if (oiList != null && oiList.Count > 0)
@@ -1202,7 +1202,7 @@ namespace BrasaVio.Transactions
 
         private void AddlDiscAmountFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             var oiList = _dexph.GetBodyDataSource(bfd);
 
             if (oiList != null && oiList.Count > 0)
@@ -1249,7 +1249,7 @@ namespace BrasaVio.Transactions
 
         private void DiscAmountFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             var oiList = _dexph.GetBodyDataSource(bfd);
 
             if (oiList != null && oiList.Count > 0)
@@ -1298,7 +1298,7 @@ namespace BrasaVio.Transactions
         {
             if (_configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id > 0)
             {
-                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Footer.ToString(), _configData);
+                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                 var oiList = new FIDevExpHelper().GetBodyDataSource(bfd);
                 using (FMCGCreateBatchWin _cWin = new FMCGCreateBatchWin(_configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id, oiList, 1, true))
                 {
@@ -1385,7 +1385,7 @@ namespace BrasaVio.Transactions
         private void CopyVNoFillProcess()
         {
             new FMCGCopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FMCGCols.CopyVNo.ToString()), FMData, _configData);
-            var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             _fmcgh.GetPartyDetails(_configData);
             _fmcgh.GetPartyBalance(_configData);
             _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
@@ -1408,7 +1408,7 @@ namespace BrasaVio.Transactions
             {
                 using (FChargesDeductionsUC chargesWindow = new FChargesDeductionsUC(_configData._headerData, 1, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                     _fmcgCalHelper.CalculateLineWiseCosts(_configData._headerData, bfd);
@@ -1418,7 +1418,7 @@ namespace BrasaVio.Transactions
             {
                 using (FChargesDeductionsUC chargesWindow = new FChargesDeductionsUC(_configData._headerData, 2, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                     _fmcgCalHelper.CalculateLineWiseCosts(_configData._headerData, bfd);
@@ -1439,7 +1439,7 @@ namespace BrasaVio.Transactions
             {
                 using (FPayments _paymentsWindow = new FPayments(_configData._headerData, 1, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                 }
@@ -1448,7 +1448,7 @@ namespace BrasaVio.Transactions
             {
                 using (FPayments _paymentsWindow = new FPayments(_configData._headerData, 2, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                 }
@@ -1463,7 +1463,7 @@ namespace BrasaVio.Transactions
         }
 
         /// <summary>
-        /// Footer rows are grouped by HSN plus CGST, SGST and IGST rate, so one HSN with two rates
+        /// Body rows are grouped by HSN plus CGST, SGST and IGST rate, so one HSN with two rates
         /// makes two summary lines. Charges and deductions with a ValueincBal above zero are added
         /// as separate lines. With showWindow false, the summary data is stored in the header for
         /// printing and no window is shown.
@@ -1475,8 +1475,8 @@ namespace BrasaVio.Transactions
             using (FMCGHSNTaxSummaryButtonUC _hsnSummaryWindow = new FMCGHSNTaxSummaryButtonUC(configData._headerData))
             {
 
-                var bfd = fdh.GetBFD(FTabs.Footer.ToString(), configData);
-                BFD fBfd = fdh.GetBFD(FTabs.Footer.ToString(), _hsnSummaryWindow._configData);
+                var bfd = fdh.GetBFD(FTabs.Body.ToString(), configData);
+                BFD fBfd = fdh.GetBFD(FTabs.TaxSummaryHSN.ToString(), _hsnSummaryWindow._configData);
 
                 // The old summary rows are cleared so repeated calls do not add duplicate lines.
                 hsnSummaryWindow2.ClearBodyDataSource(fBfd, _hsnSummaryWindow._configData._editTransDetails._EditTransId);
@@ -1585,7 +1585,7 @@ namespace BrasaVio.Transactions
         {
             using (FImportCostsUC _importCostsWindow = new FImportCostsUC(_configData._headerData, _configData._editTransDetails))
             {
-                var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 _fmcgCalHelper.CalculateLineWiseCosts(_configData._headerData, bfd);
             }
         }
@@ -1621,7 +1621,7 @@ namespace BrasaVio.Transactions
 
         private void DiscPercentageFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             var oiList = _dexph.GetBodyDataSource(bfd);
 
             for (int i = 0; i < oiList.Count; i++)
@@ -1640,7 +1640,7 @@ namespace BrasaVio.Transactions
 
         private void AddlDiscPercentageFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             var oiList = _dexph.GetBodyDataSource(bfd);
 
             for (int i = 0; i < oiList.Count; i++)
@@ -1659,7 +1659,7 @@ namespace BrasaVio.Transactions
 
         private void SpecialDiscPercentageFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             var oiList = _dexph.GetBodyDataSource(bfd);
 
             for (int i = 0; i < oiList.Count; i++)
@@ -1733,7 +1733,7 @@ namespace BrasaVio.Transactions
 
         private void ImportCalculationProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
             new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             var itemsList = _dexph.GetBodyDataSource(bfd);
@@ -1765,7 +1765,7 @@ namespace BrasaVio.Transactions
 
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
             new LandevelFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(_configData);
             _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
@@ -1793,7 +1793,7 @@ namespace BrasaVio.Transactions
                     ImportDesignProcess();
                     _viewModel._ifd = ifd;
 
-                    var bfd = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     // The grid is bound to the imported DataTable's view instead of the normal row
                     // list.
                     bfd.dgBody.ItemsSource = bfd.dgBody.dt.DefaultView;

@@ -169,7 +169,7 @@ namespace BrasaVio.Transactions
 
                     LandevelDesignerHelper fdh = new LandevelDesignerHelper();
                     BFD _bfdh = fdh.GetBFD(
-                        Enums.FTabs._header.ToString(), _configData);
+                        Enums.FTabs.Body.ToString(), _configData);
 
 
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, _bfdh, _viewModel._transId,
@@ -229,7 +229,7 @@ namespace BrasaVio.Transactions
                         _configData._editTransDetails.EditCatogery
                             = ftp.editPosibilities;
                     }
-                    BFD _bfdh = _fdh.GetBFD(Enums.FTabs._header.ToString(), _configData);
+                    BFD _bfdh = _fdh.GetBFD(Enums.FTabs.Body.ToString(), _configData);
 
                     _configData._headerData.AssignKeyValue(Enums.FCols.IsEInvoice.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(

@@ -53,7 +53,7 @@ namespace BrasaVio.Transactions
             configData.DesignList.Add(new TransConfigDesignData() { Row = 0, RowHeight = 10 });     //RedLineArea
             // The three row heights add up to 100 (10 + 40 + 50), which reads as a percentage
             // split of the screen.
-            configData.DesignList.Add(new TransConfigDesignData() { Row = 1, RowHeight = 40 });     //HMain
+            configData.DesignList.Add(new TransConfigDesignData() { Row = 1, RowHeight = 40 });     //H0
             configData.DesignList.Add(new TransConfigDesignData() { Row = 2, RowHeight = 50 });     //Tabcontrol
             ///////////////////////////////////// Design /////////////////////////////////////
 
@@ -61,11 +61,11 @@ namespace BrasaVio.Transactions
             ////////////////////////////////////// HEADER //////////////////////////////////////
             HFD headerTab = new HFD(0);
             // This group box holds every field from Date through ProductGroupId. All of them share
-            // the Main address.
+            // the H0 address.
             headerTab.GBName = "Header";
             headerTab.RowDefinitions = 1;
             headerTab.ColSpan = 2;
-            headerTab.address = FTabs.Main.ToString();
+            headerTab.address = FTabs.H0.ToString();
             int headerIndex = 0;
 
             #region Header Major
@@ -112,9 +112,9 @@ namespace BrasaVio.Transactions
 
             ////////////////////////////////////// HEADER 1 //////////////////////////////////////
             HFD header1Tab = new HFD(0);
-            // The Main1 group continues the same headerIndex counter as the Main group. Hold
+            // The H1 group continues the same headerIndex counter as the H0 group. Hold
             // therefore gets the index after ProductGroupId, not 1.
-            header1Tab.address = FTabs.Main1.ToString();
+            header1Tab.address = FTabs.H1.ToString();
             configData.HeaderColsList.Add(new FIHold(++headerIndex, header1Tab.address).colData);
             configData.HeaderColsList.Add(new FIUnHold(++headerIndex, header1Tab.address).colData);
             // The attachment field appears only when the session has document status turned on.

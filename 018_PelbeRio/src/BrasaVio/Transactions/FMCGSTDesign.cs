@@ -143,7 +143,7 @@ namespace BrasaVio.Transactions
             TaxH.ColumnDefinitions = 1;
             TaxH.GBName = "Summary";
 
-            TaxH.address = FTabs.TaxSummary.ToString();
+            TaxH.address = FTabs.H0.ToString();
 
             // Summary fields continue the header's numbering rather than starting again at zero.
             configData.HeaderColsList.Add(new FICDCharges(++index, TaxH.address).colData);
@@ -173,7 +173,7 @@ namespace BrasaVio.Transactions
 
             HFD hfdFT = new HFD(0);
 
-            hfdFT.address = FTabs.Footer.ToString();
+            hfdFT.address = FTabs.H1.ToString();
 
             // Footer fields likewise continue the same running index.
             configData.HeaderColsList.Add(new FIPay(++index, hfdFT.address).colData);

@@ -41,7 +41,7 @@ namespace BrasaVio.Transactions
 
         #region Functions
         /// <summary>
-        /// The Main1 group is filled before Main here, the reverse of the adjustment screen. The
+        /// The top group (H0) is filled before H1 here, the reverse of the adjustment screen. The
         /// two groups also keep separate counters, so each one starts at index 1.
         /// </summary>
         public FTransFeaturesData GetSystemDefinedColumns(FTransFeaturesData configData)
@@ -50,8 +50,8 @@ namespace BrasaVio.Transactions
             configData.DefaultVS = "SH";
             // Design
             ///////////////////////////////////// Design /////////////////////////////////////
-            configData.DesignList.Add(new TransConfigDesignData() { Row = 0, RowHeight = 20 });     //HMain1
-            // The row heights add up to 100 (20 + 15 + 65). The first row is used by the Main1
+            configData.DesignList.Add(new TransConfigDesignData() { Row = 0, RowHeight = 20 });     //H0
+            // The row heights add up to 100 (20 + 15 + 65). The first row is used by the H0
             // group.
             configData.DesignList.Add(new TransConfigDesignData() { Row = 1, RowHeight = 15 });     //RedLineArea
             configData.DesignList.Add(new TransConfigDesignData() { Row = 2, RowHeight = 65 });     //Tabcontrol
@@ -59,7 +59,7 @@ namespace BrasaVio.Transactions
 
             ////////////////////////////////////// HEADER 1 //////////////////////////////////////
             HFD headerTab1 = new HFD(0);
-            headerTab1.address = FTabs.Main1.ToString();
+            headerTab1.address = FTabs.H0.ToString();
             int headerIndex1 = 0;
 
             #region Header Minor
@@ -80,7 +80,7 @@ namespace BrasaVio.Transactions
             headerTab.GBName = "Header";
             // RowDefinitions is 0 here, while the adjustment screen uses 1, and no ColSpan is set.
             headerTab.RowDefinitions = 0;
-            headerTab.address = FTabs.Main.ToString();
+            headerTab.address = FTabs.H1.ToString();
             int headerIndex = 0;
 
             #region Header Major
