@@ -567,7 +567,7 @@ namespace BrasaVio.Transactions
 
      
             HFD _mainHFDHeader = new HFD();
-            _mainHFDHeader.address = FTabs.Bottom.ToString();
+            _mainHFDHeader.address = FTabs.H0.ToString();
             _mainHFDHeader.RowDefinitions = 0;
             int _headerCol = 0;
             // When Save Add is not required, Save and Clear move down one position, to 1 and 2.

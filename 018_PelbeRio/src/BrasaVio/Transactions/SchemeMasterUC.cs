@@ -112,7 +112,7 @@ namespace BrasaVio.Transactions
 
             HFD element = new HFD();
             element.GBName = "Scheme Name";
-            element.address = FTabs.OtherSchemeHeader.ToString();
+            element.address = FTabs.H0.ToString();
             element.RowDefinitions = 0;
             element.ColumnDefinitions = 0;
 
