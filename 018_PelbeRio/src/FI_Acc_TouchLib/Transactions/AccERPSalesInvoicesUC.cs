@@ -671,7 +671,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             _viewModel.TransClearProcessAfterSave(_configData, _paramsDict);
             SetBranchPreferences();
-            BFD bfd = _dexph.GetBFD(FTabs.GeneralBillInfo.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
             _accERPCalHelper.CalculateBV(_configData);
             _accERPCalHelper.AssignCashCardValues(_configData);
@@ -762,7 +762,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             if (columnData != null && columnData.Address.StartsWith("H"))//Header
             {
-                BFD bfds = _fdh.GetBFD(FTabs.GeneralBillInfo.ToString(), _configData);
+                BFD bfds = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
                     // The date decides which bill-wise schemes apply, so scheme data is reapplied
@@ -970,7 +970,7 @@ namespace FI_Acc_TouchLib.Transactions
             if (columnData != null)
             {
                 LandevelDesignerHelper _fdh = new LandevelDesignerHelper();
-                BFD bfd = _fdh.GetBFD(FTabs.GeneralBillInfo.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -1058,7 +1058,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.GeneralBillInfo.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
                         case "Inclusive":
@@ -1137,7 +1137,7 @@ namespace FI_Acc_TouchLib.Transactions
                         FTransDynamicData data = AddButtonClickProcess();
                         if (data != null)
                         {
-                            BFD bfd = _fdh.GetBFD(FTabs.GeneralBillInfo.ToString(), _configData);
+                            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                             _schemesHelper.InfinitySchemeProcess(bfd, data, _configData);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
                             _accERPCalHelper.CalculateBV(_configData);
@@ -1206,7 +1206,7 @@ namespace FI_Acc_TouchLib.Transactions
             FTransDynamicData[] rowData = _dexph.GetBodyDataSource(pbfd).ToList().Where(x => x.GetDecimalTValue(FCols.CheckedQty.ToString()) > 0).ToArray();
             if (rowData != null && rowData.Count() > 0)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.GeneralBillInfo.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
 
                 for (int rowCount = 0; rowCount < rowData.Count(); rowCount++)
@@ -1245,7 +1245,7 @@ namespace FI_Acc_TouchLib.Transactions
         /// </summary>
         private void DiscPercentageFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.GeneralBillInfo.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             ObservableCollection<FTransDynamicData> _itemDataSource = _dexph.GetBodyDataSource(bfd);
             // The header Disc value is copied as a rate into every row and then cleared. Rows are
             // not recalculated here.
@@ -1262,7 +1262,7 @@ namespace FI_Acc_TouchLib.Transactions
         private void DelButtonProcess()
         {
             ObservableCollection<FTransDynamicData> rowData;
-            BFD bfd = _fdh.GetBFD(FTabs.GeneralBillInfo.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             rowData = _dexph.GetBodyDataSource(bfd);
             // Only rows whose "Delt" check is ticked are deleted. The DataTable row is removed by
             // the row's index in the grid source before the row leaves that source, because the
@@ -1294,7 +1294,7 @@ namespace FI_Acc_TouchLib.Transactions
                 }
                 // Bill value is recalculated once, after the whole loop, rather than for each
                 // deleted row.
-                bfd = _fdh.GetBFD(FTabs.GeneralBillInfo.ToString(), _configData);
+                bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
                 _accERPCalHelper.CalculateBV(_configData);
                 _accERPCalHelper.AssignCashCardValues(_configData);
@@ -1403,7 +1403,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             // Rows of the main body on the first tab are recalculated. When a transaction type is
             // given, the flags run a reduced calculation; otherwise the full set runs.
-            if (bfd.address.Equals(FTabs.GeneralBillInfo.ToString()) && tabId == 0)
+            if (bfd.address.Equals(FTabs.Body.ToString()) && tabId == 0)
             {
                 if (!string.IsNullOrEmpty(transactionType))
                 {

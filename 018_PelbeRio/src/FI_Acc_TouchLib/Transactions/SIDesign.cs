@@ -43,7 +43,7 @@ namespace FI_Acc_TouchLib.Transactions
             //HEADER TAB
             HFD hFooterDesignData = new HFD(0);
             hFooterDesignData.GBName = "Products";
-            hFooterDesignData.address = FTabs.Footer.ToString();
+            hFooterDesignData.address = FTabs.H1.ToString();
             hFooterDesignData.RequiredPopup = false;
             hFooterDesignData.RequiredValidation = false;
             hFooterDesignData.GBRequired = false;
@@ -62,7 +62,7 @@ namespace FI_Acc_TouchLib.Transactions
             configData.HeaderColsList.Add(new AccERPAdd(hColCont1 += 1, hFooterDesignData.address).colData);//For POS
             //BUTTONS TAB
             HFD hButtonsDesignData = new HFD(0);
-            hButtonsDesignData.address = FTabs.ButtonsData.ToString(); 
+            hButtonsDesignData.address = FTabs.H0.ToString(); 
             hButtonsDesignData.RowDefinitions = 0; 
             hButtonsDesignData.ColumnDefinitions = 2;
             hButtonsDesignData.GBName = "Buttons";
@@ -83,7 +83,7 @@ namespace FI_Acc_TouchLib.Transactions
             BFD bFooterDesignData = new BFD(1); //Bottom Fragment Designing part            
             bFooterDesignData.TabName = "Products";
             bFooterDesignData.RequiredFooter = 1;
-            bFooterDesignData.address = FTabs.ProductsData.ToString();
+            bFooterDesignData.address = FTabs.Body.ToString();
 
             CustomMenuItem deleteMenuItem = new CustomMenuItem(_icontextMenu, "Delete");
             deleteMenuItem.address = bFooterDesignData.address;
@@ -135,7 +135,7 @@ namespace FI_Acc_TouchLib.Transactions
             hPosTransCollectionDesignData.RequiredPopup = false;
             hPosTransCollectionDesignData.GBRequired = false;
             hPosTransCollectionDesignData.GBName = "Collection";
-            hPosTransCollectionDesignData.address = FTabs.CollectionData.ToString();
+            hPosTransCollectionDesignData.address = FTabs.H2.ToString();
             int hColCont2 = 0;
             // The smart-invoice and product-creation fields below share this counter, so their
             // indexes follow the last payment column. When those fields are absent, nothing after
@@ -172,7 +172,7 @@ namespace FI_Acc_TouchLib.Transactions
             hPosTransBillingDesignData.ColumnDefinitions = 1;
             hPosTransBillingDesignData.RequiredPopup = false;
             hPosTransBillingDesignData.GBRequired = false;
-            hPosTransBillingDesignData.address = FTabs.BillingData.ToString();
+            hPosTransBillingDesignData.address = FTabs.H3.ToString();
             int hColCont4 = 0;
             configData.HeaderColsList.Add(new AccERPBillDiscRate(hColCont4 += 1, hPosTransBillingDesignData.address).colData);//For POS
             configData.HeaderColsList.Add(new AccERPBillDisc(hColCont4 += 1, hPosTransBillingDesignData.address).colData);//For POS
@@ -446,7 +446,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 #region BFD
                 ScreenLevelFunctionalityData sFunDataStock = new ScreenLevelFunctionalityData(0);
-                sFunDataStock.address = FTabs.ProductsData.ToString();
+                sFunDataStock.address = FTabs.Body.ToString();
                 #region Stock Ledger functionality
                 FTransStockLedgerData hFLedgerData1 = new FTransStockLedgerData(0);
                 // Stock is only deducted for rows whose pending type id contains the sales invoice
@@ -459,13 +459,13 @@ namespace FI_Acc_TouchLib.Transactions
                 // is deducted by product and bin at the row rate.
                 hFLedgerData1.Key = FCols.Qty.ToString();
                 hFLedgerData1.BarcodeId = FCols.ProductId.ToString();
-                hFLedgerData1.BarcodeIdTabName = FTabs.ProductsData.ToString();
+                hFLedgerData1.BarcodeIdTabName = FTabs.Body.ToString();
                 hFLedgerData1.OutputQty = FCols.Qty.ToString();
-                hFLedgerData1.OutputQtyTabName = FTabs.ProductsData.ToString();
+                hFLedgerData1.OutputQtyTabName = FTabs.Body.ToString();
                 hFLedgerData1.TabId = StockLedgerTabIds.AccERPBillDC.ToString();
                 hFLedgerData1.Rate = FCols.Rate.ToString();
-                hFLedgerData1.RateTabName = FTabs.ProductsData.ToString();
-                sFunDataStock.address = FTabs.ProductsData.ToString();
+                hFLedgerData1.RateTabName = FTabs.Body.ToString();
+                sFunDataStock.address = FTabs.Body.ToString();
                 hFLedgerData1.BinId = FCols.BinId.ToString();
                 sFunDataStock._screenLevelStockLedgerList.Add(hFLedgerData1);
                 #endregion
