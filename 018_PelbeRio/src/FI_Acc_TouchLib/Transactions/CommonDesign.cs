@@ -46,7 +46,7 @@ namespace FI_Acc_TouchLib.Transactions
 
             HFD HFDDTO = new HFD(0);
             HFDDTO.GBName = "Products";
-            HFDDTO.address = Enums.FTabs.products.ToString();
+            HFDDTO.address = Enums.FTabs.H1.ToString();
             HFDDTO.RequiredPopup = false;
             HFDDTO.RequiredValidation = false;
             HFDDTO.GBRequired = false;
@@ -60,7 +60,7 @@ namespace FI_Acc_TouchLib.Transactions
             configData.HeaderColsList.AddRange(TempColumnInfo);
 
             HFD headerBtnDTO = new HFD(0);
-            headerBtnDTO.address = Enums.FTabs.buttons.ToString();
+            headerBtnDTO.address = Enums.FTabs.H0.ToString();
             headerBtnDTO.RowDefinitions = 0;
             headerBtnDTO.ColumnDefinitions = 2;
             headerBtnDTO.GBName = "Buttons";
@@ -74,8 +74,8 @@ namespace FI_Acc_TouchLib.Transactions
             BFD bodyDTO = new BFD(1);
             bodyDTO.TabName = "Products";
             bodyDTO.RequiredFooter = 1;
-            bodyDTO.address = Enums.FTabs.Details.ToString();
-            // The grid's context menu holds a single Delete entry bound to the Details address.
+            bodyDTO.address = Enums.FTabs.Body.ToString();
+            // The grid's context menu holds a single Delete entry bound to the Body address.
             CustomMenuItem cmi = new CustomMenuItem(_icontextMenu, "Delete");
             cmi.address = bodyDTO.address;
             bodyDTO._menuItemsList = new CustomMenuItem[1] { cmi };
@@ -115,7 +115,7 @@ namespace FI_Acc_TouchLib.Transactions
             collectionDTO.RequiredPopup = false;
             collectionDTO.GBRequired = false;
             collectionDTO.GBName = "Collection";
-            collectionDTO.address = Enums.FTabs.Payment.ToString();
+            collectionDTO.address = Enums.FTabs.H2.ToString();
             List<TransColumnPropertiesData> collectionInfo = tempConfigData.HeaderColsList.Where(x => x.Address.Equals(Enums.FTabs.Payment.ToString())).ToList();
             collectionInfo = collectionInfo.Select(x => { x.IsTouchColumn = true; return x; }).ToList();
             configData.HeaderColsList.AddRange(collectionInfo);

@@ -48,14 +48,14 @@ namespace FI_Acc_TouchLib.Transactions
         }
 
         /// <summary>
-        /// Copies the ticked L2 lines into the return invoice's L1 grid, after every ticked line
+        /// Copies the ticked Body2 lines into the return invoice's Body grid, after every ticked line
         /// passes the balance check.
         /// </summary>
         private void excwin__ButtonOkClickEvent(object sender, RoutedEventArgs e)
         {
             if (exuc != null)
             {
-                var bfd = _fdh.GetBFD($"{FTabs.L2.ToString()}", exuc._configData);
+                var bfd = _fdh.GetBFD($"{FTabs.Body2.ToString()}", exuc._configData);
                 var list = _dexph.GetBodyDataSource(bfd).ToList();
                 if (list != null && list.Count > 0)
                 {
@@ -65,7 +65,7 @@ namespace FI_Acc_TouchLib.Transactions
                     {
                         if (BalanceQtyValidationForSubWin(selectList))
                         {
-                            var addbfd = _fdh.GetBFD($"{FTabs.L1.ToString()}", _tconfigData);
+                            var addbfd = _fdh.GetBFD($"{FTabs.Body.ToString()}", _tconfigData);
                             var addlist = _dexph.GetBodyDataSource(addbfd).ToList();
                             for (int i = 0; i < selectList.Count; i++)
                             {
@@ -167,7 +167,7 @@ drop table #temp";
                 DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(strQry);
                 if (dt != null && dt.Rows.Count > 0)
                 {
-                    var bfd1 = _fdh.GetBFD($"{FTabs.L1.ToString()}", configData);
+                    var bfd1 = _fdh.GetBFD($"{FTabs.Body.ToString()}", configData);
                     var list = _dexph.GetBodyDataSource(bfd1).ToList();
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {

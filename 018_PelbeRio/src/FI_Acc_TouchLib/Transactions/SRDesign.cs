@@ -74,13 +74,13 @@ namespace FI_Acc_TouchLib.Transactions
                 Col = 2,
                 ColWidth = 48
             });
-            // Products group at address T2. The party contact fields further down also use this
+            // Products group at address H1. The party contact fields further down also use this
             // address, so they appear in this group although they are numbered with the header
             // counter num4.
             var hFD = new HFD(0)
             {
                 GBName = "Products",
-                address = FTabs.T2.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredPopup = false,
                 RequiredValidation = false,
                 GBRequired = false,
@@ -106,10 +106,10 @@ namespace FI_Acc_TouchLib.Transactions
             configData.HeaderColsList.Add(new AccERPAgainstInvNo(++num, hFD.address).colData);
             configData.HeaderColsList.Add(new AccERPAgainstTransId(++num, hFD.address).colData);
             configData.HeaderColsList.Add(new FAgainstInvNoFill(++num, hFD.address).colData);
-            // Buttons group at T3, laid out across two column definitions.
+            // Buttons group at H0, laid out across two column definitions.
             var hFD2 = new HFD(0)
             {
-                address = FTabs.T3.ToString(),
+                address = FTabs.H0.ToString(),
                 RowDefinitions = 0,
                 ColumnDefinitions = 2,
                 GBName = "Buttons",
@@ -120,13 +120,13 @@ namespace FI_Acc_TouchLib.Transactions
             configData.HeaderColsList.Add(new AccERPItems(++num2, hFD2.address).colData);
             configData.HeaderColsList.Add(new AccCustomerCreation(++num2, hFD2.address).colData);
             configData.HeaderColsList.Add(new AccERPDelRows(++num2, hFD2.address).colData);
-            // Grid body at T16. The stock posting in Functionality reads quantity, rate and
+            // Grid body at Body. The stock posting in Functionality reads quantity, rate and
             // barcode from this same address, so the two must stay in step.
             BFD bFD = new BFD(1)
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.T16.ToString()
+                address = FTabs.Body.ToString()
             };
             // Both row menu items route to the context-menu handler from the constructor, keyed by
             // the strings "Delete" and "DeleteInvalidRows".
@@ -173,7 +173,7 @@ namespace FI_Acc_TouchLib.Transactions
             bFD.bodyColsList.Add(new AccERPNarration(bFD.bodyColsList.Count<TransColumnPropertiesData>(), bFD.address).colData);
             bFD.bodyColsList.Add(new AccERPDelt(bFD.bodyColsList.Count<TransColumnPropertiesData>(), bFD.address).colData);
             configData.BfdList.Add(bFD);
-            // Collection group at T4, holding totals, round-off, refund and balance.
+            // Collection group at H2, holding totals, round-off, refund and balance.
             var hFD3 = new HFD(0)
             {
                 RowDefinitions = 2,
@@ -181,7 +181,7 @@ namespace FI_Acc_TouchLib.Transactions
                 RequiredPopup = false,
                 GBRequired = false,
                 GBName = "Collection",
-                address = FTabs.T4.ToString()
+                address = FTabs.H2.ToString()
             };
             int num3 = 0;
             configData.HeaderColsList.Add(new AccInclusive(++num3, hFD3.address).colData);
@@ -214,7 +214,7 @@ namespace FI_Acc_TouchLib.Transactions
             configData.HeaderColsList.Add(new FINPCGST(++num3, hFD3.address).colData);
             configData.HeaderColsList.Add(new FINPSGST(++num3, hFD3.address).colData);
             configData.HeaderColsList.Add(new FINPIGST(++num3, hFD3.address).colData);
-            // Header group at T1, spanning 3 columns.
+            // Header group at H3, spanning 3 columns.
             var hFD4 = new HFD(0)
             {
                 GBName = "Header",
@@ -223,7 +223,7 @@ namespace FI_Acc_TouchLib.Transactions
                 RowDefinitions = 2,
                 ColumnDefinitions = 1,
                 ColSpan = 3,
-                address = FTabs.T1.ToString()
+                address = FTabs.H3.ToString()
             };
             int num4 = 0;
             // Date, location, storage bin and account take ordinals 1 to 4 when constructed, but
@@ -310,11 +310,11 @@ namespace FI_Acc_TouchLib.Transactions
             List<ScreenLevelFunctionalityData> list = new List<ScreenLevelFunctionalityData>();
             if (configData.HfdList.Count<HFD>() > 0)
             {
-                // Header-level postings are tied to the Products address T2, not to the header
+                // Header-level postings are tied to the Products address H1, not to the header
                 // group.
                 ScreenLevelFunctionalityData screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.T2.ToString()
+                    address = FTabs.H1.ToString()
                 };
                 // Customer pending entries keyed on Balance. A positive value records a credit
                 // pending against the branch (BranchId) and account (AccountId); a negative value records a
@@ -429,24 +429,24 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ScreenLevelFunctionalityData screenLevelFunctionalityData2 = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.T16.ToString()
+                    address = FTabs.Body.ToString()
                 };
                 // A return brings goods back into stock, so this uses the IN stock tab. Barcode
-                // (ProductId), quantity (Qty) and rate (Rate) are read from the T16 grid rows, and the
+                // (ProductId), quantity (Qty) and rate (Rate) are read from the Body grid rows, and the
                 // bin comes from BinId.
                 FTransStockLedgerData fTransStockLedgerData = new FTransStockLedgerData(0)
                 {
                     Key = FCols.Qty.ToString(),
                     BarcodeId = FCols.ProductId.ToString(),
-                    BarcodeIdTabName = FTabs.T16.ToString(),
+                    BarcodeIdTabName = FTabs.Body.ToString(),
                     InputQty = FCols.Qty.ToString(),
-                    InputQtyTabName = FTabs.T16.ToString(),
+                    InputQtyTabName = FTabs.Body.ToString(),
                     BinId = FCols.BinId.ToString(),
                     TabId = StockLedgerTabIds.IN.ToString(),
                     Rate = FCols.Rate.ToString(),
-                    RateTabName = FTabs.T16.ToString()
+                    RateTabName = FTabs.Body.ToString()
                 };
-                screenLevelFunctionalityData2.address = FTabs.T16.ToString();
+                screenLevelFunctionalityData2.address = FTabs.Body.ToString();
                 screenLevelFunctionalityData2._screenLevelStockLedgerList.Add(fTransStockLedgerData);
                 list.Add(screenLevelFunctionalityData2);
             }
