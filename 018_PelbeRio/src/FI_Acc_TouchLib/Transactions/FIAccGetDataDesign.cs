@@ -52,7 +52,7 @@ namespace FI_Acc_TouchLib.Transactions
             // the top tab.
             var hfd1 = new HFD(0);
             hfd1.GBName = "All bills within the date range";
-            hfd1.address = FTabs.TOP.ToString();
+            hfd1.address = FTabs.H0.ToString();
             hfd1.RowDefinitions = 0;
 
             // Positions start at 1 because every call pre-increments the counter.
@@ -62,7 +62,7 @@ namespace FI_Acc_TouchLib.Transactions
             configData.HeaderColsList.Add(GetBtn(++hc1pos, hfd1.address));
             var hfd2 = new HFD(0);
             hfd2.GBName = "By bill number";
-            hfd2.address = FTabs.R1.ToString();
+            hfd2.address = FTabs.H1.ToString();
             hfd2.RowDefinitions = 1;
             // This position comes from the header count, which is 3 at this point, so the bill
             // number box takes position 3. The two buttons after it carry on from hc1pos and get 4
@@ -73,7 +73,7 @@ namespace FI_Acc_TouchLib.Transactions
 
             var hfd3 = new HFD(0);
             hfd3.GBName = "All bills of the customer";
-            hfd3.address = FTabs.R2.ToString();
+            hfd3.address = FTabs.H2.ToString();
             hfd3.RowDefinitions = 2;
             // The customer group keeps its own counter, so its columns are numbered again from 1.
             var hc2pos = 0;
@@ -93,12 +93,12 @@ namespace FI_Acc_TouchLib.Transactions
             #endregion headerview
             #region BodyView
 
-            // Body grid of bill lines on tab L2. The Select column and the Bal Qty column are
+            // Body grid of bill lines on tab Body2. The Select column and the Bal Qty column are
             // read by the return helper when OK is pressed.
             var bfd1 = new BFD(1);
             bfd1.TabName = "Exchange";
             bfd1.RequiredFooter = 1;
-            bfd1.address = FTabs.L2.ToString();
+            bfd1.address = FTabs.Body2.ToString();
             bfd1.SetDonotShowFilterRow(1);
             bfd1.RowDefinitions = 3;
 
@@ -143,7 +143,7 @@ namespace FI_Acc_TouchLib.Transactions
 
             #endregion BodyView
 
-            // The header groups are added after their columns, in the order top, R1, R2.
+            // The header groups are added after their columns, in the order H0, H1, H2.
             configData.HfdList.Add(hfd1);
             configData.HfdList.Add(hfd2);
             configData.HfdList.Add(hfd3);
@@ -236,7 +236,7 @@ namespace FI_Acc_TouchLib.Transactions
         }
 
         /// <summary>
-        /// Grid of matching bills on tab L1. Each row has a Get tick box and the bill value. A
+        /// Grid of matching bills on tab Body. Each row has a Get tick box and the bill value. A
         /// minimum height of 180 keeps the grid usable when it holds few rows.
         /// </summary>
         internal void GetBFD(FTransFeaturesData configData)
@@ -244,7 +244,7 @@ namespace FI_Acc_TouchLib.Transactions
             var bfd1 = new BFD(1);
             bfd1.TabName = "Vouchers";
             bfd1.RequiredFooter = 1;
-            bfd1.address = FTabs.L1.ToString();
+            bfd1.address = FTabs.Body.ToString();
             bfd1.SetDonotShowFilterRow(1);
             bfd1.RowDefinitions = 3;
             bfd1.SetGCMinHeight(180);
@@ -261,7 +261,7 @@ namespace FI_Acc_TouchLib.Transactions
             configData.BfdList.Add(bfd1);
         }
         /// <summary>
-        /// Builds the same L2 line grid as the body part of GetFIAccGetDataCols, for callers that
+        /// Builds the same Body2 line grid as the body part of GetFIAccGetDataCols, for callers that
         /// already have a configuration. Keep the two column lists in step.
         /// </summary>
         internal void GetGetDataBFD(FTransFeaturesData configData)
@@ -270,7 +270,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 TabName = "Exchange",
                 RequiredFooter = 1,
-                address = FTabs.L2.ToString(),
+                address = FTabs.Body2.ToString(),
             };
 
             bfd1.SetDonotShowFilterRow(1);

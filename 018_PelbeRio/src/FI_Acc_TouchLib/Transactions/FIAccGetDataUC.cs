@@ -315,7 +315,7 @@ namespace FI_Acc_TouchLib.Transactions
             if (uc != null && uc.Tag != null)
             {
                 DataTable dt = uc.Tag as DataTable;
-                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), uc._configData);
+                BFD bfd = _fdh.GetBFD(FTabs.FSUB.ToString(), uc._configData);
                 _dexph.ClearBodyDataSource(bfd, uc._configData._editTransDetails._EditTransId);
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
@@ -335,7 +335,7 @@ namespace FI_Acc_TouchLib.Transactions
             if (uc != null && uc.Tag != null)
             {
                 DataTable dt = uc.Tag as DataTable;
-                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), uc._configData);
+                var bfd = _fdh.GetBFD(FTabs.FSUB.ToString(), uc._configData);
                 var lstTrSum = _dexph.GetBodyDataSource(bfd).ToList();
                 if (lstTrSum != null && lstTrSum.Count > 0)
                 {
