@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+using CalroVio.Enums;
+using CalroVio.Helpers;
+using CalveRel.Constants;
+using FI_Acc_TouchLib.Transactions;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// What the touch sales return posts on save: its design's rules as the save's builders take
+    /// them (stock by a body rule's address and the grid there, ledgers by a header rule's
+    /// address), from the grid the touch return screen reads (GetBFD Body). Mono can't build the
+    /// design's groups (see FMCGTabAddressTests), so the screen holds the grid there; the header
+    /// rules name their own address. (The touch invoice's stock rule is read with a Contains
+    /// condition that the stock builder doesn't take, and its header rules sit on HfdList[0].)
+    /// </summary>
+    public class TouchTabAddressTests
+    {
+        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
+
+        [Fact]
+        public void A_touch_return_row_comes_back_into_the_header_bin_and_its_round_off_posts_to_the_customer()
+        {
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row((FCols.RNo.ToString(), "Number", 1), Master(FCols.ProductId, 12), Amount(FCols.Qty, 5)) };
+            FTransDynamicData header = Row(Master(FCols.BinId, 4), Master(FCols.AccountId, 31), Master(FCols.RoundoffAccId, 44), Master(FCols.ContraAccId, 55), Amount(FCols.RoundoffAmt, 1));
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
+            var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
+
+            List<ScreenLevelFunctionalityData> rules = new SRDesign(null).Functionality(screen);
+            var queries = new LandevelQueryHelper();
+            string stock = queries.StockLedgerQueryPreparation(7, screen, header, fmData, rules);
+            string ledgers = queries.LedgerQueryPreparation(7, screen, header, fmData, rules);
+
+            Assert.Contains($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(7,1,1,0,12,5,0,{(int)StockLedgerTabIds.IN},4,0)", stock);
+            int roundOff = (int)LedgerTabIds.T5;
+            Assert.Contains($"Values(7,0,31,44,55,0,1,{roundOff},'PRY'),(7,0,44,31,31,1,0,{roundOff},'REV')", ledgers);
+        }
+    }
+}
