@@ -16,7 +16,7 @@ namespace Tests.PelbeRio
     /// <summary>
     /// What the FMCG sales invoice posts to stock on save: its design's rules as the save's stock
     /// builder takes them (a body rule by an address starting with "B", its grid by that address)
-    /// from the grid the invoice screen reads (GetBFD BodyTab). Mono can't build the design's
+    /// from the grid the invoice screen reads (GetBFD Body). Mono can't build the design's
     /// groups (HFD builds a DevExpress flyout over a WPF popup, BFD a DevExpress grid over a WPF
     /// DataGrid), so the screen holds the grid where the screen reads it.
     /// </summary>
@@ -35,7 +35,7 @@ namespace Tests.PelbeRio
                 Row(Number(FCols.RowNo, 1), Number(FCols.TransStkMode, (int)PendingType.StockReduction), Master(FMCGCols.BatchId, 9),
                     Amount(FMCGCols.TotalQty, 27), Amount(FMCGCols.CaseQty, 2), Amount(FMCGCols.PieceQty, 3))
             };
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.BodyTab.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
+            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG) };
 
             List<ScreenLevelFunctionalityData> rules = new FMCGSIDesign(null, fmData).Functionality(screen);

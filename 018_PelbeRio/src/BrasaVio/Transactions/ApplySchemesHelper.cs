@@ -74,7 +74,7 @@ ORDER BY FromDate, v.VS, v.VN DESC;
         /// </summary>
         public void ApplyPOSSchemes(FTransFeaturesData configData, LandevelBaseTrans fbs, bool showMSG)
         {
-            BFD bfd = _dexph.GetBFD(FTabs.BodyTab.ToString(), configData);
+            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), configData);
             ObservableCollection<FTransDynamicData> _bodyDatalist = _dexph.GetBodyDataSource(bfd);
 
             if (_bodyDatalist != null && _bodyDatalist.Count > 0)

@@ -300,7 +300,7 @@ namespace BrasaVio.Transactions
             // The product grid asks for a footer row. RequiredDefaultRow below starts it with one
             // empty row.
             ProductsGrid.RequiredFooter = 1;
-            ProductsGrid.address = Enums.FTabs.BodyTab.ToString();
+            ProductsGrid.address = Enums.FTabs.Body.ToString();
 
             //Body Context Menu Dynamically Created
             CustomMenuItem cm = new CustomMenuItem(_icontextMenu, "Delete");
@@ -646,7 +646,7 @@ namespace BrasaVio.Transactions
             if ((configData.BfdList.Count > 0))
             {
                 ScreenLevelFunctionalityData transLevel0 = new ScreenLevelFunctionalityData(0);
-                transLevel0.address = Enums.FTabs.BodyTab.ToString();
+                transLevel0.address = Enums.FTabs.Body.ToString();
 
                 // level0 is the same object as transLevel0. It is added to the list only inside
                 // one of the branches below.
@@ -670,18 +670,18 @@ namespace BrasaVio.Transactions
                     // recorded alongside, all from the product tab, by batch.
                     stockSales.Key = FMCGCols.TotalQty.ToString();
                     stockSales.BarcodeId = FMCGCols.BatchId.ToString();
-                    stockSales.BarcodeIdTabName = Enums.FTabs.BodyTab.ToString();
+                    stockSales.BarcodeIdTabName = Enums.FTabs.Body.ToString();
                     stockSales.OutputQty = FMCGCols.CaseQty.ToString();
-                    stockSales.OutputQtyTabName = Enums.FTabs.BodyTab.ToString();
+                    stockSales.OutputQtyTabName = Enums.FTabs.Body.ToString();
                     stockSales.OutputPieceQty = FMCGCols.PieceQty.ToString();
-                    stockSales.OutputPieceQtyTabName = Enums.FTabs.BodyTab.ToString();
+                    stockSales.OutputPieceQtyTabName = Enums.FTabs.Body.ToString();
                     stockSales.Rate = FMCGCols.CaseRate.ToString();
-                    stockSales.RateTabName = Enums.FTabs.BodyTab.ToString();
+                    stockSales.RateTabName = Enums.FTabs.Body.ToString();
                     stockSales.PieceRate = FMCGCols.PieceRate.ToString();
-                    stockSales.PieceRateTabName = Enums.FTabs.BodyTab.ToString();
+                    stockSales.PieceRateTabName = Enums.FTabs.Body.ToString();
                     stockSales.TabId = Enums.StockLedgerTabIds.Sales.ToString();
 
-                    level0.address = Enums.FTabs.BodyTab.ToString();
+                    level0.address = Enums.FTabs.Body.ToString();
                     level0._screenLevelStockLedgerList.Add(stockSales);
                     functionalityList.Add(level0);
                 }
@@ -698,14 +698,14 @@ namespace BrasaVio.Transactions
                     ledger_productStockCreditDCSI.BarcodeList = Enums.FCols.ProductId.ToString();
                     ledger_productStockCreditDCSI.Key = Enums.FCols.BatchQty.ToString();
                     ledger_productStockCreditDCSI.BarcodeId = Enums.FCols.ProductRefNo.ToString();
-                    ledger_productStockCreditDCSI.BarcodeIdTabName = Enums.FTabs.BodyTab.ToString();
+                    ledger_productStockCreditDCSI.BarcodeIdTabName = Enums.FTabs.Body.ToString();
                     ledger_productStockCreditDCSI.OutputQty = Enums.FCols.BatchQty.ToString();
-                    ledger_productStockCreditDCSI.OutputQtyTabName = Enums.FTabs.BodyTab.ToString();
+                    ledger_productStockCreditDCSI.OutputQtyTabName = Enums.FTabs.Body.ToString();
                     ledger_productStockCreditDCSI.TabId = Enums.StockLedgerTabIds.Sales.ToString();
                     ledger_productStockCreditDCSI.Rate = Enums.FCols.Rate.ToString();
-                    ledger_productStockCreditDCSI.RateTabName = Enums.FTabs.BodyTab.ToString();
+                    ledger_productStockCreditDCSI.RateTabName = Enums.FTabs.Body.ToString();
 
-                    level0.address = Enums.FTabs.BodyTab.ToString();
+                    level0.address = Enums.FTabs.Body.ToString();
                     level0._screenLevelStockLedgerList.Add(ledger_productStockCreditDCSI);
                     functionalityList.Add(level0);
                 }

@@ -196,7 +196,7 @@ namespace BrasaVio.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD _bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                    BFD _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     if (columnData.ColumnName == FMCGCols.BinId.ToString())
                     {
                         // Changing the bin clears barcode-type products from the body.
@@ -285,7 +285,7 @@ namespace BrasaVio.Transactions
         {
             if (columnData != null)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -364,7 +364,7 @@ namespace BrasaVio.Transactions
 
         private void SpecialDiscAmountFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);            
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);            
             ObservableCollection<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd);
             if (bodyDataSource != null && bodyDataSource.Count > 0)
             {
@@ -420,7 +420,7 @@ namespace BrasaVio.Transactions
 
         private void AddlDiscAmountFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd);
             if (bodyDataSource != null && bodyDataSource.Count > 0)
             {
@@ -469,7 +469,7 @@ namespace BrasaVio.Transactions
 
         private void DiscPercentageFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd);
             // Copies the header discount percentage onto every row, overwriting any per-row rate.
             // Each row is then recalculated before the bill totals.
@@ -489,7 +489,7 @@ namespace BrasaVio.Transactions
 
         private void AddlDiscPercentageFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd);
             // Sets the same additional discount rate on all rows. Rows with a rate already set
             // lose it.
@@ -506,7 +506,7 @@ namespace BrasaVio.Transactions
 
         private void SpecialDiscPercentageFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd);
             // Sets the special (scheme) discount rate on all rows from the header percentage.
             for (int i = 0; i < bodyDataSource.Count(); i++)
@@ -522,7 +522,7 @@ namespace BrasaVio.Transactions
 
         private void DiscAmountFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd);
             if (bodyDataSource != null && bodyDataSource.Count > 0)
             {
@@ -580,7 +580,7 @@ namespace BrasaVio.Transactions
         {
             new FMCGCopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()), FMData, _configData);
 
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
             _fmcgh.GetPartyDetails(_configData);
             _fmcgh.GetPartyBalance(_configData);
@@ -623,7 +623,7 @@ namespace BrasaVio.Transactions
                 // been shown, so they include its changes.
                 using (FChargesDeductionsUC cdMaster = new FChargesDeductionsUC(_configData._headerData, 2, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _fmcgCalHelper.CalculateBV(_configData);
                     _fmcgCalHelper.AssignCashCardValues(_configData);
@@ -633,7 +633,7 @@ namespace BrasaVio.Transactions
             {
                 using (FChargesDeductionsUC cdMaster = new FChargesDeductionsUC(_configData._headerData, 1, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _fmcgCalHelper.CalculateBV(_configData);
                     _fmcgCalHelper.AssignCashCardValues(_configData);
@@ -654,7 +654,7 @@ namespace BrasaVio.Transactions
                 // challans.
                 using (FPayments cdMaster = new FPayments(_configData._headerData, 2, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _fmcgCalHelper.CalculateBV(_configData);
                     _fmcgCalHelper.AssignCashCardValues(_configData);
@@ -664,7 +664,7 @@ namespace BrasaVio.Transactions
             {
                 using (FPayments cdMaster = new FPayments(_configData._headerData, 1, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _fmcgCalHelper.CalculateBV(_configData);
                     _fmcgCalHelper.AssignCashCardValues(_configData);
@@ -681,7 +681,7 @@ namespace BrasaVio.Transactions
 
             try
             {
-                BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                 _fmcgCalHelper.CalculateBV(_configData);
                 _fmcgCalHelper.AssignCashCardValues(_configData);
@@ -715,7 +715,7 @@ namespace BrasaVio.Transactions
                 {
                     if (columnData.Address.StartsWith("H"))
                     {
-                        BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                         switch (columnData.ColumnName)
                         {
                             case "Date":
@@ -818,7 +818,7 @@ namespace BrasaVio.Transactions
                                 break;
                         }
                     }
-                    if (columnData.Address.Equals(FTabs.BodyTab.ToString()))
+                    if (columnData.Address.Equals(FTabs.Body.ToString()))
                     {
                         BFD bfd = _fdh.GetBFD(columnData.Address, _configData);
                         switch (columnData.ColumnName)
@@ -1004,7 +1004,7 @@ namespace BrasaVio.Transactions
                 {
                     if (columnData.Address.StartsWith("H"))
                     {
-                        BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                         switch (columnData.ColumnName)
                         {
                             case "Inclusive":
@@ -1239,7 +1239,7 @@ namespace BrasaVio.Transactions
         {
             msg = string.Empty;
             bool caseAndPieceValid = false;
-            BFD bfd = _dexph.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             List<FTransDynamicData> bodyDataSource = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
             if (bodyDataSource != null && bodyDataSource.Count > 0)
             {
@@ -1379,7 +1379,7 @@ namespace BrasaVio.Transactions
                     // both go to the database in one call.
                     sb.AppendLine(_fmcgcsh.FMCGFCurrentStockUpdationQuery(_viewModel._transId));
 
-                    BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.BodyTab.ToString(), _configData);
+                    BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsIRNGenerated(_configData._headerData, bfd,
                                             _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyDetails, "INV"))
                     {
@@ -1428,7 +1428,7 @@ namespace BrasaVio.Transactions
 
                         _configData._headerData.AssignKeyValue(FCols.IsEInvoice.ToString(), true);
                         #region FMCG Changes
-                        BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                         _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.AccountId.ToString());
                         _einHelper.TaxclassDescriptionProcess(_configData._headerData);
                         _fmcgCalHelper.FMCGCalculationsForAllRows(bfd, _configData._headerData, true, true, false);
@@ -1471,7 +1471,7 @@ namespace BrasaVio.Transactions
                     sb.AppendLine(query);
                     sb.AppendLine(_fmcgcsh.FMCGFCurrentStockUpdationQuery(_viewModel._transId));
 
-                    BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.BodyTab.ToString(), _configData);
+                    BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bfd,
                                             _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyDetails,
                                             "SalInv", "INV"))
@@ -1522,7 +1522,7 @@ namespace BrasaVio.Transactions
 
                         #region FMCG Changes
 
-                        BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);                        
+                        BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);                        
                         _configData._headerData.AssignKeyValue(FCols.IsEWayBill.ToString(), true);
 
                         _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.AccountId.ToString());
@@ -1572,7 +1572,7 @@ namespace BrasaVio.Transactions
             _viewModel.TransClearProcessAfterSave(_configData, _paramsDict);
             SetBranchPreferences();
 
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
             new FIDevExpHelper().ClearComboItemToComboBoxList(bfd, FMCGCols.BatchId.ToString());
         }
         #region ------------Saving Transaction---------
@@ -2079,7 +2079,7 @@ namespace BrasaVio.Transactions
         }
         private void ImportCalculationProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             new FusilImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             var bodyDataSource = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < bodyDataSource.Count(); i++)
@@ -2123,7 +2123,7 @@ namespace BrasaVio.Transactions
                     ImportDesignProcess();
                     _viewModel._ifd = ifd;
                     // BrowseforImport
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     bfd.dgBody.ItemsSource = bfd.dgBody.dt.DefaultView;
                     // These header keys carry the menu id and a zero edit id into the import.
                     _configData._headerData.AddMemberToDict("_MenuItemId", FDataTypes.TextBox.ToString(), FMData.MenuItemId);
@@ -2165,7 +2165,7 @@ namespace BrasaVio.Transactions
         #region Import_CalculationSummaryValue
         public override int ImportCalculateSummaryValues(IEnumerable<dynamic> bodyDataSource)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             // Body totals are carried to the header before the bill value chain runs.
             new FusilFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(_configData);
             
