@@ -114,7 +114,7 @@ namespace GalveFen.Transactions
             HFD hfdSummaryClass = new HFD(0);
             hfdSummaryClass.GBName = "Summary";
             hfdSummaryClass.RowDefinitions = 0;
-            hfdSummaryClass.ColumnDefinitions = 1; hfdSummaryClass.address = FTabs.Summary.ToString();
+            hfdSummaryClass.ColumnDefinitions = 1; hfdSummaryClass.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(configData.HeaderColsList.Count(),
                 hfdSummaryClass.address).colData);
             configData.HeaderColsList.Add(new FIAdjusted(configData.HeaderColsList.Count(),
@@ -136,7 +136,7 @@ namespace GalveFen.Transactions
             bfd.TabName = "Body";
             // The body requires a footer and starts with one default row.
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.FIN_BPB.ToString();
+            bfd.address = FTabs.B1.ToString();
             CustomMenuItem menuItem1 = new CustomMenuItem(this._icontextMenu, "Delete");
             menuItem1.address = bfd.address;
             CustomMenuItem menuItem2 = new CustomMenuItem(this._icontextMenu, "DeleteInvalidRows") { address = bfd.address, Header = "Delete Invalid Rows" };
@@ -236,7 +236,7 @@ namespace GalveFen.Transactions
                 // Each body row yields four postings plus a pending rule. They are keyed by the
                 // amount, AV, CGST, SGST and IGST columns respectively.
                 ScreenLevelFunctionalityData bfd = new ScreenLevelFunctionalityData(0);
-                bfd.address = FTabs.FIN_BPB.ToString();
+                bfd.address = FTabs.B1.ToString();
 
                 // Charges posting: the row amount is credited with the row's contra account as the
                 // account and the charges account as the contra. Each field names its tab
@@ -246,15 +246,15 @@ namespace GalveFen.Transactions
                 bfdLData.Date = FCols.BpIDate.ToString();
                 bfdLData.BranchId = FCols.BpIBranchId.ToString();
                 bfdLData.AccountId = FinColNames.ContraAccountId.ToString();
-                bfdLData.AccountIdTabName = FTabs.FIN_BPB.ToString();
+                bfdLData.AccountIdTabName = FTabs.B1.ToString();
                 bfdLData.ContraAccountId = FinColNames.ChargesAccountId.ToString();
-                bfdLData.ContraAccountIdTabName = FTabs.FIN_BPB.ToString();
+                bfdLData.ContraAccountIdTabName = FTabs.B1.ToString();
                 bfdLData.PryContraAccId = FinColNames.ChargesAccountId.ToString();
-                bfdLData.PryContraAccIdTabName = FTabs.FIN_BPB.ToString();
+                bfdLData.PryContraAccIdTabName = FTabs.B1.ToString();
                 bfdLData.Credit = FCols.BpBAmount.ToString();
-                bfdLData.CreditTabName = FTabs.FIN_BPB.ToString();
+                bfdLData.CreditTabName = FTabs.B1.ToString();
                 bfdLData.Narration = FCols.BpBNarration.ToString();
-                bfdLData.NarrationTabName = FTabs.FIN_BPB.ToString();
+                bfdLData.NarrationTabName = FTabs.B1.ToString();
                 bfdLData.TabId = LedgerTabIds.BChargesAccount.ToString();
                 bfd._screenLevelLedgerList.Add(bfdLData);
 
@@ -266,13 +266,13 @@ namespace GalveFen.Transactions
                 bfdAVLedgerData.BranchId = FCols.BpIBranchId.ToString();
                 bfdAVLedgerData.AccountId = FCols.BpBBankAccId.ToString();
                 bfdAVLedgerData.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                bfdAVLedgerData.ContraAccountIdTabName = FTabs.FIN_BPB.ToString();
+                bfdAVLedgerData.ContraAccountIdTabName = FTabs.B1.ToString();
                 bfdAVLedgerData.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                bfdAVLedgerData.PryContraAccIdTabName = FTabs.FIN_BPB.ToString();
+                bfdAVLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
                 bfdAVLedgerData.Credit = FCols.BpAV.ToString();
-                bfdAVLedgerData.CreditTabName = FTabs.FIN_BPB.ToString();
+                bfdAVLedgerData.CreditTabName = FTabs.B1.ToString();
                 bfdAVLedgerData.Narration = FCols.BpBNarration.ToString();
-                bfdAVLedgerData.NarrationTabName = FTabs.FIN_BPB.ToString();
+                bfdAVLedgerData.NarrationTabName = FTabs.B1.ToString();
                 bfdAVLedgerData.TabId = LedgerTabIds.BContraAccount.ToString();
                 bfd._screenLevelLedgerList.Add(bfdAVLedgerData);
 
@@ -289,11 +289,11 @@ namespace GalveFen.Transactions
                 // it.
                 bfdCGSTDebitLedgerData.ContraAccountId = FCols.BpCGSTOutAccountId.ToString();
                 bfdCGSTDebitLedgerData.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                bfdCGSTDebitLedgerData.PryContraAccIdTabName = FTabs.FIN_BPB.ToString();
+                bfdCGSTDebitLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
                 bfdCGSTDebitLedgerData.Credit = FCols.BpCGST.ToString();
-                bfdCGSTDebitLedgerData.CreditTabName = FTabs.FIN_BPB.ToString();
+                bfdCGSTDebitLedgerData.CreditTabName = FTabs.B1.ToString();
                 bfdCGSTDebitLedgerData.Narration = FCols.BpBNarration.ToString();
-                bfdCGSTDebitLedgerData.NarrationTabName = FTabs.FIN_BPB.ToString();
+                bfdCGSTDebitLedgerData.NarrationTabName = FTabs.B1.ToString();
                 bfdCGSTDebitLedgerData.TabId = LedgerTabIds.BCGST.ToString();
                 bfd._screenLevelLedgerList.Add(bfdCGSTDebitLedgerData);
 
@@ -304,11 +304,11 @@ namespace GalveFen.Transactions
                 bfdSGSTDebitLedgerData.AccountId = FCols.BpBBankAccId.ToString();
                 bfdSGSTDebitLedgerData.ContraAccountId = FCols.BpSGSTOutAccountId.ToString();
                 bfdSGSTDebitLedgerData.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                bfdSGSTDebitLedgerData.PryContraAccIdTabName = FTabs.FIN_BPB.ToString();
+                bfdSGSTDebitLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
                 bfdSGSTDebitLedgerData.Credit = FCols.BpSGST.ToString();
-                bfdSGSTDebitLedgerData.CreditTabName = FTabs.FIN_BPB.ToString();
+                bfdSGSTDebitLedgerData.CreditTabName = FTabs.B1.ToString();
                 bfdSGSTDebitLedgerData.Narration = FCols.BpBNarration.ToString();
-                bfdSGSTDebitLedgerData.NarrationTabName = FTabs.FIN_BPB.ToString();
+                bfdSGSTDebitLedgerData.NarrationTabName = FTabs.B1.ToString();
                 bfdSGSTDebitLedgerData.TabId = LedgerTabIds.BSGST.ToString();
                 bfd._screenLevelLedgerList.Add(bfdSGSTDebitLedgerData);
 
@@ -319,11 +319,11 @@ namespace GalveFen.Transactions
                 bfdIGSTDebitLedgerData.AccountId = FCols.BpBBankAccId.ToString();
                 bfdIGSTDebitLedgerData.ContraAccountId = FCols.BpIGSTOutAccountId.ToString();
                 bfdIGSTDebitLedgerData.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                bfdIGSTDebitLedgerData.PryContraAccIdTabName = FTabs.FIN_BPB.ToString();
+                bfdIGSTDebitLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
                 bfdIGSTDebitLedgerData.Credit = FCols.BpIGST.ToString();
-                bfdIGSTDebitLedgerData.CreditTabName = FTabs.FIN_BPB.ToString();
+                bfdIGSTDebitLedgerData.CreditTabName = FTabs.B1.ToString();
                 bfdIGSTDebitLedgerData.Narration = FCols.BpBNarration.ToString();
-                bfdIGSTDebitLedgerData.NarrationTabName = FTabs.FIN_BPB.ToString();
+                bfdIGSTDebitLedgerData.NarrationTabName = FTabs.B1.ToString();
                 bfdIGSTDebitLedgerData.TabId = LedgerTabIds.BIGST.ToString();
                 bfd._screenLevelLedgerList.Add(bfdIGSTDebitLedgerData);
 
@@ -337,9 +337,9 @@ namespace GalveFen.Transactions
                 pending.ConditionValue = "0";
                 pending.PendingBranch = FCols.BpIBranchId.ToString();
                 pending.PendingBase = FinColNames.ContraAccountId.ToString();
-                pending.PendingBaseAddress = FTabs.FIN_BPB.ToString();
+                pending.PendingBaseAddress = FTabs.B1.ToString();
                 pending.PendingValue = FinColNames.BBalance.ToString();
-                pending.PendingValueAddress = FTabs.FIN_BPB.ToString();
+                pending.PendingValueAddress = FTabs.B1.ToString();
                 pending.PendingType = Convert.ToInt32(PendingType.AccountLedgerBalance);
                 bfd._screenLevelPendingsList.Add(pending);
 

@@ -50,7 +50,7 @@ namespace GalveFen.Transactions
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = FTabs.RelationTab.ToString()
+                address = FTabs.H0.ToString()
             };
             configData.HeaderColsList.Add(new FIDate(configData.HeaderColsList.Count(), relationForm.address).colData);
             configData.HeaderColsList.Add(new FIBranch(configData.HeaderColsList.Count(), relationForm.address).colData);
@@ -83,7 +83,7 @@ namespace GalveFen.Transactions
                 GBName = "Summary",
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
-                address = FTabs.SummaryTab.ToString()
+                address = FTabs.H1.ToString()
             };
 
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(configData.HeaderColsList.Count(), summaryGB.address).colData);
@@ -105,7 +105,7 @@ namespace GalveFen.Transactions
             {
                 TabName = "Body",
                 RequiredFooter = 1,
-                address = FTabs.BodyTab.ToString()
+                address = FTabs.B1.ToString()
             };
 
             // The context-menu names must match the actions the IFContextMenu handler expects; the
@@ -196,7 +196,7 @@ namespace GalveFen.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData adjustmentsVG = new ScreenLevelFunctionalityData();
-                adjustmentsVG.address = FTabs.BodyTab.ToString();
+                adjustmentsVG.address = FTabs.B1.ToString();
 
                 // First body entry: credits the row's Amount, taken from the body tab, to the
                 // row's contra account, with the charges account as its counter account.
@@ -205,18 +205,18 @@ namespace GalveFen.Transactions
                 transLedgerData.Date = FCols.Date.ToString();
                 transLedgerData.BranchId = FCols.BranchId.ToString();
                 transLedgerData.AccountId = FinColNames.ContraAccountId.ToString();
-                transLedgerData.AccountIdTabName = FTabs.BodyTab.ToString();
+                transLedgerData.AccountIdTabName = FTabs.B1.ToString();
 
                 transLedgerData.ContraAccountId = FinColNames.ChargesAccountId.ToString();
-                transLedgerData.ContraAccountIdTabName = FTabs.BodyTab.ToString();
+                transLedgerData.ContraAccountIdTabName = FTabs.B1.ToString();
                 transLedgerData.PryContraAccId  = FinColNames.ChargesAccountId.ToString();
-                transLedgerData.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                transLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
                 transLedgerData.Credit = FCols.Amount.ToString();
-                transLedgerData.CreditTabName = FTabs.BodyTab.ToString();
+                transLedgerData.CreditTabName = FTabs.B1.ToString();
 
                 transLedgerData.Narration = FCols.Narration.ToString();
                 transLedgerData.TabId = LedgerTabIds.Bank_ToCharges.ToString();
-                transLedgerData.NarrationTabName = FTabs.BodyTab.ToString();
+                transLedgerData.NarrationTabName = FTabs.B1.ToString();
                 adjustmentsVG._screenLevelLedgerList.Add(transLedgerData);
 
                 // Second body entry: debits the bank account (AccountId, read without a tab name)
@@ -227,13 +227,13 @@ namespace GalveFen.Transactions
                 transLedgerData1.BranchId = FCols.BranchId.ToString();
                 transLedgerData1.AccountId = FCols.AccountId.ToString();
                 transLedgerData1.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                transLedgerData1.ContraAccountIdTabName = FTabs.BodyTab.ToString();
+                transLedgerData1.ContraAccountIdTabName = FTabs.B1.ToString();
                 transLedgerData1.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                transLedgerData1.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                transLedgerData1.PryContraAccIdTabName = FTabs.B1.ToString();
                 transLedgerData1.Debit = FCols.BAmount.ToString();
-                transLedgerData1.DebitTabName = FTabs.BodyTab.ToString();
+                transLedgerData1.DebitTabName = FTabs.B1.ToString();
                 transLedgerData1.Narration = FCols.Narration.ToString();
-                transLedgerData1.NarrationTabName = FTabs.BodyTab.ToString();
+                transLedgerData1.NarrationTabName = FTabs.B1.ToString();
                 transLedgerData1.TabId = LedgerTabIds.AccountSide.ToString();
                 adjustmentsVG._screenLevelLedgerList.Add(transLedgerData1);
 
@@ -249,11 +249,11 @@ namespace GalveFen.Transactions
                 transLedgerData2.AccountId = FCols.AccountId.ToString();
                 transLedgerData2.ContraAccountId = FCols.CGSTAccountId.ToString();
                 transLedgerData2.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                transLedgerData2.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                transLedgerData2.PryContraAccIdTabName = FTabs.B1.ToString();
                 transLedgerData2.Debit = FCols.CGST.ToString();
-                transLedgerData2.DebitTabName = FTabs.BodyTab.ToString();
+                transLedgerData2.DebitTabName = FTabs.B1.ToString();
                 transLedgerData2.Narration = FCols.Narration.ToString();
-                transLedgerData2.NarrationTabName = FTabs.BodyTab.ToString();
+                transLedgerData2.NarrationTabName = FTabs.B1.ToString();
                 transLedgerData2.TabId = LedgerTabIds.CGSTDebit.ToString();
                 adjustmentsVG._screenLevelLedgerList.Add(transLedgerData2);
 
@@ -264,11 +264,11 @@ namespace GalveFen.Transactions
                 transLedgerData3.AccountId = FCols.AccountId.ToString();
                 transLedgerData3.ContraAccountId = FCols.SGSTAccountId.ToString();
                 transLedgerData3.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                transLedgerData3.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                transLedgerData3.PryContraAccIdTabName = FTabs.B1.ToString();
                 transLedgerData3.Debit = FCols.SGST.ToString();
-                transLedgerData3.DebitTabName = FTabs.BodyTab.ToString();
+                transLedgerData3.DebitTabName = FTabs.B1.ToString();
                 transLedgerData3.Narration = FCols.Narration.ToString();
-                transLedgerData3.NarrationTabName = FTabs.BodyTab.ToString();
+                transLedgerData3.NarrationTabName = FTabs.B1.ToString();
                 transLedgerData3.TabId = LedgerTabIds.SGSTDebit.ToString();
                 adjustmentsVG._screenLevelLedgerList.Add(transLedgerData3);
 
@@ -279,11 +279,11 @@ namespace GalveFen.Transactions
                 transLedgerData4.AccountId = FCols.AccountId.ToString();
                 transLedgerData4.ContraAccountId = FCols.IGSTAccountId.ToString();
                 transLedgerData4.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                transLedgerData4.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                transLedgerData4.PryContraAccIdTabName = FTabs.B1.ToString();
                 transLedgerData4.Debit = FCols.IGST.ToString();
-                transLedgerData4.DebitTabName = FTabs.BodyTab.ToString();
+                transLedgerData4.DebitTabName = FTabs.B1.ToString();
                 transLedgerData4.Narration = FCols.Narration.ToString();
-                transLedgerData4.NarrationTabName = FTabs.BodyTab.ToString();
+                transLedgerData4.NarrationTabName = FTabs.B1.ToString();
                 transLedgerData4.TabId = LedgerTabIds.IGSTDebit.ToString();
                 adjustmentsVG._screenLevelLedgerList.Add(transLedgerData4);
 
@@ -296,9 +296,9 @@ namespace GalveFen.Transactions
                 transPendingsData1.ConditionValue = "0";
                 transPendingsData1.PendingBranch = FCols.BranchId.ToString();
                 transPendingsData1.PendingBase = FinColNames.ContraAccountId.ToString();
-                transPendingsData1.PendingBaseAddress = FTabs.BodyTab.ToString();
+                transPendingsData1.PendingBaseAddress = FTabs.B1.ToString();
                 transPendingsData1.PendingValue = FinColNames.BBalance.ToString();
-                transPendingsData1.PendingValueAddress = FTabs.BodyTab.ToString();
+                transPendingsData1.PendingValueAddress = FTabs.B1.ToString();
                 transPendingsData1.PendingType = Convert.ToInt32(PendingType.BillsReceivable);
                 adjustmentsVG._screenLevelPendingsList.Add(transPendingsData1);
 

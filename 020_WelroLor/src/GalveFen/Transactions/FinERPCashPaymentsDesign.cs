@@ -33,7 +33,7 @@ namespace GalveFen.Transactions
             // "CP" is the default voucher setting applied to this screen.
             configData.DefaultVS = "CP"; //Default Tran. Setting For Struct
             HFD d0 = new HFD(0);
-            d0.address = FTabs.FFRHeader.ToString();
+            d0.address = FTabs.H2.ToString();
             // Grid layout: two rows of heights 35 and 65, and two columns of widths 70 and 30.
             configData.DesignList.Add(new TransConfigDesignData() { Row = 0, RowHeight = 35 });
             configData.DesignList.Add(new TransConfigDesignData() { Row = 1, RowHeight = 65 });
@@ -56,7 +56,7 @@ namespace GalveFen.Transactions
             d1.GBName = "Header";
             d1.RowDefinitions = 0;
             d1.ColumnDefinitions = 0;
-            d1.address = FTabs.FFrHead.ToString();
+            d1.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new FIDate(configData.HeaderColsList.Count(), d1.address).colData);
             configData.HeaderColsList.Add(new FIBranch(configData.HeaderColsList.Count(), d1.address).colData);
             // _zraHelp is never assigned in this struct, so this call runs on its default value.
@@ -85,7 +85,7 @@ namespace GalveFen.Transactions
             d2.RowDefinitions = 0;
             // The summary group sits in grid column 1, beside the header in column 0.
             d2.ColumnDefinitions = 1;
-            d2.address = FTabs.FFrPrefFoot.ToString();
+            d2.address = FTabs.H1.ToString();
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(configData.HeaderColsList.Count(), d2.address).colData);
             configData.HeaderColsList.Add(new FIAdjusted(configData.HeaderColsList.Count(), d2.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(configData.HeaderColsList.Count(), d2.address).colData);
@@ -101,7 +101,7 @@ namespace GalveFen.Transactions
             bd0.TabName = "Body";
             // The body needs a footer row and starts with one default entry row.
             bd0.RequiredFooter = 1;
-            bd0.address = FTabs.FFTBody.ToString();
+            bd0.address = FTabs.B1.ToString();
             CustomMenuItem del = new CustomMenuItem(_icontextMenu, "Delete");
             del.address = bd0.address;
             CustomMenuItem delIR = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows");
@@ -171,7 +171,7 @@ namespace GalveFen.Transactions
                 // HfdList[0] is d1, the "Header" group, only because GetSystemDefinedColumns adds
                 // d1 before d2 and d0. Reordering those Add calls changes which tab address the
                 // header ledger binds to.
-                screenLevelFunc.address = configData.HfdList[0].address; //TabAddress = FTabs.FFrHead
+                screenLevelFunc.address = configData.HfdList[0].address; //TabAddress = FTabs.H0
                 FTransLedgerData screenLevelLedger = new FTransLedgerData(0);
                 screenLevelLedger.Key = FCols.TotAmt.ToString();
                 screenLevelLedger.Date = FCols.FrDate.ToString();
@@ -189,7 +189,7 @@ namespace GalveFen.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData screenLevelFunc = new ScreenLevelFunctionalityData(0);
-                screenLevelFunc.address = FTabs.FFTBody.ToString();
+                screenLevelFunc.address = FTabs.B1.ToString();
                 // Body row adjustment ledger: keyed on Amt, posting to the row's contra account
                 // against its charges account.
                 FTransLedgerData screenLevelLedger1 = new FTransLedgerData(0);
@@ -197,15 +197,15 @@ namespace GalveFen.Transactions
                 screenLevelLedger1.Date = FCols.FrDate.ToString();
                 screenLevelLedger1.BranchId = FCols.FrBranchID.ToString();
                 screenLevelLedger1.AccountId = FinColNames.ContraAccountId.ToString();
-                screenLevelLedger1.AccountIdTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger1.AccountIdTabName = FTabs.B1.ToString();
                 screenLevelLedger1.ContraAccountId = FinColNames.ChargesAccountId.ToString();
-                screenLevelLedger1.ContraAccountIdTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger1.ContraAccountIdTabName = FTabs.B1.ToString();
                 screenLevelLedger1.PryContraAccId = FinColNames.ChargesAccountId.ToString();
-                screenLevelLedger1.PryContraAccIdTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger1.PryContraAccIdTabName = FTabs.B1.ToString();
                 screenLevelLedger1.Credit = FCols.Amt.ToString();
-                screenLevelLedger1.CreditTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger1.CreditTabName = FTabs.B1.ToString();
                 screenLevelLedger1.Narration = FCols.TransactionNarration.ToString();
-                screenLevelLedger1.NarrationTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger1.NarrationTabName = FTabs.B1.ToString();
                 screenLevelLedger1.TabId = ((int)LedgerTabIds.BodyAdjustmentTab).ToString();
                 screenLevelFunc._screenLevelLedgerList.Add(screenLevelLedger1);
 
@@ -217,13 +217,13 @@ namespace GalveFen.Transactions
                 screenLevelLedger2.BranchId = FCols.FrBranchID.ToString();
                 screenLevelLedger2.AccountId = FCols.AccID.ToString();
                 screenLevelLedger2.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                screenLevelLedger2.ContraAccountIdTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger2.ContraAccountIdTabName = FTabs.B1.ToString();
                 screenLevelLedger2.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                screenLevelLedger2.PryContraAccIdTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger2.PryContraAccIdTabName = FTabs.B1.ToString();
                 screenLevelLedger2.Credit = FCols.AmtCr.ToString();
-                screenLevelLedger2.CreditTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger2.CreditTabName = FTabs.B1.ToString();
                 screenLevelLedger2.Narration = FCols.TransactionNarration.ToString();
-                screenLevelLedger2.NarrationTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger2.NarrationTabName = FTabs.B1.ToString();
                 screenLevelLedger2.TabId = ((int)LedgerTabIds.BodyAccountTab).ToString();
                 screenLevelFunc._screenLevelLedgerList.Add(screenLevelLedger2);
 
@@ -239,11 +239,11 @@ namespace GalveFen.Transactions
                 screenLevelLedger3.AccountId = FCols.AccID.ToString();
                 screenLevelLedger3.ContraAccountId = FCols.CGSTAccID.ToString();
                 screenLevelLedger3.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                screenLevelLedger3.PryContraAccIdTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger3.PryContraAccIdTabName = FTabs.B1.ToString();
                 screenLevelLedger3.Credit = FCols.CGST.ToString();
-                screenLevelLedger3.CreditTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger3.CreditTabName = FTabs.B1.ToString();
                 screenLevelLedger3.Narration = FCols.TransactionNarration.ToString();
-                screenLevelLedger3.NarrationTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger3.NarrationTabName = FTabs.B1.ToString();
                 screenLevelLedger3.TabId = ((int)LedgerTabIds.BodyCGSTTab).ToString();
                 screenLevelFunc._screenLevelLedgerList.Add(screenLevelLedger3);
 
@@ -254,11 +254,11 @@ namespace GalveFen.Transactions
                 screenLevelLedger4.AccountId = FCols.AccID.ToString();
                 screenLevelLedger4.ContraAccountId = FCols.SGSTAccID.ToString();
                 screenLevelLedger4.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                screenLevelLedger4.PryContraAccIdTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger4.PryContraAccIdTabName = FTabs.B1.ToString();
                 screenLevelLedger4.Credit = FCols.SGST.ToString();
-                screenLevelLedger4.CreditTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger4.CreditTabName = FTabs.B1.ToString();
                 screenLevelLedger4.Narration = FCols.TransactionNarration.ToString();
-                screenLevelLedger4.NarrationTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger4.NarrationTabName = FTabs.B1.ToString();
                 screenLevelLedger4.TabId = ((int)LedgerTabIds.BodySGSTTab).ToString();
                 screenLevelFunc._screenLevelLedgerList.Add(screenLevelLedger4);
 
@@ -269,11 +269,11 @@ namespace GalveFen.Transactions
                 screenLevelLedger5.AccountId = FCols.AccID.ToString();
                 screenLevelLedger5.ContraAccountId = FCols.IGSTAccID.ToString();
                 screenLevelLedger5.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                screenLevelLedger5.PryContraAccIdTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger5.PryContraAccIdTabName = FTabs.B1.ToString();
                 screenLevelLedger5.Credit = FCols.IGST.ToString();
-                screenLevelLedger5.CreditTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger5.CreditTabName = FTabs.B1.ToString();
                 screenLevelLedger5.Narration = FCols.TransactionNarration.ToString();
-                screenLevelLedger5.NarrationTabName = FTabs.FFTBody.ToString();
+                screenLevelLedger5.NarrationTabName = FTabs.B1.ToString();
                 screenLevelLedger5.TabId = ((int)LedgerTabIds.BodyIGSTTab).ToString();
                 screenLevelFunc._screenLevelLedgerList.Add(screenLevelLedger5);
 
@@ -286,9 +286,9 @@ namespace GalveFen.Transactions
                 screenLevelPendingsValue.ConditionValue = "0";
                 screenLevelPendingsValue.PendingBranch = FCols.FrBranchID.ToString();
                 screenLevelPendingsValue.PendingBase = FinColNames.ContraAccountId.ToString();
-                screenLevelPendingsValue.PendingBaseAddress = FTabs.FFTBody.ToString();
+                screenLevelPendingsValue.PendingBaseAddress = FTabs.B1.ToString();
                 screenLevelPendingsValue.PendingValue = FinColNames.BBalance.ToString();
-                screenLevelPendingsValue.PendingValueAddress = FTabs.FFTBody.ToString();
+                screenLevelPendingsValue.PendingValueAddress = FTabs.B1.ToString();
                 screenLevelPendingsValue.PendingType = Convert.ToInt32(PendingType.Screen_BillwiseVouchers);
                 screenLevelFunc._screenLevelPendingsList.Add(screenLevelPendingsValue);
                 funcList.Add(screenLevelFunc);

@@ -56,7 +56,7 @@ namespace GalveFen.Transactions
 
             /////////////////Row1
             HFD hfdDataR1 = new HFD(0);
-            hfdDataR1.address = FTabs.TopTab.ToString();
+            hfdDataR1.address = FTabs.H0.ToString();
 
             // Every column index is the list count taken just before the add, so indexes run 0, 1,
             // 2… in insertion order. Putting a column earlier renumbers every column after it.
@@ -109,7 +109,7 @@ namespace GalveFen.Transactions
 
             hfdDataR3.GBName = "Summary";
             hfdDataR3.RowDefinitions = 0; hfdDataR3.ColumnDefinitions = 1;
-            hfdDataR3.address = FTabs.SummaryTab.ToString();
+            hfdDataR3.address = FTabs.H1.ToString();
 
             #endregion
             // The first summary column is indexed from l + 1 and not from the running header count
@@ -137,7 +137,7 @@ namespace GalveFen.Transactions
             // A footer and a default row are turned on for the body grid. The grid spans both
             // layout columns (70 and 30).
             bfdData.RequiredFooter = 1;
-            bfdData.address = FTabs.BodyTab.ToString();
+            bfdData.address = FTabs.B1.ToString();
             // Both context-menu items are tied to the body tab's address so they act on body rows.
             // "Delete Invalid Rows" gets its own header, while "Delete" has none set here.
             CustomMenuItem deleteMenuItem = new CustomMenuItem(_icontextMenu, "Delete");
@@ -228,15 +228,15 @@ namespace GalveFen.Transactions
             if (configData.BfdList.Count() > 0)
             {
                 ScreenLevelFunctionalityData screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
-                screenLevelFunctionalityData.address = FTabs.BodyTab.ToString();
+                screenLevelFunctionalityData.address = FTabs.B1.ToString();
                 // This posting credits the row's charges. The row's contra account is the account,
                 // the charges account is the contra, and every field is read from the body tab.
                 FTransLedgerData btrldata0 = new FTransLedgerData(0);
                 btrldata0.Key = FCols.Charges.ToString(); btrldata0.Date = FCols.Date.ToString(); btrldata0.BranchId = FCols.BranchId.ToString();
-                btrldata0.AccountId = FinColNames.ContraAccountId.ToString(); btrldata0.AccountIdTabName = FTabs.BodyTab.ToString(); btrldata0.ContraAccountId = FinColNames.ChargesAccountId.ToString();
-                btrldata0.ContraAccountIdTabName = FTabs.BodyTab.ToString(); btrldata0.PryContraAccId = FinColNames.ChargesAccountId.ToString(); btrldata0.PryContraAccIdTabName = FTabs.BodyTab.ToString();
-                btrldata0.Credit = FCols.Charges.ToString(); btrldata0.CreditTabName = FTabs.BodyTab.ToString();
-                btrldata0.Narration = FCols.Narration1.ToString(); btrldata0.NarrationTabName = FTabs.BodyTab.ToString();
+                btrldata0.AccountId = FinColNames.ContraAccountId.ToString(); btrldata0.AccountIdTabName = FTabs.B1.ToString(); btrldata0.ContraAccountId = FinColNames.ChargesAccountId.ToString();
+                btrldata0.ContraAccountIdTabName = FTabs.B1.ToString(); btrldata0.PryContraAccId = FinColNames.ChargesAccountId.ToString(); btrldata0.PryContraAccIdTabName = FTabs.B1.ToString();
+                btrldata0.Credit = FCols.Charges.ToString(); btrldata0.CreditTabName = FTabs.B1.ToString();
+                btrldata0.Narration = FCols.Narration1.ToString(); btrldata0.NarrationTabName = FTabs.B1.ToString();
                 btrldata0.TabId = LedgerTabIds.BodyAccountDebitCreditVariations.ToString();
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(btrldata0);
 
@@ -246,10 +246,10 @@ namespace GalveFen.Transactions
                 btrldata1.Key = FCols.AmountDr.ToString();
                 btrldata1.Date = FCols.Date.ToString(); btrldata1.BranchId = FCols.BranchId.ToString();
                 btrldata1.AccountId = FCols.AccountId.ToString(); btrldata1.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                btrldata1.ContraAccountIdTabName = FTabs.BodyTab.ToString(); btrldata1.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                btrldata1.PryContraAccIdTabName = FTabs.BodyTab.ToString();
-                btrldata1.Debit = FCols.AmountDr.ToString(); btrldata1.DebitTabName = FTabs.BodyTab.ToString();
-                btrldata1.Narration = FCols.Narration1.ToString(); btrldata1.NarrationTabName = FTabs.BodyTab.ToString();
+                btrldata1.ContraAccountIdTabName = FTabs.B1.ToString(); btrldata1.PryContraAccId = FinColNames.ContraAccountId.ToString();
+                btrldata1.PryContraAccIdTabName = FTabs.B1.ToString();
+                btrldata1.Debit = FCols.AmountDr.ToString(); btrldata1.DebitTabName = FTabs.B1.ToString();
+                btrldata1.Narration = FCols.Narration1.ToString(); btrldata1.NarrationTabName = FTabs.B1.ToString();
                 btrldata1.TabId = LedgerTabIds.BodyContraAccountDebitCreditVariations.ToString();
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(btrldata1);
 
@@ -262,11 +262,11 @@ namespace GalveFen.Transactions
                 btrldata2.Date = FCols.Date.ToString(); btrldata2.BranchId = FCols.BranchId.ToString();
                 btrldata2.AccountId = FCols.AccountId.ToString(); btrldata2.ContraAccountId = FCols.BAccount.ToString();
                 btrldata2.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                btrldata2.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                btrldata2.PryContraAccIdTabName = FTabs.B1.ToString();
                 btrldata2.Credit = FCols.BAccountAmount.ToString();
-                btrldata2.CreditTabName = FTabs.BodyTab.ToString();
+                btrldata2.CreditTabName = FTabs.B1.ToString();
                 btrldata2.Narration = FCols.Narration1.ToString();
-                btrldata2.NarrationTabName = FTabs.BodyTab.ToString();
+                btrldata2.NarrationTabName = FTabs.B1.ToString();
                 btrldata2.TabId = LedgerTabIds.BodyContraAccountBAccountDebitCreditVariations.ToString();
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(btrldata2);
 
@@ -275,11 +275,11 @@ namespace GalveFen.Transactions
                 btrldata3.Date = FCols.Date.ToString(); btrldata3.BranchId = FCols.BranchId.ToString();
                 btrldata3.AccountId = FCols.AccountId.ToString(); btrldata3.ContraAccountId = FCols.BroughtForwardAccount.ToString();
                 btrldata3.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                btrldata3.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                btrldata3.PryContraAccIdTabName = FTabs.B1.ToString();
                 btrldata3.Credit = FCols.BroughtForwardAmount.ToString();
-                btrldata3.CreditTabName = FTabs.BodyTab.ToString();
+                btrldata3.CreditTabName = FTabs.B1.ToString();
                 btrldata3.Narration = FCols.Narration1.ToString();
-                btrldata3.NarrationTabName = FTabs.BodyTab.ToString();
+                btrldata3.NarrationTabName = FTabs.B1.ToString();
                 btrldata3.TabId = LedgerTabIds.BodyContraAccountBroughtForwardDebitCreditVariations.ToString();
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(btrldata3);
 
@@ -288,11 +288,11 @@ namespace GalveFen.Transactions
                 btrldata4.Date = FCols.Date.ToString(); btrldata4.BranchId = FCols.BranchId.ToString();
                 btrldata4.AccountId = FCols.AccountId.ToString(); btrldata4.ContraAccountId = FCols.BillsAdjustmentAccount.ToString();
                 btrldata4.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                btrldata4.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                btrldata4.PryContraAccIdTabName = FTabs.B1.ToString();
                 btrldata4.Credit = FCols.BillsAdjustmentAmount.ToString();
-                btrldata4.CreditTabName = FTabs.BodyTab.ToString();
+                btrldata4.CreditTabName = FTabs.B1.ToString();
                 btrldata4.Narration = FCols.Narration1.ToString();
-                btrldata4.NarrationTabName = FTabs.BodyTab.ToString();
+                btrldata4.NarrationTabName = FTabs.B1.ToString();
                 btrldata4.TabId = LedgerTabIds.BodyContraAccountBillsAdjustmentDebitCreditVariations.ToString();
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(btrldata4);
 
@@ -302,7 +302,7 @@ namespace GalveFen.Transactions
                 // BBalance against its contra account and branch as a supplier outstanding.
                 tpd.Key = FinColNames.AccTypeId.ToString(); tpd.Condition = FConditions.Equal.ToString(); tpd.ConditionValue = "0";
                 tpd.PendingBranch = FCols.BranchId.ToString(); tpd.PendingBase = FinColNames.ContraAccountId.ToString();
-                tpd.PendingBaseAddress = FTabs.BodyTab.ToString(); tpd.PendingValue = FinColNames.BBalance.ToString(); tpd.PendingValueAddress = FTabs.BodyTab.ToString();
+                tpd.PendingBaseAddress = FTabs.B1.ToString(); tpd.PendingValue = FinColNames.BBalance.ToString(); tpd.PendingValueAddress = FTabs.B1.ToString();
                 tpd.PendingType = Convert.ToInt32(Enums.PendingType.SupplierOutstandings);
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(tpd);
 

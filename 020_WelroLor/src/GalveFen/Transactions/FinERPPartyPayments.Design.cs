@@ -58,7 +58,7 @@ namespace GalveFen.Transactions
             // Its columns go into the list first, but the group itself is added to HfdList last.
             // This keeps it from becoming HfdList[0].
             HFD header0 = new HFD(0);
-            header0.address = FTabs.NumbersTab.ToString();
+            header0.address = FTabs.H2.ToString();
             //Header Right Side
             configData.HeaderColsList.Add(new FIBillsAdjustment(configData.HeaderColsList.Count(), header0.address).colData);
             // The attachment column exists only when document status is enabled in the session.
@@ -74,7 +74,7 @@ namespace GalveFen.Transactions
             header1.GBName = "Header";
             header1.RowDefinitions = 0;
             header1.ColumnDefinitions = 0;
-            header1.address = FTabs.DetailsTab.ToString();
+            header1.address = FTabs.H0.ToString();
             #region Zra
             // Passed unchanged to the exchange-rate helper as a starting value of zero. Nothing in
             // this method increments it.
@@ -119,7 +119,7 @@ namespace GalveFen.Transactions
             // The summary group uses column definition 1, so it is placed in the narrower 30
             // percent column. The details group uses column 0, the wider 70 percent column.
             header3.ColumnDefinitions = 1;
-            header3.address = FTabs.SummaryTab.ToString();
+            header3.address = FTabs.H1.ToString();
             //adding columns to Fin DC object
             configData.HeaderColsList.Add(new FIRoundoffType(configData.HeaderColsList.Count(), header3.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff(configData.HeaderColsList.Count(), header3.address).colData);
@@ -140,7 +140,7 @@ namespace GalveFen.Transactions
             BFD Footer = new BFD(1);
             Footer.TabName = "Body";
             Footer.RequiredFooter = 1;
-            Footer.address = FTabs.BodyTab.ToString();
+            Footer.address = FTabs.B1.ToString();
             // The delete actions are bound to the body tab address, so they act on payment lines
             // only.
             CustomMenuItem mnuItem = new CustomMenuItem(_icontextMenu, "Delete");
@@ -257,7 +257,7 @@ namespace GalveFen.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData scrc1 = new ScreenLevelFunctionalityData(0);
-                scrc1.address = FTabs.BodyTab.ToString();
+                scrc1.address = FTabs.B1.ToString();
                 #region Ledger
 
                 // Bank charges ledger line. It credits the charges amount on the line's contra
@@ -269,15 +269,15 @@ namespace GalveFen.Transactions
                     ld12.Date = FCols.VDate.ToString();
                     ld12.BranchId = FCols.Branch.ToString();
                     ld12.AccountId = FinColNames.ContraAccountId.ToString();
-                    ld12.AccountIdTabName = FTabs.BodyTab.ToString();
+                    ld12.AccountIdTabName = FTabs.B1.ToString();
                     ld12.ContraAccountId = FinColNames.ChargesAccountId.ToString();
-                    ld12.ContraAccountIdTabName = FTabs.BodyTab.ToString();
+                    ld12.ContraAccountIdTabName = FTabs.B1.ToString();
                     ld12.PryContraAccId = FinColNames.ChargesAccountId.ToString();
-                    ld12.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                    ld12.PryContraAccIdTabName = FTabs.B1.ToString();
                     ld12.Credit = FCols.ChargesAmount.ToString();
-                    ld12.CreditTabName = FTabs.BodyTab.ToString();
+                    ld12.CreditTabName = FTabs.B1.ToString();
                     ld12.Narration = FCols.Narration.ToString();
-                    ld12.NarrationTabName = FTabs.BodyTab.ToString();
+                    ld12.NarrationTabName = FTabs.B1.ToString();
                     ld12.TabId = LedgerTabIds.ChargesInPaymentBody.ToString();
                     scrc1._screenLevelLedgerList.Add(ld12);
                 }
@@ -292,13 +292,13 @@ namespace GalveFen.Transactions
                     ld1.BranchId = FCols.Branch.ToString();
                     ld1.AccountId = FCols.Account.ToString();
                     ld1.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                    ld1.ContraAccountIdTabName = FTabs.BodyTab.ToString();
+                    ld1.ContraAccountIdTabName = FTabs.B1.ToString();
                     ld1.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                    ld1.PryContraAccIdTabName = FTabs.BodyTab.ToString();
+                    ld1.PryContraAccIdTabName = FTabs.B1.ToString();
                     ld1.Debit = FinColNames.Amount.ToString();
-                    ld1.DebitTabName = FTabs.BodyTab.ToString();
+                    ld1.DebitTabName = FTabs.B1.ToString();
                     ld1.Narration = FCols.Narration.ToString();
-                    ld1.NarrationTabName = FTabs.BodyTab.ToString();
+                    ld1.NarrationTabName = FTabs.B1.ToString();
                     ld1.TabId = LedgerTabIds.PaymentBody.ToString();
                     scrc1._screenLevelLedgerList.Add(ld1);
                 }
@@ -314,9 +314,9 @@ namespace GalveFen.Transactions
                 pd4.ConditionValue = "0";
                 pd4.PendingBranch = FCols.Branch.ToString();
                 pd4.PendingBase = FinColNames.ContraAccountId.ToString();
-                pd4.PendingBaseAddress = FTabs.BodyTab.ToString();
+                pd4.PendingBaseAddress = FTabs.B1.ToString();
                 pd4.PendingValue = FinColNames.Amount.ToString();
-                pd4.PendingValueAddress = FTabs.BodyTab.ToString();
+                pd4.PendingValueAddress = FTabs.B1.ToString();
                 pd4.PendingType = Convert.ToInt32(PendingType.IncRowBalance);
                 scrc1._screenLevelPendingsList.Add(pd4);
                 #endregion

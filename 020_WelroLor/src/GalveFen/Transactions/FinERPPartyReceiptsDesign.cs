@@ -48,7 +48,7 @@ namespace GalveFen.Transactions
             configData.DesignList.Add(new TransConfigDesignData { Col = 0, ColWidth = 70 });
             configData.DesignList.Add(new TransConfigDesignData { Col = 1, ColWidth = 30 });
             ///////////////Footer
-            var hfd3 = new HFD(0) { address = FTabs.Footer.ToString() };
+            var hfd3 = new HFD(0) { address = FTabs.H1.ToString() };
            // Each column gets the current HeaderColsList count as its index, so the index is its
            // position across all groups together; the footer columns are added first and take
            // indexes 0 to 3, or 0 to 2 when document status is off.
@@ -116,7 +116,7 @@ namespace GalveFen.Transactions
                 GBName = "Summary",
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
-                address = FTabs.Summary.ToString()
+                address = FTabs.H0.ToString()
             };
            
             // Summary columns share the same running index as the header columns because they go
@@ -142,16 +142,16 @@ namespace GalveFen.Transactions
             {
                 TabName = "Body",
                 RequiredFooter = 1,
-                address = FTabs.AuxInfo.ToString(),
+                address = FTabs.B1.ToString(),
                 _menuItemsList = new CustomMenuItem[2]
                 {
                     new CustomMenuItem(_icontextMenu, "Delete")
                     {
-                        address = FTabs.AuxInfo.ToString()
+                        address = FTabs.B1.ToString()
                     },
                     new CustomMenuItem(_icontextMenu, "DeleteInvalidRows")
                     {
-                        address = FTabs.AuxInfo.ToString(),
+                        address = FTabs.B1.ToString(),
                         Header = "Delete Invalid Rows"
                     }
                 },
@@ -220,7 +220,7 @@ namespace GalveFen.Transactions
 		}
 		
         /// <summary>
-        /// Builds the save-time rules: one set for the header and one for the AuxInfo body. An
+        /// Builds the save-time rules: one set for the header and one for the B1 body. An
         /// empty HfdList or BfdList leaves out that set, and an empty list is returned when both
         /// are empty.
         /// </summary>
@@ -262,7 +262,7 @@ namespace GalveFen.Transactions
 			if (configData.BfdList.Count > 0)
 			{
 				var h = new ScreenLevelFunctionalityData(0);
-				h.address = FTabs.AuxInfo.ToString();
+				h.address = FTabs.B1.ToString();
                 // Bank charges per row: the row's contra account is credited by Charges with the
                 // charges account as contra, narrated from the same row.
                 var sLevelLgr1 = new FTransLedgerData(0);
@@ -270,15 +270,15 @@ namespace GalveFen.Transactions
                 sLevelLgr1.Date = FinColNames.Date.ToString();
                 sLevelLgr1.BranchId = FInColNames.BranchId.ToString();
                 sLevelLgr1.AccountId = FinColNames.ContraAccountId.ToString();
-                sLevelLgr1.AccountIdTabName = FTabs.AuxInfo.ToString();
+                sLevelLgr1.AccountIdTabName = FTabs.B1.ToString();
 				sLevelLgr1.ContraAccountId = FinColNames.ChargesAccountId.ToString();
-                sLevelLgr1.ContraAccountIdTabName = FTabs.AuxInfo.ToString();
+                sLevelLgr1.ContraAccountIdTabName = FTabs.B1.ToString();
                 sLevelLgr1.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                sLevelLgr1.PryContraAccIdTabName = FTabs.AuxInfo.ToString();
+                sLevelLgr1.PryContraAccIdTabName = FTabs.B1.ToString();
                 sLevelLgr1.Credit = FinColNames.Charges.ToString();
-				sLevelLgr1.CreditTabName = FTabs.AuxInfo.ToString();
+				sLevelLgr1.CreditTabName = FTabs.B1.ToString();
                 sLevelLgr1.Narration = FinColNames.Narration.ToString();
-                sLevelLgr1.NarrationTabName = FTabs.AuxInfo.ToString();
+                sLevelLgr1.NarrationTabName = FTabs.B1.ToString();
 				sLevelLgr1.TabId = LedgerTabIds.OtherAcc.ToString();
                 h._screenLevelLedgerList.Add(sLevelLgr1);
 
@@ -289,16 +289,16 @@ namespace GalveFen.Transactions
 				sLevelLgr2.Date = FinColNames.Date.ToString();
                 sLevelLgr2.BranchId = FInColNames.BranchId.ToString();
                 // AccountId has no tab name set, unlike the other fields here, which all point at
-                // AuxInfo.
+                // B1.
                 sLevelLgr2.AccountId = FinColNames.AccountId.ToString();
                 sLevelLgr2.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                sLevelLgr2.ContraAccountIdTabName = FTabs.AuxInfo.ToString();
+                sLevelLgr2.ContraAccountIdTabName = FTabs.B1.ToString();
                 sLevelLgr2.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                sLevelLgr2.PryContraAccIdTabName = FTabs.AuxInfo.ToString();
+                sLevelLgr2.PryContraAccIdTabName = FTabs.B1.ToString();
                 sLevelLgr2.Credit = FinColNames.Amount.ToString();
-                sLevelLgr2.CreditTabName = FTabs.AuxInfo.ToString();
+                sLevelLgr2.CreditTabName = FTabs.B1.ToString();
                 sLevelLgr2.Narration = FinColNames.Narration.ToString();
-                sLevelLgr2.NarrationTabName = FTabs.AuxInfo.ToString();
+                sLevelLgr2.NarrationTabName = FTabs.B1.ToString();
                 sLevelLgr2.TabId = LedgerTabIds.Cr.ToString();
                 h._screenLevelLedgerList.Add(sLevelLgr2);
 
@@ -310,9 +310,9 @@ namespace GalveFen.Transactions
                 sLevelPdngs2.ConditionValue = "0";
                 sLevelPdngs2.PendingBranch = FInColNames.BranchId.ToString();
 				sLevelPdngs2.PendingBase = FinColNames.ContraAccountId.ToString();
-				sLevelPdngs2.PendingBaseAddress= FTabs.AuxInfo.ToString();
+				sLevelPdngs2.PendingBaseAddress= FTabs.B1.ToString();
 				sLevelPdngs2.PendingValue = FinColNames.Amount.ToString();
-				sLevelPdngs2.PendingValueAddress = FTabs.AuxInfo.ToString();
+				sLevelPdngs2.PendingValueAddress = FTabs.B1.ToString();
 				sLevelPdngs2.PendingType = Convert.ToInt32(PendingType.AccTypeBs);
 				h._screenLevelPendingsList.Add(sLevelPdngs2);
 

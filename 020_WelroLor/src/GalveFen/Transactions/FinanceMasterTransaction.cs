@@ -179,10 +179,10 @@ namespace GalveFen.Transactions
         bool ValidateHSNSAC()
         {
             bool isValid = true;
-            BFD bfd = new M().GetBFD(FTabs.Accounts.ToString(), _configData);
+            BFD bfd = new M().GetBFD(FTabs.B1.ToString(), _configData);
             if (bfd.bodyColsList != null)
             {
-                // The check runs only when the Accounts grid has a column whose name contains
+                // The check runs only when the B1 grid has a column whose name contains
                 // "SAC".
                 if (bfd.bodyColsList.Where(x => x.ColumnName.Contains(FCols.SAC.ToString())).ToList().Count > 0)
                 {
@@ -634,7 +634,7 @@ namespace GalveFen.Transactions
                 switch (columnData.ColumnName)
                 {
                     case "Date":
-                        BFD bfdBody = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+                        BFD bfdBody = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         _finCalHelper.FinCalculationsForAllRows(bfdBody, _configData._headerData, true);
                         _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);
                         break;
@@ -642,19 +642,19 @@ namespace GalveFen.Transactions
                         SetBranchPreferences();
                         break;
                     case "TaxClassId":
-                        BFD bfd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         _finCalHelper.FinCalculationsForAllRows(bfd, _configData._headerData, true);
                         _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);
                         _finCalHelper.CalculateBillValue(bfd, _configData);
                         break;
                     case "RoundoffTypeId":
-                        BFD bfdR = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+                        BFD bfdR = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         _finCalHelper.CalculateBillValue(bfdR, _configData);
                         _configData._headerData.AssignKeyValue(FinColNames.Amount.ToString(),
                             -_configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()));
                         break;
                     case "AccountId":
-                        BFD bfdHd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+                        BFD bfdHd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         // The order matters here. Tax class follows the party's state, the body
                         // rows take the party, then rows, taxes and the bill value are
                         // recalculated with that tax class.
@@ -670,7 +670,7 @@ namespace GalveFen.Transactions
                         _finCalHelper.CalculateBillValue(bfdHd, _configData);
                         break;
                     case "BVBfrRoundoff":
-                        BFD bfdRT = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+                        BFD bfdRT = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         _finCalHelper.CalculateBillValue(bfdRT, _configData);
                         break;
                 }
@@ -795,7 +795,7 @@ namespace GalveFen.Transactions
 
         private void SetHAccountIdToBody()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> dynList = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; dynList.Count > i; i++)
             {
@@ -811,7 +811,7 @@ namespace GalveFen.Transactions
         {
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                BFD bfdHpd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+                BFD bfdHpd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
                     case "RCM":
@@ -861,7 +861,7 @@ namespace GalveFen.Transactions
         {
             if(columnData != null)
             {
-                BFD bfd = new M().GetBFD(FTabs.Accounts.ToString(), _configData);
+                BFD bfd = new M().GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -945,7 +945,7 @@ namespace GalveFen.Transactions
                 using (FBillsAdjustments _bba = new FBillsAdjustments(rowData, voucherTypeId.ToString(),
                     accountId.ToString(), pendingTypeId.ToString(),_configData._editTransDetails))
                 {
-                    BFD bfDBody = new M().GetBFD(FTabs.Accounts.ToString(), _configData);
+                    BFD bfDBody = new M().GetBFD(FTabs.B1.ToString(), _configData);
                     new FinCalculationHelper().CalculateBillValue(bfDBody, _configData);
                     _finCalHelper.CalculateBodyBalance(rowData);
                 }
@@ -981,7 +981,7 @@ namespace GalveFen.Transactions
             {
                 using (FBillsAdjustments _bba = new FBillsAdjustments(_configData._headerData, pendingTypeId.ToString(), _configData._editTransDetails))
                 {
-                    BFD bfDBody = new M().GetBFD(FTabs.Accounts.ToString(), _configData);
+                    BFD bfDBody = new M().GetBFD(FTabs.B1.ToString(), _configData);
                     new FinCalculationHelper().CalculateBillValue(bfDBody, _configData);
                     ReadOnlyBARelatedColumns();
                 }
@@ -1067,13 +1067,13 @@ namespace GalveFen.Transactions
         void BodyRowValuesCalculationProcess(BFD bfd, FTransDynamicData rowData, long transId, int tabId)
         {
             // Opening the Alter window only shows a row, so the recalculation is skipped there.
-            if (bfd.address.Equals(FTabs.Accounts.ToString()) && tabId.Equals(Convert.ToInt32(FOtherTabs.Alter)))
+            if (bfd.address.Equals(FTabs.B1.ToString()) && tabId.Equals(Convert.ToInt32(FOtherTabs.Alter)))
             {
                 //No Needed To Calculation Process While Only Alter Window Opening
             }
             else
             {
-                if (bfd.address.Equals(FTabs.Accounts.ToString()))
+                if (bfd.address.Equals(FTabs.B1.ToString()))
                 {
                     _finCalHelper.FinCalculations(bfd, rowData, _configData._headerData, false, true);
                     decimal drCr = rowData.GetDecimalTValue(FinColNames.DrCrSum.ToString());
@@ -1096,7 +1096,7 @@ namespace GalveFen.Transactions
         {
             _finCalHelper.CalculateBillValue(bfd, _configData);
             _finCalHelper.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(FCols.PartyId.ToString()));
-            BFD bfdBody = _dexph.GetBFD(FTabs.Accounts.ToString(), _configData);
+            BFD bfdBody = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             List<FTransDynamicData> bodyDynamic = _dexph.GetBodyDataSource(bfdBody).ToList();
             if (bodyDynamic != null && bodyDynamic.Count > 0)
             {
@@ -1133,7 +1133,7 @@ namespace GalveFen.Transactions
         }
         private void ImportCalculationProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> dynamicData = new FusilImportProcess().
                 GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             {
@@ -1186,7 +1186,7 @@ namespace GalveFen.Transactions
                     // view model keeps them.
                     ImportDesignProcess();
                     _viewModel._ifd = ifd;
-                    BFD bfd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     bfd.dgBody.ItemsSource = bfd.dgBody.dt.DefaultView;
                     // recentAdded For Import Temp In CommonInterfaces.
                     _configData._headerData.AddMemberToDict("_MenuItemId", FDataTypes.TInt32.ToString(), FMData.MenuItemId);
@@ -1206,7 +1206,7 @@ namespace GalveFen.Transactions
 
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.Accounts.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new F().CarryForwardBodyTotalsToHeader(_configData);
             _finCalHelper.CalculateBillValue(bfd, _configData);
             return 0;
