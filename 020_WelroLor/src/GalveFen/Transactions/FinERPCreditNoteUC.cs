@@ -126,7 +126,7 @@ namespace GalveFen.Transactions
                 {
                     // The query is built before the IRN request and is saved as built.
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    var bfd = new LandevelDesignerHelper().GetBFD(FTabs.XtraTabFinanceBody.ToString(), _configData);
+                    var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                     // Nothing is saved unless the IRN is generated. "CRN" is passed as the
                     // document type.
                     if (await _einHelper.IsIRNGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, cd, "CRN"))
@@ -179,7 +179,7 @@ namespace GalveFen.Transactions
                     FMData.MenuItemId = menuItemId;
                     editProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                     _configData._editTransDetails.EditCatogery = editProcess.editPosibilities;
-                    var _BFD = _fdh.GetBFD(FTabs.XtraTabFinanceBody.ToString(), _configData);
+                    var _BFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // The voucher is marked as an e-invoice, and party and tax details are filled
                     // before the calculations. Row calculations run before the bill value, which
                     // depends on them.

@@ -39,7 +39,7 @@ namespace GalveFen.Transactions
             //Cols
             configData.DesignList.Add(new TransConfigDesignData() { Col = 0, ColWidth = 70 });
             configData.DesignList.Add(new TransConfigDesignData() { Col = 1, ColWidth = 30 });
-            HFD fd1 = new HFD(0) { address = FTabs.Tab0.ToString() };
+            HFD fd1 = new HFD(0) { address = FTabs.H0.ToString() };
             // Each column's index is the list count at the moment it is added, so the order of
             // these Add calls fixes the indices. Inserting, removing or reordering a line shifts
             // every later header column.
@@ -53,20 +53,20 @@ namespace GalveFen.Transactions
             configData.HeaderColsList.Add(new FIsEInvoice(configData.HeaderColsList.Count(), fd1.address).colData);
             configData.HeaderColsList.Add(new SendWhatsappmsg(configData.HeaderColsList.Count(), fd1.address).colData);
 
-            // Tab1 : General
+            // H1 : General
             HFD fd2 = new HFD(0)
             {
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = FTabs.Tab1.ToString()
+                address = FTabs.H1.ToString()
             };
             int rowIndex = 0;
 
             configData.HeaderColsList.Add(new FIDate(configData.HeaderColsList.Count(), fd2.address).colData);
             configData.HeaderColsList.Add(new FIBranch(configData.HeaderColsList.Count(), fd2.address).colData);
             // The exchange-rate columns are added only when the integration check passes. They sit
-            // between branch and customer, so they shift the indices of all the Tab1 columns
+            // between branch and customer, so they shift the indices of all the H1 columns
             // below.
             if (_zraHelp.IntegrationTypeValidation())
             { configData.HeaderColsList.AddRange(_zraHelp.AddExchangeRateMultiCurColumns(fd2.address, rowIndex)); }
@@ -89,13 +89,13 @@ namespace GalveFen.Transactions
             configData.HeaderColsList.Add(new FIRefBillDate(configData.HeaderColsList.Count(), fd2.address).colData);
             configData.HeaderColsList.Add(new FIRemarks(configData.HeaderColsList.Count(), fd2.address).colData);
 
-            // Tab3 : Summary
+            // H2 : Summary
             HFD fd4 = new HFD(0)
             {
                 GBName = "Summary",
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
-                address = FTabs.Tab3.ToString()
+                address = FTabs.H2.ToString()
             };
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(configData.HeaderColsList.Count(), fd4.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(configData.HeaderColsList.Count(), fd4.address).colData);
@@ -110,15 +110,15 @@ namespace GalveFen.Transactions
             configData.HfdList.Add(fd2);
             configData.HfdList.Add(fd4);
 
-            //Tab16 : Body
+            //B1 : Body
             BFD bfdD2 = new BFD(1)
             {
                 TabName = "Body",
                 RequiredFooter = 1,
-                address = FTabs.Tab16.ToString()
+                address = FTabs.B1.ToString()
             };
 
-            // Menu items are bound to the body tab's address, so they act only on Tab16 rows.
+            // Menu items are bound to the body tab's address, so they act only on B1 rows.
             CustomMenuItem cmiD2 = new CustomMenuItem(_icontextMenu, "Delete")
             { address = bfdD2.address };
 
@@ -181,14 +181,14 @@ namespace GalveFen.Transactions
         {
             List<ScreenLevelFunctionalityData> list = new List<ScreenLevelFunctionalityData>();
 
-            #region Tab1 General
-            // The Tab1 rules depend only on header groups existing, not on any particular column
+            #region H1 General
+            // The H1 rules depend only on header groups existing, not on any particular column
             // being present.
             if (configData.HfdList.Count() > 0)
             {
                 var slfData = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.Tab1.ToString(),
+                    address = FTabs.H1.ToString(),
                 };
                 // This is the header pending rule. It applies only where the column named by Key
                 // is not "0". Pendings are looked up per branch and per header account, and the
@@ -223,17 +223,17 @@ namespace GalveFen.Transactions
             }
             #endregion
 
-            #region Tab16 Body
+            #region B1 Body
             // The body rules are added only when at least one body definition exists.
             if (configData.BfdList.Count > 0)
             {
                 var slfD2 = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.Tab16.ToString(),
+                    address = FTabs.B1.ToString(),
                 };
 
                 // This posting is keyed on the charges amount. It credits the row's contra account
-                // against the row's charges account. Every row-level field names Tab16 so the
+                // against the row's charges account. Every row-level field names B1 so the
                 // lookup reads the body row rather than the header.
                 FTransLedgerData ledData0 = new FTransLedgerData(0)
                 {
@@ -241,15 +241,15 @@ namespace GalveFen.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FinColNames.ContraAccountId.ToString(),
-                    AccountIdTabName = FTabs.Tab16.ToString(),
+                    AccountIdTabName = FTabs.B1.ToString(),
                     ContraAccountId = FinColNames.ChargesAccountId.ToString(),
-                    ContraAccountIdTabName=FTabs.Tab16.ToString(),
+                    ContraAccountIdTabName=FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ChargesAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.Tab16.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Credit = FCols.Charges.ToString(),
-                    CreditTabName = FTabs.Tab16.ToString(),
+                    CreditTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName= FTabs.Tab16.ToString(),
+                    NarrationTabName= FTabs.B1.ToString(),
                     TabId = LedgerTabIds.LedgerChargeColumnLocal.ToString()
                 };
                 slfD2._screenLevelLedgerList.Add(ledData0);
@@ -264,13 +264,13 @@ namespace GalveFen.Transactions
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FinColNames.ContraAccountId.ToString(),
-                    ContraAccountIdTabName = FTabs.Tab16.ToString(),
+                    ContraAccountIdTabName = FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.Tab16.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Credit = FCols.AV.ToString(),
-                    CreditTabName = FTabs.Tab16.ToString(),
+                    CreditTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName = FTabs.Tab16.ToString(),
+                    NarrationTabName = FTabs.B1.ToString(),
                     TabId = LedgerTabIds.LedgerCGSTAccountLocal.ToString()
                 };
                 slfD2._screenLevelLedgerList.Add(ledData0CGst);
@@ -285,11 +285,11 @@ namespace GalveFen.Transactions
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.Tab16.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Credit = FCols.CGST.ToString(),
-                    CreditTabName = FTabs.Tab16.ToString(),
+                    CreditTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName = FTabs.Tab16.ToString(),
+                    NarrationTabName = FTabs.B1.ToString(),
                     TabId = LedgerTabIds.LedgerSGSTAccountLocal.ToString()
                 };
                 slfD2._screenLevelLedgerList.Add(ledDataSGST);
@@ -304,11 +304,11 @@ namespace GalveFen.Transactions
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.SGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.Tab16.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Credit = FCols.SGST.ToString(),
-                    CreditTabName = FTabs.Tab16.ToString(),
+                    CreditTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName = FTabs.Tab16.ToString(),
+                    NarrationTabName = FTabs.B1.ToString(),
                     TabId = LedgerTabIds.LedgerIGSTAccountLocal.ToString()
                 };
                 slfD2._screenLevelLedgerList.Add(ledDataI0GST);
@@ -324,18 +324,18 @@ namespace GalveFen.Transactions
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.IGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.Tab16.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Credit = FCols.IGST.ToString(),
-                    CreditTabName = FTabs.Tab16.ToString(),
+                    CreditTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName = FTabs.Tab16.ToString(),
+                    NarrationTabName = FTabs.B1.ToString(),
                     TabId = LedgerTabIds.LedgerChargeAccountLocal.ToString()
                 };
                 slfD2._screenLevelLedgerList.Add(ledDataChgAccGST);
 
                 // This is the body pending rule. A row takes part only when its account type id is
                 // not "0". The pending base and value are read from the row's contra account and
-                // amount in Tab16, while the branch still comes from the header.
+                // amount in B1, while the branch still comes from the header.
                 TransPendingsData pendingsData = new TransPendingsData(0)
                 {
                     Key= FinColNames.AccTypeId.ToString(),
@@ -343,9 +343,9 @@ namespace GalveFen.Transactions
                     ConditionValue = "0",
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FinColNames.ContraAccountId.ToString(),
-                    PendingBaseAddress = FTabs.Tab16.ToString(),
+                    PendingBaseAddress = FTabs.B1.ToString(),
                     PendingValue = FinColNames.Amount.ToString(),
-                    PendingValueAddress = FTabs.Tab16.ToString(),
+                    PendingValueAddress = FTabs.B1.ToString(),
                     PendingType = Convert.ToInt32(PendingType.FinCheckAccGroup),
                 };
                 slfD2._screenLevelPendingsList.Add(pendingsData);
@@ -354,7 +354,7 @@ namespace GalveFen.Transactions
 
             }
             #endregion
-            // Tab1 comes before Tab16 in the returned list whenever both are present.
+            // H1 comes before B1 in the returned list whenever both are present.
             return list;
         }
     }

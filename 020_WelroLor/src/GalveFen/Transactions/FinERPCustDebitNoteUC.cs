@@ -168,7 +168,7 @@ namespace GalveFen.Transactions
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
                     // The grid data is read before the IRN call because the registration request
                     // is built from the header together with this grid.
-                    BFD bFD = _fdh.GetBFD(FTabs.TVBH.ToString(), _configData);
+                    BFD bFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                     // "DBN" is passed through as the document type for this screen.
                     if (await _einHelper.IsIRNGenerated(_configData._headerData, bFD, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, data, "DBN"))
@@ -220,7 +220,7 @@ namespace GalveFen.Transactions
                     FMData.MenuItemId = menuItemId;
                     fusilTransEditProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                     _configData._editTransDetails.EditCatogery = fusilTransEditProcess.editPosibilities;
-                    BFD bfd = _fdh.GetBFD(FTabs.TVBH.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // Sets the e-invoice flag before recalculating, so the header reflects
                     // e-invoice mode.
                     _configData._headerData.AssignKeyValue(FCols.EWBEInvCheck.ToString(), true);

@@ -55,7 +55,7 @@ namespace GalveFen.Transactions
             hfCommonDesignData.GBName = "Header";
             hfCommonDesignData.RowDefinitions = 0;
             hfCommonDesignData.ColumnDefinitions = 0;
-            hfCommonDesignData.address = FTabs.CommonCols.ToString();
+            hfCommonDesignData.address = FTabs.H0.ToString();
             var k = 0;
             configData.HeaderColsList.Add(new FIDate(configData.HeaderColsList.Count(), hfCommonDesignData.address).colData);
             configData.HeaderColsList.Add(new FIBranch(configData.HeaderColsList.Count(), hfCommonDesignData.address).colData);
@@ -94,7 +94,7 @@ namespace GalveFen.Transactions
             hfFooterDesignData.GBName = "Summary";
             hfFooterDesignData.RowDefinitions = 0;
             hfFooterDesignData.ColumnDefinitions = 1;
-            hfFooterDesignData.address = FTabs.Footer.ToString();
+            hfFooterDesignData.address = FTabs.H1.ToString();
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(configData.HeaderColsList.Count(), hfFooterDesignData.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(configData.HeaderColsList.Count(), hfFooterDesignData.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff(configData.HeaderColsList.Count(), hfFooterDesignData.address).colData);
@@ -113,7 +113,7 @@ namespace GalveFen.Transactions
             var bfdBodyDesignData = new BFD(1);
             bfdBodyDesignData.TabName = FTabs.Body.ToString();
             bfdBodyDesignData.RequiredFooter = 1;
-            bfdBodyDesignData.address = FTabs.Body.ToString();
+            bfdBodyDesignData.address = FTabs.B1.ToString();
             // Both menu items use the context menu captured in the constructor. When the
             // constructor argument is not an IFContextMenu, that reference is null.
             var _deleteRow = new CustomMenuItem(_icontextMenu, "Delete");
@@ -184,7 +184,7 @@ namespace GalveFen.Transactions
             if (configData.HfdList.Count() > 0)
             {
                 var headerData = new ScreenLevelFunctionalityData(0);
-                headerData.address = FTabs.CommonCols.ToString();
+                headerData.address = FTabs.H0.ToString();
                 // When the header ExchangeRate equals "0", a rate is pulled from masters, keyed on
                 // the chosen branch and customer account.
                 var headerPending = new TransPendingsData(0);
@@ -213,12 +213,12 @@ namespace GalveFen.Transactions
                 screenLevelFunctionalityDataList.Add(headerData);
             }
 
-            // One rule set is produced per body row. Each rule names Body as the tab for the
+            // One rule set is produced per body row. Each rule names B1 as the tab for the
             // fields it reads from the row.
             if (configData.BfdList.Count > 0)
             {
                 var bodyData = new ScreenLevelFunctionalityData(0);
-                bodyData.address = FTabs.Body.ToString();
+                bodyData.address = FTabs.B1.ToString();
 
                 // The row's Net is credited to the row's contra account. The charges account is
                 // the contra account here, not the header customer.
@@ -227,15 +227,15 @@ namespace GalveFen.Transactions
                 ledTaxableInfo.Date = FCols.Date.ToString();
                 ledTaxableInfo.BranchId = FCols.BranchId.ToString();
                 ledTaxableInfo.AccountId = FinColNames.ContraAccountId.ToString();
-                ledTaxableInfo.AccountIdTabName = FTabs.Body.ToString();
+                ledTaxableInfo.AccountIdTabName = FTabs.B1.ToString();
                 ledTaxableInfo.ContraAccountId = FinColNames.ChargesAccountId.ToString();
-                ledTaxableInfo.ContraAccountIdTabName = FTabs.Body.ToString();
+                ledTaxableInfo.ContraAccountIdTabName = FTabs.B1.ToString();
                 ledTaxableInfo.PryContraAccId = FinColNames.ChargesAccountId.ToString();
-                ledTaxableInfo.PryContraAccIdTabName = FTabs.Body.ToString();
+                ledTaxableInfo.PryContraAccIdTabName = FTabs.B1.ToString();
                 ledTaxableInfo.Credit = FCols.Net.ToString();
-                ledTaxableInfo.CreditTabName = FTabs.Body.ToString();
+                ledTaxableInfo.CreditTabName = FTabs.B1.ToString();
                 ledTaxableInfo.Narration = FCols.Narration.ToString();
-                ledTaxableInfo.NarrationTabName = FTabs.Body.ToString();
+                ledTaxableInfo.NarrationTabName = FTabs.B1.ToString();
                 ledTaxableInfo.TabId = LedgerTabIds.VoucherCreditAC.ToString();
                 bodyData._screenLevelLedgerList.Add(ledTaxableInfo);
 
@@ -247,13 +247,13 @@ namespace GalveFen.Transactions
                 ledAccountInfo.BranchId = FCols.BranchId.ToString();
                 ledAccountInfo.AccountId = FCols.AccountId.ToString();
                 ledAccountInfo.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                ledAccountInfo.ContraAccountIdTabName = FTabs.Body.ToString();
+                ledAccountInfo.ContraAccountIdTabName = FTabs.B1.ToString();
                 ledAccountInfo.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                ledAccountInfo.PryContraAccIdTabName = FTabs.Body.ToString();
+                ledAccountInfo.PryContraAccIdTabName = FTabs.B1.ToString();
                 ledAccountInfo.Debit = FCols.Account.ToString();
-                ledAccountInfo.DebitTabName = FTabs.Body.ToString();
+                ledAccountInfo.DebitTabName = FTabs.B1.ToString();
                 ledAccountInfo.Narration = FCols.Narration.ToString();
-                ledAccountInfo.NarrationTabName = FTabs.Body.ToString();
+                ledAccountInfo.NarrationTabName = FTabs.B1.ToString();
                 ledAccountInfo.TabId = LedgerTabIds.VoucherAccountAC.ToString();
                 bodyData._screenLevelLedgerList.Add(ledAccountInfo);
 
@@ -269,11 +269,11 @@ namespace GalveFen.Transactions
                 ledCGSTInfo.AccountId = FCols.AccountId.ToString();
                 ledCGSTInfo.ContraAccountId = FCols.CGSTOutAccountId.ToString();
                 ledCGSTInfo.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                ledCGSTInfo.PryContraAccIdTabName = FTabs.Body.ToString();
+                ledCGSTInfo.PryContraAccIdTabName = FTabs.B1.ToString();
                 ledCGSTInfo.Debit = FCols.CGST.ToString();
-                ledCGSTInfo.DebitTabName = FTabs.Body.ToString();
+                ledCGSTInfo.DebitTabName = FTabs.B1.ToString();
                 ledCGSTInfo.Narration = FCols.Narration.ToString();
-                ledCGSTInfo.NarrationTabName = FTabs.Body.ToString();
+                ledCGSTInfo.NarrationTabName = FTabs.B1.ToString();
                 ledCGSTInfo.TabId = LedgerTabIds.VoucherCGSTAC.ToString();
                 bodyData._screenLevelLedgerList.Add(ledCGSTInfo);
 
@@ -284,11 +284,11 @@ namespace GalveFen.Transactions
                 ledSGSTInfo.AccountId = FCols.AccountId.ToString();
                 ledSGSTInfo.ContraAccountId = FCols.SGSTOutAccountId.ToString();
                 ledSGSTInfo.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                ledSGSTInfo.PryContraAccIdTabName = FTabs.Body.ToString();
+                ledSGSTInfo.PryContraAccIdTabName = FTabs.B1.ToString();
                 ledSGSTInfo.Debit = FCols.SGST.ToString();
-                ledSGSTInfo.DebitTabName = FTabs.Body.ToString();
+                ledSGSTInfo.DebitTabName = FTabs.B1.ToString();
                 ledSGSTInfo.Narration = FCols.Narration.ToString();
-                ledSGSTInfo.NarrationTabName = FTabs.Body.ToString();
+                ledSGSTInfo.NarrationTabName = FTabs.B1.ToString();
                 ledSGSTInfo.TabId = LedgerTabIds.VoucherSGSTAC.ToString();
                 bodyData._screenLevelLedgerList.Add(ledSGSTInfo);
 
@@ -299,11 +299,11 @@ namespace GalveFen.Transactions
                 ledIGSTInfo.AccountId = FCols.AccountId.ToString();
                 ledIGSTInfo.ContraAccountId = FCols.IGSTOutAccountId.ToString();
                 ledIGSTInfo.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                ledIGSTInfo.PryContraAccIdTabName = FTabs.Body.ToString();
+                ledIGSTInfo.PryContraAccIdTabName = FTabs.B1.ToString();
                 ledIGSTInfo.Debit = FCols.IGST.ToString();
-                ledIGSTInfo.DebitTabName = FTabs.Body.ToString();
+                ledIGSTInfo.DebitTabName = FTabs.B1.ToString();
                 ledIGSTInfo.Narration = FCols.Narration.ToString();
-                ledIGSTInfo.NarrationTabName = FTabs.Body.ToString();
+                ledIGSTInfo.NarrationTabName = FTabs.B1.ToString();
                 ledIGSTInfo.TabId = LedgerTabIds.VoucherIGSTAC.ToString();
                 bodyData._screenLevelLedgerList.Add(ledIGSTInfo);
 
@@ -316,9 +316,9 @@ namespace GalveFen.Transactions
                 pendingInfo.ConditionValue = "0";
                 pendingInfo.PendingBranch = FCols.BranchId.ToString();
                 pendingInfo.PendingBase = FinColNames.ContraAccountId.ToString();
-                pendingInfo.PendingBaseAddress = FTabs.Body.ToString();
+                pendingInfo.PendingBaseAddress = FTabs.B1.ToString();
                 pendingInfo.PendingValue = FinColNames.Amount.ToString();
-                pendingInfo.PendingValueAddress = FTabs.Body.ToString();
+                pendingInfo.PendingValueAddress = FTabs.B1.ToString();
                 pendingInfo.PendingType = Convert.ToInt32(PendingType.Transactions);
                 bodyData._screenLevelPendingsList.Add(pendingInfo);
 

@@ -162,7 +162,7 @@ namespace GalveFen.Transactions
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out data))
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD bFD = _fdh.GetBFD(FTabs.TVBH.ToString(), _configData);
+                    BFD bFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                     // "DBN" is passed through as the document type for this screen.
                     if (await _einHelper.IsIRNGenerated(_configData._headerData, bFD, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, data, "DBN"))
@@ -214,7 +214,7 @@ namespace GalveFen.Transactions
                     FMData.MenuItemId = menuItemId;
                     fusilTransEditProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                     _configData._editTransDetails.EditCatogery = fusilTransEditProcess.editPosibilities;
-                    BFD bfd = _fdh.GetBFD(FTabs.TVBH.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EWBEInvCheck.ToString(), true);
                     _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.PartyLedger.ToString());
                     _einHelper.TaxclassDescriptionProcess(_configData._headerData);

@@ -137,9 +137,9 @@ namespace GalveFen.Transactions
             {
                 TabName = "Body",
                 RequiredFooter = 1,
-                address = FTabs.B00.ToString(),
+                address = FTabs.B1.ToString(),
             };
-            // Both context menu items act on the body grid through the B00 address.
+            // Both context menu items act on the body grid through the B1 address.
             CustomMenuItem itemDelete = new CustomMenuItem(_icontextMenu, "Delete")
             {
                 address = _bodyData.address
@@ -241,7 +241,7 @@ namespace GalveFen.Transactions
                 // from the header.
                 ScreenLevelFunctionalityData _tabFunc = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.B00.ToString()
+                    address = FTabs.B1.ToString()
                 };
 
                 //BodyLedgerCreditList
@@ -251,15 +251,15 @@ namespace GalveFen.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FinColNames.ContraAccountId.ToString(),
-                    AccountIdTabName = FTabs.B00.ToString(),
+                    AccountIdTabName = FTabs.B1.ToString(),
                     ContraAccountId = FinColNames.ChargesAccountId.ToString(),
-                    ContraAccountIdTabName = FTabs.B00.ToString(),
+                    ContraAccountIdTabName = FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ChargesAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.B00.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Credit = FCols.Credit.ToString(),
-                    CreditTabName = FTabs.B00.ToString(),
+                    CreditTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName = FTabs.B00.ToString(),
+                    NarrationTabName = FTabs.B1.ToString(),
                     TabId = LedgerTabIds.DebitNotes.ToString()
                 };
                 _tabFunc._screenLevelLedgerList.Add(creditJournal);
@@ -272,13 +272,13 @@ namespace GalveFen.Transactions
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FinColNames.ContraAccountId.ToString(),
-                    ContraAccountIdTabName = FTabs.B00.ToString(),
+                    ContraAccountIdTabName = FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.B00.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Debit = FCols.Debit.ToString(),
-                    DebitTabName = FTabs.B00.ToString(),
+                    DebitTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName = FTabs.B00.ToString(),
+                    NarrationTabName = FTabs.B1.ToString(),
                     TabId = LedgerTabIds.DebitNotesContra.ToString()
                 };
                 _tabFunc._screenLevelLedgerList.Add(debitJournal);
@@ -291,11 +291,11 @@ namespace GalveFen.Transactions
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.B00.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Debit = FCols.CGST.ToString(),
-                    DebitTabName = FTabs.B00.ToString(),
+                    DebitTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName = FTabs.B00.ToString(),
+                    NarrationTabName = FTabs.B1.ToString(),
                     TabId = LedgerTabIds.DebitNotesCGST.ToString()
                 };
                 _tabFunc._screenLevelLedgerList.Add(cgstDebitJournal);
@@ -309,11 +309,11 @@ namespace GalveFen.Transactions
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.SGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.B00.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Debit = FCols.SGST.ToString(),
-                    DebitTabName = FTabs.B00.ToString(),
+                    DebitTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName = FTabs.B00.ToString(),
+                    NarrationTabName = FTabs.B1.ToString(),
                     TabId = LedgerTabIds.DebitNotesSGST.ToString()
                 };
                 _tabFunc._screenLevelLedgerList.Add(sgstDebitJournal);
@@ -327,11 +327,11 @@ namespace GalveFen.Transactions
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.IGSTAccId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = FTabs.B00.ToString(),
+                    PryContraAccIdTabName = FTabs.B1.ToString(),
                     Debit = FCols.IGST.ToString(),
-                    DebitTabName = FTabs.B00.ToString(),
+                    DebitTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
-                    NarrationTabName = FTabs.B00.ToString(),
+                    NarrationTabName = FTabs.B1.ToString(),
                     TabId = LedgerTabIds.DebitNotesIGST.ToString()
                 };
                 _tabFunc._screenLevelLedgerList.Add(igstDebitJournal);
@@ -346,9 +346,9 @@ namespace GalveFen.Transactions
                     ConditionValue = "0",
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FinColNames.ContraAccountId.ToString(),
-                    PendingBaseAddress = FTabs.B00.ToString(),
+                    PendingBaseAddress = FTabs.B1.ToString(),
                     PendingValue = FinColNames.Amount.ToString(),
-                    PendingValueAddress = FTabs.B00.ToString(),
+                    PendingValueAddress = FTabs.B1.ToString(),
                     PendingType = Convert.ToInt32(PendingType.FillRow)
                 };
                 _tabFunc._screenLevelPendingsList.Add(tellers02);

@@ -151,7 +151,7 @@ namespace GalveFen.Transactions
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out cd))
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    var balanceFocusDesign = new FusilDesignerHelper().GetBFD(CalroVio.Enums.FTabs.H3.ToString(), _configData);
+                    var balanceFocusDesign = new FusilDesignerHelper().GetBFD(CalroVio.Enums.FTabs.B1.ToString(), _configData);
                     // The "CRN" argument tags the request as a credit note; the same tag is passed
                     // in the view path below.
                     if (await _einHelper.IsIRNGenerated(_configData._headerData, balanceFocusDesign,
@@ -205,7 +205,7 @@ namespace GalveFen.Transactions
                     FMData.MenuItemId = menuItemId;
                     ftep.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                     _configData._editTransDetails.EditCatogery = ftep.editPosibilities;
-                    var balanceFocusDesign = _fdh.GetBFD(CalroVio.Enums.FTabs.H3.ToString(), _configData);
+                    var balanceFocusDesign = _fdh.GetBFD(CalroVio.Enums.FTabs.B1.ToString(), _configData);
                     // The isDSale flag is forced on so that the reloaded transaction is treated as
                     // an electronic invoice sale.
                     _configData._headerData.AssignKeyValue(CalroVio.Enums.FCols.isDSale.ToString(), true);

@@ -147,7 +147,7 @@ namespace GalveFen.Transactions
             bfd.TabName = "Body";
             // The body asks for a footer, and RequiredDefaultRow starts the grid with one row.
             bfd.RequiredFooter = 1;
-            bfd.address = Enums.FTabs.Body.ToString();
+            bfd.address = Enums.FTabs.B1.ToString();
 
             #region BodyMenu
 
@@ -279,7 +279,7 @@ namespace GalveFen.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData slfdBody = new ScreenLevelFunctionalityData();
-                slfdBody.address = Enums.FTabs.Body.ToString();
+                slfdBody.address = Enums.FTabs.B1.ToString();
 
                 #region Ledger
 
@@ -291,19 +291,19 @@ namespace GalveFen.Transactions
                 creditContra1.BranchId = Enums.FCols.BranchId.ToString();
 
                 creditContra1.AccountId = FinColNames.ContraAccountId.ToString();
-                creditContra1.AccountIdTabName = Enums.FTabs.Body.ToString();
+                creditContra1.AccountIdTabName = Enums.FTabs.B1.ToString();
 
                 creditContra1.ContraAccountId = FinColNames.ChargesAccountId.ToString();
-                creditContra1.ContraAccountIdTabName = Enums.FTabs.Body.ToString();
+                creditContra1.ContraAccountIdTabName = Enums.FTabs.B1.ToString();
 
                 creditContra1.PryContraAccId = FinColNames.ChargesAccountId.ToString();
-                creditContra1.PryContraAccIdTabName = Enums.FTabs.Body.ToString();
+                creditContra1.PryContraAccIdTabName = Enums.FTabs.B1.ToString();
 
                 creditContra1.Credit = Enums.FCols.Net.ToString();
-                creditContra1.CreditTabName = Enums.FTabs.Body.ToString();
+                creditContra1.CreditTabName = Enums.FTabs.B1.ToString();
 
                 creditContra1.Narration = Enums.FCols.Narration.ToString();
-                creditContra1.NarrationTabName = Enums.FTabs.Body.ToString();
+                creditContra1.NarrationTabName = Enums.FTabs.B1.ToString();
                 creditContra1.TabId = Enums.LedgerTabIds.CreditContra.ToString();
                 slfdBody._screenLevelLedgerList.Add(creditContra1);
 
@@ -317,16 +317,16 @@ namespace GalveFen.Transactions
                 creditContra2.AccountId = Enums.FCols.AccountId.ToString();
 
                 creditContra2.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                creditContra2.ContraAccountIdTabName = Enums.FTabs.Body.ToString();
+                creditContra2.ContraAccountIdTabName = Enums.FTabs.B1.ToString();
 
                 creditContra2.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                creditContra2.PryContraAccIdTabName = Enums.FTabs.Body.ToString();
+                creditContra2.PryContraAccIdTabName = Enums.FTabs.B1.ToString();
 
                 creditContra2.Credit = Enums.FCols.Amount.ToString();
-                creditContra2.CreditTabName = Enums.FTabs.Body.ToString();
+                creditContra2.CreditTabName = Enums.FTabs.B1.ToString();
 
                 creditContra2.Narration = Enums.FCols.Narration.ToString();
-                creditContra2.NarrationTabName = Enums.FTabs.Body.ToString();
+                creditContra2.NarrationTabName = Enums.FTabs.B1.ToString();
                 creditContra2.TabId = Enums.LedgerTabIds.GrossCreditContra.ToString();
 
                 slfdBody._screenLevelLedgerList.Add(creditContra2);
@@ -345,13 +345,13 @@ namespace GalveFen.Transactions
                 creditContra3.ContraAccountId = Enums.FCols.CGSTAccountId.ToString();
 
                 creditContra3.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                creditContra3.PryContraAccIdTabName = Enums.FTabs.Body.ToString();
+                creditContra3.PryContraAccIdTabName = Enums.FTabs.B1.ToString();
 
                 creditContra3.Credit = Enums.FCols.CGST.ToString();
-                creditContra3.CreditTabName = Enums.FTabs.Body.ToString();
+                creditContra3.CreditTabName = Enums.FTabs.B1.ToString();
 
                 creditContra3.Narration = Enums.FCols.Narration.ToString();
-                creditContra3.NarrationTabName = Enums.FTabs.Body.ToString();
+                creditContra3.NarrationTabName = Enums.FTabs.B1.ToString();
                 creditContra3.TabId = Enums.LedgerTabIds.CGSTContra.ToString();
 
                 slfdBody._screenLevelLedgerList.Add(creditContra3);
@@ -366,13 +366,13 @@ namespace GalveFen.Transactions
                 creditContra4.ContraAccountId = Enums.FCols.SGSTAccountId.ToString();
 
                 creditContra4.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                creditContra4.PryContraAccIdTabName = Enums.FTabs.Body.ToString();
+                creditContra4.PryContraAccIdTabName = Enums.FTabs.B1.ToString();
 
                 creditContra4.Credit = Enums.FCols.SGST.ToString();
-                creditContra4.CreditTabName = Enums.FTabs.Body.ToString();
+                creditContra4.CreditTabName = Enums.FTabs.B1.ToString();
 
                 creditContra4.Narration = Enums.FCols.Narration.ToString();
-                creditContra4.NarrationTabName = Enums.FTabs.Body.ToString();
+                creditContra4.NarrationTabName = Enums.FTabs.B1.ToString();
                 creditContra4.TabId = Enums.LedgerTabIds.SGSTContra.ToString();
 
                 slfdBody._screenLevelLedgerList.Add(creditContra4);
@@ -387,13 +387,13 @@ namespace GalveFen.Transactions
                 creditContra5.ContraAccountId = Enums.FCols.IGSTAccountId.ToString();
 
                 creditContra5.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                creditContra5.PryContraAccIdTabName = Enums.FTabs.Body.ToString();
+                creditContra5.PryContraAccIdTabName = Enums.FTabs.B1.ToString();
 
                 creditContra5.Credit = Enums.FCols.IGST.ToString();
-                creditContra5.CreditTabName = Enums.FTabs.Body.ToString();
+                creditContra5.CreditTabName = Enums.FTabs.B1.ToString();
 
                 creditContra5.Narration = Enums.FCols.Narration.ToString();
-                creditContra5.NarrationTabName = Enums.FTabs.Body.ToString();
+                creditContra5.NarrationTabName = Enums.FTabs.B1.ToString();
                 creditContra5.TabId = Enums.LedgerTabIds.IGSTContra.ToString();
 
                 slfdBody._screenLevelLedgerList.Add(creditContra5);
@@ -408,9 +408,9 @@ namespace GalveFen.Transactions
                 pendings3.ConditionValue = "0";
                 pendings3.PendingBranch = Enums.FCols.BranchId.ToString();
                 pendings3.PendingBase = FinColNames.ContraAccountId.ToString();
-                pendings3.PendingBaseAddress = Enums.FTabs.Body.ToString();
+                pendings3.PendingBaseAddress = Enums.FTabs.B1.ToString();
                 pendings3.PendingValue = FinColNames.Amount.ToString();
-                pendings3.PendingValueAddress = Enums.FTabs.Body.ToString();
+                pendings3.PendingValueAddress = Enums.FTabs.B1.ToString();
                 pendings3.PendingType = Convert.ToInt32(Enums.PendingType.Itemwise);
                 slfdBody._screenLevelPendingsList.Add(pendings3);
 
