@@ -73,7 +73,7 @@ namespace GalveFen.Transactions
             var bfd1 = new BFD(1);
             bfd1.TabName = "As At Statements";
             bfd1.RequiredFooter=1;
-            bfd1.address = FTabs.B6.ToString();
+            bfd1.address = FTabs.B1.ToString();
             var Menu = new CustomMenuItem(_icontextMenu, "Delete");
             Menu.address = bfd1.address;
             var Menu2 = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows");
@@ -107,7 +107,7 @@ namespace GalveFen.Transactions
             var bfd2 = new BFD(1);
             bfd2.TabName = "Previous Statements";
             bfd2.RequiredFooter=1;
-            bfd2.address = FTabs.B7.ToString();
+            bfd2.address = FTabs.B2.ToString();
             var Menu3 = new CustomMenuItem(_icontextMenu, "Delete");
             Menu3.address = bfd2.address;
             bfd2._menuItemsList = new CustomMenuItem[] { Menu3 };

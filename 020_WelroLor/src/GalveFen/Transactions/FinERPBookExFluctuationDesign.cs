@@ -55,7 +55,7 @@ namespace GalveFen.Transactions
 
             //Base
             var baseHfd = new HFD(0);
-            baseHfd.address = FTabs.Base.ToString();
+            baseHfd.address = FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new FIInclusive(configData.HeaderColsList.Count(),
                 baseHfd.address).colData);
@@ -110,7 +110,7 @@ namespace GalveFen.Transactions
             {
                 TabName = "Body",
                 RequiredFooter = 1,
-                address = FTabs.Body.ToString()
+                address = FTabs.B1.ToString()
             };
             var DeleteInvalidRows = new CustomMenuItem(_icontextMenu, FTrans1CtxMnu.Delete.ToString())
             { address = bodyBfd.address };

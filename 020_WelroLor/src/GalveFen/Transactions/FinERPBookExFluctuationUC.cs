@@ -70,7 +70,7 @@ namespace GalveFen.Transactions
                     // SP_Trans_GetBalance_ZeroVisible. Both branches build the rows the same way.
                     if (_configData._headerData.GetBooleanTValue(FinColNames.ShowZeroBalAcc.ToString()) == false)
                     {
-                        var bfd = _fdh.GetBFD(FTabs.body.ToString(), _configData);
+                        var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         // The body is cleared before filling, so pressing Fill again replaces the
                         // rows instead of appending. The rows are cleared even when the procedure
                         // then returns nothing.
@@ -108,7 +108,7 @@ namespace GalveFen.Transactions
                     }
                     else
                     {
-                        var bfd = _fdh.GetBFD(FTabs.body.ToString(), _configData);
+                        var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
                         var dh = new FusilTransProcess();
                         var dt3 = dh.GetResultBySP(SPName.SP_Trans_GetBalance_ZeroVisible.ToString(), _configData._headerData);
@@ -160,7 +160,7 @@ namespace GalveFen.Transactions
                 // message.
                 if (l._configData._headerData.GetCMDTValue(FCols.AccountId.ToString()).Id > 0)
                 {
-                    var bfd = _fdh.GetBFD(FTabs.body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     var ph = new FV2DesignerHelper();
                     var dr = new FTransDynamicData(ph.GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
                     dr.AssignKeyValue(FCols.AccountId.ToString(), l._configData._headerData.GetCMDTValue(FCols.AccountId.ToString()));
@@ -216,7 +216,7 @@ namespace GalveFen.Transactions
             var sbCCQuery = new StringBuilder();
             var prepareQuery = new PrepareQueryHelper();
 
-            var bfd = _dexph.GetBFD(FTabs.body.ToString(), _configData);
+            var bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
 
             var list = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
 
@@ -312,7 +312,7 @@ namespace GalveFen.Transactions
 
         private void FillBodyInEditMode(long transId)
         {
-            var bfd = _fdh.GetBFD(FTabs.body.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
 
             var queryData = transId.ToString();

@@ -53,7 +53,7 @@ namespace GalveFen.Transactions
 
             //Base
             var baseHfd = new HFD(0);
-            baseHfd.address = FTabs.Base.ToString();
+            baseHfd.address = FTabs.H1.ToString();
 
             // Every header field takes the current list count as its index, so indexes stay
             // consecutive whatever optional fields appear. Inserting a field renumbers all fields
@@ -118,7 +118,7 @@ namespace GalveFen.Transactions
                 GBName = "Summary",
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
-                address = FTabs.Summary.ToString()
+                address = FTabs.H0.ToString()
             };
 
             // The summary flows in this order: value before round-off, round-off type, round-off,
@@ -147,7 +147,7 @@ namespace GalveFen.Transactions
             {
                 TabName = "Body",
                 RequiredFooter = 1,
-                address = FTabs.Body.ToString()
+                address = FTabs.B1.ToString()
             };
             var DeleteInvalidRows = new CustomMenuItem(_icontextMenu, FTrans1CtxMnu.Delete.ToString())
             { address = bodyBfd.address };
@@ -242,7 +242,7 @@ namespace GalveFen.Transactions
             // The body rule is added only when a body grid exists.
             if (configData.BfdList.Count > 0)
             {
-                var subHeaderFunctionalityData = new ScreenLevelFunctionalityData(0) { address = FTabs.Body.ToString() };
+                var subHeaderFunctionalityData = new ScreenLevelFunctionalityData(0) { address = FTabs.B1.ToString() };
 
                 #region pending
 
@@ -255,9 +255,9 @@ namespace GalveFen.Transactions
                     ConditionValue = "0",
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FinColNames.ContraAccountId.ToString(),
-                    PendingBaseAddress = FTabs.Body.ToString(),
+                    PendingBaseAddress = FTabs.B1.ToString(),
                     PendingValue = FinColNames.Amount.ToString(),
-                    PendingValueAddress = FTabs.Body.ToString(),
+                    PendingValueAddress = FTabs.B1.ToString(),
                     PendingType = Convert.ToInt32(PendingType.CBEApparentBalance)
                 };
 

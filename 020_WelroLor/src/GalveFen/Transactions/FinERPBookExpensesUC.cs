@@ -109,7 +109,7 @@ namespace GalveFen.Transactions
 
 
         /// <summary>
-        /// Collects the ledger inserts for every row of the BCHAccounts grid. For a grid with 3
+        /// Collects the ledger inserts for every row of the B1 grid. For a grid with 3
         /// rows and RCM with CGST and SGST on each, this gives 3 × (2 + 2 + 2) = 18 inserts. An
         /// empty or null row list returns an empty string, so the voucher is saved with no ledger
         /// entries.
@@ -117,7 +117,7 @@ namespace GalveFen.Transactions
         private string Ledgerpostingforbookexpence(long transId)
         {
             StringBuilder sb = new StringBuilder();
-            BFD vFieldDT = _fdh.GetBFD(FTabs.BCHAccounts.ToString(), _configData);
+            BFD vFieldDT = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             List<FTransDynamicData> _valDataSList;
             FIDevExpHelper _fdeh = new FIDevExpHelper();
 

@@ -121,7 +121,7 @@ namespace GalveFen.Transactions
                 GBName = "Summary",
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
-                address = Enums.FTabs.Summary.ToString()
+                address = Enums.FTabs.H0.ToString()
             };
             // Summary tab columns, in display order: value before round-off, round-off type and
             // amount, adjusted, bill value, balance. The header pending rule keys on Balance.
@@ -143,7 +143,7 @@ namespace GalveFen.Transactions
             {
                 TabName = "Body",
                 RequiredFooter = 1,
-                address = Enums.FTabs.Body.ToString()
+                address = Enums.FTabs.B1.ToString()
             };
 
             #region new context menu
@@ -261,7 +261,7 @@ namespace GalveFen.Transactions
 
                 var slf1 = new ScreenLevelFunctionalityData(0)
                 {
-                    address = Enums.FTabs.Body.ToString()
+                    address = Enums.FTabs.B1.ToString()
                 };
 
                 // Body ledgers: one for the bill value and one for each tax type, each with its
@@ -273,13 +273,13 @@ namespace GalveFen.Transactions
                     BranchId = Enums.FCols.Branch.ToString(),
                     AccountId = Enums.FCols.Account.ToString(),
                     ContraAccountId = FinColNames.ContraAccountId.ToString(),
-                    ContraAccountIdTabName = Enums.FTabs.Body.ToString(),
+                    ContraAccountIdTabName = Enums.FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = Enums.FTabs.Body.ToString(),
+                    PryContraAccIdTabName = Enums.FTabs.B1.ToString(),
                     Debit = Enums.FCols.BillValue.ToString(),
-                    DebitTabName = Enums.FTabs.Body.ToString(),                    
+                    DebitTabName = Enums.FTabs.B1.ToString(),                    
                     Narration = Enums.FCols.Narration.ToString(),
-                    NarrationTabName = Enums.FTabs.Body.ToString(),
+                    NarrationTabName = Enums.FTabs.B1.ToString(),
                     TabId = Enums.LedgerTabIds.Body.ToString()
 
                 };
@@ -296,11 +296,11 @@ namespace GalveFen.Transactions
                     AccountId = Enums.FCols.Account.ToString(),
                     ContraAccountId = Enums.FCols.CgstAccountId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = Enums.FTabs.Body.ToString(),
+                    PryContraAccIdTabName = Enums.FTabs.B1.ToString(),
                     Debit = Enums.FCols.Cgst.ToString(),
-                    DebitTabName = Enums.FTabs.Body.ToString(),
+                    DebitTabName = Enums.FTabs.B1.ToString(),
                     Narration = Enums.FCols.Narration.ToString(),
-                    NarrationTabName = Enums.FTabs.Body.ToString(),
+                    NarrationTabName = Enums.FTabs.B1.ToString(),
                     TabId = Enums.LedgerTabIds.Body1.ToString()
                 };
                 slf1._screenLevelLedgerList.Add(ledger01);
@@ -313,11 +313,11 @@ namespace GalveFen.Transactions
                     AccountId = Enums.FCols.Account.ToString(),
                     ContraAccountId = Enums.FCols.SgstAccountId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = Enums.FTabs.Body.ToString(),
+                    PryContraAccIdTabName = Enums.FTabs.B1.ToString(),
                     Debit = Enums.FCols.Sgst.ToString(),
-                    DebitTabName = Enums.FTabs.Body.ToString(),
+                    DebitTabName = Enums.FTabs.B1.ToString(),
                     Narration = Enums.FCols.Narration.ToString(),
-                    NarrationTabName = Enums.FTabs.Body.ToString(),
+                    NarrationTabName = Enums.FTabs.B1.ToString(),
                     TabId = Enums.LedgerTabIds.Body2.ToString()
                 };
                 slf1._screenLevelLedgerList.Add(ledger02);
@@ -330,11 +330,11 @@ namespace GalveFen.Transactions
                     AccountId = Enums.FCols.Account.ToString(),
                     ContraAccountId = Enums.FCols.IgstAccountId.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
-                    PryContraAccIdTabName = Enums.FTabs.Body.ToString(),
+                    PryContraAccIdTabName = Enums.FTabs.B1.ToString(),
                     Debit = Enums.FCols.Igst.ToString(),
-                    DebitTabName = Enums.FTabs.Body.ToString(),
+                    DebitTabName = Enums.FTabs.B1.ToString(),
                     Narration = Enums.FCols.Narration.ToString(),
-                    NarrationTabName = Enums.FTabs.Body.ToString(),
+                    NarrationTabName = Enums.FTabs.B1.ToString(),
                     TabId = Enums.LedgerTabIds.Body3.ToString()
                 };
                 slf1._screenLevelLedgerList.Add(ledger03);
@@ -348,9 +348,9 @@ namespace GalveFen.Transactions
                     ConditionValue = "0",
                     PendingBranch = Enums.FCols.Branch.ToString(),
                     PendingBase = FinColNames.ContraAccountId.ToString(),
-                    PendingBaseAddress = Enums.FTabs.Body.ToString(),
+                    PendingBaseAddress = Enums.FTabs.B1.ToString(),
                     PendingValue = FinColNames.Amount.ToString(),
-                    PendingValueAddress = Enums.FTabs.Body.ToString(),
+                    PendingValueAddress = Enums.FTabs.B1.ToString(),
                     PendingType = Convert.ToInt32(Enums.PendingType.Dr)
                 };
 

@@ -149,7 +149,7 @@ namespace GalveFen.Transactions
                     // The save query is built before the invoice reference call, so it reflects
                     // the header values as they were when validation passed.
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.HeaderA.ToString(), _configData);
+                    BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                     // The voucher is written only when this returns true, so no taxable voucher is
                     // saved without a generated invoice reference.
                     bool result1 = await _einHelper.IsIRNGenerated(_configData._headerData, _bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, _compData, "INV");
@@ -209,7 +209,7 @@ namespace GalveFen.Transactions
                         FMData.MenuItemId = menuItemId;
                         fTransEditHelper.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = fTransEditHelper.editPosibilities;
-                        BFD _bfd = _fdh.GetBFD(FTabs.HeaderA.ToString(), _configData);
+                        BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                         // The tax class flag is forced on so the loaded voucher is treated as
                         // taxable while the party details, tax descriptions, row calculations and

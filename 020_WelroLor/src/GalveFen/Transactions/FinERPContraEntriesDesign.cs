@@ -76,7 +76,7 @@ namespace GalveFen.Transactions {
             BFD tBFD = new BFD(1);
             tBFD.TabName = "Body";
             tBFD.RequiredFooter = 1;
-            tBFD.address = FTabs.Body.ToString();
+            tBFD.address = FTabs.B1.ToString();
 
             CustomMenuItem itemD = new CustomMenuItem(_icontextMenu, "Delete");
             itemD.address = tBFD.address;
@@ -127,18 +127,18 @@ namespace GalveFen.Transactions {
             // are set up.
             if (configData.BfdList.Count > 0) {
                 ScreenLevelFunctionalityData screenLevelData = new ScreenLevelFunctionalityData(0);
-                screenLevelData.address = FTabs.Body.ToString();
+                screenLevelData.address = FTabs.B1.ToString();
 
                 //Pending for BAccount
                 TransPendingsData pendingData = new TransPendingsData(0);
                 pendingData.PendingBranch = FCols.VS_Branch.ToString();
                 pendingData.PendingBase = FinColNames.BAccountId.ToString();
-                pendingData.PendingBaseAddress = FTabs.Body.ToString();
+                pendingData.PendingBaseAddress = FTabs.B1.ToString();
                 pendingData.Key = FinColNames.BAccTypeId.ToString();
                 pendingData.Condition = FConditions.Equal.ToString();
                 pendingData.ConditionValue = "0";
                 pendingData.PendingValue = FinColNames.BBalance.ToString();
-                pendingData.PendingValueAddress = FTabs.Body.ToString();
+                pendingData.PendingValueAddress = FTabs.B1.ToString();
                 pendingData.PendingType = Convert.ToInt32(PendingType.Account);
                 screenLevelData._screenLevelPendingsList.Add(pendingData);
 
@@ -146,12 +146,12 @@ namespace GalveFen.Transactions {
                 TransPendingsData pendingData2 = new TransPendingsData(0);
                 pendingData2.PendingBranch = FCols.VS_Branch.ToString();
                 pendingData2.PendingBase = FinColNames.ContraAccountId.ToString();
-                pendingData2.PendingBaseAddress = FTabs.Body.ToString();
+                pendingData2.PendingBaseAddress = FTabs.B1.ToString();
                 pendingData2.Key = FinColNames.AccTypeId.ToString();
                 pendingData2.Condition = FConditions.Equal.ToString();
                 pendingData2.ConditionValue = "0";
                 pendingData2.PendingValue = FinColNames.BBalance.ToString();
-                pendingData2.PendingValueAddress = FTabs.Body.ToString();
+                pendingData2.PendingValueAddress = FTabs.B1.ToString();
                 pendingData2.PendingType = Convert.ToInt32(PendingType.ContraAccount);
                 screenLevelData._screenLevelPendingsList.Add(pendingData2);
 
@@ -161,16 +161,16 @@ namespace GalveFen.Transactions {
                 ledgerData.Date = FCols.Date.ToString();
                 ledgerData.BranchId = FCols.VS_Branch.ToString();
                 ledgerData.AccountId = FinColNames.BAccountId.ToString();
-                ledgerData.AccountIdTabName = FTabs.Body.ToString();
+                ledgerData.AccountIdTabName = FTabs.B1.ToString();
                 ledgerData.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                ledgerData.ContraAccountIdTabName = FTabs.Body.ToString();
+                ledgerData.ContraAccountIdTabName = FTabs.B1.ToString();
                 // The primary contra account uses the same column as ContraAccountId.
                 ledgerData.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                ledgerData.PryContraAccIdTabName = FTabs.Body.ToString();
+                ledgerData.PryContraAccIdTabName = FTabs.B1.ToString();
                 ledgerData.Debit = FinColNames.Amount.ToString();
-                ledgerData.DebitTabName = FTabs.Body.ToString();
+                ledgerData.DebitTabName = FTabs.B1.ToString();
                 ledgerData.Narration = FCols.NT.ToString();
-                ledgerData.NarrationTabName = FTabs.Body.ToString();
+                ledgerData.NarrationTabName = FTabs.B1.ToString();
                 ledgerData.TabId = LedgerTabIds.CO.ToString();
                 screenLevelData._screenLevelLedgerList.Add(ledgerData);
 

@@ -67,7 +67,7 @@ namespace GalveFen.Transactions
         private bool BodyAccAndContraAccValidation()
         {
             // Reads every body row from the finance body tab's data source.
-            BFD bfd = _dexph.GetBFD(FTabs.XtraTabFinanceBody.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             List<FTransDynamicData> listBody = _dexph.GetBodyDataSource(bfd).ToList();
             // An empty body passes this check.
             if (listBody != null && listBody.Count > 0)

@@ -52,7 +52,7 @@ namespace GalveFen.Transactions
             });
 
             HFD headerDta = new HFD(0);
-            headerDta.address = FTabs.Details.ToString();
+            headerDta.address = FTabs.H0.ToString();
             // The attachment column is added only when this is on. It takes index 0 and shifts the
             // index of every later header column by one.
             if (LoginUserSession.DocumentStatus)
@@ -81,7 +81,7 @@ namespace GalveFen.Transactions
             configData.HeaderColsList.Add(new FIRefBillNo(configData.HeaderColsList.Count(), headerfd.address).colData);
             configData.HeaderColsList.Add(new FIRefBillDate(configData.HeaderColsList.Count(), headerfd.address).colData);
             configData.HeaderColsList.Add(new FIRemarks(configData.HeaderColsList.Count(), headerfd.address).colData);
-            // The Header group is added before Details, even though Details was created first. The
+            // The Header group is added before H0, even though H0 was created first. The
             // HfdList order follows these Add calls.
             configData.HfdList.Add(headerfd);
             configData.HfdList.Add(headerDta);
@@ -89,13 +89,13 @@ namespace GalveFen.Transactions
             BFD bodyData = new BFD(1);
             bodyData.TabName = "Body";
             bodyData.RequiredFooter = 1;
-            bodyData.address = FTabs.Body.ToString();
+            bodyData.address = FTabs.B1.ToString();
             CustomMenuItem mnDelete = new CustomMenuItem(_icontextMenu, "Delete");
             mnDelete.address = bodyData.address;
             CustomMenuItem mnDeleteInvalidRows = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows");
             mnDeleteInvalidRows.address = bodyData.address;
             mnDeleteInvalidRows.Header = "Delete Invalid Rows";
-            // The context menu is fixed to these two items, both bound to the Body tab.
+            // The context menu is fixed to these two items, both bound to the B1 tab.
             bodyData._menuItemsList = new CustomMenuItem[2] { mnDelete, mnDeleteInvalidRows };
             bodyData.RowDefinitions = 1;
             // The grid starts with one default row.
@@ -119,7 +119,7 @@ namespace GalveFen.Transactions
         }
 
         /// <summary>
-        /// Returns one Body entry when a body layout exists, and an empty list when BfdList is
+        /// Returns one B1 entry when a body layout exists, and an empty list when BfdList is
         /// empty.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
@@ -131,18 +131,18 @@ namespace GalveFen.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData _screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
-                _screenLevelFunctionalityData.address = FTabs.Body.ToString();
+                _screenLevelFunctionalityData.address = FTabs.B1.ToString();
                 // Highlights a row's Debit in dark red when its AccTypeId is not 0. Rows are
                 // grouped by branch and contra account.
                 TransPendingsData AccTypeId_PDR1 = new TransPendingsData(0);
                 AccTypeId_PDR1.PendingBranch = FCols.BranchId.ToString();
                 AccTypeId_PDR1.PendingBase = FinColNames.ContraAccountId.ToString();
-                AccTypeId_PDR1.PendingBaseAddress = FTabs.Body.ToString();
+                AccTypeId_PDR1.PendingBaseAddress = FTabs.B1.ToString();
                 AccTypeId_PDR1.Key = FinColNames.AccTypeId.ToString();
                 AccTypeId_PDR1.Condition = FConditions.NotEqualto.ToString();
                 AccTypeId_PDR1.ConditionValue = "0";
                 AccTypeId_PDR1.PendingValue = FinColNames.Debit.ToString();
-                AccTypeId_PDR1.PendingValueAddress = FTabs.Body.ToString();
+                AccTypeId_PDR1.PendingValueAddress = FTabs.B1.ToString();
                 AccTypeId_PDR1.PendingType = Convert.ToInt32(PendingType.Darkred);
 
                 _screenLevelFunctionalityData._screenLevelPendingsList.Add(AccTypeId_PDR1);
@@ -151,12 +151,12 @@ namespace GalveFen.Transactions
                 TransPendingsData AccTypeId_PDR2 = new TransPendingsData(0);
                 AccTypeId_PDR2.PendingBranch = FCols.BranchId.ToString();
                 AccTypeId_PDR2.PendingBase = FinColNames.ContraAccountId.ToString();
-                AccTypeId_PDR2.PendingBaseAddress = FTabs.Body.ToString();
+                AccTypeId_PDR2.PendingBaseAddress = FTabs.B1.ToString();
                 AccTypeId_PDR2.Key = FinColNames.AccTypeId.ToString();
                 AccTypeId_PDR2.Condition = FConditions.NotEqualto.ToString();
                 AccTypeId_PDR2.ConditionValue = "0";
                 AccTypeId_PDR2.PendingValue = FinColNames.Credit.ToString();
-                AccTypeId_PDR2.PendingValueAddress = FTabs.Body.ToString();
+                AccTypeId_PDR2.PendingValueAddress = FTabs.B1.ToString();
                 AccTypeId_PDR2.PendingType = Convert.ToInt32(PendingType.Purple);
 
                 _screenLevelFunctionalityData._screenLevelPendingsList.Add(AccTypeId_PDR2);
@@ -172,19 +172,19 @@ namespace GalveFen.Transactions
                 journalEntriesLedgerBData.BranchId = FCols.BranchId.ToString();
                 journalEntriesLedgerBData.AccountId = FCols.AccountId.ToString();
                 journalEntriesLedgerBData.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                journalEntriesLedgerBData.ContraAccountIdTabName = FTabs.Body.ToString();
+                journalEntriesLedgerBData.ContraAccountIdTabName = FTabs.B1.ToString();
 
                 journalEntriesLedgerBData.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                journalEntriesLedgerBData.PryContraAccIdTabName = FTabs.Body.ToString();
+                journalEntriesLedgerBData.PryContraAccIdTabName = FTabs.B1.ToString();
 
                 // The row's Debit column feeds the ledger Credit, and Credit feeds the ledger
                 // Debit. Swapping these lines reverses the sign of every posting.
                 journalEntriesLedgerBData.Credit = FinColNames.Debit.ToString();
-                journalEntriesLedgerBData.CreditTabName = FTabs.Body.ToString();
+                journalEntriesLedgerBData.CreditTabName = FTabs.B1.ToString();
                 journalEntriesLedgerBData.Debit = FinColNames.Credit.ToString();
-                journalEntriesLedgerBData.DebitTabName = FTabs.Body.ToString();
+                journalEntriesLedgerBData.DebitTabName = FTabs.B1.ToString();
                 journalEntriesLedgerBData.Narration = FCols.Narration.ToString();
-                journalEntriesLedgerBData.NarrationTabName = FTabs.Body.ToString();
+                journalEntriesLedgerBData.NarrationTabName = FTabs.B1.ToString();
                 journalEntriesLedgerBData.TabId = LedgerTabIds.DaybookLedger.ToString();
 
                 _screenLevelFunctionalityData._screenLevelLedgerList.Add(journalEntriesLedgerBData);

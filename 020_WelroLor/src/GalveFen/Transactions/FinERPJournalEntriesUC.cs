@@ -64,7 +64,7 @@ namespace GalveFen.Transactions
         /// <returns></returns>
         private bool ValidateDebitCreditValue()
         {
-            var bfd = _fdh.GetBFD(FTabs.TVBB.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             var dataSource = _dexph.GetBodyDataSource(bfd);
 
             // A missing or empty grid skips the balance check and counts as valid.

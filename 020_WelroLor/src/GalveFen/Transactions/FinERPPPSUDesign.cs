@@ -105,7 +105,7 @@ namespace GalveFen.Transactions
             #region Design
             bfdata.TabName = "Body";
             bfdata.RequiredFooter = 1;
-            bfdata.address = FTabs.Body.ToString();
+            bfdata.address = FTabs.B1.ToString();
             CustomMenuItem _itemDelete = new CustomMenuItem(_icontextMenu, "Delete");
             _itemDelete.address = bfdata.address;
             CustomMenuItem _itemDelete_1 = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows");

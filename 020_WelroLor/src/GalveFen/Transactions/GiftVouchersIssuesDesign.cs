@@ -48,9 +48,9 @@ namespace GalveFen.Transactions
         {
             // Default voucher series code for this transaction type.
             configData.DefaultVS = "GVI";
-            // This first HFD addresses the Default tab and holds only the inclusive column, which
+            // This first HFD addresses the H0 tab and holds only the inclusive column, which
             // takes position 0.
-            HFD hfd = new HFD(0) { address = FTabs.Default.ToString() };
+            HFD hfd = new HFD(0) { address = FTabs.H0.ToString() };
             configData.HeaderColsList.Add(new FIInclusive(configData.HeaderColsList.Count(), hfd.address).colData);
 
             // Every remaining column is addressed to the Header tab through hfd1, which is the HFD
