@@ -37,10 +37,10 @@ namespace Tests.WelroLor
         [Fact]
         public void Receivables_settle_debit_pendings_and_payables_credit_pendings()
         {
-            var screen = new FTransFeaturesData { BfdList = new List<BFD> { new BFD { address = FTabs.AuxInfo1.ToString() }, new BFD { address = FTabs.AuxInfo2.ToString() } } };
+            var screen = new FTransFeaturesData { BfdList = new List<BFD> { new BFD { address = FTabs.B2.ToString() }, new BFD { address = FTabs.B3.ToString() } } };
             var rules = default(FinERPReceivablesPayablesSetOffDesign).Functionality(screen);
 
-            Assert.Equal(new[] { FTabs.AuxInfo1.ToString(), FTabs.AuxInfo2.ToString() }, rules.Select(x => x.address).ToArray());
+            Assert.Equal(new[] { FTabs.B2.ToString(), FTabs.B3.ToString() }, rules.Select(x => x.address).ToArray());
             Assert.Equal(new[] { PendingSetoffTabIds.Dr.ToString(), PendingSetoffTabIds.Cr.ToString() }, rules.Select(x => Assert.Single(x._screenLevelPendingsSetoffList).TabId).ToArray());
             Assert.All(rules.Select(x => x._screenLevelPendingsSetoffList[0]), ps =>
             {

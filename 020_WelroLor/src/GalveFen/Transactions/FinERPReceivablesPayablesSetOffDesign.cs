@@ -38,7 +38,7 @@ namespace GalveFen.Transactions
             configData.DefaultVS = "RPS";
          
             //////////////Footer
-            var hfd3 = new HFD(0) { address = FTabs.Footer.ToString() };
+            var hfd3 = new HFD(0) { address = FTabs.H0.ToString() };
             if (LoginUserSession.DocumentStatus)
             {
                 //DocAttachment
@@ -91,7 +91,7 @@ namespace GalveFen.Transactions
         /// </summary>
         internal static List<BFD> SetOffGrids()
         {
-            string rec = FTabs.AuxInfo1.ToString(), pay = FTabs.AuxInfo2.ToString();
+            string rec = FTabs.B2.ToString(), pay = FTabs.B3.ToString();
             return new List<BFD>
             {
                 SetOffGrid(rec, "Receivables", new BRVNo(0, rec).colData, new BRDate(0, rec).colData,
@@ -135,8 +135,8 @@ namespace GalveFen.Transactions
             if (configData.BfdList.Count > 0)
             {
                 var bd1 = new ScreenLevelFunctionalityData(0);
-                bd1.address = FTabs.AuxInfo1.ToString();
-                // The AuxInfo1 grid settles debit pendings: each row's AmountAdjust is applied to
+                bd1.address = FTabs.B2.ToString();
+                // The B2 grid settles debit pendings: each row's AmountAdjust is applied to
                 // the pending identified by its Id.
                 var sLevelPdngs = new TransPendingsSettoffData(0);
                 sLevelPdngs.Key = FinColNames.AmountAdjust.ToString();
@@ -147,8 +147,8 @@ namespace GalveFen.Transactions
                 list.Add(bd1);
 
                 var bd2 = new ScreenLevelFunctionalityData(0);
-                bd2.address = FTabs.AuxInfo2.ToString();
-                // The AuxInfo2 grid does the same for credit pendings; the two rules differ only
+                bd2.address = FTabs.B3.ToString();
+                // The B3 grid does the same for credit pendings; the two rules differ only
                 // in address and TabId.
                 var sLevelPdngs1 = new TransPendingsSettoffData(0);
                 sLevelPdngs1.Key = FinColNames.AmountAdjust.ToString();

@@ -86,8 +86,8 @@ namespace GalveFen.Transactions
                 _msgh.MessageBox(MessageType.Error, "Select the party.");
                 return;
             }
-            FillGrid(FTabs.AuxInfo1.ToString(), PendingType.Receivable, PendingType.AdvanceReceivable, branchId, partyId);
-            FillGrid(FTabs.AuxInfo2.ToString(), PendingType.Payable, PendingType.AdvancePayable, branchId, partyId);
+            FillGrid(FTabs.B2.ToString(), PendingType.Receivable, PendingType.AdvanceReceivable, branchId, partyId);
+            FillGrid(FTabs.B3.ToString(), PendingType.Payable, PendingType.AdvancePayable, branchId, partyId);
             var balance = new ParameterizedQuery("select ISNULL(SUM(Debit)-SUM(Credit),0) from dbo.FLedger where AccountId = @AccountId") { Parameters = { { "@AccountId", partyId } } };
             decimal ledgerBalance;
             decimal.TryParse(new GetDataBaseResultHelper().GetResultFromDB(balance), out ledgerBalance);
@@ -133,8 +133,8 @@ Order by b.Date, b.TransId";
         /// </summary>
         private void AutoAdjustProcess(bool adjust)
         {
-            var receivables = Rows(FTabs.AuxInfo1.ToString());
-            var payables = Rows(FTabs.AuxInfo2.ToString());
+            var receivables = Rows(FTabs.B2.ToString());
+            var payables = Rows(FTabs.B3.ToString());
             decimal amount = adjust ? Math.Min(PendingTotal(receivables), PendingTotal(payables)) : 0;
             Distribute(receivables, amount);
             Distribute(payables, amount);
@@ -171,7 +171,7 @@ Order by b.Date, b.TransId";
         /// </summary>
         private void CalculateDifference()
         {
-            _configData._headerData.AssignKeyValue(FinColNames.APARBalance.ToString(), Adjusted(FTabs.AuxInfo1.ToString()) - Adjusted(FTabs.AuxInfo2.ToString()));
+            _configData._headerData.AssignKeyValue(FinColNames.APARBalance.ToString(), Adjusted(FTabs.B2.ToString()) - Adjusted(FTabs.B3.ToString()));
         }
 
         public override FTransDynamicData DataGridRowEditEnding(BFD bfd)
@@ -187,7 +187,7 @@ Order by b.Date, b.TransId";
 
         private static bool IsSetOffGrid(string address)
         {
-            return address == FTabs.AuxInfo1.ToString() || address == FTabs.AuxInfo2.ToString();
+            return address == FTabs.B2.ToString() || address == FTabs.B3.ToString();
         }
         #endregion
 
