@@ -150,7 +150,7 @@ namespace GalveFen.Transactions.Reports
         {
             // The filed-returns tab is cleared first. This way a rejected input or a failed call
             // leaves it empty rather than showing the previous party's rows.
-            BFD bfd = _fdh.GetBFD(FTabs.FBD.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> CashBankList = _dexph.GetBodyDataSource(bfd);
             if (CashBankList != null && CashBankList.Count > 0)
             {
@@ -212,7 +212,7 @@ namespace GalveFen.Transactions.Reports
                                     // After the return details are loaded, the frequency tab is
                                     // emptied. This keeps frequency rows from an earlier party or
                                     // year from sitting beside the new details.
-                                    BFD bfd1 = _fdh.GetBFD(FTabs.FBD_ContactPerson.ToString(), _configData);
+                                    BFD bfd1 = _fdh.GetBFD(FTabs.B2.ToString(), _configData);
                                     ObservableCollection<FTransDynamicData> CashBankList1 = _dexph.GetBodyDataSource(bfd1);
                                     if (CashBankList1 != null && CashBankList1.Count > 0)
                                     {
@@ -251,7 +251,7 @@ namespace GalveFen.Transactions.Reports
         private async Task<string> PartyReturnsFrequencyGettingProcess()
         {
             // Clearing happens before validation, so this tab is empty after any failed attempt.
-            BFD bfd = _fdh.GetBFD(FTabs.FBD_ContactPerson.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B2.ToString(), _configData);
             ObservableCollection<FTransDynamicData> CashBankList = _dexph.GetBodyDataSource(bfd);
             if (CashBankList != null && CashBankList.Count > 0)
             {
@@ -414,7 +414,7 @@ namespace GalveFen.Transactions.Reports
             fdh.RowDefinitions = (int)FDesigns.Row0;
             fdh.GBRequired = false;
             fdh.RequiredPopup = false;
-            fdh.address = FTabs.FH.ToString();
+            fdh.address = FTabs.H0.ToString();
 
             // Header positions are 1-based because of the pre-increment: Party is 1, GST No is 2,
             // Financial Year is 3, then the two buttons are 4 and 5.
@@ -435,7 +435,7 @@ namespace GalveFen.Transactions.Reports
             bfdCD.SetDonotShowFilterRow((int)FDesigns.Row1);
             // The tab address is the key that both lookups use with GetBFD to find this grid's
             // data source.
-            bfdCD.address = FTabs.FBD.ToString();
+            bfdCD.address = FTabs.B1.ToString();
             bfdCD.RequiredDefaultRow = (int)(FDesigns.Row0);
 
             // Body positions are 0-based, taken from the list count before each add: GST is 0, FY
@@ -458,9 +458,8 @@ namespace GalveFen.Transactions.Reports
             bfdORG.RowDefinitions = (int)FDesigns.Row1;
             bfdORG.RequiredFooter = (int)FDesigns.Row1;
             bfdORG.SetDonotShowFilterRow((int)FDesigns.Row1);
-            // The frequency lookup finds this grid through this address, even though the name says
-            // ContactPerson.
-            bfdORG.address = FTabs.FBD_ContactPerson.ToString();
+            // The frequency lookup finds this grid through this address (B2).
+            bfdORG.address = FTabs.B2.ToString();
             bfdORG.RequiredDefaultRow = (int)(FDesigns.Row0);
 
             bfdORG.bodyColsList.Add(GetQuarter(bfdORG.bodyColsList.Count(), bfdORG.address));

@@ -49,7 +49,7 @@ namespace GalveFen.Transactions.Reports
                 RowDefinitions = 0,
                 GBRequired = false,
                 RequiredPopup = false,
-                address = FTabs.F2.ToString()
+                address = FTabs.H0.ToString()
             };
 
             // Positions start at 1: each ++i increments before the call, so Month gets 1 and
@@ -57,7 +57,7 @@ namespace GalveFen.Transactions.Reports
             // position is taken from call order rather than fixed per column.
             int i = 0;
             // Every header column uses the address of the single header row added below, which
-            // ties all eight controls to tab F2.
+            // ties all eight controls to tab H0.
             configData.HeaderColsList.Add(GetMonths(++i, headerList.address));
             configData.HeaderColsList.Add(GetYear(++i, headerList.address));
             configData.HeaderColsList.Add(GetBranch(++i, headerList.address));

@@ -134,7 +134,7 @@ namespace GalveFen.Transactions.Reports
             var dtbl = new GetDataBaseResultHelper().GetDataTableByQuery(query);
             if (dtbl != null && dtbl.Rows.Count > 0)
 			{
-                BFD bfd = _fdh.GetBFD(FTabs.PartyValidationBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 var bodySource = _dexph.GetBodyDataSource(bfd);
                 // Old rows are cleared only after the query returns data. When nothing is found,
                 // the grid keeps its previous results and only the message is shown.
@@ -185,7 +185,7 @@ namespace GalveFen.Transactions.Reports
             var dtbl = new GetDataBaseResultHelper().GetDataTableByQuery(query);
             if (dtbl != null && dtbl.Rows.Count > 0)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.ProductValidationBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B2.ToString(), _configData);
                 var bodySource = _dexph.GetBodyDataSource(bfd);
                 if (bodySource != null && bodySource.Count > 0)
                 {
@@ -224,7 +224,7 @@ namespace GalveFen.Transactions.Reports
         {
             // Reads the rows currently shown in the party grid. Run the party report first, or the
             // "No data found" message appears.
-            BFD bfd = _fdh.GetBFD(FTabs.PartyValidationBody.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             var bodySource = _dexph.GetBodyDataSource(bfd);
 			if (bodySource != null && bodySource.Count > 0)
             {
@@ -299,7 +299,7 @@ namespace GalveFen.Transactions.Reports
         private async void GetValidateHSN()
         {
             // Uses the product grid rows, so the product report must have filled them first.
-            BFD bfd = _fdh.GetBFD(FTabs.ProductValidationBody.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B2.ToString(), _configData);
             var bodySource = _dexph.GetBodyDataSource(bfd);
             if (bodySource != null && bodySource.Count > 0)
             {
@@ -354,7 +354,7 @@ namespace GalveFen.Transactions.Reports
                     {
                         // As with the other reports, old rows are cleared only when the new query
                         // returned data.
-                        BFD bfd = _fdh.GetBFD(FTabs.TaxValidationBody.ToString(), _configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.B3.ToString(), _configData);
                         var bodySource = _dexph.GetBodyDataSource(bfd);
                         if(bodySource != null && bodySource.Count > 0)
                         {

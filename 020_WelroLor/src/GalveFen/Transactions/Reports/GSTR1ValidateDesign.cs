@@ -89,7 +89,7 @@ namespace GalveFen.Transactions.Reports
             bfd.SetDonotShowFilterRow(1);
             // The tab address must match the one the loading code uses to find this grid; the
             // header's address differs from it.
-            bfd.address = FTabs.GSTR1ValidParty.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.RequiredDefaultRow = 0;
 
             // Body positions use the current column count, so they run 0, 1, 2… in the order
@@ -116,7 +116,7 @@ namespace GalveFen.Transactions.Reports
             bfd.RowDefinitions = 1;
             bfd.RequiredFooter = 1;
             bfd.SetDonotShowFilterRow(1);
-            bfd.address = FTabs.GSTR1ValidProductHSN.ToString();
+            bfd.address = FTabs.B2.ToString();
             bfd.RequiredDefaultRow = 0;
 
             bfd.bodyColsList.Add(GetProduct(bfd.bodyColsList.Count(), bfd.address));
@@ -136,7 +136,7 @@ namespace GalveFen.Transactions.Reports
             bfd.RowDefinitions = 1;
             bfd.RequiredFooter = 1;
             bfd.SetDonotShowFilterRow(1);
-            bfd.address = FTabs.GSTR1InvalidTaxData.ToString();
+            bfd.address = FTabs.B3.ToString();
             bfd.RequiredDefaultRow = 0;
 
             bfd.bodyColsList.Add(GetVVoucherNo(bfd.bodyColsList.Count(), bfd.address));

@@ -39,7 +39,7 @@ namespace GalveFen.Transactions.Reports
             header.RowDefinitions = 0;
             header.GBRequired = false;
             header.RequiredPopup = false;
-            header.address = FTabs.ComPanel.ToString();
+            header.address = FTabs.H0.ToString();
             // Header positions start at 1 because of the pre-increment. The date fields sit at 1
             // and 2, and the Refresh button ends at 10. Reordering these calls reorders the
             // header.
@@ -69,7 +69,7 @@ namespace GalveFen.Transactions.Reports
                 TabName = "Party Data",
                 RowDefinitions = 1,
                 RequiredFooter = 1,
-                address = FTabs.Ledger.ToString(),
+                address = FTabs.Body.ToString(),
                 RequiredDefaultRow = 0
             };
             // Each grid turns off its filter row for the OT flag.
@@ -92,7 +92,7 @@ namespace GalveFen.Transactions.Reports
                 TabName = "Product HSN Data",
                 RowDefinitions = 1,
                 RequiredFooter = 1,
-                address = FTabs.Product.ToString(),
+                address = FTabs.Body1.ToString(),
                 RequiredDefaultRow = 0
             };
             bodyProductColsList.SetDonotShowFilterRow(FTransFlags.OT);
@@ -109,7 +109,7 @@ namespace GalveFen.Transactions.Reports
                 TabName = "Invalid Tax Data",
                 RowDefinitions = 1,
                 RequiredFooter = 1,
-                address = FTabs.ComMultiLedger.ToString(),
+                address = FTabs.Body2.ToString(),
                 RequiredDefaultRow = 0
             };
             // The tax grid has 15 columns at positions 0 to 14. Voucher, party, GST, state and
