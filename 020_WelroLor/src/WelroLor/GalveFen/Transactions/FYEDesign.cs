@@ -44,7 +44,7 @@ namespace WelroLor.GalveFen.Transactions
             HFD HeaderSaveClearLastVNRow = new HFD();
             HeaderSaveClearLastVNRow.GBRequired = false;
             HeaderSaveClearLastVNRow.RequiredPopup = false;
-            HeaderSaveClearLastVNRow.address = FTabs.DateBranchAcc.ToString();
+            HeaderSaveClearLastVNRow.address = FTabs.H0.ToString();
             HeaderSaveClearLastVNRow.RowDefinitions = 0;
             //Column 1
             configData.HeaderColsList.Add(GetSave(configData.HeaderColsList.Count(), HeaderSaveClearLastVNRow.address));  //The Position is same as HeaderColsCount, so we can use interchangbaly used in This context
@@ -59,7 +59,7 @@ namespace WelroLor.GalveFen.Transactions
             HFD HeaderDateBranchAccRow = new HFD();
             HeaderDateBranchAccRow.GBRequired = false;
             HeaderDateBranchAccRow.RequiredPopup = false;
-            HeaderDateBranchAccRow.address = FTabs.DateBranch.ToString();
+            HeaderDateBranchAccRow.address = FTabs.H1.ToString();
             HeaderDateBranchAccRow.RowDefinitions = 1;
 
             //Column 0

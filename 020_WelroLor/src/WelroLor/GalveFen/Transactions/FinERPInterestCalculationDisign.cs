@@ -68,7 +68,7 @@ namespace WelroLor.GalveFen.Transactions
             CurrencyRow.GBName = "Header";
             CurrencyRow.RowDefinitions = 0;
             CurrencyRow.ColumnDefinitions = 0;
-            CurrencyRow.address = FTabs.DateBranchAcc.ToString();
+            CurrencyRow.address = FTabs.H0.ToString();
             // This start position is passed to the exchange rate helper. Unlike the other columns,
             // it is not the list count.
             int headerPositionValue = 0;
@@ -103,7 +103,7 @@ namespace WelroLor.GalveFen.Transactions
             HeaderSummaryTabRow.GBName = "Summary";     //GB=> GridBox{Card}
             HeaderSummaryTabRow.RowDefinitions = 0;     //number of Cards
             HeaderSummaryTabRow.ColumnDefinitions = 1;     //number of Cards
-            HeaderSummaryTabRow.address = FTabs.DateBranchTrN.ToString();
+            HeaderSummaryTabRow.address = FTabs.H1.ToString();
 
 
             // Rate and calculated interest sit in the summary card (column 1) instead of the main
