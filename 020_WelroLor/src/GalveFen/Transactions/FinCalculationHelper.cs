@@ -396,7 +396,7 @@ namespace GalveFen.Transactions
             if (rowData.GetTValue(FinColNames.BBA.ToString()) != null && rowData.GetTValue(FinColNames.BBA.ToString()) is FTransFeaturesData)
             {
                 bAconfigData = (FTransFeaturesData)rowData.GetTValue(FinColNames.BBA.ToString());
-                BFD bfdBA = _dexph.GetBFD(FTabs.TabBeforeCalc.ToString(), bAconfigData);
+                BFD bfdBA = _dexph.GetBFD(FTabs.BillsAdjustments.ToString(), bAconfigData);
                 // Only runs when BBA holds an FTransFeaturesData; otherwise only the amount reset
                 // below happens.
                 _dexph.ClearBodyDataSource(bfdBA, editTransId);
@@ -499,7 +499,7 @@ namespace GalveFen.Transactions
         /// </summary>
         public bool ContraAccValidation(FTransFeaturesData configData)
         {
-            BFD bfd = _dexph.GetBFD(FTabs.TabBeforeCalc.ToString(), configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);
             List<FTransDynamicData> customerSupplierRowData = _dexph.GetBodyDataSource(bfd).ToList().Where(x => x.GetCMDTValue(FinColNames.ContraAccountId.ToString()).TypeId.Equals(Convert.ToInt32(CalroVio.Enums.MstTypeId.CustomerMst)) || x.GetCMDTValue(FinColNames.ContraAccountId.ToString()).TypeId.Equals(Convert.ToInt32(CalroVio.Enums.MstTypeId.SupplierMst))).ToList();
             if (customerSupplierRowData != null && customerSupplierRowData.Count > 0)
             {

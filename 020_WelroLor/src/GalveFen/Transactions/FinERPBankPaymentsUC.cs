@@ -158,7 +158,7 @@ namespace GalveFen.Transactions
                         if (_configData._headerData.GetTValue(FTransCols.SIID.ToString()) is FTransFeaturesData)
                         {
                             FTransFeaturesData ff = (FTransFeaturesData)_configData._headerData.GetTValue(FTransCols.SIID.ToString());
-                            BFD bfd = _dexph.GetBFD(FTabs.Footer.ToString(), ff);
+                            BFD bfd = _dexph.GetBFD(FTabs.B.ToString(), ff);
                             conformSiAmount = _dexph.GetBodyDataSource(bfd).Sum(x => x.GetDecimalTValue(FTransCols.ConformedAmount.ToString()));
                         }
                     }
