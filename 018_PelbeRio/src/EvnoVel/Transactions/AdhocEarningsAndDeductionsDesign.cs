@@ -64,7 +64,7 @@ namespace EvnoVel.Transactions
             BFD B = new BFD(1);
             B.TabName = "";
             B.RequiredFooter = 1;
-            B.address = FTabs.Grid.ToString();
+            B.address = FTabs.Body.ToString();
 
 
             // Delete menu must carry the grid address so the action applies to this grid.

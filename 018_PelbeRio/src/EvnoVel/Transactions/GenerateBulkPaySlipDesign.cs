@@ -51,7 +51,7 @@ namespace EvnoVel.Transactions
             HFD dtHeader = new HFD(0);
             dtHeader.GBName = "Header";
             dtHeader.RowDefinitions = 0;
-            dtHeader.address = FTabs.Dtls1.ToString();
+            dtHeader.address = FTabs.H0.ToString();
             // The pre-increment numbers the fields from 1, so Date is 1 and Remarks is 9;
             // inserting a field shifts every later position.
             int position = 0;
@@ -76,7 +76,7 @@ namespace EvnoVel.Transactions
             dtBody.RequiredFooter = 1;
             // The Delete menu item below takes this same address, so set the address before the
             // menu is built.
-            dtBody.address = FTabs.FooterTotal.ToString();
+            dtBody.address = FTabs.Body.ToString();
             CustomMenuItem _delete = new CustomMenuItem(_icontextMenu, "Delete") { address = dtBody.address };
             dtBody._menuItemsList = new CustomMenuItem[] { _delete };
             dtBody.RowDefinitions = 1;

@@ -33,7 +33,7 @@ namespace EvnoVel.Transactions
             FTransFeaturesData configData = new FTransFeaturesData();
             BFD bodA = new BFD(1);
             bodA.TabName = "Pay Components";
-            bodA.address = FTabs.FooterTotal.ToString();
+            bodA.address = FTabs.B1.ToString();
             bodA.RowDefinitions = 1;
             bodA.RequiredFooter = 1;
             // Hides the grid's filter row, since the pop-up lists only the components of one

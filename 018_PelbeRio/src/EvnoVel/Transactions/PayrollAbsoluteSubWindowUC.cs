@@ -98,7 +98,7 @@ namespace EvnoVel.Transactions
         /// </summary>
         private void FormulaCalculationProcess()
         {
-            BFD bODConfigDetail = _dexph.GetBFD(FTabs.PayComponentAbsoluteBfd.ToString(), _configData);
+            BFD bODConfigDetail = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             var absoluteSourceData = _dexph.GetBodyDataSource(bODConfigDetail);
 
             if (absoluteSourceData != null && absoluteSourceData.Count > 0)
@@ -192,7 +192,7 @@ namespace EvnoVel.Transactions
         /// </summary>
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            BFD bODConfigDetail = _fdh.GetBFD(FTabs.PayComponentAbsoluteBfd.ToString(), _configData);
+            BFD bODConfigDetail = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             if (AmountValidation(bODConfigDetail) == true)
             {
@@ -271,7 +271,7 @@ namespace EvnoVel.Transactions
                 {
                     if (_configData.BfdList.Count() > 0)
                     {
-                        BFD bODConfigDetail = _fdh.GetBFD(FTabs.PayComponentAbsoluteBfd.ToString(), _configData);
+                        BFD bODConfigDetail = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         PayrollDataHelper pdh = new PayrollDataHelper();
                         pdh.AbsoluteComponentsBodyFilling(employeeId, bODConfigDetail, payStructureId);
                     }
@@ -288,7 +288,7 @@ namespace EvnoVel.Transactions
 
         private void FillGrossAmountFromMain()
         {
-            BFD bODConfigDetail = _fdh.GetBFD(FTabs.PayComponentAbsoluteBfd.ToString(), _configData);
+            BFD bODConfigDetail = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> absoluteSourceData = _dexph.GetBodyDataSource(bODConfigDetail);
 
             if (absoluteSourceData != null && absoluteSourceData.Count > 0)

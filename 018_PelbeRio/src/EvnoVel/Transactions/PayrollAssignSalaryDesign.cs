@@ -39,7 +39,7 @@ namespace EvnoVel.Transactions
             HFD dtHeader = new HFD(0);
             dtHeader.GBName = "Header";
             dtHeader.RowDefinitions = 0;
-            dtHeader.address = FTabs.Dtls1.ToString();
+            dtHeader.address = FTabs.H0.ToString();
             int position = 0;
             configData.HeaderColsList.Add(new FIDate(++position, dtHeader.address).colData);
             configData.HeaderColsList.Add(new FIBranch(++position, dtHeader.address).colData);
@@ -52,7 +52,7 @@ namespace EvnoVel.Transactions
             BFD dtBody = new BFD(1);
             dtBody.TabName = "Employees";
             dtBody.RequiredFooter = 1;
-            dtBody.address = FTabs.FooterTotal.ToString();
+            dtBody.address = FTabs.Body.ToString();
             CustomMenuItem _delete = new CustomMenuItem(_icontextMenu, "Delete") { address = dtBody.address };
             dtBody._menuItemsList = new CustomMenuItem[] { _delete };
             dtBody.RowDefinitions = 1;

@@ -101,7 +101,7 @@ namespace EvnoVel.Transactions
         private bool ValidateTotalComponentsAmountEqualGrossAmount()
         {
             bool b = false;
-            var bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
+            var bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             var bodyData = _dexph.GetBodyDataSource(bfd);
             if (bodyData != null && bodyData.Count > 0)
             {
@@ -373,7 +373,7 @@ drop table #temp,#tempEmp";
         private void ImportCalculationProcess()
         {
             LandevelImportHelper importHelper = new LandevelImportHelper();
-            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             {
                 LandevelImportProcess importProcess = new LandevelImportProcess();
                 importProcess.GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
@@ -435,7 +435,7 @@ drop table #temp,#tempEmp";
 
         private void AssignValuesWhenImport()
         {
-            var bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
+            var bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             var bodyDataSource = _dexph.GetBodyDataSource(bfd);
             if (bodyDataSource != null && bodyDataSource.Count > 0)
             {
@@ -472,7 +472,7 @@ drop table #temp,#tempEmp";
 
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
             return 0;
         }
@@ -502,7 +502,7 @@ drop table #temp,#tempEmp";
                     ImportDesignProcess();
                     _viewModel._ifd = columnsData;
 
-                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     bfd.dgBody.ItemsSource = bfd.dgBody.dt.DefaultView;
 

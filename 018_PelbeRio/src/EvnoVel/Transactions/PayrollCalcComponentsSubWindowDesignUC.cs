@@ -39,7 +39,7 @@ namespace EvnoVel.Transactions
             HFD header = new HFD(0);
             header.GBName = "Header";
             header.RowDefinitions = 0;
-            header.address = FTabs.Dtls1.ToString();
+            header.address = FTabs.H0.ToString();
             int headerPosition = 0;
             // Reuses the employee column from the absolute pop-up, so the header is bound to the
             // salary assignment pay component table.
@@ -48,7 +48,7 @@ namespace EvnoVel.Transactions
 
             BFD bodA = new BFD(1);
             bodA.TabName = "Calculated";
-            bodA.address = FTabs.FooterTotal.ToString();
+            bodA.address = FTabs.B1.ToString();
             bodA.RowDefinitions = 1;
             bodA.RequiredFooter = 1;
             bodA.SetDonotShowFilterRow(1);

@@ -35,7 +35,7 @@ namespace EvnoVel.Transactions
 
         public void CalculateTotalNetSalary(FI_TransDesigner.TransData.FTransFeaturesData configData)
         {
-            var GetBFD= _dexph.GetBFD(FTabs.EarningsandDeductions.ToString(), configData);
+            var GetBFD= _dexph.GetBFD(FTabs.Body.ToString(), configData);
             var bodySource = _dexph.GetBodyDataSource(GetBFD);
             if (bodySource != null && bodySource.Count>0)
             {
@@ -102,7 +102,7 @@ namespace EvnoVel.Transactions
 
         public void FillBasicAmountFromMain(FI_TransDesigner.TransData.FTransFeaturesData configData,FI_TransDesigner.TransData.FTransDynamicData rowData)
         {
-            var GetBFD= _fdh.GetBFD(FTabs.EarningsandDeductions.ToString(), configData);
+            var GetBFD= _fdh.GetBFD(FTabs.Body.ToString(), configData);
             var bodySource = _dexph.GetBodyDataSource(GetBFD);
             if (bodySource != null && bodySource.Count > 0)
             {
@@ -133,7 +133,7 @@ namespace EvnoVel.Transactions
 
         public void FormulaCalculationProcess(FI_TransDesigner.TransData.FTransFeaturesData configData)
         {
-            var GetBFD = _dexph.GetBFD(FTabs.EarningsandDeductions.ToString(), configData);
+            var GetBFD = _dexph.GetBFD(FTabs.Body.ToString(), configData);
             var bodySource = _dexph.GetBodyDataSource(GetBFD);
             if (bodySource != null && bodySource.Count > 0)
             {

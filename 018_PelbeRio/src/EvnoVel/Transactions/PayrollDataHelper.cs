@@ -187,7 +187,7 @@ namespace EvnoVel.Transactions
         /// </summary>
         public FI_TransDesigner.TransData.FTransFeaturesData GetEmployeeDataInPayslip(FI_TransDesigner.TransData.FTransFeaturesData configData)
         {
-            var bfd = _fdh.GetBFD(FTabs.BPayslip.ToString(), configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), configData);
 
             _dexph.ClearBodyDataSource(bfd, configData._editTransDetails._EditTransId);
 
@@ -248,7 +248,7 @@ namespace EvnoVel.Transactions
 
         private void CalculateActualSalaryByLOPDays(FI_TransDesigner.TransData.FTransFeaturesData configData)
         {
-            var bfd = _dexph.GetBFD(FTabs.BPayslip.ToString(), configData);
+            var bfd = _dexph.GetBFD(FTabs.Body.ToString(), configData);
 
             ObservableCollection<FI_TransDesigner.TransData.FTransDynamicData> ds = _dexph.GetBodyDataSource(bfd);
 
@@ -271,7 +271,7 @@ namespace EvnoVel.Transactions
 
             PayrollPayComponentsWin uc = new PayrollPayComponentsWin(bodyData);
 
-            var bfd = _fdh.GetBFD(FTabs.BPayslip.ToString(), uc._configData);
+            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), uc._configData);
 
             DataTable dtPayrollComponents = new FI_TransDesigner.Helpers.LandevelTransProcess().GetResultBySP(SPName.USP_PayrollComponents.ToString(), bodyData);
 
@@ -382,7 +382,7 @@ namespace EvnoVel.Transactions
                 {
                     if (rowData.GetTValue(PRTansCols.PSPayComponents.ToString()) is FI_TransDesigner.TransData.FTransFeaturesData settingsData)
                     {
-                        var btnbfd = _dexph.GetBFD(FTabs.BPayslip.ToString(), settingsData);
+                        var btnbfd = _dexph.GetBFD(FTabs.Body.ToString(), settingsData);
 
                         ObservableCollection<FI_TransDesigner.TransData.FTransDynamicData> sourceData = _dexph.GetBodyDataSource(btnbfd);
                         if (sourceData != null && sourceData.Count > 0)
@@ -455,7 +455,7 @@ namespace EvnoVel.Transactions
 
         private void LeavesApplyingForEmployeeProcess(FI_TransDesigner.TransData.FTransFeaturesData configData)
         {
-            var bfd = _dexph.GetBFD(FTabs.BPayslip.ToString(), configData);
+            var bfd = _dexph.GetBFD(FTabs.Body.ToString(), configData);
 
             ObservableCollection<FI_TransDesigner.TransData.FTransDynamicData> ds = _dexph.GetBodyDataSource(bfd);
 
@@ -470,7 +470,7 @@ namespace EvnoVel.Transactions
                     if (dtleavesforemployee != null && dtleavesforemployee.Rows.Count > 0)
                     {
                         Payroll_LeaveDetailsSubWindowUC uc = new Payroll_LeaveDetailsSubWindowUC(ds[i], 0, DateTime.Now, 0, 0);
-                        var btnbfd = _fdh.GetBFD(FTabs.BPayslip.ToString(), uc._configData);
+                        var btnbfd = _fdh.GetBFD(FTabs.Body.ToString(), uc._configData);
 
                         for (int dtemp = 0; dtemp < dtleavesforemployee.Rows.Count; dtemp++)
                         {

@@ -29,7 +29,7 @@ namespace EvnoVel.Transactions
             FTransFeaturesData configData = new FTransFeaturesData(0);
             BFD _bFD1 = new BFD(1);
             _bFD1.TabName = "Leaves Details";
-            _bFD1.address = FTabs.Tab16.ToString();
+            _bFD1.address = FTabs.Body.ToString();
             _bFD1.RowDefinitions = 1;
             _bFD1.RequiredFooter = 1;
             // Hides the grid's filter row. The few read-only columns are meant for viewing and are

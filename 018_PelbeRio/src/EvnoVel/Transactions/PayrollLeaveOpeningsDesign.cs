@@ -11,7 +11,7 @@ using TellaDex.Helpers;
 namespace EvnoVel.Transactions
 {
     /// <summary>
-    /// Builds the opening leave balances screen: a button row on Tab2 and a grid on Tab16 holding
+    /// Builds the opening leave balances screen: a button row on H0 and a grid on Body holding
     /// an employee, a leave type and a number of leaves.
     /// </summary>
     public class Payroll_LeaveOpeningsDesign
@@ -36,7 +36,7 @@ namespace EvnoVel.Transactions
             // Header buttons take positions 1 to 4 in the order Save, GSF, Browse, Clear, and that
             // is the order they appear in.
             hF.ColumnDefinitions = 0;
-            hF.address = FTabs.Tab2.ToString();
+            hF.address = FTabs.H0.ToString();
             int i = 0;
 
             configData.HeaderColsList.Add(new LeaveOpeningsSave(++i, hF.address).colData);           
@@ -49,7 +49,7 @@ namespace EvnoVel.Transactions
             BFD BFD = new BFD(1);
             BFD.TabName = "Leave Openings";
             BFD.RequiredFooter = 1;
-            BFD.address = FTabs.Tab16.ToString();
+            BFD.address = FTabs.Body.ToString();
             // The Delete item carries the grid's address, so it acts on rows of the openings grid.
             CustomMenuItem _item = new CustomMenuItem(_icontextMenu, EnumActions.Delete.ToString());
             _item.address = BFD.address;

@@ -94,7 +94,7 @@ namespace EvnoVel.Transactions
             {
                 // Loads the pay component list for the body tab only once: if the grid's combo
                 // list already holds items, no query is run and the cached list is kept.
-                BFD bfdAmt = _dexph.GetBFD(FTabs.B.ToString(), _configData);
+                BFD bfdAmt = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
                 List<CommonMstData> amtTypeComboItemsList = _dexph.GetBodyComboBoxList(bfdAmt, columnData.ColumnName);
                 if (amtTypeComboItemsList.Count == 0)
                 {
@@ -492,7 +492,7 @@ namespace EvnoVel.Transactions
                 // The header date is read in yyyyMMdd form because it is placed straight into the
                 // query text as a date literal.
                 string fromDate = _configData._headerData.GetDateyyyyMMddTValue(FCols.Series.ToString());
-                BFD bfd = _fdh.GetBFD(FTabs.B.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 BFD tmncrbfd = _fdh.GetBFD(FTabs.R.ToString(), _configData);
                 // Picks the single pay position whose effective range contains the header date,
                 // preferring the latest EffectiveFrom when ranges overlap. Each result column is
@@ -676,7 +676,7 @@ namespace EvnoVel.Transactions
                     if (uc.cwin.OKClicked)
                     {
                         //Get Main Window Body Tab Data
-                        BFD bfd = _fdh.GetBFD(FTabs.B.ToString(), uc._configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), uc._configData);
                         List<FTransDynamicData> absolutePayComponentsList = _dexph.GetBodyDataSource(bfd).ToList();
                         //Assign Amont
                         BFD bfdpay = _fdh.GetBFD(FTabs.R.ToString(), _configData);
@@ -734,7 +734,7 @@ namespace EvnoVel.Transactions
                     if (uc.cwin.OKClicked)
                     {
                         //Get Main Window Body Tab Data
-                        BFD bfd = _fdh.GetBFD(FTabs.B.ToString(), uc._configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), uc._configData);
                         List<FTransDynamicData> absolutePayComponentsList = _dexph.GetBodyDataSource(bfd).ToList();
                         //Assign Amont
                         BFD bfdpay = _fdh.GetBFD(FTabs.S.ToString(), _configData);
@@ -763,7 +763,7 @@ namespace EvnoVel.Transactions
         /// </summary>
         private void AssingAbsoluteValuesToBody()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.B.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             BFD bfdpaycomps = _fdh.GetBFD(FTabs.R.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfdpaycomps, _configData._editTransDetails._EditTransId);
             ObservableCollection<FTransDynamicData> source = _dexph.GetBodyDataSource(bfd);
@@ -783,7 +783,7 @@ namespace EvnoVel.Transactions
                 if (rowData.GetTValue(PRTansCols.PayComponents.ToString()) is FTransFeaturesData)
                 {
                     FTransFeaturesData transFeaturesData = (FTransFeaturesData)rowData.GetTValue(PRTansCols.PayComponents.ToString());
-                    BFD bfdtabs = _fdh.GetBFD(FTabs.B.ToString(), transFeaturesData);
+                    BFD bfdtabs = _fdh.GetBFD(FTabs.B1.ToString(), transFeaturesData);
                     ObservableCollection<FTransDynamicData> paycompslist = _dexph.GetBodyDataSource(bfdtabs);
                     if (paycompslist != null && paycompslist.Count > 0)
                     {
@@ -884,7 +884,7 @@ namespace EvnoVel.Transactions
                 if (rowData.GetTValue(PRTansCols.PSPayComponents.ToString()) is FTransFeaturesData)
                 {
                     FTransFeaturesData transFeaturesData = (FTransFeaturesData)rowData.GetTValue(PRTansCols.PSPayComponents.ToString());
-                    BFD bfd = _dexph.GetBFD(FTabs.B.ToString(), transFeaturesData);
+                    BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), transFeaturesData);
                     ObservableCollection<FTransDynamicData> paycompslist = _dexph.GetBodyDataSource(bfd);
                     if (paycompslist != null && paycompslist.Count > 0)
                     {
@@ -942,7 +942,7 @@ namespace EvnoVel.Transactions
 
         private void ImportCalculationProcess()
         {
-            BFD bfdbody = _fdh.GetBFD(FTabs.B.ToString(), _configData);
+            BFD bfdbody = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
             new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             ObservableCollection<FTransDynamicData> source = _dexph.GetBodyDataSource(bfdbody);
@@ -952,7 +952,7 @@ namespace EvnoVel.Transactions
 
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.B.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             return 0;
         }
 
@@ -972,7 +972,7 @@ namespace EvnoVel.Transactions
                     // the window gets rebuilt on the import columns.
                     ImportDesignProcess();
                     _viewModel._ifd = _ifd;
-                    BFD body = _fdh.GetBFD(FTabs.B.ToString(), _configData);
+                    BFD body = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     // After import the body grid is bound to the imported data table's view, not
                     // to the usual row source.
                     body.dgBody.ItemsSource = body.dgBody.dt.DefaultView;

@@ -33,7 +33,7 @@ namespace EvnoVel.Transactions
             FTransFeaturesData configData = new FTransFeaturesData();
             BFD bodA = new BFD(1);
             bodA.TabName = "Pay Components";
-            bodA.address = FTabs.FooterTotal.ToString();
+            bodA.address = FTabs.Body.ToString();
             bodA.RowDefinitions = 1;
             bodA.RequiredFooter = 1;
             // Hides the filter row for this single-employee list.

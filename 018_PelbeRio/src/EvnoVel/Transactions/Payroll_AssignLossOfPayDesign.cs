@@ -12,8 +12,8 @@ using EvnoVel.Masters;
 namespace EvnoVel.Transactions
 {
     /// <summary>
-    /// Builds the layout of the unpaid leave days screen: one header group on Tab1 and one grid on
-    /// Tab16 with an employee column and a days column.
+    /// Builds the layout of the unpaid leave days screen: one header group on H0 and one grid on
+    /// Body with an employee column and a days column.
     /// </summary>
     public class Payroll_AssignLossOfPayDesign
     {
@@ -35,7 +35,7 @@ namespace EvnoVel.Transactions
             HFD hF = new HFD(00);
             hF.GBName = "Header";
             hF.RowDefinitions = 0;
-            hF.address = FTabs.Tab1.ToString();
+            hF.address = FTabs.H0.ToString();
 
             // Header columns take positions 1, 2, 3 and so on in the order they are added, so
             // reordering these lines reorders the fields.
@@ -54,7 +54,7 @@ namespace EvnoVel.Transactions
             BFD BFD = new BFD(1);
             BFD.TabName = "";
             BFD.RequiredFooter = 1;
-            BFD.address = FTabs.Tab16.ToString();
+            BFD.address = FTabs.Body.ToString();
             // The Delete item is tied to the grid by giving it the grid's address, so it acts on
             // body rows and not on the header.
             CustomMenuItem _item = new CustomMenuItem(_icontextMenu, EnumActions.Delete.ToString());

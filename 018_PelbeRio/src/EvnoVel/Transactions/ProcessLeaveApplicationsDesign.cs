@@ -12,8 +12,8 @@ using EvnoVel.Masters;
 namespace EvnoVel.Transactions
 {
     /// <summary>
-    /// Builds the process leave applications screen: an empty header group on Tab0, the header
-    /// fields on Tab1, and an "Adjustments" grid on Tab16.
+    /// Builds the process leave applications screen: an empty header group on H0, the header
+    /// fields on H1, and an "Adjustments" grid on Body.
     /// </summary>
     public class Payroll_ProcessLeaveApplicationsDesignUC
     {
@@ -34,17 +34,17 @@ namespace EvnoVel.Transactions
             HFD hF = new HFD(00);
             hF.GBName = "Header";
             hF.RowDefinitions = 0;
-            hF.address = FTabs.Tab0.ToString();
+            hF.address = FTabs.H0.ToString();
 
-            // The Tab0 group is added with no columns. Both header groups are named "Header", so
+            // The H0 group is added with no columns. Both header groups are named "Header", so
             // they are told apart by address.
             configData.HfdList.Add(hF);
             HFD hF1 = new HFD(00);
             hF1.GBName = "Header";
             hF1.RowDefinitions = 0;
-            hF1.address = FTabs.Tab1.ToString();
+            hF1.address = FTabs.H1.ToString();
 
-            // Header positions run from 1 to 8 across the Tab1 fields in the order they are added.
+            // Header positions run from 1 to 8 across the H1 fields in the order they are added.
             int i = 0;
             configData.HeaderColsList.Add(new FIDate(++i, hF1.address).colData);
             configData.HeaderColsList.Add(new FIBranch(++i, hF1.address).colData);
@@ -65,7 +65,7 @@ namespace EvnoVel.Transactions
             BFD.TabName = "Adjustments";
             BFD.RequiredFooter = 1;
             BFD.RequiredDefaultRow = 1;
-            BFD.address = FTabs.Tab16.ToString();
+            BFD.address = FTabs.Body.ToString();
             // The Delete item carries the grid's address, so it removes adjustment rows and not
             // header data.
             CustomMenuItem _item = new CustomMenuItem(_icontextMenu, EnumActions.Delete.ToString());
