@@ -38,7 +38,7 @@ namespace Tests.PelbeRio
             var screen = Screen<Soc_LoansUC>(new FTransFeaturesData
             {
                 _headerData = Row(Amount(SocERPCols.RatePerGram, 4500), Amount(SocERPCols.LoanSanctioner, 0)),
-                BfdList = new List<BFD> { Grid(FTabs.LoanGold, Row(Amount(SocERPCols.NetWeight, 12.5m)), Row(Amount(SocERPCols.NetWeight, 7.5m))) },
+                BfdList = new List<BFD> { Grid(FTabs.B3, Row(Amount(SocERPCols.NetWeight, 12.5m)), Row(Amount(SocERPCols.NetWeight, 7.5m))) },
             });
 
             typeof(Soc_LoansUC).GetMethod("CalLoanSan", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, null);

@@ -56,7 +56,7 @@ namespace PririTix
             configData.DesignList.Add(new TransConfigDesignData { Col = 0, ColWidth = 70 });
             configData.DesignList.Add(new TransConfigDesignData { Col = 1, ColWidth = 30 });
             HFD hh = new HFD(0);
-            hh.address = FTabs.TopTab.ToString();
+            hh.address = FTabs.H0.ToString();
             // Header indexes come from the running list count, so they stay contiguous even when
             // the optional attachment field is skipped. Inclusive takes 0, attachment 1 when
             // present, linked transaction 1 or 2.

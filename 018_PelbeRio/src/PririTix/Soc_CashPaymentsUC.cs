@@ -107,7 +107,7 @@ namespace PririTix
         private string PrepareOutstandingQuery(long transId)
         {
             StringBuilder outstandingQuery = new StringBuilder();
-            FI_TransDesigner.TransData.BFD _bfdObj = _fdh.GetBFD(FTabs.B.ToString(), _configData);
+            FI_TransDesigner.TransData.BFD _bfdObj = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
 
             List<FI_TransDesigner.TransData.FTransDynamicData> descriptions = _dexph.GetBodyDataSource(_bfdObj).ToList();
             if (descriptions != null && descriptions.Count > 0)
@@ -202,7 +202,7 @@ namespace PririTix
             if (ValidTransaction())
             {
 
-                FI_TransDesigner.TransData.BFD _bfdObj = _fdh.GetBFD(FTabs.B.ToString(), _configData);
+                FI_TransDesigner.TransData.BFD _bfdObj = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
                 _socCalHelper.SetAuthValueForDirectScreens(_bfdObj, _configData._headerData, SocERPCols.Amount.ToString());
 
                 #region Save
@@ -262,7 +262,7 @@ namespace PririTix
 
                         if (window.Reason > 0 && !string.IsNullOrEmpty(window.Comments))
                         {
-                            FI_TransDesigner.TransData.BFD _bfdObj = _fdh.GetBFD(FTabs.B.ToString(), _configData);
+                            FI_TransDesigner.TransData.BFD _bfdObj = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
                             _socCalHelper.SetAuthValueForDirectScreens(_bfdObj, _configData._headerData, SocERPCols.Amount.ToString());
 
                             StringBuilder updatetransactionQuery = new StringBuilder();

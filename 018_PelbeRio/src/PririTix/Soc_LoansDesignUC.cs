@@ -104,7 +104,7 @@ namespace PririTix
 
             #region FOOTER
             HFD footerHFD = new HFD(0);
-            footerHFD.address = FTabs.Footer.ToString();
+            footerHFD.address = FTabs.H0.ToString();
             if (LoginUserSession.DocumentStatus == true)
             {
                 // The attachment column takes the current header column count as its index, so it
@@ -122,7 +122,7 @@ namespace PririTix
             BFD insturls = new BFD(1);
             insturls.TabName = "Installments";
             insturls.RequiredFooter = 1;
-            insturls.address = FTabs.Set_Loan_EMI.ToString();
+            insturls.address = FTabs.B1.ToString();
             insturls.RowDefinitions = 1;
             insturls.ColumnDefinitions = 0;
             insturls.RowSpan = 3;
@@ -138,7 +138,7 @@ namespace PririTix
             BFD charges = new BFD(1);
             charges.TabName = "Charges";
             charges.RequiredFooter = 1;
-            charges.address = FTabs.Loan_Char_Settings.ToString();
+            charges.address = FTabs.B2.ToString();
             // Each grid tab gets its own Delete menu item bound to that tab's address, so a delete
             // acts only on rows of that tab.
             CustomMenuItem cmenuItem111 = new CustomMenuItem(_icontextMenu, "Delete");
@@ -160,7 +160,7 @@ namespace PririTix
             BFD golddeatils = new BFD(1);
             golddeatils.TabName = "Gold Details";
             golddeatils.RequiredFooter = 1;
-            golddeatils.address = FTabs.Loan_Ornam_Details.ToString();
+            golddeatils.address = FTabs.B3.ToString();
             golddeatils.RowDefinitions = 1;
             golddeatils.ColumnDefinitions = 0;
             golddeatils.RequiredDefaultRow = 1;
@@ -178,7 +178,7 @@ namespace PririTix
             BFD deposits = new BFD(1);
             deposits.TabName = "Deposits";
             deposits.RequiredFooter = 1;
-            deposits.address = FTabs.Soc_LoansDeposit.ToString();
+            deposits.address = FTabs.B4.ToString();
             deposits.RowDefinitions = 1;
             deposits.ColumnDefinitions = 0;
             CustomMenuItem cmenuItem13 = new CustomMenuItem(_icontextMenu, "Delete");
@@ -198,7 +198,7 @@ namespace PririTix
             BFD mortgager = new BFD(1);
             mortgager.TabName = "Mortgage";
             mortgager.RequiredFooter = 1;
-            mortgager.address = FTabs.Soc_LoanMortgagers.ToString();
+            mortgager.address = FTabs.B5.ToString();
             mortgager.RowDefinitions = 1;
             mortgager.ColumnDefinitions = 0;
             mortgager.RequiredDefaultRow = 1;
@@ -215,7 +215,7 @@ namespace PririTix
             BFD Guarantor = new BFD(1);
             Guarantor.TabName = "Guarantor";
             Guarantor.RequiredFooter = 1;
-            Guarantor.address = FTabs.Soc_LoanGuarantor.ToString();
+            Guarantor.address = FTabs.B6.ToString();
             Guarantor.RowDefinitions = 1;
             Guarantor.ColumnDefinitions = 0;
             Guarantor.RequiredDefaultRow = 1;
@@ -241,7 +241,7 @@ namespace PririTix
             #region Gold Summary
             HFD gs = new HFD(0);
             gs.GBName = "Gold Summary";
-            gs.address = FTabs.Loan_OrnamSummary.ToString();
+            gs.address = FTabs.H1.ToString();
             gs.RowDefinitions = 1;
             gs.ColumnDefinitions = 1;
             // Each summary group restarts its own field numbering from 1, because fields are
@@ -257,7 +257,7 @@ namespace PririTix
             #region Vehicle Details
             HFD vd = new HFD(0);
             vd.GBName = "Vehicle Details";
-            vd.address = FTabs.Loan_VehicleDetails.ToString();
+            vd.address = FTabs.H2.ToString();
             vd.RowDefinitions = 2;
             vd.ColumnDefinitions = 1;
             vd.TOrientation = System.Windows.Controls.Orientation.Vertical;
@@ -273,7 +273,7 @@ namespace PririTix
             // single photo field.
             BFD MemberPhoto = new BFD(1);
             MemberPhoto.TabName = "Member Photo";
-            MemberPhoto.address = FTabs.Soc_LoanMemberPhoto.ToString();
+            MemberPhoto.address = FTabs.B7.ToString();
             MemberPhoto.RowDefinitions = 1;
             MemberPhoto.ColumnDefinitions = 1;
             MemberPhoto.IsHeaderDesign = true;
@@ -342,13 +342,13 @@ namespace PririTix
             }
             // The charges pending is built only when a charges tab exists in the body list; with
             // no match, no charge balance is tracked.
-            var charges = configData.BfdList.Where(x => x.address.Equals(FTabs.Loan_Char_Settings.ToString())).ToArray();
+            var charges = configData.BfdList.Where(x => x.address.Equals(FTabs.B2.ToString())).ToArray();
             if (charges.Count() > 0)
             {
                 // This object is given the charges address but is never added to the returned
                 // list.
                 ScreenLevelFunctionalityData sLevelFunctionality = new ScreenLevelFunctionalityData(0);
-                sLevelFunctionality.address = FTabs.Loan_Char_Settings.ToString();
+                sLevelFunctionality.address = FTabs.B2.ToString();
 
                 ScreenLevelFunctionalityData sLevelFunctionality11 = new ScreenLevelFunctionalityData(0);
                 var pending11 = new TransPendingsData(0);
@@ -356,10 +356,10 @@ namespace PririTix
                 // Each charge row is tracked as a debit pending against its charges account, with
                 // both the base and the value read from the charges tab.
                 pending11.PendingBase = SocERPCols.ChargesAccId.ToString();
-                pending11.PendingBaseAddress = FTabs.Loan_Char_Settings.ToString();
+                pending11.PendingBaseAddress = FTabs.B2.ToString();
                 pending11.PendingItem = SocERPCols._TransId.ToString();
                 pending11.PendingValue = SocERPCols.ChargesAmount.ToString();
-                pending11.PendingValueAddress = FTabs.Loan_Char_Settings.ToString();
+                pending11.PendingValueAddress = FTabs.B2.ToString();
                 pending11.PendingType = Convert.ToInt32(PendingType.Debit);
                 sLevelFunctionality11.address = charges[0].address;
                 sLevelFunctionality11._screenLevelPendingsList.Add(pending11);

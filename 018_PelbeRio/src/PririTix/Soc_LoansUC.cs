@@ -61,7 +61,7 @@ namespace PririTix
         }
         private void GetChargesAccountDetails()
         {
-            BFD bfd = _dexph.GetBFD($"{FTabs.Charges}", _configData);
+            BFD bfd = _dexph.GetBFD($"{FTabs.B2}", _configData);
             long loanAccId = _configData._headerData.GetCMDTValue(SocERPCols.LoanAccId.ToString()).Id;
             if (loanAccId > 0)
             {
@@ -108,25 +108,25 @@ namespace PririTix
         private void ByDefaultHideGoldAndVehicleTabs()
         {
             //Gold Details
-            BFD bfd = _dexph.GetBFD($"{FTabs.LoanGold}", _configData);
+            BFD bfd = _dexph.GetBFD($"{FTabs.B3}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(bfd);
             //Deposit Details
-            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.LSDepositDetails}", _configData);
+            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.B4}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(depositDeatlsBFD);
             //MortgageDetails
-            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.LSMortgageDetails}", _configData);
+            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.B5}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(mortgageBFD);
             //ActivityDetails
             BFD activityBFD = _dexph.GetBFD($"{FTabs.LSActivityDetails}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(activityBFD);
             //Ownr document attachments
-            HFD hfd = _dexph.GetHFD($"{FTabs.OwnersDetails}", _configData);
+            HFD hfd = _dexph.GetHFD($"{FTabs.H1}", _configData);
             if (hfd.hfdDetails.gb != null)
             {
                 hfd.hfdDetails.gb.Visibility = Visibility.Collapsed;
             }
             //Vehicle Details
-            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.VehicleDetails}", _configData);
+            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.H2}", _configData);
             if (vehicleDetailsHFD.hfdDetails.gb != null)
             {
                 vehicleDetailsHFD.hfdDetails.gb.Visibility = Visibility.Collapsed;
@@ -165,7 +165,7 @@ namespace PririTix
             {
                 newRowData.AssignKeyValue(SocERPCols.BAccountId.ToString(), _configData._headerData.GetCMDTValue(FCols.BillAccountId.ToString()));
             }
-            if (bfd.address.Equals($"{FTabs.LoanGold}"))
+            if (bfd.address.Equals($"{FTabs.B3}"))
             {
                 CalLoanSan();
             }
@@ -280,7 +280,7 @@ namespace PririTix
                     switch (columnData.ColumnName)
                     {
                         case "ChargesAmount":
-                            BFD bfd = _dexph.GetBFD(FTabs.Charges.ToString(), _configData);
+                            BFD bfd = _dexph.GetBFD(FTabs.B2.ToString(), _configData);
                             _socCalHelper.CalculateLoanAmountAfterCharges(_configData._headerData, bfd);
                             break;
                         case "GrossWeight":
@@ -305,7 +305,7 @@ namespace PririTix
         }
         private void CalLoanSan()
         {
-            BFD bfd = _dexph.GetBFD(FTabs.LoanGold.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B3.ToString(), _configData);
             decimal netWeight = 0;
             var bodyData = _dexph.GetBodyDataSource(bfd).ToList();
             if (bodyData != null)
@@ -338,7 +338,7 @@ namespace PririTix
         //Deposit.
         private void GetDepositTabDetails()
         {
-            BFD bfd = _dexph.GetBFD(FTabs.LSDepositDetails.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B4.ToString(), _configData);
             long loanSubTypeId = _configData._headerData.GetCMDTValue(SocERPCols.LoanSubTypeId.ToString()).Id;
             long memberId = _configData._headerData.GetCMDTValue(SocERPCols.MemberId.ToString()).Id;
             // Deposit rows are loaded only for deposit loans with both a member and a sub-type
@@ -411,7 +411,7 @@ namespace PririTix
         }
         private void CalculateChargesPer(decimal loanAmount)
         {
-            BFD bfd = _dexph.GetBFD(FTabs.Charges.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B2.ToString(), _configData);
             var bodyData = _dexph.GetBodyDataSource(bfd);
             if (bodyData.Count > 0)
             {
@@ -475,7 +475,7 @@ namespace PririTix
                     }
                 }
 
-                BFD chargesbfd = _dexph.GetBFD(FTabs.Charges.ToString(), _configData);
+                BFD chargesbfd = _dexph.GetBFD(FTabs.B2.ToString(), _configData);
                 // The net loan after charges is recomputed last, after charge amounts have been
                 // refreshed from the new loan amount.
                 _socCalHelper.CalculateLoanAmountAfterCharges(_configData._headerData, chargesbfd);
@@ -485,7 +485,7 @@ namespace PririTix
         //EMI installments
         private void GetEMIInstallmentsBody(decimal loanAmount, int tenure, decimal interestRate, DateTime emiDate, long interestTypeId)
         {
-            BFD bfd = _dexph.GetBFD(FTabs.LoanInstallments.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             // The instalments body is cleared before it is refilled, so repeated recalculation
             // never leaves rows from an earlier tenure behind.
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
@@ -518,7 +518,7 @@ namespace PririTix
         //OneTime installments
         private void GetOneTimeInstallmentsBody(decimal loanAmount, int tenure, decimal interestRate, DateTime emiDate)
         {
-            BFD bfd = _dexph.GetBFD(FTabs.LoanInstallments.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             // Simple interest on the whole principal for the tenure taken as a fraction of a year.
             // Example: 100000 at 12% over 6 months gives 100000 * 12 * (6 / 12) / 100 = 6000
@@ -666,13 +666,13 @@ namespace PririTix
         private void MortgageSubTypeTabVisibilityProcess()
         {
             //Gold Details
-            BFD bfd = _dexph.GetBFD($"{FTabs.LoanGold}", _configData);
+            BFD bfd = _dexph.GetBFD($"{FTabs.B3}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(bfd);
             //Deposit Details
-            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.LSDepositDetails}", _configData);
+            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.B4}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(depositDeatlsBFD);
             //MortgageDetails
-            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.LSMortgageDetails}", _configData);
+            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.B5}", _configData);
             _dexph.SetBodyTabItemVisibilityVisible(mortgageBFD);
             // The index given to SetTabItemIndex differs by sub-type: 0 for mortgage, 1 for gold,
             // 3 for deposit.
@@ -681,13 +681,13 @@ namespace PririTix
             BFD activityBFD = _dexph.GetBFD($"{FTabs.LSActivityDetails}", _configData);
             _dexph.SetBodyTabItemVisibilityVisible(activityBFD);
             //Ownr document attachments
-            HFD hfd = _dexph.GetHFD($"{FTabs.OwnersDetails}", _configData);
+            HFD hfd = _dexph.GetHFD($"{FTabs.H1}", _configData);
             if (hfd.hfdDetails.gb != null)
             {
                 hfd.hfdDetails.gb.Visibility = Visibility.Collapsed;
             }
             //Vehicle Details
-            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.VehicleDetails}", _configData);
+            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.H2}", _configData);
             if (vehicleDetailsHFD.hfdDetails.gb != null)
             {
                 vehicleDetailsHFD.hfdDetails.gb.Visibility = Visibility.Collapsed;
@@ -696,26 +696,26 @@ namespace PririTix
         private void DepositSubTypeTabVisibilityProcess()
         {
             //Gold Details
-            BFD bfd = _dexph.GetBFD($"{FTabs.LoanGold}", _configData);
+            BFD bfd = _dexph.GetBFD($"{FTabs.B3}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(bfd);
             //Deposit Details
-            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.LSDepositDetails}", _configData);
+            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.B4}", _configData);
             _dexph.SetBodyTabItemVisibilityVisible(depositDeatlsBFD);
             _dexph.SetTabItemIndex(depositDeatlsBFD.tabItem, 3);
             //MortgageDetails
-            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.LSMortgageDetails}", _configData);
+            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.B5}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(mortgageBFD);
             //ActivityDetails
             BFD activityBFD = _dexph.GetBFD($"{FTabs.LSActivityDetails}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(activityBFD);
             //Ownr document attachments
-            HFD hfd = _dexph.GetHFD($"{FTabs.OwnersDetails}", _configData);
+            HFD hfd = _dexph.GetHFD($"{FTabs.H1}", _configData);
             if (hfd.hfdDetails.gb != null)
             {
                 hfd.hfdDetails.gb.Visibility = Visibility.Collapsed;
             }
             //Vehicle Details
-            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.VehicleDetails}", _configData);
+            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.H2}", _configData);
             if (vehicleDetailsHFD.hfdDetails.gb != null)
             {
                 vehicleDetailsHFD.hfdDetails.gb.Visibility = Visibility.Collapsed;
@@ -723,37 +723,37 @@ namespace PririTix
         }
         private void SetEMITabVisibilityCollapse()
         {
-            BFD emiBFD = _dexph.GetBFD(FTabs.LoanInstallments.ToString(), _configData);
+            BFD emiBFD = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(emiBFD);
         }
         private void SetEMITabVisibilityVisible()
         {
-            BFD emiBFD = _dexph.GetBFD(FTabs.LoanInstallments.ToString(), _configData);
+            BFD emiBFD = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.SetBodyTabItemVisibilityVisible(emiBFD);
         }
         private void GoldSubTypeTabVisibilityProcess()
         {
             //Gold Details
-            BFD bfd = _dexph.GetBFD($"{FTabs.LoanGold}", _configData);
+            BFD bfd = _dexph.GetBFD($"{FTabs.B3}", _configData);
             _dexph.SetBodyTabItemVisibilityVisible(bfd);
             _dexph.SetTabItemIndex(bfd.tabItem, 1);
             //Deposit Details
-            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.LSDepositDetails}", _configData);
+            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.B4}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(depositDeatlsBFD);
             //MortgageDetails
-            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.LSMortgageDetails}", _configData);
+            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.B5}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(mortgageBFD);
             //ActivityDetails
             BFD activityBFD = _dexph.GetBFD($"{FTabs.LSActivityDetails}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(activityBFD);
             //Ownr document attachments
-            HFD hfd = _dexph.GetHFD($"{FTabs.OwnersDetails}", _configData);
+            HFD hfd = _dexph.GetHFD($"{FTabs.H1}", _configData);
             if (hfd.hfdDetails.gb != null)
             {
                 hfd.hfdDetails.gb.Visibility = Visibility.Visible;
             }
             //Vehicle Details
-            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.VehicleDetails}", _configData);
+            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.H2}", _configData);
             if (vehicleDetailsHFD.hfdDetails.gb != null)
             {
                 vehicleDetailsHFD.hfdDetails.gb.Visibility = Visibility.Collapsed;
@@ -762,25 +762,25 @@ namespace PririTix
         private void VehicleSubTypeTabVisibilityProcess()
         {
             //Gold Details
-            BFD bfd = _dexph.GetBFD($"{FTabs.LoanGold}", _configData);
+            BFD bfd = _dexph.GetBFD($"{FTabs.B3}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(bfd);
             //Deposit Details
-            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.LSDepositDetails}", _configData);
+            BFD depositDeatlsBFD = _dexph.GetBFD($"{FTabs.B4}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(depositDeatlsBFD);
             //MortgageDetails
-            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.LSMortgageDetails}", _configData);
+            BFD mortgageBFD = _dexph.GetBFD($"{FTabs.B5}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(mortgageBFD);
             //ActivityDetails
             BFD activityBFD = _dexph.GetBFD($"{FTabs.LSActivityDetails}", _configData);
             _dexph.SetBodyTabItemVisibilityCollapsed(activityBFD);
             //Ownr document attachments
-            HFD hfd = _dexph.GetHFD($"{FTabs.OwnersDetails}", _configData);
+            HFD hfd = _dexph.GetHFD($"{FTabs.H1}", _configData);
             if (hfd.hfdDetails.gb != null)
             {
                 hfd.hfdDetails.gb.Visibility = Visibility.Collapsed;
             }
             //Vehicle Details
-            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.VehicleDetails}", _configData);
+            HFD vehicleDetailsHFD = _dexph.GetHFD($"{FTabs.H2}", _configData);
             if (vehicleDetailsHFD.hfdDetails.gb != null)
             {
                 vehicleDetailsHFD.hfdDetails.gb.Visibility = Visibility.Visible;
@@ -894,7 +894,7 @@ namespace PririTix
                     return true;
                 }
                 decimal loanAmount = _configData._headerData.GetDecimalTValue(SocERPCols.LoanAmount.ToString());
-                BFD loanDetailsBFD = _dexph.GetBFD($"{FTabs.LSDepositDetails}", _configData);
+                BFD loanDetailsBFD = _dexph.GetBFD($"{FTabs.B4}", _configData);
                 // Only deposit rows whose Closed flag is set count toward eligibility. New deposit
                 // rows are given Closed = true in BodyRowValuesCalculationProcess, so every row
                 // counts unless the user unticks it.
@@ -930,7 +930,7 @@ namespace PririTix
                 case var loan when loan == Convert.ToInt64(MstIdsEnum.LoanSubTypeId_GoldLoan):
                     {
                         //Gold Details
-                        BFD bfd = _dexph.GetBFD($"{FTabs.LoanGold}", _configData);
+                        BFD bfd = _dexph.GetBFD($"{FTabs.B3}", _configData);
                         var bodyData = _dexph.GetBodyDataSource(bfd);
                         if (bodyData != null && bodyData.Count > 0)
                         {
@@ -959,7 +959,7 @@ namespace PririTix
                 case var loan when loan == Convert.ToInt64(MstIdsEnum.LoanSubTypeId_DepositLoan):
                     {
                         //Deposit Details
-                        BFD bfd = _dexph.GetBFD($"{FTabs.LSDepositDetails}", _configData);
+                        BFD bfd = _dexph.GetBFD($"{FTabs.B4}", _configData);
                         var bodyData = _dexph.GetBodyDataSource(bfd);
                         if (bodyData != null && bodyData.Count > 0)
                         {
@@ -974,7 +974,7 @@ namespace PririTix
                 case var loan when loan == Convert.ToInt64(MstIdsEnum.LoanSubTypeId_Mortgage):
                     {
                         //Mortgage Details
-                        BFD bfd = _dexph.GetBFD($"{FTabs.LSMortgageDetails}", _configData);
+                        BFD bfd = _dexph.GetBFD($"{FTabs.B5}", _configData);
                         var bodyData = _dexph.GetBodyDataSource(bfd);
                         if (bodyData != null && bodyData.Count > 0)
                         {
@@ -1351,7 +1351,7 @@ namespace PririTix
         }
         private void BodyRowValuesCalculationProcess(BFD bfd, FTransDynamicData rowData, long transId, int tabId, string transactionType)
         {
-            if (bfd.address.Equals($"{FTabs.LSDepositDetails}"))
+            if (bfd.address.Equals($"{FTabs.B4}"))
             {
                 rowData.AssignKeyValue(FCols.Closed.ToString(), true);
             }
@@ -1366,19 +1366,19 @@ namespace PririTix
             }
             // Loading the instalments tab rebuilds the member data, loan details, schedule and tab
             // visibility from the loaded header.
-            if (bfd.address.Equals($"{FTabs.LoanInstallments}"))
+            if (bfd.address.Equals($"{FTabs.B1}"))
             {
                 _socCalHelper.GetMemberData(_configData._headerData);
                 GetLoanDetailsByLoanAccount();
                 CaluculateIntallmentsBody();
                 LoanSubTypeIdProcess();
             }
-            if (bfd.address.Equals($"{FTabs.Charges}"))
+            if (bfd.address.Equals($"{FTabs.B2}"))
             {
-                BFD charebfd = _dexph.GetBFD($"{FTabs.Charges}", _configData);
+                BFD charebfd = _dexph.GetBFD($"{FTabs.B2}", _configData);
                 _socCalHelper.CalculateLoanAmountAfterCharges(_configData._headerData, charebfd);
             }
-            if (bfd.address.Equals($"{FTabs.LoanInstallments}"))
+            if (bfd.address.Equals($"{FTabs.B1}"))
             {
                 long memberId = _configData._headerData.GetCMDTValue(SocERPCols.MemberId.ToString()).Id;
                 if (memberId > 0)

@@ -45,18 +45,18 @@ namespace PririTix.Transactions
             if (configData.BfdList.Count > 0)
             {
                 var s = new ScreenLevelFunctionalityData(0);
-                s.address = FTabs.WT_Row1.ToString();
+                s.address = FTabs.Body.ToString();
                 var ledgerData = new FTransLedgerData(0);
                 ledgerData.Key = SocERPCols.Amount.ToString();
                 ledgerData.Date = FCols.T_Date.ToString();
                 ledgerData.BranchId = FCols.F_Branch.ToString();
                 ledgerData.AccountId = FCols.F_BAccount.ToString();
                 ledgerData.ContraAccountId = SocERPCols.ContraAccountId.ToString();
-                ledgerData.ContraAccountIdTabName = FTabs.WT_Row1.ToString();
+                ledgerData.ContraAccountIdTabName = FTabs.Body.ToString();
                 ledgerData.Debit = SocERPCols.Amount.ToString();
-                ledgerData.DebitTabName = FTabs.WT_Row1.ToString();
+                ledgerData.DebitTabName = FTabs.Body.ToString();
                 ledgerData.Narration = FCols.F_Narration.ToString();
-                ledgerData.NarrationTabName = FTabs.WT_Row1.ToString();
+                ledgerData.NarrationTabName = FTabs.Body.ToString();
                 ledgerData.TabId = LedgerTabIds.OperationalLedger.ToString();
                 s._screenLevelLedgerList.Add(ledgerData);
                 lsit.Add(s);
@@ -82,11 +82,11 @@ namespace PririTix.Transactions
             configData.DesignList.Add(new TransConfigDesignData { Col = 0, ColWidth = 70 });
             configData.DesignList.Add(new TransConfigDesignData { Col = 1, ColWidth = 30 });
 
-            //D_Row0 
+            //H0 
             HFD hfdRow0 = new HFD(0);
             // This group has no caption or layout of its own; it holds only the attachment and
             // linked-transaction fields.
-            hfdRow0.address = FTabs.D_Row0.ToString();
+            hfdRow0.address = FTabs.H0.ToString();
 
 
             //H_Row1 
@@ -101,7 +101,7 @@ namespace PririTix.Transactions
                 // follow add order across both groups, including columns already in the list.
                 configData.HeaderColsList.Add(new FI_TransDesigner.Helpers.FIDocumentAttachment(configData.HeaderColsList.Count(), hfdRow0.address).colData);
             }
-            // Both the attachment and the linked transaction go to the D_Row0 group, even though
+            // Both the attachment and the linked transaction go to the H0 group, even though
             // it is added to HfdList after the header.
             configData.HeaderColsList.Add(new Soc_LinkedTransaction(configData.HeaderColsList.Count(), hfdRow0.address).colData);
             configData.HeaderColsList.Add(new FIDate(configData.HeaderColsList.Count(), hfdRow1.address).colData);
@@ -124,12 +124,12 @@ namespace PririTix.Transactions
             configData.HfdList.Add(hfdRow1);
             configData.HfdList.Add(hfdRow0);
 
-            //W_Row1 
+            //Body 
             BFD wRow1 = new BFD(1);
             wRow1.TabName = "Body";
             // One footer row and one empty default row are shown.
             wRow1.RequiredFooter = 1;
-            wRow1.address = FTabs.WT_Row1.ToString();
+            wRow1.address = FTabs.Body.ToString();
             wRow1.RowDefinitions = Convert.ToInt32(Orientation.Vertical);
             wRow1.ColSpan = 2;
             wRow1.RequiredDefaultRow = 1;

@@ -56,7 +56,7 @@ namespace PririTix.Transactions
 
             var hfd0 = new HFD(0) { GBName = "Header", RowDefinitions = 0 };
             #region Header
-            hfd0.address = FTabs.th.ToString();
+            hfd0.address = FTabs.H0.ToString();
             var headerposition = 0;
             hfd0.TOrientation = Orientation.Vertical;
             // Header positions start at 1 because the counter is pre-incremented, so adding a
@@ -135,7 +135,7 @@ namespace PririTix.Transactions
             #endregion
             var hfd2 = new HFD(0) { GBName = "Member Photo", RowDefinitions = 0, ColumnDefinitions = 1 };
             #region MemberPhoto
-            hfd2.address = FTabs.L1.ToString();
+            hfd2.address = FTabs.H1.ToString();
             hfd2.TOrientation = Orientation.Vertical;
             var L1position = 0;
             // This sets orientation on hfd0 again, not on hfd2; hfd2 gets its orientation from the
@@ -187,7 +187,7 @@ namespace PririTix.Transactions
 
             #region Member_Details
 
-            bfd1.address = FTabs.G1.ToString();
+            bfd1.address = FTabs.BodyTab.ToString();
             CustomMenuItem cm = new CustomMenuItem(_icontextMenu, "Delete");
             cm.address = bfd1.address;
             // The member grid starts with one default row, and its only context action is Delete.
@@ -209,7 +209,7 @@ namespace PririTix.Transactions
             #endregion
             // Address, span and height settings are given inline here, and this group spans two
             // layout rows.
-            var hfd3 = new HFD(0) { GBName = "Details", RowDefinitions = 1, address=FTabs.C1.ToString(), ColumnDefinitions = 1, RowSpan=2,DoNotSetMaxHeight = false};
+            var hfd3 = new HFD(0) { GBName = "Details", RowDefinitions = 1, address=FTabs.H4.ToString(), ColumnDefinitions = 1, RowSpan=2,DoNotSetMaxHeight = false};
 
             #region Interest
             var C1position = 0;
@@ -272,7 +272,7 @@ namespace PririTix.Transactions
 
 
 
-            var hfd6 = new HFD(0) { GBName = "Nominee Info", RowDefinitions = 3, address= FTabs.B1.ToString(), ColumnDefinitions = 1 };
+            var hfd6 = new HFD(0) { GBName = "Nominee Info", RowDefinitions = 3, address= FTabs.H5.ToString(), ColumnDefinitions = 1 };
             hfd6.TOrientation = Orientation.Vertical;
             var hfd6position = 0;
          

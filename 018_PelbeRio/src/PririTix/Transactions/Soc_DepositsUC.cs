@@ -178,7 +178,7 @@ namespace PririTix.Transactions
         {
             if (this.ValidTransaction())
             {
-                _fdh.GetBFD(FTabs.FTransBFD.ToString(), _configData);
+                _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
                 string msg = string.Empty;
                 msg = SavingTransaction(voucherMethod);
                 // Save counts as successful only for an empty, non-null result. A null result (the
@@ -403,7 +403,7 @@ namespace PririTix.Transactions
                     // The member name is taken from the Code of the selected membership entry, so
                     // it follows whatever that lookup carries as its code.
                     rowData.AssignKeyValue(Helpers.SocERPCols.MemberName.ToString(), rowData.GetCMDTValue(Helpers.SocERPCols.MemberShipNo.ToString()).Code);
-                    var bfd = _dexph.GetBFD(FTabs.FTransBFD.ToString(), _configData);
+                    var bfd = _dexph.GetBFD(FTabs.BodyTab.ToString(), _configData);
                     var list = _dexph.GetBodyDataSource(bfd).ToList();
                     if (list != null && list.Count > 0)
                     {
@@ -551,7 +551,7 @@ order by a.DepositNo";
             {
                 // The body definition is fetched before any button action so the handlers below
                 // work on the current grid.
-                new FusilDesignerHelper().GetBFD(FTabs.FTransBFD.ToString(), _configData);
+                new FusilDesignerHelper().GetBFD(FTabs.BodyTab.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -601,7 +601,7 @@ order by a.DepositNo";
                 {
                     if (_msgh.MessageBox(MessageType.Message, "Are you sure want to update members to this deposit?", "Ok", "Cancel"))
                     {
-                        var bfd = _dexph.GetBFD(FTabs.FTransBFD.ToString(), _configData);
+                        var bfd = _dexph.GetBFD(FTabs.BodyTab.ToString(), _configData);
                         var list = _dexph.GetBodyDataSource(bfd).ToList();
                         if (list != null && list.Count > 0)
                         {
@@ -722,7 +722,7 @@ order by a.DepositNo";
         }
         private void DepositComboLoadingProcess()
         {
-            var bfd = _dexph.GetBFD(FTabs.FTransBFD.ToString(), _configData);
+            var bfd = _dexph.GetBFD(FTabs.BodyTab.ToString(), _configData);
             var depositNo = _configData._headerData.GetCMDTValue(Helpers.SocERPCols.DepositNo.ToString()).Id;
             if (depositNo > 0)
             {
@@ -766,7 +766,7 @@ where TransId =" + depositNo.ToString();
 
             this.GetDepositAccDetails();
             GetAccountName();
-            var bfdnew = _dexph.GetBFD(FTabs.FTransBFD.ToString(), _configData);
+            var bfdnew = _dexph.GetBFD(FTabs.BodyTab.ToString(), _configData);
             var list = _dexph.GetBodyDataSource(bfdnew).ToList();
             if (list != null && list.Count > 0)
             {
@@ -824,7 +824,7 @@ where DepositAccId = " + value.ToString();
         }
         public override void BodyValuesFilling(BFD bfd, FTransDynamicData rowData, long transId, int tabId, string transactionType, FTransFeaturesData btnConfigData)
         {
-            if (bfd.address.Equals(FTabs.FTransBFD.ToString()))
+            if (bfd.address.Equals(FTabs.BodyTab.ToString()))
             {
                 if (rowData != null)
                 {

@@ -84,7 +84,7 @@ namespace PririTix.Transactions
             //Tab
             HFD bd2 = new HFD(0);
             bd2.GBName = "Interest Calculations";
-            bd2.address = FTabs.LoanInterestCalc.ToString();
+            bd2.address = FTabs.H0.ToString();
             bd2.RowDefinitions = 1;
             bd2.ColumnDefinitions = 0;
             bd2.TOrientation = Orientation.Vertical;
@@ -134,7 +134,7 @@ namespace PririTix.Transactions
 
             HFD h1 = new HFD(0);
             h1.GBName = "Receipt Details";
-            h1.address = FTabs.LoanReceiptDetails.ToString();
+            h1.address = FTabs.H1.ToString();
             h1.RowDefinitions = 1;
             h1.ColumnDefinitions = 1;
             h1.TOrientation = Orientation.Vertical;
@@ -167,7 +167,7 @@ namespace PririTix.Transactions
             //Tab
             HFD bd6 = new HFD(0);
             bd6.GBName = "Receipt Details";
-            bd6.address = FTabs.InfoTab.ToString();
+            bd6.address = FTabs.H2.ToString();
             bd6.RowDefinitions = 2;
             bd6.ColumnDefinitions = 0;
             bd6.ColSpan = 2;

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+using CalroVio.Enums;
+using CalveRel.Constants;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+using PririTix.Helpers;
+using PririTix.Transactions;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// What the societies' cash receipt (menus 6109, 6110) posts, from its design's ledger rules,
+    /// read the way the save's ledger builder reads them: body rules by an address starting with
+    /// "B", their grid by that address. Mono can't build the design's WPF groups and grid, so the
+    /// screen holds the grid at the address its design gives it (Body, which the receipts screen
+    /// reads).
+    /// </summary>
+    public class SocietiesTabAddressTests
+    {
+        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
+
+        [Fact]
+        public void A_cash_receipt_row_is_posted_as_a_debit_of_its_amount_against_its_contra_account()
+        {
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Amount(SocERPCols.Amount, 500), Master(SocERPCols.ContraAccountId, 71)) };
+            FTransDynamicData header = Row(Master(FCols.F_BAccount, 12));
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } } };
+            var menu = new LandevelMenuItemData();
+
+            List<ScreenLevelFunctionalityData> rules = new Soc_CashReceiptsDesignUC(null, menu).Functionality(screen);
+            string query = new LandevelQueryHelper().LedgerQueryPreparation(15, screen, header, menu, rules);
+
+            Assert.Equal("Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) " +
+                "Values(15,0,12,71,71,500,0,159,'PRY'),(15,0,71,12,12,0,500,159,'REV')", query.Trim());
+        }
+    }
+}
