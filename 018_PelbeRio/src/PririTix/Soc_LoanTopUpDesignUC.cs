@@ -76,7 +76,7 @@ namespace PririTix
             bodyD.TabName = "Ornaments";
             // Asks for a footer under the ornament grid.
             bodyD.RequiredFooter = 1;
-            bodyD.address = FTabs.Body.ToString();
+            bodyD.address = FTabs.B1.ToString();
             bodyD.RowDefinitions = 1;
             bodyD.ColumnDefinitions = 0;
             bodyD.RowSpan = 3;
@@ -93,10 +93,10 @@ namespace PririTix
             // fields independently of the header.
             HFD header2d = new HFD(0);
             header2d.GBName = "Ornaments Summary";
-            header2d.address = FTabs.Footer.ToString();
+            header2d.address = FTabs.H2.ToString();
             header2d.RowDefinitions = 1;
             header2d.ColumnDefinitions = 2;
-            // Summary fields still go into HeaderColsList. The address (Footer) decides which
+            // Summary fields still go into HeaderColsList. The address (H2) decides which
             // panel shows them, not the list they are stored in.
             int c = 0;
             configData.HeaderColsList.Add(new Soc_LoanSumNetWeight(c += 1, header2d.address).colData);
@@ -110,7 +110,7 @@ namespace PririTix
             // deposits -body2  
             BFD bodyD2 = new BFD(1);
             bodyD2.TabName = "Old Deposits";
-            bodyD2.address = FTabs.DBody.ToString();
+            bodyD2.address = FTabs.B2.ToString();
             bodyD2.RowDefinitions = 1;
             bodyD2.ColumnDefinitions = 0;
             // As with ornaments, every old-deposit column uses index 0.
@@ -123,7 +123,7 @@ namespace PririTix
 
             BFD bodyD3 = new BFD(1);
             bodyD3.TabName = "New Deposits";
-            bodyD3.address = FTabs.DBody2.ToString();
+            bodyD3.address = FTabs.B3.ToString();
             bodyD3.RowDefinitions = 1;
             bodyD3.ColumnDefinitions = 0;
             // Starts the New Deposits grid with one empty row so entry can begin without adding a
@@ -144,11 +144,11 @@ namespace PririTix
             bodyD3.bodyColsList.Add(new Soc_NewDepositValue(bi3 += 1, bodyD3.address).colData);
             configData.BfdList.Add(bodyD3);
 
-            // The deposit summary is addressed to Footer2 so it stays apart from the ornament
-            // summary on Footer.
+            // The deposit summary is addressed to H3 so it stays apart from the ornament
+            // summary on H2.
             HFD header3d = new HFD(0);
             header3d.GBName = "Deposits Summary";
-            header3d.address = FTabs.Footer2.ToString();
+            header3d.address = FTabs.H3.ToString();
             header3d.RowDefinitions = 1;
             header3d.ColumnDefinitions = 2;
             int i = 0;

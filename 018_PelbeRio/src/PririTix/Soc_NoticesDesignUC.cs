@@ -66,12 +66,12 @@ namespace PririTix
             configData.HeaderColsList.Add(remarks1);
             configData.HeaderColsList.Add(new Soc_NoticeView(g += 1, headerData.address).colData);
             configData.HfdList.Add(headerData);
-            // The second header group (Footer) holds only the loan number and the add control, in
+            // The second header group (H1) holds only the loan number and the add control, in
             // row 0, column 1.
             HFD headerData2 = new HFD(0);
             headerData2.RowDefinitions = 0;
             headerData2.ColumnDefinitions = 1;
-            headerData2.address = FTabs.Footer.ToString();
+            headerData2.address = FTabs.H1.ToString();
             headerData.TOrientation = Orientation.Horizontal;
             int g2 = 0;
             configData.HeaderColsList.Add(new Soc_NoticeLoanNo(g2 += 1, headerData2.address).colData);

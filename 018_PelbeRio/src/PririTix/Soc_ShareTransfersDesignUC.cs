@@ -64,7 +64,7 @@ namespace PririTix
             headerData2.GBName = "From Customer";
             headerData2.RowDefinitions = 1;
             headerData2.ColumnDefinitions = 0;
-            headerData2.address = FTabs.Footer.ToString();
+            headerData2.address = FTabs.H0.ToString();
             headerData2.TOrientation = Orientation.Vertical;
             int g2 = 0;
             configData.HeaderColsList.Add(new Soc_FromMemberNo(g2 += 1, headerData2.address).colData);
@@ -80,7 +80,7 @@ namespace PririTix
             header3.GBName = "To Customer";
             header3.RowDefinitions = 1;
             header3.ColumnDefinitions = 1;
-            header3.address = FTabs.Footer2.ToString();
+            header3.address = FTabs.H1.ToString();
             header3.TOrientation = Orientation.Vertical;
             int g3 = 0;
             configData.HeaderColsList.Add(new Soc_ToMemberNo(g3 += 1, header3.address).colData);

@@ -116,7 +116,7 @@ namespace PririTix
         private string SharesLedgerQueryPreparation(long transId)
         {
             StringBuilder q = new StringBuilder();
-            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B.ToString(), _configData);
 
             List<FTransDynamicData> listBody = _dexph.GetBodyDataSource( bfd ).ToList();
 
@@ -153,7 +153,7 @@ namespace PririTix
             //Transaction Valid Comparison
             if (ValidTransaction())
             {
-                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B.ToString(), _configData);
                 _socCalHelper.SetAuthValueForDirectScreens(bfd, _configData._headerData, SocERPCols.Amount.ToString());
 
                 string result = string.Empty;
@@ -207,7 +207,7 @@ namespace PririTix
 
                     if ( win.Reason > 0 && !string.IsNullOrEmpty( win.Comments ) )
                     {
-                        BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData );
+                        BFD bfd = _fdh.GetBFD(FTabs.B.ToString(), _configData );
                         _socCalHelper.SetAuthValueForDirectScreens(bfd, _configData._headerData, SocERPCols.Amount.ToString());
 
                         StringBuilder updateQuery = new StringBuilder();
@@ -328,7 +328,7 @@ namespace PririTix
         /// </summary>
         private void BodyRowValuesCalculationProcess(BFD bfd, FTransDynamicData rowData, long transId, int tabId, string transactionType)
         {
-            if (bfd.address.Equals(FTabs.Body.ToString()))
+            if (bfd.address.Equals(FTabs.B.ToString()))
             {
                 _qh.GetMemberSharesDetailsWidthDateCondition(rowData, _configData);
                 rowData.AssignKeyValue(SocERPCols.NoOfShares.ToString(), rowData.GetIntTValue(SocERPCols.NoOfShares.ToString())+ rowData.GetIntTValue(SocERPCols.WithdrawShares.ToString()));

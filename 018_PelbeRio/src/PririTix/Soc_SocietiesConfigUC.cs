@@ -64,7 +64,7 @@ namespace PririTix
         private void MemberConfigDesign(Soc_SocietiesConfigStaticUC uc)
         {
             HFD hfd = new HFD(0);
-            hfd.address = FTabs.T1.ToString();
+            hfd.address = FTabs.H0.ToString();
             hfd.RowDefinitions = 0;
             hfd.GBName = "Member Configuration";
             int index = 0;
@@ -95,7 +95,7 @@ namespace PririTix
             uc.mcHeader.DataContext = _configData._headerData;
             BFD bfd = new BFD(1);
             bfd.TabName = "Saved Details";
-            bfd.address = FTabs.T21.ToString();
+            bfd.address = FTabs.B6.ToString();
             CustomMenuItem edit = new CustomMenuItem(this, "Modify");
             edit.address = bfd.address;
             CustomMenuItem delete = new CustomMenuItem(this, "Delete");
@@ -122,7 +122,7 @@ namespace PririTix
         {
             HFD hfd = new HFD(0);
             hfd.GBName = "Loan Configuration";
-            hfd.address = FTabs.T2.ToString();
+            hfd.address = FTabs.H1.ToString();
             int inde = 0;
             _configData.HeaderColsList.Add((new SocietiesLoanAcc(++inde, hfd.address)).colData);
             _configData.HeaderColsList.Add((new SocLoanAccId(++inde, hfd.address)).colData);
@@ -152,7 +152,7 @@ namespace PririTix
 
             BFD bfd = new BFD(1);
             bfd.TabName = "Loans Configuration";
-            bfd.address = FTabs.T18.ToString();
+            bfd.address = FTabs.B3.ToString();
             bfd.RowDefinitions = 0;
             bfd.UserTabItemName = FTabItems.T1.ToString();
             CustomMenuItem edit = new CustomMenuItem(this, "Modify");
@@ -185,7 +185,7 @@ namespace PririTix
         private void SlabConfigDesign(Soc_SocietiesConfigStaticUC uc)
         {
             HFD hfd = new HFD(0);
-            hfd.address = FTabs.T4.ToString();
+            hfd.address = FTabs.H2.ToString();
             hfd.GBRequired = false;
             _configData.HeaderColsList.Add((new SocSlabSave(1, hfd.address)).colData);
             _configData.HfdList.Add(hfd);
@@ -201,7 +201,7 @@ namespace PririTix
             uc.slabHeader.DataContext = _configData._headerData;
             BFD bfd = new BFD(1);
             bfd.TabName = "Slab Configuration";
-            bfd.address = FTabs.T20.ToString();
+            bfd.address = FTabs.B4.ToString();
             bfd.RowDefinitions = 0;
             // The slab grid starts with one default row, so the user can enter the first slab
             // without adding a row.
@@ -220,7 +220,7 @@ namespace PririTix
         private void DepositConfigDesign(Soc_SocietiesConfigStaticUC uc)
         {
             HFD hfd = new HFD(0);
-            hfd.address = FTabs.T7.ToString();
+            hfd.address = FTabs.H3.ToString();
             hfd.GBName = "Deposit Configuration";
             int index = 0;
             _configData.HeaderColsList.Add((new SocDepositAccId(++index, hfd.address)).colData);
@@ -246,7 +246,7 @@ namespace PririTix
             BFD bfd = new BFD(1);
             bfd.TabName = "Deposit Configuration";
             bfd.UserTabItemName = FTabItems.T3.ToString();
-            bfd.address = FTabs.T23.ToString();
+            bfd.address = FTabs.B8.ToString();
             bfd.RowDefinitions = 0;
             bfd.ColumnDefinitions = 1;
             CustomMenuItem edit = new CustomMenuItem(this, "Modify");
@@ -377,7 +377,7 @@ namespace PririTix
         private void loanchargesconfigbtnOk_Click(object sender, RoutedEventArgs e, LoanChargesConfigUC uc, FTransDynamicData rowData)
         {
             LandevelTransValidationHelper _valHel = new LandevelTransValidationHelper();
-            BFD bfd = _fdh.GetBFD(FTabs.T24.ToString(), uc._configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Tab23.ToString(), uc._configData);
             List<FTransDynamicData> BodyDataList = _dexph.GetBodyDataSource(bfd).ToList();
             // Nothing is written unless the charges grid has at least one row and both header and
             // body validation pass, so closing with an empty grid leaves the stored charges for
@@ -463,11 +463,11 @@ namespace PririTix
                         {
                             EditProcress(mi);
                         }
-                        else if (mi.address.Equals(FTabs.T21.ToString()))
+                        else if (mi.address.Equals(FTabs.B6.ToString()))
                         {
                             EditProcressForMemberConfig(mi);
                         }
-                        else if (mi.address.Equals(FTabs.T23.ToString()))
+                        else if (mi.address.Equals(FTabs.B8.ToString()))
                         {
                             EditProcressForDepositConfig(mi);
                         }
@@ -592,7 +592,7 @@ namespace PririTix
         //Member Config Methods
         private void GetMemberConfigExistingData()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.T21.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B6.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             // The aliases rename the database columns to the grid's column keys. dbo.MstName turns
             // stored ids into display names for the account columns.
@@ -621,7 +621,7 @@ namespace PririTix
 
         private void GetexistingDepositData()
         {
-            BFD bfd = _dexph.GetBFD(FTabs.T23.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B8.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             string _query = @"select DepositAccId as BDepositAccId, dbo.MstName(DepositAccId) as BDepositAccount,Series as DSeries,StartNo as DStartNo,
                             dbo.MstName(DepositTypeId) as BDepositType, dbo.MstName (InterestAccId) as BInterest,
@@ -819,7 +819,7 @@ namespace PririTix
         //Loan Config Methods
         private void GetLoanExistingData()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.T18.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B3.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             // LoanAcc carries the numeric id, while LoanAccId and the other Id columns carry
             // display names from dbo.MstName.
@@ -950,7 +950,7 @@ namespace PririTix
                     // Unlike the other sections, a new loan row is appended to the grid locally
                     // instead of being reloaded. The keys below must stay in step with
                     // GetLoanExistingData.
-                    BFD bfd = _fdh.GetBFD(FTabs.T18.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B3.ToString(), _configData);
                     FV2DesignerHelper dhH = new FV2DesignerHelper();
                     FTransDynamicData rowData = new FTransDynamicData(dhH.GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
                     CommonMstData selCB = _configData._headerData.GetCMDTValue(SocERPCols.LoanAccId.ToString());
@@ -1037,7 +1037,7 @@ namespace PririTix
         //Soc Slab Methods
         private void GetSocSlabConfigExistsData()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.T20.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B4.ToString(), _configData);
             string _query = @" select SlabNo ,FromDays as FromDays, ToDays as ToDays ,InterestRate as InterestRate
                               from dbo.Soc_SlabConfiguration";
             DataTable dt = (new GetDataBaseResultHelper()).GetDataTableByQuery(_query);
@@ -1080,7 +1080,7 @@ namespace PririTix
         }
         private string SaveQueryForSocSlabConfig()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.T20.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B4.ToString(), _configData);
             List<FTransDynamicData> dataD = _dexph.GetBodyDataSource(bfd).ToList();
             List<Dictionary<string, object>> BceD = new List<Dictionary<string, object>>();
             for (int i = 0; i < dataD.Count; i++)
@@ -1098,7 +1098,7 @@ namespace PririTix
         }
         private void SocSlabClearProcessAfterSave()
         {
-            BFD bfd = _dexph.GetBFD(FTabs.T20.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B4.ToString(), _configData);
             LandevelDesignerHelper dh = new LandevelDesignerHelper();
             dh.BodyClearProcessByBFD(bfd, _configData._headerData, _configData._editTransDetails._EditTransId);
         }
@@ -1108,7 +1108,7 @@ namespace PririTix
         /// </summary>
         private bool BodyValidationProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.T20.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B4.ToString(), _configData);
             ObservableCollection<FTransDynamicData> _dataSource = _dexph.GetBodyDataSource(bfd);
             if (_dataSource != null && _dataSource.Count > 0)
             {

@@ -29,7 +29,7 @@ namespace PririTix.Masters
             var header = new HFD(0);
             header.GBName = "";
             header.RowDefinitions = (int)Enums.Conditions.No;
-            header.address = Enums.FTabs.Tab0.ToString();
+            header.address = Enums.FTabs.H0.ToString();
             int headerPosi = 0;
             // The pre-increment gives the header buttons positions starting at 1 (Save 1, GSF 2,
             // Browse 3, Clear 4), not 0.
@@ -42,7 +42,7 @@ namespace PririTix.Masters
             var body = new BFD(1);
             body.TabName = "Products";
             body.RequiredFooter = (int)Enums.Conditions.Yes;
-            body.address = Enums.FTabs.Tab15.ToString();
+            body.address = Enums.FTabs.Body.ToString();
             var lst = new CustomMenuItem(_icontextMenu, Enums.SysFFixedCols.Delete.ToString());
             lst.address = body.address;
             body._menuItemsList = new CustomMenuItem[1];

@@ -34,7 +34,7 @@ namespace PririTix.Masters
             {
                 GBName = "",
                 RowDefinitions = 0,
-                address = FTabs.TFT1.ToString(),
+                address = FTabs.H0.ToString(),
             };
             // AI numbers the toolbar buttons 1 to 4 in the order they are added, so reordering
             // these lines reorders the buttons.
@@ -46,16 +46,16 @@ namespace PririTix.Masters
             configData.HfdList.Add(GR);
             #endregion
 
-            // The menu item's address is TFT4, the same as the grid's address below, so the Delete
+            // The menu item's address is BodyTab1, the same as the grid's address below, so the Delete
             // item is tied to that grid.
-            var deleteMenuItem = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, MenuItems.Delete.ToString()) { address = FTabs.TFT4.ToString() };
+            var deleteMenuItem = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, MenuItems.Delete.ToString()) { address = FTabs.BodyTab1.ToString() };
 
             #region Grid
             BFD GR2 = new BFD(GridOrientation.Y.GetHashCode())
             {
                 TabName = "Products",
                 RequiredFooter = GridHeights.OnlyContents.GetHashCode(),
-                address = FTabs.TFT4.ToString(),
+                address = FTabs.BodyTab1.ToString(),
                 _menuItemsList = new FI_TransDesigner.Helpers.CustomMenuItem[] { deleteMenuItem },
                 RowDefinitions = Totals.Sum.GetHashCode(),
                 RequiredDefaultRow = 1,

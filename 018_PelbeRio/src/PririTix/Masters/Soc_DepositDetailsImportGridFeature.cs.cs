@@ -31,7 +31,7 @@ namespace PririTix.Masters
             {
                 GBName = "",
                 RowDefinitions = 0,
-                address = FTabs.TFT1.ToString(),
+                address = FTabs.H0.ToString(),
             };
             // The toolbar buttons take positions 1 to 4 in the order added.
             var AI = 0;
@@ -42,14 +42,14 @@ namespace PririTix.Masters
             configData.HfdList.Add(GR);
             #endregion
 
-            var deleteMenuItem = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, MenuItems.Delete.ToString()) { address = FTabs.TFT4.ToString() };
+            var deleteMenuItem = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, MenuItems.Delete.ToString()) { address = FTabs.B1.ToString() };
 
             #region Grid
             BFD GR2 = new BFD(GridOrientation.Y.GetHashCode())
             {
                 TabName = "Products",
                 RequiredFooter = GridHeights.OnlyContents.GetHashCode(),
-                address = FTabs.TFT4.ToString(),
+                address = FTabs.B1.ToString(),
                 _menuItemsList = new FI_TransDesigner.Helpers.CustomMenuItem[] { deleteMenuItem },
                 RowDefinitions = Totals.Sum.GetHashCode(),
                 RequiredDefaultRow = 1,

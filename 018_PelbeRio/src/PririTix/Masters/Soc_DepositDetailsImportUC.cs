@@ -157,7 +157,7 @@ namespace PririTix.Masters
         {
             if (columnData != null)
             {
-                BFD bfd = _dexph.GetBFD(FTabs.Details.ToString(), _configData);
+                BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 List<CommonMstData> lst = _dexph.GetBodyComboBoxList(bfd, columnData.ColumnName);
                 // The list is fetched from the database only while the cached combo list is empty;
                 // after the first load the cached entries are reused until the list is cleared.
@@ -197,7 +197,7 @@ namespace PririTix.Masters
         {
             if (columnData != null)
             {
-                BFD bfd = _dexph.GetBFD(FTabs.Details.ToString(), _configData);
+                BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 List<CommonMstData> lst = _dexph.GetBodyComboBoxList(bfd, columnData.ColumnName);
                 if (lst.Count == 0)
                 {
@@ -291,7 +291,7 @@ namespace PririTix.Masters
             // An empty path means the dialog was cancelled, and nothing is imported.
             if (!string.IsNullOrEmpty(filepath))
             {
-                BFD bfdDetails = _dexph.GetBFD(FTabs.Details.ToString(), _configData);
+                BFD bfdDetails = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 mstHelper.BrowseAndImportExcelByColumnNames(bfdDetails, filepath, "Deposits Import");            
 
                 #region
@@ -318,7 +318,7 @@ namespace PririTix.Masters
             {
                 var mstXEle = new XElement("Mst");
                 var DepositDetails = new XElement("DepositDetails");
-                BFD bfd = _dexph.GetBFD(FTabs.Details.ToString(), _configData);
+                BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
 
                 List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
                 if (bodyDataSource != null && bodyDataSource.Count > 0)

@@ -33,13 +33,13 @@ namespace PririTix.Masters
             configData.HeaderLabelWidth = 90;
 
             #region Toolbar          
-            // Here the toolbar uses address TFT2, and the header below takes TFT1.
+            // Here the toolbar uses address H0, and the header below takes H1.
             HFD GR = new HFD(GridOrientation.NONE.GetHashCode())
             {
                 GBName = "",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = FTabs.TFT2.ToString()
+                address = FTabs.H0.ToString()
             };
             var AI = 0;
             configData.HeaderColsList.Add(new LOSave(++AI, GR.address).colData);
@@ -57,7 +57,7 @@ namespace PririTix.Masters
                 GBName = "Header",
                 RowDefinitions = 1,
                 ColumnDefinitions = 0,
-                address = FTabs.TFT1.ToString(),
+                address = FTabs.H1.ToString(),
             };
             // Header positions restart at 1 and run to 8 in the order added.
             AI = 0;
@@ -84,7 +84,7 @@ namespace PririTix.Masters
 
                         #endregion
 
-            var deleteMenuItem = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, MenuItems.Delete.ToString()) { address = FTabs.TFT4.ToString() };
+            var deleteMenuItem = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, MenuItems.Delete.ToString()) { address = FTabs.B1.ToString() };
 
             #region Grid
             // RowDefinitions is 2 here, rather than a Totals value as on the other screens. With
@@ -95,7 +95,7 @@ namespace PririTix.Masters
                 TabName = "Products",
                 RequiredFooter = GridHeights.OnlyContents.GetHashCode(),
                 RequiredDefaultRow = 1,
-                address = FTabs.TFT4.ToString(),
+                address = FTabs.B1.ToString(),
                 _menuItemsList = new FI_TransDesigner.Helpers.CustomMenuItem[] { deleteMenuItem },
                 RowDefinitions = 2,
                              ColSpan = 2,

@@ -62,7 +62,7 @@ namespace PririTix.Masters
             FControlsFocusHelper cfoc = new FControlsFocusHelper();
             cfoc.ScreenOpenFirstControlGotFocus(_configData);
             BFD _bfd;
-            _bfd = _dexph.GetBFD(FTabs.ExpensesTab.ToString(), _configData);
+            _bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             // The monthly installments column starts hidden. It is shown only when a recurring
             // deposit account is chosen in GetDepositAccDetails.
             _dexph.SetVisibilityCollapseToColumns(_bfd,
@@ -237,7 +237,7 @@ namespace PririTix.Masters
                 && _valHel.BodyValidation(_configData) != false)
             {
                 BFD _bfd;
-                _bfd = _dexph.GetBFD(FTabs.ExpensesTab.ToString(), _configData);
+                _bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> _bodyData = _dexph.GetBodyDataSource(_bfd).ToList();
 
                 SocERPCalculationHelper s = new();
@@ -258,7 +258,7 @@ namespace PririTix.Masters
         {
             if (Validation())
             {
-                BFD _dbfd = _dexph.GetBFD(FTabs.ExpensesTab.ToString(), _configData);
+                BFD _dbfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> _bodyData = _dexph.GetBodyDataSource(_dbfd).ToList();
                 if (_bodyData != null && _bodyData.Count > 0)
                 {
@@ -609,7 +609,7 @@ End
             _fdh.HeaderClearProcess(_configData);
             _fdh.BodyClearProcess(_configData);
             _oth.SetBranchId(_configData._headerData);
-            BFD _dbfd = _dexph.GetBFD(FTabs.ExpensesTab.ToString(), _configData);
+            BFD _dbfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             // Clearing hides the monthly installments column again, matching its state when the
             // screen opens, until a recurring deposit account is picked.
             _dexph.SetVisibilityCollapseToColumns(_dbfd,
@@ -635,7 +635,7 @@ End
             var sb = gs.OpenDialogBox();
             if (!string.IsNullOrEmpty(sb))
             {
-                BFD _dbfd = _dexph.GetBFD(FTabs.ExpensesTab.ToString(), _configData);
+                BFD _dbfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 long depositTypeId = _configData._headerData.GetCMDTValue(SocERPCols.DepositTypeId.ToString()).Id;
                 gs.BrowseAndImportExcelByColumnNames(_dbfd, sb, "Deposit Opening");
                 var _bodyData = _dexph.GetBodyDataSource(_dbfd);
@@ -696,7 +696,7 @@ where DepositAccId = " + id;
                 long depTypeId = _configData._headerData.GetCMDTValue(SocERPCols.DepositTypeId.ToString()).Id;
 
                 BFD _bfd;
-                _bfd = _dexph.GetBFD(FTabs.ExpensesTab.ToString(), _configData);
+                _bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 // Only the recurring deposit type shows the monthly installments column. For any
                 // other type the value is zeroed on the first body row only, and the column is
                 // hidden.
@@ -925,7 +925,7 @@ where DepositAccId = " + id;
             if (loanTypeId > 0)
             {
                 BFD _bfd;
-                _bfd = _dexph.GetBFD(FTabs.ExpensesTab.ToString(), _configData);
+                _bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 // These loan types show paid principal and the interest dates and hide the pending
                 // columns. The type on the next branch does the reverse. Any other type leaves
                 // visibility unchanged.

@@ -90,7 +90,7 @@ namespace PririTix.Masters
             var BGrid1 = new BFD(1);
             BGrid1.TabName = "Products";
             BGrid1.RequiredFooter = 1;
-            BGrid1.address = FTabs.ProductDetails.ToString();
+            BGrid1.address = FTabs.Body0Tag1Grid.ToString();
             // The Delete item is bound to the grid by the same address as the grid. A different
             // address would detach the menu from this grid.
             var CMI1 = new CustomMenuItem(_icontextMenu, "Delete");

@@ -70,7 +70,7 @@ namespace PririTix.Masters
             var BGrid1 = new BFD(1);
             BGrid1.TabName = "Products";
             BGrid1.RequiredFooter = 1;
-            BGrid1.address = FTabs.ProductDetails.ToString();
+            BGrid1.address = FTabs.B1.ToString();
             var CMI1 = new CustomMenuItem(_icontextMenu, "Delete");
             CMI1.address = BGrid1.address;
             BGrid1._menuItemsList = new CustomMenuItem[] { CMI1 };

@@ -148,7 +148,7 @@ namespace PririTix.Masters
 
         private void GetShareAccountsList(object sender)
         {
-            BFD bfd = _dexph.GetBFD(FTabs.T.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             List<CommonMstData> data = new List<CommonMstData>();
             string query = "select MemberAccId as Id, dbo.MstName(MemberAccId) as Name from  dbo." + SocTables.Soc_MemberConfiguration.ToString();
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
@@ -182,7 +182,7 @@ namespace PririTix.Masters
             string fileName = genSampleFile.OpenDialogBox();
             if (!string.IsNullOrEmpty(fileName))
             {
-                BFD bfd = _dexph.GetBFD(FTabs.T.ToString(), _configData);
+                BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 genSampleFile.BrowseAndImportExcelByColumnNames(bfd, fileName, "Members Opening");
             }
         }
@@ -192,7 +192,7 @@ namespace PririTix.Masters
             if (_valHel.HeaderValidation(_configData, _configData._headerData) 
                 && _valHel.BodyValidation(_configData))
             {
-                BFD bodyData = _dexph.GetBFD(FTabs.T.ToString(), _configData);
+                BFD bodyData = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> data = _dexph.GetBodyDataSource(bodyData).ToList();                
                 {
                     SocERPCalculationHelper calc = new SocERPCalculationHelper();
@@ -220,7 +220,7 @@ namespace PririTix.Masters
         {
             if (Validation())
             {
-                BFD bodyData = _dexph.GetBFD(FTabs.T.ToString(), _configData);
+                BFD bodyData = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> data = _dexph.GetBodyDataSource(bodyData).ToList();
                 if (data != null && data.Count > 0)
                 {                    

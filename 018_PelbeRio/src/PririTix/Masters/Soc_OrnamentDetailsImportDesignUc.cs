@@ -70,7 +70,7 @@ namespace PririTix.Masters
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.BD.ToString(),
+                address = FTabs.BLKGrid.ToString(),
             };
 
 

@@ -159,7 +159,7 @@ namespace PririTix.Transactions
             HFD HFD1 = new HFD((int)FWinFormsRows.F);
             HFD1.GBName = "";
             HFD1.RowDefinitions = (int)FTransRowDefns.R0;
-            HFD1.address = FTabs.Tab0.ToString();
+            HFD1.address = FTabs.H0.ToString();
             int i = 0;
             // Header group one holds only the loan details column, at position 1. The counter i
             // restarts for each group, so positions are local to a group's address.
@@ -171,7 +171,7 @@ namespace PririTix.Transactions
             HFD2.GBName = "Header";
             HFD2.RowDefinitions = (int)FTransRowDefns.R0;
             HFD2.ColSpan = 2;
-            HFD2.address = FTabs.Tab1.ToString();
+            HFD2.address = FTabs.H1.ToString();
             // Resetting i makes this group's positions start at 1 again. The order of the Add
             // calls below is the on-screen order, so inserting a column shifts the position of
             // every column after it.
@@ -221,7 +221,7 @@ namespace PririTix.Transactions
             BFDItem.TabName = "Interest Calculations";
             BFDItem.RequiredFooter = (int)FRequiredStatus.Required;
             BFDItem.SetDonotShowFilterRow((int)FTransRowDefns.R1);
-            BFDItem.address = FTabs.LedgerTab2.ToString();
+            BFDItem.address = FTabs.BodyTab.ToString();
             // Gives the grid a single Delete entry. Its address must equal the body's address so
             // the item attaches to this grid.
             CustomMenuItem CMItem1 = new CustomMenuItem(_icontextMenu, "Delete");
@@ -274,10 +274,10 @@ namespace PririTix.Transactions
             var headerfieldCoun = configData.HfdList.Count();
             if (configData.BfdList.Count > 0)
             {
-                // All three legs below share one functionality entry addressed to LedgerTab2,
+                // All three legs below share one functionality entry addressed to BodyTab,
                 // which must match the body grid's address.
                 ScreenLevelFunctionalityData SDsfm = new ScreenLevelFunctionalityData((int)FWinFormsRows.R1);
-                SDsfm.address = FTabs.LedgerTab2.ToString();
+                SDsfm.address = FTabs.BodyTab.ToString();
                 // First leg: debits NetInterest against the BPayableAccId contra account, with the
                 // key validated on ToAccountPosing. Both the contra and primary contra fields
                 // point at the same column.
@@ -288,13 +288,13 @@ namespace PririTix.Transactions
                 FTL.BranchId = FCols.BranchId.ToString();
                 FTL.AccountId = SocERPCols.DepositAccId.ToString();
                 FTL.ContraAccountId = SocERPCols.BPayableAccId.ToString();
-                FTL.ContraAccountIdTabName = FTabs.LedgerTab2.ToString();
+                FTL.ContraAccountIdTabName = FTabs.BodyTab.ToString();
                 FTL.PryContraAccId = SocERPCols.BPayableAccId.ToString();
-                FTL.PryContraAccIdTabName = FTabs.LedgerTab2.ToString();
+                FTL.PryContraAccIdTabName = FTabs.BodyTab.ToString();
                 FTL.Debit = SocERPCols.NetInterest.ToString();
-                FTL.DebitTabName = FTabs.LedgerTab2.ToString();
+                FTL.DebitTabName = FTabs.BodyTab.ToString();
                 FTL.Narration = FCols.Narration.ToString();
-                FTL.NarrationTabName = FTabs.LedgerTab2.ToString();
+                FTL.NarrationTabName = FTabs.BodyTab.ToString();
                 FTL.TabId = LedgerTabIds.Tab1.ToString();
                 SDsfm._screenLevelLedgerList.Add(FTL);
                 // Second leg: credits NetInterest with the InterestAccId contra, validated on
@@ -309,9 +309,9 @@ namespace PririTix.Transactions
                 FTL2.ContraAccountId = SocERPCols.InterestAccId.ToString();
                 FTL2.PryContraAccId = SocERPCols.InterestAccId.ToString();
                 FTL2.Credit = SocERPCols.NetInterest.ToString();
-                FTL2.CreditTabName = FTabs.LedgerTab2.ToString();
+                FTL2.CreditTabName = FTabs.BodyTab.ToString();
                 FTL2.Narration = FCols.Narration.ToString();
-                FTL2.NarrationTabName = FTabs.LedgerTab2.ToString();
+                FTL2.NarrationTabName = FTabs.BodyTab.ToString();
                 FTL2.TabId = LedgerTabIds.Tab1.ToString();
                 SDsfm._screenLevelLedgerList.Add(FTL2);
                 // Third leg: the same credit as the second, but validated on AccountNo. All three
@@ -326,9 +326,9 @@ namespace PririTix.Transactions
                 FTL3.ContraAccountId = SocERPCols.InterestAccId.ToString();
                 FTL3.PryContraAccId = SocERPCols.InterestAccId.ToString();
                 FTL3.Credit = SocERPCols.NetInterest.ToString();
-                FTL3.CreditTabName = FTabs.LedgerTab2.ToString();
+                FTL3.CreditTabName = FTabs.BodyTab.ToString();
                 FTL3.Narration = FCols.Narration.ToString();
-                FTL3.NarrationTabName = FTabs.LedgerTab2.ToString();
+                FTL3.NarrationTabName = FTabs.BodyTab.ToString();
                 FTL3.TabId = LedgerTabIds.Tab1.ToString();
                 SDsfm._screenLevelLedgerList.Add(FTL3);
                 Sdsfm.Add(SDsfm);
@@ -366,7 +366,7 @@ namespace PririTix.Transactions
             HFD HFD1 = new HFD((int)FWinFormsRows.F);
             HFD1.GBName = "";
             HFD1.ColumnDefinitions = (int)FTransColumnDefns.C1;
-            HFD1.address = FTabs.Tab1.ToString();
+            HFD1.address = FTabs.H0.ToString();
             HFD1.RowDefinitions = (int)FTransRowDefns.R0;
             int i = 0;
             configData.HeaderColsList.Add(new Soc_VoucherNo(++i, HFD1.address).colData);
@@ -375,7 +375,7 @@ namespace PririTix.Transactions
             //BODY COLUMNS
             BFD BFDItem = new BFD((int)FTransRowDefns.R1);
             BFDItem.TabName = "Details";
-            BFDItem.address = FTabs.LedgerTab2.ToString();
+            BFDItem.address = FTabs.B.ToString();
             BFDItem.RequiredFooter = (int)FRequiredStatus.Required;
             BFDItem.RowDefinitions = (int)FTransRowDefns.R1;
             // The filter-row suppression here is keyed on FWinFormsRows.R2, while the body rows

@@ -40,7 +40,7 @@ namespace PririTix.Transactions
             {
                 TabName = "Installments",
                 RequiredFooter = 1,
-                address = CalroVio.Enums.FTabs.ReceiptInstallments.ToString()
+                address = CalroVio.Enums.FTabs.Body.ToString()
             };
             objBfd.bodyColsList.Add(new Soc_EMIInstallmentPeriod(objBfd.bodyColsList.Count, objBfd.address).colData);
             objBfd.bodyColsList.Add(new Soc_InstallmentDate(objBfd.bodyColsList.Count, objBfd.address).colData);

@@ -98,11 +98,11 @@ namespace PririTix.Transactions
 
             configData.HfdList.Add(hfdRow1);
 
-            //U_Row1 
+            //H0 
             HFD u_hfdRow1 = new HFD(0);
             u_hfdRow1.GBName = "Interest Calculations";
             u_hfdRow1.ColumnDefinitions = Convert.ToInt32(Orientation.Vertical);
-            u_hfdRow1.address = FTabs.U_Row1.ToString();
+            u_hfdRow1.address = FTabs.H0.ToString();
             // Interest columns keep their own counter starting again at 1, since positions count
             // within each group address.
             int i2 = 0;

@@ -582,7 +582,7 @@ namespace PririTix.Transactions
         /// </summary>
         void HeaderClearProcessByTabName()
         {
-            _fdh.HeaderClearProcessByAddress(_configData, Enums.FTabs.HeaderTwo.ToString());
+            _fdh.HeaderClearProcessByAddress(_configData, Enums.FTabs.H0.ToString());
             _configData._headerData.AssignKeyValue(SocERPCols.BalanceAmount.ToString(), 0m);
             _configData._headerData.AssignKeyValue(SocERPCols.InterestAmount1.ToString(), 0m);
             _configData._headerData.AssignKeyValue(SocERPCols.TotalAmount.ToString(), 0m);

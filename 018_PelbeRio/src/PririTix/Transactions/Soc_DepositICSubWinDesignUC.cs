@@ -30,7 +30,7 @@ namespace PririTix.Transactions
         {
             BFD wRow1 = new BFD(1);
             wRow1.TabName = "Details";
-            wRow1.address = FTabs.WT_Row1.ToString();
+            wRow1.address = FTabs.Body.ToString();
             wRow1.RequiredFooter = 1;
             wRow1.SetDonotShowFilterRow(1);
 

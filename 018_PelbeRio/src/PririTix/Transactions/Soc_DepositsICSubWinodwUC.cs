@@ -36,7 +36,7 @@ namespace PririTix.Transactions
         public FTransFeaturesData GetSystemDefinedColumns(FTransFeaturesData configData)
         {
             var bfd1 = new BFD(1) { TabName = "Details" };
-            bfd1.address = FTabs.G1.ToString();
+            bfd1.address = FTabs.Body.ToString();
 
             // The footer is turned on for the grid here, and SWDays also asks for a footer, so the
             // day count can be totalled.

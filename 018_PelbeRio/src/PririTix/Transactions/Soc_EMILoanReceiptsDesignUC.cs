@@ -94,7 +94,7 @@ namespace PririTix.Transactions
             // therefore only unique within a group address, not across HeaderColsList.
             HFD objHfd1 = new HFD(0);
             objHfd1.GBName = "Receipt Details";
-            objHfd1.address = CalroVio.Enums.FTabs.ReceiptAdditionalDetails.ToString();
+            objHfd1.address = CalroVio.Enums.FTabs.H0.ToString();
             objHfd1.RowDefinitions = 1;
             objHfd1.TOrientation = System.Windows.Controls.Orientation.Vertical;
             int index = 0;
@@ -127,7 +127,7 @@ namespace PririTix.Transactions
             BFD objBfd = new BFD(1);
             objBfd.TabName = "Installments";
             objBfd.RequiredFooter = 1;
-            objBfd.address = CalroVio.Enums.FTabs.ReceiptInstallments.ToString();
+            objBfd.address = CalroVio.Enums.FTabs.B.ToString();
             objBfd.RowDefinitions = 2;
             objBfd.bodyColsList.Add(new Soc_InstallmentDate(objBfd.bodyColsList.Count, objBfd.address).colData);
             objBfd.bodyColsList.Add(new Soc_InstallmentPeriod(objBfd.bodyColsList.Count, objBfd.address).colData);
@@ -235,7 +235,7 @@ namespace PririTix.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData sLfD = new ScreenLevelFunctionalityData();
-                sLfD.address = CalroVio.Enums.FTabs.ReceiptInstallments.ToString();
+                sLfD.address = CalroVio.Enums.FTabs.B.ToString();
                 ScreenLevelFunctionalityData sLfD2 = new ScreenLevelFunctionalityData();
                 // Principal and interest are each set off against their own pending id. A single
                 // installment row can therefore clear principal and interest independently.

@@ -68,7 +68,7 @@ namespace PririTix.Transactions
 
         private void Cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.F13.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             _dexph.FocusToBody(bfd);
         }
 
@@ -86,7 +86,7 @@ namespace PririTix.Transactions
 
         private void EMICalculationMethod(long loanNo, DateTime date1, decimal balaPrinciple)
         {
-            BFD bfd = _dexph.GetBFD(FTabs.F13.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             DataTable dt = new SocERPQueryHelper().GetLoanDetailsByLoanAcc(loanNo);
             // No loan row leaves the grid empty.
             if (dt.Rows.Count > 0)

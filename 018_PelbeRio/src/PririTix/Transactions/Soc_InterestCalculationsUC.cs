@@ -155,7 +155,7 @@ namespace PririTix.Transactions
         private string PrepareDepositOutStandingQuery(long transId)
         {
             StringBuilder queries = new StringBuilder();
-            BFD bfd1 = _fdh.GetBFD(FTabs.Tab2.ToString(), _configData);
+            BFD bfd1 = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
             var rowsList = _dexph.GetBodyDataSource(bfd1).ToList();
             long dAccId = _configData._headerData.GetCMDTValue(SocERPCols.DepositAccId.ToString()).Id;
             long intAccId = _configData._headerData.GetCMDTValue(SocERPCols.InterestAccId.ToString()).Id;
@@ -237,7 +237,7 @@ namespace PririTix.Transactions
         {
             if (ValidTransaction())
             {
-              BFD  bfd1 = _fdh.GetBFD(FTabs.Tab2.ToString(), _configData);
+              BFD  bfd1 = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
                 // The posting flags and payable ids have to be on the rows before
                 // SavingTransaction builds its query from them.
                 AssignKeyValueForLedgerPostings();
@@ -258,7 +258,7 @@ namespace PririTix.Transactions
 
         private void AssignKeyValueForLedgerPostings()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.Tab2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
             var rowsList = _dexph.GetBodyDataSource(bfd).ToList();
             if (rowsList != null && rowsList.Count > 0)
             {
@@ -429,7 +429,7 @@ namespace PririTix.Transactions
                 // body column.
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.Tab2.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
                         case "Date":
@@ -496,7 +496,7 @@ namespace PririTix.Transactions
                             data2.Tag = depositNoID.ToString();
                             depositsList.Add(data2);
                         }
-                        BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Tab2.ToString(), this._configData);
+                        BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyTab.ToString(), this._configData);
                         new FIDevExpHelper().AddComboItemToComboBoxList(bfd, SocERPCols.AccountNo.ToString(), depositsList);
                     }
                 }
@@ -524,7 +524,7 @@ namespace PririTix.Transactions
                         data2.Tag = depositNoID.ToString();
                         depositsList.Add(data2);
                     }
-                    BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Tab2.ToString(), this._configData);
+                    BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyTab.ToString(), this._configData);
                     new FIDevExpHelper().AddComboItemToComboBoxList(bfd, SocERPCols.AccountNo.ToString(), depositsList);
                 }
             }
@@ -534,7 +534,7 @@ namespace PririTix.Transactions
             long payId = _configData._headerData.GetCMDTValue(SocERPCols.PayableAccId.ToString()).Id;
             if (payId > 0)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.Tab2.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
                 var bodyDataList = _dexph.GetBodyDataSource(bfd);
 
                 if (bodyDataList != null && bodyDataList.Count > 0)
@@ -601,7 +601,7 @@ namespace PririTix.Transactions
 
         private void DeleteSelectedRows()
         {
-            BFD bfd1 = _fdh.GetBFD(FTabs.Tab2.ToString(), _configData);
+            BFD bfd1 = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
             var bodysource = _dexph.GetBodyDataSource(bfd1);
             if (bodysource != null && bodysource.Count > 0)
             {
@@ -694,7 +694,7 @@ namespace PririTix.Transactions
             // The lower bound is one day before FromDate. With FromDate of 1 April, deposits last
             // calculated on 31 March are included.
             lastDate = lastDate.AddDays(-1);
-            BFD bfd = _fdh.GetBFD(FTabs.Tab2.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             CommonMstData accNoId = _configData._headerData.GetCMDTValue(SocERPCols.DepositAccId.ToString());
 

@@ -42,11 +42,11 @@ namespace PririTix.Transactions
             #region Tabs Data
 
             #region "Header"
-            // This group takes the Transaction tab address and shows only the loan details column.
+            // This group takes the H0 tab address and shows only the loan details column.
             HFD h1 = new HFD(0);
             h1.GBName = "";
             h1.RowDefinitions = 0;
-            h1.address = FTabs.Transaction.ToString();
+            h1.address = FTabs.H0.ToString();
             // Each group numbers its own columns from 1, so the running counter sets column order
             // within that group only.
             int i = 0;
@@ -82,7 +82,7 @@ namespace PririTix.Transactions
             #region "Transaction item"
             BFD bd1 = new BFD(1);
             bd1.TabName = "Body";
-            bd1.address = FTabs.TransactionItem.ToString();
+            bd1.address = FTabs.B.ToString();
             bd1.RowDefinitions = 1;
             // A footer is requested for the grid, which has per-loan amount columns such as
             // interest amount.
@@ -127,7 +127,7 @@ namespace PririTix.Transactions
                 //Ledger for Body Address
                 #region Ledger Postings
                 ScreenLevelFunctionalityData obj = new ScreenLevelFunctionalityData(0);
-                obj.address = FTabs.TransactionItem.ToString();
+                obj.address = FTabs.B.ToString();
                 FTransLedgerData ledgerbody = new FTransLedgerData(0);
 
                 // One posting is made per row, keyed on the interest amount, with the loan account
@@ -139,9 +139,9 @@ namespace PririTix.Transactions
                 ledgerbody.AccountId = SocERPCols.LoanAccId.ToString();//Loan Acc Id
                 ledgerbody.ContraAccountId = SocERPCols.InterestAccId.ToString();//Interest Acc Id
                 ledgerbody.Debit = SocERPCols.InterestAmount.ToString();//Interest Amount
-                ledgerbody.DebitTabName = FTabs.TransactionItem.ToString();
+                ledgerbody.DebitTabName = FTabs.B.ToString();
                 ledgerbody.Narration = FCols.LR.ToString();
-                ledgerbody.NarrationTabName = FTabs.TransactionItem.ToString();
+                ledgerbody.NarrationTabName = FTabs.B.ToString();
                 // The posting carries the loan ledger tab id.
                 ledgerbody.TabId = LedgerTabIds.LoanO.ToString();
                 obj._screenLevelLedgerList.Add(ledgerbody);

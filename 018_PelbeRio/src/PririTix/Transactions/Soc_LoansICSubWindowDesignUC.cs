@@ -25,7 +25,7 @@ namespace PririTix.Transactions
             // order. This is unlike the ++counter scheme in the other screens, which starts at 1.
             BFD bd4 = new BFD(1);
             bd4.TabName = "Details";
-            bd4.address = FTabs.TransactionItem.ToString();
+            bd4.address = FTabs.Body.ToString();
             bd4.RequiredFooter = 1;
             // The filter row is turned off for this grid.
             bd4.SetDonotShowFilterRow(1);

@@ -22,14 +22,14 @@ namespace PririTix.Transactions
         }
 
         /// <summary>
-        /// Appends one body grid on Tab1 to configData and returns the same instance; each call
+        /// Appends one body grid on Body to configData and returns the same instance; each call
         /// adds another grid, so call it once per configuration.
         /// </summary>
         public FTransFeaturesData GetSystemDefinedColumns(FTransFeaturesData configData)
         {
             BFD bfd = new BFD(1);
             bfd.TabName = "Details";
-            bfd.address = FTabs.Tab1.ToString();
+            bfd.address = FTabs.Body.ToString();
             bfd.RequiredFooter = FTransDataGrdFooters.Count;
             bfd.SetDonotShowFilterRow(1);
 

@@ -39,7 +39,7 @@ namespace PririTix.Transactions
             // GetHashCode on an int-backed enum returns its underlying value, so this passes 0.
             HFD hfdData = new HFD(OD.GbName.GetHashCode());
             hfdData.GBName = "Old Deposit Details";
-            hfdData.address = FTabs.Tab0.ToString();
+            hfdData.address = FTabs.H0.ToString();
 
             // Pre-increment makes header positions start at 1 and run to 22, unlike the body
             // grids, which start at 0.
@@ -73,7 +73,7 @@ namespace PririTix.Transactions
             // 130; without ToList nothing would change.
             configData.HeaderColsList.Select(x=> { x.LabelWidth = 130; return x; }).ToList();
 
-            // The group is added after the fields, which already carry its address of Tab0.
+            // The group is added after the fields, which already carry its address of H0.
             configData.HfdList.Add(hfdData);
 
             return configData;

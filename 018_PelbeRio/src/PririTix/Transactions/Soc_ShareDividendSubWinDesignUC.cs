@@ -19,14 +19,14 @@ namespace PririTix.Transactions
         }
 
         /// <summary>
-        /// Appends one body grid on Tab1 and returns the same configData; body positions start at 0
+        /// Appends one body grid on Body and returns the same configData; body positions start at 0
         /// and follow the order of the adds.
         /// </summary>
         public FTransFeaturesData GetSystemDefinedColumns(FTransFeaturesData configData)
         {
             BFD bfd = new BFD(1);
             bfd.TabName = "Details";
-            bfd.address = FTabs.Tab1.ToString();
+            bfd.address = FTabs.Body.ToString();
             bfd.RequiredFooter = FTransDataGrdFooters.Count;
             bfd.SetDonotShowFilterRow(1);
 

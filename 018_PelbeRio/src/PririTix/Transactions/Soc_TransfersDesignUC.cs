@@ -37,12 +37,12 @@ namespace PririTix.Transactions
             configData.DesignList.Add(new TransConfigDesignData() { Row = 1, RowHeight = 65 });
             #region Header
             var h1 = new HFD(0);
-            h1.address = FTabs.Transaction.ToString();
+            h1.address = FTabs.H1.ToString();
             if (LoginUserSession.DocumentStatus == true)
                 configData.HeaderColsList.Add(new FIDocumentAttachment(configData.HeaderColsList.Count(), h1.address).colData);
             configData.HeaderColsList.Add(new Soc_LinkedTransaction(configData.HeaderColsList.Count(), h1.address).colData);
             var h2 = new HFD(0) { GBName = "Header", RowDefinitions = 0 };
-            h2.address = FTabs.Custom.ToString();
+            h2.address = FTabs.H0.ToString();
             int hc = 0;
             configData.HeaderColsList.Add(new FIDate(configData.HeaderColsList.Count(), h2.address).colData);
             configData.HeaderColsList.Add(new Soc_Branch(configData.HeaderColsList.Count(), h2.address).colData);
