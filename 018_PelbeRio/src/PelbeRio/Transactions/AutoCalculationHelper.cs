@@ -223,15 +223,15 @@ namespace PelbeRio.Transactions
         /// <summary>
         /// Works out the bill value before round-off: product nets plus labour charges, adjusted by
         /// the header charge and discount, less the scheme bill discount. Labour charges are
-        /// assigned before they are read, so the LIACT totals are current. Example: products 4000
+        /// assigned before they are read, so the Body2 totals are current. Example: products 4000
         /// plus labour 1000 is 5000. Adding discount 50 and taking off charge 20 gives 5030. A 2
         /// percent bill discount of 100.6 leaves 4929.4.
         /// </summary>
         public void CalculateBVBfrRoundoff(FTransFeaturesData configData, List<XElement> schdata = null)
         {
-            var bodyBfd = _dexph.GetBFD(FTabs.F.ToString(), configData);
+            var bodyBfd = _dexph.GetBFD(FTabs.Body.ToString(), configData);
 
-            var liactBodyBfd = _dexph.GetBFD(FTabs.LIACT.ToString(), configData);
+            var liactBodyBfd = _dexph.GetBFD(FTabs.Body2.ToString(), configData);
 
             LabourProductsCalHelper lpch = new LabourProductsCalHelper();
 
@@ -1264,7 +1264,7 @@ namespace PelbeRio.Transactions
         {
             if (bfd.address != null)
             {
-                if (bfd.address.Equals(FTabs.F.ToString()))
+                if (bfd.address.Equals(FTabs.Body.ToString()))
                 {
                     var bodyList = _dexph.GetBodyDataSource(bfd).ToList();
 
@@ -1272,7 +1272,7 @@ namespace PelbeRio.Transactions
 
                     configData._headerData.AssignKeyValue(AutoTransCols.ProductNet.ToString(), net);
                 }
-                else if (bfd.address.Equals(FTabs.LIACT.ToString()))
+                else if (bfd.address.Equals(FTabs.Body2.ToString()))
                 {
                     var labourDataTable = _dexph.GetBodyDataSource(bfd).ToList();
 

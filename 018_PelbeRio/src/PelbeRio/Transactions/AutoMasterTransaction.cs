@@ -30,8 +30,8 @@ using TellaDex.Helpers;
 namespace PelbeRio.Transactions
 {
     /// <summary>
-    /// Screen class for the vehicle-workshop invoice. It has two editable grids: "Body"/"B1" for
-    /// parts and "Body2"/"B2" for labour products. Header cells start with "H", and a change to
+    /// Screen class for the vehicle-workshop invoice. It has two editable grids: "Body" for
+    /// parts and "Body2" for labour products. Header cells start with "H", and a change to
     /// almost any money-related field reruns the totals chain: row calculations, then header
     /// calculations, then CalculateBVBfrRoundoff, then CalculateBillValueAndBalance.
     /// </summary>
@@ -478,7 +478,7 @@ namespace PelbeRio.Transactions
         }
         /// <summary>
         /// Recalculation entry point for the moment a cell loses focus. Header cells are matched by
-        /// column name, and the B1 and B2 grids are matched by their own column names. Base
+        /// column name, and the Body and Body2 grids are matched by their own column names. Base
         /// handling always runs at the end.
         /// </summary>
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
@@ -592,7 +592,7 @@ namespace PelbeRio.Transactions
                         break;
                 }
             }
-            else if (columnData != null && columnData.Address.Equals("B1"))
+            else if (columnData != null && columnData.Address.Equals("Body"))
             {
                 BFD bfd = _fdh.GetBFD(columnData.Address, _configData);
                 if (rowData != null)
@@ -653,7 +653,7 @@ namespace PelbeRio.Transactions
 
                 }
             }
-            else if (columnData != null && columnData.Address.Equals("B2"))
+            else if (columnData != null && columnData.Address.Equals("Body2"))
             {
                 BFD bfd = _fdh.GetBFD(columnData.Address, _configData);
                 if (rowData != null)

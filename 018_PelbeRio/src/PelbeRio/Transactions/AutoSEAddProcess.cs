@@ -80,9 +80,9 @@ namespace PelbeRio.Transactions
         private void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
             //Clear the Header
-            new FusilDesignerHelper().HeaderClearProcessByAddress(configData, FTabs.MasterH.ToString());
+            new FusilDesignerHelper().HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
             //set the focus to the productName control for the next iteration
-            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(configData, FTabs.MasterH.ToString());
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(configData, FTabs.H1.ToString());
         }
 
         #endregion ADD Button Process
@@ -98,7 +98,7 @@ namespace PelbeRio.Transactions
         private FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData,
           List<CommonMstData> barcodeList, FTransFeaturesData configData)
         {
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.CarsT.ToString(), configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
 
             // A grid row is a repeat entry only when both the product Id and the price match: the
             // body "total" is compared with the entered "mrp". The same product at a different

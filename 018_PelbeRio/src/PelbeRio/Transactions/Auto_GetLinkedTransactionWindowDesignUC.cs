@@ -58,7 +58,7 @@ namespace PelbeRio.Transactions
             var hfd = new HFD(0);
             hfd.GBName = string.Empty;
             hfd.RowDefinitions = 0;
-            hfd.address = FTabs.Masters.ToString();
+            hfd.address = FTabs.H0.ToString();
             // Columns are numbered from 1 in the order they are added, so reordering these lines
             // reorders the columns on screen.
             int position = 0;

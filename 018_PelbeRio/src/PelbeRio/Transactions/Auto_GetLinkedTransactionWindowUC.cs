@@ -91,7 +91,7 @@ namespace PelbeRio.Transactions
         {
             try
             {
-                BFD bfd = _dexph.GetBFD(FTabs.LinkedTransactions.ToString(), _configData);
+                BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
                 // The grid is cleared first, so reopening the window never shows stale rows, even
                 // when the Id is not positive.
                 _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);

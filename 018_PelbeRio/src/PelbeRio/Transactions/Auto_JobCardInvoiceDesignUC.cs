@@ -70,9 +70,9 @@ namespace PelbeRio.Transactions
 
             });
             configData.HeaderLabelWidth = 90;
-            // The main header group is bound to the Lines tab address. Every column added with
+            // The main header group is bound to the H0 tab address. Every column added with
             // headerData.address is placed in this group.
-            HFD headerData = new HFD(0) { GBName = "Header", RowDefinitions = 0, address = FTabs.Lines.ToString() };
+            HFD headerData = new HFD(0) { GBName = "Header", RowDefinitions = 0, address = FTabs.H0.ToString() };
             // Each pre-increment gives the next column a 1-based position, so the first column
             // added here is number 1. Reordering the Add calls reorders the fields.
             int headerCols = 0;
@@ -129,7 +129,7 @@ namespace PelbeRio.Transactions
             configData.HfdList.Add(headerData);
 
             //collection
-            HFD headerIncomeData = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Collection", address = FTabs.Subledger.ToString() };
+            HFD headerIncomeData = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Collection", address = FTabs.H2.ToString() };
             int headerIncomeCols = 0;
             //binding HeaderColumns
             configData.HeaderColsList.Add(new Auto_CDCharges(++headerCols, headerIncomeData.address).colData);
@@ -153,7 +153,7 @@ namespace PelbeRio.Transactions
             configData.HfdList.Add(headerIncomeData);
 
             //training
-            HFD headerTrainingData = new HFD(0) { GBName = "Jobcard Details", address = FTabs.Training.ToString() };
+            HFD headerTrainingData = new HFD(0) { GBName = "Jobcard Details", address = FTabs.H3.ToString() };
             // Job card details are not validated as required, so the invoice can be saved with
             // these fields empty.
             headerTrainingData.RequiredValidation = false;
@@ -166,7 +166,7 @@ namespace PelbeRio.Transactions
             configData.HfdList.Add(headerTrainingData);
 
             //Free
-            HFD headerFreeData = new HFD(0) { GBName = "Products", address = FTabs.Free.ToString() };
+            HFD headerFreeData = new HFD(0) { GBName = "Products", address = FTabs.H1.ToString() };
             headerFreeData.RequiredValidation = false;
             headerFreeData.RowDefinitions = 2;
             headerFreeData.ColSpan = 2;
@@ -181,9 +181,9 @@ namespace PelbeRio.Transactions
             configData.HeaderColsList.Add(new Auto_ProductAdd(++headerFreeCols, headerFreeData.address).colData);
             configData.HfdList.Add(headerFreeData);
 
-            // This group has no GBName and is bound to the Contra tab. It holds the vehicle,
+            // This group has no GBName and is bound to the H4 tab. It holds the vehicle,
             // customer and job card search fields and the flags.
-            HFD HfdVehcleDetails = new HFD(0) { address = FTabs.Contra.ToString() };
+            HFD HfdVehcleDetails = new HFD(0) { address = FTabs.H4.ToString() };
             int headerVehcleDetails = 0;
             //binding HeaderColumns
             configData.HeaderColsList.Add(new AutoSr_VehicleDetails(++headerVehcleDetails, HfdVehcleDetails.address).colData);
@@ -259,9 +259,9 @@ namespace PelbeRio.Transactions
             bodylabourData.RequiredFooter = 1;
             // Only the labour grid starts with a default empty row.
             bodylabourData.RequiredDefaultRow = 1;
-            // The labour grid is bound to the Itemsummary tab, and the Products grid to Body. The
+            // The labour grid is bound to the Body2 tab, and the Products grid to Body. The
             // postings in Functionality depend on those addresses.
-            bodylabourData.address = FTabs.Itemsummary.ToString();
+            bodylabourData.address = FTabs.Body2.ToString();
             //footer
             CustomMenuItem deleteMenulabourTable = new CustomMenuItem(_icontextMenu, "Delete") { address = bodylabourData.address };
             bodylabourData._menuItemsList = new CustomMenuItem[1] { deleteMenulabourTable };

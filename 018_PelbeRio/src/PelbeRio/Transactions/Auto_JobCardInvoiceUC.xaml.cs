@@ -193,7 +193,7 @@ namespace PelbeRio.Transactions
                     // The query is built before IRN generation and run unchanged afterwards.
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
 
-                    BFD bfd = new LandevelDesignerHelper().GetBFD(Enums.FTabs.EInvoice.ToString(), _configData);
+                    BFD bfd = new LandevelDesignerHelper().GetBFD(Enums.FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsIRNGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyData, "INV"))
                     {
                         string result = new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, FMData.MenuItemId, voucherMethod);
@@ -290,7 +290,7 @@ namespace PelbeRio.Transactions
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
 
-                    BFD bfd = new LandevelDesignerHelper().GetBFD(Enums.FTabs.EInvoice.ToString(), _configData);
+                    BFD bfd = new LandevelDesignerHelper().GetBFD(Enums.FTabs.Body.ToString(), _configData);
                     // "SalInv" and "INV" are passed as the two document-type arguments.
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyData, "SalInv", "INV"))
                     {

@@ -86,7 +86,7 @@ namespace PelbeRio.Transactions
             //-------- Jobcard Details -------
             HFD hfdJobcardDetails = new HFD(0);
             hfdJobcardDetails.GBName = "Jobcard Details";
-            hfdJobcardDetails.address = FTabs.AdditionalTab.ToString();
+            hfdJobcardDetails.address = FTabs.H0.ToString();
             hfdJobcardDetails.RequiredValidation = false;
             hfdJobcardDetails.RowDefinitions = 1;
             // This group spans two columns, unlike the same group on the booking screen.
@@ -98,7 +98,7 @@ namespace PelbeRio.Transactions
 
             //-------- Party -------
             HFD hfdParty = new HFD(0);
-            hfdParty.address = FTabs.OutputTab.ToString();
+            hfdParty.address = FTabs.H1.ToString();
             int position3 = 0;
             configData.HeaderColsList.Add(new FIPay(++position3,hfdParty.address).colData);
             configData.HeaderColsList.Add(new AutoSr_VehicleDetails(++position3, hfdParty.address).colData);
@@ -110,7 +110,7 @@ namespace PelbeRio.Transactions
             BFD bfdProd = new BFD(1);
             bfdProd.TabName = "Products";
             bfdProd.RequiredFooter = 1;
-            bfdProd.address = FTabs.ProductsListTab.ToString();
+            bfdProd.address = FTabs.Body.ToString();
             // Both grid menu items share the grid's address, so their commands are routed to the
             // products grid.
             CustomMenuItem menuItem = new CustomMenuItem(_icontextMenu, "Delete") { address = bfdProd.address };

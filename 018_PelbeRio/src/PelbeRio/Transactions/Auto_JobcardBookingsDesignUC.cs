@@ -89,7 +89,7 @@ namespace PelbeRio.Transactions
             //-------- Jobcard Details -------
             HFD hfdJobCardDetails = new HFD(0);
             hfdJobCardDetails.GBName = "Jobcard Details";
-            hfdJobCardDetails.address = FTabs.AdditionalTab.ToString();
+            hfdJobCardDetails.address = FTabs.H0.ToString();
             hfdJobCardDetails.RequiredValidation = false;
             hfdJobCardDetails.RowDefinitions = 1;
             int position1 = 0;
@@ -110,7 +110,7 @@ namespace PelbeRio.Transactions
             hfdSummary.RowDefinitions = 0;
             hfdSummary.ColumnDefinitions = 1;
             hfdSummary.GBName = "Summary";
-            hfdSummary.address = FTabs.SummaryTab.ToString();
+            hfdSummary.address = FTabs.H1.ToString();
             int position2 = 0;
             configData.HeaderColsList.Add(new FIAdjusted(++position2, hfdSummary.address).colData);
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++position2, hfdSummary.address).colData);
@@ -119,7 +119,7 @@ namespace PelbeRio.Transactions
             configData.HeaderColsList.Add(new FIBillValue(++position2, hfdSummary.address).colData);
             //-------- Party -------
             HFD hfdParty = new HFD(0);
-            hfdParty.address = FTabs.OutputTab.ToString();
+            hfdParty.address = FTabs.H2.ToString();
             int position3 = 0;
             configData.HeaderColsList.Add(new Auto_VehicleCreation(++position3, hfdParty.address).colData);
             configData.HeaderColsList.Add(new FIPartyCreation(++position3,hfdParty.address).colData);
@@ -131,7 +131,7 @@ namespace PelbeRio.Transactions
             BFD bfdProd = new BFD(1);
             bfdProd.TabName = "Products";
             bfdProd.RequiredFooter = 1;
-            bfdProd.address = FTabs.ProductsListTab.ToString();
+            bfdProd.address = FTabs.Body.ToString();
             // Unlike the cancellation screen, the grid starts with one default row.
             bfdProd.RequiredDefaultRow = 1;
             CustomMenuItem menuItem = new CustomMenuItem(_icontextMenu, "Delete") { address = bfdProd.address };

@@ -96,7 +96,7 @@ namespace PelbeRio.Transactions
                 RowDefinitions = 0,//there is only single row for Balance and making cash paid
                 ColumnDefinitions = 1,
                 GBName = "Collection",
-                address = FTabs.Collection.ToString()
+                address = FTabs.H0.ToString()
             };
             // The first seven totals fields keep numbering from p, and from FIBVBfrRoundoff on
             // they number from cd starting at 1, so the two runs can overlap in index within this
@@ -129,16 +129,16 @@ namespace PelbeRio.Transactions
             // so an empty group does not block saving.
             HFD headerFifth = new HFD(0);
             headerFifth.GBName = "Jobcard Details";
-            headerFifth.address = FTabs.JobcardDetails.ToString();
+            headerFifth.address = FTabs.H1.ToString();
             headerFifth.RequiredValidation = false;
             headerFifth.RowDefinitions = 1;
             headerFifth.ColSpan = 2;
             configData.HfdList.Add(headerFifth);
 
-            // Share has no group name; its first four fields number from e, while the e-invoice
+            // H2 has no group name; its first four fields number from e, while the e-invoice
             // and e-waybill fields carry on from p.
             HFD headerfourth = new HFD(0);
-            headerfourth.address = FTabs.Share.ToString();
+            headerfourth.address = FTabs.H2.ToString();
             int e = 0;
             configData.HeaderColsList.Add(new AutoSr_VehicleDetails(++e, headerfourth.address).colData);
             configData.HeaderColsList.Add(new AutoSr_CustomerDetails(++e, headerfourth.address).colData);
@@ -155,7 +155,7 @@ namespace PelbeRio.Transactions
             BFD bodyFirst = new BFD(1);
             bodyFirst.TabName = "Products";
             bodyFirst.RequiredFooter = 1;
-            bodyFirst.address = FTabs.Objects.ToString();
+            bodyFirst.address = FTabs.Body.ToString();
 
             // Each menu item needs the grid address so the context-menu handler acts on the right
             // grid.
@@ -221,7 +221,7 @@ namespace PelbeRio.Transactions
             bodySecond.TabName = "Labour";
             bodySecond.RequiredFooter = 1;
             bodySecond.RequiredDefaultRow = 1;
-            bodySecond.address = FTabs.Heads.ToString();
+            bodySecond.address = FTabs.Body2.ToString();
 
 
             CustomMenuItem deletelabour = new CustomMenuItem(_icontextMenu, "Delete");
@@ -396,17 +396,17 @@ namespace PelbeRio.Transactions
                 // The quantity direction comes from the screen configuration, not from this class.
                 stockLedgerdata.Key = new AutoScreenConfigData().GetTransactionQtyType(configData);
                 stockLedgerdata.BarcodeId = FCols.BarcodeId.ToString();
-                stockLedgerdata.BarcodeIdTabName = FTabs.Objects.ToString();
+                stockLedgerdata.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedgerdata.InputQty = FCols.ProductInQty.ToString();
-                stockLedgerdata.InputQtyTabName = FTabs.Objects.ToString();
-                bodyLevelFunctionalityData.address = FTabs.Objects.ToString();
+                stockLedgerdata.InputQtyTabName = FTabs.Body.ToString();
+                bodyLevelFunctionalityData.address = FTabs.Body.ToString();
 
                 stockLedgerdata.BinId = FCols.BinId.ToString();                
                 stockLedgerdata.TabId = StockLedgerTabIds.JCRInvoice.ToString();
                 // Stock moves at cost from the Products grid, not at the sale rate, and are tagged
                 // as jobcard invoice returns.
                 stockLedgerdata.Rate = FCols.Cost.ToString();
-                stockLedgerdata.RateTabName = FTabs.Objects.ToString();
+                stockLedgerdata.RateTabName = FTabs.Body.ToString();
 
                 bodyLevelFunctionalityData._screenLevelStockLedgerList.Add(stockLedgerdata);
                 sldata.Add(bodyLevelFunctionalityData);

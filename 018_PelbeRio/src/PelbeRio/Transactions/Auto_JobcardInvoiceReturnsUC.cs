@@ -73,9 +73,9 @@ namespace PelbeRio.Transactions
         /// </summary>
         private void JobcarNoFillProcessforCancellation()
         {
-            BFD bfdStock = _dexph.GetBFD(FTabs.StockItems.ToString(), _configData);
+            BFD bfdStock = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfdStock, _configData._editTransDetails._EditTransId);
-            BFD bfdOthers = _dexph.GetBFD(FTabs.Charges.ToString(), _configData);
+            BFD bfdOthers = _dexph.GetBFD(FTabs.Body2.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfdOthers, _configData._editTransDetails._EditTransId);
 
             if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(AutoTransCols.InvoiceNo.ToString())))
@@ -85,7 +85,7 @@ namespace PelbeRio.Transactions
                 // returned" message cannot be reached.
                 if (invoicNo != null && !string.IsNullOrEmpty(invoicNo))
                 {
-                    if (bfdStock.address.Equals(FTabs.StockItems.ToString()))
+                    if (bfdStock.address.Equals(FTabs.Body.ToString()))
                     {
                         LandevelTransProcess ft = new LandevelTransProcess();
                         // The procedure reads the invoice number from the header data. No rows
@@ -134,7 +134,7 @@ namespace PelbeRio.Transactions
                             _autoCalHelper.CalculateBillValueAndBalance(_configData);
                         }
                     }
-                    if (bfdOthers.address.Equals(FTabs.Charges.ToString()))
+                    if (bfdOthers.address.Equals(FTabs.Body2.ToString()))
                     {
                         LandevelTransProcess ft = new LandevelTransProcess();
                         DataTable otherLessList = ft.GetResultBySP(SPName.FI_SP_AutoFillInvoiceConversionLessForCancellation.ToString(), _configData._headerData);

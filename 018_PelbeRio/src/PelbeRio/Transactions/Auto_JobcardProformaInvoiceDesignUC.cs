@@ -100,7 +100,7 @@ namespace PelbeRio.Transactions
             hfd1.RowDefinitions = 0;
             hfd1.ColumnDefinitions = 1;
             hfd1.GBName = "Collection";
-            hfd1.address = FTabs.Collection.ToString();
+            hfd1.address = FTabs.H0.ToString();
 
             // The totals fields are numbered by p, which starts again at 1 for this group. The
             // first three fields use ++i instead, so they carry on from the Header count (18, 19,
@@ -128,7 +128,7 @@ namespace PelbeRio.Transactions
             #region Products
             var hfd2 = new HFD(0);
             hfd2.GBName = "Products";
-            hfd2.address = FTabs.Products.ToString();
+            hfd2.address = FTabs.H1.ToString();
             // Validation is switched off for this group, so the header product entry fields are
             // not checked like the other header fields.
             hfd2.RequiredValidation = false;
@@ -147,7 +147,7 @@ namespace PelbeRio.Transactions
 
             #region Additional Info
             var hfd3 = new HFD(0);
-            hfd3.address = FTabs.Additionalinfo.ToString();
+            hfd3.address = FTabs.H2.ToString();
             // Counter r numbers only the first six fields. The e-invoice, e-waybill and e-waybill
             // details fields use ++i, so they take 22, 23 and 24 from the Header count, which
             // reached 21 after the three totals fields.
@@ -175,7 +175,7 @@ namespace PelbeRio.Transactions
             // RequiredFooter is 1 for the products grid. The labour grid below also sets
             // RequiredDefaultRow, and this grid does not.
             bfd0.RequiredFooter = 1;
-            bfd0.address = BTabs.Products.ToString();
+            bfd0.address = FTabs.Body.ToString();
             // The command name passed in ("Delete", "DeleteInvalidRows") is separate from the
             // Header text shown to the user. The address ties each menu item to this grid.
             var delete = new CustomMenuItem(_icontextMenu, "Delete");
@@ -224,7 +224,7 @@ namespace PelbeRio.Transactions
             bfd1.TabName = "Labour";
             bfd1.RequiredFooter = 1;
             bfd1.RequiredDefaultRow = 1;
-            bfd1.address = BTabs.Labour.ToString();
+            bfd1.address = FTabs.Body2.ToString();
             var delete1 = new CustomMenuItem(_icontextMenu, "Delete");
             delete1.address = bfd1.address;
             bfd1._menuItemsList = new CustomMenuItem[] { delete1 };

@@ -76,7 +76,7 @@ namespace PelbeRio.Transactions
 
             #region Additional Info
             var hfd3 = new HFD(0);
-            hfd3.address = FTabs.Additionalinfo.ToString();
+            hfd3.address = FTabs.H0.ToString();
             int j = 0;
             configData.HeaderColsList.Add(new AutoSr_VehicleDetails(++j, hfd3.address).colData);
             configData.HeaderColsList.Add(new AutoSr_CustomerDetails(++j, hfd3.address).colData);
@@ -85,11 +85,11 @@ namespace PelbeRio.Transactions
             #endregion Additional Info
 
             #region Jobcard Details
-            // The job card group uses the Others tab address and skips validation. ColSpan 2 lets
+            // The job card group uses the H1 tab address and skips validation. ColSpan 2 lets
             // it cover the full width.
             var jd = new HFD(0);
             jd.GBName = "Jobcard Details";
-            jd.address = FTabs.Others.ToString();
+            jd.address = FTabs.H1.ToString();
             jd.RequiredValidation = false;
             jd.RowDefinitions = 1;
             jd.ColSpan = 2;
@@ -112,7 +112,7 @@ namespace PelbeRio.Transactions
             var bfd0 = new BFD(1);
             bfd0.TabName = "Products";
             bfd0.RequiredFooter = 1;
-            bfd0.address = BTabs.Products.ToString();
+            bfd0.address = FTabs.Body.ToString();
             bfd0.RequiredDefaultRow = 1;
             var delete = new CustomMenuItem(_icontextMenu, "Delete");
             delete.address = bfd0.address;

@@ -152,7 +152,7 @@ namespace PelbeRio.Transactions
         /// </summary>
         private void JobcardINoviceWCData(FTransDynamicData rowData)
         {
-            BFD bfd = _dexph.GetBFD(FTabs.h.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             // The grid is cleared before the query runs, so when nothing is returned the grid is
             // left empty.
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);

@@ -88,7 +88,7 @@ namespace PelbeRio.Transactions
             #endregion Header
             #region Additional Info
             var hfd3 = new HFD(0);
-            hfd3.address = FTabs.Additionalinfo.ToString();
+            hfd3.address = FTabs.H0.ToString();
             int j = 0;
             configData.HeaderColsList.Add(new AutoSr_VehicleDetails(++j, hfd3.address).colData);
             configData.HeaderColsList.Add(new AutoSr_CustomerDetails(++j, hfd3.address).colData);

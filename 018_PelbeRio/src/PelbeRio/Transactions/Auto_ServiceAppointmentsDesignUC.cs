@@ -82,7 +82,7 @@ namespace PelbeRio.Transactions
             #endregion Header
             #region Additional Info
             var hfd3 = new HFD(0);
-            hfd3.address = FTabs.Additionalinfo.ToString();
+            hfd3.address = FTabs.H0.ToString();
             // Counter j orders the additional info fields. Vehicle and party creation sit beside
             // the detail lookups and the pending appointment list.
             int j = 0;

@@ -79,7 +79,7 @@ namespace PelbeRio.Transactions
             configData.HfdList.Add(hFD);
 
             //VehicleDetails Info
-            HFD vhFD = new HFD(0) { address = FTabs.Tab1.ToString() };
+            HFD vhFD = new HFD(0) { address = FTabs.H0.ToString() };
             // The vehicle panel keeps its own counter, so its five columns are numbered 1 to 5
             // separately from the header.
             var vidx = 0;
@@ -95,7 +95,7 @@ namespace PelbeRio.Transactions
             HFD hFD1 = new HFD(0)
             {
                 GBName = "Products",
-                address = FTabs.Tab3.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1,
                 ColSpan = 2
@@ -115,7 +115,7 @@ namespace PelbeRio.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = CalroVio.Enums.FTabs.Tab11.ToString()
+                address = CalroVio.Enums.FTabs.Body.ToString()
             };
 
             // Context Menu of the Body Grid

@@ -74,7 +74,7 @@ namespace PelbeRio.Transactions
             configData.HfdList.Add(hFD);
 
             //VehicleDetails Info
-            HFD vhFD = new HFD(0) { address = FTabs.Tab1.ToString() };
+            HFD vhFD = new HFD(0) { address = FTabs.H0.ToString() };
             var vidx = 0;
             configData.HeaderColsList.Add(new AutoSr_VehicleDetails(++vidx, vhFD.address).colData);
             configData.HeaderColsList.Add(new AutoSr_CustomerDetails(++vidx, vhFD.address).colData);
@@ -86,7 +86,7 @@ namespace PelbeRio.Transactions
             HFD hFD1 = new HFD(0)
             {
                 GBName = "Products",
-                address = FTabs.Tab3.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 2,
                 ColSpan = 2
@@ -103,7 +103,7 @@ namespace PelbeRio.Transactions
             HFD hFD2 = new HFD(0)
             {
                 GBName = "Jobcard Details",
-                address = FTabs.Tab2.ToString(),
+                address = FTabs.H2.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1,
             };
@@ -120,7 +120,7 @@ namespace PelbeRio.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = CalroVio.Enums.FTabs.Tab11.ToString()
+                address = CalroVio.Enums.FTabs.Body.ToString()
             };
 
             // Context Menu of the Body Grid
@@ -185,12 +185,12 @@ namespace PelbeRio.Transactions
             var functionalityList = new List<ScreenLevelFunctionalityData>();
 
             // Pendings and stock posting are configured only when a body grid exists, since both
-            // point at the Tab11 grid.
+            // point at the Body grid.
             if (configData.BfdList.Count() > 0)
             {
                 ScreenLevelFunctionalityData _screenLevelPendings1 = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.Tab11.ToString()
+                    address = FTabs.Body.ToString()
                 };
                 // Pending quantity is tracked per branch, per job card and per product, using line
                 // Qty; a product issued against one job card is counted separately from the same
@@ -200,9 +200,9 @@ namespace PelbeRio.Transactions
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = AutoTransCols.JobcardId.ToString(),
                     PendingValue = FCols.Qty.ToString(),
-                    PendingValueAddress = FTabs.Tab11.ToString(),
+                    PendingValueAddress = FTabs.Body.ToString(),
                     PendingItem = FCols.ProductId.ToString(),
-                    PendingItemAddress = FTabs.Tab11.ToString(),
+                    PendingItemAddress = FTabs.Body.ToString(),
                     PendingType = Convert.ToInt32((PendingType)2042051)
                 };
                 _screenLevelPendings1._screenLevelPendingsList.Add(transPendingsData);
@@ -210,7 +210,7 @@ namespace PelbeRio.Transactions
 
                 ScreenLevelFunctionalityData _screenLevelData = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.Tab11.ToString()
+                    address = FTabs.Body.ToString()
                 };
                 // Each grid line posts its Qty as output from the bin given by BinAddressId, at
                 // the line Rate; the ledger key is derived from configData.
@@ -218,16 +218,16 @@ namespace PelbeRio.Transactions
                 AutoScreenConfigData aTSD = new AutoScreenConfigData();
                 fTransStockLedgerData.Key = aTSD.GetTransactionQtyType(configData);
                 fTransStockLedgerData.BarcodeId = FCols.ProductId.ToString();
-                fTransStockLedgerData.BarcodeIdTabName = FTabs.Tab11.ToString();
+                fTransStockLedgerData.BarcodeIdTabName = FTabs.Body.ToString();
                 fTransStockLedgerData.OutputQty = FCols.Qty.ToString();
-                fTransStockLedgerData.OutputQtyTabName = FTabs.Tab11.ToString();
+                fTransStockLedgerData.OutputQtyTabName = FTabs.Body.ToString();
                 // The address is already set in the initializer above; assigning it again leaves
                 // it unchanged.
-                _screenLevelData.address = FTabs.Tab11.ToString();
+                _screenLevelData.address = FTabs.Body.ToString();
                 fTransStockLedgerData.BinId = FCols.BinAddressId.ToString();
                 fTransStockLedgerData.TabId = StockLedgerTabIds.H6.ToString();
                 fTransStockLedgerData.Rate = FCols.Rate.ToString();
-                fTransStockLedgerData.RateTabName = FTabs.Tab11.ToString();
+                fTransStockLedgerData.RateTabName = FTabs.Body.ToString();
                 _screenLevelData._screenLevelStockLedgerList.Add(fTransStockLedgerData);
                 functionalityList.Add(_screenLevelData);
             }

@@ -48,7 +48,7 @@ namespace PelbeRio.Transactions
             {
                 GBName = "Header",
                 RowDefinitions = 0,
-                address = FTabs.Tab1.ToString(),
+                address = FTabs.H0.ToString(),
             };
 
             // The counter i numbers the fields within the Header group, so each ++i gives the next
@@ -87,13 +87,13 @@ namespace PelbeRio.Transactions
             // i at its Header value.
             configHFD = new FI_TransDesigner.TransData.HFD(0)
             {
-                address = FTabs.Tab0.ToString(),
+                address = FTabs.H2.ToString(),
             };
 
             int j = 0;
 
             // Vehicle details, customer details, job-card search, the inclusive flag and the
-            // WhatsApp option share Tab0 and are numbered 1 to 5.
+            // WhatsApp option share H2 and are numbered 1 to 5.
             configData.HeaderColsList.Add(new AutoSr_VehicleDetails(++j, configHFD.address).colData);
             configData.HeaderColsList.Add(new AutoSr_CustomerDetails(++j, configHFD.address).colData);
             configData.HeaderColsList.Add(new AutoSr_JobcardNoSearch(++j, configHFD.address).colData);
@@ -107,7 +107,7 @@ namespace PelbeRio.Transactions
             configHFD = new FI_TransDesigner.TransData.HFD(0)
             {
                 GBName = "Products",
-                address = FTabs.Tab3.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 2,
                 ColSpan = 2,
@@ -125,7 +125,7 @@ namespace PelbeRio.Transactions
             configHFD = new FI_TransDesigner.TransData.HFD(0)
             {
                 GBName = "Jobcard Details",
-                address = FTabs.Tab2.ToString(),
+                address = FTabs.H3.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1,
             };
@@ -144,18 +144,18 @@ namespace PelbeRio.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.Tab16.ToString(),
+                address = FTabs.Body.ToString(),
             };
             
             //addresses
-            config.address = FTabs.Tab16.ToString();
-            // Both row menu items point at the Tab16 grid, so they act on the product rows.
+            config.address = FTabs.Body.ToString();
+            // Both row menu items point at the Body grid, so they act on the product rows.
             FI_TransDesigner.Helpers.CustomMenuItem item = new FI_TransDesigner.Helpers.CustomMenuItem(this._icontextMenu, "Delete");
-            item.address = FTabs.Tab16.ToString();
+            item.address = FTabs.Body.ToString();
 
             FI_TransDesigner.Helpers.CustomMenuItem invalidItem = new FI_TransDesigner.Helpers.CustomMenuItem(this._icontextMenu, "DeleteInvalidRows")
             {
-                address = FTabs.Tab16.ToString(),
+                address = FTabs.Body.ToString(),
                 Header = "Delete Invalid Rows"
             };
 
@@ -233,16 +233,16 @@ namespace PelbeRio.Transactions
 
                 TransPendingsData tp = new TransPendingsData(0);
                 // Pendings are matched by branch and keyed on the job card, and each row's product
-                // quantity is counted against the pending quantity for its barcode in Tab16.
+                // quantity is counted against the pending quantity for its barcode in Body.
                 tp.PendingBranch = FCols.BranchId.ToString();
 
                 tp.PendingBase = AutoTransCols.JobcardId.ToString();
                 tp.PendingValue = FCols.ProductQty.ToString();
-                tp.PendingValueAddress = FTabs.Tab16.ToString();
+                tp.PendingValueAddress = FTabs.Body.ToString();
                 tp.PendingItem = FCols.BarCode.ToString();
-                tp.PendingItemAddress = FTabs.Tab16.ToString();
+                tp.PendingItemAddress = FTabs.Body.ToString();
                 tp.PendingType = Convert.ToInt32(PendingType.SERVICE_ESTIMATION_PENDING);
-                data.address = FTabs.Tab16.ToString();
+                data.address = FTabs.Body.ToString();
                 data._screenLevelPendingsList.Add(tp);
                 list.Add(data);
             }

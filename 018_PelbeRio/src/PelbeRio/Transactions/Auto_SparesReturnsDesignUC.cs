@@ -40,7 +40,7 @@ namespace PelbeRio.Transactions
             {
                 GBName = "Header",
                 RowDefinitions = 0,
-                address = FTabs.Tab1.ToString(),
+                address = FTabs.H0.ToString(),
             };
             configData.HeaderColsList.Add(new Auto_Date(++i, configHFD.address).colData);
             configData.HeaderColsList.Add(new Auto_BranchId(++i, configHFD.address, false).colData);
@@ -75,12 +75,12 @@ namespace PelbeRio.Transactions
             configHFD = new FI_TransDesigner.TransData.HFD(0)
             {
                 GBName = "Jobcard Details",
-                address = FTabs.Tab2.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1,
             };
 
-            // Each group restarts its own numbering, unlike the request screen, where Tab0 uses a
+            // Each group restarts its own numbering, unlike the request screen, where H2 uses a
             // separate counter.
             i = 0;
             configData.HeaderColsList.Add(new Auto_JobCardNo(++i, configHFD.address, false).colData);
@@ -90,7 +90,7 @@ namespace PelbeRio.Transactions
 
             configHFD = new FI_TransDesigner.TransData.HFD(0)
             {
-                address = FTabs.Tab0.ToString(),
+                address = FTabs.H2.ToString(),
             };
             i = 0;
 
@@ -108,17 +108,17 @@ namespace PelbeRio.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.Tab16.ToString(),
+                address = FTabs.Body.ToString(),
 
             };
             //addresses
-            config.address = FTabs.Tab16.ToString();
+            config.address = FTabs.Body.ToString();
             FI_TransDesigner.Helpers.CustomMenuItem item = new FI_TransDesigner.Helpers.CustomMenuItem(this._icontextMenu, "Delete");
-            item.address = FTabs.Tab16.ToString();
+            item.address = FTabs.Body.ToString();
 
             FI_TransDesigner.Helpers.CustomMenuItem invalidItem = new FI_TransDesigner.Helpers.CustomMenuItem(this._icontextMenu, "DeleteInvalidRows")
             {
-                address = FTabs.Tab16.ToString(),
+                address = FTabs.Body.ToString(),
                 Header = "Delete Invalid Rows"
             };
 
@@ -205,17 +205,17 @@ namespace PelbeRio.Transactions
                 // stock posting depends on configData and is not fixed here.
                 transDataRowWise.Key = screenConfiguration.GetTransactionQtyType(configData);
 
-                // Each Tab16 row posts its barcode, product quantity and rate, using the row's
+                // Each Body row posts its barcode, product quantity and rate, using the row's
                 // storage bin and the main ledger tab.
                 transDataRowWise.BarcodeId = FCols.BarCode.ToString();
-                transDataRowWise.BarcodeIdTabName = FTabs.Tab16.ToString();
+                transDataRowWise.BarcodeIdTabName = FTabs.Body.ToString();
                 transDataRowWise.InputQty = FCols.ProductQty.ToString();
-                transDataRowWise.InputQtyTabName = FTabs.Tab16.ToString();
-                data.address = FTabs.Tab16.ToString();
+                transDataRowWise.InputQtyTabName = FTabs.Body.ToString();
+                data.address = FTabs.Body.ToString();
                 transDataRowWise.BinId = FCols.StorageBinId.ToString();
                 transDataRowWise.TabId = StockLedgerTabIds.Main.ToString();
                 transDataRowWise.Rate = FCols.ProductsRate.ToString();
-                transDataRowWise.RateTabName = FTabs.Tab16.ToString();
+                transDataRowWise.RateTabName = FTabs.Body.ToString();
                 data._screenLevelStockLedgerList.Add(transDataRowWise);
 
 

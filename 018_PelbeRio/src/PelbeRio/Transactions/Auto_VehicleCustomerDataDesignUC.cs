@@ -42,7 +42,7 @@ namespace PelbeRio.Transactions
             {
                 GBName = "Header",
                 RowDefinitions = 0,
-                address = FTabs.Tab1.ToString(),
+                address = FTabs.H0.ToString(),
                 TOrientation = Orientation.Vertical,
             };
             configData.HeaderColsList.Add(new Auto_Date(++i, configHFD.address).colData);
@@ -94,11 +94,11 @@ namespace PelbeRio.Transactions
                 tp.PendingBranch = FCols.BranchId.ToString();
 
                 // Pending appointments are matched by branch and keyed on the vehicle, and this
-                // link is attached to the Tab1 header instead of a grid.
+                // link is attached to the H0 header instead of a grid.
                 tp.PendingBase = AutoTransCols.VehicleId.ToString();
                 tp.PendingValue = AutoTransCols.PendingAppointmentValue.ToString();
                 tp.PendingType = Convert.ToInt32(PendingType.APPOINTMENT_PENDING);
-                data.address = FTabs.Tab1.ToString();
+                data.address = FTabs.H0.ToString();
                 data._screenLevelPendingsList.Add(tp);
                 list.Add(data);
             }

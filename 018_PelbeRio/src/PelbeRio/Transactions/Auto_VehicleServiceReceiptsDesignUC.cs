@@ -81,8 +81,8 @@ namespace PelbeRio.Transactions
             configData.HeaderColsList.Add(new SendWhatsappmsg(++k, group2.address).colData);
             configData.HfdList.Add(group2);
 
-            // Footer group sits in row 1 and shows the adjustment and party balance fields.
-            HFD group3 = new HFD(0) { RowDefinitions = 1, GBName = "", address = FTabs.Footer.ToString() };
+            // H0 group sits in row 1 and shows the adjustment and party balance fields.
+            HFD group3 = new HFD(0) { RowDefinitions = 1, GBName = "", address = FTabs.H0.ToString() };
 
             int l = 0;
             configData.HeaderColsList.Add(new Auto_Adjustments(++l, group3.address).colData);

@@ -32,7 +32,7 @@ namespace PelbeRio.Transactions
             headerData.GBName = "Header";
             headerData.RowDefinitions = 0;
             headerData.ColSpan = 2;
-            headerData.address = FTabs.TransHeader.ToString();
+            headerData.address = FTabs.H0.ToString();
             int i = 0; //assigning colpart.ColNo so that column incremented accordingly
 
             configData.HeaderColsList.Add(new Auto_Date((i = i + 1), headerData.address).colData);
@@ -71,7 +71,7 @@ namespace PelbeRio.Transactions
             BFD bodyData = new BFD(1);
             bodyData.TabName = "Products";
             bodyData.RequiredFooter = 1;
-            bodyData.address = FTabs.Products.ToString();
+            bodyData.address = FTabs.Body.ToString();
 
             CustomMenuItem deleteRow = new CustomMenuItem(_icontextMenu, "Delete");
             deleteRow.address = bodyData.address;
@@ -130,14 +130,14 @@ namespace PelbeRio.Transactions
                 FTransStockLedgerData keyId = new FTransStockLedgerData(0);
                 keyId.Key = new AutoScreenConfigData().GetTransactionQtyType(configData);
                 keyId.BarcodeId = FCols.BarcodeId.ToString();
-                keyId.BarcodeIdTabName = FTabs.Products.ToString();
+                keyId.BarcodeIdTabName = FTabs.Body.ToString();
                 keyId.InputQty = FCols.InputQty.ToString();
-                keyId.InputQtyTabName = FTabs.Products.ToString();
-                ssfData.address = FTabs.Products.ToString();
+                keyId.InputQtyTabName = FTabs.Body.ToString();
+                ssfData.address = FTabs.Body.ToString();
                 keyId.BinId = FCols.BinId.ToString();
                 keyId.TabId = StockLedgerTabIds.Products.ToString();
                 keyId.Rate = FCols.Rate.ToString();
-                keyId.RateTabName = FTabs.Products.ToString();
+                keyId.RateTabName = FTabs.Body.ToString();
                 ssfData._screenLevelStockLedgerList.Add(keyId);
 
                 dataList.Add(ssfData);

@@ -71,7 +71,7 @@ namespace PelbeRio.Transactions
                 // body row marked Received.
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     if (columnData.ColumnName == AutoTransCols.Received.ToString())
                     {
@@ -82,7 +82,7 @@ namespace PelbeRio.Transactions
                 {
                     // Body-column checkbox events fetch the body but change nothing before the
                     // base handling.
-                    BFD bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 }
             }
 
@@ -96,7 +96,7 @@ namespace PelbeRio.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     // The header delete button removes the same Received-marked rows as the header
                     // Received tick.
@@ -115,7 +115,7 @@ namespace PelbeRio.Transactions
         /// </summary>
         void DeleteSelectedRows()
         {
-            BFD bod = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+            BFD bod = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
             var bodyDataSource = _dexph.GetBodyDataSource(bod);
             // A missing or empty body source leaves nothing to do.

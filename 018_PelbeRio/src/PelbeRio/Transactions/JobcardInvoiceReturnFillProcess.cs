@@ -41,12 +41,12 @@ namespace PelbeRio.Transactions
             return 0;
         }
         /// <summary>
-        /// Clears the product grid (tab L2401) before loading, so an empty result leaves the grid
+        /// Clears the product grid (tab Body) before loading, so an empty result leaves the grid
         /// empty instead of stale.
         /// </summary>
         private void BodyFillingProcess(LandevelBaseTrans baseTrans, string voucherSeriesNo, FTransFeaturesData configData, string spName)
         {
-            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.L2401.ToString(), configData);
+            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
             FIDevExpHelper dxH = new FIDevExpHelper();
             dxH.ClearBodyDataSource(bfd, configData._editTransDetails._EditTransId);
             var dtList = new LandevelTransProcess().GetResultBySP(spName, voucherSeriesNo);
@@ -59,11 +59,11 @@ namespace PelbeRio.Transactions
         }
 
         /// <summary>
-        /// Same as the product fill, but for the labour grid on tab L2402.
+        /// Same as the product fill, but for the labour grid on tab Body2.
         /// </summary>
         private void BodyFillingProcessForLabourProducts(LandevelBaseTrans baseTrans, string voucherSeriesNo, FTransFeaturesData configData, string spName)
         {
-            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.L2402.ToString(), configData);
+            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body2.ToString(), configData);
             FIDevExpHelper dxH = new FIDevExpHelper();
             dxH.ClearBodyDataSource(bfd, configData._editTransDetails._EditTransId);
             var dtList = new LandevelTransProcess().GetResultBySP(spName, voucherSeriesNo);

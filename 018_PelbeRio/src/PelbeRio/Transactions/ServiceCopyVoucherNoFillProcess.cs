@@ -40,7 +40,7 @@ namespace PelbeRio.Transactions
         {
             BFD bData;
             DataTable dt;
-            bData = new LandevelDesignerHelper().GetBFD(FTabs.Products.ToString(), configData);
+            bData = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
             dt = new LandevelTransProcess().GetResultBySP(spName, voucherSeriesNo);
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -52,7 +52,7 @@ namespace PelbeRio.Transactions
         {
             BFD bData;
             DataTable dt;
-            bData = new LandevelDesignerHelper().GetBFD(FTabs.DynamicColumnTab.ToString(), configData);
+            bData = new LandevelDesignerHelper().GetBFD(FTabs.Body2.ToString(), configData);
             dt = new LandevelTransProcess().GetResultBySP(spName, voucherSeriesNo);
             if (dt != null && dt.Rows.Count > 0)
             {
