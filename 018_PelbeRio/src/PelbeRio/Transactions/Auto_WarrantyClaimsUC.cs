@@ -171,7 +171,7 @@ namespace PelbeRio.Transactions
         /// </summary>
         void JobcardINoviceWCData(FTransDynamicData rowData)
         {
-            BFD bod = _dexph.GetBFD(FTabs.FBody.ToString(), _configData);
+            BFD bod = _dexph.GetBFD(FTabs.BalAccounts.ToString(), _configData);
             _dexph.ClearBodyDataSource(bod, _configData._editTransDetails._EditTransId);
 
             // Only parts whose issue type equals this enum value are loaded.
