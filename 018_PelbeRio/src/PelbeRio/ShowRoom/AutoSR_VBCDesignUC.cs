@@ -92,7 +92,7 @@ namespace PelbeRio.ShowRoom
             _hfd1.RowDefinitions = 0;
             _hfd1.ColumnDefinitions = 1;
             _hfd1.GBName = "Collection";
-            _hfd1.address = FTabs.Collection.ToString();
+            _hfd1.address = FTabs.H0.ToString();
             // The counter restarts for the Collection group, so the numbering here is separate
             // from the Header group.
             i = 0;
@@ -107,14 +107,14 @@ namespace PelbeRio.ShowRoom
 
             //Product
             HFD _hfd2 = new HFD(0);
-            _hfd2.address = FTabs.Product.ToString();
+            _hfd2.address = FTabs.H1.ToString();
             configData.HfdList.Add(_hfd2);
 
             //Vehicle Model
             BFD _bfd = new BFD(1);
             _bfd.TabName = "Vehicle Models";
             _bfd.RequiredFooter = 1;
-            _bfd.address = FTabs.VehicleModel.ToString();
+            _bfd.address = FTabs.Body.ToString();
             var deleteMenuItem = new CustomMenuItem(_icontextMenu, FContextMenuCommands.Delete.ToString());
             deleteMenuItem.address = _bfd.address;
             var deleteInvalidRowsItem = new CustomMenuItem(_icontextMenu, FContextMenuCommands.DeleteInvalidRows.ToString()) { Header = "Delete Invalid Rows" };

@@ -48,7 +48,7 @@ namespace PelbeRio.ShowRoom
             HFD hfd = new HFD(0);
             hfd.GBName = "Header";
             hfd.RowDefinitions = 0;
-            hfd.address = CalroVio.Enums.FTabs.Primary.ToString();
+            hfd.address = CalroVio.Enums.FTabs.H0.ToString();
             // Every header field uses the pre-increment, so positions start at 1 and follow the
             // order of the Add calls. Inserting a field shifts the position of every field after
             // it.
@@ -137,9 +137,9 @@ namespace PelbeRio.ShowRoom
             bfd1.TabName = "Vehicle Models";
             bfd1.RequiredFooter = 1;
             bfd1.RequiredDefaultRow = 1;
-            // Functionality finds this grid by the Header2 address. Changing the address here
+            // Functionality finds this grid by the Body address. Changing the address here
             // without changing it there drops the vehicle-quantity pending.
-            bfd1.address = CalroVio.Enums.FTabs.Header2.ToString();
+            bfd1.address = CalroVio.Enums.FTabs.Body.ToString();
 
             CustomMenuItem menuitem = new CustomMenuItem(_icontextMenu, "Delete");
             menuitem.address = bfd1.address;
@@ -191,7 +191,7 @@ namespace PelbeRio.ShowRoom
 
         /// <summary>
         /// Returns at most two entries: one for bill balances on the first header panel and one for
-        /// vehicle quantities on the Header2 grid. Returns an empty list when neither exists.
+        /// vehicle quantities on the Body grid. Returns an empty list when neither exists.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
@@ -216,22 +216,22 @@ namespace PelbeRio.ShowRoom
                 ScreenLevelFunctionalityMaster._screenLevelPendingsList.Add(aBillDue4);
                 configScreenLevelFunctionalityModels.Add(ScreenLevelFunctionalityMaster);
             }
-            var BFDList = configData.BfdList.Where(x => x.address.Equals(CalroVio.Enums.FTabs.Header2.ToString())).ToArray();
+            var BFDList = configData.BfdList.Where(x => x.address.Equals(CalroVio.Enums.FTabs.Body.ToString())).ToArray();
             if (BFDList != null && BFDList.Count() > 0)
             {
                 ScreenLevelFunctionalityData ScreenLevelFunctionalityMaster = new ScreenLevelFunctionalityData(0);
                 
                 // Pending vehicle quantity is keyed by branch, account and vehicle model, and the
-                // Qty value comes from the same Header2 grid.
+                // Qty value comes from the same Body grid.
                 TransPendingsData aBillDueQty = new TransPendingsData(0);
                 aBillDueQty.PendingBranch = (Enums.FCols.Branch_Id).ToString();
                 aBillDueQty.PendingBase = (Enums.FCols.Account).ToString();
                 aBillDueQty.PendingItem = AutoSR_TransCols.VehicleModelId.ToString();
-                aBillDueQty.PendingItemAddress = (CalroVio.Enums.FTabs.Header2).ToString();
+                aBillDueQty.PendingItemAddress = (CalroVio.Enums.FTabs.Body).ToString();
                 aBillDueQty.PendingValue = AutoSR_TransCols.Qty.ToString();
-                aBillDueQty.PendingValueAddress = (CalroVio.Enums.FTabs.Header2).ToString();
+                aBillDueQty.PendingValueAddress = (CalroVio.Enums.FTabs.Body).ToString();
                 aBillDueQty.PendingType = Convert.ToInt32(Enums.PendingType.ShowRoomVehicleDue);
-                // If several grids shared the Header2 address, only the first would carry this
+                // If several grids shared the Body address, only the first would carry this
                 // pending.
                 ScreenLevelFunctionalityMaster.address = BFDList[0].address;
                 ScreenLevelFunctionalityMaster._screenLevelPendingsList.Add(aBillDueQty);

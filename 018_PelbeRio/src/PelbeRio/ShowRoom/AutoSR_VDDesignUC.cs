@@ -94,7 +94,7 @@ namespace PelbeRio.ShowRoom
             HeaderFD.RowDefinitions = 0;
             HeaderFD2.ColumnDefinitions = 1;
             HeaderFD2.GBName = "Summary";
-            HeaderFD2.address = Enums.FTabs.Tab9.ToString();
+            HeaderFD2.address = Enums.FTabs.H1.ToString();
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(seq += 1, HeaderFD2.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType (seq += 1, HeaderFD2.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff  (seq += 1, HeaderFD2.address).colData);
@@ -107,12 +107,12 @@ namespace PelbeRio.ShowRoom
             HeaderFD3.RowDefinitions = 0;
             HeaderFD3.ColumnDefinitions = 1;
             HeaderFD3.GBName = "Collection";
-            HeaderFD3.address = Enums.FTabs.Tab17.ToString();
+            HeaderFD3.address = Enums.FTabs.H2.ToString();
             #endregion 
 
             #region PartyDetails
             HFD HeaderFD4 = new HFD(0);
-            HeaderFD4.address = Enums.FTabs.Tab1.ToString();
+            HeaderFD4.address = Enums.FTabs.H0.ToString();
             configData.HeaderColsList.Add(new FIPartyCreation(seq += 1, HeaderFD4.address).colData);
             // The attachment column is added only when the session flag is on, so every later
             // header column takes a sequence number one lower when it is off.
@@ -141,7 +141,7 @@ namespace PelbeRio.ShowRoom
             // The grid shows a footer and starts with one default row.
             AccHeaderFD.RequiredFooter = 1;
             AccHeaderFD.RequiredDefaultRow = 1;
-            AccHeaderFD.address = Enums.FTabs.body.ToString();
+            AccHeaderFD.address = Enums.FTabs.Body.ToString();
 
             ///Special Columns list for Contextmenu
             var DeleteItem = new CustomMenuItem(_icontextMenu,"Delete")
@@ -225,7 +225,7 @@ namespace PelbeRio.ShowRoom
             List<ScreenLevelFunctionalityData> _ScreenLevelFunctionalityList = new List<ScreenLevelFunctionalityData>();
 
             // Only the first body group is used to address the pending rule.
-            var AccGroup = configData.BfdList.Where(x => x.address.Equals(Enums.FTabs.body.ToString())).ToArray();
+            var AccGroup = configData.BfdList.Where(x => x.address.Equals(Enums.FTabs.Body.ToString())).ToArray();
             if (AccGroup != null && AccGroup.Count() > 0)
             {
                 #region Pendings
@@ -244,12 +244,12 @@ namespace PelbeRio.ShowRoom
                 //For which Items required pendings
                 _PLevel.PendingItem = AutoSR_TransCols.VehicleModelId.ToString();
                 //Transaxn Grid Type Accn
-                _PLevel.PendingItemAddress = Enums.FTabs.body.ToString();
+                _PLevel.PendingItemAddress = Enums.FTabs.Body.ToString();
 
 
                 //Pendings for quantity
                 _PLevel.PendingValue = AutoSR_TransCols.Qty.ToString();
-                _PLevel.PendingValueAddress = Enums.FTabs.body.ToString();
+                _PLevel.PendingValueAddress = Enums.FTabs.Body.ToString();
                 _PLevel.PendingType = Convert.ToInt32(Enums.PendingType.Normal_MultipleQty);
 
 
@@ -265,20 +265,20 @@ namespace PelbeRio.ShowRoom
                 _SLLevel.BinId = AutoSR_TransCols.BinId.ToString();
                 _SLLevel.Key = AutoSR_TransCols.Qty.ToString();
                 _SLLevel.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
-                _SLLevel.BarcodeIdTabName = Enums.FTabs.body.ToString();
+                _SLLevel.BarcodeIdTabName = Enums.FTabs.Body.ToString();
                 _SLLevel.RackId = AutoSR_TransCols.VehicleColorId.ToString();
-                _SLLevel.RackIdTabName = Enums.FTabs.body.ToString();
+                _SLLevel.RackIdTabName = Enums.FTabs.Body.ToString();
                 // The sale quantity is posted as stock output, valued at the row rate, and stock
                 // valuation postings are also required.
                 _SLLevel.OutputQty = AutoSR_TransCols.Qty.ToString();
-                _SLLevel.OutputQtyTabName = Enums.FTabs.body.ToString();
+                _SLLevel.OutputQtyTabName = Enums.FTabs.Body.ToString();
                 _SLLevel.Rate = AutoSR_TransCols.Rate.ToString();
-                _SLLevel.RateTabName = Enums.FTabs.body.ToString();
+                _SLLevel.RateTabName = Enums.FTabs.Body.ToString();
                 _SLLevel.RequiredStockValuationPostings = true;
                 // TabId is set to the quantity column name, not to a tab name.
                 _SLLevel.TabId = AutoSR_TransCols.Qty.ToString();
 
-                _StockLedgerlevel.address = Enums.FTabs.body.ToString();
+                _StockLedgerlevel.address = Enums.FTabs.Body.ToString();
                 _StockLedgerlevel._screenLevelStockLedgerList.Add(_SLLevel);
 
                 _ScreenLevelFunctionalityList.Add(_StockLedgerlevel);

@@ -139,7 +139,7 @@ namespace PelbeRio.ShowRoom
 
 
             //Body
-            BFD bfdProductTax = new BFD(1) { TabName = "Vehicle Models", RequiredFooter = 1, address = FTabs.BThird.ToString() };
+            BFD bfdProductTax = new BFD(1) { TabName = "Vehicle Models", RequiredFooter = 1, address = FTabs.Body.ToString() };
             #region _ProductTaxMenuItemsList
             // Both menu items point at the line grid's address, so their actions apply to this
             // tab.
@@ -248,19 +248,19 @@ namespace PelbeRio.ShowRoom
                     BinId = AutoSR_TransCols.BinId.ToString(),
                     Key = AutoSR_TransCols.Qty.ToString(),
                     BarcodeId = AutoSR_TransCols.VehicleModelId.ToString(),
-                    BarcodeIdTabName = FTabs.BThird.ToString(),
+                    BarcodeIdTabName = FTabs.Body.ToString(),
                     RackId = AutoSR_TransCols.VehicleColorId.ToString(),
-                    RackIdTabName = FTabs.BThird.ToString(),
+                    RackIdTabName = FTabs.Body.ToString(),
                     InputQty = AutoSR_TransCols.Qty.ToString(),
-                    InputQtyTabName = FTabs.BThird.ToString(),
+                    InputQtyTabName = FTabs.Body.ToString(),
                     TabId = AutoSR_TransCols.Qty.ToString()
                 };
 
                 // The stock rule is bound to the line grid tab, the same tab that carries the
                 // model, colour and quantity columns.
-                qtyApplyData.address = FTabs.BThird.ToString();
+                qtyApplyData.address = FTabs.Body.ToString();
                 stockLedgerData.Rate = AutoSR_TransCols.Rate.ToString();
-                stockLedgerData.RateTabName = FTabs.BThird.ToString();
+                stockLedgerData.RateTabName = FTabs.Body.ToString();
                 // The line rate is used, and valuation postings are requested, so stock value
                 // moves along with quantity.
                 stockLedgerData.RequiredStockValuationPostings = true;

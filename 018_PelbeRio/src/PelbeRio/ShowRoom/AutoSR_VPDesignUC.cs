@@ -79,7 +79,7 @@ namespace PelbeRio.ShowRoom
             configData.HeaderColsList.Add(new FCopyVNo(++i, hfd.address).colData);
             configData.HeaderColsList.Add(new FCopyVNoFill(++i, hfd.address).colData);
             configData.HeaderColsList.Add(new FIRemarks(++i, hfd.address).colData);
-            var bvSummary = new HFD(0) { ColumnDefinitions = 1, GBName = "Summary", address = FTabs.Summary.ToString() };
+            var bvSummary = new HFD(0) { ColumnDefinitions = 1, GBName = "Summary", address = FTabs.H1.ToString() };
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++i, bvSummary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(++i, bvSummary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff(++i, bvSummary.address).colData);
@@ -94,8 +94,8 @@ namespace PelbeRio.ShowRoom
             configData.HeaderColsList.Add(new AutoSR_PSGST(++i, bvSummary.address, true, true, true).colData);
             configData.HeaderColsList.Add(new AutoSR_PCGST(++i, bvSummary.address, true, true, true).colData);
             configData.HeaderColsList.Add(new AutoSR_PIGST(++i, bvSummary.address, true, true, true).colData);
-            var bvCollection = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Collection", address = FTabs.Collection.ToString() };
-            var partyDetails = new HFD(0) { address = FTabs.PartyDetails.ToString() };
+            var bvCollection = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Collection", address = FTabs.H2.ToString() };
+            var partyDetails = new HFD(0) { address = FTabs.H0.ToString() };
             configData.HeaderColsList.Add(new FIPartyCreation(++i, partyDetails.address).colData);
             // The attachment column exists only when the logged-in session enables document
             // status; when it is off, no number is used for it and nothing follows it in the
@@ -114,7 +114,7 @@ namespace PelbeRio.ShowRoom
                 TabName = "Vehicle Models",
                 RequiredFooter = 1,
                 RequiredDefaultRow = 1,
-                address = FTabs.VPVModelBody.ToString()
+                address = FTabs.Body.ToString()
             };
             // Both delete actions are tied to the vehicle model grid by its address, and the
             // second shows the caption "Delete Invalid Rows".
@@ -154,7 +154,7 @@ namespace PelbeRio.ShowRoom
                 TabName = "Products",
                 RequiredFooter = 1,
                 RequiredDefaultRow = 1,
-                address = FTabs.VPProduct.ToString()
+                address = FTabs.BB.ToString()
             };
             var delFAddRow = new CustomMenuItem(_icontextMenu, "Delete") { address = vgvpBody.address };
             vpfBody._menuItemsList = new[] { delFAddRow };

@@ -102,7 +102,7 @@ namespace PelbeRio.ShowRoom
             HeaderHFD.RowDefinitions = 0;
             SummaryHFD.ColumnDefinitions = 1;
             SummaryHFD.GBName = "Summary";
-            SummaryHFD.address = FTabs.Summary.ToString();
+            SummaryHFD.address = FTabs.H1.ToString();
 
             // The summary totals continue the same hIndex sequence after the last header column.
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++hIndex, SummaryHFD.address).colData);
@@ -118,14 +118,14 @@ namespace PelbeRio.ShowRoom
             CollHFD.RowDefinitions = 0;
             CollHFD.ColumnDefinitions = 1;
             CollHFD.GBName = "Collection";
-            CollHFD.address = FTabs.Collection.ToString();
+            CollHFD.address = FTabs.H2.ToString();
 
             #endregion
 
             #region Body
 
             HFD NarrationHFD = new HFD(0);
-            NarrationHFD.address = FTabs.Narration.ToString();
+            NarrationHFD.address = FTabs.H0.ToString();
 
             // These columns are placed under the Narration address but are still added to
             // HeaderColsList, so they take the next hIndex values.
@@ -146,7 +146,7 @@ namespace PelbeRio.ShowRoom
 
             BodyBFD.TabName = "Vehicle Model";
             BodyBFD.RequiredFooter = 1;
-            BodyBFD.address = FTabs.VehicleModel.ToString();
+            BodyBFD.address = FTabs.Body.ToString();
             // RequiredDefaultRow and RequiredFooter turn on a default row and a footer for this
             // grid.
             BodyBFD.RequiredDefaultRow = 1;
@@ -209,7 +209,7 @@ namespace PelbeRio.ShowRoom
         }
 
         /// <summary>
-        /// Produces the pending-order link and the stock posting rules for the VehicleModel grid.
+        /// Produces the pending-order link and the stock posting rules for the Body grid.
         /// If no grid with that address exists in BfdList, the returned list is empty.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
@@ -217,7 +217,7 @@ namespace PelbeRio.ShowRoom
             List<ScreenLevelFunctionalityData> _functionalityData = new List<ScreenLevelFunctionalityData>();
             // The address must match the one given to BodyBFD in GetSystemDefinedColumns, or no
             // functionality is produced.
-            var bfd = configData.BfdList.Where(x => x.address.Equals(FTabs.VehicleModel.ToString())).ToArray();
+            var bfd = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
             if (bfd != null && bfd.Count() > 0)
             {
                 ScreenLevelFunctionalityData pendingFunctionality = new ScreenLevelFunctionalityData();
@@ -227,12 +227,12 @@ namespace PelbeRio.ShowRoom
                 pendingData.PendingBranch = FCols.BranchCategory.ToString();
                 pendingData.PendingBase = FCols.BranchId.ToString();
                 pendingData.PendingItem = AutoSR_TransCols.VehicleModelId.ToString();
-                pendingData.PendingItemAddress = FTabs.VehicleModel.ToString();
+                pendingData.PendingItemAddress = FTabs.Body.ToString();
                 pendingData.PendingValue = AutoSR_TransCols.Qty.ToString();
-                pendingData.PendingValueAddress = FTabs.VehicleModel.ToString(); ;
+                pendingData.PendingValueAddress = FTabs.Body.ToString(); ;
                 // This links lines to pending purchases rather than to other pending types.
                 pendingData.PendingType = Convert.ToInt32(PendingType.Pending_Purchase);
-                // Only the first grid with the VehicleModel address is used.
+                // Only the first grid with the Body address is used.
                 pendingFunctionality.address = bfd[0].address;
                 pendingFunctionality._screenLevelPendingsList.Add(pendingData);
                 _functionalityData.Add(pendingFunctionality);
@@ -247,18 +247,18 @@ namespace PelbeRio.ShowRoom
                 // Key and TabId both point at Qty, the same column used as the input quantity.
                 stockData.Key = AutoSR_TransCols.Qty.ToString();
                 stockData.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
-                stockData.BarcodeIdTabName =  FTabs.VehicleModel.ToString();
+                stockData.BarcodeIdTabName =  FTabs.Body.ToString();
                 stockData.RackId = AutoSR_TransCols.VehicleColorId.ToString();
-                stockData.RackIdTabName = FTabs.VehicleModel.ToString();
+                stockData.RackIdTabName = FTabs.Body.ToString();
                 stockData.InputQty = AutoSR_TransCols.Qty.ToString();
-                stockData.InputQtyTabName = FTabs.VehicleModel.ToString();
+                stockData.InputQtyTabName = FTabs.Body.ToString();
                 stockData.Rate = AutoSR_TransCols.Rate.ToString();
-                stockData.RateTabName = FTabs.VehicleModel.ToString();
+                stockData.RateTabName = FTabs.Body.ToString();
                 stockData.TabId = AutoSR_TransCols.Qty.ToString();
                 // Value postings are produced as well as quantity postings, valued at the line
                 // Rate.
                 stockData.RequiredStockValuationPostings = true;
-                stockFunctionality.address = FTabs.VehicleModel.ToString();
+                stockFunctionality.address = FTabs.Body.ToString();
                 stockFunctionality._screenLevelStockLedgerList.Add(stockData);
                 _functionalityData.Add(stockFunctionality);
 

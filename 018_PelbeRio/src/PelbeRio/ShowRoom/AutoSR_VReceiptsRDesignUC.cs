@@ -41,7 +41,7 @@ namespace PelbeRio.ShowRoom
             headerFootersData1.GBName = "Header";
             headerFootersData1.RowDefinitions = 0;
             headerFootersData1.ColumnDefinitions = 0;
-            headerFootersData1.address = FTabs.Tab1.ToString();
+            headerFootersData1.address = FTabs.H1.ToString();
             //Character Varying => Header Tab 1 (Each Column)
             int i = 0;
             // The pre-increment keeps header column indexes unique and in add order: Date is 1,
@@ -94,7 +94,7 @@ namespace PelbeRio.ShowRoom
             headerFootersData1.RowDefinitions = 0;
             headerFootersData4.ColumnDefinitions = 1;
             headerFootersData4.GBName = "Summary";
-            headerFootersData4.address = FTabs.Tab3.ToString();
+            headerFootersData4.address = FTabs.H2.ToString();
             //Character Varying => Header Tab 4 (Each Column)
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++i, headerFootersData4.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(++i, headerFootersData4.address).colData);
@@ -109,11 +109,11 @@ namespace PelbeRio.ShowRoom
             headerFootersData5.GBName = "Collection";
             // The Collection box gets an address but is never added to HfdList and no columns
             // point at it, so it does not appear on the screen.
-            headerFootersData5.address = FTabs.Tab4.ToString();
+            headerFootersData5.address = FTabs.H3.ToString();
             //String => Non-Tab Column Start
             HFD nonTabData = new HFD(0);
-            // Tab0 groups columns that are not shown in any design box.
-            nonTabData.address = FTabs.Tab0.ToString();//this is for creating a non-design group box
+            // H0 groups columns that are not shown in any design box.
+            nonTabData.address = FTabs.H0.ToString();//this is for creating a non-design group box
             configData.HeaderColsList.Add(new FIChargesDeductions(++i, nonTabData.address).colData);
             configData.HeaderColsList.Add(new FIInclusive(++i, nonTabData.address).colData);
             // The attachment column exists only when document status is on for the session. Since
@@ -135,7 +135,7 @@ namespace PelbeRio.ShowRoom
             bodyData1.TabName = "Vehicle Model";
             // RequiredFooter of 1 turns on the totals footer for the vehicle grid.
             bodyData1.RequiredFooter = 1;
-            bodyData1.address = FTabs.Tab15.ToString();
+            bodyData1.address = FTabs.Body.ToString();
             //Character Varying => Body Tab 1 (Each Column)
             CustomMenuItem menuItem1 = new CustomMenuItem(_icontextMenu, "Delete") { address = bodyData1.address };
             CustomMenuItem menuItem2 = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows") { address = bodyData1.address, Header = "Delete Invalid Rows" };
@@ -185,15 +185,15 @@ namespace PelbeRio.ShowRoom
 
         /// <summary>
         /// Adds the pending and stock ledger rules for the vehicle grid. The result is empty when
-        /// configData has no Tab15 body.
+        /// configData has no Body grid.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> functionality = new List<ScreenLevelFunctionalityData>();
-            // Both the pending tracking and the stock ledger hang off the Tab15 vehicle grid, so
+            // Both the pending tracking and the stock ledger hang off the Body vehicle grid, so
             // if GetSystemDefinedColumns stops adding that body tab, this returns an empty list
             // and receipts post no pendings and no stock.
-            BFD[] barcodeBFD = configData.BfdList.Where(x => x.address.Equals(FTabs.Tab15.ToString())).ToArray();
+            BFD[] barcodeBFD = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
             if (barcodeBFD != null && barcodeBFD.Count() > 0)
             {
                 #region("Screen Level Pendings")
@@ -220,23 +220,23 @@ namespace PelbeRio.ShowRoom
                 // column name affects both.
                 barcodeScanLedger.Key = AutoSR_TransCols.Qty.ToString();
                 barcodeScanLedger.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
-                barcodeScanLedger.BarcodeIdTabName = FTabs.Tab15.ToString();
+                barcodeScanLedger.BarcodeIdTabName = FTabs.Body.ToString();
                 // The vehicle model fills the barcode slot and the colour fills the rack slot, so
                 // stock is tracked per model and colour.
                 barcodeScanLedger.RackId = AutoSR_TransCols.VehicleColorId.ToString();
-                barcodeScanLedger.RackIdTabName = FTabs.Tab15.ToString();
+                barcodeScanLedger.RackIdTabName = FTabs.Body.ToString();
                 barcodeScanLedger.InputQty = AutoSR_TransCols.Qty.ToString();
-                barcodeScanLedger.InputQtyTabName = FTabs.Tab15.ToString();
+                barcodeScanLedger.InputQtyTabName = FTabs.Body.ToString();
                 // The ledger is posted under the barcode tab id even though this screen keys stock
                 // by vehicle model.
                 barcodeScanLedger.TabId = StockLedgerTabIds.Barcode.ToString();
                 barcodeScanLedger.Rate = AutoSR_TransCols.Rate.ToString();
-                barcodeScanLedger.RateTabName = FTabs.Tab15.ToString();
+                barcodeScanLedger.RateTabName = FTabs.Body.ToString();
                 // Stock valuation postings are turned on, so the line rate flows into the
                 // valuation as well as the quantity.
                 barcodeScanLedger.RequiredStockValuationPostings = true;
                 barcodeSLFDStockLedger._screenLevelStockLedgerList.Add(barcodeScanLedger);
-                barcodeSLFDStockLedger.address = FTabs.Tab15.ToString();
+                barcodeSLFDStockLedger.address = FTabs.Body.ToString();
                 functionality.Add(barcodeSLFDStockLedger);
                 #endregion
             }

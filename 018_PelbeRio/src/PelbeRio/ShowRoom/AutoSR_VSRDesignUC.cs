@@ -71,7 +71,7 @@ namespace PelbeRio.ShowRoom
             mainTab.GBName = "Header";
             mainTab.RowDefinitions = 0;
             mainTab.ColumnDefinitions = 0;
-            mainTab.address = FTabs.Tab1.ToString();
+            mainTab.address = FTabs.H1.ToString();
 
             // One counter numbers every header column across the main, summary and hidden tabs, so
             // positions run on from tab to tab. Inserting a column shifts the position of every
@@ -117,13 +117,13 @@ namespace PelbeRio.ShowRoom
             configData.HeaderColsList.Add(new AutoSR_Comments(++pos, mainTab.address).colData);
             configData.HeaderColsList.Add(new FIRemarks(++pos, mainTab.address).colData);
 
-            // From here the header columns go to the summary tab (Tab3). The screen-level
+            // From here the header columns go to the summary tab (H2). The screen-level
             // functionality in Functionality is bound to this same tab.
             HFD summaryTab = new HFD(0);
             mainTab.RowDefinitions = 0;
             summaryTab.ColumnDefinitions = 1;
             summaryTab.GBName = "Summary";
-            summaryTab.address = FTabs.Tab3.ToString();
+            summaryTab.address = FTabs.H2.ToString();
 
             configData.HeaderColsList.Add(new FICDCharges(++pos, summaryTab.address).colData);
             configData.HeaderColsList.Add(new FICDDeductions(++pos, summaryTab.address).colData);
@@ -145,13 +145,13 @@ namespace PelbeRio.ShowRoom
             collectionTab.RowDefinitions = 0;
             collectionTab.ColumnDefinitions = 1;
             collectionTab.GBName = "Collection";
-            collectionTab.address = FTabs.Tab4.ToString();
+            collectionTab.address = FTabs.H3.ToString();
 
-            // This tab gets only an address, Tab0, with no group name or grid settings. It holds
+            // This tab gets only an address, H0, with no group name or grid settings. It holds
             // the non-grid features such as pay, charges, bill adjustment and e-invoice.
             HFD otherTab = new HFD(0);
 
-            otherTab.address = FTabs.Tab0.ToString();
+            otherTab.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new FIPay(++pos, otherTab.address).colData);
             configData.HeaderColsList.Add(new FIChargesDeductions(++pos, otherTab.address).colData);
             configData.HeaderColsList.Add(new FIBillsAdjustment(++pos, otherTab.address).colData);
@@ -169,13 +169,13 @@ namespace PelbeRio.ShowRoom
             configData.HfdList.Add(mainTab);
             configData.HfdList.Add(summaryTab);
 
-            // The grid address Tab16 must match the address used for the stock posting in
+            // The grid address Body must match the address used for the stock posting in
             // Functionality and the menu items below.
             BFD bodyTab1 = new BFD(1);
 
             bodyTab1.TabName = "Vehicle  Models";
             bodyTab1.RequiredFooter = 1;
-            bodyTab1.address = FTabs.Tab16.ToString();
+            bodyTab1.address = FTabs.Body.ToString();
             var delete = new CustomMenuItem(_icontextMenu, "Delete");
             delete.address = bodyTab1.address;
 
@@ -240,7 +240,7 @@ namespace PelbeRio.ShowRoom
             if (configData.HfdList.Count() > 0)
             {
                 ScreenLevelFunctionalityData _sld = new ScreenLevelFunctionalityData(0);
-                _sld.address = FTabs.Tab3.ToString();
+                _sld.address = FTabs.H2.ToString();
                 // Both pending links read the same key column, Balance, and its sign picks
                 // the source. A value above 0 links to sales order pendings and a value below 0 to
                 // quotation pendings. A value of exactly 0 links to neither.
@@ -334,8 +334,8 @@ namespace PelbeRio.ShowRoom
             if (configData.BfdList.Count() > 0)
             {
                 ScreenLevelFunctionalityData _sld = new ScreenLevelFunctionalityData(0);
-                _sld.address = FTabs.Tab16.ToString();
-                // One stock posting per grid row on Tab16. The vehicle model is used as the
+                _sld.address = FTabs.Body.ToString();
+                // One stock posting per grid row on Body. The vehicle model is used as the
                 // barcode and the colour as the rack, so stock is tracked per model and colour in
                 // the header bin.
                 FTransStockLedgerData stockLedger = new FTransStockLedgerData(0);
@@ -343,14 +343,14 @@ namespace PelbeRio.ShowRoom
                 // Qty is both the key and the input quantity.
                 stockLedger.Key = AutoSR_TransCols.Qty.ToString();
                 stockLedger.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
-                stockLedger.BarcodeIdTabName = FTabs.Tab16.ToString();
+                stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedger.InputQty = AutoSR_TransCols.Qty.ToString();
-                stockLedger.InputQtyTabName = FTabs.Tab16.ToString();
+                stockLedger.InputQtyTabName = FTabs.Body.ToString();
                 stockLedger.RackId = AutoSR_TransCols.VehicleColorId.ToString();
-                stockLedger.RackIdTabName = FTabs.Tab16.ToString();
+                stockLedger.RackIdTabName = FTabs.Body.ToString();
                 stockLedger.TabId = StockLedgerTabIds.Tab_4.ToString();
                 stockLedger.Rate = AutoSR_TransCols.Rate.ToString();
-                stockLedger.RateTabName = FTabs.Tab16.ToString();
+                stockLedger.RateTabName = FTabs.Body.ToString();
                 // Stock value is posted as well, using the grid's Rate column.
                 stockLedger.RequiredStockValuationPostings = true;
                 _sld._screenLevelStockLedgerList.Add(stockLedger);

@@ -194,7 +194,7 @@ namespace PelbeRio.ShowRoom
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
 
-                    BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.VehicleModel.ToString(), _configData);
+                    BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
 
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, _bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, _companyData, "PurRet", "INV"))
                     {
@@ -270,7 +270,7 @@ namespace PelbeRio.ShowRoom
                     }
                     // Row totals, the pre-roundoff value and the bill value are recalculated
                     // before the bill is generated, so the bill carries the current amounts.
-                    BFD bfd = _fdh.GetBFD(FTabs.VehicleModel.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EWBEnabled.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, "ToBranchId");
                     bool IsOpenTransaction = false;

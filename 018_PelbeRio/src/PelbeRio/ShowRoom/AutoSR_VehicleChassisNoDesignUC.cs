@@ -97,7 +97,7 @@ namespace PelbeRio.ShowRoom
 
 
             // The grid holds one row per vehicle and has a single Delete item in its row menu.
-            BFD bfdChassisNo = new BFD(1) { TabName = "Chassis Info", RequiredFooter = 1, address = FTabs.BThird.ToString() };
+            BFD bfdChassisNo = new BFD(1) { TabName = "Chassis Info", RequiredFooter = 1, address = FTabs.Body.ToString() };
             #region _BChassisNoMenuItemsList
             CustomMenuItem _miChassisNoConditionalDelete = new CustomMenuItem(_chassisno, "Delete") { address = bfdChassisNo.address };
             bfdChassisNo._menuItemsList = new CustomMenuItem[1] { _miChassisNoConditionalDelete };

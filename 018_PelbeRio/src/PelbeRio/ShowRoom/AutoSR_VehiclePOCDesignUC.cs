@@ -83,14 +83,14 @@ namespace PelbeRio.ShowRoom
 
             // The summary group uses its own address, so the totals fields below are placed there
             // and not in the header group, while the counter keeps running.
-            var footerDesign = new HFD { ColumnDefinitions = 1, GBName = "Summary", address = FTabs.Gross.ToString() };
+            var footerDesign = new HFD { ColumnDefinitions = 1, GBName = "Summary", address = FTabs.H1.ToString() };
             headerDesign.RowDefinitions = 0;
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++x, footerDesign.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(++x, footerDesign.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff(++x, footerDesign.address).colData);
             configData.HeaderColsList.Add(new FIBillValue(++x, footerDesign.address).colData);
 
-            var headerDesign1 = new HFD { address = FTabs.Others.ToString(), };
+            var headerDesign1 = new HFD { address = FTabs.H0.ToString(), };
             configData.HeaderColsList.Add(new FIInclusive(++x, headerDesign1.address).colData);
             // The attachment field exists only when the session enables document status, so the
             // fields after it get a counter value one lower when it is off.
@@ -107,7 +107,7 @@ namespace PelbeRio.ShowRoom
             configData.HfdList.Add(footerDesign);
 
             // The vehicle model grid spans both layout columns and has a footer row.
-            var body = new BFD(1) { TabName = "Vehicle Model", RequiredFooter = 1, address = FTabs.POCBody.ToString() };
+            var body = new BFD(1) { TabName = "Vehicle Model", RequiredFooter = 1, address = FTabs.Body.ToString() };
 
             // Both menu items carry the grid's address so they act on its rows.
             var delmenuitem = new CustomMenuItem(_icontextMenu, "Delete");

@@ -50,7 +50,7 @@ namespace PelbeRio.ShowRoom
             hfd0.GBName = "Header";
             hfd0.RowDefinitions = 0;
             hfd0.ColumnDefinitions = 0;
-            hfd0.address = FTabs.AHeader.ToString();
+            hfd0.address = FTabs.H1.ToString();
 
             //Configuring Header Panel Controls in Each Position
             int _i = 0;
@@ -97,7 +97,7 @@ namespace PelbeRio.ShowRoom
             hfd0.RowDefinitions = 0;
             hfd2.ColumnDefinitions = 1;
             hfd2.GBName = "Summary";
-            hfd2.address = FTabs.Summary.ToString();
+            hfd2.address = FTabs.H2.ToString();
 
             // Summary fields keep numbering from the header's _i, so their ids follow the last
             // header field.
@@ -109,7 +109,7 @@ namespace PelbeRio.ShowRoom
 
             //Configuring Header Panel Positions
             HFD hfd3 = new HFD(0);
-            hfd3.address = FTabs.AMore.ToString();
+            hfd3.address = FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new FIInclusive(++_i, hfd3.address).colData);
             // The attachment field is added only when document status is enabled, so the WhatsApp

@@ -115,7 +115,7 @@ namespace PelbeRio.ShowRoom
             hfdHeader.RowDefinitions = 0;
             hfdSummary.ColumnDefinitions = 1;
             hfdSummary.GBName = "Summary";
-            hfdSummary.address = FTabs.Summary.ToString();
+            hfdSummary.address = FTabs.H1.ToString();
             configData.HeaderColsList.Add(new FICDCharges(++i, hfdSummary.address).colData);
             configData.HeaderColsList.Add(new FICDDeductions(++i, hfdSummary.address).colData);
             configData.HeaderColsList.Add(new FICDTotalCharges(++i, hfdSummary.address).colData);
@@ -137,11 +137,11 @@ namespace PelbeRio.ShowRoom
             hfdCollection.RowDefinitions = 0;
             hfdCollection.ColumnDefinitions = 1;
             hfdCollection.GBName = "Collection";
-            hfdCollection.address = FTabs.Collection.ToString();
+            hfdCollection.address = FTabs.H2.ToString();
 
             //Options
             var hfdOptions = new HFD(0);
-            hfdOptions.address = FTabs.Options.ToString();
+            hfdOptions.address = FTabs.H0.ToString();
             {
                 configData.HeaderColsList.Add(new FIPay(++i, hfdOptions.address).colData);
                 configData.HeaderColsList.Add(new FIChargesDeductions(++i, hfdOptions.address).colData);

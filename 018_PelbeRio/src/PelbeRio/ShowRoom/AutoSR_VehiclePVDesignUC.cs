@@ -93,7 +93,7 @@ namespace PelbeRio.ShowRoom
             #region General
             HFD headerfd = new HFD(0);
             headerfd.GBName = "Header"; headerfd.RowDefinitions = 0; headerfd.ColumnDefinitions = 0;
-            headerfd.address = FTabs.Tab1.ToString();
+            headerfd.address = FTabs.H1.ToString();
             int srno = 0;
             configData.HeaderColsList.Add(new AutoSR_Date(++srno, headerfd.address).colData);
             configData.HeaderColsList.Add(new AutoSR_BranchId(++srno, headerfd.address, true).colData);
@@ -146,7 +146,7 @@ namespace PelbeRio.ShowRoom
             headerfd.RowDefinitions = 0;
             headerfd1.ColumnDefinitions = 1;
             headerfd1.GBName = "Summary";
-            headerfd1.address = FTabs.Tab3.ToString();
+            headerfd1.address = FTabs.H2.ToString();
 
             configData.HeaderColsList.Add(new FICDCharges(++srno, headerfd1.address).colData);
             configData.HeaderColsList.Add(new FICDDeductions(++srno, headerfd1.address).colData);
@@ -167,16 +167,16 @@ namespace PelbeRio.ShowRoom
             #endregion
             #region Collection
             // headerfd2 is configured but never added to HfdList and no column uses its address,
-            // so the collection columns go to headerfd3 on Tab0 instead.
+            // so the collection columns go to headerfd3 on H0 instead.
             HFD headerfd2 = new HFD(0);
 
             headerfd2.RowDefinitions = 0;
             headerfd2.ColumnDefinitions = 1;
             headerfd2.GBName = "Collection";
-            headerfd2.address = FTabs.Tab4.ToString();
+            headerfd2.address = FTabs.H3.ToString();
             HFD headerfd3 = new HFD(0);
 
-            headerfd3.address = FTabs.Tab0.ToString();
+            headerfd3.address = FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new FIPay(++srno, headerfd3.address).colData);
             configData.HeaderColsList.Add(new FIChargesDeductions(++srno, headerfd3.address).colData);
@@ -193,7 +193,7 @@ namespace PelbeRio.ShowRoom
             #endregion
             #region Adding HeaderLists
             // Order matters: Functionality reads HfdList[0].address for the header postings, so
-            // headerfd3 (Tab0) must stay first.
+            // headerfd3 (H0) must stay first.
             configData.HfdList.Add(headerfd3);
             configData.HfdList.Add(headerfd);
             configData.HfdList.Add(headerfd1);
@@ -203,7 +203,7 @@ namespace PelbeRio.ShowRoom
 
             BFD bFd = new BFD(1); bFd.TabName = "Vehicle Model";
             bFd.RequiredFooter = 1;
-            bFd.address = FTabs.Tab16.ToString();
+            bFd.address = FTabs.Body.ToString();
             // A voucher made against an estimate starts with no blank row, presumably because its
             // rows come from the estimate; a normal voucher starts with one default row.
             if (VpAginstRmenuItemId > 0)
@@ -398,7 +398,7 @@ namespace PelbeRio.ShowRoom
                 if (VpAginstRmenuItemId == 0)
                 {
                     ScreenLevelFunctionalityData dataLevelScreen = new ScreenLevelFunctionalityData();
-                    dataLevelScreen.address = FTabs.Tab16.ToString();
+                    dataLevelScreen.address = FTabs.Body.ToString();
 
                     #region StockLedger List
                     FTransStockLedgerData stockLedger = new FTransStockLedgerData();
@@ -412,13 +412,13 @@ namespace PelbeRio.ShowRoom
                     // The vehicle model is posted in the barcode slot and the color in the rack
                     // slot, so stock is tracked per model and color.
                     stockLedger.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
-                    stockLedger.BarcodeIdTabName = FTabs.Tab16.ToString();
+                    stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                     stockLedger.RackId = AutoSR_TransCols.VehicleColorId.ToString();
-                    stockLedger.RackIdTabName = FTabs.Tab16.ToString();
+                    stockLedger.RackIdTabName = FTabs.Body.ToString();
                     stockLedger.InputQty = FCols.BillQty.ToString();
-                    stockLedger.InputQtyTabName = FTabs.Tab16.ToString();
+                    stockLedger.InputQtyTabName = FTabs.Body.ToString();
                     stockLedger.Rate = FCols.Rate.ToString();
-                    stockLedger.RateTabName = FTabs.Tab16.ToString();
+                    stockLedger.RateTabName = FTabs.Body.ToString();
                     stockLedger.RequiredStockValuationPostings = true;
                     stockLedger.TabId = StockLedgerTabIds.SLTId5.ToString();
                     dataLevelScreen._screenLevelStockLedgerList.Add(stockLedger);
@@ -437,18 +437,18 @@ namespace PelbeRio.ShowRoom
                     stockLedger.BinId = FCols.BinId.ToString();
                     stockLedger.Key = FCols.BillQty.ToString();
                     stockLedger.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
-                    stockLedger.BarcodeIdTabName = FTabs.Tab16.ToString();
+                    stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                     stockLedger.RackId = AutoSR_TransCols.VehicleColorId.ToString();
-                    stockLedger.RackIdTabName = FTabs.Tab16.ToString();
+                    stockLedger.RackIdTabName = FTabs.Body.ToString();
                     stockLedger.InputQty = FCols.BillQty.ToString();
-                    stockLedger.InputQtyTabName = FTabs.Tab16.ToString();
+                    stockLedger.InputQtyTabName = FTabs.Body.ToString();
                     stockLedger.Rate = FCols.Rate.ToString();
-                    stockLedger.RateTabName = FTabs.Tab16.ToString();
+                    stockLedger.RateTabName = FTabs.Body.ToString();
                     stockLedger.TabId = StockLedgerTabIds.SLTId5.ToString();
                     dataLevelScreen._screenLevelStockValuationList.Add(stockLedger);
 
                     #endregion
-                    dataLevelScreen.address = FTabs.Tab16.ToString();
+                    dataLevelScreen.address = FTabs.Body.ToString();
                     conditionalList.Add(dataLevelScreen);
                 }
             }

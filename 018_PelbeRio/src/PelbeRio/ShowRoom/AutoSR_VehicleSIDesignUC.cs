@@ -69,7 +69,7 @@ namespace PelbeRio.ShowRoom
             sc2.RowDefinitions = 0;
             sc2.ColumnDefinitions = 0;
             sc2.address = FTabs.Header.ToString();
-            // One running index is shared by the Header, Summary and FeaturesData groups. Each
+            // One running index is shared by the Header, Summary and H0 groups. Each
             // column's index therefore reflects its position across all header groups, not within
             // its own group.
             int index = 0;
@@ -124,7 +124,7 @@ namespace PelbeRio.ShowRoom
             sdp.GBName = "Summary";
             sdp.address = FTabs.HeaderSummary.ToString();
             // The Summary group continues the header index where the Header group stopped. If a
-            // Header column is added or removed, every Summary and FeaturesData index shifts with
+            // Header column is added or removed, every Summary and H0 index shifts with
             // it.
             configData.HeaderColsList.Add(new FICDCharges(++index, sdp.address).colData);
             configData.HeaderColsList.Add(new FICDDeductions(++index, sdp.address).colData);
@@ -152,15 +152,15 @@ namespace PelbeRio.ShowRoom
             col.RowDefinitions = 0;
             col.ColumnDefinitions = 1;
             col.GBName = "Collection";
-            col.address = FTabs.Collection.ToString();
+            col.address = FTabs.H1.ToString();
             HFD fd = new HFD(0);//3
-            fd.address = FTabs.FeaturesData.ToString();
-            // These FeaturesData entries go into the same HeaderColsList as the visible header
-            // fields. They are told apart only by the FeaturesData address.
+            fd.address = FTabs.H0.ToString();
+            // These H0 entries go into the same HeaderColsList as the visible header
+            // fields. They are told apart only by the H0 address.
             configData.HeaderColsList.Add(new FIPay(++index, fd.address).colData);
             configData.HeaderColsList.Add(new FIPartyCreation(++index, fd.address).colData);
             // The attachment column exists only when the session's DocumentStatus is on. When it
-            // is off, every later FeaturesData column's index is one lower than in the enabled
+            // is off, every later H0 column's index is one lower than in the enabled
             // case.
             if (LoginUserSession.DocumentStatus)
                 configData.HeaderColsList.Add(new FIDocumentAttachment(++index, fd.address).colData);
@@ -186,7 +186,7 @@ namespace PelbeRio.ShowRoom
             // context action that deletes invalid rows, so its menu array has two slots.
             sc1.RequiredFooter = 1;
             sc1.RequiredDefaultRow = 1;
-            sc1.address = FTabs.VehicleModelPurchase.ToString();
+            sc1.address = FTabs.Body.ToString();
             // Each menu item carries its grid's address so the shared context-menu handler can
             // tell which grid the action applies to.
             CustomMenuItem _menuItem_deleteData_sc1 = new CustomMenuItem(_icontextMenu, $"Delete");
@@ -246,7 +246,7 @@ namespace PelbeRio.ShowRoom
             sc2n.TabName = "Products";
             sc2n.RequiredFooter = 1;
             sc2n.RequiredDefaultRow = 1;
-            sc2n.address = FTabs.VehicleProductSales.ToString();
+            sc2n.address = FTabs.BB.ToString();
             CustomMenuItem _menuItem_deleteData_sc2 = new CustomMenuItem(_icontextMenu, $"Delete");
             _menuItem_deleteData_sc2.address = sc2n.address;
             sc2n._menuItemsList = new CustomMenuItem[1];
@@ -507,11 +507,11 @@ namespace PelbeRio.ShowRoom
                 pend.PendingBranch = FCols.BranchId.ToString();
                 pend.PendingBase = FCols.AccountId.ToString();
                 pend.PendingItem = AutoSR_TransCols.VehicleModelId.ToString();
-                pend.PendingItemAddress = FTabs.VehicleModelPurchase.ToString();
+                pend.PendingItemAddress = FTabs.Body.ToString();
                 pend.PendingValue = AutoSR_TransCols.Qty.ToString();
-                pend.PendingValueAddress = FTabs.VehicleModelPurchase.ToString();
+                pend.PendingValueAddress = FTabs.Body.ToString();
                 pend.PendingType = (int)PendingType.SI_VH;
-                sd.address = FTabs.VehicleModelPurchase.ToString();
+                sd.address = FTabs.Body.ToString();
                 sd._screenLevelPendingsList.Add(pend);
                 fd.Add(sd);
                 ScreenLevelFunctionalityData sdstl = new ScreenLevelFunctionalityData(0);
@@ -528,17 +528,17 @@ namespace PelbeRio.ShowRoom
                 // For vehicles, the model fills the barcode slot and the colour fills the rack
                 // slot. Stock is therefore tracked per model and colour pair.
                 stl.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
-                stl.BarcodeIdTabName = FTabs.VehicleModelPurchase.ToString();
+                stl.BarcodeIdTabName = FTabs.Body.ToString();
                 stl.RackId = AutoSR_TransCols.VehicleColorId.ToString();
-                stl.RackIdTabName = FTabs.VehicleModelPurchase.ToString();
+                stl.RackIdTabName = FTabs.Body.ToString();
                 stl.OutputQty = AutoSR_TransCols.Qty.ToString();
-                stl.OutputQtyTabName = FTabs.VehicleModelPurchase.ToString();
+                stl.OutputQtyTabName = FTabs.Body.ToString();
                 stl.Rate = AutoSR_TransCols.Rate.ToString();
-                stl.RateTabName = FTabs.VehicleModelPurchase.ToString();
+                stl.RateTabName = FTabs.Body.ToString();
                 // Valuation postings go out with the quantity movement, using Rate from the same
                 // grid.
                 stl.RequiredStockValuationPostings = true;
-                sdstl.address = FTabs.VehicleModelPurchase.ToString();
+                sdstl.address = FTabs.Body.ToString();
                 stl.BinId = AutoSR_TransCols.BinId.ToString();
                 stl.TabId = ((int)StockLedgerTabIds.SIVPUCT).ToString();
                 sdstl._screenLevelStockLedgerList.Add(stl);
@@ -553,15 +553,15 @@ namespace PelbeRio.ShowRoom
                 // alone, with no rack.
                 vsStl.Key = new AutoSRScreenConfigData().GetTransactionQtyType(configData);
                 vsStl.BarcodeId = AutoSR_TransCols.ProductId.ToString();
-                vsStl.BarcodeIdTabName = FTabs.VehicleProductSales.ToString();
+                vsStl.BarcodeIdTabName = FTabs.BB.ToString();
                 vsStl.OutputQty = AutoSR_TransCols.Qty.ToString();
-                vsStl.OutputQtyTabName = FTabs.VehicleProductSales.ToString();
+                vsStl.OutputQtyTabName = FTabs.BB.ToString();
                 vsStl.Rate = AutoSR_TransCols.Rate.ToString();
                 // The product output quantity is read from the products grid, but the rate tab
                 // name points at the vehicle grid.
-                vsStl.RateTabName = FTabs.VehicleModelPurchase.ToString();
+                vsStl.RateTabName = FTabs.Body.ToString();
                 vsStl.RequiredStockValuationPostings = true;
-                sdVSstl.address = FTabs.VehicleProductSales.ToString();
+                sdVSstl.address = FTabs.BB.ToString();
                 vsStl.BinId = AutoSR_TransCols.BinId.ToString();
                 vsStl.TabId = ((int)StockLedgerTabIds.SIPSUCT).ToString();
                 sdVSstl._screenLevelStockLedgerList.Add(vsStl);

@@ -69,7 +69,7 @@ namespace PelbeRio.ShowRoom.PDI
                 if (columnData.Address.StartsWith("H"))
                 {
 
-                    BFD _bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                    BFD _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     // Ticking the header Received box removes every body row whose Received is
                     // already checked.
@@ -81,7 +81,7 @@ namespace PelbeRio.ShowRoom.PDI
                 }
                 else if (columnData.Address.StartsWith("B"))
                 {
-                    BFD _bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                    BFD _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                 }
 
@@ -105,7 +105,7 @@ namespace PelbeRio.ShowRoom.PDI
                 if (columnData.Address.StartsWith("H"))
                 {
 
-                    BFD _bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+                    BFD _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     if (columnData.ColumnName == "WCDelete")
                     {
                         DeleteSelectedRows();
@@ -128,7 +128,7 @@ namespace PelbeRio.ShowRoom.PDI
         private void DeleteSelectedRows()
         {
 
-            BFD _bfd = _fdh.GetBFD(FTabs.FBody.ToString(), _configData);
+            BFD _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             ObservableCollection<FTransDynamicData> sourceCollection = _dexph.GetBodyDataSource(_bfd);
             if (sourceCollection != null && sourceCollection.Count > 0)
             {

@@ -155,7 +155,7 @@ namespace PelbeRio.ShowRoom.PDI
         /// </summary>
         private void JobcardINoviceWCData(FTransDynamicData rowData)
         {
-            BFD _bfd = _dexph.GetBFD(FTabs.FBody.ToString(), _configData);
+            BFD _bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             // The body is cleared first, so pressing GetWCData again replaces the rows rather than
             // adding them a second time.
             _dexph.ClearBodyDataSource(_bfd, _configData._editTransDetails._EditTransId);

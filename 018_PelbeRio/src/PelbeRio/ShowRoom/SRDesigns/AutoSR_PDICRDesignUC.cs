@@ -72,7 +72,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             BFD bfd2 = new BFD(1);
             bfd2.TabName = "Products";
             bfd2.RequiredFooter = 1;
-            bfd2.address = FTabs.StockBody1.ToString();
+            bfd2.address = FTabs.Body.ToString();
             // Both context menu items are bound to the stock body address, so they act on the
             // Products grid. They receive _icontextMenu, which may be null.
             CustomMenuItem delete = new CustomMenuItem(_icontextMenu, "Delete");
@@ -119,7 +119,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
         }
         /// <summary>
         /// Stock linkage is set up only when a body group exists. It reads product, quantity and
-        /// bin from the StockBody1 grid.
+        /// bin from the Body grid.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
@@ -137,12 +137,12 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 // The quantity type key is worked out from the screen configuration.
                 slfs.Key = stockQty.GetTransactionQtyType(configData);
                 slfs.BarcodeId = AutoSR_TransCols.ProductId.ToString();
-                slfs.BarcodeIdTabName = FTabs.StockBody1.ToString();
+                slfs.BarcodeIdTabName = FTabs.Body.ToString();
                 slfs.InputQty = AutoSR_TransCols.Qty.ToString();
-                slfs.InputQtyTabName = FTabs.StockBody1.ToString();
+                slfs.InputQtyTabName = FTabs.Body.ToString();
                 // The screen-level entry uses the same tab as the barcode and quantity inputs, so
                 // stock lookups and the grid refer to the same rows.
-                screenLevel.address = FTabs.StockBody1.ToString();
+                screenLevel.address = FTabs.Body.ToString();
                 slfs.BinId = AutoSR_TransCols.BinId.ToString();
                 slfs.TabId = StockLedgerTabIds.TransTabSlfs.ToString();
                 screenLevel._screenLevelStockLedgerList.Add(slfs);

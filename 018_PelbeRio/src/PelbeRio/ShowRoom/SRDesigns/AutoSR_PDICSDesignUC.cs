@@ -100,7 +100,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             var body1 = new BFD(1);
             body1.TabName = "Products";
             body1.RequiredFooter = 1;
-            body1.address = FTabs.TransTab.ToString();
+            body1.address = FTabs.Body.ToString();
             // Both menu items are bound to the product grid through its address, so their actions
             // run against that grid's rows.
             CustomMenuItem deleteMenu = new CustomMenuItem(_icontextMenu, LanguageKeyTags.Delete.ToString()) { address = body1.address };
@@ -166,11 +166,11 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 // reduces the warranty claim send pending; the account comes from the header,
                 // which only this menu shows.
                 pendingsConfig.PendingValue = FCols.Qty.ToString();
-                pendingsConfig.PendingValueAddress = FTabs.TransTab.ToString();
+                pendingsConfig.PendingValueAddress = FTabs.Body.ToString();
                 pendingsConfig.PendingItem = FCols.ProductId.ToString();
-                pendingsConfig.PendingItemAddress = FTabs.TransTab.ToString();
+                pendingsConfig.PendingItemAddress = FTabs.Body.ToString();
                 pendingsConfig.PendingType = (int)PendingType.WarrantyClaimSend;
-                config.address = FTabs.TransTab.ToString();
+                config.address = FTabs.Body.ToString();
                 config._screenLevelPendingsList.Add(pendingsConfig);
                 configFinalList.Add(config);
 

@@ -77,7 +77,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             var body1 = new BFD(1);
             body1.TabName = "Products";
             body1.RequiredFooter = 1;
-            body1.address = FTabs.TransTab.ToString();
+            body1.address = FTabs.Body.ToString();
             // The grid starts with one empty row, so a complaint can be entered without adding a
             // row first.
             body1.RequiredDefaultRow = 1;

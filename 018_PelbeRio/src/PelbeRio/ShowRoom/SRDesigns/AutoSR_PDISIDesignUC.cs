@@ -96,7 +96,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             body1.RequiredFooter = 1;
             // The grid starts with one empty row for entry.
             body1.RequiredDefaultRow = 1;
-            body1.address = FTabs.TransTab.ToString();
+            body1.address = FTabs.Body.ToString();
             CustomMenuItem deleteMenu = new CustomMenuItem(_icontextMenu, LanguageKeyTags.Delete.ToString()) { address = body1.address };
             CustomMenuItem deleteInvalidRowsMenu = new CustomMenuItem(_icontextMenu, LanguageKeyTags.DeleteInvalidRows.ToString()) { address = body1.address, Header = "Delete Invalid Rows" };
             body1._menuItemsList = new CustomMenuItem[] { deleteMenu, deleteInvalidRowsMenu };
@@ -148,13 +148,13 @@ namespace PelbeRio.ShowRoom.SRDesigns
                     // product by its quantity.
                     pendingsConfig.PendingBase = AutoTransCols.JobcardId.ToString();
                     pendingsConfig.PendingValue = FCols.Qty.ToString();
-                    pendingsConfig.PendingValueAddress = FTabs.TransTab.ToString();
+                    pendingsConfig.PendingValueAddress = FTabs.Body.ToString();
                     pendingsConfig.PendingItem = FCols.ProductId.ToString();
-                    pendingsConfig.PendingItemAddress = FTabs.TransTab.ToString();
+                    pendingsConfig.PendingItemAddress = FTabs.Body.ToString();
                     // This pending type is also used as the condition value for the stock movement
                     // below, so changing it affects both.
                     pendingsConfig.PendingType = (int)PendingType.HomePDIJobcard;
-                    config.address = FTabs.TransTab.ToString();
+                    config.address = FTabs.Body.ToString();
                     config._screenLevelPendingsList.Add(pendingsConfig);
                     configFinalList.Add(config);
 
@@ -178,10 +178,10 @@ namespace PelbeRio.ShowRoom.SRDesigns
                         // Stock is moved by ProductId and Qty from the product grid, into or out
                         // of the row's bin.
                         QuantityConfig.BarcodeId = AutoSR_TransCols.ProductId.ToString();
-                        QuantityConfig.BarcodeIdTabName = FTabs.TransTab.ToString();
+                        QuantityConfig.BarcodeIdTabName = FTabs.Body.ToString();
                         QuantityConfig.OutputQty = AutoSR_TransCols.Qty.ToString();
-                        QuantityConfig.OutputQtyTabName = FTabs.TransTab.ToString();
-                        config.address = FTabs.TransTab.ToString();
+                        QuantityConfig.OutputQtyTabName = FTabs.Body.ToString();
+                        config.address = FTabs.Body.ToString();
                         QuantityConfig.BinId = AutoSR_TransCols.BinId.ToString();
                         QuantityConfig.TabId = StockLedgerTabIds.StockLedger.ToString();
                         // Only this entry is registered in the stock ledger list, and it is added

@@ -79,7 +79,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             HFD hfd2 = new HFD(0);
             hfd2.GBName = "Jobcard Details";
            
-            hfd2.address = FTabs.Jobcard_Tab.ToString();
+            hfd2.address = FTabs.H0.ToString();
             // Turning off RequiredValidation lets the job card group be left empty without
             // blocking entry.
             hfd2.RequiredValidation = false;
@@ -92,7 +92,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             BFD bfd1 = new BFD(1);
             bfd1.TabName = "Products";
             bfd1.RequiredFooter = 1;
-            bfd1.address = FTabs.Body_Tab.ToString();
+            bfd1.address = FTabs.Body.ToString();
 
             // The command strings "Delete" and "DeleteInvalidRows" are what the context menu
             // receives. Only the second one gets a display Header.
@@ -145,16 +145,16 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 // with no row condition.
                 transStockLedger.Key = new AutoScreenConfigData().GetTransactionQtyType(configData);
                 transStockLedger.BarcodeId = AutoSR_TransCols.ProductId.ToString();
-                transStockLedger.BarcodeIdTabName = FTabs.Body_Tab.ToString();
+                transStockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                 transStockLedger.InputQty = AutoSR_TransCols.Qty.ToString();
-                transStockLedger.InputQtyTabName = FTabs.Body_Tab.ToString();
+                transStockLedger.InputQtyTabName = FTabs.Body.ToString();
 
-                screenLevelTransCol.address = FTabs.Body_Tab.ToString();
+                screenLevelTransCol.address = FTabs.Body.ToString();
 
                 transStockLedger.BinId = AutoSR_TransCols.BinId.ToString();
                 transStockLedger.TabId = StockLedgerTabIds._SalesTab5.ToString();
                 transStockLedger.Rate = AutoSR_TransCols.Rate.ToString();
-                transStockLedger.RateTabName = FTabs.Body_Tab.ToString();
+                transStockLedger.RateTabName = FTabs.Body.ToString();
 
                 screenLevelTransCol._screenLevelStockLedgerList.Add(transStockLedger);
                 _screenLevelTransCol.Add(screenLevelTransCol);
@@ -172,10 +172,10 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 // uses AutoScreenConfigData.
                 transStockLedger1.Key = new AutoSRScreenConfigData().GetTransactionQtyType(configData);
                 transStockLedger1.BarcodeId = AutoSR_TransCols.ProductId.ToString();
-                transStockLedger1.BarcodeIdTabName = FTabs.Body_Tab.ToString();
+                transStockLedger1.BarcodeIdTabName = FTabs.Body.ToString();
                 transStockLedger1.InputQty = AutoSR_TransCols.Qty.ToString();
-                transStockLedger1.InputQtyTabName = FTabs.Body_Tab.ToString();
-                screenLevelTransRow.address = FTabs.Body_Tab.ToString();
+                transStockLedger1.InputQtyTabName = FTabs.Body.ToString();
+                screenLevelTransRow.address = FTabs.Body.ToString();
 
                 transStockLedger1.BinId = AutoSR_TransCols.BinId.ToString();
                 transStockLedger1.TabId = StockLedgerTabIds._PendingBillTab7.ToString();

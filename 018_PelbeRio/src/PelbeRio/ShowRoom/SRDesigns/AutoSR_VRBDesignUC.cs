@@ -62,7 +62,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             hfdSummary.RowDefinitions = 0;
             hfdSummary.ColumnDefinitions = 1;
             hfdSummary.GBName = "Summary";
-            hfdSummary.address = FTabs.Summary.ToString();
+            hfdSummary.address = FTabs.H0.ToString();
             // These four summary fields take the Summary address, so they fall under the summary
             // group even though they go into the same HeaderColsList as the header fields.
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++n, hfdSummary.address).colData);
@@ -77,7 +77,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             BFD bfd = new BFD();
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Transactions.ToString();
+            bfd.address = FTabs.Body.ToString();
             // Spans both header columns so the item grid runs the full width under the header and
             // summary groups.
             bfd.ColSpan = 2;
@@ -137,7 +137,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData screenLvlFunc = new ScreenLevelFunctionalityData(0);
-                screenLvlFunc.address = FTabs.Transactions.ToString();
+                screenLvlFunc.address = FTabs.Body.ToString();
 
                 // Unlike the opening stock screen, no rate or color column is mapped and stock
                 // valuation postings are not requested, so only model and quantity reach the
@@ -147,9 +147,9 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 stockLedgerFeaturesData.Key = AutoSR_TransCols.Qty.ToString();
                 stockLedgerFeaturesData.BinId = AutoSR_TransCols.BinId.ToString();
                 stockLedgerFeaturesData.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
-                stockLedgerFeaturesData.BarcodeIdTabName = FTabs.Transactions.ToString();
+                stockLedgerFeaturesData.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedgerFeaturesData.InputQty = AutoSR_TransCols.Qty.ToString();
-                stockLedgerFeaturesData.InputQtyTabName = FTabs.Transactions.ToString();
+                stockLedgerFeaturesData.InputQtyTabName = FTabs.Body.ToString();
 
                 stockLedgerFeaturesData.TabId = StockLedgerTabIds.Transactions.ToString();
                 screenLvlFunc._screenLevelStockLedgerList.Add(stockLedgerFeaturesData);

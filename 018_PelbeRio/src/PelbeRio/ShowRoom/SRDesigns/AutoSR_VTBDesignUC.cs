@@ -56,7 +56,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = FTabs.Tab6.ToString()
+                address = FTabs.H1.ToString()
             };
 
             // The summary fields (bill value before roundoff, roundoff type, roundoff, bill value)
@@ -65,13 +65,13 @@ namespace PelbeRio.ShowRoom.SRDesigns
             {
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = FTabs.Tab8.ToString()
+                address = FTabs.H2.ToString()
             };
 
             // The e-waybill fields are placed at this address.
             var _hfd3 = new HFD(0)
             {
-                address = FTabs.Tab5.ToString()
+                address = FTabs.H0.ToString()
             };
 
             //Header Cols
@@ -125,14 +125,14 @@ namespace PelbeRio.ShowRoom.SRDesigns
             configData.HfdList.Add(_hfd2);
 
 
-            // The grid is created with one footer row and one default row. Its Tab1 address is the
+            // The grid is created with one footer row and one default row. Its Body address is the
             // key that Functionality matches on.
             var _bfd1 = new BFD(1)
             {
                 TabName = "Vehicle  Models",
                 RequiredFooter = 1,
                 RequiredDefaultRow = 1,
-                address = FTabs.Tab1.ToString()
+                address = FTabs.Body.ToString()
             };
 
 
@@ -199,7 +199,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             _bfd1.bodyColsList.Add(new AutoSR_EngineNos(++colIndex, _bfd1.address).colData);
 
             // Only this grid is added to BfdList, so Functionality finds at most this one entry at
-            // Tab1.
+            // Body.
             configData.BfdList.Add(_bfd1);
 
 
@@ -213,15 +213,15 @@ namespace PelbeRio.ShowRoom.SRDesigns
             return configData;
         }
         /// <summary>
-        /// Builds one functionality entry for the Tab1 grid. If no grid has that address, it
+        /// Builds one functionality entry for the Body grid. If no grid has that address, it
         /// returns an empty list.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             var masterSLData = new List<ScreenLevelFunctionalityData>();
-            // The lookup is by address rather than by position. When several grids share Tab1,
+            // The lookup is by address rather than by position. When several grids share Body,
             // only the first is used.
-            var vsbfd = configData.BfdList.Where(x => x.address.Equals(FTabs.Tab1.ToString())).ToArray();
+            var vsbfd = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
             if (vsbfd != null && vsbfd.Count() > 0)
             {
                 var sLData = new ScreenLevelFunctionalityData(0);
@@ -233,9 +233,9 @@ namespace PelbeRio.ShowRoom.SRDesigns
                     PendingBranch = FCols.Tab6C12.ToString(),
                     PendingBase = FCols.Tab6C15.ToString(),
                     PendingItem = AutoSR_TransCols.VehicleModelId.ToString(),
-                    PendingItemAddress = FTabs.Tab1.ToString(),
+                    PendingItemAddress = FTabs.Body.ToString(),
                     PendingValue = AutoSR_TransCols.Qty.ToString(),
-                    PendingValueAddress = FTabs.Tab1.ToString(),
+                    PendingValueAddress = FTabs.Body.ToString(),
                     PendingType = Convert.ToInt32(PendingType.TransferOrder),
                     PendingToBranch = AutoSR_TransCols.ToBranchId.ToString()
                 };
@@ -248,12 +248,12 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 {
                     Key = AutoSR_TransCols.Qty.ToString(),
                     BarcodeId = AutoSR_TransCols.VehicleModelId.ToString(),
-                    BarcodeIdTabName = FTabs.Tab1.ToString(),
+                    BarcodeIdTabName = FTabs.Body.ToString(),
                     OutputQty = AutoSR_TransCols.Qty.ToString(),
-                    OutputQtyTabName = FTabs.Tab1.ToString(),
+                    OutputQtyTabName = FTabs.Body.ToString(),
                     TabId = Convert.ToString(StockLedgerTabIds.SalesInvoice),
                     Rate = AutoSR_TransCols.Rate.ToString(),
-                    RateTabName = FTabs.Tab1.ToString()
+                    RateTabName = FTabs.Body.ToString()
                 };
                 sLData._screenLevelStockLedgerList.Add(_stockLedger);
                 masterSLData.Add(sLData);

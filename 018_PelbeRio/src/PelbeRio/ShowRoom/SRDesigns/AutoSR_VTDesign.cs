@@ -55,7 +55,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = FTabs.Tab6.ToString()
+                address = FTabs.H1.ToString()
             };
 
             // The summary fields 17 to 20 are placed at this address, separate from the main
@@ -64,13 +64,13 @@ namespace PelbeRio.ShowRoom.SRDesigns
             {
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = FTabs.Tab8.ToString()
+                address = FTabs.H2.ToString()
             };
 
             // No header field is placed at this address, yet the tab is still registered below.
             var _hfd3 = new HFD(0)
             {
-                address = FTabs.Tab5.ToString()
+                address = FTabs.H0.ToString()
             };
 
             //Header Cols
@@ -122,14 +122,14 @@ namespace PelbeRio.ShowRoom.SRDesigns
             configData.HfdList.Add(_hfd2);
 
 
-            // The Tab1 address is the key Functionality uses to find this grid and attach its
+            // The Body address is the key Functionality uses to find this grid and attach its
             // stock-ledger rules.
             var _bfd1 = new BFD(1)
             {
                 TabName = "Vehicle  Models",
                 RequiredFooter = 1,
                 RequiredDefaultRow = 1,
-                address = FTabs.Tab1.ToString()
+                address = FTabs.Body.ToString()
             };
 
 
@@ -196,7 +196,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             _bfd1.bodyColsList.Add(new AutoSR_EngineNos(++colIndex, _bfd1.address).colData);
 
             // Only this grid is added to BfdList, so Functionality finds at most this one entry at
-            // Tab1.
+            // Body.
             configData.BfdList.Add(_bfd1);
 
 
@@ -210,13 +210,13 @@ namespace PelbeRio.ShowRoom.SRDesigns
             return configData;
         }
         /// <summary>
-        /// Builds one functionality entry for the Tab1 grid, with no pending rule. If no grid has
+        /// Builds one functionality entry for the Body grid, with no pending rule. If no grid has
         /// that address, it returns an empty list.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             var masterSLData = new List<ScreenLevelFunctionalityData>();
-            var vsbfd = configData.BfdList.Where(x => x.address.Equals(FTabs.Tab1.ToString())).ToArray();
+            var vsbfd = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
             if (vsbfd != null && vsbfd.Count() > 0)
             {
                 var sLData = new ScreenLevelFunctionalityData(0);
@@ -229,12 +229,12 @@ namespace PelbeRio.ShowRoom.SRDesigns
                     Key = AutoSR_TransCols.Qty.ToString(),
                     BinId = AutoSR_TransCols.BinId.ToString(),
                     BarcodeId = AutoSR_TransCols.VehicleModelId.ToString(),
-                    BarcodeIdTabName = FTabs.Tab1.ToString(),
+                    BarcodeIdTabName = FTabs.Body.ToString(),
                     OutputQty = AutoSR_TransCols.Qty.ToString(),
-                    OutputQtyTabName = FTabs.Tab1.ToString(),
+                    OutputQtyTabName = FTabs.Body.ToString(),
                     TabId = Convert.ToString(StockLedgerTabIds.SalesInvoice),
                     Rate = AutoSR_TransCols.Rate.ToString(),
-                    RateTabName = FTabs.Tab1.ToString()
+                    RateTabName = FTabs.Body.ToString()
                 };
                 sLData._screenLevelStockLedgerList.Add(_stockLedger);
 
@@ -247,12 +247,12 @@ namespace PelbeRio.ShowRoom.SRDesigns
                     Key = AutoSR_TransCols.Qty.ToString(),
                     BinId = AutoSR_TransCols.ToBinId.ToString(),
                     BarcodeId = AutoSR_TransCols.VehicleModelId.ToString(),
-                    BarcodeIdTabName = FTabs.Tab1.ToString(),
+                    BarcodeIdTabName = FTabs.Body.ToString(),
                     InputQty = AutoSR_TransCols.Qty.ToString(),
-                    InputQtyTabName = FTabs.Tab1.ToString(),
+                    InputQtyTabName = FTabs.Body.ToString(),
                     TabId = Convert.ToString(StockLedgerTabIds.SalesInvoice),
                     Rate = AutoSR_TransCols.Rate.ToString(),
-                    RateTabName = FTabs.Tab1.ToString(),
+                    RateTabName = FTabs.Body.ToString(),
                 };
                 // Both ledger lines sit on the same functionality entry, so they are applied
                 // together for the grid.

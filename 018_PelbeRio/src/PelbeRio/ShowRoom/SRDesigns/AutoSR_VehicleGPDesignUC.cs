@@ -78,7 +78,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             // The summary fields sit in the footer tab: value before round-off, round-off type,
             // round-off, bill value and due.
             hfd1.RowDefinitions = 0; hfd2.ColumnDefinitions = 1; hfd2.GBName = "Summary";
-            hfd2.address = FTabs.Footer_Tab.ToString();
+            hfd2.address = FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(keyValue = keyValue + 1, hfd2.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(keyValue = keyValue + 1, hfd2.address).colData);
@@ -94,7 +94,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             BFD bfd1 = new BFD(1);
             bfd1.TabName = "Vehicle Models";
             bfd1.RequiredFooter = 1;
-            bfd1.address = FTabs.Body_Tab.ToString();
+            bfd1.address = FTabs.Body.ToString();
 
             CustomMenuItem deleteButton = new CustomMenuItem(_icontextMenu, "Delete");
             deleteButton.address = bfd1.address;

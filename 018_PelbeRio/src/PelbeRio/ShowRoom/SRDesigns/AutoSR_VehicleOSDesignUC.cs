@@ -75,7 +75,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             BFD bfd = new BFD();
             bfd.TabName = "Vehicle Model";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Transactions.ToString();
+            bfd.address = FTabs.Body.ToString();
             // Starts the grid with one empty row ready for input.
             bfd.RequiredDefaultRow = 1;
             CustomMenuItem deleteRow = new CustomMenuItem(_icontextMenu, "Delete");
@@ -125,7 +125,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData screenLvlFunc = new ScreenLevelFunctionalityData(0);
-                screenLvlFunc.address = FTabs.Transactions.ToString();
+                screenLvlFunc.address = FTabs.Body.ToString();
 
                 FTransStockLedgerData stockLedgerFeaturesData = new FTransStockLedgerData(0);
                 stockLedgerFeaturesData.BinId = AutoSR_TransCols.BinId.ToString();
@@ -134,13 +134,13 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 // Model and color columns fill the ledger's barcode and rack slots, so each stock
                 // line is identified by model and color.
                 stockLedgerFeaturesData.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
-                stockLedgerFeaturesData.BarcodeIdTabName = FTabs.Transactions.ToString();
+                stockLedgerFeaturesData.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedgerFeaturesData.RackId = AutoSR_TransCols.VehicleColorId.ToString();
-                stockLedgerFeaturesData.RackIdTabName = FTabs.Transactions.ToString();
+                stockLedgerFeaturesData.RackIdTabName = FTabs.Body.ToString();
                 stockLedgerFeaturesData.InputQty = AutoSR_TransCols.Qty.ToString();
-                stockLedgerFeaturesData.InputQtyTabName = FTabs.Transactions.ToString();
+                stockLedgerFeaturesData.InputQtyTabName = FTabs.Body.ToString();
                 stockLedgerFeaturesData.Rate = AutoSR_TransCols.Rate.ToString();
-                stockLedgerFeaturesData.RateTabName = FTabs.Transactions.ToString();
+                stockLedgerFeaturesData.RateTabName = FTabs.Body.ToString();
 
                 stockLedgerFeaturesData.TabId = StockLedgerTabIds.Transactions.ToString();
                 // Rate is mapped above so that these valuation postings have a value to use.

@@ -115,7 +115,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         public void CalculateBVBfrRoundoff(FTransFeaturesData configData)
         {
             BFD bodyBFD = _dexph.GetBFD(FTabs.Body.ToString(), configData);
-            BFD odBFD = _dexph.GetBFD(FTabs.OtherDetails.ToString(), configData);
+            BFD odBFD = _dexph.GetBFD(FTabs.BB.ToString(), configData);
 
             AutoSR_ProductCalculationHelper _pCalHelper = new AutoSR_ProductCalculationHelper();
             _pCalHelper.AssignSPCharges(odBFD, configData._headerData);
@@ -685,7 +685,7 @@ namespace PelbeRio.ShowRoom.SRHelper
                         }
                     }
                 }
-                else if (bfd.address.Equals(FTabs.OtherDetails.ToString()))
+                else if (bfd.address.Equals(FTabs.BB.ToString()))
                 {
                     List<FTransDynamicData> rowsCol = _dexph.GetBodyDataSource(bfd).ToList();
                     if (rowsCol.Count > 0)

@@ -315,12 +315,12 @@ namespace PelbeRio.ShowRoom.SRHelper
         }
 
         /// <summary>
-        /// Works on the Body2 grid, not Body; rows are updated in place.
+        /// Works on the BB grid, not Body; rows are updated in place.
         /// </summary>
         public void SPProductsCalculationsForAllRows(FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, FTransFeaturesData configData)
         {
             LandevelDesignerHelper fDesignerhelper = new LandevelDesignerHelper();
-            BFD bfd = fDesignerhelper.GetBFD(FTabs.Body2.ToString(), configData);
+            BFD bfd = fDesignerhelper.GetBFD(FTabs.BB.ToString(), configData);
             ObservableCollection<FTransDynamicData> _ProductBody = _dexph.GetBodyDataSource(bfd);
             bool inclusive = headerData.GetBooleanTValue(FCols.IsInclusive.ToString());
             for (int i = 0; i < _ProductBody.Count(); i++)

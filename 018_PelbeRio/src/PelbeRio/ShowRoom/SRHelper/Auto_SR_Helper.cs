@@ -48,7 +48,7 @@ namespace PelbeRio.ShowRoom.SRHelper
                         }
 
                         LandevelDesignerHelper helper = new LandevelDesignerHelper();
-                        BFD bfd = helper.GetBFD(FTabs.SM_Trans_ASM_VehicleMst.ToString(), configData);
+                        BFD bfd = helper.GetBFD(FTabs.Body.ToString(), configData);
                         (new FIDevExpHelper()).AddComboItemToComboBoxList(bfd, AutoSR_TransCols.VehicleColorId.ToString(), data);
                     }
                 }
@@ -63,7 +63,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             {
                 FIDevExpHelper devHelper = new FIDevExpHelper();
                 bool result = false;
-                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.SM_Trans_ASM_VehicleMst.ToString(), configData);
+                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
 
                 // Each body row may hold a nested transaction under the ChassisNo column; rows
                 // where it is null or another type are skipped.
@@ -75,7 +75,7 @@ namespace PelbeRio.ShowRoom.SRHelper
                         if (bodyDataSource[i].GetTValue(AutoSR_TransCols.ChassisNo.ToString()) is FTransFeaturesData)
                         {
                             FTransFeaturesData configData1 = (FTransFeaturesData)(bodyDataSource[i].GetTValue(AutoSR_TransCols.ChassisNo.ToString()));
-                            BFD cBfd = devHelper.GetBFD(FTabs.SM_Trans_ASM_VehicleMst.ToString(), configData1);
+                            BFD cBfd = devHelper.GetBFD(FTabs.Body.ToString(), configData1);
                             var cBodyDataSource = (devHelper.GetBodyDataSource(cBfd)).ToList();
                             if (cBodyDataSource != null && cBodyDataSource.Count > 0)
                             {

@@ -50,7 +50,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         }
         private void BodyFillingProcess(LandevelBaseTrans baseTrans, string voucherSeriesNo, FTransFeaturesData configData, string spName)
         {
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.SM_Trans_ASM_VehicleMst.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
             // Body rows are filled only when the procedure returns at least one row; otherwise the
             // grid is left as it is.
             DataTable dt1 = new LandevelTransProcess().GetResultBySP(spName, voucherSeriesNo);

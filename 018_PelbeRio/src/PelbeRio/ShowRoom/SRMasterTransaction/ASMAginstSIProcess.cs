@@ -69,7 +69,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             {
                 // The proforma is checked with its own header procedure, but the header and
                 // standard body are filled with the invoice select procedures. After that, the B2
-                // rows go to the BodyPR tab.
+                // rows go to the BB tab.
                 HeaderFillingProcess(baseTrans, voucherSeriesNo, configData, SPName.spSRAutoASM_InvoiceSelectHeader.ToString());
                 BodyFillingProcess(baseTrans, voucherSeriesNo, configData, SPName.spSRAutoASM_InvoiceSelectBody.ToString());
                 // This runs after the standard body fill. Each fill clears only its own tab, so
@@ -131,7 +131,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         void BodyFillingProcess(LandevelBaseTrans baseTrans, string voucherSeriesNo, FI_TransDesigner.TransData.FTransFeaturesData configData, string spName)
         {
-            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyStandard.ToString(), configData);
+            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
 
             //To remove existing body data inorder avoid double opening of vouchers
             new FIDevExpHelper().ClearBodyDataSource(bfd, configData._editTransDetails._EditTransId);
@@ -152,9 +152,9 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         void BodyFillingProcessforB2(LandevelBaseTrans baseTrans, string voucherSeriesNo, FI_TransDesigner.TransData.FTransFeaturesData configData, string spName)
         {
-            // BodyPR is a separate grid from BodyStandard. Clearing it here leaves the standard
+            // BB is a separate grid from Body. Clearing it here leaves the standard
             // body untouched.
-            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyPR.ToString(), configData);
+            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.BB.ToString(), configData);
 
             //To remove existing body data inorder avoid double opening of vouchers
             new FIDevExpHelper().ClearBodyDataSource(bfd, configData._editTransDetails._EditTransId);

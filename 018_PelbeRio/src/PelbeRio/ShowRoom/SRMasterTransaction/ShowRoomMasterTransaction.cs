@@ -511,7 +511,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             // balance, because each later step reads the result of the one before.
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                var cols = this._fdh.GetBFD(FTabs.BA.ToString(), _configData);
+                var cols = this._fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                 this._fdh.GetBFD(FTabs.BB.ToString(), _configData);
 
@@ -575,7 +575,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                         break;
 
                     case "RoundoffTypeId":
-                        this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+                        this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                         this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                         this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                         break;
@@ -616,9 +616,9 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 }
             }
 
-            // "B1" is the vehicle grid and "B2" the accessory or product grid. Each uses its own
+            // "Body" is the vehicle grid and "BB" the accessory or product grid. Each uses its own
             // calculation helper, but the bill totals are shared.
-            if (columnData != null && columnData.Address.Equals("B1"))
+            if (columnData != null && columnData.Address.Equals("Body"))
             {
                 var cols = this._fdh.GetBFD(columnData.Address, this._configData);
 
@@ -692,7 +692,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                     default: break;
                 }
             }
-            else if (columnData != null && columnData.Address.Equals("B2"))
+            else if (columnData != null && columnData.Address.Equals("BB"))
             {
                 var cols = this._fdh.GetBFD(columnData.Address, this._configData);
                 // Same null-row rule as the vehicle grid.
@@ -776,7 +776,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 if (rowData.GetTValue(ChassisNoCols.ChassisNo.ToString()) is FTransFeaturesData)
                 {
                     FTransFeaturesData ccConfigData = (FTransFeaturesData)rowData.GetTValue(ChassisNoCols.ChassisNo.ToString());
-                    BFD cccfd = this._dexph.GetBFD(FTabs.BA.ToString(), ccConfigData);
+                    BFD cccfd = this._dexph.GetBFD(FTabs.Body.ToString(), ccConfigData);
                     this._dexph.ClearBodyDataSource(cccfd, this._configData._editTransDetails._EditTransId);
                     rowData.AssignKeyValue(AutoSR_TransCols.ChassisNos.ToString(), string.Empty);
                 }
@@ -795,7 +795,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             }
             if (columnData != null)
             {
-                if (columnData.Address.Equals(FTabs.BA.ToString()) && columnData.ColumnName == "IssueTypeId")
+                if (columnData.Address.Equals(FTabs.Body.ToString()) && columnData.ColumnName == "IssueTypeId")
                 {
                     GetIssueTypeList(sender);
                 }
@@ -804,7 +804,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
         }
         private void GetIssueTypeList(object sender)
         {
-            var cols = this._dexph.GetBFD(FTabs.BA.ToString(), _configData);
+            var cols = this._dexph.GetBFD(FTabs.Body.ToString(), _configData);
             List<CommonMstData> _availList = new List<CommonMstData>();
             // Lists the master entries with the IssueType id. Nothing is added to the combo when
             // the query returns no rows.
@@ -932,7 +932,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             if (_configData._headerData.GetCMDTValue(FCols.AgainstTransId.ToString()).Id > 0)
             {
                 this._einHelper.PartyDetailsGettingProcess(this._configData._headerData, FCols.AccountId.ToString());
-                this._dexph.GetBFD(FTabs.BA.ToString(), this._configData);
+                this._dexph.GetBFD(FTabs.Body.ToString(), this._configData);
                 this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                 this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                 this.ReadonlyColumn(AutoSR_TransCols.BranchId.ToString());
@@ -950,7 +950,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             if (_configData._headerData.GetCMDTValue(FCols.AgainstTransId.ToString()).Id > 0)
             {
                 this._einHelper.PartyDetailsGettingProcess(this._configData._headerData, FCols.AccountId.ToString());
-                this._dexph.GetBFD(FTabs.BA.ToString(), this._configData);
+                this._dexph.GetBFD(FTabs.Body.ToString(), this._configData);
                 this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                 this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                 this.ReadonlyColumn(AutoSR_TransCols.BranchId.ToString());
@@ -969,7 +969,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             // invoice fills.
             if (_configData._headerData.GetCMDTValue(FCols.AgainstTransId.ToString()).Id > 0)
             {
-                this._dexph.GetBFD(FTabs.BA.ToString(), this._configData);
+                this._dexph.GetBFD(FTabs.Body.ToString(), this._configData);
                 this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                 this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                 this.ReadonlyColumn(AutoSR_TransCols.BranchId.ToString());
@@ -995,7 +995,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
         {
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                var cols = this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+                var cols = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                 switch (columnData.ColumnName)
                 {
                     case "Inclusive":
@@ -1082,9 +1082,9 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
         private void BodyRowValuesCalculationProcess(BFD bfd, FTransDynamicData rowData, long transId, int tabId,
             string transactionType)
         {
-            // Tab id 0 is the main grid. The BA grid holds vehicles, BB holds products, and the
+            // Tab id 0 is the main grid. The Body grid holds vehicles, BB holds products, and the
             // charges and deductions tab recalculates its own taxes.
-            if (bfd.address.Equals(FTabs.BA.ToString()) && tabId == 0)
+            if (bfd.address.Equals(FTabs.Body.ToString()) && tabId == 0)
             {
                 _asmCalHelper.AssingVehicleHSNCodeToRow(rowData);
                 // Rows that come with a transaction type are recalculated without their rate
@@ -1142,7 +1142,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             {
                 using (new FChargesDeductionsUC(this._configData._headerData, 2, this._configData._editTransDetails))
                 {
-                    this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+                    this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                     this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                     this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                 }
@@ -1151,7 +1151,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             {
                 using (new FChargesDeductionsUC(this._configData._headerData, 1, this._configData._editTransDetails))
                 {
-                    this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+                    this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                     this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                     this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                 }
@@ -1170,7 +1170,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             {
                 using (new FPayments(this._configData._headerData, 2, this._configData._editTransDetails))
                 {
-                    this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+                    this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                     this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                     this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                 }
@@ -1181,7 +1181,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 {
                     using (new FPayments(this._configData._headerData, 1, this._configData._editTransDetails))
                     {
-                        this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+                        this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                         this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                         this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                     }
@@ -1412,7 +1412,7 @@ end";
         /// </summary>
         public override int ImportColumns()
         {
-            BFD cols = this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+            BFD cols = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
             // These chassis detail columns are added to the vehicle grid only for import, so a
             // file can carry them. ImportCalculationProcess moves them into each row's chassis
             // data.
@@ -1448,7 +1448,7 @@ end";
 
         private void ImportCalculationProcess()
         {
-            BFD cols = this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+            BFD cols = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
             new LandevelImportProcess().GetBodyMstDataToSource(this._configData.BfdList.ToArray(), this._viewModel._ifd);
             var dg = this._dexph.GetBodyDataSource(cols);
             // Rows with a chassis number get a nested chassis config holding one row with the
@@ -1471,7 +1471,7 @@ end";
                 if (!string.IsNullOrEmpty(chassisNo))
                 {
                     var configData = new SR_VehicleChassisNoUC(dg[i], 0, false, this.FMData, false)._configData;
-                    var ccols1 = this._dexph.GetBFD(FTabs.BA.ToString(),
+                    var ccols1 = this._dexph.GetBFD(FTabs.Body.ToString(),
                        configData);
                     FTransDynamicData rowdt = new FTransDynamicData(new FV2DesignerHelper().
                        GetDefaultDictionary(this._dexph.GetBodyDict(ccols1)));
@@ -1529,7 +1529,7 @@ end";
                     // The import features are kept on the new view model because
                     // ImportCalculationProcess and ImportSaveTransaction read them later.
                     this._viewModel._ifd = ifd;
-                    BFD cols = this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+                    BFD cols = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                     cols.dgBody.ItemsSource = cols.dgBody.dt.DefaultView;
                     // Marks the header with the menu id and an edit id of 0, so the import is
                     // saved as a new transaction.
@@ -1571,7 +1571,7 @@ end";
         #region Import Summary Values Calculation
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            BFD cols = this._fdh.GetBFD(FTabs.BA.ToString(), this._configData);
+            BFD cols = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
             new LandevelFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(this._configData);
             this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
             this._asmCalHelper.CalculateBV(this._configData);

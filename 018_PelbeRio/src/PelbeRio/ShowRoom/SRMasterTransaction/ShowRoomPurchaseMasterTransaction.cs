@@ -560,7 +560,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             // blocks handle each separately.
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
                     case "Date":
@@ -643,7 +643,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                         }
                     case "RoundoffTypeId":
                         {
-                            bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+                            bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                             _asmCalHelper.CalculateBVBfrRoundoff(_configData);
                             _asmCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
@@ -762,7 +762,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 if (rowData.GetTValue(ChassisNoCols.ChassisNo.ToString()) is FTransFeaturesData)
                 {
                     FTransFeaturesData chassisData = (FTransFeaturesData)rowData.GetTValue(ChassisNoCols.ChassisNo.ToString());
-                    BFD bfd = _dexph.GetBFD(FTabs.BodyGrid.ToString(), chassisData);
+                    BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), chassisData);
                     // Empties the nested chassis grid and the ChassisNos text so the row carries
                     // no chassis numbers.
                     _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
@@ -855,7 +855,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 using (FChargesDeductionsUC _wincd = new FChargesDeductionsUC(_configData._headerData,
                     System.Convert.ToInt32(FChargesDeductions.ChargesDeductions), _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _asmCalHelper.CalculateBVBfrRoundoff(_configData);
                     _asmCalHelper.CalculateBillValueAndBalance(_configData, null);
                 }
@@ -865,7 +865,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 using (FChargesDeductionsUC _wincd = new FChargesDeductionsUC(_configData._headerData,
                    System.Convert.ToInt32(FChargesDeductions.ChargesDeductionsDup), _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _asmCalHelper.CalculateBVBfrRoundoff(_configData);
                     _asmCalHelper.CalculateBillValueAndBalance(_configData, null);
                 }
@@ -885,7 +885,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 // window closes.
                 using (FPayments _wincd = new FPayments(_configData._headerData, System.Convert.ToInt32(FChargesDeductions.ChargesDeductions), _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _asmCalHelper.CalculateBVBfrRoundoff(_configData);
                     _asmCalHelper.CalculateBillValueAndBalance(_configData, null);
                 }
@@ -894,7 +894,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             {
                 using (FPayments _wincd = new FPayments(_configData._headerData, System.Convert.ToInt32(FChargesDeductions.ChargesDeductionsDup), _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _asmCalHelper.CalculateBVBfrRoundoff(_configData);
                     _asmCalHelper.CalculateBillValueAndBalance(_configData, null);
                 }
@@ -995,7 +995,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
         {
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
                     case "Inclusive":
@@ -1099,7 +1099,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
         {
             // Only the main body grid (tab 0) gets row calculations and chassis filling; the
             // charges tab gets only tax calculation.
-            if (bfd.address.Equals(FTabs.BodyGrid.ToString()) && tabId == 0)
+            if (bfd.address.Equals(FTabs.Body.ToString()) && tabId == 0)
             {
                 _asmCalHelper.AssingVehicleHSNCodeToRow(rowData);
                 // When a transaction type is given (loaded from a saved entry), rates and values
@@ -1159,7 +1159,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         public override int ImportColumns()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             // Vehicle detail columns that are not in the body grid are added so the import file
             // can carry them per row; these must match the fields copied in
             // ImportCalculationProcess.
@@ -1193,7 +1193,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         private void ImportCalculationProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             LandevelImportProcess ip = new LandevelImportProcess();
             ip.GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             ObservableCollection<FTransDynamicData> dtBody = _dexph.GetBodyDataSource(bfd);
@@ -1217,7 +1217,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 if (!string.IsNullOrEmpty(chassisNoS))
                 {
                     FTransFeaturesData cntfd = new SR_VehicleChassisNoUC(dtBody[i], 0, false, FMData, false)._configData;
-                    BFD portDetBfd = _dexph.GetBFD(FTabs.BodyGrid.ToString(), cntfd);
+                    BFD portDetBfd = _dexph.GetBFD(FTabs.Body.ToString(), cntfd);
                     FTransDynamicData objPortDetailsData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(portDetBfd)));
                     objPortDetailsData.AssignKeyValue(AutoSR_TransCols.ChassisNo.ToString(), chassisNoS);
                     objPortDetailsData.AssignKeyValue(AutoSR_TransCols.EngineNo.ToString(), engineNo);
@@ -1260,7 +1260,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             ImportFeaturesData ifd = new LandevelImportHelper().GetImportFeaturesData(FMData.MenuItemId, _configData);
             if (ifd.headerList.Count() > 0)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 bfd.bodyColsList.Add(new TransColumnPropertiesData() { ColumnName = AutoSR_TransCols.EngineNo.ToString(), DataType = FDataTypes.String.ToString() });
                 bfd.bodyColsList.Add(new TransColumnPropertiesData() { ColumnName = AutoSR_TransCols.KeyNo.ToString(), DataType = FDataTypes.String.ToString() });
                 bfd.bodyColsList.Add(new TransColumnPropertiesData() { ColumnName = AutoSR_TransCols.BatteryNo.ToString(), DataType = FDataTypes.String.ToString() });
@@ -1283,7 +1283,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                     // model; the import data is stored on the new view model afterwards.
                     ImportDesignProcess();
                     _viewModel._ifd = ifd;
-                    BFD brfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+                    BFD brfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     ((ItemsControl)brfd.dgBody).ItemsSource = brfd.dgBody.dt.DefaultView;
 
                     // Menu id and a zero edit id are added to the header, so imported rows save as
@@ -1334,7 +1334,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             LandevelFormulaAndFunctionProcess fh = new LandevelFormulaAndFunctionProcess();
             // Body totals are carried to the header before bill values are recomputed from them.
             fh.CarryForwardBodyTotalsToHeader(_configData);

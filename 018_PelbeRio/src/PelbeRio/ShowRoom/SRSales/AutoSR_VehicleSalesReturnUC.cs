@@ -186,7 +186,7 @@ namespace PelbeRio.ShowRoom.SRSales
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out companyConfiguration))
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.UserDefinedTab.ToString(), _configData);
+                    BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsIRNGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyConfiguration, "INV"))
                     {
                         StringBuilder queryCollection = new StringBuilder();
@@ -253,7 +253,7 @@ namespace PelbeRio.ShowRoom.SRSales
 
                     _configData._editTransDetails.EditCatogery = editProcess.editPosibilities;
 
-                    BFD BfD = _fdh.GetBFD(FTabs.UserDefinedTab.ToString(), _configData);
+                    BFD BfD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.GenerateEInvoice.ToString(), true);
                     _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.VoucherSeriesId.ToString());
                     _einHelper.TaxclassDescriptionProcess(_configData._headerData);
@@ -290,7 +290,7 @@ namespace PelbeRio.ShowRoom.SRSales
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out companyConfiguration))
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.UserDefinedTab.ToString(), _configData);
+                    BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyConfiguration, "SalInv", "INV"))
                     {
                         StringBuilder queryCollection = new StringBuilder();
@@ -346,7 +346,7 @@ namespace PelbeRio.ShowRoom.SRSales
                     editProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                     _configData._editTransDetails.EditCatogery = editProcess.editPosibilities;
 
-                    BFD BfD = _fdh.GetBFD(FTabs.UserDefinedTab.ToString(), _configData);
+                    BFD BfD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.GenerateEwayBill.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.VoucherSeriesId.ToString());
                     bool isEWBSaved = false;
