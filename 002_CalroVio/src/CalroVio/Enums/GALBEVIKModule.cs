@@ -89,7 +89,6 @@ namespace CalroVio.Enums
         Acc = 166,
         Accounting,
         Accounts,
-        ASM,
         Assembly,
         Aut,
         BusinessIntelligence,
@@ -183,6 +182,9 @@ namespace CalroVio.Enums
         CYRAREL_Procurement = Procurement,
         // The ERP stock builder's name of the ERP module, the only module that reaches it.
         [Description("ERP")]
-        REPAIRANDSERVICE = ERP
+        REPAIRANDSERVICE = ERP,
+        // The showroom's chassis stock builders' and release scripts' name of the Auto Showroom module.
+        [Description("Auto Showroom")]
+        ASM = AutoShowroom
     }
 }

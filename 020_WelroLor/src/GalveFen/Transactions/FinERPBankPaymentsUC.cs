@@ -153,11 +153,11 @@ namespace GalveFen.Transactions
 
                     // With no standing instruction attached, conformSiAmount stays 0 and only a
                     // zero body total passes.
-                    if (_configData._headerData.GetTValue(FTransCols.SIID.ToString()) != null)
+                    if (_configData._headerData.GetTValue(FTransCols.StandingInstructions.ToString()) != null)
                     {
-                        if (_configData._headerData.GetTValue(FTransCols.SIID.ToString()) is FTransFeaturesData)
+                        if (_configData._headerData.GetTValue(FTransCols.StandingInstructions.ToString()) is FTransFeaturesData)
                         {
-                            FTransFeaturesData ff = (FTransFeaturesData)_configData._headerData.GetTValue(FTransCols.SIID.ToString());
+                            FTransFeaturesData ff = (FTransFeaturesData)_configData._headerData.GetTValue(FTransCols.StandingInstructions.ToString());
                             BFD bfd = _dexph.GetBFD(FTabs.B.ToString(), ff);
                             conformSiAmount = _dexph.GetBodyDataSource(bfd).Sum(x => x.GetDecimalTValue(FTransCols.ConformedAmount.ToString()));
                         }

@@ -103,7 +103,6 @@ namespace FI_TransDesigner.Enums
         FBBranchRates,
         // Named by the finance screens' standing instructions and exchange fluctuation.
         SICheck,
-        SIID,
         ConformedAmount,
         VisualCurrencyTypeId
     }

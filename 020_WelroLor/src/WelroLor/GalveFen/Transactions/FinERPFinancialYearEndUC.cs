@@ -174,7 +174,7 @@ namespace WelroLor.GalveFen.Transactions
         {
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                _fdh.GetBFD(FTabs.BodyTab0.ToString(), _configData);
+                _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
                     case "IncExp":
@@ -198,7 +198,7 @@ namespace WelroLor.GalveFen.Transactions
         {
             if(_configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id > 0)
             {
-                var bfd = _fdh.GetBFD(FTabs.BodyTab0.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
 
                 var resultDt = new LandevelTransProcess().GetResultBySP(FinSPNames.USP_FYEGetIncExp.ToString(), _configData._headerData);
