@@ -28,6 +28,11 @@ namespace System.Windows.Input
 namespace System.Windows.Media
 {
     public abstract class Visual : DependencyObject { }
+    public struct Color { }
+    public sealed class Colors
+    {
+        public static Color Bisque { get; }
+    }
     public class FontFamily
     {
         public FontFamily(string familyName) { Source = familyName; }

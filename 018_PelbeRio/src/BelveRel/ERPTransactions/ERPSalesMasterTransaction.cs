@@ -637,7 +637,7 @@ namespace BelveRel.ERPTransactions
                         case "CC":
                             BtnCustomerCreation();
                             break;
-                        case "CD":
+                        case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
                         case "BA":
@@ -929,11 +929,11 @@ namespace BelveRel.ERPTransactions
             {
                 menuItemId = FMData.BaseMenuItemId;
             }
-            // POS and ordinary sales invoices open the charges tab with Charges. A credit note
+            // POS and ordinary sales invoices open the charges tab with tab 2. A credit note
             // uses tab 1. Any other screen does nothing.
             if (menuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.POSSalesInvoice)) || menuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.SalesInvoice)))
             {
-                using (FChargesDeductionsUC cwin = new FChargesDeductionsUC(_configData._headerData, Convert.ToInt32(FOtherTabs.Charges), _configData._editTransDetails))
+                using (FChargesDeductionsUC cwin = new FChargesDeductionsUC(_configData._headerData, 2, _configData._editTransDetails))
                 {
                     BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);

@@ -17,6 +17,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = FCols.IC.ToString(),
                 DataType = FDataTypes.Button.ToString(),
+                OtherTabId = System.Convert.ToInt32(FOtherTabs.ImportCosts),
                 Caption = "Import Costs",
                 Position = position,
                 Address = address,

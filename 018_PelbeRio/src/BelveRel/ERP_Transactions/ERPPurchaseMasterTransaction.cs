@@ -1117,7 +1117,7 @@ namespace BelveRel.ERP_Transactions
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                             new ERPSIAddProcess().ClearProductsFieldsInHeader(_configData);
                             break;
-                        case nameof(FCols.CD):
+                        case nameof(FCols.ChargesDeductions):
                             ChargesDeductionsProcess();
                             break;
                         case nameof(FCols.BA):

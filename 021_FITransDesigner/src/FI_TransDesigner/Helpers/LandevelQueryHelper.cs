@@ -28,8 +28,8 @@ namespace FI_TransDesigner.Helpers
             StringBuilder query = new StringBuilder();
 
             var headerBfd = _fdh.GetBFD(FTabs.Header.ToString(), configData);
-            var headerBtnList = configData.HeaderColsList.Where(x => x.DataType.Equals(FDataTypes.Child.ToString()) && x.OtherTabId > 0).ToList<TransColumnPropertiesData>();
-            var bodyBtnList = headerBfd.bodyColsList.Where(x => x.DataType.Equals(FDataTypes.Child.ToString()) && x.OtherTabId > 0).ToList();
+            var headerBtnList = configData.HeaderColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList<TransColumnPropertiesData>();
+            var bodyBtnList = headerBfd.bodyColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
 
             if (headerBtnList != null && headerBtnList.Count() > 0)
             {

@@ -86,11 +86,11 @@ namespace FI_TransDesigner.OtherWindows
             BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Rows saved by an earlier OK are restored only when the stored value is a
             // FTransFeaturesData; any other value is ignored.
-            if (_rowData.GetTValue(FCols.ConfigData.ToString()) != null)
+            if (_rowData.GetTValue(FCols.ChargesDeductions.ToString()) != null)
             {
-                if (_rowData.GetTValue(FCols.ConfigData.ToString()) is FTransFeaturesData)
+                if (_rowData.GetTValue(FCols.ChargesDeductions.ToString()) is FTransFeaturesData)
                 {
-                     GetExistingData((FTransFeaturesData)_rowData.GetTValue(FCols.ConfigData.ToString()));
+                     GetExistingData((FTransFeaturesData)_rowData.GetTValue(FCols.ChargesDeductions.ToString()));
                 }
             }
             _dexph.FocusToBody(bfd);
@@ -171,7 +171,7 @@ namespace FI_TransDesigner.OtherWindows
                             cwin.OKClicked = true;
                             // The whole configuration is stored on the parent line so that
                             // reopening the dialog can restore the rows in Cwin_Loaded.
-                            _rowData.AssignKeyValue(FCols.ConfigData.ToString(), _configData);
+                            _rowData.AssignKeyValue(FCols.ChargesDeductions.ToString(), _configData);
                             LandevelFormulaAndFunctionProcess frwrd = new LandevelFormulaAndFunctionProcess();
                             frwrd.CarryForwordTotals(_configData.BfdList.ToArray(), _rowData);
                             cwin.Close();
@@ -183,7 +183,7 @@ namespace FI_TransDesigner.OtherWindows
             else
             {
                 cwin.OKClicked = true;
-                _rowData.AssignKeyValue(FCols.ConfigData.ToString(), _configData);
+                _rowData.AssignKeyValue(FCols.ChargesDeductions.ToString(), _configData);
                 LandevelFormulaAndFunctionProcess frwrd = new LandevelFormulaAndFunctionProcess();
                 frwrd.CarryForwordTotals(_configData.BfdList.ToArray(), _rowData);
                 cwin.Close();

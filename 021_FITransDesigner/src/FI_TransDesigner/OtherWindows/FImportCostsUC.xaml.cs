@@ -78,11 +78,11 @@ namespace FI_TransDesigner.OtherWindows
 
             // Data saved on the row by an earlier OK is reloaded into the grid, but only when it
             // is an FTransFeaturesData.
-            if (_rowData.GetTValue(FCols.ImportCostData.ToString()) != null)
+            if (_rowData.GetTValue(FCols.IC.ToString()) != null)
             {
-                if (_rowData.GetTValue(FCols.ImportCostData.ToString()) is FTransFeaturesData)
+                if (_rowData.GetTValue(FCols.IC.ToString()) is FTransFeaturesData)
                 {
-                    GetExistingData((FTransFeaturesData)_rowData.GetTValue(FCols.ImportCostData.ToString()));
+                    GetExistingData((FTransFeaturesData)_rowData.GetTValue(FCols.IC.ToString()));
                 }
             }
             // Combo item sources are filled for every row, including reloaded ones, so this runs
@@ -132,8 +132,8 @@ namespace FI_TransDesigner.OtherWindows
                         cwin.OKClicked = true;
 
                         // The configuration, including the grid rows, is stored on the row under
-                        // ImportCostData and is what the Loaded handler reloads later.
-                        _rowData.AssignKeyValue(FCols.ImportCostData.ToString(), _configData);                                                
+                        // IC and is what the Loaded handler reloads later.
+                        _rowData.AssignKeyValue(FCols.IC.ToString(), _configData);                                                
 
                         LandevelFormulaAndFunctionProcess landevelFormula = new LandevelFormulaAndFunctionProcess();
                         landevelFormula.CarryForwordTotals(_configData.BfdList.ToArray(), _rowData);                    
@@ -146,7 +146,7 @@ namespace FI_TransDesigner.OtherWindows
             {
                 cwin.OKClicked = true;
 
-                _rowData.AssignKeyValue(FCols.ImportCostData.ToString(), _configData);                                        
+                _rowData.AssignKeyValue(FCols.IC.ToString(), _configData);                                        
 
                 LandevelFormulaAndFunctionProcess landevelFormula = new LandevelFormulaAndFunctionProcess();
                 landevelFormula.CarryForwordTotals(_configData.BfdList.ToArray(), _rowData);
@@ -305,21 +305,19 @@ namespace FI_TransDesigner.OtherWindows
             ScreenLevelFunctionalityData sFData = new ScreenLevelFunctionalityData(0);
             sFData.address = FTabs.B1.ToString();
 
-            // One ledger entry per import cost line, keyed by DebitPurchase, using the row's
+            // One ledger entry per import cost line, keyed by Amount, using the row's
             // account and contra account from the B1 grid.
             FTransLedgerData pProductDebit = new FTransLedgerData(0);
-            pProductDebit.Key = FCols.DebitPurchase.ToString();
+            pProductDebit.Key = FCols.Amount.ToString();
             pProductDebit.Date = FCols.PrepareDate.ToString();
             pProductDebit.BranchId = FCols.BranchId.ToString();
-            pProductDebit.AccountId = FCols.CPAccountId.ToString();
+            pProductDebit.AccountId = FCols.Account.ToString();
             pProductDebit.AccountIdTabName = FTabs.B1.ToString();
-            // These contra-account fields use a literal column name instead of an FCols value, so
-            // renaming that column must keep this string in step.
-            pProductDebit.ContraAccountId = "ContraAccId";
+            pProductDebit.ContraAccountId = FCols.ContraAccount.ToString();
             pProductDebit.ContraAccountIdTabName = FTabs.B1.ToString();
-            pProductDebit.PryContraAccId = "ContraAccId";
+            pProductDebit.PryContraAccId = FCols.ContraAccount.ToString();
             pProductDebit.PryContraAccIdTabName = FTabs.B1.ToString();
-            pProductDebit.Credit = FCols.DebitPurchase.ToString();
+            pProductDebit.Credit = FCols.Amount.ToString();
             pProductDebit.CreditTabName = FTabs.B1.ToString();
             pProductDebit.Narration = FCols.Narration.ToString();
             pProductDebit.NarrationTabName = FTabs.B1.ToString();

@@ -71,11 +71,11 @@ namespace FI_TransDesigner.OtherWindows
             BFD bfdBody = this._fdh.GetBFD(FTabs.B1.ToString(), this._configData);
             // Saved rows are restored only when the stored value is a features object; any other
             // value is ignored.
-            if (_rowData.GetTValue(FCols.OtherTabItemsMasterData.ToString()) != null)
+            if (_rowData.GetTValue(FCols.Pay.ToString()) != null)
             {
-                if (_rowData.GetTValue(FCols.OtherTabItemsMasterData.ToString()) is FTransFeaturesData)
+                if (_rowData.GetTValue(FCols.Pay.ToString()) is FTransFeaturesData)
                 {
-                    GetExistingData((FTransFeaturesData)_rowData.GetTValue(FCols.OtherTabItemsMasterData.ToString()));
+                    GetExistingData((FTransFeaturesData)_rowData.GetTValue(FCols.Pay.ToString()));
                 }
             }
             this._dexph.FocusToBody(bfdBody);
@@ -142,7 +142,7 @@ namespace FI_TransDesigner.OtherWindows
                             this.cwin.OKClicked = true;
                             // The whole configuration, rows included, is stored on the parent row
                             // so reopening can restore it.
-                            this._rowData.AssignKeyValue(FCols.OtherTabItemsMasterData.ToString(), this._configData);
+                            this._rowData.AssignKeyValue(FCols.Pay.ToString(), this._configData);
                             
                             LandevelFormulaAndFunctionProcess process = new LandevelFormulaAndFunctionProcess();
                             // Totals are carried to the parent row after the data is stored, so
@@ -156,7 +156,7 @@ namespace FI_TransDesigner.OtherWindows
             else
             {
                 this.cwin.OKClicked = true;
-                this._rowData.AssignKeyValue(FCols.OtherTabItemsMasterData.ToString(), this._configData);
+                this._rowData.AssignKeyValue(FCols.Pay.ToString(), this._configData);
 
                 LandevelFormulaAndFunctionProcess process = new LandevelFormulaAndFunctionProcess();
                 process.CarryForwordTotals(this._configData.BfdList.ToArray(), this._rowData);
@@ -313,7 +313,7 @@ namespace FI_TransDesigner.OtherWindows
             ScreenLevelFunctionalityData functionalityData = new ScreenLevelFunctionalityData(0);
             functionalityData.address = FTabs.B1.ToString();
             FTransLedgerData ledgerData = new FTransLedgerData(0);
-            ledgerData.Key = FCols.Charge.ToString();
+            ledgerData.Key = FCols.PayAmount.ToString();
             ledgerData.Date = FCols.PayInstrumentDate.ToString();
             ledgerData.BranchId = FCols.BranchId.ToString();
 
@@ -326,7 +326,7 @@ namespace FI_TransDesigner.OtherWindows
             ledgerData.PryContraAccId = FTransCols.PryContraAccId.ToString();
             ledgerData.PryContraAccIdTabName = FTabs.B1.ToString();
 
-            ledgerData.Credit = FCols.Charge.ToString();
+            ledgerData.Credit = FCols.PayAmount.ToString();
 
             ledgerData.Narration = FCols.PayInstrumentDetails.ToString();
             ledgerData.NarrationTabName = FTabs.B1.ToString();
@@ -348,7 +348,7 @@ namespace FI_TransDesigner.OtherWindows
             ScreenLevelFunctionalityData functionalityData = new ScreenLevelFunctionalityData(0);
             functionalityData.address = FTabs.B1.ToString();
             FTransLedgerData ledgerData = new FTransLedgerData(0);
-            ledgerData.Key = FCols.Charge.ToString();
+            ledgerData.Key = FCols.PayAmount.ToString();
             ledgerData.Date = FCols.PayInstrumentDate.ToString();
             ledgerData.BranchId = FCols.BranchId.ToString();
 
@@ -365,7 +365,7 @@ namespace FI_TransDesigner.OtherWindows
             ledgerData.NarrationTabName = FTabs.B1.ToString();
 
             ledgerData.DebitTabName = FTabs.B1.ToString();
-            ledgerData.Debit = FCols.Charge.ToString();
+            ledgerData.Debit = FCols.PayAmount.ToString();
 
             // The tab id is Sales here as well as in the sales rules.
             ledgerData.TabId = LedgerTabIds.Sales.ToString();
