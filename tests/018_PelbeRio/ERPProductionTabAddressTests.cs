@@ -24,7 +24,7 @@ namespace Tests.PelbeRio
         private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
 
         [Fact]
-        public void A_stock_production_posts_its_finished_good_in_from_the_header_and_its_raw_materials_out_of_the_grid()
+        public void A_stock_production_posts_its_finished_good_in_from_the_header_and_its_raw_materials_out_of_the_grid_both_in_the_header_bin()
         {
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
@@ -32,7 +32,7 @@ namespace Tests.PelbeRio
                 Row(Amount(FCols.OutputQty, 4), Master(FCols.BarCodeId, 12), Master(ERPTransCols.RackId, 8), Amount(FCols.Rate, 20))
             };
             var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } } };
-            FTransDynamicData header = Row(Master(ProductionColNames.FinishedGoodId, 21), Master(ERPTransCols.HRackId, 5), Amount(ERPTransCols.FGRate, 150), Amount(ERPTransCols.FGQty, 10));
+            FTransDynamicData header = Row(Master(new ERPStorageBin(1, FTabs.H0.ToString()).colData.ColumnName, 3), Master(ProductionColNames.FinishedGoodId, 21), Master(ERPTransCols.HRackId, 5), Amount(ERPTransCols.FGRate, 150), Amount(ERPTransCols.FGQty, 10));
 
             List<ScreenLevelFunctionalityData> rules = new ERPStockProductionDesignUC(new object()).Functionality(screen);
             FTransStockLedgerData finishedGood = Assert.Single(Assert.Single(rules, x => x.address.StartsWith("H"))._screenLevelStockLedgerList);
@@ -41,8 +41,8 @@ namespace Tests.PelbeRio
             var queries = new LandevelQueryHelper();
             var rawMaterial = Assert.Single(body._screenLevelStockLedgerList);
 
-            Assert.Equal((21L, 5L, 150m, ERPTransCols.FGQty.ToString()), (queries.GetBarcodeId(finishedGood, header, null), queries.GetRackId(finishedGood, header, null), queries.GetRate(finishedGood, header, null), finishedGood.InputQty));
-            Assert.Equal((12L, 8L, 20m, FCols.OutputQty.ToString()), (queries.GetBarcodeId(rawMaterial, header, row), queries.GetRackId(rawMaterial, header, row), queries.GetRate(rawMaterial, header, row), rawMaterial.OutputQty));
+            Assert.Equal((3L, 21L, 5L, 150m, ERPTransCols.FGQty.ToString()), (queries.GetBinId(finishedGood, header, null), queries.GetBarcodeId(finishedGood, header, null), queries.GetRackId(finishedGood, header, null), queries.GetRate(finishedGood, header, null), finishedGood.InputQty));
+            Assert.Equal((3L, 12L, 8L, 20m, FCols.OutputQty.ToString()), (queries.GetBinId(rawMaterial, header, row), queries.GetBarcodeId(rawMaterial, header, row), queries.GetRackId(rawMaterial, header, row), queries.GetRate(rawMaterial, header, row), rawMaterial.OutputQty));
         }
     }
 }

@@ -59,7 +59,7 @@ namespace BelveRel.ERPTransactions
             modifyWin._cwin._ButtonOkClickEvent += btnSaleOk_Click;
             // The dialog grid is filled before ShowDialog, because ShowDialog blocks until the
             // window closes.
-            AssignModifyWindowBodyDataSource(rowData, configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id);
+            AssignModifyWindowBodyDataSource(rowData, configData._headerData.GetCMDTValue(ERPTransCols.BinId.ToString()).Id);
             modifyWin._cwin.ShowDialog();
 
             return rowData;
@@ -277,7 +277,7 @@ namespace BelveRel.ERPTransactions
 
             modifyWin = new ERPModifyRowWindow(FOtherTabs.PurchaseModify, colsList, rowData, ifBaseControls, currentCellValue, bfd, _configdata._editTransDetails.EditCatogery);
             modifyWin._cwin._ButtonOkClickEvent += btnPurchaseOk_Click;
-            AssignModifyWindowBodyDataSource(rowData, configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id);
+            AssignModifyWindowBodyDataSource(rowData, configData._headerData.GetCMDTValue(ERPTransCols.BinId.ToString()).Id);
             modifyWin._cwin.ShowDialog();
             return rowData;
         }

@@ -210,7 +210,7 @@ namespace BelveRel.ERPTransactions
             FTransStockLedgerData FGstockLedgerInvoData = new FTransStockLedgerData();
 
 
-            FGstockLedgerInvoData.BinId = FCols.StorageBinId.ToString();
+            FGstockLedgerInvoData.BinId = ERPTransCols.BinId.ToString();
             // FGQty is both the key and the input quantity, so producing 10 finished units posts
             // 10 in, valued at FGRate.
             FGstockLedgerInvoData.Key = ERPTransCols.FGQty.ToString();
@@ -245,7 +245,7 @@ namespace BelveRel.ERPTransactions
                 opdata.address = FTabs.B1.ToString();
 
                 FTransStockLedgerData prodstockLedgerInvoData = new FTransStockLedgerData();
-                prodstockLedgerInvoData.BinId = FCols.StorageBinId.ToString();
+                prodstockLedgerInvoData.BinId = ERPTransCols.BinId.ToString();
                 // OutputQty is both key and output quantity: each grid row posts its quantity out
                 // at its own rack, barcode and rate.
                 prodstockLedgerInvoData.Key = FCols.OutputQty.ToString();

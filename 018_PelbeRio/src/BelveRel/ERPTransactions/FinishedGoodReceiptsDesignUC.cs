@@ -161,7 +161,7 @@ namespace BelveRel.ERPTransactions
             var proReceiFromProdStockLedgerData = new FTransStockLedgerData(0);
             proReceiFromProdStockLedgerData.Key = ProductionColNames.FGQty.ToString();
             proReceiFromProdStockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-            proReceiFromProdStockLedgerData.BinId = FCols.HMDMStorageBinId.ToString();
+            proReceiFromProdStockLedgerData.BinId = ERPTransCols.BinId.ToString();
             proReceiFromProdStockLedgerData.BarcodeId = ProductionColNames.FinalGoodId.ToString();
             proReceiFromProdStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
             proReceiFromProdStockLedgerData.InputQty = ERPTransCols.FGQty.ToString();

@@ -177,7 +177,7 @@ namespace BelveRel.ERPTransactions
             proStockLedgerData.Key = ProductionColNames.BOMFGQty.ToString();
 
             proStockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-            proStockLedgerData.BinId = FCols.HMDMStorageBinId.ToString();
+            proStockLedgerData.BinId = ERPTransCols.BinId.ToString();
 
             proStockLedgerData.BarcodeId = ProductionColNames.FinishedGoodId.ToString();
             proStockLedgerData.OutputQty = ProductionColNames.BOMFGQty.ToString();
@@ -201,7 +201,7 @@ namespace BelveRel.ERPTransactions
             var bodyProproductStockLedgerData = new FTransStockLedgerData(0);
             bodyProproductStockLedgerData.Key = FCols.RPQty.ToString();
             bodyProproductStockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-            bodyProproductStockLedgerData.BinId = FCols.HMDMStorageBinId.ToString();
+            bodyProproductStockLedgerData.BinId = ERPTransCols.BinId.ToString();
             bodyProproductStockLedgerData.BarcodeId = FCols.RPBarcodes.ToString();
             bodyProproductStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
             bodyProproductStockLedgerData.OutputQty = FCols.RPQty.ToString();

@@ -56,7 +56,7 @@ namespace BelveRel.ERPTransactions
                 // The voucher is accepted only when every earlier check passes and the barcode
                 // check against the header bin also passes; the bin is read only after the other
                 // checks succeed.
-                long binId = _configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id;
+                long binId = _configData._headerData.GetCMDTValue(ERPTransCols.BinId.ToString()).Id;
                 if (BarcodeValidationforITPProcess(_configData,  binId))
                 {
                     return true;
@@ -497,7 +497,7 @@ Where PendingId = " + pendingId + @"";
 
                 // The header bin is read again on every row. Each row gets its own query with the
                 // ids joined into the SQL text.
-                long binId = _configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id;
+                long binId = _configData._headerData.GetCMDTValue(ERPTransCols.BinId.ToString()).Id;
                 // The left join combined with the filter on b.BinId keeps only barcodes that have
                 // a stock row in this bin. When none exist, a serial-number product falls back to
                 // a barcode whose id equals the product id, with a BId of zero.
@@ -561,7 +561,7 @@ drop table #temp";
 
                 // The existing barcode list is passed in so the window can show what was already
                 // selected. The window is disposed when this block ends.
-                using (ERPIssuesToProductionRMBarcodeProcrssUC barcodeWindow = new ERPIssuesToProductionRMBarcodeProcrssUC(configData._headerData.GetCMDTValue(FCols.Bin.ToString()), rowData.GetCMDTValue(FCols.ProductM.ToString()), rowData.GetDecimalTValue(FCols.Qty.ToString()), barcodeList, rowData.GetCMDTValue(ERPTransCols.RackId.ToString()).Id))
+                using (ERPIssuesToProductionRMBarcodeProcrssUC barcodeWindow = new ERPIssuesToProductionRMBarcodeProcrssUC(configData._headerData.GetCMDTValue(ERPTransCols.BinId.ToString()), rowData.GetCMDTValue(FCols.ProductM.ToString()), rowData.GetDecimalTValue(FCols.Qty.ToString()), barcodeList, rowData.GetCMDTValue(ERPTransCols.RackId.ToString()).Id))
                 {
                     if (barcodeWindow.cwin.OKClicked)
                     {

@@ -164,13 +164,13 @@ namespace BelveRel.ERPTransactions
             ScreenLevelFunctionalityData screenLevelFunc = new ScreenLevelFunctionalityData(0);
             screenLevelFunc.address = FTabs.Header.ToString();
             // The finished good is posted as input (stock in) of FGQty into the header bin
-            // HHBinId. The barcode comes from the finished-good id, and tab id "1" is used.
+            // BinId. The barcode comes from the finished-good id, and tab id "1" is used.
             FTransStockLedgerData transStockLedger = new FTransStockLedgerData(0);
             transStockLedger.Key = ProductionColNames.FGQty.ToString();
             // The barcode type is looked up again for every posting. All of them pass the same
             // _fmData.
             transStockLedger.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-            transStockLedger.BinId = FCols.HHBinId.ToString();
+            transStockLedger.BinId = ERPTransCols.BinId.ToString();
             transStockLedger.BarcodeId = ProductionColNames.FinishedGoodId.ToString();
             transStockLedger.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedger.InputQty = ERPTransCols.FGQty.ToString();
