@@ -239,7 +239,7 @@ namespace FI_TransDesigner.Helpers
                 MenuItemId = FMData.MenuItemId,
                 Date = configData._headerData.GetDateTimeTValue(FCols.Date.ToString()),
                 BranchVST = fdh.GetMasterVoucherSeriesNo(configData._headerData.GetCMDTValue(BranchPropName).Id),
-                PartyOrAccountVST = fdh.GetMasterVoucherSeriesNo(configData._headerData.GetCMDTValue(FCols.RelatedTo.ToString()).Id),
+                PartyOrAccountVST = fdh.GetMasterVoucherSeriesNo(configData._headerData.GetCMDTValue(FCols.AccountId.ToString()).Id),
                 VoucherTypeVST = fdh.GetMasterVoucherSeriesNo(configData._headerData.GetCMDTValue(VoucherTypePropName).Id),
             };
             return vsObj;
