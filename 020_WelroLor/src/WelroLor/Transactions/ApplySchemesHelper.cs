@@ -41,7 +41,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public void ApplyPOSSchemes(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> _LoyalityCardsDefination, LandevelBaseTrans fbs)
         {
-                BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), configData);
+                BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);
                 var tabulatedBody = _dexph.GetBodyDataSource(bfd);
                 if (tabulatedBody != null && tabulatedBody.Count > 0)
                 {

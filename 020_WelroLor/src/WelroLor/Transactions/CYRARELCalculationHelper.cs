@@ -316,7 +316,7 @@ namespace WelroLor.Transactions
         {
             if (configData._headerData._MyDict.ContainsKey(CYRARELColNames.TotalNet.ToString()))
             {
-                BFD bfd = new FIDevExpHelper().GetBFD(FTabs.Body.ToString(), configData);
+                BFD bfd = new FIDevExpHelper().GetBFD(FTabs.B1.ToString(), configData);
                 ObservableCollection<FTransDynamicData> rowData = new FIDevExpHelper().GetBodyDataSource(bfd);
 
                 if (rowData.Count > 0)
@@ -1799,7 +1799,7 @@ namespace WelroLor.Transactions
             {
                 CalculateLoyalityPoints(configData, loyalityCardsDefination);
             }
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             // Nothing is assigned for an empty grid, so the header tenders stay as they were.
             if (new FIDevExpHelper().GetBodyDataSource(bfd).Count > 0)
             {
@@ -2497,7 +2497,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
             if (configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString()) < decimal.Zero)
             {
@@ -2559,7 +2559,7 @@ namespace WelroLor.Transactions
                     productId.Equals((long)MstIdsEnum.PromotionProduct) || productId.Equals((long)MstIdsEnum.TradingProduct) ||
                     productId.Equals(10009100000128) || productId.Equals(10009100000132))
                 {
-                    BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+                    BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                     ObservableCollection<FTransDynamicData> rowd = new FIDevExpHelper().GetBodyDataSource(bfd);
                     using (new CYRARELManualBarcodeProcessUC(rowData, FCols.Qty.ToString(), rowd,productId,configData._headerData))
                     {
@@ -2624,7 +2624,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public void ExchangeQtyChangeToPositiveForFLinkedDataSetoffpostingBeforeSave(FTransFeaturesData configData)
         {
-            var bfd = new FIDevExpHelper().GetBFD(FTabs.Body.ToString(), configData);
+            var bfd = new FIDevExpHelper().GetBFD(FTabs.B1.ToString(), configData);
             var rowData = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
             if (rowData != null && rowData.Count > 0)
             {
@@ -2654,7 +2654,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public void RecivedAmtCalucation(FTransFeaturesData configData)
         {
-            var bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+            var bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             var rowD = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
             if (rowD != null && rowD.Count() > 0)
             {

@@ -36,7 +36,7 @@ namespace WelroLor.Transactions
             configData.DefaultVS = FTVoucherSubType.CS.ToString();
 
             HFD _hvm1 = new HFD();
-            _hvm1.address = FTabs.TransAux.ToString();
+            _hvm1.address = FTabs.H0.ToString();
             int col = 0;
             // Auxiliary fields and header fields both number from 1, since col is reset before the
             // header is filled.
@@ -46,9 +46,9 @@ namespace WelroLor.Transactions
             HFD _hfd1 = new HFD();
             _hfd1.GBName = "Header";
             _hfd1.RowDefinitions = 0;
-            _hfd1.address = FTabs.TransHeader.ToString();
+            _hfd1.address = FTabs.H2.ToString();
             col = 0;
-            _hfd1.address = FTabs.TransHeader.ToString();
+            _hfd1.address = FTabs.H2.ToString();
 
             configData.HeaderColsList.Add(new FIDate(++col, _hfd1.address).colData);
             configData.HeaderColsList.Add(new RGFCSFromDate(++col, _hfd1.address).colData);
@@ -73,7 +73,7 @@ namespace WelroLor.Transactions
             _bfdlist.TabName = "Products";
             _bfdlist.RequiredFooter = 1;
             _bfdlist.RowDefinitions = 1;
-            _bfdlist.address = FTabs.TransBody.ToString();
+            _bfdlist.address = FTabs.B1.ToString();
 
             CustomMenuItem menu1 = new CustomMenuItem(_icontextMenu, "Delete");
             menu1.address = _bfdlist.address;
@@ -89,9 +89,9 @@ namespace WelroLor.Transactions
             col = 0;
             _bfdlist.bodyColsList.Add(new RGFCSPVNoDate(++col, _bfdlist.address).colData);
             _bfdlist.bodyColsList.Add(new RGFCSPendingTransId(++col, _bfdlist.address).colData);
-            // Uses the TransBody tab directly, which matches _bfdlist.address here; changing one
+            // Uses the B1 tab directly, which matches _bfdlist.address here; changing one
             // without the other splits this column from the grid.
-            _bfdlist.bodyColsList.Add(new FPendingVNo(++col, FTabs.TransBody.ToString()).colData);
+            _bfdlist.bodyColsList.Add(new FPendingVNo(++col, FTabs.B1.ToString()).colData);
             _bfdlist.bodyColsList.Add(new RGFCFBPendingBalance(++col, _bfdlist.address).colData);
             _bfdlist.bodyColsList.Add(new RGFCSRemarks(++col, _bfdlist.address).colData);
             _bfdlist.bodyColsList.Add(new RGFCSSettled(++col, _bfdlist.address).colData);
@@ -110,9 +110,9 @@ namespace WelroLor.Transactions
             if (configData.HfdList.Count() > 0)
             {
                 ScreenLevelFunctionalityData _srcLevelFunc1 = new ScreenLevelFunctionalityData();
-                // Rule address is TransSummary, but this screen registers only auxiliary and
-                // header groups.
-                _srcLevelFunc1.address = FTabs.TransSummary.ToString();   // this is a address of the parent from where this ledger entry has to calculated
+                // Rule address is H0, the first of this screen's auxiliary and
+                // header groups, so the ledger is posted as a header rule.
+                _srcLevelFunc1.address = FTabs.H0.ToString();   // this is a address of the parent from where this ledger entry has to calculated
                 FTransLedgerData _flData1 = new FTransLedgerData();
                 _flData1.Key = CYRARELColNames.PendingBalance.ToString();
                 _flData1.Date = FCols.Date.ToString();

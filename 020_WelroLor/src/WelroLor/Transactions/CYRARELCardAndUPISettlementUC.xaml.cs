@@ -128,7 +128,7 @@ namespace WelroLor.Transactions
 
         private bool BodyValidationForSettledRows()
         {
-            var tabs = FTabs.SettlementBody.ToString();
+            var tabs = FTabs.B1.ToString();
             var bfd = this._fdh.GetBFD(tabs, this._configData);
             List<FTransDynamicData> transactionBodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
             if (transactionBodyDataSource != null && transactionBodyDataSource.Count > 0)
@@ -152,7 +152,7 @@ namespace WelroLor.Transactions
             int _slNo = 0;
             try
             {
-                var tabs = FTabs.SettlementBody.ToString();
+                var tabs = FTabs.B1.ToString();
                 var bfd = this._fdh.GetBFD(tabs, this._configData);
                 List<FTransDynamicData> transactionBodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
                 if (transactionBodyDataSource != null && transactionBodyDataSource.Count > 0)

@@ -288,7 +288,7 @@ namespace WelroLor.Transactions
                     // i and index 0 refer to the same row.
                     if (selectedRowData.Count == 1)
                     {
-                        BFD bfdBody = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                        BFD bfdBody = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         for (int i = 0; i < selectedRowData.Count; i++)
                         {
                             // The chosen earlier voucher's TransId is kept so that saving writes a

@@ -36,7 +36,7 @@ namespace WelroLor.Transactions
             string barcodeValue = configData._headerData.GetStringTValue(FCols.DynamicInputTextBox1.ToString());
             if (!string.IsNullOrEmpty(barcodeValue))
             {
-                BFD bodyFormData = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+                BFD bodyFormData = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 string toptext = "";
                 // With this option on, only the first row is kept. The "order by BarcodeId,BId
                 // desc" at the end of the query then makes that the rate row with the highest BId
@@ -172,7 +172,7 @@ namespace WelroLor.Transactions
                 // Dynamic3 is read with GetCMDTValue and its Id is used directly. The bin id is a
                 // long, so concatenating it into the query adds no quoting concerns.
                 long binId = headerData.GetCMDTValue(FCols.Dynamic3.ToString()).Id;
-                BFD bodyFormData = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+                BFD bodyFormData = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 // Unlike the bin-free scan, Rate here comes from PRate, not RSP, and the query has
                 // no ordering. Which row becomes row 0 depends on the database.
                 string query = " select a.ProductId as ProductId, 1 as Qty, a.BarcodeId as BarcodeId, Barcode+',' as Barcodes, " + Environment.NewLine +
@@ -244,7 +244,7 @@ namespace WelroLor.Transactions
             string barcodeValue = configData._headerData.GetStringTValue(FCols.Dynamic76.ToString());
             if (!string.IsNullOrEmpty(barcodeValue))
             {
-                BFD bodyFormData = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+                BFD bodyFormData = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 
                 // The stored procedure decides which columns come back. The Contains checks below
                 // let BarcodeId, Barcodes and BId be absent, leaving Id/ParentId at 0 and Name

@@ -37,7 +37,7 @@ namespace WelroLor.Transactions
             // Body and other checkboxes skip the cases below and go straight to the base handler.
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                BFD bfdArticle = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                BFD bfdArticle = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
                     case "Inclusive":
@@ -246,7 +246,7 @@ namespace WelroLor.Transactions
         {
             if (_configData._headerData.GetBooleanTValue(CYRARELColNames.WOI.ToString()))
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (bfd.bodyColsList.Count() > 0)
                 {
                     // The edit transaction id is passed so rows of a bill being edited are cleared
@@ -273,7 +273,7 @@ namespace WelroLor.Transactions
         {
             if (e.Key == Key.Return && string.IsNullOrEmpty(_configData._editTransDetails.EditCatogery))
             {
-                BFD bfdArticle = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                BFD bfdArticle = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.ColumnName.Equals(FCols.Barcode.ToString()))
                 {
                     if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(FCols.Barcode.ToString())))
@@ -375,7 +375,7 @@ namespace WelroLor.Transactions
             {
                 // Totals are rebuilt after the dialog's constructor returns, because the customer
                 // chosen there can change the bill.
-                BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                 _cyrarelCalHelper.CalculateBV(_configData);
                 _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
@@ -421,7 +421,7 @@ namespace WelroLor.Transactions
                         List<DataRow> selectedrows = reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x["Selected"].ToString().ToLower().Equals("true")).ToList();
                         if (selectedrows != null && selectedrows.Count > 0)
                         {
-                            BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             for (int j = 0; j < selectedrows.Count; j++)
                             {
                                 decimal stockqty;
@@ -465,7 +465,7 @@ namespace WelroLor.Transactions
             {
                 using (FChargesDeductionsUC _ChargesD = new FChargesDeductionsUC(_configData._headerData, 2, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // The bill value and balance are rebuilt with loyalty cards after charges or
                     // deductions change the bill.
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
@@ -477,7 +477,7 @@ namespace WelroLor.Transactions
             {
                 using (FChargesDeductionsUC _ChargesD = new FChargesDeductionsUC(_configData._headerData, 1, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                     _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
@@ -487,7 +487,7 @@ namespace WelroLor.Transactions
             {
                 using (FChargesDeductionsUC _ChargesD = new FChargesDeductionsUC(_configData._headerData, 0, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                     _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
@@ -510,7 +510,7 @@ namespace WelroLor.Transactions
             {
                 using (FPayments _ChargesD = new FPayments(_configData._headerData, 2, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     // Null is passed for the loyalty cards here, unlike in the charges path, but
                     // the split that follows still uses them.
@@ -522,7 +522,7 @@ namespace WelroLor.Transactions
             {
                 using (FPayments _ChargesD = new FPayments(_configData._headerData, 1, _configData._editTransDetails))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, null);
                     _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
@@ -537,7 +537,7 @@ namespace WelroLor.Transactions
             // throws.
             try
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                 _cyrarelCalHelper.CalculateBV(_configData);
                 _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);

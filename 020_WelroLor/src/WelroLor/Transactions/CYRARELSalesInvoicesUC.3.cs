@@ -313,7 +313,7 @@ namespace WelroLor.Transactions
                     _configData._editTransDetails.EditCatogery = editProcess.editPosibilities;
 
                     _configData._headerData.AssignKeyValue(FCols.IsEInvoice.ToString(), true);
-                    BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.Party.ToString());
                     _einHelper.TaxclassDescriptionProcess(_configData._headerData);
 
@@ -344,7 +344,7 @@ namespace WelroLor.Transactions
                     editProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                     _configData._editTransDetails.EditCatogery = editProcess.editPosibilities;
 
-                    BFD bfd = _fdh.GetBFD(FTabs.FinancialTransactions.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.IsEWaybill.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.Party.ToString());
                     bool hasSelected = false;

@@ -33,7 +33,7 @@ namespace WelroLor.Transactions
         {
             if(exuc != null)
             {
-                BFD bfdOld = _fdh.GetBFD(FTabs.Body.ToString(),_configData);
+                BFD bfdOld = _fdh.GetBFD(FTabs.B1.ToString(),_configData);
                 BFD bfdExch = _fdh.GetBFD(FTabs.SubBody.ToString(),exuc._configData);
 
                 List<FTransDynamicData> ftransExchListItemList = _dexph.GetBodyDataSource(bfdExch).ToList();
@@ -47,7 +47,7 @@ namespace WelroLor.Transactions
                         if(BalanceQtyValidationForSubWin(selectList))
                         {
                             List<FTransDynamicData> bodyItemList = _dexph.GetBodyDataSource(bfdOld).ToList();
-                            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             for (int i=0; i <selectList.Count;i++)
                             {
                                 // A returned line is added only if no body line already has the
@@ -145,7 +145,7 @@ namespace WelroLor.Transactions
         
         private void FillingExchangeSummery()
         {
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // The exchange amount is the sum of NetAmt over lines with negative Qty, stored as a
             // positive figure; for example NetAmt values of -200 and -50 give ExchangeAmt 250.
             // Lines with zero or positive Qty are not counted.
@@ -328,7 +328,7 @@ namespace WelroLor.Transactions
 
                                     new LoyalityRedumptionUC(_configData, defInfo[0], FMData.MenuItemId);
 
-                                    var ftrans = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                                    var ftrans = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                                     _cyrarelCalHelper.CalculateBVBfrRoundoff(ftrans, _configData);
                                     _cyrarelCalHelper.CalculateBV(_configData);
@@ -352,7 +352,7 @@ namespace WelroLor.Transactions
                                 LoyalityRedumptionUC loyalityWindow = new LoyalityRedumptionUC(_configData, defInfo[0], FMData.MenuItemId);
                                 if (loyalityWindow.win.OKClicked)
                                 {
-                                    var ftrans = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                                    var ftrans = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                                     ObservableCollection<FTransDynamicData> bodyVoucherCommonList = _dexph.GetBodyDataSource(ftrans);
                                     decimal totalBillValueNet=_configData._headerData.GetDecimalTValue(FCols.TotalBillValueNet.ToString());
 

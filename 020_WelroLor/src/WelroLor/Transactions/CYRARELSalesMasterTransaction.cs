@@ -212,7 +212,7 @@ namespace WelroLor.Transactions
         /// </summary>
         private void GetBBinProcess()
         {
-            var bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
+            var bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             List<TransColumnPropertiesData> upCols = bfd.bodyColsList.Where(x => x.ColumnName.Equals(CYRARELColNames.BBinId.ToString())).ToList();
 
             if (upCols != null && upCols.Count > 0)
@@ -262,7 +262,7 @@ namespace WelroLor.Transactions
                     if (menItem.Header.Equals("Delete"))
                     {
                         FTransDynamicData _rowdata = _dh.RowDeleteProcess(menItem, _configData, this, false);
-                        var _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                        var _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         // Totals are recalculated after the row is removed, so bill value and
                         // balance no longer include it.
                         _cyrarelCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
@@ -726,7 +726,7 @@ namespace WelroLor.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // Changing the header bin clears the body's barcode-type products, so rows
                     // chosen against the old bin do not stay.
                     if (columnData.ColumnName == FCols.BinId.ToString())
@@ -754,7 +754,7 @@ namespace WelroLor.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // AccountId is read before the switch, so the party-details step in the
                     // AccountId case uses the value at focus loss.
                     long accid = _configData._headerData.GetLongTValue(FCols.AccountId.ToString());
@@ -991,7 +991,7 @@ namespace WelroLor.Transactions
         {
             if (columnData != null)
             {
-                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
+                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -1148,7 +1148,7 @@ namespace WelroLor.Transactions
             {
                 using (FBillsAdjustments _fba = new FBillsAdjustments(_configData._headerData, pendingType,_configData._editTransDetails))
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                 }
@@ -1189,7 +1189,7 @@ namespace WelroLor.Transactions
 
                     if (!string.IsNullOrEmpty(_amTransId))
                     {
-                        var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                        var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         // The procedure receives the found transaction id quoted as a string
                         // literal.
                         var _dtAdjBills = new LandevelTransProcess().GetResultBySP(SPName.FiProcGetDetailsAgInv.ToString(), "'" + _amTransId + "'");
@@ -1320,7 +1320,7 @@ namespace WelroLor.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
                         case "Inclusive":
@@ -1461,7 +1461,7 @@ namespace WelroLor.Transactions
             {
                 if (columnData.ColumnName.Equals(FCols.BarcodeSearch.ToString()))
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(FCols.BarcodeSearch.ToString())))
                     {
 
@@ -1529,7 +1529,7 @@ namespace WelroLor.Transactions
                         // One row over its balance rejects the whole selection.
                         if (BalanceQtyValidationForSubWin(selectList))
                         {
-                            var _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                            var _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             var dtb = _dexph.GetBodyDataSource(_bfd).ToList();
                             for (int i = 0; i < selectList.Count; i++)
                             {
@@ -1643,7 +1643,7 @@ namespace WelroLor.Transactions
                 // sales return, and 0 for every other menu item.
                 using (FChargesDeductionsUC cdu = new FChargesDeductionsUC(_configData._headerData, 2, _configData._editTransDetails))//1:for sales 2:for DC n Invoice input 
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                 }
@@ -1652,7 +1652,7 @@ namespace WelroLor.Transactions
             {
                 using (FChargesDeductionsUC cdu = new FChargesDeductionsUC(_configData._headerData, 1, _configData._editTransDetails))//1:for sales return,
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                 }
@@ -1661,7 +1661,7 @@ namespace WelroLor.Transactions
             {
                 using (FChargesDeductionsUC cdu = new FChargesDeductionsUC(_configData._headerData, 0, _configData._editTransDetails))
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                 }
@@ -1682,7 +1682,7 @@ namespace WelroLor.Transactions
             {
                 using (FPayments pu = new FPayments(_configData._headerData, 2, _configData._editTransDetails))//1:for sales 2:for DC n Invoice input 
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
 
@@ -1692,7 +1692,7 @@ namespace WelroLor.Transactions
             {
                 using (FPayments pu = new FPayments(_configData._headerData, 1, _configData._editTransDetails))//1:for sales return,
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
 
@@ -1701,7 +1701,7 @@ namespace WelroLor.Transactions
         }
         private void DiscPercentageFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Clearance rows are excluded from bulk discounts.
             ObservableCollection<FTransDynamicData> dt = new ObservableCollection<FTransDynamicData>(_dexph.GetBodyDataSource(bfd).Where(x => !x.GetBooleanTValue(FCols.ProClearance.ToString())));
 
@@ -1720,7 +1720,7 @@ namespace WelroLor.Transactions
         }
         private void DiscAmountFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> dt = new ObservableCollection<FTransDynamicData>(_dexph.GetBodyDataSource(bfd).Where(x => !x.GetBooleanTValue(FCols.ProClearance.ToString())));
             if (dt != null && dt.Count > 0)
             {
@@ -1762,7 +1762,7 @@ namespace WelroLor.Transactions
 
         private void AddlDiscPercentageFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodydef = _dexph.GetBodyDataSource(bfd);
 
             // The additional discount percentage goes to every row, clearance rows included.
@@ -1780,7 +1780,7 @@ namespace WelroLor.Transactions
 
         private void AddlDiscAmountFillButtonProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> dt = _dexph.GetBodyDataSource(bfd);
             if (dt != null && dt.Count > 0)
             {
@@ -1835,7 +1835,7 @@ namespace WelroLor.Transactions
             TransColumnPropertiesData cmdata = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.CustomerId.ToString())).FirstOrDefault();
             using (FCustomerCreation cs = new FCustomerCreation(_configData._headerData, cmdata, _configData))
             {
-                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                 _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
             }
@@ -1864,7 +1864,7 @@ namespace WelroLor.Transactions
 
                         if (selectlist != null && selectlist.Count > 0)
                         {
-                            var _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                            var _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             for (int i = 0; i < selectlist.Count; i++)
                             {
                                 decimal bpc;
@@ -1913,7 +1913,7 @@ namespace WelroLor.Transactions
         {
             if (asuc != null)
             {
-                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 var dt = _dexph.GetBodyDataSource(bfd).ToList();
                 if (asuc._configData._headerData != null)
                 {
@@ -1921,7 +1921,7 @@ namespace WelroLor.Transactions
                     // the ad hoc window.
                     if (asuc._configData._headerData.GetCMDTValue(FCols.HProduct.ToString()).Id > 0 && !string.IsNullOrEmpty(asuc._configData._headerData.GetStringTValue(FCols.StockBarcode.ToString())))
                     {
-                        var _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                        var _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         FTransDynamicData fd = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(_bfd)));
                         for (int i = 0; i < asuc._configData._headerData._MyDict.Count; i++)
                         {
@@ -2154,7 +2154,7 @@ namespace WelroLor.Transactions
         }
         private void ImportCalculationProcess()
         {
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             var bodyRows = _dexph.GetBodyDataSource(bfd);
             for (int j = 0; j < bodyRows.Count(); j++)
@@ -2267,7 +2267,7 @@ namespace WelroLor.Transactions
                     // refreshes the screen instead.
                     ImportDesignProcess();
                     _viewModel._ifd = imppData;
-                    var _bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _bfd.dgBody.ItemsSource = _bfd.dgBody.dt.DefaultView;
                     // Marks the header with the menu item id and an edit id of 0, so the imported
                     // data is saved as a new transaction.
@@ -2315,7 +2315,7 @@ namespace WelroLor.Transactions
         #region
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             #region Calculation for amt
 

@@ -54,7 +54,7 @@ namespace WelroLor.Transactions
 
             #region Column Definitions
             HFD hfd1 = new HFD(0);
-            hfd1.address = FTabs.Tab0.ToString();
+            hfd1.address = FTabs.H0.ToString();
             int index11 = 0;
             // Each header group keeps its own counter, and the pre-increment makes the first field
             // 1, then 2, and so on. When the DocumentStatus check below is false, every later
@@ -77,7 +77,7 @@ namespace WelroLor.Transactions
             hfd2.GBName = "Header";
             hfd2.RowDefinitions = 0;
             hfd2.ColumnDefinitions = 0;
-            hfd2.address = FTabs.Tab1.ToString();
+            hfd2.address = FTabs.H2.ToString();
             int index12 = 0;
             configData.HeaderColsList.Add(new FIDate(++index12, hfd2.address).colData);
             configData.HeaderColsList.Add(new FITime(++index12, hfd2.address).colData);
@@ -134,7 +134,7 @@ namespace WelroLor.Transactions
             hfd3.RowDefinitions = 0;
             hfd3.ColumnDefinitions = 1;
             hfd3.GBName = "Summary";
-            hfd3.address = FTabs.Tab3.ToString();
+            hfd3.address = FTabs.H3.ToString();
             int index13 = 0;
             configData.HeaderColsList.Add(new CYRARELAmountReturn(++index13, hfd3.address).colData);
             // With loyalty enabled, the summary shows four extra fields between the return amount
@@ -167,14 +167,14 @@ namespace WelroLor.Transactions
 
             #region Body Cols
 
-            // The product grid lives on Tab16, and the stock ledger entry in Functionality points
+            // The product grid lives on B1, and the stock ledger entry in Functionality points
             // at the same tab name. Renaming one without the other detaches stock posting from the
             // grid.
             BFD bfdTab1 = new BFD(1);
             bfdTab1.TabName = "Products";
             // A footer row is requested for the product grid.
             bfdTab1.RequiredFooter = 1;
-            bfdTab1.address = FTabs.Tab16.ToString();
+            bfdTab1.address = FTabs.B1.ToString();
             // All three grid menu items take the grid's address so their actions apply to the
             // product rows. The "Delete" and "DeleteInvalidRows" names are the identifiers passed
             // to the menu; only the last one gets a separate display header.
@@ -252,9 +252,9 @@ namespace WelroLor.Transactions
             // postings are produced.
             if (configData.HfdList.Count() > 0)
             {
-                // Tab3 Summary
+                // H3 Summary
                 ScreenLevelFunctionalityData _tab3Work = new ScreenLevelFunctionalityData(0);
-                _tab3Work.address = FTabs.Tab3.ToString();
+                _tab3Work.address = FTabs.H3.ToString();
 
                 // The two pending entries share the same key and value column and differ only by
                 // sign. A positive value records one pending type and a negative value records the
@@ -389,10 +389,10 @@ namespace WelroLor.Transactions
             // the returned list holds no stock entry.
             if (configData.BfdList.Count > 0)
             {
-                // Tab16 Products
+                // B1 Products
                 ScreenLevelFunctionalityData _tab16Work = new ScreenLevelFunctionalityData(0);
                 // The quantity column doubles as the key, so the stock entry is built from the
-                // entered quantity on Tab16. Rate and barcode are read from the same tab.
+                // entered quantity on B1. Rate and barcode are read from the same tab.
                 FTransStockLedgerData tsTrans1 = new FTransStockLedgerData(0);
                 // The barcode type comes from the menu item data captured in the constructor. When
                 // that object was created empty, this receives whatever the helper returns for an
@@ -401,16 +401,16 @@ namespace WelroLor.Transactions
                 tsTrans1.BinId = FCols.BinId.ToString();
                 tsTrans1.Key = FCols.Qty.ToString();
                 tsTrans1.BarcodeId = FCols.ProductId.ToString();
-                tsTrans1.BarcodeIdTabName = FTabs.Tab16.ToString();
+                tsTrans1.BarcodeIdTabName = FTabs.B1.ToString();
                 tsTrans1.InputQty = FCols.Qty.ToString();
-                tsTrans1.InputQtyTabName = FTabs.Tab16.ToString();
+                tsTrans1.InputQtyTabName = FTabs.B1.ToString();
                 tsTrans1.Rate = FCols.Rate.ToString();
-                tsTrans1.RateTabName = FTabs.Tab16.ToString();
+                tsTrans1.RateTabName = FTabs.B1.ToString();
                 // The stock ledger tab id used for this entry is Sale.
                 tsTrans1.TabId = StockLedgerTabIds.Sale.ToString();
                 // The address is assigned here rather than before the entry is built, but it is
                 // set before the work item is added to the result list.
-                _tab16Work.address = FTabs.Tab16.ToString();
+                _tab16Work.address = FTabs.B1.ToString();
                 _tab16Work._screenLevelStockLedgerList.Add(tsTrans1);
                 screenFunctionality.Add(_tab16Work);
             }

@@ -62,7 +62,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public FTransDynamicData AddAllProductsToBody(DataRow rowData, FTransFeaturesData configData, FusilMenuItemData fmData)
         {
-            var bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
+            var bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
             // The DNAQWS header flag decides the mode. When it is false, a pick is merged into a
             // matching existing line. When it is true, every pick goes to AddProductsToBody as its

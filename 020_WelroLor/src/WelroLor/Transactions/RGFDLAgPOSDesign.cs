@@ -91,7 +91,7 @@ namespace WelroLor.Transactions
             hfd1.RowDefinitions = 0;
             hfd1.ColumnDefinitions = 1;
             hfd1.GBName = "Summary";
-            hfd1.address = FTabs.SummaryHfd.ToString();
+            hfd1.address = FTabs.H2.ToString();
             // Summary and footer columns keep incrementing the shared counter, so every
             // header-level column gets a distinct sequence number across all three sections.
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++counter, hfd1.address).colData);
@@ -100,7 +100,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(new FIBillValue(++counter, hfd1.address).colData);
 
             HFD hfd2 = new HFD(0);
-            hfd2.address = FTabs.Footer.ToString();
+            hfd2.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new FIInclusive(++counter, hfd2.address).colData);
             // The attachment column appears only when the session enables document status, so the
             // later footer columns shift by one in numbering.
@@ -124,7 +124,7 @@ namespace WelroLor.Transactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Products.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.ColSpan = 2;
 
             // All three context-menu actions are bound to the products grid address, so they act
@@ -223,7 +223,7 @@ namespace WelroLor.Transactions
             {
 
                 ScreenLevelFunctionalityData screenLevelFunc = new ScreenLevelFunctionalityData(0);
-                screenLevelFunc.address = FTabs.Products.ToString();
+                screenLevelFunc.address = FTabs.B1.ToString();
                 FTransStockLedgerData stockLedgerData = new FTransStockLedgerData(0);
                 stockLedgerData.TransBarcodeType = "Sale";
                 stockLedgerData.BarcodeList = FCols.FIBarcodes.ToString();
@@ -231,21 +231,21 @@ namespace WelroLor.Transactions
                 // books its entered quantity out as a sale.
                 stockLedgerData.Key = FCols.FIQty.ToString();
                 stockLedgerData.BarcodeId = FCols.BBarcodeId.ToString();
-                stockLedgerData.BarcodeIdTabName = FTabs.Products.ToString();
+                stockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
                 stockLedgerData.OutputQty = FCols.FIQty.ToString();
-                stockLedgerData.OutputQtyTabName = FTabs.Products.ToString();
+                stockLedgerData.OutputQtyTabName = FTabs.B1.ToString();
                 stockLedgerData.TabId = StockLedgerTabIds.Sale.ToString();
                 stockLedgerData.Rate = FCols.FIRate.ToString();
-                stockLedgerData.RateTabName = FTabs.Products.ToString();
+                stockLedgerData.RateTabName = FTabs.B1.ToString();
 
                 // The bin column name comes from CYRARELColNames, not FCols, because this
                 // screen's grid uses its own storage-bin column.
                 stockLedgerData.BinId = CYRARELColNames.BBinId.ToString();
-                stockLedgerData.BinIdTabName = FTabs.Products.ToString();
+                stockLedgerData.BinIdTabName = FTabs.B1.ToString();
 
                 // Sets the same address again as above. Removing one of the two assignments leaves
                 // the result unchanged.
-                screenLevelFunc.address = FTabs.Products.ToString();
+                screenLevelFunc.address = FTabs.B1.ToString();
 
                 screenLevelFunc._screenLevelStockLedgerList.Add(stockLedgerData);
                 functionalityDataList.Add(screenLevelFunc);

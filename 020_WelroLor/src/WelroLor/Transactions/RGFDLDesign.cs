@@ -152,7 +152,7 @@ namespace WelroLor.Transactions
             HFD Summary = new HFD(0);
             Summary.RowDefinitions = 0; Summary.ColumnDefinitions = 2;
             Summary.GBName = "Summary";
-            Summary.address = FTabs.Summary.ToString();
+            Summary.address = FTabs.H2.ToString();
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++index, Summary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(++index, Summary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff(++index, Summary.address).colData);
@@ -161,12 +161,12 @@ namespace WelroLor.Transactions
             //Products
             HFD Products = new HFD(0);
             Products.GBName = "Products";
-            Products.address = FTabs.Products.ToString();
+            Products.address = FTabs.H1.ToString();
             Products.RequiredValidation = false;
 
             //Footer
             HFD Footer = new HFD(0);
-            Footer.address = FTabs.Footer.ToString();
+            Footer.address = FTabs.H0.ToString();
 
             // Products has RequiredValidation off, so the quick-entry fields need not be filled
             // before saving.
@@ -214,7 +214,7 @@ namespace WelroLor.Transactions
             b.TabName = "Products";
             //Body Required Footer
             b.RequiredFooter = 1;
-            b.address = FTabs.BItemsTab.ToString();
+            b.address = FTabs.B1.ToString();
             //Body Context Menu Items
             CustomMenuItem Modify = new CustomMenuItem(_icontextMenu, "Modify");
             Modify.address = b.address;
@@ -309,17 +309,17 @@ namespace WelroLor.Transactions
         #region Functionality Data
         /// <summary>
         /// Builds the screen-level behaviour for the item grid. It returns an empty list when
-        /// configData has no body tab at FTabs.BItemsTab, so GetSystemDefinedColumns must have
+        /// configData has no body tab at FTabs.B1, so GetSystemDefinedColumns must have
         /// added that body first.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> functionality = new List<ScreenLevelFunctionalityData>();
-            BFD[] bfdData = configData.BfdList.Where(x => x.address.Equals(FTabs.BItemsTab.ToString())).ToArray();
+            BFD[] bfdData = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (bfdData.Count() > 0)
             {
                 ScreenLevelFunctionalityData screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
-                screenLevelFunctionalityData.address = FTabs.BItemsTab.ToString();
+                screenLevelFunctionalityData.address = FTabs.B1.ToString();
                 // The pending settings go in their own functionality entry, separate from the
                 // stock-ledger entry, though both target the same items tab.
                 ScreenLevelFunctionalityData O_constants = new ScreenLevelFunctionalityData(0);
@@ -330,7 +330,7 @@ namespace WelroLor.Transactions
                 t.PendingBranch = FCols.Branch.ToString();
                 t.PendingBase = FCols.Base.ToString();
                 t.PendingItem = FCols.FIBarcodes.ToString();
-                t.PendingItemAddress = FTabs.BItemsTab.ToString();
+                t.PendingItemAddress = FTabs.B1.ToString();
                 t.PendingValue = FCols.FRejectedQty.ToString();
                 // Pending matching is limited to the delivery-challan pending type.
                 t.PendingType = Convert.ToInt32(PendingType.DeleiveryChallan);
@@ -346,20 +346,20 @@ namespace WelroLor.Transactions
                 // always reflect the screen this design was built for.
                 s2.TransBarcodeType = default(TransConfigHelper).GetCYRARELTransBarcodeTypes(_fmData);
                 s2.BinId = CYRARELColNames.BBinId.ToString();
-                s2.BinIdTabName = FTabs.BItemsTab.ToString();
+                s2.BinIdTabName = FTabs.B1.ToString();
                 s2.Key = CYRARELColNames.QtyInBU.ToString();
                 s2.BarcodeId = FCols.FIBarcodes.ToString();
-                s2.BarcodeIdTabName = FTabs.BItemsTab.ToString();
+                s2.BarcodeIdTabName = FTabs.B1.ToString();
                 s2.OutputQty = CYRARELColNames.QtyInBU.ToString();
-                s2.OutputQtyTabName = FTabs.BItemsTab.ToString();
+                s2.OutputQtyTabName = FTabs.B1.ToString();
                 s2.TabId = StockLedgerTabIds.BBarcodeSplit.ToString();
                 // The rate is read from FIRateInBU so that it matches the base-unit quantity used
                 // as OutputQty.
                 s2.Rate = FCols.FIRateInBU.ToString();
-                s2.RateTabName = FTabs.BItemsTab.ToString();
+                s2.RateTabName = FTabs.B1.ToString();
 
                 s2.BinId = CYRARELColNames.BBinId.ToString();
-                s2.BinIdTabName = FTabs.BItemsTab.ToString();
+                s2.BinIdTabName = FTabs.B1.ToString();
 
                 screenLevelFunctionalityData._screenLevelStockLedgerList.Add(s2);
 

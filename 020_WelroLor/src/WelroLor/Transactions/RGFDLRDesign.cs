@@ -137,7 +137,7 @@ namespace WelroLor.Transactions
             hfdSummary.RowDefinitions = 0;
             hfdSummary.ColumnDefinitions = 2;
             hfdSummary.GBName = "Summary";
-            hfdSummary.address = FTabs.Summary.ToString();
+            hfdSummary.address = FTabs.H2.ToString();
 
             // The total fields are added in their calculation order: adjusted amount, value before
             // round-off, round-off type, round-off, then the final bill value.
@@ -148,7 +148,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(new FIBillValue(++ind1, hfdSummary.address).colData);
 
             HFD hfdFooter = new HFD(0);
-            hfdFooter.address = FTabs.Footer.ToString();
+            hfdFooter.address = FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new FIBillsAdjustment(++ind1, hfdFooter.address).colData);
 
@@ -174,7 +174,7 @@ namespace WelroLor.Transactions
             // blank here do not block the voucher.
             HFD hfdProdHeader = new HFD(0);
             hfdProdHeader.GBName = "Products";
-            hfdProdHeader.address = FTabs.ProductHeader.ToString();
+            hfdProdHeader.address = FTabs.H1.ToString();
             hfdProdHeader.RequiredValidation = false;
             hfdProdHeader.RowDefinitions = 0;
 
@@ -201,7 +201,7 @@ namespace WelroLor.Transactions
             BFD bfdProducts = new BFD(1);
             bfdProducts.TabName = "Products";
             bfdProducts.RequiredFooter = 1;
-            bfdProducts.address = FTabs.Products.ToString();
+            bfdProducts.address = FTabs.B1.ToString();
             // Each row-menu item carries the grid's address, so Modify, Delete and Delete Invalid
             // Rows act on the Products grid. All three share the context-menu handler taken in the
             // constructor.
@@ -313,22 +313,22 @@ namespace WelroLor.Transactions
                 // The barcode types come from the menu data captured in the constructor.
                 pData.TransBarcodeType = new TransConfigHelper().GetCYRARELTransBarcodeTypes(_fmData);
                 pData.BinId = CYRARELColNames.BBinId.ToString();
-                pData.BinIdTabName = FTabs.Products.ToString();
+                pData.BinIdTabName = FTabs.B1.ToString();
                 // Key and InputQty both point at QtyInBU. The ledger is therefore fed the quantity
                 // after conversion to the base unit, not the quantity as entered.
                 pData.Key = CYRARELColNames.QtyInBU.ToString();
                 pData.BarcodeId = FCols.BarcodeId.ToString();
-                pData.BarcodeIdTabName = FTabs.Products.ToString();
+                pData.BarcodeIdTabName = FTabs.B1.ToString();
                 pData.InputQty = CYRARELColNames.QtyInBU.ToString();
-                pData.InputQtyTabName = FTabs.Products.ToString();
+                pData.InputQtyTabName = FTabs.B1.ToString();
                 // The lines post under the Sales stock-ledger tab, which makes this voucher a
                 // sales-type stock movement.
                 pData.TabId = StockLedgerTabIds.Sales.ToString();
                 // The rate is read from the grid's Rate column.
                 pData.Rate = FCols.Rate.ToString();
-                pData.RateTabName = FTabs.Products.ToString();
+                pData.RateTabName = FTabs.B1.ToString();
                 fifData._screenLevelStockLedgerList.Add(pData);
-                fifData.address = FTabs.Products.ToString();
+                fifData.address = FTabs.B1.ToString();
                 functionalityData.Add(fifData);
             }
             return functionalityData;

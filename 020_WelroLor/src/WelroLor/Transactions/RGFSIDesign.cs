@@ -145,8 +145,8 @@ namespace WelroLor.Transactions
             hdrData.RowDefinitions = 0;
             hdrData.ColumnDefinitions = 1;
             hdrData.address = FTabs.Header.ToString();
-            // One counter numbers every field in HeaderColsList across the Header, FixedHeader,
-            // Collection and HeaderFooter groups, so positions stay unique in the list while the
+            // One counter numbers every field in HeaderColsList across the Header, H1,
+            // H2 and HeaderFooter groups, so positions stay unique in the list while the
             // address tells the groups apart. It is reset to 0 only for the item grid.
             columnPosition = 0;
             /* 1. FIDate */
@@ -353,7 +353,7 @@ namespace WelroLor.Transactions
             {
                 HFD fixedHdrData = new HFD(0);
                 fixedHdrData.GBName = "Products";
-                fixedHdrData.address = FTabs.FixedHeader.ToString();
+                fixedHdrData.address = FTabs.H1.ToString();
                 // Fields in the scan panel are not required, so an empty scan row does not block
                 // saving the invoice.
                 fixedHdrData.RequiredValidation = false;
@@ -441,7 +441,7 @@ namespace WelroLor.Transactions
 
                 // This group is added before the other groups, so for plain invoices it becomes
                 // HfdList[0]. Functionality takes the address of HfdList[0] for the screen-level
-                // pendings, which means that address is FixedHeader for plain invoices and
+                // pendings, which means that address is H1 for plain invoices and
                 // HeaderFooter for the delivery-note variant.
                 configData.HfdList.Add(fixedHdrData);
             }
@@ -456,7 +456,7 @@ namespace WelroLor.Transactions
             collecData.RowDefinitions = 0;
             collecData.ColumnDefinitions = 2;
             collecData.GBName = "Collection";
-            collecData.address = FTabs.Collection.ToString();
+            collecData.address = FTabs.H2.ToString();
 
             /* C.1 BillValue*/
             configData.HeaderColsList.Add(new FIBillValue(++columnPosition, collecData.address).colData);
@@ -691,7 +691,7 @@ namespace WelroLor.Transactions
             BFD bdData = new BFD(1);
             bdData.TabName = "Products";
             bdData.RequiredFooter = 1;
-            bdData.address = FTabs.Itemize.ToString();
+            bdData.address = FTabs.B1.ToString();
 
 
             var editMenu = new CustomMenuItem(_icontextMenu, "Modify") { address = bdData.address };
@@ -1220,7 +1220,7 @@ namespace WelroLor.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData slObj = new ScreenLevelFunctionalityData(0);
-                slObj.address = FTabs.Itemize.ToString();
+                slObj.address = FTabs.B1.ToString();
 
                 // Plain invoice: stock goes out for rows whose pending type is not DeliveryNote,
                 // so rows taken from a delivery note are left out of this stock posting.
@@ -1237,18 +1237,18 @@ namespace WelroLor.Transactions
                     sldata.TransBarcodeType = transConfigHelper.GetCYRARELTransBarcodeTypes(_fmData);
 
                     sldata.BinId = CYRARELColNames.BBinId.ToString();
-                    sldata.BinIdTabName = FTabs.Itemize.ToString();
+                    sldata.BinIdTabName = FTabs.B1.ToString();
                     sldata.BarcodeList = FCols.FActualBL.ToString();
                     sldata.Key = CYRARELColNames.QtyInBU.ToString();
                     sldata.BarcodeId = FCols.FBarcodeId.ToString();
-                    sldata.BarcodeIdTabName = FTabs.Itemize.ToString();
+                    sldata.BarcodeIdTabName = FTabs.B1.ToString();
                     sldata.OutputQty = CYRARELColNames.QtyInBU.ToString();
-                    sldata.OutputQtyTabName = FTabs.Itemize.ToString();
+                    sldata.OutputQtyTabName = FTabs.B1.ToString();
                     sldata.TabId = StockLedgerTabIds.FinishedProducts.ToString();
                     sldata.Rate = FCols.FRate.ToString();
-                    sldata.RateTabName = FTabs.Itemize.ToString();
+                    sldata.RateTabName = FTabs.B1.ToString();
 
-                    slObj.address = FTabs.Itemize.ToString();
+                    slObj.address = FTabs.B1.ToString();
 
                     slObj._screenLevelStockLedgerList.Add(sldata);
 
@@ -1285,16 +1285,16 @@ namespace WelroLor.Transactions
                         BarcodeList = FCols.FActualBL.ToString(),
                         Key = CYRARELColNames.QtyInBU.ToString(),
                         BarcodeId = FCols.FBarcodeId.ToString(),
-                        BarcodeIdTabName = FTabs.Itemize.ToString(),
+                        BarcodeIdTabName = FTabs.B1.ToString(),
                         OutputQty = CYRARELColNames.QtyInBU.ToString(),
-                        OutputQtyTabName = FTabs.Itemize.ToString(),
+                        OutputQtyTabName = FTabs.B1.ToString(),
                         TabId = StockLedgerTabIds.FinishedProducts.ToString(),
                         Rate = FCols.FRate.ToString(),
-                        RateTabName = FTabs.Itemize.ToString()
+                        RateTabName = FTabs.B1.ToString()
                     };
 
 
-                    slObj.address = FTabs.Itemize.ToString();
+                    slObj.address = FTabs.B1.ToString();
                     slObj._screenLevelStockLedgerList.Add(sldata);
 
                     screenLevelFunctionalityList.Add(slObj);

@@ -83,7 +83,7 @@ namespace WelroLor.Transactions
             hfdFooter.RowDefinitions = 0;
             hfdFooter.ColumnDefinitions = 0;
 
-            hfdFooter.address = FTabs.Footer.ToString();
+            hfdFooter.address = FTabs.H0.ToString();
 
             int footerHFDCount = 0;
 
@@ -115,7 +115,7 @@ namespace WelroLor.Transactions
             hfdSummary.RowDefinitions = 0;
             hfdSummary.ColumnDefinitions = 1;
             hfdSummary.GBName = "Summary";
-            hfdSummary.address = FTabs.Summary.ToString();
+            hfdSummary.address = FTabs.H2.ToString();
 
             // These repeat the values set just above and change nothing.
             hfdSummary.RowDefinitions = 0;
@@ -141,7 +141,7 @@ namespace WelroLor.Transactions
             bfdProducts.TabName = "Products";
             bfdProducts.RequiredFooter = 1;
 
-            bfdProducts.address = FTabs.ProductsGrid.ToString();
+            bfdProducts.address = FTabs.B1.ToString();
 
 
             // All three menu items are bound to the product grid address, and their handling goes

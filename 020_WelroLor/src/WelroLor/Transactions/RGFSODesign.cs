@@ -103,7 +103,7 @@ namespace WelroLor.Transactions
             funDetailsProperties.RowDefinitions = (0);
             funDetailsProperties.ColumnDefinitions = (1);
 
-            funDetailsProperties.address = FTabs.Details.ToString();
+            funDetailsProperties.address = FTabs.H2.ToString();
             // Each column takes ++fposition, so the first header column is at position 1.
             // Inserting or removing a column shifts every later position in all groups.
             int fposition = 0;
@@ -175,7 +175,7 @@ namespace WelroLor.Transactions
             funSummaryProp.RowDefinitions = (0);
             funSummaryProp.ColumnDefinitions = (2);
             funSummaryProp.GBName = ("Summary");
-            funSummaryProp.address = FTabs.Summary.ToString();
+            funSummaryProp.address = FTabs.H3.ToString();
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++fposition, funSummaryProp.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(++fposition, funSummaryProp.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff(++fposition, funSummaryProp.address).colData);
@@ -197,7 +197,7 @@ namespace WelroLor.Transactions
             //Products
             HFD funProductProp = new HFD();
             funProductProp.GBName = ("Products");
-            funProductProp.address = FTabs.Products.ToString();
+            funProductProp.address = FTabs.H1.ToString();
             funProductProp.RequiredValidation = false;
             funProductProp.RowDefinitions = 0;
 
@@ -240,7 +240,7 @@ namespace WelroLor.Transactions
 
             //Footer
             HFD pfunFooter = new HFD();
-            pfunFooter.address = FTabs.Footer.ToString();
+            pfunFooter.address = FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new FIPay(++fposition, pfunFooter.address).colData);
             configData.HeaderColsList.Add(new CYRARELInclusive(++fposition, pfunFooter.address).colData);
@@ -291,7 +291,7 @@ namespace WelroLor.Transactions
             BFD bProductsBFD = new BFD();
             bProductsBFD.TabName = ("Products");
             bProductsBFD.RequiredFooter = 1;
-            bProductsBFD.address = FTabs.FIProducts.ToString();
+            bProductsBFD.address = FTabs.B1.ToString();
             var menuItemmodify = new CustomMenuItem(_icontextMenu, "Modify") { address = bProductsBFD.address };
             var menuItemdelete = new CustomMenuItem(_icontextMenu, "Delete") { address = bProductsBFD.address };
             // The only menu item with a display header that differs from its command name.
@@ -384,7 +384,7 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Returns at most one entry, and only when a grid with the FIProducts address exists. The
+        /// Returns at most one entry, and only when a grid with the B1 address exists. The
         /// entry links pending documents to that grid through the Branch, Base, ProductId (item) and
         /// Qty (value) columns.
         /// </summary>
@@ -392,7 +392,7 @@ namespace WelroLor.Transactions
         {
             List<ScreenLevelFunctionalityData> ScreenLevelFunctionalityList = new List<ScreenLevelFunctionalityData>();
 
-            var GetBFDData = configData.BfdList.Where(x => x.address.Equals(FTabs.FIProducts.ToString())).ToArray();
+            var GetBFDData = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             // ToArray never returns null, so in practice only the Count check matters. An empty
             // BfdList gives an empty result.
             if (GetBFDData != null && GetBFDData.Count() > 0)
@@ -407,9 +407,9 @@ namespace WelroLor.Transactions
                     Data.PendingBranch = FCols.Branch.ToString();
                     Data.PendingBase = FCols.Base.ToString();
                     Data.PendingItem = FCols.ProductId.ToString();
-                    Data.PendingItemAddress = FTabs.FIProducts.ToString();
+                    Data.PendingItemAddress = FTabs.B1.ToString();
                     Data.PendingValue = FCols.Qty.ToString();
-                    Data.PendingValueAddress = FTabs.FIProducts.ToString();
+                    Data.PendingValueAddress = FTabs.B1.ToString();
                     Data.PendingType = Convert.ToInt32(PendingType.SODNPending);
 
                     // When more than one grid matches, only the first one is used.
@@ -425,9 +425,9 @@ namespace WelroLor.Transactions
                     Data.PendingBranch = FCols.Branch.ToString();
                     Data.PendingBase = FCols.Base.ToString();
                     Data.PendingItem = FCols.ProductId.ToString();
-                    Data.PendingItemAddress = FTabs.FIProducts.ToString();
+                    Data.PendingItemAddress = FTabs.B1.ToString();
                     Data.PendingValue = FCols.Qty.ToString();
-                    Data.PendingValueAddress = FTabs.FIProducts.ToString();
+                    Data.PendingValueAddress = FTabs.B1.ToString();
                     Data.PendingType = Convert.ToInt32(PendingType.SOPending);
 
                     pendingData.address = GetBFDData[0].address;

@@ -72,7 +72,7 @@ namespace WelroLor.Transactions
                 _configData._headerData.AssignKeyValue(CYRARELColNames.LBRefund.ToString(), _configData._headerData.GetStringTValue(FCols.Change.ToString()));
                 _configData._headerData.AssignKeyValue(CYRARELColNames.LBValue.ToString(), _configData._headerData.GetStringTValue(FCols.NetAmount.ToString()));
 
-                BFD bodyInfo = _dexph.GetBFD(FTabs.FBODY.ToString(), _configData);
+                BFD bodyInfo = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 // Sums BQty over every body row. With no rows the sum is 0.
                 List<FTransDynamicData> bodyDynamicData = _dexph.GetBodyDataSource(bodyInfo).ToList();
                 if (bodyDynamicData !=null)

@@ -32,7 +32,7 @@ namespace WelroLor.Transactions
 
             // The scan panel turns off required validation, so its inputs do not block the header
             // from validating.
-            var H1 = new HFD { address = FTabs.Barcode.ToString(), GBName = "Scan", RequiredValidation = false };
+            var H1 = new HFD { address = FTabs.H0.ToString(), GBName = "Scan", RequiredValidation = false };
 
             /// Required
             int r = 0;
@@ -70,7 +70,7 @@ namespace WelroLor.Transactions
             #region InterfacePanel
             // The interface panel uses its own counter j, which is reset to 0 again for the last
             // bill panel.
-            var H4 = new HFD { address = FTabs.Interface.ToString(), GBName = "" };
+            var H4 = new HFD { address = FTabs.H2.ToString(), GBName = "" };
             int j = 0;
 
             // Only Tender and Discounts are created with the flag set to true. Every other button
@@ -105,7 +105,7 @@ namespace WelroLor.Transactions
             #region LastBillPanel
             // The last bill panel reuses j after it is reset below, so its indexes start at 1
             // again.
-            var H5 = new HFD { address = FTabs.LastBillCount.ToString(), GBName = "Last Bill Details" };
+            var H5 = new HFD { address = FTabs.H4.ToString(), GBName = "Last Bill Details" };
 
             /// Required
             j = 0;
@@ -139,7 +139,7 @@ namespace WelroLor.Transactions
             #region RoundOffPanel
             // This panel is laid out horizontally, so the order of aa is the left-to-right order
             // of the bill values and tender buttons.
-            var H13 = new HFD { address = FTabs.BillValues.ToString(), GBName = "", TOrientation = Orientation.Horizontal };
+            var H13 = new HFD { address = FTabs.H5.ToString(), GBName = "", TOrientation = Orientation.Horizontal };
             int aa = 0;
 
             /// Required
@@ -188,7 +188,7 @@ namespace WelroLor.Transactions
             // The body grid is the product list. RequiredFooter = 1 requests a footer row for it.
             var BFD = new BFD(1);
             BFD.TabName = "Products";
-            BFD.address = FTabs.Products.ToString();
+            BFD.address = FTabs.B1.ToString();
             BFD.RequiredFooter = 1;
             // The Delete menu item takes the body address, so the context menu belongs to this
             // product grid.

@@ -75,7 +75,7 @@ namespace WelroLor.Transactions
             configData.DesignList.Add(new TransConfigDesignData { Col = 2, ColWidth = 28 });
             //Header
             HFD obj = new HFD(0);
-            obj.address = FTabs.THeader0.ToString(); //Header
+            obj.address = FTabs.H0.ToString(); //Header
             //GENERATION_PART_END
             {
                 // Each section restarts i at 0, and ++i numbers its fields 1, 2, 3 in the order
@@ -110,7 +110,7 @@ namespace WelroLor.Transactions
                 ///Table Name or GroupBox Name .B For Body, T For Txn Footer	
                 //Products
                 obj2.GBName = "Products";
-                obj2.address = FTabs.TBody1.ToString();
+                obj2.address = FTabs.H1.ToString();
                 obj2.RequiredValidation = false;
                 //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalBody
                 /////Minimum Row which should get displayed
@@ -150,7 +150,7 @@ namespace WelroLor.Transactions
                 // The header group uses column definition 1 and the summary group uses 2, so the
                 // two sit in different grid columns.
                 obj3.ColumnDefinitions = 1;
-                obj3.address = FTabs.THeader1.ToString(); //Header
+                obj3.address = FTabs.H2.ToString(); //Header
                 //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalHeader
                 //Header                
                 int i = 0;
@@ -219,7 +219,7 @@ namespace WelroLor.Transactions
                 obj4.RowDefinitions = 0;
                 obj4.ColumnDefinitions = 2;
                 obj4.GBName = "Summary"; //Same in All PlugIns
-                obj4.address = FTabs.TSummary3.ToString();
+                obj4.address = FTabs.H3.ToString();
                 //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalSummary
                 int i = 0;
                 configData.HeaderColsList.Add(new CYRARELAmountReturn(++i, obj4.address).colData);
@@ -264,7 +264,7 @@ namespace WelroLor.Transactions
                 obj5.RequiredFooter = 1; //0 for No Footer binding
                 //ContextMenu
                 //Products - This can also be handled at section level
-                obj5.address = FTabs.TBodyMainBFFull16.ToString();
+                obj5.address = FTabs.B1.ToString();
 
                 // All three menu items use the body address, so each item is tied to the product
                 // grid and not to a header section.
@@ -348,7 +348,7 @@ namespace WelroLor.Transactions
             if (configData.HfdList.Count() > 0)
             {
                 ScreenLevelFunctionalityData obj = new ScreenLevelFunctionalityData(0);
-                obj.address = FTabs.TSummary3.ToString();
+                obj.address = FTabs.H3.ToString();
                 //LINE_REPLACE_START TransGlobalPending&&Configuration&&TGlobalPending&1
                 //PendingHere
                 #region Pending
@@ -514,17 +514,17 @@ namespace WelroLor.Transactions
                 // The barcode, quantity, rack and rate all name the same body tab. If the body
                 // address changes, all of these tab names and the address below have to change
                 // with it.
-                pObjst.BarcodeIdTabName = FTabs.TBodyMainBFFull16.ToString();
+                pObjst.BarcodeIdTabName = FTabs.B1.ToString();
                 pObjst.InputQty = FCols.Qty.ToString();
-                pObjst.InputQtyTabName = FTabs.TBodyMainBFFull16.ToString();
+                pObjst.InputQtyTabName = FTabs.B1.ToString();
                 pObjst.TabId = StockLedgerTabIds.Tab4.ToString();
                 // The rack id comes from ERPTransCols rather than FCols, but it is read from the
                 // same body tab.
                 pObjst.RackId = CYRARELColNames.RackId.ToString();
-                pObjst.RackIdTabName = FTabs.TBodyMainBFFull16.ToString();
+                pObjst.RackIdTabName = FTabs.B1.ToString();
                 pObjst.Rate = FCols.Rate.ToString();
-                pObjst.RateTabName = FTabs.TBodyMainBFFull16.ToString();
-                obj3.address = FTabs.TBodyMainBFFull16.ToString();
+                pObjst.RateTabName = FTabs.B1.ToString();
+                obj3.address = FTabs.B1.ToString();
                 obj3._screenLevelStockLedgerList.Add(pObjst);
                 rLines.Add(obj3);
                 #endregion

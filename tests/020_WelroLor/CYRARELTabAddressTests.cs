@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+using global::CalroVio.Enums;
+using global::CalveRel.Constants;
+using global::FI_SessionLib.Constants;
+using global::FI_TransDesigner.Helpers;
+using global::FI_TransDesigner.TransData;
+using global::WelroLor.Transactions;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.WelroLor
+{
+    /// <summary>
+    /// The CYRAREL sales invoice's stock, from its design's rules, read the way the save's stock
+    /// builder reads them: body rules by an address starting with "B", their grid by that address,
+    /// then each row's bin, barcode and quantity. Mono can't build the design's groups and grid
+    /// (WPF tab item, flyout and DevExpress grid), so the screen holds the grid at the name the
+    /// sales screens read it by (B1).
+    /// </summary>
+    public class CYRARELTabAddressTests
+    {
+        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
+
+        [Fact]
+        public void A_sales_invoice_row_goes_out_of_the_row_bin_under_its_barcode_from_the_grid_the_screen_reads()
+        {
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
+            {
+                Row(Amount(CYRARELColNames.QtyInBU, 2), Master(CYRARELColNames.BBinId, 6), Master(FCols.FBarcodeId, 21))
+            };
+            var screen = new FTransFeaturesData
+            {
+                _headerData = Row(),
+                HfdList = new List<HFD>(),
+                BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } }
+            };
+
+            ScreenLevelFunctionalityData body = Assert.Single(new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(screen), x => x.address.StartsWith("B"));
+            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(new LandevelDesignerHelper().GetBFD(body.address, screen)));
+            FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
+            var queries = new LandevelQueryHelper();
+
+            Assert.Equal((6L, 21L, 2m), (queries.GetBinId(stock, screen._headerData, row), queries.GetBarcodeId(stock, screen._headerData, row), queries.GetOutputQty(stock, screen._headerData, row)));
+        }
+    }
+}
