@@ -25,9 +25,9 @@ namespace Tests.WelroLor
         [Fact]
         public void A_purchase_return_debits_the_party_raises_its_bills_and_takes_the_qty_out_of_stock()
         {
-            var rules = new RGFPRDesign(new object()).Functionality(Screen(FTabs.Left, FTabs.Bottom));
+            var rules = new RGFPRDesign(new object()).Functionality(Screen(FTabs.H0, FTabs.B1));
 
-            Assert.Equal(new[] { FTabs.Left.ToString(), FTabs.Bottom.ToString() }, rules.Select(x => x.address).ToArray());
+            Assert.Equal(new[] { FTabs.H0.ToString(), FTabs.B1.ToString() }, rules.Select(x => x.address).ToArray());
             FTransLedgerData billValue = rules[0]._screenLevelLedgerList[0];
             Assert.Equal(FCols.FBillValue.ToString(), billValue.Debit);
             Assert.Equal(FCols.FProductContraAcc.ToString(), billValue.ContraAccountId);

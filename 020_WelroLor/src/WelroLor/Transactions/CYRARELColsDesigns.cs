@@ -561,7 +561,7 @@ namespace WelroLor.Transactions
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColSpan = 2,
-                address = FTabs.Genaral_Tab.ToString()
+                address = FTabs.H2.ToString()
             };
             // i=i+1 increments before use, so the first header column gets position 1 and Remarks
             // ends at 18.
@@ -594,7 +594,7 @@ namespace WelroLor.Transactions
                 RowDefinitions = 1,
                 ColSpan = 2,
                 GBName = "LR Details",
-                address = FTabs.LRDetails_Tab.ToString()
+                address = FTabs.H3.ToString()
             };
             // Position here is the list count at the moment of insertion, not the running counter
             // i. The 18 header columns above leave Count at 18, so LR No gets 18, LR Date 19,
@@ -613,7 +613,7 @@ namespace WelroLor.Transactions
             // The audit group sets only an address; it has no name, span or row settings.
             HFD hfd33 = new HFD(0)
             {
-                address = FTabs.Audit_Tab.ToString()
+                address = FTabs.H0.ToString()
             };
             // i resumes from 18, the value the header block left it at. With DocumentStatus on,
             // the attachment gets 19 and WhatsApp gets 20. With it off, WhatsApp takes 19.
@@ -658,7 +658,7 @@ namespace WelroLor.Transactions
                 transPendingsData1.PendingValue = CYRARELColNames.TotalLots.ToString();
                 transPendingsData1.PendingType = Convert.ToInt32(PendingType.StockAuditPendings);
                 fd._screenLevelPendingsList.Add(transPendingsData1);
-                fd.address = FTabs.Genaral_Tab.ToString();
+                fd.address = FTabs.H2.ToString();
                 screenLevelFunctionalityDatalist.Add(fd);
             }
             return screenLevelFunctionalityDatalist;

@@ -70,7 +70,7 @@ namespace WelroLor.Transactions
             var tab2 = new HFD(0);
             tab2.GBName = "Header";
             tab2.RowDefinitions = 0;
-            tab2.address = Enums.FTabs.Data.ToString();
+            tab2.address = Enums.FTabs.H0.ToString();
             int tabIndex = 0;
             configData.HeaderColsList.Add(new FIDate(++tabIndex, tab2.address).colData);
             configData.HeaderColsList.Add(new FITime(++tabIndex, tab2.address).colData);
@@ -117,7 +117,7 @@ namespace WelroLor.Transactions
             tab4.TabName = "Products";
             // A footer of 1 is requested for the product grid.
             tab4.RequiredFooter = 1;
-            tab4.address = Enums.FTabs.DataParticular.ToString();
+            tab4.address = Enums.FTabs.B1.ToString();
             var BodyMenu = new CustomMenuItem(_icontextMenu, "Modify");
             BodyMenu.address = tab4.address;
             var BodyMenuRemove = new CustomMenuItem(_icontextMenu, "Delete");
@@ -196,28 +196,28 @@ namespace WelroLor.Transactions
             if (configData.BfdList.Count > 0)
             {
                 var data = new ScreenLevelFunctionalityData(0);
-                // The ledger entry is tied to DataParticular, which is the address given to the
+                // The ledger entry is tied to B1, which is the address given to the
                 // product grid tab in GetSystemDefinedColumns. These two must match.
-                data.address = CalroVio.Enums.FTabs.DataParticular.ToString();
+                data.address = CalroVio.Enums.FTabs.B1.ToString();
                 var transSL1 = new FTransStockLedgerData(0);
                 {
                     TransConfigHelper transHelper = new TransConfigHelper();
                     transSL1.TransBarcodeType = transHelper.GetCYRARELTransBarcodeTypes(_fmData);
                     transSL1.BinId = CYRARELColNames.BBinId.ToString();
-                    transSL1.BinIdTabName = CalroVio.Enums.FTabs.DataParticular.ToString();
+                    transSL1.BinIdTabName = CalroVio.Enums.FTabs.B1.ToString();
                     // QtyInBU is both the key and the input quantity. The ledger therefore
                     // receives quantities in base units, whatever unit was entered.
                     transSL1.Key = CYRARELColNames.QtyInBU.ToString();
                     transSL1.BarcodeId = CalroVio.Enums.FCols.Barcode.ToString();
-                    transSL1.BarcodeIdTabName = CalroVio.Enums.FTabs.DataParticular.ToString();
+                    transSL1.BarcodeIdTabName = CalroVio.Enums.FTabs.B1.ToString();
                     transSL1.InputQty = CYRARELColNames.QtyInBU.ToString();
-                    transSL1.InputQtyTabName = CalroVio.Enums.FTabs.DataParticular.ToString();
+                    transSL1.InputQtyTabName = CalroVio.Enums.FTabs.B1.ToString();
                     // Tab id T marks these ledger rows as coming from this transaction's grid.
                     transSL1.TabId = CalroVio.Enums.StockLedgerTabIds.T.ToString();
                     // The ledger rate comes from FRate, the per-unit rate column. It does not come
                     // from the base-unit rate.
                     transSL1.Rate = CYRARELColNames.FRate.ToString();
-                    transSL1.RateTabName = CalroVio.Enums.FTabs.DataParticular.ToString();
+                    transSL1.RateTabName = CalroVio.Enums.FTabs.B1.ToString();
                     data._screenLevelStockLedgerList.Add(transSL1);
                     slFuncs.Add(data);
                 }

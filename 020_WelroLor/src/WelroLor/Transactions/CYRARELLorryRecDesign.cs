@@ -90,7 +90,7 @@ namespace WelroLor.Transactions
             hfd1.RowDefinitions = 1;
             hfd1.ColSpan = 2;
             hfd1.GBName = "LR Details";
-            hfd1.address = FTabs.InvoiceDetails.ToString();
+            hfd1.address = FTabs.H2.ToString();
             // LR Details columns take their order from the running count of HeaderColsList, not
             // from colorder, so they continue after the 21 header columns (RGFPVWITransId gets 21,
             // CYRARELLotsTotalQty gets 26) and must stay after them.
@@ -103,7 +103,7 @@ namespace WelroLor.Transactions
 
 
             HFD hfd2 = new HFD(0);
-            hfd2.address = FTabs.Metadata.ToString();
+            hfd2.address = FTabs.H0.ToString();
             if (LoginUserSession.DocumentStatus)
             {
                 // The attachment column is added only when the session has document status on, so

@@ -163,7 +163,7 @@ namespace WelroLor.Transactions
                     // to bill generation and to the save.
                     sb.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
 
-                    var bfd = new LandevelDesignerHelper().GetBFD(Enums.FTabs.BMain.ToString(), _configData);
+                    var bfd = new LandevelDesignerHelper().GetBFD(Enums.FTabs.B1.ToString(), _configData);
 
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries,
                          _viewModel.voucherNo, _eWaybillDict, company, "PurRet", "OTH"))
@@ -229,7 +229,7 @@ namespace WelroLor.Transactions
                         landevelTransEditProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = landevelTransEditProcess.editPosibilities;
                     }
-                    BFD bfd = _fdh.GetBFD(FTabs.BMain.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EWaybill.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.PartyAccount.ToString());
                     bool IsView = false;

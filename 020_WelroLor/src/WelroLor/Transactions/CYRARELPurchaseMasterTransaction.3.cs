@@ -29,7 +29,7 @@ namespace WelroLor.Transactions
             {
                 // The footer data is fetched once and shared by every header case that refreshes
                 // totals.
-                BFD b = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                BFD b = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
                     case "Date":
@@ -137,7 +137,7 @@ namespace WelroLor.Transactions
                     case "RoundoffTypeId":
                         // Roundoff type changes affect only the bill value, balance and rate
                         // conversion, not the row values.
-                        _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                        _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         _cyrarelCalHelper.CalculateBVBfrRoundoff(b, _configData);
                         _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
                         RateConversionProcess(_configData);
@@ -569,7 +569,7 @@ namespace WelroLor.Transactions
 
             // Body rows carrying barcode-type products are cleared on every bin change, whether or
             // not the header field exists.
-            BFD b = _dexph.GetBFD(FTabs.Footer.ToString(), _configData);
+            BFD b = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.ClearBodyBarcodeTypeProducts(b, _configData);
         }
     }

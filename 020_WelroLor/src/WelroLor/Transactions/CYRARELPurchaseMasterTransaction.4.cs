@@ -43,7 +43,7 @@ namespace WelroLor.Transactions
         {
             if (columnData != null)
             {
-                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyTab.ToString(), _configData);
+                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                 // Header buttons carry an address starting with "H"; body buttons carry the body
                 // tab name and also need a selected row.
                 if (columnData.Address.StartsWith("H"))
@@ -184,7 +184,7 @@ namespace WelroLor.Transactions
                             break;
                     }
                 }
-                else if (columnData.Address.Equals(FTabs.BodyTab.ToString()) && rowData != null)
+                else if (columnData.Address.Equals(FTabs.B1.ToString()) && rowData != null)
                 {
                     switch (columnData.ColumnName)
                     {
@@ -272,7 +272,7 @@ order by a.EntityId desc ", rowData.GetCMDTValue(FCols.Product.ToString()));
         }
         public void BatchfillforRawmetrials()
         {
-            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyTab.ToString(), _configData);
+            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
             var bodyDS = _dexph.GetBodyDataSource(bfd).ToList();
             for (int i = 0; i < bodyDS.Count; i++)
             {
@@ -495,7 +495,7 @@ drop table #temp";
         private void GetBarcodesMstRatesAndAttributiesData()
         {
             LandevelDesignerHelper desHelper = new LandevelDesignerHelper();
-            var bfd = desHelper.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            var bfd = desHelper.GetBFD(FTabs.B1.ToString(), _configData);
             var bodyDS = _dexph.GetBodyDataSource(bfd);
             if (bodyDS != null && bodyDS.Count > 0)
             {
@@ -567,7 +567,7 @@ where a.BId = " + ms[0].ParentId;
                 }
                 // Bill totals are worked out again once every row is done, not per row, so they
                 // match the final line values.
-                var bfdbody = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                var bfdbody = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 _cyrarelCalHelper.CalculateBVBfrRoundoff(bfdbody, _configData);
                 _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
             }

@@ -72,7 +72,7 @@ namespace WelroLor.Transactions
                             .Equals("true")).ToList();
                             if (selectedItems != null && selectedItems.Count > 0)
                             {
-                                BFD bfd = _fdh.GetBFD(FTabs.BodyDesign.ToString(), _configData);
+                                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                                 for (int i = 0; i < selectedItems.Count; i++)
                                 {
                                     decimal quantity;
@@ -115,7 +115,7 @@ namespace WelroLor.Transactions
                             .Equals("true")).ToList();
                             if (selectedItems != null && selectedItems.Count > 0)
                             {
-                                BFD bfd = _fdh.GetBFD(FTabs.BodyDesign.ToString(), _configData);
+                                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                                 for (int i = 0; i < selectedItems.Count; i++)
                                 {
                                     decimal quantity;
@@ -142,7 +142,7 @@ namespace WelroLor.Transactions
 
         private void DiscPercentageFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyDesign.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> ds = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < ds.Count(); i++)
             {
@@ -248,7 +248,7 @@ namespace WelroLor.Transactions
         }
         private void DiscAmountFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyDesign.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> ds = _dexph.GetBodyDataSource(bfd);
             if (ds != null && ds.Count > 0)
             {
@@ -305,7 +305,7 @@ namespace WelroLor.Transactions
         }
         private void AddlDiscPercentageFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyDesign.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> ds = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < ds.Count(); i++)
             {
@@ -323,7 +323,7 @@ namespace WelroLor.Transactions
         }
         private void AddlDiscAmountFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyDesign.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> ds = _dexph.GetBodyDataSource(bfd);
             if (ds != null && ds.Count > 0)
             {
@@ -379,7 +379,7 @@ namespace WelroLor.Transactions
 
         private void RSPMarginFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyDesign.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> ds = _dexph.GetBodyDataSource(bfd);
             bool disableMRPValidate = _configData._headerData.GetBooleanTValue(CYRARELColNames.DisableMRPValidate.ToString()); //Disable MRP Validate
 
@@ -412,7 +412,7 @@ namespace WelroLor.Transactions
 
         private void RSPDiscFillButtonProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyDesign.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Display-model rows are filtered out into a new collection. The rows are the same
             // objects, so the assignments below still change the body data.
             ObservableCollection<FTransDynamicData> ds = new ObservableCollection<FTransDynamicData>(_dexph.GetBodyDataSource(bfd).Where(x => !x.GetBooleanTValue(FCols.IsDisplayModel.ToString())));

@@ -74,7 +74,7 @@ namespace WelroLor.Transactions
                 }
                 if (transMenuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.FIPRD)) || transMenuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.FIRDN)) || transMenuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.FISDN_Free)) || transMenuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.FIPRD_UnPack)))
                 {
-                    BFD bfd = _dexph.GetBFD(FTabs.T1.ToString(), _configData);
+                    BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                     var rowDataList = _dexph.GetBodyDataSource(bfd).ToList();
                     if (rowDataList != null && rowDataList.Count > 0)
                     {
@@ -179,7 +179,7 @@ namespace WelroLor.Transactions
 
         async void ImportCalculationProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.T1.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             FusilImportProcess fip = new FusilImportProcess();
             fip.GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
@@ -398,7 +398,7 @@ namespace WelroLor.Transactions
 
                     _viewModel._ifd = ifData;
 
-                    BFD bfd = _fdh.GetBFD(FTabs.T1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     bfd.dgBody.ItemsSource = bfd.dgBody.dt.DefaultView;
                     _configData._headerData.AddMemberToDict("_MenuItemId", FDataTypes.C9.ToString(), FMData.MenuItemId);
                     _configData._headerData.AddMemberToDict("_EditTransId", FDataTypes.C9.ToString(), 0);
@@ -444,7 +444,7 @@ namespace WelroLor.Transactions
 
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.T1.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
             FusilFormulaAndFunctionProcess fFAFProcess = new FusilFormulaAndFunctionProcess();
             fFAFProcess.CarryForwardBodyTotalsToHeader(_configData);
@@ -458,7 +458,7 @@ namespace WelroLor.Transactions
 
             if (tabId == 0)
             {
-                if (bfd.address.Equals(FTabs.T1.ToString()))
+                if (bfd.address.Equals(FTabs.B1.ToString()))
                 {
                     bool editButtonClicked = false;
                     if (transactionType.Equals(TypeOfInterface.RowEdit.ToString()))

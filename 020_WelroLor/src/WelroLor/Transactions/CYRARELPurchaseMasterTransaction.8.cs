@@ -48,7 +48,7 @@ namespace WelroLor.Transactions
                 if(RateConversionList != null && RateConversionList.Count() > 0)
                 {
                     LandevelDesignerHelper _fdh = new LandevelDesignerHelper();
-                    BFD _header = _fdh.GetBFD(FTabs.Body.ToString(), configData);
+                    BFD _header = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                     ObservableCollection<FTransDynamicData> dSource = _dexph.GetBodyDataSource(_header);
                     for (int i = 0; i < dSource.Count(); i++)
                     {
@@ -96,7 +96,7 @@ namespace WelroLor.Transactions
         private void NetRSPCalculation(FTransFeaturesData configData)
         {
             LandevelDesignerHelper _fdh = new LandevelDesignerHelper();
-            BFD _header = _fdh.GetBFD(FTabs.Body.ToString(), configData);
+            BFD _header = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             ObservableCollection<FTransDynamicData> dSource = _dexph.GetBodyDataSource(_header);
             if (dSource != null && dSource.Count() > 0)
             {
@@ -122,7 +122,7 @@ namespace WelroLor.Transactions
                 string fileName = OpenDialogMethod();
                 if (!string.IsNullOrEmpty(fileName))
                 {
-                    BFD _header = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    BFD _header = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> listBodyData = _dexph.GetBodyDataSource(_header).ToList();
                     FIDevExpHelper _fdx = new FIDevExpHelper();
                     if (listBodyData != null && listBodyData.Count > 0)

@@ -203,7 +203,7 @@ namespace WelroLor.Transactions
                     editProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                     _configData._editTransDetails.EditCatogery = editProcess.editPosibilities;
 
-                    BFD bfd = _fdh.GetBFD(FTabs.BMain.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EWaybill.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.PartyAccount.ToString());
                     bool hasSelected = false;

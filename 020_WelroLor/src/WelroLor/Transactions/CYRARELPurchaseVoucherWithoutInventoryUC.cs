@@ -31,7 +31,7 @@ namespace WelroLor.Transactions
 {
     /// <summary>
     /// Data-entry screen for purchase vouchers without stock items. Every body lookup goes through
-    /// the InvGrid tab, plus an optional LRDetails tab that depends on the HasLR header flag.
+    /// the B1 tab, plus an optional B2 tab that depends on the HasLR header flag.
     /// </summary>
     public class CYRARELPurchaseVoucherWithoutInventoryUC : FusilBaseTrans
     {
@@ -213,7 +213,7 @@ namespace WelroLor.Transactions
         private bool ValidateHSNSAC()
         {
             bool isValid = true;
-            BFD _itemBfd = new FusilDesignerHelper().GetBFD(FTabs.InvGrid.ToString(), _configData);
+            BFD _itemBfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
             if (_itemBfd.bodyColsList != null)
             {
                 if (_itemBfd.bodyColsList.Where(x => x.ColumnName.Contains(FCols.SACId.ToString())).ToList().Count > 0)
@@ -261,7 +261,7 @@ namespace WelroLor.Transactions
             // LR rows are required only when HasLR is 0. Any value above 0 skips the check.
             if (_configData._headerData.GetLongTValue(FCols.HasLR.ToString()) == 0)
             {
-                BFD _itemBfd = new FIDevExpHelper().GetBFD(FTabs.LRDetails.ToString(), _configData);
+                BFD _itemBfd = new FIDevExpHelper().GetBFD(FTabs.B2.ToString(), _configData);
                 ObservableCollection<FTransDynamicData> itemsData = new FIDevExpHelper().GetBodyDataSource(_itemBfd);
                 if (itemsData != null && itemsData.Count > 0)
                 {
@@ -301,7 +301,7 @@ namespace WelroLor.Transactions
                     // BillValueCalculation makes it read-only.
                     if (_configData._headerData.GetLongTValue(FCols.HasLR.ToString()) > 0)
                     {
-                        BFD _itemBfd2 = new FIDevExpHelper().GetBFD(FTabs.LRDetails.ToString(), _configData);
+                        BFD _itemBfd2 = new FIDevExpHelper().GetBFD(FTabs.B2.ToString(), _configData);
                         new FIDevExpHelper().EnableDevExpBodyByBFD(_itemBfd2);
                     }
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
@@ -531,9 +531,9 @@ namespace WelroLor.Transactions
             FTransDynamicData rowData = _dh.NewRowData(bfd);
             if (rowData != null)
             {
-                if (bfd.address.Equals(FTabs.InvGrid.ToString()))
+                if (bfd.address.Equals(FTabs.B1.ToString()))
                 {
-                    // A new InvGrid row takes the header party as its BAccountId, keeping body
+                    // A new B1 row takes the header party as its BAccountId, keeping body
                     // rows tied to the header account.
                     rowData.AssignKeyValue(FinColNames.BAccountId.ToString(), this._configData._headerData.GetCMDTValue(FCols.PartyId.ToString()));
                 }
@@ -635,7 +635,7 @@ namespace WelroLor.Transactions
                     switch (columnData.ColumnName)
                     {
                         case "Date":
-                            BFD _itemsBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+                            BFD _itemsBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             // When the date changes, every row is recalculated and then the tax
                             // totals, since rates may depend on the date.
                             _finCalHelper.FinCalculationsForAllRows(_itemsBfd, _configData._headerData, true);
@@ -645,7 +645,7 @@ namespace WelroLor.Transactions
                             SetBranchPreferences();
                             break;
                         case "TaxClassId":
-                            BFD _billBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+                            BFD _billBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             // Rows are recalculated first, then taxes, and the bill value comes
                             // last because it depends on both.
                             _finCalHelper.FinCalculationsForAllRows(_billBfd, _configData._headerData, true);
@@ -653,7 +653,7 @@ namespace WelroLor.Transactions
                             _finCalHelper.CalculateBillValue(_billBfd, _configData);
                             break;
                         case "RoundoffTypeId":
-                            BFD _bfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+                            BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             _finCalHelper.CalculateBillValue(_bfd, _configData);
                             // Amount is set to the negated round-off. For example, a Roundoff of
                             // 0.40 makes Amount -0.40.
@@ -667,13 +667,13 @@ namespace WelroLor.Transactions
                             SetHAccountIdToBody();
                             _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.PartyId.ToString());
                             _finCalHelper.GetHeaderPartyDetails(_configData._headerData, _prevPartyId);
-                            BFD _itembfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+                            BFD _itembfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             _finCalHelper.FinCalculationsForAllRows(_itembfd, _configData._headerData, true);
                             _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);
                             _finCalHelper.CalculateBillValue(_itembfd, _configData);
                             break;
                         case "BVBfrRoundoff":
-                            BFD _BillBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+                            BFD _BillBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             _finCalHelper.CalculateBillValue(_BillBfd, _configData);
                             break;
                         default:
@@ -803,7 +803,7 @@ namespace WelroLor.Transactions
         /// </summary>
         private void SetHAccountIdToBody()
         {
-            BFD _itemBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+            BFD _itemBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> f_Items = new FIDevExpHelper().GetBodyDataSource(_itemBfd);
             // Overwrites BAccountId on every existing row with the header party, including rows
             // that had a different account.
@@ -820,7 +820,7 @@ namespace WelroLor.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD _itemsBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+                    BFD _itemsBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                     switch (columnData.ColumnName)
                     {
@@ -873,7 +873,7 @@ namespace WelroLor.Transactions
 
             if (columnData != null)
             {
-                BFD _itemsBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+                BFD _itemsBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -963,7 +963,7 @@ namespace WelroLor.Transactions
                 // then recalculated and the branch/party fields are locked.
                 using (FBillsAdjustments _bill = new FBillsAdjustments(_configData._headerData, transTypeId.ToString(), _configData._editTransDetails))
                 {
-                    BFD _itemsBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+                    BFD _itemsBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _finCalHelper.CalculateBillValue(_itemsBfd, _configData);
                     ReadOnlyBARelatedColumns();
                 }
@@ -1016,7 +1016,7 @@ namespace WelroLor.Transactions
         }
         private void BodyRowValuesCalculationProcess(BFD bfd, FTransDynamicData rowData, long transId, int tabId)
         {
-            if (bfd.address.Equals(FTabs.InvGrid.ToString()))
+            if (bfd.address.Equals(FTabs.B1.ToString()))
             {
                 this._finCalHelper.FinCalculations(bfd, rowData, this._configData._headerData, taxRates: false, property: true);
 
@@ -1040,7 +1040,7 @@ namespace WelroLor.Transactions
         {
             if (bfd.address != null)
             {
-                if (bfd.address.Equals(FTabs.InvGrid.ToString()))
+                if (bfd.address.Equals(FTabs.B1.ToString()))
                 {
                     this._finCalHelper.CalculateBillValue(bfd, _configData);
                     _finCalHelper.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(FCols.PartyId.ToString()));
@@ -1049,7 +1049,7 @@ namespace WelroLor.Transactions
                     // recalculation. SaveProcess enables it again afterwards.
                     if (_configData._headerData.GetLongTValue(FCols.HasLR.ToString()) > 0)
                     {
-                        BFD _itemBfd = _dexph.GetBFD(FTabs.LRDetails.ToString(), _configData);
+                        BFD _itemBfd = _dexph.GetBFD(FTabs.B2.ToString(), _configData);
                         _dexph.ClearBodyDataSource(_itemBfd,_configData._editTransDetails._EditTransId);
                         _dexph.ReadonlyDevExpBodyByBFD(_itemBfd);
                     }
@@ -1081,7 +1081,7 @@ namespace WelroLor.Transactions
         }
         private void ImportCalculationProcess()
         {
-            BFD _itemBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+            BFD _itemBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ObservableCollection<FTransDynamicData> f_Items;
             new FusilImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), this._viewModel._ifd);
             f_Items = new FIDevExpHelper().GetBodyDataSource(_itemBfd);
@@ -1132,7 +1132,7 @@ namespace WelroLor.Transactions
                 {
                     ImportDesignProcess();
                     _viewModel._ifd = _importFeaturesData;
-                    BFD _itemBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+                    BFD _itemBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _itemBfd.dgBody.ItemsSource = _itemBfd.dgBody.dt.DefaultView;
                 }
                 else
@@ -1148,7 +1148,7 @@ namespace WelroLor.Transactions
         }
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            BFD _itemBfd = _fdh.GetBFD(FTabs.InvGrid.ToString(), _configData);
+            BFD _itemBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new FusilFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(_configData);
             _finCalHelper.CalculateBillValue(_itemBfd, _configData);
             return 0;

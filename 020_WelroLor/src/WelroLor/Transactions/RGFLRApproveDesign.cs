@@ -92,7 +92,7 @@ namespace WelroLor.Transactions
                 RowDefinitions = 1,
                 ColSpan = 2,
                 GBName = "LR Details",
-                address = FTabs.Misc.ToString()
+                address = FTabs.H2.ToString()
             };
 
             // LR Details fields take the current list count as their index, not i. The first one
@@ -109,7 +109,7 @@ namespace WelroLor.Transactions
 
             var HFDFooter = new HFD
             {
-                address = FTabs.Footer.ToString()
+                address = FTabs.H0.ToString()
             };
             // The attachment field appears only when the session has document status on. This
             // shifts the WhatsApp field's index from 22 to 23.

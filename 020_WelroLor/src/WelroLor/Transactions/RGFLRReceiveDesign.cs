@@ -89,7 +89,7 @@ namespace WelroLor.Transactions
                 RowDefinitions = 1,
                 ColSpan = 2,
                 GBName = "LR Details",
-                address = FTabs.Misc.ToString()
+                address = FTabs.H2.ToString()
             };
 
             // LR Details indices come from the list count, so the first one is 18, the count after
@@ -113,7 +113,7 @@ namespace WelroLor.Transactions
 
             var HFDFooter = new HFD
             {
-                address = FTabs.Footer.ToString()
+                address = FTabs.H0.ToString()
             };
             // With document status on, the attachment takes index 19 and WhatsApp 20. Otherwise
             // WhatsApp takes 19. Both follow i, not the list count.

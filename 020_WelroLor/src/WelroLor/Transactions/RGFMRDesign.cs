@@ -206,7 +206,7 @@ namespace WelroLor.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = FTabs.Summary.ToString()
+                address = FTabs.H2.ToString()
             };
             #region Summary
             // Transfer-only summary fields that link this receipt to its source documents, namely
@@ -246,7 +246,7 @@ namespace WelroLor.Transactions
             var secondaryBody = new HFD(0)
             {
                 GBName = "Products",
-                address = FTabs.OtherInfo.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1,
                 ColSpan = 2
@@ -277,7 +277,7 @@ namespace WelroLor.Transactions
             }
             #endregion
 
-            var footerBody = new HFD(0) { address = FTabs.Footer.ToString() };
+            var footerBody = new HFD(0) { address = FTabs.H0.ToString() };
 
             #region Footer
             configData.HeaderColsList.Add(new CYRARELSearchPanel(++j, footerBody.address).colData);
@@ -327,7 +327,7 @@ namespace WelroLor.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.Products.ToString(),
+                address = FTabs.B1.ToString(),
                 EnableCopyPasteRows = true
             };
             #region Body
@@ -499,7 +499,7 @@ namespace WelroLor.Transactions
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             var result = new List<ScreenLevelFunctionalityData>();
-            var body = configData.BfdList.Where(x => x.address.Equals(FTabs.Products.ToString())).ToArray();
+            var body = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (body != null && body.Count() > 0)
             {
                 var screenLevelPending = new ScreenLevelFunctionalityData(0);
@@ -511,7 +511,7 @@ namespace WelroLor.Transactions
                     PendingBranch = Convert.ToString(FCols.FBranch),
                     PendingBase = Convert.ToString(FCols.FBASE),
                     PendingItem = Convert.ToString(FCols.FIProduct),
-                    PendingItemAddress = Convert.ToString(FTabs.Products),
+                    PendingItemAddress = Convert.ToString(FTabs.B1),
                     PendingValue = Convert.ToString(FCols.FQtyInBU),
                     PendingType = Convert.ToInt32(PendingType.PendingOSFMRN)
                 };
@@ -527,26 +527,26 @@ namespace WelroLor.Transactions
                 // constructor, not from the fmData constructor argument.
                 stockLedger1.TransBarcodeType = transBarcodeData.GetCYRARELTransBarcodeTypes(_fmData);
                 stockLedger1.BinId = Convert.ToString(CYRARELColNames.BBinId);
-                stockLedger1.BinIdTabName = Convert.ToString(FTabs.Products);
+                stockLedger1.BinIdTabName = Convert.ToString(FTabs.B1);
                 // Stock moves in base units. The key and the input quantity both read QtyInBU, and
                 // the rate and cost come from FIRate and PCost on the same Products row.
                 stockLedger1.Key = Convert.ToString(CYRARELColNames.QtyInBU);
                 stockLedger1.BarcodeId = Convert.ToString(FCols.FIProduct);
-                stockLedger1.BarcodeIdTabName = Convert.ToString(FTabs.Products);
+                stockLedger1.BarcodeIdTabName = Convert.ToString(FTabs.B1);
                 stockLedger1.InputQty = Convert.ToString(CYRARELColNames.QtyInBU);
-                stockLedger1.InputQtyTabName = Convert.ToString(FTabs.Products);
+                stockLedger1.InputQtyTabName = Convert.ToString(FTabs.B1);
                 stockLedger1.TabId = Convert.ToString(StockLedgerTabIds.CYRARELGarmentsAccessoryFootWearProductInfo);
                 stockLedger1.Rate = Convert.ToString(FCols.FIRate);
-                stockLedger1.RateTabName = Convert.ToString(FTabs.Products);
+                stockLedger1.RateTabName = Convert.ToString(FTabs.B1);
                 stockLedger1.Cost = Convert.ToString(CYRARELColNames.PCost);
-                stockLedger1.CostTabName = Convert.ToString(FTabs.Products);
+                stockLedger1.CostTabName = Convert.ToString(FTabs.B1);
                 
                 // Stock valuation postings are requested only on the transfer screen.
                 if (lRMRNmenuItemId > 0)
                 {
                     stockLedger1.RequiredStockValuationPostings = true;
                 }
-                screenLevelStockLedger.address = Convert.ToString(FTabs.Products);
+                screenLevelStockLedger.address = Convert.ToString(FTabs.B1);
                 screenLevelStockLedger._screenLevelStockLedgerList.Add(stockLedger1);
                 result.Add(screenLevelStockLedger);
                 #endregion

@@ -72,7 +72,7 @@ namespace WelroLor.Transactions
             // Button strip. Its position counter starts at 0 and is pre-incremented, so the first
             // button gets position 1.
             HFD hfd1 = new HFD(0);
-            hfd1.address = FTabs.Button.ToString();
+            hfd1.address = FTabs.H0.ToString();
             int hfd1Total = 0;
 
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIChargesDeductions(++hfd1Total, hfd1.address).colData);
@@ -131,7 +131,7 @@ namespace WelroLor.Transactions
             hfd3.RowDefinitions = 0;
             hfd3.ColumnDefinitions = 1;
             hfd3.GBName = "Summary";
-            hfd3.address = FTabs.Collection.ToString();
+            hfd3.address = FTabs.H2.ToString();
             int hfd3Total = 0;
 
             configData.HeaderColsList.Add(new TellaDex.Helpers.FICDCharges(++hfd3Total, hfd3.address).colData);
@@ -145,7 +145,7 @@ namespace WelroLor.Transactions
 
             HFD hfd4 = new HFD(0);
             hfd4.GBName = "Products";
-            hfd4.address = FTabs.Body.ToString();
+            hfd4.address = FTabs.H1.ToString();
             hfd4.RequiredValidation = false;
             hfd4.RowDefinitions = 1;
             hfd4.ColSpan = 2;
@@ -175,7 +175,7 @@ namespace WelroLor.Transactions
             BFD bfd1 = new BFD(1);
             bfd1.TabName = "Products";
             bfd1.RequiredFooter = 1;
-            bfd1.address = FTabs.Products.ToString();
+            bfd1.address = FTabs.B1.ToString();
 
             var menuItemModify = new CustomMenuItem(_icontextMenu, "Modify");
             menuItemModify.address = bfd1.address;
@@ -254,7 +254,7 @@ namespace WelroLor.Transactions
 
             #region | Products BFD |
 
-            var products = configData.BfdList.Where(x => x.address.Equals(FTabs.Products.ToString())).ToArray();
+            var products = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (products != null && products.Count() > 0)
             {
                 ScreenLevelFunctionalityData productsFunctionality = new ScreenLevelFunctionalityData(0);
@@ -268,10 +268,10 @@ namespace WelroLor.Transactions
                 // Pending documents are matched per barcode within the branch and base. The
                 // matched quantity is then placed in the grid's Qty column.
                 prodScreenLevelPendings.PendingItem = FCols.Barcodes.ToString();
-                prodScreenLevelPendings.PendingItemAddress = FTabs.Products.ToString();
+                prodScreenLevelPendings.PendingItemAddress = FTabs.B1.ToString();
 
                 prodScreenLevelPendings.PendingValue = FCols.Qty.ToString();
-                prodScreenLevelPendings.PendingValueAddress = FTabs.Products.ToString();
+                prodScreenLevelPendings.PendingValueAddress = FTabs.B1.ToString();
 
                 prodScreenLevelPendings.PendingType = Convert.ToInt32(PendingType.Item);
 
@@ -295,20 +295,20 @@ namespace WelroLor.Transactions
                 dataprodsLedger.Key = FCols.Qty.ToString();
 
                 dataprodsLedger.BarcodeId = FCols.Barcodes.ToString();
-                dataprodsLedger.BarcodeIdTabName = FTabs.Products.ToString();
+                dataprodsLedger.BarcodeIdTabName = FTabs.B1.ToString();
                 dataprodsLedger.OutputQty = FCols.Qty.ToString();
-                dataprodsLedger.OutputQtyTabName = FTabs.Products.ToString();
+                dataprodsLedger.OutputQtyTabName = FTabs.B1.ToString();
                 // Written to the output side of the stock ledger: this transaction reduces stock.
                 dataprodsLedger.TabId = StockLedgerTabIds.OutputTab.ToString();
 
                 dataprodsLedger.RackId = CYRARELColNames.RackId.ToString();
-                dataprodsLedger.RackIdTabName = FTabs.Products.ToString();
+                dataprodsLedger.RackIdTabName = FTabs.B1.ToString();
                 dataprodsLedger.Rate = FCols.Rate.ToString();
-                dataprodsLedger.RateTabName = FTabs.Products.ToString();
+                dataprodsLedger.RateTabName = FTabs.B1.ToString();
 
                 bfd1StockLedger._screenLevelStockLedgerList.Add(dataprodsLedger);
 
-                bfd1StockLedger.address = FTabs.Products.ToString();
+                bfd1StockLedger.address = FTabs.B1.ToString();
                 list.Add(bfd1StockLedger);
 
             }

@@ -55,7 +55,7 @@ namespace WelroLor.Transactions
             configData.DesignList.Add(new CalveRel.Constants.TransConfigDesignData() { Col = 0, ColWidth = 70 });
             configData.DesignList.Add(new CalveRel.Constants.TransConfigDesignData() { Col = 1, ColWidth = 30 });
             HFD hfd1 = new HFD(0);
-            hfd1.address = FTabs.Button.ToString();           
+            hfd1.address = FTabs.H0.ToString();           
             int hfd1Total = 0;
                         
 
@@ -105,7 +105,7 @@ namespace WelroLor.Transactions
             hfd3.RowDefinitions = 0;
             hfd3.ColumnDefinitions = 1;
             hfd3.GBName = "Collection";
-            hfd3.address = FTabs.Collection.ToString();
+            hfd3.address = FTabs.H2.ToString();
             int hfd3Total = 0;
 
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIBVBfrRoundoff(++hfd3Total, hfd3.address).colData);
@@ -123,7 +123,7 @@ namespace WelroLor.Transactions
             BFD bfd1 = new BFD(1);
             bfd1.TabName = "Products";
             bfd1.RequiredFooter = 1;
-            bfd1.address = FTabs.Products.ToString();
+            bfd1.address = FTabs.B1.ToString();
 
             var menuItemModify = new CustomMenuItem(_icontextMenu, "Modify");
             menuItemModify.address = bfd1.address;

@@ -61,7 +61,7 @@ namespace WelroLor.Transactions
             hfd0.GBName = "Header";
             hfd0.RowDefinitions = 0;
             hfd0.ColumnDefinitions = 0;
-            hfd0.address = FTabs.TAB_A8v_0.ToString();
+            hfd0.address = FTabs.H2.ToString();
             // One counter numbers every header column across all four header groups. For example,
             // hfd1's first column follows straight on from hfd0's last. Adding, removing or
             // conditionally skipping a column therefore shifts the number of every column after
@@ -114,7 +114,7 @@ namespace WelroLor.Transactions
             hfd1.RowDefinitions = 0;
             hfd1.ColumnDefinitions = 1;
             hfd1.GBName = "Collection";
-            hfd1.address = FTabs.TAB_A5_0.ToString();
+            hfd1.address = FTabs.H3.ToString();
             // The collection group shows the value before rounding, the rounding type, the
             // rounding amount and the final bill value, in that order.
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++gridNumber, hfd1.address).colData);
@@ -123,7 +123,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(new FIBillValue(++gridNumber, hfd1.address).colData);
             var hfd2 = new HFD(0);
             hfd2.GBName = "Products";
-            hfd2.address = FTabs.TAB_A3_1.ToString();
+            hfd2.address = FTabs.H1.ToString();
             // The product entry area is exempt from required-field validation, so an empty entry
             // row does not block saving.
             hfd2.RequiredValidation = false;
@@ -152,7 +152,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(barcodesAdd);
 
             var hfd3 = new HFD(0);
-            hfd3.address = FTabs.TAB_A4_0.ToString();
+            hfd3.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new Helpers.FIInclusive(++gridNumber, hfd3.address).colData);
             configData.HeaderColsList.Add(new CYRARELSearchPanel(++gridNumber, hfd3.address).colData);
             // The document attachment option appears only when document status is enabled in the
@@ -187,7 +187,7 @@ namespace WelroLor.Transactions
             var bfd1 = new BFD(1);
             bfd1.TabName = "Products";
             bfd1.RequiredFooter = 1;
-            bfd1.address = FTabs.TAB_B6_1.ToString();
+            bfd1.address = FTabs.B1.ToString();
             // Each menu item takes the grid's address, which binds it to this body grid.
             var modifyBFD = new CustomMenuItem(_icontextMenu, "Modify");
             modifyBFD.address = bfd1.address;
@@ -288,7 +288,7 @@ namespace WelroLor.Transactions
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> pendingFunctionalityDataList = new List<ScreenLevelFunctionalityData>();
-            var bfdList = configData.BfdList.Where(x => x.address.Equals(FTabs.TAB_B6_1.ToString())).ToArray();
+            var bfdList = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             // ToArray never returns null, so only the count check actually decides anything here.
             if (bfdList != null && bfdList.Count() > 0)
             {

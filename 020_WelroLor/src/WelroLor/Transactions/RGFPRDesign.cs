@@ -53,7 +53,7 @@ namespace WelroLor.Transactions
             // Left panel of action fields. Each section keeps its own 1-based counter, so
             // positions restart per address.
             HFD hfd = new HFD(0);
-            hfd.address = FTabs.Left.ToString();
+            hfd.address = FTabs.H0.ToString();
             int i = 0;
 
             #region colData
@@ -82,7 +82,7 @@ namespace WelroLor.Transactions
             // Main header fields for date, branch, location, party, accounts, discounts and
             // references, placed in the middle tab.
             HFD g = new HFD(0);
-            g.GBName = "Header"; g.RowDefinitions = 0; g.ColumnDefinitions = 0; g.address = FTabs.Mid.ToString();
+            g.GBName = "Header"; g.RowDefinitions = 0; g.ColumnDefinitions = 0; g.address = FTabs.H2.ToString();
             int d = 0;
 
             #region colData
@@ -140,7 +140,7 @@ namespace WelroLor.Transactions
             // the taxable and tax totals.
             HFD j = new HFD(0);
             j.RowDefinitions = 0; j.ColumnDefinitions = 1;
-            j.GBName = "Summary"; j.address = FTabs.Right.ToString();
+            j.GBName = "Summary"; j.address = FTabs.H3.ToString();
             int k = 0;
 
             #region colData
@@ -168,7 +168,7 @@ namespace WelroLor.Transactions
             // Quick product entry strip across both columns above the grid. Validation is off for
             // it, so its fields are not required when saving.
             HFD s = new HFD(0);
-            s.GBName = "Products"; s.address = FTabs.MidBase.ToString(); s.RequiredValidation = false;
+            s.GBName = "Products"; s.address = FTabs.H1.ToString(); s.RequiredValidation = false;
             s.RowDefinitions = 1; s.ColumnDefinitions = 0;
             s.ColSpan = 2;
             int m = 0;
@@ -204,7 +204,7 @@ namespace WelroLor.Transactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Bottom.ToString();
+            bfd.address = FTabs.B1.ToString();
 
             #region contextmenu Items added
             // The action names are passed to the context menu handler, so they have to match the
@@ -392,28 +392,28 @@ namespace WelroLor.Transactions
                 // LandevelMenuItemData.
                 stockLedger.TransBarcodeType = hlpr.GetERPTransBarcodeTypes(_fmData);
                 // The bin is named without a tab, unlike barcode, rack and rate, which are all
-                // read from the Bottom product grid.
+                // read from the B1 product grid.
                 stockLedger.BinId = CalroVio.Enums.FCols.FStorageBin.ToString();
                 // Quantity is both the key and the output quantity, so returned stock is recorded
                 // as leaving inventory for the product grid rows.
                 stockLedger.Key = CalroVio.Enums.FCols.FQty.ToString();
 
                 stockLedger.BarcodeId = CalroVio.Enums.FCols.FBarcodesId.ToString();
-                stockLedger.BarcodeIdTabName = CalroVio.Enums.FTabs.Bottom.ToString();
+                stockLedger.BarcodeIdTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.OutputQty = CalroVio.Enums.FCols.FQty.ToString();
-                stockLedger.OutputQtyTabName = CalroVio.Enums.FTabs.Bottom.ToString();
+                stockLedger.OutputQtyTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.RackId = CYRARELColNames.RackId.ToString();
-                stockLedger.RackIdTabName = CalroVio.Enums.FTabs.Bottom.ToString();
+                stockLedger.RackIdTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.Rate = CalroVio.Enums.FCols.FRate.ToString();
-                stockLedger.RateTabName = CalroVio.Enums.FTabs.Bottom.ToString();
+                stockLedger.RateTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.TabId = CalroVio.Enums.StockLedgerTabIds.Debit.ToString();
 
                 // The stock rules are addressed to the product grid tab, not to a header section.
-                screenStockLedger.address = CalroVio.Enums.FTabs.Bottom.ToString();
+                screenStockLedger.address = CalroVio.Enums.FTabs.B1.ToString();
                 screenStockLedger._screenLevelStockLedgerList.Add(stockLedger);
                 levelFunctionalityData.Add(screenStockLedger);
             }

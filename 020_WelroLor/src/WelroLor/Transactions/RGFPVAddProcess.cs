@@ -62,7 +62,7 @@ namespace WelroLor.Transactions
         private FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData, List<CommonMstData> barcodeList, FTransFeaturesData configData)
         {
             var designerHelper = new LandevelDesignerHelper();
-            var bfd = designerHelper.GetBFD(FTabs.Body.ToString(), configData);
+            var bfd = designerHelper.GetBFD(FTabs.B1.ToString(), configData);
             // Lines merge only when the DNAQWS header flag is false; when it is true, every add
             // creates a new line.
             if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))

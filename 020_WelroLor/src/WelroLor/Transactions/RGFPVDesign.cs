@@ -83,7 +83,7 @@ namespace WelroLor.Transactions
             __m.GBName = "Header";
             __m.RowDefinitions = 0;
             __m.ColumnDefinitions = 0;
-            __m.address = FTabs.ho.ToString();
+            __m.address = FTabs.H2.ToString();
             int S_ = 0;
             configData.HeaderColsList.Add(new FIDate(++S_, __m.address).colData);
             configData.HeaderColsList.Add(new FIBranch(++S_, __m.address).colData);
@@ -153,7 +153,7 @@ namespace WelroLor.Transactions
             __m.RowDefinitions = 0;
             __di.ColumnDefinitions = 1;
             __di.GBName = "Summary";
-            __di.address = FTabs.Summary.ToString();
+            __di.address = FTabs.H3.ToString();
             configData.HeaderColsList.Add(new FICDCharges(++S_, __di.address).colData);
             configData.HeaderColsList.Add(new FICDDeductions(++S_, __di.address).colData);
             configData.HeaderColsList.Add(new FICDTotalCharges(++S_, __di.address).colData);
@@ -170,7 +170,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(new FINPIGST(++S_, __di.address).colData);
 
             HFD __f = new HFD(0);
-            __f.address = FTabs.footer.ToString();
+            __f.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new FIPay(++S_, __f.address).colData);
             configData.HeaderColsList.Add(new FIChargesDeductions(++S_, __f.address).colData);
             configData.HeaderColsList.Add(new FIBillsAdjustment(++S_, __f.address).colData);
@@ -239,7 +239,7 @@ namespace WelroLor.Transactions
             {
                 HFD __p = new HFD(0);
                 __p.GBName = "Products";
-                __p.address = FTabs.Products.ToString();
+                __p.address = FTabs.H1.ToString();
                 __p.RequiredValidation = false;
                 __p.RowDefinitions = 1;
                 __p.ColSpan = 2;
@@ -271,7 +271,7 @@ namespace WelroLor.Transactions
             BFD __b = new BFD(1);
             __b.TabName = "Products";
             __b.RequiredFooter = 1;
-            __b.address = FTabs.Body.ToString();
+            __b.address = FTabs.B1.ToString();
             if (!menuItemId.Equals(Convert.ToInt32(MenuItemId.PV_AgnstMR)))
             {
                 CYRARELTransHelper helper = new CYRARELTransHelper();
@@ -542,7 +542,7 @@ namespace WelroLor.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData screenLevel2Data = new ScreenLevelFunctionalityData(0);
-                screenLevel2Data.address = FTabs.Body.ToString();
+                screenLevel2Data.address = FTabs.B1.ToString();
                 // Stock postings are built only when the screen was not opened as a purchase
                 // against receipt, either directly or through its base menu item. When no stock
                 // entry is added, the returned list holds at most the header entry.

@@ -40,7 +40,7 @@ namespace WelroLor.Transactions
             configData.DesignList.Add(new TransConfigDesignData { Col = 1, ColWidth = 30 });
 
             HFD _hvm = new HFD();
-            _hvm.address = FTabs.TransAux.ToString();
+            _hvm.address = FTabs.H3.ToString();
 
             // Auxiliary fields take their index from the current list count, so each one's
             // position depends on what was added before it, including the optional attachment
@@ -59,7 +59,7 @@ namespace WelroLor.Transactions
             _hfd1.GBName = "Header";
             _hfd1.RowDefinitions = 0;
             _hfd1.ColumnDefinitions = 0;
-            _hfd1.address = FTabs.TransHeader.ToString();
+            _hfd1.address = FTabs.H0.ToString();
             // Header and summary fields number from 1 within their own group, because col is
             // pre-incremented; the summary group resets it to 0 below.
             int col = 0;
@@ -93,7 +93,7 @@ namespace WelroLor.Transactions
             _hfd2.GBName = "Summary";
             _hfd2.RowDefinitions = 0;
             _hfd2.ColumnDefinitions = 1;
-            _hfd2.address = FTabs.TransSummary.ToString();
+            _hfd2.address = FTabs.H2.ToString();
             col = 0;
             configData.HeaderColsList.Add(new CYRARELDirectPRC(++col, _hfd2.address).colData);
             configData.HeaderColsList.Add(new CYRARELPendingTypeId(++col, _hfd2.address).colData);
@@ -122,7 +122,7 @@ namespace WelroLor.Transactions
             BFD _bfdlist = new BFD();
             _bfdlist.TabName = "Body";
             _bfdlist.RequiredFooter = 1;
-            _bfdlist.address = FTabs.TransBody.ToString();
+            _bfdlist.address = FTabs.B1.ToString();
 
             CustomMenuItem menu1 = new CustomMenuItem(_icontextMenu, "Delete");
             menu1.address = _bfdlist.address;
@@ -164,7 +164,7 @@ namespace WelroLor.Transactions
             _bfdlist1.TabName = "LR Details";
             _bfdlist1.RequiredFooter = 1;
             _bfdlist1.RequiredDefaultRow = 1;
-            _bfdlist1.address = FTabs.TransBody1.ToString();
+            _bfdlist1.address = FTabs.B2.ToString();
 
             // This grid offers only Delete, with no invalid-row cleanup.
             CustomMenuItem menu = new CustomMenuItem(_icontextMenu, "Delete");
@@ -197,7 +197,7 @@ namespace WelroLor.Transactions
             if (configData.HfdList.Count() > 0)
             {
                 ScreenLevelFunctionalityData _srcLevelFunc1 = new ScreenLevelFunctionalityData();
-                _srcLevelFunc1.address = FTabs.TransHeader.ToString();   // this is a address of the parent from where this ledger entry has to calculated
+                _srcLevelFunc1.address = FTabs.H0.ToString();   // this is a address of the parent from where this ledger entry has to calculated
                 FTransLedgerData _flData1 = new FTransLedgerData();
                 // Posts the header taxable value as a credit on the selected account, tagged
                 // CashTaxableAmount.
@@ -228,7 +228,7 @@ namespace WelroLor.Transactions
                 _sLevelFunctionality.Add(_srcLevelFunc1);
             }
 
-            // Body rules depend on both grids: the rules below address TransBody and TransBody1
+            // Body rules depend on both grids: the rules below address B1 and B2
             // but only check that the list is non-empty.
             if (configData.BfdList.Count > 0)
             {
@@ -236,7 +236,7 @@ namespace WelroLor.Transactions
                 // Each body row can produce up to four ledger lines: contra balance, credit
                 // amount, AV amount and CGST. Each takes its contra account from its own column
                 // but shares the row's primary contra account.
-                _srcLevelFunc1.address = FTabs.TransBody.ToString();   // this is a address of the parent from where this ledger entry has to calculated
+                _srcLevelFunc1.address = FTabs.B1.ToString();   // this is a address of the parent from where this ledger entry has to calculated
                 FTransLedgerData _flData1 = new FTransLedgerData();
                 _flData1.Key = FCols.ContraBalance.ToString();
                 _flData1.Date = FCols.Date.ToString();
@@ -245,13 +245,13 @@ namespace WelroLor.Transactions
                 // The contra account uses FinColNames, not FCols, and is read from the body tab;
                 // the date, branch and account fields have no tab name given.
                 _flData1.ContraAccountId = FinColNames.ContraAccountId.ToString();
-                _flData1.ContraAccountIdTabName = FTabs.TransBody.ToString();
+                _flData1.ContraAccountIdTabName = FTabs.B1.ToString();
                 _flData1.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                _flData1.PryContraAccIdTabName = FTabs.TransBody.ToString();
+                _flData1.PryContraAccIdTabName = FTabs.B1.ToString();
                 _flData1.Credit = FCols.ContraBalance.ToString();
-                _flData1.CreditTabName = FTabs.TransBody.ToString();
+                _flData1.CreditTabName = FTabs.B1.ToString();
                 _flData1.Narration = FCols.Narration.ToString();
-                _flData1.NarrationTabName = FTabs.TransBody.ToString();
+                _flData1.NarrationTabName = FTabs.B1.ToString();
                 _flData1.TabId = LedgerTabIds.AccountLedger.ToString();
                 _srcLevelFunc1._screenLevelLedgerList.Add(_flData1);
 
@@ -262,11 +262,11 @@ namespace WelroLor.Transactions
                 _flData2.AccountId = FCols.Account.ToString();
                 _flData2.ContraAccountId = FCols.AmountCrAccount.ToString();
                 _flData2.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                _flData2.PryContraAccIdTabName = FTabs.TransBody.ToString();
+                _flData2.PryContraAccIdTabName = FTabs.B1.ToString();
                 _flData2.Credit = FCols.AmountCr.ToString();
-                _flData2.CreditTabName = FTabs.TransBody.ToString();
+                _flData2.CreditTabName = FTabs.B1.ToString();
                 _flData2.Narration = FCols.Narration.ToString();
-                _flData2.NarrationTabName = FTabs.TransBody.ToString();
+                _flData2.NarrationTabName = FTabs.B1.ToString();
                 _flData2.TabId = LedgerTabIds.ContraAmount.ToString();
                 _srcLevelFunc1._screenLevelLedgerList.Add(_flData2);
 
@@ -277,11 +277,11 @@ namespace WelroLor.Transactions
                 _flData3.AccountId = FCols.Account.ToString();
                 _flData3.ContraAccountId = FCols.AVVAccount.ToString();
                 _flData3.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                _flData3.PryContraAccIdTabName = FTabs.TransBody.ToString();
+                _flData3.PryContraAccIdTabName = FTabs.B1.ToString();
                 _flData3.Credit = FCols.AVAmount.ToString();
-                _flData3.CreditTabName = FTabs.TransBody.ToString();
+                _flData3.CreditTabName = FTabs.B1.ToString();
                 _flData3.Narration = FCols.Narration.ToString();
-                _flData3.NarrationTabName = FTabs.TransBody.ToString();
+                _flData3.NarrationTabName = FTabs.B1.ToString();
                 _flData3.TabId = LedgerTabIds.AVAmount.ToString();
                 _srcLevelFunc1._screenLevelLedgerList.Add(_flData3);
 
@@ -294,18 +294,18 @@ namespace WelroLor.Transactions
                 _flData4.AccountId = FCols.Account.ToString();
                 _flData4.ContraAccountId = FCols.CGSTAcId.ToString();
                 _flData4.PryContraAccId = FinColNames.ContraAccountId.ToString();
-                _flData4.PryContraAccIdTabName = FTabs.TransBody.ToString();
+                _flData4.PryContraAccIdTabName = FTabs.B1.ToString();
                 _flData4.Credit = FCols.CGST.ToString();
-                _flData4.CreditTabName = FTabs.TransBody.ToString();
+                _flData4.CreditTabName = FTabs.B1.ToString();
                 _flData4.Narration = FCols.Narration.ToString();
-                _flData4.NarrationTabName = FTabs.TransBody.ToString();
+                _flData4.NarrationTabName = FTabs.B1.ToString();
                 _flData4.TabId = LedgerTabIds.CGSTIn.ToString();
                 _srcLevelFunc1._screenLevelLedgerList.Add(_flData4);
 
                 _sLevelFunctionality.Add(_srcLevelFunc1);
 
                 ScreenLevelFunctionalityData _srcLevelFunc2 = new ScreenLevelFunctionalityData();
-                _srcLevelFunc2.address = FTabs.TransBody1.ToString();   // this is a address of the parent from where this ledger entry has to calculated
+                _srcLevelFunc2.address = FTabs.B2.ToString();   // this is a address of the parent from where this ledger entry has to calculated
                 TransPendingsData _ptData = new TransPendingsData();
                 _ptData.PendingBranch = FCols.BranchId.ToString();
                 _ptData.PendingBase = FCols.Account.ToString();

@@ -52,7 +52,7 @@ namespace WelroLor.Transactions
             HFD HFDHeader = new HFD(0);
             HFDHeader.GBName = "Header";
             HFDHeader.RowDefinitions = 0;
-            HFDHeader.address = FTabs.FTbTransHeader.ToString();
+            HFDHeader.address = FTabs.H2.ToString();
 
             int i = 0;
             configData.HeaderColsList.Add(new FIDate(++i, HFDHeader.address).colData);
@@ -77,7 +77,7 @@ namespace WelroLor.Transactions
             //Select first Product:
             HFD HFDFirstProduct = new HFD(0);
             HFDFirstProduct.GBName = "Products";
-            HFDFirstProduct.address = FTabs.FTbHProduct.ToString();
+            HFDFirstProduct.address = FTabs.H1.ToString();
             HFDFirstProduct.RequiredValidation = false;
             // The product picker only helps fill the grid, so its fields are excluded from save
             // validation.
@@ -95,7 +95,7 @@ namespace WelroLor.Transactions
 
             //Menu Items:
             HFD HFDMenuStrip = new HFD(0);
-            HFDMenuStrip.address = FTabs.FTbMenuStrip.ToString();
+            HFDMenuStrip.address = FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new CYRARELDoNotAppendQty(++i, HFDMenuStrip.address).colData);
 
@@ -124,7 +124,7 @@ namespace WelroLor.Transactions
             BFDDetails.TabName = "Products";
             // Turns on the totals footer for the product grid.
             BFDDetails.RequiredFooter = 1;
-            BFDDetails.address = FTabs.FTbProducts.ToString();
+            BFDDetails.address = FTabs.B1.ToString();
             
 
             //==========ContextMenu==============
@@ -219,7 +219,7 @@ namespace WelroLor.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData BFDMaster = new ScreenLevelFunctionalityData(0);
-                BFDMaster.address = FTabs.FTbProducts.ToString();
+                BFDMaster.address = FTabs.B1.ToString();
 
                 //Stock Ledger
                 FTransStockLedgerData stockLedgerData = new FTransStockLedgerData(0);
@@ -227,21 +227,21 @@ namespace WelroLor.Transactions
                 var tca = new TransConfigHelper();
                 stockLedgerData.TransBarcodeType = tca.GetCYRARELTransBarcodeTypes(_fmData);
                 stockLedgerData.BinId = CYRARELColNames.BBinId.ToString();
-                stockLedgerData.BinIdTabName = FTabs.FTbProducts.ToString();
+                stockLedgerData.BinIdTabName = FTabs.B1.ToString();
                 // Both the key and the outward quantity come from QtyInBU, and no inward column is
                 // set. Example: issuing 2 boxes with a factor of 12 posts 24 base units out,
                 // assuming QtyInBU holds that product.
                 stockLedgerData.Key = CYRARELColNames.QtyInBU.ToString();
                 stockLedgerData.BarcodeId = FCols.FFIBarcode.ToString();
-                stockLedgerData.BarcodeIdTabName = FTabs.FTbProducts.ToString();
+                stockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
                 stockLedgerData.OutputQty = CYRARELColNames.QtyInBU.ToString();
-                stockLedgerData.OutputQtyTabName = FTabs.FTbProducts.ToString();
+                stockLedgerData.OutputQtyTabName = FTabs.B1.ToString();
                 stockLedgerData.TabId = StockLedgerTabIds.FTbDetails.ToString();
 
                 // The rate is mapped so outward movements carry a value. The adjustment screen
                 // maps no rate.
                 stockLedgerData.Rate = FCols.FFIRate.ToString();
-                stockLedgerData.RateTabName = FTabs.FTbProducts.ToString();
+                stockLedgerData.RateTabName = FTabs.B1.ToString();
 
                 BFDMaster._screenLevelStockLedgerList.Add(stockLedgerData);
 
