@@ -80,7 +80,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(new CYRARELOutAdd(++hDisplayIndex, hfdHProducts.address).colData);
 
             /** hfdOps **/
-            var hfdOps = new HFD(0) { address = FTabs.Ops.ToString() };
+            var hfdOps = new HFD(0) { address = FTabs.H0.ToString() };
             // Hold and unhold appear only on this screen.
             configData.HeaderColsList.Add(new FIHold(++hDisplayIndex, hfdOps.address).colData);
             configData.HeaderColsList.Add(new FIUnHold(++hDisplayIndex, hfdOps.address).colData);
@@ -102,7 +102,7 @@ namespace WelroLor.Transactions
             configData.HfdList.Add(hfdHeader);
             configData.HfdList.Add(hfdHProducts);
 
-            var bfdProducts = new BFD(1) { TabName = "Products", RequiredFooter = 1, address = FTabs.Products.ToString() };
+            var bfdProducts = new BFD(1) { TabName = "Products", RequiredFooter = 1, address = FTabs.B1.ToString() };
             /**Context Menu List**/
             CustomMenuItem modifyProducts = new CustomMenuItem(this._icontextMenu, CustomMenuIFunc.Modify.ToString()) { address = bfdProducts.address };
             CustomMenuItem deleteProducts = new CustomMenuItem(this._icontextMenu, CustomMenuIFunc.Delete.ToString()) { address = bfdProducts.address };
@@ -187,7 +187,7 @@ namespace WelroLor.Transactions
             {
                 var FData = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.Products.ToString()
+                    address = FTabs.B1.ToString()
                 };
 
                 var settingObj = new TransConfigHelper();
@@ -200,14 +200,14 @@ namespace WelroLor.Transactions
                     TransBarcodeType = settingObj.GetCYRARELTransBarcodeTypes(this._fmData),
                     BarcodeList = FCols.BarcodeList.ToString(),
                     BinId = CYRARELColNames.BBinId.ToString(),
-                    BinIdTabName = FTabs.Products.ToString(),
+                    BinIdTabName = FTabs.B1.ToString(),
                     Key = CYRARELColNames.DiffQty.ToString(),
                     BarcodeId = FCols.Barcode.ToString(),
-                    BarcodeIdTabName = FTabs.Products.ToString(),
+                    BarcodeIdTabName = FTabs.B1.ToString(),
                     InputQty = CYRARELColNames.DiffAdd.ToString(),
-                    InputQtyTabName = FTabs.Products.ToString(),
+                    InputQtyTabName = FTabs.B1.ToString(),
                     OutputQty = CYRARELColNames.DiffLess.ToString(),
-                    OutputQtyTabName = FTabs.Products.ToString(),
+                    OutputQtyTabName = FTabs.B1.ToString(),
                     TabId = StockLedgerTabIds.Branch.ToString(),
                 };
                 FData._screenLevelStockLedgerList.Add(stockLedger);

@@ -364,7 +364,7 @@ namespace WelroLor.Transactions
         {
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                 switch (columnData.ColumnName)
                 {
@@ -459,7 +459,7 @@ namespace WelroLor.Transactions
         {
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                 // Changing the bin clears the barcode-type products in the body, because their
                 // system quantities belong to the previous bin.
@@ -480,7 +480,7 @@ namespace WelroLor.Transactions
         {
             if (columnData != null)
             {
-                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                 if (columnData.Address.StartsWith("H"))
                 {
@@ -516,7 +516,7 @@ namespace WelroLor.Transactions
         {
             if (_configData._editTransDetails._EditTransId == 0 && _msgh.MessageBox(MessageType.Question, "Are you sure want to merge data?", "Ok", "Cancel"))
             {
-                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 ObservableCollection<FTransDynamicData> bodyItemsSource = _dexph.GetBodyDataSource(bfd);
 
                 if (bodyItemsSource != null && bodyItemsSource.Count > 0)
@@ -598,7 +598,7 @@ namespace WelroLor.Transactions
 
                     if (rows != null && rows.Count() > 0)
                     {
-                        var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                        var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                         for (int i = 0; i < rows.Count; i++)
                         {
@@ -635,7 +635,7 @@ namespace WelroLor.Transactions
                 var ret = OpenDialogMethod();
                 if (!string.IsNullOrEmpty(ret))
                 {
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> list = _dexph.GetBodyDataSource(bfd).ToList();
 
 
@@ -715,7 +715,7 @@ namespace WelroLor.Transactions
         {
             if (!string.IsNullOrEmpty(barcode))
             {
-                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                 ObservableCollection<FTransDynamicData> bodyItemsSource = _dexph.GetBodyDataSource(bfd);
                 if (bodyItemsSource != null && bodyItemsSource.Count > 0)
@@ -892,7 +892,7 @@ namespace WelroLor.Transactions
         {
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                var disFDH = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                var disFDH = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             }
             return base.CheckBoxProcess(sender, columnData, rowData);
         }
@@ -902,7 +902,7 @@ namespace WelroLor.Transactions
             // category is set, meaning the transaction is not being edited.
             if (e.Key == Key.Return && string.IsNullOrEmpty(_configData._editTransDetails.EditCatogery))
             {
-                var disFDH = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                var disFDH = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                 if (columnData.ColumnName.Equals(FCols.HBarcode.ToString()))
                 {
@@ -1032,7 +1032,7 @@ namespace WelroLor.Transactions
         {
             if (dt != null && dt.Rows.Count > 0)
             {
-                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), configData);
+                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
 
                 if (dt.Rows.Count == 1)
                 {
@@ -1313,7 +1313,7 @@ namespace WelroLor.Transactions
         private void ImportCalculationProcess()
         {
             long binid = _configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id;
-            var disBFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            var disBFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             ObservableCollection<FTransDynamicData> items = _dexph.GetBodyDataSource(disBFD);
 
@@ -1428,7 +1428,7 @@ order by b.bId desc";
                 {
                     ImportDesignProcess();
                     _viewModel._ifd = importFeaturesData;
-                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                     bfd.dgBody.ItemsSource = bfd.dgBody.dt.DefaultView;
 
@@ -1477,7 +1477,7 @@ order by b.bId desc";
         }
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {
-            var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // on excel import user manually column inserted called.
             new LandevelFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(_configData);
             _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);

@@ -217,7 +217,7 @@ namespace WelroLor.Transactions
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out companyData))
                 {
                     var query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    var bfd = new FusilDesignerHelper().GetBFD(FTabs.EWayBill.ToString(), _configData);
+                    var bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                     // The voucher is written only after IsEWBGenerated returns true. If bill
                     // generation fails, nothing is saved.
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bfd, _viewModel._transId,
@@ -321,7 +321,7 @@ namespace WelroLor.Transactions
                         _configData._editTransDetails.EditCatogery = ftep.editPosibilities;
                     }
 
-                    var bfd = _fdh.GetBFD(FTabs.EWayBill.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // Forcing CanPrintEWB makes later save and print calls take the transport bill
                     // path.
                     _configData._headerData.AssignKeyValue(FCols.CanPrintEWB.ToString(), true);

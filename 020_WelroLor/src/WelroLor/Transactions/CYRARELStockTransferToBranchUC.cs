@@ -201,7 +201,7 @@ namespace WelroLor.Transactions
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out companyData))
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Header.ToString(), _configData);
+                    BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                     // The database save runs only after the waybill step reports success. A failed
                     // generation leaves the voucher unsaved and shows no message here.
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyData, "PurRet", "INV"))
@@ -315,7 +315,7 @@ where TaskName ='TransDownloadAndUpload' and TransId = " + editTransId.ToString(
                         _configData._editTransDetails.EditCatogery = fteh.editPosibilities;
                     }
 
-                    BFD bfd = _fdh.GetBFD(FTabs.Header.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // Forcing IsEwbForm on makes any later save or print of this form take the
                     // waybill path.
                     _configData._headerData.AssignKeyValue(FCols.IsEwbForm.ToString(), true);

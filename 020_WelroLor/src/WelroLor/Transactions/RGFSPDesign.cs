@@ -54,7 +54,7 @@ namespace WelroLor.Transactions
             HFD funDetailsProperties = new HFD();
             funDetailsProperties.GBName = "Header";
             funDetailsProperties.RowDefinitions = 0;
-            funDetailsProperties.address = FTabs.Details.ToString();
+            funDetailsProperties.address = FTabs.H0.ToString();
             int fposition = 0;
 
             configData.HeaderColsList.Add(new FIDate(++fposition, funDetailsProperties.address).colData);
@@ -73,7 +73,7 @@ namespace WelroLor.Transactions
             // require validation, unlike the products group in the sales order layout.
             HFD funProductProp = new HFD();
             funProductProp.GBName = "Products";
-            funProductProp.address = FTabs.Summary.ToString();
+            funProductProp.address = FTabs.H2.ToString();
             funProductProp.RequiredValidation = true;
             funProductProp.RowDefinitions = 1;
 

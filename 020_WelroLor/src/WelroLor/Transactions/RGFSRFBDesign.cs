@@ -71,7 +71,7 @@ namespace WelroLor.Transactions
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = Enums.FTabs.FirstTab.ToString()
+                address = Enums.FTabs.H2.ToString()
             };
 
             int _headerIndex = 0;
@@ -113,9 +113,9 @@ namespace WelroLor.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = Enums.FTabs.ThirdTab.ToString()
+                address = Enums.FTabs.H3.ToString()
             };
-            // The summary columns go on ThirdTab. Their positions continue from the header count
+            // The summary columns go on H3. Their positions continue from the header count
             // rather than starting again at 1.
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(_headerIndex = _headerIndex + 1, _hfdSummary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(_headerIndex = _headerIndex + 1, _hfdSummary.address).colData);
@@ -125,9 +125,9 @@ namespace WelroLor.Transactions
             //* Footer Data
             HFD _hfdFooter = new HFD(0)
             {
-                address = Enums.FTabs.SecondTab.ToString()
+                address = Enums.FTabs.H0.ToString()
             };
-            // The footer sits on SecondTab.
+            // The footer sits on H0.
             configData.HeaderColsList.Add(new FIInclusive(_headerIndex = _headerIndex + 1, _hfdFooter.address).colData);
             // The document attachment column is added only when the session's document status is
             // set. When it is missing, the next column takes its position.
@@ -152,7 +152,7 @@ namespace WelroLor.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = Enums.FTabs.FourthTab.ToString(),
+                address = Enums.FTabs.B1.ToString(),
                 ColSpan = 2
             };
 
@@ -282,10 +282,10 @@ namespace WelroLor.Transactions
 
                 ScreenLevelFunctionalityData _screenFunctionality = new ScreenLevelFunctionalityData(0)
                 {
-                    address = Enums.FTabs.FourthTab.ToString(),
+                    address = Enums.FTabs.B1.ToString(),
                 };
 
-                // Every referenced column lives on FourthTab, which is the product grid. Barcode,
+                // Every referenced column lives on B1, which is the product grid. Barcode,
                 // quantity in base unit, rate and body bin drive the ledger under the RGFS tab id.
                 // Renaming any of these columns breaks the mapping.
                 FTransStockLedgerData _stockLedger = new FTransStockLedgerData(0)
@@ -293,14 +293,14 @@ namespace WelroLor.Transactions
                     TransBarcodeType = new TransConfigHelper().GetCYRARELTransBarcodeTypes(_fmData),
                     Key = CYRARELColNames.QtyInBU.ToString(),
                     BarcodeId = Enums.FCols.FIBarcode.ToString(),
-                    BarcodeIdTabName = Enums.FTabs.FourthTab.ToString(),
+                    BarcodeIdTabName = Enums.FTabs.B1.ToString(),
                     InputQty = CYRARELColNames.QtyInBU.ToString(),
-                    InputQtyTabName = Enums.FTabs.FourthTab.ToString(),
+                    InputQtyTabName = Enums.FTabs.B1.ToString(),
                     TabId = Enums.StockLedgerTabIds.RGFS.ToString(),
                     Rate = Enums.FCols.FIRate.ToString(),
-                    RateTabName = Enums.FTabs.FourthTab.ToString(),
+                    RateTabName = Enums.FTabs.B1.ToString(),
                     BinId = CYRARELColNames.BBinId.ToString(),
-                    BinIdTabName = Enums.FTabs.FourthTab.ToString(),
+                    BinIdTabName = Enums.FTabs.B1.ToString(),
                 };
                 _screenFunctionality._screenLevelStockLedgerList.Add(_stockLedger);
                 _screenLevelFunctionalityDataList.Add(_screenFunctionality);

@@ -67,7 +67,7 @@ namespace WelroLor.Transactions
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = Enums.FTabs.FirstTab.ToString()
+                address = Enums.FTabs.H2.ToString()
             };
 
             int _headerIndex = 0;
@@ -108,9 +108,9 @@ namespace WelroLor.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = Enums.FTabs.ThirdTab.ToString()
+                address = Enums.FTabs.H3.ToString()
             };
-            // Summary positions continue from the header count and are placed on ThirdTab.
+            // Summary positions continue from the header count and are placed on H3.
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(_headerIndex = _headerIndex + 1, _hfdSummary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(_headerIndex = _headerIndex + 1, _hfdSummary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff(_headerIndex = _headerIndex + 1, _hfdSummary.address).colData);
@@ -119,9 +119,9 @@ namespace WelroLor.Transactions
             //* Footer Data
             HFD _hfdFooter = new HFD(0)
             {
-                address = Enums.FTabs.SecondTab.ToString()
+                address = Enums.FTabs.H0.ToString()
             };
-            // Footer columns go on SecondTab.
+            // Footer columns go on H0.
             configData.HeaderColsList.Add(new FIInclusive(_headerIndex = _headerIndex + 1, _hfdFooter.address).colData);
             // The attachment column is added only when document status is on for the session. When
             // it is off, later columns move up one position.
@@ -143,7 +143,7 @@ namespace WelroLor.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = Enums.FTabs.FourthTab.ToString(),
+                address = Enums.FTabs.B1.ToString(),
                 ColSpan = 2
             };
 
@@ -254,7 +254,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Produces the same ledger mapping as the SRB design: barcode, quantity in base unit, rate
-        /// and body bin on FourthTab under RGFS. It returns an empty list if no body definition has
+        /// and body bin on B1 under RGFS. It returns an empty list if no body definition has
         /// been added yet.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
@@ -266,7 +266,7 @@ namespace WelroLor.Transactions
 
                 ScreenLevelFunctionalityData _screenFunctionality = new ScreenLevelFunctionalityData(0)
                 {
-                    address = Enums.FTabs.FourthTab.ToString(),
+                    address = Enums.FTabs.B1.ToString(),
                 };
 
                 FTransStockLedgerData _stockLedger = new FTransStockLedgerData(0)
@@ -274,14 +274,14 @@ namespace WelroLor.Transactions
                     TransBarcodeType = new TransConfigHelper().GetCYRARELTransBarcodeTypes(_fmData),
                     Key = CYRARELColNames.QtyInBU.ToString(),
                     BarcodeId = Enums.FCols.FIBarcode.ToString(),
-                    BarcodeIdTabName = Enums.FTabs.FourthTab.ToString(),
+                    BarcodeIdTabName = Enums.FTabs.B1.ToString(),
                     InputQty = CYRARELColNames.QtyInBU.ToString(),
-                    InputQtyTabName = Enums.FTabs.FourthTab.ToString(),
+                    InputQtyTabName = Enums.FTabs.B1.ToString(),
                     TabId = Enums.StockLedgerTabIds.RGFS.ToString(),
                     Rate = Enums.FCols.FIRate.ToString(),
-                    RateTabName = Enums.FTabs.FourthTab.ToString(),
+                    RateTabName = Enums.FTabs.B1.ToString(),
                     BinId = CYRARELColNames.BBinId.ToString(),
-                    BinIdTabName = Enums.FTabs.FourthTab.ToString(),
+                    BinIdTabName = Enums.FTabs.B1.ToString(),
                 };
                 _screenFunctionality._screenLevelStockLedgerList.Add(_stockLedger);
                 _screenLevelFunctionalityDataList.Add(_screenFunctionality);

@@ -96,7 +96,7 @@ namespace WelroLor.Transactions
                 configData.HeaderColsList.Add(new FIBBrowse(++hDisplayIndex, hfdHeader.address, true, "BBrowse").colData);
                 configData.HeaderColsList.Add(new FIRemarks(++hDisplayIndex, hfdHeader.address).colData);
                 /** hfdSummary Section**/
-                var hfdSummary = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Summary", address = FTabs.Summary.ToString() };
+                var hfdSummary = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Summary", address = FTabs.H2.ToString() };
                 configData.HeaderColsList.Add(new FIBVBfrRoundoff(++hDisplayIndex, hfdSummary.address).colData);
                 configData.HeaderColsList.Add(new FIRoundoffType(++hDisplayIndex, hfdSummary.address).colData);
                 configData.HeaderColsList.Add(new FIRoundoff(++hDisplayIndex, hfdSummary.address).colData);
@@ -113,8 +113,8 @@ namespace WelroLor.Transactions
                 configData.HeaderColsList.Add(new CYRARELOutAdd(++hDisplayIndex, hfdHProducts.address).colData);
 
 
-                // This Ops group sets no GBName, unlike the other groups.
-                var hfdOps = new HFD(0) { address = FTabs.Ops.ToString() };
+                // This H0 group sets no GBName, unlike the other groups.
+                var hfdOps = new HFD(0) { address = FTabs.H0.ToString() };
                 configData.HeaderColsList.Add(new FIInclusive(++hDisplayIndex, hfdOps.address).colData);
                 // The attachment field exists only when document status is enabled for the
                 // session, so later indexes shift by one depending on that setting.
@@ -139,7 +139,7 @@ namespace WelroLor.Transactions
 
 
                 /** Body **/
-                var bfdProducts = new BFD(1) { TabName = "Products", RequiredFooter = 1, address = FTabs.Products.ToString(), ColSpan = 2 };
+                var bfdProducts = new BFD(1) { TabName = "Products", RequiredFooter = 1, address = FTabs.B1.ToString(), ColSpan = 2 };
 
                 CustomMenuItem modifyProducts = new CustomMenuItem(this._icontextMenu, CustomMenuIFunc.Modify.ToString()) { address = bfdProducts.address };
                 CustomMenuItem deleteProducts = new CustomMenuItem(this._icontextMenu, CustomMenuIFunc.Delete.ToString()) { address = bfdProducts.address };
@@ -245,7 +245,7 @@ namespace WelroLor.Transactions
             {
                 var FData = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.Products.ToString()
+                    address = FTabs.B1.ToString()
                 };
                 var settingObj = new TransConfigHelper();
 
@@ -257,13 +257,13 @@ namespace WelroLor.Transactions
                     Key = CYRARELColNames.QtyInBU.ToString(),
                     BarcodeId = FCols.Barcode.ToString(),
                     BinId = CYRARELColNames.BBinId.ToString(),
-                    BinIdTabName = FTabs.Products.ToString(),
-                    BarcodeIdTabName = FTabs.Products.ToString(),
+                    BinIdTabName = FTabs.B1.ToString(),
+                    BarcodeIdTabName = FTabs.B1.ToString(),
                     OutputQty = CYRARELColNames.QtyInBU.ToString(),
-                    OutputQtyTabName = FTabs.Products.ToString(),
+                    OutputQtyTabName = FTabs.B1.ToString(),
                     TabId = StockLedgerTabIds.Branch.ToString(),
                     Rate = FCols.BUPRate.ToString(),
-                    RateTabName = FTabs.Products.ToString()
+                    RateTabName = FTabs.B1.ToString()
                 };
                 FData._screenLevelStockLedgerList.Add(stockLedger);
 
@@ -277,12 +277,12 @@ namespace WelroLor.Transactions
                     BarcodeId = FCols.Barcode.ToString(),
                     BinId = CYRARELColNames.ToBinId.ToString(),
                     BinIdTabName = FTabs.Header.ToString(),
-                    BarcodeIdTabName = FTabs.Products.ToString(),
+                    BarcodeIdTabName = FTabs.B1.ToString(),
                     InputQty = CYRARELColNames.QtyInBU.ToString(),
-                    InputQtyTabName = FTabs.Products.ToString(),
+                    InputQtyTabName = FTabs.B1.ToString(),
                     TabId = StockLedgerTabIds.Branch.ToString(),
                     Rate = FCols.BUPRate.ToString(),
-                    RateTabName = FTabs.Products.ToString()
+                    RateTabName = FTabs.B1.ToString()
                 };
                 FData._screenLevelStockLedgerList.Add(stockLedger);
 

@@ -113,7 +113,7 @@ namespace WelroLor.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = FTabs.Summary.ToString()
+                address = FTabs.H2.ToString()
             };
 
             // Summary group sits in grid column 1, the 30-width column declared above.
@@ -127,7 +127,7 @@ namespace WelroLor.Transactions
             var HFDHeader = new HFD(0)
             {
                 GBName = "Products",
-                address = FTabs.ProductHeader.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1,
                 ColSpan = 2
@@ -166,7 +166,7 @@ namespace WelroLor.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.Products.ToString()
+                address = FTabs.B1.ToString()
             };
             // Spans both layout columns (widths 70 and 30) so the grid is full width.
             bfd.ColSpan = 2;
@@ -233,7 +233,7 @@ namespace WelroLor.Transactions
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             var screenLevelFunctionalityDataList = new List<ScreenLevelFunctionalityData>();
-            var bfd = configData.BfdList.Where(x => x.address.Equals(FTabs.Products.ToString())).ToArray();
+            var bfd = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
 
             #region ScreenLevel Pendings
 
@@ -248,9 +248,9 @@ namespace WelroLor.Transactions
                     PendingBranch = FCols.ToBranch.ToString(),
                     PendingBase = FCols.Branch.ToString(),
                     PendingItem = FCols.BarcodeId.ToString(),
-                    PendingItemAddress = FTabs.Products.ToString(),
+                    PendingItemAddress = FTabs.B1.ToString(),
                     PendingValue = FCols.Qty.ToString(),
-                    PendingValueAddress = FTabs.Products.ToString(),
+                    PendingValueAddress = FTabs.B1.ToString(),
                     PendingType = Convert.ToInt32(PendingType.ERPStockTransfer),
                     PendingToBranch = CYRARELColNames.ToBranchId.ToString()
                 };
@@ -270,15 +270,15 @@ namespace WelroLor.Transactions
                     = transConfigHelper.GetERPTransBarcodeTypes(_fmData);
                 SLdata1.Key = FCols.Qty.ToString();
                 SLdata1.BarcodeId = FCols.BarcodeId.ToString();
-                SLdata1.BarcodeIdTabName = FTabs.Products.ToString();
+                SLdata1.BarcodeIdTabName = FTabs.B1.ToString();
                 SLdata1.RackId = CYRARELColNames.RackId.ToString();
-                SLdata1.RackIdTabName = FTabs.Products.ToString();
+                SLdata1.RackIdTabName = FTabs.B1.ToString();
                 // Qty feeds both the key and the output quantity, so the transfer posts as stock
                 // going out of the source branch.
                 SLdata1.OutputQty = FCols.Qty.ToString();
-                SLdata1.OutputQtyTabName = FTabs.Products.ToString();
+                SLdata1.OutputQtyTabName = FTabs.B1.ToString();
                 SLdata1.Rate = FCols.Rate.ToString();
-                SLdata1.RateTabName = FTabs.Products.ToString();
+                SLdata1.RateTabName = FTabs.B1.ToString();
                 SLdata1.TabId = StockLedgerTabIds.TabId4.ToString();
 
                 screenLevelFunctionalityData._screenLevelStockLedgerList.Add(SLdata1);

@@ -60,7 +60,7 @@ namespace WelroLor.Transactions
             hfdH1.GBName = "Header";
             hfdH1.RowDefinitions = 0;
             hfdH1.ColumnDefinitions = 0;
-            hfdH1.address = FTabs.FRow1.ToString();
+            hfdH1.address = FTabs.H2.ToString();
             // A single running position counter is shared by all four header groups. Each field
             // therefore gets a position one higher than the one before, across groups. Inserting a
             // field shifts the position of every later field, not just those in its own group.
@@ -100,7 +100,7 @@ namespace WelroLor.Transactions
             hfdH2.RowDefinitions = 0;
             hfdH2.ColumnDefinitions = 1;
             hfdH2.GBName = "Summary";
-            hfdH2.address = FTabs.FRow2.ToString();
+            hfdH2.address = FTabs.H3.ToString();
             pos += 1; configData.HeaderColsList.Add(new TellaDex.Helpers.FIBVBfrRoundoff(pos, hfdH2.address).colData);
             pos += 1; configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffType(pos, hfdH2.address).colData);//FIRoundoffType
             pos += 1; configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoff(pos, hfdH2.address).colData);//FIRoundoff
@@ -110,7 +110,7 @@ namespace WelroLor.Transactions
             // here, so empty entry fields do not block saving the document.
             HFD hfdH3 = new HFD(0);
             hfdH3.GBName = "Products";
-            hfdH3.address = FTabs.FRow3.ToString();
+            hfdH3.address = FTabs.H1.ToString();
             hfdH3.RequiredValidation = false;
             hfdH3.RowDefinitions = 1;
             hfdH3.ColSpan = 2;
@@ -125,7 +125,7 @@ namespace WelroLor.Transactions
             // when DocumentStatus is false, the attachment field is skipped and every later field
             // moves up by one position.
             HFD hfdH4 = new HFD(0);
-            hfdH4.address = FTabs.FRow4.ToString();
+            hfdH4.address = FTabs.H0.ToString();
             pos += 1; configData.HeaderColsList.Add(new TellaDex.Helpers.FIInclusive(pos, hfdH4.address).colData);
             if (LoginUserSession.DocumentStatus)
             {
@@ -157,7 +157,7 @@ namespace WelroLor.Transactions
             bfdB8.TabName = "Products";
             // The product grid shows a footer row.
             bfdB8.RequiredFooter = 1;
-            bfdB8.address = FTabs.FRow8.ToString();
+            bfdB8.address = FTabs.B1.ToString();
             bfdB8.ColSpan = 2;
             // The Modify, Delete and Delete Invalid Rows context-menu entries are bound to the
             // grid through its address. Only the third one sets its own caption.
@@ -267,14 +267,14 @@ namespace WelroLor.Transactions
         }
         /// <summary>
         /// Builds the pending and stock-ledger rules for the product grid. If no body grid has the
-        /// FRow8 address, it returns an empty list.
+        /// B1 address, it returns an empty list.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> functionalityList = new List<ScreenLevelFunctionalityData>();
             // Only the first matching grid is used. Where returns an empty array rather than null,
             // so the Count check is the one that decides.
-            var bfds = configData.BfdList.Where(x => x.address.Equals(FTabs.FRow8.ToString())).ToArray();
+            var bfds = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (bfds != null && bfds.Count() > 0)
             {
                 ScreenLevelFunctionalityData stockLedgerData = new ScreenLevelFunctionalityData();
@@ -302,18 +302,18 @@ namespace WelroLor.Transactions
                 // in base units. For example, 2 units with a conversion factor of 12 post as 24.
                 data.Key = CYRARELColNames.QtyInBU.ToString();
                 data.BarcodeId = FCols.Barcodes.ToString();
-                data.BarcodeIdTabName = FTabs.FRow8.ToString();
+                data.BarcodeIdTabName = FTabs.B1.ToString();
                 data.OutputQty = CYRARELColNames.QtyInBU.ToString();
-                data.OutputQtyTabName = FTabs.FRow8.ToString();
+                data.OutputQtyTabName = FTabs.B1.ToString();
                 data.TabId = StockLedgerTabIds.CYRARELBinTransfer.ToString();
                 // The ledger rate is read from the PRate column. It is not taken from the Rate
                 // column shown on screen.
                 data.Rate = FCols.PRate.ToString();
-                data.RateTabName = FTabs.FRow8.ToString();
-                // Every column this ledger entry reads, including the bin, is on the FRow8 product
+                data.RateTabName = FTabs.B1.ToString();
+                // Every column this ledger entry reads, including the bin, is on the B1 product
                 // grid.
                 data.BinId = CYRARELColNames.BBinId.ToString();
-                data.BinIdTabName = FTabs.FRow8.ToString();
+                data.BinIdTabName = FTabs.B1.ToString();
 
                 stockLedgerData._screenLevelStockLedgerList.Add(data);
                 functionalityList.Add(stockLedgerData);

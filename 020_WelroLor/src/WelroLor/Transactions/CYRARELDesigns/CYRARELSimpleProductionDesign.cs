@@ -74,7 +74,7 @@ namespace WelroLor.Transactions.CYRARELDesigns
             HFD hfd1 = new HFD();
             gbName = "Finished Good";
             hfd1.GBName = gbName;
-            hfd1.address = FTabs.SourceDetails.ToString();
+            hfd1.address = FTabs.H0.ToString();
             hfd1.RowDefinitions = 1;
 
             int i = 0;
@@ -93,7 +93,7 @@ namespace WelroLor.Transactions.CYRARELDesigns
             HFD hfd2 = new HFD();
             gbName = "Products";
             hfd2.GBName = gbName;
-            hfd2.address = FTabs.ProductDetails.ToString();
+            hfd2.address = FTabs.H1.ToString();
             // Validation of required fields is off for this group.
             hfd2.RequiredValidation = false;
             hfd2.RowDefinitions = 2;
@@ -130,7 +130,7 @@ namespace WelroLor.Transactions.CYRARELDesigns
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Products.ToString();
+            bfd.address = FTabs.B1.ToString();
             var delet = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, "Delete");
             delet.address = bfd.address;
             var deletInvalidRows = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, "DeleteInvalidRows")
@@ -171,7 +171,7 @@ namespace WelroLor.Transactions.CYRARELDesigns
 
             var functionalityList = new List<ScreenLevelFunctionalityData>();
             var stockLedger = new ScreenLevelFunctionalityData(0);
-            stockLedger.address = FTabs.ProductDetails.ToString();
+            stockLedger.address = FTabs.H1.ToString();
             var sourceDetailsSLedger = new FTransStockLedgerData(0);
             sourceDetailsSLedger.Key = CYRARELColNames.FGQty.ToString();
             sourceDetailsSLedger.BarcodeId = CYRARELColNames.FinishedGoodId.ToString();
@@ -187,16 +187,16 @@ namespace WelroLor.Transactions.CYRARELDesigns
                 var productStockLedger = new FTransStockLedgerData(0);
                 productStockLedger.Key = FCols.Qty.ToString();
                 productStockLedger.BarcodeId = FCols.Product.ToString();
-                productStockLedger.BarcodeIdTabName = FTabs.Products.ToString();
+                productStockLedger.BarcodeIdTabName = FTabs.B1.ToString();
                 productStockLedger.OutputQty = FCols.Qty.ToString();
-                productStockLedger.OutputQtyTabName = FTabs.Products.ToString();
+                productStockLedger.OutputQtyTabName = FTabs.B1.ToString();
                 productStockLedger.Rate = FCols.Rate.ToString();
-                productStockLedger.RateTabName = FTabs.Products.ToString();
+                productStockLedger.RateTabName = FTabs.B1.ToString();
                 productStockLedger.TabId = StockLedgerTabIds.FinalProdQtyTab.ToString();
                 productStockLedger.BinId = CYRARELColNames.BBinId.ToString();
-                productStockLedger.BinIdTabName = FTabs.Products.ToString();
+                productStockLedger.BinIdTabName = FTabs.B1.ToString();
                 rowMaterialStockLedger._screenLevelStockLedgerList.Add(productStockLedger);
-                rowMaterialStockLedger.address = FTabs.Products.ToString();
+                rowMaterialStockLedger.address = FTabs.B1.ToString();
                 functionalityList.Add(rowMaterialStockLedger);
 
             }
