@@ -36,7 +36,7 @@ namespace WelroLor.Transactions
         {
             configData.DefaultVS = "AIDR";
 
-            // Four design rows: rows 0 to 2 hold Header, P1 and P2 through their RowDefinitions.
+            // Four design rows: rows 0 to 2 hold H, H0 and H2 through their RowDefinitions.
             configData.DesignList.Add(new TransConfigDesignData { Row = 0, RowHeight = 20 });
             configData.DesignList.Add(new TransConfigDesignData { Row = 1, RowHeight = 20 });
             configData.DesignList.Add(new TransConfigDesignData { Row = 2, RowHeight = 20 });
@@ -64,7 +64,7 @@ namespace WelroLor.Transactions
             HFD p1Data = new HFD(0);
             p1Data.GBName = "Planning Details";
             p1Data.RowDefinitions = 1;
-            p1Data.address = FTabs.P1.ToString();
+            p1Data.address = FTabs.H0.ToString();
             int position1 = 0;
             configData.HeaderColsList.Add(new PPlanningVNo(++position1, p1Data.address).colData);
             configData.HeaderColsList.Add(new PHPlanningTransId(++position1, p1Data.address).colData);
@@ -77,9 +77,9 @@ namespace WelroLor.Transactions
             HFD p2Data = new HFD(0);
             p2Data.GBName = "Additional Issues and Damage Receipts";
             p2Data.RowDefinitions = 2;
-            p2Data.address = FTabs.P2.ToString();
+            p2Data.address = FTabs.H2.ToString();
             int position2 = 0;
-            // The section, BOM and rack columns are read-only; the remaining P2 columns keep their
+            // The section, BOM and rack columns are read-only; the remaining H2 columns keep their
             // defaults.
             var col = new ProductionHSectionId(++position2, p2Data.address).colData;
             col.IsReadOnly = true;

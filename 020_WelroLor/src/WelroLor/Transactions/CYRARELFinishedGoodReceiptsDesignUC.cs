@@ -84,7 +84,7 @@ namespace WelroLor.Transactions
             TransData.HFD productionDetailsHfBase = new TransData.HFD(0);
             productionDetailsHfBase.GBName = "Planning Details";
             productionDetailsHfBase.RowDefinitions = 1;
-            productionDetailsHfBase.address = FTabs.PlanningDetailsTab.ToString();
+            productionDetailsHfBase.address = FTabs.H0.ToString();
             // This group keeps its own counter, so its columns restart at 1 inside the planning
             // details group.
             int pcolumn = 0;
@@ -107,7 +107,7 @@ namespace WelroLor.Transactions
             TransData.BFD bodyHfBase = new TransData.BFD(1);
             bodyHfBase.TabName = "Products";
             bodyHfBase.RequiredFooter = 1;
-            bodyHfBase.address = FTabs.BodyDetailsTab.ToString();
+            bodyHfBase.address = FTabs.B1.ToString();
             bodyHfBase.RowDefinitions = 3;
             bodyHfBase.CheckBody = false;
             // The body grid offers a single context menu entry, Modify, tied to the body tab
@@ -163,7 +163,7 @@ namespace WelroLor.Transactions
             proReceiFromProdStockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             proReceiFromProdStockLedgerData.BinId = FCols.HMDMStorageBinId.ToString();
             proReceiFromProdStockLedgerData.BarcodeId = CYRARELProductionColNames.FinalGoodId.ToString();
-            proReceiFromProdStockLedgerData.BarcodeIdTabName = FTabs.BodyDetailsTab.ToString();
+            proReceiFromProdStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
             proReceiFromProdStockLedgerData.InputQty = CYRARELColNames.FGQty.ToString();
             // TabId is the literal "1" here, while the other screens use StockLedgerTabIds names.
             proReceiFromProdStockLedgerData.TabId = "1";

@@ -80,7 +80,7 @@ namespace WelroLor.Transactions
             TransData.HFD productionDetailsHfBase = new TransData.HFD(0);
             productionDetailsHfBase.GBName = "Planning Details";
             productionDetailsHfBase.RowDefinitions = 1;
-            productionDetailsHfBase.address = FTabs.PlanningDetailsTab.ToString();
+            productionDetailsHfBase.address = FTabs.H0.ToString();
             int pcolumn = 0;
             configData.HeaderColsList.Add(new PPlanningVNo(++pcolumn, productionDetailsHfBase.address).colData);
             configData.HeaderColsList.Add(new PHPlanningTransId(++pcolumn, productionDetailsHfBase.address).colData);
@@ -94,7 +94,7 @@ namespace WelroLor.Transactions
             TransData.HFD issuesToProductionHfBase = new TransData.HFD(0);
             issuesToProductionHfBase.GBName = "Issues To Production";
             issuesToProductionHfBase.RowDefinitions = 2;
-            issuesToProductionHfBase.address = FTabs.IssuesToProductionTab.ToString();
+            issuesToProductionHfBase.address = FTabs.H2.ToString();
             // The issues group runs its own counter, so PIssQty ends at position 8. The semi
             // finished good fields that follow use fixed positions 20 to 24 instead of the
             // counter.
@@ -125,7 +125,7 @@ namespace WelroLor.Transactions
             TransData.BFD bodyHfBase = new TransData.BFD(1);
             bodyHfBase.TabName = "Products";
             bodyHfBase.RequiredFooter = 1;
-            bodyHfBase.address = FTabs.BodyDetailsTab.ToString();
+            bodyHfBase.address = FTabs.B1.ToString();
             bodyHfBase.RowDefinitions = 3;
             bodyHfBase.CheckBody = false;
             // This grid's context menu offers Delete rather than the Modify used on the receipts
@@ -194,7 +194,7 @@ namespace WelroLor.Transactions
             // enters the WIP bin as ReqQty, and enters the excess bin as ExcessQty. All three
             // share the same barcode, rack and rate columns.
             var productHSandHSVData = new ScreenLevelFunctionalityData(0);
-            productHSandHSVData.address = FTabs.BodyDetailsTab.ToString();
+            productHSandHSVData.address = FTabs.B1.ToString();
             #region Product Stock Ledger
             // This is the outgoing side: RPQty is removed from the header storage bin at the
             // RPRate rate.
@@ -203,14 +203,14 @@ namespace WelroLor.Transactions
             bodyProproductStockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             bodyProproductStockLedgerData.BinId = FCols.HMDMStorageBinId.ToString();
             bodyProproductStockLedgerData.BarcodeId = FCols.RPBarcodes.ToString();
-            bodyProproductStockLedgerData.BarcodeIdTabName = FTabs.BodyDetailsTab.ToString();
+            bodyProproductStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
             bodyProproductStockLedgerData.OutputQty = FCols.RPQty.ToString();
-            bodyProproductStockLedgerData.OutputQtyTabName = FTabs.BodyDetailsTab.ToString();
+            bodyProproductStockLedgerData.OutputQtyTabName = FTabs.B1.ToString();
             bodyProproductStockLedgerData.TabId = StockLedgerTabIds.ProductDetailsStockLedgerTab.ToString();
             bodyProproductStockLedgerData.RackId = CYRARELColNames.RackId.ToString();
-            bodyProproductStockLedgerData.RackIdTabName = FTabs.BodyDetailsTab.ToString();
+            bodyProproductStockLedgerData.RackIdTabName = FTabs.B1.ToString();
             bodyProproductStockLedgerData.Rate = FCols.RPRate.ToString();
-            bodyProproductStockLedgerData.RateTabName = FTabs.BodyDetailsTab.ToString();
+            bodyProproductStockLedgerData.RateTabName = FTabs.B1.ToString();
 
 
             productHSandHSVData._screenLevelStockLedgerList.Add(bodyProproductStockLedgerData);
@@ -227,14 +227,14 @@ namespace WelroLor.Transactions
             productstockLedgerData.BinId = CYRARELProductionColNames.WIPBinId.ToString();
 
             productstockLedgerData.BarcodeId = FCols.RPBarcodes.ToString();
-            productstockLedgerData.BarcodeIdTabName = FTabs.BodyDetailsTab.ToString();
+            productstockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
             productstockLedgerData.InputQty = CYRARELProductionColNames.ReqQty.ToString();
-            productstockLedgerData.InputQtyTabName = FTabs.BodyDetailsTab.ToString();
+            productstockLedgerData.InputQtyTabName = FTabs.B1.ToString();
             productstockLedgerData.TabId = StockLedgerTabIds.ProductDetailsStockLedgerTab.ToString();
             productstockLedgerData.RackId = CYRARELColNames.RackId.ToString();
-            productstockLedgerData.RackIdTabName = FTabs.BodyDetailsTab.ToString();
+            productstockLedgerData.RackIdTabName = FTabs.B1.ToString();
             productstockLedgerData.Rate = FCols.RPRate.ToString();
-            productstockLedgerData.RateTabName = FTabs.BodyDetailsTab.ToString();
+            productstockLedgerData.RateTabName = FTabs.B1.ToString();
             productHSandHSVData._screenLevelStockLedgerList.Add(productstockLedgerData);
             #endregion
 
@@ -247,14 +247,14 @@ namespace WelroLor.Transactions
             productstockLedgerExcessData.BinId = CYRARELProductionColNames.ExcessBinId.ToString();
 
             productstockLedgerExcessData.BarcodeId = FCols.RPBarcodes.ToString();
-            productstockLedgerExcessData.BarcodeIdTabName = FTabs.BodyDetailsTab.ToString();
+            productstockLedgerExcessData.BarcodeIdTabName = FTabs.B1.ToString();
             productstockLedgerExcessData.InputQty = CYRARELProductionColNames.ExcessQty.ToString();
-            productstockLedgerExcessData.InputQtyTabName = FTabs.BodyDetailsTab.ToString();
+            productstockLedgerExcessData.InputQtyTabName = FTabs.B1.ToString();
             productstockLedgerExcessData.TabId = StockLedgerTabIds.ProductDetailsStockLedgerTab.ToString();
             productstockLedgerExcessData.RackId = CYRARELColNames.RackId.ToString();
-            productstockLedgerExcessData.RackIdTabName = FTabs.BodyDetailsTab.ToString();
+            productstockLedgerExcessData.RackIdTabName = FTabs.B1.ToString();
             productstockLedgerExcessData.Rate = FCols.RPRate.ToString();
-            productstockLedgerExcessData.RateTabName = FTabs.BodyDetailsTab.ToString();
+            productstockLedgerExcessData.RateTabName = FTabs.B1.ToString();
             productHSandHSVData._screenLevelStockLedgerList.Add(productstockLedgerExcessData);
             #endregion
             screenLevelFunctionalityList.Add(productHSandHSVData);

@@ -71,7 +71,7 @@ namespace WelroLor.Transactions
         }
         private bool BarcodeValidationITP(FTransFeaturesData configData, long binId)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             if (BarcodeValidationWhileSaveITP(bfd, binId, configData._editTransDetails._EditTransId))
             {
                 return true;
@@ -344,7 +344,7 @@ namespace WelroLor.Transactions
             // Otherwise an empty body is allowed here.
             if (_configData._headerData.GetDecimalTValue(CYRARELProductionColNames.FGQty.ToString()) > decimal.Zero)
             {
-                BFD bfd = _dexph.GetBFD(FTabs.BodyTab.ToString(), _configData);
+                BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> bodyData = _dexph.GetBodyDataSource(bfd).ToList();
                 if (bodyData != null && bodyData.Count > 0)
                 {
@@ -371,7 +371,7 @@ namespace WelroLor.Transactions
             if (mix.Equals(menuItemId))
             {
                 bool bookMarkBool = false;
-                BFD bfd = _dexph.GetBFD(FTabs.BodyTab.ToString(), configData);
+                BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);
                 List<FTransDynamicData> bodyList = _dexph.GetBodyDataSource(bfd).ToList();
                 if (bodyList.Count > 0)
                 {
@@ -450,8 +450,8 @@ Where PendingId = @PendingId";
         {
             if (columnData != null)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
-                if (columnData.Address.Equals(FTabs.BodyTab.ToString()))
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                if (columnData.Address.Equals(FTabs.B1.ToString()))
                 {
                     if (rowData != null)
                     {
@@ -485,7 +485,7 @@ Where PendingId = @PendingId";
 
         private void BatchfillforRawmetrials()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             List<FTransDynamicData> bodyDataList = _dexph.GetBodyDataSource(bfd).ToList();
             for (int i = 0; i < bodyDataList.Count; i++)
             {
@@ -565,7 +565,7 @@ drop table #temp";
                         // The old selection is fully replaced by the rows ticked in the window. If
                         // nothing is ticked, the barcode text and list become empty.
                         barcodeList = new List<CommonMstData>();
-                        BFD bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), barcodeWindow._configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), barcodeWindow._configData);
                         List<FTransDynamicData> drList = _dexph.GetBodyDataSource(bfd).ToList().Where(x => x.GetBooleanTValue(CYRARELColNames.Select.ToString())).ToList();
                         for (int i = 0; i < drList.Count; i++)
                         {

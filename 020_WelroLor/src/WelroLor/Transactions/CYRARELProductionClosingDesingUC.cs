@@ -57,11 +57,11 @@ namespace WelroLor.Transactions
 
             #region DocumentAttachment
             // The attachment column is added only when LoginUserSession.DocumentStatus is true.
-            // Its HFD is never added to HfdList, so only the column carries the DocumentAttachTab
+            // Its HFD is never added to HfdList, so only the column carries the H3
             // address.
             int column = 0;
             var documnetAttachmentHfdBase = new TransData.HFD(0);
-            documnetAttachmentHfdBase.address = FTabs.DocumentAttachTab.ToString();
+            documnetAttachmentHfdBase.address = FTabs.H3.ToString();
             if (LoginUserSession.DocumentStatus)
             {
                 configData.HeaderColsList.Add(new FIDocumentAttachment(++column, documnetAttachmentHfdBase.address).colData);
@@ -90,7 +90,7 @@ namespace WelroLor.Transactions
             TransData.HFD productionDetailsHfBase = new TransData.HFD(0);
             productionDetailsHfBase.GBName = "Planning Details";
             productionDetailsHfBase.RowDefinitions = 1;
-            productionDetailsHfBase.address = FTabs.PlanningDetailsTab.ToString();
+            productionDetailsHfBase.address = FTabs.H0.ToString();
             int pcolumn = 0;
             configData.HeaderColsList.Add(new PPlanningVNo(++pcolumn, productionDetailsHfBase.address).colData);
             configData.HeaderColsList.Add(new PHPlanningTransId(++pcolumn, productionDetailsHfBase.address).colData);
@@ -104,7 +104,7 @@ namespace WelroLor.Transactions
             TransData.HFD finishedGoodsHfBase = new TransData.HFD(0);
             finishedGoodsHfBase.GBName = "Finished Goods";
             finishedGoodsHfBase.RowDefinitions = 2;
-            finishedGoodsHfBase.address = FTabs.FinishedGoodsTab.ToString();
+            finishedGoodsHfBase.address = FTabs.H2.ToString();
             finishedGoodsHfBase.ColSpan = 2;
             int production1column = 0;
             configData.HeaderColsList.Add(new ProductionFinishedGoodId(++production1column, finishedGoodsHfBase.address).colData);

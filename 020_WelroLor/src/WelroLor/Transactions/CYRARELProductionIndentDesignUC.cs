@@ -78,9 +78,9 @@ namespace WelroLor.Transactions
             HFD hfdProdDetails = new HFD(0);
             hfdProdDetails.GBName = "Planning Details";
             hfdProdDetails.RowDefinitions = 1;
-            hfdProdDetails.address = FTabs.ReferenceDetail.ToString();
-            // This group shares the ReferenceDetail address used for planning details on the
-            // receipts screen, so both screens read planning data from the same tab.
+            hfdProdDetails.address = FTabs.H0.ToString();
+            // The planning details group takes H0, a header address, so the header handlers reach
+            // its fields.
             int j = 0;
             configData.HeaderColsList.Add(new PPlanningVNo(++j, hfdProdDetails.address).colData);
             configData.HeaderColsList.Add(new ProIndentPlanningTransId(++j, hfdProdDetails.address).colData);
@@ -94,7 +94,7 @@ namespace WelroLor.Transactions
             HFD hfdCMTProduction = new HFD(0);
             hfdCMTProduction.GBName = "Issues To Production";
             hfdCMTProduction.RowDefinitions = 2;
-            hfdCMTProduction.address = FTabs.InventoryDetail.ToString();
+            hfdCMTProduction.address = FTabs.H2.ToString();
             int h = 0;
             configData.HeaderColsList.Add(new ProIndentSectionId(++h, hfdCMTProduction.address).colData);
             configData.HeaderColsList.Add(new ProIndentBOMId(++h, hfdCMTProduction.address).colData);
@@ -112,7 +112,7 @@ namespace WelroLor.Transactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Products.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.RowDefinitions = 3;
 
             // Both menu items carry the grid address so the context menu acts on the Products tab
@@ -150,7 +150,7 @@ namespace WelroLor.Transactions
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> scrLvlPendingList = new List<ScreenLevelFunctionalityData>();
-            var bodyTab = configData.BfdList.Where(x => x.address.Equals(FTabs.Products.ToString())).ToArray();
+            var bodyTab = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (bodyTab != null && bodyTab.Count() > 0)
             {
                 ScreenLevelFunctionalityData screenLevelFunc = new ScreenLevelFunctionalityData(0);

@@ -93,7 +93,7 @@ namespace WelroLor.Transactions
         }
         private bool BarcodeValidationITP(FTransFeaturesData configData, long binId)
         {
-            var bfd = _fdh.GetBFD((FTabs.ITP).ToString(), configData);
+            var bfd = _fdh.GetBFD((FTabs.B1).ToString(), configData);
             if (BarcodeValidationWhileSaveITP(bfd, binId, configData._editTransDetails._EditTransId))
             {
                 return true;
@@ -386,8 +386,8 @@ namespace WelroLor.Transactions
             {
                 // The body tab's address picks the barcode picker button. Header buttons start
                 // with "H", and after GetBOM the batches are filled from stock.
-                var bfd1 = _fdh.GetBFD((FTabs.ITP).ToString(), _configData);
-                if (columnData.Address.Equals((FTabs.ITP).ToString()))
+                var bfd1 = _fdh.GetBFD((FTabs.B1).ToString(), _configData);
+                if (columnData.Address.Equals((FTabs.B1).ToString()))
                 {
 
                     if (rowData != null)
@@ -423,7 +423,7 @@ namespace WelroLor.Transactions
 
         private void BatchfillforRawmetrialss()
         {
-            var bfd1 = _fdh.GetBFD((FTabs.ITP).ToString(), _configData);
+            var bfd1 = _fdh.GetBFD((FTabs.B1).ToString(), _configData);
             List<FTransDynamicData> transRows = _dexph.GetBodyDataSource(bfd1).ToList();
             for (int i = 0; i < transRows.Count; i++)
             {
@@ -509,7 +509,7 @@ drop table #temp";
                         string total = string.Empty;
                         data = new List<CommonMstData>();
 
-                        var barcodesBfd = _fdh.GetBFD((FTabs.ITP).ToString(), uc._configData);
+                        var barcodesBfd = _fdh.GetBFD((FTabs.Body).ToString(), uc._configData);
                         // Only rows ticked in the picker are taken; their names are joined with
                         // commas into the row's Barcodes text.
                         var transRows = _dexph.GetBodyDataSource(barcodesBfd).ToList().Where(x => x.GetBooleanTValue((FCols.IsSelect).ToString())).ToList();
@@ -586,7 +586,7 @@ drop table #temp";
             // Any existing barcode details for the transaction are deleted first and then inserted
             // again, so a re-save or an update does not leave duplicates.
             procQuery.AppendLine(string.Format(@"delete from dbo.CYRARELProductBarcodeDetails where transid ={0}", transId));
-            var bfd1 = _fdh.GetBFD((FTabs.ITP).ToString(), _configData);
+            var bfd1 = _fdh.GetBFD((FTabs.B1).ToString(), _configData);
             List<FTransDynamicData> transRows = _dexph.GetBodyDataSource(bfd1).ToList();
             if (transRows != null && transRows.Count > 0)
             {

@@ -54,7 +54,7 @@ namespace WelroLor.Transactions
             configData.DesignList.Add(new TransConfigDesignData  {Row = 3, RowHeight = 40 });
             int headerCount = 0;
             var documentAttachment = new HFD();
-            documentAttachment.address = Enums.FTabs.TabAddAddress.ToString();
+            documentAttachment.address = Enums.FTabs.H3.ToString();
             // The attachment column is added only when the session enables document status. It
             // also keeps its own counter, so its position does not shift the header positions.
             if (LoginUserSession.DocumentStatus)
@@ -65,7 +65,7 @@ namespace WelroLor.Transactions
             var mDate = new HFD();
             mDate.GBName = "Header";
             mDate.RowDefinitions = 0;
-            mDate.address = Enums.FTabs.TabHeader.ToString();
+            mDate.address = Enums.FTabs.H0.ToString();
             // Positions start at 1 in each group, because every column is built with the
             // pre-incremented counter.
             int mDateCount = 0;
@@ -82,7 +82,7 @@ namespace WelroLor.Transactions
             var headerReference = new HFD();
             headerReference.GBName = "Finished Goods";
             headerReference.RowDefinitions = 1;
-            headerReference.address = Enums.FTabs.TabOthers.ToString();
+            headerReference.address = Enums.FTabs.H2.ToString();
             headerReference.ColSpan = 2;
             int headerReferenceCount = 0;
             configData.HeaderColsList.Add(new ProductionFinishedGoodId(++headerReferenceCount, headerReference.address).colData);

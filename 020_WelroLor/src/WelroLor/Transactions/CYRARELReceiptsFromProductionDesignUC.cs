@@ -49,7 +49,7 @@ namespace WelroLor.Transactions
             var mDate = new HFD();
             mDate.GBName = "Header";
             mDate.RowDefinitions = 0;
-            mDate.address = Enums.FTabs.TabHeader.ToString();
+            mDate.address = Enums.FTabs.H0.ToString();
 
             int mDateCount = 0;
             configData.HeaderColsList.Add(new FIDate(++mDateCount, mDate.address).colData);
@@ -74,7 +74,7 @@ namespace WelroLor.Transactions
             var pDate = new HFD();
             pDate.GBName = "Planning Details";
             pDate.RowDefinitions = 1;
-            pDate.address = Enums.FTabs.TabOthers.ToString();
+            pDate.address = Enums.FTabs.H2.ToString();
             int pDateCount = 0;
             configData.HeaderColsList.Add(new PPlanningVNo(++pDateCount, pDate.address).colData);
             configData.HeaderColsList.Add(new PHPlanningTransId(++pDateCount, pDate.address).colData);
@@ -85,7 +85,7 @@ namespace WelroLor.Transactions
             var rDate = new HFD();
             rDate.GBName = "Receipts To Productions";
             rDate.RowDefinitions = 2;
-            rDate.address = Enums.FTabs.TabReference.ToString();
+            rDate.address = Enums.FTabs.H3.ToString();
             int rDateCount = 0;
             configData.HeaderColsList.Add(new ProductionHSectionId(++rDateCount, rDate.address).colData);
             configData.HeaderColsList.Add(new ProductionBOMId(++rDateCount, rDate.address).colData);
@@ -105,13 +105,13 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(new ProIsSerailNo(++rDateCount, rDate.address).colData);
             configData.HfdList.Add(rDate);
             #region BodyColumns
-            // The body tab's address is TabBodyWB, and the ledger entries in Functionality point
+            // The body tab's address is B1, and the ledger entries in Functionality point
             // at it through their TabName properties. Changing one without the other breaks the
             // postings.
             var bfdCol = new BFD(1);
             bfdCol.TabName = "Products";
             bfdCol.RequiredFooter = 1;
-            bfdCol.address = Enums.FTabs.TabBodyWB.ToString();
+            bfdCol.address = Enums.FTabs.B1.ToString();
             bfdCol.RowDefinitions = 3;
             bfdCol.CheckBody = false;
             // The grid offers only a Delete row command.
@@ -158,14 +158,14 @@ namespace WelroLor.Transactions
             // This is the header-level entry. It posts FGQty as input into StorageBin, with the
             // finished good as the barcode item looked up on the body tab.
             var s2 = new ScreenLevelFunctionalityData(0);
-            s2.address = Enums.FTabs.TabHeader.ToString();
+            s2.address = Enums.FTabs.H0.ToString();
 
             var t2 = new FTransStockLedgerData(0);
             t2.Key = CYRARELProductionColNames.FGQty.ToString();
             t2.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             t2.BinId = Enums.FCols.StorageBin.ToString();
             t2.BarcodeId = CYRARELProductionColNames.FinishedGoodId.ToString();
-            t2.BarcodeIdTabName = Enums.FTabs.TabBodyWB.ToString();
+            t2.BarcodeIdTabName = Enums.FTabs.B1.ToString();
 
             t2.InputQty = CYRARELColNames.FGQty.ToString();
             // TabId is the literal "1" here, while the body entries use the TabProduction id.
@@ -175,7 +175,7 @@ namespace WelroLor.Transactions
             s1.Add(s2);
 
             var s3 = new ScreenLevelFunctionalityData(0);
-            s3.address = Enums.FTabs.TabBodyWB.ToString();
+            s3.address = Enums.FTabs.B1.ToString();
 
             // The required quantity leaves the WIP bin as output, with barcodes taken from
             // PBarcodeId on the body rows.
@@ -184,13 +184,13 @@ namespace WelroLor.Transactions
             t4.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             t4.BinId = CYRARELProductionColNames.WIPBinId.ToString();
             t4.BarcodeId = Enums.FCols.BarcodeList.ToString();
-            t4.BarcodeIdTabName = Enums.FTabs.TabBodyWB.ToString();
+            t4.BarcodeIdTabName = Enums.FTabs.B1.ToString();
 
             t4.OutputQty = CYRARELProductionColNames.RecReqQty.ToString();
-            t4.OutputQtyTabName = Enums.FTabs.TabBodyWB.ToString();
+            t4.OutputQtyTabName = Enums.FTabs.B1.ToString();
             t4.TabId = Enums.StockLedgerTabIds.TabProduction.ToString();
             t4.RackId = CYRARELColNames.RackId.ToString();
-            t4.RackIdTabName = Enums.FTabs.TabBodyWB.ToString();
+            t4.RackIdTabName = Enums.FTabs.B1.ToString();
             t4.BarcodeList = Enums.FCols.PBarcodeId.ToString();
             s3._screenLevelStockLedgerList.Add(t4);
 
@@ -200,15 +200,15 @@ namespace WelroLor.Transactions
             t5.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             t5.BinId = CYRARELProductionColNames.ExcessBinId.ToString();
             t5.BarcodeId = Enums.FCols.BarcodeList.ToString();
-            t5.BarcodeIdTabName = Enums.FTabs.TabBodyWB.ToString();
+            t5.BarcodeIdTabName = Enums.FTabs.B1.ToString();
             t5.OutputQty = CYRARELProductionColNames.RMExcessQty.ToString();
-            t5.OutputQtyTabName = Enums.FTabs.TabBodyWB.ToString();
+            t5.OutputQtyTabName = Enums.FTabs.B1.ToString();
             t5.TabId = Enums.StockLedgerTabIds.TabProduction.ToString();
             t5.RackId = CYRARELColNames.RackId.ToString();
-            t5.RackIdTabName = Enums.FTabs.TabBodyWB.ToString();
+            t5.RackIdTabName = Enums.FTabs.B1.ToString();
             t5.BarcodeList = Enums.FCols.PBarcodeId.ToString();
             t5.Rate = Enums.FCols.StkRate.ToString();
-            t5.RateTabName = Enums.FTabs.TabBodyWB.ToString();
+            t5.RateTabName = Enums.FTabs.B1.ToString();
             s3._screenLevelStockLedgerList.Add(t5);
 
             // RMDMQty is posted twice: it goes out of the excess bin here and into the damage bin
@@ -219,16 +219,16 @@ namespace WelroLor.Transactions
             t6.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             t6.BinId = CYRARELProductionColNames.ExcessBinId.ToString();
             t6.BarcodeId = Enums.FCols.BarcodeList.ToString();
-            t6.BarcodeIdTabName = Enums.FTabs.TabBodyWB.ToString();
+            t6.BarcodeIdTabName = Enums.FTabs.B1.ToString();
             t6.OutputQty = CYRARELProductionColNames.RMDMQty.ToString();
-            t6.OutputQtyTabName = Enums.FTabs.TabBodyWB.ToString();
+            t6.OutputQtyTabName = Enums.FTabs.B1.ToString();
 
             t6.TabId = Enums.StockLedgerTabIds.TabProduction.ToString();
             t6.RackId = CYRARELColNames.RackId.ToString();
-            t6.RackIdTabName = Enums.FTabs.TabBodyWB.ToString();
+            t6.RackIdTabName = Enums.FTabs.B1.ToString();
             t6.BarcodeList = Enums.FCols.PBarcodeId.ToString();
             t6.Rate = Enums.FCols.StkRate.ToString();
-            t6.RateTabName = Enums.FTabs.TabBodyWB.ToString();
+            t6.RateTabName = Enums.FTabs.B1.ToString();
             s3._screenLevelStockLedgerList.Add(t6);
 
 
@@ -239,16 +239,16 @@ namespace WelroLor.Transactions
             t7.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             t7.BinId = CYRARELProductionColNames.DMBinId.ToString();
             t7.BarcodeId = Enums.FCols.BarcodeList.ToString();
-            t7.BarcodeIdTabName = Enums.FTabs.TabBodyWB.ToString();
+            t7.BarcodeIdTabName = Enums.FTabs.B1.ToString();
 
             t7.InputQty = CYRARELProductionColNames.RMDMQty.ToString();
-            t7.InputQtyTabName = Enums.FTabs.TabBodyWB.ToString();
+            t7.InputQtyTabName = Enums.FTabs.B1.ToString();
             t7.TabId = Enums.StockLedgerTabIds.TabProduction.ToString();
             t7.RackId = CYRARELColNames.RackId.ToString();
-            t7.RackIdTabName = Enums.FTabs.TabBodyWB.ToString();
+            t7.RackIdTabName = Enums.FTabs.B1.ToString();
             t7.BarcodeList = Enums.FCols.PBarcodeId.ToString();
             t7.Rate = Enums.FCols.StkRate.ToString();
-            t7.RateTabName = Enums.FTabs.TabBodyWB.ToString();
+            t7.RateTabName = Enums.FTabs.B1.ToString();
             s3._screenLevelStockLedgerList.Add(t7);
             s1.Add(s3);
             #endregion Stock Ledger

@@ -58,7 +58,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
 			_configData = rGFBOMBodySearchPanelDesign.GetBOMSearchPanelCols();
 			mainGrid = _dh.GetHeaderDesignProcess(_configData);
 			_configData = new FApplyScreenConfigHelper().ApplyConfiguration(115, LoginUserSession._userConfigRoleId, _configData);
-			FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.CYRARELIssuesToProductionRM.ToString(), _configData);
+			FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 			erpHelp.AddContextMenuToGrid(bFD, _contextMenu);
 			_configData._headerData.AddMemberToDict(FCols.binId.ToString(), FDataTypes.CMDT.ToString(), binId);
 			_configData._headerData.AssignKeyValue(CYRARELColNames.ProductName.ToString(), product);
@@ -102,7 +102,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
 				DataTable dataTable = new LandevelTransProcess().GetResultBySP("FSP_CYRAREL_FG_RMBodyBarcodeSearch", _configData._headerData);
 				if (dataTable != null && dataTable.Rows.Count > 0)
 				{
-					FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.CYRARELIssuesToProductionRM.ToString(), _configData);
+					FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 					BodyFillingProcessByBarcode(dataTable, bFD);
 					_dexph.AssignGridControlRowFocusByIndex(bFD, 0);
 				}
@@ -173,7 +173,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
 		{
 			try
 			{
-				FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.CYRARELIssuesToProductionRM.ToString(), _configData);
+				FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 				List<FTransDynamicData> list = _dexph.GetBodyDataSource(bFD).ToList();
 				if (_barcodeList == null || _barcodeList.Count <= 0)
 				{
@@ -239,7 +239,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
 
 		private bool ValidationForQty()
 		{
-			FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.CYRARELIssuesToProductionRM.ToString(), _configData);
+			FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 			List<FTransDynamicData> list = _dexph.GetBodyDataSource(bFD).ToList();
 			List<FTransDynamicData> list2 = (from x in list
 				where x.GetBooleanTValue(FCols.FI_Mandatory.ToString())
@@ -283,7 +283,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
 			{
 				return;
 			}
-			FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.CYRARELIssuesToProductionRM.ToString(), _configData);
+			FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 			List<FTransDynamicData> list = _dexph.GetBodyDataSource(bFD).ToList();
 			decimal filledQty = 0m;
 			for (int i = 0; i < list.Count; i++)
