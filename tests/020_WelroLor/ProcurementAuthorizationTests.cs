@@ -34,9 +34,9 @@ namespace Tests.WelroLor
         [Fact]
         public void Enquiry_authorization_takes_its_product_lines_from_pending_purchase_authorizations()
         {
-            var rules = Design<CYRAREL_Procur_PurchaseEnquiryAuthDesign>().Functionality(Screen(FTabs.Header, FTabs.BodyProducts));
+            var rules = Design<CYRAREL_Procur_PurchaseEnquiryAuthDesign>().Functionality(Screen(FTabs.Header, FTabs.B1));
 
-            TransPendingsData pending = OnlyPending(rules, FTabs.BodyProducts);
+            TransPendingsData pending = OnlyPending(rules, FTabs.B1);
             Assert.Equal(Convert.ToInt32(PendingType.PurchaseAuthorization), pending.PendingType);
             Assert.Equal(new[] { "Branch", "Base", "Product", "Qty" },
                 new[] { pending.PendingBranch, pending.PendingBase, pending.PendingItem, pending.PendingValue });
@@ -45,9 +45,9 @@ namespace Tests.WelroLor
         [Fact]
         public void Indent_authorization_close_settles_the_indent_part_product_lines()
         {
-            var rules = Design<CYRAREL_Procur_PurchaseIndentAuthCloseDesign>().Functionality(Screen(FTabs.Product2));
+            var rules = Design<CYRAREL_Procur_PurchaseIndentAuthCloseDesign>().Functionality(Screen(FTabs.B1));
 
-            TransPendingsData pending = OnlyPending(rules, FTabs.Product2);
+            TransPendingsData pending = OnlyPending(rules, FTabs.B1);
             Assert.Equal(Convert.ToInt32(PendingType.PartProduct), pending.PendingType);
             Assert.Equal(new[] { "BrIndex", "Index", "PId", "TransId" },
                 new[] { pending.PendingBranch, pending.PendingBase, pending.PendingItem, pending.PendingValue });
@@ -56,19 +56,19 @@ namespace Tests.WelroLor
         [Fact]
         public void Quotation_authorization_links_its_lines_to_open_orders()
         {
-            var rules = Design<CYRAREL_Procur_PurchaseQuotationAuthDesign>().Functionality(Screen(FTabs.MDI_Tab_Body));
+            var rules = Design<CYRAREL_Procur_PurchaseQuotationAuthDesign>().Functionality(Screen(FTabs.B1));
 
-            TransPendingsData pending = OnlyPending(rules, FTabs.MDI_Tab_Body);
+            TransPendingsData pending = OnlyPending(rules, FTabs.B1);
             Assert.Equal((int)PendingType.Orders, pending.PendingType);
         }
 
         [Fact]
         public void Indent_authorization_marks_its_products_grid_without_settling_pendings()
         {
-            var rules = Design<CYRAREL_Procur_PurchaseIndentAuthDesign>().Functionality(Screen(FTabs.ProductsTab));
+            var rules = Design<CYRAREL_Procur_PurchaseIndentAuthDesign>().Functionality(Screen(FTabs.B1));
 
             ScreenLevelFunctionalityData rule = Assert.Single(rules);
-            Assert.Equal(FTabs.ProductsTab.ToString(), rule.address);
+            Assert.Equal(FTabs.B1.ToString(), rule.address);
             Assert.Empty(rule._screenLevelPendingsList);
         }
 

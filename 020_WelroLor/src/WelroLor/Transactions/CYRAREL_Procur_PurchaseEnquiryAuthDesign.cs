@@ -111,7 +111,7 @@ namespace WelroLor.Transactions
             dHFD_Collection.RowDefinitions = 0;
             dHFD_Collection.ColumnDefinitions = 1;
             dHFD_Collection.GBName = "Collection";
-            dHFD_Collection.address = CalroVio.Enums.FTabs.Collection.ToString();
+            dHFD_Collection.address = CalroVio.Enums.FTabs.H2.ToString();
 
             // These totals belong to the collection group, which sits in the second layout column,
             // while the header group uses the first.
@@ -123,7 +123,7 @@ namespace WelroLor.Transactions
             //***** PRODUCTS ***********************************************
             FI_TransDesigner.TransData.HFD dHFD_Products = new FI_TransDesigner.TransData.HFD(0);
             dHFD_Products.GBName = "Products";
-            dHFD_Products.address = CalroVio.Enums.FTabs.Products.ToString();
+            dHFD_Products.address = CalroVio.Enums.FTabs.H1.ToString();
             // The products group holds the search bar, so the header validation does not require
             // its fields.
             dHFD_Products.RequiredValidation = false;
@@ -150,7 +150,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(add);
             //****** Other Information ***********************************************
             FI_TransDesigner.TransData.HFD dHFD_Others = new FI_TransDesigner.TransData.HFD(0);
-            dHFD_Others.address = CalroVio.Enums.FTabs.Others.ToString();
+            dHFD_Others.address = CalroVio.Enums.FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIInclusive(++icol, dHFD_Others.address).colData);
             configData.HeaderColsList.Add(new CYRARELSearchPanel(++icol, dHFD_Others.address).colData);
@@ -173,7 +173,7 @@ namespace WelroLor.Transactions
             {
                 configData.HeaderColsList.Add(new TellaDex.Helpers.FI_ProductCreation(++icol, dHFD_Others.address).colData);
             }
-            // Others, header and collection are the only groups added to the layout list; the
+            // H0, header and H2 are the only groups added to the layout list; the
             // products search bar group is referred to only by the address its fields carry.
             configData.HfdList.Add(dHFD_Others);
             configData.HfdList.Add(dHFD_Header);
@@ -183,7 +183,7 @@ namespace WelroLor.Transactions
             dBFD_Products.TabName = "Products";
             // The products grid shows a footer row.
             dBFD_Products.RequiredFooter = 1;
-            dBFD_Products.address = CalroVio.Enums.FTabs.BodyProducts.ToString();
+            dBFD_Products.address = CalroVio.Enums.FTabs.B1.ToString();
 
             var _menuItem = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, "Modify");
             _menuItem.address = dBFD_Products.address;
@@ -293,7 +293,7 @@ namespace WelroLor.Transactions
             // Only the body section whose address is the products tab gets pending links; if no
             // such section was added, an empty list is returned and the screen has no pending link
             // at all.
-            var dBfd = configData.BfdList.Where(x => x.address.Equals(CalroVio.Enums.FTabs.BodyProducts.ToString())).ToArray();
+            var dBfd = configData.BfdList.Where(x => x.address.Equals(CalroVio.Enums.FTabs.B1.ToString())).ToArray();
             if (dBfd != null && dBfd.Count() > 0)
             {
                 FI_TransDesigner.TransData.ScreenLevelFunctionalityData dFunc = new FI_TransDesigner.TransData.ScreenLevelFunctionalityData(0);

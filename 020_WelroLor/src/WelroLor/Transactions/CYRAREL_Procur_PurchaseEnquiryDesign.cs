@@ -139,7 +139,7 @@ namespace WelroLor.Transactions
             // turned off, so an empty strip does not block saving.
             HFD hfd_H1 = new HFD(0);
             hfd_H1.GBName = "Products";
-            hfd_H1.address = FTabs.Quantity.ToString();
+            hfd_H1.address = FTabs.H1.ToString();
             hfd_H1.RequiredValidation = false;
             hfd_H1.RowDefinitions = 1;
             hfd_H1.ColumnDefinitions = 0;
@@ -163,7 +163,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(outAddcol);
 
             HFD hfd_H2 = new HFD(0);
-            hfd_H2.address = FTabs.Options.ToString();
+            hfd_H2.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new FIInclusive(++_order, hfd_H2.address).colData);
             configData.HeaderColsList.Add(new CYRARELSearchPanel(++_order, hfd_H2.address).colData);
             // The attachment option appears only when document status is on in the session.
@@ -200,7 +200,7 @@ namespace WelroLor.Transactions
             BFD bfd_1 = new BFD(1);
             bfd_1.TabName = "Products";
             bfd_1.RequiredFooter = 1;
-            bfd_1.address = FTabs.Item_Grid.ToString();
+            bfd_1.address = FTabs.B1.ToString();
 
             // The row menu holds exactly three items, all bound to the grid address. The names
             // "Modify", "Delete" and "DeleteInvalidRows" are the keys passed to the context menu
@@ -302,7 +302,7 @@ namespace WelroLor.Transactions
             // Only the item grid block can take pendings, so the block is looked up by its address
             // rather than by position in BfdList. If no grid was added, an empty list is returned
             // and the screen has no pending fill.
-            BFD[] bfd_Block = configData.BfdList.Where(x => x.address.Equals(FTabs.Item_Grid.ToString())).ToArray();
+            BFD[] bfd_Block = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (bfd_Block != null && bfd_Block.Count() > 0)
             {
                 ScreenLevelFunctionalityData screenLevelFunctionalityData = new ScreenLevelFunctionalityData((int)FScreenActions.View);

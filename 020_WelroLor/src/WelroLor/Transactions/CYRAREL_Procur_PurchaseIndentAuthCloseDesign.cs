@@ -99,7 +99,7 @@ namespace WelroLor.Transactions
             headerHFD.GBName = FLabels.Header.ToString();
             headerHFD.RowDefinitions = 0;
             headerHFD.ColumnDefinitions = 0;
-            headerHFD.address = FTabs.MasterFrame.ToString();
+            headerHFD.address = FTabs.H2.ToString();
             // M is one running order counter for every header, footer, product-entry and filter
             // field, so no two fields share an index. A field added under a feature flag moves
             // every later index up by one.
@@ -158,7 +158,7 @@ namespace WelroLor.Transactions
             footerHFD.RowDefinitions = 0;
             footerHFD.ColumnDefinitions = 1;
             footerHFD.GBName = FLabels.Collection.ToString();
-            footerHFD.address = FTabs.CollectionFrame.ToString();
+            footerHFD.address = FTabs.H3.ToString();
             #endregion
 
             // The totals run from the bill value before round-off, through the round-off type and
@@ -172,7 +172,7 @@ namespace WelroLor.Transactions
             #region BodyProduct
             HFD HFDProduct = new HFD(0);
             HFDProduct.GBName = FLabels.Products.ToString();
-            HFDProduct.address = FTabs.Product.ToString();
+            HFDProduct.address = FTabs.H1.ToString();
             // Required-field checks are turned off for the product entry strip, so it can be left
             // empty when the indent is saved.
             HFDProduct.RequiredValidation = false;
@@ -200,7 +200,7 @@ namespace WelroLor.Transactions
 
             #region HFDFilters
             HFD HFDFilters = new HFD(0);
-            HFDFilters.address = FTabs.FiltersFrame.ToString();
+            HFDFilters.address = FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new FIInclusive(++M, HFDFilters.address).colData);
             configData.HeaderColsList.Add(new CYRARELSearchPanel(++M, HFDFilters.address).colData);
@@ -232,11 +232,11 @@ namespace WelroLor.Transactions
 
             #region BodyPartProducts Menu Items
             // The product grid is a body frame at index 1 with a footer row. Its address,
-            // Product2, is the key Functionality uses to find it.
+            // B1, is the key Functionality uses to find it.
             BFD HFDPartProduct = new BFD(1);
             HFDPartProduct.TabName = FLabels.Products.ToString();
             HFDPartProduct.RequiredFooter = 1;
-            HFDPartProduct.address = FTabs.Product2.ToString();
+            HFDPartProduct.address = FTabs.B1.ToString();
 
             // All three context-menu actions are tied to the grid address, so they apply only to
             // product rows.
@@ -321,7 +321,7 @@ namespace WelroLor.Transactions
             }
             #endregion
 
-            // Only this one body frame is registered, and Functionality finds it by its Product2
+            // Only this one body frame is registered, and Functionality finds it by its B1
             // address.
             configData.BfdList.Add(HFDPartProduct);
 
@@ -330,14 +330,14 @@ namespace WelroLor.Transactions
         #endregion
         /// <summary>
         /// Returns the pending-source settings for the product grid, or an empty list if no frame
-        /// has the Product2 address.
+        /// has the B1 address.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> _slfdList = new List<ScreenLevelFunctionalityData>();
             // Where(...).ToArray() never returns null, so only the count check decides whether the
             // grid was found.
-            var bodyPartProduct = configData.BfdList.Where(x => x.address.Equals(FTabs.Product2.ToString())).ToArray();
+            var bodyPartProduct = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (bodyPartProduct != null && bodyPartProduct.Count() > 0)
             {
                 ScreenLevelFunctionalityData _slfd = new ScreenLevelFunctionalityData(0);

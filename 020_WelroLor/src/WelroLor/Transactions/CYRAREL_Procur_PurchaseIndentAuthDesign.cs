@@ -56,7 +56,7 @@ namespace WelroLor.Transactions
             HeaderView.ColumnDefinitions = 0;
             HeaderView.address = Convert.ToString(FTabs.Header);
             // A single running counter numbers every header-side column across the Header,
-            // Collection, Products and FTab groups. Each "colAddress = colAddress + 1" increments
+            // H2, H1 and H0 groups. Each "colAddress = colAddress + 1" increments
             // before use, so the first column gets 1. The address argument, not the number,
             // decides which group a column goes to.
             var colAddress = 0;
@@ -110,7 +110,7 @@ namespace WelroLor.Transactions
             colaection.RowDefinitions = 0;
             colaection.ColumnDefinitions = 1;
             colaection.GBName = "Collection";
-            colaection.address = Convert.ToString(FTabs.Collection);
+            colaection.address = Convert.ToString(FTabs.H2);
 
             //colaection Columns
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(colAddress = colAddress + 1, colaection.address).colData);
@@ -122,7 +122,7 @@ namespace WelroLor.Transactions
             // columns.
             HFD ProductView = new HFD(0);
             ProductView.GBName = "Products";
-            ProductView.address = Convert.ToString(FTabs.Products);
+            ProductView.address = Convert.ToString(FTabs.H1);
             ProductView.RequiredValidation = false;
             ProductView.RowDefinitions = 1;
             ProductView.ColumnDefinitions = 0;
@@ -144,7 +144,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(temp1.colData);
             //HFD Controls
             HFD FTaB = new HFD(0);
-            FTaB.address = Convert.ToString(FTabs.FTab);
+            FTaB.address = Convert.ToString(FTabs.H0);
             configData.HeaderColsList.Add(new FIInclusive(colAddress = colAddress + 1, FTaB.address).colData);
             configData.HeaderColsList.Add(new CYRARELSearchPanel(colAddress = colAddress + 1, FTaB.address).colData);
             // The attachment option is added only when document status is enabled for the session.
@@ -171,12 +171,12 @@ namespace WelroLor.Transactions
             configData.HfdList.Add(HeaderView);
             configData.HfdList.Add(colaection);
 
-            // The item grid uses its own address (ProductsTab), separate from the Products header
+            // The item grid uses its own address (B1), separate from the H1 header
             // group. Its menu items and body columns are all tied to it through that address.
             BFD ProductsView = new BFD(1);
             ProductsView.TabName = "Products";
             ProductsView.RequiredFooter = 1;
-            ProductsView.address = Convert.ToString(FTabs.ProductsTab);
+            ProductsView.address = Convert.ToString(FTabs.B1);
 
             // The menu items take their identifiers from the CYRAREL_MenuItems names, or from the
             // literal "DeleteInvalidRows". Each one is pointed at the grid's address so it
@@ -264,13 +264,13 @@ namespace WelroLor.Transactions
         }
         /// <summary>
         /// Builds per-screen functionality entries, but only for grids whose address is
-        /// ProductsTab. Only the first match is used. If there is none, an empty list is returned
+        /// B1. Only the first match is used. If there is none, an empty list is returned
         /// rather than null.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> screenLevelFunc = new List<ScreenLevelFunctionalityData>();
-            var BProducts = configData.BfdList.Where(x => x.address.Equals(Convert.ToString(FTabs.ProductsTab))).ToArray();
+            var BProducts = configData.BfdList.Where(x => x.address.Equals(Convert.ToString(FTabs.B1))).ToArray();
             if (BProducts != null && BProducts.Count() > 0)
             {
                 // A single entry with id 0 is tied to the item grid by copying its address.

@@ -68,13 +68,13 @@ namespace WelroLor.Transactions
 
             #region HeaderControls - Top
 
-            // Top header group in the Main tab; the zero row and column place it in the first
+            // Top header group in the H2 tab; the zero row and column place it in the first
             // layout cell.
             HFD hfdTopControls = new HFD(0);
             hfdTopControls.GBName = "Header";
             hfdTopControls.RowDefinitions = 0;
             hfdTopControls.ColumnDefinitions = 0;
-            hfdTopControls.address = FTabs.Main.ToString();
+            hfdTopControls.address = FTabs.H2.ToString();
             // One counter numbers every header control across all four groups (top, collection,
             // add-products, footer), so each index stays unique across the screen; keep using ++c
             // in every group rather than restarting at zero.
@@ -136,7 +136,7 @@ namespace WelroLor.Transactions
             hfdBottomControls.RowDefinitions = 0;
             hfdBottomControls.ColumnDefinitions = 1;
             hfdBottomControls.GBName = "Collection";
-            hfdBottomControls.address = FTabs.Collection.ToString();
+            hfdBottomControls.address = FTabs.H3.ToString();
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIBVBfrRoundoff(++c, hfdBottomControls.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffType(++c, hfdBottomControls.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoff(++c, hfdBottomControls.address).colData);
@@ -149,7 +149,7 @@ namespace WelroLor.Transactions
             // The product entry row sits in layout row 1 and spans both columns.
             HFD hfdAddProducts = new HFD(0);
             hfdAddProducts.GBName = "Products";
-            hfdAddProducts.address = FTabs.Add_Products.ToString();
+            hfdAddProducts.address = FTabs.H1.ToString();
             // Product entry fields are for staging a line before adding it, so this group is
             // excluded from required-field validation on save.
             hfdAddProducts.RequiredValidation = false;
@@ -177,7 +177,7 @@ namespace WelroLor.Transactions
 
             #region HEADER CONTROLS FOR FIX CONTROL
             HFD hfdBottomFIXControls = new HFD(0);
-            hfdBottomFIXControls.address = FTabs.Footer.ToString();
+            hfdBottomFIXControls.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIInclusive(++c, hfdBottomFIXControls.address).colData);
             configData.HeaderColsList.Add(new CYRARELSearchPanel(++c, hfdBottomFIXControls.address).colData);
 
@@ -219,7 +219,7 @@ namespace WelroLor.Transactions
             // A footer row is requested for the products grid so column totals can be shown under
             // it.
             bfdProducts.RequiredFooter = 1;
-            bfdProducts.address = FTabs.Products.ToString();
+            bfdProducts.address = FTabs.B1.ToString();
             // The menu items are bound to the grid by sharing its address, and their names are the
             // keys the context-menu handler receives, so renaming "Modify", "Delete" or
             // "DeleteInvalidRows" changes what the handler sees.
@@ -330,7 +330,7 @@ namespace WelroLor.Transactions
             // Only the grid registered under the Products address gets the screen-level row
             // cleanup, so renaming that address or dropping the grid from BfdList leaves an empty
             // list.
-            BFD[] bFDDeleteInvalidRows = configData.BfdList.Where(x => x.address.Equals(FTabs.Products.ToString())).ToArray();
+            BFD[] bFDDeleteInvalidRows = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             // ToArray never returns null, so the Count check alone decides; with no matching grid
             // the method returns an empty list and nothing is registered.
             if (bFDDeleteInvalidRows != null && bFDDeleteInvalidRows.Count() > 0)

@@ -83,7 +83,7 @@ namespace WelroLor.Transactions
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = FTabs.MDI_Tab_BillInfo.ToString()
+                address = FTabs.H2.ToString()
             };
 
             // One running ordinal is shared by every header group (bill info, collection, product
@@ -168,7 +168,7 @@ namespace WelroLor.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Collection",
-                address = FTabs.MDI_Tab_Others.ToString()
+                address = FTabs.H3.ToString()
             };
 
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++hnum, clCt.address).colData);
@@ -188,7 +188,7 @@ namespace WelroLor.Transactions
             var ht = new HFD(0)
             {
                 GBName = "Products",
-                address = FTabs.MDI_Tab_GridInfo.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1,
                 ColumnDefinitions = 0,
@@ -229,7 +229,7 @@ namespace WelroLor.Transactions
 
             var isr = new HFD(0)
             {
-                address = FTabs.MDI_Tab_SearchInfo1.ToString()
+                address = FTabs.H0.ToString()
             };
 
 
@@ -291,7 +291,7 @@ namespace WelroLor.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.MDI_Tab_Body.ToString()
+                address = FTabs.B1.ToString()
             };
 
             var _menu1 = new CustomMenuItem(_icontextMenu, "Modify")
@@ -469,7 +469,7 @@ namespace WelroLor.Transactions
 
             // Pending-order linking is attached to the body grid found by its address. When no
             // body grid is configured, an empty list is returned and no pending lookup is set up.
-            BFD[] vt = configData.BfdList.Where(x => x.address.Equals(FTabs.MDI_Tab_Body.ToString())).ToArray();
+            BFD[] vt = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             if (vt != null && vt.Count() > 0)
             {
                 var s = new ScreenLevelFunctionalityData();

@@ -132,7 +132,7 @@ namespace WelroLor.Transactions
             hfdF.RowDefinitions = 0;
             hfdF.ColumnDefinitions = 1;
             hfdF.GBName = TransConstantData.Collection;
-            hfdF.address = FTabs.Footer.ToString();
+            hfdF.address = FTabs.H0.ToString();
 
             // Footer totals keep counting from pos1 so their positions follow the last header
             // column.
@@ -145,7 +145,7 @@ namespace WelroLor.Transactions
 
             var hfdP = new HFD();
             hfdP.GBName = TransConstantData.Products;
-            hfdP.address = FTabs.ProdGrid.ToString();
+            hfdP.address = FTabs.H1.ToString();
             // Product-entry fields are not checked as required, because they only stage a row
             // before it is added to the grid.
             hfdP.RequiredValidation = false;
@@ -218,7 +218,7 @@ namespace WelroLor.Transactions
             #region ContextMenu
             // The body grid takes the context-menu address; Functionality later looks up the grid
             // by this address.
-            bfd.address = FTabs.GridContextMenu.ToString();
+            bfd.address = FTabs.B1.ToString();
             var modify = new FI_TransDesigner.Helpers.CustomMenuItem(_icontextMenu, TransConstantData.Modify);
             modify.address = bfd.address;
 
@@ -328,7 +328,7 @@ namespace WelroLor.Transactions
         {
             #region For All Functionality
             List<ScreenLevelFunctionalityData> screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
-            var bfdArray = configData.BfdList.Where(x => x.address.Equals(FTabs.GridContextMenu.ToString())).ToArray();
+            var bfdArray = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
             #endregion For All Functionality
 
             // The ToArray result is never null, so only the count check matters.
