@@ -40,7 +40,7 @@ namespace WelroLor.Transactions
 
             // The address is the enum name of FTabs.Body as a string, and each column's Address is
             // compared against it by name.
-            hfd.address = FTabs.Body.ToString();
+            hfd.address = FTabs.H0.ToString();
             hfd.RowDefinitions = 0;
             hfd.ColumnDefinitions = 0;
             hfd.GBName = "Attributes";

@@ -44,7 +44,7 @@ namespace WelroLor.Transactions
         }
         private void AssignBodyDataSource()
         {
-            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.AddProducts.ToString(), _configData);
+            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
             var itemData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
             // Only ProductId and Barcode are copied. The body has exactly these two columns.
             itemData.AssignKeyValue(FCols.ProductId.ToString(), _rowData.GetCMDTValue(FCols.ProductId.ToString()));
@@ -108,7 +108,7 @@ namespace WelroLor.Transactions
 
             var bfd = new BFD(1);
             bfd.TabName = "Add Products";
-            bfd.address = FTabs.AddProducts.ToString();
+            bfd.address = FTabs.B1.ToString();
             // Unlike the WSP dialog's body, this body requests a footer.
             bfd.RequiredFooter = 1;
             int pos = 0;

@@ -75,7 +75,7 @@ namespace WelroLor.Transactions
             if (!string.IsNullOrEmpty(barcodeId))
             {
                 // source of table  is not bfd table. so create some sort of bfd table  from select query and construct simple datatable
-                BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.Discount.ToString(), this._configData);
+                BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), this._configData);
                 // The barcode id text is placed inside "in (...)", so it must be one id or a
                 // comma-separated list of ids; an empty string is never sent because of the check
                 // above.
@@ -109,7 +109,7 @@ namespace WelroLor.Transactions
             // straight to the base handling.
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                BFD _bfd = this._fdh.GetBFD(FTabs.Discount.ToString(), this._configData);
+                BFD _bfd = this._fdh.GetBFD(FTabs.B1.ToString(), this._configData);
                 switch (columnData.ColumnName)
                 {
                     case "Fill":
@@ -188,7 +188,7 @@ namespace WelroLor.Transactions
         {
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                BFD _bfd = this._fdh.GetBFD(FTabs.Discount.ToString(), this._configData);
+                BFD _bfd = this._fdh.GetBFD(FTabs.B1.ToString(), this._configData);
                 switch (columnData.ColumnName)
                 {
                     case "HRSPDiscRate":
@@ -257,7 +257,7 @@ namespace WelroLor.Transactions
 
         private void BarcodeRatesUpdationProcessForOneRow()
         {
-            BFD bfd = this._fdh.GetBFD(FTabs.Discount.ToString(), this._configData);
+            BFD bfd = this._fdh.GetBFD(FTabs.B1.ToString(), this._configData);
             List<FTransDynamicData> dataSource = new List<FTransDynamicData>(_dexph.GetBodyDataSource(bfd));
             StringBuilder query = new StringBuilder();
             if (dataSource != null && dataSource.Count > 0)
@@ -360,7 +360,7 @@ namespace WelroLor.Transactions
             LandevelTransValidationHelper val = new LandevelTransValidationHelper();
             if (val.HeaderValidation(this._configData, _configData._headerData))
             {
-                BFD bfd = this._fdh.GetBFD(FTabs.Discount.ToString(), this._configData);
+                BFD bfd = this._fdh.GetBFD(FTabs.B1.ToString(), this._configData);
                 List<FTransDynamicData> dataSource = new List<FTransDynamicData>(_dexph.GetBodyDataSource(bfd));
                 StringBuilder query = new StringBuilder();
                 if (dataSource != null && dataSource.Count > 0)
@@ -411,7 +411,7 @@ namespace WelroLor.Transactions
             //BFD source must be same as Hfd datasource order.
             HFD hfd = new HFD(0);
             hfd.GBName = "Barcode Rates Updation";
-            hfd.address = FTabs.ReportTypes.ToString();
+            hfd.address = FTabs.H0.ToString();
             hfd.RowDefinitions = 0;
             if (!isMultipe)
             {
@@ -433,7 +433,7 @@ namespace WelroLor.Transactions
             CYRARELBarDiscCols.HfdList.Add(hfd);
             BFD Basebfd = new BFD(1);
             Basebfd.TabName = "Barcode Rates";
-            Basebfd.address = FTabs.Discount.ToString();
+            Basebfd.address = FTabs.B1.ToString();
             Basebfd.RowDefinitions = 1;
 
             //We have to follow the hfd datasource order.

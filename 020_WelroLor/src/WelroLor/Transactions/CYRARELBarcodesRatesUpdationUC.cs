@@ -72,7 +72,7 @@ namespace WelroLor.Transactions
         {
             if (!string.IsNullOrEmpty(barcodeId))
             {
-                var bfd = new FusilDesignerHelper().GetBFD(FTabs.BarcodeRates.ToString(), _configData);
+                var bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                 string query = "select dbo.GetBarcodeName(BarcodeId) as Barcodes,BarcodeId,MRP,RSP,RSPDiscRate,RSPDisc,PRate,PCost from dbo.FBRates where BarcodeId in (" + barcodeId + ")";
                 var dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query);
                 if (dt != null && dt.Rows.Count > 0)
@@ -98,7 +98,7 @@ namespace WelroLor.Transactions
         {
             if (!string.IsNullOrEmpty(barcodeId))
             {
-                var bfd = new FusilDesignerHelper().GetBFD(FTabs.BarcodeRates.ToString(), _configData);
+                var bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                 string query = "select dbo.GetBarcodeName(BarcodeId) as Barcodes,BarcodeId,MRP,RSP,RSPDiscRate,RSPDisc,PRate,PCost from dbo.FBRates where BarcodeId in (" + barcodeId +") and BId in ("+bId+") ";
                 var dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query);
                 if (dt != null && dt.Rows.Count > 0)
@@ -324,7 +324,7 @@ namespace WelroLor.Transactions
             // go straight to the base handling.
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                var bfd = _fdh.GetBFD(FTabs.BarcodeRates.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
                     case "HRSPDiscRate":
@@ -368,7 +368,7 @@ namespace WelroLor.Transactions
             //Header Columns
             HFD hfd = new HFD();
             hfd.GBName = "Barcode Rates Updation";
-            hfd.address = FTabs.Barcodes.ToString();
+            hfd.address = FTabs.H0.ToString();
             hfd.RowDefinitions = 0;
             if (!isMultipe)
             {
@@ -390,7 +390,7 @@ namespace WelroLor.Transactions
             //Body Columns
             BFD bfd = new BFD(1);
             bfd.TabName = "Barcode Rates";
-            bfd.address = FTabs.BarcodeRates.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.RowDefinitions = 1;
             int value = 0;
             // Pre-increment numbers the body columns from 1.

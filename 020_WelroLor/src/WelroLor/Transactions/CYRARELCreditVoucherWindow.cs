@@ -107,7 +107,7 @@ namespace WelroLor.Transactions
                     // header here. The else branch below sets CVAmount to zero explicitly for the
                     // empty grid.
                     new LandevelFormulaAndFunctionProcess().CarryForwordTotals(_configData.BfdList.ToArray(), _headerData);
-                    var bfdD = _fdh.GetBFD(FTabs.CreditVoucher.ToString(), _configData);
+                    var bfdD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     var datagridList = _dexph.GetBodyDataSource(bfdD).ToList();
                     if (datagridList.Count() > 0)
                     {
@@ -145,7 +145,7 @@ namespace WelroLor.Transactions
         bool ValidateCVBalance()
         {
             bool result = false;
-            var bfdD = _fdh.GetBFD(FTabs.CreditVoucher.ToString(), _configData);
+            var bfdD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             var datagridList = _dexph.GetBodyDataSource(bfdD).ToList();
             if (datagridList != null && datagridList.Count > 0)
             {
@@ -206,7 +206,7 @@ namespace WelroLor.Transactions
         }
         bool OKCLickValidation()
         {
-            var bfdCVD = _fdh.GetBFD(FTabs.CreditVoucher.ToString(), _configData);
+            var bfdCVD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             if (_dexph.GetRowsCountOfBody(bfdCVD) > 0)
             {
                 return true;
@@ -255,7 +255,7 @@ namespace WelroLor.Transactions
                 DataTable dtPendings = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                 if (dtPendings != null && dtPendings.Rows.Count > 0)
                 {
-                    var bfdD = _fdh.GetBFD(FTabs.CreditVoucher.ToString(), _configData);
+                    var bfdD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     var fData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfdD)));
                     // Only the first returned row is used. If more than one pending shares this
                     // voucher number, the rest are ignored.
@@ -285,7 +285,7 @@ namespace WelroLor.Transactions
         {
             if (!string.IsNullOrEmpty(creditVoucherNo))
             {
-                var bfdCVD = _fdh.GetBFD(FTabs.CreditVoucher.ToString(), _configData);
+                var bfdCVD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 // Duplicate check across rows already in the grid, ignoring case. The same voucher
                 // cannot be added twice, which would double-count its balance.
                 if (_dexph.GetBodyDataSource(bfdCVD).ToList().Where(x => x.GetStringTValue(CYRARELColNames.CVNo.ToString()).ToUpper().Equals(creditVoucherNo.ToUpper())).ToList().Count == 0)
@@ -369,7 +369,7 @@ namespace WelroLor.Transactions
 
             BFD bfdCVD = new BFD(1);
             bfdCVD.TabName = "Add Products";
-            bfdCVD.address = FTabs.CreditVoucher.ToString();
+            bfdCVD.address = FTabs.B1.ToString();
             bfdCVD.RequiredFooter = 1;
             bfdCVD.RowDefinitions = 1;
 
@@ -397,7 +397,7 @@ namespace WelroLor.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData slf_CV = new ScreenLevelFunctionalityData(0);
-                slf_CV.address = FTabs.CreditVoucher.ToString();
+                slf_CV.address = FTabs.B1.ToString();
 
                 TransPendingsSettoffData pf = new TransPendingsSettoffData(0);
                 // Maps each grid row's CVAmount as the set-off value against its CVPendingId. The

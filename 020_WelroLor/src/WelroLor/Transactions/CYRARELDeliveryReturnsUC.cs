@@ -263,7 +263,7 @@ namespace WelroLor.Transactions
                 using (RGFSRDuplicateBarcodesUC dupBarwin = new RGFSRDuplicateBarcodesUC(_configData._headerData.GetCMDTValue(FCols.ProductId.ToString()).Id, _configData._headerData.GetStringTValue(FCols.BarCode.ToString()), _configData._headerData))
                 {
                     duplicateBarcodeUC = dupBarwin;
-                    BFD bfdGrid = _fdh.GetBFD(FTabs.Grid.ToString(), dupBarwin._configData);
+                    BFD bfdGrid = _fdh.GetBFD(FTabs.Body.ToString(), dupBarwin._configData);
                     new SIBarcodeAddingProcess().BFDValuesFilling(res, bfdGrid, dupBarwin._configData, FMData);
                     dupBarwin.cwin._ButtonOkClickEvent += DupBarwin__ButtonOkClickEvent;
                     dupBarwin.cwin.ShowDialog();
@@ -279,7 +279,7 @@ namespace WelroLor.Transactions
         {
             if (duplicateBarcodeUC != null)
             {
-                BFD bfdGrid = _fdh.GetBFD(FTabs.Grid.ToString(), duplicateBarcodeUC._configData);
+                BFD bfdGrid = _fdh.GetBFD(FTabs.Body.ToString(), duplicateBarcodeUC._configData);
                 List<FTransDynamicData> deletionGridList = _dexph.GetBodyDataSource(bfdGrid).ToList();
                 if (deletionGridList != null && deletionGridList.Count > 0)
                 {

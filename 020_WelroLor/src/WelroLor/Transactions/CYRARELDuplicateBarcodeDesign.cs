@@ -15,7 +15,7 @@ using TellaDex.Helpers;
 namespace WelroLor.Transactions
 {
     /// <summary>
-    /// Column layout for the duplicate barcode grid; every column is placed under the Exchange
+    /// Column layout for the duplicate barcode grid; every column is placed under the Body
     /// address.
     /// </summary>
     public struct CYRARELDuplicateBarcodeDesign
@@ -29,7 +29,7 @@ namespace WelroLor.Transactions
 
         #region body
         /// <summary>
-        /// Builds the single body grid for the Exchange tab and adds it to configData.BfdList.
+        /// Builds the single body grid for the Body tab and adds it to configData.BfdList.
         /// </summary>
         internal void GetDuplicateBarcodesBFD(FTransFeaturesData configData)
         {
@@ -37,7 +37,7 @@ namespace WelroLor.Transactions
             _bfd.TabName = "Exchange";
             // A footer row is requested, which carries totals for the amount columns.
             _bfd.RequiredFooter = 1;
-            _bfd.address = FTabs.Exchange.ToString();
+            _bfd.address = FTabs.Body.ToString();
             // Positions are handed out by pre-increment, so the first column is 1 and each added
             // column takes the next number; the order of the calls below is the display order.
             int position = 0;

@@ -29,7 +29,7 @@ namespace WelroLor.Transactions
             configData.DesignList.Add(new TransConfigDesignData { Row = 3, RowHeight = 35 });
             var hfd1 = new HFD(0);
             hfd1.GBName = "All bills within the date range";
-            hfd1.address = FTabs.Period.ToString();
+            hfd1.address = FTabs.H0.ToString();
             hfd1.RowDefinitions = 0;
             
             // Positions in the date-range group start at 1: From Date 1, To Date 2, Get button 3.
@@ -39,7 +39,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(GetBtn(++hfdPosition1, hfd1.address));
             var hfd2 = new HFD(0);
             hfd2.GBName = "By bill number";
-            hfd2.address = FTabs.Bill.ToString();
+            hfd2.address = FTabs.H2.ToString();
             hfd2.RowDefinitions = 1;
             // This position is the list count, which is 3 here because three columns were added
             // above. The Or label, Barcode, Get and Clear that follow keep counting on
@@ -53,7 +53,7 @@ namespace WelroLor.Transactions
 
             var hfd3 = new HFD(0);
             hfd3.GBName = "All bills of the customer";
-            hfd3.address = FTabs.Customer.ToString();
+            hfd3.address = FTabs.H3.ToString();
             hfd3.RowDefinitions = 2;
             // The customer group has its own counter, so its positions run from 1 to 5 no matter
             // how many header columns came before.
@@ -156,7 +156,7 @@ namespace WelroLor.Transactions
             // RequiredFooter is set to 1 and the filter row is turned off. The Exchange grid uses
             // the same settings, so both grids look and behave alike.
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Vouchers.ToString();
+            bfd.address = FTabs.B1.ToString();
             
             bfd.SetDonotShowFilterRow(1);
             bfd.RowDefinitions = 3;
@@ -185,7 +185,7 @@ namespace WelroLor.Transactions
             var bfd = new BFD(1);
             bfd.TabName = "Exchange";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Exchange.ToString();
+            bfd.address = FTabs.B2.ToString();
             bfd.SetDonotShowFilterRow(1);
             bfd.RowDefinitions = 3;
             int position = 0;

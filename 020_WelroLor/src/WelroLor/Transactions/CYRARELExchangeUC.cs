@@ -94,7 +94,7 @@ namespace WelroLor.Transactions
                             break;
                     }
                 }
-                else if (columnData.Address.Equals(FTabs.A3.ToString()))
+                else if (columnData.Address.Equals(FTabs.B1.ToString()))
                 {
                     if (columnData.ColumnName == "GetExData")
                         AssignExchangeBody(rowData);
@@ -146,16 +146,16 @@ namespace WelroLor.Transactions
 
             if (_configData.BfdList.Count > 0)
             {
-                var A9BfdList = _configData.BfdList.Where(x => x.address.Equals(FTabs.A3.ToString())).ToList();
+                var A9BfdList = _configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToList();
                 
                 if(A9BfdList.Count > 0)
                 {
-                    BFD bdetails = _fdh.GetBFD(FTabs.A3.ToString(), _configData);
+                    BFD bdetails = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     mainGrid = _dexph.RemoveDevBodyGrid(bdetails.DevExpGC, mainGrid);
                     _configData.BfdList.Remove(A9BfdList[0]);
                 }
 
-                if((_configData.BfdList.Where(x=>x.address.Equals(FTabs.A4.ToString()))).ToList().Count == 0)
+                if((_configData.BfdList.Where(x=>x.address.Equals(FTabs.B2.ToString()))).ToList().Count == 0)
                 {
                     new CYRARELExchangeDesign().GetExchangeBFD(_configData);
                     _configData = new FApplyScreenConfigHelper().ApplyConfiguration(Convert.ToInt32(FOtherTabs.CYRARELExchange), LoginUserSession._userConfigRoleId, _configData);
@@ -169,7 +169,7 @@ namespace WelroLor.Transactions
                 mainGrid = _dh.BodyDesignProcess(_configData, mainGrid);
             }
 
-            bfd = _fdh.GetBFD(FTabs.A4.ToString(), _configData);
+            bfd = _fdh.GetBFD(FTabs.B2.ToString(), _configData);
             var bodyList = _dexph.GetBodyDataSource(bfd).ToList();
             string barcode = _configData._headerData.GetStringTValue(UnHoldEnum.Barcode.ToString()) + ",";
 
@@ -235,7 +235,7 @@ namespace WelroLor.Transactions
             
             if (dt != null && dt.Rows.Count > 0)
             {
-                var bdetails = _fdh.GetBFD(FTabs.A3.ToString(), _configData);
+                var bdetails = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 mainGrid = _dexph.RemoveDevBodyGrid(bdetails.DevExpGC, mainGrid);
                 _configData.BfdList.Clear();
                 new CYRARELExchangeDesign().GetExchangeBFD(_configData);
@@ -245,7 +245,7 @@ namespace WelroLor.Transactions
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     _exTransId = rowData.GetLongTValue("TransId");
-                    BFD bfd = _fdh.GetBFD(FTabs.A4.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B2.ToString(), _configData);
                     _exTransId = Convert.ToInt64(dt.Rows[0]["TransId"]);
 
                     FTransDynamicData bdata = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
@@ -500,7 +500,7 @@ namespace WelroLor.Transactions
                 {
                     FillingBodyDataSource(dt);
 
-                    var bfd = _fdh.GetBFD(FTabs.A3.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     var barcodeDetails = _dexph.GetBodyDataSource(bfd).ToList();
 
                     if (barcodeDetails != null && barcodeDetails.Count == 1)
@@ -536,7 +536,7 @@ namespace WelroLor.Transactions
 
         void AssignDynamicBody()
         {
-            var bdetails = _fdh.GetBFD(FTabs.A3.ToString(), _configData);
+            var bdetails = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             mainGrid = _dexph.RemoveDevBodyGrid(bdetails.DevExpGC, mainGrid);
             _configData.BfdList.Clear();
             new CYRARELExchangeDesign().GetBFD(_configData);
@@ -594,7 +594,7 @@ namespace WelroLor.Transactions
 
         void FillingBodyDataSource(DataTable dt)
         {
-            var bfd = _fdh.GetBFD(FTabs.A3.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
 
             for (int i = 0; i < dt.Rows.Count; i++)

@@ -208,7 +208,7 @@ namespace WelroLor.Transactions
         /// </summary>
         bool OKCLickValidation()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             if (_configData._headerData.GetDecimalTValue(CYRARELColNames.BCTotalQty.ToString()) != _dexph.GetSumValue(bfd, FCols.Quantity.ToString()))
             {
                 _msgh.MessageBox(MessageType.Info, "Total Qty should be equal to Qty to Fill.");
@@ -312,7 +312,7 @@ namespace WelroLor.Transactions
                     // and refreshes the summary.
                     for (i = 0; colorsList.Count() > i; i++)
                     {
-                        BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                        BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).Where(x => x.GetCMDTValue(FCols.Colour.ToString()).Equals(colorsList[i])).ToList();
                         TokenCalculate(bodyDataSource);
                         _dexph.UpdateBodySummaryData(bfd);
@@ -320,7 +320,7 @@ namespace WelroLor.Transactions
                 }
                 else
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
                     TokenCalculate(bodyDataSource);
                     _dexph.UpdateBodySummaryData(bfd);
@@ -362,7 +362,7 @@ namespace WelroLor.Transactions
             {
                 for (i = 0; colorsList.Count() > i; i++)
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).Where(x => x.GetCMDTValue(FCols.Colour.ToString()).Equals(colorsList[i])).ToList();
                     MRPCalculation(bodyDataSource);
                     _dexph.UpdateBodySummaryData(bfd);
@@ -370,7 +370,7 @@ namespace WelroLor.Transactions
             }
             else
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
                 MRPCalculation(bodyDataSource);
                 _dexph.UpdateBodySummaryData(bfd);
@@ -550,7 +550,7 @@ namespace WelroLor.Transactions
             {
                 for (i = 0; colorsList.Count() > i; i++)
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).Where(x => x.GetCMDTValue(FCols.Colour.ToString()).Equals(colorsList[i])).ToList();
                     WSPCalculation(bodyDataSource);
                     _dexph.UpdateBodySummaryData(bfd);
@@ -558,7 +558,7 @@ namespace WelroLor.Transactions
             }
             else
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
                 WSPCalculation(bodyDataSource);
                 _dexph.UpdateBodySummaryData(bfd);
@@ -580,7 +580,7 @@ namespace WelroLor.Transactions
             {
                 for (i = 0; colorsList.Count() > i; i++)
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).Where(x => x.GetCMDTValue(FCols.Colour.ToString()).Equals(colorsList[i])).ToList();
                     OSPCalculation(bodyDataSource);
                     _dexph.UpdateBodySummaryData(bfd);
@@ -588,7 +588,7 @@ namespace WelroLor.Transactions
             }
             else
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
                 OSPCalculation(bodyDataSource);
                 _dexph.UpdateBodySummaryData(bfd);
@@ -856,7 +856,7 @@ namespace WelroLor.Transactions
             {
                 for (i = 0; colorsList.Count() > i; i++)
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).Where(x => x.GetCMDTValue(FCols.Colour.ToString()).Equals(colorsList[i])).ToList();
                     SRateCalculation(bodyDataSource);
                     _dexph.UpdateBodySummaryData(bfd);
@@ -864,7 +864,7 @@ namespace WelroLor.Transactions
             }
             else
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
                 SRateCalculation(bodyDataSource);
                 _dexph.UpdateBodySummaryData(bfd);
@@ -1202,7 +1202,7 @@ namespace WelroLor.Transactions
             {
                 for (i = 0; colorsList.Count() > i; i++)
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).Where(x => x.GetCMDTValue(FCols.Colour.ToString()).Equals(colorsList[i])).ToList();
                     PRateCalculation(bodyDataSource);
                     _dexph.UpdateBodySummaryData(bfd);
@@ -1210,7 +1210,7 @@ namespace WelroLor.Transactions
             }
             else
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
                 PRateCalculation(bodyDataSource);
                 _dexph.UpdateBodySummaryData(bfd);
@@ -1338,7 +1338,7 @@ namespace WelroLor.Transactions
             {
                 for (i = 0; colorsList.Count() > i; i++)
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).Where(x => x.GetCMDTValue(FCols.Colour.ToString()).Equals(colorsList[i])).ToList();
                     PCostCalculation(bodyDataSource);
                     _dexph.UpdateBodySummaryData(bfd);
@@ -1346,7 +1346,7 @@ namespace WelroLor.Transactions
             }
             else
             {
-                BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 List<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
                 PCostCalculation(bodyDataSource);
                 _dexph.UpdateBodySummaryData(bfd);
@@ -1469,7 +1469,7 @@ namespace WelroLor.Transactions
                     colorsList.Remove(colorsList[0]);
                 }
 
-                BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 // Existing body rows are cleared first, so Generate always rebuilds the body from
                 // scratch.
                 _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
@@ -1607,7 +1607,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.FGarmentsBarcodeBody.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             if (columnData != null)
             {
                 if (columnData.Address.StartsWith("H"))

@@ -55,7 +55,7 @@ namespace WelroLor.Transactions
             // pre-increment. Because positions come from ++ord1, a conditional column shifts the
             // positions of every column after it in the same group.
             int ord1 = 0;
-            hfd1.address = FTabs.Attribute1.ToString();
+            hfd1.address = FTabs.H0.ToString();
             hfd1.RowDefinitions = 0;
             hfd1.ColumnDefinitions = 0;
             hfd1.GBName = "Attributes";
@@ -84,7 +84,7 @@ namespace WelroLor.Transactions
 
             HFD hfd2 = new HFD(0);
             int ord2 = 0;
-            hfd2.address = FTabs.Attribute2.ToString();
+            hfd2.address = FTabs.H2.ToString();
             hfd2.RowDefinitions = 0;
             hfd2.ColumnDefinitions = 1;
             hfd2.GBName = "Header";
@@ -99,7 +99,7 @@ namespace WelroLor.Transactions
 
             HFD hfd3 = new HFD(0);
             int ord3 = 0;
-            hfd3.address = FTabs.PriceAttribute1.ToString();
+            hfd3.address = FTabs.H3.ToString();
             hfd3.RowDefinitions = 0;
             hfd3.ColumnDefinitions = 2;
             hfd3.GBName = "P Rate";
@@ -118,7 +118,7 @@ namespace WelroLor.Transactions
 
             HFD hfd4 = new HFD(0);
             int ord4 = 0;
-            hfd4.address = FTabs.PriceAttribute2.ToString();
+            hfd4.address = FTabs.H4.ToString();
             hfd4.RowDefinitions = 0;
             hfd4.ColumnDefinitions = 3;
             hfd4.GBName = "MRP";
@@ -133,7 +133,7 @@ namespace WelroLor.Transactions
 
             HFD hfd5 = new HFD(0);
             int ord5 = 0;
-            hfd5.address = FTabs.PriceAttribute3.ToString();
+            hfd5.address = FTabs.H5.ToString();
             // The RSP group starts row 1 at column 0. Its span leaves room for the OSP group at
             // column 2 and the WSP group at column 3 when those features are on.
             hfd5.RowDefinitions = 1;
@@ -178,7 +178,7 @@ namespace WelroLor.Transactions
 
             HFD hfd6 = new HFD(0);
             int ord6 = 0;
-            hfd6.address = FTabs.PriceAttribute4.ToString();
+            hfd6.address = FTabs.H7.ToString();
             hfd6.RowDefinitions = 1;
             hfd6.ColumnDefinitions = 2;
             // OSP sits at row 1, column 2. With WSP on it spans 1 column so that WSP fits at
@@ -205,7 +205,7 @@ namespace WelroLor.Transactions
 
             HFD hfd7 = new HFD(0);
             int ord7 = 0;
-            hfd7.address = FTabs.WSP.ToString();
+            hfd7.address = FTabs.H8.ToString();
             // The WSP group is set up, and later added to HfdList, only when WSP is on. Its row,
             // column and caption stay at the HFD(0) defaults otherwise.
             if (FI_SessionLib.Constants.LoginUserFeatures.EnableWSP)
@@ -226,7 +226,7 @@ namespace WelroLor.Transactions
             int ord8 = 0;
             // The calculate-all strip sits in row 2, the 9-high row, and spans all 4 columns.
             // GBRequired is false here, unlike the other groups.
-            hfd8.address = FTabs.All.ToString();
+            hfd8.address = FTabs.H6.ToString();
             hfd8.RowDefinitions = 2;
             hfd8.ColSpan = 4;
             hfd8.GBRequired = false;
@@ -254,7 +254,7 @@ namespace WelroLor.Transactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.BodyGarmentDetails.ToString();
+            bfd.address = FTabs.B1.ToString();
             CustomMenuItem menuItem1 = new CustomMenuItem(_iContextMenu, "Delete");
             // The menu item takes the grid's address, so Delete acts on this grid.
             menuItem1.address = bfd.address;

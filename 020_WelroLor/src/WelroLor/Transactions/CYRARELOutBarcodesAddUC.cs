@@ -160,13 +160,13 @@ Order by fb.ExpiryDate, fb.Barcode";
         }
 
         /// <summary>
-        /// What the caller reads: the grid as Products, each row with IsFilled (ticked), BarcodeNo,
+        /// What the caller reads: the grid as B1, each row with IsFilled (ticked), BarcodeNo,
         /// Qty (the quantity going out), OQty (its stock) and Rate.
         /// </summary>
         private void HandBack()
         {
             BFD products = _fdh.GetBFD(FTabs.TabDetails.ToString(), _configData);
-            products.address = FTabs.Products.ToString();
+            products.address = FTabs.B1.ToString();
             _configData.BfdList.Add(products);
             foreach (FTransDynamicData row in Rows())
             {

@@ -38,7 +38,7 @@ namespace WelroLor.Transactions
             TransData.BFD bodyHfBase = new TransData.BFD(1);
             bodyHfBase.TabName = "Issues";
             bodyHfBase.RequiredFooter = 1;
-            bodyHfBase.address = FTabs.BodyDetailsTab.ToString();
+            bodyHfBase.address = FTabs.B1.ToString();
             bodyHfBase.RowDefinitions = 1;
             bodyHfBase.RequiredFooter = 1;
             bodyHfBase.CheckBody = false;
@@ -48,11 +48,11 @@ namespace WelroLor.Transactions
             configData.BfdList.Add(bodyHfBase);
 
             // The Receipts grid uses the same two column types as Issues. They are kept apart only
-            // by the ReceiptsTab address.
+            // by the B2 address.
             TransData.BFD bodyHFDReceipts = new TransData.BFD(1);
             bodyHFDReceipts.TabName = "Receipts";
             bodyHFDReceipts.RequiredFooter = 1;
-            bodyHFDReceipts.address = FTabs.ReceiptsTab.ToString();
+            bodyHFDReceipts.address = FTabs.B2.ToString();
             bodyHFDReceipts.RowDefinitions = 1;
             bodyHFDReceipts.RequiredFooter = 1;
             bodyHFDReceipts.CheckBody = false;

@@ -376,7 +376,7 @@ drop table #temp";
                 {
                     string barcodes = string.Empty;
                     ms = new List<CommonMstData>();
-                    var bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), win._configData);
+                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), win._configData);
                     // Only checked rows of the search window count as picked barcodes.
                     var bodyDS = _dexph.GetBodyDataSource(bfd).ToList().Where(x => x.GetBooleanTValue(FCols.Checkbox.ToString())).ToList();
                     for (int i = 0; i < bodyDS.Count; i++)
@@ -451,7 +451,7 @@ drop table #temp";
                 {
                     string barcodes = string.Empty;
                     ms = new List<CommonMstData>();
-                    var bfd = _fdh.GetBFD(FTabs.BodyTab.ToString(), win._configData);
+                    var bfd = _fdh.GetBFD(FTabs.Body.ToString(), win._configData);
                     var bodyDS = _dexph.GetBodyDataSource(bfd).ToList().Where(x => x.GetBooleanTValue(FCols.Checkbox.ToString())).ToList();
                     for (int i = 0; i < bodyDS.Count; i++)
                     {

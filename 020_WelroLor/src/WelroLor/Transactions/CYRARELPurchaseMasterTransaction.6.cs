@@ -202,7 +202,7 @@ namespace WelroLor.Transactions
                     long bomId = 0;
                     // The previous selection is replaced, not merged with the new one.
                     products = new List<CommonMstData>();
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyDesign.ToString(), _window._configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _window._configData);
                     List<FTransDynamicData> selectedItems = _dexph.GetBodyDataSource(bfd).ToList().Where(x => x.GetBooleanTValue(FCols.HSelected.ToString())).ToList();
                     for (int i = 0; i < selectedItems.Count; i++)
                     {

@@ -50,7 +50,7 @@ namespace WelroLor.Transactions
         {
             try
             {
-                BFD bfd = _fdh.GetBFD(FTabs.Fields.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 string query = "select * from dbo.CYRARELRateConversion";
                 DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                 ObservableCollection<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd);
@@ -117,7 +117,7 @@ namespace WelroLor.Transactions
             // always returns 0.
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                var h = _fdh.GetBFD(FTabs.Fields.ToString(), _configData);
+                var h = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.ColumnName == "Save")
                 {
                     SaveProcess();
@@ -156,7 +156,7 @@ namespace WelroLor.Transactions
         private string PrepareInsertQuey(out XElement ddd)
         {
             var queryStrings = new List<Dictionary<string, object>>();
-            var bfd = _fdh.GetBFD(FTabs.Fields.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             ddd = new XElement("ERPRateConversion");
             var bodyData = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < bodyData.Count; i++)
@@ -219,7 +219,7 @@ namespace WelroLor.Transactions
             var hfd = new HFD(0);
             hfd.GBRequired = false;
             hfd.RequiredPopup = false;
-            hfd.address = FTabs.Main.ToString();
+            hfd.address = FTabs.H0.ToString();
             hfd.RowDefinitions = 0;
             // The Save button takes the next position in the header column list, 0 when the list
             // is empty.
@@ -230,7 +230,7 @@ namespace WelroLor.Transactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Fields.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.RequiredDefaultRow = 1;
             var customMenuItem = new CustomMenuItem(_icontextMenu, "Delete");
             customMenuItem.address = bfd.address;

@@ -188,7 +188,7 @@ namespace WelroLor.Transactions
         public void AssignBarcodesToNarration()
         {
             string barcodeNames = string.Empty;
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.General.ToString(), this._configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), this._configData);
             List<FTransDynamicData> Data = this._dexph.GetBodyDataSource(bfd).ToList();
 
             for (int i = 0; i < Data.Count(); i++)
@@ -216,7 +216,7 @@ namespace WelroLor.Transactions
         /// </summary>
         private bool OKCLickValidation()
         {
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.General.ToString(), this._configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), this._configData);
 
             int rowsCount = this._dexph.GetRowsCountOfBody(bfd);
             if(!this._rowData.GetStringTValue(FCols.PickingType.ToString()).Equals(Convert.ToInt64(PendingType.ProductTransfer).ToString())){
@@ -264,7 +264,7 @@ namespace WelroLor.Transactions
 
             if (barcodesList.Count() > 0)
             {
-                BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.General.ToString(), this._configData);
+                BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), this._configData);
 
                 for (int i = 0; i < barcodesList.Count(); i++)
                 {
@@ -286,7 +286,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public void GetNoOfItemsQty(FCustomLabel lbl)
         {
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.General.ToString(), this._configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), this._configData);
 
             string qty = this._rowData.GetDecimalTValue(this._qtyName).ToString();
             // Trims the quantity text: "5.000" ends with "00", so three characters go and it shows
@@ -343,7 +343,7 @@ namespace WelroLor.Transactions
 
             BFD bfd = new BFD(1);
             bfd.TabName = "General";
-            bfd.address = FTabs.General.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.RowDefinitions = 1;
             bfd.SetGCMinHeight(200);
 
@@ -447,7 +447,7 @@ namespace WelroLor.Transactions
         /// </summary>
         private bool BarcodeAddingProcess(long barcodeType)
         {
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.General.ToString(), this._configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), this._configData);
 
             if (barcodeType == 10009100000120L)
             {

@@ -34,7 +34,7 @@ namespace WelroLor.Transactions
             if(exuc != null)
             {
                 BFD bfdOld = _fdh.GetBFD(FTabs.B1.ToString(),_configData);
-                BFD bfdExch = _fdh.GetBFD(FTabs.SubBody.ToString(),exuc._configData);
+                BFD bfdExch = _fdh.GetBFD(FTabs.B2.ToString(),exuc._configData);
 
                 List<FTransDynamicData> ftransExchListItemList = _dexph.GetBodyDataSource(bfdExch).ToList();
 

@@ -1516,7 +1516,7 @@ namespace WelroLor.Transactions
         {
             if (exuc != null)
             {
-                var bfd = _fdh.GetBFD(FTabs.SearchItemsView.ToString(), exuc._configData);
+                var bfd = _fdh.GetBFD(FTabs.B2.ToString(), exuc._configData);
                 var dt = _dexph.GetBodyDataSource(bfd).ToList();
                 if (dt != null && dt.Count > 0)
                 {

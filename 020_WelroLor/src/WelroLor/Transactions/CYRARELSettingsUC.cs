@@ -135,7 +135,7 @@ namespace WelroLor.Transactions
             configData.DefaultVS = "SET";
             var buttons = new HFD(0) { GBRequired = false, RequiredPopup = false, address = FTabs.H.ToString(), RowDefinitions = 0 };
             configData.HeaderColsList.Add(Column(CYRARELColNames.Save.ToString(), FDataTypes.Button, "Save", configData.HeaderColsList.Count, buttons.address, 100));
-            var settings = new HFD(0) { GBName = "Settings", RequiredPopup = false, address = FTabs.L1.ToString(), RowDefinitions = 1 };
+            var settings = new HFD(0) { GBName = "Settings", RequiredPopup = false, address = FTabs.H0.ToString(), RowDefinitions = 1 };
             configData.HeaderColsList.Add(Column(CYRARELColNames.Article.ToString(), FDataTypes.TextEx, "Article", configData.HeaderColsList.Count, settings.address, 400));
             configData.HeaderColsList.Add(Column(CYRARELColNames.RSPMRPRoundoffType.ToString(), FDataTypes.ComboBox, "RSP / MRP Roundoff", configData.HeaderColsList.Count, settings.address, 200));
             configData.HeaderColsList.Add(Column(ExchangeDays, FDataTypes.TextEx, "Exchange Days", configData.HeaderColsList.Count, settings.address, 100));

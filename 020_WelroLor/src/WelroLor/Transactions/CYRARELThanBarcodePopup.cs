@@ -148,7 +148,7 @@ namespace WelroLor.Transactions
             _config.DefaultVS = "TH";
 
             HFD _hfd = new HFD(0);
-            _hfd.address = FTabs.General.ToString();
+            _hfd.address = FTabs.H0.ToString();
             _hfd.RowDefinitions = 0;
             _hfd.ColumnDefinitions = 0;
             _config.HeaderColsList.Add(BalQty(_config.HeaderColsList.Count(), _hfd.address));

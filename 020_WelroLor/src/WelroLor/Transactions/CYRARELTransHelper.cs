@@ -193,7 +193,7 @@ namespace WelroLor.Transactions
         bool BarcodeValCheckWhenDNAQWSOptionEnable(FTransFeaturesData configData,long binId)
         {
             bool result = false;
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.XBody.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             List<FTransDynamicData> bodyDataSource = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
             if(bodyDataSource != null && bodyDataSource.Count > 0)
             {
@@ -300,7 +300,7 @@ namespace WelroLor.Transactions
         bool BarcodeValidationPV(FTransFeaturesData configData)
         {
             bool allowNegativeStock = LoginUserOptions.AllowNegativeStock;
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.XBody.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
             if (BarcodeValidationWhileSavePV(bfd, configData._editTransDetails._EditTransId, allowNegativeStock))
             {
@@ -397,7 +397,7 @@ namespace WelroLor.Transactions
         bool BarcodeValidation(FTransFeaturesData configData)
         {
             bool allowNegativeStock = LoginUserOptions.AllowNegativeStock;
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.XBody.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
             if (BarcodeValidationWhileSave(bfd, configData._editTransDetails._EditTransId, allowNegativeStock))
             {
@@ -630,7 +630,7 @@ namespace WelroLor.Transactions
             {
                 bool disableSystemBarcode = configData._headerData.GetBooleanTValue(CYRARELColNames.DisableSystemBarcode.ToString());
 
-                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.XBody.ToString(), configData);
+                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
                 if (PurchaseBarcodeValidationWhileSave(bfd, disableSystemBarcode) == true)
                 {
@@ -793,7 +793,7 @@ namespace WelroLor.Transactions
             if (!LoginUserOptions.DisableBarcodeCreation)
             {
                 bool result = false;
-                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.XBody.ToString(), configData);
+                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 List<FTransDynamicData> bodyDataSource = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
 
                 for (int i = 0; i < bodyDataSource.Count; i++)
@@ -1242,7 +1242,7 @@ and BId = {barcode.ParentId} ";
         public bool ExpiryDateValidationForBatchWithExpiryProduct(FTransFeaturesData configData)
         {
             bool result = false;
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.XBody.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             List<FTransDynamicData> bodyDataSource = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
 
             for (int i = 0; i < bodyDataSource.Count; i++)
@@ -1459,7 +1459,7 @@ and BId = {barcode.ParentId} ";
 
         public bool BalanceQtyValidation(FTransFeaturesData configData)
         {
-            BFD bfd = new FIDevExpHelper().GetBFD(FTabs.XBody.ToString(), configData);
+            BFD bfd = new FIDevExpHelper().GetBFD(FTabs.B1.ToString(), configData);
             List<FTransDynamicData> bodyDataSource = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
             bool result = false;
             for (int i = 0; i < bodyDataSource.Count; i++)
@@ -1523,7 +1523,7 @@ values({barcodeId},{LoginUserSessionForDataLib._userId},'{date}','{time}','','{L
 
         public void GetBarcodesMstRatesAndAttributiesData(FTransFeaturesData configData, LandevelMenuItemData fmData)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.XBody.ToString(), configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
 
             ObservableCollection<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd);
 

@@ -33,7 +33,7 @@ namespace WelroLor.Transactions
             subHead.GBName = " ";
             // Both columns take this same address, so they land in this header section on the
             // second tab.
-            subHead.address = FTabs.TabTwo.ToString();
+            subHead.address = FTabs.H0.ToString();
 
             subHead.RowDefinitions = 0;
 

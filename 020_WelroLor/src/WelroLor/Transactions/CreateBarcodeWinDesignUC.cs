@@ -42,7 +42,7 @@ namespace WelroLor.Transactions
             HFD hfdBtn = new HFD(0);
             hfdBtn.GBName = "";
             hfdBtn.RowDefinitions = 0;
-            hfdBtn.address = FTabs.Btn.ToString();
+            hfdBtn.address = FTabs.H0.ToString();
             int nP = 0;
          
             configData.HeaderColsList.Add(new MstBtnSave(++nP, hfdBtn.address).colData);

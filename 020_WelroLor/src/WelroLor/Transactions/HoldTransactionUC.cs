@@ -41,9 +41,9 @@ namespace WelroLor.Transactions
         private void Cwin_Loaded(object sender, RoutedEventArgs e)
         {
             FControlsFocusHelper focus = new FControlsFocusHelper();
-            // Passes the Transactions tab address so focus lands on the same group the hold fields
+            // Passes the H0 tab address so focus lands on the same group the hold fields
             // were placed in.
-            focus.ScreenOpenFirstControlGotFocus(_configData,FTabs.Transactions.ToString());
+            focus.ScreenOpenFirstControlGotFocus(_configData,FTabs.H0.ToString());
         }
 
         public void Dispose()
@@ -77,7 +77,7 @@ namespace WelroLor.Transactions
             configData.DefaultVS = "POSHold";
             HFD _hfd = new HFD(0);
             _hfd.GBName = "Hold";
-            _hfd.address = FTabs.Transactions.ToString();
+            _hfd.address = FTabs.H0.ToString();
             _hfd.RowDefinitions = 0;
 
             configData.HeaderColsList.Add(GetVoucherSeries(configData.HeaderColsList.Count(),_hfd.address));

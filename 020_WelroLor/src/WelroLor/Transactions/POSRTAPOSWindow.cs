@@ -71,7 +71,7 @@ namespace WelroLor.Transactions
             BFD _bfd = new BFD(1);
             _bfd.TabName = "Vouchers";
             _bfd.RequiredFooter = 1;
-            _bfd.address = FTabs.quickview.ToString();
+            _bfd.address = FTabs.B1.ToString();
             _bfd.SetDonotShowFilterRow(1);
             // The pre-increment ++m numbers the columns from 1: Get is 1 and Mobile No is 7.
             int m = 0;

@@ -29,7 +29,7 @@ namespace WelroLor.Transactions
 
             BFD bfd = new BFD(1);
             bfd.TabName = "Branch Rates";
-            bfd.address = FTabs.branch.ToString();
+            bfd.address = FTabs.B1.ToString();
             // Requests a footer and a default empty row for the body grid.
             bfd.RequiredFooter = 1;
             bfd.RequiredDefaultRow = 1;

@@ -68,7 +68,7 @@ namespace WelroLor.Transactions
 
         private void Cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.branch.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Database mode loads existing rates only for branches that the current user may see,
             // through GetApplicableBranches.
             if (_reportData != null)
@@ -126,7 +126,7 @@ And BranchId in (select BranchId from dbo.GetApplicableBranches({2}))",barcodeId
         }
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.branch.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Database mode saves and skips the duplicate check and body validation, which
             // transaction mode runs.
             if(_reportData != null)
@@ -286,7 +286,7 @@ End", barcodeId, bId, branchId, brsp1, brsp2, barcodeId, bId, branchId, barcodeI
         #region Grid Events
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.branch.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Only body columns, whose address starts with "B", are handled. A change to CDAccount
             // recalculates charges against the parent row.
             if (columnData != null && columnData.Address.StartsWith("B"))

@@ -145,7 +145,7 @@ namespace WelroLor.Transactions
         /// </summary>
         bool OKCLickValidation()
         {
-            BFD bd = _fdh.GetBFD(FTabs.Transaction_Body.ToString(), this._configData);
+            BFD bd = _fdh.GetBFD(FTabs.B1.ToString(), this._configData);
 
             List<FTransDynamicData> bods = _dexph.GetBodyDataSource(bd).ToList();
 
@@ -170,7 +170,7 @@ namespace WelroLor.Transactions
 
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            BFD bd = _fdh.GetBFD(FTabs.Transaction_Body.ToString(), this._configData);
+            BFD bd = _fdh.GetBFD(FTabs.B1.ToString(), this._configData);
             if (columnData != null)
             {
                 // Only body cells, whose address starts with "B", trigger recalculation. Header
@@ -578,7 +578,7 @@ namespace WelroLor.Transactions
                 // RSP on every existing row. Turning it off changes no rows.
                 if (columnData.Address.StartsWith("H"))// for header level
                 {
-                    BFD bd = _fdh.GetBFD(FTabs.Transaction_Body.ToString(), this._configData);
+                    BFD bd = _fdh.GetBFD(FTabs.B1.ToString(), this._configData);
 
                     if (columnData.ColumnName == CYRARELColNames.CopyMRPToRSP.ToString())
                     {

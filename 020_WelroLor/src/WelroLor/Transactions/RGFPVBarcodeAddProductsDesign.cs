@@ -41,7 +41,7 @@ namespace WelroLor.Transactions
 
             BFD b = new BFD(1);
             b.TabName = "Add Products";
-            b.address = FTabs.Transaction_Body.ToString();
+            b.address = FTabs.B1.ToString();
             b.RequiredFooter = 1;
             b.RowDefinitions = 1;
             b.RequiredDefaultRow = 1;

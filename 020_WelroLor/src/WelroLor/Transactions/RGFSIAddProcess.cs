@@ -153,7 +153,7 @@ namespace WelroLor.Transactions
             long hBinId = configData._headerData.GetCMDTValue(CYRARELColNames.HBinId.ToString()).Id;
             long hunitId = configData._headerData.GetCMDTValue(CYRARELColNames.HUnitId.ToString()).Id;
             LandevelDesignerHelper fdh = new LandevelDesignerHelper();
-            BFD bfd = fdh.GetBFD(FTabs.TransBodyList.ToString(), configData);
+            BFD bfd = fdh.GetBFD(FTabs.B1.ToString(), configData);
             // When DNAQWS is set, merging is skipped altogether and every add creates a new line.
             if (configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()) == false)
             {
@@ -439,7 +439,7 @@ namespace WelroLor.Transactions
         public FTransDynamicData AddAllProductsToBodyWhileBarcodeScan(FTransDynamicData rowData, List<CommonMstData> barcodeList, FTransFeaturesData configData)
         {
             LandevelDesignerHelper fdh = new LandevelDesignerHelper();
-            BFD bfd = fdh.GetBFD(FTabs.TransBodyList.ToString(), configData);
+            BFD bfd = fdh.GetBFD(FTabs.B1.ToString(), configData);
             if (configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()) == false)
             {
                 List<FTransDynamicData> cpBodyDataSourceOld = _dexph.GetBodyDataSource(bfd).ToList();
@@ -543,7 +543,7 @@ namespace WelroLor.Transactions
         public FTransDynamicData AddAllProductsToBodyForStockAudit(FTransDynamicData rowData, List<CommonMstData> barcodeList, FTransFeaturesData configData)
         {
             LandevelDesignerHelper fdh = new LandevelDesignerHelper();
-            BFD bfd = fdh.GetBFD(FTabs.TransBodyList.ToString(), configData);
+            BFD bfd = fdh.GetBFD(FTabs.B1.ToString(), configData);
             List<FTransDynamicData> cpBodyDataSourceOld = _dexph.GetBodyDataSource(bfd).ToList();
             if (cpBodyDataSourceOld != null)
             {

@@ -69,14 +69,14 @@ namespace WelroLor.Transactions
         {
             AssignTableToBody(_dt);
             // barcodes focus to row
-            var bfd = _fdh.GetBFD(FTabs.RGFSIDuplicateBarcodes.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             // Focus starts on the first row so that Return at once picks it.
             _dexph.AssignGridControlRowFocusByIndex(bfd, 0);
         }
        
         private void Cwin__ButtonOkClickEvent(object sender, RoutedEventArgs e)
         {
-            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.RGFSIDuplicateBarcodes.ToString(), _configData);
+            var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
             var mainRows = _dexph.GetBodyDataSource(_mainbfd);
             var data = _dexph.GetFocusedRow(bfd);
             if (data!=null)
@@ -228,7 +228,7 @@ namespace WelroLor.Transactions
         }
         private void AssignTableToBody(DataTable dt)
         {
-            var bfd = _fdh.GetBFD(FTabs.RGFSIDuplicateBarcodes.ToString(), _configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 // Each row is built from the pop-up grid's defaults and then filled by column name
@@ -292,7 +292,7 @@ namespace WelroLor.Transactions
             bfd.TabName = "Duplicate";
             bfd.RequiredFooter = 1;
             bfd.SetDonotShowFilterRow(1);
-            bfd.address = FTabs.RGFSIDuplicateBarcodes.ToString();
+            bfd.address = FTabs.B1.ToString();
             // count gives each column its position, so the order of the Add calls is the column
             // order.
             int count = 0;

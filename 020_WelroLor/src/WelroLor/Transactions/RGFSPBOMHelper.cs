@@ -75,7 +75,7 @@ namespace WelroLor.Transactions
             // A BOMId of 0 or less means no BOM is chosen, so only the warning is shown.
             if (configData._headerData.GetCMDTValue(CYRARELColNames.BOMId.ToString()).Id > 0)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.WorkOrderTab.ToString(), configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                 LandevelTransHelper trHelper = new LandevelTransHelper();
                 trHelper.GetProductProperties(configData._headerData.GetCMDTValue(CYRARELProductionColNames.FinishedGoodId.ToString()).Id, configData._headerData._MyDict, configData._headerData);
                 // Each row starts with RNo and PRNo at 1 and BId at 0. Barcodes and BarcodeId fall
@@ -176,7 +176,7 @@ namespace WelroLor.Transactions
             // header values are left as they were.
             if (configData._headerData.GetDecimalTValue(CYRARELColNames.FGQty.ToString()) > 0)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.WorkOrderTab.ToString(), configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                 decimal value = _dexph.GetSumValue(bfd, FCols.Gross.ToString());
                 configData._headerData.AssignKeyValue(CYRARELColNames.FGGross.ToString(), value);
                 configData._headerData.AssignKeyValue(CYRARELColNames.FGRate.ToString(), value / configData._headerData.GetDecimalTValue(CYRARELColNames.FGQty.ToString()));
@@ -202,7 +202,7 @@ namespace WelroLor.Transactions
                 // Runs on the header data, so the header's TotalQty is refreshed even when the
                 // grid is empty.
                 CalculteIssuesTotalQty(configData._headerData);
-                BFD bfd = _fdh.GetBFD(FTabs.WorkOrderTab.ToString(), configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                 ObservableCollection<FTransDynamicData> obList = _dexph.GetBodyDataSource(bfd);
                 if (obList != null && obList.Count > 0)
                 {

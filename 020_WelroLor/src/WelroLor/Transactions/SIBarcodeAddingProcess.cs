@@ -163,7 +163,7 @@ namespace WelroLor.Transactions
                                 }
                                 if (isdo)
                                 {
-                                    BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.TableBodyRows.ToString(), configData);
+                                    BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                                     for (int i = 0; i < selectedRows.Count; i++)
                                     {
                                         // BarcodePopupRate fills only rows whose Rate is 0 or
@@ -227,7 +227,7 @@ namespace WelroLor.Transactions
             bool isRowAdded = false;
             if (dt != null && dt.Rows.Count > 0)
             {
-                BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.TableBodyRows.ToString(), configData);
+                BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 // Only a single-row result can merge into an existing line. Multi-row results
                 // always go to BodyFillingProcessByBarcode.
                 if (dt.Rows.Count == 1)
@@ -490,7 +490,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
                     }
                     else
                     {
-                        BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.TableBodyRows.ToString(), configData);
+                        BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                         if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))
                         {
                             System.Collections.ObjectModel.ObservableCollection<FTransDynamicData> datasource = _dexHelp.GetBodyDataSource(bfd);
@@ -571,7 +571,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
                 #region For Than
                 else if (isSerialNoProduct == Convert.ToInt64(MstIdsEnum.HasSerialNoScanOption))
                 {
-                    BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.TableBodyRows.ToString(), configData);
+                    BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                     if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))
                     {
                         System.Collections.ObjectModel.ObservableCollection<FTransDynamicData> datasource = _dexHelp.GetBodyDataSource(bfd);
@@ -742,7 +742,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
         private void StaticBarcodeAddingToBody(FTransFeaturesData configData, string productId, string productCode, LandevelMenuItemData fmData)
         {
 
-            BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.TableBodyRows.ToString(), configData);
+            BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             FTransDynamicData newRow = new FTransDynamicData(new FI_TransDesigner.Helpers.FV2DesignerHelper().GetDefaultDictionary(_dexHelp.GetBodyDict(bfd)));
             newRow.AssignKeyValue(FCols.Product.ToString(), productId);
             newRow.AssignKeyValue(FCols.Qty.ToString(), 1);
@@ -778,7 +778,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
         private void SplitableBarcodeAddingToBody(FTransFeaturesData configData, string productId, string productCode, LandevelMenuItemData fmData)
         {
 
-            BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.TableBodyRows.ToString(), configData);
+            BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             FTransDynamicData newRow = new FTransDynamicData(new FI_TransDesigner.Helpers.FV2DesignerHelper().GetDefaultDictionary(_dexHelp.GetBodyDict(bfd)));
             newRow.AssignKeyValue(FCols.Product.ToString(), productId);
 
@@ -1441,7 +1441,7 @@ ENd";
                                     {
                                         if (addingRows[loopInt1].GetDecimalTValue(FCols.Qty.ToString()) > 0)
                                         {
-                                            BFD bfd1 = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.TableBodyRows.ToString(), configData);
+                                            BFD bfd1 = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                                             reportuc.AddAllProductsToBody(addingRows[loopInt1], configData);
                                             isValid = true;
                                         }
@@ -1470,7 +1470,7 @@ ENd";
             bool isValid = false;
             if (dt != null && dt.Rows.Count > 0)
             {
-                BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.TableBodyRows.ToString(), configData);
+                BFD bfd = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 if (dt.Rows.Count == 1)
                 {
                     System.Collections.ObjectModel.ObservableCollection<FTransDynamicData> datasource = _dexHelp.GetBodyDataSource(bfd);

@@ -85,7 +85,7 @@ namespace WelroLor.Transactions.CYRARELHelpers
                     string listofproducts = string.Empty;
                     bpList = new List<CalveRel.Constants.CommonMstData>();
                     FIDevExpHelper _dexph = new FIDevExpHelper();
-                    var bodyData = _dexph.GetBFD(FTabs.Products.ToString(), w._configData);
+                    var bodyData = _dexph.GetBFD(FTabs.B1.ToString(), w._configData);
                     List<FTransDynamicData> drListOthers;
                     // Only rows flagged IsFilled count as picked.
                     drListOthers = _dexph.GetBodyDataSource(bodyData).ToList().Where(x => x.GetBooleanTValue(FCols.IsFilled.ToString())).ToList();
@@ -105,7 +105,7 @@ namespace WelroLor.Transactions.CYRARELHelpers
                     }
                     rowData.AssignKeyValue(FCols.BarcodeNo.ToString(), listofproducts);
                     rowData.AddMemberToDict(FCols.BOBJ.ToString(), FDataTypes.CommonObj.ToString(), bpList);
-                    var bndrp = _dexph.GetBFD(FTabs.Products.ToString(), configData);
+                    var bndrp = _dexph.GetBFD(FTabs.B1.ToString(), configData);
                     // Fill copies rate and expiry from the first picked row. This needs at least
                     // one filled row, or indexing [0] throws.
                     if (w._configData._headerData.GetBooleanTValue(CYRARELColNames.Fill.ToString()))

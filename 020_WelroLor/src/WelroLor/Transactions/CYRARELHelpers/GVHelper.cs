@@ -22,12 +22,12 @@ namespace WelroLor.Transactions.CYRARELHelpers
         CYRARELCalculationHelper _cyrarelCalHelper = new CYRARELCalculationHelper();
         FI_MessageLib.Helper.MSGHelper _msgh = new FI_MessageLib.Helper.MSGHelper();
         /// <summary>
-        /// Opens the gift voucher window only when the Products body has rows, then recalculates
+        /// Opens the gift voucher window only when the B1 body has rows, then recalculates
         /// the bill so any voucher amounts picked in the window flow into the header totals.
         /// </summary>
         public void GiftVoucherProcess(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> _LoyalityCardsDefination, int menuItemId)
         {
-            var bodyData = _fdh.GetBFD(FTabs.Products.ToString(), configData);
+            var bodyData = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             var ls = _dexph.GetBodyDataSource(bodyData);
             if (ls != null && ls.Count > 0)
             {
@@ -40,7 +40,7 @@ namespace WelroLor.Transactions.CYRARELHelpers
                     // Re-reads the body definition after the window closes rather than reusing
                     // bodyData. The order matters: pre-round-off value, then bill value, then cash
                     // card values that depend on it.
-                    var bfd = _fdh.GetBFD(FTabs.Products.ToString(), configData);
+                    var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, configData);
                     _cyrarelCalHelper.CalculateBV(configData);
                     _cyrarelCalHelper.AssignCashCardValues(configData, _LoyalityCardsDefination);
@@ -177,7 +177,7 @@ namespace WelroLor.Transactions.CYRARELHelpers
                     {
                         if (lcInfo[0].SaleValuesByDiscRateList != null && lcInfo[0].SaleValuesByDiscRateList.Count > 0)
                         {
-                            var bndrp = _fdh.GetBFD(FTabs.Products.ToString(), configData);
+                            var bndrp = _fdh.GetBFD(FTabs.B1.ToString(), configData);
                             var bodyData = _dexph.GetBodyDataSource(bndrp);
                             var totalBillValueNet = configData._headerData.GetDecimalTValue(FCols.NetValue.ToString());
                             if (bodyData != null && bodyData.Count > 0)

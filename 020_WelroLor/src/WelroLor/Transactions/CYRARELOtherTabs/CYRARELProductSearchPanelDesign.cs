@@ -83,7 +83,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
 
             BFD gridLines = new BFD(1);
             gridLines.TabName = "Search Panel";
-            gridLines.address = FTabs.Lines.ToString();
+            gridLines.address = FTabs.Body.ToString();
             gridLines.RequiredFooter = 1;
             gridLines.RowDefinitions = 1;
             gridLines.SetDonotShowFilterRow(1);

@@ -20,7 +20,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
         public FTransFeaturesData GetSearchPanelCols()
         {
             FTransFeaturesData configData = new CYRARELSearchPanelDesign(_iContextMenu).GetSearchPanelCols(0);
-            string address = FTabs.CYRARELProductSearchPanelWithRates.ToString();
+            string address = FTabs.B1.ToString();
             for (int i = 0; i < configData.BfdList.Count; i++)
             {
                 BFD bfd = configData.BfdList[i];

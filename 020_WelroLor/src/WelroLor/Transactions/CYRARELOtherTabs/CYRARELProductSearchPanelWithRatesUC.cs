@@ -48,7 +48,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
       
             Grid header = this._dh.GetHeaderDesignProcess(_configData);
 
-            BFD bfd = _fdh.GetBFD(FTabs.CYRARELProductSearchPanelWithRates.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             _cyrarelHelp.AddContextMenuToGrid(bfd, this._contextMenu);
 
             // The grid context menu is attached before the window is created, so the menu exists
@@ -104,7 +104,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
         void btnOk_Click(object sender, RoutedEventArgs e)
         {
             bool isvalidate = false;
-            BFD bfd = _fdh.GetBFD(FTabs.CYRARELProductSearchPanelWithRates.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             var rows = Enumerable.ToList(_dexph.GetBodyDataSource(bfd));
             if (rows != null && rows.Count > 0)
             {
@@ -146,7 +146,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
         /// </summary>
         public FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData, FTransFeaturesData configData)
         {
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.CYRARELProductSearchPanelWithRates.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
             if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))
             {
@@ -324,7 +324,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
         {
             if (_dt != null && _dt.Rows.Count > 0)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.CYRARELProductSearchPanelWithRates.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 BodyFillingProcessByBarcode(_dt, bfd);
                 // Focus goes to the first row so keyboard use can start there.
                 _dexph.AssignGridControlRowFocusByIndex(bfd, 0);

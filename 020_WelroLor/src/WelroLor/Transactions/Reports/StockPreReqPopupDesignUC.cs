@@ -25,7 +25,7 @@ namespace WelroLor.Transactions.Reports
         }
 
         /// <summary>
-        /// Returns a configuration holding one header grid, H1, whose columns are numbered 1 to 15
+        /// Returns a configuration holding one grid, B1, whose columns are numbered 1 to 15
         /// in the order they are added below.
         /// </summary>
         public FTransFeaturesData GetSystemColsList()
@@ -39,17 +39,17 @@ namespace WelroLor.Transactions.Reports
                 // the last gets 15. Inserting a column shifts the position of every column after
                 // it.
                 int tempposition = 0;
-                // The columns are placed on header tab H1, not on a body tab. The popup code reads
-                // and fills the grid through the H1 address.
+                // The columns are placed on body tab B1. The popup code reads
+                // and fills the grid through the B1 address.
                 BFD hdataBo = new BFD(1);
                 hdataBo.RequiredFooter = 1;
                 hdataBo.SetGCMinHeight(400);
                 hdataBo.RowDefinitions = 0;
-                hdataBo.address = FTabs.H1.ToString();
+                hdataBo.address = FTabs.B1.ToString();
                 // The filter row is hidden in this grid.
                 hdataBo.SetDonotShowFilterRow(1);
                 {
-                    // Each column takes the grid's address, so it belongs to H1. Event handlers
+                    // Each column takes the grid's address, so it belongs to B1. Event handlers
                     // check a column's address before acting on it.
                     hdataBo.bodyColsList.Add(GetProduct(++tempposition, hdataBo.address));
                     hdataBo.bodyColsList.Add(GetFromBranch(++tempposition, hdataBo.address));

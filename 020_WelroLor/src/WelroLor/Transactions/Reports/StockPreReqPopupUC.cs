@@ -107,7 +107,7 @@ namespace WelroLor.Transactions.Reports
             var dtb = new GetDataBaseResultHelper().GetDataTableByQuery(cmdtQry);
             if (dtb != null && dtb.Rows.Count > 0)
             {
-                BFD bfdd = _fdh.GetBFD(FTabs.H1.ToString(), _configData);
+                BFD bfdd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 FTransDynamicData fm;
                 CommonMstData cmdtdata;
                 long cmdtid;
@@ -166,7 +166,7 @@ namespace WelroLor.Transactions.Reports
 
             if (columnData != null)
             {
-                _bfdd = new FusilDesignerHelper().GetBFD(FTabs.H1.ToString(), _configData);
+                _bfdd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
                 if (columnData.Address.Equals(FTabs.B1.ToString()))
                 {
                     if (columnData.ColumnName == CYRARELColNames.Add.ToString())

@@ -31,8 +31,8 @@ namespace WelroLor.Transactions.Production.Views
             cwin = new CustomWindow(sp, "OK", "Close", "Planning Details");
             cwin.Height = 500;
             cwin.Width = 900;
-            // Body data is loaded on Loaded, after the grids exist. It fills Products from the BOM
-            // menu and SourceProducts from the Receipt menu for the same planning and section.
+            // Body data is loaded on Loaded, after the grids exist. It fills B1 from the BOM
+            // menu and B2 from the Receipt menu for the same planning and section.
             cwin.Loaded += delegate
             {
                 LoadedProcess(planningId, secId);
@@ -42,9 +42,9 @@ namespace WelroLor.Transactions.Production.Views
         void LoadedProcess(long planningId, long secId)
         {
             CYRARELProductionHelper prd_h = new CYRARELProductionHelper();
-            var bodyDetails = _dexph.GetBFD(FTabs.Products.ToString(), _configData);
+            var bodyDetails = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             prd_h.GetIssuesBodyData(bodyDetails, planningId, secId, Convert.ToInt32(Enums.MenuItemId.PwithBOM), _configData._editTransDetails._EditTransId);
-            var bodyDetails1 = _dexph.GetBFD(FTabs.SourceProducts.ToString(), _configData);
+            var bodyDetails1 = _dexph.GetBFD(FTabs.B2.ToString(), _configData);
             prd_h.GetIssuesBodyData(bodyDetails1, planningId, secId, Convert.ToInt32(Enums.MenuItemId.Receipt), _configData._editTransDetails._EditTransId);
         }
     }
