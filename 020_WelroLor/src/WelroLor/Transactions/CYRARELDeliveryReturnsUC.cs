@@ -263,7 +263,7 @@ namespace WelroLor.Transactions
                 using (RGFSRDuplicateBarcodesUC dupBarwin = new RGFSRDuplicateBarcodesUC(_configData._headerData.GetCMDTValue(FCols.ProductId.ToString()).Id, _configData._headerData.GetStringTValue(FCols.BarCode.ToString()), _configData._headerData))
                 {
                     duplicateBarcodeUC = dupBarwin;
-                    BFD bfdGrid = _fdh.GetBFD(FTabs.Grid.ToString(), dupBarwin._configData);
+                    BFD bfdGrid = _fdh.GetBFD(FTabs.Body.ToString(), dupBarwin._configData);
                     new SIBarcodeAddingProcess().BFDValuesFilling(res, bfdGrid, dupBarwin._configData, FMData);
                     dupBarwin.cwin._ButtonOkClickEvent += DupBarwin__ButtonOkClickEvent;
                     dupBarwin.cwin.ShowDialog();
@@ -279,7 +279,7 @@ namespace WelroLor.Transactions
         {
             if (duplicateBarcodeUC != null)
             {
-                BFD bfdGrid = _fdh.GetBFD(FTabs.Grid.ToString(), duplicateBarcodeUC._configData);
+                BFD bfdGrid = _fdh.GetBFD(FTabs.Body.ToString(), duplicateBarcodeUC._configData);
                 List<FTransDynamicData> deletionGridList = _dexph.GetBodyDataSource(bfdGrid).ToList();
                 if (deletionGridList != null && deletionGridList.Count > 0)
                 {
@@ -288,7 +288,7 @@ namespace WelroLor.Transactions
                     // i and index 0 refer to the same row.
                     if (selectedRowData.Count == 1)
                     {
-                        BFD bfdBody = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
+                        BFD bfdBody = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         for (int i = 0; i < selectedRowData.Count; i++)
                         {
                             // The chosen earlier voucher's TransId is kept so that saving writes a
