@@ -5,6 +5,7 @@ using System.Runtime.Serialization;
 using BelveRel.ERPTransactions;
 using CalroVio.Enums;
 using CalveRel.Constants;
+using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using Xunit;
@@ -32,6 +33,7 @@ namespace Tests.PelbeRio
                 Row(Amount(FCols.OutputQty, 4), Master(FCols.BarCodeId, 12), Master(ERPTransCols.RackId, 8), Amount(FCols.Rate, 20))
             };
             var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } } };
+            LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
             FTransDynamicData header = Row(Master(new ERPStorageBin(1, FTabs.H0.ToString()).colData.ColumnName, 3), Master(ProductionColNames.FinishedGoodId, 21), Master(ERPTransCols.HRackId, 5), Amount(ERPTransCols.FGRate, 150), Amount(ERPTransCols.FGQty, 10));
 
             List<ScreenLevelFunctionalityData> rules = new ERPStockProductionDesignUC(new object()).Functionality(screen);
