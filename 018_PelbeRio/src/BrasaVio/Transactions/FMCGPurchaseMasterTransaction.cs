@@ -1018,7 +1018,7 @@ namespace BrasaVio.Transactions
                     switch (columnData.ColumnName)
                     {
 
-                        case nameof(FOtherTabs.CD):
+                        case nameof(FCols.ChargesDeductions):
                             ChargesDeductionsProcess();
                             break;
                         case nameof(FOtherTabs.BA):

@@ -290,7 +290,7 @@ namespace BrasaVio.Transactions
                 {
                     switch (columnData.ColumnName)
                     {
-                        case "CD":
+                        case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
                         case "BA":

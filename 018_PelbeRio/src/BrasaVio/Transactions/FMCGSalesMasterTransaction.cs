@@ -593,7 +593,7 @@ namespace BrasaVio.Transactions
                         case "CC":
                             this.BtnCustomerCreation();
                             break;
-                        case "CD":
+                        case "ChargesDeductions":
                             this.ChargesDeductionsProcess();
                             break;
                         case "BA":

@@ -94,7 +94,7 @@ namespace WelroLor.Transactions
                                 process.ClearProductsFieldsInHeader(_configData);
                             }
                             break;
-                        case "CD":
+                        case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
                         case "BA":

@@ -1023,7 +1023,7 @@ namespace WelroLor.Transactions
                         case "CC":
                             BtnCustomerCreation();
                             break;
-                        case "CD":
+                        case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
                         case "Pay":

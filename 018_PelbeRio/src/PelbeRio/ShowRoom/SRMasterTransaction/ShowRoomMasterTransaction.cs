@@ -831,7 +831,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 {
                     switch (columnData.ColumnName)
                     {
-                        case "CD":
+                        case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
 

@@ -787,7 +787,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                 {
                     switch (columnData.ColumnName)
                     {
-                        case "CD":
+                        case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
                         case "Pay":
