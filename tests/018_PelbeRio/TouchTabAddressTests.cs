@@ -18,8 +18,8 @@ namespace Tests.PelbeRio
     /// them (stock by a body rule's address and the grid there, ledgers by a header rule's
     /// address), from the grid the touch return screen reads (GetBFD Body). Mono can't build the
     /// design's groups (see FMCGTabAddressTests), so the screen holds the grid there; the header
-    /// rules name their own address. (The touch invoice's stock rule is read with a Contains
-    /// condition that the stock builder doesn't take, and its header rules sit on HfdList[0].)
+    /// rules name their own address. The touch invoice's stock rule takes only the rows whose pending
+    /// type holds the sales invoice's (a Contains condition).
     /// </summary>
     public class TouchTabAddressTests
     {
@@ -42,6 +42,25 @@ namespace Tests.PelbeRio
             Assert.Contains($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(7,1,1,0,12,5,0,{(int)StockLedgerTabIds.IN},4,0)", stock);
             int roundOff = (int)LedgerTabIds.T5;
             Assert.Contains($"Values(7,0,31,44,55,0,1,{roundOff},'PRY'),(7,0,44,31,31,1,0,{roundOff},'REV')", ledgers);
+        }
+
+        [Fact]
+        public void A_touch_invoice_takes_out_of_stock_only_the_rows_whose_pending_type_holds_the_sales_invoice()
+        {
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
+            {
+                Row((FCols.RNo.ToString(), "Number", 1), (FCols.PendingTypeId.ToString(), "Number", (int)PendingType.SalesInvoice), Master(FCols.ProductId, 12), Amount(FCols.Qty, 2)),
+                Row((FCols.RNo.ToString(), "Number", 2), (FCols.PendingTypeId.ToString(), "Number", 0), Master(FCols.ProductId, 13), Amount(FCols.Qty, 3))
+            };
+            FTransDynamicData header = Row(Master(FCols.BinId, 4));
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
+            var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
+
+            string stock = new LandevelQueryHelper().StockLedgerQueryPreparation(7, screen, header, fmData, new SIDesign(null).Functionality(screen));
+
+            Assert.Contains($"Values(7,1,1,0,12,0,2,{(int)StockLedgerTabIds.AccERPBillDC},4,0)", stock);
+            Assert.DoesNotContain("Values(7,2,", stock);
         }
     }
 }

@@ -464,6 +464,16 @@ namespace FI_TransDesigner.Helpers
                         {
                             break;
                         }
+                    // The touch sales invoice's stock rule: the row's value holds the condition value as text.
+                    case "_3_Contains_":
+                        if (result.Contains(conValue))
+                        {
+                            return true;
+                        }
+                        else
+                        {
+                            break;
+                        }
                     case "LessThan":
                         // A value that fails to parse is treated as 0. For example, with a row
                         // value "abc" and a limit "10", the LessThan check is true.
