@@ -1108,7 +1108,7 @@ namespace SyvoDex.Transactions {
                     default:
                         break;
                 }
-            } else if (columnData != null && columnData.Address.Equals("B1")) {
+            } else if (columnData != null && columnData.Address.Equals(FTabs.Body.ToString())) {
                 BFD bfd = _fdh.GetBFD(columnData.Address, _configData);
                 if (rowdata != null) {
                     switch (columnData.ColumnName) {

@@ -239,7 +239,7 @@ namespace SyvoDex.Transactions
             _3rdTab.RowDefinitions = 0;
             _3rdTab.ColumnDefinitions = 1;
             _3rdTab.GBName = "Collection";
-            _3rdTab.address = FTabs.Footer_Payments.ToString();
+            _3rdTab.address = FTabs.H2.ToString();
             configData.HeaderColsList.Add(new AccERPCash(headerSr += 1, _3rdTab.address).colData);
             configData.HeaderColsList.Add(new AccERPCard(headerSr += 1, _3rdTab.address).colData);
             configData.HeaderColsList.Add(new AccERPUPI(headerSr += 1, _3rdTab.address).colData);
@@ -276,7 +276,7 @@ namespace SyvoDex.Transactions
             // This footer tab holds the action buttons and switches. It has no group name or grid
             // definitions of its own.
             HFD _2ndTab = new HFD(0);
-            _2ndTab.address = FTabs.Footer_LastTab.ToString();
+            _2ndTab.address = FTabs.H0.ToString();
             
             configData.HeaderColsList.Add(new FICustomerCreation(headerSr += 1, _2ndTab.address).colData);
             configData.HeaderColsList.Add(new FIChargesDeductions(headerSr += 1, _2ndTab.address).colData);
@@ -335,7 +335,7 @@ namespace SyvoDex.Transactions
             {
                 HFD _ProdTab = new HFD(0);
                 _ProdTab.GBName = "Products";
-                _ProdTab.address = FTabs.Body_MainTab.ToString();
+                _ProdTab.address = FTabs.H1.ToString();
                 _ProdTab.RequiredValidation = false;
                 _ProdTab.RowDefinitions = 1;
                 _ProdTab.ColSpan = 2;
