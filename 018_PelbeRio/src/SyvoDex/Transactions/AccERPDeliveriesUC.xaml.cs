@@ -209,7 +209,7 @@ namespace SyvoDex.Transactions
                 if (_einHelper.CheckEInvoiceValidation(_configData._headerData, out eInvoiceData))
                 {
                     var query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD genHeaderMaster = new LandevelDesignerHelper().GetBFD(FTabs.HeaderMaster.ToString(), _configData);
+                    BFD genHeaderMaster = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, genHeaderMaster, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, eInvoiceData, TransTypes.DL.ToString(), TransTypes.CHL.ToString()))
                     {
                         var result = new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
@@ -263,7 +263,7 @@ namespace SyvoDex.Transactions
                         editprocess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = editprocess.editPosibilities;
                     }
-                    var genHeaderMaster = _fdh.GetBFD(FTabs.HeaderMaster.ToString(), _configData);
+                    var genHeaderMaster = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     // The voucher is marked as having an e-way bill so that later save and print
                     // use the e-way bill path.
                     _configData._headerData.AssignKeyValue(FCols.isEWBAvailable.ToString(), true);

@@ -133,7 +133,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private bool BalanceQtyValidation()
         {
-            BFD bfd_body = _dexph.GetBFD(FTabs.BodyDetails.ToString(), _configData);
+            BFD bfd_body = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             List<FTransDynamicData> TransDataList = _dexph.GetBodyDataSource(bfd_body).ToList();
             bool ischeck = false;
             // Rows are checked in order and the first failing row stops the loop with a message
@@ -308,7 +308,7 @@ Where c.TransId IN(select* from dbo.SplitString(" + TransDataList[i].GetCMDTValu
                 {
                     var query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
 
-                    var body = new FusilDesignerHelper().GetBFD(FTabs.BodyDetails.ToString(), _configData);
+                    var body = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                     // The IRN has to be generated before the voucher is saved; if generation
                     // fails, nothing is stored.
                     if (await _einHelper.IsIRNGenerated(_configData._headerData, body, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, compData, "CRN"))
@@ -369,7 +369,7 @@ Where c.TransId IN(select* from dbo.SplitString(" + TransDataList[i].GetCMDTValu
                     ftEditProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                     this._configData._editTransDetails.EditCatogery = ftEditProcess.editPosibilities;
 
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyDetails.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     _configData._headerData.AssignKeyValue(FCols.EInvoicing.ToString(), true);
 
@@ -414,7 +414,7 @@ Where c.TransId IN(select* from dbo.SplitString(" + TransDataList[i].GetCMDTValu
                 {
                     var query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
 
-                    var body = new FusilDesignerHelper().GetBFD(FTabs.BodyDetails.ToString(), _configData);
+                    var body = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, body, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, compData, "SalRet", "CRN"))
                     {
                         if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, FMData.MenuItemId, voucherMethod)))
@@ -466,7 +466,7 @@ Where c.TransId IN(select* from dbo.SplitString(" + TransDataList[i].GetCMDTValu
                         ftEditProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         this._configData._editTransDetails.EditCatogery = ftEditProcess.editPosibilities;
                     }
-                    BFD bfd = _fdh.GetBFD(FTabs.BodyDetails.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     _configData._headerData.AssignKeyValue(FCols.EWaybilling.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.AccountId.ToString());

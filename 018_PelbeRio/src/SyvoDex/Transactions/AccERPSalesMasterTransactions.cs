@@ -736,7 +736,7 @@ namespace SyvoDex.Transactions
 						break;
 				}
 			}
-			else if (columnData != null && columnData.Address.Equals("B1"))
+			else if (columnData != null && columnData.Address.Equals(Enums.FTabs.Body.ToString()))
 			{
 				BFD bfd = _fdh.GetBFD(columnData.Address, _configData);
 				if (rowdata != null)

@@ -108,12 +108,12 @@ namespace SyvoDex.Transactions
         }
 
         /// <summary>
-        /// Each linked row of tab B1 must not return more than the linked sale still has open. The
+        /// Each linked row of tab Body must not return more than the linked sale still has open. The
         /// first failing row shows a message and stops the check.
         /// </summary>
         bool BalanceQtyValidation()
         {
-            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             List<FTransDynamicData> bodyData = _dexph.GetBodyDataSource(bfd).ToList();
             bool status = false;
             for (int bd = 0; bd < bodyData.Count; bd++)
@@ -385,7 +385,7 @@ namespace SyvoDex.Transactions
                 {
                     //commmon save query for transaction
                     string queryCommand = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsIRNGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, cmpData, "CRN"))
                     {
                         if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionSaveProcess(queryCommand, _viewModel._transId, FMData.MenuItemId, voucherMethod)))
@@ -439,7 +439,7 @@ namespace SyvoDex.Transactions
                     FMData.MenuItemId = menuItemId;
                     trans.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                     _configData._editTransDetails.EditCatogery = trans.editPosibilities;
-                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EInvoice.ToString(), true);
                     _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.PartyAcId.ToString());
                     _einHelper.TaxclassDescriptionProcess(_configData._headerData);
@@ -484,7 +484,7 @@ namespace SyvoDex.Transactions
                 {
                     //commmon save query for transaction
                     string queryCommand = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bfd, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, cmpData, "SalRet", "CRN"))
                     {
                         if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionSaveProcess(queryCommand, _viewModel._transId, FMData.MenuItemId, voucherMethod)))
@@ -540,7 +540,7 @@ namespace SyvoDex.Transactions
                         trans.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = trans.editPosibilities;
                     }
-                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EWayBill.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.PartyAcId.ToString());
                     bool status = false;

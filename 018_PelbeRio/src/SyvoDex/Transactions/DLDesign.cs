@@ -69,7 +69,7 @@ namespace SyvoDex.Transactions
             hfdTab1.GBName = "Header";
             hfdTab1.RowDefinitions = 0;
             hfdTab1.ColumnDefinitions = 0;
-            hfdTab1.address = FTabs.TopHeader_1.ToString();
+            hfdTab1.address = FTabs.H2.ToString();
 
             // Header fields get indexes 1, 2, 3… through the pre-increment, and the count carries
             // on across every header tab. Inserting or removing a field shifts the index of every
@@ -139,7 +139,7 @@ namespace SyvoDex.Transactions
             hfdTab4.RowDefinitions = 0;
             hfdTab4.ColumnDefinitions = 1;
             hfdTab4.GBName = "Summary";
-            hfdTab4.address = FTabs.Totals.ToString();
+            hfdTab4.address = FTabs.H3.ToString();
 
             // Totals run in this order: value before round-off, round-off type, round-off amount,
             // final bill value.
@@ -150,7 +150,7 @@ namespace SyvoDex.Transactions
 
             HFD hfdTab3 = new HFD(0);
             hfdTab3.GBName = "Products";
-            hfdTab3.address = FTabs.Products.ToString();
+            hfdTab3.address = FTabs.H1.ToString();
             hfdTab3.RequiredValidation = false;
             hfdTab3.RowDefinitions = 1;
             // The product-entry area spans both layout columns. Its fields are not required when
@@ -186,7 +186,7 @@ namespace SyvoDex.Transactions
 
             // Buttons Top
             HFD hfdTab2 = new HFD(0);
-            hfdTab2.address = FTabs.Buttons.ToString();
+            hfdTab2.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new FICustomerCreation(++cI, hfdTab2.address).colData);
             configData.HeaderColsList.Add(new AccInclusive(++cI, hfdTab2.address, true).colData);
             // The attachment button appears only when document status is on for the session.
@@ -241,7 +241,7 @@ namespace SyvoDex.Transactions
                     data.RequiredDefaultRow = 1;
                 }
             }
-            data.address = FTabs.Grid.ToString();
+            data.address = FTabs.Body.ToString();
             // Both menu items carry the grid's address, so they act only on the item grid.
             var del = new CustomMenuItem(_icontextMenu, "Delete");
             del.address = data.address;
@@ -334,13 +334,13 @@ namespace SyvoDex.Transactions
         {
             List<ScreenLevelFunctionalityData> popupQtyCols = new List<ScreenLevelFunctionalityData>();
             {
-                BFD[] productTab = configData.BfdList.Where(x => x.address.Equals(FTabs.Grid.ToString())).ToArray();
+                BFD[] productTab = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
                 // Only the first BFD whose address is the grid is used. Any further grid tabs are
                 // ignored.
                 if (productTab.Count() > 0)
                 {
                     ScreenLevelFunctionalityData _iccData = new ScreenLevelFunctionalityData(0);
-                    _iccData.address = FTabs.Grid.ToString();
+                    _iccData.address = FTabs.Body.ToString();
 
                     // This entry carries only the pending link. The stock-ledger entry is kept in
                     // _iccData.
@@ -349,9 +349,9 @@ namespace SyvoDex.Transactions
                     _pendingData1.PendingBranch = FCols.Branch.ToString();
                     _pendingData1.PendingBase = FCols.BaseU.ToString();
                     _pendingData1.PendingItem = FCols.ProductCode.ToString();
-                    _pendingData1.PendingItemAddress = FTabs.Grid.ToString();
+                    _pendingData1.PendingItemAddress = FTabs.Body.ToString();
                     _pendingData1.PendingValue = FCols.Qty.ToString();
-                    _pendingData1.PendingValueAddress = FTabs.Grid.ToString();
+                    _pendingData1.PendingValueAddress = FTabs.Body.ToString();
                     // Pending quantities come from sales orders with discount. They are matched on
                     // branch, base unit and product code, and are drawn into the grid's Qty
                     // column.
@@ -370,16 +370,16 @@ namespace SyvoDex.Transactions
                         // Stock is looked up by product code in the grid, with the storage bin
                         // taken from the header bin column.
                         _stock_data1.BarcodeId = FCols.ProductCode.ToString();
-                        _stock_data1.BarcodeIdTabName = FTabs.Grid.ToString();
+                        _stock_data1.BarcodeIdTabName = FTabs.Body.ToString();
                         _configHelper = new AccERPScreenConfigData();
                         _stock_data1.OutputQty = _configHelper.GetTransactionQtyType(configData); //Base Qty type key
-                        _stock_data1.OutputQtyTabName = FTabs.Grid.ToString();
+                        _stock_data1.OutputQtyTabName = FTabs.Body.ToString();
                         _stock_data1.BinId = FCols.StorageBin.ToString();
                         _stock_data1.TabId = StockLedgerTabIds.H_Products2.ToString();
                         // The grid Rate is recorded with each stock movement.
                         _stock_data1.Rate = FCols.Rate.ToString();
-                        _stock_data1.RateTabName = FTabs.Grid.ToString();
-                        _iccData.address = FTabs.Grid.ToString();
+                        _stock_data1.RateTabName = FTabs.Body.ToString();
+                        _iccData.address = FTabs.Body.ToString();
                         _iccData._screenLevelStockLedgerList.Add(_stock_data1);
                         popupQtyCols.Add(_iccData);
                         // This returns from inside the block, so with a grid tab the result always

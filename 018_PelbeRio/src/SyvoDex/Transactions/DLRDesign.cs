@@ -42,7 +42,7 @@ namespace SyvoDex.Transactions
             intro.GBName = "Header";
             intro.RowDefinitions = 0;
             intro.ColumnDefinitions = 0;
-            intro.address = Convert.ToString(FTabs.Intro);
+            intro.address = Convert.ToString(FTabs.H2);
             int num = 0;
             // num is pre-incremented, so the first header column gets 1. The counter runs on
             // across the Header, Summary, Products and Remarks groups, so every header column gets
@@ -109,7 +109,7 @@ namespace SyvoDex.Transactions
             summary.RowDefinitions = 0;
             summary.ColumnDefinitions = 1;
             summary.GBName = "Summary";
-            summary.address = Convert.ToString(FTabs.Summary);
+            summary.address = Convert.ToString(FTabs.H3);
             configData.HeaderColsList.Add(new AccERPCDCharges(++num, summary.address).colData);
             configData.HeaderColsList.Add(new AccERPCDDeductions(++num, summary.address).colData);
             configData.HeaderColsList.Add(new AccERPCDTotalCharges(++num, summary.address).colData);
@@ -121,7 +121,7 @@ namespace SyvoDex.Transactions
 
             HFD orderItems = new HFD(0);
             orderItems.GBName = "Products";
-            orderItems.address = Convert.ToString(FTabs.Orderitems);
+            orderItems.address = Convert.ToString(FTabs.H1);
             orderItems.RequiredValidation = false;
             orderItems.RowDefinitions = 1;
             // Products spans both layout columns.
@@ -149,7 +149,7 @@ namespace SyvoDex.Transactions
             configData.HeaderColsList.Add(new AccERPAdd(++num, orderItems.address).colData);
 
             HFD remarks = new HFD(0);
-            remarks.address = Convert.ToString(FTabs.Remarks);
+            remarks.address = Convert.ToString(FTabs.H0);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FICustomerCreation(++num, remarks.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillsAdjustment(++num, remarks.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIChargesDeductions(++num, remarks.address).colData);
@@ -182,7 +182,7 @@ namespace SyvoDex.Transactions
             configData.HfdList.Add(intro);
             configData.HfdList.Add(summary);
             // The Products entry group is registered only when smart invoicing is off. Its columns
-            // are still added to HeaderColsList above with the Orderitems address, whatever that
+            // are still added to HeaderColsList above with the H1 address, whatever that
             // check returns.
             if (!new ZRAHelper().ZRASmartInvoiceValidation())
             {
@@ -194,7 +194,7 @@ namespace SyvoDex.Transactions
             BFD body = new BFD(1);
             body.TabName = "Products";
             body.RequiredFooter = (short)FFooter.NetLandingCost;
-            body.address = Convert.ToString(FTabs.BfdOrderItems);
+            body.address = Convert.ToString(FTabs.Body);
             // When row adding is allowed, the grid opens with one default row.
             if (new AccERPTransHelper().ValidationForRowAdding())
             {
@@ -298,19 +298,19 @@ namespace SyvoDex.Transactions
                 ledgers.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 ledgers.BarcodeId = Convert.ToString(FCols.BarcodeId);
                 // Barcode, quantity and rate are all read from the order-items grid.
-                ledgers.BarcodeIdTabName = Convert.ToString(FTabs.BfdOrderItems);
+                ledgers.BarcodeIdTabName = Convert.ToString(FTabs.Body);
 
                 ledgers.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                ledgers.InputQtyTabName = Convert.ToString(FTabs.BfdOrderItems);
+                ledgers.InputQtyTabName = Convert.ToString(FTabs.Body);
 
                 ledgers.BinId = Convert.ToString(FCols.BinId);
                 // The bin column is named without its own tab, and the ledger tab id marks it as
                 // the body.
                 ledgers.TabId = Convert.ToString(StockLedgerTabIds.body);
                 ledgers.Rate = Convert.ToString(FCols.Rate);
-                ledgers.RateTabName = Convert.ToString(FTabs.BfdOrderItems);
+                ledgers.RateTabName = Convert.ToString(FTabs.Body);
 
-                bfd.address = Convert.ToString(FTabs.BfdOrderItems);
+                bfd.address = Convert.ToString(FTabs.Body);
                 bfd._screenLevelStockLedgerList.Add(ledgers);
                 screenLevelFunctionsList.Add(bfd);
             }

@@ -121,7 +121,7 @@ namespace SyvoDex.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = FTabs.FABSAdditionalInfo.ToString()
+                address = FTabs.H1.ToString()
             };
             // Summary order: value before round-off, round-off type, round-off amount, then the
             // bill value.
@@ -133,7 +133,7 @@ namespace SyvoDex.Transactions
             //Other Info
             HFD headerFillcolumn = new HFD(0)
                                    {
-                                       address = FTabs.Others.ToString()
+                                       address = FTabs.H0.ToString()
                                    };
             configData.HeaderColsList.Add(new AccInclusive(++i, headerFillcolumn.address, true).colData);
             if (LoginUserSession.DocumentStatus)
@@ -151,7 +151,7 @@ namespace SyvoDex.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.FSStockEntry_Screen1.ToString(),
+                address = FTabs.Body.ToString(),
             };
             var deleteMenuItem = new CustomMenuItem(_icontextMenu, "Delete") { address = footerdesign.address };
             var deleteIvalidRowsMenuItem = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows") { address = footerdesign.address, Header = "Delete Invalid Rows" };

@@ -129,7 +129,7 @@ namespace SyvoDex.Transactions
                 GBName = "Summary",
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
-                address = FTabs.Summary.ToString()
+                address = FTabs.H2.ToString()
             };
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(count_header = count_header + 1, _productDetails.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(count_header = count_header + 1, _productDetails.address).colData);
@@ -142,7 +142,7 @@ namespace SyvoDex.Transactions
             HFD _headerProductDetails = new HFD(0)
             {
                 GBName = "Products",
-                address = FTabs.Products.ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1,
                 ColSpan = 2
@@ -171,7 +171,7 @@ namespace SyvoDex.Transactions
 
             HFD _headerFlagDetails = new HFD(0)
             {
-                address = FTabs.FlagsInv.ToString()
+                address = FTabs.H0.ToString()
             };
             configData.HeaderColsList.Add(new FIPay(count_header = count_header + 1, _headerFlagDetails.address).colData);
             configData.HeaderColsList.Add(new AccInclusive(count_header = count_header + 1, _headerFlagDetails.address, true).colData);
@@ -193,10 +193,10 @@ namespace SyvoDex.Transactions
                 configData.HeaderColsList.Add(new FI_ProductCreation(count_header = count_header + 1, _headerFlagDetails.address).colData);
             }
 
-            // This grid sits on the Products tab but is addressed as the cost-centre grid. Pending
-            // linking and the context-menu items find it by that address.
+            // This grid sits on the Products tab and is addressed as Body, the grid the screen
+            // reads. Pending linking and the context-menu items find it by that address.
             BFD _bodyCostCentreDetails = new BFD(1) { TabName = FTabs.Products.ToString(), RequiredFooter = 1 };
-            _bodyCostCentreDetails.address = FTabs.PackingListDetailsCostCentres.ToString();
+            _bodyCostCentreDetails.address = FTabs.Body.ToString();
 
             // Both context-menu actions carry the grid's address so they act on this grid.
             CustomMenuItem menuItem = new CustomMenuItem(_icontextMenu, "Delete") { address = _bodyCostCentreDetails.address };
@@ -283,7 +283,7 @@ namespace SyvoDex.Transactions
             
             // Only the item grid is matched by its address, so pending links attach to that grid
             // and to no other body section.
-            BFD[] _bfdList = configData.BfdList.Where(x => x.address.Equals(Enums.FTabs.PackingListDetailsCostCentres.ToString())).ToArray();
+            BFD[] _bfdList = configData.BfdList.Where(x => x.address.Equals(Enums.FTabs.Body.ToString())).ToArray();
             // Where never returns null, so the count test is the check that matters. The web sales
             // invoice gets no pending-document linking; only the sales order does.
             if (_bfdList != null && _bfdList.Count() > 0 && _menuItemId!= Convert.ToInt32(Enums.MenuItemId.SalesInvoiceWeb))
@@ -298,9 +298,9 @@ namespace SyvoDex.Transactions
                         _screenLevelpending.PendingBranch = Enums.FCols.Branch.ToString();
                         _screenLevelpending.PendingBase = Enums.FCols.BBase.ToString();
                         _screenLevelpending.PendingItem = Enums.FCols.Product.ToString();
-                        _screenLevelpending.PendingItemAddress = Enums.FTabs.PackingListDetailsCostCentres.ToString();
+                        _screenLevelpending.PendingItemAddress = Enums.FTabs.Body.ToString();
                         _screenLevelpending.PendingValue = Enums.FCols.BQty.ToString();
-                        _screenLevelpending.PendingValueAddress = Enums.FTabs.PackingListDetailsCostCentres.ToString();
+                        _screenLevelpending.PendingValueAddress = Enums.FTabs.Body.ToString();
                         _screenLevelpending.PendingType = Convert.ToInt32(Enums.PendingType.FinAutOps);
                     }
                     // The first matching grid is used; if more than one grid shared this address,

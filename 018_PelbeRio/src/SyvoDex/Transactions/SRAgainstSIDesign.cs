@@ -138,7 +138,7 @@ namespace SyvoDex.Transactions
             #region HFD Summary
             // The summary reuses the same num counter, so its indexes carry on from the last
             // header column and do not start again at 1.
-            HFD hfdSummary = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Summary", address = FTabs.Summary.ToString() };//HFD or Summary
+            HFD hfdSummary = new HFD(0) { RowDefinitions = 0, ColumnDefinitions = 1, GBName = "Summary", address = FTabs.H1.ToString() };//HFD or Summary
             configData.HeaderColsList.Add(new AccERPAmountReturn(num = num + 1, hfdSummary.address).colData);//Amount Return
             // Return Loyality Points is set up here and is also the key of the loyalty ledger line
             // in Functionality. Removing it here leaves that posting with nothing to read.
@@ -165,7 +165,7 @@ namespace SyvoDex.Transactions
 
             #region HFD Footer -- which not belongs to above 2 sections 
             // Footer fields also take indexes from the shared num counter, after the summary.
-            HFD hdfFooter = new HFD(0) { address = FTabs.Footer.ToString() };
+            HFD hdfFooter = new HFD(0) { address = FTabs.H0.ToString() };
             configData.HeaderColsList.Add(new FIBillsAdjustment(num = num + 1, hdfFooter.address).colData);//Bills Adjustment    
             // The attachment column depends on the session's document status setting, so later
             // footer indexes change with it.
@@ -196,7 +196,7 @@ namespace SyvoDex.Transactions
             #region BFD Tabs creation
             // RequiredFooter = 1 asks for a footer on the products grid. ColSpan 2 lets the grid
             // cover both layout columns set up above.
-            BFD bd1 = new BFD(1) { TabName = "Products", RequiredFooter = 1, address = FTabs.Products.ToString() };
+            BFD bd1 = new BFD(1) { TabName = "Products", RequiredFooter = 1, address = FTabs.Body.ToString() };
             CustomMenuItem Delete = new CustomMenuItem(_icontextMenu, "Delete") { address = bd1.address };
             CustomMenuItem DeleteInvalidRows = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows") { address = bd1.address, Header = "Delete Invalid Rows" };
             // The array is sized for exactly the two menu items assigned below. Adding a third
@@ -292,7 +292,7 @@ namespace SyvoDex.Transactions
 
             if (configData.HfdList.Count() > 0)
             {
-                ScreenLevelFunctionalityData slf = new ScreenLevelFunctionalityData(0) { address = FTabs.Summary.ToString() };
+                ScreenLevelFunctionalityData slf = new ScreenLevelFunctionalityData(0) { address = FTabs.H1.ToString() };
 
                 // A positive PayablePendingAmt is recorded as a payable pending for the branch and
                 // account. With the mirror rule below, an amount of exactly zero creates no
@@ -431,7 +431,7 @@ namespace SyvoDex.Transactions
             #region Generate StockLine
             if (configData.BfdList.Count() > 0)
             {
-                var sl = new ScreenLevelFunctionalityData(0) { address = FTabs.Products.ToString() };
+                var sl = new ScreenLevelFunctionalityData(0) { address = FTabs.Body.ToString() };
                 // Key and InputQty come from the same call, so the stock movement uses the
                 // quantity column chosen by the configuration. Each call makes a new
                 // AccERPScreenConfigData.
@@ -439,13 +439,13 @@ namespace SyvoDex.Transactions
                 {
                     Key = new AccERPScreenConfigData().GetTransactionQtyType(configData),
                     BarcodeId = FCols.ItemValue.ToString(),
-                    BarcodeIdTabName = FTabs.Products.ToString(),
+                    BarcodeIdTabName = FTabs.Body.ToString(),
                     InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData),//InputQty
-                    InputQtyTabName = FTabs.Products.ToString(),
+                    InputQtyTabName = FTabs.Body.ToString(),
                     BinId = FCols.StorBinId.ToString(),
                     TabId = CalroVio.Enums.StockLedgerTabIds.StockAccount.ToString(),
                     Rate = FCols.NLC.ToString(),
-                    RateTabName = FTabs.Products.ToString(),
+                    RateTabName = FTabs.Body.ToString(),
                 };
                 sl._screenLevelStockLedgerList.Add(stkline);
                 sldata.Add(sl);

@@ -47,7 +47,7 @@ namespace SyvoDex.Transactions
                 GBName = "Header",
                 RowDefinitions = (int)FRowDefinitions.R0,
                 ColumnDefinitions = (int)FColumnDefinitions.C0,
-                address = FTabs.FHeader.ToString()
+                address = FTabs.H2.ToString()
             };
             // Header field ids come from this one counter. Every ++col_ref_id hands out the next
             // id, so adding or removing a field shifts the id of every field added after it.
@@ -180,7 +180,7 @@ namespace SyvoDex.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Summary",
-                address = FTabs.FFooter.ToString()
+                address = FTabs.H3.ToString()
             };
             // Summary fields continue the same id counter, so their ids always come after every
             // header field.
@@ -211,7 +211,7 @@ namespace SyvoDex.Transactions
             //add the next relevent tabs
             HFD settlementTabData = new HFD(0)
             {
-                address = FTabs.FSettlements.ToString()
+                address = FTabs.H0.ToString()
             };
             configData.HeaderColsList.Add(new FIPay(++col_ref_id, settlementTabData.address).colData);
             configData.HeaderColsList.Add(new FIChargesDeductions(++col_ref_id, settlementTabData.address).colData);
@@ -255,7 +255,7 @@ namespace SyvoDex.Transactions
                 HFD lhdrhfd = new HFD(0)
                 {
                     GBName = "Products",
-                    address = FTabs.FItemHeader.ToString(),
+                    address = FTabs.H1.ToString(),
                     RequiredValidation = false,
                     RowDefinitions = (int)FRowDefinitions.R1,
                     ColSpan = (int)FColSpan.CS2
@@ -306,7 +306,7 @@ namespace SyvoDex.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.FProducts.ToString()
+                address = FTabs.Body.ToString()
             };
 
             // When rows may be added by hand, the grid starts with one default row. The same check
@@ -416,7 +416,7 @@ namespace SyvoDex.Transactions
                 // Screen-level rules are attached to the footer address.
                 ScreenLevelFunctionalityData hfd = new ScreenLevelFunctionalityData(0)
                 {
-                    address = FTabs.FFooter.ToString()
+                    address = FTabs.H3.ToString()
                 };
                 // When AgstRefNo equals "0", meaning the return is not tied to an invoice,
                 // pendings are tracked as SRESReturns by branch and contra account.
@@ -562,15 +562,15 @@ namespace SyvoDex.Transactions
                 {
                     Key = new AccERPScreenConfigData().GetTransactionQtyType(configData),
                     BarcodeId = FCols.ProdId.ToString(),
-                    BarcodeIdTabName = FTabs.FProducts.ToString(),
+                    BarcodeIdTabName = FTabs.Body.ToString(),
                     InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData),
-                    InputQtyTabName = FTabs.FProducts.ToString(),
+                    InputQtyTabName = FTabs.Body.ToString(),
                     BinId = FCols.BinId.ToString(),
                     TabId = StockLedgerTabIds.SRESProducts.ToString(),
                     Rate = FCols.PRate.ToString(),
-                    RateTabName = FTabs.FProducts.ToString()
+                    RateTabName = FTabs.Body.ToString()
                 };
-                bfdscrene.address = FTabs.FProducts.ToString();
+                bfdscrene.address = FTabs.Body.ToString();
                 bfdscrene._screenLevelStockLedgerList.Add(lins1);
 
                 screenLevelFunctionalityDatas.Add(bfdscrene);
