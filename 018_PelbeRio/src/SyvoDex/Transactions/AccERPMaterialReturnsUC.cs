@@ -174,7 +174,7 @@ namespace SyvoDex.Transactions
 
                     #region ...Checking EInvoice...
                     FusilDesignerHelper designerHelper;
-                    BFD bfd = designerHelper.GetBFD(FTabs.Header.ToString(), this._configData);
+                    BFD bfd = designerHelper.GetBFD(FTabs.Body.ToString(), this._configData);
 
                     // The waybill must succeed before the database save; the call passes "PurRet"
                     // and "OTH" as fixed codes for this screen.
@@ -270,7 +270,7 @@ namespace SyvoDex.Transactions
 
                     }
 
-                    BFD hbfd = this._fdh.GetBFD(FTabs.Header.ToString(), this._configData);
+                    BFD hbfd = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                     // IsEWB is forced to true so the waybill default values and later saves follow
                     // the waybill path.
                     this._configData._headerData.AssignKeyValue(FCols.IsEWB.ToString(), true);

@@ -706,7 +706,7 @@ namespace SyvoDex.Transactions
                         break;
                 }
             }
-            else if (columnData is not null && columnData.Address.Equals("B1"))
+            else if (columnData is not null && columnData.Address.Equals(FTabs.Body.ToString()))
             {
                 BFD bfd = _fdh.GetBFD(columnData.Address, _configData);
                 if (rowData is not null)

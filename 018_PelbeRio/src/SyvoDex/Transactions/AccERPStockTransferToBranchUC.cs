@@ -204,7 +204,7 @@ namespace SyvoDex.Transactions
                 {
                     string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
                     //2. If EWB Process Is 1 then do all below actions
-                    BFD bFD = new LandevelDesignerHelper().GetBFD(FTabs.Footer.ToString(), _configData);
+                    BFD bFD = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                     // The waybill must be generated before the entry is saved; if generation
                     // fails, nothing is written.
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, bFD, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyData, "PurRet", "INV"))
@@ -278,7 +278,7 @@ namespace SyvoDex.Transactions
                         fBFD.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId,vs,vn);
                         _configData._editTransDetails.EditCatogery = fBFD.editPosibilities;
                     }
-                    BFD bFD = _fdh.GetBFD(FTabs.Footer.ToString(), _configData);
+                    BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     _configData._headerData.AssignKeyValue(FCols.IsEWB.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, "ToBranchId");

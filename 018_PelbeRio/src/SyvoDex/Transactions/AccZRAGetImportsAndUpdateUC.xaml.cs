@@ -279,7 +279,7 @@ namespace SyvoDex.Transactions
             if (columnData != null)
             {
                 LandevelDesignerHelper fdh = new LandevelDesignerHelper();
-                BFD bfd = fdh.GetBFD(FTabs.BodyTab1.ToString(), _configData);
+                BFD bfd = fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 // Only header-address buttons are handled here. Every button, whether handled or
                 // not, still goes on to the base ButtonProcess.
                 if (columnData.Address.StartsWith("H"))
@@ -323,7 +323,7 @@ namespace SyvoDex.Transactions
             // posting checks are not applied when updating imports.
             if (base.ValidTransaction() && _valHel.HeaderValidation(_configData, _configData._headerData) && _valHel.BodyValidation(_configData))
             {
-                BFD bfd = _dexph.GetBFD(FTabs.BodyTab1.ToString(), _configData);
+                BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
                 ObservableCollection<FTransDynamicData> _bodyDataSource = _dexph.GetBodyDataSource(bfd);
                 if (_bodyDataSource != null && _bodyDataSource.Count > 0)
                 {

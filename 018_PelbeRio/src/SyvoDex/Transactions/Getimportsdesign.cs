@@ -66,7 +66,7 @@ namespace SyvoDex.Transactions
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Products.ToString();
+            bfd.address = FTabs.Body.ToString();
             AccERPTransHelper erptransHelper = new AccERPTransHelper();
             // Whether the grid starts with an empty default row depends on the shared row adding
             // check, not on this screen.
@@ -151,19 +151,19 @@ namespace SyvoDex.Transactions
                 // the ledger keys rows by the same column it reads the quantity from.
                 stkData.Key = accerpScreenConfigData1.GetTransactionQtyType(configData);
                 stkData.BarcodeId = FCols.Barcode.ToString();
-                stkData.BarcodeIdTabName = FTabs.Products.ToString();
+                stkData.BarcodeIdTabName = FTabs.Body.ToString();
                 AccERPScreenConfigData accerpScreenConfigData2 = new AccERPScreenConfigData();
                 stkData.InputQty = accerpScreenConfigData2.GetTransactionQtyType(configData);
-                stkData.InputQtyTabName = FTabs.Products.ToString();
+                stkData.InputQtyTabName = FTabs.Body.ToString();
                 stkData.BinId = FCols.Bin.ToString();
                 stkData.TabId = StockLedgerTabIds.ProductsTab.ToString();
                 stkData.Rate = FCols.Rate.ToString();
-                stkData.RateTabName = FTabs.Products.ToString();
+                stkData.RateTabName = FTabs.Body.ToString();
                 // Rows post to stock valuation as well as to the stock ledger, using the Rate
                 // column named above as the unit value.
                 stkData.RequiredStockValuationPostings = true;
                 slfd._screenLevelStockLedgerList.Add(stkData);
-                slfd.address = FTabs.Products.ToString();
+                slfd.address = FTabs.Body.ToString();
                 screenLevelFunctionalityDataLst.Add(slfd);
             }
             return screenLevelFunctionalityDataLst;

@@ -93,7 +93,7 @@ namespace SyvoDex.Transactions
             parties.RowDefinitions = 0;
             parties.ColumnDefinitions = 1;
             parties.GBName = "Summary";
-            parties.address = FTabs.Summary.ToString();
+            parties.address = FTabs.H2.ToString();
 
             // These are the summary fields, in display order: value before round-off, round-off
             // type, round-off amount, then bill value.
@@ -106,7 +106,7 @@ namespace SyvoDex.Transactions
             // this group takes no part in required-field checks.
             HFD product = new HFD(0);
             product.GBName = "Products";
-            product.address = FTabs.Products.ToString();
+            product.address = FTabs.H1.ToString();
             product.RequiredValidation = false;
             product.RowDefinitions = 1;
             product.ColSpan = 2;
@@ -135,7 +135,7 @@ namespace SyvoDex.Transactions
 
             // This group never sets GBName or layout values, unlike the other three.
             HFD additional = new HFD(0);
-            additional.address = FTabs.Additional.ToString();
+            additional.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new AccInclusive(++columnCount, additional.address, false).colData);
             if (LoginUserSession.DocumentStatus)
                 configData.HeaderColsList.Add(new FIDocumentAttachment(++columnCount, additional.address).colData);
@@ -154,12 +154,12 @@ namespace SyvoDex.Transactions
             configData.HfdList.Add(parties);
             configData.HfdList.Add(product);
 
-            // The body grid is named "Products" but its address is BodyProducts. Functionality
+            // The body grid is named "Products" but its address is Body. Functionality
             // looks the grid up by that address.
             BFD bfd = new BFD(1);
             bfd.TabName = "Products";
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.BodyProducts.ToString();
+            bfd.address = FTabs.Body.ToString();
             var ERPValid = new AccERPTransHelper();
             // When row adding is allowed, the grid starts with one empty row. The same check below
             // makes the product column an editable dropdown. Both calls use new helper instances
@@ -242,13 +242,13 @@ namespace SyvoDex.Transactions
         }
 
         /// <summary>
-        /// Returns an empty list when no grid has the BodyProducts address.
+        /// Returns an empty list when no grid has the Body address.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> functionality = new List<ScreenLevelFunctionalityData>();
             // Where/ToArray never yield null, so the Count check alone decides this.
-            BFD[] products = configData.BfdList.Where(x => x.address.Equals(FTabs.BodyProducts.ToString())).ToArray();
+            BFD[] products = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
             if (products != null && products.Count() > 0)
             {
                 //Pendendings
@@ -260,9 +260,9 @@ namespace SyvoDex.Transactions
                 PendingParam1.PendingBranch = FCols.BranchId.ToString();
                 PendingParam1.PendingBase = FCols.BaseUnitId.ToString();
                 PendingParam1.PendingItem = FCols.BarcodeId.ToString();
-                PendingParam1.PendingItemAddress = FTabs.BodyProducts.ToString();
+                PendingParam1.PendingItemAddress = FTabs.Body.ToString();
                 PendingParam1.PendingValue = FCols.MRP.ToString();
-                PendingParam1.PendingValueAddress = FTabs.BodyProducts.ToString();
+                PendingParam1.PendingValueAddress = FTabs.Body.ToString();
                 PendingParam1.PendingType = Convert.ToInt32(PendingType.STR_BAR_BASE_MRP);
 
                 // This uses the address of the first matching grid. Any other grid with the same
@@ -280,18 +280,18 @@ namespace SyvoDex.Transactions
                 // setup.
                 stockLedger.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 stockLedger.BarcodeId = FCols.BarcodeId.ToString();
-                stockLedger.BarcodeIdTabName = FTabs.BodyProducts.ToString();
+                stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedger.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                stockLedger.InputQtyTabName = FTabs.BodyProducts.ToString();
+                stockLedger.InputQtyTabName = FTabs.Body.ToString();
                 stockLedger.BinId = FCols.BinId.ToString();
                 stockLedger.TabId = StockLedgerTabIds.tStockTrans.ToString();
                 stockLedger.Rate = FCols.cf.ToString();
-                stockLedger.RateTabName = FTabs.BodyProducts.ToString();
+                stockLedger.RateTabName = FTabs.Body.ToString();
                 // Stock valuation postings are requested as well as quantity postings for every
                 // row.
                 stockLedger.RequiredStockValuationPostings = true;
                 functionality2._screenLevelStockLedgerList.Add(stockLedger);
-                functionality2.address = FTabs.BodyProducts.ToString();
+                functionality2.address = FTabs.Body.ToString();
                 functionality.Add(functionality2);
             }
             return functionality;

@@ -97,7 +97,7 @@ namespace SyvoDex.Transactions
             hfd2.RowDefinitions = 0;
             hfd2.ColumnDefinitions = 1;
             hfd2.GBName = "Summary";
-            hfd2.address = FTabs.Totals.ToString();
+            hfd2.address = FTabs.H2.ToString();
             // The counter carries on from the Header group, so Summary indices follow the last
             // header field.
             configData.HeaderColsList.Add(new AccERPCDCharges(++hcol, hfd2.address).colData);
@@ -110,7 +110,7 @@ namespace SyvoDex.Transactions
 
             HFD hfd3 = new HFD();
             hfd3.GBName = "Products";
-            hfd3.address = FTabs.Refs.ToString();
+            hfd3.address = FTabs.H1.ToString();
             // Product entry fields are staging inputs that get added to the grid. The group is
             // therefore left out of required-field checks.
             hfd3.RequiredValidation = false;
@@ -140,7 +140,7 @@ namespace SyvoDex.Transactions
             // This group gets no name or grid position, unlike the other three groups.
             HFD hfd4 = new HFD();
 
-            hfd4.address = FTabs.Options.ToString();
+            hfd4.address = FTabs.H0.ToString();
 
             configData.HeaderColsList.Add(new FIChargesDeductions(++hcol, hfd4.address).colData);
             configData.HeaderColsList.Add(new AccInclusive(++hcol, hfd4.address, false).colData);

@@ -49,7 +49,7 @@ namespace SyvoDex.Transactions
             HFD hPanel1 = new HFD(0)
             {
                 GBName = "Header",
-                address = Enums.FTabs.Tab.ToString()
+                address = Enums.FTabs.H2.ToString()
             };
             // One counter numbers every header column, across the Header, Products and More
             // panels. The pre-increment starts positions at 1 and keeps them rising in insertion
@@ -102,7 +102,7 @@ namespace SyvoDex.Transactions
             HFD hPanel2 = new HFD(0)
             {
                 GBName = "Products",
-                address = Enums.FTabs.Products.ToString(),
+                address = Enums.FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1
             };
@@ -134,7 +134,7 @@ namespace SyvoDex.Transactions
 
             HFD hPanel3 = new HFD(0)
             {
-                address = Enums.FTabs.More.ToString()
+                address = Enums.FTabs.H0.ToString()
             };
 
             // The columns from here on continue the same colPos1 sequence, but they live on the
@@ -176,7 +176,7 @@ namespace SyvoDex.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = Enums.FTabs.BTab.ToString()
+                address = Enums.FTabs.Body.ToString()
             };
 
             var by = new AccERPTransHelper();
@@ -280,18 +280,18 @@ namespace SyvoDex.Transactions
                 // that identifies the row.
                 stockLedgeData.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 stockLedgeData.BarcodeId = Enums.FCols.BFTypeId.ToString();
-                stockLedgeData.BarcodeIdTabName = Enums.FTabs.BTab.ToString();
+                stockLedgeData.BarcodeIdTabName = Enums.FTabs.Body.ToString();
                 stockLedgeData.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                stockLedgeData.InputQtyTabName = Enums.FTabs.BTab.ToString();
+                stockLedgeData.InputQtyTabName = Enums.FTabs.Body.ToString();
                 stockLedgeData.BinId = Enums.FCols.BinId.ToString();
                 stockLedgeData.TabId = Enums.StockLedgerTabIds.FBody.ToString();
                 stockLedgeData.Rate = Enums.FCols.BRate.ToString();
-                stockLedgeData.RateTabName = Enums.FTabs.BTab.ToString();
+                stockLedgeData.RateTabName = Enums.FTabs.Body.ToString();
                 // Valuation postings are requested, so the rate column set above is used to value
                 // the stock movement.
                 stockLedgeData.RequiredStockValuationPostings = true;
                 config._screenLevelStockLedgerList.Add(stockLedgeData);
-                config.address = Enums.FTabs.BTab.ToString();
+                config.address = Enums.FTabs.Body.ToString();
                 obj.Add(config);
             }
             return obj;

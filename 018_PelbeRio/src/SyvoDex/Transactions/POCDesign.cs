@@ -38,7 +38,7 @@ namespace SyvoDex.Transactions
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = FTabs.Vendor.ToString()
+                address = FTabs.H1.ToString()
             };
 
             // Header indices use pre-increment, so the first header column (date) gets 1, not 0.
@@ -84,7 +84,7 @@ namespace SyvoDex.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Collection",
-                address = FTabs.Collection.ToString()
+                address = FTabs.H2.ToString()
             };
             // The roundoff and bill-value fields go to the Collection group, but they keep
             // counting on from the header indices.
@@ -94,7 +94,7 @@ namespace SyvoDex.Transactions
             configData.HeaderColsList.Add(new FIBillValue(++RunningIndex, CollectionGB.address).colData);
             HFD UtilityGB = new HFD(0)
             {
-                address = FTabs.Utility.ToString(),
+                address = FTabs.H0.ToString(),
             };
             configData.HeaderColsList.Add(new AccInclusive(++RunningIndex, UtilityGB.address, false).colData);
             // The attachment column appears only when document status is on. When it is off, the
@@ -117,7 +117,7 @@ namespace SyvoDex.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.Products.ToString(),
+                address = FTabs.Body.ToString(),
             };
             CustomMenuItem _Delete_MenuItem = new CustomMenuItem(_icontextMenu, "Delete")
             {
@@ -129,7 +129,7 @@ namespace SyvoDex.Transactions
                 Header = "Delete Invalid Rows"
             };
             // The grid context menu has exactly these two entries, Delete and Delete Invalid Rows,
-            // both tied to the Products tab address.
+            // both tied to the grid's Body address.
             BodyGB._menuItemsList = new CustomMenuItem[2]
             {
                  _Delete_MenuItem,

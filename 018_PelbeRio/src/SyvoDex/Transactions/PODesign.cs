@@ -134,7 +134,7 @@ namespace SyvoDex.Transactions
             // empty entry fields do not block saving.
             HFD _prodHeaderGrid = new HFD(0);
             _prodHeaderGrid.GBName = "Products";
-            _prodHeaderGrid.address = FTabs.Productheader.ToString();
+            _prodHeaderGrid.address = FTabs.H1.ToString();
             _prodHeaderGrid.RequiredValidation = false;
             _prodHeaderGrid.RowDefinitions = 1;
 
@@ -172,7 +172,7 @@ namespace SyvoDex.Transactions
             // Option switches for the screen. They are attached to this group address rather than
             // to a visible header group.
             HFD _dbConfigGrid = new HFD(0);
-            _dbConfigGrid.address = FTabs.DatabaseConfigurations.ToString();
+            _dbConfigGrid.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new AccInclusive(++_hdcnt, _dbConfigGrid.address, false).colData);
             if (LoginUserSession.DocumentStatus)
             {
@@ -203,7 +203,7 @@ namespace SyvoDex.Transactions
             BFD _bodyGrid = new BFD(1);
             _bodyGrid.TabName = "Products";
             _bodyGrid.RequiredFooter = 1;
-            _bodyGrid.address = FTabs.BodyDefinitions.ToString();
+            _bodyGrid.address = FTabs.Body.ToString();
 
 
             AccERPTransHelper _erphelp = new AccERPTransHelper();
@@ -286,13 +286,13 @@ namespace SyvoDex.Transactions
 
         /// <summary>
         /// Declares pending-quantity tracking for the product grid. The result is empty when
-        /// configData has no body grid at the BodyDefinitions address.
+        /// configData has no body grid at the Body address.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> _list = new List<ScreenLevelFunctionalityData>();
 
-            var _data = configData.BfdList.Where(x => x.address.Equals(FTabs.BodyDefinitions.ToString())).ToArray();
+            var _data = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
             if (_data != null && _data.Count() > 0)
             {
                 ScreenLevelFunctionalityData _sd = new ScreenLevelFunctionalityData(0);
@@ -304,9 +304,9 @@ namespace SyvoDex.Transactions
                 _tpd.PendingBranch = FCols.BBranchId.ToString();
                 _tpd.PendingBase = FCols.BBaseId.ToString();
                 _tpd.PendingItem = FCols.BProductRowId.ToString();
-                _tpd.PendingItemAddress = FTabs.BodyDefinitions.ToString();
+                _tpd.PendingItemAddress = FTabs.Body.ToString();
                 _tpd.PendingValue = FCols.BQtyInBase.ToString();
-                _tpd.PendingValueAddress = FTabs.BodyDefinitions.ToString();
+                _tpd.PendingValueAddress = FTabs.Body.ToString();
                 // Marks these pendings as purchase order pendings, so that other screens can match
                 // them by type.
                 _tpd.PendingType = Convert.ToInt32(PendingType.PO);

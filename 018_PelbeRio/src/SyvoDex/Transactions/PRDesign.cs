@@ -141,7 +141,7 @@ namespace SyvoDex.Transactions
             // the header.
             hfd3.ColumnDefinitions = 1;
             hfd3.GBName = FilterSetupEnums.Summary.ToString();
-            hfd3.address = FTabs.Summary.ToString();
+            hfd3.address = FTabs.H2.ToString();
             configData.HeaderColsList.Add(new AccERPCDCharges(++sno, hfd3.address).colData);
             configData.HeaderColsList.Add(new AccERPCDDeductions(++sno, hfd3.address).colData);
             configData.HeaderColsList.Add(new AccERPCDTotalCharges(++sno, hfd3.address).colData);
@@ -203,7 +203,7 @@ namespace SyvoDex.Transactions
 
             #region Footer Columns
             FI_TransDesigner.TransData.HFD hfd4 = new FI_TransDesigner.TransData.HFD(0);
-            hfd4.address = FTabs.Footer.ToString();
+            hfd4.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIPay(++sno, hfd4.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIChargesDeductions(++sno, hfd4.address).colData);
             configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillsAdjustment(++sno, hfd4.address).colData);
@@ -243,7 +243,7 @@ namespace SyvoDex.Transactions
             FI_TransDesigner.TransData.BFD bfd1 = new FI_TransDesigner.TransData.BFD(1);
             bfd1.TabName = FilterSetupEnums.Products.ToString();
             bfd1.RequiredFooter = 1;
-            bfd1.address = FTabs.BProducts.ToString();
+            bfd1.address = FTabs.Body.ToString();
             // When row adding is allowed, the grid starts with one empty row. In the same case the
             // product cell below becomes an editable text box, so a product can be typed directly
             // into that row.
@@ -443,14 +443,14 @@ namespace SyvoDex.Transactions
                 // quantity always read the same quantity column.
                 _stockLedgerData1.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 _stockLedgerData1.BarcodeId = FCols.BarcodeId.ToString();
-                _stockLedgerData1.BarcodeIdTabName = FTabs.BProducts.ToString();
+                _stockLedgerData1.BarcodeIdTabName = FTabs.Body.ToString();
                 _stockLedgerData1.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                _stockLedgerData1.OutputQtyTabName = FTabs.BProducts.ToString();
+                _stockLedgerData1.OutputQtyTabName = FTabs.Body.ToString();
                 _stockLedgerData1.BinId = FCols.BinId.ToString();
                 _stockLedgerData1.TabId = StockLedgerTabIds.RegularSales.ToString();
                 _stockLedgerData1.Rate = FCols.Rate.ToString();
-                _stockLedgerData1.RateTabName = FTabs.BProducts.ToString();
-                _screenFunctionality.address = FTabs.BProducts.ToString();
+                _stockLedgerData1.RateTabName = FTabs.Body.ToString();
+                _screenFunctionality.address = FTabs.Body.ToString();
                 _screenFunctionality._screenLevelStockLedgerList.Add(_stockLedgerData1);
                 _screenLevelFunctionalityList.Add(_screenFunctionality);
                 #endregion

@@ -73,7 +73,7 @@ namespace SyvoDex.Transactions
             configData.DesignList.Add(new TransConfigDesignData { Col = 1, ColWidth = 30 });
             var HFD = new HFD(0);
             HFD.GBName = "Header"; HFD.RowDefinitions = 0; HFD.ColumnDefinitions = 0;
-            HFD.address = FTabs._Header.ToString();
+            HFD.address = FTabs.H2.ToString();
             // iInc is pre-incremented for each header-level column, so ids run 1, 2, 3 and so on.
             // The sequence continues across the header, summary, products and footer groups. Any
             // conditional column that is switched on shifts the ids of every column after it.
@@ -158,7 +158,7 @@ namespace SyvoDex.Transactions
             // header uses column 0.
             var HFS = new HFD(0);
             HFS.RowDefinitions = 0; HFS.ColumnDefinitions = 1; HFS.GBName = "Summary";
-            HFS.address = FTabs._Summary.ToString();
+            HFS.address = FTabs.H3.ToString();
             //Begin: Summary Columns
             configData.HeaderColsList.Add((new AccERPCDCharges(++iInc, HFS.address)).colData);
             configData.HeaderColsList.Add((new AccERPCDDeductions(++iInc, HFS.address)).colData);
@@ -181,7 +181,7 @@ namespace SyvoDex.Transactions
                 if (!_fmData.MenuItemId.Equals(Convert.ToInt32(MenuItemId._zalneVo_PurchaseVoucher)))
                 {
                     var HFP = new HFD(0);
-                    HFP.GBName = "Products"; HFP.address = FTabs._Products.ToString();
+                    HFP.GBName = "Products"; HFP.address = FTabs.H1.ToString();
                     // Header product fields are an entry aid for building grid rows. With
                     // RequiredValidation off, leaving them empty does not block saving.
                     HFP.RequiredValidation = false;
@@ -228,7 +228,7 @@ namespace SyvoDex.Transactions
                 }
             }
             var HFO = new HFD(0);
-            HFO.address = FTabs._Footer.ToString();
+            HFO.address = FTabs.H0.ToString();
             //Begin: Footer Columns
             configData.HeaderColsList.Add((new FIPay(++iInc, HFO.address)).colData);
             configData.HeaderColsList.Add((new FIChargesDeductions(++iInc, HFO.address)).colData);
@@ -264,7 +264,7 @@ namespace SyvoDex.Transactions
             #region Body Columns (Setting Line Level Validations and Messages using DataType)
             // The single line-item grid. RequiredFooter 1 asks for the footer row under the grid.
             var lRhBdf = new BFD(1);
-            lRhBdf.TabName = "Products"; lRhBdf.RequiredFooter = 1; lRhBdf.address = FTabs._Body_1.ToString();
+            lRhBdf.TabName = "Products"; lRhBdf.RequiredFooter = 1; lRhBdf.address = FTabs.Body.ToString();
             // A default empty row is only added when the row-adding validation passes, and never
             // on the purchase voucher against material request. On that screen rows come from the
             // request.
@@ -469,14 +469,14 @@ namespace SyvoDex.Transactions
                     // Key and InputQty both use the transaction quantity type. With multi-units
                     // this can differ from the entered quantity column.
                     slSL.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                    slSL.BarcodeId = FCols._Barcode.ToString(); slSL.BarcodeIdTabName = FTabs._Body_1.ToString();
-                    slSL.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slSL.InputQtyTabName = FTabs._Body_1.ToString();
+                    slSL.BarcodeId = FCols._Barcode.ToString(); slSL.BarcodeIdTabName = FTabs.Body.ToString();
+                    slSL.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slSL.InputQtyTabName = FTabs.Body.ToString();
                     slSL.BinId = FCols._BinId.ToString();
                     slSL.TabId = StockLedgerTabIds._StockLedger.ToString();
-                    slSL.Rate = FCols._Rate.ToString(); slSL.RateTabName = FTabs._Body_1.ToString();
+                    slSL.Rate = FCols._Rate.ToString(); slSL.RateTabName = FTabs.Body.ToString();
                     slSL.RequiredStockValuationPostings = true;
                     screenLevelFunctionalitySL._screenLevelStockLedgerList.Add(slSL);
-                    screenLevelFunctionalitySL.address = FTabs._Body_1.ToString();
+                    screenLevelFunctionalitySL.address = FTabs.Body.ToString();
                     returnScreenLevelFunctionalityList.Add(screenLevelFunctionalitySL);
                 }
                 else if (pvAginstMRmenuItemId == Convert.ToInt32(MenuItemId._PVAgainstMaterialRequest))
@@ -485,14 +485,14 @@ namespace SyvoDex.Transactions
                     var screenLevelFunctionalitySV = new ScreenLevelFunctionalityData(0);
                     var slSV = new FTransStockLedgerData(0);
                     slSV.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                    slSV.BarcodeId = FCols._Barcode.ToString(); slSV.BarcodeIdTabName = FTabs._Body_1.ToString();
-                    slSV.Rate = FCols._Rate.ToString(); slSV.RateTabName = FTabs._Body_1.ToString();
-                    slSV.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slSV.InputQtyTabName = FTabs._Body_1.ToString();
+                    slSV.BarcodeId = FCols._Barcode.ToString(); slSV.BarcodeIdTabName = FTabs.Body.ToString();
+                    slSV.Rate = FCols._Rate.ToString(); slSV.RateTabName = FTabs.Body.ToString();
+                    slSV.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slSV.InputQtyTabName = FTabs.Body.ToString();
                     slSV.BinId = FCols._BinId.ToString();
                     slSV.TabId = StockLedgerTabIds._StockLedger.ToString();
                     screenLevelFunctionalitySV._screenLevelStockValuationList.Add(slSV);
                     //END STOCK VALUATION //
-                    screenLevelFunctionalitySV.address = FTabs._Body_1.ToString();
+                    screenLevelFunctionalitySV.address = FTabs.Body.ToString();
                     returnScreenLevelFunctionalityList.Add(screenLevelFunctionalitySV);
                 }
 

@@ -77,7 +77,7 @@ namespace SyvoDex.Transactions
             // off so that empty entry fields do not block saving the transaction.
             HFD headerProductData = new HFD(0);
             headerProductData.GBName = "Products";
-            headerProductData.address = FTabs.Products.ToString();
+            headerProductData.address = FTabs.H1.ToString();
             headerProductData.RequiredValidation = false;
             headerProductData.RowDefinitions = 1;
             if (LoginUserOptions.EnableProductAlias)
@@ -103,7 +103,7 @@ namespace SyvoDex.Transactions
             #endregion
             #region Settings
             HFD settingsData = new(0);
-            settingsData.address = FTabs.Settings.ToString();
+            settingsData.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new AccERPDoNotAppendQty(++columnIndex, settingsData.address).colData);
             if (LoginUserSession.DocumentStatus)
             {
@@ -127,7 +127,7 @@ namespace SyvoDex.Transactions
             BFD body = new BFD(1);
             body.TabName = "Products";
             body.RequiredFooter = 1;
-            body.address = FTabs.BodyProducts.ToString();
+            body.address = FTabs.Body.ToString();
             // Body rows use the same check as the product column below. When rows can be added,
             // the grid starts with one default row.
             if (new AccERPTransHelper().ValidationForRowAdding())
@@ -202,15 +202,15 @@ namespace SyvoDex.Transactions
                 sl.BarcodeId = FCols.BarcodeId.ToString();
                 // Tab names here must match the body address set in GetSystemDefinedColumns, or
                 // the ledger will not find the grid's barcode, quantity and rate columns.
-                sl.BarcodeIdTabName = FTabs.BodyProducts.ToString();
+                sl.BarcodeIdTabName = FTabs.Body.ToString();
                 sl.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                sl.OutputQtyTabName = FTabs.BodyProducts.ToString();
+                sl.OutputQtyTabName = FTabs.Body.ToString();
                 sl.BinId = FCols.BinId.ToString();
                 sl.TabId = StockLedgerTabIds.body.ToString();
                 sl.Rate = FCols.Rate.ToString();
-                sl.RateTabName = FTabs.BodyProducts.ToString();
+                sl.RateTabName = FTabs.Body.ToString();
                 screenLevelFunctionality._screenLevelStockLedgerList.Add(sl);
-                screenLevelFunctionality.address = FTabs.BodyProducts.ToString();
+                screenLevelFunctionality.address = FTabs.Body.ToString();
                 details.Add(screenLevelFunctionality);
             }
             return details;

@@ -93,7 +93,7 @@ namespace SyvoDex.Transactions
             HFD SUMMARIES = new HFD(0);
             SUMMARIES.RowDefinitions = 0;
             SUMMARIES.ColumnDefinitions = 1; SUMMARIES.GBName = "Summary";
-            SUMMARIES.address = FTabs.Summary.ToString();
+            SUMMARIES.address = FTabs.H1.ToString();
             // Summary fields continue the same count rather than restarting, so their numbers
             // always follow the last header field.
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(count += 1, SUMMARIES.address).colData);
@@ -103,7 +103,7 @@ namespace SyvoDex.Transactions
 
             //OPTION ...
             HFD CBOptions = new HFD(0);
-            CBOptions.address = FTabs.Option.ToString();
+            CBOptions.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new AccInclusive(count += 1, CBOptions.address, false).colData);
             configData.HeaderColsList.Add(new FIDocumentAttachment(count += 1, CBOptions.address).colData);
             // The do-not-append-quantity option is offered only when the session's document status

@@ -84,7 +84,7 @@ namespace SyvoDex.Transactions
             hfd_summary.RowDefinitions = 0;
             hfd_summary.ColumnDefinitions = 1;
             hfd_summary.GBName = "Summary";
-            hfd_summary.address = FTabs.Summary.ToString();
+            hfd_summary.address = FTabs.H2.ToString();
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++colSeq, hfd_summary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(++colSeq, hfd_summary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff(++colSeq, hfd_summary.address).colData);
@@ -92,7 +92,7 @@ namespace SyvoDex.Transactions
 
             var hfd_prod = new HFD(0);
             hfd_prod.GBName = "Products";
-            hfd_prod.address = FTabs.Products.ToString();
+            hfd_prod.address = FTabs.H1.ToString();
             hfd_prod.RequiredValidation = false;
             hfd_prod.RowDefinitions = 1;
             hfd_prod.ColSpan = 2;
@@ -129,7 +129,7 @@ namespace SyvoDex.Transactions
             // The Pictures section holds flag-style fields such as Inclusive and
             // Do-Not-Append-Qty, plus the optional attachment field.
             var picthfd = new HFD(0);
-            picthfd.address = FTabs.Pictures.ToString();
+            picthfd.address = FTabs.H0.ToString();
             configData.HeaderColsList.Add(new AccInclusive(++colSeq, picthfd.address, false).colData);
 
             if (LoginUserSession.DocumentStatus)
@@ -149,7 +149,7 @@ namespace SyvoDex.Transactions
             // RequiredFooter set to 1 asks the grid to show a footer row.
             bfd_prod.TabName = "Products";
             bfd_prod.RequiredFooter = 1;
-            bfd_prod.address = FTabs.C1.ToString();
+            bfd_prod.address = FTabs.Body.ToString();
 
             // When row adding is allowed, the grid asks for a default row. The same check is
             // repeated below for the product column, and both must agree.
@@ -159,7 +159,7 @@ namespace SyvoDex.Transactions
             }
 
             // The second argument is the command key that the context-menu handler receives. Both
-            // items are bound to the C1 grid address so that they act on its rows. Only the second
+            // items are bound to the Body grid address so that they act on its rows. Only the second
             // item gets a display header.
             var ItemsLis = new CustomMenuItem(_icontextMenu, "Delete");
             ItemsLis.address = bfd_prod.address;
@@ -246,7 +246,7 @@ namespace SyvoDex.Transactions
             if (configData.BfdList.Count > 0)
             {
                 var prodsF = new ScreenLevelFunctionalityData(0);
-                prodsF.address = FTabs.C1.ToString();
+                prodsF.address = FTabs.Body.ToString();
 
                 // First posting: it takes the source bin (BinId) from the header and books the row
                 // quantity as output, so stock moves out of the source bin.
@@ -258,12 +258,12 @@ namespace SyvoDex.Transactions
                 stockLedger.BarcodeId = FCols.BarCodeId.ToString();
                 stockLedger.BinId = FCols.BinId.ToString();
                 stockLedger.BinIdTabName = FTabs.Header.ToString();
-                stockLedger.BarcodeIdTabName = FTabs.C1.ToString();
+                stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedger.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                stockLedger.OutputQtyTabName = FTabs.C1.ToString();
+                stockLedger.OutputQtyTabName = FTabs.Body.ToString();
                 stockLedger.TabId = StockLedgerTabIds.ACC.ToString();
                 stockLedger.Rate = FCols.Rate.ToString();
-                stockLedger.RateTabName = FTabs.C1.ToString();
+                stockLedger.RateTabName = FTabs.Body.ToString();
                 prodsF._screenLevelStockLedgerList.Add(stockLedger);
 
                 // Second posting: it reads the destination bin (ToBinId) from the header and books
@@ -275,12 +275,12 @@ namespace SyvoDex.Transactions
                 stockLedger2.BarcodeId = FCols.BarCodeId.ToString();
                 stockLedger2.BinId = AccERPColNames.ToBinId.ToString();
                 stockLedger2.BinIdTabName = FTabs.Header.ToString();
-                stockLedger2.BarcodeIdTabName = FTabs.C1.ToString();
+                stockLedger2.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedger2.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                stockLedger2.InputQtyTabName = FTabs.C1.ToString();
+                stockLedger2.InputQtyTabName = FTabs.Body.ToString();
                 stockLedger2.TabId = StockLedgerTabIds.ACC.ToString();
                 stockLedger2.Rate = FCols.Rate.ToString();
-                stockLedger2.RateTabName = FTabs.C1.ToString();
+                stockLedger2.RateTabName = FTabs.Body.ToString();
                 prodsF._screenLevelStockLedgerList.Add(stockLedger2);
 
                 prodsL.Add(prodsF);

@@ -46,7 +46,7 @@ namespace SyvoDex.Transactions
                var _1HFD = new HFD();
                _1HFD.GBName = "Header";
                _1HFD.RowDefinitions = 0;
-               _1HFD.address = FTabs.TBH_1.ToString();
+               _1HFD.address = FTabs.H2.ToString();
                // One running index numbers every header field across all groups, so adding or
                // removing a field shifts the numbers of every field added after it.
                int index = 0;
@@ -99,7 +99,7 @@ namespace SyvoDex.Transactions
                _2HFD.RowDefinitions = 0;
                _2HFD.ColumnDefinitions = 1;
                _2HFD.GBName = "Summary";
-               _2HFD.address = FTabs.TBH_3.ToString();
+               _2HFD.address = FTabs.H3.ToString();
 
                // Summary fields carry on the same running index after the header fields.
                configData.HeaderColsList.Add(new FIBVBfrRoundoff(++index, _2HFD.address).colData);
@@ -114,7 +114,7 @@ namespace SyvoDex.Transactions
                // required-field checks so the header can be saved with it empty.
                var _3HFD = new HFD();
                _3HFD.GBName = "Products";
-               _3HFD.address = FTabs.TBH_2.ToString();
+               _3HFD.address = FTabs.H1.ToString();
                _3HFD.RequiredValidation = false;
                _3HFD.RowDefinitions = 1;
                _3HFD.ColSpan = 2;
@@ -150,7 +150,7 @@ namespace SyvoDex.Transactions
 
                // Group for option flags; it has no GBName.
                var _6HFD = new HFD();
-               _6HFD.address = FTabs.TBH_0.ToString();
+               _6HFD.address = FTabs.H0.ToString();
 
                configData.HeaderColsList.Add(new AccInclusive(++index, _6HFD.address).colData);
                if (LoginUserSession.DocumentStatus)
@@ -187,7 +187,7 @@ namespace SyvoDex.Transactions
 
                _5BFD.RequiredFooter = 1;
 
-               _5BFD.address = FTabs.TB_1.ToString();
+               _5BFD.address = FTabs.Body.ToString();
 
                // When direct row adding is allowed the grid starts with one empty row and the
                // product cell below becomes editable text.
@@ -310,13 +310,13 @@ namespace SyvoDex.Transactions
 
           /// <summary>
           /// Links the product grid to open store-transfer pendings and to stock ledger posting;
-          /// returns an empty list when no TB_1 grid exists.
+          /// returns an empty list when no Body grid exists.
           /// </summary>
           internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
           {
                List<ScreenLevelFunctionalityData> screenLevelFunctionalityDataList = new List<ScreenLevelFunctionalityData>();
 
-               var productAddress = configData.BfdList.Where(x => x.address.Equals(FTabs.TB_1.ToString())).ToArray();
+               var productAddress = configData.BfdList.Where(x => x.address.Equals(FTabs.Body.ToString())).ToArray();
                if (productAddress != null && productAddress.Count() > 0)
                {
                     var _screenLevelpendingsData = new ScreenLevelFunctionalityData(0);
@@ -327,9 +327,9 @@ namespace SyvoDex.Transactions
                     pendingsData.PendingBranch = FCols.BranchId.ToString();
                     pendingsData.PendingBase = FCols.TransId.ToString();
                     pendingsData.PendingItem = FCols.ItemId.ToString();
-                    pendingsData.PendingItemAddress = FTabs.TB_1.ToString();
+                    pendingsData.PendingItemAddress = FTabs.Body.ToString();
                     pendingsData.PendingValue = FCols.BatchId.ToString();
-                    pendingsData.PendingValueAddress = FTabs.TB_1.ToString();
+                    pendingsData.PendingValueAddress = FTabs.Body.ToString();
                     pendingsData.PendingType = (int)CalroVio.Enums.PendingType.StoreTransferPending;
                     pendingsData.PendingToBranch = AccERPColNames.ToBranchId.ToString();
 
@@ -341,16 +341,16 @@ namespace SyvoDex.Transactions
                     // outgoing quantity, so stock goes out of the source branch by that quantity.
                     transStock.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                     transStock.BarcodeId = FCols.ItemId.ToString();
-                    transStock.BarcodeIdTabName = FTabs.TB_1.ToString();
+                    transStock.BarcodeIdTabName = FTabs.Body.ToString();
                     transStock.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                    transStock.OutputQtyTabName = FTabs.TB_1.ToString();
+                    transStock.OutputQtyTabName = FTabs.Body.ToString();
                     transStock.BinId = FCols.BinId.ToString();
                     transStock.TabId = StockLedgerTabIds.StockDetails.ToString();
                     transStock.Rate = FCols.Rate.ToString();
-                    transStock.RateTabName = FTabs.TB_1.ToString();
-                    // Overwrites the address set above with the same TB_1 value, since
-                    // productAddress[0] was selected by TB_1.
-                    _screenLevelpendingsData.address = FTabs.TB_1.ToString();
+                    transStock.RateTabName = FTabs.Body.ToString();
+                    // Overwrites the address set above with the same Body value, since
+                    // productAddress[0] was selected by Body.
+                    _screenLevelpendingsData.address = FTabs.Body.ToString();
                     _screenLevelpendingsData._screenLevelStockLedgerList.Add(transStock);
 
                     screenLevelFunctionalityDataList.Add(_screenLevelpendingsData);
