@@ -355,7 +355,7 @@ namespace SyvoDex.Transactions
         }
         public override int LostKeyboardFocus(object sender, CalveRel.Constants.TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            // Header fields have addresses starting with "H" and body grid fields use "B1"; any
+            // Header fields have addresses starting with "H" and body grid fields use "Body"; any
             // other address falls through to the base handler only.
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
@@ -399,7 +399,7 @@ namespace SyvoDex.Transactions
                         break;
                 }
             }
-            else if (columnData != null && columnData.Address.Equals("B1"))
+            else if (columnData != null && columnData.Address.Equals(FTabs.Body.ToString()))
             {
                 var bfd = _fdh.GetBFD(columnData.Address, _configData);
                 if (rowData != null)

@@ -93,7 +93,7 @@ namespace SyvoDex.Transactions
             var fg = new HFD(0)
             {
                 GBName = "Finished Good",
-                address = FTabs.FinishedGood.ToString(),
+                address = FTabs.H2.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1
             }; int j = 0;
@@ -111,7 +111,7 @@ namespace SyvoDex.Transactions
 
             // Products group with its own counter m. When product aliases are on, the alias column
             // takes number 1 and Code and Product each move down by one; otherwise Code is 1.
-            var product = new HFD(0) { GBName = "Products", address = FTabs.Product.ToString(), RequiredValidation = false, RowDefinitions=2 }; int m = 0;
+            var product = new HFD(0) { GBName = "Products", address = FTabs.H1.ToString(), RequiredValidation = false, RowDefinitions=2 }; int m = 0;
             if (LoginUserOptions.EnableProductAlias)
             {
                 configData.HeaderColsList.Add(new AccProductAlias(++m, product.address).colData);
@@ -126,7 +126,7 @@ namespace SyvoDex.Transactions
             // The Others group has no counter of its own and carries on from i after the header.
             // With 15 header columns and no integration, DoNotAppendQty becomes 16 and the
             // attachment column 17.
-            var other = new HFD(0) { address = FTabs.Others.ToString() }; 
+            var other = new HFD(0) { address = FTabs.H0.ToString() }; 
             configData.HeaderColsList.Add(new AccERPDoNotAppendQty(++i, other.address).colData);
             if (LoginUserSession.DocumentStatus)
             {
@@ -152,7 +152,7 @@ namespace SyvoDex.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.FSStockEntry_Screen1.ToString(),
+                address = FTabs.B1.ToString(),
             };
 
             // When the helper allows row adding, the grid starts with one default row, and the
@@ -213,7 +213,7 @@ namespace SyvoDex.Transactions
             #region Header
             // The header mapping is addressed to the Products tab, but its fields name the
             // finished-good quantity, id and rate columns.
-            ScreenLevelFunctionalityData screenHeaderSLData = new ScreenLevelFunctionalityData(0) { address = FTabs.Product.ToString() };
+            ScreenLevelFunctionalityData screenHeaderSLData = new ScreenLevelFunctionalityData(0) { address = FTabs.H1.ToString() };
 
             FTransStockLedgerData inputSL_Header = new FTransStockLedgerData(0);
             // The quantity in base units is used both as the row key and as the input quantity, so
@@ -235,18 +235,18 @@ namespace SyvoDex.Transactions
             // the header mapping alone.
             if (configData.BfdList.Count > 0)
             {
-                ScreenLevelFunctionalityData screenBodySLData = new ScreenLevelFunctionalityData(0) { address = FTabs.FSStockEntry_Screen1.ToString() };
+                ScreenLevelFunctionalityData screenBodySLData = new ScreenLevelFunctionalityData(0) { address = FTabs.B1.ToString() };
 
                 // Output quantity, product code and rate are each tied to the body grid tab by
                 // name; the bin column is not.
                 FTransStockLedgerData outputSL_Body = new FTransStockLedgerData(0);
                 outputSL_Body.Key = FCols.OutputQty.ToString();
                 outputSL_Body.BarcodeId = FCols.ProductCode.ToString();
-                outputSL_Body.BarcodeIdTabName = FTabs.FSStockEntry_Screen1.ToString();
+                outputSL_Body.BarcodeIdTabName = FTabs.B1.ToString();
                 outputSL_Body.OutputQty = FCols.OutputQty.ToString();
-                outputSL_Body.OutputQtyTabName = FTabs.FSStockEntry_Screen1.ToString();
+                outputSL_Body.OutputQtyTabName = FTabs.B1.ToString();
                 outputSL_Body.Rate = FCols.Rate.ToString();
-                outputSL_Body.RateTabName = FTabs.FSStockEntry_Screen1.ToString();
+                outputSL_Body.RateTabName = FTabs.B1.ToString();
                 outputSL_Body.BinId = FCols.Bin.ToString();
                 outputSL_Body.TabId = StockLedgerTabIds.BizTab2.ToString();
                 screenBodySLData._screenLevelStockLedgerList.Add(outputSL_Body);

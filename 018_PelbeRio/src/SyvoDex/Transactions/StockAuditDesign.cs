@@ -49,7 +49,7 @@ namespace SyvoDex.Transactions
             var hfdHeader = new HFD(0);
             hfdHeader.GBName = "Header";
             hfdHeader.RowDefinitions = 0;
-            hfdHeader.address = nameof(FTabs.Tab_Header);
+            hfdHeader.address = nameof(FTabs.H2);
 
             // Each header field takes ++position, so the first one (date) gets 1, not 0.
             int position = 0;
@@ -84,7 +84,7 @@ namespace SyvoDex.Transactions
             // alias is on, product code gets one more than it would with alias off.
             var hfdProducts = new HFD(0);
             hfdProducts.GBName = "Products";
-            hfdProducts.address = nameof(FTabs.Tab_Products);
+            hfdProducts.address = nameof(FTabs.H1);
             // Fields in this group are not held to required-field validation.
             hfdProducts.RequiredValidation = false;
             hfdProducts.RowDefinitions = 1;
@@ -103,7 +103,7 @@ namespace SyvoDex.Transactions
             // These flags sit on the main menu tab. They still draw positions from the same
             // counter as the header fields.
             var hfdFlags = new HFD(0);
-            hfdFlags.address = nameof(FTabs.Tab_MainMenu);
+            hfdFlags.address = nameof(FTabs.H0);
             configData.HeaderColsList.Add(new AccERPDoNotAppendQty(++position, hfdFlags.address).colData);
 
             if (LoginUserSession.DocumentStatus)
@@ -117,7 +117,7 @@ namespace SyvoDex.Transactions
             var bfdProducts = new BFD(1);
             bfdProducts.TabName = "Products";
             bfdProducts.RequiredFooter = 1;
-            bfdProducts.address = nameof(FTabs.Tab_TransDesigner);
+            bfdProducts.address = nameof(FTabs.Body);
             // Both this default-row setting and the editable product column below depend on the
             // same check. Keep them in step.
             if (new AccERPTransHelper().ValidationForRowAdding())
@@ -190,20 +190,20 @@ namespace SyvoDex.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData screenFunctionality = new ScreenLevelFunctionalityData(0);
-                screenFunctionality.address = nameof(FTabs.Tab_TransDesigner);
+                screenFunctionality.address = nameof(FTabs.Body);
                 FTransStockLedgerData stockLedgerDataInputQty = new FTransStockLedgerData(0);
                 // The ledger is keyed on the difference, not on physical quantity, so only the gap
                 // from system stock is posted. Increases and decreases post through separate in
                 // and out columns.
                 stockLedgerDataInputQty.Key = nameof(AccERPColNames.DiffQty);
                 stockLedgerDataInputQty.BarcodeId = nameof(FCols.col_BarcodeId);
-                stockLedgerDataInputQty.BarcodeIdTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataInputQty.BarcodeIdTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.InputQty = nameof(AccERPColNames.DiffQtyInForStockPosting);
-                stockLedgerDataInputQty.InputQtyTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataInputQty.InputQtyTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.OutputQty = nameof(AccERPColNames.DiffQtyOutForStockPosting);
-                stockLedgerDataInputQty.OutputQtyTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataInputQty.OutputQtyTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.Rate = nameof(FCols.col_Rate);
-                stockLedgerDataInputQty.RateTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataInputQty.RateTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.BinId = nameof(FCols.col_BinId);
                 stockLedgerDataInputQty.TabId = nameof(StockLedgerTabIds.Products);
                 screenFunctionality._screenLevelStockLedgerList.Add(stockLedgerDataInputQty);

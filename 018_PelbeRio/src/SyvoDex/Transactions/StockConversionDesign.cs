@@ -46,7 +46,7 @@ namespace SyvoDex.Transactions
             var hfdHeader = new HFD(0);
             hfdHeader.GBName = "Header";
             hfdHeader.RowDefinitions = 0;
-            hfdHeader.address = nameof(FTabs.Tab_Header);
+            hfdHeader.address = nameof(FTabs.H2);
 
             int position = 0;
 
@@ -80,7 +80,7 @@ namespace SyvoDex.Transactions
             // This group continues the header position counter instead of restarting it.
             var hfdProducts = new HFD(0);
             hfdProducts.GBName = "Products";
-            hfdProducts.address = nameof(FTabs.Tab_Products);
+            hfdProducts.address = nameof(FTabs.H1);
             hfdProducts.RequiredValidation = false;
             hfdProducts.RowDefinitions = 1;
 
@@ -113,7 +113,7 @@ namespace SyvoDex.Transactions
 
             // These flags sit on the main menu tab but draw positions from the same counter.
             var hfdFlags = new HFD(0);
-            hfdFlags.address = nameof(FTabs.Tab_MainMenu);
+            hfdFlags.address = nameof(FTabs.H0);
             configData.HeaderColsList.Add(new AccERPDoNotAppendQty(++position, hfdFlags.address).colData);
 
             if (LoginUserSession.DocumentStatus)
@@ -126,7 +126,7 @@ namespace SyvoDex.Transactions
             var bfdProducts = new BFD(1);
             bfdProducts.TabName = "Products";
             bfdProducts.RequiredFooter = 1;
-            bfdProducts.address = nameof(FTabs.Tab_TransDesigner);
+            bfdProducts.address = nameof(FTabs.Body);
             // Both this default-row setting and the editable product column below depend on the
             // same check. Keep them in step.
             if (new AccERPTransHelper().ValidationForRowAdding())
@@ -200,15 +200,15 @@ namespace SyvoDex.Transactions
                 // on the very column it posts as input.
                 stockLedgerDataInputQty.Key = new AccERPScreenConfigData().StockConvertiontFGQtyType(configData);
                 stockLedgerDataInputQty.BarcodeId = nameof(FCols.col_BarcodeId);
-                stockLedgerDataInputQty.BarcodeIdTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataInputQty.BarcodeIdTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.InputQty = new AccERPScreenConfigData().StockConvertiontFGQtyType(configData);
-                stockLedgerDataInputQty.InputQtyTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataInputQty.InputQtyTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.Rate = nameof(FCols.col_Rate);
-                stockLedgerDataInputQty.RateTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataInputQty.RateTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.BinId = nameof(FCols.col_BinId);
                 stockLedgerDataInputQty.TabId = nameof(StockLedgerTabIds.Products);
                 screenFunctionality._screenLevelStockLedgerList.Add(stockLedgerDataInputQty);
-                screenFunctionality.address = nameof(FTabs.Tab_TransDesigner);
+                screenFunctionality.address = nameof(FTabs.Body);
 
                 // This second entry posts only output. Raw material leaves stock under the column
                 // chosen by the configuration.
@@ -216,15 +216,15 @@ namespace SyvoDex.Transactions
                 // Key and OutputQty come from the same call, so they always match.
                 stockLedgerDataOutputQty.Key = new AccERPScreenConfigData().StockConvertiontRMQtyType(configData);
                 stockLedgerDataOutputQty.BarcodeId = nameof(FCols.col_BarcodeId);
-                stockLedgerDataOutputQty.BarcodeIdTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataOutputQty.BarcodeIdTabName = nameof(FTabs.Body);
                 stockLedgerDataOutputQty.OutputQty = new AccERPScreenConfigData().StockConvertiontRMQtyType(configData);
-                stockLedgerDataOutputQty.OutputQtyTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataOutputQty.OutputQtyTabName = nameof(FTabs.Body);
                 stockLedgerDataOutputQty.Rate = nameof(FCols.col_Rate);
-                stockLedgerDataOutputQty.RateTabName = nameof(FTabs.Tab_TransDesigner);
+                stockLedgerDataOutputQty.RateTabName = nameof(FTabs.Body);
                 stockLedgerDataOutputQty.BinId = nameof(FCols.col_BinId);
                 stockLedgerDataOutputQty.TabId = nameof(StockLedgerTabIds.Products);
                 screenFunctionality._screenLevelStockLedgerList.Add(stockLedgerDataOutputQty);
-                screenFunctionality.address = nameof(FTabs.Tab_TransDesigner);
+                screenFunctionality.address = nameof(FTabs.Body);
 
                 list.Add(screenFunctionality);
             }

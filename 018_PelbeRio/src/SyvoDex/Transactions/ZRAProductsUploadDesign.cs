@@ -42,7 +42,7 @@ namespace SyvoDex.Transactions
             headerDetails.ColumnDefinitions = 0;
             headerDetails.RequiredPopup = false;
             headerDetails.GBName = "Get Products Data";
-            headerDetails.address = FTabs.Page1.ToString();
+            headerDetails.address = FTabs.H0.ToString();
             int cnt = 0;
             configData.HeaderColsList.Add(ZRAProductGroup(++cnt, headerDetails.address));
             configData.HeaderColsList.Add(ZRAGetProducts(++cnt, headerDetails.address));
@@ -67,7 +67,7 @@ namespace SyvoDex.Transactions
             headerTRADetails.ColumnDefinitions = 1;
             headerTRADetails.RequiredPopup = false;
             headerTRADetails.GBName = ("Upload Products Data");
-            headerTRADetails.address = FTabs.Page3.ToString();
+            headerTRADetails.address = FTabs.H1.ToString();
             // Each group keeps its own counter, so positions start again at 1 per group and are
             // not shared across groups.
             int hder = 0;
@@ -93,7 +93,7 @@ namespace SyvoDex.Transactions
             uploadDetails.ColSpan = 2;
             uploadDetails.RequiredPopup = false;
             uploadDetails.GBName = "Upload";
-            uploadDetails.address = FTabs.Page2.ToString();
+            uploadDetails.address = FTabs.H2.ToString();
             int count = 0;
             // Here the tax class and tax rate lookups are optional, while the grid copies of the
             // same fields are required.
@@ -111,7 +111,7 @@ namespace SyvoDex.Transactions
 
             // Products grid in row 2, the 60-height row, spanning both columns.
             BFD memberBfdDetails = new BFD(1);
-            memberBfdDetails.address = FTabs.BFDPage7.ToString();
+            memberBfdDetails.address = FTabs.Body.ToString();
             memberBfdDetails.TabName = "Products";
             memberBfdDetails.RowDefinitions = 2;
             memberBfdDetails.ColSpan = 2;
