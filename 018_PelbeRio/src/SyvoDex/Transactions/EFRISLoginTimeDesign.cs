@@ -63,7 +63,7 @@ namespace SyvoDex.Transactions
             configData.HfdList.Add(hfdParent);
 
             //----------------------Device tab --------------------------------
-            var hfdGrid = new HFD(0) { GBRequired = true, GBName = "Device", RowDefinitions = 1, RequiredPopup = false, address = Enums.FTabs.Tab3.ToString() };
+            var hfdGrid = new HFD(0) { GBRequired = true, GBName = "Device", RowDefinitions = 1, RequiredPopup = false, address = Enums.FTabs.H1.ToString() };
             int posGrid = 0;
 
             configData.HeaderColsList.Add(new EFBranchCode(++posGrid, hfdGrid.address).colData);
@@ -80,7 +80,7 @@ namespace SyvoDex.Transactions
             //----------------------Tax Payer tab --------------------------------
 
 
-            var hfdPayer = new HFD(0) { GBRequired = true, GBName = "Tax Payer", RowDefinitions = 2, RequiredPopup = false, address = Enums.FTabs.Tab4.ToString() };
+            var hfdPayer = new HFD(0) { GBRequired = true, GBName = "Tax Payer", RowDefinitions = 2, RequiredPopup = false, address = Enums.FTabs.H2.ToString() };
 
             int posP = 0;
 

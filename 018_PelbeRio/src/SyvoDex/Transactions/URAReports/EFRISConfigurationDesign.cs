@@ -58,7 +58,7 @@ namespace SyvoDex.Transactions.URAReports
             hfdD.RowDefinitions = 1;
             hfdD.GBName = "Base URL";
             hfdD.RequiredPopup = false;
-            hfdD.address = CalroVio.Enums.FTabs.QSec.ToString();
+            hfdD.address = CalroVio.Enums.FTabs.H1.ToString();
             int dorder = 0;
             // A fresh counter per group means positions restart at 1 within each address, so here
             // BaseURL is position 1.
@@ -71,7 +71,7 @@ namespace SyvoDex.Transactions.URAReports
             hfdF.RowDefinitions = 2;
             hfdF.GBName = "Global Info";
             hfdF.RequiredPopup = false;
-            hfdF.address = CalroVio.Enums.FTabs.OthDetails.ToString();
+            hfdF.address = CalroVio.Enums.FTabs.H2.ToString();
             int forder = 0;
             // Positions run from 1 to 10 in the order the fields are added, from AppId through
             // Latitude. Inserting a field in the middle shifts the positions of every field after

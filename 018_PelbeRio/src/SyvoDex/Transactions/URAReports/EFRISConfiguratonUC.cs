@@ -209,10 +209,10 @@ namespace SyvoDex.Transactions.URAReports
         private void ClearProcess()
         {
             LandevelDesignerHelper _dh = new LandevelDesignerHelper();
-            // Only the QSec and OthDetails groups are cleared, so the button group under the
+            // Only the H1 and H2 groups are cleared, so the button group under the
             // Header address is left alone.
-            _dh.HeaderClearProcessByAddress(_configData, CalroVio.Enums.FTabs.QSec.ToString());
-            _dh.HeaderClearProcessByAddress(_configData, CalroVio.Enums.FTabs.OthDetails.ToString());
+            _dh.HeaderClearProcessByAddress(_configData, CalroVio.Enums.FTabs.H1.ToString());
+            _dh.HeaderClearProcessByAddress(_configData, CalroVio.Enums.FTabs.H2.ToString());
         }
         #endregion
         #region Interfaces

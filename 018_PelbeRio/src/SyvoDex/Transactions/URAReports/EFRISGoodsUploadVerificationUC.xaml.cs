@@ -65,7 +65,7 @@ namespace SyvoDex.Transactions.URAReports
 
         public override int ButtonProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            // Address prefixes decide the source. "H" covers the header panels (TopPanel, Bottom)
+            // Address prefixes decide the source. "H" covers the header panels (H0, H1)
             // and "B" covers the Body grid. Button column names must match the names set in
             // EFRISProductsVerificationDesign.
             if (columnData.Address.StartsWith("H"))

@@ -43,7 +43,7 @@ namespace SyvoDex.Transactions.URAReports
                 ColumnDefinitions = 0,
                 GBRequired = false,
                 RequiredPopup = false,
-                address = FTabs.TopPanel.ToString(),
+                address = FTabs.H0.ToString(),
             };
             int _hindex1 = 0;
 
@@ -57,7 +57,7 @@ namespace SyvoDex.Transactions.URAReports
                 ColumnDefinitions = 2,
                 GBRequired = false,
                 RequiredPopup = false,
-                address = FTabs.Bottom.ToString(),
+                address = FTabs.H1.ToString(),
             };
             int _hindex2 = 0;
 

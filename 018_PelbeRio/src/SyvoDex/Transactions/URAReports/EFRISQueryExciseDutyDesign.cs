@@ -31,7 +31,7 @@ namespace SyvoDex.Transactions.URAReports
             configData.DefaultVS = "TP";
 
             HFD hfd0 = new HFD(0);
-            hfd0.RowDefinitions = 0; hfd0.GBRequired = false; hfd0.RequiredPopup = false; hfd0.address = FTabs.Master.ToString();
+            hfd0.RowDefinitions = 0; hfd0.GBRequired = false; hfd0.RequiredPopup = false; hfd0.address = FTabs.H0.ToString();
 
             int cnt = 0;
             // Positions run from 1 in the order added; the Empty labels act as spacers between the
@@ -47,9 +47,9 @@ namespace SyvoDex.Transactions.URAReports
             configData.HfdList.Add(hfd0);
 
             BFD bdfd0 = new BFD(1);
-            // The Data address is the tab the screen fetches to fill the grid, so both must use
-            // FTabs.Data.
-            bdfd0.TabName = "Query Excise Duty Data"; bdfd0.RowDefinitions = 1; bdfd0.RequiredFooter = 1; bdfd0.address = FTabs.Data.ToString();
+            // The B1 address is the tab the screen fetches to fill the grid, so both must use
+            // FTabs.B1.
+            bdfd0.TabName = "Query Excise Duty Data"; bdfd0.RowDefinitions = 1; bdfd0.RequiredFooter = 1; bdfd0.address = FTabs.B1.ToString();
             bdfd0.SetDonotShowFilterRow(1); bdfd0.RequiredDefaultRow = 0;
 
             // Each position is the count before the add, so body columns number from 0 in the

@@ -139,7 +139,7 @@ namespace SyvoDex.Transactions.URAReports
         {
             string qry = "select * from dbo.EFRIS_ExciseDutyList";
             var retMsg = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(qry);
-            var bfd = _dexph.GetBFD(CalroVio.Enums.FTabs.Data.ToString(), _configData);
+            var bfd = _dexph.GetBFD(CalroVio.Enums.FTabs.B1.ToString(), _configData);
             // The grid is cleared even when the table is empty, so Get never leaves stale rows
             // behind.
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);

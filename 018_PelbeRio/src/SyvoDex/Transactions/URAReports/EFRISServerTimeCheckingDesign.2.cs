@@ -63,7 +63,7 @@ namespace SyvoDex.Transactions.URAReports
             PriviewHfd.RowDefinitions = 1;
             PriviewHfd.GBName = " ";
             PriviewHfd.RequiredPopup = false;
-            PriviewHfd.address = FTabs.B.ToString();
+            PriviewHfd.address = FTabs.H1.ToString();
             index = 0;
             // The column created by EFTCurrentTime is captioned "Server Time" and is added first.
             // The column created by EFTServerTime is captioned "Client Time" and comes second, so
@@ -77,7 +77,7 @@ namespace SyvoDex.Transactions.URAReports
             C.RowDefinitions = 2;
             C.GBName = "Difference Time";
             C.GBRequired = true;
-            C.address = FTabs.C.ToString();
+            C.address = FTabs.H2.ToString();
             index = 0;
             configData.HeaderColsList.Add(new EFTMsgForDifferenceTime(++index, C.address).colData);
             configData.HfdList.Add(C);
@@ -87,7 +87,7 @@ namespace SyvoDex.Transactions.URAReports
             D.RowDefinitions = 3;
             D.GBRequired = false;
             D.RequiredPopup = false;
-            D.address = FTabs.D.ToString();
+            D.address = FTabs.H3.ToString();
             index = 0;
             configData.HeaderColsList.Add(new EFTNote(++index, D.address).colData);
             configData.HeaderColsList.Add(new EFTNoteMsg(++index, D.address).colData);

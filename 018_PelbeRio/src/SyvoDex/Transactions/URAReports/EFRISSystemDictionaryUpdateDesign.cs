@@ -44,7 +44,7 @@ namespace SyvoDex.Transactions.URAReports
             bfd.TabName = "Country Code Data";
             bfd.RowDefinitions = 1;
             bfd.RequiredFooter = 1;
-            bfd.address = FTabs.Tab4.ToString();
+            bfd.address = FTabs.B1.ToString();
             bfd.SetDonotShowFilterRow(1);
             bfd.RequiredDefaultRow = 0;
             bfd.bodyColsList.Add(GetName(bfd.bodyColsList.Count(), bfd.address));
@@ -55,7 +55,7 @@ namespace SyvoDex.Transactions.URAReports
             bfd1.TabName = "Currency Type Data";
             bfd1.RowDefinitions = 1;
             bfd1.RequiredFooter = 1;
-            bfd1.address = FTabs.Tab5.ToString();
+            bfd1.address = FTabs.B2.ToString();
             bfd1.SetDonotShowFilterRow(1);
             bfd1.RequiredDefaultRow = 0;
             bfd1.bodyColsList.Add(GetName(bfd1.bodyColsList.Count(), bfd1.address));
@@ -66,7 +66,7 @@ namespace SyvoDex.Transactions.URAReports
             bfd2.TabName = "Rate Unit Data";
             bfd2.RowDefinitions = 1;
             bfd2.RequiredFooter = 1;
-            bfd2.address = FTabs.Tab6.ToString();
+            bfd2.address = FTabs.B3.ToString();
             bfd2.SetDonotShowFilterRow(1);
             bfd2.RequiredDefaultRow = 0;
             bfd2.bodyColsList.Add(GetName(bfd2.bodyColsList.Count(), bfd2.address));

@@ -137,7 +137,7 @@ namespace SyvoDex.Transactions.URAReports
         {
             string sqlCode = "select * from dbo.EFRIS_CountryCode order by Value";
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(sqlCode);
-            var bfd = _dexph.GetBFD(FTabs.Tab4.ToString(), _configData);
+            var bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -158,7 +158,7 @@ namespace SyvoDex.Transactions.URAReports
         {
             string sqlCode = "select * from dbo.EFRIS_CurrencyType order by Value";
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(sqlCode);
-            var bfd = _dexph.GetBFD(FTabs.Tab5.ToString(), _configData);
+            var bfd = _dexph.GetBFD(FTabs.B2.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -179,7 +179,7 @@ namespace SyvoDex.Transactions.URAReports
         {
             string sqlCode = "select * from dbo.EFRIS_RateUnit order by Value";
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(sqlCode);
-            var bfd = _dexph.GetBFD(FTabs.Tab6.ToString(), _configData);
+            var bfd = _dexph.GetBFD(FTabs.B3.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             if (dt != null && dt.Rows.Count > 0)
             {

@@ -63,9 +63,9 @@ namespace SyvoDex.Transactions.URAReports
 
             configData.HfdList.Add(hfd);
 
-            // Second group, with address "Body": the read-only values returned by the service.
+            // Second group, with address "H1": the read-only values returned by the service.
             HFD hfd2 = new HFD((int)ECN.C1);
-            hfd2.GBName = "Goods Quantity"; hfd2.RowDefinitions = (int)HFDEnum.R1; hfd2.address = FTabs.Body.ToString();
+            hfd2.GBName = "Goods Quantity"; hfd2.RowDefinitions = (int)HFDEnum.R1; hfd2.address = FTabs.H1.ToString();
 
             #region -> FTab.GB1 <- Elements
 

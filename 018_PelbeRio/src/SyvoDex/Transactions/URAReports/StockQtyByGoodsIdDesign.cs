@@ -51,7 +51,7 @@ namespace SyvoDex.Transactions.URAReports
             HFD B = new HFD(1);
             B.GBName = "Goods Quantity";
             B.RowDefinitions = 1;
-            B.address = FTabs.B.ToString();
+            B.address = FTabs.H1.ToString();
 
             // Only Stock and Stock Prewarning are visible. The other four result columns are
             // hidden.
