@@ -65,7 +65,7 @@ namespace SyvoDex.Transactions
         {
             if (exuc != null)
             {
-                var bodyFeature = _fdh.GetBFD(FTabs.PastSquadJobProducts.ToString(), exuc._configData);
+                var bodyFeature = _fdh.GetBFD(FTabs.B1.ToString(), exuc._configData);
                 List<FTransDynamicData> currentSource = _dexph.GetBodyDataSource(bodyFeature).ToList();
                 if (currentSource != null && currentSource.Count > 0)
                 {
@@ -82,7 +82,7 @@ namespace SyvoDex.Transactions
                             DataTable dt = new LandevelTransProcess().GetResultBySP(SPName.FSP_Acc_UnHoldGetJobData.ToString(), "'" + prmQueryString.Replace("'", "''") + "'");
                             if (dt != null && dt.Rows.Count > 0)
                             {
-                                BFD bodyFeature2 = _fdh.GetBFD(FTabs.ProductsVw.ToString(), _tconfigData);
+                                BFD bodyFeature2 = _fdh.GetBFD(FTabs.Body.ToString(), _tconfigData);
                                 // Existing return lines are cleared before loading, so loading
                                 // again replaces the lines instead of adding to them.
                                 _dexph.ClearBodyDataSource(bodyFeature2, _tconfigData._editTransDetails._EditTransId);
@@ -294,7 +294,7 @@ drop table #temp";
                 DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(qry);
                 if (dt != null && dt.Rows.Count > 0)
                 {
-                    BFD bodyFeature = _fdh.GetBFD(FTabs.ProductsVw.ToString(), configData);
+                    BFD bodyFeature = _fdh.GetBFD(FTabs.Body.ToString(), configData);
                     List<FTransDynamicData> currentSource = _dexph.GetBodyDataSource(bodyFeature).ToList();
 
                     for (int i = 0; i < dt.Rows.Count; i++)

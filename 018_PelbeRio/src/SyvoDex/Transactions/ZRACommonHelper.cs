@@ -163,7 +163,7 @@ namespace SyvoDex.Transactions
                 return;
             }
             FIDevExpHelper dexph = new FIDevExpHelper();
-            BFD bfd = dexph.GetBFD(FTabs.Products.ToString(), configData);
+            BFD bfd = dexph.GetBFD(FTabs.Body.ToString(), configData);
             foreach (JToken item in response.SelectToken("data.itemList") ?? new JArray())
             {
                 FTransDynamicData row = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(dexph.GetBodyDict(bfd)));
