@@ -26,8 +26,8 @@ namespace SyvoDex.Transactions
 {
     /// <summary>
     /// Production entry screen: the header holds the finished good, its bill of materials, unit and
-    /// quantity, and body tab B1 holds the raw materials whose gross values give the finished
-    /// good's rate.
+    /// quantity, and the body grid (Body) holds the raw materials whose gross values give the
+    /// finished good's rate.
     /// </summary>
     public class AccERPSimpleProductionUC : LandevelBaseTrans
     {
@@ -184,7 +184,7 @@ namespace SyvoDex.Transactions
         #endregion
         public override void BodyValuesFilling(BFD bfd, FTransDynamicData rowData, long transId, int tabId, string transactionType, FTransFeaturesData btnConfigData)
         {
-            if (bfd.address.Equals(FTabs.B1.ToString()))
+            if (bfd.address.Equals(FTabs.Body.ToString()))
             {
                 // Edit and view pass a transaction type and recalculate without resetting rates;
                 // new rows pass none and get rates filled.
@@ -423,10 +423,10 @@ namespace SyvoDex.Transactions
         #region Lost Keyboard Focus
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
-            // Header fields have addresses starting with "H"; the raw material grid is "B1".
+            // Header fields have addresses starting with "H"; the raw material grid is "Body".
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
-                var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {                    
                     case "Date":
@@ -487,7 +487,7 @@ namespace SyvoDex.Transactions
                 }
 
             }
-            else if (columnData != null && columnData.Address.Equals("B1"))
+            else if (columnData != null && columnData.Address.Equals(FTabs.Body.ToString()))
             {
                 if (columnData.ColumnName == "Qty" || columnData.ColumnName == "Rate")
                 {
@@ -584,7 +584,7 @@ namespace SyvoDex.Transactions
         {
             if (columnData != null)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                     switch (columnData.ColumnName)
@@ -622,7 +622,7 @@ namespace SyvoDex.Transactions
             {
                 if (columnData.Address.StartsWith("H"))
                 {
-                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
                         case "WtAvgRates":
@@ -684,7 +684,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private void ImportCalculationProcess()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             ObservableCollection<FTransDynamicData> items = null;
             new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), this._viewModel._ifd);
             items = _dexph.GetBodyDataSource(bfd);
@@ -716,7 +716,7 @@ namespace SyvoDex.Transactions
                 {
                     this.ImportDesignProcess();
                     this._viewModel._ifd = ifd;
-                    BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                    BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     bfd.dgBody.ItemsSource = bfd.dgBody.dt.DefaultView;
                     // Marks the imported data with this menu item and edit id 0, so it saves as a
                     // new entry.
@@ -760,7 +760,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         public override int ImportCalculateSummaryValues(IEnumerable<object> bodyDataSource)
         {            
-            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             new LandevelFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(_configData);            
             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null); 
@@ -775,7 +775,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private void BOMFillProcesss()
         {
-            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             DataTable dt = new LandevelTransProcess().GetResultBySP(SPName.GetBOMDetailsForProduction.ToString(), _configData._headerData);
             if (dt != null && dt.Rows.Count > 0)
@@ -799,7 +799,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private void CalculateBodyValues()
         {
-            BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             ObservableCollection<FTransDynamicData> items = _dexph.GetBodyDataSource(bfd);
             if (items != null && items.Count > 0)
             {
@@ -865,7 +865,7 @@ namespace SyvoDex.Transactions
         {
             if (configData._headerData.GetDecimalTValue(AccERPColNames.FGQty.ToString()) > 0)
             {
-                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), configData);
                 decimal grossTotal = new FIDevExpHelper().GetSumValue(bfd, FCols.GrossValue.ToString());
                 configData._headerData.AssignKeyValue(AccERPColNames.FGGross.ToString(), grossTotal);
                 // FGRate is the total gross value of all raw material rows divided by FGQty, e.g.
@@ -889,7 +889,7 @@ namespace SyvoDex.Transactions
             {
                 _configData._headerData.AssignKeyValue(AccERPColNames.PriceListRates.ToString(), 0);
                 _configData._headerData.AssignKeyValue(AccERPColNames.LastPRates.ToString(), 0);
-                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 ObservableCollection<FTransDynamicData> items = _dexph.GetBodyDataSource(bfd);
                 if (items != null && items.Count > 0)
                 {
@@ -912,7 +912,7 @@ namespace SyvoDex.Transactions
                 _configData._headerData.AssignKeyValue(AccERPColNames.WtAvgRates.ToString(), 0);
                 _configData._headerData.AssignKeyValue(AccERPColNames.LastPRates.ToString(), 0);
 
-                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 ObservableCollection<FTransDynamicData> items = _dexph.GetBodyDataSource(bfd);
                 if (items != null && items.Count > 0)
                 {
@@ -931,7 +931,7 @@ namespace SyvoDex.Transactions
             {
                 _configData._headerData.AssignKeyValue(AccERPColNames.PriceListRates.ToString(), 0);
                 _configData._headerData.AssignKeyValue(AccERPColNames.WtAvgRates.ToString(), 0);
-                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
+                BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 ObservableCollection<FTransDynamicData> items = _dexph.GetBodyDataSource(bfd);
                 if (items != null && items.Count > 0)
                 {

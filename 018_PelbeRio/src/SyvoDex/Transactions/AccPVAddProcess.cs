@@ -64,13 +64,13 @@ namespace SyvoDex.Transactions
         }
 
         /// <summary>
-        /// Clears the TAB_ONE header fields, then moves focus back to the product or alias field so
-        /// the next line can be typed.
+        /// Clears the H1 (product strip) header fields, then moves focus back to the product or alias
+        /// field so the next line can be typed.
         /// </summary>
         private void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
             FusilDesignerHelper fhelp = new FusilDesignerHelper();
-            fhelp.HeaderClearProcessByAddress(configData, FTabs.TAB_ONE.ToString());
+            fhelp.HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
 
             AccERPTransHelper helper = new AccERPTransHelper();
             helper.ProductOrAliasFocus(configData);
@@ -82,7 +82,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData, List<CommonMstData> barcodeList, FTransFeaturesData configData)
         {
-            var bfd = new FusilDesignerHelper().GetBFD(FTabs.TAB_FIVE.ToString(), configData);
+            var bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
             var bodyDataSource = _dexph.GetBodyDataSource(bfd);
             if (!configData._headerData.GetBooleanTValue(AccERPColNames.DNAQWS.ToString()))
             {

@@ -66,7 +66,7 @@ namespace SyvoDex.Transactions
         private void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
             FusilDesignerHelper fhelp = new FusilDesignerHelper();
-            fhelp.HeaderClearProcessByAddress(configData, FTabs.TAB_ONE.ToString());
+            fhelp.HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData, List<CommonMstData> barcodeList, FTransFeaturesData configData)
         {
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.TAB_FIVE.ToString(), configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
 
             if (!configData._headerData.GetBooleanTValue(AccERPColNames.DNAQWS.ToString()))
             {

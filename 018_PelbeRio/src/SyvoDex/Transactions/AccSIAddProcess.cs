@@ -64,7 +64,7 @@ namespace SyvoDex.Transactions
         private void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
             LandevelDesignerHelper fdh = new LandevelDesignerHelper();
-            fdh.HeaderClearProcessByAddress(configData, FTabs.Products.ToString());
+            fdh.HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
                             AccERPTransHelper accessHelper = new AccERPTransHelper();
                 // Focus is sent back to the product or alias field so the next item can be keyed
                 // straight away.
@@ -77,7 +77,7 @@ namespace SyvoDex.Transactions
 
         private FTransDynamicData AddAllProductsToBody(FTransDynamicData rowData, FTransFeaturesData configData)
         {
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.ProductsVw.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
             List<FTransDynamicData> source = _dexph.GetBodyDataSource(bfd).ToList();
 
             // When the DNAQWS header flag is set, every add makes a new line, even for a product

@@ -161,7 +161,7 @@ namespace SyvoDex.Transactions
             #region Product Header Columns
             FI_TransDesigner.TransData.HFD hfd2 = new FI_TransDesigner.TransData.HFD(0);
             hfd2.GBName = FilterSetupEnums.Products.ToString();
-            hfd2.address = FTabs.HProducts.ToString();
+            hfd2.address = FTabs.H1.ToString();
             // The product-entry strip is a staging area, so its fields are not checked as required
             // when the voucher is saved.
             hfd2.RequiredValidation = false;

@@ -152,7 +152,7 @@ namespace SyvoDex.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = FTabs.B1.ToString(),
+                address = FTabs.Body.ToString(),
             };
 
             // When the helper allows row adding, the grid starts with one default row, and the
@@ -235,18 +235,18 @@ namespace SyvoDex.Transactions
             // the header mapping alone.
             if (configData.BfdList.Count > 0)
             {
-                ScreenLevelFunctionalityData screenBodySLData = new ScreenLevelFunctionalityData(0) { address = FTabs.B1.ToString() };
+                ScreenLevelFunctionalityData screenBodySLData = new ScreenLevelFunctionalityData(0) { address = FTabs.Body.ToString() };
 
                 // Output quantity, product code and rate are each tied to the body grid tab by
                 // name; the bin column is not.
                 FTransStockLedgerData outputSL_Body = new FTransStockLedgerData(0);
                 outputSL_Body.Key = FCols.OutputQty.ToString();
                 outputSL_Body.BarcodeId = FCols.ProductCode.ToString();
-                outputSL_Body.BarcodeIdTabName = FTabs.B1.ToString();
+                outputSL_Body.BarcodeIdTabName = FTabs.Body.ToString();
                 outputSL_Body.OutputQty = FCols.OutputQty.ToString();
-                outputSL_Body.OutputQtyTabName = FTabs.B1.ToString();
+                outputSL_Body.OutputQtyTabName = FTabs.Body.ToString();
                 outputSL_Body.Rate = FCols.Rate.ToString();
-                outputSL_Body.RateTabName = FTabs.B1.ToString();
+                outputSL_Body.RateTabName = FTabs.Body.ToString();
                 outputSL_Body.BinId = FCols.Bin.ToString();
                 outputSL_Body.TabId = StockLedgerTabIds.BizTab2.ToString();
                 screenBodySLData._screenLevelStockLedgerList.Add(outputSL_Body);
