@@ -846,7 +846,7 @@ namespace SyvoDex.Transactions
                                 _accERPCalHelper.CalculateLineWiseCosts(_configData._headerData, bfd);
                             }
                             break;
-                        case "CD":
+                        case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
                         case "Pay":

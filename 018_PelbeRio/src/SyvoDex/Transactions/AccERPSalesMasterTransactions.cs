@@ -238,7 +238,7 @@ namespace SyvoDex.Transactions
                         case "CC":
                             BtnCustomerCreation();
                             break;
-                        case "CD":
+                        case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
                         case "BA":

@@ -45,7 +45,7 @@ namespace SyvoDex.Transactions
             {
                 if (FI_SessionLib.Constants.LoginUserOptions.AccEnableSchemes)
                 {
-                    var bfd = _dexph.GetBFD("B1", configData);
+                    var bfd = _dexph.GetBFD("Body", configData);
                     var items = _dexph.GetBodyDataSource(bfd);
                     if (items != null && items.Count > 0)
                     {
@@ -80,7 +80,7 @@ namespace SyvoDex.Transactions
             {
                 if (FI_SessionLib.Constants.LoginUserOptions.AccEnableSchemes)
                 {
-                    var bfd = _dexph.GetBFD("B1", configData);
+                    var bfd = _dexph.GetBFD("Body", configData);
                     var items = _dexph.GetBodyDataSource(bfd);
                     if (items != null && items.Count > 0)
                     {
@@ -107,7 +107,7 @@ namespace SyvoDex.Transactions
             {
                 if (FI_SessionLib.Constants.LoginUserOptions.AccEnableSchemes)
                 {
-                    var bfd = _dexph.GetBFD("B1", configData);
+                    var bfd = _dexph.GetBFD("Body", configData);
                     var items = _dexph.GetBodyDataSource(bfd);
                     if (items != null && items.Count > 0)
                     {
