@@ -425,7 +425,8 @@ namespace CalroVio.Enums
         Charges = 185,
         ChargesAndDeductions = 186,
         ChargesandDeductions = 187,
-        ChargesDeductions = 188,
+        [Description("Charges Deductions")]
+        ChargesDeductions = CD,
         ChargesDeductionsTab = 189,
         ChargesDeductionsTaxes = 190,
         ChargesDeductionTaxes = 191,
@@ -488,7 +489,8 @@ namespace CalroVio.Enums
         HSNSummary = 248,
         HSNTaxSumButtonUC = 249,
         HSNTaxSummary = 250,
-        ImportCosts = 251,
+        [Description("Import Costs")]
+        ImportCosts = IC,
         InvoicesSearch = 252,
         JobCardDetails = 253,
         JOBCARD_DETAILS_WINDOW = 254,
@@ -502,7 +504,8 @@ namespace CalroVio.Enums
         PayComponentCalcuations = 262,
         PayComponentFinal = 263,
         PayComponents = 264,
-        Payments = 265,
+        [Description("Payments")]
+        Payments = Pay,
         Payroll = 266,
         PostDesc = 267,
         Productmulti_ExchangeMode = 268,
