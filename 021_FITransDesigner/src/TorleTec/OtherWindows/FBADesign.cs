@@ -83,14 +83,14 @@ namespace FI_TransDesigner.OtherWindows
         }
 
         /// <summary>
-        /// Returns one entry that enables pending set-off on BodyTab1. Pendings are matched on
+        /// Returns one entry that enables pending set-off on the Bills Adjustments grid. Pendings are matched on
         /// BillId, and VocTypeId serves as the pending id.
         /// </summary>
         public List<ScreenLevelFunctionalityData> GetFunctionality(FTransFeaturesData configData)
         {
             List<ScreenLevelFunctionalityData> listData = new List<ScreenLevelFunctionalityData>();
             ScreenLevelFunctionalityData _screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
-            _screenLevelFunctionalityData.address = FTabs.BodyTab1.ToString();
+            _screenLevelFunctionalityData.address = FTabs.BillsAdjustments.ToString();
             TransPendingsSettoffData _transPendingsSettoffData = new TransPendingsSettoffData(0);
             _transPendingsSettoffData.Key = FCols.BillId.ToString();
             _transPendingsSettoffData.PendingSetoffValue = FCols.BillId.ToString();
