@@ -53,7 +53,7 @@ namespace LanvaTo.Masters
             // the existing MasterTypeId is used as is.
             if (fmData.MenuItemId == 0)
             {
-                fmData.MenuItemId = Convert.ToInt32(MstTypeId.Account);
+                fmData.MenuItemId = Convert.ToInt32(MstTypeId.Accounts);
                 this.MasterTypeId = Convert.ToInt32(MstTypeId.AccountMst);
             }
 

@@ -688,13 +688,13 @@ namespace CalroVio.Enums
         FMCG_DummyBatchCreations = -120,
 
         // Named by the setup and release-update parts.
-        AgentType,
-        ConsigneeReceiptType,
-        FluidStatus,
-        Ledger,
-        ModeOfPayment,
-        ProductUnits,
-        ScreenBasedGroups,
+        AgentType = -119,
+        ConsigneeReceiptType = -118,
+        FluidStatus = -117,
+        Ledger = 110, // MstTypeGroups.AccountsGroup: the TCS account combo's group
+        ModeOfPayment = -115,
+        ProductUnits = -114,
+        ScreenBasedGroups = -113,
         _1702_Payroll_Master_ManageLeaveTypes = 1702,
         _1726_Payroll_Master_ManageComponents = 1726,
         _1732_PayRoll_Master_ManageBasis = 1732,
@@ -705,25 +705,25 @@ namespace CalroVio.Enums
         _1743_PayRoll_Master_ManageSalaryRevision = 1743,
         // Named by callers in the other parts.
         Account = 1000127,
-        AccountLedgerId = 1000128,
+        AccountLedgerId = 110, // MstTypeGroups.AccountsGroup: the payroll 'Employee Account' picker's group
         AccountMemo = 1000129,
-        AccountMst = 1000130,
+        AccountMst = Accounts,
         AccountNameEntryMaster = 1000131,
-        AccountsMstList = 1000132,
+        AccountsMstList = Accounts,
         Agent = 1000133,
-        AllAccounts = 1000134,
-        AllAccountsWithPartyBalances = 1000135,
-        ALlBankODAccountsWithPartyBalances = 1000136,
-        AllCashBankOD = 1000137,
-        AllControlAccountsWithPartyBalances = 1000138,
-        AllCustomerAccountsWithCashBankODAccounts = 1000139,
-        AllIncomeAccountsWithPartyBalances = 1000140,
-        AllNonPartyAccountsWithPartyBalances = 1000141,
-        AllPartiesWithCashBankOD = 1000142,
-        AllPartiesWithPartyBalances = 1000143,
-        AllPurchaseAccountsWithInventoryWithPartyBalances = 1000144,
-        AllSupplierAccountsWithCashBankODAccounts = 1000145,
-        AllTaxAccountsWithPartyBalances = 1000146,
+        AllAccounts = 101, // the same ladder's last selector, the accounts group plus one more type
+        AllAccountsWithPartyBalances = 1, // the accounts selector of the first commit's name-search ladder (019 ProfitAndLossReportViewModel): AccountsGroup
+        ALlBankODAccountsWithPartyBalances = 24, // the same ladder's BANKODASSETSACCOUNTSGROUP
+        AllCashBankOD = 6, // the same ladder's cash, bank and OD selector
+        AllControlAccountsWithPartyBalances = 25, // the same ladder's CONTROLACCOUNTSGROUP
+        AllCustomerAccountsWithCashBankODAccounts = 22, // the same ladder's CUSTOMERSWITHCASHBANKODACCOUNTS
+        AllIncomeAccountsWithPartyBalances = 11, // the same ladder's income accounts selector
+        AllNonPartyAccountsWithPartyBalances = 3, // the same ladder's non-party accounts selector
+        AllPartiesWithCashBankOD = 5, // the same ladder's parties with cash, bank and OD selector
+        AllPartiesWithPartyBalances = 2, // the same ladder's parties selector
+        AllPurchaseAccountsWithInventoryWithPartyBalances = 26, // the same ladder's PURCHASEACCOUNTSWITHINVENTORYGROUP
+        AllSupplierAccountsWithCashBankODAccounts = 23, // the same ladder's SUPPLIERSWITHCASHBANKODACCOUNTS
+        AllTaxAccountsWithPartyBalances = 4, // the same ladder's tax accounts selector
         AltUnit = 1000147,
         Assortment = 1000148,
         AttendanceType = 1000149,
@@ -757,7 +757,7 @@ namespace CalroVio.Enums
         Category = 1000175,
         CategoryGroup = 1000176,
         CategoryId = 1000177,
-        CategoryMstTypeId = 1000178,
+        CategoryMstTypeId = CustomerCategory,
         Category_Show = 1000179,
         ChassisPrefix = 1000180,
         City = 1000181,
@@ -781,10 +781,10 @@ namespace CalroVio.Enums
         CurrentAssets = 20, // the accounts tree's 'Current Assets'
         CurrentLiabilities = 21, // the accounts tree's 'Current Liabilities'
         CurrentProfits = 1000201,
-        Customer = 1000202,
+        Customer = CustomerAccounts,
         CustomerArea = 1000203,
-        CustomerMst = 1000204,
-        Customers = 1000205,
+        CustomerMst = CustomerAccounts,
+        Customers = CustomerAccounts,
         CustomerSupplierType = 1000206,
         CYRARELDefBrand = 1000207,
         CYRARELDefCategory = 1000208,
@@ -807,7 +807,7 @@ namespace CalroVio.Enums
         EMS_DET_UNIT = 1000225,
         EMS_EXECUTIVE = 1000226,
         EMS_PQ_PRICE_LIST = 1000227,
-        EMS_PURCHASE_ACCOUNT = 1000228,
+        EMS_PURCHASE_ACCOUNT = PurchaseAccounts,
         EMS_RAW_UNIT = 1000229,
         EMS_STATE = 1000230,
         EMS_TRANSPORTER = 1000231,
@@ -842,7 +842,7 @@ namespace CalroVio.Enums
         Gender = 1000258,
         GeneralLedger = 1000259,
         GiftVoucher = 1000260,
-        Gr_Proc = 1000261,
+        Gr_Proc = Accounts,
         GSPModeOfTransportation = 1000262,
         GSPVehicleType = 1000263,
         GSP_ModeOfTransportation = 1000264,
@@ -889,8 +889,8 @@ namespace CalroVio.Enums
         MstCustomerGroup = 1000307,
         MstLocation = 1000308,
         MsTMaritalStatus = 1000309,
-        MstPurchaseAccount = 1000310,
-        MstSalesAccount = 1000311,
+        MstPurchaseAccount = PurchaseAccounts,
+        MstSalesAccount = SalesAccounts,
         MstSalesPriceType = 1000312,
         mstTypeId_BranchSKU = 1000313,
         Mst_ASM_ProductDetails_VehicleModel = 1000314,
@@ -904,9 +904,9 @@ namespace CalroVio.Enums
         Office = 1000322,
         OpeningStock = 1000323,
         ORNAMENTS = 1000324,
-        Other = 1000325,
+        Other = Accounts,
         OtherCode = 1000326,
-        Party = 1000327,
+        Party = 104, // MstTypeGroups.PartiesGroup: the 'Party' filters and lists
         PartyType = 1000328,
         Pattern = 1000329,
         Pattern_Show = 1000330,
@@ -953,12 +953,12 @@ namespace CalroVio.Enums
         Prod_Products = 1000371,
         ProfitAndLoss = ProfitandLossAppropriation,
         ProfitAndLossAccounts = ProfitandLossAppropriation,
-        PurchaseAccount = 1000374,
+        PurchaseAccount = PurchaseAccounts,
         Quantity = 1000376,
         RoundoffBarcodeRate = 1000377,
         RoundoffBarcodeRates = 1000378,
         Sales = 1000379,
-        SalesAccount = 1000380,
+        SalesAccount = SalesAccounts,
         SalesmanGroup = 1000381,
         SalesmanMasterType = 1000382,
         Select_School_Features = 1000383,
@@ -975,7 +975,7 @@ namespace CalroVio.Enums
         SizeSet = 1000393,
         SizeSetGroup = 1000394,
         Sizes_Show = 1000395,
-        SmartInvoiceSupplier = 1000396,
+        SmartInvoiceSupplier = SupplierAccounts,
         SocSectionAccounts = 1000397,
         Stage = 1000398,
         STATE = 1000399,
@@ -994,8 +994,8 @@ namespace CalroVio.Enums
         SubTypeGroup = 1000412,
         Sub_Category_Show = 1000413,
         Sub_Types_Show = 1000414,
-        SundryCreditors = 1000415,
-        SupplierMst = 1000416,
+        SundryCreditors = SupplierAccounts,
+        SupplierMst = SupplierAccounts,
         TabWise = 1000417,
         TaxClass = 1000418,
         TaxClassGroup = 1000419,
@@ -1055,7 +1055,7 @@ namespace CalroVio.Enums
         MemberType = 1000473,
         IndianStates = 1000474,
         ProductGroups = 1000475,
-        CREDIT_ACCOUNT = 1000476,
+        CREDIT_ACCOUNT = Products, // 1119, as the first-commit comment in ConfigurationHelper.2 gives it
         Item_Type = 1000477,
         GodFather = 1000478,
         GroupMaster = 1000479,

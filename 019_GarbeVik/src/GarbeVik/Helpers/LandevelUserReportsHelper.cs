@@ -2428,7 +2428,7 @@ namespace GarbeVik.Helpers
             }
             if (party == 1)
             {
-                colList.Add(new LandevelReportColumnsData() { ColumnName = "AccountId", DataType = "Combo", Position = colList.Count(), Caption = "Account", MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.Account) } });
+                colList.Add(new LandevelReportColumnsData() { ColumnName = "AccountId", DataType = "Combo", Position = colList.Count(), Caption = "Account", MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeGroups.AccountsGroup) } });
             }
             if (bulkPrint == 1)
             {

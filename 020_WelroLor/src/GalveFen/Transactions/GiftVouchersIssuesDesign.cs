@@ -61,7 +61,7 @@ namespace GalveFen.Transactions
 
             // Income
             TransColumnPropertiesData account = new FIAccount(configData.HeaderColsList.Count(), hfd1.address, true,
-                                                Convert.ToInt32(MstTypeId.Account)).colData;
+                                                Convert.ToInt32(MstTypeGroups.AccountsGroup)).colData;
             account.Caption = "Income A/C";
             configData.HeaderColsList.Add(account);
 
@@ -182,7 +182,7 @@ namespace GalveFen.Transactions
                 {
                     ColumnName = FGVColumns.IncomeAccount.ToString(),
                     DataType = FDataTypes.Mst.ToString(),
-                    MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeId.Account) },
+                    MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.AccountsGroup) },
                     Position = position,
                     Address = address,
                     Caption = "Income Account",
