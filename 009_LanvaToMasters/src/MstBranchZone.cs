@@ -22,7 +22,7 @@ namespace LanvaTo.Masters
                 TableName = MstTableNames.MstBranchZones.ToString(),
                 MstTypeGroup = new MstType()
                 {
-                    Id = (long)CalroVio.Enums.MstTypeId.Type
+                    Id = (long)CalroVio.Enums.MstTypeId.BranchZones
                 },
                 TableColumnName = MstColNames.BranchZoneId.ToString(),
                 Caption = "Branch Zone",

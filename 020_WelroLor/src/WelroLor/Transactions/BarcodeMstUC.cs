@@ -47,7 +47,7 @@ order by fb.Barcode, r.BId";
             {
                 options.Add(new LandevelReportColumnsData { ColumnName = button.ToString(), DataType = LandevelDataTypes.ButtonEdit.ToString(), Position = options.Count, Width = 60 });
             }
-            options.Add(new LandevelReportColumnsData { ColumnName = BarcodesMstEnum.BranchId.ToString(), DataType = "Combo", Caption = "Branch", Position = options.Count, Width = 180, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.BranchId) } });
+            options.Add(new LandevelReportColumnsData { ColumnName = BarcodesMstEnum.BranchId.ToString(), DataType = "Combo", Caption = "Branch", Position = options.Count, Width = 180, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.Branches) } });
             options.Add(new LandevelReportColumnsData { ColumnName = BarcodesMstEnum.New.ToString(), DataType = LandevelDataTypes.ButtonEdit.ToString(), Position = options.Count, Width = 60 });
             if (isOffline)
             {

@@ -23,7 +23,7 @@ namespace EvnoVel.Masters.PayrollColumns
                 ColumnName = Helpers.PRColNames.DisableCalc.ToString(),
                 DataType = FDataTypes.ComboBox.ToString(),
                 TableName= Helpers.PMstTableNames.ChitFundAgrementBody.ToString(),
-                MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeId.BranchId) },
+                MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeId.BranchZones) },
                 Caption = "Branch Zone",
                 TableColumnName = Helpers.PRColNames.ChitNameId.ToString(),
                 Position = position,

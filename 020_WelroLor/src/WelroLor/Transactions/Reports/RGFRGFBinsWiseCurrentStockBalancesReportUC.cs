@@ -118,7 +118,7 @@ namespace WelroLor.Transactions.Reports
             List<FusilReportColumnsData> columnDataList = new List<FusilReportColumnsData>();
             // The branch filter allows several branches to be picked, and its list is filled from
             // the branch master type.
-            columnDataList.Add(new FusilReportColumnsData { ColumnName = "BranchId", DataType = "Combo", MultiSelection = 1, Position = columnDataList.Count, Caption = "Branch", Width = 180, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.BranchId) } });
+            columnDataList.Add(new FusilReportColumnsData { ColumnName = "BranchId", DataType = "Combo", MultiSelection = 1, Position = columnDataList.Count, Caption = "Branch", Width = 180, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.Branches) } });
             columnDataList.Add(new FusilReportColumnsData { ColumnName = "View", DataType = "Button", Position = columnDataList.Count});
             return columnDataList;
         }
