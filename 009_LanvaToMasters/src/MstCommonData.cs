@@ -503,7 +503,7 @@ namespace LanvaTo.Masters
             {
                 ColumnName = MstColNames.ColorId.ToString(),
                 DataType = FDataTypes.ComboBox.ToString(),
-                MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeId.Colors) },
+                MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeId.ProductColors) },
                 TableName = MstTableNames.MstVehicleInfo.ToString(),
                 TableColumnName = MstColNames.ColorId.ToString(),
                 Caption = "Color",

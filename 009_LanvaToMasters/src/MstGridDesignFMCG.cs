@@ -35,7 +35,7 @@ namespace LanvaTo.Masters
                
                 TableName = MstTableNames.MstAttributes.ToString(),
                 TableColumnName = MstColNames.TypeId.ToString(),
-                MstTypeGroup = new CalveRel.Constants.MstType { Id = (Int64)MstTypeId.Type },
+                MstTypeGroup = new CalveRel.Constants.MstType { Id = (Int64)MstTypeId.ProductTypes },
 
                 Caption = "Type",
                 Position = position,

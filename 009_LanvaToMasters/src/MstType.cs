@@ -23,7 +23,7 @@ namespace LanvaTo.Masters
                 TableColumnName = MstColNames.TypeId.ToString(),
                 MstTypeGroup = new MstType()
                 {
-                    Id = (long)CalroVio.Enums.MstTypeId.Type
+                    Id = (long)CalroVio.Enums.MstTypeId.ProductTypes
                 },
                 Caption = "Type",
                 Position = position,

@@ -370,7 +370,7 @@ namespace BelveRel.ERPTransactions
                 Caption = "Category",
                 DataType = LandevelDataTypes.Struct.ToString(),
                 Position = data.Count,
-                MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.ProductCategory) }
+                MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.ProductCategories) }
             });
             data.Add(new LandevelReportColumnsData()
             {

@@ -24,7 +24,7 @@ namespace PelbeRio.Masters
                 TableColumnName = AutoMstCols.ColorId.ToString(),
                 MstTypeGroup = new MstType()
                 {
-                    Id = Convert.ToInt64(MstTypeId.Colors)
+                    Id = Convert.ToInt64(MstTypeId.ProductColors)
                 },
                 Position = position,
                 Address = address,

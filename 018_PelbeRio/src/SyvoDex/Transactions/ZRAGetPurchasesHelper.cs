@@ -186,7 +186,7 @@ namespace SyvoDex.Transactions
                                         }
                                         if (prdClassMasterId == 0)
                                         {
-                                            prdClassMasterId = new CommonHelper().MasterCreation(Convert.ToInt32(MstTypeId.ProductCategory), rows.ItemClsCd);
+                                            prdClassMasterId = new CommonHelper().MasterCreation(Convert.ToInt32(MstTypeId.ProductHSN), rows.ItemClsCd);
                                         }
 
                                         //VATCat MasterId

@@ -133,7 +133,7 @@ namespace WelroLor.Transactions
                 Position = reportOptionsList.Count,
 				Width = 100,
 				IsHidden = true,
-				MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.Type) },
+				MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.ProductTypes) },
 			});
 
 			reportOptionsList.Add(new FusilReportColumnsData
