@@ -801,7 +801,7 @@ namespace TellaDex.Helpers
                 case (long)MstTypeId.MaritalStatus:
                     return GetMartialStatusList();
 
-                case (long)MstTypeId.InsuranceTypes:
+                case (long)FMstTypeId.InsuranceType:
                     return GetInsuranceTypesList();
 
                 default:

@@ -211,7 +211,7 @@ namespace EvnoVel.Transactions
                 ColumnName = LAEnum.YearId.ToString(),
                 DataType = FDataTypes.AutoFill.ToString(),
                 Caption = "Year",
-                MstTypeGroup = new MstType() { Id =Convert.ToInt64( MstTypeId.Year)},
+                MstTypeGroup = new MstType() { Id =Convert.ToInt64( MstTypeId.Years)},
                 Position = position,
                 Address = address,
                 IsRequired=true,

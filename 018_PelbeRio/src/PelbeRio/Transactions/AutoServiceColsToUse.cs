@@ -437,7 +437,7 @@ namespace PelbeRio.Transactions
                 Caption = "Appointment Type",
                 Width = 200,
                 IsReadOnly = isReadOnly,
-                MstTypeGroup = new MstType() { Id = (long)MstTypeId.InsuranceTypes },
+                MstTypeGroup = new MstType() { Id = (long)MstTypeId.Auto_AppointmentTypes },
                 TableName = AutoTables.FI_Trans_Auto_ServiceAppointmentHeader.ToString(),
                 TableColumnName = AutoTransCols.AppointmentTypeId.ToString()
             };

@@ -226,7 +226,7 @@ namespace GarbeVik.DynamicAddedReports
             List<LandevelReportColumnsData> lstOptions = new List<LandevelReportColumnsData>();
             // Position is taken from lstOptions.Count before each Add, so positions run 0, 1, 2 …
             // in insertion order. Reordering these lines also reorders the options.
-            lstOptions.Add(new LandevelReportColumnsData() { ColumnName = ((FCols)286).ToString(), Caption = "Financial Year", DataType = ((LandevelDataTypes)8).ToString(), Position = lstOptions.Count, MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.Year) } });
+            lstOptions.Add(new LandevelReportColumnsData() { ColumnName = ((FCols)286).ToString(), Caption = "Financial Year", DataType = ((LandevelDataTypes)8).ToString(), Position = lstOptions.Count, MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.FinancialYear) } });
             lstOptions.Add(new LandevelReportColumnsData() { ColumnName = ((FCols)161).ToString(), IsHidden = true, Caption = "From Date", DataType = ((LandevelDataTypes)1).ToString(), Position = lstOptions.Count });
             lstOptions.Add(new LandevelReportColumnsData() { ColumnName = ((FCols)162).ToString(), IsHidden = true, Caption = "To Date", DataType = ((LandevelDataTypes)1).ToString(), Position = lstOptions.Count });
             // Branch is hidden but multi-select. Its values are read back by the View handler
