@@ -32,6 +32,7 @@ namespace System.Windows.Media
     public sealed class Colors
     {
         public static Color Bisque { get; }
+        public static Color LightGreen { get; }
     }
     public class FontFamily
     {

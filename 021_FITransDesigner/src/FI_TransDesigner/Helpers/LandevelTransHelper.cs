@@ -179,23 +179,23 @@ namespace FI_TransDesigner.Helpers
             }
             if (taxRates)
             {
-                long accountId = rowData.GetCMDTValue(FCols.CDAccount.ToString()).Id;
+                long accountId = rowData.GetCMDTValue(FCols.AccountId.ToString()).Id;
                 long deliveryLocId = parentData != null && parentData._MyDict.ContainsKey(FCols.PartyAddId.ToString()) ? parentData.GetCMDTValue(FCols.PartyAddId.ToString()).Id : 0;
                 Dictionary<string, object> rates = GetProductTaxRatesForAccounts(deliveryLocId, GetParentDate(parentData), accountId);
-                rowData.AssignKeyValue(FCols.CGSTPer.ToString(), rates.ContainsKey(FCols.CGSTPercent.ToString()) ? rates[FCols.CGSTPercent.ToString()] : 0m);
-                rowData.AssignKeyValue(FCols.SGSTPer.ToString(), rates.ContainsKey(FCols.SGSTPercent.ToString()) ? rates[FCols.SGSTPercent.ToString()] : 0m);
-                rowData.AssignKeyValue(FCols.IGSTPer.ToString(), rates.ContainsKey(FCols.IGSTPercent.ToString()) ? rates[FCols.IGSTPercent.ToString()] : 0m);
+                rowData.AssignKeyValue(FCols.CDCGSTRate.ToString(), rates.ContainsKey(FCols.CGSTPercent.ToString()) ? rates[FCols.CGSTPercent.ToString()] : 0m);
+                rowData.AssignKeyValue(FCols.CDSGSTRate.ToString(), rates.ContainsKey(FCols.SGSTPercent.ToString()) ? rates[FCols.SGSTPercent.ToString()] : 0m);
+                rowData.AssignKeyValue(FCols.CDIGSTRate.ToString(), rates.ContainsKey(FCols.IGSTPercent.ToString()) ? rates[FCols.IGSTPercent.ToString()] : 0m);
             }
-            decimal net = rowData.GetDecimalTValue(FCols.ChargesAmtOC.ToString()) - rowData.GetDecimalTValue(FCols.DedAmtOC.ToString());
-            decimal cgst = Math.Round(net * rowData.GetDecimalTValue(FCols.CGSTPer.ToString()) / 100, 2);
-            decimal sgst = Math.Round(net * rowData.GetDecimalTValue(FCols.SGSTPer.ToString()) / 100, 2);
-            decimal igst = Math.Round(net * rowData.GetDecimalTValue(FCols.IGSTPer.ToString()) / 100, 2);
+            decimal net = rowData.GetDecimalTValue(FCols.CDCharges.ToString()) - rowData.GetDecimalTValue(FCols.CDDeductions.ToString());
+            decimal cgst = Math.Round(net * rowData.GetDecimalTValue(FCols.CDCGSTRate.ToString()) / 100, 2);
+            decimal sgst = Math.Round(net * rowData.GetDecimalTValue(FCols.CDSGSTRate.ToString()) / 100, 2);
+            decimal igst = Math.Round(net * rowData.GetDecimalTValue(FCols.CDIGSTRate.ToString()) / 100, 2);
             decimal total = net + cgst + sgst + igst;
-            rowData.AssignKeyValue(FCols.NettAmt.ToString(), net);
-            rowData.AssignKeyValue(FCols.CGSTAmt.ToString(), cgst);
-            rowData.AssignKeyValue(FCols.SGSTAmt.ToString(), sgst);
-            rowData.AssignKeyValue(FCols.IGSTAmt.ToString(), igst);
-            rowData.AssignKeyValue(FCols.TotalAmt.ToString(), total);
+            rowData.AssignKeyValue(FCols.CDAV.ToString(), net);
+            rowData.AssignKeyValue(FCols.CDCGST.ToString(), cgst);
+            rowData.AssignKeyValue(FCols.CDSGST.ToString(), sgst);
+            rowData.AssignKeyValue(FCols.CDIGST.ToString(), igst);
+            rowData.AssignKeyValue(FCols.CDTotalCharges.ToString(), total);
             rowData.AssignKeyValue(FCols.ValueincBal.ToString(), total + rowData.GetDecimalTValue(FCols.BalanceToAdjust.ToString()));
         }
 

@@ -111,17 +111,17 @@ namespace FI_TransDesigner.OtherWindows
             // posts the same column only as a credit.
             var fSGSTCol = new FTransLedgerData(0)
             {
-                Key = FCols.CDSGSTAccLedCol.ToString(),
+                Key = FCols.CDSGST.ToString(),
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
-                AccountId = FCols.CDAccount.ToString(),
+                AccountId = FCols.AccountId.ToString(),
                 AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDSGSTAccId.ToString(),
                 ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
                 PryContraAccIdTabName = FTabs.B1.ToString(),
-                Debit = FCols.CDSGSTAccLedCol.ToString(),
-                Narration = FCols.Narration.ToString(),
+                Debit = FCols.CDSGST.ToString(),
+                Narration = FCols.CDNarration.ToString(),
                 NarrationTabName = FTabs.B1.ToString(),
                 DebitTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsSGSTTaxId.ToString()
@@ -130,18 +130,18 @@ namespace FI_TransDesigner.OtherWindows
 
             var fCGSTCol = new FTransLedgerData(0)
             {
-                Key = FCols.CDCGSTAccLedCol.ToString(),
+                Key = FCols.CDCGST.ToString(),
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
-                AccountId = FCols.CDAccount.ToString(),
+                AccountId = FCols.AccountId.ToString(),
                 AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDCGSTAccId.ToString(),
                 ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
                 PryContraAccIdTabName = FTabs.B1.ToString(),
-                Debit = FCols.CDCGSTAccLedCol.ToString(),
+                Debit = FCols.CDCGST.ToString(),
                 DebitTabName = FTabs.B1.ToString(),
-                Narration = FCols.Narration.ToString(),
+                Narration = FCols.CDNarration.ToString(),
                 NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsCGSTTaxId.ToString()
             };
@@ -149,39 +149,39 @@ namespace FI_TransDesigner.OtherWindows
 
             var fIGSTCol = new FTransLedgerData(0)
             {
-                Key = FCols.CDIGSTAccLedCol.ToString(),
+                Key = FCols.CDIGST.ToString(),
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
-                AccountId = FCols.CDAccount.ToString(),
+                AccountId = FCols.AccountId.ToString(),
                 AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDIGSTAccId.ToString(),
                 ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
                 PryContraAccIdTabName = FTabs.B1.ToString(),
-                Debit = FCols.CDIGSTAccLedCol.ToString(),
+                Debit = FCols.CDIGST.ToString(),
                 DebitTabName = FTabs.B1.ToString(),
-                Narration = FCols.Narration.ToString(),
+                Narration = FCols.CDNarration.ToString(),
                 NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsIGSTTaxId.ToString()
             };
             s._screenLevelLedgerList.Add(fIGSTCol);
 
-            // On sales, the contra posting debits from CDAccSourceDebit and credits from
-            // CDContraLedColAmt. The purchase version reverses these two sources.
+            // On sales, the contra posting debits from CDDeductions and credits from
+            // CDCharges. The purchase version reverses these two sources.
             var fContraLedCol = new FTransLedgerData(0)
             {
-                Key = FCols.CDContraLedCol.ToString(),
+                Key = FCols.CharDedSum.ToString(),
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
-                AccountId = FCols.CDAccount.ToString(),
+                AccountId = FCols.AccountId.ToString(),
                 AccountIdTabName = FTabs.B1.ToString(),
-                ContraAccountId = FCols.CDLedgerContraAccountId.ToString(),
+                ContraAccountId = FCols.LedgerContraAccount.ToString(),
                 ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
                 PryContraAccIdTabName = FTabs.B1.ToString(),
-                Debit = FCols.CDAccSourceDebit.ToString(),
+                Debit = FCols.CDDeductions.ToString(),
                 DebitTabName = FTabs.B1.ToString(),
-                Credit = FCols.CDContraLedColAmt.ToString(),
+                Credit = FCols.CDCharges.ToString(),
                 CreditTabName = FTabs.B1.ToString(),
                 Narration = FCols.CDNarration.ToString(),
                 NarrationTabName = FTabs.B1.ToString(),
@@ -204,18 +204,18 @@ namespace FI_TransDesigner.OtherWindows
             s.address = FTabs.B1.ToString();
             var fSGSTCol = new FTransLedgerData(0)
             {
-                Key = FCols.CDSGSTAccLedCol.ToString(),
+                Key = FCols.CDSGST.ToString(),
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
-                AccountId = FCols.CDAccount.ToString(),
+                AccountId = FCols.AccountId.ToString(),
                 AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDSGSTAccId.ToString(),
                 ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
                 PryContraAccIdTabName = FTabs.B1.ToString(),
-                Credit = FCols.CDSGSTAccLedCol.ToString(),
+                Credit = FCols.CDSGST.ToString(),
                 CreditTabName = FTabs.B1.ToString(),
-                Narration = FCols.Narration.ToString(),
+                Narration = FCols.CDNarration.ToString(),
                 NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsSGSTTaxId.ToString()
             };
@@ -223,18 +223,18 @@ namespace FI_TransDesigner.OtherWindows
 
             var fCGSTCol = new FTransLedgerData(0)
             {
-                Key = FCols.CDCGSTAccLedCol.ToString(),
+                Key = FCols.CDCGST.ToString(),
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
-                AccountId = FCols.CDAccount.ToString(),
+                AccountId = FCols.AccountId.ToString(),
                 AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDCGSTAccId.ToString(),
                 ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
                 PryContraAccIdTabName = FTabs.B1.ToString(),
-                Credit = FCols.CDCGSTAccLedCol.ToString(),
+                Credit = FCols.CDCGST.ToString(),
                 CreditTabName = FTabs.B1.ToString(),
-                Narration = FCols.Narration.ToString(),
+                Narration = FCols.CDNarration.ToString(),
                 NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsCGSTTaxId.ToString()
             };
@@ -242,39 +242,39 @@ namespace FI_TransDesigner.OtherWindows
 
             var fIGSTCol = new FTransLedgerData(0)
             {
-                Key = FCols.CDIGSTAccLedCol.ToString(),
+                Key = FCols.CDIGST.ToString(),
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
-                AccountId = FCols.CDAccount.ToString(),
+                AccountId = FCols.AccountId.ToString(),
                 AccountIdTabName = FTabs.B1.ToString(),
                 ContraAccountId = FTransCols.CDIGSTAccId.ToString(),
                 ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
                 PryContraAccIdTabName = FTabs.B1.ToString(),
-                Credit = FCols.CDIGSTAccLedCol.ToString(),
+                Credit = FCols.CDIGST.ToString(),
                 CreditTabName = FTabs.B1.ToString(),
-                Narration = FCols.Narration.ToString(),
+                Narration = FCols.CDNarration.ToString(),
                 NarrationTabName = FTabs.B1.ToString(),
                 TabId = LedgerTabIds.ChargesDeductionsIGSTTaxId.ToString()
             };
             s._screenLevelLedgerList.Add(fIGSTCol);
 
-            // On purchase, CDContraLedColAmt is the debit and CDAccSourceDebit is the credit, the
+            // On purchase, CDCharges is the debit and CDDeductions is the credit, the
             // reverse of the sales assignment.
             var fContraLedCol = new FTransLedgerData(0)
             {
-                Key = FCols.CDContraLedCol.ToString(),
+                Key = FCols.CharDedSum.ToString(),
                 Date = FCols.VoucherDate.ToString(),
                 BranchId = FCols.BranchId.ToString(),
-                AccountId = FCols.CDAccount.ToString(),
+                AccountId = FCols.AccountId.ToString(),
                 AccountIdTabName = FTabs.B1.ToString(),
-                ContraAccountId = FCols.CDLedgerContraAccountId.ToString(),
+                ContraAccountId = FCols.LedgerContraAccount.ToString(),
                 ContraAccountIdTabName = FTabs.B1.ToString(),
                 PryContraAccId = FTransCols.PryContraAccId.ToString(),
                 PryContraAccIdTabName = FTabs.B1.ToString(),
-                Debit = FCols.CDContraLedColAmt.ToString(),
+                Debit = FCols.CDCharges.ToString(),
                 DebitTabName = FTabs.B1.ToString(),
-                Credit = FCols.CDAccSourceDebit.ToString(),
+                Credit = FCols.CDDeductions.ToString(),
                 CreditTabName = FTabs.B1.ToString(),
                 Narration = FCols.CDNarration.ToString(),
                 NarrationTabName = FTabs.B1.ToString(),

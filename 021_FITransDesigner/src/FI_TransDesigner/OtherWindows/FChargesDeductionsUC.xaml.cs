@@ -63,7 +63,7 @@ namespace FI_TransDesigner.OtherWindows
             // values.
             if (memberData.Count == 1)
             {
-                memberData[0].AssignKeyValue(FCols.ToAccAccAccountLoadingOrDetailedDisplyVal.ToString(), _rowData.GetCMDTValue(partyName));
+                memberData[0].AssignKeyValue(FCols.LedgerContraAccount.ToString(), _rowData.GetCMDTValue(partyName));
                 memberData[0].AddMemberToDict(FTransCols.PryContraAccId.ToString(), FDataTypes.Long.ToString(), _rowData.GetCMDTValue(FCols.TaxTexesAccId.ToString()));
                 memberData[0].AssignKeyValue(FTransCols.CDCGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.CGSTAccId.ToString()));
                 memberData[0].AssignKeyValue(FTransCols.CDSGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.SGSTPayableAccId.ToString()));
@@ -207,7 +207,7 @@ namespace FI_TransDesigner.OtherWindows
                         BFD bfd = _fdh.GetBFD(existConfigData.BfdList[i].address, _configData);
                         // Select with ToList is used only for the side effect on each row; the
                         // resulting lists are discarded.
-                        memberData.Select(x => { x.AssignKeyValue(FCols.ToAccAccAccountLoadingOrDetailedDisplyVal.ToString(), _rowData.GetCMDTValue(partyName)); return x; }).ToList();
+                        memberData.Select(x => { x.AssignKeyValue(FCols.LedgerContraAccount.ToString(), _rowData.GetCMDTValue(partyName)); return x; }).ToList();
                         memberData.Select(x => { x.AddMemberToDict(FTransCols.PryContraAccId.ToString(), FDataTypes.Long.ToString(), _rowData.GetCMDTValue(FCols.TaxTexesAccId.ToString())); return x; }).ToList();
                         memberData.Select(x => { x.AssignKeyValue(FTransCols.CDCGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.CGSTAccId.ToString())); return x; }).ToList();
                         memberData.Select(x => { x.AssignKeyValue(FTransCols.CDSGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.SGSTPayableAccId.ToString())); return x; }).ToList();
@@ -229,7 +229,7 @@ namespace FI_TransDesigner.OtherWindows
             {
                 switch(columnData.ColumnName)
                 {
-                    case "CDAccount":
+                    case "AccountId":
                         new LandevelTransHelper().CalculateChargesDeductionsTaxes(rowData, _rowData,true);
                         break;
                     case "CDCharges":
@@ -237,7 +237,7 @@ namespace FI_TransDesigner.OtherWindows
                         // both values are positive, so a row does not keep both.
                         if (rowData.GetDecimalTValue(FCols.BalanceToAdjust.ToString())>0)
                         {
-                            if (rowData.GetDecimalTValue(FCols.ChargesAmtOC.ToString()) > 0)
+                            if (rowData.GetDecimalTValue(FCols.CDCharges.ToString()) > 0)
                             {
                                 rowData.AssignKeyValue(FCols.BalanceToAdjust.ToString(), 0m);
                             }
@@ -247,12 +247,12 @@ namespace FI_TransDesigner.OtherWindows
                     case "CDDeductions":
                         // The reverse rule applies here: a positive BalanceToAdjust clears both
                         // the charges and the deduction amounts when charges are positive.
-                        if (rowData.GetDecimalTValue(FCols.ChargesAmtOC.ToString()) > 0)
+                        if (rowData.GetDecimalTValue(FCols.CDCharges.ToString()) > 0)
                         {
                             if (rowData.GetDecimalTValue(FCols.BalanceToAdjust.ToString()) > 0)
                             {
-                                rowData.AssignKeyValue(FCols.ChargesAmtOC.ToString(), 0m);
-                                rowData.AssignKeyValue(FCols.DedAmtOC.ToString(), 0m);
+                                rowData.AssignKeyValue(FCols.CDCharges.ToString(), 0m);
+                                rowData.AssignKeyValue(FCols.CDDeductions.ToString(), 0m);
                             }
                         }
                         // Unlike the account and charges columns, this column passes false to the
@@ -278,7 +278,7 @@ namespace FI_TransDesigner.OtherWindows
             FTransDynamicData newRowData_Body = _dh.NewRowData(bfd);
             if (newRowData_Body!=null)
             {
-                newRowData_Body.AssignKeyValue(FCols.ToAccAccAccountLoadingOrDetailedDisplyVal.ToString(), _rowData.GetCMDTValue(partyName));
+                newRowData_Body.AssignKeyValue(FCols.LedgerContraAccount.ToString(), _rowData.GetCMDTValue(partyName));
                 newRowData_Body.AddMemberToDict(FTransCols.PryContraAccId.ToString(), FDataTypes.Long.ToString(), _rowData.GetCMDTValue(FCols.TaxTexesAccId.ToString()));
                 newRowData_Body.AssignKeyValue(FTransCols.CDCGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.CGSTAccId.ToString()));
                 newRowData_Body.AssignKeyValue(FTransCols.CDSGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.SGSTPayableAccId.ToString()));
