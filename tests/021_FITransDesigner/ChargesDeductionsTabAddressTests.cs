@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Reflection;
 using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
@@ -52,6 +53,21 @@ namespace Tests.FITransDesigner
             Assert.Contains(insert + "(15,0,31,62,62,9,0,99,'PRY'),(15,0,62,31,31,0,9,99,'REV')", query);
             Assert.Contains(insert + "(15,0,31,61,61,9,0,", query);
             Assert.Contains(insert + "(15,0,31,40,40,0,100,", query);
+            // The window's body row, its contra account (a master) written as the party's Id.
+            Assert.Contains("Insert into dbo.FAccountMst(TransId,RNo,AccountId,LedgerId) Values(15,1,31,40)", query);
+        }
+
+        [Fact]
+        public void The_window_opens_on_an_edited_invoice_whose_party_is_the_designs_AccountId()
+        {
+            // The party as the main designs hold it (FIAccount), read when the window opens in edit.
+            TransColumnPropertiesData party = new FIAccount(1, "H0", true, 0).colData;
+            var window = (FChargesDeductionsUC)FormatterServices.GetUninitializedObject(typeof(FChargesDeductionsUC));
+            window._configData = new FTransFeaturesData { BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), bodyColsList = new List<TransColumnPropertiesData>() } } };
+            typeof(FChargesDeductionsUC).GetField("_rowData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, Data((party.ColumnName, party.DataType, new CommonMstData { Id = 40 })));
+            typeof(FChargesDeductionsUC).GetField("_editTransDetails", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new EditTransDetails { EditCatogery = EditCatogery.Financial.ToString() });
+
+            typeof(FChargesDeductionsUC).GetMethod("Cwin_Loaded", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, null });
         }
     }
 }

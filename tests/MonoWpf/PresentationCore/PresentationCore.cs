@@ -9,7 +9,11 @@ namespace System.Windows
 {
     public class RoutedEventArgs : EventArgs { }
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
-    public class UIElement : Visual { }
+    public class UIElement : Visual
+    {
+        public bool IsEnabled { get; set; }
+        public bool Focus() { return false; }
+    }
     public class ContentElement : DependencyObject { }
     public struct FontWeight { }
     public static class FontWeights

@@ -64,6 +64,7 @@ namespace System.Windows.Controls
     public class ScrollViewer : ContentControl { }
     public class Button : ButtonBase { }
     public class Image : FrameworkElement { }
+    public class TextBox : TextBoxBase { }
     public enum Orientation { }
 }
 
@@ -76,4 +77,5 @@ namespace System.Windows.Controls.Primitives
     public class RepeatButton : ButtonBase { }
     public abstract class RangeBase : Control { }
     public class ScrollBar : RangeBase { }
+    public abstract class TextBoxBase : Control { }
 }

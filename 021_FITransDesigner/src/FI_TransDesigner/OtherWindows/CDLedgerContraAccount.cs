@@ -5,7 +5,7 @@ using FI_TransDesigner.Enums;
 namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
-    /// Hidden, required column holding the contra ledger id as a long. It maps to LedgerId in the
+    /// Hidden, required column holding the contra ledger as a master. It maps to LedgerId in the
     /// account master.
     /// </summary>
     public struct CDLedgerContraAccount
@@ -17,7 +17,7 @@ namespace FI_TransDesigner.OtherWindows
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FCols.LedgerContraAccount.ToString(),
-                DataType = FDataTypes.Int64.ToString(),
+                DataType = FDataTypes.MST_ROW.ToString(),
                 IsRequired = true,
                 Position = position,
                 Address = address,

@@ -6,7 +6,7 @@ using System;
 namespace FI_TransDesigner.OtherWindows
 {
    /// <summary>
-   /// Hidden, read-only column for the IGST account id as a long. Its lookup is limited to the
+   /// Hidden, read-only column for the IGST account as a master. Its lookup is limited to the
    /// current-liability group.
    /// </summary>
    public struct CDLedgerIGSTAccount
@@ -18,7 +18,7 @@ namespace FI_TransDesigner.OtherWindows
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FTransCols.CDIGSTAccId.ToString(),
-                DataType = FDataTypes.Int64.ToString(),
+                DataType = FDataTypes.MST_ROW.ToString(),
                 Caption = "IGST A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups._A02_CurrentLiability) },
                 Position = position,

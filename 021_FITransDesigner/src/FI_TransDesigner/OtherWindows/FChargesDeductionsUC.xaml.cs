@@ -53,7 +53,7 @@ namespace FI_TransDesigner.OtherWindows
             }
             else
             {
-                partyName = FCols.PartyAccId.ToString();
+                partyName = FCols.AccountId.ToString();
             }
             
             BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
@@ -65,9 +65,9 @@ namespace FI_TransDesigner.OtherWindows
             {
                 memberData[0].AssignKeyValue(FCols.LedgerContraAccount.ToString(), _rowData.GetCMDTValue(partyName));
                 memberData[0].AddMemberToDict(FTransCols.PryContraAccId.ToString(), FDataTypes.Long.ToString(), _rowData.GetCMDTValue(FCols.TaxTexesAccId.ToString()));
-                memberData[0].AssignKeyValue(FTransCols.CDCGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.CGSTAccId.ToString()));
-                memberData[0].AssignKeyValue(FTransCols.CDSGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.SGSTPayableAccId.ToString()));
-                memberData[0].AssignKeyValue(FTransCols.CDIGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.IGSTPayableAccId.ToString()));
+                memberData[0].AssignKeyValue(FTransCols.CDCGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.CGST_IN_ACCOUNT.ToString()));
+                memberData[0].AssignKeyValue(FTransCols.CDSGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.SGST_IN_ACCOUNT.ToString()));
+                memberData[0].AssignKeyValue(FTransCols.CDIGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.IGST_IN_ACCOUNT.ToString()));
             }
             cwin = new CustomWindow(mainGrid, "OK", "Close", "Charges Deductions", false, this);
             cwin.Loaded += Cwin_Loaded;
@@ -104,7 +104,7 @@ namespace FI_TransDesigner.OtherWindows
             // lock the grid.
             if (_editTransDetails.EditCatogery != "")
             {
-                FTransValuesData tValuesData = _rowData._MyDict[FCols.PartyAccId.ToString()];
+                FTransValuesData tValuesData = _rowData._MyDict[FCols.AccountId.ToString()];
                 if (tValuesData != null && tValuesData.Element != null)
                 {
                     object ctrl = tValuesData.Element;
@@ -209,9 +209,9 @@ namespace FI_TransDesigner.OtherWindows
                         // resulting lists are discarded.
                         memberData.Select(x => { x.AssignKeyValue(FCols.LedgerContraAccount.ToString(), _rowData.GetCMDTValue(partyName)); return x; }).ToList();
                         memberData.Select(x => { x.AddMemberToDict(FTransCols.PryContraAccId.ToString(), FDataTypes.Long.ToString(), _rowData.GetCMDTValue(FCols.TaxTexesAccId.ToString())); return x; }).ToList();
-                        memberData.Select(x => { x.AssignKeyValue(FTransCols.CDCGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.CGSTAccId.ToString())); return x; }).ToList();
-                        memberData.Select(x => { x.AssignKeyValue(FTransCols.CDSGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.SGSTPayableAccId.ToString())); return x; }).ToList();
-                        memberData.Select(x => { x.AssignKeyValue(FTransCols.CDIGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.IGSTPayableAccId.ToString())); return x; }).ToList();
+                        memberData.Select(x => { x.AssignKeyValue(FTransCols.CDCGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.CGST_IN_ACCOUNT.ToString())); return x; }).ToList();
+                        memberData.Select(x => { x.AssignKeyValue(FTransCols.CDSGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.SGST_IN_ACCOUNT.ToString())); return x; }).ToList();
+                        memberData.Select(x => { x.AssignKeyValue(FTransCols.CDIGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.IGST_IN_ACCOUNT.ToString())); return x; }).ToList();
                         // The grid gets a new collection built from the updated rows instead of
                         // the source collection.
                         _dexph.AssignItemSourceToDataGrid(bfd, new ObservableCollection<FTransDynamicData>(memberData));
@@ -280,9 +280,9 @@ namespace FI_TransDesigner.OtherWindows
             {
                 newRowData_Body.AssignKeyValue(FCols.LedgerContraAccount.ToString(), _rowData.GetCMDTValue(partyName));
                 newRowData_Body.AddMemberToDict(FTransCols.PryContraAccId.ToString(), FDataTypes.Long.ToString(), _rowData.GetCMDTValue(FCols.TaxTexesAccId.ToString()));
-                newRowData_Body.AssignKeyValue(FTransCols.CDCGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.CGSTAccId.ToString()));
-                newRowData_Body.AssignKeyValue(FTransCols.CDSGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.SGSTPayableAccId.ToString()));
-                newRowData_Body.AssignKeyValue(FTransCols.CDIGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.IGSTPayableAccId.ToString()));
+                newRowData_Body.AssignKeyValue(FTransCols.CDCGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.CGST_IN_ACCOUNT.ToString()));
+                newRowData_Body.AssignKeyValue(FTransCols.CDSGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.SGST_IN_ACCOUNT.ToString()));
+                newRowData_Body.AssignKeyValue(FTransCols.CDIGSTAccId.ToString(), _rowData.GetCMDTValue(FCols.IGST_IN_ACCOUNT.ToString()));
             }
             return newRowData_Body;
         }
