@@ -130,7 +130,6 @@ namespace CalroVio.Enums
         CheckData = 112,
         [Description(nameof(ComboCheckBox))] CheckedComboBoxEdit = 113,
         [Description(nameof(CheckBox))] CheckEdit = 114,
-        Child = 115,
         [Description(nameof(Combo))] ChildPart = 116,
         [Description(nameof(CheckBox))] CHK = 117,
         [Description(nameof(CheckBox))] ChkBox = 118,
