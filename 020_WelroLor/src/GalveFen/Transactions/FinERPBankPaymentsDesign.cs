@@ -261,15 +261,15 @@ namespace GalveFen.Transactions
                 // The assessable value is posted between the bank account and the row's contra
                 // account.
                 FTransLedgerData bfdAVLedgerData = new FTransLedgerData(0);
-                bfdAVLedgerData.Key = FCols.BpAV.ToString();
+                bfdAVLedgerData.Key = FCols.AvAmount.ToString();
                 bfdAVLedgerData.Date = FCols.BpIDate.ToString();
                 bfdAVLedgerData.BranchId = FCols.BpIBranchId.ToString();
-                bfdAVLedgerData.AccountId = FCols.BpBBankAccId.ToString();
+                bfdAVLedgerData.AccountId = FCols.AccountId.ToString();
                 bfdAVLedgerData.ContraAccountId = FinColNames.ContraAccountId.ToString();
                 bfdAVLedgerData.ContraAccountIdTabName = FTabs.B1.ToString();
                 bfdAVLedgerData.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 bfdAVLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
-                bfdAVLedgerData.Credit = FCols.BpAV.ToString();
+                bfdAVLedgerData.Credit = FCols.AvAmount.ToString();
                 bfdAVLedgerData.CreditTabName = FTabs.B1.ToString();
                 bfdAVLedgerData.Narration = FCols.BpBNarration.ToString();
                 bfdAVLedgerData.NarrationTabName = FTabs.B1.ToString();
@@ -281,16 +281,16 @@ namespace GalveFen.Transactions
                 // with the CGST output account as the contra, and the row's contra account is kept
                 // as the primary contra.
                 FTransLedgerData bfdCGSTDebitLedgerData = new FTransLedgerData(0);
-                bfdCGSTDebitLedgerData.Key = FCols.BpCGST.ToString();
+                bfdCGSTDebitLedgerData.Key = FCols.CGST.ToString();
                 bfdCGSTDebitLedgerData.Date = FCols.BpIDate.ToString();
                 bfdCGSTDebitLedgerData.BranchId = FCols.BpIBranchId.ToString();
-                bfdCGSTDebitLedgerData.AccountId = FCols.BpBBankAccId.ToString();
+                bfdCGSTDebitLedgerData.AccountId = FCols.AccountId.ToString();
                 // The output account column has no tab name set, unlike the body columns around
                 // it.
-                bfdCGSTDebitLedgerData.ContraAccountId = FCols.BpCGSTOutAccountId.ToString();
+                bfdCGSTDebitLedgerData.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 bfdCGSTDebitLedgerData.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 bfdCGSTDebitLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
-                bfdCGSTDebitLedgerData.Credit = FCols.BpCGST.ToString();
+                bfdCGSTDebitLedgerData.Credit = FCols.CGST.ToString();
                 bfdCGSTDebitLedgerData.CreditTabName = FTabs.B1.ToString();
                 bfdCGSTDebitLedgerData.Narration = FCols.BpBNarration.ToString();
                 bfdCGSTDebitLedgerData.NarrationTabName = FTabs.B1.ToString();
@@ -298,14 +298,14 @@ namespace GalveFen.Transactions
                 bfd._screenLevelLedgerList.Add(bfdCGSTDebitLedgerData);
 
                 FTransLedgerData bfdSGSTDebitLedgerData = new FTransLedgerData(0);
-                bfdSGSTDebitLedgerData.Key = FCols.BpSGST.ToString();
+                bfdSGSTDebitLedgerData.Key = FCols.SGST.ToString();
                 bfdSGSTDebitLedgerData.Date = FCols.BpIDate.ToString();
                 bfdSGSTDebitLedgerData.BranchId = FCols.BpIBranchId.ToString();
-                bfdSGSTDebitLedgerData.AccountId = FCols.BpBBankAccId.ToString();
-                bfdSGSTDebitLedgerData.ContraAccountId = FCols.BpSGSTOutAccountId.ToString();
+                bfdSGSTDebitLedgerData.AccountId = FCols.AccountId.ToString();
+                bfdSGSTDebitLedgerData.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 bfdSGSTDebitLedgerData.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 bfdSGSTDebitLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
-                bfdSGSTDebitLedgerData.Credit = FCols.BpSGST.ToString();
+                bfdSGSTDebitLedgerData.Credit = FCols.SGST.ToString();
                 bfdSGSTDebitLedgerData.CreditTabName = FTabs.B1.ToString();
                 bfdSGSTDebitLedgerData.Narration = FCols.BpBNarration.ToString();
                 bfdSGSTDebitLedgerData.NarrationTabName = FTabs.B1.ToString();
@@ -313,14 +313,14 @@ namespace GalveFen.Transactions
                 bfd._screenLevelLedgerList.Add(bfdSGSTDebitLedgerData);
 
                 FTransLedgerData bfdIGSTDebitLedgerData = new FTransLedgerData(0);
-                bfdIGSTDebitLedgerData.Key = FCols.BpIGST.ToString();
+                bfdIGSTDebitLedgerData.Key = FCols.IGST.ToString();
                 bfdIGSTDebitLedgerData.Date = FCols.BpIDate.ToString();
                 bfdIGSTDebitLedgerData.BranchId = FCols.BpIBranchId.ToString();
-                bfdIGSTDebitLedgerData.AccountId = FCols.BpBBankAccId.ToString();
-                bfdIGSTDebitLedgerData.ContraAccountId = FCols.BpIGSTOutAccountId.ToString();
+                bfdIGSTDebitLedgerData.AccountId = FCols.AccountId.ToString();
+                bfdIGSTDebitLedgerData.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 bfdIGSTDebitLedgerData.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 bfdIGSTDebitLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
-                bfdIGSTDebitLedgerData.Credit = FCols.BpIGST.ToString();
+                bfdIGSTDebitLedgerData.Credit = FCols.IGST.ToString();
                 bfdIGSTDebitLedgerData.CreditTabName = FTabs.B1.ToString();
                 bfdIGSTDebitLedgerData.Narration = FCols.BpBNarration.ToString();
                 bfdIGSTDebitLedgerData.NarrationTabName = FTabs.B1.ToString();

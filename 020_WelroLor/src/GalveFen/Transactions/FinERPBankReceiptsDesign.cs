@@ -247,7 +247,7 @@ namespace GalveFen.Transactions
                 transLedgerData2.Date = FCols.Date.ToString();
                 transLedgerData2.BranchId = FCols.BranchId.ToString();
                 transLedgerData2.AccountId = FCols.AccountId.ToString();
-                transLedgerData2.ContraAccountId = FCols.CGSTAccountId.ToString();
+                transLedgerData2.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 transLedgerData2.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 transLedgerData2.PryContraAccIdTabName = FTabs.B1.ToString();
                 transLedgerData2.Debit = FCols.CGST.ToString();
@@ -262,7 +262,7 @@ namespace GalveFen.Transactions
                 transLedgerData3.Date = FCols.Date.ToString();
                 transLedgerData3.BranchId = FCols.BranchId.ToString();
                 transLedgerData3.AccountId = FCols.AccountId.ToString();
-                transLedgerData3.ContraAccountId = FCols.SGSTAccountId.ToString();
+                transLedgerData3.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 transLedgerData3.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 transLedgerData3.PryContraAccIdTabName = FTabs.B1.ToString();
                 transLedgerData3.Debit = FCols.SGST.ToString();
@@ -277,7 +277,7 @@ namespace GalveFen.Transactions
                 transLedgerData4.Date = FCols.Date.ToString();
                 transLedgerData4.BranchId = FCols.BranchId.ToString();
                 transLedgerData4.AccountId = FCols.AccountId.ToString();
-                transLedgerData4.ContraAccountId = FCols.IGSTAccountId.ToString();
+                transLedgerData4.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 transLedgerData4.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 transLedgerData4.PryContraAccIdTabName = FTabs.B1.ToString();
                 transLedgerData4.Debit = FCols.IGST.ToString();

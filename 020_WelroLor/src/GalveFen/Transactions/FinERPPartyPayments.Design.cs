@@ -265,7 +265,7 @@ namespace GalveFen.Transactions
                 // the body tab.
                 FTransLedgerData ld12 = new FTransLedgerData(0);
                 {
-                    ld12.Key = FCols.ChargesAmount.ToString();
+                    ld12.Key = FCols.Charges.ToString();
                     ld12.Date = FCols.VDate.ToString();
                     ld12.BranchId = FCols.Branch.ToString();
                     ld12.AccountId = FinColNames.ContraAccountId.ToString();
@@ -274,7 +274,7 @@ namespace GalveFen.Transactions
                     ld12.ContraAccountIdTabName = FTabs.B1.ToString();
                     ld12.PryContraAccId = FinColNames.ChargesAccountId.ToString();
                     ld12.PryContraAccIdTabName = FTabs.B1.ToString();
-                    ld12.Credit = FCols.ChargesAmount.ToString();
+                    ld12.Credit = FCols.Charges.ToString();
                     ld12.CreditTabName = FTabs.B1.ToString();
                     ld12.Narration = FCols.Narration.ToString();
                     ld12.NarrationTabName = FTabs.B1.ToString();
@@ -290,7 +290,7 @@ namespace GalveFen.Transactions
                     ld1.Key = FinColNames.Amount.ToString();
                     ld1.Date = FCols.VDate.ToString();
                     ld1.BranchId = FCols.Branch.ToString();
-                    ld1.AccountId = FCols.Account.ToString();
+                    ld1.AccountId = FCols.AccountId.ToString();
                     ld1.ContraAccountId = FinColNames.ContraAccountId.ToString();
                     ld1.ContraAccountIdTabName = FTabs.B1.ToString();
                     ld1.PryContraAccId = FinColNames.ContraAccountId.ToString();

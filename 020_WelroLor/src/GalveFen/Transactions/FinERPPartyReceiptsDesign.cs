@@ -248,9 +248,9 @@ namespace GalveFen.Transactions
 				sLevelLgr.Date = FinColNames.Date.ToString();
                 sLevelLgr.BranchId = FInColNames.BranchId.ToString();
                 sLevelLgr.AccountId = FinColNames.AccountId.ToString();
-				sLevelLgr.ContraAccountId = FinColNames.RoundoffAccountId.ToString();
+				sLevelLgr.ContraAccountId = FCols.RoundOffAcCaption.ToString();
 				// Round-off credits the party account with the round-off account as contra.
-				sLevelLgr.PryContraAccId = FinColNames.RoundoffAccountId.ToString();
+				sLevelLgr.PryContraAccId = FCols.RoundOffAcCaption.ToString();
                 sLevelLgr.Credit = FinColNames.Roundoff.ToString();
 				sLevelLgr.TabId = LedgerTabIds.RoundOffLedger.ToString();
 				h._screenLevelLedgerList.Add(sLevelLgr);

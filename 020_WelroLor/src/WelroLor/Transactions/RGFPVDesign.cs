@@ -478,13 +478,13 @@ namespace WelroLor.Transactions
                     // the same date, branch, account and primary contra columns and differ in key,
                     // contra account and ledger tab.
                     FTransLedgerData LGP = new FTransLedgerData(0);
-                    LGP.Key = ((FCols)46).ToString();
+                    LGP.Key = FCols.Roundoff.ToString();
                     LGP.Date = ((FCols)21).ToString();
                     LGP.BranchId = ((FCols)23).ToString();
                     LGP.AccountId = ((FCols)26).ToString();
-                    LGP.ContraAccountId = ((FCols)43).ToString();
-                    LGP.PryContraAccId = ((FCols)28).ToString();
-                    LGP.Credit = ((FCols)46).ToString();
+                    LGP.ContraAccountId = FCols.RoundOffAcCaption.ToString();
+                    LGP.PryContraAccId = FCols.ContraAccountId.ToString();
+                    LGP.Credit = FCols.Roundoff.ToString();
                     LGP.TabId = ((LedgerTabIds)5).ToString();
                     screenLevel0Data._screenLevelLedgerList.Add(LGP);
 
@@ -493,44 +493,44 @@ namespace WelroLor.Transactions
                     CGST.Date = ((FCols)21).ToString();
                     CGST.BranchId = ((FCols)23).ToString();
                     CGST.AccountId = ((FCols)26).ToString();
-                    // This entry takes its contra account from a named column, while the entries
-                    // beside it take theirs from numbered columns.
-                    CGST.ContraAccountId = CYRARELColNames.ContraAccId.ToString();
-                    CGST.PryContraAccId = ((FCols)28).ToString();
+                    // This entry takes its contra account from the Purchase A/C column, the entries
+                    // beside it from the round-off and tax account columns.
+                    CGST.ContraAccountId = FCols.ContraAccountId.ToString();
+                    CGST.PryContraAccId = FCols.ContraAccountId.ToString();
                     CGST.Credit = ((FCols)96).ToString();
                     CGST.TabId = ((LedgerTabIds)14).ToString();
                     screenLevel0Data._screenLevelLedgerList.Add(CGST);
 
                     FTransLedgerData SGST = new FTransLedgerData(0);
-                    SGST.Key = ((FCols)98).ToString();
+                    SGST.Key = FCols.Cgst.ToString();
                     SGST.Date = ((FCols)21).ToString();
                     SGST.BranchId = ((FCols)23).ToString();
                     SGST.AccountId = ((FCols)26).ToString();
-                    SGST.ContraAccountId = ((FCols)31).ToString();
-                    SGST.PryContraAccId = ((FCols)28).ToString();
-                    SGST.Credit = ((FCols)98).ToString();
+                    SGST.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                    SGST.PryContraAccId = FCols.ContraAccountId.ToString();
+                    SGST.Credit = FCols.Cgst.ToString();
                     SGST.TabId = ((LedgerTabIds)15).ToString();
                     screenLevel0Data._screenLevelLedgerList.Add(SGST);
 
                     FTransLedgerData IGST = new FTransLedgerData(0);
-                    IGST.Key = ((FCols)100).ToString();
+                    IGST.Key = FCols.Sgst.ToString();
                     IGST.Date = ((FCols)21).ToString();
                     IGST.BranchId = ((FCols)23).ToString();
                     IGST.AccountId = ((FCols)26).ToString();
-                    IGST.ContraAccountId = ((FCols)30).ToString();
-                    IGST.PryContraAccId = ((FCols)28).ToString();
-                    IGST.Credit = ((FCols)100).ToString();
+                    IGST.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                    IGST.PryContraAccId = FCols.ContraAccountId.ToString();
+                    IGST.Credit = FCols.Sgst.ToString();
                     IGST.TabId = ((LedgerTabIds)16).ToString();
                     screenLevel0Data._screenLevelLedgerList.Add(IGST);
 
                     FTransLedgerData ROF = new FTransLedgerData(0);
-                    ROF.Key = ((FCols)102).ToString();
+                    ROF.Key = FCols.Igst.ToString();
                     ROF.Date = ((FCols)21).ToString();
                     ROF.BranchId = ((FCols)23).ToString();
                     ROF.AccountId = ((FCols)26).ToString();
-                    ROF.ContraAccountId = ((FCols)29).ToString();
-                    ROF.PryContraAccId = ((FCols)28).ToString();
-                    ROF.Credit = ((FCols)102).ToString();
+                    ROF.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                    ROF.PryContraAccId = FCols.ContraAccountId.ToString();
+                    ROF.Credit = FCols.Igst.ToString();
                     ROF.TabId = ((LedgerTabIds)17).ToString();
                     screenLevel0Data._screenLevelLedgerList.Add(ROF);
 

@@ -1032,7 +1032,7 @@ namespace WelroLor.Transactions
                 ldObj1.Key = CYRARELColNames.CashAmt.ToString();
                 ldObj1.Date = FCols.FDate.ToString();
                 ldObj1.BranchId = FCols.FBranchId.ToString();
-                ldObj1.AccountId = FCols.FAccountId.ToString();
+                ldObj1.AccountId = FCols.AccountId.ToString();
                 ldObj1.ContraAccountId = CYRARELColNames.CashAccId.ToString();
                 ldObj1.PryContraAccId = CYRARELColNames.CashAccId.ToString();
                 ldObj1.Credit = CYRARELColNames.CashAmt.ToString();
@@ -1043,7 +1043,7 @@ namespace WelroLor.Transactions
                 ldObj2.Key = CYRARELColNames.CardAmt.ToString();
                 ldObj2.Date = FCols.FDate.ToString();
                 ldObj2.BranchId = FCols.FBranchId.ToString();
-                ldObj2.AccountId = FCols.FAccountId.ToString();
+                ldObj2.AccountId = FCols.AccountId.ToString();
                 ldObj2.ContraAccountId = CYRARELColNames.CardAccId.ToString();
                 ldObj2.PryContraAccId = CYRARELColNames.CardAccId.ToString();
                 ldObj2.Credit = CYRARELColNames.CardAmt.ToString();
@@ -1056,7 +1056,7 @@ namespace WelroLor.Transactions
                 ldObj12.Key = CYRARELColNames.UPI.ToString();
                 ldObj12.Date = FCols.FDate.ToString();
                 ldObj12.BranchId = FCols.FBranchId.ToString();
-                ldObj12.AccountId = FCols.FAccountId.ToString();
+                ldObj12.AccountId = FCols.AccountId.ToString();
                 ldObj12.ContraAccountId = CYRARELColNames.UPIAccId.ToString();
                 ldObj12.PryContraAccId = CYRARELColNames.UPIAccId.ToString();
                 ldObj12.Credit = CYRARELColNames.UPI.ToString();
@@ -1064,35 +1064,35 @@ namespace WelroLor.Transactions
                 slObj._screenLevelLedgerList.Add(ldObj12);
 
                 FTransLedgerData ldObj13 = new FTransLedgerData(0);
-                ldObj13.Key = FCols.FUPI2.ToString();
+                ldObj13.Key = FCols.UPI2.ToString();
                 ldObj13.Date = FCols.FDate.ToString();
                 ldObj13.BranchId = FCols.FBranchId.ToString();
-                ldObj13.AccountId = FCols.FAccountId.ToString();
-                ldObj13.ContraAccountId = FCols.FUPI2AccId.ToString();
-                ldObj13.PryContraAccId = FCols.FUPI2AccId.ToString();
-                ldObj13.Credit = FCols.FUPI2.ToString();
+                ldObj13.AccountId = FCols.AccountId.ToString();
+                ldObj13.ContraAccountId = FCols.UPIAccId2.ToString();
+                ldObj13.PryContraAccId = FCols.UPIAccId2.ToString();
+                ldObj13.Credit = FCols.UPI2.ToString();
                 ldObj13.TabId = LedgerTabIds.BankEntryDetails.ToString();
                 slObj._screenLevelLedgerList.Add(ldObj13);
 
                 FTransLedgerData ldObj14 = new FTransLedgerData(0);
-                ldObj14.Key = FCols.FUPI3.ToString();
+                ldObj14.Key = FCols.UPI3.ToString();
                 ldObj14.Date = FCols.FDate.ToString();
                 ldObj14.BranchId = FCols.FBranchId.ToString();
-                ldObj14.AccountId = FCols.FAccountId.ToString();
-                ldObj14.ContraAccountId = FCols.FUPI3AccId.ToString();
-                ldObj14.PryContraAccId = FCols.FUPI3AccId.ToString();
-                ldObj14.Credit = FCols.FUPI3.ToString();
+                ldObj14.AccountId = FCols.AccountId.ToString();
+                ldObj14.ContraAccountId = FCols.UPIAccId3.ToString();
+                ldObj14.PryContraAccId = FCols.UPIAccId3.ToString();
+                ldObj14.Credit = FCols.UPI3.ToString();
                 ldObj14.TabId = LedgerTabIds.POSGiftVouchers.ToString();
                 slObj._screenLevelLedgerList.Add(ldObj14);
 
                 FTransLedgerData ldObj15 = new FTransLedgerData(0);
-                ldObj15.Key = FCols.FUPI4.ToString();
+                ldObj15.Key = FCols.UPI4.ToString();
                 ldObj15.Date = FCols.FDate.ToString();
                 ldObj15.BranchId = FCols.FBranchId.ToString();
-                ldObj15.AccountId = FCols.FAccountId.ToString();
-                ldObj15.ContraAccountId = FCols.FUPI4AccId.ToString();
-                ldObj15.PryContraAccId = FCols.FUPI4AccId.ToString();
-                ldObj15.Credit = FCols.FUPI4.ToString();
+                ldObj15.AccountId = FCols.AccountId.ToString();
+                ldObj15.ContraAccountId = FCols.UPIAccountId.ToString();
+                ldObj15.PryContraAccId = FCols.UPIAccountId.ToString();
+                ldObj15.Credit = FCols.UPI4.ToString();
                 ldObj15.TabId = LedgerTabIds.POSCreditVouchers.ToString();
                 slObj._screenLevelLedgerList.Add(ldObj15);
 
@@ -1102,7 +1102,7 @@ namespace WelroLor.Transactions
                 ldObj16.Key = CYRARELColNames.Refund.ToString();
                 ldObj16.Date = FCols.FDate.ToString();
                 ldObj16.BranchId = FCols.FBranchId.ToString();
-                ldObj16.AccountId = FCols.FAccountId.ToString();
+                ldObj16.AccountId = FCols.AccountId.ToString();
                 ldObj16.ContraAccountId = CYRARELColNames.CashAccId.ToString();
                 ldObj16.PryContraAccId = CYRARELColNames.CashAccId.ToString();
                 ldObj16.Debit = CYRARELColNames.Refund.ToString();
@@ -1115,9 +1115,9 @@ namespace WelroLor.Transactions
                 ldObj26.Key = CYRARELColNames.FinancierBalance.ToString();
                 ldObj26.Date = FCols.FDate.ToString();
                 ldObj26.BranchId = FCols.FBranchId.ToString();
-                ldObj26.AccountId = FCols.FAccountId.ToString();
-                ldObj26.ContraAccountId = FCols.FFinancierId.ToString();
-                ldObj26.PryContraAccId = FCols.FFinancierId.ToString();
+                ldObj26.AccountId = FCols.AccountId.ToString();
+                ldObj26.ContraAccountId = FCols.Financier.ToString();
+                ldObj26.PryContraAccId = FCols.Financier.ToString();
                 ldObj26.Credit = CYRARELColNames.FinancierBalance.ToString();
                 ldObj26.TabId = LedgerTabIds.FinancierPayments.ToString();
                 slObj._screenLevelLedgerList.Add(ldObj26);
@@ -1141,9 +1141,9 @@ namespace WelroLor.Transactions
                 lgObj12.Key = CYRARELColNames.BillDisc.ToString();
                 lgObj12.Date = FCols.FDate.ToString();
                 lgObj12.BranchId = FCols.FBranchId.ToString();
-                lgObj12.AccountId = FCols.FAccountId.ToString();
+                lgObj12.AccountId = FCols.AccountId.ToString();
                 lgObj12.ContraAccountId = CYRARELColNames.BillDiscAccId.ToString();
-                lgObj12.PryContraAccId = CYRARELColNames.ContraAccId.ToString();
+                lgObj12.PryContraAccId = FCols.ContraAccountId.ToString();
                 lgObj12.Credit = CYRARELColNames.BillDisc.ToString();
                 lgObj12.TabId = LedgerTabIds.BillDiscAccount.ToString();
                 slObj._screenLevelLedgerList.Add(lgObj12);
@@ -1153,60 +1153,60 @@ namespace WelroLor.Transactions
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
                     FTransLedgerData lgObj13 = new FTransLedgerData(0);
-                    lgObj13.Key = FCols.FLAmount.ToString();
+                    lgObj13.Key = FCols.RedeemValue.ToString();
                     lgObj13.Date = FCols.FDate.ToString();
                     lgObj13.BranchId = FCols.FBranchId.ToString();
-                    lgObj13.AccountId = FCols.FAccountId.ToString();
-                    lgObj13.ContraAccountId = FCols.FLoyalityAcId.ToString();
-                    lgObj13.PryContraAccId = FCols.FContraAccId.ToString();
-                    lgObj13.Credit = FCols.FLAmount.ToString();
+                    lgObj13.AccountId = FCols.AccountId.ToString();
+                    lgObj13.ContraAccountId = FCols.AccountId4.ToString();
+                    lgObj13.PryContraAccId = FCols.ContraAccountId.ToString();
+                    lgObj13.Credit = FCols.RedeemValue.ToString();
                     lgObj13.TabId = LedgerTabIds.LoyalityAccount.ToString();
                     slObj._screenLevelLedgerList.Add(lgObj13);
                 }
 
                 FTransLedgerData lgObjAV = new FTransLedgerData(0);
-                lgObjAV.Key = FCols.FAV.ToString();
+                lgObjAV.Key = FCols.AV.ToString();
                 lgObjAV.Date = FCols.FDate.ToString();
                 lgObjAV.BranchId = FCols.FBranchId.ToString();
-                lgObjAV.AccountId = FCols.FAccountId.ToString();
-                lgObjAV.ContraAccountId = CYRARELColNames.ContraAccId.ToString();
-                lgObjAV.PryContraAccId = CYRARELColNames.ContraAccId.ToString();
-                lgObjAV.Debit = FCols.FAV.ToString();
+                lgObjAV.AccountId = FCols.AccountId.ToString();
+                lgObjAV.ContraAccountId = FCols.ContraAccountId.ToString();
+                lgObjAV.PryContraAccId = FCols.ContraAccountId.ToString();
+                lgObjAV.Debit = FCols.AV.ToString();
                 lgObjAV.TabId = LedgerTabIds.SalesAccount.ToString();
                 slObj._screenLevelLedgerList.Add(lgObjAV);
 
                 // CGST, SGST and IGST each post their own amount against their own tax account,
                 // with the Sales A/C as the primary contra.
                 FTransLedgerData lgObj2 = new FTransLedgerData(0);
-                lgObj2.Key = FCols.FCGST.ToString();
+                lgObj2.Key = FCols.Cgst.ToString();
                 lgObj2.Date = FCols.FDate.ToString();
                 lgObj2.BranchId = FCols.FBranchId.ToString();
-                lgObj2.AccountId = FCols.FAccountId.ToString();
-                lgObj2.ContraAccountId = FCols.FCGSTAccId.ToString();
-                lgObj2.PryContraAccId = FCols.FContraAccId.ToString();
-                lgObj2.Debit = FCols.FCGST.ToString();
+                lgObj2.AccountId = FCols.AccountId.ToString();
+                lgObj2.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                lgObj2.PryContraAccId = FCols.ContraAccountId.ToString();
+                lgObj2.Debit = FCols.Cgst.ToString();
                 lgObj2.TabId = LedgerTabIds.CGST.ToString();
                 slObj._screenLevelLedgerList.Add(lgObj2);
 
                 FTransLedgerData lgObj3 = new FTransLedgerData(0);
-                lgObj3.Key = FCols.FSGST.ToString();
+                lgObj3.Key = FCols.Sgst.ToString();
                 lgObj3.Date = FCols.FDate.ToString();
                 lgObj3.BranchId = FCols.FBranchId.ToString();
-                lgObj3.AccountId = FCols.FAccountId.ToString();
-                lgObj3.ContraAccountId = FCols.FSGSTAccId.ToString();
-                lgObj3.PryContraAccId = FCols.FContraAccId.ToString();
-                lgObj3.Debit = FCols.FSGST.ToString();
+                lgObj3.AccountId = FCols.AccountId.ToString();
+                lgObj3.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                lgObj3.PryContraAccId = FCols.ContraAccountId.ToString();
+                lgObj3.Debit = FCols.Sgst.ToString();
                 lgObj3.TabId = LedgerTabIds.SGST.ToString();
                 slObj._screenLevelLedgerList.Add(lgObj3);
 
                 FTransLedgerData lgObj4 = new FTransLedgerData(0);
-                lgObj4.Key = FCols.FIGST.ToString();
+                lgObj4.Key = FCols.Igst.ToString();
                 lgObj4.Date = FCols.FDate.ToString();
                 lgObj4.BranchId = FCols.FBranchId.ToString();
-                lgObj4.AccountId = FCols.FAccountId.ToString();
-                lgObj4.ContraAccountId = FCols.FIGSTAccId.ToString();
-                lgObj4.PryContraAccId = FCols.FContraAccId.ToString();
-                lgObj4.Debit = FCols.FIGST.ToString();
+                lgObj4.AccountId = FCols.AccountId.ToString();
+                lgObj4.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                lgObj4.PryContraAccId = FCols.ContraAccountId.ToString();
+                lgObj4.Debit = FCols.Igst.ToString();
                 lgObj4.TabId = LedgerTabIds.IGST.ToString();
                 slObj._screenLevelLedgerList.Add(lgObj4);
 

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using global::CalroVio.Enums;
+using global::CalveRel.Constants;
+using global::FI_SessionLib.Constants;
+using global::FI_TransDesigner.Helpers;
+using global::FI_TransDesigner.TransData;
+using global::TellaDex.Helpers;
+using global::WelroLor.Transactions;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.WelroLor
+{
+    /// <summary>
+    /// What a CYRAREL sales invoice's header ledger rules post, read by the save's ledger builder from
+    /// a header holding the design's own columns under their column classes' names. Mono can't build
+    /// the invoice's groups (WPF and DevExpress controls), so the header is made of those columns.
+    /// </summary>
+    public class CYRARELLedgerAccountsTests
+    {
+        private static (string, string, object) Master(string column, long id) => (column, "Combo", new CommonMstData { Id = id });
+
+        [Fact]
+        public void A_sales_invoice_debits_the_party_with_its_value_against_the_sales_account_and_its_CGST_against_the_CGST_account()
+        {
+            string h0 = FTabs.H0.ToString();
+            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
+            List<ScreenLevelFunctionalityData> rules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(screen);
+            screen._headerData = Row(
+                Master(new FIAccount(0, h0, true, 0).colData.ColumnName, 9),
+                Master(new FIContraAccount(1, h0, true, "Sales A/C", 0).colData.ColumnName, 21),
+                Master(new FICGSTOutAccount(2, h0).colData.ColumnName, 31),
+                Amount(new FINPAV(3, h0).colData.ColumnName, 100m),
+                Amount(new FINPCGST(4, h0).colData.ColumnName, 9m));
+
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
+
+            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
+            Assert.Equal(
+                $"{insert}(7,0,9,21,21,100,0,{(int)LedgerTabIds.SalesAccount},'PRY'),(7,0,21,9,9,0,100,{(int)LedgerTabIds.SalesAccount},'REV')\n" +
+                $"{insert}(7,0,9,31,21,9,0,{(int)LedgerTabIds.CGST},'PRY'),(7,0,31,9,9,0,9,{(int)LedgerTabIds.CGST},'REV')",
+                ledgers.Trim().Replace("\r\n", "\n").Replace("\n\n", "\n"));
+        }
+    }
+}
