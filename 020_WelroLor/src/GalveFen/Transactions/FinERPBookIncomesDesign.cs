@@ -103,8 +103,8 @@ namespace GalveFen.Transactions
             configData.HeaderColsList.Add(new FinAcc(configData.HeaderColsList.Count(), hfd2.address, Convert.ToInt32(Enums.MstTypeGroups.PartyGroup), "Account").colData);
             configData.HeaderColsList.Add(new FIRoundoffAccount(configData.HeaderColsList.Count(), hfd2.address).colData);
             // The CGST, SGST and IGST output accounts are header columns. The tax ledgers in
-            // Functionality read CgstAccountId, SgstAccountId and IgstAccountId without a tab
-            // name.
+            // Functionality read CGST_IN_ACCOUNT, SGST_IN_ACCOUNT and IGST_IN_ACCOUNT without a
+            // tab name.
             configData.HeaderColsList.Add(new FICGSTOutAccount(configData.HeaderColsList.Count(), hfd2.address).colData);
             configData.HeaderColsList.Add(new FISGSTOutAccount(configData.HeaderColsList.Count(), hfd2.address).colData);
             configData.HeaderColsList.Add(new FIIGSTOutAccount(configData.HeaderColsList.Count(), hfd2.address).colData);
@@ -271,7 +271,7 @@ namespace GalveFen.Transactions
                     Key = Enums.FCols.BillValue.ToString(),
                     Date = Enums.FCols.Date.ToString(),
                     BranchId = Enums.FCols.Branch.ToString(),
-                    AccountId = Enums.FCols.Account.ToString(),
+                    AccountId = Enums.FCols.AccountId.ToString(),
                     ContraAccountId = FinColNames.ContraAccountId.ToString(),
                     ContraAccountIdTabName = Enums.FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
@@ -285,19 +285,19 @@ namespace GalveFen.Transactions
                 };
                 slf1._screenLevelLedgerList.Add(ledger00);
 
-                // The CGST posting debits the Cgst amount against the header CGST output account.
+                // The CGST posting debits the CGST amount against the header CGST output account.
                 // PryContraAccId still points at the row's contra account, so the tax entry stays
                 // linked to that account.
                 var ledger01 = new FTransLedgerData(0)
                 {
-                    Key = Enums.FCols.Cgst.ToString(),
+                    Key = Enums.FCols.CGST.ToString(),
                     Date = Enums.FCols.Date.ToString(),
                     BranchId = Enums.FCols.Branch.ToString(),
-                    AccountId = Enums.FCols.Account.ToString(),
-                    ContraAccountId = Enums.FCols.CgstAccountId.ToString(),
+                    AccountId = Enums.FCols.AccountId.ToString(),
+                    ContraAccountId = Enums.FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = Enums.FTabs.B1.ToString(),
-                    Debit = Enums.FCols.Cgst.ToString(),
+                    Debit = Enums.FCols.CGST.ToString(),
                     DebitTabName = Enums.FTabs.B1.ToString(),
                     Narration = Enums.FCols.Narration.ToString(),
                     NarrationTabName = Enums.FTabs.B1.ToString(),
@@ -307,14 +307,14 @@ namespace GalveFen.Transactions
 
                 var ledger02 = new FTransLedgerData(0)
                 {
-                    Key = Enums.FCols.Sgst.ToString(),
+                    Key = Enums.FCols.SGST.ToString(),
                     Date = Enums.FCols.Date.ToString(),
                     BranchId = Enums.FCols.Branch.ToString(),
-                    AccountId = Enums.FCols.Account.ToString(),
-                    ContraAccountId = Enums.FCols.SgstAccountId.ToString(),
+                    AccountId = Enums.FCols.AccountId.ToString(),
+                    ContraAccountId = Enums.FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = Enums.FTabs.B1.ToString(),
-                    Debit = Enums.FCols.Sgst.ToString(),
+                    Debit = Enums.FCols.SGST.ToString(),
                     DebitTabName = Enums.FTabs.B1.ToString(),
                     Narration = Enums.FCols.Narration.ToString(),
                     NarrationTabName = Enums.FTabs.B1.ToString(),
@@ -324,14 +324,14 @@ namespace GalveFen.Transactions
 
                 var ledger03 = new FTransLedgerData(0)
                 {
-                    Key = Enums.FCols.Igst.ToString(),
+                    Key = Enums.FCols.IGST.ToString(),
                     Date = Enums.FCols.Date.ToString(),
                     BranchId = Enums.FCols.Branch.ToString(),
-                    AccountId = Enums.FCols.Account.ToString(),
-                    ContraAccountId = Enums.FCols.IgstAccountId.ToString(),
+                    AccountId = Enums.FCols.AccountId.ToString(),
+                    ContraAccountId = Enums.FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = Enums.FTabs.B1.ToString(),
-                    Debit = Enums.FCols.Igst.ToString(),
+                    Debit = Enums.FCols.IGST.ToString(),
                     DebitTabName = Enums.FTabs.B1.ToString(),
                     Narration = Enums.FCols.Narration.ToString(),
                     NarrationTabName = Enums.FTabs.B1.ToString(),

@@ -209,18 +209,18 @@ namespace GalveFen.Transactions
                 screenLevelLedger1.TabId = ((int)LedgerTabIds.BodyAdjustmentTab).ToString();
                 screenLevelFunc._screenLevelLedgerList.Add(screenLevelLedger1);
 
-                // Body account ledger: credits each row's AmtCr from the header cash account
-                // (AccID) to the row's contra account.
+                // Body account ledger: credits each row's Amount from the header cash account
+                // (AccountId) to the row's contra account.
                 FTransLedgerData screenLevelLedger2 = new FTransLedgerData(0);
-                screenLevelLedger2.Key = FCols.AmtCr.ToString();
+                screenLevelLedger2.Key = FinColNames.Amount.ToString();
                 screenLevelLedger2.Date = FCols.FrDate.ToString();
                 screenLevelLedger2.BranchId = FCols.FrBranchID.ToString();
-                screenLevelLedger2.AccountId = FCols.AccID.ToString();
+                screenLevelLedger2.AccountId = FCols.AccountId.ToString();
                 screenLevelLedger2.ContraAccountId = FinColNames.ContraAccountId.ToString();
                 screenLevelLedger2.ContraAccountIdTabName = FTabs.B1.ToString();
                 screenLevelLedger2.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 screenLevelLedger2.PryContraAccIdTabName = FTabs.B1.ToString();
-                screenLevelLedger2.Credit = FCols.AmtCr.ToString();
+                screenLevelLedger2.Credit = FinColNames.Amount.ToString();
                 screenLevelLedger2.CreditTabName = FTabs.B1.ToString();
                 screenLevelLedger2.Narration = FCols.TransactionNarration.ToString();
                 screenLevelLedger2.NarrationTabName = FTabs.B1.ToString();
@@ -234,10 +234,10 @@ namespace GalveFen.Transactions
                 screenLevelLedger3.Key = FCols.CGST.ToString();
                 screenLevelLedger3.Date = FCols.FrDate.ToString();
                 screenLevelLedger3.BranchId = FCols.FrBranchID.ToString();
-                // AccID has no tab name set, so it is resolved from the header; CGSTAccID likewise
-                // has none, matching the header FICGSTOutAccount column.
-                screenLevelLedger3.AccountId = FCols.AccID.ToString();
-                screenLevelLedger3.ContraAccountId = FCols.CGSTAccID.ToString();
+                // AccountId has no tab name set, so it is resolved from the header; CGST_IN_ACCOUNT
+                // likewise has none, matching the header FICGSTOutAccount column.
+                screenLevelLedger3.AccountId = FCols.AccountId.ToString();
+                screenLevelLedger3.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 screenLevelLedger3.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 screenLevelLedger3.PryContraAccIdTabName = FTabs.B1.ToString();
                 screenLevelLedger3.Credit = FCols.CGST.ToString();
@@ -251,8 +251,8 @@ namespace GalveFen.Transactions
                 screenLevelLedger4.Key = FCols.SGST.ToString();
                 screenLevelLedger4.Date = FCols.FrDate.ToString();
                 screenLevelLedger4.BranchId = FCols.FrBranchID.ToString();
-                screenLevelLedger4.AccountId = FCols.AccID.ToString();
-                screenLevelLedger4.ContraAccountId = FCols.SGSTAccID.ToString();
+                screenLevelLedger4.AccountId = FCols.AccountId.ToString();
+                screenLevelLedger4.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 screenLevelLedger4.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 screenLevelLedger4.PryContraAccIdTabName = FTabs.B1.ToString();
                 screenLevelLedger4.Credit = FCols.SGST.ToString();
@@ -266,8 +266,8 @@ namespace GalveFen.Transactions
                 screenLevelLedger5.Key = FCols.IGST.ToString();
                 screenLevelLedger5.Date = FCols.FrDate.ToString();
                 screenLevelLedger5.BranchId = FCols.FrBranchID.ToString();
-                screenLevelLedger5.AccountId = FCols.AccID.ToString();
-                screenLevelLedger5.ContraAccountId = FCols.IGSTAccID.ToString();
+                screenLevelLedger5.AccountId = FCols.AccountId.ToString();
+                screenLevelLedger5.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 screenLevelLedger5.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 screenLevelLedger5.PryContraAccIdTabName = FTabs.B1.ToString();
                 screenLevelLedger5.Credit = FCols.IGST.ToString();

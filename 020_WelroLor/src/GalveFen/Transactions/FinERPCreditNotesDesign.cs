@@ -209,13 +209,13 @@ namespace GalveFen.Transactions
                 // without that amount.
                 FTransLedgerData data1 = new FTransLedgerData(0)
                 {
-                    Key = FCols.RoundoffAmt.ToString(),
+                    Key = FCols.Roundoff.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.RoundoffAccId.ToString(),
-                    PryContraAccId = FCols.RoundoffAccId.ToString(),
-                    Credit = FCols.RoundoffAmt.ToString(),
+                    ContraAccountId = FCols.RoundOffAcCaption.ToString(),
+                    PryContraAccId = FCols.RoundOffAcCaption.ToString(),
+                    Credit = FCols.Roundoff.ToString(),
                     TabId = LedgerTabIds.LedgerGeneral.ToString()
                 };
                 slfData._screenLevelLedgerList.Add(data1);
@@ -283,7 +283,7 @@ namespace GalveFen.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.CGSTAccId.ToString(),
+                    ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B1.ToString(),
                     Credit = FCols.CGST.ToString(),
@@ -302,7 +302,7 @@ namespace GalveFen.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.SGSTAccId.ToString(),
+                    ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B1.ToString(),
                     Credit = FCols.SGST.ToString(),
@@ -322,7 +322,7 @@ namespace GalveFen.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.IGSTAccId.ToString(),
+                    ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B1.ToString(),
                     Credit = FCols.IGST.ToString(),

@@ -204,8 +204,8 @@ namespace GalveFen.Transactions
                 ledInfo.Date = FCols.Date.ToString();
                 ledInfo.BranchId = FCols.BranchId.ToString();
                 ledInfo.AccountId = FCols.AccountId.ToString();
-                ledInfo.ContraAccountId = FCols.RoundoffAccountId.ToString();
-                ledInfo.PryContraAccId = FCols.RoundoffAccountId.ToString();
+                ledInfo.ContraAccountId = FCols.RoundOffAcCaption.ToString();
+                ledInfo.PryContraAccId = FCols.RoundOffAcCaption.ToString();
                 ledInfo.Debit = FCols.Roundoff.ToString();
                 ledInfo.TabId = LedgerTabIds.Header.ToString();
                 headerData._screenLevelLedgerList.Add(ledInfo);
@@ -267,7 +267,7 @@ namespace GalveFen.Transactions
                 ledCGSTInfo.Date = FCols.Date.ToString();
                 ledCGSTInfo.BranchId = FCols.BranchId.ToString();
                 ledCGSTInfo.AccountId = FCols.AccountId.ToString();
-                ledCGSTInfo.ContraAccountId = FCols.CGSTOutAccountId.ToString();
+                ledCGSTInfo.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 ledCGSTInfo.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 ledCGSTInfo.PryContraAccIdTabName = FTabs.B1.ToString();
                 ledCGSTInfo.Debit = FCols.CGST.ToString();
@@ -282,7 +282,7 @@ namespace GalveFen.Transactions
                 ledSGSTInfo.Date = FCols.Date.ToString();
                 ledSGSTInfo.BranchId = FCols.BranchId.ToString();
                 ledSGSTInfo.AccountId = FCols.AccountId.ToString();
-                ledSGSTInfo.ContraAccountId = FCols.SGSTOutAccountId.ToString();
+                ledSGSTInfo.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 ledSGSTInfo.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 ledSGSTInfo.PryContraAccIdTabName = FTabs.B1.ToString();
                 ledSGSTInfo.Debit = FCols.SGST.ToString();
@@ -297,7 +297,7 @@ namespace GalveFen.Transactions
                 ledIGSTInfo.Date = FCols.Date.ToString();
                 ledIGSTInfo.BranchId = FCols.BranchId.ToString();
                 ledIGSTInfo.AccountId = FCols.AccountId.ToString();
-                ledIGSTInfo.ContraAccountId = FCols.IGSTOutAccountId.ToString();
+                ledIGSTInfo.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 ledIGSTInfo.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 ledIGSTInfo.PryContraAccIdTabName = FTabs.B1.ToString();
                 ledIGSTInfo.Debit = FCols.IGST.ToString();

@@ -95,7 +95,7 @@ namespace GalveFen.Transactions
 
             configData.HeaderColsList.Add(new FIRoundoffAccount(configData.HeaderColsList.Count(), _headerData02.address).colData);
             // These are the tax accounts read from the header. The CGST, SGST and IGST body ledger
-            // entries use CGSTAccId, SGSTAccId and IGSTAccId as contra accounts.
+            // entries use CGST_IN_ACCOUNT, SGST_IN_ACCOUNT and IGST_IN_ACCOUNT as contra accounts.
             configData.HeaderColsList.Add(new FICGSTOutAccount(configData.HeaderColsList.Count(), _headerData02.address).colData);
             configData.HeaderColsList.Add(new FISGSTOutAccount(configData.HeaderColsList.Count(), _headerData02.address).colData);
             configData.HeaderColsList.Add(new FIIGSTOutAccount(configData.HeaderColsList.Count(), _headerData02.address).colData);
@@ -217,17 +217,17 @@ namespace GalveFen.Transactions
                 };
                 _tabFunc._screenLevelPendingsList.Add(tellers01);
 
-                // Header ledger line: debits the supplier account AccountId by RoundoffAmt, with RoundoffAccId as the
-                // contra account. Its key is also RoundoffAmt.
+                // Header ledger line: debits the supplier account AccountId by Roundoff, with RoundOffAcCaption as the
+                // contra account. Its key is also Roundoff.
                 FTransLedgerData ledger01 = new FTransLedgerData(0)
                 {
-                    Key = FCols.RoundoffAmt.ToString(),
+                    Key = FCols.Roundoff.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.RoundoffAccId.ToString(),
-                    PryContraAccId = FCols.RoundoffAccId.ToString(),
-                    Debit = FCols.RoundoffAmt.ToString(),
+                    ContraAccountId = FCols.RoundOffAcCaption.ToString(),
+                    PryContraAccId = FCols.RoundOffAcCaption.ToString(),
+                    Debit = FCols.Roundoff.ToString(),
                     TabId = LedgerTabIds.DebitNotesHeader.ToString()
                 };
                 _tabFunc._screenLevelLedgerList.Add(ledger01);
@@ -289,7 +289,7 @@ namespace GalveFen.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.CGSTAccId.ToString(),
+                    ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B1.ToString(),
                     Debit = FCols.CGST.ToString(),
@@ -307,7 +307,7 @@ namespace GalveFen.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.SGSTAccId.ToString(),
+                    ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B1.ToString(),
                     Debit = FCols.SGST.ToString(),
@@ -325,7 +325,7 @@ namespace GalveFen.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.IGSTAccId.ToString(),
+                    ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B1.ToString(),
                     Debit = FCols.IGST.ToString(),

@@ -236,17 +236,17 @@ namespace GalveFen.Transactions
 
                 #region Ledger
 
-                // The round-off ledger entry credits the RoundOff amount to AccountId, with the
+                // The round-off ledger entry credits the Roundoff amount to AccountId, with the
                 // header's round-off account as the contra. It is tagged as part of the voucher
                 // amount.
                 FTransLedgerData ledger22 = new FTransLedgerData();
-                ledger22.Key = Enums.FCols.RoundOff.ToString();
+                ledger22.Key = Enums.FCols.Roundoff.ToString();
                 ledger22.Date = Enums.FCols.EffectiveDate.ToString();
                 ledger22.BranchId = Enums.FCols.BranchId.ToString();
                 ledger22.AccountId = Enums.FCols.AccountId.ToString();
-                ledger22.ContraAccountId = Enums.FCols.RoundoffAccountId.ToString();
-                ledger22.PryContraAccId = Enums.FCols.RoundoffAccountId.ToString();
-                ledger22.Credit = Enums.FCols.RoundOff.ToString();
+                ledger22.ContraAccountId = Enums.FCols.RoundOffAcCaption.ToString();
+                ledger22.PryContraAccId = Enums.FCols.RoundOffAcCaption.ToString();
+                ledger22.Credit = Enums.FCols.Roundoff.ToString();
                 ledger22.TabId = Enums.LedgerTabIds.VoucherAmount.ToString();
                 slfdhead._screenLevelLedgerList.Add(ledger22);
 
@@ -342,7 +342,7 @@ namespace GalveFen.Transactions
 
                 creditContra3.AccountId = Enums.FCols.AccountId.ToString();
 
-                creditContra3.ContraAccountId = Enums.FCols.CGSTAccountId.ToString();
+                creditContra3.ContraAccountId = Enums.FCols.CGST_IN_ACCOUNT.ToString();
 
                 creditContra3.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 creditContra3.PryContraAccIdTabName = Enums.FTabs.B1.ToString();
@@ -363,7 +363,7 @@ namespace GalveFen.Transactions
 
                 creditContra4.AccountId = Enums.FCols.AccountId.ToString();
 
-                creditContra4.ContraAccountId = Enums.FCols.SGSTAccountId.ToString();
+                creditContra4.ContraAccountId = Enums.FCols.SGST_IN_ACCOUNT.ToString();
 
                 creditContra4.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 creditContra4.PryContraAccIdTabName = Enums.FTabs.B1.ToString();
@@ -384,7 +384,7 @@ namespace GalveFen.Transactions
 
                 creditContra5.AccountId = Enums.FCols.AccountId.ToString();
 
-                creditContra5.ContraAccountId = Enums.FCols.IGSTAccountId.ToString();
+                creditContra5.ContraAccountId = Enums.FCols.IGST_IN_ACCOUNT.ToString();
 
                 creditContra5.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 creditContra5.PryContraAccIdTabName = Enums.FTabs.B1.ToString();

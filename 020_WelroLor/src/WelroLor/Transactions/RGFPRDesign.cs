@@ -325,15 +325,15 @@ namespace WelroLor.Transactions
 
                 //Ledger -2 AC-Payment
                 FTransLedgerData paymentLedger = new FTransLedgerData(0);
-                paymentLedger.Key = CalroVio.Enums.FCols.FPayments.ToString();
+                paymentLedger.Key = CalroVio.Enums.FCols.PayDt.ToString();
                 paymentLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 paymentLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                paymentLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
+                paymentLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 // Account payments take their contra from the ERP contra column, while petty cash,
                 // bank and round-off each use their own account column.
-                paymentLedger.ContraAccountId = CYRARELColNames.ContraAccId.ToString();
+                paymentLedger.ContraAccountId = CalroVio.Enums.FCols.ContraAccountId.ToString();
                 paymentLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
-                paymentLedger.Debit = CalroVio.Enums.FCols.FPayments.ToString();
+                paymentLedger.Debit = CalroVio.Enums.FCols.PayDt.ToString();
                 paymentLedger.TabId = CalroVio.Enums.LedgerTabIds.AccountPayment.ToString();
 
                 screenLedger._screenLevelLedgerList.Add(paymentLedger);
@@ -366,15 +366,15 @@ namespace WelroLor.Transactions
 
                 //Ledger -5  Round Off
                 FTransLedgerData roundoffLedger = new FTransLedgerData(0);
-                // The round-off amount is posted as a separate ledger line against FRoundoffAcc,
+                // The round-off amount is posted as a separate ledger line against RoundOffAcCaption,
                 // so bill value and round-off reach the books as two entries.
-                roundoffLedger.Key = CalroVio.Enums.FCols.FRoundoff.ToString();
+                roundoffLedger.Key = CalroVio.Enums.FCols.Roundoff.ToString();
                 roundoffLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 roundoffLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                roundoffLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
-                roundoffLedger.ContraAccountId = CalroVio.Enums.FCols.FRoundoffAcc.ToString();
+                roundoffLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
+                roundoffLedger.ContraAccountId = CalroVio.Enums.FCols.RoundOffAcCaption.ToString();
                 roundoffLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
-                roundoffLedger.Debit = CalroVio.Enums.FCols.FRoundoff.ToString();
+                roundoffLedger.Debit = CalroVio.Enums.FCols.Roundoff.ToString();
                 roundoffLedger.TabId = CalroVio.Enums.LedgerTabIds.Roundoff.ToString();
 
                 screenLedger._screenLevelLedgerList.Add(roundoffLedger);

@@ -241,7 +241,7 @@ namespace WelroLor.Transactions
                 _flData1.Key = FCols.ContraBalance.ToString();
                 _flData1.Date = FCols.Date.ToString();
                 _flData1.BranchId = FCols.BranchId.ToString();
-                _flData1.AccountId = FCols.Account.ToString();
+                _flData1.AccountId = FCols.AccountId.ToString();
                 // The contra account uses FinColNames, not FCols, and is read from the body tab;
                 // the date, branch and account fields have no tab name given.
                 _flData1.ContraAccountId = FinColNames.ContraAccountId.ToString();
@@ -291,8 +291,8 @@ namespace WelroLor.Transactions
                 _flData4.Key = FCols.CGST.ToString();
                 _flData4.Date = FCols.Date.ToString();
                 _flData4.BranchId = FCols.BranchId.ToString();
-                _flData4.AccountId = FCols.Account.ToString();
-                _flData4.ContraAccountId = FCols.CGSTAcId.ToString();
+                _flData4.AccountId = FCols.AccountId.ToString();
+                _flData4.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 _flData4.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 _flData4.PryContraAccIdTabName = FTabs.B1.ToString();
                 _flData4.Credit = FCols.CGST.ToString();

@@ -390,15 +390,15 @@ namespace WelroLor.Transactions
                 FTransLedgerData pObj2 = new FTransLedgerData(0);
                 // Every ledger rule takes its key and its amount from the same column. A rule
                 // posts only when that column has a value.
-                pObj2.Key = FCols.RoundoffAmt.ToString();
+                pObj2.Key = FCols.Roundoff.ToString();
                 pObj2.Date = FCols.Date.ToString();
                 pObj2.BranchId = FCols.BranchId.ToString();
                 pObj2.AccountId = FCols.AccountId.ToString();
-                pObj2.ContraAccountId = FCols.RoundoffAccId.ToString();
-                pObj2.PryContraAccId = FCols.ContraAccId.ToString();
+                pObj2.ContraAccountId = FCols.RoundOffAcCaption.ToString();
+                pObj2.PryContraAccId = FCols.ContraAccountId.ToString();
                 // This posting is a credit. The cash and loyalty postings below are debits, so
                 // they sit on the other side of the same account.
-                pObj2.Credit = FCols.RoundoffAmt.ToString();
+                pObj2.Credit = FCols.Roundoff.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 pObj2.TabId = LedgerTabIds.Tab5.ToString();
                 obj._screenLevelLedgerList.Add(pObj2);
@@ -430,8 +430,8 @@ namespace WelroLor.Transactions
                     pObj4.Date = FCols.Date.ToString();
                     pObj4.BranchId = FCols.BranchId.ToString();
                     pObj4.AccountId = FCols.AccountId.ToString();
-                    pObj4.ContraAccountId = FCols.LoyalityAccId.ToString();
-                    pObj4.PryContraAccId = FCols.ContraAccId.ToString();
+                    pObj4.ContraAccountId = FCols.AccountId4.ToString();
+                    pObj4.PryContraAccId = FCols.ContraAccountId.ToString();
                     pObj4.Debit = FCols.RedeemValue.ToString();
                     //For Any Other Code's other transaction code and Tab id should be Different
                     pObj4.TabId = LedgerTabIds.Tab11.ToString();
@@ -446,45 +446,45 @@ namespace WelroLor.Transactions
                 ppObj2.Date = FCols.Date.ToString();
                 ppObj2.BranchId = FCols.BranchId.ToString();
                 ppObj2.AccountId = FCols.AccountId.ToString();
-                ppObj2.ContraAccountId = CYRARELColNames.ContraAccId.ToString();
-                ppObj2.PryContraAccId = FCols.ContraAccId.ToString();
+                ppObj2.ContraAccountId = FCols.ContraAccountId.ToString();
+                ppObj2.PryContraAccId = FCols.ContraAccountId.ToString();
                 ppObj2.Credit = FCols.AV.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj2.TabId = LedgerTabIds.Tab14.ToString();
                 obj._screenLevelLedgerList.Add(ppObj2);
 
                 FTransLedgerData ppObj3 = new FTransLedgerData(0);
-                ppObj3.Key = FCols.CGST.ToString();
+                ppObj3.Key = FCols.Cgst.ToString();
                 ppObj3.Date = FCols.Date.ToString();
                 ppObj3.BranchId = FCols.BranchId.ToString();
                 ppObj3.AccountId = FCols.AccountId.ToString();
-                ppObj3.ContraAccountId = FCols.CGSTAccId.ToString();
-                ppObj3.PryContraAccId = FCols.ContraAccId.ToString();
-                ppObj3.Credit = FCols.CGST.ToString();
+                ppObj3.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                ppObj3.PryContraAccId = FCols.ContraAccountId.ToString();
+                ppObj3.Credit = FCols.Cgst.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj3.TabId = LedgerTabIds.Tab15.ToString();
                 obj._screenLevelLedgerList.Add(ppObj3);
 
                 FTransLedgerData ppObj4 = new FTransLedgerData(0);
-                ppObj4.Key = FCols.SGST.ToString();
+                ppObj4.Key = FCols.Sgst.ToString();
                 ppObj4.Date = FCols.Date.ToString();
                 ppObj4.BranchId = FCols.BranchId.ToString();
                 ppObj4.AccountId = FCols.AccountId.ToString();
-                ppObj4.ContraAccountId = FCols.SGSTAccId.ToString();
-                ppObj4.PryContraAccId = FCols.ContraAccId.ToString();
-                ppObj4.Credit = FCols.SGST.ToString();
+                ppObj4.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                ppObj4.PryContraAccId = FCols.ContraAccountId.ToString();
+                ppObj4.Credit = FCols.Sgst.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj4.TabId = LedgerTabIds.Tab16.ToString();
                 obj._screenLevelLedgerList.Add(ppObj4);
 
                 FTransLedgerData ppObj5 = new FTransLedgerData(0);
-                ppObj5.Key = FCols.IGST.ToString();
+                ppObj5.Key = FCols.Igst.ToString();
                 ppObj5.Date = FCols.Date.ToString();
                 ppObj5.BranchId = FCols.BranchId.ToString();
                 ppObj5.AccountId = FCols.AccountId.ToString();
-                ppObj5.ContraAccountId = FCols.IGSTAccId.ToString();
-                ppObj5.PryContraAccId = FCols.ContraAccId.ToString();
-                ppObj5.Credit = FCols.IGST.ToString();
+                ppObj5.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                ppObj5.PryContraAccId = FCols.ContraAccountId.ToString();
+                ppObj5.Credit = FCols.Igst.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj5.TabId = LedgerTabIds.Tab17.ToString();
                 obj._screenLevelLedgerList.Add(ppObj5);
