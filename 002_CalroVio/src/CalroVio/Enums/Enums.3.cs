@@ -782,7 +782,7 @@ namespace CalroVio.Enums
         CurrentLiabilities = 21, // the accounts tree's 'Current Liabilities'
         CurrentProfits = 1000201,
         Customer = CustomerAccounts,
-        CustomerArea = 1000203,
+        CustomerArea = CustomerAccounts,
         CustomerMst = CustomerAccounts,
         Customers = CustomerAccounts,
         CustomerSupplierType = Locations, // 1102, as the same comment gives it
@@ -801,7 +801,7 @@ namespace CalroVio.Enums
         DocumentType = 1000219,
         Employee = Payroll_Employees,
         EmployeeDesignationMasterType = 1000221,
-        EmpType = 1000222,
+        EmpType = PR_EmployeeType,
         EMS_AGENT = Agents,
         EMS_CURRENCY = Currencies,
         EMS_DET_UNIT = Units,
@@ -875,7 +875,7 @@ namespace CalroVio.Enums
         MCFG = 1000293,
         MDEF = 1000294,
         Member = 1000295,
-        MemberBasedOnMstTypeGroup = 1000296,
+        MemberBasedOnMstTypeGroup = SocietiesMembersCreation,
         MemberNos = SocietiesMembersCreation,
         MemberReg = SocietiesMembersCreation,
         Members = 1000299,
@@ -916,7 +916,7 @@ namespace CalroVio.Enums
         PayLocation = Payroll_PayLocations,
         PayLocations = Payroll_PayLocations,
         PaymentMode = 891, // FMstTypeId.ZRAPaymentMode
-        PaymentModes = 1000337,
+        PaymentModes = PayModes,
         PayrollLeaveStructure = Payroll_LeaveStructure,
         PayrollLeaveTypes = Payroll_LeaveTypes,
         PayRollLocationType = Payroll_PayLocationTypes,

@@ -823,7 +823,7 @@ namespace TellaDex.Helpers
             {
                 XElement xEle = new XElement("PartyMst",
                                     new XElement("PartyMstData",
-                                        new XAttribute("TypeId", Convert.ToInt32(MstTypeId.BranchesOfUser)),
+                                        new XAttribute("TypeId", Convert.ToInt32(MstTypeId.Branches)),
                                         new XAttribute("UserId", LoginUserSessionForDataLib._userId)
                                         )
                                );
@@ -839,7 +839,7 @@ namespace TellaDex.Helpers
                         CommonMstData cmd = new CommonMstData();
                         cmd.Id = Convert.ToInt64(dt.Rows[j]["MstId"]);
                         cmd.Name = dt.Rows[j]["Name"].ToString();
-                        cmd.TypeId = Convert.ToInt32(MstTypeId.BranchesOfUser);
+                        cmd.TypeId = Convert.ToInt32(MstTypeId.Branches);
                         cmd.ParentId = Convert.ToInt64(dt.Rows[j]["ParentId"]);
                         cmd.Code = dt.Rows[j]["Code"].ToString();
                         cmd.Description = dt.Rows[j]["Description"].ToString();

@@ -924,7 +924,7 @@ namespace GarbeVik.Helpers
 
                 XElement paramsXML = new XElement("PartyMst",
                                                     new XElement("PartyMstData",
-                                                        new XAttribute("TypeId", Convert.ToInt32(CalroVio.Enums.MstTypeId.USERBRANCHESLIST)),
+                                                        new XAttribute("TypeId", Convert.ToInt32(CalroVio.Enums.MstTypeId.Branches)),
                                                         new XAttribute("UserId", CalroVio.Enums.LoginUserSessionForDataLib._userId)
                                                         )
                                                         );
