@@ -791,7 +791,7 @@ namespace LanvaTo.Masters
                 ColumnName = MstColNames.SalesPartyGroupId.ToString(),
                 Caption = "Sales Party Group",
                 DataType = FDataTypes.Array.ToString(),
-                MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.MstPurchaseParty) },
+                MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.CustomerAccounts) },
                 TableName = MstTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = MstColNames.SalesPartyGroupId.ToString(),
                 Position = position,

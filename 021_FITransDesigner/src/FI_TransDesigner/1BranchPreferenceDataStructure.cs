@@ -526,7 +526,7 @@ namespace FI_TransDesigner
                 ColumnName = BranchPreFCols.BillDiscAccId.ToString(),
                 DataType = FDataTypes.Account.ToString(),
                 Caption = "BillDisc A/C",
-                MstTypeGroup = new MstType() { Id = (long)MstTypeGroups.OtherMainGroup },
+                MstTypeGroup = new MstType() { Id = (long)MstTypeGroups.Expenses },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = BranchPreFCols.BillDiscAccId.ToString(),
                 Position = position,

@@ -156,7 +156,7 @@ namespace BelveRel.ERPTransactions
                 tcpData.MstTypeGroup = new MstType { Id = Convert.ToInt32(MstTypeGroups.OpeningStock) };
             }
             configData.HeaderColsList.Add(tcpData);
-            configData.HeaderColsList.Add(new FIContraAccount(++cc, hfdH.address, true, "Purchase A/C", Convert.ToInt32(MstTypeGroups.Party)).colData);
+            configData.HeaderColsList.Add(new FIContraAccount(++cc, hfdH.address, true, "Purchase A/C", Convert.ToInt32(MstTypeGroups.PurchaseAccounts)).colData);
             configData.HeaderColsList.Add(new FI_PartyAdd1(++cc, hfdH.address).colData);
             configData.HeaderColsList.Add(new FI_PartyAdd2(++cc, hfdH.address).colData);
             configData.HeaderColsList.Add(new FI_PartyMobile(++cc, hfdH.address).colData);

@@ -270,7 +270,7 @@ namespace BelveRel.ERPTransactions
                 IsRequired = true,
                 MstTypeGroup = new MstType()
                 {
-                    Id = Convert.ToInt64(MstTypeGroups.BillDetailsLedger)
+                    Id = Convert.ToInt64(MstTypeGroups.Expenses)
                 },
                 TableName = ERPTables.FI_Trans_ERP_SalesHeader.ToString(),
                 TableColumnName = ERPTableColumns.BillDiscAccId.ToString(),
