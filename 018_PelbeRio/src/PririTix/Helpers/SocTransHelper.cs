@@ -488,7 +488,7 @@ namespace PririTix.Helpers
                 DataType = FDataTypes.LINEEDIT.ToString(),
                 MstTypeGroup = new MstType
                 {
-                    Id = Convert.ToInt64(MstTypeGroups.MEMBER_MASTER)
+                    Id = Convert.ToInt64(MstTypeGroups.Products)
                 },
                 Caption = "Payable A/C",
                 Position = position,

@@ -159,7 +159,7 @@ namespace PririTix.Masters
                 DataType = FDataTypes.ComboBox.ToString(),
                 IsRequired = true,
                 Caption = "Deposit Type",
-                MstTypeGroup = new MstType() { Id = System.Convert.ToInt64(MstTypeGroups.SchemeTypes) },
+                MstTypeGroup = new MstType() { Id = System.Convert.ToInt64(MstTypeGroups.Soc_DepositTypes) },
                 Position = position,
                 Address = address,
                 Width = 190,

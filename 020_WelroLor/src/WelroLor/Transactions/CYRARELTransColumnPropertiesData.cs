@@ -510,7 +510,7 @@ namespace WelroLor.Transactions
                 DataType = FDataTypes.Master.ToString(),
                 MstTypeGroup = new MstType()
                 {
-                    Id = Convert.ToInt64(MstTypeGroups.Employee)
+                    Id = Convert.ToInt64(MstTypeGroups.Executives)
                 },
                 TableName = FTables.FI_Acc_Master.ToString(),
                 TableColumnName = FTableColumns.Ledgerid.ToString(),
