@@ -675,7 +675,7 @@ namespace CalroVio.Enums
         AutoWCClaims = Auto_Claims,
         Auto_ClaimsType = Auto_Claims,
         AV = PurchaseAccounts,
-        BAccounts = CashBankAccountsGroup,
+        BAccounts = AccountsGroup,
         Bank = BankAccounts,
         BankAccount = BankAccounts,
         BankOCCAccounts = BankAccountsWithBankODAccounts,
