@@ -320,8 +320,8 @@ namespace PelbeRio.ShowRoom
                     vpvLedger.Key = FCols.GrossAmount.ToString();
                     vpvLedger.Date = FCols.TransDate.ToString();
                     vpvLedger.BranchId = FCols.BranchId.ToString();
-                    vpvLedger.AccountId = FCols.CashPartyLedgerName.ToString();
-                    vpvLedger.ContraAccountId = FCols.ContraLedgerName.ToString();
+                    vpvLedger.AccountId = FCols.AccountId.ToString();
+                    vpvLedger.ContraAccountId = FCols.ContraAccountId.ToString();
                     vpvLedger.PryContraAccId = FCols.PartyAC.ToString();
                     vpvLedger.Credit = FCols.GrossAmount.ToString();
                     vpvLedger.TabId = LedgerTabIds.LTId6.ToString();
@@ -333,7 +333,7 @@ namespace PelbeRio.ShowRoom
                     taxableLedger.Key = FCols.TotalTaxableValue.ToString();
                     taxableLedger.Date = FCols.TransDate.ToString();
                     taxableLedger.BranchId = FCols.BranchId.ToString();
-                    taxableLedger.AccountId = FCols.CashPartyLedgerName.ToString();
+                    taxableLedger.AccountId = FCols.AccountId.ToString();
                     taxableLedger.ContraAccountId = FCols.PartyAC.ToString();
                     taxableLedger.PryContraAccId = FCols.PartyAC.ToString();
                     taxableLedger.Credit = FCols.TotalTaxableValue.ToString();
@@ -344,8 +344,8 @@ namespace PelbeRio.ShowRoom
                     cgstLedger.Key = FCols.TotalCGST.ToString();
                     cgstLedger.Date = FCols.TransDate.ToString();
                     cgstLedger.BranchId = FCols.BranchId.ToString();
-                    cgstLedger.AccountId = FCols.CashPartyLedgerName.ToString();
-                    cgstLedger.ContraAccountId = FCols.CGSTLedgerName.ToString();
+                    cgstLedger.AccountId = FCols.AccountId.ToString();
+                    cgstLedger.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                     cgstLedger.PryContraAccId = FCols.PartyAC.ToString();
                     cgstLedger.Credit = FCols.TotalCGST.ToString();
                     cgstLedger.TabId = LedgerTabIds.LTId16.ToString();
@@ -355,8 +355,8 @@ namespace PelbeRio.ShowRoom
                     sgstLedger.Key = FCols.TotalSGST.ToString();
                     sgstLedger.Date = FCols.TransDate.ToString();
                     sgstLedger.BranchId = FCols.BranchId.ToString();
-                    sgstLedger.AccountId = FCols.CashPartyLedgerName.ToString();
-                    sgstLedger.ContraAccountId = FCols.SGSTLedgerName.ToString();
+                    sgstLedger.AccountId = FCols.AccountId.ToString();
+                    sgstLedger.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                     sgstLedger.PryContraAccId = FCols.PartyAC.ToString();
                     sgstLedger.Credit = FCols.TotalSGST.ToString();
                     sgstLedger.TabId = LedgerTabIds.LTId17.ToString();
@@ -366,8 +366,8 @@ namespace PelbeRio.ShowRoom
                     igstLedger.Key = FCols.TotalIGST.ToString();
                     igstLedger.Date = FCols.TransDate.ToString();
                     igstLedger.BranchId = FCols.BranchId.ToString();
-                    igstLedger.AccountId = FCols.CashPartyLedgerName.ToString();
-                    igstLedger.ContraAccountId = FCols.IGSTLedgerName.ToString();
+                    igstLedger.AccountId = FCols.AccountId.ToString();
+                    igstLedger.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                     igstLedger.PryContraAccId = FCols.PartyAC.ToString();
                     igstLedger.Credit = FCols.TotalIGST.ToString();
                     igstLedger.TabId = LedgerTabIds.LTId18.ToString();
@@ -377,8 +377,8 @@ namespace PelbeRio.ShowRoom
                     cessLedger.Key = FCols.TotalCess.ToString();
                     cessLedger.Date = FCols.TransDate.ToString();
                     cessLedger.BranchId = FCols.BranchId.ToString();
-                    cessLedger.AccountId = FCols.CashPartyLedgerName.ToString();
-                    cessLedger.ContraAccountId = FCols.CessLedgerName.ToString();
+                    cessLedger.AccountId = FCols.AccountId.ToString();
+                    cessLedger.ContraAccountId = FCols.CessInAccount.ToString();
                     cessLedger.PryContraAccId = FCols.PartyAC.ToString();
                     cessLedger.Credit = FCols.TotalCess.ToString();
                     cessLedger.TabId = LedgerTabIds.LTId44.ToString();

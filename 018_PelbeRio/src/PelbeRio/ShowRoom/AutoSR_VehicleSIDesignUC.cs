@@ -350,10 +350,10 @@ namespace PelbeRio.ShowRoom
                 srledMonthlySales.Date = FCols.Date.ToString();
                 srledMonthlySales.BranchId = FCols.BranchId.ToString();
                 srledMonthlySales.AccountId = FCols.AccountId.ToString();
-                // MonthlySales uses ShippableContraAcId for both contra fields. Every later
-                // posting uses ShippableAccId as the primary contra.
-                srledMonthlySales.ContraAccountId = FCols.ShippableContraAcId.ToString();
-                srledMonthlySales.PryContraAccId = FCols.ShippableContraAcId.ToString();
+                // MonthlySales uses the Sales A/C (ContraAccountId) for both contra fields. Every later
+                // posting uses it as the primary contra.
+                srledMonthlySales.ContraAccountId = FCols.ContraAccountId.ToString();
+                srledMonthlySales.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledMonthlySales.Debit = FCols.BillValue.ToString();
                 srledMonthlySales.TabId = ((int)LedgerTabIds.MonthlySales).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledMonthlySales);
@@ -365,7 +365,7 @@ namespace PelbeRio.ShowRoom
                 srledDBSales.BranchId = FCols.BranchId.ToString();
                 srledDBSales.AccountId = FCols.AccountId.ToString();
                 srledDBSales.ContraAccountId = FCols.PC.ToString();
-                srledDBSales.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledDBSales.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledDBSales.Debit = FCols.Net.ToString();
                 srledDBSales.Credit = FCols.NetAmount.ToString();
                 srledDBSales.TabId = ((int)LedgerTabIds.DBPurchases).ToString();
@@ -380,7 +380,7 @@ namespace PelbeRio.ShowRoom
                     srledRedeemedPoints.BranchId = FCols.BranchId.ToString();
                     srledRedeemedPoints.AccountId = FCols.AccountId.ToString();
                     srledRedeemedPoints.ContraAccountId = FCols.RedeemedPointsAc.ToString();
-                    srledRedeemedPoints.PryContraAccId = FCols.ShippableAccId.ToString();
+                    srledRedeemedPoints.PryContraAccId = FCols.ContraAccountId.ToString();
                     srledRedeemedPoints.Credit = FCols.RedeemedPointsValue.ToString();
                     srledRedeemedPoints.TabId = ((int)LedgerTabIds.RedeemedPoints).ToString();
                     hfdSIPendings._screenLevelLedgerList.Add(srledRedeemedPoints);
@@ -393,8 +393,8 @@ namespace PelbeRio.ShowRoom
                 srledNPAV.Date = FCols.Date.ToString();
                 srledNPAV.BranchId = FCols.BranchId.ToString();
                 srledNPAV.AccountId = FCols.AccountId.ToString();
-                srledNPAV.ContraAccountId = FCols.ShippableAccId.ToString();
-                srledNPAV.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledNPAV.ContraAccountId = FCols.ContraAccountId.ToString();
+                srledNPAV.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledNPAV.Debit = FCols.NPAV.ToString();
                 srledNPAV.TabId = ((int)LedgerTabIds.NPAV).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPAV);
@@ -403,8 +403,8 @@ namespace PelbeRio.ShowRoom
                 srledNPCGST.Date = FCols.Date.ToString();
                 srledNPCGST.BranchId = FCols.BranchId.ToString();
                 srledNPCGST.AccountId = FCols.AccountId.ToString();
-                srledNPCGST.ContraAccountId = FCols.CGST.ToString();
-                srledNPCGST.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledNPCGST.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                srledNPCGST.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledNPCGST.Debit = FCols.NPCGST.ToString();
                 srledNPCGST.TabId = ((int)LedgerTabIds.NPCGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPCGST);
@@ -413,8 +413,8 @@ namespace PelbeRio.ShowRoom
                 srledNPSGST.Date = FCols.Date.ToString();
                 srledNPSGST.BranchId = FCols.BranchId.ToString();
                 srledNPSGST.AccountId = FCols.AccountId.ToString();
-                srledNPSGST.ContraAccountId = FCols.SGST.ToString();
-                srledNPSGST.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledNPSGST.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                srledNPSGST.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledNPSGST.Debit = FCols.NPSGST.ToString();
                 srledNPSGST.TabId = ((int)LedgerTabIds.NPSGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPSGST);
@@ -423,8 +423,8 @@ namespace PelbeRio.ShowRoom
                 srledNPIGST.Date = FCols.Date.ToString();
                 srledNPIGST.BranchId = FCols.BranchId.ToString();
                 srledNPIGST.AccountId = FCols.AccountId.ToString();
-                srledNPIGST.ContraAccountId = FCols.IGST.ToString();
-                srledNPIGST.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledNPIGST.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                srledNPIGST.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledNPIGST.Debit = FCols.NPIGST.ToString();
                 srledNPIGST.TabId = ((int)LedgerTabIds.NPIGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPIGST);
@@ -434,8 +434,8 @@ namespace PelbeRio.ShowRoom
                 srledHCess.Date = FCols.Date.ToString();
                 srledHCess.BranchId = FCols.BranchId.ToString();
                 srledHCess.AccountId = FCols.AccountId.ToString();
-                srledHCess.ContraAccountId = FCols.ShippableAccId.ToString();
-                srledHCess.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledHCess.ContraAccountId = FCols.ContraAccountId.ToString();
+                srledHCess.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledHCess.Debit = AutoSR_TransCols.HPAV.ToString();
                 srledHCess.TabId = ((int)LedgerTabIds.HCess).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledHCess);
@@ -444,8 +444,8 @@ namespace PelbeRio.ShowRoom
                 srledCGST.Date = FCols.Date.ToString();
                 srledCGST.BranchId = FCols.BranchId.ToString();
                 srledCGST.AccountId = FCols.AccountId.ToString();
-                srledCGST.ContraAccountId = FCols.CGST.ToString();
-                srledCGST.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledCGST.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                srledCGST.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledCGST.Debit = AutoSR_TransCols.PCGST.ToString();
                 srledCGST.TabId = ((int)LedgerTabIds.CGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledCGST);
@@ -454,8 +454,8 @@ namespace PelbeRio.ShowRoom
                 srledSGST.Date = FCols.Date.ToString();
                 srledSGST.BranchId = FCols.BranchId.ToString();
                 srledSGST.AccountId = FCols.AccountId.ToString();
-                srledSGST.ContraAccountId = FCols.SGST.ToString();
-                srledSGST.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledSGST.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                srledSGST.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledSGST.Debit = AutoSR_TransCols.PSGST.ToString();
                 srledSGST.TabId = ((int)LedgerTabIds.SGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledSGST);
@@ -464,8 +464,8 @@ namespace PelbeRio.ShowRoom
                 srledIGST.Date = FCols.Date.ToString();
                 srledIGST.BranchId = FCols.BranchId.ToString();
                 srledIGST.AccountId = FCols.AccountId.ToString();
-                srledIGST.ContraAccountId = FCols.IGST.ToString();
-                srledIGST.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledIGST.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                srledIGST.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledIGST.Debit = AutoSR_TransCols.PIGST.ToString();
                 srledIGST.TabId = ((int)LedgerTabIds.IGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledIGST);
@@ -477,7 +477,7 @@ namespace PelbeRio.ShowRoom
                 srledFinancer.BranchId = FCols.BranchId.ToString();
                 srledFinancer.AccountId = FCols.AccountId.ToString();
                 srledFinancer.ContraAccountId = AutoSR_TransCols.FinancerId.ToString();
-                srledFinancer.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledFinancer.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledFinancer.Credit = AutoSR_TransCols.FinancerAmount.ToString();
                 srledFinancer.TabId = ((int)LedgerTabIds.Financer).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledFinancer);
@@ -489,7 +489,7 @@ namespace PelbeRio.ShowRoom
                 srledExPriceCharges.BranchId = FCols.BranchId.ToString();
                 srledExPriceCharges.AccountId = FCols.AccountId.ToString();
                 srledExPriceCharges.ContraAccountId = FCols.ProductChargesAcId.ToString();
-                srledExPriceCharges.PryContraAccId = FCols.ShippableAccId.ToString();
+                srledExPriceCharges.PryContraAccId = FCols.ContraAccountId.ToString();
                 srledExPriceCharges.Debit = FCols.variablecharges.ToString();
                 srledExPriceCharges.TabId = ((int)LedgerTabIds.ExPriceCharges).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledExPriceCharges);

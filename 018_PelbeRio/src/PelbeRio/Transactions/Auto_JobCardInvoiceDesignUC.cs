@@ -82,7 +82,7 @@ namespace PelbeRio.Transactions
             configData.HeaderColsList.Add(new Auto_Location(++headerCols,headerData.address,false).colData);
             configData.HeaderColsList.Add(new Auto_StorageBin(++headerCols,headerData.address,false).colData);
             // The sales and labour accounts are restricted to the Income type group. Their ids are
-            // used as ContraAccId and LabourContraAccId in the postings.
+            // used as ContraAccountId and LabourContraAccId in the postings.
             configData.HeaderColsList.Add(new FIContraAccount(++headerCols,headerData.address,true, "Product Sales A/C",Convert.ToInt32(MstTypeGroups.Income)).colData);
             configData.HeaderColsList.Add(new AutoLabourAccount(++headerCols, headerData.address, true, "Labour Sales A/C", Convert.ToInt32(MstTypeGroups.Income)).colData);
             configData.HeaderColsList.Add(new FICGSTOutAccount(++headerCols,headerData.address).colData);
@@ -355,13 +355,13 @@ namespace PelbeRio.Transactions
                     accountLevel.address = configData.HfdList[0].address;
                     accountLevel._screenLevelPendingsList.Add(tPending1);
 
-                    // Product sales line. It credits ProductNet to ContraAccId, the header
+                    // Product sales line. It credits ProductNet to ContraAccountId, the header
                     // "Product Sales A/C" column, with the customer AccountId as contra.
                     FTransLedgerData accountData = new FTransLedgerData(0);
                     accountData.Key = AutoTransCols.ProductNet.ToString();
                     accountData.Date = FCols.Date.ToString();
                     accountData.BranchId = FCols.HeaderLocationId.ToString();
-                    accountData.AccountId = AutoTransCols.ContraAccId.ToString();
+                    accountData.AccountId = FCols.ContraAccountId.ToString();
                     accountData.ContraAccountId = AutoTransCols.AccountId.ToString();
                     accountData.PryContraAccId = AutoTransCols.AccountId.ToString();
                     accountData.Credit = AutoTransCols.ProductNet.ToString();
@@ -382,15 +382,15 @@ namespace PelbeRio.Transactions
                     accountLevel._screenLevelLedgerList.Add(accountDataLabour);
 
                     // Bill discount line. It credits BillDisc to the header discount account
-                    // (HfHeaderDiscAc), with the product sales account as contra instead of the
+                    // (BillDiscAccId), with the product sales account as contra instead of the
                     // customer.
                     FTransLedgerData accountDatad = new FTransLedgerData(0);
                     accountDatad.Key = AutoTransCols.BillDisc.ToString();
                     accountDatad.Date = FCols.Date.ToString();
                     accountDatad.BranchId = FCols.HeaderLocationId.ToString();
-                    accountDatad.AccountId = FCols.HfHeaderDiscAc.ToString();
-                    accountDatad.ContraAccountId = AutoTransCols.ContraAccId.ToString();
-                    accountDatad.PryContraAccId = AutoTransCols.ContraAccId.ToString();
+                    accountDatad.AccountId = AutoTransCols.BillDiscAccId.ToString();
+                    accountDatad.ContraAccountId = FCols.ContraAccountId.ToString();
+                    accountDatad.PryContraAccId = FCols.ContraAccountId.ToString();
                     accountDatad.Credit = AutoTransCols.BillDisc.ToString();
                     accountDatad.TabId = LedgerTabIds.BillDisc.ToString();
                     accountLevel._screenLevelLedgerList.Add(accountDatad);
@@ -402,9 +402,9 @@ namespace PelbeRio.Transactions
                     accountDataLedger.Key = FCols.R3.ToString();
                     accountDataLedger.Date = FCols.Date.ToString();
                     accountDataLedger.BranchId = FCols.HeaderLocationId.ToString();
-                    accountDataLedger.AccountId = FCols.HfHeaderDiscAc.ToString();
-                    accountDataLedger.ContraAccountId = AutoTransCols.ContraAccId.ToString();
-                    accountDataLedger.PryContraAccId = AutoTransCols.ContraAccId.ToString();
+                    accountDataLedger.AccountId = AutoTransCols.BillDiscAccId.ToString();
+                    accountDataLedger.ContraAccountId = FCols.ContraAccountId.ToString();
+                    accountDataLedger.PryContraAccId = FCols.ContraAccountId.ToString();
                     accountDataLedger.Debit = FCols.R3.ToString();
                     accountDataLedger.TabId = LedgerTabIds.Discount.ToString();
                     accountLevel._screenLevelLedgerList.Add(accountDataLedger);
@@ -416,7 +416,7 @@ namespace PelbeRio.Transactions
                     accountDataCGST.Key = FCols.E2.ToString();
                     accountDataCGST.Date = FCols.Date.ToString();
                     accountDataCGST.BranchId = FCols.HeaderLocationId.ToString();
-                    accountDataCGST.AccountId = FCols.HfHeaderDiscAc.ToString();
+                    accountDataCGST.AccountId = AutoTransCols.BillDiscAccId.ToString();
                     accountDataCGST.ContraAccountId = FCols.AccountId.ToString();
                     accountDataCGST.PryContraAccId = FCols.HfContraAccId.ToString();
                     accountDataCGST.Debit = FCols.E2.ToString();
