@@ -29,7 +29,7 @@ namespace Tests.PelbeRio
         {
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Amount(SocERPCols.Amount, 500), Master(SocERPCols.ContraAccountId, 71)) };
-            FTransDynamicData header = Row(Master(FCols.F_BAccount, 12));
+            FTransDynamicData header = Row(Master(new FinAcc(1, FTabs.H_Row1.ToString(), 0, "Cash A/C").colData.ColumnName, 12));
             var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } } };
             var menu = new LandevelMenuItemData();
 

@@ -93,7 +93,7 @@ namespace PelbeRio.ShowRoom
             configData.HeaderColsList.Add(new FI_TransDesigner.Enums.FI_PartyEmail(++pos, mainTab.address).colData);
             configData.HeaderColsList.Add(new FI_TransDesigner.Enums.FI_PartyGST(++pos, mainTab.address).colData);
             // The contra account is captioned "Sales A/C" and limited to group GroupId1007. The
-            // pending links and the ledger postings read it through ContraAccId.
+            // pending links and the ledger postings read it through ContraAccountId.
             configData.HeaderColsList.Add(new FIContraAccount(++pos, mainTab.address, true, "Sales A/C",
                 Convert.ToInt32(MstTypeGroups.GroupId1007)).colData);
             configData.HeaderColsList.Add(new FICGSTInAccount(++pos, mainTab.address).colData);
@@ -270,14 +270,14 @@ namespace PelbeRio.ShowRoom
                 // account on the voucher date and branch. They differ only in the amount column,
                 // the contra account column and the ledger tab.
                 FTransLedgerData ScreenLevelLedger1 = new FTransLedgerData(0);
-                // This first posting takes its contra from RoundoffAccId, while the primary contra
-                // stays the sales account (ContraAccId).
+                // This first posting takes its contra from RoundOffAcCaption, while the primary contra
+                // stays the sales account (ContraAccountId).
                 ScreenLevelLedger1.Key = FCols.RoundoffAmt.ToString(); // Amount
                 ScreenLevelLedger1.Date = FCols.Date.ToString(); //Date
                 ScreenLevelLedger1.BranchId = FCols.BranchId.ToString(); //BranchCol
                 ScreenLevelLedger1.AccountId = FCols.AccountId.ToString(); //Account Col
-                ScreenLevelLedger1.ContraAccountId = FCols.RoundoffAccId.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger1.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger1.ContraAccountId = FCols.RoundOffAcCaption.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger1.PryContraAccId = FCols.ContraAccountId.ToString(); //PryContraAccountIdCol
                 ScreenLevelLedger1.Credit = FCols.RoundoffAmt.ToString();
                 ScreenLevelLedger1.TabId = LedgerTabIds.Tab_5.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger1);
@@ -288,8 +288,8 @@ namespace PelbeRio.ShowRoom
                 ScreenLevelLedger2.BranchId = FCols.BranchId.ToString(); //BranchCol
                 ScreenLevelLedger2.AccountId = FCols.AccountId.ToString(); //Account Col
                 // Here the contra and the primary contra are both the sales account column.
-                ScreenLevelLedger2.ContraAccountId = FCols.ContraAccId.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger2.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger2.ContraAccountId = FCols.ContraAccountId.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger2.PryContraAccId = FCols.ContraAccountId.ToString(); //PryContraAccountIdCol
                 ScreenLevelLedger2.Credit = FCols.AV.ToString();
                 ScreenLevelLedger2.TabId = LedgerTabIds.Tab_14.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger2);
@@ -299,10 +299,10 @@ namespace PelbeRio.ShowRoom
                 ScreenLevelLedger3.Date = FCols.Date.ToString(); //Date
                 ScreenLevelLedger3.BranchId = FCols.BranchId.ToString(); //BranchCol
                 ScreenLevelLedger3.AccountId = FCols.AccountId.ToString(); //Account Col
-                // The last three postings use CGSTAccId, SGSTAccId and IGSTAccId as contra
+                // The last three postings use CGST_IN_ACCOUNT, SGST_IN_ACCOUNT and IGST_IN_ACCOUNT as contra
                 // accounts, each with its own amount column: 98, 100 and 102.
-                ScreenLevelLedger3.ContraAccountId = FCols.CGSTAccId.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger3.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger3.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger3.PryContraAccId = FCols.ContraAccountId.ToString(); //PryContraAccountIdCol
                 ScreenLevelLedger3.Credit = FCols.CGST.ToString();
                 ScreenLevelLedger3.TabId = LedgerTabIds.Tab_15.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger3);
@@ -312,8 +312,8 @@ namespace PelbeRio.ShowRoom
                 ScreenLevelLedger4.Date = FCols.Date.ToString(); //Date
                 ScreenLevelLedger4.BranchId = FCols.BranchId.ToString(); //BranchCol
                 ScreenLevelLedger4.AccountId = FCols.AccountId.ToString(); //Account Col
-                ScreenLevelLedger4.ContraAccountId = FCols.SGSTAccId.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger4.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger4.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger4.PryContraAccId = FCols.ContraAccountId.ToString(); //PryContraAccountIdCol
                 ScreenLevelLedger4.Credit = FCols.SGST.ToString();
                 ScreenLevelLedger4.TabId = LedgerTabIds.Tab_16.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger4);
@@ -323,8 +323,8 @@ namespace PelbeRio.ShowRoom
                 ScreenLevelLedger5.Date = FCols.Date.ToString(); //Date
                 ScreenLevelLedger5.BranchId = FCols.BranchId.ToString(); //BranchCol
                 ScreenLevelLedger5.AccountId = FCols.AccountId.ToString(); //Account Col
-                ScreenLevelLedger5.ContraAccountId = FCols.IGSTAccId.ToString(); //ContraAccountIdCol
-                ScreenLevelLedger5.PryContraAccId = FCols.ContraAccId.ToString(); //PryContraAccountIdCol
+                ScreenLevelLedger5.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(); //ContraAccountIdCol
+                ScreenLevelLedger5.PryContraAccId = FCols.ContraAccountId.ToString(); //PryContraAccountIdCol
                 ScreenLevelLedger5.Credit = FCols.IGST.ToString();
                 ScreenLevelLedger5.TabId = CalroVio.Enums.LedgerTabIds.Tab_17.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger5);

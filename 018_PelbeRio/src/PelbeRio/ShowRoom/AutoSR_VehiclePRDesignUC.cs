@@ -314,7 +314,7 @@ namespace PelbeRio.ShowRoom
                 ledgerData_frtigst.AccountId = FCols.AccountId.ToString();
                 // The freight tax postings credit the tax account that matches each tax (IGST,
                 // SGST, CGST). No freight posting is defined here for cess.
-                ledgerData_frtigst.ContraAccountId = FCols.IGSTAccountId.ToString();
+                ledgerData_frtigst.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 ledgerData_frtigst.PryContraAccId = FCols.SContraAccountId.ToString();
                 ledgerData_frtigst.Debit = FCols.AccTag18.ToString();
                 ledgerData_frtigst.TabId = LedgerTabIds.FreightIGST.ToString();
@@ -325,7 +325,7 @@ namespace PelbeRio.ShowRoom
                 ledgerData_frtsgst.Date = FCols.Date.ToString();
                 ledgerData_frtsgst.BranchId = FCols.BranchId.ToString();
                 ledgerData_frtsgst.AccountId = FCols.AccountId.ToString();
-                ledgerData_frtsgst.ContraAccountId = FCols.SGSTAccountId.ToString();
+                ledgerData_frtsgst.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 ledgerData_frtsgst.PryContraAccId = FCols.SContraAccountId.ToString();
                 ledgerData_frtsgst.Debit = FCols.AccTag20.ToString();
                 ledgerData_frtsgst.TabId = LedgerTabIds.FreightSGST.ToString();
@@ -337,7 +337,7 @@ namespace PelbeRio.ShowRoom
                 ledgerData_frtcgst.Date = FCols.Date.ToString();
                 ledgerData_frtcgst.BranchId = FCols.BranchId.ToString();
                 ledgerData_frtcgst.AccountId = FCols.AccountId.ToString();
-                ledgerData_frtcgst.ContraAccountId = FCols.CGSTAccountId.ToString();
+                ledgerData_frtcgst.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 ledgerData_frtcgst.PryContraAccId = FCols.SContraAccountId.ToString();
                 ledgerData_frtcgst.Debit = FCols.AccTag22.ToString();
                 ledgerData_frtcgst.TabId = LedgerTabIds.FreightCGST.ToString();

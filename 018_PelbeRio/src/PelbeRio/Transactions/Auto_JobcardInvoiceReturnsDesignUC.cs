@@ -314,7 +314,7 @@ namespace PelbeRio.Transactions
                 product.Key = AutoTransCols.ProductNet.ToString();
                 product.Date = FCols.VDate.ToString();
                 product.BranchId = FCols.BranchId.ToString();
-                product.AccountId = AutoTransCols.ContraAccId.ToString();
+                product.AccountId = FCols.ContraAccountId.ToString();
                 product.ContraAccountId = AutoTransCols.AccountId.ToString();
                 product.Debit = AutoTransCols.ProductNet.ToString();
                 product.TabId = LedgerTabIds.Sales.ToString();
@@ -341,7 +341,7 @@ namespace PelbeRio.Transactions
                 bdisc.Date = FCols.VDate.ToString();
                 bdisc.BranchId = FCols.BranchId.ToString();
                 bdisc.AccountId = FCols.ContraAccountId.ToString();
-                bdisc.ContraAccountId = AutoTransCols.ContraAccId.ToString();
+                bdisc.ContraAccountId = FCols.ContraAccountId.ToString();
                 bdisc.Debit = AutoTransCols.BillDisc.ToString();
                 bdisc.TabId = LedgerTabIds.BillDisc.ToString();
                 headerLevelFunctionalityData._screenLevelLedgerList.Add(bdisc);
@@ -351,7 +351,7 @@ namespace PelbeRio.Transactions
                 istaxes.Date = FCols.VDate.ToString();
                 istaxes.BranchId = FCols.BranchId.ToString();
                 istaxes.AccountId = FCols.ContraAccountId.ToString();
-                istaxes.ContraAccountId = AutoTransCols.ContraAccId.ToString();
+                istaxes.ContraAccountId = FCols.ContraAccountId.ToString();
                 istaxes.Debit = FCols.Inclusive.ToString();
                 istaxes.TabId = LedgerTabIds.INCLUSIVETAXES.ToString();
                 headerLevelFunctionalityData._screenLevelLedgerList.Add(istaxes);

@@ -50,7 +50,7 @@ namespace PririTix.Transactions
                 ledgerData.Key = SocERPCols.Amount.ToString();
                 ledgerData.Date = FCols.T_Date.ToString();
                 ledgerData.BranchId = FCols.F_Branch.ToString();
-                ledgerData.AccountId = FCols.F_BAccount.ToString();
+                ledgerData.AccountId = FCols.AccountId.ToString();
                 ledgerData.ContraAccountId = SocERPCols.ContraAccountId.ToString();
                 ledgerData.ContraAccountIdTabName = FTabs.Body.ToString();
                 ledgerData.Debit = SocERPCols.Amount.ToString();
