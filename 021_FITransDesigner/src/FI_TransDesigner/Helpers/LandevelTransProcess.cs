@@ -955,17 +955,22 @@ namespace FI_TransDesigner.Helpers
 
                     CheckHeaderValueAndAssign(FCols.PurchaseAccId.ToString(), dataTable.Rows[0]["PurchaseAccId"].ToString(), dataTable.Rows[0]["PurchaseAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.CGSTInputAccId.ToString(), dataTable.Rows[0]["CGSTInputAccId"].ToString(), dataTable.Rows[0]["CGSTInputAccIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.CGST_IN_ACCOUNT.ToString(), dataTable.Rows[0]["CGSTInputAccId"].ToString(), dataTable.Rows[0]["CGSTInputAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.SGSTInputAccId.ToString(), dataTable.Rows[0]["SGSTInputAccId"].ToString(), dataTable.Rows[0]["SGSTInputAccIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.SGST_IN_ACCOUNT.ToString(), dataTable.Rows[0]["SGSTInputAccId"].ToString(), dataTable.Rows[0]["SGSTInputAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.IGSTInputAccId.ToString(), dataTable.Rows[0]["IGSTInputAccId"].ToString(), dataTable.Rows[0]["IGSTInputAccIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.IGST_IN_ACCOUNT.ToString(), dataTable.Rows[0]["IGSTInputAccId"].ToString(), dataTable.Rows[0]["IGSTInputAccIdName"].ToString(), headerData);
 
                     if (dataTable.Columns.Contains("CessInputAccId") && dataTable.Rows[0]["CessInputAccId"] != null)
                     {
                         CheckHeaderValueAndAssign(FCols.CessInputAccId.ToString(), dataTable.Rows[0]["CessInputAccId"].ToString(), dataTable.Rows[0]["CessInputAccIdName"].ToString(), headerData);
+                        CheckHeaderValueAndAssign(FCols.CessInAccount.ToString(), dataTable.Rows[0]["CessInputAccId"].ToString(), dataTable.Rows[0]["CessInputAccIdName"].ToString(), headerData);
 
                     }
 
                     CheckHeaderValueAndAssign(FCols.BillDiscAccId.ToString(), dataTable.Rows[0]["BillDiscAccId"].ToString(), dataTable.Rows[0]["BillDiscAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.RoundoffAccId.ToString(), dataTable.Rows[0]["RoundoffAccId"].ToString(), dataTable.Rows[0]["RoundoffAccIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.RoundOffAcCaption.ToString(), dataTable.Rows[0]["RoundoffAccId"].ToString(), dataTable.Rows[0]["RoundoffAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.RoundoffTypeId.ToString(), dataTable.Rows[0]["RoundoffTypeId"].ToString(), dataTable.Rows[0]["RoundoffTypeIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.CashAccId.ToString(), dataTable.Rows[0]["CashAccId"].ToString(), dataTable.Rows[0]["CashAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.CardAccId.ToString(), dataTable.Rows[0]["CardAccId"].ToString(), dataTable.Rows[0]["CardAccIdName"].ToString(), headerData);
@@ -1009,18 +1014,23 @@ namespace FI_TransDesigner.Helpers
 
                     CheckHeaderValueAndAssign(FCols.PurchaseAccId.ToString(), dataTable.Rows[0]["SalesAccId"].ToString(), dataTable.Rows[0]["SalesAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.CGSTInputAccId.ToString(), dataTable.Rows[0]["CGSTOutputAccId"].ToString(), dataTable.Rows[0]["CGSTOutputAccIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.CGST_IN_ACCOUNT.ToString(), dataTable.Rows[0]["CGSTOutputAccId"].ToString(), dataTable.Rows[0]["CGSTOutputAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.SGSTInputAccId.ToString(), dataTable.Rows[0]["SGSTOutputAccId"].ToString(), dataTable.Rows[0]["SGSTOutputAccIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.SGST_IN_ACCOUNT.ToString(), dataTable.Rows[0]["SGSTOutputAccId"].ToString(), dataTable.Rows[0]["SGSTOutputAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.IGSTInputAccId.ToString(), dataTable.Rows[0]["IGSTOutputAccId"].ToString(), dataTable.Rows[0]["IGSTOutputAccIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.IGST_IN_ACCOUNT.ToString(), dataTable.Rows[0]["IGSTOutputAccId"].ToString(), dataTable.Rows[0]["IGSTOutputAccIdName"].ToString(), headerData);
 
                     if (dataTable.Columns.Contains("CessOutputAccId") && dataTable.Rows[0]["CessOutputAccId"] != null)
                     {
                         CheckHeaderValueAndAssign(FCols.CessInputAccId.ToString(), dataTable.Rows[0]["CessOutputAccId"].ToString(), dataTable.Rows[0]["CessOutputAccIdName"].ToString(), headerData);
+                        CheckHeaderValueAndAssign(FCols.CessInAccount.ToString(), dataTable.Rows[0]["CessOutputAccId"].ToString(), dataTable.Rows[0]["CessOutputAccIdName"].ToString(), headerData);
 
                     }
 
                     CheckHeaderValueAndAssign(FCols.BillDiscAccId.ToString(), dataTable.Rows[0]["BillDiscAccId"].ToString(), dataTable.Rows[0]["BillDiscAccIdName"].ToString(), headerData);
 
                     CheckHeaderValueAndAssign(FCols.RoundoffAccId.ToString(), dataTable.Rows[0]["RoundoffAccId"].ToString(), dataTable.Rows[0]["RoundoffAccIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.RoundOffAcCaption.ToString(), dataTable.Rows[0]["RoundoffAccId"].ToString(), dataTable.Rows[0]["RoundoffAccIdName"].ToString(), headerData);
 
                     CheckHeaderValueAndAssign(FCols.RoundoffTypeId.ToString(), dataTable.Rows[0]["RoundoffTypeId"].ToString(), dataTable.Rows[0]["RoundoffTypeIdName"].ToString(), headerData);
 
