@@ -429,14 +429,14 @@ namespace BelveRel.ERPTransactions
                     fl1.TabId = LedgerTabIds.PaymentBills.ToString();
                     spd1._screenLevelLedgerList.Add(fl1);
 
-                    // The charges credit takes its contra account from the row's ContraAccId
-                    // column rather than from a header account.
+                    // The charges credit takes its contra account from the Purchase A/C column
+                    // (ContraAccountId) rather than from a payment account.
                     FTransLedgerData fl2 = new FTransLedgerData(0);
                     fl2.Key = FCols.PaymentCharges.ToString();
                     fl2.Date = FCols.Date.ToString();
                     fl2.BranchId = FCols.Branch.ToString();
                     fl2.AccountId = FCols.Account.ToString();
-                    fl2.ContraAccountId = ERPTransCols.ContraAccId.ToString();
+                    fl2.ContraAccountId = FCols.ContraAccountId.ToString();
                     fl2.PryContraAccId = FCols.Party.ToString();
                     fl2.Credit = FCols.PaymentCharges.ToString();
                     fl2.TabId = LedgerTabIds.PayCharges.ToString();
@@ -447,7 +447,7 @@ namespace BelveRel.ERPTransactions
                     fl4.Date = FCols.Date.ToString();
                     fl4.BranchId = FCols.Branch.ToString();
                     fl4.AccountId = FCols.Account.ToString();
-                    fl4.ContraAccountId = FCols.CGSTInAccount.ToString();
+                    fl4.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                     fl4.PryContraAccId = FCols.Party.ToString();
                     fl4.Credit = FCols.PaymentCGST.ToString();
                     fl4.TabId = LedgerTabIds.PayCCGST.ToString();
@@ -458,7 +458,7 @@ namespace BelveRel.ERPTransactions
                     fl5.Date = FCols.Date.ToString();
                     fl5.BranchId = FCols.Branch.ToString();
                     fl5.AccountId = FCols.Account.ToString();
-                    fl5.ContraAccountId = FCols.SGSTInAccount.ToString();
+                    fl5.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                     fl5.PryContraAccId = FCols.Party.ToString();
                     fl5.Credit = FCols.PaySGST.ToString();
                     fl5.TabId = LedgerTabIds.PaySGST.ToString();
@@ -469,7 +469,7 @@ namespace BelveRel.ERPTransactions
                     fl6.Date = FCols.Date.ToString();
                     fl6.BranchId = FCols.Branch.ToString();
                     fl6.AccountId = FCols.Account.ToString();
-                    fl6.ContraAccountId = FCols.IGSTInAccount.ToString();
+                    fl6.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                     fl6.PryContraAccId = FCols.Party.ToString();
                     fl6.Credit = FCols.PayIGST.ToString();
                     fl6.TabId = LedgerTabIds.PayIGST.ToString();

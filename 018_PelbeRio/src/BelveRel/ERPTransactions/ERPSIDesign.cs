@@ -496,8 +496,8 @@ namespace BelveRel.ERPTransactions
                 billValueLedger.Date = Enums.FCols.Date.ToString();
                 billValueLedger.BranchId = Enums.FCols.BranchId.ToString();
                 billValueLedger.AccountId = Enums.FCols.AccountId.ToString();
-                billValueLedger.ContraAccountId = Enums.FCols.RoundoffAccId.ToString();
-                billValueLedger.PryContraAccId = Enums.FCols.ContraAccId.ToString();
+                billValueLedger.ContraAccountId = Enums.FCols.RoundOffAcCaption.ToString();
+                billValueLedger.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 billValueLedger.Debit = Enums.FCols.RoundoffAmt.ToString();
                 billValueLedger.TabId = Enums.LedgerTabIds.TradingArc.ToString();
                 cData._screenLevelLedgerList.Add(billValueLedger);
@@ -509,7 +509,7 @@ namespace BelveRel.ERPTransactions
                 billDiscLedger.BranchId = Enums.FCols.BranchId.ToString();
                 billDiscLedger.AccountId = Enums.FCols.AccountId.ToString();
                 billDiscLedger.ContraAccountId = ERPTransCols.BillDiscAccId.ToString();
-                billDiscLedger.PryContraAccId = Enums.FCols.ContraAccId.ToString();
+                billDiscLedger.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 billDiscLedger.Credit = ERPTransCols.BillDisc.ToString();
                 billDiscLedger.TabId = Enums.LedgerTabIds.SIBillDiscAgstSalesAccountTabId.ToString();
                 cData._screenLevelLedgerList.Add(billDiscLedger);
@@ -524,21 +524,21 @@ namespace BelveRel.ERPTransactions
                     loyalityRedeem.BranchId = Enums.FCols.BranchId.ToString();
                     loyalityRedeem.AccountId = Enums.FCols.AccountId.ToString();
                     loyalityRedeem.ContraAccountId = Enums.FCols.LoyalityAccId.ToString();
-                    loyalityRedeem.PryContraAccId = Enums.FCols.ContraAccId.ToString();
+                    loyalityRedeem.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                     loyalityRedeem.Credit = Enums.FCols.RedeemValue.ToString();
                     loyalityRedeem.TabId = Enums.LedgerTabIds.SILoyalityRedeem.ToString();
                     cData._screenLevelLedgerList.Add(loyalityRedeem);
                 }
                 // This rule and the three after it each debit one amount column: AV, then CGST
-                // against CGSTAccId, SGST against SGSTAccId, and IGST against IGSTAccId.
-                // All four use ContraAccId as the primary contra.
+                // against CGST_IN_ACCOUNT, SGST against SGST_IN_ACCOUNT, and IGST against IGST_IN_ACCOUNT.
+                // All four use ContraAccountId as the primary contra.
                 FTransLedgerData stock = new FTransLedgerData(0);
                 stock.Key = Enums.FCols.AV.ToString();
                 stock.Date = Enums.FCols.Date.ToString();
                 stock.BranchId = Enums.FCols.BranchId.ToString();
                 stock.AccountId = Enums.FCols.AccountId.ToString();
-                stock.ContraAccountId = ERPTransCols.ContraAccId.ToString();
-                stock.PryContraAccId = ERPTransCols.ContraAccId.ToString();
+                stock.ContraAccountId = Enums.FCols.ContraAccountId.ToString();
+                stock.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 stock.Debit = Enums.FCols.AV.ToString();
                 stock.TabId = Enums.LedgerTabIds.TaxLedger.ToString();
                 cData._screenLevelLedgerList.Add(stock);
@@ -548,8 +548,8 @@ namespace BelveRel.ERPTransactions
                 taxRate.Date = Enums.FCols.Date.ToString();
                 taxRate.BranchId = Enums.FCols.BranchId.ToString();
                 taxRate.AccountId = Enums.FCols.AccountId.ToString();
-                taxRate.ContraAccountId = Enums.FCols.CGSTAccId.ToString();
-                taxRate.PryContraAccId = ERPTransCols.ContraAccId.ToString();
+                taxRate.ContraAccountId = Enums.FCols.CGST_IN_ACCOUNT.ToString();
+                taxRate.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 taxRate.Debit = Enums.FCols.CGST.ToString();
                 taxRate.TabId = Enums.LedgerTabIds.CGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxRate);
@@ -559,8 +559,8 @@ namespace BelveRel.ERPTransactions
                 taxLedger.Date = Enums.FCols.Date.ToString();
                 taxLedger.BranchId = Enums.FCols.BranchId.ToString();
                 taxLedger.AccountId = Enums.FCols.AccountId.ToString();
-                taxLedger.ContraAccountId = Enums.FCols.SGSTAccId.ToString();
-                taxLedger.PryContraAccId = ERPTransCols.ContraAccId.ToString();
+                taxLedger.ContraAccountId = Enums.FCols.SGST_IN_ACCOUNT.ToString();
+                taxLedger.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 taxLedger.Debit = Enums.FCols.SGST.ToString();
                 taxLedger.TabId = Enums.LedgerTabIds.SGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxLedger);
@@ -570,8 +570,8 @@ namespace BelveRel.ERPTransactions
                 taxDif.Date = Enums.FCols.Date.ToString();
                 taxDif.BranchId = Enums.FCols.BranchId.ToString();
                 taxDif.AccountId = Enums.FCols.AccountId.ToString();
-                taxDif.ContraAccountId = Enums.FCols.IGSTAccId.ToString();
-                taxDif.PryContraAccId = ERPTransCols.ContraAccId.ToString();
+                taxDif.ContraAccountId = Enums.FCols.IGST_IN_ACCOUNT.ToString();
+                taxDif.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 taxDif.Debit = Enums.FCols.IGST.ToString();
                 taxDif.TabId = Enums.LedgerTabIds.IGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxDif);

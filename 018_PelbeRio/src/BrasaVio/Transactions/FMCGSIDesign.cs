@@ -525,7 +525,7 @@ namespace BrasaVio.Transactions
                 ledger_Sales.BranchId = Enums.FCols.BillBranchId.ToString();
                 ledger_Sales.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_Sales.ContraAccountId = Enums.FCols.ContraAccountId.ToString();
-                ledger_Sales.PryContraAccId = Enums.FCols.ContraLedgerId.ToString();
+                ledger_Sales.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_Sales.Debit = Enums.FCols.BillValue.ToString();
                 ledger_Sales.TabId = Enums.LedgerTabIds.Sales.ToString();
                 level._screenLevelLedgerList.Add(ledger_Sales);
@@ -539,7 +539,7 @@ namespace BrasaVio.Transactions
                 ledger_BillDisc.BranchId = Enums.FCols.BillBranchId.ToString();
                 ledger_BillDisc.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_BillDisc.ContraAccountId = FMCGCols.BillDiscAccId.ToString();
-                ledger_BillDisc.PryContraAccId = Enums.FCols.ContraLedgerId.ToString();
+                ledger_BillDisc.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_BillDisc.Credit = FMCGCols.BillDisc.ToString();
                 ledger_BillDisc.TabId = Enums.LedgerTabIds.BillDisc.ToString();
                 level._screenLevelLedgerList.Add(ledger_BillDisc);
@@ -556,7 +556,7 @@ namespace BrasaVio.Transactions
                     // Redeemed points are credited to the customer against the ledger points
                     // account.
                     ledger_Loyality.ContraAccountId = Enums.FCols.LedgerPointsAccountId.ToString();
-                    ledger_Loyality.PryContraAccId = Enums.FCols.ContraLedgerId.ToString();
+                    ledger_Loyality.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                     ledger_Loyality.Credit = Enums.FCols.LoyalityRedeem.ToString();
                     ledger_Loyality.TabId = Enums.LedgerTabIds.LoyalityReedim.ToString();
                     level._screenLevelLedgerList.Add(ledger_Loyality);
@@ -571,8 +571,8 @@ namespace BrasaVio.Transactions
                 ledger_NPAV.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPAV.BranchId = Enums.FCols.BillBranchId.ToString();
                 ledger_NPAV.AccountId = Enums.FCols.CustomerId.ToString();
-                ledger_NPAV.ContraAccountId = Enums.FCols.ContraLedgerId.ToString();
-                ledger_NPAV.PryContraAccId = Enums.FCols.ContraLedgerId.ToString();
+                ledger_NPAV.ContraAccountId = Enums.FCols.ContraAccountId.ToString();
+                ledger_NPAV.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_NPAV.Debit = Enums.FCols.NPAV.ToString();
                 ledger_NPAV.TabId = Enums.LedgerTabIds.NPAV.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPAV);
@@ -583,8 +583,8 @@ namespace BrasaVio.Transactions
                 ledger_NPCGST.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPCGST.BranchId = Enums.FCols.BillBranchId.ToString();
                 ledger_NPCGST.AccountId = Enums.FCols.CustomerId.ToString();
-                ledger_NPCGST.ContraAccountId = Enums.FCols.CGSTOutAccountId.ToString();
-                ledger_NPCGST.PryContraAccId = Enums.FCols.ContraLedgerId.ToString();
+                ledger_NPCGST.ContraAccountId = Enums.FCols.CGST_IN_ACCOUNT.ToString();
+                ledger_NPCGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_NPCGST.Debit = Enums.FCols.NPCGST.ToString();
                 ledger_NPCGST.TabId = Enums.LedgerTabIds.NPCGST.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPCGST);
@@ -595,8 +595,8 @@ namespace BrasaVio.Transactions
                 ledger_NPSGST.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPSGST.BranchId = Enums.FCols.BillBranchId.ToString();
                 ledger_NPSGST.AccountId = Enums.FCols.CustomerId.ToString();
-                ledger_NPSGST.ContraAccountId = Enums.FCols.SGSTOutAccountId.ToString();
-                ledger_NPSGST.PryContraAccId = Enums.FCols.ContraLedgerId.ToString();
+                ledger_NPSGST.ContraAccountId = Enums.FCols.SGST_IN_ACCOUNT.ToString();
+                ledger_NPSGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_NPSGST.Debit = Enums.FCols.NPSGST.ToString();
                 ledger_NPSGST.TabId = Enums.LedgerTabIds.NPSGST.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPSGST);
@@ -607,8 +607,8 @@ namespace BrasaVio.Transactions
                 ledger_NPIGST.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPIGST.BranchId = Enums.FCols.BillBranchId.ToString();
                 ledger_NPIGST.AccountId = Enums.FCols.CustomerId.ToString();
-                ledger_NPIGST.ContraAccountId = Enums.FCols.IGSTOutAccountId.ToString();
-                ledger_NPIGST.PryContraAccId = Enums.FCols.ContraLedgerId.ToString();
+                ledger_NPIGST.ContraAccountId = Enums.FCols.IGST_IN_ACCOUNT.ToString();
+                ledger_NPIGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_NPIGST.Debit = Enums.FCols.NPIGST.ToString();
                 ledger_NPIGST.TabId = Enums.LedgerTabIds.NPIGST.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPIGST);
@@ -619,8 +619,8 @@ namespace BrasaVio.Transactions
                 ledger_NPCess.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPCess.BranchId = Enums.FCols.BillBranchId.ToString();
                 ledger_NPCess.AccountId = Enums.FCols.CustomerId.ToString();
-                ledger_NPCess.ContraAccountId = Enums.FCols.CessOutAccountId.ToString();
-                ledger_NPCess.PryContraAccId = Enums.FCols.ContraLedgerId.ToString();
+                ledger_NPCess.ContraAccountId = Enums.FCols.CessInAccount.ToString();
+                ledger_NPCess.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_NPCess.Debit = Enums.FCols.NPCess.ToString();
                 ledger_NPCess.TabId = Enums.LedgerTabIds.NPCess.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPCess);
@@ -633,8 +633,8 @@ namespace BrasaVio.Transactions
                 ledger_NPCessPer1K.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPCessPer1K.BranchId = Enums.FCols.BillBranchId.ToString();
                 ledger_NPCessPer1K.AccountId = Enums.FCols.CustomerId.ToString();
-                ledger_NPCessPer1K.ContraAccountId = Enums.FCols.CessOutAccountId.ToString();
-                ledger_NPCessPer1K.PryContraAccId = Enums.FCols.ContraLedgerId.ToString();
+                ledger_NPCessPer1K.ContraAccountId = Enums.FCols.CessInAccount.ToString();
+                ledger_NPCessPer1K.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_NPCessPer1K.Debit = Enums.FCols.NPCessPer1KAmount.ToString();
                 ledger_NPCessPer1K.TabId = Enums.LedgerTabIds.NPCessPer1KAmount.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPCessPer1K);

@@ -591,8 +591,8 @@ namespace SyvoDex.Transactions
                 Ledger4.Date = FCols.Date.ToString();
                 Ledger4.BranchId = FCols.BranchId.ToString();
                 Ledger4.AccountId = FCols.AccountId.ToString();
-                Ledger4.ContraAccountId = FCols.RoundoffAccId.ToString();
-                Ledger4.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger4.ContraAccountId = FCols.RoundOffAcCaption.ToString();
+                Ledger4.PryContraAccId = FCols.ContraAccountId.ToString();
                 Ledger4.Debit = FCols.RoundoffAmt.ToString();
                 Ledger4.TabId = LedgerTabIds.Net.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger4);
@@ -605,7 +605,7 @@ namespace SyvoDex.Transactions
                 BillDiscLedger.BranchId = FCols.BranchId.ToString();
                 BillDiscLedger.AccountId = FCols.AccountId.ToString();
                 BillDiscLedger.ContraAccountId = AccERPColNames.BillDiscAccId.ToString();
-                BillDiscLedger.PryContraAccId = FCols.ContraAccId.ToString();
+                BillDiscLedger.PryContraAccId = FCols.ContraAccountId.ToString();
                 BillDiscLedger.Credit = AccERPColNames.BillDisc.ToString();
                 BillDiscLedger.TabId = LedgerTabIds.BillDisc.ToString();
                 SLvlFun._screenLevelLedgerList.Add(BillDiscLedger);
@@ -620,8 +620,8 @@ namespace SyvoDex.Transactions
                     LedgerLoy.Date = FCols.Date.ToString();
                     LedgerLoy.BranchId = FCols.BranchId.ToString();
                     LedgerLoy.AccountId = FCols.AccountId.ToString();
-                    LedgerLoy.ContraAccountId = FCols.LoyalityAccId.ToString();
-                    LedgerLoy.PryContraAccId = FCols.ContraAccId.ToString();
+                    LedgerLoy.ContraAccountId = FCols.LoyalityAccount.ToString();
+                    LedgerLoy.PryContraAccId = FCols.ContraAccountId.ToString();
                     LedgerLoy.Credit = FCols.RedeemValue.ToString();
                     LedgerLoy.TabId = LedgerTabIds.LoyalitCredit.ToString();
                     SLvlFun._screenLevelLedgerList.Add(LedgerLoy);
@@ -635,8 +635,8 @@ namespace SyvoDex.Transactions
                 Ledger1Seg.Date = FCols.Date.ToString();
                 Ledger1Seg.BranchId = FCols.BranchId.ToString();
                 Ledger1Seg.AccountId = FCols.AccountId.ToString();
-                Ledger1Seg.ContraAccountId = AccERPColNames.ContraAccId.ToString();
-                Ledger1Seg.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger1Seg.ContraAccountId = FCols.ContraAccountId.ToString();
+                Ledger1Seg.PryContraAccId = FCols.ContraAccountId.ToString();
                 Ledger1Seg.Debit = FCols.AV.ToString();
                 Ledger1Seg.TabId = LedgerTabIds.LedgerSegregation_1.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger1Seg);
@@ -646,8 +646,8 @@ namespace SyvoDex.Transactions
                 Ledger2Seg.Date = FCols.Date.ToString();
                 Ledger2Seg.BranchId = FCols.BranchId.ToString();
                 Ledger2Seg.AccountId = FCols.AccountId.ToString();
-                Ledger2Seg.ContraAccountId = FCols.CGSTAccId.ToString();
-                Ledger2Seg.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger2Seg.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                Ledger2Seg.PryContraAccId = FCols.ContraAccountId.ToString();
                 Ledger2Seg.Debit = FCols.CGST.ToString();
                 Ledger2Seg.TabId = LedgerTabIds.LedgerSegregation_2.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger2Seg);
@@ -657,8 +657,8 @@ namespace SyvoDex.Transactions
                 Ledger3Seg.Date = FCols.Date.ToString();
                 Ledger3Seg.BranchId = FCols.BranchId.ToString();
                 Ledger3Seg.AccountId = FCols.AccountId.ToString();
-                Ledger3Seg.ContraAccountId = FCols.SGSTAccId.ToString();
-                Ledger3Seg.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger3Seg.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                Ledger3Seg.PryContraAccId = FCols.ContraAccountId.ToString();
                 Ledger3Seg.Debit = FCols.SGST.ToString();
                 Ledger3Seg.TabId = LedgerTabIds.LedgerSegregation_3.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger3Seg);
@@ -668,8 +668,8 @@ namespace SyvoDex.Transactions
                 Ledger4Seg.Date = FCols.Date.ToString();
                 Ledger4Seg.BranchId = FCols.BranchId.ToString();
                 Ledger4Seg.AccountId = FCols.AccountId.ToString();
-                Ledger4Seg.ContraAccountId = FCols.IGSTAccId.ToString();
-                Ledger4Seg.PryContraAccId = FCols.ContraAccId.ToString();
+                Ledger4Seg.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                Ledger4Seg.PryContraAccId = FCols.ContraAccountId.ToString();
                 Ledger4Seg.Debit = FCols.IGST.ToString();
                 Ledger4Seg.TabId = LedgerTabIds.LedgerSegregation_4.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger4Seg);
