@@ -292,8 +292,8 @@ namespace BelveRel.ERPTransactions
                 trLedger1.Date = FCols.Date.ToString();
                 trLedger1.BranchId = FCols.BranchId.ToString();
                 trLedger1.AccountId = FCols.AccountId.ToString();
-                trLedger1.ContraAccountId = FCols.RoundoffAccId.ToString();
-                trLedger1.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger1.ContraAccountId = FCols.RoundOffAcCaption.ToString();
+                trLedger1.PryContraAccId = FCols.ContraAccountId.ToString();
                 trLedger1.Credit = FCols.RoundoffAmt.ToString();
                 trLedger1.TabId = LedgerTabIds.BillBasic.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger1);
@@ -332,15 +332,15 @@ namespace BelveRel.ERPTransactions
                     _tab3Work._screenLevelLedgerList.Add(trLedger3);
                 }
 
-                // The discount line takes its contra account from ContraAccId. The tax lines below
+                // The discount line takes its contra account from ContraAccountId. The tax lines below
                 // each use their own numbered account column.
                 FTransLedgerData trLedger4 = new FTransLedgerData(Cols.None);
                 trLedger4.Key = FCols.AV.ToString();
                 trLedger4.Date = FCols.Date.ToString();
                 trLedger4.BranchId = FCols.BranchId.ToString();
                 trLedger4.AccountId = FCols.AccountId.ToString();
-                trLedger4.ContraAccountId = ERPTransCols.ContraAccId.ToString();
-                trLedger4.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger4.ContraAccountId = FCols.ContraAccountId.ToString();
+                trLedger4.PryContraAccId = FCols.ContraAccountId.ToString();
                 trLedger4.Credit = FCols.AV.ToString();
                 trLedger4.TabId = LedgerTabIds.Discount.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger4);
@@ -353,8 +353,8 @@ namespace BelveRel.ERPTransactions
                 trLedger5.Date = FCols.Date.ToString();
                 trLedger5.BranchId = FCols.BranchId.ToString();
                 trLedger5.AccountId = FCols.AccountId.ToString();
-                trLedger5.ContraAccountId = FCols.CGSTAccId.ToString();
-                trLedger5.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger5.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                trLedger5.PryContraAccId = FCols.ContraAccountId.ToString();
                 trLedger5.Credit = FCols.CGST.ToString();
                 trLedger5.TabId = LedgerTabIds.CGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger5);
@@ -364,8 +364,8 @@ namespace BelveRel.ERPTransactions
                 trLedger6.Date = FCols.Date.ToString();
                 trLedger6.BranchId = FCols.BranchId.ToString();
                 trLedger6.AccountId = FCols.AccountId.ToString();
-                trLedger6.ContraAccountId = FCols.SGSTAccId.ToString();
-                trLedger6.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger6.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                trLedger6.PryContraAccId = FCols.ContraAccountId.ToString();
                 trLedger6.Credit = FCols.SGST.ToString();
                 trLedger6.TabId = LedgerTabIds.SGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger6);
@@ -375,8 +375,8 @@ namespace BelveRel.ERPTransactions
                 trLedger7.Date = FCols.Date.ToString();
                 trLedger7.BranchId = FCols.BranchId.ToString();
                 trLedger7.AccountId = FCols.AccountId.ToString();
-                trLedger7.ContraAccountId = FCols.IGSTAccId.ToString();
-                trLedger7.PryContraAccId = FCols.ContraAccId.ToString();
+                trLedger7.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                trLedger7.PryContraAccId = FCols.ContraAccountId.ToString();
                 trLedger7.Credit = FCols.IGST.ToString();
                 trLedger7.TabId = LedgerTabIds.IGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger7);

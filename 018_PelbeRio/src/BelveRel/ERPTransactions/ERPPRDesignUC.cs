@@ -311,7 +311,7 @@ namespace BelveRel.ERPTransactions
                 accLedger.Key = CalroVio.Enums.FCols.FBillValue.ToString();
                 accLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 accLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                accLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
+                accLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 // Bill value is booked against the product-level contra account, not the header
                 // Purchase A/C field.
                 accLedger.ContraAccountId = CalroVio.Enums.FCols.FProductContraAcc.ToString();
@@ -328,10 +328,10 @@ namespace BelveRel.ERPTransactions
                 paymentLedger.Key = CalroVio.Enums.FCols.FPayments.ToString();
                 paymentLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 paymentLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                paymentLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
+                paymentLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 // Account payments take their contra from the ERP contra column, while petty cash,
                 // bank and round-off each use their own account column.
-                paymentLedger.ContraAccountId = ERPTransCols.ContraAccId.ToString();
+                paymentLedger.ContraAccountId = CalroVio.Enums.FCols.ContraAccountId.ToString();
                 paymentLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
                 paymentLedger.Debit = CalroVio.Enums.FCols.FPayments.ToString();
                 paymentLedger.TabId = CalroVio.Enums.LedgerTabIds.AccountPayment.ToString();
@@ -343,7 +343,7 @@ namespace BelveRel.ERPTransactions
                 pcLedger.Key = CalroVio.Enums.FCols.FCashPayment.ToString();
                 pcLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 pcLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                pcLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
+                pcLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 pcLedger.ContraAccountId = CalroVio.Enums.FCols.FPettyCash.ToString();
                 pcLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
                 pcLedger.Debit = CalroVio.Enums.FCols.FCashPayment.ToString();
@@ -356,7 +356,7 @@ namespace BelveRel.ERPTransactions
                 bkLedger.Key = CalroVio.Enums.FCols.FBankPayment.ToString();
                 bkLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 bkLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                bkLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
+                bkLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 bkLedger.ContraAccountId = CalroVio.Enums.FCols.FBankAccount.ToString();
                 bkLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
                 bkLedger.Debit = CalroVio.Enums.FCols.FBankPayment.ToString();
@@ -366,13 +366,13 @@ namespace BelveRel.ERPTransactions
 
                 //Ledger -5  Round Off
                 FTransLedgerData roundoffLedger = new FTransLedgerData(0);
-                // The round-off amount is posted as a separate ledger line against FRoundoffAcc,
+                // The round-off amount is posted as a separate ledger line against RoundOffAcCaption,
                 // so bill value and round-off reach the books as two entries.
                 roundoffLedger.Key = CalroVio.Enums.FCols.FRoundoff.ToString();
                 roundoffLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 roundoffLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                roundoffLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
-                roundoffLedger.ContraAccountId = CalroVio.Enums.FCols.FRoundoffAcc.ToString();
+                roundoffLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
+                roundoffLedger.ContraAccountId = CalroVio.Enums.FCols.RoundOffAcCaption.ToString();
                 roundoffLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
                 roundoffLedger.Debit = CalroVio.Enums.FCols.FRoundoff.ToString();
                 roundoffLedger.TabId = CalroVio.Enums.LedgerTabIds.Roundoff.ToString();

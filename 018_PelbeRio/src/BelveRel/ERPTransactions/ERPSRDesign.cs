@@ -394,8 +394,8 @@ namespace BelveRel.ERPTransactions
                 pObj2.Date = FCols.Date.ToString();
                 pObj2.BranchId = FCols.BranchId.ToString();
                 pObj2.AccountId = FCols.AccountId.ToString();
-                pObj2.ContraAccountId = FCols.RoundoffAccId.ToString();
-                pObj2.PryContraAccId = FCols.ContraAccId.ToString();
+                pObj2.ContraAccountId = FCols.RoundOffAcCaption.ToString();
+                pObj2.PryContraAccId = FCols.ContraAccountId.ToString();
                 // This posting is a credit. The cash and loyalty postings below are debits, so
                 // they sit on the other side of the same account.
                 pObj2.Credit = FCols.RoundoffAmt.ToString();
@@ -431,7 +431,7 @@ namespace BelveRel.ERPTransactions
                     pObj4.BranchId = FCols.BranchId.ToString();
                     pObj4.AccountId = FCols.AccountId.ToString();
                     pObj4.ContraAccountId = FCols.LoyalityAccId.ToString();
-                    pObj4.PryContraAccId = FCols.ContraAccId.ToString();
+                    pObj4.PryContraAccId = FCols.ContraAccountId.ToString();
                     pObj4.Debit = FCols.RedeemValue.ToString();
                     //For Any Other Code's other transaction code and Tab id should be Different
                     pObj4.TabId = LedgerTabIds.Tab11.ToString();
@@ -446,8 +446,8 @@ namespace BelveRel.ERPTransactions
                 ppObj2.Date = FCols.Date.ToString();
                 ppObj2.BranchId = FCols.BranchId.ToString();
                 ppObj2.AccountId = FCols.AccountId.ToString();
-                ppObj2.ContraAccountId = ERPTransCols.ContraAccId.ToString();
-                ppObj2.PryContraAccId = FCols.ContraAccId.ToString();
+                ppObj2.ContraAccountId = FCols.ContraAccountId.ToString();
+                ppObj2.PryContraAccId = FCols.ContraAccountId.ToString();
                 ppObj2.Credit = FCols.AV.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj2.TabId = LedgerTabIds.Tab14.ToString();
@@ -458,8 +458,8 @@ namespace BelveRel.ERPTransactions
                 ppObj3.Date = FCols.Date.ToString();
                 ppObj3.BranchId = FCols.BranchId.ToString();
                 ppObj3.AccountId = FCols.AccountId.ToString();
-                ppObj3.ContraAccountId = FCols.CGSTAccId.ToString();
-                ppObj3.PryContraAccId = FCols.ContraAccId.ToString();
+                ppObj3.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                ppObj3.PryContraAccId = FCols.ContraAccountId.ToString();
                 ppObj3.Credit = FCols.CGST.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj3.TabId = LedgerTabIds.Tab15.ToString();
@@ -470,8 +470,8 @@ namespace BelveRel.ERPTransactions
                 ppObj4.Date = FCols.Date.ToString();
                 ppObj4.BranchId = FCols.BranchId.ToString();
                 ppObj4.AccountId = FCols.AccountId.ToString();
-                ppObj4.ContraAccountId = FCols.SGSTAccId.ToString();
-                ppObj4.PryContraAccId = FCols.ContraAccId.ToString();
+                ppObj4.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                ppObj4.PryContraAccId = FCols.ContraAccountId.ToString();
                 ppObj4.Credit = FCols.SGST.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj4.TabId = LedgerTabIds.Tab16.ToString();
@@ -482,8 +482,8 @@ namespace BelveRel.ERPTransactions
                 ppObj5.Date = FCols.Date.ToString();
                 ppObj5.BranchId = FCols.BranchId.ToString();
                 ppObj5.AccountId = FCols.AccountId.ToString();
-                ppObj5.ContraAccountId = FCols.IGSTAccId.ToString();
-                ppObj5.PryContraAccId = FCols.ContraAccId.ToString();
+                ppObj5.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                ppObj5.PryContraAccId = FCols.ContraAccountId.ToString();
                 ppObj5.Credit = FCols.IGST.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj5.TabId = LedgerTabIds.Tab17.ToString();

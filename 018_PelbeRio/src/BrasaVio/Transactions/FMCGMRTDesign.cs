@@ -352,7 +352,7 @@ namespace BrasaVio.Transactions
                     Date = FCols.TransDate.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.CGSTOutAccId.ToString(),
+                    ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
                     Debit = FCols.ActGross.ToString(),
                     TabId = LedgerTabIds.TotalNetValue.ToString()
@@ -366,7 +366,7 @@ namespace BrasaVio.Transactions
                     Date = FCols.TransDate.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.CessOutAccId.ToString(),
+                    ContraAccountId = FCols.CessInAccount.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
                     Debit = FCols.DiscAmount.ToString(),
                     TabId = LedgerTabIds.DiscountAmnt.ToString()
@@ -380,7 +380,7 @@ namespace BrasaVio.Transactions
                     Date = FCols.TransDate.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.RoundingAccountId.ToString(),
+                    ContraAccountId = FCols.RoundOffAcCaption.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
                     Debit = FCols.AddlDiscountAmount.ToString(),
                     TabId = LedgerTabIds.AditionalDisctAmnt.ToString()

@@ -437,8 +437,8 @@ namespace BrasaVio.Transactions
                     ledger.Key = FCols.FINetAmount.ToString();
                     ledger.Date = FCols.FIDate.ToString();
                     ledger.BranchId = FCols.FIBranch.ToString();
-                    ledger.AccountId = FCols.FIAccount.ToString();
-                    ledger.ContraAccountId = FCols.FIContraAccount.ToString();
+                    ledger.AccountId = FCols.AccountId.ToString();
+                    ledger.ContraAccountId = FCols.ContraAccountId.ToString();
                     ledger.PryContraAccId = FCols.FIPryContraAccId.ToString();
                     ledger.Credit = FCols.FINetAmount.ToString();
                     ledger.TabId = LedgerTabIds.PartyCreditor.ToString();
@@ -448,7 +448,7 @@ namespace BrasaVio.Transactions
                     ledger1.Key = FCols.CgstAmount.ToString();
                     ledger1.Date = FCols.FIDate.ToString();
                     ledger1.BranchId = FCols.FIBranch.ToString();
-                    ledger1.AccountId = FCols.FIAccount.ToString();
+                    ledger1.AccountId = FCols.AccountId.ToString();
                     ledger1.ContraAccountId = FCols.FIPryContraAccId.ToString();
                     ledger1.PryContraAccId = FCols.FIPryContraAccId.ToString();
                     ledger1.Credit = FCols.CgstAmount.ToString();
@@ -459,8 +459,8 @@ namespace BrasaVio.Transactions
                     ledger2.Key = FCols.IgstAmount.ToString();
                     ledger2.Date = FCols.FIDate.ToString();
                     ledger2.BranchId = FCols.FIBranch.ToString();
-                    ledger2.AccountId = FCols.FIAccount.ToString();
-                    ledger2.ContraAccountId = FCols.FIIGSTInAccount.ToString();
+                    ledger2.AccountId = FCols.AccountId.ToString();
+                    ledger2.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                     ledger2.PryContraAccId = FCols.FIPryContraAccId.ToString();
                     ledger2.Credit = FCols.IgstAmount.ToString();
                     ledger2.TabId = LedgerTabIds.IgstCreditor.ToString();
@@ -470,8 +470,8 @@ namespace BrasaVio.Transactions
                     ledger3.Key = FCols.CessAmount.ToString();
                     ledger3.Date = FCols.FIDate.ToString();
                     ledger3.BranchId = FCols.FIBranch.ToString();
-                    ledger3.AccountId = FCols.FIAccount.ToString();
-                    ledger3.ContraAccountId = FCols.FICessAccount.ToString();
+                    ledger3.AccountId = FCols.AccountId.ToString();
+                    ledger3.ContraAccountId = FCols.CessInAccount.ToString();
                     ledger3.PryContraAccId = FCols.FIPryContraAccId.ToString();
                     ledger3.Credit = FCols.CessAmount.ToString();
                     ledger3.TabId = LedgerTabIds.CessCreditor.ToString();
@@ -481,8 +481,8 @@ namespace BrasaVio.Transactions
                     ledger4.Key = FCols.RoundOffAmount.ToString();
                     ledger4.Date = FCols.FIDate.ToString();
                     ledger4.BranchId = FCols.FIBranch.ToString();
-                    ledger4.AccountId = FCols.FIAccount.ToString();
-                    ledger4.ContraAccountId = FCols.FIRoundOffAcc.ToString();
+                    ledger4.AccountId = FCols.AccountId.ToString();
+                    ledger4.ContraAccountId = FCols.RoundOffAcCaption.ToString();
                     ledger4.PryContraAccId = FCols.FIPryContraAccId.ToString();
                     ledger4.Credit = FCols.RoundOffAmount.ToString();
                     ledger4.TabId = LedgerTabIds.RoundOff.ToString();
@@ -494,7 +494,7 @@ namespace BrasaVio.Transactions
                     ledger5.Key = FCols.ExactSgstInput.ToString();
                     ledger5.Date = FCols.FIDate.ToString();
                     ledger5.BranchId = FCols.FIBranch.ToString();
-                    ledger5.AccountId = FCols.FIAccount.ToString();
+                    ledger5.AccountId = FCols.AccountId.ToString();
                     ledger5.ContraAccountId = FCols.ExactGstInputAccount.ToString();
                     ledger5.PryContraAccId = FCols.FIPryContraAccId.ToString();
                     ledger5.Credit = FCols.ExactSgstInput.ToString();
@@ -505,7 +505,7 @@ namespace BrasaVio.Transactions
                     ledger6.Key = FCols.ExactCgstInput.ToString();
                     ledger6.Date = FCols.FIDate.ToString();
                     ledger6.BranchId = FCols.FIBranch.ToString();
-                    ledger6.AccountId = FCols.FIAccount.ToString();
+                    ledger6.AccountId = FCols.AccountId.ToString();
                     ledger6.ContraAccountId = FCols.ExactGstInputAccount.ToString();
                     ledger6.PryContraAccId = FCols.FIPryContraAccId.ToString();
                     ledger6.Credit = FCols.ExactCgstInput.ToString();

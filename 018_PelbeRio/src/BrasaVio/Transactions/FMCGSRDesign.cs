@@ -374,7 +374,7 @@ namespace BrasaVio.Transactions
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.ContraAccountId.ToString(),
-                    PryContraAccId = FCols.PryContraAccId.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.BillValue.ToString(),
                     TabId = LedgerTabIds.SRPayments.ToString()
                 };
@@ -427,8 +427,8 @@ namespace BrasaVio.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.PryContraAccId.ToString(),
-                    PryContraAccId = FCols.PryContraAccId.ToString(),
+                    ContraAccountId = FCols.ContraAccountId.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.NPAV.ToString(),
                     TabId = LedgerTabIds.SRSales.ToString()
                 };
@@ -442,8 +442,8 @@ namespace BrasaVio.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.CGSTInAccId.ToString(),
-                    PryContraAccId = FCols.PryContraAccId.ToString(),
+                    ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.NPCGST.ToString(),
                     TabId = LedgerTabIds.SRCGSTInTaxAccount.ToString()
                 };
@@ -457,8 +457,8 @@ namespace BrasaVio.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.SGSTInAccId.ToString(),
-                    PryContraAccId = FCols.PryContraAccId.ToString(),
+                    ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.NPSGST.ToString(),
                     TabId = LedgerTabIds.SRSGSTInTaxAccount.ToString()
                 };
@@ -472,8 +472,8 @@ namespace BrasaVio.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.IGSTInAccId.ToString(),
-                    PryContraAccId = FCols.PryContraAccId.ToString(),
+                    ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.NPIGST.ToString(),
                     TabId = LedgerTabIds.SRIGSTInTaxAccount.ToString()
                 };
@@ -487,8 +487,8 @@ namespace BrasaVio.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.CessInAccId.ToString(),
-                    PryContraAccId = FCols.PryContraAccId.ToString(),
+                    ContraAccountId = FCols.CessInAccount.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.NPCess.ToString(),
                     TabId = LedgerTabIds.SRCessInTaxAccount.ToString()
                 };
@@ -502,8 +502,8 @@ namespace BrasaVio.Transactions
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.CessInAccId.ToString(),
-                    PryContraAccId = FCols.PryContraAccId.ToString(),
+                    ContraAccountId = FCols.CessInAccount.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.CessPer1KAmount.ToString(),
                     TabId = LedgerTabIds.SRCessPer1KInTaxAccount.ToString()
                 };

@@ -341,16 +341,16 @@ namespace FI_Acc_TouchLib.Transactions
                     PendingType = Convert.ToInt32(PendingType.Debit)
                 };
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(transPendingsData2);
-                // Credits the customer account with RoundoffAmt, with RoundoffAccId as the contra account and ContraAccId as
+                // Credits the customer account with RoundoffAmt, with RoundOffAcCaption as the contra account and ContraAccountId as
                 // the primary contra.
                 FTransLedgerData fTransLedgerData = new FTransLedgerData(0)
                 {
                     Key = FCols.RoundoffAmt.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.RoundoffAccId.ToString(),
-                    PryContraAccId = FCols.ContraAccId.ToString(),
+                    AccountId = FCols.AccSalesAccount.ToString(),
+                    ContraAccountId = FCols.RoundOffAcCaption.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.RoundoffAmt.ToString(),
                     TabId = LedgerTabIds.T5.ToString()
                 };
@@ -363,7 +363,7 @@ namespace FI_Acc_TouchLib.Transactions
                     KeyValidate = AccERPColNames.AmountReturn.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.AccountId.ToString(),
+                    AccountId = FCols.AccSalesAccount.ToString(),
                     ContraAccountId = AccERPColNames.CashAccId.ToString(),
                     PryContraAccId = AccERPColNames.CashAccId.ToString(),
                     Debit = FCols.BillValue.ToString(),
@@ -377,24 +377,24 @@ namespace FI_Acc_TouchLib.Transactions
                     Key = FCols.AV.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = AccERPColNames.ContraAccId.ToString(),
-                    PryContraAccId = AccERPColNames.ContraAccId.ToString(),
+                    AccountId = FCols.AccSalesAccount.ToString(),
+                    ContraAccountId = FCols.ContraAccountId.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.AV.ToString(),
                     TabId = LedgerTabIds.T14.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData3);
                 // The three entries below credit the customer with the tax amounts CGST, SGST and
-                // IGST. Their contra accounts are CGSTAccId, SGSTAccId and IGSTAccId, each on its own ledger tab
+                // IGST. Their contra accounts are CGST_IN_ACCOUNT, SGST_IN_ACCOUNT and IGST_IN_ACCOUNT, each on its own ledger tab
                 // (T15, T16, T17).
                 FTransLedgerData fTransLedgerData4 = new FTransLedgerData(0)
                 {
                     Key = FCols.CGST.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.CGSTAccId.ToString(),
-                    PryContraAccId = FCols.ContraAccId.ToString(),
+                    AccountId = FCols.AccSalesAccount.ToString(),
+                    ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.CGST.ToString(),
                     TabId = LedgerTabIds.T15.ToString()
                 };
@@ -404,9 +404,9 @@ namespace FI_Acc_TouchLib.Transactions
                     Key = FCols.SGST.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.SGSTAccId.ToString(),
-                    PryContraAccId = FCols.ContraAccId.ToString(),
+                    AccountId = FCols.AccSalesAccount.ToString(),
+                    ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.SGST.ToString(),
                     TabId = LedgerTabIds.T16.ToString()
                 };
@@ -416,9 +416,9 @@ namespace FI_Acc_TouchLib.Transactions
                     Key = FCols.IGST.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.IGSTAccId.ToString(),
-                    PryContraAccId = FCols.ContraAccId.ToString(),
+                    AccountId = FCols.AccSalesAccount.ToString(),
+                    ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
+                    PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.IGST.ToString(),
                     TabId = LedgerTabIds.T17.ToString()
                 };

@@ -367,7 +367,7 @@ namespace SyvoDex.Transactions
                 _ledgerData1.BranchId = FCols.BranchId.ToString();
                 _ledgerData1.AccountId = FCols.AccountId.ToString();
                 _ledgerData1.ContraAccountId = FCols.ContAccId.ToString();
-                _ledgerData1.PryContraAccId = FCols.PryContAccId.ToString();
+                _ledgerData1.PryContraAccId = FCols.ContraAccountId.ToString();
                 _ledgerData1.Debit = FCols.BillValue.ToString();
                 _ledgerData1.TabId = LedgerTabIds.PartySundryDebtors.ToString();
                 _screenFunctionality.address = configData.HfdList[0].address;
@@ -377,11 +377,10 @@ namespace SyvoDex.Transactions
                 _ledgerData2.Date = FCols.Date.ToString();
                 _ledgerData2.BranchId = FCols.BranchId.ToString();
                 _ledgerData2.AccountId = FCols.AccountId.ToString();
-                // The sales posting takes its contra column name from AccERPColNames, not FCols as
-                // the other postings do. Changing it to the FCols name would point it at a
-                // different column.
-                _ledgerData2.ContraAccountId = AccERPColNames.ContraAccId.ToString();
-                _ledgerData2.PryContraAccId = AccERPColNames.ContraAccId.ToString();
+                // The sales posting takes its contra from the Purchase A/C column (ContraAccountId),
+                // the primary contra of the other postings.
+                _ledgerData2.ContraAccountId = FCols.ContraAccountId.ToString();
+                _ledgerData2.PryContraAccId = FCols.ContraAccountId.ToString();
                 _ledgerData2.Debit = FCols.AV.ToString();
                 _ledgerData2.TabId = LedgerTabIds.RegularSalesAccount.ToString();
                 _screenFunctionality._screenLevelLedgerList.Add(_ledgerData2);
@@ -390,11 +389,11 @@ namespace SyvoDex.Transactions
                 _ledgerData3.Date = FCols.Date.ToString();
                 _ledgerData3.BranchId = FCols.BranchId.ToString();
                 _ledgerData3.AccountId = FCols.AccountId.ToString();
-                // Each tax posting uses its own contra column: ContAccId1 for CGST, ContAccId2 for
-                // SGST and ContAccId3 for IGST. This keeps each tax posting against a separate
+                // Each tax posting uses its own contra column: CGST_IN_ACCOUNT for CGST, SGST_IN_ACCOUNT for
+                // SGST and IGST_IN_ACCOUNT for IGST. This keeps each tax posting against a separate
                 // account rather than the party's primary contra.
-                _ledgerData3.ContraAccountId = FCols.ContAccId1.ToString();
-                _ledgerData3.PryContraAccId = FCols.PryContAccId.ToString();
+                _ledgerData3.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                _ledgerData3.PryContraAccId = FCols.ContraAccountId.ToString();
                 _ledgerData3.Debit = FCols.CGST.ToString();
                 _ledgerData3.TabId = LedgerTabIds.InputCentralGST.ToString();
                 _screenFunctionality._screenLevelLedgerList.Add(_ledgerData3); ;
@@ -403,8 +402,8 @@ namespace SyvoDex.Transactions
                 _ledgerData4.Date = FCols.Date.ToString();
                 _ledgerData4.BranchId = FCols.BranchId.ToString();
                 _ledgerData4.AccountId = FCols.AccountId.ToString();
-                _ledgerData4.ContraAccountId = FCols.ContAccId2.ToString();
-                _ledgerData4.PryContraAccId = FCols.PryContAccId.ToString();
+                _ledgerData4.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                _ledgerData4.PryContraAccId = FCols.ContraAccountId.ToString();
                 _ledgerData4.Debit = FCols.SGST.ToString();
                 _ledgerData4.TabId = LedgerTabIds.InputStateGST.ToString();
                 _screenFunctionality._screenLevelLedgerList.Add(_ledgerData4);
@@ -413,8 +412,8 @@ namespace SyvoDex.Transactions
                 _ledgerData5.Date = FCols.Date.ToString();
                 _ledgerData5.BranchId = FCols.BranchId.ToString();
                 _ledgerData5.AccountId = FCols.AccountId.ToString();
-                _ledgerData5.ContraAccountId = FCols.ContAccId3.ToString();
-                _ledgerData5.PryContraAccId = FCols.PryContAccId.ToString();
+                _ledgerData5.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                _ledgerData5.PryContraAccId = FCols.ContraAccountId.ToString();
                 _ledgerData5.Debit = FCols.IGST.ToString();
                 _ledgerData5.TabId = LedgerTabIds.InputIntegratedGST.ToString();
                 _screenFunctionality._screenLevelLedgerList.Add(_ledgerData5);

@@ -394,8 +394,8 @@ namespace SyvoDex.Transactions
                 // entry is added to the result list last, after the control account.
                 var TVRLData = new FTransLedgerData(0);
                 TVRLData.Key = FCols._VATAmount.ToString(); TVRLData.Date = FCols._Date.ToString(); TVRLData.BranchId = FCols._Branch.ToString();
-                TVRLData.AccountId = FCols._AccountId.ToString(); TVRLData.ContraAccountId = FCols._VATInAccountId.ToString();
-                TVRLData.PryContraAccId = FCols._PartyContraAccId.ToString();
+                TVRLData.AccountId = FCols.AccountId.ToString(); TVRLData.ContraAccountId = FCols._VATInAccountId.ToString();
+                TVRLData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TVRLData.Credit = FCols._VATAmount.ToString();
                 TVRLData.TabId = LedgerTabIds._APVATRegister.ToString();
                 SLVRLData.address = configData.HfdList[0].address;
@@ -407,8 +407,8 @@ namespace SyvoDex.Transactions
                 // tax register tab, keyed by date, branch and party.
                 var TCGSTRLData = new FTransLedgerData(0);
                 TCGSTRLData.Key = AccERPColNames.CGSTAmount.ToString(); TCGSTRLData.Date = FCols._Date.ToString(); TCGSTRLData.BranchId = FCols._Branch.ToString();
-                TCGSTRLData.AccountId = FCols._AccountId.ToString(); TCGSTRLData.ContraAccountId = AccERPColNames.ContraAccId.ToString();
-                TCGSTRLData.PryContraAccId = AccERPColNames.ContraAccId.ToString();
+                TCGSTRLData.AccountId = FCols.AccountId.ToString(); TCGSTRLData.ContraAccountId = AccERPColNames.ContraAccId.ToString();
+                TCGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TCGSTRLData.Credit = AccERPColNames.CGSTAmount.ToString();
                 TCGSTRLData.TabId = LedgerTabIds._APCGSTRegister.ToString();
                 SLCGSTRLData.address = configData.HfdList[0].address;
@@ -419,8 +419,8 @@ namespace SyvoDex.Transactions
                 var SLSGSTRLData = new ScreenLevelFunctionalityData(0);
                 var TSGSTRLData = new FTransLedgerData(0);
                 TSGSTRLData.Key = AccERPColNames.SGSTAmount.ToString(); TSGSTRLData.Date = FCols._Date.ToString(); TSGSTRLData.BranchId = FCols._Branch.ToString();
-                TSGSTRLData.AccountId = FCols._AccountId.ToString(); TSGSTRLData.ContraAccountId = FCols._SGSTInAccountId.ToString();
-                TSGSTRLData.PryContraAccId = FCols._PartyContraAccId.ToString();
+                TSGSTRLData.AccountId = FCols.AccountId.ToString(); TSGSTRLData.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
+                TSGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TSGSTRLData.Credit = AccERPColNames.SGSTAmount.ToString();
                 TSGSTRLData.TabId = LedgerTabIds._APSGSTRegister.ToString();
                 SLSGSTRLData.address = configData.HfdList[0].address;
@@ -431,8 +431,8 @@ namespace SyvoDex.Transactions
                 var SLIGSTRLData = new ScreenLevelFunctionalityData(0);
                 var TIGSTRLData = new FTransLedgerData(0);
                 TIGSTRLData.Key = AccERPColNames.IGSTAmount.ToString(); TIGSTRLData.Date = FCols._Date.ToString(); TIGSTRLData.BranchId = FCols._Branch.ToString();
-                TIGSTRLData.AccountId = FCols._AccountId.ToString(); TIGSTRLData.ContraAccountId = FCols._IGSTInAccountId.ToString();
-                TIGSTRLData.PryContraAccId = FCols._PartyContraAccId.ToString();
+                TIGSTRLData.AccountId = FCols.AccountId.ToString(); TIGSTRLData.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
+                TIGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TIGSTRLData.Credit = AccERPColNames.IGSTAmount.ToString();
                 TIGSTRLData.TabId = LedgerTabIds._APIGSTRegister.ToString();
                 SLIGSTRLData.address = configData.HfdList[0].address;
@@ -446,8 +446,8 @@ namespace SyvoDex.Transactions
                 // account. This is the payable side of the voucher.
                 var TControlACData = new FTransLedgerData(0);
                 TControlACData.Key = FCols._Credit.ToString(); TControlACData.Date = FCols._Date.ToString(); TControlACData.BranchId = FCols._Branch.ToString();
-                TControlACData.AccountId = FCols._AccountId.ToString(); TControlACData.ContraAccountId = FCols._ContraAccountId.ToString();
-                TControlACData.PryContraAccId = FCols._PartyContraAccId.ToString();
+                TControlACData.AccountId = FCols.AccountId.ToString(); TControlACData.ContraAccountId = FCols.ContraAccountId.ToString();
+                TControlACData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TControlACData.Credit = FCols._Credit.ToString();
                 TControlACData.TabId = LedgerTabIds._APControlA_C.ToString();
                 SLControlACData.address = configData.HfdList[0].address;

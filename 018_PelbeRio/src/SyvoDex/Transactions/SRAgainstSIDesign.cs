@@ -364,7 +364,7 @@ namespace SyvoDex.Transactions
                         Date = FCols.Date.ToString(),//Date
                         BranchId = FCols.BranchId.ToString(),//BranchId
                         AccountId = FCols.AccountId.ToString(),//AccountId
-                        ContraAccountId = FCols.Loyality.ToString(),
+                        ContraAccountId = FCols.LoyalityAccount.ToString(),
                         Debit = FCols.ReturnLoyalityPoints.ToString(),//Debit
                         TabId = CalroVio.Enums.LedgerTabIds.Loyality.ToString(),
                     };
@@ -378,7 +378,7 @@ namespace SyvoDex.Transactions
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
-                    ContraAccountId = AccERPColNames.ContraAccId.ToString(),
+                    ContraAccountId = FCols.ContraAccountId.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.ContraAmount.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.ContraAccount.ToString(),
@@ -392,7 +392,7 @@ namespace SyvoDex.Transactions
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
-                    ContraAccountId = FCols.CGSTInAccountId.ToString(),
+                    ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.CGSTIn.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.CGSTInAccount.ToString(),
@@ -404,7 +404,7 @@ namespace SyvoDex.Transactions
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
-                    ContraAccountId = FCols.SGSTInAccountId.ToString(),
+                    ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.SGSTIn.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.SGSTInAccount.ToString(),
@@ -416,7 +416,7 @@ namespace SyvoDex.Transactions
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
-                    ContraAccountId = FCols.IGSTInAccountId.ToString(),
+                    ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
                     Credit = FCols.IGSTIn.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.IGSTInAccount.ToString(),

@@ -90,7 +90,7 @@ namespace SyvoDex.Transactions
             }
             // The true argument and the Analysis group are passed to the contra account factory
             // along with its "Sales A/C" caption. Functionality posts every refund ledger line
-            // against ContraAccId.
+            // against ContraAccountId.
             configData.HeaderColsList.Add(new FIContraAccount(++col_ref_id, headerData.address, true,
                 "Sales A/C", System.Convert.ToInt32(MstTypeGroups.Analysis)).colData);
             configData.HeaderColsList.Add(new FICGSTInAccount(++col_ref_id, headerData.address).colData);
@@ -454,8 +454,8 @@ namespace SyvoDex.Transactions
                     Key = FCols.PartyCredit.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.ContraAccId.ToString(),
-                    ContraAccountId = FCols.AccId.ToString(),
+                    AccountId = FCols.ContraAccountId.ToString(),
+                    ContraAccountId = FCols.AccountId.ToString(),
                     PryContraAccId = FCols.InvNo.ToString(),//Need for XBRL data
                     Credit = FCols.PartyCredit.ToString(),
                     TabId = LedgerTabIds.SRESLaptotal.ToString()
@@ -470,7 +470,7 @@ namespace SyvoDex.Transactions
                     KeyValidate = FCols.AmountPaid.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.ContraAccId.ToString(),
+                    AccountId = FCols.ContraAccountId.ToString(),
                     ContraAccountId = AccERPColNames.CashAccId.ToString(),
                     Debit = FCols.AmountKey.ToString(),
                     TabId = LedgerTabIds.SRESCash.ToString()
@@ -486,8 +486,8 @@ namespace SyvoDex.Transactions
                         Key = FCols.RedeemValue.ToString(),
                         Date = FCols.Date.ToString(),
                         BranchId = FCols.BranchId.ToString(),
-                        AccountId = FCols.ContraAccId.ToString(),
-                        ContraAccountId = FCols.LoyalityAccId.ToString(),
+                        AccountId = FCols.ContraAccountId.ToString(),
+                        ContraAccountId = FCols.LoyalityAccount.ToString(),
                         Debit = FCols.RedeemValue.ToString(),
                         TabId = LedgerTabIds.SRESLoyality.ToString()
                     };
@@ -500,7 +500,7 @@ namespace SyvoDex.Transactions
                     Key = FCols.CreditCardAmount.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.ContraAccId.ToString(),
+                    AccountId = FCols.ContraAccountId.ToString(),
                     ContraAccountId = AccERPColNames.ContraAccId.ToString(),
                     PryContraAccId = FCols.InvNo.ToString(),//Need for XBRL data
                     Credit = FCols.CreditCardAmount.ToString(),
@@ -514,7 +514,7 @@ namespace SyvoDex.Transactions
                     Key = FCols.CouponValue.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.ContraAccId.ToString(),
+                    AccountId = FCols.ContraAccountId.ToString(),
                     ContraAccountId = FCols.CouponAccId.ToString(),
                     PryContraAccId = FCols.InvNo.ToString(),//Need for XBRL data
                     Credit = FCols.CouponValue.ToString(),
@@ -527,7 +527,7 @@ namespace SyvoDex.Transactions
                     Key = FCols.BankValue.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.ContraAccId.ToString(),
+                    AccountId = FCols.ContraAccountId.ToString(),
                     ContraAccountId = FCols.BankAccId.ToString(),
                     PryContraAccId = FCols.InvNo.ToString(),//Need for XBRL data
                     Credit = FCols.BankValue.ToString(),
@@ -541,7 +541,7 @@ namespace SyvoDex.Transactions
                     Key = FCols.ExpenseCharges.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
-                    AccountId = FCols.ContraAccId.ToString(),
+                    AccountId = FCols.ContraAccountId.ToString(),
                     ContraAccountId = FCols.ExpAccId.ToString(),
                     PryContraAccId = FCols.InvNo.ToString(),//Need for XBRL data
                     Credit = FCols.ExpenseCharges.ToString(),
