@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using BelveRel.ERPTransactions;
 using CalroVio.Enums;
 using CalveRel.Constants;
@@ -12,28 +11,34 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.PelbeRio
 {
     /// <summary>
-    /// The ERP sales invoice's ledger rules read their accounts under the names its header's
-    /// account columns give them (Mono can't build the design's groups: the header holds the
-    /// columns under their column classes' names, as the design adds them).
+    /// The ERP sales invoice's ledger rules read their accounts and amounts under the names its
+    /// header's account and total columns give them (Mono can't build the design's groups: the
+    /// header holds the columns under their column classes' names, as the design adds them).
     /// </summary>
     public class ERPLedgerAccountsTests
     {
         private static (string, string, object) Master(TransColumnPropertiesData column, long id) => (column.ColumnName, "Combo", new CommonMstData { Id = id });
 
-        [Fact]
-        public void An_ERP_sales_invoice_posts_its_sales_and_GST_ledgers_against_the_accounts_of_its_header()
-        {
-            FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIContraAccount(1, "H2", true, "Sales A/C", 0).colData, 50),
-                Master(new global::TellaDex.Helpers.FICGSTOutAccount(2, "H2").colData, 21), Master(new global::TellaDex.Helpers.FISGSTOutAccount(3, "H2").colData, 22),
-                Master(new global::TellaDex.Helpers.FIIGSTOutAccount(4, "H2").colData, 23), Master(new global::TellaDex.Helpers.FIRoundoffAccount(5, "H2").colData, 24));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = "H1" } }, BfdList = new List<BFD>() };
-            var ledgers = new ERPSIDesign(null, new LandevelMenuItemData()).Functionality(screen).SelectMany(x => x._screenLevelLedgerList).ToList();
-            var queries = new LandevelQueryHelper();
-            long Contra(FCols key) => queries.GetLedgerContraAccount(ledgers.Single(x => x.Key == key.ToString()), header, null);
+        private static (string, string, object) Amount(TransColumnPropertiesData column, decimal value) => TransRows.Amount(column.ColumnName, value);
 
-            Assert.Equal(new long[] { 50, 21, 22, 23, 24 }, new[] { FCols.AV, FCols.CGST, FCols.SGST, FCols.IGST, FCols.RoundoffAmt }.Select(Contra));
-            Assert.All(ledgers.Where(x => x.Key != ERPTransCols.CashAmt.ToString() && x.Key != ERPTransCols.CardAmt.ToString() && x.Key != ERPTransCols.UPI.ToString() && x.Key != ERPTransCols.Refund.ToString()),
-                x => Assert.Equal(50, queries.GetLedgerPryContraAccount(x, header, null)));
+        [Fact]
+        public void An_ERP_sales_invoice_posts_its_sales_GST_and_round_off_ledgers_against_the_accounts_of_its_header()
+        {
+            FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIAccount(1, "H2", true, 0).colData, 5), Master(new global::TellaDex.Helpers.FIContraAccount(2, "H2", true, "Sales A/C", 0).colData, 50),
+                Master(new global::TellaDex.Helpers.FICGSTOutAccount(3, "H2").colData, 21), Master(new global::TellaDex.Helpers.FISGSTOutAccount(4, "H2").colData, 22),
+                Master(new global::TellaDex.Helpers.FIIGSTOutAccount(5, "H2").colData, 23), Master(new global::TellaDex.Helpers.FIRoundoffAccount(6, "H2").colData, 24),
+                Amount(new global::TellaDex.Helpers.FINPAV(7, "H3").colData, 100), Amount(new global::TellaDex.Helpers.FINPCGST(8, "H3").colData, 6),
+                Amount(new global::TellaDex.Helpers.FINPSGST(9, "H3").colData, 7), Amount(new global::TellaDex.Helpers.FINPIGST(10, "H3").colData, 8), Amount(new global::TellaDex.Helpers.FIRoundoff(11, "H3").colData, 1));
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = "H1" } }, BfdList = new List<BFD>() };
+            var rules = new ERPSIDesign(null, new LandevelMenuItemData()).Functionality(screen);
+
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), rules);
+
+            Assert.Contains($"Values(15,0,5,50,50,100,0,{(int)LedgerTabIds.TaxLedger},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,21,50,6,0,{(int)LedgerTabIds.CGSTLedger},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,22,50,7,0,{(int)LedgerTabIds.SGSTLedger},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,23,50,8,0,{(int)LedgerTabIds.IGSTLedger},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,24,50,1,0,{(int)LedgerTabIds.TradingArc},'PRY')", ledgers);
         }
     }
 }

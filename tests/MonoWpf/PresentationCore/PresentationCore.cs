@@ -37,6 +37,7 @@ namespace System.Windows.Media
     {
         public static Color Bisque { get; }
         public static Color LightGreen { get; }
+        public static Color LightPink { get; }
     }
     public class FontFamily
     {

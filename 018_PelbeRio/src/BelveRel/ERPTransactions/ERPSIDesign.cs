@@ -488,17 +488,17 @@ namespace BelveRel.ERPTransactions
                 RefundLedger.TabId = Enums.LedgerTabIds.SIPaymentInRefund.ToString();
                 cData._screenLevelLedgerList.Add(RefundLedger);
 
-                // The round-off amount (RoundoffAmt) is debited to the party against the round-off
+                // The round-off amount (Roundoff) is debited to the party against the round-off
                 // account, with the sales contra account as the primary contra. The bill discount
                 // below credits the party against the bill discount account.
                 FTransLedgerData billValueLedger = new FTransLedgerData(0);
-                billValueLedger.Key = Enums.FCols.RoundoffAmt.ToString();
+                billValueLedger.Key = Enums.FCols.Roundoff.ToString();
                 billValueLedger.Date = Enums.FCols.Date.ToString();
                 billValueLedger.BranchId = Enums.FCols.BranchId.ToString();
                 billValueLedger.AccountId = Enums.FCols.AccountId.ToString();
                 billValueLedger.ContraAccountId = Enums.FCols.RoundOffAcCaption.ToString();
                 billValueLedger.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                billValueLedger.Debit = Enums.FCols.RoundoffAmt.ToString();
+                billValueLedger.Debit = Enums.FCols.Roundoff.ToString();
                 billValueLedger.TabId = Enums.LedgerTabIds.TradingArc.ToString();
                 cData._screenLevelLedgerList.Add(billValueLedger);
 
@@ -519,13 +519,13 @@ namespace BelveRel.ERPTransactions
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
                     FTransLedgerData loyalityRedeem = new FTransLedgerData(0);
-                    loyalityRedeem.Key = Enums.FCols.RedeemValue.ToString();
+                    loyalityRedeem.Key = Enums.FCols.Redeemvalue.ToString();
                     loyalityRedeem.Date = Enums.FCols.Date.ToString();
                     loyalityRedeem.BranchId = Enums.FCols.BranchId.ToString();
                     loyalityRedeem.AccountId = Enums.FCols.AccountId.ToString();
                     loyalityRedeem.ContraAccountId = Enums.FCols.LoyalityAccId.ToString();
                     loyalityRedeem.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                    loyalityRedeem.Credit = Enums.FCols.RedeemValue.ToString();
+                    loyalityRedeem.Credit = Enums.FCols.Redeemvalue.ToString();
                     loyalityRedeem.TabId = Enums.LedgerTabIds.SILoyalityRedeem.ToString();
                     cData._screenLevelLedgerList.Add(loyalityRedeem);
                 }
@@ -544,35 +544,35 @@ namespace BelveRel.ERPTransactions
                 cData._screenLevelLedgerList.Add(stock);
 
                 FTransLedgerData taxRate = new FTransLedgerData(0);
-                taxRate.Key = Enums.FCols.CGST.ToString();
+                taxRate.Key = Enums.FCols.Cgst.ToString();
                 taxRate.Date = Enums.FCols.Date.ToString();
                 taxRate.BranchId = Enums.FCols.BranchId.ToString();
                 taxRate.AccountId = Enums.FCols.AccountId.ToString();
                 taxRate.ContraAccountId = Enums.FCols.CGST_IN_ACCOUNT.ToString();
                 taxRate.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                taxRate.Debit = Enums.FCols.CGST.ToString();
+                taxRate.Debit = Enums.FCols.Cgst.ToString();
                 taxRate.TabId = Enums.LedgerTabIds.CGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxRate);
 
                 FTransLedgerData taxLedger = new FTransLedgerData(0);
-                taxLedger.Key = Enums.FCols.SGST.ToString();
+                taxLedger.Key = Enums.FCols.Sgst.ToString();
                 taxLedger.Date = Enums.FCols.Date.ToString();
                 taxLedger.BranchId = Enums.FCols.BranchId.ToString();
                 taxLedger.AccountId = Enums.FCols.AccountId.ToString();
                 taxLedger.ContraAccountId = Enums.FCols.SGST_IN_ACCOUNT.ToString();
                 taxLedger.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                taxLedger.Debit = Enums.FCols.SGST.ToString();
+                taxLedger.Debit = Enums.FCols.Sgst.ToString();
                 taxLedger.TabId = Enums.LedgerTabIds.SGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxLedger);
 
                 FTransLedgerData taxDif = new FTransLedgerData(0);
-                taxDif.Key = Enums.FCols.IGST.ToString();
+                taxDif.Key = Enums.FCols.Igst.ToString();
                 taxDif.Date = Enums.FCols.Date.ToString();
                 taxDif.BranchId = Enums.FCols.BranchId.ToString();
                 taxDif.AccountId = Enums.FCols.AccountId.ToString();
                 taxDif.ContraAccountId = Enums.FCols.IGST_IN_ACCOUNT.ToString();
                 taxDif.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                taxDif.Debit = Enums.FCols.IGST.ToString();
+                taxDif.Debit = Enums.FCols.Igst.ToString();
                 taxDif.TabId = Enums.LedgerTabIds.IGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxDif);
                 // All pending and ledger rules go into one functionality entry, which is added
