@@ -866,7 +866,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             {
                 CalculateLoyalityPoints(configData, loyalityCardsDefination);
             }
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.CashPayment.ToString(), configData);
+            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             if (_dexph.GetBodyDataSource(bfd).Count > 0)
             {
                 decimal gt = configData._headerData.GetDecimalTValue(FCols.BillingValue.ToString());
@@ -1162,7 +1162,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         }
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
-            var cashPaymentBFD = new FusilDesignerHelper().GetBFD(FTabs.CashPayment.ToString(), configData);
+            var cashPaymentBFD = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             // A voucher loaded from the database holds its round off in Roundoff (no design has Roffamt).
             configData._headerData.AddMemberToDict(FCols.Roffamt.ToString(), FDataTypes.TBig_Decimal.ToString(), configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
 
@@ -1216,7 +1216,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                 // Only these four fixed product ids open the manual barcode control.
                 if (prodid.Equals(10009100000120L) || prodid.Equals(10009100000123L) || prodid.Equals(10009100000125L) || prodid.Equals(10009100000132L))
                 {
-                    var bfd = new FusilDesignerHelper().GetBFD(FTabs.CashPayment.ToString(), configData);
+                    var bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
                     ObservableCollection<FTransDynamicData> bdata = _dexph.GetBodyDataSource(bfd);
                     // The control is created and disposed at once, so any work must happen inside

@@ -191,7 +191,7 @@ namespace WelroLor.Transactions
                 _loyalityCardsDefination = loyalityCardsDefination;
             }
            
-            var bfd = _fdh.GetBFD(FTabs.TransBody.ToString(), configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             // bfd and the edit category are passed in or computed here, but the grid rows come
             // from AssignModifyWindowBodyDataSource, which reads modifyWin._configData.
             modifyWin = new CYRARELModifyRowWindow(FOtherTabs.CYRARELSalesModify, colsList, rowData, ifBaseControls,currentCellValue,bfd, configData._editTransDetails);
@@ -228,7 +228,7 @@ namespace WelroLor.Transactions
                     // dialog.
                     modifyWin._rowData.AddMemberToDict(FCols.Int_16.ToString(), FDataTypes.Boolean.ToString(), 1);
 
-                    var bfd = _fdh.GetBFD(FTabs.TransBody.ToString(), modifyWin._configData);
+                    var bfd = _fdh.GetBFD(FTabs.BarcodesConifg.ToString(), modifyWin._configData);
                     List<CommonMstData> barcodelist = new List<CommonMstData>();
                     // Rebuilds the row's barcode list from the dialog grid. Each barcode's Tag is
                     // replaced with the status text from Str_1, for example "Available" or "Sold".
@@ -262,7 +262,7 @@ namespace WelroLor.Transactions
                     modifyWin._rowData.AssignKeyValue(FCols.Str_11.ToString(), barcodename);
                     // Uses the main transaction's config, not the dialog's, so the totals are
                     // worked out on the bill body that holds the edited row.
-                    var maindatabfd = _fdh.GetBFD(FTabs.TransBody.ToString(), _configdata);
+                    var maindatabfd = _fdh.GetBFD(FTabs.B1.ToString(), _configdata);
                     // The summary is updated before the round-off calculation, and the bill value
                     // after that. Each step reads the result of the one before.
                     _dexph.UpdateBodySummaryData(maindatabfd);
@@ -279,7 +279,7 @@ namespace WelroLor.Transactions
         }
         bool SalesBarcodeCheckForEdit(FTransFeaturesData modifyWinconfigData, FTransDynamicData rowData)
         {
-            var bfd = _fdh.GetBFD(FTabs.TransBody.ToString(), modifyWinconfigData);
+            var bfd = _fdh.GetBFD(FTabs.BarcodesConifg.ToString(), modifyWinconfigData);
             List<FTransDynamicData> windBodyDataSource = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
 
 
@@ -372,7 +372,7 @@ namespace WelroLor.Transactions
         /// </summary>
         void AssignModifyWindowBodyDataSource(FTransDynamicData rowData, long binId,string editcategory)
         {
-            var bfd = _fdh.GetBFD(FTabs.TransBody.ToString(), modifyWin._configData);
+            var bfd = _fdh.GetBFD(FTabs.BarcodesConifg.ToString(), modifyWin._configData);
             List<CommonMstData> barcodelist = _dexph.GetBarcodeList(rowData).ToList();
             if (barcodelist.Count > 0)
             {
@@ -422,7 +422,7 @@ namespace WelroLor.Transactions
         public FTransDynamicData ProcessForPurchaseModifyRowProcess(List<TransColumnPropertiesData> colsList, FTransDynamicData rowData, string currentCellValue, IFControls ifBaseControls, FTransFeaturesData configData)
         {
             _configdata = configData;
-            var bfd = _fdh.GetBFD(FTabs.TransBody.ToString(), configData);
+            var bfd = _fdh.GetBFD(FTabs.B1.ToString(), configData);
             modifyWin = new CYRARELModifyRowWindow(FOtherTabs.CYRARELPurchaseModify, colsList, rowData, ifBaseControls,currentCellValue,bfd, _configdata._editTransDetails);
 
             modifyWin._cwin._ButtonOkClickEvent += new FI_MessageLib.Default.CustomWindow.ButtonOkRoutedEventHandler(btnPurchaseOk_Click);
@@ -452,7 +452,7 @@ namespace WelroLor.Transactions
                     }
                     modifyWin._rowData.AddMemberToDict(FCols.Int_16.ToString(), FDataTypes.Boolean.ToString(), 1);
 
-                    var bfd = _fdh.GetBFD(FTabs.TransBody.ToString(), modifyWin._configData);
+                    var bfd = _fdh.GetBFD(FTabs.BarcodesConifg.ToString(), modifyWin._configData);
                     List<CommonMstData> barcodelist = new List<CommonMstData>();
                     var lstdata = new FI_TransDesigner.Helpers.FIDevExpHelper().GetBodyDataSource(bfd).ToList();
                     if (lstdata != null && lstdata.Count > 0)
@@ -480,7 +480,7 @@ namespace WelroLor.Transactions
                         }
                     }
                     modifyWin._rowData.AssignKeyValue(FCols.Str_11.ToString(), barcodename);
-                    var maindatabfd = _fdh.GetBFD(FTabs.TransBody.ToString(), _configdata);
+                    var maindatabfd = _fdh.GetBFD(FTabs.B1.ToString(), _configdata);
                     _dexph.UpdateBodySummaryData(maindatabfd);
                     CYRARELCalculationHelper serh = new CYRARELCalculationHelper();
                     serh.CalculateBVBfrRoundoff(maindatabfd, _configdata);
@@ -494,7 +494,7 @@ namespace WelroLor.Transactions
         }
         bool PurchaseBarcodeCheckForEdit(FTransFeaturesData modifyWinconfigData, FTransDynamicData rowData)
         {
-            var bfd = _fdh.GetBFD(FTabs.TransBody.ToString(), modifyWinconfigData);
+            var bfd = _fdh.GetBFD(FTabs.BarcodesConifg.ToString(), modifyWinconfigData);
             List<FTransDynamicData> windBodyDataSource = _dexph.GetBodyDataSource(bfd).ToList();
 
 
