@@ -30,7 +30,7 @@ namespace Tests.PelbeRio
         {
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row((FCols.RNo.ToString(), "Number", 1), Master(FCols.ProductId, 12), Amount(FCols.Qty, 5)) };
-            FTransDynamicData header = Row(Master(FCols.BinId, 4), Master(FCols.AccSalesAccount, 31), Master(FCols.RoundOffAcCaption, 44), Master(FCols.ContraAccountId, 55), Amount(FCols.RoundoffAmt, 1));
+            FTransDynamicData header = Row(Master(FCols.BinId, 4), Master(FCols.AccountId, 31), Master(FCols.RoundOffAcCaption, 44), Master(FCols.ContraAccountId, 55), Amount(FCols.RoundoffAmt, 1));
             var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
 

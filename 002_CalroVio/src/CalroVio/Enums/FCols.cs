@@ -361,7 +361,6 @@ namespace CalroVio.Enums
         AccountTaxType,
         AccountYearId,
         AccProductAlias,
-        AccSalesAccount,
         AccTag1,
         AccTag16,
         AccTag18,

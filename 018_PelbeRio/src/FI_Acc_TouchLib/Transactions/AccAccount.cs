@@ -27,7 +27,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = fi.FCols.AccSalesAccount.ToString(),
+                ColumnName = fi.FCols.AccountId.ToString(),
                 DataType = fi.FDataTypes.ChildPart.ToString(),
                 IsRequired = isRequred,
                 IsReadOnly = isReadonly,

@@ -311,7 +311,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData23_1.Key = FCols.CashAmt.ToString();
                 sLevelLedgerData23_1.Date = FCols.Date.ToString();
                 sLevelLedgerData23_1.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData23_1.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData23_1.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData23_1.ContraAccountId = AccERPColNames.CashAccId.ToString();
                 // Unlike the other cash-style entries, the primary contra here is a separate
                 // column and not the cash account itself.
@@ -325,7 +325,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData23_2.Key = FCols.CardAmt.ToString();
                 sLevelLedgerData23_2.Date = FCols.Date.ToString();
                 sLevelLedgerData23_2.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData23_2.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData23_2.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData23_2.ContraAccountId = FCols.CardAccId.ToString();
                 sLevelLedgerData23_2.PryContraAccId = FCols.CardAccId.ToString();
                 sLevelLedgerData23_2.Credit = FCols.CardAmt.ToString();
@@ -336,7 +336,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData24_1.Key = FCols.UPI.ToString();
                 sLevelLedgerData24_1.Date = FCols.Date.ToString();
                 sLevelLedgerData24_1.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData24_1.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData24_1.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData24_1.ContraAccountId = AccERPColNames.UPIAccId.ToString();
                 sLevelLedgerData24_1.PryContraAccId= AccERPColNames.UPIAccId.ToString();
                 sLevelLedgerData24_1.Credit = FCols.UPI.ToString();
@@ -347,7 +347,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData24_2.Key = FCols.UPI2.ToString();
                 sLevelLedgerData24_2.Date = FCols.Date.ToString();
                 sLevelLedgerData24_2.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData24_2.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData24_2.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData24_2.ContraAccountId = AccERPColNames.UPIAccId2.ToString();
                 sLevelLedgerData24_2.PryContraAccId = AccERPColNames.UPIAccId2.ToString();
                 sLevelLedgerData24_2.Credit = FCols.UPI2.ToString();
@@ -358,7 +358,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData26_3.Key = FCols.Refund.ToString();
                 sLevelLedgerData26_3.Date = FCols.Date.ToString();
                 sLevelLedgerData26_3.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData26_3.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData26_3.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData26_3.ContraAccountId = AccERPColNames.CashAccId.ToString();
                 sLevelLedgerData26_3.PryContraAccId = AccERPColNames.CashAccId.ToString();
                 // Round off is a debit against the cash account, so it sits opposite the
@@ -371,7 +371,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData27.Key = FCols.Roundoff.ToString();
                 sLevelLedgerData27.Date = FCols.Date.ToString();
                 sLevelLedgerData27.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData27.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData27.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData27.ContraAccountId = FCols.RoundOffAcCaption.ToString();
                 // The tax entries record the contra account (ContraAccountId) as the primary contra, while the
                 // actual contra is the tax output account. The CGST entry on ContraAccountId is the exception.
@@ -384,7 +384,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData28.Key = AccERPColNames.BillDisc.ToString();
                 sLevelLedgerData28.Date = FCols.Date.ToString();
                 sLevelLedgerData28.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData28.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData28.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData28.ContraAccountId = FCols.ContraAccountId.ToString();
                 sLevelLedgerData28.PryContraAccId = FCols.ContraAccountId.ToString();
                 // The bill discount is credited against the sales contra account.
@@ -396,7 +396,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData29.Key = FCols.AV.ToString();
                 sLevelLedgerData29.Date = FCols.Date.ToString();
                 sLevelLedgerData29.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData29.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData29.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData29.ContraAccountId = FCols.ContraAccountId.ToString(); 
                 sLevelLedgerData29.PryContraAccId = FCols.ContraAccountId.ToString(); 
                 sLevelLedgerData29.Debit = FCols.AV.ToString();
@@ -407,7 +407,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData30.Key = FCols.Cgst.ToString();
                 sLevelLedgerData30.Date = FCols.Date.ToString();
                 sLevelLedgerData30.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData30.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData30.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData30.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 sLevelLedgerData30.PryContraAccId = FCols.ContraAccountId.ToString();
                 sLevelLedgerData30.Debit = FCols.Cgst.ToString();
@@ -418,7 +418,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData31.Key = FCols.Sgst.ToString();
                 sLevelLedgerData31.Date = FCols.Date.ToString();
                 sLevelLedgerData31.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData31.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData31.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData31.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 sLevelLedgerData31.PryContraAccId = FCols.ContraAccountId.ToString();
                 sLevelLedgerData31.Debit = FCols.Sgst.ToString();
@@ -429,7 +429,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sLevelLedgerData32.Key = FCols.Igst.ToString();
                 sLevelLedgerData32.Date = FCols.Date.ToString();
                 sLevelLedgerData32.BranchId = FCols.BranchId.ToString();
-                sLevelLedgerData32.AccountId = FCols.AccSalesAccount.ToString();
+                sLevelLedgerData32.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData32.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 sLevelLedgerData32.PryContraAccId = FCols.ContraAccountId.ToString();
                 sLevelLedgerData32.Debit = FCols.Igst.ToString();
