@@ -21,8 +21,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class AccERPTabAddressTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_return_against_an_invoice_posts_its_residual_ledger_and_the_stock_of_the_grid_its_screen_reads()
         {

@@ -22,8 +22,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class ERPProductionTabAddressTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_stock_production_posts_its_finished_good_in_from_the_header_and_its_raw_materials_out_of_the_grid_both_in_the_header_bin()
         {

@@ -21,8 +21,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class ERPShortagesPostingsTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_shortage_row_goes_out_of_the_header_bin_and_its_rack()
         {

@@ -20,8 +20,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class ERPStockTransferPostingsTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_transfer_row_goes_out_of_the_header_bin_and_its_from_rack_and_into_the_to_bin_and_its_rack()
         {

@@ -22,8 +22,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class FMCGTabAddressTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         private static (string, string, object) Number(object column, int value) => (column.ToString(), "Number", value);
 
         [Fact]

@@ -22,8 +22,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class ShowRoomTabAddressTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         private static BFD Grid(FTabs address, FTransDynamicData row)
         {
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));

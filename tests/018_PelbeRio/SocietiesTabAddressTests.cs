@@ -22,8 +22,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class SocietiesTabAddressTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_cash_receipt_row_is_posted_as_a_debit_of_its_amount_against_its_contra_account()
         {

@@ -23,8 +23,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class TouchTabAddressTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_touch_return_row_comes_back_into_the_header_bin_and_its_round_off_posts_to_the_customer()
         {

@@ -22,6 +22,8 @@ namespace Tests.PelbeRio
 
         internal static (string, string, object) Amount(object column, decimal value) => (column.ToString(), "Amount", value);
 
+        internal static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
+
         internal static (string, string, object) Flag(object column, bool value) => (column.ToString(), "CheckBox", value);
     }
 }

@@ -21,8 +21,6 @@ namespace Tests.WelroLor
     /// </summary>
     public class CYRARELTabAddressTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_sales_invoice_row_goes_out_of_the_row_bin_under_its_barcode_from_the_grid_the_screen_reads()
         {

@@ -20,8 +20,6 @@ namespace Tests.WelroLor
     /// </summary>
     public class FinanceTabAddressTests
     {
-        private static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_party_receipt_row_credits_the_party_with_its_amount_against_the_row_account_from_the_grid_the_finance_screen_reads()
         {
