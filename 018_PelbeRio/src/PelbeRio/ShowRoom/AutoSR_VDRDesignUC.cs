@@ -212,12 +212,12 @@ namespace PelbeRio.ShowRoom
                 ScreenLevelFunctionalityData pendingApplyData = new ScreenLevelFunctionalityData();
                 TransPendingsData pendData = new TransPendingsData
                 {
-                    PendingBranch = FCols.BranchId.ToString(),
-                    PendingBase = FCols.LedgerId.ToString(),
+                    PendingBranch = FCols.Branch.ToString(),
+                    PendingBase = FCols.AccountId.ToString(),
                     Key = AutoTransCols.Balance.ToString(),
                     Condition = FConditions.IsEqual.ToString(),
                     ConditionValue = "0",
-                    PendingValue = FCols.TAmt.ToString(),
+                    PendingValue = FCols.BillValue.ToString(),
                     PendingType = Convert.ToInt32(PendingType.SalesOrder)
                 };
                 pendingApplyData.address = configData.HfdList[0].address;
@@ -227,8 +227,8 @@ namespace PelbeRio.ShowRoom
                 // balance itself as the pending value.
                 TransPendingsData pendData1 = new TransPendingsData
                 {
-                    PendingBranch = FCols.BranchId.ToString(),
-                    PendingBase = FCols.LedgerId.ToString(),
+                    PendingBranch = FCols.Branch.ToString(),
+                    PendingBase = FCols.AccountId.ToString(),
                     Key = AutoTransCols.Balance.ToString(),
                     Condition = FConditions.IsNotEqual.ToString(),
                     ConditionValue = "0",

@@ -199,8 +199,8 @@ namespace PelbeRio.ShowRoom
                 #region("Screen Level Pendings")
                 ScreenLevelFunctionalityData barcodeSLFDPendings = new ScreenLevelFunctionalityData(0);
                 TransPendingsData barcodeScanTranpending = new TransPendingsData(0);
-                barcodeScanTranpending.PendingBranch = FCols.BranchId.ToString();
-                barcodeScanTranpending.PendingBase = FCols.VoucherTypeId.ToString();
+                barcodeScanTranpending.PendingBranch = FCols.Branch.ToString();
+                barcodeScanTranpending.PendingBase = FCols.VoucherType.ToString();
                 barcodeScanTranpending.PendingItem = AutoSR_TransCols.VehicleModelId.ToString();
                 barcodeScanTranpending.PendingValue = AutoSR_TransCols.Qty.ToString();
                 // Additive means received quantities are added to the pending balance, matched on

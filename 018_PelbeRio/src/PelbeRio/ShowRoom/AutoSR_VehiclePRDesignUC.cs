@@ -241,7 +241,7 @@ namespace PelbeRio.ShowRoom
                 #region FIPendings
 
                 TransPendingsData pendingData_pr = new TransPendingsData(0);
-                pendingData_pr.PendingBranch = FCols.BranchId.ToString();
+                pendingData_pr.PendingBranch = FCols.Branch.ToString();
                 pendingData_pr.PendingBase = FCols.AccountId.ToString();
                 pendingData_pr.Key = FCols.Qty.ToString();
                 pendingData_pr.Condition = FConditions.Equalto.ToString();
@@ -258,7 +258,7 @@ namespace PelbeRio.ShowRoom
                 HfdVoucherEntryLevelFunctionality._screenLevelPendingsList.Add(pendingData_pr);
 
                 TransPendingsData pendingData_pw = new TransPendingsData(0);
-                pendingData_pw.PendingBranch = FCols.BranchId.ToString();
+                pendingData_pw.PendingBranch = FCols.Branch.ToString();
                 pendingData_pw.PendingBase = FCols.AccountId.ToString();
                 pendingData_pw.Key = FCols.Qty.ToString();
                 pendingData_pw.Condition = FConditions.NotEqualto.ToString();

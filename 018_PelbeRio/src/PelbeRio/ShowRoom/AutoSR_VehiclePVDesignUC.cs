@@ -288,26 +288,26 @@ namespace PelbeRio.ShowRoom
                     vpvList.address = configData.HfdList[0].address;
 
                     #region Pendings List
-                    // The two pending rules split on BalanceAmount: a balance of 0 records the
+                    // The two pending rules split on Balance: a balance of 0 records the
                     // voucher as closed, and any other value records it as pending. Both must keep
                     // the same key and value columns so that exactly one of them matches.
                     TransPendingsData closedPending = new TransPendingsData();
-                    closedPending.PendingBranch = FCols.BranchId.ToString();
-                    closedPending.PendingBase = FCols.CashPartyLedgerName.ToString();
-                    closedPending.Key = FCols.BalanceAmount.ToString();
+                    closedPending.PendingBranch = FCols.Branch.ToString();
+                    closedPending.PendingBase = FCols.AccountId.ToString();
+                    closedPending.Key = FCols.Balance.ToString();
                     closedPending.Condition = FConditions.EqualTo.ToString();
                     closedPending.ConditionValue = "0";
-                    closedPending.PendingValue = FCols.BalanceAmount.ToString();
+                    closedPending.PendingValue = FCols.Balance.ToString();
                     closedPending.PendingType = Convert.ToInt32(PendingType.VPVClosed);
                     vpvList._screenLevelPendingsList.Add(closedPending);
 
                     TransPendingsData openPending = new TransPendingsData();
-                    openPending.PendingBranch = FCols.BranchId.ToString();
-                    openPending.PendingBase = FCols.CashPartyLedgerName.ToString();
-                    openPending.Key = FCols.BalanceAmount.ToString();
+                    openPending.PendingBranch = FCols.Branch.ToString();
+                    openPending.PendingBase = FCols.AccountId.ToString();
+                    openPending.Key = FCols.Balance.ToString();
                     openPending.Condition = FConditions.NotEqualTo.ToString();
                     openPending.ConditionValue = "0";
-                    openPending.PendingValue = FCols.BalanceAmount.ToString();
+                    openPending.PendingValue = FCols.Balance.ToString();
                     openPending.PendingType = Convert.ToInt32(PendingType.VPVPending);
                     vpvList._screenLevelPendingsList.Add(openPending);
                     #endregion

@@ -328,14 +328,14 @@ namespace PelbeRio.Transactions
                     // pending own sale, and a balance below 0 is a pending payment or receipt. A
                     // balance of exactly 0 matches neither, so it creates no pending.
                     TransPendingsData tPending = new TransPendingsData(0);
-                    tPending.PendingBranch = FCols.HeaderLocationId.ToString();
+                    tPending.PendingBranch = FCols.BranchId.ToString();
                     tPending.PendingBase = AutoTransCols.AccountId.ToString();
                     tPending.Key = AutoTransCols.Balance.ToString();
                     // ConditionValue is kept as the string "0", matching the other string-typed
                     // settings on TransPendingsData.
                     tPending.Condition = FConditions.GreaterThan.ToString();
                     tPending.ConditionValue = "0";
-                    tPending.PendingValue = FCols.R1.ToString();
+                    tPending.PendingValue = AutoTransCols.Balance.ToString();
                     tPending.PendingType = Convert.ToInt32(PendingType.TPendingTabOwnSale);
                     accountLevel.address = configData.HfdList[0].address;
                     accountLevel._screenLevelPendingsList.Add(tPending);
@@ -343,12 +343,12 @@ namespace PelbeRio.Transactions
                     // This has the same branch, base account, key and value columns as tPending.
                     // Only the condition and pending type differ.
                     TransPendingsData tPending1 = new TransPendingsData(0);
-                    tPending1.PendingBranch = FCols.HeaderLocationId.ToString();
+                    tPending1.PendingBranch = FCols.BranchId.ToString();
                     tPending1.PendingBase = AutoTransCols.AccountId.ToString();
                     tPending1.Key = AutoTransCols.Balance.ToString();
                     tPending1.Condition = FConditions.LessThan.ToString();
                     tPending1.ConditionValue = "0";
-                    tPending1.PendingValue = FCols.R1.ToString();
+                    tPending1.PendingValue = AutoTransCols.Balance.ToString();
                     tPending1.PendingType = Convert.ToInt32(PendingType.TPendingTabOwnPaymentReceipt);
                     // This assigns the same HfdList[0] address a second time. Both pending rules
                     // share the single accountLevel entry.

@@ -287,7 +287,7 @@ namespace PelbeRio.Transactions
                 cash.Key = AutoTransCols.Balance.ToString();
                 cash.Condition = FConditions.Greater_Than.ToString();
                 cash.ConditionValue = "0";
-                cash.PendingValue = FCols.CashAmount.ToString();
+                cash.PendingValue = AutoTransCols.Balance.ToString();
                 cash.PendingType = System.Convert.ToInt32(PendingType.CashDrV);
                 // Both pendings attach to the first header group, so that group must stay first in
                 // HfdList.
@@ -300,7 +300,7 @@ namespace PelbeRio.Transactions
                 bank.Key = AutoTransCols.Balance.ToString();
                 bank.Condition = FConditions.Less_Than.ToString();
                 bank.ConditionValue = "0";
-                bank.PendingValue = FCols.CashAmount.ToString();
+                bank.PendingValue = AutoTransCols.Balance.ToString();
                 bank.PendingType = System.Convert.ToInt32(PendingType.CashCrV);
                 headerLevelFunctionalityData.address = configData.HfdList[0].address;
                 headerLevelFunctionalityData._screenLevelPendingsList.Add(bank);

@@ -233,13 +233,13 @@ namespace PelbeRio.Transactions
 
                 TransPendingsData tp = new TransPendingsData(0);
                 // Pendings are matched by branch and keyed on the job card, and each row's product
-                // quantity is counted against the pending quantity for its barcode in Body.
+                // quantity is counted against the pending quantity for its product in Body.
                 tp.PendingBranch = FCols.BranchId.ToString();
 
                 tp.PendingBase = AutoTransCols.JobcardId.ToString();
-                tp.PendingValue = FCols.ProductQty.ToString();
+                tp.PendingValue = FCols.Qty.ToString();
                 tp.PendingValueAddress = FTabs.Body.ToString();
-                tp.PendingItem = FCols.BarCode.ToString();
+                tp.PendingItem = FCols.ProductId.ToString();
                 tp.PendingItemAddress = FTabs.Body.ToString();
                 tp.PendingType = Convert.ToInt32(PendingType.SERVICE_ESTIMATION_PENDING);
                 data.address = FTabs.Body.ToString();

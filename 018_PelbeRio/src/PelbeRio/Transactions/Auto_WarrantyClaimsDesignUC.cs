@@ -153,13 +153,13 @@ namespace PelbeRio.Transactions
             {
 
                 ScreenLevelFunctionalityData objPSLFdata = new ScreenLevelFunctionalityData { address = FTabs.BalAccounts.ToString() };
-                // Pending quantity is tracked per branch, party and product, using the balance
-                // warranty claim quantity read from the product grid.
+                // Pending quantity is tracked per branch, party and product, using the row's
+                // quantity (Qty) read from the product grid.
                 TransPendingsData pmplPending = new TransPendingsData
                 {
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.ContraAccountId.ToString(),
-                    PendingValue = FCols.BalWarrantyClaimsQty.ToString(),
+                    PendingValue = FCols.Qty.ToString(),
                     PendingValueAddress = FTabs.BalAccounts.ToString(),
                     PendingItem = FCols.ProductId.ToString(),
                     PendingItemAddress = FTabs.BalAccounts.ToString(),

@@ -142,11 +142,11 @@ namespace PelbeRio.ShowRoom.SRDesigns
 
                     ScreenLevelFunctionalityData config = new ScreenLevelFunctionalityData(0);
                     TransPendingsData pendingsConfig = new TransPendingsData(0);
-                    pendingsConfig.PendingBranch = FCols.BranchId.ToString();
+                    pendingsConfig.PendingBranch = FCols.Branch.ToString();
                     // Pendings are keyed by job card rather than by account, so each saved row
                     // reduces the home inspection job card pending for that branch, job card and
                     // product by its quantity.
-                    pendingsConfig.PendingBase = AutoTransCols.JobcardId.ToString();
+                    pendingsConfig.PendingBase = AutoSR_TransCols.PDIJobcardNo.ToString();
                     pendingsConfig.PendingValue = FCols.Qty.ToString();
                     pendingsConfig.PendingValueAddress = FTabs.Body.ToString();
                     pendingsConfig.PendingItem = FCols.ProductId.ToString();

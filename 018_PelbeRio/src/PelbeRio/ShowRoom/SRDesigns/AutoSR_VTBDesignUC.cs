@@ -226,11 +226,12 @@ namespace PelbeRio.ShowRoom.SRDesigns
             {
                 var sLData = new ScreenLevelFunctionalityData(0);
                 // A pending transfer order is tracked per vehicle model and quantity against the
-                // ToBranchId column. Branch and base point at header columns Tab6C12 and Tab6C15,
-                // so moving or adding a header field may change which fields these names refer to.
+                // ToBranchId column. The branch is the header's Branch column; the base points at
+                // header column Tab6C15, so moving or adding a header field may change which field
+                // this name refers to.
                 var _pendings = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.Tab6C12.ToString(),
+                    PendingBranch = FCols.Branch.ToString(),
                     PendingBase = FCols.Tab6C15.ToString(),
                     PendingItem = AutoSR_TransCols.VehicleModelId.ToString(),
                     PendingItemAddress = FTabs.Body.ToString(),
