@@ -127,7 +127,7 @@ namespace PririTix
             {
                 ScreenLevelFunctionalityData scrLevelFObj = new ScreenLevelFunctionalityData(0);
                 TransPendingsData pendingData = new TransPendingsData(0);
-                pendingData.PendingBranch = FCols.Branch.ToString();
+                pendingData.PendingBranch = FCols.BranchId.ToString();
                 // Pendings are keyed by share account and member and settled by the withdrawal
                 // value, all read from body columns.
                 pendingData.PendingBase = SocERPCols.ShareAccId.ToString();

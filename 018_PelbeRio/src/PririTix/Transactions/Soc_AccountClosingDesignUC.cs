@@ -147,7 +147,7 @@ namespace PririTix.Transactions
                 var s = new ScreenLevelFunctionalityData(0);
                 // Penalty pending: keyed on the balance-minus-net-interest column against the
                 // deposit account, per branch and deposit number.
-                var penav = new TransPendingsData(0) { PendingBranch = FCols.F_Branch.ToString(), PendingBase = SocERPCols.DepositAccId.ToString(), Key = SocERPCols.BalanceMinuNetIntAmount.ToString() };
+                var penav = new TransPendingsData(0) { PendingBranch = FCols.BranchId.ToString(), PendingBase = SocERPCols.DepositAccId.ToString(), Key = SocERPCols.BalanceMinuNetIntAmount.ToString() };
                 penav.Condition = FConditions.SetDefaultWhenEmpty.ToString();
                 // With SetDefaultWhenEmpty, an empty source value is taken as "0" rather than left
                 // blank.
@@ -159,7 +159,7 @@ namespace PririTix.Transactions
                 s._screenLevelPendingsList.Add(penav);
 
                 // Interest-due pending uses the interest account and net interest as its key.
-                var jiav = new TransPendingsData(0) { PendingBranch = FCols.F_Branch.ToString(), PendingBase = SocERPCols.InterestAccId.ToString(), Key = SocERPCols.NetInterest.ToString() };
+                var jiav = new TransPendingsData(0) { PendingBranch = FCols.BranchId.ToString(), PendingBase = SocERPCols.InterestAccId.ToString(), Key = SocERPCols.NetInterest.ToString() };
                 jiav.Condition = FConditions.SetDefaultWhenEmpty.ToString();
                 jiav.ConditionValue = "0";
                 jiav.PendingItem = SocERPCols.DepositNo.ToString();
@@ -170,7 +170,7 @@ namespace PririTix.Transactions
 
                 // Same key and base as the interest-due rule, but under the opposite condition
                 // (SetDefaultWhenNotEmpty) and posted as the expired net-interest type.
-                var niEx = new TransPendingsData(0) { PendingBranch = FCols.F_Branch.ToString(), PendingBase = SocERPCols.InterestAccId.ToString(), Key = SocERPCols.NetInterest.ToString() };
+                var niEx = new TransPendingsData(0) { PendingBranch = FCols.BranchId.ToString(), PendingBase = SocERPCols.InterestAccId.ToString(), Key = SocERPCols.NetInterest.ToString() };
                 niEx.Condition = FConditions.SetDefaultWhenNotEmpty.ToString();
                 niEx.ConditionValue = "0";
                 niEx.PendingItem = SocERPCols.DepositNo.ToString();

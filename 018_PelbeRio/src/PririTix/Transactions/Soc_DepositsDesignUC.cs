@@ -319,7 +319,7 @@ namespace PririTix.Transactions
                 // deposit account, and applied only when MonthlyInstallments is not zero.
                 var pend1 = new TransPendingsData(0);
 
-                pend1.PendingBranch = FCols.Branchid.ToString();
+                pend1.PendingBranch = FCols.BranchId.ToString();
                 pend1.PendingBase = SocERPCols.DepositAccountId.ToString();
                 pend1.Key = SocERPCols.MonthlyInstallments.ToString();
                 pend1.ConditionName = SocERPCols.MonthlyInstallments.ToString();
@@ -337,7 +337,7 @@ namespace PririTix.Transactions
                 // base, with its condition tested against the MonthlyInstallments checkbox state.
                 var pend2 = new TransPendingsData(0);
 
-                pend2.PendingBranch = FCols.Branchid.ToString();
+                pend2.PendingBranch = FCols.BranchId.ToString();
                 pend2.PendingBase = SocERPCols.DepositAccountId.ToString();
                 pend2.Key = SocERPCols.Amount.ToString();
                 pend2.ConditionName = SocERPCols.MonthlyInstallments.ToString();

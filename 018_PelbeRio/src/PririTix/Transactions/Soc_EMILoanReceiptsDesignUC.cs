@@ -165,7 +165,7 @@ namespace PririTix.Transactions
                 // deductions. This is the order in which a received amount is applied.
                 var tPData = new TransPendingsData
                 {
-                    PendingBranch = CalroVio.Enums.FCols.VSBranchName.ToString(),
+                    PendingBranch = CalroVio.Enums.FCols.BranchId.ToString(),
                     PendingBase = SocERPCols.ChargesAccId.ToString(),
                     Key = SocERPCols.AdjustedCharges.ToString(),
                     Condition = CalroVio.Enums.FConditions.NullOrEmpty.ToString(),
@@ -178,7 +178,7 @@ namespace PririTix.Transactions
                 sLfD._screenLevelPendingsList.Add(tPData);
                 var psData = new TransPendingsData
                 {
-                    PendingBranch = CalroVio.Enums.FCols.VSBranchName.ToString(),
+                    PendingBranch = CalroVio.Enums.FCols.BranchId.ToString(),
                     PendingBase = SocERPCols.PenalAccId.ToString(),
                     Key = SocERPCols.AdjustedPenalInterest.ToString(),
                     Condition = CalroVio.Enums.FConditions.NullOrEmpty.ToString(),
@@ -191,7 +191,7 @@ namespace PririTix.Transactions
                 sLfD._screenLevelPendingsList.Add(psData);
                 var titleData = new TransPendingsData
                 {
-                    PendingBranch = CalroVio.Enums.FCols.VSBranchName.ToString(),
+                    PendingBranch = CalroVio.Enums.FCols.BranchId.ToString(),
                     PendingBase = SocERPCols.InterestAccId.ToString(),
                     Key = SocERPCols.AdjustedInterest.ToString(),
                     Condition = CalroVio.Enums.FConditions.NullOrEmpty.ToString(),
@@ -204,7 +204,7 @@ namespace PririTix.Transactions
                 sLfD._screenLevelPendingsList.Add(titleData);
                 var descData = new TransPendingsData
                 {
-                    PendingBranch = CalroVio.Enums.FCols.VSBranchName.ToString(),
+                    PendingBranch = CalroVio.Enums.FCols.BranchId.ToString(),
                     PendingBase = SocERPCols.LoanAccId.ToString(),
                     Key = SocERPCols.AdjustedAmount.ToString(),
                     Condition = CalroVio.Enums.FConditions.NullOrEmpty.ToString(),
@@ -217,7 +217,7 @@ namespace PririTix.Transactions
                 sLfD._screenLevelPendingsList.Add(descData);
                 var subTitleData = new TransPendingsData
                 {
-                    PendingBranch = CalroVio.Enums.FCols.VSBranchName.ToString(),
+                    PendingBranch = CalroVio.Enums.FCols.BranchId.ToString(),
                     PendingBase = SocERPCols.DeductionAccId.ToString(),
                     Key = SocERPCols.DeductionAmount.ToString(),
                     Condition = CalroVio.Enums.FConditions.NullOrEmpty.ToString(),
