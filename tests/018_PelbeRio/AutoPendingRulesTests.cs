@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using CalroVio.Enums;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+using PelbeRio.ShowRoom;
+using PelbeRio.ShowRoom.SRHelper;
+using PelbeRio.Transactions;
+using TellaDex.Helpers;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// The pendings the vehicle booking's rules post, prepared by the save's pending builder from a
+    /// header and a grid row that hold the design's own columns under their names. The save's entry
+    /// (PendingQueryPreparation) first asks the database for the last pending id, so the builder's
+    /// per-pending insert (PreparePendingQuery) is called directly, with the value read as the entry
+    /// reads it.
+    /// </summary>
+    public class AutoPendingRulesTests
+    {
+        [Fact]
+        public void A_vehicle_booking_posts_its_bill_and_vehicle_pendings_in_its_branch_for_its_party()
+        {
+            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = "H0" } }, BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString() } } };
+            FTransDynamicData header = Row(
+                Master(new AutoSR_BranchId(1, "H0").colData.ColumnName, 2),
+                Master(new FIAccount(2, "H0", true, 0).colData.ColumnName, 5),
+                Amount(new AutoSr_Balance(3, "H0").colData.ColumnName, 100));
+            FTransDynamicData row = Row(
+                Master(new AutoSR_VehicleModelId(1, "Body", false).colData.ColumnName, 9),
+                Amount(new AutoSR_BQty(2, "Body", false).colData.ColumnName, 3));
+
+            var rules = new AutoSR_VBDesignUC(new object(), new LandevelMenuItemData()).Functionality(screen);
+            MethodInfo prepare = typeof(LandevelQueryHelper).GetMethod("PreparePendingQuery", BindingFlags.NonPublic | BindingFlags.Instance);
+            string[] Posted(TransPendingsData rule, FTransDynamicData source) =>
+                ((string)prepare.Invoke(new LandevelQueryHelper(), new object[] { 1L, 1L, rule, 1, source.GetDecimalTValue(rule.PendingValue), source, header, 0 }))
+                .Split('(').Last().TrimEnd(')').Split(',').Skip(5).Take(4).Select(x => x.Trim(' ', '\'')).ToArray();
+
+            Assert.Equal(new[] { "2", "5", "0", "100" }, Posted(rules.Single(x => x.address.StartsWith("H"))._screenLevelPendingsList.Single(), header));
+            Assert.Equal(new[] { "2", "5", "9", "3" }, Posted(rules.Single(x => x.address.StartsWith("B"))._screenLevelPendingsList.Single(), row));
+        }
+    }
+}
