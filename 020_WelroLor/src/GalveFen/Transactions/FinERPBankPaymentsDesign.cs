@@ -335,7 +335,7 @@ namespace GalveFen.Transactions
                 pending.Condition = FConditions.EqualTo.ToString();
                 // The condition value is compared as the string "0", not as a number.
                 pending.ConditionValue = "0";
-                pending.PendingBranch = FCols.BpIBranchId.ToString();
+                pending.PendingBranch = FCols.BranchId.ToString();
                 pending.PendingBase = FinColNames.ContraAccountId.ToString();
                 pending.PendingBaseAddress = FTabs.B1.ToString();
                 pending.PendingValue = FinColNames.BBalance.ToString();

@@ -239,8 +239,8 @@ namespace GalveFen.Transactions
 
                 var pending1 = new TransPendingsData(0)
                 {
-                    PendingBranch = Enums.FCols.Branch.ToString(),
-                    PendingBase = Enums.FCols.Account.ToString(),
+                    PendingBranch = Enums.FCols.BranchId.ToString(),
+                    PendingBase = Enums.FCols.AccountId.ToString(),
                     Key = Enums.FCols.Balance.ToString(),
                     Condition = Enums.FConditions.Equal.ToString(),
                     ConditionValue = "0",
@@ -346,7 +346,7 @@ namespace GalveFen.Transactions
                     Key = FinColNames.AccTypeId.ToString(),
                     Condition = Enums.FConditions.Equal.ToString(),
                     ConditionValue = "0",
-                    PendingBranch = Enums.FCols.Branch.ToString(),
+                    PendingBranch = Enums.FCols.BranchId.ToString(),
                     PendingBase = FinColNames.ContraAccountId.ToString(),
                     PendingBaseAddress = Enums.FTabs.B1.ToString(),
                     PendingValue = FinColNames.Amount.ToString(),

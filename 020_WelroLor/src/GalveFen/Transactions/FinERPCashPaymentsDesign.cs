@@ -284,7 +284,7 @@ namespace GalveFen.Transactions
                 screenLevelPendingsValue.Key = FinColNames.AccTypeId.ToString();
                 screenLevelPendingsValue.Condition = FConditions.EqualTo.ToString();
                 screenLevelPendingsValue.ConditionValue = "0";
-                screenLevelPendingsValue.PendingBranch = FCols.FrBranchID.ToString();
+                screenLevelPendingsValue.PendingBranch = FCols.BranchId.ToString();
                 screenLevelPendingsValue.PendingBase = FinColNames.ContraAccountId.ToString();
                 screenLevelPendingsValue.PendingBaseAddress = FTabs.B1.ToString();
                 screenLevelPendingsValue.PendingValue = FinColNames.BBalance.ToString();

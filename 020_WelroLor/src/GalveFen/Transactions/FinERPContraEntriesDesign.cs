@@ -131,7 +131,7 @@ namespace GalveFen.Transactions {
 
                 //Pending for BAccount
                 TransPendingsData pendingData = new TransPendingsData(0);
-                pendingData.PendingBranch = FCols.VS_Branch.ToString();
+                pendingData.PendingBranch = FCols.BranchId.ToString();
                 pendingData.PendingBase = FinColNames.BAccountId.ToString();
                 pendingData.PendingBaseAddress = FTabs.B1.ToString();
                 pendingData.Key = FinColNames.BAccTypeId.ToString();
@@ -144,7 +144,7 @@ namespace GalveFen.Transactions {
 
                 //Pending for ContraAccount
                 TransPendingsData pendingData2 = new TransPendingsData(0);
-                pendingData2.PendingBranch = FCols.VS_Branch.ToString();
+                pendingData2.PendingBranch = FCols.BranchId.ToString();
                 pendingData2.PendingBase = FinColNames.ContraAccountId.ToString();
                 pendingData2.PendingBaseAddress = FTabs.B1.ToString();
                 pendingData2.Key = FinColNames.AccTypeId.ToString();

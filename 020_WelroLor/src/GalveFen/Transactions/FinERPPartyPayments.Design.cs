@@ -214,9 +214,9 @@ namespace GalveFen.Transactions
                 #region Pendings
                 TransPendingsData pendings = new TransPendingsData(0);
                 {
-                    pendings.PendingBranch = FCols.Branch.ToString();
+                    pendings.PendingBranch = FCols.BranchId.ToString();
                     // Bank_OpBal updation for Reconciled Account for all Branch
-                    pendings.PendingBase = FCols.Account.ToString();
+                    pendings.PendingBase = FCols.AccountId.ToString();
                     pendings.Key = FCols.AmountDebit.ToString();
                     // The rule compares AmountDebit against "0" using the Equals condition. It
                     // then decreases the row balance by the same AmountDebit column.
@@ -312,7 +312,7 @@ namespace GalveFen.Transactions
                 pd4.Key = FinColNames.AccTypeId.ToString();
                 pd4.Condition = FConditions.Equal.ToString();
                 pd4.ConditionValue = "0";
-                pd4.PendingBranch = FCols.Branch.ToString();
+                pd4.PendingBranch = FCols.BranchId.ToString();
                 pd4.PendingBase = FinColNames.ContraAccountId.ToString();
                 pd4.PendingBaseAddress = FTabs.B1.ToString();
                 pd4.PendingValue = FinColNames.Amount.ToString();

@@ -214,7 +214,7 @@ namespace WelroLor.Transactions
 
                 TransPendingsData _spendData = new TransPendingsData();
                 _spendData.PendingBranch = FCols.BranchId.ToString();
-                _spendData.PendingBase = FCols.Account.ToString();
+                _spendData.PendingBase = FCols.AccountId.ToString();
                 _spendData.Key = FCols.Balance.ToString();
                 // A pending wages entry is raised only when the balance is greater than 0; a zero
                 // or negative balance leaves no pending.

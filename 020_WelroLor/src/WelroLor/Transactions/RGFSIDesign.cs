@@ -544,7 +544,7 @@ namespace WelroLor.Transactions
             /* C.18 FIRoundoff */
             configData.HeaderColsList.Add(new FIRoundoff(++columnPosition, collecData.address).colData);
 
-            // Balance is the field named by the pending postings as PendingValue (FBalance).
+            // Balance is the field named by the pending postings as PendingValue.
             configData.HeaderColsList.Add(new FIBalance(++columnPosition, collecData.address).colData);
 
             /* C.15 FINPAV */
@@ -990,12 +990,12 @@ namespace WelroLor.Transactions
                 // A customer balance pending of type YouWillGet is raised when the debit is above
                 // 0.
                 TransPendingsData transPendingsData = new TransPendingsData(0);
-                transPendingsData.PendingBranch = FCols.FBranchId.ToString();
-                transPendingsData.PendingBase = FCols.FAccountId.ToString();
+                transPendingsData.PendingBranch = FCols.BranchId.ToString();
+                transPendingsData.PendingBase = FCols.AccountId.ToString();
                 transPendingsData.Key = FCols.FDebit.ToString();
                 transPendingsData.Condition = FConditions.Above.ToString();
                 transPendingsData.ConditionValue = "0";
-                transPendingsData.PendingValue = FCols.FBalance.ToString();
+                transPendingsData.PendingValue = FCols.Balance.ToString();
                 transPendingsData.PendingType = Convert.ToInt32(PendingType.YouWillGet);
                 slObj.address = configData.HfdList[0].address;
                 slObj._screenLevelPendingsList.Add(transPendingsData);
@@ -1003,25 +1003,25 @@ namespace WelroLor.Transactions
                 // When IsFinance is above 0, the balance is also raised as YouWillGet against the
                 // financier, with the customer account as PendingToBranch.
                 TransPendingsData transPendingsDataBranch = new TransPendingsData(0);
-                transPendingsDataBranch.PendingBranch = FCols.FBranchId.ToString();
-                transPendingsDataBranch.PendingBase = FCols.FFinancierId.ToString();
-                transPendingsDataBranch.PendingToBranch = FCols.FAccountId.ToString();
+                transPendingsDataBranch.PendingBranch = FCols.BranchId.ToString();
+                transPendingsDataBranch.PendingBase = FCols.Financier.ToString();
+                transPendingsDataBranch.PendingToBranch = FCols.AccountId.ToString();
                 transPendingsDataBranch.Key = CYRARELColNames.IsFinance.ToString();
                 transPendingsDataBranch.Condition = FConditions.Above.ToString();
                 transPendingsDataBranch.ConditionValue = "0";
-                transPendingsDataBranch.PendingValue = FCols.FBalance.ToString();
+                transPendingsDataBranch.PendingValue = FCols.Balance.ToString();
                 transPendingsDataBranch.PendingType = Convert.ToInt32(PendingType.YouWillGet);
                 slObj._screenLevelPendingsList.Add(transPendingsDataBranch);
 
                 // When the debit equals 0 the same balance is raised as YouWillGive. Together with
                 // the first entry this covers debits of 0 and above.
                 TransPendingsData transPendingsData2 = new TransPendingsData(0);
-                transPendingsData2.PendingBranch = FCols.FBranchId.ToString();
-                transPendingsData2.PendingBase = FCols.FAccountId.ToString();
+                transPendingsData2.PendingBranch = FCols.BranchId.ToString();
+                transPendingsData2.PendingBase = FCols.AccountId.ToString();
                 transPendingsData2.Key = FCols.FDebit.ToString();
                 transPendingsData2.Condition = FConditions.Equal.ToString();
                 transPendingsData2.ConditionValue = "0";
-                transPendingsData2.PendingValue = FCols.FBalance.ToString();
+                transPendingsData2.PendingValue = FCols.Balance.ToString();
                 transPendingsData2.PendingType = Convert.ToInt32(PendingType.YouWillGive);
                 slObj.address = configData.HfdList[0].address;
                 slObj._screenLevelPendingsList.Add(transPendingsData2);
@@ -1259,11 +1259,11 @@ namespace WelroLor.Transactions
                     // Each item with a WOI value above 0 raises a per-barcode pending for its
                     // quantity, with the branch used as both branch and base.
                     var pendingTransData = new TransPendingsData(0);
-                    pendingTransData.PendingBranch = FCols.FBranchId.ToString();
-                    pendingTransData.PendingBase = FCols.FBranchId.ToString();
+                    pendingTransData.PendingBranch = FCols.BranchId.ToString();
+                    pendingTransData.PendingBase = FCols.BranchId.ToString();
                     pendingTransData.PendingItem = FCols.FBarcodeId.ToString();
                     pendingTransData.Key = CYRARELColNames.WOI.ToString();
-                    pendingTransData.PendingValue = FCols.FQty.ToString();
+                    pendingTransData.PendingValue = FCols.Qty.ToString();
                     pendingTransData.Condition = FConditions.Above.ToString();
                     pendingTransData.ConditionValue = "0";
                     pendingTransData.PendingType = Convert.ToInt32(PendingType.ItemPendingTransaction);

@@ -385,7 +385,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Returns at most one entry, and only when a grid with the B1 address exists. The
-        /// entry links pending documents to that grid through the Branch, Base, ProductId (item) and
+        /// entry links pending documents to that grid through the BranchId, AccountId, ProductId (item) and
         /// Qty (value) columns.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
@@ -404,8 +404,8 @@ namespace WelroLor.Transactions
                     ScreenLevelFunctionalityData pendingData = new ScreenLevelFunctionalityData();
 
                     var Data = new TransPendingsData();
-                    Data.PendingBranch = FCols.Branch.ToString();
-                    Data.PendingBase = FCols.Base.ToString();
+                    Data.PendingBranch = FCols.BranchId.ToString();
+                    Data.PendingBase = FCols.AccountId.ToString();
                     Data.PendingItem = FCols.ProductId.ToString();
                     Data.PendingItemAddress = FTabs.B1.ToString();
                     Data.PendingValue = FCols.Qty.ToString();
@@ -422,8 +422,8 @@ namespace WelroLor.Transactions
                     ScreenLevelFunctionalityData pendingData = new ScreenLevelFunctionalityData();
 
                     var Data = new TransPendingsData();
-                    Data.PendingBranch = FCols.Branch.ToString();
-                    Data.PendingBase = FCols.Base.ToString();
+                    Data.PendingBranch = FCols.BranchId.ToString();
+                    Data.PendingBase = FCols.AccountId.ToString();
                     Data.PendingItem = FCols.ProductId.ToString();
                     Data.PendingItemAddress = FTabs.B1.ToString();
                     Data.PendingValue = FCols.Qty.ToString();

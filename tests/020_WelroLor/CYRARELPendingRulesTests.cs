@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.Reflection;
+using global::CalroVio.Enums;
+using global::FI_SessionLib.Constants;
+using global::FI_TransDesigner.Helpers;
+using global::FI_TransDesigner.TransData;
+using global::TellaDex.Helpers;
+using global::WelroLor.Transactions;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.WelroLor
+{
+    /// <summary>
+    /// What a CYRAREL sales order's and sales invoice's pending rules post, read by the save's pending
+    /// builder (its per-row insert, PreparePendingQuery; the save's PendingQueryPreparation first asks the
+    /// database for the next pending id) from a header and a row holding the designs' own columns under
+    /// their column classes' names.
+    /// </summary>
+    public class CYRARELPendingRulesTests
+    {
+        private static string Pending(TransPendingsData rule, FTransDynamicData row, FTransDynamicData header)
+        {
+            MethodInfo prepare = typeof(LandevelQueryHelper).GetMethod("PreparePendingQuery", BindingFlags.NonPublic | BindingFlags.Instance);
+            decimal value = row.GetDecimalTValue(rule.PendingValue);
+            return (string)prepare.Invoke(new LandevelQueryHelper(), new object[] { 7L, 41L, rule, 1, value, row, header, 0 });
+        }
+
+        [Fact]
+        public void A_sales_order_is_pending_under_its_branch_party_product_and_quantity_and_a_financed_invoice_under_its_financier()
+        {
+            string h0 = FTabs.H0.ToString(), b1 = FTabs.B1.ToString();
+            var order = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
+            TransPendingsData orderRule = Assert.Single(Assert.Single(new RGFSODesign(new object()).Functionality(order))._screenLevelPendingsList);
+            FTransDynamicData header = Row(
+                Master(new FIBranch(0, h0).colData.ColumnName, 3),
+                Master(new FIAccount(1, h0, true, 0).colData.ColumnName, 9),
+                Master(new CYRARELFinancier(2, h0).colData.ColumnName, 4),
+                Amount(new FIBalance(3, h0).colData.ColumnName, 100m));
+            FTransDynamicData row = Row(Master(FCols.ProductId, 12), Amount(new FENLATROQty(0, b1).colData.ColumnName, 5m));
+
+            string insert = "Insert into dbo.FTransPendingsData(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values";
+            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.SOPending},3,9,12,5,0)", Pending(orderRule, row, header));
+
+            var invoice = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
+            TransPendingsData financed = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(invoice)[0]._screenLevelPendingsList[1];
+            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,4,0,100,9)", Pending(financed, header, header));
+        }
+    }
+}
