@@ -38,7 +38,7 @@ namespace Tests.WelroLor
 
             TransPendingsData pending = OnlyPending(rules, FTabs.B1);
             Assert.Equal(Convert.ToInt32(PendingType.PurchaseAuthorization), pending.PendingType);
-            Assert.Equal(new[] { "Branch", "Base", "Product", "Qty" },
+            Assert.Equal(new[] { "BranchId", "AccountId", "Product", "Qty" },
                 new[] { pending.PendingBranch, pending.PendingBase, pending.PendingItem, pending.PendingValue });
         }
 

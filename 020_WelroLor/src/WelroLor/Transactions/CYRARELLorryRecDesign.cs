@@ -136,7 +136,7 @@ namespace WelroLor.Transactions
                 // Pendings are matched by branch and transaction id, with TotalQty as the pending
                 // item and TotalLots as the pending value, so both columns must exist in the
                 // layout.
-                tp.PendingBranch = FCols.FBranchId.ToString();
+                tp.PendingBranch = FCols.BranchId.ToString();
                 tp.PendingBase = FCols.FTransId.ToString();
                 tp.PendingItem = CYRARELColNames.TotalQty.ToString();
                 tp.PendingValue = CYRARELColNames.TotalLots.ToString();

@@ -109,8 +109,8 @@ namespace WelroLor.Transactions
             {
                 var s2 = new ScreenLevelFunctionalityData(0);
                 var t2 = new TransPendingsData(0);
-                t2.PendingBranch = Enums.FCols.Location.ToString();
-                t2.PendingBase = Enums.FCols.Location.ToString();
+                t2.PendingBranch = CYRARELColNames.LocationId.ToString();
+                t2.PendingBase = CYRARELColNames.LocationId.ToString();
 
                 // Pendings are keyed on FGQty under an equals-"0" condition, and they are filtered
                 // by location on both the branch and the base side.

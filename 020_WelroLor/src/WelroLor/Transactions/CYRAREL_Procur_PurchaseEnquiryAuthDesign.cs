@@ -298,8 +298,8 @@ namespace WelroLor.Transactions
             {
                 FI_TransDesigner.TransData.ScreenLevelFunctionalityData dFunc = new FI_TransDesigner.TransData.ScreenLevelFunctionalityData(0);
                 FI_TransDesigner.TransData.TransPendingsData dPen = new FI_TransDesigner.TransData.TransPendingsData(0);
-                dPen.PendingBranch = CalroVio.Enums.FCols.Branch.ToString();
-                dPen.PendingBase = CalroVio.Enums.FCols.Base.ToString();
+                dPen.PendingBranch = CalroVio.Enums.FCols.BranchId.ToString();
+                dPen.PendingBase = CalroVio.Enums.FCols.AccountId.ToString();
 
                 dPen.PendingItem = CalroVio.Enums.FCols.Product.ToString();
                 dPen.PendingValue = CalroVio.Enums.FCols.Qty.ToString();

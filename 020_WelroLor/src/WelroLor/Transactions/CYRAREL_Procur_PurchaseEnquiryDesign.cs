@@ -309,10 +309,10 @@ namespace WelroLor.Transactions
                 TransPendingsData data = new TransPendingsData((int)PendingType.Sales_Orders);
                 // Each Pending* property names the grid column that pending rows are matched or
                 // copied into: branch, base unit, product, and quantity as the pending value.
-                data.PendingBranch = FCols.Branch.ToString();
+                data.PendingBranch = FCols.BranchId.ToString();
                 data.PendingBase = FCols.FIBaseUnit.ToString();
                 data.PendingItem = FCols.FIProduct.ToString();
-                data.PendingValue = FCols.FIQty.ToString();
+                data.PendingValue = FCols.Qty.ToString();
                 // This overrides the type given to the constructor, so enquiry lines are filled
                 // from pending purchase orders.
                 data.PendingType = (int)PendingType.Purchase_Order;

@@ -327,8 +327,8 @@ namespace WelroLor.Transactions
                 // branch, base and the FIBarcodes column of the items tab, and the FRejectedQty
                 // column is the value carried against the pending entry.
                 TransPendingsData t = new TransPendingsData(0);
-                t.PendingBranch = FCols.Branch.ToString();
-                t.PendingBase = FCols.Base.ToString();
+                t.PendingBranch = FCols.BranchId.ToString();
+                t.PendingBase = FCols.AccountId.ToString();
                 t.PendingItem = FCols.FIBarcodes.ToString();
                 t.PendingItemAddress = FTabs.B1.ToString();
                 t.PendingValue = FCols.FRejectedQty.ToString();

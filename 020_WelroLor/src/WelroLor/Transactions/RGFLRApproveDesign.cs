@@ -144,7 +144,7 @@ namespace WelroLor.Transactions
                 // unlike the receive screen.
                 SLDHeader._screenLevelPendingsList.Add(new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.BranchCode.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.RefBillNo.ToString(),
                     PendingItem = CYRARELColNames.TotalQty.ToString(),
                     PendingValue = CYRARELColNames.TotalLots.ToString()

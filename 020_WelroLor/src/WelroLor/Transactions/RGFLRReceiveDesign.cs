@@ -146,7 +146,7 @@ namespace WelroLor.Transactions
                 // one whose TransId is still 0.
                 SLDHeader._screenLevelPendingsList.Add(new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.BranchCode.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.RefBillNo.ToString(),
                     PendingItem = CYRARELColNames.TotalQty.ToString(),
                     PendingValue = CYRARELColNames.TotalLots.ToString(),
@@ -162,7 +162,7 @@ namespace WelroLor.Transactions
                 // offset each other.
                 SLDHeader._screenLevelPendingsList.Add(new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.BranchCode.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.RefBillNo.ToString(),
                     PendingItem = CYRARELColNames.TotalQty.ToString(),
                     PendingValue = CYRARELColNames.TotalLots.ToString(),

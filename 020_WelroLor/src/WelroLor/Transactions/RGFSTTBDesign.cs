@@ -241,15 +241,15 @@ namespace WelroLor.Transactions
             {
                 var screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
 
-                // Pending quantity is tracked per barcode from Branch to ToBranch using the Qty
+                // Pending quantity is tracked per barcode from BranchId to ToBranchId using the MainUnitQty
                 // column of the products grid.
                 var sldata1 = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.ToBranch.ToString(),
-                    PendingBase = FCols.Branch.ToString(),
+                    PendingBranch = CYRARELColNames.ToBranchId.ToString(),
+                    PendingBase = FCols.BranchId.ToString(),
                     PendingItem = FCols.BarcodeId.ToString(),
                     PendingItemAddress = FTabs.B1.ToString(),
-                    PendingValue = FCols.Qty.ToString(),
+                    PendingValue = FCols.MainUnitQty.ToString(),
                     PendingValueAddress = FTabs.B1.ToString(),
                     PendingType = Convert.ToInt32(PendingType.ERPStockTransfer),
                     PendingToBranch = CYRARELColNames.ToBranchId.ToString()

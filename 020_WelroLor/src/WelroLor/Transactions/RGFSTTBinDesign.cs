@@ -282,10 +282,10 @@ namespace WelroLor.Transactions
                 // A pending entry is keyed by branch, item and barcode, and its value is taken
                 // from the net amount. The destination is read from the ToBinId column.
                 TransPendingsData pendings = new TransPendingsData();
-                pendings.PendingBranch = FCols.FBranch.ToString();
+                pendings.PendingBranch = FCols.BranchId.ToString();
                 pendings.PendingBase = FCols.FItem.ToString();
                 pendings.PendingItem = FCols.Barcodes.ToString();
-                pendings.PendingValue = FCols.NetAmount.ToString();
+                pendings.PendingValue = FCols.Nett.ToString();
                 pendings.PendingType = Convert.ToInt32(PendingType.FOutForCorrection20);
                 pendings.PendingToBranch = CYRARELColNames.ToBinId.ToString();
 
