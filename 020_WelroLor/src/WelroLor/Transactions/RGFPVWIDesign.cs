@@ -308,7 +308,7 @@ namespace WelroLor.Transactions
                 _srcLevelFunc2.address = FTabs.B2.ToString();   // this is a address of the parent from where this ledger entry has to calculated
                 TransPendingsData _ptData = new TransPendingsData();
                 _ptData.PendingBranch = FCols.BranchId.ToString();
-                _ptData.PendingBase = FCols.Account.ToString();
+                _ptData.PendingBase = FCols.AccountId.ToString();
                 // Tracks lots per account as quantity pending, but only when the pending type is
                 // GCAccounts; other pending types raise nothing from the LR grid.
                 _ptData.Key = CYRARELColNames.TotalLots.ToString();
