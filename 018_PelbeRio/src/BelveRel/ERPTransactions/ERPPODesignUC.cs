@@ -221,9 +221,9 @@ namespace BelveRel.ERPTransactions
                 // down; all of these name columns by their FCols text, so renaming a column there
                 // breaks the match.
                 TransPendingsData _tpData = new TransPendingsData();
-                _tpData.PendingBranch = FCols.Branch.ToString(); //143
+                _tpData.PendingBranch = FCols.BranchId.ToString(); //143
                 _tpData.PendingBase = FCols.BaseUnit.ToString(); //155
-                _tpData.PendingItem = FCols.Item.ToString(); //155
+                _tpData.PendingItem = FCols.ProductId.ToString(); //155
                 _tpData.PendingItemAddress = FTabs.B1.ToString(); //155
                 _tpData.PendingValue = FCols.PendingQty.ToString(); //155
                 _tpData.PendingValueAddress = FTabs.B1.ToString(); //155

@@ -397,8 +397,8 @@ namespace BelveRel.ERPTransactions
                     // above 0 makes a bill-payment remarks pending. A negative value matches
                     // neither.
                     TransPendingsData pd1 = new TransPendingsData(0);
-                    pd1.PendingBranch = FCols.Branch.ToString();
-                    pd1.PendingBase = FCols.Account.ToString();
+                    pd1.PendingBranch = FCols.BranchId.ToString();
+                    pd1.PendingBase = FCols.AccountId.ToString();
                     pd1.Key = FCols.PendingInvoice.ToString();
                     pd1.Condition = FConditions.Equal.ToString();
                     pd1.ConditionValue = "0";
@@ -406,8 +406,8 @@ namespace BelveRel.ERPTransactions
                     pd1.PendingType = Convert.ToInt32(PendingType.BillPayments);
                     spd1._screenLevelPendingsList.Add(pd1);
                     TransPendingsData pd2 = new TransPendingsData(0);
-                    pd2.PendingBranch = FCols.Branch.ToString();
-                    pd2.PendingBase = FCols.Account.ToString();
+                    pd2.PendingBranch = FCols.BranchId.ToString();
+                    pd2.PendingBase = FCols.AccountId.ToString();
                     pd2.Key = FCols.PendingInvoice.ToString();
                     pd2.Condition = FConditions.GreaterThan.ToString();
                     pd2.ConditionValue = "0";

@@ -236,8 +236,8 @@ namespace BelveRel.ERPTransactions
         #region Functionality
         /// <summary>
         /// Under Menu_500 no pending link is made. Otherwise, when a B1 body exists, each
-        /// line's Qty is matched against the pending quantity for the same Branch, Base and
-        /// Product. Where is never null, so only the count check matters.
+        /// line's MainUnitQty is matched against the pending quantity for the same BranchId, AccountId and
+        /// ProductId. Where is never null, so only the count check matters.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
@@ -250,11 +250,11 @@ namespace BelveRel.ERPTransactions
                 {
                     ScreenLevelFunctionalityData screenLevelData = new ScreenLevelFunctionalityData(0);
                     TransPendingsData transPending = new TransPendingsData(0);
-                    transPending.PendingBranch = CalroVio.Enums.FCols.Branch.ToString();
-                    transPending.PendingBase = CalroVio.Enums.FCols.Base.ToString();
-                    transPending.PendingItem = CalroVio.Enums.FCols.Product.ToString();
+                    transPending.PendingBranch = CalroVio.Enums.FCols.BranchId.ToString();
+                    transPending.PendingBase = CalroVio.Enums.FCols.AccountId.ToString();
+                    transPending.PendingItem = CalroVio.Enums.FCols.ProductId.ToString();
                     transPending.PendingItemAddress = CalroVio.Enums.FTabs.B1.ToString();
-                    transPending.PendingValue = CalroVio.Enums.FCols.Qty.ToString();
+                    transPending.PendingValue = CalroVio.Enums.FCols.MainUnitQty.ToString();
                     transPending.PendingValueAddress = CalroVio.Enums.FTabs.B1.ToString();
                     // Pending is tracked by remaining quantity. Both the item and the value are
                     // read from the product grid.

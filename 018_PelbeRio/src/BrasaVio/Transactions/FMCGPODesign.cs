@@ -247,11 +247,12 @@ namespace BrasaVio.Transactions
             {
                 ScreenLevelFunctionalityData obj = new ScreenLevelFunctionalityData(0);
                 TransPendingsData tsd1 = new TransPendingsData(0);
-                tsd1.PendingBranch = FCols.Branch.ToString();
-                // The pending base is matched on the FromDescription column; together with branch
+                tsd1.PendingBranch = FCols.BranchId.ToString();
+                // The pending base is matched on the AccountId column; together with branch
                 // and product it decides which purchase documents a line can draw from.
-                tsd1.PendingBase = FCols.FromDescription.ToString();
-                tsd1.PendingItem = FCols.FIProduct.ToString();
+                tsd1.PendingBase = FCols.AccountId.ToString();
+                tsd1.PendingItem = FCols.FIProductId.ToString();
+                tsd1.PendingItemAddress = FTabs.Body.ToString();
                 // Pending balances are matched and consumed in piece quantity, so the PQty column
                 // must stay in the body grid for linking to work.
                 tsd1.PendingValue = FMCGCols.PieceQty.ToString();

@@ -407,26 +407,26 @@ namespace BrasaVio.Transactions
                     screenLevelFunctionality.address = configData.HfdList[0].address;
 
                     FI_TransDesigner.TransData.TransPendingsData pendings = new FI_TransDesigner.TransData.TransPendingsData(0);
-                    pendings.PendingBranch = FCols.FIBranch.ToString();
-                    pendings.PendingBase = FCols.FIAccount.ToString();
-                    pendings.Key = FCols.FIBillValue.ToString();
+                    pendings.PendingBranch = FCols.BranchId.ToString();
+                    pendings.PendingBase = FCols.AccountId.ToString();
+                    pendings.Key = FCols.BillValue.ToString();
                     // The two pending rules split on bill value, with "0" compared as a string
                     // value. A non-zero bill becomes a credit pending for the party in its branch.
                     // A zero bill is recorded as a zero pending. Each voucher matches exactly one
                     // of the two rules.
                     pendings.Condition = FConditions.NotEqual.ToString();
                     pendings.ConditionValue = "0";
-                    pendings.PendingValue = FCols.FIBillValue.ToString();
+                    pendings.PendingValue = FCols.BillValue.ToString();
                     pendings.PendingType = Convert.ToInt32(PendingType.Credit);
                     screenLevelFunctionality._screenLevelPendingsList.Add(pendings);
 
                     pendings = new FI_TransDesigner.TransData.TransPendingsData(0);
-                    pendings.PendingBranch = FCols.FIBranch.ToString();
-                    pendings.PendingBase = FCols.FIAccount.ToString();
-                    pendings.Key = FCols.FIBillValue.ToString();
+                    pendings.PendingBranch = FCols.BranchId.ToString();
+                    pendings.PendingBase = FCols.AccountId.ToString();
+                    pendings.Key = FCols.BillValue.ToString();
                     pendings.Condition = FConditions.Equal.ToString();
                     pendings.ConditionValue = "0";
-                    pendings.PendingValue = FCols.FIBillValue.ToString();
+                    pendings.PendingValue = FCols.BillValue.ToString();
                     pendings.PendingType = Convert.ToInt32(PendingType.ZeroPendings);
                     screenLevelFunctionality._screenLevelPendingsList.Add(pendings);
 

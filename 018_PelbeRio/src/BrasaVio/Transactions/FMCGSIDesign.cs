@@ -434,7 +434,7 @@ namespace BrasaVio.Transactions
                 // with NetAmount as the pending value. This one is the debit side and has no
                 // condition.
                 TransPendingsData pendingsData = new TransPendingsData(0);
-                pendingsData.PendingBranch = Enums.FCols.BillBranchId.ToString();
+                pendingsData.PendingBranch = Enums.FCols.BranchId.ToString();
                 pendingsData.PendingBase = Enums.FCols.CustomerId.ToString();
                 pendingsData.Key = Enums.FCols.VNo.ToString();
                 pendingsData.Condition = Enums.FConditions.None.ToString();
@@ -446,7 +446,7 @@ namespace BrasaVio.Transactions
                 // The credit side has the same keys and value but only applies under the
                 // greater-than-zero condition.
                 TransPendingsData pendingsData2 = new TransPendingsData(0);
-                pendingsData2.PendingBranch = Enums.FCols.BillBranchId.ToString();
+                pendingsData2.PendingBranch = Enums.FCols.BranchId.ToString();
                 pendingsData2.PendingBase = Enums.FCols.CustomerId.ToString();
                 pendingsData2.Key = Enums.FCols.VNo.ToString();
                 pendingsData2.Condition = Enums.FConditions.GreaterThan.ToString();

@@ -293,9 +293,11 @@ namespace BrasaVio.Transactions
                     // the base-unit quantity, so amounts entered in case and piece quantities are
                     // tracked after conversion to base units.
                     TransPendingsData transPendings = new TransPendingsData();
-                    transPendings.PendingBranch = FCols.Branch.ToString();
-                    transPendings.PendingBase = FCols.Product.ToString();
-                    transPendings.PendingItem = FCols.Batch.ToString();
+                    transPendings.PendingBranch = FCols.BranchId.ToString();
+                    transPendings.PendingBase = FCols.FIProductId.ToString();
+                    transPendings.PendingBaseAddress = FTabs.Body.ToString();
+                    transPendings.PendingItem = FMCGCols.BatchId.ToString();
+                    transPendings.PendingItemAddress = FTabs.Body.ToString();
                     transPendings.PendingValue = FMCGCols.QtyInBU.ToString();
                     // The pending type is InStockBC.
                     transPendings.PendingType = Convert.ToInt32(PendingType.InStockBC);

@@ -317,11 +317,11 @@ namespace FI_Acc_TouchLib.Transactions
                     address = FTabs.H1.ToString()
                 };
                 // Customer pending entries keyed on Balance. A positive value records a credit
-                // pending against the branch (BranchId) and account (AccountId); a negative value records a
+                // pending against the branch (Branch) and account (AccountId); a negative value records a
                 // debit. A value of exactly zero matches neither rule, so nothing is recorded.
                 TransPendingsData transPendingsData = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.BranchId.ToString(),
+                    PendingBranch = FCols.Branch.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
                     Key = FCols.Balance.ToString(),
                     Condition = FConditions.Greater.ToString(),
@@ -332,7 +332,7 @@ namespace FI_Acc_TouchLib.Transactions
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(transPendingsData);
                 TransPendingsData transPendingsData2 = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.BranchId.ToString(),
+                    PendingBranch = FCols.Branch.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
                     Key = FCols.Balance.ToString(),
                     Condition = FConditions.Less.ToString(),

@@ -298,14 +298,14 @@ namespace SyvoDex.Transactions
                 ScreenLevelFunctionalityData _sd = new ScreenLevelFunctionalityData(0);
                 TransPendingsData _tpd = new TransPendingsData(0);
 
-                // Pendings are keyed by branch, base id and product row, and measured in quantity
+                // Pendings are keyed by branch, party and product, and measured in quantity
                 // in base units. Later documents can then draw down ordered quantities whatever
                 // unit was entered.
-                _tpd.PendingBranch = FCols.BBranchId.ToString();
-                _tpd.PendingBase = FCols.BBaseId.ToString();
-                _tpd.PendingItem = FCols.BProductRowId.ToString();
+                _tpd.PendingBranch = FCols.BranchId.ToString();
+                _tpd.PendingBase = FCols.AccountId.ToString();
+                _tpd.PendingItem = FCols.ProductId.ToString();
                 _tpd.PendingItemAddress = FTabs.Body.ToString();
-                _tpd.PendingValue = FCols.BQtyInBase.ToString();
+                _tpd.PendingValue = AccERPColNames.QtyInBase.ToString();
                 _tpd.PendingValueAddress = FTabs.Body.ToString();
                 // Marks these pendings as purchase order pendings, so that other screens can match
                 // them by type.

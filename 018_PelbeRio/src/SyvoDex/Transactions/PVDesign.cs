@@ -372,7 +372,7 @@ namespace SyvoDex.Transactions
                 // and one for ordinary pendings. Each uses a material-request quantity condition
                 // with threshold 0.
                 var transPendingOutOfStock = new TransPendingsData(0);
-                transPendingOutOfStock.PendingBranch = FCols._Branch.ToString(); transPendingOutOfStock.PendingBase = FCols._AccountId.ToString(); transPendingOutOfStock.Key = FCols._Quantity.ToString();
+                transPendingOutOfStock.PendingBranch = FCols.BranchId.ToString(); transPendingOutOfStock.PendingBase = FCols.AccountId.ToString(); transPendingOutOfStock.Key = FCols._Quantity.ToString();
                 transPendingOutOfStock.Condition = FConditions._requires_MR_Qty_greater_than_Quantity.ToString(); transPendingOutOfStock.ConditionValue = "0"; transPendingOutOfStock.PendingValue = FCols._Quantity.ToString();
                 transPendingOutOfStock.PendingType = Convert.ToInt32(PendingType._OutOfStock);
                 slFunctionalityOSData.address = configData.HfdList[0].address;
@@ -380,7 +380,7 @@ namespace SyvoDex.Transactions
                 returnScreenLevelFunctionalityList.Add(slFunctionalityOSData);
                 var slFunctionalityPenSO = new ScreenLevelFunctionalityData(0);
                 var transPendingSOType = new TransPendingsData(0);
-                transPendingSOType.PendingBranch = FCols._Branch.ToString(); transPendingSOType.PendingBase = FCols._AccountId.ToString(); transPendingSOType.Key = FCols._Quantity.ToString();
+                transPendingSOType.PendingBranch = FCols.BranchId.ToString(); transPendingSOType.PendingBase = FCols.AccountId.ToString(); transPendingSOType.Key = FCols._Quantity.ToString();
                 transPendingSOType.Condition = FConditions._requires_MR_Qty_greater_than.ToString(); transPendingSOType.ConditionValue = "0"; transPendingSOType.PendingValue = FCols._Quantity.ToString();
                 transPendingSOType.PendingType = Convert.ToInt32(PendingType._ePending);
                 slFunctionalityPenSO.address = configData.HfdList[0].address;

@@ -290,16 +290,16 @@ namespace SyvoDex.Transactions
             {
                 ScreenLevelFunctionalityData _screenLevelFunData = new ScreenLevelFunctionalityData(0);
                 {
-                    // The pending match is keyed by branch, base and product, and the outstanding
+                    // The pending match is keyed by branch, party and product, and the outstanding
                     // amount is tracked on the row quantity. Both the item and the quantity are
                     // read from the same item grid.
                     TransPendingsData _screenLevelpending = new TransPendingsData(0);
                     {
-                        _screenLevelpending.PendingBranch = Enums.FCols.Branch.ToString();
-                        _screenLevelpending.PendingBase = Enums.FCols.BBase.ToString();
-                        _screenLevelpending.PendingItem = Enums.FCols.Product.ToString();
+                        _screenLevelpending.PendingBranch = Enums.FCols.BranchId.ToString();
+                        _screenLevelpending.PendingBase = Enums.FCols.AccountId.ToString();
+                        _screenLevelpending.PendingItem = Enums.FCols.ProductId.ToString();
                         _screenLevelpending.PendingItemAddress = Enums.FTabs.Body.ToString();
-                        _screenLevelpending.PendingValue = Enums.FCols.BQty.ToString();
+                        _screenLevelpending.PendingValue = Enums.FCols.MainUnitQty.ToString();
                         _screenLevelpending.PendingValueAddress = Enums.FTabs.Body.ToString();
                         _screenLevelpending.PendingType = Convert.ToInt32(Enums.PendingType.FinAutOps);
                     }
