@@ -280,7 +280,7 @@ namespace BelveRel.ERPTransactions
                 // quantity is drawn into the Qty column of the B1 grid, so those columns must stay
                 // in the body grid.
                 TransPendingsData pd = new TransPendingsData(0);
-                pd.PendingBranch = FCols.Branch.ToString();
+                pd.PendingBranch = FCols.BranchId.ToString();
                 pd.PendingBase = FCols.BaseUnit.ToString();
                 pd.PendingItem = FCols.Barcode.ToString();
                 pd.PendingItemAddress = FTabs.B1.ToString();

@@ -262,8 +262,8 @@ namespace BelveRel.ERPTransactions
 
                 TransPendingsData prodScreenLevelPendings = new TransPendingsData(0);
 
-                prodScreenLevelPendings.PendingBranch = FCols.Branch.ToString();
-                prodScreenLevelPendings.PendingBase = FCols.Base.ToString();
+                prodScreenLevelPendings.PendingBranch = FCols.BranchId.ToString();
+                prodScreenLevelPendings.PendingBase = FCols.AccountId.ToString();
 
                 // Pending documents are matched per barcode within the branch and base. The
                 // matched quantity is then placed in the grid's Qty column.

@@ -280,8 +280,8 @@ namespace BelveRel.ERPTransactions
                 ScreenLevelFunctionalityData screenLedger = new ScreenLevelFunctionalityData((object)0);
                 //Pendings -1
                 TransPendingsData pendings = new TransPendingsData(0);
-                pendings.PendingBranch = CalroVio.Enums.FCols.FBranch.ToString();
-                pendings.PendingBase = CalroVio.Enums.FCols.FAccount.ToString();
+                pendings.PendingBranch = CalroVio.Enums.FCols.BranchId.ToString();
+                pendings.PendingBase = CalroVio.Enums.FCols.AccountId.ToString();
                 pendings.Key = CalroVio.Enums.FCols.FBillNo.ToString();
                 pendings.Condition = CalroVio.Enums.FConditions.GreaterThanOrEqual.ToString();
                 pendings.ConditionValue = "0";
@@ -295,8 +295,8 @@ namespace BelveRel.ERPTransactions
 
                 //Pendings -2
                 TransPendingsData pendings3 = new TransPendingsData(0);
-                pendings3.PendingBranch = CalroVio.Enums.FCols.FBranch.ToString();
-                pendings3.PendingBase = CalroVio.Enums.FCols.FAccount.ToString();
+                pendings3.PendingBranch = CalroVio.Enums.FCols.BranchId.ToString();
+                pendings3.PendingBase = CalroVio.Enums.FCols.AccountId.ToString();
                 pendings3.Key = CalroVio.Enums.FCols.FBillNo.ToString();
                 pendings3.Condition = CalroVio.Enums.FConditions.LessThan.ToString();
                 pendings3.ConditionValue = "0";

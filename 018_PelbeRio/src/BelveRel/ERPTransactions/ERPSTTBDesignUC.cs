@@ -241,12 +241,12 @@ namespace BelveRel.ERPTransactions
             {
                 var screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
 
-                // Pending quantity is tracked per barcode from Branch to ToBranch using the Qty
+                // Pending quantity is tracked per barcode from BranchId to ToBranchId using the Qty
                 // column of the products grid.
                 var sldata1 = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.ToBranch.ToString(),
-                    PendingBase = FCols.Branch.ToString(),
+                    PendingBranch = ERPTransCols.ToBranchId.ToString(),
+                    PendingBase = FCols.BranchId.ToString(),
                     PendingItem = FCols.BarcodeId.ToString(),
                     PendingItemAddress = FTabs.B1.ToString(),
                     PendingValue = FCols.Qty.ToString(),

@@ -251,13 +251,13 @@ namespace BrasaVio.Transactions
             if (BFD1 != null && BFD1.Count() > 0)
             {
                 #region Screen Level Pendings for Purchase & Sale Order
-                // One pending rule matches rows by pending branch, account and product, and tracks
+                // One pending rule matches rows by branch, account and product, and tracks
                 // the balance in piece quantity.
                 var _sclPendings = new ScreenLevelFunctionalityData(0);
                 var pendingRowData = new TransPendingsData(0);
-                pendingRowData.PendingBranch = FCols.PendBranchId.ToString();
-                pendingRowData.PendingBase = FCols.PendAccountId.ToString();
-                pendingRowData.PendingItem = FCols.ProductId.ToString();
+                pendingRowData.PendingBranch = FCols.BranchId.ToString();
+                pendingRowData.PendingBase = FCols.AccountId.ToString();
+                pendingRowData.PendingItem = FCols.FIProductId.ToString();
                 pendingRowData.PendingItemAddress = FTabs.Body.ToString();
                 pendingRowData.PendingValue = FMCGCols.PieceQty.ToString();
                 pendingRowData.PendingValueAddress = FTabs.Body.ToString();

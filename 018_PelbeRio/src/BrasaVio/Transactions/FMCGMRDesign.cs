@@ -274,9 +274,9 @@ namespace BrasaVio.Transactions
             {
                 ScreenLevelFunctionalityData screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
                 TransPendingsData pendinsData = new TransPendingsData(0);
-                pendinsData.PendingBranch = FCols.FBranchAcID.ToString();
+                pendinsData.PendingBranch = FCols.BranchId.ToString();
                 pendinsData.PendingBase = FCols.FBaseUnitId.ToString();
-                pendinsData.PendingItem = FCols.FIProdId.ToString();
+                pendinsData.PendingItem = FCols.FIProductId.ToString();
                 pendinsData.PendingItemAddress = FTabs.Body.ToString();   
                 // Pending balances are tracked on the piece quantity column of the product grid.
                 // The settings are keyed by branch, base unit and product.

@@ -251,8 +251,8 @@ namespace BrasaVio.Transactions
                 // condition value of 0. It is reported as the long-form pending type.
                 var hdsP = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.Branch.ToString(),
-                    PendingBase = FCols.Supplier.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
+                    PendingBase = FCols.AccountId.ToString(),
                     Key = FCols.SupplierBalance.ToString(),
                     Condition = FConditions.Debit.ToString(),
                     ConditionValue = "0",
@@ -267,8 +267,8 @@ namespace BrasaVio.Transactions
                 // a zero balance.
                 var hCrdsP = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.Branch.ToString(),
-                    PendingBase = FCols.Supplier.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
+                    PendingBase = FCols.AccountId.ToString(),
                     Key = FCols.SupplierBalance.ToString(),
                     Condition = FConditions.Credit.ToString(),
                     ConditionValue = "0",

@@ -346,7 +346,7 @@ namespace SyvoDex.Transactions
                     // _iccData.
                     ScreenLevelFunctionalityData _pendingData = new ScreenLevelFunctionalityData(0);
                     var _pendingData1 = new TransPendingsData(0);
-                    _pendingData1.PendingBranch = FCols.Branch.ToString();
+                    _pendingData1.PendingBranch = FCols.BranchId.ToString();
                     _pendingData1.PendingBase = FCols.BaseU.ToString();
                     _pendingData1.PendingItem = FCols.ProductCode.ToString();
                     _pendingData1.PendingItemAddress = FTabs.Body.ToString();

@@ -253,8 +253,8 @@ namespace SyvoDex.Transactions
                 // Rows are matched to outstanding sales-return documents by branch, base, item
                 // code and quantity, all read from the body grid.
                 var PendingBinding = new TransPendingsData(0);
-                PendingBinding.PendingBranch = FCols.Branch.ToString();
-                PendingBinding.PendingBase = FCols.BaseA.ToString();
+                PendingBinding.PendingBranch = FCols.BranchId.ToString();
+                PendingBinding.PendingBase = FCols.AccountId.ToString();
                 PendingBinding.PendingItem = FCols.Item_Code.ToString();
                 PendingBinding.PendingItemAddress = FTabs.Body.ToString();
                 PendingBinding.PendingValue = FCols.Qty.ToString();

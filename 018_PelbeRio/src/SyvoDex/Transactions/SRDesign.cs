@@ -423,7 +423,7 @@ namespace SyvoDex.Transactions
                 TransPendingsData lpendings = new TransPendingsData(0)
                 {
                     PendingBranch = FCols.BranchId.ToString(),
-                    PendingBase = FCols.ContraAccId.ToString(),
+                    PendingBase = FCols.ContraAccountId.ToString(),
                     Key = FCols.AgstRefNo.ToString(),
                     Condition = FConditions.Equals.ToString(),
                     ConditionValue = "0",
@@ -438,7 +438,7 @@ namespace SyvoDex.Transactions
                 TransPendingsData lpendings1 = new TransPendingsData(0)
                 {
                     PendingBranch = FCols.BranchId.ToString(),
-                    PendingBase = FCols.ContraAccId.ToString(),
+                    PendingBase = FCols.ContraAccountId.ToString(),
                     Key = FCols.AgstRefNo.ToString(),
                     Condition = FConditions.NotEquals.ToString(),
                     ConditionValue = "0",
