@@ -418,9 +418,9 @@ namespace FI_TransDesigner.Helpers
         {
             pendingsString = string.Empty;
             StringBuilder _qStr = new StringBuilder();
-            // Pending ids are kept per branch. When no Branch is chosen (Id 0), the location
+            // Pending ids are kept per branch. When no branch is chosen (Id 0), the location
             // tagging is used as the branch instead.
-            long _branchId = configData._headerData.GetCMDTValue("Branch").Id;
+            long _branchId = configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id;
             if (_branchId == 0)
             {
                 _branchId = configData._headerData.GetCMDTValue(FCols.LocationTagging.ToString()).Id;
@@ -570,7 +570,7 @@ namespace FI_TransDesigner.Helpers
             List<ScreenLevelFunctionalityData> screenFunctionalityList)
         {
             StringBuilder _qStr = new StringBuilder();
-            long _branchId = configData._headerData.GetCMDTValue("Branch").Id;
+            long _branchId = configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id;
             if (_branchId == 0)
             {
                 _branchId = configData._headerData.GetCMDTValue(FCols.LocationTagging.ToString()).Id;
