@@ -302,7 +302,7 @@ namespace BrasaVio.Transactions
                 stockInfo.InputPieceQty = FMCGCols.PieceQty.ToString();
                 stockInfo.InputPieceQtyTabName = FTabs.Body.ToString();
                 stockInfo.TabId = StockLedgerTabIds.MaterialReceipt.ToString();
-                stockInfo.Rate = FCols.Rate.ToString();
+                stockInfo.Rate = FMCGCols.CaseRate.ToString();
                 stockInfo.RateTabName = FTabs.Body.ToString();
                 // Stock valuation postings are requested, using the rate column of the same grid.
                 stockInfo.RequiredStockValuationPostings = true;

@@ -395,7 +395,7 @@ namespace BrasaVio.Transactions
             {
                 ScreenLevelFunctionalityData _StockScreenfunctionality = new(0);
                 // Applies only to rows whose PendingType equals MRT. Case and piece quantities,
-                // batch and rate are read from the body, and the bin is read from TransBin.
+                // batch and rate are read from the body, and the bin is read from the header's BinId.
                 FTransStockLedgerData _StockScrldgr = new(0)
                 {
                     ConditionName = FCols.PendingType.ToString(),
@@ -408,9 +408,9 @@ namespace BrasaVio.Transactions
                     OutputQtyTabName = FTabs.Body.ToString(),
                     OutputPieceQty = FMCGCols.PieceQty.ToString(),
                     OutputPieceQtyTabName = FTabs.Body.ToString(),
-                    BinId = FCols.TransBin.ToString(),
+                    BinId = FMCGCols.BinId.ToString(),
                     TabId = StockLedgerTabIds.BodyTab.ToString(),
-                    Rate = FCols.CRate.ToString(),
+                    Rate = FMCGCols.CaseRate.ToString(),
                     RateTabName = FTabs.Body.ToString()
                 };
                 _StockScreenfunctionality.address = FTabs.Body.ToString();

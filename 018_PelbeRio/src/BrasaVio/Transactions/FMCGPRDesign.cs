@@ -389,9 +389,9 @@ namespace BrasaVio.Transactions
                     InputQtyTabName = FTabs.Body.ToString(),
                     InputPieceQty = FMCGCols.PieceQty.ToString(),
                     InputPieceQtyTabName =FTabs.Body.ToString(),
-                    BinId = FCols.StorageBin.ToString(),
+                    BinId = FMCGCols.BinId.ToString(),
                     TabId = StockLedgerTabIds.SalesDistributionInvoice.ToString(),
-                    Rate = FCols.Rate.ToString(),
+                    Rate = FMCGCols.CaseRate.ToString(),
                     PieceRate = FMCGCols.PieceRate.ToString(),
                     PieceRateTabName = FTabs.Body.ToString(),
                     RateTabName = FTabs.Body.ToString()

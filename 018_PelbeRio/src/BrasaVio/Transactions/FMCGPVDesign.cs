@@ -533,7 +533,7 @@ namespace BrasaVio.Transactions
                     stockLedger.ConditionName = FCols.FITransType.ToString();
                     stockLedger.Condition = FConditions.NotEqualTo.ToString();
                     stockLedger.ConditionValue = Convert.ToInt32(PendingType.StockTransfer).ToString();
-                    stockLedger.BinId = FCols.FIBinId.ToString();
+                    stockLedger.BinId = FMCGCols.BinId.ToString();
                     // TotalQty is the posted quantity. Case and piece quantities and rates are
                     // passed separately so the stock ledger can split them.
                     stockLedger.Key = FMCGCols.TotalQty.ToString();
@@ -560,14 +560,13 @@ namespace BrasaVio.Transactions
                     TransConfigHelper TransConfigHelper = new TransConfigHelper();
                     // The barcode types come from the menu data captured in the constructor.
                     stockLedger.TransBarcodeType = TransConfigHelper.GetCYRARELTransBarcodeTypes(_fmData);
-                    stockLedger.BinId = FCols.FIBinId.ToString();
+                    stockLedger.BinId = FMCGCols.BinId.ToString();
                     stockLedger.Key = FMCGCols.TotalQty.ToString();
-                    // This branch reads the batch from FIBatchId and the rate from FIRate, not
-                    // from the FMCG batch and case or piece rate columns. It sets no piece rate
-                    // and no transaction-type filter.
-                    stockLedger.BarcodeId = FCols.FIBatchId.ToString();
+                    // This branch reads the batch from BatchId and the rate from CaseRate, as the
+                    // plain voucher does. It sets no piece rate and no transaction-type filter.
+                    stockLedger.BarcodeId = FMCGCols.BatchId.ToString();
                     stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
-                    stockLedger.Rate = FCols.FIRate.ToString();
+                    stockLedger.Rate = FMCGCols.CaseRate.ToString();
                     stockLedger.RateTabName = FTabs.Body.ToString();
                     stockLedger.InputQty = FMCGCols.CaseQty.ToString();
                     stockLedger.InputQtyTabName = FTabs.Body.ToString();

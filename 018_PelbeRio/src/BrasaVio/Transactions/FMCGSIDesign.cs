@@ -467,7 +467,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_cashAmt = new FTransLedgerData(0);
                 ledger_cashAmt.Key = FMCGCols.CashAmt.ToString();
                 ledger_cashAmt.Date = Enums.FCols.BillDate.ToString();
-                ledger_cashAmt.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_cashAmt.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_cashAmt.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_cashAmt.ContraAccountId = FMCGCols.CashAccId.ToString();
                 ledger_cashAmt.PryContraAccId = FMCGCols.CashAccId.ToString();
@@ -481,7 +481,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_cardAmt = new FTransLedgerData(0);
                 ledger_cardAmt.Key = FMCGCols.CardAmt.ToString();
                 ledger_cardAmt.Date = Enums.FCols.BillDate.ToString();
-                ledger_cardAmt.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_cardAmt.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_cardAmt.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_cardAmt.ContraAccountId = FMCGCols.CardAccId.ToString();
                 ledger_cardAmt.PryContraAccId = FMCGCols.CardAccId.ToString();
@@ -493,7 +493,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_UPI = new FTransLedgerData(0);
                 ledger_UPI.Key = FMCGCols.UPI.ToString();
                 ledger_UPI.Date = Enums.FCols.BillDate.ToString();
-                ledger_UPI.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_UPI.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_UPI.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_UPI.ContraAccountId = FMCGCols.UPIAccId.ToString();
                 ledger_UPI.PryContraAccId = FMCGCols.UPIAccId.ToString();
@@ -508,7 +508,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_Refund = new FTransLedgerData(0);
                 ledger_Refund.Key = FMCGCols.Refund.ToString();
                 ledger_Refund.Date = Enums.FCols.BillDate.ToString();
-                ledger_Refund.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_Refund.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_Refund.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_Refund.ContraAccountId = FMCGCols.CashAccId.ToString();
                 ledger_Refund.PryContraAccId = FMCGCols.CashAccId.ToString();
@@ -522,7 +522,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_Sales = new FTransLedgerData(0);
                 ledger_Sales.Key = Enums.FCols.BillValue.ToString();
                 ledger_Sales.Date = Enums.FCols.BillDate.ToString();
-                ledger_Sales.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_Sales.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_Sales.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_Sales.ContraAccountId = Enums.FCols.ContraAccountId.ToString();
                 ledger_Sales.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
@@ -536,7 +536,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_BillDisc = new FTransLedgerData(0);
                 ledger_BillDisc.Key = FMCGCols.BillDisc.ToString();
                 ledger_BillDisc.Date = Enums.FCols.BillDate.ToString();
-                ledger_BillDisc.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_BillDisc.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_BillDisc.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_BillDisc.ContraAccountId = FMCGCols.BillDiscAccId.ToString();
                 ledger_BillDisc.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
@@ -551,7 +551,7 @@ namespace BrasaVio.Transactions
                     FTransLedgerData ledger_Loyality = new FTransLedgerData(0);
                     ledger_Loyality.Key = Enums.FCols.LoyalityRedeem.ToString();
                     ledger_Loyality.Date = Enums.FCols.BillDate.ToString();
-                    ledger_Loyality.BranchId = Enums.FCols.BillBranchId.ToString();
+                    ledger_Loyality.BranchId = Enums.FCols.BranchId.ToString();
                     ledger_Loyality.AccountId = Enums.FCols.CustomerId.ToString();
                     // Redeemed points are credited to the customer against the ledger points
                     // account.
@@ -569,7 +569,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_NPAV = new FTransLedgerData(0);
                 ledger_NPAV.Key = Enums.FCols.NPAV.ToString();
                 ledger_NPAV.Date = Enums.FCols.BillDate.ToString();
-                ledger_NPAV.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_NPAV.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_NPAV.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_NPAV.ContraAccountId = Enums.FCols.ContraAccountId.ToString();
                 ledger_NPAV.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
@@ -581,7 +581,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_NPCGST = new FTransLedgerData(0);
                 ledger_NPCGST.Key = Enums.FCols.NPCGST.ToString();
                 ledger_NPCGST.Date = Enums.FCols.BillDate.ToString();
-                ledger_NPCGST.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_NPCGST.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_NPCGST.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_NPCGST.ContraAccountId = Enums.FCols.CGST_IN_ACCOUNT.ToString();
                 ledger_NPCGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
@@ -593,7 +593,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_NPSGST = new FTransLedgerData(0);
                 ledger_NPSGST.Key = Enums.FCols.NPSGST.ToString();
                 ledger_NPSGST.Date = Enums.FCols.BillDate.ToString();
-                ledger_NPSGST.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_NPSGST.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_NPSGST.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_NPSGST.ContraAccountId = Enums.FCols.SGST_IN_ACCOUNT.ToString();
                 ledger_NPSGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
@@ -605,7 +605,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_NPIGST = new FTransLedgerData(0);
                 ledger_NPIGST.Key = Enums.FCols.NPIGST.ToString();
                 ledger_NPIGST.Date = Enums.FCols.BillDate.ToString();
-                ledger_NPIGST.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_NPIGST.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_NPIGST.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_NPIGST.ContraAccountId = Enums.FCols.IGST_IN_ACCOUNT.ToString();
                 ledger_NPIGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
@@ -617,7 +617,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_NPCess = new FTransLedgerData(0);
                 ledger_NPCess.Key = Enums.FCols.NPCess.ToString();
                 ledger_NPCess.Date = Enums.FCols.BillDate.ToString();
-                ledger_NPCess.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_NPCess.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_NPCess.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_NPCess.ContraAccountId = Enums.FCols.CessInAccount.ToString();
                 ledger_NPCess.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
@@ -631,7 +631,7 @@ namespace BrasaVio.Transactions
                 FTransLedgerData ledger_NPCessPer1K = new FTransLedgerData(0);
                 ledger_NPCessPer1K.Key = Enums.FCols.NPCessPer1KAmount.ToString();
                 ledger_NPCessPer1K.Date = Enums.FCols.BillDate.ToString();
-                ledger_NPCessPer1K.BranchId = Enums.FCols.BillBranchId.ToString();
+                ledger_NPCessPer1K.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_NPCessPer1K.AccountId = Enums.FCols.CustomerId.ToString();
                 ledger_NPCessPer1K.ContraAccountId = Enums.FCols.CessInAccount.ToString();
                 ledger_NPCessPer1K.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
@@ -688,21 +688,21 @@ namespace BrasaVio.Transactions
                 else if(siAginstDLmenuItemId == Convert.ToInt32(Enums.MenuItemId.SalesInvoiceAgainstDeliveryChallan))
                 {
                     FTransStockLedgerData ledger_productStockCreditDCSI = new FTransStockLedgerData(0);
-                    ledger_productStockCreditDCSI.ConditionName = Enums.FCols.BatchQty.ToString();
+                    ledger_productStockCreditDCSI.ConditionName = FMCGCols.TotalQty.ToString();
                     ledger_productStockCreditDCSI.Condition = Enums.FConditions.GreaterThan.ToString();
                     ledger_productStockCreditDCSI.ConditionValue = $"0";
-                    // The barcode type is fixed as Sale. The row is matched by ProductRefNo and
-                    // uses BatchQty with a single Rate, without piece quantity or piece rate.
+                    // The barcode type is fixed as Sale. The row is matched by BatchId and
+                    // uses TotalQty, CaseQty and CaseRate, without piece quantity or piece rate.
                     ledger_productStockCreditDCSI.TransBarcodeType = Enums.TransBarcodeTypes.Sale.ToString();
                     ledger_productStockCreditDCSI.BinId = Enums.FCols.BinId.ToString();
                     ledger_productStockCreditDCSI.BarcodeList = Enums.FCols.ProductId.ToString();
-                    ledger_productStockCreditDCSI.Key = Enums.FCols.BatchQty.ToString();
-                    ledger_productStockCreditDCSI.BarcodeId = Enums.FCols.ProductRefNo.ToString();
+                    ledger_productStockCreditDCSI.Key = FMCGCols.TotalQty.ToString();
+                    ledger_productStockCreditDCSI.BarcodeId = FMCGCols.BatchId.ToString();
                     ledger_productStockCreditDCSI.BarcodeIdTabName = Enums.FTabs.Body.ToString();
-                    ledger_productStockCreditDCSI.OutputQty = Enums.FCols.BatchQty.ToString();
+                    ledger_productStockCreditDCSI.OutputQty = FMCGCols.CaseQty.ToString();
                     ledger_productStockCreditDCSI.OutputQtyTabName = Enums.FTabs.Body.ToString();
                     ledger_productStockCreditDCSI.TabId = Enums.StockLedgerTabIds.Sales.ToString();
-                    ledger_productStockCreditDCSI.Rate = Enums.FCols.Rate.ToString();
+                    ledger_productStockCreditDCSI.Rate = FMCGCols.CaseRate.ToString();
                     ledger_productStockCreditDCSI.RateTabName = Enums.FTabs.Body.ToString();
 
                     level0.address = Enums.FTabs.Body.ToString();

@@ -204,13 +204,13 @@ namespace BrasaVio.Transactions
                 barcodeProduct.address = FTabs.Body.ToString();
 
                 // Only output quantities are mapped, so saving a shortage always reduces stock.
-                // CaseQty and PieceQty are valued at CaseRate and PieceRate. BinId and BarcodeList
-                // point at the BranchId and Barcode columns, which the adjustment mapping does not
-                // set.
+                // CaseQty and PieceQty are valued at CaseRate and PieceRate. BinId reads the
+                // header's storage bin; BarcodeList points at the Barcode column, which the
+                // adjustment mapping does not set.
                 FTransStockLedgerData transStockLedger = new FTransStockLedgerData(0)
                 {
                     TransBarcodeType = new TransConfigHelper().GetCYRARELTransBarcodeTypes(_fmData),
-                    BinId = FCols.BranchId.ToString(),
+                    BinId = FMCGCols.BinId.ToString(),
                     BarcodeList = FCols.Barcode.ToString(),
                     Key = FMCGCols.TotalQty.ToString(),
                     BarcodeId = FMCGCols.BatchId.ToString(),
