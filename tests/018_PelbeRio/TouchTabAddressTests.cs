@@ -27,8 +27,8 @@ namespace Tests.PelbeRio
         public void A_touch_return_row_comes_back_into_the_header_bin_and_its_round_off_posts_to_the_customer()
         {
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row((FCols.RNo.ToString(), "Number", 1), Master(FCols.ProductId, 12), Amount(FCols.Qty, 5)) };
-            FTransDynamicData header = Row(Master(FCols.BinId, 4), Master(FCols.AccountId, 31), Master(FCols.RoundOffAcCaption, 44), Master(FCols.ContraAccountId, 55), Amount(FCols.RoundoffAmt, 1));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row((FCols.RNo.ToString(), "Number", 1), Master(FCols.Product, 12), Amount(FCols.Qty, 5)) };
+            FTransDynamicData header = Row(Master(FCols.StorageBin, 4), Master(FCols.AccountId, 31), Master(FCols.RoundOffAcCaption, 44), Master(FCols.ContraAccountId, 55), Amount(FCols.RoundoffAmt, 1));
             var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
 
@@ -48,10 +48,10 @@ namespace Tests.PelbeRio
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
             {
-                Row((FCols.RNo.ToString(), "Number", 1), (FCols.PendingTypeId.ToString(), "Number", (int)PendingType.SalesInvoice), Master(FCols.ProductId, 12), Amount(FCols.Qty, 2)),
-                Row((FCols.RNo.ToString(), "Number", 2), (FCols.PendingTypeId.ToString(), "Number", 0), Master(FCols.ProductId, 13), Amount(FCols.Qty, 3))
+                Row((FCols.RNo.ToString(), "Number", 1), (FCols.PendingTypeId.ToString(), "Number", (int)PendingType.SalesInvoice), Master(FCols.Product, 12), Amount(FCols.Qty, 2)),
+                Row((FCols.RNo.ToString(), "Number", 2), (FCols.PendingTypeId.ToString(), "Number", 0), Master(FCols.Product, 13), Amount(FCols.Qty, 3))
             };
-            FTransDynamicData header = Row(Master(FCols.BinId, 4));
+            FTransDynamicData header = Row(Master(FCols.StorageBin, 4));
             var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
 

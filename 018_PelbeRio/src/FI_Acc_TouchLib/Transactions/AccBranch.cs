@@ -33,7 +33,7 @@ namespace FI_Acc_TouchLib.Transactions
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = fi.FCols.Branch.ToString(),
+                ColumnName = fi.FCols.BranchId.ToString(),
                 Caption = "Branch",
                 DataType = fi.FDataTypes.MasterPart.ToString(),
                 IsRequired = true,

@@ -115,7 +115,7 @@ namespace FI_Acc_TouchLib.Transactions
         /// </summary>
         private void SetBranchPreferences()
         { 
-            DataTable dt2 = _oth.SetBranchPreferencesForOutputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id);
+            DataTable dt2 = _oth.SetBranchPreferencesForOutputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id);
             if (dt2 != null && dt2.Rows.Count > 0)
             {
                 _oth.CheckHeaderValueAndAssign(FCols.Account.ToString(), dt2.Rows[0]["AccountId"].ToString(), dt2.Rows[0]["AccountIdName"].ToString(), _configData._headerData); 
@@ -161,7 +161,7 @@ namespace FI_Acc_TouchLib.Transactions
                 if (XMLList != null && XMLList.HasElements)
                 {
                     List<XElement> branchresult = XMLList.Elements().Elements().Elements("BranchData").Where(x => x.Attribute("BranchId") != null &&
-                    x.Attribute("BranchId").Value.Equals(_configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id.ToString())).ToList();
+                    x.Attribute("BranchId").Value.Equals(_configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id.ToString())).ToList();
                     if (branchresult != null && branchresult.Count > 0)
                     {
                        // When the branch matches, every SchemesData element in the result is

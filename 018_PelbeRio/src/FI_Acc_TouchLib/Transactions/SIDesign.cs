@@ -281,7 +281,7 @@ namespace FI_Acc_TouchLib.Transactions
                 #region HFD             
                 ScreenLevelFunctionalityData sFunData = new ScreenLevelFunctionalityData(0);
                 TransPendingsData sLevelPendingData52 = new TransPendingsData(0);
-                sLevelPendingData52.PendingBranch = FCols.Branch.ToString();
+                sLevelPendingData52.PendingBranch = FCols.BranchId.ToString();
                 sLevelPendingData52.PendingBase = FCols.AccountId.ToString();
                 sLevelPendingData52.Key = FCols.CB.ToString();
                 // This entry and the next use the same key and the same value, 0, with opposite
@@ -296,7 +296,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sFunData.address = configData.HfdList[0].address;
                 sFunData._screenLevelPendingsList.Add(sLevelPendingData52); //single account pending pop up
                 TransPendingsData sLevelPendingData53 = new TransPendingsData(0);
-                sLevelPendingData53.PendingBranch = FCols.Branch.ToString();
+                sLevelPendingData53.PendingBranch = FCols.BranchId.ToString();
                 sLevelPendingData53.PendingBase = FCols.AccountId.ToString();
                 sLevelPendingData53.Key = FCols.CB.ToString();
                 sLevelPendingData53.Condition = FConditions._1_Not_Equal_To.ToString();
@@ -458,7 +458,7 @@ namespace FI_Acc_TouchLib.Transactions
                 // Qty is both the key and the output quantity, so the sold quantity
                 // is deducted by product and bin at the row rate.
                 hFLedgerData1.Key = FCols.Qty.ToString();
-                hFLedgerData1.BarcodeId = FCols.ProductId.ToString();
+                hFLedgerData1.BarcodeId = FCols.Product.ToString();
                 hFLedgerData1.BarcodeIdTabName = FTabs.Body.ToString();
                 hFLedgerData1.OutputQty = FCols.Qty.ToString();
                 hFLedgerData1.OutputQtyTabName = FTabs.Body.ToString();
@@ -466,7 +466,7 @@ namespace FI_Acc_TouchLib.Transactions
                 hFLedgerData1.Rate = FCols.Rate.ToString();
                 hFLedgerData1.RateTabName = FTabs.Body.ToString();
                 sFunDataStock.address = FTabs.Body.ToString();
-                hFLedgerData1.BinId = FCols.BinId.ToString();
+                hFLedgerData1.BinId = FCols.StorageBin.ToString();
                 sFunDataStock._screenLevelStockLedgerList.Add(hFLedgerData1);
                 #endregion
 

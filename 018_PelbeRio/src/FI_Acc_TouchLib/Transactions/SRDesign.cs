@@ -317,11 +317,11 @@ namespace FI_Acc_TouchLib.Transactions
                     address = FTabs.H1.ToString()
                 };
                 // Customer pending entries keyed on Balance. A positive value records a credit
-                // pending against the branch (Branch) and account (AccountId); a negative value records a
+                // pending against the branch (BranchId) and account (AccountId); a negative value records a
                 // debit. A value of exactly zero matches neither rule, so nothing is recorded.
                 TransPendingsData transPendingsData = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.Branch.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
                     Key = FCols.Balance.ToString(),
                     Condition = FConditions.Greater.ToString(),
@@ -332,7 +332,7 @@ namespace FI_Acc_TouchLib.Transactions
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(transPendingsData);
                 TransPendingsData transPendingsData2 = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.Branch.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
                     Key = FCols.Balance.ToString(),
                     Condition = FConditions.Less.ToString(),
@@ -432,16 +432,16 @@ namespace FI_Acc_TouchLib.Transactions
                     address = FTabs.Body.ToString()
                 };
                 // A return brings goods back into stock, so this uses the IN stock tab. Barcode
-                // (ProductId), quantity (Qty) and rate (Rate) are read from the Body grid rows, and the
-                // bin comes from BinId.
+                // (Product), quantity (Qty) and rate (Rate) are read from the Body grid rows, and the
+                // bin comes from StorageBin.
                 FTransStockLedgerData fTransStockLedgerData = new FTransStockLedgerData(0)
                 {
                     Key = FCols.Qty.ToString(),
-                    BarcodeId = FCols.ProductId.ToString(),
+                    BarcodeId = FCols.Product.ToString(),
                     BarcodeIdTabName = FTabs.Body.ToString(),
                     InputQty = FCols.Qty.ToString(),
                     InputQtyTabName = FTabs.Body.ToString(),
-                    BinId = FCols.BinId.ToString(),
+                    BinId = FCols.StorageBin.ToString(),
                     TabId = StockLedgerTabIds.IN.ToString(),
                     Rate = FCols.Rate.ToString(),
                     RateTabName = FTabs.Body.ToString()
