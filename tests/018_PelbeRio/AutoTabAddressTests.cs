@@ -16,8 +16,9 @@ namespace Tests.PelbeRio
     /// What a spares issue posts, from its design's stock rule, read the way the stock builder
     /// reads it: a body rule by an address starting with "B", its grid by that address (Body, the
     /// name the auto service screen reads its parts grid by), then each row's product and
-    /// quantity. Mono can't build the job card designs' WPF groups and grids (HFD's flyout, the
-    /// DevExpress grid control), so the screen holds the grid at the address the design gives it.
+    /// quantity and the header's bin (BinId, its storage bin column's name). Mono can't build the
+    /// job card designs' WPF groups and grids (HFD's flyout, the DevExpress grid control), so the
+    /// screen holds the grid at the address the design gives it.
     /// </summary>
     public class AutoTabAddressTests
     {
@@ -27,7 +28,7 @@ namespace Tests.PelbeRio
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Amount(FCols.Qty, 2), (FCols.ProductId.ToString(), "Combo", new CommonMstData { Id = 11 })) };
             var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid, bodyColsList = new List<TransColumnPropertiesData>() } } };
-            FTransDynamicData header = Row((FCols.BinAddressId.ToString(), "Combo", new CommonMstData { Id = 4 }));
+            FTransDynamicData header = Row((FCols.BinId.ToString(), "Combo", new CommonMstData { Id = 4 }));
 
             ScreenLevelFunctionalityData body = Assert.Single(new Auto_SparesIssuesDesignUC(new object()).Functionality(screen), x => x.address.StartsWith("B") && x._screenLevelStockLedgerList.Count > 0);
             FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(new LandevelDesignerHelper().GetBFD(body.address, screen)));

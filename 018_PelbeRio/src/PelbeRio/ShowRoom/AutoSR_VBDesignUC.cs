@@ -206,7 +206,7 @@ namespace PelbeRio.ShowRoom
                 aBillDue4.Key = Enums.FCols.Balance.ToString();
                 aBillDue4.Condition = Enums.FConditions.GreaterThan.ToString();
                 aBillDue4.ConditionValue = "0";
-                aBillDue4.PendingBranch = Enums.FCols.Branch.ToString();
+                aBillDue4.PendingBranch = Enums.FCols.BranchId.ToString();
                 aBillDue4.PendingBase = Enums.FCols.AccountId.ToString();
                 aBillDue4.PendingValue = Enums.FCols.Balance.ToString();
                 aBillDue4.PendingType = Convert.ToInt32(Enums.PendingType.ShowroomBillDue);
@@ -224,7 +224,7 @@ namespace PelbeRio.ShowRoom
                 // Pending vehicle quantity is keyed by branch, account and vehicle model, and the
                 // Qty value comes from the same Body grid.
                 TransPendingsData aBillDueQty = new TransPendingsData(0);
-                aBillDueQty.PendingBranch = (Enums.FCols.Branch).ToString();
+                aBillDueQty.PendingBranch = (Enums.FCols.BranchId).ToString();
                 aBillDueQty.PendingBase = (Enums.FCols.AccountId).ToString();
                 aBillDueQty.PendingItem = AutoSR_TransCols.VehicleModelId.ToString();
                 aBillDueQty.PendingItemAddress = (CalroVio.Enums.FTabs.Body).ToString();

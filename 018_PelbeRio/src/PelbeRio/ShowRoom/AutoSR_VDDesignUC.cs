@@ -238,7 +238,7 @@ namespace PelbeRio.ShowRoom
 
 
                 //Branch
-                _PLevel.PendingBranch = Enums.FCols.Branch.ToString();
+                _PLevel.PendingBranch = Enums.FCols.BranchId.ToString();
                 //Base Col
                 _PLevel.PendingBase = Enums.FCols.VNo.ToString();
                 //For which Items required pendings

@@ -212,7 +212,7 @@ namespace PelbeRio.ShowRoom
                 ScreenLevelFunctionalityData pendingApplyData = new ScreenLevelFunctionalityData();
                 TransPendingsData pendData = new TransPendingsData
                 {
-                    PendingBranch = FCols.Branch.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
                     Key = AutoTransCols.Balance.ToString(),
                     Condition = FConditions.IsEqual.ToString(),
@@ -227,7 +227,7 @@ namespace PelbeRio.ShowRoom
                 // balance itself as the pending value.
                 TransPendingsData pendData1 = new TransPendingsData
                 {
-                    PendingBranch = FCols.Branch.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
                     Key = AutoTransCols.Balance.ToString(),
                     Condition = FConditions.IsNotEqual.ToString(),

@@ -224,8 +224,8 @@ namespace PelbeRio.ShowRoom
                 TransPendingsData pendingData = new TransPendingsData();
                 // Pending purchase orders are matched by branch and vehicle model. Their balance
                 // is reduced by the line's Qty.
-                pendingData.PendingBranch = FCols.Branch.ToString();
-                pendingData.PendingBase = FCols.Branch.ToString();
+                pendingData.PendingBranch = FCols.BranchId.ToString();
+                pendingData.PendingBase = FCols.BranchId.ToString();
                 pendingData.PendingItem = AutoSR_TransCols.VehicleModelId.ToString();
                 pendingData.PendingItemAddress = FTabs.Body.ToString();
                 pendingData.PendingValue = AutoSR_TransCols.Qty.ToString();

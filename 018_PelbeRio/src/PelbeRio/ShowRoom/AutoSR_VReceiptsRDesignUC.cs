@@ -199,7 +199,7 @@ namespace PelbeRio.ShowRoom
                 #region("Screen Level Pendings")
                 ScreenLevelFunctionalityData barcodeSLFDPendings = new ScreenLevelFunctionalityData(0);
                 TransPendingsData barcodeScanTranpending = new TransPendingsData(0);
-                barcodeScanTranpending.PendingBranch = FCols.Branch.ToString();
+                barcodeScanTranpending.PendingBranch = FCols.BranchId.ToString();
                 barcodeScanTranpending.PendingBase = FCols.VoucherType.ToString();
                 barcodeScanTranpending.PendingItem = AutoSR_TransCols.VehicleModelId.ToString();
                 barcodeScanTranpending.PendingValue = AutoSR_TransCols.Qty.ToString();

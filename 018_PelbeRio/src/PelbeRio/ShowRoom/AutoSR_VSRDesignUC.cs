@@ -245,9 +245,9 @@ namespace PelbeRio.ShowRoom
                 // the source. A value above 0 links to sales order pendings and a value below 0 to
                 // quotation pendings. A value of exactly 0 links to neither.
                 TransPendingsData _item1 = new TransPendingsData(0);
-                // Pendings are looked up by the voucher's branch (Branch) and party account
+                // Pendings are looked up by the voucher's branch (BranchId) and party account
                 // (AccountId).
-                _item1.PendingBranch = FCols.Branch.ToString();
+                _item1.PendingBranch = FCols.BranchId.ToString();
                 _item1.PendingBase = FCols.AccountId.ToString();
                 _item1.Key = FCols.Balance.ToString();
                 _item1.Condition = FConditions.GreaterThan.ToString();
@@ -257,7 +257,7 @@ namespace PelbeRio.ShowRoom
                 _sld._screenLevelPendingsList.Add(_item1);
 
                 TransPendingsData _item2 = new TransPendingsData(0);
-                _item2.PendingBranch = FCols.Branch.ToString();
+                _item2.PendingBranch = FCols.BranchId.ToString();
                 _item2.PendingBase = FCols.AccountId.ToString();
                 _item2.Key = FCols.Balance.ToString();
                 _item2.Condition = FConditions.LessThan.ToString();

@@ -188,7 +188,7 @@ namespace PelbeRio.ShowRoom
                 TransPendingsData _spData = new TransPendingsData(0);
 
                 // Pending quantities are grouped by branch and by NoType.
-                _spData.PendingBranch = FCols.Branch.ToString();
+                _spData.PendingBranch = FCols.BranchId.ToString();
                 _spData.PendingBase = FCols.NoType.ToString();
                 // The item key and the tracked value both come from the Body grid: ordered Qty per
                 // vehicle model.

@@ -241,7 +241,7 @@ namespace PelbeRio.ShowRoom
                 #region FIPendings
 
                 TransPendingsData pendingData_pr = new TransPendingsData(0);
-                pendingData_pr.PendingBranch = FCols.Branch.ToString();
+                pendingData_pr.PendingBranch = FCols.BranchId.ToString();
                 pendingData_pr.PendingBase = FCols.AccountId.ToString();
                 pendingData_pr.Key = FCols.Qty.ToString();
                 pendingData_pr.Condition = FConditions.Equalto.ToString();
@@ -258,7 +258,7 @@ namespace PelbeRio.ShowRoom
                 HfdVoucherEntryLevelFunctionality._screenLevelPendingsList.Add(pendingData_pr);
 
                 TransPendingsData pendingData_pw = new TransPendingsData(0);
-                pendingData_pw.PendingBranch = FCols.Branch.ToString();
+                pendingData_pw.PendingBranch = FCols.BranchId.ToString();
                 pendingData_pw.PendingBase = FCols.AccountId.ToString();
                 pendingData_pw.Key = FCols.Qty.ToString();
                 pendingData_pw.Condition = FConditions.NotEqualto.ToString();
@@ -359,15 +359,15 @@ namespace PelbeRio.ShowRoom
 
                 FTransStockLedgerData stockLedgerData_bref = new FTransStockLedgerData(0);
                 stockLedgerData_bref.BinId = FCols.BinId.ToString();
-                // Stock moves by InputQty, which is used both as the key and as the posted
+                // Stock moves by Qty, which is used both as the key and as the posted
                 // quantity for each vehicle line.
-                stockLedgerData_bref.Key = FCols.InputQty.ToString();
+                stockLedgerData_bref.Key = AutoSR_TransCols.Qty.ToString();
                 // The vehicle model column fills the barcode slot and the colour column fills the
                 // rack slot. Stock is therefore tracked per model and colour within the header
                 // bin.
                 stockLedgerData_bref.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
                 stockLedgerData_bref.BarcodeIdTabName = FTabs.Body.ToString(); ;
-                stockLedgerData_bref.OutputQty = FCols.InputQty.ToString();
+                stockLedgerData_bref.OutputQty = AutoSR_TransCols.Qty.ToString();
                 stockLedgerData_bref.OutputQtyTabName = FTabs.Body.ToString(); ;
                 stockLedgerData_bref.RackId = AutoSR_TransCols.VehicleColorId.ToString();
                 stockLedgerData_bref.RackIdTabName = FTabs.Body.ToString();

@@ -292,7 +292,7 @@ namespace PelbeRio.ShowRoom
                     // voucher as closed, and any other value records it as pending. Both must keep
                     // the same key and value columns so that exactly one of them matches.
                     TransPendingsData closedPending = new TransPendingsData();
-                    closedPending.PendingBranch = FCols.Branch.ToString();
+                    closedPending.PendingBranch = FCols.BranchId.ToString();
                     closedPending.PendingBase = FCols.AccountId.ToString();
                     closedPending.Key = FCols.Balance.ToString();
                     closedPending.Condition = FConditions.EqualTo.ToString();
@@ -302,7 +302,7 @@ namespace PelbeRio.ShowRoom
                     vpvList._screenLevelPendingsList.Add(closedPending);
 
                     TransPendingsData openPending = new TransPendingsData();
-                    openPending.PendingBranch = FCols.Branch.ToString();
+                    openPending.PendingBranch = FCols.BranchId.ToString();
                     openPending.PendingBase = FCols.AccountId.ToString();
                     openPending.Key = FCols.Balance.ToString();
                     openPending.Condition = FConditions.NotEqualTo.ToString();
@@ -408,14 +408,14 @@ namespace PelbeRio.ShowRoom
                     // changes which rows post stock.
                     stockLedger.ConditionValue = Convert.ToInt32(PendingType.Separate).ToString();
                     stockLedger.BinId = FCols.BinId.ToString();
-                    stockLedger.Key = FCols.BillQty.ToString();
+                    stockLedger.Key = AutoSR_TransCols.Qty.ToString();
                     // The vehicle model is posted in the barcode slot and the color in the rack
                     // slot, so stock is tracked per model and color.
                     stockLedger.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
                     stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                     stockLedger.RackId = AutoSR_TransCols.VehicleColorId.ToString();
                     stockLedger.RackIdTabName = FTabs.Body.ToString();
-                    stockLedger.InputQty = FCols.BillQty.ToString();
+                    stockLedger.InputQty = AutoSR_TransCols.Qty.ToString();
                     stockLedger.InputQtyTabName = FTabs.Body.ToString();
                     stockLedger.Rate = FCols.Rate.ToString();
                     stockLedger.RateTabName = FTabs.Body.ToString();
@@ -435,12 +435,12 @@ namespace PelbeRio.ShowRoom
                     FTransStockLedgerData stockLedger = new FTransStockLedgerData();
                     
                     stockLedger.BinId = FCols.BinId.ToString();
-                    stockLedger.Key = FCols.BillQty.ToString();
+                    stockLedger.Key = AutoSR_TransCols.Qty.ToString();
                     stockLedger.BarcodeId = AutoSR_TransCols.VehicleModelId.ToString();
                     stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                     stockLedger.RackId = AutoSR_TransCols.VehicleColorId.ToString();
                     stockLedger.RackIdTabName = FTabs.Body.ToString();
-                    stockLedger.InputQty = FCols.BillQty.ToString();
+                    stockLedger.InputQty = AutoSR_TransCols.Qty.ToString();
                     stockLedger.InputQtyTabName = FTabs.Body.ToString();
                     stockLedger.Rate = FCols.Rate.ToString();
                     stockLedger.RateTabName = FTabs.Body.ToString();

@@ -304,8 +304,8 @@ namespace PelbeRio.ShowRoom
                 // This entry and the next one share the same AccountId base and split on whether
                 // it equals "0". Each side has its own pending type, so an invoice with no account
                 // and one with an account look up different pendings. Both read the header's branch
-                // column, Branch.
-                spend1.PendingBranch = FCols.Branch.ToString();
+                // column, BranchId.
+                spend1.PendingBranch = FCols.BranchId.ToString();
                 spend1.PendingBase = FCols.AccountId.ToString();
                 spend1.Condition = FConditions.Equalto.ToString();
                 spend1.ConditionValue = "0";
@@ -314,7 +314,7 @@ namespace PelbeRio.ShowRoom
                 hfdSIPendings.address = configData.HfdList[0].address;
                 hfdSIPendings._screenLevelPendingsList.Add(spend1);
                 TransPendingsData spend2 = new TransPendingsData(0);
-                spend2.PendingBranch = FCols.Branch.ToString();
+                spend2.PendingBranch = FCols.BranchId.ToString();
                 spend2.PendingBase = FCols.AccountId.ToString();
                 spend2.Condition = FConditions.NotEqualto.ToString();
                 spend2.ConditionValue = "0";
@@ -325,7 +325,7 @@ namespace PelbeRio.ShowRoom
                 // This is the same zero and non-zero split as above, applied to the financer id.
                 // It links the outstanding FinancerAmount rather than a voucher number.
                 TransPendingsData hfdpend1 = new TransPendingsData(0);
-                hfdpend1.PendingBranch = FCols.Branch.ToString();
+                hfdpend1.PendingBranch = FCols.BranchId.ToString();
                 hfdpend1.PendingBase = AutoSR_TransCols.FinancerId.ToString();
                 hfdpend1.Condition = FConditions.Equalto.ToString();
                 hfdpend1.ConditionValue = "0";
@@ -334,7 +334,7 @@ namespace PelbeRio.ShowRoom
                 hfdSIPendings.address = configData.HfdList[0].address;
                 hfdSIPendings._screenLevelPendingsList.Add(hfdpend1);
                 TransPendingsData hfdpend2 = new TransPendingsData(0);
-                hfdpend2.PendingBranch = FCols.Branch.ToString();
+                hfdpend2.PendingBranch = FCols.BranchId.ToString();
                 hfdpend2.PendingBase = AutoSR_TransCols.FinancerId.ToString();
                 hfdpend2.Condition = FConditions.NotEqualto.ToString();
                 hfdpend2.ConditionValue = "0";
@@ -504,7 +504,7 @@ namespace PelbeRio.ShowRoom
             {
                 ScreenLevelFunctionalityData sd = new ScreenLevelFunctionalityData(0);
                 TransPendingsData pend = new TransPendingsData(0);
-                pend.PendingBranch = FCols.Branch.ToString();
+                pend.PendingBranch = FCols.BranchId.ToString();
                 pend.PendingBase = FCols.AccountId.ToString();
                 pend.PendingItem = AutoSR_TransCols.VehicleModelId.ToString();
                 pend.PendingItemAddress = FTabs.Body.ToString();

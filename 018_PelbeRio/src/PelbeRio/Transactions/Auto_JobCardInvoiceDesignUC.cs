@@ -449,18 +449,18 @@ namespace PelbeRio.Transactions
                     ledgerDataStocks.Key = AutoScreenConfigData.GetTransactionQtyType(configData);
 
                     #endregion
-                    ledgerDataStocks.BarcodeId = FCols.L1.ToString();
+                    ledgerDataStocks.BarcodeId = FCols.ProductId.ToString();
                     ledgerDataStocks.BarcodeIdTabName = FTabs.Body.ToString();
-                    ledgerDataStocks.OutputQty = FCols.P1.ToString();
+                    ledgerDataStocks.OutputQty = FCols.Qty.ToString();
                     ledgerDataStocks.OutputQtyTabName = FTabs.Body.ToString();
                     // The stock entry is addressed to the Products grid, so labour rows never
                     // produce stock movements.
                     stockLevel.address = FTabs.Body.ToString();
-                    ledgerDataStocks.BinId = FCols.StorageBinId.ToString();
+                    ledgerDataStocks.BinId = FCols.BinId.ToString();
                     ledgerDataStocks.TabId = StockLedgerTabIds.Sale.ToString();
-                    // R4 is the rate posted with each stock movement, and it is read from the
+                    // ProductRate is the rate posted with each stock movement, and it is read from the
                     // Products grid.
-                    ledgerDataStocks.Rate = FCols.R4.ToString();
+                    ledgerDataStocks.Rate = FCols.ProductRate.ToString();
                     ledgerDataStocks.RateTabName = FTabs.Body.ToString();
                     stockLevel._screenLevelStockLedgerList.Add(ledgerDataStocks);
                     #endregion

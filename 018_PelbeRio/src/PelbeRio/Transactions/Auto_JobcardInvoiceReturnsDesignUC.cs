@@ -395,9 +395,9 @@ namespace PelbeRio.Transactions
                 stockLedgerdata.ConditionValue = System.Convert.ToInt32(PendingType.RetailSales).ToString();
                 // The quantity direction comes from the screen configuration, not from this class.
                 stockLedgerdata.Key = new AutoScreenConfigData().GetTransactionQtyType(configData);
-                stockLedgerdata.BarcodeId = FCols.BarcodeId.ToString();
+                stockLedgerdata.BarcodeId = FCols.ProductId.ToString();
                 stockLedgerdata.BarcodeIdTabName = FTabs.Body.ToString();
-                stockLedgerdata.InputQty = FCols.ProductInQty.ToString();
+                stockLedgerdata.InputQty = FCols.Qty.ToString();
                 stockLedgerdata.InputQtyTabName = FTabs.Body.ToString();
                 bodyLevelFunctionalityData.address = FTabs.Body.ToString();
 

@@ -212,8 +212,8 @@ namespace PelbeRio.Transactions
                 {
                     address = FTabs.Body.ToString()
                 };
-                // Each grid line posts its Qty as output from the bin given by BinAddressId, at
-                // the line Rate; the ledger key is derived from configData.
+                // Each grid line posts its Qty as output from the header's bin, BinId, at the
+                // line's ProductRate; the ledger key is derived from configData.
                 FTransStockLedgerData fTransStockLedgerData = new FTransStockLedgerData(0);
                 AutoScreenConfigData aTSD = new AutoScreenConfigData();
                 fTransStockLedgerData.Key = aTSD.GetTransactionQtyType(configData);
@@ -224,9 +224,9 @@ namespace PelbeRio.Transactions
                 // The address is already set in the initializer above; assigning it again leaves
                 // it unchanged.
                 _screenLevelData.address = FTabs.Body.ToString();
-                fTransStockLedgerData.BinId = FCols.BinAddressId.ToString();
+                fTransStockLedgerData.BinId = FCols.BinId.ToString();
                 fTransStockLedgerData.TabId = StockLedgerTabIds.H6.ToString();
-                fTransStockLedgerData.Rate = FCols.Rate.ToString();
+                fTransStockLedgerData.Rate = FCols.ProductRate.ToString();
                 fTransStockLedgerData.RateTabName = FTabs.Body.ToString();
                 _screenLevelData._screenLevelStockLedgerList.Add(fTransStockLedgerData);
                 functionalityList.Add(_screenLevelData);

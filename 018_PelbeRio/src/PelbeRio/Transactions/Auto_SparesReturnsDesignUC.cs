@@ -205,16 +205,16 @@ namespace PelbeRio.Transactions
                 // stock posting depends on configData and is not fixed here.
                 transDataRowWise.Key = screenConfiguration.GetTransactionQtyType(configData);
 
-                // Each Body row posts its barcode, product quantity and rate, using the row's
+                // Each Body row posts its product, quantity and rate, using the header's
                 // storage bin and the main ledger tab.
-                transDataRowWise.BarcodeId = FCols.BarCode.ToString();
+                transDataRowWise.BarcodeId = FCols.ProductId.ToString();
                 transDataRowWise.BarcodeIdTabName = FTabs.Body.ToString();
-                transDataRowWise.InputQty = FCols.ProductQty.ToString();
+                transDataRowWise.InputQty = FCols.Qty.ToString();
                 transDataRowWise.InputQtyTabName = FTabs.Body.ToString();
                 data.address = FTabs.Body.ToString();
-                transDataRowWise.BinId = FCols.StorageBinId.ToString();
+                transDataRowWise.BinId = FCols.BinId.ToString();
                 transDataRowWise.TabId = StockLedgerTabIds.Main.ToString();
-                transDataRowWise.Rate = FCols.ProductsRate.ToString();
+                transDataRowWise.Rate = FCols.ProductRate.ToString();
                 transDataRowWise.RateTabName = FTabs.Body.ToString();
                 data._screenLevelStockLedgerList.Add(transDataRowWise);
 

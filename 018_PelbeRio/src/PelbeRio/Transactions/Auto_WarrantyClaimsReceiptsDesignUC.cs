@@ -129,14 +129,14 @@ namespace PelbeRio.Transactions
                 ScreenLevelFunctionalityData ssfData = new ScreenLevelFunctionalityData(0);
                 FTransStockLedgerData keyId = new FTransStockLedgerData(0);
                 keyId.Key = new AutoScreenConfigData().GetTransactionQtyType(configData);
-                keyId.BarcodeId = FCols.BarcodeId.ToString();
+                keyId.BarcodeId = FCols.ProductId.ToString();
                 keyId.BarcodeIdTabName = FTabs.Body.ToString();
-                keyId.InputQty = FCols.InputQty.ToString();
+                keyId.InputQty = FCols.Qty.ToString();
                 keyId.InputQtyTabName = FTabs.Body.ToString();
                 ssfData.address = FTabs.Body.ToString();
                 keyId.BinId = FCols.BinId.ToString();
                 keyId.TabId = StockLedgerTabIds.Products.ToString();
-                keyId.Rate = FCols.Rate.ToString();
+                keyId.Rate = FCols.ProductRate.ToString();
                 keyId.RateTabName = FTabs.Body.ToString();
                 ssfData._screenLevelStockLedgerList.Add(keyId);
 

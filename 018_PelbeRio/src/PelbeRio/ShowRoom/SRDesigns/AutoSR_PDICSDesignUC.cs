@@ -160,7 +160,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
                 // For: Pending Update
                 ScreenLevelFunctionalityData config = new ScreenLevelFunctionalityData(0);
                 TransPendingsData pendingsConfig = new TransPendingsData(0);
-                pendingsConfig.PendingBranch = FCols.Branch.ToString();
+                pendingsConfig.PendingBranch = FCols.BranchId.ToString();
                 pendingsConfig.PendingBase = FCols.AccountId.ToString();
                 // Pendings are counted per branch, account and product, and each row's quantity
                 // reduces the warranty claim send pending; the account comes from the header,

@@ -142,7 +142,7 @@ namespace PelbeRio.ShowRoom.SRDesigns
 
                     ScreenLevelFunctionalityData config = new ScreenLevelFunctionalityData(0);
                     TransPendingsData pendingsConfig = new TransPendingsData(0);
-                    pendingsConfig.PendingBranch = FCols.Branch.ToString();
+                    pendingsConfig.PendingBranch = FCols.BranchId.ToString();
                     // Pendings are keyed by job card rather than by account, so each saved row
                     // reduces the home inspection job card pending for that branch, job card and
                     // product by its quantity.

@@ -226,12 +226,12 @@ namespace PelbeRio.ShowRoom.SRDesigns
             {
                 var sLData = new ScreenLevelFunctionalityData(0);
                 // A pending transfer order is tracked per vehicle model and quantity against the
-                // ToBranchId column. The branch is the header's Branch column; the base points at
+                // ToBranchId column. The branch is the header's BranchId column; the base points at
                 // header column Tab6C15, so moving or adding a header field may change which field
                 // this name refers to.
                 var _pendings = new TransPendingsData(0)
                 {
-                    PendingBranch = FCols.Branch.ToString(),
+                    PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.Tab6C15.ToString(),
                     PendingItem = AutoSR_TransCols.VehicleModelId.ToString(),
                     PendingItemAddress = FTabs.Body.ToString(),

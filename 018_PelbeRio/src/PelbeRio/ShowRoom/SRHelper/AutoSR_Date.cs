@@ -46,7 +46,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.Branch.ToString(),
+                ColumnName = FCols.BranchId.ToString(),
                 Caption = "Branch",
                 DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
