@@ -18,7 +18,8 @@ namespace Tests.PelbeRio
     /// builder takes them (a body rule by an address starting with "B", its grid by that address)
     /// from the grid the invoice screen reads (GetBFD Body). Mono can't build the design's
     /// groups (HFD builds a DevExpress flyout over a WPF popup, BFD a DevExpress grid over a WPF
-    /// DataGrid), so the screen holds the grid where the screen reads it.
+    /// DataGrid), so the screen holds the grid where the screen reads it. The rows hold the
+    /// grid's columns under their column classes' names (FMCGBatchNo's BatchId, FMCGCQty's CaseQty ...).
     /// </summary>
     public class FMCGTabAddressTests
     {
@@ -41,6 +42,23 @@ namespace Tests.PelbeRio
 
             Assert.Contains("Insert into dbo.FMCGStockLedger(TransId,Row,PRow,BatchId,InputCaseQty,InputPieceQty,OutputCaseQty,OutputPieceQty,InputCaseFreeQty,InputPieceFreeQty,"
                 + $"OutputCaseFreeQty,OutputPieceFreeQty,CaseRate,PieceRate,TabId,BinId) Values(7,1,1,9,0,0,2,3,0,0,0,0,0,0,{(int)StockLedgerTabIds.Sales},4)", query);
+        }
+
+        [Fact]
+        public void An_invoice_against_a_challan_posts_its_rows_batch_cases_and_case_rate_from_the_grid_columns()
+        {
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
+            {
+                Row(Number(FCols.RowNo, 1), Master(FMCGCols.BatchId, 9), Amount(FMCGCols.TotalQty, 27), Amount(FMCGCols.CaseQty, 2), Amount(FMCGCols.CaseRate, 5))
+            };
+            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
+            var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG), MenuItemId = (int)MenuItemId.SalesInvoiceAgainstDeliveryChallan };
+
+            List<ScreenLevelFunctionalityData> rules = new FMCGSIDesign(null, fmData).Functionality(screen);
+            string query = new LandevelQueryHelper().StockLedgerQueryPreparation(7, screen, Row(Master(FCols.BinId, 4)), fmData, rules);
+
+            Assert.Contains($"Values(7,1,1,9,0,0,2,0,0,0,0,0,5,0,{(int)StockLedgerTabIds.Sales},4)", query);
         }
     }
 }
