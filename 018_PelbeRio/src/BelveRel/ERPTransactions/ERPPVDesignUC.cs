@@ -421,8 +421,8 @@ namespace BelveRel.ERPTransactions
                     FTransLedgerData fl1 = new FTransLedgerData(0);
                     fl1.Key = FCols.Credit.ToString();
                     fl1.Date = FCols.Date.ToString();
-                    fl1.BranchId = FCols.Branch.ToString();
-                    fl1.AccountId = FCols.Account.ToString();
+                    fl1.BranchId = FCols.BranchId.ToString();
+                    fl1.AccountId = FCols.AccountId.ToString();
                     fl1.ContraAccountId = FCols.PaymentAccount.ToString();
                     fl1.PryContraAccId = FCols.Party.ToString();
                     fl1.Credit = FCols.Credit.ToString();
@@ -434,8 +434,8 @@ namespace BelveRel.ERPTransactions
                     FTransLedgerData fl2 = new FTransLedgerData(0);
                     fl2.Key = FCols.PaymentCharges.ToString();
                     fl2.Date = FCols.Date.ToString();
-                    fl2.BranchId = FCols.Branch.ToString();
-                    fl2.AccountId = FCols.Account.ToString();
+                    fl2.BranchId = FCols.BranchId.ToString();
+                    fl2.AccountId = FCols.AccountId.ToString();
                     fl2.ContraAccountId = FCols.ContraAccountId.ToString();
                     fl2.PryContraAccId = FCols.Party.ToString();
                     fl2.Credit = FCols.PaymentCharges.ToString();
@@ -445,8 +445,8 @@ namespace BelveRel.ERPTransactions
                     FTransLedgerData fl4 = new FTransLedgerData(0);
                     fl4.Key = FCols.PaymentCGST.ToString();
                     fl4.Date = FCols.Date.ToString();
-                    fl4.BranchId = FCols.Branch.ToString();
-                    fl4.AccountId = FCols.Account.ToString();
+                    fl4.BranchId = FCols.BranchId.ToString();
+                    fl4.AccountId = FCols.AccountId.ToString();
                     fl4.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                     fl4.PryContraAccId = FCols.Party.ToString();
                     fl4.Credit = FCols.PaymentCGST.ToString();
@@ -456,8 +456,8 @@ namespace BelveRel.ERPTransactions
                     FTransLedgerData fl5 = new FTransLedgerData(0);
                     fl5.Key = FCols.PaySGST.ToString();
                     fl5.Date = FCols.Date.ToString();
-                    fl5.BranchId = FCols.Branch.ToString();
-                    fl5.AccountId = FCols.Account.ToString();
+                    fl5.BranchId = FCols.BranchId.ToString();
+                    fl5.AccountId = FCols.AccountId.ToString();
                     fl5.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                     fl5.PryContraAccId = FCols.Party.ToString();
                     fl5.Credit = FCols.PaySGST.ToString();
@@ -467,8 +467,8 @@ namespace BelveRel.ERPTransactions
                     FTransLedgerData fl6 = new FTransLedgerData(0);
                     fl6.Key = FCols.PayIGST.ToString();
                     fl6.Date = FCols.Date.ToString();
-                    fl6.BranchId = FCols.Branch.ToString();
-                    fl6.AccountId = FCols.Account.ToString();
+                    fl6.BranchId = FCols.BranchId.ToString();
+                    fl6.AccountId = FCols.AccountId.ToString();
                     fl6.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                     fl6.PryContraAccId = FCols.Party.ToString();
                     fl6.Credit = FCols.PayIGST.ToString();
@@ -510,7 +510,7 @@ namespace BelveRel.ERPTransactions
                     fl.TabId = StockLedgerTabIds.BarcodeSalesReturned.ToString();
                     fl.RackId = ERPTransCols.RackId.ToString();
                     fl.RackIdTabName = FTabs.B1.ToString();
-                    fl.Rate = FCols.Rate.ToString();
+                    fl.Rate = FCols.RATE.ToString();
                     fl.RateTabName = FTabs.B1.ToString();
                     // This branch writes stock-ledger entries and also asks for stock-valuation
                     // postings.
@@ -533,7 +533,7 @@ namespace BelveRel.ERPTransactions
                     fl.Key = FCols.Qty.ToString();
                     fl.BarcodeId = FCols.BarCode.ToString();
                     fl.BarcodeIdTabName = FTabs.B1.ToString();
-                    fl.Rate = FCols.Rate.ToString();
+                    fl.Rate = FCols.RATE.ToString();
                     fl.RateTabName = FTabs.B1.ToString();
                     fl.InputQty = FCols.Qty.ToString();
                     fl.InputQtyTabName = FTabs.B1.ToString();

@@ -586,7 +586,7 @@ namespace BelveRel.ERPTransactions
                 cStockData.address = Enums.FTabs.B1.ToString();
                 // In normal mode the grid feeds the stock ledger. The rule is conditional: it
                 // applies when PendingTypeId equals the POS-bill-against-delivery-list pending type. The
-                // quantity comes from Qty and the rate from Rate.
+                // quantity comes from MainUnitQty and the rate from RATE.
                 if (siAginstDLmenuItemId == 0)
                 {
                     FTransStockLedgerData cStockInputData = new FTransStockLedgerData(0);
@@ -596,14 +596,14 @@ namespace BelveRel.ERPTransactions
                     cStockInputData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                     cStockInputData.BinId = Enums.FCols.BinId.ToString();
                     cStockInputData.BarcodeList = Enums.FCols.BarcodesList.ToString();
-                    cStockInputData.Key = Enums.FCols.Qty.ToString();
+                    cStockInputData.Key = Enums.FCols.MainUnitQty.ToString();
                     cStockInputData.BarcodeId = Enums.FCols.ProductId.ToString();
                     cStockInputData.BarcodeIdTabName = Enums.FTabs.B1.ToString();
-                    cStockInputData.OutputQty = Enums.FCols.Qty.ToString();
+                    cStockInputData.OutputQty = Enums.FCols.MainUnitQty.ToString();
                     cStockInputData.OutputQtyTabName = Enums.FTabs.B1.ToString();
                     cStockInputData.RackId = ERPTransCols.RackId.ToString();
                     cStockInputData.RackIdTabName = Enums.FTabs.B1.ToString();
-                    cStockInputData.Rate = Enums.FCols.Rate.ToString();
+                    cStockInputData.Rate = Enums.FCols.RATE.ToString();
                     cStockInputData.RateTabName = Enums.FTabs.B1.ToString();
                     cStockInputData.TabId = Enums.StockLedgerTabIds.ProductsTable.ToString();
                     cStockData.address = Enums.FTabs.B1.ToString();
@@ -616,12 +616,12 @@ namespace BelveRel.ERPTransactions
                     cStockInputData1.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                     cStockInputData1.BinId = Enums.FCols.BinId.ToString();
                     cStockInputData1.BarcodeList = Enums.FCols.BarcodesList.ToString();
-                    cStockInputData1.Key = Enums.FCols.Qty.ToString();
+                    cStockInputData1.Key = Enums.FCols.MainUnitQty.ToString();
                     cStockInputData1.BarcodeId = Enums.FCols.ProductId.ToString();
                     cStockInputData1.BarcodeIdTabName = Enums.FTabs.B1.ToString();
-                    cStockInputData1.Rate = Enums.FCols.Rate.ToString();
+                    cStockInputData1.Rate = Enums.FCols.RATE.ToString();
                     cStockInputData1.RateTabName = Enums.FTabs.B1.ToString();
-                    cStockInputData1.OutputQty = Enums.FCols.Qty.ToString();
+                    cStockInputData1.OutputQty = Enums.FCols.MainUnitQty.ToString();
                     cStockInputData1.OutputQtyTabName = Enums.FTabs.B1.ToString();
                     cStockInputData1.TabId = Enums.StockLedgerTabIds.ProductsTable.ToString();
                     cStockInputData1.RackId = ERPTransCols.RackId.ToString();

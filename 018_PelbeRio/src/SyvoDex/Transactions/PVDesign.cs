@@ -393,7 +393,7 @@ namespace SyvoDex.Transactions
                 // The AP VAT register credits the VAT amount against the VAT input account. This
                 // entry is added to the result list last, after the control account.
                 var TVRLData = new FTransLedgerData(0);
-                TVRLData.Key = FCols._VATAmount.ToString(); TVRLData.Date = FCols._Date.ToString(); TVRLData.BranchId = FCols._Branch.ToString();
+                TVRLData.Key = FCols._VATAmount.ToString(); TVRLData.Date = FCols._Date.ToString(); TVRLData.BranchId = FCols.BranchId.ToString();
                 TVRLData.AccountId = FCols.AccountId.ToString(); TVRLData.ContraAccountId = FCols._VATInAccountId.ToString();
                 TVRLData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TVRLData.Credit = FCols._VATAmount.ToString();
@@ -406,7 +406,7 @@ namespace SyvoDex.Transactions
                 // The CGST, SGST and IGST registers each credit their own tax amount column to a
                 // tax register tab, keyed by date, branch and party.
                 var TCGSTRLData = new FTransLedgerData(0);
-                TCGSTRLData.Key = AccERPColNames.CGSTAmount.ToString(); TCGSTRLData.Date = FCols._Date.ToString(); TCGSTRLData.BranchId = FCols._Branch.ToString();
+                TCGSTRLData.Key = AccERPColNames.CGSTAmount.ToString(); TCGSTRLData.Date = FCols._Date.ToString(); TCGSTRLData.BranchId = FCols.BranchId.ToString();
                 TCGSTRLData.AccountId = FCols.AccountId.ToString(); TCGSTRLData.ContraAccountId = AccERPColNames.ContraAccId.ToString();
                 TCGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TCGSTRLData.Credit = AccERPColNames.CGSTAmount.ToString();
@@ -418,7 +418,7 @@ namespace SyvoDex.Transactions
                 //3:SGST Register
                 var SLSGSTRLData = new ScreenLevelFunctionalityData(0);
                 var TSGSTRLData = new FTransLedgerData(0);
-                TSGSTRLData.Key = AccERPColNames.SGSTAmount.ToString(); TSGSTRLData.Date = FCols._Date.ToString(); TSGSTRLData.BranchId = FCols._Branch.ToString();
+                TSGSTRLData.Key = AccERPColNames.SGSTAmount.ToString(); TSGSTRLData.Date = FCols._Date.ToString(); TSGSTRLData.BranchId = FCols.BranchId.ToString();
                 TSGSTRLData.AccountId = FCols.AccountId.ToString(); TSGSTRLData.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 TSGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TSGSTRLData.Credit = AccERPColNames.SGSTAmount.ToString();
@@ -430,7 +430,7 @@ namespace SyvoDex.Transactions
                 //4:IGST Register
                 var SLIGSTRLData = new ScreenLevelFunctionalityData(0);
                 var TIGSTRLData = new FTransLedgerData(0);
-                TIGSTRLData.Key = AccERPColNames.IGSTAmount.ToString(); TIGSTRLData.Date = FCols._Date.ToString(); TIGSTRLData.BranchId = FCols._Branch.ToString();
+                TIGSTRLData.Key = AccERPColNames.IGSTAmount.ToString(); TIGSTRLData.Date = FCols._Date.ToString(); TIGSTRLData.BranchId = FCols.BranchId.ToString();
                 TIGSTRLData.AccountId = FCols.AccountId.ToString(); TIGSTRLData.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 TIGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TIGSTRLData.Credit = AccERPColNames.IGSTAmount.ToString();
@@ -445,7 +445,7 @@ namespace SyvoDex.Transactions
                 // The party control account is credited with the Credit column against the contra
                 // account. This is the payable side of the voucher.
                 var TControlACData = new FTransLedgerData(0);
-                TControlACData.Key = FCols._Credit.ToString(); TControlACData.Date = FCols._Date.ToString(); TControlACData.BranchId = FCols._Branch.ToString();
+                TControlACData.Key = FCols._Credit.ToString(); TControlACData.Date = FCols._Date.ToString(); TControlACData.BranchId = FCols.BranchId.ToString();
                 TControlACData.AccountId = FCols.AccountId.ToString(); TControlACData.ContraAccountId = FCols.ContraAccountId.ToString();
                 TControlACData.PryContraAccId = FCols.ContraAccountId.ToString();
                 TControlACData.Credit = FCols._Credit.ToString();
@@ -471,9 +471,9 @@ namespace SyvoDex.Transactions
                     slSL.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                     slSL.BarcodeId = FCols._Barcode.ToString(); slSL.BarcodeIdTabName = FTabs.Body.ToString();
                     slSL.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slSL.InputQtyTabName = FTabs.Body.ToString();
-                    slSL.BinId = FCols._BinId.ToString();
+                    slSL.BinId = FCols.FStorageBinId.ToString();
                     slSL.TabId = StockLedgerTabIds._StockLedger.ToString();
-                    slSL.Rate = FCols._Rate.ToString(); slSL.RateTabName = FTabs.Body.ToString();
+                    slSL.Rate = FCols.RATE.ToString(); slSL.RateTabName = FTabs.Body.ToString();
                     slSL.RequiredStockValuationPostings = true;
                     screenLevelFunctionalitySL._screenLevelStockLedgerList.Add(slSL);
                     screenLevelFunctionalitySL.address = FTabs.Body.ToString();
@@ -486,9 +486,9 @@ namespace SyvoDex.Transactions
                     var slSV = new FTransStockLedgerData(0);
                     slSV.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                     slSV.BarcodeId = FCols._Barcode.ToString(); slSV.BarcodeIdTabName = FTabs.Body.ToString();
-                    slSV.Rate = FCols._Rate.ToString(); slSV.RateTabName = FTabs.Body.ToString();
+                    slSV.Rate = FCols.RATE.ToString(); slSV.RateTabName = FTabs.Body.ToString();
                     slSV.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slSV.InputQtyTabName = FTabs.Body.ToString();
-                    slSV.BinId = FCols._BinId.ToString();
+                    slSV.BinId = FCols.FStorageBinId.ToString();
                     slSV.TabId = StockLedgerTabIds._StockLedger.ToString();
                     screenLevelFunctionalitySV._screenLevelStockValuationList.Add(slSV);
                     //END STOCK VALUATION //

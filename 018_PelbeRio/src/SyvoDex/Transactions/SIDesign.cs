@@ -700,9 +700,9 @@ namespace SyvoDex.Transactions
                     StockLedger.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                     StockLedger.OutputQtyTabName = FTabs.Body.ToString();
                     SLvlFunSLed.address = FTabs.Body.ToString();
-                    StockLedger.BinId = FCols.BinId.ToString();
+                    StockLedger.BinId = FCols.FStorageBinId.ToString();
                     StockLedger.TabId = StockLedgerTabIds.Sales.ToString();
-                    StockLedger.Rate = FCols.Rate.ToString();
+                    StockLedger.Rate = FCols.RATE.ToString();
                     StockLedger.RateTabName = FTabs.Body.ToString();
 
                     SLvlFunSLed._screenLevelStockLedgerList.Add(StockLedger);

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Runtime.Serialization;
+using BelveRel.ERPTransactions;
+using CalroVio.Enums;
+using CalveRel.Constants;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+using SyvoDex.Transactions;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// The ERP sales invoice's and the accounting ERP purchase voucher's stock rules, and the ERP
+    /// voucher's ledger rules, read their columns under the names the designs' column classes give
+    /// them (Mono can't build the designs' groups: header and rows hold the column classes' names).
+    /// </summary>
+    public class ERPStockRulesTests
+    {
+        private static BFD Grid(string address, params FTransDynamicData[] rows)
+        {
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>(rows);
+            return new BFD { address = address, dgBody = grid, bodyColsList = new List<TransColumnPropertiesData>() };
+        }
+
+        [Fact]
+        public void Invoice_and_voucher_rows_post_their_grids_quantity_rate_and_the_headers_bin_branch_and_party()
+        {
+            var queries = new LandevelQueryHelper();
+            FTransDynamicData siRow = Row(Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4), Amount(new global::TellaDex.Helpers.FIRate(2, "B1").colData.ColumnName, 25));
+            var si = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), siRow) } };
+            FTransStockLedgerData sl = new ERPSIDesign(null, new LandevelMenuItemData()).Functionality(si).SelectMany(x => x._screenLevelStockLedgerList).Single();
+            Assert.Equal((4m, 4m, 25m), (siRow.GetDecimalTValue(sl.Key), queries.GetOutputQty(sl, si._headerData, siRow), queries.GetRate(sl, si._headerData, siRow)));
+
+            FTransDynamicData pvHeader = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H0").colData.ColumnName, 2), Master(new global::TellaDex.Helpers.FIAccount(2, "H0", true, 0).colData.ColumnName, 5));
+            var pv = new FTransFeaturesData { _headerData = pvHeader, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD>() };
+            Assert.All(new ERPPVDesignUC(null, new LandevelMenuItemData()).Functionality(pv).SelectMany(x => x._screenLevelLedgerList),
+                x => Assert.Equal((2L, 5L), (pvHeader.GetCMDTValue(x.BranchId).Id, queries.GetLedgerAccount(x, pvHeader, null))));
+
+            FTransDynamicData accRow = Row(Amount(FCols.Qty, 3), Amount(new global::TellaDex.Helpers.FIRate(1, "Body").colData.ColumnName, 40), Amount(FCols._VoucherTypeBasedOn, (int)PendingType._eMaterialReceipt));
+            var acc = new FTransFeaturesData { _headerData = Row(Master(new AccStorageBin(1, "H0").colData.ColumnName, 9)), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), accRow) }, _editTransDetails = new EditTransDetails() };
+            List<ScreenLevelFunctionalityData> rules = new PVDesign(null, new LandevelMenuItemData()).Functionality(acc);
+            Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,0,3,0,{(int)StockLedgerTabIds._StockLedger},9,40)",
+                queries.StockLedgerQueryPreparation(15, acc, acc._headerData, new LandevelMenuItemData { Module = "FI Accounting" }, rules).Trim().Split('\n')[0].Trim());
+        }
+    }
+}
