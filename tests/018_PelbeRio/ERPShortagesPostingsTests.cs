@@ -27,7 +27,7 @@ namespace Tests.PelbeRio
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
             {
-                Row(Amount(FCols.ActualQty, 5), Master(FCols.Product, 11), Master(ERPTransCols.RackId, 7))
+                Row(Amount(FCols.MainUnitQty, 5), Master(FCols.Product, 11), Master(ERPTransCols.RackId, 7))
             };
             var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } } };
             LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
@@ -38,7 +38,7 @@ namespace Tests.PelbeRio
             var queries = new LandevelQueryHelper();
             var lines = body._screenLevelStockLedgerList.Select(x => (queries.GetBinId(x, header, row), queries.GetRackId(x, header, row), queries.GetBarcodeId(x, header, row), x.OutputQty)).ToArray();
 
-            Assert.Equal(new[] { (3L, 7L, 11L, FCols.ActualQty.ToString()) }, lines);
+            Assert.Equal(new[] { (3L, 7L, 11L, FCols.MainUnitQty.ToString()) }, lines);
         }
     }
 }

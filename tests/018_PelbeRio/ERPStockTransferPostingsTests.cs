@@ -26,7 +26,7 @@ namespace Tests.PelbeRio
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
             {
-                Row(Amount(FCols.Quantity, 5), Master(FCols.MasterBarcode, 11), Master(ERPTransCols.FromRackId, 7), Master(ERPTransCols.RackId, 8))
+                Row(Amount(FCols.MainUnitQty, 5), Master(FCols.MasterBarcode, 11), Master(ERPTransCols.FromRackId, 7), Master(ERPTransCols.RackId, 8))
             };
             var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } } };
             FTransDynamicData header = Row(Master(ERPTransCols.BinId, 3), Master(ERPTransCols.ToBinId, 4));
@@ -36,7 +36,7 @@ namespace Tests.PelbeRio
             var queries = new LandevelQueryHelper();
             var lines = body._screenLevelStockLedgerList.Select(x => (queries.GetBinId(x, header, row), queries.GetRackId(x, header, row), queries.GetBarcodeId(x, header, row), x.OutputQty, x.InputQty)).ToArray();
 
-            Assert.Equal(new[] { (3L, 7L, 11L, FCols.Quantity.ToString(), ""), (4L, 8L, 11L, "", FCols.Quantity.ToString()) }, lines);
+            Assert.Equal(new[] { (3L, 7L, 11L, FCols.MainUnitQty.ToString(), ""), (4L, 8L, 11L, "", FCols.MainUnitQty.ToString()) }, lines);
         }
     }
 }

@@ -259,16 +259,16 @@ namespace BelveRel.ERPTransactions
                 FTStockLedgerData.BinId = FCols.BinId.ToString();
                 // Quantity is both the key and the input quantity, and barcode, quantity, rack and
                 // rate are all read from the same grid tab.
-                FTStockLedgerData.Key = FCols.Qty.ToString();
+                FTStockLedgerData.Key = FCols.MainUnitQty.ToString();
                 FTStockLedgerData.BarcodeId = FCols.Barcode.ToString();
                 FTStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
-                FTStockLedgerData.InputQty = FCols.Qty.ToString();
+                FTStockLedgerData.InputQty = FCols.MainUnitQty.ToString();
                 FTStockLedgerData.InputQtyTabName = FTabs.B1.ToString();
                 FTStockLedgerData.TabId = CalroVio.Enums.StockLedgerTabIds.GridTab.ToString();
 
                 FTStockLedgerData.RackId = ERPTransCols.RackId.ToString();
                 FTStockLedgerData.RackIdTabName = FTabs.B1.ToString();
-                FTStockLedgerData.Rate = FCols.Rate.ToString();
+                FTStockLedgerData.Rate = FCols.RATE.ToString();
                 FTStockLedgerData.RateTabName = FTabs.B1.ToString();
 
                 gridTabFunclty._screenLevelStockLedgerList.Add(FTStockLedgerData);

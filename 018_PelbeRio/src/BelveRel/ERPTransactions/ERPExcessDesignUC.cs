@@ -178,12 +178,12 @@ namespace BelveRel.ERPTransactions
 
                 FTStockLedgerData.RackId = ERPTransCols.RackId.ToString();
                 FTStockLedgerData.RackIdTabName = FTabs.B1.ToString();
-                FTStockLedgerData.Key = FCols.Qty.ToString();
+                FTStockLedgerData.Key = FCols.MainUnitQty.ToString();
                 FTStockLedgerData.BarcodeId = FCols.Barcode.ToString();
                 FTStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
-                FTStockLedgerData.InputQty = FCols.Qty.ToString();
+                FTStockLedgerData.InputQty = FCols.MainUnitQty.ToString();
                 FTStockLedgerData.InputQtyTabName = FTabs.B1.ToString();
-                FTStockLedgerData.Rate = FCols.Rate.ToString();
+                FTStockLedgerData.Rate = FCols.RATE.ToString();
                 FTStockLedgerData.RateTabName = FTabs.B1.ToString();
                 FTStockLedgerData.TabId = CalroVio.Enums.StockLedgerTabIds.GridTab.ToString();
 

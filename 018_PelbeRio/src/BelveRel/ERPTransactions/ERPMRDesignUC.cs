@@ -313,7 +313,7 @@ namespace BelveRel.ERPTransactions
                 fTrnSL.InputQty = FCols.Qty.ToString();
                 fTrnSL.InputQtyTabName = FTabs.B1.ToString();
                 fTrnSL.TabId = StockLedgerTabIds.PBBase.ToString();
-                fTrnSL.Rate = FCols.Rate.ToString();
+                fTrnSL.Rate = FCols.RATE.ToString();
                 fTrnSL.RateTabName = FTabs.B1.ToString();
                 // Without this flag only quantities post to the stock ledger, with no valuation
                 // entries.

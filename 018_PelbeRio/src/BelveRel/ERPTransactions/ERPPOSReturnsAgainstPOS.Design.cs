@@ -405,7 +405,7 @@ namespace BelveRel.ERPTransactions
                 tsTrans1.BarcodeIdTabName = FTabs.B1.ToString();
                 tsTrans1.InputQty = FCols.Qty.ToString();
                 tsTrans1.InputQtyTabName = FTabs.B1.ToString();
-                tsTrans1.Rate = FCols.Rate.ToString();
+                tsTrans1.Rate = FCols.RATE.ToString();
                 tsTrans1.RateTabName = FTabs.B1.ToString();
                 // The stock ledger tab id used for this entry is Sale.
                 tsTrans1.TabId = StockLedgerTabIds.Sale.ToString();

@@ -393,21 +393,21 @@ namespace BelveRel.ERPTransactions
                 stockLedger.TransBarcodeType = hlpr.GetERPTransBarcodeTypes(_fmData);
                 // The bin is named without a tab, unlike barcode, rack and rate, which are all
                 // read from the B1 product grid.
-                stockLedger.BinId = CalroVio.Enums.FCols.FStorageBin.ToString();
+                stockLedger.BinId = ERPTransCols.BinId.ToString();
                 // Quantity is both the key and the output quantity, so returned stock is recorded
                 // as leaving inventory for the product grid rows.
-                stockLedger.Key = CalroVio.Enums.FCols.FQty.ToString();
+                stockLedger.Key = CalroVio.Enums.FCols.MainUnitQty.ToString();
 
                 stockLedger.BarcodeId = CalroVio.Enums.FCols.FBarcodesId.ToString();
                 stockLedger.BarcodeIdTabName = CalroVio.Enums.FTabs.B1.ToString();
 
-                stockLedger.OutputQty = CalroVio.Enums.FCols.FQty.ToString();
+                stockLedger.OutputQty = CalroVio.Enums.FCols.MainUnitQty.ToString();
                 stockLedger.OutputQtyTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.RackId = ERPTransCols.RackId.ToString();
                 stockLedger.RackIdTabName = CalroVio.Enums.FTabs.B1.ToString();
 
-                stockLedger.Rate = CalroVio.Enums.FCols.FRate.ToString();
+                stockLedger.Rate = CalroVio.Enums.FCols.RATE.ToString();
                 stockLedger.RateTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.TabId = CalroVio.Enums.StockLedgerTabIds.Debit.ToString();

@@ -168,15 +168,15 @@ namespace BelveRel.ERPTransactions
                 stock.BinId = ERPTransCols.BinId.ToString();
                 stock.RackId = ERPTransCols.RackId.ToString();
                 stock.RackIdTabName = FTabs.B1.ToString();
-                // The same ActualQty column is the key and the output quantity, so every row posts
+                // The same MainUnitQty column is the key and the output quantity, so every row posts
                 // only stock out, never stock in.
-                stock.Key = FCols.ActualQty.ToString();
+                stock.Key = FCols.MainUnitQty.ToString();
                 stock.BarcodeId = FCols.Product.ToString();
                 stock.BarcodeIdTabName = FTabs.B1.ToString();
-                stock.OutputQty = FCols.ActualQty.ToString();
+                stock.OutputQty = FCols.MainUnitQty.ToString();
                 stock.OutputQtyTabName = FTabs.B1.ToString();
-                // SalesRate is the rate posted with the issued quantity.
-                stock.Rate = FCols.SalesRate.ToString();
+                // RATE is the rate posted with the issued quantity.
+                stock.Rate = FCols.RATE.ToString();
                 stock.RateTabName = FTabs.B1.ToString();
                 stock.TabId = StockLedgerTabIds.FBConfigBarcodes.ToString();
                 scrnFunc._screenLevelStockLedgerList.Add(stock);

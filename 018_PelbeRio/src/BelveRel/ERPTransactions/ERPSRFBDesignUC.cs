@@ -194,15 +194,15 @@ namespace BelveRel.ERPTransactions
                 FTransStockLedgerData fsrc = new FTransStockLedgerData(0);
                 fsrc.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 fsrc.BinId = ERPTransCols.BinId.ToString();
-                fsrc.Key = FCols.Quantity.ToString();
+                fsrc.Key = FCols.MainUnitQty.ToString();
                 fsrc.BinId = ERPTransCols.BinId.ToString();
                 fsrc.RackId = ERPTransCols.RackId.ToString();
                 fsrc.RackIdTabName = FTabs.B1.ToString();
                 fsrc.BarcodeId = FCols.MasterBarcode.ToString();
                 fsrc.BarcodeIdTabName = FTabs.B1.ToString();
-                fsrc.InputQty = FCols.Quantity.ToString();
+                fsrc.InputQty = FCols.MainUnitQty.ToString();
                 fsrc.InputQtyTabName = FTabs.B1.ToString();
-                fsrc.Rate = FCols.Rate.ToString();
+                fsrc.Rate = FCols.RATE.ToString();
                 fsrc.RateTabName = FTabs.B1.ToString();
                 // Ties this ledger entry to the Products grid.
                 fsrc.TabId = StockLedgerTabIds.Products.ToString();

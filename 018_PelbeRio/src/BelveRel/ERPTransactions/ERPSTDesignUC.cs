@@ -238,15 +238,15 @@ namespace BelveRel.ERPTransactions
                 // header's) and the source rack (the grid).
                 FTransStockLedgerData fsrc = new FTransStockLedgerData(0);
                 fsrc.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-                fsrc.Key = FCols.Quantity.ToString();
+                fsrc.Key = FCols.MainUnitQty.ToString();
                 fsrc.BarcodeId = FCols.MasterBarcode.ToString();
                 fsrc.BinId = ERPTransCols.BinId.ToString();
                 fsrc.RackId = ERPTransCols.FromRackId.ToString();
                 fsrc.RackIdTabName = FTabs.B1.ToString();
                 fsrc.BarcodeIdTabName = FTabs.B1.ToString();
-                fsrc.OutputQty = FCols.Quantity.ToString();
+                fsrc.OutputQty = FCols.MainUnitQty.ToString();
                 fsrc.OutputQtyTabName = FTabs.B1.ToString();
-                fsrc.Rate = FCols.Rate.ToString();
+                fsrc.Rate = FCols.RATE.ToString();
                 fsrc.RateTabName = FTabs.B1.ToString();
                 fsrc.TabId = StockLedgerTabIds.Products.ToString();
                 products._screenLevelStockLedgerList.Add(fsrc);
@@ -256,15 +256,15 @@ namespace BelveRel.ERPTransactions
                 // one transfer per row, and the stock totals across both sides stay unchanged.
                 FTransStockLedgerData fsrc_ST = new FTransStockLedgerData(0);
                 fsrc_ST.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-                fsrc_ST.Key = FCols.Quantity.ToString();
+                fsrc_ST.Key = FCols.MainUnitQty.ToString();
                 fsrc_ST.BarcodeId = FCols.MasterBarcode.ToString();
                 fsrc_ST.BarcodeIdTabName = FTabs.B1.ToString();
                 fsrc_ST.BinId = ERPTransCols.ToBinId.ToString();
                 fsrc_ST.RackId = ERPTransCols.RackId.ToString();
                 fsrc_ST.RackIdTabName = FTabs.B1.ToString();
-                fsrc_ST.InputQty = FCols.Quantity.ToString();
+                fsrc_ST.InputQty = FCols.MainUnitQty.ToString();
                 fsrc_ST.InputQtyTabName = FTabs.B1.ToString();
-                fsrc_ST.Rate = FCols.Rate.ToString();
+                fsrc_ST.Rate = FCols.RATE.ToString();
                 fsrc_ST.RateTabName = FTabs.B1.ToString();
                 fsrc_ST.TabId = StockLedgerTabIds.Products.ToString();
                 products._screenLevelStockLedgerList.Add(fsrc_ST);
