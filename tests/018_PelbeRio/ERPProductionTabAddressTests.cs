@@ -28,7 +28,7 @@ namespace Tests.PelbeRio
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
             {
-                Row(Amount(FCols.OutputQty, 4), Master(FCols.BarCodeId, 12), Master(ERPTransCols.RackId, 8), Amount(FCols.Rate, 20))
+                Row(Amount(FCols.MainUnitQty, 4), Master(FCols.BarCodeId, 12), Master(ERPTransCols.RackId, 8), Amount(FCols.RATE, 20))
             };
             var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } } };
             LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
@@ -42,7 +42,7 @@ namespace Tests.PelbeRio
             var rawMaterial = Assert.Single(body._screenLevelStockLedgerList);
 
             Assert.Equal((3L, 21L, 5L, 150m, ERPTransCols.FGQty.ToString()), (queries.GetBinId(finishedGood, header, null), queries.GetBarcodeId(finishedGood, header, null), queries.GetRackId(finishedGood, header, null), queries.GetRate(finishedGood, header, null), finishedGood.InputQty));
-            Assert.Equal((3L, 12L, 8L, 20m, FCols.OutputQty.ToString()), (queries.GetBinId(rawMaterial, header, row), queries.GetBarcodeId(rawMaterial, header, row), queries.GetRackId(rawMaterial, header, row), queries.GetRate(rawMaterial, header, row), rawMaterial.OutputQty));
+            Assert.Equal((3L, 12L, 8L, 20m, FCols.MainUnitQty.ToString()), (queries.GetBinId(rawMaterial, header, row), queries.GetBarcodeId(rawMaterial, header, row), queries.GetRackId(rawMaterial, header, row), queries.GetRate(rawMaterial, header, row), rawMaterial.OutputQty));
         }
     }
 }

@@ -246,9 +246,9 @@ namespace BelveRel.ERPTransactions
 
                 FTransStockLedgerData prodstockLedgerInvoData = new FTransStockLedgerData();
                 prodstockLedgerInvoData.BinId = ERPTransCols.BinId.ToString();
-                // OutputQty is both key and output quantity: each grid row posts its quantity out
+                // MainUnitQty is both key and output quantity: each grid row posts its quantity out
                 // at its own rack, barcode and rate.
-                prodstockLedgerInvoData.Key = FCols.OutputQty.ToString();
+                prodstockLedgerInvoData.Key = FCols.MainUnitQty.ToString();
 
                 prodstockLedgerInvoData.RackId = ERPTransCols.RackId.ToString();
                 prodstockLedgerInvoData.RackIdTabName = FTabs.B1.ToString();
@@ -256,10 +256,10 @@ namespace BelveRel.ERPTransactions
                 prodstockLedgerInvoData.BarcodeId = FCols.BarCodeId.ToString();
                 prodstockLedgerInvoData.BarcodeIdTabName = FTabs.B1.ToString();
 
-                prodstockLedgerInvoData.OutputQty = FCols.OutputQty.ToString();
+                prodstockLedgerInvoData.OutputQty = FCols.MainUnitQty.ToString();
                 prodstockLedgerInvoData.OutputQtyTabName = FTabs.B1.ToString();
 
-                prodstockLedgerInvoData.Rate = FCols.Rate.ToString();
+                prodstockLedgerInvoData.Rate = FCols.RATE.ToString();
                 prodstockLedgerInvoData.RateTabName = FTabs.B1.ToString();
 
 
