@@ -374,10 +374,10 @@ namespace SyvoDex.Transactions
                         _configHelper = new AccERPScreenConfigData();
                         _stock_data1.OutputQty = _configHelper.GetTransactionQtyType(configData); //Base Qty type key
                         _stock_data1.OutputQtyTabName = FTabs.Body.ToString();
-                        _stock_data1.BinId = FCols.StorageBin.ToString();
+                        _stock_data1.BinId = FCols.FStorageBinId.ToString();
                         _stock_data1.TabId = StockLedgerTabIds.H_Products2.ToString();
                         // The grid Rate is recorded with each stock movement.
-                        _stock_data1.Rate = FCols.Rate.ToString();
+                        _stock_data1.Rate = FCols.RATE.ToString();
                         _stock_data1.RateTabName = FTabs.Body.ToString();
                         _iccData.address = FTabs.Body.ToString();
                         _iccData._screenLevelStockLedgerList.Add(_stock_data1);

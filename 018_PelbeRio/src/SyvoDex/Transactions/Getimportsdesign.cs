@@ -155,9 +155,9 @@ namespace SyvoDex.Transactions
                 AccERPScreenConfigData accerpScreenConfigData2 = new AccERPScreenConfigData();
                 stkData.InputQty = accerpScreenConfigData2.GetTransactionQtyType(configData);
                 stkData.InputQtyTabName = FTabs.Body.ToString();
-                stkData.BinId = FCols.Bin.ToString();
+                stkData.BinId = FCols.FStorageBinId.ToString();
                 stkData.TabId = StockLedgerTabIds.ProductsTab.ToString();
-                stkData.Rate = FCols.Rate.ToString();
+                stkData.Rate = FCols.RATE.ToString();
                 stkData.RateTabName = FTabs.Body.ToString();
                 // Rows post to stock valuation as well as to the stock ledger, using the Rate
                 // column named above as the unit value.

@@ -283,9 +283,9 @@ namespace SyvoDex.Transactions
                 stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedger.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 stockLedger.InputQtyTabName = FTabs.Body.ToString();
-                stockLedger.BinId = FCols.BinId.ToString();
+                stockLedger.BinId = FCols.FStorageBinId.ToString();
                 stockLedger.TabId = StockLedgerTabIds.tStockTrans.ToString();
-                stockLedger.Rate = FCols.cf.ToString();
+                stockLedger.Rate = FCols.RATE.ToString();
                 stockLedger.RateTabName = FTabs.Body.ToString();
                 // Stock valuation postings are requested as well as quantity postings for every
                 // row.

@@ -276,11 +276,11 @@ namespace SyvoDex.Transactions
                 SLB.BarcodeIdTabName = FTabs.Body.ToString();
                 SLB.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 SLB.OutputQtyTabName = FTabs.Body.ToString();
-                SLB.BinId = FCols.BinID.ToString();
+                SLB.BinId = FCols.FStorageBinId.ToString();
                 // The tab id comes from StockLedgerTabIds, not from FTabs. It is the ledger's own
                 // identifier for this grid, while the other *TabName fields use grid addresses.
                 SLB.TabId = StockLedgerTabIds.MBody.ToString();
-                SLB.Rate = FCols.Rate.ToString();
+                SLB.Rate = FCols.RATE.ToString();
                 SLB.RateTabName = FTabs.Body.ToString();
                 Funlvl1._screenLevelStockLedgerList.Add(SLB);
                 Funlvl1.address = FTabs.Body.ToString();

@@ -283,9 +283,9 @@ namespace SyvoDex.Transactions
                 stockLedgeData.BarcodeIdTabName = Enums.FTabs.Body.ToString();
                 stockLedgeData.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 stockLedgeData.InputQtyTabName = Enums.FTabs.Body.ToString();
-                stockLedgeData.BinId = Enums.FCols.BinId.ToString();
+                stockLedgeData.BinId = Enums.FCols.FStorageBinId.ToString();
                 stockLedgeData.TabId = Enums.StockLedgerTabIds.FBody.ToString();
-                stockLedgeData.Rate = Enums.FCols.BRate.ToString();
+                stockLedgeData.Rate = Enums.FCols.RATE.ToString();
                 stockLedgeData.RateTabName = Enums.FTabs.Body.ToString();
                 // Valuation postings are requested, so the rate column set above is used to value
                 // the stock movement.

@@ -442,7 +442,7 @@ namespace SyvoDex.Transactions
                     BarcodeIdTabName = FTabs.Body.ToString(),
                     InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData),//InputQty
                     InputQtyTabName = FTabs.Body.ToString(),
-                    BinId = FCols.StorBinId.ToString(),
+                    BinId = FCols.FStorageBinId.ToString(),
                     TabId = CalroVio.Enums.StockLedgerTabIds.StockAccount.ToString(),
                     Rate = FCols.NLC.ToString(),
                     RateTabName = FTabs.Body.ToString(),

@@ -565,9 +565,9 @@ namespace SyvoDex.Transactions
                     BarcodeIdTabName = FTabs.Body.ToString(),
                     InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData),
                     InputQtyTabName = FTabs.Body.ToString(),
-                    BinId = FCols.BinId.ToString(),
+                    BinId = FCols.FStorageBinId.ToString(),
                     TabId = StockLedgerTabIds.SRESProducts.ToString(),
-                    Rate = FCols.PRate.ToString(),
+                    Rate = FCols.RATE.ToString(),
                     RateTabName = FTabs.Body.ToString()
                 };
                 bfdscrene.address = FTabs.Body.ToString();

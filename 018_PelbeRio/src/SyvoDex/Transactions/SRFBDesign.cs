@@ -219,10 +219,10 @@ namespace SyvoDex.Transactions
                 FTransStockLedgerData slList = new FTransStockLedgerData(0); slList.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 slList.BarcodeId = FCols.Barcode.ToString(); slList.BarcodeIdTabName = FTabs.Body.ToString();
                 slList.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slList.InputQtyTabName = FTabs.Body.ToString();
-                // Bin, barcode and rate are mapped to body columns so each grid row posts to the
-                // stock ledger with its bin and rate.
-                slList.BinId = FCols.BId.ToString(); slList.TabId = StockLedgerTabIds.Sales.ToString();
-                slList.Rate = FCols.RT.ToString(); slList.RateTabName = FTabs.Body.ToString();
+                // Barcode and rate are mapped to body columns and the bin to the header's storage bin,
+                // so each grid row posts to the stock ledger with its rate and the header's bin.
+                slList.BinId = FCols.FStorageBinId.ToString(); slList.TabId = StockLedgerTabIds.Sales.ToString();
+                slList.Rate = FCols.RATE.ToString(); slList.RateTabName = FTabs.Body.ToString();
                 bodyList.address = FTabs.Body.ToString(); bodyList._screenLevelStockLedgerList.Add(slList);
                 pdList.Add(bodyList);
                 #endregion

@@ -256,13 +256,13 @@ namespace SyvoDex.Transactions
                 // above.
                 stockLedger.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 stockLedger.BarcodeId = FCols.BarCodeId.ToString();
-                stockLedger.BinId = FCols.BinId.ToString();
+                stockLedger.BinId = FCols.FStorageBinId.ToString();
                 stockLedger.BinIdTabName = FTabs.Header.ToString();
                 stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedger.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 stockLedger.OutputQtyTabName = FTabs.Body.ToString();
                 stockLedger.TabId = StockLedgerTabIds.ACC.ToString();
-                stockLedger.Rate = FCols.Rate.ToString();
+                stockLedger.Rate = FCols.RATE.ToString();
                 stockLedger.RateTabName = FTabs.Body.ToString();
                 prodsF._screenLevelStockLedgerList.Add(stockLedger);
 
@@ -279,7 +279,7 @@ namespace SyvoDex.Transactions
                 stockLedger2.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 stockLedger2.InputQtyTabName = FTabs.Body.ToString();
                 stockLedger2.TabId = StockLedgerTabIds.ACC.ToString();
-                stockLedger2.Rate = FCols.Rate.ToString();
+                stockLedger2.Rate = FCols.RATE.ToString();
                 stockLedger2.RateTabName = FTabs.Body.ToString();
                 prodsF._screenLevelStockLedgerList.Add(stockLedger2);
 

@@ -222,7 +222,7 @@ namespace SyvoDex.Transactions
             inputSL_Header.BarcodeId = AccERPColNames.FinishedGoodId.ToString();
             inputSL_Header.InputQty = AccERPColNames.HQtyInBase.ToString();
             inputSL_Header.Rate = AccERPColNames.FGRate.ToString();
-            inputSL_Header.BinId = FCols.Bin.ToString();
+            inputSL_Header.BinId = FCols.FStorageBinId.ToString();
             inputSL_Header.TabId = StockLedgerTabIds.BizTab1Header.ToString();
             screenHeaderSLData._screenLevelStockLedgerList.Add(inputSL_Header);
 
@@ -247,7 +247,7 @@ namespace SyvoDex.Transactions
                 outputSL_Body.OutputQtyTabName = FTabs.Body.ToString();
                 outputSL_Body.Rate = FCols.Rate.ToString();
                 outputSL_Body.RateTabName = FTabs.Body.ToString();
-                outputSL_Body.BinId = FCols.Bin.ToString();
+                outputSL_Body.BinId = FCols.FStorageBinId.ToString();
                 outputSL_Body.TabId = StockLedgerTabIds.BizTab2.ToString();
                 screenBodySLData._screenLevelStockLedgerList.Add(outputSL_Body);
 
