@@ -245,7 +245,7 @@ namespace SyvoDex.Transactions
                 outputSL_Body.BarcodeIdTabName = FTabs.Body.ToString();
                 outputSL_Body.OutputQty = FCols.OutputQty.ToString();
                 outputSL_Body.OutputQtyTabName = FTabs.Body.ToString();
-                outputSL_Body.Rate = FCols.Rate.ToString();
+                outputSL_Body.Rate = FCols.RATE.ToString();
                 outputSL_Body.RateTabName = FTabs.Body.ToString();
                 outputSL_Body.BinId = FCols.FStorageBinId.ToString();
                 outputSL_Body.TabId = StockLedgerTabIds.BizTab2.ToString();
