@@ -33,7 +33,7 @@ namespace Tests.WelroLor
             Assert.Equal(FCols.FProductContraAcc.ToString(), billValue.ContraAccountId);
             Assert.Equal(new[] { (int)PendingType.Bills, (int)PendingType.BalanceBills }, rules[0]._screenLevelPendingsList.Select(x => x.PendingType).ToArray());
             FTransStockLedgerData stock = Assert.Single(rules[1]._screenLevelStockLedgerList);
-            Assert.Equal(FCols.FQty.ToString(), stock.OutputQty);
+            Assert.Equal(FCols.MainUnitQty.ToString(), stock.OutputQty);
             Assert.Equal(StockLedgerTabIds.Debit.ToString(), stock.TabId);
         }
     }

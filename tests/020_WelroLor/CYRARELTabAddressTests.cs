@@ -15,19 +15,21 @@ namespace Tests.WelroLor
     /// <summary>
     /// The CYRAREL sales invoice's stock, from its design's rules, read the way the save's stock
     /// builder reads them: body rules by an address starting with "B", their grid by that address,
-    /// then each row's bin, barcode and quantity. Mono can't build the design's groups and grid
+    /// then each row's bin, barcode, quantity and rate. Mono can't build the design's groups and grid
     /// (WPF tab item, flyout and DevExpress grid), so the screen holds the grid at the name the
-    /// sales screens read it by (B1).
+    /// sales screens read it by (B1), with a row under the names of the grid's column classes and
+    /// the ProductId the screen's barcode adding gives each row.
     /// </summary>
     public class CYRARELTabAddressTests
     {
         [Fact]
-        public void A_sales_invoice_row_goes_out_of_the_row_bin_under_its_barcode_from_the_grid_the_screen_reads()
+        public void A_sales_invoice_row_goes_out_of_the_row_bin_under_its_product_at_its_rate_from_the_grid_the_screen_reads()
         {
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
             {
-                Row(Amount(CYRARELColNames.QtyInBU, 2), Master(CYRARELColNames.BBinId, 6), Master(FCols.FBarcodeId, 21))
+                Row(Amount(new CYRARELQtyInBU(0, "B1").colData.ColumnName, 2), Master(new RGFBStorageBin(0, "B1", "Int", false).colData.ColumnName, 6),
+                    (FCols.ProductId.ToString(), "Long", 21L), Amount(new FENLATRORate(0, "B1").colData.ColumnName, 45))
             };
             var screen = new FTransFeaturesData
             {
@@ -41,7 +43,8 @@ namespace Tests.WelroLor
             FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
             var queries = new LandevelQueryHelper();
 
-            Assert.Equal((6L, 21L, 2m), (queries.GetBinId(stock, screen._headerData, row), queries.GetBarcodeId(stock, screen._headerData, row), queries.GetOutputQty(stock, screen._headerData, row)));
+            Assert.Equal((6L, 21L, 2m, 45m), (queries.GetBinId(stock, screen._headerData, row), queries.GetBarcodeId(stock, screen._headerData, row),
+                queries.GetOutputQty(stock, screen._headerData, row), queries.GetRate(stock, screen._headerData, row)));
         }
     }
 }

@@ -290,20 +290,20 @@ namespace WelroLor.Transactions
                 dataprodsLedger.TransBarcodeType = transConfig.GetERPTransBarcodeTypes(_fmData);
                
                 dataprodsLedger.BinId = FCols.BinId.ToString();
-                // Qty is both the key and the outgoing quantity, so stock leaves the chosen bin
+                // MainUnitQty is both the key and the outgoing quantity, so stock leaves the chosen bin
                 // and rack per barcode row.
-                dataprodsLedger.Key = FCols.Qty.ToString();
+                dataprodsLedger.Key = FCols.MainUnitQty.ToString();
 
                 dataprodsLedger.BarcodeId = FCols.Barcodes.ToString();
                 dataprodsLedger.BarcodeIdTabName = FTabs.B1.ToString();
-                dataprodsLedger.OutputQty = FCols.Qty.ToString();
+                dataprodsLedger.OutputQty = FCols.MainUnitQty.ToString();
                 dataprodsLedger.OutputQtyTabName = FTabs.B1.ToString();
                 // Written to the output side of the stock ledger: this transaction reduces stock.
                 dataprodsLedger.TabId = StockLedgerTabIds.OutputTab.ToString();
 
                 dataprodsLedger.RackId = CYRARELColNames.RackId.ToString();
                 dataprodsLedger.RackIdTabName = FTabs.B1.ToString();
-                dataprodsLedger.Rate = FCols.Rate.ToString();
+                dataprodsLedger.Rate = FCols.RATE.ToString();
                 dataprodsLedger.RateTabName = FTabs.B1.ToString();
 
                 bfd1StockLedger._screenLevelStockLedgerList.Add(dataprodsLedger);

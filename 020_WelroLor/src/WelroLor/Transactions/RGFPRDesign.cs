@@ -310,8 +310,8 @@ namespace WelroLor.Transactions
                 FTransLedgerData accLedger = new FTransLedgerData(0);
                 accLedger.Key = CalroVio.Enums.FCols.FBillValue.ToString();
                 accLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
-                accLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                accLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
+                accLedger.BranchId = CalroVio.Enums.FCols.BranchId.ToString();
+                accLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 // Bill value is booked against the product-level contra account, not the header
                 // Purchase A/C field.
                 accLedger.ContraAccountId = CalroVio.Enums.FCols.FProductContraAcc.ToString();
@@ -327,7 +327,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData paymentLedger = new FTransLedgerData(0);
                 paymentLedger.Key = CalroVio.Enums.FCols.PayDt.ToString();
                 paymentLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
-                paymentLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
+                paymentLedger.BranchId = CalroVio.Enums.FCols.BranchId.ToString();
                 paymentLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 // Account payments take their contra from the ERP contra column, while petty cash,
                 // bank and round-off each use their own account column.
@@ -342,8 +342,8 @@ namespace WelroLor.Transactions
                 FTransLedgerData pcLedger = new FTransLedgerData(0);
                 pcLedger.Key = CalroVio.Enums.FCols.FCashPayment.ToString();
                 pcLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
-                pcLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                pcLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
+                pcLedger.BranchId = CalroVio.Enums.FCols.BranchId.ToString();
+                pcLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 pcLedger.ContraAccountId = CalroVio.Enums.FCols.FPettyCash.ToString();
                 pcLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
                 pcLedger.Debit = CalroVio.Enums.FCols.FCashPayment.ToString();
@@ -355,8 +355,8 @@ namespace WelroLor.Transactions
                 FTransLedgerData bkLedger = new FTransLedgerData(0);
                 bkLedger.Key = CalroVio.Enums.FCols.FBankPayment.ToString();
                 bkLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
-                bkLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
-                bkLedger.AccountId = CalroVio.Enums.FCols.FAccount.ToString();
+                bkLedger.BranchId = CalroVio.Enums.FCols.BranchId.ToString();
+                bkLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 bkLedger.ContraAccountId = CalroVio.Enums.FCols.FBankAccount.ToString();
                 bkLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
                 bkLedger.Debit = CalroVio.Enums.FCols.FBankPayment.ToString();
@@ -370,7 +370,7 @@ namespace WelroLor.Transactions
                 // so bill value and round-off reach the books as two entries.
                 roundoffLedger.Key = CalroVio.Enums.FCols.Roundoff.ToString();
                 roundoffLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
-                roundoffLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
+                roundoffLedger.BranchId = CalroVio.Enums.FCols.BranchId.ToString();
                 roundoffLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 roundoffLedger.ContraAccountId = CalroVio.Enums.FCols.RoundOffAcCaption.ToString();
                 roundoffLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
@@ -393,21 +393,21 @@ namespace WelroLor.Transactions
                 stockLedger.TransBarcodeType = hlpr.GetERPTransBarcodeTypes(_fmData);
                 // The bin is named without a tab, unlike barcode, rack and rate, which are all
                 // read from the B1 product grid.
-                stockLedger.BinId = CalroVio.Enums.FCols.FStorageBin.ToString();
+                stockLedger.BinId = CYRARELColNames.BinId.ToString();
                 // Quantity is both the key and the output quantity, so returned stock is recorded
                 // as leaving inventory for the product grid rows.
-                stockLedger.Key = CalroVio.Enums.FCols.FQty.ToString();
+                stockLedger.Key = CalroVio.Enums.FCols.MainUnitQty.ToString();
 
                 stockLedger.BarcodeId = CalroVio.Enums.FCols.FBarcodesId.ToString();
                 stockLedger.BarcodeIdTabName = CalroVio.Enums.FTabs.B1.ToString();
 
-                stockLedger.OutputQty = CalroVio.Enums.FCols.FQty.ToString();
+                stockLedger.OutputQty = CalroVio.Enums.FCols.MainUnitQty.ToString();
                 stockLedger.OutputQtyTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.RackId = CYRARELColNames.RackId.ToString();
                 stockLedger.RackIdTabName = CalroVio.Enums.FTabs.B1.ToString();
 
-                stockLedger.Rate = CalroVio.Enums.FCols.FRate.ToString();
+                stockLedger.Rate = CalroVio.Enums.FCols.RATE.ToString();
                 stockLedger.RateTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.TabId = CalroVio.Enums.StockLedgerTabIds.Debit.ToString();

@@ -1031,7 +1031,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData ldObj1 = new FTransLedgerData(0);
                 ldObj1.Key = CYRARELColNames.CashAmt.ToString();
                 ldObj1.Date = FCols.FDate.ToString();
-                ldObj1.BranchId = FCols.FBranchId.ToString();
+                ldObj1.BranchId = FCols.BranchId.ToString();
                 ldObj1.AccountId = FCols.AccountId.ToString();
                 ldObj1.ContraAccountId = CYRARELColNames.CashAccId.ToString();
                 ldObj1.PryContraAccId = CYRARELColNames.CashAccId.ToString();
@@ -1042,7 +1042,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData ldObj2 = new FTransLedgerData(0);
                 ldObj2.Key = CYRARELColNames.CardAmt.ToString();
                 ldObj2.Date = FCols.FDate.ToString();
-                ldObj2.BranchId = FCols.FBranchId.ToString();
+                ldObj2.BranchId = FCols.BranchId.ToString();
                 ldObj2.AccountId = FCols.AccountId.ToString();
                 ldObj2.ContraAccountId = CYRARELColNames.CardAccId.ToString();
                 ldObj2.PryContraAccId = CYRARELColNames.CardAccId.ToString();
@@ -1055,7 +1055,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData ldObj12 = new FTransLedgerData(0);
                 ldObj12.Key = CYRARELColNames.UPI.ToString();
                 ldObj12.Date = FCols.FDate.ToString();
-                ldObj12.BranchId = FCols.FBranchId.ToString();
+                ldObj12.BranchId = FCols.BranchId.ToString();
                 ldObj12.AccountId = FCols.AccountId.ToString();
                 ldObj12.ContraAccountId = CYRARELColNames.UPIAccId.ToString();
                 ldObj12.PryContraAccId = CYRARELColNames.UPIAccId.ToString();
@@ -1066,7 +1066,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData ldObj13 = new FTransLedgerData(0);
                 ldObj13.Key = FCols.UPI2.ToString();
                 ldObj13.Date = FCols.FDate.ToString();
-                ldObj13.BranchId = FCols.FBranchId.ToString();
+                ldObj13.BranchId = FCols.BranchId.ToString();
                 ldObj13.AccountId = FCols.AccountId.ToString();
                 ldObj13.ContraAccountId = FCols.UPIAccId2.ToString();
                 ldObj13.PryContraAccId = FCols.UPIAccId2.ToString();
@@ -1077,7 +1077,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData ldObj14 = new FTransLedgerData(0);
                 ldObj14.Key = FCols.UPI3.ToString();
                 ldObj14.Date = FCols.FDate.ToString();
-                ldObj14.BranchId = FCols.FBranchId.ToString();
+                ldObj14.BranchId = FCols.BranchId.ToString();
                 ldObj14.AccountId = FCols.AccountId.ToString();
                 ldObj14.ContraAccountId = FCols.UPIAccId3.ToString();
                 ldObj14.PryContraAccId = FCols.UPIAccId3.ToString();
@@ -1088,7 +1088,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData ldObj15 = new FTransLedgerData(0);
                 ldObj15.Key = FCols.UPI4.ToString();
                 ldObj15.Date = FCols.FDate.ToString();
-                ldObj15.BranchId = FCols.FBranchId.ToString();
+                ldObj15.BranchId = FCols.BranchId.ToString();
                 ldObj15.AccountId = FCols.AccountId.ToString();
                 ldObj15.ContraAccountId = FCols.UPIAccountId.ToString();
                 ldObj15.PryContraAccId = FCols.UPIAccountId.ToString();
@@ -1101,7 +1101,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData ldObj16 = new FTransLedgerData(0);
                 ldObj16.Key = CYRARELColNames.Refund.ToString();
                 ldObj16.Date = FCols.FDate.ToString();
-                ldObj16.BranchId = FCols.FBranchId.ToString();
+                ldObj16.BranchId = FCols.BranchId.ToString();
                 ldObj16.AccountId = FCols.AccountId.ToString();
                 ldObj16.ContraAccountId = CYRARELColNames.CashAccId.ToString();
                 ldObj16.PryContraAccId = CYRARELColNames.CashAccId.ToString();
@@ -1114,7 +1114,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData ldObj26 = new FTransLedgerData(0);
                 ldObj26.Key = CYRARELColNames.FinancierBalance.ToString();
                 ldObj26.Date = FCols.FDate.ToString();
-                ldObj26.BranchId = FCols.FBranchId.ToString();
+                ldObj26.BranchId = FCols.BranchId.ToString();
                 ldObj26.AccountId = FCols.AccountId.ToString();
                 ldObj26.ContraAccountId = FCols.Financier.ToString();
                 ldObj26.PryContraAccId = FCols.Financier.ToString();
@@ -1127,8 +1127,8 @@ namespace WelroLor.Transactions
                 FTransLedgerData lgObj1 = new FTransLedgerData(0);
                 lgObj1.Key = FCols.FSNetValue.ToString();
                 lgObj1.Date = FCols.FDate.ToString();
-                lgObj1.BranchId = FCols.FBranchId.ToString();
-                lgObj1.AccountId = FCols.FAccountId.ToString();
+                lgObj1.BranchId = FCols.BranchId.ToString();
+                lgObj1.AccountId = FCols.AccountId.ToString();
                 lgObj1.ContraAccountId = FCols.FTCAccId.ToString();
                 lgObj1.PryContraAccId = FCols.FContraAccId.ToString();
                 lgObj1.Debit = FCols.FSNetValue.ToString();
@@ -1140,7 +1140,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData lgObj12 = new FTransLedgerData(0);
                 lgObj12.Key = CYRARELColNames.BillDisc.ToString();
                 lgObj12.Date = FCols.FDate.ToString();
-                lgObj12.BranchId = FCols.FBranchId.ToString();
+                lgObj12.BranchId = FCols.BranchId.ToString();
                 lgObj12.AccountId = FCols.AccountId.ToString();
                 lgObj12.ContraAccountId = CYRARELColNames.BillDiscAccId.ToString();
                 lgObj12.PryContraAccId = FCols.ContraAccountId.ToString();
@@ -1155,7 +1155,7 @@ namespace WelroLor.Transactions
                     FTransLedgerData lgObj13 = new FTransLedgerData(0);
                     lgObj13.Key = FCols.RedeemValue.ToString();
                     lgObj13.Date = FCols.FDate.ToString();
-                    lgObj13.BranchId = FCols.FBranchId.ToString();
+                    lgObj13.BranchId = FCols.BranchId.ToString();
                     lgObj13.AccountId = FCols.AccountId.ToString();
                     lgObj13.ContraAccountId = FCols.AccountId4.ToString();
                     lgObj13.PryContraAccId = FCols.ContraAccountId.ToString();
@@ -1167,7 +1167,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData lgObjAV = new FTransLedgerData(0);
                 lgObjAV.Key = FCols.AV.ToString();
                 lgObjAV.Date = FCols.FDate.ToString();
-                lgObjAV.BranchId = FCols.FBranchId.ToString();
+                lgObjAV.BranchId = FCols.BranchId.ToString();
                 lgObjAV.AccountId = FCols.AccountId.ToString();
                 lgObjAV.ContraAccountId = FCols.ContraAccountId.ToString();
                 lgObjAV.PryContraAccId = FCols.ContraAccountId.ToString();
@@ -1180,7 +1180,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData lgObj2 = new FTransLedgerData(0);
                 lgObj2.Key = FCols.Cgst.ToString();
                 lgObj2.Date = FCols.FDate.ToString();
-                lgObj2.BranchId = FCols.FBranchId.ToString();
+                lgObj2.BranchId = FCols.BranchId.ToString();
                 lgObj2.AccountId = FCols.AccountId.ToString();
                 lgObj2.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 lgObj2.PryContraAccId = FCols.ContraAccountId.ToString();
@@ -1191,7 +1191,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData lgObj3 = new FTransLedgerData(0);
                 lgObj3.Key = FCols.Sgst.ToString();
                 lgObj3.Date = FCols.FDate.ToString();
-                lgObj3.BranchId = FCols.FBranchId.ToString();
+                lgObj3.BranchId = FCols.BranchId.ToString();
                 lgObj3.AccountId = FCols.AccountId.ToString();
                 lgObj3.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 lgObj3.PryContraAccId = FCols.ContraAccountId.ToString();
@@ -1202,7 +1202,7 @@ namespace WelroLor.Transactions
                 FTransLedgerData lgObj4 = new FTransLedgerData(0);
                 lgObj4.Key = FCols.Igst.ToString();
                 lgObj4.Date = FCols.FDate.ToString();
-                lgObj4.BranchId = FCols.FBranchId.ToString();
+                lgObj4.BranchId = FCols.BranchId.ToString();
                 lgObj4.AccountId = FCols.AccountId.ToString();
                 lgObj4.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 lgObj4.PryContraAccId = FCols.ContraAccountId.ToString();
@@ -1240,12 +1240,12 @@ namespace WelroLor.Transactions
                     sldata.BinIdTabName = FTabs.B1.ToString();
                     sldata.BarcodeList = FCols.FActualBL.ToString();
                     sldata.Key = CYRARELColNames.QtyInBU.ToString();
-                    sldata.BarcodeId = FCols.FBarcodeId.ToString();
+                    sldata.BarcodeId = FCols.ProductId.ToString();
                     sldata.BarcodeIdTabName = FTabs.B1.ToString();
                     sldata.OutputQty = CYRARELColNames.QtyInBU.ToString();
                     sldata.OutputQtyTabName = FTabs.B1.ToString();
                     sldata.TabId = StockLedgerTabIds.FinishedProducts.ToString();
-                    sldata.Rate = FCols.FRate.ToString();
+                    sldata.Rate = FCols.Rate.ToString();
                     sldata.RateTabName = FTabs.B1.ToString();
 
                     slObj.address = FTabs.B1.ToString();
@@ -1273,7 +1273,7 @@ namespace WelroLor.Transactions
                 else if (siAginstDLmenuItemId == Convert.ToInt32(MenuItemId.CYRARELSaleInvoiceAginstDL))
                 {
                     // Against delivery notes: the barcode type is fixed to "Sale", the bin comes
-                    // from FStorageBinId instead of the grid's bin column, and the condition tests
+                    // from the header's BinId instead of the grid's bin column, and the condition tests
                     // QtyInBU against 0.
                     var sldata = new FTransStockLedgerData(0)
                     {
@@ -1281,15 +1281,15 @@ namespace WelroLor.Transactions
                         Condition = FConditions.Equal.ToString(),
                         ConditionValue = "0",
                         TransBarcodeType = "Sale",
-                        BinId = FCols.FStorageBinId.ToString(),
+                        BinId = CYRARELColNames.BinId.ToString(),
                         BarcodeList = FCols.FActualBL.ToString(),
                         Key = CYRARELColNames.QtyInBU.ToString(),
-                        BarcodeId = FCols.FBarcodeId.ToString(),
+                        BarcodeId = FCols.ProductId.ToString(),
                         BarcodeIdTabName = FTabs.B1.ToString(),
                         OutputQty = CYRARELColNames.QtyInBU.ToString(),
                         OutputQtyTabName = FTabs.B1.ToString(),
                         TabId = StockLedgerTabIds.FinishedProducts.ToString(),
-                        Rate = FCols.FRate.ToString(),
+                        Rate = FCols.Rate.ToString(),
                         RateTabName = FTabs.B1.ToString()
                     };
 

@@ -268,16 +268,16 @@ namespace WelroLor.Transactions
                 // base transaction was given.
                 SLdata1.TransBarcodeType
                     = transConfigHelper.GetERPTransBarcodeTypes(_fmData);
-                SLdata1.Key = FCols.Qty.ToString();
+                SLdata1.Key = FCols.MainUnitQty.ToString();
                 SLdata1.BarcodeId = FCols.BarcodeId.ToString();
                 SLdata1.BarcodeIdTabName = FTabs.B1.ToString();
                 SLdata1.RackId = CYRARELColNames.RackId.ToString();
                 SLdata1.RackIdTabName = FTabs.B1.ToString();
-                // Qty feeds both the key and the output quantity, so the transfer posts as stock
+                // MainUnitQty feeds both the key and the output quantity, so the transfer posts as stock
                 // going out of the source branch.
-                SLdata1.OutputQty = FCols.Qty.ToString();
+                SLdata1.OutputQty = FCols.MainUnitQty.ToString();
                 SLdata1.OutputQtyTabName = FTabs.B1.ToString();
-                SLdata1.Rate = FCols.Rate.ToString();
+                SLdata1.Rate = FCols.RATE.ToString();
                 SLdata1.RateTabName = FTabs.B1.ToString();
                 SLdata1.TabId = StockLedgerTabIds.TabId4.ToString();
 
