@@ -208,15 +208,15 @@ namespace WelroLor.Transactions
                     // QtyInBU is both the key and the input quantity. The ledger therefore
                     // receives quantities in base units, whatever unit was entered.
                     transSL1.Key = CYRARELColNames.QtyInBU.ToString();
-                    transSL1.BarcodeId = CalroVio.Enums.FCols.Barcode.ToString();
+                    transSL1.BarcodeId = CalroVio.Enums.FCols.ProductId.ToString();
                     transSL1.BarcodeIdTabName = CalroVio.Enums.FTabs.B1.ToString();
                     transSL1.InputQty = CYRARELColNames.QtyInBU.ToString();
                     transSL1.InputQtyTabName = CalroVio.Enums.FTabs.B1.ToString();
                     // Tab id T marks these ledger rows as coming from this transaction's grid.
                     transSL1.TabId = CalroVio.Enums.StockLedgerTabIds.T.ToString();
-                    // The ledger rate comes from FRate, the per-unit rate column. It does not come
+                    // The ledger rate comes from Rate, the per-unit rate column. It does not come
                     // from the base-unit rate.
-                    transSL1.Rate = CYRARELColNames.FRate.ToString();
+                    transSL1.Rate = CalroVio.Enums.FCols.Rate.ToString();
                     transSL1.RateTabName = CalroVio.Enums.FTabs.B1.ToString();
                     data._screenLevelStockLedgerList.Add(transSL1);
                     slFuncs.Add(data);

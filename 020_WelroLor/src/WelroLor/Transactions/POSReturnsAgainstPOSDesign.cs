@@ -399,12 +399,12 @@ namespace WelroLor.Transactions
                 // empty LandevelMenuItemData.
                 tsTrans1.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 tsTrans1.BinId = FCols.BinId.ToString();
-                tsTrans1.Key = FCols.Qty.ToString();
+                tsTrans1.Key = FCols.MainUnitQty.ToString();
                 tsTrans1.BarcodeId = FCols.ProductId.ToString();
                 tsTrans1.BarcodeIdTabName = FTabs.B1.ToString();
-                tsTrans1.InputQty = FCols.Qty.ToString();
+                tsTrans1.InputQty = FCols.MainUnitQty.ToString();
                 tsTrans1.InputQtyTabName = FTabs.B1.ToString();
-                tsTrans1.Rate = FCols.Rate.ToString();
+                tsTrans1.Rate = FCols.RATE.ToString();
                 tsTrans1.RateTabName = FTabs.B1.ToString();
                 // The stock ledger tab id used for this entry is Sale.
                 tsTrans1.TabId = StockLedgerTabIds.Sale.ToString();

@@ -229,13 +229,13 @@ namespace WelroLor.Transactions
                 stockLedgerData.BarcodeList = FCols.FIBarcodes.ToString();
                 // The quantity column is both the ledger key and the output quantity, so each row
                 // books its entered quantity out as a sale.
-                stockLedgerData.Key = FCols.FIQty.ToString();
-                stockLedgerData.BarcodeId = FCols.BBarcodeId.ToString();
+                stockLedgerData.Key = FCols.Qty.ToString();
+                stockLedgerData.BarcodeId = FCols.ProductId.ToString();
                 stockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
-                stockLedgerData.OutputQty = FCols.FIQty.ToString();
+                stockLedgerData.OutputQty = FCols.Qty.ToString();
                 stockLedgerData.OutputQtyTabName = FTabs.B1.ToString();
                 stockLedgerData.TabId = StockLedgerTabIds.Sale.ToString();
-                stockLedgerData.Rate = FCols.FIRate.ToString();
+                stockLedgerData.Rate = FCols.Rate.ToString();
                 stockLedgerData.RateTabName = FTabs.B1.ToString();
 
                 // The bin column name comes from CYRARELColNames, not FCols, because this

@@ -348,14 +348,14 @@ namespace WelroLor.Transactions
                 s2.BinId = CYRARELColNames.BBinId.ToString();
                 s2.BinIdTabName = FTabs.B1.ToString();
                 s2.Key = CYRARELColNames.QtyInBU.ToString();
-                s2.BarcodeId = FCols.FIBarcodes.ToString();
+                s2.BarcodeId = FCols.ProductId.ToString();
                 s2.BarcodeIdTabName = FTabs.B1.ToString();
                 s2.OutputQty = CYRARELColNames.QtyInBU.ToString();
                 s2.OutputQtyTabName = FTabs.B1.ToString();
                 s2.TabId = StockLedgerTabIds.BBarcodeSplit.ToString();
-                // The rate is read from FIRateInBU so that it matches the base-unit quantity used
+                // The rate is read from RateInBU so that it matches the base-unit quantity used
                 // as OutputQty.
-                s2.Rate = FCols.FIRateInBU.ToString();
+                s2.Rate = CYRARELColNames.RateInBU.ToString();
                 s2.RateTabName = FTabs.B1.ToString();
 
                 s2.BinId = CYRARELColNames.BBinId.ToString();

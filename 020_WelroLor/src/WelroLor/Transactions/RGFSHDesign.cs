@@ -232,7 +232,7 @@ namespace WelroLor.Transactions
                 // set. Example: issuing 2 boxes with a factor of 12 posts 24 base units out,
                 // assuming QtyInBU holds that product.
                 stockLedgerData.Key = CYRARELColNames.QtyInBU.ToString();
-                stockLedgerData.BarcodeId = FCols.FFIBarcode.ToString();
+                stockLedgerData.BarcodeId = FCols.ProductId.ToString();
                 stockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
                 stockLedgerData.OutputQty = CYRARELColNames.QtyInBU.ToString();
                 stockLedgerData.OutputQtyTabName = FTabs.B1.ToString();
@@ -240,7 +240,7 @@ namespace WelroLor.Transactions
 
                 // The rate is mapped so outward movements carry a value. The adjustment screen
                 // maps no rate.
-                stockLedgerData.Rate = FCols.FFIRate.ToString();
+                stockLedgerData.Rate = FCols.Rate.ToString();
                 stockLedgerData.RateTabName = FTabs.B1.ToString();
 
                 BFDMaster._screenLevelStockLedgerList.Add(stockLedgerData);

@@ -509,20 +509,20 @@ namespace WelroLor.Transactions
                 pObjst.BinId = FCols.BinId.ToString();
                 // The key and the input quantity read the same column, so a row with no quantity
                 // produces no stock entry.
-                pObjst.Key = FCols.Qty.ToString();
+                pObjst.Key = FCols.MainUnitQty.ToString();
                 pObjst.BarcodeId = FCols.ProductId.ToString();
                 // The barcode, quantity, rack and rate all name the same body tab. If the body
                 // address changes, all of these tab names and the address below have to change
                 // with it.
                 pObjst.BarcodeIdTabName = FTabs.B1.ToString();
-                pObjst.InputQty = FCols.Qty.ToString();
+                pObjst.InputQty = FCols.MainUnitQty.ToString();
                 pObjst.InputQtyTabName = FTabs.B1.ToString();
                 pObjst.TabId = StockLedgerTabIds.Tab4.ToString();
                 // The rack id comes from ERPTransCols rather than FCols, but it is read from the
                 // same body tab.
                 pObjst.RackId = CYRARELColNames.RackId.ToString();
                 pObjst.RackIdTabName = FTabs.B1.ToString();
-                pObjst.Rate = FCols.Rate.ToString();
+                pObjst.Rate = FCols.RATE.ToString();
                 pObjst.RateTabName = FTabs.B1.ToString();
                 obj3.address = FTabs.B1.ToString();
                 obj3._screenLevelStockLedgerList.Add(pObjst);

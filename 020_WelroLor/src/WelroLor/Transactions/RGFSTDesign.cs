@@ -255,7 +255,7 @@ namespace WelroLor.Transactions
                 {
                     TransBarcodeType = settingObj.GetCYRARELTransBarcodeTypes(this._fmData),
                     Key = CYRARELColNames.QtyInBU.ToString(),
-                    BarcodeId = FCols.Barcode.ToString(),
+                    BarcodeId = FCols.ProductId.ToString(),
                     BinId = CYRARELColNames.BBinId.ToString(),
                     BinIdTabName = FTabs.B1.ToString(),
                     BarcodeIdTabName = FTabs.B1.ToString(),
@@ -274,7 +274,7 @@ namespace WelroLor.Transactions
                 {
                     TransBarcodeType = settingObj.GetCYRARELTransBarcodeTypes(this._fmData),
                     Key = CYRARELColNames.QtyInBU.ToString(),
-                    BarcodeId = FCols.Barcode.ToString(),
+                    BarcodeId = FCols.ProductId.ToString(),
                     BinId = CYRARELColNames.ToBinId.ToString(),
                     BinIdTabName = FTabs.Header.ToString(),
                     BarcodeIdTabName = FTabs.B1.ToString(),

@@ -301,7 +301,7 @@ namespace WelroLor.Transactions
                 // Both the ledger key and the output quantity are taken from QtyInBU, the quantity
                 // in base units. For example, 2 units with a conversion factor of 12 post as 24.
                 data.Key = CYRARELColNames.QtyInBU.ToString();
-                data.BarcodeId = FCols.Barcodes.ToString();
+                data.BarcodeId = FCols.ProductId.ToString();
                 data.BarcodeIdTabName = FTabs.B1.ToString();
                 data.OutputQty = CYRARELColNames.QtyInBU.ToString();
                 data.OutputQtyTabName = FTabs.B1.ToString();
