@@ -161,7 +161,7 @@ namespace WelroLor.Transactions
             var proReceiFromProdStockLedgerData = new FTransStockLedgerData(0);
             proReceiFromProdStockLedgerData.Key = CYRARELProductionColNames.FGQty.ToString();
             proReceiFromProdStockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-            proReceiFromProdStockLedgerData.BinId = FCols.HMDMStorageBinId.ToString();
+            proReceiFromProdStockLedgerData.BinId = CYRARELColNames.BinId.ToString();
             proReceiFromProdStockLedgerData.BarcodeId = CYRARELProductionColNames.FinalGoodId.ToString();
             proReceiFromProdStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
             proReceiFromProdStockLedgerData.InputQty = CYRARELColNames.FGQty.ToString();

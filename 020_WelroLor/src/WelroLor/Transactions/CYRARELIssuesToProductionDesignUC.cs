@@ -177,7 +177,7 @@ namespace WelroLor.Transactions
             proStockLedgerData.Key = CYRARELProductionColNames.BOMFGQty.ToString();
 
             proStockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-            proStockLedgerData.BinId = FCols.HMDMStorageBinId.ToString();
+            proStockLedgerData.BinId = CYRARELColNames.BinId.ToString();
 
             proStockLedgerData.BarcodeId = CYRARELProductionColNames.FinishedGoodId.ToString();
             proStockLedgerData.OutputQty = CYRARELProductionColNames.BOMFGQty.ToString();
@@ -201,7 +201,7 @@ namespace WelroLor.Transactions
             var bodyProproductStockLedgerData = new FTransStockLedgerData(0);
             bodyProproductStockLedgerData.Key = FCols.RPQty.ToString();
             bodyProproductStockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-            bodyProproductStockLedgerData.BinId = FCols.HMDMStorageBinId.ToString();
+            bodyProproductStockLedgerData.BinId = CYRARELColNames.BinId.ToString();
             bodyProproductStockLedgerData.BarcodeId = FCols.RPBarcodes.ToString();
             bodyProproductStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
             bodyProproductStockLedgerData.OutputQty = FCols.RPQty.ToString();

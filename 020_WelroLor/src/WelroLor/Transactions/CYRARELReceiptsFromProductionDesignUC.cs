@@ -155,7 +155,7 @@ namespace WelroLor.Transactions
             var s1 = new List<ScreenLevelFunctionalityData>();
             #region  Stock Ledger
 
-            // This is the header-level entry. It posts FGQty as input into StorageBin, with the
+            // This is the header-level entry. It posts FGQty as input into BinId, with the
             // finished good as the barcode item looked up on the body tab.
             var s2 = new ScreenLevelFunctionalityData(0);
             s2.address = Enums.FTabs.H0.ToString();
@@ -163,7 +163,7 @@ namespace WelroLor.Transactions
             var t2 = new FTransStockLedgerData(0);
             t2.Key = CYRARELProductionColNames.FGQty.ToString();
             t2.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-            t2.BinId = Enums.FCols.StorageBin.ToString();
+            t2.BinId = CYRARELColNames.BinId.ToString();
             t2.BarcodeId = CYRARELProductionColNames.FinishedGoodId.ToString();
             t2.BarcodeIdTabName = Enums.FTabs.B1.ToString();
 
