@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
@@ -36,9 +35,8 @@ namespace Tests.PelbeRio
                 Amount(new AutoSR_BQty(2, "Body", false).colData.ColumnName, 3));
 
             var rules = new AutoSR_VBDesignUC(new object(), new LandevelMenuItemData()).Functionality(screen);
-            MethodInfo prepare = typeof(LandevelQueryHelper).GetMethod("PreparePendingQuery", BindingFlags.NonPublic | BindingFlags.Instance);
             string[] Posted(TransPendingsData rule, FTransDynamicData source) =>
-                ((string)prepare.Invoke(new LandevelQueryHelper(), new object[] { 1L, 1L, rule, 1, source.GetDecimalTValue(rule.PendingValue), source, header, 0 }))
+                Pending(rule, source, header, 1, 1)
                 .Split('(').Last().TrimEnd(')').Split(',').Skip(5).Take(4).Select(x => x.Trim(' ', '\'')).ToArray();
 
             Assert.Equal(new[] { "2", "5", "0", "100" }, Posted(rules.Single(x => x.address.StartsWith("H"))._screenLevelPendingsList.Single(), header));

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using BelveRel.ERPTransactions;
 using CalroVio.Enums;
 using FI_TransDesigner.Helpers;
@@ -19,12 +18,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class ERPPendingRulesTests
     {
-        private static string Posted(TransPendingsData rule, FTransDynamicData header, FTransDynamicData row)
-        {
-            MethodInfo build = typeof(LandevelQueryHelper).GetMethod("PreparePendingQuery", BindingFlags.Instance | BindingFlags.NonPublic);
-            return (string)build.Invoke(new LandevelQueryHelper(), new object[] { 15L, 40L, rule, 1, row.GetDecimalTValue(rule.PendingValue), row, header, 0 });
-        }
-
         [Fact]
         public void An_ERP_order_line_is_posted_pending_in_its_branch_for_its_party_and_product()
         {
@@ -35,8 +28,8 @@ namespace Tests.PelbeRio
             TransPendingsData order = new ERPSODesign(null).Functionality(screen).Single()._screenLevelPendingsList.Single();
             TransPendingsData purchaseOrder = new ERPPODesignUC(null).Functionality(screen).Single()._screenLevelPendingsList.Single();
 
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ByPendingQty},3,5,11,4,0)", Posted(order, header, row));
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.PendingTran},3,0,11,6,0)", Posted(purchaseOrder, header, row));
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ByPendingQty},3,5,11,4,0)", Pending(order, row, header, 15, 40));
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.PendingTran},3,0,11,6,0)", Pending(purchaseOrder, row, header, 15, 40));
         }
     }
 }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Reflection;
 using global::CalveRel.Constants;
+using global::FI_TransDesigner.Helpers;
 using global::FI_TransDesigner.TransData;
 
 namespace Tests.PelbeRio
@@ -25,5 +27,16 @@ namespace Tests.PelbeRio
         internal static (string, string, object) Master(object column, long id) => (column.ToString(), "Combo", new CommonMstData { Id = id });
 
         internal static (string, string, object) Flag(object column, bool value) => (column.ToString(), "CheckBox", value);
+
+        /// <summary>
+        /// The pending builder's insert for one rule and row, with the rule's value read from the
+        /// row (PreparePendingQuery: the save's PendingQueryPreparation first asks the database for
+        /// the next pending id, which Mono can't reach).
+        /// </summary>
+        internal static string Pending(TransPendingsData rule, FTransDynamicData row, FTransDynamicData header, long transId, long pendingId)
+        {
+            MethodInfo prepare = typeof(LandevelQueryHelper).GetMethod("PreparePendingQuery", BindingFlags.NonPublic | BindingFlags.Instance);
+            return (string)prepare.Invoke(new LandevelQueryHelper(), new object[] { transId, pendingId, rule, 1, row.GetDecimalTValue(rule.PendingValue), row, header, 0 });
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using global::CalroVio.Enums;
 using global::FI_SessionLib.Constants;
 using global::FI_TransDesigner.Helpers;
@@ -19,13 +18,6 @@ namespace Tests.WelroLor
     /// </summary>
     public class CYRARELPendingRulesTests
     {
-        private static string Pending(TransPendingsData rule, FTransDynamicData row, FTransDynamicData header)
-        {
-            MethodInfo prepare = typeof(LandevelQueryHelper).GetMethod("PreparePendingQuery", BindingFlags.NonPublic | BindingFlags.Instance);
-            decimal value = row.GetDecimalTValue(rule.PendingValue);
-            return (string)prepare.Invoke(new LandevelQueryHelper(), new object[] { 7L, 41L, rule, 1, value, row, header, 0 });
-        }
-
         [Fact]
         public void A_sales_order_is_pending_under_its_branch_party_product_and_quantity_and_a_financed_invoice_under_its_financier()
         {
@@ -40,11 +32,11 @@ namespace Tests.WelroLor
             FTransDynamicData row = Row(Master(FCols.ProductId, 12), Amount(new FENLATROQty(0, b1).colData.ColumnName, 5m));
 
             string insert = "Insert into dbo.FTransPendingsData(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values";
-            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.SOPending},3,9,12,5,0)", Pending(orderRule, row, header));
+            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.SOPending},3,9,12,5,0)", Pending(orderRule, row, header, 7, 41));
 
             var invoice = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
             TransPendingsData financed = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(invoice)[0]._screenLevelPendingsList[1];
-            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,4,0,100,9)", Pending(financed, header, header));
+            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,4,0,100,9)", Pending(financed, header, header, 7, 41));
         }
     }
 }
