@@ -284,7 +284,7 @@ namespace LanvaTo.Masters
         {
             if (new ZRAHelper().ZRASmartInvoiceValidation())
             {
-                if ((this.MasterTypeId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.Parties)) || this.MasterTypeId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.Agent))))
+                if ((this.MasterTypeId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.Parties)) || this.MasterTypeId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.FIAgents))))
                 {
                     if (address.Equals(FTabs.General.ToString()))
                     {

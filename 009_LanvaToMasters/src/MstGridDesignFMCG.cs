@@ -25,7 +25,7 @@ namespace LanvaTo.Masters
         /// </summary>
         public PType(int position, string address)
         {
-            // MstTypeGroup is set from MstTypeId.Type, so the lookup list for this column is
+            // MstTypeGroup is set from MstTypeId.ProductTypes, so the lookup list for this column is
             // chosen by that id. Changing the enum member points the column at a different master
             // list while the stored column stays the same.
             colData = new FMstColumnPropertiesData

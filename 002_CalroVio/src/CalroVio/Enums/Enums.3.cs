@@ -712,7 +712,7 @@ namespace CalroVio.Enums
         AccountsMstList = Accounts,
         Agent = Agents,
         AllAccounts = 101, // the same ladder's last selector, the accounts group plus one more type
-        AllAccountsWithPartyBalances = 1, // the accounts selector of the first commit's name-search ladder (019 ProfitAndLossReportViewModel): AccountsGroup
+        AllAccountsWithPartyBalances = 1, // the accounts selector of the name-search ladder (as in 019 ProfitAndLossReportViewModel): AccountsGroup
         ALlBankODAccountsWithPartyBalances = 24, // the same ladder's BANKODASSETSACCOUNTSGROUP
         AllCashBankOD = 6, // the same ladder's cash, bank and OD selector
         AllControlAccountsWithPartyBalances = 25, // the same ladder's CONTROLACCOUNTSGROUP
@@ -761,7 +761,7 @@ namespace CalroVio.Enums
         Category_Show = ProductCategories,
         ChassisPrefix = 1000180,
         City = EduMgmtCity,
-        Classification = 1000182,
+        Classification = ProductHSN, // the ZRA item classification, kept in the product's HSN
         ClassStructure = 1000183,
         ClosingStock = 1000184,
         ClosingStocks = 1000185,
@@ -1020,7 +1020,7 @@ namespace CalroVio.Enums
         UnitGroup = Units,
         UnitId_ME = Units,
         UnitMstID = Units,
-        UnitOfMeasurements = Products, // 1119, as the first-commit comment in 017 ComboBoxEvents gives it
+        UnitOfMeasurements = Products, // 1119, a type whose combos create no master from typed text
         UQC = Units,
         USERBRANCHESLIST = 1000443,
         UserRole = UserRoles,
@@ -1041,7 +1041,7 @@ namespace CalroVio.Enums
         WarehouseMasterType = 1000459,
         Year = 1000460,
         YearId = FinancialYear,
-        ZraClassificationCode = 1000462,
+        ZraClassificationCode = ProductHSN, // the ZRA item classification, kept in the product's HSN
         ZRACountryOfOrginId = CountryCode,
         ZraImportsStatus = ImportStatus,
         ZRAPackageUnitId = PackagingUnit,
@@ -1055,7 +1055,7 @@ namespace CalroVio.Enums
         MemberType = 1000473,
         IndianStates = EduMgmtState,
         ProductGroups = Products,
-        CREDIT_ACCOUNT = Products, // 1119, as the first-commit comment in ConfigurationHelper.2 gives it
+        CREDIT_ACCOUNT = Products, // 1119, the type the on-demand account combos test their items for (cost categories and cost centres are not of it)
         Item_Type = Products,
         GodFather = 1000478,
         GroupMaster = 1000479,

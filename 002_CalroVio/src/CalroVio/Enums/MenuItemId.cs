@@ -3445,7 +3445,7 @@ namespace CalroVio.Enums
         UrdDetailsReport = -20136,
         // Named by callers in the other parts.
         Academic = -20137,
-        AccERPOpeningStockUC = -20138,
+        AccERPOpeningStockUC = FIOpeningStock, // FI Accounting 'Opening Stock'
         AccountDataAccMasGodown = -20139,
         AccountDataAccMasItems = -20140,
         AccountMasters = -20141,
@@ -3486,7 +3486,7 @@ namespace CalroVio.Enums
         AdobeSalesReturnDebitNoteReport = -20176,
         AdvanceAdjustment = -20177,
         AdvanceAdjustmentReturn = -20178,
-        Agent = -20763, // a distinct case beside Agents (1181) in MstMenuHelper; its own id is not in the sources
+        Agent = -20765, // a distinct case beside Agents (1181) in MstMenuHelper; its own id is not in the sources
         AssignCrateTypeToDimensionsUlb = -20179,
         AssignLotDimensionULBtCratesNRPN = -20180,
         AtlassianCNNoRefNIIAMGOM1301T0Report = -20181,
@@ -3501,7 +3501,7 @@ namespace CalroVio.Enums
         AtlassianSalesCNNLTSOMAMGOM1301LReport = -20190,
         AtlassianSalesReportMenu = -20191,
         AtlassianSalesRSYSIND2024Report = -20192,
-        AuthorizationPendings = -20764, // a distinct case beside PendingAuthorizations (9944) in FinHelper; its own id is not in the sources
+        AuthorizationPendings = -20766, // a distinct case beside PendingAuthorizations (9944) in FinHelper; its own id is not in the sources
         AutomobileMaster = -20193,
         AutomobileShowroom = -20194,
         AutomobileTransactions = -20195,
@@ -3518,7 +3518,7 @@ namespace CalroVio.Enums
         BillSundry = -20205,
         BillwiseOnPendingPaymentReport = -20206,
         BinLocationwiseStockRegister = -20207,
-        BOMMaster = -20208,
+        BOMMaster = Production_BOM, // 'BOM'
         BOMRGFProduction = -20209,
         Branch = -20210,
         BRSReport = -20211,
@@ -3527,8 +3527,8 @@ namespace CalroVio.Enums
         CashAndBankBookReport = -20214,
         CashBookReport = -20215,
         CashHandover = -20216,
-        CashPayment = -20217,
-        Cashreceipt = -20218,
+        CashPayment = FICashPayments, // FI Finance 'Cash Payments'
+        Cashreceipt = FICashReceipts, // FI Finance 'Cash Receipts'
         CatWisePLInStock = -20219,
         CatWisePLInStockPercentage = -20220,
         Charity = -20221,
@@ -3545,8 +3545,8 @@ namespace CalroVio.Enums
         CreditNote = -20232,
         CreditNoteForSales = -20233,
         CreditNoteInvoice = -20234,
-        Customer = -20235,
-        Customers = -20236,
+        Customer = FICustomerAccounts, // 'Customer Accounts'
+        Customers = FICustomerAccounts, // 'Customer Accounts'
         CYRAREL1CashSalesBillManual = -20237,
         CYRAREL1CashSalesReturnManual = -20238,
         CYRARELProduction = -20239,
@@ -3719,10 +3719,10 @@ namespace CalroVio.Enums
         MasterDataProcess = -20405,
         MaterialInwards = -20406,
         MaterialProforma = -20407,
-        MemberMaster = -20408,
+        MemberMaster = Soc_MembersCreation, // Societies ERP 'Members Creation'
         MemberPunchWiseTransaction = -20409,
         MemberShip_Opening_Transaction = -20410,
-        Memebers = -20411,
+        Memebers = Soc_MembersCreation, // Societies ERP 'Members Creation'
         Menu_277 = -20412,
         Menu_500 = -20413,
         Mercantile = -20414,
@@ -3822,9 +3822,9 @@ namespace CalroVio.Enums
         PurchaseVoucher_WithoutInventory = 8272, // CYRAREL 'Purchase Voucher Without Inventory'
         PURCHASE_ORDER = -20507,
         PURCHASE_WITH_BARCODE = -20508,
-        PVAgainstMaterialReceipt = -20509,
+        PVAgainstMaterialReceipt = ERPPurchaseVouchersAgainstMaterialReceipts, // ERP 'Purchase Vouchers Against Material Receipts'
         PVAgainstMR = -20510,
-        PV_AgnstMR = -20511,
+        PV_AgnstMR = CYRARELPurchaseVouchersAgainstMaterialReceipts, // CYRAREL 'Purchase Vouchers Against Material Receipts'
         PwithBOM = -20512,
         QCTransactionsNRGPRGPRegister = -20513,
         QualityControlTransactionsConsumptionRegister = -20514,
@@ -3903,12 +3903,12 @@ namespace CalroVio.Enums
         SMRegular = -20585,
         SocietiesDepositOpenings = 6022, // Societies ERP 'Deposit Openings'
         SocietyAccountTypes = -20586,
-        SocietyMembers = -20587,
+        SocietyMembers = Soc_MembersCreation, // Societies ERP 'Members Creation'
         SocietyOperatives = -20588,
         SocietyOperativeTypes = -20589,
         SocLoanIntroductionOpenings = -20590,
         Soc_LoanType = -20591,
-        Soc_MemberMst = -20592,
+        Soc_MemberMst = Soc_MembersCreation, // Societies ERP 'Members Creation'
         Soc_Membership_Transaction = -20593,
         SparePartsOfASeller = -20594,
         SRCB = -20595,
@@ -3958,7 +3958,7 @@ namespace CalroVio.Enums
         UserAddOn = -20637,
         USERSTARTUPSCREEN = 9805, // same item as UserStartUpScreen
         USM = -20638,
-        Vehicle = -20639,
+        Vehicle = Auto_Vehicles, // Auto 'Vehicles'
         VEHICLEGP_BILL_REGISTRATION = -20640,
         VehicleOB = -20641,
         VehiclePurchase = -20642,
@@ -4032,8 +4032,8 @@ namespace CalroVio.Enums
         _POExpDelvsNotifications = -20706,
         _Product = 1119, // 'Products'
         _PurchaseIndent = 8311, // CYRAREL Procurement 'Purchase Indent'
-        _PurchaseOrderEntry = -20707,
-        _PurchaseReturn = -20708,
+        _PurchaseOrderEntry = CYRARELPurchaseOrders, // CYRAREL 'Purchase Orders'
+        _PurchaseReturn = ERPPurchaseReturns, // ERP 'Purchase Returns'
         _PurchaseTransaction = -20709,
         _PVAgainstMaterialRequest = -20710,
         _QuotationsBackup = -20711,
@@ -4066,7 +4066,7 @@ namespace CalroVio.Enums
         StockTransferNote = -20737,
         QuickSales = -20738,
         SalesEstimation = -20739,
-        CustomerCreation = -20740,
+        CustomerCreation = FICustomerAccounts, // 'Customer Accounts'
         FDbNote = -20741,
         JobSheetBilling = -20742,
         JobSheetDelivery = -20743,
@@ -4098,7 +4098,7 @@ namespace CalroVio.Enums
         PURCHASE_RETURN_EXPORT = -20764,
         // The societies' membership lookup (its popup shows membership no, name and mobile no);
         // the sources give no id.
-        MemberShip = -22501,
+        MemberShip = -22503,
         // Automobile service and showroom and accounting ERP screens (018 PelbeRio, SyvoDex).
         Auto_ServiceAppointments = 2951, // Auto Service 'Service Appointments'
         ServiceAppointments = 2951, // Auto Service 'Service Appointments'

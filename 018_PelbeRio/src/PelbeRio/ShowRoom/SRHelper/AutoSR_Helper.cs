@@ -875,7 +875,7 @@ namespace PelbeRio.ShowRoom.SRHelper
                 ColumnName = AutoSR_TransCols.FinancerId.ToString(),
                 DataType = FDataTypes.fSelectionList.ToString(),
                 Caption = "Financer",
-                MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.FinanceAccounts), Name = MstTypeGroups.FinanceAccounts.ToString() },
+                MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.Employee), Name = MstTypeGroups.Employee.ToString() },
                 TableName = AutoSR_Tables.FI_Trans_ASM_SalesHeader.ToString(),
                 TableColumnName = AutoSR_TransCols.FinancerId.ToString(),
                 Position = position,
