@@ -38,5 +38,18 @@ namespace Tests.PelbeRio
             MethodInfo prepare = typeof(LandevelQueryHelper).GetMethod("PreparePendingQuery", BindingFlags.NonPublic | BindingFlags.Instance);
             return (string)prepare.Invoke(new LandevelQueryHelper(), new object[] { transId, pendingId, rule, 1, row.GetDecimalTValue(rule.PendingValue), row, header, 0 });
         }
+
+        /// <summary>
+        /// A header pending rule as the save's PendingQueryPreparation takes it: the insert when the
+        /// header passes the rule's key check and condition and its value is not 0, else null.
+        /// </summary>
+        internal static string HeaderPending(TransPendingsData rule, FTransDynamicData header, long transId, long pendingId)
+        {
+            var builder = new LandevelQueryHelper();
+            decimal value = header.GetDecimalTValue(rule.PendingValue);
+            decimal tested = string.IsNullOrEmpty(rule.ConditionName) ? value : header.GetDecimalTValue(rule.ConditionName);
+            bool posts = builder.KeyCondition(rule.Key, header) && builder.CheckCondition(rule.Condition, rule.ConditionValue, tested) && value != 0;
+            return posts ? Pending(rule, header, header, transId, pendingId) : null;
+        }
     }
 }

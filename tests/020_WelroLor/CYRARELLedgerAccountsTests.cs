@@ -1,9 +1,12 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
 using global::FI_SessionLib.Constants;
 using global::FI_TransDesigner.Helpers;
 using global::FI_TransDesigner.TransData;
+using global::GalveFen.Transactions;
 using global::TellaDex.Helpers;
 using global::WelroLor.Transactions;
 using Xunit;
@@ -12,9 +15,10 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.WelroLor
 {
     /// <summary>
-    /// What a CYRAREL sales invoice's header ledger rules post, read by the save's ledger builder from
-    /// a header holding the design's own columns under their column classes' names. Mono can't build
-    /// the invoice's groups (WPF and DevExpress controls), so the header is made of those columns.
+    /// What a CYRAREL sales invoice's header ledger rules and a purchase voucher without inventory's
+    /// row rules post, read by the save's ledger builder from a header and grid rows holding the
+    /// designs' own columns under their column classes' names. Mono can't build the designs' groups
+    /// (WPF and DevExpress controls), so the header and rows are made of those columns.
     /// </summary>
     public class CYRARELLedgerAccountsTests
     {
@@ -40,6 +44,45 @@ namespace Tests.WelroLor
                 $"{insert}(7,0,9,21,21,100,0,{(int)LedgerTabIds.SalesAccount},'PRY'),(7,0,21,9,9,0,100,{(int)LedgerTabIds.SalesAccount},'REV')\n" +
                 $"{insert}(7,0,9,31,21,9,0,{(int)LedgerTabIds.CGST},'PRY'),(7,0,31,9,9,0,9,{(int)LedgerTabIds.CGST},'REV')",
                 ledgers.Trim().Replace("\r\n", "\n").Replace("\n\n", "\n"));
+        }
+
+        [Fact]
+        public void A_financed_sales_invoice_credits_the_customer_with_its_balance_against_the_financier_and_an_invoice_not_financed_does_not()
+        {
+            string h0 = FTabs.H0.ToString();
+            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
+            List<ScreenLevelFunctionalityData> rules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(screen);
+            string isFinance = new CYRARELIsFinance(3, h0).colData.ColumnName;
+            screen._headerData = Row(
+                Master(new FIAccount(0, h0, true, 0).colData.ColumnName, 9),
+                Master(new CYRARELFinancier(1, h0).colData.ColumnName, 4),
+                Amount(new FIBalance(2, h0).colData.ColumnName, 100m),
+                Flag(isFinance, true));
+
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
+
+            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
+            Assert.Equal($"{insert}(7,0,9,4,4,0,100,{(int)LedgerTabIds.FinancierPayments},'PRY'),(7,0,4,9,9,100,0,{(int)LedgerTabIds.FinancierPayments},'REV')", ledgers.Trim());
+
+            screen._headerData.AssignKeyValue(isFinance, false);
+            Assert.Empty(new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules).Trim());
+        }
+
+        [Fact]
+        public void A_purchase_voucher_without_inventory_credits_the_party_with_each_row_assessable_value_against_the_row_account()
+        {
+            string h0 = FTabs.H0.ToString(), b1 = FTabs.B1.ToString();
+            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
+            List<ScreenLevelFunctionalityData> rules = new RGFPVWIDesign(new object()).Functionality(screen);
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Master(new FinBContraAccount(0, b1).colData.ColumnName, 21), Amount(new FinAV(1, b1).colData.ColumnName, 100m)) };
+            screen.BfdList = new List<BFD> { new BFD { address = b1, dgBody = grid } };
+            screen._headerData = Row(Master(new FIAccount(0, h0, true, 0).colData.ColumnName, 9));
+
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
+
+            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
+            Assert.Equal($"{insert}(7,0,9,21,21,0,100,{(int)LedgerTabIds.AVAmount},'PRY'),(7,0,21,9,9,100,0,{(int)LedgerTabIds.AVAmount},'REV')", ledgers.Trim());
         }
     }
 }

@@ -14,29 +14,38 @@ namespace Tests.WelroLor
     /// What a CYRAREL sales order's and sales invoice's pending rules post, read by the save's pending
     /// builder (its per-row insert, PreparePendingQuery; the save's PendingQueryPreparation first asks the
     /// database for the next pending id) from a header and a row holding the designs' own columns under
-    /// their column classes' names.
+    /// their column classes' names. The invoice's header rules go through the builder's key check and
+    /// condition as the save takes them.
     /// </summary>
     public class CYRARELPendingRulesTests
     {
         [Fact]
-        public void A_sales_order_is_pending_under_its_branch_party_product_and_quantity_and_a_financed_invoice_under_its_financier()
+        public void A_sales_order_is_pending_under_its_branch_party_product_and_quantity_and_an_invoice_balance_under_its_party_and_when_financed_its_financier()
         {
             string h0 = FTabs.H0.ToString(), b1 = FTabs.B1.ToString();
             var order = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
             TransPendingsData orderRule = Assert.Single(Assert.Single(new RGFSODesign(new object()).Functionality(order))._screenLevelPendingsList);
+            string isFinance = new CYRARELIsFinance(4, h0).colData.ColumnName;
             FTransDynamicData header = Row(
                 Master(new FIBranch(0, h0).colData.ColumnName, 3),
                 Master(new FIAccount(1, h0, true, 0).colData.ColumnName, 9),
                 Master(new CYRARELFinancier(2, h0).colData.ColumnName, 4),
-                Amount(new FIBalance(3, h0).colData.ColumnName, 100m));
+                Amount(new FIBalance(3, h0).colData.ColumnName, 100m),
+                Flag(isFinance, true));
             FTransDynamicData row = Row(Master(FCols.ProductId, 12), Amount(new FENLATROQty(0, b1).colData.ColumnName, 5m));
 
             string insert = "Insert into dbo.FTransPendingsData(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values";
             Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.SOPending},3,9,12,5,0)", Pending(orderRule, row, header, 7, 41));
 
             var invoice = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
-            TransPendingsData financed = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(invoice)[0]._screenLevelPendingsList[1];
-            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,4,0,100,9)", Pending(financed, header, header, 7, 41));
+            List<TransPendingsData> invoiceRules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(invoice)[0]._screenLevelPendingsList;
+
+            // The customer owes the balance; on a financed invoice the financier owes it too, with
+            // the customer as PendingToBranch.
+            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,9,0,100,0)", HeaderPending(invoiceRules[0], header, 7, 41));
+            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,4,0,100,9)", HeaderPending(invoiceRules[1], header, 7, 41));
+            header.AssignKeyValue(isFinance, false);
+            Assert.Null(HeaderPending(invoiceRules[1], header, 7, 41));
         }
     }
 }

@@ -29,8 +29,8 @@ namespace Tests.WelroLor
 
             Assert.Equal(new[] { FTabs.H0.ToString(), FTabs.B1.ToString() }, rules.Select(x => x.address).ToArray());
             FTransLedgerData billValue = rules[0]._screenLevelLedgerList[0];
-            Assert.Equal(FCols.FBillValue.ToString(), billValue.Debit);
-            Assert.Equal(FCols.FProductContraAcc.ToString(), billValue.ContraAccountId);
+            Assert.Equal(FCols.BillValue.ToString(), billValue.Debit);
+            Assert.Equal(FCols.ContraAccountId.ToString(), billValue.ContraAccountId);
             Assert.Equal(new[] { (int)PendingType.Bills, (int)PendingType.BalanceBills }, rules[0]._screenLevelPendingsList.Select(x => x.PendingType).ToArray());
             FTransStockLedgerData stock = Assert.Single(rules[1]._screenLevelStockLedgerList);
             Assert.Equal(FCols.MainUnitQty.ToString(), stock.OutputQty);

@@ -222,7 +222,7 @@ namespace GalveFen.Transactions
                 hfdLData.Key = FCols.BpHAmount.ToString();
                 hfdLData.Date = FCols.BpIDate.ToString();
                 hfdLData.BranchId = FCols.BpIBranchId.ToString();
-                hfdLData.AccountId = FCols.BpBBankAccId.ToString();
+                hfdLData.AccountId = FCols.AccountId.ToString();
                 hfdLData.ContraAccountId = FCols.BpHAccountId.ToString();
                 hfdLData.PryContraAccId = FCols.BpHAccountId.ToString();
                 hfdLData.Credit = FCols.BpHAmount.ToString();
@@ -238,11 +238,11 @@ namespace GalveFen.Transactions
                 ScreenLevelFunctionalityData bfd = new ScreenLevelFunctionalityData(0);
                 bfd.address = FTabs.B1.ToString();
 
-                // Charges posting: the row amount is credited with the row's contra account as the
-                // account and the charges account as the contra. Each field names its tab
+                // Charges posting: the row's charges are credited with the row's contra account as
+                // the account and the charges account as the contra. Each field names its tab
                 // explicitly because the columns live in the body.
                 FTransLedgerData bfdLData = new FTransLedgerData(0);
-                bfdLData.Key = FCols.BpBAmount.ToString();
+                bfdLData.Key = FCols.Charges.ToString();
                 bfdLData.Date = FCols.BpIDate.ToString();
                 bfdLData.BranchId = FCols.BpIBranchId.ToString();
                 bfdLData.AccountId = FinColNames.ContraAccountId.ToString();
@@ -251,7 +251,7 @@ namespace GalveFen.Transactions
                 bfdLData.ContraAccountIdTabName = FTabs.B1.ToString();
                 bfdLData.PryContraAccId = FinColNames.ChargesAccountId.ToString();
                 bfdLData.PryContraAccIdTabName = FTabs.B1.ToString();
-                bfdLData.Credit = FCols.BpBAmount.ToString();
+                bfdLData.Credit = FCols.Charges.ToString();
                 bfdLData.CreditTabName = FTabs.B1.ToString();
                 bfdLData.Narration = FCols.BpBNarration.ToString();
                 bfdLData.NarrationTabName = FTabs.B1.ToString();

@@ -220,9 +220,9 @@ namespace GalveFen.Transactions
                 adjustmentsVG._screenLevelLedgerList.Add(transLedgerData);
 
                 // Second body entry: debits the bank account (AccountId, read without a tab name)
-                // with the row's BAmount, against the row's contra account.
+                // with the row's assessable value, against the row's contra account.
                 var transLedgerData1 = new FTransLedgerData();
-                transLedgerData1.Key = FCols.BAmount.ToString();
+                transLedgerData1.Key = FCols.AvAmount.ToString();
                 transLedgerData1.Date = FCols.Date.ToString();
                 transLedgerData1.BranchId = FCols.BranchId.ToString();
                 transLedgerData1.AccountId = FCols.AccountId.ToString();
@@ -230,7 +230,7 @@ namespace GalveFen.Transactions
                 transLedgerData1.ContraAccountIdTabName = FTabs.B1.ToString();
                 transLedgerData1.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 transLedgerData1.PryContraAccIdTabName = FTabs.B1.ToString();
-                transLedgerData1.Debit = FCols.BAmount.ToString();
+                transLedgerData1.Debit = FCols.AvAmount.ToString();
                 transLedgerData1.DebitTabName = FTabs.B1.ToString();
                 transLedgerData1.Narration = FCols.Narration.ToString();
                 transLedgerData1.NarrationTabName = FTabs.B1.ToString();

@@ -224,16 +224,16 @@ namespace GalveFen.Transactions
                 TabId = LedgerTabIds.Summary.ToString()
             };
             header._screenLevelLedgerList.Add(ledgerRec);
-            // The closing-balance check keyed on the cash-expense amount uses the branch and
-            // header account. It applies when the value equals "0".
+            // The closing-balance check keyed on the bill value uses the branch and header
+            // account. It applies when the value equals "0".
             var p = new TransPendingsData(0)
             {
                 PendingBranch = FCols.BranchId.ToString(),
                 PendingBase = FCols.AccountId.ToString(),
-                Key = FCols.CashExpenseAmount.ToString(),
+                Key = FCols.BillValue.ToString(),
                 Condition = FConditions.Equal.ToString(),
                 ConditionValue = "0",
-                PendingValue = FCols.CashExpenseAmount.ToString(),
+                PendingValue = FCols.BillValue.ToString(),
                 PendingType = Convert.ToInt32(PendingType.CBEClosingBalance)
             };
             header._screenLevelPendingsList.Add(p);

@@ -224,7 +224,7 @@ namespace GalveFen.Transactions
                     Key = Enums.FCols.Amount.ToString(),
                     Date = Enums.FCols.Date.ToString(),
                     BranchId = Enums.FCols.Branch.ToString(),
-                    AccountId = Enums.FCols.Account.ToString(),
+                    AccountId = Enums.FCols.AccountId.ToString(),
                     ContraAccountId = Enums.FCols.ContraAccount.ToString(),
                     PryContraAccId = Enums.FCols.ContraAccount.ToString(),
                     Debit = Enums.FCols.Amount.ToString(),

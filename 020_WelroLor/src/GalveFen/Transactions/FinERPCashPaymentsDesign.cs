@@ -176,12 +176,12 @@ namespace GalveFen.Transactions
                 screenLevelLedger.Key = FCols.TotAmt.ToString();
                 screenLevelLedger.Date = FCols.FrDate.ToString();
                 screenLevelLedger.BranchId = FCols.FrBranchID.ToString();
-                screenLevelLedger.AccountId = FCols.AccID.ToString();
+                screenLevelLedger.AccountId = FCols.AccountId.ToString();
                 screenLevelLedger.ContraAccountId = FCols.PrefAccID.ToString();
                 screenLevelLedger.PryContraAccId = FCols.PrefAccID.ToString();
                 screenLevelLedger.Credit = FCols.TotAmt.ToString();
-                // The header ledger credits TotAmt from the cash account AccID, with PrefAccID as
-                // the contra account.
+                // The header ledger credits TotAmt from the cash account AccountId, with PrefAccID
+                // as the contra account.
                 screenLevelLedger.TabId = ((int)LedgerTabIds.ScreenLevelFirstTab).ToString();
                 screenLevelFunc._screenLevelLedgerList.Add(screenLevelLedger);
                 funcList.Add(screenLevelFunc);//FirstIndex - screenLevelLedgerList
@@ -190,10 +190,10 @@ namespace GalveFen.Transactions
             {
                 ScreenLevelFunctionalityData screenLevelFunc = new ScreenLevelFunctionalityData(0);
                 screenLevelFunc.address = FTabs.B1.ToString();
-                // Body row adjustment ledger: keyed on Amt, posting to the row's contra account
-                // against its charges account.
+                // Body row adjustment ledger: keyed on the row's charges, posting to the row's
+                // contra account against its charges account.
                 FTransLedgerData screenLevelLedger1 = new FTransLedgerData(0);
-                screenLevelLedger1.Key = FCols.Amt.ToString();
+                screenLevelLedger1.Key = FCols.Charges.ToString();
                 screenLevelLedger1.Date = FCols.FrDate.ToString();
                 screenLevelLedger1.BranchId = FCols.FrBranchID.ToString();
                 screenLevelLedger1.AccountId = FinColNames.ContraAccountId.ToString();
@@ -202,7 +202,7 @@ namespace GalveFen.Transactions
                 screenLevelLedger1.ContraAccountIdTabName = FTabs.B1.ToString();
                 screenLevelLedger1.PryContraAccId = FinColNames.ChargesAccountId.ToString();
                 screenLevelLedger1.PryContraAccIdTabName = FTabs.B1.ToString();
-                screenLevelLedger1.Credit = FCols.Amt.ToString();
+                screenLevelLedger1.Credit = FCols.Charges.ToString();
                 screenLevelLedger1.CreditTabName = FTabs.B1.ToString();
                 screenLevelLedger1.Narration = FCols.TransactionNarration.ToString();
                 screenLevelLedger1.NarrationTabName = FTabs.B1.ToString();

@@ -240,15 +240,15 @@ namespace GalveFen.Transactions
                 btrldata0.TabId = LedgerTabIds.BodyAccountDebitCreditVariations.ToString();
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(btrldata0);
 
-                // This posting debits AmountDr to the account, with the row's contra account as
-                // the contra.
+                // This posting debits the row's Amount to the account, with the row's contra account
+                // as the contra.
                 FTransLedgerData btrldata1 = new FTransLedgerData(0);
-                btrldata1.Key = FCols.AmountDr.ToString();
+                btrldata1.Key = FinColNames.Amount.ToString();
                 btrldata1.Date = FCols.Date.ToString(); btrldata1.BranchId = FCols.BranchId.ToString();
                 btrldata1.AccountId = FCols.AccountId.ToString(); btrldata1.ContraAccountId = FinColNames.ContraAccountId.ToString();
                 btrldata1.ContraAccountIdTabName = FTabs.B1.ToString(); btrldata1.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 btrldata1.PryContraAccIdTabName = FTabs.B1.ToString();
-                btrldata1.Debit = FCols.AmountDr.ToString(); btrldata1.DebitTabName = FTabs.B1.ToString();
+                btrldata1.Debit = FinColNames.Amount.ToString(); btrldata1.DebitTabName = FTabs.B1.ToString();
                 btrldata1.Narration = FCols.Narration1.ToString(); btrldata1.NarrationTabName = FTabs.B1.ToString();
                 btrldata1.TabId = LedgerTabIds.BodyContraAccountDebitCreditVariations.ToString();
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(btrldata1);

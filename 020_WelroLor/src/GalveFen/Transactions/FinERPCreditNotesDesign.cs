@@ -254,12 +254,13 @@ namespace GalveFen.Transactions
                 };
                 slfD2._screenLevelLedgerList.Add(ledData0);
 
-                // This is the CGST posting. The party account comes from the header and the contra
-                // account from the body row. Each tax entry keys on and credits its own amount
-                // column, so a row whose tax column is empty or zero does not drive this entry.
+                // This posting credits the party with the row's assessable value. The party account
+                // comes from the header and the contra account from the body row. Each entry keys
+                // on and credits its own amount column, so a row whose column is empty or zero does
+                // not drive this entry.
                 FTransLedgerData ledData0CGst = new FTransLedgerData(0)
                 {
-                    Key = FCols.AV.ToString(),
+                    Key = FCols.AvAmount.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
@@ -267,7 +268,7 @@ namespace GalveFen.Transactions
                     ContraAccountIdTabName = FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B1.ToString(),
-                    Credit = FCols.AV.ToString(),
+                    Credit = FCols.AvAmount.ToString(),
                     CreditTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
                     NarrationTabName = FTabs.B1.ToString(),
@@ -275,7 +276,7 @@ namespace GalveFen.Transactions
                 };
                 slfD2._screenLevelLedgerList.Add(ledData0CGst);
 
-                // Unlike the CGST entry, this ContraAccountId has no tab name, so it resolves from
+                // Unlike the entry above, this ContraAccountId has no tab name, so it resolves from
                 // the header. The primary contra account is still read from the body row.
                 FTransLedgerData ledDataSGST = new FTransLedgerData(0)
                 {

@@ -239,10 +239,10 @@ namespace GalveFen.Transactions
                 ledTaxableInfo.TabId = LedgerTabIds.VoucherCreditAC.ToString();
                 bodyData._screenLevelLedgerList.Add(ledTaxableInfo);
 
-                // The row's Account value is debited to the header customer, with the row's contra
-                // account as the contra account.
+                // The row's assessable value is debited to the header customer, with the row's
+                // contra account as the contra account.
                 var ledAccountInfo = new FTransLedgerData(0);
-                ledAccountInfo.Key = FCols.Account.ToString();
+                ledAccountInfo.Key = FCols.AvAmount.ToString();
                 ledAccountInfo.Date = FCols.Date.ToString();
                 ledAccountInfo.BranchId = FCols.BranchId.ToString();
                 ledAccountInfo.AccountId = FCols.AccountId.ToString();
@@ -250,7 +250,7 @@ namespace GalveFen.Transactions
                 ledAccountInfo.ContraAccountIdTabName = FTabs.B1.ToString();
                 ledAccountInfo.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 ledAccountInfo.PryContraAccIdTabName = FTabs.B1.ToString();
-                ledAccountInfo.Debit = FCols.Account.ToString();
+                ledAccountInfo.Debit = FCols.AvAmount.ToString();
                 ledAccountInfo.DebitTabName = FTabs.B1.ToString();
                 ledAccountInfo.Narration = FCols.Narration.ToString();
                 ledAccountInfo.NarrationTabName = FTabs.B1.ToString();

@@ -203,16 +203,16 @@ namespace GalveFen.Transactions
                     address = FTabs.H01.ToString()
                 };
                 // Creates a pending entry for the supplier (AccountId) in the header branch, carrying
-                // TotalDebit as its value. The condition compares TotalDebit with "0" using
+                // BillValue as its value. The condition compares BillValue with "0" using
                 // EqualTo.
                 TransPendingsData tellers01 = new TransPendingsData(0)
                 {
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
-                    Key = FCols.TotalDebit.ToString(),
+                    Key = FCols.BillValue.ToString(),
                     Condition = FConditions.EqualTo.ToString(),
                     ConditionValue = "0",
-                    PendingValue = $"{FCols.TotalDebit}",
+                    PendingValue = $"{FCols.BillValue}",
                     PendingType = Convert.ToInt32(PendingType.CreatePending),
                 };
                 _tabFunc._screenLevelPendingsList.Add(tellers01);
@@ -247,7 +247,7 @@ namespace GalveFen.Transactions
                 //BodyLedgerCreditList
                 FTransLedgerData creditJournal = new FTransLedgerData(0)
                 {
-                    Key = FCols.Credit.ToString(),
+                    Key = FCols.Charges.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FinColNames.ContraAccountId.ToString(),
@@ -256,7 +256,7 @@ namespace GalveFen.Transactions
                     ContraAccountIdTabName = FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ChargesAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B1.ToString(),
-                    Credit = FCols.Credit.ToString(),
+                    Credit = FCols.Charges.ToString(),
                     CreditTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
                     NarrationTabName = FTabs.B1.ToString(),
@@ -267,7 +267,7 @@ namespace GalveFen.Transactions
                 ////BodyLedgerDebitList
                 FTransLedgerData debitJournal = new FTransLedgerData(0)
                 {
-                    Key = FCols.Debit.ToString(),
+                    Key = FCols.AvAmount.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
@@ -275,7 +275,7 @@ namespace GalveFen.Transactions
                     ContraAccountIdTabName = FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = FTabs.B1.ToString(),
-                    Debit = FCols.Debit.ToString(),
+                    Debit = FCols.AvAmount.ToString(),
                     DebitTabName = FTabs.B1.ToString(),
                     Narration = FCols.Narration.ToString(),
                     NarrationTabName = FTabs.B1.ToString(),

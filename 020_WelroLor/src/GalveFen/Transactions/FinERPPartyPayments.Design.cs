@@ -217,12 +217,12 @@ namespace GalveFen.Transactions
                     pendings.PendingBranch = FCols.BranchId.ToString();
                     // Bank_OpBal updation for Reconciled Account for all Branch
                     pendings.PendingBase = FCols.AccountId.ToString();
-                    pendings.Key = FCols.AmountDebit.ToString();
-                    // The rule compares AmountDebit against "0" using the Equals condition. It
-                    // then decreases the row balance by the same AmountDebit column.
+                    pendings.Key = FinColNames.HAmount.ToString();
+                    // The rule compares HAmount against "0" using the Equals condition. It then
+                    // decreases the row balance by the same HAmount column.
                     pendings.Condition = FConditions.Equal.ToString();
                     pendings.ConditionValue = "0";
-                    pendings.PendingValue = FCols.AmountDebit.ToString();
+                    pendings.PendingValue = FinColNames.HAmount.ToString();
                     pendings.PendingType = Convert.ToInt32(PendingType.DecRowBalance);
                     // This is whichever group sits first in HfdList, which is the details tab
                     // given the order they are added above.
@@ -238,7 +238,7 @@ namespace GalveFen.Transactions
                     ledger.Key = FCols.DebitAmount.ToString();
                     ledger.Date = FCols.VDate.ToString();
                     ledger.BranchId = FCols.Branch.ToString();
-                    ledger.AccountId = FCols.Account.ToString();
+                    ledger.AccountId = FCols.AccountId.ToString();
                     ledger.ContraAccountId = FCols.ContraAccount.ToString();
                     // The primary contra account is the same as the contra account column.
                     ledger.PryContraAccId = FCols.ContraAccount.ToString();

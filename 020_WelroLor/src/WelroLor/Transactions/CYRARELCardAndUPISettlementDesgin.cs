@@ -125,7 +125,7 @@ namespace WelroLor.Transactions
                 _flData1.TabId = LedgerTabIds.CashSettlement.ToString();
 
                 FTransLedgerData _flData2 = new FTransLedgerData();
-                _flData2.Key = FCols.TotalBalance.ToString();
+                _flData2.Key = CYRARELColNames.CSBalanceTotal.ToString();
                 _flData2.Date = FCols.Date.ToString();
                 _flData2.BranchId = FCols.BranchId.ToString();
                 // Posts the charges amount between the card account and the charges account, so

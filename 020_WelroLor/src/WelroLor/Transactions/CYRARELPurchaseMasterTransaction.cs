@@ -88,7 +88,7 @@ namespace WelroLor.Transactions
             SetWIPBin();
             base.BaseTransaction_Loaded(sender, e);
             #region Part_1.6
-            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData, FTabs.Body.ToString());
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData, FTabs.B1.ToString());
             #endregion
         }
 
@@ -182,7 +182,7 @@ namespace WelroLor.Transactions
 
         private void GetBBinProcess()
         {
-            BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
+            BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             // Bins are loaded only when the body grid has a bin column; each existing row then
             // gets the header to-branch value in its bin column.
             List<TransColumnPropertiesData> bbinList = (from x in bfd.bodyColsList

@@ -178,12 +178,12 @@ namespace WelroLor.Transactions
             s3.address = Enums.FTabs.B1.ToString();
 
             // The required quantity leaves the WIP bin as output, with barcodes taken from
-            // PBarcodeId on the body rows.
+            // Barcodes on the body rows.
             var t4 = new FTransStockLedgerData(0);
             t4.Key = CYRARELProductionColNames.RecReqQty.ToString();
             t4.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             t4.BinId = CYRARELProductionColNames.WIPBinId.ToString();
-            t4.BarcodeId = Enums.FCols.BarcodeList.ToString();
+            t4.BarcodeId = Enums.FCols.Barcode.ToString();
             t4.BarcodeIdTabName = Enums.FTabs.B1.ToString();
 
             t4.OutputQty = CYRARELProductionColNames.RecReqQty.ToString();
@@ -191,7 +191,7 @@ namespace WelroLor.Transactions
             t4.TabId = Enums.StockLedgerTabIds.TabProduction.ToString();
             t4.RackId = CYRARELColNames.RackId.ToString();
             t4.RackIdTabName = Enums.FTabs.B1.ToString();
-            t4.BarcodeList = Enums.FCols.PBarcodeId.ToString();
+            t4.BarcodeList = Enums.FCols.Barcodes.ToString();
             s3._screenLevelStockLedgerList.Add(t4);
 
             // The excess quantity leaves the excess bin, valued at the row's stock rate.
@@ -199,14 +199,14 @@ namespace WelroLor.Transactions
             t5.Key = CYRARELProductionColNames.RMExcessQty.ToString();
             t5.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             t5.BinId = CYRARELProductionColNames.ExcessBinId.ToString();
-            t5.BarcodeId = Enums.FCols.BarcodeList.ToString();
+            t5.BarcodeId = Enums.FCols.Barcode.ToString();
             t5.BarcodeIdTabName = Enums.FTabs.B1.ToString();
             t5.OutputQty = CYRARELProductionColNames.RMExcessQty.ToString();
             t5.OutputQtyTabName = Enums.FTabs.B1.ToString();
             t5.TabId = Enums.StockLedgerTabIds.TabProduction.ToString();
             t5.RackId = CYRARELColNames.RackId.ToString();
             t5.RackIdTabName = Enums.FTabs.B1.ToString();
-            t5.BarcodeList = Enums.FCols.PBarcodeId.ToString();
+            t5.BarcodeList = Enums.FCols.Barcodes.ToString();
             t5.Rate = Enums.FCols.StkRate.ToString();
             t5.RateTabName = Enums.FTabs.B1.ToString();
             s3._screenLevelStockLedgerList.Add(t5);
@@ -218,7 +218,7 @@ namespace WelroLor.Transactions
             t6.Key = CYRARELProductionColNames.RMDMQty.ToString();
             t6.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             t6.BinId = CYRARELProductionColNames.ExcessBinId.ToString();
-            t6.BarcodeId = Enums.FCols.BarcodeList.ToString();
+            t6.BarcodeId = Enums.FCols.Barcode.ToString();
             t6.BarcodeIdTabName = Enums.FTabs.B1.ToString();
             t6.OutputQty = CYRARELProductionColNames.RMDMQty.ToString();
             t6.OutputQtyTabName = Enums.FTabs.B1.ToString();
@@ -226,7 +226,7 @@ namespace WelroLor.Transactions
             t6.TabId = Enums.StockLedgerTabIds.TabProduction.ToString();
             t6.RackId = CYRARELColNames.RackId.ToString();
             t6.RackIdTabName = Enums.FTabs.B1.ToString();
-            t6.BarcodeList = Enums.FCols.PBarcodeId.ToString();
+            t6.BarcodeList = Enums.FCols.Barcodes.ToString();
             t6.Rate = Enums.FCols.StkRate.ToString();
             t6.RateTabName = Enums.FTabs.B1.ToString();
             s3._screenLevelStockLedgerList.Add(t6);
@@ -238,7 +238,7 @@ namespace WelroLor.Transactions
             t7.Key = CYRARELProductionColNames.RMDMQty.ToString();
             t7.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             t7.BinId = CYRARELProductionColNames.DMBinId.ToString();
-            t7.BarcodeId = Enums.FCols.BarcodeList.ToString();
+            t7.BarcodeId = Enums.FCols.Barcode.ToString();
             t7.BarcodeIdTabName = Enums.FTabs.B1.ToString();
 
             t7.InputQty = CYRARELProductionColNames.RMDMQty.ToString();
@@ -246,7 +246,7 @@ namespace WelroLor.Transactions
             t7.TabId = Enums.StockLedgerTabIds.TabProduction.ToString();
             t7.RackId = CYRARELColNames.RackId.ToString();
             t7.RackIdTabName = Enums.FTabs.B1.ToString();
-            t7.BarcodeList = Enums.FCols.PBarcodeId.ToString();
+            t7.BarcodeList = Enums.FCols.Barcodes.ToString();
             t7.Rate = Enums.FCols.StkRate.ToString();
             t7.RateTabName = Enums.FTabs.B1.ToString();
             s3._screenLevelStockLedgerList.Add(t7);

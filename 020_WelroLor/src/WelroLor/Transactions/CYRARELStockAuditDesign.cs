@@ -198,7 +198,7 @@ namespace WelroLor.Transactions
                 var stockLedger = new FTransStockLedgerData(0)
                 {
                     TransBarcodeType = settingObj.GetCYRARELTransBarcodeTypes(this._fmData),
-                    BarcodeList = FCols.BarcodeList.ToString(),
+                    BarcodeList = FCols.Barcodes.ToString(),
                     BinId = CYRARELColNames.BBinId.ToString(),
                     BinIdTabName = FTabs.B1.ToString(),
                     Key = CYRARELColNames.DiffQty.ToString(),

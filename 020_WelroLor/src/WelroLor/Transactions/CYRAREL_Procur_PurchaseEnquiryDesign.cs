@@ -311,7 +311,7 @@ namespace WelroLor.Transactions
                 // copied into: branch, base unit, product, and quantity as the pending value.
                 data.PendingBranch = FCols.BranchId.ToString();
                 data.PendingBase = FCols.FIBaseUnit.ToString();
-                data.PendingItem = FCols.FIProduct.ToString();
+                data.PendingItem = FCols.Product.ToString();
                 data.PendingValue = FCols.Qty.ToString();
                 // This overrides the type given to the constructor, so enquiry lines are filled
                 // from pending purchase orders.

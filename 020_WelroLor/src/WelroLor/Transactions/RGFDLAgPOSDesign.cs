@@ -226,7 +226,7 @@ namespace WelroLor.Transactions
                 screenLevelFunc.address = FTabs.B1.ToString();
                 FTransStockLedgerData stockLedgerData = new FTransStockLedgerData(0);
                 stockLedgerData.TransBarcodeType = "Sale";
-                stockLedgerData.BarcodeList = FCols.FIBarcodes.ToString();
+                stockLedgerData.BarcodeList = FCols.Barcodes.ToString();
                 // The quantity column is both the ledger key and the output quantity, so each row
                 // books its entered quantity out as a sale.
                 stockLedgerData.Key = FCols.Qty.ToString();

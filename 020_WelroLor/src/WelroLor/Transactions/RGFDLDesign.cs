@@ -324,12 +324,12 @@ namespace WelroLor.Transactions
                 // stock-ledger entry, though both target the same items tab.
                 ScreenLevelFunctionalityData O_constants = new ScreenLevelFunctionalityData(0);
                 // Links each item row to pending delivery-challan entries. Rows are matched by
-                // branch, base and the FIBarcodes column of the items tab, and the FRejectedQty
-                // column is the value carried against the pending entry.
+                // branch, base and the ProductId of the items tab, and the FRejectedQty column is
+                // the value carried against the pending entry.
                 TransPendingsData t = new TransPendingsData(0);
                 t.PendingBranch = FCols.BranchId.ToString();
                 t.PendingBase = FCols.AccountId.ToString();
-                t.PendingItem = FCols.FIBarcodes.ToString();
+                t.PendingItem = FCols.ProductId.ToString();
                 t.PendingItemAddress = FTabs.B1.ToString();
                 t.PendingValue = FCols.FRejectedQty.ToString();
                 // Pending matching is limited to the delivery-challan pending type.

@@ -308,15 +308,14 @@ namespace WelroLor.Transactions
 
                 //Ledger -1
                 FTransLedgerData accLedger = new FTransLedgerData(0);
-                accLedger.Key = CalroVio.Enums.FCols.FBillValue.ToString();
+                accLedger.Key = CalroVio.Enums.FCols.BillValue.ToString();
                 accLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 accLedger.BranchId = CalroVio.Enums.FCols.BranchId.ToString();
                 accLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
-                // Bill value is booked against the product-level contra account, not the header
-                // Purchase A/C field.
-                accLedger.ContraAccountId = CalroVio.Enums.FCols.FProductContraAcc.ToString();
+                // Bill value is booked against the header Purchase A/C field.
+                accLedger.ContraAccountId = CalroVio.Enums.FCols.ContraAccountId.ToString();
                 accLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
-                accLedger.Debit = CalroVio.Enums.FCols.FBillValue.ToString();
+                accLedger.Debit = CalroVio.Enums.FCols.BillValue.ToString();
                 accLedger.TabId = CalroVio.Enums.LedgerTabIds.Debit.ToString();
 
                 screenLedger.address = configData.HfdList[0].address;
@@ -398,7 +397,7 @@ namespace WelroLor.Transactions
                 // as leaving inventory for the product grid rows.
                 stockLedger.Key = CalroVio.Enums.FCols.MainUnitQty.ToString();
 
-                stockLedger.BarcodeId = CalroVio.Enums.FCols.FBarcodesId.ToString();
+                stockLedger.BarcodeId = CalroVio.Enums.FCols.ProductId.ToString();
                 stockLedger.BarcodeIdTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.OutputQty = CalroVio.Enums.FCols.MainUnitQty.ToString();

@@ -204,7 +204,7 @@ namespace WelroLor.Transactions
                 _flData1.Key = FCols.TaxableValue.ToString();
                 _flData1.Date = FCols.Date.ToString();
                 _flData1.BranchId = FCols.BranchId.ToString();
-                _flData1.AccountId = FCols.Account.ToString();
+                _flData1.AccountId = FCols.AccountId.ToString();
                 _flData1.ContraAccountId = FCols.ContraAccountId.ToString();
                 _flData1.PryContraAccId = FCols.ContraAccountId.ToString();
                 _flData1.Credit = FCols.TaxableValue.ToString();
@@ -259,7 +259,7 @@ namespace WelroLor.Transactions
                 _flData2.Key = FCols.AmountCr.ToString();
                 _flData2.Date = FCols.Date.ToString();
                 _flData2.BranchId = FCols.BranchId.ToString();
-                _flData2.AccountId = FCols.Account.ToString();
+                _flData2.AccountId = FCols.AccountId.ToString();
                 _flData2.ContraAccountId = FCols.AmountCrAccount.ToString();
                 _flData2.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 _flData2.PryContraAccIdTabName = FTabs.B1.ToString();
@@ -271,14 +271,15 @@ namespace WelroLor.Transactions
                 _srcLevelFunc1._screenLevelLedgerList.Add(_flData2);
 
                 FTransLedgerData _flData3 = new FTransLedgerData();
-                _flData3.Key = FCols.AVAmount.ToString();
+                _flData3.Key = FCols.AvAmount.ToString();
                 _flData3.Date = FCols.Date.ToString();
                 _flData3.BranchId = FCols.BranchId.ToString();
-                _flData3.AccountId = FCols.Account.ToString();
-                _flData3.ContraAccountId = FCols.AVVAccount.ToString();
+                _flData3.AccountId = FCols.AccountId.ToString();
+                _flData3.ContraAccountId = FinColNames.ContraAccountId.ToString();
+                _flData3.ContraAccountIdTabName = FTabs.B1.ToString();
                 _flData3.PryContraAccId = FinColNames.ContraAccountId.ToString();
                 _flData3.PryContraAccIdTabName = FTabs.B1.ToString();
-                _flData3.Credit = FCols.AVAmount.ToString();
+                _flData3.Credit = FCols.AvAmount.ToString();
                 _flData3.CreditTabName = FTabs.B1.ToString();
                 _flData3.Narration = FCols.Narration.ToString();
                 _flData3.NarrationTabName = FTabs.B1.ToString();

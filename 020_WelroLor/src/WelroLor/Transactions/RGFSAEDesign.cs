@@ -243,7 +243,7 @@ namespace WelroLor.Transactions
                 // The barcode type is taken from the host's menu data, or from the empty fallback
                 // when the host was not a LandevelBaseTrans.
                 stockLedgerData.TransBarcodeType = tca.GetCYRARELTransBarcodeTypes(_fmData);
-                stockLedgerData.BarcodeList = FCols.FFIBarcodes.ToString();
+                stockLedgerData.BarcodeList = FCols.Barcodes.ToString();
                 stockLedgerData.BinId = CYRARELColNames.BBinId.ToString();
                 stockLedgerData.BinIdTabName = FTabs.B1.ToString();
                 // The ledger keys on the difference quantity. Its inward quantity is DiffAdd and
@@ -251,7 +251,7 @@ namespace WelroLor.Transactions
                 // DiffAdd 3 and DiffLess 0 posts 3 units in and none out. No rate column is mapped
                 // for this screen.
                 stockLedgerData.Key = CYRARELColNames.DiffQty.ToString();
-                stockLedgerData.BarcodeId = FCols.FFIBarcode.ToString();
+                stockLedgerData.BarcodeId = FCols.Barcode.ToString();
                 stockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
                 stockLedgerData.InputQty = CYRARELColNames.DiffAdd.ToString();
                 stockLedgerData.InputQtyTabName = FTabs.B1.ToString();

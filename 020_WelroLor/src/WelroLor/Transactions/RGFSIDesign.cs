@@ -468,7 +468,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(new CYRARELCard(++columnPosition, collecData.address).colData);
             /* C.3 UPI */
             configData.HeaderColsList.Add(new RGFUPI(++columnPosition, collecData.address).colData);
-            // The UPI2 to UPI4 amounts match the FUPI2 to FUPI4 keys used in the ledger postings.
+            // The UPI2 to UPI4 amounts are the UPI2 to UPI4 keys used in the ledger postings.
             // Renaming one of these means changing both places.
             configData.HeaderColsList.Add(new RGFUPI2(++columnPosition, collecData.address).colData);
             configData.HeaderColsList.Add(new RGFUPI3(++columnPosition, collecData.address).colData);
@@ -987,12 +987,12 @@ namespace WelroLor.Transactions
             {
                 ScreenLevelFunctionalityData slObj = new ScreenLevelFunctionalityData(0);
 
-                // A customer balance pending of type YouWillGet is raised when the debit is above
+                // A customer balance pending of type YouWillGet is raised when the balance is above
                 // 0.
                 TransPendingsData transPendingsData = new TransPendingsData(0);
                 transPendingsData.PendingBranch = FCols.BranchId.ToString();
                 transPendingsData.PendingBase = FCols.AccountId.ToString();
-                transPendingsData.Key = FCols.FDebit.ToString();
+                transPendingsData.Key = FCols.Balance.ToString();
                 transPendingsData.Condition = FConditions.Above.ToString();
                 transPendingsData.ConditionValue = "0";
                 transPendingsData.PendingValue = FCols.Balance.ToString();
@@ -1013,12 +1013,12 @@ namespace WelroLor.Transactions
                 transPendingsDataBranch.PendingType = Convert.ToInt32(PendingType.YouWillGet);
                 slObj._screenLevelPendingsList.Add(transPendingsDataBranch);
 
-                // When the debit equals 0 the same balance is raised as YouWillGive. Together with
-                // the first entry this covers debits of 0 and above.
+                // The same balance is raised as YouWillGive when it equals 0; the builder writes no
+                // pending of value 0, so this entry posts nothing.
                 TransPendingsData transPendingsData2 = new TransPendingsData(0);
                 transPendingsData2.PendingBranch = FCols.BranchId.ToString();
                 transPendingsData2.PendingBase = FCols.AccountId.ToString();
-                transPendingsData2.Key = FCols.FDebit.ToString();
+                transPendingsData2.Key = FCols.Balance.ToString();
                 transPendingsData2.Condition = FConditions.Equal.ToString();
                 transPendingsData2.ConditionValue = "0";
                 transPendingsData2.PendingValue = FCols.Balance.ToString();
@@ -1109,16 +1109,17 @@ namespace WelroLor.Transactions
                 ldObj16.TabId = LedgerTabIds.POSRefundPayments.ToString();
                 slObj._screenLevelLedgerList.Add(ldObj16);
 
-                // The amount financed is credited to the customer against the financier chosen in
-                // the header.
+                // On a financed invoice (Is Finance ticked) the balance is credited to the customer
+                // against the financier chosen in the header.
                 FTransLedgerData ldObj26 = new FTransLedgerData(0);
-                ldObj26.Key = CYRARELColNames.FinancierBalance.ToString();
+                ldObj26.Key = FCols.Balance.ToString();
+                ldObj26.KeyValidate = CYRARELColNames.IsFinance.ToString();
                 ldObj26.Date = FCols.FDate.ToString();
                 ldObj26.BranchId = FCols.BranchId.ToString();
                 ldObj26.AccountId = FCols.AccountId.ToString();
                 ldObj26.ContraAccountId = FCols.Financier.ToString();
                 ldObj26.PryContraAccId = FCols.Financier.ToString();
-                ldObj26.Credit = CYRARELColNames.FinancierBalance.ToString();
+                ldObj26.Credit = FCols.Balance.ToString();
                 ldObj26.TabId = LedgerTabIds.FinancierPayments.ToString();
                 slObj._screenLevelLedgerList.Add(ldObj26);
 
@@ -1130,7 +1131,7 @@ namespace WelroLor.Transactions
                 lgObj1.BranchId = FCols.BranchId.ToString();
                 lgObj1.AccountId = FCols.AccountId.ToString();
                 lgObj1.ContraAccountId = FCols.FTCAccId.ToString();
-                lgObj1.PryContraAccId = FCols.FContraAccId.ToString();
+                lgObj1.PryContraAccId = FCols.ContraAccountId.ToString();
                 lgObj1.Debit = FCols.FSNetValue.ToString();
                 lgObj1.TabId = LedgerTabIds.Header.ToString();
                 slObj._screenLevelLedgerList.Add(lgObj1);
@@ -1238,7 +1239,7 @@ namespace WelroLor.Transactions
 
                     sldata.BinId = CYRARELColNames.BBinId.ToString();
                     sldata.BinIdTabName = FTabs.B1.ToString();
-                    sldata.BarcodeList = FCols.FActualBL.ToString();
+                    sldata.BarcodeList = FCols.Barcodes.ToString();
                     sldata.Key = CYRARELColNames.QtyInBU.ToString();
                     sldata.BarcodeId = FCols.ProductId.ToString();
                     sldata.BarcodeIdTabName = FTabs.B1.ToString();
@@ -1282,7 +1283,7 @@ namespace WelroLor.Transactions
                         ConditionValue = "0",
                         TransBarcodeType = "Sale",
                         BinId = CYRARELColNames.BinId.ToString(),
-                        BarcodeList = FCols.FActualBL.ToString(),
+                        BarcodeList = FCols.Barcodes.ToString(),
                         Key = CYRARELColNames.QtyInBU.ToString(),
                         BarcodeId = FCols.ProductId.ToString(),
                         BarcodeIdTabName = FTabs.B1.ToString(),

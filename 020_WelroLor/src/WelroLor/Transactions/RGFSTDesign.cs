@@ -262,7 +262,7 @@ namespace WelroLor.Transactions
                     OutputQty = CYRARELColNames.QtyInBU.ToString(),
                     OutputQtyTabName = FTabs.B1.ToString(),
                     TabId = StockLedgerTabIds.Branch.ToString(),
-                    Rate = FCols.BUPRate.ToString(),
+                    Rate = CYRARELColNames.RateInBU.ToString(),
                     RateTabName = FTabs.B1.ToString()
                 };
                 FData._screenLevelStockLedgerList.Add(stockLedger);
@@ -281,7 +281,7 @@ namespace WelroLor.Transactions
                     InputQty = CYRARELColNames.QtyInBU.ToString(),
                     InputQtyTabName = FTabs.B1.ToString(),
                     TabId = StockLedgerTabIds.Branch.ToString(),
-                    Rate = FCols.BUPRate.ToString(),
+                    Rate = CYRARELColNames.RateInBU.ToString(),
                     RateTabName = FTabs.B1.ToString()
                 };
                 FData._screenLevelStockLedgerList.Add(stockLedger);
