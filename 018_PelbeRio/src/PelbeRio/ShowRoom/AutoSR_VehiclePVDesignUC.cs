@@ -317,13 +317,13 @@ namespace PelbeRio.ShowRoom
                     // account. The rules differ only in key, contra account and TabId, and each
                     // TabId identifies its posting, so reusing a TabId would merge two postings.
                     FTransLedgerData vpvLedger = new FTransLedgerData();
-                    vpvLedger.Key = FCols.GrossAmount.ToString();
+                    vpvLedger.Key = FCols.AV.ToString();
                     vpvLedger.Date = FCols.TransDate.ToString();
                     vpvLedger.BranchId = FCols.BranchId.ToString();
                     vpvLedger.AccountId = FCols.AccountId.ToString();
                     vpvLedger.ContraAccountId = FCols.ContraAccountId.ToString();
                     vpvLedger.PryContraAccId = FCols.PartyAC.ToString();
-                    vpvLedger.Credit = FCols.GrossAmount.ToString();
+                    vpvLedger.Credit = FCols.AV.ToString();
                     vpvLedger.TabId = LedgerTabIds.LTId6.ToString();
                     vpvList._screenLevelLedgerList.Add(vpvLedger);
 
@@ -341,46 +341,46 @@ namespace PelbeRio.ShowRoom
                     vpvList._screenLevelLedgerList.Add(taxableLedger);
 
                     FTransLedgerData cgstLedger = new FTransLedgerData();
-                    cgstLedger.Key = FCols.TotalCGST.ToString();
+                    cgstLedger.Key = FCols.Cgst.ToString();
                     cgstLedger.Date = FCols.TransDate.ToString();
                     cgstLedger.BranchId = FCols.BranchId.ToString();
                     cgstLedger.AccountId = FCols.AccountId.ToString();
                     cgstLedger.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                     cgstLedger.PryContraAccId = FCols.PartyAC.ToString();
-                    cgstLedger.Credit = FCols.TotalCGST.ToString();
+                    cgstLedger.Credit = FCols.Cgst.ToString();
                     cgstLedger.TabId = LedgerTabIds.LTId16.ToString();
                     vpvList._screenLevelLedgerList.Add(cgstLedger);
 
                     FTransLedgerData sgstLedger = new FTransLedgerData();
-                    sgstLedger.Key = FCols.TotalSGST.ToString();
+                    sgstLedger.Key = FCols.Sgst.ToString();
                     sgstLedger.Date = FCols.TransDate.ToString();
                     sgstLedger.BranchId = FCols.BranchId.ToString();
                     sgstLedger.AccountId = FCols.AccountId.ToString();
                     sgstLedger.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                     sgstLedger.PryContraAccId = FCols.PartyAC.ToString();
-                    sgstLedger.Credit = FCols.TotalSGST.ToString();
+                    sgstLedger.Credit = FCols.Sgst.ToString();
                     sgstLedger.TabId = LedgerTabIds.LTId17.ToString();
                     vpvList._screenLevelLedgerList.Add(sgstLedger);
 
                     FTransLedgerData igstLedger = new FTransLedgerData();
-                    igstLedger.Key = FCols.TotalIGST.ToString();
+                    igstLedger.Key = FCols.Igst.ToString();
                     igstLedger.Date = FCols.TransDate.ToString();
                     igstLedger.BranchId = FCols.BranchId.ToString();
                     igstLedger.AccountId = FCols.AccountId.ToString();
                     igstLedger.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                     igstLedger.PryContraAccId = FCols.PartyAC.ToString();
-                    igstLedger.Credit = FCols.TotalIGST.ToString();
+                    igstLedger.Credit = FCols.Igst.ToString();
                     igstLedger.TabId = LedgerTabIds.LTId18.ToString();
                     vpvList._screenLevelLedgerList.Add(igstLedger);
 
                     FTransLedgerData cessLedger = new FTransLedgerData();
-                    cessLedger.Key = FCols.TotalCess.ToString();
+                    cessLedger.Key = FCols.ASECess.ToString();
                     cessLedger.Date = FCols.TransDate.ToString();
                     cessLedger.BranchId = FCols.BranchId.ToString();
                     cessLedger.AccountId = FCols.AccountId.ToString();
                     cessLedger.ContraAccountId = FCols.CessInAccount.ToString();
                     cessLedger.PryContraAccId = FCols.PartyAC.ToString();
-                    cessLedger.Credit = FCols.TotalCess.ToString();
+                    cessLedger.Credit = FCols.ASECess.ToString();
                     cessLedger.TabId = LedgerTabIds.LTId44.ToString();
                     vpvList._screenLevelLedgerList.Add(cessLedger);
                     #endregion

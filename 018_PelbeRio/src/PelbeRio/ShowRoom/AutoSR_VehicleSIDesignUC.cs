@@ -303,9 +303,9 @@ namespace PelbeRio.ShowRoom
                 TransPendingsData spend1 = new TransPendingsData(0);
                 // This entry and the next one share the same AccountId base and split on whether
                 // it equals "0". Each side has its own pending type, so an invoice with no account
-                // and one with an account look up different pendings. Both read the header's branch
-                // column, BranchId.
-                spend1.PendingBranch = FCols.BranchId.ToString();
+                // and one with an account look up different pendings. Their branch columns also
+                // come from different enums.
+                spend1.PendingBranch = AutoSR_TransCols.BranchId.ToString();
                 spend1.PendingBase = FCols.AccountId.ToString();
                 spend1.Condition = FConditions.Equalto.ToString();
                 spend1.ConditionValue = "0";
@@ -325,7 +325,7 @@ namespace PelbeRio.ShowRoom
                 // This is the same zero and non-zero split as above, applied to the financer id.
                 // It links the outstanding FinancerAmount rather than a voucher number.
                 TransPendingsData hfdpend1 = new TransPendingsData(0);
-                hfdpend1.PendingBranch = FCols.BranchId.ToString();
+                hfdpend1.PendingBranch = AutoSR_TransCols.BranchId.ToString();
                 hfdpend1.PendingBase = AutoSR_TransCols.FinancerId.ToString();
                 hfdpend1.Condition = FConditions.Equalto.ToString();
                 hfdpend1.ConditionValue = "0";
@@ -385,47 +385,47 @@ namespace PelbeRio.ShowRoom
                     srledRedeemedPoints.TabId = ((int)LedgerTabIds.RedeemedPoints).ToString();
                     hfdSIPendings._screenLevelLedgerList.Add(srledRedeemedPoints);
                 }
-                // The NP-prefixed amounts and the P-prefixed amounts below each post to the CGST,
-                // SGST or IGST contra. They are separate entries with their own TabIds, so both
-                // pairs are posted.
+                // The summary's AV, Cgst, Sgst and Igst amounts and the P-prefixed amounts below
+                // each post to the sales, CGST, SGST or IGST contra. They are separate entries with
+                // their own TabIds, so both sets are posted.
                 FTransLedgerData srledNPAV = new FTransLedgerData(0);
-                srledNPAV.Key = FCols.NPAV.ToString();
+                srledNPAV.Key = FCols.AV.ToString();
                 srledNPAV.Date = FCols.Date.ToString();
                 srledNPAV.BranchId = FCols.BranchId.ToString();
                 srledNPAV.AccountId = FCols.AccountId.ToString();
                 srledNPAV.ContraAccountId = FCols.ContraAccountId.ToString();
                 srledNPAV.PryContraAccId = FCols.ContraAccountId.ToString();
-                srledNPAV.Debit = FCols.NPAV.ToString();
+                srledNPAV.Debit = FCols.AV.ToString();
                 srledNPAV.TabId = ((int)LedgerTabIds.NPAV).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPAV);
                 FTransLedgerData srledNPCGST = new FTransLedgerData(0);
-                srledNPCGST.Key = FCols.NPCGST.ToString();
+                srledNPCGST.Key = FCols.Cgst.ToString();
                 srledNPCGST.Date = FCols.Date.ToString();
                 srledNPCGST.BranchId = FCols.BranchId.ToString();
                 srledNPCGST.AccountId = FCols.AccountId.ToString();
                 srledNPCGST.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 srledNPCGST.PryContraAccId = FCols.ContraAccountId.ToString();
-                srledNPCGST.Debit = FCols.NPCGST.ToString();
+                srledNPCGST.Debit = FCols.Cgst.ToString();
                 srledNPCGST.TabId = ((int)LedgerTabIds.NPCGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPCGST);
                 FTransLedgerData srledNPSGST = new FTransLedgerData(0);
-                srledNPSGST.Key = FCols.NPSGST.ToString();
+                srledNPSGST.Key = FCols.Sgst.ToString();
                 srledNPSGST.Date = FCols.Date.ToString();
                 srledNPSGST.BranchId = FCols.BranchId.ToString();
                 srledNPSGST.AccountId = FCols.AccountId.ToString();
                 srledNPSGST.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 srledNPSGST.PryContraAccId = FCols.ContraAccountId.ToString();
-                srledNPSGST.Debit = FCols.NPSGST.ToString();
+                srledNPSGST.Debit = FCols.Sgst.ToString();
                 srledNPSGST.TabId = ((int)LedgerTabIds.NPSGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPSGST);
                 FTransLedgerData srledNPIGST = new FTransLedgerData(0);
-                srledNPIGST.Key = FCols.NPIGST.ToString();
+                srledNPIGST.Key = FCols.Igst.ToString();
                 srledNPIGST.Date = FCols.Date.ToString();
                 srledNPIGST.BranchId = FCols.BranchId.ToString();
                 srledNPIGST.AccountId = FCols.AccountId.ToString();
                 srledNPIGST.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 srledNPIGST.PryContraAccId = FCols.ContraAccountId.ToString();
-                srledNPIGST.Debit = FCols.NPIGST.ToString();
+                srledNPIGST.Debit = FCols.Igst.ToString();
                 srledNPIGST.TabId = ((int)LedgerTabIds.NPIGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPIGST);
                 // This posting uses the HCess TabId, but its key and debit column is HPAV.

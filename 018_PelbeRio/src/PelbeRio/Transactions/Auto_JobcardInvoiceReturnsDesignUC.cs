@@ -388,7 +388,7 @@ namespace PelbeRio.Transactions
                 // The body stock rule applies only to the Products grid, so labour rows never move
                 // stock.
                 FTransStockLedgerData stockLedgerdata = new FTransStockLedgerData(0);
-                stockLedgerdata.ConditionName = FCols.ProductQty.ToString();
+                stockLedgerdata.ConditionName = FCols.Qty.ToString();
                 stockLedgerdata.Condition = FConditions.Not_Equal.ToString();
                 // The condition compares product quantity against the retail-sales pending type
                 // number, as it stands.
@@ -403,9 +403,9 @@ namespace PelbeRio.Transactions
 
                 stockLedgerdata.BinId = FCols.BinId.ToString();                
                 stockLedgerdata.TabId = StockLedgerTabIds.JCRInvoice.ToString();
-                // Stock moves at cost from the Products grid, not at the sale rate, and are tagged
-                // as jobcard invoice returns.
-                stockLedgerdata.Rate = FCols.Cost.ToString();
+                // Stock moves at the rate of the Products grid (ProductRate) and is tagged as
+                // jobcard invoice returns.
+                stockLedgerdata.Rate = FCols.ProductRate.ToString();
                 stockLedgerdata.RateTabName = FTabs.Body.ToString();
 
                 bodyLevelFunctionalityData._screenLevelStockLedgerList.Add(stockLedgerdata);

@@ -396,8 +396,9 @@ namespace FI_TransDesigner.Helpers
                                 switch (new EnumsDescHelper().GetFIModuleEnumByDescription(fmData.Module))
                                 {
                                     case GALBEVIKModule.FIAccounting:
-                                    // HMS shares the FIAccounting builder.
+                                    // HMS and the auto service share the FIAccounting builder.
                                     case GALBEVIKModule.HMS:
+                                    case GALBEVIKModule.AutoService:
                                         query.AppendLine(new FIAccountingStockLederQuery().FIAccountingStockQueryPreparation(bodyStockList[i]._screenLevelStockLedgerList[j], transId, bd, headerData));
                                         break;
                                     case GALBEVIKModule.ASM:
