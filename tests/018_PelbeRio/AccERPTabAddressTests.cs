@@ -18,28 +18,35 @@ namespace Tests.PelbeRio
     /// "H", stock from rules at an address starting with "B" and the grid of that name. Mono can't
     /// build the designs' WPF groups and grids (nor the sales invoice's, whose header rules take
     /// HfdList[0]'s address), so the screen holds the grid where the shared sales screen reads it (Body).
+    /// The header and row hold the columns under their column classes' names (FIProduct's
+    /// ProductName, FIQty's MainUnitQty, AccStorageBin's FStorageBinId, FINPAV's AV ...).
     /// </summary>
     public class AccERPTabAddressTests
     {
         [Fact]
-        public void A_return_against_an_invoice_posts_its_residual_ledger_and_the_stock_of_the_grid_its_screen_reads()
+        public void A_return_against_an_invoice_credits_its_assessable_value_to_the_party_and_posts_its_grid_quantity_of_the_product_into_the_header_bin()
         {
+            TransColumnPropertiesData qty = new global::TellaDex.Helpers.FIQty(0, "Body").colData;
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Amount(FCols.Qty, 2), Master(FCols.ItemValue, 11), Amount(FCols.NLC, 50)) };
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
+            {
+                Row(Amount(qty.ColumnName, 2), Master(new global::TellaDex.Helpers.FIProduct(1, "Body").colData.ColumnName, 11), Amount(new AccERPNLC(2, "Body").colData.ColumnName, 50))
+            };
             var screen = new FTransFeaturesData
             {
                 HfdList = new List<HFD> { new HFD() },
-                BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid, bodyColsList = new List<TransColumnPropertiesData>() } },
+                BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid, bodyColsList = new List<TransColumnPropertiesData> { qty } } },
                 _editTransDetails = new EditTransDetails(),
-                _headerData = Row(Amount(FCols.ResidualAmount, 40), Master(FCols.AccountId, 5), Master(FCols.ResidualAccountId, 31)),
+                _headerData = Row(Master(new global::TellaDex.Helpers.FIAccount(1, "H0", true, 0).colData.ColumnName, 5), Master(FCols.ContraAccountId, 31),
+                    Master(new AccStorageBin(2, "H0").colData.ColumnName, 9), Amount(new global::TellaDex.Helpers.FINPAV(3, "H1").colData.ColumnName, 100)),
             };
             List<ScreenLevelFunctionalityData> rules = new SRAgainstSIDesign(null).Functionality(screen);
             var fmData = new LandevelMenuItemData { MenuItemId = SyvoDex.Transactions.ReportDesigns.MenuItemIds.SalesReturnAgainstSI, Module = "FI Accounting" };
             var queries = new LandevelQueryHelper();
 
-            Assert.Equal("Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values(15,0,5,31,31,0,40,185,'PRY'),(15,0,31,5,5,40,0,185,'REV')",
+            Assert.Equal($"Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values(15,0,5,31,31,0,100,{(int)LedgerTabIds.ContraAccount},'PRY'),(15,0,31,5,5,100,0,{(int)LedgerTabIds.ContraAccount},'REV')",
                 queries.LedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
-            Assert.Equal("Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,11,2,0,55,0,50)",
+            Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,11,2,0,{(int)StockLedgerTabIds.StockAccount},9,50)",
                 queries.StockLedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
         }
     }

@@ -17,7 +17,8 @@ namespace Tests.PelbeRio
     /// <summary>
     /// The ERP sales invoice's and the accounting ERP purchase voucher's stock rules, and the ERP
     /// voucher's ledger rules, read their columns under the names the designs' column classes give
-    /// them (Mono can't build the designs' groups: header and rows hold the column classes' names).
+    /// them (Mono can't build the designs' groups: header and rows hold the column classes' names;
+    /// the accounting ERP grid holds FIQty's column, so its quantity is read as MainUnitQty).
     /// </summary>
     public class ERPStockRulesTests
     {
@@ -42,11 +43,13 @@ namespace Tests.PelbeRio
             Assert.All(new ERPPVDesignUC(null, new LandevelMenuItemData()).Functionality(pv).SelectMany(x => x._screenLevelLedgerList),
                 x => Assert.Equal((2L, 5L), (pvHeader.GetCMDTValue(x.BranchId).Id, queries.GetLedgerAccount(x, pvHeader, null))));
 
-            FTransDynamicData accRow = Row(Amount(FCols.Qty, 3), Amount(new global::TellaDex.Helpers.FIRate(1, "Body").colData.ColumnName, 40), Amount(FCols._VoucherTypeBasedOn, (int)PendingType._eMaterialReceipt));
-            var acc = new FTransFeaturesData { _headerData = Row(Master(new AccStorageBin(1, "H0").colData.ColumnName, 9)), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), accRow) }, _editTransDetails = new EditTransDetails() };
-            List<ScreenLevelFunctionalityData> rules = new PVDesign(null, new LandevelMenuItemData()).Functionality(acc);
-            Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,0,3,0,{(int)StockLedgerTabIds._StockLedger},9,40)",
-                queries.StockLedgerQueryPreparation(15, acc, acc._headerData, new LandevelMenuItemData { Module = "FI Accounting" }, rules).Trim().Split('\n')[0].Trim());
+            TransColumnPropertiesData accQty = new global::TellaDex.Helpers.FIQty(1, "Body").colData;
+            FTransDynamicData accRow = Row(Master(new global::TellaDex.Helpers.FIProduct(0, "Body").colData.ColumnName, 11), Amount(accQty.ColumnName, 3), Amount(new global::TellaDex.Helpers.FIRate(2, "Body").colData.ColumnName, 40));
+            var acc = new FTransFeaturesData { _headerData = Row(Master(new AccStorageBin(1, "H0").colData.ColumnName, 9)), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), accRow) } };
+            acc.BfdList[0].bodyColsList.Add(accQty);
+            FTransStockLedgerData accSl = new PVDesign(null, new LandevelMenuItemData()).Functionality(acc).SelectMany(x => x._screenLevelStockLedgerList).Single();
+            Assert.Equal((3m, 3m, 11L, 40m, 9L), (accRow.GetDecimalTValue(accSl.Key), queries.GetInputQty(accSl, acc._headerData, accRow), queries.GetBarcodeId(accSl, acc._headerData, accRow),
+                queries.GetRate(accSl, acc._headerData, accRow), queries.GetBinId(accSl, acc._headerData, accRow)));
         }
     }
 }

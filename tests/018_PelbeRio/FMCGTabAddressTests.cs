@@ -14,34 +14,39 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.PelbeRio
 {
     /// <summary>
-    /// What the FMCG sales invoice posts to stock on save: its design's rules as the save's stock
-    /// builder takes them (a body rule by an address starting with "B", its grid by that address)
-    /// from the grid the invoice screen reads (GetBFD Body). Mono can't build the design's
-    /// groups (HFD builds a DevExpress flyout over a WPF popup, BFD a DevExpress grid over a WPF
-    /// DataGrid), so the screen holds the grid where the screen reads it. The rows hold the
-    /// grid's columns under their column classes' names (FMCGBatchNo's BatchId, FMCGCQty's CaseQty ...).
+    /// What the FMCG sales invoice posts on save: its design's rules as the save's ledger, pending
+    /// and stock builders take them (a header rule by an address starting with "H" from the
+    /// header, a body rule by an address starting with "B" from the grid the invoice screen reads,
+    /// GetBFD Body). Mono can't build the design's groups (HFD builds a DevExpress flyout over a
+    /// WPF popup, BFD a DevExpress grid over a WPF DataGrid), so the screen holds the grid where
+    /// the screen reads it. The header and rows hold the columns under their column classes' names
+    /// (FMCGAccount's AccountId, FINPAV's AV, FMCGBatchNo's BatchId, FMCGCQty's CaseQty ...) and the
+    /// voucher number where the voucher series display puts it (VoucherNo).
     /// </summary>
     public class FMCGTabAddressTests
     {
         private static (string, string, object) Number(object column, int value) => (column.ToString(), "Number", value);
 
         [Fact]
-        public void An_invoice_row_goes_out_of_the_header_bin_by_its_batch_cases_and_pieces()
+        public void An_invoice_posts_its_bill_value_assessable_value_and_CGST_to_its_party_and_its_bill_value_pending()
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
-            {
-                Row(Number(FCols.RowNo, 1), Number(FCols.TransStkMode, (int)PendingType.StockReduction), Master(FMCGCols.BatchId, 9),
-                    Amount(FMCGCols.TotalQty, 27), Amount(FMCGCols.CaseQty, 2), Amount(FMCGCols.PieceQty, 3))
-            };
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
+            FTransDynamicData header = Row(Master(new FMCGBranch(0, "H0").colData.ColumnName, 3), Master(new FMCGAccount(1, "H0", true, 0).colData.ColumnName, 5),
+                Master(new FMCGContraAccount(2, "H0", true, "Sales A/C", 0).colData.ColumnName, 31), Master(new FMCGCGSTOutAccount(3, "H0").colData.ColumnName, 32),
+                (FCols.VoucherNo.ToString(), FDataTypes._String.ToString(), 12), Amount(new global::TellaDex.Helpers.FIBillValue(1, "H1").colData.ColumnName, 109),
+                Amount(new global::TellaDex.Helpers.FINPAV(2, "H1").colData.ColumnName, 100), Amount(new global::TellaDex.Helpers.FINPCGST(3, "H1").colData.ColumnName, 9));
+            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG) };
 
             List<ScreenLevelFunctionalityData> rules = new FMCGSIDesign(null, fmData).Functionality(screen);
-            string query = new LandevelQueryHelper().StockLedgerQueryPreparation(7, screen, Row(Master(FCols.BinId, 4)), fmData, rules);
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, fmData, rules);
+            TransPendingsData pending = rules[0]._screenLevelPendingsList[1];
 
-            Assert.Contains("Insert into dbo.FMCGStockLedger(TransId,Row,PRow,BatchId,InputCaseQty,InputPieceQty,OutputCaseQty,OutputPieceQty,InputCaseFreeQty,InputPieceFreeQty,"
-                + $"OutputCaseFreeQty,OutputPieceFreeQty,CaseRate,PieceRate,TabId,BinId) Values(7,1,1,9,0,0,2,3,0,0,0,0,0,0,{(int)StockLedgerTabIds.Sales},4)", query);
+            const string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) ";
+            Assert.Contains(insert + $"Values(7,0,5,31,31,109,0,{(int)LedgerTabIds.Sales},'PRY'),(7,0,31,5,5,0,109,{(int)LedgerTabIds.Sales},'REV')", ledgers);
+            Assert.Contains(insert + $"Values(7,0,5,31,31,100,0,{(int)LedgerTabIds.NPAV},'PRY'),(7,0,31,5,5,0,100,{(int)LedgerTabIds.NPAV},'REV')", ledgers);
+            Assert.Contains(insert + $"Values(7,0,5,32,31,9,0,{(int)LedgerTabIds.NPCGST},'PRY'),(7,0,32,5,5,0,9,{(int)LedgerTabIds.NPCGST},'REV')", ledgers);
+            Assert.True(new LandevelQueryHelper().KeyCondition(pending.Key, header));
+            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,109,0)", Pending(pending, header, header, 7, 40));
         }
 
         [Fact]

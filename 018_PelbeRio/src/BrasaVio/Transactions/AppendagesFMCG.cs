@@ -207,7 +207,7 @@ namespace BrasaVio.Transactions
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.FIMstId.ToString(),
+                ColumnName = FCols.AccountId.ToString(),
                 DataType = FDataTypes.Lookup.ToString(),
                 IsRequired = isRequred,
                 IsReadOnly = isReadonly,

@@ -253,10 +253,10 @@ namespace BrasaVio.Transactions
                 {
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
-                    Key = FCols.SupplierBalance.ToString(),
+                    Key = FCols.Balance.ToString(),
                     Condition = FConditions.Debit.ToString(),
                     ConditionValue = "0",
-                    PendingValue = FCols.SupplierBalance.ToString(),
+                    PendingValue = FCols.Balance.ToString(),
                     PendingType = Convert.ToInt32(PendingType.InvoicingPysicalGoods_LongForm)
                 };
                 // HfdList[0] is the footer group, H0, given the order set in GetSystemDefinedColumns.
@@ -269,25 +269,25 @@ namespace BrasaVio.Transactions
                 {
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
-                    Key = FCols.SupplierBalance.ToString(),
+                    Key = FCols.Balance.ToString(),
                     Condition = FConditions.Credit.ToString(),
                     ConditionValue = "0",
-                    PendingValue = FCols.SupplierBalance.ToString(),
+                    PendingValue = FCols.Balance.ToString(),
                     PendingType = Convert.ToInt32(PendingType.InvoicingPysicalGoods_ShortForm)
                 };
                 screenLevelFunctionalityData.address = configData.HfdList[0].address;
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(hCrdsP);
-                // Party posting. It debits the supplier by SupplierAmount on the bill date, with
-                // the cash account as the contra account.
+                // Party posting. It debits the supplier by BillValue on the bill date, with the
+                // cash account as the contra account.
                 var hrefnoLedgerParty = new FTransLedgerData(0)
                 {
-                    Key = FCols.SupplierAmount.ToString(),
+                    Key = FCols.BillValue.ToString(),
                     Date=FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId =FCols.AccountId.ToString(),
                     ContraAccountId = FMCGCols.CashAccId.ToString(),
-                    PryContraAccId = FCols.PryCashAccount.ToString(),
-                    Debit = FCols.SupplierAmount.ToString(),
+                    PryContraAccId = FMCGCols.CashAccId.ToString(),
+                    Debit = FCols.BillValue.ToString(),
                     TabId = LedgerTabIds.RefBillNoParty.ToString()
                 };
                 screenLevelFunctionalityData.address = configData.HfdList[0].address;
@@ -296,75 +296,75 @@ namespace BrasaVio.Transactions
                 // amount column. The TabId keeps each posting in its own ledger group.
                 var hrefnoLedgerOutputGST = new FTransLedgerData(0)
                 {
-                    Key = FCols.SGSTOutAmount.ToString(),
+                    Key = FCols.Sgst.ToString(),
                     Date = FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.PryCashAccount.ToString(),
-                    PryContraAccId = FCols.PryCashAccount.ToString(),
-                    Debit = FCols.SGSTOutAmount.ToString(),
+                    ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
+                    PryContraAccId = FMCGCols.CashAccId.ToString(),
+                    Debit = FCols.Sgst.ToString(),
                     TabId = LedgerTabIds.RefBillNoOutputGst.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(hrefnoLedgerOutputGST);
                 var hrefnoLedgerOutputGSTSGST = new FTransLedgerData(0)
                 {
-                    Key = FCols.CGSTOutAmount.ToString(),
+                    Key = FCols.Cgst.ToString(),
                     Date = FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
-                    PryContraAccId = FCols.PryCashAccount.ToString(),
-                    Debit = FCols.CGSTOutAmount.ToString(),
+                    PryContraAccId = FMCGCols.CashAccId.ToString(),
+                    Debit = FCols.Cgst.ToString(),
                     TabId = LedgerTabIds.RefBillNoOutputSgst.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(hrefnoLedgerOutputGSTSGST);
                 var hrefnoLedgerOutputGSTIGST = new FTransLedgerData(0)
                 {
-                    Key = FCols.IGSTOutAmount.ToString(),
+                    Key = FCols.Igst.ToString(),
                     Date = FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
-                    PryContraAccId = FCols.PryCashAccount.ToString(),
-                    Debit = FCols.IGSTOutAmount.ToString(),
+                    PryContraAccId = FMCGCols.CashAccId.ToString(),
+                    Debit = FCols.Igst.ToString(),
                     TabId = LedgerTabIds.RefBillNoOutputIgst.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(hrefnoLedgerOutputGSTIGST);
                 var hrefnoLedgerOutputGstCess = new FTransLedgerData(0)
                 {
-                    Key = FCols.CessOutAmount.ToString(),
+                    Key = FCols.Cess.ToString(),
                     Date = FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CessInAccount.ToString(),
-                    PryContraAccId = FCols.PryCashAccount.ToString(),
-                    Debit = FCols.CessOutAmount.ToString(),
+                    PryContraAccId = FMCGCols.CashAccId.ToString(),
+                    Debit = FCols.Cess.ToString(),
                     TabId = LedgerTabIds.RefBillNoOutputCess.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(hrefnoLedgerOutputGstCess);
                 var hrefnoLedgerRoundoff = new FTransLedgerData(0)
                 {
-                    Key = FCols.RoundoffAmount.ToString(),
+                    Key = FCols.Roundoff.ToString(),
                     Date = FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.RoundOffAcCaption.ToString(),
-                    PryContraAccId = FCols.PryCashAccount.ToString(),
-                    Debit = FCols.RoundoffAmount.ToString(),
+                    PryContraAccId = FMCGCols.CashAccId.ToString(),
+                    Debit = FCols.Roundoff.ToString(),
                     TabId = LedgerTabIds.RefBillNoRoundoff.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(hrefnoLedgerRoundoff);
-                // The purchase posting is keyed on AV, the assessable value, but the amount it
-                // debits is PurchaseAmount.
+                // The purchase posting is keyed on AV, the assessable value, and debits it
+                // against the purchase account.
                 var hrefnoLedgerPurchase = new FTransLedgerData(0)
                 {
                     Key = FCols.AV.ToString(),
                     Date = FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId = FCols.AccountId.ToString(),
-                    ContraAccountId = FCols.RoundoffAccount.ToString(),
-                    PryContraAccId = FCols.PryCashAccount.ToString(),
-                    Debit = FCols.PurchaseAmount.ToString(),
+                    ContraAccountId = FCols.ContraAccountId.ToString(),
+                    PryContraAccId = FMCGCols.CashAccId.ToString(),
+                    Debit = FCols.AV.ToString(),
                     TabId = LedgerTabIds.RefBillNoPurchases.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(hrefnoLedgerPurchase);
@@ -379,7 +379,7 @@ namespace BrasaVio.Transactions
                 // type is sent as its integer value in string form.
                 var hStockLedger = new FTransStockLedgerData(0)
                 {
-                    ConditionName = FCols.FIProduct.ToString(),
+                    ConditionName = FCols.FIProductId.ToString(),
                     Condition = FConditions.None.ToString(),
                     ConditionValue = Convert.ToInt32(PendingType.StockAwaitingInClearance).ToString(),
                     Key = FMCGCols.TotalQty.ToString(),

@@ -131,8 +131,8 @@ namespace BrasaVio.Transactions
             configData.HeaderColsList.Add(new FMCGStorageBin(++HeaderOrder, HeaderGrid.address).colData);
             configData.HeaderColsList.Add(new FIRemarks(++HeaderOrder, HeaderGrid.address).colData);
             configData.HeaderColsList.Add(new FMCGAccountArea(++HeaderOrder, HeaderGrid.address).colData);
-            // The customer account picker is limited to the Sundry Debtors group. CustomerId is
-            // the AccountId for every ledger and pending entry in Functionality.
+            // The customer account picker is limited to the Sundry Debtors group. Its AccountId is
+            // the party of every ledger and pending entry in Functionality.
             configData.HeaderColsList.Add(new FMCGAccount(++HeaderOrder, HeaderGrid.address, true, Convert.ToInt32(Enums.MstTypeGroups.SundryDebtors)).colData);
             configData.HeaderColsList.Add(new FMCGPartyBalance(++HeaderOrder, HeaderGrid.address).colData);
             configData.HeaderColsList.Add(new FMCGPartyCreditLimit(++HeaderOrder, HeaderGrid.address).colData);
@@ -431,15 +431,15 @@ namespace BrasaVio.Transactions
                 ScreenLevelFunctionalityData level = new ScreenLevelFunctionalityData(0);
 
                 // The pending entries are kept per branch and customer, keyed by voucher number,
-                // with NetAmount as the pending value. This one is the debit side and has no
+                // with BillValue as the pending value. This one is the debit side and has no
                 // condition.
                 TransPendingsData pendingsData = new TransPendingsData(0);
                 pendingsData.PendingBranch = Enums.FCols.BranchId.ToString();
-                pendingsData.PendingBase = Enums.FCols.CustomerId.ToString();
-                pendingsData.Key = Enums.FCols.VNo.ToString();
+                pendingsData.PendingBase = Enums.FCols.AccountId.ToString();
+                pendingsData.Key = Enums.FCols.VoucherNo.ToString();
                 pendingsData.Condition = Enums.FConditions.None.ToString();
                 pendingsData.ConditionValue = "0";
-                pendingsData.PendingValue = Enums.FCols.NetAmount.ToString();
+                pendingsData.PendingValue = Enums.FCols.BillValue.ToString();
                 pendingsData.PendingType = Convert.ToInt32(Enums.PendingType.Debit);
 
 
@@ -447,11 +447,11 @@ namespace BrasaVio.Transactions
                 // greater-than-zero condition.
                 TransPendingsData pendingsData2 = new TransPendingsData(0);
                 pendingsData2.PendingBranch = Enums.FCols.BranchId.ToString();
-                pendingsData2.PendingBase = Enums.FCols.CustomerId.ToString();
-                pendingsData2.Key = Enums.FCols.VNo.ToString();
+                pendingsData2.PendingBase = Enums.FCols.AccountId.ToString();
+                pendingsData2.Key = Enums.FCols.VoucherNo.ToString();
                 pendingsData2.Condition = Enums.FConditions.GreaterThan.ToString();
                 pendingsData2.ConditionValue = "0";
-                pendingsData2.PendingValue = Enums.FCols.NetAmount.ToString();
+                pendingsData2.PendingValue = Enums.FCols.BillValue.ToString();
                 pendingsData2.PendingType = Convert.ToInt32(Enums.PendingType.Credit);
 
 
@@ -468,7 +468,7 @@ namespace BrasaVio.Transactions
                 ledger_cashAmt.Key = FMCGCols.CashAmt.ToString();
                 ledger_cashAmt.Date = Enums.FCols.BillDate.ToString();
                 ledger_cashAmt.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_cashAmt.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_cashAmt.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_cashAmt.ContraAccountId = FMCGCols.CashAccId.ToString();
                 ledger_cashAmt.PryContraAccId = FMCGCols.CashAccId.ToString();
                 // Cash received is credited to the customer against the cash account. Card and UPI
@@ -482,7 +482,7 @@ namespace BrasaVio.Transactions
                 ledger_cardAmt.Key = FMCGCols.CardAmt.ToString();
                 ledger_cardAmt.Date = Enums.FCols.BillDate.ToString();
                 ledger_cardAmt.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_cardAmt.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_cardAmt.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_cardAmt.ContraAccountId = FMCGCols.CardAccId.ToString();
                 ledger_cardAmt.PryContraAccId = FMCGCols.CardAccId.ToString();
                 ledger_cardAmt.Credit = FMCGCols.CardAmt.ToString();
@@ -494,7 +494,7 @@ namespace BrasaVio.Transactions
                 ledger_UPI.Key = FMCGCols.UPI.ToString();
                 ledger_UPI.Date = Enums.FCols.BillDate.ToString();
                 ledger_UPI.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_UPI.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_UPI.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_UPI.ContraAccountId = FMCGCols.UPIAccId.ToString();
                 ledger_UPI.PryContraAccId = FMCGCols.UPIAccId.ToString();
                 ledger_UPI.Credit = FMCGCols.UPI.ToString();
@@ -509,7 +509,7 @@ namespace BrasaVio.Transactions
                 ledger_Refund.Key = FMCGCols.Refund.ToString();
                 ledger_Refund.Date = Enums.FCols.BillDate.ToString();
                 ledger_Refund.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_Refund.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_Refund.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_Refund.ContraAccountId = FMCGCols.CashAccId.ToString();
                 ledger_Refund.PryContraAccId = FMCGCols.CashAccId.ToString();
                 ledger_Refund.Debit = FMCGCols.Refund.ToString();
@@ -523,7 +523,7 @@ namespace BrasaVio.Transactions
                 ledger_Sales.Key = Enums.FCols.BillValue.ToString();
                 ledger_Sales.Date = Enums.FCols.BillDate.ToString();
                 ledger_Sales.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_Sales.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_Sales.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_Sales.ContraAccountId = Enums.FCols.ContraAccountId.ToString();
                 ledger_Sales.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_Sales.Debit = Enums.FCols.BillValue.ToString();
@@ -537,7 +537,7 @@ namespace BrasaVio.Transactions
                 ledger_BillDisc.Key = FMCGCols.BillDisc.ToString();
                 ledger_BillDisc.Date = Enums.FCols.BillDate.ToString();
                 ledger_BillDisc.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_BillDisc.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_BillDisc.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_BillDisc.ContraAccountId = FMCGCols.BillDiscAccId.ToString();
                 ledger_BillDisc.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
                 ledger_BillDisc.Credit = FMCGCols.BillDisc.ToString();
@@ -552,7 +552,7 @@ namespace BrasaVio.Transactions
                     ledger_Loyality.Key = Enums.FCols.LoyalityRedeem.ToString();
                     ledger_Loyality.Date = Enums.FCols.BillDate.ToString();
                     ledger_Loyality.BranchId = Enums.FCols.BranchId.ToString();
-                    ledger_Loyality.AccountId = Enums.FCols.CustomerId.ToString();
+                    ledger_Loyality.AccountId = Enums.FCols.AccountId.ToString();
                     // Redeemed points are credited to the customer against the ledger points
                     // account.
                     ledger_Loyality.ContraAccountId = Enums.FCols.LedgerPointsAccountId.ToString();
@@ -567,61 +567,61 @@ namespace BrasaVio.Transactions
                 // tax. Each goes against its own output account, and PryContraAccId is always the
                 // sales ledger.
                 FTransLedgerData ledger_NPAV = new FTransLedgerData(0);
-                ledger_NPAV.Key = Enums.FCols.NPAV.ToString();
+                ledger_NPAV.Key = Enums.FCols.AV.ToString();
                 ledger_NPAV.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPAV.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_NPAV.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_NPAV.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_NPAV.ContraAccountId = Enums.FCols.ContraAccountId.ToString();
                 ledger_NPAV.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                ledger_NPAV.Debit = Enums.FCols.NPAV.ToString();
+                ledger_NPAV.Debit = Enums.FCols.AV.ToString();
                 ledger_NPAV.TabId = Enums.LedgerTabIds.NPAV.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPAV);
 
 
                 FTransLedgerData ledger_NPCGST = new FTransLedgerData(0);
-                ledger_NPCGST.Key = Enums.FCols.NPCGST.ToString();
+                ledger_NPCGST.Key = Enums.FCols.Cgst.ToString();
                 ledger_NPCGST.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPCGST.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_NPCGST.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_NPCGST.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_NPCGST.ContraAccountId = Enums.FCols.CGST_IN_ACCOUNT.ToString();
                 ledger_NPCGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                ledger_NPCGST.Debit = Enums.FCols.NPCGST.ToString();
+                ledger_NPCGST.Debit = Enums.FCols.Cgst.ToString();
                 ledger_NPCGST.TabId = Enums.LedgerTabIds.NPCGST.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPCGST);
 
 
                 FTransLedgerData ledger_NPSGST = new FTransLedgerData(0);
-                ledger_NPSGST.Key = Enums.FCols.NPSGST.ToString();
+                ledger_NPSGST.Key = Enums.FCols.Sgst.ToString();
                 ledger_NPSGST.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPSGST.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_NPSGST.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_NPSGST.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_NPSGST.ContraAccountId = Enums.FCols.SGST_IN_ACCOUNT.ToString();
                 ledger_NPSGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                ledger_NPSGST.Debit = Enums.FCols.NPSGST.ToString();
+                ledger_NPSGST.Debit = Enums.FCols.Sgst.ToString();
                 ledger_NPSGST.TabId = Enums.LedgerTabIds.NPSGST.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPSGST);
 
 
                 FTransLedgerData ledger_NPIGST = new FTransLedgerData(0);
-                ledger_NPIGST.Key = Enums.FCols.NPIGST.ToString();
+                ledger_NPIGST.Key = Enums.FCols.Igst.ToString();
                 ledger_NPIGST.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPIGST.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_NPIGST.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_NPIGST.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_NPIGST.ContraAccountId = Enums.FCols.IGST_IN_ACCOUNT.ToString();
                 ledger_NPIGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                ledger_NPIGST.Debit = Enums.FCols.NPIGST.ToString();
+                ledger_NPIGST.Debit = Enums.FCols.Igst.ToString();
                 ledger_NPIGST.TabId = Enums.LedgerTabIds.NPIGST.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPIGST);
 
 
                 FTransLedgerData ledger_NPCess = new FTransLedgerData(0);
-                ledger_NPCess.Key = Enums.FCols.NPCess.ToString();
+                ledger_NPCess.Key = Enums.FCols.Cess.ToString();
                 ledger_NPCess.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPCess.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_NPCess.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_NPCess.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_NPCess.ContraAccountId = Enums.FCols.CessInAccount.ToString();
                 ledger_NPCess.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                ledger_NPCess.Debit = Enums.FCols.NPCess.ToString();
+                ledger_NPCess.Debit = Enums.FCols.Cess.ToString();
                 ledger_NPCess.TabId = Enums.LedgerTabIds.NPCess.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPCess);
 
@@ -629,13 +629,13 @@ namespace BrasaVio.Transactions
                 // The per-thousand cess posts to the same cess output account as the rate-based
                 // cess, but under its own tab id.
                 FTransLedgerData ledger_NPCessPer1K = new FTransLedgerData(0);
-                ledger_NPCessPer1K.Key = Enums.FCols.NPCessPer1KAmount.ToString();
+                ledger_NPCessPer1K.Key = Enums.FCols.CessPer1KAmount.ToString();
                 ledger_NPCessPer1K.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPCessPer1K.BranchId = Enums.FCols.BranchId.ToString();
-                ledger_NPCessPer1K.AccountId = Enums.FCols.CustomerId.ToString();
+                ledger_NPCessPer1K.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_NPCessPer1K.ContraAccountId = Enums.FCols.CessInAccount.ToString();
                 ledger_NPCessPer1K.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                ledger_NPCessPer1K.Debit = Enums.FCols.NPCessPer1KAmount.ToString();
+                ledger_NPCessPer1K.Debit = Enums.FCols.CessPer1KAmount.ToString();
                 ledger_NPCessPer1K.TabId = Enums.LedgerTabIds.NPCessPer1KAmount.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPCessPer1K);
 

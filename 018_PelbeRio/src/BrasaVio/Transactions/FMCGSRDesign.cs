@@ -329,7 +329,7 @@ namespace BrasaVio.Transactions
             if (configData.HfdList.Count() > 0)
             {
                 // The account postings hang on the summary group (H1) because their amounts
-                // (BillValue, NPAV, taxes) are summary fields.
+                // (BillValue, AV, taxes) are summary fields.
                 ScreenLevelFunctionalityData sLevelHfd = new ScreenLevelFunctionalityData(0)
                 {
                     address = FTabs.H1.ToString()
@@ -423,13 +423,13 @@ namespace BrasaVio.Transactions
                 /*For Sales Summary Ledger*/
                 SRPaymentLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.NPAV.ToString(),
+                    Key = FCols.AV.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.ContraAccountId.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.NPAV.ToString(),
+                    Credit = FCols.AV.ToString(),
                     TabId = LedgerTabIds.SRSales.ToString()
                 };
 
@@ -438,13 +438,13 @@ namespace BrasaVio.Transactions
                 /*For CGST Account Ledger*/
                 SRPaymentLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.NPCGST.ToString(),
+                    Key = FCols.Cgst.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.NPCGST.ToString(),
+                    Credit = FCols.Cgst.ToString(),
                     TabId = LedgerTabIds.SRCGSTInTaxAccount.ToString()
                 };
 
@@ -453,13 +453,13 @@ namespace BrasaVio.Transactions
                 /*For SGST Account Ledger*/
                 SRPaymentLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.NPSGST.ToString(),
+                    Key = FCols.Sgst.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.NPSGST.ToString(),
+                    Credit = FCols.Sgst.ToString(),
                     TabId = LedgerTabIds.SRSGSTInTaxAccount.ToString()
                 };
 
@@ -468,13 +468,13 @@ namespace BrasaVio.Transactions
                 /*For IGST Account Ledger*/
                 SRPaymentLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.NPIGST.ToString(),
+                    Key = FCols.Igst.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.NPIGST.ToString(),
+                    Credit = FCols.Igst.ToString(),
                     TabId = LedgerTabIds.SRIGSTInTaxAccount.ToString()
                 };
 
@@ -483,13 +483,13 @@ namespace BrasaVio.Transactions
                 /*For Cess Account Ledger*/
                 SRPaymentLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.NPCess.ToString(),
+                    Key = FCols.Cess.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CessInAccount.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.NPCess.ToString(),
+                    Credit = FCols.Cess.ToString(),
                     TabId = LedgerTabIds.SRCessInTaxAccount.ToString()
                 };
 
@@ -498,7 +498,7 @@ namespace BrasaVio.Transactions
                 /*For Cess Per 1K Account Ledger*/
                 SRPaymentLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.NPCessPer1KAmount.ToString(),
+                    Key = FCols.CessPer1KAmount.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),

@@ -318,8 +318,9 @@ namespace SyvoDex.Transactions
 
         /// <summary>
         /// Chooses the quantity column for stock calculations. The base-unit column wins when the
-        /// first body has one. For example, a layout with QtyInBase gives "QtyInBase", and without
-        /// it gives "Qty".
+        /// first body has one; otherwise the entered quantity (FIQty's MainUnitQty) when the body
+        /// has it, else "Qty" (the ZRA imports grid). For example, a layout with QtyInBase gives
+        /// "QtyInBase", one with only MainUnitQty gives "MainUnitQty".
         /// </summary>
         public string GetTransactionQtyType(FTransFeaturesData configData)
         {
@@ -329,6 +330,10 @@ namespace SyvoDex.Transactions
             if (((IEnumerable<TransColumnPropertiesData>)configData.BfdList[0].bodyColsList).Where(x => x.ColumnName.Equals(AccERPColNames.QtyInBase.ToString())).FirstOrDefault() != null)
             {
                 qtyColumnName = AccERPColNames.QtyInBase.ToString();
+            }
+            else if (((IEnumerable<TransColumnPropertiesData>)configData.BfdList[0].bodyColsList).Where(x => x.ColumnName.Equals(FCols.MainUnitQty.ToString())).FirstOrDefault() != null)
+            {
+                qtyColumnName = FCols.MainUnitQty.ToString();
             }
             return qtyColumnName;
         }

@@ -150,7 +150,7 @@ namespace SyvoDex.Transactions
                 // Key and InputQty both come from GetTransactionQtyType on the same configData, so
                 // the ledger keys rows by the same column it reads the quantity from.
                 stkData.Key = accerpScreenConfigData1.GetTransactionQtyType(configData);
-                stkData.BarcodeId = FCols.Barcode.ToString();
+                stkData.BarcodeId = FCols.ProductName.ToString();
                 stkData.BarcodeIdTabName = FTabs.Body.ToString();
                 AccERPScreenConfigData accerpScreenConfigData2 = new AccERPScreenConfigData();
                 stkData.InputQty = accerpScreenConfigData2.GetTransactionQtyType(configData);

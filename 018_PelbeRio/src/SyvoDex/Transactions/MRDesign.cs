@@ -259,7 +259,7 @@ namespace SyvoDex.Transactions
                 TransPendingsData PendingParam1 = new TransPendingsData(0);
                 PendingParam1.PendingBranch = FCols.BranchId.ToString();
                 PendingParam1.PendingBase = FCols.BaseUnitId.ToString();
-                PendingParam1.PendingItem = FCols.BarcodeId.ToString();
+                PendingParam1.PendingItem = FCols.ProductName.ToString();
                 PendingParam1.PendingItemAddress = FTabs.Body.ToString();
                 PendingParam1.PendingValue = FCols.MRP.ToString();
                 PendingParam1.PendingValueAddress = FTabs.Body.ToString();
@@ -279,7 +279,7 @@ namespace SyvoDex.Transactions
                 // configuration. This is plain quantity or quantity in base unit, depending on
                 // setup.
                 stockLedger.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                stockLedger.BarcodeId = FCols.BarcodeId.ToString();
+                stockLedger.BarcodeId = FCols.ProductName.ToString();
                 stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                 stockLedger.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 stockLedger.InputQtyTabName = FTabs.Body.ToString();

@@ -255,7 +255,7 @@ namespace SyvoDex.Transactions
                 var PendingBinding = new TransPendingsData(0);
                 PendingBinding.PendingBranch = FCols.BranchId.ToString();
                 PendingBinding.PendingBase = FCols.AccountId.ToString();
-                PendingBinding.PendingItem = FCols.Item_Code.ToString();
+                PendingBinding.PendingItem = FCols.ProductName.ToString();
                 PendingBinding.PendingItemAddress = FTabs.Body.ToString();
                 PendingBinding.PendingValue = FCols.Qty.ToString();
                 PendingBinding.PendingValueAddress = FTabs.Body.ToString();
@@ -272,7 +272,7 @@ namespace SyvoDex.Transactions
                 // Key and OutputQty both take the quantity column chosen from configData. The
                 // ledger entry is therefore keyed on the same quantity it posts.
                 SLB.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                SLB.BarcodeId = FCols.Item_Code.ToString();
+                SLB.BarcodeId = FCols.ProductName.ToString();
                 SLB.BarcodeIdTabName = FTabs.Body.ToString();
                 SLB.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 SLB.OutputQtyTabName = FTabs.Body.ToString();

@@ -279,7 +279,7 @@ namespace SyvoDex.Transactions
                 // transaction's quantity type. This keeps the posted quantity tied to the column
                 // that identifies the row.
                 stockLedgeData.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                stockLedgeData.BarcodeId = Enums.FCols.BFTypeId.ToString();
+                stockLedgeData.BarcodeId = Enums.FCols.ProductName.ToString();
                 stockLedgeData.BarcodeIdTabName = Enums.FTabs.Body.ToString();
                 stockLedgeData.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 stockLedgeData.InputQtyTabName = Enums.FTabs.Body.ToString();

@@ -406,10 +406,10 @@ namespace SyvoDex.Transactions
                 // The CGST, SGST and IGST registers each credit their own tax amount column to a
                 // tax register tab, keyed by date, branch and party.
                 var TCGSTRLData = new FTransLedgerData(0);
-                TCGSTRLData.Key = AccERPColNames.CGSTAmount.ToString(); TCGSTRLData.Date = FCols._Date.ToString(); TCGSTRLData.BranchId = FCols.BranchId.ToString();
-                TCGSTRLData.AccountId = FCols.AccountId.ToString(); TCGSTRLData.ContraAccountId = AccERPColNames.ContraAccId.ToString();
+                TCGSTRLData.Key = FCols.Cgst.ToString(); TCGSTRLData.Date = FCols._Date.ToString(); TCGSTRLData.BranchId = FCols.BranchId.ToString();
+                TCGSTRLData.AccountId = FCols.AccountId.ToString(); TCGSTRLData.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 TCGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
-                TCGSTRLData.Credit = AccERPColNames.CGSTAmount.ToString();
+                TCGSTRLData.Credit = FCols.Cgst.ToString();
                 TCGSTRLData.TabId = LedgerTabIds._APCGSTRegister.ToString();
                 SLCGSTRLData.address = configData.HfdList[0].address;
                 SLCGSTRLData._screenLevelLedgerList.Add(TCGSTRLData);
@@ -418,10 +418,10 @@ namespace SyvoDex.Transactions
                 //3:SGST Register
                 var SLSGSTRLData = new ScreenLevelFunctionalityData(0);
                 var TSGSTRLData = new FTransLedgerData(0);
-                TSGSTRLData.Key = AccERPColNames.SGSTAmount.ToString(); TSGSTRLData.Date = FCols._Date.ToString(); TSGSTRLData.BranchId = FCols.BranchId.ToString();
+                TSGSTRLData.Key = FCols.Sgst.ToString(); TSGSTRLData.Date = FCols._Date.ToString(); TSGSTRLData.BranchId = FCols.BranchId.ToString();
                 TSGSTRLData.AccountId = FCols.AccountId.ToString(); TSGSTRLData.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 TSGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
-                TSGSTRLData.Credit = AccERPColNames.SGSTAmount.ToString();
+                TSGSTRLData.Credit = FCols.Sgst.ToString();
                 TSGSTRLData.TabId = LedgerTabIds._APSGSTRegister.ToString();
                 SLSGSTRLData.address = configData.HfdList[0].address;
                 SLSGSTRLData._screenLevelLedgerList.Add(TSGSTRLData);
@@ -430,10 +430,10 @@ namespace SyvoDex.Transactions
                 //4:IGST Register
                 var SLIGSTRLData = new ScreenLevelFunctionalityData(0);
                 var TIGSTRLData = new FTransLedgerData(0);
-                TIGSTRLData.Key = AccERPColNames.IGSTAmount.ToString(); TIGSTRLData.Date = FCols._Date.ToString(); TIGSTRLData.BranchId = FCols.BranchId.ToString();
+                TIGSTRLData.Key = FCols.Igst.ToString(); TIGSTRLData.Date = FCols._Date.ToString(); TIGSTRLData.BranchId = FCols.BranchId.ToString();
                 TIGSTRLData.AccountId = FCols.AccountId.ToString(); TIGSTRLData.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 TIGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
-                TIGSTRLData.Credit = AccERPColNames.IGSTAmount.ToString();
+                TIGSTRLData.Credit = FCols.Igst.ToString();
                 TIGSTRLData.TabId = LedgerTabIds._APIGSTRegister.ToString();
                 SLIGSTRLData.address = configData.HfdList[0].address;
                 SLIGSTRLData._screenLevelLedgerList.Add(TIGSTRLData);
@@ -442,13 +442,13 @@ namespace SyvoDex.Transactions
 
                 //5:Control A/C
                 var SLControlACData = new ScreenLevelFunctionalityData(0);
-                // The party control account is credited with the Credit column against the contra
+                // The party control account is credited with the bill value against the contra
                 // account. This is the payable side of the voucher.
                 var TControlACData = new FTransLedgerData(0);
-                TControlACData.Key = FCols._Credit.ToString(); TControlACData.Date = FCols._Date.ToString(); TControlACData.BranchId = FCols.BranchId.ToString();
+                TControlACData.Key = FCols.BillValue.ToString(); TControlACData.Date = FCols._Date.ToString(); TControlACData.BranchId = FCols.BranchId.ToString();
                 TControlACData.AccountId = FCols.AccountId.ToString(); TControlACData.ContraAccountId = FCols.ContraAccountId.ToString();
                 TControlACData.PryContraAccId = FCols.ContraAccountId.ToString();
-                TControlACData.Credit = FCols._Credit.ToString();
+                TControlACData.Credit = FCols.BillValue.ToString();
                 TControlACData.TabId = LedgerTabIds._APControlA_C.ToString();
                 SLControlACData.address = configData.HfdList[0].address;
                 SLControlACData._screenLevelLedgerList.Add(TControlACData);
@@ -469,7 +469,7 @@ namespace SyvoDex.Transactions
                     // Key and InputQty both use the transaction quantity type. With multi-units
                     // this can differ from the entered quantity column.
                     slSL.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                    slSL.BarcodeId = FCols._Barcode.ToString(); slSL.BarcodeIdTabName = FTabs.Body.ToString();
+                    slSL.BarcodeId = FCols.ProductName.ToString(); slSL.BarcodeIdTabName = FTabs.Body.ToString();
                     slSL.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slSL.InputQtyTabName = FTabs.Body.ToString();
                     slSL.BinId = FCols.FStorageBinId.ToString();
                     slSL.TabId = StockLedgerTabIds._StockLedger.ToString();
@@ -485,7 +485,7 @@ namespace SyvoDex.Transactions
                     var screenLevelFunctionalitySV = new ScreenLevelFunctionalityData(0);
                     var slSV = new FTransStockLedgerData(0);
                     slSV.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                    slSV.BarcodeId = FCols._Barcode.ToString(); slSV.BarcodeIdTabName = FTabs.Body.ToString();
+                    slSV.BarcodeId = FCols.ProductName.ToString(); slSV.BarcodeIdTabName = FTabs.Body.ToString();
                     slSV.Rate = FCols.RATE.ToString(); slSV.RateTabName = FTabs.Body.ToString();
                     slSV.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slSV.InputQtyTabName = FTabs.Body.ToString();
                     slSV.BinId = FCols.FStorageBinId.ToString();

@@ -199,15 +199,15 @@ namespace SyvoDex.Transactions
                 // Key and OutputQty both come from the transaction quantity type, so the ledger
                 // posts the same quantity column it is keyed on.
                 sl.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                sl.BarcodeId = FCols.BarcodeId.ToString();
+                sl.BarcodeId = FCols.ProductName.ToString();
                 // Tab names here must match the body address set in GetSystemDefinedColumns, or
                 // the ledger will not find the grid's barcode, quantity and rate columns.
                 sl.BarcodeIdTabName = FTabs.Body.ToString();
                 sl.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 sl.OutputQtyTabName = FTabs.Body.ToString();
-                sl.BinId = FCols.BinId.ToString();
+                sl.BinId = FCols.FStorageBinId.ToString();
                 sl.TabId = StockLedgerTabIds.body.ToString();
-                sl.Rate = FCols.Rate.ToString();
+                sl.Rate = FCols.RATE.ToString();
                 sl.RateTabName = FTabs.Body.ToString();
                 screenLevelFunctionality._screenLevelStockLedgerList.Add(sl);
                 screenLevelFunctionality.address = FTabs.Body.ToString();

@@ -504,7 +504,7 @@ namespace SyvoDex.Transactions
                 Slvl.Key = FCols.CB.ToString();
                 Slvl.Condition = FConditions.LTE.ToString();
                 Slvl.ConditionValue = (0).ToString();
-                Slvl.PendingValue = FCols.Balance.ToString();
+                Slvl.PendingValue = FCols.HBalance.ToString();
                 Slvl.PendingType = System.Convert.ToInt32(PendingType.Sales);
                 SLvlFun.address = configData.HfdList[0].address;
                 SLvlFun._screenLevelPendingsList.Add(Slvl);
@@ -515,7 +515,7 @@ namespace SyvoDex.Transactions
                 Slvl1.Key = FCols.CB.ToString();
                 Slvl1.Condition = FConditions.GT.ToString();
                 Slvl1.ConditionValue = (0).ToString();
-                Slvl1.PendingValue = FCols.Balance.ToString();
+                Slvl1.PendingValue = FCols.HBalance.ToString();
                 Slvl1.PendingType = System.Convert.ToInt32(PendingType.SalesReturn);
                 SLvlFun.address = configData.HfdList[0].address;
                 SLvlFun._screenLevelPendingsList.Add(Slvl1);
@@ -528,26 +528,26 @@ namespace SyvoDex.Transactions
                 // account. Cash, card and both UPI collections are credits. The cash refund and
                 // the net value are debits.
                 FTransLedgerData Ledger = new FTransLedgerData(0);
-                Ledger.Key = FCols.CashAmt.ToString();
+                Ledger.Key = FCols.CashAmount.ToString();
                 Ledger.Date = FCols.Date.ToString();
                 Ledger.BranchId = FCols.BranchId.ToString();
                 Ledger.AccountId = FCols.AccountId.ToString();
                 Ledger.ContraAccountId = AccERPColNames.CashAccId.ToString();
                 Ledger.PryContraAccId = FCols.CashAccId.ToString();
-                Ledger.Credit = FCols.CashAmt.ToString();
+                Ledger.Credit = FCols.CashAmount.ToString();
                 Ledger.TabId = LedgerTabIds.CashTab.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger);
 
                 // Card is the only payment whose contra and primary contra both come from one
                 // column.
                 FTransLedgerData Ledger1 = new FTransLedgerData(0);
-                Ledger1.Key = FCols.CardAmt.ToString();
+                Ledger1.Key = FCols.CardAmount.ToString();
                 Ledger1.Date = FCols.Date.ToString();
                 Ledger1.BranchId = FCols.BranchId.ToString();
                 Ledger1.AccountId = FCols.AccountId.ToString();
                 Ledger1.ContraAccountId = FCols.CardAccId.ToString();
                 Ledger1.PryContraAccId = FCols.CardAccId.ToString();
-                Ledger1.Credit = FCols.CardAmt.ToString();
+                Ledger1.Credit = FCols.CardAmount.ToString();
                 Ledger1.TabId = LedgerTabIds.CardTab.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger1);
 
@@ -576,13 +576,13 @@ namespace SyvoDex.Transactions
                 // The cash refund posts against the same cash accounts as cash collection, but as
                 // a debit, so money paid back reverses the direction.
                 FTransLedgerData Ledger3 = new FTransLedgerData(0);
-                Ledger3.Key = FCols.Refund.ToString();
+                Ledger3.Key = FCols.OtherCharges.ToString();
                 Ledger3.Date = FCols.Date.ToString();
                 Ledger3.BranchId = FCols.BranchId.ToString();
                 Ledger3.AccountId = FCols.AccountId.ToString();
                 Ledger3.ContraAccountId = AccERPColNames.CashAccId.ToString();
                 Ledger3.PryContraAccId = FCols.CashAccId.ToString();
-                Ledger3.Debit = FCols.Refund.ToString();
+                Ledger3.Debit = FCols.OtherCharges.ToString();
                 Ledger3.TabId = LedgerTabIds.CashRefund.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger3);
 

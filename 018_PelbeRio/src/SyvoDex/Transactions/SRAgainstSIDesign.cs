@@ -294,30 +294,30 @@ namespace SyvoDex.Transactions
             {
                 ScreenLevelFunctionalityData slf = new ScreenLevelFunctionalityData(0) { address = FTabs.H1.ToString() };
 
-                // A positive PayablePendingAmt is recorded as a payable pending for the branch and
+                // A positive balance (HBalance) is recorded as a payable pending for the branch and
                 // account. With the mirror rule below, an amount of exactly zero creates no
                 // pending entry.
                 TransPendingsData LinePendingLoss = new TransPendingsData(0)
                 {
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
-                    Key = FCols.PayablePendingAmt.ToString(),
+                    Key = FCols.HBalance.ToString(),
                     Condition = FConditions.GreaterThan.ToString(),
                     ConditionValue = "0",
-                    PendingValue = FCols.PayablePendingAmt.ToString(),
+                    PendingValue = FCols.HBalance.ToString(),
                     PendingType = Convert.ToInt32(CalroVio.Enums.PendingType.TransPayablePendingAmount)
                 };
                 slf._screenLevelPendingsList.Add(LinePendingLoss);
-                // A negative PayablePendingAmt is recorded as a receivable pending instead. The
+                // A negative balance is recorded as a receivable pending instead. The
                 // two conditions never overlap, so at most one of them applies.
                 TransPendingsData LinePendingGain = new TransPendingsData(0)
                 {
                     PendingBranch = FCols.BranchId.ToString(),
                     PendingBase = FCols.AccountId.ToString(),
-                    Key = FCols.PayablePendingAmt.ToString(),
+                    Key = FCols.HBalance.ToString(),
                     Condition = FConditions.LessThan.ToString(),
                     ConditionValue = "0",
-                    PendingValue = FCols.PayablePendingAmt.ToString(),
+                    PendingValue = FCols.HBalance.ToString(),
                     PendingType = Convert.ToInt32(CalroVio.Enums.PendingType.TransReceivablePendingAmount)
                 };
                 slf._screenLevelPendingsList.Add(LinePendingGain);
@@ -338,16 +338,17 @@ namespace SyvoDex.Transactions
                 slf._screenLevelLedgerList.Add(resamt);
 
                 // Cash paid is debited against the cash account. KeyValidate ties this posting to
-                // the Pay field, so the line depends on that field as well as on CashPaid.
+                // the Pay field, so the line depends on that field as well as on Return (the
+                // amount returned).
                 FTransLedgerData cashacc = new FTransLedgerData(0)
                 {
-                    Key = FCols.CashPaid.ToString(),
+                    Key = FCols.Return.ToString(),
                     KeyValidate = FCols.Pay.ToString(),
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
                     ContraAccountId = AccERPColNames.CashAccId.ToString(),
-                    Debit = FCols.CashPaid.ToString(),//Debit
+                    Debit = FCols.Return.ToString(),//Debit
                     TabId = CalroVio.Enums.LedgerTabIds.CashAccount.ToString(),
                 };
                 slf._screenLevelLedgerList.Add(cashacc);
@@ -359,28 +360,28 @@ namespace SyvoDex.Transactions
                     // point figure itself, so the posted amount is the point count.
                     FTransLedgerData pointcash = new FTransLedgerData(0)
                     {
-                        Key = FCols.ReturnLoyalityPoints.ToString(),
+                        Key = FCols.Points.ToString(),
 
                         Date = FCols.Date.ToString(),//Date
                         BranchId = FCols.BranchId.ToString(),//BranchId
                         AccountId = FCols.AccountId.ToString(),//AccountId
                         ContraAccountId = FCols.LoyalityAccount.ToString(),
-                        Debit = FCols.ReturnLoyalityPoints.ToString(),//Debit
+                        Debit = FCols.Points.ToString(),//Debit
                         TabId = CalroVio.Enums.LedgerTabIds.Loyality.ToString(),
                     };
                     slf._screenLevelLedgerList.Add(pointcash);
                 }
-                // The return value is credited to the sales or contra account. Its primary contra
-                // is that same account.
+                // The assessable value (AV) is credited to the sales or contra account. Its
+                // primary contra is that same account.
                 FTransLedgerData contraacc = new FTransLedgerData(0)
                 {
-                    Key = FCols.ContraAmount.ToString(),
+                    Key = FCols.AV.ToString(),
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
                     ContraAccountId = FCols.ContraAccountId.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.ContraAmount.ToString(),//Credit
+                    Credit = FCols.AV.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.ContraAccount.ToString(),
                 };
                 slf._screenLevelLedgerList.Add(contraacc);
@@ -388,37 +389,37 @@ namespace SyvoDex.Transactions
                 // is the sales account, so the tax stays linked to the sales posting.
                 FTransLedgerData cgstinacc = new FTransLedgerData(0)
                 {
-                    Key = FCols.CGSTIn.ToString(),
+                    Key = FCols.Cgst.ToString(),
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
                     ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.CGSTIn.ToString(),//Credit
+                    Credit = FCols.Cgst.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.CGSTInAccount.ToString(),
                 };
                 slf._screenLevelLedgerList.Add(cgstinacc);
                 FTransLedgerData sgstinacc = new FTransLedgerData(0)
                 {
-                    Key = FCols.SGSTIn.ToString(),
+                    Key = FCols.Sgst.ToString(),
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
                     ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.SGSTIn.ToString(),//Credit
+                    Credit = FCols.Sgst.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.SGSTInAccount.ToString(),
                 };
                 slf._screenLevelLedgerList.Add(sgstinacc);
                 FTransLedgerData igstinacc = new FTransLedgerData(0)
                 {
-                    Key = FCols.IGSTIn.ToString(),
+                    Key = FCols.Igst.ToString(),
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
                     ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.IGSTIn.ToString(),//Credit
+                    Credit = FCols.Igst.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.IGSTInAccount.ToString(),
                 };
                 slf._screenLevelLedgerList.Add(igstinacc);
@@ -438,7 +439,7 @@ namespace SyvoDex.Transactions
                 FTransStockLedgerData stkline = new FTransStockLedgerData(0)
                 {
                     Key = new AccERPScreenConfigData().GetTransactionQtyType(configData),
-                    BarcodeId = FCols.ItemValue.ToString(),
+                    BarcodeId = FCols.ProductName.ToString(),
                     BarcodeIdTabName = FTabs.Body.ToString(),
                     InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData),//InputQty
                     InputQtyTabName = FTabs.Body.ToString(),

@@ -447,32 +447,32 @@ namespace SyvoDex.Transactions
                 };
                 hfd._screenLevelPendingsList.Add(lpendings1);
 
-                // Main party entry: PartyCredit is credited to the contra account against the
+                // Main party entry: the bill value is credited to the contra account against the
                 // party account, with the invoice number carried in PryContraAccId.
                 FTransLedgerData lledger = new FTransLedgerData(0)
                 {
-                    Key = FCols.PartyCredit.ToString(),
+                    Key = FCols.BillValue.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.ContraAccountId.ToString(),
                     ContraAccountId = FCols.AccountId.ToString(),
                     PryContraAccId = FCols.InvNo.ToString(),//Need for XBRL data
-                    Credit = FCols.PartyCredit.ToString(),
+                    Credit = FCols.BillValue.ToString(),
                     TabId = LedgerTabIds.SRESLaptotal.ToString()
                 };
                 hfd._screenLevelLedgerList.Add(lledger);
                 // The cash refund is a debit on the contra account against the cash account.
                 // KeyValidate names AmountPaid as the column that gates this entry; its amount
-                // comes from AmountKey.
+                // comes from Return (the amount returned).
                 FTransLedgerData lledger1 = new FTransLedgerData(0)
                 {
-                    Key = FCols.AmountKey.ToString(),
+                    Key = FCols.Return.ToString(),
                     KeyValidate = FCols.AmountPaid.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.ContraAccountId.ToString(),
                     ContraAccountId = AccERPColNames.CashAccId.ToString(),
-                    Debit = FCols.AmountKey.ToString(),
+                    Debit = FCols.Return.ToString(),
                     TabId = LedgerTabIds.SRESCash.ToString()
                 };
                 hfd._screenLevelLedgerList.Add(lledger1);

@@ -217,7 +217,7 @@ namespace SyvoDex.Transactions
 
                 // SCREEN INWARD AND OUTWARD RELATED COLUMNS AND TAB ID ...
                 FTransStockLedgerData slList = new FTransStockLedgerData(0); slList.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                slList.BarcodeId = FCols.Barcode.ToString(); slList.BarcodeIdTabName = FTabs.Body.ToString();
+                slList.BarcodeId = FCols.ProductName.ToString(); slList.BarcodeIdTabName = FTabs.Body.ToString();
                 slList.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData); slList.InputQtyTabName = FTabs.Body.ToString();
                 // Barcode and rate are mapped to body columns and the bin to the header's storage bin,
                 // so each grid row posts to the stock ledger with its rate and the header's bin.

@@ -255,7 +255,7 @@ namespace SyvoDex.Transactions
                 // It is resolved from configData, so it follows whatever column layout was built
                 // above.
                 stockLedger.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                stockLedger.BarcodeId = FCols.BarCodeId.ToString();
+                stockLedger.BarcodeId = FCols.ProductName.ToString();
                 stockLedger.BinId = FCols.FStorageBinId.ToString();
                 stockLedger.BinIdTabName = FTabs.Header.ToString();
                 stockLedger.BarcodeIdTabName = FTabs.Body.ToString();
@@ -272,7 +272,7 @@ namespace SyvoDex.Transactions
                 // quantity column.
                 var stockLedger2 = new FTransStockLedgerData(0);
                 stockLedger2.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                stockLedger2.BarcodeId = FCols.BarCodeId.ToString();
+                stockLedger2.BarcodeId = FCols.ProductName.ToString();
                 stockLedger2.BinId = AccERPColNames.ToBinId.ToString();
                 stockLedger2.BinIdTabName = FTabs.Header.ToString();
                 stockLedger2.BarcodeIdTabName = FTabs.Body.ToString();

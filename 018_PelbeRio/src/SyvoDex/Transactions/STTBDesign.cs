@@ -326,7 +326,7 @@ namespace SyvoDex.Transactions
                     var pendingsData = new TransPendingsData(0);
                     pendingsData.PendingBranch = FCols.BranchId.ToString();
                     pendingsData.PendingBase = FCols.TransId.ToString();
-                    pendingsData.PendingItem = FCols.ItemId.ToString();
+                    pendingsData.PendingItem = FCols.ProductName.ToString();
                     pendingsData.PendingItemAddress = FTabs.Body.ToString();
                     pendingsData.PendingValue = FCols.BatchId.ToString();
                     pendingsData.PendingValueAddress = FTabs.Body.ToString();
@@ -340,13 +340,13 @@ namespace SyvoDex.Transactions
                     // The same quantity-type column is used both as the ledger key and as the
                     // outgoing quantity, so stock goes out of the source branch by that quantity.
                     transStock.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                    transStock.BarcodeId = FCols.ItemId.ToString();
+                    transStock.BarcodeId = FCols.ProductName.ToString();
                     transStock.BarcodeIdTabName = FTabs.Body.ToString();
                     transStock.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                     transStock.OutputQtyTabName = FTabs.Body.ToString();
-                    transStock.BinId = FCols.BinId.ToString();
+                    transStock.BinId = FCols.FStorageBinId.ToString();
                     transStock.TabId = StockLedgerTabIds.StockDetails.ToString();
-                    transStock.Rate = FCols.Rate.ToString();
+                    transStock.Rate = FCols.RATE.ToString();
                     transStock.RateTabName = FTabs.Body.ToString();
                     // Overwrites the address set above with the same Body value, since
                     // productAddress[0] was selected by Body.

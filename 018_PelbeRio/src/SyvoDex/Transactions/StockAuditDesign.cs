@@ -196,15 +196,15 @@ namespace SyvoDex.Transactions
                 // from system stock is posted. Increases and decreases post through separate in
                 // and out columns.
                 stockLedgerDataInputQty.Key = nameof(AccERPColNames.DiffQty);
-                stockLedgerDataInputQty.BarcodeId = nameof(FCols.col_BarcodeId);
+                stockLedgerDataInputQty.BarcodeId = nameof(FCols.ProductName);
                 stockLedgerDataInputQty.BarcodeIdTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.InputQty = nameof(AccERPColNames.DiffQtyInForStockPosting);
                 stockLedgerDataInputQty.InputQtyTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.OutputQty = nameof(AccERPColNames.DiffQtyOutForStockPosting);
                 stockLedgerDataInputQty.OutputQtyTabName = nameof(FTabs.Body);
-                stockLedgerDataInputQty.Rate = nameof(FCols.col_Rate);
+                stockLedgerDataInputQty.Rate = nameof(FCols.RATE);
                 stockLedgerDataInputQty.RateTabName = nameof(FTabs.Body);
-                stockLedgerDataInputQty.BinId = nameof(FCols.col_BinId);
+                stockLedgerDataInputQty.BinId = nameof(FCols.FStorageBinId);
                 stockLedgerDataInputQty.TabId = nameof(StockLedgerTabIds.Products);
                 screenFunctionality._screenLevelStockLedgerList.Add(stockLedgerDataInputQty);
                 list.Add(screenFunctionality);

@@ -199,13 +199,13 @@ namespace SyvoDex.Transactions
                 // Key and InputQty come from the same call, so the finished goods entry is keyed
                 // on the very column it posts as input.
                 stockLedgerDataInputQty.Key = new AccERPScreenConfigData().StockConvertiontFGQtyType(configData);
-                stockLedgerDataInputQty.BarcodeId = nameof(FCols.col_BarcodeId);
+                stockLedgerDataInputQty.BarcodeId = nameof(FCols.ProductName);
                 stockLedgerDataInputQty.BarcodeIdTabName = nameof(FTabs.Body);
                 stockLedgerDataInputQty.InputQty = new AccERPScreenConfigData().StockConvertiontFGQtyType(configData);
                 stockLedgerDataInputQty.InputQtyTabName = nameof(FTabs.Body);
-                stockLedgerDataInputQty.Rate = nameof(FCols.col_Rate);
+                stockLedgerDataInputQty.Rate = nameof(FCols.RATE);
                 stockLedgerDataInputQty.RateTabName = nameof(FTabs.Body);
-                stockLedgerDataInputQty.BinId = nameof(FCols.col_BinId);
+                stockLedgerDataInputQty.BinId = nameof(FCols.FStorageBinId);
                 stockLedgerDataInputQty.TabId = nameof(StockLedgerTabIds.Products);
                 screenFunctionality._screenLevelStockLedgerList.Add(stockLedgerDataInputQty);
                 screenFunctionality.address = nameof(FTabs.Body);
@@ -215,13 +215,13 @@ namespace SyvoDex.Transactions
                 FTransStockLedgerData stockLedgerDataOutputQty = new FTransStockLedgerData(0);
                 // Key and OutputQty come from the same call, so they always match.
                 stockLedgerDataOutputQty.Key = new AccERPScreenConfigData().StockConvertiontRMQtyType(configData);
-                stockLedgerDataOutputQty.BarcodeId = nameof(FCols.col_BarcodeId);
+                stockLedgerDataOutputQty.BarcodeId = nameof(FCols.ProductName);
                 stockLedgerDataOutputQty.BarcodeIdTabName = nameof(FTabs.Body);
                 stockLedgerDataOutputQty.OutputQty = new AccERPScreenConfigData().StockConvertiontRMQtyType(configData);
                 stockLedgerDataOutputQty.OutputQtyTabName = nameof(FTabs.Body);
-                stockLedgerDataOutputQty.Rate = nameof(FCols.col_Rate);
+                stockLedgerDataOutputQty.Rate = nameof(FCols.RATE);
                 stockLedgerDataOutputQty.RateTabName = nameof(FTabs.Body);
-                stockLedgerDataOutputQty.BinId = nameof(FCols.col_BinId);
+                stockLedgerDataOutputQty.BinId = nameof(FCols.FStorageBinId);
                 stockLedgerDataOutputQty.TabId = nameof(StockLedgerTabIds.Products);
                 screenFunctionality._screenLevelStockLedgerList.Add(stockLedgerDataOutputQty);
                 screenFunctionality.address = nameof(FTabs.Body);
