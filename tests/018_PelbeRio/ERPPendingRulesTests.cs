@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BelveRel.ERPTransactions;
 using CalroVio.Enums;
+using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using Xunit;
@@ -10,9 +11,10 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.PelbeRio
 {
     /// <summary>
-    /// The ERP purchase and sales orders' pending rules read their branch, party, product and
-    /// quantity under the names their header's and grid's columns give them, so the pending builder
-    /// posts an order line the invoice against it can find (Mono can't build the designs' groups:
+    /// The ERP purchase and sales orders', transfers to branch's, material returns' and purchase
+    /// returns' pending rules read their branch, party, product and quantity or amount under the
+    /// names their header's and grid's columns give them, so the pending builder posts a line the
+    /// voucher against it can find (Mono can't build the designs' groups:
     /// the header and row hold the columns under their column classes' names, the row's product
     /// under ProductId, where the ERP screens put it).
     /// </summary>
@@ -30,6 +32,39 @@ namespace Tests.PelbeRio
 
             Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ByPendingQty},3,5,11,4,0)", Pending(order, row, header, 15, 40));
             Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.PendingTran},3,0,11,6,0)", Pending(purchaseOrder, row, header, 15, 40));
+        }
+
+        [Fact]
+        public void ERP_transfer_to_branch_and_material_return_lines_are_posted_pending_by_the_rows_quantity()
+        {
+            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString() } } };
+            FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H1").colData.ColumnName, 3), Master(new ERPToBranch(2, "H1", "To Branch").colData.ColumnName, 7), Master(new global::TellaDex.Helpers.FIAccount(3, "H1", true, 0).colData.ColumnName, 5));
+            FTransDynamicData row = Row(Master(FCols.BarcodeId, 11), Master(FCols.Barcodes, 11), Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4));
+
+            TransPendingsData transfer = new ERPSTTBDesignUC(null).Functionality(screen).SelectMany(x => x._screenLevelPendingsList).Single();
+            TransPendingsData materialReturn = new ERPMRTDesignUC(null).Functionality(screen).SelectMany(x => x._screenLevelPendingsList).Single();
+
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ERPStockTransfer},7,3,11,4,7)", Pending(transfer, row, header, 15, 40));
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.Item},3,5,11,4,0)", Pending(materialReturn, row, header, 15, 40));
+        }
+
+        [Fact]
+        public void An_ERP_purchase_return_raises_its_balance_as_a_bill_pending_and_debits_the_party_its_bill_value_and_round_off()
+        {
+            FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H1").colData.ColumnName, 3), Master(new global::TellaDex.Helpers.FIAccount(2, "H1", true, 0).colData.ColumnName, 5),
+                Master(new global::TellaDex.Helpers.FIRoundoffAccount(3, "H1").colData.ColumnName, 24), Amount(new global::TellaDex.Helpers.FIRoundoff(1, "H2").colData.ColumnName, 1),
+                Amount(new global::TellaDex.Helpers.FIBillValue(2, "H2").colData.ColumnName, 250), Amount(new global::TellaDex.Helpers.FIBalance(3, "H2").colData.ColumnName, 250));
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>() };
+            List<ScreenLevelFunctionalityData> rules = new ERPPRDesignUC(new object()).Functionality(screen);
+            var queries = new LandevelQueryHelper();
+
+            // The header pending the builder takes: its key holds a value and its condition meets it.
+            TransPendingsData bill = Assert.Single(rules.Single()._screenLevelPendingsList, x => queries.KeyCondition(x.Key, header) && queries.CheckCondition(x.Condition, x.ConditionValue, header.GetDecimalTValue(x.PendingValue)));
+            string ledgers = queries.LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), rules);
+
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.Bills},3,5,0,250,0)", Pending(bill, header, header, 15, 40));
+            Assert.Contains($",250,0,{(int)LedgerTabIds.Debit},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,24,24,1,0,{(int)LedgerTabIds.Roundoff},'PRY')", ledgers);
         }
     }
 }

@@ -17,7 +17,8 @@ namespace Tests.PelbeRio
     /// <summary>
     /// The ERP sales invoice's and the accounting ERP purchase voucher's stock rules, and the ERP
     /// voucher's ledger rules, read their columns under the names the designs' column classes give
-    /// them (Mono can't build the designs' groups: header and rows hold the column classes' names).
+    /// them (Mono can't build the designs' groups: header and rows hold the column classes' names;
+    /// the invoice row's barcodes under CList, where the ERP sales screens' row filling puts them).
     /// </summary>
     public class ERPStockRulesTests
     {
@@ -32,10 +33,12 @@ namespace Tests.PelbeRio
         public void Invoice_and_voucher_rows_post_their_grids_quantity_rate_and_the_headers_bin_branch_and_party()
         {
             var queries = new LandevelQueryHelper();
-            FTransDynamicData siRow = Row(Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4), Amount(new global::TellaDex.Helpers.FIRate(2, "B1").colData.ColumnName, 25));
+            var barcodes = new List<CommonMstData> { new CommonMstData { Id = 7 } };
+            FTransDynamicData siRow = Row(Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4), Amount(new global::TellaDex.Helpers.FIRate(2, "B1").colData.ColumnName, 25), (FCols.CList.ToString(), FDataTypes.CommonDataList.ToString(), barcodes));
             var si = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), siRow) } };
             FTransStockLedgerData sl = new ERPSIDesign(null, new LandevelMenuItemData()).Functionality(si).SelectMany(x => x._screenLevelStockLedgerList).Single();
             Assert.Equal((4m, 4m, 25m), (siRow.GetDecimalTValue(sl.Key), queries.GetOutputQty(sl, si._headerData, siRow), queries.GetRate(sl, si._headerData, siRow)));
+            Assert.Same(barcodes, queries.GetBarcodeList(sl, si._headerData, siRow));
 
             FTransDynamicData pvHeader = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H0").colData.ColumnName, 2), Master(new global::TellaDex.Helpers.FIAccount(2, "H0", true, 0).colData.ColumnName, 5));
             var pv = new FTransFeaturesData { _headerData = pvHeader, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD>() };

@@ -15,7 +15,8 @@ namespace Tests.PelbeRio
     /// <summary>
     /// What the ERP stock transfer posts, from its design's stock rules, read the way the ERP stock
     /// builder reads them: body rules by an address starting with "B", their grid by that address,
-    /// then each row's bin, rack and barcode. Mono can't build the design's WPF groups, so the
+    /// then each row's bin, rack and product (ProductId, which the ERP barcode adding gives each
+    /// row). Mono can't build the design's WPF groups, so the
     /// screen holds the grid at the address the design gives it (B1).
     /// </summary>
     public class ERPStockTransferPostingsTests
@@ -26,7 +27,7 @@ namespace Tests.PelbeRio
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
             {
-                Row(Amount(FCols.MainUnitQty, 5), Master(FCols.MasterBarcode, 11), Master(ERPTransCols.FromRackId, 7), Master(ERPTransCols.RackId, 8))
+                Row(Amount(FCols.MainUnitQty, 5), Master(FCols.ProductId, 11), Master(ERPTransCols.FromRackId, 7), Master(ERPTransCols.RackId, 8))
             };
             var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } } };
             FTransDynamicData header = Row(Master(ERPTransCols.BinId, 3), Master(ERPTransCols.ToBinId, 4));

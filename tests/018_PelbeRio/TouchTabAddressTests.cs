@@ -1,10 +1,13 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalroVio.Helpers;
 using CalveRel.Constants;
 using FI_Acc_TouchLib.Transactions;
+using FI_Acc_TouchLib.Transactions.Models;
 using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
@@ -14,21 +17,22 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.PelbeRio
 {
     /// <summary>
-    /// What the touch sales return posts on save: its design's rules as the save's builders take
-    /// them (stock by a body rule's address and the grid there, ledgers by a header rule's
+    /// What the touch sales return and invoice post on save: their designs' rules as the save's
+    /// builders take them (stock by a body rule's address and the grid there, ledgers by a header rule's
     /// address), from the grid the touch return screen reads (GetBFD Body). Mono can't build the
     /// design's groups (see FMCGTabAddressTests), so the screen holds the grid there; the header
     /// rules name their own address. The touch invoice's stock rule takes only the rows whose pending
-    /// type holds the sales invoice's (a Contains condition).
+    /// type holds the sales invoice's (a Contains condition), the type its product adding gives a row.
     /// </summary>
     public class TouchTabAddressTests
     {
         [Fact]
-        public void A_touch_return_row_comes_back_into_the_header_bin_and_its_round_off_posts_to_the_customer()
+        public void A_touch_return_row_comes_back_into_the_header_bin_and_its_round_off_and_GST_post_to_the_customer()
         {
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row((FCols.RNo.ToString(), "Number", 1), Master(FCols.Product, 12), Amount(FCols.Qty, 5)) };
-            FTransDynamicData header = Row(Master(FCols.StorageBin, 4), Master(FCols.AccountId, 31), Master(FCols.RoundOffAcCaption, 44), Master(FCols.ContraAccountId, 55), Amount(FCols.RoundoffAmt, 1));
+            FTransDynamicData header = Row(Master(FCols.StorageBin, 4), Master(FCols.AccountId, 31), Master(FCols.RoundOffAcCaption, 44), Master(FCols.ContraAccountId, 55), Amount(new global::TellaDex.Helpers.FIRoundoff(1, "H2").colData.ColumnName, 1),
+                Master(new global::TellaDex.Helpers.FICGSTInAccount(2, "H3").colData.ColumnName, 21), Amount(new global::TellaDex.Helpers.FINPCGST(3, "H2").colData.ColumnName, 6));
             var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
 
@@ -40,6 +44,33 @@ namespace Tests.PelbeRio
             Assert.Contains($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(7,1,1,0,12,5,0,{(int)StockLedgerTabIds.IN},4,0)", stock);
             int roundOff = (int)LedgerTabIds.T5;
             Assert.Contains($"Values(7,0,31,44,55,0,1,{roundOff},'PRY'),(7,0,44,31,31,1,0,{roundOff},'REV')", ledgers);
+            Assert.Contains($"Values(7,0,31,21,55,0,6,{(int)LedgerTabIds.T15},'PRY')", ledgers);
+        }
+
+        [Fact]
+        public void A_touch_invoice_credits_the_customer_its_cash_and_card_collections()
+        {
+            FTransDynamicData header = Row(Master(FCols.AccountId, 31), Master(new AccERPCashAccount(1, "Header").colData.ColumnName, 41), Master(new AccERPCardAccount(2, "Header").colData.ColumnName, 42),
+                Amount(new AccERPCash(1, "H2").colData.ColumnName, 100), Amount(new AccERPCard(2, "H2").colData.ColumnName, 50));
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _editTransDetails = new EditTransDetails() };
+
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, new LandevelMenuItemData(), new SIDesign(null).Functionality(screen));
+
+            Assert.Contains($"Values(7,0,31,41,41,0,100,{(int)LedgerTabIds.AccERPHPCash},'PRY')", ledgers);
+            Assert.Contains($"Values(7,0,31,42,42,0,50,{(int)LedgerTabIds.AccERPHPCard},'PRY')", ledgers);
+        }
+
+        [Fact]
+        public void A_row_the_touch_invoice_adds_meets_its_stock_rules_condition()
+        {
+            // The new row as the grid starts it: the design's columns and the pending type it seeds at 0.
+            FTransDynamicData row = Row(Master(new AccERPProduct(0, "Body").colData.ColumnName, 0), Amount(new AccERPQty(1, "Body").colData.ColumnName, 0), (FCols.PendingTypeId.ToString(), "Number", 0));
+            var screen = new FTransFeaturesData { _headerData = Row(Master(FCols.Product, 12)), HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString() } }, _editTransDetails = new EditTransDetails() };
+
+            typeof(AccSIAddProcess).GetMethod("AddProducts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new AccSIAddProcess(), new object[] { screen._headerData, 1, row, screen });
+            FTransStockLedgerData stock = new SIDesign(null).Functionality(screen).Single()._screenLevelStockLedgerList.Single();
+
+            Assert.True(new LandevelQueryHelper().ConditionCheckProcess(stock, row));
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Reflection;
+using System.Runtime.Serialization;
 using global::CalveRel.Constants;
 using global::FI_TransDesigner.Helpers;
 using global::FI_TransDesigner.TransData;
@@ -37,6 +39,17 @@ namespace Tests.PelbeRio
         {
             MethodInfo prepare = typeof(LandevelQueryHelper).GetMethod("PreparePendingQuery", BindingFlags.NonPublic | BindingFlags.Instance);
             return (string)prepare.Invoke(new LandevelQueryHelper(), new object[] { transId, pendingId, rule, 1, row.GetDecimalTValue(rule.PendingValue), row, header, 0 });
+        }
+
+        /// <summary>
+        /// A grid at the address with its columns and rows (Mono can't build the designer's WPF
+        /// grid, so its rows are held in an uninitialised one).
+        /// </summary>
+        internal static BFD Grid(string address, List<TransColumnPropertiesData> columns, params FTransDynamicData[] rows)
+        {
+            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
+            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>(rows);
+            return new BFD { address = address, bodyColsList = columns, dgBody = grid };
         }
     }
 }

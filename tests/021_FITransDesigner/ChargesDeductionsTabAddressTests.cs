@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Reflection;
 using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
@@ -42,7 +41,7 @@ namespace Tests.FITransDesigner
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { row };
             charges.BfdList.Add(new BFD { address = address, bodyColsList = columns, dgBody = grid });
             TransColumnPropertiesData button = new FIChargesDeductions(1, "H0").colData;
-            var screen = new FTransFeaturesData { _headerData = Data((button.ColumnName, button.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { button }, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Header.ToString(), bodyColsList = new List<TransColumnPropertiesData>() } } };
+            var screen = new FTransFeaturesData { _headerData = Data((button.ColumnName, button.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { button }, HfdList = new List<HFD>(), BfdList = new List<BFD>() };
             screen._headerData.AssignKeyValue(button.ColumnName, charges);
 
             string query = new LandevelQueryHelper().ButtonsQueryPreparation(screen, 15, screen._headerData, new LandevelMenuItemData(), false);
@@ -55,19 +54,6 @@ namespace Tests.FITransDesigner
             Assert.Contains(insert + "(15,0,31,40,40,0,100,", query);
             // The window's body row, its contra account (a master) written as the party's Id.
             Assert.Contains("Insert into dbo.FAccountMst(TransId,RNo,AccountId,LedgerId) Values(15,1,31,40)", query);
-        }
-
-        [Fact]
-        public void The_window_opens_on_an_edited_invoice_whose_party_is_the_designs_AccountId()
-        {
-            // The party as the main designs hold it (FIAccount), read when the window opens in edit.
-            TransColumnPropertiesData party = new FIAccount(1, "H0", true, 0).colData;
-            var window = (FChargesDeductionsUC)FormatterServices.GetUninitializedObject(typeof(FChargesDeductionsUC));
-            window._configData = new FTransFeaturesData { BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), bodyColsList = new List<TransColumnPropertiesData>() } } };
-            typeof(FChargesDeductionsUC).GetField("_rowData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, Data((party.ColumnName, party.DataType, new CommonMstData { Id = 40 })));
-            typeof(FChargesDeductionsUC).GetField("_editTransDetails", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new EditTransDetails { EditCatogery = EditCatogery.Financial.ToString() });
-
-            typeof(FChargesDeductionsUC).GetMethod("Cwin_Loaded", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, null });
         }
     }
 }

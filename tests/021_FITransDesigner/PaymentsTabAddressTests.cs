@@ -17,9 +17,7 @@ namespace Tests.FITransDesigner
     /// The payments window's ledger as the main screen's save posts it (ButtonsQueryPreparation):
     /// the window's configuration sits in the header under the screen's Pay button column (FIPay,
     /// as the ERP sales invoice has it), where the window's OK stores it. Mono can't build the
-    /// window's WPF grid, so its rows are held at the address its sales ledger rule reads, nor the
-    /// empty grid the save makes up when the screen has none where it looks for body buttons
-    /// (Header, which no ERP design names), so the screen holds an empty one there.
+    /// window's WPF grid, so its rows are held at the address its sales ledger rule reads.
     /// </summary>
     public class PaymentsTabAddressTests
     {
@@ -37,7 +35,7 @@ namespace Tests.FITransDesigner
             };
             payments.BfdList.Add(new BFD { address = address, bodyColsList = columns, dgBody = grid });
             TransColumnPropertiesData pay = new FIPay(1, "H0").colData;
-            var screen = new FTransFeaturesData { _headerData = Data((pay.ColumnName, pay.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { pay }, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Header.ToString(), bodyColsList = new List<TransColumnPropertiesData>() } } };
+            var screen = new FTransFeaturesData { _headerData = Data((pay.ColumnName, pay.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { pay }, HfdList = new List<HFD>(), BfdList = new List<BFD>() };
             screen._headerData.AssignKeyValue(pay.ColumnName, payments);
 
             string query = new LandevelQueryHelper().ButtonsQueryPreparation(screen, 15, screen._headerData, new LandevelMenuItemData(), false);

@@ -266,11 +266,11 @@ namespace BelveRel.ERPTransactions
                 prodScreenLevelPendings.PendingBase = FCols.AccountId.ToString();
 
                 // Pending documents are matched per barcode within the branch and base. The
-                // matched quantity is then placed in the grid's Qty column.
+                // pending quantity is the grid's MainUnitQty column.
                 prodScreenLevelPendings.PendingItem = FCols.Barcodes.ToString();
                 prodScreenLevelPendings.PendingItemAddress = FTabs.B1.ToString();
 
-                prodScreenLevelPendings.PendingValue = FCols.Qty.ToString();
+                prodScreenLevelPendings.PendingValue = FCols.MainUnitQty.ToString();
                 prodScreenLevelPendings.PendingValueAddress = FTabs.B1.ToString();
 
                 prodScreenLevelPendings.PendingType = Convert.ToInt32(PendingType.Item);

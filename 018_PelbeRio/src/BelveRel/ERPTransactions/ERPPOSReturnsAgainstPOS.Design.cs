@@ -288,13 +288,13 @@ namespace BelveRel.ERPTransactions
                 // driven by the value it posts. The account is always AccountId and the date always
                 // Date.
                 FTransLedgerData trLedger1 = new FTransLedgerData(Cols.None);
-                trLedger1.Key = FCols.RoundoffAmt.ToString();
+                trLedger1.Key = FCols.Roundoff.ToString();
                 trLedger1.Date = FCols.Date.ToString();
                 trLedger1.BranchId = FCols.BranchId.ToString();
                 trLedger1.AccountId = FCols.AccountId.ToString();
                 trLedger1.ContraAccountId = FCols.RoundOffAcCaption.ToString();
                 trLedger1.PryContraAccId = FCols.ContraAccountId.ToString();
-                trLedger1.Credit = FCols.RoundoffAmt.ToString();
+                trLedger1.Credit = FCols.Roundoff.ToString();
                 trLedger1.TabId = LedgerTabIds.BillBasic.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger1);
 
@@ -322,12 +322,12 @@ namespace BelveRel.ERPTransactions
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
                     FTransLedgerData trLedger3 = new FTransLedgerData(Cols.None);
-                    trLedger3.Key = FCols.RedeemValue.ToString();
+                    trLedger3.Key = FCols.Redeemvalue.ToString();
                     trLedger3.Date = FCols.Date.ToString();
                     trLedger3.BranchId = FCols.BranchId.ToString();
                     trLedger3.AccountId = FCols.AccountId.ToString();
                     trLedger3.ContraAccountId = FCols.LoyalityAccId.ToString();
-                    trLedger3.Debit = FCols.RedeemValue.ToString();
+                    trLedger3.Debit = FCols.Redeemvalue.ToString();
                     trLedger3.TabId = LedgerTabIds.HPointsReturn.ToString();
                     _tab3Work._screenLevelLedgerList.Add(trLedger3);
                 }
@@ -349,35 +349,35 @@ namespace BelveRel.ERPTransactions
                 // amount column, with the contra account taken from the matching tax account
                 // column.
                 FTransLedgerData trLedger5 = new FTransLedgerData(Cols.None);
-                trLedger5.Key = FCols.CGST.ToString();
+                trLedger5.Key = FCols.Cgst.ToString();
                 trLedger5.Date = FCols.Date.ToString();
                 trLedger5.BranchId = FCols.BranchId.ToString();
                 trLedger5.AccountId = FCols.AccountId.ToString();
                 trLedger5.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 trLedger5.PryContraAccId = FCols.ContraAccountId.ToString();
-                trLedger5.Credit = FCols.CGST.ToString();
+                trLedger5.Credit = FCols.Cgst.ToString();
                 trLedger5.TabId = LedgerTabIds.CGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger5);
 
                 FTransLedgerData trLedger6 = new FTransLedgerData(Cols.None);
-                trLedger6.Key = FCols.SGST.ToString();
+                trLedger6.Key = FCols.Sgst.ToString();
                 trLedger6.Date = FCols.Date.ToString();
                 trLedger6.BranchId = FCols.BranchId.ToString();
                 trLedger6.AccountId = FCols.AccountId.ToString();
                 trLedger6.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 trLedger6.PryContraAccId = FCols.ContraAccountId.ToString();
-                trLedger6.Credit = FCols.SGST.ToString();
+                trLedger6.Credit = FCols.Sgst.ToString();
                 trLedger6.TabId = LedgerTabIds.SGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger6);
 
                 FTransLedgerData trLedger7 = new FTransLedgerData(Cols.None);
-                trLedger7.Key = FCols.IGST.ToString();
+                trLedger7.Key = FCols.Igst.ToString();
                 trLedger7.Date = FCols.Date.ToString();
                 trLedger7.BranchId = FCols.BranchId.ToString();
                 trLedger7.AccountId = FCols.AccountId.ToString();
                 trLedger7.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 trLedger7.PryContraAccId = FCols.ContraAccountId.ToString();
-                trLedger7.Credit = FCols.IGST.ToString();
+                trLedger7.Credit = FCols.Igst.ToString();
                 trLedger7.TabId = LedgerTabIds.IGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger7);
 

@@ -282,10 +282,10 @@ namespace BelveRel.ERPTransactions
                 TransPendingsData pendings = new TransPendingsData(0);
                 pendings.PendingBranch = CalroVio.Enums.FCols.BranchId.ToString();
                 pendings.PendingBase = CalroVio.Enums.FCols.AccountId.ToString();
-                pendings.Key = CalroVio.Enums.FCols.FBillNo.ToString();
+                pendings.Key = CalroVio.Enums.FCols.Balance.ToString();
                 pendings.Condition = CalroVio.Enums.FConditions.GreaterThanOrEqual.ToString();
                 pendings.ConditionValue = "0";
-                pendings.PendingValue = CalroVio.Enums.FCols.FBillNo.ToString();
+                pendings.PendingValue = CalroVio.Enums.FCols.Balance.ToString();
                 pendings.PendingType = Convert.ToInt32(PendingType.Bills);
 
                 // The address comes from the first header section, so the order in which sections
@@ -297,10 +297,10 @@ namespace BelveRel.ERPTransactions
                 TransPendingsData pendings3 = new TransPendingsData(0);
                 pendings3.PendingBranch = CalroVio.Enums.FCols.BranchId.ToString();
                 pendings3.PendingBase = CalroVio.Enums.FCols.AccountId.ToString();
-                pendings3.Key = CalroVio.Enums.FCols.FBillNo.ToString();
+                pendings3.Key = CalroVio.Enums.FCols.Balance.ToString();
                 pendings3.Condition = CalroVio.Enums.FConditions.LessThan.ToString();
                 pendings3.ConditionValue = "0";
-                pendings3.PendingValue = CalroVio.Enums.FCols.FBillNo.ToString();
+                pendings3.PendingValue = CalroVio.Enums.FCols.Balance.ToString();
                 pendings3.PendingType = Convert.ToInt32(PendingType.BalanceBills);
 
                 screenLedger.address = configData.HfdList[0].address;
@@ -308,7 +308,7 @@ namespace BelveRel.ERPTransactions
 
                 //Ledger -1
                 FTransLedgerData accLedger = new FTransLedgerData(0);
-                accLedger.Key = CalroVio.Enums.FCols.FBillValue.ToString();
+                accLedger.Key = CalroVio.Enums.FCols.BillValue.ToString();
                 accLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 accLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
                 accLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
@@ -316,7 +316,7 @@ namespace BelveRel.ERPTransactions
                 // Purchase A/C field.
                 accLedger.ContraAccountId = CalroVio.Enums.FCols.FProductContraAcc.ToString();
                 accLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
-                accLedger.Debit = CalroVio.Enums.FCols.FBillValue.ToString();
+                accLedger.Debit = CalroVio.Enums.FCols.BillValue.ToString();
                 accLedger.TabId = CalroVio.Enums.LedgerTabIds.Debit.ToString();
 
                 screenLedger.address = configData.HfdList[0].address;
@@ -325,7 +325,7 @@ namespace BelveRel.ERPTransactions
 
                 //Ledger -2 AC-Payment
                 FTransLedgerData paymentLedger = new FTransLedgerData(0);
-                paymentLedger.Key = CalroVio.Enums.FCols.FPayments.ToString();
+                paymentLedger.Key = CalroVio.Enums.FCols.PayDt.ToString();
                 paymentLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 paymentLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
                 paymentLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
@@ -333,7 +333,7 @@ namespace BelveRel.ERPTransactions
                 // bank and round-off each use their own account column.
                 paymentLedger.ContraAccountId = CalroVio.Enums.FCols.ContraAccountId.ToString();
                 paymentLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
-                paymentLedger.Debit = CalroVio.Enums.FCols.FPayments.ToString();
+                paymentLedger.Debit = CalroVio.Enums.FCols.PayDt.ToString();
                 paymentLedger.TabId = CalroVio.Enums.LedgerTabIds.AccountPayment.ToString();
 
                 screenLedger._screenLevelLedgerList.Add(paymentLedger);
@@ -368,13 +368,13 @@ namespace BelveRel.ERPTransactions
                 FTransLedgerData roundoffLedger = new FTransLedgerData(0);
                 // The round-off amount is posted as a separate ledger line against RoundOffAcCaption,
                 // so bill value and round-off reach the books as two entries.
-                roundoffLedger.Key = CalroVio.Enums.FCols.FRoundoff.ToString();
+                roundoffLedger.Key = CalroVio.Enums.FCols.Roundoff.ToString();
                 roundoffLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 roundoffLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
                 roundoffLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
                 roundoffLedger.ContraAccountId = CalroVio.Enums.FCols.RoundOffAcCaption.ToString();
                 roundoffLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
-                roundoffLedger.Debit = CalroVio.Enums.FCols.FRoundoff.ToString();
+                roundoffLedger.Debit = CalroVio.Enums.FCols.Roundoff.ToString();
                 roundoffLedger.TabId = CalroVio.Enums.LedgerTabIds.Roundoff.ToString();
 
                 screenLedger._screenLevelLedgerList.Add(roundoffLedger);
@@ -398,7 +398,7 @@ namespace BelveRel.ERPTransactions
                 // as leaving inventory for the product grid rows.
                 stockLedger.Key = CalroVio.Enums.FCols.MainUnitQty.ToString();
 
-                stockLedger.BarcodeId = CalroVio.Enums.FCols.FBarcodesId.ToString();
+                stockLedger.BarcodeId = CalroVio.Enums.FCols.ProductId.ToString();
                 stockLedger.BarcodeIdTabName = CalroVio.Enums.FTabs.B1.ToString();
 
                 stockLedger.OutputQty = CalroVio.Enums.FCols.MainUnitQty.ToString();

@@ -503,7 +503,7 @@ namespace BelveRel.ERPTransactions
                     fl.TransBarcodeType = tch.GetERPTransBarcodeTypes(_fmData);
                     fl.BinId = FCols.BinId.ToString();
                     fl.Key = FCols.Qty.ToString();
-                    fl.BarcodeId = FCols.BarCode.ToString();
+                    fl.BarcodeId = FCols.ProductId.ToString();
                     fl.BarcodeIdTabName = FTabs.B1.ToString();
                     fl.InputQty = FCols.Qty.ToString();
                     fl.InputQtyTabName = FTabs.B1.ToString();
@@ -531,7 +531,7 @@ namespace BelveRel.ERPTransactions
                     fl.TransBarcodeType = tch.GetERPTransBarcodeTypes(_fmData);
                     fl.BinId = FCols.BinId.ToString();
                     fl.Key = FCols.Qty.ToString();
-                    fl.BarcodeId = FCols.BarCode.ToString();
+                    fl.BarcodeId = FCols.ProductId.ToString();
                     fl.BarcodeIdTabName = FTabs.B1.ToString();
                     fl.Rate = FCols.RATE.ToString();
                     fl.RateTabName = FTabs.B1.ToString();

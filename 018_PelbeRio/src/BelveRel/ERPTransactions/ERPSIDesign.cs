@@ -595,7 +595,7 @@ namespace BelveRel.ERPTransactions
                     cStockInputData.ConditionValue = Convert.ToInt32(Enums.PendingType.POSBillQtyOutstandingAgstDLQty).ToString();
                     cStockInputData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                     cStockInputData.BinId = Enums.FCols.BinId.ToString();
-                    cStockInputData.BarcodeList = Enums.FCols.BarcodesList.ToString();
+                    cStockInputData.BarcodeList = Enums.FCols.CList.ToString();
                     cStockInputData.Key = Enums.FCols.MainUnitQty.ToString();
                     cStockInputData.BarcodeId = Enums.FCols.ProductId.ToString();
                     cStockInputData.BarcodeIdTabName = Enums.FTabs.B1.ToString();
@@ -615,7 +615,7 @@ namespace BelveRel.ERPTransactions
                     FTransStockLedgerData cStockInputData1 = new FTransStockLedgerData(0);
                     cStockInputData1.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                     cStockInputData1.BinId = Enums.FCols.BinId.ToString();
-                    cStockInputData1.BarcodeList = Enums.FCols.BarcodesList.ToString();
+                    cStockInputData1.BarcodeList = Enums.FCols.CList.ToString();
                     cStockInputData1.Key = Enums.FCols.MainUnitQty.ToString();
                     cStockInputData1.BarcodeId = Enums.FCols.ProductId.ToString();
                     cStockInputData1.BarcodeIdTabName = Enums.FTabs.B1.ToString();

@@ -390,7 +390,7 @@ namespace BelveRel.ERPTransactions
                 FTransLedgerData pObj2 = new FTransLedgerData(0);
                 // Every ledger rule takes its key and its amount from the same column. A rule
                 // posts only when that column has a value.
-                pObj2.Key = FCols.RoundoffAmt.ToString();
+                pObj2.Key = FCols.Roundoff.ToString();
                 pObj2.Date = FCols.Date.ToString();
                 pObj2.BranchId = FCols.BranchId.ToString();
                 pObj2.AccountId = FCols.AccountId.ToString();
@@ -398,7 +398,7 @@ namespace BelveRel.ERPTransactions
                 pObj2.PryContraAccId = FCols.ContraAccountId.ToString();
                 // This posting is a credit. The cash and loyalty postings below are debits, so
                 // they sit on the other side of the same account.
-                pObj2.Credit = FCols.RoundoffAmt.ToString();
+                pObj2.Credit = FCols.Roundoff.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 pObj2.TabId = LedgerTabIds.Tab5.ToString();
                 obj._screenLevelLedgerList.Add(pObj2);
@@ -426,13 +426,13 @@ namespace BelveRel.ERPTransactions
                     // column exists only when loyalty is enabled, which is why the rule sits
                     // inside the same check.
                     FTransLedgerData pObj4 = new FTransLedgerData(0);
-                    pObj4.Key = FCols.RedeemValue.ToString();
+                    pObj4.Key = FCols.Redeemvalue.ToString();
                     pObj4.Date = FCols.Date.ToString();
                     pObj4.BranchId = FCols.BranchId.ToString();
                     pObj4.AccountId = FCols.AccountId.ToString();
                     pObj4.ContraAccountId = FCols.LoyalityAccId.ToString();
                     pObj4.PryContraAccId = FCols.ContraAccountId.ToString();
-                    pObj4.Debit = FCols.RedeemValue.ToString();
+                    pObj4.Debit = FCols.Redeemvalue.ToString();
                     //For Any Other Code's other transaction code and Tab id should be Different
                     pObj4.TabId = LedgerTabIds.Tab11.ToString();
                     obj._screenLevelLedgerList.Add(pObj4);
@@ -454,37 +454,37 @@ namespace BelveRel.ERPTransactions
                 obj._screenLevelLedgerList.Add(ppObj2);
 
                 FTransLedgerData ppObj3 = new FTransLedgerData(0);
-                ppObj3.Key = FCols.CGST.ToString();
+                ppObj3.Key = FCols.Cgst.ToString();
                 ppObj3.Date = FCols.Date.ToString();
                 ppObj3.BranchId = FCols.BranchId.ToString();
                 ppObj3.AccountId = FCols.AccountId.ToString();
                 ppObj3.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 ppObj3.PryContraAccId = FCols.ContraAccountId.ToString();
-                ppObj3.Credit = FCols.CGST.ToString();
+                ppObj3.Credit = FCols.Cgst.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj3.TabId = LedgerTabIds.Tab15.ToString();
                 obj._screenLevelLedgerList.Add(ppObj3);
 
                 FTransLedgerData ppObj4 = new FTransLedgerData(0);
-                ppObj4.Key = FCols.SGST.ToString();
+                ppObj4.Key = FCols.Sgst.ToString();
                 ppObj4.Date = FCols.Date.ToString();
                 ppObj4.BranchId = FCols.BranchId.ToString();
                 ppObj4.AccountId = FCols.AccountId.ToString();
                 ppObj4.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 ppObj4.PryContraAccId = FCols.ContraAccountId.ToString();
-                ppObj4.Credit = FCols.SGST.ToString();
+                ppObj4.Credit = FCols.Sgst.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj4.TabId = LedgerTabIds.Tab16.ToString();
                 obj._screenLevelLedgerList.Add(ppObj4);
 
                 FTransLedgerData ppObj5 = new FTransLedgerData(0);
-                ppObj5.Key = FCols.IGST.ToString();
+                ppObj5.Key = FCols.Igst.ToString();
                 ppObj5.Date = FCols.Date.ToString();
                 ppObj5.BranchId = FCols.BranchId.ToString();
                 ppObj5.AccountId = FCols.AccountId.ToString();
                 ppObj5.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 ppObj5.PryContraAccId = FCols.ContraAccountId.ToString();
-                ppObj5.Credit = FCols.IGST.ToString();
+                ppObj5.Credit = FCols.Igst.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj5.TabId = LedgerTabIds.Tab17.ToString();
                 obj._screenLevelLedgerList.Add(ppObj5);

@@ -198,7 +198,7 @@ namespace BelveRel.ERPTransactions
                 fsrc.BinId = ERPTransCols.BinId.ToString();
                 fsrc.RackId = ERPTransCols.RackId.ToString();
                 fsrc.RackIdTabName = FTabs.B1.ToString();
-                fsrc.BarcodeId = FCols.MasterBarcode.ToString();
+                fsrc.BarcodeId = FCols.ProductId.ToString();
                 fsrc.BarcodeIdTabName = FTabs.B1.ToString();
                 fsrc.InputQty = FCols.MainUnitQty.ToString();
                 fsrc.InputQtyTabName = FTabs.B1.ToString();

@@ -239,7 +239,7 @@ namespace BelveRel.ERPTransactions
                 FTransStockLedgerData fsrc = new FTransStockLedgerData(0);
                 fsrc.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 fsrc.Key = FCols.MainUnitQty.ToString();
-                fsrc.BarcodeId = FCols.MasterBarcode.ToString();
+                fsrc.BarcodeId = FCols.ProductId.ToString();
                 fsrc.BinId = ERPTransCols.BinId.ToString();
                 fsrc.RackId = ERPTransCols.FromRackId.ToString();
                 fsrc.RackIdTabName = FTabs.B1.ToString();
@@ -257,7 +257,7 @@ namespace BelveRel.ERPTransactions
                 FTransStockLedgerData fsrc_ST = new FTransStockLedgerData(0);
                 fsrc_ST.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 fsrc_ST.Key = FCols.MainUnitQty.ToString();
-                fsrc_ST.BarcodeId = FCols.MasterBarcode.ToString();
+                fsrc_ST.BarcodeId = FCols.ProductId.ToString();
                 fsrc_ST.BarcodeIdTabName = FTabs.B1.ToString();
                 fsrc_ST.BinId = ERPTransCols.ToBinId.ToString();
                 fsrc_ST.RackId = ERPTransCols.RackId.ToString();

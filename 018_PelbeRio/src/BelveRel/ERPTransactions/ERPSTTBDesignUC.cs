@@ -241,15 +241,15 @@ namespace BelveRel.ERPTransactions
             {
                 var screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
 
-                // Pending quantity is tracked per barcode from BranchId to ToBranchId using the Qty
-                // column of the products grid.
+                // Pending quantity is tracked per barcode from BranchId to ToBranchId using the
+                // MainUnitQty column of the products grid.
                 var sldata1 = new TransPendingsData(0)
                 {
                     PendingBranch = ERPTransCols.ToBranchId.ToString(),
                     PendingBase = FCols.BranchId.ToString(),
                     PendingItem = FCols.BarcodeId.ToString(),
                     PendingItemAddress = FTabs.B1.ToString(),
-                    PendingValue = FCols.Qty.ToString(),
+                    PendingValue = FCols.MainUnitQty.ToString(),
                     PendingValueAddress = FTabs.B1.ToString(),
                     PendingType = Convert.ToInt32(PendingType.ERPStockTransfer),
                     PendingToBranch = ERPTransCols.ToBranchId.ToString()

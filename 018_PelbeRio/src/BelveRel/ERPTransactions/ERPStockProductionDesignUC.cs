@@ -253,7 +253,7 @@ namespace BelveRel.ERPTransactions
                 prodstockLedgerInvoData.RackId = ERPTransCols.RackId.ToString();
                 prodstockLedgerInvoData.RackIdTabName = FTabs.B1.ToString();
 
-                prodstockLedgerInvoData.BarcodeId = FCols.BarCodeId.ToString();
+                prodstockLedgerInvoData.BarcodeId = FCols.BarcodeId.ToString();
                 prodstockLedgerInvoData.BarcodeIdTabName = FTabs.B1.ToString();
 
                 prodstockLedgerInvoData.OutputQty = FCols.MainUnitQty.ToString();

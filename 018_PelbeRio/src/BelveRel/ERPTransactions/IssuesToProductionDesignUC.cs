@@ -190,21 +190,21 @@ namespace BelveRel.ERPTransactions
             #endregion
 
             #region Body Details
-            // Each issued product produces three ledger entries. It leaves the main bin as RPQty,
-            // enters the WIP bin as ReqQty, and enters the excess bin as ExcessQty. All three
-            // share the same barcode, rack and rate columns.
+            // Each issued product produces three ledger entries. It leaves the main bin as
+            // MainUnitQty, enters the WIP bin as ReqQty, and enters the excess bin as ExcessQty. All
+            // three share the same barcode, rack and rate columns.
             var productHSandHSVData = new ScreenLevelFunctionalityData(0);
             productHSandHSVData.address = FTabs.B1.ToString();
             #region Product Stock Ledger
-            // This is the outgoing side: RPQty is removed from the header storage bin at the
-            // RPRate rate.
+            // This is the outgoing side: MainUnitQty is removed from the header storage bin at
+            // the RPRate rate.
             var bodyProproductStockLedgerData = new FTransStockLedgerData(0);
-            bodyProproductStockLedgerData.Key = FCols.RPQty.ToString();
+            bodyProproductStockLedgerData.Key = FCols.MainUnitQty.ToString();
             bodyProproductStockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             bodyProproductStockLedgerData.BinId = ERPTransCols.BinId.ToString();
-            bodyProproductStockLedgerData.BarcodeId = FCols.RPBarcodes.ToString();
+            bodyProproductStockLedgerData.BarcodeId = FCols.BarcodeId.ToString();
             bodyProproductStockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
-            bodyProproductStockLedgerData.OutputQty = FCols.RPQty.ToString();
+            bodyProproductStockLedgerData.OutputQty = FCols.MainUnitQty.ToString();
             bodyProproductStockLedgerData.OutputQtyTabName = FTabs.B1.ToString();
             bodyProproductStockLedgerData.TabId = StockLedgerTabIds.ProductDetailsStockLedgerTab.ToString();
             bodyProproductStockLedgerData.RackId = ERPTransCols.RackId.ToString();
@@ -226,7 +226,7 @@ namespace BelveRel.ERPTransactions
             productstockLedgerData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             productstockLedgerData.BinId = ProductionColNames.WIPBinId.ToString();
 
-            productstockLedgerData.BarcodeId = FCols.RPBarcodes.ToString();
+            productstockLedgerData.BarcodeId = FCols.BarcodeId.ToString();
             productstockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
             productstockLedgerData.InputQty = ProductionColNames.ReqQty.ToString();
             productstockLedgerData.InputQtyTabName = FTabs.B1.ToString();
@@ -246,7 +246,7 @@ namespace BelveRel.ERPTransactions
             productstockLedgerExcessData.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             productstockLedgerExcessData.BinId = ProductionColNames.ExcessBinId.ToString();
 
-            productstockLedgerExcessData.BarcodeId = FCols.RPBarcodes.ToString();
+            productstockLedgerExcessData.BarcodeId = FCols.BarcodeId.ToString();
             productstockLedgerExcessData.BarcodeIdTabName = FTabs.B1.ToString();
             productstockLedgerExcessData.InputQty = ProductionColNames.ExcessQty.ToString();
             productstockLedgerExcessData.InputQtyTabName = FTabs.B1.ToString();

@@ -308,7 +308,7 @@ namespace FI_Acc_TouchLib.Transactions
                 sFunData._screenLevelPendingsList.Add(sLevelPendingData53); //single account pending pop up
                 //Add related tab ledgers
                 FTransLedgerData sLevelLedgerData23_1 = new FTransLedgerData(0);
-                sLevelLedgerData23_1.Key = FCols.CashAmt.ToString();
+                sLevelLedgerData23_1.Key = FCols.Cash.ToString();
                 sLevelLedgerData23_1.Date = FCols.Date.ToString();
                 sLevelLedgerData23_1.BranchId = FCols.BranchId.ToString();
                 sLevelLedgerData23_1.AccountId = FCols.AccountId.ToString();
@@ -316,19 +316,19 @@ namespace FI_Acc_TouchLib.Transactions
                 // Unlike the other cash-style entries, the primary contra here is a separate
                 // column and not the cash account itself.
                 sLevelLedgerData23_1.PryContraAccId = FCols.CashAccId.ToString();
-                sLevelLedgerData23_1.Credit = FCols.CashAmt.ToString();
+                sLevelLedgerData23_1.Credit = FCols.Cash.ToString();
                 sLevelLedgerData23_1.TabId = LedgerTabIds.AccERPHPCash.ToString(); //For header cash                                      
                 
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData23_1); //Ledger functionality
                 
                 FTransLedgerData sLevelLedgerData23_2 = new FTransLedgerData(0);
-                sLevelLedgerData23_2.Key = FCols.CardAmt.ToString();
+                sLevelLedgerData23_2.Key = FCols.Card.ToString();
                 sLevelLedgerData23_2.Date = FCols.Date.ToString();
                 sLevelLedgerData23_2.BranchId = FCols.BranchId.ToString();
                 sLevelLedgerData23_2.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData23_2.ContraAccountId = FCols.CardAccId.ToString();
                 sLevelLedgerData23_2.PryContraAccId = FCols.CardAccId.ToString();
-                sLevelLedgerData23_2.Credit = FCols.CardAmt.ToString();
+                sLevelLedgerData23_2.Credit = FCols.Card.ToString();
                 sLevelLedgerData23_2.TabId = LedgerTabIds.AccERPHPCard.ToString(); //For header Card
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData23_2); //Ledger functionality
 

@@ -341,17 +341,17 @@ namespace FI_Acc_TouchLib.Transactions
                     PendingType = Convert.ToInt32(PendingType.Debit)
                 };
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(transPendingsData2);
-                // Credits the customer account with RoundoffAmt, with RoundOffAcCaption as the contra account and ContraAccountId as
+                // Credits the customer account with Roundoff, with RoundOffAcCaption as the contra account and ContraAccountId as
                 // the primary contra.
                 FTransLedgerData fTransLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.RoundoffAmt.ToString(),
+                    Key = FCols.Roundoff.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.RoundOffAcCaption.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.RoundoffAmt.ToString(),
+                    Credit = FCols.Roundoff.ToString(),
                     TabId = LedgerTabIds.T5.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData);
@@ -384,42 +384,42 @@ namespace FI_Acc_TouchLib.Transactions
                     TabId = LedgerTabIds.T14.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData3);
-                // The three entries below credit the customer with the tax amounts CGST, SGST and
-                // IGST. Their contra accounts are CGST_IN_ACCOUNT, SGST_IN_ACCOUNT and IGST_IN_ACCOUNT, each on its own ledger tab
+                // The three entries below credit the customer with the tax amounts Cgst, Sgst and
+                // Igst. Their contra accounts are CGST_IN_ACCOUNT, SGST_IN_ACCOUNT and IGST_IN_ACCOUNT, each on its own ledger tab
                 // (T15, T16, T17).
                 FTransLedgerData fTransLedgerData4 = new FTransLedgerData(0)
                 {
-                    Key = FCols.CGST.ToString(),
+                    Key = FCols.Cgst.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.CGST.ToString(),
+                    Credit = FCols.Cgst.ToString(),
                     TabId = LedgerTabIds.T15.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData4);
                 FTransLedgerData fTransLedgerData5 = new FTransLedgerData(0)
                 {
-                    Key = FCols.SGST.ToString(),
+                    Key = FCols.Sgst.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.SGST.ToString(),
+                    Credit = FCols.Sgst.ToString(),
                     TabId = LedgerTabIds.T16.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData5);
                 FTransLedgerData fTransLedgerData6 = new FTransLedgerData(0)
                 {
-                    Key = FCols.IGST.ToString(),
+                    Key = FCols.Igst.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.IGST.ToString(),
+                    Credit = FCols.Igst.ToString(),
                     TabId = LedgerTabIds.T17.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData6);

@@ -27,9 +27,9 @@ namespace FI_TransDesigner.Helpers
         {
             StringBuilder query = new StringBuilder();
 
-            var headerBfd = _fdh.GetBFD(FTabs.Header.ToString(), configData);
             var headerBtnList = configData.HeaderColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList<TransColumnPropertiesData>();
-            var bodyBtnList = headerBfd.bodyColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
+            // The body buttons of every grid; each is read from the grid at its own address.
+            var bodyBtnList = configData.BfdList.SelectMany(x => x.bodyColsList).Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
 
             if (headerBtnList != null && headerBtnList.Count() > 0)
             {
@@ -73,7 +73,7 @@ namespace FI_TransDesigner.Helpers
                     int p = 0;
                     // The grid data source is fetched again for each child column. It is cast to
                     // ObservableCollection, so a source of another type throws here.
-                    var rowsData = (ObservableCollection<FTransDynamicData>)new FIDevExpHelper().GetBodyDataSource(headerBfd);
+                    var rowsData = (ObservableCollection<FTransDynamicData>)new FIDevExpHelper().GetBodyDataSource(_fdh.GetBFD(bodyBtnList[i].Address, configData));
                     for (int j = 0; j < rowsData.Count(); j++)
                     {
                         if (rowsData[j].GetTValue(bodyBtnList[i].ColumnName) != null && rowsData[j].GetTValue(bodyBtnList[i].ColumnName) is FTransFeaturesData)

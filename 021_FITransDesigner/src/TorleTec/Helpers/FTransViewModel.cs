@@ -781,9 +781,9 @@ End";
             string _otherTablesPostingsQry = string.Empty;
 
             _qh.SetRNoToBody(configData);
-            // Reads the branch only under the FCols key, without the "Branch" fallback used in
-            // GetingTransKeyValues.
-            long BranchId = configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id;
+            // Reads the branch only under the FCols key BranchId, without the "Branch" fallback
+            // used in GetingTransKeyValues.
+            long BranchId = configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id;
             _transId = vsd.GetMaxTransId(BranchId);
             // An empty voucher time is passed, so held vouchers store no time.
             _transKeyQry = vsd.GetAdvancedVoucherDataXElement(holdMenuData.MenuItemId, vs, vno, _transId, string.Empty);
@@ -913,16 +913,16 @@ End";
         }
 
         /// <summary>
-        /// Branch and RelatedTo are re-enabled only when the header shows a credit amount or a
-        /// voucher type category.
+        /// The branch (BranchId) and party (AccountId) are re-enabled only when the header shows a
+        /// credit amount or a voucher type category.
         /// </summary>
         public void EnableBARelatedColumns(FTransFeaturesData configData)
         {
             if (configData._headerData.GetDecimalTValue(FCols.Credit.ToString()) > 0 ||
                 configData._headerData.GetCMDTValue(FCols.VoucherTypeCategory.ToString()).Id > 0)
             {
-                new LandevelDesignerHelper().MakeControlEnable(configData.HeaderColsList.ToArray(), FCols.Branch.ToString());
-                new LandevelDesignerHelper().MakeControlEnable(configData.HeaderColsList.ToArray(), FCols.RelatedTo.ToString());
+                new LandevelDesignerHelper().MakeControlEnable(configData.HeaderColsList.ToArray(), FCols.BranchId.ToString());
+                new LandevelDesignerHelper().MakeControlEnable(configData.HeaderColsList.ToArray(), FCols.AccountId.ToString());
             }
         }
 
@@ -934,8 +934,8 @@ End";
             if (configData._headerData.GetDecimalTValue(FCols.Credit.ToString()) > 0 ||
                 configData._headerData.GetCMDTValue(FCols.VoucherTypeCategory.ToString()).Id > 0)
             {
-                new LandevelDesignerHelper().MakeControlDisable(configData.HeaderColsList.ToArray(), FCols.Branch.ToString());
-                new LandevelDesignerHelper().MakeControlDisable(configData.HeaderColsList.ToArray(), FCols.RelatedTo.ToString());
+                new LandevelDesignerHelper().MakeControlDisable(configData.HeaderColsList.ToArray(), FCols.BranchId.ToString());
+                new LandevelDesignerHelper().MakeControlDisable(configData.HeaderColsList.ToArray(), FCols.AccountId.ToString());
             }
         }
         /// <summary>
@@ -1031,7 +1031,7 @@ End";
                 _transData.Add(_buttonsData);
             }
 
-            string qry = drafts.DraftSaveVoucherHistory(_transData, configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id, FMData.MenuItemId, voucherMethod, dvs);
+            string qry = drafts.DraftSaveVoucherHistory(_transData, configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id, FMData.MenuItemId, voucherMethod, dvs);
             int result = 0;
             // A positive integer result is read as the draft id. Any other text is treated as an
             // error message.

@@ -121,6 +121,8 @@ namespace FI_Acc_TouchLib.Transactions.Models
         {
             bodyData.AssignKeyValue(FCols.ProductName.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
             bodyData.AddMemberToDict(FCols.RefRNo.ToString(), FDataTypes.Long.ToString(), refRno);
+            //a row added here is a sales invoice row, as the touch invoice's stock rule asks
+            bodyData.AddMemberToDict(FCols.PendingTypeId.ToString(), FDataTypes.Number.ToString(), System.Convert.ToInt32(PendingType.SalesInvoice));
             bodyData.AssignKeyValue(FCols.Quantity.ToString(), System.Convert.ToDecimal(1));
             //do calculations
             if (configData._headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()) != null && configData._headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()).Id > 0)
