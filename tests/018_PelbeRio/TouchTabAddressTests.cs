@@ -63,8 +63,9 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_row_the_touch_invoice_adds_meets_its_stock_rules_condition()
         {
-            // The new row as the grid starts it: the design's columns and the pending type it seeds at 0.
-            FTransDynamicData row = Row(Master(new AccERPProduct(0, "Body").colData.ColumnName, 0), Amount(new AccERPQty(1, "Body").colData.ColumnName, 0), (FCols.PendingTypeId.ToString(), "Number", 0));
+            // The new row's pending type as the grid seeds it, at 0 (its product and quantity
+            // columns are left out: setting a master value goes through the WPF editors).
+            FTransDynamicData row = Row((FCols.PendingTypeId.ToString(), "Number", 0));
             var screen = new FTransFeaturesData { _headerData = Row(Master(FCols.Product, 12)), HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString() } }, _editTransDetails = new EditTransDetails() };
 
             typeof(AccSIAddProcess).GetMethod("AddProducts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new AccSIAddProcess(), new object[] { screen._headerData, 1, row, screen });

@@ -158,10 +158,10 @@ namespace BelveRel.ERPTransactions
                 transPendingsData.PendingBranch = FCols.BranchId.ToString();
                 // PendingBase points at BasetBranchId, while PendingBranch points at BranchId.
                 transPendingsData.PendingBase = FCols.BasetBranchId.ToString();
-                transPendingsData.PendingItem = FCols.HProductId.ToString();
-                // Pending items are keyed by header product and measured by planned quantity, with
-                // planning as the pending source.
-                transPendingsData.PendingValue = FCols.PPlanningPQty.ToString();
+                transPendingsData.PendingItem = ProductionColNames.FinalGoodId.ToString();
+                // Pending items are keyed by the header's finished good and measured by planned
+                // quantity, with planning as the pending source.
+                transPendingsData.PendingValue = ProductionColNames.PlanningQty.ToString();
                 transPendingsData.PendingType = System.Convert.ToInt32(PendingType.ProductionPlanningReference);
                 // Attaches the lookup to the first Products grid found, even if several grids
                 // share that address.

@@ -596,11 +596,11 @@ namespace FI_Acc_TouchLib.Transactions
             bool _incFlag = headerData.GetBooleanTValue(FCols.InclusiveOfTax.ToString());
             if (productProperties == true)
             {
-                _fth.SetProductProperties(rowData, FCols.Products.ToString());
+                _fth.SetProductProperties(rowData, FCols.Product.ToString());
             }
             if (productRates == true)
             {
-                AssignProductRates(rowData, headerData, FCols.Products.ToString(),
+                AssignProductRates(rowData, headerData, FCols.Product.ToString(),
                                                      FCols.NetLandingCost.ToString(),
                                                      FCols.Rate.ToString(),
                                                      FCols.MRP.ToString(),
@@ -622,7 +622,7 @@ namespace FI_Acc_TouchLib.Transactions
 
             if (taxRates == true)
             {
-                AssignTaxes(rowData, headerData, FCols.Products.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString());
+                AssignTaxes(rowData, headerData, FCols.Product.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString());
             }
 
             CalculateAfterGMDValues(rowData, headerData);
@@ -634,11 +634,11 @@ namespace FI_Acc_TouchLib.Transactions
             bool _incFlag = headerData.GetBooleanTValue(FCols.InclusiveOfTax.ToString());
             if (productProperties == true)
             {
-                _fth.SetProductProperties(rowData, FCols.Products.ToString());
+                _fth.SetProductProperties(rowData, FCols.Product.ToString());
             }
             if (productRates == true)
             {
-                AssignProductRates(rowData, headerData, FCols.Products.ToString(),
+                AssignProductRates(rowData, headerData, FCols.Product.ToString(),
                                                      FCols.NetLandingCost.ToString(),
                                                      FCols.Rate.ToString(),
                                                      FCols.MRP.ToString(),
@@ -652,7 +652,7 @@ namespace FI_Acc_TouchLib.Transactions
             GetGMDValue(rowData, FCols.GrossTotal.ToString(), FCols.DiscAmt.ToString(), FCols.GMDValue.ToString());
             if (taxRates == true)
             {
-                AssignTaxes(rowData, headerData, FCols.Products.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString());
+                AssignTaxes(rowData, headerData, FCols.Product.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString());
             }
 
             CalculateAfterGMDValues(rowData, headerData);
@@ -870,7 +870,7 @@ namespace FI_Acc_TouchLib.Transactions
 
         private void CalucateDiscStructurebyQtyBase(FTransDynamicData rowdata, List<DiscStructureMstData> filterList, FTransDynamicData headerData)
         {
-            CommonMstData _pid = rowdata.GetCMDTValue(FCols.Products.ToString());
+            CommonMstData _pid = rowdata.GetCMDTValue(FCols.Product.ToString());
             decimal qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
 
             if (_pid.Id > 0 && qty > 0)
@@ -920,7 +920,7 @@ namespace FI_Acc_TouchLib.Transactions
 
         private void CalucateDiscStructure(FTransDynamicData rowdata, List<DiscStructureMstData> filterList, FTransDynamicData headerData)
         {
-            CommonMstData _pid = rowdata.GetCMDTValue(FCols.Products.ToString());
+            CommonMstData _pid = rowdata.GetCMDTValue(FCols.Product.ToString());
             decimal qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
 
             // A row with no product or a zero quantity keeps its existing discount.

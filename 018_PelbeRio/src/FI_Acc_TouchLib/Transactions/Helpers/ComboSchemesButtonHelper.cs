@@ -141,9 +141,9 @@ namespace FI_Acc_TouchLib.Transactions.Helpers
             foreach (CommonMstData product in combo.Products)
             {
                 FTransDynamicData rowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
-                rowData.AssignKeyValue(FCols.ProductName.ToString(), product);
+                rowData.AssignKeyValue(FCols.Product.ToString(), product);
                 rowData.AddMemberToDict(FCols.RefRNo.ToString(), FDataTypes.Long.ToString(), ++refRno);
-                rowData.AssignKeyValue(FCols.Quantity.ToString(), Convert.ToDecimal(1));
+                rowData.AssignKeyValue(FCols.Qty.ToString(), Convert.ToDecimal(1));
                 rowData.AddMemberToDict(AccERPColNames.IsComboScheme.ToString(), FDataTypes.BoolT.ToString(), true);
                 rowData.AddMemberToDict(AccERPColNames.ComboSchemeData.ToString(), FDataTypes.FTransDynamicData.ToString(), chData);
                 calc.CalculateGrossForCombo(rowData, _configData._headerData, true, true);

@@ -63,11 +63,11 @@ namespace FI_Acc_TouchLib.Transactions.Models
             if (!configData._headerData.GetBooleanTValue(AccERPColNames.DNAQWS.ToString()))
             {
                 List<FTransDynamicData> existedRows = _dexph.GetBodyDataSource(bfdData).ToList().
-                    Where(x => x.GetCMDTValue(FCols.ProductName.ToString()).Id == rowData.GetCMDTValue(FCols.Product.ToString()).Id &&
+                    Where(x => x.GetCMDTValue(FCols.Product.ToString()).Id == rowData.GetCMDTValue(FCols.Product.ToString()).Id &&
                     x.GetBooleanTValue(AccERPColNames.IsScheme.ToString()) == false && x.GetBooleanTValue(AccERPColNames.IsComboScheme.ToString()) == false).ToList();
                 if (existedRows != null && existedRows.Count() > 0)
                 {
-                    existedRows[0].AssignKeyValue(FCols.Quantity.ToString(), existedRows[0].GetDecimalTValue(FCols.Quantity.ToString()) + 1);
+                    existedRows[0].AssignKeyValue(FCols.Qty.ToString(), existedRows[0].GetDecimalTValue(FCols.Qty.ToString()) + 1);
                     //do calculations
                     if (configData._headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()) != null && configData._headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()).Id > 0)
                     {
@@ -119,11 +119,11 @@ namespace FI_Acc_TouchLib.Transactions.Models
         /// <returns></returns>
         private FTransDynamicData AddProducts(FTransDynamicData rowData, int refRno, FTransDynamicData bodyData, FTransFeaturesData configData)
         {
-            bodyData.AssignKeyValue(FCols.ProductName.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
+            bodyData.AssignKeyValue(FCols.Product.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
             bodyData.AddMemberToDict(FCols.RefRNo.ToString(), FDataTypes.Long.ToString(), refRno);
             //a row added here is a sales invoice row, as the touch invoice's stock rule asks
             bodyData.AddMemberToDict(FCols.PendingTypeId.ToString(), FDataTypes.Number.ToString(), System.Convert.ToInt32(PendingType.SalesInvoice));
-            bodyData.AssignKeyValue(FCols.Quantity.ToString(), System.Convert.ToDecimal(1));
+            bodyData.AssignKeyValue(FCols.Qty.ToString(), System.Convert.ToDecimal(1));
             //do calculations
             if (configData._headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()) != null && configData._headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()).Id > 0)
             {
