@@ -49,6 +49,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void An_issue_to_production_takes_each_row_out_of_the_header_bin_by_its_quantity_and_into_the_WIP_and_excess_bins()
         {
+            LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
             // The row's barcode under BarcodeId, where the issues screen puts the barcode it finds.
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>

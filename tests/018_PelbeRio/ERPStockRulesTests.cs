@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
-using System.Runtime.Serialization;
 using BelveRel.ERPTransactions;
 using CalroVio.Enums;
 using CalveRel.Constants;
@@ -18,28 +16,18 @@ namespace Tests.PelbeRio
     /// The ERP sales invoice's and the accounting ERP purchase voucher's stock rules, and the ERP
     /// voucher's ledger rules, read their columns under the names the designs' column classes give
     /// them (Mono can't build the designs' groups: header and rows hold the column classes' names;
-<<<<<<< HEAD
+    /// the invoice row's barcodes under CList, where the ERP sales screens' row filling puts them;
     /// the accounting ERP grid holds FIQty's column, so its quantity is read as MainUnitQty).
-=======
-    /// the invoice row's barcodes under CList, where the ERP sales screens' row filling puts them).
->>>>>>> i45
     /// </summary>
     public class ERPStockRulesTests
     {
-        private static BFD Grid(string address, params FTransDynamicData[] rows)
-        {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>(rows);
-            return new BFD { address = address, dgBody = grid, bodyColsList = new List<TransColumnPropertiesData>() };
-        }
-
         [Fact]
         public void Invoice_and_voucher_rows_post_their_grids_quantity_rate_and_the_headers_bin_branch_and_party()
         {
             var queries = new LandevelQueryHelper();
             var barcodes = new List<CommonMstData> { new CommonMstData { Id = 7 } };
             FTransDynamicData siRow = Row(Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4), Amount(new global::TellaDex.Helpers.FIRate(2, "B1").colData.ColumnName, 25), (FCols.CList.ToString(), FDataTypes.CommonDataList.ToString(), barcodes));
-            var si = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), siRow) } };
+            var si = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>(), siRow) } };
             FTransStockLedgerData sl = new ERPSIDesign(null, new LandevelMenuItemData()).Functionality(si).SelectMany(x => x._screenLevelStockLedgerList).Single();
             Assert.Equal((4m, 4m, 25m), (siRow.GetDecimalTValue(sl.Key), queries.GetOutputQty(sl, si._headerData, siRow), queries.GetRate(sl, si._headerData, siRow)));
             Assert.Same(barcodes, queries.GetBarcodeList(sl, si._headerData, siRow));
@@ -51,8 +39,7 @@ namespace Tests.PelbeRio
 
             TransColumnPropertiesData accQty = new global::TellaDex.Helpers.FIQty(1, "Body").colData;
             FTransDynamicData accRow = Row(Master(new global::TellaDex.Helpers.FIProduct(0, "Body").colData.ColumnName, 11), Amount(accQty.ColumnName, 3), Amount(new global::TellaDex.Helpers.FIRate(2, "Body").colData.ColumnName, 40));
-            var acc = new FTransFeaturesData { _headerData = Row(Master(new AccStorageBin(1, "H0").colData.ColumnName, 9)), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), accRow) } };
-            acc.BfdList[0].bodyColsList.Add(accQty);
+            var acc = new FTransFeaturesData { _headerData = Row(Master(new AccStorageBin(1, "H0").colData.ColumnName, 9)), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { accQty }, accRow) } };
             FTransStockLedgerData accSl = new PVDesign(null, new LandevelMenuItemData()).Functionality(acc).SelectMany(x => x._screenLevelStockLedgerList).Single();
             Assert.Equal((3m, 3m, 11L, 40m, 9L), (accRow.GetDecimalTValue(accSl.Key), queries.GetInputQty(accSl, acc._headerData, accRow), queries.GetBarcodeId(accSl, acc._headerData, accRow),
                 queries.GetRate(accSl, acc._headerData, accRow), queries.GetBinId(accSl, acc._headerData, accRow)));
