@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
@@ -27,15 +25,12 @@ namespace Tests.PelbeRio
         public void A_return_against_an_invoice_credits_its_assessable_value_to_the_party_and_posts_its_grid_quantity_of_the_product_into_the_header_bin()
         {
             TransColumnPropertiesData qty = new global::TellaDex.Helpers.FIQty(0, "Body").colData;
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
-            {
-                Row(Amount(qty.ColumnName, 2), Master(new global::TellaDex.Helpers.FIProduct(1, "Body").colData.ColumnName, 11), Amount(new AccERPNLC(2, "Body").colData.ColumnName, 50))
-            };
+            BFD body = Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { qty },
+                Row(Amount(qty.ColumnName, 2), Master(new global::TellaDex.Helpers.FIProduct(1, "Body").colData.ColumnName, 11), Amount(new AccERPNLC(2, "Body").colData.ColumnName, 50)));
             var screen = new FTransFeaturesData
             {
                 HfdList = new List<HFD> { new HFD() },
-                BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid, bodyColsList = new List<TransColumnPropertiesData> { qty } } },
+                BfdList = new List<BFD> { body },
                 _editTransDetails = new EditTransDetails(),
                 _headerData = Row(Master(new global::TellaDex.Helpers.FIAccount(1, "H0", true, 0).colData.ColumnName, 5), Master(FCols.ContraAccountId, 31),
                     Master(new AccStorageBin(2, "H0").colData.ColumnName, 9), Amount(new global::TellaDex.Helpers.FINPAV(3, "H1").colData.ColumnName, 100)),

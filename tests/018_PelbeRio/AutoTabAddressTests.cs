@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
@@ -27,9 +25,7 @@ namespace Tests.PelbeRio
     {
         private static FTransFeaturesData Screen(FTransDynamicData row)
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { row };
-            return new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid, bodyColsList = new List<TransColumnPropertiesData>() } }, _editTransDetails = new EditTransDetails() };
+            return new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData>(), row) }, _editTransDetails = new EditTransDetails() };
         }
 
         private static readonly LandevelMenuItemData Service = new LandevelMenuItemData { Module = "Auto Service" };

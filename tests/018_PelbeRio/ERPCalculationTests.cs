@@ -1,11 +1,8 @@
 using System;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using global::BelveRel.ERPTransactions;
 using global::CalveRel.Constants;
 using global::CalroVio.Enums;
 using global::FI_SessionLib.Constants;
-using global::FI_TransDesigner.Helpers;
 using global::FI_TransDesigner.TransData;
 using Xunit;
 using static Tests.PelbeRio.TransRows;
@@ -97,12 +94,6 @@ namespace Tests.PelbeRio
         /// </summary>
         private static FTransFeaturesData Bill(long roundoffTypeId, decimal billDiscRate, decimal billDisc, params decimal[] lineNetValues)
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>();
-            foreach (decimal net in lineNetValues)
-            {
-                grid._bodyDataSource.Add(Row(Amount(FCols.Qty, 1), Amount(FCols.NetValue, net)));
-            }
             return new FTransFeaturesData
             {
                 _headerData = Row(Amount(FCols.OtherCharges, 50), Amount(FCols.CDAmount, 30), Amount(ERPTransCols.BillDiscRate, billDiscRate),
@@ -111,7 +102,7 @@ namespace Tests.PelbeRio
                     Amount(FCols.BillingValue, 0), Amount(FCols.CashAmount, 500), Amount(ERPTransCols.CVAmount, 0), Amount(FCols.CardAmount, 200),
                     Amount(FCols.ChequeAmount, 0), Amount(FCols.OnAccount, 0), Amount(FCols.BalanceAmt, 0), Amount(FCols.Balance, 0),
                     Flag(ERPTransCols.AmountReturn, false)),
-                BfdList = new System.Collections.Generic.List<BFD> { new BFD { dgBody = grid } },
+                BfdList = new System.Collections.Generic.List<BFD> { Grid(null, null, Array.ConvertAll(lineNetValues, net => Row(Amount(FCols.Qty, 1), Amount(FCols.NetValue, net)))) },
             };
         }
 

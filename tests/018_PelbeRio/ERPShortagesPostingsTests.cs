@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
-using System.Runtime.Serialization;
 using BelveRel.ERPTransactions;
 using CalroVio.Enums;
 using CalveRel.Constants;
@@ -24,12 +22,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_shortage_row_goes_out_of_the_header_bin_and_its_rack()
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
-            {
-                Row(Amount(FCols.MainUnitQty, 5), Master(FCols.Product, 11), Master(ERPTransCols.RackId, 7))
-            };
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } } };
+            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.MainUnitQty, 5), Master(FCols.Product, 11), Master(ERPTransCols.RackId, 7))) } };
             LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
             FTransDynamicData header = Row(Master(new ERPStorageBin(1, FTabs.HeaderDetails.ToString()).colData.ColumnName, 3));
 

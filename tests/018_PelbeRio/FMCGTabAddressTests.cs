@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using BrasaVio.Transactions;
 using CalroVio.Enums;
 using CalroVio.Helpers;
@@ -52,12 +50,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void An_invoice_against_a_challan_posts_its_rows_batch_cases_and_case_rate_from_the_grid_columns()
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
-            {
-                Row(Number(FCols.RowNo, 1), Master(FMCGCols.BatchId, 9), Amount(FMCGCols.TotalQty, 27), Amount(FMCGCols.CaseQty, 2), Amount(FMCGCols.CaseRate, 5))
-            };
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
+            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row(Number(FCols.RowNo, 1), Master(FMCGCols.BatchId, 9), Amount(FMCGCols.TotalQty, 27), Amount(FMCGCols.CaseQty, 2), Amount(FMCGCols.CaseRate, 5))) }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG), MenuItemId = (int)MenuItemId.SalesInvoiceAgainstDeliveryChallan };
 
             List<ScreenLevelFunctionalityData> rules = new FMCGSIDesign(null, fmData).Functionality(screen);

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using CalroVio.Enums;
 using EvnoVel.Transactions;
 using FI_TransDesigner.Helpers;
@@ -22,9 +20,9 @@ namespace Tests.PelbeRio
         [Fact]
         public void The_bulk_payslip_works_out_each_employees_net_salary_on_its_payslip_grid()
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Amount(PRTansCols.EarningsAmt, 30000), Amount(PRTansCols.DeductionsAmt, 1800), Amount(PRTansCols.NetSalary, 0), Amount(PRTansCols.FinalSalary, 0)) };
-            var screen = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } } };
+            BFD body = Grid(FTabs.Body.ToString(), null, Row(Amount(PRTansCols.EarningsAmt, 30000), Amount(PRTansCols.DeductionsAmt, 1800), Amount(PRTansCols.NetSalary, 0), Amount(PRTansCols.FinalSalary, 0)));
+            FTransEntryDataGrid grid = body.dgBody;
+            var screen = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { body } };
 
             new PayrollCalculationHelper().CalculateTotalNetSalary(screen);
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
-using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
@@ -22,13 +20,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class ShowRoomTabAddressTests
     {
-        private static BFD Grid(FTabs address, FTransDynamicData row)
-        {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { row };
-            return new BFD { address = address.ToString(), dgBody = grid, bodyColsList = new List<TransColumnPropertiesData>() };
-        }
-
         [Fact]
         public void A_vehicle_sales_invoice_posts_its_vehicle_and_product_rows_from_the_grids_the_sales_screen_reads()
         {
@@ -37,8 +28,8 @@ namespace Tests.PelbeRio
                 HfdList = new List<HFD>(),
                 BfdList = new List<BFD>
                 {
-                    Grid(FTabs.Body, Row(Amount(AutoSR_TransCols.Qty, 1), Master(AutoSR_TransCols.VehicleModelId, 21), Master(AutoSR_TransCols.VehicleColorId, 5))),
-                    Grid(FTabs.BB, Row(Amount(AutoSR_TransCols.Qty, 3), Master(AutoSR_TransCols.ProductId, 31))),
+                    Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData>(), Row(Amount(AutoSR_TransCols.Qty, 1), Master(AutoSR_TransCols.VehicleModelId, 21), Master(AutoSR_TransCols.VehicleColorId, 5))),
+                    Grid(FTabs.BB.ToString(), new List<TransColumnPropertiesData>(), Row(Amount(AutoSR_TransCols.Qty, 3), Master(AutoSR_TransCols.ProductId, 31))),
                 },
             };
             FTransDynamicData header = Row(Master(AutoSR_TransCols.BinId, 4));

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
@@ -25,10 +23,8 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_cash_receipt_row_is_posted_as_a_debit_of_its_amount_against_its_contra_account()
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Amount(SocERPCols.Amount, 500), Master(SocERPCols.ContraAccountId, 71)) };
             FTransDynamicData header = Row(Master(new FinAcc(1, FTabs.H_Row1.ToString(), 0, "Cash A/C").colData.ColumnName, 12));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } } };
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row(Amount(SocERPCols.Amount, 500), Master(SocERPCols.ContraAccountId, 71))) } };
             var menu = new LandevelMenuItemData();
 
             List<ScreenLevelFunctionalityData> rules = new Soc_CashReceiptsDesignUC(null, menu).Functionality(screen);

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalroVio.Helpers;
 using CalveRel.Constants;
@@ -29,11 +27,9 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_touch_return_row_comes_back_into_the_header_bin_and_its_round_off_and_GST_post_to_the_customer()
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row((FCols.RNo.ToString(), "Number", 1), Master(FCols.Product, 12), Amount(FCols.Qty, 5)) };
             FTransDynamicData header = Row(Master(FCols.StorageBin, 4), Master(FCols.AccountId, 31), Master(FCols.RoundOffAcCaption, 44), Master(FCols.ContraAccountId, 55), Amount(new global::TellaDex.Helpers.FIRoundoff(1, "H2").colData.ColumnName, 1),
                 Master(new global::TellaDex.Helpers.FICGSTInAccount(2, "H3").colData.ColumnName, 21), Amount(new global::TellaDex.Helpers.FINPCGST(3, "H2").colData.ColumnName, 6));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row((FCols.RNo.ToString(), "Number", 1), Master(FCols.Product, 12), Amount(FCols.Qty, 5))) }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
 
             List<ScreenLevelFunctionalityData> rules = new SRDesign(null).Functionality(screen);
@@ -77,14 +73,11 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_touch_invoice_takes_out_of_stock_only_the_rows_whose_pending_type_holds_the_sales_invoice()
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
-            {
+            BFD body = Grid(FTabs.Body.ToString(), null,
                 Row((FCols.RNo.ToString(), "Number", 1), (FCols.PendingTypeId.ToString(), "Number", (int)PendingType.SalesInvoice), Master(FCols.Product, 12), Amount(FCols.Qty, 2)),
-                Row((FCols.RNo.ToString(), "Number", 2), (FCols.PendingTypeId.ToString(), "Number", 0), Master(FCols.Product, 13), Amount(FCols.Qty, 3))
-            };
+                Row((FCols.RNo.ToString(), "Number", 2), (FCols.PendingTypeId.ToString(), "Number", 0), Master(FCols.Product, 13), Amount(FCols.Qty, 3)));
             FTransDynamicData header = Row(Master(FCols.StorageBin, 4));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString(), dgBody = grid } }, _editTransDetails = new EditTransDetails() };
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { body }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
 
             string stock = new LandevelQueryHelper().StockLedgerQueryPreparation(7, screen, header, fmData, new SIDesign(null).Functionality(screen));

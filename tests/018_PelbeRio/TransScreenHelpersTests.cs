@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Reflection;
 using System.Runtime.Serialization;
 using global::CalroVio.Enums;
@@ -25,20 +24,13 @@ namespace Tests.PelbeRio
             return screen;
         }
 
-        private static BFD Grid(FTabs address, params FTransDynamicData[] rows)
-        {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>(rows);
-            return new BFD { address = address.ToString(), dgBody = grid };
-        }
-
         [Fact]
         public void A_gold_loan_is_sanctioned_on_the_net_weight_of_all_its_ornaments()
         {
             var screen = Screen<Soc_LoansUC>(new FTransFeaturesData
             {
                 _headerData = Row(Amount(SocERPCols.RatePerGram, 4500), Amount(SocERPCols.LoanSanctioner, 0)),
-                BfdList = new List<BFD> { Grid(FTabs.B3, Row(Amount(SocERPCols.NetWeight, 12.5m)), Row(Amount(SocERPCols.NetWeight, 7.5m))) },
+                BfdList = new List<BFD> { Grid(FTabs.B3.ToString(), null, Row(Amount(SocERPCols.NetWeight, 12.5m)), Row(Amount(SocERPCols.NetWeight, 7.5m))) },
             });
 
             typeof(Soc_LoansUC).GetMethod("CalLoanSan", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, null);

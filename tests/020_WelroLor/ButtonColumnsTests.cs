@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
@@ -23,13 +22,13 @@ namespace Tests.WelroLor
         public void A_button_column_named_Boolean_is_drawn_as_a_button_whose_click_runs_the_screens_action()
         {
             TransColumnPropertiesData fill = new CYRARELPhQtyFillData(1, FTabs.H1.ToString()).colData;
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Amount(FCols.Qty, 0), Amount(CYRARELColNames.SystemQty, 3), Amount(CYRARELColNames.DiffQty, 0), Amount(CYRARELColNames.DiffAdd, 0), Amount(CYRARELColNames.DiffLess, 0), Amount(CYRARELColNames.DiffQtyOutForStockPosting, 0)) };
+            BFD body = Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.Qty, 0), Amount(CYRARELColNames.SystemQty, 3), Amount(CYRARELColNames.DiffQty, 0), Amount(CYRARELColNames.DiffAdd, 0), Amount(CYRARELColNames.DiffLess, 0), Amount(CYRARELColNames.DiffQtyOutForStockPosting, 0)));
+            FTransEntryDataGrid grid = body.dgBody;
             var screen = (CYRARELStockAuditExecutionUC)FormatterServices.GetUninitializedObject(typeof(CYRARELStockAuditExecutionUC));
             screen._configData = new FTransFeaturesData
             {
                 _headerData = Row(Amount(CYRARELColNames.HPhysicalQty, 5)),
-                BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } },
+                BfdList = new List<BFD> { body },
             };
 
             Assert.Equal(nameof(FDataTypes.Button), FDataTypeNames.Meant(fill.DataType));

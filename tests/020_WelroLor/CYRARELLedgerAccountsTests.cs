@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
 using global::FI_SessionLib.Constants;
@@ -74,9 +72,7 @@ namespace Tests.WelroLor
             string h0 = FTabs.H0.ToString(), b1 = FTabs.B1.ToString();
             var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
             List<ScreenLevelFunctionalityData> rules = new RGFPVWIDesign(new object()).Functionality(screen);
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Master(new FinBContraAccount(0, b1).colData.ColumnName, 21), Amount(new FinAV(1, b1).colData.ColumnName, 100m)) };
-            screen.BfdList = new List<BFD> { new BFD { address = b1, dgBody = grid } };
+            screen.BfdList = new List<BFD> { Grid(b1, null, Row(Master(new FinBContraAccount(0, b1).colData.ColumnName, 21), Amount(new FinAV(1, b1).colData.ColumnName, 100m))) };
             screen._headerData = Row(Master(new FIAccount(0, h0, true, 0).colData.ColumnName, 9));
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
 using global::FI_SessionLib.Constants;
@@ -25,17 +23,15 @@ namespace Tests.WelroLor
         [Fact]
         public void A_sales_invoice_row_goes_out_of_the_row_bin_under_its_product_at_its_rate_from_the_grid_the_screen_reads()
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
-            {
-                Row(Amount(new CYRARELQtyInBU(0, "B1").colData.ColumnName, 2), Master(new RGFBStorageBin(0, "B1", "Int", false).colData.ColumnName, 6),
-                    (FCols.ProductId.ToString(), "Long", 21L), Amount(new FENLATRORate(0, "B1").colData.ColumnName, 45))
-            };
             var screen = new FTransFeaturesData
             {
                 _headerData = Row(),
                 HfdList = new List<HFD>(),
-                BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } }
+                BfdList = new List<BFD>
+                {
+                    Grid(FTabs.B1.ToString(), null, Row(Amount(new CYRARELQtyInBU(0, "B1").colData.ColumnName, 2), Master(new RGFBStorageBin(0, "B1", "Int", false).colData.ColumnName, 6),
+                        (FCols.ProductId.ToString(), "Long", 21L), Amount(new FENLATRORate(0, "B1").colData.ColumnName, 45)))
+                }
             };
 
             ScreenLevelFunctionalityData body = Assert.Single(new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(screen), x => x.address.StartsWith("B"));

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
 using global::FI_SessionLib.Constants;
@@ -22,9 +20,7 @@ namespace Tests.WelroLor
     {
         private static string Ledgers(List<ScreenLevelFunctionalityData> rules, FTransDynamicData header, FTransDynamicData row)
         {
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { row };
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString(), dgBody = grid } }, _headerData = header };
+            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, row) }, _headerData = header };
             return new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, new LandevelMenuItemData(), rules).Trim().Replace("\r\n", "\n");
         }
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
 using global::FI_SessionLib.Constants;
@@ -25,9 +23,9 @@ namespace Tests.WelroLor
         {
             var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD() } };
             List<ScreenLevelFunctionalityData> rules = default(FinERPPartyReceiptsDesign).Functionality(screen);
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { Row(Master(FinColNames.ContraAccountId, 21), Amount(FinColNames.Amount, 500m)) };
-            screen.BfdList = new List<BFD> { new BFD { address = Assert.Single(rules).address, dgBody = grid } };
+            BFD body = Grid(Assert.Single(rules).address, null, Row(Master(FinColNames.ContraAccountId, 21), Amount(FinColNames.Amount, 500m)));
+            FTransEntryDataGrid grid = body.dgBody;
+            screen.BfdList = new List<BFD> { body };
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, Row(Master(FinColNames.AccountId, 9)), new LandevelMenuItemData(), rules);
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
@@ -10,6 +8,7 @@ using FI_TransDesigner.TransData;
 using TellaDex.Helpers;
 using Xunit;
 using static Tests.FITransDesigner.TransRows;
+using static Tests.PelbeRio.TransRows;
 
 namespace Tests.FITransDesigner
 {
@@ -37,9 +36,7 @@ namespace Tests.FITransDesigner
                 row.AddMemberToDict(columns[i].ColumnName, columns[i].DataType, values[i]);
             }
             new LandevelTransHelper().CalculateChargesDeductionsTaxes(row, false, null);
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData> { row };
-            charges.BfdList.Add(new BFD { address = address, bodyColsList = columns, dgBody = grid });
+            charges.BfdList.Add(Grid(address, columns, row));
             TransColumnPropertiesData button = new FIChargesDeductions(1, "H0").colData;
             var screen = new FTransFeaturesData { _headerData = Data((button.ColumnName, button.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { button }, HfdList = new List<HFD>(), BfdList = new List<BFD>() };
             screen._headerData.AssignKeyValue(button.ColumnName, charges);

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
@@ -10,6 +8,7 @@ using FI_TransDesigner.TransData;
 using TellaDex.Helpers;
 using Xunit;
 using static Tests.FITransDesigner.TransRows;
+using static Tests.PelbeRio.TransRows;
 
 namespace Tests.FITransDesigner
 {
@@ -28,12 +27,7 @@ namespace Tests.FITransDesigner
             payments.screenFunctionalityList = new FPaymentsDesign(null).GetFunctionality(payments, 2);
             string address = payments.screenFunctionalityList[0].address;
             var columns = new List<TransColumnPropertiesData> { new PayAccount(0, address).colData, new PayAmount(1, address).colData, new PayInstrumentType(2, address).colData };
-            var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
-            grid._bodyDataSource = new ObservableCollection<FTransDynamicData>
-            {
-                Data((FCols.RNo.ToString(), "Int", 1), (columns[0].ColumnName, "Combo", new CommonMstData { Id = 31 }), (columns[1].ColumnName, "Amount", 250m), (columns[2].ColumnName, "Combo", new CommonMstData { Id = 52 }))
-            };
-            payments.BfdList.Add(new BFD { address = address, bodyColsList = columns, dgBody = grid });
+            payments.BfdList.Add(Grid(address, columns, Data((FCols.RNo.ToString(), "Int", 1), (columns[0].ColumnName, "Combo", new CommonMstData { Id = 31 }), (columns[1].ColumnName, "Amount", 250m), (columns[2].ColumnName, "Combo", new CommonMstData { Id = 52 }))));
             TransColumnPropertiesData pay = new FIPay(1, "H0").colData;
             var screen = new FTransFeaturesData { _headerData = Data((pay.ColumnName, pay.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { pay }, HfdList = new List<HFD>(), BfdList = new List<BFD>() };
             screen._headerData.AssignKeyValue(pay.ColumnName, payments);
