@@ -66,6 +66,10 @@ namespace Tests.WelroLor
 
             screen._headerData.AssignKeyValue(isFinance, false);
             Assert.Empty(new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules).Trim());
+
+            // An invoice not financed, with a balance and no financier, passes the save's account check.
+            screen._headerData = Row(Master(new FIAccount(0, h0, true, 0).colData.ColumnName, 9), Amount(new FIBalance(2, h0).colData.ColumnName, 100m), Flag(isFinance, false));
+            Assert.True(new LandevelTransValidationHelper().FinancialAccountsValidation(screen, rules));
         }
 
         [Fact]

@@ -47,5 +47,19 @@ namespace Tests.WelroLor
             header.AssignKeyValue(isFinance, false);
             Assert.Null(HeaderPending(invoiceRules[1], header, 7, 41));
         }
+
+        [Fact]
+        public void A_production_indent_raises_its_finished_good_by_the_planned_quantity_from_its_header()
+        {
+            FTransDynamicData header = Row(Master(new FIBranch(0, FTabs.Header.ToString()).colData.ColumnName, 3), Amount(new PPlanningPQty(1, FTabs.H0.ToString()).colData.ColumnName, 50m),
+                Master(new ProductionFinalGoodId(2, FTabs.H0.ToString()).colData.ColumnName, 21));
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString() } } };
+
+            ScreenLevelFunctionalityData indent = Assert.Single(new CYRARELProductionIndentDesignUC(new object()).Functionality(screen));
+
+            // The pending builder takes it with the header rules (address "H..."), reading its values from the header.
+            Assert.StartsWith("H", indent.address);
+            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(Assert.Single(indent._screenLevelPendingsList), header, 7, 41));
+        }
     }
 }

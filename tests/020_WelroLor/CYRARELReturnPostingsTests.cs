@@ -2,8 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using global::CalroVio.Enums;
 using global::FI_TransDesigner.TransData;
+using global::TellaDex.Helpers;
 using global::WelroLor.Transactions;
 using Xunit;
+using static Tests.PelbeRio.TransRows;
 
 namespace Tests.WelroLor
 {
@@ -32,6 +34,11 @@ namespace Tests.WelroLor
             Assert.Equal(FCols.BillValue.ToString(), billValue.Debit);
             Assert.Equal(FCols.ContraAccountId.ToString(), billValue.ContraAccountId);
             Assert.Equal(new[] { (int)PendingType.Bills, (int)PendingType.BalanceBills }, rules[0]._screenLevelPendingsList.Select(x => x.PendingType).ToArray());
+            // The pending builder raises the party's balance as a bill; a balance above 0 is no balance bill.
+            string h0 = FTabs.H0.ToString();
+            FTransDynamicData header = Row(Master(new FIBranch(0, h0).colData.ColumnName, 3), Master(new FIAccount(1, h0, true, 0).colData.ColumnName, 5), Amount(new FIBalance(2, h0).colData.ColumnName, 250m));
+            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.Bills},3,5,0,250,0)", HeaderPending(rules[0]._screenLevelPendingsList[0], header, 7, 41));
+            Assert.Null(HeaderPending(rules[0]._screenLevelPendingsList[1], header, 7, 41));
             FTransStockLedgerData stock = Assert.Single(rules[1]._screenLevelStockLedgerList);
             Assert.Equal(FCols.MainUnitQty.ToString(), stock.OutputQty);
             Assert.Equal(StockLedgerTabIds.Debit.ToString(), stock.TabId);

@@ -234,7 +234,7 @@ namespace GalveFen.Transactions
             if (configData.BfdList.Count > 0)
             {
                 // Each body row yields four postings plus a pending rule. They are keyed by the
-                // amount, AV, CGST, SGST and IGST columns respectively.
+                // charges, AV, CGST, SGST and IGST columns respectively.
                 ScreenLevelFunctionalityData bfd = new ScreenLevelFunctionalityData(0);
                 bfd.address = FTabs.B1.ToString();
 

@@ -282,10 +282,10 @@ namespace WelroLor.Transactions
                 TransPendingsData pendings = new TransPendingsData(0);
                 pendings.PendingBranch = CalroVio.Enums.FCols.BranchId.ToString();
                 pendings.PendingBase = CalroVio.Enums.FCols.AccountId.ToString();
-                pendings.Key = CalroVio.Enums.FCols.FBillNo.ToString();
+                pendings.Key = CalroVio.Enums.FCols.Balance.ToString();
                 pendings.Condition = CalroVio.Enums.FConditions.GreaterThanOrEqual.ToString();
                 pendings.ConditionValue = "0";
-                pendings.PendingValue = CalroVio.Enums.FCols.FBillNo.ToString();
+                pendings.PendingValue = CalroVio.Enums.FCols.Balance.ToString();
                 pendings.PendingType = Convert.ToInt32(PendingType.Bills);
 
                 // The address comes from the first header section, so the order in which sections
@@ -297,10 +297,10 @@ namespace WelroLor.Transactions
                 TransPendingsData pendings3 = new TransPendingsData(0);
                 pendings3.PendingBranch = CalroVio.Enums.FCols.BranchId.ToString();
                 pendings3.PendingBase = CalroVio.Enums.FCols.AccountId.ToString();
-                pendings3.Key = CalroVio.Enums.FCols.FBillNo.ToString();
+                pendings3.Key = CalroVio.Enums.FCols.Balance.ToString();
                 pendings3.Condition = CalroVio.Enums.FConditions.LessThan.ToString();
                 pendings3.ConditionValue = "0";
-                pendings3.PendingValue = CalroVio.Enums.FCols.FBillNo.ToString();
+                pendings3.PendingValue = CalroVio.Enums.FCols.Balance.ToString();
                 pendings3.PendingType = Convert.ToInt32(PendingType.BalanceBills);
 
                 screenLedger.address = configData.HfdList[0].address;

@@ -186,8 +186,7 @@ namespace WelroLor.Transactions
                 bfdProducts.bodyColsList.Add(new FENLATROQty(++bodyDisplayIndex, bfdProducts.address).colData);
                 bfdProducts.bodyColsList.Add(new CYRARELQtyInBU(++bodyDisplayIndex, bfdProducts.address).colData);
                 bfdProducts.bodyColsList.Add(new FBarcodesChange(++bodyDisplayIndex, bfdProducts.address).colData);
-                // BUPRate, used as the ledger rate, is a name from FCols. It is not one of the
-                // columns added here by name.
+                // The rate in base units (RateInBU) is the ledger rate of both movements.
                 bfdProducts.bodyColsList.Add(new FENLATRORateInBU(++bodyDisplayIndex, bfdProducts.address).colData);
                 bfdProducts.bodyColsList.Add(new FENLATRORate(++bodyDisplayIndex, bfdProducts.address).colData);
                 bfdProducts.bodyColsList.Add(new CYRARELGross(++bodyDisplayIndex, bfdProducts.address).colData);

@@ -747,7 +747,7 @@ namespace FI_TransDesigner.Helpers
         /// Returns true when no validation field is set, or when the field is missing from the
         /// data. Only a present field that fails CheckTValue blocks the ledger line.
         /// </summary>
-        private bool CheckKeyValidationForLeder(FTransDynamicData headerData, string member)
+        internal bool CheckKeyValidationForLeder(FTransDynamicData headerData, string member)
         {
             if(!string.IsNullOrEmpty(member))
             {

@@ -346,9 +346,11 @@ namespace FI_TransDesigner.Helpers
                             {
                                 if (GetTabId(faScreenFunctionalityList[i]._screenLevelLedgerList[k].TabId) > 0)
                                 {
-                                    // A zero header amount for the rule's key skips the account
-                                    // check for that rule.
-                                    if (configData._headerData.GetDecimalTValue(faScreenFunctionalityList[i]._screenLevelLedgerList[k].Key) != 0m)
+                                    // A zero header amount for the rule's key, or a KeyValidate
+                                    // column the header fails (the builder posts no line then),
+                                    // skips the account check for that rule.
+                                    if (configData._headerData.GetDecimalTValue(faScreenFunctionalityList[i]._screenLevelLedgerList[k].Key) != 0m &&
+                                        fqh.CheckKeyValidationForLeder(configData._headerData, faScreenFunctionalityList[i]._screenLevelLedgerList[k].KeyValidate))
                                     {
                                         // For header rules the header is passed as the row data
                                         // too, so account columns resolve from the header alone.
