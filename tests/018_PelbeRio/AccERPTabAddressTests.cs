@@ -13,11 +13,12 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.PelbeRio
 {
     /// <summary>
-    /// What an accounting ERP sales return against an invoice (8137) posts on save, from its design's
-    /// rules as the save's builders read them: header ledgers from rules at an address starting with
-    /// "H", stock from rules at an address starting with "B" and the grid of that name. Mono can't
-    /// build the designs' WPF groups and grids (nor the sales invoice's, whose header rules take
-    /// HfdList[0]'s address), so the screen holds the grid where the shared sales screen reads it (Body).
+    /// What an accounting ERP sales return against an invoice (8137) and a purchase return post on
+    /// save, from their designs' rules as the save's builders read them: header ledgers from rules at
+    /// an address starting with "H", stock from rules at an address starting with "B" and the grid
+    /// of that name. Mono can't build the designs' WPF groups and grids (nor the sales invoice's,
+    /// whose header rules take HfdList[0]'s address), so the screen holds the grid where the shared
+    /// sales screen reads it (Body).
     /// The header and row hold the columns under their column classes' names (FIProduct's
     /// ProductName, FIQty's MainUnitQty, AccStorageBin's FStorageBinId, FINPAV's AV ...).
     /// </summary>
@@ -47,6 +48,29 @@ namespace Tests.PelbeRio
             Assert.Equal($"Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values(15,0,5,31,31,0,100,{(int)LedgerTabIds.ContraAccount},'PRY'),(15,0,31,5,5,100,0,{(int)LedgerTabIds.ContraAccount},'REV')",
                 queries.LedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
             Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,11,2,0,{(int)StockLedgerTabIds.StockAccount},9,50)",
+                queries.StockLedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
+        }
+
+        [Fact]
+        public void A_purchase_return_debits_its_bill_value_to_the_party_against_the_purchase_account_and_takes_its_grid_quantity_of_the_product_out_of_the_header_bin()
+        {
+            TransColumnPropertiesData qty = new global::TellaDex.Helpers.FIQty(1, "Body").colData;
+            FTransDynamicData row = Row(Master(new global::TellaDex.Helpers.FIProduct(0, "Body").colData.ColumnName, 11), Amount(qty.ColumnName, 2), Amount(new global::TellaDex.Helpers.FIRate(2, "Body").colData.ColumnName, 40));
+            var screen = new FTransFeaturesData
+            {
+                HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } },
+                BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { qty }, row) },
+                _editTransDetails = new EditTransDetails(),
+                _headerData = Row(Master(new global::TellaDex.Helpers.FIAccount(1, "H0", true, 0).colData.ColumnName, 5), Master(new global::TellaDex.Helpers.FIContraAccount(2, "H0", true, "Purchase A/C", 0).colData.ColumnName, 31),
+                    Master(new AccStorageBin(3, "H0").colData.ColumnName, 9), Amount(new global::TellaDex.Helpers.FIBillValue(4, "H1").colData.ColumnName, 80)),
+            };
+            List<ScreenLevelFunctionalityData> rules = new PRDesign(null).Functionality(screen);
+            var fmData = new LandevelMenuItemData { Module = "FI Accounting" };
+            var queries = new LandevelQueryHelper();
+
+            Assert.Equal($"Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values(15,0,5,31,31,80,0,{(int)LedgerTabIds.PartySundryDebtors},'PRY'),(15,0,31,5,5,0,80,{(int)LedgerTabIds.PartySundryDebtors},'REV')",
+                queries.LedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
+            Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,11,0,2,{(int)StockLedgerTabIds.RegularSales},9,40)",
                 queries.StockLedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
         }
     }

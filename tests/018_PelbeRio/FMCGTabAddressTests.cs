@@ -45,8 +45,7 @@ namespace Tests.PelbeRio
             Assert.Contains(insert + $"Values(7,0,5,31,31,109,0,{(int)LedgerTabIds.Sales},'PRY'),(7,0,31,5,5,0,109,{(int)LedgerTabIds.Sales},'REV')", ledgers);
             Assert.Contains(insert + $"Values(7,0,5,31,31,100,0,{(int)LedgerTabIds.NPAV},'PRY'),(7,0,31,5,5,0,100,{(int)LedgerTabIds.NPAV},'REV')", ledgers);
             Assert.Contains(insert + $"Values(7,0,5,32,31,9,0,{(int)LedgerTabIds.NPCGST},'PRY'),(7,0,32,5,5,0,9,{(int)LedgerTabIds.NPCGST},'REV')", ledgers);
-            Assert.True(new LandevelQueryHelper().KeyCondition(pending.Key, header));
-            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,109,0)", Pending(pending, header, header, 7, 40));
+            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,109,0)", HeaderPending(pending, header, 7, 40));
         }
 
         [Fact]

@@ -215,7 +215,7 @@ namespace BrasaVio.Transactions
                 MstTypeGroup = new MstType() { Id = typeId },
                 TableName = FTables.FI_TD_000.ToString(),
                 TableColumnName = FTableColumns.FIMstId.ToString(),
-                DependencyColumnName = FTableColumns.FIMstId.ToString(),
+                DependencyColumnName = FCols.AccountId.ToString(),
                 DependenctyDependent = FMCGCols.AccountAreaId.ToString(),
                 DependencyQuery = "select Name,MstId as Id From dbo.Mst where ParentId = @@#AccountAreaId@@# and Inactive = 0  and GroupId = 0",
                 DependencyDonotFillTopOne = 1,

@@ -348,13 +348,13 @@ namespace SyvoDex.Transactions
                     var _pendingData1 = new TransPendingsData(0);
                     _pendingData1.PendingBranch = FCols.BranchId.ToString();
                     _pendingData1.PendingBase = FCols.BaseU.ToString();
-                    _pendingData1.PendingItem = FCols.ProductCode.ToString();
+                    _pendingData1.PendingItem = FCols.ProductName.ToString();
                     _pendingData1.PendingItemAddress = FTabs.Body.ToString();
-                    _pendingData1.PendingValue = FCols.Qty.ToString();
+                    _pendingData1.PendingValue = FCols.MainUnitQty.ToString();
                     _pendingData1.PendingValueAddress = FTabs.Body.ToString();
                     // Pending quantities come from sales orders with discount. They are matched on
-                    // branch, base unit and product code, and are drawn into the grid's Qty
-                    // column.
+                    // branch, base unit and the row's product, and are drawn into the grid's
+                    // quantity (FIQty's MainUnitQty).
                     _pendingData1.PendingType = Convert.ToInt32(PendingType.SalesOrderWDiscount);
                     _pendingData.address = productTab[0].address;
                     _pendingData._screenLevelPendingsList.Add(_pendingData1);
@@ -367,9 +367,9 @@ namespace SyvoDex.Transactions
                         // Stock is therefore keyed and reduced in the same unit.
                         _stock_data1.Key = _configHelper.GetTransactionQtyType(configData); //Base Qty type key
 
-                        // Stock is looked up by product code in the grid, with the storage bin
-                        // taken from the header bin column.
-                        _stock_data1.BarcodeId = FCols.ProductCode.ToString();
+                        // Stock is looked up by the row's product (FIProduct's ProductName), with
+                        // the storage bin taken from the header bin column.
+                        _stock_data1.BarcodeId = FCols.ProductName.ToString();
                         _stock_data1.BarcodeIdTabName = FTabs.Body.ToString();
                         _configHelper = new AccERPScreenConfigData();
                         _stock_data1.OutputQty = _configHelper.GetTransactionQtyType(configData); //Base Qty type key

@@ -257,7 +257,7 @@ namespace SyvoDex.Transactions
                 PendingBinding.PendingBase = FCols.AccountId.ToString();
                 PendingBinding.PendingItem = FCols.ProductName.ToString();
                 PendingBinding.PendingItemAddress = FTabs.Body.ToString();
-                PendingBinding.PendingValue = FCols.Qty.ToString();
+                PendingBinding.PendingValue = FCols.MainUnitQty.ToString();
                 PendingBinding.PendingValueAddress = FTabs.Body.ToString();
                 // This pending type decides which kind of outstanding document the Pending* body
                 // columns are filled from.

@@ -366,7 +366,7 @@ namespace SyvoDex.Transactions
                 _ledgerData1.Date = FCols.Date.ToString();
                 _ledgerData1.BranchId = FCols.BranchId.ToString();
                 _ledgerData1.AccountId = FCols.AccountId.ToString();
-                _ledgerData1.ContraAccountId = FCols.ContAccId.ToString();
+                _ledgerData1.ContraAccountId = FCols.ContraAccountId.ToString();
                 _ledgerData1.PryContraAccId = FCols.ContraAccountId.ToString();
                 _ledgerData1.Debit = FCols.BillValue.ToString();
                 _ledgerData1.TabId = LedgerTabIds.PartySundryDebtors.ToString();
@@ -441,13 +441,13 @@ namespace SyvoDex.Transactions
                 // Key and OutputQty come from the same call, so the stock key and the output
                 // quantity always read the same quantity column.
                 _stockLedgerData1.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                _stockLedgerData1.BarcodeId = FCols.BarcodeId.ToString();
+                _stockLedgerData1.BarcodeId = FCols.ProductName.ToString();
                 _stockLedgerData1.BarcodeIdTabName = FTabs.Body.ToString();
                 _stockLedgerData1.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 _stockLedgerData1.OutputQtyTabName = FTabs.Body.ToString();
-                _stockLedgerData1.BinId = FCols.BinId.ToString();
+                _stockLedgerData1.BinId = FCols.FStorageBinId.ToString();
                 _stockLedgerData1.TabId = StockLedgerTabIds.RegularSales.ToString();
-                _stockLedgerData1.Rate = FCols.Rate.ToString();
+                _stockLedgerData1.Rate = FCols.RATE.ToString();
                 _stockLedgerData1.RateTabName = FTabs.Body.ToString();
                 _screenFunctionality.address = FTabs.Body.ToString();
                 _screenFunctionality._screenLevelStockLedgerList.Add(_stockLedgerData1);

@@ -448,7 +448,8 @@ namespace SyvoDex.Transactions
                 hfd._screenLevelPendingsList.Add(lpendings1);
 
                 // Main party entry: the bill value is credited to the contra account against the
-                // party account, with the invoice number carried in PryContraAccId.
+                // party account. PryContraAccId names InvNo, which no header column holds, so the
+                // builder takes the contra account for it.
                 FTransLedgerData lledger = new FTransLedgerData(0)
                 {
                     Key = FCols.BillValue.ToString(),
@@ -462,8 +463,8 @@ namespace SyvoDex.Transactions
                 };
                 hfd._screenLevelLedgerList.Add(lledger);
                 // The cash refund is a debit on the contra account against the cash account.
-                // KeyValidate names AmountPaid as the column that gates this entry; its amount
-                // comes from Return (the amount returned).
+                // KeyValidate names AmountPaid, which no header column holds, so its check passes;
+                // the amount comes from Return (the amount returned).
                 FTransLedgerData lledger1 = new FTransLedgerData(0)
                 {
                     Key = FCols.Return.ToString(),
