@@ -52,7 +52,7 @@ namespace Tests.PelbeRio
         public void An_ERP_purchase_return_raises_its_balance_as_a_bill_pending_and_debits_the_party_its_bill_value_and_round_off()
         {
             FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H1").colData.ColumnName, 3), Master(new global::TellaDex.Helpers.FIAccount(2, "H1", true, 0).colData.ColumnName, 5),
-                Master(new global::TellaDex.Helpers.FIRoundoffAccount(3, "H1").colData.ColumnName, 24), Amount(new global::TellaDex.Helpers.FIRoundoff(1, "H2").colData.ColumnName, 1),
+                Master(new global::TellaDex.Helpers.FIContraAccount(3, "H1", true, "Purchase A/C", 0).colData.ColumnName, 50), Master(new global::TellaDex.Helpers.FIRoundoffAccount(4, "H1").colData.ColumnName, 24), Amount(new global::TellaDex.Helpers.FIRoundoff(1, "H2").colData.ColumnName, 1),
                 Amount(new global::TellaDex.Helpers.FIBillValue(2, "H2").colData.ColumnName, 250), Amount(new global::TellaDex.Helpers.FIBalance(3, "H2").colData.ColumnName, 250));
             var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>() };
             List<ScreenLevelFunctionalityData> rules = new ERPPRDesignUC(new object()).Functionality(screen);
@@ -63,8 +63,22 @@ namespace Tests.PelbeRio
             string ledgers = queries.LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), rules);
 
             Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.Bills},3,5,0,250,0)", Pending(bill, header, header, 15, 40));
-            Assert.Contains($",250,0,{(int)LedgerTabIds.Debit},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,50,50,250,0,{(int)LedgerTabIds.Debit},'PRY')", ledgers);
             Assert.Contains($"Values(15,0,5,24,24,1,0,{(int)LedgerTabIds.Roundoff},'PRY')", ledgers);
+        }
+
+        [Fact]
+        public void An_ERP_production_indent_raises_its_finished_good_by_the_planned_quantity_from_its_header()
+        {
+            FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "Header").colData.ColumnName, 3), Amount(new PPlanningPQty(1, "H0").colData.ColumnName, 50),
+                Master(new ProductionFinalGoodId(2, "H0").colData.ColumnName, 21));
+            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString() } } };
+
+            ScreenLevelFunctionalityData indent = new ProductionIndentDesignUC(new object()).Functionality(screen).Single();
+
+            // The pending builder takes it with the header rules (address "H..."), reading its values from the header.
+            Assert.StartsWith("H", indent.address);
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(indent._screenLevelPendingsList.Single(), header, 15, 40));
         }
     }
 }

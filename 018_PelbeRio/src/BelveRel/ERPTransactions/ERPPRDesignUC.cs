@@ -312,9 +312,8 @@ namespace BelveRel.ERPTransactions
                 accLedger.Date = CalroVio.Enums.FCols.FDate.ToString();
                 accLedger.BranchId = CalroVio.Enums.FCols.FBranch.ToString();
                 accLedger.AccountId = CalroVio.Enums.FCols.AccountId.ToString();
-                // Bill value is booked against the product-level contra account, not the header
-                // Purchase A/C field.
-                accLedger.ContraAccountId = CalroVio.Enums.FCols.FProductContraAcc.ToString();
+                // Bill value is booked against the header Purchase A/C field.
+                accLedger.ContraAccountId = CalroVio.Enums.FCols.ContraAccountId.ToString();
                 accLedger.PryContraAccId = CalroVio.Enums.FCols.FPartyAccount.ToString();
                 accLedger.Debit = CalroVio.Enums.FCols.BillValue.ToString();
                 accLedger.TabId = CalroVio.Enums.LedgerTabIds.Debit.ToString();

@@ -163,9 +163,9 @@ namespace BelveRel.ERPTransactions
                 // quantity, with planning as the pending source.
                 transPendingsData.PendingValue = ProductionColNames.PlanningQty.ToString();
                 transPendingsData.PendingType = System.Convert.ToInt32(PendingType.ProductionPlanningReference);
-                // Attaches the lookup to the first Products grid found, even if several grids
-                // share that address.
-                screenLevelFunc.address = bodyTab[0].address;
+                // A header rule, on the Planning Details group, so the builder reads the branch,
+                // finished good and planned quantity from the header.
+                screenLevelFunc.address = FTabs.H0.ToString();
                 screenLevelFunc._screenLevelPendingsList.Add(transPendingsData);
                 scrLvlPendingList.Add(screenLevelFunc);
             }

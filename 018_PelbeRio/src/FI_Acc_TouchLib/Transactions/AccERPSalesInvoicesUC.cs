@@ -1327,7 +1327,7 @@ namespace FI_Acc_TouchLib.Transactions
             // Tender values are copied into the invoice header before PrintTransaction so that
             // validation and the balance check run on the amounts entered in the tender window.
             _configData._headerData.AssignKeyValue(FCols.GiftCoupon.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.GiftCoupon.ToString()));
-            _configData._headerData.AssignKeyValue(FCols.CashAmount.ToString(), tndr._configData._headerData.GetDecimalTValue("Cash"));
+            _configData._headerData.AssignKeyValue(FCols.Cash.ToString(), tndr._configData._headerData.GetDecimalTValue("Cash"));
             // Card amount is reset here and restored from the tender "Card" value in SaveProcess
             // once the save has succeeded.
             _configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), 0m);

@@ -143,6 +143,7 @@ namespace FI_Acc_TouchLib.Transactions.Helpers
                 FTransDynamicData rowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
                 rowData.AssignKeyValue(FCols.Product.ToString(), product);
                 rowData.AddMemberToDict(FCols.RefRNo.ToString(), FDataTypes.Long.ToString(), ++refRno);
+                rowData.AddMemberToDict(FCols.PendingTypeId.ToString(), FDataTypes.Number.ToString(), Convert.ToInt32(PendingType.SalesInvoice));
                 rowData.AssignKeyValue(FCols.Qty.ToString(), Convert.ToDecimal(1));
                 rowData.AddMemberToDict(AccERPColNames.IsComboScheme.ToString(), FDataTypes.BoolT.ToString(), true);
                 rowData.AddMemberToDict(AccERPColNames.ComboSchemeData.ToString(), FDataTypes.FTransDynamicData.ToString(), chData);

@@ -121,7 +121,7 @@ namespace FI_Acc_TouchLib.Transactions.Models
         {
             bodyData.AssignKeyValue(FCols.Product.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
             bodyData.AddMemberToDict(FCols.RefRNo.ToString(), FDataTypes.Long.ToString(), refRno);
-            //a row added here is a sales invoice row, as the touch invoice's stock rule asks
+            //a row added here carries the sales invoice's pending type, which the touch invoice's stock rule asks
             bodyData.AddMemberToDict(FCols.PendingTypeId.ToString(), FDataTypes.Number.ToString(), System.Convert.ToInt32(PendingType.SalesInvoice));
             bodyData.AssignKeyValue(FCols.Qty.ToString(), System.Convert.ToDecimal(1));
             //do calculations
