@@ -68,5 +68,17 @@ namespace Tests.PelbeRio
             Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,11,0,2,{(int)StockLedgerTabIds.RegularSales},9,40)",
                 queries.StockLedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
         }
+
+        [Fact]
+        public void A_purchase_return_with_a_bill_value_posts_its_party_a_sales_order_pending_of_that_value()
+        {
+            FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "Header").colData.ColumnName, 3),
+                Master(new global::TellaDex.Helpers.FIAccount(2, "Header", true, 0).colData.ColumnName, 5), Amount(new global::TellaDex.Helpers.FIBillValue(3, "H2").colData.ColumnName, 80));
+            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
+
+            List<TransPendingsData> pendings = new PRDesign(null).Functionality(screen)[0]._screenLevelPendingsList;
+
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.SalesOrder},3,5,0,80,0)", HeaderPending(pendings[1], header, 15, 40));
+        }
     }
 }

@@ -57,5 +57,20 @@ namespace Tests.PelbeRio
 
             Assert.Contains($"Values(7,1,1,9,0,0,2,0,0,0,0,0,5,0,{(int)StockLedgerTabIds.Sales},4)", query);
         }
+
+        [Fact]
+        public void A_purchase_voucher_credits_its_party_the_assessable_value_against_the_purchase_account_and_the_CGST_against_the_CGST_account()
+        {
+            FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIAccount(1, "H0", true, 0).colData.ColumnName, 5),
+                Master(new FMCGContraAccount(2, "H0", true, "Purchase A/C", 0).colData.ColumnName, 31), Master(new FMCGCGSTInAccount(3, "H0").colData.ColumnName, 32),
+                Amount(new global::TellaDex.Helpers.FINPAV(4, "H0").colData.ColumnName, 100), Amount(new global::TellaDex.Helpers.FINPCGST(5, "H0").colData.ColumnName, 9));
+            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
+            var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG) };
+
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, fmData, new FMCGPVDesign(null, fmData).Functionality(screen));
+
+            Assert.Contains($"Values(7,0,5,31,31,0,100,{(int)LedgerTabIds.PartyCreditor},'PRY'),(7,0,31,5,5,100,0,{(int)LedgerTabIds.PartyCreditor},'REV')", ledgers);
+            Assert.Contains($"Values(7,0,5,32,31,0,9,{(int)LedgerTabIds.CgstCreditor},'PRY'),(7,0,32,5,5,9,0,{(int)LedgerTabIds.CgstCreditor},'REV')", ledgers);
+        }
     }
 }

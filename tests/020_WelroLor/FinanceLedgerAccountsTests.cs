@@ -49,5 +49,17 @@ namespace Tests.WelroLor
                 $"{insert}(7,0,9,21,21,0,100,{(int)LedgerTabIds.LedgerCGSTAccountLocal},'PRY'),(7,0,21,9,9,100,0,{(int)LedgerTabIds.LedgerCGSTAccountLocal},'REV')",
                 Ledgers(default(FinERPCreditNotesDesign).Functionality(screen), Row(Master(new FinAcc(0, h, 0, "Account").colData.ColumnName, 9)), Row(Master(contra, 21), Amount(av, 100m))));
         }
+
+        [Fact]
+        public void A_book_income_debits_the_party_each_rows_assessable_value_against_the_rows_account()
+        {
+            string h = FTabs.Header1.ToString(), b1 = FTabs.B1.ToString();
+            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
+            FTransDynamicData header = Row(Master(new FinAcc(0, h, 0, "Account").colData.ColumnName, 9));
+            FTransDynamicData row = Row(Master(new FinBContraAccount(1, b1).colData.ColumnName, 21), Amount(new FinAV(2, b1).colData.ColumnName, 100m));
+
+            Assert.Contains($"Values(7,0,9,21,21,100,0,{(int)LedgerTabIds.Body},'PRY'),(7,0,21,9,9,0,100,{(int)LedgerTabIds.Body},'REV')",
+                Ledgers(default(FinERPBookIncomesDesign).Functionality(screen), header, row));
+        }
     }
 }

@@ -431,60 +431,60 @@ namespace BrasaVio.Transactions
                     screenLevelFunctionality._screenLevelPendingsList.Add(pendings);
 
                     FI_TransDesigner.TransData.FTransLedgerData ledger = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                    // The party is credited with the net amount against the purchase contra
+                    // The party is credited with the assessable value against the purchase contra
                     // account. Each later tax, round-off and exact-input line is also a credit on
                     // the party, with a different contra account and tab id.
-                    ledger.Key = FCols.FINetAmount.ToString();
+                    ledger.Key = FCols.AV.ToString();
                     ledger.Date = FCols.FIDate.ToString();
                     ledger.BranchId = FCols.FIBranch.ToString();
                     ledger.AccountId = FCols.AccountId.ToString();
                     ledger.ContraAccountId = FCols.ContraAccountId.ToString();
-                    ledger.PryContraAccId = FCols.FIPryContraAccId.ToString();
-                    ledger.Credit = FCols.FINetAmount.ToString();
+                    ledger.PryContraAccId = FCols.ContraAccountId.ToString();
+                    ledger.Credit = FCols.AV.ToString();
                     ledger.TabId = LedgerTabIds.PartyCreditor.ToString();
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger);
 
                     FI_TransDesigner.TransData.FTransLedgerData ledger1 = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                    ledger1.Key = FCols.CgstAmount.ToString();
+                    ledger1.Key = FCols.Cgst.ToString();
                     ledger1.Date = FCols.FIDate.ToString();
                     ledger1.BranchId = FCols.FIBranch.ToString();
                     ledger1.AccountId = FCols.AccountId.ToString();
-                    ledger1.ContraAccountId = FCols.FIPryContraAccId.ToString();
-                    ledger1.PryContraAccId = FCols.FIPryContraAccId.ToString();
-                    ledger1.Credit = FCols.CgstAmount.ToString();
+                    ledger1.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
+                    ledger1.PryContraAccId = FCols.ContraAccountId.ToString();
+                    ledger1.Credit = FCols.Cgst.ToString();
                     ledger1.TabId = LedgerTabIds.CgstCreditor.ToString();
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger1);
 
                     FI_TransDesigner.TransData.FTransLedgerData ledger2 = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                    ledger2.Key = FCols.IgstAmount.ToString();
+                    ledger2.Key = FCols.Igst.ToString();
                     ledger2.Date = FCols.FIDate.ToString();
                     ledger2.BranchId = FCols.FIBranch.ToString();
                     ledger2.AccountId = FCols.AccountId.ToString();
                     ledger2.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
-                    ledger2.PryContraAccId = FCols.FIPryContraAccId.ToString();
-                    ledger2.Credit = FCols.IgstAmount.ToString();
+                    ledger2.PryContraAccId = FCols.ContraAccountId.ToString();
+                    ledger2.Credit = FCols.Igst.ToString();
                     ledger2.TabId = LedgerTabIds.IgstCreditor.ToString();
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger2);
 
                     FI_TransDesigner.TransData.FTransLedgerData ledger3 = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                    ledger3.Key = FCols.CessAmount.ToString();
+                    ledger3.Key = FCols.Cess.ToString();
                     ledger3.Date = FCols.FIDate.ToString();
                     ledger3.BranchId = FCols.FIBranch.ToString();
                     ledger3.AccountId = FCols.AccountId.ToString();
                     ledger3.ContraAccountId = FCols.CessInAccount.ToString();
-                    ledger3.PryContraAccId = FCols.FIPryContraAccId.ToString();
-                    ledger3.Credit = FCols.CessAmount.ToString();
+                    ledger3.PryContraAccId = FCols.ContraAccountId.ToString();
+                    ledger3.Credit = FCols.Cess.ToString();
                     ledger3.TabId = LedgerTabIds.CessCreditor.ToString();
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger3);
 
                     FI_TransDesigner.TransData.FTransLedgerData ledger4 = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                    ledger4.Key = FCols.RoundOffAmount.ToString();
+                    ledger4.Key = FCols.Roundoff.ToString();
                     ledger4.Date = FCols.FIDate.ToString();
                     ledger4.BranchId = FCols.FIBranch.ToString();
                     ledger4.AccountId = FCols.AccountId.ToString();
                     ledger4.ContraAccountId = FCols.RoundOffAcCaption.ToString();
-                    ledger4.PryContraAccId = FCols.FIPryContraAccId.ToString();
-                    ledger4.Credit = FCols.RoundOffAmount.ToString();
+                    ledger4.PryContraAccId = FCols.ContraAccountId.ToString();
+                    ledger4.Credit = FCols.Roundoff.ToString();
                     ledger4.TabId = LedgerTabIds.RoundOff.ToString();
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger4);
 
@@ -496,7 +496,7 @@ namespace BrasaVio.Transactions
                     ledger5.BranchId = FCols.FIBranch.ToString();
                     ledger5.AccountId = FCols.AccountId.ToString();
                     ledger5.ContraAccountId = FCols.ExactGstInputAccount.ToString();
-                    ledger5.PryContraAccId = FCols.FIPryContraAccId.ToString();
+                    ledger5.PryContraAccId = FCols.ContraAccountId.ToString();
                     ledger5.Credit = FCols.ExactSgstInput.ToString();
                     ledger5.TabId = LedgerTabIds.ExactSgstInput.ToString();
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger5);
@@ -507,7 +507,7 @@ namespace BrasaVio.Transactions
                     ledger6.BranchId = FCols.FIBranch.ToString();
                     ledger6.AccountId = FCols.AccountId.ToString();
                     ledger6.ContraAccountId = FCols.ExactGstInputAccount.ToString();
-                    ledger6.PryContraAccId = FCols.FIPryContraAccId.ToString();
+                    ledger6.PryContraAccId = FCols.ContraAccountId.ToString();
                     ledger6.Credit = FCols.ExactCgstInput.ToString();
                     ledger6.TabId = LedgerTabIds.ExactCgstInput.ToString();
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger6);

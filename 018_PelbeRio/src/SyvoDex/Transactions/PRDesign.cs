@@ -333,13 +333,13 @@ namespace SyvoDex.Transactions
                 FI_TransDesigner.TransData.TransPendingsData _pendingsData4 = new FI_TransDesigner.TransData.TransPendingsData(0);
                 _pendingsData4.PendingBranch = FCols.BranchId.ToString();
                 _pendingsData4.PendingBase = FCols.AccountId.ToString();
-                _pendingsData4.Key = FCols.NetAmount.ToString();
-                // These two pending rules split on NetAmount: Equal 0 versus NotEqual 0. Every
-                // document matches exactly one of them. A zero net amount uses SalesOrderCreation,
+                _pendingsData4.Key = FCols.BillValue.ToString();
+                // These two pending rules split on BillValue: Equal 0 versus NotEqual 0. Every
+                // document matches exactly one of them. A zero bill value uses SalesOrderCreation,
                 // and any other amount uses SalesOrder.
                 _pendingsData4.Condition = FConditions.Equal.ToString();
                 _pendingsData4.ConditionValue = "0";
-                _pendingsData4.PendingValue = FCols.NetAmount.ToString();
+                _pendingsData4.PendingValue = FCols.BillValue.ToString();
                 _pendingsData4.PendingType = Convert.ToInt32(PendingType.SalesOrderCreation);
                 // The same address is assigned again before each rule. All of these rules share
                 // one functionality object, so the last value assigned is the one used.
@@ -348,10 +348,10 @@ namespace SyvoDex.Transactions
                 FI_TransDesigner.TransData.TransPendingsData _pendingsData5 = new FI_TransDesigner.TransData.TransPendingsData(0);
                 _pendingsData5.PendingBranch = FCols.BranchId.ToString();
                 _pendingsData5.PendingBase = FCols.AccountId.ToString();
-                _pendingsData5.Key = FCols.NetAmount.ToString();
+                _pendingsData5.Key = FCols.BillValue.ToString();
                 _pendingsData5.Condition = FConditions.NotEqual.ToString();
                 _pendingsData5.ConditionValue = "0";
-                _pendingsData5.PendingValue = FCols.NetAmount.ToString();
+                _pendingsData5.PendingValue = FCols.BillValue.ToString();
                 _pendingsData5.PendingType = Convert.ToInt32(PendingType.SalesOrder);
                 _screenFunctionality.address = configData.HfdList[0].address;
                 _screenFunctionality._screenLevelPendingsList.Add(_pendingsData5);

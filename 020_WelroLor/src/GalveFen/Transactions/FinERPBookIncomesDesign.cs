@@ -264,11 +264,11 @@ namespace GalveFen.Transactions
                     address = Enums.FTabs.B1.ToString()
                 };
 
-                // Body ledgers: one for the bill value and one for each tax type, each with its
+                // Body ledgers: one for the assessable value and one for each tax type, each with its
                 // own TabId (Body, Body1..Body3), so entries from the same row stay apart.
                 var ledger00 = new FTransLedgerData(0)
                 {
-                    Key = Enums.FCols.BillValue.ToString(),
+                    Key = Enums.FCols.AvAmount.ToString(),
                     Date = Enums.FCols.Date.ToString(),
                     BranchId = Enums.FCols.Branch.ToString(),
                     AccountId = Enums.FCols.AccountId.ToString(),
@@ -276,7 +276,7 @@ namespace GalveFen.Transactions
                     ContraAccountIdTabName = Enums.FTabs.B1.ToString(),
                     PryContraAccId = FinColNames.ContraAccountId.ToString(),
                     PryContraAccIdTabName = Enums.FTabs.B1.ToString(),
-                    Debit = Enums.FCols.BillValue.ToString(),
+                    Debit = Enums.FCols.AvAmount.ToString(),
                     DebitTabName = Enums.FTabs.B1.ToString(),                    
                     Narration = Enums.FCols.Narration.ToString(),
                     NarrationTabName = Enums.FTabs.B1.ToString(),
