@@ -23,8 +23,6 @@ namespace Tests.PelbeRio
     /// </summary>
     public class ShowRoomLedgerAccountsTests
     {
-        private static (string, string, object) Master(string column, long id) => (column, "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_vehicle_sales_invoice_posts_its_bill_and_GST_against_the_sales_and_CGST_accounts_of_its_header()
         {

@@ -20,8 +20,6 @@ namespace Tests.WelroLor
     /// </summary>
     public class CYRARELLedgerAccountsTests
     {
-        private static (string, string, object) Master(string column, long id) => (column, "Combo", new CommonMstData { Id = id });
-
         [Fact]
         public void A_sales_invoice_debits_the_party_with_its_value_against_the_sales_account_and_its_CGST_against_the_CGST_account()
         {
@@ -83,6 +81,25 @@ namespace Tests.WelroLor
 
             string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
             Assert.Equal($"{insert}(7,0,9,21,21,0,100,{(int)LedgerTabIds.AVAmount},'PRY'),(7,0,21,9,9,100,0,{(int)LedgerTabIds.AVAmount},'REV')", ledgers.Trim());
+        }
+
+        [Fact]
+        public void A_card_and_UPI_settlement_credits_the_Card_UPI_account_its_settled_total_against_the_card_account_and_passes_the_account_check()
+        {
+            string h0 = FTabs.H0.ToString();
+            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
+            List<ScreenLevelFunctionalityData> rules = new CYRARELCardAndUPISettlementDesgin(new object()).Functionality(screen);
+            screen._headerData = Row(
+                Master(new RGFCSCardAndUPIAcc(0, h0).colData.ColumnName, 3),
+                Master(new RGFCSCardAccount(1, h0).colData.ColumnName, 4),
+                Amount(new RGFCSPendingBalance(2, h0).colData.ColumnName, 100m),
+                Amount(new RGFCSBalanceTotal(3, h0).colData.ColumnName, 100m));
+
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
+
+            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
+            Assert.StartsWith($"{insert}(7,0,3,4,4,0,100,{(int)LedgerTabIds.CashSettlement},'PRY'),(7,0,4,3,3,100,0,{(int)LedgerTabIds.CashSettlement},'REV')", ledgers.Trim());
+            Assert.True(new LandevelTransValidationHelper().FinancialAccountsValidation(screen, rules));
         }
     }
 }

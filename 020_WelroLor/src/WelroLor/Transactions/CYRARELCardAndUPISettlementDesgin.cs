@@ -117,15 +117,15 @@ namespace WelroLor.Transactions
                 _flData1.Key = CYRARELColNames.PendingBalance.ToString();
                 _flData1.Date = FCols.Date.ToString();
                 _flData1.BranchId = FCols.BranchId.ToString();
-                // Posts the settled balance total as a credit between the PDC account and the
-                // chosen card or UPI account.
+                // Posts the settled balance total as a credit to the chosen Card/UPI A/C
+                // (PDCAccount) against the Card A/C.
                 _flData1.AccountId = CYRARELColNames.PDCAccount.ToString();
-                _flData1.ContraAccountId = FCols.CardAndUPIAcc.ToString();
+                _flData1.ContraAccountId = CYRARELColNames.CardAccId.ToString();
                 _flData1.Credit = CYRARELColNames.CSBalanceTotal.ToString();
                 _flData1.TabId = LedgerTabIds.CashSettlement.ToString();
 
                 FTransLedgerData _flData2 = new FTransLedgerData();
-                _flData2.Key = CYRARELColNames.CSBalanceTotal.ToString();
+                _flData2.Key = CYRARELColNames.Charges.ToString();
                 _flData2.Date = FCols.Date.ToString();
                 _flData2.BranchId = FCols.BranchId.ToString();
                 // Posts the charges amount between the card account and the charges account, so
