@@ -44,5 +44,18 @@ namespace Tests.PelbeRio
             Assert.Equal((3m, 3m, 11L, 40m, 9L), (accRow.GetDecimalTValue(accSl.Key), queries.GetInputQty(accSl, acc._headerData, accRow), queries.GetBarcodeId(accSl, acc._headerData, accRow),
                 queries.GetRate(accSl, acc._headerData, accRow), queries.GetBinId(accSl, acc._headerData, accRow)));
         }
+
+        [Fact]
+        public void Stock_audit_and_excess_rows_post_the_barcodes_their_rows_hold()
+        {
+            var queries = new LandevelQueryHelper();
+            var barcodes = new List<CommonMstData> { new CommonMstData { Id = 7 } };
+            var screen = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>()) } };
+            FTransStockLedgerData audit = new ERPStockAuditDesignUC(new object()).Functionality(screen).SelectMany(x => x._screenLevelStockLedgerList).Single();
+            FTransStockLedgerData excess = new ERPSAEDesignUC(new object()).Functionality(screen).SelectMany(x => x._screenLevelStockLedgerList).Single();
+
+            Assert.Same(barcodes, queries.GetBarcodeList(audit, screen._headerData, Row((FCols.BarcodeDataSource.ToString(), FDataTypes.CommonDataList.ToString(), barcodes))));
+            Assert.Same(barcodes, queries.GetBarcodeList(excess, screen._headerData, Row((FCols.Barcode.ToString(), FDataTypes.CommonDataList.ToString(), barcodes))));
+        }
     }
 }

@@ -173,6 +173,7 @@ namespace BelveRel.ERPTransactions
                 FTransStockLedgerData stock = new FTransStockLedgerData();
                 stock.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
                 stock.BarcodeList = FCols.Barcode.ToString();
+                stock.BarcodeListTabName = FTabs.B1.ToString();
                 // Posting is keyed on the difference quantity; a positive difference posts through
                 // DiffAdd as stock in and a shortfall through DiffLess as stock out, e.g. system
                 // 10 and physical 7 gives 3 out.

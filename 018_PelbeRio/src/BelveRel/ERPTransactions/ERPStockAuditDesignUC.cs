@@ -182,6 +182,7 @@ namespace BelveRel.ERPTransactions
                 prodstockLedgerInvoData.TransBarcodeType = TransFunctions1.GetERPTransBarcodeTypes(this._fmData);
 
                 prodstockLedgerInvoData.BarcodeList = FCols.BarcodeDataSource.ToString();
+                prodstockLedgerInvoData.BarcodeListTabName = FTabs.B1.ToString();
                 // DiffQty is the key quantity. DiffAdd posts as stock in and DiffLess as stock
                 // out, so a surplus of 3 posts 3 in and a shortage of 2 posts 2 out, all against
                 // the row's product and rack.
