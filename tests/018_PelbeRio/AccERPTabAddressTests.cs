@@ -40,7 +40,7 @@ namespace Tests.PelbeRio
             var fmData = new LandevelMenuItemData { MenuItemId = SyvoDex.Transactions.ReportDesigns.MenuItemIds.SalesReturnAgainstSI, Module = "FI Accounting" };
             var queries = new LandevelQueryHelper();
 
-            Assert.Equal($"Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values(15,0,5,31,31,0,100,{(int)LedgerTabIds.ContraAccount},'PRY'),(15,0,31,5,5,100,0,{(int)LedgerTabIds.ContraAccount},'REV')",
+            Assert.Equal($"{LedgerInsert}(15,0,5,31,31,0,100,{(int)LedgerTabIds.ContraAccount},'PRY'),(15,0,31,5,5,100,0,{(int)LedgerTabIds.ContraAccount},'REV')",
                 queries.LedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
             Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,11,2,0,{(int)StockLedgerTabIds.StockAccount},9,50)",
                 queries.StockLedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
@@ -63,7 +63,7 @@ namespace Tests.PelbeRio
             var fmData = new LandevelMenuItemData { Module = "FI Accounting" };
             var queries = new LandevelQueryHelper();
 
-            Assert.Equal($"Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values(15,0,5,31,31,80,0,{(int)LedgerTabIds.PartySundryDebtors},'PRY'),(15,0,31,5,5,0,80,{(int)LedgerTabIds.PartySundryDebtors},'REV')",
+            Assert.Equal($"{LedgerInsert}(15,0,5,31,31,80,0,{(int)LedgerTabIds.PartySundryDebtors},'PRY'),(15,0,31,5,5,0,80,{(int)LedgerTabIds.PartySundryDebtors},'REV')",
                 queries.LedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
             Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,11,0,2,{(int)StockLedgerTabIds.RegularSales},9,40)",
                 queries.StockLedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());

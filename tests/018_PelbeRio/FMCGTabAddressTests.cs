@@ -39,10 +39,9 @@ namespace Tests.PelbeRio
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, fmData, rules);
             TransPendingsData pending = rules[0]._screenLevelPendingsList[1];
 
-            const string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) ";
-            Assert.Contains(insert + $"Values(7,0,5,31,31,109,0,{(int)LedgerTabIds.Sales},'PRY'),(7,0,31,5,5,0,109,{(int)LedgerTabIds.Sales},'REV')", ledgers);
-            Assert.Contains(insert + $"Values(7,0,5,31,31,100,0,{(int)LedgerTabIds.NPAV},'PRY'),(7,0,31,5,5,0,100,{(int)LedgerTabIds.NPAV},'REV')", ledgers);
-            Assert.Contains(insert + $"Values(7,0,5,32,31,9,0,{(int)LedgerTabIds.NPCGST},'PRY'),(7,0,32,5,5,0,9,{(int)LedgerTabIds.NPCGST},'REV')", ledgers);
+            Assert.Contains($"{LedgerInsert}(7,0,5,31,31,109,0,{(int)LedgerTabIds.Sales},'PRY'),(7,0,31,5,5,0,109,{(int)LedgerTabIds.Sales},'REV')", ledgers);
+            Assert.Contains($"{LedgerInsert}(7,0,5,31,31,100,0,{(int)LedgerTabIds.NPAV},'PRY'),(7,0,31,5,5,0,100,{(int)LedgerTabIds.NPAV},'REV')", ledgers);
+            Assert.Contains($"{LedgerInsert}(7,0,5,32,31,9,0,{(int)LedgerTabIds.NPCGST},'PRY'),(7,0,32,5,5,0,9,{(int)LedgerTabIds.NPCGST},'REV')", ledgers);
             Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,109,0)", HeaderPending(pending, header, 7, 40));
         }
 

@@ -30,8 +30,8 @@ namespace Tests.PelbeRio
             List<ScreenLevelFunctionalityData> rules = new Soc_CashReceiptsDesignUC(null, menu).Functionality(screen);
             string query = new LandevelQueryHelper().LedgerQueryPreparation(15, screen, header, menu, rules);
 
-            Assert.Equal("Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) " +
-                "Values(15,0,12,71,71,500,0,159,'PRY'),(15,0,71,12,12,0,500,159,'REV')", query.Trim());
+            Assert.Equal(LedgerInsert +
+                "(15,0,12,71,71,500,0,159,'PRY'),(15,0,71,12,12,0,500,159,'REV')", query.Trim());
         }
     }
 }

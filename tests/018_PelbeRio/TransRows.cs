@@ -14,6 +14,11 @@ namespace Tests.PelbeRio
     /// </summary>
     internal static class TransRows
     {
+        /// <summary>
+        /// The head of the ledger builder's insert, which its value rows follow.
+        /// </summary>
+        internal const string LedgerInsert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
+
         internal static FTransDynamicData Row(params (string column, string dataType, object value)[] columns)
         {
             var row = new FTransDynamicData(new Dictionary<string, FTransValuesData>());

@@ -35,10 +35,9 @@ namespace Tests.WelroLor
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
 
-            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
             Assert.Equal(
-                $"{insert}(7,0,9,21,21,100,0,{(int)LedgerTabIds.SalesAccount},'PRY'),(7,0,21,9,9,0,100,{(int)LedgerTabIds.SalesAccount},'REV')\n" +
-                $"{insert}(7,0,9,31,21,9,0,{(int)LedgerTabIds.CGST},'PRY'),(7,0,31,9,9,0,9,{(int)LedgerTabIds.CGST},'REV')",
+                $"{LedgerInsert}(7,0,9,21,21,100,0,{(int)LedgerTabIds.SalesAccount},'PRY'),(7,0,21,9,9,0,100,{(int)LedgerTabIds.SalesAccount},'REV')\n" +
+                $"{LedgerInsert}(7,0,9,31,21,9,0,{(int)LedgerTabIds.CGST},'PRY'),(7,0,31,9,9,0,9,{(int)LedgerTabIds.CGST},'REV')",
                 ledgers.Trim().Replace("\r\n", "\n").Replace("\n\n", "\n"));
         }
 
@@ -57,8 +56,7 @@ namespace Tests.WelroLor
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
 
-            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
-            Assert.Equal($"{insert}(7,0,9,4,4,0,100,{(int)LedgerTabIds.FinancierPayments},'PRY'),(7,0,4,9,9,100,0,{(int)LedgerTabIds.FinancierPayments},'REV')", ledgers.Trim());
+            Assert.Equal($"{LedgerInsert}(7,0,9,4,4,0,100,{(int)LedgerTabIds.FinancierPayments},'PRY'),(7,0,4,9,9,100,0,{(int)LedgerTabIds.FinancierPayments},'REV')", ledgers.Trim());
 
             screen._headerData.AssignKeyValue(isFinance, false);
             Assert.Empty(new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules).Trim());
@@ -79,8 +77,7 @@ namespace Tests.WelroLor
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
 
-            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
-            Assert.Equal($"{insert}(7,0,9,21,21,0,100,{(int)LedgerTabIds.AVAmount},'PRY'),(7,0,21,9,9,100,0,{(int)LedgerTabIds.AVAmount},'REV')", ledgers.Trim());
+            Assert.Equal($"{LedgerInsert}(7,0,9,21,21,0,100,{(int)LedgerTabIds.AVAmount},'PRY'),(7,0,21,9,9,100,0,{(int)LedgerTabIds.AVAmount},'REV')", ledgers.Trim());
         }
 
         [Fact]
@@ -97,8 +94,7 @@ namespace Tests.WelroLor
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
 
-            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
-            Assert.StartsWith($"{insert}(7,0,3,4,4,0,100,{(int)LedgerTabIds.CashSettlement},'PRY'),(7,0,4,3,3,100,0,{(int)LedgerTabIds.CashSettlement},'REV')", ledgers.Trim());
+            Assert.StartsWith($"{LedgerInsert}(7,0,3,4,4,0,100,{(int)LedgerTabIds.CashSettlement},'PRY'),(7,0,4,3,3,100,0,{(int)LedgerTabIds.CashSettlement},'REV')", ledgers.Trim());
             Assert.True(new LandevelTransValidationHelper().FinancialAccountsValidation(screen, rules));
         }
     }

@@ -30,7 +30,6 @@ namespace Tests.WelroLor
             string h = FTabs.Header.ToString(), b1 = FTabs.B1.ToString();
             var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
             string contra = new FinBContraAccount(1, b1).colData.ColumnName, av = new FinAV(2, b1).colData.ColumnName;
-            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
 
             // The bank payment: the row's account (21) is credited its charges 10 against the
             // charges account (31), and the bank (5) credited the row's assessable value 100.
@@ -39,14 +38,14 @@ namespace Tests.WelroLor
                 Master(new FinBChargesAccount(3, b1, true).colData.ColumnName, 31),
                 Amount(new FinCharges(4, b1, true).colData.ColumnName, 10m));
             Assert.Equal(
-                $"{insert}(7,0,21,31,31,0,10,{(int)LedgerTabIds.BChargesAccount},'PRY'),(7,0,31,21,21,10,0,{(int)LedgerTabIds.BChargesAccount},'REV')\n" +
-                $"{insert}(7,0,5,21,21,0,100,{(int)LedgerTabIds.BContraAccount},'PRY'),(7,0,21,5,5,100,0,{(int)LedgerTabIds.BContraAccount},'REV')",
+                $"{LedgerInsert}(7,0,21,31,31,0,10,{(int)LedgerTabIds.BChargesAccount},'PRY'),(7,0,31,21,21,10,0,{(int)LedgerTabIds.BChargesAccount},'REV')\n" +
+                $"{LedgerInsert}(7,0,5,21,21,0,100,{(int)LedgerTabIds.BContraAccount},'PRY'),(7,0,21,5,5,100,0,{(int)LedgerTabIds.BContraAccount},'REV')",
                 Ledgers(default(FinERPBankPaymentsDesign).Functionality(screen), Row(Master(new FinAcc(0, h, 0, "Bank A/C").colData.ColumnName, 5)), payment));
 
             // The credit note: the party (9) is credited the row's assessable value 100 against the
             // row's account (21).
             Assert.Equal(
-                $"{insert}(7,0,9,21,21,0,100,{(int)LedgerTabIds.LedgerCGSTAccountLocal},'PRY'),(7,0,21,9,9,100,0,{(int)LedgerTabIds.LedgerCGSTAccountLocal},'REV')",
+                $"{LedgerInsert}(7,0,9,21,21,0,100,{(int)LedgerTabIds.LedgerCGSTAccountLocal},'PRY'),(7,0,21,9,9,100,0,{(int)LedgerTabIds.LedgerCGSTAccountLocal},'REV')",
                 Ledgers(default(FinERPCreditNotesDesign).Functionality(screen), Row(Master(new FinAcc(0, h, 0, "Account").colData.ColumnName, 9)), Row(Master(contra, 21), Amount(av, 100m))));
         }
 

@@ -30,7 +30,7 @@ namespace Tests.WelroLor
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, Row(Master(FinColNames.AccountId, 9)), new LandevelMenuItemData(), rules);
 
             // The party (header, 9) is credited 500 against the row's account (21), and the row's account debited.
-            Assert.Equal($"Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values(7,0,9,21,21,0,500,{(int)LedgerTabIds.Cr},'PRY'),(7,0,21,9,9,500,0,{(int)LedgerTabIds.Cr},'REV')", ledgers.Trim());
+            Assert.Equal($"{LedgerInsert}(7,0,9,21,21,0,500,{(int)LedgerTabIds.Cr},'PRY'),(7,0,21,9,9,500,0,{(int)LedgerTabIds.Cr},'REV')", ledgers.Trim());
             Assert.Same(grid, new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), screen).dgBody);
         }
     }

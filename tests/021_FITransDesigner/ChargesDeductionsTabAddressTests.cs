@@ -45,10 +45,9 @@ namespace Tests.FITransDesigner
 
             // The charge credited to its account against the party, and each tax (9% of it, as the
             // window's calculation gives it) debited to the account against its tax ledger.
-            string insert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
-            Assert.Contains(insert + "(15,0,31,62,62,9,0,99,'PRY'),(15,0,62,31,31,0,9,99,'REV')", query);
-            Assert.Contains(insert + "(15,0,31,61,61,9,0,", query);
-            Assert.Contains(insert + "(15,0,31,40,40,0,100,", query);
+            Assert.Contains(LedgerInsert + "(15,0,31,62,62,9,0,99,'PRY'),(15,0,62,31,31,0,9,99,'REV')", query);
+            Assert.Contains(LedgerInsert + "(15,0,31,61,61,9,0,", query);
+            Assert.Contains(LedgerInsert + "(15,0,31,40,40,0,100,", query);
             // The window's body row, its contra account (a master) written as the party's Id.
             Assert.Contains("Insert into dbo.FAccountMst(TransId,RNo,AccountId,LedgerId) Values(15,1,31,40)", query);
         }

@@ -35,7 +35,7 @@ namespace Tests.FITransDesigner
             string query = new LandevelQueryHelper().ButtonsQueryPreparation(screen, 15, screen._headerData, new LandevelMenuItemData(), false);
 
             // The row's amount credited to its pay account against its instrument type, as the sales rule says.
-            Assert.Contains("Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values(15,0,31,52,52,0,250,191,'PRY'),(15,0,52,31,31,250,0,191,'REV')", query);
+            Assert.Contains(LedgerInsert + "(15,0,31,52,52,0,250,191,'PRY'),(15,0,52,31,31,250,0,191,'REV')", query);
         }
     }
 }
