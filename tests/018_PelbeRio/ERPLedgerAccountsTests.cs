@@ -55,7 +55,7 @@ namespace Tests.PelbeRio
             string salesReturn = queries.LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), new ERPSRDesign(null).Functionality(screen));
             string posReturn = queries.LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), new ERPPOSReturnsAgainstPOSDesign(null).Functionality(screen));
 
-            Assert.All(new[] { (salesReturn, LedgerTabIds.Tab15, LedgerTabIds.Tab16, LedgerTabIds.Tab17, LedgerTabIds.Tab5), (posReturn, LedgerTabIds.CGST, LedgerTabIds.SGST, LedgerTabIds.IGST, LedgerTabIds.BillBasic) }, x =>
+            Assert.All(new[] { (salesReturn, LedgerTabIds.CGST, LedgerTabIds.SGST, LedgerTabIds.IGST, LedgerTabIds.RoundoffAmt), (posReturn, LedgerTabIds.CGST, LedgerTabIds.SGST, LedgerTabIds.IGST, LedgerTabIds.BillBasic) }, x =>
             {
                 Assert.Contains($"Values(15,0,5,21,50,0,6,{(int)x.Item2},'PRY')", x.Item1);
                 Assert.Contains($"Values(15,0,5,22,50,0,7,{(int)x.Item3},'PRY')", x.Item1);

@@ -76,8 +76,8 @@ namespace Tests.PelbeRio
 
             string ledgers = Ledgers(header, new AutoSR_VSRDesignUC(new object(), new LandevelMenuItemData()).Functionality);
 
-            Assert.Contains($"Values(15,0,5,9,7,0,1,{(int)LedgerTabIds.Tab_5},'PRY')", ledgers);
-            Assert.Contains($"Values(15,0,5,8,7,0,6,{(int)LedgerTabIds.Tab_15},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,9,7,0,1,{(int)LedgerTabIds.RoundoffAmt},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,8,7,0,6,{(int)LedgerTabIds.CGST},'PRY')", ledgers);
         }
 
         [Fact]

@@ -40,7 +40,7 @@ namespace Tests.WelroLor
         public void Only_interest_above_zero_becomes_a_receivable_of_the_party()
         {
             TransPendingsData pending = Assert.Single(Assert.Single(Rules(FTabs.Body))._screenLevelPendingsList);
-            Assert.Equal(Convert.ToInt32(PendingType.Receivable), pending.PendingType);
+            Assert.Equal(Convert.ToInt32(PendingType.AccountReceivables), pending.PendingType);
             Assert.Equal(FConditions.Greater.ToString(), pending.Condition);
             Assert.Equal("0", pending.ConditionValue);
             Assert.Equal(FinColNames.AccountId.ToString(), pending.PendingBase);
