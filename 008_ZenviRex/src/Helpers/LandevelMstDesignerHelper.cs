@@ -131,8 +131,8 @@ namespace ZenviRex.Helpers
         }
 
         /// <summary>
-        /// Set by a screen that creates its masters elsewhere: the create-master button of its
-        /// window is then hidden.
+        /// Set by a screen that creates its masters elsewhere: the FIMasterWindow that hosts it
+        /// then collapses its New button (btnMaster).
         /// </summary>
         public bool IsCreateMasterButtonHidden { get; private set; }
 

@@ -181,6 +181,10 @@ namespace ZenviRex.Panels
                     btnGroup.Visibility = Visibility.Collapsed;
                     btnMaster.Visibility = Visibility.Collapsed;
                 }              
+                if ((_iMaster as ZenviRex.OtherViews.ModifyMastersUC)?._fdh.IsCreateMasterButtonHidden == true)
+                {
+                    btnMaster.Visibility = Visibility.Collapsed;
+                }
             }
         }
 
