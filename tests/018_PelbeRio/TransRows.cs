@@ -17,7 +17,7 @@ namespace Tests.PelbeRio
         /// <summary>
         /// The head of the ledger builder's insert, which its value rows follow.
         /// </summary>
-        internal const string LedgerInsert = "Insert into dbo.FTransLedgerData(FI_TransRef_Id,FI_TR_RowNo,FI_CM_AccountId,FI_CM_ContraAccountId,PryContraAccId,FI_TR_Debit,FI_TR_Credit,FI_TR_TabFlag,LIdentity) Values";
+        internal const string LedgerInsert = "Insert into dbo.FLedger(TransId,RNo,AccountId,ContraAccountId,PryContraAccId,Debit,Credit,TabId,LIdentity) Values";
 
         internal static FTransDynamicData Row(params (string column, string dataType, object value)[] columns)
         {

@@ -34,7 +34,7 @@ namespace Tests.WelroLor
                 Flag(isFinance, true));
             FTransDynamicData row = Row(Master(FCols.ProductId, 12), Amount(new FENLATROQty(0, b1).colData.ColumnName, 5m));
 
-            string insert = "Insert into dbo.FTransPendingsData(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values";
+            string insert = "Insert into dbo.Pending(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values";
             Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.SOPending},3,9,12,5,0)", Pending(orderRule, row, header, 7, 41));
 
             var invoice = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };

@@ -237,7 +237,7 @@ Order by b.Date, b.TransId";
             return sb.ToString();
         }
 
-        internal static readonly string SetOffInsertQuery = "Insert into dbo." + FTables.FTransPendingsSetoffData.ToString() + " (TransId, RNo, MenuItemId, PendingId, PendingSetoffValue, TabId)" +
+        internal static readonly string SetOffInsertQuery = "Insert into dbo." + FTables.PendingSetoff.ToString() + " (TransId, RNo, MenuItemId, PendingId, PendingSetoffValue, TabId)" +
             " select T.C.value('@TransId', 'bigint'), T.C.value('@RNo', 'int'), T.C.value('@MenuItemId', 'int'), T.C.value('@PendingId', 'bigint')," +
             " T.C.value('@PendingSetoffValue', 'decimal(18,6)'), T.C.value('@TabId', 'int') from @batchValues.nodes('/V/R[@N={0}]') T(C)";
 

@@ -119,7 +119,7 @@ namespace FI_TransDesigner.Helpers
         #region PendingQueryPreparation
 
         /// <summary>
-        /// Builds one FTransPendingsData insert for a single row. Each id is read from the header
+        /// Builds one Pending insert for a single row. Each id is read from the header
         /// or the row, depending on the configured address, and an unconfigured field becomes 0.
         /// </summary>
         private string PreparePendingQuery(long transId, long pendingId, TransPendingsData pData, int rno, decimal pVal, FTransDynamicData rowData, FTransDynamicData headerData, int menuItemId)
@@ -151,12 +151,12 @@ namespace FI_TransDesigner.Helpers
             Dic.Add("PendingItemId", pItemId);
             // The stored pending value is always non-negative because Math.Abs drops the sign. For
             // example, a row value of -250.75 is written as 250.75, so a reader of
-            // FTransPendingsData cannot recover the direction from this column.
+            // Pending cannot recover the direction from this column.
             Dic.Add("PendingValue", Math.Abs(pVal));
             Dic.Add("PendingToBranchId", ptoId);
-            // The column names in the dictionary must match the FTransPendingsData table, because
+            // The column names in the dictionary must match the Pending table, because
             // the insert is built from these keys.
-            return _pqh.PrepareInsertQuery(FTables.FTransPendingsData.ToString(), Dic);
+            return _pqh.PrepareInsertQuery(FTables.Pending.ToString(), Dic);
         }
 
         /// <summary>
@@ -398,7 +398,7 @@ namespace FI_TransDesigner.Helpers
                                         Dic.Add("PendingId", pId);
                                         Dic.Add("PendingSetoffValue", configData._headerData.GetDecimalTValue(ps.PendingSetoffValue));
                                         Dic.Add("TabId", tabId);
-                                        FSPB.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransPendingsSetoffData.ToString(), Dic));
+                                        FSPB.AppendLine(_pqh.PrepareInsertQuery(FTables.PendingSetoff.ToString(), Dic));
                                     }
                                 }
                             }
@@ -482,7 +482,7 @@ namespace FI_TransDesigner.Helpers
                                                     Dic.Add("PendingId", pId);
                                                     Dic.Add("PendingSetoffValue", bs.GetDecimalTValue(ps.PendingSetoffValue));
                                                     Dic.Add("TabId", tabId);
-                                                    FSPB.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransPendingsSetoffData.ToString(), Dic));
+                                                    FSPB.AppendLine(_pqh.PrepareInsertQuery(FTables.PendingSetoff.ToString(), Dic));
                                                 }
                                             }
                                         }
@@ -550,7 +550,7 @@ namespace FI_TransDesigner.Helpers
                                         Dic.Add("PendingId", pId);
                                         Dic.Add("PendingSetoffValue", configData._headerData.GetDecimalTValue(ps.PendingSetoffValue));
                                         Dic.Add("TabId", tabId);
-                                        FSPB.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransPendingsSetoffData.ToString(), Dic));
+                                        FSPB.AppendLine(_pqh.PrepareInsertQuery(FTables.PendingSetoff.ToString(), Dic));
                                     }
                                 }
                             }
@@ -624,7 +624,7 @@ namespace FI_TransDesigner.Helpers
                                                     Dic.Add("PendingId", pId);
                                                     Dic.Add("PendingSetoffValue", bs.GetDecimalTValue(ps.PendingSetoffValue));
                                                     Dic.Add("TabId", tabId);
-                                                    FSPB.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransPendingsSetoffData.ToString(), Dic));
+                                                    FSPB.AppendLine(_pqh.PrepareInsertQuery(FTables.PendingSetoff.ToString(), Dic));
                                                 }
                                             }
                                         }
@@ -658,25 +658,25 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// Header ledger lines are written before body ledger lines, and both go to
-        /// FTransLedgerData.
+        /// FLedger.
         /// </summary>
         public string LedgerQueryPreparation(long transId, FTransFeaturesData configData, FTransDynamicData headerData, FI_SessionLib.Constants.LandevelMenuItemData fmData, List<ScreenLevelFunctionalityData> screenFunctionalityList)
         {
             StringBuilder FLEd = new StringBuilder();
-            FLEd.AppendLine(FHeaderLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FTransLedgerData.ToString()));
-            FLEd.AppendLine(FBodyLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FTransLedgerData.ToString()));
+            FLEd.AppendLine(FHeaderLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FLedger.ToString()));
+            FLEd.AppendLine(FBodyLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FLedger.ToString()));
             return FLEd.ToString();
         }
 
         /// <summary>
         /// This follows the same order as LedgerQueryPreparation, but the lines are written to
-        /// FAuthLedgerData.
+        /// FI_Trans_AuthLedger.
         /// </summary>
         public string AuthLedgerQueryPreparation(long transId, FTransFeaturesData configData, FTransDynamicData headerData, FI_SessionLib.Constants.LandevelMenuItemData fmData, List<ScreenLevelFunctionalityData> screenFunctionalityList)
         {
             StringBuilder FLEd = new StringBuilder();
-            FLEd.AppendLine(FHeaderLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FAuthLedgerData.ToString()));
-            FLEd.AppendLine(FBodyLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FAuthLedgerData.ToString()));
+            FLEd.AppendLine(FHeaderLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FI_Trans_AuthLedger.ToString()));
+            FLEd.AppendLine(FBodyLedgerQueryPreparation(transId, configData, headerData, fmData, screenFunctionalityList, FTables.FI_Trans_AuthLedger.ToString()));
             return FLEd.ToString();
         }
 

@@ -434,14 +434,14 @@ namespace FI_TransDesigner.Helpers
         }
 
         /// <summary>
-        /// Save The data in FI_Trans_GST_Header Table
+        /// Save The data in FI_Trans_GSTHeader Table
         /// </summary>
         public string PrepareGSTHeaderTableQueryForSaveAndUpdate(FTransFeaturesData configData, long transId, string vs, int vn)
         {
             StringBuilder GSTHeaderTableQry = new StringBuilder();
             // The header is rewritten on each save by deleting this voucher's row and inserting it
             // again, so the delete must run first.
-            GSTHeaderTableQry.AppendLine("Delete From dbo." + FTables.FI_Trans_GST_Header.ToString() + " where TransId  = " + transId.ToString());
+            GSTHeaderTableQry.AppendLine("Delete From dbo." + FTables.FI_Trans_GSTHeader.ToString() + " where TransId  = " + transId.ToString());
 
             //Default value has to be passing to the all columns
             //Getting Tax
@@ -486,20 +486,20 @@ namespace FI_TransDesigner.Helpers
                 { "TaxClassId",Tax},
                 { "RCM",RCM}
             };
-            GSTHeaderTableQry.AppendLine(_pqh.PrepareInsertQuery(FTables.FI_Trans_GST_Header.ToString(), headerData));
+            GSTHeaderTableQry.AppendLine(_pqh.PrepareInsertQuery(FTables.FI_Trans_GSTHeader.ToString(), headerData));
 
             return GSTHeaderTableQry.ToString();
         }
 
         /// <summary>
-        /// Save the data in FI_Trans_GST_Product
+        /// Save the data in FI_Trans_GSTProducts
         /// </summary>
         public string PrepareGSTProductsTableQueryForSaveAndUpdate(FTransFeaturesData configData, long transId)
         {
             StringBuilder GSTProductTableQry = new StringBuilder();
             // Only rows with IsCDTab = 0 are cleared, so rows where that flag is set stay
             // untouched on resave.
-            GSTProductTableQry.AppendLine("Delete From dbo." + FTables.FI_Trans_GST_Product.ToString() + " where TransId  = " + transId.ToString() + " and IsCDTab = 0");
+            GSTProductTableQry.AppendLine("Delete From dbo." + FTables.FI_Trans_GSTProducts.ToString() + " where TransId  = " + transId.ToString() + " and IsCDTab = 0");
 
             foreach (BFD bfdData in configData.BfdList)
             {
@@ -526,7 +526,7 @@ namespace FI_TransDesigner.Helpers
                     // least one product row, and once for each such grid.
                     if (dts.Count() > 0)
                     {
-                        GSTProductTableQry.AppendLine(_pqh.PrepareInsertQueryForCollection(FTables.FI_Trans_GST_Product.ToString(), dts));
+                        GSTProductTableQry.AppendLine(_pqh.PrepareInsertQueryForCollection(FTables.FI_Trans_GSTProducts.ToString(), dts));
                         GSTProductTableQry.AppendLine(PrepareInsertQueryForChargesTab(configData, transId));
                     }
                 }

@@ -126,27 +126,27 @@ namespace FI_TransDesigner.Helpers
 
             // row 1
             Dictionary<string, object> prdiction1 = new Dictionary<string, object>();
-            prdiction1.Add(LedgerTableColumns.FI_TransRef_Id.ToString(), _transId);
-            prdiction1.Add(LedgerTableColumns.FI_TR_RowNo.ToString(), rno);
-            prdiction1.Add(LedgerTableColumns.FI_CM_AccountId.ToString(), accId);
-            prdiction1.Add(LedgerTableColumns.FI_CM_ContraAccountId.ToString(), contraId);
+            prdiction1.Add(LedgerTableColumns.TransId.ToString(), _transId);
+            prdiction1.Add(LedgerTableColumns.RNo.ToString(), rno);
+            prdiction1.Add(LedgerTableColumns.AccountId.ToString(), accId);
+            prdiction1.Add(LedgerTableColumns.ContraAccountId.ToString(), contraId);
             prdiction1.Add("PryContraAccId", pryContraAccId);
-            prdiction1.Add(LedgerTableColumns.FI_TR_Debit.ToString(), debit);
-            prdiction1.Add(LedgerTableColumns.FI_TR_Credit.ToString(), credit);
-            prdiction1.Add(LedgerTableColumns.FI_TR_TabFlag.ToString(), tabId);
+            prdiction1.Add(LedgerTableColumns.Debit.ToString(), debit);
+            prdiction1.Add(LedgerTableColumns.Credit.ToString(), credit);
+            prdiction1.Add(LedgerTableColumns.TabId.ToString(), tabId);
             // The two rows of a pair are told apart only by the "PRY" and "REV" identity values.
             prdiction1.Add("LIdentity", _pqh.GetStringValueForPostingNew("PRY"));
 
             // row 2
             Dictionary<string, object> prdiction2 = new Dictionary<string, object>();
-            prdiction2.Add(LedgerTableColumns.FI_TransRef_Id.ToString(), _transId);
-            prdiction2.Add(LedgerTableColumns.FI_TR_RowNo.ToString(), rno);
-            prdiction2.Add(LedgerTableColumns.FI_CM_AccountId.ToString(), contraId);
-            prdiction2.Add(LedgerTableColumns.FI_CM_ContraAccountId.ToString(), accId);
+            prdiction2.Add(LedgerTableColumns.TransId.ToString(), _transId);
+            prdiction2.Add(LedgerTableColumns.RNo.ToString(), rno);
+            prdiction2.Add(LedgerTableColumns.AccountId.ToString(), contraId);
+            prdiction2.Add(LedgerTableColumns.ContraAccountId.ToString(), accId);
             prdiction2.Add("PryContraAccId", accId);
-            prdiction2.Add(LedgerTableColumns.FI_TR_Debit.ToString(), credit);
-            prdiction2.Add(LedgerTableColumns.FI_TR_Credit.ToString(), debit);
-            prdiction2.Add(LedgerTableColumns.FI_TR_TabFlag.ToString(), tabId);
+            prdiction2.Add(LedgerTableColumns.Debit.ToString(), credit);
+            prdiction2.Add(LedgerTableColumns.Credit.ToString(), debit);
+            prdiction2.Add(LedgerTableColumns.TabId.ToString(), tabId);
             prdiction2.Add("LIdentity", _pqh.GetStringValueForPostingNew("REV"));
 
             // Both rows go into one insert statement, first row first.
@@ -178,26 +178,26 @@ namespace FI_TransDesigner.Helpers
 
             // row 1
             Dictionary<string, object> prdiction1 = new Dictionary<string, object>();
-            prdiction1.Add(LedgerTableColumns.FI_TransRef_Id.ToString(), _transId);
-            prdiction1.Add(LedgerTableColumns.FI_TR_RowNo.ToString(), rno);
-            prdiction1.Add(LedgerTableColumns.FI_CM_AccountId.ToString(), accId);
-            prdiction1.Add(LedgerTableColumns.FI_CM_ContraAccountId.ToString(), contraId);
+            prdiction1.Add(LedgerTableColumns.TransId.ToString(), _transId);
+            prdiction1.Add(LedgerTableColumns.RNo.ToString(), rno);
+            prdiction1.Add(LedgerTableColumns.AccountId.ToString(), accId);
+            prdiction1.Add(LedgerTableColumns.ContraAccountId.ToString(), contraId);
             prdiction1.Add("PryContraAccId", pryContraAccId);
-            prdiction1.Add(LedgerTableColumns.FI_TR_Debit.ToString(), debit);
-            prdiction1.Add(LedgerTableColumns.FI_TR_Credit.ToString(), credit);
-            prdiction1.Add(LedgerTableColumns.FI_TR_TabFlag.ToString(), tabId);
+            prdiction1.Add(LedgerTableColumns.Debit.ToString(), debit);
+            prdiction1.Add(LedgerTableColumns.Credit.ToString(), credit);
+            prdiction1.Add(LedgerTableColumns.TabId.ToString(), tabId);
             prdiction1.Add("LIdentity", _pqh.GetStringValueForPostingNew("PRY"));
 
             // row 2
             Dictionary<string, object> prdiction2 = new Dictionary<string, object>();
-            prdiction2.Add(LedgerTableColumns.FI_TransRef_Id.ToString(), _transId);
-            prdiction2.Add(LedgerTableColumns.FI_TR_RowNo.ToString(), rno);
-            prdiction2.Add(LedgerTableColumns.FI_CM_AccountId.ToString(), contraId);
-            prdiction2.Add(LedgerTableColumns.FI_CM_ContraAccountId.ToString(), accId);
+            prdiction2.Add(LedgerTableColumns.TransId.ToString(), _transId);
+            prdiction2.Add(LedgerTableColumns.RNo.ToString(), rno);
+            prdiction2.Add(LedgerTableColumns.AccountId.ToString(), contraId);
+            prdiction2.Add(LedgerTableColumns.ContraAccountId.ToString(), accId);
             prdiction2.Add("PryContraAccId", accId);
-            prdiction2.Add(LedgerTableColumns.FI_TR_Debit.ToString(), credit);
-            prdiction2.Add(LedgerTableColumns.FI_TR_Credit.ToString(), debit);
-            prdiction2.Add(LedgerTableColumns.FI_TR_TabFlag.ToString(), tabId);
+            prdiction2.Add(LedgerTableColumns.Debit.ToString(), credit);
+            prdiction2.Add(LedgerTableColumns.Credit.ToString(), debit);
+            prdiction2.Add(LedgerTableColumns.TabId.ToString(), tabId);
             prdiction2.Add("LIdentity", _pqh.GetStringValueForPostingNew("REV"));
 
             List<Dictionary<string, object>> predictionList = new List<Dictionary<string, object>>();

@@ -163,7 +163,7 @@ namespace FI_TransDesigner.Helpers
                 lstInsertQueryData.Add("CreatedTime", helper.GetStringValueForPosting(saveLogDT.Rows[0]["CreatedTime"].ToString()));
             }
             lstInsertQueryData.Add("MachineId", helper.GetStringValueForPosting(LoginUserSessionForDataLib._SysCode));
-            return helper.PrepareInsertQuery(FTables.FCancelledVouchers.ToString(), lstInsertQueryData);
+            return helper.PrepareInsertQuery(FTables.FVoucherCancel.ToString(), lstInsertQueryData);
         }
         //GetVoucherSeriesNoWithCharacter
         public string GetVoucherSeriesNoWithCharacter(string voucherSeries, int voucherNo)

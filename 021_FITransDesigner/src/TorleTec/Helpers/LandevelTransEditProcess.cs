@@ -510,7 +510,7 @@ namespace FI_TransDesigner.Helpers
 
             if (string.IsNullOrEmpty(configData._editTransDetails.EditCatogery))
             {
-                innerCommand.Append("Delete from " + FTables.PendingID.ToString() + " where TransId = " + transId.ToString());
+                innerCommand.Append("Delete from " + FTables.FLedger.ToString() + " where TransId = " + transId.ToString());
 
                 innerCommand.Append("Delete from " + FTables.PendingSetoff.ToString() + " where TransId = " + transId.ToString());
 
@@ -531,7 +531,7 @@ namespace FI_TransDesigner.Helpers
                 innerCommand.AppendLine(fqh.PrepareGSTProductsTableQueryForSaveAndUpdate(configData, transId));
             }
 
-            innerCommand.AppendLine("Insert into dbo." + FTables.FVoucherEditData.ToString() + " (TransId,EditSyncData) values(" + transId.ToString() + ",'')");
+            innerCommand.AppendLine("Insert into dbo." + FTables.EditVoucherSynchronizationData.ToString() + " (TransId,EditSyncData) values(" + transId.ToString() + ",'')");
             innerCommand.AppendLine(new LandevelQueryHelper().InsertQuerySync_FVoucherEditData(transId.ToString()));
 
             innerCommand.Append(this.ButtonsQueryPreparation(configData, transId, configData._headerData, fmData, isFTransAuth));
