@@ -54,6 +54,7 @@ namespace Tests.PelbeRio
             List<ScreenLevelFunctionalityData> rules = new FMCGSIDesign(null, fmData).Functionality(screen);
             string query = new LandevelQueryHelper().StockLedgerQueryPreparation(7, screen, Row(Master(FCols.BinId, 4)), fmData, rules);
 
+            Assert.StartsWith("Insert into dbo.FI_Trans_FMCG_StockLedger(", query.Trim());
             Assert.Contains($"Values(7,1,1,9,0,0,2,0,0,0,0,0,5,0,{(int)StockLedgerTabIds.Sales},4)", query);
         }
 

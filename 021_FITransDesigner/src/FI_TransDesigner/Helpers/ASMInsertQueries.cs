@@ -27,7 +27,7 @@ namespace FI_TransDesigner.Helpers
             chassisNoMstData.Add(ChassisNoCols.ChassisNo.ToString(), _pqh.GetStringValueForPosting(chassisNo));
             chassisNoMstData.Add(ChassisNoCols.VehicleModelId.ToString(), vehicleModelId);
             chassisNoMstData.Add(ChassisNoCols.VehicleColorId.ToString(), vehicleColorId);
-            return _pqh.PrepareInsertQuery(FTables.ASM_ChassisNo.ToString(), chassisNoMstData);
+            return _pqh.PrepareInsertQuery(FTables.FI_Trans_ASM_ChassisNoMst.ToString(), chassisNoMstData);
         }
 
         internal string InsertChassisNoProperties(long chassisNoId, FTransDynamicData chassisNorowData,long mstId)
@@ -51,7 +51,7 @@ namespace FI_TransDesigner.Helpers
                 chassisNoProData.Add(ChassisNoCols.AutoStart.ToString(), Convert.ToInt32(chassisNorowData.GetBooleanTValue(ChassisNoCols.AutoStart.ToString())));
                 chassisNoProData.Add(ChassisNoCols.Narration.ToString(), _pqh.GetStringValueForPosting(chassisNorowData.GetStringTValue(ChassisNoCols.Narration.ToString())));
 
-                string insertQuery = _pqh.PrepareInsertQuery(FTables.ASM_ChassisNoProperties.ToString(), chassisNoProData);
+                string insertQuery = _pqh.PrepareInsertQuery(FTables.FI_Trans_ASM_ChassisNoProperties.ToString(), chassisNoProData);
                 string updateQuery = PrepareUpdateAttQuery(chassisNoId, chassisNorowData,mstId);
                 // Upsert built as one T-SQL batch. If a properties row already exists for this
                 // chassis id it is updated, otherwise a new one is inserted, so posting the same
@@ -93,7 +93,7 @@ namespace FI_TransDesigner.Helpers
             chassisNoProData.Add(ChassisNoCols.AutoStart.ToString(), Convert.ToInt32(chassisNorowData.GetBooleanTValue(ChassisNoCols.AutoStart.ToString())));
             chassisNoProData.Add(ChassisNoCols.Narration.ToString(), _pqh.GetStringValueForPosting(chassisNorowData.GetStringTValue(ChassisNoCols.Narration.ToString())));
 
-            string attQuery =  _pqh.PrepareUpdateQuery(FTables.ASM_ChassisNoProperties.ToString(), chassisNoProData," Where ChassisNoId =" + chassisNoId); 
+            string attQuery =  _pqh.PrepareUpdateQuery(FTables.FI_Trans_ASM_ChassisNoProperties.ToString(), chassisNoProData," Where ChassisNoId =" + chassisNoId); 
           
             return attQuery;
         }
@@ -116,7 +116,7 @@ namespace FI_TransDesigner.Helpers
             stkLedgerData.Add(ChassisNoCols.TabId.ToString(), tabId);
             stkLedgerData.Add(ChassisNoCols.BinId.ToString(), binId);  
 
-            return _pqh.PrepareInsertQuery(FTables.StockLedgerMst.ToString(), stkLedgerData);
+            return _pqh.PrepareInsertQuery(FTables.FI_Trans_ASM_StockLedger.ToString(), stkLedgerData);
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace FI_TransDesigner.Helpers
 
             stkLedgerData.Add(FStockLedgerTableColumns.Rate.ToString(), rate);
 
-            return _pqh.PrepareInsertQuery(FTables.StockValuationMst.ToString(), stkLedgerData);
+            return _pqh.PrepareInsertQuery(FTables.FI_Trans_ASM_StockValuation.ToString(), stkLedgerData);
         }
 
         internal string PrepareChassisNoDetailsQuery(long transId, int rno, int prNo, long chassisNoId, decimal inputQty, decimal outputQty)
@@ -155,7 +155,7 @@ namespace FI_TransDesigner.Helpers
             chassisNoStkData.Add(ChassisNoCols.ChassisNoId.ToString(), chassisNoId);
             chassisNoStkData.Add(ChassisNoCols.Qty.ToString(), stkQty);
           
-            return _pqh.PrepareInsertQuery(FTables.ChassisNoDetail.ToString(), chassisNoStkData);
+            return _pqh.PrepareInsertQuery(FTables.FI_Trans_ASM_ChassisNoDetails.ToString(), chassisNoStkData);
         }
 
         public string InsertVehicleMst(string chassisNo, long mstId, string dateAsString, string time)
@@ -173,7 +173,7 @@ namespace FI_TransDesigner.Helpers
             vehicleMstData.Add(ChassisNoCols.CreatedDate.ToString(), _pqh.GetStringValueForPosting(dateAsString));
             vehicleMstData.Add(ChassisNoCols.CreatedTime.ToString(), _pqh.GetStringValueForPosting(time));
             vehicleMstData.Add(ChassisNoCols.MachineId.ToString(), _pqh.GetStringValueForPosting(LoginUserSession._serverMachineId));
-            return _pqh.PrepareInsertQuery(FTables.FIMSTMST.ToString(), vehicleMstData);
+            return _pqh.PrepareInsertQuery(FTables.Mst.ToString(), vehicleMstData);
 
         }
 
@@ -188,7 +188,7 @@ namespace FI_TransDesigner.Helpers
             vehicleinfo.Add(ChassisNoCols.VehicleKey.ToString(), _pqh.GetStringValueForPosting(key));
             vehicleinfo.Add(ChassisNoCols.ModelId.ToString(), vehiclemodelid);
             vehicleinfo.Add(ChassisNoCols.CustomerId.ToString(), customerid);
-            return _pqh.PrepareInsertQuery(FTables.FIMstVehicle.ToString(), vehicleinfo);
+            return _pqh.PrepareInsertQuery(FTables.MstVehicleInfo.ToString(), vehicleinfo);
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace FI_TransDesigner.Helpers
         {
             Dictionary<string, object> vehiclecrm = new Dictionary<string, object>();
             vehiclecrm.Add(ChassisNoCols.MstId.ToString(), mstid);
-            return _pqh.PrepareInsertQuery(FTables.FIMstVehicleCRM.ToString(), vehiclecrm);
+            return _pqh.PrepareInsertQuery(FTables.MstCRMInfo.ToString(), vehiclecrm);
         }
     }
 }

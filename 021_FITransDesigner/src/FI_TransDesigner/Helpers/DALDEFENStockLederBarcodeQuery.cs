@@ -170,7 +170,7 @@ namespace FI_TransDesigner.Helpers
                 if (rnosList.Count > 0)
                 {
                     string rnos = this._pqh.list<string>(rnosList);
-                    query.AppendLine($@"Delete from dbo.{FTables.LandevelStockLedger.ToString()} where TransId = {transId} and RNo IN( {rnos} ) ");
+                    query.AppendLine($@"Delete from dbo.{FTables.FStockLedger.ToString()} where TransId = {transId} and RNo IN( {rnos} ) ");
                 }
             }
             return query.ToString();
@@ -483,7 +483,7 @@ namespace FI_TransDesigner.Helpers
                     var cBarcodeList = barcodeList.Where(x => x.Id.Equals(oldBarcodesList[i].Id)).ToList();
                     if (cBarcodeList != null && cBarcodeList.Count == 0)
                     {
-                        query.AppendLine($@" delete from dbo.{FTables.LandevelStockLedger.ToString()}  where BarcodeId = {oldBarcodesList[i].Id} and RNo = {rno} and TransId = {transId} and PRNo = {oldBarcodesList[i].GroupId}");
+                        query.AppendLine($@" delete from dbo.{FTables.FStockLedger.ToString()}  where BarcodeId = {oldBarcodesList[i].Id} and RNo = {rno} and TransId = {transId} and PRNo = {oldBarcodesList[i].GroupId}");
                     }
                 }
             }
@@ -748,7 +748,7 @@ namespace FI_TransDesigner.Helpers
                     var cBarcodeList = barcodeList.Where(x => x.Id.Equals(oldBarcodesList[i].Id)).ToList();
                     if (cBarcodeList != null && cBarcodeList.Count == 0)
                     {
-                        query.AppendLine($@" delete from dbo.{FTables.LandevelStockLedger.ToString()}  where BarcodeId = {oldBarcodesList[i].Id} and RNo = {rno} and TransId = {transId} and PRNo = {oldBarcodesList[i].GroupId}");
+                        query.AppendLine($@" delete from dbo.{FTables.FStockLedger.ToString()}  where BarcodeId = {oldBarcodesList[i].Id} and RNo = {rno} and TransId = {transId} and PRNo = {oldBarcodesList[i].GroupId}");
                     }
                 }
             }

@@ -41,7 +41,7 @@ namespace FI_TransDesigner.Helpers
 
             // Removes every stock ledger row of the transaction, for example before postings are
             // rebuilt; the Exists guard makes it a no-op when none exist.
-            q.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_StockLedger.ToString() + " where TransId = " + transId.ToString() + " ) Delete from dbo." + FTables.FI_Trans_StockLedger.ToString() + " where TransId = " + transId.ToString());
+            q.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FStockLedger.ToString() + " where TransId = " + transId.ToString() + " ) Delete from dbo." + FTables.FStockLedger.ToString() + " where TransId = " + transId.ToString());
             // Barcode detail rows of the same transaction are cleared in the same script, so both
             // tables stay in step.
             q.AppendLine("If Exists(select top(1) TransId from dbo.FI_Trans_ERPProductBarcodeDetails where TransId = " + transId.ToString() + " ) Delete from dbo.FI_Trans_ERPProductBarcodeDetails where TransId = " + transId.ToString());

@@ -164,9 +164,9 @@ namespace FI_TransDesigner.Helpers
         }
 
         /// <summary>
-        /// Builds the FMCGStockValuation insert; unlike the ledger insert it also carries case and
-        /// piece cost. The free-quantity column names are literal strings, not enum names, so
-        /// renaming them in the table needs an edit here.
+        /// Builds the FI_Trans_FMCG_StockValuation insert; unlike the ledger insert it also carries
+        /// case and piece cost. The free-quantity column names are literal strings, not enum names,
+        /// so renaming them in the table needs an edit here.
         /// </summary>
         internal string PrepareStockValuationQuery(long transId, int rno, int prNo, long batchId, int inputCaseQty, int inputPieceQty,
            int outputCaseQty, int outputPieceQty, int tabId, long binId, decimal caseRate, decimal pieceRate, decimal caseCost, decimal pieceCost, int inputCaseFreeQty, int inputPieceFreeQty, int outputCaseFreeQty, int outputPieceFreeQty)
@@ -190,12 +190,12 @@ namespace FI_TransDesigner.Helpers
             data.Add(FStockLedgerTableColumns.PieceCost.ToString(), pieceCost);
             data.Add(FStockLedgerTableColumns.TabId.ToString(), tabId);
             data.Add(FStockLedgerTableColumns.BinId.ToString(), binId);
-            return _pqh.PrepareInsertQuery(FTables.FMCGStockValuation.ToString(), data);
+            return _pqh.PrepareInsertQuery(FTables.FI_Trans_FMCG_StockValuation.ToString(), data);
         }
 
         /// <summary>
-        /// Builds the FMCGStockLedger insert; CaseRate and PieceRate are written by literal column
-        /// name.
+        /// Builds the FI_Trans_FMCG_StockLedger insert; CaseRate and PieceRate are written by
+        /// literal column name.
         /// </summary>
         internal string PrepareFMCGStockLedgerQuery(long transId, int rno, int prNo, long batchId, int inputCaseQty, int inputPieceQty,
            int outputCaseQty, int outputPieceQty, int tabId, long binId, int inputCaseFreeQty, int inputPieceFreeQty, int outputCaseFreeQty, int outputPieceFreeQty, decimal caseRate,decimal pieceRate)
@@ -218,7 +218,7 @@ namespace FI_TransDesigner.Helpers
             data.Add("PieceRate", pieceRate);
             data.Add(FStockLedgerTableColumns.TabId.ToString(), tabId);
             data.Add(FStockLedgerTableColumns.BinId.ToString(), binId);
-            return _pqh.PrepareInsertQuery(FTables.FMCGStockLedger.ToString(), data);
+            return _pqh.PrepareInsertQuery(FTables.FI_Trans_FMCG_StockLedger.ToString(), data);
         }
 
         /// <summary>

@@ -128,9 +128,9 @@ namespace FI_TransDesigner.Helpers
                  { "Rate", rate},
                  { "Cost", cost},
             };
-            // The valuation rows for CYRAREL go to FProductBarcodeDetail, not FStockValuation, and
-            // carry Cost as well as Rate.
-            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FProductBarcodeDetail.ToString(), _FQC);
+            // The valuation rows for CYRAREL go to FI_Trans_CYRAREL_StockValuation, not
+            // FStockValuation, and carry Cost as well as Rate.
+            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FI_Trans_CYRAREL_StockValuation.ToString(), _FQC);
         }
 
         public string WithoutBarcodeInventoryPreparation(FTransStockLedgerData slData, FTransDynamicData headerData, long transId, FTransDynamicData rowData, int rno)
@@ -171,7 +171,7 @@ namespace FI_TransDesigner.Helpers
                  { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
                  { "Qty", qty},
             };
-            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FProductBarcodeDetailHistory.ToString(), _FQC);
+            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.CYRARELProductBarcodeDetails.ToString(), _FQC);
         }
 
         internal string PrepareProductBarcodeDetailsQueryForRGFH(long transId, int rno, int prNo, long bId, long barcodeId, decimal inputQty, decimal outputQty)
@@ -224,7 +224,7 @@ namespace FI_TransDesigner.Helpers
                  { FStockLedgerTableColumns.ST_TabId.ToString(), tabId},
                  { FStockLedgerTableColumns.ST_BinId.ToString(), binId},
             };
-            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FBinStock.ToString(), _FQC);
+            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FI_Trans_CYRAREL_StockLedger.ToString(), _FQC);
         }
 
         internal string PrepareStockLedgerQuery(long transId, int rno, int prNo, long crNo, long barcodeId, decimal inputQty, decimal outputQty, int tabId, long binId, decimal rate)
@@ -273,7 +273,7 @@ namespace FI_TransDesigner.Helpers
                  { FStockLedgerTableColumns.ST_TabId.ToString(), tabId},
                  { FStockLedgerTableColumns.ST_BinId.ToString(), binId},
             };
-            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.HoldStock.ToString(), _FQC);
+            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.CYRARELHoldStock.ToString(), _FQC);
         }
 
         /// <summary>

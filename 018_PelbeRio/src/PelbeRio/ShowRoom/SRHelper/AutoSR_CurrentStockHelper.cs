@@ -127,16 +127,16 @@ namespace PelbeRio.ShowRoom.SRHelper
         {
             StringBuilder sb2 = new StringBuilder();
             //Delete Stock Ledger
-            sb2.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_Auto_StockLedger.ToString() + " where TransId = " + transId.ToString() + " ) " +
-                "Delete from dbo." + FTables.FI_Trans_Auto_StockLedger.ToString() + " where TransId = " + transId.ToString());
+            sb2.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_ASM_StockLedger.ToString() + " where TransId = " + transId.ToString() + " ) " +
+                "Delete from dbo." + FTables.FI_Trans_ASM_StockLedger.ToString() + " where TransId = " + transId.ToString());
 
             //Delete Vehicle Ledger
             sb2.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_Auto_VehicleLedger.ToString() + " where TransId = " + transId.ToString() + " ) " +
                 "Delete from dbo." + FTables.FI_Trans_Auto_VehicleLedger.ToString() + " where TransId = " + transId.ToString());
 
             //Delete Chassis No Details
-            sb2.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_Auto_ChassisNo_Details.ToString() + " where TransId = " + transId.ToString() + " ) " +
-                "Delete from dbo." + FTables.FI_Trans_Auto_ChassisNo_Details.ToString() + " where TransId = " + transId.ToString());
+            sb2.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_ASM_ChassisNoDetails.ToString() + " where TransId = " + transId.ToString() + " ) " +
+                "Delete from dbo." + FTables.FI_Trans_ASM_ChassisNoDetails.ToString() + " where TransId = " + transId.ToString());
 
             return sb2.ToString();
         }
@@ -210,7 +210,7 @@ namespace PelbeRio.ShowRoom.SRHelper
                             dics.Add("PRNo", i + 1);
                             dics.Add(AutoSR_TransCols.ChassisNoId.ToString(), _cdata[i].GetLongTValue(AutoSR_TransCols.ChassisNoId.ToString()));
                             dics.Add(FCols.Qty.ToString(), _cdata[i].GetDecimalTValue(AutoSR_TransCols.Qty.ToString()));
-                            sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FI_Trans_Auto_ChassisNo_Details.ToString(), dics));
+                            sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FI_Trans_ASM_ChassisNoDetails.ToString(), dics));
                         }
                     }
                 }
