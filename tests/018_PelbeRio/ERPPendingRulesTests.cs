@@ -80,5 +80,25 @@ namespace Tests.PelbeRio
             Assert.StartsWith("H", indent.address);
             Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(indent._screenLevelPendingsList.Single(), header, 15, 40));
         }
+
+        [Fact]
+        public void An_ERP_purchase_voucher_raises_its_balance_as_a_bill_pending()
+        {
+            FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H0").colData.ColumnName, 3), Master(new global::TellaDex.Helpers.FIAccount(2, "H0", true, 0).colData.ColumnName, 5),
+                Amount(new global::TellaDex.Helpers.FIBalance(3, "H1").colData.ColumnName, 250));
+            FTransFeaturesData screen = default(FTransFeaturesData);
+            screen._headerData = header;
+            HFD headerGroup = default(HFD);
+            headerGroup.address = FTabs.H0.ToString();
+            screen.HfdList = new List<HFD> { headerGroup };
+            screen.BfdList = new List<BFD>();
+
+            string[] posted = new ERPPVDesignUC(null, new LandevelMenuItemData()).Functionality(screen).SelectMany(x => x._screenLevelPendingsList).Select(x => HeaderPending(x, header, 15, 40)).ToArray();
+
+            // The first, keyed on PendingInvoice (no column), never posts.
+            Assert.Equal(2, posted.Length);
+            Assert.Null(posted[0]);
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.BillPaymentsRemarks},3,5,0,250,0)", posted[1]);
+        }
     }
 }

@@ -50,12 +50,18 @@ namespace Tests.PelbeRio
         {
             var queries = new LandevelQueryHelper();
             var barcodes = new List<CommonMstData> { new CommonMstData { Id = 7 } };
-            var screen = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>()) } };
+            FTransFeaturesData screen = default(FTransFeaturesData);
+            screen._headerData = Row();
+            screen.HfdList = new List<HFD>();
+            screen.BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>()) };
             FTransStockLedgerData audit = new ERPStockAuditDesignUC(new object()).Functionality(screen).SelectMany(x => x._screenLevelStockLedgerList).Single();
             FTransStockLedgerData excess = new ERPSAEDesignUC(new object()).Functionality(screen).SelectMany(x => x._screenLevelStockLedgerList).Single();
+            // The excess row as the execution screen fills it: the barcode's id and a list of it.
+            FTransDynamicData excessRow = Row((FCols.BarcodeId.ToString(), FDataTypes.long_type.ToString(), 7L), (FCols.Barcodes.ToString(), FDataTypes.List_CommonMstData.ToString(), barcodes));
 
-            Assert.Same(barcodes, queries.GetBarcodeList(audit, screen._headerData, Row((FCols.BarcodeDataSource.ToString(), FDataTypes.CommonDataList.ToString(), barcodes))));
-            Assert.Same(barcodes, queries.GetBarcodeList(excess, screen._headerData, Row((FCols.Barcode.ToString(), FDataTypes.CommonDataList.ToString(), barcodes))));
+            Assert.Same(barcodes, queries.GetBarcodeList(audit, screen._headerData, Row((FCols.BarcodeDataSource.ToString(), FDataTypes.V2StringArrayList.ToString(), barcodes))));
+            Assert.Same(barcodes, queries.GetBarcodeList(excess, screen._headerData, excessRow));
+            Assert.Equal(7L, queries.GetBarcodeId(excess, screen._headerData, excessRow));
         }
     }
 }

@@ -270,16 +270,16 @@ namespace BelveRel.ERPTransactions
 
                 var fbaseData = new ScreenLevelFunctionalityData(0);
                 // Pending tracking goes on its own functionality entry rather than on screenData.
-                // It keys pending balances by branch, base and barcode, and draws the consumed
-                // value from OutputQty on the entry tab. PendingType DCPending ties this screen to
-                // delivery pendings.
+                // It keys pending balances by the header's branch and party and the row's product,
+                // and draws the consumed value from the row's quantity on the entry tab.
+                // PendingType DCPending ties this screen to delivery pendings.
                 fbaseData._screenLevelPendingsList.Add(new TransPendingsData(0)
                 {
-                    PendingBranch = Convert.ToString(FCols.IBranch),
-                    PendingBase = Convert.ToString(FCols.FBase),
-                    PendingItem = Convert.ToString(FCols.IBarcodes),
+                    PendingBranch = Convert.ToString(FCols.BranchId),
+                    PendingBase = Convert.ToString(FCols.AccountId),
+                    PendingItem = Convert.ToString(FCols.ProductName),
                     PendingItemAddress = FTabs.B1.ToString(),
-                    PendingValue = Convert.ToString(FCols.OutputQty),
+                    PendingValue = Convert.ToString(FCols.MainUnitQty),
                     PendingValueAddress = FTabs.B1.ToString(),
                     PendingType = Convert.ToInt32(PendingType.DCPending),
 
@@ -287,22 +287,22 @@ namespace BelveRel.ERPTransactions
                 fbaseData.address = bfData[0].address;
                 _configList.Add(fbaseData);
 
-                // Each stock ledger posting reads barcode, output quantity, rack and rate from the
+                // Each stock ledger posting reads product, output quantity, rack and rate from the
                 // entry tab and the bin from the header storage bin. The barcode type comes from
                 // the menu data captured in the constructor, so that data must be set before this
                 // method runs.
                 screenData._screenLevelStockLedgerList.Add(new FTransStockLedgerData(0)
                 {
                     TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData),
-                    BinId = Convert.ToString(FCols.IStorageBin),
-                    Key = Convert.ToString(FCols.OutputQty),
-                    BarcodeId = Convert.ToString(FCols.IBarcodes),
+                    BinId = Convert.ToString(ERPTransCols.BinId),
+                    Key = Convert.ToString(FCols.MainUnitQty),
+                    BarcodeId = Convert.ToString(FCols.ProductName),
                     BarcodeIdTabName = Convert.ToString(FTabs.B1),
-                    OutputQty = Convert.ToString(FCols.OutputQty),
+                    OutputQty = Convert.ToString(FCols.MainUnitQty),
                     OutputQtyTabName = Convert.ToString(FTabs.B1),
                     RackId = Convert.ToString(ERPTransCols.RackId),
                     RackIdTabName = Convert.ToString(FTabs.B1),
-                    Rate = Convert.ToString(FCols.Rate),
+                    Rate = Convert.ToString(FCols.RATE),
                     RateTabName = Convert.ToString(FTabs.B1),
                     TabId = Convert.ToString(StockLedgerTabIds.Default)
                 });

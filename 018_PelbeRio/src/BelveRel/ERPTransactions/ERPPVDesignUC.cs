@@ -392,10 +392,10 @@ namespace BelveRel.ERPTransactions
                     //Pending Invoice
                     var spd1 = new ScreenLevelFunctionalityData(0);
                     spd1.address = configData.HfdList[0].address;
-                    // Both pendings share the PendingInvoice key and differ only in their
-                    // condition. A value equal to 0 makes a bill-payment pending, and a value
-                    // above 0 makes a bill-payment remarks pending. A negative value matches
-                    // neither.
+                    // The first pending keys on PendingInvoice, which no column holds, and its
+                    // Equal-0 condition could only pass a 0 value, which is never written, so it
+                    // never posts. The second raises the bill's balance (Balance) above 0 as a
+                    // bill-payment remarks pending.
                     TransPendingsData pd1 = new TransPendingsData(0);
                     pd1.PendingBranch = FCols.BranchId.ToString();
                     pd1.PendingBase = FCols.AccountId.ToString();
@@ -408,10 +408,10 @@ namespace BelveRel.ERPTransactions
                     TransPendingsData pd2 = new TransPendingsData(0);
                     pd2.PendingBranch = FCols.BranchId.ToString();
                     pd2.PendingBase = FCols.AccountId.ToString();
-                    pd2.Key = FCols.PendingInvoice.ToString();
+                    pd2.Key = FCols.Balance.ToString();
                     pd2.Condition = FConditions.GreaterThan.ToString();
                     pd2.ConditionValue = "0";
-                    pd2.PendingValue = FCols.PendingInvoice.ToString();
+                    pd2.PendingValue = FCols.Balance.ToString();
                     pd2.PendingType = Convert.ToInt32(PendingType.BillPaymentsRemarks);
                     spd1._screenLevelPendingsList.Add(pd2);
 

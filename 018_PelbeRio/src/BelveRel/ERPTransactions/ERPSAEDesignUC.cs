@@ -172,13 +172,13 @@ namespace BelveRel.ERPTransactions
 
                 FTransStockLedgerData stock = new FTransStockLedgerData();
                 stock.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
-                stock.BarcodeList = FCols.Barcode.ToString();
+                stock.BarcodeList = FCols.Barcodes.ToString();
                 stock.BarcodeListTabName = FTabs.B1.ToString();
                 // Posting is keyed on the difference quantity; a positive difference posts through
                 // DiffAdd as stock in and a shortfall through DiffLess as stock out, e.g. system
                 // 10 and physical 7 gives 3 out.
                 stock.Key = ERPTransCols.DiffQty.ToString();
-                stock.BarcodeId = FCols.Product.ToString();
+                stock.BarcodeId = FCols.BarcodeId.ToString();
                 stock.BarcodeIdTabName = FTabs.B1.ToString();
                 stock.InputQty = ERPTransCols.DiffAdd.ToString();
                 stock.InputQtyTabName = FTabs.B1.ToString();

@@ -171,7 +171,7 @@ namespace BelveRel.ERPTransactions
                 // The same MainUnitQty column is the key and the output quantity, so every row posts
                 // only stock out, never stock in.
                 stock.Key = FCols.MainUnitQty.ToString();
-                stock.BarcodeId = FCols.Product.ToString();
+                stock.BarcodeId = FCols.ProductId.ToString();
                 stock.BarcodeIdTabName = FTabs.B1.ToString();
                 stock.OutputQty = FCols.MainUnitQty.ToString();
                 stock.OutputQtyTabName = FTabs.B1.ToString();

@@ -189,7 +189,7 @@ namespace BelveRel.ERPTransactions
             transStockLedgerDM.Key = ProductionColNames.RecReqQty.ToString();
             transStockLedgerDM.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             transStockLedgerDM.BinId = ProductionColNames.WIPBinId.ToString();
-            transStockLedgerDM.BarcodeId = FCols.HProductId.ToString();
+            transStockLedgerDM.BarcodeId = FCols.ProductName.ToString();
             transStockLedgerDM.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedgerDM.OutputQty = ProductionColNames.RecReqQty.ToString();            
             transStockLedgerDM.OutputQtyTabName = FTabs.B1.ToString();            
@@ -205,7 +205,7 @@ namespace BelveRel.ERPTransactions
             transStockLedgerRMExcess.Key = ProductionColNames.RMExcessQty.ToString();
             transStockLedgerRMExcess.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             transStockLedgerRMExcess.BinId = ProductionColNames.ExcessBinId.ToString();
-            transStockLedgerRMExcess.BarcodeId = FCols.HProductId.ToString();
+            transStockLedgerRMExcess.BarcodeId = FCols.ProductName.ToString();
             transStockLedgerRMExcess.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedgerRMExcess.OutputQty = ProductionColNames.RMExcessQty.ToString();            
             transStockLedgerRMExcess.OutputQtyTabName = FTabs.B1.ToString();
@@ -225,7 +225,7 @@ namespace BelveRel.ERPTransactions
             transStockLedgerRMDM.Key = ProductionColNames.RMDMQty.ToString();
             transStockLedgerRMDM.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             transStockLedgerRMDM.BinId = ProductionColNames.ExcessBinId.ToString();
-            transStockLedgerRMDM.BarcodeId = FCols.HProductId.ToString();
+            transStockLedgerRMDM.BarcodeId = FCols.ProductName.ToString();
             transStockLedgerRMDM.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedgerRMDM.OutputQty = ProductionColNames.RMDMQty.ToString();            
             transStockLedgerRMDM.OutputQtyTabName = FTabs.B1.ToString();
@@ -243,7 +243,7 @@ namespace BelveRel.ERPTransactions
             transStockLedgerDM2.Key = ProductionColNames.RMDMQty.ToString();
             transStockLedgerDM2.TransBarcodeType = new TransConfigHelper().GetERPTransBarcodeTypes(_fmData);
             transStockLedgerDM2.BinId = ProductionColNames.DMBinId.ToString();
-            transStockLedgerDM2.BarcodeId = FCols.HProductId.ToString();
+            transStockLedgerDM2.BarcodeId = FCols.ProductName.ToString();
             transStockLedgerDM2.BarcodeIdTabName = FTabs.B1.ToString();
             transStockLedgerDM2.InputQty = ProductionColNames.RMDMQty.ToString();
             transStockLedgerDM2.InputQtyTabName = FTabs.B1.ToString();
