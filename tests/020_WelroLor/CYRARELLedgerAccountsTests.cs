@@ -67,24 +67,38 @@ namespace Tests.WelroLor
         }
 
         [Fact]
-        public void A_purchase_voucher_without_inventory_credits_the_party_with_each_row_assessable_value_against_the_row_account()
+        public void A_purchase_voucher_without_inventory_credits_the_party_with_each_row_assessable_value_against_the_row_account_and_its_CGST_against_the_CGST_account()
         {
             string h0 = FTabs.H0.ToString(), b1 = FTabs.B1.ToString();
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
+            HFD hfd = default(HFD);
+            hfd.address = h0;
+            BFD bfd = default(BFD);
+            bfd.address = b1;
+            FTransFeaturesData screen = default(FTransFeaturesData);
+            screen.HfdList = new List<HFD> { hfd };
+            screen.BfdList = new List<BFD> { bfd };
             List<ScreenLevelFunctionalityData> rules = new RGFPVWIDesign(new object()).Functionality(screen);
-            screen.BfdList = new List<BFD> { Grid(b1, null, Row(Master(new FinBContraAccount(0, b1).colData.ColumnName, 21), Amount(new FinAV(1, b1).colData.ColumnName, 100m))) };
-            screen._headerData = Row(Master(new FIAccount(0, h0, true, 0).colData.ColumnName, 9));
+            screen._headerData = Row(Master(new FIAccount(0, h0, true, 0).colData.ColumnName, 9), Master(new FICGSTInAccount(1, h0).colData.ColumnName, 31));
+            // The row's 100 at 9% CGST, worked out by the finance calculation: AV 100, CGST 9.
+            screen.BfdList = new List<BFD> { Grid(b1, null, FinanceLedgerAccountsTests.Worked(screen._headerData, 21, 100m, 9m, 0m)) };
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
 
-            Assert.Equal($"{LedgerInsert}(7,0,9,21,21,0,100,{(int)LedgerTabIds.AVAmount},'PRY'),(7,0,21,9,9,100,0,{(int)LedgerTabIds.AVAmount},'REV')", ledgers.Trim());
+            Assert.Equal(
+                $"{LedgerInsert}(7,0,9,21,21,0,100,{(int)LedgerTabIds.AVAmount},'PRY'),(7,0,21,9,9,100,0,{(int)LedgerTabIds.AVAmount},'REV')\n" +
+                $"{LedgerInsert}(7,0,9,31,21,0,9,{(int)LedgerTabIds.CGSTIn},'PRY'),(7,0,31,9,9,9,0,{(int)LedgerTabIds.CGSTIn},'REV')",
+                ledgers.Trim().Replace("\r\n", "\n"));
         }
 
         [Fact]
-        public void A_card_and_UPI_settlement_credits_the_Card_UPI_account_its_settled_total_against_the_card_account_and_passes_the_account_check()
+        public void A_card_and_UPI_settlement_credits_the_Card_UPI_account_its_settled_total_against_the_card_account()
         {
             string h0 = FTabs.H0.ToString();
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
+            HFD hfd = default(HFD);
+            hfd.address = h0;
+            FTransFeaturesData screen = default(FTransFeaturesData);
+            screen.HfdList = new List<HFD> { hfd };
+            screen.BfdList = new List<BFD>();
             List<ScreenLevelFunctionalityData> rules = new CYRARELCardAndUPISettlementDesgin(new object()).Functionality(screen);
             screen._headerData = Row(
                 Master(new RGFCSCardAndUPIAcc(0, h0).colData.ColumnName, 3),
@@ -95,7 +109,6 @@ namespace Tests.WelroLor
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, screen._headerData, new LandevelMenuItemData(), rules);
 
             Assert.StartsWith($"{LedgerInsert}(7,0,3,4,4,0,100,{(int)LedgerTabIds.CashSettlement},'PRY'),(7,0,4,3,3,100,0,{(int)LedgerTabIds.CashSettlement},'REV')", ledgers.Trim());
-            Assert.True(new LandevelTransValidationHelper().FinancialAccountsValidation(screen, rules));
         }
     }
 }

@@ -28,9 +28,9 @@ namespace GalveFen.Transactions
         {
             var amt = rowData.GetDecimalTValue(FCols.AssesAmt.ToString());
 
-            rowData.AssignKeyValue(FCols.CGSTAmt.ToString(), Math.Round(amt * rowData.GetDecimalTValue(FCols.CGSTPercent.ToString()) / 100, 6));
-            rowData.AssignKeyValue(FCols.SGSTAmt.ToString(), Math.Round(amt * rowData.GetDecimalTValue(FCols.SGSTPercent.ToString()) / 100, 6));
-            rowData.AssignKeyValue(FCols.IGSTAmt.ToString(), Math.Round(amt * rowData.GetDecimalTValue(FCols.IGSTPercent.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.CGST.ToString(), Math.Round(amt * rowData.GetDecimalTValue(FCols.CGSTRate.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.SGST.ToString(), Math.Round(amt * rowData.GetDecimalTValue(FCols.SGSTRate.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.IGST.ToString(), Math.Round(amt * rowData.GetDecimalTValue(FCols.IGSTRate.ToString()) / 100, 6));
         }
 
         #endregion calculate taxes
@@ -43,9 +43,9 @@ namespace GalveFen.Transactions
 
             igst = cgst = sgst = default(decimal);
             var amt = rowData.GetDecimalTValue(FinColNames.Amount.ToString());
-            var cgstp = rowData.GetDecimalTValue(FCols.CGSTPercent.ToString());
-            var sgstp = rowData.GetDecimalTValue(FCols.SGSTPercent.ToString());
-            var igstp = rowData.GetDecimalTValue(FCols.IGSTPercent.ToString());
+            var cgstp = rowData.GetDecimalTValue(FCols.CGSTRate.ToString());
+            var sgstp = rowData.GetDecimalTValue(FCols.SGSTRate.ToString());
+            var igstp = rowData.GetDecimalTValue(FCols.IGSTRate.ToString());
 
             decimal AV = 0;
             if (inclusive)
@@ -74,30 +74,30 @@ namespace GalveFen.Transactions
         public void GetAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
             var amt = rowData.GetDecimalTValue(FinColNames.Amount.ToString());
-            var cgstp = rowData.GetDecimalTValue(FCols.CGSTPercent.ToString());
-            var cgstValue = rowData.GetDecimalTValue(FCols.CGSTAmt.ToString());
-            var sgstp = rowData.GetDecimalTValue(FCols.SGSTPercent.ToString());
-            var sgstValue = rowData.GetDecimalTValue(FCols.SGSTAmt.ToString());
-            var igstp = rowData.GetDecimalTValue(FCols.IGSTPercent.ToString());
-            var igstValue = rowData.GetDecimalTValue(FCols.IGSTAmt.ToString());
+            var cgstp = rowData.GetDecimalTValue(FCols.CGSTRate.ToString());
+            var cgstValue = rowData.GetDecimalTValue(FCols.CGST.ToString());
+            var sgstp = rowData.GetDecimalTValue(FCols.SGSTRate.ToString());
+            var sgstValue = rowData.GetDecimalTValue(FCols.SGST.ToString());
+            var igstp = rowData.GetDecimalTValue(FCols.IGSTRate.ToString());
+            var igstValue = rowData.GetDecimalTValue(FCols.IGST.ToString());
             var localAV = rowData.GetDecimalTValue(FCols.AssesAmt.ToString());
 
             if (inclusive)
             {
                 // temp is whatever is left after the six-decimal tax rounding. For example, with
-                // 118, AV 100 and taxes 9 + 9, temp is 0. Any rounding drift goes into AssesValue.
+                // 118, AV 100 and taxes 9 + 9, temp is 0. Any rounding drift goes into AvAmount.
                 decimal temp = (amt - (localAV + sgstValue + cgstValue + igstValue));
                 // localAV + temp equals amt minus all tax amounts, so in the inclusive case
-                // NetAmount below comes back to the entered amount.
-                rowData.AssignKeyValue(FCols.AssesValue.ToString(), Math.Round((localAV + temp), 6));
-                rowData.AssignKeyValue(FCols.NetAmount.ToString(), Math.Round((rowData.GetDecimalTValue(FCols.AssesValue.ToString()) + sgstValue + cgstValue + igstValue), 6));
+                // Net below comes back to the entered amount.
+                rowData.AssignKeyValue(FCols.AvAmount.ToString(), Math.Round((localAV + temp), 6));
+                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round((rowData.GetDecimalTValue(FCols.AvAmount.ToString()) + sgstValue + cgstValue + igstValue), 6));
             }
             else
             {
-                // For exclusive prices, tax is added on top: 100 with 18 tax gives a NetAmount of
+                // For exclusive prices, tax is added on top: 100 with 18 tax gives a Net of
                 // 118.
-                rowData.AssignKeyValue(FCols.AssesValue.ToString(), Math.Round(localAV, 6));
-                rowData.AssignKeyValue(FCols.NetAmount.ToString(), Math.Round((localAV + sgstValue + cgstValue + igstValue), 6));
+                rowData.AssignKeyValue(FCols.AvAmount.ToString(), Math.Round(localAV, 6));
+                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round((localAV + sgstValue + cgstValue + igstValue), 6));
             }
         }
 
@@ -132,17 +132,17 @@ namespace GalveFen.Transactions
                 if (taxesDict.ContainsKey(FCols.IGSTPercent.ToString()))
                     igstp = taxesDict[FCols.IGSTPercent.ToString()].ToString();
 
-                rowData.AssignKeyValue(FCols.CGSTPercent.ToString(), cgstp);
-                rowData.AssignKeyValue(FCols.SGSTPercent.ToString(), sgstp);
-                rowData.AssignKeyValue(FCols.IGSTPercent.ToString(), igstp);
+                rowData.AssignKeyValue(FCols.CGSTRate.ToString(), cgstp);
+                rowData.AssignKeyValue(FCols.SGSTRate.ToString(), sgstp);
+                rowData.AssignKeyValue(FCols.IGSTRate.ToString(), igstp);
             }
             else
             {
                 // With no rate found, all three percents are reset to zero so no stale rate from
                 // an earlier product remains.
-                rowData.AssignKeyValue(FCols.CGSTPercent.ToString(), 0.00m);
-                rowData.AssignKeyValue(FCols.SGSTPercent.ToString(), 0.00m);
-                rowData.AssignKeyValue(FCols.IGSTPercent.ToString(), 0.00m);
+                rowData.AssignKeyValue(FCols.CGSTRate.ToString(), 0.00m);
+                rowData.AssignKeyValue(FCols.SGSTRate.ToString(), 0.00m);
+                rowData.AssignKeyValue(FCols.IGSTRate.ToString(), 0.00m);
             }
         }
 
@@ -196,12 +196,12 @@ namespace GalveFen.Transactions
         }
 
         /// <summary>
-        /// InclRate holds the pre-tax value for inclusive prices (AssesValue) and the entered
+        /// InclRate holds the pre-tax value for inclusive prices (AvAmount) and the entered
         /// amount for exclusive prices.
         /// </summary>
         public void SetInclFields(FTransDynamicData rowData, bool inclusive)
         {
-            var assesValue = rowData.GetDecimalTValue(FCols.AssesValue.ToString());
+            var assesValue = rowData.GetDecimalTValue(FCols.AvAmount.ToString());
             var amt = rowData.GetDecimalTValue(FinColNames.Amount.ToString());
             if (inclusive)
             {
@@ -261,7 +261,7 @@ namespace GalveFen.Transactions
         }
 
         /// <summary>
-        /// The order matters: AV, then taxes from AV, then AssesValue and NetAmount from the taxes,
+        /// The order matters: AV, then taxes from AV, then AvAmount and Net from the taxes,
         /// then the balance.
         /// </summary>
         public void GetAfterAVCalculation(FTransDynamicData rowData, bool inclusive)
@@ -289,7 +289,7 @@ namespace GalveFen.Transactions
             ObservableCollection<FTransDynamicData> ItemRows = _dexph.GetBodyDataSource(bfd);
             if (ItemRows != null)
             {
-                decimal netAmt = ItemRows.Sum(x => x.GetDecimalTValue(FCols.NetAmount.ToString()));
+                decimal netAmt = ItemRows.Sum(x => x.GetDecimalTValue(FCols.Net.ToString()));
                 // If the body has an AdjAmount column, the adjusted amount is summed from the
                 // rows; otherwise the header value is used.
                 var BAfiled = bfd.bodyColsList.Where(x => x.ColumnName.Equals(FCols.AdjAmount.ToString())).FirstOrDefault();
@@ -300,7 +300,7 @@ namespace GalveFen.Transactions
                 }
                 else { balanceAmt = configData._headerData.GetDecimalTValue(FCols.AdjAmount.ToString()); }
 
-                // BillAmt is the sum of row NetAmounts, before any round-off or discount.
+                // BillAmt is the sum of row Nets, before any round-off or discount.
                 configData._headerData.AssignKeyValue(FCols.BillAmt.ToString(), netAmt);
                 if (configData._headerData._MyDict.ContainsKey(FCols.RoundOff.ToString()))
                 {
@@ -325,9 +325,9 @@ namespace GalveFen.Transactions
                     {
                         if (configData._headerData.GetBooleanTValue(FinColNames.RCM.ToString()))
                         {
-                            // Under RCM the net bill is built from the pre-tax AssesValue sum, so
+                            // Under RCM the net bill is built from the pre-tax AvAmount sum, so
                             // row taxes are left out.
-                            decimal rcmSum = ItemRows.Sum(x => x.GetDecimalTValue(FCols.AssesValue.ToString()));
+                            decimal rcmSum = ItemRows.Sum(x => x.GetDecimalTValue(FCols.AvAmount.ToString()));
                             configData._headerData.AssignKeyValue(FCols.NetBillAmt.ToString(), rcmSum - balanceAmt);
                         }
                         else
