@@ -277,17 +277,17 @@ namespace BrasaVio.Transactions
                 };
                 screenLevelFunctionalityData.address = configData.HfdList[0].address;
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(hCrdsP);
-                // Party posting. It debits the supplier by BillValue on the bill date, with the
-                // cash account as the contra account.
+                // Party posting. It debits the supplier by SupplierAmount on the bill date, with
+                // the cash account as the contra account.
                 var hrefnoLedgerParty = new FTransLedgerData(0)
                 {
-                    Key = FCols.BillValue.ToString(),
+                    Key = FCols.SupplierAmount.ToString(),
                     Date=FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
-                    AccountId =FCols.AccountId.ToString(),
-                    ContraAccountId = FMCGCols.CashAccId.ToString(),
-                    PryContraAccId = FMCGCols.CashAccId.ToString(),
-                    Debit = FCols.BillValue.ToString(),
+                    AccountId =FCols.Supplier.ToString(),
+                    ContraAccountId = FCols.CashAccount.ToString(),
+                    PryContraAccId = FCols.PryCashAccount.ToString(),
+                    Debit = FCols.SupplierAmount.ToString(),
                     TabId = LedgerTabIds.RefBillNoParty.ToString()
                 };
                 screenLevelFunctionalityData.address = configData.HfdList[0].address;
