@@ -71,5 +71,25 @@ namespace Tests.PelbeRio
             Assert.Contains($"Values(7,0,5,31,31,0,100,{(int)LedgerTabIds.PartyCreditor},'PRY'),(7,0,31,5,5,100,0,{(int)LedgerTabIds.PartyCreditor},'REV')", ledgers);
             Assert.Contains($"Values(7,0,5,32,31,0,9,{(int)LedgerTabIds.CgstCreditor},'PRY'),(7,0,32,5,5,9,0,{(int)LedgerTabIds.CgstCreditor},'REV')", ledgers);
         }
+
+        [Fact]
+        public void A_material_return_debits_its_party_the_bill_value_against_the_purchase_account_and_the_additional_discount_against_the_round_off_account()
+        {
+            FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIAccount(1, "Header", true, 0).colData.ColumnName, 5),
+                Master(new FMCGContraAccount(2, "Header", true, "Purchase A/C", 0).colData.ColumnName, 31), Master(new global::TellaDex.Helpers.FIRoundoffAccount(3, "Header").colData.ColumnName, 33),
+                Amount(new global::TellaDex.Helpers.FIBillValue(4, "Header1").colData.ColumnName, 109), Amount(new global::TellaDex.Helpers.FIAddlDiscAmount(5, "Header").colData.ColumnName, 4));
+            HFD hfd = default(HFD);
+            hfd.address = FTabs.Header.ToString();
+            FTransFeaturesData screen = default(FTransFeaturesData);
+            screen.HfdList = new List<HFD> { hfd };
+            screen.BfdList = new List<BFD>();
+            screen._headerData = header;
+            var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG) };
+
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, fmData, new FMCGMRTDesign(null).Functionality(screen));
+
+            Assert.Contains($"Values(7,0,5,31,31,109,0,{(int)LedgerTabIds.TotalQty},'PRY'),(7,0,31,5,5,0,109,{(int)LedgerTabIds.TotalQty},'REV')", ledgers);
+            Assert.Contains($"Values(7,0,5,33,31,4,0,{(int)LedgerTabIds.AditionalDisctAmnt},'PRY'),(7,0,33,5,5,0,4,{(int)LedgerTabIds.AditionalDisctAmnt},'REV')", ledgers);
+        }
     }
 }

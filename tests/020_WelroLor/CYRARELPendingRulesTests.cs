@@ -61,5 +61,21 @@ namespace Tests.WelroLor
             Assert.StartsWith("H", indent.address);
             Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(Assert.Single(indent._screenLevelPendingsList), header, 7, 41));
         }
+
+        [Fact]
+        public void A_material_receipt_is_pending_under_its_branch_supplier_and_product_by_its_base_unit_quantity()
+        {
+            string h = FTabs.Header.ToString(), b1 = FTabs.B1.ToString();
+            BFD bfd = default(BFD);
+            bfd.address = b1;
+            FTransFeaturesData screen = default(FTransFeaturesData);
+            screen.HfdList = new List<HFD>();
+            screen.BfdList = new List<BFD> { bfd };
+            TransPendingsData rule = Assert.Single(new RGFMRDesign(new object(), new LandevelMenuItemData()).Functionality(screen)[0]._screenLevelPendingsList);
+            FTransDynamicData header = Row(Master(new FIBranch(0, h).colData.ColumnName, 3), Master(new FIAccount(1, h, true, 0).colData.ColumnName, 9));
+            FTransDynamicData row = Row(Master(FCols.ProductId, 12), Amount(new CYRARELQtyInBU(0, b1).colData.ColumnName, 5m));
+
+            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.PendingOSFMRN},3,9,12,5,0)", Pending(rule, row, header, 7, 41));
+        }
     }
 }

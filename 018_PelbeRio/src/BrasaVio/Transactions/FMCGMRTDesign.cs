@@ -331,16 +331,16 @@ namespace BrasaVio.Transactions
                 _screenfunctionality.address = configData.HfdList[0].address;
                 _screenfunctionality._screenLevelLedgerList.Add(CGSTLdjr);
 
-                // NetValue is posted against the header contra account.
+                // The bill value is posted against the header contra account.
                 FTransLedgerData SGSTLdjr = new(0)
                 {
-                    Key = FCols.NetValue.ToString(),
+                    Key = FCols.BillValue.ToString(),
                     Date = FCols.TransDate.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.ContraAccountId.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Debit = FCols.NetValue.ToString(),
+                    Debit = FCols.BillValue.ToString(),
                     TabId = LedgerTabIds.TotalQty.ToString()
                 };
                 _screenfunctionality._screenLevelLedgerList.Add(SGSTLdjr);
@@ -373,16 +373,16 @@ namespace BrasaVio.Transactions
                 };
                 _screenfunctionality._screenLevelLedgerList.Add(CESSLdjr);
 
-                // AddlDiscountAmount is posted against the rounding account.
+                // AddlDiscAmount is posted against the rounding account.
                 FTransLedgerData RoundOfLdjr = new(0)
                 {
-                    Key = FCols.AddlDiscountAmount.ToString(),
+                    Key = FCols.AddlDiscAmount.ToString(),
                     Date = FCols.TransDate.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.RoundOffAcCaption.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Debit = FCols.AddlDiscountAmount.ToString(),
+                    Debit = FCols.AddlDiscAmount.ToString(),
                     TabId = LedgerTabIds.AditionalDisctAmnt.ToString()
                 };
                 _screenfunctionality._screenLevelLedgerList.Add(RoundOfLdjr);

@@ -503,16 +503,16 @@ namespace WelroLor.Transactions
             if (body != null && body.Count() > 0)
             {
                 var screenLevelPending = new ScreenLevelFunctionalityData(0);
-                // Pending quantities are matched by branch, base document and product row, and
+                // Pending quantities are matched by branch, supplier and product row, and
                 // drawn down by the base-unit quantity, so a line entered in another unit reduces
                 // the pending amount by its QtyInBU and not by its entered Qty.
                 var pending1 = new TransPendingsData(0)
                 {
-                    PendingBranch = Convert.ToString(FCols.FBranch),
-                    PendingBase = Convert.ToString(FCols.FBASE),
-                    PendingItem = Convert.ToString(FCols.FIProduct),
+                    PendingBranch = Convert.ToString(FCols.BranchId),
+                    PendingBase = Convert.ToString(FCols.AccountId),
+                    PendingItem = Convert.ToString(FCols.ProductId),
                     PendingItemAddress = Convert.ToString(FTabs.B1),
-                    PendingValue = Convert.ToString(FCols.FQtyInBU),
+                    PendingValue = Convert.ToString(CYRARELColNames.QtyInBU),
                     PendingType = Convert.ToInt32(PendingType.PendingOSFMRN)
                 };
                 screenLevelPending.address = body[0].address;
@@ -529,14 +529,14 @@ namespace WelroLor.Transactions
                 stockLedger1.BinId = Convert.ToString(CYRARELColNames.BBinId);
                 stockLedger1.BinIdTabName = Convert.ToString(FTabs.B1);
                 // Stock moves in base units. The key and the input quantity both read QtyInBU, and
-                // the rate and cost come from FIRate and PCost on the same Products row.
+                // the rate and cost come from Rate and PCost on the same Products row.
                 stockLedger1.Key = Convert.ToString(CYRARELColNames.QtyInBU);
-                stockLedger1.BarcodeId = Convert.ToString(FCols.FIProduct);
+                stockLedger1.BarcodeId = Convert.ToString(FCols.ProductId);
                 stockLedger1.BarcodeIdTabName = Convert.ToString(FTabs.B1);
                 stockLedger1.InputQty = Convert.ToString(CYRARELColNames.QtyInBU);
                 stockLedger1.InputQtyTabName = Convert.ToString(FTabs.B1);
                 stockLedger1.TabId = Convert.ToString(StockLedgerTabIds.CYRARELGarmentsAccessoryFootWearProductInfo);
-                stockLedger1.Rate = Convert.ToString(FCols.FIRate);
+                stockLedger1.Rate = Convert.ToString(FCols.Rate);
                 stockLedger1.RateTabName = Convert.ToString(FTabs.B1);
                 stockLedger1.Cost = Convert.ToString(CYRARELColNames.PCost);
                 stockLedger1.CostTabName = Convert.ToString(FTabs.B1);
