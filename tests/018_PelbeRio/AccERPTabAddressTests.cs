@@ -28,9 +28,9 @@ namespace Tests.PelbeRio
             TransColumnPropertiesData qty = new global::TellaDex.Helpers.FIQty(0, "Body").colData;
             BFD body = Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { qty },
                 Row(Amount(qty.ColumnName, 2), Master(new global::TellaDex.Helpers.FIProduct(1, "Body").colData.ColumnName, 11), Amount(new AccERPNLC(2, "Body").colData.ColumnName, 50)));
-            var screen = new FTransFeaturesData
+            var screen = default(FTransFeaturesData) with
             {
-                HfdList = new List<HFD> { new HFD() },
+                HfdList = new List<HFD> { default(HFD) },
                 BfdList = new List<BFD> { body },
                 _editTransDetails = new EditTransDetails(),
                 _headerData = Row(Master(new global::TellaDex.Helpers.FIAccount(1, "H0", true, 0).colData.ColumnName, 5), Master(FCols.ContraAccountId, 31),
@@ -51,9 +51,9 @@ namespace Tests.PelbeRio
         {
             TransColumnPropertiesData qty = new global::TellaDex.Helpers.FIQty(1, "Body").colData;
             FTransDynamicData row = Row(Master(new global::TellaDex.Helpers.FIProduct(0, "Body").colData.ColumnName, 11), Amount(qty.ColumnName, 2), Amount(new global::TellaDex.Helpers.FIRate(2, "Body").colData.ColumnName, 40));
-            var screen = new FTransFeaturesData
+            var screen = default(FTransFeaturesData) with
             {
-                HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } },
+                HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } },
                 BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { qty }, row) },
                 _editTransDetails = new EditTransDetails(),
                 _headerData = Row(Master(new global::TellaDex.Helpers.FIAccount(1, "H0", true, 0).colData.ColumnName, 5), Master(new global::TellaDex.Helpers.FIContraAccount(2, "H0", true, "Purchase A/C", 0).colData.ColumnName, 31),
@@ -74,11 +74,11 @@ namespace Tests.PelbeRio
         {
             FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "Header").colData.ColumnName, 3),
                 Master(new global::TellaDex.Helpers.FIAccount(2, "Header", true, 0).colData.ColumnName, 5), Amount(new global::TellaDex.Helpers.FIBillValue(3, "H2").colData.ColumnName, 80));
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
 
-            List<TransPendingsData> pendings = new PRDesign(null).Functionality(screen)[0]._screenLevelPendingsList;
+            ScreenLevelFunctionalityData group = new PRDesign(null).Functionality(screen)[0];
 
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.SalesOrder},3,5,0,80,0)", HeaderPending(pendings[1], header, 15, 40));
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.SalesOrder},3,5,0,80,0)", HeaderPending(group, 1, header, 15, 40));
         }
     }
 }

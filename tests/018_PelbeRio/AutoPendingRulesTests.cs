@@ -25,7 +25,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_vehicle_booking_posts_its_bill_and_vehicle_pendings_in_its_branch_for_its_party()
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = "H0" } }, BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString() } } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = "H0" } }, BfdList = new List<BFD> { default(BFD) with { address = FTabs.Body.ToString() } } };
             FTransDynamicData header = Row(
                 Master(new AutoSR_BranchId(1, "H0").colData.ColumnName, 2),
                 Master(new FIAccount(2, "H0", true, 0).colData.ColumnName, 5),
@@ -41,6 +41,22 @@ namespace Tests.PelbeRio
 
             Assert.Equal(new[] { "2", "5", "0", "100" }, Posted(rules.Single(x => x.address.StartsWith("H"))._screenLevelPendingsList.Single(), header));
             Assert.Equal(new[] { "2", "5", "9", "3" }, Posted(rules.Single(x => x.address.StartsWith("B"))._screenLevelPendingsList.Single(), row));
+        }
+
+        [Fact]
+        public void A_vehicle_purchase_voucher_with_a_balance_posts_it_pending_in_its_branch_for_its_party()
+        {
+            FTransDynamicData header = Row(
+                Master(new AutoSR_BranchId(1, "H0", true).colData.ColumnName, 2),
+                Master(new FIAccount(2, "H0", true, 0).colData.ColumnName, 5),
+                Amount(new FIBalance(3, "H1").colData.ColumnName, 100));
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) with { address = "H0" } }, BfdList = new List<BFD>() };
+
+            // Its rules are made with new TransPendingsData(); the save reads their edit pending id.
+            ScreenLevelFunctionalityData voucher = Assert.Single(new AutoSR_VehiclePVDesignUC(new object(), new LandevelMenuItemData()).Functionality(screen));
+
+            Assert.Null(HeaderPending(voucher, 0, header, 15, 40));
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.VPVPending},2,5,0,100,0)", HeaderPending(voucher, 1, header, 15, 40));
         }
     }
 }

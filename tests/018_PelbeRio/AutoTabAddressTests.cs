@@ -25,7 +25,7 @@ namespace Tests.PelbeRio
     {
         private static FTransFeaturesData Screen(FTransDynamicData row)
         {
-            return new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData>(), row) }, _editTransDetails = new EditTransDetails() };
+            return default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData>(), row) }, _editTransDetails = new EditTransDetails() };
         }
 
         private static readonly LandevelMenuItemData Service = new LandevelMenuItemData { Module = "Auto Service" };

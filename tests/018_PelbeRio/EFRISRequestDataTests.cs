@@ -26,10 +26,10 @@ namespace Tests.PelbeRio
                 headerData.AddMemberToDict(name, FDataTypes.String.ToString(), value);
             }
             // Built field by field: the designer's constructors create the screen's WPF controls.
-            return new FTransFeaturesData
+            return default(FTransFeaturesData) with
             {
                 _headerData = headerData,
-                BfdList = new List<BFD> { new BFD { address = FTabs.Transaction.ToString() } }
+                BfdList = new List<BFD> { default(BFD) with { address = FTabs.Transaction.ToString() } }
             };
         }
 

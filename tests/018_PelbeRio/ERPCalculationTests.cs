@@ -94,7 +94,7 @@ namespace Tests.PelbeRio
         /// </summary>
         private static FTransFeaturesData Bill(long roundoffTypeId, decimal billDiscRate, decimal billDisc, params decimal[] lineNetValues)
         {
-            return new FTransFeaturesData
+            return default(FTransFeaturesData) with
             {
                 _headerData = Row(Amount(FCols.OtherCharges, 50), Amount(FCols.CDAmount, 30), Amount(ERPTransCols.BillDiscRate, billDiscRate),
                     Amount(ERPTransCols.BillDisc, billDisc), Amount(FCols.BillValue, 0), Amount(FCols.GrandTotal, 0),
@@ -151,7 +151,7 @@ namespace Tests.PelbeRio
         public void A_voucher_opened_for_edit_keeps_its_stored_round_off()
         {
             LoginUserOptions.EnableLoyalityPoints = false;
-            var bill = new FTransFeaturesData
+            var bill = default(FTransFeaturesData) with
             {
                 _headerData = Row(Amount(FCols.BillValue, 969.19m), Amount(FCols.Roundoff, -0.19m), Amount(FCols.BillingValue, 0),
                     Amount(FCols.CashAmount, 500), Amount(FCols.CardAmount, 200), Amount(FCols.Balance, 0), Flag(ERPTransCols.AmountReturn, false)),

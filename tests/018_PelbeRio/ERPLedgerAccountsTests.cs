@@ -29,7 +29,7 @@ namespace Tests.PelbeRio
                 Master(new global::TellaDex.Helpers.FIIGSTOutAccount(5, "H2").colData, 23), Master(new global::TellaDex.Helpers.FIRoundoffAccount(6, "H2").colData, 24),
                 Amount(new global::TellaDex.Helpers.FINPAV(7, "H3").colData, 100), Amount(new global::TellaDex.Helpers.FINPCGST(8, "H3").colData, 6),
                 Amount(new global::TellaDex.Helpers.FINPSGST(9, "H3").colData, 7), Amount(new global::TellaDex.Helpers.FINPIGST(10, "H3").colData, 8), Amount(new global::TellaDex.Helpers.FIRoundoff(11, "H3").colData, 1));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = "H1" } }, BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) with { address = "H1" } }, BfdList = new List<BFD>() };
             var rules = new ERPSIDesign(null, new LandevelMenuItemData()).Functionality(screen);
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), rules);
@@ -49,7 +49,7 @@ namespace Tests.PelbeRio
                 Master(new global::TellaDex.Helpers.FIIGSTInAccount(5, "H2").colData, 23), Master(new global::TellaDex.Helpers.FIRoundoffAccount(6, "H2").colData, 24),
                 Amount(new global::TellaDex.Helpers.FINPCGST(7, "H3").colData, 6), Amount(new global::TellaDex.Helpers.FINPSGST(8, "H3").colData, 7),
                 Amount(new global::TellaDex.Helpers.FINPIGST(9, "H3").colData, 8), Amount(new global::TellaDex.Helpers.FIRoundoff(10, "H3").colData, 1));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = "H3" } }, BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) with { address = "H3" } }, BfdList = new List<BFD>() };
             var queries = new LandevelQueryHelper();
 
             string salesReturn = queries.LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), new ERPSRDesign(null).Functionality(screen));

@@ -24,7 +24,7 @@ namespace Tests.PelbeRio
         /// </summary>
         private static FTransFeaturesData Screen()
         {
-            return new FTransFeaturesData
+            return default(FTransFeaturesData) with
             {
                 _headerData = new FTransDynamicData(new Dictionary<string, FTransValuesData>()),
                 HeaderColsList = new List<TransColumnPropertiesData>(),
@@ -39,7 +39,7 @@ namespace Tests.PelbeRio
             LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences { CashAccId = 31, BillDiscAccId = 44 };
             var design = new ERPSIDesign(null, new LandevelMenuItemData());
             FTransFeaturesData configData = Screen();
-            configData.HfdList.Add(new HFD { address = "H1" });
+            configData.HfdList.Add(default(HFD) with { address = "H1" });
             configData.HeaderColsList.Add(new ERPCashAccount(1, "H1").colData);
             configData.HeaderColsList.Add(new ERPBillDiscAccount(2, "H1").colData);
             new FConfigHelper().AddHeaderMembersToDictionary(configData);

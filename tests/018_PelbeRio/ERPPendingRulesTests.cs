@@ -23,7 +23,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void An_ERP_order_line_is_posted_pending_in_its_branch_for_its_party_and_product()
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString() } } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { default(BFD) with { address = FTabs.B1.ToString() } } };
             FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H0").colData.ColumnName, 3), Master(new global::TellaDex.Helpers.FIAccount(2, "H0", true, 0).colData.ColumnName, 5));
             FTransDynamicData row = Row(Master(FCols.ProductId, 11), Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4), Amount(new global::TellaDex.Helpers.FPendingQty(2, "B1").colData.ColumnName, 6));
 
@@ -37,7 +37,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void ERP_transfer_to_branch_and_material_return_lines_are_posted_pending_by_the_rows_quantity()
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString() } } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { default(BFD) with { address = FTabs.B1.ToString() } } };
             FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H1").colData.ColumnName, 3), Master(new ERPToBranch(2, "H1", "To Branch").colData.ColumnName, 7), Master(new global::TellaDex.Helpers.FIAccount(3, "H1", true, 0).colData.ColumnName, 5));
             FTransDynamicData row = Row(Master(FCols.BarcodeId, 11), Master(FCols.Barcodes, 11), Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4));
 
@@ -54,15 +54,13 @@ namespace Tests.PelbeRio
             FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H1").colData.ColumnName, 3), Master(new global::TellaDex.Helpers.FIAccount(2, "H1", true, 0).colData.ColumnName, 5),
                 Master(new global::TellaDex.Helpers.FIContraAccount(3, "H1", true, "Purchase A/C", 0).colData.ColumnName, 50), Master(new global::TellaDex.Helpers.FIRoundoffAccount(4, "H1").colData.ColumnName, 24), Amount(new global::TellaDex.Helpers.FIRoundoff(1, "H2").colData.ColumnName, 1),
                 Amount(new global::TellaDex.Helpers.FIBillValue(2, "H2").colData.ColumnName, 250), Amount(new global::TellaDex.Helpers.FIBalance(3, "H2").colData.ColumnName, 250));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>() };
             List<ScreenLevelFunctionalityData> rules = new ERPPRDesignUC(new object()).Functionality(screen);
-            var queries = new LandevelQueryHelper();
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), rules);
 
-            // The header pending the builder takes: its key holds a value and its condition meets it.
-            TransPendingsData bill = Assert.Single(rules.Single()._screenLevelPendingsList, x => queries.KeyCondition(x.Key, header) && queries.CheckCondition(x.Condition, x.ConditionValue, header.GetDecimalTValue(x.PendingValue)));
-            string ledgers = queries.LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), rules);
-
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.Bills},3,5,0,250,0)", Pending(bill, header, header, 15, 40));
+            // The balance of 250 is a bill; a balance above 0 is no balance bill.
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.Bills},3,5,0,250,0)", HeaderPending(rules.Single(), 0, header, 15, 40));
+            Assert.Null(HeaderPending(rules.Single(), 1, header, 15, 40));
             Assert.Contains($"Values(15,0,5,50,50,250,0,{(int)LedgerTabIds.Debit},'PRY')", ledgers);
             Assert.Contains($"Values(15,0,5,24,24,1,0,{(int)LedgerTabIds.Roundoff},'PRY')", ledgers);
         }
@@ -72,13 +70,12 @@ namespace Tests.PelbeRio
         {
             FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "Header").colData.ColumnName, 3), Amount(new PPlanningPQty(1, "H0").colData.ColumnName, 50),
                 Master(new ProductionFinalGoodId(2, "H0").colData.ColumnName, 21));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString() } } };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { default(BFD) with { address = FTabs.B1.ToString() } } };
 
             ScreenLevelFunctionalityData indent = new ProductionIndentDesignUC(new object()).Functionality(screen).Single();
 
-            // The pending builder takes it with the header rules (address "H..."), reading its values from the header.
-            Assert.StartsWith("H", indent.address);
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(indent._screenLevelPendingsList.Single(), header, 15, 40));
+            // The pending builder takes it with the header rules, reading its values from the header.
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(indent, 0, header, 15, 40));
         }
     }
 }

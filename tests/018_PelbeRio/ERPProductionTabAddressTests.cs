@@ -24,7 +24,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_stock_production_posts_its_finished_good_in_from_the_header_and_its_raw_materials_out_of_the_grid_both_in_the_header_bin()
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.MainUnitQty, 4), Master(FCols.BarcodeId, 12), Master(ERPTransCols.RackId, 8), Amount(FCols.RATE, 20))) } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.MainUnitQty, 4), Master(FCols.BarcodeId, 12), Master(ERPTransCols.RackId, 8), Amount(FCols.RATE, 20))) } };
             LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
             FTransDynamicData header = Row(Master(new ERPStorageBin(1, FTabs.H0.ToString()).colData.ColumnName, 3), Master(ProductionColNames.FinishedGoodId, 21), Master(ERPTransCols.HRackId, 5), Amount(ERPTransCols.FGRate, 150), Amount(ERPTransCols.FGQty, 10));
 
@@ -44,7 +44,7 @@ namespace Tests.PelbeRio
         {
             LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
             // The row's barcode under BarcodeId, where the issues screen puts the barcode it finds.
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 10), Amount(new BRReqQty(2, "B1").colData.ColumnName, 8), Amount(new ProExcessQty(3, "B1").colData.ColumnName, 2), (FCols.BarcodeId.ToString(), "SingleLineText", 12L))) } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 10), Amount(new BRReqQty(2, "B1").colData.ColumnName, 8), Amount(new ProExcessQty(3, "B1").colData.ColumnName, 2), (FCols.BarcodeId.ToString(), "SingleLineText", 12L))) } };
             FTransDynamicData header = Row(Master(new ERPStorageBin(1, "HeaderTab").colData.ColumnName, 3), Master(new ERPWIPStorageBin(2, "HeaderTab").colData.ColumnName, 4), Master(new ERPExcessStorageBin(3, "HeaderTab").colData.ColumnName, 5));
 
             ScreenLevelFunctionalityData body = Assert.Single(new IssuesToProductionDesignUC(new object()).Functionality(screen), x => x.address.StartsWith("B"));

@@ -22,7 +22,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_shortage_row_goes_out_of_the_header_bin_and_its_rack()
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.MainUnitQty, 5), Master(FCols.Product, 11), Master(ERPTransCols.RackId, 7))) } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.MainUnitQty, 5), Master(FCols.Product, 11), Master(ERPTransCols.RackId, 7))) } };
             LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
             FTransDynamicData header = Row(Master(new ERPStorageBin(1, FTabs.HeaderDetails.ToString()).colData.ColumnName, 3));
 

@@ -27,19 +27,19 @@ namespace Tests.PelbeRio
             var queries = new LandevelQueryHelper();
             var barcodes = new List<CommonMstData> { new CommonMstData { Id = 7 } };
             FTransDynamicData siRow = Row(Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4), Amount(new global::TellaDex.Helpers.FIRate(2, "B1").colData.ColumnName, 25), (FCols.CList.ToString(), FDataTypes.CommonDataList.ToString(), barcodes));
-            var si = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>(), siRow) } };
+            var si = default(FTransFeaturesData) with { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>(), siRow) } };
             FTransStockLedgerData sl = new ERPSIDesign(null, new LandevelMenuItemData()).Functionality(si).SelectMany(x => x._screenLevelStockLedgerList).Single();
             Assert.Equal((4m, 4m, 25m), (siRow.GetDecimalTValue(sl.Key), queries.GetOutputQty(sl, si._headerData, siRow), queries.GetRate(sl, si._headerData, siRow)));
             Assert.Same(barcodes, queries.GetBarcodeList(sl, si._headerData, siRow));
 
             FTransDynamicData pvHeader = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H0").colData.ColumnName, 2), Master(new global::TellaDex.Helpers.FIAccount(2, "H0", true, 0).colData.ColumnName, 5));
-            var pv = new FTransFeaturesData { _headerData = pvHeader, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD>() };
+            var pv = default(FTransFeaturesData) with { _headerData = pvHeader, HfdList = new List<HFD> { default(HFD) }, BfdList = new List<BFD>() };
             Assert.All(new ERPPVDesignUC(null, new LandevelMenuItemData()).Functionality(pv).SelectMany(x => x._screenLevelLedgerList),
                 x => Assert.Equal((2L, 5L), (pvHeader.GetCMDTValue(x.BranchId).Id, queries.GetLedgerAccount(x, pvHeader, null))));
 
             TransColumnPropertiesData accQty = new global::TellaDex.Helpers.FIQty(1, "Body").colData;
             FTransDynamicData accRow = Row(Master(new global::TellaDex.Helpers.FIProduct(0, "Body").colData.ColumnName, 11), Amount(accQty.ColumnName, 3), Amount(new global::TellaDex.Helpers.FIRate(2, "Body").colData.ColumnName, 40));
-            var acc = new FTransFeaturesData { _headerData = Row(Master(new AccStorageBin(1, "H0").colData.ColumnName, 9)), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { accQty }, accRow) } };
+            var acc = default(FTransFeaturesData) with { _headerData = Row(Master(new AccStorageBin(1, "H0").colData.ColumnName, 9)), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { accQty }, accRow) } };
             FTransStockLedgerData accSl = new PVDesign(null, new LandevelMenuItemData()).Functionality(acc).SelectMany(x => x._screenLevelStockLedgerList).Single();
             Assert.Equal((3m, 3m, 11L, 40m, 9L), (accRow.GetDecimalTValue(accSl.Key), queries.GetInputQty(accSl, acc._headerData, accRow), queries.GetBarcodeId(accSl, acc._headerData, accRow),
                 queries.GetRate(accSl, acc._headerData, accRow), queries.GetBinId(accSl, acc._headerData, accRow)));
@@ -50,7 +50,7 @@ namespace Tests.PelbeRio
         {
             var queries = new LandevelQueryHelper();
             var barcodes = new List<CommonMstData> { new CommonMstData { Id = 7 } };
-            var screen = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>()) } };
+            var screen = default(FTransFeaturesData) with { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>()) } };
             FTransStockLedgerData audit = new ERPStockAuditDesignUC(new object()).Functionality(screen).SelectMany(x => x._screenLevelStockLedgerList).Single();
             FTransStockLedgerData excess = new ERPSAEDesignUC(new object()).Functionality(screen).SelectMany(x => x._screenLevelStockLedgerList).Single();
 

@@ -22,7 +22,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_transfer_row_goes_out_of_the_header_bin_and_its_from_rack_and_into_the_to_bin_and_its_rack()
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.MainUnitQty, 5), Master(FCols.ProductId, 11), Master(ERPTransCols.FromRackId, 7), Master(ERPTransCols.RackId, 8))) } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.MainUnitQty, 5), Master(FCols.ProductId, 11), Master(ERPTransCols.FromRackId, 7), Master(ERPTransCols.RackId, 8))) } };
             FTransDynamicData header = Row(Master(ERPTransCols.BinId, 3), Master(ERPTransCols.ToBinId, 4));
 
             ScreenLevelFunctionalityData body = Assert.Single(new ERPSTDesignUC(new object()).Functionality(screen), x => x.address.StartsWith("B"));

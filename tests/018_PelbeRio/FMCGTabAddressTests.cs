@@ -32,23 +32,22 @@ namespace Tests.PelbeRio
                 Master(new FMCGContraAccount(2, "H0", true, "Sales A/C", 0).colData.ColumnName, 31), Master(new FMCGCGSTOutAccount(3, "H0").colData.ColumnName, 32),
                 (FCols.VoucherNo.ToString(), FDataTypes._String.ToString(), 12), Amount(new global::TellaDex.Helpers.FIBillValue(1, "H1").colData.ColumnName, 109),
                 Amount(new global::TellaDex.Helpers.FINPAV(2, "H1").colData.ColumnName, 100), Amount(new global::TellaDex.Helpers.FINPCGST(3, "H1").colData.ColumnName, 9));
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG) };
 
             List<ScreenLevelFunctionalityData> rules = new FMCGSIDesign(null, fmData).Functionality(screen);
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, fmData, rules);
-            TransPendingsData pending = rules[0]._screenLevelPendingsList[1];
 
             Assert.Contains($"{LedgerInsert}(7,0,5,31,31,109,0,{(int)LedgerTabIds.Sales},'PRY'),(7,0,31,5,5,0,109,{(int)LedgerTabIds.Sales},'REV')", ledgers);
             Assert.Contains($"{LedgerInsert}(7,0,5,31,31,100,0,{(int)LedgerTabIds.NPAV},'PRY'),(7,0,31,5,5,0,100,{(int)LedgerTabIds.NPAV},'REV')", ledgers);
             Assert.Contains($"{LedgerInsert}(7,0,5,32,31,9,0,{(int)LedgerTabIds.NPCGST},'PRY'),(7,0,32,5,5,0,9,{(int)LedgerTabIds.NPCGST},'REV')", ledgers);
-            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,109,0)", HeaderPending(pending, header, 7, 40));
+            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,109,0)", HeaderPending(rules[0], 1, header, 7, 40));
         }
 
         [Fact]
         public void An_invoice_against_a_challan_posts_its_rows_batch_cases_and_case_rate_from_the_grid_columns()
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row(Number(FCols.RowNo, 1), Master(FMCGCols.BatchId, 9), Amount(FMCGCols.TotalQty, 27), Amount(FMCGCols.CaseQty, 2), Amount(FMCGCols.CaseRate, 5))) }, _editTransDetails = new EditTransDetails() };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row(Number(FCols.RowNo, 1), Master(FMCGCols.BatchId, 9), Amount(FMCGCols.TotalQty, 27), Amount(FMCGCols.CaseQty, 2), Amount(FMCGCols.CaseRate, 5))) }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG), MenuItemId = (int)MenuItemId.SalesInvoiceAgainstDeliveryChallan };
 
             List<ScreenLevelFunctionalityData> rules = new FMCGSIDesign(null, fmData).Functionality(screen);
@@ -63,7 +62,7 @@ namespace Tests.PelbeRio
             FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIAccount(1, "H0", true, 0).colData.ColumnName, 5),
                 Master(new FMCGContraAccount(2, "H0", true, "Purchase A/C", 0).colData.ColumnName, 31), Master(new FMCGCGSTInAccount(3, "H0").colData.ColumnName, 32),
                 Amount(new global::TellaDex.Helpers.FINPAV(4, "H0").colData.ColumnName, 100), Amount(new global::TellaDex.Helpers.FINPCGST(5, "H0").colData.ColumnName, 9));
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG) };
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, fmData, new FMCGPVDesign(null, fmData).Functionality(screen));

@@ -22,7 +22,7 @@ namespace Tests.PelbeRio
         {
             BFD body = Grid(FTabs.Body.ToString(), null, Row(Amount(PRTansCols.EarningsAmt, 30000), Amount(PRTansCols.DeductionsAmt, 1800), Amount(PRTansCols.NetSalary, 0), Amount(PRTansCols.FinalSalary, 0)));
             FTransEntryDataGrid grid = body.dgBody;
-            var screen = new FTransFeaturesData { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { body } };
+            var screen = default(FTransFeaturesData) with { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { body } };
 
             new PayrollCalculationHelper().CalculateTotalNetSalary(screen);
 

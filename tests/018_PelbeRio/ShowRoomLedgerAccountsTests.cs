@@ -26,7 +26,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_vehicle_sales_invoice_posts_its_bill_and_GST_against_the_sales_and_CGST_accounts_of_its_header()
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = "H0" } }, BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = "H0" } }, BfdList = new List<BFD>() };
             FTransDynamicData header = Row(
                 Master(new FIAccount(1, "H0", true, 0).colData.ColumnName, 5),
                 Master(new FIContraAccount(2, "H0", true, "Sales A/C", 0).colData.ColumnName, 7),
@@ -43,7 +43,7 @@ namespace Tests.PelbeRio
 
         private static string Ledgers(FTransDynamicData header, System.Func<FTransFeaturesData, List<ScreenLevelFunctionalityData>> functionality)
         {
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = "H0" } }, BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) with { address = "H0" } }, BfdList = new List<BFD>() };
             return new LandevelQueryHelper().LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), functionality(screen));
         }
 

@@ -23,7 +23,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_vehicle_sales_invoice_posts_its_vehicle_and_product_rows_from_the_grids_the_sales_screen_reads()
         {
-            var screen = new FTransFeaturesData
+            var screen = default(FTransFeaturesData) with
             {
                 HfdList = new List<HFD>(),
                 BfdList = new List<BFD>

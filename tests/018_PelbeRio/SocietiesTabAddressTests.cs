@@ -24,7 +24,7 @@ namespace Tests.PelbeRio
         public void A_cash_receipt_row_is_posted_as_a_debit_of_its_amount_against_its_contra_account()
         {
             FTransDynamicData header = Row(Master(new FinAcc(1, FTabs.H_Row1.ToString(), 0, "Cash A/C").colData.ColumnName, 12));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row(Amount(SocERPCols.Amount, 500), Master(SocERPCols.ContraAccountId, 71))) } };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row(Amount(SocERPCols.Amount, 500), Master(SocERPCols.ContraAccountId, 71))) } };
             var menu = new LandevelMenuItemData();
 
             List<ScreenLevelFunctionalityData> rules = new Soc_CashReceiptsDesignUC(null, menu).Functionality(screen);

@@ -29,7 +29,7 @@ namespace Tests.PelbeRio
         {
             FTransDynamicData header = Row(Master(FCols.StorageBin, 4), Master(FCols.AccountId, 31), Master(FCols.RoundOffAcCaption, 44), Master(FCols.ContraAccountId, 55), Amount(new global::TellaDex.Helpers.FIRoundoff(1, "H2").colData.ColumnName, 1),
                 Master(new global::TellaDex.Helpers.FICGSTInAccount(2, "H3").colData.ColumnName, 21), Amount(new global::TellaDex.Helpers.FINPCGST(3, "H2").colData.ColumnName, 6));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row((FCols.RNo.ToString(), "Number", 1), Master(FCols.Product, 12), Amount(FCols.Qty, 5))) }, _editTransDetails = new EditTransDetails() };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) }, BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row((FCols.RNo.ToString(), "Number", 1), Master(FCols.Product, 12), Amount(FCols.Qty, 5))) }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
 
             List<ScreenLevelFunctionalityData> rules = new SRDesign(null).Functionality(screen);
@@ -48,7 +48,7 @@ namespace Tests.PelbeRio
         {
             FTransDynamicData header = Row(Master(FCols.AccountId, 31), Master(new AccERPCashAccount(1, "Header").colData.ColumnName, 41), Master(new AccERPCardAccount(2, "Header").colData.ColumnName, 42),
                 Amount(new AccERPCash(1, "H2").colData.ColumnName, 100), Amount(new AccERPCard(2, "H2").colData.ColumnName, 50));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _editTransDetails = new EditTransDetails() };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _editTransDetails = new EditTransDetails() };
 
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, new LandevelMenuItemData(), new SIDesign(null).Functionality(screen));
 
@@ -62,7 +62,7 @@ namespace Tests.PelbeRio
             // The new row's pending type as the grid seeds it, at 0 (its product and quantity
             // columns are left out: setting a master value goes through the WPF editors).
             FTransDynamicData row = Row((FCols.PendingTypeId.ToString(), "Number", 0));
-            var screen = new FTransFeaturesData { _headerData = Row(Master(FCols.Product, 12)), HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString() } }, _editTransDetails = new EditTransDetails() };
+            var screen = default(FTransFeaturesData) with { _headerData = Row(Master(FCols.Product, 12)), HfdList = new List<HFD>(), BfdList = new List<BFD> { default(BFD) with { address = FTabs.Body.ToString() } }, _editTransDetails = new EditTransDetails() };
 
             typeof(AccSIAddProcess).GetMethod("AddProducts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new AccSIAddProcess(), new object[] { screen._headerData, 1, row, screen });
             FTransStockLedgerData stock = new SIDesign(null).Functionality(screen).Single()._screenLevelStockLedgerList.Single();
@@ -77,7 +77,7 @@ namespace Tests.PelbeRio
                 Row((FCols.RNo.ToString(), "Number", 1), (FCols.PendingTypeId.ToString(), "Number", (int)PendingType.SalesInvoice), Master(FCols.Product, 12), Amount(FCols.Qty, 2)),
                 Row((FCols.RNo.ToString(), "Number", 2), (FCols.PendingTypeId.ToString(), "Number", 0), Master(FCols.Product, 13), Amount(FCols.Qty, 3)));
             FTransDynamicData header = Row(Master(FCols.StorageBin, 4));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { body }, _editTransDetails = new EditTransDetails() };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { body }, _editTransDetails = new EditTransDetails() };
             var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FIAccounting) };
 
             string stock = new LandevelQueryHelper().StockLedgerQueryPreparation(7, screen, header, fmData, new SIDesign(null).Functionality(screen));

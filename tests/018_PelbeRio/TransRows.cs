@@ -47,16 +47,23 @@ namespace Tests.PelbeRio
         }
 
         /// <summary>
-        /// A header pending rule as the save's PendingQueryPreparation takes it: the insert when the
-        /// header passes the rule's key check and condition and its value is not 0, else null.
+        /// The group's pending rule at the index as the save's PendingQueryPreparation takes it: from
+        /// a group whose address starts with "H", the insert when the header passes the rule's key
+        /// check and condition and its value is not 0 (under the edited voucher's pending id when
+        /// the rule holds one, else pendingId), else null.
         /// </summary>
-        internal static string HeaderPending(TransPendingsData rule, FTransDynamicData header, long transId, long pendingId)
+        internal static string HeaderPending(ScreenLevelFunctionalityData group, int index, FTransDynamicData header, long transId, long pendingId)
         {
+            TransPendingsData rule = group._screenLevelPendingsList[index];
             var builder = new LandevelQueryHelper();
             decimal value = header.GetDecimalTValue(rule.PendingValue);
             decimal tested = string.IsNullOrEmpty(rule.ConditionName) ? value : header.GetDecimalTValue(rule.ConditionName);
-            bool posts = builder.KeyCondition(rule.Key, header) && builder.CheckCondition(rule.Condition, rule.ConditionValue, tested) && value != 0;
-            return posts ? Pending(rule, header, header, transId, pendingId) : null;
+            if (!group.address.StartsWith("H") || !builder.KeyCondition(rule.Key, header) || !builder.CheckCondition(rule.Condition, rule.ConditionValue, tested) || value == 0)
+            {
+                return null;
+            }
+            long editPendingId = rule._EditPendingData.EditPendingId;
+            return Pending(rule, header, header, transId, editPendingId > 0 ? editPendingId : pendingId);
         }
 
         /// <summary>
@@ -67,7 +74,7 @@ namespace Tests.PelbeRio
         {
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>(rows);
-            return new BFD { address = address, bodyColsList = columns, dgBody = grid };
+            return default(BFD) with { address = address, bodyColsList = columns, dgBody = grid };
         }
     }
 }

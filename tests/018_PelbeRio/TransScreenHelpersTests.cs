@@ -27,7 +27,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_gold_loan_is_sanctioned_on_the_net_weight_of_all_its_ornaments()
         {
-            var screen = Screen<Soc_LoansUC>(new FTransFeaturesData
+            var screen = Screen<Soc_LoansUC>(default(FTransFeaturesData) with
             {
                 _headerData = Row(Amount(SocERPCols.RatePerGram, 4500), Amount(SocERPCols.LoanSanctioner, 0)),
                 BfdList = new List<BFD> { Grid(FTabs.B3.ToString(), null, Row(Amount(SocERPCols.NetWeight, 12.5m)), Row(Amount(SocERPCols.NetWeight, 7.5m))) },

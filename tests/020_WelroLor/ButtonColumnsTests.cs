@@ -25,7 +25,7 @@ namespace Tests.WelroLor
             BFD body = Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.Qty, 0), Amount(CYRARELColNames.SystemQty, 3), Amount(CYRARELColNames.DiffQty, 0), Amount(CYRARELColNames.DiffAdd, 0), Amount(CYRARELColNames.DiffLess, 0), Amount(CYRARELColNames.DiffQtyOutForStockPosting, 0)));
             FTransEntryDataGrid grid = body.dgBody;
             var screen = (CYRARELStockAuditExecutionUC)FormatterServices.GetUninitializedObject(typeof(CYRARELStockAuditExecutionUC));
-            screen._configData = new FTransFeaturesData
+            screen._configData = default(FTransFeaturesData) with
             {
                 _headerData = Row(Amount(CYRARELColNames.HPhysicalQty, 5)),
                 BfdList = new List<BFD> { body },

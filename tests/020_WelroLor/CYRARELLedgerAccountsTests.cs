@@ -24,7 +24,7 @@ namespace Tests.WelroLor
         public void A_sales_invoice_debits_the_party_with_its_value_against_the_sales_account_and_its_CGST_against_the_CGST_account()
         {
             string h0 = FTabs.H0.ToString();
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h0 } }, BfdList = new List<BFD>() };
             List<ScreenLevelFunctionalityData> rules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(screen);
             screen._headerData = Row(
                 Master(new FIAccount(0, h0, true, 0).colData.ColumnName, 9),
@@ -45,7 +45,7 @@ namespace Tests.WelroLor
         public void A_financed_sales_invoice_credits_the_customer_with_its_balance_against_the_financier_and_an_invoice_not_financed_does_not()
         {
             string h0 = FTabs.H0.ToString();
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h0 } }, BfdList = new List<BFD>() };
             List<ScreenLevelFunctionalityData> rules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(screen);
             string isFinance = new CYRARELIsFinance(3, h0).colData.ColumnName;
             screen._headerData = Row(
@@ -70,7 +70,7 @@ namespace Tests.WelroLor
         public void A_purchase_voucher_without_inventory_credits_the_party_with_each_row_assessable_value_against_the_row_account()
         {
             string h0 = FTabs.H0.ToString(), b1 = FTabs.B1.ToString();
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h0 } }, BfdList = new List<BFD> { default(BFD) with { address = b1 } } };
             List<ScreenLevelFunctionalityData> rules = new RGFPVWIDesign(new object()).Functionality(screen);
             screen.BfdList = new List<BFD> { Grid(b1, null, Row(Master(new FinBContraAccount(0, b1).colData.ColumnName, 21), Amount(new FinAV(1, b1).colData.ColumnName, 100m))) };
             screen._headerData = Row(Master(new FIAccount(0, h0, true, 0).colData.ColumnName, 9));
@@ -84,7 +84,7 @@ namespace Tests.WelroLor
         public void A_card_and_UPI_settlement_credits_the_Card_UPI_account_its_settled_total_against_the_card_account_and_passes_the_account_check()
         {
             string h0 = FTabs.H0.ToString();
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h0 } }, BfdList = new List<BFD>() };
             List<ScreenLevelFunctionalityData> rules = new CYRARELCardAndUPISettlementDesgin(new object()).Functionality(screen);
             screen._headerData = Row(
                 Master(new RGFCSCardAndUPIAcc(0, h0).colData.ColumnName, 3),

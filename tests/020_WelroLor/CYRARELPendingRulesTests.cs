@@ -23,7 +23,7 @@ namespace Tests.WelroLor
         public void A_sales_order_is_pending_under_its_branch_party_product_and_quantity_and_an_invoice_balance_under_its_party_and_when_financed_its_financier()
         {
             string h0 = FTabs.H0.ToString(), b1 = FTabs.B1.ToString();
-            var order = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
+            var order = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h0 } }, BfdList = new List<BFD> { default(BFD) with { address = b1 } } };
             TransPendingsData orderRule = Assert.Single(Assert.Single(new RGFSODesign(new object()).Functionality(order))._screenLevelPendingsList);
             string isFinance = new CYRARELIsFinance(4, h0).colData.ColumnName;
             FTransDynamicData header = Row(
@@ -37,15 +37,15 @@ namespace Tests.WelroLor
             string insert = "Insert into dbo.FTransPendingsData(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values";
             Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.SOPending},3,9,12,5,0)", Pending(orderRule, row, header, 7, 41));
 
-            var invoice = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h0 } }, BfdList = new List<BFD>() };
-            List<TransPendingsData> invoiceRules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(invoice)[0]._screenLevelPendingsList;
+            var invoice = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h0 } }, BfdList = new List<BFD>() };
+            ScreenLevelFunctionalityData invoiceRules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(invoice)[0];
 
             // The customer owes the balance; on a financed invoice the financier owes it too, with
             // the customer as PendingToBranch.
-            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,9,0,100,0)", HeaderPending(invoiceRules[0], header, 7, 41));
-            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,4,0,100,9)", HeaderPending(invoiceRules[1], header, 7, 41));
+            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,9,0,100,0)", HeaderPending(invoiceRules, 0, header, 7, 41));
+            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,4,0,100,9)", HeaderPending(invoiceRules, 1, header, 7, 41));
             header.AssignKeyValue(isFinance, false);
-            Assert.Null(HeaderPending(invoiceRules[1], header, 7, 41));
+            Assert.Null(HeaderPending(invoiceRules, 1, header, 7, 41));
         }
 
         [Fact]
@@ -53,13 +53,12 @@ namespace Tests.WelroLor
         {
             FTransDynamicData header = Row(Master(new FIBranch(0, FTabs.Header.ToString()).colData.ColumnName, 3), Amount(new PPlanningPQty(1, FTabs.H0.ToString()).colData.ColumnName, 50m),
                 Master(new ProductionFinalGoodId(2, FTabs.H0.ToString()).colData.ColumnName, 21));
-            var screen = new FTransFeaturesData { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.B1.ToString() } } };
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { default(BFD) with { address = FTabs.B1.ToString() } } };
 
             ScreenLevelFunctionalityData indent = Assert.Single(new CYRARELProductionIndentDesignUC(new object()).Functionality(screen));
 
-            // The pending builder takes it with the header rules (address "H..."), reading its values from the header.
-            Assert.StartsWith("H", indent.address);
-            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(Assert.Single(indent._screenLevelPendingsList), header, 7, 41));
+            // The pending builder takes it with the header rules, reading its values from the header.
+            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(indent, 0, header, 7, 41));
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Tests.WelroLor
         [Fact]
         public void A_sales_invoice_row_goes_out_of_the_row_bin_under_its_product_at_its_rate_from_the_grid_the_screen_reads()
         {
-            var screen = new FTransFeaturesData
+            var screen = default(FTransFeaturesData) with
             {
                 _headerData = Row(),
                 HfdList = new List<HFD>(),

@@ -16,9 +16,9 @@ namespace Tests.WelroLor
     {
         private static List<ScreenLevelFunctionalityData> Rules(params FTabs[] grids)
         {
-            var screen = new FTransFeaturesData { BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { BfdList = new List<BFD>() };
             foreach (FTabs grid in grids)
-                screen.BfdList.Add(new BFD { address = grid.ToString() });
+                screen.BfdList.Add(default(BFD) with { address = grid.ToString() });
             return default(FinERPInterestCalculationDisign).Functionality(screen);
         }
 

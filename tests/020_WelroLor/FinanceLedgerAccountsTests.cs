@@ -20,7 +20,7 @@ namespace Tests.WelroLor
     {
         private static string Ledgers(List<ScreenLevelFunctionalityData> rules, FTransDynamicData header, FTransDynamicData row)
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, row) }, _headerData = header };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, row) }, _headerData = header };
             return new LandevelQueryHelper().LedgerQueryPreparation(7, screen, header, new LandevelMenuItemData(), rules).Trim().Replace("\r\n", "\n");
         }
 
@@ -28,7 +28,7 @@ namespace Tests.WelroLor
         public void A_bank_payment_row_posts_its_charges_and_assessable_value_and_a_credit_note_row_its_assessable_value()
         {
             string h = FTabs.Header.ToString(), b1 = FTabs.B1.ToString();
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h } }, BfdList = new List<BFD> { default(BFD) with { address = b1 } } };
             string contra = new FinBContraAccount(1, b1).colData.ColumnName, av = new FinAV(2, b1).colData.ColumnName;
 
             // The bank payment: the row's account (21) is credited its charges 10 against the
@@ -53,7 +53,7 @@ namespace Tests.WelroLor
         public void A_book_income_debits_the_party_each_rows_assessable_value_against_the_rows_account()
         {
             string h = FTabs.Header1.ToString(), b1 = FTabs.B1.ToString();
-            var screen = new FTransFeaturesData { HfdList = new List<HFD> { new HFD { address = h } }, BfdList = new List<BFD> { new BFD { address = b1 } } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h } }, BfdList = new List<BFD> { default(BFD) with { address = b1 } } };
             FTransDynamicData header = Row(Master(new FinAcc(0, h, 0, "Account").colData.ColumnName, 9));
             FTransDynamicData row = Row(Master(new FinBContraAccount(1, b1).colData.ColumnName, 21), Amount(new FinAV(2, b1).colData.ColumnName, 100m));
 

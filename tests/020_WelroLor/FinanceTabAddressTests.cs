@@ -21,7 +21,7 @@ namespace Tests.WelroLor
         [Fact]
         public void A_party_receipt_row_credits_the_party_with_its_amount_against_the_row_account_from_the_grid_the_finance_screen_reads()
         {
-            var screen = new FTransFeaturesData { HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD() } };
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { default(BFD) } };
             List<ScreenLevelFunctionalityData> rules = default(FinERPPartyReceiptsDesign).Functionality(screen);
             BFD body = Grid(Assert.Single(rules).address, null, Row(Master(FinColNames.ContraAccountId, 21), Amount(FinColNames.Amount, 500m)));
             FTransEntryDataGrid grid = body.dgBody;

@@ -21,7 +21,7 @@ namespace Tests.WelroLor
 
         private static FTransFeaturesData Screen(params FTabs[] grids)
         {
-            return new FTransFeaturesData { BfdList = grids.Select(g => new BFD { address = g.ToString() }).ToList() };
+            return default(FTransFeaturesData) with { BfdList = grids.Select(g => default(BFD) with { address = g.ToString() }).ToList() };
         }
 
         private static TransPendingsData OnlyPending(List<ScreenLevelFunctionalityData> rules, FTabs grid)

@@ -37,7 +37,7 @@ namespace Tests.WelroLor
         [Fact]
         public void Receivables_settle_debit_pendings_and_payables_credit_pendings()
         {
-            var screen = new FTransFeaturesData { BfdList = new List<BFD> { new BFD { address = FTabs.B2.ToString() }, new BFD { address = FTabs.B3.ToString() } } };
+            var screen = default(FTransFeaturesData) with { BfdList = new List<BFD> { default(BFD) with { address = FTabs.B2.ToString() }, default(BFD) with { address = FTabs.B3.ToString() } } };
             var rules = default(FinERPReceivablesPayablesSetOffDesign).Functionality(screen);
 
             Assert.Equal(new[] { FTabs.B2.ToString(), FTabs.B3.ToString() }, rules.Select(x => x.address).ToArray());

@@ -25,7 +25,7 @@ namespace Tests.FITransDesigner
         [Fact]
         public void A_sales_invoice_save_posts_its_charges_row_and_taxes_to_the_ledger()
         {
-            var charges = new FTransFeaturesData { HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD>(), _editTransDetails = new EditTransDetails() };
+            var charges = default(FTransFeaturesData) with { HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD>(), _editTransDetails = new EditTransDetails() };
             charges.screenFunctionalityList = new FChargesDeductionsDesign(null).GetFunctionality(charges, 2);
             string address = charges.screenFunctionalityList[0].address;
             var columns = new List<TransColumnPropertiesData> { new CDAccount(0, address).colData, new CDLedgerContraAccount(1, address).colData, new CDLedgerCGSTAccount(2, address).colData, new CDLedgerSGSTAccount(3, address).colData, new CDCharges(4, address).colData, new CDDeductions(5, address).colData, new CharDedSum(6, address).colData, new CDAV(7, address).colData, new CDCGSTRate(8, address).colData, new CDCGST(9, address).colData, new CDSGSTRate(10, address).colData, new CDSGST(11, address).colData };
@@ -38,7 +38,7 @@ namespace Tests.FITransDesigner
             new LandevelTransHelper().CalculateChargesDeductionsTaxes(row, false, null);
             charges.BfdList.Add(Grid(address, columns, row));
             TransColumnPropertiesData button = new FIChargesDeductions(1, "H0").colData;
-            var screen = new FTransFeaturesData { _headerData = Data((button.ColumnName, button.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { button }, HfdList = new List<HFD>(), BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { _headerData = Data((button.ColumnName, button.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { button }, HfdList = new List<HFD>(), BfdList = new List<BFD>() };
             screen._headerData.AssignKeyValue(button.ColumnName, charges);
 
             string query = new LandevelQueryHelper().ButtonsQueryPreparation(screen, 15, screen._headerData, new LandevelMenuItemData(), false);

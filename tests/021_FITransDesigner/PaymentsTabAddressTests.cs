@@ -23,13 +23,13 @@ namespace Tests.FITransDesigner
         [Fact]
         public void A_sales_invoice_save_posts_its_payment_rows_to_the_ledger()
         {
-            var payments = new FTransFeaturesData { HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD>(), _editTransDetails = new EditTransDetails() };
+            var payments = default(FTransFeaturesData) with { HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD>(), _editTransDetails = new EditTransDetails() };
             payments.screenFunctionalityList = new FPaymentsDesign(null).GetFunctionality(payments, 2);
             string address = payments.screenFunctionalityList[0].address;
             var columns = new List<TransColumnPropertiesData> { new PayAccount(0, address).colData, new PayAmount(1, address).colData, new PayInstrumentType(2, address).colData };
             payments.BfdList.Add(Grid(address, columns, Data((FCols.RNo.ToString(), "Int", 1), (columns[0].ColumnName, "Combo", new CommonMstData { Id = 31 }), (columns[1].ColumnName, "Amount", 250m), (columns[2].ColumnName, "Combo", new CommonMstData { Id = 52 }))));
             TransColumnPropertiesData pay = new FIPay(1, "H0").colData;
-            var screen = new FTransFeaturesData { _headerData = Data((pay.ColumnName, pay.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { pay }, HfdList = new List<HFD>(), BfdList = new List<BFD>() };
+            var screen = default(FTransFeaturesData) with { _headerData = Data((pay.ColumnName, pay.DataType, new object())), HeaderColsList = new List<TransColumnPropertiesData> { pay }, HfdList = new List<HFD>(), BfdList = new List<BFD>() };
             screen._headerData.AssignKeyValue(pay.ColumnName, payments);
 
             string query = new LandevelQueryHelper().ButtonsQueryPreparation(screen, 15, screen._headerData, new LandevelMenuItemData(), false);

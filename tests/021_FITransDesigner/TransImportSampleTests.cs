@@ -21,10 +21,10 @@ namespace Tests.FITransDesigner
         [Fact]
         public void The_import_reads_the_configured_columns_from_the_sample_file()
         {
-            var configData = new FTransFeaturesData
+            var configData = default(FTransFeaturesData) with
             {
                 HeaderColsList = new List<TransColumnPropertiesData> { Column("Date"), Column("AccountId"), Column("Narration") },
-                BfdList = new List<BFD> { new BFD { address = "B1", bodyColsList = new List<TransColumnPropertiesData> { Column("Product"), Column("Qty") } } },
+                BfdList = new List<BFD> { default(BFD) with { address = "B1", bodyColsList = new List<TransColumnPropertiesData> { Column("Product"), Column("Qty") } } },
             };
             ImportFeaturesData ifd = new LandevelImportHelper().GetImportFeaturesData(
                 "{\"header\":[{\"ColumnName\":\"Date\",\"IsHeader\":true},{\"ColumnName\":\"AccountId\",\"IsBody\":true},{\"ColumnName\":\"Narration\"}]," +

@@ -187,6 +187,13 @@ namespace ZenviRex.MastersData
         public bool IsRowModified;
 
         /// <summary>
+        /// new MstBFD() creates its lists, grid control and tab item too.
+        /// </summary>
+        public MstBFD() : this(0)
+        {
+        }
+
+        /// <summary>
         /// isDevExpGrid is never read; every instance gets a new grid control and tab item, so
         /// creating one is not cheap.
         /// </summary>

@@ -42,6 +42,13 @@ namespace FI_TransDesigner.TransData
         public int RequiredToSave;
 
         /// <summary>
+        /// new BFD() creates a DevExpress grid, as BFD(1) does.
+        /// </summary>
+        public BFD() : this(1)
+        {
+        }
+
+        /// <summary>
         /// 1 creates a DevExpress grid, 2 marks a header design with no grid, and any other value
         /// creates a plain entry grid. A footer grid is always created.
         /// </summary>

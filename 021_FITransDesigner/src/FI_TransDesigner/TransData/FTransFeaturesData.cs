@@ -39,9 +39,15 @@ namespace FI_TransDesigner.TransData
         public bool PendingsNotifications;
 
         /// <summary>
-        /// C# structs before 10 cannot declare a parameterless constructor, so this takes an int
-        /// that is never read; default(FTransFeaturesData) skips it and leaves every list null and
-        /// HeaderLabelWidth 0.
+        /// new FTransFeaturesData() creates every list too.
+        /// </summary>
+        public FTransFeaturesData() : this(0)
+        {
+        }
+
+        /// <summary>
+        /// The int is never read; default(FTransFeaturesData) skips this and leaves every list
+        /// null and HeaderLabelWidth 0.
         /// </summary>
         public FTransFeaturesData(int test)
         {

@@ -48,9 +48,14 @@ namespace FI_TransDesigner.TransData
         public HFDDetails hfdDetails;
 
         /// <summary>
-        /// C# of this version does not allow a parameterless struct constructor, so this overload
-        /// is the only way to get filled defaults. A plain new HFD() or default(HFD) leaves every
-        /// string and list null.
+        /// new HFD() fills the defaults as HFD(0) does.
+        /// </summary>
+        public HFD() : this(0)
+        {
+        }
+
+        /// <summary>
+        /// Fills the defaults; default(HFD) leaves every string and list null.
         /// </summary>
         public HFD(int isDevExpDesign)
         {
@@ -248,6 +253,13 @@ public struct ScreenLevelFunctionalityData
         /// EditPendingId.
         /// </summary>
         public EditPendingData _EditPendingData;
+
+        /// <summary>
+        /// new TransPendingsData() creates its EditPendingData too.
+        /// </summary>
+        public TransPendingsData() : this(0)
+        {
+        }
 
         /// <summary>
         /// The argument is ignored. A fresh EditPendingData is created here, so EditPendingId
