@@ -42,7 +42,7 @@ namespace Tests.PelbeRio
 
             Assert.Equal($"{LedgerInsert}(15,0,5,31,31,0,100,{(int)LedgerTabIds.ContraAccount},'PRY'),(15,0,31,5,5,100,0,{(int)LedgerTabIds.ContraAccount},'REV')",
                 queries.LedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
-            Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,11,2,0,{(int)StockLedgerTabIds.StockAccount},9,50)",
+            Assert.Equal($"Insert into dbo.FStockLedger(TransId,RNo,PRNo,CRNo,BarcodeId,InputQty,OutputQty,TabId,BinId,Rate) Values(15,0,0,0,11,2,0,{(int)StockLedgerTabIds.StockAccount},9,50)",
                 queries.StockLedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
         }
 
@@ -65,7 +65,7 @@ namespace Tests.PelbeRio
 
             Assert.Equal($"{LedgerInsert}(15,0,5,31,31,80,0,{(int)LedgerTabIds.PartySundryDebtors},'PRY'),(15,0,31,5,5,0,80,{(int)LedgerTabIds.PartySundryDebtors},'REV')",
                 queries.LedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
-            Assert.Equal($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(15,0,0,0,11,0,2,{(int)StockLedgerTabIds.RegularSales},9,40)",
+            Assert.Equal($"Insert into dbo.FStockLedger(TransId,RNo,PRNo,CRNo,BarcodeId,InputQty,OutputQty,TabId,BinId,Rate) Values(15,0,0,0,11,0,2,{(int)StockLedgerTabIds.RegularSales},9,40)",
                 queries.StockLedgerQueryPreparation(15, screen, screen._headerData, fmData, rules).Trim());
         }
 

@@ -38,7 +38,7 @@ namespace Tests.PelbeRio
             List<ScreenLevelFunctionalityData> rules = new Auto_SparesIssuesDesignUC(new object()).Functionality(screen);
             string query = new LandevelQueryHelper().StockLedgerQueryPreparation(7, screen, Row(Master(FCols.BinId, 4)), Service, rules);
 
-            Assert.Equal("Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) "
+            Assert.Equal("Insert into dbo.FStockLedger(TransId,RNo,PRNo,CRNo,BarcodeId,InputQty,OutputQty,TabId,BinId,Rate) "
                 + $"Values(7,0,0,0,11,0,2,{(int)StockLedgerTabIds.H6},4,40)", query.Trim());
         }
 

@@ -37,7 +37,7 @@ namespace Tests.PelbeRio
             string stock = queries.StockLedgerQueryPreparation(7, screen, header, fmData, rules);
             string ledgers = queries.LedgerQueryPreparation(7, screen, header, fmData, rules);
 
-            Assert.Contains($"Insert into dbo.FStockLedger(ST_TransId,ST_RNo,ST_PRNo,ST_CRNo,ST_BarcodeId,ST_InputQty,ST_OutputQty,ST_TabId,ST_BinId,ST_Rate) Values(7,1,1,0,12,5,0,{(int)StockLedgerTabIds.IN},4,0)", stock);
+            Assert.Contains($"Insert into dbo.FStockLedger(TransId,RNo,PRNo,CRNo,BarcodeId,InputQty,OutputQty,TabId,BinId,Rate) Values(7,1,1,0,12,5,0,{(int)StockLedgerTabIds.IN},4,0)", stock);
             int roundOff = (int)LedgerTabIds.T5;
             Assert.Contains($"Values(7,0,31,44,55,0,1,{roundOff},'PRY'),(7,0,44,31,31,1,0,{roundOff},'REV')", ledgers);
             Assert.Contains($"Values(7,0,31,21,55,0,6,{(int)LedgerTabIds.T15},'PRY')", ledgers);

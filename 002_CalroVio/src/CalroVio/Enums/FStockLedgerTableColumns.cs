@@ -29,17 +29,6 @@ namespace CalroVio.Enums
 
         // Named by callers in the other parts.
         PRow,
-        Row,
-        ST_BarcodeId,
-        ST_BId,
-        ST_BinId,
-        ST_CRNo,
-        ST_InputQty,
-        ST_OutputQty,
-        ST_PRNo,
-        ST_Rate,
-        ST_RNo,
-        ST_TabId,
-        ST_TransId
+        Row
     }
 }

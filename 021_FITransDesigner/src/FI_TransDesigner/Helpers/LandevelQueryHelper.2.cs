@@ -100,15 +100,15 @@ namespace FI_TransDesigner.Helpers
         internal string PrepareStockValuationQuery(long transId, int rno, int prNo, long crNo, long barcodeId, decimal inputQty, decimal outputQty, int tabId, long binId, decimal rate)
         {
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
-                 { FStockLedgerTableColumns.ST_TransId.ToString(), transId},
-                 { FStockLedgerTableColumns.ST_RNo.ToString(), rno},
-                 { FStockLedgerTableColumns.ST_PRNo.ToString(), prNo},
-                 { FStockLedgerTableColumns.ST_CRNo.ToString(), crNo},
-                 { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
-                 { FStockLedgerTableColumns.ST_InputQty.ToString(), inputQty},
-                 { FStockLedgerTableColumns.ST_OutputQty.ToString(), outputQty},
-                 { FStockLedgerTableColumns.ST_TabId.ToString(), tabId},
-                 { FStockLedgerTableColumns.ST_BinId.ToString(), binId},
+                 { FStockLedgerTableColumns.TransId.ToString(), transId},
+                 { FStockLedgerTableColumns.RNo.ToString(), rno},
+                 { FStockLedgerTableColumns.PRNo.ToString(), prNo},
+                 { FStockLedgerTableColumns.CRNo.ToString(), crNo},
+                 { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
+                 { FStockLedgerTableColumns.InputQty.ToString(), inputQty},
+                 { FStockLedgerTableColumns.OutputQty.ToString(), outputQty},
+                 { FStockLedgerTableColumns.TabId.ToString(), tabId},
+                 { FStockLedgerTableColumns.BinId.ToString(), binId},
                  { "Rate", rate},
             };
             return _pqh.PrepareInsertQuery("FStockValuation", _FQC);
@@ -117,14 +117,14 @@ namespace FI_TransDesigner.Helpers
         internal string PrepareStockValuationQueryForCYRAREL(long transId, int rno, int prNo, long crNo, long barcodeId, decimal inputQty, int tabId, long binId, decimal rate, decimal cost)
         {
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
-                 { FStockLedgerTableColumns.ST_TransId.ToString(), transId},
-                 { FStockLedgerTableColumns.ST_RNo.ToString(), rno},
-                 { FStockLedgerTableColumns.ST_PRNo.ToString(), prNo},
-                 { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
-                 { FStockLedgerTableColumns.ST_BId.ToString(), crNo},
+                 { FStockLedgerTableColumns.TransId.ToString(), transId},
+                 { FStockLedgerTableColumns.RNo.ToString(), rno},
+                 { FStockLedgerTableColumns.PRNo.ToString(), prNo},
+                 { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
+                 { FStockLedgerTableColumns.BId.ToString(), crNo},
                  { "Qty", inputQty},
-                 { FStockLedgerTableColumns.ST_TabId.ToString(), tabId},
-                 { FStockLedgerTableColumns.ST_BinId.ToString(), binId},
+                 { FStockLedgerTableColumns.TabId.ToString(), tabId},
+                 { FStockLedgerTableColumns.BinId.ToString(), binId},
                  { "Rate", rate},
                  { "Cost", cost},
             };
@@ -164,11 +164,11 @@ namespace FI_TransDesigner.Helpers
             // output -3 give Qty 8; callers are expected to set only one side per row.
             decimal qty = Math.Abs(inputQty) + Math.Abs(outputQty);
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
-                 { FStockLedgerTableColumns.ST_TransId.ToString(), transId},
-                 { FStockLedgerTableColumns.ST_RNo.ToString(), rno},
-                 { FStockLedgerTableColumns.ST_PRNo.ToString(), prNo},
-                 { FStockLedgerTableColumns.ST_BId.ToString(), bId},
-                 { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
+                 { FStockLedgerTableColumns.TransId.ToString(), transId},
+                 { FStockLedgerTableColumns.RNo.ToString(), rno},
+                 { FStockLedgerTableColumns.PRNo.ToString(), prNo},
+                 { FStockLedgerTableColumns.BId.ToString(), bId},
+                 { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
                  { "Qty", qty},
             };
             return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FProductBarcodeDetailHistory.ToString(), _FQC);
@@ -180,11 +180,11 @@ namespace FI_TransDesigner.Helpers
             // 4.
             decimal qty = Math.Abs(inputQty) + Math.Abs(outputQty);
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
-                 { FStockLedgerTableColumns.ST_TransId.ToString(), transId},
-                 { FStockLedgerTableColumns.ST_RNo.ToString(), rno},
-                 { FStockLedgerTableColumns.ST_PRNo.ToString(), prNo},
-                 { FStockLedgerTableColumns.ST_BId.ToString(), bId},
-                 { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
+                 { FStockLedgerTableColumns.TransId.ToString(), transId},
+                 { FStockLedgerTableColumns.RNo.ToString(), rno},
+                 { FStockLedgerTableColumns.PRNo.ToString(), prNo},
+                 { FStockLedgerTableColumns.BId.ToString(), bId},
+                 { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
                  { "Qty", qty},
             };
             return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FProductBarcodeDetailHistoryH.ToString(), _FQC);
@@ -214,15 +214,15 @@ namespace FI_TransDesigner.Helpers
         internal string PrepareStockLedgerQueryForCYRAREL(long transId, int rno, int prNo, long crNo, long barcodeId, decimal inputQty, decimal outputQty, int tabId, long binId)
         {
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
-                 { FStockLedgerTableColumns.ST_TransId.ToString(), transId},
-                 { FStockLedgerTableColumns.ST_RNo.ToString(), rno},
-                 { FStockLedgerTableColumns.ST_PRNo.ToString(), prNo},
-                 { FStockLedgerTableColumns.ST_BId.ToString(), crNo},
-                 { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
-                 { FStockLedgerTableColumns.ST_InputQty.ToString(), inputQty},
-                 { FStockLedgerTableColumns.ST_OutputQty.ToString(), outputQty},
-                 { FStockLedgerTableColumns.ST_TabId.ToString(), tabId},
-                 { FStockLedgerTableColumns.ST_BinId.ToString(), binId},
+                 { FStockLedgerTableColumns.TransId.ToString(), transId},
+                 { FStockLedgerTableColumns.RNo.ToString(), rno},
+                 { FStockLedgerTableColumns.PRNo.ToString(), prNo},
+                 { FStockLedgerTableColumns.BId.ToString(), crNo},
+                 { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
+                 { FStockLedgerTableColumns.InputQty.ToString(), inputQty},
+                 { FStockLedgerTableColumns.OutputQty.ToString(), outputQty},
+                 { FStockLedgerTableColumns.TabId.ToString(), tabId},
+                 { FStockLedgerTableColumns.BinId.ToString(), binId},
             };
             return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FBinStock.ToString(), _FQC);
         }
@@ -230,16 +230,16 @@ namespace FI_TransDesigner.Helpers
         internal string PrepareStockLedgerQuery(long transId, int rno, int prNo, long crNo, long barcodeId, decimal inputQty, decimal outputQty, int tabId, long binId, decimal rate)
         {
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
-                 { FStockLedgerTableColumns.ST_TransId.ToString(), transId},
-                 { FStockLedgerTableColumns.ST_RNo.ToString(), rno},
-                 { FStockLedgerTableColumns.ST_PRNo.ToString(), prNo},
-                 { FStockLedgerTableColumns.ST_CRNo.ToString(), crNo},
-                 { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
-                 { FStockLedgerTableColumns.ST_InputQty.ToString(), inputQty},
-                 { FStockLedgerTableColumns.ST_OutputQty.ToString(), outputQty},
-                 { FStockLedgerTableColumns.ST_TabId.ToString(), tabId},
-                 { FStockLedgerTableColumns.ST_BinId.ToString(), binId},
-                 { FStockLedgerTableColumns.ST_Rate.ToString(), rate},
+                 { FStockLedgerTableColumns.TransId.ToString(), transId},
+                 { FStockLedgerTableColumns.RNo.ToString(), rno},
+                 { FStockLedgerTableColumns.PRNo.ToString(), prNo},
+                 { FStockLedgerTableColumns.CRNo.ToString(), crNo},
+                 { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
+                 { FStockLedgerTableColumns.InputQty.ToString(), inputQty},
+                 { FStockLedgerTableColumns.OutputQty.ToString(), outputQty},
+                 { FStockLedgerTableColumns.TabId.ToString(), tabId},
+                 { FStockLedgerTableColumns.BinId.ToString(), binId},
+                 { FStockLedgerTableColumns.Rate.ToString(), rate},
             };
             return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FStockLedger.ToString(), _FQC);
         }
@@ -247,15 +247,15 @@ namespace FI_TransDesigner.Helpers
         internal string PrepareERPHoldStockQuery(long transId, int rno, int prNo, long crNo, long barcodeId, decimal inputQty, decimal outputQty, int tabId, long binId)
         {
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
-                 { FStockLedgerTableColumns.ST_TransId.ToString(), transId},
-                 { FStockLedgerTableColumns.ST_RNo.ToString(), rno},
-                 { FStockLedgerTableColumns.ST_PRNo.ToString(), prNo},
-                 { FStockLedgerTableColumns.ST_CRNo.ToString(), crNo},
-                 { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
-                 { FStockLedgerTableColumns.ST_InputQty.ToString(), inputQty},
-                 { FStockLedgerTableColumns.ST_OutputQty.ToString(), outputQty},
-                 { FStockLedgerTableColumns.ST_TabId.ToString(), tabId},
-                 { FStockLedgerTableColumns.ST_BinId.ToString(), binId},
+                 { FStockLedgerTableColumns.TransId.ToString(), transId},
+                 { FStockLedgerTableColumns.RNo.ToString(), rno},
+                 { FStockLedgerTableColumns.PRNo.ToString(), prNo},
+                 { FStockLedgerTableColumns.CRNo.ToString(), crNo},
+                 { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
+                 { FStockLedgerTableColumns.InputQty.ToString(), inputQty},
+                 { FStockLedgerTableColumns.OutputQty.ToString(), outputQty},
+                 { FStockLedgerTableColumns.TabId.ToString(), tabId},
+                 { FStockLedgerTableColumns.BinId.ToString(), binId},
             };
             return _pqh.PrepareInsertQuery("FI_Trans_ERP_HoldStock", _FQC);
         }
@@ -263,15 +263,15 @@ namespace FI_TransDesigner.Helpers
         internal string PrepareHoldStockQuery(long transId, int rno, int prNo, long crNo, long barcodeId, decimal inputQty, decimal outputQty, int tabId, long binId)
         {
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
-                 { FStockLedgerTableColumns.ST_TransId.ToString(), transId},
-                 { FStockLedgerTableColumns.ST_RNo.ToString(), rno},
-                 { FStockLedgerTableColumns.ST_PRNo.ToString(), prNo},
-                 { FStockLedgerTableColumns.ST_CRNo.ToString(), crNo},
-                 { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
-                 { FStockLedgerTableColumns.ST_InputQty.ToString(), inputQty},
-                 { FStockLedgerTableColumns.ST_OutputQty.ToString(), outputQty},
-                 { FStockLedgerTableColumns.ST_TabId.ToString(), tabId},
-                 { FStockLedgerTableColumns.ST_BinId.ToString(), binId},
+                 { FStockLedgerTableColumns.TransId.ToString(), transId},
+                 { FStockLedgerTableColumns.RNo.ToString(), rno},
+                 { FStockLedgerTableColumns.PRNo.ToString(), prNo},
+                 { FStockLedgerTableColumns.CRNo.ToString(), crNo},
+                 { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
+                 { FStockLedgerTableColumns.InputQty.ToString(), inputQty},
+                 { FStockLedgerTableColumns.OutputQty.ToString(), outputQty},
+                 { FStockLedgerTableColumns.TabId.ToString(), tabId},
+                 { FStockLedgerTableColumns.BinId.ToString(), binId},
             };
             return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.HoldStock.ToString(), _FQC);
         }
@@ -282,15 +282,15 @@ namespace FI_TransDesigner.Helpers
         internal string PrepareSMHoldStockQuery(long transId, int rno, int prNo, int crNo, long barcodeId, decimal inputQty, decimal outputQty, int tabId, long binId)
         {
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
-                 { FStockLedgerTableColumns.ST_TransId.ToString(), transId},
-                 { FStockLedgerTableColumns.ST_RNo.ToString(), rno},
-                 { FStockLedgerTableColumns.ST_PRNo.ToString(), prNo},
-                 { FStockLedgerTableColumns.ST_CRNo.ToString(), crNo},
-                 { FStockLedgerTableColumns.ST_BarcodeId.ToString(), barcodeId},
-                 { FStockLedgerTableColumns.ST_InputQty.ToString(), inputQty},
-                 { FStockLedgerTableColumns.ST_OutputQty.ToString(), outputQty},
-                 { FStockLedgerTableColumns.ST_TabId.ToString(), tabId},
-                 { FStockLedgerTableColumns.ST_BinId.ToString(), binId},
+                 { FStockLedgerTableColumns.TransId.ToString(), transId},
+                 { FStockLedgerTableColumns.RNo.ToString(), rno},
+                 { FStockLedgerTableColumns.PRNo.ToString(), prNo},
+                 { FStockLedgerTableColumns.CRNo.ToString(), crNo},
+                 { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
+                 { FStockLedgerTableColumns.InputQty.ToString(), inputQty},
+                 { FStockLedgerTableColumns.OutputQty.ToString(), outputQty},
+                 { FStockLedgerTableColumns.TabId.ToString(), tabId},
+                 { FStockLedgerTableColumns.BinId.ToString(), binId},
             };
             return _pqh.PrepareInsertQuery("SMHoldStock", _FQC);
         }
