@@ -41,6 +41,7 @@ namespace Tests.PelbeRio
             Assert.Contains($"{LedgerInsert}(7,0,5,31,31,109,0,{(int)LedgerTabIds.Sales},'PRY'),(7,0,31,5,5,0,109,{(int)LedgerTabIds.Sales},'REV')", ledgers);
             Assert.Contains($"{LedgerInsert}(7,0,5,31,31,100,0,{(int)LedgerTabIds.NPAV},'PRY'),(7,0,31,5,5,0,100,{(int)LedgerTabIds.NPAV},'REV')", ledgers);
             Assert.Contains($"{LedgerInsert}(7,0,5,32,31,9,0,{(int)LedgerTabIds.NPCGST},'PRY'),(7,0,32,5,5,0,9,{(int)LedgerTabIds.NPCGST},'REV')", ledgers);
+            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Debit},3,5,0,109,0)", HeaderPending(rules[0], 0, header, 7, 40));
             Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,109,0)", HeaderPending(rules[0], 1, header, 7, 40));
         }
 
@@ -54,6 +55,18 @@ namespace Tests.PelbeRio
             string query = new LandevelQueryHelper().StockLedgerQueryPreparation(7, screen, Row(Master(FCols.BinId, 4)), fmData, rules);
 
             Assert.Contains($"Values(7,1,1,9,0,0,2,0,0,0,0,0,5,0,{(int)StockLedgerTabIds.Sales},4)", query);
+        }
+
+        [Fact]
+        public void A_purchase_return_posts_its_rows_batch_cases_and_case_rate_whatever_the_product()
+        {
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null, Row(Number(FCols.RowNo, 1), Master(FMCGCols.BatchId, 9), Amount(FMCGCols.TotalQty, 27), Amount(FMCGCols.CaseQty, 2), Amount(FMCGCols.CaseRate, 5))) }, _editTransDetails = new EditTransDetails() };
+            var fmData = new LandevelMenuItemData { Module = new EnumsDescHelper().GetEnumDescription(GALBEVIKModule.FMCG) };
+
+            // Its stock rule's condition on the product is None, no condition.
+            string query = new LandevelQueryHelper().StockLedgerQueryPreparation(7, screen, Row(Master(FCols.BinId, 4)), fmData, new FMCGPRDesign(null).Functionality(screen));
+
+            Assert.Contains($"Values(7,1,1,9,2,0,0,0,0,0,0,0,5,0,{(int)StockLedgerTabIds.SalesDistributionInvoice},4)", query);
         }
 
         [Fact]

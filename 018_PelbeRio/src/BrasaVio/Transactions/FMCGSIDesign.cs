@@ -431,8 +431,8 @@ namespace BrasaVio.Transactions
                 ScreenLevelFunctionalityData level = new ScreenLevelFunctionalityData(0);
 
                 // The pending entries are kept per branch and customer, keyed by voucher number,
-                // with BillValue as the pending value. This one is the debit side; its condition
-                // None is no name CheckCondition knows, so it posts nothing.
+                // with BillValue as the pending value. This one is the debit side and has no
+                // condition.
                 TransPendingsData pendingsData = new TransPendingsData(0);
                 pendingsData.PendingBranch = Enums.FCols.BranchId.ToString();
                 pendingsData.PendingBase = Enums.FCols.AccountId.ToString();

@@ -64,10 +64,11 @@ namespace FI_TransDesigner.Helpers
         /// either side fails to parse, it becomes 0, so "abc" Equal "0" is true. An unknown
         /// condition name returns false. pVal must not be null, because ToString is called on it.
         /// Each name the designs give a comparison is read (ConditionNames), LTE as less or equal.
+        /// None is no condition, as an empty one.
         /// </summary>
         public bool CheckCondition(string condition, string conValue, object pVal)
         {
-            if(!string.IsNullOrEmpty(condition))
+            if(!string.IsNullOrEmpty(condition) && condition != FConditions.None.ToString())
             {
                 decimal pv = 0;
                 // TryParse uses the current culture, so a value such as "1,5" reads differently

@@ -424,8 +424,8 @@ namespace FI_TransDesigner.Helpers
         public bool ConditionCheckProcess(FTransStockLedgerData slData, FTransDynamicData rowData)
         {
             // All three of ConditionName, ConditionValue and Condition must be set. If any one is
-            // empty, the row passes unfiltered.
-            if (!string.IsNullOrEmpty(slData.ConditionName) && !string.IsNullOrEmpty(slData.ConditionValue) && !string.IsNullOrEmpty(slData.Condition))
+            // empty, or the condition is None, the row passes unfiltered.
+            if (!string.IsNullOrEmpty(slData.ConditionName) && !string.IsNullOrEmpty(slData.ConditionValue) && !string.IsNullOrEmpty(slData.Condition) && slData.Condition != FConditions.None.ToString())
             {
                 // A configured ConditionName that is missing from the row returns null here, and
                 // ToString then throws, so condition columns must exist on every row checked.
