@@ -33,5 +33,21 @@ namespace Tests.PelbeRio
             // The window's barcode row, numbered under the product row's CRNo.
             Assert.Contains("Insert into dbo.FI_Trans_ERPProductBarcodeDetails(TransId,RNo,PRNo,BarcodeId,BId,Qty) Values(15,3,1,", query);
         }
+
+        [Fact]
+        public void An_edited_voucher_s_save_writes_the_barcode_details_kept_on_a_product_row_under_that_row()
+        {
+            var details = default(FTransFeaturesData) with { HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), _editTransDetails = new EditTransDetails(), screenFunctionalityList = new List<ScreenLevelFunctionalityData>() };
+            var detailColumns = new List<TransColumnPropertiesData> { new SWBarcodeNo(0, "Details").colData, new SWBarcodeId(1, "Details").colData, new SWBId(2, "Details").colData, new SWBalQty(3, "Details").colData };
+            details.BfdList = new List<BFD> { Grid("Details", detailColumns, Row((FCols.RNo.ToString(), "Int", 1), (FCols.BarcodeId.ToString(), "String", "901"), (FCols.BId.ToString(), "String", "5"), (FCols.Qty.ToString(), "decimalpoint", 2m))) };
+            TransColumnPropertiesData button = new ERPBarcodeDetails(1, FTabs.B1.ToString()).colData;
+            FTransDynamicData row = Row((FCols._Id.ToString(), "Int", 3), (button.ColumnName, button.DataType, details));
+            var screen = default(FTransFeaturesData) with { _headerData = Row(), HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData> { button }, row) }, _editTransDetails = new EditTransDetails() };
+
+            string query = new LandevelTransEditProcess().ButtonsQueryPreparation(screen, 15, screen._headerData, new LandevelMenuItemData(), false);
+
+            // The window's barcode row, numbered under the product row's saved id.
+            Assert.Contains("Insert into dbo.FI_Trans_ERPProductBarcodeDetails(TransId,RNo,PRNo,BarcodeId,BId,Qty) Values(15,3,1,", query);
+        }
     }
 }

@@ -242,7 +242,6 @@ namespace CalroVio.Enums
         Reorder,
         RGFBARCODESOSP,
         S,
-        SETOFF,
         Share,
         SIRBody,
         SP,

@@ -1299,10 +1299,9 @@ namespace FI_TransDesigner.Helpers
         {
             StringBuilder innerCommand = new StringBuilder();
 
-            var bfd = _fdh.GetBFD(FTabs.SETOFF.ToString(), configData);
-
             List<TransColumnPropertiesData> hcBtnList = configData.HeaderColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
-            List<TransColumnPropertiesData> bcBtnList = bfd.bodyColsList.Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
+            // The body buttons of every grid; each is read from the grid at its own address.
+            List<TransColumnPropertiesData> bcBtnList = configData.BfdList.SelectMany(x => x.bodyColsList).Where(x => FDataTypeNames.Meant(x.DataType).Equals(FDataTypes.Button.ToString()) && x.OtherTabId > 0).ToList();
             if (hcBtnList != null && hcBtnList.Count > 0)
             {
                 for (int i = 0; i < hcBtnList.Count; i++)
@@ -1334,7 +1333,7 @@ namespace FI_TransDesigner.Helpers
                 for (int i = 0; i < bcBtnList.Count; i++)
                 {
                     int count = 0;
-                    var bodyDs = new FIDevExpHelper().GetBodyDataSource(bfd);
+                    var bodyDs = new FIDevExpHelper().GetBodyDataSource(_fdh.GetBFD(bcBtnList[i].Address, configData));
                     for (int j = 0; j < bodyDs.Count; j++)
                     {
                         if (bodyDs[j].GetTValue(bcBtnList[i].ColumnName) != null &&
