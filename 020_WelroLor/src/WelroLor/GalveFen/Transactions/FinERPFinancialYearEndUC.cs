@@ -40,7 +40,7 @@ namespace WelroLor.GalveFen.Transactions
 
             #region System Defined Columns
             _configData = new FTransFeaturesData(0);
-            _configData = new FYEDesign().GetSystemDefinedColumns(_configData);
+            _configData = new FYEDesign(this).GetSystemDefinedColumns(_configData);
 
             _configData.screenFunctionalityList = new FYEDesign(this).Functionality(_configData);
             #endregion
