@@ -369,7 +369,6 @@ namespace CalroVio.Enums
         FVoucherTCS,
         FVoucherTDS,
         HoldStock,
-        IBarcodeSeries,
         InvTransQty,
         IsHide,
         ItemBin,

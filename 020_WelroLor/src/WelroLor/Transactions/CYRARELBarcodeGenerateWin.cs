@@ -347,9 +347,9 @@ namespace WelroLor.Transactions
             // DateTime.Now.
             string createdDate = DateTime.Now.ToString("yyyy-MM-dd");
             Dictionary<string, object> dict = new Dictionary<string, object>();
-            dict.Add(FTableColumns.BarcodeMstId.ToString(), barcodeId);
+            dict.Add(FTableColumns.BarcodeId.ToString(), barcodeId);
             dict.Add(FTableColumns.Barcode.ToString(), _pqh.GetStringValueForPosting(_configData._headerData.GetStringTValue(FCols.HBarcode.ToString())));
-            dict.Add(FTableColumns.Product.ToString(), _configData._headerData.GetCMDTValue(FCols.HProduct.ToString()).Id);
+            dict.Add(FTableColumns.ProductId.ToString(), _configData._headerData.GetCMDTValue(FCols.HProduct.ToString()).Id);
             string createdTime = string.Format("{0:HH:mm:ss}", DateTime.Now);
             dict.Add("CreatedDateTime", _pqh.GetStringValueForPostingNew(createdDate));
             dict.Add("CreatedTime", _pqh.GetStringValueForPostingNew(createdTime));
@@ -360,7 +360,7 @@ namespace WelroLor.Transactions
         private string PrepareFBAttributiesQuery(long barcodeMstId)
         {
             Dictionary<string, object> dict = new Dictionary<string, object>();
-            dict.Add(FTableColumns.BarcodeMstId.ToString(), barcodeMstId);
+            dict.Add(FTableColumns.BarcodeId.ToString(), barcodeMstId);
             dict.Add(FTableColumns.ColourId.ToString(), _configData._headerData.GetCMDTValue(FCols.HColour.ToString()).Id);
             dict.Add(FTableColumns.SizeId.ToString(), _configData._headerData.GetCMDTValue(FCols.HSize.ToString()).Id);
             dict.Add(FTableColumns.BrandId.ToString(), _configData._headerData.GetCMDTValue(FCols.HBrand.ToString()).Id);
@@ -374,7 +374,7 @@ namespace WelroLor.Transactions
             dict.Add(BarcodesMstEnum.FitId.ToString(), _configData._headerData.GetCMDTValue(BarcodesMstEnum.FitId.ToString()).Id);
             dict.Add(BarcodesMstEnum.FashionId.ToString(), _configData._headerData.GetCMDTValue(BarcodesMstEnum.FashionId.ToString()).Id);
             dict.Add(BarcodesMstEnum.PatternId.ToString(), _configData._headerData.GetCMDTValue(BarcodesMstEnum.PatternId.ToString()).Id);
-            // The attributes go to FBarcodeMst under the same BarcodeMstId as the master row.
+            // The attributes go to FBarcodeMst under the same BarcodeId as the master row.
             return _pqh.PrepareInsertQuery(FTables.FBarcodeMst.ToString(), dict);
         }
 
@@ -383,7 +383,7 @@ namespace WelroLor.Transactions
             if (LoginUserFeatures.EnableExpiryDate)
             {
                 Dictionary<string, object> dict = new Dictionary<string, object>();
-                dict.Add(FTableColumns.BarcodeMstId.ToString(), barcodeMstId);
+                dict.Add(FTableColumns.BarcodeId.ToString(), barcodeMstId);
                 // The expiry date is read in yyyy-MM-dd form before it is posted.
                 dict.Add(FTableColumns.ExpiryDate.ToString(), _pqh.GetStringValueForPosting(_configData._headerData.GetDateyyyyMMddTValue(FTableColumns.ExpiryDate.ToString())));
                 return _pqh.PrepareInsertQuery(FTables.FBarcodeMst.ToString(), dict);

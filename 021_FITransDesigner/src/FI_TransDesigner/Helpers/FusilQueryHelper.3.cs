@@ -117,8 +117,8 @@ namespace FI_TransDesigner.Helpers
             ratesDict.Add(FTableColumns.BarcodeId.ToString(), barcodeId);
             ratesDict.Add(FTableColumns.MRP.ToString(), mrp);
             ratesDict.Add(FTableColumns.RSP.ToString(), rsp);
-            ratesDict.Add(FTableColumns.RateDiscRate.ToString(), rspDiscRate);
-            ratesDict.Add(FTableColumns.RateDisc.ToString(), rspDisc);
+            ratesDict.Add(FTableColumns.RSPDiscRate.ToString(), rspDiscRate);
+            ratesDict.Add(FTableColumns.RSPDisc.ToString(), rspDisc);
             ratesDict.Add(FTableColumns.PRate.ToString(), prate);
             ratesDict.Add(FTableColumns.PCost.ToString(), pCost);
             ratesDict.Add(FTableColumns.BId.ToString(), bId);
@@ -151,8 +151,8 @@ namespace FI_TransDesigner.Helpers
             Dictionary<string, object> ratesDict = new Dictionary<string, object>();
             ratesDict.Add(FTableColumns.MRP.ToString(), mrp);
             ratesDict.Add(FTableColumns.RSP.ToString(), rsp);
-            ratesDict.Add(FTableColumns.RateDiscRate.ToString(), rspDiscRate);
-            ratesDict.Add(FTableColumns.RateDisc.ToString(), rspDisc);
+            ratesDict.Add(FTableColumns.RSPDiscRate.ToString(), rspDiscRate);
+            ratesDict.Add(FTableColumns.RSPDisc.ToString(), rspDisc);
             ratesDict.Add(FTableColumns.PRate.ToString(), prate);
             ratesDict.Add(FTableColumns.PCost.ToString(), pCost);
             ratesDict.Add("VendorId", vendor);

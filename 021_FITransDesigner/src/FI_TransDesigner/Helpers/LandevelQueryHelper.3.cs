@@ -321,35 +321,35 @@ namespace FI_TransDesigner.Helpers
 
 
             //add attributes details to fbarcodemst fields
-            myDictPostingCols.Add(FTableColumns.Brand.ToString(), rowData.GetCMDTValue("HBrandId").Id);
+            myDictPostingCols.Add(FTableColumns.BrandId.ToString(), rowData.GetCMDTValue("HBrandId").Id);
             // Attributes are read from header fields (the "H" names) rather than from the line
             // columns that LandevelBarcodeMstInsertForB uses.
-            myDictPostingCols.Add(FTableColumns.Category.ToString(), rowData.GetCMDTValue("HCategoryId").Id);
-            myDictPostingCols.Add(FTableColumns.SubCategory.ToString(), rowData.GetCMDTValue("HSubCategoryId").Id);
-            myDictPostingCols.Add(FTableColumns.Type.ToString(), rowData.GetCMDTValue("HTypeId").Id);
-            myDictPostingCols.Add(FTableColumns.Colour.ToString(), rowData.GetCMDTValue("HColourId").Id);
-            myDictPostingCols.Add(FTableColumns.Size.ToString(), rowData.GetCMDTValue("HSizeId").Id);
-            myDictPostingCols.Add(FTableColumns.SubType.ToString(), rowData.GetCMDTValue("HSubTypeId").Id);
-            myDictPostingCols.Add(FTableColumns.Fit.ToString(), rowData.GetCMDTValue("HFitId").Id);
-            myDictPostingCols.Add(FTableColumns.Fashion.ToString(), rowData.GetCMDTValue("HFashionId").Id);
-            myDictPostingCols.Add(FTableColumns.Pattern.ToString(), rowData.GetCMDTValue("HPatternId").Id);
+            myDictPostingCols.Add(FTableColumns.CategoryId.ToString(), rowData.GetCMDTValue("HCategoryId").Id);
+            myDictPostingCols.Add(FTableColumns.SubCategoryId.ToString(), rowData.GetCMDTValue("HSubCategoryId").Id);
+            myDictPostingCols.Add(FTableColumns.TypeId.ToString(), rowData.GetCMDTValue("HTypeId").Id);
+            myDictPostingCols.Add(FTableColumns.ColourId.ToString(), rowData.GetCMDTValue("HColourId").Id);
+            myDictPostingCols.Add(FTableColumns.SizeId.ToString(), rowData.GetCMDTValue("HSizeId").Id);
+            myDictPostingCols.Add(FTableColumns.SubTypeId.ToString(), rowData.GetCMDTValue("HSubTypeId").Id);
+            myDictPostingCols.Add(FTableColumns.FitId.ToString(), rowData.GetCMDTValue("HFitId").Id);
+            myDictPostingCols.Add(FTableColumns.FashionId.ToString(), rowData.GetCMDTValue("HFashionId").Id);
+            myDictPostingCols.Add(FTableColumns.PatternId.ToString(), rowData.GetCMDTValue("HPatternId").Id);
 
             //add extra fields to fbarcodemst fields
             myDictPostingCols.Add(FTableColumns.PartNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue("HPartNo")));
-            myDictPostingCols.Add(FTableColumns.StyleCode.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue("HStyleNo")));
-            myDictPostingCols.Add(FTableColumns.SerialNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue("HDesignNo")));
+            myDictPostingCols.Add(FTableColumns.StyleNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue("HStyleNo")));
+            myDictPostingCols.Add(FTableColumns.DesignNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue("HDesignNo")));
 
             // When the row has no EDate field, 1800-01-01 is stored so the column always receives
             // a date.
             if (rowData._MyDict.ContainsKey(FTableColumns.EDate.ToString()))
             {
 
-                myDictPostingCols.Add(FTableColumns.EDate.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetDateyyyyMMddTValue(FTableColumns.EDate.ToString())));
+                myDictPostingCols.Add(FTableColumns.ExpiryDate.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetDateyyyyMMddTValue(FTableColumns.EDate.ToString())));
             }
             else
             {
 
-                myDictPostingCols.Add(FTableColumns.EDate.ToString(), _pqh.GetStringValueForPostingNew(new DateTime(1800, 01, 01).ToString("yyyy-MM-dd")));
+                myDictPostingCols.Add(FTableColumns.ExpiryDate.ToString(), _pqh.GetStringValueForPostingNew(new DateTime(1800, 01, 01).ToString("yyyy-MM-dd")));
             }
 
             string exe = _pqh.PrepareInsertQuery(FTables.FBarcodeMst.ToString(), myDictPostingCols);
@@ -433,21 +433,21 @@ namespace FI_TransDesigner.Helpers
 
 
             //add attributes details to fbarcodemst fields
-            myDictPostingCols.Add(FTableColumns.Brand.ToString(), rowData.GetCMDTValue(FCols.INTERNALBRAND.ToString()).Id);
-            myDictPostingCols.Add(FTableColumns.Category.ToString(), rowData.GetCMDTValue(FCols.INTERNALCATEGORY.ToString()).Id);
-            myDictPostingCols.Add(FTableColumns.SubCategory.ToString(), rowData.GetCMDTValue(FCols.INTERNALSUBCATEGORY.ToString()).Id);
-            myDictPostingCols.Add(FTableColumns.Type.ToString(), rowData.GetCMDTValue(FCols.INTERNALTYPE.ToString()).Id);
-            myDictPostingCols.Add(FTableColumns.Colour.ToString(), rowData.GetCMDTValue(FCols.INTERNALCOLOUR.ToString()).Id);
-            myDictPostingCols.Add(FTableColumns.Size.ToString(), rowData.GetCMDTValue(FCols.INTERNALSIZE.ToString()).Id);
-            myDictPostingCols.Add(FTableColumns.SubType.ToString(), rowData.GetCMDTValue(FCols.INTERNALSUBTYPE.ToString()).Id);
-            myDictPostingCols.Add(FTableColumns.Fit.ToString(), rowData.GetCMDTValue(FCols.FIT.ToString()).Id);
-            myDictPostingCols.Add(FTableColumns.Fashion.ToString(), rowData.GetCMDTValue(FCols.FASHION.ToString()).Id);
-            myDictPostingCols.Add(FTableColumns.Pattern.ToString(), rowData.GetCMDTValue(FCols.PATTERN.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.BrandId.ToString(), rowData.GetCMDTValue(FCols.INTERNALBRAND.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.CategoryId.ToString(), rowData.GetCMDTValue(FCols.INTERNALCATEGORY.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.SubCategoryId.ToString(), rowData.GetCMDTValue(FCols.INTERNALSUBCATEGORY.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.TypeId.ToString(), rowData.GetCMDTValue(FCols.INTERNALTYPE.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.ColourId.ToString(), rowData.GetCMDTValue(FCols.INTERNALCOLOUR.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.SizeId.ToString(), rowData.GetCMDTValue(FCols.INTERNALSIZE.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.SubTypeId.ToString(), rowData.GetCMDTValue(FCols.INTERNALSUBTYPE.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.FitId.ToString(), rowData.GetCMDTValue(FCols.FIT.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.FashionId.ToString(), rowData.GetCMDTValue(FCols.FASHION.ToString()).Id);
+            myDictPostingCols.Add(FTableColumns.PatternId.ToString(), rowData.GetCMDTValue(FCols.PATTERN.ToString()).Id);
 
             //add extra fields to fbarcodemst fields
             myDictPostingCols.Add(FTableColumns.PartNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.INTERNALPARTNO.ToString())));
-            myDictPostingCols.Add(FTableColumns.StyleCode.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.STYLENO.ToString())));
-            myDictPostingCols.Add(FTableColumns.SerialNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.INTERNALASNNO.ToString())));
+            myDictPostingCols.Add(FTableColumns.StyleNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.STYLENO.ToString())));
+            myDictPostingCols.Add(FTableColumns.DesignNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.INTERNALASNNO.ToString())));
 
             // The boolean flag is stored as 1 or 0.
             myDictPostingCols.Add(FCols.CSCALEPLU.ToString(), Convert.ToInt32(rowData.GetBooleanTValue(FCols.CSCALEPLU.ToString())));
@@ -455,12 +455,12 @@ namespace FI_TransDesigner.Helpers
             if (rowData._MyDict.ContainsKey(FTableColumns.EDate.ToString()))
             {
 
-                myDictPostingCols.Add(FTableColumns.EDate.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetDateyyyyMMddTValue(FTableColumns.EDate.ToString())));
+                myDictPostingCols.Add(FTableColumns.ExpiryDate.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetDateyyyyMMddTValue(FTableColumns.EDate.ToString())));
             }
             else
             {
 
-                myDictPostingCols.Add(FTableColumns.EDate.ToString(), _pqh.GetStringValueForPostingNew(new DateTime(1800, 01, 01).ToString("yyyy-MM-dd")));
+                myDictPostingCols.Add(FTableColumns.ExpiryDate.ToString(), _pqh.GetStringValueForPostingNew(new DateTime(1800, 01, 01).ToString("yyyy-MM-dd")));
             }
 
 
@@ -480,30 +480,30 @@ namespace FI_TransDesigner.Helpers
             myDictPostingColsUpdate.Add(FTableColumns.ProductId.ToString(), productId);
 
             // Unlike the header version, an update here rewrites every attribute, extra field,
-            // scale flag and EDate, so the line values replace what is stored.
-            myDictPostingColsUpdate.Add(FTableColumns.Brand.ToString(), rowData.GetCMDTValue(FCols.INTERNALBRAND.ToString()).Id);
-            myDictPostingColsUpdate.Add(FTableColumns.Category.ToString(), rowData.GetCMDTValue(FCols.INTERNALCATEGORY.ToString()).Id);
-            myDictPostingColsUpdate.Add(FTableColumns.SubCategory.ToString(), rowData.GetCMDTValue(FCols.INTERNALSUBCATEGORY.ToString()).Id);
-            myDictPostingColsUpdate.Add(FTableColumns.Type.ToString(), rowData.GetCMDTValue(FCols.INTERNALTYPE.ToString()).Id);
-            myDictPostingColsUpdate.Add(FTableColumns.Colour.ToString(), rowData.GetCMDTValue(FCols.INTERNALCOLOUR.ToString()).Id);
-            myDictPostingColsUpdate.Add(FTableColumns.Size.ToString(), rowData.GetCMDTValue(FCols.INTERNALSIZE.ToString()).Id);
-            myDictPostingColsUpdate.Add(FTableColumns.SubType.ToString(), rowData.GetCMDTValue(FCols.INTERNALSUBTYPE.ToString()).Id);
-            myDictPostingColsUpdate.Add(FTableColumns.Fit.ToString(), rowData.GetCMDTValue(FCols.FIT.ToString()).Id);
-            myDictPostingColsUpdate.Add(FTableColumns.Fashion.ToString(), rowData.GetCMDTValue(FCols.FASHION.ToString()).Id);
-            myDictPostingColsUpdate.Add(FTableColumns.Pattern.ToString(), rowData.GetCMDTValue(FCols.PATTERN.ToString()).Id);
+            // scale flag and ExpiryDate, so the line values replace what is stored.
+            myDictPostingColsUpdate.Add(FTableColumns.BrandId.ToString(), rowData.GetCMDTValue(FCols.INTERNALBRAND.ToString()).Id);
+            myDictPostingColsUpdate.Add(FTableColumns.CategoryId.ToString(), rowData.GetCMDTValue(FCols.INTERNALCATEGORY.ToString()).Id);
+            myDictPostingColsUpdate.Add(FTableColumns.SubCategoryId.ToString(), rowData.GetCMDTValue(FCols.INTERNALSUBCATEGORY.ToString()).Id);
+            myDictPostingColsUpdate.Add(FTableColumns.TypeId.ToString(), rowData.GetCMDTValue(FCols.INTERNALTYPE.ToString()).Id);
+            myDictPostingColsUpdate.Add(FTableColumns.ColourId.ToString(), rowData.GetCMDTValue(FCols.INTERNALCOLOUR.ToString()).Id);
+            myDictPostingColsUpdate.Add(FTableColumns.SizeId.ToString(), rowData.GetCMDTValue(FCols.INTERNALSIZE.ToString()).Id);
+            myDictPostingColsUpdate.Add(FTableColumns.SubTypeId.ToString(), rowData.GetCMDTValue(FCols.INTERNALSUBTYPE.ToString()).Id);
+            myDictPostingColsUpdate.Add(FTableColumns.FitId.ToString(), rowData.GetCMDTValue(FCols.FIT.ToString()).Id);
+            myDictPostingColsUpdate.Add(FTableColumns.FashionId.ToString(), rowData.GetCMDTValue(FCols.FASHION.ToString()).Id);
+            myDictPostingColsUpdate.Add(FTableColumns.PatternId.ToString(), rowData.GetCMDTValue(FCols.PATTERN.ToString()).Id);
 
 
             myDictPostingColsUpdate.Add(FTableColumns.PartNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.INTERNALPARTNO.ToString())));
-            myDictPostingColsUpdate.Add(FTableColumns.StyleCode.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.STYLENO.ToString())));
-            myDictPostingColsUpdate.Add(FTableColumns.SerialNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.INTERNALASNNO.ToString())));
+            myDictPostingColsUpdate.Add(FTableColumns.StyleNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.STYLENO.ToString())));
+            myDictPostingColsUpdate.Add(FTableColumns.DesignNo.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetStringTValue(FCols.INTERNALASNNO.ToString())));
 
             myDictPostingColsUpdate.Add(FCols.CSCALEPLU.ToString(), Convert.ToInt32(rowData.GetBooleanTValue(FCols.CSCALEPLU.ToString())));
-            // The update applies the same 1800-01-01 default, so an existing EDate is overwritten
+            // The update applies the same 1800-01-01 default, so an existing ExpiryDate is overwritten
             // when the line has no EDate field.
             if (rowData._MyDict.ContainsKey(FTableColumns.EDate.ToString()))
             {
 
-                myDictPostingColsUpdate.Add(FTableColumns.EDate.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetDateyyyyMMddTValue(FTableColumns.EDate.ToString())));
+                myDictPostingColsUpdate.Add(FTableColumns.ExpiryDate.ToString(), _pqh.GetStringValueForPostingNew(rowData.GetDateyyyyMMddTValue(FTableColumns.EDate.ToString())));
             }
             else
             {
@@ -537,12 +537,12 @@ namespace FI_TransDesigner.Helpers
             Dictionary<string, object> myDictPostingCols = new Dictionary<string, object>();
 
             myDictPostingCols.Add(FTableColumns.BarcodeId.ToString(), barcodeId);
-            myDictPostingCols.Add(FTableColumns.BarcodeSeries.ToString(), _pqh.GetStringValueForPostingNew(bs));
+            myDictPostingCols.Add(FTableColumns.BS.ToString(), _pqh.GetStringValueForPostingNew(bs));
             // The barcode number is added as given, while the series text goes through the string
             // posting helper.
-            myDictPostingCols.Add(FTableColumns.BarcodeNo.ToString(), bn);
+            myDictPostingCols.Add(FTableColumns.BN.ToString(), bn);
 
-            return _pqh.PrepareInsertQuery(FTables.IBarcodeSeries.ToString(), myDictPostingCols);
+            return _pqh.PrepareInsertQuery(FTables.FBarcodeSeries.ToString(), myDictPostingCols);
         }
 
         #endregion
