@@ -14,8 +14,7 @@ namespace LanvaTo.Masters
     {
         public FMstColumnPropertiesData colData;
         /// <summary>
-        /// IsSecondaryTable is set, and the value goes to ContactPersons under the MstBranch table.
-        /// It does not go to MstDeliveryAddress.
+        /// IsSecondaryTable is set, and the value goes to ContactPerson in MstDeliveryAddress.
         /// </summary>
         public MstDeContactPerson(int position, string address)
         {
@@ -24,8 +23,8 @@ namespace LanvaTo.Masters
                 ColumnName = MstColumns.MstColNames.DLContactPerson.ToString(),
                 Caption = "Contact Person",
                 DataType = FDataTypes.fDataString.ToString(),
-                TableName = FMstTables.MstBranch.ToString(),
-                TableColumnName = FMstTableColumns.ContactPersons.ToString(),
+                TableName = FMstTables.MstDeliveryAddress.ToString(),
+                TableColumnName = FMstTableColumns.ContactPerson.ToString(),
                 IsSecondaryTable = true,
                 Position = position,
                 Address = address,

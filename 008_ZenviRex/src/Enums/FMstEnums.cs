@@ -65,8 +65,7 @@ namespace ZenviRex.Enums
         WifeOrHusband,
         WifeOrHusbandDOB,
         Child1DOB,
-        Child2DOB,
-        ContactPersons
+        Child2DOB
     }
 
     /// <summary>
@@ -89,7 +88,6 @@ namespace ZenviRex.Enums
         UpdatedMst,
         UserBranches,
         MstBranchId,
-        MstBranch,
         MstBranches
     }
 

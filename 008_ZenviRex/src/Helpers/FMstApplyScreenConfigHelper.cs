@@ -73,7 +73,7 @@ namespace ZenviRex.Helpers
             try
             {
                 // Selects the stored rows for this menu item, this role and this category only.
-                string sqlCommand = " Select ConfigurationValues From dbo." + FTables.FMstConfigurationValues + " Where MenuItemId In (" + menuitemId + ")  And UserRoleId In (" + userRoleId + ") and Category = " + category;
+                string sqlCommand = " Select ConfigurationValues From dbo." + FTables.FMstConfiguration + " Where MenuItemId In (" + menuitemId + ")  And UserRoleId In (" + userRoleId + ") and Category = " + category;
                 DBHelper dbHelper = new DBHelper();
                 string response = dbHelper.GetJSONResult(sqlCommand);
                 if (!string.IsNullOrEmpty(response))

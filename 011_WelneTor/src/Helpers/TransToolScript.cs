@@ -1024,16 +1024,16 @@ namespace WelneTor.Helpers
                 query.AppendLine(_th.GetFusilFunctionsScript(Convert.ToInt32(TToolColIds.TCSAmtFun), _helper.GetEnumDescription(TToolColIds.TCSAmtFun), tcsAmtFun.Attribute("FunctionParameter").Value, tcsAmtFun.Attribute("FunctionCode").Value, _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent)));
             }
 
-            // TCSAmount is computed by the main TCS function and maps to FI_Trans_TCS.TCSAmt. The
+            // TCSAmt is computed by the main TCS function and maps to FI_Trans_TCS.TCSAmt. The
             // 0 after the mapping separates it from TCSNetAmt, which is not mapped and passes 1.
-            query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSAmount), "Decimal", "Function", Convert.ToInt32(TToolColIds.TCSFun), 0, "", "FI_Trans_TCS", "TCSAmt", 0, "LostFocus",
+            query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSAmt), "Decimal", "Function", Convert.ToInt32(TToolColIds.TCSFun), 0, "", "FI_Trans_TCS", "TCSAmt", 0, "LostFocus",
                 _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent),
-               _helper.GetEnumDescription(TToolColIds.TCSAmount),
+               _helper.GetEnumDescription(TToolColIds.TCSAmt),
                 _helper.GetEnumDescription(TToolColIds.TCSFun)));
 
-            query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSAv), "Decimal", "Standared", 0, 0, "", "FI_Trans_TCS", "TCSAV", 0, "LostFocus",
+            query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSAV), "Decimal", "Standared", 0, 0, "", "FI_Trans_TCS", "TCSAV", 0, "LostFocus",
                 _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent),
-               _helper.GetEnumDescription(TToolColIds.TCSAv),
+               _helper.GetEnumDescription(TToolColIds.TCSAV),
                 ""));
 
             query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSNetAmt), "Decimal", "Standared", 0, 0, "", "", "", 1, "LostFocus",
@@ -1046,9 +1046,9 @@ namespace WelneTor.Helpers
                _helper.GetEnumDescription(TToolColIds.TCSRate),
                 ""));
             // The account column is a combo box filled from ledger masters (MstTypeId.Ledger).
-            query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSAccountId), "Combo", "Standared", 0, Convert.ToInt32(MstTypeId.Ledger), "", "FI_Trans_TCS", "TCSAccountId", 0, "LostFocus",
+            query.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(TToolColIds.TCSAccount), "Combo", "Standared", 0, Convert.ToInt32(MstTypeId.Ledger), "", "FI_Trans_TCS", "TCSAccountId", 0, "LostFocus",
                 _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent),
-               _helper.GetEnumDescription(TToolColIds.TCSAccountId),
+               _helper.GetEnumDescription(TToolColIds.TCSAccount),
                 ""));
 
             // Previous party sales come from the amount function, not from the main TCS function.
@@ -1077,14 +1077,14 @@ namespace WelneTor.Helpers
                     query.AppendLine(RemoveAssigningScriptForTcsFunCols(menuItemIdsList[i]));
                     // Header positions 25 to 28 on H1. TCS Amt and Party Prv Sales share position
                     // 28, and Net sits on H3 at 28.
-                    query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(TToolColIds.TCSAccountId), "H1", 25, 0, "TCS Account", 0, 0, 0,
-                      _helper.GetEnumDescription(TToolColIds.TCSAccountId)));
+                    query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(TToolColIds.TCSAccount), "H1", 25, 0, "TCS Account", 0, 0, 0,
+                      _helper.GetEnumDescription(TToolColIds.TCSAccount)));
                     query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(TToolColIds.TCSRate), "H1", 26, 0, "TCS Rate", 0, 0, 0,
                       _helper.GetEnumDescription(TToolColIds.TCSRate)));
-                    query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(TToolColIds.TCSAv), "H1", 27, 0, "TCS AV", 0, 1, 0,
-                      _helper.GetEnumDescription(TToolColIds.TCSAv)));
-                    query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(TToolColIds.TCSAmount), "H1", 28, 0, "TCS Amt", 0, 1, 0,
-                     _helper.GetEnumDescription(TToolColIds.TCSAmount)));
+                    query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(TToolColIds.TCSAV), "H1", 27, 0, "TCS AV", 0, 1, 0,
+                      _helper.GetEnumDescription(TToolColIds.TCSAV)));
+                    query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(TToolColIds.TCSAmt), "H1", 28, 0, "TCS Amt", 0, 1, 0,
+                     _helper.GetEnumDescription(TToolColIds.TCSAmt)));
 
                     query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(TToolColIds.PartyPrvSales), "H1", 28, 0, "Party Prv Sales", 0, 1, 0,
                     _helper.GetEnumDescription(TToolColIds.PartyPrvSales)));
@@ -1113,13 +1113,13 @@ namespace WelneTor.Helpers
             StringBuilder query = new StringBuilder();
             if (menuItemId != 0)
             {
-                query.AppendLine(_th.GetFusilUserDataStructureDeleteScript(_helper.GetEnumDescription(TToolColIds.TCSAccountId),
+                query.AppendLine(_th.GetFusilUserDataStructureDeleteScript(_helper.GetEnumDescription(TToolColIds.TCSAccount),
                                                                   menuItemId));
                 query.AppendLine(_th.GetFusilUserDataStructureDeleteScript(_helper.GetEnumDescription(TToolColIds.TCSRate),
                                                                   menuItemId));
-                query.AppendLine(_th.GetFusilUserDataStructureDeleteScript(_helper.GetEnumDescription(TToolColIds.TCSAmount),
+                query.AppendLine(_th.GetFusilUserDataStructureDeleteScript(_helper.GetEnumDescription(TToolColIds.TCSAmt),
                                                                   menuItemId));
-                query.AppendLine(_th.GetFusilUserDataStructureDeleteScript(_helper.GetEnumDescription(TToolColIds.TCSAv),
+                query.AppendLine(_th.GetFusilUserDataStructureDeleteScript(_helper.GetEnumDescription(TToolColIds.TCSAV),
                                                                   menuItemId));
                 query.AppendLine(_th.GetFusilUserDataStructureDeleteScript(_helper.GetEnumDescription(TToolColIds.PartyPrvSales),
                                                                  menuItemId));
@@ -1169,20 +1169,20 @@ namespace WelneTor.Helpers
             string deleteScript = @" delete from dbo.FusilComponents Where ComponentName = '" + _helper.GetEnumDescription(FusilComponents.TCSFunctionComponent) +
                                         @"' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(TToolColIds.TCSFun) +
                                         @"' delete from dbo.FusilFunctions Where FunctionName ='" + _helper.GetEnumDescription(TToolColIds.TCSAVFun) + @"' delete from dbo.FusilFunctions Where FunctionName = '" + _helper.GetEnumDescription(TToolColIds.TCSAmtFun) +
-                                        @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAccountId) +
+                                        @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAccount) +
                                         @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSRate) +
-                                        @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAv) +
-                               @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAmount) +
+                                        @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAV) +
+                               @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAmt) +
                               @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.PartyPrvSales) +
                               @"' delete from dbo.FusilColumnProperties where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSNetAmt) +
                               @"' delete from dbo.FusilAssignInboundColumns where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TcsFunction) +
                               @"' delete from dbo.FusilAssignInboundColumns where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TcsAvFunction) +
-                                        @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAccountId) +
+                                        @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAccount) +
                                         @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSRate) +
-                                        @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAv) +
+                                        @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAV) +
                                          @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.PartyPrvSales) +
                                         @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSNetAmt) +
-                                        @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAmount) + @"'";
+                                        @"' delete from dbo.FusilUserDataStructure Where ColumnName = '" + _helper.GetEnumDescription(TToolColIds.TCSAmt) + @"'";
             new DataConnectionHelper().GetResult(deleteScript);
             new DataConnectionHelper().GetResult(query.ToString());
             _msgh.MessageBox(MessageType.Information, "TCS Function Disabled Successfully.");

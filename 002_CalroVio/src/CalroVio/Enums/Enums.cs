@@ -700,12 +700,8 @@ namespace CalroVio.Enums
 
         // Named by callers in the other parts.
         AccCategoryId = 15,
-        Account_Id = 16,
         Amount = 17,
         ContraAccCategoryId = 18,
-        Credit_CC = 19,
-        Currency_Id = 20,
-        Debit_CC = 21,
         FI_CM_AccountId = 22,
         FI_CM_ContraAccountId = 23,
         FI_TransRef_Id = 24,
@@ -713,11 +709,8 @@ namespace CalroVio.Enums
         FI_TR_Debit = 26,
         FI_TR_RowNo = 27,
         FI_TR_TabFlag = 28,
-        Ledger_TypeId = 29,
-        Posting_Type = 30,
         PRYBranchId = 31,
-        TransCC_Id = 32,
-        Trans_Id = 33
+        TransCC_Id = 32
     }
 
     /// <summary>

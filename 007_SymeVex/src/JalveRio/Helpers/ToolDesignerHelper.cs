@@ -565,7 +565,7 @@ namespace JalveRio.Helpers
         {
             List<FToolMstData> MstList = new List<FToolMstData>();
             // SPName and Query are selected but not read. Only the fill name reaches the result.
-            string query = "select ButtonFillName as ButtonFillName, SPName as SPName,Query as Query  from dbo." + FTables.LandevelButtonFillingQueries.ToString() + "";
+            string query = "select ButtonFillName as ButtonFillName, SPName as SPName,Query as Query  from dbo." + FTables.LandevelButtonFillingQuery.ToString() + "";
 
             DataTable dtMst = new GetDataBaseResultHelper().GetDataTableByQuery(query);
             if (dtMst != null && dtMst.Rows.Count > 0)

@@ -65,7 +65,7 @@ namespace JalveRio.Views
 
                 if (tagDta != null)
                 {
-                    string buttonFillingQueryQry = "select * from dbo." + FTables.LandevelButtonFillingQueries.ToString() + "  Where ButtonFillName = '" + EscapeSqlText(tagDta.Name) + "'";
+                    string buttonFillingQueryQry = "select * from dbo." + FTables.LandevelButtonFillingQuery.ToString() + "  Where ButtonFillName = '" + EscapeSqlText(tagDta.Name) + "'";
                     var btnFillingQryDt = new GetDataBaseResultHelper().GetDataTableByQuery(buttonFillingQueryQry);
                     if (btnFillingQryDt != null && btnFillingQryDt.Rows.Count > 0)
                     {
@@ -127,7 +127,7 @@ namespace JalveRio.Views
             dictObject.Add("Query", prepareQuery.GetStringValueForPosting(_headerData.FillingQuery));
             dictObject.Add("SPName", prepareQuery.GetStringValueForPosting(_headerData.SPName));
 
-            var tableInsertQry = prepareQuery.PrepareInsertQuery(FTables.LandevelButtonFillingQueries.ToString(), dictObject);
+            var tableInsertQry = prepareQuery.PrepareInsertQuery(FTables.LandevelButtonFillingQuery.ToString(), dictObject);
 
             string buttonFillingQryId = new GetDataBaseResultHelper().ExecuteQueryFromDB(tableInsertQry);
 
@@ -141,7 +141,7 @@ namespace JalveRio.Views
 
         bool ButtonNameValidation(string name)
         {
-            string buttonNameCheckQry = "If exists ( select * from dbo." + FTables.LandevelButtonFillingQueries.ToString() + "  where ButtonFillName ='" + EscapeSqlText(name) + "') select 1 else select 0";
+            string buttonNameCheckQry = "If exists ( select * from dbo." + FTables.LandevelButtonFillingQuery.ToString() + "  where ButtonFillName ='" + EscapeSqlText(name) + "') select 1 else select 0";
 
             var getResult = new GetDataBaseResultHelper().GetResultFromDB(buttonNameCheckQry);
             if (!string.IsNullOrEmpty(getResult))
@@ -222,7 +222,7 @@ namespace JalveRio.Views
 
         bool BtnNameCheckInUpdate(string name, string spName)
         {
-            string buttonNameCheckQry = " If exists(select * from dbo." + FTables.LandevelButtonFillingQueries.ToString() + " Where  ButtonFillName ='" + EscapeSqlText(name) + "' and SPName NOT IN('" + EscapeSqlText(spName) + "')) select 1 else select 0 ";
+            string buttonNameCheckQry = " If exists(select * from dbo." + FTables.LandevelButtonFillingQuery.ToString() + " Where  ButtonFillName ='" + EscapeSqlText(name) + "' and SPName NOT IN('" + EscapeSqlText(spName) + "')) select 1 else select 0 ";
 
             var getResult = new GetDataBaseResultHelper().GetResultFromDB(buttonNameCheckQry);
             if (!string.IsNullOrEmpty(getResult))
@@ -252,7 +252,7 @@ namespace JalveRio.Views
             dictObject.Add("Query", prepareQuery.GetStringValueForPosting(_headerData.FillingQuery));
             dictObject.Add("SPName", prepareQuery.GetStringValueForPosting(_headerData.SPName));
 
-            return prepareQuery.PrepareUpdateQuery(FTables.LandevelButtonFillingQueries.ToString(), dictObject, " Where EntityId = " + _headerData.EntityId.ToString() );
+            return prepareQuery.PrepareUpdateQuery(FTables.LandevelButtonFillingQuery.ToString(), dictObject, " Where EntityId = " + _headerData.EntityId.ToString() );
         }
 
         void UpdateProcess()
@@ -279,7 +279,7 @@ namespace JalveRio.Views
         {
             if (_headerData.Column != null)
             {
-                string buttonFillingQueryQry = "select * from dbo." + FTables.LandevelButtonFillingQueries.ToString() + "  Where FillingQueryId = " + _headerData.Column.Id.ToString();
+                string buttonFillingQueryQry = "select * from dbo." + FTables.LandevelButtonFillingQuery.ToString() + "  Where FillingQueryId = " + _headerData.Column.Id.ToString();
 
                 var btnFillingQryDt = new GetDataBaseResultHelper().GetDataTableByQuery(buttonFillingQueryQry);
                 if (btnFillingQryDt != null && btnFillingQryDt.Rows.Count > 0)

@@ -511,9 +511,9 @@ namespace ZenviRex.Views.MastersProperties
 		{
 			CommonMstData module = _configData._headerData.GetCMDTValue("HModule");
 			List<CommonMstData> regModules = new List<CommonMstData>();
-			string qry = " select * from dbo. " + CalroVio.Enums.FTables.FI_Mst_AppMenu.ToString() + " where MenuItemParentId = " + _configData._headerData.GetCMDTValue("HModule").Id.ToString() + " and MenuItemTypeId = 0" +
+			string qry = " select * from dbo. " + CalroVio.Enums.FTables.Menu.ToString() + " where MenuItemParentId = " + _configData._headerData.GetCMDTValue("HModule").Id.ToString() + " and MenuItemTypeId = 0" +
 							" union all " +
-							" select * from dbo. " + CalroVio.Enums.FTables.FI_Mst_AppMenu.ToString() + " where MenuItemParentId IN (select MenuItemId from dbo. " + CalroVio.Enums.FTables.FI_Mst_AppMenu.ToString() + " where MenuItemParentId = "
+							" select * from dbo. " + CalroVio.Enums.FTables.Menu.ToString() + " where MenuItemParentId IN (select MenuItemId from dbo. " + CalroVio.Enums.FTables.Menu.ToString() + " where MenuItemParentId = "
 							+ _configData._headerData.GetCMDTValue("HModule").Id.ToString() + ") and MenuItemTypeId  = 0";
 			DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(qry);
 			// No null check here, unlike the other loaders; a null result from the query throws.

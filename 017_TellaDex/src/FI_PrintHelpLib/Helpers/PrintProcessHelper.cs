@@ -418,7 +418,7 @@ namespace FI_PrintHelpLib.Helpers
 
                     // Category 0 rows for this menu item and the user's configuration role. The
                     // values hold JSON that may contain EmailProperties.EmailPropertiesData.
-                    string sql = @" Select ConfigurationValues From dbo." + FTables.AppConfigurationRegistry.ToString() + @" Where MenuItemId In (" + menuItemId.ToString() + @")  And UserRoleId In (" + LoginUserSession._userConfigRoleId.ToString() + @") and Category = 0";
+                    string sql = @" Select ConfigurationValues From dbo." + FTables.TransConfiguration.ToString() + @" Where MenuItemId In (" + menuItemId.ToString() + @")  And UserRoleId In (" + LoginUserSession._userConfigRoleId.ToString() + @") and Category = 0";
 
                     DBHelper helper = new DBHelper();
                     string list = helper.GetJSONResult(sql);

@@ -357,7 +357,7 @@ namespace SyvoDex.Transactions
                     // Available points are additions minus deductions for the customer, with
                     // ISNULL giving 0 when the sums are null. For example, 120 added and 45 used
                     // gives 75.
-                    string getAvlblPointsqry = " select ISNULL(SUM(AddPoints)-SUM(LessPoints),0) as AvailablePoints from dbo." + Enums.FTables.FCustomerLoylaltyBalance.ToString() + Environment.NewLine +
+                    string getAvlblPointsqry = " select ISNULL(SUM(AddPoints)-SUM(LessPoints),0) as AvailablePoints from dbo." + Enums.FTables.FLoyalityLedger.ToString() + Environment.NewLine +
                                     " where CustomerId = " + _configData._headerData.GetLongTValue(Enums.FCols.CustomerId.ToString()) + Environment.NewLine +
                                     " Group by CustomerId";
                     string result = new GetDataBaseResultHelper().GetResultFromDB(getAvlblPointsqry);

@@ -250,36 +250,36 @@ namespace GalveFen.Transactions
                     var visualCurrencyExchangeRate = row.GetIntTValue(FCols.VisualCurrencyExchangeRate.ToString());
                     if (visualCurrencyExchangeRate == 0)
                         visualCurrencyExchangeRate = row.GetIntTValue(FCols.VisualCurrencyTypeId.ToString());
-                    // The PRY posting for this body row. Its Debit_CC and Credit_CC hold the
+                    // The PRY posting for this body row. Its DebitInCC and CreditInCC hold the
                     // amounts worked out above for this row.
                     var debit = new Dictionary<string, object>()
                     {
-                        {LedgerTableColumns.Trans_Id.ToString(),_viewModel._transId },
+                        {LedgerTableColumns.TransId.ToString(),_viewModel._transId },
                         {LedgerTableColumns.TransCC_Id.ToString(),visualCurrencyExchangeRate },
-                        {LedgerTableColumns.Account_Id.ToString(),accountId  },
-                        {LedgerTableColumns.Currency_Id.ToString(),currencyId  },
-                        {FTransCols.VisualCurrencyTypeId.ToString(),currencyId  },
-                        {LedgerTableColumns.Debit_CC.ToString(),debitInCC  },
-                        {LedgerTableColumns.Credit_CC.ToString(),creditInCC },
-                        {LedgerTableColumns.Ledger_TypeId.ToString(),Convert.ToInt32(LedgerTabIds._10_Currency)
+                        {LedgerTableColumns.AccountId.ToString(),accountId  },
+                        {LedgerTableColumns.ContraAccountId.ToString(),currencyId  },
+                        {FTransCols.PryContraAccId.ToString(),currencyId  },
+                        {LedgerTableColumns.DebitInCC.ToString(),debitInCC  },
+                        {LedgerTableColumns.CreditInCC.ToString(),creditInCC },
+                        {LedgerTableColumns.TabId.ToString(),Convert.ToInt32(LedgerTabIds._10_Currency)
                     },
-                        {LedgerTableColumns.Posting_Type.ToString(), prepareQuery.GetStringValueForPostingNew(FusilPostingType.PRY.ToString())},
+                        {LedgerTableColumns.LIdentity.ToString(), prepareQuery.GetStringValueForPostingNew(FusilPostingType.PRY.ToString())},
                     };
 
-                    // The REV posting for the same row. Its Debit_CC and Credit_CC are the debit
+                    // The REV posting for the same row. Its DebitInCC and CreditInCC are the debit
                     // posting's amounts swapped, so each pair balances: PRY debit 25.50 / credit 0
                     // pairs with REV debit 0 / credit 25.50.
                     var credit = new Dictionary<string, object>()
                     {
-                        {LedgerTableColumns.Trans_Id.ToString(),_viewModel._transId },
+                        {LedgerTableColumns.TransId.ToString(),_viewModel._transId },
                         {LedgerTableColumns.TransCC_Id.ToString(),visualCurrencyExchangeRate },
-                        {LedgerTableColumns.Account_Id.ToString(),currencyId  },
-                        {LedgerTableColumns.Currency_Id.ToString(),accountId  },
-                        {FTransCols.VisualCurrencyTypeId.ToString(),accountId  },
-                        {LedgerTableColumns.Debit_CC.ToString(),creditInCC  },
-                        {LedgerTableColumns.Credit_CC.ToString(),debitInCC  },
-                        {LedgerTableColumns.Ledger_TypeId.ToString(),Convert.ToInt32(LedgerTabIds._10_Currency) },
-                        {LedgerTableColumns.Posting_Type.ToString(),  prepareQuery.GetStringValueForPostingNew(FusilPostingType.REV.ToString())},
+                        {LedgerTableColumns.AccountId.ToString(),currencyId  },
+                        {LedgerTableColumns.ContraAccountId.ToString(),accountId  },
+                        {FTransCols.PryContraAccId.ToString(),accountId  },
+                        {LedgerTableColumns.DebitInCC.ToString(),creditInCC  },
+                        {LedgerTableColumns.CreditInCC.ToString(),debitInCC  },
+                        {LedgerTableColumns.TabId.ToString(),Convert.ToInt32(LedgerTabIds._10_Currency) },
+                        {LedgerTableColumns.LIdentity.ToString(),  prepareQuery.GetStringValueForPostingNew(FusilPostingType.REV.ToString())},
                     };
                     // Both postings of a row go into one insert statement, one line per body row.
                     // An empty body adds no lines and returns an empty string.

@@ -101,10 +101,9 @@ namespace FI_TransDesigner.Enums
         BRSP1,
         BRSP2,
         FBBranchRates,
-        // Named by the finance screens' standing instructions and exchange fluctuation.
+        // Named by the finance screens' standing instructions.
         SICheck,
-        ConformedAmount,
-        VisualCurrencyTypeId
+        ConformedAmount
     }
 
     /// <summary>

@@ -226,7 +226,7 @@ namespace FI_TransDesigner.Helpers
         public string GetMasterVoucherSeriesNo(long mstId)
         {
             string query = "Select top(1) VoucherSeriesText " +
-                " from dbo." + FTables.VoucherSeries.ToString() +
+                " from dbo." + FTables.MstVoucherSeriesText.ToString() +
                 " Where MstId=" + mstId.ToString();
             string res = new GetDataBaseResultHelper().GetResultFromDB(query);
             if (!string.IsNullOrEmpty(res))

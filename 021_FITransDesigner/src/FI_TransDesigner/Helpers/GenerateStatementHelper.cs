@@ -23,7 +23,7 @@ namespace FI_TransDesigner.Helpers
             // Looks up the report linked to this transaction type. When none is linked, the base
             // transaction type's link is tried next, and only after that is the user asked to link
             // one.
-            string query = " select TOP(1) ReportMenuItemId from dbo." + FTables.FReportMenuItemToTransMenuItem + " Where TransMenuItemId = " + fmData.MenuItemId;
+            string query = " select TOP(1) ReportMenuItemId from dbo." + FTables.LandevelTransactionToReport + " Where TransMenuItemId = " + fmData.MenuItemId;
             string reportmenuid = new GetDataBaseResultHelper().GetResultFromDB(query);
             if(!string.IsNullOrEmpty(reportmenuid))
             {
@@ -35,7 +35,7 @@ namespace FI_TransDesigner.Helpers
             }
             else if(fmData.BaseMenuItemId > 0)
             {
-                string q = " select TOP(1) ReportMenuItemId from dbo." + FTables.FReportMenuItemToTransMenuItem + " Where TransMenuItemId = " + fmData.BaseMenuItemId;
+                string q = " select TOP(1) ReportMenuItemId from dbo." + FTables.LandevelTransactionToReport + " Where TransMenuItemId = " + fmData.BaseMenuItemId;
                 string repmid = new GetDataBaseResultHelper().GetResultFromDB(q);
                 if (!string.IsNullOrEmpty(repmid))
                 {
@@ -82,7 +82,7 @@ namespace FI_TransDesigner.Helpers
                 {
                     // Remembers the alias of the main transaction table because the date and
                     // branch filters are written against it.
-                    if (tableNamesList[i].Equals(FTables.FTransMainData.ToString()))
+                    if (tableNamesList[i].Equals(FTables.FHeader.ToString()))
                     {
                         headerRef = "a" + i;
                     }
@@ -298,13 +298,13 @@ namespace FI_TransDesigner.Helpers
                 {
                     // The product and account table aliases are kept because the computed amount
                     // columns are built on them.
-                    if (tableNamesList[i].Equals(FTables.FProd.ToString()))
+                    if (tableNamesList[i].Equals(FTables.FProducts.ToString()))
                     {
                         // The alias gets a leading space, so the computed expressions read as "
                         // b0.Qty" and so on.
                         bodyRef = " b" + i;
                     }
-                    else if (tableNamesList[i].Equals(FTables.FAccount.ToString()))
+                    else if (tableNamesList[i].Equals(FTables.FAccounts.ToString()))
                     {
                         faccountRef = " b" + i;
                     }

@@ -664,7 +664,7 @@ namespace FI_TransDesigner.OtherWindows
             if (LoginUserOptions.EnableLoyalityPoints)
             {
                 decimal loyPoints = decimal.Zero;
-                string str1 = " select ISNULL(SUM(AddPoints)-SUM(LessPoints),0) as AvailablePoints from dbo." + FTables.FLoyaltyPoints.ToString() + Environment.NewLine +
+                string str1 = " select ISNULL(SUM(AddPoints)-SUM(LessPoints),0) as AvailablePoints from dbo." + FTables.FLoyalityLedger.ToString() + Environment.NewLine +
                    " where CustomerId = " + rowData.GetLongTValue(FCols.CustomerId.ToString()) + Environment.NewLine +
                    " Group by CustomerId";
                 var res = new GetDataBaseResultHelper().GetResultFromDB(str1);
