@@ -15,7 +15,7 @@ namespace TellaDex.Helpers
                 ColumnName = FCols.CopyVNoId.ToString(),
                 Caption = "Copy VNo Id",
                 DataType = FDataTypes.TXT_MULTI_LINE.ToString(),
-                TableName = FTables.FTaxClassification.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.CopyVNoId.ToString(),
                 Version = System.Convert.ToInt32(FVersion.Rev_17_3),
                 Position = position,

@@ -5,8 +5,8 @@ using System.Windows.Media;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Read-only bill value before roundoff, taken from TaxableAmountWithoutRoundoff of the HSN/SAC
-    /// details and shown bold at size 14 on a peach background.
+    /// Read-only bill value before roundoff, stored in BVBfrRoundoff of FSecHeader
+    /// and shown bold at size 14 on a peach background.
     /// </summary>
     public struct FIBVBfrRoundoff
     {
@@ -27,8 +27,8 @@ namespace TellaDex.Helpers
                 Caption = "BV Bfr Roundoff",
 
                 // Popup Attributes 
-                TableName = FTables.Mst_HsnSac_Details.ToString(),
-                TableColumnName = FTableColumns.TaxableAmountWithoutRoundoff.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.BVBfrRoundoff.ToString(),
                 IsPopupColumn = true,
                 IsReadOnly = true,
 

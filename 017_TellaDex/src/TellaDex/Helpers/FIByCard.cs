@@ -246,7 +246,7 @@ namespace TellaDex.Helpers
         }
     }
     /// <summary>
-    /// Describes the required transaction date. It is stored in the Date column of TrnMain and uses
+    /// Describes the required transaction date. It is stored in the Date column of FHeader and uses
     /// an Auto edit category.
     /// </summary>
     public struct FIDate
@@ -263,7 +263,7 @@ namespace TellaDex.Helpers
                 ColumnName = FCols.Date.ToString(),
                 DataType = FDataTypes.Date.ToString(),
                 IsRequired = true,
-                TableName = FTables.TrnMain.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.Date.ToString(),
                 Position = position,
                 Address = address,
@@ -353,7 +353,7 @@ namespace TellaDex.Helpers
         }
     }
     /// <summary>
-    /// Describes the required Branch selector, stored in TrnMain.BranchId. It is marked with the
+    /// Describes the required Branch selector, stored in FHeader.BranchId. It is marked with the
     /// FMulti version.
     /// </summary>
     public struct FIBranch
@@ -392,7 +392,7 @@ namespace TellaDex.Helpers
                     Id = Convert.ToInt64(MstTypeGroups.Branch),
 
                 },
-                TableName = FTables.TrnMain.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.BranchId.ToString(),
                 Position = position,
                 Address = address,
@@ -430,7 +430,7 @@ namespace TellaDex.Helpers
     }
     /// <summary>
     /// Describes the Party account column. The caller chooses the master type through typeId, and
-    /// the column is 390 wide and stored in TrnMain.AccountId.
+    /// the column is 390 wide and stored in FHeader.AccountId.
     /// </summary>
     public struct FIAccount
     {
@@ -467,7 +467,7 @@ namespace TellaDex.Helpers
                 {
                     Id = typeId,
                 },
-                TableName = FTables.TrnMain.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.AccountId.ToString(),
                 Width = 390,
                 Position = position,
@@ -484,7 +484,7 @@ namespace TellaDex.Helpers
     }
     /// <summary>
     /// Describes the contra account column. The caller supplies the caption and master type, and it
-    /// is stored in TrnMain.ContraAccountId as a hidden popup column.
+    /// is stored in FHeader.ContraAccId as a hidden popup column.
     /// </summary>
     public struct FIContraAccount
     {
@@ -504,8 +504,8 @@ namespace TellaDex.Helpers
                 {
                     Id = typeId,
                 },
-                TableName = FTables.TrnMain.ToString(),
-                TableColumnName = FTableColumns.ContraAccountId.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.ContraAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = isRequired,

@@ -5,8 +5,8 @@ using System;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Required CGST account column, picked from sales accounts and read from the Cgst_Account
-    /// column of the HSN/SAC details; editable in every edit mode.
+    /// Required CGST account column, picked from sales accounts and stored in the CGSTAccId
+    /// column of FSecHeader; editable in every edit mode.
     /// </summary>
     public struct FICGSTAccount
     {
@@ -20,8 +20,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.Popup_Account.ToString(),
                 Caption = "CGST A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.SalesAccounts) },
-                TableName = FTables.Mst_HsnSac_Details.ToString(),
-                TableColumnName = FTableColumns.Cgst_Account.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.CGSTAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

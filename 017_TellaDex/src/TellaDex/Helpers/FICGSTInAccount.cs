@@ -5,7 +5,7 @@ namespace TellaDex.Helpers
 {
     /// <summary>
     /// Grid column definition for the CGST input account, shown as a popup row lookup over account
-    /// ledgers and stored against the item transaction table.
+    /// ledgers and stored in FSecHeader.
     /// </summary>
     public struct FICGSTInAccount
     {
@@ -22,8 +22,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.MST_ROW.ToString(),
                 Caption = "CGST A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.ACCOUNT_LEDGER) },
-                TableName = FTables.FInItemTrans.ToString(),
-                TableColumnName = FTableColumns.CGSTInAccountId.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.CGSTAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

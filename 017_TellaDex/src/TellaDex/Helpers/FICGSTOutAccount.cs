@@ -5,7 +5,7 @@ namespace TellaDex.Helpers
 {
     /// <summary>
     /// Output-side CGST column; it reuses the input column name and table column, so both write the
-    /// same field of the item transaction.
+    /// same field of FSecHeader.
     /// </summary>
     public struct FICGSTOutAccount
     {
@@ -18,8 +18,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.MST_ROW.ToString(),
                 Caption = "CGST A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.ACCOUNT_LEDGER) },
-                TableName = FTables.FInItemTrans.ToString(),
-                TableColumnName = FTableColumns.CGSTInAccountId.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.CGSTAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

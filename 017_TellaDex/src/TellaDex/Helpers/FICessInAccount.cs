@@ -6,7 +6,7 @@ namespace TellaDex.Helpers
 {
     /// <summary>
     /// Grid column definition for the cess input account, a popup lookup over account ledgers
-    /// stored on the item transaction table.
+    /// stored in FSecHeader.
     /// </summary>
     public struct FICessInAccount
     {
@@ -19,8 +19,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.MST_ROW.ToString(),
                 Caption = "Cess A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.ACCOUNT_LEDGER) },
-                TableName = FTables.FInItemTrans.ToString(),
-                TableColumnName = FTableColumns.CessInAccountId.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.CessAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

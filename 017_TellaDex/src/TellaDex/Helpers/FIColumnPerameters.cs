@@ -19,7 +19,7 @@ namespace TellaDex.Helpers
         public FIRate(int position, string address)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.RATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.RATE.ToString(), Position = position, Address = address, Width = 100, IsRequired = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.RATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.RATE.ToString(), Position = position, Address = address, Width = 100, IsRequired = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
         /// <summary>
         /// Same as the two-argument form, but the caller decides whether rate can be edited.
@@ -27,7 +27,7 @@ namespace TellaDex.Helpers
         public FIRate(int position, string address, bool isreadonly)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.RATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.RATE.ToString(), Position = position, Address = address, Width = 100, IsReadOnly = isreadonly, IsRequired = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.RATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.RATE.ToString(), Position = position, Address = address, Width = 100, IsReadOnly = isreadonly, IsRequired = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
     }
     /// <summary>
@@ -39,12 +39,12 @@ namespace TellaDex.Helpers
         public FINLC(int position, string address)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.NLC2.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.NLC2.ToString(), Position = position, Address = address, Width = 100 };
+            { ColumnName = FCols.NLC2.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.NLC.ToString(), Position = position, Address = address, Width = 100 };
         }
         public FINLC(int position, string address,bool isReadonly)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.NLC2.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.NLC2.ToString(), Position = position, Address = address, Width = 100 ,IsReadOnly=true};
+            { ColumnName = FCols.NLC2.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.NLC.ToString(), Position = position, Address = address, Width = 100 ,IsReadOnly=true};
         }
 
     }
@@ -64,12 +64,12 @@ namespace TellaDex.Helpers
             // MRP uses the PRICE data type while Rate uses AMOUNT. This overload leaves IsReadOnly
             // unset.
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.MRP.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.MRP.ToString(), Position = position, Address = address, Width = 100 };
+            { ColumnName = FCols.MRP.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.MRP.ToString(), Position = position, Address = address, Width = 100 };
         }
         public FIMRP(int position, string address,bool isReadonly)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.MRP.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.MRP.ToString(), Position = position, Address = address, Width = 100,IsReadOnly=isReadonly };
+            { ColumnName = FCols.MRP.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.MRP.ToString(), Position = position, Address = address, Width = 100,IsReadOnly=isReadonly };
         }
     }
     /// <summary>
@@ -122,7 +122,7 @@ namespace TellaDex.Helpers
         public FIGross(int position, string address)
         {
             // Gross has no table mapping and is read-only, so it is filled by the grid rather than
-            // typed or loaded from TRANSACTIONCHILD.
+            // typed or loaded from FProducts.
             colData = new TransColumnPropertiesData()
             { ColumnName = FCols.GROSS.ToString(), DataType = FDataTypes.PRICE.ToString(), Caption = "Gross", Position = position, Address = address, Width = 110, IsReadOnly = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
@@ -142,12 +142,12 @@ namespace TellaDex.Helpers
             // The discount rate is stored in DISCOUNTRATE. Its FCols name, DISCRATE, differs from
             // that table column name.
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.DISCRATE.ToString(), Caption = "Disc Rate", DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.DISCOUNTRATE.ToString(), Position = position, Address = address ,Width=100, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.DISCRATE.ToString(), Caption = "Disc Rate", DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.DiscRate.ToString(), Position = position, Address = address ,Width=100, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
         public FIDiscRate(int position, string address,bool isReadonly)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.DISCRATE.ToString(), Caption = "Disc Rate", DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.DISCOUNTRATE.ToString(), Position = position, Address = address, Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString() ,IsReadOnly=isReadonly};
+            { ColumnName = FCols.DISCRATE.ToString(), Caption = "Disc Rate", DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.DiscRate.ToString(), Position = position, Address = address, Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString() ,IsReadOnly=isReadonly};
         }
     }
     /// <summary>
@@ -165,12 +165,12 @@ namespace TellaDex.Helpers
             // The discount amount is stored in the DISCOUNT table column, with the PRICE data
             // type.
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.DISC.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.DISCOUNT.ToString(), Position = position, Address = address, Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.DISC.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.Disc.ToString(), Position = position, Address = address, Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
         public FIDisc(int position, string address, bool isReadOnly)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.DISC.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.DISCOUNT.ToString(), Position = position, Address = address, Width = 100, IsReadOnly = isReadOnly, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.DISC.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.Disc.ToString(), Position = position, Address = address, Width = 100, IsReadOnly = isReadOnly, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
     }
 
@@ -182,12 +182,12 @@ namespace TellaDex.Helpers
             // The additional discount rate starts hidden in both overloads. The caption text
             // differs between the two overloads.
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.ADDLDISCRATE.ToString(), Caption="Addl DiscRate", DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.ADDLDISCRATE.ToString(), Position = position, Address = address,IsHidden=true, Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.ADDLDISCRATE.ToString(), Caption="Addl DiscRate", DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.ADDLDISCRATE.ToString(), Position = position, Address = address,IsHidden=true, Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
         public FIAddlDiscRate(int position, string address, bool isReadonly)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.ADDLDISCRATE.ToString(), Caption = "Addl Disc Rate", DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.ADDLDISCRATE.ToString(), Position = position, Address = address, IsHidden = true, Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString(), IsReadOnly = isReadonly };
+            { ColumnName = FCols.ADDLDISCRATE.ToString(), Caption = "Addl Disc Rate", DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.ADDLDISCRATE.ToString(), Position = position, Address = address, IsHidden = true, Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString(), IsReadOnly = isReadonly };
         }
     }
 
@@ -199,12 +199,12 @@ namespace TellaDex.Helpers
             // The additional discount amount is hidden in both overloads; only read-only can be
             // chosen by the caller.
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.ADDLDISC.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName=FTableColumns.ADDLDISC.ToString(),Position = position, Address = address, IsHidden = true , Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.ADDLDISC.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName=FTableColumns.ADDLDISC.ToString(),Position = position, Address = address, IsHidden = true , Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
         public FIAddlDisc(int position, string address, bool isReadOnly)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.ADDLDISC.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.ADDLDISC.ToString(), Position = position, Address = address, IsHidden = true, Width = 100, IsReadOnly = isReadOnly, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.ADDLDISC.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.ADDLDISC.ToString(), Position = position, Address = address, IsHidden = true, Width = 100, IsReadOnly = isReadOnly, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
     }
     /// <summary>
@@ -239,11 +239,11 @@ namespace TellaDex.Helpers
             // The assessable value is stored in the ASSESSABLEVALUE table column but is never
             // editable.
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.AV.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.ASSESSABLEVALUE.ToString(), Position = position, Address = address, Width = 100 ,IsReadOnly=true, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.AV.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.AV.ToString(), Position = position, Address = address, Width = 100 ,IsReadOnly=true, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
     }
     /// <summary>
-    /// This CGST rate is mapped to a TRANSACTIONCHILD column. Its caption is set only when the
+    /// This CGST rate is mapped to an FProducts column. Its caption is set only when the
     /// alternative tax regime applies.
     /// </summary>
     public struct FICGSTRate
@@ -256,7 +256,7 @@ namespace TellaDex.Helpers
         public FICGSTRate(int position, string address)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.CGSTRATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.CGSTRATE.ToString(), Position = position, Address = address, Width = 100, IsHidden = true, IsReadOnly = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.CGSTRATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.CGSTRATE.ToString(), Position = position, Address = address, Width = 100, IsHidden = true, IsReadOnly = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
             // The tax regime check runs after the initializer, so its assignments override the
             // defaults set above. Under the alternative regime this column keeps its hidden state
             // but carries the excise caption. A new ZRAHelper is built and queried on every
@@ -302,7 +302,7 @@ namespace TellaDex.Helpers
         public FISGSTRate(int position, string address)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.SGSTRATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.SGSTRATE.ToString(), Position = position, Address = address, Width = 100, IsHidden = true, IsReadOnly = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.SGSTRATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.SGSTRATE.ToString(), Position = position, Address = address, Width = 100, IsHidden = true, IsReadOnly = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
             // This is the only rate column that becomes visible under the alternative regime,
             // where it is relabelled as the VAT rate. Otherwise it stays hidden like the other tax
             // rates.
@@ -346,7 +346,7 @@ namespace TellaDex.Helpers
         public FIIGSTRate(int position, string address)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.IGSTRATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.IGSTRATE.ToString(), Position = position, Address = address, Width = 100, IsHidden = true, IsReadOnly = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
+            { ColumnName = FCols.IGSTRATE.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.IGSTRATE.ToString(), Position = position, Address = address, Width = 100, IsHidden = true, IsReadOnly = true, EditCatogery = EditCatogery.NUMERIC.ToString() };
             // Under the alternative regime the IGST rate is hidden, the same value it already has
             // from the initializer. The regime therefore never shows this column.
             if (new ZRAHelper().ZRAValidation())
@@ -492,10 +492,10 @@ namespace TellaDex.Helpers
 
         public FINarration(int position, string address)
         {
-            // Narration is free text stored in TRANSACTIONCHILD and stays editable, since
+            // Narration is free text stored in FProducts and stays editable, since
             // IsReadOnly is not set.
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.NARRATION.ToString(), DataType = FDataTypes.TEXTBOX.ToString(), TableName = FTables.TRANSACTIONCHILD.ToString(), TableColumnName = FTableColumns.NARRATION.ToString(), Position = position, Address = address, Width = 130 };
+            { ColumnName = FCols.NARRATION.ToString(), DataType = FDataTypes.TEXTBOX.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.NARRATION.ToString(), Position = position, Address = address, Width = 130 };
         }
     }
 

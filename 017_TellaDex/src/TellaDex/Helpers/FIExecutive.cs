@@ -21,8 +21,8 @@ namespace TellaDex.Helpers
                 Caption = "Executive",
                 DataType = FDataTypes.MST_CMB.ToString(),
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.EXECUTIVE) },
-                TableName = FTables.FTaxClassification.ToString(),
-                TableColumnName = FTableColumns.Executive.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.ExecutiveId.ToString(),
                 Position = position,
                 Address = address,
                 IsPopupColumn = true

@@ -5,8 +5,8 @@ using System;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Required column stored as GSTAccount but captioned IGST and read from Igst_Account, so it
-    /// shares its source with the IGST column.
+    /// Required column stored as GSTAccount but captioned IGST and stored in IGSTAccId, so it
+    /// shares its column with the IGST column.
     /// </summary>
     public struct FIGSTAccount
     {
@@ -20,8 +20,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.Popup_Account.ToString(),
                 Caption = "IGST A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.SalesAccounts) },
-                TableName = FTables.Mst_HsnSac_Details.ToString(),
-                TableColumnName = FTableColumns.Igst_Account.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.IGSTAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

@@ -5,8 +5,8 @@ using System;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Required IGST account column, picked from sales accounts and read from the Igst_Account
-    /// column of the HSN/SAC details; editable always.
+    /// Required IGST account column, picked from sales accounts and stored in the IGSTAccId
+    /// column of FSecHeader; editable always.
     /// </summary>
     public struct FIIGSTAccount
     {
@@ -20,8 +20,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.Popup_Account.ToString(),
                 Caption = "IGST A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.SalesAccounts) },
-                TableName = FTables.Mst_HsnSac_Details.ToString(),
-                TableColumnName = FTableColumns.Igst_Account.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.IGSTAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

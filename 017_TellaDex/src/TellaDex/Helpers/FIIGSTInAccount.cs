@@ -4,8 +4,8 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Grid column definition for the IGST input account, a popup ledger lookup stored on the item
-    /// transaction table.
+    /// Grid column definition for the IGST input account, a popup ledger lookup stored in
+    /// FSecHeader.
     /// </summary>
     public struct FIIGSTInAccount
     {
@@ -22,8 +22,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.MST_ROW.ToString(),
                 Caption = "IGST A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.ACCOUNT_LEDGER) },
-                TableName = FTables.FInItemTrans.ToString(),
-                TableColumnName = FTableColumns.IGSTInAccountId.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.IGSTAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

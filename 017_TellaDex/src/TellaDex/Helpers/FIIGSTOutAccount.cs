@@ -4,8 +4,8 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Output-side IGST column; it shares the input IGST column name and table column on the item
-    /// transaction table.
+    /// Output-side IGST column; it shares the input IGST column name and table column in
+    /// FSecHeader.
     /// </summary>
     public struct FIIGSTOutAccount
     {
@@ -18,8 +18,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.MST_ROW.ToString(),
                 Caption = "IGST A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.ACCOUNT_LEDGER) },
-                TableName = FTables.FInItemTrans.ToString(),
-                TableColumnName = FTableColumns.IGSTInAccountId.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.IGSTAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

@@ -4,7 +4,7 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Hidden inclusive-tax checkbox read from the InclusiveTax column of the HSN/SAC details,
+    /// Hidden inclusive-tax checkbox stored in the Inclusive column of FSecHeader,
     /// editable always; FInclusive builds the same settings.
     /// </summary>
     public struct FIInclusive
@@ -23,8 +23,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.CheckBox.ToString(),
 
                 // Popup Attributes
-                TableName = FTables.Mst_HsnSac_Details.ToString(),
-                TableColumnName = FTableColumns.InclusiveTax.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.Inclusive.ToString(),
 
                 Position = position,
                 Address = address,

@@ -19,8 +19,8 @@ namespace TellaDex.Helpers
                 ColumnName = FCols.RefBillDate.ToString(),
                 Caption = "Ref Bill Date",
                 DataType = FDataTypes.DAT_TIME.ToString(),
-                TableName = FTables.FTaxClassification.ToString(),
-                TableColumnName = FTableColumns.BillDate.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.RefBillDate.ToString(),
                 Position = position,
                 Address = address
             };

@@ -20,8 +20,8 @@ namespace TellaDex.Helpers
                 ColumnName = FCols.RefBillNo.ToString(),
                 Caption = "Ref Bill No",
                 DataType = FDataTypes.TXT_MULTI_LINE.ToString(),
-                TableName = FTables.FTaxClassification.ToString(),
-                TableColumnName = FTableColumns.BillNo.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.RefBillNo.ToString(),
                 Position = position,
                 Address = address
             };

@@ -19,7 +19,7 @@ namespace TellaDex.Helpers
                 ColumnName = FCols.Remarks.ToString(),
                 Caption = "Remarks",
                 DataType = FDataTypes.TXT_MULTI_LINE.ToString(),
-                TableName = FTables.FTaxClassification.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.Remarks.ToString(),
                 Position = position,
                 Address = address

@@ -5,8 +5,8 @@ using System;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Required SGST account column, picked from sales accounts and read from the Sgst_Account
-    /// column of the HSN/SAC details; editable in every edit mode.
+    /// Required SGST account column, picked from sales accounts and stored in the SGSTAccId
+    /// column of FSecHeader; editable in every edit mode.
     /// </summary>
     public struct FISGSTAccount
     {
@@ -20,8 +20,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.Popup_Account.ToString(),
                 Caption = "SGST A/C",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.SalesAccounts) },
-                TableName = FTables.Mst_HsnSac_Details.ToString(),
-                TableColumnName = FTableColumns.Sgst_Account.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.SGSTAccId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

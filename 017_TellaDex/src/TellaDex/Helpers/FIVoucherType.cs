@@ -22,8 +22,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.MST_CMB.ToString(),
                 Caption = "Voucher Type",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.VOUCHER_TYPE) },
-                TableName = FTables.FTaxClassification.ToString(),
-                TableColumnName = FTableColumns.VoucherType.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.VoucherTypeId.ToString(),
                 Position = position,
                 Address = address,
                 IsPopupColumn = true

@@ -4,8 +4,8 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Builds the same hidden inclusive-tax checkbox as FIInclusive, reading InclusiveTax from the
-    /// HSN/SAC details and editable always.
+    /// Builds the same hidden inclusive-tax checkbox as FIInclusive, storing Inclusive in
+    /// FSecHeader and editable always.
     /// </summary>
     public struct FInclusive
     {
@@ -19,8 +19,8 @@ namespace TellaDex.Helpers
                 DataType = FDataTypes.CheckBox.ToString(),
 
                 // Popup Attributes
-                TableName = FTables.Mst_HsnSac_Details.ToString(),
-                TableColumnName = FTableColumns.InclusiveTax.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.Inclusive.ToString(),
                 Position = position,
                 Address = address,
 

@@ -33,7 +33,7 @@ namespace FI_Acc_TouchLib.Transactions
                 IsReadOnly = isReadonly,
                 Caption =  "Party",
                 MstTypeGroup = new MstType { Id = typeId },
-                TableName = fi.FTables.TransHeader.ToString(),
+                TableName = fi.FTables.FHeader.ToString(),
                 TableColumnName = fi.FTableColumns.AccountId.ToString(),
                 Width=150,
                 Position = position,

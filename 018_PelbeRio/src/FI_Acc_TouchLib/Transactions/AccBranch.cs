@@ -4,7 +4,7 @@ using fi = CalroVio.Enums;
 namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
-    /// Required branch lookup drawn from the Branch master group, hidden, and stored as CompanyId
+    /// Required branch lookup drawn from the Branch master group, hidden, and stored as BranchId
     /// in the transaction header.
     /// </summary>
     public struct AccBranch
@@ -40,8 +40,8 @@ namespace FI_Acc_TouchLib.Transactions
                 IsReadOnly = isreadOnly,
                 IsHidden = true,
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.Branch) },
-                TableName = fi.FTables.TransHeader.ToString(),
-                TableColumnName = fi.FTableColumns.CompanyId.ToString(),
+                TableName = fi.FTables.FHeader.ToString(),
+                TableColumnName = fi.FTableColumns.BranchId.ToString(),
                 Position = position,
                 Address = address,
                 EditCatogery = fi.EditCatogery.MasterDetails.ToString()

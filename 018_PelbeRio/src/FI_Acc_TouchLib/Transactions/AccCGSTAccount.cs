@@ -5,7 +5,7 @@ namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
     /// Required, hidden CGST ledger account from the TaxableMaster master group, stored as
-    /// CGSTAccId in the transaction ledger table.
+    /// CGSTAccId in AccHeader.
     /// </summary>
     public struct AccCGSTAccount
     {
@@ -21,7 +21,7 @@ namespace FI_Acc_TouchLib.Transactions
                 DataType = fi.FDataTypes.ChildPart.ToString(),
                 Caption="CGST A/C",
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.TaxableMaster) },
-                TableName=fi.FTables.AccTransLedger.ToString(),
+                TableName=fi.FTables.AccHeader.ToString(),
                 TableColumnName=fi.FTableColumns.CGSTAccId.ToString(),
                 Position = position,
                 Address = address,

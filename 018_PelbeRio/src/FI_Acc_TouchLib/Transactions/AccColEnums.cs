@@ -308,7 +308,7 @@ namespace FI_Acc_TouchLib.Transactions
     }
     /// <summary>
     /// The product is picked through the grid lookup; the cell itself is read-only, and the chosen
-    /// id maps to ProductId in FTransactions.
+    /// id maps to ProductId in FProducts.
     /// </summary>
     public struct AccERPProduct
     {
@@ -324,7 +324,7 @@ namespace FI_Acc_TouchLib.Transactions
                 {
                     Id = Convert.ToInt64(MstTypeGroups.Products),
                 },
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.ProductId.ToString(),
                 Position = position,
                 Address = address,
@@ -340,7 +340,7 @@ namespace FI_Acc_TouchLib.Transactions
         public TransColumnPropertiesData colData;
         /// <summary>
         /// The only touch column here that is both required and editable by default; it maps to
-        /// Quantity in FTransactions.
+        /// Qty in FProducts.
         /// </summary>
         public AccERPQty(int position, string address)
         {
@@ -348,8 +348,8 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.Qty.ToString(),
                 DataType = FDataTypes.Int.ToString(),
-                TableName = FTables.FTransactions.ToString(),
-                TableColumnName = FTableColumns.Quantity.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.Qty.ToString(),
                 Position = position,
                 Address = address,
                 IsTouchColumn = true,
@@ -363,7 +363,7 @@ namespace FI_Acc_TouchLib.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Read-only touch column, width 70, mapped to Rate in FTransactions.
+        /// Read-only touch column, width 70, mapped to Rate in FProducts.
         /// </summary>
         public AccERPRate(int position, string address)
         {
@@ -371,7 +371,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.Rate.ToString(),
                 DataType = FDataTypes.Float.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.Rate.ToString(),
                 Position = position,
                 Address = address,
@@ -392,7 +392,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.Rate.ToString(),
                 DataType = FDataTypes.Float.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.Rate.ToString(),
                 Position = position,
                 Address = address,
@@ -407,7 +407,7 @@ namespace FI_Acc_TouchLib.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Hidden NLC column mapped to FTransactions.NLC; the read-only state is left at its
+        /// Hidden NLC column mapped to FProducts.NLC; the read-only state is left at its
         /// default.
         /// </summary>
         public AccERPNLC(int position, string address)
@@ -416,7 +416,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.NLC.ToString(),
                 DataType = FDataTypes.Float.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.NLC.ToString(),
                 IsHidden = true,
                 Position = position,
@@ -434,7 +434,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.NLC.ToString(),
                 DataType = FDataTypes.Float.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.NLC.ToString(),
                 Position = position,
                 Address = address,
@@ -456,7 +456,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.MRP.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.MRP.ToString(),
                 IsHidden = true,
                 Position = position,
@@ -474,7 +474,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.MRP.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.MRP.ToString(),
                 IsHidden = true,
                 Position = position,
@@ -531,7 +531,7 @@ namespace FI_Acc_TouchLib.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Discount rate mapped to DiscRate in FTransactions; hidden but editable by default.
+        /// Discount rate mapped to DiscRate in FProducts; hidden but editable by default.
         /// </summary>
         public AccERPDiscRate(int position, string address)
         {
@@ -540,7 +540,7 @@ namespace FI_Acc_TouchLib.Transactions
                 ColumnName = FCols.DiscRate.ToString(),
                 Caption = "Disc Rate",
                 DataType = FDataTypes.Float.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.DiscRate.ToString(),
                 Position = position,
                 Address = address,
@@ -560,7 +560,7 @@ namespace FI_Acc_TouchLib.Transactions
                 ColumnName = FCols.DiscRate.ToString(),
                 Caption = "Disc Rate",
                 DataType = FDataTypes.Float.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.DiscRate.ToString(),
                 Position = position,
                 Address = address,
@@ -575,7 +575,7 @@ namespace FI_Acc_TouchLib.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Discount amount mapped to FTransactions.Disc; this overload is always read-only.
+        /// Discount amount mapped to FProducts.Disc; this overload is always read-only.
         /// </summary>
         public AccERPDisc(int position, string address) 
         {
@@ -583,7 +583,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.Disc.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.Disc.ToString(),
                 Position = position,
                 Address = address,
@@ -602,7 +602,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.Disc.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.Disc.ToString(),
                 Position = position,
                 Address = address,
@@ -636,7 +636,7 @@ namespace FI_Acc_TouchLib.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// The column name is AV, but it stores into the AdditionalCost column of FTransactions.
+        /// The AV column, stored in AV of FProducts.
         /// </summary>
         public AccERPAV(int position, string address)
         {
@@ -644,8 +644,8 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.AV.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FTransactions.ToString(),
-                TableColumnName = FTableColumns.AdditionalCost.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.AV.ToString(),
                 Position = position,
                 Address = address,
                 Width = 100,
@@ -656,7 +656,7 @@ namespace FI_Acc_TouchLib.Transactions
         }
     }
     /// <summary>
-    /// Each GST rate column maps to its own rate field in FTransactions. The matching amount
+    /// Each GST rate column maps to its own rate field in FProducts. The matching amount
     /// columns CGST, SGST and IGST have no table mapping, and all of them are hidden and read-only.
     /// </summary>
     public struct AccERPCGSTRate
@@ -668,7 +668,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.CGSTRate.ToString(),
                 DataType = FDataTypes.Float.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.CGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -709,7 +709,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.SGSTRate.ToString(),
                 DataType = FDataTypes.Float.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.SGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -750,7 +750,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.IGSTRate.ToString(),
                 DataType = FDataTypes.Float.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.IGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -824,7 +824,7 @@ namespace FI_Acc_TouchLib.Transactions
         }
     }
     /// <summary>
-    /// Editable touch text column mapped to FTransactions.Narration.
+    /// Editable touch text column mapped to FProducts.Narration.
     /// </summary>
     public struct AccERPNarration
     {
@@ -835,7 +835,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.Narration.ToString(),
                 DataType = FDataTypes.DString.ToString(),
-                TableName = FTables.FTransactions.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.Narration.ToString(),
                 IsTouchColumn=true,
                 Position = position,

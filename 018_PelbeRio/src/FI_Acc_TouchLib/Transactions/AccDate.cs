@@ -25,7 +25,7 @@ namespace FI_Acc_TouchLib.Transactions
                 DataType = fi.FDataTypes.Date.ToString(),
                 IsRequired = true,
                 IsHidden=true,
-                TableName=fi.FTables.TransHeader.ToString(),
+                TableName=fi.FTables.FHeader.ToString(),
                 TableColumnName=fi.FTableColumns.Date.ToString(),
                 Position = position,
                 Address = address,

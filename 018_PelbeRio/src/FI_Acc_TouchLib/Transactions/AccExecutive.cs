@@ -20,7 +20,7 @@ namespace FI_Acc_TouchLib.Transactions
                 Caption="Executive",
                 DataType = fi.FDataTypes.MasterPart.ToString(),
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.DeliveryIncharge) },
-                TableName=fi.FTables.TransHeader.ToString(),
+                TableName=fi.FTables.FHeader.ToString(),
                 TableColumnName=fi.FTableColumns.ExecutiveId.ToString(),
                 Position = position,
                 Address = address,

@@ -5,7 +5,7 @@ namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
     /// Required, hidden IGST ledger account from the TaxableMaster master group, stored as
-    /// IGSTAccId in the transaction ledger table.
+    /// IGSTAccId in AccHeader.
     /// </summary>
     public struct AccIGSTAccount
     {
@@ -21,7 +21,7 @@ namespace FI_Acc_TouchLib.Transactions
                 DataType = fi.FDataTypes.ChildPart.ToString(),
                 Caption="IGST A/C",
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.TaxableMaster) },
-                TableName = fi.FTables.AccTransLedger.ToString(),
+                TableName = fi.FTables.AccHeader.ToString(),
                 TableColumnName = fi.FTableColumns.IGSTAccId.ToString(),
                 Position = position,
                 Address = address,

@@ -4,7 +4,7 @@ namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
     /// Hidden round-off account from the RoundOff master group, stored as RoundoffAccId in the
-    /// transaction ledger; unlike the GST accounts it is not required.
+    /// AccHeader; unlike the GST accounts it is not required.
     /// </summary>
     public struct AccRoundoffAccount
     {
@@ -20,7 +20,7 @@ namespace FI_Acc_TouchLib.Transactions
                 DataType = fi.FDataTypes.ChildPart.ToString(),
                 Caption="Roundoff A/C",
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.RoundOff) },
-                TableName=fi.FTables.AccTransLedger.ToString(),
+                TableName=fi.FTables.AccHeader.ToString(),
                 TableColumnName=fi.FTableColumns.RoundoffAccId.ToString(),
                 Position=position,
                 IsHidden=true,

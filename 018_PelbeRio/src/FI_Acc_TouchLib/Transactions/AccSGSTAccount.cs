@@ -5,7 +5,7 @@ namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
     /// Required, hidden SGST ledger account from the TaxableMaster master group, stored as
-    /// SGSTAccId in the transaction ledger table.
+    /// SGSTAccId in AccHeader.
     /// </summary>
     public struct AccSGSTAccount
     {
@@ -21,7 +21,7 @@ namespace FI_Acc_TouchLib.Transactions
                 DataType = fi.FDataTypes.ChildPart.ToString(),
                 Caption="SGST A/C",
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.TaxableMaster) },
-                TableName = fi.FTables.AccTransLedger.ToString(),
+                TableName = fi.FTables.AccHeader.ToString(),
                 TableColumnName = fi.FTableColumns.SGSTAccId.ToString(),
                 Position = position,
                 Address = address,

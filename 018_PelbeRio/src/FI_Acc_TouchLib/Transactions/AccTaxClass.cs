@@ -4,7 +4,7 @@ using fi = CalroVio.Enums;
 namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
-    /// Hidden tax class lookup from the TaxClass master group, stored as ClassId in the transaction
+    /// Hidden tax class lookup from the TaxClass master group, stored as TaxClassId in the transaction
     /// header.
     /// </summary>
     public struct AccTaxClass
@@ -38,8 +38,8 @@ namespace FI_Acc_TouchLib.Transactions
                 DataType = fi.FDataTypes.MasterPart.ToString(),
                 Caption="Tax Class",
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.TaxClass) },
-                TableName=fi.FTables.TransHeader.ToString(),
-                TableColumnName=fi.FTableColumns.ClassId.ToString(),
+                TableName=fi.FTables.FHeader.ToString(),
+                TableColumnName=fi.FTableColumns.TaxClassId.ToString(),
                 Position = position,
                 Address = address,
                 EditCatogery=fi.EditCatogery.Normal.ToString(),

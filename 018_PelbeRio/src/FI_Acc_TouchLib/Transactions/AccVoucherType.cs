@@ -4,7 +4,7 @@ using fi = CalroVio.Enums;
 namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
-    /// Hidden voucher type lookup from the Voucher master group, stored as VchType in the
+    /// Hidden voucher type lookup from the Voucher master group, stored as VoucherTypeId in the
     /// transaction header.
     /// </summary>
     public struct AccVoucherType
@@ -21,8 +21,8 @@ namespace FI_Acc_TouchLib.Transactions
                 DataType = fi.FDataTypes.MasterPart.ToString(),
                 Caption="Voucher Type",
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.Voucher) },
-                TableName=fi.FTables.TransHeader.ToString(),
-                TableColumnName=fi.FTableColumns.VchType.ToString(),
+                TableName=fi.FTables.FHeader.ToString(),
+                TableColumnName=fi.FTableColumns.VoucherTypeId.ToString(),
                 Position = position,
                 Address = address,
                 IsHidden=true,

@@ -89,7 +89,7 @@ namespace GalveFen.Transactions
                 Position = position,
                 Address = address,
                 IsHidden = true,
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FinColNames.SubLedgerId.ToString(),
                 BaseOnColumnName = FinColNames.ContraAccountId.ToString(),
                 Width = 180
@@ -116,7 +116,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Writes to FinTransactionLines.Amount and is required, with EditCatogery.Amount where the
+    /// Writes to FAccounts.Amount and is required, with EditCatogery.Amount where the
     /// debit side uses None.
     /// </summary>
     public struct FinAmountCr
@@ -128,7 +128,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FinColNames.Amount.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.Amount.ToString(),
                 Position = position,
                 Caption = "Amount Cr",
@@ -152,7 +152,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FinColNames.Amount.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.Amount.ToString(),
                 Position = position,
                 Caption = "Amount Dr",
@@ -296,7 +296,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Hidden, read-only mirror of the line amount; it maps to the same FinTransactionLines.Amount
+    /// Hidden, read-only mirror of the line amount; it maps to the same FAccounts.Amount
     /// column as the Dr/Cr amount columns.
     /// </summary>
     public struct DrCrSum
@@ -315,7 +315,7 @@ namespace GalveFen.Transactions
                 IsRequired = true,
                 IsReadOnly = true,
                 IsHidden = true,
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.Amount.ToString()
             };
         }
@@ -348,7 +348,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FCols.Charges.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.Charges.ToString(),
                 Position = position,
                 Address = address,
@@ -414,8 +414,8 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FCols.AvAmount.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
-                TableColumnName = FTableColumns.AVAmount.ToString(),
+                TableName = FTables.FAccounts.ToString(),
+                TableColumnName = FTableColumns.AV.ToString(),
                 Position = position,
                 Address = address,
                 Width = 100,
@@ -429,7 +429,7 @@ namespace GalveFen.Transactions
 
     /// <summary>
     /// The CGST, SGST and IGST rate and amount columns below are all hidden and read-only, and each
-    /// maps to a column of FinTransactionLines.
+    /// maps to a column of FAccounts.
     /// </summary>
     public struct FinCGSTRate
     {
@@ -440,7 +440,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FCols.CGSTRate.ToString(),
                 DataType = FDataTypes.Rate.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.CGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -464,7 +464,7 @@ namespace GalveFen.Transactions
                 Width = 110,
                 IsHidden = true,
                 IsReadOnly = true,
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FCols.CGST.ToString(),
             };
         }
@@ -478,7 +478,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FCols.SGSTRate.ToString(),
                 DataType = FDataTypes.Rate.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.SGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -502,7 +502,7 @@ namespace GalveFen.Transactions
                 Width = 110,
                 IsHidden = true,
                 IsReadOnly = true,
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FCols.SGST.ToString(),
             };
         }
@@ -516,7 +516,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FCols.IGSTRate.ToString(),
                 DataType = FDataTypes.Rate.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.IGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -540,7 +540,7 @@ namespace GalveFen.Transactions
                 Width = 110,
                 IsHidden = true,
                 IsReadOnly = true,
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FCols.IGST.ToString(),
             };
         }
@@ -559,7 +559,7 @@ namespace GalveFen.Transactions
                 Width = 110,
                 IsHidden = true,
                 IsReadOnly = true,
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FCols.Net.ToString(),
             };
         }
@@ -603,7 +603,7 @@ namespace GalveFen.Transactions
                 {
                     Id = Convert.ToInt64(MstTypeGroups.CCTransactionTypeMaster)
                 },
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentType.ToString(),
                 Position = position,
                 IsHidden = ishidden,
@@ -622,7 +622,7 @@ namespace GalveFen.Transactions
                 ColumnName = FCols.InstrumentNo.ToString(),
                 Caption = "Instrument No",
                 DataType = FDataTypes.Text.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentNo.ToString(),
                 Position = position,
                 Address = address,
@@ -641,7 +641,7 @@ namespace GalveFen.Transactions
                 ColumnName = FCols.InstrumentDate.ToString(),
                 Caption = "Instrument Date",
                 DataType = FDataTypes.Date.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentDate.ToString(),
                 Position = position,
                 Address = address,
@@ -660,7 +660,7 @@ namespace GalveFen.Transactions
                 ColumnName = FCols.InstrumentDetails.ToString(),
                 Caption = "Instrument Details",
                 DataType = FDataTypes.Text.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentDetails.ToString(),
                 Position = position,
                 Address = address,
@@ -780,8 +780,8 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FCols.LineNarration.ToString(),
                 DataType = FDataTypes.Text.ToString(),
-                TableName = FTables.FinTransactionLines.ToString(),
-                TableColumnName = FTableColumns.LineNarration.ToString(),
+                TableName = FTables.FAccounts.ToString(),
+                TableColumnName = FTableColumns.Narration.ToString(),
                 Position = position,
                 Address = address,
                 Width = 150
