@@ -50,11 +50,15 @@ namespace System.Windows.Controls
     public class TabControl : Selector { }
     public class DataGrid : MultiSelector { }
     public abstract class DataGridColumn : DependencyObject { }
+    public abstract class DataGridBoundColumn : DataGridColumn { }
+    public class DataGridTextColumn : DataGridBoundColumn { }
+    public class DataGridTemplateColumn : DataGridColumn { }
     public class DataTemplateSelector { }
     public class TextBlock : FrameworkElement { }
     public abstract class Panel : FrameworkElement { }
     public class Grid : Panel { }
     public class StackPanel : Panel { }
+    public class WrapPanel : Panel { }
     public abstract class DefinitionBase : FrameworkContentElement { }
     public class ColumnDefinition : DefinitionBase { }
     public class RowDefinition : DefinitionBase { }
@@ -62,6 +66,7 @@ namespace System.Windows.Controls
     public class Border : Decorator { }
     public class Menu : MenuBase { }
     public class ScrollViewer : ContentControl { }
+    public class Label : ContentControl { }
     public class Button : ButtonBase { }
     public class Image : FrameworkElement { }
     public class TextBox : TextBoxBase { }
@@ -78,4 +83,12 @@ namespace System.Windows.Controls.Primitives
     public abstract class RangeBase : Control { }
     public class ScrollBar : RangeBase { }
     public abstract class TextBoxBase : Control { }
+}
+
+namespace System.Windows.Markup
+{
+    public interface IStyleConnector
+    {
+        void Connect(int connectionId, object target);
+    }
 }

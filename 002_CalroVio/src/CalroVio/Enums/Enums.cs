@@ -699,9 +699,7 @@ namespace CalroVio.Enums
         PRYContraAccountId = 14,
 
         // Named by callers in the other parts.
-        AccCategoryId = 15,
         Amount = 17,
-        ContraAccCategoryId = 18,
         FI_CM_AccountId = 22,
         FI_CM_ContraAccountId = 23,
         FI_TransRef_Id = 24,
@@ -709,7 +707,6 @@ namespace CalroVio.Enums
         FI_TR_Debit = 26,
         FI_TR_RowNo = 27,
         FI_TR_TabFlag = 28,
-        PRYBranchId = 31,
         TransCC_Id = 32
     }
 

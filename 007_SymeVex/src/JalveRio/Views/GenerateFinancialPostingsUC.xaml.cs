@@ -89,12 +89,12 @@ namespace JalveRio.Views
             ToolColumnsData row4 = new ToolColumnsData { ColumnName = LedgerTableColumns.ContraAccountId.ToString() };
             // The "/Receivable" suffix makes this ColumnName differ from the enum name, so any
             // code matching rows by ColumnName must use the suffixed text.
-            ToolColumnsData row5 = new ToolColumnsData { ColumnName = LedgerTableColumns.AccCategoryId.ToString() + "/Receivable" };
-            ToolColumnsData row6 = new ToolColumnsData { ColumnName = LedgerTableColumns.ContraAccCategoryId.ToString() + "/Payable" };
+            ToolColumnsData row5 = new ToolColumnsData { ColumnName = LedgerTableColumns.Debit.ToString() + "/Receivable" };
+            ToolColumnsData row6 = new ToolColumnsData { ColumnName = LedgerTableColumns.Credit.ToString() + "/Payable" };
             ToolColumnsData row8 = new ToolColumnsData { ColumnName = LedgerTableColumns.Amount.ToString() };
             row7 = new ToolColumnsData { ColumnName = LedgerTableColumns.TabId.ToString() };
             ToolColumnsData row9 = new ToolColumnsData { ColumnName = LedgerTableColumns.Narration.ToString() };
-            ToolColumnsData row10 = new ToolColumnsData { ColumnName = LedgerTableColumns.PRYBranchId.ToString() };
+            ToolColumnsData row10 = new ToolColumnsData { ColumnName = LedgerTableColumns.PRYContraAccountId.ToString() };
             _bodySource.Add(row1);
             _bodySource.Add(row2);
             _bodySource.Add(row3);

@@ -23,7 +23,7 @@ namespace FI_TransDesigner.Configuration
             // The column name is the enum member's name as text, so renaming a member of
             // FConfigCols also renames the stored column and breaks any saved layout that uses the
             // old name.
-            colData.ColumnName = FConfigCols.FConfigTabName.ToString();
+            colData.ColumnName = FConfigCols.TabName.ToString();
             colData.Caption = "Tab Name";
             // DataType is also stored as an enum name string. It picks the editor for the cell:
             // TextBox, Numeric, YesNo or ComboBox.
@@ -44,7 +44,7 @@ namespace FI_TransDesigner.Configuration
         public FConfigGBName(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigGBName.ToString();
+            colData.ColumnName = FConfigCols.GBName.ToString();
             colData.Caption = "GB Name";
             colData.DataType = FDataTypes.TextBox.ToString();
             colData.Position = position;
@@ -59,7 +59,7 @@ namespace FI_TransDesigner.Configuration
         public FConfigRowSpan(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigRowSpan.ToString();
+            colData.ColumnName = FConfigCols.RowSpan.ToString();
             colData.Caption = "Row Span";
             colData.DataType = FDataTypes.Numeric.ToString();
             colData.Position = position;
@@ -74,7 +74,7 @@ namespace FI_TransDesigner.Configuration
         public FConfigColSpan(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigColSpan.ToString();
+            colData.ColumnName = FConfigCols.ColSpan.ToString();
             colData.Caption = "Col Span";
             colData.DataType = FDataTypes.Numeric.ToString();
             colData.Position = position;
@@ -88,7 +88,7 @@ namespace FI_TransDesigner.Configuration
         public FConfigRequiredPopup(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigRequiredPopup.ToString();
+            colData.ColumnName = FConfigCols.RequiredPopup.ToString();
             colData.Caption = "Required Popup";
             colData.DataType = FDataTypes.YesNo.ToString();
             colData.Position = position;
@@ -102,8 +102,8 @@ namespace FI_TransDesigner.Configuration
         public FConfigGridLength(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigGridLength.ToString();
-            // The caption reads "Auto Adjust" while the column name stays FConfigGridLength, so
+            colData.ColumnName = FConfigCols.GridLength.ToString();
+            // The caption reads "Auto Adjust" while the column name stays GridLength, so
             // grid code must match on the name, not the caption.
             colData.Caption = "Auto Adjust";
             colData.DataType = FDataTypes.YesNo.ToString();
@@ -118,7 +118,7 @@ namespace FI_TransDesigner.Configuration
         public FConfigRowDefi(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigRowDefi.ToString();
+            colData.ColumnName = FConfigCols.RowDefinition.ToString();
             colData.Caption = "Row Def";
             colData.DataType = FDataTypes.Numeric.ToString();
             colData.Position = position;
@@ -132,7 +132,7 @@ namespace FI_TransDesigner.Configuration
         public FConfigColDefi(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigColDefi.ToString();
+            colData.ColumnName = FConfigCols.ColDefinition.ToString();
             colData.Caption = "Col Def";
             colData.DataType = FDataTypes.Numeric.ToString();
             colData.Position = position;
@@ -146,7 +146,7 @@ namespace FI_TransDesigner.Configuration
         public FHIsPopupColumn(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FHIsPopupColumn.ToString();
+            colData.ColumnName = FConfigCols.IsPopupColumn.ToString();
             // No width is set here, so this column keeps whatever default width
             // TransColumnPropertiesData gives. The same holds for Body Height and Req Keyboard.
             colData.DataType = FDataTypes.YesNo.ToString();
@@ -174,12 +174,12 @@ namespace FI_TransDesigner.Configuration
         public FConfigDonotShowFilterRow(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigDonotShowFilterRow.ToString();
+            colData.ColumnName = FConfigCols.DoNotShowFilterRow.ToString();
             colData.DataType = FDataTypes.YesNo.ToString();
             colData.Position = position;
             colData.Address = address;
             // The caption and the column name do not use the same wording. Code that reads this
-            // value goes by FConfigDonotShowFilterRow.
+            // value goes by DoNotShowFilterRow.
             colData.Caption = "Show filter Row";
             colData.Width = 120;
         }
@@ -190,12 +190,11 @@ namespace FI_TransDesigner.Configuration
         public FConfigDonotRequiredRowDetele(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigDonotRequiredRowDetele.ToString();
+            colData.ColumnName = FConfigCols.DoNotRequiredRowDelete.ToString();
             colData.DataType = FDataTypes.YesNo.ToString();
             colData.Position = position;
             colData.Address = address;
-            // The YesNo value here is stored under the "Donot…RowDetele" column name, spelled
-            // exactly as the FConfigCols member, so that spelling must be kept.
+            // The YesNo value here is stored under the DoNotRequiredRowDelete column name.
             colData.Caption = "Disable Row Delete";
             colData.Width = 140;
         }
@@ -206,7 +205,7 @@ namespace FI_TransDesigner.Configuration
         public FConfigDonotRequiredRowModify(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigDonotRequiredRowModify.ToString();
+            colData.ColumnName = FConfigCols.DoNotRequiredRowModify.ToString();
             colData.DataType = FDataTypes.YesNo.ToString();
             colData.Position = position;
             colData.Address = address;
@@ -220,7 +219,7 @@ namespace FI_TransDesigner.Configuration
         public FConfigRequiredDefaultRow(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FConfigRequiredDefaultRow.ToString();
+            colData.ColumnName = FConfigCols.RequiredDefaultRow.ToString();
             colData.DataType = FDataTypes.YesNo.ToString();
             colData.Position = position;
             colData.Address = address;
@@ -234,9 +233,9 @@ namespace FI_TransDesigner.Configuration
         public FConfigSummaryView(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            // The column name comes from FConfigCols.FConfigReportID, not from a member named
-            // after this struct, so any lookup of this column by name has to use FConfigReportID.
-            colData.ColumnName = FConfigCols.FConfigReportID.ToString();
+            // The column name is SummaryView, which the screen's ButtonProcess matches on a body
+            // row.
+            colData.ColumnName = FConfigCols.SummaryView.ToString();
             // As a ComboBox column, its choices must be supplied elsewhere; this definition sets
             // only the editor type.
             colData.DataType = FDataTypes.ComboBox.ToString();
@@ -252,7 +251,7 @@ namespace FI_TransDesigner.Configuration
         public FIMobileSave(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FIMobileSave.ToString();
+            colData.ColumnName = FConfigCols.MobileSave.ToString();
             colData.DataType = FDataTypes.ComboBox.ToString();
             colData.Position = position;
             colData.Address = address;
@@ -269,7 +268,7 @@ namespace FI_TransDesigner.Configuration
         public FIMobileGet(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.FIMobileGet.ToString();
+            colData.ColumnName = FConfigCols.MobileGet.ToString();
             colData.DataType = FDataTypes.ComboBox.ToString();
             colData.Position = position;
             colData.Address = address;
@@ -283,9 +282,9 @@ namespace FI_TransDesigner.Configuration
         public FReqKeyBoard(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            // The enum member is FReqKeyboard with a lower-case b, unlike the struct name
-            // FReqKeyBoard. The stored column name follows the enum member.
-            colData.ColumnName = FConfigCols.FReqKeyboard.ToString();
+            // The column name is ReqKeyboard with a lower-case b, unlike the struct name
+            // FReqKeyBoard.
+            colData.ColumnName = FConfigCols.ReqKeyboard.ToString();
             colData.DataType = FDataTypes.YesNo.ToString();
             colData.Position = position;
             colData.Address = address;
