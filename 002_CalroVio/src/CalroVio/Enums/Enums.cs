@@ -699,18 +699,8 @@ namespace CalroVio.Enums
         PRYContraAccountId = 14,
 
         // Named by callers in the other parts.
-        AccCategoryId = 15,
-        Account_Id = 16,
         Amount = 17,
-        ContraAccCategoryId = 18,
-        Credit_CC = 19,
-        Currency_Id = 20,
-        Debit_CC = 21,
-        Ledger_TypeId = 29,
-        Posting_Type = 30,
-        PRYBranchId = 31,
-        TransCC_Id = 32,
-        Trans_Id = 33
+        TransCC_Id = 32
     }
 
     /// <summary>
