@@ -18,7 +18,8 @@ namespace Tests.PelbeRio
     /// whose header rules take HfdList[0]'s address), so the screen holds the grid where the shared
     /// sales screen reads it (Body).
     /// The header and row hold the columns under their column classes' names (FIProduct's
-    /// ProductName, FIQty's MainUnitQty, AccStorageBin's FStorageBinId, FINPAV's AV ...).
+    /// ProductName, FIQty's MainUnitQty, AccStorageBin's FStorageBinId, FINPAV's AV ...), the row's
+    /// product as the grid holds it: the product's id as a plain value.
     /// </summary>
     public class AccERPTabAddressTests
     {
@@ -26,8 +27,9 @@ namespace Tests.PelbeRio
         public void A_return_against_an_invoice_credits_its_assessable_value_to_the_party_and_posts_its_grid_quantity_of_the_product_into_the_header_bin()
         {
             TransColumnPropertiesData qty = new global::TellaDex.Helpers.FIQty(0, "Body").colData;
+            TransColumnPropertiesData product = new global::TellaDex.Helpers.FIProduct(1, "Body").colData;
             BFD body = Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { qty },
-                Row(Amount(qty.ColumnName, 2), Master(new global::TellaDex.Helpers.FIProduct(1, "Body").colData.ColumnName, 11), Amount(new AccERPNLC(2, "Body").colData.ColumnName, 50)));
+                Row(Amount(qty.ColumnName, 2), (product.ColumnName, product.DataType, 11L), Amount(new AccERPNLC(2, "Body").colData.ColumnName, 50)));
             var screen = new FTransFeaturesData
             {
                 HfdList = new List<HFD> { new HFD() },
@@ -50,7 +52,8 @@ namespace Tests.PelbeRio
         public void A_purchase_return_debits_its_bill_value_to_the_party_against_the_purchase_account_and_takes_its_grid_quantity_of_the_product_out_of_the_header_bin()
         {
             TransColumnPropertiesData qty = new global::TellaDex.Helpers.FIQty(1, "Body").colData;
-            FTransDynamicData row = Row(Master(new global::TellaDex.Helpers.FIProduct(0, "Body").colData.ColumnName, 11), Amount(qty.ColumnName, 2), Amount(new global::TellaDex.Helpers.FIRate(2, "Body").colData.ColumnName, 40));
+            TransColumnPropertiesData product = new global::TellaDex.Helpers.FIProduct(0, "Body").colData;
+            FTransDynamicData row = Row((product.ColumnName, product.DataType, 11L), Amount(qty.ColumnName, 2), Amount(new global::TellaDex.Helpers.FIRate(2, "Body").colData.ColumnName, 40));
             var screen = new FTransFeaturesData
             {
                 HfdList = new List<HFD> { new HFD { address = FTabs.H0.ToString() } },

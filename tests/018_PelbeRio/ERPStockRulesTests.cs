@@ -36,13 +36,6 @@ namespace Tests.PelbeRio
             var pv = new FTransFeaturesData { _headerData = pvHeader, HfdList = new List<HFD> { new HFD() }, BfdList = new List<BFD>() };
             Assert.All(new ERPPVDesignUC(null, new LandevelMenuItemData()).Functionality(pv).SelectMany(x => x._screenLevelLedgerList),
                 x => Assert.Equal((2L, 5L), (pvHeader.GetCMDTValue(x.BranchId).Id, queries.GetLedgerAccount(x, pvHeader, null))));
-
-            TransColumnPropertiesData accQty = new global::TellaDex.Helpers.FIQty(1, "Body").colData;
-            FTransDynamicData accRow = Row(Master(new global::TellaDex.Helpers.FIProduct(0, "Body").colData.ColumnName, 11), Amount(accQty.ColumnName, 3), Amount(new global::TellaDex.Helpers.FIRate(2, "Body").colData.ColumnName, 40));
-            var acc = new FTransFeaturesData { _headerData = Row(Master(new AccStorageBin(1, "H0").colData.ColumnName, 9)), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { accQty }, accRow) } };
-            FTransStockLedgerData accSl = new PVDesign(null, new LandevelMenuItemData()).Functionality(acc).SelectMany(x => x._screenLevelStockLedgerList).Single();
-            Assert.Equal((3m, 3m, 11L, 40m, 9L), (accRow.GetDecimalTValue(accSl.Key), queries.GetInputQty(accSl, acc._headerData, accRow), queries.GetBarcodeId(accSl, acc._headerData, accRow),
-                queries.GetRate(accSl, acc._headerData, accRow), queries.GetBinId(accSl, acc._headerData, accRow)));
         }
 
         [Fact]

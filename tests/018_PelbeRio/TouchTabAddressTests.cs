@@ -57,16 +57,19 @@ namespace Tests.PelbeRio
         }
 
         [Fact]
-        public void A_row_the_touch_invoice_adds_meets_its_stock_rules_condition()
+        public void A_row_the_touch_invoice_adds_holds_a_quantity_of_one_and_meets_its_stock_rules_condition()
         {
-            // The new row's pending type as the grid seeds it, at 0 (its product and quantity
-            // columns are left out: setting a master value goes through the WPF editors).
-            FTransDynamicData row = Row((FCols.PendingTypeId.ToString(), "Number", 0));
+            // The new row as the grid seeds it: its pending type at 0, its quantity (AccERPQty's Qty)
+            // empty; its product column is left out: with a product the row's calculation reads the
+            // product's properties from the database, which is not here.
+            TransColumnPropertiesData qty = new AccERPQty(1, "Body").colData;
+            FTransDynamicData row = Row((FCols.PendingTypeId.ToString(), "Number", 0), (qty.ColumnName, qty.DataType, 0));
             var screen = new FTransFeaturesData { _headerData = Row(Master(FCols.Product, 12)), HfdList = new List<HFD>(), BfdList = new List<BFD> { new BFD { address = FTabs.Body.ToString() } }, _editTransDetails = new EditTransDetails() };
 
             typeof(AccSIAddProcess).GetMethod("AddProducts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new AccSIAddProcess(), new object[] { screen._headerData, 1, row, screen });
             FTransStockLedgerData stock = new SIDesign(null).Functionality(screen).Single()._screenLevelStockLedgerList.Single();
 
+            Assert.Equal(1m, row.GetDecimalTValue(qty.ColumnName));
             Assert.True(new LandevelQueryHelper().ConditionCheckProcess(stock, row));
         }
 

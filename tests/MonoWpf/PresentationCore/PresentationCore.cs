@@ -32,6 +32,9 @@ namespace System.Windows.Input
 namespace System.Windows.Media
 {
     public abstract class Visual : DependencyObject { }
+    public abstract class Brush : DependencyObject { }
+    public abstract class GradientBrush : Brush { }
+    public sealed class LinearGradientBrush : GradientBrush { }
     public struct Color { }
     public sealed class Colors
     {

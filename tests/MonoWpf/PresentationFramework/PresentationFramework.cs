@@ -10,11 +10,23 @@ using System.Windows.Threading;
 
 namespace System.Windows
 {
-    public class FrameworkElement : UIElement { }
+    public class FrameworkElement : UIElement
+    {
+        public double Height { get; set; }
+        public double Width { get; set; }
+    }
     public class FrameworkContentElement : ContentElement { }
     public abstract class FrameworkTemplate : DispatcherObject { }
     public class DataTemplate : FrameworkTemplate { }
-    public class Window : ContentControl { }
+    public class Window : ContentControl
+    {
+        public bool? ShowDialog() { return null; }
+    }
+    public static class SystemParameters
+    {
+        public static double PrimaryScreenHeight { get; }
+        public static double PrimaryScreenWidth { get; }
+    }
     public enum MessageBoxResult { None }
     public sealed class MessageBox
     {
@@ -42,7 +54,10 @@ namespace System.Windows.Controls
     public class HeaderedContentControl : ContentControl { }
     public class UserControl : ContentControl { }
     public class TabItem : HeaderedContentControl { }
-    public class ItemsControl : Control { }
+    public class ItemsControl : Control
+    {
+        public System.Collections.IEnumerable ItemsSource { get; set; }
+    }
     public class HeaderedItemsControl : ItemsControl { }
     public class MenuItem : HeaderedItemsControl { }
     public class ContextMenu : MenuBase { }

@@ -252,9 +252,9 @@ namespace SyvoDex.Transactions
             List<FTransDynamicData> _rowDatas = _dexph.GetBodyDataSource(bfd).ToList();
             if (_rowDatas != null)
             {
-                // The bill total is built from XInv, so every row must have gone through
+                // The bill total is built from the rows' Net, so every row must have gone through
                 // GetAssasbleValue first. Otherwise the sum uses stale or zero values.
-                decimal _netData = _rowDatas.Sum(x => x.GetDecimalTValue(FCols.XInv.ToString()));
+                decimal _netData = _rowDatas.Sum(x => x.GetDecimalTValue(FCols.Net.ToString()));
                 // CD is added and other relieving is subtracted before the bill discount, so the
                 // slab lookup and the discount both see the adjusted net.
                 decimal _netnCD = CalculateNetWithCD(_netData, configData);
@@ -390,9 +390,9 @@ namespace SyvoDex.Transactions
         {
             decimal _localAV = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
             // Each tax is rounded to 6 places on its own. LocalAV 100 at 9 % gives 9.000000.
-            rowData.AssignKeyValue(FCols.SGSTAmt.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.SGSTRate.ToString()) / 100, 6));
-            rowData.AssignKeyValue(FCols.CGSTAmt.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.CGSTRate.ToString()) / 100, 6));
-            rowData.AssignKeyValue(FCols.IGSTAmt.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.IGSTRate.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.SGST.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.SGSTRATE.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.CGST.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.CGSTRATE.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.IGST.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.IGSTRATE.ToString()) / 100, 6));
         }
         private void CalculateHTaxes(FTransDynamicData rowData)
         {
@@ -432,27 +432,27 @@ namespace SyvoDex.Transactions
 
         public void GetAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal _gmd = rowData.GetDecimalTValue(FCols.Net.ToString());
-            decimal _cGSTAmt = rowData.GetDecimalTValue(FCols.CGSTAmt.ToString());
-            decimal _sGSTAmt = rowData.GetDecimalTValue(FCols.SGSTAmt.ToString());
-            decimal _iGSTAmt = rowData.GetDecimalTValue(FCols.IGSTAmt.ToString());
+            decimal _gmd = rowData.GetDecimalTValue(FCols.GMD.ToString());
+            decimal _cGSTAmt = rowData.GetDecimalTValue(FCols.CGST.ToString());
+            decimal _sGSTAmt = rowData.GetDecimalTValue(FCols.SGST.ToString());
+            decimal _iGSTAmt = rowData.GetDecimalTValue(FCols.IGST.ToString());
             decimal _localAV = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
 
             if (inclusive)
             {
-                // _gmdVal is whatever remains of Net after LocalAV and the three taxes, so
-                // AssValue becomes Net minus taxes. With Net 118, LocalAV 100 and 9 + 9 tax,
-                // _gmdVal is 0, AssValue is 100 and XInv is 118.
+                // _gmdVal is whatever remains of GMD after LocalAV and the three taxes, so
+                // AV becomes GMD minus taxes. With GMD 118, LocalAV 100 and 9 + 9 tax,
+                // _gmdVal is 0, AV is 100 and Net is 118.
                 decimal _gmdVal = _gmd - (_localAV + _cGSTAmt + _sGSTAmt + _iGSTAmt);
-                rowData.AssignKeyValue(FCols.AssValue.ToString(), Math.Round(_localAV + _gmdVal, 6));
-                rowData.AssignKeyValue(FCols.XInv.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AssValue.ToString()) + _cGSTAmt + _sGSTAmt + _iGSTAmt, 6));
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(_localAV + _gmdVal, 6));
+                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) + _cGSTAmt + _sGSTAmt + _iGSTAmt, 6));
             }
             else
             {
-                // In exclusive mode LocalAV equals Net, so the taxes are added on top. Net 100
-                // with 9 + 9 gives XInv 118.
-                rowData.AssignKeyValue(FCols.AssValue.ToString(), Math.Round(_localAV, 6));
-                rowData.AssignKeyValue(FCols.XInv.ToString(), Math.Round(_localAV + _cGSTAmt + _sGSTAmt + _iGSTAmt, 6));
+                // In exclusive mode LocalAV equals GMD, so the taxes are added on top. GMD 100
+                // with 9 + 9 gives Net 118.
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(_localAV, 6));
+                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round(_localAV + _cGSTAmt + _sGSTAmt + _iGSTAmt, 6));
 
 
             }
@@ -500,7 +500,7 @@ namespace SyvoDex.Transactions
         #region  Gross Margin Value Calculation
 
         /// <summary>
-        /// Net = gross - discount - additional discount. Gross 200, discount 20 and additional 18
+        /// GMD = gross - discount - additional discount. Gross 200, discount 20 and additional 18
         /// give 162.
         /// </summary>
         public void GetGMDLessAddlDiscValue(FTransDynamicData rowData, string gmdName, string addldiscName, string grossName, string discName)
@@ -578,7 +578,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private void AssignTaxes(FTransDynamicData rowData, FTransDynamicData headerData, string productName, string sgstRateName, string cgstRateName, string igstRateName, long taxrateId)
         {
-            long _productId = rowData.GetCMDTValue(productName).Id;
+            long _productId = rowData.GetLongTValue(productName);
             long _taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
             string _dbformatdate = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             Dictionary<string, object> _rates = _fth.GetProductTaxRates(_taxClassId, _dbformatdate, _productId, rowData, taxrateId);
@@ -666,7 +666,7 @@ namespace SyvoDex.Transactions
             }
 
             decimal cf = rowData.GetDecimalTValue(AccERPColNames.CF.ToString());
-            decimal qty = rowData.GetDecimalTValue(FCols.Qty.ToString());
+            decimal qty = rowData.GetDecimalTValue(FCols.MainUnitQty.ToString());
             rowData.AssignKeyValue(AccERPColNames.QtyInBase.ToString(), cf * qty);
         }
 
@@ -721,7 +721,7 @@ namespace SyvoDex.Transactions
             string nlcName, string rateName, string mrpName, string discRateName, string cfName, string qtyName, string qtyInBaseName, string unitName)
         {
             long _taxratId = 0;
-            long _productId = rowData.GetCMDTValue(productName).Id;
+            long _productId = rowData.GetLongTValue(productName);
             long _pricelistId = headerData.GetCMDTValue(AccERPColNames.PriceListId.ToString()).Id;
             long _unitId = rowData.GetCMDTValue(unitName).Id;
             long _taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
@@ -1038,35 +1038,35 @@ left join CF c on 1 = 1";
         /// </summary>
         private void CalculateBodyValues(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure, BFD bfd)
         {
-            long taxratId = SetAllProductProperties(rowData, headerData, productRates, productProperties, FCols.ProductCode.ToString(),
-                FCols.NLC.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DiscRate.ToString(), AccERPColNames.CF.ToString(), FCols.Qty.ToString(),
+            long taxratId = SetAllProductProperties(rowData, headerData, productRates, productProperties, FCols.ProductName.ToString(),
+                FCols.NLC.ToString(), FCols.RATE.ToString(), FCols.MRP.ToString(), FCols.DISCRATE.ToString(), AccERPColNames.CF.ToString(), FCols.MainUnitQty.ToString(),
                 AccERPColNames.QtyInBase.ToString(), AccERPColNames.UnitId.ToString());
 
             AssignTaxRateCode(taxratId, rowData);
-            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
+            GetGrossValue(rowData, FCols.MainUnitQty.ToString(), FCols.RATE.ToString(), FCols.BatAmt.ToString());
             if (discStructure)
             {
                 CalucateDiscStrutrureByRowData(rowData, headerData);
             }
-            GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(), FCols.Disc.ToString(), FCols.Gross.ToString());
-            GetAddlDiscValue(rowData, FCols.AddlDiscRate.ToString(), FCols.AddlDisc.ToString(),
-                FCols.Gross.ToString(), FCols.Disc.ToString());
-            GetGMDLessAddlDiscValue(rowData, FCols.Net.ToString(), FCols.AddlDisc.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
+            GetDiscValue(rowData, headerData, FCols.DISCRATE.ToString(), FCols.DISC.ToString(), FCols.BatAmt.ToString());
+            GetAddlDiscValue(rowData, FCols.ADDLDISCRATE.ToString(), FCols.ADDLDISC.ToString(),
+                FCols.BatAmt.ToString(), FCols.DISC.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.ADDLDISC.ToString(), FCols.BatAmt.ToString(), FCols.DISC.ToString());
             if (taxRates)
-                AssignTaxes(rowData, headerData, FCols.ProductCode.ToString(), FCols.SGSTRate.ToString(),
-                    FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), taxratId);
+                AssignTaxes(rowData, headerData, FCols.ProductName.ToString(), FCols.SGSTRATE.ToString(),
+                    FCols.CGSTRATE.ToString(), FCols.IGSTRATE.ToString(), taxratId);
             CalculateAfterGMDValues(rowData, headerData, bfd);
         }
 
         /// <summary>
         /// LocalAV must precede the taxes, and the taxes must precede the assessable value.
-        /// Line-wise costs then sum the fresh XInv of every row.
+        /// Line-wise costs then sum the fresh Net of every row.
         /// </summary>
         public void CalculateAfterGMDValues(FTransDynamicData rowData, FTransDynamicData headerData, BFD bfd)
         {
             bool _isIntax = headerData.GetBooleanTValue(FCols.IsInclusiveTax.ToString());
-            CalculateLocalAV(rowData, _isIntax, FCols.Net.ToString(), FCols.SGSTRate.ToString(),
-                FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), FCols.LocalAV.ToString());
+            CalculateLocalAV(rowData, _isIntax, FCols.GMD.ToString(), FCols.SGSTRATE.ToString(),
+                FCols.CGSTRATE.ToString(), FCols.IGSTRATE.ToString(), FCols.LocalAV.ToString());
             CalculateTaxes(rowData);
             GetAssasbleValue(rowData, _isIntax);
             CalculateLineWiseCosts(headerData, bfd);
@@ -1084,7 +1084,7 @@ left join CF c on 1 = 1";
             {
                 if (GridData[0]._MyDict.ContainsKey(AccERPColNames.LWC.ToString()))
                 {
-                    decimal sumNetAmount = GridData.Sum(x => x.GetDecimalTValue(FCols.XInv.ToString()));
+                    decimal sumNetAmount = GridData.Sum(x => x.GetDecimalTValue(FCols.Net.ToString()));
                     decimal headerQty = headerData.GetDecimalTValue(FCols.TQty.ToString());
                     decimal headerDistinctItems = headerData.GetDecimalTValue(FCols.DistinctItems.ToString());
 
@@ -1092,18 +1092,18 @@ left join CF c on 1 = 1";
                     decimal _lineWiseItemCostRate;
                     foreach (FTransDynamicData row in GridData)
                     {
-                        decimal net = row.GetDecimalTValue(FCols.XInv.ToString());
+                        decimal net = row.GetDecimalTValue(FCols.Net.ToString());
                         decimal _lwc = row.GetDecimalTValue(AccERPColNames.LWC.ToString());
                         decimal _lwic = row.GetDecimalTValue(AccERPColNames.LWIC.ToString());
                         decimal _lc = row.GetDecimalTValue(AccERPColNames.LC.ToString());
                         decimal _lcpu = row.GetDecimalTValue(AccERPColNames.LCPU.ToString());
                         // The row quantity, used as the divisor for cost per unit.
-                        decimal cf = row.GetDecimalTValue(FCols.Qty.ToString());
+                        decimal cf = row.GetDecimalTValue(FCols.MainUnitQty.ToString());
 
 
                         if (headerQty > 0)
                         {
-                            // Bill XInv per header quantity. A sum of 1000 over quantity 10 gives
+                            // Bill Net per header quantity. A sum of 1000 over quantity 10 gives
                             // 100. Zero quantity gives a rate of 0.
                             _lineWiseCostRate = sumNetAmount / headerQty;
                         }
@@ -1165,14 +1165,14 @@ left join CF c on 1 = 1";
             decimal scount = 0;
             decimal ccount = 0;
 
-            decimal qty = rowData.GetDecimalTValue(FCols.Qty.ToString());
-            decimal rate = rowData.GetDecimalTValue(FCols.Rate.ToString());
-            decimal disc = rowData.GetDecimalTValue(FCols.Disc.ToString());
-            decimal gross = rowData.GetDecimalTValue(FCols.Gross.ToString());
-            decimal addlDisc = rowData.GetDecimalTValue(FCols.AddlDisc.ToString());
-            decimal sgst = rowData.GetDecimalTValue(FCols.SGSTRate.ToString());
-            decimal cgst = rowData.GetDecimalTValue(FCols.CGSTRate.ToString());
-            decimal igst = rowData.GetDecimalTValue(FCols.IGSTRate.ToString());
+            decimal qty = rowData.GetDecimalTValue(FCols.MainUnitQty.ToString());
+            decimal rate = rowData.GetDecimalTValue(FCols.RATE.ToString());
+            decimal disc = rowData.GetDecimalTValue(FCols.DISC.ToString());
+            decimal gross = rowData.GetDecimalTValue(FCols.BatAmt.ToString());
+            decimal addlDisc = rowData.GetDecimalTValue(FCols.ADDLDISC.ToString());
+            decimal sgst = rowData.GetDecimalTValue(FCols.SGSTRATE.ToString());
+            decimal cgst = rowData.GetDecimalTValue(FCols.CGSTRATE.ToString());
+            decimal igst = rowData.GetDecimalTValue(FCols.IGSTRATE.ToString());
             decimal icount = 0;
 
             decimal inclAmt;
@@ -1461,7 +1461,7 @@ left join CF c on 1 = 1";
         /// </summary>
         public void CalculateDifFIQty(FTransDynamicData rowdata, FTransDynamicData headerData, BFD bfd)
         {
-            decimal _currentQty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
+            decimal _currentQty = rowdata.GetDecimalTValue(FCols.PhysicalQty.ToString());
             decimal _systemQty = rowdata.GetDecimalTValue(AccERPColNames.SystemQty.ToString());
             decimal _diffQty = _currentQty - _systemQty;
 
@@ -1482,9 +1482,9 @@ left join CF c on 1 = 1";
                 rowdata.AssignKeyValue(AccERPColNames.DiffAdd.ToString(), Convert.ToDecimal(0));
                 rowdata.AssignKeyValue(AccERPColNames.DiffQtyInForStockPosting.ToString(), Convert.ToDecimal(0));
             }
-            rowdata.AssignKeyValue(AccERPColNames.DiffValue.ToString(), _diffQty * rowdata.GetDecimalTValue(FCols.Rate.ToString()));
-            rowdata.AssignKeyValue(AccERPColNames.DiffAddValue.ToString(), rowdata.GetDecimalTValue(AccERPColNames.DiffAdd.ToString()) * rowdata.GetDecimalTValue(FCols.Rate.ToString()));
-            rowdata.AssignKeyValue(AccERPColNames.DiffLessValue.ToString(), rowdata.GetDecimalTValue(AccERPColNames.DiffLess.ToString()) * rowdata.GetDecimalTValue(FCols.Rate.ToString()));
+            rowdata.AssignKeyValue(AccERPColNames.DiffValue.ToString(), _diffQty * rowdata.GetDecimalTValue(FCols.RATE.ToString()));
+            rowdata.AssignKeyValue(AccERPColNames.DiffAddValue.ToString(), rowdata.GetDecimalTValue(AccERPColNames.DiffAdd.ToString()) * rowdata.GetDecimalTValue(FCols.RATE.ToString()));
+            rowdata.AssignKeyValue(AccERPColNames.DiffLessValue.ToString(), rowdata.GetDecimalTValue(AccERPColNames.DiffLess.ToString()) * rowdata.GetDecimalTValue(FCols.RATE.ToString()));
             new LandevelDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.Mode.ToString()), rowdata);
         }
 
@@ -1500,7 +1500,7 @@ left join CF c on 1 = 1";
             if (LoginUserOptions.EnableDiscStructures)
             {
 
-                if (CheckIsSchemeMainRowForDiscStructure(rowdata, FCols.DiscRate.ToString(), FCols.Disc.ToString()))
+                if (CheckIsSchemeMainRowForDiscStructure(rowdata, FCols.DISCRATE.ToString(), FCols.DISC.ToString()))
                 {
                     long discStrucId = headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()).Id;
                     List<DiscStructureMstData> DiscStructList = LoginUserSession._discStructureMstDataList.Where(x => x.MstId.Equals(discStrucId)).ToList();
@@ -1517,9 +1517,9 @@ left join CF c on 1 = 1";
                     }
                     else
                     {
-                        rowdata.AssignKeyValue(FCols.DiscRate.ToString(), Convert.ToDecimal(0));
-                        rowdata.AssignKeyValue(FCols.Disc.ToString(), Convert.ToDecimal(0));
-                        rowdata.AssignKeyValue(AccERPColNames.AddlDiscRate.ToString(), Convert.ToDecimal(0));
+                        rowdata.AssignKeyValue(FCols.DISCRATE.ToString(), Convert.ToDecimal(0));
+                        rowdata.AssignKeyValue(FCols.DISC.ToString(), Convert.ToDecimal(0));
+                        rowdata.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), Convert.ToDecimal(0));
                     }
                 }
             }
@@ -1529,8 +1529,8 @@ left join CF c on 1 = 1";
 
         private void CalucateDiscStructurebyQtyBase(FTransDynamicData rowdata, List<DiscStructureMstData> filterList, FTransDynamicData headerData)
         {
-            CommonMstData _productId = rowdata.GetCMDTValue(FCols.ProductCode.ToString());
-            decimal qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
+            CommonMstData _productId = rowdata.GetCMDTValue(FCols.ProductName.ToString());
+            decimal qty = rowdata.GetDecimalTValue(FCols.MainUnitQty.ToString());
             if (_productId.Id > 0 && qty > 0)
             {
                 // Only entries effective on or before the document date with a threshold at or
@@ -1552,7 +1552,7 @@ left join CF c on 1 = 1";
                         {
                             if (_myList[0].DiscRate > 0)
                             {
-                                rowdata.AssignKeyValue(FCols.DiscRate.ToString(), _myList[0].DiscRate);
+                                rowdata.AssignKeyValue(FCols.DISCRATE.ToString(), _myList[0].DiscRate);
                             }
                             // A per-quantity discount overrides the rate. The amount is DiscPerQty
                             // * Qty, and the rate is derived back from gross. DiscPerQty 2 and Qty
@@ -1560,25 +1560,25 @@ left join CF c on 1 = 1";
                             if (_myList[0].DiscPerQty > 0)
                             {
 
-                                rowdata.AssignKeyValue(FCols.DiscRate.ToString(), Convert.ToDecimal(0));
+                                rowdata.AssignKeyValue(FCols.DISCRATE.ToString(), Convert.ToDecimal(0));
 
-                                rowdata.AssignKeyValue(FCols.Disc.ToString(), (_myList[0].DiscPerQty * rowdata.GetDecimalTValue(FCols.Qty.ToString())));
-                                decimal _rate = new AccERPTransHelper().DiscRateCalculation(rowdata.GetDecimalTValue(FCols.Disc.ToString()), rowdata.GetDecimalTValue(FCols.Gross.ToString()));
-                                rowdata.AssignKeyValue(FCols.DiscRate.ToString(), _rate);
+                                rowdata.AssignKeyValue(FCols.DISC.ToString(), (_myList[0].DiscPerQty * rowdata.GetDecimalTValue(FCols.MainUnitQty.ToString())));
+                                decimal _rate = new AccERPTransHelper().DiscRateCalculation(rowdata.GetDecimalTValue(FCols.DISC.ToString()), rowdata.GetDecimalTValue(FCols.BatAmt.ToString()));
+                                rowdata.AssignKeyValue(FCols.DISCRATE.ToString(), _rate);
                             }
                         }
                         // A matched entry with zero rates leaves the row's current rates
                         // unchanged.
                         if (_myList[0].AddlDiscRate > 0)
                         {
-                            rowdata.AssignKeyValue(AccERPColNames.AddlDiscRate.ToString(), _myList[0].AddlDiscRate);
+                            rowdata.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), _myList[0].AddlDiscRate);
                         }
                     }
                     else
                     {
-                        rowdata.AssignKeyValue(FCols.DiscRate.ToString(), Convert.ToDecimal(0));
-                        rowdata.AssignKeyValue(FCols.Disc.ToString(), Convert.ToDecimal(0));
-                        rowdata.AssignKeyValue(AccERPColNames.AddlDiscRate.ToString(), Convert.ToDecimal(0));
+                        rowdata.AssignKeyValue(FCols.DISCRATE.ToString(), Convert.ToDecimal(0));
+                        rowdata.AssignKeyValue(FCols.DISC.ToString(), Convert.ToDecimal(0));
+                        rowdata.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), Convert.ToDecimal(0));
                     }
                 }
             }
@@ -1590,8 +1590,8 @@ left join CF c on 1 = 1";
         private void CalucateDiscStructure(FTransDynamicData rowdata, List<DiscStructureMstData> filterList, FTransDynamicData headerData)
         {
 
-            CommonMstData _productId = rowdata.GetCMDTValue(FCols.ProductCode.ToString());
-            decimal qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
+            CommonMstData _productId = rowdata.GetCMDTValue(FCols.ProductName.ToString());
+            decimal qty = rowdata.GetDecimalTValue(FCols.MainUnitQty.ToString());
             if (_productId.Id > 0 && qty > 0)
             {
                 var filtered = filterList
@@ -1605,18 +1605,18 @@ left join CF c on 1 = 1";
                     {
                         if (_myList[0].DiscRate > 0)
                         {
-                            rowdata.AssignKeyValue(FCols.DiscRate.ToString(), _myList[0].DiscRate);
+                            rowdata.AssignKeyValue(FCols.DISCRATE.ToString(), _myList[0].DiscRate);
                         }
                         if (_myList[0].AddlDiscRate > 0)
                         {
-                            rowdata.AssignKeyValue(AccERPColNames.AddlDiscRate.ToString(), _myList[0].AddlDiscRate);
+                            rowdata.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), _myList[0].AddlDiscRate);
                         }
                     }
                     else
                     {
-                        rowdata.AssignKeyValue(FCols.DiscRate.ToString(), Convert.ToDecimal(0));
-                        rowdata.AssignKeyValue(FCols.Disc.ToString(), Convert.ToDecimal(0));
-                        rowdata.AssignKeyValue(AccERPColNames.AddlDiscRate.ToString(), Convert.ToDecimal(0));
+                        rowdata.AssignKeyValue(FCols.DISCRATE.ToString(), Convert.ToDecimal(0));
+                        rowdata.AssignKeyValue(FCols.DISC.ToString(), Convert.ToDecimal(0));
+                        rowdata.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), Convert.ToDecimal(0));
                     }
                 }
 

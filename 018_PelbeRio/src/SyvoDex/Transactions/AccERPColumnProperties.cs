@@ -547,7 +547,7 @@ namespace SyvoDex.Transactions
             // CommonMst is given the name "1", and this column is required.
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.PhysicalQty.ToString(),
+                ColumnName = FCols.MainUnitQty.ToString(),
                 DataType = FDataTypes.Integer.ToString(),
                 Position = position,
                 Address = address,

@@ -714,9 +714,9 @@ namespace SyvoDex.Transactions
 
                     switch (columnData.ColumnName)
                     {
-                        // A CMDT-typed ProductId column leaves this case without any calculation,
-                        // so only other ProductId column types are processed here.
-                        case "ProductId":
+                        // A CMDT-typed ProductName column leaves this case without any calculation,
+                        // so only other ProductName column types are processed here.
+                        case "ProductName":
 
                             if (columnData.DataType.Equals(Enums.FDataTypes.CMDT.ToString()))
                             {
@@ -736,8 +736,8 @@ namespace SyvoDex.Transactions
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
-                        case "Qty":
-                        case "Rate":
+                        case "MainUnitQty":
+                        case "RATE":
                             _accERPCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, false, false);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);

@@ -1112,14 +1112,14 @@ namespace SyvoDex.Transactions {
                 BFD bfd = _fdh.GetBFD(columnData.Address, _configData);
                 if (rowdata != null) {
                     switch (columnData.ColumnName) {
-                        case "ProductId":
+                        case "ProductName":
                             // When the Product column is a CMDT type, selection is handled
                             // elsewhere and no recalculation is done here. Otherwise the quantity
                             // defaults to 1 before the row is priced.
                             if (columnData.DataType.Equals(FDataTypes.CMDT.ToString())) {
                                 break;
                             } else {
-                                rowdata.AssignKeyValue(FCols.Qty.ToString(), Convert.ToInt32(1));
+                                rowdata.AssignKeyValue(FCols.MainUnitQty.ToString(), Convert.ToInt32(1));
                                 _accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, true, true, true, false);
                                 // Product and unit changes pass null in place of the bill-wise
                                 // scheme data, so bill-wise schemes are not applied on these two
@@ -1133,7 +1133,7 @@ namespace SyvoDex.Transactions {
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
-                        case "Qty":
+                        case "MainUnitQty":
                             //Infinity Schemes Calculation
                             new FIAccSchemesHelper().InfinitySchemeProcess(bfd, rowdata, _configData);
                             _accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, true);
@@ -1141,7 +1141,7 @@ namespace SyvoDex.Transactions {
                             _accERPCalHelper.CalculateBV(_configData);
                             _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
                             break;
-                        case "Rate":
+                        case "RATE":
                             _accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, true);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
                             _accERPCalHelper.CalculateBV(_configData);

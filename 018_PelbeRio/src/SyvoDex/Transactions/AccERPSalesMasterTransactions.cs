@@ -743,10 +743,10 @@ namespace SyvoDex.Transactions
 				{
 					switch (columnData.ColumnName)
 					{
-						case "ProductId":
+						case "ProductName":
 							if (!columnData.DataType.Equals(Enums.FDataTypes.CommonMst.ToString()))
 							{
-								// When the ProductId column is not a common-master type, SerialYN
+								// When the ProductName column is not a common-master type, SerialYN
 								// is set to 1 before the row is calculated.
 								rowdata.AssignKeyValue(Enums.FCols.SerialYN.ToString(), 1);
 								_accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, true, true, true, false);
@@ -760,8 +760,8 @@ namespace SyvoDex.Transactions
 							_accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
 							_accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
 							break;
-						case "Qty":
-						case "Rate":
+						case "MainUnitQty":
+						case "RATE":
 							_accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, true);
 							_accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
 							_accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);

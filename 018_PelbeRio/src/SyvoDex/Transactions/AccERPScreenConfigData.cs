@@ -319,7 +319,7 @@ namespace SyvoDex.Transactions
         /// <summary>
         /// Chooses the quantity column for stock calculations. The base-unit column wins when the
         /// first body has one; otherwise the entered quantity (FIQty's MainUnitQty) when the body
-        /// has it, else "Qty" (the ZRA imports grid). For example, a layout with QtyInBase gives
+        /// has it, else "Qty". For example, a layout with QtyInBase gives
         /// "QtyInBase", one with only MainUnitQty gives "MainUnitQty".
         /// </summary>
         public string GetTransactionQtyType(FTransFeaturesData configData)

@@ -489,12 +489,12 @@ namespace SyvoDex.Transactions
             }
             else if (columnData != null && columnData.Address.Equals(FTabs.Body.ToString()))
             {
-                if (columnData.ColumnName == "Qty" || columnData.ColumnName == "Rate")
+                if (columnData.ColumnName == "MainUnitQty" || columnData.ColumnName == "RATE")
                 {
                     // Order matters: the excess and the row's gross value are set before the
                     // finished good rate is summed from all rows' gross values.
                     ExcessQtyCalcluation(rowData);
-                    this._accERPCalHelper.GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.GrossValue.ToString());
+                    this._accERPCalHelper.GetGrossValue(rowData, FCols.MainUnitQty.ToString(), FCols.RATE.ToString(), FCols.BatAmt.ToString());
                     GetFGRateCalculation(_configData);
                 }
             }
@@ -691,7 +691,7 @@ namespace SyvoDex.Transactions
 
             for (int i = 0; i < items.Count(); i++)
             {
-                if (items[i].GetDecimalTValue(FCols.Rate.ToString()) == 0)
+                if (items[i].GetDecimalTValue(FCols.RATE.ToString()) == 0)
                     _accERPCalHelper.AccERPCalculations(bfd, items[i], _configData._headerData, true, true, true);
                 else
                     _accERPCalHelper.AccERPCalculations(bfd, items[i], _configData._headerData, false, true, true);
@@ -813,7 +813,7 @@ namespace SyvoDex.Transactions
                     // zero.
                     decimal reqQty = qtyInBase * rmQty;
                     items[i].AssignKeyValue(AccERPColNames.ReqQty.ToString(), reqQty);
-                    items[i].AssignKeyValue(FCols.Qty.ToString(), reqQty);
+                    items[i].AssignKeyValue(FCols.MainUnitQty.ToString(), reqQty);
                 }
             }
         }
@@ -866,7 +866,7 @@ namespace SyvoDex.Transactions
             if (configData._headerData.GetDecimalTValue(AccERPColNames.FGQty.ToString()) > 0)
             {
                 BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), configData);
-                decimal grossTotal = new FIDevExpHelper().GetSumValue(bfd, FCols.GrossValue.ToString());
+                decimal grossTotal = new FIDevExpHelper().GetSumValue(bfd, FCols.BatAmt.ToString());
                 configData._headerData.AssignKeyValue(AccERPColNames.FGGross.ToString(), grossTotal);
                 // FGRate is the total gross value of all raw material rows divided by FGQty, e.g.
                 // a gross total of 500 for 25 units gives 20. The FGQty check above keeps the
@@ -956,8 +956,8 @@ namespace SyvoDex.Transactions
             {
                 decimal rate = 0;
                 decimal.TryParse(result, out rate);
-                rowData.AssignKeyValue(FCols.Rate.ToString(), rate);
-                _accERPCalHelper.GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.GrossValue.ToString());
+                rowData.AssignKeyValue(FCols.RATE.ToString(), rate);
+                _accERPCalHelper.GetGrossValue(rowData, FCols.MainUnitQty.ToString(), FCols.RATE.ToString(), FCols.BatAmt.ToString());
             }
             return rowData;
         }
@@ -969,8 +969,8 @@ namespace SyvoDex.Transactions
             {
                 decimal rate = 0;
                 decimal.TryParse(result, out rate);
-                rowData.AssignKeyValue(FCols.Rate.ToString(), rate);
-                _accERPCalHelper.GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.GrossValue.ToString());
+                rowData.AssignKeyValue(FCols.RATE.ToString(), rate);
+                _accERPCalHelper.GetGrossValue(rowData, FCols.MainUnitQty.ToString(), FCols.RATE.ToString(), FCols.BatAmt.ToString());
             }
             return rowData;
         }
@@ -980,7 +980,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private void ExcessQtyCalcluation(FTransDynamicData rowData)
         {
-            decimal qty = rowData.GetDecimalTValue(FCols.Qty.ToString());
+            decimal qty = rowData.GetDecimalTValue(FCols.MainUnitQty.ToString());
             decimal reqQty = rowData.GetDecimalTValue(AccERPColNames.ReqQty.ToString());
             if (reqQty > 0)
             {

@@ -406,11 +406,11 @@ namespace SyvoDex.Transactions
                 {
                     switch (columnData.ColumnName)
                     {
-                        case "Qty":
+                        case "PhysicalQty":
                         case "SystemQty":
-                        case "Rate":
-                            // Changing Qty, SystemQty or Rate in a body row recalculates only that
-                            // row's difference before the totals are refreshed.
+                        case "RATE":
+                            // Changing PhysicalQty, SystemQty or RATE in a body row recalculates
+                            // only that row's difference before the totals are refreshed.
                             _accERPCalHelper.CalculateDifFIQty(rowData, _configData._headerData, bfd);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);

@@ -26,11 +26,11 @@ namespace SyvoDex.Transactions
         internal FTransDynamicData AddButtonClickProcess(FTransDynamicData rowData, List<FTransDynamicData> cpBodyDataSource, FTransFeaturesData configData)
         {
             // An Id of zero or less means no product is selected, so the quantity is not checked.
-            if (rowData.GetCMDTValue(FCols.HPRODUCT.ToString()).Id > 0)
+            if (rowData.GetCMDTValue(FCols.ProductId.ToString()).Id > 0)
             {
                 // A quantity of zero or less is rejected. The merge step adds this quantity to an
                 // existing row, so a negative value would reduce that row's quantity.
-                if (rowData.GetDecimalTValue(FCols.HQTY.ToString()) > 0)
+                if (rowData.GetDecimalTValue(FCols.HQty.ToString()) > 0)
                 {
                     return NormalProductAddingProcess(rowData, configData);
                 }
@@ -91,16 +91,16 @@ namespace SyvoDex.Transactions
                 // and 5 pieces at the same rate stay on separate lines.
                 if (LoginUserFeatures.EnableMultiUnits)
                 {
-                    sameProductsList = bodyDataSource.Where(x => x.GetCMDTValue(FCols.PRODUCT.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.HPRODUCT.ToString()).Id) &&
-                    x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.HRATE.ToString())) &&
+                    sameProductsList = bodyDataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.ProductId.ToString()).Id) &&
+                    x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.Rate.ToString())) &&
                     x.GetCMDTValue(AccERPColNames.UnitId.ToString()).Id.Equals(rowData.GetCMDTValue(AccERPColNames.HUnitId.ToString()).Id)).ToList();
                 }
                 else
                 {
                     // Without multiple units, a row matches on product Id and rate. The same
                     // product at a different rate gets its own line.
-                    sameProductsList = bodyDataSource.Where(x => x.GetCMDTValue(FCols.PRODUCT.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.HPRODUCT.ToString()).Id) &&
-                    x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.HRATE.ToString()))).ToList();
+                    sameProductsList = bodyDataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.ProductId.ToString()).Id) &&
+                    x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.Rate.ToString()))).ToList();
                 }
 
                 // If several rows match, only the first one receives the added quantity.
@@ -108,7 +108,7 @@ namespace SyvoDex.Transactions
                 {
                     // The header quantity is added to the row quantity, e.g. 3 + 2 gives 5. The
                     // row's totals are then recalculated from the new quantity.
-                    sameProductsList[0].AssignKeyValue(FCols.QTY.ToString(), sameProductsList[0].GetDecimalTValue(FCols.QTY.ToString()) + rowData.GetDecimalTValue(FCols.HQTY.ToString()));
+                    sameProductsList[0].AssignKeyValue(FCols.MainUnitQty.ToString(), sameProductsList[0].GetDecimalTValue(FCols.MainUnitQty.ToString()) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
                     new AccERPCalculationHelper().AccERPCalculations(bfd, sameProductsList[0], configData._headerData, false, true, false, true);
                     // Focus moves to the merged row so the user can see which existing line
                     // changed.
@@ -146,8 +146,8 @@ namespace SyvoDex.Transactions
 
         private FTransDynamicData AddProducts(BFD bfd, FTransDynamicData rowData, int refRno, FTransDynamicData bodyData, FTransFeaturesData configData)
         {
-            CommonMstData prdct = rowData.GetCMDTValue(FCols.HPRODUCT.ToString());
-            bodyData.AssignKeyValue(FCols.PRODUCT.ToString(), prdct);
+            CommonMstData prdct = rowData.GetCMDTValue(FCols.ProductId.ToString());
+            bodyData.AssignKeyValue(FCols.ProductName.ToString(), prdct.Id);
 
             bodyData.AddMemberToDict(FCols.ACCOUNT.ToString(), FDataTypes.CMD.ToString(), rowData.GetCMDTValue(FCols.ACCOUNT.ToString()));
             // Unit, conversion factor and base quantity are copied only when multiple units are
@@ -159,9 +159,9 @@ namespace SyvoDex.Transactions
                 bodyData.AssignKeyValue(AccERPColNames.QtyInBase.ToString(), rowData.GetCMDTValue(AccERPColNames.HQtyInBase.ToString()));
             }
             bodyData.AssignKeyValue(FCols.DESCRIPTION.ToString(), rowData.GetStringTValue(FCols.DESCRIPTION.ToString()));
-            bodyData.AssignKeyValue(FCols.QTY.ToString(), rowData.GetDecimalTValue(FCols.HQTY.ToString()));
+            bodyData.AssignKeyValue(FCols.MainUnitQty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
             bodyData.AssignKeyValue(FCols.GROSS.ToString(), rowData.GetDecimalTValue(FCols.HGROSS.ToString()));
-            bodyData.AssignKeyValue(FCols.RATE.ToString(), rowData.GetDecimalTValue(FCols.HRATE.ToString()));
+            bodyData.AssignKeyValue(FCols.RATE.ToString(), rowData.GetDecimalTValue(FCols.Rate.ToString()));
             bodyData.AssignKeyValue(FCols.DISCP.ToString(), rowData.GetDecimalTValue(FCols.HDISCP.ToString()));
 
             bodyData.AssignKeyValue(FCols.DISCP2.ToString(), rowData.GetDecimalTValue(FCols.HDISCP2.ToString()));
@@ -176,7 +176,7 @@ namespace SyvoDex.Transactions
             // The first calculation flag differs only by whether a rate was entered. A positive
             // header rate takes the path with that flag false; a rate of zero or less sets it
             // true.
-            if (rowData.GetDecimalTValue(FCols.HRATE.ToString()) > 0)
+            if (rowData.GetDecimalTValue(FCols.Rate.ToString()) > 0)
             {
                 new AccERPCalculationHelper().AccERPCalculations(bfd, bodyData, configData._headerData, false, true, true, false);
             }

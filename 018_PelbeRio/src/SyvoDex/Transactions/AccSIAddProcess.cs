@@ -33,7 +33,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         internal FTransDynamicData AddButtonClickProcess(FTransDynamicData rowData,List<FTransDynamicData> cpBodyDataSource,FTransFeaturesData configData)
         {   
-            if (rowData.GetCMDTValue(FCols.HProductId.ToString()).Id > 0)
+            if (rowData.GetCMDTValue(FCols.ProductId.ToString()).Id > 0)
             {
                 if (rowData.GetDecimalTValue(FCols.HQty.ToString()) > 0)
                 {
@@ -89,10 +89,10 @@ namespace SyvoDex.Transactions
                 // matches on product and rate, and scheme lines are never merged. A different rate
                 // always makes a separate line.
                 if (LoginUserFeatures.EnableMultiUnits)
-                    prodList = source.Where(x => x.GetCMDTValue(FCols.ProductId.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.HProductId.ToString()).Id) && x.GetDecimalTValue(FCols.Rate.ToString()).Equals(rowData.GetDecimalTValue(FCols.HRate.ToString())) &&
+                    prodList = source.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.ProductId.ToString()).Id) && x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.R.ToString())) &&
                     x.GetCMDTValue(AccERPColNames.UnitId.ToString()).Id.Equals(rowData.GetCMDTValue(AccERPColNames.HUnitId.ToString()).Id)).ToList();
                 else
-                    prodList = source.Where(x => x.GetCMDTValue(FCols.ProductId.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.HProductId.ToString()).Id) && x.GetDecimalTValue(FCols.Rate.ToString()).Equals(rowData.GetDecimalTValue(FCols.HRate.ToString())) &&
+                    prodList = source.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.ProductId.ToString()).Id) && x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.R.ToString())) &&
                     !x.GetBooleanTValue(AccERPColNames.IsScheme.ToString())).ToList();
                 if (prodList != null && prodList.Count() > 0)
                 {
@@ -100,7 +100,7 @@ namespace SyvoDex.Transactions
                     
                     // Only the first matching line is merged. For example, an existing quantity of
                     // 3 plus a header quantity of 2 gives 5 on that line.
-                    prodList[0].AssignKeyValue(FCols.Qty.ToString(), prodList[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
+                    prodList[0].AssignKeyValue(FCols.MainUnitQty.ToString(), prodList[0].GetDecimalTValue(FCols.MainUnitQty.ToString()) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
                     // A discount structure with a positive Id sets the last calculation flag. A
                     // null structure and an Id of zero or less are treated the same way.
                     if (configData._headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()) != null)
@@ -164,7 +164,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private FTransDynamicData AddProducts(BFD bfd, FTransDynamicData rowData, int refRno, FTransDynamicData bodyData, FTransFeaturesData configData)
         {
-            bodyData.AssignKeyValue(FCols.ProductId.ToString(), rowData.GetCMDTValue(FCols.HProductId.ToString()));
+            bodyData.AssignKeyValue(FCols.ProductName.ToString(), rowData.GetCMDTValue(FCols.ProductId.ToString()).Id);
             bodyData.AddMemberToDict(FCols.PrevProductId.ToString(), FDataTypes.CM.ToString(), rowData.GetCMDTValue(FCols.PrevProductId.ToString()));
             // Unit, conversion factor and base quantity are copied only when multi units are on.
             // Otherwise they stay at their defaults.
@@ -176,10 +176,10 @@ namespace SyvoDex.Transactions
             }
             bodyData.AddMemberToDict(FCols.RefRNoByUser.ToString(), FDataTypes.INT.ToString(), refRno);
             bodyData.AssignKeyValue(FCols.Narration.ToString(), rowData.GetStringTValue(FCols.Narration.ToString()));
-            bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
+            bodyData.AssignKeyValue(FCols.MainUnitQty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
             bodyData.AssignKeyValue(FCols.QtyInFigures.ToString(), rowData.GetDecimalTValue(FCols.HQtyInFigures.ToString()));
-            bodyData.AssignKeyValue(FCols.Rate.ToString(), rowData.GetDecimalTValue(FCols.HRate.ToString()));
-            bodyData.AssignKeyValue(FCols.MRP.ToString(), rowData.GetDecimalTValue(FCols.HMRP.ToString()));
+            bodyData.AssignKeyValue(FCols.RATE.ToString(), rowData.GetDecimalTValue(FCols.R.ToString()));
+            bodyData.AssignKeyValue(FCols.MRP.ToString(), rowData.GetDecimalTValue(FCols.M.ToString()));
             bodyData.AssignKeyValue(FCols.Disc1.ToString(), rowData.GetDecimalTValue(FCols.HDisc1.ToString()));
             bodyData.AssignKeyValue(FCols.Disc2.ToString(), rowData.GetDecimalTValue(FCols.HDisc2.ToString()));
             bodyData.AssignKeyValue(FCols.ExpDiscAmt.ToString(), rowData.GetDecimalTValue(FCols.HExpDiscAmt.ToString()));
@@ -191,7 +191,7 @@ namespace SyvoDex.Transactions
             // A zero or negative header rate sets the first calculation flag. A positive rate
             // clears it. The discount structure chooses the last flag in the same way as in the
             // merge path.
-            if (rowData.GetDecimalTValue(FCols.HRate.ToString()) > 0)
+            if (rowData.GetDecimalTValue(FCols.R.ToString()) > 0)
             {
                 if (configData._headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()) != null)
                 {

@@ -296,18 +296,18 @@ namespace SyvoDex.Transactions
                 // Key and InputQty both take the quantity type from configData, so the ledger keys
                 // on the same quantity column it reads.
                 ledgers.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                ledgers.BarcodeId = Convert.ToString(FCols.BarcodeId);
-                // Barcode, quantity and rate are all read from the order-items grid.
+                ledgers.BarcodeId = Convert.ToString(FCols.ProductName);
+                // Product, quantity and rate are all read from the order-items grid.
                 ledgers.BarcodeIdTabName = Convert.ToString(FTabs.Body);
 
                 ledgers.InputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                 ledgers.InputQtyTabName = Convert.ToString(FTabs.Body);
 
-                ledgers.BinId = Convert.ToString(FCols.BinId);
-                // The bin column is named without its own tab, and the ledger tab id marks it as
-                // the body.
+                ledgers.BinId = Convert.ToString(FCols.FStorageBinId);
+                // The bin has no tab name, so the save reads it from the header (AccStorageBin's
+                // FStorageBinId); the ledger tab id marks the line as the body's.
                 ledgers.TabId = Convert.ToString(StockLedgerTabIds.body);
-                ledgers.Rate = Convert.ToString(FCols.Rate);
+                ledgers.Rate = Convert.ToString(FCols.RATE);
                 ledgers.RateTabName = Convert.ToString(FTabs.Body);
 
                 bfd.address = Convert.ToString(FTabs.Body);

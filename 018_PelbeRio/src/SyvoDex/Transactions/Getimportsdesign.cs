@@ -316,7 +316,7 @@ namespace SyvoDex.Transactions
         {
             return new TransColumnPropertiesData()
             {
-                ColumnName = "Qty",
+                ColumnName = "MainUnitQty",
                 DataType = FDataTypes.FIQty.ToString(),
                 Position = position,
                 Address = address,

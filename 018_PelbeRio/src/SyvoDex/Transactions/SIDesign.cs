@@ -695,7 +695,7 @@ namespace SyvoDex.Transactions
                     // moved quantity is the one the ledger is keyed on. With multi-unit support,
                     // that can be the base-unit quantity.
                     StockLedger.Key = new AccERPScreenConfigData().GetTransactionQtyType(configData);
-                    StockLedger.BarcodeId = FCols.ProductId.ToString();
+                    StockLedger.BarcodeId = FCols.ProductName.ToString();
                     StockLedger.BarcodeIdTabName = FTabs.Body.ToString();
                     StockLedger.OutputQty = new AccERPScreenConfigData().GetTransactionQtyType(configData);
                     StockLedger.OutputQtyTabName = FTabs.Body.ToString();

@@ -238,13 +238,13 @@ namespace SyvoDex.Transactions
                 ScreenLevelFunctionalityData screenBodySLData = new ScreenLevelFunctionalityData(0) { address = FTabs.Body.ToString() };
 
                 // The raw material (AccSIPProduct's ProductId) goes out by the quantity entered on
-                // its row (AccSIPQty's PhysicalQty, captioned Qty); quantity, product and rate are
+                // its row (AccSIPQty's MainUnitQty, captioned Qty); quantity, product and rate are
                 // each tied to the body grid tab by name; the bin column is not.
                 FTransStockLedgerData outputSL_Body = new FTransStockLedgerData(0);
-                outputSL_Body.Key = FCols.PhysicalQty.ToString();
+                outputSL_Body.Key = FCols.MainUnitQty.ToString();
                 outputSL_Body.BarcodeId = FCols.ProductId.ToString();
                 outputSL_Body.BarcodeIdTabName = FTabs.Body.ToString();
-                outputSL_Body.OutputQty = FCols.PhysicalQty.ToString();
+                outputSL_Body.OutputQty = FCols.MainUnitQty.ToString();
                 outputSL_Body.OutputQtyTabName = FTabs.Body.ToString();
                 outputSL_Body.Rate = FCols.RATE.ToString();
                 outputSL_Body.RateTabName = FTabs.Body.ToString();

@@ -178,7 +178,7 @@ namespace SyvoDex.Transactions
                 row.AssignKeyValue("ExportNationCode", (string)item["exptNatCd"]);
                 row.AssignKeyValue("Package", (string)item["pkg"]);
                 row.AssignKeyValue("PkgUnitCode", (string)item["pkgUnitCd"]);
-                row.AssignKeyValue("Qty", (string)item["qty"]);
+                row.AssignKeyValue("MainUnitQty", (string)item["qty"]);
                 row.AssignKeyValue("QtyUnitCode", (string)item["qtyUnitCd"]);
                 row.AssignKeyValue("GrossWeight", (string)item["totWt"]);
                 row.AssignKeyValue("NetWeight", (string)item["netWt"]);
