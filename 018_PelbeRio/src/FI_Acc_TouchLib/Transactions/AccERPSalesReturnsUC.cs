@@ -1139,7 +1139,7 @@ namespace FI_Acc_TouchLib.Transactions
                 if (itemMst.Id > 0)
                 {
                     var table = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
-                    List<FTransDynamicData> list = _dexph.GetBodyDataSource(table).ToList().Where(x => x.GetCMDTValue(FCols.ProductId.ToString()).Id.Equals(itemMst.Id)).ToList();
+                    List<FTransDynamicData> list = _dexph.GetBodyDataSource(table).ToList().Where(x => x.GetCMDTValue(FCols.Product.ToString()).Id.Equals(itemMst.Id)).ToList();
                     if (list != null && list.Count > 0)
                     {
                         list[0].AssignKeyValue(FCols.Qty.ToString(), list[0].GetDecimalTValue(FCols.Qty.ToString()) + 1);

@@ -174,8 +174,8 @@ namespace SyvoDex.Transactions
                     long branchId = 0;
                     decimal qty = 0;
                     string reportDate = string.Empty;
-                    productId = mainRowData.GetCMDTValue(FCols.ProductId.ToString()).Id;
-                    qty = mainRowData.GetDecimalTValue(FCols.ActualQty.ToString());
+                    productId = mainRowData.GetCMDTValue(FCols.Product.ToString()).Id;
+                    qty = mainRowData.GetDecimalTValue(FCols.Qty.ToString());
                     branchId = configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id;
                     reportDate = configData._headerData.GetDateyyyyMMddTValue(FCols.VoucherDate.ToString());
                     if (productId > 0 && branchId > 0)

@@ -62,12 +62,12 @@ namespace FI_Acc_TouchLib.Transactions.Models
         /// <param name="configData"></param>
         private void ProductComboFocus(FTransFeaturesData configData)
         {
-            var product = _fdh.GetColumnDataByNameAndList(configData.HeaderColsList, FCols.ProductName.ToString());
+            var product = _fdh.GetColumnDataByNameAndList(configData.HeaderColsList, FCols.Product.ToString());
             if (product != null)
             {
                 if (!product.IsHidden)
                 {
-                    FTransValuesData fvalues = configData._headerData.GetValue(FCols.ProductName.ToString());
+                    FTransValuesData fvalues = configData._headerData.GetValue(FCols.Product.ToString());
                     if (fvalues != null && fvalues.Element != null && fvalues.Element is ComboBox)
                     {
                         ((ComboBox)fvalues.Element).Focus();
