@@ -742,61 +742,61 @@ namespace SyvoDex.Transactions
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
-                        case "DiscRate":
+                        case "DISCRATE":
                             // CheckDiscRate runs before the zero test, so a rate it adjusts to 0
                             // also clears the amount.
-                            _accERPCalHelper.CheckDiscRate(rowData, FCols.DiscRate.ToString());
+                            _accERPCalHelper.CheckDiscRate(rowData, FCols.DISCRATE.ToString());
 
-                            if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(Decimal.Zero))
+                            if (rowData.GetDecimalTValue(FCols.DISCRATE.ToString()).Equals(Decimal.Zero))
                             {
-                                rowData.AssignKeyValue(FCols.Disc.ToString(), Decimal.Zero);
+                                rowData.AssignKeyValue(FCols.DISC.ToString(), Decimal.Zero);
                             }
                             _accERPCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, false, false);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
-                        case "Disc":
+                        case "DISC":
                             AccERPTransHelper dr = new AccERPTransHelper();
                             // For example, a Disc of 5 on a Rate of 100 becomes DiscRate 5 when
                             // DiscRateCalculation gives a percentage. The rate is then checked,
                             // and the amount is cleared if the rate comes out as 0.
-                            decimal discRate = dr.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Rate.ToString()));
-                            rowData.AssignKeyValue(FCols.DiscRate.ToString(), discRate);
-                            _accERPCalHelper.CheckDiscRate(rowData, FCols.DiscRate.ToString()); 
+                            decimal discRate = dr.DiscRateCalculation(rowData.GetDecimalTValue(FCols.DISC.ToString()), rowData.GetDecimalTValue(FCols.RATE.ToString()));
+                            rowData.AssignKeyValue(FCols.DISCRATE.ToString(), discRate);
+                            _accERPCalHelper.CheckDiscRate(rowData, FCols.DISCRATE.ToString()); 
                             
-                            if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(Decimal.Zero))
+                            if (rowData.GetDecimalTValue(FCols.DISCRATE.ToString()).Equals(Decimal.Zero))
                             {
-                                rowData.AssignKeyValue(FCols.Disc.ToString(), Decimal.Zero);
+                                rowData.AssignKeyValue(FCols.DISC.ToString(), Decimal.Zero);
                             }
                             _accERPCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, false, false);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
-                        case "AddlDiscRate":
-                            _accERPCalHelper.CheckDiscRate(rowData, FCols.AddlDiscRate.ToString());
+                        case "ADDLDISCRATE":
+                            _accERPCalHelper.CheckDiscRate(rowData, FCols.ADDLDISCRATE.ToString());
 
-                            if (rowData.GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(Decimal.Zero))
+                            if (rowData.GetDecimalTValue(FCols.ADDLDISCRATE.ToString()).Equals(Decimal.Zero))
                             {
-                                rowData.AssignKeyValue(FCols.AddlDisc.ToString(), Decimal.Zero);
+                                rowData.AssignKeyValue(FCols.ADDLDISC.ToString(), Decimal.Zero);
                             }
                             _accERPCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, false, false);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
-                        case "AddlDisc":
+                        case "ADDLDISC":
                             // The additional discount is measured on Rate minus Disc. For example,
                             // Rate 100 and Disc 10 give a base of 90, so an AddlDisc of 9 becomes
                             // a 10 percent rate.
-                            decimal discRateAD = rowData.GetDecimalTValue(FCols.Rate.ToString());
-                            decimal addsDiscRate = rowData.GetDecimalTValue(FCols.Disc.ToString());
+                            decimal discRateAD = rowData.GetDecimalTValue(FCols.RATE.ToString());
+                            decimal addsDiscRate = rowData.GetDecimalTValue(FCols.DISC.ToString());
                             AccERPTransHelper dr1 = new AccERPTransHelper();
-                            decimal discRateAD1 = dr1.DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), discRateAD - addsDiscRate);
-                            rowData.AssignKeyValue(FCols.AddlDiscRate.ToString(), discRateAD1);
-                            _accERPCalHelper.CheckDiscRate(rowData, FCols.AddlDiscRate.ToString());
+                            decimal discRateAD1 = dr1.DiscRateCalculation(rowData.GetDecimalTValue(FCols.ADDLDISC.ToString()), discRateAD - addsDiscRate);
+                            rowData.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), discRateAD1);
+                            _accERPCalHelper.CheckDiscRate(rowData, FCols.ADDLDISCRATE.ToString());
 
-                            if (rowData.GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(Decimal.Zero))
+                            if (rowData.GetDecimalTValue(FCols.ADDLDISCRATE.ToString()).Equals(Decimal.Zero))
                             {
-                                rowData.AssignKeyValue(FCols.AddlDisc.ToString(), Decimal.Zero);
+                                rowData.AssignKeyValue(FCols.ADDLDISC.ToString(), Decimal.Zero);
                             }
                             _accERPCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, false, false);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
@@ -924,7 +924,7 @@ namespace SyvoDex.Transactions
             if (bodyDataSource is not null && bodyDataSource.Count > 0)
             {
                 bool bs = false;
-                if (_configData._headerData.GetDecimalTValue(FCols.DiscPers.ToString()).Equals(Decimal.Zero))
+                if (_configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()).Equals(Decimal.Zero))
                 {
                     if (_msgh.MessageBox(MessageType.Question, "Are you sure, want to update disc rate with Zero?", "Yes", "No"))
                     {
@@ -934,19 +934,19 @@ namespace SyvoDex.Transactions
                 // Each row is recalculated with the price flag off, so its rate is kept.
                 for (int i = 0; i < bodyDataSource.Count(); i++)
                 {
-                    bodyDataSource[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPers.ToString()));
-                    if (bodyDataSource[i].GetDecimalTValue(FCols.DiscRate.ToString()).Equals(Decimal.Zero))
+                    bodyDataSource[i].AssignKeyValue(FCols.DISCRATE.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
+                    if (bodyDataSource[i].GetDecimalTValue(FCols.DISCRATE.ToString()).Equals(Decimal.Zero))
                     {
                         if (bs)
                         {
-                            bodyDataSource[i].AssignKeyValue(FCols.Disc.ToString(), Decimal.Zero);
+                            bodyDataSource[i].AssignKeyValue(FCols.DISC.ToString(), Decimal.Zero);
                         }
                     }
                     _accERPCalHelper.AccERPCalculations(bfd, bodyDataSource[i], _configData._headerData, false, true, false, false);
                 }
                 _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
                 _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
-                _configData._headerData.AssignKeyValue(FCols.DiscPers.ToString(), Decimal.Zero);
+                _configData._headerData.AssignKeyValue(FCols.DiscPercentage.ToString(), Decimal.Zero);
             }
         }
         /// <summary>
@@ -959,7 +959,7 @@ namespace SyvoDex.Transactions
             if (bodyDataSource is not null && bodyDataSource.Count > 0)
             {
                 bool bs = false;
-                if (_configData._headerData.GetDecimalTValue(FCols.HAddlDiscPers.ToString()).Equals(Decimal.Zero))
+                if (_configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()).Equals(Decimal.Zero))
                 {
                     if (_msgh.MessageBox(MessageType.Question, "Are you sure, want to update addl disc rate with Zero?", "Yes", "No"))
                     {
@@ -968,19 +968,19 @@ namespace SyvoDex.Transactions
                 }
                 for (int i = 0; i < bodyDataSource.Count(); i++)
                 {
-                    bodyDataSource[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.HAddlDiscPers.ToString()));
-                    if (bodyDataSource[i].GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(Decimal.Zero))
+                    bodyDataSource[i].AssignKeyValue(FCols.ADDLDISCRATE.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
+                    if (bodyDataSource[i].GetDecimalTValue(FCols.ADDLDISCRATE.ToString()).Equals(Decimal.Zero))
                     {
                         if (bs)
                         {
-                            bodyDataSource[i].AssignKeyValue(FCols.AddlDisc.ToString(), Decimal.Zero);
+                            bodyDataSource[i].AssignKeyValue(FCols.ADDLDISC.ToString(), Decimal.Zero);
                         }
                     }
                     _accERPCalHelper.AccERPCalculations(bfd, bodyDataSource[i], _configData._headerData, false, true, false, false);
                 }
                 _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
                 _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
-                _configData._headerData.AssignKeyValue(FCols.HAddlDiscPers.ToString(), Decimal.Zero);
+                _configData._headerData.AssignKeyValue(FCols.AddlDiscPercentage.ToString(), Decimal.Zero);
             }
         }
 

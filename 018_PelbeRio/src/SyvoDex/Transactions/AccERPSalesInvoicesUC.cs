@@ -1147,61 +1147,61 @@ namespace SyvoDex.Transactions {
                             _accERPCalHelper.CalculateBV(_configData);
                             _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
                             break;
-                        case "DiscRate":
-                            _accERPCalHelper.CheckDiscRate(rowdata, FCols.DiscRate.ToString());
-                            if (rowdata.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0M)) {
-                                rowdata.AssignKeyValue(FCols.Disc.ToString(), 0.0M);
+                        case "DISCRATE":
+                            _accERPCalHelper.CheckDiscRate(rowdata, FCols.DISCRATE.ToString());
+                            if (rowdata.GetDecimalTValue(FCols.DISCRATE.ToString()).Equals(0M)) {
+                                rowdata.AssignKeyValue(FCols.DISC.ToString(), 0.0M);
                             }
                             _accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, false);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
                             _accERPCalHelper.CalculateBV(_configData);
                             _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
                             break;
-                        case "Disc":
+                        case "DISC":
                             AccERPTransHelper _acch = new AccERPTransHelper();
                             // The typed discount amount is turned back into a rate against the row
-                            // Amount, so rate and amount stay consistent before the row is
+                            // gross (BatAmt), so rate and amount stay consistent before the row is
                             // recalculated.
-                            rowdata.AssignKeyValue(FCols.DiscRate.ToString(),
-                                _acch.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.Disc.ToString()), rowdata.GetDecimalTValue(FCols.Amount.ToString())));
+                            rowdata.AssignKeyValue(FCols.DISCRATE.ToString(),
+                                _acch.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.DISC.ToString()), rowdata.GetDecimalTValue(FCols.BatAmt.ToString())));
 
-                            _accERPCalHelper.CheckDiscRate(rowdata, FCols.DiscRate.ToString());
+                            _accERPCalHelper.CheckDiscRate(rowdata, FCols.DISCRATE.ToString());
 
                             // After the rate is checked, a zero rate also zeroes the discount
                             // amount. This is so a rejected or cleared rate leaves no orphan
                             // discount value.
-                            if (rowdata.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0M)) {
-                                rowdata.AssignKeyValue(FCols.Disc.ToString(), 0.0M);
+                            if (rowdata.GetDecimalTValue(FCols.DISCRATE.ToString()).Equals(0M)) {
+                                rowdata.AssignKeyValue(FCols.DISC.ToString(), 0.0M);
                             }
                             _accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, false);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
                             _accERPCalHelper.CalculateBV(_configData);
                             _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
                             break;
-                        case "AddlDiscRate":
-                            _accERPCalHelper.CheckDiscRate(rowdata, FCols.AddlDiscRate.ToString());
-                            if (rowdata.GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(0M)) {
-                                rowdata.AssignKeyValue(FCols.AddlDisc.ToString(), 0.0M);
+                        case "ADDLDISCRATE":
+                            _accERPCalHelper.CheckDiscRate(rowdata, FCols.ADDLDISCRATE.ToString());
+                            if (rowdata.GetDecimalTValue(FCols.ADDLDISCRATE.ToString()).Equals(0M)) {
+                                rowdata.AssignKeyValue(FCols.ADDLDISC.ToString(), 0.0M);
                             }
                             _accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, false);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
                             _accERPCalHelper.CalculateBV(_configData);
                             _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
                             break;
-                        case "AddlDisc":
+                        case "ADDLDISC":
                             // The additional discount rate is measured against the amount after
                             // the first discount, not the gross amount. For example, amount 1000
                             // with disc 100 gives a base of 900 for AddlDisc.
-                            decimal _amount = rowdata.GetDecimalTValue(FCols.Amount.ToString());
-                            decimal _disc = rowdata.GetDecimalTValue(FCols.Disc.ToString());
+                            decimal _amount = rowdata.GetDecimalTValue(FCols.BatAmt.ToString());
+                            decimal _disc = rowdata.GetDecimalTValue(FCols.DISC.ToString());
                             AccERPTransHelper _acch1 = new AccERPTransHelper();
-                            rowdata.AssignKeyValue(FCols.AddlDiscRate.ToString(),
-                                _acch1.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.AddlDisc.ToString()), (_amount - _disc)));
+                            rowdata.AssignKeyValue(FCols.ADDLDISCRATE.ToString(),
+                                _acch1.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.ADDLDISC.ToString()), (_amount - _disc)));
 
-                            _accERPCalHelper.CheckDiscRate(rowdata, FCols.AddlDiscRate.ToString());
+                            _accERPCalHelper.CheckDiscRate(rowdata, FCols.ADDLDISCRATE.ToString());
 
-                            if (rowdata.GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(0M)) {
-                                rowdata.AssignKeyValue(FCols.AddlDisc.ToString(), 0.0M);
+                            if (rowdata.GetDecimalTValue(FCols.ADDLDISCRATE.ToString()).Equals(0M)) {
+                                rowdata.AssignKeyValue(FCols.ADDLDISC.ToString(), 0.0M);
                             }
                             _accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, false);
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
@@ -1547,7 +1547,7 @@ namespace SyvoDex.Transactions {
         void GetProductsButtonProcess(object sender, TransColumnPropertiesData columnData) {
             List<ReportSelectionCommonMstData> partValues = new List<ReportSelectionCommonMstData>();
             List<TransColumnPropertiesData> getTransProducts = _configData.HeaderColsList
-                .Where(x => x.ColumnName.Equals("HProduct"))
+                .Where(x => x.ColumnName.Equals("ProductId"))
                 .ToList();
             if (getTransProducts != null && getTransProducts.Count > 0) {
                 partValues = getTransProducts[0].DefaultGroupValuesList;
@@ -1571,8 +1571,8 @@ namespace SyvoDex.Transactions {
                 _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
                 for (int i = 0; i < addValues.Count(); i++) {
                     FTransDynamicData rowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
-                    rowData.AssignKeyValue(FCols.Product.ToString(), addValues[i].GetCMDTValue(FCols.Product.ToString()));
-                    rowData.AssignKeyValue(FCols.Qty.ToString(), addValues[i].GetDecimalTValue(FCols.Qty.ToString()));
+                    rowData.AssignKeyValue(FCols.ProductName.ToString(), addValues[i].GetCMDTValue(FCols.Product.ToString()).Id);
+                    rowData.AssignKeyValue(FCols.MainUnitQty.ToString(), addValues[i].GetDecimalTValue(FCols.Qty.ToString()));
                     if(LoginUserFeatures.EnableMultiUnits) {
                         long unitId = 0;
                         // With multi-units on, each row gets the product's base unit. If no base
@@ -1647,21 +1647,21 @@ namespace SyvoDex.Transactions {
                 bool update0 = false;
                 // When the header percentage is 0, the user is asked for confirmation. Rows are
                 // still updated to rate 0 even if the user answers No.
-                if (_configData._headerData.GetDecimalTValue(FCols.DiscPers.ToString()).Equals(0M))
+                if (_configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()).Equals(0M))
                     if (_msgh.MessageBox(MessageType.INFO,
                         "Are you sure, want to update disc rate with Zero?", "Yes", "No")) {
                         update0 = true;
                     }
                 for (int i = 0; i < dataSource.Count; i++) {
-                    dataSource[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPers.ToString()));
-                    _accERPCalHelper.CheckDiscRate(dataSource[i], FCols.DiscRate.ToString());
-                    if (dataSource[i].GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0M)) {
-                        dataSource[i].AssignKeyValue(FCols.Disc.ToString(), 0.0M);
+                    dataSource[i].AssignKeyValue(FCols.DISCRATE.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
+                    _accERPCalHelper.CheckDiscRate(dataSource[i], FCols.DISCRATE.ToString());
+                    if (dataSource[i].GetDecimalTValue(FCols.DISCRATE.ToString()).Equals(0M)) {
+                        dataSource[i].AssignKeyValue(FCols.DISC.ToString(), 0.0M);
                     }
 
-                    if (dataSource[i].GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0M)) {
+                    if (dataSource[i].GetDecimalTValue(FCols.DISCRATE.ToString()).Equals(0M)) {
                         if (update0) {
-                            dataSource[i].AssignKeyValue(FCols.Disc.ToString(), 0.0M);
+                            dataSource[i].AssignKeyValue(FCols.DISC.ToString(), 0.0M);
                         }
                     }
                     _accERPCalHelper.AccERPCalculations(bfd, dataSource[i], _configData._headerData, false, true, false, false);
@@ -1678,22 +1678,22 @@ namespace SyvoDex.Transactions {
             ObservableCollection<FTransDynamicData> dataSource = _dexph.GetBodyDataSource(bfd);
             if (dataSource != null && dataSource.Count > 0) {
                 bool update0 = false;
-                if (_configData._headerData.GetDecimalTValue(FCols.AddlDiscPers.ToString()).Equals(0M))
+                if (_configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()).Equals(0M))
 
                   if (_msgh.MessageBox(MessageType.INFO,
                         "Are you sure, want to update addl disc rate with Zero?", "Yes", "No")) {
                         update0 = true;
                     }
                 for (int i = 0; i < dataSource.Count; i++) {
-                    dataSource[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPers.ToString()));
-                    _accERPCalHelper.CheckDiscRate(dataSource[i], FCols.AddlDiscRate.ToString());
-                    if (dataSource[i].GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(0M)) {
-                        dataSource[i].AssignKeyValue(FCols.AddlDisc.ToString(), 0.0M);
+                    dataSource[i].AssignKeyValue(FCols.ADDLDISCRATE.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
+                    _accERPCalHelper.CheckDiscRate(dataSource[i], FCols.ADDLDISCRATE.ToString());
+                    if (dataSource[i].GetDecimalTValue(FCols.ADDLDISCRATE.ToString()).Equals(0M)) {
+                        dataSource[i].AssignKeyValue(FCols.ADDLDISC.ToString(), 0.0M);
                     }
 
-                    if (dataSource[i].GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(0M)) {
+                    if (dataSource[i].GetDecimalTValue(FCols.ADDLDISCRATE.ToString()).Equals(0M)) {
                         if (update0) {
-                            dataSource[i].AssignKeyValue(FCols.AddlDisc.ToString(), 0.0M);
+                            dataSource[i].AssignKeyValue(FCols.ADDLDISC.ToString(), 0.0M);
                         }
                     }
                     _accERPCalHelper.AccERPCalculations(bfd, dataSource[i], _configData._headerData, false, true, false, false);
@@ -1907,7 +1907,7 @@ namespace SyvoDex.Transactions {
             ObservableCollection<FTransDynamicData> c_body = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < c_body.Count; i++) {
                 // Imported rows with rate 0 have their rate looked up. Rows with a rate keep it.
-                if (c_body[i].GetDecimalTValue(FCols.Rate.ToString()) == 0) {
+                if (c_body[i].GetDecimalTValue(FCols.RATE.ToString()) == 0) {
                     _accERPCalHelper.AccERPCalculations(bfd, c_body[i], _configData._headerData, true, true, true, false);
                 } else {
                     _accERPCalHelper.AccERPCalculations(bfd, c_body[i], _configData._headerData, false, true, true, false);

@@ -321,9 +321,9 @@ namespace SyvoDex.Transactions
                 if (new ZRAHelper().ZRASmartInvoiceValidation())
                 {
                     List<string> columnDetails = new List<string>();
-                    columnDetails.Add(Enums.FCols.Qty.ToString());
-                    columnDetails.Add(Enums.FCols.DiscRate.ToString());
-                    columnDetails.Add(Enums.FCols.Disc.ToString());
+                    columnDetails.Add(Enums.FCols.MainUnitQty.ToString());
+                    columnDetails.Add(Enums.FCols.DISCRATE.ToString());
+                    columnDetails.Add(Enums.FCols.DISC.ToString());
                     _dexph.ReadOnlyDevExpBodyOnlySelectedColumns(_configData, columnDetails);
                 }
                 _dexph.SetColumnVisibilityCollapse(_configData.HeaderColsList, Enums.FCols.BarCode.ToString());
@@ -766,59 +766,59 @@ namespace SyvoDex.Transactions
 							_accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
 							_accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
 							break;
-						case "DiscRate":
-							_accERPCalHelper.CheckDiscRate(rowdata, Enums.FCols.DiscRate.ToString());
-							var discRate = rowdata.GetDecimalTValue(Enums.FCols.DiscRate.ToString());
+						case "DISCRATE":
+							_accERPCalHelper.CheckDiscRate(rowdata, Enums.FCols.DISCRATE.ToString());
+							var discRate = rowdata.GetDecimalTValue(Enums.FCols.DISCRATE.ToString());
 							// A zero rate also clears the discount amount, so the amount does not
 							// keep a stale value.
 							if (discRate.Equals(0))
 							{
-								rowdata.AssignKeyValue(Enums.FCols.Disc.ToString(), (decimal)0);
+								rowdata.AssignKeyValue(Enums.FCols.DISC.ToString(), (decimal)0);
 							}
 							_accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, false);
 							_accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
 							_accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
 							break;
-						case "Disc":
+						case "DISC":
 							// The entered amount is turned into a rate against Rate, and that rate
 							// is then checked.
-							var discRateVal = new AccERPTransHelper().DiscRateCalculation(rowdata.GetDecimalTValue(Enums.FCols.Disc.ToString()), rowdata.GetDecimalTValue(Enums.FCols.Rate.ToString()));
-							rowdata.AssignKeyValue(Enums.FCols.DiscRate.ToString(), discRateVal);
-							_accERPCalHelper.CheckDiscRate(rowdata, Enums.FCols.DiscRate.ToString());
-							discRate = rowdata.GetDecimalTValue(Enums.FCols.DiscRate.ToString());
+							var discRateVal = new AccERPTransHelper().DiscRateCalculation(rowdata.GetDecimalTValue(Enums.FCols.DISC.ToString()), rowdata.GetDecimalTValue(Enums.FCols.RATE.ToString()));
+							rowdata.AssignKeyValue(Enums.FCols.DISCRATE.ToString(), discRateVal);
+							_accERPCalHelper.CheckDiscRate(rowdata, Enums.FCols.DISCRATE.ToString());
+							discRate = rowdata.GetDecimalTValue(Enums.FCols.DISCRATE.ToString());
 							if (discRate.Equals(0))
 							{
-								rowdata.AssignKeyValue(Enums.FCols.Disc.ToString(), (decimal)0);
+								rowdata.AssignKeyValue(Enums.FCols.DISC.ToString(), (decimal)0);
 							}
 							_accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, false);
 							_accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
 							_accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
 							break;
-						case "AddlDiscRate":
-							_accERPCalHelper.CheckDiscRate(rowdata, Enums.FCols.AddlDiscRate.ToString());
-							var addlDiscRate = rowdata.GetDecimalTValue(Enums.FCols.AddlDiscRate.ToString());
+						case "ADDLDISCRATE":
+							_accERPCalHelper.CheckDiscRate(rowdata, Enums.FCols.ADDLDISCRATE.ToString());
+							var addlDiscRate = rowdata.GetDecimalTValue(Enums.FCols.ADDLDISCRATE.ToString());
 							if (addlDiscRate.Equals(0))
 							{
-								rowdata.AssignKeyValue(Enums.FCols.AddlDisc.ToString(), (decimal)0);
+								rowdata.AssignKeyValue(Enums.FCols.ADDLDISC.ToString(), (decimal)0);
 							}
 							_accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, false);
 							_accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
 							_accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
 							break;
-						case "AddlDisc":
-							var rate = rowdata.GetDecimalTValue(Enums.FCols.Rate.ToString());
-							var disc = rowdata.GetDecimalTValue(Enums.FCols.Disc.ToString());
+						case "ADDLDISC":
+							var rate = rowdata.GetDecimalTValue(Enums.FCols.RATE.ToString());
+							var disc = rowdata.GetDecimalTValue(Enums.FCols.DISC.ToString());
 							// The additional discount is measured against the rate after the first
 							// discount. For example, rate 100 and disc 10 give a base of 90 for
 							// AddlDisc.
 							var rateDiff = rate - disc;
-							var addlDiscRateVal = new AccERPTransHelper().DiscRateCalculation(rowdata.GetDecimalTValue(Enums.FCols.AddlDisc.ToString()), rateDiff);
-							rowdata.AssignKeyValue(Enums.FCols.AddlDiscRate.ToString(), addlDiscRateVal);
-							_accERPCalHelper.CheckDiscRate(rowdata, Enums.FCols.AddlDiscRate.ToString());
-							addlDiscRate = rowdata.GetDecimalTValue(Enums.FCols.AddlDiscRate.ToString());
+							var addlDiscRateVal = new AccERPTransHelper().DiscRateCalculation(rowdata.GetDecimalTValue(Enums.FCols.ADDLDISC.ToString()), rateDiff);
+							rowdata.AssignKeyValue(Enums.FCols.ADDLDISCRATE.ToString(), addlDiscRateVal);
+							_accERPCalHelper.CheckDiscRate(rowdata, Enums.FCols.ADDLDISCRATE.ToString());
+							addlDiscRate = rowdata.GetDecimalTValue(Enums.FCols.ADDLDISCRATE.ToString());
 							if (addlDiscRate.Equals(0))
 							{
-								rowdata.AssignKeyValue(Enums.FCols.AddlDisc.ToString(), (decimal)0);
+								rowdata.AssignKeyValue(Enums.FCols.ADDLDISC.ToString(), (decimal)0);
 							}
 							 _accERPCalHelper.AccERPCalculations(bfd, rowdata, _configData._headerData, false, true, false, false);
 							_accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
@@ -952,7 +952,7 @@ namespace SyvoDex.Transactions
                 bool IsZeroAllow = false;
                 // When the header rate is 0, the user is asked first, and only Yes clears the
                 // amounts. Every row still takes the header rate.
-                if (_configData._headerData.GetDecimalTValue(Enums.FCols.HDiscRate.ToString()).Equals(0) && _msgh.MessageBox(Enums.MessageType.Information,
+                if (_configData._headerData.GetDecimalTValue(Enums.FCols.DiscPercentage.ToString()).Equals(0) && _msgh.MessageBox(Enums.MessageType.Information,
                     "Are you sure, want to update disc rate with Zero?", "Yes", "No"))
                 {
                     IsZeroAllow = true;
@@ -960,12 +960,12 @@ namespace SyvoDex.Transactions
 
                 for (int i = 0; i < _FTranDynDatalist.Count; i++)
                 {
-                    _FTranDynDatalist[i].AssignKeyValue(Enums.FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(Enums.FCols.HDiscRate.ToString()));
-                    if (_FTranDynDatalist[i].GetDecimalTValue(Enums.FCols.DiscRate.ToString()).Equals(0))
+                    _FTranDynDatalist[i].AssignKeyValue(Enums.FCols.DISCRATE.ToString(), _configData._headerData.GetDecimalTValue(Enums.FCols.DiscPercentage.ToString()));
+                    if (_FTranDynDatalist[i].GetDecimalTValue(Enums.FCols.DISCRATE.ToString()).Equals(0))
                     {
                         if (IsZeroAllow)
                         {
-                            _FTranDynDatalist[i].AssignKeyValue(Enums.FCols.Disc.ToString(), (decimal)0);
+                            _FTranDynDatalist[i].AssignKeyValue(Enums.FCols.DISC.ToString(), (decimal)0);
                         }
                     }
 					_accERPCalHelper.AccERPCalculations(bfd, _FTranDynDatalist[i], _configData._headerData, false, true, false, false);
@@ -988,7 +988,7 @@ namespace SyvoDex.Transactions
                 bool IsZeroAllow = false;
                 // Same confirmation rule as for the discount rate, applied to the additional
                 // discount.
-                if (_configData._headerData.GetDecimalTValue(Enums.FCols.HAddlDiscRate.ToString()).Equals(0) && _msgh.MessageBox(Enums.MessageType.Information,
+                if (_configData._headerData.GetDecimalTValue(Enums.FCols.AddlDiscPercentage.ToString()).Equals(0) && _msgh.MessageBox(Enums.MessageType.Information,
                     "Are you sure, want to update addl disc rate with Zero?", "Yes", "No"))
                 {
                     IsZeroAllow = true;
@@ -996,12 +996,12 @@ namespace SyvoDex.Transactions
 
                 for (int i = 0; i < _FTranDynDatalist.Count; i++)
                 {
-                    _FTranDynDatalist[i].AssignKeyValue(Enums.FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(Enums.FCols.HAddlDiscRate.ToString()));
-                    if (_FTranDynDatalist[i].GetDecimalTValue(Enums.FCols.AddlDiscRate.ToString()).Equals(0))
+                    _FTranDynDatalist[i].AssignKeyValue(Enums.FCols.ADDLDISCRATE.ToString(), _configData._headerData.GetDecimalTValue(Enums.FCols.AddlDiscPercentage.ToString()));
+                    if (_FTranDynDatalist[i].GetDecimalTValue(Enums.FCols.ADDLDISCRATE.ToString()).Equals(0))
                     {
                         if (IsZeroAllow)
                         {
-                            _FTranDynDatalist[i].AssignKeyValue(Enums.FCols.AddlDisc.ToString(), (decimal)0);
+                            _FTranDynDatalist[i].AssignKeyValue(Enums.FCols.ADDLDISC.ToString(), (decimal)0);
                         }
                     }
                     _accERPCalHelper.AccERPCalculations(bfd, _FTranDynDatalist[i], _configData._headerData, false, true, false, false);

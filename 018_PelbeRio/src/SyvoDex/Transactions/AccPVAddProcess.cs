@@ -160,14 +160,14 @@ namespace SyvoDex.Transactions
             }
             bodyData.AssignKeyValue(FCols.DESCRIPTION.ToString(), rowData.GetStringTValue(FCols.DESCRIPTION.ToString()));
             bodyData.AssignKeyValue(FCols.MainUnitQty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
-            bodyData.AssignKeyValue(FCols.GROSS.ToString(), rowData.GetDecimalTValue(FCols.HGROSS.ToString()));
+            bodyData.AssignKeyValue(FCols.BatAmt.ToString(), rowData.GetDecimalTValue(FCols.G.ToString()));
             bodyData.AssignKeyValue(FCols.RATE.ToString(), rowData.GetDecimalTValue(FCols.Rate.ToString()));
-            bodyData.AssignKeyValue(FCols.DISCP.ToString(), rowData.GetDecimalTValue(FCols.HDISCP.ToString()));
+            bodyData.AssignKeyValue(FCols.DISCRATE.ToString(), rowData.GetDecimalTValue(FCols.WOPDiscRate.ToString()));
 
-            bodyData.AssignKeyValue(FCols.DISCP2.ToString(), rowData.GetDecimalTValue(FCols.HDISCP2.ToString()));
-            bodyData.AssignKeyValue(FCols.DISCAMT.ToString(), rowData.GetDecimalTValue(FCols.HDISCAMT.ToString()));
-            bodyData.AssignKeyValue(FCols.DISCAMT2.ToString(), rowData.GetDecimalTValue(FCols.HDISCAMT2.ToString()));
-            bodyData.AssignKeyValue(FCols.NET.ToString(), rowData.GetDecimalTValue(FCols.HNET.ToString()));
+            bodyData.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), rowData.GetDecimalTValue(FCols.WOPAddlDiscRate.ToString()));
+            bodyData.AssignKeyValue(FCols.DISC.ToString(), rowData.GetDecimalTValue(FCols.HWOPDisc.ToString()));
+            bodyData.AssignKeyValue(FCols.ADDLDISC.ToString(), rowData.GetDecimalTValue(FCols.HWOPAddlDisc.ToString()));
+            bodyData.AssignKeyValue(FCols.Net.ToString(), rowData.GetDecimalTValue(FCols.HNet.ToString()));
 
             bodyData.AssignKeyValue(FCols.VATP.ToString(), rowData.GetDecimalTValue(FCols.HVATP.ToString()));
             bodyData.AssignKeyValue(FCols.VAT.ToString(), rowData.GetDecimalTValue(FCols.HVAT.ToString()));

@@ -258,8 +258,8 @@ namespace SyvoDex.Transactions
                 { "splyAmt", x.GetDecimalTValue(FCols.Gross.ToString()) },
                 { "dcAmt", x.GetDecimalTValue(FCols.Disc.ToString()) },
                 { "vatCatCd", x.GetStringTValue(AccERPColNames.TaxRateCode.ToString()) },
-                { "taxblAmt", x.GetDecimalTValue(FCols.AssValue.ToString()) },
-                { "vatAmt", x.GetDecimalTValue(FCols.SGSTAmt.ToString()) },
+                { "taxblAmt", x.GetDecimalTValue(FCols.AV.ToString()) },
+                { "vatAmt", x.GetDecimalTValue(FCols.SGST.ToString()) },
                 { "totAmt", x.GetDecimalTValue(FCols.Net.ToString()) }
             }).ToList();
         }
