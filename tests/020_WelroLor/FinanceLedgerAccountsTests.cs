@@ -111,5 +111,15 @@ namespace Tests.WelroLor
             Assert.Contains($"Values(7,0,9,21,21,100,0,{(int)LedgerTabIds.Body},'PRY'),(7,0,21,9,9,0,100,{(int)LedgerTabIds.Body},'REV')",
                 Ledgers(Rules(default(FinERPBookIncomesDesign).Functionality, h), header, Worked(header, 21, 100m, 0m, 0m)));
         }
+
+        [Fact]
+        public void A_row_amount_entered_with_the_header_Inclusive_ticked_is_split_into_its_assessable_value_and_taxes()
+        {
+            string b1 = FTabs.B1.ToString();
+            FTransDynamicData row = Worked(Row(Flag(new FIInclusive(0, FTabs.Header.ToString()).colData.ColumnName, true)), 21, 118m, 9m, 9m);
+
+            Assert.Equal((100m, 9m, 9m, 118m), (row.GetDecimalTValue(new FinAV(0, b1).colData.ColumnName), row.GetDecimalTValue(new FinCGST(0, b1).colData.ColumnName),
+                row.GetDecimalTValue(new FinSGST(0, b1).colData.ColumnName), row.GetDecimalTValue(new FinNet(0, b1).colData.ColumnName)));
+        }
     }
 }

@@ -2438,7 +2438,6 @@ namespace CalroVio.Enums
         TRADERTYPE,
         Tran,
         TranDate,
-        TransactionalAmt,
         TransactionDate,
         TransactionId,
         TransactionName,

@@ -160,7 +160,7 @@ namespace GalveFen.Transactions
         {
             // inclusive is read here but not used in this method; each row reads it again in
             // FinCalculations.
-            bool inclusive = headerData.GetBooleanTValue(FCols.TransactionalAmt.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             ObservableCollection<FTransDynamicData> ItemRows = _dexph.GetBodyDataSource(bfd);
 
             for (int i = 0; i < ItemRows.Count(); i++)
@@ -177,7 +177,7 @@ namespace GalveFen.Transactions
         /// <param name="taxRates"></param>
         public void FinCalculations(BFD bfd, FTransDynamicData rowData, FTransDynamicData headerData, bool taxRates, bool property)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.TransactionalAmt.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             if (property) { if (rowData._MyDict.ContainsKey(FinColNames.ContraAccountId.ToString())) { GetContraAccHSN(rowData.GetCMDTValue(FinColNames.ContraAccountId.ToString()).Id, rowData._MyDict); } }
 
             if (taxRates)
