@@ -72,7 +72,7 @@ namespace Tests.WelroLor
             screen.BfdList = new List<BFD> { bfd };
             TransPendingsData rule = Assert.Single(new RGFMRDesign(new object(), new LandevelMenuItemData()).Functionality(screen)[0]._screenLevelPendingsList);
             FTransDynamicData header = Row(Master(new FIBranch(0, h).colData.ColumnName, 3), Master(new FIAccount(1, h, true, 0).colData.ColumnName, 9));
-            FTransDynamicData row = Row(Master(FCols.ProductId, 12), Amount(new CYRARELQtyInBU(0, b1).colData.ColumnName, 5m));
+            FTransDynamicData row = Row(Master(new FENLATROProduct(0, b1).colData.ColumnName, 12), Amount(new CYRARELQtyInBU(0, b1).colData.ColumnName, 5m));
 
             Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.PendingOSFMRN},3,9,12,5,0)", Pending(rule, row, header, 7, 41));
         }

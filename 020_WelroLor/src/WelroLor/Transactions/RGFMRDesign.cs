@@ -510,7 +510,7 @@ namespace WelroLor.Transactions
                 {
                     PendingBranch = Convert.ToString(FCols.BranchId),
                     PendingBase = Convert.ToString(FCols.AccountId),
-                    PendingItem = Convert.ToString(FCols.ProductId),
+                    PendingItem = Convert.ToString(FCols.Product),
                     PendingItemAddress = Convert.ToString(FTabs.B1),
                     PendingValue = Convert.ToString(CYRARELColNames.QtyInBU),
                     PendingType = Convert.ToInt32(PendingType.PendingOSFMRN)
@@ -531,7 +531,7 @@ namespace WelroLor.Transactions
                 // Stock moves in base units. The key and the input quantity both read QtyInBU, and
                 // the rate and cost come from Rate and PCost on the same Products row.
                 stockLedger1.Key = Convert.ToString(CYRARELColNames.QtyInBU);
-                stockLedger1.BarcodeId = Convert.ToString(FCols.ProductId);
+                stockLedger1.BarcodeId = Convert.ToString(FCols.Product);
                 stockLedger1.BarcodeIdTabName = Convert.ToString(FTabs.B1);
                 stockLedger1.InputQty = Convert.ToString(CYRARELColNames.QtyInBU);
                 stockLedger1.InputQtyTabName = Convert.ToString(FTabs.B1);
