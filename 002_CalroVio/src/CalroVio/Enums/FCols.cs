@@ -2426,7 +2426,6 @@ namespace CalroVio.Enums
         TRADERTYPE,
         Tran,
         TranDate,
-        TransactionalAmt,
         TransactionDate,
         TransactionId,
         TransactionName,
