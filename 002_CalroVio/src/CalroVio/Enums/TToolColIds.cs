@@ -621,8 +621,10 @@ namespace CalroVio.Enums
         SInvRowUnitCF,
         SInvRowUnitId,
         SInvRowUnitQtyInBase,
-        TCSAmtFun,
-        TCSAVFun,
+        // These ids are written to the tool tables, so they keep their numbers: 750, 751 and 753
+        // were the TCS account, amount and AV columns, which now take TCSAccount, TCSAmt and TCSAV.
+        TCSAmtFun = 752,
+        TCSAVFun = 754,
         TcsAvFunction,
         TCSFun,
         TcsFunction,
