@@ -450,9 +450,9 @@ namespace FI_TransDesigner.Configuration
                     var bodyConfigVal = new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd));
                     FTransDynamicData bsourceData = new FTransDynamicData(bodyConfigVal);
                     bsourceData.AssignKeyValue(FConfigCols.Address.ToString(), transconfigData.BfdList[i].address);
-                    bsourceData.AssignKeyValue(FConfigCols.DoNotShowFilterRow.ToString(), _dexph.GetGCDonotShowFilterRow(transconfigData.BfdList[i]));
-                    bsourceData.AssignKeyValue(FConfigCols.DoNotRequiredRowDelete.ToString(), _dexph.GetGCDonotRequiredRowDelete(transconfigData.BfdList[i]));
-                    bsourceData.AssignKeyValue(FConfigCols.DoNotRequiredRowModify.ToString(), _dexph.GetGCDonotRequiredRowModify(transconfigData.BfdList[i]));
+                    bsourceData.AssignKeyValue(FConfigCols.DonotShowFilterRow.ToString(), _dexph.GetGCDonotShowFilterRow(transconfigData.BfdList[i]));
+                    bsourceData.AssignKeyValue(FConfigCols.DonotRequiredRowDelete.ToString(), _dexph.GetGCDonotRequiredRowDelete(transconfigData.BfdList[i]));
+                    bsourceData.AssignKeyValue(FConfigCols.DonotRequiredRowModify.ToString(), _dexph.GetGCDonotRequiredRowModify(transconfigData.BfdList[i]));
                     bsourceData.AssignKeyValue(FConfigCols.RequiredDefaultRow.ToString(), _dexph.GetGCRequiredDefaultRow(transconfigData.BfdList[i]));
                     ObservableCollection<KeyValuesColumnsData> selectedKeyValues = new ObservableCollection<KeyValuesColumnsData>();
                     // This reads _transconfigData, not the transconfigData parameter. The key
@@ -1750,13 +1750,13 @@ namespace FI_TransDesigner.Configuration
                     Dictionary<string, object> obj = new Dictionary<string, object>();
                     obj.Add("RNo", i + 1);
                     obj.Add(FConfigCols.TabName.ToString(), bodyHeaderColumnList[i].GetStringTValue(FConfigCols.Address.ToString()));
-                    obj.Add(FConfigCols.DoNotShowFilterRow.ToString(), bodyHeaderColumnList[i].GetBooleanTValue(FConfigCols.DoNotShowFilterRow.ToString()));
-                    obj.Add(FConfigCols.DoNotRequiredRowDelete.ToString(), bodyHeaderColumnList[i].GetBooleanTValue(FConfigCols.DoNotRequiredRowDelete.ToString()));
-                    obj.Add(FConfigCols.DoNotRequiredRowModify.ToString(), bodyHeaderColumnList[i].GetBooleanTValue(FConfigCols.DoNotRequiredRowModify.ToString()));
+                    obj.Add(FConfigCols.DonotShowFilterRow.ToString(), bodyHeaderColumnList[i].GetBooleanTValue(FConfigCols.DonotShowFilterRow.ToString()));
+                    obj.Add(FConfigCols.DonotRequiredRowDelete.ToString(), bodyHeaderColumnList[i].GetBooleanTValue(FConfigCols.DonotRequiredRowDelete.ToString()));
+                    obj.Add(FConfigCols.DonotRequiredRowModify.ToString(), bodyHeaderColumnList[i].GetBooleanTValue(FConfigCols.DonotRequiredRowModify.ToString()));
                     obj.Add(FConfigCols.RequiredDefaultRow.ToString(), bodyHeaderColumnList[i].GetBooleanTValue(FConfigCols.RequiredDefaultRow.ToString()));
-                    // KeyValues starts as an empty list, so the key is present even when no key
+                    // SummaryView starts as an empty list, so the key is present even when no key
                     // values exist. Key values are written with their section's Address.
-                    obj.Add(FConfigCols.KeyValues.ToString(), new List<Dictionary<string, object>>());
+                    obj.Add(FConfigCols.SummaryView.ToString(), new List<Dictionary<string, object>>());
                     var keyValuesData = bodyHeaderColumnList[i].GetTValue(FConfigCols.KeyValues.ToString());
                     List<Dictionary<string, object>> uiProcessKeyValuesList = new List<Dictionary<string, object>>();
                     if (keyValuesData != null && keyValuesData is ObservableCollection<KeyValuesColumnsData>)
@@ -1775,7 +1775,7 @@ namespace FI_TransDesigner.Configuration
                             }
                         }
                     }
-                    ((List<Dictionary<string, object>>)obj[FConfigCols.KeyValues.ToString()]).AddRange(uiProcessKeyValuesList);
+                    ((List<Dictionary<string, object>>)obj[FConfigCols.SummaryView.ToString()]).AddRange(uiProcessKeyValuesList);
                     bodyHeaderList.Add(obj);
                 }
             }

@@ -174,12 +174,12 @@ namespace FI_TransDesigner.Configuration
         public FConfigDonotShowFilterRow(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.DoNotShowFilterRow.ToString();
+            colData.ColumnName = FConfigCols.DonotShowFilterRow.ToString();
             colData.DataType = FDataTypes.YesNo.ToString();
             colData.Position = position;
             colData.Address = address;
             // The caption and the column name do not use the same wording. Code that reads this
-            // value goes by DoNotShowFilterRow.
+            // value goes by DonotShowFilterRow.
             colData.Caption = "Show filter Row";
             colData.Width = 120;
         }
@@ -190,11 +190,11 @@ namespace FI_TransDesigner.Configuration
         public FConfigDonotRequiredRowDetele(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.DoNotRequiredRowDelete.ToString();
+            colData.ColumnName = FConfigCols.DonotRequiredRowDelete.ToString();
             colData.DataType = FDataTypes.YesNo.ToString();
             colData.Position = position;
             colData.Address = address;
-            // The YesNo value here is stored under the DoNotRequiredRowDelete column name.
+            // The YesNo value here is stored under the DonotRequiredRowDelete column name.
             colData.Caption = "Disable Row Delete";
             colData.Width = 140;
         }
@@ -205,7 +205,7 @@ namespace FI_TransDesigner.Configuration
         public FConfigDonotRequiredRowModify(int position, string address)
         {
             colData = new TransColumnPropertiesData();
-            colData.ColumnName = FConfigCols.DoNotRequiredRowModify.ToString();
+            colData.ColumnName = FConfigCols.DonotRequiredRowModify.ToString();
             colData.DataType = FDataTypes.YesNo.ToString();
             colData.Position = position;
             colData.Address = address;

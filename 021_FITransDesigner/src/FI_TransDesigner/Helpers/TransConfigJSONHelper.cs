@@ -93,19 +93,19 @@ namespace FI_TransDesigner.Helpers
 					List<BFD> bfd = configData.BfdList.Where(x => x.address.Equals(tabName)).ToList();
 					if (bfd != null && bfd.Count > 0)
 					{
-						if (jobj["DoNotShowFilterRow"] != null)
+						if (jobj["DonotShowFilterRow"] != null)
 						{
 							// Only the first body entry with a matching address receives these
 							// flags; any duplicates keep their old values.
-							bfd[0].SetDonotShowFilterRow((int)jobj["DoNotShowFilterRow"]);
+							bfd[0].SetDonotShowFilterRow((int)jobj["DonotShowFilterRow"]);
 						}
-						if (jobj["DoNotRequiredRowDelete"] != null)
+						if (jobj["DonotRequiredRowDelete"] != null)
 						{
-							bfd[0].SetDonotRequiredRowDelete((int)jobj["DoNotRequiredRowDelete"]);
+							bfd[0].SetDonotRequiredRowDelete((int)jobj["DonotRequiredRowDelete"]);
 						}
-						if (jobj["DoNotRequiredRowModify"] != null)
+						if (jobj["DonotRequiredRowModify"] != null)
 						{
-							bfd[0].SetDonotRequiredRowModify((int)jobj["DoNotRequiredRowModify"]);
+							bfd[0].SetDonotRequiredRowModify((int)jobj["DonotRequiredRowModify"]);
 						}
 						if (jobj["RequiredDefaultRow"] != null)
 						{
@@ -142,7 +142,7 @@ namespace FI_TransDesigner.Helpers
 
 						// Summary view entries are only read for tabs that matched a body entry;
 						// each one is turned into a header button column.
-						JArray jsonSummaryViewData = (JArray)jobj["KeyValues"];
+						JArray jsonSummaryViewData = (JArray)jobj["SummaryView"];
 						if (jsonSummaryViewData != null)
 						{
 							foreach (JObject jObjSummaryView in jsonSummaryViewData.Children())
