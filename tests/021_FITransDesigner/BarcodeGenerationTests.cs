@@ -25,5 +25,13 @@ namespace Tests.FITransDesigner
             Assert.Contains(",8,0,0,0,0,0,0,0,0,4,'','ST-1','D-9','1800-01-01')", master);
             Assert.Equal("Insert into dbo.FBarcodeSeries(BarcodeId,BS,BN) Values(7,'CHE-SHI-',42)", series);
         }
+
+        [Fact]
+        public void A_barcode_line_without_an_expiry_date_updates_its_master_under_ExpiryDate()
+        {
+            string query = new LandevelQueryHelper().LandevelBarcodeMstInsertForB(7, "CHE-SHI-42", 5, new System.DateTime(2026, 3, 5), TransRows.Data());
+
+            Assert.Contains(",ExpiryDate='1800-01-01'  Where BarcodeId =7", query);
+        }
     }
 }

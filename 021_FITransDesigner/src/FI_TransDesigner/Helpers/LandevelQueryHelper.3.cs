@@ -508,7 +508,7 @@ namespace FI_TransDesigner.Helpers
             else
             {
 
-                myDictPostingColsUpdate.Add(FTableColumns.EDate.ToString(), _pqh.GetStringValueForPostingNew(new DateTime(1800, 01, 01).ToString("yyyy-MM-dd")));
+                myDictPostingColsUpdate.Add(FTableColumns.ExpiryDate.ToString(), _pqh.GetStringValueForPostingNew(new DateTime(1800, 01, 01).ToString("yyyy-MM-dd")));
             }
 
             string updateexe = _pqh.PrepareUpdateQuery(FTables.FBarcodeMst.ToString(), myDictPostingColsUpdate, " Where BarcodeId =" + barcodeId.ToString());
