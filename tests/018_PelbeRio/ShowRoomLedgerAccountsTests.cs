@@ -19,7 +19,7 @@ namespace Tests.PelbeRio
     /// the amounts the vehicle sales invoice, sales return and purchase voucher post, prepared by
     /// the save's ledger builder (LedgerQueryPreparation) from a header that holds the design's
     /// account and summary columns under their column classes' names (FIRoundoff's Roundoff,
-    /// FINPAV's AV, FINPCGST's Cgst, AutoSR_HCess's ASECess ...).
+    /// FINPAV's AV, FINPCGST's CGST, AutoSR_HCess's ASECess ...).
     /// </summary>
     public class ShowRoomLedgerAccountsTests
     {

@@ -6,7 +6,7 @@ using FI_SessionLib.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Describes the grid column shown under the Cgst column name. It is a hidden, read-only,
+    /// Describes the grid column shown under the CGST column name. It is a hidden, read-only,
     /// auto-filled double in the popup area, and it is relabelled when ZRAValidation passes.
     /// </summary>
     public struct FINPCGST
@@ -18,7 +18,7 @@ namespace TellaDex.Helpers
             var hh = new ZRAHelper();
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.Cgst.ToString(),
+                ColumnName = FCols.CGST.ToString(),
                 DataType = FDataTypes.Double.ToString(),
                 Position = position,
                 Address = address,

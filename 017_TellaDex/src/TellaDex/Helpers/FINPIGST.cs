@@ -6,7 +6,7 @@ using FI_SessionLib.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Describes the Igst column as a hidden, read-only, auto-filled double in the popup area.
+    /// Describes the IGST column as a hidden, read-only, auto-filled double in the popup area.
     /// </summary>
     public struct FINPIGST
     {
@@ -17,7 +17,7 @@ namespace TellaDex.Helpers
             var hh = new ZRAHelper();
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.Igst.ToString(),
+                ColumnName = FCols.IGST.ToString(),
                 DataType = FDataTypes.Double.ToString(),
                 Position = position,
                 Address = address,

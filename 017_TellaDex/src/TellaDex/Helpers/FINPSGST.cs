@@ -6,8 +6,8 @@ using FI_SessionLib.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Describes the Sgst column. It uses the same hidden, read-only, auto-filled popup defaults as
-    /// the Cgst column.
+    /// Describes the SGST column. It uses the same hidden, read-only, auto-filled popup defaults as
+    /// the CGST column.
     /// </summary>
     public struct FINPSGST
     {
@@ -18,7 +18,7 @@ namespace TellaDex.Helpers
             var hh = new ZRAHelper();
              colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.Sgst.ToString(),
+                ColumnName = FCols.SGST.ToString(),
                 DataType = FDataTypes.Double.ToString(),
                 Position = position,
                 Address = address,

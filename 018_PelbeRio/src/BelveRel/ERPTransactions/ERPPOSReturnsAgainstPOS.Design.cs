@@ -349,35 +349,35 @@ namespace BelveRel.ERPTransactions
                 // amount column, with the contra account taken from the matching tax account
                 // column.
                 FTransLedgerData trLedger5 = new FTransLedgerData(Cols.None);
-                trLedger5.Key = FCols.Cgst.ToString();
+                trLedger5.Key = FCols.CGST.ToString();
                 trLedger5.Date = FCols.Date.ToString();
                 trLedger5.BranchId = FCols.BranchId.ToString();
                 trLedger5.AccountId = FCols.AccountId.ToString();
                 trLedger5.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 trLedger5.PryContraAccId = FCols.ContraAccountId.ToString();
-                trLedger5.Credit = FCols.Cgst.ToString();
+                trLedger5.Credit = FCols.CGST.ToString();
                 trLedger5.TabId = LedgerTabIds.CGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger5);
 
                 FTransLedgerData trLedger6 = new FTransLedgerData(Cols.None);
-                trLedger6.Key = FCols.Sgst.ToString();
+                trLedger6.Key = FCols.SGST.ToString();
                 trLedger6.Date = FCols.Date.ToString();
                 trLedger6.BranchId = FCols.BranchId.ToString();
                 trLedger6.AccountId = FCols.AccountId.ToString();
                 trLedger6.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 trLedger6.PryContraAccId = FCols.ContraAccountId.ToString();
-                trLedger6.Credit = FCols.Sgst.ToString();
+                trLedger6.Credit = FCols.SGST.ToString();
                 trLedger6.TabId = LedgerTabIds.SGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger6);
 
                 FTransLedgerData trLedger7 = new FTransLedgerData(Cols.None);
-                trLedger7.Key = FCols.Igst.ToString();
+                trLedger7.Key = FCols.IGST.ToString();
                 trLedger7.Date = FCols.Date.ToString();
                 trLedger7.BranchId = FCols.BranchId.ToString();
                 trLedger7.AccountId = FCols.AccountId.ToString();
                 trLedger7.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 trLedger7.PryContraAccId = FCols.ContraAccountId.ToString();
-                trLedger7.Credit = FCols.Igst.ToString();
+                trLedger7.Credit = FCols.IGST.ToString();
                 trLedger7.TabId = LedgerTabIds.IGST.ToString();
                 _tab3Work._screenLevelLedgerList.Add(trLedger7);
 

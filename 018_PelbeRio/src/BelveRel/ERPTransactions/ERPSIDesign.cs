@@ -544,35 +544,35 @@ namespace BelveRel.ERPTransactions
                 cData._screenLevelLedgerList.Add(stock);
 
                 FTransLedgerData taxRate = new FTransLedgerData(0);
-                taxRate.Key = Enums.FCols.Cgst.ToString();
+                taxRate.Key = Enums.FCols.CGST.ToString();
                 taxRate.Date = Enums.FCols.Date.ToString();
                 taxRate.BranchId = Enums.FCols.BranchId.ToString();
                 taxRate.AccountId = Enums.FCols.AccountId.ToString();
                 taxRate.ContraAccountId = Enums.FCols.CGST_IN_ACCOUNT.ToString();
                 taxRate.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                taxRate.Debit = Enums.FCols.Cgst.ToString();
+                taxRate.Debit = Enums.FCols.CGST.ToString();
                 taxRate.TabId = Enums.LedgerTabIds.CGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxRate);
 
                 FTransLedgerData taxLedger = new FTransLedgerData(0);
-                taxLedger.Key = Enums.FCols.Sgst.ToString();
+                taxLedger.Key = Enums.FCols.SGST.ToString();
                 taxLedger.Date = Enums.FCols.Date.ToString();
                 taxLedger.BranchId = Enums.FCols.BranchId.ToString();
                 taxLedger.AccountId = Enums.FCols.AccountId.ToString();
                 taxLedger.ContraAccountId = Enums.FCols.SGST_IN_ACCOUNT.ToString();
                 taxLedger.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                taxLedger.Debit = Enums.FCols.Sgst.ToString();
+                taxLedger.Debit = Enums.FCols.SGST.ToString();
                 taxLedger.TabId = Enums.LedgerTabIds.SGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxLedger);
 
                 FTransLedgerData taxDif = new FTransLedgerData(0);
-                taxDif.Key = Enums.FCols.Igst.ToString();
+                taxDif.Key = Enums.FCols.IGST.ToString();
                 taxDif.Date = Enums.FCols.Date.ToString();
                 taxDif.BranchId = Enums.FCols.BranchId.ToString();
                 taxDif.AccountId = Enums.FCols.AccountId.ToString();
                 taxDif.ContraAccountId = Enums.FCols.IGST_IN_ACCOUNT.ToString();
                 taxDif.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                taxDif.Debit = Enums.FCols.Igst.ToString();
+                taxDif.Debit = Enums.FCols.IGST.ToString();
                 taxDif.TabId = Enums.LedgerTabIds.IGSTLedger.ToString();
                 cData._screenLevelLedgerList.Add(taxDif);
                 // All pending and ledger rules go into one functionality entry, which is added

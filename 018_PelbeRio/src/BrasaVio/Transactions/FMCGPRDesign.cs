@@ -296,37 +296,37 @@ namespace BrasaVio.Transactions
                 // amount column. The TabId keeps each posting in its own ledger group.
                 var hrefnoLedgerOutputGST = new FTransLedgerData(0)
                 {
-                    Key = FCols.Sgst.ToString(),
+                    Key = FCols.SGST.ToString(),
                     Date = FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FMCGCols.CashAccId.ToString(),
-                    Debit = FCols.Sgst.ToString(),
+                    Debit = FCols.SGST.ToString(),
                     TabId = LedgerTabIds.RefBillNoOutputGst.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(hrefnoLedgerOutputGST);
                 var hrefnoLedgerOutputGSTSGST = new FTransLedgerData(0)
                 {
-                    Key = FCols.Cgst.ToString(),
+                    Key = FCols.CGST.ToString(),
                     Date = FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FMCGCols.CashAccId.ToString(),
-                    Debit = FCols.Cgst.ToString(),
+                    Debit = FCols.CGST.ToString(),
                     TabId = LedgerTabIds.RefBillNoOutputSgst.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(hrefnoLedgerOutputGSTSGST);
                 var hrefnoLedgerOutputGSTIGST = new FTransLedgerData(0)
                 {
-                    Key = FCols.Igst.ToString(),
+                    Key = FCols.IGST.ToString(),
                     Date = FCols.BillDate.ToString(),
                     BranchId = FCols.Branch.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FMCGCols.CashAccId.ToString(),
-                    Debit = FCols.Igst.ToString(),
+                    Debit = FCols.IGST.ToString(),
                     TabId = LedgerTabIds.RefBillNoOutputIgst.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(hrefnoLedgerOutputGSTIGST);

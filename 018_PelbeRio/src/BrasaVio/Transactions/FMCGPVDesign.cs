@@ -445,24 +445,24 @@ namespace BrasaVio.Transactions
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger);
 
                     FI_TransDesigner.TransData.FTransLedgerData ledger1 = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                    ledger1.Key = FCols.Cgst.ToString();
+                    ledger1.Key = FCols.CGST.ToString();
                     ledger1.Date = FCols.FIDate.ToString();
                     ledger1.BranchId = FCols.FIBranch.ToString();
                     ledger1.AccountId = FCols.AccountId.ToString();
                     ledger1.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                     ledger1.PryContraAccId = FCols.ContraAccountId.ToString();
-                    ledger1.Credit = FCols.Cgst.ToString();
+                    ledger1.Credit = FCols.CGST.ToString();
                     ledger1.TabId = LedgerTabIds.CgstCreditor.ToString();
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger1);
 
                     FI_TransDesigner.TransData.FTransLedgerData ledger2 = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                    ledger2.Key = FCols.Igst.ToString();
+                    ledger2.Key = FCols.IGST.ToString();
                     ledger2.Date = FCols.FIDate.ToString();
                     ledger2.BranchId = FCols.FIBranch.ToString();
                     ledger2.AccountId = FCols.AccountId.ToString();
                     ledger2.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                     ledger2.PryContraAccId = FCols.ContraAccountId.ToString();
-                    ledger2.Credit = FCols.Igst.ToString();
+                    ledger2.Credit = FCols.IGST.ToString();
                     ledger2.TabId = LedgerTabIds.IgstCreditor.ToString();
                     screenLevelFunctionality._screenLevelLedgerList.Add(ledger2);
 

@@ -579,37 +579,37 @@ namespace BrasaVio.Transactions
 
 
                 FTransLedgerData ledger_NPCGST = new FTransLedgerData(0);
-                ledger_NPCGST.Key = Enums.FCols.Cgst.ToString();
+                ledger_NPCGST.Key = Enums.FCols.CGST.ToString();
                 ledger_NPCGST.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPCGST.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_NPCGST.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_NPCGST.ContraAccountId = Enums.FCols.CGST_IN_ACCOUNT.ToString();
                 ledger_NPCGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                ledger_NPCGST.Debit = Enums.FCols.Cgst.ToString();
+                ledger_NPCGST.Debit = Enums.FCols.CGST.ToString();
                 ledger_NPCGST.TabId = Enums.LedgerTabIds.NPCGST.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPCGST);
 
 
                 FTransLedgerData ledger_NPSGST = new FTransLedgerData(0);
-                ledger_NPSGST.Key = Enums.FCols.Sgst.ToString();
+                ledger_NPSGST.Key = Enums.FCols.SGST.ToString();
                 ledger_NPSGST.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPSGST.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_NPSGST.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_NPSGST.ContraAccountId = Enums.FCols.SGST_IN_ACCOUNT.ToString();
                 ledger_NPSGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                ledger_NPSGST.Debit = Enums.FCols.Sgst.ToString();
+                ledger_NPSGST.Debit = Enums.FCols.SGST.ToString();
                 ledger_NPSGST.TabId = Enums.LedgerTabIds.NPSGST.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPSGST);
 
 
                 FTransLedgerData ledger_NPIGST = new FTransLedgerData(0);
-                ledger_NPIGST.Key = Enums.FCols.Igst.ToString();
+                ledger_NPIGST.Key = Enums.FCols.IGST.ToString();
                 ledger_NPIGST.Date = Enums.FCols.BillDate.ToString();
                 ledger_NPIGST.BranchId = Enums.FCols.BranchId.ToString();
                 ledger_NPIGST.AccountId = Enums.FCols.AccountId.ToString();
                 ledger_NPIGST.ContraAccountId = Enums.FCols.IGST_IN_ACCOUNT.ToString();
                 ledger_NPIGST.PryContraAccId = Enums.FCols.ContraAccountId.ToString();
-                ledger_NPIGST.Debit = Enums.FCols.Igst.ToString();
+                ledger_NPIGST.Debit = Enums.FCols.IGST.ToString();
                 ledger_NPIGST.TabId = Enums.LedgerTabIds.NPIGST.ToString();
                 level._screenLevelLedgerList.Add(ledger_NPIGST);
 

@@ -438,13 +438,13 @@ namespace BrasaVio.Transactions
                 /*For CGST Account Ledger*/
                 SRPaymentLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.Cgst.ToString(),
+                    Key = FCols.CGST.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.Cgst.ToString(),
+                    Credit = FCols.CGST.ToString(),
                     TabId = LedgerTabIds.SRCGSTInTaxAccount.ToString()
                 };
 
@@ -453,13 +453,13 @@ namespace BrasaVio.Transactions
                 /*For SGST Account Ledger*/
                 SRPaymentLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.Sgst.ToString(),
+                    Key = FCols.SGST.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.Sgst.ToString(),
+                    Credit = FCols.SGST.ToString(),
                     TabId = LedgerTabIds.SRSGSTInTaxAccount.ToString()
                 };
 
@@ -468,13 +468,13 @@ namespace BrasaVio.Transactions
                 /*For IGST Account Ledger*/
                 SRPaymentLedgerData = new FTransLedgerData(0)
                 {
-                    Key = FCols.Igst.ToString(),
+                    Key = FCols.IGST.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.Igst.ToString(),
+                    Credit = FCols.IGST.ToString(),
                     TabId = LedgerTabIds.SRIGSTInTaxAccount.ToString()
                 };
 

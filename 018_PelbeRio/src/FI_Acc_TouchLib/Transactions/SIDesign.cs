@@ -404,35 +404,35 @@ namespace FI_Acc_TouchLib.Transactions
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData29);
 
                 FTransLedgerData sLevelLedgerData30 = new FTransLedgerData(0);
-                sLevelLedgerData30.Key = FCols.Cgst.ToString();
+                sLevelLedgerData30.Key = FCols.CGST.ToString();
                 sLevelLedgerData30.Date = FCols.Date.ToString();
                 sLevelLedgerData30.BranchId = FCols.BranchId.ToString();
                 sLevelLedgerData30.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData30.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 sLevelLedgerData30.PryContraAccId = FCols.ContraAccountId.ToString();
-                sLevelLedgerData30.Debit = FCols.Cgst.ToString();
+                sLevelLedgerData30.Debit = FCols.CGST.ToString();
                 sLevelLedgerData30.TabId = LedgerTabIds.AccERPHPCGSTValue.ToString(); //For header CGST value
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData30);
 
                 FTransLedgerData sLevelLedgerData31 = new FTransLedgerData(0);
-                sLevelLedgerData31.Key = FCols.Sgst.ToString();
+                sLevelLedgerData31.Key = FCols.SGST.ToString();
                 sLevelLedgerData31.Date = FCols.Date.ToString();
                 sLevelLedgerData31.BranchId = FCols.BranchId.ToString();
                 sLevelLedgerData31.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData31.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 sLevelLedgerData31.PryContraAccId = FCols.ContraAccountId.ToString();
-                sLevelLedgerData31.Debit = FCols.Sgst.ToString();
+                sLevelLedgerData31.Debit = FCols.SGST.ToString();
                 sLevelLedgerData31.TabId = LedgerTabIds.AccERPHPSGSTValue.ToString(); //For header SGST value
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData31);
 
                 FTransLedgerData sLevelLedgerData32 = new FTransLedgerData(0);
-                sLevelLedgerData32.Key = FCols.Igst.ToString();
+                sLevelLedgerData32.Key = FCols.IGST.ToString();
                 sLevelLedgerData32.Date = FCols.Date.ToString();
                 sLevelLedgerData32.BranchId = FCols.BranchId.ToString();
                 sLevelLedgerData32.AccountId = FCols.AccountId.ToString();
                 sLevelLedgerData32.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 sLevelLedgerData32.PryContraAccId = FCols.ContraAccountId.ToString();
-                sLevelLedgerData32.Debit = FCols.Igst.ToString();
+                sLevelLedgerData32.Debit = FCols.IGST.ToString();
                 sLevelLedgerData32.TabId = LedgerTabIds.AccERPHPIGSTValue.ToString(); //For header IGST value
                 sFunData._screenLevelLedgerList.Add(sLevelLedgerData32);
 

@@ -384,42 +384,42 @@ namespace FI_Acc_TouchLib.Transactions
                     TabId = LedgerTabIds.T14.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData3);
-                // The three entries below credit the customer with the tax amounts Cgst, Sgst and
-                // Igst. Their contra accounts are CGST_IN_ACCOUNT, SGST_IN_ACCOUNT and IGST_IN_ACCOUNT, each on its own ledger tab
+                // The three entries below credit the customer with the tax amounts CGST, SGST and
+                // IGST. Their contra accounts are CGST_IN_ACCOUNT, SGST_IN_ACCOUNT and IGST_IN_ACCOUNT, each on its own ledger tab
                 // (T15, T16, T17).
                 FTransLedgerData fTransLedgerData4 = new FTransLedgerData(0)
                 {
-                    Key = FCols.Cgst.ToString(),
+                    Key = FCols.CGST.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.Cgst.ToString(),
+                    Credit = FCols.CGST.ToString(),
                     TabId = LedgerTabIds.T15.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData4);
                 FTransLedgerData fTransLedgerData5 = new FTransLedgerData(0)
                 {
-                    Key = FCols.Sgst.ToString(),
+                    Key = FCols.SGST.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.Sgst.ToString(),
+                    Credit = FCols.SGST.ToString(),
                     TabId = LedgerTabIds.T16.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData5);
                 FTransLedgerData fTransLedgerData6 = new FTransLedgerData(0)
                 {
-                    Key = FCols.Igst.ToString(),
+                    Key = FCols.IGST.ToString(),
                     Date = FCols.Date.ToString(),
                     BranchId = FCols.BranchId.ToString(),
                     AccountId = FCols.AccountId.ToString(),
                     ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.Igst.ToString(),
+                    Credit = FCols.IGST.ToString(),
                     TabId = LedgerTabIds.T17.ToString()
                 };
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(fTransLedgerData6);

@@ -295,37 +295,37 @@ namespace PelbeRio.ShowRoom
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger2);
 
                 FTransLedgerData ScreenLevelLedger3 = new FTransLedgerData(0);
-                ScreenLevelLedger3.Key = FCols.Cgst.ToString(); // Amount
+                ScreenLevelLedger3.Key = FCols.CGST.ToString(); // Amount
                 ScreenLevelLedger3.Date = FCols.Date.ToString(); //Date
                 ScreenLevelLedger3.BranchId = FCols.BranchId.ToString(); //BranchCol
                 ScreenLevelLedger3.AccountId = FCols.AccountId.ToString(); //Account Col
                 // The last three postings use CGST_IN_ACCOUNT, SGST_IN_ACCOUNT and IGST_IN_ACCOUNT as contra
-                // accounts, each with its own amount column: Cgst, Sgst and Igst.
+                // accounts, each with its own amount column: CGST, SGST and IGST.
                 ScreenLevelLedger3.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(); //ContraAccountIdCol
                 ScreenLevelLedger3.PryContraAccId = FCols.ContraAccountId.ToString(); //PryContraAccountIdCol
-                ScreenLevelLedger3.Credit = FCols.Cgst.ToString();
+                ScreenLevelLedger3.Credit = FCols.CGST.ToString();
                 ScreenLevelLedger3.TabId = LedgerTabIds.Tab_15.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger3);
 
                 FTransLedgerData ScreenLevelLedger4 = new FTransLedgerData(0);
-                ScreenLevelLedger4.Key = FCols.Sgst.ToString(); // Amount
+                ScreenLevelLedger4.Key = FCols.SGST.ToString(); // Amount
                 ScreenLevelLedger4.Date = FCols.Date.ToString(); //Date
                 ScreenLevelLedger4.BranchId = FCols.BranchId.ToString(); //BranchCol
                 ScreenLevelLedger4.AccountId = FCols.AccountId.ToString(); //Account Col
                 ScreenLevelLedger4.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(); //ContraAccountIdCol
                 ScreenLevelLedger4.PryContraAccId = FCols.ContraAccountId.ToString(); //PryContraAccountIdCol
-                ScreenLevelLedger4.Credit = FCols.Sgst.ToString();
+                ScreenLevelLedger4.Credit = FCols.SGST.ToString();
                 ScreenLevelLedger4.TabId = LedgerTabIds.Tab_16.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger4);
 
                 FTransLedgerData ScreenLevelLedger5 = new FTransLedgerData(0);
-                ScreenLevelLedger5.Key = FCols.Igst.ToString(); // Amount
+                ScreenLevelLedger5.Key = FCols.IGST.ToString(); // Amount
                 ScreenLevelLedger5.Date = FCols.Date.ToString(); //Date
                 ScreenLevelLedger5.BranchId = FCols.BranchId.ToString(); //BranchCol
                 ScreenLevelLedger5.AccountId = FCols.AccountId.ToString(); //Account Col
                 ScreenLevelLedger5.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(); //ContraAccountIdCol
                 ScreenLevelLedger5.PryContraAccId = FCols.ContraAccountId.ToString(); //PryContraAccountIdCol
-                ScreenLevelLedger5.Credit = FCols.Igst.ToString();
+                ScreenLevelLedger5.Credit = FCols.IGST.ToString();
                 ScreenLevelLedger5.TabId = CalroVio.Enums.LedgerTabIds.Tab_17.ToString();
                 _sld._screenLevelLedgerList.Add(ScreenLevelLedger5);
                 _list.Add(_sld);

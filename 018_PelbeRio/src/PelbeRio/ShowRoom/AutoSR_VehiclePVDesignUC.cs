@@ -341,35 +341,35 @@ namespace PelbeRio.ShowRoom
                     vpvList._screenLevelLedgerList.Add(taxableLedger);
 
                     FTransLedgerData cgstLedger = new FTransLedgerData();
-                    cgstLedger.Key = FCols.Cgst.ToString();
+                    cgstLedger.Key = FCols.CGST.ToString();
                     cgstLedger.Date = FCols.TransDate.ToString();
                     cgstLedger.BranchId = FCols.BranchId.ToString();
                     cgstLedger.AccountId = FCols.AccountId.ToString();
                     cgstLedger.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                     cgstLedger.PryContraAccId = FCols.PartyAC.ToString();
-                    cgstLedger.Credit = FCols.Cgst.ToString();
+                    cgstLedger.Credit = FCols.CGST.ToString();
                     cgstLedger.TabId = LedgerTabIds.LTId16.ToString();
                     vpvList._screenLevelLedgerList.Add(cgstLedger);
 
                     FTransLedgerData sgstLedger = new FTransLedgerData();
-                    sgstLedger.Key = FCols.Sgst.ToString();
+                    sgstLedger.Key = FCols.SGST.ToString();
                     sgstLedger.Date = FCols.TransDate.ToString();
                     sgstLedger.BranchId = FCols.BranchId.ToString();
                     sgstLedger.AccountId = FCols.AccountId.ToString();
                     sgstLedger.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                     sgstLedger.PryContraAccId = FCols.PartyAC.ToString();
-                    sgstLedger.Credit = FCols.Sgst.ToString();
+                    sgstLedger.Credit = FCols.SGST.ToString();
                     sgstLedger.TabId = LedgerTabIds.LTId17.ToString();
                     vpvList._screenLevelLedgerList.Add(sgstLedger);
 
                     FTransLedgerData igstLedger = new FTransLedgerData();
-                    igstLedger.Key = FCols.Igst.ToString();
+                    igstLedger.Key = FCols.IGST.ToString();
                     igstLedger.Date = FCols.TransDate.ToString();
                     igstLedger.BranchId = FCols.BranchId.ToString();
                     igstLedger.AccountId = FCols.AccountId.ToString();
                     igstLedger.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                     igstLedger.PryContraAccId = FCols.PartyAC.ToString();
-                    igstLedger.Credit = FCols.Igst.ToString();
+                    igstLedger.Credit = FCols.IGST.ToString();
                     igstLedger.TabId = LedgerTabIds.LTId18.ToString();
                     vpvList._screenLevelLedgerList.Add(igstLedger);
 

@@ -385,7 +385,7 @@ namespace PelbeRio.ShowRoom
                     srledRedeemedPoints.TabId = ((int)LedgerTabIds.RedeemedPoints).ToString();
                     hfdSIPendings._screenLevelLedgerList.Add(srledRedeemedPoints);
                 }
-                // The summary's AV, Cgst, Sgst and Igst amounts and the P-prefixed amounts below
+                // The summary's AV, CGST, SGST and IGST amounts and the P-prefixed amounts below
                 // each post to the sales, CGST, SGST or IGST contra. They are separate entries with
                 // their own TabIds, so both sets are posted.
                 FTransLedgerData srledNPAV = new FTransLedgerData(0);
@@ -399,33 +399,33 @@ namespace PelbeRio.ShowRoom
                 srledNPAV.TabId = ((int)LedgerTabIds.NPAV).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPAV);
                 FTransLedgerData srledNPCGST = new FTransLedgerData(0);
-                srledNPCGST.Key = FCols.Cgst.ToString();
+                srledNPCGST.Key = FCols.CGST.ToString();
                 srledNPCGST.Date = FCols.Date.ToString();
                 srledNPCGST.BranchId = FCols.BranchId.ToString();
                 srledNPCGST.AccountId = FCols.AccountId.ToString();
                 srledNPCGST.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 srledNPCGST.PryContraAccId = FCols.ContraAccountId.ToString();
-                srledNPCGST.Debit = FCols.Cgst.ToString();
+                srledNPCGST.Debit = FCols.CGST.ToString();
                 srledNPCGST.TabId = ((int)LedgerTabIds.NPCGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPCGST);
                 FTransLedgerData srledNPSGST = new FTransLedgerData(0);
-                srledNPSGST.Key = FCols.Sgst.ToString();
+                srledNPSGST.Key = FCols.SGST.ToString();
                 srledNPSGST.Date = FCols.Date.ToString();
                 srledNPSGST.BranchId = FCols.BranchId.ToString();
                 srledNPSGST.AccountId = FCols.AccountId.ToString();
                 srledNPSGST.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 srledNPSGST.PryContraAccId = FCols.ContraAccountId.ToString();
-                srledNPSGST.Debit = FCols.Sgst.ToString();
+                srledNPSGST.Debit = FCols.SGST.ToString();
                 srledNPSGST.TabId = ((int)LedgerTabIds.NPSGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPSGST);
                 FTransLedgerData srledNPIGST = new FTransLedgerData(0);
-                srledNPIGST.Key = FCols.Igst.ToString();
+                srledNPIGST.Key = FCols.IGST.ToString();
                 srledNPIGST.Date = FCols.Date.ToString();
                 srledNPIGST.BranchId = FCols.BranchId.ToString();
                 srledNPIGST.AccountId = FCols.AccountId.ToString();
                 srledNPIGST.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 srledNPIGST.PryContraAccId = FCols.ContraAccountId.ToString();
-                srledNPIGST.Debit = FCols.Igst.ToString();
+                srledNPIGST.Debit = FCols.IGST.ToString();
                 srledNPIGST.TabId = ((int)LedgerTabIds.NPIGST).ToString();
                 hfdSIPendings._screenLevelLedgerList.Add(srledNPIGST);
                 // This posting uses the HCess TabId, but its key and debit column is HPAV.

@@ -385,7 +385,7 @@ namespace SyvoDex.Transactions
                 _ledgerData2.TabId = LedgerTabIds.RegularSalesAccount.ToString();
                 _screenFunctionality._screenLevelLedgerList.Add(_ledgerData2);
                 FI_TransDesigner.TransData.FTransLedgerData _ledgerData3 = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                _ledgerData3.Key = FCols.Cgst.ToString();
+                _ledgerData3.Key = FCols.CGST.ToString();
                 _ledgerData3.Date = FCols.Date.ToString();
                 _ledgerData3.BranchId = FCols.BranchId.ToString();
                 _ledgerData3.AccountId = FCols.AccountId.ToString();
@@ -394,27 +394,27 @@ namespace SyvoDex.Transactions
                 // account rather than the party's primary contra.
                 _ledgerData3.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 _ledgerData3.PryContraAccId = FCols.ContraAccountId.ToString();
-                _ledgerData3.Debit = FCols.Cgst.ToString();
+                _ledgerData3.Debit = FCols.CGST.ToString();
                 _ledgerData3.TabId = LedgerTabIds.InputCentralGST.ToString();
                 _screenFunctionality._screenLevelLedgerList.Add(_ledgerData3); ;
                 FI_TransDesigner.TransData.FTransLedgerData _ledgerData4 = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                _ledgerData4.Key = FCols.Sgst.ToString();
+                _ledgerData4.Key = FCols.SGST.ToString();
                 _ledgerData4.Date = FCols.Date.ToString();
                 _ledgerData4.BranchId = FCols.BranchId.ToString();
                 _ledgerData4.AccountId = FCols.AccountId.ToString();
                 _ledgerData4.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 _ledgerData4.PryContraAccId = FCols.ContraAccountId.ToString();
-                _ledgerData4.Debit = FCols.Sgst.ToString();
+                _ledgerData4.Debit = FCols.SGST.ToString();
                 _ledgerData4.TabId = LedgerTabIds.InputStateGST.ToString();
                 _screenFunctionality._screenLevelLedgerList.Add(_ledgerData4);
                 FI_TransDesigner.TransData.FTransLedgerData _ledgerData5 = new FI_TransDesigner.TransData.FTransLedgerData(0);
-                _ledgerData5.Key = FCols.Igst.ToString();
+                _ledgerData5.Key = FCols.IGST.ToString();
                 _ledgerData5.Date = FCols.Date.ToString();
                 _ledgerData5.BranchId = FCols.BranchId.ToString();
                 _ledgerData5.AccountId = FCols.AccountId.ToString();
                 _ledgerData5.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 _ledgerData5.PryContraAccId = FCols.ContraAccountId.ToString();
-                _ledgerData5.Debit = FCols.Igst.ToString();
+                _ledgerData5.Debit = FCols.IGST.ToString();
                 _ledgerData5.TabId = LedgerTabIds.InputIntegratedGST.ToString();
                 _screenFunctionality._screenLevelLedgerList.Add(_ledgerData5);
                 #endregion

@@ -406,10 +406,10 @@ namespace SyvoDex.Transactions
                 // The CGST, SGST and IGST registers each credit their own tax amount column to a
                 // tax register tab, keyed by date, branch and party.
                 var TCGSTRLData = new FTransLedgerData(0);
-                TCGSTRLData.Key = FCols.Cgst.ToString(); TCGSTRLData.Date = FCols._Date.ToString(); TCGSTRLData.BranchId = FCols.BranchId.ToString();
+                TCGSTRLData.Key = FCols.CGST.ToString(); TCGSTRLData.Date = FCols._Date.ToString(); TCGSTRLData.BranchId = FCols.BranchId.ToString();
                 TCGSTRLData.AccountId = FCols.AccountId.ToString(); TCGSTRLData.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 TCGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
-                TCGSTRLData.Credit = FCols.Cgst.ToString();
+                TCGSTRLData.Credit = FCols.CGST.ToString();
                 TCGSTRLData.TabId = LedgerTabIds._APCGSTRegister.ToString();
                 SLCGSTRLData.address = configData.HfdList[0].address;
                 SLCGSTRLData._screenLevelLedgerList.Add(TCGSTRLData);
@@ -418,10 +418,10 @@ namespace SyvoDex.Transactions
                 //3:SGST Register
                 var SLSGSTRLData = new ScreenLevelFunctionalityData(0);
                 var TSGSTRLData = new FTransLedgerData(0);
-                TSGSTRLData.Key = FCols.Sgst.ToString(); TSGSTRLData.Date = FCols._Date.ToString(); TSGSTRLData.BranchId = FCols.BranchId.ToString();
+                TSGSTRLData.Key = FCols.SGST.ToString(); TSGSTRLData.Date = FCols._Date.ToString(); TSGSTRLData.BranchId = FCols.BranchId.ToString();
                 TSGSTRLData.AccountId = FCols.AccountId.ToString(); TSGSTRLData.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 TSGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
-                TSGSTRLData.Credit = FCols.Sgst.ToString();
+                TSGSTRLData.Credit = FCols.SGST.ToString();
                 TSGSTRLData.TabId = LedgerTabIds._APSGSTRegister.ToString();
                 SLSGSTRLData.address = configData.HfdList[0].address;
                 SLSGSTRLData._screenLevelLedgerList.Add(TSGSTRLData);
@@ -430,10 +430,10 @@ namespace SyvoDex.Transactions
                 //4:IGST Register
                 var SLIGSTRLData = new ScreenLevelFunctionalityData(0);
                 var TIGSTRLData = new FTransLedgerData(0);
-                TIGSTRLData.Key = FCols.Igst.ToString(); TIGSTRLData.Date = FCols._Date.ToString(); TIGSTRLData.BranchId = FCols.BranchId.ToString();
+                TIGSTRLData.Key = FCols.IGST.ToString(); TIGSTRLData.Date = FCols._Date.ToString(); TIGSTRLData.BranchId = FCols.BranchId.ToString();
                 TIGSTRLData.AccountId = FCols.AccountId.ToString(); TIGSTRLData.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 TIGSTRLData.PryContraAccId = FCols.ContraAccountId.ToString();
-                TIGSTRLData.Credit = FCols.Igst.ToString();
+                TIGSTRLData.Credit = FCols.IGST.ToString();
                 TIGSTRLData.TabId = LedgerTabIds._APIGSTRegister.ToString();
                 SLIGSTRLData.address = configData.HfdList[0].address;
                 SLIGSTRLData._screenLevelLedgerList.Add(TIGSTRLData);

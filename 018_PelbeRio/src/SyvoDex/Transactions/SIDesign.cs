@@ -642,35 +642,35 @@ namespace SyvoDex.Transactions
                 SLvlFun._screenLevelLedgerList.Add(Ledger1Seg);
 
                 FTransLedgerData Ledger2Seg = new FTransLedgerData(0);
-                Ledger2Seg.Key = FCols.Cgst.ToString();
+                Ledger2Seg.Key = FCols.CGST.ToString();
                 Ledger2Seg.Date = FCols.Date.ToString();
                 Ledger2Seg.BranchId = FCols.BranchId.ToString();
                 Ledger2Seg.AccountId = FCols.AccountId.ToString();
                 Ledger2Seg.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 Ledger2Seg.PryContraAccId = FCols.ContraAccountId.ToString();
-                Ledger2Seg.Debit = FCols.Cgst.ToString();
+                Ledger2Seg.Debit = FCols.CGST.ToString();
                 Ledger2Seg.TabId = LedgerTabIds.LedgerSegregation_2.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger2Seg);
 
                 FTransLedgerData Ledger3Seg = new FTransLedgerData(0);
-                Ledger3Seg.Key = FCols.Sgst.ToString();
+                Ledger3Seg.Key = FCols.SGST.ToString();
                 Ledger3Seg.Date = FCols.Date.ToString();
                 Ledger3Seg.BranchId = FCols.BranchId.ToString();
                 Ledger3Seg.AccountId = FCols.AccountId.ToString();
                 Ledger3Seg.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 Ledger3Seg.PryContraAccId = FCols.ContraAccountId.ToString();
-                Ledger3Seg.Debit = FCols.Sgst.ToString();
+                Ledger3Seg.Debit = FCols.SGST.ToString();
                 Ledger3Seg.TabId = LedgerTabIds.LedgerSegregation_3.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger3Seg);
 
                 FTransLedgerData Ledger4Seg = new FTransLedgerData(0);
-                Ledger4Seg.Key = FCols.Igst.ToString();
+                Ledger4Seg.Key = FCols.IGST.ToString();
                 Ledger4Seg.Date = FCols.Date.ToString();
                 Ledger4Seg.BranchId = FCols.BranchId.ToString();
                 Ledger4Seg.AccountId = FCols.AccountId.ToString();
                 Ledger4Seg.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 Ledger4Seg.PryContraAccId = FCols.ContraAccountId.ToString();
-                Ledger4Seg.Debit = FCols.Igst.ToString();
+                Ledger4Seg.Debit = FCols.IGST.ToString();
                 Ledger4Seg.TabId = LedgerTabIds.LedgerSegregation_4.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger4Seg);
                 #endregion

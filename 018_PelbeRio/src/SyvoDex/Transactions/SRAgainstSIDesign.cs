@@ -389,37 +389,37 @@ namespace SyvoDex.Transactions
                 // is the sales account, so the tax stays linked to the sales posting.
                 FTransLedgerData cgstinacc = new FTransLedgerData(0)
                 {
-                    Key = FCols.Cgst.ToString(),
+                    Key = FCols.CGST.ToString(),
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
                     ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.Cgst.ToString(),//Credit
+                    Credit = FCols.CGST.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.CGSTInAccount.ToString(),
                 };
                 slf._screenLevelLedgerList.Add(cgstinacc);
                 FTransLedgerData sgstinacc = new FTransLedgerData(0)
                 {
-                    Key = FCols.Sgst.ToString(),
+                    Key = FCols.SGST.ToString(),
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
                     ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.Sgst.ToString(),//Credit
+                    Credit = FCols.SGST.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.SGSTInAccount.ToString(),
                 };
                 slf._screenLevelLedgerList.Add(sgstinacc);
                 FTransLedgerData igstinacc = new FTransLedgerData(0)
                 {
-                    Key = FCols.Igst.ToString(),
+                    Key = FCols.IGST.ToString(),
                     Date = FCols.Date.ToString(),//Date
                     BranchId = FCols.BranchId.ToString(),//BranchId
                     AccountId = FCols.AccountId.ToString(),//AccountId
                     ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString(),
                     PryContraAccId = FCols.ContraAccountId.ToString(),
-                    Credit = FCols.Igst.ToString(),//Credit
+                    Credit = FCols.IGST.ToString(),//Credit
                     TabId = CalroVio.Enums.LedgerTabIds.IGSTInAccount.ToString(),
                 };
                 slf._screenLevelLedgerList.Add(igstinacc);

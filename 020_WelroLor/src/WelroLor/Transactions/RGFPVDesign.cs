@@ -502,35 +502,35 @@ namespace WelroLor.Transactions
                     screenLevel0Data._screenLevelLedgerList.Add(CGST);
 
                     FTransLedgerData SGST = new FTransLedgerData(0);
-                    SGST.Key = FCols.Cgst.ToString();
+                    SGST.Key = FCols.CGST.ToString();
                     SGST.Date = ((FCols)21).ToString();
                     SGST.BranchId = ((FCols)23).ToString();
                     SGST.AccountId = ((FCols)26).ToString();
                     SGST.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                     SGST.PryContraAccId = FCols.ContraAccountId.ToString();
-                    SGST.Credit = FCols.Cgst.ToString();
+                    SGST.Credit = FCols.CGST.ToString();
                     SGST.TabId = ((LedgerTabIds)15).ToString();
                     screenLevel0Data._screenLevelLedgerList.Add(SGST);
 
                     FTransLedgerData IGST = new FTransLedgerData(0);
-                    IGST.Key = FCols.Sgst.ToString();
+                    IGST.Key = FCols.SGST.ToString();
                     IGST.Date = ((FCols)21).ToString();
                     IGST.BranchId = ((FCols)23).ToString();
                     IGST.AccountId = ((FCols)26).ToString();
                     IGST.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                     IGST.PryContraAccId = FCols.ContraAccountId.ToString();
-                    IGST.Credit = FCols.Sgst.ToString();
+                    IGST.Credit = FCols.SGST.ToString();
                     IGST.TabId = ((LedgerTabIds)16).ToString();
                     screenLevel0Data._screenLevelLedgerList.Add(IGST);
 
                     FTransLedgerData ROF = new FTransLedgerData(0);
-                    ROF.Key = FCols.Igst.ToString();
+                    ROF.Key = FCols.IGST.ToString();
                     ROF.Date = ((FCols)21).ToString();
                     ROF.BranchId = ((FCols)23).ToString();
                     ROF.AccountId = ((FCols)26).ToString();
                     ROF.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                     ROF.PryContraAccId = FCols.ContraAccountId.ToString();
-                    ROF.Credit = FCols.Igst.ToString();
+                    ROF.Credit = FCols.IGST.ToString();
                     ROF.TabId = ((LedgerTabIds)17).ToString();
                     screenLevel0Data._screenLevelLedgerList.Add(ROF);
 

@@ -1179,35 +1179,35 @@ namespace WelroLor.Transactions
                 // CGST, SGST and IGST each post their own amount against their own tax account,
                 // with the Sales A/C as the primary contra.
                 FTransLedgerData lgObj2 = new FTransLedgerData(0);
-                lgObj2.Key = FCols.Cgst.ToString();
+                lgObj2.Key = FCols.CGST.ToString();
                 lgObj2.Date = FCols.FDate.ToString();
                 lgObj2.BranchId = FCols.BranchId.ToString();
                 lgObj2.AccountId = FCols.AccountId.ToString();
                 lgObj2.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 lgObj2.PryContraAccId = FCols.ContraAccountId.ToString();
-                lgObj2.Debit = FCols.Cgst.ToString();
+                lgObj2.Debit = FCols.CGST.ToString();
                 lgObj2.TabId = LedgerTabIds.CGST.ToString();
                 slObj._screenLevelLedgerList.Add(lgObj2);
 
                 FTransLedgerData lgObj3 = new FTransLedgerData(0);
-                lgObj3.Key = FCols.Sgst.ToString();
+                lgObj3.Key = FCols.SGST.ToString();
                 lgObj3.Date = FCols.FDate.ToString();
                 lgObj3.BranchId = FCols.BranchId.ToString();
                 lgObj3.AccountId = FCols.AccountId.ToString();
                 lgObj3.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 lgObj3.PryContraAccId = FCols.ContraAccountId.ToString();
-                lgObj3.Debit = FCols.Sgst.ToString();
+                lgObj3.Debit = FCols.SGST.ToString();
                 lgObj3.TabId = LedgerTabIds.SGST.ToString();
                 slObj._screenLevelLedgerList.Add(lgObj3);
 
                 FTransLedgerData lgObj4 = new FTransLedgerData(0);
-                lgObj4.Key = FCols.Igst.ToString();
+                lgObj4.Key = FCols.IGST.ToString();
                 lgObj4.Date = FCols.FDate.ToString();
                 lgObj4.BranchId = FCols.BranchId.ToString();
                 lgObj4.AccountId = FCols.AccountId.ToString();
                 lgObj4.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 lgObj4.PryContraAccId = FCols.ContraAccountId.ToString();
-                lgObj4.Debit = FCols.Igst.ToString();
+                lgObj4.Debit = FCols.IGST.ToString();
                 lgObj4.TabId = LedgerTabIds.IGST.ToString();
                 slObj._screenLevelLedgerList.Add(lgObj4);
 

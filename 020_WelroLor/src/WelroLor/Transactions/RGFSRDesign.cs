@@ -454,37 +454,37 @@ namespace WelroLor.Transactions
                 obj._screenLevelLedgerList.Add(ppObj2);
 
                 FTransLedgerData ppObj3 = new FTransLedgerData(0);
-                ppObj3.Key = FCols.Cgst.ToString();
+                ppObj3.Key = FCols.CGST.ToString();
                 ppObj3.Date = FCols.Date.ToString();
                 ppObj3.BranchId = FCols.BranchId.ToString();
                 ppObj3.AccountId = FCols.AccountId.ToString();
                 ppObj3.ContraAccountId = FCols.CGST_IN_ACCOUNT.ToString();
                 ppObj3.PryContraAccId = FCols.ContraAccountId.ToString();
-                ppObj3.Credit = FCols.Cgst.ToString();
+                ppObj3.Credit = FCols.CGST.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj3.TabId = LedgerTabIds.Tab15.ToString();
                 obj._screenLevelLedgerList.Add(ppObj3);
 
                 FTransLedgerData ppObj4 = new FTransLedgerData(0);
-                ppObj4.Key = FCols.Sgst.ToString();
+                ppObj4.Key = FCols.SGST.ToString();
                 ppObj4.Date = FCols.Date.ToString();
                 ppObj4.BranchId = FCols.BranchId.ToString();
                 ppObj4.AccountId = FCols.AccountId.ToString();
                 ppObj4.ContraAccountId = FCols.SGST_IN_ACCOUNT.ToString();
                 ppObj4.PryContraAccId = FCols.ContraAccountId.ToString();
-                ppObj4.Credit = FCols.Sgst.ToString();
+                ppObj4.Credit = FCols.SGST.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj4.TabId = LedgerTabIds.Tab16.ToString();
                 obj._screenLevelLedgerList.Add(ppObj4);
 
                 FTransLedgerData ppObj5 = new FTransLedgerData(0);
-                ppObj5.Key = FCols.Igst.ToString();
+                ppObj5.Key = FCols.IGST.ToString();
                 ppObj5.Date = FCols.Date.ToString();
                 ppObj5.BranchId = FCols.BranchId.ToString();
                 ppObj5.AccountId = FCols.AccountId.ToString();
                 ppObj5.ContraAccountId = FCols.IGST_IN_ACCOUNT.ToString();
                 ppObj5.PryContraAccId = FCols.ContraAccountId.ToString();
-                ppObj5.Credit = FCols.Igst.ToString();
+                ppObj5.Credit = FCols.IGST.ToString();
                 //For Any Other Code's other transaction code and Tab id should be Different
                 ppObj5.TabId = LedgerTabIds.Tab17.ToString();
                 obj._screenLevelLedgerList.Add(ppObj5);
