@@ -1746,7 +1746,6 @@ namespace CalroVio.Enums
         NET,
         NetAmount,
         NetAmt,
-        NetBillAmt,
         NetBillValue,
         NetLandingCost,
         NETLESSVAT,

@@ -290,33 +290,34 @@ namespace GalveFen.Transactions
             if (ItemRows != null)
             {
                 decimal netAmt = ItemRows.Sum(x => x.GetDecimalTValue(FCols.Net.ToString()));
-                // If the body has an AdjAmount column, the adjusted amount is summed from the
+                // If the body has an Adjusted column, the adjusted amount is summed from the
                 // rows; otherwise the header value is used.
-                var BAfiled = bfd.bodyColsList.Where(x => x.ColumnName.Equals(FCols.AdjAmount.ToString())).FirstOrDefault();
+                var BAfiled = bfd.bodyColsList.Where(x => x.ColumnName.Equals(FCols.Adjusted.ToString())).FirstOrDefault();
                 decimal balanceAmt = 0;
                 if (BAfiled != null)
                 {
-                    balanceAmt = ItemRows.Sum(x => x.GetDecimalTValue(FCols.AdjAmount.ToString()));
+                    balanceAmt = ItemRows.Sum(x => x.GetDecimalTValue(FCols.Adjusted.ToString()));
                 }
-                else { balanceAmt = configData._headerData.GetDecimalTValue(FCols.AdjAmount.ToString()); }
+                else { balanceAmt = configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString()); }
 
-                // BillAmt is the sum of row Nets, before any round-off or discount.
-                configData._headerData.AssignKeyValue(FCols.BillAmt.ToString(), netAmt);
-                if (configData._headerData._MyDict.ContainsKey(FCols.RoundOff.ToString()))
+                // BvBfrRoundoff is the sum of row Nets, before any round-off or discount.
+                configData._headerData.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), netAmt);
+                if (configData._headerData._MyDict.ContainsKey(FCols.Roundoff.ToString()))
                 {
 
-                    // Round-off is not recomputed for a zero total, so the earlier RoundOff value
-                    // stays in use.
+                    // Round-off is not recomputed for a zero total, so the earlier BillValue
+                    // stays in use. SetRounoff writes the rounded total to BillValue and the
+                    // amount rounded off to Roundoff.
                     if (netAmt != 0)
                     {
-                        _fth.SetRounoff(FCols.RoundOff.ToString(), netAmt, configData._headerData);
+                        _fth.SetRounoff(FCols.BillValue.ToString(), netAmt, configData._headerData);
                     }
 
 
 
-                    // With a RoundOff column, the net bill is the rounded value minus the adjusted
+                    // With a Roundoff column, the balance is the bill value minus the adjusted
                     // total.
-                    configData._headerData.AssignKeyValue(FCols.NetBillAmt.ToString(), configData._headerData.GetDecimalTValue(FCols.RoundOff.ToString()) - balanceAmt);
+                    configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - balanceAmt);
                 }
                 else
                 {
@@ -325,21 +326,21 @@ namespace GalveFen.Transactions
                     {
                         if (configData._headerData.GetBooleanTValue(FinColNames.RCM.ToString()))
                         {
-                            // Under RCM the net bill is built from the pre-tax AvAmount sum, so
+                            // Under RCM the balance is built from the pre-tax AvAmount sum, so
                             // row taxes are left out.
                             decimal rcmSum = ItemRows.Sum(x => x.GetDecimalTValue(FCols.AvAmount.ToString()));
-                            configData._headerData.AssignKeyValue(FCols.NetBillAmt.ToString(), rcmSum - balanceAmt);
+                            configData._headerData.AssignKeyValue(FCols.Balance.ToString(), rcmSum - balanceAmt);
                         }
                         else
                         {
                             // Otherwise Amount, as set by CalculateBV including the cash discount,
                             // is the base.
-                            configData._headerData.AssignKeyValue(FCols.NetBillAmt.ToString(), configData._headerData.GetDecimalTValue(FCols.Amount.ToString()) - balanceAmt);
+                            configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.Amount.ToString()) - balanceAmt);
                         }
                     }
                     else
                     {
-                        configData._headerData.AssignKeyValue(FCols.NetBillAmt.ToString(), configData._headerData.GetDecimalTValue(FCols.Amount.ToString()) - balanceAmt);
+                        configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.Amount.ToString()) - balanceAmt);
                     }
 
                 }
@@ -348,11 +349,11 @@ namespace GalveFen.Transactions
         }
 
         /// <summary>
-        /// Sets the header Amount from BillAmt plus the cash discount.
+        /// Sets the header Amount from BvBfrRoundoff plus the cash discount.
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
-            var billAmount = configData._headerData.GetDecimalTValue(FCols.BillAmt.ToString());
+            var billAmount = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
 
             _fth.SetRounoff(FCols.Amount.ToString(), billAmount, configData._headerData);
 

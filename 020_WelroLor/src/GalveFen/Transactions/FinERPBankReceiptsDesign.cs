@@ -178,16 +178,16 @@ namespace GalveFen.Transactions
                 // account.
                 headerLevel.address = configData.HfdList[0].address;
                  var transLedgerData = new FTransLedgerData();
-                transLedgerData.Key = FCols.VoucherNo.ToString();
+                // As on the bank payment, the header entry keys on and debits BpHAmount against
+                // BpHAccountId, which no column of this header holds, so it posts nothing and the
+                // save's account check passes it; each row's amount posts from the body entries.
+                transLedgerData.Key = FCols.BpHAmount.ToString();
                 transLedgerData.Date = FCols.Date.ToString();
                 transLedgerData.BranchId = FCols.BranchId.ToString();
                 transLedgerData.AccountId = FCols.AccountId.ToString();
-                transLedgerData.ContraAccountId  = FCols.ContraAccountId.ToString();
-                transLedgerData.PryContraAccId  = FCols.ContraAccountId.ToString();
-                // Debit names the VoucherNo column here, while every body entry names an amount
-                // column as its Debit or Credit; check how the posting code reads this field
-                // before changing it.
-                transLedgerData.Debit = FCols.VoucherNo.ToString();
+                transLedgerData.ContraAccountId  = FCols.BpHAccountId.ToString();
+                transLedgerData.PryContraAccId  = FCols.BpHAccountId.ToString();
+                transLedgerData.Debit = FCols.BpHAmount.ToString();
                 transLedgerData.TabId = LedgerTabIds.Header.ToString();
                 headerLevel._screenLevelLedgerList.Add(transLedgerData);
 
@@ -198,10 +198,10 @@ namespace GalveFen.Transactions
                 ScreenLevelFunctionalityData adjustmentsVG = new ScreenLevelFunctionalityData();
                 adjustmentsVG.address = FTabs.B1.ToString();
 
-                // First body entry: credits the row's Amount, taken from the body tab, to the
+                // First body entry: credits the row's Charges, taken from the body tab, to the
                 // row's contra account, with the charges account as its counter account.
                 var transLedgerData = new FTransLedgerData();
-                transLedgerData.Key = FCols.Amount.ToString();
+                transLedgerData.Key = FCols.Charges.ToString();
                 transLedgerData.Date = FCols.Date.ToString();
                 transLedgerData.BranchId = FCols.BranchId.ToString();
                 transLedgerData.AccountId = FinColNames.ContraAccountId.ToString();
@@ -211,7 +211,7 @@ namespace GalveFen.Transactions
                 transLedgerData.ContraAccountIdTabName = FTabs.B1.ToString();
                 transLedgerData.PryContraAccId  = FinColNames.ChargesAccountId.ToString();
                 transLedgerData.PryContraAccIdTabName = FTabs.B1.ToString();
-                transLedgerData.Credit = FCols.Amount.ToString();
+                transLedgerData.Credit = FCols.Charges.ToString();
                 transLedgerData.CreditTabName = FTabs.B1.ToString();
 
                 transLedgerData.Narration = FCols.Narration.ToString();

@@ -214,12 +214,13 @@ namespace GalveFen.Transactions
                 screenLevelFunctionalityData.address = configData.HfdList[0].address;
                 //Cash Inventory Account Legder Posting Details
                 FTransLedgerData htrldata1 = new FTransLedgerData(0);
-                // The header posting debits the bill value to the header account against the
-                // header contra account, keyed by BillValue.
-                htrldata1.Key = FCols.BillValue.ToString(); htrldata1.Date = FCols.Date.ToString(); htrldata1.BranchId = FCols.BranchId.ToString();
-                htrldata1.AccountId = FCols.AccountId.ToString(); htrldata1.ContraAccountId = FCols.ContraAccountId.ToString();
-                htrldata1.PryContraAccId = FCols.ContraAccountId.ToString();
-                htrldata1.Debit = FCols.BillValue.ToString();
+                // As on the cash payment, the header posting keys on and debits TotAmt against
+                // PrefAccID, which no column of this header holds, so it posts nothing and the
+                // save's account check passes it; each row's amount posts from the body entries.
+                htrldata1.Key = FCols.TotAmt.ToString(); htrldata1.Date = FCols.Date.ToString(); htrldata1.BranchId = FCols.BranchId.ToString();
+                htrldata1.AccountId = FCols.AccountId.ToString(); htrldata1.ContraAccountId = FCols.PrefAccID.ToString();
+                htrldata1.PryContraAccId = FCols.PrefAccID.ToString();
+                htrldata1.Debit = FCols.TotAmt.ToString();
                 htrldata1.TabId = LedgerTabIds.CashReceiptsHeader.ToString();
                 screenLevelFunctionalityData._screenLevelLedgerList.Add(htrldata1);
                 screenLevelFunctionalityDataLists.Add(screenLevelFunctionalityData);
