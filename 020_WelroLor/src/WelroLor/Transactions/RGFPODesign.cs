@@ -297,7 +297,8 @@ namespace WelroLor.Transactions
                 TransPendingsData addPendingData = new TransPendingsData(0);
                 addPendingData.PendingBranch = FCols.BranchId.ToString();
                 addPendingData.PendingBase = FCols.AccountId.ToString();
-                addPendingData.PendingItem = FCols.ProductId.ToString();
+                addPendingData.PendingItem = FCols.Product.ToString();
+                addPendingData.PendingItemAddress = FTabs.B1.ToString();
                 addPendingData.PendingValue = FCols.Qty.ToString();
                 // The pending type selects purchase pendings for this screen.
                 addPendingData.PendingType = Convert.ToInt32(PendingType.Purchase);

@@ -563,7 +563,7 @@ namespace WelroLor.Transactions
                     stock.BinId = CYRARELColNames.BBinId.ToString();
                     stock.BinIdTabName = ((FTabs)16).ToString();
                     stock.Key = CYRARELColNames.QtyInBU.ToString();
-                    stock.BarcodeId = ((FCols)78).ToString();
+                    stock.BarcodeId = FCols.Product.ToString();
                     stock.BarcodeIdTabName = ((FTabs)16).ToString();
                     stock.InputQty = CYRARELColNames.QtyInBU.ToString();
                     stock.InputQtyTabName = ((FTabs)16).ToString();
