@@ -323,7 +323,7 @@ namespace PririTix.Transactions
                 pend1.PendingBase = SocERPCols.DepositAccountId.ToString();
                 pend1.Key = SocERPCols.MonthlyInstallments.ToString();
                 pend1.ConditionName = SocERPCols.MonthlyInstallments.ToString();
-                pend1.Condition = FConditions.IsNot.ToString();
+                pend1.Condition = FConditions.NotEqual.ToString();
                 pend1.ConditionValue = "0";
                 pend1.PendingItem = SocERPCols._TransId.ToString();
                 pend1.PendingValue = SocERPCols.MonthlyInstallments.ToString();
@@ -334,14 +334,14 @@ namespace PririTix.Transactions
                 scrPend1._screenLevelPendingsList.Add(pend1);
 
                 // Second rule: pending balance keyed on Amount, under the same branch and account
-                // base, with its condition tested against the MonthlyInstallments checkbox state.
+                // base, applied only when MonthlyInstallments is zero, so one of the pair posts.
                 var pend2 = new TransPendingsData(0);
 
                 pend2.PendingBranch = FCols.BranchId.ToString();
                 pend2.PendingBase = SocERPCols.DepositAccountId.ToString();
                 pend2.Key = SocERPCols.Amount.ToString();
                 pend2.ConditionName = SocERPCols.MonthlyInstallments.ToString();
-                pend2.Condition = FConditions.IsNotCheckBox.ToString();
+                pend2.Condition = FConditions.Equal.ToString();
                 pend2.ConditionValue = "0";
                 pend2.PendingItem = SocERPCols._TransId.ToString();
                 pend2.PendingValue = SocERPCols.Amount.ToString();
