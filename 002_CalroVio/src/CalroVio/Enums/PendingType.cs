@@ -303,6 +303,7 @@ namespace CalroVio.Enums
         OSOrder = 2499402,
         OtherSale = 2499403,
         PartProduct = 2499404,
+        [Description("1")]
         Payable = AccountPayables,
         PendingOSFMRN = 2499406,
         PendingPOQty = 2499407,
@@ -333,7 +334,9 @@ namespace CalroVio.Enums
         Quotation = 2499432,
         QuotationPendings = 2499433,
         Raise = 2499434,
+        [Description("1")]
         Receivable = AccountReceivables,
+        [Description("1")]
         Receivables = AccountReceivables,
         RefundAdjust = 2499437,
         RepayLoan = 2499438,
