@@ -646,9 +646,6 @@ namespace CalroVio.Enums
         ERPTBalances,
         RGFIBTAddScriptView,
         // Named by callers in the other parts.
-        Free_Qty = 774,
-        Negative_Stock_Validation = 775,
-        Product_Balace_Qty = 776,
         ScheduleBackups = 777,
         ScheduleNotifications = 778,
         CYRARELBalanceQty = 779,

@@ -45,7 +45,7 @@ namespace JalveRio.Features
         /// </summary>
         private void btnPBalQEnable_Click(object sender, RoutedEventArgs e)
         {
-            _ftsHelp.GetFeaturesViewDataNew(_helper.GetEnumDescription(TToolColIds.Product_Balace_Qty), "Product Balance Qty");
+            _ftsHelp.GetFeaturesViewDataNew(_helper.GetEnumDescription(TToolColIds.AccBalQty), "Product Balance Qty");
         }
 
         private void btnPBalQDisable_Click(object sender, RoutedEventArgs e)
@@ -81,7 +81,7 @@ namespace JalveRio.Features
 
         private void btnAccNegEnable_Click(object sender, RoutedEventArgs e)
         {
-            _ftsHelp.GetFeaturesViewDataNew(_helper.GetEnumDescription(TToolColIds.Negative_Stock_Validation), "Negative Stock Validation");
+            _ftsHelp.GetFeaturesViewDataNew(_helper.GetEnumDescription(TToolColIds.AccNegativeStock), "Negative Stock Validation");
         }
 
         private void btnAccNegDisable_Click(object sender, RoutedEventArgs e)
@@ -124,7 +124,7 @@ namespace JalveRio.Features
 
         private void btnFreeQtyEnable_Click(object sender, RoutedEventArgs e)
         {
-            _ftsHelp.GetFeaturesViewDataNew(_helper.GetEnumDescription(TToolColIds.Free_Qty), "Free Qty");
+            _ftsHelp.GetFeaturesViewDataNew(_helper.GetEnumDescription(TToolColIds.FreeQty), "Free Qty");
         }
 
         private void btnFreeQtyDisable_Click(object sender, RoutedEventArgs e)
