@@ -621,8 +621,9 @@ namespace CalroVio.Enums
         SInvRowUnitCF,
         SInvRowUnitId,
         SInvRowUnitQtyInBase,
-        // These ids are written to the tool tables, so they keep their numbers: 750, 751 and 753
-        // were the TCS account, amount and AV columns, which now take TCSAccount, TCSAmt and TCSAV.
+        // These ids are written to the tool tables, so they keep their numbers: no member holds
+        // 750, 751 or 753 (the TCS tool's account, amount and AV columns are TCSAccount 708,
+        // TCSAmt 709 and TCSAV 710).
         TCSAmtFun = 752,
         TCSAVFun = 754,
         TcsAvFunction,

@@ -139,7 +139,7 @@ namespace TellaDex.Helpers
 
         public FIDiscRate(int position, string address)
         {
-            // The discount rate is stored in DISCOUNTRATE. Its FCols name, DISCRATE, differs from
+            // The discount rate is stored in DiscRate. Its FCols name, DISCRATE, differs from
             // that table column name.
             colData = new TransColumnPropertiesData()
             { ColumnName = FCols.DISCRATE.ToString(), Caption = "Disc Rate", DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.DiscRate.ToString(), Position = position, Address = address ,Width=100, EditCatogery = EditCatogery.NUMERIC.ToString() };
@@ -162,7 +162,7 @@ namespace TellaDex.Helpers
 
         public FIDisc(int position, string address)
         {
-            // The discount amount is stored in the DISCOUNT table column, with the PRICE data
+            // The discount amount is stored in the Disc table column, with the PRICE data
             // type.
             colData = new TransColumnPropertiesData()
             { ColumnName = FCols.DISC.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.Disc.ToString(), Position = position, Address = address, Width = 100, EditCatogery = EditCatogery.NUMERIC.ToString() };
@@ -236,8 +236,7 @@ namespace TellaDex.Helpers
 
         public FIAV(int position, string address)
         {
-            // The assessable value is stored in the ASSESSABLEVALUE table column but is never
-            // editable.
+            // The assessable value is stored in the AV table column but is never editable.
             colData = new TransColumnPropertiesData()
             { ColumnName = FCols.AV.ToString(), DataType = FDataTypes.PRICE.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.AV.ToString(), Position = position, Address = address, Width = 100 ,IsReadOnly=true, EditCatogery = EditCatogery.NUMERIC.ToString() };
         }
