@@ -101,17 +101,17 @@ namespace Tests.WelroLor
         [Fact]
         public void Inclusive_tax_makes_assessable_value_and_taxes_add_up_to_GMD()
         {
-            FTransDynamicData row = Row((FCols.Gmd.ToString(), 118m), (FCols.SGstVal.ToString(), 9.000001m),
-                (FCols.CGstVal.ToString(), 9.000001m), (FCols.IGstVal.ToString(), 0m), (FCols.LocalAV.ToString(), 100m),
-                (FCols.AssessValue.ToString(), 0m), (FCols.Amount.ToString(), 0m));
+            FTransDynamicData row = Row((FCols.BatchDiscount.ToString(), 118m), (FCols.SGST.ToString(), 9.000001m),
+                (FCols.CGST.ToString(), 9.000001m), (FCols.IGST.ToString(), 0m), (FCols.LocalAV.ToString(), 100m),
+                (FCols.AV.ToString(), 0m), (FCols.Nett.ToString(), 0m));
 
             helper.GetAssasbleValue(row, true);
-            Assert.Equal(99.999998m, row.GetDecimalTValue(FCols.AssessValue.ToString()));
-            Assert.Equal(118m, row.GetDecimalTValue(FCols.Amount.ToString()));
+            Assert.Equal(99.999998m, row.GetDecimalTValue(FCols.AV.ToString()));
+            Assert.Equal(118m, row.GetDecimalTValue(FCols.Nett.ToString()));
 
             helper.GetAssasbleValue(row, false);
-            Assert.Equal(100m, row.GetDecimalTValue(FCols.AssessValue.ToString()));
-            Assert.Equal(118.000002m, row.GetDecimalTValue(FCols.Amount.ToString()));
+            Assert.Equal(100m, row.GetDecimalTValue(FCols.AV.ToString()));
+            Assert.Equal(118.000002m, row.GetDecimalTValue(FCols.Nett.ToString()));
         }
 
         [Theory]

@@ -227,10 +227,10 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Sets the header's TotalValue before round-off, as the sum of line amounts plus DC
-        /// offers, minus cash discount, minus bill discount. The bill discount is computed on the
-        /// net after cash discount and offers, so it must be calculated before the subtraction.
-        /// TotalSale gets the grid's total-sale sum.
+        /// Sets the header's BvBfrRoundoff, the value before round-off, as the sum of line amounts
+        /// (Nett) plus DC offers, minus cash discount, minus bill discount. The bill discount is
+        /// computed on the net after cash discount and offers, so it must be calculated before the
+        /// subtraction. TotalValue (the sale value) gets the grid's total-sale sum.
         /// </summary>
         public void CalculateBVBfrRoundoff(BFD bfd,FTransFeaturesData configData)
         {
@@ -239,14 +239,14 @@ namespace WelroLor.Transactions
 
             if (rowData != null)
             {
-                amount = (rowData.Sum(x => x.GetDecimalTValue(FCols.Amount.ToString())));
+                amount = (rowData.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString())));
             }
-            var bv = new FIDevExpHelper().GetSumValueForTotalSale(bfd, FCols.Amount.ToString());
+            var bv = new FIDevExpHelper().GetSumValueForTotalSale(bfd, FCols.Nett.ToString());
             var netAfterCDAndCharges = CalculateNetWithCD(amount,configData);
             CalculateBillDisc(configData, netAfterCDAndCharges);
             var bv1 = netAfterCDAndCharges - configData._headerData.GetDecimalTValue(CYRARELColNames.BillDisc.ToString());
-            configData._headerData.AssignKeyValue(FCols.TotalValue.ToString(), bv1);
-            configData._headerData.AssignKeyValue(FCols.TotalSale.ToString(), bv);
+            configData._headerData.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), bv1);
+            configData._headerData.AssignKeyValue(FCols.TotalValue.ToString(), bv);
         }
 
         public void CalculateBillValueAndBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination = null)
@@ -256,21 +256,21 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// BillAmount ends up as TotalValue plus OtherCharges, so negative charges lower the bill.
-        /// AbsTotalValue and TotalNet are then refreshed from the new BillAmount.
+        /// BillValue ends up as BvBfrRoundoff plus TotalCharges, so negative charges lower the
+        /// bill. AbsTotalValue and TotalNet are then refreshed from the new BillValue.
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
-            decimal totalValueBfrRoff = configData._headerData.GetDecimalTValue(FCols.TotalValue.ToString());
-            _fth.SetRounoff(FCols.BillAmount.ToString(), totalValueBfrRoff, configData._headerData);
-            decimal oc = configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString());
+            decimal totalValueBfrRoff = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
+            _fth.SetRounoff(FCols.BillValue.ToString(), totalValueBfrRoff, configData._headerData);
+            decimal oc = configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString());
             if (oc < decimal.Zero)
             {
-                configData._headerData.AssignKeyValue(FCols.BillAmount.ToString(), totalValueBfrRoff - Math.Abs(oc));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), totalValueBfrRoff - Math.Abs(oc));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillAmount.ToString(), totalValueBfrRoff + oc);
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), totalValueBfrRoff + oc);
             }
             CalculateTotalValue(configData);
             CalculateTotalNet(configData);
@@ -283,7 +283,7 @@ namespace WelroLor.Transactions
         /// </summary>
         private void CalculateTotalValue(FTransFeaturesData configData)
         {
-            var bv2 = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+            var bv2 = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             var cupon = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
             var cash = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
             var voucher = configData._headerData.GetDecimalTValue(CYRARELColNames.GiftVoucher.ToString());
@@ -321,7 +321,7 @@ namespace WelroLor.Transactions
 
                 if (rowData.Count > 0)
                 {
-                    var totalNetValue = rowData.Sum(x => x.GetDecimalTValue(FCols.Amount.ToString()));
+                    var totalNetValue = rowData.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString()));
                     configData._headerData.AssignKeyValue(CYRARELColNames.TotalNet.ToString(), totalNetValue);
                 }
                 else
@@ -332,8 +332,8 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Balance = BillAmount − (credit note discount + credit note amount + loyalty value) −
-        /// (cash received + card amount). The loyalty value counts only when enabled and present.
+        /// Balance = BillValue − (credit note discount + credit note amount + loyalty value) −
+        /// (CashAmt + CardAmt). The loyalty value counts only when enabled and present.
         /// The balance is left as it is when AmountReturn is set.
         /// </summary>
         private void CalculateBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination)
@@ -345,8 +345,8 @@ namespace WelroLor.Transactions
             decimal p = decimal.Zero;
             var cash = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
             var credit = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
-            var cr = configData._headerData.GetDecimalTValue(FCols.CashReceived.ToString());
-            var ca = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
+            var cr = configData._headerData.GetDecimalTValue(FCols.CashAmt.ToString());
+            var ca = configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
             if (LoginUserOptions.EnableLoyalityPoints)
             {
                 if (configData._headerData._MyDict.ContainsKey(FCols.LoyaltyPointsValue.ToString()))
@@ -366,7 +366,7 @@ namespace WelroLor.Transactions
             if (!configData._headerData.GetBooleanTValue(CYRARELColNames.AmountReturn.ToString()))
             {
                 configData._headerData.AssignKeyValue(FCols.Balance.ToString(),
-                (configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString()) - p) - (cr + ca));
+                (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - p) - (cr + ca));
             }
         }
 
@@ -391,14 +391,14 @@ namespace WelroLor.Transactions
         {
             decimal assv = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
 
-            rowData.AssignKeyValue(FCols.CGstVal.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.CGstRate.ToString())) / 100,6));
+            rowData.AssignKeyValue(FCols.CGST.ToString(),
+               Math.Round((assv * rowData.GetDecimalTValue(FCols.CGSTRate.ToString())) / 100,6));
 
-            rowData.AssignKeyValue(FCols.SGstVal.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.SGstRate.ToString())) / 100,6));
+            rowData.AssignKeyValue(FCols.SGST.ToString(),
+               Math.Round((assv * rowData.GetDecimalTValue(FCols.SGSTRate.ToString())) / 100,6));
 
-            rowData.AssignKeyValue(FCols.IGstVal.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.IGstRate.ToString())) / 100,6));
+            rowData.AssignKeyValue(FCols.IGST.ToString(),
+               Math.Round((assv * rowData.GetDecimalTValue(FCols.IGSTRate.ToString())) / 100,6));
         }
 
         /// <summary>
@@ -449,32 +449,32 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Sets AssessValue and the line Amount from the values computed so far. CalculateLocalAV
+        /// Sets the line's AV and its amount Nett from the values computed so far. CalculateLocalAV
         /// and CalculateTaxes must run first.
         /// </summary>
         public void GetAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal gmd = rowData.GetDecimalTValue(FCols.Gmd.ToString());
-            decimal sgstval = rowData.GetDecimalTValue(FCols.SGstVal.ToString());
-            decimal cgstval = rowData.GetDecimalTValue(FCols.CGstVal.ToString());
-            decimal igstval = rowData.GetDecimalTValue(FCols.IGstVal.ToString());
+            decimal gmd = rowData.GetDecimalTValue(FCols.BatchDiscount.ToString());
+            decimal sgstval = rowData.GetDecimalTValue(FCols.SGST.ToString());
+            decimal cgstval = rowData.GetDecimalTValue(FCols.CGST.ToString());
+            decimal igstval = rowData.GetDecimalTValue(FCols.IGST.ToString());
             decimal av = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
 
             // With inclusive tax, av1 is the gap between GMD and the sum of the local AV and the
-            // 6-place rounded taxes. Adding it to the AV makes AssessValue plus taxes equal GMD
+            // 6-place rounded taxes. Adding it to the AV makes the AV plus taxes equal GMD
             // exactly, so rounding never moves the printed line amount away from the inclusive
             // price.
             if(inclusive)
             {
                 var av1 = gmd - (av + sgstval + cgstval + igstval);
-                rowData.AssignKeyValue(FCols.AssessValue.ToString(), Math.Round(av + av1, 6));
-                rowData.AssignKeyValue(FCols.Amount.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AssessValue.ToString()) +
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(av + av1, 6));
+                rowData.AssignKeyValue(FCols.Nett.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) +
                                                                 sgstval + cgstval + igstval, 6));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.AssessValue.ToString(), Math.Round(av, 6));
-                rowData.AssignKeyValue(FCols.Amount.ToString(), Math.Round(av + sgstval + cgstval + igstval, 6));
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(av, 6));
+                rowData.AssignKeyValue(FCols.Nett.ToString(), Math.Round(av + sgstval + cgstval + igstval, 6));
             }          
         }
 
@@ -579,17 +579,17 @@ namespace WelroLor.Transactions
             if (rateL.Count > 0)
             {
                 string cgstr = string.Empty, sgstr = string.Empty, igstr = string.Empty;
-                if (rateL.ContainsKey(FCols.CGstRate.ToString()))
+                if (rateL.ContainsKey(FCols.CGSTRate.ToString()))
                 {
-                    cgstr = rateL[FCols.CGstRate.ToString()].ToString();
+                    cgstr = rateL[FCols.CGSTRate.ToString()].ToString();
                 }
-                if (rateL.ContainsKey(FCols.SGstRate.ToString()))
+                if (rateL.ContainsKey(FCols.SGSTRate.ToString()))
                 {
-                    sgstr = rateL[FCols.SGstRate.ToString()].ToString();
+                    sgstr = rateL[FCols.SGSTRate.ToString()].ToString();
                 }
-                if (rateL.ContainsKey(FCols.IGstRate.ToString()))
+                if (rateL.ContainsKey(FCols.IGSTRate.ToString()))
                 {
-                    igstr = rateL[FCols.IGstRate.ToString()].ToString();
+                    igstr = rateL[FCols.IGSTRate.ToString()].ToString();
                 }
                 rowData.AssignKeyValue(sgstRateName, cgstr);
                 rowData.AssignKeyValue(cgstRateName, sgstr);
@@ -687,7 +687,7 @@ namespace WelroLor.Transactions
         public void CYRARELHeaderCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates
             , bool productProperties, FusilMenuItemData fmData)
         {
-            var inclusive = headerData.GetBooleanTValue(FCols.InclusiveTax.ToString());
+            var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             // The returned id is the tax rate id found for the product. It is only used if
             // taxRates is set.
             var taxid = SetAllProductProperties(rowData, headerData, productRates, taxRates, productProperties, false, fmData,
@@ -716,7 +716,7 @@ namespace WelroLor.Transactions
         public void CYRARELCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates
             , bool productProperties, bool discStructure, FusilMenuItemData fmData)
         {
-            var inclusive = headerData.GetBooleanTValue(FCols.InclusiveTax.ToString());
+            var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             var rowD = new FIDevExpHelper().GetBodyDataSource(bfd).ToList();
             if (rowD != null && rowD.Count > 0)
             {
@@ -1160,7 +1160,7 @@ namespace WelroLor.Transactions
         {
             GetUnitsList(rowData,bfd);
             var taxid = SetAllProductProperties(rowData, headerData, productRates, taxRates, productProperties, discStructure, fmData,
-            FCols.ProductId.ToString(), FCols.Nlc.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DiscRate.ToString(),FCols.Qty.ToString());
+            FCols.Product.ToString(), FCols.Nlc.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DiscRate.ToString(),FCols.Qty.ToString());
 
             // A row without a selected unit falls back to the product's base unit loaded by
             // SetAllProductProperties.
@@ -1170,26 +1170,26 @@ namespace WelroLor.Transactions
             }
             GetQtyInBUValue(rowData);
             CalRateInBUByRate(rowData);
-            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
+            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.LnTotal.ToString());
             if (discStructure)
             {
                 CalucateDiscStrutrureByRowData(rowData, headerData);
             }
             GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(),
-                FCols.Disc.ToString(), FCols.Gross.ToString());
-            GetAddlDiscValue(rowData, headerData, FCols.AdditionalDiscRate.ToString(), FCols.AdditionalDisc.ToString(),
-               FCols.Gross.ToString(), FCols.Disc.ToString());
+                FCols.Disc.ToString(), FCols.LnTotal.ToString());
+            GetAddlDiscValue(rowData, headerData, FCols.AddlDisc_Rate.ToString(), FCols.AddlDisc.ToString(),
+               FCols.LnTotal.ToString(), FCols.Disc.ToString());
 
             GetSplDiscValue(rowData, headerData, CYRARELColNames.SplDiscRate.ToString(), 
-                CYRARELColNames.SplDisc.ToString(), FCols.Gross.ToString(), 
-                FCols.Disc.ToString(), FCols.AdditionalDisc.ToString());
+                CYRARELColNames.SplDisc.ToString(), FCols.LnTotal.ToString(), 
+                FCols.Disc.ToString(), FCols.AddlDisc.ToString());
 
-            GetGMDLessAddlDiscValue(rowData, FCols.Gmd.ToString(), FCols.AdditionalDisc.ToString(), FCols.Gross.ToString(),
+            GetGMDLessAddlDiscValue(rowData, FCols.BatchDiscount.ToString(), FCols.AddlDisc.ToString(), FCols.LnTotal.ToString(),
                FCols.Disc.ToString(), CYRARELColNames.SplDisc.ToString());
             if (taxRates)
             {
-                    AssignTaxes(rowData, headerData, FCols.ProductId.ToString(),
-                        FCols.CGstRate.ToString(), FCols.SGstRate.ToString(), FCols.IGstRate.ToString(), taxid);
+                    AssignTaxes(rowData, headerData, FCols.Product.ToString(),
+                        FCols.CGSTRate.ToString(), FCols.SGSTRate.ToString(), FCols.IGSTRate.ToString(), taxid);
             }
             CalculateAfterGMDValues(rowData, headerData, bfd);
             // Recomputes the row's currency-converted columns with the header conversion factor
@@ -1243,13 +1243,13 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// After GMD, the steps run in this order: local AV, taxes, final amount, grid line costs,
-        /// display fields. Line costs use each row's Amount, so they must follow GetAssasbleValue.
+        /// display fields. Line costs use each row's Nett, so they must follow GetAssasbleValue.
         /// </summary>
         public void CalculateAfterGMDValues(FTransDynamicData rowData, FTransDynamicData headerData,BFD bfd)
         {
-            var inclusive = headerData.GetBooleanTValue(FCols.InclusiveTax.ToString());
-            CalculateLocalAV(rowData, inclusive, FCols.Gmd.ToString(), FCols.CGstRate.ToString(), FCols.SGstRate.ToString()
-                       , FCols.IGstRate.ToString(), FCols.LocalAV.ToString());
+            var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
+            CalculateLocalAV(rowData, inclusive, FCols.BatchDiscount.ToString(), FCols.CGSTRate.ToString(), FCols.SGSTRate.ToString()
+                       , FCols.IGSTRate.ToString(), FCols.LocalAV.ToString());
             CalculateTaxes(rowData);
             GetAssasbleValue(rowData, inclusive);
             CalculateLineWiseCosts(headerData, bfd, false);
@@ -1269,7 +1269,7 @@ namespace WelroLor.Transactions
             {
                 if (rowD[0]._MyDict.ContainsKey(CYRARELColNames.LWC.ToString()))
                 {
-                    var charges = rowD.Sum(x => x.GetDecimalTValue(FCols.Amount.ToString()));
+                    var charges = rowD.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString()));
                     var wastage = headerData.GetDecimalTValue(FCols.Wtg.ToString());
                     var labour = headerData.GetDecimalTValue(FCols.Lab.ToString());
                     decimal pcttg = default(decimal), plb = default(decimal);
@@ -1292,7 +1292,7 @@ namespace WelroLor.Transactions
                     }
                     foreach (var item in rowD)
                     {
-                        var amt = item.GetDecimalTValue(FCols.Amount.ToString());
+                        var amt = item.GetDecimalTValue(FCols.Nett.ToString());
                         var qty = item.GetDecimalTValue(FCols.Qty.ToString());
                         var cf = item.GetDecimalTValue(CYRARELColNames.CF.ToString());
                         decimal wastagecharges1 = default(decimal);
@@ -1370,11 +1370,11 @@ namespace WelroLor.Transactions
 
                 if (rowData.Count > 0)
                 {
-                    var amount = (rowData.Sum(x => x.GetDecimalTValue(FCols.Amount.ToString())));
+                    var amount = (rowData.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString())));
                     netBV = CalculateNetWithCD(amount, configData);
                 }
                
-                var tBeforeRoundoff = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                var tBeforeRoundoff = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
 
                 var bdisc = netBV - tBeforeRoundoff;
 
@@ -1410,8 +1410,8 @@ namespace WelroLor.Transactions
         {
             if (configData._headerData.GetBooleanTValue(CYRARELColNames.ReverseCalcOnGMDBV.ToString()))
             {
-                decimal gross = rowData.GetDecimalTValue(FCols.Gross.ToString());
-                decimal gmd = rowData.GetDecimalTValue(FCols.Gmd.ToString());
+                decimal gross = rowData.GetDecimalTValue(FCols.LnTotal.ToString());
+                decimal gmd = rowData.GetDecimalTValue(FCols.BatchDiscount.ToString());
 
                 var dv = gross - gmd;
 
@@ -1419,13 +1419,13 @@ namespace WelroLor.Transactions
                 {
                     rowData.AssignKeyValue(FCols.Disc.ToString(), dv);
                     decimal rate = new CYRARELTransHelper().RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()),
-                    rowData.GetDecimalTValue(FCols.Gross.ToString()));
+                    rowData.GetDecimalTValue(FCols.LnTotal.ToString()));
                     rowData.AssignKeyValue(FCols.DiscRate.ToString(), rate);
                     CheckDiscRate(rowData, FCols.DiscRate.ToString());
                 }
                 else
                 {
-                    rowData.AssignKeyValue(FCols.Gmd.ToString(), rowData.GetDecimalTValue(FCols.Gross.ToString()));
+                    rowData.AssignKeyValue(FCols.BatchDiscount.ToString(), rowData.GetDecimalTValue(FCols.LnTotal.ToString()));
                     rowData.AssignKeyValue(FCols.DiscRate.ToString(), decimal.Zero);
                     rowData.AssignKeyValue(FCols.Disc.ToString(), decimal.Zero);
                 }
@@ -1443,11 +1443,11 @@ namespace WelroLor.Transactions
             qty = rowData.GetDecimalTValue(FCols.Qty.ToString()),
             rate = rowData.GetDecimalTValue(FCols.Rate.ToString()),
             disc = rowData.GetDecimalTValue(FCols.Disc.ToString()),
-            gross = rowData.GetDecimalTValue(FCols.Gross.ToString()),
-            adDisc = rowData.GetDecimalTValue(FCols.AdditionalDisc.ToString()),
-            sgstr = rowData.GetDecimalTValue(FCols.SGstRate.ToString()),
-            cgstr = rowData.GetDecimalTValue(FCols.CGstRate.ToString()),
-            igstr = rowData.GetDecimalTValue(FCols.IGstRate.ToString());
+            gross = rowData.GetDecimalTValue(FCols.LnTotal.ToString()),
+            adDisc = rowData.GetDecimalTValue(FCols.AddlDisc.ToString()),
+            sgstr = rowData.GetDecimalTValue(FCols.SGSTRate.ToString()),
+            cgstr = rowData.GetDecimalTValue(FCols.CGSTRate.ToString()),
+            igstr = rowData.GetDecimalTValue(FCols.IGSTRate.ToString());
             decimal assv = default;
             if (inclusive)
             {
@@ -1521,43 +1521,43 @@ namespace WelroLor.Transactions
             {
                 if (!configData._headerData.GetBooleanTValue(CYRARELColNames.IsFinance.ToString()))
                 {
-                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                     var cc = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
                     var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
                     var cb = configData._headerData.GetDecimalTValue(FCols.CardBalance.ToString());
                     var ch = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
-                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
-                    var upi = configData._headerData.GetDecimalTValue(FCols.UPIAmount.ToString());
-                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2Amount.ToString());
-                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3Amount.ToString());
-                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4Amount.ToString());
+                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+                    var upi = configData._headerData.GetDecimalTValue(FCols.UPI.ToString());
+                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2.ToString());
+                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3.ToString());
+                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4.ToString());
                     decimal tc = ca + upi + upi2 + upi3 + upi4 + cc + cd + ch;
                     if ((billValue - (cc + cd + ch)) < ca)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                     }
                     else if (billValue >= tc)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), billValue - tc);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), billValue - tc);
                     }
                 }
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
             }
         }
         /// <summary>
-        /// Same rule as CardAmountChange, with UPIAmount as the edited tender. On overflow, cash,
+        /// Same rule as CardAmountChange, with the UPI amount as the edited tender. On overflow, cash,
         /// card and the other UPI amounts are cleared.
         /// </summary>
         public void UPIAmountChange(FTransFeaturesData configData)
@@ -1566,43 +1566,43 @@ namespace WelroLor.Transactions
             {
                 if (!configData._headerData.GetBooleanTValue(CYRARELColNames.IsFinance.ToString()))
                 {
-                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                     var cc = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
                     var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
                     var cb = configData._headerData.GetDecimalTValue(FCols.CardBalance.ToString());
                     var ch = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
-                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
-                    var upi = configData._headerData.GetDecimalTValue(FCols.UPIAmount.ToString());
-                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2Amount.ToString());
-                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3Amount.ToString());
-                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4Amount.ToString());
+                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+                    var upi = configData._headerData.GetDecimalTValue(FCols.UPI.ToString());
+                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2.ToString());
+                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3.ToString());
+                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4.ToString());
                     decimal tc = ca + upi + upi2 + upi3 + upi4 + cc + cd + ch;
                     if ((billValue - (cc + cd + ch)) < upi)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                     }
                     else if (billValue >= tc)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), billValue - tc);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), billValue - tc);
                     }
                 }
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
             }
         }
         /// <summary>
-        /// Same rule with UPI2Amount as the edited tender.
+        /// Same rule with UPI2 as the edited tender.
         /// </summary>
         public void UPI2AmountChange(FTransFeaturesData configData)
         {
@@ -1610,43 +1610,43 @@ namespace WelroLor.Transactions
             {
                 if (!configData._headerData.GetBooleanTValue(CYRARELColNames.IsFinance.ToString()))
                 {
-                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                     var cc = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
                     var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
                     var cb = configData._headerData.GetDecimalTValue(FCols.CardBalance.ToString());
                     var ch = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
-                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
-                    var upi = configData._headerData.GetDecimalTValue(FCols.UPIAmount.ToString());
-                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2Amount.ToString());
-                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3Amount.ToString());
-                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4Amount.ToString());
+                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+                    var upi = configData._headerData.GetDecimalTValue(FCols.UPI.ToString());
+                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2.ToString());
+                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3.ToString());
+                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4.ToString());
                     decimal tc = ca + upi + upi2 + upi3 + upi4 + cc + cd + ch;
                     if ((billValue - (cc + cd + ch)) < upi2)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                     }
                     else if (billValue >= tc)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), billValue - tc);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), billValue - tc);
                     }
                 }
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
             }
         }
         /// <summary>
-        /// Same rule with UPI3Amount as the edited tender.
+        /// Same rule with UPI3 as the edited tender.
         /// </summary>
         public void UPI3AmountChange(FTransFeaturesData configData)
         {
@@ -1654,43 +1654,43 @@ namespace WelroLor.Transactions
             {
                 if (!configData._headerData.GetBooleanTValue(CYRARELColNames.IsFinance.ToString()))
                 {
-                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                     var cc = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
                     var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
                     var cb = configData._headerData.GetDecimalTValue(FCols.CardBalance.ToString());
                     var ch = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
-                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
-                    var upi = configData._headerData.GetDecimalTValue(FCols.UPIAmount.ToString());
-                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2Amount.ToString());
-                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3Amount.ToString());
-                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4Amount.ToString());
+                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+                    var upi = configData._headerData.GetDecimalTValue(FCols.UPI.ToString());
+                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2.ToString());
+                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3.ToString());
+                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4.ToString());
                     decimal tc = ca + upi + upi2 + upi3 + upi4 + cc + cd + ch;
                     if ((billValue - (cc + cd + ch)) < upi3)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                     }
                     else if (billValue >= tc)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), billValue - tc);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), billValue - tc);
                     }
                 }
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
             }
         }
         /// <summary>
-        /// Same rule with UPI4Amount as the edited tender.
+        /// Same rule with UPI4 as the edited tender.
         /// </summary>
         public void UPI4AmountChange(FTransFeaturesData configData)
         {
@@ -1698,39 +1698,39 @@ namespace WelroLor.Transactions
             {
                 if (!configData._headerData.GetBooleanTValue(CYRARELColNames.IsFinance.ToString()))
                 {
-                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                     var cc = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
                     var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
                     var cb = configData._headerData.GetDecimalTValue(FCols.CardBalance.ToString());
                     var ch = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
-                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
-                    var upi = configData._headerData.GetDecimalTValue(FCols.UPIAmount.ToString());
-                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2Amount.ToString());
-                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3Amount.ToString());
-                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4Amount.ToString());
+                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+                    var upi = configData._headerData.GetDecimalTValue(FCols.UPI.ToString());
+                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2.ToString());
+                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3.ToString());
+                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4.ToString());
                     decimal tc = ca + upi + upi2 + upi3 + upi4 + cc + cd + ch;
                     if ((billValue - (cc + cd + ch)) < upi4)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
                     }
                     else if (billValue >= tc)
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), billValue - tc);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), billValue - tc);
                     }
                 }
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
             }
         }
 
@@ -1745,29 +1745,29 @@ namespace WelroLor.Transactions
             {
                 if (!configData._headerData.GetBooleanTValue(CYRARELColNames.IsFinance.ToString()))
                 {
-                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                     var cc = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
                     var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
                     var cb = configData._headerData.GetDecimalTValue(FCols.CardBalance.ToString());
                     var ch = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
-                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
-                    var upi = configData._headerData.GetDecimalTValue(FCols.UPIAmount.ToString());
-                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2Amount.ToString());
-                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3Amount.ToString());
-                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4Amount.ToString());
+                    var ca = configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+                    var upi = configData._headerData.GetDecimalTValue(FCols.UPI.ToString());
+                    var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2.ToString());
+                    var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3.ToString());
+                    var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4.ToString());
                     if (ca > decimal.Zero || upi > decimal.Zero || upi2 > decimal.Zero || upi3 > decimal.Zero || upi4 > decimal.Zero)
                     {
                         if ((billValue - (cc + cd + cb + ch)) < ca)
                         {
-                            configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                            configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                            configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                            configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                            configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                            configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                            configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                            configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                            configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                            configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                         }
                         else if (billValue >= (ca + upi + upi2 + upi3 + upi4 + cc + cd + cb + ch))
                         {
-                            configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), billValue -
+                            configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), billValue -
                                 (ca + upi + upi2 + upi3 + upi4 + cc + cd + ch + cb));
                         }
                     }
@@ -1775,12 +1775,12 @@ namespace WelroLor.Transactions
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
             }
         }
 
@@ -1803,7 +1803,7 @@ namespace WelroLor.Transactions
             // Nothing is assigned for an empty grid, so the header tenders stay as they were.
             if (new FIDevExpHelper().GetBodyDataSource(bfd).Count > 0)
             {
-                var ba = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                var ba = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                 var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
                 var cc = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
                 var ch = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
@@ -1822,114 +1822,114 @@ namespace WelroLor.Transactions
 
                 if (configData._headerData.GetBooleanTValue(FCols.Settled.ToString()))
                 {
-                    configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                     configData._headerData.AssignKeyValue(FCols.Refund.ToString(), decimal.Zero);
                     configData._headerData.AssignKeyValue(FCols.Balance.ToString(), ba - p);
                 }
                 else if (configData._headerData.GetBooleanTValue(CYRARELColNames.IsFinance.ToString()))
                 {
-                    configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                     configData._headerData.AssignKeyValue(FCols.Refund.ToString(), decimal.Zero);
                     configData._headerData.AssignKeyValue(FCols.Balance.ToString(), ba - p);
                 }
                 else if (balAmt > decimal.Zero)
                 {
-                    if (configData._headerData.GetBooleanTValue(FCols.CardPayment.ToString()))
+                    if (configData._headerData.GetBooleanTValue(FCols.ByCard.ToString()))
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), ba - p);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), ba - p);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Refund.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Balance.ToString(), decimal.Zero);
                     }
-                    else if (configData._headerData.GetBooleanTValue(FCols.UPI.ToString()))
+                    else if (configData._headerData.GetBooleanTValue(FCols.ByUPI.ToString()))
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), ba - p);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), ba - p);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Refund.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Balance.ToString(), decimal.Zero);
                     }
-                    else if (configData._headerData.GetBooleanTValue(FCols.UPI2.ToString()))
+                    else if (configData._headerData.GetBooleanTValue(FCols.ByUPI2.ToString()))
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), ba - p);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), ba - p);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Refund.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Balance.ToString(), decimal.Zero);
                     }
-                    else if (configData._headerData.GetBooleanTValue(FCols.UPI3.ToString()))
+                    else if (configData._headerData.GetBooleanTValue(FCols.ByUPI3.ToString()))
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), ba - p);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), ba - p);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Refund.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Balance.ToString(), decimal.Zero);
                     }
-                    else if (configData._headerData.GetBooleanTValue(FCols.UPI4.ToString()))
+                    else if (configData._headerData.GetBooleanTValue(FCols.ByUPI4.ToString()))
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), ba - p);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), ba - p);
                         configData._headerData.AssignKeyValue(FCols.Refund.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Balance.ToString(), decimal.Zero);
                     }
                     else
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), ba - p);
-                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                        configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), ba - p);
+                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                        configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Refund.ToString(), decimal.Zero);
                         configData._headerData.AssignKeyValue(FCols.Balance.ToString(), decimal.Zero);
                     }
                 }
                 else if (configData._headerData.GetBooleanTValue(CYRARELColNames.RF.ToString()))
                 {
-                    configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                     configData._headerData.AssignKeyValue(FCols.Refund.ToString(), Math.Abs(balAmt));
                     configData._headerData.AssignKeyValue(FCols.Balance.ToString(), decimal.Zero);
                 }
                 else
                 {
-                    configData._headerData.AssignKeyValue(FCols.CashReceived.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPIAmount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI2Amount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI3Amount.ToString(), decimal.Zero);
-                    configData._headerData.AssignKeyValue(FCols.UPI4Amount.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI2.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI3.ToString(), decimal.Zero);
+                    configData._headerData.AssignKeyValue(FCols.UPI4.ToString(), decimal.Zero);
                     configData._headerData.AssignKeyValue(FCols.Refund.ToString(), decimal.Zero);
                     if (configData._headerData.GetBooleanTValue(CYRARELColNames.CB.ToString()))
                     {
@@ -1949,19 +1949,19 @@ namespace WelroLor.Transactions
         /// </summary>
         public void AssignCashCardValuesForSalesImport(FTransFeaturesData configData,ObservableCollection<LoyalityCardsDefinationData> loyalityCardsDefination)
         {
-            var cr = configData._headerData.GetDecimalTValue(FCols.CashReceived.ToString());
-            var ca = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
-            var upi = configData._headerData.GetDecimalTValue(FCols.UPIAmount.ToString());
-            var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2Amount.ToString());
-            var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3Amount.ToString());
-            var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4Amount.ToString());
+            var cr = configData._headerData.GetDecimalTValue(FCols.CashAmt.ToString());
+            var ca = configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+            var upi = configData._headerData.GetDecimalTValue(FCols.UPI.ToString());
+            var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2.ToString());
+            var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3.ToString());
+            var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4.ToString());
             if (cr > decimal.Zero || ca > decimal.Zero|| upi > decimal.Zero || upi2 > decimal.Zero || upi3 > decimal.Zero || upi4 > decimal.Zero)
             {
                 CardAountLessFromCash(configData);
 
                 if (configData._headerData.GetBooleanTValue(CYRARELColNames.IsFinance.ToString()))
                 {
-                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                    var billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                     var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
                     var cc = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
                     var ch = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
@@ -2005,7 +2005,7 @@ namespace WelroLor.Transactions
 
                         if (loyaltyData.Count > 0 && loyaltyData[0].ForSaleValue > decimal.Zero)
                         {
-                            decimal AssignLoyalityPoints = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString())
+                            decimal AssignLoyalityPoints = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString())
                                 * loyaltyData[0].Points / loyaltyData[0].ForSaleValue;
 
                             if (AssignLoyalityPoints > decimal.Zero)
@@ -2029,7 +2029,7 @@ namespace WelroLor.Transactions
         {
             if (LoginUserOptions.EnableLoyalityPoints)
             {
-                if (configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString()) > decimal.Zero)
+                if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > decimal.Zero)
                 {
                     if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.CustomerMobileNo.ToString())))
                     {
@@ -2039,7 +2039,7 @@ namespace WelroLor.Transactions
 
                             if (loyaltyData.Count > 0 && loyaltyData[0].ForSaleValue > decimal.Zero)
                             {
-                                decimal redeemValue = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString())
+                                decimal redeemValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString())
                                     * loyaltyData[0].Points / loyaltyData[0].ForSaleValue;
 
                                 configData._headerData.AssignKeyValue(FCols.RedeemValue.ToString(), redeemValue);
@@ -2070,15 +2070,15 @@ namespace WelroLor.Transactions
         /// </summary>
         public void CalculateRefund(FTransDynamicData headerData)
         {
-            var BillValue = headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+            var BillValue = headerData.GetDecimalTValue(FCols.BillValue.ToString());
             var cd = headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
             var cc = headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
-            var cashPay = headerData.GetDecimalTValue(FCols.CashReceived.ToString());
-            var ca = headerData.GetDecimalTValue(FCols.CardAmount.ToString());
-            var upi = headerData.GetDecimalTValue(FCols.UPIAmount.ToString());
-            var upi2 = headerData.GetDecimalTValue(FCols.UPI2Amount.ToString());
-            var upi3 = headerData.GetDecimalTValue(FCols.UPI3Amount.ToString());
-            var upi4 = headerData.GetDecimalTValue(FCols.UPI4Amount.ToString());
+            var cashPay = headerData.GetDecimalTValue(FCols.CashAmt.ToString());
+            var ca = headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+            var upi = headerData.GetDecimalTValue(FCols.UPI.ToString());
+            var upi2 = headerData.GetDecimalTValue(FCols.UPI2.ToString());
+            var upi3 = headerData.GetDecimalTValue(FCols.UPI3.ToString());
+            var upi4 = headerData.GetDecimalTValue(FCols.UPI4.ToString());
             var cupon = headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
             var voucher = headerData.GetDecimalTValue(CYRARELColNames.GiftVoucher.ToString());
             decimal totalPayment = default;
@@ -2129,7 +2129,7 @@ namespace WelroLor.Transactions
                     if (fp != null && !fp.IsHidden)
                     {
 
-                        long productId = rowData.GetCMDTValue(FCols.ProductId.ToString()).Id;
+                        long productId = rowData.GetCMDTValue(FCols.Product.ToString()).Id;
 
                         if (productId > 0)
                         {
@@ -2174,7 +2174,7 @@ namespace WelroLor.Transactions
         public void CalAfterCFValuesByUnit(FTransDynamicData rowData,BFD bfd,FTransDynamicData headerData)
         {
             long selUnit = rowData.GetCMDTValue(CYRARELColNames.UnitId.ToString()).Id;
-            long productId = rowData.GetCMDTValue(CYRARELColNames.ProductId.ToString()).Id;
+            long productId = rowData.GetCMDTValue(FCols.Product.ToString()).Id;
             if (selUnit > 0 && productId > 0)
             {
                 string q = "select ConversionFactor as CF\r\n" +
@@ -2448,21 +2448,21 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Edit-mode bill: BillAmount = TotalValue plus OtherCharges, with no round-off. Balance is
+        /// Edit-mode bill: BillValue = BvBfrRoundoff plus TotalCharges, with no round-off. Balance is
         /// bill minus credit notes and loyalty value, without tenders. It is skipped when
         /// AmountReturn is set.
         /// </summary>
         public void BillValueAndBalanceCalculationInEditMode(FTransFeaturesData configData)
         {
-            if (configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString()) < decimal.Zero)
+            if (configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString()) < decimal.Zero)
             {
-                configData._headerData.AssignKeyValue(FCols.BillAmount.ToString(),
-                        configData._headerData.GetDecimalTValue(FCols.TotalValue.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(),
+                        configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillAmount.ToString(),
-                configData._headerData.GetDecimalTValue(FCols.TotalValue.ToString()) + configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(),
+                configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString()));
             }
 
             var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
@@ -2486,12 +2486,12 @@ namespace WelroLor.Transactions
             }
             if (!configData._headerData.GetBooleanTValue(CYRARELColNames.AmountReturn.ToString()))
             {
-                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString()) - p);
+                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - p);
             }
         }
 
         /// <summary>
-        /// Edit-mode bill for sales invoices. It refreshes BillAmount, TotalSale, AbsTotalValue and
+        /// Edit-mode bill for sales invoices. It refreshes BillValue, TotalValue, AbsTotalValue and
         /// TotalNet. Balance = bill − credits − every tender, and it is written only while no
         /// refund is recorded, so a stored refund keeps its balance.
         /// </summary>
@@ -2499,30 +2499,30 @@ namespace WelroLor.Transactions
         {
             BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
-            if (configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString()) < decimal.Zero)
+            if (configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString()) < decimal.Zero)
             {
-                configData._headerData.AssignKeyValue(FCols.BillAmount.ToString(), 
-                    configData._headerData.GetDecimalTValue(FCols.TotalValue.ToString()) - 
-                    Math.Abs(configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), 
+                    configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - 
+                    Math.Abs(configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillAmount.ToString(), 
-                configData._headerData.GetDecimalTValue(FCols.TotalValue.ToString()) + 
-                configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), 
+                configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + 
+                configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString()));
             }
-            decimal beamgross = new FIDevExpHelper().GetSumValueForTotalSale(bfd, FCols.Amount.ToString());
-            configData._headerData.AssignKeyValue(FCols.TotalSale.ToString(), beamgross);
+            decimal beamgross = new FIDevExpHelper().GetSumValueForTotalSale(bfd, FCols.Nett.ToString());
+            configData._headerData.AssignKeyValue(FCols.TotalValue.ToString(), beamgross);
            
-            var ba = configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+            var ba = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
             var cc = configData._headerData.GetDecimalTValue(FCols.CreditNoteAmount.ToString());
-            var cr = configData._headerData.GetDecimalTValue(FCols.CashReceived.ToString());
-            var ca = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
-            var upi = configData._headerData.GetDecimalTValue(FCols.UPIAmount.ToString());
-            var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2Amount.ToString());
-            var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3Amount.ToString());
-            var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4Amount.ToString());
+            var cr = configData._headerData.GetDecimalTValue(FCols.CashAmt.ToString());
+            var ca = configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+            var upi = configData._headerData.GetDecimalTValue(FCols.UPI.ToString());
+            var upi2 = configData._headerData.GetDecimalTValue(FCols.UPI2.ToString());
+            var upi3 = configData._headerData.GetDecimalTValue(FCols.UPI3.ToString());
+            var upi4 = configData._headerData.GetDecimalTValue(FCols.UPI4.ToString());
             var ch = configData._headerData.GetDecimalTValue(CYRARELColNames.CVAmount.ToString());
             var voucher = configData._headerData.GetDecimalTValue(CYRARELColNames.GiftVoucher.ToString());
             decimal p = 0;
@@ -2679,7 +2679,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public void GetProductBrandDetails(FTransDynamicData rowData)
         {
-            long brandId = rowData.GetCMDTValue(FCols.BrandId.ToString()).Id;
+            long brandId = rowData.GetCMDTValue(FCols.Brand.ToString()).Id;
             if (brandId > 0)
             {
                 string q = " select RSPMargin as RSPMargin, RSPMarkUp as RSPMarkup, RSPDiscRate as RSPDiscRate, MRPMargin as MRPMargin,\r\n" +
@@ -2732,7 +2732,7 @@ namespace WelroLor.Transactions
                             {
                                 rowdata.AssignKeyValue(FCols.DiscRate.ToString(), decimal.Zero);
                                 rowdata.AssignKeyValue(FCols.Disc.ToString(), decimal.Zero);
-                                rowdata.AssignKeyValue(FCols.AdditionalDiscRate.ToString(), decimal.Zero);
+                                rowdata.AssignKeyValue(FCols.AddlDisc_Rate.ToString(), decimal.Zero);
                             }
                         }
                     }
@@ -2749,7 +2749,7 @@ namespace WelroLor.Transactions
         private void CalucateDiscStructurebyQtyBase(FTransDynamicData rowdata, List<DiscStructureMstData> filterList, FTransDynamicData
             headerData)
         {
-            var productId = rowdata.GetCMDTValue(FCols.ProductId.ToString());
+            var productId = rowdata.GetCMDTValue(FCols.Product.ToString());
             var qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
             if (productId.Id > 0 && qty > decimal.Zero)
             {
@@ -2775,20 +2775,20 @@ namespace WelroLor.Transactions
                                 rowdata.AssignKeyValue(FCols.DiscRate.ToString(), decimal.Zero);
                                 rowdata.AssignKeyValue(FCols.Disc.ToString(), f[0].DiscPerQty * rowdata.GetDecimalTValue(FCols.Qty.ToString()));
                                 decimal discRate = new CYRARELTransHelper().RSPDiscRateCalculation(rowdata.GetDecimalTValue(FCols.Disc.ToString()),
-                                rowdata.GetDecimalTValue(FCols.Gross.ToString()));
+                                rowdata.GetDecimalTValue(FCols.LnTotal.ToString()));
                                 rowdata.AssignKeyValue(FCols.DiscRate.ToString(), discRate);
                             }
                         }
                         if (f[0].AddlDiscRate > decimal.Zero)
                         {
-                            rowdata.AssignKeyValue(FCols.AdditionalDiscRate.ToString(), f[0].AddlDiscRate);
+                            rowdata.AssignKeyValue(FCols.AddlDisc_Rate.ToString(), f[0].AddlDiscRate);
                         }
                     }
                     else
                     {
                         rowdata.AssignKeyValue(FCols.DiscRate.ToString(), decimal.Zero);
                         rowdata.AssignKeyValue(FCols.Disc.ToString(), decimal.Zero);
-                        rowdata.AssignKeyValue(FCols.AdditionalDiscRate.ToString(), decimal.Zero);
+                        rowdata.AssignKeyValue(FCols.AddlDisc_Rate.ToString(), decimal.Zero);
                     }
                 }
             }
@@ -2801,7 +2801,7 @@ namespace WelroLor.Transactions
         private void CalucateDiscStructure(FTransDynamicData rowdata, List<DiscStructureMstData> filterList, FTransDynamicData
             headerData)
         {
-            var productId = rowdata.GetCMDTValue(FCols.ProductId.ToString());
+            var productId = rowdata.GetCMDTValue(FCols.Product.ToString());
             decimal qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
             // Rows without a product or with a zero or negative quantity keep their current
             // discount.
@@ -2822,14 +2822,14 @@ namespace WelroLor.Transactions
                         }
                         if (f[0].AddlDiscRate > decimal.Zero)
                         {
-                            rowdata.AssignKeyValue(FCols.AdditionalDiscRate.ToString(), f[0].AddlDiscRate);
+                            rowdata.AssignKeyValue(FCols.AddlDisc_Rate.ToString(), f[0].AddlDiscRate);
                         }
                     }
                     else
                     {
                         rowdata.AssignKeyValue(FCols.DiscRate.ToString(), decimal.Zero);
                         rowdata.AssignKeyValue(FCols.Disc.ToString(), decimal.Zero);
-                        rowdata.AssignKeyValue(FCols.AdditionalDiscRate.ToString(), decimal.Zero);
+                        rowdata.AssignKeyValue(FCols.AddlDisc_Rate.ToString(), decimal.Zero);
                     }
                 }
             }

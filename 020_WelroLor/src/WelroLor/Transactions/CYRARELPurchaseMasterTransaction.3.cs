@@ -134,7 +134,7 @@ namespace WelroLor.Transactions
                         _fdh.ProductAliasProcess(_configData);
                         _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true, FMData);
                         break;
-                    case "RoundoffTypeId":
+                    case "RoundoffType":
                         // Roundoff type changes affect only the bill value, balance and rate
                         // conversion, not the row values.
                         _fdh.GetBFD(FTabs.B1.ToString(), _configData);
@@ -142,7 +142,7 @@ namespace WelroLor.Transactions
                         _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
                         RateConversionProcess(_configData);
                         break;
-                    case "BVBfrRoundoff":
+                    case "BvBfrRoundoff":
                         // A manually edited pre-roundoff value updates only the final bill value
                         // and balance.
                         _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
@@ -180,7 +180,7 @@ namespace WelroLor.Transactions
                     bool disableMRPValidate = _configData._headerData.GetBooleanTValue(CYRARELColNames.DisableMRPValidate.ToString());
                     switch (columnData.ColumnName)
                     {
-                        case "ProductId":
+                        case "Product":
                             // Product changes are handled only when the column is a combo. Any
                             // other data type leaves the row as it is and falls through to the
                             // base handler.
@@ -191,7 +191,7 @@ namespace WelroLor.Transactions
                             _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
 
                             #region RGFCHangesForVirtualBarcode
-                            long prdId = rowData.GetLongTValue(FCols.ProductId.ToString());
+                            long prdId = rowData.GetLongTValue(FCols.Product.ToString());
 
                             // Only these fixed product ids trigger the virtual-barcode handling;
                             // any other product leaves the row's barcode state as it is.
@@ -284,12 +284,12 @@ namespace WelroLor.Transactions
                                 rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()));
                             break;
                         case "Disc":
-                            // The amount is turned back into a rate against the line Amount. For
-                            // example, Disc 50 on Amount 1000 should give a rate of 5, assuming
+                            // The amount is turned back into a rate against the line amount Nett. For
+                            // example, Disc 50 on Nett 1000 should give a rate of 5, assuming
                             // the helper works in percent. The rate is then validated like a typed
                             // rate.
                             decimal discRate = _cyrarelHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()),
-                                  rowData.GetDecimalTValue(FCols.Amount.ToString()));
+                                  rowData.GetDecimalTValue(FCols.Nett.ToString()));
                             rowData.AssignKeyValue(FCols.DiscRate.ToString(), discRate);
                             _cyrarelCalHelper.CheckDiscRate(rowData, FCols.DiscRate.ToString());
                             if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0))
@@ -307,11 +307,11 @@ namespace WelroLor.Transactions
                             rowData.AssignKeyValue(CYRARELColNames.NetRSP.ToString(),
                                 rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()));
                             break;
-                        case "AddlDiscRate":
-                            _cyrarelCalHelper.CheckDiscRate(rowData, FCols.AddlDiscRate2.ToString());
-                            if (rowData.GetDecimalTValue(FCols.AddlDiscRate2.ToString()).Equals(0))
+                        case "AddlDisc_Rate":
+                            _cyrarelCalHelper.CheckDiscRate(rowData, FCols.AddlDisc_Rate.ToString());
+                            if (rowData.GetDecimalTValue(FCols.AddlDisc_Rate.ToString()).Equals(0))
                             {
-                                rowData.AssignKeyValue(FCols.AddlDisc2.ToString(), 0m);
+                                rowData.AssignKeyValue(FCols.AddlDisc.ToString(), 0m);
                             }
                             _cyrarelCalHelper.CYRARELCalculations(b, rowData, _configData._headerData, false, true, false, false, FMData);
                             _cyrarelHelper.CalculatePDiscPerQty(rowData, rowData.GetDecimalTValue(FCols.Qty.ToString()),
@@ -325,19 +325,19 @@ namespace WelroLor.Transactions
                                 rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()));
                             break;
                         case "AddlDisc":
-                            // Despite their names, discAmt holds the line Amount and discRt holds
+                            // Despite their names, discAmt holds the line amount Nett and discRt holds
                             // the discount amount, not a rate.
-                            decimal discAmt = rowData.GetDecimalTValue(FCols.Amount.ToString());
+                            decimal discAmt = rowData.GetDecimalTValue(FCols.Nett.ToString());
                             decimal discRt = rowData.GetDecimalTValue(FCols.Disc.ToString());
                             // The additional discount is a rate on the amount left after the first
-                            // discount. For example, Amount 1000 and Disc 100 give a base of 900,
-                            // so AddlDisc2 45 should give a rate of 5.
-                            decimal addlDiscRt = _cyrarelHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc2.ToString()), discAmt - discRt);
-                            rowData.AssignKeyValue(FCols.AddlDiscRate2.ToString(), addlDiscRt);
-                            _cyrarelCalHelper.CheckDiscRate(rowData, FCols.AddlDiscRate2.ToString());
-                            if (rowData.GetDecimalTValue(FCols.AddlDiscRate2.ToString()).Equals(0))
+                            // discount. For example, Nett 1000 and Disc 100 give a base of 900,
+                            // so AddlDisc 45 should give a rate of 5.
+                            decimal addlDiscRt = _cyrarelHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), discAmt - discRt);
+                            rowData.AssignKeyValue(FCols.AddlDisc_Rate.ToString(), addlDiscRt);
+                            _cyrarelCalHelper.CheckDiscRate(rowData, FCols.AddlDisc_Rate.ToString());
+                            if (rowData.GetDecimalTValue(FCols.AddlDisc_Rate.ToString()).Equals(0))
                             {
-                                rowData.AssignKeyValue(FCols.AddlDisc2.ToString(), 0m);
+                                rowData.AssignKeyValue(FCols.AddlDisc.ToString(), 0m);
                             }
                             _cyrarelCalHelper.CYRARELCalculations(b, rowData, _configData._headerData, false, true, false, false, FMData);
                             _cyrarelHelper.CalculatePDiscPerQty(rowData, rowData.GetDecimalTValue(FCols.Qty.ToString()),
@@ -350,7 +350,7 @@ namespace WelroLor.Transactions
                             rowData.AssignKeyValue(CYRARELColNames.NetRSP.ToString(),
                                 rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()));
                             break;
-                        case "GMD":
+                        case "BatchDiscount":
                             _cyrarelCalHelper.CalculateAfterGMDValues(rowData, _configData._headerData, b);
                             // Bill totals are recomputed after a GMD change only when the
                             // edit-details check passes. Otherwise only the row's own values
@@ -539,7 +539,7 @@ namespace WelroLor.Transactions
                                 rowData.AssignKeyValue(CYRARELColNames.TokenRate.ToString(), 0m);
                             }
                             break;
-                        case "BrandId":
+                        case "Brand":
                             _cyrarelCalHelper.GetProductBrandDetails(rowData);
                             _cyrarelHelper.CalculateAmountsByMargins(rowData, _configData._headerData);
                             break;

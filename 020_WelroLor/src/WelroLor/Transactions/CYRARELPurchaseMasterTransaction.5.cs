@@ -259,7 +259,7 @@ namespace WelroLor.Transactions
         {
             // Once the bill amount is positive both branches are disabled, so bills adjusted
             // against it keep matching the branches.
-            if (_configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString()) > 0)
+            if (_configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
             {
                 _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.BranchId.ToString());
                 _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.ToBranchId.ToString());

@@ -829,11 +829,11 @@ namespace WelroLor.Transactions
                             _fdh.ProductAliasProcess(_configData);
                             _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true, FMData);
                             break;
-                        case "RoundoffTypeId":
+                        case "RoundoffType":
                             _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                             _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                             break;
-                        case "BVBfrRoundoff":
+                        case "BvBfrRoundoff":
                             // Once a document is loaded for edit, view or reprint, the bill value
                             // is recalculated from the saved figures with the edit-mode routine.
                             // The loyalty-aware routine is used only for new entries.
@@ -910,10 +910,10 @@ namespace WelroLor.Transactions
                                     if (!rowdata.GetBooleanTValue(FCols.ProClearance.ToString()))
                                     {
                                         // The amount the user entered is turned back into a rate
-                                        // against the line Amount. The rate is then checked, and
+                                        // against the line amount Nett. The rate is then checked, and
                                         // the row is recalculated from that rate.
                                         decimal discountValueInAmt = rowdata.GetDecimalTValue(FCols.Disc.ToString());
-                                        decimal ItemAmount = rowdata.GetDecimalTValue(FCols.Amount.ToString());
+                                        decimal ItemAmount = rowdata.GetDecimalTValue(FCols.Nett.ToString());
 
                                         CYRARELTransHelper _rtrans = new CYRARELTransHelper();
                                         decimal percentageCost = _rtrans.RSPDiscRateCalculation(discountValueInAmt, ItemAmount);
@@ -935,10 +935,10 @@ namespace WelroLor.Transactions
                                         rowdata.AssignKeyValue(FCols.Disc.ToString(), decimal.Zero);
                                     }
                                     break;
-                                case "AddlDiscRate":
-                                    _cyrarelCalHelper.CheckDiscRate(rowdata, FCols.AddlDiscRate.ToString());
+                                case "AddlDisc_Rate":
+                                    _cyrarelCalHelper.CheckDiscRate(rowdata, FCols.AddlDisc_Rate.ToString());
 
-                                    if (rowdata.GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(decimal.Zero))
+                                    if (rowdata.GetDecimalTValue(FCols.AddlDisc_Rate.ToString()).Equals(decimal.Zero))
                                     {
                                         rowdata.AssignKeyValue(FCols.AddlDisc.ToString(), decimal.Zero);
                                     }
@@ -947,19 +947,19 @@ namespace WelroLor.Transactions
                                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                                     break;
                                 case "AddlDisc":
-                                    decimal amt = rowdata.GetDecimalTValue(FCols.Amount.ToString());
+                                    decimal amt = rowdata.GetDecimalTValue(FCols.Nett.ToString());
                                     decimal dis = rowdata.GetDecimalTValue(FCols.Disc.ToString());
 
                                     CYRARELTransHelper _rt = new CYRARELTransHelper();
                                     // The additional discount rate is computed on the amount left
-                                    // after the first discount. For example, Amount 1000 with Disc
+                                    // after the first discount. For example, Nett 1000 with Disc
                                     // 100 gives a base of 900.
                                     decimal percentageAddlCost = _rt.RSPDiscRateCalculation(rowdata.GetDecimalTValue(FCols.AddlDisc.ToString()), amt - dis);
 
-                                    rowdata.AssignKeyValue(FCols.AddlDiscRate.ToString(), percentageAddlCost);
-                                    _cyrarelCalHelper.CheckDiscRate(rowdata, FCols.AddlDiscRate.ToString());
+                                    rowdata.AssignKeyValue(FCols.AddlDisc_Rate.ToString(), percentageAddlCost);
+                                    _cyrarelCalHelper.CheckDiscRate(rowdata, FCols.AddlDisc_Rate.ToString());
 
-                                    if (rowdata.GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(decimal.Zero))
+                                    if (rowdata.GetDecimalTValue(FCols.AddlDisc_Rate.ToString()).Equals(decimal.Zero))
                                     {
                                         rowdata.AssignKeyValue(FCols.AddlDisc.ToString(), decimal.Zero);
                                     }
@@ -967,7 +967,7 @@ namespace WelroLor.Transactions
                                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                                     break;
-                                case "GMD":
+                                case "BatchDiscount":
                                     // GMD recalculates the row itself. Bill totals are refreshed
                                     // only when the transaction-type check passes.
                                     _cyrarelCalHelper.CalculateAfterGMDValues(rowdata, _configData._headerData, bfd);

@@ -334,7 +334,8 @@ namespace WelroLor.Transactions
     }
 
     /// <summary>
-    /// AV value column. It is always read-only.
+    /// AV value column. It is always read-only. Its name is the header's AV total (FINPAV), so the
+    /// grid's AV reaches the header's AV, which the ledger rules post.
     /// </summary>
     public struct RGFFIAV
     {
@@ -343,7 +344,7 @@ namespace WelroLor.Transactions
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.AVValue.ToString(),
+                ColumnName = FCols.AV.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
                 TableName = FTables.FTransTranPP.ToString(),
                 TableColumnName = FTableColumns.AVValue.ToString(),

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Linq;
+using global::CalroVio.Enums;
+using global::CalveRel.Constants;
+using global::FI_SessionLib.Constants;
+using global::FI_TransDesigner.Helpers;
+using global::FI_TransDesigner.TransData;
+using global::TellaDex.Helpers;
+using global::WelroLor.Transactions;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.WelroLor
+{
+    /// <summary>
+    /// The CYRAREL purchase voucher's line and bill, on a row and header that hold only names of
+    /// RGFPVDesign's grid and header column classes (Mono can't build the design's grid): the row
+    /// as the purchase screen works out a line it fills with its rates and taxes (the invoice fill:
+    /// CYRARELCalculations without rate or tax lookup, which read the database, then
+    /// CalculateBVBfrRoundoff and CalculateBillValueAndBalance), and the grid's totals as the
+    /// designer carries them to the header, whose AV, CGST and SGST the ledger rules post.
+    /// </summary>
+    [Collection("Cluster session")]
+    public class CYRARELPurchaseCalculationTests
+    {
+        [Fact]
+        public void A_row_of_2_at_50_with_9_and_9_percent_gives_gross_AV_taxes_net_and_the_bill_value()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new CYRARELUnitId(1, "B1").colData, new RGFCF(2, "B1").colData,
+                new FENLATROQty(3, "B1").colData, new CYRARELQtyInBU(4, "B1").colData, new FENLATRORateInBU(5, "B1").colData,
+                new FENLATRORate(6, "B1").colData, new CYRARELGross(7, "B1").colData, new FENLATRODiscRate(8, "B1").colData,
+                new FENLATRODisc(9, "B1").colData, new FENLATROAddlDiscRate(10, "B1").colData, new FENLATROAddlDisc(11, "B1").colData,
+                new RGFGMD(12, "B1").colData, new RGFFIAV(13, "B1").colData, new RGFFICGSTRate(14, "B1").colData,
+                new RGFCGST(15, "B1").colData, new RGFFISGSTRate(16, "B1").colData, new RGFSGST(17, "B1").colData,
+                new RGFFIIGSTRate(18, "B1").colData, new RGFIGST(19, "B1").colData, new CYRARELNet(20, "B1").colData,
+                new RGFLWC(21, "B1").colData, new RGFLC(22, "B1").colData, new RGFLCPU(23, "B1").colData, new RGFLCPBU(24, "B1").colData,
+            };
+            var typed = new Dictionary<TransColumnPropertiesData, decimal> { [columns[3]] = 2, [columns[6]] = 50, [columns[14]] = 9, [columns[16]] = 9 };
+            FTransDynamicData row = Row(columns.Select(x => (x.ColumnName, x.DataType, x == columns[0] ? null : (object)(typed.TryGetValue(x, out decimal v) ? v : 0m))).ToArray());
+            var totals = new List<TransColumnPropertiesData>
+            {
+                new FIInclusive(0, "H0").colData, new FICDTotalCharges(1, "H3").colData, new FIBVBfrRoundoff(2, "H3").colData,
+                new FIRoundoff(3, "H3").colData, new FIBillValue(4, "H3").colData, new FIBalance(5, "H3").colData,
+                new FINPAV(6, "H3").colData, new FINPCGST(7, "H3").colData, new FINPSGST(8, "H3").colData,
+            };
+            var screen = default(FTransFeaturesData) with
+            {
+                _headerData = Row(totals.Select(x => (x.ColumnName, x.DataType, x == totals[0] ? (object)false : 0m)).ToArray()),
+                HeaderColsList = totals,
+                BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), columns, row) },
+            };
+            var helper = new CYRARELCalculationHelper();
+
+            helper.CYRARELCalculations(screen.BfdList[0], row, screen._headerData, false, false, false, false, new LandevelMenuItemData());
+            helper.CalculateBVBfrRoundoff(screen.BfdList[0], screen);
+            helper.CalculateBillValueAndBalance(screen, null);
+            new LandevelFormulaAndFunctionProcess().CarryForwardAllBodyTotalsToHeader(screen);
+
+            decimal Value(FTransDynamicData data, TransColumnPropertiesData column) => data.GetDecimalTValue(column.ColumnName);
+            Assert.Equal((100m, 100m, 100m), (Value(row, columns[7]), Value(row, columns[12]), Value(row, columns[13])));
+            Assert.Equal((9m, 9m, 118m), (Value(row, columns[15]), Value(row, columns[17]), Value(row, columns[20])));
+            FTransDynamicData header = screen._headerData;
+            Assert.Equal((118m, 118m, 118m), (Value(header, totals[2]), Value(header, totals[4]), Value(header, totals[5])));
+            Assert.Equal((100m, 9m, 9m), (Value(header, totals[6]), Value(header, totals[7]), Value(header, totals[8])));
+        }
+    }
+}
