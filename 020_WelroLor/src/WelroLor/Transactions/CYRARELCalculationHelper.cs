@@ -574,7 +574,7 @@ namespace WelroLor.Transactions
         {
             long productId = rowData.GetCMDTValue(productName).Id;
             long taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
-            string efd = headerData.GetDateyyyyMMddTValue(FCols.EffectiveDate.ToString());
+            string efd = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             Dictionary<string, object> rateL = _fth.GetProductTaxRates(taxClassId, efd, productId, rowData,taxrateId);
             if (rateL.Count > 0)
             {
@@ -745,7 +745,7 @@ namespace WelroLor.Transactions
             long productId = rowData.GetCMDTValue(productName).Id;
             long pricelistId = headerData.GetCMDTValue(FCols.PriceListId.ToString()).Id;
             long efId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
-            string efd = headerData.GetDateyyyyMMddTValue(FCols.EffectiveDate.ToString());
+            string efd = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             long hisserprop = rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString());
             if (productId > 0)
             {
@@ -2754,7 +2754,7 @@ namespace WelroLor.Transactions
             if (productId.Id > 0 && qty > decimal.Zero)
             {
                 var filteredLists = filterList.OrderByDescending(rd => rd.EffectiveFrom).OrderByDescending(rd=>rd.Qty).
-                    Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.EffectiveDate.ToString()))
+                    Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString()))
                     .Where(rd=>rd.Qty <= qty)
                     .Where(rd => rd.ItemId.Equals(productId.Id) ||
                     rd.ItemId.Equals(productId.ParentId));
@@ -2808,7 +2808,7 @@ namespace WelroLor.Transactions
             if (productId.Id > 0 && qty > decimal.Zero)
             {
                 var filteredLists = filterList.OrderByDescending(rd => rd.EffectiveFrom)
-                    .Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.EffectiveDate.ToString()))
+                    .Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString()))
                     .Where(rd => rd.ItemId.Equals(productId.Id) ||
                     rd.ItemId.Equals(productId.ParentId));
                 if (filteredLists != null)
