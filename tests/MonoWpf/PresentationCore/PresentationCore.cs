@@ -42,6 +42,8 @@ namespace System.Windows.Media
         public static Color LightGreen { get; }
         public static Color LightPink { get; }
         public static Color PeachPuff { get; }
+        public static Color DarkBlue { get; }
+        public static Color OrangeRed { get; }
     }
     public class FontFamily
     {

@@ -13,16 +13,19 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.WelroLor
 {
     /// <summary>
-    /// The CYRAREL purchase voucher's line and bill, on a row and header that hold only names of
-    /// RGFPVDesign's grid and header column classes (Mono can't build the design's grid): the row
-    /// as the purchase screen works out a line it fills with its rates and taxes (the invoice fill:
-    /// CYRARELCalculations without rate or tax lookup, which read the database, then
-    /// CalculateBVBfrRoundoff and CalculateBillValueAndBalance), and the grid's totals as the
-    /// designer carries them to the header, whose AV, CGST and SGST the ledger rules post.
+    /// The CYRAREL line and bill (CYRARELCalculationHelper) on rows and headers that hold only
+    /// names of the designs' column classes (Mono can't build the designs' grids).
     /// </summary>
     [Collection("Cluster session")]
-    public class CYRARELPurchaseCalculationTests
+    public class CYRARELLineAndBillTests
     {
+        /// <summary>
+        /// The purchase voucher (RGFPVDesign): a row as the purchase screen works out a line it
+        /// fills with its rates and taxes (the invoice fill: CYRARELCalculations without rate or tax
+        /// lookup, which read the database, then CalculateBVBfrRoundoff and
+        /// CalculateBillValueAndBalance), and the grid's totals as the designer carries them to the
+        /// header, whose AV, CGST and SGST the ledger rules post.
+        /// </summary>
         [Fact]
         public void A_row_of_2_at_50_with_9_and_9_percent_gives_gross_AV_taxes_net_and_the_bill_value()
         {
@@ -64,6 +67,35 @@ namespace Tests.WelroLor
             FTransDynamicData header = screen._headerData;
             Assert.Equal((118m, 118m, 118m), (Value(header, totals[2]), Value(header, totals[4]), Value(header, totals[5])));
             Assert.Equal((100m, 9m, 9m), (Value(header, totals[6]), Value(header, totals[7]), Value(header, totals[8])));
+        }
+
+        /// <summary>
+        /// The sales invoice's collection (RGFSIDesign), as its tender ticks set it
+        /// (AssignCashCardValues): the bill goes to the ticked tender, else to cash, whose amounts
+        /// the invoice's ledger rules post.
+        /// </summary>
+        [Fact]
+        public void A_sales_bill_is_taken_on_the_ticked_tender_else_in_cash()
+        {
+            var collection = new List<TransColumnPropertiesData>
+            {
+                new FIBillValue(0, "H2").colData, new CYRARELCash(1, "H2").colData, new CYRARELCard(2, "H2").colData,
+                new RGFUPI(3, "H2").colData, new CYRARELRefund(4, "H2").colData, new FIBalance(5, "H2").colData,
+                new FIByCard(6, "H0").colData, new FIByUPI(7, "H0").colData,
+            };
+            var screen = default(FTransFeaturesData) with
+            {
+                _headerData = Row(collection.Select(x => (x.ColumnName, x.DataType, x == collection[0] ? 118m : x == collection[7] ? (object)true : 0m)).ToArray()),
+                BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(new CYRARELNet(0, "B1").colData.ColumnName, 118))) },
+            };
+            decimal Value(int column) => screen._headerData.GetDecimalTValue(collection[column].ColumnName);
+
+            new CYRARELCalculationHelper().AssignCashCardValues(screen, null);
+            Assert.Equal((0m, 0m, 118m, 0m), (Value(1), Value(2), Value(3), Value(5)));
+
+            screen._headerData.AssignKeyValue(collection[7].ColumnName, false);
+            new CYRARELCalculationHelper().AssignCashCardValues(screen, null);
+            Assert.Equal((118m, 0m, 0m, 0m), (Value(1), Value(2), Value(3), Value(5)));
         }
     }
 }
