@@ -12,7 +12,7 @@ namespace Tests.PelbeRio
     /// <summary>
     /// The row amounts of a showroom vehicle sale (AutoSR_CalculationHelper): gross, the discount and
     /// the additional discount, the amount net of both, the discount rate, and the assessable value and
-    /// grand total of a tax-inclusive and a tax-exclusive row. Whole amounts throughout.
+    /// net of a tax-inclusive and a tax-exclusive row. Whole amounts throughout.
     /// </summary>
     [Collection("Cluster session")]
     public class AutoSR_CalculationHelperTests : IDisposable
@@ -96,20 +96,20 @@ namespace Tests.PelbeRio
         [Fact]
         public void An_inclusive_row_keeps_the_remainder_in_the_assessable_value_an_exclusive_one_adds_the_taxes()
         {
-            var taxes = new[] { (FCols.LocalAV.ToString(), 10000m), (FCols.SGSTAmt.ToString(), 900m), (FCols.CGSTAmt.ToString(), 900m),
-                (FCols.IGSTAmt.ToString(), 0m), (FCols.ECessAmt.ToString(), 0m), (FCols.AssValue.ToString(), 0m), (FCols.GrandTotal.ToString(), 0m) };
+            var taxes = new[] { (FCols.LocalAV.ToString(), 10000m), (FCols.SGST.ToString(), 900m), (FCols.CGST.ToString(), 900m),
+                (FCols.IGST.ToString(), 0m), (FCols.ASECess.ToString(), 0m), (FCols.AV.ToString(), 0m), (FCols.Net.ToString(), 0m) };
             var inclusive = Row(taxes);
-            inclusive.AddMemberToDict(FCols.GMDLessAddlDisc.ToString(), FDataTypes.Amounts.ToString(), 11801m);
+            inclusive.AddMemberToDict(FCols.GMD.ToString(), FDataTypes.Amounts.ToString(), 11801m);
             var exclusive = Row(taxes);
-            exclusive.AddMemberToDict(FCols.GMDLessAddlDisc.ToString(), FDataTypes.Amounts.ToString(), 10000m);
+            exclusive.AddMemberToDict(FCols.GMD.ToString(), FDataTypes.Amounts.ToString(), 10000m);
 
             new AutoSR_CalculationHelper().GetAssasbleValue(inclusive, true);
             new AutoSR_CalculationHelper().GetAssasbleValue(exclusive, false);
 
-            Assert.Equal(10001m, inclusive.GetDecimalTValue(FCols.AssValue.ToString()));
-            Assert.Equal(11801m, inclusive.GetDecimalTValue(FCols.GrandTotal.ToString()));
-            Assert.Equal(10000m, exclusive.GetDecimalTValue(FCols.AssValue.ToString()));
-            Assert.Equal(11800m, exclusive.GetDecimalTValue(FCols.GrandTotal.ToString()));
+            Assert.Equal(10001m, inclusive.GetDecimalTValue(FCols.AV.ToString()));
+            Assert.Equal(11801m, inclusive.GetDecimalTValue(FCols.Net.ToString()));
+            Assert.Equal(10000m, exclusive.GetDecimalTValue(FCols.AV.ToString()));
+            Assert.Equal(11800m, exclusive.GetDecimalTValue(FCols.Net.ToString()));
         }
     }
 }

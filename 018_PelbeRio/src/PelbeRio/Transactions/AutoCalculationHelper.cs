@@ -258,7 +258,7 @@ namespace PelbeRio.Transactions
 
             var netAfterBillDisc = netCD - configData._headerData.GetDecimalTValue(AutoTransCols.BillDisc.ToString());
 
-            configData._headerData.AssignKeyValue(FCols.BVBASFROR.ToString(), netAfterBillDisc);
+            configData._headerData.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), netAfterBillDisc);
 
             // ProductNet keeps the products-only total, without labour.
             configData._headerData.AssignKeyValue(AutoTransCols.ProductNet.ToString(), productTotal);
@@ -272,17 +272,17 @@ namespace PelbeRio.Transactions
         }
 
         /// <summary>
-        /// SetRounoff fills BillValue first, but the next step overwrites BillValue with the
-        /// pre-round-off figure plus CRDamt. A negative CRDamt is taken off by its absolute value,
-        /// which is the same as adding it.
+        /// SetRounoff fills BillValue and Roundoff first, and the next step writes BillValue again
+        /// as the pre-round-off figure plus Roundoff. A negative Roundoff is taken off by its
+        /// absolute value, which is the same as adding it.
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
-            var bvbfrr = configData._headerData.GetDecimalTValue(FCols.BVBASFROR.ToString());
+            var bvbfrr = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
 
             _fth.SetRounoff(FCols.BillValue.ToString(), bvbfrr, configData._headerData);
 
-            var crdAmt = configData._headerData.GetDecimalTValue(FCols.CRDamt.ToString());
+            var crdAmt = configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString());
 
             if (crdAmt < 0)
             {
@@ -410,11 +410,11 @@ namespace PelbeRio.Transactions
         {
             var assVal = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
 
-            rowData.AssignKeyValue(FCols.SGSTAmt.ToString(), Math.Round(assVal * rowData.GetDecimalTValue(FCols.SGSTRate.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.SGST.ToString(), Math.Round(assVal * rowData.GetDecimalTValue(FCols.SGSTRate.ToString()) / 100, 6));
 
-            rowData.AssignKeyValue(FCols.CGSTAmt.ToString(), Math.Round(assVal * rowData.GetDecimalTValue(FCols.CGSTRate.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.CGST.ToString(), Math.Round(assVal * rowData.GetDecimalTValue(FCols.CGSTRate.ToString()) / 100, 6));
 
-            rowData.AssignKeyValue(FCols.IGSTAmt.ToString(), Math.Round(assVal * rowData.GetDecimalTValue(FCols.IGSTRate.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.IGST.ToString(), Math.Round(assVal * rowData.GetDecimalTValue(FCols.IGSTRate.ToString()) / 100, 6));
         }
 
         /// <summary>
@@ -473,13 +473,13 @@ namespace PelbeRio.Transactions
         /// </summary>
         public void GetAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            var gmd = rowData.GetDecimalTValue(FCols.PGMD.ToString());
+            var gmd = rowData.GetDecimalTValue(FCols.GMD.ToString());
 
-            var igstAmt = rowData.GetDecimalTValue(FCols.IGSTAmt.ToString());
+            var igstAmt = rowData.GetDecimalTValue(FCols.IGST.ToString());
 
-            var cgstAmt = rowData.GetDecimalTValue(FCols.CGSTAmt.ToString());
+            var cgstAmt = rowData.GetDecimalTValue(FCols.CGST.ToString());
 
-            var sgstAmt = rowData.GetDecimalTValue(FCols.SGSTAmt.ToString());
+            var sgstAmt = rowData.GetDecimalTValue(FCols.SGST.ToString());
 
             var localAV = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
 
@@ -487,13 +487,13 @@ namespace PelbeRio.Transactions
             {
                 var calAV = gmd - (localAV + igstAmt + cgstAmt + sgstAmt);
 
-                rowData.AssignKeyValue(FCols.AVAmt.ToString(), Math.Round((localAV + calAV), 6)); // cal from gmd
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round((localAV + calAV), 6)); // cal from gmd
 
-                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AVAmt.ToString()) + igstAmt + cgstAmt + sgstAmt, 6));
+                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) + igstAmt + cgstAmt + sgstAmt, 6));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.AVAmt.ToString(), Math.Round(localAV, 6));
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(localAV, 6));
 
                 rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round(localAV + igstAmt + cgstAmt + sgstAmt, 6));
             }
@@ -643,7 +643,7 @@ namespace PelbeRio.Transactions
         }
 
         /// <summary>
-        /// Tax rates are looked up by party, transaction date and product. An empty result sets all
+        /// Tax rates are looked up by the header's tax class, date and product. An empty result sets all
         /// three rates to zero. Otherwise each rate is written as a string, and a rate absent from
         /// the result becomes an empty string.
         /// </summary>
@@ -651,11 +651,11 @@ namespace PelbeRio.Transactions
         {
             var productId = rowData.GetCMDTValue(productName).Id;
 
-            var partyId = headerData.GetCMDTValue(FCols.PartyId.ToString()).Id;
+            var taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
 
-            var transDate = headerData.GetDateyyyyMMddTValue(FCols.TransDate.ToString());
+            var transDate = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
 
-            var result = _fth.GetProductTaxRates(partyId, transDate, productId, rowData);
+            var result = _fth.GetProductTaxRates(taxClassId, transDate, productId, rowData);
 
             if (result.Count > 0)
             {
@@ -703,9 +703,10 @@ namespace PelbeRio.Transactions
         }
 
         /// <summary>
-        /// Fills the H-prefixed header figures in this order: properties, rates, gross, discount,
-        /// additional discount, GMD, tax rates, local AV, taxes, assessable value. Each step reads
-        /// what the step before it wrote, so the order must be kept.
+        /// Fills the product strip's figures (its ProductGroupId, HQty, Rate, DiscRate, Disc and
+        /// Gross; the GMD, taxes and AV go to H-prefixed names) in this order: properties, rates,
+        /// gross, discount, additional discount, GMD, tax rates, local AV, taxes, assessable value.
+        /// Each step reads what the step before it wrote, so the order must be kept.
         /// </summary>
         private void AccERPHearValuesCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
@@ -713,25 +714,25 @@ namespace PelbeRio.Transactions
 
             if (productProperties)
             {
-                _fth.SetProductProperties(rowData, FCols.PId.ToString());
+                _fth.SetProductProperties(rowData, FCols.ProductGroupId.ToString());
             }
 
             if (productRates)
             {
-                AssignProductRates(rowData, headerData, FCols.PId.ToString(), FCols.NLC.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DPer.ToString());
+                AssignProductRates(rowData, headerData, FCols.ProductGroupId.ToString(), FCols.NLC.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DiscRate.ToString());
             }
 
-            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.GrossAmt.ToString());
+            GetGrossValue(rowData, FCols.HQty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
 
-            GetDiscValue(rowData, headerData, FCols.DPer.ToString(), FCols.DiscAmt.ToString(), FCols.GrossAmt.ToString());
+            GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(), FCols.Disc.ToString(), FCols.Gross.ToString());
 
-            GetAddlDiscValue(rowData, headerData, FCols.ADPer.ToString(), FCols.ADisAmt.ToString(), FCols.GrossAmt.ToString(), FCols.DiscAmt.ToString());
+            GetAddlDiscValue(rowData, headerData, FCols.ADPer.ToString(), FCols.ADisAmt.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
 
-            GetGMDLessAddlDiscValue(rowData, FCols.HGMDAmt.ToString(), FCols.ADisAmt.ToString(), FCols.GrossAmt.ToString(), FCols.DiscAmt.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.HGMDAmt.ToString(), FCols.ADisAmt.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
 
             if (taxRates)
             {
-                AssignTaxes(rowData, headerData, FCols.PId.ToString(), FCols.HSGSTRate.ToString(), FCols.HCGSTRate.ToString(), FCols.HIGSTRate.ToString());
+                AssignTaxes(rowData, headerData, FCols.ProductGroupId.ToString(), FCols.HSGSTRate.ToString(), FCols.HCGSTRate.ToString(), FCols.HIGSTRate.ToString());
             }
 
             // The literal "HLocalAV" has to match the FCols.HLocalAV name that CalculateHTaxes
@@ -778,7 +779,7 @@ namespace PelbeRio.Transactions
         /// <summary>
         /// Sundry issue rows skip pricing and have their rates, amounts, taxes, AV and net zeroed.
         /// Other rows follow the same chain as the header path. The discount structure, when
-        /// requested, sets PDisPer before GetDiscValue reads it.
+        /// requested, sets PDiscRate before GetDiscValue reads it.
         /// </summary>
         private void CalculateBodyValues(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties,bool discStructure,BFD bfd)
         {
@@ -786,59 +787,59 @@ namespace PelbeRio.Transactions
 
             if (productProperties)
             {
-                _fth.SetProductProperties(rowData, FCols.PIdPara.ToString());
+                _fth.SetProductProperties(rowData, FCols.ProductId.ToString());
             }
 
             if (productRates)
             {
-                AssignProductRates(rowData, headerData, FCols.PIdPara.ToString(), FCols.PMRP.ToString(), FCols.PRate.ToString(), FCols.PWSR.ToString(), FCols.PDisPer.ToString());
+                AssignProductRates(rowData, headerData, FCols.ProductId.ToString(), FCols.MRP.ToString(), FCols.ProductRate.ToString(), FCols.PWSR.ToString(), FCols.PDiscRate.ToString());
             }
 
             var issueType = rowData.GetCMDTValue(AutoTransCols.IssueTypeId.ToString()).Id;
 
             if (!issueType.Equals(Convert.ToInt64(MstIdsEnum.Sundry)))
             {
-                GetGrossValue(rowData, FCols.PQty.ToString(), FCols.PRate.ToString(), FCols.PGROSS.ToString());
+                GetGrossValue(rowData, FCols.Qty.ToString(), FCols.ProductRate.ToString(), FCols.Gross.ToString());
 
                 if(discStructure == true)
                 {
                     CalucateDiscStrutrureByRowData(rowData, headerData);
                 }
 
-                GetDiscValue(rowData, headerData, FCols.PDisPer.ToString(), FCols.PDisAmt.ToString(), FCols.PGROSS.ToString());
+                GetDiscValue(rowData, headerData, FCols.PDiscRate.ToString(), FCols.PDAmount.ToString(), FCols.Gross.ToString());
 
-                GetAddlDiscValue(rowData, headerData, FCols.PADPER.ToString(), FCols.PADAMT.ToString(), FCols.PGROSS.ToString(), FCols.PDisAmt.ToString());
+                GetAddlDiscValue(rowData, headerData, FCols.AddlDiscRate.ToString(), FCols.AddlDiscount.ToString(), FCols.Gross.ToString(), FCols.PDAmount.ToString());
 
-                GetGMDLessAddlDiscValue(rowData, FCols.PGMD.ToString(), FCols.PADAMT.ToString(), FCols.PGROSS.ToString(), FCols.PDisAmt.ToString());
+                GetGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.AddlDiscount.ToString(), FCols.Gross.ToString(), FCols.PDAmount.ToString());
 
                 if (taxRates)
                 {
-                    AssignTaxes(rowData, headerData, FCols.PIdPara.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString());
+                    AssignTaxes(rowData, headerData, FCols.ProductId.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString());
                 }
 
                 CalculateAfterGMDValues(rowData, headerData, bfd);
             }
             else
             {
-                rowData.AssignKeyValue(FCols.PDisPer.ToString(), 0m);
+                rowData.AssignKeyValue(FCols.PDiscRate.ToString(), 0m);
 
-                rowData.AssignKeyValue(FCols.PADPER.ToString(), 0m);
+                rowData.AssignKeyValue(FCols.AddlDiscRate.ToString(), 0m);
 
                 rowData.AssignKeyValue(FCols.PAmt.ToString(), 0m);
 
-                rowData.AssignKeyValue(FCols.SGSTAmt.ToString(), 0m);
+                rowData.AssignKeyValue(FCols.SGST.ToString(), 0m);
 
-                rowData.AssignKeyValue(FCols.CGSTAmt.ToString(), 0m);
+                rowData.AssignKeyValue(FCols.CGST.ToString(), 0m);
 
-                rowData.AssignKeyValue(FCols.IGSTAmt.ToString(), 0m);
+                rowData.AssignKeyValue(FCols.IGST.ToString(), 0m);
 
-                rowData.AssignKeyValue(FCols.AVAmt.ToString(), 0m);
+                rowData.AssignKeyValue(FCols.AV.ToString(), 0m);
 
                 rowData.AssignKeyValue(FCols.Net.ToString(), 0m);
 
-                rowData.AssignKeyValue(FCols.PGROSS.ToString(), 0m);
+                rowData.AssignKeyValue(FCols.Gross.ToString(), 0m);
 
-                rowData.AssignKeyValue(FCols.PGMD.ToString(), 0m);
+                rowData.AssignKeyValue(FCols.GMD.ToString(), 0m);
             }
         }
 
@@ -850,7 +851,7 @@ namespace PelbeRio.Transactions
         {
             var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
 
-            CalculateLocalAV(rowData, inclusive, FCols.PGMD.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), FCols.LocalAV.ToString());
+            CalculateLocalAV(rowData, inclusive, FCols.GMD.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), FCols.LocalAV.ToString());
 
             CalculateTaxes(rowData);
 
@@ -861,7 +862,7 @@ namespace PelbeRio.Transactions
 
         /// <summary>
         /// Stores the tax-exclusive rate and discount for inclusive pricing. The pdiscper variable
-        /// reads the PDisAmt amount, not the rate. Example: gross 1180 at 18 percent combined, qty
+        /// reads the PDAmount amount, not the rate. Example: gross 1180 at 18 percent combined, qty
         /// 2 gives an exclusive figure of 1000 and InclRate 500. A discount of 118 scales to 100.
         /// With inclusive pricing and qty 0 or less, nothing is written.
         /// </summary>
@@ -873,15 +874,15 @@ namespace PelbeRio.Transactions
 
             decimal clf = 0;
 
-            var pqty = rowData.GetDecimalTValue(FCols.PQty.ToString());
+            var pqty = rowData.GetDecimalTValue(FCols.Qty.ToString());
 
-            var prate = rowData.GetDecimalTValue(FCols.PRate.ToString());
+            var prate = rowData.GetDecimalTValue(FCols.ProductRate.ToString());
 
-            var pdiscper = rowData.GetDecimalTValue(FCols.PDisAmt.ToString());
+            var pdiscper = rowData.GetDecimalTValue(FCols.PDAmount.ToString());
 
-            var pgross = rowData.GetDecimalTValue(FCols.PGROSS.ToString());
+            var pgross = rowData.GetDecimalTValue(FCols.Gross.ToString());
 
-            var pa = rowData.GetDecimalTValue(FCols.PADAMT.ToString());
+            var pa = rowData.GetDecimalTValue(FCols.AddlDiscount.ToString());
 
             var sgstrate = rowData.GetDecimalTValue(FCols.SGSTRate.ToString());
 
@@ -1111,7 +1112,7 @@ namespace PelbeRio.Transactions
         {
             if (LoginUserOptions.EnableDiscStructures)
             {
-                var b = CheckIsSchemeMainRowForDiscStructure(rowdata, FCols.PDisPer.ToString(), FCols.PDisAmt.ToString());
+                var b = CheckIsSchemeMainRowForDiscStructure(rowdata, FCols.PDiscRate.ToString(), FCols.PDAmount.ToString());
 
                 if(b == true)
                 {
@@ -1132,9 +1133,9 @@ namespace PelbeRio.Transactions
                     }
                     else
                     {
-                        rowdata.AssignKeyValue(FCols.PDisPer.ToString(), 0m);
+                        rowdata.AssignKeyValue(FCols.PDiscRate.ToString(), 0m);
 
-                        rowdata.AssignKeyValue(FCols.PDisAmt.ToString(), 0m);
+                        rowdata.AssignKeyValue(FCols.PDAmount.ToString(), 0m);
 
                         rowdata.AssignKeyValue(AutoTransCols.AddlDiscRate.ToString(), 0m);
                     }
@@ -1151,20 +1152,20 @@ namespace PelbeRio.Transactions
         /// The candidates are entries effective on or before the transaction date, with a slab qty
         /// no greater than the row qty, and for either the product or its parent. The first
         /// remaining entry supplies the rates. A per-qty discount overrides DiscRate: the amount
-        /// becomes DiscPerQty × qty, and the rate is worked back from gross, so PGROSS must be
+        /// becomes DiscPerQty × qty, and the rate is worked back from gross, so Gross must be
         /// computed first. Example: 5 per unit × 10 units on a gross of 1000 gives 50, about 5
         /// percent. If nothing matches, the discount columns are cleared. A zero product id or a
         /// qty of 0 or less leaves the row untouched.
         /// </summary>
         private void CalucateDiscStructurebyQtyBase(FTransDynamicData rowdata, List<DiscStructureMstData> filterList, FTransDynamicData headerData)
         {
-            var productId = rowdata.GetCMDTValue(FCols.PIdPara.ToString());
+            var productId = rowdata.GetCMDTValue(FCols.ProductId.ToString());
 
-            var qty = rowdata.GetDecimalTValue(FCols.PQty.ToString());
+            var qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
 
             if (productId.Id > 0 && qty > 0)
             {
-                var schemeData = filterList.OrderByDescending(rd => rd.EffectiveFrom).OrderByDescending(rd => rd.Qty).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.TransDate.ToString())).Where(rd => (decimal)rd.Qty <= qty).Where(rd => rd.ItemId.Equals(productId.Id) || rd.ItemId.Equals(productId.ParentId));
+                var schemeData = filterList.OrderByDescending(rd => rd.EffectiveFrom).OrderByDescending(rd => rd.Qty).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString())).Where(rd => (decimal)rd.Qty <= qty).Where(rd => rd.ItemId.Equals(productId.Id) || rd.ItemId.Equals(productId.ParentId));
 
                 if (schemeData != null)
                 {
@@ -1176,20 +1177,20 @@ namespace PelbeRio.Transactions
                         {
                             if (schemesList[0].DiscRate > 0)
                             {
-                                rowdata.AssignKeyValue(FCols.PDisPer.ToString(), schemesList[0].DiscRate);
+                                rowdata.AssignKeyValue(FCols.PDiscRate.ToString(), schemesList[0].DiscRate);
                             }
 
                             if (schemesList[0].DiscPerQty > 0)
                             {
-                                rowdata.AssignKeyValue(FCols.PDisPer.ToString(), 0m);
+                                rowdata.AssignKeyValue(FCols.PDiscRate.ToString(), 0m);
 
-                                rowdata.AssignKeyValue(FCols.PDisAmt.ToString(), schemesList[0].DiscPerQty * rowdata.GetDecimalTValue(FCols.PQty.ToString()));
+                                rowdata.AssignKeyValue(FCols.PDAmount.ToString(), schemesList[0].DiscPerQty * rowdata.GetDecimalTValue(FCols.Qty.ToString()));
 
                                 AutoProcessHelper aph = new AutoProcessHelper();
 
-                                var discRate = aph.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.PDisAmt.ToString()), rowdata.GetDecimalTValue(FCols.PGROSS.ToString()));
+                                var discRate = aph.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.PDAmount.ToString()), rowdata.GetDecimalTValue(FCols.Gross.ToString()));
 
-                                rowdata.AssignKeyValue(FCols.PDisPer.ToString(), discRate);
+                                rowdata.AssignKeyValue(FCols.PDiscRate.ToString(), discRate);
                             }
                         }
 
@@ -1200,9 +1201,9 @@ namespace PelbeRio.Transactions
                     }
                     else
                     {
-                        rowdata.AssignKeyValue(FCols.PDisPer.ToString(), 0m);
+                        rowdata.AssignKeyValue(FCols.PDiscRate.ToString(), 0m);
 
-                        rowdata.AssignKeyValue(FCols.PDisAmt.ToString(), 0m);
+                        rowdata.AssignKeyValue(FCols.PDAmount.ToString(), 0m);
 
                         rowdata.AssignKeyValue(AutoTransCols.AddlDiscRate.ToString(), 0m);
                     }
@@ -1217,13 +1218,13 @@ namespace PelbeRio.Transactions
         /// </summary>
         private void CalucateDiscStructure(FTransDynamicData rowdata, List<DiscStructureMstData> filterList, FTransDynamicData headerData)
         {
-            var productId = rowdata.GetCMDTValue(FCols.PIdPara.ToString());
+            var productId = rowdata.GetCMDTValue(FCols.ProductId.ToString());
 
-            var qty = rowdata.GetDecimalTValue(FCols.PQty.ToString());
+            var qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
 
             if (productId.Id > 0 && qty > 0)
             {
-                var schemeData = filterList.OrderByDescending(rd => rd.EffectiveFrom).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.TransDate.ToString())).Where(rd => rd.ItemId.Equals(productId.Id) || rd.ItemId.Equals(productId.ParentId));
+                var schemeData = filterList.OrderByDescending(rd => rd.EffectiveFrom).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString())).Where(rd => rd.ItemId.Equals(productId.Id) || rd.ItemId.Equals(productId.ParentId));
 
                 if (schemeData != null)
                 {
@@ -1233,7 +1234,7 @@ namespace PelbeRio.Transactions
                     {
                         if (schemesList[0].DiscRate > 0)
                         {
-                            rowdata.AssignKeyValue(FCols.PDisPer.ToString(), schemesList[0].DiscRate);
+                            rowdata.AssignKeyValue(FCols.PDiscRate.ToString(), schemesList[0].DiscRate);
                         }
 
                         if (schemesList[0].AddlDiscRate > 0)
@@ -1243,9 +1244,9 @@ namespace PelbeRio.Transactions
                     }
                     else
                     {
-                        rowdata.AssignKeyValue(FCols.PDisPer.ToString(), 0m);
+                        rowdata.AssignKeyValue(FCols.PDiscRate.ToString(), 0m);
 
-                        rowdata.AssignKeyValue(FCols.PDisAmt.ToString(), 0m);
+                        rowdata.AssignKeyValue(FCols.PDAmount.ToString(), 0m);
 
                         rowdata.AssignKeyValue(AutoTransCols.AddlDiscRate.ToString(), 0m);
                     }
@@ -1254,9 +1255,9 @@ namespace PelbeRio.Transactions
         }
 
         /// <summary>
-        /// In edit mode, the total for the grid just edited is refreshed: product net for F, labour
-        /// charges for LIACT. The bill value is then rebuilt from the stored pre-round-off value
-        /// plus CRDamt, and the balance is taken. Advance is always part of the tendered total
+        /// In edit mode, the total for the grid just edited is refreshed: product net for Body, labour
+        /// charges for Body2. The bill value is then rebuilt from the stored pre-round-off value
+        /// plus Roundoff, and the balance is taken. Advance is always part of the tendered total
         /// here. For a bill of zero or less, the tender is subtracted from the existing Balance
         /// rather than from the bill value.
         /// </summary>
@@ -1291,13 +1292,13 @@ namespace PelbeRio.Transactions
 
                 var adv = configData._headerData.GetDecimalTValue(AutoTransCols.Advance.ToString());
 
-                if (configData._headerData.GetDecimalTValue(FCols.CRDamt.ToString()) < 0)
+                if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
                 {
-                    configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBASFROR.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.CRDamt.ToString())));
+                    configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
                 }
                 else
                 {
-                    configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBASFROR.ToString()) + configData._headerData.GetDecimalTValue(FCols.CRDamt.ToString()));
+                    configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
                 }
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
@@ -1329,18 +1330,18 @@ namespace PelbeRio.Transactions
         }
 
         /// <summary>
-        /// Rebuilds the bill value from the pre-round-off value plus CRDamt, without round-off.
+        /// Rebuilds the bill value from the pre-round-off value plus Roundoff, without round-off.
         /// Refund is set to bill value less tender only when IsRefund is set. Otherwise it is zero.
         /// </summary>
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
-            if (configData._headerData.GetDecimalTValue(FCols.CRDamt.ToString()) < 0)
+            if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBASFROR.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.CRDamt.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBASFROR.ToString()) + configData._headerData.GetDecimalTValue(FCols.CRDamt.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
             }
 
 

@@ -539,21 +539,21 @@ namespace PelbeRio.Transactions
                         GetVehicelDetials();
                         break;
                     case "HQty":
-                    case "HRate":
-                    case "HDiscRate":
+                    case "Rate":
+                    case "DiscRate":
                         _autoCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    // The entered header discount is turned back into a percentage of the header
+                    // The entered strip discount is turned back into a percentage of the strip's
                     // gross. For example, a discount of 50 on a gross of 1000 gives a rate of 5.
                     // If CheckDiscRate leaves the rate at 0, the amount is cleared as well, so the
                     // two stay consistent.
-                    case "HDisc":
-                        decimal hdiscrate = _ah.DiscRateCalculation(rowData.GetDecimalTValue(FCols.HDisc.ToString()), rowData.GetDecimalTValue(FCols.HGross.ToString()));
-                        rowData.AssignKeyValue(FCols.HDiscRate.ToString(), hdiscrate);
-                        _autoCalHelper.CheckDiscRate(rowData, FCols.HDiscRate.ToString());
-                        if (rowData.GetDecimalTValue(FCols.HDiscRate.ToString()).Equals(0))
+                    case "Disc":
+                        decimal hdiscrate = _ah.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Gross.ToString()));
+                        rowData.AssignKeyValue(FCols.DiscRate.ToString(), hdiscrate);
+                        _autoCalHelper.CheckDiscRate(rowData, FCols.DiscRate.ToString());
+                        if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0))
                         {
-                            rowData.AssignKeyValue(FCols.HDisc.ToString(), (decimal)0);
+                            rowData.AssignKeyValue(FCols.Disc.ToString(), (decimal)0);
                         }
                         _autoCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
@@ -574,7 +574,7 @@ namespace PelbeRio.Transactions
                         _autoCalHelper.CalculateBVBfrRoundoff(_configData, null);
                         _autoCalHelper.CalculateBillValueAndBalance(_configData, null);
                         break;
-                    case "HProduct":
+                    case "ProductGroupId":
                         _autoCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         break;
                     case "DaysForNextService":
@@ -602,18 +602,18 @@ namespace PelbeRio.Transactions
                     {
                         case "IssueTypeId":
                         case "Qty":
-                        case "Rate":
+                        case "ProductRate":
                             _autoCalHelper.AutoCalculations(bfd, rowData, _configData._headerData, false, true, false);
                             _autoCalHelper.CalculateBVBfrRoundoff(_configData, null);
                             _autoCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
-                        case "DiscRate":
+                        case "PDiscRate":
                             // If the discount rate is cleared, the discount amount is zeroed too.
                             // Otherwise the old amount would survive the recalculation.
-                            _autoCalHelper.CheckDiscRate(rowData, FCols.DiscRate.ToString());//if disc rate is accedding the 100 then disc rate is assigned to zero. and the disc will calculated
-                            if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0))
+                            _autoCalHelper.CheckDiscRate(rowData, FCols.PDiscRate.ToString());//if disc rate is accedding the 100 then disc rate is assigned to zero. and the disc will calculated
+                            if (rowData.GetDecimalTValue(FCols.PDiscRate.ToString()).Equals(0))
                             {
-                                rowData.AssignKeyValue(FCols.Disc.ToString(), (decimal)0);
+                                rowData.AssignKeyValue(FCols.PDAmount.ToString(), (decimal)0);
                             }
                             _autoCalHelper.AutoCalculations(bfd, rowData, _configData._headerData, false, true, false);
                             _autoCalHelper.CalculateBVBfrRoundoff(_configData, null);
@@ -622,10 +622,10 @@ namespace PelbeRio.Transactions
                         // The line discount rate is derived from the entered amount and the row's
                         // Gross. For example, a discount of 20 on a gross of 400 gives a rate of
                         // 5.
-                        case "Disc":
-                            _autoCalHelper.CheckDiscRate(rowData, FCols.DiscRate.ToString());//if disc rate is accedding the 100 then disc rate is assigned to zero. and the disc will calculated
-                            decimal discrate = _ah.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Gross.ToString()));
-                            rowData.AssignKeyValue(FCols.DiscRate.ToString(), discrate); ;
+                        case "PDAmount":
+                            _autoCalHelper.CheckDiscRate(rowData, FCols.PDiscRate.ToString());//if disc rate is accedding the 100 then disc rate is assigned to zero. and the disc will calculated
+                            decimal discrate = _ah.DiscRateCalculation(rowData.GetDecimalTValue(FCols.PDAmount.ToString()), rowData.GetDecimalTValue(FCols.Gross.ToString()));
+                            rowData.AssignKeyValue(FCols.PDiscRate.ToString(), discrate); ;
                             _autoCalHelper.AutoCalculations(bfd, rowData, _configData._headerData, false, true, false);
                             _autoCalHelper.CalculateBVBfrRoundoff(_configData, null);
                             _autoCalHelper.CalculateBillValueAndBalance(_configData, null);
@@ -633,17 +633,17 @@ namespace PelbeRio.Transactions
                         case "AddlDiscRate":
                             if (rowData.GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(0))
                             {
-                                rowData.AssignKeyValue(FCols.AddlDisc.ToString(), (decimal)0);
+                                rowData.AssignKeyValue(FCols.AddlDiscount.ToString(), (decimal)0);
                             }
                             _autoCalHelper.AutoCalculations(bfd, rowData, _configData._headerData, false, true, false);
                             _autoCalHelper.CalculateBVBfrRoundoff(_configData, null);
                             _autoCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
 
-                        case "AddlDisc":
-                            // The additional discount rate is measured against Amount, which is
-                            // the value after the first discount, not against Gross.
-                            decimal addldiscrate = _ah.DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), rowData.GetDecimalTValue(FCols.Amount.ToString()));
+                        case "AddlDiscount":
+                            // The additional discount rate is measured against the value after the
+                            // first discount (Gross less PDAmount), not against Gross.
+                            decimal addldiscrate = _ah.DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDiscount.ToString()), rowData.GetDecimalTValue(FCols.Gross.ToString()) - rowData.GetDecimalTValue(FCols.PDAmount.ToString()));
                             rowData.AssignKeyValue(FCols.AddlDiscRate.ToString(), addldiscrate); ;
                             _autoCalHelper.AutoCalculations(bfd, rowData, _configData._headerData, false, true, false);
                             _autoCalHelper.CalculateBVBfrRoundoff(_configData, null);

@@ -16,7 +16,7 @@ namespace PelbeRio.ShowRoom.SRHelper
     /// <summary>
     /// Row and header calculations for showroom vehicle sales. The per-row order is gross, then
     /// discount, then additional discount, then net of discounts, then tax rates, then taxable
-    /// value, then taxes, then assessable value and grand total. Each step reads the fields written
+    /// value, then taxes, then assessable value and net. Each step reads the fields written
     /// by the step before it.
     /// </summary>
     public struct AutoSR_CalculationHelper
@@ -124,9 +124,9 @@ namespace PelbeRio.ShowRoom.SRHelper
             decimal GrandTotal = 0;
             if (bodyList != null)
             {
-                // The bill value before rounding is body GrandTotal plus ProductCharges, adjusted
-                // by SP charges, less the bill discount.
-                GrandTotal = bodyList.Sum(x => x.GetDecimalTValue(FCols.GrandTotal.ToString()));
+                // The bill value before rounding is body Net plus ProductCharges, adjusted by the
+                // charges and deductions, less the bill discount.
+                GrandTotal = bodyList.Sum(x => x.GetDecimalTValue(FCols.Net.ToString()));
             }
             decimal productNet = configData._headerData.GetDecimalTValue(AutoSR_TransCols.ProductCharges.ToString());
 
@@ -135,11 +135,11 @@ namespace PelbeRio.ShowRoom.SRHelper
            
             decimal net = CalculateNetWithCD(netWithCD, configData);
 
-            // The bill discount rate is applied to the net after SP charges and deductions. It has
+            // The bill discount rate is applied to the net after charges and deductions. It has
             // to be stored before it is subtracted on the next line.
             CalculateBillDisc(configData, net);
             decimal netBV = net - configData._headerData.GetDecimalTValue(AutoTransCols.BillDisc.ToString());
-            configData._headerData.AssignKeyValue(FCols.BVBfrRO.ToString(), netBV);
+            configData._headerData.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), netBV);
             configData._headerData.AssignKeyValue(AutoTransCols.ProductNet.ToString(), GrandTotal);
         }
 
@@ -153,19 +153,19 @@ namespace PelbeRio.ShowRoom.SRHelper
         public void CalculateBV(FTransFeaturesData configData)
         {
             //before roundoff total Amt
-            decimal net = configData._headerData.GetDecimalTValue(FCols.BVBfrRO.ToString());
-            _fth.SetRounoff(FCols.Value.ToString(), net, configData._headerData);
-            decimal ro = configData._headerData.GetDecimalTValue(FCols.Rounding.ToString());
-            // Rounding is signed. Subtracting its absolute value when negative gives the same
-            // result as net + ro, so Value always equals BVBfrRO plus Rounding.
+            decimal net = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
+            _fth.SetRounoff(FCols.BillValue.ToString(), net, configData._headerData);
+            decimal ro = configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString());
+            // Roundoff is signed. Subtracting its absolute value when negative gives the same
+            // result as net + ro, so BillValue always equals BvBfrRoundoff plus Roundoff.
             if (ro < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.Value.ToString(), net - Math.Abs(ro));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), net - Math.Abs(ro));
 
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.Value.ToString(), net + ro);
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), net + ro);
 
             }
 
@@ -173,7 +173,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         }
         private void CalculateTotalValue(FTransFeaturesData configData)
         {
-            decimal total = configData._headerData.GetDecimalTValue(FCols.Value.ToString());
+            decimal total = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             decimal cash = configData._headerData.GetDecimalTValue(FCols.CA_Amt.ToString());
             decimal bank = configData._headerData.GetDecimalTValue(FCols.BA_Amt.ToString());
             decimal finalPayAmnt;
@@ -222,7 +222,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             // A manually entered refund leaves Balance untouched so the user's figure is not
             // overwritten.
             if (!configData._headerData.GetBooleanTValue(FCols.ManualRef.ToString()))                
-                configData._headerData.AssignKeyValue(AutoTransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.Value.ToString()) - payAmt);
+                configData._headerData.AssignKeyValue(AutoTransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - payAmt);
         }
 
         public void CalculateBillDisc(FTransFeaturesData configData, decimal netBV)
@@ -233,10 +233,10 @@ namespace PelbeRio.ShowRoom.SRHelper
         private void CalculateTaxes(FTransDynamicData rowData)
         {
             decimal assValue = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
-            rowData.AssignKeyValue(FCols.SGSTAmt.ToString(), Math.Round((assValue * rowData.GetDecimalTValue(FCols.SGSTRate.ToString())) / 100, 6));
-            rowData.AssignKeyValue(FCols.CGSTAmt.ToString(), Math.Round((assValue * rowData.GetDecimalTValue(FCols.CGSTRate.ToString())) / 100, 6));
-            rowData.AssignKeyValue(FCols.IGSTAmt.ToString(), Math.Round((assValue * rowData.GetDecimalTValue(FCols.IGSTRate.ToString())) / 100, 6));
-            rowData.AssignKeyValue(FCols.ECessAmt.ToString(), Math.Round((assValue * rowData.GetDecimalTValue(FCols.ECessRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.SGST.ToString(), Math.Round((assValue * rowData.GetDecimalTValue(FCols.SGSTRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.CGST.ToString(), Math.Round((assValue * rowData.GetDecimalTValue(FCols.CGSTRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.IGST.ToString(), Math.Round((assValue * rowData.GetDecimalTValue(FCols.IGSTRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.ASECess.ToString(), Math.Round((assValue * rowData.GetDecimalTValue(FCols.ASECessRate.ToString())) / 100, 6));
 
         }
         private void CalculateHTaxes(FTransDynamicData rowData)
@@ -273,27 +273,27 @@ namespace PelbeRio.ShowRoom.SRHelper
         }
         public void GetAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal gmdLessAddlDisc = rowData.GetDecimalTValue(FCols.GMDLessAddlDisc.ToString(), 0);
-            decimal sgstValue = rowData.GetDecimalTValue(FCols.SGSTAmt.ToString(), 0);
-            decimal cgstValue = rowData.GetDecimalTValue(FCols.CGSTAmt.ToString(), 0);
-            decimal igstValue = rowData.GetDecimalTValue(FCols.IGSTAmt.ToString(), 0);
-            decimal cessValue = rowData.GetDecimalTValue(FCols.ECessAmt.ToString(), 0);
+            decimal gmdLessAddlDisc = rowData.GetDecimalTValue(FCols.GMD.ToString(), 0);
+            decimal sgstValue = rowData.GetDecimalTValue(FCols.SGST.ToString(), 0);
+            decimal cgstValue = rowData.GetDecimalTValue(FCols.CGST.ToString(), 0);
+            decimal igstValue = rowData.GetDecimalTValue(FCols.IGST.ToString(), 0);
+            decimal cessValue = rowData.GetDecimalTValue(FCols.ASECess.ToString(), 0);
 
             decimal localAV = rowData.GetDecimalTValue(FCols.LocalAV.ToString(), 0);
             if (inclusive)
             {
                 // assPoint is whatever remains after the back-calculated value and the rounded tax
-                // amounts. It is folded into the assessable value so that AssValue plus the taxes
+                // amounts. It is folded into the assessable value so that AV plus the taxes
                 // adds up exactly to the inclusive amount. With 11800, LocalAV 10000 and taxes 900
                 // + 900, assPoint is 0, and it is non-zero only through rounding.
                 decimal assPoint = gmdLessAddlDisc - (localAV + sgstValue + cessValue + cgstValue + igstValue);
-                rowData.AssignKeyValue(FCols.AssValue.ToString(), Math.Round(localAV + assPoint, 6));
-                rowData.AssignKeyValue(FCols.GrandTotal.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AssValue.ToString(), 0) + sgstValue + cessValue + cgstValue +igstValue, 6));
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(localAV + assPoint, 6));
+                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString(), 0) + sgstValue + cessValue + cgstValue +igstValue, 6));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.AssValue.ToString(), Math.Round(localAV, 6));
-                rowData.AssignKeyValue(FCols.GrandTotal.ToString(), Math.Round(localAV + sgstValue + cessValue + cgstValue + igstValue, 6));
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(localAV, 6));
+                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round(localAV + sgstValue + cessValue + cgstValue + igstValue, 6));
             }
 
         }
@@ -342,7 +342,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         private void AssignProductRates(FTransDynamicData rowData, FTransDynamicData headerData, string vehicleModelName, string nlcName, string rateName, string mrpName,string discRateName)
         {
             long productId = rowData.GetCMDTValue(vehicleModelName).Id;
-            long priceList = headerData.GetCMDTValue(FCols.PriceList.ToString()).Id;
+            long priceList = headerData.GetCMDTValue(FCols.PriceListId.ToString()).Id;
             if (productId > 0 && priceList > 0)
             {
                 Dictionary<string, object> rates = _fth.GetProductRates(rowData, headerData, productId, priceList);
@@ -386,8 +386,8 @@ namespace PelbeRio.ShowRoom.SRHelper
         private void AssignTaxes(FTransDynamicData rowData, FTransDynamicData headerData, string vehicleModelName, string sgstRateName, string cgstRateName,string igstRateName, string cessrateName)
         {
             long productId = rowData.GetCMDTValue(vehicleModelName).Id;
-            long taxgroupId = headerData.GetCMDTValue(FCols.ExShowroomAccountName.ToString()).Id;
-            string date = headerData.GetDateyyyyMMddTValue(FCols.V2Date.ToString());
+            long taxgroupId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
+            string date = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
 
             Dictionary<string, object> rates = _fth.GetProductTaxRates(taxgroupId, date, productId, rowData);
 
@@ -407,8 +407,8 @@ namespace PelbeRio.ShowRoom.SRHelper
                     igstRate = rates[FCols.IGSTRate.ToString()].ToString();
 
                 string cessrate = string.Empty;
-                if (rates.ContainsKey(FCols.ECessRate.ToString()))
-                    cessrate = rates[FCols.ECessRate.ToString()].ToString();
+                if (rates.ContainsKey(FCols.CessRate.ToString()))
+                    cessrate = rates[FCols.CessRate.ToString()].ToString();
 
                 rowData.AssignKeyValue(sgstRateName, sgstRate);
                 rowData.AssignKeyValue(cgstRateName, cgstRate);
@@ -430,7 +430,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         }
         private void AccERPHearValuesCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.TDS.ToString(), 0);
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString(), 0);
             if (productProperties)
                 _fth.SetProductProperties(rowData, FCols.HVehicleModelId.ToString());
             if (productRates)
@@ -453,7 +453,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         //calcuate body total value
         public void AutoCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties = false)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.TDS.ToString(), 0);
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString(), 0);
             ObservableCollection<FTransDynamicData> rowsCol = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < rowsCol.Count(); i++)
             {
@@ -473,7 +473,7 @@ namespace PelbeRio.ShowRoom.SRHelper
 
         private void CalculateBodyValues(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, BFD bfd)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.TDS.ToString(), 0);
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString(), 0);
             if (productProperties)
             {
                 _fth.SetProductProperties(rowData, AutoSR_TransCols.VehicleModelId.ToString());
@@ -488,18 +488,18 @@ namespace PelbeRio.ShowRoom.SRHelper
             GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
             GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(), FCols.Disc.ToString(), FCols.Gross.ToString());
             GetAddlDiscValue(rowData, headerData, FCols.AddlDiscRate.ToString(), FCols.AddlDisc.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
-            GetGMDLessAddlDiscValue(rowData, FCols.GMDLessAddlDisc.ToString(), FCols.AddlDisc.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.AddlDisc.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
 
             if (taxRates)
-                AssignTaxes(rowData, headerData, AutoSR_TransCols.VehicleModelId.ToString(), AutoSR_TransCols.SGSTRate.ToString(), AutoSR_TransCols.CGSTRate.ToString(),AutoSR_TransCols.IGSTRate.ToString(), FCols.ECessRate.ToString());
+                AssignTaxes(rowData, headerData, AutoSR_TransCols.VehicleModelId.ToString(), AutoSR_TransCols.SGSTRate.ToString(), AutoSR_TransCols.CGSTRate.ToString(),AutoSR_TransCols.IGSTRate.ToString(), FCols.ASECessRate.ToString());
 
             CalculateAfterGMDValues(rowData, headerData, bfd);
         }
 
         public void CalculateAfterGMDValues(FTransDynamicData rowData, FTransDynamicData headerData, BFD bfd)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.TDS.ToString(), 0);
-            CalculateLocalAV(rowData, inclusive,FCols.GMDLessAddlDisc.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), FCols.ECessRate.ToString(),FCols.LocalAV.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString(), 0);
+            CalculateLocalAV(rowData, inclusive,FCols.GMD.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), FCols.ASECessRate.ToString(),FCols.LocalAV.ToString());
             CalculateTaxes(rowData);
             GetAssasbleValue(rowData, inclusive);
             SetInclFields(rowData,inclusive);
@@ -507,7 +507,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         public void SetInclFields(FTransDynamicData rowData, bool inclusive)
         {
             decimal afterCess = 0, afterCessValue = 0;
-            decimal cessRate = rowData.GetDecimalTValue(FCols.ECessRate.ToString(), 0);
+            decimal cessRate = rowData.GetDecimalTValue(FCols.ASECessRate.ToString(), 0);
 
             decimal cgstRate = rowData.GetDecimalTValue(FCols.CGSTRate.ToString(), 0);
             decimal sgstRate = rowData.GetDecimalTValue(FCols.SGSTRate.ToString(), 0);
@@ -563,17 +563,17 @@ namespace PelbeRio.ShowRoom.SRHelper
         {
             if (LoginUserOptions.EnableLoyalityPoints)
             {
-                if (configData._headerData.GetDecimalTValue(FCols.Value.ToString()) > 0)
+                if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
                 {
                     if(loyalityCardsDefination.Count > 0)
                     { 
                         List<LoyalityCardsDefinationData> cardPointsDef = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.LCardtype.ToString()).Id)).ToList();
                         if (cardPointsDef.Count > 0)
                         {
-                            // Points are Value * Points / ForSaleValue, using the first definition
+                            // Points are BillValue * Points / ForSaleValue, using the first definition
                             // that matches the card type. For example, 50000 * 1 / 100 gives 500.
                             // A ForSaleValue of 0 throws DivideByZeroException.
-                            decimal Fnvalue = (configData._headerData.GetDecimalTValue(FCols.Value.ToString()) * cardPointsDef[0].Points) / cardPointsDef[0].ForSaleValue;                            
+                            decimal Fnvalue = (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) * cardPointsDef[0].Points) / cardPointsDef[0].ForSaleValue;                            
                             configData._headerData.AssignKeyValue(FCols.CreditPts.ToString(), Fnvalue);
                         }
                     } 
@@ -584,7 +584,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         {
             if (LoginUserOptions.EnableLoyalityPoints)
             {
-                if (configData._headerData.GetDecimalTValue(FCols.Value.ToString()) > 0)
+                if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
                 {
                     if(loyalityCardsDefination.Count > 0)
                     { 
@@ -592,7 +592,7 @@ namespace PelbeRio.ShowRoom.SRHelper
 
                     if (cardPointsDef.Count > 0)
                     {
-                        decimal Fnvalue = (configData._headerData.GetDecimalTValue(FCols.Value.ToString()) * cardPointsDef[0].Points) / cardPointsDef[0].ForSaleValue;
+                        decimal Fnvalue = (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) * cardPointsDef[0].Points) / cardPointsDef[0].ForSaleValue;
                         // Unlike the return variant, the earned points are never stored below
                         // zero.
                         if (Fnvalue > 0)                        
@@ -608,8 +608,8 @@ namespace PelbeRio.ShowRoom.SRHelper
         #endregion
         public decimal CalculateNetWithCD(decimal net, FTransFeaturesData configData)
         {
-            decimal deduction = configData._headerData.GetDecimalTValue(FCols.SP_Ded.ToString());
-            decimal charges = configData._headerData.GetDecimalTValue(FCols.SP_Chg.ToString());
+            decimal deduction = configData._headerData.GetDecimalTValue(FCols.Deductions.ToString());
+            decimal charges = configData._headerData.GetDecimalTValue(FCols.Charges.ToString());
             return net + charges - deduction;
         }
         #region Calculation in EditMode
@@ -617,7 +617,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         {
             if (!headerData.GetBooleanTValue(FCols.IsSalesOrder.ToString()))
             {
-                decimal grandTotal = headerData.GetDecimalTValue(FCols.Value.ToString(), 0);
+                decimal grandTotal = headerData.GetDecimalTValue(FCols.BillValue.ToString(), 0);
                 decimal ca = headerData.GetDecimalTValue(FCols.CA_Amt.ToString());
                 decimal ba = headerData.GetDecimalTValue(FCols.BA_Amt.ToString());
                 decimal payAmt=0;
@@ -674,14 +674,14 @@ namespace PelbeRio.ShowRoom.SRHelper
                 {
                     if (_dexph.GetBodyDataSource(bfd).ToList().Count > 0)
                     {
-                        if (configData._headerData.GetDecimalTValue(FCols.Rounding.ToString()) < 0)
+                        if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
                         {
-                            configData._headerData.AssignKeyValue(FCols.Value.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBfrRO.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Rounding.ToString())));
+                            configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
 
                         }
                         else
                         {
-                            configData._headerData.AssignKeyValue(FCols.Value.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBfrRO.ToString()) + configData._headerData.GetDecimalTValue(FCols.Rounding.ToString()));
+                            configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
                         }
                     }
                 }
@@ -711,28 +711,28 @@ namespace PelbeRio.ShowRoom.SRHelper
                 else
                     finalPayAmnt = gtcash + gtbank + fiAmt;
 
-                // When Value is zero or less, the new payments are subtracted from the stored
-                // Balance instead of recomputing it from Value, so calling this twice subtracts
+                // When BillValue is zero or less, the new payments are subtracted from the stored
+                // Balance instead of recomputing it from BillValue, so calling this twice subtracts
                 // the payments twice.
-                if (configData._headerData.GetDecimalTValue(FCols.Value.ToString()) > 0)
-                    configData._headerData.AssignKeyValue(AutoSR_TransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.Value.ToString()) - finalPayAmnt);
+                if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
+                    configData._headerData.AssignKeyValue(AutoSR_TransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - finalPayAmnt);
                 else
                     configData._headerData.AssignKeyValue(AutoSR_TransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(AutoSR_TransCols.Balance.ToString()) - finalPayAmnt);
             }
         }
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
-            if (configData._headerData.GetDecimalTValue(FCols.Rounding.ToString()) < 0)
+            if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.Value.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBfrRO.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Rounding.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.Value.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBfrRO.ToString()) + configData._headerData.GetDecimalTValue(FCols.Rounding.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
             }
 
 
-            decimal net = configData._headerData.GetDecimalTValue(FCols.Value.ToString());
+            decimal net = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             decimal gtcash = configData._headerData.GetDecimalTValue(FCols.CA_Amt.ToString());
             decimal gtbank = configData._headerData.GetDecimalTValue(FCols.BA_Amt.ToString());
 

@@ -216,7 +216,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         {
             long prodId = rowData.GetCMDTValue(ProductName).Id;
             long acccount = headerData.GetCMDTValue(FCols.AccountId.ToString()).Id;
-            string date = headerData.GetDateyyyyMMddTValue(FCols.DocumentDate.ToString());
+            string date = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             var taxDic = _fth.GetProductTaxRates(acccount, date, prodId, rowData);
             if (taxDic.Count > 0)
             {
@@ -254,7 +254,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         /// </summary>
         public void CalculateAfterGMDValues(FTransDynamicData rowData, FTransDynamicData headerData)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.IsInclusive.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             CalculateSPLocalAV(rowData, inclusive, AutoSR_TransCols.GMD.ToString(), AutoSR_TransCols.PSGSTRate.ToString(), AutoSR_TransCols.PCGSTRate.ToString(),AutoSR_TransCols.PIGSTRate.ToString(), AutoSR_TransCols.PAV.ToString());
             CalculateSPTaxes(rowData);
             GetSPAssasbleValue(rowData, inclusive);
@@ -322,7 +322,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             LandevelDesignerHelper fDesignerhelper = new LandevelDesignerHelper();
             BFD bfd = fDesignerhelper.GetBFD(FTabs.BB.ToString(), configData);
             ObservableCollection<FTransDynamicData> _ProductBody = _dexph.GetBodyDataSource(bfd);
-            bool inclusive = headerData.GetBooleanTValue(FCols.IsInclusive.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             for (int i = 0; i < _ProductBody.Count(); i++)
             {
                 SProductsCalculations(_ProductBody[i], headerData, productRates, taxRates, productProperties);
@@ -331,7 +331,7 @@ namespace PelbeRio.ShowRoom.SRHelper
 
         public void SProductsCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.IsInclusive.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             if (productProperties)
             {
                 _fth.SetProductProperties(rowData, AutoSR_TransCols.ProductId.ToString());
@@ -343,9 +343,9 @@ namespace PelbeRio.ShowRoom.SRHelper
             }
             // The order matters: gross, then discount on gross, then GMD, then taxes.
             GetSPGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
-            // DiscPerc is used here as the rate, while AssignSPProductRates writes the fetched
+            // DiscRate is used here as the rate, while AssignSPProductRates writes the fetched
             // rate into the Disc column instead.
-            GetSPDiscValue(rowData, headerData, FCols.DiscPerc.ToString(), FCols.Disc.ToString(), FCols.Gross.ToString());
+            GetSPDiscValue(rowData, headerData, FCols.DiscRate.ToString(), FCols.Disc.ToString(), FCols.Gross.ToString());
             GetSPGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
             if (taxRates)
             {

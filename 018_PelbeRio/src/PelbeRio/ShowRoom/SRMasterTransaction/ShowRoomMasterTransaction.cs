@@ -574,13 +574,13 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                         this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                         break;
 
-                    case "RoundoffTypeId":
+                    case "RoundoffType":
                         this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                         this._asmCalHelper.CalculateBVBfrRoundoff(this._configData);
                         this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                         break;
 
-                    case "BVBfrRoundoff":
+                    case "BvBfrRoundoff":
                         // Edit, view and reprint recalculate from the existing body rows with the
                         // edit-mode routine. A new entry uses the normal bill value and balance
                         // calculation.
@@ -666,9 +666,9 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
                     case "Disc":
                         // An amount discount entered directly is turned back into a rate from the
-                        // row amount, keeping rate and amount in step before the row is
+                        // row's gross, keeping rate and amount in step before the row is
                         // recalculated.
-                        decimal _d = this._asmCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Amount.ToString()));
+                        decimal _d = this._asmCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Gross.ToString()));
                         rowData.AssignKeyValue(FCols.DiscRate.ToString(), _d);
 
                         this._asmCalHelper.AutoCalculations(cols, rowData, this._configData._headerData, false, true, false);
@@ -724,7 +724,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                         this._asmCalHelper.CalculateBillValueAndBalance(this._configData, null);
                         break;
                     case "Disc":
-                        decimal _d1 = this._SRPCalHelp.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Amount.ToString()));
+                        decimal _d1 = this._SRPCalHelp.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Gross.ToString()));
                         rowData.AssignKeyValue(FCols.DiscRate.ToString(), _d1);
 
                         this._SRPCalHelp.SProductsCalculations(rowData, this._configData._headerData, false, true, false);

@@ -641,7 +641,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                             _asmCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
                         }
-                    case "RoundoffTypeId":
+                    case "RoundoffType":
                         {
                             bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                             _asmCalHelper.CalculateBVBfrRoundoff(_configData);
@@ -650,7 +650,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                         }
                     // When the pre-roundoff value is edited directly, only the final bill value
                     // and balance are recomputed from it.
-                    case "BVBfrRoundoff":
+                    case "BvBfrRoundoff":
                         {
                             _asmCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
