@@ -1215,7 +1215,7 @@ namespace PelbeRio.Transactions
                             if (data != null && data.Count > 0)
                             {
                                 _autoCalHelper.AutoCalculationsForAllRows(bfd, _configData._headerData, false, true, false);
-                                _lpCalHelp.LabourProductsCalculationsForAllRows(bfd, _configData._headerData, false, true, false);
+                                _lpCalHelp.LabourProductsCalculationsForAllRows(_fdh.GetBFD(FTabs.Body2.ToString(), _configData), _configData._headerData, false, true, false);
                                 _autoCalHelper.CalculateBVBfrRoundoff(_configData, null);
                                 _autoCalHelper.CalculateBillValueAndBalance(_configData, null);
                             }
