@@ -160,11 +160,11 @@ namespace BrasaVio.Transactions.Helpers
         public void AccERPCalculations(BFD bfd, FTransDynamicData rowData, FTransDynamicData headerData
             , bool productProperties, bool taxRates, bool productRates)
         {
-            var inclusive = headerData.GetBooleanTValue(FCols.BVAT.ToString());
+            var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             #region " ProductProperties "
             if (productProperties)
             {
-                SetProductProperties(rowData, FCols.Product.ToString());
+                SetProductProperties(rowData, FCols.FIProductId.ToString());
             }
             #endregion
 
@@ -176,7 +176,7 @@ namespace BrasaVio.Transactions.Helpers
                 if (LoginUserOptions.EnablePricelistWiseRatesForBatch
                     || !rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals(Convert.ToInt64(MstIdsEnum.StandardRate)))
                 {
-                    AssignProductRates(rowData, headerData, FCols.Product.ToString(), FMCGCols.CaseRate.ToString(), FMCGCols.PieceRate.ToString()
+                    AssignProductRates(rowData, headerData, FCols.FIProductId.ToString(), FMCGCols.CaseRate.ToString(), FMCGCols.PieceRate.ToString()
                         , FMCGCols.PieceMRP.ToString(), FCols.DiscRate.ToString());
                 }
             }
@@ -187,7 +187,7 @@ namespace BrasaVio.Transactions.Helpers
 
             #region " CCCalc "
             LandevelDesignerHelper fdethelper = new LandevelDesignerHelper();
-            fdethelper.CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.Rup.ToString()), rowData);
+            fdethelper.CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowData);
             #endregion
 
             #endregion
@@ -385,7 +385,7 @@ namespace BrasaVio.Transactions.Helpers
             GetGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.AddlDisc.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString(), FMCGCols.SchDisc.ToString());
             if (taxRates)
             {
-                AssignTaxes(rowData, headerData, FCols.Product.ToString(), FCols.VAT1.ToString(), FCols.CST1.ToString(), FCols.ST.ToString(), FCols.CessRate.ToString(), FCols.CessPer1KQty.ToString());
+                AssignTaxes(rowData, headerData, FCols.FIProductId.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), FCols.CessRate.ToString(), FCols.CessPer1KQty.ToString());
             }
 
             // This runs even when taxRates is false, so the rates already on the row are used
@@ -449,9 +449,9 @@ namespace BrasaVio.Transactions.Helpers
         /// </summary>
         public void CalculateAfterGMDValues(FTransDynamicData rowData, FTransDynamicData headerData, BFD bfd)
         {
-            var inclusive = headerData.GetBooleanTValue(FCols.BVAT.ToString());
-            CalculateLocalAV(rowData, inclusive, FCols.GMD.ToString(), FCols.VAT1.ToString(), FCols.CST1.ToString()
-                , FCols.ST.ToString(), FCols.LVAT.ToString(), FCols.CessRate.ToString());
+            var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
+            CalculateLocalAV(rowData, inclusive, FCols.GMD.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString()
+                , FCols.IGSTRate.ToString(), FCols.AV.ToString(), FCols.CessRate.ToString());
             CalculateTaxes(rowData);
             GetAssasbleValue(rowData, inclusive);
             CalculateLineWiseCosts(headerData, bfd);
@@ -471,16 +471,16 @@ namespace BrasaVio.Transactions.Helpers
             decimal gmd = rowData.GetDecimalTValue(FCols.Gross.ToString());
             decimal addlDisc = rowData.GetDecimalTValue(FCols.AddlDisc.ToString());
             decimal schDisc = rowData.GetDecimalTValue(FMCGCols.SchDisc.ToString());
-            decimal cgstTaxRate = rowData.GetDecimalTValue(FCols.CST1.ToString());
-            decimal sgstTaxRate = rowData.GetDecimalTValue(FCols.VAT1.ToString());
-            decimal igstTaxRate = rowData.GetDecimalTValue(FCols.ST.ToString());
+            decimal cgstTaxRate = rowData.GetDecimalTValue(FCols.CGSTRate.ToString());
+            decimal sgstTaxRate = rowData.GetDecimalTValue(FCols.SGSTRate.ToString());
+            decimal igstTaxRate = rowData.GetDecimalTValue(FCols.IGSTRate.ToString());
             if (inclusive)
             {
                 if (qty > 0)
                 {
                     // This backs out the taxable value from GMD in the same way as
                     // CalculateLocalAV. cessTax and scTax are always zero here.
-                    decimal lVat = ((gmd - rowData.GetDecimalTValue(FCols.CessExclVatFor1KPcs.ToString())) * 100) /
+                    decimal lVat = ((gmd - rowData.GetDecimalTValue(FCols.CessPer1KAmount.ToString())) * 100) /
                         ((100 + cgstTaxRate + ((cgstTaxRate * (cessTax + scTax)) / (100)) + sgstTaxRate + igstTaxRate + cessTaxRate));
 
                     if (qty > 0)
@@ -527,7 +527,7 @@ namespace BrasaVio.Transactions.Helpers
         public void FMCGCalculationsForAllRows(BFD bfd, FTransDynamicData headerData,
            bool taxRates, bool productProperties, bool productRates = false)
         {
-            var inclusive = headerData.GetBooleanTValue(FCols.BVAT.ToString());
+            var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             // Every body row is recalculated with the same flags and header, one after another.
             ObservableCollection<FTransDynamicData> rowbody = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < rowbody.Count(); i++)
@@ -549,15 +549,15 @@ namespace BrasaVio.Transactions.Helpers
                 if (rowbody[0]._MyDict.ContainsKey(FMCGCols.LWC.ToString()))
                 {
                     // Every line's cost depends on the total across all rows. That is why each
-                    // row's NetValueAc must be current before this runs, and why the whole body is
+                    // row's NET must be current before this runs, and why the whole body is
                     // rewritten on every call.
-                    var totalLvat = rowbody.Sum(x => x.GetDecimalTValue(FCols.NetValueAc.ToString()));
+                    var totalLvat = rowbody.Sum(x => x.GetDecimalTValue(FCols.NET.ToString()));
                     var bvAmount = headerData.GetDecimalTValue(FCols.BVAmount.ToString());
                     var NBVAmount = headerData.GetDecimalTValue(FCols.NBVAmount.ToString());
                     decimal lvatPercentage = 0, nbvAmountlwc = 0;
                     foreach (var rwd in rowbody)
                     {
-                        decimal lvat = rwd.GetDecimalTValue(FCols.NetValueAc.ToString());
+                        decimal lvat = rwd.GetDecimalTValue(FCols.NET.ToString());
                         decimal LWC = rwd.GetDecimalTValue(FMCGCols.LWC.ToString());
                         decimal LWIC = rwd.GetDecimalTValue(FMCGCols.LWIC.ToString());
                         decimal LC = rwd.GetDecimalTValue(FMCGCols.LC.ToString());
@@ -585,7 +585,7 @@ namespace BrasaVio.Transactions.Helpers
                             // This is the landed-cost share for a line. lvatPercentage is
                             // totalLvat / BVAmount, and percentDiff works out to lvat / (lvat * p
                             // / 100) / 100. With totalLvat 2000 and BVAmount 4000, p is 0.5,
-                            // percentDiff is 2, and a line with NetValueAc 100 gets LWC 200. A
+                            // percentDiff is 2, and a line with NET 100 gets LWC 200. A
                             // zero BVAmount or a zero line value leaves the share at 0.
                             percentDiff = lvat / (lvat * (lvatPercentage / 100)) / 100;
                         }
@@ -596,7 +596,7 @@ namespace BrasaVio.Transactions.Helpers
                         if (nbvAmountlwc > 0 && lvat > 0)
                         {
                             // The same share is worked out against NBVAmount and stored as LWIC.
-                            // LC is NetValueAc plus both shares, and LCPU is LC divided by Qty, or
+                            // LC is NET plus both shares, and LCPU is LC divided by Qty, or
                             // 0 when Qty is not positive.
                             percentDiff1 = lvat / (lvat * (nbvAmountlwc / 100)) / 100;
                         }
@@ -615,7 +615,7 @@ namespace BrasaVio.Transactions.Helpers
                         rwd.AssignKeyValue(FMCGCols.LC.ToString(), lc);
                         rwd.AssignKeyValue(FMCGCols.LCPU.ToString(), lcpu);
                         LandevelDesignerHelper fdethelper = new LandevelDesignerHelper();
-                        fdethelper.CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.Rup.ToString()), rwd);
+                        fdethelper.CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rwd);
                     }
                 }
             }
@@ -628,42 +628,42 @@ namespace BrasaVio.Transactions.Helpers
         /// </summary>
         public void GetAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal LVAT = rowData.GetDecimalTValue(FCols.LVAT.ToString());
-            decimal VAT = rowData.GetDecimalTValue(FCols.VAT.ToString());
-            decimal STAmount = rowData.GetDecimalTValue(FCols.STAmount.ToString());
-            decimal CST = rowData.GetDecimalTValue(FCols.CST.ToString());
-            decimal cessValue = rowData.GetDecimalTValue(FCols.CessExclVat.ToString());
-            decimal cessExclVat = rowData.GetDecimalTValue(FCols.CessExclVatFor1KPcs.ToString());
+            decimal LVAT = rowData.GetDecimalTValue(FCols.AV.ToString());
+            decimal VAT = rowData.GetDecimalTValue(FCols.SGST.ToString());
+            decimal STAmount = rowData.GetDecimalTValue(FCols.IGST.ToString());
+            decimal CST = rowData.GetDecimalTValue(FCols.CGST.ToString());
+            decimal cessValue = rowData.GetDecimalTValue(FCols.Cess.ToString());
+            decimal cessExclVat = rowData.GetDecimalTValue(FCols.CessPer1KAmount.ToString());
             decimal GMD = rowData.GetDecimalTValue(FCols.GMD.ToString());
             if (inclusive)
             {
                 // In inclusive mode the part of GMD not explained by the tax amounts is added back
-                // into NetValueExcl, so that NetValueAc still adds up to GMD.
-                decimal assesableValAc = GMD - rowData.GetDecimalTValue(FCols.CessExclVatFor1KPcs.ToString()) - (LVAT + CST + VAT + STAmount + cessValue);
-                rowData.AssignKeyValue(FCols.NetValueExcl.ToString(), Math.Round((LVAT + assesableValAc), 6));
-                rowData.AssignKeyValue(FCols.NetValueAc.ToString(), Math.Round((rowData.GetDecimalTValue(FCols.NetValueExcl.ToString()) + CST + VAT + STAmount + cessValue + cessExclVat), 6));
+                // into AV, so that NET still adds up to GMD.
+                decimal assesableValAc = GMD - rowData.GetDecimalTValue(FCols.CessPer1KAmount.ToString()) - (LVAT + CST + VAT + STAmount + cessValue);
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round((LVAT + assesableValAc), 6));
+                rowData.AssignKeyValue(FCols.NET.ToString(), Math.Round((rowData.GetDecimalTValue(FCols.AV.ToString()) + CST + VAT + STAmount + cessValue + cessExclVat), 6));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.NetValueExcl.ToString(), Math.Round(LVAT, 6));
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(LVAT, 6));
                 // In exclusive mode the net value is the taxable value plus every tax and both
                 // kinds of cess.
-                rowData.AssignKeyValue(FCols.NetValueAc.ToString(), Math.Round(LVAT + CST + VAT + STAmount + cessValue + cessExclVat, 6));
+                rowData.AssignKeyValue(FCols.NET.ToString(), Math.Round(LVAT + CST + VAT + STAmount + cessValue + cessExclVat, 6));
             }
         }
         #endregion
         /// <summary>
-        ///  To CalculateTaxes For Rowdata On LVAT
+        ///  To CalculateTaxes For Rowdata On AV
         /// </summary>
         private void CalculateTaxes(FTransDynamicData rowData)
         {
-            decimal LVAT = rowData.GetDecimalTValue(FCols.LVAT.ToString());
+            decimal LVAT = rowData.GetDecimalTValue(FCols.AV.ToString());
             // Tax amounts are percentages of the taxable value, rounded to 6 places. With a
             // taxable value of 1000, 9 percent gives 90.
-            rowData.AssignKeyValue(FCols.VAT.ToString(), Math.Round(((LVAT * rowData.GetDecimalTValue(FCols.VAT1.ToString())) / 100), 6));
-            rowData.AssignKeyValue(FCols.CST.ToString(), Math.Round(((LVAT * rowData.GetDecimalTValue(FCols.CST1.ToString())) / 100), 6));
-            rowData.AssignKeyValue(FCols.STAmount.ToString(), Math.Round(((LVAT * rowData.GetDecimalTValue(FCols.ST.ToString())) / 100), 6));
-            rowData.AssignKeyValue(FCols.CessExclVat.ToString(), Math.Round(((LVAT * rowData.GetDecimalTValue(FCols.CessRate.ToString())) / 100), 6));
+            rowData.AssignKeyValue(FCols.SGST.ToString(), Math.Round(((LVAT * rowData.GetDecimalTValue(FCols.SGSTRate.ToString())) / 100), 6));
+            rowData.AssignKeyValue(FCols.CGST.ToString(), Math.Round(((LVAT * rowData.GetDecimalTValue(FCols.CGSTRate.ToString())) / 100), 6));
+            rowData.AssignKeyValue(FCols.IGST.ToString(), Math.Round(((LVAT * rowData.GetDecimalTValue(FCols.IGSTRate.ToString())) / 100), 6));
+            rowData.AssignKeyValue(FCols.Cess.ToString(), Math.Round(((LVAT * rowData.GetDecimalTValue(FCols.CessRate.ToString())) / 100), 6));
         }
 
         #region " CalculateLocalAV "
@@ -685,7 +685,7 @@ namespace BrasaVio.Transactions.Helpers
             {
                 decimal totalQty = Convert.ToDecimal(qtyInBu) / Convert.ToDecimal(1000);
 
-                rowData.AssignKeyValue(FCols.CessExclVatFor1KPcs.ToString(), Math.Round((totalQty * rowData.GetDecimalTValue(FCols.CessPer1KQty.ToString())), 6));
+                rowData.AssignKeyValue(FCols.CessPer1KAmount.ToString(), Math.Round((totalQty * rowData.GetDecimalTValue(FCols.CessPer1KQty.ToString())), 6));
             }
 
             decimal LVAT = 0;
@@ -703,7 +703,7 @@ namespace BrasaVio.Transactions.Helpers
                 // + all rate percentages). With GMD 1180, no cess, CGST 9 and SGST 9 this gives
                 // 1180 * 100 / 118 = 1000. Both assessable values are still zero here, so the CGST
                 // cross term adds nothing. In exclusive mode the GMD is used as it stands.
-                LVAT = ((gmd - rowData.GetDecimalTValue(FCols.CessExclVatFor1KPcs.ToString())) * 100) / ((100 + cgstRate + ((cgstRate * (assesableValExcl + assesableValAc)) / (100)) + sgstRate + igstRate + cessRate));
+                LVAT = ((gmd - rowData.GetDecimalTValue(FCols.CessPer1KAmount.ToString())) * 100) / ((100 + cgstRate + ((cgstRate * (assesableValExcl + assesableValAc)) / (100)) + sgstRate + igstRate + cessRate));
             }
             else
             {
@@ -1155,15 +1155,15 @@ namespace BrasaVio.Transactions.Helpers
             var bodyData = _dexph.GetBodyDataSource(bfd).ToList();
             if (bodyData != null)
             {
-                // The bill before roundoff is the sum of the line NetValueAc values, plus other
+                // The bill before roundoff is the sum of the line NET values, plus other
                 // charges, less the detail discount, less the bill discount. With 1000 + 20 - 10 =
                 // 1010 and a 1 percent bill discount, the result is 999.9.
-                decimal totalNet = bodyData.Sum(x => x.GetDecimalTValue(FCols.NetValueAc.ToString()));
+                decimal totalNet = bodyData.Sum(x => x.GetDecimalTValue(FCols.NET.ToString()));
                 decimal totalNetWithCharges = this.CalculateNetWithCD(totalNet, configData);
                 // The bill discount must be set before it is read back on the next line.
                 this.CalculateBillDisc(configData, totalNetWithCharges);
                 decimal value = totalNetWithCharges - configData._headerData.GetDecimalTValue(FMCGCols.BillDisc.ToString());
-                configData._headerData.AssignKeyValue(FCols.BVBfrRoundoff.ToString(), value);
+                configData._headerData.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), value);
             }
         }
 
@@ -1199,7 +1199,7 @@ namespace BrasaVio.Transactions.Helpers
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
-            decimal bill = configData._headerData.GetDecimalTValue(FCols.BVBfrRoundoff.ToString());
+            decimal bill = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
             // SetRounoff must have written Roundoff to the header before it is read. Both branches
             // below come to bill plus Roundoff, whatever its sign.
             _fth.SetRounoff(FCols.BillValue.ToString(), bill, configData._headerData);
@@ -1240,7 +1240,7 @@ namespace BrasaVio.Transactions.Helpers
                 {
                     totalAmt = creditCardAmt + cashAmount;
                 }
-                // On a sale the whole unpaid part goes to BalanceDue and the other payment fields
+                // On a sale the whole unpaid part goes to Balance and the other payment fields
                 // are zeroed.
                 if (configData._headerData.GetBooleanTValue(FCols.BSale.ToString()))
                 {
@@ -1248,13 +1248,13 @@ namespace BrasaVio.Transactions.Helpers
                     configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), 0m);
                     configData._headerData.AssignKeyValue(FCols.ECredit.ToString(), 0m);
                     configData._headerData.AssignKeyValue(FCols.Refund.ToString(), 0m);
-                    configData._headerData.AssignKeyValue(FCols.BalanceDue.ToString(), billValue - totalAmt);
+                    configData._headerData.AssignKeyValue(FCols.Balance.ToString(), billValue - totalAmt);
                 }
                 else
                 {
                     // Otherwise a positive unpaid part goes to a single field. With BCredit it
                     // goes to ChequeAmount, with BCheque to ECredit, and in all other cases to
-                    // CreditAmount. BalanceDue stays zero.
+                    // CreditAmount. Balance stays zero.
                     if (billValue - totalAmt > 0)
                     {
                         if (configData._headerData.GetBooleanTValue(FCols.BCredit.ToString()))
@@ -1263,7 +1263,7 @@ namespace BrasaVio.Transactions.Helpers
                             configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), billValue - totalAmt);
                             configData._headerData.AssignKeyValue(FCols.ECredit.ToString(), 0m);
                             configData._headerData.AssignKeyValue(FCols.Refund.ToString(), 0m);
-                            configData._headerData.AssignKeyValue(FCols.BalanceDue.ToString(), 0m);
+                            configData._headerData.AssignKeyValue(FCols.Balance.ToString(), 0m);
                         }
                         else if (configData._headerData.GetBooleanTValue(FCols.BCheque.ToString()))
                         {
@@ -1271,7 +1271,7 @@ namespace BrasaVio.Transactions.Helpers
                             configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), 0m);
                             configData._headerData.AssignKeyValue(FCols.ECredit.ToString(), billValue - totalAmt);
                             configData._headerData.AssignKeyValue(FCols.Refund.ToString(), 0m);
-                            configData._headerData.AssignKeyValue(FCols.BalanceDue.ToString(), 0m);
+                            configData._headerData.AssignKeyValue(FCols.Balance.ToString(), 0m);
                         }
                         else
                         {
@@ -1279,7 +1279,7 @@ namespace BrasaVio.Transactions.Helpers
                             configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), 0m);
                             configData._headerData.AssignKeyValue(FCols.ECredit.ToString(), 0m);
                             configData._headerData.AssignKeyValue(FCols.Refund.ToString(), 0m);
-                            configData._headerData.AssignKeyValue(FCols.BalanceDue.ToString(), 0m);
+                            configData._headerData.AssignKeyValue(FCols.Balance.ToString(), 0m);
                         }
                     }
                     else
@@ -1288,7 +1288,7 @@ namespace BrasaVio.Transactions.Helpers
                         configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), 0m);
                         configData._headerData.AssignKeyValue(FCols.ECredit.ToString(), 0m);
                         configData._headerData.AssignKeyValue(FCols.Refund.ToString(), 0m);
-                        configData._headerData.AssignKeyValue(FCols.BalanceDue.ToString(), 0m);
+                        configData._headerData.AssignKeyValue(FCols.Balance.ToString(), 0m);
                     }
                 }
             }
@@ -1327,23 +1327,23 @@ namespace BrasaVio.Transactions.Helpers
                     if ((creditAmt + chequeAmt + eCreditAmt) >= (billvalue - totalAmt))
                     {
                         headerData.AssignKeyValue(FCols.Refund.ToString(), creditAmt + chequeAmt + eCreditAmt - (billvalue - totalAmt));
-                        headerData.AssignKeyValue(FCols.BalanceDue.ToString(), 0m);
+                        headerData.AssignKeyValue(FCols.Balance.ToString(), 0m);
                     }
                     else
                     {
                         // When they cover less than the unpaid part, but not less than the bill
-                        // itself, neither Refund nor BalanceDue is changed.
+                        // itself, neither Refund nor Balance is changed.
                         if ((creditAmt + chequeAmt + eCreditAmt) < billvalue)
                         {
                             headerData.AssignKeyValue(FCols.Refund.ToString(), 0m);
-                            headerData.AssignKeyValue(FCols.BalanceDue.ToString(), (billvalue - totalAmt) - (creditAmt + chequeAmt + eCreditAmt));
+                            headerData.AssignKeyValue(FCols.Balance.ToString(), (billvalue - totalAmt) - (creditAmt + chequeAmt + eCreditAmt));
                         }
                     }
                 }
                 else
                 {
                     headerData.AssignKeyValue(FCols.Refund.ToString(), creditAmt + chequeAmt + eCreditAmt);
-                    headerData.AssignKeyValue(FCols.BalanceDue.ToString(), 0m);
+                    headerData.AssignKeyValue(FCols.Balance.ToString(), 0m);
                 }
             }
         }
@@ -1357,11 +1357,11 @@ namespace BrasaVio.Transactions.Helpers
         {
             if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
             }
             decimal creditCardAmt = configData._headerData.GetDecimalTValue(FCols.CreditCardAmount.ToString());
             decimal cashAmount = configData._headerData.GetDecimalTValue(FCols.CashCollected.ToString());
@@ -1384,10 +1384,10 @@ namespace BrasaVio.Transactions.Helpers
             {
                 totalAmt = creditCardAmt + cashAmount;
             }
-            // Documents with BCRef set keep their BalanceDue as it is.
+            // Documents with BCRef set keep their Balance as it is.
             if (!configData._headerData.GetBooleanTValue(FCols.BCRef.ToString()))
             {
-                configData._headerData.AssignKeyValue(FCols.BalanceDue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - totalAmt);
+                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - totalAmt);
             }
         }
         #endregion
@@ -1437,7 +1437,7 @@ namespace BrasaVio.Transactions.Helpers
             }
             if (!configData._headerData.GetBooleanTValue(FCols.BCRef.ToString()))
             {
-                configData._headerData.AssignKeyValue(FCols.BalanceDue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - totalAmt);
+                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - totalAmt);
             }
         }
         #endregion
@@ -1519,13 +1519,13 @@ namespace BrasaVio.Transactions.Helpers
             BFD bfdBody = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
             if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BVBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
             }
-            decimal totalSale = new FIDevExpHelper().GetSumValueForTotalSale(bfdBody, FCols.NetValueAc.ToString());
+            decimal totalSale = new FIDevExpHelper().GetSumValueForTotalSale(bfdBody, FCols.NET.ToString());
             configData._headerData.AssignKeyValue(FCols.TotalSales.ToString(), totalSale);
             decimal billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             decimal creditCardAmt = configData._headerData.GetDecimalTValue(FCols.CreditCardAmount.ToString());
@@ -1539,7 +1539,7 @@ namespace BrasaVio.Transactions.Helpers
             {
                 decimal loyPointsAmount = configData._headerData.GetDecimalTValue(FCols.RedeemedLoyalityPts.ToString());
                 // In this balance CVAmount also counts as paid, and credit, cheque and e-credit
-                // are taken off as well. Once a refund exists, BalanceDue is left alone.
+                // are taken off as well. Once a refund exists, Balance is left alone.
                 totAmt = creditCardAmt + cashAmount + cvAmt + loyPointsAmount;
             }
             else
@@ -1547,10 +1547,10 @@ namespace BrasaVio.Transactions.Helpers
                 totAmt = creditCardAmt + cashAmount + cvAmt;
             }
             CalculateTotalValue(configData);
-            // BalanceDue is set only while no refund is recorded.
+            // Balance is set only while no refund is recorded.
             if (configData._headerData.GetDecimalTValue(FCols.Refund.ToString()) == 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BalanceDue.ToString(), billValue - totAmt - (crediCdCredit + chequeCredit + eCredit));
+                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), billValue - totAmt - (crediCdCredit + chequeCredit + eCredit));
             }
         }
         #endregion
