@@ -52,8 +52,8 @@ namespace BrasaVio.Transactions
           MFGDate, ExpiryDate,
          ToBinId, ToLocationId,ToBranchId,
         LastPCaseRate,LastPPieceRate,LastSCaseRate,LastSPieceRate,ApplySchemes ,SchemeTypeId,IsScheme,SchemeName,
-        AddlDiscAmountFill, AddlDiscPersFill, BVBfrRoundoff, CC, CopyVNoFill, CS, DA, DiscPersFill, EWaybillDetails, GMD, HSNSummary,
-        Inclusive, IsEInvoice, IsEWaybill, PC, ProductAlias, RoundoffTypeId, TaxRateOnMRP
+        AddlDiscAmountFill, AddlDiscPersFill, CC, CopyVNoFill, CS, DA, DiscPersFill, EWaybillDetails, GMD, HSNSummary,
+        Inclusive, IsEInvoice, IsEWaybill, PC, ProductAlias, TaxRateOnMRP
     }
 
     /// <summary>

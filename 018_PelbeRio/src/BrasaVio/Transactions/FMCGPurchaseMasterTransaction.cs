@@ -821,11 +821,11 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
 
-                        case nameof(FMCGCols.RoundoffTypeId):
+                        case nameof(FCols.RoundoffType):
                             _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
-                        case nameof(FMCGCols.BVBfrRoundoff):
+                        case nameof(FCols.BvBfrRoundoff):
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
 
@@ -864,7 +864,7 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.GetLastPAndSRates(FMData, rowData);
                             break;
 
-                        case nameof(FMCGCols.ProductId):
+                        case nameof(FCols.FIProductId):
                             _fdh.ProductAliasProcessByProductForBody(rowData);
 
                             _fmcgh.GetBatchesListbyProduct(rowData, _configData, 1);

@@ -796,12 +796,12 @@ namespace BrasaVio.Transactions
                                 CardAountLessFromCash();
                                 _fmcgCalHelper.CalculateRefund(_configData._headerData);
                                 break;
-                            case "RoundoffTypeId":
+                            case "RoundoffType":
                                 _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                                 _fmcgCalHelper.CalculateBV(_configData);
                                 _fmcgCalHelper.AssignCashCardValues(_configData);
                                 break;
-                            case "BVBfrRoundoff":
+                            case "BvBfrRoundoff":
                                 // In edit, view or reprint mode, a changed pre-roundoff value only
                                 // updates the bill value and balance. A new bill also
                                 // redistributes cash and card.
@@ -845,7 +845,7 @@ namespace BrasaVio.Transactions
                                 _fmcgCalHelper.AssignCashCardValues(_configData);
                                 _fmcgCalHelper.GetLastPAndSRates(FMData, rowData);
                                 break;
-                            case "ProductId":
+                            case "FIProductId":
                                 // A product chosen directly also fills its alias, then loads
                                 // batches for it.
                                 _fdh.ProductAliasProcessByProductForBody(rowData);

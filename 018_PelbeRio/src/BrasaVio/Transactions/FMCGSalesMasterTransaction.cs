@@ -1027,11 +1027,11 @@ namespace BrasaVio.Transactions
                             // alone.
                             this._fmcgCalHelper.CalculateRefund(this._configData._headerData);
                             break;
-                        case "RoundoffTypeId":
+                        case "RoundoffType":
                             this._fmcgCalHelper.CalculateBVBfrRoundoff(bfd, this._configData);
                             this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
                             break;
-                        case "BVBfrRoundoff":
+                        case "BvBfrRoundoff":
                             // A stored bill keeps its edit-mode calculation. A new bill recomputes
                             // its balance from the value before roundoff.
                             if (this._configData._editTransDetails._EditTransId > 0 || this._configData._editTransDetails._ViewTransId > 0 || this._configData._editTransDetails._ReprintTransId > 0)
@@ -1072,7 +1072,7 @@ namespace BrasaVio.Transactions
                                 this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
                                 this._fmcgCalHelper.GetLastPAndSRates(FMData, rowData);
                                 break;
-                            case "ProductId":
+                            case "FIProductId":
                                 this._fdh.ProductAliasProcessByProductForBody(rowData);
                                 this._fmcgh.GetBatchesListbyProduct(rowData, this._configData, (int)AliasType.ProdUnit);
                                 this._fmcgCalHelper.AccERPCalculations(bfd, rowData, this._configData._headerData, true, true, true);

@@ -487,7 +487,7 @@ namespace BrasaVio.Transactions
                             GetBatchBalQty(rowData);
                             SystemQtyFilling(rowData);
                             break;
-                        case "ProductId":
+                        case "FIProductId":
                             // The last AccERPCalculations flag is true only on a product change
                             // and on import calculation.
                             _fmcgh.GetBatchesListbyProduct(rowData, _configData,2);                            

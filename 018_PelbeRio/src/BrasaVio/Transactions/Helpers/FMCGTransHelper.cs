@@ -326,7 +326,7 @@ namespace BrasaVio.Transactions.Helpers
                     // object. A missing one throws, and the catch swallows it.
                     Int64 binId = configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id;
 
-                    Int64 productId=rowData.GetCMDTValue(FCols.ProductId.ToString()).Id;
+                    Int64 productId=rowData.GetCMDTValue(FCols.FIProductId.ToString()).Id;
                     if (productId > 0)
                     {
                         string query = string.Empty;
@@ -447,7 +447,7 @@ namespace BrasaVio.Transactions.Helpers
                 {
                     Int64 binId = configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id;
 
-                    Int64 productId = rowData.GetCMDTValue(FCols.ProductId.ToString()).Id;
+                    Int64 productId = rowData.GetCMDTValue(FCols.FIProductId.ToString()).Id;
                     if (productId > 0)
                     {
                         string query = string.Empty;
@@ -1072,12 +1072,12 @@ namespace BrasaVio.Transactions.Helpers
 
             //Getting the column which we need the changes bcoz when we change combox source the new items wont be assigned even if we assign the source
             //the previous items wont get cleared for this we are doing some stuff here
-            var bodyRow = configData1.bodyColsList.Where(x => x.ColumnName.Equals(FMCGCols.ProductId.ToString())).FirstOrDefault();
+            var bodyRow = configData1.bodyColsList.Where(x => x.ColumnName.Equals(FCols.FIProductId.ToString())).FirstOrDefault();
             if (bodyRow != null)
             {
                 FIControlEvents fIControlEvents = new FIControlEvents(ifcontrols);
                 List<CommonMstData> productlist = fIControlEvents.GetComboboxListByTypeId(bodyRow, string.Empty, configData._headerData, null);
-                new FIDevExpHelper().ClearAndAddComboItemToComboBoxListForFMCG(configData1, FMCGCols.ProductId.ToString(), productlist);
+                new FIDevExpHelper().ClearAndAddComboItemToComboBoxListForFMCG(configData1, FCols.FIProductId.ToString(), productlist);
             }
 
         }
