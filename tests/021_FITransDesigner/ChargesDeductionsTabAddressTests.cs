@@ -48,8 +48,8 @@ namespace Tests.FITransDesigner
             Assert.Contains(LedgerInsert + "(15,0,31,62,62,9,0,99,'PRY'),(15,0,62,31,31,0,9,99,'REV')", query);
             Assert.Contains(LedgerInsert + "(15,0,31,61,61,9,0,", query);
             Assert.Contains(LedgerInsert + "(15,0,31,40,40,0,100,", query);
-            // The window's body row, its contra account (a master) written as the party's Id.
-            Assert.Contains("Insert into dbo.FAccountMst(TransId,RNo,AccountId,LedgerId) Values(15,1,31,40)", query);
+            // The window's body row in FChargesDeductions, its account and contra account (masters) as their Ids.
+            Assert.Contains("Insert into dbo.FChargesDeductions(TransId,RNo,AccountId,ContraAccId,Charges,Deductions,AV,CGSTRate,SGSTRate) Values(15,1,31,40,100,0,", query);
         }
     }
 }

@@ -296,7 +296,7 @@ namespace TellaDex.Helpers
         }
     }
     /// <summary>
-    /// Describes the required currency selector, stored in TrnCurrency.CurrencyId. It defaults to
+    /// Describes the required currency selector, stored in FMultiCurrency.CurrencyId. It defaults to
     /// the company currency that ZRAHelper returns.
     /// </summary>
     public struct FICurrencyId
@@ -316,7 +316,7 @@ namespace TellaDex.Helpers
 
                 },
                 IsRequired = true,
-                TableName = FTables.TrnCurrency.ToString(),
+                TableName = FTables.FMultiCurrency.ToString(),
                 TableColumnName = FTableColumns.CurrencyId.ToString(),
                 CommonMst = hh.GetCompanyCurrency(),
                 Position = position,
@@ -326,7 +326,7 @@ namespace TellaDex.Helpers
         }
     }
     /// <summary>
-    /// Describes the required exchange rate, stored in TrnCurrency. Its CommonMst Name of "1" gives
+    /// Describes the required exchange rate, stored in FMultiCurrency. Its CommonMst Name of "1" gives
     /// it a default of one, which matches the company currency default.
     /// </summary>
     public struct FIExchangeRate
@@ -344,7 +344,7 @@ namespace TellaDex.Helpers
                 {
                     Name = "1"
                 },
-                TableName = FTables.TrnCurrency.ToString(),
+                TableName = FTables.FMultiCurrency.ToString(),
                 TableColumnName = FTableColumns.ExchangeRate.ToString(),
                 Position = position,
                 Address = address,

@@ -4,7 +4,7 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Defines a read-only Product text column that maps to ProductICID in tbTransData. This
+    /// Defines a read-only Product text column that maps to ProductId in FProducts. This
     /// differs from FIAddProduct, which uses an editable combo and is not bound to a table.
     /// </summary>
     public struct FIProduct
@@ -25,8 +25,8 @@ namespace TellaDex.Helpers
                 Id = System.Convert.ToInt64((object)MstTypeGroups.Product)
             },
 
-            TableName = FTables.tbTransData.ToString(),
-            TableColumnName = FTableColumns.ProductICID.ToString(),
+            TableName = FTables.FProducts.ToString(),
+            TableColumnName = FTableColumns.ProductId.ToString(),
             Position = position,
             Address = address,
             IsRequired = true,

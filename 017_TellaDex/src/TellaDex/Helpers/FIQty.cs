@@ -4,8 +4,8 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Defines a required, editable main-unit quantity column stored in the MainUnitQty column of
-    /// tbTransData.
+    /// Defines a required, editable main-unit quantity column stored in the Qty column of
+    /// FProducts.
     /// </summary>
     public struct FIQty
     {
@@ -21,8 +21,8 @@ namespace TellaDex.Helpers
           {
               ColumnName = FCols.MainUnitQty.ToString(),
               DataType = FDataTypes.Quantity.ToString(),
-              TableName = FTables.tbTransData.ToString(),
-              TableColumnName = FTableColumns.MainUnitQty.ToString(),
+              TableName = FTables.FProducts.ToString(),
+              TableColumnName = FTableColumns.Qty.ToString(),
               Position = position,
               Address = address,
               IsRequired = true,

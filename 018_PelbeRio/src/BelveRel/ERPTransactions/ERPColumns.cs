@@ -565,7 +565,7 @@ namespace BelveRel.ERPTransactions
                 Width = 120,
                 IsReadOnly=isReadOnly,
                 IsHidden = isHidden,
-                TableName=FTables.FI_Trans_ERP_Stocks.ToString(),
+                TableName=FTables.FProducts.ToString(),
                 TableColumnName=ERPTableColumns.RackId.ToString()
             };
             
@@ -591,7 +591,7 @@ namespace BelveRel.ERPTransactions
                 Width = 120,
                 IsReadOnly = isReadOnly,
                 IsHidden = isHidden,
-                TableName = FTables.FI_Trans_ERP_Stocks.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = ERPTableColumns.RackId.ToString()
             };
 
@@ -734,7 +734,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FCols.PhysicalQty.ToString(), DataType = FDataTypes.Calculator.ToString(),
-                TableName = FTables.FI_Trans_ERP_Stocks.ToString(), TableColumnName = FTableColumns.PhysicalStockQty.ToString(),
+                TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.Qty.ToString(),
                 Position = position, Address = address, Caption = "Physical Qty", Width = 100,
                 EditCatogery=EditCatogery.Enterable.ToString()
             }; 
@@ -749,7 +749,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.SystemQty.ToString(), DataType = FDataTypes.Calculator.ToString(),
-                TableName = FTables.FI_Trans_ERP_Stocks.ToString(), TableColumnName = FTableColumns.StockQuantity.ToString(),
+                TableName = FTables.FI_Trans_StockAudit.ToString(), TableColumnName = ERPTransCols.SystemQty.ToString(),
                 Position = position, Address = address, Caption = "System Qty",
                 Width = 100,IsReadOnly=true
             }; 
@@ -766,7 +766,7 @@ namespace BelveRel.ERPTransactions
                 ColumnName = ERPTransCols.DiffQty.ToString(), DataType = FDataTypes.Calculator.ToString(),
                 Position = position, Address = address, Caption = "Diff Qty",
                 Width = 100, FormulaNew = "Qty-SystemQty",IsReadOnly=true,
-                TableName=FTables.FI_Trans_ERP_Stocks.ToString(),TableColumnName=FTableColumns.DiffQty.ToString()
+                TableName=FTables.FI_Trans_StockAudit.ToString(),TableColumnName=FTableColumns.DiffQty.ToString()
             }; 
         }
     }

@@ -52,7 +52,7 @@ namespace BelveRel.ERPTransactions
     }
     /// <summary>
     /// Hidden auto-completion column for the executive, with suggestions from the ExecutiveName
-    /// group. It has no table binding, unlike ERPExecutiveId, which writes to FTransRow.
+    /// group. It has no table binding, unlike ERPExecutiveId, which writes to FProducts.
     /// </summary>
     public struct ERPHExecutiveId
     {
@@ -75,7 +75,7 @@ namespace BelveRel.ERPTransactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Stored in FTransRow's FExecutiveId column. It is always hidden, and isReadOnly only
+        /// Stored in FProducts' ExecutiveId column. It is always hidden, and isReadOnly only
         /// matters if the caller makes it visible.
         /// </summary>
         public ERPExecutiveId(int position, string address, bool isReadOnly)
@@ -86,8 +86,8 @@ namespace BelveRel.ERPTransactions
                 Caption = "Executive",
                 DataType = FDataTypes.ComboBox.ToString(),
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.ExecutiveName) },
-                TableName = FTables.FTransRow.ToString(),
-                TableColumnName = FTableColumns.FExecutiveId.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.ExecutiveId.ToString(),
                 Position = position,
                 Address = address,
                 IsReadOnly = isReadOnly,
@@ -308,7 +308,7 @@ namespace BelveRel.ERPTransactions
         }
     }
     /// <summary>
-    /// Rate is required and stored in FTransRow, together with ERPQty and ERPDisc on the same row.
+    /// Rate is required and stored in FTransRow, together with ERPDisc on the same row.
     /// </summary>
     public struct ERPRate
     {
@@ -419,7 +419,7 @@ namespace BelveRel.ERPTransactions
         }
     }
     /// <summary>
-    /// CFQty has no table binding. Only ERPQty writes a quantity to FTransRow.
+    /// CFQty has no table binding. Only ERPQty writes a quantity, to FProducts.
     /// </summary>
     public struct ERPCFQty
     {
@@ -442,7 +442,7 @@ namespace BelveRel.ERPTransactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Qty is required and stored in FTransRow. The caller chooses the caption and whether it
+        /// Qty is required and stored in FProducts. The caller chooses the caption and whether it
         /// is read-only.
         /// </summary>
         public ERPQty(int position, string address, bool isReadOnyl, string caption)
@@ -451,7 +451,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = FCols.Qty.ToString(),
                 DataType = FDataTypes.Quantity.ToString(),
-                TableName = FTables.FTransRow.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.Qty.ToString(),
                 Position = position,
                 Address = address,

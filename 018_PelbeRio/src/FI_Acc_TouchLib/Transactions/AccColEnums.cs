@@ -290,8 +290,8 @@ namespace FI_Acc_TouchLib.Transactions
                 {
                     Id = Convert.ToInt64(MstTypeGroups.LedgerGroup3),
                 },
-                TableName = FTables.FBusinessParticulars.ToString(),
-                TableColumnName = FTableColumns.AccountId.ToString(),
+                TableName = FTables.AccSalesHeader.ToString(),
+                TableColumnName = FTableColumns.BillDiscAccId.ToString(),
                 Position = position,
                 Address = address,
                 EditCatogery = EditCatogery.Price.ToString(),

@@ -4,7 +4,7 @@ using CalroVio.Enums;
 namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
-    /// Hidden Boolean inclusive flag, stored in the first common-master slot of TransDesc. Its
+    /// Hidden Boolean inclusive flag, stored in the Inclusive column of FSecHeader. Its
     /// common-master entry carries the name "1", and it is drawn bold in dark green.
     /// </summary>
     public struct AccInclusive
@@ -16,8 +16,8 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 ColumnName = FCols.Inclusive.ToString(),
                 DataType = FDataTypes.Boolean.ToString(),
-                TableName = FTables.TransDesc.ToString(),
-                TableColumnName = FTableColumns.TransDescCommonMasterDivOne.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
+                TableColumnName = FTableColumns.Inclusive.ToString(),
                 CommonMst = new CalveRel.Constants.CommonMstData { Name = "1" },
                 Position = position,
                 Address = address,

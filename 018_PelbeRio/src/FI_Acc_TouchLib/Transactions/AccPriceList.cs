@@ -7,7 +7,7 @@ namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
     /// Hidden price-list lookup from the PriceList master group, stored as PriceListId in the
-    /// inventory quantity table.
+    /// header table AccHeader.
     /// </summary>
     public struct AccPriceList
     {
@@ -23,7 +23,7 @@ namespace FI_Acc_TouchLib.Transactions
                 DataType = fi.FDataTypes.MasterPart.ToString(),
                 Caption = "Price List",
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.PriceList) },
-                TableName =fi.FTables.InvTransQty.ToString(),
+                TableName =fi.FTables.AccHeader.ToString(),
                 TableColumnName = fi.FTableColumns.PriceListId.ToString(),
                 Position = position,
                 Address = address,

@@ -6,7 +6,7 @@ namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
     /// Required, hidden storage-bin lookup edited as a detail field, stored as BinId in the
-    /// inventory quantity table.
+    /// header table AccHeader.
     /// </summary>
     public struct AccStorageBin
     {
@@ -25,7 +25,7 @@ namespace FI_Acc_TouchLib.Transactions
                 IsRequired = true,
                 IsHidden = true,
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(fi.MstTypeGroups.StorageBin) },
-                TableName=fi.FTables.InvTransQty.ToString(),
+                TableName=fi.FTables.AccHeader.ToString(),
                 TableColumnName= AccERPTableColumns.BinId.ToString(),
                 Position = position,
                 Address = address,

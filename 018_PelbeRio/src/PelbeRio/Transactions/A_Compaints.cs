@@ -423,7 +423,7 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// FormuledAmount type, required, stored in the Amount field of the item ledger.
+    /// FormuledAmount type, required, stored in the Amount field of FAccounts.
     /// </summary>
     public struct Auto_AmountCr
     {
@@ -434,7 +434,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = AutoTransCols.Amount.ToString(),
                 DataType = FDataTypes.FormuledAmount.ToString(),
-                TableName = FTables.FitemLedger.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = AutoTransCols.Amount.ToString(),
                 Position = position,
                 Caption = "Amount Cr",
@@ -446,7 +446,7 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// The four instrument columns share an ishidden flag and all map to the item ledger, so a
+    /// The four instrument columns share an ishidden flag and all map to FAccounts, so a
     /// screen can hide the set together.
     /// </summary>
     public struct Auto_InstrumentType
@@ -460,8 +460,8 @@ namespace PelbeRio.Transactions
                 Caption = "Instrument Type",
                 DataType = FDataTypes.ComboBox.ToString(),
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.InstrumentType) },
-                TableName = FTables.FitemLedger.ToString(),
-                TableColumnName = FTableColumns.InstrumentTypeId.ToString(),
+                TableName = FTables.FAccounts.ToString(),
+                TableColumnName = FTableColumns.InstrumentType.ToString(),
                 Position = position,
                 IsHidden = ishidden,
                 Address = address,
@@ -479,7 +479,7 @@ namespace PelbeRio.Transactions
                 ColumnName = FCols.InstrumentNo.ToString(),
                 Caption = "Instrument No",
                 DataType = FDataTypes.Strings.ToString(),
-                TableName = FTables.FitemLedger.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentNo.ToString(),
                 Position = position,
                 Address = address,
@@ -498,7 +498,7 @@ namespace PelbeRio.Transactions
                 ColumnName = FCols.InstrumentDate.ToString(),
                 Caption = "Instrument Date",
                 DataType = FDataTypes.CurrentDate.ToString(),
-                TableName = FTables.FitemLedger.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentDate.ToString(),
                 Position = position,
                 Address = address,
@@ -517,7 +517,7 @@ namespace PelbeRio.Transactions
                 ColumnName = FCols.InstrumentDetails.ToString(),
                 Caption = "Instrument Details",
                 DataType = FDataTypes.Strings.ToString(),
-                TableName = FTables.FitemLedger.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentDetails.ToString(),
                 Position = position,
                 Address = address,
@@ -768,8 +768,8 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// Product names the Product master group and the product master table but is read-only, so it
-    /// is only shown here.
+    /// Product names the Product master group and is stored as ProductId in FProducts; it is
+    /// read-only.
     /// </summary>
     public struct Auto_Product
     {
@@ -782,7 +782,7 @@ namespace PelbeRio.Transactions
                 Caption = "Product",
                 DataType = FDataTypes.ProperCase.ToString(),
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.Product) },
-                TableName = FTables.FI_Mst_Products.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.ProductId.ToString(),
                 Position = position,
                 Address = address,
@@ -794,7 +794,7 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// The grid Qty column maps to BaseUnitQty in the product master table; it is required and
+    /// The grid Qty column maps to Qty in FProducts; it is required and
     /// narrow (60).
     /// </summary>
     public struct Auto_ProductQty
@@ -806,8 +806,8 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.Qty.ToString(),
                 DataType = FDataTypes.FormuledQty.ToString(),
-                TableName = FTables.FI_Mst_Products.ToString(),
-                TableColumnName = FTableColumns.BaseUnitQty.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.Qty.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

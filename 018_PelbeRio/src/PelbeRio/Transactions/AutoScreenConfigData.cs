@@ -255,7 +255,7 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// Account column stored against the accounts master. The caller's typeId limits which account
+    /// Account column stored as AccountId in FAccounts. The caller's typeId limits which account
     /// group the picker offers.
     /// </summary>
     public struct AutoAccountId
@@ -272,8 +272,8 @@ namespace PelbeRio.Transactions
                 {
                     Id = typeId
                 },
-                TableName = FTables.FI_Acc_MAccounts.ToString(),
-                TableColumnName = FTableColumns.AccId.ToString(),
+                TableName = FTables.FAccounts.ToString(),
+                TableColumnName = FTableColumns.AccountId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = isRequired,
@@ -345,7 +345,7 @@ namespace PelbeRio.Transactions
     }
     /// <summary>
     /// Cash account is always required and is restricted to the Cash account group. Its value is
-    /// written to the basic table's AccountId column under the ContraAccId name.
+    /// written to FHeader's ContraAccId column.
     /// </summary>
     public struct AutoCashAccId
     {
@@ -358,8 +358,8 @@ namespace PelbeRio.Transactions
                 DataType = FDataTypes.FStringPopup.ToString(),
                 IsRequired = true,
                 Caption = "Cash A/C",
-                TableName = FTables.FI_Trans_Basic.ToString(),
-                TableColumnName = FTableColumns.AccountId.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.ContraAccId.ToString(),
                 Width = 200,
                 Position = position,
                 Address = address,
@@ -388,7 +388,7 @@ namespace PelbeRio.Transactions
                 ColumnName = FCols.Date.ToString(),
                 DataType = FDataTypes.FDate.ToString(),
                 IsRequired = true,
-                TableName = FTables.FI_Trans_Basic.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.Date.ToString(),
                 Position = position,
                 Address = address,
@@ -417,7 +417,7 @@ namespace PelbeRio.Transactions
                 {
                     Id = Convert.ToInt64(MstTypeGroups.BranchInformation)
                 },
-                TableName = FTables.FI_Trans_Basic.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.BranchId.ToString(),
                 Position = position,
                 Address = address,
@@ -877,7 +877,7 @@ namespace PelbeRio.Transactions
                 Position = position,
                 Address = address,
                 Caption = "Customer",
-                TableName=FTables.FI_Trans_Basic.ToString(),
+                TableName=FTables.FHeader.ToString(),
                 TableColumnName=AutoTransCols.AccountId.ToString(),
                 Width = 200,
                 IsReadOnly = true

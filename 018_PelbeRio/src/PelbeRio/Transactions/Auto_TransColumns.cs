@@ -133,7 +133,7 @@ namespace PelbeRio.Transactions
     }
 
     /// <summary>
-    /// Rate column for part lines. Both constructors map to the same ProductRate field of the parts
+    /// Rate column for part lines. Both constructors map to the same Rate field of the parts
     /// table and mark it required, so a line cannot be saved without a rate.
     /// </summary>
     public struct Auto_ProductsRate
@@ -145,8 +145,8 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.ProductRate.ToString(),
                 DataType = FDataTypes.DECIMAL.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.ProductRate.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.Rate.ToString(),
                 Position = position,
                 Address = address,
                 Width=100,
@@ -165,8 +165,8 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.ProductRate.ToString(),
                 DataType = FDataTypes.DECIMAL.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.ProductRate.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.Rate.ToString(),
                 Position = position,
                 Address = address,
                 Width = 100,
@@ -190,7 +190,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.Gross.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.Gross.ToString(),
                 Caption = "Gross",
                 Position = position,
@@ -214,7 +214,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.GMD.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.GMD.ToString(),
                 Position = position,
                 Address = address,
@@ -238,7 +238,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.MRP.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.MRP.ToString(),
                 Position = position,
                 Address = address,
@@ -251,7 +251,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.MRP.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.MRP.ToString(),
                 Position = position,
                 Address = address,
@@ -262,7 +262,7 @@ namespace PelbeRio.Transactions
     }
 
     /// <summary>
-    /// Discount rate per part line, stored in PDiscRate. The overload with isReadonly differs only
+    /// Discount rate per part line, stored in DiscRate. The overload with isReadonly differs only
     /// in whether the user can edit the rate.
     /// </summary>
     public struct Auto_ProDiscRate
@@ -275,8 +275,8 @@ namespace PelbeRio.Transactions
                 ColumnName = FCols.PDiscRate.ToString(),
                 Caption = "Disc Rate",
                 DataType = FDataTypes.DECIMAL.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.PDiscRate.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.DiscRate.ToString(),
                 Position = position,
                 Address = address,
                 Width = 100,
@@ -291,8 +291,8 @@ namespace PelbeRio.Transactions
                 ColumnName = FCols.PDiscRate.ToString(),
                 Caption = "Disc Rate",
                 DataType = FDataTypes.DECIMAL.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.PDiscRate.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.DiscRate.ToString(),
                 Position = position,
                 Address = address,
                 Width = 100,
@@ -303,7 +303,7 @@ namespace PelbeRio.Transactions
     }
 
     /// <summary>
-    /// Discount amount per part line, stored in PDAmount. It is a MONEY value, kept next to the
+    /// Discount amount per part line, stored in Disc. It is a MONEY value, kept next to the
     /// DECIMAL rate column.
     /// </summary>
     public struct Auto_ProductDisc
@@ -315,8 +315,8 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.PDAmount.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.PDAmount.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.Disc.ToString(),
                 Position = position,
                 Address = address,
                 Width = 100,
@@ -330,8 +330,8 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.PDAmount.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.PDAmount.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.Disc.ToString(),
                 Position = position,
                 Address = address,
                 Width = 100,
@@ -343,7 +343,7 @@ namespace PelbeRio.Transactions
 
     /// <summary>
     /// Additional discount rate. It is hidden in both constructors and stored in the parts table's
-    /// FR1AddlDiscRate field.
+    /// AddlDiscRate field.
     /// </summary>
     public struct Auto_AddlDiscRate
     {
@@ -356,8 +356,8 @@ namespace PelbeRio.Transactions
                 ColumnName = FCols.AddlDiscRate.ToString(),
                 Caption = "Addl DiscRate",
                 DataType = FDataTypes.DECIMAL.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.FR1AddlDiscRate.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.AddlDiscRate.ToString(),
                 Position = position,
                 Address = address,
                 IsHidden=true,
@@ -373,8 +373,8 @@ namespace PelbeRio.Transactions
                 ColumnName = FCols.AddlDiscRate.ToString(),
                 Caption = "Addl Disc Rate",
                 DataType = FDataTypes.DECIMAL.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.FR1AddlDiscRate.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.AddlDiscRate.ToString(),
                 Position = position,
                 Address = address,
                 IsHidden = true,
@@ -386,7 +386,7 @@ namespace PelbeRio.Transactions
     }
 
     /// <summary>
-    /// Additional discount amount. It is hidden and stored in the FR1AddlDiscount field.
+    /// Additional discount amount. It is hidden and stored in the AddlDisc field.
     /// </summary>
     public struct Auto_AddlDisc
     {
@@ -397,8 +397,8 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.AddlDiscount.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.FR1AddlDiscount.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.AddlDisc.ToString(),
                 Position = position,
                 Address = address,
                 IsHidden = true,
@@ -413,8 +413,8 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.AddlDiscount.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.FR1AddlDiscount.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.AddlDisc.ToString(),
                 Position = position,
                 Address = address,
                 IsHidden = true,
@@ -426,8 +426,7 @@ namespace PelbeRio.Transactions
     }
      
     /// <summary>
-    /// The value is stored in the parts table's AltUnitConverstionRate field, not in a field named
-    /// AV. Renaming either side breaks saving and loading.
+    /// The value is stored in the parts table's AV field.
     /// </summary>
     public struct Auto_ProductAV
     {
@@ -440,8 +439,8 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.AV.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
-                TableColumnName = FTableColumns.AltUnitConverstionRate.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.AV.ToString(),
                 Caption = "AV",
                 Position = position,
                 Address = address,
@@ -464,7 +463,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.CGSTRate.ToString(),
                 DataType = FDataTypes.DECIMAL.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.CGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -488,7 +487,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.CGST.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.CGST.ToString(),
                 Position = position,
                 Address = address,
@@ -512,7 +511,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.SGSTRate.ToString(),
                 DataType = FDataTypes.DECIMAL.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.SGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -536,7 +535,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.SGST.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.SGST.ToString(),
                 Position = position,
                 Address = address,
@@ -573,7 +572,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.IGSTRate.ToString(),
                 DataType = FDataTypes.DECIMAL.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.IGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -597,7 +596,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.IGST.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.IGST.ToString(),
                 Position = position,
                 Address = address,
@@ -621,7 +620,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.Net.ToString(),
                 DataType = FDataTypes.MONEY.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.Net.ToString(),
                 Position = position,
                 Address = address,
@@ -644,7 +643,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.Narration.ToString(),
                 DataType = FDataTypes.NVARCHAR.ToString(),
-                TableName = FTables.FI_Trans_AutoProducts.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.Narration.ToString(),
                 Position = position,
                 Address = address,

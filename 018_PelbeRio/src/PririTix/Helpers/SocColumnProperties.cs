@@ -29,7 +29,7 @@ namespace PririTix.Helpers
 
     /// <summary>
     /// This narration is stored in GoldDetails, not in the header. FinNarration stores to
-    /// FI_Trans_Finance.
+    /// FAccounts.
     /// </summary>
     public struct SocNarration
     {
@@ -412,8 +412,8 @@ namespace PririTix.Helpers
                 IsReadOnly = readOnly,
                 IsHidden = true,
                 MstTypeGroup = new MstType() { Id = typeId },
-                TableName = FTables.FI_Trans_Finance.ToString(),
-                TableColumnName = FTableColumns.MstLid.ToString(),
+                TableName = FTables.FAccounts.ToString(),
+                TableColumnName = FTableColumns.AccountId.ToString(),
                 Position = position, 
                 Address = address, Width = 200, 
                 IsRequired=true
@@ -422,7 +422,7 @@ namespace PririTix.Helpers
     }
     /// <summary>
     /// The contra account is sent in the API payload through ToSendValueInAPI and is stored in
-    /// ContraMstLid, alongside the main account's MstLid.
+    /// ContraAccountId of FAccounts, alongside the main account's AccountId.
     /// </summary>
     public struct FinBContraAccount
     {
@@ -436,8 +436,8 @@ namespace PririTix.Helpers
                 DataType = FDataTypes.LookUpEditGridWise.ToString(),
                 Caption = "Contra Account",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.AllCBAccounts) },
-                TableName = FTables.FI_Trans_Finance.ToString(),
-                TableColumnName = FTableColumns.ContraMstLid.ToString(),
+                TableName = FTables.FAccounts.ToString(),
+                TableColumnName = FTableColumns.ContraAccountId.ToString(),
                 Position = position, 
                 Address = address, Width = 200, 
                 IsRequired=true,
@@ -471,7 +471,7 @@ namespace PririTix.Helpers
 
     /// <summary>
     /// FintransfersAccount and FinBAccount share the BAccountId column name and the
-    /// FI_Trans_Finance.MstLid target. This one is a visible grid lookup fixed to AllCBAccounts,
+    /// FAccounts.AccountId target. This one is a visible grid lookup fixed to AllCBAccounts,
     /// while FinBAccount is a hidden autocomplete whose group is chosen by the caller. Use only one
     /// of them per grid.
     /// </summary>
@@ -487,8 +487,8 @@ namespace PririTix.Helpers
                 DataType = FDataTypes.LookUpEditGridWise.ToString(),
                 Caption = "Account",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.AllCBAccounts ) },
-                TableName = FTables.FI_Trans_Finance.ToString(),
-                TableColumnName = FTableColumns.MstLid.ToString(),
+                TableName = FTables.FAccounts.ToString(),
+                TableColumnName = FTableColumns.AccountId.ToString(),
                 Position = position, 
                 Address = address, Width = 200, IsRequired=true,
                 EditCatogery = EditCatogery.ToSendValueInAPI.ToString()
@@ -519,8 +519,8 @@ namespace PririTix.Helpers
     }
     /// <summary>
     /// This differs from FinBContraAccount only in its master group: CBAccounts here and
-    /// AllCBAccounts there. Both write ContraAccountId to ContraMstLid, so one grid should carry
-    /// only one of them.
+    /// AllCBAccounts there. Both write ContraAccountId to FAccounts.ContraAccountId, so one grid
+    /// should carry only one of them.
     /// </summary>
     public struct FintransfersContraAccount
     {
@@ -534,8 +534,8 @@ namespace PririTix.Helpers
                 DataType = FDataTypes.LookUpEditGridWise.ToString(),
                 Caption = "Contra Account",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.CBAccounts) },
-                TableName = FTables.FI_Trans_Finance.ToString(),
-                TableColumnName = FTableColumns.ContraMstLid.ToString(),
+                TableName = FTables.FAccounts.ToString(),
+                TableColumnName = FTableColumns.ContraAccountId.ToString(),
                 Position = position, 
                 Address = address, Width = 200, IsRequired=true,
                 EditCatogery = EditCatogery.ToSendValueInAPI.ToString()
@@ -587,8 +587,8 @@ namespace PririTix.Helpers
 
     /// <summary>
     /// DrCrSum is hidden and read-only but still required, so the row must receive its value from
-    /// code and not from the user. It also maps to DrCrSumValue, the same target as the Amount
-    /// columns.
+    /// code and not from the user. It maps to FI_Trans_Finance.DrCrSumValue, not to the Amount
+    /// columns' target.
     /// </summary>
     public struct DrCrSum
     {
@@ -613,8 +613,7 @@ namespace PririTix.Helpers
     }
     /// <summary>
     /// This column and FinAmountCr both use SocERPCols.Amount as ColumnName and write to
-    /// FI_Trans_Finance.DrCrSumValue, which is also the target of DrCrSum. A grid that holds more
-    /// than one of these three columns points them all at the same table column.
+    /// FAccounts.Amount. A grid that holds both points them at the same table column.
     /// </summary>
     public struct dummyAmountForSetoff
     {
@@ -629,14 +628,14 @@ namespace PririTix.Helpers
                 Position = position, 
                 Address = address,
                 Caption = "Amount", Width = 100,
-                IsRequired = true, TableName = FTables.FI_Trans_Finance.ToString(), TableColumnName = FTableColumns.DrCrSumValue.ToString()
+                IsRequired = true, TableName = FTables.FAccounts.ToString(), TableColumnName = FTableColumns.Amount.ToString()
             };
         }
     }
 
     /// <summary>
     /// Unlike dummyAmountForSetoff, this column is marked LinkFromJsonFieldToLocal. Both share the
-    /// Amount column name and the DrCrSumValue target.
+    /// Amount column name and the FAccounts.Amount target.
     /// </summary>
     public struct FinAmountCr
     {
@@ -647,7 +646,7 @@ namespace PririTix.Helpers
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = SocERPCols.Amount.ToString(),
-                DataType = FDataTypes.Decimal.ToString(), TableName = FTables.FI_Trans_Finance.ToString(), TableColumnName = FTableColumns.DrCrSumValue.ToString(),
+                DataType = FDataTypes.Decimal.ToString(), TableName = FTables.FAccounts.ToString(), TableColumnName = FTableColumns.Amount.ToString(),
                 Position = position, 
                 Caption="Amount", Address = address,
                 Width = 100, IsRequired=true,
@@ -887,8 +886,8 @@ namespace PririTix.Helpers
                 Caption="Instrument Type",
                 DataType = FDataTypes.LookUpEdit.ToString(),
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.InstrumentType) },
-                TableName=FTables.FI_Trans_Finance.ToString(),
-                TableColumnName =FTableColumns.InstrumentTypeMId.ToString(),
+                TableName=FTables.FAccounts.ToString(),
+                TableColumnName =FTableColumns.InstrumentType.ToString(),
                 Position = position,
                 IsHidden=ishidden,
                 Address = address
@@ -907,7 +906,7 @@ namespace PririTix.Helpers
                 ColumnName = FCols.InstNo.ToString(),
                 Caption = "Instrument No",
                 DataType = FDataTypes.String.ToString(),
-                TableName = FTables.FI_Trans_Finance.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentNo.ToString(),
                 Position = position, 
                 Address = address, IsHidden=ishidden
@@ -925,7 +924,7 @@ namespace PririTix.Helpers
                 ColumnName = FCols.InstDate.ToString(),
                 Caption = "Instrument Date",
                 DataType = FDataTypes.Date.ToString(),
-                TableName = FTables.FI_Trans_Finance.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentDate.ToString(),
                 Position = position, 
                 Address = address, IsHidden=ishidden
@@ -943,7 +942,7 @@ namespace PririTix.Helpers
             {
                 ColumnName = FCols.InstrumentDetails.ToString(),
                 Caption="Instrument Details",DataType = FDataTypes.String.ToString(),
-                TableName = FTables.FI_Trans_Finance.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.InstrumentDetails.ToString(),
                 Position = position, 
                 Address = address, IsHidden=ishidden
@@ -951,7 +950,7 @@ namespace PririTix.Helpers
         }
     }
     /// <summary>
-    /// No caption is set. FinNarration writes to FI_Trans_Finance.Narration.
+    /// No caption is set. FinNarration writes to FAccounts.Narration.
     /// </summary>
     public struct FinNarration
     {
@@ -963,7 +962,7 @@ namespace PririTix.Helpers
             {
                 ColumnName = FCols.Narration.ToString(),
                 DataType = FDataTypes.String.ToString(),
-                TableName = FTables.FI_Trans_Finance.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.Narration.ToString(),
                 Position = position, 
                 Address = address

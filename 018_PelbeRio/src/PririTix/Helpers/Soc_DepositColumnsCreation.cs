@@ -66,8 +66,8 @@ namespace PririTix.Helpers
     }
     /// <summary>
     /// Same caption and Ledger type as Soc_DepositAccId, but the grid key is DepositAccountId and
-    /// the value is stored in the account master's AccId column, not in the deposit header. Use
-    /// this one where the deposit account is read from the account master.
+    /// the value is stored in the deposit header's DepositAccId column, as Soc_DepositAccId's is.
+    /// Use this one where the grid key is DepositAccountId.
     /// </summary>
     public struct Soc_DepositAccIdInDeposits
     {
@@ -84,8 +84,8 @@ namespace PririTix.Helpers
                 Address = address,
                 IsRequired = true,
                 Width = 200,
-                TableName = CalroVio.Enums.FTables.FI_Acc_Master.ToString(),
-                TableColumnName = CalroVio.Enums.FCols.AccId.ToString(),
+                TableName = SocTables.FI_Trans_Soc_DepositHeader.ToString(),
+                TableColumnName = SocERPCols.DepositAccId.ToString(),
                 EditCatogery = CalroVio.Enums.EditCatogery.Any.ToString(),
                 RequiredContextMenu = true,
             };

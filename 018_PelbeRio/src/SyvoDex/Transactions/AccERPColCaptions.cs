@@ -311,8 +311,8 @@ namespace SyvoDex.Transactions
     }
 
     /// <summary>
-    /// The price list is a lookup filtered by the PriceLists master group and stored in FTable
-    /// under ApplicableId. It can be edited only under SecondaryEdit.
+    /// The price list is a lookup filtered by the PriceLists master group and stored in AccHeader
+    /// under PriceListId. It can be edited only under SecondaryEdit.
     /// </summary>
     public struct AccPriceList
     {
@@ -327,8 +327,8 @@ namespace SyvoDex.Transactions
                 DataType = FDataTypes.LookUp.ToString(),
                 Caption = "Price List",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.PriceLists) },
-                TableName = FTables.FTable.ToString(),
-                TableColumnName = FTableColumns.ApplicableId.ToString(),
+                TableName = FTables.AccHeader.ToString(),
+                TableColumnName = FTableColumns.PriceListId.ToString(),
                 Position = position,
                 Address = address,
                 EditCatogery=EditCatogery.SecondaryEdit.ToString()
@@ -397,7 +397,7 @@ namespace SyvoDex.Transactions
                 DataType = FDataTypes.LookUp.ToString(),
                 IsRequired = true,
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.StorageBins) },
-                TableName = FTables.FTable.ToString(),
+                TableName = FTables.AccHeader.ToString(),
                 TableColumnName = AccERPTableColumns.BinId.ToString(),
                 Position=position,
                 Address=address,

@@ -455,8 +455,8 @@ namespace SyvoDex.Transactions
             {
                 ColumnName = FCols.PhysicalQty.ToString(),
                 DataType = FDataTypes.Integer.ToString(),
-                TableName = FTables.FStkTransDetails.ToString(),
-                TableColumnName = FTableColumns.PhysicalQty.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.Qty.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Physical Qty",
@@ -470,8 +470,8 @@ namespace SyvoDex.Transactions
         public TransColumnPropertiesData colData;
         public FSystemQty(int position, string address)
         {
-            // System quantity is read only and comes from FStocks, using the column name as the
-            // field name. DiffAdd and DiffLess below are read only with no table, so the grid is
+            // System quantity is read only and saved to FI_Trans_StockAudit under its column name.
+            // DiffAdd and DiffLess below are read only with no table, so the grid is
             // left to fill them.
             colData = new TransColumnPropertiesData
             {
@@ -481,7 +481,7 @@ namespace SyvoDex.Transactions
                 Address = address,
                 IsReadOnly = true,
                 Caption = "System Qty",
-                TableName = FTables.FStocks.ToString(),
+                TableName = FTables.FI_Trans_StockAudit.ToString(),
                 TableColumnName = AccERPColNames.SystemQty.ToString(),
                 Width = 100
             };
@@ -553,8 +553,8 @@ namespace SyvoDex.Transactions
                 Address = address,
                 Caption = "Qty",
                 Width = 100,
-                TableName = FTables.FStkTransDetails.ToString(),
-                TableColumnName = FTableColumns.PhysicalQty.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.Qty.ToString(),
                 CommonMst = new CommonMstData { Name = "1" },
                 IsRequired = true
             };

@@ -6,8 +6,8 @@ using System;
 namespace SyvoDex.Transactions
 {
     /// <summary>
-    /// Popup lookup over the loyalty account master, written to the customer table's loyalty
-    /// account column.
+    /// Popup lookup over the loyalty account master, written to the loyalty account column of the
+    /// sales header AccSalesHeader.
     /// </summary>
     public struct AccERPLoyalityAccount
     {
@@ -23,8 +23,8 @@ namespace SyvoDex.Transactions
                 {
                     Id = Convert.ToInt64(MstTypeGroups.MstLoyalityAccount)
                 },
-                TableName = FTables.FMFCustomers.ToString(),
-                TableColumnName = FTableColumns.CustomerLoyalityAccount.ToString(),
+                TableName = FTables.AccSalesHeader.ToString(),
+                TableColumnName = FTableColumns.LoyalityAccId.ToString(),
                 Position = position,
                 Address = address,
                 EditCatogery = EditCatogery.None.ToString(),                

@@ -6,7 +6,7 @@ using System.Windows.Media;
 namespace SyvoDex.Transactions
 {
     /// <summary>
-    /// Redeem value shown from the customer record. The caller supplies the caption.
+    /// Redeem value, saved to the sales header AccSalesHeader. The caller supplies the caption.
     /// </summary>
     public struct AccERPRedeemValue
     {
@@ -19,8 +19,8 @@ namespace SyvoDex.Transactions
             {
                 ColumnName = FCols.RedeemValue.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FMFCustomers.ToString(),
-                TableColumnName = FTableColumns.CustomerRedeemValue.ToString(),
+                TableName = FTables.AccSalesHeader.ToString(),
+                TableColumnName = FTableColumns.RedeemValue.ToString(),
                 Position = position,
                 Address = address,
                 Caption = caption,

@@ -5,7 +5,7 @@ using CalveRel.Constants;
 namespace SyvoDex.Transactions
 {
     /// <summary>
-    /// Column definition for the reference bill date, stored in the transaction header's
+    /// Column definition for the reference bill date, stored in the transaction header FHeader's
     /// RefBillDate column.
     /// </summary>
     public struct AccERPRefBillDate
@@ -18,7 +18,7 @@ namespace SyvoDex.Transactions
                 ColumnName = FCols.RefBillDate.ToString(),
                 Caption = "Ref Bill Date",
                 DataType = FDataTypes.Date.ToString(),
-                TableName = FTables.FTransHeader.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.RefBillDate.ToString(),
                 Position = position,
                 Address = address

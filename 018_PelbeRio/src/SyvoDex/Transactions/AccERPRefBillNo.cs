@@ -6,7 +6,7 @@ using System;
 namespace SyvoDex.Transactions
 {
     /// <summary>
-    /// Column definition for the reference bill number, stored in the transaction header's
+    /// Column definition for the reference bill number, stored in the transaction header FHeader's
     /// RefBillNo column.
     /// </summary>
     public struct AccERPRefBillNo
@@ -19,7 +19,7 @@ namespace SyvoDex.Transactions
                 ColumnName = FCols.RefBillNo.ToString(),
                 Caption = "Ref Bill No",
                 DataType = FDataTypes.String.ToString(),
-                TableName = FTables.FTransHeader.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.RefBillNo.ToString(),
                 Position = position,
                 Address = address

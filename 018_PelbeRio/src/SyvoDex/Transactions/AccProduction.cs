@@ -151,7 +151,7 @@ namespace SyvoDex.Transactions
     }
 
     /// <summary>
-    /// Hidden, read-only amount bound to the GMD column of FBilling. It has no caption.
+    /// Hidden, read-only amount bound to the GMD column of FProducts. It has no caption.
     /// </summary>
     public struct AccGMD
     {
@@ -166,7 +166,7 @@ namespace SyvoDex.Transactions
                 Position = position,
                 Address = address,
                 Width = 110,
-                TableName = FTables.FBilling.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.GMD.ToString(),
                 IsHidden = true,
                 IsReadOnly = true
@@ -191,7 +191,7 @@ namespace SyvoDex.Transactions
                 Width = 110,
                 IsHidden = true,
                 IsReadOnly = true,
-                TableName = FTables.FBilling.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.CGST.ToString(),
                 EditCatogery = EditCatogery.None.ToString()
             };
@@ -226,7 +226,7 @@ namespace SyvoDex.Transactions
                 Width = 110,
                 IsHidden = true,
                 IsReadOnly = true,
-                TableName = FTables.FBilling.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.SGST.ToString(),
                 EditCatogery = EditCatogery.None.ToString()
             };
@@ -260,7 +260,7 @@ namespace SyvoDex.Transactions
                 Width = 110,
                 IsHidden = true,
                 IsReadOnly = true,
-                TableName = FTables.FBilling.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.IGST.ToString(),
                 EditCatogery = EditCatogery.None.ToString()
             };
@@ -275,7 +275,7 @@ namespace SyvoDex.Transactions
         }
     }
     /// <summary>
-    /// Read-only net amount bound to the Net column of FBilling. Unlike the tax columns, it is not
+    /// Read-only net amount bound to the Net column of FProducts. Unlike the tax columns, it is not
     /// hidden.
     /// </summary>
     public struct AccNet
@@ -291,7 +291,7 @@ namespace SyvoDex.Transactions
                 Position = position,
                 Address = address,
                 Width = 110,
-                TableName = FTables.FBilling.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.Net.ToString(),
                 IsReadOnly = true
             };
@@ -479,8 +479,8 @@ namespace SyvoDex.Transactions
 
     /// <summary>
     /// Body column listing raw materials. It uses the FinishedGoods master group, the same one the
-    /// header product column uses, and binds to the ProductCode column of FBilling rather than to a
-    /// production table.
+    /// header product column uses, and binds to the ProductId column of FProducts, the table the
+    /// grid's other columns are saved to.
     /// </summary>
     public struct AccSIPProduct
     {
@@ -494,8 +494,8 @@ namespace SyvoDex.Transactions
                 Caption = "Raw Materials",
                 DataType = FDataTypes.Grid_MstSource.ToString(),
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.FinishedGoods) },
-                TableName = FTables.FBilling.ToString(),
-                TableColumnName = FTableColumns.ProductCode.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.ProductId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,

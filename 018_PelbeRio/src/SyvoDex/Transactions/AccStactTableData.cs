@@ -490,8 +490,8 @@ namespace SyvoDex.Transactions
     }
 
     /// <summary>
-    /// Gross is the batch amount from the invoice batch header, read-only here. Its table column
-    /// name reuses the FCols value, not FTableColumns.
+    /// Gross is the row's gross, read-only here and saved to the Gross column of FProducts. Its
+    /// table column name is the FCols value, not an FTableColumns one.
     /// </summary>
     public struct AccGross
     {
@@ -507,8 +507,8 @@ namespace SyvoDex.Transactions
                 Position = position,
                 Address = address,
                 Width = 110,
-                TableName = FTables.FInvcBatHeader.ToString(),
-                TableColumnName = FCols.BatAmt.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FCols.Gross.ToString(),
                 IsReadOnly=true,
                 EditCatogery=EditCatogery.None.ToString()
             };

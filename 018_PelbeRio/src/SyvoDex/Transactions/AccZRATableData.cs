@@ -195,7 +195,7 @@ namespace SyvoDex.Transactions
     }
 
     /// <summary>
-    /// Hidden boolean for tax-inclusive pricing, read from the unit configuration table.
+    /// Hidden boolean for tax-inclusive pricing, saved to FSecHeader.
     /// Left out, isInclusive is set, as the sales designs pass it and the touch screens' flag always is.
     /// </summary>
     public struct AccInclusive
@@ -207,7 +207,7 @@ namespace SyvoDex.Transactions
             {
                 ColumnName = FCols.Inclusive.ToString(),
                 DataType = FDataTypes.Boolean.ToString(),
-                TableName = FTables.FUnitConfig.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
                 TableColumnName = FTableColumns.Inclusive.ToString(),
                 Position = position,
                 Address = address,

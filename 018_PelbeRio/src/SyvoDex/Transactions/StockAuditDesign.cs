@@ -232,7 +232,7 @@ namespace SyvoDex.Transactions
                 Width = 100,
                 FormulaNew = "Qty-SystemQty",
                 IsReadOnly = true,
-                TableName = FTables.PartyStockAuditGridDetails.ToString(),
+                TableName = FTables.FI_Trans_StockAudit.ToString(),
                 TableColumnName = AccERPColNames.DiffQty.ToString()
             };
         }

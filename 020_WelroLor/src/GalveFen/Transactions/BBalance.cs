@@ -7,8 +7,8 @@ using System;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Read-only decimal column captioned "Balance", tied to the SystemName column of the
-    /// FI_Acc_MST table rather than to a column of its own name.
+    /// Read-only decimal column captioned "Balance", saved to the SGST column of
+    /// FProducts, as the exchange fluctuation grid's other amounts are.
     /// </summary>
     public struct BBalance
     {
@@ -24,8 +24,8 @@ namespace GalveFen.Transactions
                 ColumnName = FCols.Balance.ToString(),
                 Caption = "Balance",
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FI_Acc_MST.ToString(),
-                TableColumnName = FCols.SystemName.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FCols.SGST.ToString(),
                 Position = position,
                 Address = address,
                 IsReadOnly = true

@@ -7,7 +7,7 @@ using ZenviRex.Helpers;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Required as-at date, bound to the Date column of FI_Trans_H.
+    /// Required as-at date, bound to the Date column of FHeader.
     /// </summary>
     public struct BRSAsAtDate
     {
@@ -26,7 +26,7 @@ namespace GalveFen.Transactions
                 Caption="As At Date",
                 Width=150,
                 IsRequired=true,
-TableName = FTables.FI_Trans_H.ToString(),
+TableName = FTables.FHeader.ToString(),
                 TableColumnName = FinColNames.Date.ToString()
             };
         }

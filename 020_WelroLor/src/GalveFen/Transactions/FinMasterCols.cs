@@ -6,8 +6,8 @@ using System;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Hidden account column (a master) in the account table; the caller picks the master type group
-    /// through typeId.
+    /// Hidden account column (a master) saved as AccountId in FAccounts; the caller picks the master
+    /// type group through typeId.
     /// </summary>
     public struct FinBAccount
     {
@@ -22,8 +22,8 @@ namespace GalveFen.Transactions
                 IsReadOnly = readOnly,
                 IsHidden = true,
                 MstTypeGroup = new MstType() { Id = typeId },
-                TableName = FTables.FI_Trans_Account.ToString(),
-                TableColumnName = FTableColumns.BAccountId.ToString(),
+                TableName = FTables.FAccounts.ToString(),
+                TableColumnName = FTableColumns.AccountId.ToString(),
                 Position = position,
                 Address = address,
                 Width = 200
@@ -46,7 +46,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.ComboBoxEditable.ToString(),
                 Caption = "Charges A/C",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.LedgerForming)},
-                TableName = FTables.FI_Trans_Account.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.ChargesAccountId.ToString(),
                 Position = position,
                 Address = address,
@@ -68,7 +68,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.ComboBoxEditable.ToString(),
                 Caption = "Contra Account",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.BAccounts) },
-                TableName = FTables.FI_Trans_Account.ToString(),
+                TableName = FTables.FAccounts.ToString(),
                 TableColumnName = FTableColumns.ContraAccountId.ToString(),
                 Position = position,
                 Address = address,

@@ -203,7 +203,7 @@ namespace GalveFen.Transactions
         }
     }
     /// <summary>
-    /// Same grid name as FinDebit but bound to FinBillByBill.Debit, so it is saved rather than only
+    /// Same grid name as FinDebit but bound to FProducts.Gross, so it is saved rather than only
     /// shown.
     /// </summary>
     public struct FinBXFDebit
@@ -215,8 +215,8 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FinColNames.Debit.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinBillByBill.ToString(),
-                TableColumnName = FCols.Debit.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FCols.Gross.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Debit",
@@ -226,7 +226,7 @@ namespace GalveFen.Transactions
         }
     }
     /// <summary>
-    /// Same grid name as FinCredit but bound to FinBillByBill.Credit.
+    /// Same grid name as FinCredit but bound to FProducts.GMD.
     /// </summary>
     public struct FinBXFCredit
     {
@@ -237,8 +237,8 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FinColNames.Credit.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinBillByBill.ToString(),
-                TableColumnName = FCols.Credit.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FCols.GMD.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Credit",
@@ -249,7 +249,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Stored in FinBillByBill under the AvAmount column, not a column named after debit in CC;
+    /// Stored in FProducts under the AV column, not a column named after debit in CC;
     /// changing the target column changes where saved values land.
     /// </summary>
     public struct FinBXFDebitInCC
@@ -261,8 +261,8 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FinColNames.DebitInCC.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinBillByBill.ToString(),
-                TableColumnName = FCols.AvAmount.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FCols.AV.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Debit In CC",
@@ -272,7 +272,7 @@ namespace GalveFen.Transactions
         }
     }
     /// <summary>
-    /// Stored in FinBillByBill under the CGST column; keep this mapping in step with whatever reads
+    /// Stored in FProducts under the CGST column; keep this mapping in step with whatever reads
     /// the bill-by-bill rows back.
     /// </summary>
     public struct FinBXFCreditInCC
@@ -284,7 +284,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FinColNames.CreditInCC.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinBillByBill.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.CGST.ToString(),
                 Position = position,
                 Address = address,
@@ -387,7 +387,7 @@ namespace GalveFen.Transactions
                 DataType = FDataTypes.General.ToString(),
                 Caption = "Tax Class",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.TaxClassification) },
-                TableName = FTables.FCoreMstAccounts.ToString(),
+                TableName = FTables.FHeader.ToString(),
                 TableColumnName = FTableColumns.TaxClassId.ToString(),
                 Position = position,
                 Address = address,
@@ -847,7 +847,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Saved to FinBillByBill under the Net column; read-only, so the value is expected to be
+    /// Saved to FProducts under the Net column; read-only, so the value is expected to be
     /// filled by code rather than typed.
     /// </summary>
     public struct FInExchangeFluctuation
@@ -859,7 +859,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FinColNames.ExchangeFluctuation.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinBillByBill.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.Net.ToString(),
                 Caption = "Exchange Fluctuation",
                 Position = position,
@@ -892,7 +892,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// ColumnName is the account name while the saved column is AccountId, so the grid column and
+    /// ColumnName is the account name while the saved column is ProductId, so the grid column and
     /// the stored field differ by name.
     /// </summary>
     public struct FinExFluAccount
@@ -904,8 +904,8 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FTableColumns.AccountName.ToString(),
                 DataType = FDataTypes.Id.ToString(),
-                TableName = FTables.FinBillByBill.ToString(),
-                TableColumnName = FTableColumns.AccountId.ToString(),
+                TableName = FTables.FProducts.ToString(),
+                TableColumnName = FTableColumns.ProductId.ToString(),
                 Caption = "Account",
                 Position = position,
                 Address = address,
@@ -916,7 +916,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Hidden and read-only; the contra account id is saved to the FinBillByBill column named by
+    /// Hidden and read-only; the contra account id is saved to the FProducts column named by
     /// the literal "RackId", not an enum member.
     /// </summary>
     public struct FinExFluContraAccount
@@ -928,7 +928,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FCols.ContraAccountId.ToString(),
                 DataType = FDataTypes.Id.ToString(),
-                TableName = FTables.FinBillByBill.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = "RackId",
                 Caption = "Contra A/C",
                 Position = position,
@@ -1043,7 +1043,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Stored in FinBillByBill under the IGST column, next to the CGST and AvAmount mappings used
+    /// Stored in FProducts under the IGST column, next to the CGST and AV mappings used
     /// by the CC debit and credit columns.
     /// </summary>
     public struct FinBalanceInCC
@@ -1055,7 +1055,7 @@ namespace GalveFen.Transactions
             {
                 ColumnName = FinColNames.BalanceInCC.ToString(),
                 DataType = FDataTypes.Amount.ToString(),
-                TableName = FTables.FinBillByBill.ToString(),
+                TableName = FTables.FProducts.ToString(),
                 TableColumnName = FCols.IGST.ToString(),
                 Position = position,
                 Address = address,
@@ -1067,7 +1067,7 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// Required; saved to FCoreMstAccounts under SLHistoryId, with the account picker restricted to
+    /// Required; saved to FHeader under ContraAccId, with the account picker restricted to
     /// the AccountsFilter group.
     /// </summary>
     public struct FinBookExContraAccount
@@ -1083,8 +1083,8 @@ namespace GalveFen.Transactions
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.AccountsFilter) },
                 Position = position,
                 Address = address,
-                TableName = FTables.FCoreMstAccounts.ToString(),
-                TableColumnName = FTableColumns.SLHistoryId.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.ContraAccId.ToString(),
                 Width = 150,
                 IsRequired = true,
                 EditCatogery = EditCatogery.None.ToString(),

@@ -20,7 +20,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.SGST.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FCols.SGST.ToString(),
                 Position = position,
                 Address = address,
@@ -41,7 +41,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.IGST.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FCols.IGST.ToString(),
                 Position = position,
                 Address = address,
@@ -65,8 +65,8 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Nett.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
-                TableColumnName = FCols.Nett.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
+                TableColumnName = FCols.Net.ToString(),
                 Position = position,
                 Address = address,
                 Width = 110,
@@ -87,7 +87,7 @@ namespace WelroLor.Transactions
                 ColumnName = FCols.DiscRate.ToString(),
                 Caption = "Disc Rate",
                 DataType = FDataTypes.TextBoxNumeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.DiscRate.ToString(),
                 Position = position,
                 Address = address,
@@ -106,7 +106,7 @@ namespace WelroLor.Transactions
                 ColumnName = FCols.DiscRate.ToString(),
                 Caption = "Disc Rate",
                 DataType = FDataTypes.TextBoxNumeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.DiscRate.ToString(),
                 Position = position,
                 Address = address,
@@ -129,7 +129,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Disc.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.Disc.ToString(),
                 Position = position,
                 Address = address,
@@ -146,7 +146,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Disc.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.Disc.ToString(),
                 Position = position,
                 Address = address,
@@ -170,7 +170,7 @@ namespace WelroLor.Transactions
                 ColumnName = FCols.AddlDisc_Rate.ToString(),
                 Caption = "Addl DiscRate",
                 DataType = FDataTypes.TextBoxNumeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.AddlDiscRate.ToString(),
                 Position = position,
                 Address = address,
@@ -190,7 +190,7 @@ namespace WelroLor.Transactions
                 ColumnName = FCols.AddlDisc_Rate.ToString(),
                 Caption = "Addl Disc Rate",
                 DataType = FDataTypes.TextBoxNumeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.AddlDiscRate.ToString(),
                 Position = position,
                 Address = address,
@@ -214,7 +214,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.AddlDisc.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.AddlDisc.ToString(),
                 Position = position,
                 Address = address,
@@ -229,7 +229,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.AddlDisc.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.AddlDisc.ToString(),
                 Position = position,
                 Address = address,
@@ -254,7 +254,7 @@ namespace WelroLor.Transactions
                 ColumnName = CYRARELColNames.SplDiscRate.ToString(),
                 Caption = "Spl Disc Rate",
                 DataType = FDataTypes.TextBoxNumeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = CYRARELColNames.SplDiscRate.ToString(),
                 Position = position,
                 Address = address,
@@ -279,7 +279,7 @@ namespace WelroLor.Transactions
                 ColumnName = CYRARELColNames.SplDisc.ToString(),
                 Caption = "Spl Disc",
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = CYRARELColNames.SplDisc.ToString(),
                 Position = position,
                 Address = address,
@@ -304,7 +304,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.MRP.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.MRP.ToString(),
                 Position = position,
                 Address = address,
@@ -322,7 +322,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.MRP.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.MRP.ToString(),
                 Position = position,
                 Address = address,
@@ -345,8 +345,8 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.AVValue.ToString(),
                 DataType = FDataTypes.Numeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
-                TableColumnName = FTableColumns.AVValue.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
+                TableColumnName = FTableColumns.AV.ToString(),
                 Position = position,
                 Address = address,
                 Width = 100,
@@ -369,7 +369,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.CGSTRate.ToString(),
                 DataType = FDataTypes.TextBoxNumeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.CGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -402,7 +402,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.SGSTRate.ToString(),
                 DataType = FDataTypes.TextBoxNumeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.SGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -435,7 +435,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.IGSTRate.ToString(),
                 DataType = FDataTypes.TextBoxNumeric.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.IGSTRate.ToString(),
                 Position = position,
                 Address = address,
@@ -465,8 +465,8 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.BarCodesId.ToString(),
                 DataType = FDataTypes.Text.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
-                TableColumnName = FCols.BarCodesId.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
+                TableColumnName = FCols.Barcodes.ToString(),
                 Position = position,
                 Address = address,
                 Width = 150,
@@ -487,8 +487,8 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.BarCodesId.ToString(),
                 DataType = FDataTypes.Text.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
-                TableColumnName = FCols.BarCodesId.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
+                TableColumnName = FCols.Barcodes.ToString(),
                 Position = position,
                 Address = address,
                 Width = 150,
@@ -515,7 +515,7 @@ namespace WelroLor.Transactions
                 {
                     Id = Convert.ToInt64(MstTypeGroups.AssociateOutlets)
                 },
-                TableName = FTables.FTransTranPP.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FCols.SalesManId.ToString(),
                 Position = position,
                 IsReadOnly = isReadOnly,
@@ -535,8 +535,8 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Remarks.ToString(),
                 DataType = FDataTypes.Text.ToString(),
-                TableName = FTables.FTransTranPP.ToString(),
-                TableColumnName = FTableColumns.Remarks.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
+                TableColumnName = FTableColumns.Narration.ToString(),
                 Position = position,
                 Address = address,
                 Width = 100
@@ -811,7 +811,7 @@ namespace WelroLor.Transactions
     }
 
     /// <summary>
-    /// Inclusive flag column. It is stored in the voucher type table, not the line table, and is
+    /// Inclusive flag column. It is stored in FSecHeader, not the line table, and is
     /// hidden by default.
     /// </summary>
     public struct CYRARELInclusive
@@ -824,7 +824,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Inclusive.ToString(),
                 DataType = FDataTypes.Boolean.ToString(),
-                TableName = FTables.TransVchType.ToString(),
+                TableName = FTables.FSecHeader.ToString(),
                 TableColumnName = FTableColumns.Inclusive.ToString(),
                 Position = position,
                 Address = address,

@@ -20,7 +20,7 @@ namespace WelroLor.Transactions
         /// <summary>
         /// The position and address are passed through unchanged. This editable entry is the Qty
         /// column that the formula in CYRARELDiffQty reads. Its value is stored in the Qty column of
-        /// FI_Trans_FI2.
+        /// FI_Trans_CYRAREL_Products.
         /// </summary>
         public CYRARELPhysicalQty(Int32 position, string address)
         {
@@ -28,7 +28,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Qty.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FI_Trans_FI2.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.Qty.ToString(),
                 Position = position,
                 Address = address,
@@ -46,8 +46,8 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// The system quantity is stored in the SetoffValue column of FI_Trans_FI2, not in a column
-        /// of its own name. Anything that reads the saved row must look there for it.
+        /// The system quantity is stored in the SystemQty column of FI_Trans_StockAudit, the table
+        /// the accounting stock audit keeps it in too.
         /// </summary>
         public CYRARELSystemQty(Int32 position, string address)
         {
@@ -55,8 +55,8 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.SystemQty.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FI_Trans_FI2.ToString(),
-                TableColumnName = FTableColumns.SetoffValue.ToString(),
+                TableName = FTables.FI_Trans_StockAudit.ToString(),
+                TableColumnName = CYRARELColNames.SystemQty.ToString(),
                 Position = position,
                 Address = address,
                 IsReadOnly = true,
@@ -101,8 +101,8 @@ namespace WelroLor.Transactions
         /// <summary>
         /// The value is computed as Qty minus SystemQty, so it depends on both columns being
         /// present under those names. For example, a physical count of 12 against a system quantity
-        /// of 10 gives 2. A count of 7 against 10 gives -3. The result is stored in the OpQty
-        /// column, not in a column named DiffQty.
+        /// of 10 gives 2. A count of 7 against 10 gives -3. The result is stored in the DiffQty
+        /// column of FI_Trans_StockAudit.
         /// </summary>
         public CYRARELDiffQty(Int32 position, string address)
         {
@@ -116,8 +116,8 @@ namespace WelroLor.Transactions
                 Width = Columns.x100.Dbl(),
                 FormulaNew = "Qty-SystemQty",
                 IsReadOnly = true,
-                TableName = FTables.FI_Trans_FI2.ToString(),
-                TableColumnName = FTableColumns.OpQty.ToString(),
+                TableName = FTables.FI_Trans_StockAudit.ToString(),
+                TableColumnName = CYRARELColNames.DiffQty.ToString(),
             };
         }
     }
@@ -499,7 +499,7 @@ namespace WelroLor.Transactions
         public TransColumnPropertiesData colData;
         /// <summary>
         /// This is a hidden, popup-only lookup limited to the Employee type group. It is bound to
-        /// Ledgerid in FI_Acc_Master. The Version value marks the Starter level.
+        /// ExecutiveId in FHeader. The Version value marks the Starter level.
         /// </summary>
         public CYRARELExecutive(Int32 position, string address)
         {
@@ -512,8 +512,8 @@ namespace WelroLor.Transactions
                 {
                     Id = Convert.ToInt64(MstTypeGroups.Executives)
                 },
-                TableName = FTables.FI_Acc_Master.ToString(),
-                TableColumnName = FTableColumns.Ledgerid.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.ExecutiveId.ToString(),
                 Version = Convert.ToInt32(FVersion.Starter),
                 Position = position,
                 Address = address,
@@ -728,7 +728,7 @@ namespace WelroLor.Transactions
         public TransColumnPropertiesData colData;
         /// <summary>
         /// The discount amount is stored as RbDiscA in FI_Acc_Transaction, which is the accounts
-        /// table, not the line table FI_Trans_FI2.
+        /// table, not the line table FI_Trans_CYRAREL_Products.
         /// </summary>
         public CYRARELDisc(Int32 position, string address, Boolean isHidden = false,Boolean isReadonly = false)
         {
@@ -987,7 +987,7 @@ namespace WelroLor.Transactions
         public TransColumnPropertiesData colData;
         /// <summary>
         /// Product is required but read-only, so it is set by lookup or code. The product id is
-        /// stored as LedgerId in FI_Trans_FI2. The lookup is limited to the Products type group.
+        /// stored as ProductId in FI_Trans_CYRAREL_Products. The lookup is limited to the Products type group.
         /// </summary>
         public FENLATROProduct(Int32 position, string address)
         {
@@ -1000,8 +1000,8 @@ namespace WelroLor.Transactions
                 {
                     Id = Convert.ToInt64(MstTypeGroups.Products)
                 },
-                TableName = FTables.FI_Trans_FI2.ToString(),
-                TableColumnName = FTableColumns.LedgerId.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
+                TableColumnName = FTableColumns.ProductId.ToString(),
                 Position = position,
                 Address = address,
                 IsRequired = true,
@@ -1068,7 +1068,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Qty.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FI_Trans_FI2.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.Qty.ToString(),
                 Position = position,
                 Address = address,
@@ -1094,7 +1094,7 @@ namespace WelroLor.Transactions
                 DataType = FDataTypes.Master.ToString(),
                 BaseOnColumnName = FCols.Product.ToString(),
                 Caption = "Unit",
-                TableName = FTables.FI_Trans_FI2.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = CYRARELColNames.UnitId.ToString(),
                 Position = position,
                 Address = address,
@@ -1118,7 +1118,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.CF.ToString(),
                 DataType = FDataTypes.Double.ToString(),
-                TableName = FTables.FI_Trans_FI2.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = CYRARELColNames.CF.ToString(),
                 Position = position,
                 Address = address,
@@ -1143,7 +1143,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.QtyInBU.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
-                TableName = FTables.FI_Trans_FI2.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = CYRARELColNames.QtyInBU.ToString(),
                 Caption = "Qty In BU",
                 Position = position,
@@ -1170,7 +1170,7 @@ namespace WelroLor.Transactions
                 ColumnName = CYRARELColNames.RateInBU.ToString(),
                 DataType = FDataTypes.Rate.ToString(),
                 Caption = "Rate In BU",
-                TableName = FTables.FI_Trans_FI2.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = CYRARELColNames.RateInBU.ToString(),
                 Position = position,
                 Address = address,
@@ -1195,7 +1195,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Rate.ToString(),
                 DataType = FDataTypes.Rate.ToString(),
-                TableName = FTables.FI_Trans_FI2.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.Rate.ToString(),
                 Position = position,
                 Address = address,
@@ -1214,7 +1214,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Rate.ToString(),
                 DataType = FDataTypes.Rate.ToString(),
-                TableName = FTables.FI_Trans_FI2.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FTableColumns.Rate.ToString(),
                 Position = position,
                 Address = address,
@@ -1230,7 +1230,7 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Gross is read-only and is stored in the LnTotal column, not in a column named Gross.
+        /// Gross is read-only and is stored in the Gross column.
         /// </summary>
         public CYRARELGross(Int32 position, string address)
         {
@@ -1242,8 +1242,8 @@ namespace WelroLor.Transactions
                 Position = position,
                 Address = address,
                 Width = Columns.x110.Dbl(),
-                TableName = FTables.FI_Trans_FI2.ToString(),
-                TableColumnName = FCols.LnTotal.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
+                TableColumnName = FCols.Gross.ToString(),
                 IsReadOnly=true,
                 EditCatogery = EditCatogery.Common.ToString()
             };
@@ -1253,7 +1253,7 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// This is a hidden, read-only batch discount amount, stored as BatchDiscount.
+        /// This is a hidden, read-only batch discount amount, stored as GMD.
         /// </summary>
         public RGFGMD(Int32 position, string address)
         {
@@ -1264,8 +1264,8 @@ namespace WelroLor.Transactions
                 Position = position,
                 Address = address,
                 Width = Columns.x110.Dbl(),
-                TableName = FTables.FI_Trans_FI2.ToString(),
-                TableColumnName = FCols.BatchDiscount.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
+                TableColumnName = FCols.GMD.ToString(),
                 IsHidden=true,
                 IsReadOnly = true,
             };
@@ -1288,7 +1288,7 @@ namespace WelroLor.Transactions
                 Width = Columns.x110.Dbl(),
                 IsHidden=true,
                 IsReadOnly=true,
-                TableName = FTables.FI_Trans_FI2.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = FCols.CGST.ToString(),
                 EditCatogery = EditCatogery.Common.ToString()
             };

@@ -653,8 +653,8 @@ namespace WelroLor.Transactions
         public TransColumnPropertiesData colData;
         /// <summary>
         /// Used for footwear and expiry-date popup layouts. The caller picks the control type, so
-        /// the same column can be a combo or a text box. It is saved to the item-bin table under
-        /// the same BinId column name as the header bin, not to the CYRAREL header.
+        /// the same column can be a combo or a text box. It is saved to the line table
+        /// FI_Trans_CYRAREL_Products under the BinId column name the header bin has too.
         /// </summary>
         public RGFBStorageBin(int position, string address, string dataType, bool isreadonly)
         {
@@ -667,7 +667,7 @@ namespace WelroLor.Transactions
                 IsHidden = true,
                 IsReadOnly = isreadonly,
                 Width = 200,
-                TableName = FTables.ItemBin.ToString(),
+                TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
                 TableColumnName = CYRARELTableColumns.BinId.ToString(),
                 Position = position,
                 Address = address,

@@ -7,7 +7,7 @@ namespace FI_TransDesigner.OtherWindows
 {
    /// <summary>
    /// Column definition for a required account picked from the account master. It is stored in the
-   /// AccountId table column.
+   /// AccountId column of FChargesDeductions.
    /// </summary>
    public struct CDAccount
     {
@@ -22,7 +22,7 @@ namespace FI_TransDesigner.OtherWindows
                 Address = address,
                 Caption = "Account",
                 IsRequired = true,
-                TableName = FTables.FAccountMst.ToString(),
+                TableName = FTables.FChargesDeductions.ToString(),
                 TableColumnName = FTableColumns.AccountId.ToString(),
                 Width = 200,
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups._A01_Account), Name = MstTypeGroups._30_Masters.ToString() },

@@ -5,8 +5,8 @@ using FI_TransDesigner.Enums;
 namespace FI_TransDesigner.OtherWindows
 {
     /// <summary>
-    /// Hidden, required column holding the contra ledger as a master. It maps to LedgerId in the
-    /// account master.
+    /// Hidden, required column holding the contra ledger as a master. It maps to ContraAccId in
+    /// FChargesDeductions.
     /// </summary>
     public struct CDLedgerContraAccount
     {
@@ -26,8 +26,8 @@ namespace FI_TransDesigner.OtherWindows
                 Width = 200,
                 EditCatogery = EditCatogery._None.ToString(),
 
-                TableName = FTables.FAccountMst.ToString(),
-                TableColumnName = FTableColumns.LedgerId.ToString(),
+                TableName = FTables.FChargesDeductions.ToString(),
+                TableColumnName = FTableColumns.ContraAccId.ToString(),
             };
         }
 

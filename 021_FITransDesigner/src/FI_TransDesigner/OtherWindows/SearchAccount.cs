@@ -32,7 +32,7 @@ namespace FI_TransDesigner.OtherWindows
     #region CD  
     /// <summary>
     /// Layouts for the charges and deductions section; columns with TableName and TableColumnName
-    /// are stored in TTrans, and the rest exist only on screen.
+    /// are stored in FChargesDeductions, and the rest exist only on screen.
     /// </summary>
     public struct CDCharges
     {
@@ -48,8 +48,8 @@ namespace FI_TransDesigner.OtherWindows
                 Address = address,
                 Caption = "Charges",
                 Width = 100,
-                TableName = Enums.FTables.TTrans.ToString(),
-                TableColumnName = Enums.FTableColumns.HasCharges.ToString(),
+                TableName = Enums.FTables.FChargesDeductions.ToString(),
+                TableColumnName = Enums.FTableColumns.Charges.ToString(),
                 EditCatogery = Enums.EditCatogery.Edit.ToString(),
             };
         }
@@ -68,8 +68,8 @@ namespace FI_TransDesigner.OtherWindows
                 Address = address,
                 Caption = "Deductions",
                 Width = 100,
-                TableName = Enums.FTables.TTrans.ToString(),
-                TableColumnName = Enums.FTableColumns.HasDeductions.ToString(),
+                TableName = Enums.FTables.FChargesDeductions.ToString(),
+                TableColumnName = Enums.FTableColumns.Deductions.ToString(),
                 EditCatogery = Enums.EditCatogery.Edit.ToString(),
             };
         }
@@ -97,7 +97,7 @@ namespace FI_TransDesigner.OtherWindows
         }
     }
     /// <summary>
-    /// Read-only amount stored in the TTrans AVAmount field.
+    /// Read-only amount stored in the FChargesDeductions AV field.
     /// </summary>
     public struct CDAV
     {
@@ -114,8 +114,8 @@ namespace FI_TransDesigner.OtherWindows
                 Caption = "AV",
                 Width = (100),
                 IsReadOnly = true,
-                TableName = Enums.FTables.TTrans.ToString(),
-                TableColumnName = Enums.FTableColumns.AVAmount.ToString(),
+                TableName = Enums.FTables.FChargesDeductions.ToString(),
+                TableColumnName = Enums.FTableColumns.AV.ToString(),
             };
         }
     }
@@ -138,7 +138,7 @@ namespace FI_TransDesigner.OtherWindows
                 Caption = "CGST Rate",
                 Width = (100),
                 IsReadOnly = true,
-                TableName = Enums.FTables.TTrans.ToString(),
+                TableName = Enums.FTables.FChargesDeductions.ToString(),
                 TableColumnName = Enums.FTableColumns.CGSTRate.ToString(),
             };
         }
@@ -181,7 +181,7 @@ namespace FI_TransDesigner.OtherWindows
                 Caption = "SGST Rate",
                 Width = (100),
                 IsReadOnly = true,
-                TableName = Enums.FTables.TTrans.ToString(),
+                TableName = Enums.FTables.FChargesDeductions.ToString(),
                 TableColumnName = Enums.FTableColumns.SGSTRate.ToString(),
             };
         }
@@ -223,7 +223,7 @@ namespace FI_TransDesigner.OtherWindows
                 Caption = "IGST Rate",
                 Width = (100),
                 IsReadOnly = true,
-                TableName = Enums.FTables.TTrans.ToString(),
+                TableName = Enums.FTables.FChargesDeductions.ToString(),
                 TableColumnName = Enums.FTableColumns.IGSTRate.ToString(),
             };
         }
@@ -298,7 +298,7 @@ namespace FI_TransDesigner.OtherWindows
         }
     }
     /// <summary>
-    /// Stored in the TTrans Narration field, the same table field that Narration and PayNarration
+    /// Stored in the FChargesDeductions Narration field, the same table field that Narration and PayNarration
     /// write in their own tables.
     /// </summary>
     public struct CDNarration
@@ -315,7 +315,7 @@ namespace FI_TransDesigner.OtherWindows
                 Address = address,
                 Caption = "Narration",
                 Width = 100,
-                TableName = Enums.FTables.TTrans.ToString(),
+                TableName = Enums.FTables.FChargesDeductions.ToString(),
                 TableColumnName = Enums.FTableColumns.Narration.ToString(),
             };
         }

@@ -40,32 +40,32 @@ namespace FI_TransDesigner.OtherWindows
 	}
 	/// <summary>
 	/// Exchange entry account. It is required, and its suggestions are limited to the Party master
-	/// group. It is stored in the Account column of TD_Transaction_ForexChange. The width is fixed
+	/// group. It is stored in the AccountId column of FOtherCosts. The width is fixed
 	/// at 200, so the caller cannot change it.
 	/// </summary>
 	public struct FICAccount {
 		public  TransColumnPropertiesData colData;
 		public FICAccount(int position, string address) {
-			colData = new TransColumnPropertiesData() { ColumnName = FCols.Account.ToString(), DataType = FDataTypes.MstAutoSuggestion.ToString(), Position = position, Address = address, Caption = "Account", IsRequired = true, TableName = FTables.TD_Transaction_ForexChange.ToString(), TableColumnName = FTableColumns.Account.ToString(), Width = 200, MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.Party), Name = MstTypeGroups.Party.ToString() } };
+			colData = new TransColumnPropertiesData() { ColumnName = FCols.Account.ToString(), DataType = FDataTypes.MstAutoSuggestion.ToString(), Position = position, Address = address, Caption = "Account", IsRequired = true, TableName = FTables.FOtherCosts.ToString(), TableColumnName = FTableColumns.AccountId.ToString(), Width = 200, MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.Party), Name = MstTypeGroups.Party.ToString() } };
 		}
 	}
 	/// <summary>
 	/// The other side of the exchange entry. It is also required and also limited to Party masters,
-	/// and it is stored next to Account in the same forex change table.
+	/// and it is stored as ContraAccId next to AccountId in FOtherCosts.
 	/// </summary>
 	public struct FICContraAccount {
 		public  TransColumnPropertiesData colData;
 		public FICContraAccount(int position, string address) {
-			colData = new TransColumnPropertiesData() { ColumnName = FCols.ContraAccount.ToString(), DataType = FDataTypes.MstAutoSuggestion.ToString(), Position = position, Address = address, Caption = "Contra Account", TableName = FTables.TD_Transaction_ForexChange.ToString(), TableColumnName = FTableColumns.ContraAccount.ToString(), Width = 200, IsRequired = true, MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.Party), Name = MstTypeGroups.Party.ToString() } };
+			colData = new TransColumnPropertiesData() { ColumnName = FCols.ContraAccount.ToString(), DataType = FDataTypes.MstAutoSuggestion.ToString(), Position = position, Address = address, Caption = "Contra Account", TableName = FTables.FOtherCosts.ToString(), TableColumnName = FTableColumns.ContraAccId.ToString(), Width = 200, IsRequired = true, MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.Party), Name = MstTypeGroups.Party.ToString() } };
 		}
 	}
 	/// <summary>
-	/// Exchange amount. It is required and is stored in the forex change table.
+	/// Exchange amount. It is required and is stored in FOtherCosts.
 	/// </summary>
 	public struct FICAmount {
 		public  TransColumnPropertiesData colData;
 		public FICAmount(int position, string address) {
-			colData = new TransColumnPropertiesData() { ColumnName = FCols.Amount.ToString(), DataType = FDataTypes.CurrencyText.ToString(), Position = position, Address = address, Caption = "Amount", Width = 100, IsRequired = true, TableName = FTables.TD_Transaction_ForexChange.ToString(), TableColumnName = FTableColumns.Amount.ToString() };
+			colData = new TransColumnPropertiesData() { ColumnName = FCols.Amount.ToString(), DataType = FDataTypes.CurrencyText.ToString(), Position = position, Address = address, Caption = "Amount", Width = 100, IsRequired = true, TableName = FTables.FOtherCosts.ToString(), TableColumnName = FTableColumns.Amount.ToString() };
 		}
 	}
 	/// <summary>
@@ -75,17 +75,17 @@ namespace FI_TransDesigner.OtherWindows
 	public struct FICExecutive {
 		public  TransColumnPropertiesData colData;
 		public FICExecutive(int position, string address) {
-			colData = new TransColumnPropertiesData() { ColumnName = FCols.Executive.ToString(), DataType = FDataTypes.MstCombo.ToString(), Position = position, Address = address, Caption = "Executive", MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.Executive), Name = MstTypeGroups.Executive.ToString() }, Width = 100, TableName = FTables.TD_Transaction_ForexChange.ToString(), TableColumnName = FTableColumns.ExecutiveId.ToString() };
+			colData = new TransColumnPropertiesData() { ColumnName = FCols.Executive.ToString(), DataType = FDataTypes.MstCombo.ToString(), Position = position, Address = address, Caption = "Executive", MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.Executive), Name = MstTypeGroups.Executive.ToString() }, Width = 100, TableName = FTables.FOtherCosts.ToString(), TableColumnName = FTableColumns.ExecutiveId.ToString() };
 		}
 	}
 	/// <summary>
-	/// Free text narration for the exchange entry. It is optional and stored in the forex change
+	/// Free text narration for the exchange entry. It is optional and stored in the FOtherCosts
 	/// table.
 	/// </summary>
 	public struct FICNarration {
 		public  TransColumnPropertiesData colData;
 		public FICNarration(int position, string address) {
-			colData = new TransColumnPropertiesData() { ColumnName = FCols.Narration.ToString(), DataType = FDataTypes.AcNarration.ToString(), Position = position, Address = address, Caption = "Narration", Width = 100, TableName = FTables.TD_Transaction_ForexChange.ToString(), TableColumnName = FTableColumns.Narration.ToString() };
+			colData = new TransColumnPropertiesData() { ColumnName = FCols.Narration.ToString(), DataType = FDataTypes.AcNarration.ToString(), Position = position, Address = address, Caption = "Narration", Width = 100, TableName = FTables.FOtherCosts.ToString(), TableColumnName = FTableColumns.Narration.ToString() };
 		}
 	}
 	/// <summary>

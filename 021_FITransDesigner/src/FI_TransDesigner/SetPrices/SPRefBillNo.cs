@@ -9,7 +9,7 @@ namespace FI_TransDesigner.SetPrices
 
         public SPRefBillNo(int position, string address)
         {
-            // Hidden text box saved to the RefBillNo field of the vouchers header table, one value
+            // Hidden text box saved to the RefBillNo field of the header table FHeader, one value
             // per entry. The mapping is already set, so showing it only needs IsHidden changed.
             colData = new TransColumnPropertiesData()
             {
@@ -19,7 +19,7 @@ namespace FI_TransDesigner.SetPrices
                 Position=position,
                 Address=address, 
                 Width=150,
-                TableName=FTables.FI_Trans_VouchersHeader.ToString(),
+                TableName=FTables.FHeader.ToString(),
                 TableColumnName=FCols.RefBillNo.ToString(),
                 IsHidden=true,
             };

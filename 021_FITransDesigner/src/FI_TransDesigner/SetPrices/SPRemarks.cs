@@ -9,7 +9,7 @@ namespace FI_TransDesigner.SetPrices
 
         public SPRemarks(int position,string address)
         {
-            // Visible text box saved to the Remarks field of the vouchers header table, so the
+            // Visible text box saved to the Remarks field of the header table FHeader, so the
             // entry holds one remark rather than one per product row.
             colData = new TransColumnPropertiesData
             {
@@ -19,7 +19,7 @@ namespace FI_TransDesigner.SetPrices
                 Position=position,
                 Address=address,
                 Width=150,
-                TableName=FTables.FI_Trans_VouchersHeader.ToString(),
+                TableName=FTables.FHeader.ToString(),
                 TableColumnName=FCols.Remarks.ToString()
             };
         }

@@ -15,7 +15,7 @@ namespace PelbeRio.ShowRoom.SRHelper
 
         /// <summary>
         /// Header date column. It is always required and carries no caption of its own, so the grid
-        /// must supply one; it maps to TDate on FI_Trans_Header.
+        /// must supply one; it maps to Date on FHeader.
         /// </summary>
         public AutoSR_Date(int position, string address)
         {
@@ -24,8 +24,8 @@ namespace PelbeRio.ShowRoom.SRHelper
                 ColumnName = AutoSR_TransCols.Date.ToString(),
                 DataType = FDataTypes.DateTime.ToString(),
                 IsRequired = true,
-                TableName = FTables.FI_Trans_Header.ToString(),
-                TableColumnName = FTableColumns.TDate.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.Date.ToString(),
                 Position = position,
                 Address = address,
                 EditCatogery = EditCatogery.Header.ToString()
@@ -51,8 +51,8 @@ namespace PelbeRio.ShowRoom.SRHelper
                 DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.Branch) },
-                TableName = FTables.FI_Trans_Header.ToString(),
-                TableColumnName = FTableColumns.Branch.ToString(),
+                TableName = FTables.FHeader.ToString(),
+                TableColumnName = FTableColumns.BranchId.ToString(),
                 Position = position,
                 Address = address,
                 EditCatogery = EditCatogery.Header.ToString()
