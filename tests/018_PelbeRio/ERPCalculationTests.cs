@@ -11,11 +11,12 @@ namespace Tests.PelbeRio
 {
     /// <summary>
     /// The ERP screens' line amounts (ERPCalculationHelper.ERPHeaderCalculations, the chain of the
-    /// header's product line): gross, line discount, the bill discount on what is left, the
-    /// assessable value and the taxes, tax-exclusive and tax-inclusive, and the discount cap; then
-    /// the header's bill value as the screens work it out once the lines change
-    /// (CalculateBVBfrRoundoff, then CalculateBillValueAndBalance): the bill discount on the net
-    /// with charges less the cash discount, the round off, and the balances.
+    /// header's product strip, FIWOPQty ... FIWOPNet): gross, line discount, the additional
+    /// discount on what is left, the assessable value and the taxes, tax-exclusive and
+    /// tax-inclusive, and the discount cap; then the header's bill value as the screens work it
+    /// out once the lines change (CalculateBVBfrRoundoff, then CalculateBillValueAndBalance): the
+    /// bill discount on the net with charges less the cash discount, the value before round off
+    /// (BvBfrRoundoff), the round off, the bill value and the balances.
     /// </summary>
     [Collection("Cluster session")]
     public class ERPCalculationTests : IDisposable
@@ -31,32 +32,32 @@ namespace Tests.PelbeRio
             LoginUserOptions.EnableLoyalityPoints = loyalityPoints;
         }
 
-        private static FTransDynamicData Line(decimal qty, decimal rate, decimal discRate, decimal billDiscRate, decimal gstRate)
+        private static FTransDynamicData Line(decimal qty, decimal rate, decimal discRate, decimal addlDiscRate, decimal gstRate)
         {
-            return Row(Amount(FCols.Qty, qty), Amount(FCols.TRate, rate), Amount(FCols.Total, 0), Amount(FCols.TDRate, discRate),
-                Amount(FCols.TDisc, 0), Amount(FCols.BillDiscRate, billDiscRate), Amount(FCols.AdlDisc, 0),
-                Amount(FCols.TSGSTRate, gstRate), Amount(FCols.TCGSTRate, gstRate), Amount(FCols.TIGSTRate, 0),
-                Amount(FCols.TSGST, 0), Amount(FCols.TCGST, 0), Amount(FCols.TIGST, 0), Amount(FCols.TATaxable, 0), Amount(FCols.TNetValue, 0));
+            return Row(Amount(FCols.WOPQTY, qty), Amount(FCols.WOPRATE, rate), Amount(FCols.WOPGROSS, 0), Amount(FCols.WOPDISCRATE, discRate),
+                Amount(FCols.WOPDISC, 0), Amount(FCols.WOPADDLDISCRATE, addlDiscRate), Amount(FCols.WOPADDLDISC, 0), Amount(FCols.WOPGMD, 0),
+                Amount(FCols.WOPSGSTRATE, gstRate), Amount(FCols.WOPCGSTRATE, gstRate), Amount(FCols.WOPIGSTRATE, 0),
+                Amount(FCols.WOPSGST, 0), Amount(FCols.WOPCGST, 0), Amount(FCols.WOPIGST, 0), Amount(FCols.WOPAV, 0), Amount(FCols.WOPNET, 0));
         }
 
         private static decimal Value(FTransDynamicData row, object col) => row.GetDecimalTValue(col.ToString());
 
         [Fact]
-        public void A_line_takes_its_discount_then_the_bill_discount_and_adds_the_taxes_to_the_assessable_value()
+        public void A_line_takes_its_discount_then_the_additional_discount_and_adds_the_taxes_to_the_assessable_value()
         {
             LoginUserSessionForDataLib._userId = 1;
             FTransDynamicData line = Line(4, 250, 10, 5, 9);
 
-            new ERPCalculationHelper().ERPHeaderCalculations(line, Row(Flag(FCols.AcImpExChar, false)), false, false, false);
+            new ERPCalculationHelper().ERPHeaderCalculations(line, Row(Flag(FCols.Inclusive, false)), false, false, false);
 
-            Assert.Equal(1000m, Value(line, FCols.Total));
-            Assert.Equal(100m, Value(line, FCols.TDisc));
-            Assert.Equal(45m, Value(line, FCols.AdlDisc));
-            Assert.Equal(855m, Value(line, FCols.TGMD));
-            Assert.Equal(855m, Value(line, FCols.TATaxable));
-            Assert.Equal(76.95m, Value(line, FCols.TSGST));
-            Assert.Equal(76.95m, Value(line, FCols.TCGST));
-            Assert.Equal(1008.90m, Value(line, FCols.TNetValue));
+            Assert.Equal(1000m, Value(line, FCols.WOPGROSS));
+            Assert.Equal(100m, Value(line, FCols.WOPDISC));
+            Assert.Equal(45m, Value(line, FCols.WOPADDLDISC));
+            Assert.Equal(855m, Value(line, FCols.WOPGMD));
+            Assert.Equal(855m, Value(line, FCols.WOPAV));
+            Assert.Equal(76.95m, Value(line, FCols.WOPSGST));
+            Assert.Equal(76.95m, Value(line, FCols.WOPCGST));
+            Assert.Equal(1008.90m, Value(line, FCols.WOPNET));
         }
 
         [Fact]
@@ -65,12 +66,12 @@ namespace Tests.PelbeRio
             LoginUserSessionForDataLib._userId = 1;
             FTransDynamicData line = Line(1, 1000, 0, 0, 9);
 
-            new ERPCalculationHelper().ERPHeaderCalculations(line, Row(Flag(FCols.AcImpExChar, true)), false, false, false);
+            new ERPCalculationHelper().ERPHeaderCalculations(line, Row(Flag(FCols.Inclusive, true)), false, false, false);
 
-            Assert.Equal(76.27m, Value(line, FCols.TSGST));
-            Assert.Equal(76.27m, Value(line, FCols.TCGST));
-            Assert.Equal(847.46m, Value(line, FCols.TATaxable));
-            Assert.Equal(1000m, Value(line, FCols.TNetValue));
+            Assert.Equal(76.27m, Value(line, FCols.WOPSGST));
+            Assert.Equal(76.27m, Value(line, FCols.WOPCGST));
+            Assert.Equal(847.46m, Value(line, FCols.WOPAV));
+            Assert.Equal(1000m, Value(line, FCols.WOPNET));
         }
 
         [Fact]
@@ -80,12 +81,12 @@ namespace Tests.PelbeRio
             LoginUserSession._userMaxDiscRate = 10;
             FTransDynamicData line = Line(2, 500, 15, 0, 0);
 
-            new ERPCalculationHelper().ERPHeaderCalculations(line, Row(Flag(FCols.AcImpExChar, false)), false, false, false);
+            new ERPCalculationHelper().ERPHeaderCalculations(line, Row(Flag(FCols.Inclusive, false)), false, false, false);
 
-            Assert.Equal(0m, Value(line, FCols.TDRate));
-            Assert.Equal(0m, Value(line, FCols.TDisc));
-            Assert.Equal(1000m, Value(line, FCols.TGMD));
-            Assert.Equal(1000m, Value(line, FCols.TNetValue));
+            Assert.Equal(0m, Value(line, FCols.WOPDISCRATE));
+            Assert.Equal(0m, Value(line, FCols.WOPDISC));
+            Assert.Equal(1000m, Value(line, FCols.WOPGMD));
+            Assert.Equal(1000m, Value(line, FCols.WOPNET));
         }
     
         /// <summary>
@@ -97,12 +98,12 @@ namespace Tests.PelbeRio
             return default(FTransFeaturesData) with
             {
                 _headerData = Row(Amount(FCols.OtherCharges, 50), Amount(FCols.CDAmount, 30), Amount(ERPTransCols.BillDiscRate, billDiscRate),
-                    Amount(ERPTransCols.BillDisc, billDisc), Amount(FCols.BillValue, 0), Amount(FCols.GrandTotal, 0),
+                    Amount(ERPTransCols.BillDisc, billDisc), Amount(FCols.BvBfrRoundoff, 0), Amount(FCols.GrandTotal, 0),
                     (FCols.RoundoffTypeId.ToString(), "Combo", new CommonMstData { Id = roundoffTypeId }), Amount(FCols.Roundoff, 0),
-                    Amount(FCols.BillingValue, 0), Amount(FCols.CashAmount, 500), Amount(ERPTransCols.CVAmount, 0), Amount(FCols.CardAmount, 200),
+                    Amount(FCols.BillValue, 0), Amount(ERPTransCols.CashAmt, 500), Amount(ERPTransCols.CVAmount, 0), Amount(ERPTransCols.CardAmt, 200),
                     Amount(FCols.ChequeAmount, 0), Amount(FCols.OnAccount, 0), Amount(FCols.BalanceAmt, 0), Amount(FCols.Balance, 0),
                     Flag(ERPTransCols.AmountReturn, false)),
-                BfdList = new System.Collections.Generic.List<BFD> { Grid(null, null, Array.ConvertAll(lineNetValues, net => Row(Amount(FCols.Qty, 1), Amount(FCols.NetValue, net)))) },
+                BfdList = new System.Collections.Generic.List<BFD> { Grid(null, null, Array.ConvertAll(lineNetValues, net => Row(Amount(FCols.MainUnitQty, 1), Amount(FCols.NET, net)))) },
             };
         }
 
@@ -124,10 +125,10 @@ namespace Tests.PelbeRio
             FTransDynamicData header = bill._headerData;
             // 1,000.20 + 50 charges - 30 cash discount = 1,020.20; 5% of it is 51.01.
             Assert.Equal(51.01m, Value(header, ERPTransCols.BillDisc));
-            Assert.Equal(969.19m, Value(header, FCols.BillValue));
+            Assert.Equal(969.19m, Value(header, FCols.BvBfrRoundoff));
             Assert.Equal(1000.20m, Value(header, FCols.GrandTotal));
             Assert.Equal(-0.19m, Value(header, FCols.Roundoff));
-            Assert.Equal(969m, Value(header, FCols.BillingValue));
+            Assert.Equal(969m, Value(header, FCols.BillValue));
             // Cash and credit voucher against the bill; the balance takes the card too.
             Assert.Equal(469m, Value(header, FCols.BalanceAmt));
             Assert.Equal(269m, Value(header, FCols.Balance));
@@ -142,9 +143,9 @@ namespace Tests.PelbeRio
 
             FTransDynamicData header = bill._headerData;
             Assert.Equal(20.50m, Value(header, ERPTransCols.BillDisc));
-            Assert.Equal(999.70m, Value(header, FCols.BillValue));
+            Assert.Equal(999.70m, Value(header, FCols.BvBfrRoundoff));
             Assert.Equal(0.30m, Value(header, FCols.Roundoff));
-            Assert.Equal(1000m, Value(header, FCols.BillingValue));
+            Assert.Equal(1000m, Value(header, FCols.BillValue));
         }
 
         [Fact]
@@ -153,13 +154,13 @@ namespace Tests.PelbeRio
             LoginUserOptions.EnableLoyalityPoints = false;
             var bill = default(FTransFeaturesData) with
             {
-                _headerData = Row(Amount(FCols.BillValue, 969.19m), Amount(FCols.Roundoff, -0.19m), Amount(FCols.BillingValue, 0),
-                    Amount(FCols.CashAmount, 500), Amount(FCols.CardAmount, 200), Amount(FCols.Balance, 0), Flag(ERPTransCols.AmountReturn, false)),
+                _headerData = Row(Amount(FCols.BvBfrRoundoff, 969.19m), Amount(FCols.Roundoff, -0.19m), Amount(FCols.BillValue, 0),
+                    Amount(ERPTransCols.CashAmt, 500), Amount(ERPTransCols.CardAmt, 200), Amount(FCols.Balance, 0), Flag(ERPTransCols.AmountReturn, false)),
             };
 
             new ERPCalculationHelper().BillValueAndBalanceCalculationInEditMode(bill);
 
-            Assert.Equal(969m, Value(bill._headerData, FCols.BillingValue));
+            Assert.Equal(969m, Value(bill._headerData, FCols.BillValue));
             Assert.Equal(269m, Value(bill._headerData, FCols.Balance));
         }
     }

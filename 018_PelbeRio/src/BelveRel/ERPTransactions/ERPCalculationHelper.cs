@@ -33,6 +33,15 @@ namespace BelveRel.ERPTransactions
             rowData.AssignKeyValue(grossName, gross);
         }
 
+        /// <summary>
+        /// The row's quantity column: MainUnitQty (FIQty), or Qty on the grids that take their
+        /// quantity by unit and conversion factor (ERPQty, the quantity in base units).
+        /// </summary>
+        internal static string QtyName(FTransDynamicData rowData)
+        {
+            return rowData._MyDict.ContainsKey(FCols.MainUnitQty.ToString()) ? FCols.MainUnitQty.ToString() : FCols.Qty.ToString();
+        }
+
         public void GetDiscValue(FTransDynamicData rowData, FTransDynamicData headerData, string discRateName, string discName, string grossName)
         {
             // A missing rate column leaves the discount amount untouched. A zero rate clears the
@@ -78,7 +87,7 @@ namespace BelveRel.ERPTransactions
         }
 
         /// <summary>
-        /// BillValue = sum of NetValue + OtherCharges - CDAmount - BillDisc; GrandTotal comes from
+        /// BvBfrRoundoff = sum of NET + OtherCharges - CDAmount - BillDisc; GrandTotal comes from
         /// the total-sale sum. Nothing is written when the grid has no body data.
         /// </summary>
         public void CalculateBVBfrRoundoff(BFD bfd, FTransFeaturesData configData)
@@ -88,15 +97,15 @@ namespace BelveRel.ERPTransactions
             if (_dexph.CheckBodyData(bfd))
             {
                 _dexph = new FI_TransDesigner.Helpers.FIDevExpHelper();
-                decimal net = _dexph.GetSumValue(bfd, FCols.NetValue.ToString());
+                decimal net = _dexph.GetSumValue(bfd, FCols.NET.ToString());
                 _dexph = new FI_TransDesigner.Helpers.FIDevExpHelper();
-                decimal grandtotal = _dexph.GetSumValueForTotalSale(bfd, FCols.NetValue.ToString());
+                decimal grandtotal = _dexph.GetSumValueForTotalSale(bfd, FCols.NET.ToString());
                 // Must run before CalculateBillDisc, because the bill discount is a percentage of
                 // this figure.
                 decimal val1 = CalculateNetWithCD(net, configData);
                 CalculateBillDisc(configData, val1);
                 decimal val = val1 - configData._headerData.GetDecimalTValue(ERPTransCols.BillDisc.ToString());
-                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), val);
+                configData._headerData.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), val);
                 configData._headerData.AssignKeyValue(FCols.GrandTotal.ToString(), grandtotal);
             }
         }
@@ -107,34 +116,34 @@ namespace BelveRel.ERPTransactions
             CalculateBalance(configData, loyaltiCardsDefination);
         }
         /// <summary>
-        /// The unrounded BillValue is the base. Both branches come to BillValue + Roffamt. Example:
-        /// 100.40 with Roffamt -0.40 gives BillingValue 100.00.
+        /// The unrounded BvBfrRoundoff is the base. Both branches come to BvBfrRoundoff + Roffamt.
+        /// Example: 100.40 with Roffamt -0.40 gives BillValue 100.00.
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
-            var minimumValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
+            var minimumValue = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
             // Roffamt is read after this call, so this step must come first.
-            _fth.SetRounoff(FCols.BillingValue.ToString(), minimumValue, configData._headerData);
+            _fth.SetRounoff(FCols.BillValue.ToString(), minimumValue, configData._headerData);
 
             decimal rOff = configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString());
             if (rOff < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), minimumValue - Math.Abs(rOff));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), minimumValue - Math.Abs(rOff));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), (minimumValue + rOff));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), (minimumValue + rOff));
             }
             CalculateTotalValue(configData);
         }
         /// <summary>
-        /// BalanceAmt = BillingValue minus cash, CV amount and (when enabled) loyalty points;
-        /// CardAmount is not counted here. A zero or negative BillingValue gives 0.
+        /// BalanceAmt = BillValue minus cash, CV amount and (when enabled) loyalty points;
+        /// CardAmt is not counted here. A zero or negative BillValue gives 0.
         /// </summary>
         private void CalculateTotalValue(FI_TransDesigner.TransData.FTransFeaturesData configData)
         {
-            decimal bv1 = configData._headerData.GetDecimalTValue(FCols.BillingValue.ToString());
-            decimal cash1 = configData._headerData.GetDecimalTValue(FCols.CashAmount.ToString());
+            decimal bv1 = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
+            decimal cash1 = configData._headerData.GetDecimalTValue(ERPTransCols.CashAmt.ToString());
             decimal card1 = configData._headerData.GetDecimalTValue(ERPTransCols.CVAmount.ToString());
             decimal total1;
             total1 = 0;
@@ -319,7 +328,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             }
         }
         /// <summary>
-        /// Return points are worked out first. Balance = BillingValue - cash - card - points -
+        /// Return points are worked out first. Balance = BillValue - cash - card - points -
         /// cheque - on-account, and it is left alone when AmountReturn is set.
         /// </summary>
         private void CalculateBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination)
@@ -330,8 +339,8 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             }
             decimal totalAmt;
             totalAmt = 0;
-            decimal cash = configData._headerData.GetDecimalTValue(FCols.CashAmount.ToString());
-            decimal card = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
+            decimal cash = configData._headerData.GetDecimalTValue(ERPTransCols.CashAmt.ToString());
+            decimal card = configData._headerData.GetDecimalTValue(ERPTransCols.CardAmt.ToString());
             decimal chq = configData._headerData.GetDecimalTValue(FCols.ChequeAmount.ToString());
             decimal adv = configData._headerData.GetDecimalTValue(FCols.OnAccount.ToString());
             if (LoginUserOptions.EnableLoyalityPoints)
@@ -354,7 +363,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             }
             if (!configData._headerData.GetBooleanTValue(ERPTransCols.AmountReturn.ToString()))
             {
-                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillingValue.ToString()) - totalAmt - (chq + adv));
+                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - totalAmt - (chq + adv));
             }
         }
         /// <summary>
@@ -373,17 +382,17 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             var taxableVal = rowData.GetDecimalTValue(FCols.Taxable.ToString());
             // Each tax is rounded to 2 places on its own, with Math.Round's default
             // midpoint-to-even rule. Example: taxable 1000 at 9% gives 90.00.
-            rowData.AssignKeyValue(FCols.IGSTAmount.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.IGSTRate.ToString()) / 100, 2));
-            rowData.AssignKeyValue(FCols.SGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.SGSTRate.ToString()) / 100, 2));
-            rowData.AssignKeyValue(FCols.CGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.CGSTRate.ToString()) / 100, 2));
+            rowData.AssignKeyValue(FCols.IGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.IGSTRATE.ToString()) / 100, 2));
+            rowData.AssignKeyValue(FCols.SGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.SGSTRATE.ToString()) / 100, 2));
+            rowData.AssignKeyValue(FCols.CGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.CGSTRATE.ToString()) / 100, 2));
         }
 
         private void CalculateHTaxes(FTransDynamicData rowData)
         {
             var taxableVal = rowData.GetDecimalTValue(FCols.TTaxable.ToString());
-            rowData.AssignKeyValue(FCols.TSGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.TSGSTRate.ToString()) / 100, 2));
-            rowData.AssignKeyValue(FCols.TCGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.TCGSTRate.ToString()) / 100, 2));
-            rowData.AssignKeyValue(FCols.TIGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.TIGSTRate.ToString()) / 100, 2));
+            rowData.AssignKeyValue(FCols.WOPSGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.WOPSGSTRATE.ToString()) / 100, 2));
+            rowData.AssignKeyValue(FCols.WOPCGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.WOPCGSTRATE.ToString()) / 100, 2));
+            rowData.AssignKeyValue(FCols.WOPIGST.ToString(), Math.Round(taxableVal * rowData.GetDecimalTValue(FCols.WOPIGSTRATE.ToString()) / 100, 2));
         }
 
         internal void CalculateLocalAV(FTransDynamicData rowData, bool inclusive, string gmdName, string sgstRateName, string cgstRateName, string igstRateName, string localAVName)
@@ -423,41 +432,41 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             decimal cgst = rowData.GetDecimalTValue(FCols.CGST.ToString());
             decimal sgst = rowData.GetDecimalTValue(FCols.SGST.ToString());
             // The local named cess holds the IGST amount, so IGST is part of the net value.
-            decimal cess = rowData.GetDecimalTValue(FCols.IGSTAmount.ToString());
+            decimal cess = rowData.GetDecimalTValue(FCols.IGST.ToString());
             decimal locAv = rowData.GetDecimalTValue(FCols.Taxable.ToString());
             if (inclusive)
             {
                 // Inclusive mode: the gap between GMD and (taxable + rounded taxes) is put back
-                // into the assessable value, so ATaxable + taxes always adds back to GMD. Example:
+                // into the assessable value, so AV + taxes always adds back to GMD. Example:
                 // GMD 1000 at 9% + 9%: taxable 847.4576, CGST 76.27, SGST 76.27, gap 0.0024,
-                // ATaxable 847.46, NetValue 1000.00.
+                // AV 847.46, NET 1000.00.
                 decimal bvactualtax = ((decimal)totalTax) - (locAv + cgst + sgst + cess);
-                rowData.AssignKeyValue(FCols.ATaxable.ToString(), Math.Round(locAv + bvactualtax, 2));
-                rowData.AssignKeyValue(FCols.NetValue.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.ATaxable.ToString()) + cgst + sgst + cess, 2));
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(locAv + bvactualtax, 2));
+                rowData.AssignKeyValue(FCols.NET.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) + cgst + sgst + cess, 2));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.ATaxable.ToString(), Math.Round(locAv, 2));
-                rowData.AssignKeyValue(FCols.NetValue.ToString(), Math.Round(locAv + cgst + sgst + cess, 2));
+                rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(locAv, 2));
+                rowData.AssignKeyValue(FCols.NET.ToString(), Math.Round(locAv + cgst + sgst + cess, 2));
             }
         }
         public void GetHAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal totalTax = rowData.GetDecimalTValue(FCols.TGMD.ToString());
-            decimal cgst = rowData.GetDecimalTValue(FCols.TCGST.ToString());
-            decimal sgst = rowData.GetDecimalTValue(FCols.TSGST.ToString());
-            decimal cess = rowData.GetDecimalTValue(FCols.TIGST.ToString());
+            decimal totalTax = rowData.GetDecimalTValue(FCols.WOPGMD.ToString());
+            decimal cgst = rowData.GetDecimalTValue(FCols.WOPCGST.ToString());
+            decimal sgst = rowData.GetDecimalTValue(FCols.WOPSGST.ToString());
+            decimal cess = rowData.GetDecimalTValue(FCols.WOPIGST.ToString());
             decimal locAv = rowData.GetDecimalTValue(FCols.TTaxable.ToString());
             if (inclusive)
             {
                 decimal bvactualtax = ((decimal)totalTax) - (locAv + cgst + sgst + cess);
-                rowData.AssignKeyValue(FCols.TATaxable.ToString(), Math.Round(locAv + bvactualtax, 2));
-                rowData.AssignKeyValue(FCols.TNetValue.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.TATaxable.ToString()) + cgst + sgst + cess, 2));
+                rowData.AssignKeyValue(FCols.WOPAV.ToString(), Math.Round(locAv + bvactualtax, 2));
+                rowData.AssignKeyValue(FCols.WOPNET.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.WOPAV.ToString()) + cgst + sgst + cess, 2));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.TATaxable.ToString(), Math.Round(locAv, 2));
-                rowData.AssignKeyValue(FCols.TNetValue.ToString(), Math.Round(locAv + cgst + sgst + cess, 2));
+                rowData.AssignKeyValue(FCols.WOPAV.ToString(), Math.Round(locAv, 2));
+                rowData.AssignKeyValue(FCols.WOPNET.ToString(), Math.Round(locAv + cgst + sgst + cess, 2));
             }
         }
         public void GetGMDValue(FI_TransDesigner.TransData.FTransDynamicData rowData, string grossName, string discName, string gmdName)
@@ -486,7 +495,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         /// </summary>
         private void AssignProductRates(FI_TransDesigner.TransData.FTransDynamicData rowData, FI_TransDesigner.TransData.FTransDynamicData headerData, string productName, string nlcName, string rateName, string mrpName, string discRateName)
         {
-            var productId = rowData.GetCMDTValue(productName).Id;
+            var productId = rowData.GetLongTValue(productName);
             var priceListId = headerData.GetCMDTValue(ERPTransCols.PriceListId.ToString()).Id;
             var lpobj = _fth.GetProductRates(rowData, headerData, productId, priceListId);
             if (lpobj.Count > 0)
@@ -521,11 +530,11 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
 
         private void AssignTaxes(FTransDynamicData rowData, FTransDynamicData headerData, string productName, string sgstRateName, string cgstRateName, string igstRateName)
         {
-            var productId = rowData.GetCMDTValue(productName).Id;
-            // Tax rates depend on the header's tax class and the transaction date, so changing
-            // either calls for a fresh lookup.
+            var productId = rowData.GetLongTValue(productName);
+            // Tax rates depend on the header's tax class and date, so changing either calls for a
+            // fresh lookup.
             var taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
-            var taxDate = headerData.GetDateyyyyMMddTValue(FCols.TransDate.ToString());
+            var taxDate = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             var taxDict = _fth.GetProductTaxRates(taxClassId, taxDate, productId, rowData);
 
             if (taxDict.Count > 0)
@@ -564,29 +573,29 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         /// </summary>
         public void ERPHeaderCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.AcImpExChar.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
 
             if (productProperties)
             {
-                _fth.SetProductProperties(rowData, FCols.TPCode.ToString());
+                _fth.SetProductProperties(rowData, FCols.Product.ToString());
             }
             if (productRates)
             {
-                AssignProductRates(rowData, headerData, FCols.TPCode.ToString(), FCols.NLCost.ToString(), FCols.TRate.ToString(), FCols.TMRP.ToString(), FCols.TDRate.ToString());
+                AssignProductRates(rowData, headerData, FCols.Product.ToString(), FCols.WOPNLC.ToString(), FCols.WOPRATE.ToString(), FCols.WOPMRP.ToString(), FCols.WOPDISCRATE.ToString());
             }
 
-            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.TRate.ToString(), FCols.Total.ToString());
-            GetDiscValue(rowData, headerData, FCols.TDRate.ToString(), FCols.TDisc.ToString(), FCols.Total.ToString());
-            GetGMDValue(rowData, FCols.Total.ToString(), FCols.TDisc.ToString(), FCols.TGMD.ToString());
-            // The header's bill discount rate is applied to the already discounted GMD, so the two
+            GetGrossValue(rowData, FCols.WOPQTY.ToString(), FCols.WOPRATE.ToString(), FCols.WOPGROSS.ToString());
+            GetDiscValue(rowData, headerData, FCols.WOPDISCRATE.ToString(), FCols.WOPDISC.ToString(), FCols.WOPGROSS.ToString());
+            GetGMDValue(rowData, FCols.WOPGROSS.ToString(), FCols.WOPDISC.ToString(), FCols.WOPGMD.ToString());
+            // The additional discount rate is applied to the already discounted GMD, so the two
             // discounts compound. Example: 1000 at 10% then 5% gives 855.
-            GetDiscValue(rowData, headerData, FCols.BillDiscRate.ToString(), FCols.AdlDisc.ToString(), FCols.TGMD.ToString());
-            GetGMDLessAddlDiscValue(rowData, FCols.TGMD.ToString(), FCols.AdlDisc.ToString());
+            GetDiscValue(rowData, headerData, FCols.WOPADDLDISCRATE.ToString(), FCols.WOPADDLDISC.ToString(), FCols.WOPGMD.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.WOPGMD.ToString(), FCols.WOPADDLDISC.ToString());
             if (taxRates)
             {
-                AssignTaxes(rowData, headerData, FCols.TPCode.ToString(), FCols.TSGSTRate.ToString(), FCols.TCGSTRate.ToString(), FCols.TIGSTRate.ToString());
+                AssignTaxes(rowData, headerData, FCols.Product.ToString(), FCols.WOPSGSTRATE.ToString(), FCols.WOPCGSTRATE.ToString(), FCols.WOPIGSTRATE.ToString());
             }
-            CalculateLocalAV(rowData, inclusive, FCols.TGMD.ToString(), FCols.TSGSTRate.ToString(), FCols.TCGSTRate.ToString(), FCols.TIGSTRate.ToString(), FCols.TTaxable.ToString());
+            CalculateLocalAV(rowData, inclusive, FCols.WOPGMD.ToString(), FCols.WOPSGSTRATE.ToString(), FCols.WOPCGSTRATE.ToString(), FCols.WOPIGSTRATE.ToString(), FCols.TTaxable.ToString());
             CalculateHTaxes(rowData);
             GetHAssasbleValue(rowData, inclusive);
         }
@@ -596,7 +605,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         /// </summary>
         public void ERPCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.AcImpExChar.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             var bodyData = new FIDevExpHelper().GetBodyDataSource(bfd);
             List<FTransDynamicData> dataList = bodyData.ToList();
             if (dataList != null && dataList.Count > 0)
@@ -617,50 +626,50 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         /// </summary>
         public void ERPCalculations(FI_TransDesigner.TransData.FTransDynamicData rowData, FI_TransDesigner.TransData.FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure, BFD bfd)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.AcImpExChar.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
 
             if (productProperties)
             {
-                _fth.SetProductProperties(rowData, FCols.Product.ToString());
+                _fth.SetProductProperties(rowData, FCols.ProductName.ToString());
             }
             if (productRates)
             {
-                AssignProductRates(rowData, headerData, FCols.Product.ToString(), FCols.NLCost.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DRate.ToString());
+                AssignProductRates(rowData, headerData, FCols.ProductName.ToString(), FCols.NLC2.ToString(), FCols.RATE.ToString(), FCols.MRP.ToString(), FCols.DISCRATE.ToString());
             }
 
-            GetGrossValue(rowData, FCols.ProdQty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
-            GetDiscValue(rowData, headerData, FCols.DRate.ToString(), FCols.DiscAmount.ToString(), FCols.Gross.ToString());
-            GetGMDValue(rowData, FCols.Gross.ToString(), FCols.DiscAmount.ToString(), FCols.GMD.ToString());
-            GetDiscValue(rowData, headerData, FCols.ADRate.ToString(), FCols.ADiscAmt.ToString(), FCols.GMD.ToString());
-            GetGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.ADiscAmt.ToString());
+            GetGrossValue(rowData, QtyName(rowData), FCols.RATE.ToString(), FCols.GROSS.ToString());
+            GetDiscValue(rowData, headerData, FCols.DISCRATE.ToString(), FCols.DISC.ToString(), FCols.GROSS.ToString());
+            GetGMDValue(rowData, FCols.GROSS.ToString(), FCols.DISC.ToString(), FCols.GMD.ToString());
+            GetDiscValue(rowData, headerData, FCols.ADDLDISCRATE.ToString(), FCols.ADDLDISC.ToString(), FCols.GMD.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.ADDLDISC.ToString());
             if (taxRates)
             {
-                AssignTaxes(rowData, headerData, FCols.Product.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString());
+                AssignTaxes(rowData, headerData, FCols.ProductName.ToString(), FCols.SGSTRATE.ToString(), FCols.CGSTRATE.ToString(), FCols.IGSTRATE.ToString());
             }
 
             CalculateAfterGMDValues(rowData, headerData, bfd);
         }
         public void ERPBarcodeScanCalculations(FI_TransDesigner.TransData.FTransDynamicData rowData, FI_TransDesigner.TransData.FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure, BFD bfd)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.AcImpExChar.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
 
             if (productProperties)
             {
-                _fth.SetProductProperties(rowData, FCols.Product.ToString());
+                _fth.SetProductProperties(rowData, FCols.ProductName.ToString());
             }
             if (productRates)
             {
-                AssignProductRates(rowData, headerData, FCols.Product.ToString(), FCols.NLCost.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DRate.ToString());
+                AssignProductRates(rowData, headerData, FCols.ProductName.ToString(), FCols.NLC2.ToString(), FCols.RATE.ToString(), FCols.MRP.ToString(), FCols.DISCRATE.ToString());
             }
 
-            GetGrossValue(rowData, FCols.ProdQty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
-            GetDiscValueForBarcodeScan(rowData, headerData, FCols.DRate.ToString(), FCols.DiscAmount.ToString(), FCols.Gross.ToString());
-            GetGMDValue(rowData, FCols.Gross.ToString(), FCols.DiscAmount.ToString(), FCols.GMD.ToString());
-            GetDiscValue(rowData, headerData, FCols.ADRate.ToString(), FCols.ADiscAmt.ToString(), FCols.GMD.ToString());
-            GetGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.ADiscAmt.ToString());
+            GetGrossValue(rowData, QtyName(rowData), FCols.RATE.ToString(), FCols.GROSS.ToString());
+            GetDiscValueForBarcodeScan(rowData, headerData, FCols.DISCRATE.ToString(), FCols.DISC.ToString(), FCols.GROSS.ToString());
+            GetGMDValue(rowData, FCols.GROSS.ToString(), FCols.DISC.ToString(), FCols.GMD.ToString());
+            GetDiscValue(rowData, headerData, FCols.ADDLDISCRATE.ToString(), FCols.ADDLDISC.ToString(), FCols.GMD.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.ADDLDISC.ToString());
             if (taxRates)
             {
-                AssignTaxes(rowData, headerData, FCols.Product.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString());
+                AssignTaxes(rowData, headerData, FCols.ProductName.ToString(), FCols.SGSTRATE.ToString(), FCols.CGSTRATE.ToString(), FCols.IGSTRATE.ToString());
             }
 
             CalculateAfterGMDValues(rowData, headerData, bfd);
@@ -704,13 +713,12 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         }
 
         /// <summary>
-        /// Line-wise costs run after NetValue is set, because they sum NetValue over the whole
-        /// grid.
+        /// Line-wise costs run after NET is set, because they sum NET over the whole grid.
         /// </summary>
         public void CalculateAfterGMDValues(FI_TransDesigner.TransData.FTransDynamicData rowData, FI_TransDesigner.TransData.FTransDynamicData headerData, BFD bfd)
         {
-            bool inclusive = headerData.GetBooleanTValue(FCols.AcImpExChar.ToString());
-            CalculateLocalAV(rowData, inclusive, FCols.GMD.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), FCols.Taxable.ToString());
+            bool inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
+            CalculateLocalAV(rowData, inclusive, FCols.GMD.ToString(), FCols.SGSTRATE.ToString(), FCols.CGSTRATE.ToString(), FCols.IGSTRATE.ToString(), FCols.Taxable.ToString());
             CalculateTaxes(rowData);
             GetAssasbleValue(rowData, inclusive);
             CalculateLineWiseCosts(headerData, bfd);
@@ -728,19 +736,19 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             {
                 if (bdata[0]._MyDict.ContainsKey(ERPTransCols.LWC.ToString()))
                 {
-                    decimal sumnet = bdata.Sum(x => x.GetDecimalTValue(FCols.NetValue.ToString()));
+                    decimal sumnet = bdata.Sum(x => x.GetDecimalTValue(FCols.NET.ToString()));
                     decimal grndTot = headerData.GetDecimalTValue(FCols.NetTotal.ToString());
                     decimal minBv = headerData.GetDecimalTValue(FCols.MinBillValue.ToString());
                     decimal rate = 0;
                     decimal ratio = 0;
                     foreach (FTransDynamicData drow in bdata)
                     {
-                        decimal netVal = drow.GetDecimalTValue(FCols.NetValue.ToString());
+                        decimal netVal = drow.GetDecimalTValue(FCols.NET.ToString());
                         decimal lwc = drow.GetDecimalTValue(ERPTransCols.LWC.ToString());
                         decimal lwic = drow.GetDecimalTValue(ERPTransCols.LWIC.ToString());
                         decimal lc = drow.GetDecimalTValue(ERPTransCols.LC.ToString());
                         decimal lcpu = drow.GetDecimalTValue(ERPTransCols.LCPU.ToString());
-                        decimal qty = drow.GetDecimalTValue(FCols.ProdQty.ToString());
+                        decimal qty = drow.GetDecimalTValue(QtyName(drow));
                         if (grndTot > 0)
                         {
                             // Both ratios depend only on header totals and the grid sum, so they
@@ -764,8 +772,8 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                         if (rate > 0 && netVal > 0)
                         {
                             // Algebraically this is 1 / rate, so lwcAmount = netVal * NetTotal /
-                            // sum of NetValue. Example: rows summing to 1000, NetTotal 1100, a row
-                            // with NetValue 200: rate 0.90909, lwcCalc 1.1, LWC 220.
+                            // sum of NET. Example: rows summing to 1000, NetTotal 1100, a row
+                            // with NET 200: rate 0.90909, lwcCalc 1.1, LWC 220.
                             lwcCalc = netVal / (netVal * (rate / 100)) / 100;
                         }
                         else
@@ -775,7 +783,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                         if (ratio > 0 && netVal > 0)
                         {
                             // Same shape as the LWC step, reducing to 1 / ratio, so LWIC = netVal
-                            // * MinBillValue / sum of NetValue. Zero or negative MinBillValue
+                            // * MinBillValue / sum of NET. Zero or negative MinBillValue
                             // gives 0.
                             lwiCalc = netVal / (netVal * (ratio / 100)) / 100;
                         }
@@ -808,13 +816,13 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             lwic = 0;
             decimal lcost;
             lcost = 0;
-            decimal qty = rowData.GetDecimalTValue(FCols.ProdQty.ToString());
-            decimal basicrate = rowData.GetDecimalTValue(FCols.Rate.ToString());
-            decimal discamt = rowData.GetDecimalTValue(FCols.DiscAmount.ToString());
-            decimal taxableamt = rowData.GetDecimalTValue(FCols.Gross.ToString());
-            decimal cgstrate = rowData.GetDecimalTValue(FCols.CGSTRate.ToString());
-            decimal sgstrate = rowData.GetDecimalTValue(FCols.SGSTRate.ToString());
-            decimal igstrate = rowData.GetDecimalTValue(FCols.IGSTRate.ToString());
+            decimal qty = rowData.GetDecimalTValue(QtyName(rowData));
+            decimal basicrate = rowData.GetDecimalTValue(FCols.RATE.ToString());
+            decimal discamt = rowData.GetDecimalTValue(FCols.DISC.ToString());
+            decimal taxableamt = rowData.GetDecimalTValue(FCols.GROSS.ToString());
+            decimal cgstrate = rowData.GetDecimalTValue(FCols.CGSTRATE.ToString());
+            decimal sgstrate = rowData.GetDecimalTValue(FCols.SGSTRATE.ToString());
+            decimal igstrate = rowData.GetDecimalTValue(FCols.IGSTRATE.ToString());
             decimal taxableutamt;
             taxableutamt = 0;
             // In inclusive mode with a zero or negative quantity, InclRate and InclDisc are not
@@ -824,8 +832,8 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                 if (qty > 0)
                 {
                     // lwc, lwic and lcost stay 0 in this method, so the divisor is just 100 plus
-                    // the three GST rates and Gross is treated as tax inclusive. Example: Gross
-                    // 1180, qty 2, 9% + 9%: taxable 1000, InclRate 500; DiscAmount 118 gives
+                    // the three GST rates and GROSS is treated as tax inclusive. Example: GROSS
+                    // 1180, qty 2, 9% + 9%: taxable 1000, InclRate 500; DISC 118 gives
                     // InclDisc 100.
                     taxableutamt = taxableamt * 100 / (100 + cgstrate + (cgstrate * (lwc + lwic) / 100) + sgstrate + igstrate + lcost);
                     if (qty > 0)
@@ -857,7 +865,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         }
 
         /// <summary>
-        /// Loyalty points are worked out first so AddLP reflects the current BillingValue. The
+        /// Loyalty points are worked out first so AddLP reflects the current BillValue. The
         /// split runs only when the cash payment grid has rows.
         /// </summary>
         public void AssignCashCardValues(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyalityCardsDefination)
@@ -869,9 +877,9 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             if (_dexph.GetBodyDataSource(bfd).Count > 0)
             {
-                decimal gt = configData._headerData.GetDecimalTValue(FCols.BillingValue.ToString());
-                decimal cash = configData._headerData.GetDecimalTValue(FCols.CashAmount.ToString());
-                decimal card = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
+                decimal gt = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
+                decimal cash = configData._headerData.GetDecimalTValue(ERPTransCols.CashAmt.ToString());
+                decimal card = configData._headerData.GetDecimalTValue(ERPTransCols.CardAmt.ToString());
                 decimal cardamt = configData._headerData.GetDecimalTValue(ERPTransCols.CVAmount.ToString());
 
                 decimal totalAmt;
@@ -879,7 +887,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
                     decimal pts = configData._headerData.GetDecimalTValue(FCols.LoyalityPoints.ToString());
-                    // Both CardAmount and CVAmount count as paid here.
+                    // Both CardAmt and CVAmount count as paid here.
                     totalAmt = cash + card + cardamt + pts;
                 }
                 else
@@ -970,10 +978,10 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                     List<LoyalityCardsDefinationData> cardsList = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.LoyalityType.ToString()).Id)).ToList();
                     if (cardsList.Count > 0)
                     {
-                        // Points = BillingValue * Points / ForSaleValue of the first definition
+                        // Points = BillValue * Points / ForSaleValue of the first definition
                         // whose card type matches. Example: bill 1000, 1 point per 100 gives 10. A
                         // ForSaleValue of 0 makes decimal division throw DivideByZeroException.
-                        decimal pointsAmt = (configData._headerData.GetDecimalTValue(FCols.BillingValue.ToString()) * cardsList[0].Points) / cardsList[0].ForSaleValue;
+                        decimal pointsAmt = (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) * cardsList[0].Points) / cardsList[0].ForSaleValue;
                         if (pointsAmt > 0)
                         {
                             configData._headerData.AssignKeyValue(FCols.AddLP.ToString(), pointsAmt);
@@ -991,14 +999,14 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             if (LoginUserOptions.EnableLoyalityPoints)
             {
                 // Runs only for a positive bill value, and writes ReductionLP without clamping it.
-                if (configData._headerData.GetDecimalTValue(FCols.BillingValue.ToString()) > 0)
+                if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
                 {
                     if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.LoyalityCard.ToString())) && loyalityCardsDefination.Count > 0)
                     {
                         List<LoyalityCardsDefinationData> cardsList = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.LoyalityType.ToString()).Id)).ToList();
                         if (cardsList.Count > 0)
                         {
-                            decimal pointsAmt = (configData._headerData.GetDecimalTValue(FCols.BillingValue.ToString()) * cardsList[0].Points) / cardsList[0].ForSaleValue;
+                            decimal pointsAmt = (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) * cardsList[0].Points) / cardsList[0].ForSaleValue;
                             configData._headerData.AssignKeyValue(FCols.ReductionLP.ToString(), pointsAmt);
                         }
                     }
@@ -1017,9 +1025,9 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         }
         public void CalculateRefund(FTransDynamicData headerData)
         {
-            var gt = headerData.GetDecimalTValue(FCols.BillingValue.ToString());
-            decimal cash = headerData.GetDecimalTValue(FCols.CashAmount.ToString());
-            decimal card = headerData.GetDecimalTValue(FCols.CardAmount.ToString());
+            var gt = headerData.GetDecimalTValue(FCols.BillValue.ToString());
+            decimal cash = headerData.GetDecimalTValue(ERPTransCols.CashAmt.ToString());
+            decimal card = headerData.GetDecimalTValue(ERPTransCols.CardAmt.ToString());
             decimal chq = headerData.GetDecimalTValue(FCols.ChequeAmount.ToString());
             decimal adv = headerData.GetDecimalTValue(FCols.OnAccount.ToString());
             decimal adv1 = headerData.GetDecimalTValue(FCols.AdvanceAmt.ToString());
@@ -1129,14 +1137,14 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             // leaves out cheque and on-account amounts.
             if (configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()));
             }
-            decimal cash = configData._headerData.GetDecimalTValue(FCols.CashAmount.ToString());
-            decimal card = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
+            decimal cash = configData._headerData.GetDecimalTValue(ERPTransCols.CashAmt.ToString());
+            decimal card = configData._headerData.GetDecimalTValue(ERPTransCols.CardAmt.ToString());
             decimal totalAmt;
             totalAmt = 0;
             if (LoginUserOptions.EnableLoyalityPoints)
@@ -1157,7 +1165,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             }
             if (!configData._headerData.GetBooleanTValue(ERPTransCols.AmountReturn.ToString()))
             {
-                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillingValue.ToString()) - totalAmt);
+                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - totalAmt);
             }
         }
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
@@ -1168,20 +1176,20 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
 
             if (configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillingValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roffamt.ToString()));
             }
 
             var helper = new FIDevExpHelper();
             // GrandTotal is taken from the cash payment grid.
-            var total = helper.GetSumValueForTotalSale(cashPaymentBFD, FCols.NetValue.ToString());
+            var total = helper.GetSumValueForTotalSale(cashPaymentBFD, FCols.NET.ToString());
             configData._headerData.AssignKeyValue(FCols.GrandTotal.ToString(), total);
-            decimal gt = configData._headerData.GetDecimalTValue(FCols.BillingValue.ToString());
-            decimal cash = configData._headerData.GetDecimalTValue(FCols.CashAmount.ToString());
-            decimal card = configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
+            decimal gt = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
+            decimal cash = configData._headerData.GetDecimalTValue(ERPTransCols.CashAmt.ToString());
+            decimal card = configData._headerData.GetDecimalTValue(ERPTransCols.CardAmt.ToString());
             decimal chq = configData._headerData.GetDecimalTValue(FCols.ChequeAmount.ToString());
             decimal adv = configData._headerData.GetDecimalTValue(FCols.OnAccount.ToString());
             decimal adv1 = configData._headerData.GetDecimalTValue(FCols.AdvanceAmt.ToString());

@@ -502,15 +502,15 @@ namespace BelveRel.ERPTransactions
                         _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
                         _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                         break;
-                    case "HProduct":
+                    case "Product":
                         _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         break;
-                    case "HQty":
-                    case "HRate":
-                    case "HDiscRate":
-                    case "HDisc":
-                    case "HAddlDiscRate":
-                    case "HAddlDisc":
+                    case "WOPQTY":
+                    case "WOPRATE":
+                    case "WOPDISCRATE":
+                    case "WOPDISC":
+                    case "WOPADDLDISCRATE":
+                    case "WOPADDLDISC":
                         _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
                     case "CashAmt":
@@ -521,11 +521,11 @@ namespace BelveRel.ERPTransactions
                         _fdh.ProductAliasProcess(_configData);
                         _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         break;
-                    case "RoundoffTypeId":
+                    case "RoundoffType":
                         _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
                         _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                         break;
-                    case "BVBfrRoundoff":
+                    case "BvBfrRoundoff":
                         // When editing, viewing or reprinting, the edit-mode balance calculation
                         // is used so the stored figures are kept.
                         if (_configData._editTransDetails._EditTransId > 0 || _configData._editTransDetails._ViewTransId > 0 || _configData._editTransDetails._ReprintTransId > 0)
@@ -548,49 +548,50 @@ namespace BelveRel.ERPTransactions
                     decimal discRate, disc;
                     switch (columnData.ColumnName)
                     {
-                        case "Qty":
-                        case "Rate":
+                        case "MainUnitQty":
+                        case "RATE":
                             _erpCalHelper.ERPCalculations(rowdata, _configData._headerData, false, true, false, true, _bfd);
                             _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                             break;
-                        case "DiscRate":
-                            discRate = rowdata.GetDecimalTValue(FCols.DiscRate.ToString());
+                        case "DISCRATE":
+                            discRate = rowdata.GetDecimalTValue(FCols.DISCRATE.ToString());
                             // A rate of zero also clears the amount, so an old discount amount
                             // does not survive.
                             if (discRate.Equals(0))
                             {
-                                rowdata.AssignKeyValue(FCols.Disc.ToString(), 0m);
+                                rowdata.AssignKeyValue(FCols.DISC.ToString(), 0m);
                             }
                             _erpCalHelper.ERPCalculations(rowdata, _configData._headerData, false, true, false, false, _bfd);
                             _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                             break;
-                        case "Disc":
+                        case "DISC":
                             var discConversionHelper = new ERPTransHelper();
                             // The discount amount is turned into a rate against MRP. The
-                            // additional discount below is measured against Amount instead.
-                            disc = discConversionHelper.RSPDiscRateCalculation(rowdata.GetDecimalTValue(FCols.Disc.ToString()), rowdata.GetDecimalTValue(FCols.MRP.ToString()));
-                            rowdata.AssignKeyValue(FCols.DiscRate.ToString(), disc);
+                            // additional discount below is measured against the gross less the
+                            // discount, the amount its rate is taken on.
+                            disc = discConversionHelper.RSPDiscRateCalculation(rowdata.GetDecimalTValue(FCols.DISC.ToString()), rowdata.GetDecimalTValue(FCols.MRP.ToString()));
+                            rowdata.AssignKeyValue(FCols.DISCRATE.ToString(), disc);
                             _erpCalHelper.ERPCalculations(rowdata, _configData._headerData, false, true, false, false, _bfd);
                             _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                             break;
-                        case "AddlDiscRate":
-                            var addlDisc = rowdata.GetDecimalTValue(FCols.AddlDiscRate.ToString());
+                        case "ADDLDISCRATE":
+                            var addlDisc = rowdata.GetDecimalTValue(FCols.ADDLDISCRATE.ToString());
                             // A rate of zero also clears the additional discount amount.
                             if (addlDisc.Equals(0))
                             {
-                                rowdata.AssignKeyValue(FCols.AddlDisc.ToString(), 0m);
+                                rowdata.AssignKeyValue(FCols.ADDLDISC.ToString(), 0m);
                             }
                             _erpCalHelper.ERPCalculations(rowdata, _configData._headerData, false, true, false, false, _bfd);
                             _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                             break;
-                        case "AddlDisc":
+                        case "ADDLDISC":
                             var discConversionHelper2 = new ERPTransHelper();
-                            addlDisc = discConversionHelper2.RSPDiscRateCalculation(rowdata.GetDecimalTValue(FCols.AddlDisc.ToString()), rowdata.GetDecimalTValue(FCols.Amount.ToString()));
-                            rowdata.AssignKeyValue(FCols.AddlDiscRate.ToString(), addlDisc);
+                            addlDisc = discConversionHelper2.RSPDiscRateCalculation(rowdata.GetDecimalTValue(FCols.ADDLDISC.ToString()), rowdata.GetDecimalTValue(FCols.GROSS.ToString()) - rowdata.GetDecimalTValue(FCols.DISC.ToString()));
+                            rowdata.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), addlDisc);
                             _erpCalHelper.ERPCalculations(rowdata, _configData._headerData, false, true, false, false, _bfd);
                             _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);

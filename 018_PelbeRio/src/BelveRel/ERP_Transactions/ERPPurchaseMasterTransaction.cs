@@ -762,15 +762,15 @@ namespace BelveRel.ERP_Transactions
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                             RateConversionProcess(_configData);
                             break;
-                        case nameof(FCols.HProduct):
+                        case nameof(FCols.Product):
                             _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                             break;
-                        case nameof(FCols.HQty):
-                        case nameof(FCols.HRate):
-                        case nameof(FCols.HDiscRate):
-                        case nameof(FCols.HDisc):
-                        case nameof(FCols.HAddlDiscRate):
-                        case nameof(FCols.HAddlDisc):
+                        case nameof(FCols.WOPQTY):
+                        case nameof(FCols.WOPRATE):
+                        case nameof(FCols.WOPDISCRATE):
+                        case nameof(FCols.WOPDISC):
+                        case nameof(FCols.WOPADDLDISCRATE):
+                        case nameof(FCols.WOPADDLDISC):
                             _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                             break;
 
@@ -785,7 +785,7 @@ namespace BelveRel.ERP_Transactions
                             }
                             break;
                        
-                        case nameof(FCols.RoundoffTypeId):
+                        case nameof(FCols.RoundoffType):
                             // The tab lookup here does not change body. The totals use the body
                             // fetched above.
                             _fdh.GetBFD(FTabs.B1.ToString(), _configData);
@@ -793,7 +793,7 @@ namespace BelveRel.ERP_Transactions
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                             RateConversionProcess(_configData);
                             break;
-                        case nameof(FCols.BVBfrRoundoff):
+                        case nameof(FCols.BvBfrRoundoff):
                             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                             break;
                         case nameof(ProductionColNames.FinishedGoodId):
@@ -840,19 +840,20 @@ namespace BelveRel.ERP_Transactions
                                 RateConversionProcess(_configData);
                                 break;
                             case nameof(FCols.Qty):
-                            case nameof(FCols.Rate):
+                            case nameof(FCols.MainUnitQty):
+                            case nameof(FCols.RATE):
                                 new ProductionHelper().CalculateExcessQty(rowData, _configData._headerData, FMData);
                                 _erpCalHelper.ERPCalculations(rowData, _configData._headerData, false, true, false, false, body);
                                 _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                                 _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                                 RateConversionProcess(_configData);
                                 break;
-                            case nameof(FCols.DiscRate):
+                            case nameof(FCols.DISCRATE):
                                 // A zero discount rate also clears the discount amount. Otherwise
                                 // the old amount would stay after the rate is removed.
-                                if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0))
+                                if (rowData.GetDecimalTValue(FCols.DISCRATE.ToString()).Equals(0))
                                 {
-                                    rowData.AssignKeyValue(FCols.Disc.ToString(), 0);
+                                    rowData.AssignKeyValue(FCols.DISC.ToString(), 0);
                                 }
                                 _erpCalHelper.ERPCalculations(rowData, _configData._headerData, false, true, false, false, body);
                                 _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
@@ -861,31 +862,31 @@ namespace BelveRel.ERP_Transactions
                                 // discount of 20 gives 180.
                                 rowData.AssignKeyValue(ERPTransCols.NetRSP.ToString(), rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(ERPTransCols.RSPDisc.ToString()));
                                 break;
-                            case nameof(FCols.Disc):
+                            case nameof(FCols.DISC):
                                 // Entering a discount amount makes the rate follow it, taken
-                                // against the row Amount.
-                                decimal discRateCalRSP = _erpHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Amount.ToString()));
-                                rowData.AssignKeyValue(FCols.DiscRate.ToString(), discRateCalRSP);
+                                // against the row's gross.
+                                decimal discRateCalRSP = _erpHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.DISC.ToString()), rowData.GetDecimalTValue(FCols.GROSS.ToString()));
+                                rowData.AssignKeyValue(FCols.DISCRATE.ToString(), discRateCalRSP);
 
                                 _erpCalHelper.ERPCalculations(rowData, _configData._headerData, false, true, false, false, body);
                                 _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                                 _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                                 rowData.AssignKeyValue(ERPTransCols.NetRSP.ToString(), rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(ERPTransCols.RSPDisc.ToString()));
                                 break;
-                            case nameof(FCols.AddlDiscRate):
-                                if (rowData.GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(0))
+                            case nameof(FCols.ADDLDISCRATE):
+                                if (rowData.GetDecimalTValue(FCols.ADDLDISCRATE.ToString()).Equals(0))
                                 {
-                                    rowData.AssignKeyValue(FCols.AddlDisc.ToString(), 0);
+                                    rowData.AssignKeyValue(FCols.ADDLDISC.ToString(), 0);
                                 }
                                 _erpCalHelper.ERPCalculations(rowData, _configData._headerData, false, true, false, false, body);
                                 _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                                 _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                                 break;
-                            case nameof(FCols.AddlDisc):
-                                // The additional discount rate is taken against DiscAmt, the
-                                // amount after the first discount.
-                                decimal addldiscrateCalRSP = _erpHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), rowData.GetDecimalTValue(FCols.DiscAmt.ToString()));
-                                rowData.AssignKeyValue(FCols.AddlDiscRate.ToString(), addldiscrateCalRSP);
+                            case nameof(FCols.ADDLDISC):
+                                // The additional discount rate is taken against the amount after
+                                // the first discount, the gross less the discount.
+                                decimal addldiscrateCalRSP = _erpHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.ADDLDISC.ToString()), rowData.GetDecimalTValue(FCols.GROSS.ToString()) - rowData.GetDecimalTValue(FCols.DISC.ToString()));
+                                rowData.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), addldiscrateCalRSP);
 
                                 _erpCalHelper.ERPCalculations(rowData, _configData._headerData, false, true, false, false, body);
                                 _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
