@@ -41,6 +41,7 @@ namespace System.Windows.Media
         public static Color Bisque { get; }
         public static Color LightGreen { get; }
         public static Color LightPink { get; }
+        public static Color PeachPuff { get; }
     }
     public class FontFamily
     {

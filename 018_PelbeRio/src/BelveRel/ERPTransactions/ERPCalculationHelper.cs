@@ -194,7 +194,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             if (dt != null && dt.Rows.Count > 0)
             {
                 string barcodes = string.Empty;
-                var barcodesList = new FusilDesignerHelper().GetBarcodesListByVoucherForCYRAREL(dt, transId, rno, out barcodes);
+                var barcodesList = new LandevelDesignerHelper().GetBarcodesListByVoucherForCYRAREL(dt, transId, rno, out barcodes);
 
                 rowData.AssignKeyValue(FCols.PCode.ToString(), barcodes);
                 rowData.AddMemberToDict(FCols.CList.ToString(), FDataTypes.CommonDataList.ToString(), barcodesList);
@@ -231,7 +231,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             {
                 var barcodepopupvaluelist = new List<CommonMstData>();
                 var barcdepopup = new ERPBarcodeDetailsWindow(barcodepopuprowData,false);
-               var bfd = new FusilDesignerHelper().GetBFD(FTabs.BarcodePopupScreen.ToString(), barcdepopup._configData);
+               var bfd = new LandevelDesignerHelper().GetBFD(FTabs.BarcodePopupScreen.ToString(), barcdepopup._configData);
                 if (barcodepopuprowData.GetTValue(FCols.CList.ToString()) != null)
                 {
                     if(barcodepopuprowData.GetTValue(FCols.CList.ToString()) is List<CommonMstData> )
@@ -302,7 +302,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             if (dt != null && dt.Rows.Count > 0)
             {
                 string barcodes = string.Empty;
-                var barcodesList = new FusilDesignerHelper().GetBarcodesListByVoucherForCYRAREL(dt, transId, rno, out barcodes);
+                var barcodesList = new LandevelDesignerHelper().GetBarcodesListByVoucherForCYRAREL(dt, transId, rno, out barcodes);
 
                 rowData.AssignKeyValue(FCols.PCode.ToString(), barcodes);
                 rowData.AddMemberToDict(FCols.CList.ToString(), FDataTypes.CommonDataList.ToString(), barcodesList);
@@ -801,7 +801,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                         drow.AssignKeyValue(ERPTransCols.LWIC.ToString(), lwiAmount);
                         drow.AssignKeyValue(ERPTransCols.LC.ToString(), lvCost);
                         drow.AssignKeyValue(ERPTransCols.LCPU.ToString(), nonFinalCost);
-                        var _fusilh = new FusilDesignerHelper();
+                        var _fusilh = new LandevelDesignerHelper();
                         _fusilh.CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.TDType.ToString()), drow);
                     }
                 }
@@ -874,7 +874,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             {
                 CalculateLoyalityPoints(configData, loyalityCardsDefination);
             }
-            BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             if (_dexph.GetBodyDataSource(bfd).Count > 0)
             {
                 decimal gt = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
@@ -1103,7 +1103,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             if (barcodesDt != null && barcodesDt.Rows.Count > 0)
             {
                 string barcodes = string.Empty;
-                var barcodesList = new FusilDesignerHelper().GetBarcodesListByVoucher(barcodesDt, transId, rno, out barcodes);
+                var barcodesList = new LandevelDesignerHelper().GetBarcodesListByVoucher(barcodesDt, transId, rno, out barcodes);
 
                 rowData.AssignKeyValue(FCols.PCode.ToString(), barcodes);
                 rowData.AddMemberToDict(FCols.CList.ToString(), FDataTypes.CommonDataList.ToString(), barcodesList);
@@ -1170,7 +1170,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
         }
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
-            var cashPaymentBFD = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
+            var cashPaymentBFD = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             // A voucher loaded from the database holds its round off in Roundoff (no design has Roffamt).
             configData._headerData.AddMemberToDict(FCols.Roffamt.ToString(), FDataTypes.TBig_Decimal.ToString(), configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
 
@@ -1224,12 +1224,12 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                 // Only these four fixed product ids open the manual barcode control.
                 if (prodid.Equals(10009100000120L) || prodid.Equals(10009100000123L) || prodid.Equals(10009100000125L) || prodid.Equals(10009100000132L))
                 {
-                    var bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
+                    var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
                     ObservableCollection<FTransDynamicData> bdata = _dexph.GetBodyDataSource(bfd);
                     // The control is created and disposed at once, so any work must happen inside
                     // its constructor.
-                    using (ERPManualBarcodeProcessUC bdWin = new ERPManualBarcodeProcessUC(rowData, FCols.ProdQty.ToString(), bdata, prodid, configData._headerData))
+                    using (WelroLor.Transactions.CYRARELManualBarcodeProcessUC bdWin = new WelroLor.Transactions.CYRARELManualBarcodeProcessUC(rowData, FCols.ProdQty.ToString(), bdata, prodid, configData._headerData))
                     {
 
                     }

@@ -30,12 +30,12 @@ namespace BelveRel.ERPTransactions
             {
                 // Quantities below 1 are rejected, so fractions such as 0.5 are refused on this
                 // path.
-                if (rowData.GetDecimalTValue(FCols.Qty.ToString()) >= 1)
+                if (rowData.GetDecimalTValue(FCols.WOPQTY.ToString()) >= 1)
                 {
                     var productId = rowData.GetLongTValue(FCols.ProdType.ToString());
                     // Serial and IMEI products must be picked one by one from the search panel;
                     // other products go straight into the grid as transaction type 2.
-                    if (productId == (long)MstTypesIds.Serial || productId == (long)MstTypesIds.IMEI)
+                    if (productId == (long)MstIdsEnum.Serial || productId == (long)MstIdsEnum.IMEI)
                     {
                         return AddSerialNoProductsProcess(rowData, configData, FMData, loyaltiCardsDefination);
                     }
@@ -119,7 +119,7 @@ namespace BelveRel.ERPTransactions
             {
                 // This path accepts any positive quantity, unlike the button path that requires at
                 // least 1.
-                if (rowData.GetDecimalTValue(FCols.Qty.ToString()) > 0)
+                if (rowData.GetDecimalTValue(FCols.WOPQTY.ToString()) > 0)
                 {
                     return NormalProductsAdding(rowData, configData, transactionType);
                 }
@@ -186,12 +186,12 @@ namespace BelveRel.ERPTransactions
                     // A row is reused only when product, rate and barcode/serial text all match
                     // and it already holds a positive quantity; any differing rate starts a new
                     // row.
-                    var cMList = bodyDataSource.Where(x => x.GetCMDTValue(FCols.BProduct.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) && x.GetDecimalTValue(FCols.BQty.ToString()) > 0 && x.GetDecimalTValue(FCols.BRate.ToString()).Equals(rowData.GetDecimalTValue(FCols.Rate.ToString())) && x.GetStringTValue(FCols.BBarcodeOrSno.ToString()).Equals(rowData.GetStringTValue(FCols.BarcodeOrSno.ToString()))).ToList();
+                    var cMList = bodyDataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) && x.GetDecimalTValue(ERPCalculationHelper.QtyName(x)) > 0 && x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.WOPRATE.ToString())) && x.GetStringTValue(FCols.BARCODE.ToString()).Equals(rowData.GetStringTValue(FCols.ProductBarcode.ToString()))).ToList();
                     if (cMList != null && cMList.Count() > 0)
                     {
                         // Only the first matching row is updated; the added quantity is summed
-                        // onto its existing BQty, e.g. 2 plus 3 gives 5.
-                        cMList[0].AssignKeyValue(FCols.BQty.ToString(), cMList[0].GetDecimalTValue(FCols.BQty.ToString()) + rowData.GetDecimalTValue(FCols.Qty.ToString()));
+                        // onto its existing quantity, e.g. 2 plus 3 gives 5.
+                        cMList[0].AssignKeyValue(ERPCalculationHelper.QtyName(cMList[0]), cMList[0].GetDecimalTValue(ERPCalculationHelper.QtyName(cMList[0])) + rowData.GetDecimalTValue(FCols.WOPQTY.ToString()));
                         if (cMList[0].GetLongTValue(FCols.ProdType.ToString()).Equals(Convert.ToInt64(MstIdsEnum.Serial)) || cMList[0].GetLongTValue(FCols.ProdType.ToString()).Equals(Convert.ToInt64(MstIdsEnum.IMEI)))
                         {
                             if (cMList[0].GetTValue(FCols.BarcodeSelected.ToString()) != null)
@@ -204,7 +204,7 @@ namespace BelveRel.ERPTransactions
                                     // step.
                                     list.AddRange(barcodeList);
                                     cMList[0].AssignKeyValue(FCols.BarcodeSelected.ToString(), list);
-                                    cMList[0].AssignKeyValue(FCols.BBarcodeOrSno.ToString(), GetConatinationBarodes(list));
+                                    cMList[0].AssignKeyValue(FCols.BARCODE.ToString(), GetConatinationBarodes(list));
                                 }
                             }
                         }
@@ -244,15 +244,15 @@ namespace BelveRel.ERPTransactions
             var productType = _bodyData.GetLongTValue(FCols.ProdType.ToString());
             if (productType == Convert.ToInt64(MstIdsEnum.SerialNo))
             {
-                _bodyData.AddMemberToDict(FCols.ParentProduct.ToString(), FDataTypes.CommonMstData.ToString(), _bodyData.GetCMDTValue(FCols.BProduct.ToString()).Id);
+                _bodyData.AddMemberToDict(FCols.ParentProduct.ToString(), FDataTypes.CommonMstData.ToString(), _bodyData.GetCMDTValue(FCols.ProductId.ToString()).Id);
                 _bodyData.AddMemberToDict(FCols.ParentRowNo.ToString(), FDataTypes.CommonMstData.ToString(), 0);
             }
             else if (productType == Convert.ToInt64(MstIdsEnum.SerialWithManfDate))
             {
-                var cMData = _bodyData.GetCMDTValue(FCols.BProduct.ToString());
+                var cMData = _bodyData.GetCMDTValue(FCols.ProductId.ToString());
                 _bodyData.AddMemberToDict(FCols.ParentProduct.ToString(), FDataTypes.CommonMstData.ToString(), cMData.Id);
                 _bodyData.AddMemberToDict(FCols.ParentRowNo.ToString(), FDataTypes.CommonMstData.ToString(), 0);
-                _bodyData.AssignKeyValue(FCols.BBarcodeOrSno.ToString(), cMData.Name);
+                _bodyData.AssignKeyValue(FCols.BARCODE.ToString(), cMData.Name);
                 CommonMstData cMDData = new CommonMstData();
                 cMDData.Name = cMData.Name;
                 cMDData.Id = cMData.Id;
@@ -293,14 +293,17 @@ namespace BelveRel.ERPTransactions
         private FTransDynamicData AddProducts(FTransDynamicData rowData, FTransDynamicData bodyData, FTransFeaturesData configData)
         {
             bodyData.AssignKeyValue(FCols.PackageName.ToString(), rowData.GetCMDTValue(nameof(FCols.Package)));
-            bodyData.AssignKeyValue(FCols.BProduct.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
+            // The row holds the product's id under ProductName (FIProduct) and the product itself
+            // under ProductId, which the stock rules read (as the scanned rows carry it).
+            bodyData.AssignKeyValue(FCols.ProductName.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()).Id);
+            bodyData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
             bodyData.AssignKeyValue(ERPTransCols.RackId.ToString(), rowData.GetCMDTValue(ERPTransCols.RackId.ToString()));
             bodyData.AssignKeyValue(ERPTransCols.CF.ToString(), 1);
-            bodyData.AssignKeyValue(ERPTransCols.CFQty.ToString(), rowData.GetDecimalTValue(FCols.Qty.ToString()));
-            bodyData.AssignKeyValue(FCols.BQty.ToString(), rowData.GetDecimalTValue(FCols.Qty.ToString()));
+            bodyData.AssignKeyValue(ERPTransCols.CFQty.ToString(), rowData.GetDecimalTValue(FCols.WOPQTY.ToString()));
+            bodyData.AssignKeyValue(ERPCalculationHelper.QtyName(bodyData), rowData.GetDecimalTValue(FCols.WOPQTY.ToString()));
             bodyData.AssignKeyValue(FCols.BBasicRate.ToString(), rowData.GetDecimalTValue(FCols.BasicRate.ToString()));
-            bodyData.AssignKeyValue(FCols.BRate.ToString(), rowData.GetDecimalTValue(FCols.Rate.ToString()));
-            bodyData.AssignKeyValue(FCols.BMRP.ToString(), rowData.GetDecimalTValue(FCols.MRP.ToString()));
+            bodyData.AssignKeyValue(FCols.RATE.ToString(), rowData.GetDecimalTValue(FCols.WOPRATE.ToString()));
+            bodyData.AssignKeyValue(FCols.MRP.ToString(), rowData.GetDecimalTValue(FCols.WOPMRP.ToString()));
             bodyData.AssignKeyValue(FCols.BLandingCost.ToString(), rowData.GetDecimalTValue(FCols.LandingCost.ToString()));
             bodyData.AssignKeyValue(FCols.BLCPercent.ToString(), rowData.GetDecimalTValue(FCols.LCPercent.ToString()));
             bodyData.AssignKeyValue(FCols.BFree.ToString(), rowData.GetDecimalTValue(FCols.Free.ToString()));
@@ -314,7 +317,7 @@ namespace BelveRel.ERPTransactions
             var bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);
             // With a positive rate the first calculation flag is false; a zero or negative rate
             // sets it, so the helper handles the rate differently.
-            if (rowData.GetDecimalTValue(FCols.Rate.ToString()) > 0)
+            if (rowData.GetDecimalTValue(FCols.WOPRATE.ToString()) > 0)
             {
                 ERPCalculationHelper _erpCalHelper = new ERPCalculationHelper();
                 _erpCalHelper.ERPCalculations(bodyData, configData._headerData, false, true, true, false, bfd);
@@ -389,13 +392,13 @@ namespace BelveRel.ERPTransactions
 
                 if (bodyDataSource != null)
                 {
-                    // Barcode scan rows are already in body form, so matching reads the B-prefixed
+                    // Barcode scan rows are already in body form, so matching reads the grid's
                     // columns of the scanned row itself, and no positive-quantity check is applied
                     // here.
-                    var cMList = bodyDataSource.Where(x => x.GetCMDTValue(FCols.BProduct.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.BProduct.ToString()).Id) && x.GetDecimalTValue(FCols.BRate.ToString()).Equals(rowData.GetDecimalTValue(FCols.BRate.ToString())) && x.GetStringTValue(FCols.BBarcodeOrSno.ToString()).Equals(rowData.GetStringTValue(FCols.BBarcodeOrSno.ToString()))).ToList();
+                    var cMList = bodyDataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetLongTValue(FCols.ProductName.ToString())) && x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.RATE.ToString())) && x.GetStringTValue(FCols.BARCODE.ToString()).Equals(rowData.GetStringTValue(FCols.BARCODE.ToString()))).ToList();
                     if (cMList != null && cMList.Count() > 0)
                     {
-                        cMList[0].AssignKeyValue(FCols.BQty.ToString(), cMList[0].GetDecimalTValue(FCols.BQty.ToString()) + rowData.GetDecimalTValue(FCols.BQty.ToString()));
+                        cMList[0].AssignKeyValue(ERPCalculationHelper.QtyName(cMList[0]), cMList[0].GetDecimalTValue(ERPCalculationHelper.QtyName(cMList[0])) + rowData.GetDecimalTValue(ERPCalculationHelper.QtyName(rowData)));
                         // Only Serial rows get their serial list extended on merge here; IMEI rows
                         // just have their quantity summed.
                         if (cMList[0].GetLongTValue(FCols.ProdType.ToString()).Equals(Convert.ToInt64(MstIdsEnum.Serial)))
@@ -407,7 +410,7 @@ namespace BelveRel.ERPTransactions
                                     var list = cMList[0].GetTValue(FCols.BarcodeSelected.ToString()) as List<CommonMstData>;
                                     list.AddRange(barcodeList);
                                     cMList[0].AssignKeyValue(FCols.BarcodeSelected.ToString(), list);
-                                    cMList[0].AssignKeyValue(FCols.BBarcodeOrSno.ToString(), GetConatinationBarodes(list));
+                                    cMList[0].AssignKeyValue(FCols.BARCODE.ToString(), GetConatinationBarodes(list));
                                 }
                             }
                         }
@@ -451,7 +454,7 @@ namespace BelveRel.ERPTransactions
                     var productId = rowData.GetLongTValue(FCols.ProdType.ToString());
                     // Stock audit also routes serials with manufacture date through the serial
                     // search, unlike the sales path.
-                    if (productId == (long)MstTypesIds.Serial || productId == (long)MstTypesIds.IMEI || productId == (long)MstTypesIds.SerialWithManfDate)
+                    if (productId == (long)MstIdsEnum.Serial || productId == (long)MstIdsEnum.IMEI || productId == (long)MstIdsEnum.SerialWithManfDate)
                     {
                         ERPSIBarcodeAddingProcess _erpsBPO = new ERPSIBarcodeAddingProcess();
                         return _erpsBPO.AddSerialNoProductsProcessForStockAudt(rowData, configData, FMData);

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Runtime.Serialization;
+using BelveRel.ERPTransactions;
+using CalroVio.Enums;
+using CalveRel.Constants;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+using Xunit;
+using TH = TellaDex.Helpers;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// The ERP sales invoice's Add from the product strip (ERPSIAddProcess, as the strip's Add
+    /// button calls it) and the row and bill calculation it and the screen run
+    /// (ERPCalculationHelper), on header groups and a product grid that hold the invoice design's
+    /// (ERPSIDesign) column classes' names only (Mono can't build the design's groups and grid). ERPSIAddProcess,
+    /// ERPCalculationHelper and the tax rate lookup they call (021's LandevelTransHelper) are
+    /// compiled into the tests against the stand-in TransParameterQueryHelper below (the real
+    /// database helper sets WPF's wait cursor, which Mono lacks, and reads SQL Server, which is not
+    /// here): it answers the product's tax rate, which the session's tax rates hold.
+    /// </summary>
+    [Collection("Cluster session")]
+    public class ERPSalesInvoiceAddTests : IDisposable
+    {
+        private readonly List<TaxRatesData> taxRates = LoginUserSession._taxRatesDataList;
+        private readonly bool loyalityPoints = LoginUserOptions.EnableLoyalityPoints;
+
+        public void Dispose()
+        {
+            LoginUserSession._taxRatesDataList = taxRates;
+            LoginUserOptions.EnableLoyalityPoints = loyalityPoints;
+            TransParameterQueryHelper.Result = null;
+        }
+
+        /// <summary>
+        /// A header or grid dictionary of the columns, each with its data type and default value,
+        /// as the screen builds them.
+        /// </summary>
+        private static FTransDynamicData Data(params TransColumnPropertiesData[] columns)
+        {
+            return new FTransDynamicData(columns.ToDictionary(x => x.ColumnName,
+                x => new FTransValuesData { DataType = x.DataType, TValue = new FV2DesignerHelper().GetDefaultValue(new CommonMstData(), x.DataType, x.CustomDataType) }));
+        }
+
+        private static void Set(FTransDynamicData header, TransColumnPropertiesData column, object value) => header.AddMemberToDict(column.ColumnName, column.DataType, value);
+
+        [Fact]
+        public void A_product_added_from_the_strip_is_worked_out_and_its_totals_reach_the_header_and_post_the_sale()
+        {
+            LoginUserOptions.EnableLoyalityPoints = false;
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData> { new TaxRatesData { BaseData = new CommonMstData { Id = 5 }, STRate = 9, VATRate = 9 } };
+            TransParameterQueryHelper.Result = new DataTable();
+            TransParameterQueryHelper.Result.Columns.Add("TaxRateId", typeof(long));
+            TransParameterQueryHelper.Result.Rows.Add(5L);
+            // The design's product grid (B1) and, of its header groups, the product strip (H1:
+            // FHeaderProduct, FIWOPQty ...), the party group's date, accounts and tax class (H2),
+            // the configuration's inclusive tick (H0) and the collection's totals (H3).
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new TH.FIProduct(1, "B1").colData, new TH.FIQty(2, "B1").colData, new TH.FINLC(3, "B1").colData, new TH.FIRate(4, "B1").colData,
+                new TH.FIGross(5, "B1").colData, new TH.FIMRP(6, "B1").colData, new TH.FIDiscRate(7, "B1").colData, new TH.FIDisc(8, "B1").colData,
+                new TH.FIAddlDiscRate(9, "B1").colData, new TH.FIAddlDisc(10, "B1").colData, new TH.FIGMD(11, "B1").colData, new TH.FIAV(12, "B1").colData,
+                new TH.FICGSTRate(13, "B1").colData, new TH.FICGST(14, "B1").colData, new TH.FISGSTRate(15, "B1").colData, new TH.FISGST(16, "B1").colData,
+                new TH.FIIGSTRate(17, "B1").colData, new TH.FIIGST(18, "B1").colData, new TH.FINet(19, "B1").colData, new TH.FIBarcodes(20, "B1").colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H1").colData, new TH.FProductBarcode(2, "H1").colData, new TH.FIWOPQty(3, "H1").colData,
+                new TH.FIWOPRate(4, "H1").colData, new TH.FIWOPMRP(5, "H1").colData, new TH.FIInclusive(1, "H0").colData,
+                new TH.FIDate(1, "H2").colData, new TH.FIAccount(2, "H2", true, 0).colData, new TH.FIContraAccount(3, "H2", true, "Sales A/C", 0).colData,
+                new TH.FICGSTOutAccount(4, "H2").colData, new TH.FISGSTOutAccount(5, "H2").colData, new TH.FIIGSTOutAccount(6, "H2").colData,
+                new TH.FIRoundoffAccount(7, "H2").colData, new TH.FITaxClass(8, "H2").colData, new ERPCash(1, "H3").colData, new ERPCard(2, "H3").colData,
+                new ERPBillDiscRate(3, "H3").colData, new ERPBillDisc(4, "H3").colData, new TH.FIBVBfrRoundoff(5, "H3").colData, new TH.FIRoundoffType(6, "H3").colData,
+                new TH.FIRoundoff(7, "H3").colData, new TH.FIBillValue(8, "H3").colData, new TH.FIBalance(9, "H3").colData, new TH.FINPAV(10, "H3").colData,
+                new TH.FINPCGST(11, "H3").colData, new TH.FINPSGST(12, "H3").colData, new TH.FINPIGST(13, "H3").colData);
+            var screen = default(FTransFeaturesData) with
+            {
+                _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD> { default(HFD) with { address = "H1" } }, BfdList = new List<BFD> { grid },
+            };
+            var menu = new LandevelMenuItemData();
+            Set(header, new TH.FHeaderProduct(1, "H1").colData, new CommonMstData { Id = 11 });
+            Set(header, new TH.FIWOPQty(3, "H1").colData, 2m);
+            Set(header, new TH.FIWOPRate(4, "H1").colData, 50m);
+            Set(header, new TH.FIAccount(2, "H2", true, 0).colData, new CommonMstData { Id = 5 });
+            Set(header, new TH.FIContraAccount(3, "H2", true, "Sales A/C", 0).colData, new CommonMstData { Id = 50 });
+            Set(header, new TH.FICGSTOutAccount(4, "H2").colData, new CommonMstData { Id = 21 });
+            Set(header, new TH.FISGSTOutAccount(5, "H2").colData, new CommonMstData { Id = 22 });
+
+            // As the strip's Add button does: the row, then (on the row add) the body totals to
+            // the header, and the bill value and balance.
+            FTransDynamicData row = new ERPSIAddProcess().AddButtonClickProcess(header, screen, menu, null);
+            new LandevelFormulaAndFunctionProcess().CalculateSummaryValues(grid, header);
+            new ERPCalculationHelper().CalculateBVBfrRoundoff(grid, screen);
+            new ERPCalculationHelper().CalculateBillValueAndBalance(screen, null);
+
+            Assert.Same(row, grid.dgBody._bodyDataSource.Single());
+            decimal Value(FTransDynamicData data, object column) => data.GetDecimalTValue(column.ToString());
+            Assert.Equal(11L, row.GetLongTValue(FCols.ProductName.ToString()));
+            Assert.Equal(11L, row.GetCMDTValue(FCols.ProductId.ToString()).Id);
+            Assert.Equal((2m, 50m, 100m, 100m), (Value(row, FCols.MainUnitQty), Value(row, FCols.RATE), Value(row, FCols.GROSS), Value(row, FCols.AV)));
+            Assert.Equal((9m, 9m, 118m), (Value(row, FCols.CGST), Value(row, FCols.SGST), Value(row, FCols.NET)));
+            Assert.Equal((100m, 9m, 9m), (Value(header, FCols.AV), Value(header, FCols.CGST), Value(header, FCols.SGST)));
+            Assert.Equal((118m, 0m, 118m, 118m), (Value(header, FCols.BvBfrRoundoff), Value(header, FCols.Roundoff), Value(header, FCols.BillValue), Value(header, FCols.Balance)));
+
+            var rules = new ERPSIDesign(null, menu).Functionality(screen with { BfdList = new List<BFD>() });
+            string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(15, screen, header, menu, rules);
+
+            Assert.Contains($"Values(15,0,5,50,50,100,0,{(int)LedgerTabIds.TaxLedger},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,21,50,9,0,{(int)LedgerTabIds.CGSTLedger},'PRY')", ledgers);
+            Assert.Contains($"Values(15,0,5,22,50,9,0,{(int)LedgerTabIds.SGSTLedger},'PRY')", ledgers);
+        }
+    }
+}
+
+namespace FI_TransDesigner.Helpers
+{
+    /// <summary>
+    /// The parameterised reads of LandevelTransHelper's source as compiled into the tests: each
+    /// query gets Result (none: an empty table).
+    /// </summary>
+    internal static class TransParameterQueryHelper
+    {
+        public static DataTable Result;
+
+        public static DataTable GetDataTable(string query, Action<SqlCommand> addParameters)
+        {
+            return Result ?? new DataTable();
+        }
+    }
+}
