@@ -157,11 +157,14 @@ namespace BelveRel.ERPTransactions
 
         public void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
+            // The product strip is the header group that holds the strip's product (H1 on the sales
+            // invoice, H2 on the purchase voucher, whose "Header" group holds its date and party).
+            string address = configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.Product.ToString())).Select(x => x.Address).FirstOrDefault();
             LandevelDesignerHelper _fdsh = new LandevelDesignerHelper();
-            _fdsh.HeaderClearProcessByAddress(configData, FTabs.Header.ToString());
+            _fdsh.HeaderClearProcessByAddress(configData, address);
 
             FControlsFocusHelper _fcfh = new FControlsFocusHelper();
-            _fcfh.ScreenOpenFirstControlGotFocus(configData, FTabs.Header.ToString());
+            _fcfh.ScreenOpenFirstControlGotFocus(configData, address);
         }
 
         #region SI AddProducts processing 
