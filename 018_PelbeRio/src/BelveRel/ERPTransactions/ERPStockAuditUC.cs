@@ -265,7 +265,7 @@ namespace BelveRel.ERPTransactions
         }
 
         /// <summary>
-        /// Builds an insert into FLinkedTrans that links the current transaction id to the given
+        /// Builds an insert into FLinkedData that links the current transaction id to the given
         /// one. It is used when a held transaction is resumed.
         /// </summary>
         private string PrepareFLinkedDataTableQuery(long transId)
@@ -273,7 +273,7 @@ namespace BelveRel.ERPTransactions
             Dictionary<string, object> keyvaluepair = new Dictionary<string, object>();
             keyvaluepair.Add("TransId", _viewModel._transId);
             keyvaluepair.Add("LinkedId", transId);
-            string query = new PrepareQueryHelper().PrepareInsertQuery(FTables.FLinkedTrans.ToString(), keyvaluepair);
+            string query = new PrepareQueryHelper().PrepareInsertQuery(FTables.FLinkedData.ToString(), keyvaluepair);
             return query;
         }
 
@@ -419,11 +419,11 @@ namespace BelveRel.ERPTransactions
         /// <summary>
         /// The cancel window returns the chosen transaction id into _viewModel._transId; 0 means
         /// nothing was chosen. The reversal query for current stock is built first and then run by
-        /// the shared cancel routine together with FLinkedTrans.
+        /// the shared cancel routine together with FLinkedData.
         /// </summary>
         public virtual int CancelTransactionProcess(List<ScreenLevelFunctionalityData> screenFunctionalityList, bool showWindow)
         {
-            string[] tablesList = { FTables.FLinkedTrans.ToString() };
+            string[] tablesList = { FTables.FLinkedData.ToString() };
             V2CancelTransWindow cwin = new FTransCancelHelper().CancelTransactionProcess(_configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()).ToString(), FMData, out _viewModel._transId, showWindow);
             if (_viewModel._transId > 0)
             {
@@ -443,11 +443,11 @@ namespace BelveRel.ERPTransactions
         }
         /// <summary>
         /// Same flow as cancel: the chosen id comes out of the delete window, and the current stock
-        /// reversal query goes to the shared delete routine with FLinkedTrans.
+        /// reversal query goes to the shared delete routine with FLinkedData.
         /// </summary>
         public virtual int DeleteTransactionProcess(List<ScreenLevelFunctionalityData> screenFunctionalityList, bool showWindow)
         {
-            string[] tablesList = { FTables.FLinkedTrans.ToString() };
+            string[] tablesList = { FTables.FLinkedData.ToString() };
             V2DeleteTransWindow cwin = new FI_TransDesigner.Helpers.FTransDeleteHelper().DeleteTransactionProcess(_configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()).ToString(), FMData, out _viewModel._transId, showWindow);
             if (_viewModel._transId > 0)
             {

@@ -525,9 +525,8 @@ namespace BelveRel.ERP_Transactions
 
         public virtual int CancelTransactionProcess(List<ScreenLevelFunctionalityData> screenFunctionalityList, bool showWindow)
         { 
-            // Cancel clears FI_Trans_ProductBarcodeDetails, while delete clears the ERP barcode
-            // details table. The two table lists are not the same.
-            string[] tableList1 = { FTables.FI_Trans_ProductBarcodeDetails.ToString() };
+            // Cancel clears the ERP barcode details table, as delete does.
+            string[] tableList1 = { ProductionTables.FI_Trans_ERPProductBarcodeDetails.ToString() };
             FTransCancelHelper fth = new FTransCancelHelper();
             V2CancelTransWindow win = fth.CancelTransactionProcess(_configData._headerData.GetStringTValue(FCols.VoucherDate.ToString()).ToString(),
                              FMData, out _viewModel._transId, showWindow);

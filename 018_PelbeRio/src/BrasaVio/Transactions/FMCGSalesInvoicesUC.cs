@@ -1755,7 +1755,7 @@ namespace BrasaVio.Transactions
 
         public virtual int DeleteTransactionProcess(List<ScreenLevelFunctionalityData> screenFunctionalityList, bool showWindow)
         {
-            string[] arrayTables = new string[] { FTables.FinanceAccountingPostings.ToString() };
+            string[] arrayTables = new string[] { FTables.FLedger.ToString() };
             FTransDeleteHelper deleteHelper = new FTransDeleteHelper();
             // The helper returns the chosen id through _viewModel._transId. Deletion proceeds only
             // with a positive id, a passing e-invoice check and an accepted OTP.
@@ -1789,7 +1789,7 @@ namespace BrasaVio.Transactions
 
         public virtual int CancelTransactionProcess(List<ScreenLevelFunctionalityData> screenFunctionalityList, bool showWindow)
         {
-            string[] arrayTables = new string[] { FTables.FinanceAccountingPostings.ToString() };
+            string[] arrayTables = new string[] { FTables.FLedger.ToString() };
             FTransCancelHelper cancelHelper = new FTransCancelHelper();
             // Cancel mirrors delete without the OTP step. Stock is reversed through the extra
             // query.

@@ -240,7 +240,7 @@ namespace BrasaVio.Transactions
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             parameters.Add("TransId", _viewModel._transId);
             parameters.Add("LinkedId", transId);
-            return new PrepareQueryHelper().PrepareInsertQuery(FTables.FLinked.ToString(), parameters);
+            return new PrepareQueryHelper().PrepareInsertQuery(FTables.FLinkedData.ToString(), parameters);
         }
         #endregion
         #region Transaction Clear
@@ -399,8 +399,8 @@ namespace BrasaVio.Transactions
         }
         public virtual int DeleteTransactionProcess(List<ScreenLevelFunctionalityData> screenFunctionalityList, bool showWindow)
         {
-            // Delete also clears linked-voucher rows from FLinked. Cancel passes no tables.
-            var tables = new[] { FTables.FLinked.ToString() };
+            // Delete also clears linked-voucher rows from FLinkedData. Cancel passes no tables.
+            var tables = new[] { FTables.FLinkedData.ToString() };
 
             FTransDeleteHelper transDeleteHelper = new FTransDeleteHelper();
             V2DeleteTransWindow  deleteWin = transDeleteHelper.DeleteTransactionProcess(_configData._headerData.GetStringTValue(FCols.VoucherType.ToString()).ToString(), FMData, out _viewModel._transId, showWindow);

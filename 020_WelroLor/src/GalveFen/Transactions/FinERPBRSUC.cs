@@ -610,7 +610,7 @@ namespace GalveFen.Transactions
 
         }
         /// <summary>
-        /// Builds two mirrored LedgerPosting inserts for one reconciled row. The "PRY" row posts
+        /// Builds two mirrored FLedger inserts for one reconciled row. The "PRY" row posts
         /// the row's debit and credit to the row's contra account. The "REV" row swaps them onto
         /// the header bank account. Example: a row with Debit 500.00 gives PRY Debit 500.00 on the
         /// contra account and REV Credit 500.00 on the bank.
@@ -657,8 +657,8 @@ namespace GalveFen.Transactions
             queryKeyValues1.Add("TabId", Convert.ToInt32(LedgerTabIds.BRS));
             queryKeyValues1.Add("LIdentity",pq.GetStringValueForPostingNew("REV"));
 
-            queryBuild.AppendLine(pq.PrepareInsertQuery(FTables.dbo_LedgerPosting.ToString(), queryKeyValues));
-            queryBuild.AppendLine(pq.PrepareInsertQuery(FTables.dbo_LedgerPosting.ToString(), queryKeyValues1));
+            queryBuild.AppendLine(pq.PrepareInsertQuery(FTables.FLedger.ToString(), queryKeyValues));
+            queryBuild.AppendLine(pq.PrepareInsertQuery(FTables.FLedger.ToString(), queryKeyValues1));
 
             return queryBuild.ToString();
         }
@@ -879,8 +879,8 @@ namespace GalveFen.Transactions
             // Delete checks the ledger posting and transaction header tables for unique ids.
             // Cancel passes null instead.
             tablesForUniqueIdChecking = new string[]{
-                    FTables.dbo_LedgerPosting.ToString(),
-                    FTables.FTransactionHeader.ToString()
+                    FTables.FLedger.ToString(),
+                    FTables.FHeader.ToString()
                 };
             FTransDeleteHelper ftdh = new FTransDeleteHelper();
             var deleteReason =

@@ -625,9 +625,9 @@ namespace WelroLor.Transactions
         }
         public virtual int DeleteTransactionProcess(List<ScreenLevelFunctionalityData> screenFunctionalityList, bool showWindow)
         {
-            // BarcodeMaster is passed to the delete mechanism, while cancel passes no such table
-            // list.
-            var _ccDBT = new string[] { FTables.BarcodeMaster.ToString() };
+            // CYRARELProductBarcodeDetails is passed to the delete mechanism, while cancel passes no
+            // such table list.
+            var _ccDBT = new string[] { FTables.CYRARELProductBarcodeDetails.ToString() };
             FTransDeleteHelper _fdsh = new FTransDeleteHelper();
             V2DeleteTransWindow vdw = _fdsh.DeleteTransactionProcess(_configData._headerData.GetStringTValue(FCols.Date.ToString()).ToString(), FMData, out _viewModel._transId, showWindow);
 

@@ -877,8 +877,8 @@ namespace WelroLor.Transactions
             }
         }
         /// <summary>
-        /// Inserts a link between the current transaction id and the resumed hold id into the
-        /// current-stock table.
+        /// Inserts a link between the current transaction id and the resumed hold id into
+        /// FLinkedData.
         /// </summary>
         private string PrepareFLinkedDataTableQuery(long transId)
         {
@@ -886,7 +886,7 @@ namespace WelroLor.Transactions
             dict.Add("TransId", _viewModel._transId);
             dict.Add("LinkedId", transId);
 
-            return new PrepareQueryHelper().PrepareInsertQuery(FTables.FI_Trans_CYRAREL_CurrentStock.ToString(), dict);
+            return new PrepareQueryHelper().PrepareInsertQuery(FTables.FLinkedData.ToString(), dict);
         }
         public override int CheckBoxProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {

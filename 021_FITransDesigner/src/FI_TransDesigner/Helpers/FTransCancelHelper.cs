@@ -76,9 +76,9 @@ namespace FI_TransDesigner.Helpers
 
         private bool CheckFLinkedData(long transId)
         {
-            // Any voucher whose LinkedId points at this transaction blocks the cancel. Only the
-            // first such voucher's number is named in the message.
-            string q = " select dbo.VoucherSeriesNo(TransId) VSNo, TransId from dbo." + FTables.Voucher + " Where LinkedId = " + transId;
+            // Any voucher linked against this transaction in FLinkedData blocks the cancel. Only
+            // the first such voucher's number is named in the message.
+            string q = " select dbo.VoucherSeriesNo(TransId) VSNo, TransId from dbo." + FTables.FLinkedData + " Where LinkedId = " + transId;
 
             GetDataBaseResultHelper _gdbh = new GetDataBaseResultHelper();
             DataTable dt = _gdbh.GetDataTableByQuery(q);
@@ -467,7 +467,7 @@ namespace FI_TransDesigner.Helpers
         }
 
         /// <summary>
-        /// FVoucherPendingReference is added when any functionality has pendings. FVoucherSetOff is
+        /// Pending is added when any functionality has pendings. PendingSetoff is
         /// added when any functionality has pending set-offs. Each is added at most once.
         /// </summary>
         private string[] GetFunctionalityTables(List<ScreenLevelFunctionalityData> screenFunctionalityList, string[] tablesList)
@@ -476,17 +476,17 @@ namespace FI_TransDesigner.Helpers
             {
                 if (screenFunctionalityList.Where(x => x._screenLevelPendingsList.Count() > 0).ToList().Count() > 0)
                 {
-                    if (!tablesList.Contains(FTables.FVoucherPendingReference.ToString()))
+                    if (!tablesList.Contains(FTables.Pending.ToString()))
                     {
-                        tablesList = tablesList.Concat(new[] { FTables.FVoucherPendingReference.ToString() }).ToArray();
+                        tablesList = tablesList.Concat(new[] { FTables.Pending.ToString() }).ToArray();
                     }
                 }
 
                 if (screenFunctionalityList.Where(x => x._screenLevelPendingsSetoffList.Count() > 0).ToList().Count() > 0)
                 {
-                    if (!tablesList.Contains(FTables.FVoucherSetOff.ToString()))
+                    if (!tablesList.Contains(FTables.PendingSetoff.ToString()))
                     {
-                        tablesList = tablesList.Concat(new[] { FTables.FVoucherSetOff.ToString() }).ToArray();
+                        tablesList = tablesList.Concat(new[] { FTables.PendingSetoff.ToString() }).ToArray();
                     }
                 }
             }
@@ -546,17 +546,17 @@ namespace FI_TransDesigner.Helpers
                     {
                         if (OtherConfigData.screenFunctionalityList.Where(x => x._screenLevelPendingsList.Count() > 0).ToList().Count() > 0)
                         {
-                            if (!existingtablesArray.Contains(FTables.FVoucherPendingReference.ToString()))
+                            if (!existingtablesArray.Contains(FTables.Pending.ToString()))
                             {
-                                existingtablesArray = existingtablesArray.Concat(new[] { FTables.FVoucherPendingReference.ToString() }).ToArray();
+                                existingtablesArray = existingtablesArray.Concat(new[] { FTables.Pending.ToString() }).ToArray();
                             }
                         }
 
                         if (OtherConfigData.screenFunctionalityList.Where(x => x._screenLevelPendingsSetoffList.Count() > 0).ToList().Count() > 0)
                         {
-                            if (!existingtablesArray.Contains(FTables.FVoucherSetOff.ToString()))
+                            if (!existingtablesArray.Contains(FTables.PendingSetoff.ToString()))
                             {
-                                existingtablesArray = existingtablesArray.Concat(new[] { FTables.FVoucherSetOff.ToString() }).ToArray();
+                                existingtablesArray = existingtablesArray.Concat(new[] { FTables.PendingSetoff.ToString() }).ToArray();
                             }
                         }
                     }
@@ -603,17 +603,17 @@ namespace FI_TransDesigner.Helpers
                     {
                         if (OtherConfigData.screenFunctionalityList.Where(x => x._screenLevelPendingsList.Count() > 0).ToList().Count() > 0)
                         {
-                            if (!existingtablesArray.Contains(FTables.FVoucherPendingReference.ToString()))
+                            if (!existingtablesArray.Contains(FTables.Pending.ToString()))
                             {
-                                existingtablesArray = existingtablesArray.Concat(new[] { FTables.FVoucherPendingReference.ToString() }).ToArray();
+                                existingtablesArray = existingtablesArray.Concat(new[] { FTables.Pending.ToString() }).ToArray();
                             }
                         }
 
                         if (OtherConfigData.screenFunctionalityList.Where(x => x._screenLevelPendingsSetoffList.Count() > 0).ToList().Count() > 0)
                         {
-                            if (!existingtablesArray.Contains(FTables.FVoucherSetOff.ToString()))
+                            if (!existingtablesArray.Contains(FTables.PendingSetoff.ToString()))
                             {
-                                existingtablesArray = existingtablesArray.Concat(new[] { FTables.FVoucherSetOff.ToString() }).ToArray();
+                                existingtablesArray = existingtablesArray.Concat(new[] { FTables.PendingSetoff.ToString() }).ToArray();
                             }
                         }
                     }

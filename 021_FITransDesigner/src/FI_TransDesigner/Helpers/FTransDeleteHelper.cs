@@ -106,7 +106,7 @@ namespace FI_TransDesigner.Helpers
         {
             // Any row whose LinkedId is this voucher means another voucher was raised against it;
             // only the first linking voucher is named in the message.
-            string Query = " select dbo.VoucherSeriesNo(TransId) VSNo, TransId from dbo." + FTables.FTransLinks.ToString() + " Where LinkedId = " + transId;
+            string Query = " select dbo.VoucherSeriesNo(TransId) VSNo, TransId from dbo." + FTables.FLinkedData.ToString() + " Where LinkedId = " + transId;
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(Query);
             if (dt != null && dt.Rows.Count > 0)
             {

@@ -45,7 +45,7 @@ namespace FI_TransDesigner.Helpers
 
             if (!string.IsNullOrEmpty(deleteQry.ToString()))
             {
-                deleteQry.AppendLine("Insert into dbo." + FTables.FSysParam + " (MenuItemId,TransId) values( 0," + transId + ")");
+                deleteQry.AppendLine("Insert into dbo." + FTables.TransDelete + " (MenuItemId,TransId) values( 0," + transId + ")");
                 deleteQry.AppendLine(new FusilQueryHelper().InsertQuerySync_FVoucherDeleteData(transId.ToString()));
                 deleteResStatus = new GetDataBaseResultHelper().ExecuteQueryFromDB(deleteQry.ToString());
                 return deleteResStatus;
