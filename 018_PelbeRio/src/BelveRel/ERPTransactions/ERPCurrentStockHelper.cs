@@ -32,8 +32,8 @@ namespace BelveRel.ERPTransactions
         {
             // The delete runs only if the transaction has at least one ledger row; either way,
             // every ledger row for that TransId is removed.
-            return "If Exists(select top(1) TransId from dbo."+ FTables.LandevelTransStockLedger + " where TransId = "+transId+" )" +
-                " Delete from dbo."+FTables.LandevelTransStockLedger+" where TransId = "+transId;
+            return "If Exists(select top(1) TransId from dbo."+ FTables.FStockLedger + " where TransId = "+transId+" )" +
+                " Delete from dbo."+FTables.FStockLedger+" where TransId = "+transId;
         }
     }
 }

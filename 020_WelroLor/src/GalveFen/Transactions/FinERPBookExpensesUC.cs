@@ -165,7 +165,7 @@ namespace GalveFen.Transactions
                 // The "PRY" identity marks the primary side of a pair and "REV" marks the reverse
                 // side. Each pair built here has exactly one of each.
                 pdb1.Add("LIdentity", _pqh.GetStringValueForPostingNew("PRY"));
-                sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), pdb1));
+                sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), pdb1));
 
 
 
@@ -179,7 +179,7 @@ namespace GalveFen.Transactions
                 sdb1.Add("Credit", 0m);
                 sdb1.Add("TabId", Convert.ToInt32(LedgerTabIds.BCHAccounts));
                 sdb1.Add("LIdentity", _pqh.GetStringValueForPostingNew("REV"));
-                sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), sdb1));
+                sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), sdb1));
 
 
                 // A tax amount of zero or less writes no entries, so a row without GST produces
@@ -215,8 +215,8 @@ namespace GalveFen.Transactions
 
                     // The credit entry is appended before its matching debit, the same order as
                     // the account pair above.
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), cgstdebit)); 
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), cgstdebit1));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), cgstdebit)); 
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), cgstdebit1));
                 }
                 if (rowData.GetDecimalTValue(FCols.RCMSGSTAmount.ToString()) > 0)
                 {
@@ -242,8 +242,8 @@ namespace GalveFen.Transactions
                     sgstdebit1.Add("TabId", Convert.ToInt32(LedgerTabIds.BCHRCMSGSTAmount));
                     sgstdebit1.Add("LIdentity", _pqh.GetStringValueForPostingNew("REV"));
 
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), sgstdebit));
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), sgstdebit1));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), sgstdebit));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), sgstdebit1));
                 }
             
                 if (rowData.GetDecimalTValue(FCols.RCMIGSTAmount.ToString()) > 0)
@@ -270,8 +270,8 @@ namespace GalveFen.Transactions
                     igstdebit1.Add("TabId", Convert.ToInt32(LedgerTabIds.BCHRCMIGSTAmount));
                     igstdebit1.Add("LIdentity", _pqh.GetStringValueForPostingNew("REV"));
 
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), igstdebit));
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), igstdebit1)); 
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), igstdebit));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), igstdebit1)); 
                 }
 
             }
@@ -300,8 +300,8 @@ namespace GalveFen.Transactions
                 sdb1.Add("TabId", Convert.ToInt32(LedgerTabIds.BCHAccounts));
                 sdb1.Add("LIdentity", _pqh.GetStringValueForPostingNew("REV"));
 
-                sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), pdb1));
-                sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), sdb1));
+                sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), pdb1));
+                sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), sdb1));
 
 
                 if (rowData.GetDecimalTValue(FCols.RCMCGSTAmount.ToString()) > 0)
@@ -331,8 +331,8 @@ namespace GalveFen.Transactions
                     cgstdebit1.Add("TabId", Convert.ToInt32(LedgerTabIds.BCHRCMCGSTAmount));
                     cgstdebit1.Add("LIdentity", _pqh.GetStringValueForPostingNew("REV"));
 
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), cgstdebit));
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), cgstdebit1));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), cgstdebit));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), cgstdebit1));
                 }
                 if (rowData.GetDecimalTValue(FCols.RCMSGSTAmount.ToString()) > 0)
                 {
@@ -358,8 +358,8 @@ namespace GalveFen.Transactions
                     sgstdebit1.Add("TabId", Convert.ToInt32(LedgerTabIds.BCHRCMSGSTAmount));
                     sgstdebit1.Add("LIdentity", _pqh.GetStringValueForPostingNew("REV"));
 
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), sgstdebit));
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), sgstdebit1));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), sgstdebit));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), sgstdebit1));
                 }
 
                 if (rowData.GetDecimalTValue(FCols.RCMIGSTAmount.ToString()) > 0)
@@ -386,8 +386,8 @@ namespace GalveFen.Transactions
                     igstdebit1.Add("TabId", Convert.ToInt32(LedgerTabIds.BCHRCMIGSTAmount));
                     igstdebit1.Add("LIdentity", _pqh.GetStringValueForPostingNew("REV"));
 
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), igstdebit));
-                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FTransLedgerPosting.ToString(), igstdebit1));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), igstdebit));
+                    sb.AppendLine(_pqh.PrepareInsertQuery(FTables.FLedger.ToString(), igstdebit1));
                 }
             }
 

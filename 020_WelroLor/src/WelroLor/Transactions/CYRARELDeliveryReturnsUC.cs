@@ -119,7 +119,7 @@ namespace WelroLor.Transactions
                     Dictionary<string, object> dict = new Dictionary<string, object>();
                     dict.Add("TransId", _viewModel._transId);
                     dict.Add("LinkedId", this.dupBarcodeTransIdList[i]);
-                    sb.AppendLine(new PrepareQueryHelper().PrepareInsertQuery(FTables.FI_Trans_FLinkedData.ToString(), dict));
+                    sb.AppendLine(new PrepareQueryHelper().PrepareInsertQuery(FTables.FLinkedData.ToString(), dict));
                 }
             }
             return sb.ToString();

@@ -176,8 +176,8 @@ namespace FI_TransDesigner.Helpers
 
         internal string PrepareProductBarcodeDetailsQueryForRGFH(long transId, int rno, int prNo, long bId, long barcodeId, decimal inputQty, decimal outputQty)
         {
-            // Same magnitude sum as the non-H history table, e.g. input 0 and output -4 give Qty
-            // 4.
+            // Same magnitude sum as the body barcode details table, e.g. input 0 and output -4 give
+            // Qty 4.
             decimal qty = Math.Abs(inputQty) + Math.Abs(outputQty);
             Dictionary<string, object> _FQC = new Dictionary<string, object>{
                  { FStockLedgerTableColumns.TransId.ToString(), transId},
@@ -187,7 +187,7 @@ namespace FI_TransDesigner.Helpers
                  { FStockLedgerTableColumns.BarcodeId.ToString(), barcodeId},
                  { "Qty", qty},
             };
-            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FProductBarcodeDetailHistoryH.ToString(), _FQC);
+            return _pqh.PrepareInsertQuery(CalroVio.Enums.FTables.FI_Trans_CYRARELHeaderBarcodeDetails.ToString(), _FQC);
         }
 
         internal string InsertBarcodeRatesH(long barcodeMstId, FTransDynamicData rowData, long bId, long vendor, DateTime date)

@@ -167,7 +167,7 @@ namespace FI_TransDesigner.Helpers
                     // again replaces its charge rows instead of adding to them. It only removes
                     // rows with IsCDTab = 1, so line item records are left alone. It is emitted
                     // even when no charge row qualifies, which clears all existing charges.
-                    sb.AppendLine("Delete From dbo." + FTables.TransProductsData.ToString() + " where TransId  = " + transId.ToString() + " and IsCDTab = 1");
+                    sb.AppendLine("Delete From dbo." + FTables.FI_Trans_GSTProducts.ToString() + " where TransId  = " + transId.ToString() + " and IsCDTab = 1");
 
                     // Only the first BFD of the charges data is read.
                     BFD chargesTab = ((FTransFeaturesData)configData._headerData.GetTValue(FCols.ChargesData.ToString())).BfdList[0];
@@ -205,7 +205,7 @@ namespace FI_TransDesigner.Helpers
 
                         if (insertProdQueryList.Count() > 0)
                         {
-                            sb.AppendLine(new TellaDex.Helpers.PrepareQueryHelper().PrepareInsertQueryForCollection(FTables.TransProductsData.ToString(), insertProdQueryList));
+                            sb.AppendLine(new TellaDex.Helpers.PrepareQueryHelper().PrepareInsertQueryForCollection(FTables.FI_Trans_GSTProducts.ToString(), insertProdQueryList));
                         }
                     }
                 }

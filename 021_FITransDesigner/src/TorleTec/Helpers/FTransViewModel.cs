@@ -345,9 +345,9 @@ namespace FI_TransDesigner.Helpers
             SB.AppendLine(_otherTablesPostingsQry);
             if (FMData.WithoutPostings == 0)
             {
-                // The voucher history row and the sync row are added only when postings exist, and
+                // The voucher synchronization row and the sync row are added only when postings exist, and
                 // always last.
-                SB.AppendLine("Insert into dbo." + FTables.VoucherHistory.ToString() + " (TransId) Values(" + _transId.ToString() + ")");
+                SB.AppendLine("Insert into dbo." + FTables.VoucherSynchronizationData.ToString() + " (TransId) Values(" + _transId.ToString() + ")");
                 SB.AppendLine(_qh.InsertQuerySync_VoucherData(_transId));
             }
             return SB.ToString();

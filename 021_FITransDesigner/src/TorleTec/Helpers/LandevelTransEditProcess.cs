@@ -519,6 +519,8 @@ namespace FI_TransDesigner.Helpers
                 if (isFTransAuth)
                 {
                     innerCommand.Append("Delete from " + FTables.LandevelTransAuth.ToString() + " where TransId = " + transId.ToString());
+                    int n = DorbeVio.GetDataBaseResult.AddBatchValues(new[] { new XAttribute("TransId", transId) });
+                    innerCommand.Append(" Delete from " + FTables.FI_Trans_AuthLedger.ToString() + " where TransId in (select T.C.value('@TransId', 'bigint') from @batchValues.nodes('/V/R[@N=" + n + "]') T(C)) ");
                     innerCommand.Append(fqh.AuthLedgerQueryPreparation(transId, configData, configData._headerData, fmData, screenFunctionalityList));
                 }
                 else

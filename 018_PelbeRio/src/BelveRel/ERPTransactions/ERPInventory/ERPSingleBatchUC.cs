@@ -269,7 +269,7 @@ namespace BelveRel.ERPTransactions.ERPInventory
                 outPutQueryDict.Add(FCols.TabId.ToString(), 4);
                 outPutQueryDict.Add(FCols.BinId.ToString(), rowData.GetCMDTValue(FCols.BinId.ToString()).Id);
                 outPutQueryDict.Add(ERPTransCols.RackId.ToString(), rowData.GetCMDTValue(ERPTransCols.RackId.ToString()).Id);
-                sbQuery.AppendLine(_pqh.PrepareInsertQuery(FTables.FI_Trans_ERPStockLedger.ToString(), outPutQueryDict));
+                sbQuery.AppendLine(_pqh.PrepareInsertQuery(FTables.FStockLedger.ToString(), outPutQueryDict));
 
                 Dictionary<string, object> inputQueryDict = new Dictionary<string, object>();
                 inputQueryDict.Add(TRANS.TransId.ToString(), transId);
@@ -279,7 +279,7 @@ namespace BelveRel.ERPTransactions.ERPInventory
                 inputQueryDict.Add(FCols.TabId.ToString(), 4);
                 inputQueryDict.Add(FCols.BinId.ToString(), rowData.GetCMDTValue(FCols.BinId.ToString()).Id);
                 inputQueryDict.Add(ERPTransCols.RackId.ToString(), rowData.GetCMDTValue(ERPTransCols.RackId.ToString()).Id);
-                sbQuery.AppendLine(_pqh.PrepareInsertQuery(FTables.FI_Trans_ERPStockLedger.ToString(), inputQueryDict));
+                sbQuery.AppendLine(_pqh.PrepareInsertQuery(FTables.FStockLedger.ToString(), inputQueryDict));
             }
             else
             {
@@ -301,8 +301,8 @@ namespace BelveRel.ERPTransactions.ERPInventory
                 inputQueryDict.Add(FCols.TabId.ToString(), 4);
                 inputQueryDict.Add(FCols.BinId.ToString(), rowData.GetCMDTValue(FCols.BinId.ToString()).Id);
                 inputQueryDict.Add(ERPTransCols.RackId.ToString(), rowData.GetCMDTValue(ERPTransCols.RackId.ToString()).Id);
-                sbQuery.AppendLine(_pqh.PrepareInsertQuery(FTables.FI_Trans_ERPStockLedger.ToString(), outPutQueryDict));
-                sbQuery.AppendLine(_pqh.PrepareInsertQuery(FTables.FI_Trans_ERPStockLedger.ToString(), inputQueryDict));
+                sbQuery.AppendLine(_pqh.PrepareInsertQuery(FTables.FStockLedger.ToString(), outPutQueryDict));
+                sbQuery.AppendLine(_pqh.PrepareInsertQuery(FTables.FStockLedger.ToString(), inputQueryDict));
             }
             return sbQuery.ToString();
         }
@@ -345,7 +345,7 @@ namespace BelveRel.ERPTransactions.ERPInventory
             nameAndValues.Add(FCols.ProductId.ToString(), rowData.GetCMDTValue(FCols.ProductId.ToString()).Id);
             nameAndValues.Add(FCols.Qty.ToString(), rowData.GetDecimalTValue(FCols.Qty.ToString()));
             nameAndValues.Add(ERPTransCols.RackId.ToString(), rowData.GetCMDTValue(ERPTransCols.RackId.ToString()).Id);
-            return _pqh.PrepareInsertQuery(FTables.ERP_Trans_Main.ToString(), nameAndValues);
+            return _pqh.PrepareInsertQuery(FTables.FProducts.ToString(), nameAndValues);
         }
         #endregion     
 

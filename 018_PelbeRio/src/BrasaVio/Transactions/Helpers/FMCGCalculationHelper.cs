@@ -1479,10 +1479,10 @@ namespace BrasaVio.Transactions.Helpers
             StringBuilder query = new StringBuilder();
             // Rows are deleted only when one exists, for both ledger tables. The text is meant to
             // be run as one batch.
-            query.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.DocLedger.ToString() + " where TransId = " + transId + 
-                " ) Delete from dbo." + FTables.DocLedger.ToString() + " where TransId = " + transId);
-            query.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.ProdLedger.ToString() + " where TransId = " + transId + 
-                " ) Delete from dbo." + FTables.ProdLedger.ToString() + " where TransId = " + transId);
+            query.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_FMCG_StockLedger.ToString() + " where TransId = " + transId + 
+                " ) Delete from dbo." + FTables.FI_Trans_FMCG_StockLedger.ToString() + " where TransId = " + transId);
+            query.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_FMCG_StockValuation.ToString() + " where TransId = " + transId + 
+                " ) Delete from dbo." + FTables.FI_Trans_FMCG_StockValuation.ToString() + " where TransId = " + transId);
             return query.ToString();
         }
         /// <summary>

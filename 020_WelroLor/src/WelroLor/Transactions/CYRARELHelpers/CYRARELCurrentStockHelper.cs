@@ -21,15 +21,15 @@ namespace WelroLor.Transactions.CYRARELHelpers
             return "exec " + SPName.RGFFCStockUpdation.ToString() + " " + transId.ToString();
         }
         /// <summary>
-        /// Clears stock, barcode and ledger sync rows for the transaction in that order; each
+        /// Clears stock valuation, barcode and ledger rows for the transaction in that order; each
         /// delete is guarded, so missing rows are not an error.
         /// </summary>
         public string DeletedAllRowsFromStockLedgerQuery(long transId)
         {
             var query = new StringBuilder();
-            query.AppendLine(DeleteByTransIdQuery(FTables.Trans_SyncCurrentStock.ToString(), transId));
-            query.AppendLine(DeleteByTransIdQuery(FTables.Trans_SyncBarcodes.ToString(), transId));
-            query.AppendLine(DeleteByTransIdQuery(FTables.Trans_SyncStockLedger.ToString(), transId));
+            query.AppendLine(DeleteByTransIdQuery(FTables.FI_Trans_CYRAREL_StockValuation.ToString(), transId));
+            query.AppendLine(DeleteByTransIdQuery(FTables.CYRARELProductBarcodeDetails.ToString(), transId));
+            query.AppendLine(DeleteByTransIdQuery(FTables.FI_Trans_CYRAREL_StockLedger.ToString(), transId));
             return query.ToString();
         }
         public string DeleteRHFHeaderBarcodes(long transId)
