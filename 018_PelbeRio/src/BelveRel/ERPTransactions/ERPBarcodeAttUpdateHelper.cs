@@ -9,8 +9,8 @@ namespace BelveRel.ERPTransactions
 {
     #region FBDUpdate
     /// <summary>
-    /// Builds SQL text for barcode price, token and wholesale-rate values in the stock barcode
-    /// attributes table, per barcode and branch.
+    /// Builds SQL text for barcode price, token and wholesale-rate values in FBRates, per
+    /// barcode and branch.
     /// </summary>
     public struct ERPBarcodeAttUpdateHelper
     {
@@ -25,9 +25,9 @@ namespace BelveRel.ERPTransactions
             var columns = new Dictionary<string, object>();
             {
                 columns.Add(FTableColumns.MRP.ToString(), mrp);
-                columns.Add(FTableColumns.RSp.ToString(), rsp);
-                columns.Add(FTableColumns.RSpDiscRate.ToString(), rspDiscRate);
-                columns.Add(FTableColumns.RSpDisc.ToString(), rspDisc);
+                columns.Add(FTableColumns.RSP.ToString(), rsp);
+                columns.Add(FTableColumns.RSPDiscRate.ToString(), rspDiscRate);
+                columns.Add(FTableColumns.RSPDisc.ToString(), rspDisc);
                 if (prate > 0)
                 {
                     columns.Add(FTableColumns.PRate.ToString(), prate);
@@ -36,7 +36,7 @@ namespace BelveRel.ERPTransactions
                 {
                     columns.Add(FTableColumns.PCost.ToString(), pCost);
                 }
-                return _pqh.PrepareUpdateQuery(FTables.ErpStockBarcodeAttributes.ToString(), columns, " Where BarcodeId ='" + barcodeId.Replace("'", "''") + "' and BId = " + bId);
+                return _pqh.PrepareUpdateQuery(FTables.FBRates.ToString(), columns, " Where BarcodeId ='" + barcodeId.Replace("'", "''") + "' and BId = " + bId);
             }
         }
 
@@ -49,7 +49,7 @@ namespace BelveRel.ERPTransactions
         {
 
             // A result of "0" means no attribute row exists yet for this barcode and branch.
-            if (new MstReportListHelper().ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.ErpStockBarcodeAttributes.ToString()).Equals("0"))
+            if (new MstReportListHelper().ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.FBRates.ToString()).Equals("0"))
             {
                 return new LandevelQueryHelper().PrepareFBRatesQuery(barcodeId, mrp, rsp, rspDiscRate, rspDisc, prate, pCost, bId,
                                                                 vendor, date, wsp, tokenAmt, tokenRate, 0);
@@ -66,9 +66,9 @@ namespace BelveRel.ERPTransactions
             var columns = new Dictionary<string, object>();
             {
                 columns.Add(FTableColumns.MRP.ToString(), mrp);
-                columns.Add(FTableColumns.RSp.ToString(), rsp);
-                columns.Add(FTableColumns.RSpDiscRate.ToString(), rspDiscRate);
-                columns.Add(FTableColumns.RSpDisc.ToString(), rspDisc);
+                columns.Add(FTableColumns.RSP.ToString(), rsp);
+                columns.Add(FTableColumns.RSPDiscRate.ToString(), rspDiscRate);
+                columns.Add(FTableColumns.RSPDisc.ToString(), rspDisc);
                 // A purchase rate or cost of zero or less is left out, which keeps the stored
                 // value instead of overwriting it with 0.
                 if (prate > 0)
@@ -80,7 +80,7 @@ namespace BelveRel.ERPTransactions
                     columns.Add(FTableColumns.PCost.ToString(), pCost);
                 }
                 // Quotes in the barcode are doubled; bId is a long, so it goes in unquoted.
-                return _pqh.PrepareUpdateQuery(FTables.ErpStockBarcodeAttributes.ToString(), columns, " Where BarcodeId ='" + barcodeId.Replace("'", "''") + "' and BId = " + bId);
+                return _pqh.PrepareUpdateQuery(FTables.FBRates.ToString(), columns, " Where BarcodeId ='" + barcodeId.Replace("'", "''") + "' and BId = " + bId);
             }
         }
 
@@ -90,16 +90,16 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public string FBTokenUpdationProcess(string barcodeId,string efd, decimal tokenAmt, decimal tokenRate,long bid)
         {
-            if (new MstReportListHelper().ValidateBarcodeWithBid(barcodeId.ToString(), bid, FTables.ErpStockBarcodeAttributes.ToString()).Equals("0"))
+            if (new MstReportListHelper().ValidateBarcodeWithBid(barcodeId.ToString(), bid, FTables.FBRates.ToString()).Equals("0"))
             {
                 var columns = new Dictionary<string, object>();
                 {
                     columns.Add(FTableColumns.BarcodeId.ToString(), barcodeId);
-                    columns.Add(FTableColumns.Date.ToString(),_pqh.GetStringValueForPosting(efd));
-                    columns.Add(FTableColumns.TokenAmount.ToString(), tokenAmt);
+                    columns.Add("CreatedDate", _pqh.GetStringValueForPosting(efd));
+                    columns.Add(FTableColumns.TokenAmt.ToString(), tokenAmt);
                     columns.Add(FTableColumns.TokenRate.ToString(), tokenRate);
-                    columns.Add(FTableColumns.BranchId.ToString(), bid);
-                    return _pqh.PrepareInsertQuery(FTables.ErpStockBarcodeAttributes.ToString(), columns);
+                    columns.Add(FTableColumns.BId.ToString(), bid);
+                    return _pqh.PrepareInsertQuery(FTables.FBRates.ToString(), columns);
                 }
             }
             else
@@ -111,26 +111,26 @@ namespace BelveRel.ERPTransactions
         {
             var columns = new Dictionary<string, object>();
             {
-                columns.Add(FTableColumns.TokenAmount.ToString(), tokenAmt);
+                columns.Add(FTableColumns.TokenAmt.ToString(), tokenAmt);
                 columns.Add(FTableColumns.TokenRate.ToString(), tokenRate);
-                return _pqh.PrepareUpdateQuery(FTables.ErpStockBarcodeAttributes.ToString(), columns, " Where BarcodeId ='" + barcodeId.Replace("'", "''") + "' and BId = " + bid);
+                return _pqh.PrepareUpdateQuery(FTables.FBRates.ToString(), columns, " Where BarcodeId ='" + barcodeId.Replace("'", "''") + "' and BId = " + bid);
             }
         }
         /// <summary>
         /// Inserts a row with date and wholesale rate when none exists for the branch; otherwise
-        /// only wsp is updated.
+        /// only WSP is updated.
         /// </summary>
         public string FBWSPUpdationProcess(string barcodeId, string efd, decimal wsp,long bId)
         {
-            if (new MstReportListHelper().ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.ErpStockBarcodeAttributes.ToString()).Equals("0"))
+            if (new MstReportListHelper().ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.FBRates.ToString()).Equals("0"))
             {
                 var columns = new Dictionary<string, object>();
                 {
                     columns.Add(FTableColumns.BarcodeId.ToString(), barcodeId);
-                    columns.Add(FTableColumns.Date.ToString(), _pqh.GetStringValueForPosting(efd));
-                    columns.Add(FTableColumns.wsp.ToString(), wsp);
-                    columns.Add(FTableColumns.BranchId.ToString(), bId);
-                    return _pqh.PrepareInsertQuery(FTables.ErpStockBarcodeAttributes.ToString(), columns);
+                    columns.Add("CreatedDate", _pqh.GetStringValueForPosting(efd));
+                    columns.Add(FTableColumns.WSP.ToString(), wsp);
+                    columns.Add(FTableColumns.BId.ToString(), bId);
+                    return _pqh.PrepareInsertQuery(FTables.FBRates.ToString(), columns);
                 }
             }
             else
@@ -141,8 +141,8 @@ namespace BelveRel.ERPTransactions
         private string WSPUpdationQuery(decimal wsp,string barcodeId,long bId)
         {
             var columns = new Dictionary<string, object>();
-            columns.Add(FTableColumns.wsp.ToString(), wsp);
-            return _pqh.PrepareUpdateQuery(FTables.ErpStockBarcodeAttributes.ToString(), columns, " Where BarcodeId ='" + barcodeId.Replace("'", "''") + "' and BId = " + bId);
+            columns.Add(FTableColumns.WSP.ToString(), wsp);
+            return _pqh.PrepareUpdateQuery(FTables.FBRates.ToString(), columns, " Where BarcodeId ='" + barcodeId.Replace("'", "''") + "' and BId = " + bId);
         }
     }
     #endregion

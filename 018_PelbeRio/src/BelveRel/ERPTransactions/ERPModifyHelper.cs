@@ -239,10 +239,10 @@ namespace BelveRel.ERPTransactions
                     bodyRow.AssignKeyValue(FCols.Barcode.ToString(), bardatavalus[p]);
                     // The query is built by joining strings together. Id and ParentId come from
                     // the line's barcodes, and binId comes from the header's Bin.
-                    String query = " select * from dbo." + FTables.ERPBarcodeRegister.ToString() + " a  Where a.BarcodeId IN("
+                    String query = " select * from dbo." + FTables.FI_Trans_ERPCurrentStock.ToString() + " a  Where a.BarcodeId IN("
                         + bardatavalus[p].Id.ToString() + ") and a.BinId = " + binId + " and a.BId = " + bardatavalus[p].ParentId.ToString() ;
                     DataTable dtbbal = new GetDataBaseResultHelper().GetDataTableByQuery(query);
-                    // If the register has a row for the barcode, it is treated as Available with
+                    // If the current stock has a row for the barcode, it is treated as Available with
                     // that row's Qty. If not, it is marked Sold with Tag 0, and AvailQty keeps its
                     // default value.
                     if(dtbbal != null && dtbbal.Rows.Count>0)

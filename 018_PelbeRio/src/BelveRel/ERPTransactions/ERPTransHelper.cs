@@ -391,7 +391,7 @@ namespace BelveRel.ERPTransactions
 
             // The Qty>0 filter means a negative balance reads as 0, which sends callers into their
             // zero-balance branch.
-            string query = " select Qty as Qty from dbo." + FTables.FBatchWiseBal.ToString() + " a " +
+            string query = " select Qty as Qty from dbo." + FTables.FI_Trans_ERPCurrentStock.ToString() + " a " +
             " Where a.BarcodeId in(" + barcodeId.ToString() + ") and a.BinId IN(" + binId.ToString() + ") and Qty>0";
 
             DataTable dbt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
@@ -1544,7 +1544,7 @@ namespace BelveRel.ERPTransactions
             {
                 // The balance is taken across all bins, and only the first barcode and the first
                 // balance row are checked. No balance row at all blocks the delete.
-                string query = " select Qty as Qty from dbo."+ FTables.FBatchWiseBal.ToString() + " a " +
+                string query = " select Qty as Qty from dbo."+ FTables.FI_Trans_ERPCurrentStock.ToString() + " a " +
                 " Where a.BarcodeId IN(" + barcodesList[0].Id.ToString() + ")";
 
                 DataTable dbt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
@@ -1590,7 +1590,7 @@ namespace BelveRel.ERPTransactions
                 {
                     // Each barcode's balance must cover the whole row quantity, not just its own
                     // share. Any barcode without a balance row blocks the delete.
-                    string query = " select Qty as Qty from dbo." + FTables.FBatchWiseBal.ToString() + " a " +
+                    string query = " select Qty as Qty from dbo." + FTables.FI_Trans_ERPCurrentStock.ToString() + " a " +
                " Where a.BarcodeId IN(" + barcodesList[i].Id.ToString() + ")";
 
                     DataTable dbt = new GetDataBaseResultHelper().GetDataTableByQuery(query);

@@ -386,7 +386,7 @@ namespace WelroLor.Transactions
 
                     // Looks up the stock of this barcode in the given bin and BId, where BId is
                     // the barcode's ParentId. The ids are joined into the SQL text as numbers.
-                    string qry = " select * from dbo." + FTables.BatchBarcodeDetails.ToString() + " a  Where a.BarcodeId IN(" + barcodelist[m].Id.ToString() + ") and a.BinId = " + binId.ToString() + " and a.BId = " + barcodelist[m].ParentId.ToString();
+                    string qry = " select * from dbo." + FTables.FI_Trans_CYRAREL_CurrentStock.ToString() + " a  Where a.BarcodeId IN(" + barcodelist[m].Id.ToString() + ") and a.BinId = " + binId.ToString() + " and a.BId = " + barcodelist[m].ParentId.ToString();
 
                     DataTable dtroqty = new GetDataBaseResultHelper().GetDataTableByQuery(qry);
 

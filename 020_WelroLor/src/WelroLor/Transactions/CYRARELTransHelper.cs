@@ -267,7 +267,7 @@ namespace WelroLor.Transactions
         public decimal GetBalQtyBarcodeBalQtyByBin(long barcodeId, long binId, long bid)
         {
             decimal qty = 0;
-            string query = $@" select Qty as Qty from dbo.{FTables.FI_Trans_CYRAREL_Barcode_QtyByPV_OS_R_Bin} a" +
+            string query = $@" select Qty as Qty from dbo.{FTables.FI_Trans_CYRAREL_CurrentStock} a" +
                 $@"  Where a.BarcodeId IN({barcodeId}) and a.BinId IN({binId})" +
                 $@"  and BId IN({bid}) and Qty > 0";
             DataTable dt= new GetDataBaseResultHelper().GetDataTableByQuery(query);
@@ -281,7 +281,7 @@ namespace WelroLor.Transactions
         decimal GetBalQtyBarcodeBalQty(long barcodeId, long bid, long binId)
         {
             decimal qty = 0;
-            string query = $@" select Qty as Qty from dbo.{FTables.FI_Trans_CYRAREL_Barcode_QtyByPV_OS_R_Bin} a" +
+            string query = $@" select Qty as Qty from dbo.{FTables.FI_Trans_CYRAREL_CurrentStock} a" +
                 $@"  Where a.BarcodeId IN({barcodeId}) and BId IN({bid})" +
                 $@" and BinId IN({binId})";
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);

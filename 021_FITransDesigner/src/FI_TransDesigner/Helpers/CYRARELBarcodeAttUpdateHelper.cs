@@ -24,9 +24,9 @@ namespace FI_TransDesigner.Helpers
         {
             MstReportListHelper mstReportListHelper = new();
             //check whether barcode based branch id exists or not
-            if (mstReportListHelper.ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.FBBarcode.ToString()).Equals("0"))
+            if (mstReportListHelper.ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.FBRates.ToString()).Equals("0"))
             {
-                //Insert TokenAmt and TokenRAte to FBBarcode Table
+                //Insert TokenAmt and TokenRAte to FBRates Table
                 Dictionary<string, object> columnsToUpdate = new()
                 {
                     { FTableColumns.BarcodeId.ToString(), barcodeId },
@@ -36,7 +36,7 @@ namespace FI_TransDesigner.Helpers
                 };
                 // The insert carries BarcodeId and BId because the new row must match the keys
                 // later updates filter on.
-                return _pqh.PrepareInsertQuery(FTables.FBBarcode.ToString(), columnsToUpdate);
+                return _pqh.PrepareInsertQuery(FTables.FBRates.ToString(), columnsToUpdate);
             }
             return TokenUpdationQuery(tokenAmt, tokenRate, barcodeId.ToString(), bId);
         }
@@ -52,7 +52,7 @@ namespace FI_TransDesigner.Helpers
             };
             // The branch id is a long, so it goes into the filter unquoted; the barcode must pass
             // through QuoteSqlValue. Both keys are needed so only this branch's row changes.
-            return _pqh.PrepareUpdateQuery(FTables.FBBarcode.ToString(), columnsToUpdate, " Where BarcodeId =" + QuoteSqlValue(barcodeId) + " and BId = " + bId.ToString());
+            return _pqh.PrepareUpdateQuery(FTables.FBRates.ToString(), columnsToUpdate, " Where BarcodeId =" + QuoteSqlValue(barcodeId) + " and BId = " + bId.ToString());
         }
         /// <summary>
         /// FBWSPUpdationProcess
@@ -65,7 +65,7 @@ namespace FI_TransDesigner.Helpers
         {
             MstReportListHelper mstReportListHelper = new();
             //check whether barcode based branch id exists or not
-            if (mstReportListHelper.ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.FBBarcode.ToString()).Equals("0"))
+            if (mstReportListHelper.ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.FBRates.ToString()).Equals("0"))
             {
                 Dictionary<string, object> columnsToUpdate =
                 new()
@@ -74,7 +74,7 @@ namespace FI_TransDesigner.Helpers
                     { FTableColumns.WSP.ToString(), wsp },
                     { FTableColumns.BId.ToString(), bId }
                 };
-                return _pqh.PrepareInsertQuery(FTables.FBBarcode.ToString(), columnsToUpdate);
+                return _pqh.PrepareInsertQuery(FTables.FBRates.ToString(), columnsToUpdate);
             }
             return WSPUpdationQuery(wsp, barcodeId.ToString(), bId);
         }
@@ -86,7 +86,7 @@ namespace FI_TransDesigner.Helpers
                     { FTableColumns.WSP.ToString(), wsp }
             };
             // Only WSP is set, so token values stored on the same row stay unchanged.
-            return _pqh.PrepareUpdateQuery(FTables.FBBarcode.ToString(), columnsToUpdate, " Where BarcodeId =" + QuoteSqlValue(barcodeId) + " and BId = " + bId.ToString());
+            return _pqh.PrepareUpdateQuery(FTables.FBRates.ToString(), columnsToUpdate, " Where BarcodeId =" + QuoteSqlValue(barcodeId) + " and BId = " + bId.ToString());
         }
 
         /// <summary>
@@ -100,17 +100,17 @@ namespace FI_TransDesigner.Helpers
         {
             MstReportListHelper mstReportListHelper = new();
             //check whether barcode based branch id exists or not
-            if (mstReportListHelper.ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.FBBarcode.ToString()).Equals("0"))
+            if (mstReportListHelper.ValidateBarcodeWithBid(barcodeId.ToString(), bId, FTables.FBRates.ToString()).Equals("0"))
             {
                 // OSP is named from FTransCols, not FTableColumns like the other columns, so both
-                // enums must give the same FBBarcode column name.
+                // enums must give the same FBRates column name.
                 Dictionary<string, object> columnsToUpdate = new()
                 {
                     { FTableColumns.BarcodeId.ToString(), barcodeId },
                     { FTransCols.OSP.ToString(), osp },
                     { FTableColumns.BId.ToString(), bId }
                 };
-                return _pqh.PrepareInsertQuery(FTables.FBBarcode.ToString(), columnsToUpdate);
+                return _pqh.PrepareInsertQuery(FTables.FBRates.ToString(), columnsToUpdate);
             }
             return OSPUpdationQuery(osp, barcodeId.ToString(), bId);
         }
@@ -122,7 +122,7 @@ namespace FI_TransDesigner.Helpers
             {
                     { FTransCols.OSP.ToString(), osp }
             };
-            return _pqh.PrepareUpdateQuery(FTables.FBBarcode.ToString(), columnsToUpdate, " Where BarcodeId =" + QuoteSqlValue(barcodeId) + " and BId = " + bId.ToString());
+            return _pqh.PrepareUpdateQuery(FTables.FBRates.ToString(), columnsToUpdate, " Where BarcodeId =" + QuoteSqlValue(barcodeId) + " and BId = " + bId.ToString());
         }
         //Update ExpiryDate Query
         private string ExpiryDateUpdationQuery(string barcodeId, string expDate)
@@ -135,7 +135,7 @@ namespace FI_TransDesigner.Helpers
                 columnsToUpdate.Add(FTableColumns.ExpiryDate.ToString(), expDate);
             }
             // The expiry date lives on MBarcode and is keyed by barcode alone, not per branch like
-            // the FBBarcode prices.
+            // the FBRates prices.
             return _pqh.PrepareUpdateQuery(FTables.MBarcode.ToString(), columnsToUpdate, " Where BarcodeId =" + QuoteSqlValue(barcodeId));
         }
         //Quote a value as an SQL string literal
