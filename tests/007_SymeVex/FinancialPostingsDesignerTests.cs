@@ -6,7 +6,6 @@ using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using JalveRio.Models;
 using JalveRio.Views;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests.SymeVex
@@ -31,12 +30,9 @@ namespace Tests.SymeVex
             rows.Single(x => x.ColumnName == "AccountId").Value = "AccountId";
             rows.Single(x => x.ColumnName == "ContraAccountId").Value = "CashAccId";
             rows.ElementAt(4).Value = "BillValue";
-            JObject saved = JObject.Parse((string)typeof(GenerateFinancialPostingsUC).GetMethod("PrepareQuery", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null));
-            // The screen saves its key under edata and its rows under vdata; the reader takes them as
-            // MainRoot and PendingsData.
-            var generationData = new JObject { ["MainRoot"] = saved["edata"], ["PendingsData"] = saved["vdata"] };
+            string saved = (string)typeof(GenerateFinancialPostingsUC).GetMethod("PrepareQuery", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
 
-            FTransLedgerData rule = new UserTransHelper().GetCustomFiancialGenerationData(generationData.ToString(), default(FTransLedgerData));
+            FTransLedgerData rule = new UserTransHelper().GetCustomFiancialGenerationData(saved, default(FTransLedgerData));
 
             Assert.Equal(("BillValue", "CashAccId", "BillValue"), (rule.Debit, rule.PryContraAccId, rule.Key));
             Assert.True(string.IsNullOrEmpty(rule.Credit));

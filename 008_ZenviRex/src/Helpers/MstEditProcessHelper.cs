@@ -180,10 +180,10 @@ namespace ZenviRex.Helpers
 
         public void HeaderFillingProcess(long mstId, FMstFeaturesData configData, FBaseMaster baseMst)
         {
-            // The module-types table is always read first. Duplicates are removed, so a table also
+            // The base Mst table is always read first. Duplicates are removed, so a table also
             // named in the config is read only once.
             var tablesList = new List<string>();
-            tablesList.Add(FTables.FuelModuleTypes.ToString());       
+            tablesList.Add(FTables.Mst.ToString());       
             var res = GetTablesList(configData.HeaderColsList);            
             tablesList.AddRange(res);
             tablesList = tablesList.Distinct().ToList();

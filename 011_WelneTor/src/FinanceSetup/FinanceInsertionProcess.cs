@@ -50,7 +50,7 @@ namespace WelneTor.FinanceSetup
             if (SetupSession._IntegrationType == 0)
             {
                 StringBuilder script = new StringBuilder();
-                script.AppendLine("Delete  from dbo." + FTables.U_TransactionDetails.ToString() + " where MenuItemId in(14381)");
+                script.AppendLine("Delete  from dbo." + FTables.UserReports.ToString() + " where MenuItemId in(14381)");
                 DataConnectionHelper dhObj = new DataConnectionHelper();
                 dhObj.GetResult(script.ToString());
             }

@@ -676,7 +676,7 @@ namespace JalveRio.Helpers
         {
             List<FToolMstData> MstList = new List<FToolMstData>();
             // Returns every popup button name, sorted by ButtonName.
-            string queryToGetDependencyColumnName = "select * from dbo." + FTables.LandevelPopupWindowsBtnFilling.ToString() + " Order by ButtonName";
+            string queryToGetDependencyColumnName = "select * from dbo." + FTables.LandevelPopupButtonName.ToString() + " Order by ButtonName";
             DataTable dtMst = new GetDataBaseResultHelper().GetDataTableByQuery(queryToGetDependencyColumnName);
             if (dtMst != null && dtMst.Rows.Count > 0)
             {

@@ -241,7 +241,7 @@ namespace JalveRio.Helpers
             List<FunctionData> functionList = new List<FunctionData>();
 
             // The alias supplies the "FuncitonName" key that GetFunctionData reads.
-            string queqryText = $"select *, FunctionName as FuncitonName from dbo.{nameof(Enums.FTables.FunctionMst)}";
+            string queqryText = $"select *, FunctionName as FuncitonName from dbo.{nameof(Enums.FTables.LandevelFunctions)}";
 
             DBHelper dbHelper = new DBHelper();
 

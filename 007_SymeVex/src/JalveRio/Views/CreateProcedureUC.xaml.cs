@@ -101,7 +101,7 @@ namespace JalveRio.Views
             //Query to get mstData List 
             List<FToolMstData> fToolMstDataList = new List<FToolMstData>();
             // The rows come sorted by SPName, so the list shows names alphabetically.
-            string spSQLQuery = "select * from dbo." + FTables.FToolMst.ToString() + " Order by SPName ";
+            string spSQLQuery = "select * from dbo." + FTables.LandevelStoredProcedures.ToString() + " Order by SPName ";
             DataTable result = new GetDataBaseResultHelper().GetDataTableByQuery(spSQLQuery);
 
             if (result != null && result.Rows.Count > 0)
@@ -139,7 +139,7 @@ namespace JalveRio.Views
 
                     // A registry TypeId of "0" hides Update for that procedure. Rows written by
                     // this screen always store TypeId 1, so they show Update.
-                    string spSQLQueryCheck = " select TypeId from dbo." + FTables.FToolMst.ToString() + " where SPName ='" + EscapeLiteral(_headerData.ProcedureName) + "'";
+                    string spSQLQueryCheck = " select TypeId from dbo." + FTables.LandevelStoredProcedures.ToString() + " where SPName ='" + EscapeLiteral(_headerData.ProcedureName) + "'";
                     string Result = new GetDataBaseResultHelper().GetResultFromDB(spSQLQueryCheck);
                     if (!string.IsNullOrEmpty(Result) && Result.Equals("0"))
                     {
@@ -360,7 +360,7 @@ namespace JalveRio.Views
             valuesPloatAndItsValue.Add("TypeId", 1);
             valuesPloatAndItsValue.Add("ComponentName", "'" + EscapeLiteral(_headerData.Component) + "'");
             PrepareQueryHelper PrepareQuery = new PrepareQueryHelper();
-            return PrepareQuery.PrepareInsertQuery(FTables.FToolMst.ToString(), valuesPloatAndItsValue);
+            return PrepareQuery.PrepareInsertQuery(FTables.LandevelStoredProcedures.ToString(), valuesPloatAndItsValue);
         }
 
         private void btnUpdate_Click(object sender, RoutedEventArgs e)
@@ -373,7 +373,7 @@ namespace JalveRio.Views
                     StringBuilder Builder = new StringBuilder();
                     // The registry row is replaced by a delete followed by an insert, sent as one
                     // batch.
-                    Builder.AppendLine("Delete from dbo." + FTables.FToolMst.ToString() + " where SPName = '" + EscapeLiteral(_headerData.ProcedureName) + "'");
+                    Builder.AppendLine("Delete from dbo." + FTables.LandevelStoredProcedures.ToString() + " where SPName = '" + EscapeLiteral(_headerData.ProcedureName) + "'");
                     Builder.AppendLine(PrepareLandevelStoredProceduresUpdate());
 
                     new GetDataBaseResultHelper().ExecuteQueryFromDB(Builder.ToString());
@@ -390,7 +390,7 @@ namespace JalveRio.Views
              valuesPloatAndItsValue.Add("SPName", "'" + EscapeLiteral(_headerData.ProcedureName) + "'");
             valuesPloatAndItsValue.Add("TypeId", 1);
             PrepareQueryHelper PrepareQuery = new PrepareQueryHelper();
-            return PrepareQuery.PrepareInsertQuery(FTables.FToolMst.ToString(), valuesPloatAndItsValue);
+            return PrepareQuery.PrepareInsertQuery(FTables.LandevelStoredProcedures.ToString(), valuesPloatAndItsValue);
         }
 
         private void btnClear_Click(object sender, RoutedEventArgs e)

@@ -83,7 +83,7 @@ namespace JalveRio.Views
             // An empty table gives 60000 through ISNULL, so the first saved transaction gets
             // MenuItemId 60001; otherwise the result is the current maximum plus one, e.g. 60007
             // gives 60008.
-            String menuItemQry = " select ISNULL(Max(MenuItemId),60000) from dbo." + FTables.FusilUserTransactions.ToString();
+            String menuItemQry = " select ISNULL(Max(MenuItemId),60000) from dbo." + FTables.LandevelUserTransactions.ToString();
             GetDataBaseResultHelper getdata = new GetDataBaseResultHelper();
             String result = getdata.GetResultFromDB(menuItemQry);
             if (!String.IsNullOrEmpty(result))
@@ -181,7 +181,7 @@ namespace JalveRio.Views
         {
             // Single quotes are doubled so a name such as O'Brien stays inside the SQL string
             // literal.
-            String menuItemQry = "if exists (Select * from dbo." + FTables.FusilUserTransactions.ToString()
+            String menuItemQry = "if exists (Select * from dbo." + FTables.LandevelUserTransactions.ToString()
                 + " Where MenuItemName='" + (_headerData.MenuItemName ?? string.Empty).Replace("'", "''") + "' ) select 1 else select 0";
             GetDataBaseResultHelper getdata = new GetDataBaseResultHelper();
             String result = getdata.GetResultFromDB(menuItemQry);
@@ -232,7 +232,7 @@ namespace JalveRio.Views
             // saving or this line throws a NullReferenceException.
             keyValues.Add("ViewName", prhelper.GetStringValueForPosting(_headerData.CustomView.Name));
             keyValues.Add("ComponentName", prhelper.GetStringValueForPosting(_headerData.Component));
-            return prhelper.PrepareInsertQuery(FTables.FusilUserTransactions.ToString(), keyValues);
+            return prhelper.PrepareInsertQuery(FTables.LandevelUserTransactions.ToString(), keyValues);
         }
         string UserReportScript(string existingTransacid)
         {
@@ -259,8 +259,8 @@ namespace JalveRio.Views
                 keyValues1.Add("TransMenuItemId", existingTransacid);
                 keyValues1.Add("ReportMenuItemId", maxId);
 
-                reportscript.AppendLine(prhelper.PrepareInsertQuery(FTables.FusilReportMaster.ToString(), keyValues));
-                reportscript.AppendLine(prhelper.PrepareInsertQuery(FTables.LinkTransactionsWithReports.ToString(), keyValues1));
+                reportscript.AppendLine(prhelper.PrepareInsertQuery(FTables.UserReports.ToString(), keyValues));
+                reportscript.AppendLine(prhelper.PrepareInsertQuery(FTables.LandevelTransactionToReport.ToString(), keyValues1));
 
                 return reportscript.ToString();
             }
@@ -304,7 +304,7 @@ namespace JalveRio.Views
             keyValues.Add("ViewName", "'" + _headerData.CustomView.Name?.Replace("'", "''") + "'");
             keyValues.Add("ComponentName", "'" + _headerData.Component?.Replace("'", "''") + "'");
             // The WHERE clause uses editMenuItemId, so only the entry loaded by Get is changed.
-            var str = new PrepareQueryHelper().PrepareUpdateQuery(FTables.FusilUserTransactions.ToString(), keyValues,
+            var str = new PrepareQueryHelper().PrepareUpdateQuery(FTables.LandevelUserTransactions.ToString(), keyValues,
                 " Where MenuItemId = " + editMenuItemId.ToString());
             new GetDataBaseResultHelper().ExecuteQueryFromDB(str);
 

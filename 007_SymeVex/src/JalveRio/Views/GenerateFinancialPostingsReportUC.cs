@@ -66,7 +66,7 @@ namespace JalveRio.Views
             {
                 if (_msgh.MessageBox(CalroVio.Enums.MessageType.Information, "Are you Sure want to Delete the row?", "Delete", "Cancel"))
                 {
-                    string strQry = "Delete from dbo." + CalroVio.Enums.FTables.VOGENERATETRANS.ToString() + " where EntityId = " + entityId.ToString();
+                    string strQry = "Delete from dbo." + CalroVio.Enums.FTables.LandevelCustomFinancialPostings.ToString() + " where EntityId = " + entityId.ToString();
                     string strRes = new BelveLin.Helpers.GetDataBaseResultHelper().GetResultFromDB(strQry);
 
                     // Only an empty result removes the row from the grid; any returned text leaves

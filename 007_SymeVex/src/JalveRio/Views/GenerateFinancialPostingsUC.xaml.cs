@@ -176,7 +176,7 @@ namespace JalveRio.Views
                 paramDic.Add("TabName", queryhelper.GetStringValueForPosting(_headerData.TabName));
                 paramDic.Add("GenerationData", queryhelper.GetStringValueForPosting(postedData));
                 paramDic.Add("ComponentName", queryhelper.GetStringValueForPosting(_headerData.Component));
-                string insertQuery = queryhelper.PrepareInsertQuery(FTables.ttm_FinancialPostingsGenerationData.ToString(), paramDic);
+                string insertQuery = queryhelper.PrepareInsertQuery(FTables.LandevelCustomFinancialPostings.ToString(), paramDic);
                 string result = new GetDataBaseResultHelper().ExecuteQueryFromDB(insertQuery);
                 if (string.IsNullOrEmpty(result))
                 {
@@ -270,8 +270,10 @@ namespace JalveRio.Views
                     _msgh.MessageBox(MessageType.Question, ex.Message);
                 }
             }
-            JObject parentJObj = jhelper.GetMainRootJSON(mainRootDict);
-            return jhelper.MergeWithMainQuery(bodyRoot, parentJObj);
+            // The key goes under MainRoot and the rows under PendingsData, the keys the loader
+            // and the transactions' rule reader (UserTransHelper) take.
+            JObject parentJObj = new JObject { ["MainRoot"] = JObject.FromObject(mainRootDict), ["PendingsData"] = JArray.FromObject(bodyRoot) };
+            return parentJObj.ToString();
         }
         /// <summary>
         /// Resets the header fields and grid and returns to insert mode. Transaction and module
@@ -303,7 +305,7 @@ namespace JalveRio.Views
                 // EntityId comes from the row picked in the Get dialog; Update is only made
                 // visible after that pick sets it.
                 string whereCondition = " Where EntityId = " + _headerData.EntityId;
-                string updateQuery = queryhelper.PrepareUpdateQuery(FTables.ttm_FinancialPostingsGenerationData.ToString(), paramDic, whereCondition);
+                string updateQuery = queryhelper.PrepareUpdateQuery(FTables.LandevelCustomFinancialPostings.ToString(), paramDic, whereCondition);
                 GetDataBaseResultHelper resulthelper = new GetDataBaseResultHelper();
                 string result = resulthelper.ExecuteQueryFromDB(updateQuery);
                 if (string.IsNullOrEmpty(result))

@@ -362,7 +362,7 @@ namespace SymeVex.Views
                 inputvalues.Add("CreatedTime", pqh.GetStringValueForPostingNew(createdTime));
                 inputvalues.Add("UserId", LoginUserSessionForDataLib._userId);
                 inputvalues.Add("MachineId", pqh.GetStringValueForPostingNew(LoginUserSessionForDataLib._SysCode));
-                var historyResult = pqh.PrepareInsertQuery(FTables.FusilCompanyTemplateHistory.ToString(), inputvalues);
+                var historyResult = pqh.PrepareInsertQuery(FTables.FCompanyTemplateHistory.ToString(), inputvalues);
                 StringBuilder query = new StringBuilder();
                 query.AppendLine(historyResult);
                 // The same insert statement runs twice in one batch. First it runs in the current

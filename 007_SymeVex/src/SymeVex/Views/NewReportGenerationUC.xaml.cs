@@ -45,8 +45,8 @@ namespace SymeVex.Views
             btnBack.Visibility = Visibility.Visible;
             int reportTyp = 0;
             // Same list control as System Reports; only the report table passed to ReportDesign
-            // differs (UserReportList here).
-            SymeVex.ToolReports.UserReportsUC uc = new SymeVex.ToolReports.UserReportsUC(reportTyp, new UserReportsDesign().ReportDesign(0, FTables.UserReportList.ToString()), true);
+            // differs (UserReports here).
+            SymeVex.ToolReports.UserReportsUC uc = new SymeVex.ToolReports.UserReportsUC(reportTyp, new UserReportsDesign().ReportDesign(0, FTables.UserReports.ToString()), true);
             userReportGrid.Children.Add(uc);
         }
 
@@ -85,9 +85,9 @@ namespace SymeVex.Views
             wpheader.Visibility = Visibility.Collapsed;
             btnBack.Visibility = Visibility.Visible;
             int reportTyp = 0;
-            // Reads FUSysReportList instead of the user list; otherwise identical to Created
+            // Reads SystemReports instead of the user list; otherwise identical to Created
             // Reports.
-            SymeVex.ToolReports.UserReportsUC uc = new SymeVex.ToolReports.UserReportsUC(reportTyp, new UserReportsDesign().ReportDesign(0, FTables.FUSysReportList.ToString()), true);
+            SymeVex.ToolReports.UserReportsUC uc = new SymeVex.ToolReports.UserReportsUC(reportTyp, new UserReportsDesign().ReportDesign(0, FTables.SystemReports.ToString()), true);
             userReportGrid.Children.Add(uc);
         }
     }

@@ -24,7 +24,7 @@ namespace TellaDex.Helpers
             List<TransColumnPropertiesData> windowDesingByColumns = new List<TransColumnPropertiesData>();
             LandevelBAData landevelBaData = new LandevelBAData();
             // Only the first row of the settings table is read; any further rows are ignored.
-            string str1 = "Select * from dbo." + FTables.LandevelBAQuery.ToString();
+            string str1 = "Select * from dbo." + FTables.LandevelBA.ToString();
             DataTable dataTableByQuery1 = new GetDataBaseResultHelper().GetDataTableByQuery(str1);
             if (dataTableByQuery1 != null && dataTableByQuery1.Rows.Count > 0)
             {

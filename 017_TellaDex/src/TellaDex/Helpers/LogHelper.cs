@@ -210,7 +210,7 @@ namespace TellaDex.Helpers
                     dicFieldNameValue.Add("Status", prepareQuery.GetStringValueForPosting(status));
                     dicFieldNameValue.Add("LoginDate", prepareQuery.GetStringValueForPosting(ShiftEndDate));
                     dicFieldNameValue.Add("LoginTime", prepareQuery.GetStringValueForPosting(ShiftEndLogoutTime));
-                    query.AppendLine(prepareQuery.PrepareInsertQuery(FTables.UserLoginDetailsLog.ToString(), dicFieldNameValue));
+                    query.AppendLine(prepareQuery.PrepareInsertQuery(FTables.UserLoginHistory.ToString(), dicFieldNameValue));
                     // The logout branch discards the execution result and falls through to return
                     // an empty string; only the login branch returns the result.
                     new GetDataBaseResultHelper().ExecuteQueryFromDB(query.ToString());
@@ -232,7 +232,7 @@ namespace TellaDex.Helpers
                     // On login the same field set is inserted into both the active table and the
                     // log table in one batch.
                     query.AppendLine(prepareQuery.PrepareInsertQuery(FTables.UserLoginDetails.ToString(), dicFieldNameValue));
-                    query.AppendLine(prepareQuery.PrepareInsertQuery(FTables.UserLoginDetailsLog.ToString(), dicFieldNameValue));
+                    query.AppendLine(prepareQuery.PrepareInsertQuery(FTables.UserLoginHistory.ToString(), dicFieldNameValue));
                     return new GetDataBaseResultHelper().ExecuteQueryFromDB(query.ToString());
                 }
             }

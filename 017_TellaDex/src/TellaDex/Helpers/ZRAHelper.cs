@@ -99,7 +99,7 @@ namespace TellaDex.Helpers
         public decimal GetExchangeRate(long currencyId, DateTime date)
         {
             decimal xrate = 1;
-            string query = @" select top(1) ExchangeRate as ExchangeRate from dbo." + FTables.FC_Exchange_Rate + System.Environment.NewLine +
+            string query = @" select top(1) ExchangeRate as ExchangeRate from dbo." + FTables.CurrencyExchangeRates + System.Environment.NewLine +
                                         @" where CurrencyId = " + currencyId +
                                         @" and EffectiveFrom <= '" + date.ToString("yyyy-MM-dd") + "'  order by EffectiveFrom desc ";
             string xrt = new GetDataBaseResultHelper().GetResultFromDB(query);

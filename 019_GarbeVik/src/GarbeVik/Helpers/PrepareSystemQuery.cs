@@ -121,7 +121,7 @@ namespace GarbeVik.Helpers
                     detailquery += Environment.NewLine + bodyMstcolms;
                     query = headerquery+ Environment.NewLine + detailquery;
                     // The final ordering uses the OrderbyDate column of #tempH. That column exists
-                    // only when a Vouchers table is among the header joins.
+                    // only when an FHeader table is among the header joins.
                     query = query + Environment.NewLine + " order by h.OrderbyDate,h.VS,h.VN" + Environment.NewLine + " drop table #tempH, #tempBranches";
                 }
                 else
@@ -139,8 +139,8 @@ namespace GarbeVik.Helpers
 
         /// <summary>
         /// Builds the WHERE and ORDER BY for the header SELECT. Status = 0 and the transaction
-        /// filter always apply. The date, branch and party filters apply only when a Vouchers table
-        /// is joined, because they use that table's alias.
+        /// filter always apply. The date, branch and party filters apply only when an FHeader
+        /// table is joined, because they use that table's alias.
         /// </summary>
         private string GetReportCondition(List<DRTableJoin> joins, LandevelUserReportData reportData)
         {
@@ -148,7 +148,7 @@ namespace GarbeVik.Helpers
             // TransactionId is embedded as a string literal, with single quotes doubled so it
             // cannot break out of the literal.
             whereClause.AppendLine(" Where v.Status = 0 and v.MenuItemId in(select MenuItemId from dbo.GetMultiMenuItemIds('"+ (Convert.ToString(reportData.TransactionId) ?? string.Empty).Replace("'", "''") + "')) ");
-            string dateAlias = joins.Where(x => x.TableName.Equals(FTables.Vouchers.ToString())).Select(x => x.TableAlias).FirstOrDefault();
+            string dateAlias = joins.Where(x => x.TableName.Equals(FTables.FHeader.ToString())).Select(x => x.TableAlias).FirstOrDefault();
             if (dateAlias != null && !string.IsNullOrEmpty(dateAlias))
             {
                 if (reportData.DateRange == 1)
@@ -297,7 +297,7 @@ namespace GarbeVik.Helpers
             finalQuery.AppendLine(selectClause.ToString());
 
             var datealiasvar = string.Empty;
-            var dateAlias = joins.Where(x => x.TableName.Equals(FTables.Vouchers.ToString())).Select(x => x.TableAlias).FirstOrDefault();
+            var dateAlias = joins.Where(x => x.TableName.Equals(FTables.FHeader.ToString())).Select(x => x.TableAlias).FirstOrDefault();
             if (dateAlias != null && !string.IsNullOrEmpty(dateAlias))
             {
                 datealiasvar = "," + dateAlias + ".Date as OrderbyDate";
@@ -332,7 +332,7 @@ namespace GarbeVik.Helpers
             var monthCol = reportData.reportColumnsList.Where(x => x.ColumnName.Equals("Month") && !x.IsHidden).FirstOrDefault();
             if (monthCol != null)
             {
-                var monthalias = joins.Where(x => x.TableName.Equals(FTables.Vouchers.ToString())).Select(x => x.TableAlias).FirstOrDefault();
+                var monthalias = joins.Where(x => x.TableName.Equals(FTables.FHeader.ToString())).Select(x => x.TableAlias).FirstOrDefault();
                 if (monthalias!=null && !string.IsNullOrEmpty(monthalias))
                 {
                     // Formats the month as "MM-MonthName-YYYY", for example March 2024 becomes
@@ -342,7 +342,7 @@ namespace GarbeVik.Helpers
             }
             if (reportData.reportColumnsList.Where(x => x.ColumnName.Equals("Quarter") && !x.IsHidden).FirstOrDefault() != null)
             {
-                var quteralias = joins.Where(x => x.TableName.Equals(FTables.Vouchers.ToString())).Select(x => x.TableAlias).FirstOrDefault();
+                var quteralias = joins.Where(x => x.TableName.Equals(FTables.FHeader.ToString())).Select(x => x.TableAlias).FirstOrDefault();
                 if (quteralias != null && !string.IsNullOrEmpty(quteralias))
                 {
                     finalQuery.AppendLine(", dbo.GetQuarterOfMonth(" + quteralias + ".Date) as Quarter");

@@ -73,7 +73,7 @@ namespace GarbeVik.Helpers
             FunctionData funcData = new FunctionData();
             // The function id is a long and is inserted as digits, so the query text only ever
             // carries a number here.
-            string qurey = "select *, dbo.LandevelToolMstName(FunctionId) as FunName from dbo. " + FTables.ToolFunctionMst.ToString() + "  where FunctionId =" + functionId.ToString() + "";
+            string qurey = "select *, dbo.LandevelToolMstName(FunctionId) as FunName from dbo. " + FTables.LandevelFunctions.ToString() + "  where FunctionId =" + functionId.ToString() + "";
             string jsonResult = null;
             using (BelveLin.Helpers.DBHelper dBHelper = new BelveLin.Helpers.DBHelper())
             {

@@ -146,7 +146,7 @@ namespace ZalnoLix.Reports
                                 // cannot throw on a table without EWBStatus.
                                 if (!rowData.Table.Columns.Contains("EWBStatus"))
                                     rowData.Table.Columns.Add("EWBStatus");
-                                var res = new GetDataBaseResultHelper().GetResultFromDB($" Update dbo.{FTables.EWBData.ToString()} Set IsEWayBill = 0 Where TransId in ({transId})");
+                                var res = new GetDataBaseResultHelper().GetResultFromDB($" Update dbo.{FTables.FEInvoice.ToString()} Set IsEWayBill = 0 Where TransId in ({transId})");
                                 // An empty result is taken as success. Only then is the row shown
                                 // as "CNL" and the bar taken to 100.
                                 if (string.IsNullOrEmpty(res))

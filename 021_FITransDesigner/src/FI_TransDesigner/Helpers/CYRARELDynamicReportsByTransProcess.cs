@@ -47,8 +47,8 @@ namespace FI_TransDesigner.Helpers
                 for (int tableNameIndex = 0; tableNameIndex < tableNamesList.Count; tableNameIndex++)
                 {
                     // bodyTableName is the alias used for the date and branch filters and the
-                    // ordering. It stays empty if CYRARELBody carries no usable header column.
-                    if (tableNamesList[tableNameIndex].Equals(Enums.FTables.CYRARELBody.ToString()))
+                    // ordering. It stays empty if FHeader carries no usable header column.
+                    if (tableNamesList[tableNameIndex].Equals(Enums.FTables.FHeader.ToString()))
                     {
                         bodyTableName = "a" + tableNameIndex;
                     }
@@ -248,7 +248,7 @@ namespace FI_TransDesigner.Helpers
                 {
                     for (int tableNameIndex = 0; tableNameIndex < tableNamesList.Count; tableNameIndex++)
                     {
-                        if (tableNamesList[tableNameIndex].Equals(Enums.FTables.FBody.ToString()))
+                        if (tableNamesList[tableNameIndex].Equals(Enums.FTables.FProducts.ToString()))
                         {
                             // The alias is stored with a leading space, so concatenations such as
                             // productTableName + ".Qty" still form valid SQL.
@@ -341,7 +341,7 @@ namespace FI_TransDesigner.Helpers
                             }
                         }
                     }
-                    // Calculated columns are added only when FBody is among the tables and some
+                    // Calculated columns are added only when FProducts is among the tables and some
                     // column text already exists, because the helper prefixes each expression with
                     // a comma.
                     if (!string.IsNullOrEmpty(productTableName) && !string.IsNullOrEmpty(colsStr))

@@ -217,7 +217,7 @@ namespace FI_TransDesigner.Helpers
                 LandevelCustomFillingData data = new LandevelCustomFillingData { ButtonName = dr["ButtonActionName"].ToString(), TabName = dr["TabName"].ToString() };
                 AddColumn(ButtonColumn(data.ButtonName, data.ButtonName, dr, data), configData);
             }
-            dt = TransParameterQueryHelper.GetDataTable(" Select ButtonName, TabName, Position, Width, Caption From dbo." + FTables.FusilAssignPopupBAData.ToString() + " Where MenuItemId = @MenuItemId and ISNULL(IsHide, 0) = 0", addMenuItemId);
+            dt = TransParameterQueryHelper.GetDataTable(" Select ButtonName, TabName, Position, Width, Caption From dbo." + FTables.LandevelAssignPopupBAData.ToString() + " Where MenuItemId = @MenuItemId and ISNULL(IsHide, 0) = 0", addMenuItemId);
             foreach (DataRow dr in Rows(dt))
             {
                 LandevelPopupButtonWithViewData data = new LandevelPopupButtonWithViewData { ButtonName = dr["ButtonName"].ToString() };

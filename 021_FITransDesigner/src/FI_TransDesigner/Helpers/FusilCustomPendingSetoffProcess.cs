@@ -55,7 +55,7 @@ namespace FI_TransDesigner.Helpers
         private FusilCustomPendingsSetoffData GetPendingSetoffQueries(FusilCustomPendingsSetoffData psData)
         {
             #region English
-            string GettingQuery = " select Query,SPName from dbo." + FTables.FSysCustomPendingsGettingQuery.ToString() + " Where GettingQueryName = '" + EscapeSqlValue(psData.GettingQueryId) + "'";
+            string GettingQuery = " select Query,SPName from dbo." + FTables.LandevelPendingGettingQuery.ToString() + " Where GettingQueryName = '" + EscapeSqlValue(psData.GettingQueryId) + "'";
             System.Data.DataTable GettingQueryDataSet = new GetDataBaseResultHelper().GetDataTableByQuery(GettingQuery);
             if (GettingQueryDataSet != null && GettingQueryDataSet.Rows.Count > 0)
             {
@@ -63,7 +63,7 @@ namespace FI_TransDesigner.Helpers
                 psData.GettingSPName = GettingQueryDataSet.Rows[0]["SPName"].ToString();
             }
 
-            string FillingQuery = " select Query,SPName from dbo." + FTables.FSysCustomPendingsFillingQuery.ToString() + " Where FillingQueryName ='" + EscapeSqlValue(psData.FillingQueryId) + "'";
+            string FillingQuery = " select Query,SPName from dbo." + FTables.LandevelPendingFillingQuery.ToString() + " Where FillingQueryName ='" + EscapeSqlValue(psData.FillingQueryId) + "'";
             System.Data.DataTable FillingQueryDataSet = new GetDataBaseResultHelper().GetDataTableByQuery(FillingQuery);
             if (FillingQueryDataSet != null && FillingQueryDataSet.Rows.Count > 0)
             {

@@ -16,7 +16,7 @@ namespace FI_TransDesigner.Helpers
         public List<FusilTransExtViewData> GetFusilTransExtViewData(int menuItemId)
         {
             List<FusilTransExtViewData> extviewList = new List<FusilTransExtViewData>();
-            string sql = "  select OtherTabId, TabName, Query,SPName from dbo." + FTables.FSetupOtherTrans + " where MenuItemId = " + menuItemId;
+            string sql = "  select OtherTabId, TabName, Query,SPName from dbo." + FTables.LandevelTransExtViewData + " where MenuItemId = " + menuItemId;
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(sql);
             if (dt != null && dt.Rows.Count > 0)
             {

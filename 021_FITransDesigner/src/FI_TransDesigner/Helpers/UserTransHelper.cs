@@ -302,7 +302,7 @@ namespace FI_TransDesigner.Helpers {
             // The name is matched with single quotes doubled, and a null name becomes an empty
             // string. FunctionName is aliased to FunName because GetFunctionData reads the name
             // from that column.
-            string _pquery = "select *, FunctionName as FunName from dbo. " + FTables.LandevelFunctionsMst.ToString() + "  where FunctionName ='" + functionId?.Replace("'", "''") + "'";
+            string _pquery = "select *, FunctionName as FunName from dbo. " + FTables.LandevelFunctions.ToString() + "  where FunctionName ='" + functionId?.Replace("'", "''") + "'";
             DBHelper _dbHelper = new DBHelper();
             string result = _dbHelper.GetJSONResult(_pquery);
             if (!string.IsNullOrEmpty(result)) {

@@ -289,7 +289,7 @@ namespace FI_TransDesigner.OtherWindows
             }
             else
             {
-                string address = "Select * from dbo." + FTables.FBillAdjDesign.ToString();
+                string address = "Select * from dbo." + FTables.LandevelBA.ToString();
                 DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(address);
                 if (dt != null && dt.Rows.Count > 0)
                 {

@@ -588,13 +588,13 @@ namespace FI_TransDesigner.OtherWindows
         void InsertClientsyncData()
         {
             long customerId = _configData._headerData.GetLongTValue(FCols.CustomerId.ToString());
-            string str = "Insert Into dbo." + FTables.FCustomerMstClientsyncData.ToString() + " values (" + customerId + ")";
+            string str = "Insert Into dbo." + FTables.FCustomerSyncData.ToString() + " values (" + customerId + ")";
             var res = new GetDataBaseResultHelper().GetResultFromDB(str);
         }
         void UpdateClientsyncData()
         {
             long customerId = _configData._headerData.GetLongTValue(FCols.CustomerId.ToString());
-            string str = "Insert Into dbo." + FTables.FCustomerMstUpdateCliSyncData.ToString() + " values (" + customerId + ")";
+            string str = "Insert Into dbo." + FTables.FCustomerEditSyncData.ToString() + " values (" + customerId + ")";
             var res = new GetDataBaseResultHelper().GetResultFromDB(str);
         }
         int UpdateProcess()

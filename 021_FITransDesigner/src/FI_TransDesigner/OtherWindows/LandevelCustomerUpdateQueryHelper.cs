@@ -299,7 +299,7 @@ namespace FI_TransDesigner.OtherWindows
                 // go through GetStringValueForPostingNew.
                 _salesHistory.Add("MachineId", ("'" + LoginUserSessionForDataLib._SysCode + "'"));
 
-                return _pqh.PrepareInsertQuery(FTables.FCustomerMstEditHistory.ToString(), _salesHistory);
+                return _pqh.PrepareInsertQuery(FTables.FCustomerMstEdit.ToString(), _salesHistory);
             }
             else
                 return string.Empty;
