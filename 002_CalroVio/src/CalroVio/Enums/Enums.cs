@@ -699,8 +699,7 @@ namespace CalroVio.Enums
         PRYContraAccountId = 14,
 
         // Named by callers in the other parts.
-        Amount = 17,
-        TransCC_Id = 32
+        Amount = 17
     }
 
     /// <summary>
@@ -1019,7 +1018,6 @@ namespace CalroVio.Enums
         VoucherCreditAC = 243,
         VoucherIGSTAC = 244,
         VoucherSGSTAC = 245,
-        _10_Currency = 246,
         _APCGSTRegister = 247,
         _APControlA_C = 248,
         _APIGSTRegister = 249,

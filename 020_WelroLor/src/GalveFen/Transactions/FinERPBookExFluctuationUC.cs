@@ -255,13 +255,13 @@ namespace GalveFen.Transactions
                     var debit = new Dictionary<string, object>()
                     {
                         {LedgerTableColumns.TransId.ToString(),_viewModel._transId },
-                        {LedgerTableColumns.TransCC_Id.ToString(),visualCurrencyExchangeRate },
+                        {LedgerTableColumns.RNo.ToString(),visualCurrencyExchangeRate },
                         {LedgerTableColumns.AccountId.ToString(),accountId  },
                         {LedgerTableColumns.ContraAccountId.ToString(),currencyId  },
                         {FTransCols.PryContraAccId.ToString(),currencyId  },
                         {LedgerTableColumns.DebitInCC.ToString(),debitInCC  },
                         {LedgerTableColumns.CreditInCC.ToString(),creditInCC },
-                        {LedgerTableColumns.TabId.ToString(),Convert.ToInt32(LedgerTabIds._10_Currency)
+                        {LedgerTableColumns.TabId.ToString(),Convert.ToInt32(LedgerTabIds.ExchangeFlucAmount)
                     },
                         {LedgerTableColumns.LIdentity.ToString(), prepareQuery.GetStringValueForPostingNew(FusilPostingType.PRY.ToString())},
                     };
@@ -272,13 +272,13 @@ namespace GalveFen.Transactions
                     var credit = new Dictionary<string, object>()
                     {
                         {LedgerTableColumns.TransId.ToString(),_viewModel._transId },
-                        {LedgerTableColumns.TransCC_Id.ToString(),visualCurrencyExchangeRate },
+                        {LedgerTableColumns.RNo.ToString(),visualCurrencyExchangeRate },
                         {LedgerTableColumns.AccountId.ToString(),currencyId  },
                         {LedgerTableColumns.ContraAccountId.ToString(),accountId  },
                         {FTransCols.PryContraAccId.ToString(),accountId  },
                         {LedgerTableColumns.DebitInCC.ToString(),creditInCC  },
                         {LedgerTableColumns.CreditInCC.ToString(),debitInCC  },
-                        {LedgerTableColumns.TabId.ToString(),Convert.ToInt32(LedgerTabIds._10_Currency) },
+                        {LedgerTableColumns.TabId.ToString(),Convert.ToInt32(LedgerTabIds.ExchangeFlucAmount) },
                         {LedgerTableColumns.LIdentity.ToString(),  prepareQuery.GetStringValueForPostingNew(FusilPostingType.REV.ToString())},
                     };
                     // Both postings of a row go into one insert statement, one line per body row.
