@@ -39,8 +39,10 @@ namespace System.Windows.Media
     public sealed class Colors
     {
         public static Color Bisque { get; }
+        public static Color DarkGreen { get; }
         public static Color LightGreen { get; }
         public static Color LightPink { get; }
+        public static Color PeachPuff { get; }
     }
     public class FontFamily
     {

@@ -193,10 +193,10 @@ namespace FI_Acc_TouchLib.Transactions
         }
 
         /// <summary>
-        /// Builds the figure before round-off: the sum of row NLC values plus the CD amount, minus
+        /// Builds the figure before round-off: the sum of row Net values plus the CD amount, minus
         /// the existing bill discount. The bill discount is then worked out again on that figure
-        /// and taken off once more. For example, with NLC 1000, CD 0, and an old and new bill
-        /// discount of 50 each, BfrRO comes to 900.
+        /// and taken off once more. For example, with Net 1000, CD 0, and an old and new bill
+        /// discount of 50 each, BvBfrRoundoff comes to 900.
         /// </summary>
         public void CalculateBVBfrRoundoff(BFD bfd, FTransFeaturesData configData, List<XElement> schdata)
         {
@@ -206,14 +206,14 @@ namespace FI_Acc_TouchLib.Transactions
 
             if (_lstRowData != null)
             {
-                // The sum uses net landing cost (NLC), which already includes tax, not GrossTotal.
-                decimal _totalGross = _lstRowData.Sum(x => x.GetDecimalTValue(FCols.NLC.ToString()));
+                // The sum uses the rows' line totals (Net), which already include tax, not Gross.
+                decimal _totalGross = _lstRowData.Sum(x => x.GetDecimalTValue(FCols.Net.ToString()));
                 decimal _netWithCD = CalculateNetWithCD(_totalGross, configData);
                 CalculateBillDisc(configData, _netWithCD, schdata);
                 // This reads the BillDisc written by CalculateBillDisc just above, so the two
                 // calls must stay in this order.
                 decimal _beforeRndOff = _netWithCD - configData._headerData.GetDecimalTValue(AccERPColNames.BillDisc.ToString());
-                configData._headerData.AssignKeyValue(FCols.BfrRO.ToString(), _beforeRndOff);
+                configData._headerData.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), _beforeRndOff);
             }
         }
         public void CalculateBillValueAndBalance(FTransFeaturesData configData)
@@ -223,22 +223,22 @@ namespace FI_Acc_TouchLib.Transactions
         }
 
         /// <summary>
-        /// Needs BfrRO to be set first, by CalculateBVBfrRoundoff. SetRounoff is expected to store
-        /// a signed RoundOf. A negative value lowers the bill value and a positive one raises it,
-        /// so both branches come to BfrRO plus RoundOf.
+        /// Needs BvBfrRoundoff to be set first, by CalculateBVBfrRoundoff. SetRounoff is expected to
+        /// store a signed Roundoff. A negative value lowers the bill value and a positive one raises
+        /// it, so both branches come to BvBfrRoundoff plus Roundoff.
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
-            decimal _beforeRndOff = configData._headerData.GetDecimalTValue(FCols.BfrRO.ToString());
-            _fth.SetRounoff(FCols.BV.ToString(), _beforeRndOff, configData._headerData);
-            decimal _roundOff = configData._headerData.GetDecimalTValue(FCols.RoundOf.ToString());
+            decimal _beforeRndOff = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
+            _fth.SetRounoff(FCols.BillValue.ToString(), _beforeRndOff, configData._headerData);
+            decimal _roundOff = configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString());
             if (_roundOff < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), (_beforeRndOff - Math.Abs(_roundOff)));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), (_beforeRndOff - Math.Abs(_roundOff)));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), (_beforeRndOff + _roundOff));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), (_beforeRndOff + _roundOff));
             }
         }
 
@@ -249,7 +249,7 @@ namespace FI_Acc_TouchLib.Transactions
             // When AmountReturn is set, Balance is left as it stands.
             if (!configData._headerData.GetBooleanTValue(AccERPColNames.AmountReturn.ToString()))
             {
-                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BV.ToString()) - (_cashAmount + _cardAmount));
+                configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - (_cashAmount + _cardAmount));
             }
         }
 
@@ -297,9 +297,9 @@ namespace FI_Acc_TouchLib.Transactions
         private void CalculateTaxes(FTransDynamicData rowData)
         {
             decimal _assVal = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
-            rowData.AssignKeyValue(FCols.CGSTAmount.ToString(), Math.Round((_assVal * rowData.GetDecimalTValue(FCols.CGSTRate.ToString())) / 100, 6));
-            rowData.AssignKeyValue(FCols.SGSTAmount.ToString(), Math.Round((_assVal * rowData.GetDecimalTValue(FCols.SGSTRate.ToString())) / 100, 6));
-            rowData.AssignKeyValue(FCols.IGSTAmount.ToString(), Math.Round((_assVal * rowData.GetDecimalTValue(FCols.IGSTRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.CGST.ToString(), Math.Round((_assVal * rowData.GetDecimalTValue(FCols.CGSTRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.SGST.ToString(), Math.Round((_assVal * rowData.GetDecimalTValue(FCols.SGSTRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.IGST.ToString(), Math.Round((_assVal * rowData.GetDecimalTValue(FCols.IGSTRate.ToString())) / 100, 6));
         }
         /// <summary>
         /// This is the header-row version of CalculateTaxes, working on the H-prefixed columns.
@@ -352,10 +352,10 @@ namespace FI_Acc_TouchLib.Transactions
 
             decimal _gmdPrice, _igstAmount, _cgstAmount, _sgstAmount, _localAV;
 
-            _gmdPrice = rowData.GetDecimalTValue(FCols.GMDValue.ToString());
-            _igstAmount = rowData.GetDecimalTValue(FCols.IGSTAmount.ToString());
-            _cgstAmount = rowData.GetDecimalTValue(FCols.CGSTAmount.ToString());
-            _sgstAmount = rowData.GetDecimalTValue(FCols.SGSTAmount.ToString());
+            _gmdPrice = rowData.GetDecimalTValue(FCols.GMD.ToString());
+            _igstAmount = rowData.GetDecimalTValue(FCols.IGST.ToString());
+            _cgstAmount = rowData.GetDecimalTValue(FCols.CGST.ToString());
+            _sgstAmount = rowData.GetDecimalTValue(FCols.SGST.ToString());
 
             _localAV = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
 
@@ -363,12 +363,12 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 decimal _roundOff = _gmdPrice - (_localAV + _sgstAmount + _cgstAmount + _igstAmount);
                 rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(_localAV + _roundOff, 6));
-                rowData.AssignKeyValue(FCols.NLC.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) + _sgstAmount + _cgstAmount + _igstAmount, 6));
+                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) + _sgstAmount + _cgstAmount + _igstAmount, 6));
             }
             else
             {
                 rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(_localAV, 6));
-                rowData.AssignKeyValue(FCols.NLC.ToString(), Math.Round(_localAV + _sgstAmount + _cgstAmount + _igstAmount, 6));
+                rowData.AssignKeyValue(FCols.Net.ToString(), Math.Round(_localAV + _sgstAmount + _cgstAmount + _igstAmount, 6));
             }
         }
 
@@ -537,11 +537,11 @@ namespace FI_Acc_TouchLib.Transactions
         /// <summary>
         /// Order matters. Rates feed gross, gross feeds discount, and discount feeds GMD. Tax rates
         /// must be set before the local AV, which comes before the tax amounts, which come before
-        /// AV and NLC.
+        /// AV and Net.
         /// </summary>
         private void AccERPHearValuesCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
-            bool _incFlag = headerData.GetBooleanTValue(FCols.InclusiveOfTax.ToString());
+            bool _incFlag = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
 
             if (productProperties == true)
             {
@@ -572,7 +572,7 @@ namespace FI_Acc_TouchLib.Transactions
 
         public void AccERPCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure)
         {
-            bool _incFlag = headerData.GetBooleanTValue(FCols.InclusiveOfTax.ToString());
+            bool _incFlag = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
 
             ObservableCollection<FTransDynamicData> _lstRowData = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < _lstRowData.Count(); i++)
@@ -589,11 +589,11 @@ namespace FI_Acc_TouchLib.Transactions
 
         /// <summary>
         /// Same order as the header calculation. The discount structure sets DiscRate before
-        /// GetDiscValue turns it into DiscAmt. Combo-scheme rows skip the structure.
+        /// GetDiscValue turns it into Disc. Combo-scheme rows skip the structure.
         /// </summary>
         private void CalculateBodyValues(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure)
         {
-            bool _incFlag = headerData.GetBooleanTValue(FCols.InclusiveOfTax.ToString());
+            bool _incFlag = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             if (productProperties == true)
             {
                 _fth.SetProductProperties(rowData, FCols.Product.ToString());
@@ -606,7 +606,7 @@ namespace FI_Acc_TouchLib.Transactions
                                                      FCols.MRP.ToString(),
                                                      FCols.DiscRate.ToString());
             }
-            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.GrossTotal.ToString());
+            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
 
             if (discStructure)
             {
@@ -616,9 +616,9 @@ namespace FI_Acc_TouchLib.Transactions
                 }
             }
 
-            GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(), FCols.DiscAmt.ToString(), FCols.GrossTotal.ToString());
+            GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(), FCols.Disc.ToString(), FCols.Gross.ToString());
 
-            GetGMDValue(rowData, FCols.GrossTotal.ToString(), FCols.DiscAmt.ToString(), FCols.GMDValue.ToString());
+            GetGMDValue(rowData, FCols.Gross.ToString(), FCols.Disc.ToString(), FCols.GMD.ToString());
 
             if (taxRates == true)
             {
@@ -631,7 +631,7 @@ namespace FI_Acc_TouchLib.Transactions
         //for combo items
         public void CalculateGrossForCombo(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool productProperties)
         {
-            bool _incFlag = headerData.GetBooleanTValue(FCols.InclusiveOfTax.ToString());
+            bool _incFlag = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             if (productProperties == true)
             {
                 _fth.SetProductProperties(rowData, FCols.Product.ToString());
@@ -644,12 +644,12 @@ namespace FI_Acc_TouchLib.Transactions
                                                      FCols.MRP.ToString(),
                                                      FCols.DiscRate.ToString());
             }
-            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.GrossTotal.ToString());
+            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
         }
         public void CalculateTaxesForCombo(FTransDynamicData rowData, FTransDynamicData headerData, bool taxRates)
         {
-            bool _incFlag = headerData.GetBooleanTValue(FCols.InclusiveOfTax.ToString());
-            GetGMDValue(rowData, FCols.GrossTotal.ToString(), FCols.DiscAmt.ToString(), FCols.GMDValue.ToString());
+            bool _incFlag = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
+            GetGMDValue(rowData, FCols.Gross.ToString(), FCols.Disc.ToString(), FCols.GMD.ToString());
             if (taxRates == true)
             {
                 AssignTaxes(rowData, headerData, FCols.Product.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString());
@@ -659,9 +659,9 @@ namespace FI_Acc_TouchLib.Transactions
         }
         public void CalculateAfterGMDValues(FTransDynamicData rowData, FTransDynamicData headerData)
         {
-            bool _incFlag = headerData.GetBooleanTValue(FCols.InclusiveOfTax.ToString());
+            bool _incFlag = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
 
-            CalculateLocalAV(rowData, _incFlag, FCols.GMDValue.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), FCols.LocalAV.ToString());
+            CalculateLocalAV(rowData, _incFlag, FCols.GMD.ToString(), FCols.SGSTRate.ToString(), FCols.CGSTRate.ToString(), FCols.IGSTRate.ToString(), FCols.LocalAV.ToString());
             CalculateTaxes(rowData);
             GetAssasbleValue(rowData, _incFlag);
         }
@@ -669,7 +669,7 @@ namespace FI_Acc_TouchLib.Transactions
         /// <summary>
         /// For non-credit bills, any unpaid amount is placed in exactly one bucket, chosen in this
         /// order: customer advance, then wallet, then local account, then the default. Balance
-        /// becomes 0. For credit bills, all buckets are cleared and Balance equals BV minus
+        /// becomes 0. For credit bills, all buckets are cleared and Balance equals BillValue minus
         /// payments.
         /// </summary>
         public void AssignCashCardValues(FTransFeaturesData configData)
@@ -680,7 +680,7 @@ namespace FI_Acc_TouchLib.Transactions
 
             dtdh.GetBFD(FTabs.SIRBody.ToString(), configData);
 
-            _net = configData._headerData.GetDecimalTValue(FCols.BV.ToString());
+            _net = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
 
             decimal _matchingAmt = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
             decimal _matchingCard = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
@@ -765,14 +765,14 @@ namespace FI_Acc_TouchLib.Transactions
 
         /// <summary>
         /// Skipped for credit bills. The refund is what the buckets exceed the unpaid amount by.
-        /// For example, with BV 500, paid 300 and buckets of 250, the refund is 50 and Balance is
-        /// 0. When BV is negative, all bucket totals are refunded.
+        /// For example, with BillValue 500, paid 300 and buckets of 250, the refund is 50 and
+        /// Balance is 0. When BillValue is negative, all bucket totals are refunded.
         /// </summary>
         public void CalculateRefund(FTransDynamicData headerData)
         {
             if (headerData.GetBooleanTValue(FCols.CreditTransaction.ToString()) != true)
             {
-                decimal _net = headerData.GetDecimalTValue(FCols.BV.ToString());
+                decimal _net = headerData.GetDecimalTValue(FCols.BillValue.ToString());
                 decimal _matchingAmt = headerData.GetDecimalTValue(FCols.CashPayment.ToString());
                 decimal _matchingCard = headerData.GetDecimalTValue(FCols.BankPayment.ToString());
 
@@ -837,12 +837,12 @@ namespace FI_Acc_TouchLib.Transactions
 
         /// <summary>
         /// Uses the first structure master entry for the header's structure to choose between
-        /// value-based and quantity-based slabs. When no entry is found, DiscRate, DiscAmt and
+        /// value-based and quantity-based slabs. When no entry is found, DiscRate, Disc and
         /// AddlDiscRate are cleared.
         /// </summary>
         public void CalucateDiscStrutrureByRowData(FTransDynamicData rowdata, FTransDynamicData headerData)
         {
-            if (CheckIsSchemeMainRowForDiscStructure(rowdata, FCols.DiscRate.ToString(), FCols.DiscAmt.ToString()))
+            if (CheckIsSchemeMainRowForDiscStructure(rowdata, FCols.DiscRate.ToString(), FCols.Disc.ToString()))
             {
                 long discStrucId = headerData.GetCMDTValue(AccERPColNames.DiscStructure.ToString()).Id;
 
@@ -862,7 +862,7 @@ namespace FI_Acc_TouchLib.Transactions
                 else
                 {
                     rowdata.AssignKeyValue(FCols.DiscRate.ToString(), 0);
-                    rowdata.AssignKeyValue(FCols.DiscAmt.ToString(), 0);
+                    rowdata.AssignKeyValue(FCols.Disc.ToString(), 0);
                     rowdata.AssignKeyValue(AccERPColNames.AddlDiscRate.ToString(), 0);
                 }
             }
@@ -897,9 +897,9 @@ namespace FI_Acc_TouchLib.Transactions
                             if (discStruc[0].DiscPerQty > 0)
                             {
                                 rowdata.AssignKeyValue(FCols.DiscRate.ToString(), 0);
-                                rowdata.AssignKeyValue(FCols.DiscAmt.ToString(), discStruc[0].DiscPerQty * rowdata.GetDecimalTValue(FCols.Qty.ToString()));
+                                rowdata.AssignKeyValue(FCols.Disc.ToString(), discStruc[0].DiscPerQty * rowdata.GetDecimalTValue(FCols.Qty.ToString()));
                                 AccERPTransHelper _atran = new AccERPTransHelper();
-                                decimal _disRate = _atran.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.DiscAmt.ToString()), rowdata.GetDecimalTValue(FCols.GrossTotal.ToString()));
+                                decimal _disRate = _atran.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.Disc.ToString()), rowdata.GetDecimalTValue(FCols.Gross.ToString()));
                                 rowdata.AssignKeyValue(FCols.DiscRate.ToString(), _disRate);
                             }
                         }
@@ -911,7 +911,7 @@ namespace FI_Acc_TouchLib.Transactions
                     else
                     {
                         rowdata.AssignKeyValue(FCols.DiscRate.ToString(), 0);
-                        rowdata.AssignKeyValue(FCols.DiscAmt.ToString(), 0);
+                        rowdata.AssignKeyValue(FCols.Disc.ToString(), 0);
                         rowdata.AssignKeyValue(AccERPColNames.AddlDiscRate.ToString(), 0);
                     }
                 }
@@ -946,7 +946,7 @@ namespace FI_Acc_TouchLib.Transactions
                     else
                     {
                         rowdata.AssignKeyValue(FCols.DiscRate.ToString(), 0);
-                        rowdata.AssignKeyValue(FCols.DiscAmt.ToString(), 0);
+                        rowdata.AssignKeyValue(FCols.Disc.ToString(), 0);
                         rowdata.AssignKeyValue(AccERPColNames.AddlDiscRate.ToString(), 0);
                     }
                 }
@@ -954,39 +954,40 @@ namespace FI_Acc_TouchLib.Transactions
         }
 
         /// <summary>
-        /// Rebuilds BV from the stored BfrRO and RoundOf without working out the round-off again.
-        /// Balance always becomes BV minus payments, whatever the credit flag says.
+        /// Rebuilds BillValue from the stored BvBfrRoundoff and Roundoff without working out the
+        /// round-off again. Balance always becomes BillValue minus payments, whatever the credit
+        /// flag says.
         /// </summary>
         public void BillValueAndBalanceCalculationInEditMode(FTransFeaturesData configData)
         {
-            if(configData._headerData.GetDecimalTValue(FCols.RoundOf.ToString())<0)
+            if(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())<0)
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), (configData._headerData.GetDecimalTValue(FCols.BfrRO.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.RoundOf.ToString()))));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), (configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()))));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), (configData._headerData.GetDecimalTValue(FCols.BfrRO.ToString()) + configData._headerData.GetDecimalTValue(FCols.RoundOf.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), (configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
 
             decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
             decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
-            configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BV.ToString()) - (_cashAmount + _cardAmount));
+            configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - (_cashAmount + _cardAmount));
         }
         /// <summary>
-        /// Same BV rebuild. Balance is kept only for credit bills and is 0 otherwise.
+        /// Same BillValue rebuild. Balance is kept only for credit bills and is 0 otherwise.
         /// </summary>
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
-            if (configData._headerData.GetDecimalTValue(FCols.RoundOf.ToString()) < 0)
+            if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), (configData._headerData.GetDecimalTValue(FCols.BfrRO.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.RoundOf.ToString()))));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), (configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()))));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), (configData._headerData.GetDecimalTValue(FCols.BfrRO.ToString()) + configData._headerData.GetDecimalTValue(FCols.RoundOf.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), (configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
 
-            decimal _bv = configData._headerData.GetDecimalTValue(FCols.BV.ToString());
+            decimal _bv = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
             decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
             decimal _matching = _cashAmount + _cardAmount;

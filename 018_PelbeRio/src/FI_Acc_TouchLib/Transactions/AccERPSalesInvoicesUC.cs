@@ -828,14 +828,14 @@ namespace FI_Acc_TouchLib.Transactions
                         _accERPCalHelper.AssignCashCardValues(_configData);
                         break;
                     case "BillDisc":
-                        // The rate is measured against the net of summed row gross values with
-                        // charges and deductions applied. With no rows the base stays 0, so the
-                        // rate becomes 0.
+                        // The rate is measured against the summed row line totals (Net) with
+                        // charges and deductions applied, the figure the bill discount is taken
+                        // from. With no rows the base stays 0, so the rate becomes 0.
                         decimal ndiscnet = 0;
                         ObservableCollection<FTransDynamicData> lstdata = _dexph.GetBodyDataSource(bfds);
                         if (lstdata.Count > 0)
                         {
-                            decimal gvalue = lstdata.Sum(x => x.GetDecimalTValue(FCols.GValue.ToString()));
+                            decimal gvalue = lstdata.Sum(x => x.GetDecimalTValue(FCols.Net.ToString()));
                             ndiscnet = _accERPCalHelper.CalculateNetWithCD(gvalue, _configData);
                         }
                         // Reads and writes on rowdata, which for header columns is expected to be

@@ -150,12 +150,12 @@ namespace FI_Acc_TouchLib.Transactions.Helpers
                 calc.CalculateGrossForCombo(rowData, _configData._headerData, true, true);
                 chData.ComboProductsList.Add(rowData);
             }
-            decimal totalGross = chData.ComboProductsList.Sum(x => x.GetDecimalTValue(FCols.GrossTotal.ToString()));
+            decimal totalGross = chData.ComboProductsList.Sum(x => x.GetDecimalTValue(FCols.Gross.ToString()));
             foreach (FTransDynamicData rowData in chData.ComboProductsList)
             {
-                decimal gross = rowData.GetDecimalTValue(FCols.GrossTotal.ToString());
+                decimal gross = rowData.GetDecimalTValue(FCols.Gross.ToString());
                 decimal disc = totalGross > 0 ? (combo.DiscAmount * gross) / totalGross : 0;
-                rowData.AssignKeyValue(FCols.DiscAmt.ToString(), disc);
+                rowData.AssignKeyValue(FCols.Disc.ToString(), disc);
                 rowData.AssignKeyValue(FCols.DiscRate.ToString(), gross > 0 ? new AccERPTransHelper().DiscRateCalculation(disc, gross) : 0);
                 calc.CalculateTaxesForCombo(rowData, _configData._headerData, true);
                 _dexph.AddItemsToSource(bfd, rowData);
