@@ -1,25 +1,50 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using Xunit;
 using static Tests.PelbeRio.TransRows;
+using Acc = SyvoDex.Transactions;
 using Helpers = TellaDex.Helpers;
 using Touch = FI_Acc_TouchLib.Transactions;
 
 namespace Tests.PelbeRio
 {
     /// <summary>
-    /// The touch sales invoice's rows and bill level, on a grid and a header that hold only its
-    /// design's columns (touch SIDesign: AccERPQty ... AccERPNet and the billing group).
+    /// The touch and the accounting ERP sales invoices' rows and bill level, on grids and headers
+    /// that hold only their designs' columns (touch SIDesign: AccERPQty ... AccERPNet and the
+    /// billing group; accounting SIDesign: FIQty ... AccNet and the collection group).
     /// </summary>
+    [Collection("Cluster session")]
     public class InvoiceBillValueTests
     {
         private static FTransDynamicData Holding(IEnumerable<TransColumnPropertiesData> columns)
         {
             return Row(columns.Select(x => (x.ColumnName, x.DataType, (object)null)).ToArray());
+        }
+
+        private static List<TransColumnPropertiesData> AccGrid()
+        {
+            return new List<TransColumnPropertiesData>
+            {
+                new Helpers.FIProduct(0, "Body").colData, new Helpers.FIQty(1, "Body").colData, new Helpers.FIRate(2, "Body").colData,
+                new Acc.AccGross(3, "Body").colData, new Helpers.FIDiscRate(4, "Body").colData, new Helpers.FIDisc(5, "Body").colData,
+                new Acc.AccGMD(6, "Body").colData, new Helpers.FIAV(7, "Body").colData, new Helpers.FICGSTRate(8, "Body").colData,
+                new Acc.AccCGST(9, "Body").colData, new Helpers.FISGSTRate(10, "Body").colData, new Acc.AccSGST(11, "Body").colData,
+                new Acc.AccNet(12, "Body").colData,
+            };
+        }
+
+        private static BFD AccBody(List<TransColumnPropertiesData> columns, params FTransDynamicData[] rows)
+        {
+            BFD grid = Grid(FTabs.Body.ToString(), columns, rows);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            return grid;
         }
 
         [Fact]
@@ -54,6 +79,46 @@ namespace Tests.PelbeRio
             decimal Value(TransColumnPropertiesData column) => row.GetDecimalTValue(column.ColumnName);
             Assert.Equal((100m, 100m, 9m, 9m, 118m), (Value(columns[2]), Value(columns[6]), Value(columns[8]), Value(columns[10]), Value(columns[13])));
             Assert.Equal(118m, header.GetDecimalTValue(billValue.ColumnName));
+        }
+
+        [Fact]
+        public void An_accounting_invoice_worked_out_to_118_passes_its_bill_value_check_and_a_typed_bill_discount_stands()
+        {
+            List<TransColumnPropertiesData> columns = AccGrid();
+            FTransDynamicData row = Holding(columns);
+            row.AssignKeyValue(columns[1].ColumnName, 2m);
+            row.AssignKeyValue(columns[2].ColumnName, 50m);
+            row.AssignKeyValue(columns[8].ColumnName, 9m);
+            row.AssignKeyValue(columns[10].ColumnName, 9m);
+            TransColumnPropertiesData billDisc = new Acc.AccERPBillDisc(2, "H2").colData;
+            TransColumnPropertiesData billValue = new Helpers.FIBillValue(4, "H2").colData;
+            TransColumnPropertiesData balance = new Acc.AccERPBalance(6, "H2").colData;
+            FTransDynamicData header = Holding(new[]
+            {
+                new Acc.AccInclusive(1, "H0", true).colData, new Acc.AccERPBillDiscRate(1, "H2").colData, billDisc,
+                new Helpers.FIBVBfrRoundoff(3, "H2").colData, new Helpers.FIRoundoff(3, "H2").colData, billValue,
+                new Acc.AccERPRefund(5, "H2").colData, balance, new Acc.AccERPCash(7, "H2").colData,
+            });
+            BFD body = AccBody(columns, row);
+            // The tender split looks for a tender grid the invoice's design has none of; GetBFD then
+            // builds an empty group, which Mono can't, so the screen holds an empty one there.
+            var invoice = (Acc.AccERPSalesInvoicesUC)FormatterServices.GetUninitializedObject(typeof(Acc.AccERPSalesInvoicesUC));
+            invoice._configData = default(FTransFeaturesData) with { _headerData = header, BfdList = new List<BFD> { body, Grid(FTabs.TPDetails.ToString(), null) } };
+
+            var calculation = new Acc.AccERPCalculationHelper();
+            calculation.AccERPCalculations(body, row, header, false, false, false);
+            calculation.CalculateBVBfrRoundoff(body, invoice._configData);
+            calculation.CalculateBV(invoice._configData);
+            calculation.AssignCashCardValues(invoice._configData, null);
+
+            Assert.Equal((118m, 118m), (header.GetDecimalTValue(billValue.ColumnName), header.GetDecimalTValue(balance.ColumnName)));
+            Assert.True(invoice.ValidTransactionValues());
+
+            header.AssignKeyValue(billDisc.ColumnName, 11.8m);
+            billDisc.dontRecallLostFocus = true;
+            invoice.LostKeyboardFocus(null, billDisc, header);
+
+            Assert.Equal((11.8m, 106.2m, 106.2m), (header.GetDecimalTValue(billDisc.ColumnName), header.GetDecimalTValue(billValue.ColumnName), header.GetDecimalTValue(balance.ColumnName)));
         }
     }
 }

@@ -40,8 +40,11 @@ namespace System.Windows.Media
     {
         public static Color Bisque { get; }
         public static Color DarkGreen { get; }
+        public static Color LightGoldenrodYellow { get; }
         public static Color LightGreen { get; }
         public static Color LightPink { get; }
+        public static Color LightYellow { get; }
+        public static Color PaleGreen { get; }
         public static Color PeachPuff { get; }
     }
     public class FontFamily

@@ -259,10 +259,10 @@ namespace SyvoDex.Transactions
                 // slab lookup and the discount both see the adjusted net.
                 decimal _netnCD = CalculateNetWithCD(_netData, configData);
                 CalculateBillDisc(configData, _netnCD, schdata);
-                // TBV is stored before round-off. CalculateBV later reads it as the value to
-                // round.
+                // BvBfrRoundoff is stored before round-off. CalculateBV later reads it as the
+                // value to round.
                 decimal bv = _netnCD - configData._headerData.GetDecimalTValue(AccERPColNames.BillDisc.ToString());
-                configData._headerData.AssignKeyValue(FCols.TBV.ToString(), bv);
+                configData._headerData.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), bv);
             }
         }
 
@@ -273,34 +273,34 @@ namespace SyvoDex.Transactions
         }
 
         /// <summary>
-        /// <para> Hold => TBV + ROff</para>
+        /// <para> BillValue => BvBfrRoundoff + Roundoff</para>
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
-            decimal holdBV = configData._headerData.GetDecimalTValue(FCols.TBV.ToString());
+            decimal holdBV = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
             decimal _roundOff = 0;
 
-            // SetRounoff writes RoundOff into the header, and the next line reads it back. The
+            // SetRounoff writes Roundoff into the header, and the next line reads it back. The
             // call must come first.
-            _fth.SetRounoff(FCols.BV.ToString(), holdBV, configData._headerData);
-            _roundOff = configData._headerData.GetDecimalTValue(FCols.RoundOff.ToString());
+            _fth.SetRounoff(FCols.BillValue.ToString(), holdBV, configData._headerData);
+            _roundOff = configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString());
 
-            // Both branches come to holdBV + _roundOff. TBV 100.40 with round-off -0.40 gives BV
-            // 100, and TBV 99.60 with +0.40 gives BV 100.
+            // Both branches come to holdBV + _roundOff. BvBfrRoundoff 100.40 with round-off -0.40
+            // gives BillValue 100, and BvBfrRoundoff 99.60 with +0.40 gives BillValue 100.
             if (_roundOff < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), holdBV - Math.Abs(_roundOff));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), holdBV - Math.Abs(_roundOff));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), holdBV + _roundOff);
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), holdBV + _roundOff);
             }
             CalculateTotalValue(configData);
         }
 
         private void CalculateTotalValue(FTransFeaturesData configData)
         {
-            decimal _bv = configData._headerData.GetDecimalTValue(FCols.BV.ToString());
+            decimal _bv = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             decimal _cardValue = configData._headerData.GetDecimalTValue(FCols.CardValue.ToString());
             decimal _rcAmt = configData._headerData.GetDecimalTValue(FCols.RCAmt.ToString());
             decimal _totalCardValue;
@@ -314,9 +314,9 @@ namespace SyvoDex.Transactions
                 _totalCardValue = _cardValue + _rcAmt;
             }
 
-            // NetPayable is BV less card, RC and (with loyalty on) CC values. It can go negative
-            // when those exceed BV.
-            configData._headerData.AssignKeyValue(FCols.NetPayable.ToString(), _bv - _totalCardValue);
+            // The balance (HBalance) is BillValue less card, RC and (with loyalty on) CC values. It
+            // can go negative when those exceed BillValue.
+            configData._headerData.AssignKeyValue(FCols.HBalance.ToString(), _bv - _totalCardValue);
         }
 
         private void CalculateBalance(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination)
@@ -345,11 +345,11 @@ namespace SyvoDex.Transactions
                 _totalCardValue = _cardValue + _rcAmt;
             }
 
-            // A user-entered payment split (IsChkPayment true) keeps its ToPayAmt. Only an
+            // A user-entered payment split (IsChkPayment true) keeps its HBalance. Only an
             // unchecked header gets the full balance.
             if (!configData._headerData.GetBooleanTValue(FCols.IsChkPayment.ToString()))
             {
-                configData._headerData.AssignKeyValue(FCols.ToPayAmt.ToString(), configData._headerData.GetDecimalTValue(FCols.BV.ToString()) - _totalCardValue);
+                configData._headerData.AssignKeyValue(FCols.HBalance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - _totalCardValue);
             }
         }
 
@@ -612,12 +612,12 @@ namespace SyvoDex.Transactions
 
         /// <summary>
         /// Single-item (H column) pipeline. Each step reads what the previous one wrote, so the
-        /// order is properties, tax code, gross, discount, additional discount, TBV, tax rates,
+        /// order is properties, tax code, gross, discount, additional discount, HTBV, tax rates,
         /// local AV, taxes, and assessable value.
         /// </summary>
         private void AccERPHearValuesCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
-            bool _isIntax = headerData.GetBooleanTValue(FCols.IsInclusiveTax.ToString());
+            bool _isIntax = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             // Returns the tax rate id found for the item, or 0 when there is no product or no
             // base-unit row.
             long taxratId = SetAllProductProperties(rowData, headerData, productRates, productProperties, FCols.HProductCode.ToString(),
@@ -700,7 +700,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         public void AccERPCalculationsForAllRows(BFD bfd, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties = false, bool discStructure = false)
         {
-            bool _isIntax = headerData.GetBooleanTValue(FCols.IsInclusiveTax.ToString());
+            bool _isIntax = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             ObservableCollection<FTransDynamicData> _rowDatas = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < _rowDatas.Count(); i++)
             {
@@ -1064,7 +1064,7 @@ left join CF c on 1 = 1";
         /// </summary>
         public void CalculateAfterGMDValues(FTransDynamicData rowData, FTransDynamicData headerData, BFD bfd)
         {
-            bool _isIntax = headerData.GetBooleanTValue(FCols.IsInclusiveTax.ToString());
+            bool _isIntax = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             CalculateLocalAV(rowData, _isIntax, FCols.GMD.ToString(), FCols.SGSTRATE.ToString(),
                 FCols.CGSTRATE.ToString(), FCols.IGSTRATE.ToString(), FCols.LocalAV.ToString());
             CalculateTaxes(rowData);
@@ -1236,7 +1236,7 @@ left join CF c on 1 = 1";
             List<FTransDynamicData> _tPRows = _dexph.GetBodyDataSource(_tPBDt).ToList<FTransDynamicData>();
             if (_tPRows.Count > 0)
             {
-                decimal _bv = configData._headerData.GetDecimalTValue(FCols.BV.ToString());
+                decimal _bv = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                 decimal _cardValue = configData._headerData.GetDecimalTValue(FCols.CardValue.ToString());
                 decimal _rcAmt = configData._headerData.GetDecimalTValue(FCols.RCAmt.ToString());
                 decimal _totalCardValue;
@@ -1253,8 +1253,8 @@ left join CF c on 1 = 1";
                 // A return clears every tender and leaves the full balance in ToPayAmt.
                 if (configData._headerData.GetBooleanTValue(FCols.ChkReturn.ToString()))
                 {
-                    configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), Convert.ToDecimal(0));
-                    configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), Convert.ToDecimal(0));
+                    configData._headerData.AssignKeyValue(FCols.CashAmount.ToString(), Convert.ToDecimal(0));
+                    configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), Convert.ToDecimal(0));
                     configData._headerData.AssignKeyValue(FCols.ChequeAmt.ToString(), Convert.ToDecimal(0));
                     configData._headerData.AssignKeyValue(FCols.ChargesAmt.ToString(), Convert.ToDecimal(0));
                     configData._headerData.AssignKeyValue(FCols.Refund.ToString(), Convert.ToDecimal(0));
@@ -1268,8 +1268,8 @@ left join CF c on 1 = 1";
                     {
                         if (configData._headerData.GetBooleanTValue(FCols.ChkCard.ToString()))
                         {
-                            configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), Convert.ToDecimal(0));
-                            configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), (_bv - _totalCardValue));
+                            configData._headerData.AssignKeyValue(FCols.CashAmount.ToString(), Convert.ToDecimal(0));
+                            configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), (_bv - _totalCardValue));
                             configData._headerData.AssignKeyValue(FCols.ChequeAmt.ToString(), Convert.ToDecimal(0));
                             configData._headerData.AssignKeyValue(FCols.ChargesAmt.ToString(), Convert.ToDecimal(0));
                             configData._headerData.AssignKeyValue(FCols.Refund.ToString(), Convert.ToDecimal(0));
@@ -1277,8 +1277,8 @@ left join CF c on 1 = 1";
                         }
                         else if (configData._headerData.GetBooleanTValue(FCols.ChkCheque.ToString()))
                         {
-                            configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), Convert.ToDecimal(0));
-                            configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), Convert.ToDecimal(0));
+                            configData._headerData.AssignKeyValue(FCols.CashAmount.ToString(), Convert.ToDecimal(0));
+                            configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), Convert.ToDecimal(0));
                             configData._headerData.AssignKeyValue(FCols.ChequeAmt.ToString(), (_bv - _totalCardValue));
                             configData._headerData.AssignKeyValue(FCols.ChargesAmt.ToString(), Convert.ToDecimal(0));
                             configData._headerData.AssignKeyValue(FCols.Refund.ToString(), Convert.ToDecimal(0));
@@ -1286,8 +1286,8 @@ left join CF c on 1 = 1";
                         }
                         else if (configData._headerData.GetBooleanTValue(FCols.ChkVoucher.ToString()))
                         {
-                            configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), Convert.ToDecimal(0));
-                            configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), Convert.ToDecimal(0));
+                            configData._headerData.AssignKeyValue(FCols.CashAmount.ToString(), Convert.ToDecimal(0));
+                            configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), Convert.ToDecimal(0));
                             configData._headerData.AssignKeyValue(FCols.ChequeAmt.ToString(), Convert.ToDecimal(0));
                             configData._headerData.AssignKeyValue(FCols.ChargesAmt.ToString(), (_bv - _totalCardValue));
                             configData._headerData.AssignKeyValue(FCols.Refund.ToString(), Convert.ToDecimal(0));
@@ -1295,8 +1295,8 @@ left join CF c on 1 = 1";
                         }
                         else
                         {
-                            configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), (_bv - _totalCardValue));
-                            configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), Convert.ToDecimal(0));
+                            configData._headerData.AssignKeyValue(FCols.CashAmount.ToString(), (_bv - _totalCardValue));
+                            configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), Convert.ToDecimal(0));
                             configData._headerData.AssignKeyValue(FCols.ChequeAmt.ToString(), Convert.ToDecimal(0));
                             configData._headerData.AssignKeyValue(FCols.ChargesAmt.ToString(), Convert.ToDecimal(0));
                             configData._headerData.AssignKeyValue(FCols.Refund.ToString(), Convert.ToDecimal(0));
@@ -1305,8 +1305,8 @@ left join CF c on 1 = 1";
                     }
                     else
                     {
-                        configData._headerData.AssignKeyValue(FCols.CashAmt.ToString(), Convert.ToDecimal(0));
-                        configData._headerData.AssignKeyValue(FCols.CardAmt.ToString(), Convert.ToDecimal(0));
+                        configData._headerData.AssignKeyValue(FCols.CashAmount.ToString(), Convert.ToDecimal(0));
+                        configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), Convert.ToDecimal(0));
                         configData._headerData.AssignKeyValue(FCols.ChequeAmt.ToString(), Convert.ToDecimal(0));
                         configData._headerData.AssignKeyValue(FCols.ChargesAmt.ToString(), Convert.ToDecimal(0));
                         configData._headerData.AssignKeyValue(FCols.Refund.ToString(), Convert.ToDecimal(0));
@@ -1318,15 +1318,15 @@ left join CF c on 1 = 1";
         }
 
         /// <summary>
-        /// Points = BV * Points / ForSaleValue from the first definition matching the header card
-        /// type. BV 500 at 1 point per 100 gives 5. A ForSaleValue of 0 throws
+        /// Points = BillValue * Points / ForSaleValue from the first definition matching the header
+        /// card type. BillValue 500 at 1 point per 100 gives 5. A ForSaleValue of 0 throws
         /// DivideByZeroException.
         /// </summary>
         public void CalculateLoyalityPointsForReturn(FTransFeaturesData configData, ObservableCollection<LoyalityCardsDefinationData> loyalityCardsDefination)
         {
             if (LoginUserOptions.EnableLoyalityPoints)
             {
-                if (configData._headerData.GetDecimalTValue(FCols.BV.ToString()) > 0)
+                if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
                 {
                     // No account or no definitions means RefundPoints is left unchanged.
                     if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.Account.ToString())) && loyalityCardsDefination.Count > 0)
@@ -1334,7 +1334,7 @@ left join CF c on 1 = 1";
                         List<LoyalityCardsDefinationData> _ifilter = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.CardType.ToString()).Id)).ToList();
                         if (_ifilter.Count > 0)
                         {
-                            decimal _cValue = ((configData._headerData.GetDecimalTValue(FCols.BV.ToString()) * _ifilter[0].Points) / _ifilter[0].ForSaleValue);
+                            decimal _cValue = ((configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) * _ifilter[0].Points) / _ifilter[0].ForSaleValue);
                             configData._headerData.AssignKeyValue(FCols.RefundPoints.ToString(), _cValue);
                         }
                     }
@@ -1350,14 +1350,14 @@ left join CF c on 1 = 1";
         {
             if (LoginUserOptions.EnableLoyalityPoints)
             {
-                if (configData._headerData.GetDecimalTValue(FCols.BV.ToString()) > 0)
+                if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
                 {
                     if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.Account.ToString())) && loyalityCardsDefination.Count > 0)
                     {
                         List<LoyalityCardsDefinationData> _ifilter = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.CardType.ToString()).Id)).ToList();
                         if (_ifilter.Count > 0)
                         {
-                            decimal _cValue = ((configData._headerData.GetDecimalTValue(FCols.BV.ToString()) * _ifilter[0].Points) / _ifilter[0].ForSaleValue);
+                            decimal _cValue = ((configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) * _ifilter[0].Points) / _ifilter[0].ForSaleValue);
                             if (_cValue > 0)
                             {
                                 configData._headerData.AssignKeyValue(FCols.CCPoints.ToString(), _cValue);
@@ -1385,14 +1385,14 @@ left join CF c on 1 = 1";
         }
 
         /// <summary>
-        /// Skipped for returns. Tendered amounts are compared with BV less card values. BV 1000,
-        /// cards 200 and tender 900 give refund 100 and to-pay 0.
+        /// Skipped for returns. Tendered amounts are compared with BillValue less card values.
+        /// BillValue 1000, cards 200 and tender 900 give refund 100 and to-pay 0.
         /// </summary>
         public void CalculateRefund(FTransDynamicData headerData)
         {
             if (!headerData.GetBooleanTValue(FCols.ChkReturn.ToString()))
             {
-                decimal _bv = headerData.GetDecimalTValue(FCols.BV.ToString());
+                decimal _bv = headerData.GetDecimalTValue(FCols.BillValue.ToString());
                 decimal _cVal = headerData.GetDecimalTValue(FCols.CardValue.ToString());
                 decimal _rcVal = headerData.GetDecimalTValue(FCols.RCAmt.ToString());
 
@@ -1407,8 +1407,8 @@ left join CF c on 1 = 1";
                     _cCardVal = _cVal + _rcVal;
                 }
 
-                decimal _cAmt = headerData.GetDecimalTValue(FCols.CashAmt.ToString());
-                decimal _cardAmt = headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+                decimal _cAmt = headerData.GetDecimalTValue(FCols.CashAmount.ToString());
+                decimal _cardAmt = headerData.GetDecimalTValue(FCols.CardAmount.ToString());
                 decimal _chqAmt = headerData.GetDecimalTValue(FCols.ChequeAmt.ToString());
                 decimal _charges = headerData.GetDecimalTValue(FCols.ChargesAmt.ToString());
 
@@ -1421,8 +1421,8 @@ left join CF c on 1 = 1";
                     }
                     else
                     {
-                        // If tender is below BV less cards, ToPayAmt takes the shortfall. BV 1000,
-                        // cards 200 and tender 500 give 300.
+                        // If tender is below BillValue less cards, ToPayAmt takes the shortfall.
+                        // BillValue 1000, cards 200 and tender 500 give 300.
                         if ((_cAmt + _cardAmt + _chqAmt + _charges) < _bv)
                         {
                             headerData.AssignKeyValue(FCols.Refund.ToString(), (Convert.ToDecimal(0)));
@@ -1432,7 +1432,7 @@ left join CF c on 1 = 1";
                 }
                 else
                 {
-                    // A negative BV refunds everything tendered.
+                    // A negative BillValue refunds everything tendered.
                     headerData.AssignKeyValue(FCols.Refund.ToString(), (_cAmt + _cardAmt + _chqAmt + _charges));
                     headerData.AssignKeyValue(FCols.ToPayAmt.ToString(), Convert.ToDecimal(0));
 
@@ -1627,18 +1627,18 @@ left join CF c on 1 = 1";
 
 
         /// <summary>
-        /// Rebuilds BV from the stored TBV and RoundOff without rounding again, so a saved
-        /// round-off is kept.
+        /// Rebuilds BillValue from the stored BvBfrRoundoff and Roundoff without rounding again, so
+        /// a saved round-off is kept.
         /// </summary>
         public void BillValueAndBalanceCalculationInEditMode(FTransFeaturesData configData)
         {
-            if (configData._headerData.GetDecimalTValue(FCols.RoundOff.ToString()) < 0)
+            if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), configData._headerData.GetDecimalTValue(FCols.TBV.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.RoundOff.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), configData._headerData.GetDecimalTValue(FCols.TBV.ToString()) + configData._headerData.GetDecimalTValue(FCols.RoundOff.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
             }
 
             decimal _cardValue = configData._headerData.GetDecimalTValue(FCols.CardValue.ToString());
@@ -1663,24 +1663,24 @@ left join CF c on 1 = 1";
 
             if (!configData._headerData.GetBooleanTValue(FCols.IsChkPayment.ToString()))
             {
-                configData._headerData.AssignKeyValue(FCols.ToPayAmt.ToString(), configData._headerData.GetDecimalTValue(FCols.BV.ToString()) - _totalCardValue);
+                configData._headerData.AssignKeyValue(FCols.HBalance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - _totalCardValue);
             }
 
         }
         /// <summary>
-        /// Outside returns, ToPayAmt is forced to 0. Only returns carry BV less card values.
+        /// Outside returns, ToPayAmt is forced to 0. Only returns carry BillValue less card values.
         /// </summary>
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
-            if (configData._headerData.GetDecimalTValue(FCols.RoundOff.ToString()) < 0)
+            if (configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()) < 0)
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), configData._headerData.GetDecimalTValue(FCols.TBV.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.RoundOff.ToString())));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BV.ToString(), configData._headerData.GetDecimalTValue(FCols.TBV.ToString()) + configData._headerData.GetDecimalTValue(FCols.RoundOff.ToString()));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
             }
-            decimal _bv = configData._headerData.GetDecimalTValue(FCols.BV.ToString());
+            decimal _bv = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             decimal _cardValue = configData._headerData.GetDecimalTValue(FCols.CardValue.ToString());
             decimal _rcAmt = configData._headerData.GetDecimalTValue(FCols.RCAmt.ToString());
 

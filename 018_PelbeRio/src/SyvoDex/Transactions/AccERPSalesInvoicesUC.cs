@@ -273,7 +273,7 @@ namespace SyvoDex.Transactions {
         }
         public bool ValidTransactionValues() {
             // A bill with zero or negative balance is rejected before the collection checks run.
-            if (_configData._headerData.GetDecimalTValue(FCols.Balance.ToString()) > 0) {
+            if (_configData._headerData.GetDecimalTValue(FCols.HBalance.ToString()) > 0) {
                 if (BillValueValidation()) {
                     return true;
                 }else {
@@ -1003,13 +1003,13 @@ namespace SyvoDex.Transactions {
                         _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
                         break;
                     case "BillDisc":
-                        // The base for the bill discount rate is the sum of body NetAmt passed
+                        // The base for the bill discount rate is the sum of body Net passed
                         // through CalculateNetWithCD. With no body rows the base stays 0, so the
                         // rate becomes 0.
                         decimal value = 0;
                         ObservableCollection<FTransDynamicData> source = _dexph.GetBodyDataSource(bfd);
                         if (source.Count > 0) {
-                            decimal bodyAmount = source.Sum(x => x.GetDecimalTValue(FCols.NetAmt.ToString()));
+                            decimal bodyAmount = source.Sum(x => x.GetDecimalTValue(FCols.Net.ToString()));
                             value = _accERPCalHelper.CalculateNetWithCD(bodyAmount, _configData);
                         }
                         // The discount and the rate are read from and written to rowdata, which
