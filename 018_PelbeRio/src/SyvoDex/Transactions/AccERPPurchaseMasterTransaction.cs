@@ -1033,9 +1033,9 @@ namespace SyvoDex.Transactions
 
         private void GetProductsButtonProcess(object sender, TransColumnPropertiesData columnData)
         {
-            // The product picker takes its default group filters from the HProduct column
-            // settings.
-            List<TransColumnPropertiesData> columnList = _configData.HeaderColsList.Where(x => x.ColumnName.Equals("HProduct")).ToList();
+            // The product picker takes its default group filters from the strip's product column
+            // (ProductId) settings.
+            List<TransColumnPropertiesData> columnList = _configData.HeaderColsList.Where(x => x.ColumnName.Equals("ProductId")).ToList();
             List<ReportSelectionCommonMstData> rscdList = new List<ReportSelectionCommonMstData>();
             if (columnList is not null && columnList.Count > 0)
             {
@@ -1064,8 +1064,8 @@ namespace SyvoDex.Transactions
                     {
                         FTransDynamicData newRowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfdT)));
 
-                        newRowData.AssignKeyValue(FCols.ProductId.ToString(), rowsData[m].GetCMDTValue(FCols.Product.ToString()));
-                        newRowData.AssignKeyValue(FCols.LineNo.ToString(), rowsData[m].GetDecimalTValue(FCols.Qty.ToString()));
+                        newRowData.AssignKeyValue(FCols.ProductName.ToString(), rowsData[m].GetCMDTValue(FCols.Product.ToString()).Id);
+                        newRowData.AssignKeyValue(FCols.MainUnitQty.ToString(), rowsData[m].GetDecimalTValue(FCols.Qty.ToString()));
 
                         // All flags are true here, so the price, the product defaults and the
                         // discount structure are applied to each added row before it joins the

@@ -37,7 +37,7 @@ namespace SyvoDex.Transactions
         public void ProductOrAliasFocus(FTransFeaturesData configData)
         {
             FControlsFocusHelper cfh = new FControlsFocusHelper();
-            cfh.ScreenOpenFirstControlGotFocus(configData, FTabs.B1.ToString());
+            cfh.ScreenOpenFirstControlGotFocus(configData, FTabs.H1.ToString());
         }
         private void ProductComboFocus(FTransFeaturesData configData)
         {
