@@ -612,7 +612,7 @@ namespace SyvoDex.Transactions
 
         private FTransDynamicData AddButtonClickProcess()
         {
-            return new AccPVAddProcess().AddButtonClickProcess(_configData._headerData,new List<FTransDynamicData>(), _configData);
+            return new AccPVAddProcess().AddButtonClickProcess(_configData._headerData,new List<FTransDynamicData>(), _configData, productName: FCols.ProductId.ToString(), rateName: FCols.R.ToString());
         }
         #endregion
         #region Check Box Process

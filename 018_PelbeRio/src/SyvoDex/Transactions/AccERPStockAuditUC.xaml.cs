@@ -450,16 +450,16 @@ namespace SyvoDex.Transactions
             // body, so there is nothing to fill.
             if (addedRow != null)
             {
-                // System quantity is the bin's running balance for this barcode: total InputQty
-                // minus total OutputQty across all ledger rows for the header's BinId. For
-                // example, inputs of 50 and 20 and an output of 30 give 40. When the barcode has
-                // no ledger rows in that bin, the result is empty and SystemQty keeps whatever
-                // value the row already had.
+                // System quantity is the bin's running balance for the row's product (ProductName):
+                // total InputQty minus total OutputQty across all ledger rows for the header's bin
+                // (FStorageBinId). For example, inputs of 50 and 20 and an output of 30 give 40.
+                // When the product has no ledger rows in that bin, the result is empty and
+                // SystemQty keeps whatever value the row already had.
                 var query = $" select SUM(s.InputQty)-SUM(s.OutputQty) " +
                     $"from dbo.FStockLedger s " +
                     $"Join dbo.FHeader h on h.TransId=s.TransId " +
-                    $"where s.BarcodeId = {addedRow.GetCMDTValue(FCols.BarcodeId.ToString()).Id.ToString()} " +
-                    $"and s.BinId = {_configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id.ToString()} " +
+                    $"where s.BarcodeId = {addedRow.GetLongTValue(FCols.ProductName.ToString()).ToString()} " +
+                    $"and s.BinId = {_configData._headerData.GetCMDTValue(FCols.FStorageBinId.ToString()).Id.ToString()} " +
                     "Group By BarcodeId";
                 string sysQty = new GetDataBaseResultHelper().GetResultFromDB(query);
                 if (!string.IsNullOrEmpty(sysQty))
@@ -467,7 +467,7 @@ namespace SyvoDex.Transactions
                     addedRow.AssignKeyValue(AccERPColNames.SystemQty.ToString(), sysQty);
                 }
                 // The difference is recalculated even when no ledger balance was found, so it
-                // always reflects the row's current Qty and SystemQty.
+                // always reflects the row's current PhysicalQty and SystemQty.
                 _accERPCalHelper.CalculateDifFIQty(addedRow, _configData._headerData, bfd);
             }
         }
@@ -477,7 +477,7 @@ namespace SyvoDex.Transactions
             // of a second row.
             if (ValidateAlreadyProductAddedToBodyOrNot())
             {
-                return new AccPVAddProcess().AddButtonClickProcess(_configData._headerData, new List<FTransDynamicData>(), _configData);
+                return new AccPVAddProcess().AddButtonClickProcess(_configData._headerData, new List<FTransDynamicData>(), _configData, qtyName: FCols.PhysicalQty.ToString());
             }
             return null;
         }

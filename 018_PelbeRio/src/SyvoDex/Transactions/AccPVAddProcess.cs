@@ -18,13 +18,21 @@ namespace SyvoDex.Transactions
     {
         MSGHelper _msgh;
         FIDevExpHelper _dexph;
+        string _productName, _qtyName, _rateName;
 
         /// <summary>
         /// Returns the body row that was added or updated. Returns null when validation fails, and
-        /// in that case the grid and header are left unchanged.
+        /// in that case the grid and header are left unchanged. The row takes the product and
+        /// quantity under the caller's grid's names, and the rate from the caller's strip: the
+        /// purchase voucher's ProductName, MainUnitQty and Rate, the stock audit's quantity
+        /// PhysicalQty, the simple production's product ProductId and rate R.
         /// </summary>
-        internal FTransDynamicData AddButtonClickProcess(FTransDynamicData rowData, List<FTransDynamicData> cpBodyDataSource, FTransFeaturesData configData)
+        internal FTransDynamicData AddButtonClickProcess(FTransDynamicData rowData, List<FTransDynamicData> cpBodyDataSource, FTransFeaturesData configData,
+            string productName = nameof(FCols.ProductName), string qtyName = nameof(FCols.MainUnitQty), string rateName = nameof(FCols.Rate))
         {
+            _productName = productName;
+            _qtyName = qtyName;
+            _rateName = rateName;
             // An Id of zero or less means no product is selected, so the quantity is not checked.
             if (rowData.GetCMDTValue(FCols.ProductId.ToString()).Id > 0)
             {
@@ -84,6 +92,7 @@ namespace SyvoDex.Transactions
         {
             var bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
             var bodyDataSource = _dexph.GetBodyDataSource(bfd);
+            string productName = _productName, rateName = _rateName;
             if (!configData._headerData.GetBooleanTValue(AccERPColNames.DNAQWS.ToString()))
             {
                 List<FTransDynamicData> sameProductsList = new List<FTransDynamicData>();
@@ -91,16 +100,16 @@ namespace SyvoDex.Transactions
                 // and 5 pieces at the same rate stay on separate lines.
                 if (LoginUserFeatures.EnableMultiUnits)
                 {
-                    sameProductsList = bodyDataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.ProductId.ToString()).Id) &&
-                    x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.Rate.ToString())) &&
+                    sameProductsList = bodyDataSource.Where(x => x.GetLongTValue(productName).Equals(rowData.GetCMDTValue(FCols.ProductId.ToString()).Id) &&
+                    x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(rateName)) &&
                     x.GetCMDTValue(AccERPColNames.UnitId.ToString()).Id.Equals(rowData.GetCMDTValue(AccERPColNames.HUnitId.ToString()).Id)).ToList();
                 }
                 else
                 {
                     // Without multiple units, a row matches on product Id and rate. The same
                     // product at a different rate gets its own line.
-                    sameProductsList = bodyDataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.ProductId.ToString()).Id) &&
-                    x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(FCols.Rate.ToString()))).ToList();
+                    sameProductsList = bodyDataSource.Where(x => x.GetLongTValue(productName).Equals(rowData.GetCMDTValue(FCols.ProductId.ToString()).Id) &&
+                    x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(rateName))).ToList();
                 }
 
                 // If several rows match, only the first one receives the added quantity.
@@ -108,7 +117,7 @@ namespace SyvoDex.Transactions
                 {
                     // The header quantity is added to the row quantity, e.g. 3 + 2 gives 5. The
                     // row's totals are then recalculated from the new quantity.
-                    sameProductsList[0].AssignKeyValue(FCols.MainUnitQty.ToString(), sameProductsList[0].GetDecimalTValue(FCols.MainUnitQty.ToString()) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
+                    sameProductsList[0].AssignKeyValue(_qtyName, sameProductsList[0].GetDecimalTValue(_qtyName) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
                     new AccERPCalculationHelper().AccERPCalculations(bfd, sameProductsList[0], configData._headerData, false, true, false, true);
                     // Focus moves to the merged row so the user can see which existing line
                     // changed.
@@ -147,7 +156,7 @@ namespace SyvoDex.Transactions
         private FTransDynamicData AddProducts(BFD bfd, FTransDynamicData rowData, int refRno, FTransDynamicData bodyData, FTransFeaturesData configData)
         {
             CommonMstData prdct = rowData.GetCMDTValue(FCols.ProductId.ToString());
-            bodyData.AssignKeyValue(FCols.ProductName.ToString(), prdct.Id);
+            bodyData.AssignKeyValue(_productName, prdct.Id);
 
             bodyData.AddMemberToDict(FCols.ACCOUNT.ToString(), FDataTypes.CMD.ToString(), rowData.GetCMDTValue(FCols.ACCOUNT.ToString()));
             // Unit, conversion factor and base quantity are copied only when multiple units are
@@ -159,9 +168,9 @@ namespace SyvoDex.Transactions
                 bodyData.AssignKeyValue(AccERPColNames.QtyInBase.ToString(), rowData.GetCMDTValue(AccERPColNames.HQtyInBase.ToString()));
             }
             bodyData.AssignKeyValue(FCols.DESCRIPTION.ToString(), rowData.GetStringTValue(FCols.DESCRIPTION.ToString()));
-            bodyData.AssignKeyValue(FCols.MainUnitQty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
+            bodyData.AssignKeyValue(_qtyName, rowData.GetDecimalTValue(FCols.HQty.ToString()));
             bodyData.AssignKeyValue(FCols.BatAmt.ToString(), rowData.GetDecimalTValue(FCols.G.ToString()));
-            bodyData.AssignKeyValue(FCols.RATE.ToString(), rowData.GetDecimalTValue(FCols.Rate.ToString()));
+            bodyData.AssignKeyValue(FCols.RATE.ToString(), rowData.GetDecimalTValue(_rateName));
             bodyData.AssignKeyValue(FCols.DISCRATE.ToString(), rowData.GetDecimalTValue(FCols.WOPDiscRate.ToString()));
 
             bodyData.AssignKeyValue(FCols.ADDLDISCRATE.ToString(), rowData.GetDecimalTValue(FCols.WOPAddlDiscRate.ToString()));
@@ -176,7 +185,7 @@ namespace SyvoDex.Transactions
             // The first calculation flag differs only by whether a rate was entered. A positive
             // header rate takes the path with that flag false; a rate of zero or less sets it
             // true.
-            if (rowData.GetDecimalTValue(FCols.Rate.ToString()) > 0)
+            if (rowData.GetDecimalTValue(_rateName) > 0)
             {
                 new AccERPCalculationHelper().AccERPCalculations(bfd, bodyData, configData._headerData, false, true, true, false);
             }

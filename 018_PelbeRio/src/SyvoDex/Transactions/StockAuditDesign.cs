@@ -230,7 +230,7 @@ namespace SyvoDex.Transactions
                 Address = address,
                 Caption = "Diff Qty",
                 Width = 100,
-                FormulaNew = "Qty-SystemQty",
+                FormulaNew = "PhysicalQty-SystemQty",
                 IsReadOnly = true,
                 TableName = FTables.PartyStockAuditGridDetails.ToString(),
                 TableColumnName = AccERPColNames.DiffQty.ToString()
