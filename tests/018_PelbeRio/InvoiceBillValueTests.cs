@@ -1,8 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalveRel.Constants;
+using FI_SessionLib.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
 using Xunit;
@@ -16,11 +19,23 @@ namespace Tests.PelbeRio
     /// <summary>
     /// The touch and the accounting ERP sales invoices' rows and bill level, on grids and headers
     /// that hold only their designs' columns (touch SIDesign: AccERPQty ... AccERPNet and the
-    /// billing group; accounting SIDesign: FIQty ... AccNet and the collection group).
+    /// billing group; accounting SIDesign: FIQty ... AccNet and the collection group), and the free
+    /// product a scheme adds to the accounting invoice (FIAccSchemesHelper, compiled into the tests
+    /// with the accounting calculation against AccERPSalesInvoiceAddTests' GetDataBaseResultHelper).
     /// </summary>
     [Collection("Cluster session")]
-    public class InvoiceBillValueTests
+    public class InvoiceBillValueTests : IDisposable
     {
+        private readonly List<TaxRatesData> taxRates = LoginUserSession._taxRatesDataList;
+        private readonly bool schemes = LoginUserOptions.AccEnableSchemes;
+
+        public void Dispose()
+        {
+            LoginUserSession._taxRatesDataList = taxRates;
+            LoginUserOptions.AccEnableSchemes = schemes;
+            Acc.GetDataBaseResultHelper.Result = null;
+        }
+
         private static FTransDynamicData Holding(IEnumerable<TransColumnPropertiesData> columns)
         {
             return Row(columns.Select(x => (x.ColumnName, x.DataType, (object)null)).ToArray());
@@ -119,6 +134,42 @@ namespace Tests.PelbeRio
             invoice.LostKeyboardFocus(null, billDisc, header);
 
             Assert.Equal((11.8m, 106.2m, 106.2m), (header.GetDecimalTValue(billDisc.ColumnName), header.GetDecimalTValue(billValue.ColumnName), header.GetDecimalTValue(balance.ColumnName)));
+        }
+
+        [Fact]
+        public void A_free_product_scheme_adds_its_product_at_a_full_discount_under_the_accounting_grids_names_and_its_quantity_follows()
+        {
+            LoginUserOptions.AccEnableSchemes = true;
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData> { new TaxRatesData { BaseData = new CommonMstData { Id = 5 }, STRate = 9, VATRate = 9 } };
+            Acc.GetDataBaseResultHelper.Result = new DataTable();
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("ProductId", typeof(long));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("Qty", typeof(int));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("TaxRateId", typeof(long));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("Rate", typeof(decimal));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("DiscRate", typeof(decimal));
+            Acc.GetDataBaseResultHelper.Result.Rows.Add(12L, 2, 5L, 50m, DBNull.Value);
+            List<TransColumnPropertiesData> columns = AccGrid();
+            FTransDynamicData sold = Holding(columns);
+            sold.AssignKeyValue(columns[0].ColumnName, 11L);
+            sold.AssignKeyValue(columns[1].ColumnName, 4m);
+            sold.AssignKeyValue(columns[4].ColumnName, 5m);
+            BFD body = AccBody(columns, sold);
+            var screen = default(FTransFeaturesData) with { _headerData = Row(Master(FCols.BranchId, 1), Master(Acc.AccERPColNames.PriceListId, 3)), BfdList = new List<BFD> { body } };
+
+            new Acc.FIAccSchemesHelper().InfinitySchemeProcess(body, sold, screen);
+
+            FTransDynamicData free = body.dgBody._bodyDataSource.Last();
+            Assert.Same(free, sold.GetTValue(Acc.AccERPColNames.SchemeRowData.ToString()));
+            Assert.True(free.GetBooleanTValue(Acc.AccERPColNames.IsScheme.ToString()));
+            Assert.Equal(12L, free.GetLongTValue(columns[0].ColumnName));
+            decimal Value(FTransDynamicData line, TransColumnPropertiesData column) => line.GetDecimalTValue(column.ColumnName);
+            Assert.Equal((2m, 100m, 100m, 100m, 0m), (Value(free, columns[1]), Value(free, columns[3]), Value(free, columns[4]), Value(free, columns[5]), Value(free, columns[12])));
+            Assert.Equal(0m, Value(sold, columns[4]));
+
+            Acc.GetDataBaseResultHelper.Result.Rows[0]["Qty"] = 3;
+            new Acc.FIAccSchemesHelper().InfinitySchemeProcess(body, sold, screen);
+
+            Assert.Equal((2, 3m), (body.dgBody._bodyDataSource.Count, Value(free, columns[1])));
         }
     }
 }

@@ -1,3 +1,4 @@
+using BelveLin.Helpers;
 using CalroVio.Enums;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
@@ -88,7 +89,7 @@ namespace SyvoDex.Transactions
                         {
                             if (items[i]._MyDict.ContainsKey(AccERPColNames.IsScheme.ToString()))
                             {
-                                items[i].AssignKeyValue(FCols.DiscountPercentage.ToString(), 100);
+                                items[i].AssignKeyValue(IsTouchRow(items[i]) ? FCols.DiscRate.ToString() : FCols.DISCRATE.ToString(), 100);
                             }
                         }
                     }
@@ -164,6 +165,27 @@ namespace SyvoDex.Transactions
         #endregion InfinitySchemeProcess
 
         #region GetSchemeFreeProductOfAddingProduct
+        /// <summary>
+        /// The touch invoice's grid holds the product as Product (a master value), the quantity as
+        /// Qty and the discount as DiscRate and Disc; the accounting ERP invoice's grid holds them as
+        /// ProductName (the id), MainUnitQty, DISCRATE and DISC. Each free row is worked out by its
+        /// own invoice's calculation.
+        /// </summary>
+        private static bool IsTouchRow(FTransDynamicData rowData)
+        {
+            return rowData._MyDict.ContainsKey(FCols.Product.ToString());
+        }
+        private void SchemeRowCalculations(BFD bfd, FTransDynamicData rowData, FTransFeaturesData configData, bool touch, bool values)
+        {
+            if (touch)
+            {
+                new FI_Acc_TouchLib.Transactions.AccERPCalculationHelper().AccERPCalculations(rowData, configData._headerData, values, values, values, false);
+            }
+            else
+            {
+                _accERPCalHelper.AccERPCalculations(bfd, rowData, configData._headerData, values, values, values, false);
+            }
+        }
         public void GetSchemeFreeProductOfAddingProduct(BFD bfd, FTransDynamicData mainRowData, FTransFeaturesData configData)
         {
             try
@@ -174,14 +196,18 @@ namespace SyvoDex.Transactions
                     long branchId = 0;
                     decimal qty = 0;
                     string reportDate = string.Empty;
-                    productId = mainRowData.GetCMDTValue(FCols.Product.ToString()).Id;
-                    qty = mainRowData.GetDecimalTValue(FCols.Qty.ToString());
+                    bool touch = IsTouchRow(mainRowData);
+                    string productName = touch ? FCols.Product.ToString() : FCols.ProductName.ToString();
+                    string qtyName = touch ? FCols.Qty.ToString() : FCols.MainUnitQty.ToString();
+                    string discRateName = touch ? FCols.DiscRate.ToString() : FCols.DISCRATE.ToString();
+                    productId = mainRowData.GetLongTValue(productName);
+                    qty = mainRowData.GetDecimalTValue(qtyName);
                     branchId = configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id;
                     reportDate = configData._headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
                     if (productId > 0 && branchId > 0)
                     {
                         string query = "Declare @productId bigint set @productId = " + productId + "\r\ndeclare @qty decimal(18,6) set @qty = " + qty + "\r\nif(@qty > 0)\r\nbegin\r\nselect a.TransId,FreeProductId as ProductId, CAST((cast(@qty/a.Qty as int)*a.Qty *a.FreeQty)/a.Qty as int) as Qty,b.ApplyAll  into #tempfreeProd\r\nFrom dbo.AccSchemesFreeProducts a\r\njoin dbo.AccSchemesHeader b on b.TransId = a.TransId\r\njoin dbo.MstBaseUnit m on m.MstId = a.FreeProductId\r\nwhere '" + reportDate + "' between FromDate and ToDate\r\nand a.ProductId in (@productId) and a.Qty<=@qty\r\nif ((select ApplyAll From #tempfreeProd) = 1)\r\nbegin\r\nselect ProductId,Qty from #tempfreeProd\r\nend\r\nelse\r\nbegin\r\nselect FreeProductId as ProductId,CAST((cast(@qty/a.Qty as int)*a.Qty *a.FreeQty)/a.Qty as int) as Qty\r\nFrom dbo.AccSchemesFreeProducts a\r\njoin dbo.AccSchemesHeader b on b.TransId = a.TransId\r\njoin dbo.AccSchemesBranch c on c.TransId = a.TransId\r\njoin dbo.MstBaseUnit m on m.MstId = a.FreeProductId\r\nwhere '" + reportDate + "' between FromDate and ToDate\r\nand a.ProductId in (@productId)\r\nand a.Qty <= @qty\r\nand c.BranchId in (" + branchId + ")\r\nend\r\ndrop table #tempfreeProd\r\nend";
-                        var dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query);
+                        var dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                         if (dt != null && dt.Rows.Count > 0)
                         {
                             var schemedata = mainRowData.GetTValue(AccERPColNames.SchemeRowData.ToString());
@@ -190,8 +216,8 @@ namespace SyvoDex.Transactions
                                 var schemeData = schemedata as FTransDynamicData;
                                 if (schemeData != null)
                                 {
-                                    schemeData.AssignKeyValue(FCols.ActualQty.ToString(), dt.Rows[0]["Qty"]);
-                                    _accERPCalHelper.AccERPCalculations(bfd, schemeData, configData._headerData, false, false, false, false);
+                                    schemeData.AssignKeyValue(qtyName, dt.Rows[0]["Qty"]);
+                                    SchemeRowCalculations(bfd, schemeData, configData, touch, false);
                                     return;
                                 }
                             }
@@ -199,17 +225,20 @@ namespace SyvoDex.Transactions
                             for (int i = 0; i < dt.Rows.Count; i++)
                             {
                                 var rowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
-                                for (int j = 0; j < dt.Columns.Count; j++)
-                                {
-                                    string colname = dt.Columns[j].ColumnName;
-                                    rowData.AssignKeyValue(colname, dt.Rows[i][colname]);
-                                }
+                                rowData.AssignKeyValue(productName, dt.Rows[i]["ProductId"]);
+                                rowData.AssignKeyValue(qtyName, dt.Rows[i]["Qty"]);
                                 rowData.AddMemberToDict(AccERPColNames.IsScheme.ToString(), FDataTypes.BoolT.ToString(), true);
+                                if (touch)
+                                {
+                                    // The sales invoice's pending type, as the touch add gives its rows, so the
+                                    // touch invoice's stock rule takes the free product out of stock.
+                                    rowData.AddMemberToDict(FCols.PendingTypeId.ToString(), FDataTypes.Number.ToString(), Convert.ToInt32(PendingType.SalesInvoice));
+                                }
                                 mainRowData.AddMemberToDict(AccERPColNames.SchemeRowData.ToString(), FDataTypes.FTransDynamicData.ToString(), rowData);
-                                rowData.AssignKeyValue(FCols.DiscountPercentage.ToString(), 100);
-                                mainRowData.AssignKeyValue(FCols.DiscountPercentage.ToString(), 0);
-                                mainRowData.AssignKeyValue(FCols.DiscAmt.ToString(), 0);
-                                _accERPCalHelper.AccERPCalculations(bfd, rowData, configData._headerData, true, true, true, false);
+                                rowData.AssignKeyValue(discRateName, 100);
+                                mainRowData.AssignKeyValue(discRateName, 0);
+                                mainRowData.AssignKeyValue(touch ? FCols.Disc.ToString() : FCols.DISC.ToString(), 0);
+                                SchemeRowCalculations(bfd, rowData, configData, touch, true);
 
                                 _dexph.AddItemsToSource(bfd, rowData);
                             }
