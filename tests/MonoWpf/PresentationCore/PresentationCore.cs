@@ -39,11 +39,15 @@ namespace System.Windows.Media
     public sealed class Colors
     {
         public static Color Bisque { get; }
+        public static Color DarkBlue { get; }
+        public static Color DarkGreen { get; }
+        public static Color LightGoldenrodYellow { get; }
         public static Color LightGreen { get; }
         public static Color LightPink { get; }
-        public static Color PeachPuff { get; }
-        public static Color DarkBlue { get; }
+        public static Color LightYellow { get; }
         public static Color OrangeRed { get; }
+        public static Color PaleGreen { get; }
+        public static Color PeachPuff { get; }
     }
     public class FontFamily
     {

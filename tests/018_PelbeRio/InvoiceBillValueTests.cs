@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Runtime.Serialization;
+using CalroVio.Enums;
+using CalveRel.Constants;
+using FI_SessionLib.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+using Acc = SyvoDex.Transactions;
+using Helpers = TellaDex.Helpers;
+using Touch = FI_Acc_TouchLib.Transactions;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// The touch and the accounting ERP sales invoices' rows and bill level, on grids and headers
+    /// that hold only their designs' columns (touch SIDesign: AccERPQty ... AccERPNet and the
+    /// billing group; accounting SIDesign: FIQty ... AccNet and the collection group), and the free
+    /// product a scheme adds to the accounting invoice (FIAccSchemesHelper, compiled into the tests
+    /// with the accounting calculation against AccERPSalesInvoiceAddTests' GetDataBaseResultHelper).
+    /// </summary>
+    [Collection("Cluster session")]
+    public class InvoiceBillValueTests : IDisposable
+    {
+        private readonly List<TaxRatesData> taxRates = LoginUserSession._taxRatesDataList;
+        private readonly bool schemes = LoginUserOptions.AccEnableSchemes;
+
+        public void Dispose()
+        {
+            LoginUserSession._taxRatesDataList = taxRates;
+            LoginUserOptions.AccEnableSchemes = schemes;
+            Acc.GetDataBaseResultHelper.Result = null;
+        }
+
+        private static FTransDynamicData Holding(IEnumerable<TransColumnPropertiesData> columns)
+        {
+            return Row(columns.Select(x => (x.ColumnName, x.DataType, (object)null)).ToArray());
+        }
+
+        private static List<TransColumnPropertiesData> AccGrid()
+        {
+            return new List<TransColumnPropertiesData>
+            {
+                new Helpers.FIProduct(0, "Body").colData, new Helpers.FIQty(1, "Body").colData, new Helpers.FIRate(2, "Body").colData,
+                new Acc.AccGross(3, "Body").colData, new Helpers.FIDiscRate(4, "Body").colData, new Helpers.FIDisc(5, "Body").colData,
+                new Acc.AccGMD(6, "Body").colData, new Helpers.FIAV(7, "Body").colData, new Helpers.FICGSTRate(8, "Body").colData,
+                new Acc.AccCGST(9, "Body").colData, new Helpers.FISGSTRate(10, "Body").colData, new Acc.AccSGST(11, "Body").colData,
+                new Acc.AccNet(12, "Body").colData,
+            };
+        }
+
+        private static BFD AccBody(List<TransColumnPropertiesData> columns, params FTransDynamicData[] rows)
+        {
+            BFD grid = Grid(FTabs.Body.ToString(), columns, rows);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            return grid;
+        }
+
+        [Fact]
+        public void A_touch_row_of_2_at_50_with_9_and_9_percent_is_worked_out_and_the_bill_value_is_118()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new Touch.AccERPQty(0, "Body").colData, new Touch.AccERPRate(1, "Body").colData, new Touch.AccERPGross(2, "Body").colData,
+                new Touch.AccERPDiscRate(3, "Body").colData, new Touch.AccERPDisc(4, "Body").colData, new Touch.AccERPGMD(5, "Body").colData,
+                new Touch.AccERPAV(6, "Body").colData, new Touch.AccERPCGSTRate(7, "Body").colData, new Touch.AccERPCGST(8, "Body").colData,
+                new Touch.AccERPSGSTRate(9, "Body").colData, new Touch.AccERPSGST(10, "Body").colData, new Touch.AccERPIGSTRate(11, "Body").colData,
+                new Touch.AccERPIGST(12, "Body").colData, new Touch.AccERPNet(13, "Body").colData,
+            };
+            FTransDynamicData row = Holding(columns);
+            row.AssignKeyValue(columns[0].ColumnName, 2);
+            row.AssignKeyValue(columns[1].ColumnName, 50m);
+            row.AssignKeyValue(columns[7].ColumnName, 9m);
+            row.AssignKeyValue(columns[9].ColumnName, 9m);
+            TransColumnPropertiesData billValue = new Helpers.FIBillValue(6, "H3").colData;
+            FTransDynamicData header = Holding(new[]
+            {
+                new Touch.AccInclusive(1, "H2").colData, new Touch.AccERPBillDiscRate(1, "H3").colData, new Touch.AccERPBillDisc(2, "H3").colData,
+                new Helpers.FIBVBfrRoundoff(3, "H3").colData, new Helpers.FIRoundoff(5, "H3").colData, billValue,
+            });
+            var screen = default(FTransFeaturesData) with { _headerData = header, BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), columns, row) } };
+
+            var calculation = new Touch.AccERPCalculationHelper();
+            calculation.AccERPCalculations(row, header, false, false, false, false);
+            calculation.CalculateBVBfrRoundoff(screen.BfdList[0], screen, null);
+            calculation.CalculateBV(screen);
+
+            decimal Value(TransColumnPropertiesData column) => row.GetDecimalTValue(column.ColumnName);
+            Assert.Equal((100m, 100m, 9m, 9m, 118m), (Value(columns[2]), Value(columns[6]), Value(columns[8]), Value(columns[10]), Value(columns[13])));
+            Assert.Equal(118m, header.GetDecimalTValue(billValue.ColumnName));
+        }
+
+        [Fact]
+        public void An_accounting_invoice_worked_out_to_118_passes_its_bill_value_check_and_a_typed_bill_discount_stands()
+        {
+            List<TransColumnPropertiesData> columns = AccGrid();
+            FTransDynamicData row = Holding(columns);
+            row.AssignKeyValue(columns[1].ColumnName, 2m);
+            row.AssignKeyValue(columns[2].ColumnName, 50m);
+            row.AssignKeyValue(columns[8].ColumnName, 9m);
+            row.AssignKeyValue(columns[10].ColumnName, 9m);
+            TransColumnPropertiesData billDisc = new Acc.AccERPBillDisc(2, "H2").colData;
+            TransColumnPropertiesData billValue = new Helpers.FIBillValue(4, "H2").colData;
+            TransColumnPropertiesData balance = new Acc.AccERPBalance(6, "H2").colData;
+            FTransDynamicData header = Holding(new[]
+            {
+                new Acc.AccInclusive(1, "H0", true).colData, new Acc.AccERPBillDiscRate(1, "H2").colData, billDisc,
+                new Helpers.FIBVBfrRoundoff(3, "H2").colData, new Helpers.FIRoundoff(3, "H2").colData, billValue,
+                new Acc.AccERPRefund(5, "H2").colData, balance, new Acc.AccERPCash(7, "H2").colData,
+            });
+            BFD body = AccBody(columns, row);
+            // The tender split looks for a tender grid the invoice's design has none of; GetBFD then
+            // builds an empty group, which Mono can't, so the screen holds an empty one there.
+            var invoice = (Acc.AccERPSalesInvoicesUC)FormatterServices.GetUninitializedObject(typeof(Acc.AccERPSalesInvoicesUC));
+            invoice._configData = default(FTransFeaturesData) with { _headerData = header, BfdList = new List<BFD> { body, Grid(FTabs.TPDetails.ToString(), null) } };
+
+            var calculation = new Acc.AccERPCalculationHelper();
+            calculation.AccERPCalculations(body, row, header, false, false, false);
+            calculation.CalculateBVBfrRoundoff(body, invoice._configData);
+            calculation.CalculateBV(invoice._configData);
+            calculation.AssignCashCardValues(invoice._configData, null);
+
+            Assert.Equal((118m, 118m), (header.GetDecimalTValue(billValue.ColumnName), header.GetDecimalTValue(balance.ColumnName)));
+            Assert.True(invoice.ValidTransactionValues());
+
+            header.AssignKeyValue(billDisc.ColumnName, 11.8m);
+            billDisc.dontRecallLostFocus = true;
+            invoice.LostKeyboardFocus(null, billDisc, header);
+
+            Assert.Equal((11.8m, 106.2m, 106.2m), (header.GetDecimalTValue(billDisc.ColumnName), header.GetDecimalTValue(billValue.ColumnName), header.GetDecimalTValue(balance.ColumnName)));
+        }
+
+        [Fact]
+        public void A_free_product_scheme_adds_its_product_at_a_full_discount_under_the_accounting_grids_names_and_its_quantity_follows()
+        {
+            LoginUserOptions.AccEnableSchemes = true;
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData> { new TaxRatesData { BaseData = new CommonMstData { Id = 5 }, STRate = 9, VATRate = 9 } };
+            Acc.GetDataBaseResultHelper.Result = new DataTable();
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("ProductId", typeof(long));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("Qty", typeof(int));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("TaxRateId", typeof(long));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("Rate", typeof(decimal));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("DiscRate", typeof(decimal));
+            Acc.GetDataBaseResultHelper.Result.Rows.Add(12L, 2, 5L, 50m, DBNull.Value);
+            List<TransColumnPropertiesData> columns = AccGrid();
+            FTransDynamicData sold = Holding(columns);
+            sold.AssignKeyValue(columns[0].ColumnName, 11L);
+            sold.AssignKeyValue(columns[1].ColumnName, 4m);
+            sold.AssignKeyValue(columns[4].ColumnName, 5m);
+            BFD body = AccBody(columns, sold);
+            var screen = default(FTransFeaturesData) with { _headerData = Row(Master(FCols.BranchId, 1), Master(Acc.AccERPColNames.PriceListId, 3)), BfdList = new List<BFD> { body } };
+
+            new Acc.FIAccSchemesHelper().InfinitySchemeProcess(body, sold, screen);
+
+            FTransDynamicData free = body.dgBody._bodyDataSource.Last();
+            Assert.Same(free, sold.GetTValue(Acc.AccERPColNames.SchemeRowData.ToString()));
+            Assert.True(free.GetBooleanTValue(Acc.AccERPColNames.IsScheme.ToString()));
+            Assert.Equal(12L, free.GetLongTValue(columns[0].ColumnName));
+            decimal Value(FTransDynamicData line, TransColumnPropertiesData column) => line.GetDecimalTValue(column.ColumnName);
+            Assert.Equal((2m, 100m, 100m, 100m, 0m), (Value(free, columns[1]), Value(free, columns[3]), Value(free, columns[4]), Value(free, columns[5]), Value(free, columns[12])));
+            Assert.Equal(0m, Value(sold, columns[4]));
+
+            Acc.GetDataBaseResultHelper.Result.Rows[0]["Qty"] = 3;
+            new Acc.FIAccSchemesHelper().InfinitySchemeProcess(body, sold, screen);
+
+            Assert.Equal((2, 3m), (body.dgBody._bodyDataSource.Count, Value(free, columns[1])));
+        }
+    }
+}
