@@ -93,13 +93,13 @@ namespace Tests.PelbeRio
         /// A sales screen with its lines in the body grid (the designer's entry grid, which
         /// Mono can't build: only its rows are set) and the header's bill columns.
         /// </summary>
-        private static FTransFeaturesData Bill(long roundoffTypeId, decimal billDiscRate, decimal billDisc, params decimal[] lineNetValues)
+        private static FTransFeaturesData Bill(long roundoffType, decimal billDiscRate, decimal billDisc, params decimal[] lineNetValues)
         {
             return default(FTransFeaturesData) with
             {
                 _headerData = Row(Amount(FCols.OtherCharges, 50), Amount(FCols.CDAmount, 30), Amount(ERPTransCols.BillDiscRate, billDiscRate),
                     Amount(ERPTransCols.BillDisc, billDisc), Amount(FCols.BvBfrRoundoff, 0), Amount(FCols.GrandTotal, 0),
-                    (FCols.RoundoffTypeId.ToString(), "Combo", new CommonMstData { Id = roundoffTypeId }), Amount(FCols.Roundoff, 0),
+                    (FCols.RoundoffType.ToString(), "Combo", new CommonMstData { Id = roundoffType }), Amount(FCols.Roundoff, 0),
                     Amount(FCols.BillValue, 0), Amount(ERPTransCols.CashAmt, 500), Amount(ERPTransCols.CVAmount, 0), Amount(ERPTransCols.CardAmt, 200),
                     Amount(FCols.ChequeAmount, 0), Amount(FCols.OnAccount, 0), Amount(FCols.BalanceAmt, 0), Amount(FCols.Balance, 0),
                     Flag(ERPTransCols.AmountReturn, false)),

@@ -541,7 +541,7 @@ namespace FI_Acc_TouchLib.Transactions
                         _fdh.ProductAliasProcess(_configData);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         break;
-                    case "RoundoffTypeId":
+                    case "RoundoffType":
                         _accERPCalHelper.CalculateBVBfrRoundoff(bfd, this._configData, schdata);
                         _accERPCalHelper.CalculateBV(_configData);
                         _accERPCalHelper.AssignCashCardValues(_configData);

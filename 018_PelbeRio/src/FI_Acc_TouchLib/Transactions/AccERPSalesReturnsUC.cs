@@ -623,7 +623,7 @@ namespace FI_Acc_TouchLib.Transactions
 
                             _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                             break;
-                        case "RoundoffTypeId":
+                        case "RoundoffType":
                             _accERPCalHelper.CalculateBVBfrRoundoff(bodydatasource, _configData, null);
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData);
                             break;

@@ -884,7 +884,7 @@ namespace PririTix.Helpers
         public void DepositIntAmountCalculation(FTransDynamicData headerData, string buttonSourceColName)
         {
             long depositTypeId = headerData.GetCMDTValue(SocERPCols.DepositTypeId.ToString()).Id;
-            CommonMstData roundOffTypeId = headerData.GetCMDTValue(FCols.RoundOffTypeId.ToString());
+            CommonMstData roundOffTypeId = headerData.GetCMDTValue(FCols.RoundoffType.ToString());
             switch (depositTypeId)
             {
                 case var expression when depositTypeId == Convert.ToInt64(MstIdsEnum.ISFixedDeposit):

@@ -379,7 +379,7 @@ namespace PririTix.Transactions
                         case "InterestRate":
                         case "MonthlyInstallments":
                         case "IntrestTypeId":
-                        case "RoundoffTypeId":
+                        case "RoundoffType":
                             _socCalHelper.DepositCalculations(_configData._headerData, Helpers.SocERPCols.SubWinSource.ToString());
                             break;
                         case "AccountTypeId":

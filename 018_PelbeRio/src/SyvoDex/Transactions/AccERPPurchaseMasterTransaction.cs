@@ -697,7 +697,7 @@ namespace SyvoDex.Transactions
                             _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         }
                         break;
-                    case "RoundoffTypeId":
+                    case "RoundoffType":
                         _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                         break;
 

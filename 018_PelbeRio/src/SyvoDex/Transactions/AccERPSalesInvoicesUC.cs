@@ -1089,7 +1089,7 @@ namespace SyvoDex.Transactions {
                             _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         }
                         break;
-                    case "RoundoffTypeId":
+                    case "RoundoffType":
                         _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
                         _accERPCalHelper.CalculateBV(_configData);
                         _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);

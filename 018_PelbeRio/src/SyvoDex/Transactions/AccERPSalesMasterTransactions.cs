@@ -715,7 +715,7 @@ namespace SyvoDex.Transactions
 							_accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
 						}
 						break;
-					case "RoundoffTypeId"://250424
+					case "RoundoffType"://250424
 						BFD body7 = _fdh.GetBFD(Enums.FTabs.Body.ToString(), _configData);
 						_accERPCalHelper.CalculateBVBfrRoundoff(body7, _configData);
 						_accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);

@@ -647,7 +647,7 @@ namespace GalveFen.Transactions
                         _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);
                         _finCalHelper.CalculateBillValue(bfd, _configData);
                         break;
-                    case "RoundoffTypeId":
+                    case "RoundoffType":
                         BFD bfdR = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         _finCalHelper.CalculateBillValue(bfdR, _configData);
                         _configData._headerData.AssignKeyValue(FinColNames.Amount.ToString(),

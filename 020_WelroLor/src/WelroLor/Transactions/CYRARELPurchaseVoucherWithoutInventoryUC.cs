@@ -652,7 +652,7 @@ namespace WelroLor.Transactions
                             _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);
                             _finCalHelper.CalculateBillValue(_billBfd, _configData);
                             break;
-                        case "RoundoffTypeId":
+                        case "RoundoffType":
                             BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             _finCalHelper.CalculateBillValue(_bfd, _configData);
                             // Amount is set to the negated round-off. For example, a Roundoff of

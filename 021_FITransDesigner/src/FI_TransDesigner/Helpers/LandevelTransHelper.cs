@@ -260,7 +260,11 @@ namespace FI_TransDesigner.Helpers
             long typeId = 0;
             if (headerData != null)
             {
-                if (headerData._MyDict.ContainsKey(FCols.RoundoffTypeId.ToString()))
+                if (headerData._MyDict.ContainsKey(FCols.RoundoffType.ToString()))
+                {
+                    typeId = headerData.GetCMDTValue(FCols.RoundoffType.ToString()).Id;
+                }
+                else if (headerData._MyDict.ContainsKey(FCols.RoundoffTypeId.ToString()))
                 {
                     typeId = headerData.GetCMDTValue(FCols.RoundoffTypeId.ToString()).Id;
                 }

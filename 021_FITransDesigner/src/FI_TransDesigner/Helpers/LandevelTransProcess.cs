@@ -972,6 +972,7 @@ namespace FI_TransDesigner.Helpers
                     CheckHeaderValueAndAssign(FCols.RoundoffAccId.ToString(), dataTable.Rows[0]["RoundoffAccId"].ToString(), dataTable.Rows[0]["RoundoffAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.RoundOffAcCaption.ToString(), dataTable.Rows[0]["RoundoffAccId"].ToString(), dataTable.Rows[0]["RoundoffAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.RoundoffTypeId.ToString(), dataTable.Rows[0]["RoundoffTypeId"].ToString(), dataTable.Rows[0]["RoundoffTypeIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.RoundoffType.ToString(), dataTable.Rows[0]["RoundoffTypeId"].ToString(), dataTable.Rows[0]["RoundoffTypeIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.CashAccId.ToString(), dataTable.Rows[0]["CashAccId"].ToString(), dataTable.Rows[0]["CashAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.CardAccId.ToString(), dataTable.Rows[0]["CardAccId"].ToString(), dataTable.Rows[0]["CardAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.UPIAccId.ToString(), dataTable.Rows[0]["UPIAccId"].ToString(), dataTable.Rows[0]["UPIAccIdName"].ToString(), headerData);
@@ -1033,6 +1034,7 @@ namespace FI_TransDesigner.Helpers
                     CheckHeaderValueAndAssign(FCols.RoundOffAcCaption.ToString(), dataTable.Rows[0]["RoundoffAccId"].ToString(), dataTable.Rows[0]["RoundoffAccIdName"].ToString(), headerData);
 
                     CheckHeaderValueAndAssign(FCols.RoundoffTypeId.ToString(), dataTable.Rows[0]["RoundoffTypeId"].ToString(), dataTable.Rows[0]["RoundoffTypeIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.RoundoffType.ToString(), dataTable.Rows[0]["RoundoffTypeId"].ToString(), dataTable.Rows[0]["RoundoffTypeIdName"].ToString(), headerData);
 
                     CheckHeaderValueAndAssign(FCols.CashAccId.ToString(), dataTable.Rows[0]["CashAccId"].ToString(), dataTable.Rows[0]["CashAccIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.CardAccId.ToString(), dataTable.Rows[0]["CardAccId"].ToString(), dataTable.Rows[0]["CardAccIdName"].ToString(), headerData);
