@@ -20,6 +20,24 @@ namespace Tests.WelroLor
     public class CYRARELLineAndBillTests
     {
         /// <summary>
+        /// A screen of one grid row, whose first column (the product) is empty and the columns at
+        /// the typed indexes hold their values, and a header of the totals, the first of them (the
+        /// Inclusive tick) unticked.
+        /// </summary>
+        private static FTransFeaturesData Screen(List<TransColumnPropertiesData> columns, List<TransColumnPropertiesData> totals, params (int column, decimal value)[] typed)
+        {
+            FTransDynamicData row = Row(columns.Select(x => (x.ColumnName, x.DataType, x == columns[0] ? null : (object)typed.Where(t => columns[t.column] == x).Select(t => t.value).FirstOrDefault())).ToArray());
+            return default(FTransFeaturesData) with
+            {
+                _headerData = Row(totals.Select(x => (x.ColumnName, x.DataType, x == totals[0] ? (object)false : 0m)).ToArray()),
+                HeaderColsList = totals,
+                BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), columns, row) },
+            };
+        }
+
+        private static decimal Value(FTransDynamicData data, TransColumnPropertiesData column) => data.GetDecimalTValue(column.ColumnName);
+
+        /// <summary>
         /// The purchase voucher (RGFPVDesign): a row as the purchase screen works out a line it
         /// fills with its rates and taxes (the invoice fill: CYRARELCalculations without rate or tax
         /// lookup, which read the database, then CalculateBVBfrRoundoff and
@@ -40,20 +58,14 @@ namespace Tests.WelroLor
                 new RGFFIIGSTRate(18, "B1").colData, new RGFIGST(19, "B1").colData, new CYRARELNet(20, "B1").colData,
                 new RGFLWC(21, "B1").colData, new RGFLC(22, "B1").colData, new RGFLCPU(23, "B1").colData, new RGFLCPBU(24, "B1").colData,
             };
-            var typed = new Dictionary<TransColumnPropertiesData, decimal> { [columns[3]] = 2, [columns[6]] = 50, [columns[14]] = 9, [columns[16]] = 9 };
-            FTransDynamicData row = Row(columns.Select(x => (x.ColumnName, x.DataType, x == columns[0] ? null : (object)(typed.TryGetValue(x, out decimal v) ? v : 0m))).ToArray());
             var totals = new List<TransColumnPropertiesData>
             {
                 new FIInclusive(0, "H0").colData, new FICDTotalCharges(1, "H3").colData, new FIBVBfrRoundoff(2, "H3").colData,
                 new FIRoundoff(3, "H3").colData, new FIBillValue(4, "H3").colData, new FIBalance(5, "H3").colData,
                 new FINPAV(6, "H3").colData, new FINPCGST(7, "H3").colData, new FINPSGST(8, "H3").colData,
             };
-            var screen = default(FTransFeaturesData) with
-            {
-                _headerData = Row(totals.Select(x => (x.ColumnName, x.DataType, x == totals[0] ? (object)false : 0m)).ToArray()),
-                HeaderColsList = totals,
-                BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), columns, row) },
-            };
+            FTransFeaturesData screen = Screen(columns, totals, (3, 2), (6, 50), (14, 9), (16, 9));
+            FTransDynamicData row = screen.BfdList[0].dgBody._bodyDataSource[0];
             var helper = new CYRARELCalculationHelper();
 
             helper.CYRARELCalculations(screen.BfdList[0], row, screen._headerData, false, false, false, false, new LandevelMenuItemData());
@@ -61,12 +73,46 @@ namespace Tests.WelroLor
             helper.CalculateBillValueAndBalance(screen, null);
             new LandevelFormulaAndFunctionProcess().CarryForwardAllBodyTotalsToHeader(screen);
 
-            decimal Value(FTransDynamicData data, TransColumnPropertiesData column) => data.GetDecimalTValue(column.ColumnName);
             Assert.Equal((100m, 100m, 100m), (Value(row, columns[7]), Value(row, columns[12]), Value(row, columns[13])));
             Assert.Equal((9m, 9m, 118m), (Value(row, columns[15]), Value(row, columns[17]), Value(row, columns[20])));
             FTransDynamicData header = screen._headerData;
             Assert.Equal((118m, 118m, 118m), (Value(header, totals[2]), Value(header, totals[4]), Value(header, totals[5])));
             Assert.Equal((100m, 9m, 9m), (Value(header, totals[6]), Value(header, totals[7]), Value(header, totals[8])));
+        }
+
+        /// <summary>
+        /// The purchase return (RGFPRDesign), whose grid holds the shared FI columns: a row as the
+        /// screen works out its rows (CYRARELCalculationsForAllRows, as on an edit, then
+        /// CalculateBVBfrRoundoff and CalculateBillValueAndBalance) on the grid's names.
+        /// </summary>
+        [Fact]
+        public void A_purchase_return_row_of_2_at_50_with_9_and_9_percent_gives_gross_AV_taxes_net_and_the_bill_value()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FIProduct(0, "B1").colData, new FIQty(1, "B1").colData, new FIRate(2, "B1").colData, new FIMRP(3, "B1").colData,
+                new FIGross(4, "B1").colData, new FIDiscRate(5, "B1").colData, new FIDisc(6, "B1").colData, new FIAddlDiscRate(7, "B1").colData,
+                new FIAddlDisc(8, "B1").colData, new FIGMD(9, "B1").colData, new FIAV(10, "B1").colData, new FICGSTRate(11, "B1").colData,
+                new FICGST(12, "B1").colData, new FISGSTRate(13, "B1").colData, new FISGST(14, "B1").colData, new FIIGSTRate(15, "B1").colData,
+                new FIIGST(16, "B1").colData, new FINet(17, "B1").colData,
+            };
+            var totals = new List<TransColumnPropertiesData>
+            {
+                new FIInclusive(0, "H0").colData, new FICDTotalCharges(1, "H3").colData, new FIBVBfrRoundoff(2, "H3").colData,
+                new FIRoundoff(3, "H3").colData, new FIBillValue(4, "H3").colData, new FIBalance(5, "H3").colData,
+            };
+            FTransFeaturesData screen = Screen(columns, totals, (1, 2), (2, 50), (11, 9), (13, 9));
+            FTransDynamicData row = screen.BfdList[0].dgBody._bodyDataSource[0];
+            var helper = new CYRARELCalculationHelper();
+
+            helper.CYRARELCalculationsForAllRows(screen.BfdList[0], screen._headerData, false, false, true, false, new LandevelMenuItemData());
+            helper.CalculateBVBfrRoundoff(screen.BfdList[0], screen);
+            helper.CalculateBillValueAndBalance(screen, null);
+
+            Assert.Equal((100m, 100m, 100m), (Value(row, columns[4]), Value(row, columns[9]), Value(row, columns[10])));
+            Assert.Equal((9m, 9m, 118m), (Value(row, columns[12]), Value(row, columns[14]), Value(row, columns[17])));
+            FTransDynamicData header = screen._headerData;
+            Assert.Equal((118m, 118m, 118m), (Value(header, totals[2]), Value(header, totals[4]), Value(header, totals[5])));
         }
 
         /// <summary>

@@ -27,6 +27,38 @@ namespace WelroLor.Transactions
         FusilTransHelper _fth;
                
         /// <summary>
+        /// The purchase return and stock transfer to branch grids (RGFPRDesign, RGFSTTBDesign) hold
+        /// the shared FI columns, ProductName, MainUnitQty, RATE, GROSS ... (FIProduct, FIQty ...),
+        /// where the other CYRAREL grids hold Product, Qty, Rate, LnTotal ...; AV, the taxes and MRP
+        /// are named alike.
+        /// </summary>
+        static readonly Dictionary<string, string> _fiNames = new Dictionary<string, string>
+        {
+            { FCols.Product.ToString(), FCols.ProductName.ToString() }, { FCols.Qty.ToString(), FCols.MainUnitQty.ToString() },
+            { FCols.Rate.ToString(), FCols.RATE.ToString() }, { FCols.LnTotal.ToString(), FCols.GROSS.ToString() },
+            { FCols.DiscRate.ToString(), FCols.DISCRATE.ToString() }, { FCols.Disc.ToString(), FCols.DISC.ToString() },
+            { FCols.AddlDisc_Rate.ToString(), FCols.ADDLDISCRATE.ToString() }, { FCols.AddlDisc.ToString(), FCols.ADDLDISC.ToString() },
+            { FCols.BatchDiscount.ToString(), FCols.GMD.ToString() }, { FCols.CGSTRate.ToString(), FCols.CGSTRATE.ToString() },
+            { FCols.SGSTRate.ToString(), FCols.SGSTRATE.ToString() }, { FCols.IGSTRate.ToString(), FCols.IGSTRATE.ToString() },
+            { FCols.Nett.ToString(), FCols.NET.ToString() },
+        };
+
+        /// <summary>
+        /// The name under which the row holds the value the CYRAREL grids name col: the FI
+        /// column's name on a row of the purchase return or stock transfer to branch grid, else
+        /// col's own.
+        /// </summary>
+        internal static string RowName(FTransDynamicData rowData, FCols col)
+        {
+            string fiName;
+            if (_fiNames.TryGetValue(col.ToString(), out fiName) && rowData._MyDict.ContainsKey(fiName))
+            {
+                return fiName;
+            }
+            return col.ToString();
+        }
+
+        /// <summary>
         /// Gross equals quantity times rate for whichever column pair is passed. The same method
         /// serves the body line (Qty, Rate) and the header line (HQty, HRate).
         /// </summary>
@@ -43,7 +75,7 @@ namespace WelroLor.Transactions
         public void GetQtyInBUValue(FTransDynamicData rowData)
         {
             decimal cf = rowData.GetDecimalTValue(CYRARELColNames.CF.ToString());
-            decimal qty = rowData.GetDecimalTValue(FCols.Qty.ToString());
+            decimal qty = rowData.GetDecimalTValue(RowName(rowData, FCols.Qty));
             if (cf == 0)
             {
                 cf = 1;
@@ -228,7 +260,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Sets the header's BvBfrRoundoff, the value before round-off, as the sum of line amounts
-        /// (Nett) plus DC offers, minus cash discount, minus bill discount. The bill discount is
+        /// (Nett, NET on the FI grids) plus DC offers, minus cash discount, minus bill discount. The bill discount is
         /// computed on the net after cash discount and offers, so it must be calculated before the
         /// subtraction. TotalValue (the sale value) gets the grid's total-sale sum.
         /// </summary>
@@ -239,7 +271,7 @@ namespace WelroLor.Transactions
 
             if (rowData != null)
             {
-                amount = (rowData.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString())));
+                amount = (rowData.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett))));
             }
             var bv = new FIDevExpHelper().GetSumValueForTotalSale(bfd, FCols.Nett.ToString());
             var netAfterCDAndCharges = CalculateNetWithCD(amount,configData);
@@ -321,7 +353,7 @@ namespace WelroLor.Transactions
 
                 if (rowData.Count > 0)
                 {
-                    var totalNetValue = rowData.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString()));
+                    var totalNetValue = rowData.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett)));
                     configData._headerData.AssignKeyValue(CYRARELColNames.TotalNet.ToString(), totalNetValue);
                 }
                 else
@@ -392,13 +424,13 @@ namespace WelroLor.Transactions
             decimal assv = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
 
             rowData.AssignKeyValue(FCols.CGST.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.CGSTRate.ToString())) / 100,6));
+               Math.Round((assv * rowData.GetDecimalTValue(RowName(rowData, FCols.CGSTRate))) / 100,6));
 
             rowData.AssignKeyValue(FCols.SGST.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.SGSTRate.ToString())) / 100,6));
+               Math.Round((assv * rowData.GetDecimalTValue(RowName(rowData, FCols.SGSTRate))) / 100,6));
 
             rowData.AssignKeyValue(FCols.IGST.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.IGSTRate.ToString())) / 100,6));
+               Math.Round((assv * rowData.GetDecimalTValue(RowName(rowData, FCols.IGSTRate))) / 100,6));
         }
 
         /// <summary>
@@ -449,12 +481,13 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Sets the line's AV and its amount Nett from the values computed so far. CalculateLocalAV
-        /// and CalculateTaxes must run first.
+        /// Sets the line's AV and its amount Nett (NET on the FI grids) from the values computed so
+        /// far. CalculateLocalAV and CalculateTaxes must run first.
         /// </summary>
         public void GetAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal gmd = rowData.GetDecimalTValue(FCols.BatchDiscount.ToString());
+            string net = RowName(rowData, FCols.Nett);
+            decimal gmd = rowData.GetDecimalTValue(RowName(rowData, FCols.BatchDiscount));
             decimal sgstval = rowData.GetDecimalTValue(FCols.SGST.ToString());
             decimal cgstval = rowData.GetDecimalTValue(FCols.CGST.ToString());
             decimal igstval = rowData.GetDecimalTValue(FCols.IGST.ToString());
@@ -468,13 +501,13 @@ namespace WelroLor.Transactions
             {
                 var av1 = gmd - (av + sgstval + cgstval + igstval);
                 rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(av + av1, 6));
-                rowData.AssignKeyValue(FCols.Nett.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) +
+                rowData.AssignKeyValue(net, Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) +
                                                                 sgstval + cgstval + igstval, 6));
             }
             else
             {
                 rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(av, 6));
-                rowData.AssignKeyValue(FCols.Nett.ToString(), Math.Round(av + sgstval + cgstval + igstval, 6));
+                rowData.AssignKeyValue(net, Math.Round(av + sgstval + cgstval + igstval, 6));
             }          
         }
 
@@ -1149,8 +1182,9 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Full recalculation of one body row. The unit list and product data come first because
-        /// CF, rate and discount rate feed every later step. The discount structure runs before
+        /// Full recalculation of one body row, on the names its grid holds (RowName). The unit list
+        /// and product data come first because CF, rate and discount rate feed every later step.
+        /// The discount structure runs before
         /// GetDiscValue so its rates are in place when the amounts are computed. GMD must exist
         /// before the tax steps, and line-wise costs are recalculated for the whole grid inside
         /// CalculateAfterGMDValues.
@@ -1158,9 +1192,11 @@ namespace WelroLor.Transactions
         public void CYRARELCalculations(BFD bfd, FTransDynamicData rowData, FTransDynamicData headerData
             , bool productRates, bool taxRates, bool productProperties, bool discStructure, FusilMenuItemData fmData)
         {
+            string qty = RowName(rowData, FCols.Qty), rate = RowName(rowData, FCols.Rate), gross = RowName(rowData, FCols.LnTotal),
+                disc = RowName(rowData, FCols.Disc), addlDisc = RowName(rowData, FCols.AddlDisc);
             GetUnitsList(rowData,bfd);
             var taxid = SetAllProductProperties(rowData, headerData, productRates, taxRates, productProperties, discStructure, fmData,
-            FCols.Product.ToString(), FCols.Nlc.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DiscRate.ToString(),FCols.Qty.ToString());
+            RowName(rowData, FCols.Product), FCols.Nlc.ToString(), rate, FCols.MRP.ToString(), RowName(rowData, FCols.DiscRate), qty);
 
             // A row without a selected unit falls back to the product's base unit loaded by
             // SetAllProductProperties.
@@ -1170,26 +1206,26 @@ namespace WelroLor.Transactions
             }
             GetQtyInBUValue(rowData);
             CalRateInBUByRate(rowData);
-            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.LnTotal.ToString());
+            GetGrossValue(rowData, qty, rate, gross);
             if (discStructure)
             {
                 CalucateDiscStrutrureByRowData(rowData, headerData);
             }
-            GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(),
-                FCols.Disc.ToString(), FCols.LnTotal.ToString());
-            GetAddlDiscValue(rowData, headerData, FCols.AddlDisc_Rate.ToString(), FCols.AddlDisc.ToString(),
-               FCols.LnTotal.ToString(), FCols.Disc.ToString());
+            GetDiscValue(rowData, headerData, RowName(rowData, FCols.DiscRate),
+                disc, gross);
+            GetAddlDiscValue(rowData, headerData, RowName(rowData, FCols.AddlDisc_Rate), addlDisc,
+               gross, disc);
 
             GetSplDiscValue(rowData, headerData, CYRARELColNames.SplDiscRate.ToString(), 
-                CYRARELColNames.SplDisc.ToString(), FCols.LnTotal.ToString(), 
-                FCols.Disc.ToString(), FCols.AddlDisc.ToString());
+                CYRARELColNames.SplDisc.ToString(), gross, 
+                disc, addlDisc);
 
-            GetGMDLessAddlDiscValue(rowData, FCols.BatchDiscount.ToString(), FCols.AddlDisc.ToString(), FCols.LnTotal.ToString(),
-               FCols.Disc.ToString(), CYRARELColNames.SplDisc.ToString());
+            GetGMDLessAddlDiscValue(rowData, RowName(rowData, FCols.BatchDiscount), addlDisc, gross,
+               disc, CYRARELColNames.SplDisc.ToString());
             if (taxRates)
             {
-                    AssignTaxes(rowData, headerData, FCols.Product.ToString(),
-                        FCols.CGSTRate.ToString(), FCols.SGSTRate.ToString(), FCols.IGSTRate.ToString(), taxid);
+                    AssignTaxes(rowData, headerData, RowName(rowData, FCols.Product),
+                        RowName(rowData, FCols.CGSTRate), RowName(rowData, FCols.SGSTRate), RowName(rowData, FCols.IGSTRate), taxid);
             }
             CalculateAfterGMDValues(rowData, headerData, bfd);
             // Recomputes the row's currency-converted columns with the header conversion factor
@@ -1248,8 +1284,8 @@ namespace WelroLor.Transactions
         public void CalculateAfterGMDValues(FTransDynamicData rowData, FTransDynamicData headerData,BFD bfd)
         {
             var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
-            CalculateLocalAV(rowData, inclusive, FCols.BatchDiscount.ToString(), FCols.CGSTRate.ToString(), FCols.SGSTRate.ToString()
-                       , FCols.IGSTRate.ToString(), FCols.LocalAV.ToString());
+            CalculateLocalAV(rowData, inclusive, RowName(rowData, FCols.BatchDiscount), RowName(rowData, FCols.CGSTRate), RowName(rowData, FCols.SGSTRate)
+                       , RowName(rowData, FCols.IGSTRate), FCols.LocalAV.ToString());
             CalculateTaxes(rowData);
             GetAssasbleValue(rowData, inclusive);
             CalculateLineWiseCosts(headerData, bfd, false);
@@ -1370,7 +1406,7 @@ namespace WelroLor.Transactions
 
                 if (rowData.Count > 0)
                 {
-                    var amount = (rowData.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString())));
+                    var amount = (rowData.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett))));
                     netBV = CalculateNetWithCD(amount, configData);
                 }
                
@@ -1440,14 +1476,14 @@ namespace WelroLor.Transactions
         public void SetInclFields(FTransDynamicData rowData, bool inclusive)
         {
             decimal csgstr = decimal.Zero, csgstrl = decimal.Zero, scess = decimal.Zero,
-            qty = rowData.GetDecimalTValue(FCols.Qty.ToString()),
-            rate = rowData.GetDecimalTValue(FCols.Rate.ToString()),
-            disc = rowData.GetDecimalTValue(FCols.Disc.ToString()),
-            gross = rowData.GetDecimalTValue(FCols.LnTotal.ToString()),
-            adDisc = rowData.GetDecimalTValue(FCols.AddlDisc.ToString()),
-            sgstr = rowData.GetDecimalTValue(FCols.SGSTRate.ToString()),
-            cgstr = rowData.GetDecimalTValue(FCols.CGSTRate.ToString()),
-            igstr = rowData.GetDecimalTValue(FCols.IGSTRate.ToString());
+            qty = rowData.GetDecimalTValue(RowName(rowData, FCols.Qty)),
+            rate = rowData.GetDecimalTValue(RowName(rowData, FCols.Rate)),
+            disc = rowData.GetDecimalTValue(RowName(rowData, FCols.Disc)),
+            gross = rowData.GetDecimalTValue(RowName(rowData, FCols.LnTotal)),
+            adDisc = rowData.GetDecimalTValue(RowName(rowData, FCols.AddlDisc)),
+            sgstr = rowData.GetDecimalTValue(RowName(rowData, FCols.SGSTRate)),
+            cgstr = rowData.GetDecimalTValue(RowName(rowData, FCols.CGSTRate)),
+            igstr = rowData.GetDecimalTValue(RowName(rowData, FCols.IGSTRate));
             decimal assv = default;
             if (inclusive)
             {

@@ -178,6 +178,9 @@ namespace WelroLor.Transactions
                     decimal rate = _cyrarelCalHelper.GetRateValue(_configData._headerData, rowData);
                     bool disableMarginsCalculation = _configData._headerData.GetBooleanTValue(CYRARELColNames.DisableMarginsCalculation.ToString());
                     bool disableMRPValidate = _configData._headerData.GetBooleanTValue(CYRARELColNames.DisableMRPValidate.ToString());
+                    // The purchase return and stock transfer to branch grids hold the quantity,
+                    // rate, discounts and GMD as MainUnitQty, RATE ... (the FI columns), which the
+                    // cases below read through RowName.
                     switch (columnData.ColumnName)
                     {
                         case "Product":
@@ -226,6 +229,7 @@ namespace WelroLor.Transactions
                             RateConversionProcess(_configData);
                             break;
                         case "Qty":
+                        case "MainUnitQty":
                             _cyrarelCalHelper.CYRARELCalculations(b, rowData, _configData._headerData, false, true, false, false, FMData);
                             _cyrarelHelper.CalculatePDiscPerQty(rowData, rowData.GetDecimalTValue(FCols.Qty.ToString()),
                                 rowData.GetDecimalTValue(FCols.Disc.ToString()));
@@ -247,6 +251,7 @@ namespace WelroLor.Transactions
                             }
                             break;
                         case "Rate":
+                        case "RATE":
                             // Excess quantity is worked out before the line recalculation, so the
                             // totals below include it.
                             CYRARELProductionHelper h = new CYRARELProductionHelper();
@@ -262,12 +267,13 @@ namespace WelroLor.Transactions
                             RateConversionProcess(_configData);
                             break;
                         case "DiscRate":
-                            _cyrarelCalHelper.CheckDiscRate(rowData, FCols.DiscRate.ToString());
+                        case "DISCRATE":
+                            _cyrarelCalHelper.CheckDiscRate(rowData, CYRARELCalculationHelper.RowName(rowData, FCols.DiscRate));
                             // A zero rate after validation forces the amount to zero too, so a
                             // leftover discount amount cannot survive a rate cleared to zero.
-                            if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0))
+                            if (rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.DiscRate)).Equals(0))
                             {
-                                rowData.AssignKeyValue(FCols.Disc.ToString(), 0m);
+                                rowData.AssignKeyValue(CYRARELCalculationHelper.RowName(rowData, FCols.Disc), 0m);
                             }
                             _cyrarelCalHelper.CYRARELCalculations(b, rowData, _configData._headerData, false, true, false, false, FMData);
                             _cyrarelHelper.CalculatePDiscPerQty(rowData, rowData.GetDecimalTValue(FCols.Qty.ToString()),
@@ -284,17 +290,18 @@ namespace WelroLor.Transactions
                                 rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()));
                             break;
                         case "Disc":
+                        case "DISC":
                             // The amount is turned back into a rate against the line amount Nett. For
                             // example, Disc 50 on Nett 1000 should give a rate of 5, assuming
                             // the helper works in percent. The rate is then validated like a typed
                             // rate.
-                            decimal discRate = _cyrarelHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()),
-                                  rowData.GetDecimalTValue(FCols.Nett.ToString()));
-                            rowData.AssignKeyValue(FCols.DiscRate.ToString(), discRate);
-                            _cyrarelCalHelper.CheckDiscRate(rowData, FCols.DiscRate.ToString());
-                            if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0))
+                            decimal discRate = _cyrarelHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.Disc)),
+                                  rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.Nett)));
+                            rowData.AssignKeyValue(CYRARELCalculationHelper.RowName(rowData, FCols.DiscRate), discRate);
+                            _cyrarelCalHelper.CheckDiscRate(rowData, CYRARELCalculationHelper.RowName(rowData, FCols.DiscRate));
+                            if (rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.DiscRate)).Equals(0))
                             {
-                                rowData.AssignKeyValue(FCols.Disc.ToString(), 0m);
+                                rowData.AssignKeyValue(CYRARELCalculationHelper.RowName(rowData, FCols.Disc), 0m);
                             }
                             _cyrarelCalHelper.CYRARELCalculations(b, rowData, _configData._headerData, false, true, false, false, FMData);
                             _cyrarelHelper.CalculatePDiscPerQty(rowData, rowData.GetDecimalTValue(FCols.Qty.ToString()),
@@ -308,10 +315,11 @@ namespace WelroLor.Transactions
                                 rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()));
                             break;
                         case "AddlDisc_Rate":
-                            _cyrarelCalHelper.CheckDiscRate(rowData, FCols.AddlDisc_Rate.ToString());
-                            if (rowData.GetDecimalTValue(FCols.AddlDisc_Rate.ToString()).Equals(0))
+                        case "ADDLDISCRATE":
+                            _cyrarelCalHelper.CheckDiscRate(rowData, CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc_Rate));
+                            if (rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc_Rate)).Equals(0))
                             {
-                                rowData.AssignKeyValue(FCols.AddlDisc.ToString(), 0m);
+                                rowData.AssignKeyValue(CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc), 0m);
                             }
                             _cyrarelCalHelper.CYRARELCalculations(b, rowData, _configData._headerData, false, true, false, false, FMData);
                             _cyrarelHelper.CalculatePDiscPerQty(rowData, rowData.GetDecimalTValue(FCols.Qty.ToString()),
@@ -325,19 +333,20 @@ namespace WelroLor.Transactions
                                 rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()));
                             break;
                         case "AddlDisc":
+                        case "ADDLDISC":
                             // Despite their names, discAmt holds the line amount Nett and discRt holds
                             // the discount amount, not a rate.
-                            decimal discAmt = rowData.GetDecimalTValue(FCols.Nett.ToString());
-                            decimal discRt = rowData.GetDecimalTValue(FCols.Disc.ToString());
+                            decimal discAmt = rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.Nett));
+                            decimal discRt = rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.Disc));
                             // The additional discount is a rate on the amount left after the first
                             // discount. For example, Nett 1000 and Disc 100 give a base of 900,
                             // so AddlDisc 45 should give a rate of 5.
-                            decimal addlDiscRt = _cyrarelHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), discAmt - discRt);
-                            rowData.AssignKeyValue(FCols.AddlDisc_Rate.ToString(), addlDiscRt);
-                            _cyrarelCalHelper.CheckDiscRate(rowData, FCols.AddlDisc_Rate.ToString());
-                            if (rowData.GetDecimalTValue(FCols.AddlDisc_Rate.ToString()).Equals(0))
+                            decimal addlDiscRt = _cyrarelHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc)), discAmt - discRt);
+                            rowData.AssignKeyValue(CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc_Rate), addlDiscRt);
+                            _cyrarelCalHelper.CheckDiscRate(rowData, CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc_Rate));
+                            if (rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc_Rate)).Equals(0))
                             {
-                                rowData.AssignKeyValue(FCols.AddlDisc.ToString(), 0m);
+                                rowData.AssignKeyValue(CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc), 0m);
                             }
                             _cyrarelCalHelper.CYRARELCalculations(b, rowData, _configData._headerData, false, true, false, false, FMData);
                             _cyrarelHelper.CalculatePDiscPerQty(rowData, rowData.GetDecimalTValue(FCols.Qty.ToString()),
@@ -351,6 +360,7 @@ namespace WelroLor.Transactions
                                 rowData.GetDecimalTValue(FCols.RSP.ToString()) - rowData.GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()));
                             break;
                         case "BatchDiscount":
+                        case "GMD":
                             _cyrarelCalHelper.CalculateAfterGMDValues(rowData, _configData._headerData, b);
                             // Bill totals are recomputed after a GMD change only when the
                             // edit-details check passes. Otherwise only the row's own values
