@@ -116,6 +116,38 @@ namespace Tests.WelroLor
         }
 
         /// <summary>
+        /// The sales invoice's product strip (RGFSIDesign: the product and the wholesale-pack
+        /// columns WOPQTY ... WOPNET), worked out by the strip's calculation without rate or tax
+        /// lookup (CYRARELHeaderCalculations, which the Inclusive tick also runs): 2 at 50 with 9%
+        /// CGST and SGST, then 2 at 59 with the tax included.
+        /// </summary>
+        [Fact]
+        public void The_product_strip_works_out_its_line_exclusive_and_inclusive_of_tax()
+        {
+            var strip = new List<TransColumnPropertiesData>
+            {
+                new FHeaderProduct(0, "H1").colData, new FIWOPQty(1, "H1").colData, new FIWOPNLC(2, "H1").colData, new FIWOPRate(3, "H1").colData,
+                new FIWOPGross(4, "H1").colData, new FIWOPMRP(5, "H1").colData, new FIWOPDiscRate(6, "H1").colData, new FIWOPDisc(7, "H1").colData,
+                new FIWOPAddlDiscRate(8, "H1").colData, new FIWOPAddlDisc(9, "H1").colData, new FIWOPCGSTRate(10, "H1").colData,
+                new FIWOPCGST(11, "H1").colData, new FIWOPSGSTRate(12, "H1").colData, new FIWOPSGST(13, "H1").colData,
+                new FIWOPIGSTRate(14, "H1").colData, new FIWOPIGST(15, "H1").colData, new FIWOPGMD(16, "H1").colData,
+                new FIWOPAV(17, "H1").colData, new FIWOPNet(18, "H1").colData, new CYRARELInclusive(19, "HeaderFooter").colData,
+            };
+            var typed = new Dictionary<TransColumnPropertiesData, object> { [strip[0]] = null, [strip[1]] = 2m, [strip[3]] = 50m, [strip[10]] = 9m, [strip[12]] = 9m, [strip[19]] = false };
+            FTransDynamicData header = Row(strip.Select(x => (x.ColumnName, x.DataType, typed.TryGetValue(x, out object v) ? v : 0m)).ToArray());
+            decimal Value(int column) => header.GetDecimalTValue(strip[column].ColumnName);
+
+            new CYRARELCalculationHelper().CYRARELHeaderCalculations(header, header, false, false, false, new LandevelMenuItemData());
+            Assert.Equal((100m, 100m, 100m), (Value(4), Value(16), Value(17)));
+            Assert.Equal((9m, 9m, 118m), (Value(11), Value(13), Value(18)));
+
+            header.AssignKeyValue(strip[3].ColumnName, 59m);
+            header.AssignKeyValue(strip[19].ColumnName, true);
+            new CYRARELCalculationHelper().CYRARELHeaderCalculations(header, header, false, false, false, new LandevelMenuItemData());
+            Assert.Equal((118m, 100m, 9m, 9m, 118m), (Value(4), Value(17), Value(11), Value(13), Value(18)));
+        }
+
+        /// <summary>
         /// The sales invoice's collection (RGFSIDesign), as its tender ticks set it
         /// (AssignCashCardValues): the bill goes to the ticked tender, else to cash, whose amounts
         /// the invoice's ledger rules post.

@@ -44,6 +44,7 @@ namespace System.Windows.Media
         public static Color PeachPuff { get; }
         public static Color DarkBlue { get; }
         public static Color OrangeRed { get; }
+        public static Color DarkGreen { get; }
     }
     public class FontFamily
     {

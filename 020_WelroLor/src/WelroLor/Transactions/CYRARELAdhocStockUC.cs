@@ -63,7 +63,7 @@ namespace WelroLor.Transactions
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
                 _fdh.GetBFD(FTabs.BodyNonDG.ToString(), _configData);
-                if (columnData.ColumnName == FCols.HProduct.ToString())
+                if (columnData.ColumnName == FCols.Product.ToString())
                 {
                     // Changing the product recalculates the header values from the header data,
                     // with all three flags set.

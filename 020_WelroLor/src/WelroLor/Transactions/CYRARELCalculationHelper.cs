@@ -60,7 +60,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Gross equals quantity times rate for whichever column pair is passed. The same method
-        /// serves the body line (Qty, Rate) and the header line (HQty, HRate).
+        /// serves the body line (Qty, Rate) and the product strip (WOPQTY, WOPRATE).
         /// </summary>
         public void GetGrossValue(FTransDynamicData rowData, string qtyName, string rateName, string grossName)
         {
@@ -155,7 +155,7 @@ namespace WelroLor.Transactions
                 {
                     decimal dr = new CYRARELTransHelper().RSPDiscRateCalculation(rowData.GetDecimalTValue(discName),
                     rowData.GetDecimalTValue(grossName));
-                    rowData.AssignKeyValue(FCols.DiscRate.ToString(), dr);
+                    rowData.AssignKeyValue(discRateName, dr);
                     discRate = rowData.GetDecimalTValue(discRateName);
                 }
 
@@ -434,20 +434,20 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Header-line version of CalculateTaxes, working on the H-prefixed columns.
+        /// Product strip version of CalculateTaxes, working on the strip's WOP columns.
         /// </summary>
         private void CalculateHTaxes(FTransDynamicData rowData)
         {
             decimal assv = rowData.GetDecimalTValue(FCols.HAssessValue.ToString());
 
-            rowData.AssignKeyValue(FCols.HCGstVal.ToString(),
-                Math.Round((assv * rowData.GetDecimalTValue(FCols.HCGstRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.WOPCGST.ToString(),
+                Math.Round((assv * rowData.GetDecimalTValue(FCols.WOPCGSTRATE.ToString())) / 100, 6));
 
-            rowData.AssignKeyValue(FCols.HSGstVal.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.HSGstRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.WOPSGST.ToString(),
+               Math.Round((assv * rowData.GetDecimalTValue(FCols.WOPSGSTRATE.ToString())) / 100, 6));
 
-            rowData.AssignKeyValue(FCols.HIGstVal.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.HIGstRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.WOPIGST.ToString(),
+               Math.Round((assv * rowData.GetDecimalTValue(FCols.WOPIGSTRATE.ToString())) / 100, 6));
         }
 
         /// <summary>
@@ -512,27 +512,28 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Header-line counterpart of GetAssasbleValue, filling HBv and HScheduleTotal.
+        /// Product strip counterpart of GetAssasbleValue, filling the strip's AV WOPAV and line
+        /// total WOPNET.
         /// </summary>
         public void GetHAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal hgmd = rowData.GetDecimalTValue(FCols.HGmd.ToString());
-            decimal hsgstval = rowData.GetDecimalTValue(FCols.HSGstVal.ToString());
-            decimal hcgstval = rowData.GetDecimalTValue(FCols.HCGstVal.ToString());
-            decimal higstval = rowData.GetDecimalTValue(FCols.HIGstVal.ToString());
+            decimal hgmd = rowData.GetDecimalTValue(FCols.WOPGMD.ToString());
+            decimal hsgstval = rowData.GetDecimalTValue(FCols.WOPSGST.ToString());
+            decimal hcgstval = rowData.GetDecimalTValue(FCols.WOPCGST.ToString());
+            decimal higstval = rowData.GetDecimalTValue(FCols.WOPIGST.ToString());
             decimal av = rowData.GetDecimalTValue(FCols.HAssessValue.ToString());
 
             if (inclusive)
             {
                 var av1 = hgmd - (av + hsgstval + hcgstval + higstval);
-                rowData.AssignKeyValue(FCols.HBv.ToString(), Math.Round(av + av1, 6));
-                rowData.AssignKeyValue(FCols.HScheduleTotal.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AssessValue.ToString()) +
+                rowData.AssignKeyValue(FCols.WOPAV.ToString(), Math.Round(av + av1, 6));
+                rowData.AssignKeyValue(FCols.WOPNET.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.WOPAV.ToString()) +
                                                                 hsgstval + hcgstval + higstval, 6));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.HBv.ToString(), Math.Round(av, 6));
-                rowData.AssignKeyValue(FCols.HScheduleTotal.ToString(), Math.Round(av + hsgstval + hcgstval + higstval, 6));
+                rowData.AssignKeyValue(FCols.WOPAV.ToString(), Math.Round(av, 6));
+                rowData.AssignKeyValue(FCols.WOPNET.ToString(), Math.Round(av + hsgstval + hcgstval + higstval, 6));
             }
         }
 
@@ -713,31 +714,44 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Header-line (single product on the header) pipeline. The order is: properties and rates,
-        /// gross, discount, additional discount, GMD, optional tax rates, local AV, taxes, then the
-        /// final values. Each step reads what the previous one wrote.
+        /// The product strip's quantity: WOPQTY (FIWOPQty) on the strips that hold it, HQty (FHQty)
+        /// on the delivery, order and footwear strips.
+        /// </summary>
+        internal static string StripQtyName(FTransDynamicData stripData)
+        {
+            return stripData._MyDict.ContainsKey(FCols.WOPQTY.ToString()) ? FCols.WOPQTY.ToString() : FCols.HQty.ToString();
+        }
+        /// <summary>
+        /// Product strip (single product above the grid) pipeline, on the strip's names: the
+        /// product Product (FHeaderProduct), the wholesale-pack columns WOPQTY ... WOPNET (FIWOPQty
+        /// ..., all of them on the sales invoice's strip), the quantity HQty and rate Rate on the
+        /// strips that hold those (FHQty, FHeaderRate). The order is: properties and rates, gross,
+        /// discount, additional discount, GMD, optional tax rates, local AV, taxes, then the final
+        /// values. Each step reads what the previous one wrote.
         /// </summary>
         public void CYRARELHeaderCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates
             , bool productProperties, FusilMenuItemData fmData)
         {
             var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
+            string qtyName = StripQtyName(rowData);
+            string rateName = rowData._MyDict.ContainsKey(FCols.WOPRATE.ToString()) ? FCols.WOPRATE.ToString() : FCols.Rate.ToString();
             // The returned id is the tax rate id found for the product. It is only used if
             // taxRates is set.
             var taxid = SetAllProductProperties(rowData, headerData, productRates, taxRates, productProperties, false, fmData,
-            FCols.HProductId.ToString(), FCols.Nlc.ToString(), FCols.HRate.ToString(), FCols.HMRP.ToString(), FCols.HDiscRate.ToString(), FCols.HQty.ToString());
-            GetGrossValue(rowData, FCols.HQty.ToString(), FCols.HRate.ToString(), FCols.HGross.ToString());
-            GetDiscValue(rowData, headerData, FCols.HDiscRate.ToString(), FCols.HDisc.ToString(), FCols.HGross.ToString());
-            GetAddlDiscValue(rowData, headerData, FCols.HAdditionalDiscRate.ToString(), FCols.HAdditionalDisc.ToString(),
-            FCols.HGross.ToString(), FCols.HDisc.ToString());
-            GetGMDLessAddlDiscValue(rowData, FCols.HGmd.ToString(), FCols.HAdditionalDisc.ToString(), FCols.HGross.ToString(),
-            FCols.HDisc.ToString(), CYRARELColNames.SplDisc.ToString());
+            FCols.Product.ToString(), FCols.WOPNLC.ToString(), rateName, FCols.WOPMRP.ToString(), FCols.WOPDISCRATE.ToString(), qtyName);
+            GetGrossValue(rowData, qtyName, rateName, FCols.WOPGROSS.ToString());
+            GetDiscValue(rowData, headerData, FCols.WOPDISCRATE.ToString(), FCols.WOPDISC.ToString(), FCols.WOPGROSS.ToString());
+            GetAddlDiscValue(rowData, headerData, FCols.WOPADDLDISCRATE.ToString(), FCols.WOPADDLDISC.ToString(),
+            FCols.WOPGROSS.ToString(), FCols.WOPDISC.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.WOPGMD.ToString(), FCols.WOPADDLDISC.ToString(), FCols.WOPGROSS.ToString(),
+            FCols.WOPDISC.ToString(), CYRARELColNames.SplDisc.ToString());
             if (taxRates)
             {
-                AssignTaxes(rowData, headerData, FCols.HProductId.ToString(), FCols.HCGstRate.ToString(),
-                    FCols.HSGstRate.ToString(), FCols.HIGstRate.ToString(), taxid);
+                AssignTaxes(rowData, headerData, FCols.Product.ToString(), FCols.WOPCGSTRATE.ToString(),
+                    FCols.WOPSGSTRATE.ToString(), FCols.WOPIGSTRATE.ToString(), taxid);
             }
-            CalculateLocalAV(rowData, inclusive, FCols.HGmd.ToString(), FCols.HCGstRate.ToString(), FCols.HSGstRate.ToString()
-            , FCols.HIGstRate.ToString(), FCols.HAssessValue.ToString());
+            CalculateLocalAV(rowData, inclusive, FCols.WOPGMD.ToString(), FCols.WOPCGSTRATE.ToString(), FCols.WOPSGSTRATE.ToString()
+            , FCols.WOPIGSTRATE.ToString(), FCols.HAssessValue.ToString());
             CalculateHTaxes(rowData);
             GetHAssasbleValue(rowData, inclusive);
         }

@@ -115,13 +115,17 @@ namespace WelroLor.Transactions
                         _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
                         RateConversionProcess(_configData);
                         break;
-                    case "HProduct":
-                        // Product changes call the header calculation with the extra flags set,
-                        // while quantity, rate and discount edits leave them off.
+                    case "Product":
+                        // The product strip's product, quantity and rate (FHeaderProduct, FIWOPQty or
+                        // FHQty, FIWOPRate or FHeaderRate). Product changes call the strip's
+                        // calculation with the extra flags set, while quantity, rate and discount
+                        // edits leave them off.
                         _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true, FMData);
                         break;
+                    case "WOPQTY":
                     case "HQty":
-                    case "HRate":
+                    case "WOPRATE":
+                    case "Rate":
                     case "HDiscRate":
                     case "HDisc":
                     case "HAddlDiscRate":

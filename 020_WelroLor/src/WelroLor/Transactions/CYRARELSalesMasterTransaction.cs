@@ -805,14 +805,15 @@ namespace WelroLor.Transactions
                             _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                             _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                             break;
-                        case "HProduct":
-                            // HProduct, like ProductAlias, passes true as the last flag of the
-                            // header calculation. The quantity, rate and discount fields pass
-                            // false.
+                        case "Product":
+                            // The product strip's product, quantity and rate (FHeaderProduct,
+                            // FHQty, FHeaderRate). Product, like ProductAlias, passes true as the
+                            // last flag of the strip's calculation. The quantity, rate and
+                            // discount fields pass false.
                             _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, true, true,true, FMData);
                             break;
                         case "HQty":
-                        case "HRate":
+                        case "Rate":
                         case "HDiscRate":
                         case "HDisc":
                         case "HAddlDiscRate":

@@ -378,7 +378,7 @@ namespace WelroLor.Transactions
                         _oth.SetBranchPreferencesForInputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.CBranchId.ToString()).Id);
                         break;
 
-                    case "HProduct":
+                    case "Product":
                         _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true, FMData);
                         break;
                     default: break;

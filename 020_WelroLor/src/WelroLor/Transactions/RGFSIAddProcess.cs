@@ -32,9 +32,9 @@ namespace WelroLor.Transactions
             // valid stays false unless the serial number process sets it.
             valid = false;
             bool savedStatus = false;
-            if (rowData.GetCMDTValue(FCols.HBarcodeId.ToString()).Id > 0)
+            if (rowData.GetCMDTValue(FCols.Product.ToString()).Id > 0)
             {
-                if (rowData.GetDecimalTValue(FCols.HQty.ToString()) >= 1)
+                if (rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)) >= 1)
                 {
                     bool isAdditionalValidation = true;
 
@@ -98,9 +98,9 @@ namespace WelroLor.Transactions
         internal bool AddButtonClickProcess(FTransDynamicData rowData, List<FTransDynamicData> cpBodyDataSource, FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             bool savedStatus = false;
-            if (rowData.GetCMDTValue(FCols.HBarcodeId.ToString()).Id > 0)
+            if (rowData.GetCMDTValue(FCols.Product.ToString()).Id > 0)
             {
-                if (rowData.GetDecimalTValue(FCols.HQty.ToString()) >= 1)
+                if (rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)) >= 1)
                 {
                     savedStatus =NormalProductsAdding(rowData, configData, fmData);
                 }
@@ -165,7 +165,7 @@ namespace WelroLor.Transactions
                     // A scanned product merges into an existing line only when the product, MRP,
                     // barcode text and bin all match, and only when that line has a positive Qty.
                     // Lines with zero or negative quantity are never merged into.
-                    List<FTransDynamicData> filterrd = cpBodyDataSourceOld.Where(x => x.GetCMDTValue(FCols.BarcodeId.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.HBarcodeId.ToString()).Id) &&
+                    List<FTransDynamicData> filterrd = cpBodyDataSourceOld.Where(x => x.GetCMDTValue(FCols.Product.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) &&
                         x.GetDecimalTValue(FCols.Qty.ToString()) > 0 && x.GetDecimalTValue(FCols.MRP.ToString()).Equals(rowData.GetDecimalTValue(FCols.HMRP.ToString())) && x.GetStringTValue(FCols.BarCodes.ToString()).Equals(rowData.GetStringTValue(FCols.HBarCodes.ToString()))
                     && x.GetCMDTValue(CYRARELColNames.BBinId.ToString()).Id.Equals(hBinId)).ToList();
 
@@ -175,7 +175,7 @@ namespace WelroLor.Transactions
                     if (rowDataTypeId == Convert.ToInt64((long)MstIdsEnum.Generic) ||
                         rowDataTypeId == Convert.ToInt64((long)MstIdsEnum.Weighing))
                     {
-                        filterrd = cpBodyDataSourceOld.Where(x => x.GetCMDTValue(FCols.BarcodeId.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.HBarcodeId.ToString()).Id) &&
+                        filterrd = cpBodyDataSourceOld.Where(x => x.GetCMDTValue(FCols.Product.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) &&
                             x.GetDecimalTValue(FCols.Qty.ToString()) > 0 &&
                             x.GetDecimalTValue(FCols.MRP.ToString()).Equals(rowData.GetDecimalTValue(FCols.HMRP.ToString()))
                         && x.GetCMDTValue(CYRARELColNames.BBinId.ToString()).Id.Equals(hBinId)).ToList();
@@ -211,7 +211,7 @@ namespace WelroLor.Transactions
                                 fc.ScreenOpenFirstControlGotFocus(configData);
                                 // The focus moves to the screen's first control before the split
                                 // quantity window opens.
-                                SplitableQtyWin sqw = new SplitableQtyWin(filterrd[0].GetCMDTValue(FCols.BarcodeId.ToString()).Name);
+                                SplitableQtyWin sqw = new SplitableQtyWin(filterrd[0].GetCMDTValue(FCols.Product.ToString()).Name);
                                 if (sqw.cwin.OKClicked)
                                 {
                                     decimal splitqty = sqw._configData._headerData.GetDecimalTValue(FCols.Qty.ToString());
@@ -221,17 +221,17 @@ namespace WelroLor.Transactions
                                 }
                                 else
                                 {
-                                    filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
+                                    filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
                                 }
                             }
                             else
                             {
-                                filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
+                                filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
                             }
                         }
                         else
                         {
-                            filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
+                            filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
                         }
 
                         // The merged line is looked up in the list taken before the change, so its
@@ -292,16 +292,16 @@ namespace WelroLor.Transactions
             {
                 bodyDataSourceNew.AddMemberToDict(FCols.hBarcodeId.ToString(),
                     FDataTypes.LONG.ToString(),
-                      bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id);
+                      bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Id);
 
                 bodyDataSourceNew.AddMemberToDict(FCols.PcBarcodeId.ToString(),
                    FDataTypes.LONG.ToString(),
-                     bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id);
+                     bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Id);
 
                 CommonMstData nyoneSerialNo = new CommonMstData();
-                nyoneSerialNo.Id = bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id;
-                nyoneSerialNo.ParentId = bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id;
-                nyoneSerialNo.Name = bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Name;
+                nyoneSerialNo.Id = bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Id;
+                nyoneSerialNo.ParentId = bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Id;
+                nyoneSerialNo.Name = bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Name;
                 // This appends to the list passed in, which may be the one stored in the header
                 // under Barcodes, not a copy.
                 barcodesList.Add(nyoneSerialNo);
@@ -369,7 +369,7 @@ namespace WelroLor.Transactions
             {
                 bodyData.AssignKeyValue(CYRARELColNames.UnitId.ToString(), rowData.GetCMDTValue(CYRARELColNames.HUnitId.ToString()).Id);
             }
-            bodyData.AssignKeyValue(FCols.BarcodeId.ToString(), rowData.GetCMDTValue(FCols.HBarcodeId.ToString()));
+            bodyData.AssignKeyValue(FCols.Product.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
             int MenuItemId = fmData.MenuItemId;
             if (fmData.BaseMenuItemId > 0)
             {
@@ -387,7 +387,7 @@ namespace WelroLor.Transactions
                 {
                     FControlsFocusHelper fc = new FControlsFocusHelper();
                     fc.ScreenOpenFirstControlGotFocus(configData);
-                    SplitableQtyWin sqw = new SplitableQtyWin(bodyData.GetCMDTValue(FCols.BarcodeId.ToString()).Name);
+                    SplitableQtyWin sqw = new SplitableQtyWin(bodyData.GetCMDTValue(FCols.Product.ToString()).Name);
                     if (sqw.cwin.OKClicked)
                     {
                         decimal splitqty = sqw._configData._headerData.GetDecimalTValue(FCols.Qty.ToString());
@@ -395,17 +395,17 @@ namespace WelroLor.Transactions
                     }
                     else
                     {
-                        bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
+                        bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
                     }
                 }
                 else
                 {
-                    bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
+                    bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
                 }
             }
             else
             {
-                bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
+                bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
             }
             // The price, tax and amount fields are taken as already calculated in the entry
             // fields. CYRARELCalculations runs on them afterwards.

@@ -101,7 +101,7 @@ namespace WelroLor.Transactions
                         ProductsAddPanelReportUC reportuc = new ProductsAddPanelReportUC(refWinId, new ProductsAddPanelReportDesignUC().ReportDesign(0));
                         reportuc.reportData._reportOptData.AssignKeyValue("BinId", configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id);
                         reportuc.reportData._reportOptData.AssignKeyValue("HBinId", configData._headerData.GetCMDTValue(CYRARELColNames.HBinId.ToString()).Id);
-                        reportuc.reportData._reportOptData.AssignKeyValue("HProduct", configData._headerData.GetCMDTValue(FCols.HProduct.ToString()).Id);
+                        reportuc.reportData._reportOptData.AssignKeyValue("HProduct", configData._headerData.GetCMDTValue(FCols.Product.ToString()).Id);
                         reportuc.reportData._reportOptData.AssignKeyValue("Date", configData._headerData.GetDateTimeTValue(FCols.Date.ToString()));
                         // The negative-stock option is handed to the report as 1 or 0. The OK
                         // handler reads it back from the report options rather than from the login
@@ -472,7 +472,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
                         product.Id = Convert.ToInt64(dt.Rows[0]["ProductId"].ToString());
                         product.ParentId = Convert.ToInt64(dt.Rows[0]["ProductId"].ToString());
                         product.Name = dt.Rows[0]["Name"].ToString();
-                        configData._headerData.AssignKeyValue(FCols.HProduct.ToString(), product);
+                        configData._headerData.AssignKeyValue(FCols.Product.ToString(), product);
                         productList.Add(product);
 
                         configData._headerData.AssignKeyValue(FCols.Barcodes.ToString(), dt.Rows[0]["Code"].ToString());
@@ -481,7 +481,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
                         CalveRel.Constants.TransColumnPropertiesData hBln = new FI_TransDesigner.Helpers.LandevelDesignerHelper().GetColumnDataByNameAndList(configData.HeaderColsList, FCols.Bln.ToString());
                         if (hBln != null && !hBln.IsHidden)
                         {
-                            FTransValuesData value = configData._headerData.GetValue(FCols.HProduct.ToString());
+                            FTransValuesData value = configData._headerData.GetValue(FCols.Product.ToString());
                             if (value != null && value.Element != null && value.Element is System.Windows.Controls.ComboBox)
                             {
                                 (value.Element as System.Windows.Controls.ComboBox).Focus();
@@ -686,7 +686,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
                     product.Id = Convert.ToInt64(dt.Rows[0]["ProductId"].ToString());
                     product.ParentId = Convert.ToInt64(dt.Rows[0]["ProductId"].ToString());
                     product.Name = dt.Rows[0]["Name"].ToString();
-                    configData._headerData.AssignKeyValue(FCols.HProduct.ToString(), product);
+                    configData._headerData.AssignKeyValue(FCols.Product.ToString(), product);
                     new CYRARELCalculationHelper().CYRARELHeaderCalculations(configData._headerData, configData._headerData, true, true, true, fmData);
 
 
