@@ -150,7 +150,7 @@ namespace WelroLor.Transactions
                 // this class.
                 if (!ds[i].GetBooleanTValue("IsScheme"))
                 {
-                    ds[i].AssignKeyValue(FCols.DiscountPercentage.ToString(), _configData._headerData.GetDecimalTValue(FCols.HeaderDiscount.ToString()));
+                    ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.DiscRate), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
                     _cyrarelCalHelper.CYRARELCalculations(bfd, ds[i], _configData._headerData, false, true, false, false, FMData);
                 }
             }
@@ -164,7 +164,7 @@ namespace WelroLor.Transactions
             // The header field is cleared only after all rows and totals are recalculated.
             // Clearing it earlier would make GetDecimalTValue inside the loop hand zero to every
             // row.
-            _configData._headerData.AssignKeyValue(FCols.HeaderDiscount.ToString(), decimal.Zero);
+            _configData._headerData.AssignKeyValue(FCols.DiscPercentage.ToString(), decimal.Zero);
         }
         private void DocumentAttachmentProcess()
         {
@@ -253,24 +253,24 @@ namespace WelroLor.Transactions
             if (ds != null && ds.Count > 0)
             {
                 // With a single line the header amount is copied as is, with no proportional
-                // split, so a lone row takes the whole discount even when its Amount is zero.
+                // split, so a lone row takes the whole discount even when its Nett is zero.
                 if (ds.Count == 1)
                 {
                     if (!ds[0].GetBooleanTValue("IsScheme"))
                     {
-                        ds[0].AssignKeyValue(FCols.DiscountAmount.ToString(), _configData._headerData.GetDecimalTValue(FCols.HeaderDiscountAmount.ToString()));
+                        ds[0].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Disc), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
 
-                        // The percentage is derived back from the amount and Amount so both fields
+                        // The percentage is derived back from the amount and Nett so both fields
                         // agree before CYRARELCalculations recomputes the row.
-                        decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[0].GetDecimalTValue(FCols.DiscountAmount.ToString()), ds[0].GetDecimalTValue(FCols.Amount.ToString()));
-                        ds[0].AssignKeyValue(FCols.DiscountPercentage.ToString(), discPercentage);
+                        decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Disc)), ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Nett)));
+                        ds[0].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[0], FCols.DiscRate), discPercentage);
 
                         _cyrarelCalHelper.CYRARELCalculations(bfd, ds[0], _configData._headerData, false, true, false, false, FMData);
                     }
                 }
                 else
                 {
-                    decimal totDiscountValue = ds.Where(x => !x.GetBooleanTValue("IsScheme")).Sum(x => x.GetDecimalTValue(FCols.Amount.ToString()));
+                    decimal totDiscountValue = ds.Where(x => !x.GetBooleanTValue("IsScheme")).Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.Nett)));
                     // A zero total would divide by zero in the split below, so in that case no
                     // line is changed. The summary and bill recalculation still run and the header
                     // amount is still cleared.
@@ -281,15 +281,15 @@ namespace WelroLor.Transactions
                             if (!ds[i].GetBooleanTValue("IsScheme"))
                             {
                                 // Header discount amount is shared out by each non-scheme line's
-                                // share of the non-scheme Amount total. Example: Amounts 300 and
+                                // share of the non-scheme Nett total. Example: Nett 300 and
                                 // 100 with a header 40 give 30 and 10. The shares are not rounded
                                 // here, so their sum can differ from the header value after later
                                 // rounding.
-                                ds[i].AssignKeyValue(FCols.DiscountAmount.ToString(), ((ds[i].GetDecimalTValue(FCols.Amount.ToString()) / totDiscountValue)
-                                    * _configData._headerData.GetDecimalTValue(FCols.HeaderDiscountAmount.ToString())));
+                                ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Disc), ((ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Nett)) / totDiscountValue)
+                                    * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString())));
 
-                                decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[i].GetDecimalTValue(FCols.DiscountAmount.ToString()), ds[i].GetDecimalTValue(FCols.Amount.ToString()));
-                                ds[i].AssignKeyValue(FCols.DiscountPercentage.ToString(), discPercentage);
+                                decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Disc)), ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Nett)));
+                                ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.DiscRate), discPercentage);
 
                                 _cyrarelCalHelper.CYRARELCalculations(bfd, ds[i], _configData._headerData, false, true, false, false, FMData);
                             }
@@ -300,7 +300,7 @@ namespace WelroLor.Transactions
                 RGFPCostCalculationsForAllRows();
                 _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                 _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
-                _configData._headerData.AssignKeyValue(FCols.HeaderDiscountAmount.ToString(), decimal.Zero);
+                _configData._headerData.AssignKeyValue(FCols.DiscAmount.ToString(), decimal.Zero);
             }
         }
         private void AddlDiscPercentageFillButtonProcess()
@@ -311,7 +311,7 @@ namespace WelroLor.Transactions
             {
                 if (!ds[i].GetBooleanTValue("IsScheme"))
                 {
-                    ds[i].AssignKeyValue(FCols.AddlDiscountPercentage.ToString(), _configData._headerData.GetDecimalTValue(FCols.HAddlDiscountPercentage.ToString()));
+                    ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.AddlDisc_Rate), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
                     _cyrarelCalHelper.CYRARELCalculations(bfd, ds[i], _configData._headerData, false, true, false, false, FMData);
                 }
             }
@@ -319,7 +319,7 @@ namespace WelroLor.Transactions
             RGFPCostCalculationsForAllRows();
             _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
             _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
-            _configData._headerData.AssignKeyValue(FCols.HAddlDiscountPercentage.ToString(), decimal.Zero);
+            _configData._headerData.AssignKeyValue(FCols.AddlDiscPercentage.ToString(), decimal.Zero);
         }
         private void AddlDiscAmountFillButtonProcess()
         {
@@ -332,37 +332,37 @@ namespace WelroLor.Transactions
                     if (!ds[0].GetBooleanTValue("IsScheme"))
                     {
                         // Additional discount works on the value left after the first discount, so
-                        // the percentage is taken against Amount minus DiscountAmount, not against
-                        // Amount.
-                        decimal afterDiscValue = ds[0].GetDecimalTValue(FCols.Amount.ToString()) - ds[0].GetDecimalTValue(FCols.DiscountAmount.ToString());
-                        ds[0].AssignKeyValue(FCols.AddlDiscount.ToString(), _configData._headerData.GetDecimalTValue(FCols.HAddlDiscount.ToString()));
+                        // the percentage is taken against Nett minus Disc, not against
+                        // Nett.
+                        decimal afterDiscValue = ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Nett)) - ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Disc));
+                        ds[0].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[0], FCols.AddlDisc), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
 
-                        decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[0].GetDecimalTValue(FCols.AddlDiscount.ToString()), afterDiscValue);
-                        ds[0].AssignKeyValue(FCols.AddlDiscountPercentage.ToString(), discPercentage);
+                        decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.AddlDisc)), afterDiscValue);
+                        ds[0].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[0], FCols.AddlDisc_Rate), discPercentage);
 
                         _cyrarelCalHelper.CYRARELCalculations(bfd, ds[0], _configData._headerData, false, true, false, false, FMData);
                     }
                 }
                 else
                 {
-                    // Pool for the additional discount is the non-scheme Amount total minus the
-                    // DiscountAmount of every line, scheme lines included. Each line then gets
-                    // (Amount - DiscountAmount) / pool of the header amount. Example: lines with
+                    // Pool for the additional discount is the non-scheme Nett total minus the
+                    // Disc of every line, scheme lines included. Each line then gets
+                    // (Nett - Disc) / pool of the header amount. Example: lines with
                     // net 600 and 400 and a header 50 get 30 and 20.
-                    decimal totDiscountValue = ds.Where(x => !x.GetBooleanTValue("IsScheme")).Sum(x => x.GetDecimalTValue(FCols.Amount.ToString()))
-                     - ds.Sum(x => x.GetDecimalTValue(FCols.DiscountAmount.ToString()));
+                    decimal totDiscountValue = ds.Where(x => !x.GetBooleanTValue("IsScheme")).Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.Nett)))
+                     - ds.Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.Disc)));
                     if (totDiscountValue != decimal.Zero)
                     {
                         for (int i = 0; i < ds.Count(); i++)
                         {
                             if (!ds[i].GetBooleanTValue("IsScheme"))
                             {
-                                decimal afterDiscValue = ds[i].GetDecimalTValue(FCols.Amount.ToString()) - ds[i].GetDecimalTValue(FCols.DiscountAmount.ToString());
-                                ds[i].AssignKeyValue(FCols.AddlDiscount.ToString(), ((afterDiscValue / totDiscountValue)
-                                    * _configData._headerData.GetDecimalTValue(FCols.HAddlDiscount.ToString())));
+                                decimal afterDiscValue = ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Nett)) - ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Disc));
+                                ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.AddlDisc), ((afterDiscValue / totDiscountValue)
+                                    * _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString())));
 
-                                decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[i].GetDecimalTValue(FCols.AddlDiscount.ToString()), afterDiscValue);
-                                ds[i].AssignKeyValue(FCols.AddlDiscountPercentage.ToString(), discPercentage);
+                                decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.AddlDisc)), afterDiscValue);
+                                ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.AddlDisc_Rate), discPercentage);
 
                                 _cyrarelCalHelper.CYRARELCalculations(bfd, ds[i], _configData._headerData, false, true, false, false, FMData);
                             }
@@ -373,7 +373,7 @@ namespace WelroLor.Transactions
                 RGFPCostCalculationsForAllRows();
                 _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                 _cyrarelCalHelper.CalculateBillValueAndBalance(_configData);
-                _configData._headerData.AssignKeyValue(FCols.HAddlDiscount.ToString(), decimal.Zero);
+                _configData._headerData.AssignKeyValue(FCols.AddlDiscAmount.ToString(), decimal.Zero);
             }
         }
 
@@ -387,27 +387,27 @@ namespace WelroLor.Transactions
             {
                 if (!ds[i].GetBooleanTValue("IsScheme"))
                 {
-                    ds[i].AssignKeyValue(CYRARELColNames.RSPMargin.ToString(), _configData._headerData.GetDecimalTValue(FCols.HRSPMargin.ToString()));
+                    ds[i].AssignKeyValue(CYRARELColNames.RSPMargin.ToString(), _configData._headerData.GetDecimalTValue(FCols.RSPMargin.ToString()));
 
-                    // The RSP is built from the row's rate value and RSPMargin. Addl_Rate and the
+                    // The RSP is built from the row's rate value and RSPMargin. MRP and the
                     // header DisableMRPValidate flag go into the same calculation.
                     decimal rateValue = _cyrarelCalHelper.GetRateValue(_configData._headerData, ds[i]);
-                    decimal rspValue = _cyrarelHelper.RSPCalculationByMargin(ds[i].GetDecimalTValue(CYRARELColNames.RSPMargin.ToString()), rateValue, ds[i].GetDecimalTValue(FCols.Addl_Rate.ToString()), disableMRPValidate);
-                    ds[i].AssignKeyValue(FCols.HRSP.ToString(), rspValue);
+                    decimal rspValue = _cyrarelHelper.RSPCalculationByMargin(ds[i].GetDecimalTValue(CYRARELColNames.RSPMargin.ToString()), rateValue, ds[i].GetDecimalTValue(FCols.MRP.ToString()), disableMRPValidate);
+                    ds[i].AssignKeyValue(FCols.RSP.ToString(), rspValue);
 
                     // The existing RSPDiscRate is reapplied to the new RSP so that RSPDisc and
                     // NetRSP stay consistent with it.
                     decimal rspDisc = _cyrarelHelper.RSPDiscCalculation(rspValue, ds[i].GetDecimalTValue(CYRARELColNames.RSPDiscRate.ToString()));
                     ds[i].AssignKeyValue(CYRARELColNames.RSPDisc.ToString(), rspDisc);
 
-                    decimal netRSP = _cyrarelHelper.CalculateNetRSP(ds[i].GetDecimalTValue(FCols.HRSP.ToString()), rspDisc);
+                    decimal netRSP = _cyrarelHelper.CalculateNetRSP(ds[i].GetDecimalTValue(FCols.RSP.ToString()), rspDisc);
                     ds[i].AssignKeyValue(CYRARELColNames.NetRSP.ToString(), netRSP);
                 }
             }
             // The margin fill does no bill recalculation, because only selling-price fields
             // change, not purchase values.
             _dexph.UpdateBodySummaryData(bfd);
-            _configData._headerData.AssignKeyValue(FCols.HRSPMargin.ToString(), decimal.Zero);
+            _configData._headerData.AssignKeyValue(FCols.RSPMargin.ToString(), decimal.Zero);
         }
 
         private void RSPDiscFillButtonProcess()
@@ -421,19 +421,19 @@ namespace WelroLor.Transactions
             {
                 if (!ds[i].GetBooleanTValue("IsScheme"))
                 {
-                    ds[i].AssignKeyValue(CYRARELColNames.RSPDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.HRSPDisc.ToString()));
-                    // The row is recalculated before RSPDisc is taken from HRSP, so the discount
-                    // uses the HRSP value as it stands after CYRARELCalculations.
+                    ds[i].AssignKeyValue(CYRARELColNames.RSPDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.RSPDiscPercentage.ToString()));
+                    // The row is recalculated before RSPDisc is taken from RSP, so the discount
+                    // uses the RSP value as it stands after CYRARELCalculations.
                     _cyrarelCalHelper.CYRARELCalculations(bfd, ds[i], _configData._headerData, false, true, false, false, FMData);
-                    decimal rspDisc = _cyrarelHelper.RSPDiscCalculation(ds[i].GetDecimalTValue(FCols.HRSP.ToString()), ds[i].GetDecimalTValue(CYRARELColNames.RSPDiscRate.ToString()));
+                    decimal rspDisc = _cyrarelHelper.RSPDiscCalculation(ds[i].GetDecimalTValue(FCols.RSP.ToString()), ds[i].GetDecimalTValue(CYRARELColNames.RSPDiscRate.ToString()));
                     ds[i].AssignKeyValue(CYRARELColNames.RSPDisc.ToString(), rspDisc);
 
-                    decimal netRSP = _cyrarelHelper.CalculateNetRSP(ds[i].GetDecimalTValue(FCols.HRSP.ToString()), rspDisc);
+                    decimal netRSP = _cyrarelHelper.CalculateNetRSP(ds[i].GetDecimalTValue(FCols.RSP.ToString()), rspDisc);
                     ds[i].AssignKeyValue(CYRARELColNames.NetRSP.ToString(), netRSP);
                 }
             }
             _dexph.UpdateBodySummaryData(bfd);
-            _configData._headerData.AssignKeyValue(FCols.HRSPDisc.ToString(), decimal.Zero);
+            _configData._headerData.AssignKeyValue(FCols.RSPDiscPercentage.ToString(), decimal.Zero);
         }
         #endregion
     }

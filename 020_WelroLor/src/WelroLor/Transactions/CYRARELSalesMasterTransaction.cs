@@ -1708,7 +1708,7 @@ namespace WelroLor.Transactions
 
             for (int i = 0; i < dt.Count(); i++)
             {
-                dt[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPers.ToString()));
+                dt[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
                 _cyrarelCalHelper.CYRARELCalculations(bfd, dt[i], _configData._headerData, false, true, false, false, FMData);
             }
 
@@ -1717,7 +1717,7 @@ namespace WelroLor.Transactions
             _cyrarelCalHelper.CalculateBV(_configData);
             // The header percentage is reset to zero after it is applied, so pressing the button
             // again has nothing to spread.
-            _configData._headerData.AssignKeyValue(FCols.DiscPers.ToString(), decimal.Zero);
+            _configData._headerData.AssignKeyValue(FCols.DiscPercentage.ToString(), decimal.Zero);
         }
         private void DiscAmountFillButtonProcess()
         {
@@ -1726,28 +1726,28 @@ namespace WelroLor.Transactions
             if (dt != null && dt.Count > 0)
             {
                 // A single eligible row takes the whole header amount, and its rate is derived
-                // from its Amount.
+                // from its Nett.
                 if (dt.Count == 1)
                 {
                     dt[0].AssignKeyValue(FCols.Disc.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                     CYRARELTransHelper _rt = new CYRARELTransHelper();
-                    decimal percentageCost = _rt.RSPDiscRateCalculation(dt[0].GetDecimalTValue(FCols.Disc.ToString()), dt[0].GetDecimalTValue(FCols.Amount.ToString()));
+                    decimal percentageCost = _rt.RSPDiscRateCalculation(dt[0].GetDecimalTValue(FCols.Disc.ToString()), dt[0].GetDecimalTValue(FCols.Nett.ToString()));
                     dt[0].AssignKeyValue(FCols.DiscRate.ToString(), percentageCost);
                     _cyrarelCalHelper.CYRARELCalculations(bfd, dt[0], _configData._headerData, false, true, false, false, FMData);
                 }
                 else
                 {
-                    // Spreads the header amount across rows in proportion to their Amount. With
-                    // Amounts 300 and 100 and a header amount of 40, the rows get 30 and 10. When
+                    // Spreads the header amount across rows in proportion to their Nett. With
+                    // Nett 300 and 100 and a header amount of 40, the rows get 30 and 10. When
                     // the total is zero nothing is spread, but the header amount is still reset.
-                    decimal totaline = dt.Sum(x => x.GetDecimalTValue(FCols.Amount.ToString()));
+                    decimal totaline = dt.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString()));
                     if (totaline != decimal.Zero)
                     {
                         for (int i = 0; i < dt.Count(); i++)
                         {
-                            dt[i].AssignKeyValue(FCols.Disc.ToString(), (dt[i].GetDecimalTValue(FCols.Amount.ToString()) / totaline) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
+                            dt[i].AssignKeyValue(FCols.Disc.ToString(), (dt[i].GetDecimalTValue(FCols.Nett.ToString()) / totaline) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                             CYRARELTransHelper _rt = new CYRARELTransHelper();
-                            decimal percentageCost = _rt.RSPDiscRateCalculation(dt[i].GetDecimalTValue(FCols.Disc.ToString()), dt[i].GetDecimalTValue(FCols.Amount.ToString()));
+                            decimal percentageCost = _rt.RSPDiscRateCalculation(dt[i].GetDecimalTValue(FCols.Disc.ToString()), dt[i].GetDecimalTValue(FCols.Nett.ToString()));
                             dt[i].AssignKeyValue(FCols.DiscRate.ToString(), percentageCost);
                             _cyrarelCalHelper.CYRARELCalculations(bfd, dt[i], _configData._headerData, false, true, false, false, FMData);
                         }
@@ -1769,14 +1769,14 @@ namespace WelroLor.Transactions
             // The additional discount percentage goes to every row, clearance rows included.
             for (int i = 0; i < bodydef.Count(); i++)
             {
-                bodydef[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.HAddlDiscRate.ToString()));
+                bodydef[i].AssignKeyValue(FCols.AddlDisc_Rate.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
                 _cyrarelCalHelper.CYRARELCalculations(bfd, bodydef[i], _configData._headerData, false, true, false, false, FMData);
             }
 
             new FIDevExpHelper().UpdateBodySummaryData(bfd);
             _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
             _cyrarelCalHelper.CalculateBV(_configData);
-            _configData._headerData.AssignKeyValue(FCols.HAddlDiscRate.ToString(), decimal.Zero);
+            _configData._headerData.AssignKeyValue(FCols.AddlDiscPercentage.ToString(), decimal.Zero);
         }
 
         private void AddlDiscAmountFillButtonProcess()
@@ -1787,30 +1787,30 @@ namespace WelroLor.Transactions
             {
                 if (dt.Count == 1)
                 {
-                    decimal amt = dt[0].GetDecimalTValue(FCols.Amount.ToString());
+                    decimal amt = dt[0].GetDecimalTValue(FCols.Nett.ToString());
                     decimal dis = dt[0].GetDecimalTValue(FCols.Disc.ToString());
-                    dt[0].AssignKeyValue(FCols.AddlDisc.ToString(), _configData._headerData.GetDecimalTValue(FCols.HAddlDisc.ToString()));
+                    dt[0].AssignKeyValue(FCols.AddlDisc.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                     CYRARELTransHelper _rt = new CYRARELTransHelper();
                     decimal percentageCost = _rt.RSPDiscRateCalculation(dt[0].GetDecimalTValue(FCols.AddlDisc.ToString()), amt - dis);
-                    dt[0].AssignKeyValue(FCols.AddlDiscRate.ToString(), percentageCost);
+                    dt[0].AssignKeyValue(FCols.AddlDisc_Rate.ToString(), percentageCost);
                     _cyrarelCalHelper.CYRARELCalculations(bfd, dt[0], _configData._headerData, false, true, false, false, FMData);
                 }
                 else
                 {
-                    // The additional amount is spread in proportion to each row's Amount minus
+                    // The additional amount is spread in proportion to each row's Nett minus
                     // Disc. Rows at 300-0 and 200-100 with a header amount of 40 get 30 and 10.
-                    decimal totaline = dt.Sum(x => x.GetDecimalTValue(FCols.Amount.ToString())) - dt.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
+                    decimal totaline = dt.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString())) - dt.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
                     if (totaline != decimal.Zero)
                     {
                         for (int i = 0; i < dt.Count(); i++)
                         {
-                            decimal amt = dt[i].GetDecimalTValue(FCols.Amount.ToString());
+                            decimal amt = dt[i].GetDecimalTValue(FCols.Nett.ToString());
                             decimal dis = dt[i].GetDecimalTValue(FCols.Disc.ToString());
                             decimal ItemAmount = amt - dis;
-                            dt[i].AssignKeyValue(FCols.AddlDisc.ToString(), (ItemAmount / totaline) * _configData._headerData.GetDecimalTValue(FCols.HAddlDisc.ToString()));
+                            dt[i].AssignKeyValue(FCols.AddlDisc.ToString(), (ItemAmount / totaline) * _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                             CYRARELTransHelper _rt = new CYRARELTransHelper();
                             decimal percentageCost = _rt.RSPDiscRateCalculation(dt[i].GetDecimalTValue(FCols.AddlDisc.ToString()), ItemAmount);
-                            dt[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), percentageCost);
+                            dt[i].AssignKeyValue(FCols.AddlDisc_Rate.ToString(), percentageCost);
                             _cyrarelCalHelper.CYRARELCalculations(bfd, dt[i], _configData._headerData, false, true, false, false, FMData);
                         }
                     }
@@ -1818,7 +1818,7 @@ namespace WelroLor.Transactions
                 new FIDevExpHelper().UpdateBodySummaryData(bfd);
                 _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                 _cyrarelCalHelper.CalculateBV(_configData);
-                _configData._headerData.AssignKeyValue(FCols.HAddlDisc.ToString(), decimal.Zero);
+                _configData._headerData.AssignKeyValue(FCols.AddlDiscAmount.ToString(), decimal.Zero);
             }
 
         }
