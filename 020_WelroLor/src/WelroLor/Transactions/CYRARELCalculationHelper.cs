@@ -1024,34 +1024,36 @@ namespace WelroLor.Transactions
                         }
                         if (LoginUserOptions.EnableProductMasterAttributies)
                         {
+                            // The query's attribute ids go to the grids' attribute columns, Brand,
+                            // Category, SubCategory, Type, FgColour and FgSize (FIBrand ...).
                             if (dt.Columns.Contains(FCols.BrandId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.BrandId.ToString(),
+                                rowData.AssignKeyValue(FCols.Brand.ToString(),
                                     dt.Rows[0][FCols.BrandId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.CategoryId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.CategoryId.ToString(),
+                                rowData.AssignKeyValue(FCols.Category.ToString(),
                                     dt.Rows[0][FCols.CategoryId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.SubCategoryId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.SubCategoryId.ToString(),
+                                rowData.AssignKeyValue(FCols.SubCategory.ToString(),
                                     dt.Rows[0][FCols.SubCategoryId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.TypeId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.TypeId.ToString(),
+                                rowData.AssignKeyValue(FCols.Type.ToString(),
                                     dt.Rows[0][FCols.TypeId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.ColourId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.ColourId.ToString(),
+                                rowData.AssignKeyValue(FCols.FgColour.ToString(),
                                     dt.Rows[0][FCols.ColourId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.SizeId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.SizeId.ToString(),
+                                rowData.AssignKeyValue(FCols.FgSize.ToString(),
                                     dt.Rows[0][FCols.SizeId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.PartNo.ToString()))
