@@ -27,8 +27,40 @@ namespace WelroLor.Transactions
         FusilTransHelper _fth;
                
         /// <summary>
+        /// The purchase return and stock transfer to branch grids (RGFPRDesign, RGFSTTBDesign) hold
+        /// the shared FI columns, ProductName, MainUnitQty, RATE, GROSS ... (FIProduct, FIQty ...),
+        /// where the other CYRAREL grids hold Product, Qty, Rate, LnTotal ...; AV, the taxes and MRP
+        /// are named alike.
+        /// </summary>
+        static readonly Dictionary<string, string> _fiNames = new Dictionary<string, string>
+        {
+            { FCols.Product.ToString(), FCols.ProductName.ToString() }, { FCols.Qty.ToString(), FCols.MainUnitQty.ToString() },
+            { FCols.Rate.ToString(), FCols.RATE.ToString() }, { FCols.LnTotal.ToString(), FCols.GROSS.ToString() },
+            { FCols.DiscRate.ToString(), FCols.DISCRATE.ToString() }, { FCols.Disc.ToString(), FCols.DISC.ToString() },
+            { FCols.AddlDisc_Rate.ToString(), FCols.ADDLDISCRATE.ToString() }, { FCols.AddlDisc.ToString(), FCols.ADDLDISC.ToString() },
+            { FCols.BatchDiscount.ToString(), FCols.GMD.ToString() }, { FCols.CGSTRate.ToString(), FCols.CGSTRATE.ToString() },
+            { FCols.SGSTRate.ToString(), FCols.SGSTRATE.ToString() }, { FCols.IGSTRate.ToString(), FCols.IGSTRATE.ToString() },
+            { FCols.Nett.ToString(), FCols.NET.ToString() },
+        };
+
+        /// <summary>
+        /// The name under which the row holds the value the CYRAREL grids name col: the FI
+        /// column's name on a row of the purchase return or stock transfer to branch grid, else
+        /// col's own.
+        /// </summary>
+        internal static string RowName(FTransDynamicData rowData, FCols col)
+        {
+            string fiName;
+            if (_fiNames.TryGetValue(col.ToString(), out fiName) && rowData._MyDict.ContainsKey(fiName))
+            {
+                return fiName;
+            }
+            return col.ToString();
+        }
+
+        /// <summary>
         /// Gross equals quantity times rate for whichever column pair is passed. The same method
-        /// serves the body line (Qty, Rate) and the header line (HQty, HRate).
+        /// serves the body line (Qty, Rate) and the product strip (WOPQTY, WOPRATE).
         /// </summary>
         public void GetGrossValue(FTransDynamicData rowData, string qtyName, string rateName, string grossName)
         {
@@ -43,7 +75,7 @@ namespace WelroLor.Transactions
         public void GetQtyInBUValue(FTransDynamicData rowData)
         {
             decimal cf = rowData.GetDecimalTValue(CYRARELColNames.CF.ToString());
-            decimal qty = rowData.GetDecimalTValue(FCols.Qty.ToString());
+            decimal qty = rowData.GetDecimalTValue(RowName(rowData, FCols.Qty));
             if (cf == 0)
             {
                 cf = 1;
@@ -123,7 +155,7 @@ namespace WelroLor.Transactions
                 {
                     decimal dr = new CYRARELTransHelper().RSPDiscRateCalculation(rowData.GetDecimalTValue(discName),
                     rowData.GetDecimalTValue(grossName));
-                    rowData.AssignKeyValue(FCols.DiscRate.ToString(), dr);
+                    rowData.AssignKeyValue(discRateName, dr);
                     discRate = rowData.GetDecimalTValue(discRateName);
                 }
 
@@ -228,7 +260,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Sets the header's BvBfrRoundoff, the value before round-off, as the sum of line amounts
-        /// (Nett) plus DC offers, minus cash discount, minus bill discount. The bill discount is
+        /// (Nett, NET on the FI grids) plus DC offers, minus cash discount, minus bill discount. The bill discount is
         /// computed on the net after cash discount and offers, so it must be calculated before the
         /// subtraction. TotalValue (the sale value) gets the grid's total-sale sum.
         /// </summary>
@@ -239,7 +271,7 @@ namespace WelroLor.Transactions
 
             if (rowData != null)
             {
-                amount = (rowData.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString())));
+                amount = (rowData.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett))));
             }
             var bv = new FIDevExpHelper().GetSumValueForTotalSale(bfd, FCols.Nett.ToString());
             var netAfterCDAndCharges = CalculateNetWithCD(amount,configData);
@@ -321,7 +353,7 @@ namespace WelroLor.Transactions
 
                 if (rowData.Count > 0)
                 {
-                    var totalNetValue = rowData.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString()));
+                    var totalNetValue = rowData.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett)));
                     configData._headerData.AssignKeyValue(CYRARELColNames.TotalNet.ToString(), totalNetValue);
                 }
                 else
@@ -392,30 +424,30 @@ namespace WelroLor.Transactions
             decimal assv = rowData.GetDecimalTValue(FCols.LocalAV.ToString());
 
             rowData.AssignKeyValue(FCols.CGST.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.CGSTRate.ToString())) / 100,6));
+               Math.Round((assv * rowData.GetDecimalTValue(RowName(rowData, FCols.CGSTRate))) / 100,6));
 
             rowData.AssignKeyValue(FCols.SGST.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.SGSTRate.ToString())) / 100,6));
+               Math.Round((assv * rowData.GetDecimalTValue(RowName(rowData, FCols.SGSTRate))) / 100,6));
 
             rowData.AssignKeyValue(FCols.IGST.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.IGSTRate.ToString())) / 100,6));
+               Math.Round((assv * rowData.GetDecimalTValue(RowName(rowData, FCols.IGSTRate))) / 100,6));
         }
 
         /// <summary>
-        /// Header-line version of CalculateTaxes, working on the H-prefixed columns.
+        /// Product strip version of CalculateTaxes, working on the strip's WOP columns.
         /// </summary>
         private void CalculateHTaxes(FTransDynamicData rowData)
         {
             decimal assv = rowData.GetDecimalTValue(FCols.HAssessValue.ToString());
 
-            rowData.AssignKeyValue(FCols.HCGstVal.ToString(),
-                Math.Round((assv * rowData.GetDecimalTValue(FCols.HCGstRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.WOPCGST.ToString(),
+                Math.Round((assv * rowData.GetDecimalTValue(FCols.WOPCGSTRATE.ToString())) / 100, 6));
 
-            rowData.AssignKeyValue(FCols.HSGstVal.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.HSGstRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.WOPSGST.ToString(),
+               Math.Round((assv * rowData.GetDecimalTValue(FCols.WOPSGSTRATE.ToString())) / 100, 6));
 
-            rowData.AssignKeyValue(FCols.HIGstVal.ToString(),
-               Math.Round((assv * rowData.GetDecimalTValue(FCols.HIGstRate.ToString())) / 100, 6));
+            rowData.AssignKeyValue(FCols.WOPIGST.ToString(),
+               Math.Round((assv * rowData.GetDecimalTValue(FCols.WOPIGSTRATE.ToString())) / 100, 6));
         }
 
         /// <summary>
@@ -449,12 +481,13 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Sets the line's AV and its amount Nett from the values computed so far. CalculateLocalAV
-        /// and CalculateTaxes must run first.
+        /// Sets the line's AV and its amount Nett (NET on the FI grids) from the values computed so
+        /// far. CalculateLocalAV and CalculateTaxes must run first.
         /// </summary>
         public void GetAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal gmd = rowData.GetDecimalTValue(FCols.BatchDiscount.ToString());
+            string net = RowName(rowData, FCols.Nett);
+            decimal gmd = rowData.GetDecimalTValue(RowName(rowData, FCols.BatchDiscount));
             decimal sgstval = rowData.GetDecimalTValue(FCols.SGST.ToString());
             decimal cgstval = rowData.GetDecimalTValue(FCols.CGST.ToString());
             decimal igstval = rowData.GetDecimalTValue(FCols.IGST.ToString());
@@ -468,38 +501,39 @@ namespace WelroLor.Transactions
             {
                 var av1 = gmd - (av + sgstval + cgstval + igstval);
                 rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(av + av1, 6));
-                rowData.AssignKeyValue(FCols.Nett.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) +
+                rowData.AssignKeyValue(net, Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) +
                                                                 sgstval + cgstval + igstval, 6));
             }
             else
             {
                 rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(av, 6));
-                rowData.AssignKeyValue(FCols.Nett.ToString(), Math.Round(av + sgstval + cgstval + igstval, 6));
+                rowData.AssignKeyValue(net, Math.Round(av + sgstval + cgstval + igstval, 6));
             }          
         }
 
         /// <summary>
-        /// Header-line counterpart of GetAssasbleValue, filling HBv and HScheduleTotal.
+        /// Product strip counterpart of GetAssasbleValue, filling the strip's AV WOPAV and line
+        /// total WOPNET.
         /// </summary>
         public void GetHAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal hgmd = rowData.GetDecimalTValue(FCols.HGmd.ToString());
-            decimal hsgstval = rowData.GetDecimalTValue(FCols.HSGstVal.ToString());
-            decimal hcgstval = rowData.GetDecimalTValue(FCols.HCGstVal.ToString());
-            decimal higstval = rowData.GetDecimalTValue(FCols.HIGstVal.ToString());
+            decimal hgmd = rowData.GetDecimalTValue(FCols.WOPGMD.ToString());
+            decimal hsgstval = rowData.GetDecimalTValue(FCols.WOPSGST.ToString());
+            decimal hcgstval = rowData.GetDecimalTValue(FCols.WOPCGST.ToString());
+            decimal higstval = rowData.GetDecimalTValue(FCols.WOPIGST.ToString());
             decimal av = rowData.GetDecimalTValue(FCols.HAssessValue.ToString());
 
             if (inclusive)
             {
                 var av1 = hgmd - (av + hsgstval + hcgstval + higstval);
-                rowData.AssignKeyValue(FCols.HBv.ToString(), Math.Round(av + av1, 6));
-                rowData.AssignKeyValue(FCols.HScheduleTotal.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AssessValue.ToString()) +
+                rowData.AssignKeyValue(FCols.WOPAV.ToString(), Math.Round(av + av1, 6));
+                rowData.AssignKeyValue(FCols.WOPNET.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.WOPAV.ToString()) +
                                                                 hsgstval + hcgstval + higstval, 6));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.HBv.ToString(), Math.Round(av, 6));
-                rowData.AssignKeyValue(FCols.HScheduleTotal.ToString(), Math.Round(av + hsgstval + hcgstval + higstval, 6));
+                rowData.AssignKeyValue(FCols.WOPAV.ToString(), Math.Round(av, 6));
+                rowData.AssignKeyValue(FCols.WOPNET.ToString(), Math.Round(av + hsgstval + hcgstval + higstval, 6));
             }
         }
 
@@ -680,31 +714,44 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Header-line (single product on the header) pipeline. The order is: properties and rates,
-        /// gross, discount, additional discount, GMD, optional tax rates, local AV, taxes, then the
-        /// final values. Each step reads what the previous one wrote.
+        /// The product strip's quantity: WOPQTY (FIWOPQty) on the strips that hold it, HQty (FHQty)
+        /// on the delivery, order and footwear strips.
+        /// </summary>
+        internal static string StripQtyName(FTransDynamicData stripData)
+        {
+            return stripData._MyDict.ContainsKey(FCols.WOPQTY.ToString()) ? FCols.WOPQTY.ToString() : FCols.HQty.ToString();
+        }
+        /// <summary>
+        /// Product strip (single product above the grid) pipeline, on the strip's names: the
+        /// product Product (FHeaderProduct), the wholesale-pack columns WOPQTY ... WOPNET (FIWOPQty
+        /// ..., all of them on the sales invoice's strip), the quantity HQty and rate Rate on the
+        /// strips that hold those (FHQty, FHeaderRate). The order is: properties and rates, gross,
+        /// discount, additional discount, GMD, optional tax rates, local AV, taxes, then the final
+        /// values. Each step reads what the previous one wrote.
         /// </summary>
         public void CYRARELHeaderCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates
             , bool productProperties, FusilMenuItemData fmData)
         {
             var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
+            string qtyName = StripQtyName(rowData);
+            string rateName = rowData._MyDict.ContainsKey(FCols.WOPRATE.ToString()) ? FCols.WOPRATE.ToString() : FCols.Rate.ToString();
             // The returned id is the tax rate id found for the product. It is only used if
             // taxRates is set.
             var taxid = SetAllProductProperties(rowData, headerData, productRates, taxRates, productProperties, false, fmData,
-            FCols.HProductId.ToString(), FCols.Nlc.ToString(), FCols.HRate.ToString(), FCols.HMRP.ToString(), FCols.HDiscRate.ToString(), FCols.HQty.ToString());
-            GetGrossValue(rowData, FCols.HQty.ToString(), FCols.HRate.ToString(), FCols.HGross.ToString());
-            GetDiscValue(rowData, headerData, FCols.HDiscRate.ToString(), FCols.HDisc.ToString(), FCols.HGross.ToString());
-            GetAddlDiscValue(rowData, headerData, FCols.HAdditionalDiscRate.ToString(), FCols.HAdditionalDisc.ToString(),
-            FCols.HGross.ToString(), FCols.HDisc.ToString());
-            GetGMDLessAddlDiscValue(rowData, FCols.HGmd.ToString(), FCols.HAdditionalDisc.ToString(), FCols.HGross.ToString(),
-            FCols.HDisc.ToString(), CYRARELColNames.SplDisc.ToString());
+            FCols.Product.ToString(), FCols.WOPNLC.ToString(), rateName, FCols.WOPMRP.ToString(), FCols.WOPDISCRATE.ToString(), qtyName);
+            GetGrossValue(rowData, qtyName, rateName, FCols.WOPGROSS.ToString());
+            GetDiscValue(rowData, headerData, FCols.WOPDISCRATE.ToString(), FCols.WOPDISC.ToString(), FCols.WOPGROSS.ToString());
+            GetAddlDiscValue(rowData, headerData, FCols.WOPADDLDISCRATE.ToString(), FCols.WOPADDLDISC.ToString(),
+            FCols.WOPGROSS.ToString(), FCols.WOPDISC.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.WOPGMD.ToString(), FCols.WOPADDLDISC.ToString(), FCols.WOPGROSS.ToString(),
+            FCols.WOPDISC.ToString(), CYRARELColNames.SplDisc.ToString());
             if (taxRates)
             {
-                AssignTaxes(rowData, headerData, FCols.HProductId.ToString(), FCols.HCGstRate.ToString(),
-                    FCols.HSGstRate.ToString(), FCols.HIGstRate.ToString(), taxid);
+                AssignTaxes(rowData, headerData, FCols.Product.ToString(), FCols.WOPCGSTRATE.ToString(),
+                    FCols.WOPSGSTRATE.ToString(), FCols.WOPIGSTRATE.ToString(), taxid);
             }
-            CalculateLocalAV(rowData, inclusive, FCols.HGmd.ToString(), FCols.HCGstRate.ToString(), FCols.HSGstRate.ToString()
-            , FCols.HIGstRate.ToString(), FCols.HAssessValue.ToString());
+            CalculateLocalAV(rowData, inclusive, FCols.WOPGMD.ToString(), FCols.WOPCGSTRATE.ToString(), FCols.WOPSGSTRATE.ToString()
+            , FCols.WOPIGSTRATE.ToString(), FCols.HAssessValue.ToString());
             CalculateHTaxes(rowData);
             GetHAssasbleValue(rowData, inclusive);
         }
@@ -977,34 +1024,36 @@ namespace WelroLor.Transactions
                         }
                         if (LoginUserOptions.EnableProductMasterAttributies)
                         {
+                            // The query's attribute ids go to the grids' attribute columns, Brand,
+                            // Category, SubCategory, Type, FgColour and FgSize (FIBrand ...).
                             if (dt.Columns.Contains(FCols.BrandId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.BrandId.ToString(),
+                                rowData.AssignKeyValue(FCols.Brand.ToString(),
                                     dt.Rows[0][FCols.BrandId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.CategoryId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.CategoryId.ToString(),
+                                rowData.AssignKeyValue(FCols.Category.ToString(),
                                     dt.Rows[0][FCols.CategoryId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.SubCategoryId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.SubCategoryId.ToString(),
+                                rowData.AssignKeyValue(FCols.SubCategory.ToString(),
                                     dt.Rows[0][FCols.SubCategoryId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.TypeId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.TypeId.ToString(),
+                                rowData.AssignKeyValue(FCols.Type.ToString(),
                                     dt.Rows[0][FCols.TypeId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.ColourId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.ColourId.ToString(),
+                                rowData.AssignKeyValue(FCols.FgColour.ToString(),
                                     dt.Rows[0][FCols.ColourId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.SizeId.ToString()))
                             {
-                                rowData.AssignKeyValue(FCols.SizeId.ToString(),
+                                rowData.AssignKeyValue(FCols.FgSize.ToString(),
                                     dt.Rows[0][FCols.SizeId.ToString()].ToString());
                             }
                             if (dt.Columns.Contains(FCols.PartNo.ToString()))
@@ -1149,8 +1198,9 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Full recalculation of one body row. The unit list and product data come first because
-        /// CF, rate and discount rate feed every later step. The discount structure runs before
+        /// Full recalculation of one body row, on the names its grid holds (RowName). The unit list
+        /// and product data come first because CF, rate and discount rate feed every later step.
+        /// The discount structure runs before
         /// GetDiscValue so its rates are in place when the amounts are computed. GMD must exist
         /// before the tax steps, and line-wise costs are recalculated for the whole grid inside
         /// CalculateAfterGMDValues.
@@ -1158,9 +1208,11 @@ namespace WelroLor.Transactions
         public void CYRARELCalculations(BFD bfd, FTransDynamicData rowData, FTransDynamicData headerData
             , bool productRates, bool taxRates, bool productProperties, bool discStructure, FusilMenuItemData fmData)
         {
+            string qty = RowName(rowData, FCols.Qty), rate = RowName(rowData, FCols.Rate), gross = RowName(rowData, FCols.LnTotal),
+                disc = RowName(rowData, FCols.Disc), addlDisc = RowName(rowData, FCols.AddlDisc);
             GetUnitsList(rowData,bfd);
             var taxid = SetAllProductProperties(rowData, headerData, productRates, taxRates, productProperties, discStructure, fmData,
-            FCols.Product.ToString(), FCols.Nlc.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DiscRate.ToString(),FCols.Qty.ToString());
+            RowName(rowData, FCols.Product), FCols.Nlc.ToString(), rate, FCols.MRP.ToString(), RowName(rowData, FCols.DiscRate), qty);
 
             // A row without a selected unit falls back to the product's base unit loaded by
             // SetAllProductProperties.
@@ -1170,26 +1222,26 @@ namespace WelroLor.Transactions
             }
             GetQtyInBUValue(rowData);
             CalRateInBUByRate(rowData);
-            GetGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.LnTotal.ToString());
+            GetGrossValue(rowData, qty, rate, gross);
             if (discStructure)
             {
                 CalucateDiscStrutrureByRowData(rowData, headerData);
             }
-            GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(),
-                FCols.Disc.ToString(), FCols.LnTotal.ToString());
-            GetAddlDiscValue(rowData, headerData, FCols.AddlDisc_Rate.ToString(), FCols.AddlDisc.ToString(),
-               FCols.LnTotal.ToString(), FCols.Disc.ToString());
+            GetDiscValue(rowData, headerData, RowName(rowData, FCols.DiscRate),
+                disc, gross);
+            GetAddlDiscValue(rowData, headerData, RowName(rowData, FCols.AddlDisc_Rate), addlDisc,
+               gross, disc);
 
             GetSplDiscValue(rowData, headerData, CYRARELColNames.SplDiscRate.ToString(), 
-                CYRARELColNames.SplDisc.ToString(), FCols.LnTotal.ToString(), 
-                FCols.Disc.ToString(), FCols.AddlDisc.ToString());
+                CYRARELColNames.SplDisc.ToString(), gross, 
+                disc, addlDisc);
 
-            GetGMDLessAddlDiscValue(rowData, FCols.BatchDiscount.ToString(), FCols.AddlDisc.ToString(), FCols.LnTotal.ToString(),
-               FCols.Disc.ToString(), CYRARELColNames.SplDisc.ToString());
+            GetGMDLessAddlDiscValue(rowData, RowName(rowData, FCols.BatchDiscount), addlDisc, gross,
+               disc, CYRARELColNames.SplDisc.ToString());
             if (taxRates)
             {
-                    AssignTaxes(rowData, headerData, FCols.Product.ToString(),
-                        FCols.CGSTRate.ToString(), FCols.SGSTRate.ToString(), FCols.IGSTRate.ToString(), taxid);
+                    AssignTaxes(rowData, headerData, RowName(rowData, FCols.Product),
+                        RowName(rowData, FCols.CGSTRate), RowName(rowData, FCols.SGSTRate), RowName(rowData, FCols.IGSTRate), taxid);
             }
             CalculateAfterGMDValues(rowData, headerData, bfd);
             // Recomputes the row's currency-converted columns with the header conversion factor
@@ -1248,8 +1300,8 @@ namespace WelroLor.Transactions
         public void CalculateAfterGMDValues(FTransDynamicData rowData, FTransDynamicData headerData,BFD bfd)
         {
             var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
-            CalculateLocalAV(rowData, inclusive, FCols.BatchDiscount.ToString(), FCols.CGSTRate.ToString(), FCols.SGSTRate.ToString()
-                       , FCols.IGSTRate.ToString(), FCols.LocalAV.ToString());
+            CalculateLocalAV(rowData, inclusive, RowName(rowData, FCols.BatchDiscount), RowName(rowData, FCols.CGSTRate), RowName(rowData, FCols.SGSTRate)
+                       , RowName(rowData, FCols.IGSTRate), FCols.LocalAV.ToString());
             CalculateTaxes(rowData);
             GetAssasbleValue(rowData, inclusive);
             CalculateLineWiseCosts(headerData, bfd, false);
@@ -1370,7 +1422,7 @@ namespace WelroLor.Transactions
 
                 if (rowData.Count > 0)
                 {
-                    var amount = (rowData.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString())));
+                    var amount = (rowData.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett))));
                     netBV = CalculateNetWithCD(amount, configData);
                 }
                
@@ -1440,14 +1492,14 @@ namespace WelroLor.Transactions
         public void SetInclFields(FTransDynamicData rowData, bool inclusive)
         {
             decimal csgstr = decimal.Zero, csgstrl = decimal.Zero, scess = decimal.Zero,
-            qty = rowData.GetDecimalTValue(FCols.Qty.ToString()),
-            rate = rowData.GetDecimalTValue(FCols.Rate.ToString()),
-            disc = rowData.GetDecimalTValue(FCols.Disc.ToString()),
-            gross = rowData.GetDecimalTValue(FCols.LnTotal.ToString()),
-            adDisc = rowData.GetDecimalTValue(FCols.AddlDisc.ToString()),
-            sgstr = rowData.GetDecimalTValue(FCols.SGSTRate.ToString()),
-            cgstr = rowData.GetDecimalTValue(FCols.CGSTRate.ToString()),
-            igstr = rowData.GetDecimalTValue(FCols.IGSTRate.ToString());
+            qty = rowData.GetDecimalTValue(RowName(rowData, FCols.Qty)),
+            rate = rowData.GetDecimalTValue(RowName(rowData, FCols.Rate)),
+            disc = rowData.GetDecimalTValue(RowName(rowData, FCols.Disc)),
+            gross = rowData.GetDecimalTValue(RowName(rowData, FCols.LnTotal)),
+            adDisc = rowData.GetDecimalTValue(RowName(rowData, FCols.AddlDisc)),
+            sgstr = rowData.GetDecimalTValue(RowName(rowData, FCols.SGSTRate)),
+            cgstr = rowData.GetDecimalTValue(RowName(rowData, FCols.CGSTRate)),
+            igstr = rowData.GetDecimalTValue(RowName(rowData, FCols.IGSTRate));
             decimal assv = default;
             if (inclusive)
             {
