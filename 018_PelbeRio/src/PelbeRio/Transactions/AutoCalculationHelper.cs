@@ -704,7 +704,7 @@ namespace PelbeRio.Transactions
 
         /// <summary>
         /// Fills the product strip's figures (its ProductGroupId, HQty, Rate, DiscRate, Disc and
-        /// Gross; the GMD, taxes and AV go to H-prefixed names) in this order: properties, rates,
+        /// HGross; the GMD, taxes and AV go to H-prefixed names) in this order: properties, rates,
         /// gross, discount, additional discount, GMD, tax rates, local AV, taxes, assessable value.
         /// Each step reads what the step before it wrote, so the order must be kept.
         /// </summary>
@@ -722,13 +722,13 @@ namespace PelbeRio.Transactions
                 AssignProductRates(rowData, headerData, FCols.ProductGroupId.ToString(), FCols.NLC.ToString(), FCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DiscRate.ToString());
             }
 
-            GetGrossValue(rowData, FCols.HQty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
+            GetGrossValue(rowData, FCols.HQty.ToString(), FCols.Rate.ToString(), FCols.HGross.ToString());
 
-            GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(), FCols.Disc.ToString(), FCols.Gross.ToString());
+            GetDiscValue(rowData, headerData, FCols.DiscRate.ToString(), FCols.Disc.ToString(), FCols.HGross.ToString());
 
-            GetAddlDiscValue(rowData, headerData, FCols.ADPer.ToString(), FCols.ADisAmt.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
+            GetAddlDiscValue(rowData, headerData, FCols.ADPer.ToString(), FCols.ADisAmt.ToString(), FCols.HGross.ToString(), FCols.Disc.ToString());
 
-            GetGMDLessAddlDiscValue(rowData, FCols.HGMDAmt.ToString(), FCols.ADisAmt.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.HGMDAmt.ToString(), FCols.ADisAmt.ToString(), FCols.HGross.ToString(), FCols.Disc.ToString());
 
             if (taxRates)
             {

@@ -548,7 +548,7 @@ namespace PelbeRio.Transactions
                     // If CheckDiscRate leaves the rate at 0, the amount is cleared as well, so the
                     // two stay consistent.
                     case "Disc":
-                        decimal hdiscrate = _ah.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Gross.ToString()));
+                        decimal hdiscrate = _ah.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.HGross.ToString()));
                         rowData.AssignKeyValue(FCols.DiscRate.ToString(), hdiscrate);
                         _autoCalHelper.CheckDiscRate(rowData, FCols.DiscRate.ToString());
                         if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(0))

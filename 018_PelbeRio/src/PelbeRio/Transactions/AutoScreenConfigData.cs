@@ -516,7 +516,8 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// Gross is read-only because it is derived from the other line values, not entered.
+    /// The strip's gross, HGross: the parts grid's Gross total is carried into a header column of
+    /// that name. Read-only because it is derived from the other line values, not entered.
     /// </summary>
     public struct AutoHGross
     {
@@ -525,7 +526,7 @@ namespace PelbeRio.Transactions
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.Gross.ToString(),
+                ColumnName = FCols.HGross.ToString(),
                 DataType = FDataTypes.FDouble.ToString(),
                 Caption = "Gross",
                 Position = position,
