@@ -772,7 +772,6 @@ namespace CalroVio.Enums
         CashAccount,
         CashAmount,
         CashCard,
-        CashCollected,
         CashDiscount,
         cashDiscount,
         CashDisc_Amt,

@@ -1155,7 +1155,7 @@ namespace BrasaVio.Transactions.Helpers
             var bodyData = _dexph.GetBodyDataSource(bfd).ToList();
             if (bodyData != null)
             {
-                // The bill before roundoff is the sum of the line NET values, plus other
+                // The bill before roundoff is the sum of the line NET values, plus the total
                 // charges, less the detail discount, less the bill discount. With 1000 + 20 - 10 =
                 // 1010 and a 1 percent bill discount, the result is 999.9.
                 decimal totalNet = bodyData.Sum(x => x.GetDecimalTValue(FCols.NET.ToString()));
@@ -1170,7 +1170,7 @@ namespace BrasaVio.Transactions.Helpers
         public decimal CalculateNetWithCD(decimal net, FTransFeaturesData configData)
         {
             decimal detailDisc = configData._headerData.GetDecimalTValue(FCols.LTotalDisc.ToString());
-            decimal otherCharges = configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString());
+            decimal otherCharges = configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString());
             return net + otherCharges - detailDisc;
         }
 
@@ -1228,8 +1228,8 @@ namespace BrasaVio.Transactions.Helpers
             {
                 decimal billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
 
-                decimal creditCardAmt = configData._headerData.GetDecimalTValue(FCols.CreditCardAmount.ToString());
-                decimal cashAmount = configData._headerData.GetDecimalTValue(FCols.CashCollected.ToString());
+                decimal creditCardAmt = configData._headerData.GetDecimalTValue(FMCGCols.CardAmt.ToString());
+                decimal cashAmount = configData._headerData.GetDecimalTValue(FMCGCols.CashAmt.ToString());
                 decimal totalAmt;
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
@@ -1304,8 +1304,8 @@ namespace BrasaVio.Transactions.Helpers
             if (!headerData.GetBooleanTValue(FCols.BSale.ToString()))
             {
                 decimal billvalue = headerData.GetDecimalTValue(FCols.BillValue.ToString());
-                decimal creditCardAmount = headerData.GetDecimalTValue(FCols.CreditCardAmount.ToString());
-                decimal cashAmount = headerData.GetDecimalTValue(FCols.CashCollected.ToString());
+                decimal creditCardAmount = headerData.GetDecimalTValue(FMCGCols.CardAmt.ToString());
+                decimal cashAmount = headerData.GetDecimalTValue(FMCGCols.CashAmt.ToString());
                 decimal totalAmt = 0;
                 if (LoginUserOptions.EnableLoyalityPoints)
                 {
@@ -1363,8 +1363,8 @@ namespace BrasaVio.Transactions.Helpers
             {
                 configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString()));
             }
-            decimal creditCardAmt = configData._headerData.GetDecimalTValue(FCols.CreditCardAmount.ToString());
-            decimal cashAmount = configData._headerData.GetDecimalTValue(FCols.CashCollected.ToString());
+            decimal creditCardAmt = configData._headerData.GetDecimalTValue(FMCGCols.CardAmt.ToString());
+            decimal cashAmount = configData._headerData.GetDecimalTValue(FMCGCols.CashAmt.ToString());
             decimal totalAmt;
             if (LoginUserOptions.EnableLoyalityPoints)
             {
@@ -1398,8 +1398,8 @@ namespace BrasaVio.Transactions.Helpers
         {
             decimal billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
 
-            decimal creditCardAmt = configData._headerData.GetDecimalTValue(FCols.CreditCardAmount.ToString());
-            decimal cashAmount = configData._headerData.GetDecimalTValue(FCols.CashCollected.ToString());
+            decimal creditCardAmt = configData._headerData.GetDecimalTValue(FMCGCols.CardAmt.ToString());
+            decimal cashAmount = configData._headerData.GetDecimalTValue(FMCGCols.CashAmt.ToString());
             decimal totalAmount;
             if (LoginUserOptions.EnableLoyalityPoints)
             {
@@ -1416,8 +1416,8 @@ namespace BrasaVio.Transactions.Helpers
         }
         private void CalculateBalance(FTransFeaturesData configData)
         {
-            decimal creditCardAmt = configData._headerData.GetDecimalTValue(FCols.CreditCardAmount.ToString());
-            decimal cashAmount = configData._headerData.GetDecimalTValue(FCols.CashCollected.ToString());
+            decimal creditCardAmt = configData._headerData.GetDecimalTValue(FMCGCols.CardAmt.ToString());
+            decimal cashAmount = configData._headerData.GetDecimalTValue(FMCGCols.CashAmt.ToString());
             decimal totalAmt;
             if (LoginUserOptions.EnableLoyalityPoints)
             {
@@ -1528,8 +1528,8 @@ namespace BrasaVio.Transactions.Helpers
             decimal totalSale = new FIDevExpHelper().GetSumValueForTotalSale(bfdBody, FCols.NET.ToString());
             configData._headerData.AssignKeyValue(FCols.TotalSales.ToString(), totalSale);
             decimal billValue = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
-            decimal creditCardAmt = configData._headerData.GetDecimalTValue(FCols.CreditCardAmount.ToString());
-            decimal cashAmount = configData._headerData.GetDecimalTValue(FCols.CashCollected.ToString());
+            decimal creditCardAmt = configData._headerData.GetDecimalTValue(FMCGCols.CardAmt.ToString());
+            decimal cashAmount = configData._headerData.GetDecimalTValue(FMCGCols.CashAmt.ToString());
             decimal eCredit = configData._headerData.GetDecimalTValue(FCols.ECredit.ToString());
             decimal crediCdCredit = configData._headerData.GetDecimalTValue(FCols.CreditAmount.ToString());
             decimal chequeCredit = configData._headerData.GetDecimalTValue(FCols.ChequeAmount.ToString());
