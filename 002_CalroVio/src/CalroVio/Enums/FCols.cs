@@ -1198,7 +1198,6 @@ namespace CalroVio.Enums
         FIDate,
         FIGST,
         FIGSTAccId,
-        FIHSNTaxSummary,
         FIIGSTInAccount,
         FillingTabName,
         FIMstId,

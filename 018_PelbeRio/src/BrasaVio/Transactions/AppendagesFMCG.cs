@@ -442,7 +442,7 @@ namespace BrasaVio.Transactions
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.FIHSNTaxSummary.ToString(),
+                ColumnName = FCols.HSNSummary.ToString(),
                 DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.FIHSNTaxSummary),
                 Position = position,

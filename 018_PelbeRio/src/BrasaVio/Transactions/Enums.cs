@@ -52,7 +52,7 @@ namespace BrasaVio.Transactions
           MFGDate, ExpiryDate,
          ToBinId, ToLocationId,ToBranchId,
         LastPCaseRate,LastPPieceRate,LastSCaseRate,LastSPieceRate,ApplySchemes ,SchemeTypeId,IsScheme,SchemeName,
-        AddlDiscAmountFill, AddlDiscPersFill, CC, CopyVNoFill, CS, DA, DiscPersFill, EWaybillDetails, GMD, HSNSummary,
+        AddlDiscAmountFill, AddlDiscPersFill, CC, CopyVNoFill, CS, DA, DiscPersFill, EWaybillDetails, GMD,
         Inclusive, IsEInvoice, IsEWaybill, PC, ProductAlias, TaxRateOnMRP
     }
 

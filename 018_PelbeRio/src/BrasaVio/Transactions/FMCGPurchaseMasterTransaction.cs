@@ -1021,7 +1021,7 @@ namespace BrasaVio.Transactions
                         case nameof(FCols.ChargesDeductions):
                             ChargesDeductionsProcess();
                             break;
-                        case nameof(FOtherTabs.BA):
+                        case nameof(FCols.BillsAdjustment):
                             BAButtonProcess();
                             break;
                         case nameof(FOtherTabs.Pay):
@@ -1060,7 +1060,7 @@ namespace BrasaVio.Transactions
                         case nameof(FMCGCols.PC):
                             _configData = _fth.PartyCreationProcess(_configData);                            
                             break;
-                        case nameof(FMCGCols.HSNSummary):
+                        case nameof(FCols.HSNSummary):
                             GetTaxSummaryDetailsByHSN(_configData, true);
                             break;
                         case nameof(FMCGCols.GenerateBatch):

@@ -293,7 +293,7 @@ namespace BrasaVio.Transactions
                         case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "Pay":
@@ -305,10 +305,10 @@ namespace BrasaVio.Transactions
                         case "CS":
                             BtnCustomerSearch();
                             break;
-                        case "CC":
+                        case "CustomerCreation":
                             BtnCustomerCreation();
                             break;
-                        case "PC":
+                        case "PartyCreation":
                             _configData = _fth.PartyCreationProcess(_configData);
                             break;
                         case "DiscPersFill":

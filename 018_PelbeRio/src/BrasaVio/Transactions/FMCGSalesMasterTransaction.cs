@@ -590,13 +590,13 @@ namespace BrasaVio.Transactions
                         case "CS":
                             this.BtnCustomerSearch();
                             break;
-                        case "CC":
+                        case "CustomerCreation":
                             this.BtnCustomerCreation();
                             break;
                         case "ChargesDeductions":
                             this.ChargesDeductionsProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             this.BAButtonProcess();
                             break;
                         case "DA":
