@@ -654,14 +654,14 @@ namespace BrasaVio.Transactions
             ObservableCollection<FTransDynamicData> cdBodyDataSource = this._dexph.GetBodyDataSource(bodyData);
             if (cdBodyDataSource != null && cdBodyDataSource.Count > 0)
             {
-                // With a single row, the base for the rate is the line total less both line
+                // With a single row, the base for the rate is the gross less both line
                 // discount and additional discount, while the multi-row branch takes off only the
                 // line discount.
-                decimal totAmt = cdBodyDataSource[0].GetDecimalTValue(FCols.LineDisc.ToString()) + cdBodyDataSource[0].GetDecimalTValue(FCols.AddlDiscAmt.ToString());
+                decimal totAmt = cdBodyDataSource[0].GetDecimalTValue(FCols.Disc.ToString()) + cdBodyDataSource[0].GetDecimalTValue(FCols.AddlDisc.ToString());
                 decimal DAmt, DRate;
                 if (cdBodyDataSource.Count == 1)
                 {
-                    DAmt = cdBodyDataSource[0].GetDecimalTValue(FCols.LineTotal.ToString()) - totAmt;
+                    DAmt = cdBodyDataSource[0].GetDecimalTValue(FMCGCols.Gross.ToString()) - totAmt;
                     // A single row takes the whole header special-discount amount with no
                     // proportioning.
                     cdBodyDataSource[0].AssignKeyValue(FMCGCols.SchDisc.ToString(), this._configData._headerData.GetDecimalTValue(FMCGCols.SplDiscAmount.ToString()));
@@ -675,14 +675,14 @@ namespace BrasaVio.Transactions
                     // Spread the header special-discount amount over rows in proportion to each
                     // row's amount after line discount. Example: rows of 300 and 100 net of line
                     // discount share a header amount of 40 as 30 and 10.
-                    decimal totalAmtBeforeDisc = cdBodyDataSource.Sum(x => x.GetDecimalTValue(FCols.LineTotal.ToString())) - cdBodyDataSource.Sum(x => x.GetDecimalTValue(FCols.LineDisc.ToString()));
+                    decimal totalAmtBeforeDisc = cdBodyDataSource.Sum(x => x.GetDecimalTValue(FMCGCols.Gross.ToString())) - cdBodyDataSource.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
                     // With several rows whose net total is zero, no row is changed, yet the header
                     // amount is still reset to zero below.
                     if (totalAmtBeforeDisc != 0)
                     {
                         for (int i = 0; i < cdBodyDataSource.Count(); i++)
                         {
-                            DAmt = cdBodyDataSource[i].GetDecimalTValue(FCols.LineTotal.ToString()) - cdBodyDataSource[i].GetDecimalTValue(FCols.LineDisc.ToString());
+                            DAmt = cdBodyDataSource[i].GetDecimalTValue(FMCGCols.Gross.ToString()) - cdBodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString());
                             cdBodyDataSource[i].AssignKeyValue(FMCGCols.SchDisc.ToString(), DAmt / totalAmtBeforeDisc * this._configData._headerData.GetDecimalTValue(FMCGCols.SplDiscAmount.ToString()));
                             FMCGTransHelper cal = new FMCGTransHelper();
                             DRate = cal.DiscRateCalculation(cdBodyDataSource[i].GetDecimalTValue(FMCGCols.SchDisc.ToString()), DAmt);
@@ -709,29 +709,29 @@ namespace BrasaVio.Transactions
                 decimal DAmt, DRate;
                 if (cdBodyDataSource.Count == 1)
                 {
-                    DAmt = cdBodyDataSource[0].GetDecimalTValue(FCols.LineTotal.ToString()) - cdBodyDataSource[0].GetDecimalTValue(FCols.LineDisc.ToString());
-                    cdBodyDataSource[0].AssignKeyValue(FCols.AddlDiscAmt.ToString(), this._configData._headerData.GetDecimalTValue(FCols.AmtAddlDiscAmt.ToString()));
+                    DAmt = cdBodyDataSource[0].GetDecimalTValue(FMCGCols.Gross.ToString()) - cdBodyDataSource[0].GetDecimalTValue(FCols.Disc.ToString());
+                    cdBodyDataSource[0].AssignKeyValue(FCols.AddlDisc.ToString(), this._configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                     FMCGTransHelper cal = new FMCGTransHelper();
-                    DRate = cal.DiscRateCalculation(cdBodyDataSource[0].GetDecimalTValue(FCols.AddlDiscAmt.ToString()), DAmt);
+                    DRate = cal.DiscRateCalculation(cdBodyDataSource[0].GetDecimalTValue(FCols.AddlDisc.ToString()), DAmt);
                     cdBodyDataSource[0].AssignKeyValue(FCols.AddlDiscRate.ToString(), DRate);
                     this._fmcgCalHelper.AccERPCalculations(bodyData, cdBodyDataSource[0], this._configData._headerData, false, true, false);
                 }
                 else
                 {
-                    // The additional-discount amount is spread by each row's share of line total
+                    // The additional-discount amount is spread by each row's share of gross
                     // less line discount. Example: a header amount of 50 over rows netting 400 and
                     // 100 gives 40 and 10.
-                    decimal totalAmtBeforeDisc = cdBodyDataSource.Sum(x => x.GetDecimalTValue(FCols.LineTotal.ToString())) - cdBodyDataSource.Sum(x => x.GetDecimalTValue(FCols.LineDisc.ToString()));
+                    decimal totalAmtBeforeDisc = cdBodyDataSource.Sum(x => x.GetDecimalTValue(FMCGCols.Gross.ToString())) - cdBodyDataSource.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
                     // A zero net total would make the division fail, so in that case the rows are
                     // left untouched.
                     if (totalAmtBeforeDisc != 0)
                     {
                         for (int i = 0; i < cdBodyDataSource.Count(); i++)
                         {
-                            DAmt = cdBodyDataSource[i].GetDecimalTValue(FCols.LineTotal.ToString()) - cdBodyDataSource[i].GetDecimalTValue(FCols.LineDisc.ToString());
-                            cdBodyDataSource[i].AssignKeyValue(FCols.AddlDiscAmt.ToString(), DAmt / totalAmtBeforeDisc * this._configData._headerData.GetDecimalTValue(FCols.AmtAddlDiscAmt.ToString()));
+                            DAmt = cdBodyDataSource[i].GetDecimalTValue(FMCGCols.Gross.ToString()) - cdBodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString());
+                            cdBodyDataSource[i].AssignKeyValue(FCols.AddlDisc.ToString(), DAmt / totalAmtBeforeDisc * this._configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                             FMCGTransHelper cal = new FMCGTransHelper();
-                            DRate = cal.DiscRateCalculation(cdBodyDataSource[i].GetDecimalTValue(FCols.AddlDiscAmt.ToString()), DAmt);
+                            DRate = cal.DiscRateCalculation(cdBodyDataSource[i].GetDecimalTValue(FCols.AddlDisc.ToString()), DAmt);
                             cdBodyDataSource[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), DRate);
                             this._fmcgCalHelper.AccERPCalculations(bodyData, cdBodyDataSource[i], this._configData._headerData, false, true, false);
                         }
@@ -743,7 +743,7 @@ namespace BrasaVio.Transactions
                 this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
                 // Clearing the header field after spreading stops the same amount from being
                 // applied again on a later press.
-                this._configData._headerData.AssignKeyValue(FCols.AmtAddlDiscAmt.ToString(), (decimal)0.0);
+                this._configData._headerData.AssignKeyValue(FCols.AddlDiscAmount.ToString(), (decimal)0.0);
             }
         }
         void DiscAmountFillButtonProcess()
@@ -755,30 +755,30 @@ namespace BrasaVio.Transactions
                 decimal DRate;
                 if (cdBodyDataSource.Count == 1)
                 {
-                    cdBodyDataSource[0].AssignKeyValue(FCols.LineDisc.ToString(), this._configData._headerData.GetDecimalTValue(FCols.CDDiscAmount.ToString()));
+                    cdBodyDataSource[0].AssignKeyValue(FCols.Disc.ToString(), this._configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                     FMCGTransHelper cal = new FMCGTransHelper();
-                    DRate = cal.DiscRateCalculation(cdBodyDataSource[0].GetDecimalTValue(FCols.LineDisc.ToString()), cdBodyDataSource[0].GetDecimalTValue(FCols.LineTotal.ToString()));
-                    cdBodyDataSource[0].AssignKeyValue(FCols.LineDiscRate.ToString(), DRate);
+                    DRate = cal.DiscRateCalculation(cdBodyDataSource[0].GetDecimalTValue(FCols.Disc.ToString()), cdBodyDataSource[0].GetDecimalTValue(FMCGCols.Gross.ToString()));
+                    cdBodyDataSource[0].AssignKeyValue(FCols.DiscRate.ToString(), DRate);
                     this._fmcgCalHelper.AccERPCalculations(bodyData, cdBodyDataSource[0], this._configData._headerData, false, true, false);
                 }
                 else
                 {
-                    // The plain discount amount is spread by each row's line total before any
+                    // The plain discount amount is spread by each row's gross before any
                     // discount. Example: a header amount of 60 over totals of 200 and 400 gives 20
                     // and 40.
-                    decimal totalAmtBeforeDisc = cdBodyDataSource.Sum(x => x.GetDecimalTValue(FCols.LineTotal.ToString()));
-                    // Rows whose line totals sum to zero are skipped, so the division never meets
+                    decimal totalAmtBeforeDisc = cdBodyDataSource.Sum(x => x.GetDecimalTValue(FMCGCols.Gross.ToString()));
+                    // Rows whose gross sums to zero are skipped, so the division never meets
                     // a zero divisor.
                     if (totalAmtBeforeDisc != 0)
                     {
                         for (int i = 0; i < cdBodyDataSource.Count(); i++)
                         {
-                            // Each share is worked out from the row's own line total before any
+                            // Each share is worked out from the row's own gross before any
                             // later discount, so the order of the rows does not change the result.
-                            cdBodyDataSource[i].AssignKeyValue(FCols.LineDisc.ToString(), cdBodyDataSource[i].GetDecimalTValue(FCols.LineTotal.ToString()) / totalAmtBeforeDisc * this._configData._headerData.GetDecimalTValue(FCols.CDDiscAmount.ToString()));
+                            cdBodyDataSource[i].AssignKeyValue(FCols.Disc.ToString(), cdBodyDataSource[i].GetDecimalTValue(FMCGCols.Gross.ToString()) / totalAmtBeforeDisc * this._configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                             FMCGTransHelper cal = new FMCGTransHelper();
-                            DRate = cal.DiscRateCalculation(cdBodyDataSource[i].GetDecimalTValue(FCols.LineDisc.ToString()), cdBodyDataSource[i].GetDecimalTValue(FCols.LineTotal.ToString()));
-                            cdBodyDataSource[i].AssignKeyValue(FCols.LineDiscRate.ToString(), DRate);
+                            DRate = cal.DiscRateCalculation(cdBodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString()), cdBodyDataSource[i].GetDecimalTValue(FMCGCols.Gross.ToString()));
+                            cdBodyDataSource[i].AssignKeyValue(FCols.DiscRate.ToString(), DRate);
                             this._fmcgCalHelper.AccERPCalculations(bodyData, cdBodyDataSource[i], this._configData._headerData, false, true, false);
                         }
                     }
@@ -788,7 +788,7 @@ namespace BrasaVio.Transactions
                 this._fmcgCalHelper.CalculateBVBfrRoundoff(bodyData, this._configData);
                 this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
                 // The header discount amount is cleared once it has been pushed to the rows.
-                this._configData._headerData.AssignKeyValue(FCols.CDDiscAmount.ToString(), (decimal)0.0);
+                this._configData._headerData.AssignKeyValue(FCols.DiscAmount.ToString(), (decimal)0.0);
             }
         }
         void DiscPercentageFillButtonProcess()
@@ -799,7 +799,7 @@ namespace BrasaVio.Transactions
             // body leaves the rows alone but still clears the header percentage.
             for (int i = 0; i < cdBodyDataSource.Count(); i++)
             {
-                cdBodyDataSource[i].AssignKeyValue(FCols.LineDiscRate.ToString(), this._configData._headerData.GetDecimalTValue(FCols.CDDiscPerc.ToString()));
+                cdBodyDataSource[i].AssignKeyValue(FCols.DiscRate.ToString(), this._configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
                 this._fmcgCalHelper.AccERPCalculations(bodyData, cdBodyDataSource[i], this._configData._headerData, false, true, false);
             }
             // Bill totals are recomputed after every row has been recalculated, so they reflect
@@ -808,7 +808,7 @@ namespace BrasaVio.Transactions
             this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
             // The header percentage is cleared only after the copy, so the value read inside the
             // loop stays the same for every row.
-            this._configData._headerData.AssignKeyValue(FCols.CDDiscPerc.ToString(), (decimal)0.0);
+            this._configData._headerData.AssignKeyValue(FCols.DiscPercentage.ToString(), (decimal)0.0);
         }
         void AddlDiscPercentageFillButtonProcess()
         {
@@ -818,12 +818,12 @@ namespace BrasaVio.Transactions
             // then recalculated.
             for (int i = 0; i < cdBodyDataSource.Count(); i++)
             {
-                cdBodyDataSource[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), this._configData._headerData.GetDecimalTValue(FCols.AmtAddlDiscPerc.ToString()));
+                cdBodyDataSource[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), this._configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
                 this._fmcgCalHelper.AccERPCalculations(bodyData, cdBodyDataSource[i], this._configData._headerData, false, true, false);
             }
             this._fmcgCalHelper.CalculateBVBfrRoundoff(bodyData, this._configData);
             this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
-            this._configData._headerData.AssignKeyValue(FCols.AmtAddlDiscPerc.ToString(), (decimal)0.0);
+            this._configData._headerData.AssignKeyValue(FCols.AddlDiscPercentage.ToString(), (decimal)0.0);
         }
         void SpecialDiscPercentageFillButtonProcess()
         {
@@ -1081,11 +1081,11 @@ namespace BrasaVio.Transactions
                                 this._fmcgCalHelper.GetLastPAndSRates(FMData, rowData);
                                 break;
                             case "DiscRate":
-                                decimal disc = rowData.GetDecimalTValue(FCols.LineDiscRate.ToString());
+                                decimal disc = rowData.GetDecimalTValue(FCols.DiscRate.ToString());
                                 // A zero rate also clears the amount, so an old amount does not
                                 // bring the rate back.
                                 if (disc.Equals(0))
-                                    rowData.AssignKeyValue(FCols.LineDisc.ToString(), (decimal)0.0);
+                                    rowData.AssignKeyValue(FCols.Disc.ToString(), (decimal)0.0);
                                 // The rate and the per-piece discount exclude each other, so
                                 // setting one clears the other.
                                 if (rowData.GetDecimalTValue(FMCGCols.DiscPerPiece.ToString()) > 0)
@@ -1095,18 +1095,18 @@ namespace BrasaVio.Transactions
                                 this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
                                 break;
                             case "Disc":
-                                // The rate is worked out again from the amount against the line
-                                // total, so the two stay in step.
-                                decimal discRate = this._fmcgCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.LineDisc.ToString()), rowData.GetDecimalTValue(FCols.LineTotal.ToString()));
-                                rowData.AssignKeyValue(FCols.LineDiscRate.ToString(), discRate);
+                                // The rate is worked out again from the amount against the gross,
+                                // so the two stay in step.
+                                decimal discRate = this._fmcgCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FMCGCols.Gross.ToString()));
+                                rowData.AssignKeyValue(FCols.DiscRate.ToString(), discRate);
                                 rowData.AssignKeyValue(FMCGCols.DiscPerPiece.ToString(), (decimal)0.0);
                                 this._fmcgCalHelper.AccERPCalculations(bfd, rowData, this._configData._headerData, false, true, false);
                                 this._fmcgCalHelper.CalculateBVBfrRoundoff(bfd, this._configData);
                                 this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
                                 break;
                             case "DiscPerPiece":
-                                if (rowData.GetDecimalTValue(FCols.LineDiscRate.ToString()) > 0)
-                                    rowData.AssignKeyValue(FCols.LineDiscRate.ToString(), (decimal)0.0);
+                                if (rowData.GetDecimalTValue(FCols.DiscRate.ToString()) > 0)
+                                    rowData.AssignKeyValue(FCols.DiscRate.ToString(), (decimal)0.0);
                                 this._fmcgCalHelper.AccERPCalculations(bfd, rowData, this._configData._headerData, false, true, false);
                                 this._fmcgCalHelper.CalculateBVBfrRoundoff(bfd, this._configData);
                                 // This path recomputes BV and cash/card values instead of the bill
@@ -1141,7 +1141,7 @@ namespace BrasaVio.Transactions
                             case "AddlDiscRate":
                                 decimal disc_1 = rowData.GetDecimalTValue(FCols.AddlDiscRate.ToString());
                                 if (disc_1.Equals(0))
-                                    rowData.AssignKeyValue(FCols.AddlDiscAmt.ToString(), (decimal)0.0);
+                                    rowData.AssignKeyValue(FCols.AddlDisc.ToString(), (decimal)0.0);
                                 this._fmcgCalHelper.AccERPCalculations(bfd, rowData, this._configData._headerData, false, true, false);
                                 this._fmcgCalHelper.CalculateBVBfrRoundoff(bfd, this._configData);
                                 this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
@@ -1149,8 +1149,9 @@ namespace BrasaVio.Transactions
                             case "AddlDisc":
                                 FMCGTransHelper cal = new FMCGTransHelper();
                                 // The additional and scheme discount rates are based on
-                                // TotalAmount, while the line discount rate is based on LineTotal.
-                                decimal discRate2 = cal.DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDiscAmt.ToString()), rowData.GetDecimalTValue(FCols.TotalAmount.ToString()));
+                                // TotalAmount, which no FMCG grid holds, while the discount rate is
+                                // based on Gross.
+                                decimal discRate2 = cal.DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), rowData.GetDecimalTValue(FCols.TotalAmount.ToString()));
                                 rowData.AssignKeyValue(FCols.AddlDiscRate.ToString(), discRate2);
                                 this._fmcgCalHelper.AccERPCalculations(bfd, rowData, this._configData._headerData, false, true, false);
                                 this._fmcgCalHelper.CalculateBVBfrRoundoff(bfd, this._configData);
