@@ -927,9 +927,9 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
                         case nameof(FCols.Disc):
-                            // The discount rate comes from the amount against Rate. The additional
-                            // and scheme discounts below use GrossAmount instead.
-                            var dRate = _fmcgCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Rate.ToString()));
+                            // The discount rate comes from the amount against Gross. The additional
+                            // and scheme discounts below read GrossAmount, which no FMCG grid holds.
+                            var dRate = _fmcgCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FMCGCols.Gross.ToString()));
                             rowData.AssignKeyValue(FCols.DiscRate.ToString(), dRate);
                             rowData.AssignKeyValue(FMCGCols.DiscPerPiece.ToString(), decimal.Zero);
 
@@ -1148,18 +1148,14 @@ namespace BrasaVio.Transactions
                 var discRate = oiList[0].GetDecimalTValue(FCols.Disc.ToString());
                 var addlDiscRate = oiList[0].GetDecimalTValue(FCols.AddlDisc.ToString());
 
-                // Rows are read as Rate - Disc, so the special discount is spread on the amount
-                // left after the first discount. For example, header Disc 10 and AddlDisc 5 give
-                // the string "15".
-                var dscTotalRate = Convert.ToDecimal(discRate + addlDiscRate).ToString();
+                // Rows are read as Gross - Disc, so the special discount is spread on the amount
+                // left after the first discount. A single row's base also takes off its AddlDisc.
+                var dscTotalRate = discRate + addlDiscRate;
 
                 if (oiList.Count == 1)
                 {
                     var chosenPatient = oiList[0];
-                    // The discount key is built from the Disc + AddlDisc sum formatted as a
-                    // string, so the value subtracted here is whatever the row holds under that
-                    // numeric-string key, not the discount itself.
-                    var tnetAmt = chosenPatient.GetDecimalTValue(FCols.Rate.ToString()) - oiList[0].GetDecimalTValue(dscTotalRate);
+                    var tnetAmt = chosenPatient.GetDecimalTValue(FMCGCols.Gross.ToString()) - dscTotalRate;
                     oiList[0].AssignKeyValue(FMCGCols.SchDisc.ToString(), _configData._headerData.GetDecimalTValue(FMCGCols.SplDiscAmount.ToString()));
                     
                     var discRte = new FMCGTransHelper().DiscRateCalculation(oiList[0].GetDecimalTValue(FMCGCols.SchDisc.ToString()), tnetAmt);
@@ -1170,7 +1166,7 @@ namespace BrasaVio.Transactions
                 else
                 {
                     // Calculate Sum of Total 
-                    var tSum = oiList.Sum(x => x.GetDecimalTValue(FCols.Rate.ToString())) - oiList.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
+                    var tSum = oiList.Sum(x => x.GetDecimalTValue(FMCGCols.Gross.ToString())) - oiList.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
                     // With a zero total the loop is skipped and no row gets a share, but the
                     // header SplDiscAmount is still reset to zero below.
                     if (tSum != 0)
@@ -1178,7 +1174,7 @@ namespace BrasaVio.Transactions
                         for (int i = 0; i < oiList.Count; i++)
                         {
                             // Calculate Each Row Total Value
-                            var rowTotal = oiList[i].GetDecimalTValue(FCols.Rate.ToString()) - oiList[i].GetDecimalTValue(FCols.Disc.ToString());
+                            var rowTotal = oiList[i].GetDecimalTValue(FMCGCols.Gross.ToString()) - oiList[i].GetDecimalTValue(FCols.Disc.ToString());
                             // Get Special Discount
                             oiList[i].AssignKeyValue(FMCGCols.SchDisc.ToString(), (rowTotal / tSum) * _configData._headerData.GetDecimalTValue(FMCGCols.SplDiscAmount.ToString()));
                             // Calculate Special Discount Rate
@@ -1210,7 +1206,7 @@ namespace BrasaVio.Transactions
                 if (oiList.Count == 1)
                 {
                     var chosenPatient = oiList[0];
-                    var totalAmt = chosenPatient.GetDecimalTValue(FCols.Rate.ToString()) - oiList[0].GetDecimalTValue(FCols.Disc.ToString());
+                    var totalAmt = chosenPatient.GetDecimalTValue(FMCGCols.Gross.ToString()) - oiList[0].GetDecimalTValue(FCols.Disc.ToString());
                     oiList[0].AssignKeyValue(FCols.AddlDisc.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                     var discRate = new FMCGTransHelper().DiscRateCalculation(oiList[0].GetDecimalTValue(FCols.AddlDisc.ToString()), totalAmt);
                     oiList[0].AssignKeyValue(FCols.AddlDiscRate.ToString(), discRate);
@@ -1220,13 +1216,13 @@ namespace BrasaVio.Transactions
                 else
                 {
                     // Calculate Sum of Total 
-                    var tSum = oiList.Sum(x => x.GetDecimalTValue(FCols.Rate.ToString())) - oiList.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
+                    var tSum = oiList.Sum(x => x.GetDecimalTValue(FMCGCols.Gross.ToString())) - oiList.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
                     if (tSum != 0)
                     {
                         for (int i = 0; i < oiList.Count; i++)
                         {
                             // Calculate Each Row Total Value
-                            var rowTotal = oiList[i].GetDecimalTValue(FCols.Rate.ToString()) - oiList[i].GetDecimalTValue(FCols.Disc.ToString());
+                            var rowTotal = oiList[i].GetDecimalTValue(FMCGCols.Gross.ToString()) - oiList[i].GetDecimalTValue(FCols.Disc.ToString());
                             // Get Additional Discount
                             oiList[i].AssignKeyValue(FCols.AddlDisc.ToString(), (rowTotal / tSum) * _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                             // Calculate Additional Discount Rate
@@ -1257,7 +1253,7 @@ namespace BrasaVio.Transactions
                 if (oiList.Count == 1)
                 {
                     oiList[0].AssignKeyValue(FCols.Disc.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
-                    var discRate = new FMCGTransHelper().DiscRateCalculation(oiList[0].GetDecimalTValue(FCols.Disc.ToString()), oiList[0].GetDecimalTValue(FCols.Rate.ToString()));
+                    var discRate = new FMCGTransHelper().DiscRateCalculation(oiList[0].GetDecimalTValue(FCols.Disc.ToString()), oiList[0].GetDecimalTValue(FMCGCols.Gross.ToString()));
                     oiList[0].AssignKeyValue(FCols.DiscRate.ToString(), discRate);
 
                     _fmcgCalHelper.AccERPCalculations(bfd, oiList[0], _configData._headerData, false, true, false);
@@ -1265,15 +1261,15 @@ namespace BrasaVio.Transactions
                 else
                 {
                     // Calculate Sum of Total 
-                    var tSum = oiList.Sum(x => x.GetDecimalTValue(FCols.Rate.ToString()));
+                    var tSum = oiList.Sum(x => x.GetDecimalTValue(FMCGCols.Gross.ToString()));
                     if (tSum != 0)
                     {
                         for (int i = 0; i < oiList.Count; i++)
                         {
                             // Get Discount
-                            oiList[i].AssignKeyValue(FCols.Disc.ToString(), (oiList[i].GetDecimalTValue(FCols.Rate.ToString()) / tSum) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
+                            oiList[i].AssignKeyValue(FCols.Disc.ToString(), (oiList[i].GetDecimalTValue(FMCGCols.Gross.ToString()) / tSum) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                             // Calculate Discount Rate
-                            var discRate = new FMCGTransHelper().DiscRateCalculation(oiList[i].GetDecimalTValue(FCols.Disc.ToString()), oiList[i].GetDecimalTValue(FCols.Rate.ToString()));
+                            var discRate = new FMCGTransHelper().DiscRateCalculation(oiList[i].GetDecimalTValue(FCols.Disc.ToString()), oiList[i].GetDecimalTValue(FMCGCols.Gross.ToString()));
                             oiList[i].AssignKeyValue(FCols.DiscRate.ToString(), discRate);
 
                             _fmcgCalHelper.AccERPCalculations(bfd, oiList[i], _configData._headerData, false, true, false);
@@ -1628,14 +1624,14 @@ namespace BrasaVio.Transactions
             {
                 // The same header percentage overwrites DiscRate on every row. An empty grid still
                 // recalculates the bill and clears the header field.
-                oiList[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPersFill.ToString()));
+                oiList[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
                 _fmcgCalHelper.AccERPCalculations(bfd, oiList[i], _configData._headerData, false, true, false);
             }
 
             _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
 
-            _configData._headerData.AssignKeyValue(FCols.DiscPersFill.ToString(), decimal.Zero);
+            _configData._headerData.AssignKeyValue(FCols.DiscPercentage.ToString(), decimal.Zero);
         }
 
         private void AddlDiscPercentageFillButtonProcess()
@@ -1647,14 +1643,14 @@ namespace BrasaVio.Transactions
             {
                 // The header percentage overwrites AddlDiscRate on every body row before each row
                 // is recalculated.
-                oiList[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPersFill.ToString()));
+                oiList[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
                 _fmcgCalHelper.AccERPCalculations(bfd, oiList[i], _configData._headerData, false, true, false);
             }
 
             _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
 
-            _configData._headerData.AssignKeyValue(FCols.AddlDiscPersFill.ToString(), decimal.Zero);
+            _configData._headerData.AssignKeyValue(FCols.AddlDiscPercentage.ToString(), decimal.Zero);
         }
 
         private void SpecialDiscPercentageFillButtonProcess()

@@ -378,7 +378,7 @@ namespace BrasaVio.Transactions
                 {
                     // The whole header special discount goes to the only row. Its rate is then
                     // worked back from that amount against the row's discountable base.
-                    discAmt = bodyDataSource[0].GetDecimalTValue(FCols.PreQty.ToString()) - BToBPAmt;
+                    discAmt = bodyDataSource[0].GetDecimalTValue(FMCGCols.Gross.ToString()) - BToBPAmt;
                     bodyDataSource[0].AssignKeyValue(FMCGCols.SchDisc.ToString(), _configData._headerData.GetDecimalTValue(FMCGCols.SplDiscAmount.ToString()));
                     decimal skDiscRAte = new FMCGTransHelper().DiscRateCalculation(bodyDataSource[0].GetDecimalTValue(FMCGCols.SchDisc.ToString()), discAmt);
                     bodyDataSource[0].AssignKeyValue(FMCGCols.SchDiscRate.ToString(), skDiscRAte);
@@ -388,10 +388,10 @@ namespace BrasaVio.Transactions
                 else
                 {
                     // Spreads the header special discount over rows in proportion to each row's
-                    // amount after the first discount. Example: PreQty 600 and 400 with Disc 100
+                    // amount after the first discount. Example: Gross 600 and 400 with Disc 100
                     // and 0 gives a total of 900. A header amount of 90 then splits into 50
                     // (500/900) and 40 (400/900).
-                    var totalAmountInBody = bodyDataSource.Sum(x => x.GetDecimalTValue(FCols.PreQty.ToString())) - bodyDataSource.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
+                    var totalAmountInBody = bodyDataSource.Sum(x => x.GetDecimalTValue(FMCGCols.Gross.ToString())) - bodyDataSource.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
                     // A zero base total would divide by zero. In that case no row is changed, but
                     // the totals below are still recalculated and the header amount is still
                     // reset.
@@ -399,7 +399,7 @@ namespace BrasaVio.Transactions
                     {
                         for (int i = 0; i < bodyDataSource.Count; i++)
                         {
-                            discAmt = bodyDataSource[i].GetDecimalTValue(FCols.PreQty.ToString()) - bodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString());
+                            discAmt = bodyDataSource[i].GetDecimalTValue(FMCGCols.Gross.ToString()) - bodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString());
                             bodyDataSource[i].AssignKeyValue(FMCGCols.SchDisc.ToString(), (discAmt / totalAmountInBody) * _configData._headerData.GetDecimalTValue(FMCGCols.SplDiscAmount.ToString()));
                             decimal deskRate = new FMCGTransHelper().DiscRateCalculation(bodyDataSource[i].GetDecimalTValue(FMCGCols.SchDisc.ToString()), discAmt);
                             bodyDataSource[i].AssignKeyValue(FMCGCols.SchDiscRate.ToString(), deskRate);
@@ -429,7 +429,7 @@ namespace BrasaVio.Transactions
                 {
                     // The additional discount for the only row is taken from the header amount,
                     // and the rate is derived from the amount left after the first discount.
-                    discAmt = bodyDataSource[0].GetDecimalTValue(FCols.PreQty.ToString()) - bodyDataSource[0].GetDecimalTValue(FCols.Disc.ToString());
+                    discAmt = bodyDataSource[0].GetDecimalTValue(FMCGCols.Gross.ToString()) - bodyDataSource[0].GetDecimalTValue(FCols.Disc.ToString());
                     bodyDataSource[0].AssignKeyValue(FCols.AddlDisc.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                     deskRate = new FMCGTransHelper().DiscRateCalculation(bodyDataSource[0].GetDecimalTValue(FCols.AddlDisc.ToString()), discAmt);
                     bodyDataSource[0].AssignKeyValue(FCols.AddlDiscRate.ToString(), deskRate);
@@ -441,14 +441,14 @@ namespace BrasaVio.Transactions
                     // Splits the header additional discount by each row's amount after the first
                     // discount. Example: bases of 500 and 400 with a header amount of 45 give 25
                     // and 20.
-                    var totalAmountInBody = bodyDataSource.Sum(x => x.GetDecimalTValue(FCols.PreQty.ToString())) - bodyDataSource.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
+                    var totalAmountInBody = bodyDataSource.Sum(x => x.GetDecimalTValue(FMCGCols.Gross.ToString())) - bodyDataSource.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
                     // Guards the division below. A zero total leaves every row's additional
                     // discount unchanged.
                     if (totalAmountInBody != 0)
                     {
                         for (int i = 0; i < bodyDataSource.Count; i++)
                         {
-                            discAmt = bodyDataSource[i].GetDecimalTValue(FCols.PreQty.ToString()) - bodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString());
+                            discAmt = bodyDataSource[i].GetDecimalTValue(FMCGCols.Gross.ToString()) - bodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString());
                             bodyDataSource[i].AssignKeyValue(FCols.AddlDisc.ToString(), (discAmt / totalAmountInBody) * _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                             deskRate = new FMCGTransHelper().DiscRateCalculation(bodyDataSource[i].GetDecimalTValue(FCols.AddlDisc.ToString()), discAmt);
                             bodyDataSource[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), deskRate);
@@ -475,7 +475,7 @@ namespace BrasaVio.Transactions
             // Each row is then recalculated before the bill totals.
             for (int i = 0; i < bodyDataSource.Count(); i++)
             {
-                bodyDataSource[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPersFill.ToString()));
+                bodyDataSource[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
                 _fmcgCalHelper.AccERPCalculations(bfd, bodyDataSource[i], _configData._headerData, false, true, false);
             }
             // Bill totals are rebuilt in a fixed order: value before roundoff, then bill value,
@@ -484,7 +484,7 @@ namespace BrasaVio.Transactions
             _fmcgCalHelper.CalculateBV(_configData);
             _fmcgCalHelper.AssignCashCardValues(_configData);
             // Clears the fill percentage so the header field does not carry over to the next use.
-            _configData._headerData.AssignKeyValue(FCols.DiscPersFill.ToString(), 0m);
+            _configData._headerData.AssignKeyValue(FCols.DiscPercentage.ToString(), 0m);
         }
 
         private void AddlDiscPercentageFillButtonProcess()
@@ -495,13 +495,13 @@ namespace BrasaVio.Transactions
             // lose it.
             for (int i = 0; i < bodyDataSource.Count(); i++)
             {
-                bodyDataSource[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPersFill.ToString()));
+                bodyDataSource[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
                 _fmcgCalHelper.AccERPCalculations(bfd, bodyDataSource[i], _configData._headerData, false, true, false);
             }
             _fmcgCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
             _fmcgCalHelper.CalculateBV(_configData);
             _fmcgCalHelper.AssignCashCardValues(_configData);
-            _configData._headerData.AssignKeyValue(FCols.AddlDiscPersFill.ToString(), 0m);
+            _configData._headerData.AssignKeyValue(FCols.AddlDiscPercentage.ToString(), 0m);
         }
 
         private void SpecialDiscPercentageFillButtonProcess()
@@ -530,18 +530,18 @@ namespace BrasaVio.Transactions
 
                 if (bodyDataSource.Count == 1)
                 {                    
-                    bodyDataSource[0].AssignKeyValue(FCols.Disc.ToString(), _configData._headerData.GetDecimalTValue(FCols.DisccountAmt.ToString()));
-                    deskRate = new FMCGTransHelper().DiscRateCalculation(bodyDataSource[0].GetDecimalTValue(FCols.Disc.ToString()), bodyDataSource[0].GetDecimalTValue(FCols.PreQty.ToString()));
+                    bodyDataSource[0].AssignKeyValue(FCols.Disc.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
+                    deskRate = new FMCGTransHelper().DiscRateCalculation(bodyDataSource[0].GetDecimalTValue(FCols.Disc.ToString()), bodyDataSource[0].GetDecimalTValue(FMCGCols.Gross.ToString()));
                     bodyDataSource[0].AssignKeyValue(FCols.DiscRate.ToString(), deskRate);
 
                     _fmcgCalHelper.AccERPCalculations(bfd, bodyDataSource[0], _configData._headerData, false, true, false);
                 }
                 else
                 {
-                    // The plain discount is split by gross row amount (PreQty) alone, since no
+                    // The plain discount is split by the row's Gross alone, since no
                     // earlier discount applies. Example: 300 and 700 with a header amount of 100
                     // give 30 and 70.
-                    var totalAmountInBody = bodyDataSource.Sum(x => x.GetDecimalTValue(FCols.PreQty.ToString()));
+                    var totalAmountInBody = bodyDataSource.Sum(x => x.GetDecimalTValue(FMCGCols.Gross.ToString()));
                     // Prevents division by zero when every row amount is zero. The header amount
                     // is still cleared afterwards.
                     if (totalAmountInBody != 0)
@@ -549,8 +549,8 @@ namespace BrasaVio.Transactions
                         for (int i = 0; i < bodyDataSource.Count; i++)
                         {
                             bodyDataSource[i].AssignKeyValue(FCols.Disc.ToString(), 
-                                (bodyDataSource[i].GetDecimalTValue(FCols.PreQty.ToString()) / totalAmountInBody) * _configData._headerData.GetDecimalTValue(FCols.DisccountAmt.ToString()));
-                            deskRate = new FMCGTransHelper().DiscRateCalculation(bodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString()), bodyDataSource[i].GetDecimalTValue(FCols.PreQty.ToString()));
+                                (bodyDataSource[i].GetDecimalTValue(FMCGCols.Gross.ToString()) / totalAmountInBody) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
+                            deskRate = new FMCGTransHelper().DiscRateCalculation(bodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString()), bodyDataSource[i].GetDecimalTValue(FMCGCols.Gross.ToString()));
                             bodyDataSource[i].AssignKeyValue(FCols.DiscRate.ToString(), deskRate);
 
                             _fmcgCalHelper.AccERPCalculations(bfd, bodyDataSource[i], _configData._headerData, false, true, false);
@@ -562,7 +562,7 @@ namespace BrasaVio.Transactions
                 _fmcgCalHelper.CalculateBV(_configData);
                 _fmcgCalHelper.AssignCashCardValues(_configData);
                 // Resets the header discount amount once it has been distributed across rows.
-                _configData._headerData.AssignKeyValue(FCols.DisccountAmt.ToString(), 0m);
+                _configData._headerData.AssignKeyValue(FCols.DiscAmount.ToString(), 0m);
             }
         }
 
@@ -878,7 +878,7 @@ namespace BrasaVio.Transactions
                             case "Disc":
                                 // Entering an amount derives the rate from it against the row's
                                 // gross value and clears the per-piece discount.
-                                decimal deskRate = _fmcgCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.PreQty.ToString()));
+                                decimal deskRate = _fmcgCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FMCGCols.Gross.ToString()));
 
                                 rowData.AssignKeyValue(FCols.DiscRate.ToString(), deskRate);
                                 rowData.AssignKeyValue(FMCGCols.DiscPerPiece.ToString(), 0m);
