@@ -464,7 +464,6 @@ namespace CalroVio.Enums
         Amt,
         AmtAfterDisc,
         AmtCr,
-        AmtReturn,
         AmtReturnAmt,
         AppointmentDateS,
         ArticleCode,

@@ -1211,7 +1211,7 @@ namespace BrasaVio.Transactions
                     case "AmountReturn":
                         // When amount return is ticked, the return amount is reset before the
                         // balance is recomputed.
-                        if (this._configData._headerData.GetBooleanTValue(FCols.AmtReturn.ToString()))
+                        if (this._configData._headerData.GetBooleanTValue(FMCGCols.AmountReturn.ToString()))
                             this._configData._headerData.AssignKeyValue(FCols.AmtReturnAmt.ToString(), (decimal)0.0);
                         this._fmcgCalHelper.CalculateBillValueAndBalance(this._configData);
                         break;
