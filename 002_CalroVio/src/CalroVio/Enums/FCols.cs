@@ -360,7 +360,6 @@ namespace CalroVio.Enums
         AccountsName,
         AccountTaxType,
         AccountYearId,
-        AccProductAlias,
         AccTag1,
         AccTag16,
         AccTag18,

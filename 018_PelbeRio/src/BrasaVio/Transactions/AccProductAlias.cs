@@ -20,7 +20,7 @@ namespace BrasaVio.Transactions
             // The column starts hidden and has the Enter key disabled.
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.AccProductAlias.ToString(),
+                ColumnName = FCols.ProductAlias.ToString(),
                 DataType = FDataTypes.String.ToString(),
                 MstTypeGroup = new MstType
                 {

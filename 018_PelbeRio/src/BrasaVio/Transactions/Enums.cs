@@ -53,7 +53,7 @@ namespace BrasaVio.Transactions
          ToBinId, ToLocationId,ToBranchId,
         LastPCaseRate,LastPPieceRate,LastSCaseRate,LastSPieceRate,ApplySchemes ,SchemeTypeId,IsScheme,SchemeName,
         AddlDiscAmountFill, AddlDiscPersFill, CC, CopyVNoFill, CS, DA, DiscPersFill, EWaybillDetails, GMD,
-        Inclusive, IsEInvoice, IsEWaybill, PC, ProductAlias, TaxRateOnMRP
+        Inclusive, IsEInvoice, IsEWaybill, PC, TaxRateOnMRP
     }
 
     /// <summary>

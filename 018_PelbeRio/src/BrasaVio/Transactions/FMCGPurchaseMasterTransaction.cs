@@ -841,7 +841,7 @@ namespace BrasaVio.Transactions
                     var bfd = _fdh.GetBFD(columnData.Address, _configData);
                     switch (columnData.ColumnName)
                     {
-                        case nameof(FMCGCols.ProductAlias):
+                        case nameof(FCols.ProductAlias):
                             _fdh.ProductAliasProcessForBody(rowData);
 
                             // Batches and calculations run only when the header State has a
