@@ -979,7 +979,7 @@ namespace ZalnoLix
                 var rndOff = Convert.ToDecimal(GetPropertyValue(headerDict, Convert.ToString(FCols.Round))).ToString("0.00");
                 valueDtls.RndOffAmt = Convert.ToDouble(rndOff);
 
-                var ocVal = Convert.ToDecimal(GetPropertyValue(headerDict, Convert.ToString(FCols.Charges))).ToString("0.00");
+                var ocVal = Convert.ToDecimal(GetPropertyValue(headerDict, Convert.ToString(FCols.CDCharges))).ToString("0.00");
                 // The invoice total is the assessable value plus the taxes, cess and round-off,
                 // rounded to two places. For example, 1000.00 + 90.00 + 90.00 + 0 + 0 + 0.40 gives
                 // 1180.40. Discount and ocVal are not part of it.

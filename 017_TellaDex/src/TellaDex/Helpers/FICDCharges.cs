@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.Charges.ToString(),
+                ColumnName = FCols.CDCharges.ToString(),
                 DataType = FDataTypes.Numeric_Double.ToString(),
                 Position = position,
                 Address = address,

@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.Deductions.ToString(),
+                ColumnName = FCols.CDDeductions.ToString(),
                 DataType = FDataTypes.Numeric_Double.ToString(),
                 Position = position,
                 Address = address,

@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.TotalCharges.ToString(),
+                ColumnName = FCols.CDTotalCharges.ToString(),
                 DataType = FDataTypes.Numeric_Double.ToString(),
                 Position = position,
                 Address = address,

@@ -288,14 +288,14 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// BillValue ends up as BvBfrRoundoff plus TotalCharges, so negative charges lower the
+        /// BillValue ends up as BvBfrRoundoff plus CDTotalCharges, so negative charges lower the
         /// bill. AbsTotalValue and TotalNet are then refreshed from the new BillValue.
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
             decimal totalValueBfrRoff = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
             _fth.SetRounoff(FCols.BillValue.ToString(), totalValueBfrRoff, configData._headerData);
-            decimal oc = configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString());
+            decimal oc = configData._headerData.GetDecimalTValue(FCols.CDTotalCharges.ToString());
             if (oc < decimal.Zero)
             {
                 configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), totalValueBfrRoff - Math.Abs(oc));
@@ -2500,21 +2500,21 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Edit-mode bill: BillValue = BvBfrRoundoff plus TotalCharges, with no round-off. Balance is
+        /// Edit-mode bill: BillValue = BvBfrRoundoff plus CDTotalCharges, with no round-off. Balance is
         /// bill minus credit notes and loyalty value, without tenders. It is skipped when
         /// AmountReturn is set.
         /// </summary>
         public void BillValueAndBalanceCalculationInEditMode(FTransFeaturesData configData)
         {
-            if (configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString()) < decimal.Zero)
+            if (configData._headerData.GetDecimalTValue(FCols.CDTotalCharges.ToString()) < decimal.Zero)
             {
                 configData._headerData.AssignKeyValue(FCols.BillValue.ToString(),
-                        configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString())));
+                        configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - Math.Abs(configData._headerData.GetDecimalTValue(FCols.CDTotalCharges.ToString())));
             }
             else
             {
                 configData._headerData.AssignKeyValue(FCols.BillValue.ToString(),
-                configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString()));
+                configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.CDTotalCharges.ToString()));
             }
 
             var cd = configData._headerData.GetDecimalTValue(FCols.CreditNoteDiscount.ToString());
@@ -2551,17 +2551,17 @@ namespace WelroLor.Transactions
         {
             BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 
-            if (configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString()) < decimal.Zero)
+            if (configData._headerData.GetDecimalTValue(FCols.CDTotalCharges.ToString()) < decimal.Zero)
             {
                 configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), 
                     configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) - 
-                    Math.Abs(configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString())));
+                    Math.Abs(configData._headerData.GetDecimalTValue(FCols.CDTotalCharges.ToString())));
             }
             else
             {
                 configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), 
                 configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + 
-                configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString()));
+                configData._headerData.GetDecimalTValue(FCols.CDTotalCharges.ToString()));
             }
             decimal beamgross = new FIDevExpHelper().GetSumValueForTotalSale(bfd, FCols.Nett.ToString());
             configData._headerData.AssignKeyValue(FCols.TotalValue.ToString(), beamgross);

@@ -1170,7 +1170,7 @@ namespace BrasaVio.Transactions.Helpers
         public decimal CalculateNetWithCD(decimal net, FTransFeaturesData configData)
         {
             decimal detailDisc = configData._headerData.GetDecimalTValue(FCols.LTotalDisc.ToString());
-            decimal otherCharges = configData._headerData.GetDecimalTValue(FCols.TotalCharges.ToString());
+            decimal otherCharges = configData._headerData.GetDecimalTValue(FCols.CDTotalCharges.ToString());
             return net + otherCharges - detailDisc;
         }
 

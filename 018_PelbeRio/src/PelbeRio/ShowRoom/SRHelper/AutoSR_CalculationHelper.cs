@@ -608,8 +608,8 @@ namespace PelbeRio.ShowRoom.SRHelper
         #endregion
         public decimal CalculateNetWithCD(decimal net, FTransFeaturesData configData)
         {
-            decimal deduction = configData._headerData.GetDecimalTValue(FCols.Deductions.ToString());
-            decimal charges = configData._headerData.GetDecimalTValue(FCols.Charges.ToString());
+            decimal deduction = configData._headerData.GetDecimalTValue(FCols.CDDeductions.ToString());
+            decimal charges = configData._headerData.GetDecimalTValue(FCols.CDCharges.ToString());
             return net + charges - deduction;
         }
         #region Calculation in EditMode
