@@ -15,7 +15,7 @@ namespace Tests.PelbeRio
     /// discount on what is left, the assessable value and the taxes, tax-exclusive and
     /// tax-inclusive, and the discount cap; then the header's bill value as the screens work it
     /// out once the lines change (CalculateBVBfrRoundoff, then CalculateBillValueAndBalance): the
-    /// bill discount on the net with charges less the cash discount, the value before round off
+    /// bill discount on the net with charges less deductions, the value before round off
     /// (BvBfrRoundoff), the round off, the bill value and the balances.
     /// </summary>
     [Collection("Cluster session")]
@@ -97,8 +97,8 @@ namespace Tests.PelbeRio
         {
             return default(FTransFeaturesData) with
             {
-                _headerData = Row(Amount(FCols.OtherCharges, 50), Amount(FCols.CDAmount, 30), Amount(ERPTransCols.BillDiscRate, billDiscRate),
-                    Amount(ERPTransCols.BillDisc, billDisc), Amount(FCols.BvBfrRoundoff, 0), Amount(FCols.GrandTotal, 0),
+                _headerData = Row(Amount(FCols.Charges, 50), Amount(FCols.Deductions, 30), Amount(ERPTransCols.BillDiscRate, billDiscRate),
+                    Amount(ERPTransCols.BillDisc, billDisc), Amount(FCols.BvBfrRoundoff, 0), Amount(FCols.TotalValue, 0),
                     (FCols.RoundoffType.ToString(), "Combo", new CommonMstData { Id = roundoffType }), Amount(FCols.Roundoff, 0),
                     Amount(FCols.BillValue, 0), Amount(ERPTransCols.CashAmt, 500), Amount(ERPTransCols.CVAmount, 0), Amount(ERPTransCols.CardAmt, 200),
                     Amount(FCols.ChequeAmount, 0), Amount(FCols.OnAccount, 0), Amount(FCols.BalanceAmt, 0), Amount(FCols.Balance, 0),
@@ -116,17 +116,17 @@ namespace Tests.PelbeRio
         }
 
         [Fact]
-        public void The_bill_discount_is_taken_on_the_net_with_charges_less_cash_discount_and_the_bill_rounds_to_the_nearest_rupee()
+        public void The_bill_discount_is_taken_on_the_net_with_charges_less_deductions_and_the_bill_rounds_to_the_nearest_rupee()
         {
             FTransFeaturesData bill = Bill(Convert.ToInt64(MstIdsEnum.NearestRupee), 5, 0, 600.20m, 400m);
 
             WorkOutBill(bill);
 
             FTransDynamicData header = bill._headerData;
-            // 1,000.20 + 50 charges - 30 cash discount = 1,020.20; 5% of it is 51.01.
+            // 1,000.20 + 50 charges - 30 deductions = 1,020.20; 5% of it is 51.01.
             Assert.Equal(51.01m, Value(header, ERPTransCols.BillDisc));
             Assert.Equal(969.19m, Value(header, FCols.BvBfrRoundoff));
-            Assert.Equal(1000.20m, Value(header, FCols.GrandTotal));
+            Assert.Equal(1000.20m, Value(header, FCols.TotalValue));
             Assert.Equal(-0.19m, Value(header, FCols.Roundoff));
             Assert.Equal(969m, Value(header, FCols.BillValue));
             // Cash and credit voucher against the bill; the balance takes the card too.
@@ -146,6 +146,25 @@ namespace Tests.PelbeRio
             Assert.Equal(999.70m, Value(header, FCols.BvBfrRoundoff));
             Assert.Equal(0.30m, Value(header, FCols.Roundoff));
             Assert.Equal(1000m, Value(header, FCols.BillValue));
+        }
+
+        [Fact]
+        public void Cash_paid_over_the_bill_with_the_refund_ticked_is_the_bills_refund()
+        {
+            LoginUserOptions.EnableLoyalityPoints = false;
+            var bill = default(FTransFeaturesData) with
+            {
+                _headerData = Row(Amount(FCols.BillValue, 950), Amount(ERPTransCols.CashAmt, 1000), Amount(ERPTransCols.CardAmt, 0), Amount(ERPTransCols.CVAmount, 0),
+                    Flag(ERPTransCols.RF, true), Amount(ERPTransCols.Refund, 0), Amount(FCols.Balance, 0)),
+                BfdList = new System.Collections.Generic.List<BFD> { Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.MainUnitQty, 1), Amount(FCols.NET, 950))) },
+            };
+
+            // As the sales invoice does once the charges window closes.
+            new ERPCalculationHelper().AssignCashCardValues(bill, null);
+
+            // The refund ledger posts the header's Refund against the cash account.
+            Assert.Equal(50m, Value(bill._headerData, ERPTransCols.Refund));
+            Assert.Equal(0m, Value(bill._headerData, FCols.Balance));
         }
 
         [Fact]

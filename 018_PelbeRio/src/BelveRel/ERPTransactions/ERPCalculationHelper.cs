@@ -87,8 +87,8 @@ namespace BelveRel.ERPTransactions
         }
 
         /// <summary>
-        /// BvBfrRoundoff = sum of NET + OtherCharges - CDAmount - BillDisc; GrandTotal comes from
-        /// the total-sale sum. Nothing is written when the grid has no body data.
+        /// BvBfrRoundoff = sum of NET + Charges - Deductions - BillDisc; the sale value (TotalValue)
+        /// comes from the total-sale sum. Nothing is written when the grid has no body data.
         /// </summary>
         public void CalculateBVBfrRoundoff(BFD bfd, FTransFeaturesData configData)
         {
@@ -106,7 +106,7 @@ namespace BelveRel.ERPTransactions
                 CalculateBillDisc(configData, val1);
                 decimal val = val1 - configData._headerData.GetDecimalTValue(ERPTransCols.BillDisc.ToString());
                 configData._headerData.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), val);
-                configData._headerData.AssignKeyValue(FCols.GrandTotal.ToString(), grandtotal);
+                configData._headerData.AssignKeyValue(FCols.TotalValue.ToString(), grandtotal);
             }
         }
 
@@ -491,7 +491,8 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
 
         /// <summary>
         /// Rates come back as strings from the lookup; a key missing from a non-empty result gives
-        /// an empty string. An empty result sets all three to 0.
+        /// an empty string. An empty result sets all three to 0. The lookup gives the MRP as
+        /// PieceMRP and the discount rate as DiscRate.
         /// </summary>
         private void AssignProductRates(FI_TransDesigner.TransData.FTransDynamicData rowData, FI_TransDesigner.TransData.FTransDynamicData headerData, string productName, string nlcName, string rateName, string mrpName, string discRateName)
         {
@@ -507,14 +508,14 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                 }
 
                 string mrpStr = string.Empty;
-                if (lpobj.ContainsKey(FCols.MRP.ToString()))
+                if (lpobj.ContainsKey(BrasaVio.Transactions.FMCGCols.PieceMRP.ToString()))
                 {
-                    mrpStr = lpobj[FCols.MRP.ToString()].ToString();
+                    mrpStr = lpobj[BrasaVio.Transactions.FMCGCols.PieceMRP.ToString()].ToString();
                 }
                 string discrateStr = string.Empty;
-                if (lpobj.ContainsKey(FCols.DRate.ToString()))
+                if (lpobj.ContainsKey(FCols.DiscRate.ToString()))
                 {
-                    discrateStr = lpobj[FCols.DRate.ToString()].ToString();
+                    discrateStr = lpobj[FCols.DiscRate.ToString()].ToString();
                 }
                 rowData.AssignKeyValue(rateName, rateStr);
                 rowData.AssignKeyValue(mrpName, mrpStr);
@@ -902,7 +903,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                     configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), 0M);
                     configData._headerData.AssignKeyValue(FCols.OnAccount.ToString(), 0M);
                     configData._headerData.AssignKeyValue(FCols.AdvanceAmt.ToString(), 0M);
-                    configData._headerData.AssignKeyValue(FCols.RRefund.ToString(), 0M);
+                    configData._headerData.AssignKeyValue(ERPTransCols.Refund.ToString(), 0M);
                     configData._headerData.AssignKeyValue(FCols.Balance.ToString(), gt - totalAmt);
                 }
                 else
@@ -916,7 +917,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                             configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.OnAccount.ToString(), gt - totalAmt);
                             configData._headerData.AssignKeyValue(FCols.AdvanceAmt.ToString(), 0M);
-                            configData._headerData.AssignKeyValue(FCols.RRefund.ToString(), 0M);
+                            configData._headerData.AssignKeyValue(ERPTransCols.Refund.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.Balance.ToString(), 0M);
                         }
                         else if (configData._headerData.GetBooleanTValue(FCols.Advance.ToString()))
@@ -924,7 +925,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                             configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.OnAccount.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.AdvanceAmt.ToString(), gt - totalAmt);
-                            configData._headerData.AssignKeyValue(FCols.RRefund.ToString(), 0M);
+                            configData._headerData.AssignKeyValue(ERPTransCols.Refund.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.Balance.ToString(), 0M);
                         }
                         else
@@ -932,20 +933,20 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                             configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), gt - totalAmt);
                             configData._headerData.AssignKeyValue(FCols.OnAccount.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.AdvanceAmt.ToString(), 0M);
-                            configData._headerData.AssignKeyValue(FCols.RRefund.ToString(), 0M);
+                            configData._headerData.AssignKeyValue(ERPTransCols.Refund.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.Balance.ToString(), 0M);
                         }
                     }
                     else
                     {
-                        // Zero or overpayment: with RF set, the excess becomes RRefund. Example:
-                        // bill 950, paid 1000, RRefund 50.
+                        // Zero or overpayment: with RF set, the excess becomes Refund. Example:
+                        // bill 950, paid 1000, Refund 50.
                         if (configData._headerData.GetBooleanTValue(ERPTransCols.RF.ToString()))
                         {
                             configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.OnAccount.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.AdvanceAmt.ToString(), 0M);
-                            configData._headerData.AssignKeyValue(FCols.RRefund.ToString(), Math.Abs(val));
+                            configData._headerData.AssignKeyValue(ERPTransCols.Refund.ToString(), Math.Abs(val));
                             configData._headerData.AssignKeyValue(FCols.Balance.ToString(), 0M);
                         }
                         else
@@ -953,7 +954,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                             configData._headerData.AssignKeyValue(FCols.ChequeAmount.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.OnAccount.ToString(), 0M);
                             configData._headerData.AssignKeyValue(FCols.AdvanceAmt.ToString(), 0M);
-                            configData._headerData.AssignKeyValue(FCols.RRefund.ToString(), 0M);
+                            configData._headerData.AssignKeyValue(ERPTransCols.Refund.ToString(), 0M);
                             // With CB set, Balance takes the zero or negative gap as is; with CB
                             // unset, Balance is not written here.
                             if (configData._headerData.GetBooleanTValue(ERPTransCols.CB.ToString()))
@@ -1014,13 +1015,13 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             }
         }
         /// <summary>
-        /// CDAmount is taken as an amount, not a percentage. Example: net 1000, charges 50,
-        /// CDAmount 30 gives 1020.
+        /// The header's charges (Charges) are added and its deductions (Deductions) taken off.
+        /// Example: net 1000, charges 50, deductions 30 gives 1020.
         /// </summary>
         public decimal CalculateNetWithCD(decimal net, FTransFeaturesData configData)
         {
-            decimal pctdiscrate = configData._headerData.GetDecimalTValue(FCols.CDAmount.ToString());
-            decimal lpcharges = configData._headerData.GetDecimalTValue(FCols.OtherCharges.ToString());
+            decimal pctdiscrate = configData._headerData.GetDecimalTValue(FCols.Deductions.ToString());
+            decimal lpcharges = configData._headerData.GetDecimalTValue(FCols.Charges.ToString());
             return (((net + lpcharges) - pctdiscrate));
         }
         public void CalculateRefund(FTransDynamicData headerData)
@@ -1044,23 +1045,23 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             {
                 totalAmt = cash + card + cvAmount;
             }
-            // Example: bill 1000, cash 600, cheque 500: gap 400, credit 500 covers it, RRefund
+            // Example: bill 1000, cash 600, cheque 500: gap 400, credit 500 covers it, Refund
             // 100, Balance 0. With cheque 300 instead: Balance 100.
             var gtMinusPayMode = gt - totalAmt;
             if (gtMinusPayMode >= 0)
             {
                 if ((chq + adv + adv1) >= gtMinusPayMode)
                 {
-                    headerData.AssignKeyValue(FCols.RRefund.ToString(), chq + adv + adv1 - gtMinusPayMode);
+                    headerData.AssignKeyValue(ERPTransCols.Refund.ToString(), chq + adv + adv1 - gtMinusPayMode);
                     headerData.AssignKeyValue(FCols.Balance.ToString(), 0M);
                 }
                 else
                 {
                     // When the credit modes neither cover the gap nor fall below the bill value,
-                    // neither RRefund nor Balance is written.
+                    // neither Refund nor Balance is written.
                     if ((chq + adv + adv1) < gt)
                     {
-                        headerData.AssignKeyValue(FCols.RRefund.ToString(), 0M);
+                        headerData.AssignKeyValue(ERPTransCols.Refund.ToString(), 0M);
                         headerData.AssignKeyValue(FCols.Balance.ToString(), gtMinusPayMode - (chq + adv + adv1));
                     }
                 }
@@ -1068,8 +1069,8 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             else
             {
                 // When cash, card, CV and points already exceed the bill, only the credit modes
-                // are refunded; the excess from those paid modes is not added to RRefund.
-                headerData.AssignKeyValue(FCols.RRefund.ToString(), chq + adv + adv1);
+                // are refunded; the excess from those paid modes is not added to Refund.
+                headerData.AssignKeyValue(ERPTransCols.Refund.ToString(), chq + adv + adv1);
                 headerData.AssignKeyValue(FCols.Balance.ToString(), 0M);
             }
         }
@@ -1184,9 +1185,9 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             }
 
             var helper = new FIDevExpHelper();
-            // GrandTotal is taken from the cash payment grid.
+            // The sale value (TotalValue) is taken from the cash payment grid.
             var total = helper.GetSumValueForTotalSale(cashPaymentBFD, FCols.NET.ToString());
-            configData._headerData.AssignKeyValue(FCols.GrandTotal.ToString(), total);
+            configData._headerData.AssignKeyValue(FCols.TotalValue.ToString(), total);
             decimal gt = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             decimal cash = configData._headerData.GetDecimalTValue(ERPTransCols.CashAmt.ToString());
             decimal card = configData._headerData.GetDecimalTValue(ERPTransCols.CardAmt.ToString());
@@ -1210,7 +1211,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             CalculateTotalValue(configData);
             // Balance is recomputed only when no refund is recorded, so an existing refund keeps
             // its balance.
-            if (configData._headerData.GetDecimalTValue(FCols.RRefund.ToString()) == 0)
+            if (configData._headerData.GetDecimalTValue(ERPTransCols.Refund.ToString()) == 0)
             {
                 configData._headerData.AssignKeyValue(FCols.Balance.ToString(), gt - totalAmt - (chq + adv + adv1));
             }
