@@ -25,13 +25,13 @@ namespace BelveRel.ERPTransactions
         internal void BarcodeAddingProcessNew(TransColumnPropertiesData columnData, FTransFeaturesData configData, int menuItemId, string spName, ERPSchemesTypes _sms)
         {
             string _barcode = string.Empty;
-            _barcode = configData._headerData.GetStringTValue(FCols.BarcodeActual.ToString());
+            _barcode = configData._headerData.GetStringTValue(FCols.ProductBarcode.ToString());
             if (string.IsNullOrEmpty(_barcode))
             {
                 _barcode = configData._headerData.GetStringTValue(FCols.QrCode.ToString());
             }
-            long _rackid = configData._headerData.GetCMDTValue(FCols.Rackid.ToString()).Id;
-            string _transdate = configData._headerData.GetDateTimeTValue(FCols.Transdate.ToString()).ToString("yyyy-MM-dd");
+            long _rackid = configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id;
+            string _transdate = configData._headerData.GetDateTimeTValue(FCols.Date.ToString()).ToString("yyyy-MM-dd");
             if (_rackid > 0)
             {
                 if (!string.IsNullOrEmpty(_barcode))
@@ -72,11 +72,11 @@ namespace BelveRel.ERPTransactions
                         string _barcodes = dt.Rows[0]["Barcodes"].ToString();
                         string _bid = dt.Rows[0]["BId"].ToString();
                         long _isserial = Convert.ToInt64(dt.Rows[0]["IsSerialNoProduct"]);
-                        List<FTransDynamicData> _dbY = _bodyList.Where(x => (x.GetCMDTValue(FCols.ProductId.ToString()).Id.ToString()).Equals(_productid) && x.GetDecimalTValue(FCols.Qty.ToString()) > decimal.Zero && x.GetStringTValue(FCols.Barcode.ToString()).Equals(_barcodes)).ToList();
+                        List<FTransDynamicData> _dbY = _bodyList.Where(x => (x.GetCMDTValue(FCols.ProductId.ToString()).Id.ToString()).Equals(_productid) && x.GetDecimalTValue(ERPCalculationHelper.QtyName(x)) > decimal.Zero && x.GetStringTValue(FCols.BARCODE.ToString()).Equals(_barcodes)).ToList();
                         if (_dbY != null && _dbY.Count() > 0)
                         {
-                            decimal _editQty = _dbY.Sum(x => Convert.ToDecimal(x.GetEditTValue(FCols.Qty.ToString())));
-                            decimal _addedQty = _dbY.Sum(x => x.GetDecimalTValue(FCols.Qty.ToString()));
+                            decimal _editQty = _dbY.Sum(x => Convert.ToDecimal(x.GetEditTValue(ERPCalculationHelper.QtyName(x))));
+                            decimal _addedQty = _dbY.Sum(x => x.GetDecimalTValue(ERPCalculationHelper.QtyName(x)));
                             decimal _balqty = Convert.ToDecimal(dt.Rows[0]["BalQty"]);
                             if (Math.Abs(_addedQty) - _editQty < _balqty && (_balqty != decimal.Zero))
                             {
@@ -89,13 +89,13 @@ namespace BelveRel.ERPTransactions
                                         {
                                             if (win.cwin.OKClicked)
                                             {
-                                                _dbY[0].AssignKeyValue(FCols.Qty.ToString(), (_addedQty + win._configData._headerData.GetDecimalTValue(FCols.Qty.ToString())));
+                                                _dbY[0].AssignKeyValue(ERPCalculationHelper.QtyName(_dbY[0]), (_addedQty + win._configData._headerData.GetDecimalTValue(FCols.Qty.ToString())));
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        _dbY[0].AssignKeyValue(FCols.Qty.ToString(), (_addedQty + decimal.One));
+                                        _dbY[0].AssignKeyValue(ERPCalculationHelper.QtyName(_dbY[0]), (_addedQty + decimal.One));
                                     }
                                     new ERPCalculationHelper().ERPBarcodeScanCalculations(_dbY[0], configData._headerData, false, true, false, false, _bfd);
                                 }
@@ -140,15 +140,15 @@ namespace BelveRel.ERPTransactions
                     #region NotMultipleViews
                     List<CommonMstData> _ProductIdList = new List<CommonMstData>();
                     CommonMstData prodcit = new CommonMstData(Convert.ToInt64(dt.Rows[0]["ProductId"].ToString()), dt.Rows[0]["Name"].ToString());
-                    configData._headerData.AssignKeyValue(FCols.Productid.ToString(), prodcit);
+                    configData._headerData.AssignKeyValue(FCols.Product.ToString(), prodcit);
                     _ProductIdList.Add(prodcit);
-                    configData._headerData.AssignKeyValue(FCols.Barcode.ToString(), dt.Rows[0]["Code"].ToString());
+                    configData._headerData.AssignKeyValue(FCols.ProductBarcode.ToString(), dt.Rows[0]["Code"].ToString());
                     new ERPCalculationHelper().ERPHeaderCalculations(configData._headerData, configData._headerData, true, true, true);
                     configData._headerData.AddMemberToDict(FCols.NewRow.ToString(), FDataTypes.ArrayCMDT.ToString(), _ProductIdList);
-                    TransColumnPropertiesData _productid = new LandevelDesignerHelper().GetColumnDataByNameAndList(configData.HeaderColsList, FCols.ProductName.ToString());
+                    TransColumnPropertiesData _productid = new LandevelDesignerHelper().GetColumnDataByNameAndList(configData.HeaderColsList, FCols.Product.ToString());
                     if (_productid != null && (!_productid.IsHidden))
                     {
-                        FTransValuesData _pc = configData._headerData.GetValue(FCols.Productid.ToString());
+                        FTransValuesData _pc = configData._headerData.GetValue(FCols.Product.ToString());
                         if (_pc != null && _pc.Element != null && _pc.Element is ComboBox)
                         {
                             ComboBox _prodpupCmbbx = (ComboBox)_pc.Element;
@@ -167,10 +167,10 @@ namespace BelveRel.ERPTransactions
                         if (_bodyList != null && _bodyList.Count > 0)
                         {
                             List<FTransDynamicData> _dbY = _bodyList.Where(x => x.GetCMDTValue(FCols.ProductId.ToString()).Id.ToString().Equals(dt.Rows[0]["ProductId"].ToString())
-                            && x.GetStringTValue(FCols.Barcode.ToString()).Equals(dt.Rows[0]["Code"].ToString())).ToList();
+                            && x.GetStringTValue(FCols.BARCODE.ToString()).Equals(dt.Rows[0]["Code"].ToString())).ToList();
                             if (_dbY != null && _dbY.Count() > 0)
                             {
-                                _dbY[0].AssignKeyValue(FCols.Qty.ToString(), _dbY[0].GetDecimalTValue(FCols.Qty.ToString()) + decimal.One);
+                                _dbY[0].AssignKeyValue(ERPCalculationHelper.QtyName(_dbY[0]), _dbY[0].GetDecimalTValue(ERPCalculationHelper.QtyName(_dbY[0])) + decimal.One);
                                 new ERPCalculationHelper().ERPCalculations(_dbY[0], configData._headerData, false, true, false, true, _bfd);
 
                             }
@@ -202,14 +202,17 @@ namespace BelveRel.ERPTransactions
         {
             BFD _bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             FTransDynamicData _data = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexHelp.GetBodyDict(_bfd)));
-            _data.AssignKeyValue(FCols.ProductId.ToString(), productId);
-            _data.AssignKeyValue(FCols.Qty.ToString(), 1);
+            // The row holds the product's id under ProductName (FIProduct) and the product under
+            // ProductId, which the stock rules read.
+            _data.AssignKeyValue(FCols.ProductName.ToString(), productId);
+            _data.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData(Convert.ToInt64(productId), productCode));
+            _data.AssignKeyValue(ERPCalculationHelper.QtyName(_data), 1);
             List<CommonMstData> _l = new List<CommonMstData>();
             CommonMstData _d = new CommonMstData();
             _d.Id = Convert.ToInt64(productId);
             _d.Name = productCode;
             _l.Add(_d);
-            _data.AssignKeyValue(FCols.Barcode.ToString(), _d.Name);
+            _data.AssignKeyValue(FCols.BARCODE.ToString(), _d.Name);
             _data.AddMemberToDict(FCols.NewRow.ToString(), FDataTypes.ArrayCMDT.ToString(), _l);
             _data.AddMemberToDict(FCols.ProrowIndex.ToString(), FDataTypes.LongType.ToString(), productId);
             _data.AddMemberToDict(FCols.ParentId.ToString(), FDataTypes.LongType.ToString(), 0);
@@ -230,8 +233,8 @@ namespace BelveRel.ERPTransactions
                     List<FTransDynamicData> _dbY = new GetVarValue().GetListByBIdValues(_bodyList, def);
                     if (_dbY != null && _dbY.Count() > 0)
                     {
-                        decimal _editQty = _dbY.Sum(x => Convert.ToDecimal(x.GetEditTValue(FCols.Qty.ToString())));
-                        decimal _addedQty = _dbY.Sum(x => x.GetDecimalTValue(FCols.Qty.ToString()));
+                        decimal _editQty = _dbY.Sum(x => Convert.ToDecimal(x.GetEditTValue(ERPCalculationHelper.QtyName(x))));
+                        decimal _addedQty = _dbY.Sum(x => x.GetDecimalTValue(ERPCalculationHelper.QtyName(x)));
                         decimal _balqty = Convert.ToDecimal(dt.Rows[p]["BalQty"]);
                         if (Math.Abs(_addedQty) - _editQty < _balqty && (_balqty != decimal.Zero))
                         {
@@ -244,13 +247,13 @@ namespace BelveRel.ERPTransactions
                                     {
                                         if (win.cwin.OKClicked)
                                         {
-                                            _dbY[0].AssignKeyValue(FCols.Qty.ToString(), (_addedQty + win._configData._headerData.GetDecimalTValue(FCols.Qty.ToString())));
+                                            _dbY[0].AssignKeyValue(ERPCalculationHelper.QtyName(_dbY[0]), (_addedQty + win._configData._headerData.GetDecimalTValue(FCols.Qty.ToString())));
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    _dbY[0].AssignKeyValue(FCols.Qty.ToString(), (_addedQty + decimal.One));
+                                    _dbY[0].AssignKeyValue(ERPCalculationHelper.QtyName(_dbY[0]), (_addedQty + decimal.One));
                                 }
                                 new ERPCalculationHelper().ERPBarcodeScanCalculations(_dbY[0], configData._headerData, false, true, false, false, _bfd);
                             }
@@ -329,6 +332,12 @@ namespace BelveRel.ERPTransactions
                 DataColumn column = dt.Columns[i];
                 _data.AssignKeyValue(column.ColumnName, drow[column]);
             }
+            // The procedure gives the product as ProductId and the barcode as Barcodes: the row
+            // holds the product's id under ProductName (FIProduct), the product under ProductId,
+            // which the stock rules read, and the barcode under BARCODE (FIBarcodes).
+            _data.AssignKeyValue(FCols.ProductName.ToString(), drow["ProductId"]);
+            _data.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = _data.GetLongTValue(FCols.ProductName.ToString()) });
+            _data.AssignKeyValue(FCols.BARCODE.ToString(), drow["Barcodes"]);
             if (dt.Columns.Contains(ERPTransCols.RackId.ToString()))
             {
                 _data.AssignKeyValue(ERPTransCols.FromRackId.ToString(), dt.Rows[0][ERPTransCols.RackId.ToString()]);
@@ -336,7 +345,7 @@ namespace BelveRel.ERPTransactions
             List<CommonMstData> _l = new List<CommonMstData>();
             CommonMstData _d = new CommonMstData();
             _d.Id = _data.GetLongTValue(FCols.ProrowIndex.ToString());
-            _d.Name = _data.GetStringTValue(FCols.Barcode.ToString());
+            _d.Name = _data.GetStringTValue(FCols.BARCODE.ToString());
             if (dt.Columns.Contains(FCols.ParentId.ToString()))
             {
                 long def = 0;
@@ -352,7 +361,7 @@ namespace BelveRel.ERPTransactions
                 {
                     if (win.cwin.OKClicked)
                     {
-                        _data.AssignKeyValue(FCols.Qty.ToString(), win._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
+                        _data.AssignKeyValue(ERPCalculationHelper.QtyName(_data), win._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
                         _dexHelp.AddItemsToSource(_bfd, _data);
                     }
                 }

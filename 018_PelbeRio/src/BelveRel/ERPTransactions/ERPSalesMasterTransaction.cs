@@ -883,14 +883,14 @@ namespace BelveRel.ERPTransactions
             if (e.Key == Key.Return)
             {
                 BFD _bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
-                if (columnData.ColumnName.Equals(FCols.Barcode.ToString()))
+                if (columnData.ColumnName.Equals(FCols.ProductBarcode.ToString()))
                 {
-                    if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(FCols.Barcode.ToString())))
+                    if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(FCols.ProductBarcode.ToString())))
                     {
                         new ERPSIBarcodeAddingProcess().BarcodeAddingProcessNew(columnData, _configData, FMData.MenuItemId, ERPQueriesSP.ERPOutputBarcodesDetails.ToString(),new ERPSchemesTypes());
                         // The header barcode field is cleared after the barcode is added, ready
                         // for the next scan.
-                        rowData.AssignKeyValue(FCols.Barcode.ToString(),string.Empty);
+                        rowData.AssignKeyValue(FCols.ProductBarcode.ToString(),string.Empty);
                         _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
                         _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
                     }
