@@ -20,7 +20,7 @@ namespace BelveRel.ERPTransactions
 
         {
 
-            string productbarcode = configData._headerData.GetStringTValue(FCols.AddBarcodeTxtBox.ToString());
+            string productbarcode = configData._headerData.GetStringTValue(FCols.ProductBarcode.ToString());
             if (!string.IsNullOrEmpty(productbarcode))
             {
                 var currenttabbody = new LandevelDesignerHelper()
@@ -60,6 +60,12 @@ namespace BelveRel.ERPTransactions
 
                         }
                     }
+                    // The query gives the product as ProductId and the barcode as Barcodes: the
+                    // line holds the product's id under ProductName (FIProduct), the product under
+                    // ProductId, which the stock rules read, and the barcode under BARCODE.
+                    tranBFDData.AssignKeyValue(FCols.ProductName.ToString(), dt.Rows[0]["ProductId"]);
+                    tranBFDData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = tranBFDData.GetLongTValue(FCols.ProductName.ToString()) });
+                    tranBFDData.AssignKeyValue(FCols.BARCODE.ToString(), dt.Rows[0]["Barcodes"]);
 
                     List<CommonMstData> result = new List<CommonMstData>();
                     CommonMstData data = new CommonMstData();
@@ -103,7 +109,7 @@ namespace BelveRel.ERPTransactions
                     // still recalculated either way.
                     if (resultbody != null)
                     {
-                        configData._headerData.AssignKeyValue(FCols.AddBarcodeTxtBox.ToString(),
+                        configData._headerData.AssignKeyValue(FCols.ProductBarcode.ToString(),
                             string.Empty);
 
                     }
@@ -233,7 +239,7 @@ namespace BelveRel.ERPTransactions
             if (configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id > 0)
             {
 
-                string productbarcode = configData._headerData.GetStringTValue(FCols.AddBarcodeTxtBox.ToString());
+                string productbarcode = configData._headerData.GetStringTValue(FCols.ProductBarcode.ToString());
                 ProductBarcodeAddingToBodyProcess(productbarcode, configData);
                 return;
             }
@@ -278,6 +284,12 @@ namespace BelveRel.ERPTransactions
 
                         }
                     }
+                    // The query gives the product as ProductId and the barcode as Barcodes: the
+                    // line holds the product's id under ProductName (FIProduct), the product under
+                    // ProductId, which the stock rules read, and the barcode under BARCODE.
+                    tranBFDData.AssignKeyValue(FCols.ProductName.ToString(), dt.Rows[0]["ProductId"]);
+                    tranBFDData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = tranBFDData.GetLongTValue(FCols.ProductName.ToString()) });
+                    tranBFDData.AssignKeyValue(FCols.BARCODE.ToString(), dt.Rows[0]["Barcodes"]);
 
                     List<CommonMstData> result = new List<CommonMstData>();
                     CommonMstData data = new CommonMstData();
@@ -307,7 +319,7 @@ namespace BelveRel.ERPTransactions
 
                     if (resultbody != null)
                     {
-                        configData._headerData.AssignKeyValue(FCols.AddBarcodeTxtBox.ToString(),
+                        configData._headerData.AssignKeyValue(FCols.ProductBarcode.ToString(),
                             string.Empty);
 
                     }
