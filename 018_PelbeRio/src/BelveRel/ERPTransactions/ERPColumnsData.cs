@@ -616,7 +616,7 @@ namespace BelveRel.ERPTransactions
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.AliasId.ToString(),
+                ColumnName = FCols.ProductAlias.ToString(),
                 DataType = FDataTypes.ComboBoxEditable.ToString(),
                 MstTypeGroup = new MstType()
                 {
