@@ -97,7 +97,7 @@ namespace Tests.PelbeRio
         {
             return default(FTransFeaturesData) with
             {
-                _headerData = Row(Amount(FCols.Charges, 50), Amount(FCols.Deductions, 30), Amount(ERPTransCols.BillDiscRate, billDiscRate),
+                _headerData = Row(Amount(FCols.CDCharges, 50), Amount(FCols.CDDeductions, 30), Amount(ERPTransCols.BillDiscRate, billDiscRate),
                     Amount(ERPTransCols.BillDisc, billDisc), Amount(FCols.BvBfrRoundoff, 0), Amount(FCols.TotalValue, 0),
                     (FCols.RoundoffType.ToString(), "Combo", new CommonMstData { Id = roundoffType }), Amount(FCols.Roundoff, 0),
                     Amount(FCols.BillValue, 0), Amount(ERPTransCols.CashAmt, 500), Amount(ERPTransCols.CVAmount, 0), Amount(ERPTransCols.CardAmt, 200),

@@ -1015,13 +1015,13 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             }
         }
         /// <summary>
-        /// The header's charges (Charges) are added and its deductions (Deductions) taken off.
+        /// The header's charges (CDCharges) are added and its deductions (CDDeductions) taken off.
         /// Example: net 1000, charges 50, deductions 30 gives 1020.
         /// </summary>
         public decimal CalculateNetWithCD(decimal net, FTransFeaturesData configData)
         {
-            decimal pctdiscrate = configData._headerData.GetDecimalTValue(FCols.Deductions.ToString());
-            decimal lpcharges = configData._headerData.GetDecimalTValue(FCols.Charges.ToString());
+            decimal pctdiscrate = configData._headerData.GetDecimalTValue(FCols.CDDeductions.ToString());
+            decimal lpcharges = configData._headerData.GetDecimalTValue(FCols.CDCharges.ToString());
             return (((net + lpcharges) - pctdiscrate));
         }
         public void CalculateRefund(FTransDynamicData headerData)
