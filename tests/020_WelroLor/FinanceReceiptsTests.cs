@@ -20,7 +20,7 @@ namespace Tests.WelroLor
     /// </summary>
     public class FinanceReceiptsTests
     {
-        private static FTransFeaturesData Worked(string headerAddress, params (string, string, object)[] header)
+        private static FTransFeaturesData Worked(string headerAddress, decimal amount, params (string, string, object)[] header)
         {
             var columns = new List<(string, string, object)>(header)
             {
@@ -37,8 +37,8 @@ namespace Tests.WelroLor
                 HfdList = new List<HFD> { default(HFD) with { address = headerAddress } },
                 _headerData = Row(columns.ToArray()),
             };
-            // A row of 100 from party 21, with no charges account and no tax.
-            BFD grid = Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>(), FinanceLedgerAccountsTests.Worked(screen._headerData, 21, 100m, 0m, 0m));
+            // A row of the amount from party 21, with no charges account and no tax.
+            BFD grid = Grid(FTabs.B1.ToString(), new List<TransColumnPropertiesData>(), FinanceLedgerAccountsTests.Worked(screen._headerData, 21, amount, 0m, 0m));
             screen.BfdList = new List<BFD> { grid };
             default(FinCalculationHelper).CalculateBillValue(grid, screen);
             return screen;
@@ -50,8 +50,8 @@ namespace Tests.WelroLor
             string h = FTabs.HeaderTab.ToString(), h0 = FTabs.H0.ToString();
             var receipts = new[]
             {
-                (Worked(h, Master(new FinAcc(0, h, 0, "Bank A/C").colData.ColumnName, 5)), (System.Func<FTransFeaturesData, List<ScreenLevelFunctionalityData>>)default(FinERPBankReceiptsDesign).Functionality, LedgerTabIds.AccountSide),
-                (Worked(h0, Master(new FinAcc(0, h0, 0, "Cash A/C").colData.ColumnName, 5)), new FinERPCashReceiptsDesign(null).Functionality, LedgerTabIds.BodyContraAccountDebitCreditVariations),
+                (Worked(h, 100m, Master(new FinAcc(0, h, 0, "Bank A/C").colData.ColumnName, 5)), (System.Func<FTransFeaturesData, List<ScreenLevelFunctionalityData>>)default(FinERPBankReceiptsDesign).Functionality, LedgerTabIds.AccountSide),
+                (Worked(h0, 100m, Master(new FinAcc(0, h0, 0, "Cash A/C").colData.ColumnName, 5)), new FinERPCashReceiptsDesign(null).Functionality, LedgerTabIds.BodyContraAccountDebitCreditVariations),
             };
 
             foreach (var (screen, functionality, tab) in receipts)
@@ -68,14 +68,20 @@ namespace Tests.WelroLor
         }
 
         [Fact]
-        public void A_credit_note_is_pending_under_its_branch_and_party_by_its_bill_value()
+        public void A_credit_note_rounded_off_is_pending_by_its_bill_value_and_credits_the_party_the_amount_rounded_off()
         {
             string h1 = FTabs.H1.ToString();
-            FTransFeaturesData note = Worked(h1, Master(new FIBranch(0, h1).colData.ColumnName, 3), Master(new FinAcc(1, h1, 0, "Account").colData.ColumnName, 9));
+            // A row of 100.40, rounded to the nearest rupee: bill value 100, 0.40 rounded off.
+            FTransFeaturesData note = Worked(h1, 100.40m, Master(new FIBranch(0, h1).colData.ColumnName, 3), Master(new FinAcc(1, h1, 0, "Account").colData.ColumnName, 9),
+                Master(new FIRoundoffType(2, h1).colData.ColumnName, (long)MstIdsEnum.NearestRupee), Master(new FIRoundoffAccount(3, h1).colData.ColumnName, 51));
             ScreenLevelFunctionalityData header = new FinERPCreditNotesDesign(null).Functionality(note)[0];
 
             Assert.Equal($"Insert into dbo.Pending(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values(7,1,0,41,{(int)PendingType.AccBranches},3,9,0,100,0)",
                 HeaderPending(header, 0, note._headerData, 7, 41));
+            // The rows credit the party 100.40; the round-off line credits it -0.40 against the
+            // round-off account, so its credit comes to the bill value.
+            Assert.Equal($"{LedgerInsert}(7,0,9,51,51,0,-0.40,{(int)LedgerTabIds.LedgerGeneral},'PRY'),(7,0,51,9,9,-0.40,0,{(int)LedgerTabIds.LedgerGeneral},'REV')",
+                new LandevelQueryHelper().LedgerQueryPreparation(7, note, note._headerData, new LandevelMenuItemData(), new List<ScreenLevelFunctionalityData> { header }).Trim());
         }
     }
 }
