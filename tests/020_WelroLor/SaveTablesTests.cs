@@ -44,7 +44,7 @@ namespace Tests.WelroLor
                 new RGFFICGSTRate(0, "B1").colData, new RGFCGST(0, "B1").colData, new RGFFISGSTRate(0, "B1").colData, new RGFSGST(0, "B1").colData,
                 new RGFFIIGSTRate(0, "B1").colData, new RGFIGST(0, "B1").colData, new CYRARELNet(0, "B1").colData, new RGFLWC(0, "B1").colData,
                 new RGFLC(0, "B1").colData, new RGFLCPU(0, "B1").colData, new RGFLCPBU(0, "B1").colData, new FENLATROBarcodes(0, "B1").colData,
-                new FENLATRONarration(0, "B1").colData,
+                new FENLATRONarration(0, "B1").colData, new RGFBStorageBin(0, "B1", FDataTypes.Combo.ToString(), false).colData,
             };
             var paymentHeader = new List<TransColumnPropertiesData>
             {
@@ -72,7 +72,7 @@ namespace Tests.WelroLor
                 "CYRARELHeader(TransId,LocationId,BinId,PriceListId,BarcodePolicyId)",
                 "FSecHeader(TransId,CGSTAccId,SGSTAccId,IGSTAccId,RoundoffAccId,BVBfrRoundoff,RoundoffTypeId,RoundoffAmt,Inclusive)",
                 "FI_Trans_FIneligibleITC(TransId,IneligibleITC)",
-                "FI_Trans_CYRAREL_Products(TransId,RNo,ProductId,UnitId,CF,Qty,QtyInBU,RateInBU,Rate,Gross,DiscRate,Disc,AddlDiscRate,AddlDisc,MRP,GMD,AV,CGSTRate,CGST,SGSTRate,SGST,IGSTRate,IGST,Net,Barcodes,Narration)",
+                "FI_Trans_CYRAREL_Products(TransId,RNo,ProductId,UnitId,CF,Qty,QtyInBU,RateInBU,Rate,Gross,DiscRate,Disc,AddlDiscRate,AddlDisc,MRP,GMD,AV,CGSTRate,CGST,SGSTRate,SGST,IGSTRate,IGST,Net,Barcodes,Narration,BinId)",
                 "CYRARELProducts(TransId,RNo,MB)",
                 "FI_Trans_CYRAREL_LandedCost(TransId,RNo,LWC,LC,LCPU,LCPBU)",
             }, Inserts(purchaseHeader, purchaseGrid));
