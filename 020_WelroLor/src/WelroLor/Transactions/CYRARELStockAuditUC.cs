@@ -321,12 +321,12 @@ namespace WelroLor.Transactions
             return DeleteTransactionProcess(screenFunctionalityList, showWindow);
         }
         /// <summary>
-        /// Deleting passes the current-stock table, and the query that reverses this transaction's
-        /// stock, to the shared delete mechanism.
+        /// Deleting passes FLinkedData, where the audit's links go, and the query that reverses
+        /// this transaction's stock, to the shared delete mechanism.
         /// </summary>
         public virtual int DeleteTransactionProcess(List<ScreenLevelFunctionalityData> screenFunctionalityList, bool showWindow)
         {
-            var arry = new string[] { FTables.FI_Trans_CYRAREL_CurrentStock.ToString() };
+            var arry = new string[] { FTables.FLinkedData.ToString() };
             var deleteProcess = new FTransDeleteHelper().DeleteTransactionProcess(_configData._headerData.GetStringTValue(FCols.Date.ToString()).ToString(), FMData, out _viewModel._transId, showWindow);
 
             if (_viewModel._transId > 0)
