@@ -108,7 +108,7 @@ namespace FenlaTra.Helpers
                     return "BarcodeId";
                 case "FCustomerMst":
                 case "Sync_FCustomerMstData":
-                case "FCustomerMstEditHistory":
+                case "FCustomerMstEdit":
                     return "CustomerId";
                 case "Mst":
                 case "FMstEdit":
