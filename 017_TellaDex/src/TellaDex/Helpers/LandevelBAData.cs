@@ -1,7 +1,7 @@
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// The bill adjustment settings row (dbo.LandevelBAQuery): the query whose columns lay out the
+    /// The bill adjustment settings row (dbo.LandevelBA): the query whose columns lay out the
     /// bill adjustment window, and whether it runs over several branches.
     /// </summary>
     public class LandevelBAData

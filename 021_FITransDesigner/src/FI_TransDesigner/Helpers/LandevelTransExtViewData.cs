@@ -2,7 +2,7 @@ namespace FI_TransDesigner.Helpers
 {
     /// <summary>
     /// One extra view tab of a transaction screen, as TransViewHelper.GetFusilTransExtViewData reads
-    /// it from dbo.FSetupOtherTrans: the tab, and the query or stored procedure that fills it.
+    /// it from dbo.LandevelTransExtViewData: the tab, and the query or stored procedure that fills it.
     /// FusilTransExtViewData is another name of this class (GlobalAliases.cs).
     /// </summary>
     public class LandevelTransExtViewData

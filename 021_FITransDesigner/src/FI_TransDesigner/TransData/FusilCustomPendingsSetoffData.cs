@@ -3,7 +3,7 @@ namespace FI_TransDesigner.TransData
     /// <summary>
     /// Tag of a button column that opens a custom pending set-off (dbo.LandevelCustomPendingsSetoff):
     /// the button, its tab and pending type, the names of its getting and filling queries
-    /// (FSysCustomPendingsGettingQuery / FSysCustomPendingsFillingQuery) and the query texts or
+    /// (LandevelPendingGettingQuery / LandevelPendingFillingQuery) and the query texts or
     /// stored procedures read for them. Also known as LandevelCustomPendingsSetoffData.
     /// </summary>
     public class FusilCustomPendingsSetoffData

@@ -1477,8 +1477,8 @@ namespace BrasaVio.Transactions.Helpers
         public string DeletedAllRowsFromStockLedgerQuery(long transId)
         {
             StringBuilder query = new StringBuilder();
-            // Rows are deleted only when one exists, for both ledger tables. The text is meant to
-            // be run as one batch.
+            // Rows are deleted only when one exists, from the stock ledger and the stock valuation.
+            // The text is meant to be run as one batch.
             query.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_FMCG_StockLedger.ToString() + " where TransId = " + transId + 
                 " ) Delete from dbo." + FTables.FI_Trans_FMCG_StockLedger.ToString() + " where TransId = " + transId);
             query.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_FMCG_StockValuation.ToString() + " where TransId = " + transId + 
