@@ -1547,7 +1547,6 @@ namespace CalroVio.Enums
         isDSale,
         IsDwsys,
         IsEdit,
-        IsEinvoice,
         IsEWayBill,
         IsEWB,
         isEWBAvailable,

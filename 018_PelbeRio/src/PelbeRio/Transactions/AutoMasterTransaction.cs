@@ -1224,7 +1224,7 @@ namespace PelbeRio.Transactions
                         // the e-invoice. When it is turned off, the party details are assigned
                         // again the other way.
                         case "IsEInvoice":
-                            if (_configData._headerData.GetBooleanTValue(FCols.IsEinvoice.ToString()) == true)
+                            if (_configData._headerData.GetBooleanTValue(FCols.IsEInvoice.ToString()) == true)
                             {
                                 _einHelper.PartyDetailsGettingProcess(_configData._headerData, FCols.AccountId.ToString());
 
