@@ -993,7 +993,7 @@ namespace PelbeRio.Transactions
         }
         private void CopyVNoFillProcess()
         {
-            new ServiceCopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVoucherNo.ToString()), FMData, _configData);
+            new ServiceCopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()), FMData, _configData);
 
             _autoCalHelper.CalculateBVBfrRoundoff(_configData, null);
             _autoCalHelper.CalculateBillValueAndBalance(_configData, null);
@@ -1285,7 +1285,7 @@ namespace PelbeRio.Transactions
                     _autoCalHelper.AutoCalculations(bfd, rowData, _configData._headerData, false, false, true);
                 }
                 else if (_configData._headerData.GetCMDTValue(FCols.JobcardId.ToString()).Id > 0 ||
-                         !string.IsNullOrEmpty(_configData._headerData.GetStringTValue(FCols.CopyVoucherNo.ToString())))
+                         !string.IsNullOrEmpty(_configData._headerData.GetStringTValue(FCols.CopyVNo.ToString())))
                 {
                     _autoCalHelper.AutoCalculations(bfd, rowData, _configData._headerData, false, false, true);
                 }
