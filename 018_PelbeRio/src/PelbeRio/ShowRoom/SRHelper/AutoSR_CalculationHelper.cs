@@ -866,13 +866,13 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                 string result = new BelveLin.Helpers.GetDataBaseResultHelper().GetResultFromDB(query);
                 if (!string.IsNullOrEmpty(result))
                 {
-                    rowData.AssignKeyValue(FCols.HSNCode.ToString(), result.ToString());
+                    rowData.AssignKeyValue(FCols.ProductHSN.ToString(), result.ToString());
                 }
                 else
                 {
                     // A model with no HSN clears the code so that a value left from an earlier
                     // model is not kept.
-                    rowData.AssignKeyValue(FCols.HSNCode.ToString(), string.Empty);
+                    rowData.AssignKeyValue(FCols.ProductHSN.ToString(), string.Empty);
                 }
             }
         }
