@@ -569,6 +569,7 @@ namespace PelbeRio.Transactions
         /// and the price list id are positive. An empty result zeroes all four target columns. A
         /// value missing from the result leaves its column unchanged, except the discount rate,
         /// which is always written and may be an empty string. Values are assigned as strings.
+        /// The lookup gives the MRP as PieceMRP and the discount rate as DiscRate.
         /// </summary>
         private void AssignProductRates(FTransDynamicData rowData, FTransDynamicData headerData, string productName, string nlcName, string rateName, string mrpName, string discRateName)
         {
@@ -584,9 +585,9 @@ namespace PelbeRio.Transactions
                 {
                     string pmrp = string.Empty;
 
-                    if (result.ContainsKey(FCols.PMRP.ToString()))
+                    if (result.ContainsKey(BrasaVio.Transactions.FMCGCols.PieceMRP.ToString()))
                     {
-                        pmrp = result[FCols.PMRP.ToString()].ToString();
+                        pmrp = result[BrasaVio.Transactions.FMCGCols.PieceMRP.ToString()].ToString();
                     }
 
                     string prate = string.Empty;
@@ -605,14 +606,14 @@ namespace PelbeRio.Transactions
 
                     string pdisper = string.Empty;
 
-                    if (result.ContainsKey(FCols.PDisPer.ToString()))
+                    if (result.ContainsKey(FCols.DiscRate.ToString()))
                     {
-                        pdisper = result[FCols.PDisPer.ToString()].ToString();
+                        pdisper = result[FCols.DiscRate.ToString()].ToString();
                     }
 
                     if (!string.IsNullOrEmpty(pmrp))
                     {
-                        // The PMRP value goes into the column named by nlcName, and PWSR goes into
+                        // The MRP goes into the column named by nlcName, and PWSR goes into
                         // mrpName. The targets come from the parameters, not from the source keys.
                         rowData.AssignKeyValue(nlcName, pmrp);
                     }
