@@ -710,8 +710,8 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                             }
                         case "Disc":
                             // An entered discount amount is turned back into a rate against the
-                            // row rate, so the rate and the amount stay in step.
-                            decimal disc = _asmCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Rate.ToString()));
+                            // row's gross, so the rate and the amount stay in step.
+                            decimal disc = _asmCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FCols.Gross.ToString()));
                             rowData.AssignKeyValue(FCols.DiscRate.ToString(), disc);
                             _asmCalHelper.AutoCalculations(bfd, rowData, _configData._headerData, false, true, false);
                             _asmCalHelper.CalculateBVBfrRoundoff(_configData);
