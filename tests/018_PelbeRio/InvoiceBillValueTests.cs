@@ -97,7 +97,7 @@ namespace Tests.PelbeRio
         }
 
         [Fact]
-        public void An_accounting_invoice_worked_out_to_118_passes_its_bill_value_check_and_a_typed_bill_discount_stands()
+        public void An_accounting_invoice_worked_out_to_118_passes_its_bill_value_check_a_typed_bill_discount_stands_and_cash_over_the_bill_is_refunded()
         {
             List<TransColumnPropertiesData> columns = AccGrid();
             FTransDynamicData row = Holding(columns);
@@ -108,11 +108,13 @@ namespace Tests.PelbeRio
             TransColumnPropertiesData billDisc = new Acc.AccERPBillDisc(2, "H2").colData;
             TransColumnPropertiesData billValue = new Helpers.FIBillValue(4, "H2").colData;
             TransColumnPropertiesData balance = new Acc.AccERPBalance(6, "H2").colData;
+            TransColumnPropertiesData refund = new Acc.AccERPRefund(5, "H2").colData;
+            TransColumnPropertiesData cash = new Acc.AccERPCash(7, "H2").colData;
             FTransDynamicData header = Holding(new[]
             {
                 new Acc.AccInclusive(1, "H0", true).colData, new Acc.AccERPBillDiscRate(1, "H2").colData, billDisc,
                 new Helpers.FIBVBfrRoundoff(3, "H2").colData, new Helpers.FIRoundoff(3, "H2").colData, billValue,
-                new Acc.AccERPRefund(5, "H2").colData, balance, new Acc.AccERPCash(7, "H2").colData,
+                refund, balance, cash,
             });
             BFD body = AccBody(columns, row);
             // The tender split looks for a tender grid the invoice's design has none of; GetBFD then
@@ -134,6 +136,16 @@ namespace Tests.PelbeRio
             invoice.LostKeyboardFocus(null, billDisc, header);
 
             Assert.Equal((11.8m, 106.2m, 106.2m), (header.GetDecimalTValue(billDisc.ColumnName), header.GetDecimalTValue(billValue.ColumnName), header.GetDecimalTValue(balance.ColumnName)));
+
+            // Cash of 110 tendered for the bill of 106.2 leaves a refund of 3.8 in the refund
+            // column, which the design's cash refund ledger posts.
+            header.AssignKeyValue(cash.ColumnName, 110m);
+            cash.dontRecallLostFocus = true;
+            invoice.LostKeyboardFocus(null, cash, header);
+
+            Assert.Equal(3.8m, header.GetDecimalTValue(refund.ColumnName));
+            var rules = new Acc.SIDesign(null, new LandevelMenuItemData()).Functionality(invoice._configData with { HfdList = new List<HFD> { default(HFD) } });
+            Assert.Contains(rules.SelectMany(x => x._screenLevelLedgerList), x => x.Debit == refund.ColumnName && x.TabId == LedgerTabIds.CashRefund.ToString());
         }
 
         [Fact]

@@ -1763,7 +1763,6 @@ namespace CalroVio.Enums
         OSInvoiceId,
         OSValue,
         OTA,
-        OtherCharges,
         otherChargesAmount,
         otherChargesPercentage,
         OtherCharges_Amt,

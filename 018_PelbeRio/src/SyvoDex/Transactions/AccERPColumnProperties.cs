@@ -373,12 +373,12 @@ namespace SyvoDex.Transactions
         public TransColumnPropertiesData colData;
         public AccERPRefund(int position, string address)
         {
-            // The column name is OtherCharges and it is stored in the Refund field of
-            // AccSalesHeader. It has no caption, so the grid shows whatever default it gives a
-            // column without one.
+            // The column name is Refund, the refund the tender split and CalculateRefund write,
+            // and it is stored in the Refund field of AccSalesHeader. It has no caption, so the
+            // grid shows whatever default it gives a column without one.
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.OtherCharges.ToString(),
+                ColumnName = FCols.Refund.ToString(),
                 DataType = FDataTypes.Number.ToString(),
                 Position = position,
                 Address = address,

@@ -1055,7 +1055,7 @@ namespace SyvoDex.Transactions {
                         _configData._headerData.AssignKeyValue(FCols.HDiscRate.ToString(), 0.0M);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    case "CashAmt":
+                    case "CashAmount":
                         // With ByCash off, a cash cash-back amount larger than the balance clears
                         // the card and UPI cash-back fields. With ByCash on, cash cash-back is
                         // forced to 0. The refund is recalculated in both cases.
@@ -1071,7 +1071,7 @@ namespace SyvoDex.Transactions {
                         }
                         _accERPCalHelper.CalculateRefund(_configData._headerData);
                         break;
-                    case "CardAmt":
+                    case "CardAmount":
                         CardAountLessFromCash();
                         _accERPCalHelper.CalculateRefund(_configData._headerData);
                         break;

@@ -576,13 +576,13 @@ namespace SyvoDex.Transactions
                 // The cash refund posts against the same cash accounts as cash collection, but as
                 // a debit, so money paid back reverses the direction.
                 FTransLedgerData Ledger3 = new FTransLedgerData(0);
-                Ledger3.Key = FCols.OtherCharges.ToString();
+                Ledger3.Key = FCols.Refund.ToString();
                 Ledger3.Date = FCols.Date.ToString();
                 Ledger3.BranchId = FCols.BranchId.ToString();
                 Ledger3.AccountId = FCols.AccountId.ToString();
                 Ledger3.ContraAccountId = AccERPColNames.CashAccId.ToString();
                 Ledger3.PryContraAccId = FCols.CashAccId.ToString();
-                Ledger3.Debit = FCols.OtherCharges.ToString();
+                Ledger3.Debit = FCols.Refund.ToString();
                 Ledger3.TabId = LedgerTabIds.CashRefund.ToString();
                 SLvlFun._screenLevelLedgerList.Add(Ledger3);
 
