@@ -1762,7 +1762,6 @@ namespace CalroVio.Enums
         OSInvoiceId,
         OSValue,
         OTA,
-        OtherCharges,
         otherChargesAmount,
         otherChargesPercentage,
         OtherCharges_Amt,
