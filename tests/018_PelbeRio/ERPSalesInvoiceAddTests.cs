@@ -51,17 +51,11 @@ namespace Tests.PelbeRio
 
         private static void Set(FTransDynamicData header, TransColumnPropertiesData column, object value) => header.AddMemberToDict(column.ColumnName, column.DataType, value);
 
-        [Fact]
-        public void A_product_added_from_the_strip_is_worked_out_and_its_totals_reach_the_header_and_post_the_sale()
+        /// <summary>
+        /// The invoice design's product grid (B1), empty.
+        /// </summary>
+        private static BFD ProductGrid()
         {
-            LoginUserOptions.EnableLoyalityPoints = false;
-            LoginUserSession._taxRatesDataList = new List<TaxRatesData> { new TaxRatesData { BaseData = new CommonMstData { Id = 5 }, STRate = 9, VATRate = 9 } };
-            TransParameterQueryHelper.Result = new DataTable();
-            TransParameterQueryHelper.Result.Columns.Add("TaxRateId", typeof(long));
-            TransParameterQueryHelper.Result.Rows.Add(5L);
-            // The design's product grid (B1) and, of its header groups, the product strip (H1:
-            // FHeaderProduct, FIWOPQty ...), the party group's date, accounts and tax class (H2),
-            // the configuration's inclusive tick (H0) and the collection's totals (H3).
             var columns = new List<TransColumnPropertiesData>
             {
                 new TH.FIProduct(1, "B1").colData, new TH.FIQty(2, "B1").colData, new TH.FINLC(3, "B1").colData, new TH.FIRate(4, "B1").colData,
@@ -74,6 +68,21 @@ namespace Tests.PelbeRio
             grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
             grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
             grid.dgFooter._footerData = Row();
+            return grid;
+        }
+
+        [Fact]
+        public void A_product_added_from_the_strip_is_worked_out_and_its_totals_reach_the_header_and_post_the_sale()
+        {
+            LoginUserOptions.EnableLoyalityPoints = false;
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData> { new TaxRatesData { BaseData = new CommonMstData { Id = 5 }, STRate = 9, VATRate = 9 } };
+            TransParameterQueryHelper.Result = new DataTable();
+            TransParameterQueryHelper.Result.Columns.Add("TaxRateId", typeof(long));
+            TransParameterQueryHelper.Result.Rows.Add(5L);
+            // The design's product grid (B1) and, of its header groups, the product strip (H1:
+            // FHeaderProduct, FIWOPQty ...), the party group's date, accounts and tax class (H2),
+            // the configuration's inclusive tick (H0) and the collection's totals (H3).
+            BFD grid = ProductGrid();
             FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H1").colData, new TH.FProductBarcode(2, "H1").colData, new TH.FIWOPQty(3, "H1").colData,
                 new TH.FIWOPRate(4, "H1").colData, new TH.FIWOPMRP(5, "H1").colData, new TH.FIInclusive(1, "H0").colData,
                 new TH.FIDate(1, "H2").colData, new TH.FIAccount(2, "H2", true, 0).colData, new TH.FIContraAccount(3, "H2", true, "Sales A/C", 0).colData,
@@ -117,6 +126,30 @@ namespace Tests.PelbeRio
             Assert.Contains($"Values(15,0,5,50,50,100,0,{(int)LedgerTabIds.TaxLedger},'PRY')", ledgers);
             Assert.Contains($"Values(15,0,5,21,50,9,0,{(int)LedgerTabIds.CGSTLedger},'PRY')", ledgers);
             Assert.Contains($"Values(15,0,5,22,50,9,0,{(int)LedgerTabIds.SGSTLedger},'PRY')", ledgers);
+        }
+        /// <summary>
+        /// The order, delivery and purchase order strips (ERPSODesign, ERPDLDesign, ERPPODesignUC)
+        /// hold the quantity as HQty (FHQty) and the rate as Rate (FHeaderRate): their Add button
+        /// adds a row of that quantity and rate (to a grid of the same product, quantity and
+        /// amount columns as the invoice's).
+        /// </summary>
+        [Fact]
+        public void A_strip_of_HQty_and_Rate_adds_a_row_of_its_quantity_and_rate()
+        {
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData>();
+            BFD grid = ProductGrid();
+            FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H1").colData, new TH.FHQty(2, "H1").colData, new TH.FHeaderRate(3, "H1").colData,
+                new TH.FIInclusive(1, "H0").colData, new TH.FIDate(1, "H2").colData, new TH.FITaxClass(2, "H2").colData);
+            var screen = default(FTransFeaturesData) with { _headerData = header, BfdList = new List<BFD> { grid } };
+            Set(header, new TH.FHeaderProduct(1, "H1").colData, new CommonMstData { Id = 11 });
+            Set(header, new TH.FHQty(2, "H1").colData, 2m);
+            Set(header, new TH.FHeaderRate(3, "H1").colData, 50m);
+
+            FTransDynamicData row = new ERPSIAddProcess().AddButtonClickProcess(header, new List<FTransDynamicData>(), screen, 2);
+
+            Assert.Same(row, grid.dgBody._bodyDataSource.Single());
+            Assert.Equal((11L, 2m, 50m, 100m), (row.GetLongTValue(FCols.ProductName.ToString()), row.GetDecimalTValue(FCols.MainUnitQty.ToString()),
+                row.GetDecimalTValue(FCols.RATE.ToString()), row.GetDecimalTValue(FCols.GROSS.ToString())));
         }
     }
 }
