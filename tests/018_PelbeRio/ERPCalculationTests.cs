@@ -75,6 +75,18 @@ namespace Tests.PelbeRio
         }
 
         [Fact]
+        public void The_sales_return_strip_takes_its_quantity_as_HQty()
+        {
+            LoginUserSessionForDataLib._userId = 1;
+            // ERPSRDesign's strip: HQty (FHQty), WOPRATE, WOPGROSS, WOPDISCRATE and WOPDISC.
+            FTransDynamicData strip = Row(Amount(FCols.HQty, 2), Amount(FCols.WOPRATE, 50), Amount(FCols.WOPGROSS, 0), Amount(FCols.WOPDISCRATE, 10), Amount(FCols.WOPDISC, 0));
+
+            new ERPCalculationHelper().ERPHeaderCalculations(strip, Row(Flag(FCols.Inclusive, false)), false, false, false);
+
+            Assert.Equal((100m, 10m), (Value(strip, FCols.WOPGROSS), Value(strip, FCols.WOPDISC)));
+        }
+
+        [Fact]
         public void A_discount_rate_above_the_users_limit_is_cleared_with_its_amount()
         {
             LoginUserSessionForDataLib._userId = 5;

@@ -42,6 +42,24 @@ namespace BelveRel.ERPTransactions
             return rowData._MyDict.ContainsKey(FCols.MainUnitQty.ToString()) ? FCols.MainUnitQty.ToString() : FCols.Qty.ToString();
         }
 
+        /// <summary>
+        /// The product strip's quantity: WOPQTY (FIWOPQty), or HQty (FHQty) on the strips that hold
+        /// it (the orders, deliveries, delivery returns and sales returns).
+        /// </summary>
+        internal static string StripQtyName(FTransDynamicData stripData)
+        {
+            return stripData._MyDict.ContainsKey(FCols.WOPQTY.ToString()) ? FCols.WOPQTY.ToString() : FCols.HQty.ToString();
+        }
+
+        /// <summary>
+        /// The product strip's rate: WOPRATE (FIWOPRate), or Rate (FHeaderRate) on the strips that
+        /// hold it (the orders, deliveries, delivery returns and stock transfers).
+        /// </summary>
+        internal static string StripRateName(FTransDynamicData stripData)
+        {
+            return stripData._MyDict.ContainsKey(FCols.WOPRATE.ToString()) ? FCols.WOPRATE.ToString() : FCols.Rate.ToString();
+        }
+
         public void GetDiscValue(FTransDynamicData rowData, FTransDynamicData headerData, string discRateName, string discName, string grossName)
         {
             // A missing rate column leaves the discount amount untouched. A zero rate clears the
@@ -585,7 +603,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                 AssignProductRates(rowData, headerData, FCols.Product.ToString(), FCols.WOPNLC.ToString(), FCols.WOPRATE.ToString(), FCols.WOPMRP.ToString(), FCols.WOPDISCRATE.ToString());
             }
 
-            GetGrossValue(rowData, FCols.WOPQTY.ToString(), FCols.WOPRATE.ToString(), FCols.WOPGROSS.ToString());
+            GetGrossValue(rowData, StripQtyName(rowData), FCols.WOPRATE.ToString(), FCols.WOPGROSS.ToString());
             GetDiscValue(rowData, headerData, FCols.WOPDISCRATE.ToString(), FCols.WOPDISC.ToString(), FCols.WOPGROSS.ToString());
             GetGMDValue(rowData, FCols.WOPGROSS.ToString(), FCols.WOPDISC.ToString(), FCols.WOPGMD.ToString());
             // The additional discount rate is applied to the already discounted GMD, so the two

@@ -30,7 +30,7 @@ namespace BelveRel.ERPTransactions
             {
                 // Quantities below 1 are rejected, so fractions such as 0.5 are refused on this
                 // path.
-                if (rowData.GetDecimalTValue(StripQtyName(rowData)) >= 1)
+                if (rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)) >= 1)
                 {
                     var productId = rowData.GetLongTValue(FCols.ProdType.ToString());
                     // Serial and IMEI products must be picked one by one from the search panel;
@@ -119,7 +119,7 @@ namespace BelveRel.ERPTransactions
             {
                 // This path accepts any positive quantity, unlike the button path that requires at
                 // least 1.
-                if (rowData.GetDecimalTValue(StripQtyName(rowData)) > 0)
+                if (rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)) > 0)
                 {
                     return NormalProductsAdding(rowData, configData, transactionType);
                 }
@@ -155,24 +155,6 @@ namespace BelveRel.ERPTransactions
         }
 
 
-        /// <summary>
-        /// The strip's quantity: WOPQTY (FIWOPQty), or HQty (FHQty) on the strips that hold it (the
-        /// orders, deliveries, delivery returns and sales returns).
-        /// </summary>
-        private static string StripQtyName(FTransDynamicData stripData)
-        {
-            return stripData._MyDict.ContainsKey(FCols.WOPQTY.ToString()) ? FCols.WOPQTY.ToString() : FCols.HQty.ToString();
-        }
-
-        /// <summary>
-        /// The strip's rate: WOPRATE (FIWOPRate), or Rate (FHeaderRate) on the strips that hold it
-        /// (the orders, deliveries, delivery returns and stock transfers).
-        /// </summary>
-        private static string StripRateName(FTransDynamicData stripData)
-        {
-            return stripData._MyDict.ContainsKey(FCols.WOPRATE.ToString()) ? FCols.WOPRATE.ToString() : FCols.Rate.ToString();
-        }
-
         public void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
             // The product strip is the header group that holds the strip's product (H1 on the sales
@@ -207,12 +189,12 @@ namespace BelveRel.ERPTransactions
                     // A row is reused only when product, rate and barcode/serial text all match
                     // and it already holds a positive quantity; any differing rate starts a new
                     // row.
-                    var cMList = bodyDataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) && x.GetDecimalTValue(ERPCalculationHelper.QtyName(x)) > 0 && x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(StripRateName(rowData))) && x.GetStringTValue(FCols.BARCODE.ToString()).Equals(rowData.GetStringTValue(FCols.ProductBarcode.ToString()))).ToList();
+                    var cMList = bodyDataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) && x.GetDecimalTValue(ERPCalculationHelper.QtyName(x)) > 0 && x.GetDecimalTValue(FCols.RATE.ToString()).Equals(rowData.GetDecimalTValue(ERPCalculationHelper.StripRateName(rowData))) && x.GetStringTValue(FCols.BARCODE.ToString()).Equals(rowData.GetStringTValue(FCols.ProductBarcode.ToString()))).ToList();
                     if (cMList != null && cMList.Count() > 0)
                     {
                         // Only the first matching row is updated; the added quantity is summed
                         // onto its existing quantity, e.g. 2 plus 3 gives 5.
-                        cMList[0].AssignKeyValue(ERPCalculationHelper.QtyName(cMList[0]), cMList[0].GetDecimalTValue(ERPCalculationHelper.QtyName(cMList[0])) + rowData.GetDecimalTValue(StripQtyName(rowData)));
+                        cMList[0].AssignKeyValue(ERPCalculationHelper.QtyName(cMList[0]), cMList[0].GetDecimalTValue(ERPCalculationHelper.QtyName(cMList[0])) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                         if (cMList[0].GetLongTValue(FCols.ProdType.ToString()).Equals(Convert.ToInt64(MstIdsEnum.Serial)) || cMList[0].GetLongTValue(FCols.ProdType.ToString()).Equals(Convert.ToInt64(MstIdsEnum.IMEI)))
                         {
                             if (cMList[0].GetTValue(FCols.BarcodeSelected.ToString()) != null)
@@ -320,10 +302,10 @@ namespace BelveRel.ERPTransactions
             bodyData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
             bodyData.AssignKeyValue(ERPTransCols.RackId.ToString(), rowData.GetCMDTValue(ERPTransCols.RackId.ToString()));
             bodyData.AssignKeyValue(ERPTransCols.CF.ToString(), 1);
-            bodyData.AssignKeyValue(ERPTransCols.CFQty.ToString(), rowData.GetDecimalTValue(StripQtyName(rowData)));
-            bodyData.AssignKeyValue(ERPCalculationHelper.QtyName(bodyData), rowData.GetDecimalTValue(StripQtyName(rowData)));
+            bodyData.AssignKeyValue(ERPTransCols.CFQty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
+            bodyData.AssignKeyValue(ERPCalculationHelper.QtyName(bodyData), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
             bodyData.AssignKeyValue(FCols.BBasicRate.ToString(), rowData.GetDecimalTValue(FCols.BasicRate.ToString()));
-            bodyData.AssignKeyValue(FCols.RATE.ToString(), rowData.GetDecimalTValue(StripRateName(rowData)));
+            bodyData.AssignKeyValue(FCols.RATE.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripRateName(rowData)));
             bodyData.AssignKeyValue(FCols.MRP.ToString(), rowData.GetDecimalTValue(FCols.WOPMRP.ToString()));
             bodyData.AssignKeyValue(FCols.BLandingCost.ToString(), rowData.GetDecimalTValue(FCols.LandingCost.ToString()));
             bodyData.AssignKeyValue(FCols.BLCPercent.ToString(), rowData.GetDecimalTValue(FCols.LCPercent.ToString()));
@@ -338,7 +320,7 @@ namespace BelveRel.ERPTransactions
             var bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);
             // With a positive rate the first calculation flag is false; a zero or negative rate
             // sets it, so the helper handles the rate differently.
-            if (rowData.GetDecimalTValue(StripRateName(rowData)) > 0)
+            if (rowData.GetDecimalTValue(ERPCalculationHelper.StripRateName(rowData)) > 0)
             {
                 ERPCalculationHelper _erpCalHelper = new ERPCalculationHelper();
                 _erpCalHelper.ERPCalculations(bodyData, configData._headerData, false, true, true, false, bfd);

@@ -506,6 +506,7 @@ namespace BelveRel.ERPTransactions
                         _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         break;
                     case "WOPQTY":
+                    case "HQty":
                     case "WOPRATE":
                     case "WOPDISCRATE":
                     case "WOPDISC":
