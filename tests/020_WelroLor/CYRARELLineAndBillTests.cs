@@ -81,6 +81,26 @@ namespace Tests.WelroLor
         }
 
         /// <summary>
+        /// The bill's round-off (CalculateBillValueAndBalance): the value before round-off is
+        /// rounded by the header's round-off type, the difference is the Roundoff the ledger rules
+        /// post, and the bill value and balance are the rounded value.
+        /// </summary>
+        [Fact]
+        public void The_bill_value_is_the_value_before_round_off_rounded_by_the_round_off_type()
+        {
+            var screen = default(FTransFeaturesData) with
+            {
+                _headerData = Row(Amount(FCols.BvBfrRoundoff, 118.708m), Master(FCols.RoundoffType, (long)MstIdsEnum.NearestRupee), Amount(FCols.Roundoff, 0),
+                    Amount(FCols.CDTotalCharges, 0), Amount(FCols.BillValue, 0), Amount(FCols.Balance, 0)),
+            };
+
+            new CYRARELCalculationHelper().CalculateBillValueAndBalance(screen, null);
+
+            Assert.Equal((0.292m, 119m, 119m), (screen._headerData.GetDecimalTValue(FCols.Roundoff.ToString()),
+                screen._headerData.GetDecimalTValue(FCols.BillValue.ToString()), screen._headerData.GetDecimalTValue(FCols.Balance.ToString())));
+        }
+
+        /// <summary>
         /// The purchase return (RGFPRDesign), whose grid holds the shared FI columns: a row as the
         /// screen works out its rows (CYRARELCalculationsForAllRows, as on an edit, then
         /// CalculateBVBfrRoundoff and CalculateBillValueAndBalance) on the grid's names.

@@ -288,21 +288,23 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// BillValue ends up as BvBfrRoundoff plus CDTotalCharges, so negative charges lower the
-        /// bill. AbsTotalValue and TotalNet are then refreshed from the new BillValue.
+        /// BillValue ends up as BvBfrRoundoff rounded by the header's round-off type (SetRounoff,
+        /// which also sets Roundoff) plus CDTotalCharges, so negative charges lower the bill.
+        /// AbsTotalValue and TotalNet are then refreshed from the new BillValue.
         /// </summary>
         public void CalculateBV(FTransFeaturesData configData)
         {
             decimal totalValueBfrRoff = configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString());
             _fth.SetRounoff(FCols.BillValue.ToString(), totalValueBfrRoff, configData._headerData);
+            decimal rounded = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
             decimal oc = configData._headerData.GetDecimalTValue(FCols.CDTotalCharges.ToString());
             if (oc < decimal.Zero)
             {
-                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), totalValueBfrRoff - Math.Abs(oc));
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), rounded - Math.Abs(oc));
             }
             else
             {
-                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), totalValueBfrRoff + oc);
+                configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), rounded + oc);
             }
             CalculateTotalValue(configData);
             CalculateTotalNet(configData);
