@@ -126,10 +126,10 @@ namespace WelroLor.Transactions
                     case "HQty":
                     case "WOPRATE":
                     case "Rate":
-                    case "HDiscRate":
-                    case "HDisc":
-                    case "HAddlDiscRate":
-                    case "HAddlDisc":
+                    case "WOPDISCRATE":
+                    case "WOPDISC":
+                    case "WOPADDLDISCRATE":
+                    case "WOPADDLDISC":
                         _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false, FMData);
                         break;
                     case "ProductAlias":

@@ -97,7 +97,7 @@ namespace WelroLor.Transactions
                         case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "Pay":

@@ -881,7 +881,7 @@ namespace WelroLor.Transactions
                         case "DA":
                             DocumentAttachmentProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "PC":

@@ -807,17 +807,19 @@ namespace WelroLor.Transactions
                             break;
                         case "Product":
                             // The product strip's product, quantity and rate (FHeaderProduct,
-                            // FHQty, FHeaderRate). Product, like ProductAlias, passes true as the
+                            // FHQty, FHeaderRate; the sales return's rate and discount WOPRATE,
+                            // WOPDISCRATE, WOPDISC). Product, like ProductAlias, passes true as the
                             // last flag of the strip's calculation. The quantity, rate and
                             // discount fields pass false.
                             _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, true, true,true, FMData);
                             break;
                         case "HQty":
+                        case "WOPRATE":
                         case "Rate":
-                        case "HDiscRate":
-                        case "HDisc":
-                        case "HAddlDiscRate":
-                        case "HAddlDisc":
+                        case "WOPDISCRATE":
+                        case "WOPDISC":
+                        case "WOPADDLDISCRATE":
+                        case "WOPADDLDISC":
                             _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false, FMData);
                             break;
                         case "CashAmt":
@@ -1021,7 +1023,7 @@ namespace WelroLor.Transactions
                         case "CS":
                             BtnCustomerSearch();
                             break;
-                        case "CC":
+                        case "CustomerCreation":
                             BtnCustomerCreation();
                             break;
                         case "ChargesDeductions":
@@ -1083,7 +1085,7 @@ namespace WelroLor.Transactions
                         case "BarcodeMasterRates":
                             new CYRARELTransHelper().GetBarcodesMstRatesAndAttributiesData(_configData, FMData);
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                     }
