@@ -460,7 +460,6 @@ namespace CalroVio.Enums
         AmountPendingId,
         AmountResonId,
         Amt,
-        AmtAfterDisc,
         AmtCr,
         AmtReturnAmt,
         AppointmentDateS,

@@ -927,8 +927,9 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
                         case nameof(FCols.Disc):
-                            // The discount rate comes from the amount against Gross. The additional
-                            // and scheme discounts below read GrossAmount, which no FMCG grid holds.
+                            // The discount rate comes from the amount against Gross; the additional
+                            // and scheme discount rates below, against what the calculation takes
+                            // them on (DiscBaseValue).
                             var dRate = _fmcgCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FMCGCols.Gross.ToString()));
                             rowData.AssignKeyValue(FCols.DiscRate.ToString(), dRate);
                             rowData.AssignKeyValue(FMCGCols.DiscPerPiece.ToString(), decimal.Zero);
@@ -963,7 +964,7 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
                         case nameof(FCols.AddlDisc):
-                            var addlDRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), rowData.GetDecimalTValue(FCols.GrossAmount.ToString()));
+                            var addlDRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), _fmcgCalHelper.DiscBaseValue(rowData, _configData._headerData, false));
                             rowData.AssignKeyValue(FCols.AddlDiscRate.ToString(), addlDRate);
 
                             _fmcgCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, false);
@@ -984,7 +985,7 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
                         case nameof(FMCGCols.SchDisc):
-                            var schDRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FMCGCols.SchDisc.ToString()), rowData.GetDecimalTValue(FCols.GrossAmount.ToString()));
+                            var schDRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FMCGCols.SchDisc.ToString()), _fmcgCalHelper.DiscBaseValue(rowData, _configData._headerData, true));
                             rowData.AssignKeyValue(FMCGCols.SchDiscRate.ToString(), schDRate);
                             _fmcgCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, false);
 

@@ -948,8 +948,9 @@ namespace BrasaVio.Transactions
                                 break;
                             case "AddlDisc":
                                  // The additional discount rate is measured against the amount
-                                 // after the first discount, not the gross amount.
-                                 deskRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), rowData.GetDecimalTValue(FCols.AmtAfterDisc.ToString()));
+                                 // after the first discount, or the gross amount when all discounts
+                                 // are by gross (DiscBaseValue).
+                                 deskRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), _fmcgCalHelper.DiscBaseValue(rowData, _configData._headerData, false));
 
                                 rowData.AssignKeyValue(FCols.AddlDiscRate.ToString(), deskRate);
 
@@ -971,9 +972,9 @@ namespace BrasaVio.Transactions
                                 _fmcgCalHelper.AssignCashCardValues(_configData);
                                 break;
                             case "SchDisc":
-                                // The scheme discount rate is also measured against the amount
-                                // after the first discount.
-                                deskRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FMCGCols.SchDisc.ToString()), rowData.GetDecimalTValue(FCols.AmtAfterDisc.ToString()));
+                                // The scheme discount rate is measured against the amount after
+                                // the first and additional discounts, or the gross amount.
+                                deskRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FMCGCols.SchDisc.ToString()), _fmcgCalHelper.DiscBaseValue(rowData, _configData._headerData, true));
 
                                 rowData.AssignKeyValue(FMCGCols.SchDiscRate.ToString(), deskRate);
 

@@ -1148,10 +1148,10 @@ namespace BrasaVio.Transactions
                                 break;
                             case "AddlDisc":
                                 FMCGTransHelper cal = new FMCGTransHelper();
-                                // The additional and scheme discount rates are based on
-                                // TotalAmount, which no FMCG grid holds, while the discount rate is
-                                // based on Gross.
-                                decimal discRate2 = cal.DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), rowData.GetDecimalTValue(FCols.TotalAmount.ToString()));
+                                // The additional and scheme discount rates are based on what the
+                                // calculation takes them on (DiscBaseValue), while the discount
+                                // rate is based on Gross.
+                                decimal discRate2 = cal.DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), this._fmcgCalHelper.DiscBaseValue(rowData, this._configData._headerData, false));
                                 rowData.AssignKeyValue(FCols.AddlDiscRate.ToString(), discRate2);
                                 this._fmcgCalHelper.AccERPCalculations(bfd, rowData, this._configData._headerData, false, true, false);
                                 this._fmcgCalHelper.CalculateBVBfrRoundoff(bfd, this._configData);
@@ -1167,7 +1167,7 @@ namespace BrasaVio.Transactions
                                 break;
                             case "SchDisc":
                                 FMCGTransHelper cal1 = new FMCGTransHelper();
-                                decimal discRate3 = cal1.DiscRateCalculation(rowData.GetDecimalTValue(FMCGCols.SchDisc.ToString()), rowData.GetDecimalTValue(FCols.TotalAmount.ToString()));
+                                decimal discRate3 = cal1.DiscRateCalculation(rowData.GetDecimalTValue(FMCGCols.SchDisc.ToString()), this._fmcgCalHelper.DiscBaseValue(rowData, this._configData._headerData, true));
                                 rowData.AssignKeyValue(FMCGCols.SchDiscRate.ToString(), discRate3);
                                 this._fmcgCalHelper.AccERPCalculations(bfd, rowData, this._configData._headerData, false, true, false);
                                 this._fmcgCalHelper.CalculateBVBfrRoundoff(bfd, this._configData);

@@ -1444,6 +1444,22 @@ namespace BrasaVio.Transactions.Helpers
 
         #endregion
         #endregion
+        /// <summary>
+        /// The amount an additional or scheme discount's rate is taken on, as GetAddlDiscValue and
+        /// GetSplDiscValue take it: the row's Gross with CalcAllDiscByGross ticked, else Gross less
+        /// the discount (and, for the scheme discount, the additional discount), so that the rate
+        /// worked out from a typed amount gives that amount back.
+        /// </summary>
+        public decimal DiscBaseValue(FTransDynamicData rowData, FTransDynamicData headerData, bool schemeDisc)
+        {
+            decimal gross = rowData.GetDecimalTValue(FMCGCols.Gross.ToString());
+            if (headerData.GetBooleanTValue(FMCGCols.CalcAllDiscByGross.ToString()))
+            {
+                return gross;
+            }
+            return gross - rowData.GetDecimalTValue(FCols.Disc.ToString()) - (schemeDisc ? rowData.GetDecimalTValue(FCols.AddlDisc.ToString()) : 0m);
+        }
+
         public decimal DiscRateCalculation(decimal disc, decimal value)
         {
             // The rate is given only when both values are positive and the discount does not
