@@ -1289,7 +1289,8 @@ namespace BrasaVio.Transactions
         /// <summary>
         /// Needs a branch. A row is added only when the batch window closes with OK. The window's
         /// header values are copied first, and the purchase rate and discount fields then overwrite
-        /// the row's rate and discount columns.
+        /// the row's rate and discount columns, and the window's product (ProductId) is the row's
+        /// FIProductId.
         /// </summary>
         private void BatchGenerationButtonProcess()
         {
@@ -1319,6 +1320,7 @@ namespace BrasaVio.Transactions
                         ftransData.AssignKeyValue(FMCGCols.PieceRate.ToString(), _cWin._configData._headerData.GetDecimalTValue(FMCGCols.PiecePRate.ToString()));
                         ftransData.AssignKeyValue(FCols.DiscRate.ToString(), _cWin._configData._headerData.GetDecimalTValue(FMCGCols.PDiscRate.ToString()));
                         ftransData.AssignKeyValue(FMCGCols.DiscPerPiece.ToString(), _cWin._configData._headerData.GetDecimalTValue(FMCGCols.PDiscPerPiece.ToString()));
+                        ftransData.AssignKeyValue(FCols.FIProductId.ToString(), _cWin._configData._headerData.GetCMDTValue(FCols.ProductId.ToString()));
                         ftransData.AssignKeyValue(FMCGCols.MFGDate.ToString(), manufactDt.ToString());
 
                         ftransData.AssignKeyValue(FMCGCols.ExpiryDate.ToString(), expd);

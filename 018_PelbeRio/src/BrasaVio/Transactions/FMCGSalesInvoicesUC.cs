@@ -1111,7 +1111,7 @@ namespace BrasaVio.Transactions
                 // Example: limit 50000, balance 42000, bill 9000 gives 51000. That is over the
                 // limit, so the user is asked whether to save anyway.
                 decimal partyBalance = _configData._headerData.GetDecimalTValue(FMCGCols.PartyBalance.ToString());
-                decimal billValue = _configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString());
+                decimal billValue = _configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
                 // A limit of zero or less means no limit, so the bill always passes.
                 if (creditlimit > 0)
                 {
