@@ -295,12 +295,12 @@ namespace WelroLor.Transactions
                             break;
                         case "Disc":
                         case "DISC":
-                            // The amount is turned back into a rate against the line amount Nett. For
-                            // example, Disc 50 on Nett 1000 should give a rate of 5, assuming
+                            // The amount is turned back into a rate against the gross LnTotal. For
+                            // example, Disc 50 on LnTotal 1000 should give a rate of 5, assuming
                             // the helper works in percent. The rate is then validated like a typed
                             // rate.
                             decimal discRate = _cyrarelHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.Disc)),
-                                  rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.Nett)));
+                                  rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.LnTotal)));
                             rowData.AssignKeyValue(CYRARELCalculationHelper.RowName(rowData, FCols.DiscRate), discRate);
                             _cyrarelCalHelper.CheckDiscRate(rowData, CYRARELCalculationHelper.RowName(rowData, FCols.DiscRate));
                             if (rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.DiscRate)).Equals(0))
@@ -338,12 +338,12 @@ namespace WelroLor.Transactions
                             break;
                         case "AddlDisc":
                         case "ADDLDISC":
-                            // Despite their names, discAmt holds the line amount Nett and discRt holds
+                            // Despite their names, discAmt holds the gross LnTotal and discRt holds
                             // the discount amount, not a rate.
-                            decimal discAmt = rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.Nett));
+                            decimal discAmt = rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.LnTotal));
                             decimal discRt = rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.Disc));
                             // The additional discount is a rate on the amount left after the first
-                            // discount. For example, Nett 1000 and Disc 100 give a base of 900,
+                            // discount. For example, LnTotal 1000 and Disc 100 give a base of 900,
                             // so AddlDisc 45 should give a rate of 5.
                             decimal addlDiscRt = _cyrarelHelper.RSPDiscRateCalculation(rowData.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc)), discAmt - discRt);
                             rowData.AssignKeyValue(CYRARELCalculationHelper.RowName(rowData, FCols.AddlDisc_Rate), addlDiscRt);

@@ -253,16 +253,16 @@ namespace WelroLor.Transactions
             if (ds != null && ds.Count > 0)
             {
                 // With a single line the header amount is copied as is, with no proportional
-                // split, so a lone row takes the whole discount even when its Nett is zero.
+                // split, so a lone row takes the whole discount even when its LnTotal is zero.
                 if (ds.Count == 1)
                 {
                     if (!ds[0].GetBooleanTValue("IsScheme"))
                     {
                         ds[0].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Disc), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
 
-                        // The percentage is derived back from the amount and Nett so both fields
+                        // The percentage is derived back from the amount and LnTotal so both fields
                         // agree before CYRARELCalculations recomputes the row.
-                        decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Disc)), ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Nett)));
+                        decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Disc)), ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.LnTotal)));
                         ds[0].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[0], FCols.DiscRate), discPercentage);
 
                         _cyrarelCalHelper.CYRARELCalculations(bfd, ds[0], _configData._headerData, false, true, false, false, FMData);
@@ -270,7 +270,7 @@ namespace WelroLor.Transactions
                 }
                 else
                 {
-                    decimal totDiscountValue = ds.Where(x => !x.GetBooleanTValue("IsScheme")).Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.Nett)));
+                    decimal totDiscountValue = ds.Where(x => !x.GetBooleanTValue("IsScheme")).Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.LnTotal)));
                     // A zero total would divide by zero in the split below, so in that case no
                     // line is changed. The summary and bill recalculation still run and the header
                     // amount is still cleared.
@@ -281,14 +281,14 @@ namespace WelroLor.Transactions
                             if (!ds[i].GetBooleanTValue("IsScheme"))
                             {
                                 // Header discount amount is shared out by each non-scheme line's
-                                // share of the non-scheme Nett total. Example: Nett 300 and
+                                // share of the non-scheme LnTotal total. Example: LnTotal 300 and
                                 // 100 with a header 40 give 30 and 10. The shares are not rounded
                                 // here, so their sum can differ from the header value after later
                                 // rounding.
-                                ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Disc), ((ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Nett)) / totDiscountValue)
+                                ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Disc), ((ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.LnTotal)) / totDiscountValue)
                                     * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString())));
 
-                                decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Disc)), ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Nett)));
+                                decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Disc)), ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.LnTotal)));
                                 ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.DiscRate), discPercentage);
 
                                 _cyrarelCalHelper.CYRARELCalculations(bfd, ds[i], _configData._headerData, false, true, false, false, FMData);
@@ -332,9 +332,9 @@ namespace WelroLor.Transactions
                     if (!ds[0].GetBooleanTValue("IsScheme"))
                     {
                         // Additional discount works on the value left after the first discount, so
-                        // the percentage is taken against Nett minus Disc, not against
-                        // Nett.
-                        decimal afterDiscValue = ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Nett)) - ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Disc));
+                        // the percentage is taken against LnTotal minus Disc, not against
+                        // LnTotal.
+                        decimal afterDiscValue = ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.LnTotal)) - ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.Disc));
                         ds[0].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[0], FCols.AddlDisc), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
 
                         decimal discPercentage = _cyrarelHelper.RSPDiscRateCalculation(ds[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[0], FCols.AddlDisc)), afterDiscValue);
@@ -345,11 +345,11 @@ namespace WelroLor.Transactions
                 }
                 else
                 {
-                    // Pool for the additional discount is the non-scheme Nett total minus the
+                    // Pool for the additional discount is the non-scheme LnTotal total minus the
                     // Disc of every line, scheme lines included. Each line then gets
-                    // (Nett - Disc) / pool of the header amount. Example: lines with
-                    // net 600 and 400 and a header 50 get 30 and 20.
-                    decimal totDiscountValue = ds.Where(x => !x.GetBooleanTValue("IsScheme")).Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.Nett)))
+                    // (LnTotal - Disc) / pool of the header amount. Example: lines with
+                    // gross 600 and 400 and a header 50 get 30 and 20.
+                    decimal totDiscountValue = ds.Where(x => !x.GetBooleanTValue("IsScheme")).Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.LnTotal)))
                      - ds.Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.Disc)));
                     if (totDiscountValue != decimal.Zero)
                     {
@@ -357,7 +357,7 @@ namespace WelroLor.Transactions
                         {
                             if (!ds[i].GetBooleanTValue("IsScheme"))
                             {
-                                decimal afterDiscValue = ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Nett)) - ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Disc));
+                                decimal afterDiscValue = ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.LnTotal)) - ds[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(ds[i], FCols.Disc));
                                 ds[i].AssignKeyValue(CYRARELCalculationHelper.RowName(ds[i], FCols.AddlDisc), ((afterDiscValue / totDiscountValue)
                                     * _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString())));
 

@@ -871,6 +871,7 @@ namespace WelroLor.Transactions
                                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                                     break;
                                 case "Qty":
+                                case "MainUnitQty":
                                     _cyrarelCalHelper.CYRARELCalculations(bfd, rowdata, _configData._headerData, false, true, false, true, FMData);
                                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
@@ -880,23 +881,25 @@ namespace WelroLor.Transactions
                                     _bv.BarcodeDetailsProcess(rowdata, rowdata);
                                     break;
                                 case "Rate":
+                                case "RATE":
                                     _cyrarelCalHelper.CYRARELCalculations(bfd, rowdata, _configData._headerData, false, true, false, true, FMData);
                                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                                     break;
                                 case "DiscRate":
+                                case "DISCRATE":
                                     // Clearance rows never take a discount. Any rate or amount
                                     // typed into them is reset to zero and no recalculation runs.
                                     if (!rowdata.GetBooleanTValue(FCols.ProClearance.ToString()))
                                     {
-                                        _cyrarelCalHelper.CheckDiscRate(rowdata, FCols.DiscRate.ToString());
+                                        _cyrarelCalHelper.CheckDiscRate(rowdata, CYRARELCalculationHelper.RowName(rowdata, FCols.DiscRate));
 
                                         // CheckDiscRate may reset the rate. When the rate ends up
                                         // zero, the discount amount is cleared too, so a stale
                                         // amount is not kept.
-                                        if (rowdata.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(decimal.Zero))
+                                        if (rowdata.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowdata, FCols.DiscRate)).Equals(decimal.Zero))
                                         {
-                                            rowdata.AssignKeyValue(FCols.Disc.ToString(), decimal.Zero);
+                                            rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.Disc), decimal.Zero);
                                         }
                                         _cyrarelCalHelper.CYRARELCalculations(bfd, rowdata, _configData._headerData, false, true, false, false, FMData);
                                         _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
@@ -905,28 +908,29 @@ namespace WelroLor.Transactions
                                     }
                                     else
                                     {
-                                        rowdata.AssignKeyValue(FCols.DiscRate.ToString(), decimal.Zero);
-                                        rowdata.AssignKeyValue(FCols.Disc.ToString(), decimal.Zero);
+                                        rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.DiscRate), decimal.Zero);
+                                        rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.Disc), decimal.Zero);
                                     }
                                     break;
                                 case "Disc":
+                                case "DISC":
                                     if (!rowdata.GetBooleanTValue(FCols.ProClearance.ToString()))
                                     {
                                         // The amount the user entered is turned back into a rate
-                                        // against the line amount Nett. The rate is then checked, and
+                                        // against the gross LnTotal. The rate is then checked, and
                                         // the row is recalculated from that rate.
-                                        decimal discountValueInAmt = rowdata.GetDecimalTValue(FCols.Disc.ToString());
-                                        decimal ItemAmount = rowdata.GetDecimalTValue(FCols.Nett.ToString());
+                                        decimal discountValueInAmt = rowdata.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowdata, FCols.Disc));
+                                        decimal ItemAmount = rowdata.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowdata, FCols.LnTotal));
 
                                         CYRARELTransHelper _rtrans = new CYRARELTransHelper();
                                         decimal percentageCost = _rtrans.RSPDiscRateCalculation(discountValueInAmt, ItemAmount);
 
-                                        rowdata.AssignKeyValue(FCols.DiscRate.ToString(), percentageCost);
-                                        _cyrarelCalHelper.CheckDiscRate(rowdata, FCols.DiscRate.ToString());
+                                        rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.DiscRate), percentageCost);
+                                        _cyrarelCalHelper.CheckDiscRate(rowdata, CYRARELCalculationHelper.RowName(rowdata, FCols.DiscRate));
 
-                                        if (rowdata.GetDecimalTValue(FCols.DiscRate.ToString()).Equals(decimal.Zero))
+                                        if (rowdata.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowdata, FCols.DiscRate)).Equals(decimal.Zero))
                                         {
-                                            rowdata.AssignKeyValue(FCols.Disc.ToString(), decimal.Zero);
+                                            rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.Disc), decimal.Zero);
                                         }
                                         _cyrarelCalHelper.CYRARELCalculations(bfd, rowdata, _configData._headerData, false, true, false, false, FMData);
                                         _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
@@ -934,43 +938,46 @@ namespace WelroLor.Transactions
                                     }
                                     else
                                     {
-                                        rowdata.AssignKeyValue(FCols.DiscRate.ToString(), decimal.Zero);
-                                        rowdata.AssignKeyValue(FCols.Disc.ToString(), decimal.Zero);
+                                        rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.DiscRate), decimal.Zero);
+                                        rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.Disc), decimal.Zero);
                                     }
                                     break;
                                 case "AddlDisc_Rate":
-                                    _cyrarelCalHelper.CheckDiscRate(rowdata, FCols.AddlDisc_Rate.ToString());
+                                case "ADDLDISCRATE":
+                                    _cyrarelCalHelper.CheckDiscRate(rowdata, CYRARELCalculationHelper.RowName(rowdata, FCols.AddlDisc_Rate));
 
-                                    if (rowdata.GetDecimalTValue(FCols.AddlDisc_Rate.ToString()).Equals(decimal.Zero))
+                                    if (rowdata.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowdata, FCols.AddlDisc_Rate)).Equals(decimal.Zero))
                                     {
-                                        rowdata.AssignKeyValue(FCols.AddlDisc.ToString(), decimal.Zero);
+                                        rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.AddlDisc), decimal.Zero);
                                     }
                                     _cyrarelCalHelper.CYRARELCalculations(bfd, rowdata, _configData._headerData, false, true, false, false, FMData);
                                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                                     break;
                                 case "AddlDisc":
-                                    decimal amt = rowdata.GetDecimalTValue(FCols.Nett.ToString());
-                                    decimal dis = rowdata.GetDecimalTValue(FCols.Disc.ToString());
+                                case "ADDLDISC":
+                                    decimal amt = rowdata.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowdata, FCols.LnTotal));
+                                    decimal dis = rowdata.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowdata, FCols.Disc));
 
                                     CYRARELTransHelper _rt = new CYRARELTransHelper();
                                     // The additional discount rate is computed on the amount left
-                                    // after the first discount. For example, Nett 1000 with Disc
+                                    // after the first discount. For example, LnTotal 1000 with Disc
                                     // 100 gives a base of 900.
-                                    decimal percentageAddlCost = _rt.RSPDiscRateCalculation(rowdata.GetDecimalTValue(FCols.AddlDisc.ToString()), amt - dis);
+                                    decimal percentageAddlCost = _rt.RSPDiscRateCalculation(rowdata.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowdata, FCols.AddlDisc)), amt - dis);
 
-                                    rowdata.AssignKeyValue(FCols.AddlDisc_Rate.ToString(), percentageAddlCost);
-                                    _cyrarelCalHelper.CheckDiscRate(rowdata, FCols.AddlDisc_Rate.ToString());
+                                    rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.AddlDisc_Rate), percentageAddlCost);
+                                    _cyrarelCalHelper.CheckDiscRate(rowdata, CYRARELCalculationHelper.RowName(rowdata, FCols.AddlDisc_Rate));
 
-                                    if (rowdata.GetDecimalTValue(FCols.AddlDisc_Rate.ToString()).Equals(decimal.Zero))
+                                    if (rowdata.GetDecimalTValue(CYRARELCalculationHelper.RowName(rowdata, FCols.AddlDisc_Rate)).Equals(decimal.Zero))
                                     {
-                                        rowdata.AssignKeyValue(FCols.AddlDisc.ToString(), decimal.Zero);
+                                        rowdata.AssignKeyValue(CYRARELCalculationHelper.RowName(rowdata, FCols.AddlDisc), decimal.Zero);
                                     }
                                     _cyrarelCalHelper.CYRARELCalculations(bfd, rowdata, _configData._headerData, false, true, false, false, FMData);
                                     _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                                     _cyrarelCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                                     break;
                                 case "BatchDiscount":
+                                case "GMD":
                                     // GMD recalculates the row itself. Bill totals are refreshed
                                     // only when the transaction-type check passes.
                                     _cyrarelCalHelper.CalculateAfterGMDValues(rowdata, _configData._headerData, bfd);
@@ -1710,7 +1717,7 @@ namespace WelroLor.Transactions
 
             for (int i = 0; i < dt.Count(); i++)
             {
-                dt[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
+                dt[i].AssignKeyValue(CYRARELCalculationHelper.RowName(dt[i], FCols.DiscRate), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
                 _cyrarelCalHelper.CYRARELCalculations(bfd, dt[i], _configData._headerData, false, true, false, false, FMData);
             }
 
@@ -1728,29 +1735,29 @@ namespace WelroLor.Transactions
             if (dt != null && dt.Count > 0)
             {
                 // A single eligible row takes the whole header amount, and its rate is derived
-                // from its Nett.
+                // from its LnTotal.
                 if (dt.Count == 1)
                 {
-                    dt[0].AssignKeyValue(FCols.Disc.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
+                    dt[0].AssignKeyValue(CYRARELCalculationHelper.RowName(dt[0], FCols.Disc), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                     CYRARELTransHelper _rt = new CYRARELTransHelper();
-                    decimal percentageCost = _rt.RSPDiscRateCalculation(dt[0].GetDecimalTValue(FCols.Disc.ToString()), dt[0].GetDecimalTValue(FCols.Nett.ToString()));
-                    dt[0].AssignKeyValue(FCols.DiscRate.ToString(), percentageCost);
+                    decimal percentageCost = _rt.RSPDiscRateCalculation(dt[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[0], FCols.Disc)), dt[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[0], FCols.LnTotal)));
+                    dt[0].AssignKeyValue(CYRARELCalculationHelper.RowName(dt[0], FCols.DiscRate), percentageCost);
                     _cyrarelCalHelper.CYRARELCalculations(bfd, dt[0], _configData._headerData, false, true, false, false, FMData);
                 }
                 else
                 {
-                    // Spreads the header amount across rows in proportion to their Nett. With
-                    // Nett 300 and 100 and a header amount of 40, the rows get 30 and 10. When
+                    // Spreads the header amount across rows in proportion to their LnTotal. With
+                    // LnTotal 300 and 100 and a header amount of 40, the rows get 30 and 10. When
                     // the total is zero nothing is spread, but the header amount is still reset.
-                    decimal totaline = dt.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString()));
+                    decimal totaline = dt.Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.LnTotal)));
                     if (totaline != decimal.Zero)
                     {
                         for (int i = 0; i < dt.Count(); i++)
                         {
-                            dt[i].AssignKeyValue(FCols.Disc.ToString(), (dt[i].GetDecimalTValue(FCols.Nett.ToString()) / totaline) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
+                            dt[i].AssignKeyValue(CYRARELCalculationHelper.RowName(dt[i], FCols.Disc), (dt[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[i], FCols.LnTotal)) / totaline) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                             CYRARELTransHelper _rt = new CYRARELTransHelper();
-                            decimal percentageCost = _rt.RSPDiscRateCalculation(dt[i].GetDecimalTValue(FCols.Disc.ToString()), dt[i].GetDecimalTValue(FCols.Nett.ToString()));
-                            dt[i].AssignKeyValue(FCols.DiscRate.ToString(), percentageCost);
+                            decimal percentageCost = _rt.RSPDiscRateCalculation(dt[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[i], FCols.Disc)), dt[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[i], FCols.LnTotal)));
+                            dt[i].AssignKeyValue(CYRARELCalculationHelper.RowName(dt[i], FCols.DiscRate), percentageCost);
                             _cyrarelCalHelper.CYRARELCalculations(bfd, dt[i], _configData._headerData, false, true, false, false, FMData);
                         }
                     }
@@ -1771,7 +1778,7 @@ namespace WelroLor.Transactions
             // The additional discount percentage goes to every row, clearance rows included.
             for (int i = 0; i < bodydef.Count(); i++)
             {
-                bodydef[i].AssignKeyValue(FCols.AddlDisc_Rate.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
+                bodydef[i].AssignKeyValue(CYRARELCalculationHelper.RowName(bodydef[i], FCols.AddlDisc_Rate), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
                 _cyrarelCalHelper.CYRARELCalculations(bfd, bodydef[i], _configData._headerData, false, true, false, false, FMData);
             }
 
@@ -1789,30 +1796,30 @@ namespace WelroLor.Transactions
             {
                 if (dt.Count == 1)
                 {
-                    decimal amt = dt[0].GetDecimalTValue(FCols.Nett.ToString());
-                    decimal dis = dt[0].GetDecimalTValue(FCols.Disc.ToString());
-                    dt[0].AssignKeyValue(FCols.AddlDisc.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
+                    decimal amt = dt[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[0], FCols.LnTotal));
+                    decimal dis = dt[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[0], FCols.Disc));
+                    dt[0].AssignKeyValue(CYRARELCalculationHelper.RowName(dt[0], FCols.AddlDisc), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                     CYRARELTransHelper _rt = new CYRARELTransHelper();
-                    decimal percentageCost = _rt.RSPDiscRateCalculation(dt[0].GetDecimalTValue(FCols.AddlDisc.ToString()), amt - dis);
-                    dt[0].AssignKeyValue(FCols.AddlDisc_Rate.ToString(), percentageCost);
+                    decimal percentageCost = _rt.RSPDiscRateCalculation(dt[0].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[0], FCols.AddlDisc)), amt - dis);
+                    dt[0].AssignKeyValue(CYRARELCalculationHelper.RowName(dt[0], FCols.AddlDisc_Rate), percentageCost);
                     _cyrarelCalHelper.CYRARELCalculations(bfd, dt[0], _configData._headerData, false, true, false, false, FMData);
                 }
                 else
                 {
-                    // The additional amount is spread in proportion to each row's Nett minus
+                    // The additional amount is spread in proportion to each row's LnTotal minus
                     // Disc. Rows at 300-0 and 200-100 with a header amount of 40 get 30 and 10.
-                    decimal totaline = dt.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString())) - dt.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
+                    decimal totaline = dt.Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.LnTotal))) - dt.Sum(x => x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.Disc)));
                     if (totaline != decimal.Zero)
                     {
                         for (int i = 0; i < dt.Count(); i++)
                         {
-                            decimal amt = dt[i].GetDecimalTValue(FCols.Nett.ToString());
-                            decimal dis = dt[i].GetDecimalTValue(FCols.Disc.ToString());
+                            decimal amt = dt[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[i], FCols.LnTotal));
+                            decimal dis = dt[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[i], FCols.Disc));
                             decimal ItemAmount = amt - dis;
-                            dt[i].AssignKeyValue(FCols.AddlDisc.ToString(), (ItemAmount / totaline) * _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
+                            dt[i].AssignKeyValue(CYRARELCalculationHelper.RowName(dt[i], FCols.AddlDisc), (ItemAmount / totaline) * _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                             CYRARELTransHelper _rt = new CYRARELTransHelper();
-                            decimal percentageCost = _rt.RSPDiscRateCalculation(dt[i].GetDecimalTValue(FCols.AddlDisc.ToString()), ItemAmount);
-                            dt[i].AssignKeyValue(FCols.AddlDisc_Rate.ToString(), percentageCost);
+                            decimal percentageCost = _rt.RSPDiscRateCalculation(dt[i].GetDecimalTValue(CYRARELCalculationHelper.RowName(dt[i], FCols.AddlDisc)), ItemAmount);
+                            dt[i].AssignKeyValue(CYRARELCalculationHelper.RowName(dt[i], FCols.AddlDisc_Rate), percentageCost);
                             _cyrarelCalHelper.CYRARELCalculations(bfd, dt[i], _configData._headerData, false, true, false, false, FMData);
                         }
                     }
