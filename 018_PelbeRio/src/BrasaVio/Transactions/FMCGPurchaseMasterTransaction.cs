@@ -927,8 +927,9 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
                         case nameof(FCols.Disc):
-                            // The discount rate comes from the amount against Gross. The additional
-                            // and scheme discounts below read GrossAmount, which no FMCG grid holds.
+                            // The discount rate comes from the amount against Gross; the additional
+                            // and scheme discount rates below, against what the calculation takes
+                            // them on (DiscBaseValue).
                             var dRate = _fmcgCalHelper.DiscRateCalculation(rowData.GetDecimalTValue(FCols.Disc.ToString()), rowData.GetDecimalTValue(FMCGCols.Gross.ToString()));
                             rowData.AssignKeyValue(FCols.DiscRate.ToString(), dRate);
                             rowData.AssignKeyValue(FMCGCols.DiscPerPiece.ToString(), decimal.Zero);
@@ -963,7 +964,7 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
                         case nameof(FCols.AddlDisc):
-                            var addlDRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), rowData.GetDecimalTValue(FCols.GrossAmount.ToString()));
+                            var addlDRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FCols.AddlDisc.ToString()), _fmcgCalHelper.DiscBaseValue(rowData, _configData._headerData, false));
                             rowData.AssignKeyValue(FCols.AddlDiscRate.ToString(), addlDRate);
 
                             _fmcgCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, false);
@@ -984,7 +985,7 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
                         case nameof(FMCGCols.SchDisc):
-                            var schDRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FMCGCols.SchDisc.ToString()), rowData.GetDecimalTValue(FCols.GrossAmount.ToString()));
+                            var schDRate = new FMCGTransHelper().DiscRateCalculation(rowData.GetDecimalTValue(FMCGCols.SchDisc.ToString()), _fmcgCalHelper.DiscBaseValue(rowData, _configData._headerData, true));
                             rowData.AssignKeyValue(FMCGCols.SchDiscRate.ToString(), schDRate);
                             _fmcgCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, false);
 
@@ -1288,7 +1289,8 @@ namespace BrasaVio.Transactions
         /// <summary>
         /// Needs a branch. A row is added only when the batch window closes with OK. The window's
         /// header values are copied first, and the purchase rate and discount fields then overwrite
-        /// the row's rate and discount columns.
+        /// the row's rate and discount columns, and the window's product (ProductId) is the row's
+        /// FIProductId.
         /// </summary>
         private void BatchGenerationButtonProcess()
         {
@@ -1318,6 +1320,7 @@ namespace BrasaVio.Transactions
                         ftransData.AssignKeyValue(FMCGCols.PieceRate.ToString(), _cWin._configData._headerData.GetDecimalTValue(FMCGCols.PiecePRate.ToString()));
                         ftransData.AssignKeyValue(FCols.DiscRate.ToString(), _cWin._configData._headerData.GetDecimalTValue(FMCGCols.PDiscRate.ToString()));
                         ftransData.AssignKeyValue(FMCGCols.DiscPerPiece.ToString(), _cWin._configData._headerData.GetDecimalTValue(FMCGCols.PDiscPerPiece.ToString()));
+                        ftransData.AssignKeyValue(FCols.FIProductId.ToString(), _cWin._configData._headerData.GetCMDTValue(FCols.ProductId.ToString()));
                         ftransData.AssignKeyValue(FMCGCols.MFGDate.ToString(), manufactDt.ToString());
 
                         ftransData.AssignKeyValue(FMCGCols.ExpiryDate.ToString(), expd);
