@@ -993,7 +993,7 @@ namespace BelveRel.ERPTransactions
             var srcBody = _dexph.GetBodyDataSource(_bfd);
             for (int i = 0; i < srcBody.Count(); i++)
             {
-                srcBody[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPers.ToString()));
+                srcBody[i].AssignKeyValue(FCols.DISCRATE.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
                 _erpCalHelper.ERPCalculations(srcBody[i], _configData._headerData, false, true, false, false, _bfd);
             }
             new FIDevExpHelper().UpdateBodySummaryData(_bfd);
@@ -1001,7 +1001,7 @@ namespace BelveRel.ERPTransactions
             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
             // The header percentage is cleared only after every row has taken it and the totals
             // are recomputed, so the next fill starts from zero.
-            _configData._headerData.AssignKeyValue(FCols.DiscPers.ToString(), 0m);
+            _configData._headerData.AssignKeyValue(FCols.DiscPercentage.ToString(), 0m);
         }
         private void DiscAmountFillButtonProcess()
         {
@@ -1014,10 +1014,10 @@ namespace BelveRel.ERPTransactions
                 // split is needed.
                 if (srcBody.Count == 1)
                 {
-                    srcBody[0].AssignKeyValue(FCols.Disc.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
+                    srcBody[0].AssignKeyValue(FCols.DISC.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                     var discConversionHelper = new ERPTransHelper();
-                    disc = discConversionHelper.RSPDiscRateCalculation(srcBody[0].GetDecimalTValue(FCols.Disc.ToString()), srcBody[0].GetDecimalTValue(FCols.MRP.ToString()));
-                    srcBody[0].AssignKeyValue(FCols.DiscRate.ToString(), disc);
+                    disc = discConversionHelper.RSPDiscRateCalculation(srcBody[0].GetDecimalTValue(FCols.DISC.ToString()), srcBody[0].GetDecimalTValue(FCols.MRP.ToString()));
+                    srcBody[0].AssignKeyValue(FCols.DISCRATE.ToString(), disc);
                     _erpCalHelper.ERPCalculations(srcBody[0], _configData._headerData, false, true, false, false, _bfd);
                 }
                 else
@@ -1031,12 +1031,12 @@ namespace BelveRel.ERPTransactions
                         {
                             // Spreads the header discount amount over the rows in proportion to
                             // each row's MRP. For example, a discount of 30 over rows with MRP 100
-                            // and 200 (sum 300) gives Disc 10 and 20. Each row's DiscRate is then
+                            // and 200 (sum 300) gives DISC 10 and 20. Each row's DISCRATE is then
                             // derived back from its share.
-                            srcBody[i].AssignKeyValue(FCols.Disc.ToString(), (srcBody[i].GetDecimalTValue(FCols.MRP.ToString()) / sum) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
+                            srcBody[i].AssignKeyValue(FCols.DISC.ToString(), (srcBody[i].GetDecimalTValue(FCols.MRP.ToString()) / sum) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                             var discConversionHelper = new ERPTransHelper();
-                            disc = discConversionHelper.RSPDiscRateCalculation(srcBody[i].GetDecimalTValue(FCols.Disc.ToString()), srcBody[i].GetDecimalTValue(FCols.MRP.ToString()));
-                            srcBody[i].AssignKeyValue(FCols.DiscRate.ToString(), disc);
+                            disc = discConversionHelper.RSPDiscRateCalculation(srcBody[i].GetDecimalTValue(FCols.DISC.ToString()), srcBody[i].GetDecimalTValue(FCols.MRP.ToString()));
+                            srcBody[i].AssignKeyValue(FCols.DISCRATE.ToString(), disc);
                             _erpCalHelper.ERPCalculations(srcBody[i], _configData._headerData, false, true, false, false, _bfd);
                         }
                     }
@@ -1053,13 +1053,13 @@ namespace BelveRel.ERPTransactions
             var srcBody = _dexph.GetBodyDataSource(_bfd);
             for (int i = 0; i < srcBody.Count(); i++)
             {
-                srcBody[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPers.ToString()));
+                srcBody[i].AssignKeyValue(FCols.ADDLDISCRATE.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
                 _erpCalHelper.ERPCalculations(srcBody[i], _configData._headerData, false, true, false, false, _bfd);
             }
             new FIDevExpHelper().UpdateBodySummaryData(_bfd);
             _erpCalHelper.CalculateBVBfrRoundoff(_bfd, _configData);
             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
-            _configData._headerData.AssignKeyValue(FCols.AddlDiscPers.ToString(), 0m);
+            _configData._headerData.AssignKeyValue(FCols.AddlDiscPercentage.ToString(), 0m);
         }
         private void AddlDiscAmountFillButtonProcess()
         {
@@ -1071,32 +1071,32 @@ namespace BelveRel.ERPTransactions
                 if (srcBody.Count == 1)
                 {
                     // With a single row, that row takes the whole header amount. Its rate is
-                    // measured against MRP minus Disc, the same base the multi-row branch uses.
-                    var firstTableTotalAmtAfterDiscount = srcBody[0].GetDecimalTValue(FCols.MRP.ToString()) - srcBody[0].GetDecimalTValue(FCols.Disc.ToString());
-                    srcBody[0].AssignKeyValue(FCols.AddlDisc.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
+                    // measured against MRP minus DISC, the same base the multi-row branch uses.
+                    var firstTableTotalAmtAfterDiscount = srcBody[0].GetDecimalTValue(FCols.MRP.ToString()) - srcBody[0].GetDecimalTValue(FCols.DISC.ToString());
+                    srcBody[0].AssignKeyValue(FCols.ADDLDISC.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
                     var discConversionHelper = new ERPTransHelper();
-                    AddlDisc = discConversionHelper.RSPDiscRateCalculation(srcBody[0].GetDecimalTValue(FCols.AddlDisc.ToString()), firstTableTotalAmtAfterDiscount);
-                    srcBody[0].AssignKeyValue(FCols.AddlDiscRate.ToString(), AddlDisc);
+                    AddlDisc = discConversionHelper.RSPDiscRateCalculation(srcBody[0].GetDecimalTValue(FCols.ADDLDISC.ToString()), firstTableTotalAmtAfterDiscount);
+                    srcBody[0].AssignKeyValue(FCols.ADDLDISCRATE.ToString(), AddlDisc);
                     _erpCalHelper.ERPCalculations(srcBody[0], _configData._headerData, false, true, false, false, _bfd);
                 }
                 else
                 {
-                    var dicount = srcBody.Sum(x => x.GetDecimalTValue(FCols.MRP.ToString()) - x.GetDecimalTValue(FCols.Disc.ToString()));
+                    var dicount = srcBody.Sum(x => x.GetDecimalTValue(FCols.MRP.ToString()) - x.GetDecimalTValue(FCols.DISC.ToString()));
                     // A zero total after discount would divide by zero, so no row is changed. The
                     // header AddlDiscAmount is still cleared afterwards.
                     if (dicount != 0)
                     {
                         for (int i = 0; i < srcBody.Count(); i++)
                         {
-                            var firstTableTotalAmtAfterDiscount = srcBody[i].GetDecimalTValue(FCols.MRP.ToString()) - srcBody[i].GetDecimalTValue(FCols.Disc.ToString());
+                            var firstTableTotalAmtAfterDiscount = srcBody[i].GetDecimalTValue(FCols.MRP.ToString()) - srcBody[i].GetDecimalTValue(FCols.DISC.ToString());
                             // Spreads the additional discount in proportion to each row's MRP
-                            // minus Disc. For example, 15 over rows worth 50 and 100 after
-                            // discount gives AddlDisc 5 and 10.
+                            // minus DISC. For example, 15 over rows worth 50 and 100 after
+                            // discount gives ADDLDISC 5 and 10.
                             var applyAdddiscountAmoountBasedOnPercentage = (firstTableTotalAmtAfterDiscount / dicount) * _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString());
-                            srcBody[i].AssignKeyValue(FCols.AddlDisc.ToString(), applyAdddiscountAmoountBasedOnPercentage);
+                            srcBody[i].AssignKeyValue(FCols.ADDLDISC.ToString(), applyAdddiscountAmoountBasedOnPercentage);
                             var discConversionHelper = new ERPTransHelper();
-                            AddlDisc = discConversionHelper.RSPDiscRateCalculation(srcBody[i].GetDecimalTValue(FCols.AddlDisc.ToString()), firstTableTotalAmtAfterDiscount);
-                            srcBody[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), AddlDisc);
+                            AddlDisc = discConversionHelper.RSPDiscRateCalculation(srcBody[i].GetDecimalTValue(FCols.ADDLDISC.ToString()), firstTableTotalAmtAfterDiscount);
+                            srcBody[i].AssignKeyValue(FCols.ADDLDISCRATE.ToString(), AddlDisc);
                             _erpCalHelper.ERPCalculations(srcBody[i], _configData._headerData, false, true, false, false, _bfd);
                         }
                     }

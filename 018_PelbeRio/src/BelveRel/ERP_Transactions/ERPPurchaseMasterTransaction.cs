@@ -1867,9 +1867,9 @@ namespace BelveRel.ERP_Transactions
             ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(body);
             for (int i = 0; i < lstBodyData.Count(); i++)
             {
-                // Every row's DiscRate is overwritten with the header rate, and each row is
+                // Every row's DISCRATE is overwritten with the header rate, and each row is
                 // recalculated before the grid summary and bill value are refreshed.
-                lstBodyData[i].AssignKeyValue(FCols.DiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.HDiscRate.ToString()));
+                lstBodyData[i].AssignKeyValue(FCols.DISCRATE.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscPercentage.ToString()));
                 _erpCalHelper.ERPCalculations(lstBodyData[i], _configData._headerData, false, true, false, false, body);
             }
 
@@ -1883,7 +1883,7 @@ namespace BelveRel.ERP_Transactions
             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
             // The header rate is cleared after it has been copied to every row, so the header
             // field is ready for the next bulk fill.
-            _configData._headerData.AssignKeyValue(FCols.HDiscRate.ToString(), 0);
+            _configData._headerData.AssignKeyValue(FCols.DiscPercentage.ToString(), 0);
         }
 
         private void DiscAmountFillButtonProcess()
@@ -1895,30 +1895,30 @@ namespace BelveRel.ERP_Transactions
                 decimal rspDiscRate;
                 if (lstBodyData.Count == 1)
                 {
-                    lstBodyData[0].AssignKeyValue(FCols.Disc.ToString(), _configData._headerData.GetDecimalTValue(FCols.HDisc.ToString()));
+                    lstBodyData[0].AssignKeyValue(FCols.DISC.ToString(), _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
                     // With a single row the whole header discount goes to it and no proportional
                     // split is needed.
-                    rspDiscRate = _erpHelper.RSPDiscRateCalculation(lstBodyData[0].GetDecimalTValue(FCols.Disc.ToString()), lstBodyData[0].GetDecimalTValue(FCols.Amount.ToString()));
-                    lstBodyData[0].AssignKeyValue(FCols.DiscRate.ToString(), rspDiscRate);
+                    rspDiscRate = _erpHelper.RSPDiscRateCalculation(lstBodyData[0].GetDecimalTValue(FCols.DISC.ToString()), lstBodyData[0].GetDecimalTValue(FCols.GROSS.ToString()));
+                    lstBodyData[0].AssignKeyValue(FCols.DISCRATE.ToString(), rspDiscRate);
 
                     _erpCalHelper.ERPCalculations(lstBodyData[0], _configData._headerData, false, true, false, false, body);
                 }
                 else
                 {
-                    decimal totalRSPDisc = lstBodyData.Sum(x => x.GetDecimalTValue(FCols.Amount.ToString()));
-                    // When all row amounts add up to zero, no row is changed, so the division
+                    decimal totalRSPDisc = lstBodyData.Sum(x => x.GetDecimalTValue(FCols.GROSS.ToString()));
+                    // When all row grosses add up to zero, no row is changed, so the division
                     // never runs with a zero divisor. The header value is still reset to 0 below.
                     if (totalRSPDisc != 0)
                     {
                         for (int i = 0; i < lstBodyData.Count(); i++)
                         {
                             // The header discount is spread over the rows in proportion to each
-                            // row's Amount. For amounts 100 and 300 and a header discount of 40,
+                            // row's GROSS. For grosses 100 and 300 and a header discount of 40,
                             // the total is 400, so the rows get 100/400*40 = 10 and 300/400*40 =
                             // 30. The percentage is then worked back from the share.
-                            lstBodyData[i].AssignKeyValue(FCols.Disc.ToString(), (lstBodyData[i].GetDecimalTValue(FCols.Amount.ToString()) / totalRSPDisc) * _configData._headerData.GetDecimalTValue(FCols.HDisc.ToString()));
-                            decimal rspDiscCal = _erpHelper.RSPDiscRateCalculation(lstBodyData[i].GetDecimalTValue(FCols.Disc.ToString()), lstBodyData[i].GetDecimalTValue(FCols.Amount.ToString()));
-                            lstBodyData[i].AssignKeyValue(FCols.DiscRate.ToString(), rspDiscCal);
+                            lstBodyData[i].AssignKeyValue(FCols.DISC.ToString(), (lstBodyData[i].GetDecimalTValue(FCols.GROSS.ToString()) / totalRSPDisc) * _configData._headerData.GetDecimalTValue(FCols.DiscAmount.ToString()));
+                            decimal rspDiscCal = _erpHelper.RSPDiscRateCalculation(lstBodyData[i].GetDecimalTValue(FCols.DISC.ToString()), lstBodyData[i].GetDecimalTValue(FCols.GROSS.ToString()));
+                            lstBodyData[i].AssignKeyValue(FCols.DISCRATE.ToString(), rspDiscCal);
 
                             _erpCalHelper.ERPCalculations(lstBodyData[i], _configData._headerData, false, true, false, false, body);
                         }
@@ -1931,7 +1931,7 @@ namespace BelveRel.ERP_Transactions
 
                 _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                 _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
-                _configData._headerData.AssignKeyValue(FCols.HDisc.ToString(), 0);
+                _configData._headerData.AssignKeyValue(FCols.DiscAmount.ToString(), 0);
             }
         }
 
@@ -1941,7 +1941,7 @@ namespace BelveRel.ERP_Transactions
             ObservableCollection<FTransDynamicData> lstBodyData = _dexph.GetBodyDataSource(body);
             for (int i = 0; i < lstBodyData.Count(); i++)
             {
-                lstBodyData[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), _configData._headerData.GetDecimalTValue(FCols.HAddlDiscRate.ToString()));
+                lstBodyData[i].AssignKeyValue(FCols.ADDLDISCRATE.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscPercentage.ToString()));
                 _erpCalHelper.ERPCalculations(lstBodyData[i], _configData._headerData, false, true, false, false, body);
             }
 
@@ -1951,7 +1951,7 @@ namespace BelveRel.ERP_Transactions
 
             _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
             _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
-            _configData._headerData.AssignKeyValue(FCols.HAddlDiscRate.ToString(), 0);
+            _configData._headerData.AssignKeyValue(FCols.AddlDiscPercentage.ToString(), 0);
            
         }
 
@@ -1964,32 +1964,32 @@ namespace BelveRel.ERP_Transactions
                 decimal rspDiscRate;
                 if (lstBodyData.Count == 1)
                 {
-                    // The additional discount rate for a single row is taken against Amount minus
-                    // Disc, not against the gross Amount.
-                    decimal amountAfterDisc = lstBodyData[0].GetDecimalTValue(FCols.Amount.ToString()) - lstBodyData[0].GetDecimalTValue(FCols.Disc.ToString());
-                    lstBodyData[0].AssignKeyValue(FCols.AddlDisc.ToString(), _configData._headerData.GetDecimalTValue(FCols.HAddlDisc.ToString()));
-                    rspDiscRate = _erpHelper.RSPDiscRateCalculation(lstBodyData[0].GetDecimalTValue(FCols.AddlDisc.ToString()), amountAfterDisc);
-                    lstBodyData[0].AssignKeyValue(FCols.AddlDiscRate.ToString(), rspDiscRate);
+                    // The additional discount rate for a single row is taken against GROSS minus
+                    // DISC, not against GROSS.
+                    decimal amountAfterDisc = lstBodyData[0].GetDecimalTValue(FCols.GROSS.ToString()) - lstBodyData[0].GetDecimalTValue(FCols.DISC.ToString());
+                    lstBodyData[0].AssignKeyValue(FCols.ADDLDISC.ToString(), _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
+                    rspDiscRate = _erpHelper.RSPDiscRateCalculation(lstBodyData[0].GetDecimalTValue(FCols.ADDLDISC.ToString()), amountAfterDisc);
+                    lstBodyData[0].AssignKeyValue(FCols.ADDLDISCRATE.ToString(), rspDiscRate);
 
                     _erpCalHelper.ERPCalculations(lstBodyData[0], _configData._headerData, false, true, false, false, body);
                 }
                 else
                 {
                     // The additional discount is spread over the amount left after the first
-                    // discount. For rows with amounts 100 and 300 and discounts 10 and 30, the
+                    // discount. For rows with grosses 100 and 300 and discounts 10 and 30, the
                     // bases are 90 and 270, which total 360. A header additional discount of 36
                     // then gives 9 and 27.
-                    decimal totalRSPDisc = lstBodyData.Sum(x => x.GetDecimalTValue(FCols.Amount.ToString())) - lstBodyData.Sum(x => x.GetDecimalTValue(FCols.Disc.ToString()));
+                    decimal totalRSPDisc = lstBodyData.Sum(x => x.GetDecimalTValue(FCols.GROSS.ToString())) - lstBodyData.Sum(x => x.GetDecimalTValue(FCols.DISC.ToString()));
                     // A zero base after discount leaves every row unchanged, so the division is
                     // never reached.
                     if (totalRSPDisc != 0)
                     {
                         for (int i = 0; i < lstBodyData.Count(); i++)
                         {
-                            decimal rowAmountAfterDisc = lstBodyData[i].GetDecimalTValue(FCols.Amount.ToString()) - lstBodyData[i].GetDecimalTValue(FCols.Disc.ToString());
-                            lstBodyData[i].AssignKeyValue(FCols.AddlDisc.ToString(), (rowAmountAfterDisc / totalRSPDisc) * _configData._headerData.GetDecimalTValue(FCols.HAddlDisc.ToString()));
-                            decimal rspDiscCal = _erpHelper.RSPDiscRateCalculation(lstBodyData[i].GetDecimalTValue(FCols.AddlDisc.ToString()), rowAmountAfterDisc);
-                            lstBodyData[i].AssignKeyValue(FCols.AddlDiscRate.ToString(), rspDiscCal);
+                            decimal rowAmountAfterDisc = lstBodyData[i].GetDecimalTValue(FCols.GROSS.ToString()) - lstBodyData[i].GetDecimalTValue(FCols.DISC.ToString());
+                            lstBodyData[i].AssignKeyValue(FCols.ADDLDISC.ToString(), (rowAmountAfterDisc / totalRSPDisc) * _configData._headerData.GetDecimalTValue(FCols.AddlDiscAmount.ToString()));
+                            decimal rspDiscCal = _erpHelper.RSPDiscRateCalculation(lstBodyData[i].GetDecimalTValue(FCols.ADDLDISC.ToString()), rowAmountAfterDisc);
+                            lstBodyData[i].AssignKeyValue(FCols.ADDLDISCRATE.ToString(), rspDiscCal);
 
                             _erpCalHelper.ERPCalculations(lstBodyData[i], _configData._headerData, false, true, false, false, body);
                         }
@@ -2002,7 +2002,7 @@ namespace BelveRel.ERP_Transactions
 
                 _erpCalHelper.CalculateBVBfrRoundoff(body, _configData);
                 _erpCalHelper.CalculateBillValueAndBalance(_configData, null);
-                _configData._headerData.AssignKeyValue(FCols.HAddlDisc.ToString(), 0);
+                _configData._headerData.AssignKeyValue(FCols.AddlDiscAmount.ToString(), 0);
             }
         }
 
