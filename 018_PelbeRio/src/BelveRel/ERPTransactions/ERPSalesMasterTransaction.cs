@@ -798,7 +798,7 @@ namespace BelveRel.ERPTransactions
         }
         private void CopyVNoFillProcess()
         {
-            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVoucherNo.ToString()), FMData, _configData);
+            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()), FMData, _configData);
         }
         private void BAButtonProcess()
         {

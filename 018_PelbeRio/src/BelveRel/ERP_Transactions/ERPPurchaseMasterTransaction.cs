@@ -1376,7 +1376,7 @@ namespace BelveRel.ERP_Transactions
 
         private void CopyVNoFillProcess()
         {
-            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.VoucherSuffix.ToString())
+            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString())
                                             , FMData, _configData);
         }
 
