@@ -31,15 +31,15 @@ namespace BelveRel.ERPTransactions
 
         public void AddProductsButtonProcess(FTransFeaturesData configData)
         {
-            // From Size, To Size and a positive Qty must all be set before the size window opens.
-            // Each check reports only the first missing value.
+            // From Size, To Size and a positive quantity (HQty) must all be set before the size
+            // window opens. Each check reports only the first missing value.
             long fromSizeId = configData._headerData.GetCMDTValue(ERPTransCols.FromSize.ToString()).Id;
             if (fromSizeId > 0)
             {
                 long toSizeId = configData._headerData.GetCMDTValue(ERPTransCols.ToSize.ToString()).Id;
                 if (toSizeId > 0)
                 {
-                    decimal qty = configData._headerData.GetDecimalTValue(FCols.Qty.ToString());
+                    decimal qty = configData._headerData.GetDecimalTValue(FCols.HQty.ToString());
                     // A quantity between 0 and 1, such as 0.5, passes this check even though the
                     // message says One.
                     if (qty > 0)
