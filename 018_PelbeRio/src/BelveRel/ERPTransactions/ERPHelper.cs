@@ -60,12 +60,15 @@ namespace BelveRel.ERPTransactions
 
                         }
                     }
-                    // The query gives the product as ProductId and the barcode as Barcodes: the
-                    // line holds the product's id under ProductName (FIProduct), the product under
-                    // ProductId, which the stock rules read, and the barcode under BARCODE.
+                    // The query gives the product as ProductId, the barcode as Barcodes and the
+                    // quantity as Qty: the line holds the product's id under ProductName
+                    // (FIProduct), the product under ProductId, which the stock rules read, the
+                    // barcode under BARCODE and the quantity under its grid's name (MainUnitQty or
+                    // Qty).
                     tranBFDData.AssignKeyValue(FCols.ProductName.ToString(), dt.Rows[0]["ProductId"]);
                     tranBFDData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = tranBFDData.GetLongTValue(FCols.ProductName.ToString()) });
                     tranBFDData.AssignKeyValue(FCols.BARCODE.ToString(), dt.Rows[0]["Barcodes"]);
+                    tranBFDData.AssignKeyValue(ERPCalculationHelper.QtyName(tranBFDData), dt.Rows[0]["Qty"]);
 
                     List<CommonMstData> result = new List<CommonMstData>();
                     CommonMstData data = new CommonMstData();
@@ -284,12 +287,15 @@ namespace BelveRel.ERPTransactions
 
                         }
                     }
-                    // The query gives the product as ProductId and the barcode as Barcodes: the
-                    // line holds the product's id under ProductName (FIProduct), the product under
-                    // ProductId, which the stock rules read, and the barcode under BARCODE.
+                    // The query gives the product as ProductId, the barcode as Barcodes and the
+                    // quantity as Qty: the line holds the product's id under ProductName
+                    // (FIProduct), the product under ProductId, which the stock rules read, the
+                    // barcode under BARCODE and the quantity under its grid's name (MainUnitQty or
+                    // Qty).
                     tranBFDData.AssignKeyValue(FCols.ProductName.ToString(), dt.Rows[0]["ProductId"]);
                     tranBFDData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = tranBFDData.GetLongTValue(FCols.ProductName.ToString()) });
                     tranBFDData.AssignKeyValue(FCols.BARCODE.ToString(), dt.Rows[0]["Barcodes"]);
+                    tranBFDData.AssignKeyValue(ERPCalculationHelper.QtyName(tranBFDData), dt.Rows[0]["Qty"]);
 
                     List<CommonMstData> result = new List<CommonMstData>();
                     CommonMstData data = new CommonMstData();
