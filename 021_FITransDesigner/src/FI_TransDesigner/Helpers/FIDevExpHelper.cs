@@ -1747,7 +1747,8 @@ namespace FI_TransDesigner.Helpers
                         {
                             // Only rows with a quantity above zero count towards the total sale,
                             // so return lines with a negative quantity are left out of this sum.
-                            return tempDcs.Where(x => x.GetDecimalTValue("Qty") > 0).Sum(x => x.GetDecimalTValue(columnName));
+                            // The quantity is the grid's MainUnitQty (FIQty), else its Qty.
+                            return tempDcs.Where(x => x.GetDecimalTValue(x._MyDict.ContainsKey(FCols.MainUnitQty.ToString()) ? FCols.MainUnitQty.ToString() : "Qty") > 0).Sum(x => x.GetDecimalTValue(columnName));
                         }
                     }
                     return decimal.Zero;
