@@ -1,3 +1,4 @@
+using BelveRel.ERPTransactions;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
@@ -716,14 +717,6 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// The product strip's quantity: WOPQTY (FIWOPQty) on the strips that hold it, HQty (FHQty)
-        /// on the delivery, order and footwear strips.
-        /// </summary>
-        internal static string StripQtyName(FTransDynamicData stripData)
-        {
-            return stripData._MyDict.ContainsKey(FCols.WOPQTY.ToString()) ? FCols.WOPQTY.ToString() : FCols.HQty.ToString();
-        }
-        /// <summary>
         /// Product strip (single product above the grid) pipeline, on the strip's names: the
         /// product Product (FHeaderProduct), the wholesale-pack columns WOPQTY ... WOPNET (FIWOPQty
         /// ..., all of them on the sales invoice's strip), the quantity HQty and rate Rate on the
@@ -735,7 +728,7 @@ namespace WelroLor.Transactions
             , bool productProperties, FusilMenuItemData fmData)
         {
             var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
-            string qtyName = StripQtyName(rowData);
+            string qtyName = ERPCalculationHelper.StripQtyName(rowData);
             string rateName = rowData._MyDict.ContainsKey(FCols.WOPRATE.ToString()) ? FCols.WOPRATE.ToString() : FCols.Rate.ToString();
             // The returned id is the tax rate id found for the product. It is only used if
             // taxRates is set.

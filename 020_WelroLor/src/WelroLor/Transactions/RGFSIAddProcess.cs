@@ -1,3 +1,4 @@
+using BelveRel.ERPTransactions;
 using CalroVio.Enums;
 using FI_MessageLib.Helper;
 using CalveRel.Constants;
@@ -34,7 +35,7 @@ namespace WelroLor.Transactions
             bool savedStatus = false;
             if (rowData.GetCMDTValue(FCols.Product.ToString()).Id > 0)
             {
-                if (rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)) >= 1)
+                if (rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)) >= 1)
                 {
                     bool isAdditionalValidation = true;
 
@@ -100,7 +101,7 @@ namespace WelroLor.Transactions
             bool savedStatus = false;
             if (rowData.GetCMDTValue(FCols.Product.ToString()).Id > 0)
             {
-                if (rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)) >= 1)
+                if (rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)) >= 1)
                 {
                     savedStatus =NormalProductsAdding(rowData, configData, fmData);
                 }
@@ -221,17 +222,17 @@ namespace WelroLor.Transactions
                                 }
                                 else
                                 {
-                                    filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
+                                    filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                                 }
                             }
                             else
                             {
-                                filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
+                                filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                             }
                         }
                         else
                         {
-                            filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
+                            filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                         }
 
                         // The merged line is looked up in the list taken before the change, so its
@@ -395,17 +396,17 @@ namespace WelroLor.Transactions
                     }
                     else
                     {
-                        bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
+                        bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                     }
                 }
                 else
                 {
-                    bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
+                    bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                 }
             }
             else
             {
-                bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(CYRARELCalculationHelper.StripQtyName(rowData)));
+                bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
             }
             // The price, tax and amount fields are taken as already calculated in the entry
             // fields. CYRARELCalculations runs on them afterwards.
