@@ -411,7 +411,6 @@ namespace CalroVio.Enums
         Address3,
         ADiscAmt,
         AdjAdvance,
-        AdjAmount,
         AdjStatus,
         Adjusted,
         AdjustedAmount,

@@ -275,7 +275,7 @@ namespace GalveFen.Transactions
         public void CalculateBodyBalance(FTransDynamicData rowData)
         {
             var amt = rowData.GetDecimalTValue(FinColNames.Amount.ToString());
-            var adjAmt = rowData.GetDecimalTValue(FCols.AdjAmount.ToString());
+            var adjAmt = rowData.GetDecimalTValue(FCols.Adjusted.ToString());
             // Balance is the amount minus the adjusted amount: 500 with 200 adjusted gives 300.
             rowData.AssignKeyValue(FinColNames.BBalance.ToString(), amt - adjAmt);
         }
@@ -388,7 +388,7 @@ namespace GalveFen.Transactions
             }
         }
         /// <summary>
-        /// Clearing the adjustment rows and then zeroing AdjAmount keeps the row balance equal to
+        /// Clearing the adjustment rows and then zeroing Adjusted keeps the row balance equal to
         /// its full amount after the contra account changes.
         /// </summary>
         public void ClearBodyBAValuesInContraChange(FTransDynamicData rowData, long editTransId)
@@ -403,7 +403,7 @@ namespace GalveFen.Transactions
                 _dexph.ClearBodyDataSource(bfdBA, editTransId);
             }
 
-            rowData.AssignKeyValue(FCols.AdjAmount.ToString(), 0.0m);
+            rowData.AssignKeyValue(FCols.Adjusted.ToString(), 0.0m);
             CalculateBodyBalance(rowData);
         }
 
@@ -520,7 +520,7 @@ namespace GalveFen.Transactions
         public bool AdjustmentAmountValidation(FTransFeaturesData configData)
         {
             // An adjusted amount equal to the bill value passes; only a larger one is rejected.
-            if (configData._headerData.GetDecimalTValue(FCols.Amount.ToString()) < configData._headerData.GetDecimalTValue(FCols.AdjAmount.ToString()))
+            if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) < configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString()))
             {
                 MSGHelper msgHelper = new MSGHelper();
                 msgHelper.MessageBox(CalroVio.Enums.MessageType.Warning, "Bill Value should be greater than or equal to adjusted amount.");

@@ -1098,7 +1098,8 @@ namespace FI_TransDesigner.OtherWindows
     }
 
     /// <summary>
-    /// Amount stored in the TAdjustTransMaster Adjustments field.
+    /// Amount set off against the bill, stored in the TAdjustTransMaster Adjustments field; its
+    /// total is carried back to the Adjusted of the voucher row or header that opened the window.
     /// </summary>
     public struct BAAdjustments
     {
@@ -1107,7 +1108,7 @@ namespace FI_TransDesigner.OtherWindows
         {
             this.colData = new TransColumnPropertiesData
             {
-                ColumnName = Enums.FCols.BAAdjustments.ToString(),
+                ColumnName = Enums.FCols.Adjusted.ToString(),
                 Caption = "Amount Adjust",
                 DataType = Enums.FDataTypes.Currency.ToString(),
                 TableName = Enums.FTables.TAdjustTransMaster.ToString(),

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using global::CalroVio.Enums;
+using global::CalveRel.Constants;
+using global::FI_TransDesigner.Helpers;
+using global::FI_TransDesigner.OtherWindows;
+using global::FI_TransDesigner.TransData;
+using global::GalveFen.Transactions;
+using global::TellaDex.Helpers;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.WelroLor
+{
+    /// <summary>
+    /// A finance bank receipt's bills adjustment: the window's OK carries its grid's totals back to
+    /// the row that opened it (CarryForwordTotals), the screen then works out the bill value and the
+    /// row's balance (BBAButtonProcess: CalculateBillValue, CalculateBodyBalance), carries the rows'
+    /// totals to the header before the save, and the save's check compares the header's adjusted
+    /// amount with its bill value (AdjustmentAmountValidation).
+    /// </summary>
+    public class FinanceBillsAdjustmentTests
+    {
+        [Fact]
+        public void An_amount_set_off_in_the_window_is_the_rows_Adjusted_and_more_than_the_bill_value_is_refused()
+        {
+            string h1 = FTabs.H1.ToString(), b1 = FTabs.B1.ToString(), ba = FTabs.BillsAdjustments.ToString();
+            FTransDynamicData header = Row(Amount(new FIBVBfrRoundoff(0, h1).colData.ColumnName, 0m), Amount(new FIAdjusted(1, h1).colData.ColumnName, 0m),
+                Amount(new FIRoundoff(2, h1).colData.ColumnName, 0m), Amount(new FIBillValue(3, h1).colData.ColumnName, 0m), Amount(new FIBalance(4, h1).colData.ColumnName, 0m));
+            TransColumnPropertiesData adjusted = new FIAdjusted(10, b1).colData, balance = new FIBodyBillsAdjustmentBalance(11, b1).colData;
+            // A row of 100 from party 21, holding the design's hidden Adjusted and its balance.
+            FTransDynamicData row = FinanceLedgerAccountsTests.Worked(header, 21, 100m, 0m, 0m, Amount(adjusted.ColumnName, 0m), Amount(balance.ColumnName, 100m));
+            BFD grid = Grid(b1, new List<TransColumnPropertiesData> { adjusted, balance }, row);
+            FTransFeaturesData screen = default(FTransFeaturesData) with { BfdList = new List<BFD> { grid }, _headerData = header };
+            // The window's grid: a pending bill of 100 ticked, 40 of it set off.
+            TransColumnPropertiesData tick = new BAAdjust(0, ba).colData, setOff = new BAAdjustments(1, ba).colData;
+            BFD bills = Grid(ba, new List<TransColumnPropertiesData> { tick, setOff }, Row(("BABalance", FDataTypes.Int.ToString(), 100m), Flag(tick.ColumnName, true), Amount(setOff.ColumnName, 40m)));
+
+            new LandevelFormulaAndFunctionProcess().CarryForwordTotals(new[] { bills }, row);
+            default(FinCalculationHelper).CalculateBillValue(grid, screen);
+            default(FinCalculationHelper).CalculateBodyBalance(row);
+            new LandevelFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(screen);
+
+            Assert.Equal(new[] { 40m, 60m, 100m, 40m, 60m }, new[] { row.GetDecimalTValue(FCols.Adjusted.ToString()), row.GetDecimalTValue(FinColNames.BBalance.ToString()),
+                header.GetDecimalTValue(FCols.BillValue.ToString()), header.GetDecimalTValue(FCols.Adjusted.ToString()), header.GetDecimalTValue(FCols.Balance.ToString()) });
+            Assert.True(default(FinCalculationHelper).AdjustmentAmountValidation(screen));
+
+            // Adjusted above the bill value: the check shows its warning, a WPF box Mono can't show.
+            header.AssignKeyValue(FCols.Adjusted.ToString(), 150m);
+            Exception refused = Assert.ThrowsAny<Exception>(() => default(FinCalculationHelper).AdjustmentAmountValidation(screen));
+            Assert.Contains("MSGHelper.MessageBox", refused.StackTrace);
+        }
+    }
+}
