@@ -642,7 +642,7 @@ namespace BelveRel.ERPTransactions
                         case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "Pay":

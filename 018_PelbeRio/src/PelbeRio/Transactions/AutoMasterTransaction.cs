@@ -960,7 +960,7 @@ namespace PelbeRio.Transactions
                             long accId = _configData._headerData.GetCMDTValue(AutoTransCols.AccountId.ToString()).Id;
                             _ah.GetCustomerDetailsForSelectedVehicle(accId, _configData._headerData, true);
                             break;
-                        case "PC":
+                        case "PartyCreation":
                             _configData = new LandevelTransHelper().PartyCreationProcess(_configData);
                             break;
                         case "Pay":
@@ -983,7 +983,7 @@ namespace PelbeRio.Transactions
                         case "JobcardNoSearch":
                             GetJobcardDataBtnProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                     }

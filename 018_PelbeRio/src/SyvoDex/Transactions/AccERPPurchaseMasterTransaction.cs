@@ -870,7 +870,7 @@ namespace SyvoDex.Transactions
                         case "CC":
                             BtnCustomerCreation();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "GetProducts":

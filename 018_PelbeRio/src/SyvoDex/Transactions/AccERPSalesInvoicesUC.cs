@@ -1338,7 +1338,7 @@ namespace SyvoDex.Transactions {
                         case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "Pay":

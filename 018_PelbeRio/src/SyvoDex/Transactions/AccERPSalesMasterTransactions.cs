@@ -241,7 +241,7 @@ namespace SyvoDex.Transactions
                         case "ChargesDeductions":
                             ChargesDeductionsProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "DA":

@@ -869,10 +869,10 @@ namespace GalveFen.Transactions
                         case "DA":
                             DocumentAttachmentProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
-                        case "PC":
+                        case "PartyCreation":
                             // The party creation process returns a configuration that replaces the
                             // current one.
                             _configData = new FusilTransHelper().PartyCreationProcess(_configData);

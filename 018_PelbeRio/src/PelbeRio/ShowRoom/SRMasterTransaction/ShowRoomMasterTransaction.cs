@@ -839,7 +839,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                             PaymentsProcess();
                             break;
 
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "DA":
@@ -861,7 +861,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                             bool ewayBtnclicked = false;
                             this._eWaybillDict = this._einHelper.EWaybillDetailsButtonProcess(this._eWaybillDict, this._configData._headerData, this._configData._editTransDetails._ViewTransId, out ewayBtnclicked);
                             break;
-                        case "PC":
+                        case "PartyCreation":
                             PCButtonProcess();
                             break;
                     }

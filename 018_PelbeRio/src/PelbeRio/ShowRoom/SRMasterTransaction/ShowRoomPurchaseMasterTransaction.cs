@@ -793,7 +793,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                         case "Pay":
                             PaymentsProcess();
                             break;
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "DA":
@@ -812,7 +812,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                                     _configData._editTransDetails._ViewTransId, out isUpdateQueryTrue);
                                 break;
                             }
-                        case "PC": _configData = _fth.PartyCreationProcess(_configData); break;
+                        case "PartyCreation": _configData = _fth.PartyCreationProcess(_configData); break;
                     }
                 }
                 else if (columnData.Address.StartsWith("B"))
