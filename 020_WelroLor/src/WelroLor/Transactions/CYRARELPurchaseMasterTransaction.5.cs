@@ -220,7 +220,7 @@ namespace WelroLor.Transactions
         private void CopyVNoFillProcess()
         {
             CopyVoucherNoFillProcess _cpProcess = new CopyVoucherNoFillProcess();
-            _cpProcess.CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()), FMData, _configData);
+            _cpProcess.CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()), FMData, _configData);
         }
         private void BAButtonProcess()
         {

@@ -1319,7 +1319,7 @@ namespace WelroLor.Transactions
         }
         private void CopyVNoFillProcess()
         {
-            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()), FMData, _configData);
+            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()), FMData, _configData);
         }
         #endregion
         #endregion

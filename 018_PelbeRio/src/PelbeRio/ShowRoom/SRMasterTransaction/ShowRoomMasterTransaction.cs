@@ -918,7 +918,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         private void CopyVNoFillProcess()
         {
-            new PelbeRio.ShowRoom.SRHelper.CopyVoucherNoFillProcess().CopyVNoFillProcess(this, this._configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()),
+            new PelbeRio.ShowRoom.SRHelper.CopyVoucherNoFillProcess().CopyVNoFillProcess(this, this._configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()),
                 this.FMData, this._configData);
         }
         private void PRAgainstInvoiceProcess(TransColumnPropertiesData columnData)
