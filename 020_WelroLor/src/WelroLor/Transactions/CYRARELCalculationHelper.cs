@@ -1239,9 +1239,9 @@ namespace WelroLor.Transactions
                         RowName(rowData, FCols.CGSTRate), RowName(rowData, FCols.SGSTRate), RowName(rowData, FCols.IGSTRate), taxid);
             }
             CalculateAfterGMDValues(rowData, headerData, bfd);
-            // Recomputes the row's currency-converted columns with the header conversion factor
+            // Recomputes the row's currency-converted columns with the header exchange rate
             // after all base values are final.
-            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.CCF.ToString()), rowData);
+            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowData);
         }
         /// <summary>
         /// Loads standard rates for a splitable barcode's product, using the same purchase/sales
@@ -1285,7 +1285,7 @@ namespace WelroLor.Transactions
         public void PropertiesForStockAudit(BFD bfd,FTransDynamicData rowData, FTransDynamicData headerData)
         {
             _fth.SetProductProperties(rowData,FCols.ProductId.ToString());
-            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.CCF.ToString()), rowData);
+            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowData);
         }
 
         /// <summary>
@@ -1396,7 +1396,7 @@ namespace WelroLor.Transactions
                         // new costs.
                         if (calcInCC)
                         {
-                            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.CCF.ToString()), item);
+                            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), item);
                         }
                     }
                 }
