@@ -150,17 +150,17 @@ namespace PelbeRio.ShowRoom.SRHelper
         }
 
         /// <summary>
-        /// Does nothing unless both a product and a document setting are selected. Empty NLC, rate
+        /// Does nothing unless both a product and a price list are selected. Empty NLC, rate
         /// or MRP values leave the existing cells unchanged, but the discount cell is always
         /// overwritten, even with an empty string.
         /// </summary>
         private void AssignSPProductRates(FTransDynamicData rowData, FTransDynamicData headerData, string ProductName, string nlcName, string rateName, string mrpName, string discRateName)
         {
             long prodId = rowData.GetCMDTValue(ProductName).Id;
-            long docSettingId = headerData.GetCMDTValue(FCols.DocumentSettingId.ToString()).Id;
-            if (prodId > 0 && docSettingId > 0)
+            long priceList = headerData.GetCMDTValue(FCols.PriceListId.ToString()).Id;
+            if (prodId > 0 && priceList > 0)
             {
-                var dic_Qry = _fth.GetProductRates(rowData, headerData, prodId, docSettingId);
+                var dic_Qry = _fth.GetProductRates(rowData, headerData, prodId, priceList);
                 if (dic_Qry.Count > 0)
                 {
                     string NLCRate = string.Empty;
