@@ -393,8 +393,8 @@ namespace PelbeRio.ShowRoom
             #region Footer
             if (configData.BfdList.Count > 0)
             {
-                // A normal voucher posts stock for every row whose ProductId is greater than the
-                // numeric value of PendingType.Separate, and it also asks for valuation postings.
+                // A normal voucher posts stock for every row whose VehicleModelId is greater than
+                // the numeric value of PendingType.Separate, and it also asks for valuation postings.
                 if (VpAginstRmenuItemId == 0)
                 {
                     ScreenLevelFunctionalityData dataLevelScreen = new ScreenLevelFunctionalityData();
@@ -402,7 +402,7 @@ namespace PelbeRio.ShowRoom
 
                     #region StockLedger List
                     FTransStockLedgerData stockLedger = new FTransStockLedgerData();
-                    stockLedger.ConditionName = FCols.ProductId.ToString();
+                    stockLedger.ConditionName = AutoSR_TransCols.VehicleModelId.ToString();
                     stockLedger.Condition = FConditions.GreaterThan.ToString();
                     // The threshold is taken from an enum value, so renumbering PendingType
                     // changes which rows post stock.

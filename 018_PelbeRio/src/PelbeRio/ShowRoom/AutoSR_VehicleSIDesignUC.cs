@@ -519,7 +519,7 @@ namespace PelbeRio.ShowRoom
                 stl.ConditionName = FCols.QtyType.ToString();
                 // Stock is booked only for rows whose QtyType is not the SI_QtyType value. Rows of
                 // that quantity type leave stock unchanged.
-                stl.Condition = FConditions.NotIn.ToString();
+                stl.Condition = FConditions.NotEqual.ToString();
                 stl.ConditionValue = ((int)PendingType.SI_QtyType).ToString();
                 // The second assignment replaces this Key, so the vehicle stock posting is keyed
                 // on Qty. GetTransactionQtyType is still called.
@@ -546,7 +546,7 @@ namespace PelbeRio.ShowRoom
                 ScreenLevelFunctionalityData sdVSstl = new ScreenLevelFunctionalityData(0);
                 FTransStockLedgerData vsStl = new FTransStockLedgerData(0);
                 vsStl.ConditionName = FCols.QtyType.ToString();
-                vsStl.Condition = FConditions.NotIn.ToString();
+                vsStl.Condition = FConditions.NotEqual.ToString();
                 vsStl.ConditionValue = ((int)PendingType.SI_QtyType).ToString();
                 // The product stock posting keeps the quantity-type key from
                 // GetTransactionQtyType, unlike the vehicle one. It is tracked by product id
