@@ -130,9 +130,9 @@ namespace PelbeRio.ShowRoom.SRHelper
             sb2.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_ASM_StockLedger.ToString() + " where TransId = " + transId.ToString() + " ) " +
                 "Delete from dbo." + FTables.FI_Trans_ASM_StockLedger.ToString() + " where TransId = " + transId.ToString());
 
-            //Delete Vehicle Ledger
-            sb2.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_Auto_VehicleLedger.ToString() + " where TransId = " + transId.ToString() + " ) " +
-                "Delete from dbo." + FTables.FI_Trans_Auto_VehicleLedger.ToString() + " where TransId = " + transId.ToString());
+            //Delete Stock Valuation
+            sb2.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_ASM_StockValuation.ToString() + " where TransId = " + transId.ToString() + " ) " +
+                "Delete from dbo." + FTables.FI_Trans_ASM_StockValuation.ToString() + " where TransId = " + transId.ToString());
 
             //Delete Chassis No Details
             sb2.AppendLine("If Exists(select top(1) TransId from dbo." + FTables.FI_Trans_ASM_ChassisNoDetails.ToString() + " where TransId = " + transId.ToString() + " ) " +
