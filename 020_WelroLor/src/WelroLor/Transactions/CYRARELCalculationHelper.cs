@@ -274,7 +274,7 @@ namespace WelroLor.Transactions
             {
                 amount = (rowData.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett))));
             }
-            var bv = new FIDevExpHelper().GetSumValueForTotalSale(bfd, FCols.Nett.ToString());
+            var bv = new FIDevExpHelper().GetSumValueForTotalSale(bfd, rowData.Count > 0 ? RowName(rowData[0], FCols.Nett) : FCols.Nett.ToString());
             var netAfterCDAndCharges = CalculateNetWithCD(amount,configData);
             CalculateBillDisc(configData, netAfterCDAndCharges);
             var bv1 = netAfterCDAndCharges - configData._headerData.GetDecimalTValue(CYRARELColNames.BillDisc.ToString());
@@ -1316,7 +1316,7 @@ namespace WelroLor.Transactions
             {
                 if (rowD[0]._MyDict.ContainsKey(CYRARELColNames.LWC.ToString()))
                 {
-                    var charges = rowD.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString()));
+                    var charges = rowD.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett)));
                     var wastage = headerData.GetDecimalTValue(FCols.Wtg.ToString());
                     var labour = headerData.GetDecimalTValue(FCols.Lab.ToString());
                     decimal pcttg = default(decimal), plb = default(decimal);
@@ -1339,7 +1339,7 @@ namespace WelroLor.Transactions
                     }
                     foreach (var item in rowD)
                     {
-                        var amt = item.GetDecimalTValue(FCols.Nett.ToString());
+                        var amt = item.GetDecimalTValue(RowName(item, FCols.Nett));
                         var qty = item.GetDecimalTValue(FCols.Qty.ToString());
                         var cf = item.GetDecimalTValue(CYRARELColNames.CF.ToString());
                         decimal wastagecharges1 = default(decimal);
