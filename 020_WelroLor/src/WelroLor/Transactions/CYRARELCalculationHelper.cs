@@ -274,7 +274,7 @@ namespace WelroLor.Transactions
             {
                 amount = (rowData.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett))));
             }
-            var bv = new FIDevExpHelper().GetSumValueForTotalSale(bfd, FCols.Nett.ToString());
+            var bv = new FIDevExpHelper().GetSumValueForTotalSale(bfd, rowData.Count > 0 ? RowName(rowData[0], FCols.Nett) : FCols.Nett.ToString());
             var netAfterCDAndCharges = CalculateNetWithCD(amount,configData);
             CalculateBillDisc(configData, netAfterCDAndCharges);
             var bv1 = netAfterCDAndCharges - configData._headerData.GetDecimalTValue(CYRARELColNames.BillDisc.ToString());
@@ -1239,9 +1239,9 @@ namespace WelroLor.Transactions
                         RowName(rowData, FCols.CGSTRate), RowName(rowData, FCols.SGSTRate), RowName(rowData, FCols.IGSTRate), taxid);
             }
             CalculateAfterGMDValues(rowData, headerData, bfd);
-            // Recomputes the row's currency-converted columns with the header conversion factor
+            // Recomputes the row's currency-converted columns with the header exchange rate
             // after all base values are final.
-            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.CCF.ToString()), rowData);
+            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowData);
         }
         /// <summary>
         /// Loads standard rates for a splitable barcode's product, using the same purchase/sales
@@ -1285,7 +1285,7 @@ namespace WelroLor.Transactions
         public void PropertiesForStockAudit(BFD bfd,FTransDynamicData rowData, FTransDynamicData headerData)
         {
             _fth.SetProductProperties(rowData,FCols.ProductId.ToString());
-            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.CCF.ToString()), rowData);
+            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowData);
         }
 
         /// <summary>
@@ -1316,7 +1316,7 @@ namespace WelroLor.Transactions
             {
                 if (rowD[0]._MyDict.ContainsKey(CYRARELColNames.LWC.ToString()))
                 {
-                    var charges = rowD.Sum(x => x.GetDecimalTValue(FCols.Nett.ToString()));
+                    var charges = rowD.Sum(x => x.GetDecimalTValue(RowName(x, FCols.Nett)));
                     var wastage = headerData.GetDecimalTValue(FCols.Wtg.ToString());
                     var labour = headerData.GetDecimalTValue(FCols.Lab.ToString());
                     decimal pcttg = default(decimal), plb = default(decimal);
@@ -1339,7 +1339,7 @@ namespace WelroLor.Transactions
                     }
                     foreach (var item in rowD)
                     {
-                        var amt = item.GetDecimalTValue(FCols.Nett.ToString());
+                        var amt = item.GetDecimalTValue(RowName(item, FCols.Nett));
                         var qty = item.GetDecimalTValue(FCols.Qty.ToString());
                         var cf = item.GetDecimalTValue(CYRARELColNames.CF.ToString());
                         decimal wastagecharges1 = default(decimal);
@@ -1396,7 +1396,7 @@ namespace WelroLor.Transactions
                         // new costs.
                         if (calcInCC)
                         {
-                            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.CCF.ToString()), item);
+                            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), item);
                         }
                     }
                 }

@@ -839,7 +839,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                             PaymentsProcess();
                             break;
 
-                        case "BA":
+                        case "BillsAdjustment":
                             BAButtonProcess();
                             break;
                         case "DA":
@@ -861,7 +861,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
                             bool ewayBtnclicked = false;
                             this._eWaybillDict = this._einHelper.EWaybillDetailsButtonProcess(this._eWaybillDict, this._configData._headerData, this._configData._editTransDetails._ViewTransId, out ewayBtnclicked);
                             break;
-                        case "PC":
+                        case "PartyCreation":
                             PCButtonProcess();
                             break;
                     }
@@ -918,7 +918,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         private void CopyVNoFillProcess()
         {
-            new PelbeRio.ShowRoom.SRHelper.CopyVoucherNoFillProcess().CopyVNoFillProcess(this, this._configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()),
+            new PelbeRio.ShowRoom.SRHelper.CopyVoucherNoFillProcess().CopyVNoFillProcess(this, this._configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()),
                 this.FMData, this._configData);
         }
         private void PRAgainstInvoiceProcess(TransColumnPropertiesData columnData)
