@@ -291,7 +291,7 @@ namespace WelroLor.Transactions
                 MstTypeGroup =new MstType { Id=Convert.ToInt64(MstTypeGroups.CS_Card),Name=MstTypeGroups.CS_Card.ToString()},
                 Position = position,
                 Address = address,
-                TableName=FTables.CYRARELSalesHeader.ToString(),
+                TableName=CYRARELTables.CYRARELSalesHeader.ToString(),
                 TableColumnName=FTableColumns.CardAccId.ToString()
             };
         }
