@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
 using CalroVio.Enums;
 using ReleaseUpdateLib.Helpers;
 using ReleaseUpdateLib.Models;
@@ -30,6 +32,25 @@ namespace Tests.ReleaseUpdateLib
 
             Assert.StartsWith("before" + Environment.NewLine, script);
             Assert.Contains("[dbo].[FusilReportingDB]", script);
+        }
+
+        [Fact]
+        public void ReleaseStepsAddThePostingSaveLedgerColumnsGuarded()
+        {
+            var ts = new TablesScriptHelper(0, 0);
+            var sb = new StringBuilder();
+            for (int version = 2203; version <= 2253; version++)
+            {
+                sb.AppendLine(ts.GetTablesScript(version, string.Empty));
+            }
+            string script = sb.ToString();
+
+            foreach (var (table, column, type) in new[] { ("FLedger", "PryContraAccId", "bigint"), ("FStockLedger", "Rate", @"decimal\(18,6\)"), ("FStockLedger", "RackId", "bigint") })
+            {
+                Assert.Matches(new Regex(@"if not exists \(select default_object_id from sys\.all_columns where object_id=\(SELECT object_id FROM sys\.objects WHERE object_id = OBJECT_ID\(N'\[dbo\]\.\[" + table +
+                    @"\]'\) AND type in \(N'U'\)\) and\s+name ='" + column + @"' and default_object_id != 0\)\s+Begin\s+Alter table dbo\." + table + " add " + column + " " + type +
+                    @" default\(0\) not null\s+End", RegexOptions.IgnoreCase), script);
+            }
         }
 
         [Fact]

@@ -177,6 +177,14 @@ namespace ReleaseUpdateLib.Helpers
             // Existing ledgers get an empty LIdentity through the default.
             String tableScript9 = @"  Alter table dbo.FLedger add LIdentity nvarchar(150) default('') not null";
             sb.AppendLine(this.tsh.ColumnDefaultConstraintValidation("[dbo].[FLedger]","LIdentity", tableScript9));         
+            // Every posting save writes PryContraAccId to FLedger and Rate and RackId to
+            // FStockLedger; existing rows get 0 through the default.
+            String tableScript10 = @"  Alter table dbo.FLedger add PryContraAccId bigint default(0) not null";
+            sb.AppendLine(this.tsh.ColumnDefaultConstraintValidation("[dbo].[FLedger]", "PryContraAccId", tableScript10));
+            String tableScript11 = @"  Alter table dbo.FStockLedger add Rate decimal(18,6) default(0) not null";
+            sb.AppendLine(this.tsh.ColumnDefaultConstraintValidation("[dbo].[FStockLedger]", "Rate", tableScript11));
+            String tableScript12 = @"  Alter table dbo.FStockLedger add RackId bigint default(0) not null";
+            sb.AppendLine(this.tsh.ColumnDefaultConstraintValidation("[dbo].[FStockLedger]", "RackId", tableScript12));
             // The release number is recorded as the last step of the 2207 script.
             sb.AppendLine(AppVersionscript(versionNo));
            
