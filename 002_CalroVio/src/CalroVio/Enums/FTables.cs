@@ -180,8 +180,6 @@ namespace CalroVio.Enums
         AccBillAdjustments,
         AccRTransHeader,
         AccTrans,
-        APEntryDetails,
-        AREntryDetails,
         BarcodeStatus,
         BinBarcodes,
         Bus_Mst_SerialBatch,
