@@ -622,8 +622,7 @@ namespace CalroVio.Enums
         SInvRowUnitId,
         SInvRowUnitQtyInBase,
         // These ids are written to the tool tables, so they keep their numbers: no member holds
-        // 750, 751 or 753 (the TCS tool's account, amount and AV columns are TCSAccount 708,
-        // TCSAmt 709 and TCSAV 710).
+        // 750, 751 or 753.
         TCSAmtFun = 752,
         TCSAVFun = 754,
         TcsAvFunction,

@@ -269,7 +269,7 @@ namespace FI_Acc_TouchLib.Transactions
         }
     }
     /// <summary>
-    /// Account column for the bill discount, mapped to AccountId in FBusinessParticulars and
+    /// Account column for the bill discount, mapped to BillDiscAccId in AccSalesHeader and
     /// filtered by the LedgerGroup3 master group.
     /// </summary>
     public struct AccBillDiscAccount

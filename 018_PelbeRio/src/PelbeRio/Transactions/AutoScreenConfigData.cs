@@ -516,8 +516,8 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// The strip's gross, HGross: the parts grid's Gross total is carried into a header column of
-    /// that name. Read-only because it is derived from the other line values, not entered.
+    /// The strip's gross, HGross, apart from the header's Gross, which receives the parts grid's
+    /// Gross total. Read-only because it is derived from the other line values, not entered.
     /// </summary>
     public struct AutoHGross
     {

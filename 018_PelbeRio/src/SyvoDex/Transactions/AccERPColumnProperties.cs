@@ -449,8 +449,8 @@ namespace SyvoDex.Transactions
         public TransColumnPropertiesData colData;
         public FPhysicalQty(int position, string address)
         {
-            // Physical quantity, RM quantity and SIP quantity all write to PhysicalQty in
-            // FStkTransDetails, so only one of them should appear on a screen.
+            // Physical quantity and SIP quantity both write to Qty in FProducts, so only one of
+            // them should appear on a screen.
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.PhysicalQty.ToString(),
