@@ -79,9 +79,9 @@ namespace Tests.PelbeRio
                 Master(new global::TellaDex.Helpers.FIAccount(2, "Header", true, 0).colData.ColumnName, 5), Amount(new global::TellaDex.Helpers.FIBillValue(3, "H2").colData.ColumnName, 80));
             var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _headerData = header };
 
-            ScreenLevelFunctionalityData group = new PRDesign(null).Functionality(screen)[0];
+            List<ScreenLevelFunctionalityData> rules = new PRDesign(null).Functionality(screen);
 
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.SalesOrder},3,5,0,80,0)", HeaderPending(group, 1, header, 15, 40));
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.SalesOrder},3,5,0,80,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
         }
     }
 }

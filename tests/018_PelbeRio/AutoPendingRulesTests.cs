@@ -14,11 +14,11 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.PelbeRio
 {
     /// <summary>
-    /// The pendings the vehicle booking's rules post, prepared by the save's pending builder from a
-    /// header and a grid row that hold the design's own columns under their names. The save's entry
-    /// (PendingQueryPreparation) first asks the database for the last pending id, so the builder's
-    /// per-pending insert (PreparePendingQuery) is called directly, with the value read as the entry
-    /// reads it.
+    /// The pendings the vehicle booking's and the vehicle purchase voucher's rules post, prepared by
+    /// the save's pending builder from a header and a grid row that hold the design's own columns
+    /// under their names: the booking's through the builder's per-pending insert (PreparePendingQuery),
+    /// with the value read as the save's entry reads it, the voucher's through that entry
+    /// (PendingQueryPreparation).
     /// </summary>
     public class AutoPendingRulesTests
     {
@@ -53,10 +53,10 @@ namespace Tests.PelbeRio
             var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) with { address = "H0" } }, BfdList = new List<BFD>() };
 
             // Its rules are made with new TransPendingsData(); the save reads their edit pending id.
-            ScreenLevelFunctionalityData voucher = Assert.Single(new AutoSR_VehiclePVDesignUC(new object(), new LandevelMenuItemData()).Functionality(screen));
+            List<ScreenLevelFunctionalityData> rules = new AutoSR_VehiclePVDesignUC(new object(), new LandevelMenuItemData()).Functionality(screen);
 
-            Assert.Null(HeaderPending(voucher, 0, header, 15, 40));
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.VPVPending},2,5,0,100,0)", HeaderPending(voucher, 1, header, 15, 40));
+            // The first rule's value is 0, so only the second posts.
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.VPVPending},2,5,0,100,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
         }
     }
 }

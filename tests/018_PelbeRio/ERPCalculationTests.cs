@@ -16,7 +16,7 @@ namespace Tests.PelbeRio
     /// tax-inclusive, and the discount cap; then the header's bill value as the screens work it
     /// out once the lines change (CalculateBVBfrRoundoff, then CalculateBillValueAndBalance): the
     /// bill discount on the net with charges less deductions, the value before round off
-    /// (BvBfrRoundoff), the round off, the bill value and the balances.
+    /// (BvBfrRoundoff), the round off, the bill value and the balance.
     /// </summary>
     [Collection("Cluster session")]
     public class ERPCalculationTests : IDisposable
@@ -113,7 +113,7 @@ namespace Tests.PelbeRio
                     Amount(ERPTransCols.BillDisc, billDisc), Amount(FCols.BvBfrRoundoff, 0), Amount(FCols.TotalValue, 0),
                     (FCols.RoundoffType.ToString(), "Combo", new CommonMstData { Id = roundoffType }), Amount(FCols.Roundoff, 0),
                     Amount(FCols.BillValue, 0), Amount(ERPTransCols.CashAmt, 500), Amount(ERPTransCols.CVAmount, 0), Amount(ERPTransCols.CardAmt, 200),
-                    Amount(FCols.ChequeAmount, 0), Amount(FCols.OnAccount, 0), Amount(FCols.BalanceAmt, 0), Amount(FCols.Balance, 0),
+                    Amount(FCols.ChequeAmount, 0), Amount(FCols.OnAccount, 0), Amount(FCols.Balance, 0),
                     Flag(ERPTransCols.AmountReturn, false)),
                 BfdList = new System.Collections.Generic.List<BFD> { Grid(null, null, Array.ConvertAll(lineNetValues, net => Row(Amount(FCols.MainUnitQty, 1), Amount(FCols.NET, net)))) },
             };
@@ -141,8 +141,7 @@ namespace Tests.PelbeRio
             Assert.Equal(1000.20m, Value(header, FCols.TotalValue));
             Assert.Equal(-0.19m, Value(header, FCols.Roundoff));
             Assert.Equal(969m, Value(header, FCols.BillValue));
-            // Cash and credit voucher against the bill; the balance takes the card too.
-            Assert.Equal(469m, Value(header, FCols.BalanceAmt));
+            // The balance: the bill less the cash and the card.
             Assert.Equal(269m, Value(header, FCols.Balance));
         }
 

@@ -59,8 +59,7 @@ namespace Tests.PelbeRio
             string ledgers = new LandevelQueryHelper().LedgerQueryPreparation(15, screen, header, new LandevelMenuItemData(), rules);
 
             // The balance of 250 is a bill; a balance above 0 is no balance bill.
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.Bills},3,5,0,250,0)", HeaderPending(rules.Single(), 0, header, 15, 40));
-            Assert.Null(HeaderPending(rules.Single(), 1, header, 15, 40));
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.Bills},3,5,0,250,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
             Assert.Contains($"Values(15,0,5,50,50,250,0,{(int)LedgerTabIds.Debit},'PRY')", ledgers);
             Assert.Contains($"Values(15,0,5,24,24,1,0,{(int)LedgerTabIds.Roundoff},'PRY')", ledgers);
         }
@@ -72,10 +71,10 @@ namespace Tests.PelbeRio
                 Master(new ProductionFinalGoodId(2, "H0").colData.ColumnName, 21));
             var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { default(BFD) with { address = FTabs.B1.ToString() } } };
 
-            ScreenLevelFunctionalityData indent = new ProductionIndentDesignUC(new object()).Functionality(screen).Single();
+            List<ScreenLevelFunctionalityData> rules = new ProductionIndentDesignUC(new object()).Functionality(screen);
 
             // The pending builder takes it with the header rules, reading its values from the header.
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(indent, 0, header, 15, 40));
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
         }
 
         [Fact]
@@ -90,12 +89,11 @@ namespace Tests.PelbeRio
             screen.HfdList = new List<HFD> { headerGroup };
             screen.BfdList = new List<BFD>();
 
-            string[] posted = new ERPPVDesignUC(null, new LandevelMenuItemData()).Functionality(screen).SelectMany(x => x._screenLevelPendingsList.Select((rule, i) => HeaderPending(x, i, header, 15, 40))).ToArray();
+            List<ScreenLevelFunctionalityData> rules = new ERPPVDesignUC(null, new LandevelMenuItemData()).Functionality(screen);
 
-            // The first, keyed on PendingInvoice (no column), never posts.
-            Assert.Equal(2, posted.Length);
-            Assert.Null(posted[0]);
-            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.BillPaymentsRemarks},3,5,0,250,0)", posted[1]);
+            // Of its two rules the first, keyed on PendingInvoice (no column), never posts.
+            Assert.Equal(2, rules.Sum(x => x._screenLevelPendingsList.Count));
+            Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.BillPaymentsRemarks},3,5,0,250,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
         }
     }
 }

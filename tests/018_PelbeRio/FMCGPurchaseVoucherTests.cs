@@ -98,7 +98,7 @@ namespace Tests.PelbeRio
 
             Assert.Contains($"(7,0,5,31,31,0,100,{(int)LedgerTabIds.PartyCreditor},'PRY'),(7,0,31,5,5,100,0,{(int)LedgerTabIds.PartyCreditor},'REV')", ledgers);
             Assert.Contains($"(7,0,5,32,31,0,9,{(int)LedgerTabIds.CgstCreditor},'PRY'),(7,0,32,5,5,9,0,{(int)LedgerTabIds.CgstCreditor},'REV')", ledgers);
-            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,118.000,0)", HeaderPending(rules[0], 0, header, 7, 40));
+            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,118.000,0)", Assert.Single(Pendings(screen, rules, 7, 39)));
         }
 
         [Fact]

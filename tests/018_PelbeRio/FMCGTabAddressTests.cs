@@ -41,8 +41,9 @@ namespace Tests.PelbeRio
             Assert.Contains($"{LedgerInsert}(7,0,5,31,31,109,0,{(int)LedgerTabIds.Sales},'PRY'),(7,0,31,5,5,0,109,{(int)LedgerTabIds.Sales},'REV')", ledgers);
             Assert.Contains($"{LedgerInsert}(7,0,5,31,31,100,0,{(int)LedgerTabIds.NPAV},'PRY'),(7,0,31,5,5,0,100,{(int)LedgerTabIds.NPAV},'REV')", ledgers);
             Assert.Contains($"{LedgerInsert}(7,0,5,32,31,9,0,{(int)LedgerTabIds.NPCGST},'PRY'),(7,0,32,5,5,0,9,{(int)LedgerTabIds.NPCGST},'REV')", ledgers);
-            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Debit},3,5,0,109,0)", HeaderPending(rules[0], 0, header, 7, 40));
-            Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Credit},3,5,0,109,0)", HeaderPending(rules[0], 1, header, 7, 40));
+            Assert.Collection(Pendings(screen, rules, 7, 39),
+                debit => Assert.EndsWith($"Values(7,1,0,40,{(int)PendingType.Debit},3,5,0,109,0)", debit),
+                credit => Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.Credit},3,5,0,109,0)", credit));
         }
 
         [Fact]

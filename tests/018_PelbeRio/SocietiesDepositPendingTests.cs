@@ -22,16 +22,14 @@ namespace Tests.PelbeRio
         {
             string h0 = FTabs.H0.ToString();
             var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h0 } }, BfdList = new List<BFD>() };
-            ScreenLevelFunctionalityData rules = Assert.Single(new Soc_DepositsDesignUC(null, new LandevelMenuItemData()).Functionality(screen));
+            List<ScreenLevelFunctionalityData> rules = new Soc_DepositsDesignUC(null, new LandevelMenuItemData()).Functionality(screen);
             FTransDynamicData Deposit(decimal instalment) => Row(Master(new Soc_Branch(0, h0).colData.ColumnName, 3), Master(new Soc_DepositAccIdInDeposits(1, h0).colData.ColumnName, 9),
                 Amount(new Soc_MonthlyInstallments(2, h0).colData.ColumnName, instalment), Amount(new Soc_Amount(3, h0).colData.ColumnName, 6000m));
             string insert = $"Insert into dbo.Pending(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values(7,1,0,41,{(int)PendingType.Javak},3,9,0,";
 
-            FTransDynamicData recurring = Deposit(500m);
-            Assert.Equal((insert + "500,0)", (string)null), (HeaderPending(rules, 0, recurring, 7, 41), HeaderPending(rules, 1, recurring, 7, 41)));
+            Assert.Equal(new[] { insert + "500,0)" }, Pendings(screen with { _headerData = Deposit(500m) }, rules, 7, 40));
 
-            FTransDynamicData fixedDeposit = Deposit(0m);
-            Assert.Equal(((string)null, insert + "6000,0)"), (HeaderPending(rules, 0, fixedDeposit, 7, 41), HeaderPending(rules, 1, fixedDeposit, 7, 41)));
+            Assert.Equal(new[] { insert + "6000,0)" }, Pendings(screen with { _headerData = Deposit(0m) }, rules, 7, 40));
         }
     }
 }

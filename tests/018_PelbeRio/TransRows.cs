@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Reflection;
@@ -37,8 +38,8 @@ namespace Tests.PelbeRio
 
         /// <summary>
         /// The pending builder's insert for one rule and row, with the rule's value read from the
-        /// row (PreparePendingQuery: the save's PendingQueryPreparation first asks the database for
-        /// the next pending id, which Mono can't reach).
+        /// row (PreparePendingQuery, which the save's PendingQueryPreparation calls for each rule
+        /// and row that passes its checks).
         /// </summary>
         internal static string Pending(TransPendingsData rule, FTransDynamicData row, FTransDynamicData header, long transId, long pendingId)
         {
@@ -47,23 +48,15 @@ namespace Tests.PelbeRio
         }
 
         /// <summary>
-        /// The group's pending rule at the index as the save's PendingQueryPreparation takes it: from
-        /// a group whose address starts with "H", the insert when the header passes the rule's key
-        /// check and condition and its value is not 0 (under the edited voucher's pending id when
-        /// the rule holds one, else pendingId), else null.
+        /// The save's pending inserts for the screen's header and rows by the design's rules, one a
+        /// line, as FTransViewModel has them built (PendingQueryPreparation, menu item 0), with
+        /// lastPendingId the last pending id the database gives.
         /// </summary>
-        internal static string HeaderPending(ScreenLevelFunctionalityData group, int index, FTransDynamicData header, long transId, long pendingId)
+        internal static string[] Pendings(FTransFeaturesData screen, List<ScreenLevelFunctionalityData> rules, long transId, long lastPendingId)
         {
-            TransPendingsData rule = group._screenLevelPendingsList[index];
-            var builder = new LandevelQueryHelper();
-            decimal value = header.GetDecimalTValue(rule.PendingValue);
-            decimal tested = string.IsNullOrEmpty(rule.ConditionName) ? value : header.GetDecimalTValue(rule.ConditionName);
-            if (!group.address.StartsWith("H") || !builder.KeyCondition(rule.Key, header) || !builder.CheckCondition(rule.Condition, rule.ConditionValue, tested) || value == 0)
-            {
-                return null;
-            }
-            long editPendingId = rule._EditPendingData.EditPendingId;
-            return Pending(rule, header, header, transId, editPendingId > 0 ? editPendingId : pendingId);
+            VSDisplayHelper.MaxPendingId = lastPendingId;
+            string inserts = new LandevelQueryHelper().PendingQueryPreparation(transId, 0, out _, screen, rules, out _);
+            return inserts.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>
@@ -75,6 +68,23 @@ namespace Tests.PelbeRio
             var grid = (FTransEntryDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryDataGrid));
             grid._bodyDataSource = new ObservableCollection<FTransDynamicData>(rows);
             return default(BFD) with { address = address, bodyColsList = columns, dgBody = grid };
+        }
+    }
+}
+
+namespace FI_TransDesigner.Helpers
+{
+    /// <summary>
+    /// The last pending id as LandevelQueryHelper's source compiled into the tests reads it:
+    /// MaxPendingId, whatever the branch.
+    /// </summary>
+    internal struct VSDisplayHelper
+    {
+        public static long MaxPendingId;
+
+        public long GetMaxPendingId(long branchId)
+        {
+            return MaxPendingId;
         }
     }
 }

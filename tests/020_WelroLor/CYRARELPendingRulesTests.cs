@@ -12,10 +12,10 @@ namespace Tests.WelroLor
 {
     /// <summary>
     /// What a CYRAREL sales order's and sales invoice's pending rules post, read by the save's pending
-    /// builder (its per-row insert, PreparePendingQuery; the save's PendingQueryPreparation first asks the
-    /// database for the next pending id) from a header and a row holding the designs' own columns under
-    /// their column classes' names. The invoice's header rules go through the builder's key check and
-    /// condition as the save takes them.
+    /// builder from a header and a row holding the designs' own columns under their column classes'
+    /// names: the order's and the material receipt's row rules through its per-row insert
+    /// (PreparePendingQuery), the invoice's and the indent's rules through the save's entry
+    /// (PendingQueryPreparation), with its key check and condition.
     /// </summary>
     public class CYRARELPendingRulesTests
     {
@@ -37,15 +37,14 @@ namespace Tests.WelroLor
             string insert = "Insert into dbo.Pending(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values";
             Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.SOPending},3,9,12,5,0)", Pending(orderRule, row, header, 7, 41));
 
-            var invoice = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h0 } }, BfdList = new List<BFD>() };
-            ScreenLevelFunctionalityData invoiceRules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(invoice)[0];
+            var invoice = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = h0 } }, BfdList = new List<BFD>(), _headerData = header };
+            List<ScreenLevelFunctionalityData> invoiceRules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(invoice);
 
             // The customer owes the balance; on a financed invoice the financier owes it too, with
             // the customer as PendingToBranch.
-            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,9,0,100,0)", HeaderPending(invoiceRules, 0, header, 7, 41));
-            Assert.Equal($"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,4,0,100,9)", HeaderPending(invoiceRules, 1, header, 7, 41));
+            Assert.Equal(new[] { $"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,9,0,100,0)", $"{insert}(7,1,0,42,{(int)PendingType.YouWillGet},3,4,0,100,9)" }, Pendings(invoice, invoiceRules, 7, 40));
             header.AssignKeyValue(isFinance, false);
-            Assert.Null(HeaderPending(invoiceRules, 1, header, 7, 41));
+            Assert.Equal(new[] { $"{insert}(7,1,0,41,{(int)PendingType.YouWillGet},3,9,0,100,0)" }, Pendings(invoice, invoiceRules, 7, 40));
         }
 
         [Fact]
@@ -55,10 +54,10 @@ namespace Tests.WelroLor
                 Master(new ProductionFinalGoodId(2, FTabs.H0.ToString()).colData.ColumnName, 21));
             var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { default(BFD) with { address = FTabs.B1.ToString() } } };
 
-            ScreenLevelFunctionalityData indent = Assert.Single(new CYRARELProductionIndentDesignUC(new object()).Functionality(screen));
+            List<ScreenLevelFunctionalityData> rules = new CYRARELProductionIndentDesignUC(new object()).Functionality(screen);
 
             // The pending builder takes it with the header rules, reading its values from the header.
-            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", HeaderPending(indent, 0, header, 7, 41));
+            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.ProductionPlanningReference},3,0,21,50,0)", Assert.Single(Pendings(screen, rules, 7, 40)));
         }
 
         [Fact]

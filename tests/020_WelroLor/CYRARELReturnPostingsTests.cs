@@ -37,8 +37,7 @@ namespace Tests.WelroLor
             // The pending builder raises the party's balance as a bill; a balance above 0 is no balance bill.
             string h0 = FTabs.H0.ToString();
             FTransDynamicData header = Row(Master(new FIBranch(0, h0).colData.ColumnName, 3), Master(new FIAccount(1, h0, true, 0).colData.ColumnName, 5), Amount(new FIBalance(2, h0).colData.ColumnName, 250m));
-            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.Bills},3,5,0,250,0)", HeaderPending(rules[0], 0, header, 7, 41));
-            Assert.Null(HeaderPending(rules[0], 1, header, 7, 41));
+            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.Bills},3,5,0,250,0)", Assert.Single(Pendings(Screen(FTabs.H0, FTabs.B1) with { _headerData = header }, rules, 7, 40)));
             FTransStockLedgerData stock = Assert.Single(rules[1]._screenLevelStockLedgerList);
             Assert.Equal(FCols.MainUnitQty.ToString(), stock.OutputQty);
             Assert.Equal(StockLedgerTabIds.Debit.ToString(), stock.TabId);

@@ -74,14 +74,14 @@ namespace Tests.WelroLor
             // A row of 100.40, rounded to the nearest rupee: bill value 100, 0.40 rounded off.
             FTransFeaturesData note = Worked(h1, 100.40m, Master(new FIBranch(0, h1).colData.ColumnName, 3), Master(new FinAcc(1, h1, 0, "Account").colData.ColumnName, 9),
                 Master(new FIRoundoffType(2, h1).colData.ColumnName, (long)MstIdsEnum.NearestRupee), Master(new FIRoundoffAccount(3, h1).colData.ColumnName, 51));
-            ScreenLevelFunctionalityData header = new FinERPCreditNotesDesign(null).Functionality(note)[0];
+            List<ScreenLevelFunctionalityData> rules = new FinERPCreditNotesDesign(null).Functionality(note);
 
-            Assert.Equal($"Insert into dbo.Pending(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values(7,1,0,41,{(int)PendingType.AccBranches},3,9,0,100,0)",
-                HeaderPending(header, 0, note._headerData, 7, 41));
+            Assert.Equal(new[] { $"Insert into dbo.Pending(TransId,RNo,MenuItemId,PendingId,PendingTypeId,PendingBranchId,PendingBaseId,PendingItemId,PendingValue,PendingToBranchId) Values(7,1,0,41,{(int)PendingType.AccBranches},3,9,0,100,0)" },
+                Pendings(note, rules, 7, 40));
             // The rows credit the party 100.40; the round-off line credits it -0.40 against the
             // round-off account, so its credit comes to the bill value.
             Assert.Equal($"{LedgerInsert}(7,0,9,51,51,0,-0.40,{(int)LedgerTabIds.LedgerGeneral},'PRY'),(7,0,51,9,9,-0.40,0,{(int)LedgerTabIds.LedgerGeneral},'REV')",
-                new LandevelQueryHelper().LedgerQueryPreparation(7, note, note._headerData, new LandevelMenuItemData(), new List<ScreenLevelFunctionalityData> { header }).Trim());
+                new LandevelQueryHelper().LedgerQueryPreparation(7, note, note._headerData, new LandevelMenuItemData(), new List<ScreenLevelFunctionalityData> { rules[0] }).Trim());
         }
     }
 }
