@@ -158,14 +158,25 @@ namespace FI_TransDesigner.Helpers
 {
     /// <summary>
     /// The parameterised reads of LandevelTransHelper's source as compiled into the tests: each
-    /// query gets Result (none: an empty table).
+    /// query gets Result (none: an empty table), or, where ResultOfClass holds the tax class the
+    /// query asks for (@Id), that class's table.
     /// </summary>
     internal static class TransParameterQueryHelper
     {
         public static DataTable Result;
+        public static Dictionary<long, DataTable> ResultOfClass;
 
         public static DataTable GetDataTable(string query, Action<SqlCommand> addParameters)
         {
+            if (ResultOfClass != null)
+            {
+                var command = new SqlCommand();
+                addParameters(command);
+                if (command.Parameters.Contains("@Id") && ResultOfClass.TryGetValue((long)command.Parameters["@Id"].Value, out DataTable ofClass))
+                {
+                    return ofClass;
+                }
+            }
             return Result ?? new DataTable();
         }
     }

@@ -22,6 +22,8 @@ namespace Tests.PelbeRio
     /// billing group; accounting SIDesign: FIQty ... AccNet and the collection group), and the free
     /// product a scheme adds to the accounting invoice (FIAccSchemesHelper, compiled into the tests
     /// with the accounting calculation against AccERPSalesInvoiceAddTests' GetDataBaseResultHelper).
+    /// The touch calculation is compiled into the tests too, so its tax rate lookup is answered by
+    /// ERPSalesInvoiceAddTests' TransParameterQueryHelper.
     /// </summary>
     [Collection("Cluster session")]
     public class InvoiceBillValueTests : IDisposable
@@ -34,6 +36,16 @@ namespace Tests.PelbeRio
             LoginUserSession._taxRatesDataList = taxRates;
             LoginUserOptions.AccEnableSchemes = schemes;
             Acc.GetDataBaseResultHelper.Result = null;
+            TransParameterQueryHelper.Result = null;
+            TransParameterQueryHelper.ResultOfClass = null;
+        }
+
+        private static DataTable TaxRate(long id)
+        {
+            var table = new DataTable();
+            table.Columns.Add("TaxRateId", typeof(long));
+            table.Rows.Add(id);
+            return table;
         }
 
         private static FTransDynamicData Holding(IEnumerable<TransColumnPropertiesData> columns)
@@ -146,6 +158,55 @@ namespace Tests.PelbeRio
             Assert.Equal(3.8m, header.GetDecimalTValue(refund.ColumnName));
             var rules = new Acc.SIDesign(null, new LandevelMenuItemData()).Functionality(invoice._configData with { HfdList = new List<HFD> { default(HFD) } });
             Assert.Contains(rules.SelectMany(x => x._screenLevelLedgerList), x => x.Debit == refund.ColumnName && x.TabId == LedgerTabIds.CashRefund.ToString());
+        }
+
+        [Fact]
+        public void A_reopened_accounting_invoice_passes_its_bill_value_check_and_a_touch_row_is_taxed_in_its_bills_tax_class()
+        {
+            // The accounting invoice's header as reopening loads it: HBalance is not saved, so it is 0.
+            TransColumnPropertiesData balance = new Acc.AccERPBalance(4, "H2").colData;
+            FTransDynamicData header = Holding(new[]
+            {
+                new Helpers.FIBVBfrRoundoff(1, "H2").colData, new Helpers.FIRoundoff(2, "H2").colData, new Helpers.FIBillValue(3, "H2").colData, balance,
+            });
+            header.AssignKeyValue(FCols.BvBfrRoundoff.ToString(), 118m);
+            var invoice = (Acc.AccERPSalesInvoicesUC)FormatterServices.GetUninitializedObject(typeof(Acc.AccERPSalesInvoicesUC));
+            invoice._configData = default(FTransFeaturesData) with { _headerData = header };
+
+            new Acc.AccERPCalculationHelper().CalculateBalanceForSIInEditMode(invoice._configData);
+
+            Assert.Equal((118m, 118m), (header.GetDecimalTValue(FCols.BillValue.ToString()), header.GetDecimalTValue(balance.ColumnName)));
+            Assert.True(invoice.ValidTransactionValues());
+
+            // A touch bill in tax class 40, whose rate is 7 (IGST 18%), while the branch's default
+            // class, which the lookup falls back to for any other class, has rate 5 (CGST and SGST 9%).
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData>
+            {
+                new TaxRatesData { BaseData = new CommonMstData { Id = 5 }, STRate = 9, VATRate = 9 },
+                new TaxRatesData { BaseData = new CommonMstData { Id = 7 }, CSTRate = 18 },
+            };
+            TransParameterQueryHelper.Result = TaxRate(5);
+            TransParameterQueryHelper.ResultOfClass = new Dictionary<long, DataTable> { { 40L, TaxRate(7) } };
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new Touch.AccERPProduct(0, "Body").colData, new Touch.AccERPQty(1, "Body").colData, new Touch.AccERPRate(2, "Body").colData,
+                new Touch.AccERPGross(3, "Body").colData, new Touch.AccERPDiscRate(4, "Body").colData, new Touch.AccERPDisc(5, "Body").colData,
+                new Touch.AccERPGMD(6, "Body").colData, new Touch.AccERPAV(7, "Body").colData, new Touch.AccERPCGSTRate(8, "Body").colData,
+                new Touch.AccERPCGST(9, "Body").colData, new Touch.AccERPSGSTRate(10, "Body").colData, new Touch.AccERPSGST(11, "Body").colData,
+                new Touch.AccERPIGSTRate(12, "Body").colData, new Touch.AccERPIGST(13, "Body").colData, new Touch.AccERPNet(14, "Body").colData,
+            };
+            FTransDynamicData row = Holding(columns);
+            row.AddMemberToDict(columns[0].ColumnName, columns[0].DataType, new CommonMstData { Id = 11 });
+            row.AssignKeyValue(columns[1].ColumnName, 1);
+            row.AssignKeyValue(columns[2].ColumnName, 100m);
+            TransColumnPropertiesData date = new Helpers.FIDate(1, "Header").colData;
+            FTransDynamicData bill = Row((date.ColumnName, date.DataType, new DateTime(2024, 1, 15)), Master(new Touch.AccTaxClass(2, "Header").colData.ColumnName, 40));
+
+            new Touch.AccERPCalculationHelper().AccERPCalculations(row, bill, false, true, false, false);
+
+            decimal Value(TransColumnPropertiesData column) => row.GetDecimalTValue(column.ColumnName);
+            Assert.Equal((0m, 0m, 18m), (Value(columns[8]), Value(columns[10]), Value(columns[12])));
+            Assert.Equal((100m, 18m, 118m), (Value(columns[7]), Value(columns[13]), Value(columns[14])));
         }
 
         [Fact]

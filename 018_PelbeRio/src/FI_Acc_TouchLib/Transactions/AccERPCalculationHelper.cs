@@ -481,8 +481,8 @@ namespace FI_Acc_TouchLib.Transactions
         private void AssignTaxes(FTransDynamicData rowData, FTransDynamicData headerData, string productName, string sgstRateName, string cgstRateName, string igstRateName)
         {
             long _pId = rowData.GetCMDTValue(productName).Id;
-            long _ledgerId = headerData.GetCMDTValue(FCols.Ledger.ToString()).Id;
-            string _docDate = headerData.GetDateyyyyMMddTValue(FCols.DocDate.ToString());
+            long _ledgerId = headerData.GetCMDTValue(FCols.TaxClassId.ToString()).Id;
+            string _docDate = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
 
             Dictionary<string, object> _productTaxRates = _fth.GetProductTaxRates(_ledgerId, _docDate, _pId, rowData);
             if (_productTaxRates.Count > 0)
@@ -878,7 +878,7 @@ namespace FI_Acc_TouchLib.Transactions
                 // The second OrderByDescending replaces the first, so rows are sorted by Qty
                 // alone. The highest slab at or below the row quantity wins, matched on the item
                 // or its parent and in effect by the document date.
-                var Itemrows = filterList.OrderByDescending(rd => rd.EffectiveFrom).OrderByDescending(rd => rd.Qty).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.DocDate.ToString())).Where(rd => rd.Qty <= qty).Where(rd => rd.ItemId.Equals(_pid.Id) || rd.ItemId.Equals(_pid.ParentId));
+                var Itemrows = filterList.OrderByDescending(rd => rd.EffectiveFrom).OrderByDescending(rd => rd.Qty).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString())).Where(rd => rd.Qty <= qty).Where(rd => rd.ItemId.Equals(_pid.Id) || rd.ItemId.Equals(_pid.ParentId));
                 if (Itemrows != null)
                 {
                     var discStruc = Itemrows.ToList();
@@ -928,7 +928,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 // Takes the latest entry in effect by the document date. A zero DiscRate or
                 // AddlDiscRate leaves the row's current value.
-                var Itemrows = filterList.OrderByDescending(rd => rd.EffectiveFrom).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.DocDate.ToString())).Where(rd => rd.ItemId.Equals(_pid.Id) || rd.ItemId.Equals(_pid.ParentId));
+                var Itemrows = filterList.OrderByDescending(rd => rd.EffectiveFrom).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString())).Where(rd => rd.ItemId.Equals(_pid.Id) || rd.ItemId.Equals(_pid.ParentId));
                 if (Itemrows != null)
                 {
                     var discStruc = Itemrows.ToList();

@@ -1669,6 +1669,8 @@ left join CF c on 1 = 1";
         }
         /// <summary>
         /// Outside returns, ToPayAmt is forced to 0. Only returns carry BillValue less card values.
+        /// HBalance (not saved, so a reopened invoice loads it as 0) is BillValue less card values,
+        /// as in BillValueAndBalanceCalculationInEditMode.
         /// </summary>
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
@@ -1693,6 +1695,11 @@ left join CF c on 1 = 1";
             else
             {
                 _totalCardValue = _cardValue + _rcAmt;
+            }
+
+            if (!configData._headerData.GetBooleanTValue(FCols.IsChkPayment.ToString()))
+            {
+                configData._headerData.AssignKeyValue(FCols.HBalance.ToString(), _bv - _totalCardValue);
             }
 
             if (configData._headerData.GetBooleanTValue(FCols.ChkReturn.ToString()))
