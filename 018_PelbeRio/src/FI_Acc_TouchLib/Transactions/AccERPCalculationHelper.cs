@@ -244,8 +244,8 @@ namespace FI_Acc_TouchLib.Transactions
 
         private void CalculateBalance(FTransFeaturesData configData)
         {
-            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.Cash.ToString());
+            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.Card.ToString());
             // When AmountReturn is set, Balance is left as it stands.
             if (!configData._headerData.GetBooleanTValue(AccERPColNames.AmountReturn.ToString()))
             {
@@ -682,8 +682,8 @@ namespace FI_Acc_TouchLib.Transactions
 
             _net = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
 
-            decimal _matchingAmt = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-            decimal _matchingCard = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+            decimal _matchingAmt = configData._headerData.GetDecimalTValue(FCols.Cash.ToString());
+            decimal _matchingCard = configData._headerData.GetDecimalTValue(FCols.Card.ToString());
 
             _matching = _matchingAmt + _matchingCard;
 
@@ -773,8 +773,8 @@ namespace FI_Acc_TouchLib.Transactions
             if (headerData.GetBooleanTValue(FCols.CreditTransaction.ToString()) != true)
             {
                 decimal _net = headerData.GetDecimalTValue(FCols.BillValue.ToString());
-                decimal _matchingAmt = headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-                decimal _matchingCard = headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+                decimal _matchingAmt = headerData.GetDecimalTValue(FCols.Cash.ToString());
+                decimal _matchingCard = headerData.GetDecimalTValue(FCols.Card.ToString());
 
                 decimal _matching = _matchingAmt + _matchingCard;
 
@@ -969,8 +969,8 @@ namespace FI_Acc_TouchLib.Transactions
                 configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), (configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
 
-            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.Cash.ToString());
+            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.Card.ToString());
             configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - (_cashAmount + _cardAmount));
         }
         /// <summary>
@@ -988,8 +988,8 @@ namespace FI_Acc_TouchLib.Transactions
             }
 
             decimal _bv = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
-            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.Cash.ToString());
+            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.Card.ToString());
             decimal _matching = _cashAmount + _cardAmount;
             if (configData._headerData.GetBooleanTValue(FCols.CreditTransaction.ToString()) == true)
             {

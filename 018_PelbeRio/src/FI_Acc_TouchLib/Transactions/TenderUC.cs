@@ -48,12 +48,12 @@ namespace FI_Acc_TouchLib.Transactions
 
         private void AssignColumnValues()
         {
-            _configData._headerData.AssignKeyValue(FCols.NetTotal.ToString(), _headerData.GetDecimalTValue(FCols.NetTotal.ToString()));
-            // Tender1 is shown as Cash and Tender2 as Card.
-            _configData._headerData.AssignKeyValue("Cash", _headerData.GetDecimalTValue(FCols.Tender1.ToString()));
-            _configData._headerData.AssignKeyValue("Card", _headerData.GetDecimalTValue(FCols.Tender2.ToString()));
-            _configData._headerData.AssignKeyValue(FCols.TenderRefund.ToString(), _headerData.GetDecimalTValue(FCols.TenderRefund.ToString()));
-            _configData._headerData.AssignKeyValue(FCols.Refund.ToString(), _headerData.GetDecimalTValue(FCols.Refund.ToString()));
+            _configData._headerData.AssignKeyValue(FCols.Amount.ToString(), _headerData.GetDecimalTValue(FCols.BillValue.ToString()));
+            // The bill's Cash and Card fill the window's Cash and Card.
+            _configData._headerData.AssignKeyValue("Cash", _headerData.GetDecimalTValue(FCols.Cash.ToString()));
+            _configData._headerData.AssignKeyValue("Card", _headerData.GetDecimalTValue(FCols.Card.ToString()));
+            _configData._headerData.AssignKeyValue(FCols.BalanceAmnt.ToString(), _headerData.GetDecimalTValue(FCols.TenderRefund.ToString()));
+            _configData._headerData.AssignKeyValue(FCols.RefundBalance.ToString(), _headerData.GetDecimalTValue(FCols.Refund.ToString()));
             CalculateRefund(_configData._headerData);
         }
         public override FTransDynamicData MenuItemClick(object sender)
@@ -135,9 +135,9 @@ namespace FI_Acc_TouchLib.Transactions
                 }
                 else
                 {
-                    if (_configData._headerData.GetDecimalTValue(FCols.NetTotal.ToString()) > ct)
+                    if (_configData._headerData.GetDecimalTValue(FCols.Amount.ToString()) > ct)
                     {
-                        _configData._headerData.AssignKeyValue("Cash", _configData._headerData.GetDecimalTValue(FCols.NetTotal.ToString()) - ct);
+                        _configData._headerData.AssignKeyValue("Cash", _configData._headerData.GetDecimalTValue(FCols.Amount.ToString()) - ct);
                     }
                     else
                         _configData._headerData.AssignKeyValue("Cash", 0m);
@@ -153,7 +153,7 @@ namespace FI_Acc_TouchLib.Transactions
             // Nothing is recalculated for unregistered sales.
             if (!headerData.GetBooleanTValue(FCols.UnRegister.ToString()))
             {
-                decimal netTotal = headerData.GetDecimalTValue(FCols.NetTotal.ToString());
+                decimal netTotal = headerData.GetDecimalTValue(FCols.Amount.ToString());
                 decimal tips = headerData.GetDecimalTValue(FCols.Tips.ToString());
                 decimal commission = headerData.GetDecimalTValue(FCols.Commission.ToString());
                 decimal totalEarnings = tips + commission;
@@ -166,19 +166,19 @@ namespace FI_Acc_TouchLib.Transactions
                     // tips 10, paid 95 gives change 5.
                     if (cash + card + cheque >= netTotal - totalEarnings)
                     {
-                        headerData.AssignKeyValue(FCols.Refund.ToString(), (cash + card + cheque) - (netTotal - totalEarnings));
-                        headerData.AssignKeyValue(FCols.TenderRefund.ToString(), 0m);
+                        headerData.AssignKeyValue(FCols.RefundBalance.ToString(), (cash + card + cheque) - (netTotal - totalEarnings));
+                        headerData.AssignKeyValue(FCols.BalanceAmnt.ToString(), 0m);
                     }
                     else if (cash + card + cheque < netTotal)
                     {
-                        headerData.AssignKeyValue(FCols.Refund.ToString(), 0m);
-                        headerData.AssignKeyValue(FCols.TenderRefund.ToString(), netTotal - totalEarnings - (cash + card + cheque));
+                        headerData.AssignKeyValue(FCols.RefundBalance.ToString(), 0m);
+                        headerData.AssignKeyValue(FCols.BalanceAmnt.ToString(), netTotal - totalEarnings - (cash + card + cheque));
                     }
                 }
                 else
                 {
-                    headerData.AssignKeyValue(FCols.Refund.ToString(), cash + card + cheque);
-                    headerData.AssignKeyValue(FCols.TenderRefund.ToString(), 0m);
+                    headerData.AssignKeyValue(FCols.RefundBalance.ToString(), cash + card + cheque);
+                    headerData.AssignKeyValue(FCols.BalanceAmnt.ToString(), 0m);
                 }
             }
         }
