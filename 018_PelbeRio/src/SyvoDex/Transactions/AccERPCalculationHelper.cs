@@ -620,7 +620,7 @@ namespace SyvoDex.Transactions
             bool _isIntax = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             // Returns the tax rate id found for the item, or 0 when there is no product or no
             // base-unit row.
-            long taxratId = SetAllProductProperties(rowData, headerData, productRates, productProperties, FCols.HProductCode.ToString(),
+            long taxratId = SetAllProductProperties(rowData, headerData, productRates, productProperties, FCols.ProductId.ToString(),
                 FCols.HNLC.ToString(), FCols.HRate.ToString(), FCols.HMRP.ToString(), FCols.HDiscRate.ToString(), AccERPColNames.HCF.ToString(),
                 FCols.HQty.ToString(), AccERPColNames.HQtyInBase.ToString(), AccERPColNames.HUnitId.ToString());
 
@@ -631,7 +631,7 @@ namespace SyvoDex.Transactions
                 FCols.HGross.ToString(), FCols.HDisc.ToString());
             GetGMDLessAddlDiscValue(rowData, FCols.HTBV.ToString(), FCols.HAddlDisc.ToString(), FCols.HGross.ToString(), FCols.HDisc.ToString());
             if (taxRates)
-                AssignTaxes(rowData, headerData, FCols.HProductCode.ToString(), FCols.HSGSTRate.ToString(),
+                AssignTaxes(rowData, headerData, FCols.ProductId.ToString(), FCols.HSGSTRate.ToString(),
                     FCols.HCGSTRate.ToString(), FCols.HIGSTRate.ToString(), taxratId);
             // The literal "HLocalAV" matches FCols.HLocalAV.ToString(), which CalculateHTaxes and
             // GetHAssasbleValue read.
@@ -1758,7 +1758,7 @@ left join CF c on 1 = 1";
                             // The existing list instance is reused and cleared in place.
                             _cList.Clear();
                         }
-                        long _product = configData._headerData.GetCMDTValue(FCols.HProductCode.ToString()).Id;
+                        long _product = configData._headerData.GetCMDTValue(FCols.ProductId.ToString()).Id;
                         if (_product > 0)
                         {
                             string _dbQuery = @"declare @hproduct bigint set @hproduct=" + _product + @"

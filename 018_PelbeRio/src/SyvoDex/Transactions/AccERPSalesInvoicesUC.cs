@@ -367,9 +367,9 @@ namespace SyvoDex.Transactions {
                                     FMData.MenuItemId, voucherMethod);
                         if (string.IsNullOrEmpty(result)) {
                             // Authorisation status is recorded only for transactions that make
-                            // postings. The header Balance is used as the weight.
+                            // postings. The header's balance (HBalance) is the weight.
                             if (FMData.WithoutPostings == (int)0) {
-                                decimal weight = _configData._headerData.GetDecimalTValue(FCols.Balance.ToString());
+                                decimal weight = _configData._headerData.GetDecimalTValue(FCols.HBalance.ToString());
                                 //Setting the TransHistoryData to set the authorization status in Saving mode
                                 new TransAuthHelper().SetAuthorizationStatus(FMData.MenuItemId, _viewModel._transId, weight);
                             }
@@ -463,7 +463,7 @@ namespace SyvoDex.Transactions {
                                     FMData.MenuItemId, voucherMethod);
                         if (string.IsNullOrEmpty(result)) {
                             if (FMData.WithoutPostings == (int)0) {
-                                decimal weight = _configData._headerData.GetDecimalTValue(FCols.Balance.ToString());
+                                decimal weight = _configData._headerData.GetDecimalTValue(FCols.HBalance.ToString());
                                 //Setting the TransHistoryData to set the authorization status in Saving mode
                                 new TransAuthHelper().SetAuthorizationStatus(FMData.MenuItemId, _viewModel._transId, weight);
                             }
@@ -922,7 +922,7 @@ namespace SyvoDex.Transactions {
             if (columnData != null && columnData.Address.StartsWith("H")) {
                 BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
-                if (columnData.ColumnName == "HProduct") {
+                if (columnData.ColumnName == "ProductId") {
                     _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                 }
             }
@@ -1020,7 +1020,7 @@ namespace SyvoDex.Transactions {
                         _accERPCalHelper.CalculateBV(_configData);
                         _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
                         break;
-                    case "HProduct":
+                    case "ProductId":
                         _accERPCalHelper.GetUnitsByProductId(_configData);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         break;
@@ -1061,7 +1061,7 @@ namespace SyvoDex.Transactions {
                         // forced to 0. The refund is recalculated in both cases.
                         if (_configData._headerData.GetBooleanTValue(FCols.ByCash.ToString()) == false) {
                             if (_configData._headerData.GetDecimalTValue(FCols.CBCashAmt.ToString())
-                                > _configData._headerData.GetDecimalTValue(FCols.Balance.ToString())) {
+                                > _configData._headerData.GetDecimalTValue(FCols.HBalance.ToString())) {
                                 _configData._headerData.AssignKeyValue(FCols.CBCardAmt.ToString(), 0.0M);
                                 _configData._headerData.AssignKeyValue(FCols.CBUPIAmt.ToString(), 0.0M);
                                 _configData._headerData.AssignKeyValue(FCols.CBUPI2Amt.ToString(), 0.0M);
@@ -1229,9 +1229,9 @@ namespace SyvoDex.Transactions {
         {
             if (!_configData._headerData.GetBooleanTValue(FCols.ByCash.ToString()))
             {
-                decimal _balance = _configData._headerData.GetDecimalTValue(FCols.Balance.ToString());
-                decimal _cashAmount = _configData._headerData.GetDecimalTValue(FCols.CashAmt.ToString());
-                decimal _cardAmount = _configData._headerData.GetDecimalTValue(FCols.CardAmt.ToString());
+                decimal _balance = _configData._headerData.GetDecimalTValue(FCols.HBalance.ToString());
+                decimal _cashAmount = _configData._headerData.GetDecimalTValue(FCols.CashAmount.ToString());
+                decimal _cardAmount = _configData._headerData.GetDecimalTValue(FCols.CardAmount.ToString());
                 decimal _cbcardAmount = _configData._headerData.GetDecimalTValue(FCols.CBCardAmt.ToString());
                 decimal _cbupiAmount = _configData._headerData.GetDecimalTValue(FCols.CBUPIAmt.ToString());
                 decimal _cbupi2Amount = _configData._headerData.GetDecimalTValue(FCols.CBUPI2Amt.ToString());
@@ -1720,7 +1720,7 @@ namespace SyvoDex.Transactions {
         /// adjustments stay tied to them.
         /// </summary>
         private void ReadOnlyBARelatedColumns() {
-            if (_configData._headerData.GetDecimalTValue(FCols.CashAmt.ToString()) > 0) {
+            if (_configData._headerData.GetDecimalTValue(FCols.CashAmount.ToString()) > 0) {
                 _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.Branch.ToString());
                 _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.Party.ToString());
             }
