@@ -138,16 +138,16 @@ namespace SyvoDex.Transactions
         {
             if (comboproductsList != null)
             {
-                var totalamount = comboproductsList.Sum(x => x.GetDecimalTValue(FCols.LineTotal.ToString()));
+                var totalamount = comboproductsList.Sum(x => x.GetDecimalTValue(FCols.Gross.ToString()));
                 if (totalamount > 0)
                 {
-                    var amount = rowData.GetDecimalTValue(FCols.LineTotal.ToString());
+                    var amount = rowData.GetDecimalTValue(FCols.Gross.ToString());
                     if (amount > 0)
                     {
                         var comboprodcurrentdisc = (combodiscAmount * amount) / totalamount;
-                        rowData.AssignKeyValue(FCols.DiscAmt.ToString(), comboprodcurrentdisc);
+                        rowData.AssignKeyValue(FCols.Disc.ToString(), comboprodcurrentdisc);
                         var newdisc = new AccERPTransHelper().DiscRateCalculation(comboprodcurrentdisc, amount);
-                        rowData.AssignKeyValue(FCols.DiscountPercentage.ToString(), newdisc);
+                        rowData.AssignKeyValue(FCols.DiscRate.ToString(), newdisc);
                     }
                 }
             }
