@@ -34,10 +34,19 @@ namespace SyvoDex.Transactions
         #endregion GetProductWiseUnits
 
         #region ProductOrAliasFocus
+        /// <summary>
+        /// Focuses the product strip, the group that holds the strip's product (ProductId,
+        /// AccHeaderProduct); a screen without one (the sales return against invoice, the sales
+        /// order cancellation) keeps its focus.
+        /// </summary>
         public void ProductOrAliasFocus(FTransFeaturesData configData)
         {
-            FControlsFocusHelper cfh = new FControlsFocusHelper();
-            cfh.ScreenOpenFirstControlGotFocus(configData, FTabs.H1.ToString());
+            TransColumnPropertiesData product = configData.HeaderColsList.FirstOrDefault(x => x.ColumnName == FCols.ProductId.ToString());
+            if (product != null)
+            {
+                FControlsFocusHelper cfh = new FControlsFocusHelper();
+                cfh.ScreenOpenFirstControlGotFocus(configData, product.Address);
+            }
         }
         private void ProductComboFocus(FTransFeaturesData configData)
         {
