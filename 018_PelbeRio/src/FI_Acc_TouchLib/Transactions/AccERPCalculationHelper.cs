@@ -244,8 +244,8 @@ namespace FI_Acc_TouchLib.Transactions
 
         private void CalculateBalance(FTransFeaturesData configData)
         {
-            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.Cash.ToString());
+            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.Card.ToString());
             // When AmountReturn is set, Balance is left as it stands.
             if (!configData._headerData.GetBooleanTValue(AccERPColNames.AmountReturn.ToString()))
             {
@@ -481,8 +481,8 @@ namespace FI_Acc_TouchLib.Transactions
         private void AssignTaxes(FTransDynamicData rowData, FTransDynamicData headerData, string productName, string sgstRateName, string cgstRateName, string igstRateName)
         {
             long _pId = rowData.GetCMDTValue(productName).Id;
-            long _ledgerId = headerData.GetCMDTValue(FCols.Ledger.ToString()).Id;
-            string _docDate = headerData.GetDateyyyyMMddTValue(FCols.DocDate.ToString());
+            long _ledgerId = headerData.GetCMDTValue(FCols.TaxClassId.ToString()).Id;
+            string _docDate = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
 
             Dictionary<string, object> _productTaxRates = _fth.GetProductTaxRates(_ledgerId, _docDate, _pId, rowData);
             if (_productTaxRates.Count > 0)
@@ -682,8 +682,8 @@ namespace FI_Acc_TouchLib.Transactions
 
             _net = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
 
-            decimal _matchingAmt = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-            decimal _matchingCard = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+            decimal _matchingAmt = configData._headerData.GetDecimalTValue(FCols.Cash.ToString());
+            decimal _matchingCard = configData._headerData.GetDecimalTValue(FCols.Card.ToString());
 
             _matching = _matchingAmt + _matchingCard;
 
@@ -773,8 +773,8 @@ namespace FI_Acc_TouchLib.Transactions
             if (headerData.GetBooleanTValue(FCols.CreditTransaction.ToString()) != true)
             {
                 decimal _net = headerData.GetDecimalTValue(FCols.BillValue.ToString());
-                decimal _matchingAmt = headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-                decimal _matchingCard = headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+                decimal _matchingAmt = headerData.GetDecimalTValue(FCols.Cash.ToString());
+                decimal _matchingCard = headerData.GetDecimalTValue(FCols.Card.ToString());
 
                 decimal _matching = _matchingAmt + _matchingCard;
 
@@ -878,7 +878,7 @@ namespace FI_Acc_TouchLib.Transactions
                 // The second OrderByDescending replaces the first, so rows are sorted by Qty
                 // alone. The highest slab at or below the row quantity wins, matched on the item
                 // or its parent and in effect by the document date.
-                var Itemrows = filterList.OrderByDescending(rd => rd.EffectiveFrom).OrderByDescending(rd => rd.Qty).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.DocDate.ToString())).Where(rd => rd.Qty <= qty).Where(rd => rd.ItemId.Equals(_pid.Id) || rd.ItemId.Equals(_pid.ParentId));
+                var Itemrows = filterList.OrderByDescending(rd => rd.EffectiveFrom).OrderByDescending(rd => rd.Qty).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString())).Where(rd => rd.Qty <= qty).Where(rd => rd.ItemId.Equals(_pid.Id) || rd.ItemId.Equals(_pid.ParentId));
                 if (Itemrows != null)
                 {
                     var discStruc = Itemrows.ToList();
@@ -928,7 +928,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 // Takes the latest entry in effect by the document date. A zero DiscRate or
                 // AddlDiscRate leaves the row's current value.
-                var Itemrows = filterList.OrderByDescending(rd => rd.EffectiveFrom).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.DocDate.ToString())).Where(rd => rd.ItemId.Equals(_pid.Id) || rd.ItemId.Equals(_pid.ParentId));
+                var Itemrows = filterList.OrderByDescending(rd => rd.EffectiveFrom).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString())).Where(rd => rd.ItemId.Equals(_pid.Id) || rd.ItemId.Equals(_pid.ParentId));
                 if (Itemrows != null)
                 {
                     var discStruc = Itemrows.ToList();
@@ -969,8 +969,8 @@ namespace FI_Acc_TouchLib.Transactions
                 configData._headerData.AssignKeyValue(FCols.BillValue.ToString(), (configData._headerData.GetDecimalTValue(FCols.BvBfrRoundoff.ToString()) + configData._headerData.GetDecimalTValue(FCols.Roundoff.ToString())));
             }
 
-            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.Cash.ToString());
+            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.Card.ToString());
             configData._headerData.AssignKeyValue(FCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - (_cashAmount + _cardAmount));
         }
         /// <summary>
@@ -988,8 +988,8 @@ namespace FI_Acc_TouchLib.Transactions
             }
 
             decimal _bv = configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
-            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.CashPayment.ToString());
-            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.BankPayment.ToString());
+            decimal _cashAmount = configData._headerData.GetDecimalTValue(FCols.Cash.ToString());
+            decimal _cardAmount = configData._headerData.GetDecimalTValue(FCols.Card.ToString());
             decimal _matching = _cashAmount + _cardAmount;
             if (configData._headerData.GetBooleanTValue(FCols.CreditTransaction.ToString()) == true)
             {

@@ -620,7 +620,7 @@ namespace SyvoDex.Transactions
             bool _isIntax = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             // Returns the tax rate id found for the item, or 0 when there is no product or no
             // base-unit row.
-            long taxratId = SetAllProductProperties(rowData, headerData, productRates, productProperties, FCols.HProductCode.ToString(),
+            long taxratId = SetAllProductProperties(rowData, headerData, productRates, productProperties, FCols.ProductId.ToString(),
                 FCols.HNLC.ToString(), FCols.HRate.ToString(), FCols.HMRP.ToString(), FCols.HDiscRate.ToString(), AccERPColNames.HCF.ToString(),
                 FCols.HQty.ToString(), AccERPColNames.HQtyInBase.ToString(), AccERPColNames.HUnitId.ToString());
 
@@ -631,7 +631,7 @@ namespace SyvoDex.Transactions
                 FCols.HGross.ToString(), FCols.HDisc.ToString());
             GetGMDLessAddlDiscValue(rowData, FCols.HTBV.ToString(), FCols.HAddlDisc.ToString(), FCols.HGross.ToString(), FCols.HDisc.ToString());
             if (taxRates)
-                AssignTaxes(rowData, headerData, FCols.HProductCode.ToString(), FCols.HSGSTRate.ToString(),
+                AssignTaxes(rowData, headerData, FCols.ProductId.ToString(), FCols.HSGSTRate.ToString(),
                     FCols.HCGSTRate.ToString(), FCols.HIGSTRate.ToString(), taxratId);
             // The literal "HLocalAV" matches FCols.HLocalAV.ToString(), which CalculateHTaxes and
             // GetHAssasbleValue read.
@@ -1669,6 +1669,8 @@ left join CF c on 1 = 1";
         }
         /// <summary>
         /// Outside returns, ToPayAmt is forced to 0. Only returns carry BillValue less card values.
+        /// HBalance (not saved, so a reopened invoice loads it as 0) is BillValue less card values,
+        /// as in BillValueAndBalanceCalculationInEditMode.
         /// </summary>
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
         {
@@ -1693,6 +1695,11 @@ left join CF c on 1 = 1";
             else
             {
                 _totalCardValue = _cardValue + _rcAmt;
+            }
+
+            if (!configData._headerData.GetBooleanTValue(FCols.IsChkPayment.ToString()))
+            {
+                configData._headerData.AssignKeyValue(FCols.HBalance.ToString(), _bv - _totalCardValue);
             }
 
             if (configData._headerData.GetBooleanTValue(FCols.ChkReturn.ToString()))
@@ -1751,7 +1758,7 @@ left join CF c on 1 = 1";
                             // The existing list instance is reused and cleared in place.
                             _cList.Clear();
                         }
-                        long _product = configData._headerData.GetCMDTValue(FCols.HProductCode.ToString()).Id;
+                        long _product = configData._headerData.GetCMDTValue(FCols.ProductId.ToString()).Id;
                         if (_product > 0)
                         {
                             string _dbQuery = @"declare @hproduct bigint set @hproduct=" + _product + @"
