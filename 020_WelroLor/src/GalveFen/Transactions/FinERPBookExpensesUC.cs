@@ -80,7 +80,7 @@ namespace GalveFen.Transactions
         /// </summary>
         private bool BillValueValidation()
         {
-            if (_configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) >= _configData._headerData.GetDecimalTValue(FCols.AdjustedAmount.ToString()))
+            if (_configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) >= _configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString()))
             {
                 return true;
             }

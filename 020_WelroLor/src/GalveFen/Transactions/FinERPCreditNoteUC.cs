@@ -47,7 +47,7 @@ namespace GalveFen.Transactions
         {
             // Equal values pass. For example, a bill value of 500 against an adjusted amount of
             // 500 passes, while 499.50 against 500 fails.
-            if (_configData._headerData.GetDecimalTValue(FCols.BillRegValue.ToString()) >= _configData._headerData.GetDecimalTValue(FCols.AdjustedAmount.ToString()))
+            if (_configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) >= _configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString()))
             {
                 return true;
             }

@@ -62,7 +62,7 @@ namespace GalveFen.Transactions
         {
             // Equal values pass. A bill value of 500 with an adjusted amount of 500 is accepted,
             // while 499 against 500 is rejected.
-            if (_configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) >= _configData._headerData.GetDecimalTValue(FCols.AdjustedAmount.ToString()))
+            if (_configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) >= _configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString()))
             {
                 return true;
             }

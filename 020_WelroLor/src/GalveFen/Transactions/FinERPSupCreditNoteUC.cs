@@ -59,8 +59,8 @@ namespace GalveFen.Transactions
         /// </summary>
         private bool BillValueValidation()
         {
-            if (_configData._headerData.GetDecimalTValue(CalroVio.Enums.FCols.billvalue.ToString())
-                >= _configData._headerData.GetDecimalTValue(CalroVio.Enums.FCols.AdjustedAmount.ToString()))
+            if (_configData._headerData.GetDecimalTValue(CalroVio.Enums.FCols.BillValue.ToString())
+                >= _configData._headerData.GetDecimalTValue(CalroVio.Enums.FCols.Adjusted.ToString()))
             {
                 return true;
             }

@@ -995,7 +995,7 @@ namespace GalveFen.Transactions
         {
             // Once any amount has been set off against bills, branch and party are locked.
             // Changing them would leave set-offs against another party's pending bills.
-            if(_configData._headerData.GetDecimalTValue(FCols.TotalPBSAmt.ToString()) > 0)
+            if(_configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString()) > 0)
             {
                 _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.BranchId.ToString());
                 _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.PartyId.ToString());
