@@ -697,7 +697,7 @@ namespace BrasaVio.Transactions
         {
             // Once any amount is adjusted against bills, branch and account are locked so the
             // adjustment stays tied to them.
-            if (_configData._headerData.GetDecimalTValue(FCols.BAAdjusted.ToString()) > 0)
+            if (_configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString()) > 0)
             {
                 _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.BranchId.ToString());
                 _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.AccountId.ToString());
@@ -1138,7 +1138,7 @@ namespace BrasaVio.Transactions
             if (!_configData._headerData.GetBooleanTValue(FCols.UPrintAmt.ToString()))
             {
                 decimal billValue = _configData._headerData.GetDecimalTValue(FCols.BillValue.ToString());
-                decimal bAAdj = _configData._headerData.GetDecimalTValue(FCols.BAAdjusted.ToString());
+                decimal bAAdj = _configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString());
                 decimal refundAmt = _configData._headerData.GetDecimalTValue(FCols.RefundAmt.ToString());
                 decimal UPICashAmt = _configData._headerData.GetDecimalTValue(FCols.UPICashAmt.ToString());
                 decimal UPIRefAmt = _configData._headerData.GetDecimalTValue(FCols.UPIRefAmt.ToString());
