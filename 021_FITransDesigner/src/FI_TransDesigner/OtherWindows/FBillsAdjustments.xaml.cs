@@ -163,7 +163,7 @@ namespace FI_TransDesigner.OtherWindows
 
         /// <summary>
         /// This check applies only to the stored-procedure path. When the row amount is 0 or
-        /// missing, the check passes. Otherwise the sum of AmountAdjust must not exceed it; for
+        /// missing, the check passes. Otherwise the sum of Adjusted must not exceed it; for
         /// example, 500 against adjustments of 300 and 250 (550) fails.
         /// </summary>
         private bool BodyBABtnValidation(bool fromSP)
@@ -179,7 +179,7 @@ namespace FI_TransDesigner.OtherWindows
                     var bfd = _fdh.GetBFD(FTabs.BillsAdjustments.ToString(), _configData);
                     var list = _dexph.GetBodyDataSource(bfd);
 
-                    decimal Total = list.Sum(x => x.GetDecimalTValue(FCols.AmountAdjust.ToString()));
+                    decimal Total = list.Sum(x => x.GetDecimalTValue(FCols.Adjusted.ToString()));
                     if (Amount >= Total)
                         return true;
                     else
@@ -208,7 +208,7 @@ namespace FI_TransDesigner.OtherWindows
                 {
                     if (list[i].GetIntTValue(FCols.AgainstTransId.ToString()) > 0)
                     {
-                        if (list[i].GetDecimalTValue(FCols.AmountAdjust.ToString()) > 0)
+                        if (list[i].GetDecimalTValue(FCols.Adjusted.ToString()) > 0)
                         {
                             validation = true;
                         }
@@ -234,7 +234,7 @@ namespace FI_TransDesigner.OtherWindows
         }
 
         /// <summary>
-        /// Each row's AmountAdjust must not exceed its BABalance, and the reported row number is
+        /// Each row's Adjusted must not exceed its BABalance, and the reported row number is
         /// 1-based. An empty list returns false, but this method is only called with rows present.
         /// </summary>
         private bool BABalanceValidation(List<FTransDynamicData> list)
@@ -242,7 +242,7 @@ namespace FI_TransDesigner.OtherWindows
             bool validation = false;
             for (int i = 0; i < list.Count; i++)
             {
-                if (list[i].GetDecimalTValue("BABalance") >= list[i].GetDecimalTValue(FCols.AmountAdjust.ToString()))
+                if (list[i].GetDecimalTValue("BABalance") >= list[i].GetDecimalTValue(FCols.Adjusted.ToString()))
                 {
                     validation = true;
                 }
@@ -590,11 +590,11 @@ namespace FI_TransDesigner.OtherWindows
         /// Ticking auto adjust spreads the voucher amount over the bills in grid order. MCAmount is
         /// used first, and Amount only when MCAmount is 0. For example, 1000 against pending 600,
         /// 300 and 200 gives 600, 300, 100. Rows reached after the amount runs out get an
-        /// AmountAdjust of 0.
+        /// Adjusted of 0.
         /// </summary>
         private void AutoAdjustCheckBoxProcess()
         {
-            if (_configData._headerData.GetBooleanTValue(FCols.AutoAdjust.ToString()))
+            if (_configData._headerData.GetBooleanTValue(FCols.BAAutoAdjust.ToString()))
             {
                 decimal Amount = _rowData.GetDecimalTValue(FCols.MCAmount.ToString());
                 if (_rowData._MyDict.ContainsKey(FCols.Amount.ToString()) && Amount == 0)
@@ -615,49 +615,49 @@ namespace FI_TransDesigner.OtherWindows
                         {
                             if (rem > 0)
                             {
-                                decimal bal = source[i].GetDecimalTValue(FCols.PendingAmount.ToString());
+                                decimal bal = source[i].GetDecimalTValue(FCols.BABalance.ToString());
 
                                 // A bill is settled in full while the remaining amount covers it,
                                 // and the last bill reached takes whatever is left.
                                 if (rem > bal)
                                 {
                                     rem -= bal;
-                                    source[i].AssignKeyValue(FCols.AmountAdjust.ToString(), bal);
+                                    source[i].AssignKeyValue(FCols.Adjusted.ToString(), bal);
                                     source[i].AssignKeyValue(FCols.BAAdjust.ToString(), true);
                                 }
                                 else
                                 {
                                     if (rem == bal)
                                     {
-                                        source[i].AssignKeyValue(FCols.AmountAdjust.ToString(), bal);
+                                        source[i].AssignKeyValue(FCols.Adjusted.ToString(), bal);
                                         source[i].AssignKeyValue(FCols.BAAdjust.ToString(), true);
 
                                     }
                                     else
                                     {
-                                        source[i].AssignKeyValue(FCols.AmountAdjust.ToString(), rem);
+                                        source[i].AssignKeyValue(FCols.Adjusted.ToString(), rem);
                                         source[i].AssignKeyValue(FCols.BAAdjust.ToString(), true);
                                     }
                                     // After this step rem is 0 in both branches, so any later rows
                                     // are zeroed.
-                                    rem -= source[i].GetDecimalTValue(FCols.AmountAdjust.ToString());
+                                    rem -= source[i].GetDecimalTValue(FCols.Adjusted.ToString());
                                 }
 
                             }
                             else
-                                source[i].AssignKeyValue(FCols.AmountAdjust.ToString(), 0m);
+                                source[i].AssignKeyValue(FCols.Adjusted.ToString(), 0m);
                         }
                     }
                 }
             }
             else
             {
-                // Unticking auto adjust clears AmountAdjust on every row.
+                // Unticking auto adjust clears Adjusted on every row.
                 var bfd = _fdh.GetBFD(FTabs.BillsAdjustments.ToString(), _configData);
                 var source = _dexph.GetBodyDataSource(bfd);
                 for (int i = 0; i < source.Count(); i++)
                 {
-                    source[i].AssignKeyValue(FCols.AmountAdjust.ToString(), 0m);
+                    source[i].AssignKeyValue(FCols.Adjusted.ToString(), 0m);
                 }
             }
         }
@@ -670,11 +670,11 @@ namespace FI_TransDesigner.OtherWindows
             // 0.
             if (rowData.GetBooleanTValue(FCols.BAAdjust.ToString()))
             {
-                rowData.AssignKeyValue(FCols.AmountAdjust.ToString(), rowData.GetDecimalTValue(FCols.PendingAmount.ToString()));
+                rowData.AssignKeyValue(FCols.Adjusted.ToString(), rowData.GetDecimalTValue(FCols.BABalance.ToString()));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.AmountAdjust.ToString(), 0m);
+                rowData.AssignKeyValue(FCols.Adjusted.ToString(), 0m);
             }
 
 
