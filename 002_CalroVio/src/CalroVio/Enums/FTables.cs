@@ -208,7 +208,6 @@ namespace CalroVio.Enums
         FI_Mst_Names,
         FI_Rep_UserReportMenu,
         FI_TD_072,
-        FI_Trans_Auto_VehicleLedger,
         FI_Trans_Basic,
         FI_Trans_BranchJournal,
         FI_Trans_ERPProductBarcodeDetails,
