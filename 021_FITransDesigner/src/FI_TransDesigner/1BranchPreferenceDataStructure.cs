@@ -693,7 +693,7 @@ namespace FI_TransDesigner
     }
 
     /// <summary>
-    /// Check-box column used as a Save action in the grid; it has no table mapping, so it is not
+    /// Button column for the Save action; it has no table mapping, so it is not
     /// stored in MstBranchPreferences.
     /// </summary>
     public struct BrSave
@@ -705,7 +705,7 @@ namespace FI_TransDesigner
             this.colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.Save.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Save",
                 Position = position,
                 Address= address,
@@ -715,7 +715,7 @@ namespace FI_TransDesigner
     }
 
     /// <summary>
-    /// Check-box column used as a Refresh action, with no table mapping.
+    /// Button column for the Refresh action, with no table mapping.
     /// </summary>
     public struct BrRefresh
     {
@@ -726,7 +726,7 @@ namespace FI_TransDesigner
             this.colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.Refresh.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Refresh",
                 Position = position,
                 Address = address,

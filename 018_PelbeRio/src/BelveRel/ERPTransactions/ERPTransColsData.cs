@@ -737,7 +737,7 @@ namespace BelveRel.ERPTransactions
     }
 
     /// <summary>
-    /// Unlike the other Add checkboxes, this one uses the VersionData edit category.
+    /// Unlike the other Add buttons, this one uses the VersionData edit category.
     /// </summary>
     public struct ERPAddProducts
     {
@@ -747,7 +747,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.AddProducts.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Add",
                 Position = position,
                 Address = address,
@@ -757,7 +757,7 @@ namespace BelveRel.ERPTransactions
         }
     }
     /// <summary>
-    /// Several Add checkboxes share the caption "Add" and are told apart only by column name.
+    /// Several Add columns share the caption "Add" and are told apart only by column name.
     /// </summary>
     public struct ERPSOAdd
     {
@@ -784,7 +784,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.GarmentsAdd.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Add",
                 Width=100,
                 Position = position,
@@ -867,7 +867,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = "OutAdd",
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Add",
                 Position = position,
                 Address = address,
@@ -922,7 +922,7 @@ namespace BelveRel.ERPTransactions
     }
 
     /// <summary>
-    /// The toggles below use OtherTabId to link a checkbox to another tab or filter. Most are
+    /// The buttons below use OtherTabId to link to another tab or filter. Most are
     /// hidden and rely on a tooltip instead of a caption.
     /// </summary>
     public struct ERPSearchPanel
@@ -937,7 +937,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.SP.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.GridHeaderSPFilter),
                 Position = position,
                 Address = address,
@@ -977,7 +977,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.AS.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.GridHeaderAHSFilter),
                 Position = position,
                 Address = address,
@@ -987,7 +987,7 @@ namespace BelveRel.ERPTransactions
         }
     }
     /// <summary>
-    /// The only visible toggle in this group; it carries both a caption and a tooltip.
+    /// The only visible button in this group; it carries both a caption and a tooltip.
     /// </summary>
     public struct ERPGetData
     {
@@ -998,7 +998,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.GetData.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.FilterInvoice),
                 Position = position,
                 Address = address,

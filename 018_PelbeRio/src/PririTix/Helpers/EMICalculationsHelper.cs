@@ -451,7 +451,7 @@ namespace PririTix.Helpers
             colData = new TransColumnPropertiesData();
             colData.ColumnName = SocERPCols.LoanDetails.ToString();
             colData.Caption = "Loan Details";
-            colData.DataType = FDataTypes.CheckBox.ToString();
+            colData.DataType = FDataTypes.Button.ToString();
             colData.Position = position;
             colData.Address = address;
             colData.ToolTip = "Loan Details With Last Int Cal Date";

@@ -860,14 +860,14 @@ namespace WelroLor.Transactions
         public TransColumnPropertiesData colData;
 
         /// <summary>
-        /// Back-office checkbox. Enter is disabled so toggling it does not also advance the row.
+        /// Back-office button, with Enter disabled.
         /// </summary>
         public CYRARELAddProducts(int position, string address)
         {
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.AddProducts.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Add",
                 Position = position,
                 Address = address,
@@ -882,7 +882,7 @@ namespace WelroLor.Transactions
         public TransColumnPropertiesData colData;
 
         /// <summary>
-        /// Same behaviour as the Add checkbox, under the garments column name and with a fixed
+        /// Same behaviour as the Add button, under the garments column name and with a fixed
         /// width of 100.
         /// </summary>
         public RGFGRMNTAddProducts(int position, string address)
@@ -890,7 +890,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.GarmentsAdd.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Add",
                 Width = 100,
                 Position = position,
@@ -993,7 +993,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = "OutAdd",
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Add",
                 Position = position,
                 Address = address,
@@ -1077,7 +1077,7 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Toolbar toggle opening the search panel tab. It is back office only and shown on a light
+        /// Toolbar button opening the search panel tab. It is back office only and shown on a light
         /// pink background.
         /// </summary>
         public CYRARELSearchPanel(int position, string address)
@@ -1085,7 +1085,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.SP.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.SearchPanel),
                 Position = position,
                 Address = address,
@@ -1100,14 +1100,14 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Toolbar toggle tied to the auto-number tab.
+        /// Toolbar button tied to the auto-number tab.
         /// </summary>
         public CYRARELBarcodeGeneration(int position, string address)
         {
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.BG.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.AutoNumber),
                 Position = position,
                 Address = address,
@@ -1120,7 +1120,7 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// Adhoc Stock and Get Data both point at the Copy tab, so either toggle opens the same
+        /// Adhoc Stock and Get Data both point at the Copy tab, so either button opens the same
         /// tab.
         /// </summary>
         public CYRARELAdhocStock(int position, string address)
@@ -1128,7 +1128,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.AS.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.Copy),
                 Position = position,
                 Address = address,
@@ -1141,14 +1141,14 @@ namespace WelroLor.Transactions
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// The only toolbar toggle here that is visible by default and has a caption.
+        /// The only toolbar button here that is visible by default and has a caption.
         /// </summary>
         public CYRARELGetData(int position, string address)
         {
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.GetData.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 OtherTabId = Convert.ToInt32(FOtherTabs.Copy),
                 Position = position,
                 Address = address,

@@ -803,7 +803,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoSR_TransCols.ASEFill.ToString(),
-                DataType = FDataTypes.FBool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Fill",
                 Position = position,
                 Address = address,
@@ -983,7 +983,7 @@ namespace PelbeRio.ShowRoom.SRHelper
     }
 
     /// <summary>
-    /// The Fill flag and Inv No fields mirror the ASE Fill and ASE No pair (widths 60 and 80), but
+    /// The Fill button and Inv No fields mirror the ASE Fill and ASE No pair (widths 60 and 80), but
     /// PRInvNo is never required.
     /// </summary>
     public struct AutoSR_PRInvNoFill
@@ -994,7 +994,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoSR_TransCols.PRFill.ToString(),
-                DataType = FDataTypes.FBool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Fill",
                 Position = position,
                 Address = address,

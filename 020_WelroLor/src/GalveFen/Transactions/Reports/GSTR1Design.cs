@@ -74,7 +74,7 @@ namespace GalveFen.Transactions.Reports
         }
 
         /// <summary>
-        /// View and Generate are checkboxes rather than buttons, each 120 wide.
+        /// View is a checkbox and Generate a button, each 120 wide.
         /// </summary>
         private TransColumnPropertiesData GetView(int position, string address)
         {
@@ -94,7 +94,7 @@ namespace GalveFen.Transactions.Reports
             return new TransColumnPropertiesData
             {
                 ColumnName = "Generate",
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 Width = 120,
