@@ -151,6 +151,36 @@ namespace Tests.PelbeRio
             Assert.Equal((11L, 2m, 50m, 100m), (row.GetLongTValue(FCols.ProductName.ToString()), row.GetDecimalTValue(FCols.MainUnitQty.ToString()),
                 row.GetDecimalTValue(FCols.RATE.ToString()), row.GetDecimalTValue(FCols.GROSS.ToString())));
         }
+
+        /// <summary>
+        /// The stock audit's strip (ERPStockAuditDesignUC's H1: FHeaderProduct, FIWOPQty) and product
+        /// grid (B1: FIProduct, the system, physical and difference quantities): its Add
+        /// (AddButtonClickProcessForStockAudit, as the strip's Add button calls it) adds a row of the
+        /// strip's product and quantity, counted against the system quantity (none in stock here).
+        /// </summary>
+        [Fact]
+        public void The_stock_audits_Add_adds_a_row_of_the_strips_product_and_quantity()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new TH.FIProduct(1, "B1").colData, new ERPSystemQty(2, "B1").colData, new ERPPhysicalQty(3, "B1").colData,
+                new ERPDiffQty(4, "B1").colData, new ERPDiffAdd(5, "B1").colData, new ERPDiffLess(6, "B1").colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H1").colData, new TH.FIWOPQty(2, "H1").colData);
+            var screen = default(FTransFeaturesData) with { _headerData = header, BfdList = new List<BFD> { grid } };
+            Set(header, new TH.FHeaderProduct(1, "H1").colData, new CommonMstData { Id = 11 });
+            Set(header, new TH.FIWOPQty(2, "H1").colData, 2m);
+
+            FTransDynamicData row = new ERPSIAddProcess().AddButtonClickProcessForStockAudit(header, screen, new LandevelMenuItemData());
+
+            Assert.Same(row, grid.dgBody._bodyDataSource.Single());
+            Assert.Equal((11L, 11L, 2m, 2m), (row.GetLongTValue(FCols.ProductName.ToString()), row.GetCMDTValue(FCols.ProductId.ToString()).Id,
+                row.GetDecimalTValue(FCols.PhysicalQty.ToString()), row.GetDecimalTValue(ERPTransCols.DiffQty.ToString())));
+        }
     }
 }
 
@@ -167,6 +197,26 @@ namespace FI_TransDesigner.Helpers
         public static DataTable GetDataTable(string query, Action<SqlCommand> addParameters)
         {
             return Result ?? new DataTable();
+        }
+    }
+}
+
+namespace BelveLin.Helpers
+{
+    /// <summary>
+    /// The database reads of ERPSIAddProcess's and ERPCalculationHelper's sources as compiled into
+    /// the tests (the real helper sets WPF's wait cursor and reads SQL Server): nothing found.
+    /// </summary>
+    public class GetDataBaseResultHelper
+    {
+        public string GetResultFromDB(string query)
+        {
+            return string.Empty;
+        }
+
+        public DataTable GetDataTableByQuery(string query)
+        {
+            return new DataTable();
         }
     }
 }

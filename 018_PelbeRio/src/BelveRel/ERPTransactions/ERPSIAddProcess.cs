@@ -452,7 +452,7 @@ namespace BelveRel.ERPTransactions
         {
             if (rowData.GetCMDTValue(FCols.Product.ToString()).Id > 0)
             {
-                if (rowData.GetDecimalTValue(FCols.Qty.ToString()) >= 1)
+                if (rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)) >= 1)
                 {
                     var productId = rowData.GetLongTValue(FCols.ProdType.ToString());
                     // Stock audit also routes serials with manufacture date through the serial
@@ -516,10 +516,10 @@ namespace BelveRel.ERPTransactions
             {
                 // Stock audit merges on product alone, ignoring rate and barcode, so repeated
                 // counts of one product add into a single row.
-                var cMList = bodyDataSource.Where(x => x.GetCMDTValue(FCols.BProduct.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) && x.GetDecimalTValue(FCols.BQty.ToString()) > 0).ToList();
+                var cMList = bodyDataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) && x.GetDecimalTValue(FCols.PhysicalQty.ToString()) > 0).ToList();
                 if (cMList != null && cMList.Count() > 0)
                 {
-                    cMList[0].AssignKeyValue(FCols.BQty.ToString(), cMList[0].GetDecimalTValue(FCols.BQty.ToString()) + rowData.GetDecimalTValue(FCols.Qty.ToString()));
+                    cMList[0].AssignKeyValue(FCols.PhysicalQty.ToString(), cMList[0].GetDecimalTValue(FCols.PhysicalQty.ToString()) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                     if (cMList[0].GetLongTValue(FCols.ProdType.ToString()).Equals(Convert.ToInt64(MstIdsEnum.Serial)) || cMList[0].GetLongTValue(FCols.ProdType.ToString()).Equals(Convert.ToInt64(MstIdsEnum.IMEI)))
                     {
                         if (cMList[0].GetTValue(FCols.BarcodeSelected.ToString()) != null)
@@ -570,12 +570,12 @@ namespace BelveRel.ERPTransactions
             var productType = _bodyData.GetLongTValue(FCols.ProdType.ToString());
             if (productType == Convert.ToInt64(MstIdsEnum.SerialNo))
             {
-                _bodyData.AddMemberToDict(FCols.ParentProduct.ToString(), FDataTypes.CommonMstData.ToString(), _bodyData.GetCMDTValue(FCols.BProduct.ToString()).Id);
+                _bodyData.AddMemberToDict(FCols.ParentProduct.ToString(), FDataTypes.CommonMstData.ToString(), _bodyData.GetCMDTValue(FCols.ProductId.ToString()).Id);
                 _bodyData.AddMemberToDict(FCols.ParentRowNo.ToString(), FDataTypes.CommonMstData.ToString(), 0);
             }
             else if (productType == Convert.ToInt64(MstIdsEnum.SerialWithManfDate))
             {
-                var cMData = _bodyData.GetCMDTValue(FCols.BProduct.ToString());
+                var cMData = _bodyData.GetCMDTValue(FCols.ProductId.ToString());
                 _bodyData.AddMemberToDict(FCols.ParentProduct.ToString(), FDataTypes.CommonMstData.ToString(), cMData.Id);
                 _bodyData.AddMemberToDict(FCols.ParentRowNo.ToString(), FDataTypes.CommonMstData.ToString(), 0);
                 _bodyData.AssignKeyValue(FCols.BBarcodeOrSno.ToString(), cMData.Name);
@@ -598,7 +598,7 @@ namespace BelveRel.ERPTransactions
         /// <param name="rowdata"></param>
         private void CalculateDiffQty(FTransDynamicData rowdata)
         {
-            var stockAuditQty = rowdata.GetDecimalTValue(FCols.BQty.ToString());
+            var stockAuditQty = rowdata.GetDecimalTValue(FCols.PhysicalQty.ToString());
             var systemQty = rowdata.GetDecimalTValue(ERPTransCols.SystemQty.ToString());
             // DiffQty is counted minus ledger stock. Example: counted 7, ledger 10 gives -3, so
             // DiffLess and DiffQtyOutForStockPosting become 3 and the In side is zeroed.
@@ -659,8 +659,11 @@ namespace BelveRel.ERPTransactions
                 // the whole counted quantity shows as surplus.
                 Decimal.TryParse(sqlRes, out systemQty);
             }
-            bodyData.AssignKeyValue(FCols.BProduct.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
-            bodyData.AssignKeyValue(FCols.BQty.ToString(), rowData.GetDecimalTValue(FCols.Qty.ToString()));
+            // The row holds the product's id under ProductName (FIProduct) and the product itself
+            // under ProductId, which the audit's stock rule reads, as the sales Add puts them.
+            bodyData.AssignKeyValue(FCols.ProductName.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()).Id);
+            bodyData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
+            bodyData.AssignKeyValue(FCols.PhysicalQty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
             bodyData.AssignKeyValue(ERPTransCols.SystemQty.ToString(), systemQty);
 
             return bodyData;
