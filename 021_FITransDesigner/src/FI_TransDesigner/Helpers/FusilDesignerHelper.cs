@@ -106,12 +106,13 @@ namespace FI_TransDesigner.Helpers
         public void ProductAliasProcess(FTransFeaturesData configData)
         {
             var headerData = configData._headerData;
-            // Clearing the alias, or giving it an Id of 0 or less, empties the alias combo.
-            var palias = headerData.GetCMDTValue(FCols.ProductAliasId.ToString());
+            // An alias box lists products, so the alias picked is the product the strip takes.
+            // Clearing the alias, or giving it an Id of 0 or less, empties the strip's product.
+            var palias = headerData.GetCMDTValue(FCols.ProductAlias.ToString());
             if (palias != null && palias.Id > 0)
             {
                 var name = new GetMstListHelper().GetMstNameById(palias.Id.ToString());
-                var instance = headerData.GetValue(FCols.ProductAliasCombo.ToString());
+                var instance = headerData.GetValue(FCols.Product.ToString());
                 if (instance != null)
                 {
                     //for combobox
@@ -128,22 +129,23 @@ namespace FI_TransDesigner.Helpers
                                 var result = itemsSource.Where(x => x.Id.Equals(palias.Id)).ToArray();
                                 if (result != null && result.Count() > 0)
                                 {
-                                    headerData.WithoutOldTValueAssignKeyValue(FCols.ProductAliasCombo.ToString(), result[0]);
+                                    headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), result[0]);
                                 }
                                 else
                                 {
-                                    // When the alias is not yet in the list, it is added together
-                                    // with its master name so that it can be selected.
+                                    // When the product is not yet in the product box's list, it
+                                    // is added together with its master name so that it can be
+                                    // selected.
                                     var obj = new CommonMstData(palias.Id, name);
                                     itemsSource.Add(obj);
-                                    headerData.WithoutOldTValueAssignKeyValue(FCols.ProductAliasCombo.ToString(), obj);
+                                    headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), obj);
                                 }
                             }
                             else
                             {
                                 var obj = new CommonMstData(palias.Id, name);
                                 itemsSource.Add(obj);
-                                headerData.WithoutOldTValueAssignKeyValue(FCols.ProductAliasCombo.ToString(), obj);
+                                headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), obj);
                             }
                         }
                     }
@@ -158,20 +160,20 @@ namespace FI_TransDesigner.Helpers
                                 var result = itemsSource.Where(x => x.Id.Equals(palias.Id)).ToArray();
                                 if (result != null && result.Count() > 0)
                                 {
-                                    headerData.WithoutOldTValueAssignKeyValue(FCols.ProductAliasCombo.ToString(), result[0]);
+                                    headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), result[0]);
                                 }
                                 else
                                 {
                                     var obj = new CommonMstData(palias.Id, name);
                                     itemsSource.Add(obj);
-                                    headerData.WithoutOldTValueAssignKeyValue(FCols.ProductAliasCombo.ToString(), obj);
+                                    headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), obj);
                                 }
                             }
                             else
                             {
                                 var obj = new CommonMstData(palias.Id, name);
                                 itemsSource.Add(obj);
-                                headerData.WithoutOldTValueAssignKeyValue(FCols.ProductAliasCombo.ToString(), obj);
+                                headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), obj);
                             }
                         }
                     }
@@ -179,7 +181,7 @@ namespace FI_TransDesigner.Helpers
             }
             else
             {
-                headerData.WithoutOldTValueAssignKeyValue(FCols.ProductAliasCombo.ToString(), null);
+                headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), null);
             }
         }
 
