@@ -332,12 +332,23 @@ namespace BelveRel.ERPTransactions
                 DataColumn column = dt.Columns[i];
                 _data.AssignKeyValue(column.ColumnName, drow[column]);
             }
-            // The procedure gives the product as ProductId and the barcode as Barcodes: the row
-            // holds the product's id under ProductName (FIProduct), the product under ProductId,
-            // which the stock rules read, and the barcode under BARCODE (FIBarcodes).
-            _data.AssignKeyValue(FCols.ProductName.ToString(), drow["ProductId"]);
-            _data.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = _data.GetLongTValue(FCols.ProductName.ToString()) });
-            _data.AssignKeyValue(FCols.BARCODE.ToString(), drow["Barcodes"]);
+            // The procedure gives the product as ProductId, the barcode as Barcodes and the
+            // quantity as Qty, where it returns them: the row holds the product's id under
+            // ProductName (FIProduct), the product under ProductId, which the stock rules read,
+            // the barcode under BARCODE (FIBarcodes) and the quantity under the grid's name.
+            if (dt.Columns.Contains(FCols.ProductId.ToString()))
+            {
+                _data.AssignKeyValue(FCols.ProductName.ToString(), drow["ProductId"]);
+                _data.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = _data.GetLongTValue(FCols.ProductName.ToString()) });
+            }
+            if (dt.Columns.Contains(FCols.Barcodes.ToString()))
+            {
+                _data.AssignKeyValue(FCols.BARCODE.ToString(), drow["Barcodes"]);
+            }
+            if (dt.Columns.Contains(FCols.Qty.ToString()))
+            {
+                _data.AssignKeyValue(ERPCalculationHelper.QtyName(_data), drow["Qty"]);
+            }
             if (dt.Columns.Contains(ERPTransCols.RackId.ToString()))
             {
                 _data.AssignKeyValue(ERPTransCols.FromRackId.ToString(), dt.Rows[0][ERPTransCols.RackId.ToString()]);
