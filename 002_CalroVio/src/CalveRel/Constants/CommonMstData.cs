@@ -74,6 +74,15 @@ namespace CalveRel.Constants
 
         public string VoucherSeriesText { get { return voucherSeriesText; } set { voucherSeriesText = value; OnPropertyChanged(nameof(VoucherSeriesText)); } }
 
+        /// <summary>
+        /// The record as text is its id, as the stock rules that compare a master column with a
+        /// number read it (the vehicle purchase voucher's VehicleModelId greater than 0).
+        /// </summary>
+        public override string ToString()
+        {
+            return Id.ToString();
+        }
+
         protected void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
