@@ -210,6 +210,35 @@ namespace Tests.PelbeRio
         }
 
         [Fact]
+        public void A_product_picked_on_the_accounting_invoices_strip_gets_its_rate_discount_and_taxes_in_the_strips_columns()
+        {
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData> { new TaxRatesData { BaseData = new CommonMstData { Id = 5 }, STRate = 9, VATRate = 9 } };
+            Acc.GetDataBaseResultHelper.Result = new DataTable();
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("Rate", typeof(decimal));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("DiscRate", typeof(decimal));
+            Acc.GetDataBaseResultHelper.Result.Columns.Add("TaxRateId", typeof(long));
+            Acc.GetDataBaseResultHelper.Result.Rows.Add(50m, 10m, 5L);
+            // The invoice's product strip (SIDesign's Products group, H1).
+            TransColumnPropertiesData product = new Acc.AccHeaderProduct(1, "H1").colData;
+            var strip = new List<TransColumnPropertiesData>
+            {
+                new Helpers.FHQty(2, "H1").colData, new Acc.AccERPWOPRate(3, "H1").colData, new Acc.AccERPHGross(4, "H1").colData,
+                new Acc.AccERPWOPDiscRate(5, "H1").colData, new Acc.AccERPHWOPDisc(6, "H1").colData, new Acc.AccERPWOPCGSTRate(7, "H1").colData,
+                new Acc.AccERPHWOPCGST(8, "H1").colData, new Acc.AccERPWOPSGSTRate(9, "H1").colData, new Acc.AccERPHWOPSGST(10, "H1").colData,
+                new Acc.AccERPHGMD(11, "H1").colData, new Acc.AccERPWOPAV(12, "H1").colData, new Acc.AccERPHNet(13, "H1").colData,
+            };
+            FTransDynamicData header = Holding(strip);
+            header.AddMemberToDict(product.ColumnName, product.DataType, new CommonMstData { Id = 11 });
+            header.AddMemberToDict(Acc.AccERPColNames.PriceListId.ToString(), "Combo", new CommonMstData { Id = 3 });
+            header.AssignKeyValue(strip[0].ColumnName, 2m);
+
+            // What the invoice's ProductId switch runs after a pick (its unit list needs multi units).
+            new Acc.AccERPCalculationHelper().AccERPHeaderCalculations(header, header, true, true, true);
+
+            Assert.Equal(new[] { 50m, 100m, 10m, 10m, 9m, 8.1m, 9m, 8.1m, 90m, 90m, 106.2m }, strip.Skip(1).Select(x => header.GetDecimalTValue(x.ColumnName)));
+        }
+
+        [Fact]
         public void A_free_product_scheme_adds_its_product_at_a_full_discount_under_the_accounting_grids_names_and_its_quantity_follows()
         {
             LoginUserOptions.AccEnableSchemes = true;

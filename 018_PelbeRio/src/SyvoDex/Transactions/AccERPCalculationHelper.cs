@@ -397,9 +397,9 @@ namespace SyvoDex.Transactions
         private void CalculateHTaxes(FTransDynamicData rowData)
         {
             decimal _localAV = rowData.GetDecimalTValue(FCols.HLocalAV.ToString());
-            rowData.AssignKeyValue(FCols.HSGSTAmt.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.HSGSTRate.ToString()) / 100, 6));
-            rowData.AssignKeyValue(FCols.HCGSTAmt.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.HCGSTRate.ToString()) / 100, 6));
-            rowData.AssignKeyValue(FCols.HIGSTAmt.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.HIGSTRate.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.HWOPSGST.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.WOPSGSTRate.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.HWOPCGST.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.WOPCGSTRate.ToString()) / 100, 6));
+            rowData.AssignKeyValue(FCols.HWOPIGST.ToString(), Math.Round(_localAV * rowData.GetDecimalTValue(FCols.WOPIGSTRate.ToString()) / 100, 6));
         }
 
         internal void CalculateLocalAV(FTransDynamicData rowData, bool inclusive, string gmdName, string sgstRateName, string cgstRateName, string igstRateName, string localAVName)
@@ -460,24 +460,24 @@ namespace SyvoDex.Transactions
 
         public void GetHAssasbleValue(FTransDynamicData rowData, bool inclusive)
         {
-            decimal _gmd = rowData.GetDecimalTValue(FCols.HTBV.ToString());
-            decimal _cGSTAmt = rowData.GetDecimalTValue(FCols.HCGSTAmt.ToString());
-            decimal _sGSTAmt = rowData.GetDecimalTValue(FCols.HSGSTAmt.ToString());
-            decimal _iGSTAmt = rowData.GetDecimalTValue(FCols.HIGSTAmt.ToString());
+            decimal _gmd = rowData.GetDecimalTValue(FCols.HGMD.ToString());
+            decimal _cGSTAmt = rowData.GetDecimalTValue(FCols.HWOPCGST.ToString());
+            decimal _sGSTAmt = rowData.GetDecimalTValue(FCols.HWOPSGST.ToString());
+            decimal _iGSTAmt = rowData.GetDecimalTValue(FCols.HWOPIGST.ToString());
             decimal _localAV = rowData.GetDecimalTValue(FCols.HLocalAV.ToString());
 
             if (inclusive)
             {
-                // Same inclusive split as the body row, applied to the H columns, with HTBV as the
-                // starting amount.
+                // Same inclusive split as the body row, applied to the strip's columns, with HGMD as
+                // the starting amount.
                 decimal _gmdVal = _gmd - (_localAV + _cGSTAmt + _sGSTAmt + _iGSTAmt);
-                rowData.AssignKeyValue(FCols.HAssValue.ToString(), Math.Round(_localAV + _gmdVal, 6));
-                rowData.AssignKeyValue(FCols.HXInv.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.HAssValue.ToString()) + _cGSTAmt + _sGSTAmt + _iGSTAmt, 6));
+                rowData.AssignKeyValue(FCols.WOPAV.ToString(), Math.Round(_localAV + _gmdVal, 6));
+                rowData.AssignKeyValue(FCols.HNet.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.WOPAV.ToString()) + _cGSTAmt + _sGSTAmt + _iGSTAmt, 6));
             }
             else
             {
-                rowData.AssignKeyValue(FCols.HAssValue.ToString(), Math.Round(_localAV, 6));
-                rowData.AssignKeyValue(FCols.HXInv.ToString(), Math.Round(_localAV + _cGSTAmt + _sGSTAmt + _iGSTAmt, 6));
+                rowData.AssignKeyValue(FCols.WOPAV.ToString(), Math.Round(_localAV, 6));
+                rowData.AssignKeyValue(FCols.HNet.ToString(), Math.Round(_localAV + _cGSTAmt + _sGSTAmt + _iGSTAmt, 6));
 
 
             }
@@ -611,32 +611,35 @@ namespace SyvoDex.Transactions
         }
 
         /// <summary>
-        /// Single-item (H column) pipeline. Each step reads what the previous one wrote, so the
-        /// order is properties, tax code, gross, discount, additional discount, HTBV, tax rates,
+        /// Single-item (product strip) pipeline. Each step reads what the previous one wrote, so the
+        /// order is properties, tax code, gross, discount, additional discount, HGMD, tax rates,
         /// local AV, taxes, and assessable value.
         /// </summary>
         private void AccERPHearValuesCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
             bool _isIntax = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
+            // The strip holds its rate as R (AccERPWOPRate), or as Rate (FHeaderRate) on the
+            // strips that have no R.
+            string _rateName = rowData._MyDict.ContainsKey(FCols.R.ToString()) ? FCols.R.ToString() : FCols.Rate.ToString();
             // Returns the tax rate id found for the item, or 0 when there is no product or no
             // base-unit row.
             long taxratId = SetAllProductProperties(rowData, headerData, productRates, productProperties, FCols.ProductId.ToString(),
-                FCols.HNLC.ToString(), FCols.HRate.ToString(), FCols.HMRP.ToString(), FCols.HDiscRate.ToString(), AccERPColNames.HCF.ToString(),
+                FCols.NLC.ToString(), _rateName, FCols.M.ToString(), FCols.WOPDiscRate.ToString(), AccERPColNames.HCF.ToString(),
                 FCols.HQty.ToString(), AccERPColNames.HQtyInBase.ToString(), AccERPColNames.HUnitId.ToString());
 
             AssignTaxRateCode(taxratId, rowData);
-            GetGrossValue(rowData, FCols.HQty.ToString(), FCols.HRate.ToString(), FCols.HGross.ToString());
-            GetDiscValue(rowData, headerData, FCols.HDiscRate.ToString(), FCols.HDisc.ToString(), FCols.HGross.ToString());
-            GetAddlDiscValue(rowData, FCols.HAddlDiscPC.ToString(), FCols.HAddlDisc.ToString(),
-                FCols.HGross.ToString(), FCols.HDisc.ToString());
-            GetGMDLessAddlDiscValue(rowData, FCols.HTBV.ToString(), FCols.HAddlDisc.ToString(), FCols.HGross.ToString(), FCols.HDisc.ToString());
+            GetGrossValue(rowData, FCols.HQty.ToString(), _rateName, FCols.G.ToString());
+            GetDiscValue(rowData, headerData, FCols.WOPDiscRate.ToString(), FCols.HWOPDisc.ToString(), FCols.G.ToString());
+            GetAddlDiscValue(rowData, FCols.WOPAddlDiscRate.ToString(), FCols.HWOPAddlDisc.ToString(),
+                FCols.G.ToString(), FCols.HWOPDisc.ToString());
+            GetGMDLessAddlDiscValue(rowData, FCols.HGMD.ToString(), FCols.HWOPAddlDisc.ToString(), FCols.G.ToString(), FCols.HWOPDisc.ToString());
             if (taxRates)
-                AssignTaxes(rowData, headerData, FCols.ProductId.ToString(), FCols.HSGSTRate.ToString(),
-                    FCols.HCGSTRate.ToString(), FCols.HIGSTRate.ToString(), taxratId);
+                AssignTaxes(rowData, headerData, FCols.ProductId.ToString(), FCols.WOPSGSTRate.ToString(),
+                    FCols.WOPCGSTRate.ToString(), FCols.WOPIGSTRate.ToString(), taxratId);
             // The literal "HLocalAV" matches FCols.HLocalAV.ToString(), which CalculateHTaxes and
             // GetHAssasbleValue read.
-            CalculateLocalAV(rowData, _isIntax, FCols.HTBV.ToString(), FCols.HSGSTRate.ToString(),
-                FCols.HCGSTRate.ToString(), FCols.HIGSTRate.ToString(), "HLocalAV");
+            CalculateLocalAV(rowData, _isIntax, FCols.HGMD.ToString(), FCols.WOPSGSTRate.ToString(),
+                FCols.WOPCGSTRate.ToString(), FCols.WOPIGSTRate.ToString(), "HLocalAV");
             CalculateHTaxes(rowData);
             GetHAssasbleValue(rowData, _isIntax);
         }

@@ -1028,31 +1028,31 @@ namespace SyvoDex.Transactions {
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, false);
                         break;
                     case "HQty":
-                    case "HRate":
-                    case "HDiscRate":
+                    case "R":
+                    case "WOPDiscRate":
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    case "HDisc":
+                    case "HWOPDisc":
                         AccERPTransHelper _acch = new AccERPTransHelper();
-                        // Header counterpart of the row Disc handling: the HDisc amount is turned
-                        // into HDiscRate against HAmount, then checked, and a zero rate clears
-                        // HDisc.
-                        rowdata.AssignKeyValue(FCols.HDiscRate.ToString(),
-                            _acch.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.HDisc.ToString()), rowdata.GetDecimalTValue(FCols.HAmount.ToString())));
-                        _accERPCalHelper.CheckDiscRate(rowdata, FCols.HDiscRate.ToString());
+                        // Header counterpart of the row Disc handling: the HWOPDisc amount is
+                        // turned into WOPDiscRate against the strip's gross G, then checked, and a
+                        // zero rate clears HWOPDisc.
+                        rowdata.AssignKeyValue(FCols.WOPDiscRate.ToString(),
+                            _acch.DiscRateCalculation(rowdata.GetDecimalTValue(FCols.HWOPDisc.ToString()), rowdata.GetDecimalTValue(FCols.G.ToString())));
+                        _accERPCalHelper.CheckDiscRate(rowdata, FCols.WOPDiscRate.ToString());
 
-                        if (rowdata.GetDecimalTValue(FCols.HDiscRate.ToString()).Equals(0M)) {
-                            rowdata.AssignKeyValue(FCols.HDisc.ToString(), 0.0M);
+                        if (rowdata.GetDecimalTValue(FCols.WOPDiscRate.ToString()).Equals(0M)) {
+                            rowdata.AssignKeyValue(FCols.HWOPDisc.ToString(), 0.0M);
                         }
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    case "HAddlDiscRate":
+                    case "WOPAddlDiscRate":
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    case "HAddlDisc":
+                    case "HWOPAddlDisc":
                         // Entering an additional discount amount resets the header discount rate
                         // to 0 before the header line is recalculated.
-                        _configData._headerData.AssignKeyValue(FCols.HDiscRate.ToString(), 0.0M);
+                        _configData._headerData.AssignKeyValue(FCols.WOPDiscRate.ToString(), 0.0M);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
                     case "CashAmount":
