@@ -649,7 +649,7 @@ namespace SyvoDex.Transactions
                         break;
                     // The units for the chosen product must be loaded before the header line is
                     // calculated.
-                    case "HProduct":
+                    case "ProductId":
                         _accERPCalHelper.GetUnitsByProductId(_configData);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         break;

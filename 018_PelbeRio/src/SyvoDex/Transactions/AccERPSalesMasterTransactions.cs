@@ -375,9 +375,9 @@ namespace SyvoDex.Transactions
         /// </summary>
         private void GetProductsButtonProcess(object sender, TransColumnPropertiesData columnData)
         {
-            // The default product list comes from the first HProduct header column, if there is
-            // one.
-            List<TransColumnPropertiesData> hrdCols = _configData.HeaderColsList.Where(x => x.ColumnName.Equals("HProduct")).ToList();
+            // The default product list comes from the first ProductId header column (the strip's
+            // product), if there is one.
+            List<TransColumnPropertiesData> hrdCols = _configData.HeaderColsList.Where(x => x.ColumnName.Equals("ProductId")).ToList();
             List<ReportSelectionCommonMstData> productIdsDataList = new List<ReportSelectionCommonMstData>();
             if (hrdCols != null && hrdCols.Count > 0)
             {
@@ -611,7 +611,7 @@ namespace SyvoDex.Transactions
             if (columnData != null && columnData.Address.StartsWith("H"))
             {
                 _fdh.GetBFD(Enums.FTabs.Body.ToString(), _configData);
-                if (columnData.ColumnName == "HProduct")
+                if (columnData.ColumnName == "ProductId")
                 {
                     _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                 }
@@ -676,7 +676,7 @@ namespace SyvoDex.Transactions
 						_accERPCalHelper.CalculateBVBfrRoundoff(body3, _configData);
 						_accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
 						break;
-					case "HProduct":
+					case "ProductId":
                         _accERPCalHelper.GetUnitsByProductId(_configData);
 						_accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);//Mandatory because kept isProductChanged=True
 						break;

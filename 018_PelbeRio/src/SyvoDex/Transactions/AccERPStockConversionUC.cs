@@ -447,7 +447,7 @@ namespace SyvoDex.Transactions
                         // Units are loaded for the chosen product before the header calculation,
                         // so the conversion factor used for the base quantity comes from the new
                         // product.
-                        case "HProduct":
+                        case "ProductId":
                             _accERPCalHelper.GetUnitsByProductId(_configData);
                             _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, false);
                             HQtyinBaseCalculation();
