@@ -1331,7 +1331,7 @@ namespace FI_Acc_TouchLib.Transactions
             // Card amount is reset here and restored from the tender "Card" value in SaveProcess
             // once the save has succeeded.
             _configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), 0m);
-            _configData._headerData.AssignKeyValue(FCols.Balance.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.Balance.ToString()));
+            _configData._headerData.AssignKeyValue(FCols.Balance.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.BalanceAmnt.ToString()));
             _configData._headerData.AssignKeyValue(FCols.BillAmount.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString()));
             _configData._headerData.AssignKeyValue(AccERPColNames.Tender.ToString(), tndr._configData);
             _configData._headerData.AssignKeyValue("Cardbtn",tndr._configData._headerData.GetTValue("Cardbtn"));

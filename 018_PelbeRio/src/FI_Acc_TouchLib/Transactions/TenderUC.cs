@@ -52,7 +52,7 @@ namespace FI_Acc_TouchLib.Transactions
             // The bill's Cash and Card fill the window's Cash and Card.
             _configData._headerData.AssignKeyValue("Cash", _headerData.GetDecimalTValue(FCols.Cash.ToString()));
             _configData._headerData.AssignKeyValue("Card", _headerData.GetDecimalTValue(FCols.Card.ToString()));
-            _configData._headerData.AssignKeyValue(FCols.BalanceAmnt.ToString(), _headerData.GetDecimalTValue(FCols.TenderRefund.ToString()));
+            _configData._headerData.AssignKeyValue(FCols.BalanceAmnt.ToString(), _headerData.GetDecimalTValue(FCols.Balance.ToString()));
             _configData._headerData.AssignKeyValue(FCols.RefundBalance.ToString(), _headerData.GetDecimalTValue(FCols.Refund.ToString()));
             CalculateRefund(_configData._headerData);
         }
