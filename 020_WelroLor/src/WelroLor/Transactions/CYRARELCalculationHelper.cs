@@ -28,8 +28,9 @@ namespace WelroLor.Transactions
         FusilTransHelper _fth;
                
         /// <summary>
-        /// The purchase return and stock transfer to branch grids (RGFPRDesign, RGFSTTBDesign) hold
-        /// the shared FI columns, ProductName, MainUnitQty, RATE, GROSS ... (FIProduct, FIQty ...),
+        /// The purchase return, sales return, material return and stock transfer to branch grids
+        /// (RGFPRDesign, RGFSRDesign, RGFMRTDesign, RGFSTTBDesign) hold the shared FI columns,
+        /// ProductName, MainUnitQty, RATE, GROSS ... (FIProduct, FIQty ...),
         /// where the other CYRAREL grids hold Product, Qty, Rate, LnTotal ...; AV, the taxes and MRP
         /// are named alike.
         /// </summary>
@@ -46,8 +47,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// The name under which the row holds the value the CYRAREL grids name col: the FI
-        /// column's name on a row of the purchase return or stock transfer to branch grid, else
-        /// col's own.
+        /// column's name on a row of those grids, else col's own.
         /// </summary>
         internal static string RowName(FTransDynamicData rowData, FCols col)
         {

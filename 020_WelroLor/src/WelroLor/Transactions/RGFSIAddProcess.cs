@@ -165,9 +165,11 @@ namespace WelroLor.Transactions
 
                     // A scanned product merges into an existing line only when the product, MRP,
                     // barcode text and bin all match, and only when that line has a positive Qty.
-                    // Lines with zero or negative quantity are never merged into.
-                    List<FTransDynamicData> filterrd = cpBodyDataSourceOld.Where(x => x.GetCMDTValue(FCols.Product.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) &&
-                        x.GetDecimalTValue(FCols.Qty.ToString()) > 0 && x.GetDecimalTValue(FCols.MRP.ToString()).Equals(rowData.GetDecimalTValue(FCols.HMRP.ToString())) && x.GetStringTValue(FCols.BarCodes.ToString()).Equals(rowData.GetStringTValue(FCols.HBarCodes.ToString()))
+                    // Lines with zero or negative quantity are never merged into. The line's
+                    // product id and quantity are read under its grid's names (RowName), the MRP
+                    // under the strip's WOPMRP.
+                    List<FTransDynamicData> filterrd = cpBodyDataSourceOld.Where(x => x.GetLongTValue(CYRARELCalculationHelper.RowName(x, FCols.Product)).Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) &&
+                        x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.Qty)) > 0 && x.GetDecimalTValue(FCols.MRP.ToString()).Equals(rowData.GetDecimalTValue(FCols.WOPMRP.ToString())) && x.GetStringTValue(FCols.BarCodes.ToString()).Equals(rowData.GetStringTValue(FCols.HBarCodes.ToString()))
                     && x.GetCMDTValue(CYRARELColNames.BBinId.ToString()).Id.Equals(hBinId)).ToList();
 
                     // Generic and weighed products drop the barcode text from the match. Two scans
@@ -176,9 +178,9 @@ namespace WelroLor.Transactions
                     if (rowDataTypeId == Convert.ToInt64((long)MstIdsEnum.Generic) ||
                         rowDataTypeId == Convert.ToInt64((long)MstIdsEnum.Weighing))
                     {
-                        filterrd = cpBodyDataSourceOld.Where(x => x.GetCMDTValue(FCols.Product.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) &&
-                            x.GetDecimalTValue(FCols.Qty.ToString()) > 0 &&
-                            x.GetDecimalTValue(FCols.MRP.ToString()).Equals(rowData.GetDecimalTValue(FCols.HMRP.ToString()))
+                        filterrd = cpBodyDataSourceOld.Where(x => x.GetLongTValue(CYRARELCalculationHelper.RowName(x, FCols.Product)).Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) &&
+                            x.GetDecimalTValue(CYRARELCalculationHelper.RowName(x, FCols.Qty)) > 0 &&
+                            x.GetDecimalTValue(FCols.MRP.ToString()).Equals(rowData.GetDecimalTValue(FCols.WOPMRP.ToString()))
                         && x.GetCMDTValue(CYRARELColNames.BBinId.ToString()).Id.Equals(hBinId)).ToList();
                     }
                     // The unit is matched only when the entry fields carry one. With no unit
@@ -191,6 +193,7 @@ namespace WelroLor.Transactions
                     // added quantity.
                     if (filterrd != null && filterrd.Count() > 0)
                     {
+                        string qtyName = CYRARELCalculationHelper.RowName(filterrd[0], FCols.Qty);
                         // A base menu item, when set, replaces the menu item, so screens derived
                         // from SINP, PPR or SRTOW get the same weighing behaviour.
                         int MenuItemId = fmData.MenuItemId;
@@ -212,27 +215,27 @@ namespace WelroLor.Transactions
                                 fc.ScreenOpenFirstControlGotFocus(configData);
                                 // The focus moves to the screen's first control before the split
                                 // quantity window opens.
-                                SplitableQtyWin sqw = new SplitableQtyWin(filterrd[0].GetCMDTValue(FCols.Product.ToString()).Name);
+                                SplitableQtyWin sqw = new SplitableQtyWin(rowData.GetCMDTValue(FCols.Product.ToString()).Name);
                                 if (sqw.cwin.OKClicked)
                                 {
                                     decimal splitqty = sqw._configData._headerData.GetDecimalTValue(FCols.Qty.ToString());
                                     // Here the split quantity replaces the entered quantity as the
                                     // amount added, so the merged line grows by the split value.
-                                    filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + splitqty);
+                                    filterrd[0].AssignKeyValue(qtyName, filterrd[0].GetDecimalTValue(qtyName) + splitqty);
                                 }
                                 else
                                 {
-                                    filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
+                                    filterrd[0].AssignKeyValue(qtyName, filterrd[0].GetDecimalTValue(qtyName) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                                 }
                             }
                             else
                             {
-                                filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
+                                filterrd[0].AssignKeyValue(qtyName, filterrd[0].GetDecimalTValue(qtyName) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                             }
                         }
                         else
                         {
-                            filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
+                            filterrd[0].AssignKeyValue(qtyName, filterrd[0].GetDecimalTValue(qtyName) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                         }
 
                         // The merged line is looked up in the list taken before the change, so its
@@ -286,23 +289,25 @@ namespace WelroLor.Transactions
 
             bodyDataSourceNew = AddProducts(rowData, bodyDataSourceNew, configData, bfd, fmData);
             long BarcodeType = bodyDataSourceNew.GetLongTValue(FCols.BarcodeType.ToString());
+            CommonMstData product = rowData.GetCMDTValue(FCols.Product.ToString());
             // A type of 0, Generic or Weighing has no separate serial barcodes. The product itself
-            // is recorded as the line's only barcode, with its own id as both Id and ParentId.
+            // (the strip's, whose id the line holds) is recorded as the line's only barcode, with
+            // its own id as both Id and ParentId.
             if (BarcodeType == 0 || BarcodeType == Convert.ToInt64((long)MstIdsEnum.Generic) ||
                 BarcodeType == Convert.ToInt64((long)MstIdsEnum.Weighing))
             {
                 bodyDataSourceNew.AddMemberToDict(FCols.hBarcodeId.ToString(),
                     FDataTypes.LONG.ToString(),
-                      bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Id);
+                      product.Id);
 
                 bodyDataSourceNew.AddMemberToDict(FCols.PcBarcodeId.ToString(),
                    FDataTypes.LONG.ToString(),
-                     bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Id);
+                     product.Id);
 
                 CommonMstData nyoneSerialNo = new CommonMstData();
-                nyoneSerialNo.Id = bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Id;
-                nyoneSerialNo.ParentId = bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Id;
-                nyoneSerialNo.Name = bodyDataSourceNew.GetCMDTValue(FCols.Product.ToString()).Name;
+                nyoneSerialNo.Id = product.Id;
+                nyoneSerialNo.ParentId = product.Id;
+                nyoneSerialNo.Name = product.Name;
                 // This appends to the list passed in, which may be the one stored in the header
                 // under Barcodes, not a copy.
                 barcodesList.Add(nyoneSerialNo);
@@ -316,9 +321,9 @@ namespace WelroLor.Transactions
             {
                 bodyDataSourceNew.AssignKeyValue(CYRARELColNames.ExpiryDate.ToString(), new DateTime(1800, 1, 1));
             }
-            // The first flag passed to CYRARELCalculations depends on whether an MRP was entered. A
-            // zero or negative MRP sets it to true.
-            if (rowData.GetDecimalTValue(FCols.HMRP.ToString()) > 0)
+            // The first flag passed to CYRARELCalculations depends on whether the strip holds an
+            // MRP (WOPMRP, on the sales invoice's strip). A zero or negative MRP sets it to true.
+            if (rowData.GetDecimalTValue(FCols.WOPMRP.ToString()) > 0)
             {
                 new CYRARELCalculationHelper().CYRARELCalculations(bfd, bodyDataSourceNew, configData._headerData, false, true, true, true, fmData);
             }
@@ -370,7 +375,11 @@ namespace WelroLor.Transactions
             {
                 bodyData.AssignKeyValue(CYRARELColNames.UnitId.ToString(), rowData.GetCMDTValue(CYRARELColNames.HUnitId.ToString()).Id);
             }
-            bodyData.AssignKeyValue(FCols.Product.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
+            // The product, quantity and rate go to the grid's names (RowName: ProductName,
+            // MainUnitQty and RATE on the grids that hold the FI columns); the product as its id,
+            // as the grids' product columns (FENLATROProduct, FIProduct) hold it.
+            bodyData.AssignKeyValue(CYRARELCalculationHelper.RowName(bodyData, FCols.Product), rowData.GetCMDTValue(FCols.Product.ToString()).Id);
+            string qtyName = CYRARELCalculationHelper.RowName(bodyData, FCols.Qty);
             int MenuItemId = fmData.MenuItemId;
             if (fmData.BaseMenuItemId > 0)
             {
@@ -388,30 +397,31 @@ namespace WelroLor.Transactions
                 {
                     FControlsFocusHelper fc = new FControlsFocusHelper();
                     fc.ScreenOpenFirstControlGotFocus(configData);
-                    SplitableQtyWin sqw = new SplitableQtyWin(bodyData.GetCMDTValue(FCols.Product.ToString()).Name);
+                    SplitableQtyWin sqw = new SplitableQtyWin(rowData.GetCMDTValue(FCols.Product.ToString()).Name);
                     if (sqw.cwin.OKClicked)
                     {
                         decimal splitqty = sqw._configData._headerData.GetDecimalTValue(FCols.Qty.ToString());
-                        bodyData.AssignKeyValue(FCols.Qty.ToString(), splitqty);
+                        bodyData.AssignKeyValue(qtyName, splitqty);
                     }
                     else
                     {
-                        bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
+                        bodyData.AssignKeyValue(qtyName, rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                     }
                 }
                 else
                 {
-                    bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
+                    bodyData.AssignKeyValue(qtyName, rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
                 }
             }
             else
             {
-                bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
+                bodyData.AssignKeyValue(qtyName, rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
             }
             // The price, tax and amount fields are taken as already calculated in the entry
             // fields. CYRARELCalculations runs on them afterwards.
             bodyData.AssignKeyValue(FCols.BaseUnitQty.ToString(), rowData.GetDecimalTValue(FCols.HBaseQty.ToString()));
-            bodyData.AssignKeyValue(FCols.MRP.ToString(), rowData.GetDecimalTValue(FCols.HMRP.ToString()));
+            bodyData.AssignKeyValue(FCols.MRP.ToString(), rowData.GetDecimalTValue(FCols.WOPMRP.ToString()));
+            bodyData.AssignKeyValue(CYRARELCalculationHelper.RowName(bodyData, FCols.Rate), rowData.GetDecimalTValue(ERPCalculationHelper.StripRateName(rowData)));
             bodyData.AssignKeyValue(FCols.UnitPrice.ToString(), rowData.GetDecimalTValue(FCols.HUnitPrice.ToString()));
             bodyData.AssignKeyValue(FCols.BasicAmount.ToString(), rowData.GetDecimalTValue(FCols.HBasicAmount.ToString()));
             bodyData.AssignKeyValue(FCols.FlatDisc.ToString(), rowData.GetDecimalTValue(FCols.HFlatDisc.ToString()));

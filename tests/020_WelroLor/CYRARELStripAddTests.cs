@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+using global::CalroVio.Enums;
+using global::CalveRel.Constants;
+using global::FI_SessionLib.Constants;
+using global::FI_TransDesigner.Helpers;
+using global::FI_TransDesigner.TransData;
+using global::WelroLor.Transactions;
+using Xunit;
+using TH = global::TellaDex.Helpers;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.WelroLor
+{
+    /// <summary>
+    /// The CYRAREL purchase return's strip Add (RGFSIAddProcess, as the screen's OutAdd calls it,
+    /// then the bill level the screen runs after it), on a strip and grid that hold only the
+    /// design's (RGFPRDesign) columns: the strip's FHeaderProduct, FIWOPQty and FIWOPRate, the
+    /// grid's shared FI columns (FIProduct, FIQty, FIRate ... FINet); the row calculation the Add
+    /// runs reads no rate or tax of the row's product from the database here.
+    /// </summary>
+    [Collection("Cluster session")]
+    public class CYRARELStripAddTests
+    {
+        [Fact]
+        public void The_purchase_return_strips_Add_gives_a_row_of_its_product_quantity_and_rate_and_gross_100()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new TH.FIProduct(0, "B1").colData, new TH.FIQty(1, "B1").colData, new TH.FIRate(2, "B1").colData, new TH.FIMRP(3, "B1").colData,
+                new TH.FIGross(4, "B1").colData, new TH.FIDiscRate(5, "B1").colData, new TH.FIDisc(6, "B1").colData, new TH.FIAddlDiscRate(7, "B1").colData,
+                new TH.FIAddlDisc(8, "B1").colData, new TH.FIGMD(9, "B1").colData, new TH.FIAV(10, "B1").colData, new TH.FICGSTRate(11, "B1").colData,
+                new TH.FICGST(12, "B1").colData, new TH.FISGSTRate(13, "B1").colData, new TH.FISGST(14, "B1").colData, new TH.FIIGSTRate(15, "B1").colData,
+                new TH.FIIGST(16, "B1").colData, new TH.FINet(17, "B1").colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            FTransDynamicData header = Row(Master(new TH.FHeaderProduct(1, "H1").colData.ColumnName, 11), Amount(new TH.FIWOPQty(2, "H1").colData.ColumnName, 2),
+                Amount(new TH.FIWOPRate(3, "H1").colData.ColumnName, 50), Flag(new TH.FIInclusive(1, "H0").colData.ColumnName, false),
+                Amount(new TH.FICDTotalCharges(1, "H3").colData.ColumnName, 0), Amount(new TH.FIBVBfrRoundoff(2, "H3").colData.ColumnName, 0),
+                Amount(new TH.FIRoundoff(3, "H3").colData.ColumnName, 0), Amount(new TH.FIBillValue(4, "H3").colData.ColumnName, 0),
+                Amount(new TH.FIBalance(5, "H3").colData.ColumnName, 0));
+            var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), BfdList = new List<BFD> { grid } };
+            var helper = new CYRARELCalculationHelper();
+
+            bool added = new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out bool valid);
+            helper.CalculateBVBfrRoundoff(grid, screen);
+            helper.CalculateBillValueAndBalance(screen, null);
+            helper.CalculateLineWiseCosts(header, grid, true);
+
+            FTransDynamicData row = grid.dgBody._bodyDataSource.Single();
+            decimal Value(int column) => row.GetDecimalTValue(columns[column].ColumnName);
+            Assert.True(added);
+            Assert.Equal(11L, row.GetLongTValue(columns[0].ColumnName));
+            Assert.Equal((2m, 50m, 100m, 100m), (Value(1), Value(2), Value(4), Value(17)));
+            Assert.Equal(100m, header.GetDecimalTValue(new TH.FIBillValue(4, "H3").colData.ColumnName));
+        }
+    }
+}
