@@ -38,11 +38,12 @@ namespace PelbeRio.Transactions
         internal FTransDynamicData AddButtonClickProcess(FTransDynamicData rowData, List<FTransDynamicData> cpBodyDataSource,FTransFeaturesData configData)
         {
             // Only a selected product (Id above zero) can be added; any other input shows an error
-            // and returns null to the caller.
-            if (rowData.GetCMDTValue(FCols.barcode.ToString()).Id > 0)
+            // and returns null to the caller. The product and quantity are read under the job card
+            // strip's names, ProductGroupId and HQty (Auto_HeaderProduct, FHQty).
+            if (rowData.GetCMDTValue(FCols.ProductGroupId.ToString()).Id > 0)
             {
                 // Fractional quantities below one are rejected, so 0.5 fails while 1.5 passes.
-                if (rowData.GetDecimalTValue(FCols.quantity.ToString()) >= 1)
+                if (rowData.GetDecimalTValue(FCols.HQty.ToString()) >= 1)
                 {
                     return NormalProductAddingProcess(rowData, configData);
                 }
@@ -101,17 +102,17 @@ namespace PelbeRio.Transactions
             BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
 
             // A grid row is a repeat entry only when both the product Id and the price match: the
-            // body "total" is compared with the entered "mrp". The same product at a different
+            // row's ProductRate is compared with the strip's Rate. The same product at a different
             // price gets a row of its own.
-            var getBbodyDataSource = _dexph.GetBodyDataSource(bfd).Where(x => x.GetCMDTValue(FCols.product.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.barcode.ToString()).Id)
-            && x.GetDecimalTValue(FCols.total.ToString()).Equals(rowData.GetDecimalTValue(FCols.mrp.ToString()))).ToList();
+            var getBbodyDataSource = _dexph.GetBodyDataSource(bfd).Where(x => x.GetCMDTValue(FCols.ProductId.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.ProductGroupId.ToString()).Id)
+            && x.GetDecimalTValue(FCols.ProductRate.ToString()).Equals(rowData.GetDecimalTValue(FCols.Rate.ToString()))).ToList();
 
-            // On a repeat, only the first matching row is merged. Its qty grows by the entered
+            // On a repeat, only the first matching row is merged. Its Qty grows by the entered
             // quantity, for example 2 + 1 = 3, and then that row's calculations, row functions and
             // the grid summary are rerun in that order.
             if (getBbodyDataSource != null && getBbodyDataSource.Count() > 0)
             {
-                getBbodyDataSource[0].AssignKeyValue(FCols.qty.ToString(), getBbodyDataSource[0].GetDecimalTValue(FCols.qty.ToString()) + rowData.GetDecimalTValue(FCols.quantity.ToString()));
+                getBbodyDataSource[0].AssignKeyValue(FCols.Qty.ToString(), getBbodyDataSource[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
                 new AutoCalculationHelper().AutoCalculations(bfd, getBbodyDataSource[0], configData._headerData, false, true, false, true);
                 new FIDevExpHelper().RowAddFunctionsCalculations(bfd.address, getBbodyDataSource[0], configData);
                 _dexph.UpdateBodySummaryData(bfd);
@@ -143,32 +144,22 @@ namespace PelbeRio.Transactions
         private FTransDynamicData AddProducts(BFD bfd, FTransDynamicData rowData, int refRno, FTransDynamicData bodyData, FTransFeaturesData configData)
         {
 
-            bodyData.AssignKeyValue(FCols.product.ToString(), rowData.GetCMDTValue(FCols.barcode.ToString()));
-            bodyData.AddMemberToDict(FCols.item_id.ToString(), FDataTypes.CommonMstData.ToString(), rowData.GetCMDTValue(FCols.item_id.ToString()));
-            bodyData.AssignKeyValue(FCols.RegNo.ToString(), rowData.GetStringTValue(FCols.RegNo.ToString()));
-            // The header's "quantity" becomes the body's "qty", and the header's "mrp" becomes the
-            // body's "total" that the repeat-entry check compares against.
-            bodyData.AssignKeyValue(FCols.qty.ToString(), rowData.GetDecimalTValue(FCols.quantity.ToString()));          
-            bodyData.AssignKeyValue(FCols.basePrice.ToString(), rowData.GetDecimalTValue(FCols.rateSP.ToString()));
-            bodyData.AssignKeyValue(FCols.total.ToString(), rowData.GetDecimalTValue(FCols.mrp.ToString()));
-            bodyData.AssignKeyValue(FCols.cashDiscount.ToString(), rowData.GetDecimalTValue(FCols.CashDisc_Amt.ToString()));
-            bodyData.AssignKeyValue(FCols.insurancePercentage.ToString(), rowData.GetDecimalTValue(FCols.InsuranceRate.ToString()));
-            bodyData.AssignKeyValue(FCols.rtoPercentage.ToString(), rowData.GetDecimalTValue(FCols.RoadTaxRate.ToString()));
-
-            bodyData.AssignKeyValue(FCols.otherChargesAmount.ToString(), rowData.GetDecimalTValue(FCols.OtherCharges_Amt.ToString()));
-            bodyData.AssignKeyValue(FCols.otherChargesPercentage.ToString(), rowData.GetDecimalTValue(FCols.OtherCharges_Per.ToString()));
-            bodyData.AssignKeyValue(FCols.optionalDiscountAmount.ToString(), rowData.GetDecimalTValue(FCols.OptionalAccessoriesTotal.ToString()));
-            bodyData.AssignKeyValue(FCols.optionalDiscountPercentage.ToString(), rowData.GetDecimalTValue(FCols.OptionalDisc_Per.ToString()));
-
-            bodyData.AssignKeyValue(FCols.additionalDiscountAmount.ToString(), rowData.GetDecimalTValue(FCols.SP_Disc_Amt.ToString()));
+            // The job card strip's product, quantity, rate and discount (ProductGroupId, HQty, Rate,
+            // DiscRate, Disc) become the parts grid's ProductId, Qty, ProductRate, PDiscRate and
+            // PDAmount; the strip's Rate is also what the repeat-entry check compares against.
+            bodyData.AssignKeyValue(FCols.ProductId.ToString(), rowData.GetCMDTValue(FCols.ProductGroupId.ToString()));
+            bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
+            bodyData.AssignKeyValue(FCols.ProductRate.ToString(), rowData.GetDecimalTValue(FCols.Rate.ToString()));
+            bodyData.AssignKeyValue(FCols.PDiscRate.ToString(), rowData.GetDecimalTValue(FCols.DiscRate.ToString()));
+            bodyData.AssignKeyValue(FCols.PDAmount.ToString(), rowData.GetDecimalTValue(FCols.Disc.ToString()));
 
 
             #region Autocalculations
 
-            // With a positive mrp, the calculation runs with fewer flags set. With an mrp of zero
-            // or less, a different flag set is used so the totals are worked out from the other
-            // values.
-            if (rowData.GetDecimalTValue(FCols.mrp.ToString()) > 0)
+            // With a positive strip Rate, the calculation runs with fewer flags set and the row
+            // keeps that rate. With a rate of zero or less, a different flag set is used so the
+            // product's properties and rates are read as well.
+            if (rowData.GetDecimalTValue(FCols.Rate.ToString()) > 0)
             {
                 new AutoCalculationHelper().AutoCalculations(bfd, bodyData, configData._headerData, false, true);
             }
