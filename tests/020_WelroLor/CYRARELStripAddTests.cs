@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Runtime.Serialization;
 using global::CalroVio.Enums;
@@ -17,12 +19,20 @@ namespace Tests.WelroLor
     /// The CYRAREL purchase return's strip Add (RGFSIAddProcess, as the screen's OutAdd calls it,
     /// then the bill level the screen runs after it), on a strip and grid that hold only the
     /// design's (RGFPRDesign) columns: the strip's FHeaderProduct, FIWOPQty and FIWOPRate, the
-    /// grid's shared FI columns (FIProduct, FIQty, FIRate ... FINet); the row calculation the Add
-    /// runs reads no rate or tax of the row's product from the database here.
+    /// grid's shared FI columns (FIProduct, FIQty, FIRate ... FINet). RGFSIAddProcess and
+    /// CYRARELCalculationHelper are compiled into the tests against the stand-in
+    /// GetDataBaseResultHelper below and ERPSalesInvoiceAddTests' TransParameterQueryHelper (the
+    /// real database helper sets WPF's wait cursor, which Mono lacks): the row calculation asks
+    /// them for the row's product's properties, rates and tax rate, and they answer none.
     /// </summary>
     [Collection("Cluster session")]
-    public class CYRARELStripAddTests
+    public class CYRARELStripAddTests : IDisposable
     {
+        public void Dispose()
+        {
+            global::BelveLin.Helpers.GetDataBaseResultHelper.LastQuery = null;
+        }
+
         [Fact]
         public void The_purchase_return_strips_Add_gives_a_row_of_its_product_quantity_and_rate_and_gross_100()
         {
@@ -55,8 +65,33 @@ namespace Tests.WelroLor
             decimal Value(int column) => row.GetDecimalTValue(columns[column].ColumnName);
             Assert.True(added);
             Assert.Equal(11L, row.GetLongTValue(columns[0].ColumnName));
+            Assert.Contains("set @productId=11", global::BelveLin.Helpers.GetDataBaseResultHelper.LastQuery);
             Assert.Equal((2m, 50m, 100m, 100m), (Value(1), Value(2), Value(4), Value(17)));
             Assert.Equal(100m, header.GetDecimalTValue(new TH.FIBillValue(4, "H3").colData.ColumnName));
+        }
+    }
+}
+
+namespace BelveLin.Helpers
+{
+    /// <summary>
+    /// The database reads of the sources compiled into the tests that name 001's
+    /// GetDataBaseResultHelper: each gets no result; the last query is kept.
+    /// </summary>
+    public class GetDataBaseResultHelper
+    {
+        public static string LastQuery;
+
+        public DataTable GetDataTableByQuery(string query)
+        {
+            LastQuery = query;
+            return null;
+        }
+
+        public string GetResultFromDB(string query)
+        {
+            LastQuery = query;
+            return string.Empty;
         }
     }
 }

@@ -100,6 +100,12 @@ namespace System.Windows.Controls.Primitives
     public abstract class TextBoxBase : Control { }
 }
 
+// Named by a using of 020's CYRARELCalculationHelper, which is compiled into the tests.
+namespace System.Windows.Documents
+{
+    public class TextElement : FrameworkContentElement { }
+}
+
 namespace System.Windows.Markup
 {
     public interface IStyleConnector

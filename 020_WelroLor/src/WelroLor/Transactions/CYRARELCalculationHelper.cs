@@ -604,12 +604,12 @@ namespace WelroLor.Transactions
         /// <summary>
         /// Copies the GST rates for the product, tax class and effective date onto the row. The
         /// given taxrateId comes from SetAllProductProperties. An empty result sets all three rates
-        /// to zero.
+        /// to zero. The product is read as its id, as SetAllProductProperties reads it.
         /// </summary>
         private void AssignTaxes(FTransDynamicData rowData, FTransDynamicData headerData
             , string productName, string sgstRateName, string cgstRateName,string igstRateName, long taxrateId)
         {
-            long productId = rowData.GetCMDTValue(productName).Id;
+            long productId = rowData.GetLongTValue(productName);
             long taxClassId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
             string efd = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
             Dictionary<string, object> rateL = _fth.GetProductTaxRates(taxClassId, efd, productId, rowData,taxrateId);
@@ -777,14 +777,16 @@ namespace WelroLor.Transactions
         /// <summary>
         /// Loads unit, serial/inventory flags, optional attributes, latest rate and tax rate id for
         /// the product in one database round trip. The return value is the TaxRateId from the
-        /// latest tax row, or 0 when the product id is not positive or no row is found.
+        /// latest tax row, or 0 when the product id is not positive or no row is found. The product
+        /// is read as its id (GetLongTValue): the strip's product is a master, a grid row's product
+        /// column (FENLATROProduct, FIProduct, text kinds) holds the id.
         /// </summary>
         public long SetAllProductProperties(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates
             , bool productProperties, bool discStructure, FusilMenuItemData fmData,
             string productName, string nlcName, string rateName, string mrpName, string discRateName,string qtyName)
         {
             long taxClassid = 0;
-            long productId = rowData.GetCMDTValue(productName).Id;
+            long productId = rowData.GetLongTValue(productName);
             long pricelistId = headerData.GetCMDTValue(FCols.PriceListId.ToString()).Id;
             long efId = headerData.GetCMDTValue(FCols.TaxClass.ToString()).Id;
             string efd = headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
