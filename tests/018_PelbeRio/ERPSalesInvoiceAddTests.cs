@@ -215,18 +215,24 @@ namespace FI_TransDesigner.Helpers
 namespace BelveLin.Helpers
 {
     /// <summary>
-    /// The database reads of ERPSIAddProcess's and ERPCalculationHelper's sources as compiled into
-    /// the tests (the real helper sets WPF's wait cursor and reads SQL Server): nothing found.
+    /// The database reads of the sources compiled into the tests that name 001's
+    /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
+    /// CYRARELCalculationHelper; the real helper sets WPF's wait cursor and reads SQL Server):
+    /// nothing found; the last query is kept.
     /// </summary>
     public class GetDataBaseResultHelper
     {
+        public static string LastQuery;
+
         public string GetResultFromDB(string query)
         {
+            LastQuery = query;
             return string.Empty;
         }
 
         public DataTable GetDataTableByQuery(string query)
         {
+            LastQuery = query;
             return new DataTable();
         }
     }
