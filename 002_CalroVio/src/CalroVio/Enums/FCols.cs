@@ -569,7 +569,6 @@ namespace CalroVio.Enums
         BA_Amt,
         BBA,
         BBarcodeId,
-        BBarcodeOrSno,
         BBasicRate,
         BBatchName,
         BBinId,

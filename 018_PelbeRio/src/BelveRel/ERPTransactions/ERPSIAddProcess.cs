@@ -529,7 +529,7 @@ namespace BelveRel.ERPTransactions
                                 var list = cMList[0].GetTValue(FCols.BarcodeSelected.ToString()) as List<CommonMstData>;
                                 list.AddRange(barcodeList);
                                 cMList[0].AssignKeyValue(FCols.BarcodeSelected.ToString(), list);
-                                cMList[0].AssignKeyValue(FCols.BBarcodeOrSno.ToString(), GetConatinationBarodes(list));
+                                cMList[0].AssignKeyValue(FCols.SAEBarcodes.ToString(), GetConatinationBarodes(list));
                             }
                         }
                     }
@@ -578,7 +578,7 @@ namespace BelveRel.ERPTransactions
                 var cMData = _bodyData.GetCMDTValue(FCols.ProductId.ToString());
                 _bodyData.AddMemberToDict(FCols.ParentProduct.ToString(), FDataTypes.CommonMstData.ToString(), cMData.Id);
                 _bodyData.AddMemberToDict(FCols.ParentRowNo.ToString(), FDataTypes.CommonMstData.ToString(), 0);
-                _bodyData.AssignKeyValue(FCols.BBarcodeOrSno.ToString(), cMData.Name);
+                _bodyData.AssignKeyValue(FCols.SAEBarcodes.ToString(), cMData.Name);
                 CommonMstData cMDData = new CommonMstData();
                 cMDData.Name = cMData.Name;
                 cMDData.Id = cMData.Id;

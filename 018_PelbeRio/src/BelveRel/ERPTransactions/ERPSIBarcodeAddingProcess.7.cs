@@ -115,15 +115,15 @@ namespace BelveRel.ERPTransactions
 
                         // A line matches only when product, barcode and a positive quantity all
                         // agree, so zeroed lines never take a merged scan.
-                        var dupBarList = bodyRows.Where(x => x.GetCMDTValue(FCols.PRODUCTNAME.ToString())
-                                .Id.ToString().Equals(productId) && x.GetDecimalTValue(FCols.QTY.ToString()) > 0
-                            && (x.GetStringTValue(FCols.BARCODE.ToString()).Equals(barcodeIds))).ToList();
+                        var dupBarList = bodyRows.Where(x => x.GetLongTValue(FCols.ProductName.ToString())
+                                .ToString().Equals(productId) && x.GetDecimalTValue(FCols.PhysicalQty.ToString()) > 0
+                            && (x.GetStringTValue(FCols.SAEBarcodes.ToString()).Equals(barcodeIds))).ToList();
                         if (dupBarList != null && dupBarList.Count() > 0)
                         {
                             // Quantities of every matching line are summed into the first one, and
                             // the other lines keep their own values. For example, lines of 2 and 3
                             // with a plain scan give the first line 6.
-                            var totalQty = dupBarList.Sum(x => x.GetDecimalTValue(FCols.QTY.ToString()));
+                            var totalQty = dupBarList.Sum(x => x.GetDecimalTValue(FCols.PhysicalQty.ToString()));
                             // For this marker value a popup asks for the quantity to add. If the
                             // popup is cancelled, the quantity stays unchanged but the differences
                             // are still worked out again.
@@ -133,14 +133,14 @@ namespace BelveRel.ERPTransactions
                                 {
                                     if (twin.cwin.OKClicked)
                                     {
-                                        dupBarList[0].AssignKeyValue(FCols.QTY.ToString(),
+                                        dupBarList[0].AssignKeyValue(FCols.PhysicalQty.ToString(),
                                             totalQty + twin._configData._headerData.GetDecimalTValue(FCols.QTY.ToString()));
                                     }
                                 }
                             }
                             else
                             {
-                                dupBarList[0].AssignKeyValue(FCols.QTY.ToString(), totalQty + 1);
+                                dupBarList[0].AssignKeyValue(FCols.PhysicalQty.ToString(), totalQty + 1);
                             }
 
                             // Surplus and shortage must follow the new quantity before the scan
@@ -225,13 +225,20 @@ namespace BelveRel.ERPTransactions
                 // take effect.
                 rowData.AssignKeyValue(dc.ColumnName, dr[dc]);
             }
+            // The query gives the product as ProductId, the barcode as Barcodes and the count as
+            // Qty: the row holds them under the audit grid's ProductName, SAEBarcodes and
+            // PhysicalQty, and the product under ProductId, as the audit's Add and scan put them.
+            rowData.AssignKeyValue(FCols.ProductName.ToString(), dr["ProductId"]);
+            rowData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = rowData.GetLongTValue(FCols.ProductName.ToString()) });
+            rowData.AssignKeyValue(FCols.SAEBarcodes.ToString(), dr["Barcodes"]);
+            rowData.AssignKeyValue(FCols.PhysicalQty.ToString(), dr["Qty"]);
 
             var cList = new List<CommonMstData>();
 
 
             CommonMstData cData = new CommonMstData();
             cData.Id = rowData.GetLongTValue(FCols.BID.ToString());
-            cData.Name = rowData.GetStringTValue(FCols.BARCODE.ToString());
+            cData.Name = rowData.GetStringTValue(FCols.SAEBarcodes.ToString());
             // BId is read only when the table has a BINID column, otherwise the barcode entry's
             // parent stays zero.
             if (dt.Columns.Contains(FCols.BINID.ToString()))
@@ -252,7 +259,7 @@ namespace BelveRel.ERPTransactions
                 {
                     if (twin.cwin.OKClicked)
                     {
-                        rowData.AssignKeyValue(FCols.QTY.ToString(), twin._configData._headerData.GetDecimalTValue(FCols.QTY.ToString()));
+                        rowData.AssignKeyValue(FCols.PhysicalQty.ToString(), twin._configData._headerData.GetDecimalTValue(FCols.QTY.ToString()));
                         _dexHelp.AddItemsToSource(bfd, rowData);
                     }
                 }
@@ -273,7 +280,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void CalculateDiffQty(FTransDynamicData rowdata)
         {
-            decimal qty = rowdata.GetDecimalTValue(FCols.QTY.ToString());
+            decimal qty = rowdata.GetDecimalTValue(FCols.PhysicalQty.ToString());
             decimal sysqty = rowdata.GetDecimalTValue(ERPTransCols.SystemQty.ToString());
             decimal dif = qty - sysqty;
             rowdata.AssignKeyValue(ERPTransCols.DiffQty.ToString(), qty - sysqty);

@@ -30,9 +30,9 @@ using System.Windows.Input;
 namespace BelveRel.ERPTransactions
 {
     /// <summary>
-    /// Screen for a stock audit against one storage bin: each body row pairs a counted Qty with the
-    /// SystemQty read from current stock, and the difference is split into add and less quantities
-    /// that drive stock posting on save.
+    /// Screen for a stock audit against one storage bin: each body row pairs a counted PhysicalQty
+    /// with the SystemQty read from current stock, and the difference is split into add and less
+    /// quantities that drive stock posting on save.
     /// </summary>
     public class ERPStockAuditUC : FusilBaseTrans
     {
@@ -492,7 +492,8 @@ namespace BelveRel.ERPTransactions
         }
         /// <summary>
         /// Addresses starting with "H" are header fields and those starting with "B" are body
-        /// grids. A body change to Qty or SystemQty recomputes the difference on that row only.
+        /// grids. A body change to PhysicalQty or SystemQty recomputes the difference on that row
+        /// only.
         /// </summary>
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowdata)
         {
@@ -528,7 +529,7 @@ namespace BelveRel.ERPTransactions
                     {
                         switch (columnData.ColumnName)
                         {
-                            case "Qty":
+                            case "PhysicalQty":
                                 CalculateDiffQty(rowdata);
                                 break;
 
@@ -544,13 +545,14 @@ namespace BelveRel.ERPTransactions
         }
 
         /// <summary>
-        /// Splits Qty - SystemQty into the posting columns. Example: Qty 7, SystemQty 10 gives
-        /// DiffQty -3, DiffLess 3, DiffQtyOut 3, DiffAdd 0 and DiffQtyIn 0. With Qty 12 and
-        /// SystemQty 10: DiffQty 2, DiffAdd 2, DiffQtyIn 2, and the out columns 0.
+        /// Splits PhysicalQty - SystemQty into the posting columns. Example: PhysicalQty 7,
+        /// SystemQty 10 gives DiffQty -3, DiffLess 3, DiffQtyOut 3, DiffAdd 0 and DiffQtyIn 0.
+        /// With PhysicalQty 12 and SystemQty 10: DiffQty 2, DiffAdd 2, DiffQtyIn 2, and the out
+        /// columns 0.
         /// </summary>
         private void CalculateDiffQty(FTransDynamicData rowdata)
         {
-            decimal qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
+            decimal qty = rowdata.GetDecimalTValue(FCols.PhysicalQty.ToString());
             decimal systemQty = rowdata.GetDecimalTValue(ERPTransCols.SystemQty.ToString());
             decimal diff = qty - systemQty;
             rowdata.AssignKeyValue(ERPTransCols.DiffQty.ToString(), qty - systemQty);
@@ -726,9 +728,9 @@ namespace BelveRel.ERPTransactions
             return lineCountAndSalesCount;
         }
         /// <summary>
-        /// A scan adds 1 to Qty on the first row whose Barcodes value matches exactly, then
-        /// recomputes that row's difference. Unknown barcodes add no row here; a message is shown
-        /// for each one.
+        /// A scan adds 1 to PhysicalQty on the first row whose SAEBarcodes value matches exactly,
+        /// then recomputes that row's difference. Unknown barcodes add no row here; a message is
+        /// shown for each one.
         /// </summary>
         private void BarcodeScanningProcess(string barcode)
         {
@@ -743,10 +745,10 @@ namespace BelveRel.ERPTransactions
                     {
                         // Matching is an exact, case-sensitive string compare, so a barcode read
                         // with extra spaces is not found.
-                        if(dataSource[i].GetStringTValue(FCols.Barcodes.ToString()).Equals(barcode))
+                        if(dataSource[i].GetStringTValue(FCols.SAEBarcodes.ToString()).Equals(barcode))
                         {
-                            dataSource[i].AssignKeyValue(FCols.Qty.ToString(),
-                            dataSource[i].GetDecimalTValue(FCols.Qty.ToString()) + 1);
+                            dataSource[i].AssignKeyValue(FCols.PhysicalQty.ToString(),
+                            dataSource[i].GetDecimalTValue(FCols.PhysicalQty.ToString()) + 1);
                             CalculateDiffQty(dataSource[i]);
                             isbarcodeExists = true;
                             break;
@@ -986,8 +988,8 @@ namespace BelveRel.ERPTransactions
 
         /// <summary>
         /// With a single result row, an existing row that has the same product, the same barcode
-        /// and Qty above 0 is incremented instead of adding a duplicate. More than one result row
-        /// always goes to the filling path.
+        /// and PhysicalQty above 0 is incremented instead of adding a duplicate. More than one
+        /// result row always goes to the filling path.
         /// </summary>
         private void BodyRowsAddingProcess(DataTable dt, FTransFeaturesData configData, string barcode)
         {
@@ -1001,12 +1003,12 @@ namespace BelveRel.ERPTransactions
                     {
                         string productId = dt.Rows[0]["ProductId"].ToString();
                         string barcodes = dt.Rows[0]["Barcodes"].ToString();
-                        List<FTransDynamicData> existingRows = dataSource.Where(x => x.GetCMDTValue(FCols.Product.ToString()).Id.ToString().Equals(productId)
-                            && x.GetDecimalTValue(FCols.Qty.ToString()) > 0
-                            && x.GetStringTValue(FCols.Barcodes.ToString()).Equals(barcodes)).ToList();
+                        List<FTransDynamicData> existingRows = dataSource.Where(x => x.GetLongTValue(FCols.ProductName.ToString()).ToString().Equals(productId)
+                            && x.GetDecimalTValue(FCols.PhysicalQty.ToString()) > 0
+                            && x.GetStringTValue(FCols.SAEBarcodes.ToString()).Equals(barcodes)).ToList();
                         if (existingRows != null && existingRows.Count() > 0)
                         {
-                            existingRows[0].AssignKeyValue(FCols.Qty.ToString(), existingRows[0].GetDecimalTValue(FCols.Qty.ToString()) + 1);
+                            existingRows[0].AssignKeyValue(FCols.PhysicalQty.ToString(), existingRows[0].GetDecimalTValue(FCols.PhysicalQty.ToString()) + 1);
                             CalculateDiffQty(existingRows[0]);
                             new ERPCalculationHelper().ERPBarcodeScanCalculations(existingRows[0], configData._headerData, false, true, false, false, bfd);
                         }
@@ -1087,10 +1089,19 @@ namespace BelveRel.ERPTransactions
                 DataColumn column = dt.Columns[i];
                 rowData.AssignKeyValue(column.ColumnName, dr[column]);
             }
+            // The query gives the product as ProductId, the barcode as Barcodes and the count as
+            // Qty: the row holds the product's id under ProductName (FIProduct), the product under
+            // ProductId, which the audit's stock rule reads, and the count under PhysicalQty
+            // (ERPPhysicalQty), as the Add puts them, and the barcode under SAEBarcodes
+            // (ERPSAEBarcodes).
+            rowData.AssignKeyValue(FCols.ProductName.ToString(), dr["ProductId"]);
+            rowData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = rowData.GetLongTValue(FCols.ProductName.ToString()) });
+            rowData.AssignKeyValue(FCols.SAEBarcodes.ToString(), dr["Barcodes"]);
+            rowData.AssignKeyValue(FCols.PhysicalQty.ToString(), dr["Qty"]);
             List<CommonMstData> barcodeDataSource = new List<CommonMstData>();
             CommonMstData barcodeData = new CommonMstData();
             barcodeData.Id = rowData.GetLongTValue(FCols.BarcodeId.ToString());
-            barcodeData.Name = rowData.GetStringTValue(FCols.Barcodes.ToString());
+            barcodeData.Name = rowData.GetStringTValue(FCols.SAEBarcodes.ToString());
             // BId from the query becomes the barcode's ParentId, and the row's BId is set to it; 0
             // when the column is absent or cannot be parsed.
             if (dt.Columns.Contains(FCols.BId.ToString()))
@@ -1110,7 +1121,7 @@ namespace BelveRel.ERPTransactions
                 {
                     if (popup.cwin.OKClicked)
                     {
-                        rowData.AssignKeyValue(FCols.Qty.ToString(), popup._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
+                        rowData.AssignKeyValue(FCols.PhysicalQty.ToString(), popup._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
                         _dexph.AddItemsToSource(bfd, rowData);
                     }
                 }
