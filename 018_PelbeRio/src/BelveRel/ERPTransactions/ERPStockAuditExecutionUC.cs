@@ -329,8 +329,8 @@ namespace BelveRel.ERPTransactions
             return 0;
         }
         /// <summary>
-        /// Header date changes recompute every row and the bill value. A change to Qty or SystemQty
-        /// in a body row recomputes that row's diff.
+        /// Header date changes recompute every row and the bill value. A change to PhysicalQty or
+        /// SystemQty in a body row recomputes that row's diff.
         /// </summary>
         public override int LostKeyboardFocus(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
         {
@@ -362,7 +362,7 @@ namespace BelveRel.ERPTransactions
                         decimal rate = rowData.GetDecimalTValue(FCols.Rate.ToString());
                         switch (columnData.ColumnName)
                         {
-                            case "Qty":
+                            case "PhysicalQty":
                                 CalculateDiffQty(rowData);
                                 break;
                             case "SystemQty":
@@ -793,13 +793,13 @@ namespace BelveRel.ERPTransactions
                             // Each row starts from the body's default dictionary so every designed
                             // column exists before values are assigned.
                             FTransDynamicData rowdata = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
-                            rowdata.AssignKeyValue(FCols.ItemId.ToString(), Convert.ToInt64(dt1.Rows[i]["ProductId"]));
+                            rowdata.AssignKeyValue(FCols.ProductName.ToString(), Convert.ToInt64(dt1.Rows[i]["ProductId"]));
                             rowdata.AssignKeyValue(FCols.BrandId.ToString(), Convert.ToInt64(dt1.Rows[i]["BrandId"]));
                             rowdata.AssignKeyValue(FCols.CategoryId.ToString(), Convert.ToInt64(dt1.Rows[i]["CategoryId"]));
-                            rowdata.AssignKeyValue(FCols.Barcode.ToString(), dt1.Rows[i]["Barcode"].ToString());
-                            // SystemQty holds the bin's current stock. Qty stays at its default
-                            // until items are scanned or typed, so the first diff shows the full
-                            // stock as shortfall.
+                            rowdata.AssignKeyValue(FCols.SAEBarcodes.ToString(), dt1.Rows[i]["Barcode"].ToString());
+                            // SystemQty holds the bin's current stock. PhysicalQty stays at its
+                            // default until items are scanned or typed, so the first diff shows
+                            // the full stock as shortfall.
                             rowdata.AssignKeyValue(ERPTransCols.SystemQty.ToString(), Convert.ToDecimal(dt1.Rows[i]["Qty"]));
                             // BarcodeId is not always a designed body column, so it is added when
                             // absent and assigned when present.
@@ -817,7 +817,7 @@ namespace BelveRel.ERPTransactions
                             var barcodeList = new List<CommonMstData>();
                             var cmdt = new CommonMstData();
                             cmdt.Id = rowdata.GetLongTValue(FCols.BarcodeId.ToString());
-                            cmdt.Name = rowdata.GetStringTValue(FCols.Barcode.ToString());
+                            cmdt.Name = rowdata.GetStringTValue(FCols.SAEBarcodes.ToString());
                             barcodeList.Add(cmdt);
                             rowdata.AddMemberToDict(FCols.Barcodes.ToString(), FDataTypes.List_CommonMstData.ToString(), barcodeList);
                             new ERPCalculationHelper().ERPCalculations(rowdata, _configData._headerData, false, false, false, false, bfd);
@@ -847,9 +847,9 @@ namespace BelveRel.ERPTransactions
             return "0";
         }
         /// <summary>
-        /// One scan counts one unit. Only the first body row whose Barcode text matches exactly,
-        /// including case, gets Qty + 1. Unknown barcodes change nothing and show a message. The
-        /// grid must already be loaded, because scans cannot add new rows.
+        /// One scan counts one unit. Only the first body row whose SAEBarcodes text matches
+        /// exactly, including case, gets PhysicalQty + 1. Unknown barcodes change nothing and show
+        /// a message. The grid must already be loaded, because scans cannot add new rows.
         /// </summary>
         void BarcodeScanningProcess(string barcode)
         {
@@ -862,9 +862,9 @@ namespace BelveRel.ERPTransactions
                     bool IsBarcodeExists = false;
                     for (int i = 0; itemSource.Count > i; i++)
                     {
-                        if (itemSource[i].GetStringTValue(FCols.Barcode.ToString()).Equals(barcode))
+                        if (itemSource[i].GetStringTValue(FCols.SAEBarcodes.ToString()).Equals(barcode))
                         {
-                            itemSource[i].AssignKeyValue(FCols.Qty.ToString(), itemSource[i].GetDecimalTValue(FCols.Qty.ToString()) + decimal.One);
+                            itemSource[i].AssignKeyValue(FCols.PhysicalQty.ToString(), itemSource[i].GetDecimalTValue(FCols.PhysicalQty.ToString()) + decimal.One);
                             CalculateDiffQty(itemSource[i]);
                             IsBarcodeExists = true;
                             break;
@@ -885,15 +885,15 @@ namespace BelveRel.ERPTransactions
                 _msgh.MessageBox(MessageType.Success, "Please enter barcode.");
         }
         /// <summary>
-        /// Recomputes the surplus and shortfall columns from Qty and SystemQty. DiffQty keeps the
-        /// sign. Exactly one of DiffAdd or DiffLess is non-zero, and the stock-posting pair mirrors
-        /// them. Example: Qty 7, SystemQty 10 gives DiffQty -3, DiffLess 3,
-        /// DiffQtyOutForStockPosting 3, and DiffAdd and DiffQtyInForStockPosting 0. Qty 12 with
-        /// SystemQty 10 gives DiffAdd 2 and DiffQtyInForStockPosting 2.
+        /// Recomputes the surplus and shortfall columns from PhysicalQty and SystemQty. DiffQty
+        /// keeps the sign. Exactly one of DiffAdd or DiffLess is non-zero, and the stock-posting
+        /// pair mirrors them. Example: PhysicalQty 7, SystemQty 10 gives DiffQty -3, DiffLess 3,
+        /// DiffQtyOutForStockPosting 3, and DiffAdd and DiffQtyInForStockPosting 0. PhysicalQty 12
+        /// with SystemQty 10 gives DiffAdd 2 and DiffQtyInForStockPosting 2.
         /// </summary>
         void CalculateDiffQty(FTransDynamicData rowdata)
         {
-            decimal qty = rowdata.GetDecimalTValue(FCols.Qty.ToString());
+            decimal qty = rowdata.GetDecimalTValue(FCols.PhysicalQty.ToString());
             decimal sysqty = rowdata.GetDecimalTValue(ERPTransCols.SystemQty.ToString());
             decimal value = qty - sysqty;
             rowdata.AssignKeyValue(ERPTransCols.DiffQty.ToString(), qty - sysqty);
