@@ -181,6 +181,23 @@ namespace Tests.PelbeRio
             Assert.Equal((11L, 11L, 2m, 2m), (row.GetLongTValue(FCols.ProductName.ToString()), row.GetCMDTValue(FCols.ProductId.ToString()).Id,
                 row.GetDecimalTValue(FCols.PhysicalQty.ToString()), row.GetDecimalTValue(ERPTransCols.DiffQty.ToString())));
         }
+
+        /// <summary>
+        /// A count typed into an audit row's physical quantity: the grid's formula columns, as the
+        /// screens run them on a cell change, give the difference (ERPDiffQty) against the system
+        /// quantity.
+        /// </summary>
+        [Fact]
+        public void An_audit_rows_difference_is_its_physical_less_its_system_quantity()
+        {
+            var columns = new List<TransColumnPropertiesData> { new ERPSystemQty(1, "B1").colData, new ERPPhysicalQty(2, "B1").colData, new ERPDiffQty(3, "B1").colData };
+            var screen = default(FTransFeaturesData) with { _headerData = Row(), BfdList = new List<BFD> { Grid(FTabs.B1.ToString(), columns) } };
+            FTransDynamicData row = Row(Amount(ERPTransCols.SystemQty, 10), Amount(FCols.PhysicalQty, 7), Amount(ERPTransCols.DiffQty, 0));
+
+            new LandevelFormulaAndFunctionProcess().AllFormulaColsCalculationForHeaderAndbody(screen, FTabs.B1.ToString(), row);
+
+            Assert.Equal(-3m, row.GetDecimalTValue(ERPTransCols.DiffQty.ToString()));
+        }
     }
 }
 

@@ -765,7 +765,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = ERPTransCols.DiffQty.ToString(), DataType = FDataTypes.Calculator.ToString(),
                 Position = position, Address = address, Caption = "Diff Qty",
-                Width = 100, FormulaNew = "Qty-SystemQty",IsReadOnly=true,
+                Width = 100, FormulaNew = "PhysicalQty-SystemQty",IsReadOnly=true,
                 TableName=FTables.FI_Trans_StockAudit.ToString(),TableColumnName=FTableColumns.DiffQty.ToString()
             }; 
         }
