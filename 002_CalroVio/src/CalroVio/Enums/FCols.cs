@@ -1980,7 +1980,6 @@ namespace CalroVio.Enums
         StockBarcode,
         StockBatchId,
         StockBatchName,
-        StockBin,
         StockHSNDetailId,
         StockId,
         StockingStatus,

@@ -349,7 +349,7 @@ namespace BelveRel.ERPTransactions
                         case "BranchId":
                             _oth.SetBranchPreferencesForInputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id);
                             break;
-                        case "HProduct":
+                        case "Product":
                             _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                             break;
                     }
@@ -675,7 +675,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         void BBrowseProcess()
         {
-            if (_configData._headerData.GetCMDTValue(FCols.StockBin.ToString()).Id > 0)
+            if (_configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id > 0)
             {
                 string FileName = OpenDialogMethod();
                 if (!string.IsNullOrEmpty(FileName))
@@ -753,7 +753,7 @@ namespace BelveRel.ERPTransactions
             string productId = String.Empty;
             string brandId = String.Empty;
             string categoryId = String.Empty;
-            binId = _configData._headerData.GetCMDTValue(FCols.StockBin.ToString()).Id;
+            binId = _configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id;
             if (binId > 0)
             {
                 // Expected stock can only be loaded once a bin and a planning record are both

@@ -504,7 +504,7 @@ namespace BelveRel.ERPTransactions
                     BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     switch (columnData.ColumnName)
                     {
-                        case "HProduct":
+                        case "Product":
                             _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, true,
                                 true, true);
                             break;
@@ -927,13 +927,13 @@ namespace BelveRel.ERPTransactions
             if (e.Key == Key.Return && string.IsNullOrEmpty(_configData._editTransDetails.EditCatogery))
             {
                 _fdh.GetBFD(FTabs.B1.ToString(), _configData);
-                if (columnData.ColumnName.Equals(FCols.HBarcode.ToString()))
+                if (columnData.ColumnName.Equals(FCols.ProductBarcode.ToString()))
                 {
-                    if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(FCols.HBarcode.ToString())))
+                    if (!string.IsNullOrEmpty(_configData._headerData.GetStringTValue(FCols.ProductBarcode.ToString())))
                     {
                         BarcodeAddingProcessNew(columnData, _configData, FMData.MenuItemId, ERPQueriesSP.GetBarcodeDetails.ToString());
                         _fdh.HeaderClearProcessByAddress(_configData, FTabs.H1.ToString());
-                        _configData._headerData.AssignKeyValue(FCols.HBarcode.ToString(), string.Empty);
+                        _configData._headerData.AssignKeyValue(FCols.ProductBarcode.ToString(), string.Empty);
                     }
                 }
             }
@@ -941,13 +941,13 @@ namespace BelveRel.ERPTransactions
         }
 
         /// <summary>
-        /// Uses HBarcode, falling back to ScanBarcode. The query picks the first barcode id with
-        /// that text, then joins current stock for the selected bin. SystemQty and BalQty become 0
-        /// when the bin holds none of it, and Qty starts at 1.
+        /// Uses ProductBarcode, falling back to ScanBarcode. The query picks the first barcode id
+        /// with that text, then joins current stock for the selected bin. SystemQty and BalQty
+        /// become 0 when the bin holds none of it, and Qty starts at 1.
         /// </summary>
         private void BarcodeAddingProcessNew(TransColumnPropertiesData columnData, FTransFeaturesData configData, int menuItemId, string spName)
         {
-            string barcode = configData._headerData.GetStringTValue(FCols.HBarcode.ToString());
+            string barcode = configData._headerData.GetStringTValue(FCols.ProductBarcode.ToString());
             if (string.IsNullOrEmpty(barcode))
             {
                 barcode = configData._headerData.GetStringTValue(FCols.ScanBarcode.ToString());
