@@ -520,7 +520,6 @@ namespace CalroVio.Enums
         BarcodePopupRate,
         BarcodeRNO,
         BarCodes,
-        BarcodeScan,
         BarcodesData,
         BarcodeSearch,
         BarcodeSelected,

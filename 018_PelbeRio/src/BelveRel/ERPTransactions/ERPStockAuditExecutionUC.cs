@@ -482,9 +482,9 @@ namespace BelveRel.ERPTransactions
                     // Return in the code field adds the product through the out-additional
                     // process. When a row is produced, the header product fields are cleared and
                     // the bill value is recomputed.
-                    if ((columnData.ColumnName.Equals(FCols.HCode.ToString()) || columnData.ColumnName.Equals(FCols.HProduct.ToString()) || columnData.ColumnName.Equals(FCols.OutAddDays.ToString())))
+                    if ((columnData.ColumnName.Equals(FCols.HCode.ToString()) || columnData.ColumnName.Equals(FCols.Product.ToString()) || columnData.ColumnName.Equals(FCols.OutAddDays.ToString())))
                     {
-                        if (columnData.ColumnName.Equals(FCols.HProduct.ToString()))
+                        if (columnData.ColumnName.Equals(FCols.Product.ToString()))
                         {
                             new ERPTransHelper().CodeProductAddingProcess(columnData, _configData);
                         }
@@ -502,12 +502,12 @@ namespace BelveRel.ERPTransactions
                             base.ButtonProcess(sender, columnData, OutAddRowData);
                         }
                     }
-                    else if (columnData.ColumnName.Equals(FCols.BarcodeScan.ToString()))
+                    else if (columnData.ColumnName.Equals(FCols.ProductBarcode.ToString()))
                     {
                         // The scan box is emptied after each Return so the next scan starts fresh.
                         // It is cleared even when the barcode was not found.
-                        BarcodeScanningProcess(_configData._headerData.GetStringTValue(FCols.BarcodeScan.ToString()));
-                        _configData._headerData.AssignKeyValue(FCols.BarcodeScan.ToString(), string.Empty);
+                        BarcodeScanningProcess(_configData._headerData.GetStringTValue(FCols.ProductBarcode.ToString()));
+                        _configData._headerData.AssignKeyValue(FCols.ProductBarcode.ToString(), string.Empty);
                     }
                 }
             }

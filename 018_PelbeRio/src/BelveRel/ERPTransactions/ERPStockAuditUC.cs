@@ -83,7 +83,7 @@ namespace BelveRel.ERPTransactions
             _configData = new FApplyScreenConfigHelper().ApplyConfiguration(fmData.MenuItemId, LoginUserSession._userConfigRoleId, this._configData);
             Design();
             _oth.SetBranchId(_configData._headerData);
-            _oth.SetBranchPreferencesForInputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id);
+            _oth.SetBranchPreferencesForInputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id);
             screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
             // Screen functionality comes from the audit design class only for non-user
             // transactions; for user transactions it stays whatever the configuration already
@@ -192,7 +192,7 @@ namespace BelveRel.ERPTransactions
                 // runs on data an earlier one rejected. The pending quantity check is keyed to the
                 // StockTaking menu item, not to this screen's own id.
                 if (
-                        _valHel.ValidateBranch(this._configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id) &&
+                        _valHel.ValidateBranch(this._configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id) &&
                         _valHel.HeaderValidation(_configData, _configData._headerData) &&
                         _valHel.BodyValidation(_configData) &&
                         _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList) &&
@@ -283,7 +283,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private void SetBranchPreferences()
         {
-            DataTable dtPref = _oth.SetBranchPreferencesForOutputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id);
+            DataTable dtPref = _oth.SetBranchPreferencesForOutputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id);
             if (dtPref != null && dtPref.Rows.Count > 0)
             {
 
@@ -518,7 +518,7 @@ namespace BelveRel.ERPTransactions
                             break;
 
                         case "BranchId":
-                            _oth.SetBranchPreferencesForInputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id);
+                            _oth.SetBranchPreferencesForInputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id);
                             break;
                     }
                 }
@@ -777,7 +777,7 @@ namespace BelveRel.ERPTransactions
         {
             // Held audits are listed under the POSHold menu item for the current branch. The
             // window is kept in unholduc so its OK handler can read the selection.
-            using (ERPUnHoldTransaction uh = new ERPUnHoldTransaction(this._configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id, Convert.ToInt32(CalroVio.Enums.MenuItemId.POSHold)))
+            using (ERPUnHoldTransaction uh = new ERPUnHoldTransaction(this._configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id, Convert.ToInt32(CalroVio.Enums.MenuItemId.POSHold)))
             {
                 unholduc = uh;
                 uh.cwin._ButtonOkClickEvent += unholdcwin__ButtonOkClickEvent;
@@ -1145,7 +1145,7 @@ namespace BelveRel.ERPTransactions
             // When BAValue is above 0, Branch and Account are locked in the header.
             if (_configData._headerData.GetDecimalTValue(FCols.BAValue.ToString()) > 0)
             {
-                _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.Branch.ToString());
+                _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.BranchId.ToString());
                 _fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.Account.ToString());
             }
         }
