@@ -349,7 +349,7 @@ namespace BelveRel.ERPTransactions
                         case "BranchId":
                             _oth.SetBranchPreferencesForInputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id);
                             break;
-                        case "HProduct":
+                        case "Product":
                             _erpCalHelper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                             break;
                     }
@@ -482,9 +482,9 @@ namespace BelveRel.ERPTransactions
                     // Return in the code field adds the product through the out-additional
                     // process. When a row is produced, the header product fields are cleared and
                     // the bill value is recomputed.
-                    if ((columnData.ColumnName.Equals(FCols.HCode.ToString()) || columnData.ColumnName.Equals(FCols.HProduct.ToString()) || columnData.ColumnName.Equals(FCols.OutAddDays.ToString())))
+                    if ((columnData.ColumnName.Equals(FCols.HCode.ToString()) || columnData.ColumnName.Equals(FCols.Product.ToString()) || columnData.ColumnName.Equals(FCols.OutAddDays.ToString())))
                     {
-                        if (columnData.ColumnName.Equals(FCols.HProduct.ToString()))
+                        if (columnData.ColumnName.Equals(FCols.Product.ToString()))
                         {
                             new ERPTransHelper().CodeProductAddingProcess(columnData, _configData);
                         }
@@ -502,12 +502,12 @@ namespace BelveRel.ERPTransactions
                             base.ButtonProcess(sender, columnData, OutAddRowData);
                         }
                     }
-                    else if (columnData.ColumnName.Equals(FCols.BarcodeScan.ToString()))
+                    else if (columnData.ColumnName.Equals(FCols.ProductBarcode.ToString()))
                     {
                         // The scan box is emptied after each Return so the next scan starts fresh.
                         // It is cleared even when the barcode was not found.
-                        BarcodeScanningProcess(_configData._headerData.GetStringTValue(FCols.BarcodeScan.ToString()));
-                        _configData._headerData.AssignKeyValue(FCols.BarcodeScan.ToString(), string.Empty);
+                        BarcodeScanningProcess(_configData._headerData.GetStringTValue(FCols.ProductBarcode.ToString()));
+                        _configData._headerData.AssignKeyValue(FCols.ProductBarcode.ToString(), string.Empty);
                     }
                 }
             }
@@ -675,7 +675,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         void BBrowseProcess()
         {
-            if (_configData._headerData.GetCMDTValue(FCols.StockBin.ToString()).Id > 0)
+            if (_configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id > 0)
             {
                 string FileName = OpenDialogMethod();
                 if (!string.IsNullOrEmpty(FileName))
@@ -753,7 +753,7 @@ namespace BelveRel.ERPTransactions
             string productId = String.Empty;
             string brandId = String.Empty;
             string categoryId = String.Empty;
-            binId = _configData._headerData.GetCMDTValue(FCols.StockBin.ToString()).Id;
+            binId = _configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id;
             if (binId > 0)
             {
                 // Expected stock can only be loaded once a bin and a planning record are both
