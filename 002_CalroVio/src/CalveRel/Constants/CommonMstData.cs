@@ -76,7 +76,8 @@ namespace CalveRel.Constants
 
         /// <summary>
         /// The record as text is its id, as the stock rules that compare a master column with a
-        /// number read it (the vehicle purchase voucher's VehicleModelId greater than 0).
+        /// number read it (the vehicle purchase voucher's VehicleModelId greater than
+        /// PendingType.Separate's number).
         /// </summary>
         public override string ToString()
         {
