@@ -1120,7 +1120,7 @@ namespace BelveRel.ERP_Transactions
                         case nameof(FCols.ChargesDeductions):
                             ChargesDeductionsProcess();
                             break;
-                        case nameof(FCols.BA):
+                        case nameof(FCols.BillsAdjustment):
                             BAButtonProcess();
                             break;
                         case nameof(FCols.Pay):

@@ -632,7 +632,7 @@ namespace BrasaVio.Transactions
                             //Spl Discount Amount from header to Body
                             this.SpecialDiscAmountFillButtonProcess();
                             break;
-                        case "PC":
+                        case "PartyCreation":
                             this._configData = this._fth.PartyCreationProcess(this._configData);
                             break;
 
