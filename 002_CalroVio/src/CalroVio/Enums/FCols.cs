@@ -488,7 +488,6 @@ namespace CalroVio.Enums
         BankLedger,
         BankLedgerid,
         BankValue,
-        BAPaidAmount,
         BARCODE,
         BarCode,
         Barcode,

@@ -971,9 +971,9 @@ namespace WelroLor.Transactions
         }
         private void ReadOnlyBARelatedColumns()
         {
-            // Once any amount is adjusted against bills (BAPaidAmount above 0), branch and party
+            // Once any amount is adjusted against bills (Adjusted above 0), branch and party
             // are disabled so the adjustment cannot drift away from its party.
-            if (this._configData._headerData.GetDecimalTValue(FCols.BAPaidAmount.ToString()) > 0)
+            if (this._configData._headerData.GetDecimalTValue(FCols.Adjusted.ToString()) > 0)
             {
                 this._fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.BranchId.ToString());
                 this._fdh.MakeControlDisable(_configData.HeaderColsList.ToArray(), FCols.PartyId.ToString());
