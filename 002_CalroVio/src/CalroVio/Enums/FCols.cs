@@ -1172,7 +1172,6 @@ namespace CalroVio.Enums
         Guid,
         GValue,
         HAddlDiscPC,
-        HAddlDiscPers,
         HAddSerialNo,
         HAdvance,
         HasEntry1,

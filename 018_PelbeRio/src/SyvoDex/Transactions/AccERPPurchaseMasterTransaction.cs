@@ -657,42 +657,43 @@ namespace SyvoDex.Transactions
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, false);
                         break;
                     case "HQty":
-                    case "HRate":
-                    case "HDiscRate":
+                    case "R":
+                    case "Rate":
+                    case "WOPDiscRate":
                         // A discount rate of 0 also clears the discount amount. Otherwise the old
                         // amount would still be used.
-                        if (rowData.GetDecimalTValue(FCols.HDiscRate.ToString()).Equals(Decimal.Zero))
+                        if (rowData.GetDecimalTValue(FCols.WOPDiscRate.ToString()).Equals(Decimal.Zero))
                         {
-                            rowData.AssignKeyValue(FCols.HDisc.ToString(), Decimal.Zero);
+                            rowData.AssignKeyValue(FCols.HWOPDisc.ToString(), Decimal.Zero);
                         }
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    // An amount typed in is turned back into a rate on HRate, so the rate and the
-                    // amount stay the same.
-                    case "HDisc":
+                    // An amount typed in is turned back into a rate on the strip's rate (R, or Rate
+                    // on the strips that have no R), so the rate and the amount stay the same.
+                    case "HWOPDisc":
                         AccERPTransHelper dr = new AccERPTransHelper();
-                        decimal hDiscRate = dr.DiscRateCalculation(rowData.GetDecimalTValue(FCols.HDisc.ToString()), rowData.GetDecimalTValue(FCols.HRate.ToString()));
-                        rowData.AssignKeyValue(FCols.HDiscRate.ToString(), hDiscRate);
+                        decimal hDiscRate = dr.DiscRateCalculation(rowData.GetDecimalTValue(FCols.HWOPDisc.ToString()), rowData.GetDecimalTValue(rowData._MyDict.ContainsKey(FCols.R.ToString()) ? FCols.R.ToString() : FCols.Rate.ToString()));
+                        rowData.AssignKeyValue(FCols.WOPDiscRate.ToString(), hDiscRate);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    case "HAddlDiscRate":
-                        if (rowData.GetDecimalTValue(FCols.HAddlDiscRate.ToString()).Equals(Decimal.Zero))
+                    case "WOPAddlDiscRate":
+                        if (rowData.GetDecimalTValue(FCols.WOPAddlDiscRate.ToString()).Equals(Decimal.Zero))
                         {
-                            rowData.AssignKeyValue(FCols.HAddlDisc.ToString(), Decimal.Zero);
+                            rowData.AssignKeyValue(FCols.HWOPAddlDisc.ToString(), Decimal.Zero);
                         }
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    case "HAddlDisc":
+                    case "HWOPAddlDisc":
                         AccERPTransHelper dr1 = new AccERPTransHelper();
                         // The additional discount rate is taken on HNetRate, meaning the rate
                         // after the first discount.
-                        decimal HAddlDiscRate = dr1.DiscRateCalculation(rowData.GetDecimalTValue(FCols.HAddlDisc.ToString()), rowData.GetDecimalTValue(FCols.HNetRate.ToString()));
-                        rowData.AssignKeyValue(FCols.HAddlDiscRate.ToString(), HAddlDiscRate);
+                        decimal HAddlDiscRate = dr1.DiscRateCalculation(rowData.GetDecimalTValue(FCols.HWOPAddlDisc.ToString()), rowData.GetDecimalTValue(FCols.HNetRate.ToString()));
+                        rowData.AssignKeyValue(FCols.WOPAddlDiscRate.ToString(), HAddlDiscRate);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
                     case "ProductAlias":
                         _fdh.ProductAliasProcess(_configData);
-                        if (_configData._headerData.GetCMDTValue(FCols.HProduct.ToString()) is not null && _configData._headerData.GetCMDTValue(FCols.HProduct.ToString()).Id > 0)
+                        if (_configData._headerData.GetCMDTValue(FCols.ProductId.ToString()) is not null && _configData._headerData.GetCMDTValue(FCols.ProductId.ToString()).Id > 0)
                         {
                             _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                         }
@@ -950,7 +951,7 @@ namespace SyvoDex.Transactions
             }
         }
         /// <summary>
-        /// Same as the disc fill, but for the additional discount, using HAddlDiscPers.
+        /// Same as the disc fill, but for the additional discount, using AddlDiscPercentage.
         /// </summary>
         private void AddlDiscPercentageFillButtonProcess()
         {
@@ -1272,7 +1273,7 @@ namespace SyvoDex.Transactions
             // Enter on a product field adds the line, but only when no edit category is active.
             if (e.Key == Key.Enter && columnData is not null && string.IsNullOrEmpty(_configData._editTransDetails.EditCatogery))
             {
-                if (columnData.ColumnName.Equals(Enums.FCols.HProduct.ToString()) || columnData.ColumnName.Equals(Enums.FCols.Product.ToString()) || columnData.ColumnName.Equals(Enums.FCols.ProductAlias.ToString()))
+                if (columnData.ColumnName.Equals(Enums.FCols.ProductId.ToString()) || columnData.ColumnName.Equals(Enums.FCols.Product.ToString()) || columnData.ColumnName.Equals(Enums.FCols.ProductAlias.ToString()))
                 {
                     if (columnData.ColumnName.Equals(Enums.FCols.Product.ToString()))
                     {

@@ -684,23 +684,23 @@ namespace SyvoDex.Transactions
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, false);
                         break;
                     case "HQty":
-                    case "HRate":
-                    case "HDiscRate":
+                    case "R":
+                    case "WOPDiscRate":
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    case "HDisc":
+                    case "HWOPDisc":
                         // Entering a discount amount clears the header discount percentage, so the
                         // percentage does not overwrite the amount.
-                        _configData._headerData.AssignKeyValue(Enums.FCols.HDiscPers.ToString(), (decimal)0);
+                        _configData._headerData.AssignKeyValue(Enums.FCols.WOPDiscRate.ToString(), (decimal)0);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    case "HAddlDiscRate":
+                    case "WOPAddlDiscRate":
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
-                    case "HAddlDisc":
+                    case "HWOPAddlDisc":
                         // Entering an additional discount amount clears the additional percentage
                         // for the same reason.
-                        _configData._headerData.AssignKeyValue(Enums.FCols.HAddlDiscPers.ToString(), (decimal)0);//230424
+                        _configData._headerData.AssignKeyValue(Enums.FCols.WOPAddlDiscRate.ToString(), (decimal)0);//230424
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;
                     case "Cash":
