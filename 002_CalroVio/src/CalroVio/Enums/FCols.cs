@@ -1247,7 +1247,6 @@ namespace CalroVio.Enums
         HPackageUnitId,
         HPartNo,
         HPRate,
-        HPRODUCT,
         HProductClassId,
         HProductId,
         HQPrice,

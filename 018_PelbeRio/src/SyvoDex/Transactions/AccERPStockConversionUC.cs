@@ -685,7 +685,7 @@ namespace SyvoDex.Transactions
                 if (columnData != null)
                 {
                     if (columnData.ColumnName.Equals(FCols.HQty.ToString())
-                        || columnData.ColumnName.Equals(FCols.HRate.ToString()))
+                        || columnData.ColumnName.Equals(FCols.R.ToString()))
                     {
                         var _FTransData = AddButtonClickProcess();
                         base.ButtonProcess(sender, columnData, _FTransData);

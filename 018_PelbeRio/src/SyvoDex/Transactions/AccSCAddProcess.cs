@@ -22,7 +22,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         internal FTransDynamicData AddButtonClickProcess(FTransDynamicData rowData, List<FTransDynamicData> cpBodyDataSource, FTransFeaturesData configData)
         {
-            if (rowData.GetCMDTValue(FCols.HPRODUCT.ToString()).Id > 0)
+            if (rowData.GetCMDTValue(FCols.ProductId.ToString()).Id > 0)
             {
                 var rmQty = rowData.GetDecimalTValue(AccERPColNames.HRMQty.ToString());
                 var fgQty = rowData.GetDecimalTValue(AccERPColNames.HFGQty.ToString());
@@ -79,13 +79,13 @@ namespace SyvoDex.Transactions
 
             if (!configData._headerData.GetBooleanTValue(AccERPColNames.DNAQWS.ToString()))
             {
-                List<FTransDynamicData> sameProductsList = _dexph.GetBodyDataSource(bfd).ToList().Where(x => x.GetCMDTValue(FCols.PRODUCT.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.HPRODUCT.ToString()).Id))
+                List<FTransDynamicData> sameProductsList = _dexph.GetBodyDataSource(bfd).ToList().Where(x => x.GetLongTValue(FCols.ProductName.ToString()).Equals(rowData.GetCMDTValue(FCols.ProductId.ToString()).Id))
                     .ToList();
 
                 // If several rows match, only the first one is updated.
                 if (sameProductsList != null && sameProductsList.Count() > 0)
                 {
-                    sameProductsList[0].AssignKeyValue(FCols.QTY.ToString(), sameProductsList[0].GetDecimalTValue(AccERPColNames.RMQty.ToString()) + rowData.GetDecimalTValue(AccERPColNames.HRMQty.ToString()));
+                    sameProductsList[0].AssignKeyValue(AccERPColNames.RMQty.ToString(), sameProductsList[0].GetDecimalTValue(AccERPColNames.RMQty.ToString()) + rowData.GetDecimalTValue(AccERPColNames.HRMQty.ToString()));
                     new AccERPCalculationHelper().AccERPCalculations(bfd, sameProductsList[0], configData._headerData, false, false, false, true);
 
                     // Unlike the PV path, this merge does not move grid focus or refresh the
@@ -118,7 +118,7 @@ namespace SyvoDex.Transactions
             // Unit and both RM and FG quantities, with their base values, are always copied,
             // regardless of the multiple-units setting. The side that was not entered is copied as
             // whatever value it holds in the header.
-            bodyData.AssignKeyValue(FCols.PRODUCT.ToString(), rowData.GetCMDTValue(FCols.HPRODUCT.ToString()));
+            bodyData.AssignKeyValue(FCols.ProductName.ToString(), rowData.GetCMDTValue(FCols.ProductId.ToString()).Id);
             bodyData.AssignKeyValue(AccERPColNames.UnitId.ToString(), rowData.GetCMDTValue(AccERPColNames.HUnitId.ToString()));
             bodyData.AssignKeyValue(AccERPColNames.RMQty.ToString(), rowData.GetDecimalTValue(AccERPColNames.HRMQty.ToString()));
             bodyData.AssignKeyValue(AccERPColNames.RMQtyInBase.ToString(), rowData.GetDecimalTValue(AccERPColNames.RMHQtyInBase.ToString()));
