@@ -184,7 +184,7 @@ namespace SyvoDex.Transactions
             bodyData.AssignKeyValue(FCols.Disc2.ToString(), rowData.GetDecimalTValue(FCols.HDisc2.ToString()));
             bodyData.AssignKeyValue(FCols.ExpDiscAmt.ToString(), rowData.GetDecimalTValue(FCols.HExpDiscAmt.ToString()));
             bodyData.AssignKeyValue(FCols.TransExpAmt.ToString(), rowData.GetDecimalTValue(FCols.HTransExpAmt.ToString()));
-            bodyData.AssignKeyValue(FCols.Amount.ToString(), rowData.GetDecimalTValue(FCols.HAmount.ToString()));
+            bodyData.AssignKeyValue(FCols.Amount.ToString(), rowData.GetDecimalTValue(FCols.G.ToString()));
             bodyData.AssignKeyValue(FCols.DiscValue.ToString(), rowData.GetDecimalTValue(FCols.HDiscValue.ToString()));
             bodyData.AssignKeyValue(FCols.NetAmount.ToString(), rowData.GetDecimalTValue(FCols.HNetAmount.ToString()));
 
