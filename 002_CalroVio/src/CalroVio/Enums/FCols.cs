@@ -565,7 +565,6 @@ namespace CalroVio.Enums
         BAValue,
         BAvlQty,
         BA_Amt,
-        BBA,
         BBarcodeId,
         BBasicRate,
         BBatchName,

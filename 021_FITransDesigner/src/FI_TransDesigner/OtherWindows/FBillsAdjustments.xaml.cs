@@ -44,7 +44,7 @@ namespace FI_TransDesigner.OtherWindows
         bool fromSP;
         public FBillsAdjustments(FTransDynamicData rowData, string pendingType, EditTransDetails editTransDetails)
         {
-            _bacolName = FCols.BBA.ToString();
+            _bacolName = FCols.BillsAdjustment.ToString();
             _editTransDetails = editTransDetails;
             _rowData = rowData;
             _pendingType = pendingType;
@@ -140,8 +140,8 @@ namespace FI_TransDesigner.OtherWindows
                 {
                     cwin.OKClicked = true;
 
-                    // The dialog's config is stored on the voucher row under the BBA key, which is
-                    // what the restore path reads on the next opening.
+                    // The dialog's config is stored on its opener under its button, the header's
+                    // BillsAdjustment (read by the save) or the row's BBA, and restored from there.
                     _rowData.AssignKeyValue(_bacolName, _configData);
 
                     FusilFormulaAndFunctionProcess fp = new FusilFormulaAndFunctionProcess();
