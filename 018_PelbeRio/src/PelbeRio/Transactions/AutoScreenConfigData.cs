@@ -516,8 +516,9 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// The strip's gross, HGross, apart from the header's Gross, which receives the parts grid's
-    /// Gross total. Read-only because it is derived from the other line values, not entered.
+    /// The strip's gross, HGross. The parts grid's Gross total reaches no header column, as the
+    /// header holds no Gross. Read-only because it is derived from the other line values, not
+    /// entered.
     /// </summary>
     public struct AutoHGross
     {
