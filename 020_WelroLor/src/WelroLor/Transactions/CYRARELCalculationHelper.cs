@@ -2178,7 +2178,7 @@ namespace WelroLor.Transactions
                     if (fp != null && !fp.IsHidden)
                     {
 
-                        long productId = rowData.GetCMDTValue(FCols.Product.ToString()).Id;
+                        long productId = rowData.GetLongTValue(RowName(rowData, FCols.Product));
 
                         if (productId > 0)
                         {
@@ -2223,7 +2223,7 @@ namespace WelroLor.Transactions
         public void CalAfterCFValuesByUnit(FTransDynamicData rowData,BFD bfd,FTransDynamicData headerData)
         {
             long selUnit = rowData.GetCMDTValue(CYRARELColNames.UnitId.ToString()).Id;
-            long productId = rowData.GetCMDTValue(FCols.Product.ToString()).Id;
+            long productId = rowData.GetLongTValue(RowName(rowData, FCols.Product));
             if (selUnit > 0 && productId > 0)
             {
                 string q = "select ConversionFactor as CF\r\n" +

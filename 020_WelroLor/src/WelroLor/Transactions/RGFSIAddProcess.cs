@@ -377,8 +377,8 @@ namespace WelroLor.Transactions
             }
             // The product, quantity and rate go to the grid's names (RowName: ProductName,
             // MainUnitQty and RATE on the grids that hold the FI columns); the product as its id,
-            // as the grids' product columns (FENLATROProduct, FIProduct, text kinds, where a master
-            // becomes its type's name) hold it and the row calculation reads it.
+            // as the grids' product columns (FENLATROProduct, FIProduct, text kinds) hold it and the
+            // row calculation reads it.
             bodyData.AssignKeyValue(CYRARELCalculationHelper.RowName(bodyData, FCols.Product), rowData.GetCMDTValue(FCols.Product.ToString()).Id);
             string qtyName = CYRARELCalculationHelper.RowName(bodyData, FCols.Qty);
             int MenuItemId = fmData.MenuItemId;
