@@ -605,6 +605,15 @@ namespace SyvoDex.Transactions
         #endregion
 
 
+        /// <summary>
+        /// The product strip's rate: R (AccERPWOPRate), or Rate (FHeaderRate) on the strips that
+        /// have no R.
+        /// </summary>
+        internal static string StripRateName(FTransDynamicData stripData)
+        {
+            return stripData._MyDict.ContainsKey(FCols.R.ToString()) ? FCols.R.ToString() : FCols.Rate.ToString();
+        }
+
         public void AccERPHeaderCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
             AccERPHearValuesCalculations(rowData, headerData, productRates, taxRates, productProperties);
@@ -618,9 +627,7 @@ namespace SyvoDex.Transactions
         private void AccERPHearValuesCalculations(FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties)
         {
             bool _isIntax = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
-            // The strip holds its rate as R (AccERPWOPRate), or as Rate (FHeaderRate) on the
-            // strips that have no R.
-            string _rateName = rowData._MyDict.ContainsKey(FCols.R.ToString()) ? FCols.R.ToString() : FCols.Rate.ToString();
+            string _rateName = StripRateName(rowData);
             // Returns the tax rate id found for the item, or 0 when there is no product or no
             // base-unit row.
             long taxratId = SetAllProductProperties(rowData, headerData, productRates, productProperties, FCols.ProductId.ToString(),

@@ -672,7 +672,7 @@ namespace SyvoDex.Transactions
                     // on the strips that have no R), so the rate and the amount stay the same.
                     case "HWOPDisc":
                         AccERPTransHelper dr = new AccERPTransHelper();
-                        decimal hDiscRate = dr.DiscRateCalculation(rowData.GetDecimalTValue(FCols.HWOPDisc.ToString()), rowData.GetDecimalTValue(rowData._MyDict.ContainsKey(FCols.R.ToString()) ? FCols.R.ToString() : FCols.Rate.ToString()));
+                        decimal hDiscRate = dr.DiscRateCalculation(rowData.GetDecimalTValue(FCols.HWOPDisc.ToString()), rowData.GetDecimalTValue(AccERPCalculationHelper.StripRateName(rowData)));
                         rowData.AssignKeyValue(FCols.WOPDiscRate.ToString(), hDiscRate);
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, false, true, false);
                         break;

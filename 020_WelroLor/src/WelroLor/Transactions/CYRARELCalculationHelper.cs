@@ -729,7 +729,7 @@ namespace WelroLor.Transactions
         {
             var inclusive = headerData.GetBooleanTValue(FCols.Inclusive.ToString());
             string qtyName = ERPCalculationHelper.StripQtyName(rowData);
-            string rateName = rowData._MyDict.ContainsKey(FCols.WOPRATE.ToString()) ? FCols.WOPRATE.ToString() : FCols.Rate.ToString();
+            string rateName = ERPCalculationHelper.StripRateName(rowData);
             // The returned id is the tax rate id found for the product. It is only used if
             // taxRates is set.
             var taxid = SetAllProductProperties(rowData, headerData, productRates, taxRates, productProperties, false, fmData,
