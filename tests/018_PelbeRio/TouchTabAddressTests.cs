@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using CalroVio.Enums;
 using CalroVio.Helpers;
 using CalveRel.Constants;
@@ -54,6 +55,29 @@ namespace Tests.PelbeRio
 
             Assert.Contains($"Values(7,0,31,41,41,0,100,{(int)LedgerTabIds.AccERPHPCash},'PRY')", ledgers);
             Assert.Contains($"Values(7,0,31,42,42,0,50,{(int)LedgerTabIds.AccERPHPCard},'PRY')", ledgers);
+        }
+
+        [Fact]
+        public void A_touch_bill_tendered_100_cash_and_18_by_card_posts_the_card_windows_line_beside_the_cash_line()
+        {
+            // The card window as the tender's OK leaves it in the bill's Cardbtn: its ledger rule as
+            // the window adds it for its first card account (42), 18 entered against it, the party.
+            var card = (CardWindowUC)FormatterServices.GetUninitializedObject(typeof(CardWindowUC));
+            FieldInfo rule = typeof(CardWindowUC).GetField("f1", BindingFlags.NonPublic | BindingFlags.Instance);
+            rule.SetValue(card, new ScreenLevelFunctionalityData(0) { address = FTabs.Header.ToString() });
+            typeof(CardWindowUC).GetMethod("Functionality", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(card, new object[] { "CardValue0", "CardAcc0" });
+            var window = default(FTransFeaturesData) with { _headerData = Row(Master(FCols.AccountId, 31), Master("CardAcc0", 42), Amount("CardValue0", 18)), HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD>(), screenFunctionalityList = new List<ScreenLevelFunctionalityData> { (ScreenLevelFunctionalityData)rule.GetValue(card) }, _editTransDetails = new EditTransDetails() };
+            TransColumnPropertiesData cardbtn = new AccERPCardbtn(5, "H0").colData;
+            FTransDynamicData header = Row(Master(FCols.AccountId, 31), Master(new AccERPCashAccount(1, "Header").colData.ColumnName, 41), Amount(new AccERPCash(1, "H2").colData.ColumnName, 100), (cardbtn.ColumnName, cardbtn.DataType, window));
+            var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = new List<TransColumnPropertiesData> { cardbtn }, HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } }, BfdList = new List<BFD>(), _editTransDetails = new EditTransDetails() };
+
+            var queries = new LandevelQueryHelper();
+            string ledgers = queries.LedgerQueryPreparation(7, screen, header, new LandevelMenuItemData(), new SIDesign(null).Functionality(screen))
+                + queries.ButtonsQueryPreparation(screen, 7, header, new LandevelMenuItemData(), false);
+
+            Assert.Contains($"Values(7,0,31,41,41,0,100,{(int)LedgerTabIds.AccERPHPCash},'PRY')", ledgers);
+            // The party credited 18 against the card account, which is debited 18.
+            Assert.Contains("Values(7,0,31,42,42,0,18,0,'PRY'),(7,0,42,31,31,18,0,0,'REV')", ledgers);
         }
 
         [Fact]

@@ -939,12 +939,13 @@ namespace FI_Acc_TouchLib.Transactions
         public TransColumnPropertiesData colData;
         public AccERPCardbtn(int position, string address)
         {
-            // ColumnName is a literal string; OtherTabId 99 together with hidden and read-only
-            // keeps this column out of normal entry, as its tooltip says.
+            // ColumnName is a literal string; hidden and read-only keep this column out of normal
+            // entry, as its tooltip says. It holds the card window of the tender's Cardbtn and is a
+            // button of window 99 like it, so that the save posts that window's lines with the bill.
             colData = new TransColumnPropertiesData
             {
                 ColumnName = "Cardbtn",
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 ToolTip="It is not for use.",
                 Position = position,
                 Address = address,
