@@ -1332,6 +1332,7 @@ namespace FI_Acc_TouchLib.Transactions
             // once the save has succeeded.
             _configData._headerData.AssignKeyValue(FCols.CardAmount.ToString(), 0m);
             _configData._headerData.AssignKeyValue(FCols.Balance.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.BalanceAmnt.ToString()));
+            _configData._headerData.AssignKeyValue(FCols.Refund.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.RefundBalance.ToString()));
             _configData._headerData.AssignKeyValue(FCols.BillAmount.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.BillAmount.ToString()));
             _configData._headerData.AssignKeyValue(AccERPColNames.Tender.ToString(), tndr._configData);
             _configData._headerData.AssignKeyValue("Cardbtn",tndr._configData._headerData.GetTValue("Cardbtn"));

@@ -868,6 +868,7 @@ namespace FI_Acc_TouchLib.Transactions
             _configData._headerData.AssignKeyValue(FCols.CardNo.ToString(), Convert.ToDecimal(0));
             _configData._headerData.AssignKeyValue(FCols.Value.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.Value.ToString()));
             _configData._headerData.AssignKeyValue(FCols.Balance.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.BalanceAmnt.ToString()));
+            _configData._headerData.AssignKeyValue(FCols.Refund.ToString(), tndr._configData._headerData.GetDecimalTValue(FCols.RefundBalance.ToString()));
             _configData._headerData.AssignKeyValue(AccERPColNames.Tender.ToString(), tndr._configData);
             _configData._headerData.AssignKeyValue("Cardbtn", tndr._configData._headerData.GetTValue("Cardbtn"));
             tndr.cwin.Close();
