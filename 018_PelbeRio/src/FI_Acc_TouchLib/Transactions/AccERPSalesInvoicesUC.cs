@@ -798,6 +798,9 @@ namespace FI_Acc_TouchLib.Transactions
                         _accERPCalHelper.AccERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, false);
                         _schemesHelper.HeaderSchemeProcessInPriceListChange(columnData.Address, _configData);
                         _schemesHelper.HeaderComboSchemeProcessInPriceListChange(columnData.Address, _configData);
+                        // The combo discount shared out again is worked into its rows, as the combo button does.
+                        foreach (FTransDynamicData row in _dexph.GetBodyDataSource(bfds).Where(x => x.GetBooleanTValue(AccERPColNames.IsComboScheme.ToString())))
+                            _accERPCalHelper.CalculateTaxesForCombo(row, _configData._headerData, true);
                         _accERPCalHelper.CalculateBVBfrRoundoff(bfds, _configData, schdata);
                         _accERPCalHelper.CalculateBV(_configData);
                         _accERPCalHelper.AssignCashCardValues(_configData);
