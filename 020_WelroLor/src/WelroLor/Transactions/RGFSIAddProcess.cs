@@ -133,15 +133,16 @@ namespace WelroLor.Transactions
             return valid;
         }
         /// <summary>
-        /// Clears the search panel fields and moves focus back to its first control, ready for the
-        /// next product.
+        /// Clears the product strip, the header group that holds the strip's product (Product,
+        /// FHeaderProduct), and moves focus back to its first control, ready for the next product.
         /// </summary>
         public void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
+            string address = configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.Product.ToString())).Select(x => x.Address).FirstOrDefault();
             LandevelDesignerHelper fdh = new LandevelDesignerHelper();
-            fdh.HeaderClearProcessByAddress(configData, FTabs.TransSearchList.ToString());
+            fdh.HeaderClearProcessByAddress(configData, address);
             FControlsFocusHelper fch = new FControlsFocusHelper();
-            fch.ScreenOpenFirstControlGotFocus(configData, FTabs.TransSearchList.ToString());
+            fch.ScreenOpenFirstControlGotFocus(configData, address);
         }
         /// <summary>
         /// Adds the product held in the entry fields to the body grid. It either increases the
