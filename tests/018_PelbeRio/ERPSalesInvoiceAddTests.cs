@@ -234,12 +234,14 @@ namespace BelveLin.Helpers
     /// <summary>
     /// The database reads of the sources compiled into the tests that name 001's
     /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
-    /// CYRARELCalculationHelper; the real helper sets WPF's wait cursor and reads SQL Server):
-    /// nothing found; the last query is kept.
+    /// CYRARELCalculationHelper, RGFPVAddProductsProcess; the real helper sets WPF's wait cursor
+    /// and reads SQL Server): nothing found, unless Answer gives a table for the query; the last
+    /// query is kept.
     /// </summary>
     public class GetDataBaseResultHelper
     {
         public static string LastQuery;
+        public static Func<string, DataTable> Answer;
 
         public string GetResultFromDB(string query)
         {
@@ -250,7 +252,7 @@ namespace BelveLin.Helpers
         public DataTable GetDataTableByQuery(string query)
         {
             LastQuery = query;
-            return new DataTable();
+            return Answer?.Invoke(query) ?? new DataTable();
         }
     }
 }

@@ -31,6 +31,46 @@ namespace Tests.WelroLor
         public void Dispose()
         {
             global::BelveLin.Helpers.GetDataBaseResultHelper.LastQuery = null;
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = null;
+        }
+
+        /// <summary>
+        /// The purchase voucher's garments Add (RGFPVAddProductsProcess, as its GarmentsAdd calls
+        /// it) on RGFPVDesign's strip (FHeaderProduct, FIWOPQty) and grid (FENLATROProduct,
+        /// FENLATROQty, FENLATRORate, CYRARELGross, RGFFIMRP): the row's rate is the product's
+        /// price-list rate, which the database answers 50; the strip is cleared for the next product.
+        /// </summary>
+        [Fact]
+        public void The_purchase_vouchers_Add_gives_one_row_of_the_strips_product_and_quantity_at_gross_100()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData, new FENLATRORate(2, "B1").colData,
+                new CYRARELGross(3, "B1").colData, new RGFFIMRP(4, "B1").colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            var strip = new List<TransColumnPropertiesData> { new TH.FHeaderProduct(1, "H1").colData, new TH.FIWOPQty(2, "H1").colData };
+            FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 2),
+                Master(new CYRARELPriceList(1, "H2").colData.ColumnName, 5));
+            var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
+            var rates = new DataTable();
+            foreach (string column in new[] { "NLC", "MRP", "Rate", "DiscRate", "TaxRateId" })
+            {
+                rates.Columns.Add(column);
+            }
+            rates.Rows.Add(0, 0, 50, 0, 0);
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => query.Contains("set @productId=11") ? rates : null;
+
+            new RGFPVAddProductsProcess().GarmentsAddProductsButtonProcess(screen, new LandevelMenuItemData());
+
+            FTransDynamicData row = grid.dgBody._bodyDataSource.Single();
+            decimal Value(int column) => row.GetDecimalTValue(columns[column].ColumnName);
+            Assert.Equal(11L, row.GetLongTValue(columns[0].ColumnName));
+            Assert.Equal((2m, 50m, 100m), (Value(1), Value(2), Value(3)));
+            Assert.Equal(0L, header.GetCMDTValue(strip[0].ColumnName).Id);
         }
 
         [Fact]

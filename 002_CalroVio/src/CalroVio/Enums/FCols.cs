@@ -385,8 +385,6 @@ namespace CalroVio.Enums
         AddBarcodeTxtBox,
         AddedCostPrice,
         AddedMP,
-        AddedMRP,
-        AddedQty,
         AdditionalCharges,
         AdditionalDisc,
         AdditionalDiscRate,

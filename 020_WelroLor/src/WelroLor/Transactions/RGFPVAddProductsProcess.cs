@@ -5,7 +5,7 @@ using System.Linq;
 namespace WelroLor.Transactions
 {
     /// <summary>
-    /// Adds products from the ADDPRODUCTS header panel into the BODY grid: size-wise through a
+    /// Adds products from the header's product strip into the B1 grid: size-wise through a
     /// pop-up, through the garments pop-up, or directly with merging of repeated lines.
     /// </summary>
     public struct RGFPVAddProductsProcess
@@ -14,8 +14,8 @@ namespace WelroLor.Transactions
         FI_TransDesigner.Helpers.FIDevExpHelper _dexph;
         FI_MessageLib.Helper.MSGHelper _msgh;
         /// <summary>
-        /// Requires both a From size and a To size (Id &gt; 0) and AddedQty &gt; 0. Each missing
-        /// value shows its own message and stops the add.
+        /// Requires both a From size and a To size (Id &gt; 0) and the strip's HQty &gt; 0. Each
+        /// missing value shows its own message and stops the add.
         /// </summary>
         public void AddProductsButtonProcess(FI_TransDesigner.TransData.FTransFeaturesData configData, 
             FI_SessionLib.Constants.LandevelMenuItemData fmData)
@@ -26,7 +26,7 @@ namespace WelroLor.Transactions
                 long toSizeId = configData._headerData.GetCMDTValue(CYRARELColNames.ToSize.ToString()).Id;
                 if (toSizeId>0)
                 {
-                    decimal qty = configData._headerData.GetDecimalTValue(CalroVio.Enums.FCols.AddedQty.ToString());
+                    decimal qty = configData._headerData.GetDecimalTValue(CalroVio.Enums.FCols.HQty.ToString());
                     if (qty>0)
                     {
                         AddProductsSizesWiseToBody(fromSizeId, toSizeId, qty, configData, fmData);
@@ -52,7 +52,7 @@ namespace WelroLor.Transactions
         void AddProductsSizesWiseToBody(long fromSizeId,long toSizeId,decimal qty, FI_TransDesigner.TransData.FTransFeaturesData configData,
             FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
-            var bfdData = _fdh.GetBFD(CalroVio.Enums.FTabs.BODY.ToString(), configData);
+            var bfdData = _fdh.GetBFD(CalroVio.Enums.FTabs.B1.ToString(), configData);
             var listOfSizes = GetSizesBySequence(fromSizeId, toSizeId);
             using (RGFPVAddProductsWindow pvAddProducts=new RGFPVAddProductsWindow(configData._headerData, qty, listOfSizes, bfdData.bodyColsList))
             {
@@ -60,7 +60,7 @@ namespace WelroLor.Transactions
                 {
                     if (pvAddProducts._configData.BfdList != null)
                     {
-                        var bfdAVI = _fdh.GetBFD(CalroVio.Enums.FTabs.BODY.ToString(),pvAddProducts._configData);
+                        var bfdAVI = _fdh.GetBFD(CalroVio.Enums.FTabs.B1.ToString(),pvAddProducts._configData);
                         if (bfdAVI.bodyColsList.Count > 0)
                         {
                             var bodyAVICollection = _dexph.GetBodyDataSource(bfdAVI).ToList();
@@ -278,7 +278,7 @@ namespace WelroLor.Transactions
         void AddAllProductsToBody(FI_TransDesigner.TransData.FTransDynamicData rowData, List<CalveRel.Constants.CommonMstData> barcodeList,
             FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
-            var bfd = _fdh.GetBFD(CalroVio.Enums.FTabs.BODY.ToString(),configData);
+            var bfd = _fdh.GetBFD(CalroVio.Enums.FTabs.B1.ToString(),configData);
             //Aggregate Multiple Lines into One Line Feature Start
             if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))
             {
@@ -286,19 +286,20 @@ namespace WelroLor.Transactions
                 var bodyList = _dexph.GetBodyDataSource(bfd).ToList();
                 if (bodyList != null)
                 {
-                    // Lines merge only when the item Id matches the header product and the line
-                    // MRP equals AddedMRP exactly. A different MRP for the same product gives a
-                    // separate line. Only the first match is updated.
+                    // Lines merge only when the line's product id (its grid's name, RowName)
+                    // matches the header product and the line MRP equals the strip's WOPMRP
+                    // exactly. A different MRP for the same product gives a separate line. Only
+                    // the first match is updated.
                     var firstItemInBody = bodyList.Where(x =>
-                    x.GetCMDTValue(CalroVio.Enums.FCols.Item.ToString()).Id.Equals(rowData.GetCMDTValue(CalroVio.Enums.FCols.Product.ToString()).Id)
-                    && x.GetDecimalTValue(CalroVio.Enums.FCols.MRP.ToString()).Equals(rowData.GetDecimalTValue(CalroVio.Enums.FCols.AddedMRP.ToString()))).ToList();
+                    x.GetLongTValue(CYRARELCalculationHelper.RowName(x, CalroVio.Enums.FCols.Product)).Equals(rowData.GetCMDTValue(CalroVio.Enums.FCols.Product.ToString()).Id)
+                    && x.GetDecimalTValue(CalroVio.Enums.FCols.MRP.ToString()).Equals(rowData.GetDecimalTValue(CalroVio.Enums.FCols.WOPMRP.ToString()))).ToList();
                     if (firstItemInBody != null && firstItemInBody.Count() > 0)
                     {
-                        // The existing quantity grows by AddedQty. For example, 5 on the line plus
-                        // 3 added gives 8.
+                        // The existing quantity grows by the strip's WOPQTY. For example, 5 on the
+                        // line plus 3 added gives 8.
                         firstItemInBody[0].AssignKeyValue(CalroVio.Enums.FCols.Qty.ToString(),
                            firstItemInBody[0].GetDecimalTValue(CalroVio.Enums.FCols.Qty.ToString()) +
-                           rowData.GetDecimalTValue(CalroVio.Enums.FCols.AddedQty.ToString()));
+                           rowData.GetDecimalTValue(CalroVio.Enums.FCols.WOPQTY.ToString()));
                         CYRARELCalculationHelper cyrarelCalculationHelper = new CYRARELCalculationHelper();
                         cyrarelCalculationHelper.CYRARELCalculations(bfd, firstItemInBody[0],configData._headerData, false,true,false,false,fmData);
                         // The focus index is taken from the same bodyList snapshot that produced
@@ -332,13 +333,13 @@ namespace WelroLor.Transactions
 
             var productTypeMstId = bodyData.GetLongTValue(CalroVio.Enums.FCols.ProductTypeId.ToString());
             // A product type of 0 (not set) is treated the same as AccesoriesCost. RSPMRP and
-            // RSPNet then hold the item Id as an id/name value.
+            // RSPNet then hold the strip's product Id as an id/name value.
             if(productTypeMstId==0 || productTypeMstId==Convert.ToInt64(CalroVio.Enums.MstIdsEnum.AccesoriesCost))
             {
                 bodyData.AddMemberToDict(CalroVio.Enums.FCols.RSPMRP.ToString(), CalroVio.Enums.FDataTypes.DMLONGIDNAME.ToString(),
-                    bodyData.GetCMDTValue(CalroVio.Enums.FCols.Item.ToString()).Id);
+                    rowData.GetCMDTValue(CalroVio.Enums.FCols.Product.ToString()).Id);
                 bodyData.AddMemberToDict(CalroVio.Enums.FCols.RSPNet.ToString(), CalroVio.Enums.FDataTypes.DMLONGIDNAME.ToString(),
-                    bodyData.GetCMDTValue(CalroVio.Enums.FCols.Item.ToString()).Id);
+                    rowData.GetCMDTValue(CalroVio.Enums.FCols.Product.ToString()).Id);
             }
             else if(productTypeMstId.Equals((long)CalroVio.Enums.MstIdsEnum.Garments))
             {
@@ -357,29 +358,29 @@ namespace WelroLor.Transactions
             _dexph.AddItemsToSource(bfd, bodyData);
         }
         /// <summary>
-        /// Copies the Added* header values into the line, then calculates prices.
+        /// Copies the strip's values into the line, then calculates prices.
         /// </summary>
         FI_TransDesigner.TransData.FTransDynamicData AddProducts(FI_TransDesigner.TransData.FTransDynamicData rowData, int refRno,
             FI_TransDesigner.TransData.FTransDynamicData bodyData, FI_TransDesigner.TransData.FTransFeaturesData configData,
             FI_TransDesigner.TransData.BFD bfd,
             FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
-            // The body line takes Item from the header's Product. This is also the key the merge
-            // lookup compares.
-            bodyData.AssignKeyValue(CalroVio.Enums.FCols.Item.ToString(), (rowData.GetCMDTValue(CalroVio.Enums.FCols.Product.ToString())));
+            // The body line takes the header's Product as its id under its grid's name (RowName),
+            // as RGFSIAddProcess writes it. This is also the key the merge lookup compares.
+            bodyData.AssignKeyValue(CYRARELCalculationHelper.RowName(bodyData, CalroVio.Enums.FCols.Product), rowData.GetCMDTValue(CalroVio.Enums.FCols.Product.ToString()).Id);
             bodyData.AddMemberToDict(CalroVio.Enums.FCols.Size.ToString(), CalroVio.Enums.FDataTypes.INT.ToString(),
                 rowData.GetIntTValue(CalroVio.Enums.FCols.Size.ToString()));
             bodyData.AddMemberToDict(CalroVio.Enums.FCols.ProductTypeId.ToString(), CalroVio.Enums.FDataTypes.LONG.ToString(),
                 rowData.GetLongTValue(CalroVio.Enums.FCols.ProductTypeId.ToString()));
-            bodyData.AssignKeyValue(CalroVio.Enums.FCols.Qty.ToString(), (rowData.GetDecimalTValue(CalroVio.Enums.FCols.AddedQty.ToString())));
+            bodyData.AssignKeyValue(CalroVio.Enums.FCols.Qty.ToString(), (rowData.GetDecimalTValue(CalroVio.Enums.FCols.WOPQTY.ToString())));
             bodyData.AssignKeyValue(CalroVio.Enums.FCols.MP.ToString(), (rowData.GetDecimalTValue(CalroVio.Enums.FCols.AddedMP.ToString())));
-            bodyData.AssignKeyValue(CalroVio.Enums.FCols.MRP.ToString(), (rowData.GetDecimalTValue(CalroVio.Enums.FCols.AddedMRP.ToString())));
+            bodyData.AssignKeyValue(CalroVio.Enums.FCols.MRP.ToString(), (rowData.GetDecimalTValue(CalroVio.Enums.FCols.WOPMRP.ToString())));
             bodyData.AssignKeyValue(CalroVio.Enums.FCols.CostPrice.ToString(), (rowData.GetDecimalTValue(CalroVio.Enums.FCols.AddedCostPrice.ToString())));
             bodyData.AssignKeyValue(CYRARELColNames.BBinId.ToString(), rowData.GetCMDTValue(CYRARELColNames.HBinId.ToString()));
             bodyData.AssignKeyValue(CYRARELColNames.ExpiryDate.ToString(), rowData.GetDateTimeTValue(CYRARELColNames.ExpiryDate.ToString()));
-            // The two calls differ only in the first flag, which is true only when AddedMRP is
+            // The two calls differ only in the first flag, which is true only when WOPMRP is
             // zero or negative.
-            if (rowData.GetDecimalTValue(CalroVio.Enums.FCols.AddedMRP.ToString()) > 0)
+            if (rowData.GetDecimalTValue(CalroVio.Enums.FCols.WOPMRP.ToString()) > 0)
             {
                 CYRARELCalculationHelper cyrarelCalculationHelper = new CYRARELCalculationHelper();
                 cyrarelCalculationHelper.CYRARELCalculations(bfd, bodyData,configData._headerData, false,true,true,false,fmData);
@@ -398,7 +399,7 @@ namespace WelroLor.Transactions
         void AddingGarmentsProductsToBody(FI_TransDesigner.TransData.FTransFeaturesData configData,
             FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
-            var bfdGP = _fdh.GetBFD(CalroVio.Enums.FTabs.BODY.ToString(), configData);
+            var bfdGP = _fdh.GetBFD(CalroVio.Enums.FTabs.B1.ToString(), configData);
             var dcGP = _dexph.GetBodyDataSource(bfdGP);
             using (CYRARELGarmentsAddProductsWindow cyraRelGarmentsAddProductsWindow =
                 new CYRARELGarmentsAddProductsWindow(configData._headerData, dcGP,
@@ -408,7 +409,7 @@ namespace WelroLor.Transactions
                 {
                     if (cyraRelGarmentsAddProductsWindow._configData.BfdList != null)
                     {
-                        var bfdAVI = _fdh.GetBFD(CalroVio.Enums.FTabs.BODY.ToString(),
+                        var bfdAVI = _fdh.GetBFD(CalroVio.Enums.FTabs.B1.ToString(),
                             cyraRelGarmentsAddProductsWindow._configData);
                         if (bfdAVI.bodyColsList.Count > 0)
                         {
