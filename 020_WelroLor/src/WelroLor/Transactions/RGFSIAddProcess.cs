@@ -503,7 +503,7 @@ namespace WelroLor.Transactions
         internal bool AddButtonClickProcessForStockAudit(FTransDynamicData rowData, FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData FMData)
         {
             bool savedStatus = false;
-            if (rowData.GetCMDTValue(FCols.HBarcodeId.ToString()).Id > 0)
+            if (rowData.GetCMDTValue(FCols.Product.ToString()).Id > 0)
             {
                     switch (rowData.GetLongTValue(FCols.BarcodeType.ToString()))
                     {
@@ -560,12 +560,12 @@ namespace WelroLor.Transactions
             List<FTransDynamicData> cpBodyDataSourceOld = _dexph.GetBodyDataSource(bfd).ToList();
             if (cpBodyDataSourceOld != null)
             {
-                List<FTransDynamicData> filterrd = cpBodyDataSourceOld.Where(x => x.GetCMDTValue(FCols.BarcodeId.ToString()).Id.Equals(rowData.GetCMDTValue(FCols.HBarcodeId.ToString()).Id) &&
+                List<FTransDynamicData> filterrd = cpBodyDataSourceOld.Where(x => x.GetLongTValue(FCols.Product.ToString()).Equals(rowData.GetCMDTValue(FCols.Product.ToString()).Id) &&
                     x.GetDecimalTValue(FCols.Qty.ToString()) > 0).ToList();
 
                 if (filterrd != null && filterrd.Count() > 0)
                 {
-                    filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.HQty.ToString()));
+                    filterrd[0].AssignKeyValue(FCols.Qty.ToString(), filterrd[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
 
                     // For serial-numbered and weighed lines, the newly scanned barcodes are
                     // appended to the line's list. The comma-joined BarCodes text is then rebuilt
@@ -616,16 +616,16 @@ namespace WelroLor.Transactions
                 {
                     bodyDataSourceNew.AddMemberToDict(FCols.hBarcodeId.ToString(),
                    FDataTypes.LONG.ToString(),
-                    bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id);
+                    rowData.GetCMDTValue(FCols.Product.ToString()).Id);
 
                     bodyDataSourceNew.AddMemberToDict(FCols.PcBarcodeId.ToString(),
                    FDataTypes.LONG.ToString(),
-                    bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id);
+                    rowData.GetCMDTValue(FCols.Product.ToString()).Id);
 
                     CommonMstData nyoneSerialNo = new CommonMstData();
-                    nyoneSerialNo.Id = bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id;
-                    nyoneSerialNo.ParentId = bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id;
-                    nyoneSerialNo.Name = bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Name;
+                    nyoneSerialNo.Id = rowData.GetCMDTValue(FCols.Product.ToString()).Id;
+                    nyoneSerialNo.ParentId = rowData.GetCMDTValue(FCols.Product.ToString()).Id;
+                    nyoneSerialNo.Name = rowData.GetCMDTValue(FCols.Product.ToString()).Name;
                     barcodesList.Add(nyoneSerialNo);
                 }
             }
@@ -635,16 +635,16 @@ namespace WelroLor.Transactions
                 {
                     bodyDataSourceNew.AddMemberToDict(FCols.hBarcodeId.ToString(),
                    FDataTypes.LONG.ToString(),
-                    bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id);
+                    rowData.GetCMDTValue(FCols.Product.ToString()).Id);
 
                     bodyDataSourceNew.AddMemberToDict(FCols.PcBarcodeId.ToString(),
                    FDataTypes.LONG.ToString(),
-                    bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id);
+                    rowData.GetCMDTValue(FCols.Product.ToString()).Id);
 
                     CommonMstData nyoneSerialNo = new CommonMstData();
-                    nyoneSerialNo.Id = bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id;
-                    nyoneSerialNo.ParentId = bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Id;
-                    nyoneSerialNo.Name = bodyDataSourceNew.GetCMDTValue(FCols.BarcodeId.ToString()).Name;
+                    nyoneSerialNo.Id = rowData.GetCMDTValue(FCols.Product.ToString()).Id;
+                    nyoneSerialNo.ParentId = rowData.GetCMDTValue(FCols.Product.ToString()).Id;
+                    nyoneSerialNo.Name = rowData.GetCMDTValue(FCols.Product.ToString()).Name;
                     barcodesList.Add(nyoneSerialNo);
                 }
             }
@@ -720,7 +720,7 @@ namespace WelroLor.Transactions
             decimal Systemqty = 0;
             // Recorded stock for the product is total input minus total output across all its
             // ledger entries. It is not narrowed by bin or unit.
-            string query = "select SUM(InputQty) -SUM(OutputQty) as SystemQty From dbo.FI_Trans_CYRAREL_StockLedger where BarcodeId =" + rowData.GetCMDTValue(FCols.HBarcodeId.ToString()).Id;
+            string query = "select SUM(InputQty) -SUM(OutputQty) as SystemQty From dbo.FI_Trans_CYRAREL_StockLedger where BarcodeId =" + rowData.GetCMDTValue(FCols.Product.ToString()).Id;
             string resultQry = new BelveLin.Helpers.GetDataBaseResultHelper().GetResultFromDB(query);
             // An empty result, or text that does not parse as a decimal, leaves Systemqty at 0.
             // The whole counted quantity then shows up as a positive gap.
@@ -728,8 +728,11 @@ namespace WelroLor.Transactions
             {
                 decimal.TryParse(resultQry, out Systemqty);
             }
-            bodyData.AssignKeyValue(FCols.BarcodeId.ToString(), rowData.GetCMDTValue(FCols.HBarcodeId.ToString()));
-            bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
+            // The grid (CYRARELStockAuditDesign's, RGFSAEDesign's) holds the product's id under
+            // Product (FENLATROProduct) and the counted quantity under Qty (CYRARELPhysicalQty);
+            // the strip holds Product and WOPQTY (FHeaderProduct, FIWOPQty).
+            bodyData.AssignKeyValue(FCols.Product.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()).Id);
+            bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
             bodyData.AssignKeyValue(CYRARELColNames.SystemQty.ToString(), Systemqty);
 
             return bodyData;
