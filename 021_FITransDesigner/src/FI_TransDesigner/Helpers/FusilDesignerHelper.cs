@@ -106,13 +106,16 @@ namespace FI_TransDesigner.Helpers
         public void ProductAliasProcess(FTransFeaturesData configData)
         {
             var headerData = configData._headerData;
-            // An alias box lists products, so the alias picked is the product the strip takes.
-            // Clearing the alias, or giving it an Id of 0 or less, empties the strip's product.
+            // An alias box lists products, so the alias picked is the product the strip takes,
+            // under the name the strip holds it: ProductId on the accounting ERP strips
+            // (AccHeaderProduct), Product on the others (FHeaderProduct). Clearing the alias, or
+            // giving it an Id of 0 or less, empties the strip's product.
+            string product = headerData._MyDict.ContainsKey(FCols.ProductId.ToString()) ? FCols.ProductId.ToString() : FCols.Product.ToString();
             var palias = headerData.GetCMDTValue(FCols.ProductAlias.ToString());
             if (palias != null && palias.Id > 0)
             {
                 var name = new GetMstListHelper().GetMstNameById(palias.Id.ToString());
-                var instance = headerData.GetValue(FCols.Product.ToString());
+                var instance = headerData.GetValue(product);
                 if (instance != null)
                 {
                     //for combobox
@@ -129,7 +132,7 @@ namespace FI_TransDesigner.Helpers
                                 var result = itemsSource.Where(x => x.Id.Equals(palias.Id)).ToArray();
                                 if (result != null && result.Count() > 0)
                                 {
-                                    headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), result[0]);
+                                    headerData.WithoutOldTValueAssignKeyValue(product, result[0]);
                                 }
                                 else
                                 {
@@ -138,14 +141,14 @@ namespace FI_TransDesigner.Helpers
                                     // selected.
                                     var obj = new CommonMstData(palias.Id, name);
                                     itemsSource.Add(obj);
-                                    headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), obj);
+                                    headerData.WithoutOldTValueAssignKeyValue(product, obj);
                                 }
                             }
                             else
                             {
                                 var obj = new CommonMstData(palias.Id, name);
                                 itemsSource.Add(obj);
-                                headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), obj);
+                                headerData.WithoutOldTValueAssignKeyValue(product, obj);
                             }
                         }
                     }
@@ -160,20 +163,20 @@ namespace FI_TransDesigner.Helpers
                                 var result = itemsSource.Where(x => x.Id.Equals(palias.Id)).ToArray();
                                 if (result != null && result.Count() > 0)
                                 {
-                                    headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), result[0]);
+                                    headerData.WithoutOldTValueAssignKeyValue(product, result[0]);
                                 }
                                 else
                                 {
                                     var obj = new CommonMstData(palias.Id, name);
                                     itemsSource.Add(obj);
-                                    headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), obj);
+                                    headerData.WithoutOldTValueAssignKeyValue(product, obj);
                                 }
                             }
                             else
                             {
                                 var obj = new CommonMstData(palias.Id, name);
                                 itemsSource.Add(obj);
-                                headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), obj);
+                                headerData.WithoutOldTValueAssignKeyValue(product, obj);
                             }
                         }
                     }
@@ -181,7 +184,7 @@ namespace FI_TransDesigner.Helpers
             }
             else
             {
-                headerData.WithoutOldTValueAssignKeyValue(FCols.Product.ToString(), null);
+                headerData.WithoutOldTValueAssignKeyValue(product, null);
             }
         }
 
