@@ -54,6 +54,25 @@ namespace Tests.ReleaseUpdateLib
         }
 
         [Fact]
+        public void ReleaseStepsAddTheCCLedgerContraColumnBetweenItsCreateAndThe2232Update()
+        {
+            var ts = new TablesScriptHelper(0, 0);
+            var sb = new StringBuilder();
+            for (int version = 2203; version <= 2232; version++)
+            {
+                sb.AppendLine(ts.GetTablesScript(version, string.Empty));
+                sb.AppendLine(new SubReleaseUpdationSPChanges().GetSubVersionScriptBySubRelNo(version, 0, 20, new List<string>()));
+                sb.AppendLine(new TableValuesUpdationScriptProcess().GetTableValuesUpdationScript(version, string.Empty, 2203));
+            }
+            string script = sb.ToString();
+
+            int create = script.IndexOf("CREATE TABLE [dbo].[FI_Trans_CCLedger]");
+            Match add = Regex.Match(script, @"OBJECT_ID\(N'\[dbo\]\.\[FI_Trans_CCLedger\]'\) AND type in \(N'U'\)\) and\s+name ='PryContraAccId' and default_object_id != 0\)\s+Begin\s+Alter table dbo\.FI_Trans_CCLedger add PryContraAccId bigint default\(0\) not null\s+End");
+            int update = script.IndexOf("UPDATE dbo.FI_Trans_CCLedger \r\nSET PryContraAccId");
+            Assert.True(create >= 0 && add.Success && create < add.Index && add.Index < update);
+        }
+
+        [Fact]
         public void ModuleProceduresOfAReleaseFollowTheModuleList()
         {
             var helper = new ModuleWiseProceduresHelper();

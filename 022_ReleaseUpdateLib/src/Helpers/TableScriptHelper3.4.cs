@@ -405,5 +405,17 @@ INCLUDE(AccountId,ContraAccountId,Amount,AV,CGSTRate,SGSTRate,IGSTRate,Instrumen
             // Statements appear in the order they were appended, and each sits on its own line.
             return sb.ToString();
         }
+
+        /// <summary>
+        /// The 2232 values step and the finance exchange fluctuation save write PryContraAccId to
+        /// FI_Trans_CCLedger, which the 2215.1 create lacks; existing rows get 0.
+        /// </summary>
+        private string GetSubRelWise2232VersionTableScript0(int versionNo)
+        {
+            StringBuilder sb = new StringBuilder();
+            string FI_Trans_CCLedgerScript0 = @"  Alter table dbo.FI_Trans_CCLedger add PryContraAccId bigint default(0) not null";
+            sb.AppendLine(tsh.ColumnDefaultConstraintValidation("[dbo].[FI_Trans_CCLedger]", "PryContraAccId", FI_Trans_CCLedgerScript0));
+            return sb.ToString();
+        }
     }
 }

@@ -54,7 +54,7 @@ namespace ReleaseUpdateLib.Helpers
         public string Get2229VersionTableScript(int versionNo, string script) { return script; }
         public string Get2230VersionTableScript(int versionNo, string script) { return script; }
         public string Get2231VersionTableScript(int versionNo, string script) { return script; }
-        public string Get2232VersionTableScript(int versionNo, string script) { return script; }
+        public string Get2232VersionTableScript(int versionNo, string script) { return Append(script, GetSubRelWise2232VersionTableScript0(versionNo)); }
         public string Get2233VersionTableScript(int versionNo, string script) { return Append(script, GetSubRelWise2233VersionTableScript0(versionNo)); }
         public string Get2234VersionTableScript(int versionNo, string script) { return script; }
         public string Get2235VersionTableScript(int versionNo, string script) { return script; }
