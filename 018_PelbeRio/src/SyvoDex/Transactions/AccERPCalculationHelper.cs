@@ -720,7 +720,7 @@ namespace SyvoDex.Transactions
         public void AccERPCalculations(BFD bfd, FTransDynamicData rowData, FTransDynamicData headerData, bool productRates, bool taxRates, bool productProperties, bool discStructure = false)
         {
             CalculateBodyValues(rowData, headerData, productRates, taxRates, productProperties, discStructure, bfd);
-            new LandevelDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.Mode.ToString()), rowData);
+            new LandevelDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowData);
         }
 
         /// <summary>
@@ -1160,7 +1160,7 @@ left join CF c on 1 = 1";
                         row.AssignKeyValue(AccERPColNames.LWIC.ToString(), _lwItemCost);
                         row.AssignKeyValue(AccERPColNames.LC.ToString(), _totalCost);
                         row.AssignKeyValue(AccERPColNames.LCPU.ToString(), _costPer);
-                        new LandevelDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.Mode.ToString()), row);
+                        new LandevelDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), row);
                     }
                 }
             }
@@ -1495,7 +1495,7 @@ left join CF c on 1 = 1";
             rowdata.AssignKeyValue(AccERPColNames.DiffValue.ToString(), _diffQty * rowdata.GetDecimalTValue(FCols.RATE.ToString()));
             rowdata.AssignKeyValue(AccERPColNames.DiffAddValue.ToString(), rowdata.GetDecimalTValue(AccERPColNames.DiffAdd.ToString()) * rowdata.GetDecimalTValue(FCols.RATE.ToString()));
             rowdata.AssignKeyValue(AccERPColNames.DiffLessValue.ToString(), rowdata.GetDecimalTValue(AccERPColNames.DiffLess.ToString()) * rowdata.GetDecimalTValue(FCols.RATE.ToString()));
-            new LandevelDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.Mode.ToString()), rowdata);
+            new LandevelDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowdata);
         }
 
         #endregion

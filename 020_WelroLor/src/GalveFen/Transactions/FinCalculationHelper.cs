@@ -192,7 +192,7 @@ namespace GalveFen.Transactions
 
             // Runs last so the currency columns are computed from the final row amounts and the
             // header exchange rate.
-            fdh.CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchRate.ToString()), rowData);
+            fdh.CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowData);
         }
 
         /// <summary>
