@@ -2190,7 +2190,6 @@ namespace CalroVio.Enums
         VNo,
         VocTypeId,
         VoidSalesData,
-        VoucherAmount,
         VoucherCode,
         VoucherDate,
         VoucherDateTime,

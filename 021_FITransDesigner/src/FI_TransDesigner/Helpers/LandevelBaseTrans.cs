@@ -563,16 +563,16 @@ namespace FI_TransDesigner.Helpers
                             _fdh.GetBinsByLocation(columnData.ColumnName, nameof(FCols.ToStorageBin), _configData._headerData);
                             break;
                         // A currency change first assigns the exchange rate, then recomputes the
-                        // Summary tab's company-currency columns from VoucherAmount. An
+                        // Summary tab's company-currency columns by the header's ExchangeRate. An
                         // ExchangeRate change only recomputes them.
                         case nameof(FCols.CurrencyId):
                             _fdh.AssignExchangeRate(_configData._headerData);
                             var sbfd = _fdh.GetBFD(FTabs.Summary.ToString(), _configData);
-                            _fdh.CalculateInCCColumns(sbfd, _configData._headerData.GetDecimalTValue(nameof(FCols.VoucherAmount)));
+                            _fdh.CalculateInCCColumns(sbfd, _configData._headerData.GetDecimalTValue(nameof(FCols.ExchangeRate)));
                             break;
                         case nameof(FCols.ExchangeRate):
                             var sbfd2 = _fdh.GetBFD(FTabs.Summary.ToString(), _configData);
-                            _fdh.CalculateInCCColumns(sbfd2, _configData._headerData.GetDecimalTValue(nameof(FCols.VoucherAmount)));
+                            _fdh.CalculateInCCColumns(sbfd2, _configData._headerData.GetDecimalTValue(nameof(FCols.ExchangeRate)));
                             break;
                     }
 
