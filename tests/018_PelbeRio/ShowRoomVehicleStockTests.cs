@@ -13,29 +13,33 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.PelbeRio
 {
     /// <summary>
-    /// What a vehicle sales invoice's vehicle row posts to stock, from its design's stock rule,
-    /// through the save's showroom stock builder (ASMStockLederChassisNoQuery, which
+    /// What a vehicle sales invoice's vehicle row posts to stock, past the save's chassis check
+    /// (AutoSR_CurrentStockHelper.ChassisNosValidation), from its design's stock rule, through the
+    /// save's showroom stock builder (ASMStockLederChassisNoQuery, which
     /// StockLedgerQueryPreparation hands the Auto Showroom module's body rules): its row step, the
     /// rule's key and condition (LandevelQueryHelper.ConditionCheckProcess), then the row's lines
     /// (the builder's first line reads the chassis counter from the database, which Mono can't
     /// reach). The row holds its columns under the column classes' names, its chassis under
-    /// ChassisNo, where the builder reads them (GetChassisNosList).
+    /// ChassisNo as the chassis window leaves them, in its grid at Body, where the builder reads
+    /// them (GetChassisNosList).
     /// </summary>
     public class ShowRoomVehicleStockTests
     {
         [Fact]
         public void A_vehicle_sale_takes_its_chassis_out_of_the_headers_bin()
         {
-            BFD chassis = Grid(FTabs.ASM_ReceiptDetails.ToString(), null,
+            BFD chassis = Grid(FTabs.Body.ToString(), null,
                 Row((ChassisNoCols.ChassisNoId.ToString(), FDataTypes.Long.ToString(), 31L), Amount(ChassisNoCols.Qty, 1)));
+            TransColumnPropertiesData chassisNo = new AutoSR_PChassisNo(5, "Body").colData;
             FTransDynamicData row = Row((FCols.RNo.ToString(), "Number", 1),
                 Master(new AutoSR_VehicleModelId(1, "Body", false).colData.ColumnName, 21), Master(new AutoSR_ColorId(2, "Body", false).colData.ColumnName, 4),
                 Amount(new AutoSR_BQty(3, "Body", false).colData.ColumnName, 1), Amount(new AutoSR_Rate(4, "Body", false).colData.ColumnName, 500000),
-                (new AutoSR_PChassisNo(5, "Body").colData.ColumnName, FDataTypes.AddColumn.ToString(), default(FTransFeaturesData) with { BfdList = new List<BFD> { chassis } }));
+                (chassisNo.ColumnName, FDataTypes.AddColumn.ToString(), default(FTransFeaturesData) with { BfdList = new List<BFD> { chassis } }));
             FTransDynamicData header = Row(Master(new AutoSR_BinId(1, "Header").colData.ColumnName, 9));
             var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } },
-                BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData>(), row) }, _editTransDetails = new EditTransDetails() };
+                BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { chassisNo }, row) }, _editTransDetails = new EditTransDetails() };
 
+            Assert.True(new AutoSR_CurrentStockHelper().ChassisNosValidation(screen));
             FTransStockLedgerData vehicle = new AutoSR_VehicleSIDesignUC(new object(), new LandevelMenuItemData()).Functionality(screen)
                 .Single(x => x.address == FTabs.Body.ToString() && x._screenLevelStockLedgerList.Count > 0)._screenLevelStockLedgerList.Single();
             Assert.True(row.GetDecimalTValue(vehicle.Key) != 0 && new LandevelQueryHelper().ConditionCheckProcess(vehicle, row));

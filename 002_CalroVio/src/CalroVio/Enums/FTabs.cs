@@ -52,7 +52,6 @@ namespace CalroVio.Enums
         Address,
         AddressTab,
         AlternativeUnits,
-        ASM_ReceiptDetails,
         Attributes,
         B,
         B00,

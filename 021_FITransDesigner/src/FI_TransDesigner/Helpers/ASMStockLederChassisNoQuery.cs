@@ -55,7 +55,7 @@ namespace FI_TransDesigner.Helpers
                 if (rowData.GetTValue(ChassisNoCols.ChassisNo.ToString()) is FTransFeaturesData)
                 {
                     var cd = (FTransFeaturesData)rowData.GetTValue(ChassisNoCols.ChassisNo.ToString());
-                    var bfd = _dexph.GetBFD(FTabs.ASM_ReceiptDetails.ToString(), cd);
+                    var bfd = _dexph.GetBFD(FTabs.Body.ToString(), cd);
                     list = _dexph.GetBodyDataSource(bfd).ToList();
                 }
             }

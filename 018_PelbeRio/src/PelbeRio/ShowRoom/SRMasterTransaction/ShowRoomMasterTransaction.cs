@@ -901,7 +901,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             // chassis numbers are picked per unit.
             if (rowData.GetDecimalTValue(AutoSR_TransCols.Qty.ToString()) >= decimal.One)
             {
-                long branchId = this._configData._headerData.GetCMDTValue(FCols.VehicleTypeId.ToString()).Id;
+                long branchId = this._configData._headerData.GetCMDTValue(AutoSR_TransCols.BinId.ToString()).Id;
                 if (branchId > 0)
                 {
                     // Branch is locked once chassis selection starts, since a branch change clears
