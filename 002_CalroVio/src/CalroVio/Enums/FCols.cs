@@ -2177,7 +2177,6 @@ namespace CalroVio.Enums
         VEFDId,
         VehicleId,
         VehicleModelId,
-        VehicleTypeId,
         Version,
         VGST,
         VHSN,
