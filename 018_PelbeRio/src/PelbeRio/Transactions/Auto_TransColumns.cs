@@ -110,7 +110,7 @@ namespace PelbeRio.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.ProductGroupId.ToString(),
-                DataType = FDataTypes.VARCHAR.ToString(),
+                DataType = FDataTypes.LookUpTypeish.ToString(),
 
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.Product) },
                 Caption = "Product",
@@ -125,8 +125,8 @@ namespace PelbeRio.Transactions
             // its type until the columns are built again.
             if (LoginUserOptions.EnableLookupForPartyAndHProduct)
             {
-                // Switches the column from plain VARCHAR to the transaction lookup editor. Every
-                // other property set above stays the same.
+                // Switches the column from the product picker to the transaction lookup editor.
+                // Every other property set above stays the same.
                 colData.DataType = FDataTypes.TransLookup.ToString();
             }
         }
