@@ -475,7 +475,7 @@ namespace CalroVio.Enums
         [Description(nameof(Long))] LNG = 458,
         [Description(nameof(Long))] lng = 459,
         Lnk = 460,
-        LNK_FRM_WINDOW = 461,
+        [Description(nameof(Button))] LNK_FRM_WINDOW = 461,
         LO = 462,
         LoansTransId = 463,
         LOCALID = 464,
