@@ -767,7 +767,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.SOAdd.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "Add",
                 Position = position,
                 Address = address,
