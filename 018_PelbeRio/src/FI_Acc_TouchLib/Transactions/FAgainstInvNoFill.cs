@@ -4,7 +4,8 @@ using fi = CalroVio.Enums;
 namespace FI_Acc_TouchLib.Transactions
 {
     /// <summary>
-    /// Boolean column captioned Fill, width 60, keyed by the AgainstInvNoFill column name.
+    /// Button captioned Fill, width 60, keyed by the AgInvFill column name, which the screen's
+    /// ButtonProcess serves.
     /// </summary>
     public struct FAgainstInvNoFill
     {
@@ -16,9 +17,9 @@ namespace FI_Acc_TouchLib.Transactions
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = fi.FCols.AgainstInvNoFill.ToString(),
+                ColumnName = fi.FCols.AgInvFill.ToString(),
                 Caption = "Fill",
-                DataType = fi.FDataTypes.Boolean.ToString(),
+                DataType = fi.FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,
                 Width = 60,

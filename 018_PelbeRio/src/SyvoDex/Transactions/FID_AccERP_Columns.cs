@@ -62,12 +62,12 @@ namespace SyvoDex.Transactions
 
         public FAgainstInvNoFill(int position, string address)
         {
-            // FCols.F is the column name. Other definitions may use the same name.
+            // FCols.AgInvFill is the column name, which the screens' ButtonProcess serves.
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.F.ToString(),
+                ColumnName = FCols.AgInvFill.ToString(),
                 Caption = "Fill",
-                DataType = FDataTypes.Bool.ToString(),
+                DataType = FDataTypes.Button.ToString(),
 
                 Position = position,
                 Address = address,
