@@ -3542,7 +3542,7 @@ namespace CalroVio.Enums
         Country = -20229,
         CrateCheckInRawMaterialConsumption = -20230,
         CrateFlowWithLots = -20231,
-        CreditNote = -20232,
+        CreditNote = FICustomerCreditNotes, // FI Finance 'Customer Credit Notes'
         CreditNoteForSales = -20233,
         CreditNoteInvoice = -20234,
         Customer = FICustomerAccounts, // 'Customer Accounts'
@@ -3564,7 +3564,7 @@ namespace CalroVio.Enums
         DataGatheringHub = -20251,
         DC = -20252,
         DebitDocument = -20253,
-        DebitNote = -20254,
+        DebitNote = FISupplierDebitNotes, // FI Finance 'Supplier Debit Notes'
         DebitNoteForSales = -20255,
         DebitNoteInvoice = -20256,
         Decant = -20257,
@@ -3751,7 +3751,7 @@ namespace CalroVio.Enums
         PartsUsedInCreationOfRMandWP = -20437,
         PartyWiseTaxableValuesUploadUpdate = -20438,
         PartyWiseTaxableValuesUploadXl = -20439,
-        PaymentVoucher = -20440,
+        PaymentVoucher = FIPartyPayments, // FI Finance 'Party Payments'
         Payroll = -20441,
         PayrollAdHocPayment = -20442,
         PayrollMonthlyPayment = -20443,
@@ -3835,7 +3835,7 @@ namespace CalroVio.Enums
         Receipt = -20519,
         ReceiptNote = -20520,
         ReceiptResponsePortal = -20521,
-        ReceiptVoucher = -20522,
+        ReceiptVoucher = FIPartyReceipts, // FI Finance 'Party Receipts'
         Refresh = -20523,
         Renewals = -20524,
         RentalPurchaseVoucher = -20525,
