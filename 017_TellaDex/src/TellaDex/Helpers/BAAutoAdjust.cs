@@ -4,7 +4,7 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Describes a visible image-button captioned "Auto Adjust". Its edit category is Auto.
+    /// Describes a visible check box captioned "Auto Adjust". Its edit category is Auto.
     /// </summary>
     public struct BAAutoAdjust
     {
@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.BAAutoAdjust.ToString(),
-                DataType = FDataTypes.ImageButton.ToString(),
+                DataType = FDataTypes.CheckBox.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Auto Adjust",
