@@ -387,7 +387,6 @@ namespace CalroVio.Enums
         AddedMP,
         AddedMRP,
         AddedQty,
-        AdditionalCharges,
         AdditionalDisc,
         AdditionalDiscRate,
         AdditionalLedgerid,

@@ -536,7 +536,7 @@ namespace PelbeRio.Transactions
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = AutoTransCols.Adjustments.ToString(),
+                ColumnName = FCols.Adjusted.ToString(),
                 Caption = "Adjustments",
                 DataType = FDataTypes.Amount.ToString(),
                 Position = position,

@@ -246,9 +246,8 @@ namespace SyvoDex.Transactions
         public TransColumnPropertiesData colData;
         public AccERPPayments(int position, string address)
         {
-            // The column name is Adjustment while the caption is Payments. The Adjusted preset
-            // below uses AdditionalCharges, so a caption does not tell you which field a column
-            // holds.
+            // The column name is Adjustment while the caption is Payments, so a caption does not
+            // tell you which field a column holds.
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.Adjustment.ToString(),
@@ -272,7 +271,7 @@ namespace SyvoDex.Transactions
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.AdditionalCharges.ToString(),
+                ColumnName = FCols.Adjusted.ToString(),
                 DataType = FDataTypes.Number.ToString(),
                 Caption = "Adjusted",
                 IsHidden = true,
