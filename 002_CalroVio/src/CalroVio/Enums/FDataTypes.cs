@@ -79,7 +79,7 @@ namespace CalroVio.Enums
         [Description(nameof(Long))] bigint = 61,
         [Description(nameof(Long))] BigIntType = 62,
         [Description(nameof(Long))] big_int = 63,
-        BillByBill = 64,
+        [Description(nameof(Button))] BillByBill = 64,
         [Description(nameof(Int))] BInt = 65,
         [Description(nameof(CheckBox))] BIT = 66,
         Bit = 67,
