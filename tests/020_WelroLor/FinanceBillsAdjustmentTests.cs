@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
+using global::FI_SessionLib.Constants;
 using global::FI_TransDesigner.Helpers;
 using global::FI_TransDesigner.OtherWindows;
 using global::FI_TransDesigner.TransData;
@@ -17,7 +18,8 @@ namespace Tests.WelroLor
     /// the row that opened it (CarryForwordTotals), the screen then works out the bill value and the
     /// row's balance (BBAButtonProcess: CalculateBillValue, CalculateBodyBalance), carries the rows'
     /// totals to the header before the save, and the save's check compares the header's adjusted
-    /// amount with its bill value (AdjustmentAmountValidation).
+    /// amount with its bill value (AdjustmentAmountValidation); and the set-offs of a header's window
+    /// as the save writes them (ButtonsQueryPreparation, by the window design's set-off rule).
     /// </summary>
     public class FinanceBillsAdjustmentTests
     {
@@ -49,6 +51,26 @@ namespace Tests.WelroLor
             header.AssignKeyValue(FCols.Adjusted.ToString(), 150m);
             Exception refused = Assert.ThrowsAny<Exception>(() => default(FinCalculationHelper).AdjustmentAmountValidation(screen));
             Assert.Contains("MSGHelper.MessageBox", refused.StackTrace);
+        }
+
+        [Fact]
+        public void A_credit_notes_header_window_saves_a_set_off_of_the_amount_adjusted_against_the_bills_pending()
+        {
+            string ba = FTabs.BillsAdjustments.ToString();
+            // The header window's grid (its design's rules, GetFunctionality): pending 77 of 100, 40 of it set off.
+            TransColumnPropertiesData tick = new BAAdjust(0, ba).colData, setOff = new BAAdjustments(1, ba).colData;
+            FTransFeaturesData window = default(FTransFeaturesData) with { HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), _editTransDetails = new EditTransDetails(), BfdList = new List<BFD> { Grid(ba, new List<TransColumnPropertiesData> { tick, setOff },
+                Row((FCols.RNo.ToString(), FDataTypes.Int.ToString(), 1), ("BAPendingId", FDataTypes.String.ToString(), "77"), ("BABalance", FDataTypes.Int.ToString(), 100m), Flag(tick.ColumnName, true), Amount(setOff.ColumnName, 40m))) } };
+            window.screenFunctionalityList = new FBADesign(null).GetFunctionality(window);
+            // The credit note's header holds the window under its Bills Adjustment button, where the window's OK puts it.
+            TransColumnPropertiesData button = new FIBillsAdjustment(0, FTabs.H1.ToString()).colData;
+            FTransFeaturesData screen = default(FTransFeaturesData) with { HeaderColsList = new List<TransColumnPropertiesData> { button }, HfdList = new List<HFD>(), BfdList = new List<BFD>(), _headerData = Row((button.ColumnName, button.DataType, new object())) };
+            screen._headerData.AssignKeyValue(button.ColumnName, window);
+
+            string query = new LandevelQueryHelper().ButtonsQueryPreparation(screen, 15, screen._headerData, new LandevelMenuItemData { MenuItemId = (int)MenuItemId.FICustomerCreditNotes }, false);
+
+            // One set-off, of 40 against pending 77, under the credit note's menu, and nothing else.
+            Assert.Equal("Insert into dbo.PendingSetoff(TransId,RNo,MenuItemId,PendingId,PendingSetoffValue,TabId) Values(15,0,8024,77,40,10)", query.Trim());
         }
     }
 }

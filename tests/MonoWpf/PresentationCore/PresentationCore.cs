@@ -41,6 +41,7 @@ namespace System.Windows.Media
         public static Color Bisque { get; }
         public static Color DarkBlue { get; }
         public static Color DarkGreen { get; }
+        public static Color LightCoral { get; }
         public static Color LightGoldenrodYellow { get; }
         public static Color LightGreen { get; }
         public static Color LightPink { get; }

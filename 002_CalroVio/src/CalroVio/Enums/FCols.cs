@@ -2189,7 +2189,6 @@ namespace CalroVio.Enums
         VisualCurrencyTypeId,
         VN,
         VNo,
-        VocTypeId,
         VoidSalesData,
         VoucherAmount,
         VoucherCode,

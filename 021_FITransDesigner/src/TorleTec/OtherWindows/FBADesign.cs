@@ -83,8 +83,8 @@ namespace FI_TransDesigner.OtherWindows
         }
 
         /// <summary>
-        /// Returns one entry that enables pending set-off on the Bills Adjustments grid. Pendings are matched on
-        /// BillId, and VocTypeId serves as the pending id.
+        /// Returns one entry that enables pending set-off on the Bills Adjustments grid: each row with an
+        /// Adjusted amount sets that amount off against the row's BAPendingId.
         /// </summary>
         public List<ScreenLevelFunctionalityData> GetFunctionality(FTransFeaturesData configData)
         {
@@ -92,9 +92,9 @@ namespace FI_TransDesigner.OtherWindows
             ScreenLevelFunctionalityData _screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
             _screenLevelFunctionalityData.address = FTabs.BillsAdjustments.ToString();
             TransPendingsSettoffData _transPendingsSettoffData = new TransPendingsSettoffData(0);
-            _transPendingsSettoffData.Key = FCols.BillId.ToString();
-            _transPendingsSettoffData.PendingSetoffValue = FCols.BillId.ToString();
-            _transPendingsSettoffData.PendingId = FCols.VocTypeId.ToString();
+            _transPendingsSettoffData.Key = FCols.Adjusted.ToString();
+            _transPendingsSettoffData.PendingSetoffValue = FCols.Adjusted.ToString();
+            _transPendingsSettoffData.PendingId = FCols.BAPendingId.ToString();
             _transPendingsSettoffData.TabId = PendingSetoffTabIds.Pendingsetoff.ToString();
             _screenLevelFunctionalityData._screenLevelPendingsSetoffList.Add(_transPendingsSettoffData);
             listData.Add(_screenLevelFunctionalityData);
