@@ -57,10 +57,10 @@ namespace Tests.WelroLor
         public void A_credit_notes_header_window_saves_a_set_off_of_the_amount_adjusted_against_the_bills_pending()
         {
             string ba = FTabs.BillsAdjustments.ToString();
-            // The header window's grid (its design's rules, GetFunctionality): pending 77 of 100, 40 of it set off.
+            // The header window's grid (its design's key, GetBACols, and rules, GetFunctionality): pending 77 of 100, 40 of it set off.
             TransColumnPropertiesData tick = new BAAdjust(0, ba).colData, setOff = new BAAdjustments(1, ba).colData;
             FTransFeaturesData window = default(FTransFeaturesData) with { HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), _editTransDetails = new EditTransDetails(), BfdList = new List<BFD> { Grid(ba, new List<TransColumnPropertiesData> { tick, setOff },
-                Row((FCols.RNo.ToString(), FDataTypes.Int.ToString(), 1), ("BAPendingId", FDataTypes.String.ToString(), "77"), ("BABalance", FDataTypes.Int.ToString(), 100m), Flag(tick.ColumnName, true), Amount(setOff.ColumnName, 40m))) } };
+                Row((FCols.RNo.ToString(), FDataTypes.Int.ToString(), 1), ("BAPendingId", FDataTypes.String.ToString(), "77"), ("BABalance", FDataTypes.Int.ToString(), 100m), Flag(tick.ColumnName, true), Amount(setOff.ColumnName, 40m))) with { Key = FCols.BillId.ToString() } } };
             window.screenFunctionalityList = new FBADesign(null).GetFunctionality(window);
             // The credit note's header holds the window under its Bills Adjustment button, where the window's OK puts it.
             TransColumnPropertiesData button = new FIBillsAdjustment(0, FTabs.H1.ToString()).colData;

@@ -9,8 +9,9 @@ namespace ReleaseUpdateLib.Helpers
         #region ReleaseVersion2253
         /// <summary>
         /// Builds one script text for the 2253 release. The blocks go in a fixed order: the
-        /// reporting-connection table, the deposit number column, the removal of the old voucher
-        /// sync procedure and type, and then every sync table type. The order matters in one place.
+        /// reporting-connection table, the bills adjustment window's two tables, the deposit number
+        /// column, the removal of the old voucher sync procedure and type, and then every sync
+        /// table type. The order matters in one place.
         /// The procedure must be dropped before VoucherSyncType, and VoucherSyncType must be
         /// dropped before it is created again near the end. Any new block that depends on one of
         /// these objects has to be appended after the block that creates it.
@@ -38,6 +39,27 @@ namespace ReleaseUpdateLib.Helpers
             // empty text without also testing for null. Each column is capped at 250 characters,
             // and longer values fail on insert rather than being cut short silently.
             inputScript.AppendLine(tsh.TableConstraintValidation("[dbo].[FusilReportingDB]", reportingDB1));
+
+            // The bills adjustment window's grid names these tables: its Adjusted is stored in
+            // TAdjustTransMaster's Adjustments and the pending's BAPendingId in AccBillAdjustments'.
+            // The body button save deletes a row window's rows from them by TransId, RNo and PRNo,
+            // and an edit reads them back by TransId and RNo.
+            string adjustTransMaster = "Create Table dbo.TAdjustTransMaster(" + "\r\n" +
+            "EntityId int identity(1,1) not null," + "\r\n" +
+            "TransId bigint default(0) not null," + "\r\n" +
+            "RNo int default(0) not null," + "\r\n" +
+            "PRNo int default(0) not null," + "\r\n" +
+            "Adjustments decimal(18,6) default(0) not null" +
+            ")";
+            inputScript.AppendLine(tsh.TableConstraintValidation("[dbo].[TAdjustTransMaster]", adjustTransMaster));
+            string accBillAdjustments = "Create Table dbo.AccBillAdjustments(" + "\r\n" +
+            "EntityId int identity(1,1) not null," + "\r\n" +
+            "TransId bigint default(0) not null," + "\r\n" +
+            "RNo int default(0) not null," + "\r\n" +
+            "PRNo int default(0) not null," + "\r\n" +
+            "BAPendingId bigint default(0) not null" +
+            ")";
+            inputScript.AppendLine(tsh.TableConstraintValidation("[dbo].[AccBillAdjustments]", accBillAdjustments));
 
             //High Volume: Pharmacy
             string depositNoAlterQry = "Alter table dbo.FI_Trans_Soc_DepositHeader add DepositNo bigint default(0) not null";

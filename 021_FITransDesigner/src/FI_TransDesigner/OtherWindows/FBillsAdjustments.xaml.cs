@@ -412,11 +412,13 @@ namespace FI_TransDesigner.OtherWindows
                 headerColList.IsReadOnly = true;
                 headerColList.Address = "B1";
                 headerColList.Position = _headerColList.Count();
-                // BAPendingId is kept hidden; it ties each grid row to its pending bill, which the
-                // set-off rule (FBADesign.GetFunctionality) sets the row's Adjusted off against.
+                // BAPendingId is kept hidden but mapped to the AccBillAdjustments table column,
+                // which ties each grid row to its pending bill when the adjustment is saved.
                 if (headerColList.ColumnName.Equals("BAPendingId"))
                 {
                     headerColList.IsHidden = true;
+                    headerColList.TableName = FTables.AccBillAdjustments.ToString();
+                    headerColList.TableColumnName = FTableColumns.BAPendingId.ToString();
                 }
                 if (headerColList.ColumnName.Equals("AgainstTransId"))
                 {

@@ -1098,8 +1098,8 @@ namespace FI_TransDesigner.OtherWindows
     }
 
     /// <summary>
-    /// Amount set off against the bill (the window's set-off rule saves it); its total is carried
-    /// back to the Adjusted of the voucher row or header that opened the window.
+    /// Amount set off against the bill, stored in the TAdjustTransMaster Adjustments field; its
+    /// total is carried back to the Adjusted of the voucher row or header that opened the window.
     /// </summary>
     public struct BAAdjustments
     {
@@ -1111,6 +1111,8 @@ namespace FI_TransDesigner.OtherWindows
                 ColumnName = Enums.FCols.Adjusted.ToString(),
                 Caption = "Amount Adjust",
                 DataType = Enums.FDataTypes.Currency.ToString(),
+                TableName = Enums.FTables.TAdjustTransMaster.ToString(),
+                TableColumnName = Enums.FTableColumns.Adjustments.ToString(),
                 Width = 100,
                 Position = position,
                 Address = address,
