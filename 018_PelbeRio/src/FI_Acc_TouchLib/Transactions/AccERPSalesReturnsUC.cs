@@ -757,14 +757,14 @@ namespace FI_Acc_TouchLib.Transactions
         }
 
         /// <summary>
-        /// Fills the body from the invoice number in CopyVNo, loads party details for the account,
-        /// then recalculates the bill. When ZRA validation passes, branch and account are made
-        /// read-only so they stay as filled from the invoice.
+        /// Fills the body from the invoice number in AgainstInvNo (the design's against-invoice box),
+        /// loads party details for the account, then recalculates the bill. When ZRA validation
+        /// passes, branch and account are made read-only so they stay as filled from the invoice.
         /// </summary>
         private void AgainstInvoiceProcess(TransColumnPropertiesData columnData)
         {
             new AccAgainstInvoiceFillProcess().AgainstInvoiceFillProcess(this,
-                    _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()),
+                    _configData._headerData.GetStringTValue(AccERPColNames.AgainstInvNo.ToString()),
                     FMData, _configData);
 
             _fth.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(FCols.AccountId.ToString()));

@@ -998,7 +998,9 @@ namespace SyvoDex.Transactions
 
         private void AgainstInvoiceProcess(TransColumnPropertiesData columnData)
         {
-            new AccAgainstInvoiceFillProcess().AgainstInvoiceFillProcessForPR(this, _configData._headerData.GetStringTValue(FCols.PartyInvoiceNo.ToString()), FMData, _configData);
+            // The invoice number is the design's against-invoice box, AgainstInvNo
+            // (AccERPAgainstInvNo).
+            new AccAgainstInvoiceFillProcess().AgainstInvoiceFillProcessForPR(this, _configData._headerData.GetStringTValue(AccERPColNames.AgainstInvNo.ToString()), FMData, _configData);
             // If an invoice was linked, branch and party are locked so the return stays tied to
             // the invoice it refers to.
             if (_configData._headerData.GetCMDTValue(FCols.RefInvoiceNoId.ToString()).Id > 0)
@@ -1298,7 +1300,7 @@ namespace SyvoDex.Transactions
                 {
                     CopyVNoFillProcess();
                 }
-                else if (columnData.ColumnName.Equals(FCols.PartyInvoiceNo.ToString()))
+                else if (columnData.ColumnName.Equals(AccERPColNames.AgainstInvNo.ToString()))
                 {
                     AgainstInvoiceProcess(columnData);
                 }

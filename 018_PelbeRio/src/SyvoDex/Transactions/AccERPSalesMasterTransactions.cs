@@ -301,9 +301,9 @@ namespace SyvoDex.Transactions
         /// </summary>
         private void AgainstInvoiceProcess(TransColumnPropertiesData columnData)
         {
-            // Fills the lines from the invoice number in AgnInvNo. The steps below run only when
-            // an invoice was found.
-            new AccAgainstInvoiceFillProcess().AgainstInvoiceFillProcess(this, _configData._headerData.GetStringTValue(Enums.FCols.AgnInvNo.ToString()), FMData, _configData);
+            // Fills the lines from the invoice number in AgainstInvNo (the design's against-invoice
+            // box, AccERPAgainstInvNo). The steps below run only when an invoice was found.
+            new AccAgainstInvoiceFillProcess().AgainstInvoiceFillProcess(this, _configData._headerData.GetStringTValue(AccERPColNames.AgainstInvNo.ToString()), FMData, _configData);
             if (_configData._headerData.GetCMDTValue(Enums.FCols.InvoiceSearch.ToString()).Id > 0)
             {
                 _fth.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(Enums.FCols.AccountId.ToString()));
@@ -583,7 +583,7 @@ namespace SyvoDex.Transactions
                     _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
                     _accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
                 }
-                else if (columnData.ColumnName.Equals(Enums.FCols.AgnInvNo.ToString()))
+                else if (columnData.ColumnName.Equals(AccERPColNames.AgainstInvNo.ToString()))
                 {
                     AgainstInvoiceProcess(columnData);
                 }

@@ -57,12 +57,12 @@ namespace FI_TransDesigner.AccSalesReturns
         }
 
         /// <summary>
-        /// Clears the Tab1 grid for the current edit transaction before loading rows, so an empty
-        /// result leaves an empty grid.
+        /// Clears the Body grid (where the accounting ERP returns keep their lines) for the current
+        /// edit transaction before loading rows, so an empty result leaves an empty grid.
         /// </summary>
         private void BodyFillingProcess(LandevelBaseTrans baseTrans, string voucherSeriesNo, FTransFeaturesData configData, string spName)
         {
-           BFD bfd =new LandevelDesignerHelper().GetBFD(FTabs.Tab1.ToString(), configData);
+           BFD bfd =new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
             new FIDevExpHelper().ClearBodyDataSource(bfd, configData._editTransDetails._EditTransId);
             DataTable resultTable=new LandevelTransProcess().GetResultBySP(spName, voucherSeriesNo);
             if (resultTable!= null && resultTable.Rows.Count > 0)
