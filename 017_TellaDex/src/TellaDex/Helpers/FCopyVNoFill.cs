@@ -3,8 +3,8 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Hidden link column captioned Fill that opens a window, paired with the copy voucher number
-    /// column.
+    /// Hidden button captioned Fill (its kind, LNK_FRM_WINDOW, means a button), paired with the copy
+    /// voucher number column; the screens serve it in ButtonProcess.
     /// </summary>
     public struct FCopyVNoFill
     {

@@ -3,7 +3,8 @@ using CalveRel.Constants;
 namespace TellaDex.Helpers
 {
     /// <summary>
-    /// Hidden link column that opens the payments tab; it has a tooltip but no caption.
+    /// Hidden button (its kind, LNK_FRM_WINDOW, means a button) that opens the payments tab; it has a
+    /// tooltip but no caption.
     /// </summary>
     public struct JWFPay
     {
