@@ -47,7 +47,6 @@ namespace CalroVio.Enums
         A,
         AccountDetails,
         AccountDetailsTab,
-        ADDPRODUCTS,
         AddProducts,
         Address,
         AddressTab,

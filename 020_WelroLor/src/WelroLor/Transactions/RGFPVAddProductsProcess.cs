@@ -140,8 +140,9 @@ namespace WelroLor.Transactions
                             summaryHelper.UpdateBodySummaryData(bfdData);
                         }
                     }
-                    // This runs whenever OK was clicked, even if the pop-up produced no lines.
-                    _fdh.HeaderClearProcessByAddress(configData, CalroVio.Enums.FTabs.ADDPRODUCTS.ToString());
+                    // This runs whenever OK was clicked, even if the pop-up produced no lines. It
+                    // clears the footwear strip, the designs' Products group H1.
+                    _fdh.HeaderClearProcessByAddress(configData, CalroVio.Enums.FTabs.H1.ToString());
                 }
             }
         }
@@ -193,12 +194,12 @@ namespace WelroLor.Transactions
                 configData._headerData.GetCMDTValue(CalroVio.Enums.FCols.Product.ToString()).Id>0)
             {
                 var validationPassed = true;
-                // Only required columns of the ADDPRODUCTS panel are checked, and only when
-                // ValidateRowAddPanel is set. Otherwise the add goes ahead.
+                // Only required columns of the product strip (the designs' Products group H1) are
+                // checked, and only when ValidateRowAddPanel is set. Otherwise the add goes ahead.
                 if (configData.ValidateRowAddPanel)
                 {
                     List<CalveRel.Constants.TransColumnPropertiesData> headerColsListPanel = configData.HeaderColsList.Where(x =>
-                   x.Address == CalroVio.Enums.FTabs.ADDPRODUCTS.ToString()).ToList();
+                   x.Address == CalroVio.Enums.FTabs.H1.ToString()).ToList();
                     if (headerColsListPanel != null && headerColsListPanel.Count > 0)
                     {
                         var listOfRequiredColumns = headerColsListPanel.Where(x => x.IsRequired == true).ToList();
