@@ -307,7 +307,6 @@ namespace CalroVio.Enums
         Transaction,
         TransBillCategoryHeaderWF,
         TransHeaderTab,
-        TransSearchList,
         TxtItemQty,
         UnitConversion,
         Vehicle,

@@ -25,8 +25,9 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Runs the add button. It refuses an empty product or a quantity below 1. When configured,
-        /// it first checks the required fields of the search panel, and a failed check adds nothing
-        /// and returns false without a message here.
+        /// it first checks the required fields of the product strip, the header group that holds
+        /// the strip's product, and a failed check adds nothing and returns false without a message
+        /// here.
         /// </summary>
         internal bool AddButtonClickProcess(FTransDynamicData rowData,FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData FMData,ObservableCollection<LoyalityCardsDefinationData> loyaltiCardsDefination, bool dontMsg,out bool valid)
         {
@@ -41,7 +42,8 @@ namespace WelroLor.Transactions
 
                     if (configData.ValidateRowAddPanel)
                     {
-                        List<TransColumnPropertiesData> RowWinAdditionalCols = configData.HeaderColsList.Where(x => x.Address.Equals(FTabs.TransSearchList.ToString())).ToList();
+                        string address = configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.Product.ToString())).Select(x => x.Address).FirstOrDefault();
+                        List<TransColumnPropertiesData> RowWinAdditionalCols = configData.HeaderColsList.Where(x => x.Address.Equals(address)).ToList();
                         if (RowWinAdditionalCols != null && RowWinAdditionalCols.Count > 0)
                         {
                             // Only required fields are checked, in screen position order.
