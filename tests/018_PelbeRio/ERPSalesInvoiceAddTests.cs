@@ -235,8 +235,8 @@ namespace BelveLin.Helpers
     /// The database reads of the sources compiled into the tests that name 001's
     /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
     /// CYRARELCalculationHelper, RGFPVAddProductsProcess; the real helper sets WPF's wait cursor
-    /// and reads SQL Server): nothing found, unless Answer gives a table for the query; the last
-    /// query is kept.
+    /// and reads SQL Server): nothing found, unless Answer gives a table for the query (a single
+    /// result is its first cell); the last query is kept.
     /// </summary>
     public class GetDataBaseResultHelper
     {
@@ -246,7 +246,7 @@ namespace BelveLin.Helpers
         public string GetResultFromDB(string query)
         {
             LastQuery = query;
-            return string.Empty;
+            return Answer?.Invoke(query) is { Rows.Count: > 0 } table ? table.Rows[0][0].ToString() : string.Empty;
         }
 
         public DataTable GetDataTableByQuery(string query)

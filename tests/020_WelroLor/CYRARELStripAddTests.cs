@@ -73,6 +73,46 @@ namespace Tests.WelroLor
             Assert.Equal(0L, header.GetCMDTValue(strip[0].ColumnName).Id);
         }
 
+        /// <summary>
+        /// The stock audit's Add (RGFSIAddProcess, as the audit's OutAdd calls it) on
+        /// CYRARELStockAuditDesign's strip (FHeaderProduct, FIWOPQty) and grid (FENLATROProduct,
+        /// CYRARELSystemQty, CYRARELPhysicalQty, CYRARELDiffQty, CYRARELDiffAdd, CYRARELDiffLess):
+        /// 7 counted of product 11, whose recorded stock the ledger answers 10, give one row 3 short,
+        /// which the audit's stock rule posts out of product 11, as the save's CYRAREL stock builder
+        /// posts a row of a product without barcodes.
+        /// </summary>
+        [Fact]
+        public void The_stock_audits_Add_counts_a_product_3_short_and_its_stock_line_posts_3_out_of_it()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new CYRARELSystemQty(1, "B1").colData, new CYRARELPhysicalQty(2, "B1").colData,
+                new CYRARELDiffQty(3, "B1").colData, new CYRARELDiffAdd(4, "B1").colData, new CYRARELDiffLess(5, "B1").colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            var strip = new List<TransColumnPropertiesData> { new TH.FHeaderProduct(1, "HProducts").colData, new TH.FIWOPQty(2, "HProducts").colData };
+            FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 7));
+            var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
+            var recorded = new DataTable();
+            recorded.Columns.Add("SystemQty");
+            recorded.Rows.Add(10);
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => query.EndsWith("where BarcodeId =11") ? recorded : null;
+
+            bool added = new RGFSIAddProcess().AddButtonClickProcessForStockAudit(header, screen, new LandevelMenuItemData());
+
+            FTransDynamicData row = grid.dgBody._bodyDataSource.Single();
+            decimal Value(int column) => row.GetDecimalTValue(columns[column].ColumnName);
+            Assert.True(added);
+            Assert.Equal(11L, row.GetLongTValue(columns[0].ColumnName));
+            Assert.Equal((10m, 7m, -3m, 0m, 3m), (Value(1), Value(2), Value(3), Value(4), Value(5)));
+            FTransStockLedgerData stock = new CYRARELStockAuditDesign(null).Functionality(screen).SelectMany(x => x._screenLevelStockLedgerList).Single();
+            string stockLines = new CYRARELStockLederBarcodeQuery().GetStockLedgerQueryWithBarcodeGeneration(7, stock, 1, row, screen, true, new List<FTransDynamicData> { row });
+            Assert.Contains($"Values(7,1,1,11,11,0,3,{(int)StockLedgerTabIds.Branch},0)", stockLines);
+        }
+
         [Fact]
         public void The_purchase_return_strips_Add_gives_a_row_of_its_product_quantity_and_rate_and_gross_100()
         {

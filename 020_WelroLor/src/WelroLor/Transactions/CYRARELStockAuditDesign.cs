@@ -193,7 +193,8 @@ namespace WelroLor.Transactions
                 var settingObj = new TransConfigHelper();
 
                 // One movement posts both directions from the same row. DiffAdd is the input
-                // quantity and DiffLess the output, both in the row's BBinId. For example, system
+                // quantity and DiffLess the output, both in the row's BBinId, against the row's
+                // product (Product, its id as the strip's Add writes it). For example, system
                 // 10 and physical 8 give 2 out, while physical 12 gives 2 in. No rate is mapped.
                 var stockLedger = new FTransStockLedgerData(0)
                 {
@@ -202,7 +203,7 @@ namespace WelroLor.Transactions
                     BinId = CYRARELColNames.BBinId.ToString(),
                     BinIdTabName = FTabs.B1.ToString(),
                     Key = CYRARELColNames.DiffQty.ToString(),
-                    BarcodeId = FCols.Barcode.ToString(),
+                    BarcodeId = FCols.Product.ToString(),
                     BarcodeIdTabName = FTabs.B1.ToString(),
                     InputQty = CYRARELColNames.DiffAdd.ToString(),
                     InputQtyTabName = FTabs.B1.ToString(),

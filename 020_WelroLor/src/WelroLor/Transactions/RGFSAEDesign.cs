@@ -247,11 +247,12 @@ namespace WelroLor.Transactions
                 stockLedgerData.BinId = CYRARELColNames.BBinId.ToString();
                 stockLedgerData.BinIdTabName = FTabs.B1.ToString();
                 // The ledger keys on the difference quantity. Its inward quantity is DiffAdd and
-                // its outward quantity is DiffLess, all from the product grid. Example: a row with
-                // DiffAdd 3 and DiffLess 0 posts 3 units in and none out. No rate column is mapped
-                // for this screen.
+                // its outward quantity is DiffLess, all from the product grid, against the row's
+                // product (Product, as the strip's Add and the planning fill write it). Example: a
+                // row with DiffAdd 3 and DiffLess 0 posts 3 units in and none out. No rate column
+                // is mapped for this screen.
                 stockLedgerData.Key = CYRARELColNames.DiffQty.ToString();
-                stockLedgerData.BarcodeId = FCols.Barcode.ToString();
+                stockLedgerData.BarcodeId = FCols.Product.ToString();
                 stockLedgerData.BarcodeIdTabName = FTabs.B1.ToString();
                 stockLedgerData.InputQty = CYRARELColNames.DiffAdd.ToString();
                 stockLedgerData.InputQtyTabName = FTabs.B1.ToString();
