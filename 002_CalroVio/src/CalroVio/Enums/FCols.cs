@@ -1166,7 +1166,6 @@ namespace CalroVio.Enums
         HBalance,
         HBarCode,
         HBarcode,
-        HBarcodeId,
         hBarcodeId,
         HBarcodeMstId,
         HBarcodeMstIdBId,

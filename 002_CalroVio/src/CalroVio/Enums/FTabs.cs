@@ -53,7 +53,6 @@ namespace CalroVio.Enums
         AlternativeUnits,
         Attributes,
         B,
-        B00,
         B2BodyGrid,
         BalAccounts,
         BankAccount,
