@@ -109,6 +109,27 @@ namespace Tests.PelbeRio
         }
 
         [Fact]
+        public void Cash_typed_on_the_touch_invoice_leaves_the_rest_of_the_bill_as_its_balance()
+        {
+            // The touch invoice's collection and billing groups (SIDesign's H2 and H3).
+            TransColumnPropertiesData cash = new Touch.AccERPCash(5, "H2").colData;
+            TransColumnPropertiesData balance = new Touch.AccERPBalance(8, "H3").colData;
+            FTransDynamicData header = Holding(new[]
+            {
+                cash, new Touch.AccERPCard(6, "H2").colData, new Helpers.FIBillValue(6, "H3").colData, new Touch.AccERPRefund(7, "H3").colData, balance,
+            });
+            header.AssignKeyValue(FCols.BillValue.ToString(), 118m);
+            var invoice = (Touch.AccERPSalesInvoicesUC)FormatterServices.GetUninitializedObject(typeof(Touch.AccERPSalesInvoicesUC));
+            invoice._configData = default(FTransFeaturesData) with { _headerData = header, BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null) } };
+
+            header.AssignKeyValue(cash.ColumnName, 100m);
+            cash.dontRecallLostFocus = true;
+            invoice.LostKeyboardFocus(null, cash, header);
+
+            Assert.Equal(18m, header.GetDecimalTValue(balance.ColumnName));
+        }
+
+        [Fact]
         public void An_accounting_invoice_worked_out_to_118_passes_its_bill_value_check_a_typed_bill_discount_stands_and_cash_over_the_bill_is_refunded()
         {
             List<TransColumnPropertiesData> columns = AccGrid();

@@ -867,8 +867,8 @@ namespace FI_Acc_TouchLib.Transactions
                         break;
                     // Tender amounts only change the refund, so the bill value is not recalculated
                     // for them.
-                    case "CashAmt":
-                    case "CardAmt":
+                    case "Cash":
+                    case "Card":
                     case "UPI":
                     case "UPI2":
                         _accERPCalHelper.CalculateRefund(_configData._headerData);
@@ -885,7 +885,7 @@ namespace FI_Acc_TouchLib.Transactions
                     // The before-round-off value was edited directly, so only the final bill value
                     // and tender split are recalculated; recalculating it would overwrite the
                     // edit.
-                    case "BVBfrRoundoff":
+                    case "BvBfrRoundoff":
                         _accERPCalHelper.CalculateBV(_configData);
                         _accERPCalHelper.AssignCashCardValues(_configData);
                         break;

@@ -629,7 +629,7 @@ namespace FI_Acc_TouchLib.Transactions
                             break;
                         // A manual edit of the pre-round-off value recalculates only the final
                         // bill value and balance, keeping the edited figure.
-                        case "BVBfrRoundoff":
+                        case "BvBfrRoundoff":
                             _accERPCalHelper.CalculateBillValueAndBalance(_configData);
                             break;
                     }
