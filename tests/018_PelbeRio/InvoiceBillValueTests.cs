@@ -130,6 +130,26 @@ namespace Tests.PelbeRio
         }
 
         [Fact]
+        public void A_before_round_off_value_typed_on_the_accounting_invoice_becomes_its_bill_value_and_balance()
+        {
+            // The accounting invoice's summary group (SIDesign's H2); the box opens when the screen's configuration opens it.
+            TransColumnPropertiesData bvBfrRoundoff = new Helpers.FIBVBfrRoundoff(1, "H2").colData;
+            TransColumnPropertiesData balance = new Acc.AccERPBalance(4, "H2").colData;
+            FTransDynamicData header = Holding(new[] { bvBfrRoundoff, new Helpers.FIRoundoff(2, "H2").colData, new Helpers.FIBillValue(3, "H2").colData, balance });
+            var invoice = (Acc.AccERPSalesInvoicesUC)FormatterServices.GetUninitializedObject(typeof(Acc.AccERPSalesInvoicesUC));
+            invoice._configData = default(FTransFeaturesData) with
+            {
+                _headerData = header, BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), null), Grid(FTabs.TPDetails.ToString(), null) }, _editTransDetails = new EditTransDetails(),
+            };
+
+            header.AssignKeyValue(bvBfrRoundoff.ColumnName, 120m);
+            bvBfrRoundoff.dontRecallLostFocus = true;
+            invoice.LostKeyboardFocus(null, bvBfrRoundoff, header);
+
+            Assert.Equal((120m, 120m), (header.GetDecimalTValue(FCols.BillValue.ToString()), header.GetDecimalTValue(balance.ColumnName)));
+        }
+
+        [Fact]
         public void An_accounting_invoice_worked_out_to_118_passes_its_bill_value_check_a_typed_bill_discount_stands_and_cash_over_the_bill_is_refunded()
         {
             List<TransColumnPropertiesData> columns = AccGrid();

@@ -702,7 +702,7 @@ namespace SyvoDex.Transactions
                         _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                         break;
 
-                    case "BVBfrRoundoff":
+                    case "BvBfrRoundoff":
                         _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);
                         break;
                 }

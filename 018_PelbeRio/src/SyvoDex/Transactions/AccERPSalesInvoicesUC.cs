@@ -1094,7 +1094,7 @@ namespace SyvoDex.Transactions {
                         _accERPCalHelper.CalculateBV(_configData);
                         _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
                         break;
-                    case "BVBfrRoundoff":
+                    case "BvBfrRoundoff":
                         // In edit, view or reprint mode only the bill value and balance are
                         // refreshed through the edit-mode routine. Cash and card values are not
                         // reassigned, so saved payment splits are kept.

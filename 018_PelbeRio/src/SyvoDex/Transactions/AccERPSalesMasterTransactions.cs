@@ -720,7 +720,7 @@ namespace SyvoDex.Transactions
 						_accERPCalHelper.CalculateBVBfrRoundoff(body7, _configData);
 						_accERPCalHelper.CalculateBillValueAndBalance(_configData, _LoyalityCardsDefination);
 						break;
-					case "BVBfrRoundoff":
+					case "BvBfrRoundoff":
 						// When an edit, view or reprint id is set, the edit-mode routine runs; a
 						// new voucher uses the normal calculation.
 						if (_configData._editTransDetails._EditTransId > 0 || _configData._editTransDetails._ViewTransId > 0 || _configData._editTransDetails._ReprintTransId > 0)

@@ -669,7 +669,7 @@ namespace GalveFen.Transactions
                         _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);
                         _finCalHelper.CalculateBillValue(bfdHd, _configData);
                         break;
-                    case "BVBfrRoundoff":
+                    case "BvBfrRoundoff":
                         BFD bfdRT = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                         _finCalHelper.CalculateBillValue(bfdRT, _configData);
                         break;

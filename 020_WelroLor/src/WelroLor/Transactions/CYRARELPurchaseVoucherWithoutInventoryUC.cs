@@ -672,7 +672,7 @@ namespace WelroLor.Transactions
                             _viewModel.CalculateTaxesInCDInTaxClassChange(_configData);
                             _finCalHelper.CalculateBillValue(_itembfd, _configData);
                             break;
-                        case "BVBfrRoundoff":
+                        case "BvBfrRoundoff":
                             BFD _BillBfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             _finCalHelper.CalculateBillValue(_BillBfd, _configData);
                             break;
