@@ -111,14 +111,14 @@ namespace FI_Acc_TouchLib.Transactions
 
         /// <summary>
         /// Loads the branch's output preferences and copies the first row's account into the header
-        /// Account. When no row comes back, the header account is left unchanged.
+        /// AccountId. When no row comes back, the header account is left unchanged.
         /// </summary>
         private void SetBranchPreferences()
         { 
             DataTable dt2 = _oth.SetBranchPreferencesForOutputs(_configData._headerData, _configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id);
             if (dt2 != null && dt2.Rows.Count > 0)
             {
-                _oth.CheckHeaderValueAndAssign(FCols.Account.ToString(), dt2.Rows[0]["AccountId"].ToString(), dt2.Rows[0]["AccountIdName"].ToString(), _configData._headerData); 
+                _oth.CheckHeaderValueAndAssign(FCols.AccountId.ToString(), dt2.Rows[0]["AccountId"].ToString(), dt2.Rows[0]["AccountIdName"].ToString(), _configData._headerData); 
             }
         }
 
@@ -462,7 +462,7 @@ namespace FI_Acc_TouchLib.Transactions
                         SetBranchPreferences();
                         break;
                     case "AccountId":
-                        _fth.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(FCols.Account.ToString()));
+                        _fth.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(FCols.AccountId.ToString()));
                         break;
                     case "PriceListId":
                         _accERPCalHelper.AccERPCalculationsForAllRows(bfd, _configData._headerData, true, true, false, false);
@@ -918,7 +918,7 @@ namespace FI_Acc_TouchLib.Transactions
             if (typeOfInterface != null && !string.IsNullOrEmpty(typeOfInterface))
             {
                 _accERPCalHelper.CalculateBalanceForSIInEditMode(_configData);
-                _fth.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(FCols.Account.ToString()));
+                _fth.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(FCols.AccountId.ToString()));
             }
             else
             {
