@@ -22,6 +22,8 @@ using FI_MessageLib.Default;
 using FI_TransDesigner.OtherWindows;
 
 using FI_TransDesigner.Loyalti;
+using WelroLor.Transactions.CYRARELHelpers;
+using CopyVoucherNoFillProcess = BelveRel.ERPTransactions.CopyVoucherNoFillProcess;
 
 namespace WelroLor.Transactions
 {
@@ -353,6 +355,114 @@ namespace WelroLor.Transactions
 
             }
             return base.TextBoxPreviewKeyDown(sender, columnData, rowData, e);
+        }
+
+        /// <summary>
+        /// Header and grid buttons of the invoice's design (RGFSIDesign) and of the POS layout
+        /// built on it, as the sales master's switch has them. Every path, including names not
+        /// listed, ends in the base handler, and its return value is passed back.
+        /// </summary>
+        public override int ButtonProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
+        {
+            if (columnData != null)
+            {
+                var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), _configData);
+                if (columnData.Address.StartsWith("H"))
+                {
+                    switch (columnData.ColumnName)
+                    {
+                        case "OutAdd":
+                            // As Enter on the strip's code: totals are rebuilt whether or not the
+                            // add succeeded, and the product fields are cleared only on success.
+                            bool oavRes = OutAddButtonClickProcess();
+                            _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
+                            _cyrarelCalHelper.CalculateBV(_configData);
+                            _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
+                            if (oavRes)
+                            {
+                                new RGFSIAddProcess().ClearProductsFieldsInHeader(_configData);
+                            }
+                            break;
+                        // The POS layout names the customer creation button CC.
+                        case "CustomerCreation":
+                        case "CC":
+                            BtnCustomerCreation();
+                            break;
+                        case "ChargesDeductions":
+                            ChargesDeductionsProcess();
+                            break;
+                        case "BillsAdjustment":
+                            BAButtonProcess();
+                            break;
+                        case "Pay":
+                            PaymentsProcess();
+                            break;
+                        case "SP":
+                            BtnSearchPanel();
+                            break;
+                        case "CopyVNoFill":
+                            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()), FMData, _configData);
+                            break;
+                        case "CV":
+                            // The credit voucher window shows itself; its OK puts the vouchers'
+                            // amount in CVAmount, which the bill and the cash/card split read.
+                            using (CYRARELCreditVoucherWindow cvWin = new CYRARELCreditVoucherWindow(_configData._headerData, _configData._editTransDetails, FMData.MenuItemId))
+                            {
+                                _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
+                                _cyrarelCalHelper.CalculateBV(_configData);
+                                _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
+                            }
+                            break;
+                        case "GV":
+                            new GVHelper().GiftVoucherProcess(_configData, _LoyalityCardsDefination, FMData.MenuItemId);
+                            break;
+                        case "LoyReedim":
+                            LoyalityReedimButtonProcess();
+                            break;
+                        case "Hold":
+                            HoldProcess();
+                            break;
+                        // The POS layout names the unhold button Unhold.
+                        case "UnHold":
+                        case "Unhold":
+                            UnHoldProcess();
+                            break;
+                        case "EWaybillDetails":
+                            bool sendToShowDialogProcess = false;
+                            _eWaybillDict = _einHelper.EWaybillDetailsButtonProcess(_eWaybillDict, _configData._headerData, _configData._editTransDetails._ViewTransId, out sendToShowDialogProcess);
+                            break;
+                        case "PartyCreation":
+                            new MastersCreationHelper().PartyCreation(Convert.ToInt32(CalroVio.Enums.MenuItemId.Customer), _configData._headerData);
+                            break;
+                        case "ProductCreation":
+                            new MastersCreationHelper().ProductCreation();
+                            break;
+                    }
+                }
+                else if (columnData.Address.Equals("B1"))
+                {
+                    switch (columnData.ColumnName)
+                    {
+                        case "BarcodeDetails":
+                            new BarcodeVersion2Helper().BtnBarcodeDetailsProcess(rowData, true);
+                            break;
+                        case "AddOrChange":
+                            // Serial-number products are processed only for rows with a serial
+                            // number greater than zero. Barcode details and totals are refreshed
+                            // for every row.
+                            if (rowData.GetLongTValue(FCols.SNo.ToString()) > 0)
+                            {
+                                _rgfcsh.AddSerialNoProductsProcess(rowData, _configData, FMData, _LoyalityCardsDefination);
+                            }
+                            new BarcodeVersion2Helper().BarcodeDetailsProcess(rowData, rowData);
+                            _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
+                            _cyrarelCalHelper.CalculateBV(_configData);
+                            _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
+                            break;
+                    }
+                }
+            }
+            return base.ButtonProcess(sender, columnData, rowData);
         }
 
         /// <summary>
