@@ -1432,7 +1432,6 @@ namespace CalroVio.Enums
         LoyaltyPoints,
         LoyaltyPointsValue,
         LoyPoints,
-        LoyReedim,
         LProductId,
         LR,
         LRate,

@@ -17,7 +17,7 @@ namespace TellaDex.Helpers
         {
             this.colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.LoyReedim.ToString(),
+                ColumnName = FCols.LoyalityReedim.ToString(),
                 DataType = FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,

@@ -416,7 +416,7 @@ namespace WelroLor.Transactions
                         case "GV":
                             new GVHelper().GiftVoucherProcess(_configData, _LoyalityCardsDefination, FMData.MenuItemId);
                             break;
-                        case "LoyReedim":
+                        case "LoyalityReedim":
                             LoyalityReedimButtonProcess();
                             break;
                         case "Hold":

@@ -63,13 +63,12 @@ namespace WelroLor.Transactions
             }
         }
         /// <summary>
-        /// Runs the loyalty redemption only when the LoyReedim column (FILoyalityReedim) exists.
-        /// That column is added only when loyalty points are enabled, so with loyalty off this
-        /// click does nothing.
+        /// Runs the loyalty redemption only when the LoyalityReedim column exists. That column is
+        /// added only when loyalty points are enabled, so with loyalty off this click does nothing.
         /// </summary>
         void BtnLoyality_Click(object sender, RoutedEventArgs e, RichPOSTenderUC tenderuc)
         {
-            TransColumnPropertiesData data = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(Enums.FCols.LoyReedim.ToString())).FirstOrDefault();
+            TransColumnPropertiesData data = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(Enums.FCols.LoyalityReedim.ToString())).FirstOrDefault();
             if (data != null)
             {
                 base.ButtonProcess(sender, data, _configData._headerData);
