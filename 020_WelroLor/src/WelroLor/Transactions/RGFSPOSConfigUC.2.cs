@@ -612,6 +612,55 @@ End";
             return base.TextBoxPreviewKeyDown(sender, columnData, rowData, e);
         }
 
+        /// <summary>
+        /// The POS layout's own buttons (SPOSDesign, H1Cols) reach their handlers here; every
+        /// other button, and these after their handler, go on to the sales invoice's switch.
+        /// </summary>
+        public override int ButtonProcess(object sender, TransColumnPropertiesData columnData, FTransDynamicData rowData)
+        {
+            if (columnData != null)
+            {
+                if (columnData.Address.StartsWith("H"))
+                {
+                    switch (columnData.ColumnName)
+                    {
+                        case "Tender":
+                            Tenderbtn_Click(sender, null);
+                            break;
+                        case "SplTender":
+                            Spltenderbtn_Click(sender, null);
+                            break;
+                        case "Save":
+                            Savebtn_Click(sender, null);
+                            break;
+                        case "Print":
+                            Printbtn_Click(sender, null);
+                            break;
+                        case "Reprint":
+                            Reprintbtn_Click(sender, null);
+                            break;
+                        case "Refresh":
+                            Refreshbtn_Click(sender, null);
+                            break;
+                        // The collection report, as the More window's report button opens it.
+                        case "Report":
+                            BtnViewReport_Click(sender, null);
+                            break;
+                        case "Discounts":
+                            Discbtn_Click(sender, null);
+                            break;
+                        case "More":
+                            Morebtn_Click(sender, null);
+                            break;
+                        case "PrintLB":
+                            PrintLBbtn_Click(sender, null);
+                            break;
+                    }
+                }
+            }
+            return base.ButtonProcess(sender, columnData, rowData);
+        }
+
         private void Refreshbtn_Click(object sender, RoutedEventArgs e)
         {
             base.RefreshTransaction();
