@@ -21,6 +21,7 @@ namespace System.Windows
     public class Window : ContentControl
     {
         public bool? ShowDialog() { return null; }
+        public void Close() { }
     }
     public static class SystemParameters
     {
@@ -54,6 +55,7 @@ namespace System.Windows.Controls
     public class HeaderedContentControl : ContentControl { }
     public class UserControl : ContentControl { }
     public class TabItem : HeaderedContentControl { }
+    public class GroupBox : HeaderedContentControl { }
     public class ItemsControl : Control
     {
         public System.Collections.IEnumerable ItemsSource { get; set; }

@@ -21,7 +21,7 @@ namespace WelroLor.Transactions
             tenderData.Cash = _configData._headerData.GetDecimalTValue(CYRARELColNames.CashAmt.ToString());
             tenderData.Card = _configData._headerData.GetDecimalTValue(CYRARELColNames.CardAmt.ToString());
             tenderData.UPI = _configData._headerData.GetDecimalTValue(CYRARELColNames.UPI.ToString());
-            tenderData.UPI2 = _configData._headerData.GetDecimalTValue(Enums.FCols.ByUPI2.ToString());
+            tenderData.UPI2 = _configData._headerData.GetDecimalTValue(Enums.FCols.UPI2.ToString());
             tenderData.UPI3 = _configData._headerData.GetDecimalTValue(CYRARELColNames.UPI3.ToString());
             tenderData.UPI4 = _configData._headerData.GetDecimalTValue(CYRARELColNames.UPI4.ToString());
             tenderData.Charges = _configData._headerData.GetDecimalTValue(Enums.FCols.CDCharges.ToString());

@@ -173,8 +173,8 @@ namespace WelroLor.Transactions
                 // CalculateRefund runs, so it works from the values the cashier just entered.
                 // Remarks are not written on this path, unlike Print and Save.
                 _configData._headerData.AssignKeyValue(Enums.FCols.UPI.ToString(), uc._tenderData.UPI);
-                _configData._headerData.AssignKeyValue(Enums.FCols.Cash.ToString(), uc._tenderData.Cash);
-                _configData._headerData.AssignKeyValue(Enums.FCols.Card.ToString(), uc._tenderData.Card);
+                _configData._headerData.AssignKeyValue(Enums.FCols.CashAmt.ToString(), uc._tenderData.Cash);
+                _configData._headerData.AssignKeyValue(Enums.FCols.CardAmt.ToString(), uc._tenderData.Card);
                 _configData._headerData.AssignKeyValue(Enums.FCols.UPI2.ToString(), uc._tenderData.UPI2);
                 _configData._headerData.AssignKeyValue(CYRARELColNames.UPI3.ToString(), uc._tenderData.UPI3);
                 _configData._headerData.AssignKeyValue(CYRARELColNames.UPI4.ToString(), uc._tenderData.UPI4);
@@ -201,8 +201,8 @@ namespace WelroLor.Transactions
             if (uc._tenderData.Cash + uc._tenderData.Card + uc._tenderData.UPI + uc._tenderData.UPI2 + uc._tenderData.UPI3 + uc._tenderData.UPI4 >= uc._tenderData.BillValue)
             {
                 _configData._headerData.AssignKeyValue(Enums.FCols.UPI.ToString(), uc._tenderData.UPI);
-                _configData._headerData.AssignKeyValue(Enums.FCols.Cash.ToString(), uc._tenderData.Cash);
-                _configData._headerData.AssignKeyValue(Enums.FCols.Card.ToString(), uc._tenderData.Card);
+                _configData._headerData.AssignKeyValue(Enums.FCols.CashAmt.ToString(), uc._tenderData.Cash);
+                _configData._headerData.AssignKeyValue(Enums.FCols.CardAmt.ToString(), uc._tenderData.Card);
                 _configData._headerData.AssignKeyValue(Enums.FCols.UPI2.ToString(), uc._tenderData.UPI2);
                 _configData._headerData.AssignKeyValue(CYRARELColNames.UPI3.ToString(), uc._tenderData.UPI3);
                 _configData._headerData.AssignKeyValue(CYRARELColNames.UPI4.ToString(), uc._tenderData.UPI4);
@@ -228,8 +228,8 @@ namespace WelroLor.Transactions
             if (uc._tenderData.Cash + uc._tenderData.Card + uc._tenderData.UPI + uc._tenderData.UPI2 + uc._tenderData.UPI3 + uc._tenderData.UPI4 >= uc._tenderData.BillValue)
             {
                 _configData._headerData.AssignKeyValue(Enums.FCols.UPI.ToString(), uc._tenderData.UPI);
-                _configData._headerData.AssignKeyValue(Enums.FCols.Cash.ToString(), uc._tenderData.Cash);
-                _configData._headerData.AssignKeyValue(Enums.FCols.Card.ToString(), uc._tenderData.Card);
+                _configData._headerData.AssignKeyValue(Enums.FCols.CashAmt.ToString(), uc._tenderData.Cash);
+                _configData._headerData.AssignKeyValue(Enums.FCols.CardAmt.ToString(), uc._tenderData.Card);
                 _configData._headerData.AssignKeyValue(Enums.FCols.UPI2.ToString(), uc._tenderData.UPI2);
                 _configData._headerData.AssignKeyValue(CYRARELColNames.UPI3.ToString(), uc._tenderData.UPI3);
                 _configData._headerData.AssignKeyValue(CYRARELColNames.UPI4.ToString(), uc._tenderData.UPI4);
