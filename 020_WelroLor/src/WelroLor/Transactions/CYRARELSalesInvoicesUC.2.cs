@@ -337,14 +337,7 @@ namespace WelroLor.Transactions
                             {
                                 _configData._headerData.AssignKeyValue(FCols.ItemName.ToString(), cmd);
                                 _cyrarelCalHelper.CYRARELHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true, FMData);
-                                // Totals are rebuilt whether or not the add succeeded. Product
-                                // fields are cleared only on success, so a rejected entry stays on
-                                // screen to be corrected.
-                                bool flag = OutAddButtonClickProcess();
-                                _cyrarelCalHelper.CalculateBVBfrRoundoff(bfdArticle, _configData);
-                                _cyrarelCalHelper.CalculateBV(_configData);
-                                _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
-                                if (flag) { RGFSIAddProcess _rfsiap = new RGFSIAddProcess(); _rfsiap.ClearProductsFieldsInHeader(_configData); }
+                                OutAddAndTotalsProcess(bfdArticle);
 
                             }
 
@@ -372,16 +365,7 @@ namespace WelroLor.Transactions
                     switch (columnData.ColumnName)
                     {
                         case "OutAdd":
-                            // As Enter on the strip's code: totals are rebuilt whether or not the
-                            // add succeeded, and the product fields are cleared only on success.
-                            bool oavRes = OutAddButtonClickProcess();
-                            _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
-                            _cyrarelCalHelper.CalculateBV(_configData);
-                            _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
-                            if (oavRes)
-                            {
-                                new RGFSIAddProcess().ClearProductsFieldsInHeader(_configData);
-                            }
+                            OutAddAndTotalsProcess(bfd);
                             break;
                         // The POS layout names the customer creation button CC.
                         case "CustomerCreation":
@@ -498,6 +482,20 @@ namespace WelroLor.Transactions
         {
             RGFSIAddProcess _cyrarelAP = new RGFSIAddProcess();
             return _cyrarelAP.AddButtonClickProcess(_configData._headerData, new List<FTransDynamicData>(), _configData, FMData);
+        }
+
+        /// <summary>
+        /// The strip's Add, from the Add button or Enter on the strip's code. Totals are rebuilt
+        /// whether or not the add succeeded. Product fields are cleared only on success, so a
+        /// rejected entry stays on screen to be corrected.
+        /// </summary>
+        private void OutAddAndTotalsProcess(BFD bfd)
+        {
+            bool flag = OutAddButtonClickProcess();
+            _cyrarelCalHelper.CalculateBVBfrRoundoff(bfd, _configData);
+            _cyrarelCalHelper.CalculateBV(_configData);
+            _cyrarelCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
+            if (flag) { RGFSIAddProcess _rfsiap = new RGFSIAddProcess(); _rfsiap.ClearProductsFieldsInHeader(_configData); }
         }
 
         private bool OutAddButtonClickProcess()
