@@ -16,6 +16,20 @@ namespace BelveRel.ERPTransactions
 {
     public struct ERPHelper
     {
+        /// <summary>
+        /// The query gives the product as ProductId, the barcode as Barcodes and the quantity as
+        /// Qty: the line holds the product's id under ProductName (FIProduct), the product under
+        /// ProductId, which the stock rules read, the barcode under BARCODE and the quantity under
+        /// its grid's name (MainUnitQty or Qty).
+        /// </summary>
+        private static void AssignQueryProduct(FTransDynamicData tranBFDData, DataRow row)
+        {
+            tranBFDData.AssignKeyValue(FCols.ProductName.ToString(), row["ProductId"]);
+            tranBFDData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = tranBFDData.GetLongTValue(FCols.ProductName.ToString()) });
+            tranBFDData.AssignKeyValue(FCols.BARCODE.ToString(), row["Barcodes"]);
+            tranBFDData.AssignKeyValue(ERPCalculationHelper.QtyName(tranBFDData), row["Qty"]);
+        }
+
         public void ProductBarcodeProcessWithoutBin(FTransFeaturesData configData)
 
         {
@@ -60,15 +74,7 @@ namespace BelveRel.ERPTransactions
 
                         }
                     }
-                    // The query gives the product as ProductId, the barcode as Barcodes and the
-                    // quantity as Qty: the line holds the product's id under ProductName
-                    // (FIProduct), the product under ProductId, which the stock rules read, the
-                    // barcode under BARCODE and the quantity under its grid's name (MainUnitQty or
-                    // Qty).
-                    tranBFDData.AssignKeyValue(FCols.ProductName.ToString(), dt.Rows[0]["ProductId"]);
-                    tranBFDData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = tranBFDData.GetLongTValue(FCols.ProductName.ToString()) });
-                    tranBFDData.AssignKeyValue(FCols.BARCODE.ToString(), dt.Rows[0]["Barcodes"]);
-                    tranBFDData.AssignKeyValue(ERPCalculationHelper.QtyName(tranBFDData), dt.Rows[0]["Qty"]);
+                    AssignQueryProduct(tranBFDData, dt.Rows[0]);
 
                     List<CommonMstData> result = new List<CommonMstData>();
                     CommonMstData data = new CommonMstData();
@@ -287,15 +293,7 @@ namespace BelveRel.ERPTransactions
 
                         }
                     }
-                    // The query gives the product as ProductId, the barcode as Barcodes and the
-                    // quantity as Qty: the line holds the product's id under ProductName
-                    // (FIProduct), the product under ProductId, which the stock rules read, the
-                    // barcode under BARCODE and the quantity under its grid's name (MainUnitQty or
-                    // Qty).
-                    tranBFDData.AssignKeyValue(FCols.ProductName.ToString(), dt.Rows[0]["ProductId"]);
-                    tranBFDData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = tranBFDData.GetLongTValue(FCols.ProductName.ToString()) });
-                    tranBFDData.AssignKeyValue(FCols.BARCODE.ToString(), dt.Rows[0]["Barcodes"]);
-                    tranBFDData.AssignKeyValue(ERPCalculationHelper.QtyName(tranBFDData), dt.Rows[0]["Qty"]);
+                    AssignQueryProduct(tranBFDData, dt.Rows[0]);
 
                     List<CommonMstData> result = new List<CommonMstData>();
                     CommonMstData data = new CommonMstData();

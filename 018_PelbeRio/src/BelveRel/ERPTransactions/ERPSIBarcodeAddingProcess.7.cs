@@ -211,6 +211,21 @@ namespace BelveRel.ERPTransactions
         /// Builds one grid row from a stock row. Extra fields are added before the column copy so
         /// that the copy can set them.
         /// </summary>
+        /// <summary>
+        /// The query gives the product as ProductId, the barcode as Barcodes and the count as Qty:
+        /// the row holds the product's id under ProductName (FIProduct), the product under
+        /// ProductId, which the audit's stock rule reads, the barcode under SAEBarcodes
+        /// (ERPSAEBarcodes) and the count under PhysicalQty (ERPPhysicalQty), as the audit's Add
+        /// and scan put them.
+        /// </summary>
+        internal static void AssignStockAuditRow(FTransDynamicData rowData, DataRow dr)
+        {
+            rowData.AssignKeyValue(FCols.ProductName.ToString(), dr["ProductId"]);
+            rowData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = rowData.GetLongTValue(FCols.ProductName.ToString()) });
+            rowData.AssignKeyValue(FCols.SAEBarcodes.ToString(), dr["Barcodes"]);
+            rowData.AssignKeyValue(FCols.PhysicalQty.ToString(), dr["Qty"]);
+        }
+
         void FillRowForStockAudit(DataRow dr, BFD bfd, FTransFeaturesData configData, DataTable dt)
         {
             var rowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexHelp.GetBodyDict(bfd)));
@@ -225,13 +240,7 @@ namespace BelveRel.ERPTransactions
                 // take effect.
                 rowData.AssignKeyValue(dc.ColumnName, dr[dc]);
             }
-            // The query gives the product as ProductId, the barcode as Barcodes and the count as
-            // Qty: the row holds them under the audit grid's ProductName, SAEBarcodes and
-            // PhysicalQty, and the product under ProductId, as the audit's Add and scan put them.
-            rowData.AssignKeyValue(FCols.ProductName.ToString(), dr["ProductId"]);
-            rowData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = rowData.GetLongTValue(FCols.ProductName.ToString()) });
-            rowData.AssignKeyValue(FCols.SAEBarcodes.ToString(), dr["Barcodes"]);
-            rowData.AssignKeyValue(FCols.PhysicalQty.ToString(), dr["Qty"]);
+            AssignStockAuditRow(rowData, dr);
 
             var cList = new List<CommonMstData>();
 

@@ -1089,15 +1089,7 @@ namespace BelveRel.ERPTransactions
                 DataColumn column = dt.Columns[i];
                 rowData.AssignKeyValue(column.ColumnName, dr[column]);
             }
-            // The query gives the product as ProductId, the barcode as Barcodes and the count as
-            // Qty: the row holds the product's id under ProductName (FIProduct), the product under
-            // ProductId, which the audit's stock rule reads, and the count under PhysicalQty
-            // (ERPPhysicalQty), as the Add puts them, and the barcode under SAEBarcodes
-            // (ERPSAEBarcodes).
-            rowData.AssignKeyValue(FCols.ProductName.ToString(), dr["ProductId"]);
-            rowData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = rowData.GetLongTValue(FCols.ProductName.ToString()) });
-            rowData.AssignKeyValue(FCols.SAEBarcodes.ToString(), dr["Barcodes"]);
-            rowData.AssignKeyValue(FCols.PhysicalQty.ToString(), dr["Qty"]);
+            ERPSIBarcodeAddingProcess.AssignStockAuditRow(rowData, dr);
             List<CommonMstData> barcodeDataSource = new List<CommonMstData>();
             CommonMstData barcodeData = new CommonMstData();
             barcodeData.Id = rowData.GetLongTValue(FCols.BarcodeId.ToString());
