@@ -208,10 +208,6 @@ namespace BelveRel.ERPTransactions
         }
         
         /// <summary>
-        /// Builds one grid row from a stock row. Extra fields are added before the column copy so
-        /// that the copy can set them.
-        /// </summary>
-        /// <summary>
         /// The query gives the product as ProductId, the barcode as Barcodes and the count as Qty:
         /// the row holds the product's id under ProductName (FIProduct), the product under
         /// ProductId, which the audit's stock rule reads, the barcode under SAEBarcodes
@@ -226,6 +222,10 @@ namespace BelveRel.ERPTransactions
             rowData.AssignKeyValue(FCols.PhysicalQty.ToString(), dr["Qty"]);
         }
 
+        /// <summary>
+        /// Builds one grid row from a stock row. Extra fields are added before the column copy so
+        /// that the copy can set them.
+        /// </summary>
         void FillRowForStockAudit(DataRow dr, BFD bfd, FTransFeaturesData configData, DataTable dt)
         {
             var rowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexHelp.GetBodyDict(bfd)));
