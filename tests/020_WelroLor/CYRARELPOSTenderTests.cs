@@ -37,7 +37,7 @@ namespace Tests.WelroLor
         }
 
         [Fact]
-        public void The_tender_window_shows_the_bills_UPI2_amount_which_its_OK_writes_back()
+        public void The_tender_window_shows_the_bills_UPI2_amount()
         {
             var screen = (RGFSPOSConfigUC)FormatterServices.GetUninitializedObject(typeof(RGFSPOSConfigUC));
             screen._configData = default(FTransFeaturesData) with
