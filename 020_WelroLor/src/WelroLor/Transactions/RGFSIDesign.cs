@@ -911,7 +911,7 @@ namespace WelroLor.Transactions
             bdData.bodyColsList.Add(new FENLATROSalesManId(++columnPosition, bdData.address, false).colData);
 
             /* B.25 BStorageBin */
-            bdData.bodyColsList.Add(new RGFBStorageBin(++columnPosition, bdData.address, FDataTypes.Int.ToString(), false).colData);
+            bdData.bodyColsList.Add(new RGFBStorageBin(++columnPosition, bdData.address, FDataTypes.Combo.ToString(), false).colData);
 
             /* B.58 LinkedVoucherNo */
             bdData.bodyColsList.Add(new CYRARELLinkedVoucherNo(++columnPosition, bdData.address).colData);
