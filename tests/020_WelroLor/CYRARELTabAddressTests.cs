@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
 using global::FI_SessionLib.Constants;
@@ -6,6 +8,7 @@ using global::FI_TransDesigner.Helpers;
 using global::FI_TransDesigner.TransData;
 using global::WelroLor.Transactions;
 using Xunit;
+using TH = global::TellaDex.Helpers;
 using static Tests.PelbeRio.TransRows;
 
 namespace Tests.WelroLor
@@ -15,31 +18,47 @@ namespace Tests.WelroLor
     /// builder reads them: body rules by an address starting with "B", their grid by that address,
     /// then each row's bin, barcode, quantity and rate. Mono can't build the design's groups and grid
     /// (WPF tab item, flyout and DevExpress grid), so the screen holds the grid at the name the
-    /// sales screens read it by (B1), with a row under the names of the grid's column classes and
-    /// the ProductId the screen's barcode adding gives each row.
+    /// sales screens read it by (B1), with the design's grid columns the row needs, and the row is
+    /// added by the strip's Add (RGFSIAddProcess, as the screen's OutAdd calls it) from
+    /// RGFSIDesign's strip (RGFHStorageBin, FHeaderProduct, FIWOPQty, FIWOPRate), against
+    /// ERPSalesInvoiceAddTests' stand-in database, which answers none. The grid's bin (RGFBStorageBin)
+    /// is of kind Combo in the design, whose conversion Mono can't load (it names the DevExpress
+    /// editors); on a new row, with no editor, it keeps a copy of the master written, so the test
+    /// holds the bin as Object, which keeps the master itself.
     /// </summary>
+    [Collection("Cluster session")]
     public class CYRARELTabAddressTests
     {
         [Fact]
-        public void A_sales_invoice_row_goes_out_of_the_row_bin_under_its_product_at_its_rate_from_the_grid_the_screen_reads()
+        public void A_sales_invoice_row_added_from_the_strip_passes_the_inventory_check_and_goes_out_of_the_strip_bin_under_its_product_at_its_rate()
         {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData, new CYRARELQtyInBU(2, "B1").colData,
+                new FENLATRORate(3, "B1").colData, new CYRARELGross(4, "B1").colData,
+                new RGFBStorageBin(5, "B1", FDataTypes.Object.ToString(), false).colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            FTransDynamicData header = Row(Master(new RGFHStorageBin(1, "H1").colData.ColumnName, 6), Master(new TH.FHeaderProduct(2, "H1").colData.ColumnName, 11),
+                Amount(new TH.FIWOPQty(3, "H1").colData.ColumnName, 2), Amount(new TH.FIWOPRate(4, "H1").colData.ColumnName, 50));
             var screen = default(FTransFeaturesData) with
             {
-                _headerData = Row(),
-                HfdList = new List<HFD>(),
-                BfdList = new List<BFD>
-                {
-                    Grid(FTabs.B1.ToString(), null, Row(Amount(new CYRARELQtyInBU(0, "B1").colData.ColumnName, 2), Master(new RGFBStorageBin(0, "B1", "Int", false).colData.ColumnName, 6),
-                        (FCols.ProductId.ToString(), "Long", 21L), Amount(new FENLATRORate(0, "B1").colData.ColumnName, 45)))
-                }
+                _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }
             };
 
-            ScreenLevelFunctionalityData body = Assert.Single(new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(screen), x => x.address.StartsWith("B"));
+            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
+
+            List<ScreenLevelFunctionalityData> rules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(screen);
+            ScreenLevelFunctionalityData body = Assert.Single(rules, x => x.address.StartsWith("B"));
             FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(new LandevelDesignerHelper().GetBFD(body.address, screen)));
             FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
             var queries = new LandevelQueryHelper();
 
-            Assert.Equal((6L, 21L, 2m, 45m), (queries.GetBinId(stock, screen._headerData, row), queries.GetBarcodeId(stock, screen._headerData, row),
+            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
+            Assert.Equal((6L, 11L, 2m, 50m), (queries.GetBinId(stock, screen._headerData, row), queries.GetBarcodeId(stock, screen._headerData, row),
                 queries.GetOutputQty(stock, screen._headerData, row), queries.GetRate(stock, screen._headerData, row)));
         }
     }

@@ -381,8 +381,10 @@ namespace WelroLor.Transactions
             // The product, quantity and rate go to the grid's names (RowName: ProductName,
             // MainUnitQty and RATE on the grids that hold the FI columns); the product as its id,
             // as the grids' product columns (FENLATROProduct, FIProduct, text kinds) hold it and the
-            // row calculation reads it.
+            // row calculation reads it; the product itself under ProductId, which the stock rules
+            // read (as the scanned rows carry it).
             bodyData.AssignKeyValue(CYRARELCalculationHelper.RowName(bodyData, FCols.Product), rowData.GetCMDTValue(FCols.Product.ToString()).Id);
+            bodyData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
             string qtyName = CYRARELCalculationHelper.RowName(bodyData, FCols.Qty);
             int MenuItemId = fmData.MenuItemId;
             if (fmData.BaseMenuItemId > 0)
