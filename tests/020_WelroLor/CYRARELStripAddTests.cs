@@ -75,26 +75,31 @@ namespace Tests.WelroLor
 
         /// <summary>
         /// The stock audit's Add (RGFSIAddProcess, as the audit's OutAdd calls it) on
-        /// CYRARELStockAuditDesign's strip (FHeaderProduct, FIWOPQty) and grid (FENLATROProduct,
-        /// CYRARELSystemQty, CYRARELPhysicalQty, CYRARELDiffQty, CYRARELDiffAdd, CYRARELDiffLess):
-        /// 7 counted of product 11, whose recorded stock the ledger answers 10, give one row 3 short,
-        /// which the audit's stock rule posts out of product 11, as the save's CYRAREL stock builder
-        /// posts a row of a product without barcodes.
+        /// CYRARELStockAuditDesign's strip (RGFHStorageBin, FHeaderProduct, FIWOPQty) and grid
+        /// (FENLATROProduct, CYRARELSystemQty, CYRARELPhysicalQty, CYRARELDiffQty, CYRARELDiffAdd,
+        /// CYRARELDiffLess, RGFBStorageBin): 7 counted of product 11 in the strip's bin 6, whose
+        /// recorded stock the ledger answers 10, give one row 3 short in bin 6, which the audit's
+        /// stock rule posts out of product 11 in bin 6, as the save's CYRAREL stock builder posts a
+        /// row of a product without barcodes.
         /// </summary>
         [Fact]
-        public void The_stock_audits_Add_counts_a_product_3_short_and_its_stock_line_posts_3_out_of_it()
+        public void The_stock_audits_Add_counts_a_product_3_short_and_its_stock_line_posts_3_out_of_it_in_the_strips_bin()
         {
             var columns = new List<TransColumnPropertiesData>
             {
                 new FENLATROProduct(0, "B1").colData, new CYRARELSystemQty(1, "B1").colData, new CYRARELPhysicalQty(2, "B1").colData,
                 new CYRARELDiffQty(3, "B1").colData, new CYRARELDiffAdd(4, "B1").colData, new CYRARELDiffLess(5, "B1").colData,
+                new RGFBStorageBin(6, "B1", FDataTypes.Combo.ToString(), true).colData,
             };
             BFD grid = Grid(FTabs.B1.ToString(), columns);
             grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
             grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
             grid.dgFooter._footerData = Row();
-            var strip = new List<TransColumnPropertiesData> { new TH.FHeaderProduct(1, "HProducts").colData, new TH.FIWOPQty(2, "HProducts").colData };
-            FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 7));
+            var strip = new List<TransColumnPropertiesData>
+            {
+                new TH.FHeaderProduct(1, "HProducts").colData, new TH.FIWOPQty(2, "HProducts").colData, new RGFHStorageBin(0, "HProducts").colData,
+            };
+            FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 7), Master(strip[2].ColumnName, 6));
             var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
             var recorded = new DataTable();
             recorded.Columns.Add("SystemQty");
@@ -110,7 +115,7 @@ namespace Tests.WelroLor
             Assert.Equal((10m, 7m, -3m, 0m, 3m), (Value(1), Value(2), Value(3), Value(4), Value(5)));
             FTransStockLedgerData stock = new CYRARELStockAuditDesign(null).Functionality(screen).SelectMany(x => x._screenLevelStockLedgerList).Single();
             string stockLines = new CYRARELStockLederBarcodeQuery().GetStockLedgerQueryWithBarcodeGeneration(7, stock, 1, row, screen, true, new List<FTransDynamicData> { row });
-            Assert.Contains($"Values(7,1,1,11,11,0,3,{(int)StockLedgerTabIds.Branch},0)", stockLines);
+            Assert.Contains($"Values(7,1,1,11,11,0,3,{(int)StockLedgerTabIds.Branch},6)", stockLines);
         }
 
         [Fact]

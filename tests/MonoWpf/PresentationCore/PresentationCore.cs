@@ -8,6 +8,7 @@ using System.Windows.Media;
 namespace System.Windows
 {
     public class RoutedEventArgs : EventArgs { }
+    public sealed class RoutedEvent { }
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
     public class UIElement : Visual
     {

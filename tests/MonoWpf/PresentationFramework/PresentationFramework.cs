@@ -14,6 +14,8 @@ namespace System.Windows
     {
         public double Height { get; set; }
         public double Width { get; set; }
+        public object Tag { get; set; }
+        public object DataContext { get; set; }
     }
     public class FrameworkContentElement : ContentElement { }
     public abstract class FrameworkTemplate : DispatcherObject { }
@@ -66,11 +68,17 @@ namespace System.Windows.Controls
     public class ComboBox : Selector { }
     public class TabControl : Selector { }
     public class DataGrid : MultiSelector { }
-    public abstract class DataGridColumn : DependencyObject { }
+    public abstract class DataGridColumn : DependencyObject
+    {
+        protected virtual FrameworkElement GenerateElement(DataGridCell cell, object dataItem) { return null; }
+        protected virtual FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem) { return null; }
+    }
+    public class DataGridCell : ContentControl { }
     public abstract class DataGridBoundColumn : DataGridColumn { }
     public class DataGridTextColumn : DataGridBoundColumn { }
     public class DataGridTemplateColumn : DataGridColumn { }
     public class DataTemplateSelector { }
+    public class ControlTemplate : FrameworkTemplate { }
     public class TextBlock : FrameworkElement { }
     public abstract class Panel : FrameworkElement { }
     public class Grid : Panel { }
@@ -100,6 +108,11 @@ namespace System.Windows.Controls.Primitives
     public abstract class RangeBase : Control { }
     public class ScrollBar : RangeBase { }
     public abstract class TextBoxBase : Control { }
+}
+
+namespace System.Windows.Data
+{
+    public abstract class BindingBase { }
 }
 
 // Named by a using of 020's CYRARELCalculationHelper, which is compiled into the tests.

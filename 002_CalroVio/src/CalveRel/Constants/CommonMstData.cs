@@ -16,7 +16,7 @@ namespace CalveRel.Constants
         private long parentId;
         private long mstId;
         private int groupId;
-        private MstType group;
+        private MstType group = new MstType();
         private int typeId;
         private string typeIds;
         private string typeName;

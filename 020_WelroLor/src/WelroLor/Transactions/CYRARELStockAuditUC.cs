@@ -579,7 +579,7 @@ namespace WelroLor.Transactions
             RGFPVSPReportUC _reportuc;
             CustomWindow _cwin;
 
-            var bin = _configData._headerData.GetCMDTValue(FCols.Bin.ToString());
+            var bin = _configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString());
             if (bin.Id > 0)
             {
                 int MenuItemId = Convert.ToInt32(FOtherTabs.CYRARELStockUtilityCountSheetSearchPanel);
@@ -630,7 +630,7 @@ namespace WelroLor.Transactions
         /// </summary>
         private void BBrowseProcess()
         {
-            if (_configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id > 0)
+            if (_configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id > 0)
             {
                 var ret = OpenDialogMethod();
                 if (!string.IsNullOrEmpty(ret))
@@ -1266,7 +1266,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public override void BillValueCalculation(BFD bfd, string typeOfInterface)
         {
-            _configData._headerData.AssignKeyValue(CYRARELColNames.HBinId.ToString(), _configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id);
+            _configData._headerData.AssignKeyValue(CYRARELColNames.HBinId.ToString(), _configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id);
 
             if (typeOfInterface != null && !string.IsNullOrEmpty(typeOfInterface))
             {
@@ -1312,7 +1312,7 @@ namespace WelroLor.Transactions
         /// </summary>
         private void ImportCalculationProcess()
         {
-            long binid = _configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id;
+            long binid = _configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id;
             var disBFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
             new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             ObservableCollection<FTransDynamicData> items = _dexph.GetBodyDataSource(disBFD);

@@ -713,8 +713,8 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Builds a new stock audit line. It copies only the product and counted quantity from the
-        /// entry fields and attaches the recorded stock read from the ledger.
+        /// Builds a new stock audit line. It copies only the product, counted quantity and bin from
+        /// the entry fields and attaches the recorded stock read from the ledger.
         /// </summary>
         private FTransDynamicData AddProductsForStockAudit(FTransDynamicData rowData,
             FTransDynamicData bodyData, FTransFeaturesData configData)
@@ -731,8 +731,10 @@ namespace WelroLor.Transactions
                 decimal.TryParse(resultQry, out Systemqty);
             }
             // The grid (CYRARELStockAuditDesign's, RGFSAEDesign's) holds the product's id under
-            // Product (FENLATROProduct) and the counted quantity under Qty (CYRARELPhysicalQty);
-            // the strip holds Product and WOPQTY (FHeaderProduct, FIWOPQty).
+            // Product (FENLATROProduct), the counted quantity under Qty (CYRARELPhysicalQty) and
+            // the bin under BBinId; the strip holds Product, WOPQTY and HBinId (FHeaderProduct,
+            // FIWOPQty, RGFHStorageBin).
+            bodyData.AssignKeyValue(CYRARELColNames.BBinId.ToString(), rowData.GetCMDTValue(CYRARELColNames.HBinId.ToString()));
             bodyData.AssignKeyValue(FCols.Product.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()).Id);
             bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(ERPCalculationHelper.StripQtyName(rowData)));
             bodyData.AssignKeyValue(CYRARELColNames.SystemQty.ToString(), Systemqty);
