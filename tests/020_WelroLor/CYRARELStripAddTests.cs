@@ -16,14 +16,15 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.WelroLor
 {
     /// <summary>
-    /// The CYRAREL purchase return's strip Add (RGFSIAddProcess, as the screen's OutAdd calls it,
-    /// then the bill level the screen runs after it), on a strip and grid that hold only the
-    /// design's (RGFPRDesign) columns: the strip's FHeaderProduct, FIWOPQty and FIWOPRate, the
-    /// grid's shared FI columns (FIProduct, FIQty, FIRate ... FINet). RGFSIAddProcess and
-    /// CYRARELCalculationHelper are compiled into the tests against the stand-in
-    /// GetDataBaseResultHelper below and ERPSalesInvoiceAddTests' TransParameterQueryHelper (the
-    /// real database helper sets WPF's wait cursor, which Mono lacks): the row calculation asks
-    /// them for the row's product's properties, rates and tax rate, and they answer none.
+    /// The CYRAREL strip Adds, each on a strip and grid that hold only its design's columns: the
+    /// purchase voucher's garments Add (RGFPVAddProductsProcess), the stock audit's Add and the
+    /// purchase return's Add (RGFSIAddProcess, as the screens' OutAdd call them; the purchase
+    /// return's then the bill level the screen runs after it). RGFSIAddProcess,
+    /// RGFPVAddProductsProcess and CYRARELCalculationHelper are compiled into the tests against
+    /// ERPSalesInvoiceAddTests' stand-ins GetDataBaseResultHelper and TransParameterQueryHelper
+    /// (the real database helper sets WPF's wait cursor, which Mono lacks): the Adds ask them for
+    /// the product's properties, rates, tax rate and recorded stock, and they answer only what a
+    /// test gives (the voucher's rate 50, the audit's recorded 10).
     /// </summary>
     [Collection("Cluster session")]
     public class CYRARELStripAddTests : IDisposable
