@@ -382,7 +382,7 @@ namespace CalroVio.Enums
         [Description(nameof(Combo))] FStringPopup = 365,
         [Description(nameof(Combo))] FTableDropDown = 366,
         [Description(nameof(Combo))] FTableSearchDropDown = 367,
-        FTbInvisible = 368,
+        [Description(nameof(Combo))] FTbInvisible = 368,
         [Description(nameof(String))] FText = 369,
         [Description(nameof(String))] fText = 370,
         [Description(nameof(Object))] FTransDynamicData = 371,
