@@ -760,15 +760,16 @@ namespace PelbeRio.ShowRoom.SRHelper
     {
         public TransColumnPropertiesData colData;
         /// <summary>
-        /// The ComboChassisNo column holds the chassis as a Long id, not as text, unlike the other
-        /// chassis columns.
+        /// The ComboChassisNo column is a combo of the bin's chassis in stock, which the chassis
+        /// window fills with the chassis ids and reads as a master, unlike the other, text chassis
+        /// columns.
         /// </summary>
         public AutoSR_ChassisNo(int position, string address, bool ishidden)
         {
             colData = new TransColumnPropertiesData() 
             { 
                 ColumnName = AutoSR_TransCols.ComboChassisNo.ToString(), 
-                DataType = FDataTypes.Long.ToString(), 
+                DataType = FDataTypes.Combo.ToString(), 
                 Position = position,
                 Address = address, 
                 Caption = "Chassis No",
