@@ -17,7 +17,8 @@ namespace Tests.PelbeRio
     /// What the ERP delivery note's and receipts from production's rows post, from their designs'
     /// rules, through the save's ERP stock builder and the body pending steps (Mono can't build the
     /// designs' WPF groups: the header and row hold the columns under their column classes' names,
-    /// the grid at the address the design gives it, B1).
+    /// and the row its product under ProductId too, as the ERP Add puts it, the grid at the address
+    /// the design gives it, B1).
     /// </summary>
     public class ERPRowPostingsTests
     {
@@ -27,7 +28,7 @@ namespace Tests.PelbeRio
             LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
             FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H2").colData.ColumnName, 3), Master(new global::TellaDex.Helpers.FIAccount(2, "H2", true, 0).colData.ColumnName, 5),
                 Master(new ERPStorageBin(3, "H2").colData.ColumnName, 9));
-            FTransDynamicData row = Row(Master(new global::TellaDex.Helpers.FIProduct(1, "B1").colData.ColumnName, 11), Master(new FIRackReadOnly(2, "B1", true, false).colData.ColumnName, 7),
+            FTransDynamicData row = Row(Master(new global::TellaDex.Helpers.FIProduct(1, "B1").colData.ColumnName, 11), Master(FCols.ProductId, 11), Master(new FIRackReadOnly(2, "B1", true, false).colData.ColumnName, 7),
                 Amount(new global::TellaDex.Helpers.FIQty(3, "B1").colData.ColumnName, 4), Amount(new global::TellaDex.Helpers.FIRate(4, "B1").colData.ColumnName, 25));
             FTransFeaturesData screen = default(FTransFeaturesData);
             screen._headerData = header;

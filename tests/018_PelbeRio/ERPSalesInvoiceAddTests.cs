@@ -153,6 +153,30 @@ namespace Tests.PelbeRio
         }
 
         /// <summary>
+        /// A delivery note's row added from its strip (ERPDLDesign's H1, its Add button OutAdd) posts
+        /// its delivery pending, by the design's rule, through the save's pending builder, for the
+        /// header's branch and party by the row's product and quantity.
+        /// </summary>
+        [Fact]
+        public void A_delivery_row_added_from_the_strip_is_posted_pending_by_its_product_and_quantity()
+        {
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData>();
+            BFD grid = ProductGrid();
+            FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H1").colData, new TH.FHQty(2, "H1").colData, new TH.FHeaderRate(3, "H1").colData,
+                new TH.FIInclusive(1, "H0").colData, new TH.FIDate(1, "H2").colData, new TH.FIBranch(2, "H2").colData, new TH.FIAccount(3, "H2", true, 0).colData, new TH.FITaxClass(4, "H2").colData);
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }, _editTransDetails = new EditTransDetails() };
+            Set(header, new TH.FHeaderProduct(1, "H1").colData, new CommonMstData { Id = 11 });
+            Set(header, new TH.FHQty(2, "H1").colData, 2m);
+            Set(header, new TH.FHeaderRate(3, "H1").colData, 50m);
+            Set(header, new TH.FIBranch(2, "H2").colData, new CommonMstData { Id = 3 });
+            Set(header, new TH.FIAccount(3, "H2", true, 0).colData, new CommonMstData { Id = 5 });
+
+            new ERPSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null);
+
+            Assert.EndsWith($"Values(15,0,0,40,{(int)PendingType.DCPending},3,5,11,2,0)", Assert.Single(Pendings(screen, new ERPDLDesign(new object()).Functionality(screen), 15, 39)));
+        }
+
+        /// <summary>
         /// The stock audit's strip (ERPStockAuditDesignUC's H1: FHeaderProduct, FIWOPQty) and product
         /// grid (B1: FIProduct, the system, physical and difference quantities): its Add
         /// (AddButtonClickProcessForStockAudit, as the strip's Add button calls it) adds a row of the

@@ -277,7 +277,7 @@ namespace BelveRel.ERPTransactions
                 {
                     PendingBranch = Convert.ToString(FCols.BranchId),
                     PendingBase = Convert.ToString(FCols.AccountId),
-                    PendingItem = Convert.ToString(FCols.ProductName),
+                    PendingItem = Convert.ToString(FCols.ProductId),
                     PendingItemAddress = FTabs.B1.ToString(),
                     PendingValue = Convert.ToString(FCols.MainUnitQty),
                     PendingValueAddress = FTabs.B1.ToString(),
