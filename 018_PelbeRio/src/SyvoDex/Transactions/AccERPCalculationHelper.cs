@@ -1339,7 +1339,7 @@ left join CF c on 1 = 1";
                 if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
                 {
                     // No account or no definitions means RefundPoints is left unchanged.
-                    if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.Account.ToString())) && loyalityCardsDefination.Count > 0)
+                    if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.AccountId.ToString())) && loyalityCardsDefination.Count > 0)
                     {
                         List<LoyalityCardsDefinationData> _ifilter = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.CardType.ToString()).Id)).ToList();
                         if (_ifilter.Count > 0)
@@ -1362,7 +1362,7 @@ left join CF c on 1 = 1";
             {
                 if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
                 {
-                    if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.Account.ToString())) && loyalityCardsDefination.Count > 0)
+                    if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.AccountId.ToString())) && loyalityCardsDefination.Count > 0)
                     {
                         List<LoyalityCardsDefinationData> _ifilter = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.CardType.ToString()).Id)).ToList();
                         if (_ifilter.Count > 0)
