@@ -291,7 +291,9 @@ namespace WelroLor.Transactions
                     // matches the header product and the line MRP equals the strip's WOPMRP
                     // exactly. No purchase voucher or material receipt strip holds WOPMRP, so it
                     // reads 0: only a line whose MRP is still 0 takes the added quantity, any other
-                    // MRP gives a separate line. Only the first match is updated.
+                    // MRP gives a separate line. A line this Add made has the product's MRP from its
+                    // calculation (AddProducts), so adding a product with an MRP again gives a new
+                    // line. Only the first match is updated.
                     var firstItemInBody = bodyList.Where(x =>
                     x.GetLongTValue(CYRARELCalculationHelper.RowName(x, CalroVio.Enums.FCols.Product)).Equals(rowData.GetCMDTValue(CalroVio.Enums.FCols.Product.ToString()).Id)
                     && x.GetDecimalTValue(CalroVio.Enums.FCols.MRP.ToString()).Equals(rowData.GetDecimalTValue(CalroVio.Enums.FCols.WOPMRP.ToString()))).ToList();
@@ -382,7 +384,8 @@ namespace WelroLor.Transactions
             bodyData.AssignKeyValue(CYRARELColNames.ExpiryDate.ToString(), rowData.GetDateTimeTValue(CYRARELColNames.ExpiryDate.ToString()));
             // The two calls differ only in the first flag, which is true only when WOPMRP is
             // zero or negative: always here, as no purchase voucher or material receipt strip
-            // holds WOPMRP (it reads 0, and so the line's MRP above is 0).
+            // holds WOPMRP (it reads 0, and so does the line's MRP above until this calculation
+            // sets it from the product's rates).
             if (rowData.GetDecimalTValue(CalroVio.Enums.FCols.WOPMRP.ToString()) > 0)
             {
                 CYRARELCalculationHelper cyrarelCalculationHelper = new CYRARELCalculationHelper();
