@@ -12,14 +12,15 @@ namespace Tests.WelroLor
 {
     /// <summary>
     /// A button column named Boolean in its design (the stock audit execution's Physical Qty
-    /// Fill): the header designer draws the member its data type name means, and a Button's click
-    /// goes to the screen's ButtonProcess (FIControlEvents.btn_Click), which runs its action. Mono
-    /// can't build the screen, so only its fields are set.
+    /// Fill): its data type name means Button (FDataTypeNames.Meant, by which the header designer
+    /// draws it), and the screen's ButtonProcess, where a Button's click goes
+    /// (FIControlEvents.btn_Click), runs its fill: the row takes the header's physical quantity and
+    /// its difference is worked out again. Mono can't build the screen, so only its fields are set.
     /// </summary>
     public class ButtonColumnsTests
     {
         [Fact]
-        public void A_button_column_named_Boolean_is_drawn_as_a_button_whose_click_runs_the_screens_action()
+        public void A_button_column_named_Boolean_means_a_Button_and_the_screens_ButtonProcess_runs_its_fill()
         {
             TransColumnPropertiesData fill = new CYRARELPhQtyFillData(1, FTabs.H1.ToString()).colData;
             BFD body = Grid(FTabs.B1.ToString(), null, Row(Amount(FCols.Qty, 0), Amount(CYRARELColNames.SystemQty, 3), Amount(CYRARELColNames.DiffQty, 0), Amount(CYRARELColNames.DiffAdd, 0), Amount(CYRARELColNames.DiffLess, 0), Amount(CYRARELColNames.DiffQtyOutForStockPosting, 0)));

@@ -11,8 +11,9 @@ namespace Tests.WelroLor
 {
     /// <summary>
     /// The CYRAREL POS's tender window (SplTender): its OK writes the amounts the cashier entered
-    /// into the bill's header, from which the refund is worked out and the bill saved. Mono can't
-    /// build the screen or the window, so only their fields are set.
+    /// into the bill's header, from which the refund is worked out, and its load
+    /// (AssignValuesToTenderWindow) shows the bill's UPI2 amount. Mono can't build the screen or the
+    /// window, so only their fields are set.
     /// </summary>
     public class CYRARELPOSTenderTests
     {
