@@ -22,9 +22,8 @@ namespace Tests.WelroLor
     /// added by the strip's Add (RGFSIAddProcess, as the screen's OutAdd calls it) from
     /// RGFSIDesign's strip (RGFHStorageBin, FHeaderProduct, FIWOPQty, FIWOPRate), against
     /// ERPSalesInvoiceAddTests' stand-in database, which answers none. The grid's bin (RGFBStorageBin)
-    /// is of kind Combo in the design, whose conversion Mono can't load (it names the DevExpress
-    /// editors); on a new row, with no editor, it keeps a copy of the master written, so the test
-    /// holds the bin as Object, which keeps the master itself.
+    /// is of kind Combo, as the design gives it; on a new row, with no editor, it keeps a copy of the
+    /// master written.
     /// </summary>
     [Collection("Cluster session")]
     public class CYRARELTabAddressTests
@@ -36,7 +35,7 @@ namespace Tests.WelroLor
             {
                 new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData, new CYRARELQtyInBU(2, "B1").colData,
                 new FENLATRORate(3, "B1").colData, new CYRARELGross(4, "B1").colData,
-                new RGFBStorageBin(5, "B1", FDataTypes.Object.ToString(), false).colData,
+                new RGFBStorageBin(5, "B1", FDataTypes.Combo.ToString(), false).colData,
             };
             BFD grid = Grid(FTabs.B1.ToString(), columns);
             grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
