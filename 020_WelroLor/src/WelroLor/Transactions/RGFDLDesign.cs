@@ -293,7 +293,7 @@ namespace WelroLor.Transactions
                 b.bodyColsList.Add(new CYRARELNet(++index, b.address).colData);
                 b.bodyColsList.Add(new FENLATROBarcodes(++index, b.address).colData);
                 b.bodyColsList.Add(new FENLATROSalesManId(++index, b.address, false).colData);
-                b.bodyColsList.Add(new RGFBStorageBin(++index, b.address, FDataTypes.BigInt.ToString(), false).colData);
+                b.bodyColsList.Add(new RGFBStorageBin(++index, b.address, FDataTypes.Combo.ToString(), false).colData);
             b.bodyColsList.Add(new FENLATRONarration(++index, b.address).colData);
             // The ZRA columns are built from the current body column list, so they must be added
             // last, after every other body column.

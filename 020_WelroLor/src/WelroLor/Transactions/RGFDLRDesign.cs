@@ -282,7 +282,7 @@ namespace WelroLor.Transactions
             bfdProducts.bodyColsList.Add(new CYRARELNet(++ind, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FENLATROBarcodes(++ind, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FENLATROSalesManId(++ind, bfdProducts.address, false).colData);
-            bfdProducts.bodyColsList.Add(new RGFBStorageBin(++ind, bfdProducts.address, FDataTypes.TextBox.ToString(), true).colData);
+            bfdProducts.bodyColsList.Add(new RGFBStorageBin(++ind, bfdProducts.address, FDataTypes.Combo.ToString(), true).colData);
             bfdProducts.bodyColsList.Add(new FENLATRONarration(++ind, bfdProducts.address).colData);
             // The extra integration columns are appended last. The current column list is passed
             // in with them.
