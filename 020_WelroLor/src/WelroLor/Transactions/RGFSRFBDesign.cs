@@ -253,9 +253,9 @@ namespace WelroLor.Transactions
             _bfdBody.bodyColsList.Add(new RGFIGST(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
             _bfdBody.bodyColsList.Add(new CYRARELNet(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
             _bfdBody.bodyColsList.Add(new FENLATROBarcodes(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
-            // The per-row storage bin is a String column. Its BBinId is the bin that the stock
-            // ledger mapping reads.
-            _bfdBody.bodyColsList.Add(new RGFBStorageBin(_bodyIndex = _bodyIndex + 1, _bfdBody.address, Enums.FDataTypes.String.ToString(), true).colData);
+            // The per-row storage bin is a master (Combo) column. Its BBinId is the bin that the
+            // stock ledger mapping reads.
+            _bfdBody.bodyColsList.Add(new RGFBStorageBin(_bodyIndex = _bodyIndex + 1, _bfdBody.address, Enums.FDataTypes.Combo.ToString(), true).colData);
             _bfdBody.bodyColsList.Add(new FENLATRONarration(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
 
             // The extra integration columns are built from the current body column list, so this

@@ -238,7 +238,7 @@ namespace WelroLor.Transactions
             _bfdBody.bodyColsList.Add(new CYRARELNet(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
             _bfdBody.bodyColsList.Add(new FENLATROBarcodes(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
             // The body bin column holds the BBinId that the stock ledger reads for each row.
-            _bfdBody.bodyColsList.Add(new RGFBStorageBin(_bodyIndex = _bodyIndex + 1, _bfdBody.address, Enums.FDataTypes.String.ToString(), true).colData);
+            _bfdBody.bodyColsList.Add(new RGFBStorageBin(_bodyIndex = _bodyIndex + 1, _bfdBody.address, Enums.FDataTypes.Combo.ToString(), true).colData);
             _bfdBody.bodyColsList.Add(new FENLATRONarration(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
 
             // This must run after every other body column, because the existing column list is
