@@ -449,8 +449,8 @@ namespace PelbeRio.ShowRoom.OtherWindows
             }
             _dexph.AddItemsToSource(bfd, rowData);
             //chassisno combobox will clear after add to grid
-            _fdh.HeaderClearProcessByAddress(_configData, FTabs.ComboChassisNo.ToString());
-            _fdh.HeaderClearProcessByAddress(_configData, FTabs.EngineNo.ToString());
+            _fdh.HeaderClearProcessByAddress(_configData, FTabs.HThird.ToString());
+            _fdh.HeaderClearProcessByAddress(_configData, FTabs.HFirst.ToString());
             new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData); 
         }
 
