@@ -177,6 +177,35 @@ namespace Tests.PelbeRio
         }
 
         /// <summary>
+        /// A material receipt's row added from its strip (ERPMRDesignUC's H3: FHeaderProduct, FIWOPQty;
+        /// its Add button, on a grid of its product and quantity columns) posts its purchase-bill
+        /// pending, by the design's rule, through the save's pending builder, for the header's branch
+        /// by the row's product and quantity, and its stock line takes the row's product.
+        /// </summary>
+        [Fact]
+        public void A_material_receipt_row_added_from_the_strip_is_posted_pending_and_to_stock_by_its_product()
+        {
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData>();
+            var columns = new List<TransColumnPropertiesData> { new TH.FIProduct(1, "B1").colData, new ERPQty(2, "B1", true, "QtyInBase").colData, new TH.FIRate(3, "B1").colData, new TH.FIGross(4, "B1").colData };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H3").colData, new TH.FIWOPQty(2, "H3").colData, new TH.FIInclusive(1, "H0").colData,
+                new TH.FIDate(1, "H1").colData, new TH.FIBranch(2, "H1").colData, new TH.FITaxClass(3, "H1").colData);
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }, _editTransDetails = new EditTransDetails() };
+            Set(header, new TH.FHeaderProduct(1, "H3").colData, new CommonMstData { Id = 11 });
+            Set(header, new TH.FIWOPQty(2, "H3").colData, 2m);
+            Set(header, new TH.FIBranch(2, "H1").colData, new CommonMstData { Id = 3 });
+
+            FTransDynamicData row = new ERPSIAddProcess().AddButtonClickProcess(header, new List<FTransDynamicData>(), screen, 1);
+            List<ScreenLevelFunctionalityData> rules = new ERPMRDesignUC(new object()).Functionality(screen);
+
+            Assert.EndsWith($"Values(15,0,0,40,{(int)PendingType.PurchaseBill},3,0,11,2,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
+            Assert.Equal(11L, new LandevelQueryHelper().GetBarcodeId(rules.SelectMany(x => x._screenLevelStockLedgerList).Single(), header, row));
+        }
+
+        /// <summary>
         /// The stock audit's strip (ERPStockAuditDesignUC's H1: FHeaderProduct, FIWOPQty) and product
         /// grid (B1: FIProduct, the system, physical and difference quantities): its Add
         /// (AddButtonClickProcessForStockAudit, as the strip's Add button calls it) adds a row of the

@@ -276,13 +276,13 @@ namespace BelveRel.ERPTransactions
 
                 ScreenLevelFunctionalityData scfd1 = new ScreenLevelFunctionalityData(0);
 
-                // Pending purchase-bill lines are matched by branch, base unit and barcode. Their
-                // quantity is drawn into the Qty column of the B1 grid, so those columns must stay
-                // in the body grid.
+                // Pending purchase-bill lines are matched by branch, base unit and product (the
+                // master the Add and the barcode fills put on each row). Their quantity is drawn
+                // into the Qty column of the B1 grid, so those columns must stay in the body grid.
                 TransPendingsData pd = new TransPendingsData(0);
                 pd.PendingBranch = FCols.BranchId.ToString();
                 pd.PendingBase = FCols.BaseUnit.ToString();
-                pd.PendingItem = FCols.Barcode.ToString();
+                pd.PendingItem = FCols.ProductId.ToString();
                 pd.PendingItemAddress = FTabs.B1.ToString();
                 pd.PendingValue = FCols.Qty.ToString();
                 pd.PendingValueAddress = FTabs.B1.ToString();
@@ -297,7 +297,7 @@ namespace BelveRel.ERPTransactions
                 ScreenLevelFunctionalityData scfdB = new ScreenLevelFunctionalityData(0);
 
                 // Posts one stock-ledger entry per grid row under the purchase-bill base tab. The
-                // key, quantity, barcode, rack and rate all come from the B1 grid. The rate feeds
+                // key, quantity, product, rack and rate all come from the B1 grid. The rate feeds
                 // the stock valuation postings that are switched on below.
                 FTransStockLedgerData fTrnSL = new FTransStockLedgerData(0);
                 // Reads the barcode types from _fmData, which the constructor always fills, even
@@ -308,7 +308,7 @@ namespace BelveRel.ERPTransactions
                 fTrnSL.RackId = ERPTransCols.RackId.ToString();
                 fTrnSL.RackIdTabName = FTabs.B1.ToString();
                 fTrnSL.Key = FCols.Qty.ToString();
-                fTrnSL.BarcodeId = FCols.Barcode.ToString();
+                fTrnSL.BarcodeId = FCols.ProductId.ToString();
                 fTrnSL.BarcodeIdTabName = FTabs.B1.ToString();
                 fTrnSL.InputQty = FCols.Qty.ToString();
                 fTrnSL.InputQtyTabName = FTabs.B1.ToString();
