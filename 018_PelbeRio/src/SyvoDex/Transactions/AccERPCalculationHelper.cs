@@ -1341,7 +1341,7 @@ left join CF c on 1 = 1";
                     // No account or no definitions means RefundPoints is left unchanged.
                     if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.AccountId.ToString())) && loyalityCardsDefination.Count > 0)
                     {
-                        List<LoyalityCardsDefinationData> _ifilter = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.CardType.ToString()).Id)).ToList();
+                        List<LoyalityCardsDefinationData> _ifilter = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.LType.ToString()).Id)).ToList();
                         if (_ifilter.Count > 0)
                         {
                             decimal _cValue = ((configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) * _ifilter[0].Points) / _ifilter[0].ForSaleValue);
@@ -1364,7 +1364,7 @@ left join CF c on 1 = 1";
                 {
                     if (!string.IsNullOrEmpty(configData._headerData.GetStringTValue(FCols.AccountId.ToString())) && loyalityCardsDefination.Count > 0)
                     {
-                        List<LoyalityCardsDefinationData> _ifilter = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.CardType.ToString()).Id)).ToList();
+                        List<LoyalityCardsDefinationData> _ifilter = loyalityCardsDefination.Where(x => x.LCardType.Equals(configData._headerData.GetCMDTValue(FCols.LType.ToString()).Id)).ToList();
                         if (_ifilter.Count > 0)
                         {
                             decimal _cValue = ((configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) * _ifilter[0].Points) / _ifilter[0].ForSaleValue);
