@@ -54,7 +54,7 @@ namespace WelroLor.Transactions
                 // The voucher is accepted only when every earlier check passes and the barcode
                 // check against the header bin also passes; the bin is read only after the other
                 // checks succeed.
-                long binId = _configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id;
+                long binId = _configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id;
                 if (BarcodeValidationforITPProcess(_configData,  binId))
                 {
                     return true;
@@ -493,7 +493,7 @@ Where PendingId = @PendingId";
                 decimal qty = bodyDataList[i].GetDecimalTValue(FCols.Qty.ToString());
 
                 // The header bin is read again on every row. Each row gets its own query.
-                long binId = _configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id;
+                long binId = _configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id;
                 // The left join combined with the filter on b.BinId keeps only barcodes that have
                 // a stock row in this bin. When none exist, a serial-number product falls back to
                 // a barcode whose id equals the product id, with a BId of zero.
@@ -557,7 +557,7 @@ drop table #temp";
 
                 // The existing barcode list is passed in so the window can show what was already
                 // selected. The window is disposed when this block ends.
-                using (CYRARELOtherTabs.CYRARELIssuesToProductionRMBarcodeProcrssUC barcodeWindow = new CYRARELOtherTabs.CYRARELIssuesToProductionRMBarcodeProcrssUC(configData._headerData.GetCMDTValue(FCols.Bin.ToString()), rowData.GetCMDTValue(FCols.ProductM.ToString()), rowData.GetDecimalTValue(FCols.Qty.ToString()), barcodeList, rowData.GetCMDTValue(CYRARELColNames.RackId.ToString()).Id))
+                using (CYRARELOtherTabs.CYRARELIssuesToProductionRMBarcodeProcrssUC barcodeWindow = new CYRARELOtherTabs.CYRARELIssuesToProductionRMBarcodeProcrssUC(configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()), rowData.GetCMDTValue(FCols.ProductM.ToString()), rowData.GetDecimalTValue(FCols.Qty.ToString()), barcodeList, rowData.GetCMDTValue(CYRARELColNames.RackId.ToString()).Id))
                 {
                     if (barcodeWindow.cwin.OKClicked)
                     {

@@ -273,7 +273,7 @@ and b.BOMId = " + bomId.ToString();
                         // lookup uses the finished good just loaded.
                         long FGPId = configData._headerData.GetCMDTValue(CYRARELProductionColNames.FinishedGoodId.ToString()).Id;
                         string fgQty = GetBOMFGAvlBalQty
-                            (configData._headerData.GetCMDTValue(Enums.FCols.Bin.ToString()).Id, FGPId);
+                            (configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id, FGPId);
 
                         configData._headerData.AssignKeyValue(CYRARELProductionColNames.BOMFGAvlQty.ToString(), fgQty);
 

@@ -71,7 +71,7 @@ namespace WelroLor.Transactions
                 && _valHel.PendingSetoffPostingsValidation(_configData,screenFunctionalityList) 
                 && ReceiptsPlanningQtyValidations())
             {
-                long binId = Convert.ToInt64(_configData._headerData.GetCMDTValue((FCols.Bin).ToString()).Id);
+                long binId = Convert.ToInt64(_configData._headerData.GetCMDTValue((CYRARELColNames.BinId).ToString()).Id);
 
                 if (BarcodeValidationforITPProcess(_configData, binId))
                 {
@@ -432,7 +432,7 @@ namespace WelroLor.Transactions
                 Decimal qty = transRows[i].GetDecimalTValue((FCols.Qty).ToString());
                 // The header bin is read again for each row, so a header without a bin fails here
                 // on every row.
-                long binId = Convert.ToInt64(_configData._headerData.GetCMDTValue((FCols.Bin).ToString()).Id);
+                long binId = Convert.ToInt64(_configData._headerData.GetCMDTValue((CYRARELColNames.BinId).ToString()).Id);
 
                 // The left join is filtered on b.BinId, so only barcodes with a stock row in this
                 // bin come back. The commented-out block is not executed.
@@ -502,7 +502,7 @@ drop table #temp";
                 }
                 // The picker starts from the row's existing allotment, bin, product, quantity and
                 // rack. The row is changed only when OK is clicked.
-                using (CYRARELIssuesToProductionRMBarcodeProcrssUC uc = new CYRARELIssuesToProductionRMBarcodeProcrssUC(configData._headerData.GetCMDTValue((FCols.Bin).ToString()), rowData.GetCMDTValue((FCols.Product).ToString()), rowData.GetDecimalTValue((FCols.Qty).ToString()), data, rowData.GetCMDTValue((CYRARELColNames.RackId).ToString()).Id))
+                using (CYRARELIssuesToProductionRMBarcodeProcrssUC uc = new CYRARELIssuesToProductionRMBarcodeProcrssUC(configData._headerData.GetCMDTValue((CYRARELColNames.BinId).ToString()), rowData.GetCMDTValue((FCols.Product).ToString()), rowData.GetDecimalTValue((FCols.Qty).ToString()), data, rowData.GetCMDTValue((CYRARELColNames.RackId).ToString()).Id))
                 {
                     if (uc.cwin.OKClicked)
                     {
@@ -762,7 +762,7 @@ drop table #temp";
             CYRARELTransHelper _rgfth = new CYRARELTransHelper();
             // A row may be deleted only when the helper reports that its barcodes have not been
             // executed.
-            if (_rgfth.CheckBarcodesExecutedWhileDeleteRow(rowData, _configData._editTransDetails._EditTransId, _configData._headerData.GetCMDTValue((FCols.Bin).ToString()).Id))
+            if (_rgfth.CheckBarcodesExecutedWhileDeleteRow(rowData, _configData._editTransDetails._EditTransId, _configData._headerData.GetCMDTValue((CYRARELColNames.BinId).ToString()).Id))
             {
                 return true;
             }

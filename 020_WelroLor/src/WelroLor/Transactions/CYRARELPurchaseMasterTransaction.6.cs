@@ -189,7 +189,7 @@ namespace WelroLor.Transactions
                     products = rowData.GetTValue(FCols.Products.ToString()) as List<CommonMstData>;
                 }
             }
-            CommonMstData binData = configData._headerData.GetCMDTValue(FCols.Bin.ToString());
+            CommonMstData binData = configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString());
             CommonMstData itemData = rowData.GetCMDTValue(FCols.Item_Code.ToString());
 
             using (RGFBOMBodyBarcodeSearchUC _window = new RGFBOMBodyBarcodeSearchUC(binData, itemData,

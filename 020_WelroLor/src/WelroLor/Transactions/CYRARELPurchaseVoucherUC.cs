@@ -415,7 +415,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public override bool RowDeleteValidations(FTransDynamicData rowData)
         {
-            if (new CYRARELTransHelper().CheckBarcodesExecutedWhileDeleteRow(rowData, _configData._editTransDetails._EditTransId, _configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id) && !rowData.GetBooleanTValue("IsScheme"))
+            if (new CYRARELTransHelper().CheckBarcodesExecutedWhileDeleteRow(rowData, _configData._editTransDetails._EditTransId, _configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id) && !rowData.GetBooleanTValue("IsScheme"))
             {
                 return true;
             }
