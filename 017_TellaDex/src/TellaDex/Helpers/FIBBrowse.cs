@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.BarcodeBrowse.ToString(),
+                ColumnName = FCols.BBrowse.ToString(),
                 DataType = FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,

@@ -117,7 +117,7 @@ namespace WelroLor.Transactions
 
             // A bin must be chosen before any file is read, because each scanned barcode is added
             // against the header data.
-            if(_configData._headerData.GetCMDTValue(FCols.Bin.ToString()).Id > 0)
+            if(_configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id > 0)
             {
                 string fileName = OpenDialogMethod();
                 if (!string.IsNullOrEmpty(fileName))
