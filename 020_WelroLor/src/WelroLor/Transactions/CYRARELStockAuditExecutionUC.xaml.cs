@@ -1548,8 +1548,8 @@ namespace WelroLor.Transactions
         #region BillValueCalculation
         public override void BillValueCalculation(BFD bfd, string typeOfInterface)
         {
-            // Copies the storage location into HBinId before any calculation uses the bin.
-            _configData._headerData.AssignKeyValue(CYRARELColNames.HBinId.ToString(), _configData._headerData.GetCMDTValue(FCols.StorageLocation.ToString()).Id);
+            // Copies the header's bin (BinId) into HBinId before any calculation uses the bin.
+            _configData._headerData.AssignKeyValue(CYRARELColNames.HBinId.ToString(), _configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id);
             if (typeOfInterface != null && !string.IsNullOrEmpty(typeOfInterface))
             {
 
