@@ -553,7 +553,7 @@ namespace FI_TransDesigner.Helpers
                             _fdh.GetBinsByLocation(columnData.ColumnName, nameof(FCols.HBinId), _configData._headerData);
                             break;
                         case nameof(FCols.BinId):
-                            _configData._headerData.AssignKeyValue(nameof(FCols.HBinId), _configData._headerData.GetCMDTValue(FCols.CMLocationId.ToString()));
+                            _configData._headerData.AssignKeyValue(nameof(FCols.HBinId), _configData._headerData.GetCMDTValue(FCols.BinId.ToString()));
 
                             break;
                         case nameof(FCols.ToBranch):
