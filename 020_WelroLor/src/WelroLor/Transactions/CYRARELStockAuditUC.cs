@@ -1261,7 +1261,7 @@ namespace WelroLor.Transactions
             }
         }
         /// <summary>
-        /// The header bin id is copied from the Bin selection before any calculation, because
+        /// The header's bin (BinId) is copied into HBinId before any calculation, because
         /// barcode lookups read HBinId.
         /// </summary>
         public override void BillValueCalculation(BFD bfd, string typeOfInterface)
