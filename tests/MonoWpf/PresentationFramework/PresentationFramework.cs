@@ -68,11 +68,7 @@ namespace System.Windows.Controls
     public class ComboBox : Selector { }
     public class TabControl : Selector { }
     public class DataGrid : MultiSelector { }
-    public abstract class DataGridColumn : DependencyObject
-    {
-        protected virtual FrameworkElement GenerateElement(DataGridCell cell, object dataItem) { return null; }
-        protected virtual FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem) { return null; }
-    }
+    public abstract class DataGridColumn : DependencyObject { }
     public class DataGridCell : ContentControl { }
     public abstract class DataGridBoundColumn : DataGridColumn { }
     public class DataGridTextColumn : DataGridBoundColumn { }
