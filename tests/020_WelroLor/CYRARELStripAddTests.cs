@@ -17,9 +17,10 @@ namespace Tests.WelroLor
 {
     /// <summary>
     /// The CYRAREL strip Adds, each on a strip and grid that hold only its design's columns: the
-    /// purchase voucher's garments Add (RGFPVAddProductsProcess), the stock audit's Add and the
-    /// purchase return's Add (RGFSIAddProcess, as the screens' OutAdd call them; the purchase
-    /// return's then the bill level the screen runs after it). RGFSIAddProcess,
+    /// purchase voucher's garments Add (RGFPVAddProductsProcess), the stock audit's, the audit
+    /// execution's and the purchase return's Add (RGFSIAddProcess, as the screens' OutAdd call
+    /// them; the execution's then the save's required check of its grid, the purchase return's
+    /// then the bill level the screen runs after it). RGFSIAddProcess,
     /// RGFPVAddProductsProcess and CYRARELCalculationHelper are compiled into the tests against
     /// ERPSalesInvoiceAddTests' stand-ins GetDataBaseResultHelper and TransParameterQueryHelper
     /// (the real database helper sets WPF's wait cursor, which Mono lacks): the Adds ask them for
@@ -117,6 +118,38 @@ namespace Tests.WelroLor
             FTransStockLedgerData stock = new CYRARELStockAuditDesign(null).Functionality(screen).SelectMany(x => x._screenLevelStockLedgerList).Single();
             string stockLines = new CYRARELStockLederBarcodeQuery().GetStockLedgerQueryWithBarcodeGeneration(7, stock, 1, row, screen, true, new List<FTransDynamicData> { row });
             Assert.Contains($"Values(7,1,1,11,11,0,3,{(int)StockLedgerTabIds.Branch},6)", stockLines);
+        }
+
+        /// <summary>
+        /// The stock audit execution's Add (RGFSIAddProcess, as the execution's OutAdd calls it) on
+        /// RGFSAEDesign's strip (RGFHStorageBin, FHeaderProduct, FIWOPQty) and grid (FENLATROProduct,
+        /// CYRARELSystemQty, CYRARELPhysicalQty, CYRARELDiffQty, CYRARELDiffAdd, CYRARELDiffLess and
+        /// the required bin RGFBStorageBin of kind FTbInvisible): the row of product 11 in the strip's
+        /// bin 6 passes the save's required check of the grid, which refused its bin whatever it held.
+        /// </summary>
+        [Fact]
+        public void The_stock_audit_executions_Add_gives_a_row_whose_bin_passes_the_saves_required_check()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new CYRARELSystemQty(1, "B1").colData, new CYRARELPhysicalQty(2, "B1").colData,
+                new CYRARELDiffQty(3, "B1").colData, new CYRARELDiffAdd(4, "B1").colData, new CYRARELDiffLess(5, "B1").colData,
+                new RGFBStorageBin(6, "B1", FDataTypes.FTbInvisible.ToString(), true).colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            var strip = new List<TransColumnPropertiesData>
+            {
+                new TH.FHeaderProduct(1, "H2").colData, new TH.FIWOPQty(2, "H2").colData, new RGFHStorageBin(0, "H2").colData,
+            };
+            FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 7), Master(strip[2].ColumnName, 6));
+            var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
+
+            Assert.True(new RGFSIAddProcess().AddButtonClickProcessForStockAudit(header, screen, new LandevelMenuItemData()));
+
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
         }
 
         [Fact]
