@@ -106,7 +106,6 @@ namespace CalroVio.Enums
         Default,
         DeliveryAddressTab,
         Details,
-        EngineNo,
         Entry_T,
         ERPBarcodeDetails,
         ERPProductBarcode,
