@@ -37,6 +37,32 @@ namespace Tests.WelroLor
         }
 
         /// <summary>
+        /// The stock audit's and the audit execution's strip (RGFHStorageBin, FHeaderProduct,
+        /// FIWOPQty) holding 7 of product 11 in bin 6, and their grid (FENLATROProduct,
+        /// CYRARELSystemQty, CYRARELPhysicalQty, CYRARELDiffQty, CYRARELDiffAdd, CYRARELDiffLess,
+        /// RGFBStorageBin of the kind the design gives it).
+        /// </summary>
+        private static FTransFeaturesData StockAuditScreen(string stripAddress, FDataTypes binKind, out List<TransColumnPropertiesData> columns)
+        {
+            columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new CYRARELSystemQty(1, "B1").colData, new CYRARELPhysicalQty(2, "B1").colData,
+                new CYRARELDiffQty(3, "B1").colData, new CYRARELDiffAdd(4, "B1").colData, new CYRARELDiffLess(5, "B1").colData,
+                new RGFBStorageBin(6, "B1", binKind.ToString(), true).colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            var strip = new List<TransColumnPropertiesData>
+            {
+                new TH.FHeaderProduct(1, stripAddress).colData, new TH.FIWOPQty(2, stripAddress).colData, new RGFHStorageBin(0, stripAddress).colData,
+            };
+            FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 7), Master(strip[2].ColumnName, 6));
+            return default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
+        }
+
+        /// <summary>
         /// The purchase voucher's garments Add (RGFPVAddProductsProcess, as its GarmentsAdd calls
         /// it) on RGFPVDesign's strip (FHeaderProduct, FIWOPQty) and grid (FENLATROProduct,
         /// FENLATROQty, FENLATRORate, CYRARELGross, RGFFIMRP): the row's rate is the product's
@@ -87,22 +113,9 @@ namespace Tests.WelroLor
         [Fact]
         public void The_stock_audits_Add_counts_a_product_3_short_and_its_stock_line_posts_3_out_of_it_in_the_strips_bin()
         {
-            var columns = new List<TransColumnPropertiesData>
-            {
-                new FENLATROProduct(0, "B1").colData, new CYRARELSystemQty(1, "B1").colData, new CYRARELPhysicalQty(2, "B1").colData,
-                new CYRARELDiffQty(3, "B1").colData, new CYRARELDiffAdd(4, "B1").colData, new CYRARELDiffLess(5, "B1").colData,
-                new RGFBStorageBin(6, "B1", FDataTypes.Combo.ToString(), true).colData,
-            };
-            BFD grid = Grid(FTabs.B1.ToString(), columns);
-            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
-            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
-            grid.dgFooter._footerData = Row();
-            var strip = new List<TransColumnPropertiesData>
-            {
-                new TH.FHeaderProduct(1, "HProducts").colData, new TH.FIWOPQty(2, "HProducts").colData, new RGFHStorageBin(0, "HProducts").colData,
-            };
-            FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 7), Master(strip[2].ColumnName, 6));
-            var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
+            FTransFeaturesData screen = StockAuditScreen("HProducts", FDataTypes.Combo, out List<TransColumnPropertiesData> columns);
+            BFD grid = screen.BfdList[0];
+            FTransDynamicData header = screen._headerData;
             var recorded = new DataTable();
             recorded.Columns.Add("SystemQty");
             recorded.Rows.Add(10);
@@ -130,22 +143,9 @@ namespace Tests.WelroLor
         [Fact]
         public void The_stock_audit_executions_Add_gives_a_row_whose_bin_passes_the_saves_required_check()
         {
-            var columns = new List<TransColumnPropertiesData>
-            {
-                new FENLATROProduct(0, "B1").colData, new CYRARELSystemQty(1, "B1").colData, new CYRARELPhysicalQty(2, "B1").colData,
-                new CYRARELDiffQty(3, "B1").colData, new CYRARELDiffAdd(4, "B1").colData, new CYRARELDiffLess(5, "B1").colData,
-                new RGFBStorageBin(6, "B1", FDataTypes.FTbInvisible.ToString(), true).colData,
-            };
-            BFD grid = Grid(FTabs.B1.ToString(), columns);
-            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
-            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
-            grid.dgFooter._footerData = Row();
-            var strip = new List<TransColumnPropertiesData>
-            {
-                new TH.FHeaderProduct(1, "H2").colData, new TH.FIWOPQty(2, "H2").colData, new RGFHStorageBin(0, "H2").colData,
-            };
-            FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 7), Master(strip[2].ColumnName, 6));
-            var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
+            FTransFeaturesData screen = StockAuditScreen("H2", FDataTypes.FTbInvisible, out _);
+            BFD grid = screen.BfdList[0];
+            FTransDynamicData header = screen._headerData;
 
             Assert.True(new RGFSIAddProcess().AddButtonClickProcessForStockAudit(header, screen, new LandevelMenuItemData()));
 
