@@ -1001,9 +1001,10 @@ namespace SyvoDex.Transactions
             // The invoice number is the design's against-invoice box, AgainstInvNo
             // (AccERPAgainstInvNo).
             new AccAgainstInvoiceFillProcess().AgainstInvoiceFillProcessForPR(this, _configData._headerData.GetStringTValue(AccERPColNames.AgainstInvNo.ToString()), FMData, _configData);
-            // If an invoice was linked, branch and party are locked so the return stays tied to
-            // the invoice it refers to.
-            if (_configData._headerData.GetCMDTValue(FCols.RefInvoiceNoId.ToString()).Id > 0)
+            // If an invoice was linked (the fill's header pass puts it on the return as AgainstTransId,
+            // AccERPAgainstTransId), branch and party are locked so the return stays tied to the
+            // invoice it refers to.
+            if (_configData._headerData.GetLongTValue(AccERPColNames.AgainstTransId.ToString()) > 0)
             {
                 BFD bfd = _dexph.GetBFD(FTabs.Body.ToString(), _configData);
                 _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);

@@ -302,9 +302,10 @@ namespace SyvoDex.Transactions
         private void AgainstInvoiceProcess(TransColumnPropertiesData columnData)
         {
             // Fills the lines from the invoice number in AgainstInvNo (the design's against-invoice
-            // box, AccERPAgainstInvNo). The steps below run only when an invoice was found.
+            // box, AccERPAgainstInvNo). The steps below run only when an invoice was found, which the
+            // fill's header pass puts on the return as its link, AgainstTransId (AccERPAgainstTransId).
             new AccAgainstInvoiceFillProcess().AgainstInvoiceFillProcess(this, _configData._headerData.GetStringTValue(AccERPColNames.AgainstInvNo.ToString()), FMData, _configData);
-            if (_configData._headerData.GetCMDTValue(Enums.FCols.InvoiceSearch.ToString()).Id > 0)
+            if (_configData._headerData.GetLongTValue(AccERPColNames.AgainstTransId.ToString()) > 0)
             {
                 _fth.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(Enums.FCols.AccountId.ToString()));
                 _einHelper.PartyDetailsGettingProcess(_configData._headerData, Enums.FCols.AccountId.ToString());
