@@ -14,8 +14,8 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.WelroLor
 {
     /// <summary>
-    /// The CYRAREL sales invoice's stock, from its design's rules, read the way the save's stock
-    /// builder reads them: body rules by an address starting with "B", their grid by that address,
+    /// The CYRAREL sales invoice's and delivery return's stock, from their designs' rules, read the
+    /// way the save's stock builder reads them: body rules by an address starting with "B", their grid by that address,
     /// then each row's bin, barcode, quantity and rate. Mono can't build the design's groups and grid
     /// (WPF tab item, flyout and DevExpress grid), so the screen holds the grid at the name the
     /// sales screens read it by (B1), with the design's grid columns the row needs, and the row is
@@ -23,7 +23,8 @@ namespace Tests.WelroLor
     /// RGFSIDesign's strip (RGFHStorageBin, FHeaderProduct, FIWOPQty, FIWOPRate), against
     /// ERPSalesInvoiceAddTests' stand-in database, which answers none. The grid's bin (RGFBStorageBin)
     /// is of the design's kind, Combo: on a new row, with no editor, it keeps a copy of the master
-    /// written (GetValuesOfDict.GetCommonMstDataValue).
+    /// written (GetValuesOfDict.GetCommonMstDataValue). The delivery return's row is added the same
+    /// way from RGFDLRDesign's strip (RGFHStorageBin, FHeaderProduct, FHQty, FHeaderRate).
     /// </summary>
     [Collection("Cluster session")]
     public class CYRARELTabAddressTests
@@ -59,6 +60,39 @@ namespace Tests.WelroLor
             Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
             Assert.Equal((6L, 11L, 2m, 50m), (queries.GetBinId(stock, screen._headerData, row), queries.GetBarcodeId(stock, screen._headerData, row),
                 queries.GetOutputQty(stock, screen._headerData, row), queries.GetRate(stock, screen._headerData, row)));
+        }
+
+        [Fact]
+        public void A_delivery_return_row_added_from_the_strip_passes_the_inventory_check_and_comes_into_the_strip_bin_under_its_product_at_its_rate()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData, new CYRARELQtyInBU(2, "B1").colData,
+                new FENLATRORate(3, "B1").colData, new CYRARELGross(4, "B1").colData,
+                new RGFBStorageBin(5, "B1", FDataTypes.Combo.ToString(), true).colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            FTransDynamicData header = Row(Master(new RGFHStorageBin(1, "H1").colData.ColumnName, 6), Master(new TH.FHeaderProduct(2, "H1").colData.ColumnName, 11),
+                Amount(new TH.FHQty(3, "H1").colData.ColumnName, 2), Amount(new TH.FHeaderRate(4, "H1").colData.ColumnName, 50));
+            var screen = default(FTransFeaturesData) with
+            {
+                _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }
+            };
+
+            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
+
+            List<ScreenLevelFunctionalityData> rules = new RGFDLRDesign(new object()).Functionality(screen);
+            ScreenLevelFunctionalityData body = Assert.Single(rules, x => x.address.StartsWith("B"));
+            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(new LandevelDesignerHelper().GetBFD(body.address, screen)));
+            FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
+            var queries = new LandevelQueryHelper();
+
+            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
+            Assert.Equal((6L, 11L, 2m, 50m), (queries.GetBinId(stock, screen._headerData, row), queries.GetBarcodeId(stock, screen._headerData, row),
+                queries.GetInputQty(stock, screen._headerData, row), queries.GetRate(stock, screen._headerData, row)));
         }
     }
 }

@@ -317,7 +317,7 @@ namespace WelroLor.Transactions
                 // Key and InputQty both point at QtyInBU. The ledger is therefore fed the quantity
                 // after conversion to the base unit, not the quantity as entered.
                 pData.Key = CYRARELColNames.QtyInBU.ToString();
-                pData.BarcodeId = FCols.BarcodeId.ToString();
+                pData.BarcodeId = FCols.ProductId.ToString();
                 pData.BarcodeIdTabName = FTabs.B1.ToString();
                 pData.InputQty = CYRARELColNames.QtyInBU.ToString();
                 pData.InputQtyTabName = FTabs.B1.ToString();
