@@ -190,10 +190,10 @@ namespace WelroLor.Transactions
                 }
             }
             CommonMstData binData = configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString());
-            CommonMstData itemData = rowData.GetCMDTValue(FCols.Item_Code.ToString());
+            CommonMstData itemData = rowData.GetCMDTValue(FCols.ProductId.ToString());
 
             using (RGFBOMBodyBarcodeSearchUC _window = new RGFBOMBodyBarcodeSearchUC(binData, itemData,
-                    rowData.GetDecimalTValue(FCols.Quantity.ToString()), products, 0))
+                    rowData.GetDecimalTValue(FCols.Qty.ToString()), products, 0))
             {
                 // When the dialog is cancelled the row is returned as it was.
                 if (_window.cwin.OKClicked)
