@@ -18,9 +18,9 @@ namespace Tests.WelroLor
     /// <summary>
     /// The CYRAREL strip Adds, each on a strip and grid that hold only its design's columns: the
     /// purchase voucher's garments Add (RGFPVAddProductsProcess), the stock audit's, the audit
-    /// execution's and the purchase return's Add (RGFSIAddProcess, as the screens' OutAdd call
-    /// them; the execution's then the save's required check of its grid, the purchase return's
-    /// then the bill level the screen runs after it). RGFSIAddProcess,
+    /// execution's, the excess's and the purchase return's Add (RGFSIAddProcess, as the screens'
+    /// OutAdd call them; the execution's and the excess's then the save's required check of their
+    /// grid, the purchase return's then the bill level the screen runs after it). RGFSIAddProcess,
     /// RGFPVAddProductsProcess and CYRARELCalculationHelper are compiled into the tests against
     /// ERPSalesInvoiceAddTests' stand-ins GetDataBaseResultHelper and TransParameterQueryHelper
     /// (the real database helper sets WPF's wait cursor, which Mono lacks): the Adds ask them for
@@ -149,6 +149,40 @@ namespace Tests.WelroLor
 
             Assert.True(new RGFSIAddProcess().AddButtonClickProcessForStockAudit(header, screen, new LandevelMenuItemData()));
 
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
+        }
+
+        /// <summary>
+        /// The excess's strip Add (RGFSIAddProcess, as the purchase master's OutAdd calls it) on
+        /// CYRARELExcessDesign's strip (RGFHStorageBin, FHeaderProduct, FIWOPQty, FIWOPRate) and grid
+        /// (FENLATROProduct, FENLATROQty, FENLATRORate, CYRARELGross and the required bin RGFBStorageBin
+        /// of kind Storage): the row of product 11 in the strip's bin 6 passes the save's required
+        /// check of the grid, which refused its bin whatever it held.
+        /// </summary>
+        [Fact]
+        public void The_excess_strips_Add_gives_a_row_whose_bin_passes_the_saves_required_check()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData, new FENLATRORate(2, "B1").colData,
+                new CYRARELGross(3, "B1").colData, new RGFBStorageBin(4, "B1", FDataTypes.Storage.ToString(), true).colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            var strip = new List<TransColumnPropertiesData>
+            {
+                new TH.FHeaderProduct(1, "HeaderParticular").colData, new TH.FIWOPQty(2, "HeaderParticular").colData,
+                new TH.FIWOPRate(3, "HeaderParticular").colData, new RGFHStorageBin(0, "HeaderParticular").colData,
+            };
+            FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 2), Amount(strip[2].ColumnName, 50),
+                Master(strip[3].ColumnName, 6));
+            var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
+
+            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out bool valid));
+
+            Assert.Equal(6L, grid.dgBody._bodyDataSource.Single().GetCMDTValue(columns[4].ColumnName).Id);
             Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
         }
 

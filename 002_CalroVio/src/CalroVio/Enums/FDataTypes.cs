@@ -760,7 +760,7 @@ namespace CalroVio.Enums
         [Description(nameof(String))] VarChar = 743,
         [Description(nameof(String))] VarCharMax = 744,
         [Description(nameof(String))] VarcharN = 745,
-        VELTERELStorageBin = 746,
+        [Description(nameof(Combo))] VELTERELStorageBin = 746,
         Voucher = 747,
         VoucherId = 748,
         VoucherList = 749,
@@ -803,7 +803,7 @@ namespace CalroVio.Enums
         [Description(nameof(Combo))] TableDropDown = 795,
         [Description(nameof(Int))] UIntStep5 = 796,
         VoucherNoSeries = 797,
-        Storage = 798
+        [Description(nameof(Combo))] Storage = 798
     }
 
     /// <summary>
