@@ -259,7 +259,7 @@ namespace WelroLor.Transactions
             bfd1.bodyColsList.Add(new RGFIGST(++colNumber, bfd1.address).colData);
             bfd1.bodyColsList.Add(new CYRARELNet(++colNumber, bfd1.address).colData);
             bfd1.bodyColsList.Add(new FENLATROBarcodes(++colNumber, bfd1.address).colData);
-            bfd1.bodyColsList.Add(new RGFBStorageBin(++colNumber, bfd1.address, FDataTypes.VARCHAR.ToString(), true).colData);
+            bfd1.bodyColsList.Add(new RGFBStorageBin(++colNumber, bfd1.address, FDataTypes.Combo.ToString(), true).colData);
             bfd1.bodyColsList.Add(new FBarcodeDetails(++colNumber, bfd1.address).colData);
             bfd1.bodyColsList.Add(new FENLATRONarration(++colNumber, bfd1.address).colData);
             // The due date and linked columns are added only when the purchase cycle module is

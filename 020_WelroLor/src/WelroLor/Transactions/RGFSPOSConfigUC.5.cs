@@ -272,7 +272,7 @@ namespace WelroLor.Transactions
             BFD.bodyColsList.Add(new CYRARELLinkedVoucherNo(++b, BFD.address).colData);
             BFD.bodyColsList.Add(new CYRARELLinkedRNo(++b, BFD.address).colData);
             BFD.bodyColsList.Add(new CYRARELLinkedQty(++b, BFD.address).colData);
-            BFD.bodyColsList.Add(new RGFBStorageBin(++b, BFD.address, FDataTypes.VARCHAR.ToString(),true).colData);
+            BFD.bodyColsList.Add(new RGFBStorageBin(++b, BFD.address, FDataTypes.Combo.ToString(),true).colData);
             BFD.bodyColsList.Add(new FENLATRONarration(++b, BFD.address).colData);
             BFD.bodyColsList.Add(GetExQty(++b, BFD.address));
             _configData.BfdList.Add(BFD);
