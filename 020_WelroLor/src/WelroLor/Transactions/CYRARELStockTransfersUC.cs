@@ -70,7 +70,7 @@ namespace WelroLor.Transactions
         /// </summary>
         private bool BinValidation()
         {
-            long fromBinId = _configData._headerData.GetCMDTValue(FCols.From_Bin.ToString()).Id;
+            long fromBinId = _configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id;
             long toBinId = _configData._headerData.GetCMDTValue(CYRARELColNames.ToBinId.ToString()).Id;
             if (fromBinId != toBinId)
                 return true;
@@ -259,7 +259,7 @@ namespace WelroLor.Transactions
 
                 // The From bin is locked while editing, because executed barcodes and stock rows
                 // refer to it.
-                FTransValuesData data = _configData._headerData.GetValue(FCols.From_Bin.ToString());
+                FTransValuesData data = _configData._headerData.GetValue(CYRARELColNames.BinId.ToString());
 
                 if (data != null && data.Element != null && data.Element is UIElement)
                 {
@@ -312,7 +312,7 @@ namespace WelroLor.Transactions
 
             // Checks the row against the From bin on the header and the edit id. For a new voucher
             // the edit id is 0.
-            if (new CYRARELTransHelper().CheckBarcodesExecutedWhileDeleteRow(rowData,_configData._editTransDetails._EditTransId,_configData._headerData.GetCMDTValue(FCols.From_Bin.ToString()).Id))
+            if (new CYRARELTransHelper().CheckBarcodesExecutedWhileDeleteRow(rowData,_configData._editTransDetails._EditTransId,_configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id))
                 return true;
             _msgh.MessageBox(MessageType.Prompt, "You cannot delete row because barcodes executed.");
 
