@@ -536,20 +536,20 @@ namespace FI_TransDesigner.Helpers
                     switch (columnData.ColumnName)
                     {
                         // Changing a branch reloads its locations and bins so dependent lookups
-                        // never keep values from the previous branch. The Id variants fill the CM
-                        // location columns.
+                        // never keep values from the previous branch. The Id variants fill the
+                        // header's bin (BinId) and the strip's (HBinId).
                         case nameof(FCols.Branch):
                             _fdh.GetLocationsByBranch(columnData.ColumnName, nameof(FCols.Location), nameof(FCols.StorageBin), _configData._headerData);
                             break;
                         case nameof(FCols.BranchId):
-                            _fdh.GetLocationsByBranch(columnData.ColumnName, nameof(FCols.LocationId), FCols.CMLocationId.ToString(), _configData._headerData);
+                            _fdh.GetLocationsByBranch(columnData.ColumnName, nameof(FCols.LocationId), nameof(FCols.BinId), _configData._headerData);
                             _fdh.GetBinsByLocation(FCols.LocationId.ToString(), nameof(FCols.HBinId), _configData._headerData);
                             break;
                         case nameof(FCols.Location):
                             _fdh.GetBinsByLocation(columnData.ColumnName, nameof(FCols.StorageBin), _configData._headerData);
                             break;
                         case nameof(FCols.LocationId):
-                            _fdh.GetBinsByLocation(columnData.ColumnName, FCols.CMLocationId.ToString(), _configData._headerData);
+                            _fdh.GetBinsByLocation(columnData.ColumnName, nameof(FCols.BinId), _configData._headerData);
                             _fdh.GetBinsByLocation(columnData.ColumnName, nameof(FCols.HBinId), _configData._headerData);
                             break;
                         case nameof(FCols.BinId):
