@@ -32,29 +32,8 @@ namespace Tests.WelroLor
         [Fact]
         public void A_sales_invoice_row_added_from_the_strip_passes_the_inventory_check_and_goes_out_of_the_strip_bin_under_its_product_at_its_rate()
         {
-            var columns = new List<TransColumnPropertiesData>
-            {
-                new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData, new CYRARELQtyInBU(2, "B1").colData,
-                new FENLATRORate(3, "B1").colData, new CYRARELGross(4, "B1").colData,
-                new RGFBStorageBin(5, "B1", FDataTypes.Combo.ToString(), false).colData,
-            };
-            BFD grid = Grid(FTabs.B1.ToString(), columns);
-            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
-            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
-            grid.dgFooter._footerData = Row();
-            FTransDynamicData header = Row(Master(new RGFHStorageBin(1, "H1").colData.ColumnName, 6), Master(new TH.FHeaderProduct(2, "H1").colData.ColumnName, 11),
-                Amount(new TH.FIWOPQty(3, "H1").colData.ColumnName, 2), Amount(new TH.FIWOPRate(4, "H1").colData.ColumnName, 50));
-            var screen = default(FTransFeaturesData) with
-            {
-                _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }
-            };
-
-            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
-
-            List<ScreenLevelFunctionalityData> rules = new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(screen);
-            ScreenLevelFunctionalityData body = Assert.Single(rules, x => x.address.StartsWith("B"));
-            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(new LandevelDesignerHelper().GetBFD(body.address, screen)));
-            FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
+            var (screen, rules, row, stock) = AddFromStrip(false, new TH.FIWOPQty(3, "H1").colData.ColumnName, new TH.FIWOPRate(4, "H1").colData.ColumnName,
+                x => new RGFSIDesign(new object(), new LandevelMenuItemData()).Functionality(x));
             var queries = new LandevelQueryHelper();
 
             Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
@@ -65,18 +44,34 @@ namespace Tests.WelroLor
         [Fact]
         public void A_delivery_return_row_added_from_the_strip_passes_the_inventory_check_and_comes_into_the_strip_bin_under_its_product_at_its_rate()
         {
+            var (screen, rules, row, stock) = AddFromStrip(true, new TH.FHQty(3, "H1").colData.ColumnName, new TH.FHeaderRate(4, "H1").colData.ColumnName,
+                x => new RGFDLRDesign(new object()).Functionality(x));
+            var queries = new LandevelQueryHelper();
+
+            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
+            Assert.Equal((6L, 11L, 2m, 50m), (queries.GetBinId(stock, screen._headerData, row), queries.GetBarcodeId(stock, screen._headerData, row),
+                queries.GetInputQty(stock, screen._headerData, row), queries.GetRate(stock, screen._headerData, row)));
+        }
+
+        /// <summary>
+        /// The strip's Add of product 11, 2 x 50, in the strip's bin 6, then the design's rules on
+        /// the screen: its body rule, the row that rule's grid holds and the rule's stock line.
+        /// </summary>
+        private static (FTransFeaturesData, List<ScreenLevelFunctionalityData>, FTransDynamicData, FTransStockLedgerData) AddFromStrip(bool binRequired,
+            string stripQty, string stripRate, System.Func<FTransFeaturesData, List<ScreenLevelFunctionalityData>> functionality)
+        {
             var columns = new List<TransColumnPropertiesData>
             {
                 new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData, new CYRARELQtyInBU(2, "B1").colData,
                 new FENLATRORate(3, "B1").colData, new CYRARELGross(4, "B1").colData,
-                new RGFBStorageBin(5, "B1", FDataTypes.Combo.ToString(), true).colData,
+                new RGFBStorageBin(5, "B1", FDataTypes.Combo.ToString(), binRequired).colData,
             };
             BFD grid = Grid(FTabs.B1.ToString(), columns);
             grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
             grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
             grid.dgFooter._footerData = Row();
             FTransDynamicData header = Row(Master(new RGFHStorageBin(1, "H1").colData.ColumnName, 6), Master(new TH.FHeaderProduct(2, "H1").colData.ColumnName, 11),
-                Amount(new TH.FHQty(3, "H1").colData.ColumnName, 2), Amount(new TH.FHeaderRate(4, "H1").colData.ColumnName, 50));
+                Amount(stripQty, 2), Amount(stripRate, 50));
             var screen = default(FTransFeaturesData) with
             {
                 _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }
@@ -84,15 +79,10 @@ namespace Tests.WelroLor
 
             Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
 
-            List<ScreenLevelFunctionalityData> rules = new RGFDLRDesign(new object()).Functionality(screen);
+            List<ScreenLevelFunctionalityData> rules = functionality(screen);
             ScreenLevelFunctionalityData body = Assert.Single(rules, x => x.address.StartsWith("B"));
             FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(new LandevelDesignerHelper().GetBFD(body.address, screen)));
-            FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
-            var queries = new LandevelQueryHelper();
-
-            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
-            Assert.Equal((6L, 11L, 2m, 50m), (queries.GetBinId(stock, screen._headerData, row), queries.GetBarcodeId(stock, screen._headerData, row),
-                queries.GetInputQty(stock, screen._headerData, row), queries.GetRate(stock, screen._headerData, row)));
+            return (screen, rules, row, Assert.Single(body._screenLevelStockLedgerList));
         }
     }
 }
