@@ -108,10 +108,11 @@ namespace SyvoDex.Transactions
                 }
                 else
                 {
-                    // Rows loaded against an invoice or under an existing voucher number are
-                    // calculated without the first and last flags, so stored values are kept. A
-                    // fresh row gets all four flags.
-                    if (_configData._headerData.GetCMDTValue(Enums.FCols.InvoiceSearch.ToString()).Id > 0 
+                    // Rows loaded against an invoice (the against-invoice fill's header pass puts
+                    // it on the return as AgainstTransId before the rows) or under an existing
+                    // voucher number are calculated without the first and last flags, so stored
+                    // values are kept. A fresh row gets all four flags.
+                    if (_configData._headerData.GetLongTValue(AccERPColNames.AgainstTransId.ToString()) > 0 
                         || !string.IsNullOrEmpty(_configData._headerData.GetStringTValue(Enums.FCols.VoucherNo.ToString())))
                     {
                         _accERPCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, false, true, true, false);
