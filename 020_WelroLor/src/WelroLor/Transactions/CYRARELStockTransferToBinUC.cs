@@ -22,7 +22,7 @@ using FenlaTra;
 namespace WelroLor.Transactions
 {
     /// <summary>
-    /// Stock transfer screen. The source bin is the Branch header field and the target is ToBinId.
+    /// Stock transfer screen. The source bin is the BinId header field and the target is ToBinId.
     /// Every save, update, cancel and delete rewrites current stock in the same batch as the
     /// voucher.
     /// </summary>
@@ -116,9 +116,9 @@ namespace WelroLor.Transactions
 
         private bool ToBranchValidation()
         {
-            // The source bin is read from the Branch column and compared with ToBinId by Id only.
-            // For example, Branch Id 4 and ToBinId 4 is rejected, while 4 and 7 passes.
-            if (_configData._headerData.GetCMDTValue(FCols.Branch.ToString()).Id !=
+            // The source bin is read from the BinId column and compared with ToBinId by Id only.
+            // For example, BinId 4 and ToBinId 4 is rejected, while 4 and 7 passes.
+            if (_configData._headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id !=
                 _configData._headerData.GetCMDTValue(CYRARELColNames.ToBinId.ToString()).Id)
             {
                 return true;
@@ -463,7 +463,7 @@ namespace WelroLor.Transactions
 
                     // The source bin is locked while editing, so the bin whose stock is reversed
                     // on update stays the same.
-                    var fCol = _configData._headerData.GetValue(FCols.Branch.ToString());
+                    var fCol = _configData._headerData.GetValue(CYRARELColNames.BinId.ToString());
                     if (fCol != null)
                     {
                         if (fCol.Element != null)
