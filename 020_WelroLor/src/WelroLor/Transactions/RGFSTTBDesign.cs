@@ -241,13 +241,13 @@ namespace WelroLor.Transactions
             {
                 var screenLevelFunctionalityData = new ScreenLevelFunctionalityData(0);
 
-                // Pending quantity is tracked per barcode from BranchId to ToBranchId using the MainUnitQty
+                // Pending quantity is tracked per product from BranchId to ToBranchId using the MainUnitQty
                 // column of the products grid.
                 var sldata1 = new TransPendingsData(0)
                 {
                     PendingBranch = CYRARELColNames.ToBranchId.ToString(),
                     PendingBase = FCols.BranchId.ToString(),
-                    PendingItem = FCols.BarcodeId.ToString(),
+                    PendingItem = FCols.ProductId.ToString(),
                     PendingItemAddress = FTabs.B1.ToString(),
                     PendingValue = FCols.MainUnitQty.ToString(),
                     PendingValueAddress = FTabs.B1.ToString(),
@@ -269,7 +269,7 @@ namespace WelroLor.Transactions
                 SLdata1.TransBarcodeType
                     = transConfigHelper.GetERPTransBarcodeTypes(_fmData);
                 SLdata1.Key = FCols.MainUnitQty.ToString();
-                SLdata1.BarcodeId = FCols.BarcodeId.ToString();
+                SLdata1.BarcodeId = FCols.ProductId.ToString();
                 SLdata1.BarcodeIdTabName = FTabs.B1.ToString();
                 SLdata1.RackId = CYRARELColNames.RackId.ToString();
                 SLdata1.RackIdTabName = FTabs.B1.ToString();
