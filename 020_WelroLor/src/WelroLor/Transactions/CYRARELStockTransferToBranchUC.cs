@@ -440,7 +440,7 @@ where TaskName ='TransDownloadAndUpload' and TransId = " + editTransId.ToString(
 
                     // The Branch control is disabled once an edit is allowed, so the source branch
                     // cannot be changed on a loaded transfer.
-                    FTransValuesData loBranch = _configData._headerData.GetValue(FCols.Branch.ToString());
+                    FTransValuesData loBranch = _configData._headerData.GetValue(FCols.BranchId.ToString());
                     if (loBranch != null && loBranch.Element != null)
                     {
                         System.Windows.UIElement u = loBranch.Element as System.Windows.UIElement;
