@@ -160,7 +160,7 @@ namespace WelroLor.Transactions
         }
         /// <summary>
         /// Adds a scanned barcode only if it has current stock in the bin taken from header
-        /// Dynamic3. Otherwise the static-barcode path is used. Only row 0 is used even when the
+        /// BinId. Otherwise the static-barcode path is used. Only row 0 is used even when the
         /// join yields several rows.
         /// </summary>
         public void ProductBarcodeAddingToBodyProcess(string productbarcode, FTransFeaturesData configData,FusilMenuItemData fmData)
@@ -169,9 +169,9 @@ namespace WelroLor.Transactions
             if (!string.IsNullOrEmpty(productbarcode))
             {
                 FTransDynamicData headerData = configData._headerData;
-                // Dynamic3 is read with GetCMDTValue and its Id is used directly. The bin id is a
+                // BinId is read with GetCMDTValue and its Id is used directly. The bin id is a
                 // long, so concatenating it into the query adds no quoting concerns.
-                long binId = headerData.GetCMDTValue(FCols.Dynamic3.ToString()).Id;
+                long binId = headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()).Id;
                 BFD bodyFormData = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                 // Unlike the bin-free scan, Rate here comes from PRate, not RSP, and the query has
                 // no ordering. Which row becomes row 0 depends on the database.
