@@ -208,7 +208,7 @@ namespace SyvoDex.Transactions
                             // return itself.
                             if (!String.IsNullOrEmpty(configData._headerData.GetStringTValue("InvoiceId")))
                             {
-                                string UpdateQuery = "update dbo.EFRIS_Trans_InvData set Status = 1 where TransId = " + configData._headerData.GetCMDTValue("AgainstTransId").Id;
+                                string UpdateQuery = "update dbo.EFRIS_Trans_InvData set Status = 1 where TransId = " + configData._headerData.GetLongTValue("AgainstTransId");
                                 new GetDataBaseResultHelper().ExecuteQueryFromDB(UpdateQuery);
                             }
                             // The reference number comes from the return table keyed by this
