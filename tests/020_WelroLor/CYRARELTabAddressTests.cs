@@ -26,7 +26,8 @@ namespace Tests.WelroLor
     /// written (GetValuesOfDict.GetCommonMstDataValue). The delivery return's row is added the same
     /// way from RGFDLRDesign's strip (RGFHStorageBin, FHeaderProduct, FHQty, FHeaderRate), and the
     /// transfer to branch's from RGFSTTBDesign's (FHeaderProduct, FIWOPQty, FHeaderRate) onto its grid
-    /// of FI columns, whose pending the save's builder reads too.
+    /// of FI columns, whose pending the save's builder reads too, as the material return's from
+    /// RGFMRTDesign's (FHeaderProduct, FIWOPQty, FIWOPRate) onto the same columns, out of the header's bin.
     /// </summary>
     [Collection("Cluster session")]
     public class CYRARELTabAddressTests
@@ -116,6 +117,37 @@ namespace Tests.WelroLor
             Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, new List<ScreenLevelFunctionalityData> { body }));
             Assert.Equal((11L, 2m, 50m), (queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row), queries.GetRate(stock, header, row)));
             Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.ERPStockTransfer},5,3,11,2,5)", Pending(Assert.Single(body._screenLevelPendingsList), row, header, 7, 41));
+        }
+
+        [Fact]
+        public void A_material_return_row_added_from_the_strip_passes_the_inventory_check_and_goes_out_of_the_bin_and_is_pending_under_its_product()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new TH.FIProduct(0, "B1").colData, new TH.FIQty(1, "B1").colData, new TH.FIRate(2, "B1").colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            FTransDynamicData header = Row(Master(new TH.FIBranch(1, "H1").colData.ColumnName, 3), Master(new TH.FIAccount(2, "H1", true, 0).colData.ColumnName, 4),
+                Master(new CYRARELStorageBin(3, "H1").colData.ColumnName, 6), Master(new TH.FHeaderProduct(4, "H1").colData.ColumnName, 11),
+                Amount(new TH.FIWOPQty(5, "H1").colData.ColumnName, 2), Amount(new TH.FIWOPRate(6, "H1").colData.ColumnName, 50));
+            var screen = default(FTransFeaturesData) with
+            {
+                _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }
+            };
+
+            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
+
+            List<ScreenLevelFunctionalityData> rules = new RGFMRTDesign(new object()).Functionality(screen);
+            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid));
+            FTransStockLedgerData stock = Assert.Single(rules, x => x._screenLevelStockLedgerList.Count > 0)._screenLevelStockLedgerList.Single();
+            var queries = new LandevelQueryHelper();
+
+            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
+            Assert.Equal((6L, 11L, 2m, 50m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row), queries.GetRate(stock, header, row)));
+            Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.Item},3,4,11,2,0)", Pending(Assert.Single(rules, x => x._screenLevelPendingsList.Count > 0)._screenLevelPendingsList.Single(), row, header, 7, 41));
         }
     }
 }
