@@ -91,23 +91,10 @@ namespace Tests.WelroLor
         [Fact]
         public void A_transfer_to_branch_row_added_from_the_strip_passes_the_inventory_check_and_goes_out_and_is_pending_under_its_product()
         {
-            var columns = new List<TransColumnPropertiesData>
-            {
-                new TH.FIProduct(0, "B1").colData, new TH.FIQty(1, "B1").colData, new TH.FIRate(2, "B1").colData,
-            };
-            BFD grid = Grid(FTabs.B1.ToString(), columns);
-            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
-            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
-            grid.dgFooter._footerData = Row();
             FTransDynamicData header = Row(Master(new TH.FIBranch(1, "H1").colData.ColumnName, 3), Master(new CYRARELToBranch(2, "H1", "To Branch", false, true).colData.ColumnName, 5),
                 Master(new TH.FHeaderProduct(3, "H1").colData.ColumnName, 11), Amount(new TH.FIWOPQty(4, "H1").colData.ColumnName, 2),
                 Amount(new TH.FHeaderRate(5, "H1").colData.ColumnName, 50));
-            var screen = default(FTransFeaturesData) with
-            {
-                _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }
-            };
-
-            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
+            var (screen, grid) = AddToProductGrid(header);
 
             ScreenLevelFunctionalityData body = Assert.Single(new RGFSTTBDesign(new object()).Functionality(screen));
             FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid));
@@ -122,23 +109,10 @@ namespace Tests.WelroLor
         [Fact]
         public void A_material_return_row_added_from_the_strip_passes_the_inventory_check_and_goes_out_of_the_bin_and_is_pending_under_its_product()
         {
-            var columns = new List<TransColumnPropertiesData>
-            {
-                new TH.FIProduct(0, "B1").colData, new TH.FIQty(1, "B1").colData, new TH.FIRate(2, "B1").colData,
-            };
-            BFD grid = Grid(FTabs.B1.ToString(), columns);
-            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
-            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
-            grid.dgFooter._footerData = Row();
             FTransDynamicData header = Row(Master(new TH.FIBranch(1, "H1").colData.ColumnName, 3), Master(new TH.FIAccount(2, "H1", true, 0).colData.ColumnName, 4),
                 Master(new CYRARELStorageBin(3, "H1").colData.ColumnName, 6), Master(new TH.FHeaderProduct(4, "H1").colData.ColumnName, 11),
                 Amount(new TH.FIWOPQty(5, "H1").colData.ColumnName, 2), Amount(new TH.FIWOPRate(6, "H1").colData.ColumnName, 50));
-            var screen = default(FTransFeaturesData) with
-            {
-                _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }
-            };
-
-            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
+            var (screen, grid) = AddToProductGrid(header);
 
             List<ScreenLevelFunctionalityData> rules = new RGFMRTDesign(new object()).Functionality(screen);
             FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid));
@@ -148,6 +122,29 @@ namespace Tests.WelroLor
             Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
             Assert.Equal((6L, 11L, 2m, 50m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row), queries.GetRate(stock, header, row)));
             Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.Item},3,4,11,2,0)", Pending(Assert.Single(rules, x => x._screenLevelPendingsList.Count > 0)._screenLevelPendingsList.Single(), row, header, 7, 41));
+        }
+
+        /// <summary>
+        /// The strip's Add (RGFSIAddProcess, as the screen's OutAdd calls it) from the given header
+        /// onto a grid (B1) of FIProduct, FIQty and FIRate.
+        /// </summary>
+        private static (FTransFeaturesData, BFD) AddToProductGrid(FTransDynamicData header)
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new TH.FIProduct(0, "B1").colData, new TH.FIQty(1, "B1").colData, new TH.FIRate(2, "B1").colData,
+            };
+            BFD grid = Grid(FTabs.B1.ToString(), columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
+            grid.dgFooter._footerData = Row();
+            var screen = default(FTransFeaturesData) with
+            {
+                _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }
+            };
+
+            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
+            return (screen, grid);
         }
     }
 }

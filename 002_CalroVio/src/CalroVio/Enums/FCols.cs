@@ -937,7 +937,6 @@ namespace CalroVio.Enums
         Dynamic25,
         Dynamic26,
         Dynamic29,
-        Dynamic3,
         Dynamic36,
         Dynamic4,
         Dynamic76,
