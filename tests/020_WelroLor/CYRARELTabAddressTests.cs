@@ -14,8 +14,9 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.WelroLor
 {
     /// <summary>
-    /// The CYRAREL sales invoice's and delivery return's stock, from their designs' rules, read the
-    /// way the save's stock builder reads them: body rules by an address starting with "B", their grid by that address,
+    /// The stock (and pending) of CYRAREL rows added from the strip, on the sales invoice, delivery
+    /// return, transfer to branch and material return, from their designs' rules, read the way the
+    /// save's builders read them: body rules by an address starting with "B", their grid by that address,
     /// then each row's bin, barcode, quantity and rate. Mono can't build the design's groups and grid
     /// (WPF tab item, flyout and DevExpress grid), so the screen holds the grid at the name the
     /// sales screens read it by (B1), with the design's grid columns the row needs, and the row is
