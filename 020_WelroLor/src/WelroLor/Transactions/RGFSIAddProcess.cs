@@ -136,15 +136,12 @@ namespace WelroLor.Transactions
         }
         /// <summary>
         /// Clears the product strip, the header group that holds the strip's product (Product,
-        /// FHeaderProduct), and moves focus back to its first control, ready for the next product.
+        /// FHeaderProduct), and moves focus back to its first control, ready for the next product,
+        /// as the ERP Add does.
         /// </summary>
         public void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
-            string address = configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.Product.ToString())).Select(x => x.Address).FirstOrDefault();
-            LandevelDesignerHelper fdh = new LandevelDesignerHelper();
-            fdh.HeaderClearProcessByAddress(configData, address);
-            FControlsFocusHelper fch = new FControlsFocusHelper();
-            fch.ScreenOpenFirstControlGotFocus(configData, address);
+            new ERPSIAddProcess().ClearProductsFieldsInHeader(configData);
         }
         /// <summary>
         /// Adds the product held in the entry fields to the body grid. It either increases the
