@@ -20,12 +20,13 @@ namespace Tests.WelroLor
     /// purchase voucher's garments Add (RGFPVAddProductsProcess), the stock audit's, the audit
     /// execution's, the excess's and the purchase return's Add (RGFSIAddProcess, as the screens'
     /// OutAdd call them; the execution's and the excess's then the save's required check of their
-    /// grid, the purchase return's then the bill level the screen runs after it). RGFSIAddProcess,
-    /// RGFPVAddProductsProcess and CYRARELCalculationHelper are compiled into the tests against
-    /// ERPSalesInvoiceAddTests' stand-ins GetDataBaseResultHelper and TransParameterQueryHelper
-    /// (the real database helper sets WPF's wait cursor, which Mono lacks): the Adds ask them for
-    /// the product's properties, rates, tax rate and recorded stock, and they answer only what a
-    /// test gives (the voucher's rate 50, the audit's recorded 10).
+    /// grid, the excess's also its row insert, the purchase return's then the bill level the
+    /// screen runs after it). RGFSIAddProcess, RGFPVAddProductsProcess and CYRARELCalculationHelper
+    /// are compiled into the tests against ERPSalesInvoiceAddTests' stand-ins
+    /// GetDataBaseResultHelper and TransParameterQueryHelper (the real database helper sets WPF's
+    /// wait cursor, which Mono lacks): the Adds ask them for the product's properties, rates, tax
+    /// rate and recorded stock, and they answer only what a test gives (the voucher's rate 50, the
+    /// audit's recorded 10, the excess product's base unit 3).
     /// </summary>
     [Collection("Cluster session")]
     public class CYRARELStripAddTests : IDisposable
@@ -153,20 +154,11 @@ namespace Tests.WelroLor
         }
 
         /// <summary>
-        /// The excess's strip Add (RGFSIAddProcess, as the purchase master's OutAdd calls it) on
-        /// CYRARELExcessDesign's strip (RGFHStorageBin, FHeaderProduct, FIWOPQty, FIWOPRate) and grid
-        /// (FENLATROProduct, FENLATROQty, FENLATRORate, CYRARELGross and the required bin RGFBStorageBin
-        /// of kind Storage): the row of product 11 in the strip's bin 6 passes the save's required
-        /// check of the grid, which refused its bin whatever it held.
+        /// CYRARELExcessDesign's strip (RGFHStorageBin, FHeaderProduct, FIWOPQty, FIWOPRate) holding 2
+        /// of product 11 at 50 in bin 6, and its grid of these columns.
         /// </summary>
-        [Fact]
-        public void The_excess_strips_Add_gives_a_row_whose_bin_passes_the_saves_required_check()
+        private static FTransFeaturesData ExcessScreen(List<TransColumnPropertiesData> columns)
         {
-            var columns = new List<TransColumnPropertiesData>
-            {
-                new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData, new FENLATRORate(2, "B1").colData,
-                new CYRARELGross(3, "B1").colData, new RGFBStorageBin(4, "B1", FDataTypes.Storage.ToString(), true).colData,
-            };
             BFD grid = Grid(FTabs.B1.ToString(), columns);
             grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
             grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
@@ -178,12 +170,63 @@ namespace Tests.WelroLor
             };
             FTransDynamicData header = Row(Master(strip[0].ColumnName, 11), Amount(strip[1].ColumnName, 2), Amount(strip[2].ColumnName, 50),
                 Master(strip[3].ColumnName, 6));
-            var screen = default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
+            return default(FTransFeaturesData) with { _headerData = header, HeaderColsList = strip, BfdList = new List<BFD> { grid } };
+        }
 
-            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out bool valid));
+        /// <summary>
+        /// The excess's strip Add (RGFSIAddProcess, as the purchase master's OutAdd calls it) on
+        /// CYRARELExcessDesign's strip and grid (FENLATROProduct, FENLATROQty, FENLATRORate,
+        /// CYRARELGross and the required bin RGFBStorageBin of kind Storage): the row of product 11
+        /// in the strip's bin 6 passes the save's required check of the grid, which refused its bin
+        /// whatever it held.
+        /// </summary>
+        [Fact]
+        public void The_excess_strips_Add_gives_a_row_whose_bin_passes_the_saves_required_check()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData, new FENLATRORate(2, "B1").colData,
+                new CYRARELGross(3, "B1").colData, new RGFBStorageBin(4, "B1", FDataTypes.Storage.ToString(), true).colData,
+            };
+            FTransFeaturesData screen = ExcessScreen(columns);
+            BFD grid = screen.BfdList[0];
+
+            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(screen._headerData, screen, new LandevelMenuItemData(), null, false, out bool valid));
 
             Assert.Equal(6L, grid.dgBody._bodyDataSource.Single().GetCMDTValue(columns[4].ColumnName).Id);
             Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
+        }
+
+        /// <summary>
+        /// The excess's strip Add on its grid with the required unit CYRARELUnitId: the row
+        /// calculation gives the row product 11's base unit, which the database answers 3; the row
+        /// passes the save's required check and the row insert (RowWisePrepareQuery) posts UnitId 3.
+        /// The unit's kind, Master, posted nothing and failed the check whatever the row held.
+        /// </summary>
+        [Fact]
+        public void The_excess_strips_Add_gives_a_row_whose_unit_passes_the_saves_required_check_and_posts_unit_3()
+        {
+            var columns = new List<TransColumnPropertiesData>
+            {
+                new FENLATROProduct(0, "B1").colData, new CYRARELUnitId(1, "B1").colData, new FENLATROQty(2, "B1").colData,
+                new FENLATRORate(3, "B1").colData, new CYRARELGross(4, "B1").colData,
+            };
+            FTransFeaturesData screen = ExcessScreen(columns);
+            BFD grid = screen.BfdList[0];
+            var product = new DataTable();
+            foreach (string column in new[] { "BaseUnitId", "BaseUnitName", "TaxRateId" })
+            {
+                product.Columns.Add(column);
+            }
+            product.Rows.Add(3, "Nos", 0);
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => query.Contains("set @productId=11") ? product : null;
+
+            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(screen._headerData, screen, new LandevelMenuItemData(), null, false, out bool valid));
+
+            FTransDynamicData row = grid.dgBody._bodyDataSource.Single();
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
+            Dictionary<string, object> insert = new LandevelQueryHelper().RowWisePrepareQuery(7, columns, 1, row, FTables.FI_Trans_CYRAREL_Products.ToString());
+            Assert.Equal(3L, insert[columns[1].TableColumnName]);
         }
 
         [Fact]

@@ -1091,7 +1091,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.UnitId.ToString(),
-                DataType = FDataTypes.Master.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 BaseOnColumnName = FCols.Product.ToString(),
                 Caption = "Unit",
                 TableName = FTables.FI_Trans_CYRAREL_Products.ToString(),
