@@ -507,7 +507,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = FCols.Executive.ToString(),
                 Caption = "Executive",
-                DataType = FDataTypes.Master.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType()
                 {
                     Id = Convert.ToInt64(MstTypeGroups.Executives)

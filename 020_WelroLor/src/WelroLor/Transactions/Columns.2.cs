@@ -548,7 +548,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.Financier.ToString(),
-                DataType = FDataTypes.Mst.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Financier",
                 TableName = CYRARELTables.CYRARELSalesHeader.ToString(),
                 TableColumnName = CYRARELColNames.FinancierId.ToString(), 
