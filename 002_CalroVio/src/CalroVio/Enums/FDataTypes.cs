@@ -736,7 +736,7 @@ namespace CalroVio.Enums
         [Description(nameof(Combo))] TransComboColumn = 719,
         [Description(nameof(Date))] TransDateTime = 720,
         TransID = 721,
-        TransId = 722,
+        [Description(nameof(Combo))] TransId = 722,
         [Description(nameof(LookUpCombo))] TRANSLOOKUP = 723,
         [Description(nameof(LookUpCombo))] TransLookup = 724,
         TransNo = 725,
