@@ -194,7 +194,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.PlaningData.ToString(),
                 Caption = "PlaningData",
-                DataType = FDataTypes.Master.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = FTables.FI_Trans_FCL_HDR.ToString(),
                 TableColumnName = FTableColumns.CHARGE_ID.ToString(),
                 IsRequired = true,
