@@ -765,7 +765,7 @@ namespace CalroVio.Enums
         VoucherId = 748,
         VoucherList = 749,
         [Description(nameof(LookUpCombo))] VoucherLookup = 750,
-        VoucherNo = 751,
+        [Description(nameof(LookUpCombo))] VoucherNo = 751,
         VoucherSeries = 752,
         [Description(nameof(CheckBox))] YesNo = 753,
         [Description(nameof(CheckBox))] yesNo = 754,

@@ -347,7 +347,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = CYRARELProductionColNames.HRackId.ToString(),
-                DataType = Enums.FDataTypes.Master.ToString(),
+                DataType = Enums.FDataTypes.Combo.ToString(),
                 Caption = "Rack",
                 IsReadOnly = true,
                 IsHidden = true,

@@ -577,7 +577,7 @@ namespace WelroLor.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELProductionColNames.ITPVNO.ToString(),
-                DataType = FDataTypes.VoucherList.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "ITP VNo",
                 Position = position,
                 Address = address,
@@ -866,7 +866,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELProductionColNames.PlanningTransId.ToString(),
                 Caption = "Planning No",
-                DataType = FDataTypes.VoucherList.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = CYRARELProductionTables.FI_Trans_ProductionIndentHeader.ToString(),
                 TableColumnName = CYRARELProductionColNames.PlanningTransId.ToString(),
                 Position = position,
@@ -893,7 +893,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELProductionColNames.PlanningTransId.ToString(),
                 Caption = "Planning No",
-                DataType = FDataTypes.VoucherList.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = CYRARELProductionTables.FI_Trans_ProductionHeader.ToString(),
                 TableColumnName = CYRARELProductionColNames.PlanningTransId.ToString(),
                 Position = position,
