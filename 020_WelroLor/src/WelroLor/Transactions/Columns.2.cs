@@ -154,7 +154,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.PDCAccount.ToString(),
                 Caption = "Card/UPI A/C",
-                DataType = FDataTypes.Mst.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 TableName = FTables.CYRARELSalesHeader.ToString(),
                 TableColumnName = FTableColumns.AccId.ToString(),
@@ -245,7 +245,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.ChargesAccount.ToString(),
                 Caption = "Charges A/C",
-                DataType = FDataTypes.Mst.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = FTables.CYRARELSalesHeader.ToString(),
                 TableColumnName = FTableColumns.ChargesAccId.ToString(),
                 MstTypeGroup = new MstType { Id =Convert.ToInt64(MstTypeGroups.ChargesAccount), Name = MstTypeGroups.ChargesAccount.ToString() },
@@ -286,7 +286,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.CardAccId.ToString(),
                 Caption = "Card A/C",
-                DataType = FDataTypes.Mst.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 IsRequired = true,
                 MstTypeGroup =new MstType { Id=Convert.ToInt64(MstTypeGroups.CS_Card),Name=MstTypeGroups.CS_Card.ToString()},
                 Position = position,
