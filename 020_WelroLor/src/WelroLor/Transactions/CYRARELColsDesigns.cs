@@ -75,7 +75,7 @@ namespace WelroLor.Transactions
             {
                 ColumnName = CYRARELColNames.TotalLots.ToString(),
                 Caption = "Total Lots",
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Int.ToString(),
                 TableName = CYRARELTables.FI_Trans_CYRAREL_TRProducts.ToString(),
                 TableColumnName = CYRARELColNames.TotalLots.ToString(),
                 Position = position,
