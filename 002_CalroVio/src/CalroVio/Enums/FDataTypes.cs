@@ -570,7 +570,7 @@ namespace CalroVio.Enums
         [Description(nameof(String))] NString = 553,
         [Description(nameof(Combo))] NTMst = 554,
         NU = 555,
-        Null = 556,
+        [Description(nameof(Long))] Null = 556,
         [Description(nameof(Button))] NullableDate = 557,
         [Description(nameof(Combo))] Numary = 558,
         Number = 559,

@@ -928,9 +928,9 @@ namespace WelroLor.Transactions
 
         public RGFPVWITransId(int position, string address)
         {
-            // Hidden link to a related document. Its data type is Null, so no editor is built for
-            // it, and it is read-only. The value is still saved to the linked-data table through
-            // TableName and TableColumnName.
+            // Hidden, read-only link to a related document: the id its fill gives, of kind Null,
+            // which means Long. It is saved to the linked-data table through TableName and
+            // TableColumnName.
             colData = new TransColumnPropertiesData
             {
                 ColumnName = CYRARELColNames.PVWITransId.ToString(),
