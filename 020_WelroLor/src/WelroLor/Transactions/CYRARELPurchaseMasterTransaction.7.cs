@@ -210,7 +210,7 @@ namespace WelroLor.Transactions
             DataTable barcodeDT = new GetDataBaseResultHelper().GetDataTableByQuery(query);
 
 
-            CommonMstData BinData = _configData._headerData.GetCMDTValue(FCols.C25.ToString());
+            CommonMstData BinData = _configData._headerData.GetCMDTValue(FCols.BinId.ToString());
             for (int i = 0; i < rowDataList.Count(); i++)
             {
 
@@ -502,7 +502,7 @@ namespace WelroLor.Transactions
                 {
                     if (rowData.GetCMDTValue(CYRARELColNames.BBinId.ToString()).Id == 0)
                     {
-                        rowData.AssignKeyValue(CYRARELColNames.BBinId.ToString(), _configData._headerData.GetCMDTValue(FCols.C25.ToString()));
+                        rowData.AssignKeyValue(CYRARELColNames.BBinId.ToString(), _configData._headerData.GetCMDTValue(FCols.BinId.ToString()));
                     }
                 }
                 int serialNoModuleBaseValue = rowData.GetIntTValue(FCols.C83.ToString());
@@ -529,7 +529,7 @@ namespace WelroLor.Transactions
                 BarCodeVersion2Helper.BarcodeDetailsProcess(rowData, rowData);
                 if (barcodeIds.Count > 0)
                 {
-                    _cyrarelHelper.BarcodePropetiesFillingProcessInEdit(barcodeIds[0], _configData._headerData.GetCMDTValue(FCols.C25.ToString()).Id, _configData._headerData.GetDateTimeTValue(FCols.C21.ToString()).ToString("yyyy-MM-dd"), rowData, this);
+                    _cyrarelHelper.BarcodePropetiesFillingProcessInEdit(barcodeIds[0], _configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id, _configData._headerData.GetDateTimeTValue(FCols.Date.ToString()).ToString("yyyy-MM-dd"), rowData, this);
                 }
                 _cyrarelHelper.CalculatePDiscPerQty(rowData, rowData.GetDecimalTValue(FCols.C67.ToString()), rowData.GetDecimalTValue(FCols.C76.ToString()));
                 if (!rowData.GetBooleanTValue("IsScheme"))
@@ -558,13 +558,13 @@ namespace WelroLor.Transactions
 
         public override void BillValueCalculation(BFD bfd, string typeOfInterface)
         {
-            _configData._headerData.AssignKeyValue(CYRARELColNames.HBinId.ToString(), _configData._headerData.GetCMDTValue(FCols.C25.ToString()).Id);
+            _configData._headerData.AssignKeyValue(CYRARELColNames.HBinId.ToString(), _configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id);
             if (typeOfInterface != null && !string.IsNullOrEmpty(typeOfInterface))
             {
                 _cyrarelCalHelper.BillValueAndBalanceCalculationInEditMode(_configData);
                 RateConversionProcess(_configData);
                 NetRSPCalculation(_configData);
-                _fth.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(FCols.C26.ToString()));
+                _fth.GetHeaderPartyDetails(_configData._headerData, _configData._headerData.GetLongTValue(FCols.AccountId.ToString()));
             }
             else
             {
