@@ -27,8 +27,8 @@ namespace Tests.WelroLor
     /// written (GetValuesOfDict.GetCommonMstDataValue). The delivery return's row is added the same
     /// way from RGFDLRDesign's strip (RGFHStorageBin, FHeaderProduct, FHQty, FHeaderRate), and the
     /// transfer to branch's from RGFSTTBDesign's (FHeaderProduct, FIWOPQty, FHeaderRate) onto its grid
-    /// of FI columns, whose pending the save's builder reads too, as the material return's from
-    /// RGFMRTDesign's (FHeaderProduct, FIWOPQty, FIWOPRate) onto the same columns, out of the header's bin.
+    /// of FI columns, out of the header's bin, whose pending the save's builder reads too, as the material
+    /// return's from RGFMRTDesign's (FHeaderProduct, FIWOPQty, FIWOPRate) onto the same columns.
     /// </summary>
     [Collection("Cluster session")]
     public class CYRARELTabAddressTests
@@ -90,11 +90,11 @@ namespace Tests.WelroLor
         }
 
         [Fact]
-        public void A_transfer_to_branch_row_added_from_the_strip_passes_the_inventory_check_and_goes_out_and_is_pending_under_its_product()
+        public void A_transfer_to_branch_row_added_from_the_strip_passes_the_inventory_check_and_goes_out_of_the_bin_and_is_pending_under_its_product()
         {
             FTransDynamicData header = Row(Master(new TH.FIBranch(1, "H1").colData.ColumnName, 3), Master(new CYRARELToBranch(2, "H1", "To Branch", false, true).colData.ColumnName, 5),
-                Master(new TH.FHeaderProduct(3, "H1").colData.ColumnName, 11), Amount(new TH.FIWOPQty(4, "H1").colData.ColumnName, 2),
-                Amount(new TH.FHeaderRate(5, "H1").colData.ColumnName, 50));
+                Master(new CYRARELStorageBin(3, "H1").colData.ColumnName, 6), Master(new TH.FHeaderProduct(4, "H1").colData.ColumnName, 11),
+                Amount(new TH.FIWOPQty(5, "H1").colData.ColumnName, 2), Amount(new TH.FHeaderRate(6, "H1").colData.ColumnName, 50));
             var (screen, grid) = AddToProductGrid(header);
 
             ScreenLevelFunctionalityData body = Assert.Single(new RGFSTTBDesign(new object()).Functionality(screen));
@@ -103,7 +103,7 @@ namespace Tests.WelroLor
             var queries = new LandevelQueryHelper();
 
             Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, new List<ScreenLevelFunctionalityData> { body }));
-            Assert.Equal((11L, 2m, 50m), (queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row), queries.GetRate(stock, header, row)));
+            Assert.Equal((6L, 11L, 2m, 50m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row), queries.GetRate(stock, header, row)));
             Assert.EndsWith($"Values(7,1,0,41,{(int)PendingType.ERPStockTransfer},5,3,11,2,5)", Pending(Assert.Single(body._screenLevelPendingsList), row, header, 7, 41));
         }
 

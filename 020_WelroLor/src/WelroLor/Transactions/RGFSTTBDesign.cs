@@ -273,6 +273,8 @@ namespace WelroLor.Transactions
                 SLdata1.BarcodeIdTabName = FTabs.B1.ToString();
                 SLdata1.RackId = CYRARELColNames.RackId.ToString();
                 SLdata1.RackIdTabName = FTabs.B1.ToString();
+                SLdata1.BinId = CYRARELColNames.BinId.ToString();
+                SLdata1.BinIdTabName = FTabs.HeaderDetails.ToString();
                 // MainUnitQty feeds both the key and the output quantity, so the transfer posts as stock
                 // going out of the source branch.
                 SLdata1.OutputQty = FCols.MainUnitQty.ToString();
