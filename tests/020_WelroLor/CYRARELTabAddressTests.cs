@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Runtime.Serialization;
 using global::CalroVio.Enums;
@@ -28,11 +30,18 @@ namespace Tests.WelroLor
     /// way from RGFDLRDesign's strip (RGFHStorageBin, FHeaderProduct, FHQty, FHeaderRate), and the
     /// transfer to branch's from RGFSTTBDesign's (FHeaderProduct, FIWOPQty, FHeaderRate) onto its grid
     /// of FI columns, out of the header's bin, whose pending the save's builder reads too, as the material
-    /// return's from RGFMRTDesign's (FHeaderProduct, FIWOPQty, FIWOPRate) onto the same columns.
+    /// return's from RGFMRTDesign's (FHeaderProduct, FIWOPQty, FIWOPRate) onto the same columns. The
+    /// transfers' Browse (CYRARELHelper, compiled into the tests as RGFSIAddProcess is) adds a row
+    /// onto the transfer to branch's grid from a barcode the stand-in database answers.
     /// </summary>
     [Collection("Cluster session")]
-    public class CYRARELTabAddressTests
+    public class CYRARELTabAddressTests : IDisposable
     {
+        public void Dispose()
+        {
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = null;
+        }
+
         [Fact]
         public void A_sales_invoice_row_added_from_the_strip_passes_the_inventory_check_and_goes_out_of_the_strip_bin_under_its_product_at_its_rate()
         {
@@ -126,10 +135,49 @@ namespace Tests.WelroLor
         }
 
         /// <summary>
+        /// The transfers' Browse (CYRARELHelper.ProductBarcodeAddingToBodyProcess, as BBrowse calls
+        /// it for each line of the file) of barcode B11, which the database finds in the header's
+        /// bin 6 as product 11, quantity 1, onto the transfer to branch's grid of FI columns.
+        /// </summary>
+        [Fact]
+        public void A_transfer_to_branch_row_browsed_from_a_barcode_file_passes_the_inventory_check_and_goes_out_of_the_bin_under_its_product()
+        {
+            FTransDynamicData header = Row(Master(new CYRARELStorageBin(1, "H1").colData.ColumnName, 6));
+            var (screen, grid) = ProductGrid(header);
+            var found = new DataTable();
+            foreach (string column in new[] { "ProductId", "Qty", "BarcodeId", "Barcodes" })
+            {
+                found.Columns.Add(column);
+            }
+            found.Rows.Add(11, 1, 21, "B11,");
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => query.Contains("Where Barcode = 'B11' and e.BinId = 6") ? found : null;
+
+            new CYRARELHelper().ProductBarcodeAddingToBodyProcess("B11", screen, new LandevelMenuItemData());
+
+            ScreenLevelFunctionalityData body = Assert.Single(new RGFSTTBDesign(new object()).Functionality(screen));
+            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid));
+            FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
+            var queries = new LandevelQueryHelper();
+
+            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, new List<ScreenLevelFunctionalityData> { body }));
+            Assert.Equal((6L, 11L, 1m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row)));
+        }
+
+        /// <summary>
         /// The strip's Add (RGFSIAddProcess, as the screen's OutAdd calls it) from the given header
-        /// onto a grid (B1) of FIProduct, FIQty and FIRate.
+        /// onto the product grid.
         /// </summary>
         private static (FTransFeaturesData, BFD) AddToProductGrid(FTransDynamicData header)
+        {
+            var (screen, grid) = ProductGrid(header);
+            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
+            return (screen, grid);
+        }
+
+        /// <summary>
+        /// The screen of the given header and a grid (B1) of FIProduct, FIQty and FIRate.
+        /// </summary>
+        private static (FTransFeaturesData, BFD) ProductGrid(FTransDynamicData header)
         {
             var columns = new List<TransColumnPropertiesData>
             {
@@ -143,8 +191,6 @@ namespace Tests.WelroLor
             {
                 _headerData = header, HeaderColsList = new List<TransColumnPropertiesData>(), HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }
             };
-
-            Assert.True(new RGFSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null, false, out _));
             return (screen, grid);
         }
     }

@@ -18,14 +18,16 @@ namespace BelveRel.ERPTransactions
     {
         /// <summary>
         /// The query gives the product as ProductId, the barcode as Barcodes and the quantity as
-        /// Qty: the line holds the product's id under ProductName (FIProduct), the product under
+        /// Qty: the line holds the product's id under its grid's product column (ProductName,
+        /// FIProduct, or Product, the CYRAREL grids' FENLATROProduct), the product under
         /// ProductId, which the stock rules read, the barcode under BARCODE and the quantity under
         /// its grid's name (MainUnitQty or Qty).
         /// </summary>
-        private static void AssignQueryProduct(FTransDynamicData tranBFDData, DataRow row)
+        internal static void AssignQueryProduct(FTransDynamicData tranBFDData, DataRow row)
         {
-            tranBFDData.AssignKeyValue(FCols.ProductName.ToString(), row["ProductId"]);
-            tranBFDData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = tranBFDData.GetLongTValue(FCols.ProductName.ToString()) });
+            string productName = tranBFDData._MyDict.ContainsKey(FCols.ProductName.ToString()) ? FCols.ProductName.ToString() : FCols.Product.ToString();
+            tranBFDData.AssignKeyValue(productName, row["ProductId"]);
+            tranBFDData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = tranBFDData.GetLongTValue(productName) });
             tranBFDData.AssignKeyValue(FCols.BARCODE.ToString(), row["Barcodes"]);
             tranBFDData.AssignKeyValue(ERPCalculationHelper.QtyName(tranBFDData), row["Qty"]);
         }

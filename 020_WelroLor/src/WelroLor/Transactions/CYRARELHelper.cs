@@ -198,6 +198,7 @@ namespace WelroLor.Transactions
                             rowData.AssignKeyValue(dt.Columns[col].ColumnName, dt.Rows[0][dt.Columns[col]]);
                         }
                     }
+                    BelveRel.ERPTransactions.ERPHelper.AssignQueryProduct(rowData, dt.Rows[0]);
                     List<CommonMstData> lstProductData = new List<CommonMstData>();
                     CommonMstData cmd = new CommonMstData();
 
