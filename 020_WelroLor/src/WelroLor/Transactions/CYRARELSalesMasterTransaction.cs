@@ -1526,7 +1526,7 @@ namespace WelroLor.Transactions
         {
             if (exuc != null)
             {
-                var bfd = _fdh.GetBFD(FTabs.B2.ToString(), exuc._configData);
+                var bfd = _fdh.GetBFD(FTabs.B17.ToString(), exuc._configData);
                 var dt = _dexph.GetBodyDataSource(bfd).ToList();
                 if (dt != null && dt.Count > 0)
                 {
@@ -1583,6 +1583,12 @@ namespace WelroLor.Transactions
                                         fd.AssignKeyValue(FCols.Pieces.ToString(), selectList[i].GetDecimalTValue(FCols.Pieces.ToString()));
                                         fd.AssignKeyValue(CYRARELColNames.LinkedQty.ToString(), fd.GetDecimalTValue(FCols.Pieces.ToString()));
                                     }
+                                    // The window's grid holds the product and the picked quantity as Product and
+                                    // Qty (FENLATROProduct, FENLATROQty): the row takes them under its grid's names
+                                    // (RowName) and the product under ProductId, which the stock rule reads.
+                                    fd.AssignKeyValue(CYRARELCalculationHelper.RowName(fd, FCols.Product), selectList[i].GetLongTValue(FCols.Product.ToString()));
+                                    fd.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = selectList[i].GetLongTValue(FCols.Product.ToString()) });
+                                    fd.AssignKeyValue(CYRARELCalculationHelper.RowName(fd, FCols.Qty), selectList[i].GetDecimalTValue(FCols.Qty.ToString()));
 
                                     _cyrarelCalHelper.CYRARELCalculations(bfd, fd, _configData._headerData, false, true, true, false, FMData);
                                     _dexph.AddItemsToSource(_bfd, fd);

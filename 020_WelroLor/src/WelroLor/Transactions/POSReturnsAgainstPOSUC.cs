@@ -592,7 +592,7 @@ namespace WelroLor.Transactions
         {
             if (this.exuc != null)
             {
-                BFD body = _fdh.GetBFD(FTabs.B2.ToString(), exuc._configData);
+                BFD body = _fdh.GetBFD(FTabs.B17.ToString(), exuc._configData);
 
                 List<FTransDynamicData> rList = _dexph.GetBodyDataSource(body).ToList();
                 if (rList != null && rList.Count > 0)
@@ -631,11 +631,17 @@ namespace WelroLor.Transactions
                                         {
                                             ft.AddMemberToDict(colName, FDataTypes.FdwColumnHeaders.ToString(), selectList[i].GetTValue(colName));
                                         }
-                                        // Qty is re-assigned on every pass through the loop. The
-                                        // picked quantity therefore wins even if a copied column
-                                        // of the same name was assigned earlier.
-                                        ft.AssignKeyValue(FCols.Qty.ToString(), selectList[i].GetDecimalTValue(FCols.Qty.ToString()));
+                                        // The quantity is re-assigned on every pass through the
+                                        // loop, under the grid's name (RowName: MainUnitQty on
+                                        // FIQty). The picked quantity therefore wins even if a
+                                        // copied column of the same name was assigned earlier.
+                                        ft.AssignKeyValue(CYRARELCalculationHelper.RowName(ft, FCols.Qty), selectList[i].GetDecimalTValue(FCols.Qty.ToString()));
                                     }
+                                    // The window's grid holds the product as Product (FENLATROProduct): the row
+                                    // takes it under its grid's name (RowName: ProductName on FIProduct) and under
+                                    // ProductId, which the stock rule reads.
+                                    ft.AssignKeyValue(CYRARELCalculationHelper.RowName(ft, FCols.Product), selectList[i].GetLongTValue(FCols.Product.ToString()));
+                                    ft.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = selectList[i].GetLongTValue(FCols.Product.ToString()) });
                                     // The new row is calculated before it is added to the body, so
                                     // the header totals below include its values.
                                     new CYRARELCalculationHelper().CYRARELCalculations(body, ft, _configData._headerData, false, true, true, false, this.FMData);

@@ -86,7 +86,7 @@ namespace WelroLor.Transactions
         #region Main
         public FTransDynamicData AddAllProductsToBody(DataRow rowData, FTransFeaturesData configData, LandevelMenuItemData fmData, long binId)
         {
-            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.BodyGrid.ToString(), configData);
+            BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
             // When the DNAQWS header flag is off, a product already in the body gets its quantity
             // merged into the existing line instead of getting a second line.
             if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))
@@ -155,7 +155,7 @@ namespace WelroLor.Transactions
         FTransDynamicData AddProducts(DataRow rowData, FTransDynamicData bodyData, FTransFeaturesData configData, BFD bfd, LandevelMenuItemData fmData, long binId)
         {
             bodyData.AssignKeyValue(FCols.BarcodeId.ToString(), rowData[FCols.BarcodeId.ToString()]);
-            bodyData.AssignKeyValue(FCols.ProductName.ToString(), rowData[FCols.ProductName.ToString()]);
+            BelveRel.ERPTransactions.ERPHelper.AssignQueryProduct(bodyData, rowData);
             bodyData.AssignKeyValue(FCols.MRP.ToString(), rowData[FCols.MRP.ToString()]);
             bodyData.AssignKeyValue(FCols.UOM.ToString(), rowData[FCols.UOM.ToString()]);
             bodyData.AssignKeyValue(FCols.AlterUOM.ToString(), rowData[FCols.AlterUOM.ToString()]);

@@ -179,7 +179,7 @@ namespace WelroLor.Transactions
         {
             string voucherno = rowData.GetStringTValue(FCols.VoucherDocNo.ToString());
 
-            BFD bfd1 = _fdh.GetBFD(FTabs.BodyGrid.ToString(), _configData);
+            BFD bfd1 = _fdh.GetBFD(FTabs.B17.ToString(), _configData);
 
             mainGrid = _dexph.RemoveDevBodyGrid(bfd1.DevExpGC, mainGrid);
 
@@ -197,7 +197,7 @@ namespace WelroLor.Transactions
                 _exTransId = rowData.GetLongTValue("TransId");
 
 
-                BFD bfd2 = _fdh.GetBFD(FTabs.B2BodyGrid.ToString(), _configData);
+                BFD bfd2 = _fdh.GetBFD(FTabs.B17.ToString(), _configData);
                 new SIBarcodeAddingProcess().BFDValuesFilling(dt, bfd2, _configData, FMData);
 
                 _dexph.AssignGridControlRowFocusByIndex(bfd2, 0);
@@ -320,7 +320,7 @@ namespace WelroLor.Transactions
 
                         popup.cwin._ButtonOkClickEvent += (s, e) =>
                        {
-                        BFD bfdp = _fdh.GetBFD(FTabs.B2BodyGrid.ToString(), popup._configData);
+                        BFD bfdp = _fdh.GetBFD(FTabs.B17.ToString(), popup._configData);
                         List<FTransDynamicData> list = _dexph.GetBodyDataSource(bfdp).ToList();
                            if (list != null && list.Count>0)
                            {
@@ -434,7 +434,7 @@ namespace WelroLor.Transactions
                 var dt = uc.Tag as DataTable;
 
 
-                BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), uc._configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), uc._configData);
             
                 _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
 
@@ -459,7 +459,7 @@ namespace WelroLor.Transactions
             {
                 var dt = uc.Tag as DataTable;
 
-                BFD bfd = _fdh.GetBFD(FTabs.BodyGrid.ToString(), uc._configData);
+                BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), uc._configData);
 
                 List<FTransDynamicData> list = _dexph.GetBodyDataSource(bfd).ToList();
                 if (list != null && list.Count() > 0)
@@ -498,7 +498,7 @@ namespace WelroLor.Transactions
         }
         private void FillingB2BodyDataSourceForBarcode(DataTable dt)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.B2BodyGrid.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B17.ToString(), _configData);
 
             List<FTransDynamicData> list = _dexph.GetBodyDataSource(bfd).ToList();
 
@@ -558,7 +558,7 @@ namespace WelroLor.Transactions
         }
         private void FillingValuestoBarcodePopupUC(DataTable dt,FTransFeaturesData popupConfigdata)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.B2BodyGrid.ToString(), popupConfigdata);
+            BFD bfd = _fdh.GetBFD(FTabs.B17.ToString(), popupConfigdata);
 
             _dexph.ClearBodyDataSource(bfd, popupConfigdata._editTransDetails._EditTransId);
 
@@ -586,7 +586,7 @@ namespace WelroLor.Transactions
         }
         private void FillingB2BodyDataSource(DataTable dt)
         {
-            BFD bfd = _fdh.GetBFD(FTabs.B2BodyGrid.ToString(), _configData);
+            BFD bfd = _fdh.GetBFD(FTabs.B17.ToString(), _configData);
 
             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
 
