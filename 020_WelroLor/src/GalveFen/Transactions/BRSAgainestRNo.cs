@@ -6,7 +6,7 @@ using System.Windows.Controls;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Hidden, read-only ID column for the current grid, stored in AgainestRNo of FBRSBody.
+    /// Hidden, read-only Int column for the current grid, stored in AgainestRNo of FBRSBody.
     /// </summary>
     public struct BRSAgainestRNo
     {
@@ -19,7 +19,7 @@ namespace GalveFen.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FinColNames.AgainestRNo.ToString(),
-                DataType = FDataTypes.ID.ToString(),
+                DataType = FDataTypes.Int.ToString(),
                 Position = position,
                 Address = address,
                 Width=100,

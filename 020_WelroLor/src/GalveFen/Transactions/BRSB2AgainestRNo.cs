@@ -6,7 +6,7 @@ using CalveRel.Constants;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Hidden, read-only ID column for the previous grid, stored in AgainestRNo of FBRSBody2.
+    /// Hidden, read-only Int column for the previous grid, stored in AgainestRNo of FBRSBody2.
     /// </summary>
     public struct BRSB2AgainestRNo
     {
@@ -19,7 +19,7 @@ namespace GalveFen.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FinColNames.AgainestRNo.ToString(),
-                DataType = FDataTypes.ID.ToString(),
+                DataType = FDataTypes.Int.ToString(),
                 Position = position,
                 Address = address,
                 Width=100,

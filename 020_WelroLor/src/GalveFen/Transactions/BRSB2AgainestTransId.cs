@@ -7,7 +7,7 @@ using ZenviRex.Helpers;
 namespace GalveFen.Transactions
 {
     /// <summary>
-    /// Hidden, read-only ID column for the previous grid, linking each row to a transaction through
+    /// Hidden, read-only Long column for the previous grid, linking each row to a transaction through
     /// AgainestTransId in FBRSBody2.
     /// </summary>
     public struct BRSB2AgainestTransId
@@ -21,7 +21,7 @@ namespace GalveFen.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FinColNames.AgainestTransId.ToString(),
-                DataType = FDataTypes.ID.ToString(),
+                DataType = FDataTypes.Long.ToString(),
                 Position = position,
                 Address = address,
                 Width=100,
