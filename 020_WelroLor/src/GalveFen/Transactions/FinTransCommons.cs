@@ -903,7 +903,7 @@ namespace GalveFen.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FTableColumns.AccountName.ToString(),
-                DataType = FDataTypes.Id.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.ProductId.ToString(),
                 Caption = "Account",
@@ -927,7 +927,7 @@ namespace GalveFen.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FCols.ContraAccountId.ToString(),
-                DataType = FDataTypes.Id.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = FTables.FProducts.ToString(),
                 TableColumnName = "RackId",
                 Caption = "Contra A/C",
