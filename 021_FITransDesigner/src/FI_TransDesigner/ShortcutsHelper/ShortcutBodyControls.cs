@@ -909,8 +909,8 @@ namespace FI_TransDesigner.SetPrices
     }
 
     /// <summary>
-    /// Allows more than one modifier to be chosen. The screen key UnitRateModifierId is stored in
-    /// the UnitRateModifier column.
+    /// One modifier of the screen's list, whose Id the Set Prices button reads. The screen key
+    /// UnitRateModifierId is stored in the UnitRateModifier column.
     /// </summary>
     public struct SPUnitRateModifier
     {
@@ -922,7 +922,7 @@ namespace FI_TransDesigner.SetPrices
                 ColumnName = SetPricesCols.UnitRateModifierId.ToString(),
                 Caption = "Unit Rate Modifier",
 
-                DataType = EnumList.FDataTypes.DBMultiSelect.ToString(),
+                DataType = EnumList.FDataTypes.Combo.ToString(),
                 Position = position,
                 Address = address,
                 Width = 150,
