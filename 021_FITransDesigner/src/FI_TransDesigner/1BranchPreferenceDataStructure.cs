@@ -24,7 +24,7 @@ namespace FI_TransDesigner
             this.colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.DiscStructureId.ToString(),
-                DataType = FDataTypes.CommonMstData.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Disc Structure",
                 MstTypeGroup = new MstType() { Id = (long)MstTypeGroups.DiscStructure },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
@@ -48,7 +48,7 @@ namespace FI_TransDesigner
             this.colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.PriceListId.ToString(),
-                DataType = FDataTypes.CommonMstData.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Price List(Only For Sales)",
                 MstTypeGroup = new MstType() { Id = (long)MstTypeGroups.PriceList },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
@@ -74,7 +74,7 @@ namespace FI_TransDesigner
             this.colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.TaxClassId.ToString(),
-                DataType = FDataTypes.CommonMstData.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType() { Id = (long)MstTypeGroups.TaxClass },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = BranchPreFCols.TaxClassId.ToString(),
@@ -87,8 +87,8 @@ namespace FI_TransDesigner
     }
 
     /// <summary>
-    /// Column for the round-off account, typed as an Account rather than common master data and
-    /// limited to the OtherMainGroup group.
+    /// Column for the round-off account, typed as an Account and limited to the OtherMainGroup
+    /// group.
     /// </summary>
     public struct BrRoundoffAcc
     {
@@ -126,7 +126,7 @@ namespace FI_TransDesigner
             {
                 ColumnName = BranchPreFCols.RoundoffTypeId.ToString(),
                 Caption = "Roundoff Type",
-                DataType = FDataTypes.CommonMstData.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = BranchPreFCols.RoundoffTypeId.ToString(),
                 MstTypeGroup = new MstType() { Id = (long)MstTypeGroups.RoundOff },
@@ -174,7 +174,7 @@ namespace FI_TransDesigner
             this.colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.SalesAccId.ToString(),
-                DataType = FDataTypes.CommonMstData.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType() { Id = (long)MstTypeId.SalesAccount },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = BranchPreFCols.SalesAccId.ToString(),
@@ -200,7 +200,7 @@ namespace FI_TransDesigner
             this.colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.SalesReturnAccId.ToString(),
-                DataType = FDataTypes.CommonMstData.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType() { Id = (long)MstTypeId.SalesAccount },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = BranchPreFCols.SalesReturnAccId.ToString(),
@@ -225,7 +225,7 @@ namespace FI_TransDesigner
             this.colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.PurchaseAccId.ToString(),
-                DataType = FDataTypes.CommonMstData.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType() { Id = (long)MstTypeId.PurchaseAccount },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = BranchPreFCols.PurchaseAccId.ToString(),
@@ -250,7 +250,7 @@ namespace FI_TransDesigner
             this.colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.PurchaseReturnAccId.ToString(),
-                DataType = FDataTypes.CommonMstData.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType() { Id = (long)MstTypeId.PurchaseAccount },
                 TableName = BranchPrefTableNames.MstBranchPreferences.ToString(),
                 TableColumnName = BranchPreFCols.PurchaseReturnAccId.ToString(),
