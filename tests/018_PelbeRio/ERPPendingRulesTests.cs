@@ -39,7 +39,7 @@ namespace Tests.PelbeRio
         {
             var screen = default(FTransFeaturesData) with { HfdList = new List<HFD>(), BfdList = new List<BFD> { default(BFD) with { address = FTabs.B1.ToString() } } };
             FTransDynamicData header = Row(Master(new global::TellaDex.Helpers.FIBranch(1, "H1").colData.ColumnName, 3), Master(new ERPToBranch(2, "H1", "To Branch").colData.ColumnName, 7), Master(new global::TellaDex.Helpers.FIAccount(3, "H1", true, 0).colData.ColumnName, 5));
-            FTransDynamicData row = Row(Master(FCols.BarcodeId, 11), Master(FCols.Barcodes, 11), Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4));
+            FTransDynamicData row = Row(Master(FCols.BarcodeId, 11), Master(FCols.ProductId, 11), Amount(new global::TellaDex.Helpers.FIQty(1, "B1").colData.ColumnName, 4));
 
             TransPendingsData transfer = new ERPSTTBDesignUC(null).Functionality(screen).SelectMany(x => x._screenLevelPendingsList).Single();
             TransPendingsData materialReturn = new ERPMRTDesignUC(null).Functionality(screen).SelectMany(x => x._screenLevelPendingsList).Single();

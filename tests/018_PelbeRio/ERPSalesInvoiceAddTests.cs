@@ -206,6 +206,40 @@ namespace Tests.PelbeRio
         }
 
         /// <summary>
+        /// A material return's row added from its strip (ERPMRTDesignUC's H3: FHeaderProduct,
+        /// FIWOPQty, FIWOPRate; its Add button OutAdd) passes the save's inventory check
+        /// (LandevelTransValidationHelper) by the design's rules, whose stock line takes the row's
+        /// product out of the header's bin, and posts its pending for the header's branch and party
+        /// by the row's product and quantity.
+        /// </summary>
+        [Fact]
+        public void A_material_return_row_added_from_the_strip_passes_the_inventory_check_and_is_pending_by_its_product()
+        {
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData>();
+            LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
+            BFD grid = ProductGrid();
+            FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H3").colData, new TH.FIWOPQty(2, "H3").colData, new TH.FIWOPRate(3, "H3").colData,
+                new TH.FIInclusive(1, "H0").colData, new TH.FIDate(1, "Header").colData, new TH.FIBranch(2, "Header").colData, new ERPStorageBin(3, "Header").colData,
+                new TH.FIAccount(4, "Header", true, 0).colData, new TH.FITaxClass(5, "Header").colData);
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }, _editTransDetails = new EditTransDetails() };
+            Set(header, new TH.FHeaderProduct(1, "H3").colData, new CommonMstData { Id = 11 });
+            Set(header, new TH.FIWOPQty(2, "H3").colData, 2m);
+            Set(header, new TH.FIWOPRate(3, "H3").colData, 50m);
+            Set(header, new TH.FIBranch(2, "Header").colData, new CommonMstData { Id = 3 });
+            Set(header, new ERPStorageBin(3, "Header").colData, new CommonMstData { Id = 6 });
+            Set(header, new TH.FIAccount(4, "Header", true, 0).colData, new CommonMstData { Id = 4 });
+
+            FTransDynamicData row = new ERPSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null);
+            List<ScreenLevelFunctionalityData> rules = new ERPMRTDesignUC(new object()).Functionality(screen);
+            FTransStockLedgerData stock = rules.SelectMany(x => x._screenLevelStockLedgerList).Single();
+            var queries = new LandevelQueryHelper();
+
+            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
+            Assert.Equal((6L, 11L, 2m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row)));
+            Assert.EndsWith($"Values(15,0,0,40,{(int)PendingType.Item},3,4,11,2,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
+        }
+
+        /// <summary>
         /// The stock audit's strip (ERPStockAuditDesignUC's H1: FHeaderProduct, FIWOPQty) and product
         /// grid (B1: FIProduct, the system, physical and difference quantities): its Add
         /// (AddButtonClickProcessForStockAudit, as the strip's Add button calls it) adds a row of the

@@ -265,9 +265,9 @@ namespace BelveRel.ERPTransactions
                 prodScreenLevelPendings.PendingBranch = FCols.BranchId.ToString();
                 prodScreenLevelPendings.PendingBase = FCols.AccountId.ToString();
 
-                // Pending documents are matched per barcode within the branch and base. The
+                // Pending documents are matched per product within the branch and base. The
                 // pending quantity is the grid's MainUnitQty column.
-                prodScreenLevelPendings.PendingItem = FCols.Barcodes.ToString();
+                prodScreenLevelPendings.PendingItem = FCols.ProductId.ToString();
                 prodScreenLevelPendings.PendingItemAddress = FTabs.B1.ToString();
 
                 prodScreenLevelPendings.PendingValue = FCols.MainUnitQty.ToString();
@@ -291,10 +291,10 @@ namespace BelveRel.ERPTransactions
                
                 dataprodsLedger.BinId = FCols.BinId.ToString();
                 // MainUnitQty is both the key and the outgoing quantity, so stock leaves the chosen bin
-                // and rack per barcode row.
+                // and rack per product row.
                 dataprodsLedger.Key = FCols.MainUnitQty.ToString();
 
-                dataprodsLedger.BarcodeId = FCols.Barcodes.ToString();
+                dataprodsLedger.BarcodeId = FCols.ProductId.ToString();
                 dataprodsLedger.BarcodeIdTabName = FTabs.B1.ToString();
                 dataprodsLedger.OutputQty = FCols.MainUnitQty.ToString();
                 dataprodsLedger.OutputQtyTabName = FTabs.B1.ToString();
