@@ -52,9 +52,9 @@ namespace Tests.PelbeRio
         private static void Set(FTransDynamicData header, TransColumnPropertiesData column, object value) => header.AddMemberToDict(column.ColumnName, column.DataType, value);
 
         /// <summary>
-        /// The invoice design's product grid (B1), empty.
+        /// The invoice design's product grid (B1), empty, with the given columns after its own.
         /// </summary>
-        private static BFD ProductGrid()
+        private static BFD ProductGrid(params TransColumnPropertiesData[] more)
         {
             var columns = new List<TransColumnPropertiesData>
             {
@@ -64,6 +64,7 @@ namespace Tests.PelbeRio
                 new TH.FICGSTRate(13, "B1").colData, new TH.FICGST(14, "B1").colData, new TH.FISGSTRate(15, "B1").colData, new TH.FISGST(16, "B1").colData,
                 new TH.FIIGSTRate(17, "B1").colData, new TH.FIIGST(18, "B1").colData, new TH.FINet(19, "B1").colData, new TH.FIBarcodes(20, "B1").colData,
             };
+            columns.AddRange(more);
             BFD grid = Grid(FTabs.B1.ToString(), columns);
             grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
             grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
@@ -174,6 +175,33 @@ namespace Tests.PelbeRio
             new ERPSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null);
 
             Assert.EndsWith($"Values(15,0,0,40,{(int)PendingType.DCPending},3,5,11,2,0)", Assert.Single(Pendings(screen, new ERPDLDesign(new object()).Functionality(screen), 15, 39)));
+        }
+
+        /// <summary>
+        /// An invoice row added from the strip on a grid that holds the design's read-only rack
+        /// (FIRackReadOnly, saved to FProducts' RackId): the row insert (RowWisePrepareQuery, as the
+        /// save's BodyQueryPreparation calls it for each of the grid's tables) posts the strip's rack
+        /// (7) as its id, and no empty value.
+        /// </summary>
+        [Fact]
+        public void A_sales_invoice_row_added_from_the_strip_posts_its_rack_through_the_row_insert()
+        {
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData>();
+            TransColumnPropertiesData rack = new FIRackReadOnly(21, "B1", true, false).colData;
+            BFD grid = ProductGrid(rack);
+            FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H1").colData, new TH.FIWOPQty(2, "H1").colData, new TH.FIWOPRate(3, "H1").colData,
+                new TH.FIInclusive(1, "H0").colData, new TH.FIDate(1, "H2").colData, new TH.FITaxClass(2, "H2").colData);
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }, _editTransDetails = new EditTransDetails() };
+            Set(header, new TH.FHeaderProduct(1, "H1").colData, new CommonMstData { Id = 11 });
+            Set(header, new TH.FIWOPQty(2, "H1").colData, 2m);
+            Set(header, new TH.FIWOPRate(3, "H1").colData, 50m);
+            header.AddMemberToDict(rack.ColumnName, FDataTypes.Combo.ToString(), new CommonMstData { Id = 7 });
+
+            FTransDynamicData row = new ERPSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null);
+            Dictionary<string, object> insert = new LandevelQueryHelper().RowWisePrepareQuery(15, grid.bodyColsList, 1, row, rack.TableName);
+
+            Assert.Equal(7L, insert[rack.TableColumnName]);
+            Assert.DoesNotContain(insert.Values, x => "".Equals(x));
         }
 
         /// <summary>

@@ -583,7 +583,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.RackId.ToString(),
-                DataType = FDataTypes.TextBlock.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Rack",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.SectionRack) },
                 Position = position,
@@ -623,7 +623,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.FromRackId.ToString(),
-                DataType = FDataTypes.TextBlock.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "From Rack",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.SectionRack) },
                 Position = position,
