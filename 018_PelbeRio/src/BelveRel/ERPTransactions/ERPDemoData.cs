@@ -577,7 +577,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = ERPTransCols.LinkedTransId.ToString(),
                 Caption = "Linked VNo",
-                DataType = FDataTypes.TransId.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = ERPTables.FLinkedDataSetoff.ToString(),
                 TableColumnName = ERPTableColumns.LinkedTransId.ToString(),
                 Position = position,

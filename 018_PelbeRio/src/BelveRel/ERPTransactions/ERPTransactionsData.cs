@@ -221,8 +221,8 @@ namespace BelveRel.ERPTransactions
         }
     }
     /// <summary>
-    /// Finished good stored in the planning header as a list of objects. Required, and can be set
-    /// only on new vouchers.
+    /// Finished good stored in the planning header, picked from the header lookup's list of
+    /// finished goods the screen loads. Required, and can be set only on new vouchers.
     /// </summary>
     public struct ProductionFinishedGoodId
     {
@@ -233,7 +233,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = ProductionColNames.FinishedGoodId.ToString(),
                 Caption = "Finished Good",
-                DataType = FDataTypes.ListOfObjects.ToString(),
+                DataType = FDataTypes.LookUpCombo.ToString(),
                 TableName = ProductionTables.FI_Trans_ProductionPlanningHeader.ToString(),
                 TableColumnName = ProductionColNames.FinishedGoodId.ToString(),
                 Position = position,

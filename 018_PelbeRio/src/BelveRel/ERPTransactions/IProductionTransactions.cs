@@ -440,7 +440,7 @@ namespace BelveRel.ERPTransactions
         public TransColumnPropertiesData colData;
         public ITPVNO(int position, string address)
         {
-            colData = new TransColumnPropertiesData { ColumnName = ProductionColNames.ITPVNO.ToString(), DataType = FDataTypes.ButtonEdit.ToString(), Caption = "ITP VNo", Position = position, Address = address, IsReadOnly = true, Width = 150, TableName = ProductionTables.FI_Trans_ReceiptsFromProductionBody.ToString(), TableColumnName = ProductionColNames.ITPVNO.ToString() };
+            colData = new TransColumnPropertiesData { ColumnName = ProductionColNames.ITPVNO.ToString(), DataType = FDataTypes.Combo.ToString(), Caption = "ITP VNo", Position = position, Address = address, IsReadOnly = true, Width = 150, TableName = ProductionTables.FI_Trans_ReceiptsFromProductionBody.ToString(), TableColumnName = ProductionColNames.ITPVNO.ToString() };
         }
     }
 
