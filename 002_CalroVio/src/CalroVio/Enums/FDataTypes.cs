@@ -372,7 +372,7 @@ namespace CalroVio.Enums
         [Description(nameof(Decimal))] FNumericDecimalMask = 355,
         FObjectLookup = 356,
         foreignkey = 357,
-        Formula = 358,
+        [Description(nameof(String))] Formula = 358,
         [Description(nameof(Amount))] FormuledAmount = 359,
         [Description(nameof(Qty))] FormuledQty = 360,
         FPKey = 361,
