@@ -23,7 +23,7 @@ namespace EvnoVel.Masters
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = PRTansCols.EmployeeId.ToString(),
-                DataType = FDataTypes.Mst.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Employee",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeId.Employee) },
                 TableName = PRTransTables.FI_Trans_PayrollAssignSalariesPayComponents.ToString(),
@@ -50,7 +50,7 @@ namespace EvnoVel.Masters
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = PRTansCols.PayComponentId.ToString(),
-                DataType = FDataTypes.Mst.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = PRTransTables.FI_Trans_PayrollAssignSalariesPayComponents.ToString(),
                 TableColumnName = PRTansCols.PayComponentId.ToString(),
                 Caption = "Pay Components",
@@ -1103,7 +1103,7 @@ namespace EvnoVel.Masters
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = PRTansCols.EmployeeId.ToString(),
-                DataType = FDataTypes.Mst.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Employee",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.Employee) },
                 Position = position,
