@@ -362,8 +362,7 @@ namespace PelbeRio.ShowRoom
     }
 
     /// <summary>
-    /// Hidden read-only grid column for the voucher number of the linked source. It is stored as
-    /// text.
+    /// Hidden read-only grid column for the linked source voucher's TransId, held as a master.
     /// </summary>
     public struct ASMLinkedVoucherNo
     {
@@ -375,7 +374,7 @@ namespace PelbeRio.ShowRoom
             {
                 ColumnName = AutoSR_TransCols.LinkedTransId.ToString(),
                 Caption = "Linked VNo",
-                DataType = FDataTypes.VARCHAR.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = AutoSR_Tables.FLinkedDataSetoff.ToString(),
                 TableColumnName = AutoSR_TransCols.LinkedTransId.ToString(),
                 Position = position,

@@ -229,8 +229,8 @@ namespace PelbeRio.ShowRoom.SRHelper
         public TransColumnPropertiesData colData;
 
         /// <summary>
-        /// The discount amount is shown as a decimal label, so it is display-only in the grid. It
-        /// is stored in the Dis column.
+        /// The discount amount, a decimal, which the screens also turn back into a rate when it is
+        /// typed. It is stored in the Dis column.
         /// </summary>
         public AutoSR_Disc(int position, string address)
         {
@@ -873,12 +873,12 @@ namespace PelbeRio.ShowRoom.SRHelper
         public TransColumnPropertiesData colData;
         public AutoSR_JBInvoiceNo(int position, string address)
         {
-            // The column name is JobcardTransId, but it saves to JBInvoiceNo. It is shown as a
-            // read-only hyperlink.
+            // The column name is JobcardTransId, but it saves to JBInvoiceNo. It is a read-only
+            // number, the job card invoice's TransId.
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoSR_TransCols.JobcardTransId.ToString(),
-                DataType = FDataTypes.FHyperlink.ToString(),
+                DataType = FDataTypes.Long.ToString(),
                 Caption = "JI VNo",
                 Width = 150,
                 Position = position,
@@ -923,7 +923,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoSR_TransCols.JIRNo.ToString(),
-                DataType = FDataTypes.FInteger.ToString(),
+                DataType = FDataTypes.Int.ToString(),
                 Caption = "JI RNo",
                 Width = 90,
                 IsReadOnly=true,
