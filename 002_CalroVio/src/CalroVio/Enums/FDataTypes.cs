@@ -661,7 +661,7 @@ namespace CalroVio.Enums
         [Description(nameof(Int))] small_int = 644,
         [Description(nameof(Decimal))] SNumeric = 645,
         [Description(nameof(LookUpCombo))] SQLMasterLookup = 646,
-        SrNo = 647,
+        [Description(nameof(Int))] SrNo = 647,
         [Description(nameof(Button))] StButton = 648,
         [Description(nameof(String))] STR = 649,
         [Description(nameof(String))] Str = 650,

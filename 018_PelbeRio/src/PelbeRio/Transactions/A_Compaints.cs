@@ -159,7 +159,7 @@ namespace PelbeRio.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoTransCols.JobcardTransId.ToString(),
-                DataType = FDataTypes.TransNo.ToString(),
+                DataType = FDataTypes.Long.ToString(),
                 Caption = "JI VNo",
                 Width = 150,
                 Position = position,
@@ -219,7 +219,7 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// The warranty-claim vehicle is shown as ProperCase text and cannot be edited.
+    /// The warranty-claim vehicle, a vehicle master, cannot be edited.
     /// </summary>
     public struct Auto_BVehicleId
     {
@@ -229,7 +229,7 @@ namespace PelbeRio.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoTransCols.WCVehicleId.ToString(),
-                DataType = FDataTypes.ProperCase.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Vehicle",
                 Width = 150,
                 IsReadOnly = true,
@@ -253,7 +253,7 @@ namespace PelbeRio.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoTransCols.JobcardTransId.ToString(),
-                DataType = FDataTypes.TransNo.ToString(),
+                DataType = FDataTypes.Long.ToString(),
                 Position = position,
                 Address = address,
                 Caption="JB VNo",
@@ -780,7 +780,7 @@ namespace PelbeRio.Transactions
             {
                 ColumnName = FCols.ProductId.ToString(),
                 Caption = "Product",
-                DataType = FDataTypes.ProperCase.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeGroups.Product) },
                 TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.ProductId.ToString(),

@@ -653,8 +653,7 @@ namespace PelbeRio.Transactions
     }
 
     /// <summary>
-    /// Labour product picker. It uses the TransID data type, which differs from the VARCHAR and
-    /// lookup types used by the part product column.
+    /// Labour product picker, a combo of the non-inventory products the job card screens load.
     /// </summary>
     public struct Auto_LabourProductId
     {
@@ -664,7 +663,7 @@ namespace PelbeRio.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoTransCols.LProductId.ToString(),
-                DataType = FDataTypes.TransID.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Product",
                 Position = position,
                 Address = address,
