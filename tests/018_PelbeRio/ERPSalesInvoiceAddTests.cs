@@ -52,9 +52,9 @@ namespace Tests.PelbeRio
         private static void Set(FTransDynamicData header, TransColumnPropertiesData column, object value) => header.AddMemberToDict(column.ColumnName, column.DataType, value);
 
         /// <summary>
-        /// The invoice design's product grid (B1), empty.
+        /// The invoice design's product grid (B1), empty, with the given columns after its own.
         /// </summary>
-        private static BFD ProductGrid()
+        private static BFD ProductGrid(params TransColumnPropertiesData[] more)
         {
             var columns = new List<TransColumnPropertiesData>
             {
@@ -64,6 +64,7 @@ namespace Tests.PelbeRio
                 new TH.FICGSTRate(13, "B1").colData, new TH.FICGST(14, "B1").colData, new TH.FISGSTRate(15, "B1").colData, new TH.FISGST(16, "B1").colData,
                 new TH.FIIGSTRate(17, "B1").colData, new TH.FIIGST(18, "B1").colData, new TH.FINet(19, "B1").colData, new TH.FIBarcodes(20, "B1").colData,
             };
+            columns.AddRange(more);
             BFD grid = Grid(FTabs.B1.ToString(), columns);
             grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
             grid.dgFooter = (FTransEntryFooterDataGrid)FormatterServices.GetUninitializedObject(typeof(FTransEntryFooterDataGrid));
@@ -177,6 +178,33 @@ namespace Tests.PelbeRio
         }
 
         /// <summary>
+        /// An invoice row added from the strip on a grid that holds the design's read-only rack
+        /// (FIRackReadOnly, saved to FProducts' RackId): the row insert (RowWisePrepareQuery, as the
+        /// save's BodyQueryPreparation calls it for each of the grid's tables) posts the strip's rack
+        /// (7) as its id, and no empty value.
+        /// </summary>
+        [Fact]
+        public void A_sales_invoice_row_added_from_the_strip_posts_its_rack_through_the_row_insert()
+        {
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData>();
+            TransColumnPropertiesData rack = new FIRackReadOnly(21, "B1", true, false).colData;
+            BFD grid = ProductGrid(rack);
+            FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H1").colData, new TH.FIWOPQty(2, "H1").colData, new TH.FIWOPRate(3, "H1").colData,
+                new TH.FIInclusive(1, "H0").colData, new TH.FIDate(1, "H2").colData, new TH.FITaxClass(2, "H2").colData);
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }, _editTransDetails = new EditTransDetails() };
+            Set(header, new TH.FHeaderProduct(1, "H1").colData, new CommonMstData { Id = 11 });
+            Set(header, new TH.FIWOPQty(2, "H1").colData, 2m);
+            Set(header, new TH.FIWOPRate(3, "H1").colData, 50m);
+            header.AddMemberToDict(rack.ColumnName, FDataTypes.Combo.ToString(), new CommonMstData { Id = 7 });
+
+            FTransDynamicData row = new ERPSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null);
+            Dictionary<string, object> insert = new LandevelQueryHelper().RowWisePrepareQuery(15, grid.bodyColsList, 1, row, rack.TableName);
+
+            Assert.Equal(7L, insert[rack.TableColumnName]);
+            Assert.DoesNotContain(insert.Values, x => "".Equals(x));
+        }
+
+        /// <summary>
         /// A material receipt's row added from its strip (ERPMRDesignUC's H3: FHeaderProduct, FIWOPQty;
         /// its Add button, on a grid of its product and quantity columns) posts its purchase-bill
         /// pending, by the design's rule, through the save's pending builder, for the header's branch
@@ -203,6 +231,40 @@ namespace Tests.PelbeRio
 
             Assert.EndsWith($"Values(15,0,0,40,{(int)PendingType.PurchaseBill},3,0,11,2,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
             Assert.Equal(11L, new LandevelQueryHelper().GetBarcodeId(rules.SelectMany(x => x._screenLevelStockLedgerList).Single(), header, row));
+        }
+
+        /// <summary>
+        /// A material return's row added from its strip (ERPMRTDesignUC's H3: FHeaderProduct,
+        /// FIWOPQty, FIWOPRate; its Add button OutAdd) passes the save's inventory check
+        /// (LandevelTransValidationHelper) by the design's rules, whose stock line takes the row's
+        /// product out of the header's bin, and posts its pending for the header's branch and party
+        /// by the row's product and quantity.
+        /// </summary>
+        [Fact]
+        public void A_material_return_row_added_from_the_strip_passes_the_inventory_check_and_is_pending_by_its_product()
+        {
+            LoginUserSession._taxRatesDataList = new List<TaxRatesData>();
+            LoginUserSession._userWiseBranchPreferences = new UserWiseBranchPreferences();
+            BFD grid = ProductGrid();
+            FTransDynamicData header = Data(new TH.FHeaderProduct(1, "H3").colData, new TH.FIWOPQty(2, "H3").colData, new TH.FIWOPRate(3, "H3").colData,
+                new TH.FIInclusive(1, "H0").colData, new TH.FIDate(1, "Header").colData, new TH.FIBranch(2, "Header").colData, new ERPStorageBin(3, "Header").colData,
+                new TH.FIAccount(4, "Header", true, 0).colData, new TH.FITaxClass(5, "Header").colData);
+            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD>(), BfdList = new List<BFD> { grid }, _editTransDetails = new EditTransDetails() };
+            Set(header, new TH.FHeaderProduct(1, "H3").colData, new CommonMstData { Id = 11 });
+            Set(header, new TH.FIWOPQty(2, "H3").colData, 2m);
+            Set(header, new TH.FIWOPRate(3, "H3").colData, 50m);
+            Set(header, new TH.FIBranch(2, "Header").colData, new CommonMstData { Id = 3 });
+            Set(header, new ERPStorageBin(3, "Header").colData, new CommonMstData { Id = 6 });
+            Set(header, new TH.FIAccount(4, "Header", true, 0).colData, new CommonMstData { Id = 4 });
+
+            FTransDynamicData row = new ERPSIAddProcess().AddButtonClickProcess(header, screen, new LandevelMenuItemData(), null);
+            List<ScreenLevelFunctionalityData> rules = new ERPMRTDesignUC(new object()).Functionality(screen);
+            FTransStockLedgerData stock = rules.SelectMany(x => x._screenLevelStockLedgerList).Single();
+            var queries = new LandevelQueryHelper();
+
+            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, rules));
+            Assert.Equal((6L, 11L, 2m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row)));
+            Assert.EndsWith($"Values(15,0,0,40,{(int)PendingType.Item},3,4,11,2,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
         }
 
         /// <summary>
