@@ -577,7 +577,7 @@ namespace BelveRel.ERPTransactions
             {
                 ColumnName = ERPTransCols.LinkedTransId.ToString(),
                 Caption = "Linked VNo",
-                DataType = FDataTypes.Combo.ToString(),
+                DataType = FDataTypes.TransId.ToString(),
                 TableName = ERPTables.FLinkedDataSetoff.ToString(),
                 TableColumnName = ERPTableColumns.LinkedTransId.ToString(),
                 Position = position,
