@@ -69,13 +69,13 @@ namespace PririTix.Helpers
         public TransColumnPropertiesData colData;
         public Soc_LICSDMemberId(int position, string address)
         {
-            // Unlike Soc_LICMemberId, this member id is a hidden plain id bound to the share
-            // dividend body table, so it is saved with each dividend line without being shown or
-            // looked up.
+            // Unlike Soc_LICMemberId, this member id is hidden and bound to the share dividend
+            // body table: it holds the member master the View writes, and each dividend line is
+            // saved with its Id.
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = SocERPCols.MemberId.ToString(),
-                DataType = FDataTypes.INTID.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Member No",
                 Position = position,
                 Address = address,
