@@ -63,7 +63,7 @@ namespace PririTix
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = SocERPCols.LoanSeriesNo.ToString(),
-                DataType = FDataTypes.TransID.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = SocTables.FI_Trans_Soc_LoanTopUpHeader.ToString(),
                 TableColumnName = SocERPCols.LoanNo.ToString(),
                 Caption = "Loan No",

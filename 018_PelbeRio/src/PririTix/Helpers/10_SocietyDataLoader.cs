@@ -713,8 +713,8 @@ namespace PririTix.Helpers
     }
 
     /// <summary>
-    /// The loan account is a Master column saved against the AlternateUnit column of FI_Mst_Names,
-    /// not a SocERPCols column.
+    /// The loan account is a master (Combo) column saved against the AlternateUnit column of
+    /// FI_Mst_Names, not a SocERPCols column.
     /// </summary>
     public struct Soc_NoticeLoanAccId
     {
@@ -724,7 +724,7 @@ namespace PririTix.Helpers
             colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = SocERPCols.LoanAccId.ToString(),
-                DataType = FDataTypes.Master.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Loan A/C",
                 TableName = CalroVio.Enums.FTables.FI_Mst_Names.ToString(),
                 TableColumnName = CalroVio.Enums.FCols.AlternateUnit.ToString(),
@@ -748,7 +748,7 @@ namespace PririTix.Helpers
             colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = SocERPCols.NoticeTypeId.ToString(),
-                DataType = FDataTypes.Master.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Notice Type",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeId.AccountMemo) },
                 Position = position,
@@ -1101,7 +1101,7 @@ namespace PririTix.Helpers
             colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = SocERPCols.AdjAccountNo.ToString(),
-                DataType = FDataTypes.Master.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Adj Account No",
                 Position = position,
                 Address = address,
@@ -1205,7 +1205,7 @@ namespace PririTix.Helpers
             colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = SocERPCols.FinancialYearId.ToString(),
-                DataType = FDataTypes.Master.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Financial Year",
                 MstTypeGroup = new CalveRel.Constants.MstType() { Id = Convert.ToInt64(CalroVio.Enums.MstTypeId.FinancialYear) },
                 Position = position,
