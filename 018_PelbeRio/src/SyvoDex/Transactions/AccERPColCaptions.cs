@@ -885,8 +885,8 @@ namespace SyvoDex.Transactions
         }
     }
     /// <summary>
-    /// The customer Id is hidden and read-only. It uses the Id data type with a Customer master
-    /// group.
+    /// The customer Id is hidden and read-only. It holds the customer's number (FCustomerMst's
+    /// CustomerId), which the customer windows write and the screens read as a number.
     /// </summary>
     public struct AccERPCustomerId
     {
@@ -896,7 +896,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = FCols.CustomerId.ToString(),
-                DataType = FDataTypes.Id.ToString(),
+                DataType = FDataTypes.Long.ToString(),
                 Position =position,
                 Address = address,
                 IsReadOnly = true,

@@ -296,7 +296,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AccERPColNames.BillDiscRate.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
                 IsHidden = true,
                 Caption = "Bill Disc Rate",
                 TableName = AccERPTables.AccSalesHeader.ToString(),
@@ -318,7 +318,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AccERPColNames.BillDisc.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
                 IsHidden = true,
                 Caption = "Bill Disc",
                 Position = position,
@@ -378,7 +378,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.Refund.ToString(),
-                DataType = FDataTypes.Number.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
                 Position = position,
                 Address = address,
                 IsReadOnly = true,
@@ -885,7 +885,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.Return.ToString(),
-                DataType = FDataTypes.ControlledPRate.ToString(),
+                DataType = FDataTypes.Decimal.ToString(),
                 TableName = AccERPTables.AccSalesHeader.ToString(),
                 TableColumnName = AccERPTableColumns.CB.ToString(),
                 Position = position,
