@@ -90,7 +90,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AccERPColNames.UnitId.ToString(),
-                DataType = FDataTypes.MstMulti.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeGroups.Unit) },
                 Caption = "Unit",
                 Position = position,
@@ -395,7 +395,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AccERPColNames.BOMId.ToString(),
-                DataType = FDataTypes.MstMulti.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "BOM",
                 Position = position,
                 Address = address,
@@ -420,7 +420,7 @@ namespace SyvoDex.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AccERPColNames.BaseUnit.ToString(),
-                DataType = FDataTypes.MstMulti.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 Caption = "Unit",
                 Position = position,
                 Address = address,
