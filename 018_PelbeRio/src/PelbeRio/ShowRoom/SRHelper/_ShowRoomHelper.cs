@@ -229,8 +229,8 @@ namespace PelbeRio.ShowRoom.SRHelper
         public TransColumnPropertiesData colData;
 
         /// <summary>
-        /// The discount amount is a decimal, display-only in the grid. It is stored in the Dis
-        /// column.
+        /// The discount amount, a decimal, which the screens also turn back into a rate when it is
+        /// typed. It is stored in the Dis column.
         /// </summary>
         public AutoSR_Disc(int position, string address)
         {
@@ -242,7 +242,6 @@ namespace PelbeRio.ShowRoom.SRHelper
                 Address = address,
                 Caption = "Disc",
                 Width = 100,
-                IsReadOnly = true,
                 TableName = AutoSR_Tables.FI_Trans_ASM_Products.ToString(),
                 TableColumnName = FTableColumns.Dis.ToString()
             };
@@ -1111,8 +1110,7 @@ namespace PelbeRio.ShowRoom.SRHelper
 
         public AutoSR_SIDisc(int position, string address)
         {
-            // The invoice line discount amount is a plain decimal, so unlike AutoSR_Disc it can be
-            // edited.
+            // The invoice line discount amount is a plain decimal, which can be edited.
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoSR_TransCols.Disc.ToString(),
