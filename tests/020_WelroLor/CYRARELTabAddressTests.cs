@@ -32,7 +32,7 @@ namespace Tests.WelroLor
     /// of FI columns, out of the header's bin, whose pending the save's builder reads too, as the material
     /// return's from RGFMRTDesign's (FHeaderProduct, FIWOPQty, FIWOPRate) onto the same columns. The
     /// transfers' Browse (CYRARELHelper, compiled into the tests as RGFSIAddProcess is) adds a row
-    /// onto the transfer to branch's grid from a barcode the stand-in database answers.
+    /// onto the transfer to branch's and the stock transfer's grids from a barcode the stand-in database answers.
     /// </summary>
     [Collection("Cluster session")]
     public class CYRARELTabAddressTests : IDisposable
@@ -144,6 +144,44 @@ namespace Tests.WelroLor
         {
             FTransDynamicData header = Row(Master(new CYRARELStorageBin(1, "H1").colData.ColumnName, 6));
             var (screen, grid) = ProductGrid(header);
+            Browse(screen);
+
+            ScreenLevelFunctionalityData body = Assert.Single(new RGFSTTBDesign(new object()).Functionality(screen));
+            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid));
+            FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
+            var queries = new LandevelQueryHelper();
+
+            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, new List<ScreenLevelFunctionalityData> { body }));
+            Assert.Equal((6L, 11L, 1m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row)));
+        }
+
+        /// <summary>
+        /// The same Browse onto the stock transfer's grid (RGFSTDesign's FENLATROProduct, FENLATROQty,
+        /// CYRARELQtyInBU and the required, hidden bin RGFBStorageBin): the row passes the save's
+        /// required check and goes out of the header's bin 6, which its stock rule reads on the row.
+        /// </summary>
+        [Fact]
+        public void A_stock_transfer_row_browsed_from_a_barcode_file_passes_the_required_check_and_goes_out_of_the_headers_bin()
+        {
+            FTransDynamicData header = Row(Master(new CYRARELStorageBin(1, "H1").colData.ColumnName, 6));
+            var (screen, grid) = ProductGrid(header, new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData,
+                new CYRARELQtyInBU(2, "B1").colData, new RGFBStorageBin(3, "B1", FDataTypes.Combo.ToString(), true).colData);
+            Browse(screen);
+
+            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid));
+            FTransStockLedgerData stock = new RGFSTDesign(new object()).Functionality(screen).Single()._screenLevelStockLedgerList.First();
+            var queries = new LandevelQueryHelper();
+
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
+            Assert.Equal((6L, 11L, 1m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row)));
+        }
+
+        /// <summary>
+        /// The transfers' Browse of a file holding barcode B11, which the stand-in database finds in
+        /// bin 6 as product 11, quantity 1.
+        /// </summary>
+        private static void Browse(FTransFeaturesData screen)
+        {
             var found = new DataTable();
             foreach (string column in new[] { "ProductId", "Qty", "BarcodeId", "Barcodes" })
             {
@@ -153,14 +191,6 @@ namespace Tests.WelroLor
             global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => query.Contains("Where Barcode = 'B11' and e.BinId = 6") ? found : null;
 
             new CYRARELHelper().ProductBarcodeAddingToBodyProcess("B11", screen, new LandevelMenuItemData());
-
-            ScreenLevelFunctionalityData body = Assert.Single(new RGFSTTBDesign(new object()).Functionality(screen));
-            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid));
-            FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
-            var queries = new LandevelQueryHelper();
-
-            Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, new List<ScreenLevelFunctionalityData> { body }));
-            Assert.Equal((6L, 11L, 1m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row)));
         }
 
         /// <summary>
@@ -175,11 +205,12 @@ namespace Tests.WelroLor
         }
 
         /// <summary>
-        /// The screen of the given header and a grid (B1) of FIProduct, FIQty and FIRate.
+        /// The screen of the given header and a grid (B1) of the given columns, else of FIProduct,
+        /// FIQty and FIRate.
         /// </summary>
-        private static (FTransFeaturesData, BFD) ProductGrid(FTransDynamicData header)
+        private static (FTransFeaturesData, BFD) ProductGrid(FTransDynamicData header, params TransColumnPropertiesData[] given)
         {
-            var columns = new List<TransColumnPropertiesData>
+            var columns = given.Length > 0 ? given.ToList() : new List<TransColumnPropertiesData>
             {
                 new TH.FIProduct(0, "B1").colData, new TH.FIQty(1, "B1").colData, new TH.FIRate(2, "B1").colData,
             };

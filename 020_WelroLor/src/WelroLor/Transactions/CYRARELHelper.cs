@@ -199,6 +199,9 @@ namespace WelroLor.Transactions
                         }
                     }
                     BelveRel.ERPTransactions.ERPHelper.AssignQueryProduct(rowData, dt.Rows[0]);
+                    // The row goes out of the bin its stock was found in, the header's, under
+                    // BBinId where the grid holds it (the stock transfer's and transfer to bin's).
+                    rowData.AssignKeyValue(CYRARELColNames.BBinId.ToString(), headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()));
                     List<CommonMstData> lstProductData = new List<CommonMstData>();
                     CommonMstData cmd = new CommonMstData();
 
