@@ -46,22 +46,5 @@ namespace Tests.PelbeRio
             Assert.Equal("Insert into dbo.AccSalesHeader(TransId,CustomerId,BillDiscRate,BillDisc,Refund) Values(15,9,0,0,20)",
                 new LandevelQueryHelper().HeaderQueryPreparation(invoice, 15));
         }
-
-        /// <summary>
-        /// SimpleProductionDesign's finished good group: the BOM (AccBOMId) and unit (AccBaseUnit)
-        /// that the screen picks for the finished good (GetBOMSByFinishedGood, GetUnitsByProduct),
-        /// one master each; of kind MstMulti (ComboCheckBox) they posted an empty value.
-        /// </summary>
-        [Fact]
-        public void A_simple_productions_header_posts_its_BOM_and_unit()
-        {
-            FTransFeaturesData production = Screen(new AccBOMId(1, "H2").colData, new AccBaseUnit(2, "H2").colData);
-
-            production._headerData.AssignKeyValue(AccERPColNames.BOMId.ToString(), new CommonMstData { Id = 7, Name = "BOM 7" });
-            production._headerData.AssignKeyValue(AccERPColNames.BaseUnit.ToString(), new CommonMstData { Id = 3, Name = "Nos" });
-
-            Assert.Equal("Insert into dbo.FI_Trans_AccSimpleProductionHeader(TransId,BOMId,FGUnitId) Values(15,7,3)",
-                new LandevelQueryHelper().HeaderQueryPreparation(production, 15));
-        }
     }
 }

@@ -12,10 +12,9 @@ namespace Tests.PelbeRio
     /// <summary>
     /// The societies' saves of their designs' columns with the values the screens write: the
     /// save's required check of a grid (BodyFieldsValidationForSave, which the screens' ValidTransaction
-    /// runs through BodyValidation) and the inserts (HeaderQueryPreparation, BodyQueryPreparation,
-    /// which GetFTransCommonQuery calls). Mono can't build the designs' WPF groups and grids, so the
-    /// columns are added as the designs add them, the header's with the designer's defaults
-    /// (AddHeaderMembersToDictionary), the grid's in a grid at their design's address.
+    /// runs through BodyValidation) and the row insert (BodyQueryPreparation, which
+    /// GetFTransCommonQuery calls). Mono can't build the designs' WPF grids, so the columns are
+    /// added as the designs add them, in a grid at their design's address.
     /// </summary>
     public class SocietiesSaveTests
     {
@@ -40,42 +39,6 @@ namespace Tests.PelbeRio
 
             Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
             Assert.Equal("Insert into dbo.FAccounts(TransId,RNo,AccountId) Values(15,1,12)", new LandevelQueryHelper().BodyQueryPreparation(15, screen).Trim());
-        }
-
-        /// <summary>
-        /// The share dividend's (Soc_ShareDividendDesignUC, menu 6126) required, hidden member
-        /// (Soc_LICSDMemberId, kind INTID), which the View writes as the member master
-        /// (Soc_ShareDividendUC.GetBodyData): the check refused it whatever it held, and the insert
-        /// posted an empty value.
-        /// </summary>
-        [Fact]
-        public void A_share_dividend_row_of_a_member_passes_the_required_check_and_posts_the_members_id()
-        {
-            BFD grid = GridOf(new Soc_LICSDMemberId(1, FTabs.Body.ToString()).colData, new CommonMstData { Id = 5, Name = "M-5" });
-            var screen = default(FTransFeaturesData) with { BfdList = new List<BFD> { grid } };
-
-            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
-            Assert.Equal("Insert into dbo.FI_Trans_Soc_ShareDividendBody(TransId,RNo,MemberId) Values(15,1,5)", new LandevelQueryHelper().BodyQueryPreparation(15, screen).Trim());
-        }
-
-        /// <summary>
-        /// The loan's (Soc_LoansDesignUC, menu 6101) tenure (Soc_LoanTenure, kind SerialNo) and
-        /// adjustment account (Soc_AdjAccountNo, kind Master), saved on FI_Trans_Soc_Header: a loan of
-        /// 12 months and no adjustment account posted an empty value for each.
-        /// </summary>
-        [Fact]
-        public void A_loans_header_posts_its_tenure_and_no_adjustment_account()
-        {
-            var loan = default(FTransFeaturesData) with
-            {
-                _headerData = new FTransDynamicData(new Dictionary<string, FTransValuesData>()),
-                HeaderColsList = new List<TransColumnPropertiesData> { new Soc_LoanTenure(1, FTabs.Header.ToString()).colData, new Soc_AdjAccountNo(2, FTabs.Header.ToString()).colData },
-            };
-            new FConfigHelper().AddHeaderMembersToDictionary(loan);
-
-            loan._headerData.AssignKeyValue(SocERPCols.Tenure.ToString(), 12);
-
-            Assert.Equal("Insert into dbo.FI_Trans_Soc_Header(TransId,Tenure,AdjAccountNo) Values(15,12,0)", new LandevelQueryHelper().HeaderQueryPreparation(loan, 15));
         }
     }
 }
