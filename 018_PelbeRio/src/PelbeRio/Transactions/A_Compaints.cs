@@ -5,20 +5,18 @@ using System;
 namespace PelbeRio.Transactions
 {
     /// <summary>
-    /// The data type depends on isReadOnly: ProperCase for display, ComboBox for entry. It is
+    /// The complaint master, a ComboBox; a read-only one shows the complaint's name. It is
     /// always required and maps to the service complaints table.
     /// </summary>
     public struct Auto_ComplaintId
     {
         public TransColumnPropertiesData colData;
-        /// <summary>
-        /// isReadOnly sets both IsReadOnly and, below, which data type the column uses.
-        /// </summary>
         public Auto_ComplaintId(int position, string address, bool isReadOnly = false)
         {
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoTransCols.ComplaintId.ToString(),
+                DataType = FDataTypes.ComboBox.ToString(),
                 MstTypeGroup = new MstType
                 {
                     Id = Convert.ToInt64(MstTypeGroups.ComplaintType)
@@ -33,15 +31,6 @@ namespace PelbeRio.Transactions
                 TableColumnName = AutoTransCols.ComplaintId.ToString()
 
             };
-            // A read-only column shows the chosen value as text instead of a combo box.
-            if (isReadOnly)
-            {
-                colData.DataType = FDataTypes.ProperCase.ToString();
-            }
-            else
-            {
-                colData.DataType = FDataTypes.ComboBox.ToString();
-            }
         }
     }
     /// <summary>
@@ -266,8 +255,7 @@ namespace PelbeRio.Transactions
         }
     }
     /// <summary>
-    /// Editable as a ComboBox. When isReadOnly is true the type switches to TransNo after
-    /// construction, so the initializer's ComboBox value applies only to editable use.
+    /// The job card master, a ComboBox; a read-only one shows the job card number.
     /// </summary>
     public struct Auto_JobCardNo
     {
@@ -288,12 +276,6 @@ namespace PelbeRio.Transactions
                 Caption = "Jobcard No",
                 Width=200
             };
-            // Overrides the initializer's DataType; the read-only case shows a transaction number,
-            // not a combo box.
-            if (isReadOnly)
-            {
-                colData.DataType = FDataTypes.TransNo.ToString();
-            }
         }
     }
     /// <summary>
