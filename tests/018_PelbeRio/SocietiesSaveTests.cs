@@ -77,5 +77,38 @@ namespace Tests.PelbeRio
 
             Assert.Equal("Insert into dbo.FI_Trans_Soc_Header(TransId,Tenure,AdjAccountNo) Values(15,12,0)", new LandevelQueryHelper().HeaderQueryPreparation(loan, 15));
         }
+
+        /// <summary>
+        /// The accounts ledger import (Soc_AccountsLedgerImportUC, menu 6028): its
+        /// required account number and contra account (Soc_AccNo, Soc_ALIContraAccount, kind CString),
+        /// which the Browse copies from the file's cells and the import's batch reads as text
+        /// (GetStringTValue), were refused by the required check whatever they held.
+        /// </summary>
+        [Fact]
+        public void An_accounts_ledger_import_row_with_its_account_and_contra_account_passes_the_required_check()
+        {
+            TransColumnPropertiesData account = new PririTix.Masters.Soc_AccountsLedgerImportDesignUC.Soc_AccNo(1, FTabs.BodyTab1.ToString()).colData;
+            TransColumnPropertiesData contra = new PririTix.Masters.Soc_AccountsLedgerImportDesignUC.Soc_ALIContraAccount(2, FTabs.BodyTab1.ToString()).colData;
+            FTransDynamicData row = Row((account.ColumnName, account.DataType, string.Empty), (contra.ColumnName, contra.DataType, string.Empty));
+            row.AssignKeyValue(account.ColumnName, "SB-101");
+            row.AssignKeyValue(contra.ColumnName, "2044");
+            BFD grid = Grid(account.Address, new List<TransColumnPropertiesData> { account, contra }, row);
+
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, default(FTransFeaturesData) with { BfdList = new List<BFD> { grid } }));
+        }
+
+        /// <summary>
+        /// The ornament details import (Soc_OrnamentDetailsImportUC, menu 6024):
+        /// its required loan account (ODIAccNo, kind AccountsList), which the screen's combo fills with
+        /// the open loans (ComboBoxLoadedProcess) and the import's batch reads as a master's Id
+        /// (GetCMDTValue), was refused by the required check whatever it held.
+        /// </summary>
+        [Fact]
+        public void An_ornament_details_import_row_of_a_loan_passes_the_required_check()
+        {
+            BFD grid = GridOf(new PririTix.Masters.ODIAccNo(1, FTabs.BLKGrid.ToString()).colData, new CommonMstData { Id = 21, Name = "GL/21" });
+
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, default(FTransFeaturesData) with { BfdList = new List<BFD> { grid } }));
+        }
     }
 }

@@ -193,7 +193,6 @@ namespace CalroVio.Enums
         CrLedCol = 176,
         CrRow = 177,
         CS = 178,
-        CString = 179,
         [Description(nameof(Button))] CS_COMMAND_BUTTON = 180,
         [Description(nameof(String))] CS_TEXTBOX = 181,
         [Description(nameof(Combo))] CS_TRANS_MODAL_EFRIS = 182,

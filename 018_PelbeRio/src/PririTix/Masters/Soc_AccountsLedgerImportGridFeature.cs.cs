@@ -92,7 +92,7 @@ namespace PririTix.Masters
                 {
                     ColumnName = ODICols.AccountNo.ToString(),
                     Caption = "Account No",
-                    DataType = FDataTypes.CString.ToString(),
+                    DataType = FDataTypes.String.ToString(),
                     TableName = SocTables.FI_Trans_Soc_OldOpeningsHistory.ToString(),
                     TableColumnName = FCols.AccNo.ToString(),
                     Width = 200,
@@ -129,7 +129,7 @@ namespace PririTix.Masters
                 {
                     ColumnName = SocERPCols.ContraAccountId.ToString(),
                     Caption = "Contra Account",
-                    DataType = FDataTypes.CString.ToString(),
+                    DataType = FDataTypes.String.ToString(),
                     TableName = SocTables.FI_Trans_Soc_OldOpeningsHistory.ToString(),
                     TableColumnName = SocERPCols.ContraAccountId.ToString(),
                     MstTypeGroup = new CalveRel.Constants.MstType() { Id = System.Convert.ToInt64(MstTypeGroups.DivAndContraAccount) },

@@ -115,7 +115,7 @@ namespace PririTix.Masters
             {
                 ColumnName = ODICols.AccountNo.ToString(),
                 Caption = "Account No",
-                DataType = FDataTypes.AccountsList.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 TableName = SocTables.FI_Trans_Soc_GoldDetails.ToString(),
                 TableColumnName = FCols.AccountId.ToString(),
                 Width = 300,
