@@ -21,7 +21,9 @@ namespace Tests.PelbeRio
     /// AccERPWOPRate; the grid's FIProduct, FIQty, FIRate, AccGross ... AccNet). Both sources are
     /// compiled into the tests against the stand-in GetDataBaseResultHelper below (the real one sets
     /// WPF's wait cursor, which Mono lacks, and reads SQL Server, which is not here): it answers the
-    /// product's properties with its tax rate, which the session's tax rates hold.
+    /// product's properties with its tax rate, which the session's tax rates hold. The grid's
+    /// product as row adding makes it editable goes through the save's required check and row
+    /// insert (BodyFieldsValidationForSave, BodyQueryPreparation).
     /// </summary>
     [Collection("Cluster session")]
     public class AccERPSalesInvoiceAddTests : IDisposable
@@ -67,6 +69,26 @@ namespace Tests.PelbeRio
             Assert.Equal(11L, row.GetLongTValue(columns[0].ColumnName));
             Assert.Equal((2m, 50m, 100m), (Value(columns[1]), Value(columns[2]), Value(columns[3])));
             Assert.Equal((100m, 9m, 9m, 118m), (Value(columns[7]), Value(columns[9]), Value(columns[11]), Value(columns[12])));
+        }
+
+        /// <summary>
+        /// With row adding on, SIDesign makes the grid's product (FIProduct) editable under the kind
+        /// Product, and the product's id typed in the cell is what the row calculation reads
+        /// (GetLongTValue): the insert posted an empty value, and the required check refused it
+        /// whatever it held.
+        /// </summary>
+        [Fact]
+        public void A_product_id_typed_in_the_grid_under_row_adding_posts_and_passes_the_required_check()
+        {
+            TransColumnPropertiesData product = new global::TellaDex.Helpers.FIProduct(0, FTabs.Body.ToString()).colData;
+            product.DataType = FDataTypes.Product.ToString();
+            FTransDynamicData row = Row((product.ColumnName, product.DataType, string.Empty), (FCols.LTRNo.ToString(), "Int", 1));
+            row.AssignKeyValue(product.ColumnName, "11");
+            BFD grid = Grid(product.Address, new List<TransColumnPropertiesData> { product }, row);
+            var invoice = default(FTransFeaturesData) with { BfdList = new List<BFD> { grid } };
+
+            Assert.Equal("Insert into dbo.FProducts(TransId,RNo,ProductId) Values(15,1,11)", new LandevelQueryHelper().BodyQueryPreparation(15, invoice).Trim());
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, invoice));
         }
     }
 }

@@ -287,8 +287,8 @@ namespace SyvoDex.Transactions
             // product is 0, base unit 1, unit id 2 and conversion factor 3.
             var iIBCtr = Convert.ToInt32(lRhBdf.bodyColsList.Count());
             var pCol = (new FIProduct(iIBCtr, lRhBdf.address)).colData;
-            // Where rows may be added freely, the product cell becomes an editable product lookup.
-            // Otherwise it keeps the default product column settings.
+            // Where rows may be added freely, the product cell becomes editable and takes the
+            // product's id. Otherwise it keeps the default product column settings.
             if (!(menuItemId.Equals(Convert.ToInt32(MenuItemId._PVAgainstMaterialRequest)))) { if (new AccERPTransHelper().ValidationForRowAdding()) { pCol.DataType = FDataTypes._DataGridRepoGItemProduct.ToString(); pCol.IsReadOnly = false; } }
             lRhBdf.bodyColsList.Add(pCol);
             lRhBdf.bodyColsList.Add((new FIBaseUnit(lRhBdf.bodyColsList.Count(), lRhBdf.address)).colData);
