@@ -60,6 +60,16 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
+        /// Puts the product on a row: its id under the grid's product column (RowName), the
+        /// product itself under ProductId, which the stock rules read.
+        /// </summary>
+        internal static void AssignProduct(FTransDynamicData rowData, CommonMstData product)
+        {
+            rowData.AssignKeyValue(RowName(rowData, FCols.Product), product.Id);
+            rowData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), product);
+        }
+
+        /// <summary>
         /// Gross equals quantity times rate for whichever column pair is passed. The same method
         /// serves the body line (Qty, Rate) and the product strip (WOPQTY, WOPRATE).
         /// </summary>

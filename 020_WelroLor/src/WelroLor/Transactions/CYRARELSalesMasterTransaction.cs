@@ -1586,8 +1586,7 @@ namespace WelroLor.Transactions
                                     // The window's grid holds the product and the picked quantity as Product and
                                     // Qty (FENLATROProduct, FENLATROQty): the row takes them under its grid's names
                                     // (RowName) and the product under ProductId, which the stock rule reads.
-                                    fd.AssignKeyValue(CYRARELCalculationHelper.RowName(fd, FCols.Product), selectList[i].GetLongTValue(FCols.Product.ToString()));
-                                    fd.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = selectList[i].GetLongTValue(FCols.Product.ToString()) });
+                                    CYRARELCalculationHelper.AssignProduct(fd, new CommonMstData { Id = selectList[i].GetLongTValue(FCols.Product.ToString()) });
                                     fd.AssignKeyValue(CYRARELCalculationHelper.RowName(fd, FCols.Qty), selectList[i].GetDecimalTValue(FCols.Qty.ToString()));
 
                                     _cyrarelCalHelper.CYRARELCalculations(bfd, fd, _configData._headerData, false, true, true, false, FMData);

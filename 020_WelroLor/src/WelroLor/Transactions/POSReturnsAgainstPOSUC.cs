@@ -640,8 +640,7 @@ namespace WelroLor.Transactions
                                     // The window's grid holds the product as Product (FENLATROProduct): the row
                                     // takes it under its grid's name (RowName: ProductName on FIProduct) and under
                                     // ProductId, which the stock rule reads.
-                                    ft.AssignKeyValue(CYRARELCalculationHelper.RowName(ft, FCols.Product), selectList[i].GetLongTValue(FCols.Product.ToString()));
-                                    ft.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), new CommonMstData { Id = selectList[i].GetLongTValue(FCols.Product.ToString()) });
+                                    CYRARELCalculationHelper.AssignProduct(ft, new CommonMstData { Id = selectList[i].GetLongTValue(FCols.Product.ToString()) });
                                     // The new row is calculated before it is added to the body, so
                                     // the header totals below include its values.
                                     new CYRARELCalculationHelper().CYRARELCalculations(body, ft, _configData._headerData, false, true, true, false, this.FMData);

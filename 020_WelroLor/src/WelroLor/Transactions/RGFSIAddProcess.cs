@@ -380,8 +380,7 @@ namespace WelroLor.Transactions
             // as the grids' product columns (FENLATROProduct, FIProduct, text kinds) hold it and the
             // row calculation reads it; the product itself under ProductId, which the stock rules
             // read (as the scanned rows carry it).
-            bodyData.AssignKeyValue(CYRARELCalculationHelper.RowName(bodyData, FCols.Product), rowData.GetCMDTValue(FCols.Product.ToString()).Id);
-            bodyData.AddMemberToDict(FCols.ProductId.ToString(), FDataTypes.CommonMstData.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
+            CYRARELCalculationHelper.AssignProduct(bodyData, rowData.GetCMDTValue(FCols.Product.ToString()));
             string qtyName = CYRARELCalculationHelper.RowName(bodyData, FCols.Qty);
             int MenuItemId = fmData.MenuItemId;
             if (fmData.BaseMenuItemId > 0)
