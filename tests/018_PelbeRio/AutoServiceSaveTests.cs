@@ -3,6 +3,7 @@ using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
+using PelbeRio.ShowRoom.SRHelper;
 using PelbeRio.Transactions;
 using Xunit;
 using static Tests.PelbeRio.TransRows;
@@ -10,7 +11,7 @@ using static Tests.PelbeRio.TransRows;
 namespace Tests.PelbeRio
 {
     /// <summary>
-    /// The Auto Service saves of their designs' columns with the values the screens write: the
+    /// The Auto Service and showroom saves of their designs' columns with the values the screens write: the
     /// save's required check of a grid (BodyFieldsValidationForSave, which the screens'
     /// ValidTransaction runs through BodyValidation) and the header insert (HeaderQueryPreparation,
     /// which GetFTransCommonQuery calls), the columns added as SocietiesSaveTests adds them.
@@ -43,6 +44,24 @@ namespace Tests.PelbeRio
 
             Assert.Equal("Insert into dbo.FI_Trans_Auto_ServiceHeader(TransId,JobcardId) Values(15,7)", new LandevelQueryHelper().HeaderQueryPreparation(cancellation, 15));
             Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, cancellation));
+        }
+
+        /// <summary>
+        /// The vehicle sales return (AutoSR_VSRDesignUC, menu 2941): its grid's read-only, required
+        /// colour (AutoSR_ColorId(..., true), kind FLabel when read-only), which the row holds as the
+        /// colour master, was refused by the required check, and the row insert posted it empty.
+        /// </summary>
+        [Fact]
+        public void A_vehicle_sales_return_row_with_its_read_only_colour_passes_the_required_check_and_posts_it()
+        {
+            TransColumnPropertiesData colour = new AutoSR_ColorId(1, FTabs.Body.ToString(), true).colData;
+            FTransDynamicData row = Row((colour.ColumnName, colour.DataType, string.Empty), (FCols.LTRNo.ToString(), "Int", 1));
+            row.AssignKeyValue(colour.ColumnName, new CommonMstData { Id = 5, Name = "Red" });
+            BFD grid = Grid(colour.Address, new List<TransColumnPropertiesData> { colour }, row);
+            var screen = default(FTransFeaturesData) with { BfdList = new List<BFD> { grid } };
+
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
+            Assert.Equal("Insert into dbo.FI_Trans_ASM_Products(TransId,RNo,VehicleColorId) Values(15,1,5)", new LandevelQueryHelper().BodyQueryPreparation(15, screen).Trim());
         }
     }
 }

@@ -64,7 +64,7 @@ namespace PelbeRio.ShowRoom.SRHelper
 
         /// <summary>
         /// This column is backed by the vehicle type master list. When it is read-only, the
-        /// DataType set below is replaced by a label.
+        /// DataType set below is replaced by LongMst.
         /// </summary>
         public AutoSR_VehicleTypeId(int position, string address, bool IsReadOnly = false, bool IsHidden = false)
         {
@@ -87,12 +87,12 @@ namespace PelbeRio.ShowRoom.SRHelper
                 EditCatogery = EditCatogery.Table_With_Delete_Confirm.ToString()
             };
 
-            // A read-only vehicle type is shown as a plain label instead of a dropdown, so the
-            // user cannot open the list at all. This swap happens after the initializer, so the
-            // DataType set above holds only when IsReadOnly is false.
+            // A read-only vehicle type is shown as a master rather than a dropdown, as the read-only
+            // vehicle model is, so the user cannot open the list at all. This swap happens after
+            // the initializer, so the DataType set above holds only when IsReadOnly is false.
             if(IsReadOnly)
             {
-                colData.DataType = FDataTypes.FLabel.ToString();
+                colData.DataType = FDataTypes.LongMst.ToString();
             }
         }
 
@@ -124,12 +124,12 @@ namespace PelbeRio.ShowRoom.SRHelper
                 IsReadOnly = IsReadOnly,
                 EditCatogery = EditCatogery.Table_Editable.ToString()
             };
-            // Read-only turns the colour dropdown into a label, the same way the vehicle type
-            // column does. The BaseOnColumnName link is kept, but a label never opens the filtered
-            // list.
+            // Read-only turns the colour dropdown into LongMst, the same way the vehicle type
+            // column does. The BaseOnColumnName link is kept, but a read-only column never opens
+            // the filtered list.
             if (IsReadOnly)
             {
-                colData.DataType = FDataTypes.FLabel.ToString();
+                colData.DataType = FDataTypes.LongMst.ToString();
             }
         }
 
