@@ -420,18 +420,18 @@ namespace PelbeRio.Transactions
     }
 
     /// <summary>
-    /// DataType is left unset in the initializer and always assigned below from isReadOnly.
+    /// The appointment type master, a ComboBox filled from MstTypeGroup; a read-only one shows
+    /// the type's name.
     /// </summary>
     public struct AutoSr_AppointmentTypeId
     {
         public TransColumnPropertiesData colData;
         public AutoSr_AppointmentTypeId(int position, string address, bool isReadOnly)
         {
-            // The same ColumnName and table mapping are used whether the field is editable or not;
-            // only the control type changes.
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AutoTransCols.AppointmentTypeId.ToString(),
+                DataType = FDataTypes.ComboBox.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Appointment Type",
@@ -441,18 +441,6 @@ namespace PelbeRio.Transactions
                 TableName = AutoTables.FI_Trans_Auto_ServiceAppointmentHeader.ToString(),
                 TableColumnName = AutoTransCols.AppointmentTypeId.ToString()
             };
-
-            // Read-only shows the stored value as a TextLabel; editable shows a ComboBox filled
-            // from MstTypeGroup. Changing one branch without the other makes the two modes bind
-            // different control types.
-            if (isReadOnly)
-            {
-                colData.DataType = FDataTypes.TextLabel.ToString();
-            }
-            else
-            {
-                colData.DataType = FDataTypes.ComboBox.ToString();
-            }
         }
     }
 
@@ -541,7 +529,8 @@ namespace PelbeRio.Transactions
     }
 
     /// <summary>
-    /// Uses MstTypeId.ServiceTypes. The job card service type further down uses
+    /// The service type master, a ComboBox as the appointment type; a read-only one shows the
+    /// type's name. Uses MstTypeId.ServiceTypes. The job card service type further down uses
     /// MstTypeGroups.ServiceTypes instead; the two enums are not interchangeable.
     /// </summary>
     public struct AutoSr_ServiceTypeId
@@ -552,6 +541,7 @@ namespace PelbeRio.Transactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = AutoTransCols.ServiceTypeId.ToString(),
+                DataType = FDataTypes.ComboBox.ToString(),
                 Position = position,
                 Address = address,
                 Caption = "Service Type",
@@ -561,17 +551,6 @@ namespace PelbeRio.Transactions
                 Width = 200,
                 IsReadOnly = isReadOnly
             };
-            
-            // Same rule as the appointment type: label when read-only, combo when editable,
-            // mapping unchanged.
-            if (isReadOnly)
-            {
-                colData.DataType = FDataTypes.TextLabel.ToString();
-            }
-            else
-            {
-                colData.DataType = FDataTypes.ComboBox.ToString();
-            }
         }
     }
 
