@@ -645,7 +645,7 @@ namespace CalroVio.Enums
         S = 629,
         [Description(nameof(Combo))] Searchable = 630,
         [Description(nameof(LookUpCombo))] SearchBoxEdit = 631,
-        SearchDetails = 632,
+        [Description(nameof(LookUpCombo))] SearchDetails = 632,
         [Description(nameof(String))] SearchString = 633,
         [Description(nameof(String))] SearchText = 634,
         [Description(nameof(Combo))] SelectionWindow = 635,

@@ -42,8 +42,8 @@ namespace FI_Acc_TouchLib.Transactions
                 EditCatogery=fi.EditCatogery.MasterDetails.ToString()
             };
 
-            // With this login option set, the party column becomes a search-details lookup instead
-            // of a child-part lookup.
+            // With this login option set, the party column becomes a header lookup over the party's
+            // master type (SearchDetails, a LookUpCombo) instead of a child-part combo.
             if(LoginUserOptions.EnableLookupForPartyAndHProduct)
             {
                 colData.DataType = fi.FDataTypes.SearchDetails.ToString();
