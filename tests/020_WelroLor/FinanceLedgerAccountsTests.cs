@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
 using global::FI_SessionLib.Constants;
@@ -110,6 +113,34 @@ namespace Tests.WelroLor
 
             Assert.Contains($"Values(7,0,9,21,21,100,0,{(int)LedgerTabIds.Body},'PRY'),(7,0,21,9,9,0,100,{(int)LedgerTabIds.Body},'REV')",
                 Ledgers(Rules(default(FinERPBookIncomesDesign).Functionality, h), header, Worked(header, 21, 100m, 0m, 0m)));
+        }
+
+        /// <summary>
+        /// An exchange fluctuation (FinERPBookExFluctuationUC, menu 8034): a row of its grid's account
+        /// and fluctuation columns (FinExFluAccount, FInExchangeFluctuation), made as the Fill makes
+        /// it, takes account 5 under AccountId, as the Fill writes it, and the save's currency ledger
+        /// (GetCCLedgerQuery) posts it against the header's currency 9. Mono can't build the screen or
+        /// run its balance procedure, so only its fields are set.
+        /// </summary>
+        [Fact]
+        public void An_exchange_fluctuation_Fill_row_posts_its_account_to_the_currency_ledger()
+        {
+            string b1 = FTabs.B1.ToString();
+            var columns = new List<TransColumnPropertiesData> { new FinExFluAccount(0, b1).colData, new FInExchangeFluctuation(1, b1).colData };
+            BFD grid = Grid(b1, columns);
+            grid.dgBody._bodyDict = columns.ToDictionary(x => x.ColumnName, x => new FTransValuesData { DataType = x.DataType });
+            var row = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(grid.dgBody._bodyDict));
+            row.AssignKeyValue(FCols.AccountId.ToString(), new CommonMstData { Id = 5 });
+            row.AssignKeyValue(FinColNames.ExchangeFluctuation.ToString(), -25m);
+            grid.dgBody._bodyDataSource.Add(row);
+            var screen = (FinERPBookExFluctuationUC)FormatterServices.GetUninitializedObject(typeof(FinERPBookExFluctuationUC));
+            screen._configData = default(FTransFeaturesData) with { _headerData = Row(Master(FCols.VisualCurrencyId, 9)), BfdList = new List<BFD> { grid } };
+            screen._viewModel = (FTransViewModel)FormatterServices.GetUninitializedObject(typeof(FTransViewModel));
+            screen._viewModel._transId = 7;
+
+            int tab = (int)LedgerTabIds.ExchangeFlucAmount;
+            Assert.Equal($"Insert into dbo.FI_Trans_CCLedger(TransId,RNo,AccountId,ContraAccountId,PryContraAccId,DebitInCC,CreditInCC,TabId,LIdentity) Values(7,0,5,9,9,25,0,{tab},'PRY'),(7,0,9,5,5,0,25,{tab},'REV')",
+                ((string)typeof(FinERPBookExFluctuationUC).GetMethod("GetCCLedgerQuery", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null)).Trim());
         }
 
         [Fact]

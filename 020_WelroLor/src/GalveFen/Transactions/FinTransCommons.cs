@@ -892,8 +892,9 @@ namespace GalveFen.Transactions
     }
 
     /// <summary>
-    /// ColumnName is the account name while the saved column is ProductId, so the grid column and
-    /// the stored field differ by name.
+    /// ColumnName is AccountId, under which the Fill and the Add write the account and the
+    /// currency ledger reads it, while the saved column is ProductId, so the grid column and the
+    /// stored field differ by name.
     /// </summary>
     public struct FinExFluAccount
     {
@@ -902,7 +903,7 @@ namespace GalveFen.Transactions
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FTableColumns.AccountName.ToString(),
+                ColumnName = FTableColumns.AccountId.ToString(),
                 DataType = FDataTypes.Combo.ToString(),
                 TableName = FTables.FProducts.ToString(),
                 TableColumnName = FTableColumns.ProductId.ToString(),
