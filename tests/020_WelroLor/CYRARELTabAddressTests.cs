@@ -137,10 +137,11 @@ namespace Tests.WelroLor
         /// <summary>
         /// The transfers' Browse (CYRARELHelper.ProductBarcodeAddingToBodyProcess, as BBrowse calls
         /// it for each line of the file) of barcode B11, which the database finds in the header's
-        /// bin 6 as product 11, quantity 1, onto the transfer to branch's grid of FI columns.
+        /// bin 6 as product 11, quantity 1, rate 50, onto the transfer to branch's grid of FI columns:
+        /// the row passes the save's required check (its rate, RATE) and goes out at its rate.
         /// </summary>
         [Fact]
-        public void A_transfer_to_branch_row_browsed_from_a_barcode_file_passes_the_inventory_check_and_goes_out_of_the_bin_under_its_product()
+        public void A_transfer_to_branch_row_browsed_from_a_barcode_file_passes_the_required_and_inventory_checks_and_goes_out_of_the_bin_under_its_product_at_its_rate()
         {
             FTransDynamicData header = Row(Master(new CYRARELStorageBin(1, "H1").colData.ColumnName, 6));
             var (screen, grid) = ProductGrid(header);
@@ -151,8 +152,9 @@ namespace Tests.WelroLor
             FTransStockLedgerData stock = Assert.Single(body._screenLevelStockLedgerList);
             var queries = new LandevelQueryHelper();
 
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
             Assert.True(new LandevelTransValidationHelper().InventoryPostingsValidation(screen, new List<ScreenLevelFunctionalityData> { body }));
-            Assert.Equal((6L, 11L, 1m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row)));
+            Assert.Equal((6L, 11L, 1m, 50m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row), queries.GetRate(stock, header, row)));
         }
 
         /// <summary>
@@ -178,16 +180,16 @@ namespace Tests.WelroLor
 
         /// <summary>
         /// The transfers' Browse of a file holding barcode B11, which the stand-in database finds in
-        /// bin 6 as product 11, quantity 1.
+        /// bin 6 as product 11, quantity 1, rate 50 (as Rate, as the Browse's query names it).
         /// </summary>
         private static void Browse(FTransFeaturesData screen)
         {
             var found = new DataTable();
-            foreach (string column in new[] { "ProductId", "Qty", "BarcodeId", "Barcodes" })
+            foreach (string column in new[] { "ProductId", "Qty", "BarcodeId", "Barcodes", "Rate" })
             {
                 found.Columns.Add(column);
             }
-            found.Rows.Add(11, 1, 21, "B11,");
+            found.Rows.Add(11, 1, 21, "B11,", 50);
             global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => query.Contains("Where Barcode = 'B11' and e.BinId = 6") ? found : null;
 
             new CYRARELHelper().ProductBarcodeAddingToBodyProcess("B11", screen, new LandevelMenuItemData());

@@ -199,6 +199,9 @@ namespace WelroLor.Transactions
                         }
                     }
                     BelveRel.ERPTransactions.ERPHelper.AssignQueryProduct(rowData, dt.Rows[0]);
+                    // The query gives the rate as Rate: the row takes it under its grid's name
+                    // (RowName: RATE on the transfer to branch's FIRate), as it takes the product.
+                    rowData.AssignKeyValue(CYRARELCalculationHelper.RowName(rowData, FCols.Rate), dt.Rows[0]["Rate"]);
                     // The row goes out of the bin its stock was found in, the header's, under
                     // BBinId where the grid holds it (the stock transfer's and transfer to bin's).
                     rowData.AssignKeyValue(CYRARELColNames.BBinId.ToString(), headerData.GetCMDTValue(CYRARELColNames.BinId.ToString()));
