@@ -1578,10 +1578,10 @@ namespace WelroLor.Transactions
                                             fd.AddMemberToDict(key, FDataTypes.ListType.ToString(), selectList[i].GetTValue(key));
                                         }
 
-                                        // LinkedQty is set equal to Pieces, so the quantity taken
-                                        // is recorded against the source line.
-                                        fd.AssignKeyValue(FCols.Pieces.ToString(), selectList[i].GetDecimalTValue(FCols.Pieces.ToString()));
-                                        fd.AssignKeyValue(CYRARELColNames.LinkedQty.ToString(), fd.GetDecimalTValue(FCols.Pieces.ToString()));
+                                        // Pieces and LinkedQty take the picked quantity (the window's
+                                        // Qty), so the quantity taken is recorded against the source line.
+                                        fd.AssignKeyValue(FCols.Pieces.ToString(), selectList[i].GetDecimalTValue(FCols.Qty.ToString()));
+                                        fd.AssignKeyValue(CYRARELColNames.LinkedQty.ToString(), selectList[i].GetDecimalTValue(FCols.Qty.ToString()));
                                     }
                                     // The window's grid holds the product and the picked quantity as Product and
                                     // Qty (FENLATROProduct, FENLATROQty): the row takes them under its grid's names
@@ -1589,7 +1589,7 @@ namespace WelroLor.Transactions
                                     CYRARELCalculationHelper.AssignProduct(fd, new CommonMstData { Id = selectList[i].GetLongTValue(FCols.Product.ToString()) });
                                     fd.AssignKeyValue(CYRARELCalculationHelper.RowName(fd, FCols.Qty), selectList[i].GetDecimalTValue(FCols.Qty.ToString()));
 
-                                    _cyrarelCalHelper.CYRARELCalculations(bfd, fd, _configData._headerData, false, true, true, false, FMData);
+                                    _cyrarelCalHelper.CYRARELCalculations(_bfd, fd, _configData._headerData, false, true, true, false, FMData);
                                     _dexph.AddItemsToSource(_bfd, fd);
                                 }
                             }
@@ -1610,7 +1610,7 @@ namespace WelroLor.Transactions
             }
         }
         /// <summary>
-        /// True only when every row has ExQty greater than or equal to Pieces. The first failing
+        /// True only when every row has ExQty greater than or equal to Qty. The first failing
         /// row is reported by its 1-based number, and an empty list returns false.
         /// </summary>
         public bool BalanceQtyValidationForSubWin(List<FTransDynamicData> list)
@@ -1618,7 +1618,7 @@ namespace WelroLor.Transactions
             bool bRes = false;
             for (int i = 0; i < list.Count; i++)
             {
-                if (list[i].GetDecimalTValue("ExQty") >= list[i].GetDecimalTValue(FCols.Pieces.ToString()))
+                if (list[i].GetDecimalTValue("ExQty") >= list[i].GetDecimalTValue(FCols.Qty.ToString()))
                 {
                     bRes = true;
                 }

@@ -643,7 +643,7 @@ namespace WelroLor.Transactions
                                     CYRARELCalculationHelper.AssignProduct(ft, new CommonMstData { Id = selectList[i].GetLongTValue(FCols.Product.ToString()) });
                                     // The new row is calculated before it is added to the body, so
                                     // the header totals below include its values.
-                                    new CYRARELCalculationHelper().CYRARELCalculations(body, ft, _configData._headerData, false, true, true, false, this.FMData);
+                                    new CYRARELCalculationHelper().CYRARELCalculations(slsBfd, ft, _configData._headerData, false, true, true, false, this.FMData);
 
                                     _dexph.AddItemsToSource(slsBfd, ft);
 
