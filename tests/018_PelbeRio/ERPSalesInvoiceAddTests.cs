@@ -349,13 +349,15 @@ namespace BelveLin.Helpers
     /// <summary>
     /// The database reads of the sources compiled into the tests that name 001's
     /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
-    /// CYRARELCalculationHelper, RGFPVAddProductsProcess; the real helper sets WPF's wait cursor
-    /// and reads SQL Server): nothing found, unless Answer gives a table for the query (a single
-    /// result is its first cell); the last query is kept.
+    /// CYRARELCalculationHelper, RGFPVAddProductsProcess, DynamicUserReports, TransToolHelper; the
+    /// real helper sets WPF's wait cursor and reads SQL Server): nothing found, unless Answer gives
+    /// a table for the query (a single result is its first cell); the last query, and its
+    /// parameters, are kept.
     /// </summary>
     public class GetDataBaseResultHelper
     {
         public static string LastQuery;
+        public static Dictionary<string, object> LastParameters;
         public static Func<string, DataTable> Answer;
 
         public string GetResultFromDB(string query)
@@ -368,6 +370,12 @@ namespace BelveLin.Helpers
         {
             LastQuery = query;
             return Answer?.Invoke(query) ?? new DataTable();
+        }
+
+        public DataTable GetDataTableByQuery(CalveRel.Constants.ParameterizedQuery query)
+        {
+            LastParameters = query.Parameters;
+            return GetDataTableByQuery(query.Text);
         }
     }
 }

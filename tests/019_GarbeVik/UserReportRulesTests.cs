@@ -13,10 +13,17 @@ namespace Tests.GarbeVik
     /// <summary>
     /// The rules of the user-defined reports (LandevelUserReportsHelper): the summary view's
     /// grouping, the formula columns, the default pivot area of a column and the date range
-    /// option.
+    /// option; and the rows a report's View reads (DynamicUserReports.GetReportData) from the
+    /// stand-in database.
     /// </summary>
-    public class UserReportRulesTests
+    [Collection("Cluster session")]
+    public class UserReportRulesTests : IDisposable
     {
+        public void Dispose()
+        {
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = null;
+        }
+
         private static DataTable Sales()
         {
             DataTable dt = new DataTable();
@@ -120,6 +127,27 @@ namespace Tests.GarbeVik
             Assert.Equal(6L, query.Parameters["@BranchId_1"]);
             Assert.Equal(DBNull.Value, query.Parameters["@TypeId"]);
             Assert.Equal(2, query.Parameters["@SubModuleId"]);
+        }
+
+        [Fact]
+        public void The_cancelled_vouchers_report_runs_its_procedure_with_its_dates_and_shows_its_rows()
+        {
+            LandevelUserReportData report = new global::SymeVex.ToolReports.Views.CancelledVouchersDesign().ReportDesign(9913);
+            report._reportOptData = new DynamicReportDataObject(new Dictionary<string, object> { { "FromDate", new DateTime(2026, 3, 1) }, { "ToDate", new DateTime(2026, 3, 31) } });
+            DataTable parameters = new DataTable();
+            parameters.Columns.Add("Parameter_name");
+            parameters.Rows.Add("@FromDate");
+            parameters.Rows.Add("@ToDate");
+            parameters.Rows.Add("@BranchId");
+            DataTable rows = new DataTable();
+            rows.Columns.Add("VoucherNo");
+            rows.Rows.Add("SI/7");
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = q => q.Contains("sys.parameters") && q.Contains("object_id('CancelledVouchers')") ? parameters : q.StartsWith("exec CancelledVouchers ") ? rows : null;
+
+            Assert.Same(rows, global::GarbeVik.DynamicUserReports.GetReportData(report));
+            Assert.Equal("exec CancelledVouchers @FromDate = @FromDate, @ToDate = @ToDate", global::BelveLin.Helpers.GetDataBaseResultHelper.LastQuery);
+            Assert.Equal(new DateTime(2026, 3, 1), global::BelveLin.Helpers.GetDataBaseResultHelper.LastParameters["@FromDate"]);
+            Assert.Equal(new DateTime(2026, 3, 31), global::BelveLin.Helpers.GetDataBaseResultHelper.LastParameters["@ToDate"]);
         }
 
         [Fact]

@@ -261,14 +261,24 @@ namespace GarbeVik
         }
 
         /// <summary>
-        /// The report's query (or, without one, the query built from the column mappings) with
-        /// each @@#Name@@# token as the parameter @Name holding the value of option Name
-        /// (ParameterizeQueryTokens), and the report's QueryParameters beside them.
+        /// The report's query (or, without one, the call of its stored procedure when UseSP is 1,
+        /// or else the query built from the column mappings) with each @@#Name@@# token as the
+        /// parameter @Name holding the value of option Name (ParameterizeQueryTokens), and the
+        /// report's QueryParameters beside them. The procedure is given each of its parameters
+        /// that an option of the same name holds, as a quoted token (a list as its ids joined by
+        /// commas); the others keep their defaults.
         /// </summary>
         public static CalveRel.Constants.ParameterizedQuery GetReportQuery(LandevelUserReportData reportData)
         {
             string query = reportData.Query;
-            if (string.IsNullOrWhiteSpace(query))
+            if (string.IsNullOrWhiteSpace(query) && reportData.UseSP == 1 && !string.IsNullOrWhiteSpace(reportData.SPName))
+            {
+                Dictionary<string, object> values = GetOptionValues(reportData);
+                DataTable parameters = new TellaDex.Helpers.TransToolHelper().GetInputsFromSPNameQuery(reportData.SPName) ?? new DataTable();
+                query = "exec " + reportData.SPName + " " + string.Join(", ", parameters.Rows.Cast<DataRow>().Select(x => x["Parameter_name"].ToString())
+                    .Where(x => values.ContainsKey(x.TrimStart('@'))).Select(x => x + " = '@@#" + x.TrimStart('@') + "@@#'"));
+            }
+            else if (string.IsNullOrWhiteSpace(query))
             {
                 query = new PrepareSystemQuery().GetQuery(reportData);
             }

@@ -1,8 +1,8 @@
 // Test-only stand-in of WPF's PresentationCore for the xunit run under Mono, which has no WPF (tests/MonoWpf,
 // README "Stand-ins"): only the types that loading the tested classes needs (base classes of the project's controls,
 // types of their fields and of their virtual methods' signatures), under WPF's namespaces, names and base classes,
-// and the members that a tested path touches, in their plainest form: auto-properties, constructors that store their
-// arguments, static values. No behaviour. WindowsBase (DependencyObject, DispatcherObject, Key) is Mono's own.
+// and the members that a tested path touches or a source compiled into the tests names, in their plainest form:
+// auto-properties, constructors that store their arguments, static values, methods that do nothing. No behaviour. WindowsBase (DependencyObject, DispatcherObject, Key) is Mono's own.
 using System.Windows.Media;
 
 namespace System.Windows
@@ -17,6 +17,10 @@ namespace System.Windows
     }
     public class ContentElement : DependencyObject { }
     public struct FontWeight { }
+    public static class Clipboard
+    {
+        public static void SetText(string text) { }
+    }
     public static class FontWeights
     {
         public static FontWeight Normal { get; }

@@ -1,8 +1,8 @@
 // Test-only stand-in of WPF's PresentationFramework for the xunit run under Mono, which has no WPF (tests/MonoWpf,
 // README "Stand-ins"): only the types that loading the tested classes needs (base classes of the project's controls
 // and of the DevExpress stand-ins, types of their fields), under WPF's namespaces, names and base classes, and the
-// members that a tested path touches, in their plainest form: auto-properties, constructors that store their
-// arguments, methods that do nothing or return a default. No behaviour.
+// members that a tested path touches or a source compiled into the tests names, in their plainest form:
+// auto-properties, constructors that store their arguments, methods that do nothing or return a default. No behaviour.
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
@@ -16,6 +16,8 @@ namespace System.Windows
         public double Width { get; set; }
         public object Tag { get; set; }
         public object DataContext { get; set; }
+        public Thickness Margin { get; set; }
+        public double MaxHeight { get; set; }
     }
     public class FrameworkContentElement : ContentElement { }
     public abstract class FrameworkTemplate : DispatcherObject { }
@@ -24,6 +26,7 @@ namespace System.Windows
     {
         public bool? ShowDialog() { return null; }
         public void Close() { }
+        public static Window GetWindow(DependencyObject dependencyObject) { return null; }
     }
     public static class SystemParameters
     {
@@ -53,7 +56,10 @@ namespace System.Windows.Controls
         public FontFamily FontFamily { get; set; }
         public FontWeight FontWeight { get; set; }
     }
-    public class ContentControl : Control { }
+    public class ContentControl : Control
+    {
+        public object Content { get; set; }
+    }
     public class HeaderedContentControl : ContentControl { }
     public class UserControl : ContentControl { }
     public class TabItem : HeaderedContentControl { }
@@ -76,9 +82,19 @@ namespace System.Windows.Controls
     public class DataTemplateSelector { }
     public class ControlTemplate : FrameworkTemplate { }
     public class TextBlock : FrameworkElement { }
-    public abstract class Panel : FrameworkElement { }
+    public abstract class Panel : FrameworkElement
+    {
+        public UIElementCollection Children { get; } = new UIElementCollection();
+    }
+    public class UIElementCollection
+    {
+        public int Add(UIElement element) { return 0; }
+    }
     public class Grid : Panel { }
-    public class StackPanel : Panel { }
+    public class StackPanel : Panel
+    {
+        public Orientation Orientation { get; set; }
+    }
     public class WrapPanel : Panel { }
     public abstract class DefinitionBase : FrameworkContentElement { }
     public class ColumnDefinition : DefinitionBase { }
@@ -91,7 +107,7 @@ namespace System.Windows.Controls
     public class Button : ButtonBase { }
     public class Image : FrameworkElement { }
     public class TextBox : TextBoxBase { }
-    public enum Orientation { }
+    public enum Orientation { Horizontal, Vertical }
 }
 
 namespace System.Windows.Controls.Primitives

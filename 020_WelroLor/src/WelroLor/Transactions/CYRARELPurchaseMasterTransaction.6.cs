@@ -66,9 +66,9 @@ namespace WelroLor.Transactions
                         // selected. Otherwise it stays open.
                         if (_reportUC.btnOk_Click())
                         {
-                            // The Selected column is compared as lowercased text, so any cell
+                            // The Select column is compared as lowercased text, so any cell
                             // value other than "true" counts as not selected.
-                            List<DataRow> selectedItems = _reportUC._design.GetBodyDataSource().AsEnumerable().Where(x => x["Selected"].ToString().ToLower()
+                            List<DataRow> selectedItems = _reportUC._design.GetBodyDataSource().AsEnumerable().Where(x => x[FCols.Select.ToString()].ToString().ToLower()
                             .Equals("true")).ToList();
                             if (selectedItems != null && selectedItems.Count > 0)
                             {
@@ -79,7 +79,7 @@ namespace WelroLor.Transactions
                                     // TryParse leaves quantity at zero on text that cannot be
                                     // parsed, so such rows are skipped together with rows that
                                     // have zero or negative quantity.
-                                    decimal.TryParse(selectedItems[i][FCols.Quantity.ToString()].ToString(), out quantity);
+                                    decimal.TryParse(selectedItems[i][FCols.Qty.ToString()].ToString(), out quantity);
                                     if (quantity > 0)
                                     {
                                         _reportUC.AddAllProductsToBody(selectedItems[i], _configData, FMData);
@@ -111,7 +111,7 @@ namespace WelroLor.Transactions
                     {
                         if (_reportUC.btnOk_Click())
                         {
-                            List<DataRow> selectedItems = _reportUC._design.GetBodyDataSource().AsEnumerable().Where(x => x["Selected"].ToString().ToLower()
+                            List<DataRow> selectedItems = _reportUC._design.GetBodyDataSource().AsEnumerable().Where(x => x[FCols.Select.ToString()].ToString().ToLower()
                             .Equals("true")).ToList();
                             if (selectedItems != null && selectedItems.Count > 0)
                             {
@@ -119,7 +119,7 @@ namespace WelroLor.Transactions
                                 for (int i = 0; i < selectedItems.Count; i++)
                                 {
                                     decimal quantity;
-                                    decimal.TryParse(selectedItems[i][FCols.Quantity.ToString()].ToString(), out quantity);
+                                    decimal.TryParse(selectedItems[i][FCols.Qty.ToString()].ToString(), out quantity);
                                     if (quantity > 0)
                                     {
                                         _reportUC.AddAllProductsToBody(selectedItems[i], _configData, FMData, binData.Id);

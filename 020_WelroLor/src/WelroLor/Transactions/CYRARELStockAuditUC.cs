@@ -592,9 +592,9 @@ namespace WelroLor.Transactions
                 _cwin.Width = 1000;
                 _cwin._ButtonOkClickEvent += delegate (object s, RoutedEventArgs e)
                 {
-                    // The search panel marks picked rows through a "Selected" column whose text is
+                    // The search panel marks picked rows through a "Select" column whose text is
                     // compared case-insensitively with "true".
-                    var rows = _reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x["Selected"].ToString().ToLower().Equals("true")).ToList();
+                    var rows = _reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x[FCols.Select.ToString()].ToString().ToLower().Equals("true")).ToList();
 
                     if (rows != null && rows.Count() > 0)
                     {

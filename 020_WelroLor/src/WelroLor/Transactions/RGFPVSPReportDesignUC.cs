@@ -295,7 +295,7 @@ namespace WelroLor.Transactions
             op.Add(new FusilReportColumnsData()
             {
                 ColumnName = FCols.Select.ToString(),
-                DataType = FusilDataTypes.Check.ToString(),
+                DataType = FusilDataTypes.CheckBox.ToString(),
                 Caption = "Select",
                 ReadOnly = false,
                 Position = op.Count,

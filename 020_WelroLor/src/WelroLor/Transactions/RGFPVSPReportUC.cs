@@ -36,11 +36,11 @@ namespace WelroLor.Transactions
             DataTable bodySource = _design.GetBodyDataSourceWithoutFilter();
             if (bodySource != null && bodySource.Rows.Count > 0)
             {
-                // Rows count as ticked when "Selected" reads as "true" in any letter case, so both
+                // Rows count as ticked when "Select" reads as "true" in any letter case, so both
                 // a bool true and the text "True" match, while an empty or null value does not.
                 // The unfiltered source is used, so ticked rows hidden by a grid filter still
                 // count.
-                List<DataRow> selectedRows = bodySource.AsEnumerable().Where(x => x["Selected"].ToString().ToLower().Equals("true")).ToList();
+                List<DataRow> selectedRows = bodySource.AsEnumerable().Where(x => x[FCols.Select.ToString()].ToString().ToLower().Equals("true")).ToList();
                 if (selectedRows != null && selectedRows.Count > 0)
                 {
                     status = true;

@@ -36,7 +36,7 @@ namespace WelroLor.Transactions
             {
                 // Selection is matched by the text "true" ignoring case, so a null or missing
                 // value counts as unselected.
-                var rows = BodyData.AsEnumerable().Where(x => x["Selected"].ToString().ToLower().Equals("true")).ToList();
+                var rows = BodyData.AsEnumerable().Where(x => x[FCols.Select.ToString()].ToString().ToLower().Equals("true")).ToList();
                 if (rows != null && rows.Count > 0)
                 {
                     // Barcode stock posting skips the quantity check, so any selection is
