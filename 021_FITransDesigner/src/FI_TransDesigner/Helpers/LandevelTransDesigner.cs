@@ -348,7 +348,8 @@ namespace FI_TransDesigner.Helpers
 
         /// <summary>
         /// A searchable lookup over the header data's item list of the column (HComboItemsList),
-        /// filled from the column's master type, its selection bound to the column's member.
+        /// filled from the column's master type and, when it loads, by the screen's
+        /// ComboBoxLoadedProcess, as the header combo is; its selection bound to the column's member.
         /// </summary>
         private void GetLookUpComboProcess(TransColumnPropertiesData data, StackPanel sp, Dictionary<String, FTransValuesData> headerDict, FTransFeaturesData configData)
         {
@@ -378,6 +379,7 @@ namespace FI_TransDesigner.Helpers
             lookup.SetBinding(DevExpress.Xpf.Editors.LookUpEditBase.SelectedItemProperty, b);
             lookup.Tag = data;
             data.Element = lookup;
+            lookup.Loaded += new RoutedEventHandler(_fce.combo_Loaded);
             lookup.PreviewKeyDown += combo_PreviewKeyDown;
             lookup.KeyDown += combo_KeyDown;
             lookup.KeyUp += combo_KeyUp;
