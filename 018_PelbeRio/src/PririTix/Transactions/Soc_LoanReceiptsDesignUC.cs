@@ -59,11 +59,11 @@ namespace PririTix.Transactions
             configData.HeaderColsList.Add(new Soc_ROLoanAccId(++i, h2.address).colData);
             configData.HeaderColsList.Add(new Soc_LoanTypeId(++i, h2.address).colData);
             configData.HeaderColsList.Add(new Soc_LoanSubTypeId(++i, h2.address).colData);
-            // The member id column is set read-only with ID data type before it is added, which
-            // overrides the defaults from its constructor.
+            // The member id column is set read-only, as the combo of the member master the screen
+            // reads, before it is added, which overrides the defaults from its constructor.
             var memberColProperties = new Soc_MemberId(++i, h2.address).colData;
             memberColProperties.IsReadOnly = true;
-            memberColProperties.DataType = FDataTypes.ID.ToString();
+            memberColProperties.DataType = FDataTypes.Combo.ToString();
             configData.HeaderColsList.Add(memberColProperties);
             configData.HeaderColsList.Add(new Soc_LRMemberName(++i, h2.address).colData);
             configData.HeaderColsList.Add(new FIVoucherType(++i, h2.address).colData);
