@@ -59,5 +59,29 @@ namespace Tests.PelbeRio
 
             Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, default(FTransFeaturesData) with { BfdList = new List<BFD> { grid } }));
         }
+
+        /// <summary>
+        /// The deposit (Soc_DepositsDesignUC, menu 6120): its grid's required member (Soc_MemberNo)
+        /// and its header's account number (Soc_AccountNumber), which the screen writes as masters,
+        /// were of the kind Customer: the check refused the member whatever it held, and the header
+        /// posted the account number empty.
+        /// </summary>
+        [Fact]
+        public void A_deposits_member_row_passes_the_required_check_and_its_header_posts_the_account_number()
+        {
+            BFD grid = GridOf(new Soc_MemberNo(0, FTabs.BodyTab.ToString()).colData, new CommonMstData { Id = 9, Name = "M-9" });
+            var deposit = default(FTransFeaturesData) with
+            {
+                _headerData = new FTransDynamicData(new Dictionary<string, FTransValuesData>()),
+                HeaderColsList = new List<TransColumnPropertiesData> { new Soc_AccountNumber(1, FTabs.H3.ToString()).colData },
+                BfdList = new List<BFD> { grid },
+            };
+            new FConfigHelper().AddHeaderMembersToDictionary(deposit);
+
+            deposit._headerData.AssignKeyValue(SocERPCols.AccountNo.ToString(), new CommonMstData { Id = 41, Name = "D-41" });
+
+            Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, deposit));
+            Assert.Equal("Insert into dbo.FI_Trans_Soc_DepositHeader(TransId,AccountNo) Values(15,41)", new LandevelQueryHelper().HeaderQueryPreparation(deposit, 15));
+        }
     }
 }

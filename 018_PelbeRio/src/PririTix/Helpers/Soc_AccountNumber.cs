@@ -16,7 +16,7 @@ namespace PririTix.Helpers
             colData = new TransDataModel
             {
                 ColumnName = SocERPCols.AccountNo.ToString(),
-                DataType = FDataTypes.Customer.ToString(),
+                DataType = FDataTypes.LookUpCombo.ToString(),
                 Caption = "Account No",
                 Position = position,
                 Address = address,

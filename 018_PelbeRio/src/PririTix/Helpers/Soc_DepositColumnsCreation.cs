@@ -93,7 +93,8 @@ namespace PririTix.Helpers
     }
     /// <summary>
     /// Uses the DepositNo column name, like Soc_DepositNos, but stores to the interest calculation
-    /// table as a plain String rather than a Ledger lookup into the deposit header.
+    /// table, as a header lookup of the deposits the screen lists, rather than a Ledger lookup into
+    /// the deposit header.
     /// </summary>
     public struct Soc_DepositsAccountNo
     {
@@ -104,7 +105,7 @@ namespace PririTix.Helpers
             colData = new CalveRel.Constants.TransColumnPropertiesData()
             {
                 ColumnName = SocERPCols.DepositNo.ToString(),
-                DataType = CalroVio.Enums.FDataTypes.String.ToString(),
+                DataType = CalroVio.Enums.FDataTypes.LookUpCombo.ToString(),
                 Caption = "Account No",
                 Position = position,
                 Address = address,

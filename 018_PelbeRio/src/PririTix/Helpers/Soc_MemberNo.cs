@@ -17,7 +17,7 @@ namespace PririTix.Helpers
             colData = new TransDataModel
             {
                 ColumnName = SocERPCols.MemberShipNo.ToString(),
-                DataType = FDataTypes.Customer.ToString(),
+                DataType = FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType { Id = System.Convert.ToInt64(MenuItemId.MemberMaster) },
                 Caption = "Member Ship No",
                 Position = position,
