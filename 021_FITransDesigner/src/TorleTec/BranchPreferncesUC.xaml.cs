@@ -245,7 +245,7 @@ namespace FI_TransDesigner
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = BranchPreFCols.VoucherTypeId.ToString(),
-                DataType = CalroVio.Enums.FDataTypes.TextBox.ToString(),
+                DataType = CalroVio.Enums.FDataTypes.Combo.ToString(),
                 Caption = "Voucher Type",
                 MstTypeGroup = new MstType()
                 {
@@ -272,7 +272,7 @@ namespace FI_TransDesigner
             {
                 ColumnName = BranchPreFCols.ExecutiveId.ToString(),
                 Caption = "Executive",
-                DataType = CalroVio.Enums.FDataTypes.TextBox.ToString(),
+                DataType = CalroVio.Enums.FDataTypes.Combo.ToString(),
                 MstTypeGroup = new MstType()
                 {
                     Id = Convert.ToInt64(CalroVio.Enums.MstTypeGroups.ExecutiveRole) 
