@@ -349,9 +349,9 @@ namespace BelveLin.Helpers
     /// <summary>
     /// The database reads of the sources compiled into the tests that name 001's
     /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
-    /// CYRARELCalculationHelper, RGFPVAddProductsProcess; the real helper sets WPF's wait cursor
-    /// and reads SQL Server): nothing found, unless Answer gives a table for the query (a single
-    /// result is its first cell); the last query is kept.
+    /// CYRARELCalculationHelper, RGFPVAddProductsProcess, SetPricesUC; the real helper sets WPF's
+    /// wait cursor and reads SQL Server): nothing found, unless Answer gives a table for the query
+    /// (a single result is its first cell); the last query is kept, and statements run do nothing.
     /// </summary>
     public class GetDataBaseResultHelper
     {
@@ -368,6 +368,17 @@ namespace BelveLin.Helpers
         {
             LastQuery = query;
             return Answer?.Invoke(query) ?? new DataTable();
+        }
+
+        public string ExecuteQueryFromDB(string query)
+        {
+            LastQuery = query;
+            return string.Empty;
+        }
+
+        public string TransactionSaveProcess(string query, long transId, int menuItemId, int voucherMethod)
+        {
+            return ExecuteQueryFromDB(query);
         }
     }
 }

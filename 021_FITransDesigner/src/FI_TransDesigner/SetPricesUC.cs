@@ -121,27 +121,27 @@ namespace FI_TransDesigner
                     // on that. Reordering or renumbering an enum changes which formula an id
                     // selects.
                     case nameof(SetPricesCols.UnitRateModifierId):
-                        if (sender is FCustomComboBox cuUnitRateModifierId)
+                        if (sender is ComboBox cuUnitRateModifierId)
                             cuUnitRateModifierId.ItemsSource = GetUnitRateModifierList();
                         break;
                     case nameof(SetPricesCols.MRPModifier):
-                        if (sender is FCustomComboBox cmuMRPModifier)
+                        if (sender is ComboBox cmuMRPModifier)
                             cmuMRPModifier.ItemsSource = GetMRPTypeModifierList();
                         break;
                     case nameof(SetPricesCols.DiscRateModifier):
-                        if (sender is FCustomComboBox cuDiscRateModifier)
+                        if (sender is ComboBox cuDiscRateModifier)
                             cuDiscRateModifier.ItemsSource = GetDiscRateModifierTypeList();
                         break;
                     case nameof(SetPricesCols.RoundoffNewURate):
-                        if (sender is FCustomComboBox cuRoundoffNewURate)
+                        if (sender is ComboBox cuRoundoffNewURate)
                             cuRoundoffNewURate.ItemsSource = GetRoundoffTypeForSetPrices();
                         break;
                     case nameof(SetPricesCols.RoundoffNewMRP):
-                        if (sender is FCustomComboBox cuRoundoffNewMRP)
+                        if (sender is ComboBox cuRoundoffNewMRP)
                             cuRoundoffNewMRP.ItemsSource = GetRoundoffTypeForSetPrices();
                         break;
                     case nameof(SetPricesCols.ProductGroup):
-                        if (sender is FCustomComboBox productGroup)
+                        if (sender is ComboBox productGroup)
                             productGroup.ItemsSource = _productGroupList;
                         break;
                 }
@@ -791,10 +791,11 @@ End";
                         for (int i = 0; i < dtSource.Columns.Count; i++)
                         {
                             string colName = dtSource.Columns[i].ColumnName;
-                            // Result column names are used as grid keys. ProductId, Unit and
-                            // CurrentUnitRate must keep matching the body column names, or the
-                            // values will not appear in their columns.
-                            EXPData.AssignKeyValue(colName, dtSource.Rows[j][colName]);
+                            // Result column names are used as grid keys, the product's
+                            // (ProductId) under the grid's Product. Unit and CurrentUnitRate must
+                            // keep matching the body column names, or the values will not appear
+                            // in their columns.
+                            EXPData.AssignKeyValue(colName.Equals(FCols.ProductId.ToString()) ? FCols.Product.ToString() : colName, dtSource.Rows[j][colName]);
                         }
                         _dexph.AddItemsToSource(bfd, EXPData);
                     }

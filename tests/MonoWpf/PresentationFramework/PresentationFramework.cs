@@ -53,7 +53,10 @@ namespace System.Windows.Controls
         public FontFamily FontFamily { get; set; }
         public FontWeight FontWeight { get; set; }
     }
-    public class ContentControl : Control { }
+    public class ContentControl : Control
+    {
+        public object Content { get; set; }
+    }
     public class HeaderedContentControl : ContentControl { }
     public class UserControl : ContentControl { }
     public class TabItem : HeaderedContentControl { }
@@ -62,7 +65,10 @@ namespace System.Windows.Controls
     {
         public System.Collections.IEnumerable ItemsSource { get; set; }
     }
-    public class HeaderedItemsControl : ItemsControl { }
+    public class HeaderedItemsControl : ItemsControl
+    {
+        public object Header { get; set; }
+    }
     public class MenuItem : HeaderedItemsControl { }
     public class ContextMenu : MenuBase { }
     public class ComboBox : Selector { }
@@ -104,6 +110,16 @@ namespace System.Windows.Controls.Primitives
     public abstract class RangeBase : Control { }
     public class ScrollBar : RangeBase { }
     public abstract class TextBoxBase : Control { }
+}
+
+// Named by 021's SetPricesUC, which is compiled into the tests.
+namespace System.Windows.Input
+{
+    public enum KeyboardNavigationMode { None }
+    public static class KeyboardNavigation
+    {
+        public static void SetTabNavigation(DependencyObject element, KeyboardNavigationMode mode) { }
+    }
 }
 
 namespace System.Windows.Data

@@ -14,7 +14,7 @@ namespace FI_TransDesigner.SetPrices
             // or TableColumnName is set, so this layout does not save it.
             colData = new TransColumnPropertiesData()
             {
-                ColumnName=FCols.BaseUnitId.ToString (),
+                ColumnName=FCols.Unit.ToString (),
                 DataType=FDataTypes.MstGrid.ToString (),
                 MstTypeGroup=new MstType {Id= Convert.ToInt64(MstTypeGroups.UnitTypes)},
                 Position=position,

@@ -14,7 +14,7 @@ namespace FI_TransDesigner.SetPrices
             // summary table.
             colData = new TransColumnPropertiesData
             {
-                ColumnName=FCols.FIProducts.ToString (),
+                ColumnName=FCols.Product.ToString (),
                 Caption="Product",
                 DataType=FDataTypes.MstGrid.ToString(),
                 Position=position,
