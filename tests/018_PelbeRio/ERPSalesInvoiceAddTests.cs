@@ -349,10 +349,10 @@ namespace BelveLin.Helpers
     /// <summary>
     /// The database reads of the sources compiled into the tests that name 001's
     /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
-    /// CYRARELCalculationHelper, RGFPVAddProductsProcess, DynamicUserReports, TransToolHelper; the
-    /// real helper sets WPF's wait cursor and reads SQL Server): nothing found, unless Answer gives
-    /// a table for the query (a single result is its first cell); the last query, and its
-    /// parameters, are kept.
+    /// CYRARELCalculationHelper, RGFPVAddProductsProcess, DynamicUserReports, TransToolHelper,
+    /// SetPricesUC; the real helper sets WPF's wait cursor and reads SQL Server): nothing found,
+    /// unless Answer gives a table for the query (a single result is its first cell); the last
+    /// query, and its parameters, are kept, and statements run do nothing.
     /// </summary>
     public class GetDataBaseResultHelper
     {
@@ -376,6 +376,17 @@ namespace BelveLin.Helpers
         {
             LastParameters = query.Parameters;
             return GetDataTableByQuery(query.Text);
+        }
+
+        public string ExecuteQueryFromDB(string query)
+        {
+            LastQuery = query;
+            return string.Empty;
+        }
+
+        public string TransactionSaveProcess(string query, long transId, int menuItemId, int voucherMethod)
+        {
+            return ExecuteQueryFromDB(query);
         }
     }
 }
