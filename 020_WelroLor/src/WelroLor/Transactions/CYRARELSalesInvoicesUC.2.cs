@@ -524,9 +524,9 @@ namespace WelroLor.Transactions
                 {
                     if (reportuc.btnOk_Click())
                     {
-                        // The Selected cell is compared as lower-case text, so any spelling of
+                        // The Select cell is compared as lower-case text, so any spelling of
                         // "true" counts as selected.
-                        List<DataRow> selectedrows = reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x["Selected"].ToString().ToLower().Equals("true")).ToList();
+                        List<DataRow> selectedrows = reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x[FCols.Select.ToString()].ToString().ToLower().Equals("true")).ToList();
                         if (selectedrows != null && selectedrows.Count > 0)
                         {
                             BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);

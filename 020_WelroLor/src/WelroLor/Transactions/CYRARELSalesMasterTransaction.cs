@@ -1874,8 +1874,8 @@ namespace WelroLor.Transactions
                 {
                     if (reportuc.btnOk_Click())
                     {
-                        // The Selected column is compared as lowercase text "true".
-                        var selectlist = reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x["Selected"].ToString().ToLower().Equals("true")).ToList();
+                        // The Select column is compared as lowercase text "true".
+                        var selectlist = reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x[FCols.Select.ToString()].ToString().ToLower().Equals("true")).ToList();
 
                         if (selectlist != null && selectlist.Count > 0)
                         {
