@@ -533,9 +533,9 @@ namespace WelroLor.Transactions
                             for (int j = 0; j < selectedrows.Count; j++)
                             {
                                 decimal stockqty;
-                                // A stock value that does not parse becomes zero, so that row is
-                                // skipped like rows with no stock.
-                                decimal.TryParse(selectedrows[j][FCols.Stock.ToString()].ToString(), out stockqty);
+                                // The available stock (SPAvlQty, the panel's) that does not parse
+                                // becomes zero, so that row is skipped like rows with no stock.
+                                decimal.TryParse(selectedrows[j][CYRARELColNames.SPAvlQty.ToString()].ToString(), out stockqty);
                                 if (stockqty > 0)
                                 {
                                     reportuc.AddAllProductsToBody(selectedrows[j], _configData, FMData);

@@ -1883,9 +1883,9 @@ namespace WelroLor.Transactions
                             for (int i = 0; i < selectlist.Count; i++)
                             {
                                 decimal bpc;
-                                decimal.TryParse(selectlist[i][FCols.Pieces.ToString()].ToString(), out bpc);
-                                // Rows with zero pieces, or pieces that do not parse, are not
-                                // added.
+                                decimal.TryParse(selectlist[i][FCols.Qty.ToString()].ToString(), out bpc);
+                                // Rows with zero quantity (the panel's Qty), or a quantity that
+                                // does not parse, are not added.
                                 if (bpc > 0)
                                 {
                                     reportuc.AddAllProductsToBody(selectlist[i], _configData, FMData);

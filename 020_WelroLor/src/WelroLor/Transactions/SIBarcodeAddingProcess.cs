@@ -125,9 +125,9 @@ namespace WelroLor.Transactions
                         // handler is already visible when the method returns.
                         cwin._ButtonOkClickEvent += (s, e) =>
                         {
-                            // Selected is compared as lower-case text, so a boolean true or the
-                            // string "True" both count.
-                            List<DataRow> selectedRows = reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x["Selected"].ToString().ToLower().Equals("true")).ToList();
+                            // The tick (Used, the design's) is compared as lower-case text, so a
+                            // boolean true or the string "True" both count.
+                            List<DataRow> selectedRows = reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x[FCols.Used.ToString()].ToString().ToLower().Equals("true")).ToList();
                             if (selectedRows != null && selectedRows.Count > 0)
                             {
                                 bool isdo = true; ;
