@@ -524,18 +524,18 @@ namespace WelroLor.Transactions
                 {
                     if (reportuc.btnOk_Click())
                     {
-                        // The Selected cell is compared as lower-case text, so any spelling of
+                        // The Select cell is compared as lower-case text, so any spelling of
                         // "true" counts as selected.
-                        List<DataRow> selectedrows = reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x["Selected"].ToString().ToLower().Equals("true")).ToList();
+                        List<DataRow> selectedrows = reportuc._design.GetBodyDataSource().AsEnumerable().Where(x => x[FCols.Select.ToString()].ToString().ToLower().Equals("true")).ToList();
                         if (selectedrows != null && selectedrows.Count > 0)
                         {
                             BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                             for (int j = 0; j < selectedrows.Count; j++)
                             {
                                 decimal stockqty;
-                                // A stock value that does not parse becomes zero, so that row is
-                                // skipped like rows with no stock.
-                                decimal.TryParse(selectedrows[j][FCols.Stock.ToString()].ToString(), out stockqty);
+                                // The available stock (SPAvlQty, the panel's) that does not parse
+                                // becomes zero, so that row is skipped like rows with no stock.
+                                decimal.TryParse(selectedrows[j][CYRARELColNames.SPAvlQty.ToString()].ToString(), out stockqty);
                                 if (stockqty > 0)
                                 {
                                     reportuc.AddAllProductsToBody(selectedrows[j], _configData, FMData);
