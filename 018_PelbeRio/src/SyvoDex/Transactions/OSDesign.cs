@@ -210,11 +210,11 @@ namespace SyvoDex.Transactions
             // column's place in bodyColsList. A conditional column added earlier shifts the index
             // of every column after it.
             var proName = new FIProduct(bPanel1.bodyColsList.Count(), bPanel1.address).colData;
-            // Typing a product into the grid requires the product cell to be writable and to use
-            // the yes/no-string data type.
+            // Typing a product into the grid requires the product cell to be writable; it holds
+            // the product's id, which the Add writes, as the purchase voucher's does.
             if (by.ValidationForRowAdding())
             {
-                proName.DataType = Enums.FDataTypes.yesNoString.ToString();
+                proName.DataType = Enums.FDataTypes._DataGridRepoGItemProduct.ToString();
                 proName.IsReadOnly = false;
             }
 

@@ -176,11 +176,11 @@ namespace SyvoDex.Transactions
             // sets the grid column order. This column is added first, at index 0.
             var prodCol = new FIProduct(bfd_prod.bodyColsList.Count(), bfd_prod.address).colData;
 
-            // When row adding is allowed, the product column turns into an editable boolean. The
-            // row then acts as a selectable checkbox instead of a read-only product cell.
+            // When row adding is allowed, the product cell becomes editable and holds the product's
+            // id, which the Add writes, as the purchase voucher's does.
             if (new AccERPTransHelper().ValidationForRowAdding())
             {
-                prodCol.DataType = FDataTypes.FBool.ToString();
+                prodCol.DataType = FDataTypes._DataGridRepoGItemProduct.ToString();
                 prodCol.IsReadOnly = false;
             }
 
