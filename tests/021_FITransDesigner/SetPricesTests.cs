@@ -24,6 +24,7 @@ namespace Tests.FITransDesigner
     /// unit cells hold product 11 and unit 3 in their lists, where the designer finds an id before
     /// it asks dbo.Mst.
     /// </summary>
+    [Collection("Cluster session")]
     public class SetPricesTests : IDisposable
     {
         public void Dispose()
