@@ -275,8 +275,8 @@ namespace GarbeVik
             {
                 Dictionary<string, object> values = GetOptionValues(reportData);
                 DataTable parameters = new TellaDex.Helpers.TransToolHelper().GetInputsFromSPNameQuery(reportData.SPName) ?? new DataTable();
-                query = "exec " + reportData.SPName + " " + string.Join(", ", parameters.Rows.Cast<DataRow>().Select(x => x["Parameter_name"].ToString())
-                    .Where(x => values.ContainsKey(x.TrimStart('@'))).Select(x => x + " = '@@#" + x.TrimStart('@') + "@@#'"));
+                query = "exec " + reportData.SPName + " " + string.Join(", ", parameters.Rows.Cast<DataRow>().Select(x => x["Parameter_name"].ToString().TrimStart('@'))
+                    .Where(values.ContainsKey).Select(x => "@" + x + " = '@@#" + x + "@@#'"));
             }
             else if (string.IsNullOrWhiteSpace(query))
             {
