@@ -101,9 +101,9 @@ namespace GarbeVik
                     // after, so the grid re-reads the schema.
                     _gridControl.ItemsSource = null;
                     #region To set the code type as bool
-                    // Boolean columns that are not ReadOnly are editable checkboxes, so each needs
-                    // a bool column in the table.
-                    var isCheckBoxCol = _gridControl._viewModel.Columns.Where(x => x.DataType != null && x.DataType.ToLower().Equals(LandevelDataTypes.Boolean.ToString().ToLower()) && !x.ReadOnly).ToList();
+                    // Columns drawn as ticks that are not ReadOnly are editable checkboxes, so each
+                    // needs a bool column in the table.
+                    var isCheckBoxCol = _gridControl._viewModel.Columns.Where(x => _gridControl._viewModel.GetSettingsType(x.DataType) == FISettingsType.CheckBox && !x.ReadOnly).ToList();
                     if (isCheckBoxCol != null && isCheckBoxCol.Count > 0)
                     {
                         for (int i = 0; i < isCheckBoxCol.Count; i++)

@@ -507,7 +507,7 @@ namespace GarbeVik.Helpers
             Dictionary<string, object> headerDict, IReportBtnClick btnClick, LandevelUserReportData reportData)
         {
             _btnClick = btnClick;
-            string dataType = data.DataType;
+            string dataType = OptionDataType(data.DataType);
             // Financial year, day book, columns with no master type (Id of 0 or less) and the
             // yearly reward type keep the plain list even when advanced lists are on.
             if (!LoginUserOptions.EnableReportComboBox && !data.DisableAdvCombo)
@@ -585,6 +585,55 @@ namespace GarbeVik.Helpers
 
             return sp;
 
+        }
+
+        /// <summary>
+        /// The option kind the switch above knows that a design's data type name means; a name not
+        /// listed (the date ranges, the formula spacers) stays as it is.
+        /// </summary>
+        static string OptionDataType(string dataType)
+        {
+            switch (dataType)
+            {
+                case "DateTime":
+                case "FDateTime":
+                case "DateData":
+                case "DevExpDateEdit":
+                case "TDateEdit":
+                    return "Date";
+                case "DevExpButton":
+                case "ImageButton":
+                case "LandevelImageButton":
+                    return "Button";
+                case "Text":
+                case "StringData":
+                    return "String";
+                case "CheckBox":
+                case "Bool":
+                    return "Checkbox";
+                case "IntegerData":
+                    return "Int";
+                case "DecimalCommaSeparated":
+                case "UDecimal":
+                    return "Decimal";
+                case "TAmount":
+                    return "Amount";
+                case "TLabelView":
+                    return "Label";
+                case "DevExpReportLookUpEdit":
+                case "LandevelComboBox":
+                    return "LookUpCombo";
+                case "MstType":
+                case "MstTypeGroup":
+                case "MasterType":
+                case "Struct":
+                case "CMD":
+                case "CmdAutoSearch":
+                case "CmdGroupSearch":
+                case "ADVComboBox":
+                    return "Combo";
+            }
+            return dataType;
         }
 
         #region Lookup Popup design

@@ -96,7 +96,7 @@ namespace GarbeVik.ReportByDataTable
             if (type == LandevelDataTypes.Rate.ToString().ToLower()) return FISettingsType.Rate;
             if (type == LandevelDataTypes.Int.ToString().ToLower() || type == LandevelDataTypes.Long.ToString().ToLower()) return FISettingsType.Int;
             if (type == LandevelDataTypes.Date.ToString().ToLower() || type == LandevelDataTypes.DateTime.ToString().ToLower()) return FISettingsType.Date;
-            if (type == LandevelDataTypes.Checkbox.ToString().ToLower() || type == LandevelDataTypes.Boolean.ToString().ToLower() || type == LandevelDataTypes.Bool.ToString().ToLower()) return FISettingsType.CheckBox;
+            if (type == LandevelDataTypes.Checkbox.ToString().ToLower() || type == LandevelDataTypes.Boolean.ToString().ToLower() || type == LandevelDataTypes.Bool.ToString().ToLower() || type == FDataTypes.Bit.ToString().ToLower() || type == FDataTypes.NBool.ToString().ToLower() || type == LandevelDataTypes.OptionData.ToString().ToLower()) return FISettingsType.CheckBox;
             if (type == LandevelDataTypes.Button.ToString().ToLower()) return FISettingsType.Button;
             if (type == LandevelDataTypes.DecimalWithDrCr.ToString().ToLower()) return FISettingsType.DecimalWithDrCr;
             if (type == LandevelDataTypes.AmountFormula.ToString().ToLower()) return FISettingsType.AmountFormula;
