@@ -119,8 +119,9 @@ namespace Tests.WelroLor
         /// An exchange fluctuation (FinERPBookExFluctuationUC, menu 8034): a row of its grid's account
         /// and fluctuation columns (FinExFluAccount, FInExchangeFluctuation), made as the Fill makes
         /// it, takes account 5 under AccountId, as the Fill writes it, and the save's currency ledger
-        /// (GetCCLedgerQuery) posts it against the header's currency 9. Mono can't build the screen or
-        /// run its balance procedure, so only its fields are set.
+        /// (GetCCLedgerQuery) posts it against the header's currency 9 (CurrencyId, which the Fill
+        /// requires) on both lines. Mono can't build the screen or run its balance procedure, so only
+        /// its fields are set.
         /// </summary>
         [Fact]
         public void An_exchange_fluctuation_Fill_row_posts_its_account_to_the_currency_ledger()
@@ -134,7 +135,7 @@ namespace Tests.WelroLor
             row.AssignKeyValue(FinColNames.ExchangeFluctuation.ToString(), -25m);
             grid.dgBody._bodyDataSource.Add(row);
             var screen = (FinERPBookExFluctuationUC)FormatterServices.GetUninitializedObject(typeof(FinERPBookExFluctuationUC));
-            screen._configData = default(FTransFeaturesData) with { _headerData = Row(Master(FCols.VisualCurrencyId, 9)), BfdList = new List<BFD> { grid } };
+            screen._configData = default(FTransFeaturesData) with { _headerData = Row(Master(FCols.CurrencyId, 9)), BfdList = new List<BFD> { grid } };
             screen._viewModel = (FTransViewModel)FormatterServices.GetUninitializedObject(typeof(FTransViewModel));
             screen._viewModel._transId = 7;
 

@@ -230,9 +230,9 @@ namespace GalveFen.Transactions
                     decimal creditInCC = 0;
 
                     var accountId = row.GetCMDTValue(FCols.AccountId.ToString()).Id;
-                    // The currency comes from the header's VisualCurrencyId, not from the row, so
+                    // The currency comes from the header's CurrencyId, not from the row, so
                     // every posting in one save uses the same currency id.
-                    var currencyId = _configData._headerData.GetCMDTValue(FCols.VisualCurrencyId.ToString()).Id;
+                    var currencyId = _configData._headerData.GetCMDTValue(FCols.CurrencyId.ToString()).Id;
 
                     // The sign of the fluctuation decides the side. A negative value goes to
                     // DebitInCC as its absolute value, and zero or positive goes to CreditInCC.
