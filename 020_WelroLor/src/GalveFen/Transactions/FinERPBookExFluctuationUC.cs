@@ -46,7 +46,7 @@ namespace GalveFen.Transactions
             {
                 switch (columnData.ColumnName)
                 {
-                    case "Fill":
+                    case "BtnFill":
                         DoFillProcess();
                         break;
                     case "Add":
