@@ -32,7 +32,8 @@ namespace Tests.WelroLor
     /// of FI columns, out of the header's bin, whose pending the save's builder reads too, as the material
     /// return's from RGFMRTDesign's (FHeaderProduct, FIWOPQty, FIWOPRate) onto the same columns. The
     /// transfers' Browse (CYRARELHelper, compiled into the tests as RGFSIAddProcess is) adds a row
-    /// onto the transfer to branch's and the stock transfer's grids from a barcode the stand-in database answers.
+    /// onto the transfer to branch's and the stock transfer's grids from a barcode the stand-in database answers,
+    /// and the sales search panel's OK (RGFSPReportUC, compiled into the tests the same way) onto the sales invoice's.
     /// </summary>
     [Collection("Cluster session")]
     public class CYRARELTabAddressTests : IDisposable
@@ -176,6 +177,31 @@ namespace Tests.WelroLor
 
             Assert.True(new LandevelTransValidationHelper().BodyFieldsValidationForSave(grid, screen));
             Assert.Equal((6L, 11L, 1m), (queries.GetBinId(stock, header, row), queries.GetBarcodeId(stock, header, row), queries.GetOutputQty(stock, header, row)));
+        }
+
+        /// <summary>
+        /// The sales search panel's OK (RGFSPReportUC.AddAllProductsToBody, as the CYRAREL sales
+        /// invoice's BtnSearchPanel calls it for each ticked row) of a row of the panel's columns
+        /// (RGFSPReportDesignUC; its procedure gives ExpiryDate and the rate Dynamic15 too), product
+        /// 11, quantity 2, onto the sales invoice's grid (RGFSIDesign's B1).
+        /// </summary>
+        [Fact]
+        public void A_sales_search_panel_row_after_OK_stands_in_the_sales_invoices_grid_with_its_product_and_quantity()
+        {
+            var (screen, grid) = ProductGrid(Row(), new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData,
+                new CYRARELQtyInBU(2, "B1").colData, new FENLATRORate(3, "B1").colData);
+            var found = new DataTable();
+            foreach (string column in new RGFSPReportDesignUC().GetReportColumnsList().Select(x => x.ColumnName).Union(new[] { "ExpiryDate", "Dynamic15" }))
+            {
+                found.Columns.Add(column);
+            }
+            DataRow picked = found.Rows.Add();
+            (picked["Select"], picked["ProductId"], picked["Barcodes"], picked["SPAvlQty"], picked["Qty"]) = (true, 11, "B11,", 5, 2);
+
+            ((RGFSPReportUC)FormatterServices.GetUninitializedObject(typeof(RGFSPReportUC))).AddAllProductsToBody(picked, screen, new LandevelMenuItemData());
+
+            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid));
+            Assert.Equal((11L, 2m), (row.GetLongTValue(FCols.Product.ToString()), row.GetDecimalTValue(FCols.Qty.ToString())));
         }
 
         /// <summary>

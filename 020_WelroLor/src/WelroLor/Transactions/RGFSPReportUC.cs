@@ -109,13 +109,13 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Adds a scanned product to the Body2 tab, either merging into an existing line or
+        /// Adds a scanned product to the B1 tab, either merging into an existing line or
         /// creating a new one. Returns the affected line, or null when the stock check refuses it.
         /// </summary>
         public FI_TransDesigner.TransData.FTransDynamicData AddAllProductsToBody(DataRow rowData, FI_TransDesigner.TransData.FTransFeaturesData configData, FI_SessionLib.Constants.LandevelMenuItemData fmData)
         {
             FI_TransDesigner.Helpers.LandevelDesignerHelper fhpr = new FI_TransDesigner.Helpers.LandevelDesignerHelper();
-            FI_TransDesigner.TransData.BFD bfd = fhpr.GetBFD(FTabs.Body2.ToString(), configData);
+            FI_TransDesigner.TransData.BFD bfd = fhpr.GetBFD(FTabs.B1.ToString(), configData);
             // When the DNAQWS header flag is set, every scan becomes a new line instead of raising
             // quantity on a matching one.
             if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))
@@ -233,7 +233,7 @@ namespace WelroLor.Transactions
         /// </summary>
         private FI_TransDesigner.TransData.FTransDynamicData AddProducts(DataRow rowData, FI_TransDesigner.TransData.FTransDynamicData bodyData, FI_TransDesigner.TransData.FTransFeaturesData configData, FI_TransDesigner.TransData.BFD bfd)
         {
-            bodyData.AssignKeyValue(FCols.ProductId.ToString(), rowData[FCols.ProductId.ToString()]);
+            BelveRel.ERPTransactions.ERPHelper.AssignQueryProduct(bodyData, rowData);
             bodyData.AssignKeyValue(FCols.Barcodes.ToString(), rowData[FCols.Barcodes.ToString()]);
             bodyData.AssignKeyValue(FCols.BrandId.ToString(), rowData[FCols.BrandId.ToString()]);
             bodyData.AssignKeyValue(FCols.CategoryId.ToString(), rowData[FCols.CategoryId.ToString()]);

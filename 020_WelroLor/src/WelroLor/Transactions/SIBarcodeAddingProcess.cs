@@ -101,8 +101,8 @@ namespace WelroLor.Transactions
                         ProductsAddPanelReportUC reportuc = new ProductsAddPanelReportUC(refWinId, new ProductsAddPanelReportDesignUC().ReportDesign(0));
                         reportuc.reportData._reportOptData.AssignKeyValue("BinId", configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id);
                         reportuc.reportData._reportOptData.AssignKeyValue("HBinId", configData._headerData.GetCMDTValue(CYRARELColNames.HBinId.ToString()).Id);
-                        reportuc.reportData._reportOptData.AssignKeyValue("HProduct", configData._headerData.GetCMDTValue(FCols.Product.ToString()).Id);
-                        reportuc.reportData._reportOptData.AssignKeyValue("Date", configData._headerData.GetDateTimeTValue(FCols.Date.ToString()));
+                        reportuc.reportData._reportOptData.AssignKeyValue(FCols.HProductId.ToString(), configData._headerData.GetCMDTValue(FCols.Product.ToString()).Id);
+                        reportuc.reportData._reportOptData.AssignKeyValue(FCols.TransDate.ToString(), configData._headerData.GetDateTimeTValue(FCols.Date.ToString()));
                         // The negative-stock option is handed to the report as 1 or 0. The OK
                         // handler reads it back from the report options rather than from the login
                         // option.
