@@ -350,9 +350,10 @@ namespace BelveLin.Helpers
     /// The database reads of the sources compiled into the tests that name 001's
     /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
     /// CYRARELCalculationHelper, RGFPVAddProductsProcess, DynamicUserReports, TransToolHelper,
-    /// SetPricesUC; the real helper sets WPF's wait cursor and reads SQL Server): nothing found,
-    /// unless Answer gives a table for the query (a single result is its first cell); the last
-    /// query, and its parameters, are kept, and statements run do nothing.
+    /// SetPricesUC, LandevelTransProcess; the real helper sets WPF's wait cursor and reads SQL
+    /// Server): nothing found, unless Answer gives a table for the query (a single result is its
+    /// first cell; a procedure's call reads as its name and parameters); the last query, and its
+    /// parameters, are kept, and statements run do nothing.
     /// </summary>
     public class GetDataBaseResultHelper
     {
@@ -382,6 +383,11 @@ namespace BelveLin.Helpers
         {
             LastQuery = query;
             return string.Empty;
+        }
+
+        public DataTable GetDataTableBySPName(string spName, string parameters, Dictionary<string, string> paramsDict)
+        {
+            return GetDataTableByQuery(spName + " " + parameters);
         }
 
         public string TransactionSaveProcess(string query, long transId, int menuItemId, int voucherMethod)

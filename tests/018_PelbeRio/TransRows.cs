@@ -76,11 +76,19 @@ namespace FI_TransDesigner.Helpers
 {
     /// <summary>
     /// The last pending id as LandevelQueryHelper's source compiled into the tests reads it:
-    /// MaxPendingId, whatever the branch.
+    /// MaxPendingId, whatever the branch; LandevelTransProcess's source shows no voucher number.
     /// </summary>
     internal struct VSDisplayHelper
     {
         public static long MaxPendingId;
+
+        public VSDisplayHelper(FI_SessionLib.Constants.LandevelMenuItemData fmData)
+        {
+        }
+
+        public void AddVSMembersToDict(string voucherSeries, int voucherNo, FTransDynamicData headerData, int colorNo)
+        {
+        }
 
         public long GetMaxPendingId(long branchId)
         {

@@ -980,7 +980,9 @@ namespace FI_TransDesigner.Helpers
                     CheckHeaderValueAndAssign(FCols.TaxClass.ToString(), dataTable.Rows[0]["TaxClassId"].ToString(), dataTable.Rows[0]["TaxClassIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign("DiscStructure", dataTable.Rows[0]["DiscStructureId"].ToString(), dataTable.Rows[0]["DiscStructureIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.VoucherTypeId.ToString(), dataTable.Rows[0]["VoucherTypeId"].ToString(), dataTable.Rows[0]["VoucherTypeIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.VoucherType.ToString(), dataTable.Rows[0]["VoucherTypeId"].ToString(), dataTable.Rows[0]["VoucherTypeIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.ExecutiveId.ToString(), dataTable.Rows[0]["ExecutiveId"].ToString(), dataTable.Rows[0]["ExecutiveIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.Executive.ToString(), dataTable.Rows[0]["ExecutiveId"].ToString(), dataTable.Rows[0]["ExecutiveIdName"].ToString(), headerData);
                 }
                 return dataTable;
             }
@@ -1047,7 +1049,9 @@ namespace FI_TransDesigner.Helpers
                     CheckHeaderValueAndAssign(FCols.TaxClass.ToString(), dataTable.Rows[0]["TaxClassId"].ToString(), dataTable.Rows[0]["TaxClassIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign("DiscStructure", dataTable.Rows[0]["DiscStructureId"].ToString(), dataTable.Rows[0]["DiscStructureIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.VoucherTypeId.ToString(), dataTable.Rows[0]["VoucherTypeId"].ToString(), dataTable.Rows[0]["VoucherTypeIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.VoucherType.ToString(), dataTable.Rows[0]["VoucherTypeId"].ToString(), dataTable.Rows[0]["VoucherTypeIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.ExecutiveId.ToString(), dataTable.Rows[0]["ExecutiveId"].ToString(), dataTable.Rows[0]["ExecutiveIdName"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.Executive.ToString(), dataTable.Rows[0]["ExecutiveId"].ToString(), dataTable.Rows[0]["ExecutiveIdName"].ToString(), headerData);
                     if (dataTable.Columns.Contains("PaymentMethodId"))
                     {
                         CheckHeaderValueAndAssign("PaymentMethodId", dataTable.Rows[0]["PaymentMethodId"].ToString(), dataTable.Rows[0]["PaymentMethodIdName"].ToString(), headerData);
