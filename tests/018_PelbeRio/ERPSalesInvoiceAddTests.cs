@@ -350,9 +350,9 @@ namespace BelveLin.Helpers
     /// The database reads of the sources compiled into the tests that name 001's
     /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
     /// CYRARELCalculationHelper, RGFPVAddProductsProcess, DynamicUserReports, TransToolHelper,
-    /// SetPricesUC; the real helper sets WPF's wait cursor and reads SQL Server): nothing found,
-    /// unless Answer gives a table for the query (a single result is its first cell); the last
-    /// query, and its parameters, are kept, and statements run do nothing.
+    /// SetPricesUC, ReportListHelper; the real helper sets WPF's wait cursor and reads SQL
+    /// Server): nothing found, unless Answer gives a table for the query (a single result is its
+    /// first cell); the last query, and its parameters, are kept, and statements run do nothing.
     /// </summary>
     public class GetDataBaseResultHelper
     {
@@ -376,6 +376,11 @@ namespace BelveLin.Helpers
         {
             LastParameters = query.Parameters;
             return GetDataTableByQuery(query.Text);
+        }
+
+        public DataTable GetDataTableBySPName(string spName, string parameters, Dictionary<string, string> paramsDict)
+        {
+            return GetDataTableByQuery(spName);
         }
 
         public string ExecuteQueryFromDB(string query)

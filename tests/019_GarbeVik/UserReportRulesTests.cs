@@ -151,6 +151,31 @@ namespace Tests.GarbeVik
         }
 
         [Fact]
+        public void Bulk_delete_draws_its_dates_menu_and_buttons_and_its_View_runs_its_procedure_with_the_dates()
+        {
+            LandevelUserReportData report = new global::GarbeVik.BulkDeleteDesignUC().ReportDesign();
+            global::GarbeVik.ReportOptionsPanelUC panel = new global::GarbeVik.ReportOptionsPanelUC();
+            new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, panel, null, 9911, null);
+            report._reportOptData.AssignKeyValue("FromDate", new DateTime(2026, 3, 1));
+            report._reportOptData.AssignKeyValue("ToDate", new DateTime(2026, 3, 31));
+            DataTable parameters = new DataTable();
+            parameters.Columns.Add("Parameter_name");
+            parameters.Rows.Add("@FromDate");
+            parameters.Rows.Add("@ToDate");
+            parameters.Rows.Add("@MenuItemId");
+            DataTable rows = new DataTable();
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = q => q.Contains("object_id('GetBulkDeleteData')") ? parameters : q.StartsWith("exec GetBulkDeleteData ") ? rows : null;
+
+            Assert.IsType<ReportCMD>(report._reportOptData.GetResultOfMember("MenuItemId"));
+            Assert.Equal(new[] { "View", "Bulk Delete", "Refresh" }, panel.spOptions.Children.Cast<System.Windows.Controls.StackPanel>()
+                .SelectMany(x => x.Children.OfType<ReportButton>()).Select(x => x.Content));
+            Assert.Same(rows, global::GarbeVik.DynamicUserReports.GetReportData(report));
+            Assert.Equal("exec GetBulkDeleteData @FromDate = @FromDate, @ToDate = @ToDate, @MenuItemId = @MenuItemId", global::BelveLin.Helpers.GetDataBaseResultHelper.LastQuery);
+            Assert.Equal(new DateTime(2026, 3, 1), global::BelveLin.Helpers.GetDataBaseResultHelper.LastParameters["@FromDate"]);
+            Assert.Equal(new DateTime(2026, 3, 31), global::BelveLin.Helpers.GetDataBaseResultHelper.LastParameters["@ToDate"]);
+        }
+
+        [Fact]
         public void A_date_range_option_comes_first_once_both_dates_are_options()
         {
             LandevelUserReportsHelper helper = new LandevelUserReportsHelper();

@@ -7,13 +7,38 @@ using System.Windows.Media;
 
 namespace System.Windows
 {
-    public class RoutedEventArgs : EventArgs { }
+    public class RoutedEventArgs : EventArgs
+    {
+        public RoutedEventArgs() { }
+        public RoutedEventArgs(RoutedEvent routedEvent) { }
+        public bool Handled { get; set; }
+    }
     public sealed class RoutedEvent { }
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
+    public enum RoutingStrategy { Tunnel, Bubble, Direct }
+    public static class EventManager
+    {
+        public static RoutedEvent RegisterRoutedEvent(string name, RoutingStrategy routingStrategy, Type handlerType, Type ownerType) { return new RoutedEvent(); }
+    }
+    public enum Visibility { Visible, Hidden, Collapsed }
+    public enum TextWrapping { WrapWithOverflow, NoWrap, Wrap }
+    public class UIPropertyMetadata : PropertyMetadata
+    {
+        public UIPropertyMetadata(object defaultValue, PropertyChangedCallback propertyChangedCallback) : base(defaultValue, propertyChangedCallback) { }
+    }
     public class UIElement : Visual
     {
         public bool IsEnabled { get; set; }
+        public Visibility Visibility { get; set; }
         public bool Focus() { return false; }
+        public virtual bool MoveFocus(System.Windows.Input.TraversalRequest request) { return false; }
+        public void RaiseEvent(RoutedEventArgs e) { }
+        public void AddHandler(RoutedEvent routedEvent, Delegate handler) { }
+        protected virtual void OnPreviewKeyDown(System.Windows.Input.KeyEventArgs e) { }
+        public event System.Windows.Input.KeyEventHandler KeyDown;
+        public event System.Windows.Input.KeyEventHandler PreviewKeyDown;
+        public event System.Windows.Input.KeyEventHandler PreviewKeyUp;
+        public event System.Windows.Input.TextCompositionEventHandler PreviewTextInput;
     }
     public class ContentElement : DependencyObject { }
     public struct FontWeight { }
@@ -24,6 +49,9 @@ namespace System.Windows
     public static class FontWeights
     {
         public static FontWeight Normal { get; }
+        public static FontWeight Bold { get; }
+        public static FontWeight UltraBold { get; }
+        public static FontWeight Regular { get; }
     }
 }
 
@@ -31,13 +59,33 @@ namespace System.Windows.Input
 {
     public class InputEventArgs : RoutedEventArgs { }
     public class KeyboardEventArgs : InputEventArgs { }
-    public class KeyEventArgs : KeyboardEventArgs { }
+    public class KeyEventArgs : KeyboardEventArgs
+    {
+        public Key Key { get; }
+    }
+    public delegate void KeyEventHandler(object sender, KeyEventArgs e);
+    public class MouseEventArgs : InputEventArgs { }
+    public class MouseButtonEventArgs : MouseEventArgs { }
+    public delegate void MouseButtonEventHandler(object sender, MouseButtonEventArgs e);
+    public class TextCompositionEventArgs : InputEventArgs
+    {
+        public string Text { get; }
+    }
+    public delegate void TextCompositionEventHandler(object sender, TextCompositionEventArgs e);
+    public interface IInputElement { }
+    public static class Keyboard
+    {
+        public static IInputElement FocusedElement { get; }
+    }
 }
 
 namespace System.Windows.Media
 {
     public abstract class Visual : DependencyObject { }
     public abstract class Brush : DependencyObject { }
+    public sealed class SolidColorBrush : Brush { }
+    public sealed class BrushConverter : ComponentModel.TypeConverter { }
+    public abstract class ImageSource : DependencyObject { }
     public abstract class GradientBrush : Brush { }
     public sealed class LinearGradientBrush : GradientBrush { }
     public struct Color { }

@@ -50,7 +50,7 @@ namespace PririTix.Reprots
                 {
                     // Equals(true) only matches a boxed true, so DBNull or false leave the row
                     // out.
-                    if (dtDesignTable.Rows[i][FCols.Select.ToString()].Equals(true))
+                    if (dtDesignTable.Rows[i][FCols.Selected.ToString()].Equals(true))
                     {
                         string _transId = string.Empty;
                         _transId = dtDesignTable.Rows[i][FCols.TransId.ToString()].ToString();

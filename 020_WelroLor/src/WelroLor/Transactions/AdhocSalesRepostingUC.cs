@@ -46,7 +46,7 @@ namespace WelroLor.Transactions
                     case "Repost":
                         // The Repost action requires a discount above zero. Zero or negative
                         // values are turned away with a message before any voucher is touched.
-                        if (reportData._reportOptData.GetDecimalResultOfMember(FCols.DiscP.ToString()) > 0)
+                        if (reportData._reportOptData.GetDecimalResultOfMember(FCols.DiscRate.ToString()) > 0)
                         {
                             AdhocSalesDiscRateReposting();
                         }
@@ -68,10 +68,10 @@ namespace WelroLor.Transactions
                 DataTable bodyData = _design.GetBodyDataSource();
                 if (bodyData != null && bodyData.Rows.Count > 0)
                 {
-                    decimal Discrate = reportData._reportOptData.GetDecimalResultOfMember(FCols.DiscP.ToString());
-                    // Only rows whose SCBC checkbox cell is boxed true are reposted; DBNull or
+                    decimal Discrate = reportData._reportOptData.GetDecimalResultOfMember(FCols.DiscRate.ToString());
+                    // Only rows whose Selector checkbox cell is boxed true are reposted; DBNull or
                     // false rows are left out.
-                    List<DataRow> foundRows = bodyData.AsEnumerable().Where(x => x[FCols.SCBC.ToString()].Equals(true)).ToList();
+                    List<DataRow> foundRows = bodyData.AsEnumerable().Where(x => x[FCols.Selector.ToString()].Equals(true)).ToList();
                     if (foundRows != null && foundRows.Count > 0)
                     {
                         if (_msgh.MessageBox(MessageType.Information, "Are you sure want to Repost the Third Disc to the selected transactions ?", "Yes", "No") == true)
@@ -83,14 +83,14 @@ namespace WelroLor.Transactions
                              XElement DataElements = new XElement("Reposting");
                             for (int i = 0; i < foundRows.Count; i++)
                             {
-                                if (foundRows[i][FCols.SCBC.ToString()].Equals(true))
+                                if (foundRows[i][FCols.Selector.ToString()].Equals(true))
                                 {
                                     string refVoucherNo = foundRows[i]["VoucherNo"].ToString();
 
                                     DataElements.Add(new XElement("RepostingData", new XAttribute("VoucherNo", refVoucherNo)
                                                            ));
 
-                                    long TransId = Convert.ToInt64(foundRows[i][FCols.TID.ToString()]);
+                                    long TransId = Convert.ToInt64(foundRows[i][FCols.TransId.ToString()]);
                                     int menuItemId = Convert.ToInt32(foundRows[i]["MenuItemId"]);
 
                                     FusilMenuItemData fusilMenuItemData = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(menuItemId.ToString());

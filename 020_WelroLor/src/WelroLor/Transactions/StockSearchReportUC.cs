@@ -504,10 +504,10 @@ namespace WelroLor.Transactions
 
             if (_reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.GenItemGrpId.ToString()).Id > 0
                     || _reportData._reportOptData.GetCommonMstDataResultOfMember("GroupId").Id > 0
-                    || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.vCat.ToString()).Id > 0
-                    || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.vSubCat.ToString()).Id > 0
-                    || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.vBra.ToString()).Id > 0
-                    || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.vClr.ToString()).Id > 0
+                    || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.ProductAttribute2.ToString()).Id > 0
+                    || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.ProductAttribute3.ToString()).Id > 0
+                    || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.ProductAttribute1.ToString()).Id > 0
+                    || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.ProductAttribute5.ToString()).Id > 0
                     || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.vFit.ToString()).Id > 0
                     || _reportData._reportOptData.GetCommonMstDataResultOfMember(Enums.FCols.vMrp.ToString()).Id > 0
                     || !string.IsNullOrEmpty(_reportData._reportOptData.GetStringResultOfMember(Enums.FCols.vRak.ToString()))

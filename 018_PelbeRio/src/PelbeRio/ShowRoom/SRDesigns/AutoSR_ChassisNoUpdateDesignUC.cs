@@ -63,16 +63,16 @@ namespace PelbeRio.ShowRoom.SRDesigns
 
         /// <summary>
         /// Requires at least one filter to be set, which stops View from loading every chassis;
-        /// combo filters count when their Id is above zero, and colour and chassis number count
-        /// when their text is non-empty.
+        /// combo filters count when their Id is above zero, and colour, chassis and engine number
+        /// count when their text is non-empty.
         /// </summary>
         private bool Validation()
         {
 
-            // VehicleColorId and ChassisNo are read as strings, not master entries, so an empty
-            // string means they are not set.
+            // VehicleColorId, EngineNo and ChassisNo are read as strings, not master entries, so an
+            // empty string means they are not set.
             if (_reportData._reportOptData.GetCommonMstDataResultOfMember(AutoSR_TransCols.VehicleModelId.ToString()).Id > 0
-                || _reportData._reportOptData.GetCommonMstDataResultOfMember(AutoSR_TransCols.EngineNo.ToString()).Id > 0
+                || !string.IsNullOrEmpty(_reportData._reportOptData.GetStringResultOfMember(AutoSR_TransCols.EngineNo.ToString()))
                 || _reportData._reportOptData.GetCommonMstDataResultOfMember(AutoSR_TransCols.KeyNo.ToString()).Id > 0
                 || _reportData._reportOptData.GetCommonMstDataResultOfMember(AutoSR_TransCols.BatteryNo.ToString()).Id > 0
                 || _reportData._reportOptData.GetCommonMstDataResultOfMember(AutoSR_TransCols.BatteryMake.ToString()).Id > 0
