@@ -354,7 +354,7 @@ namespace GarbeVik.Helpers
             idMemberStockFromDateBinding.Mode = BindingMode.TwoWay;
             idMemberStockFromDateBinding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
             // The converter depends on the data type; types with no match are bound without one.
-            ApplyConverter(data.DataType, idMemberStockFromDateBinding);
+            ApplyConverter(OptionDataType(data.DataType), idMemberStockFromDateBinding);
             txtIssueNo.SetBinding(TextBox.TextProperty, idMemberStockFromDateBinding);
             txtIssueNo.Tag = data;
             sp.Children.Add(txtIssueNo);
@@ -622,6 +622,7 @@ namespace GarbeVik.Helpers
                     return "Label";
                 case "DevExpReportLookUpEdit":
                 case "LandevelComboBox":
+                case "Lookup":
                     return "LookUpCombo";
                 case "MstType":
                 case "MstTypeGroup":
