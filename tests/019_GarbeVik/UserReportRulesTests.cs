@@ -176,6 +176,22 @@ namespace Tests.GarbeVik
         }
 
         [Fact]
+        public void The_authorisation_pendings_dates_and_the_batches_and_reposting_buttons_are_drawn()
+        {
+            LandevelUserReportData pendings = new global::GarbeVik.DynamicAddedReports.AuthorizationPendingsReportDesign().ReportDesign(0);
+            new ReportDesignerHelper().ReportOptionsDesignProcessNew(pendings, new global::GarbeVik.ReportOptionsPanelUC(), null, 0, null);
+            Assert.IsType<DateTime>(pendings._reportOptData.GetResultOfMember("FromDate"));
+            Assert.IsType<DateTime>(pendings._reportOptData.GetResultOfMember("ToDate"));
+            foreach (var (report, buttons) in new[] { (new global::BrasaVio.Masters.FMCG_BatchMstReportDesign().ReportDesign(), new[] { "Find", "Clear" }),
+                (new global::GarbeVik.PendingsRepostingDesignUC().ReportDesign(), new[] { "View", "Repost" }) })
+            {
+                global::GarbeVik.ReportOptionsPanelUC panel = new global::GarbeVik.ReportOptionsPanelUC();
+                new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, panel, null, 0, null);
+                Assert.Equal(buttons, panel.spOptions.Children.Cast<System.Windows.Controls.StackPanel>().SelectMany(x => x.Children.OfType<ReportButton>()).Select(x => x.Content));
+            }
+        }
+
+        [Fact]
         public void A_date_range_option_comes_first_once_both_dates_are_options()
         {
             LandevelUserReportsHelper helper = new LandevelUserReportsHelper();

@@ -18,9 +18,10 @@ namespace Tests.WelroLor
     /// A new CYRAREL sales invoice (8330) takes its branch's output preferences
     /// (LandevelTransProcess.SetBranchPreferencesForOutputs, as the screen's SetBranchPreferences
     /// calls it) into its header. Mono can't build RGFSIDesign's header (its groups' flyouts), so
-    /// the header holds the design's voucher type and executive columns (FIVoucherType,
-    /// CYRARELExecutive), whose lists hold voucher type 71 and executive 72, where the designer
-    /// finds an id before it asks dbo.Mst; the branch's preferences are the stand-in database's answer.
+    /// the header holds the design's voucher type, executive and fourth UPI account columns
+    /// (FIVoucherType, CYRARELExecutive, RGFUPIAccount4), whose lists hold voucher type 71,
+    /// executive 72 and UPI account 73, where the designer finds an id before it asks dbo.Mst; the
+    /// branch's preferences are the stand-in database's answer.
     /// </summary>
     [Collection("Cluster session")]
     public class CYRARELBranchPreferencesTests : IDisposable
@@ -31,9 +32,9 @@ namespace Tests.WelroLor
         }
 
         [Fact]
-        public void A_branchs_voucher_type_and_executive_reach_a_new_sales_invoices_header()
+        public void A_branchs_voucher_type_executive_and_fourth_UPI_account_reach_a_new_sales_invoices_header()
         {
-            var columns = new[] { (new TH.FIVoucherType(1, "Header").colData, 71L), (new CYRARELExecutive(2, "Header").colData, 72L) };
+            var columns = new[] { (new TH.FIVoucherType(1, "Header").colData, 71L), (new CYRARELExecutive(2, "Header").colData, 72L), (new RGFUPIAccount4(3, "Header").colData, 73L) };
             FTransDynamicData header = Row(columns.Select(x => (x.Item1.ColumnName, x.Item1.DataType, (object)null)).ToArray());
             foreach (var (column, id) in columns)
             {
@@ -47,12 +48,13 @@ namespace Tests.WelroLor
                 preferences.Columns.Add(column + "Name");
             }
             DataRow branch = preferences.Rows.Add();
-            (branch["VoucherTypeId"], branch["ExecutiveId"]) = (71, 72);
+            (branch["VoucherTypeId"], branch["ExecutiveId"], branch["UPIAccId4"]) = (71, 72, 73);
             global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => query == "GetBranchPreferencesBySelectedBranch 3" ? preferences : null;
 
             new LandevelTransProcess().SetBranchPreferencesForOutputs(header, 3);
 
             Assert.Equal((71L, 72L), (header.GetCMDTValue(FCols.VoucherType.ToString()).Id, header.GetCMDTValue(FCols.Executive.ToString()).Id));
+            Assert.Equal(73L, header.GetCMDTValue(FCols.UPIAccountId.ToString()).Id);
         }
     }
 }

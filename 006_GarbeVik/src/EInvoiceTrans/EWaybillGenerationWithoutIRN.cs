@@ -426,7 +426,7 @@ namespace GarbeVik.EInvoiceTrans
                 // chosen in the report options, so a branch must be selected.
                 if (LoginUserOptions.EnableBranchWiseMultiCompanyEInvoiceandEWayBill)
                 {
-                    var msid = _reportData._reportOptData.GetCommonMstDataResultOfMember(CalroVio.Enums.FCols.Branch.ToString()).Id;
+                    var msid = _reportData._reportOptData.GetCommonMstDataResultOfMember(CalroVio.Enums.FCols.BranchId.ToString()).Id;
                     if (msid > 0)
                     {
                         // ISNULL turns a missing GST into an empty string, so a branch without a

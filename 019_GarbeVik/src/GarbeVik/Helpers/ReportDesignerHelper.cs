@@ -600,16 +600,20 @@ namespace GarbeVik.Helpers
                 case "DateData":
                 case "DevExpDateEdit":
                 case "TDateEdit":
+                case "DateType":
                     return "Date";
                 case "DevExpButton":
                 case "ImageButton":
                 case "LandevelImageButton":
+                case "BUTTON":
+                case "ButtonEdit":
                     return "Button";
                 case "Text":
                 case "StringData":
                     return "String";
                 case "CheckBox":
                 case "Bool":
+                case "Boolean":
                     return "Checkbox";
                 case "IntegerData":
                     return "Int";
@@ -632,6 +636,11 @@ namespace GarbeVik.Helpers
                 case "CmdAutoSearch":
                 case "CmdGroupSearch":
                 case "ADVComboBox":
+                case "ComboSearch":
+                case "CheckComboBoxType":
+                case "MasterCombo":
+                case "CommonMstData":
+                case "Member":
                     return "Combo";
             }
             return dataType;

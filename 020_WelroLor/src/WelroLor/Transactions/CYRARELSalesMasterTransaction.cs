@@ -152,7 +152,7 @@ namespace WelroLor.Transactions
                                     // The executive group follows the same rule as the party
                                     // group: fill only when empty, and remember that it was
                                     // filled.
-                                    TransColumnPropertiesData colPrts = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.ExecutiveId.ToString())).FirstOrDefault();
+                                    TransColumnPropertiesData colPrts = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.Executive.ToString())).FirstOrDefault();
                                     if (colPrts != null && string.IsNullOrEmpty(colPrts.GroupValue))
                                     {
                                         colPrts.GroupValue = eg;
@@ -188,7 +188,7 @@ namespace WelroLor.Transactions
                                 if (dt.Rows[0]["ExecutiveGroupId"] != null)
                                 {
                                     string eg = dt.Rows[0]["ExecutiveGroupId"].ToString();
-                                    TransColumnPropertiesData colPrts = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.ExecutiveId.ToString())).FirstOrDefault();
+                                    TransColumnPropertiesData colPrts = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.Executive.ToString())).FirstOrDefault();
                                     if (colPrts != null && string.IsNullOrEmpty(colPrts.GroupValue))
                                     {
                                         colPrts.GroupValue = eg;
@@ -683,7 +683,7 @@ namespace WelroLor.Transactions
             }
             if (executiveGroupValueAssignedFromMaster)
             {
-                TransColumnPropertiesData executiveCol = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.ExecutiveId.ToString())).FirstOrDefault();
+                TransColumnPropertiesData executiveCol = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.Executive.ToString())).FirstOrDefault();
                 if (executiveCol != null)
                 {
                     executiveCol.GroupValue = string.Empty;

@@ -1044,6 +1044,7 @@ namespace FI_TransDesigner.Helpers
                     CheckHeaderValueAndAssign(FCols.UPIAccId2.ToString(), dataTable.Rows[0]["UPIAccId2"].ToString(), dataTable.Rows[0]["UPIAccId2Name"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.UPIAccId3.ToString(), dataTable.Rows[0]["UPIAccId3"].ToString(), dataTable.Rows[0]["UPIAccId3Name"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.UPIAccId4.ToString(), dataTable.Rows[0]["UPIAccId4"].ToString(), dataTable.Rows[0]["UPIAccId4Name"].ToString(), headerData);
+                    CheckHeaderValueAndAssign(FCols.UPIAccountId.ToString(), dataTable.Rows[0]["UPIAccId4"].ToString(), dataTable.Rows[0]["UPIAccId4Name"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.PriceListId.ToString(), dataTable.Rows[0]["PriceListId"].ToString(), dataTable.Rows[0]["PriceListIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.TaxClassId.ToString(), dataTable.Rows[0]["TaxClassId"].ToString(), dataTable.Rows[0]["TaxClassIdName"].ToString(), headerData);
                     CheckHeaderValueAndAssign(FCols.TaxClass.ToString(), dataTable.Rows[0]["TaxClassId"].ToString(), dataTable.Rows[0]["TaxClassIdName"].ToString(), headerData);
