@@ -627,6 +627,7 @@ namespace GarbeVik.Helpers
                 case "DevExpReportLookUpEdit":
                 case "LandevelComboBox":
                 case "Lookup":
+                case "MULTISELECT":
                     return "LookUpCombo";
                 case "MstType":
                 case "MstTypeGroup":
