@@ -4087,8 +4087,8 @@ namespace CalroVio.Enums
         ESTIMATIONLIST = -20758,
         AGAINSTTAXINVOICE = -20759,
         AccSchemes = -20760,
-        BULKDELETE = -20761,
-        ADHOCDELETE = -20762,
+        BULKDELETE = VoucherBulkDelete,
+        ADHOCDELETE = CYRARELAdhocSales,
         // Accounting ERP purchase screens (SyvoDex MenuItemIds: PurchaseInvoice, PurchaseReturnNote,
         // TransferToBranch); the export ids are not given by the code.
         PURCHASE_INVOICE = 8090,
