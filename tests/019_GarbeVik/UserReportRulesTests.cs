@@ -192,6 +192,19 @@ namespace Tests.GarbeVik
         }
 
         [Fact]
+        public void The_trial_balance_draws_its_branch_list_and_View_reads_the_ticked_branch()
+        {
+            LandevelUserReportData report = new global::GarbeVik.FITrialBalanceDesign().ReportDesign(13051);
+            global::GarbeVik.ReportOptionsPanelUC panel = new global::GarbeVik.ReportOptionsPanelUC();
+            new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, panel, null, 13051, null);
+            // Ticked as the branch list's OK keeps the ticked rows.
+            report.reportOptionsList.Single(x => x.ColumnName == "BranchId").combocheckBoxList = new List<ReportSelectionCMD> { new ReportSelectionCMD(3, "Branch 3") { Selected = true } };
+
+            Assert.Contains(panel.spOptions.Children.Cast<System.Windows.Controls.StackPanel>().SelectMany(x => x.Children.OfType<System.Windows.Controls.TextBox>()), x => x.Name == "BranchId");
+            Assert.Equal("3", new ReportListHelper().GetValueByType("BranchId", report));
+        }
+
+        [Fact]
         public void A_date_range_option_comes_first_once_both_dates_are_options()
         {
             LandevelUserReportsHelper helper = new LandevelUserReportsHelper();

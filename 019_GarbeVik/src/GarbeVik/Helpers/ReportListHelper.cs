@@ -425,7 +425,7 @@ namespace GarbeVik.Helpers
                         resultStr = reportData._reportOptData.GetStringResultOfMember(str);
                         return resultStr;
                     }
-                    else if (filledData[0].DataType.Equals(CalroVio.Enums.LandevelDataTypes.MasterCommon.ToString()) || filledData[0].DataType.Equals(CalroVio.Enums.LandevelDataTypes.MasterTaskSpecific.ToString()))
+                    else if (filledData[0].DataType.Equals(CalroVio.Enums.LandevelDataTypes.MasterCommon.ToString()) || filledData[0].DataType.Equals(CalroVio.Enums.LandevelDataTypes.MasterTaskSpecific.ToString()) || filledData[0].DataType.Equals(CalroVio.Enums.LandevelDataTypes.ComboSearch.ToString()) || filledData[0].DataType.Equals(CalroVio.Enums.LandevelDataTypes.CheckComboBoxType.ToString()) || filledData[0].DataType.Equals(CalroVio.Enums.LandevelDataTypes.Combo.ToString()))
                     {
                         string strFinal = string.Empty;
                         if (filledData[0].MultiSelection == 0)
