@@ -240,7 +240,7 @@ drop table #basemenuid,#temp1"
             List<LandevelReportColumnsData> landevelReportColumnsDataList = new List<LandevelReportColumnsData>();
             TransColumnPropertiesData tcpd = new TransColumnPropertiesData();
 
-            // The multiselect value of this option supplies the ids substituted into
+            // This option is drawn as a lookup; its picked menu item's id is substituted into
             // @@#MenuItemId@@# in the query.
             landevelReportColumnsDataList.Add(new LandevelReportColumnsData()
             {

@@ -36,8 +36,8 @@ namespace GalveFen.Transactions
         public System.Collections.Generic.List<FusilReportColumnsData> GetReportOptionsList()
         {
             System.Collections.Generic.List<FusilReportColumnsData> colList = new System.Collections.Generic.List<FusilReportColumnsData>();
-            // AsAtDate is a hidden option, so the user never enters it here and it is left for the
-            // report's own defaults.
+            // AsAtDate is a hidden option: the options builder stores today's date, which View
+            // sends to the procedure.
             colList.Add(new FusilReportColumnsData() { ColumnName = FCols.AsAtDate.ToString(), Caption = FCaptions.AsAtDate, DataType = FusilDataTypes.DateTime.ToString(), IsHidden =true, Position = colList.Count });
             // AccountId is declared as a Lookup, but it is hidden and set by the id the caller
             // passes in.
