@@ -188,7 +188,7 @@ namespace GarbeVik
             // The sums come from correlated subqueries, so extra rows from the ledger, header and
             // voucher joins do not multiply them. BillValue sums absolute amounts, so lines of
             // -500 and 500 give 1000. ISNULL makes a transaction with no adjustment rows count as
-            // 0 adjusted. The selected menu item ids replace @@#MenuItemId@@#. Transactions in
+            // 0 adjusted. The picked menu item's id replaces @@#MenuItemId@@#. Transactions in
             // dbo.Pending are excluded. The base menu id is taken from dbo.Menu first, then
             // LandevelUserTransactions, then UserDefinedMenu. Only rows with BillValue -
             // BillsAdjustment > 0 are returned: 1000 with 400 adjusted shows a Balance of 600, and
