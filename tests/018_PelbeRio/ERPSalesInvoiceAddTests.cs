@@ -350,7 +350,8 @@ namespace BelveLin.Helpers
     /// The database reads of the sources compiled into the tests that name 001's
     /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
     /// CYRARELCalculationHelper, RGFPVAddProductsProcess, DynamicUserReports, TransToolHelper,
-    /// SetPricesUC, LandevelTransProcess, ReportListHelper; the real helper sets WPF's wait cursor and reads SQL
+    /// SetPricesUC, LandevelTransProcess, ReportListHelper, OnlineStockSearchReportUC; the real helper
+    /// sets WPF's wait cursor and reads SQL
     /// Server): nothing found, unless Answer gives a table for the query (a single result is its
     /// first cell; a procedure's call reads as its name and parameters); the last query, and its
     /// parameters, are kept, and statements run do nothing.
@@ -371,6 +372,11 @@ namespace BelveLin.Helpers
         {
             LastQuery = query;
             return Answer?.Invoke(query) ?? new DataTable();
+        }
+
+        public DataTable GetDataTableByQueryForSync(string query)
+        {
+            return GetDataTableByQuery(query);
         }
 
         public DataTable GetDataTableByQuery(CalveRel.Constants.ParameterizedQuery query)

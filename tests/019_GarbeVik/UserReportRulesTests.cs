@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Xml.Linq;
 using global::CalroVio.Enums;
 using global::GarbeVik.Helpers;
@@ -173,6 +174,25 @@ namespace Tests.GarbeVik
             Assert.Equal("exec GetBulkDeleteData @FromDate = @FromDate, @ToDate = @ToDate, @MenuItemId = @MenuItemId", global::BelveLin.Helpers.GetDataBaseResultHelper.LastQuery);
             Assert.Equal(new DateTime(2026, 3, 1), global::BelveLin.Helpers.GetDataBaseResultHelper.LastParameters["@FromDate"]);
             Assert.Equal(new DateTime(2026, 3, 31), global::BelveLin.Helpers.GetDataBaseResultHelper.LastParameters["@ToDate"]);
+        }
+
+        [Fact]
+        public void The_online_stock_search_keeps_the_picked_product_and_its_View_sends_the_stock_query_for_it()
+        {
+            LandevelUserReportData report = new global::SyvoDex.Reports.OnlineStockSearchReportDesignUC().ReportDesign();
+            new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, new global::GarbeVik.ReportOptionsPanelUC(), null, 9952, null);
+            report._reportOptData.AssignKeyValue("ProductId", new ReportCMD { Id = 11 });
+            var screen = (global::SyvoDex.Reports.OnlineStockSearchReportUC)FormatterServices.GetUninitializedObject(typeof(global::SyvoDex.Reports.OnlineStockSearchReportUC));
+            screen.reportData = report;
+            screen._design = (global::GarbeVik.GetDynamicUserReportDesign)FormatterServices.GetUninitializedObject(typeof(global::GarbeVik.GetDynamicUserReportDesign));
+            DataTable stock = new DataTable();
+            stock.Columns.Add("Product");
+            stock.Rows.Add("Tea");
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = q => q.Contains("from dbo.FStockLedger") ? stock : null;
+
+            screen.HeaderButtonProcess(null, null, report.reportOptionsList.Single(x => x.ColumnName == "View"), null);
+
+            Assert.Contains("where sl.BarcodeId = 11\n", global::BelveLin.Helpers.GetDataBaseResultHelper.LastQuery.Replace("\r", ""));
         }
 
         [Fact]

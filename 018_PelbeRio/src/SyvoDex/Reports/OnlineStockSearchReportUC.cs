@@ -62,9 +62,9 @@ namespace SyvoDex.Reports
         /// </summary>
         private void OSSViewProcess()
         {
-            // The product chosen in the report options is read by its Product column name; a zero
+            // The product chosen in the report options is read by its ProductId column name; a zero
             // or negative id skips the query, leaving the grid as it was.
-            var id = reportData._reportOptData.GetCommonMstDataResultOfMember(FCols.Product.ToString()).Id;
+            var id = reportData._reportOptData.GetCommonMstDataResultOfMember(FCols.ProductId.ToString()).Id;
             if (id > 0)
             {
                 // Quantity is summed per bin and product, and the Having clause drops bins whose

@@ -635,6 +635,7 @@ namespace GarbeVik.Helpers
                 case "Struct":
                 case "CMD":
                 case "CmdAutoSearch":
+                case "ExpSearch":
                 case "CmdGroupSearch":
                 case "ADVComboBox":
                 case "ComboSearch":
