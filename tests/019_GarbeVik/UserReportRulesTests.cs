@@ -204,6 +204,23 @@ namespace Tests.GarbeVik
             Assert.Equal("3", new ReportListHelper().GetValueByType("BranchId", report));
         }
 
+        [Theory]
+        [InlineData(13062, "FinancialYearId")]
+        [InlineData(13065, "FinancialYearId")]
+        [InlineData(13072, "FYearId")]
+        public void The_statements_build_their_year_and_branch_lists_under_the_names_View_reads(int menuItemId, string yearName)
+        {
+            LandevelUserReportData report = menuItemId == 13062 ? new global::GarbeVik.FIProfitAndLossDesign().ReportDesign()
+                : menuItemId == 13065 ? new global::GarbeVik.FITradingAndProfitAndLossDesign().ReportDesign(menuItemId) : new global::GarbeVik.FIBalanceSheetDesign().ReportDesign(menuItemId);
+            new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, new global::GarbeVik.ReportOptionsPanelUC(), null, menuItemId, null);
+            // Picked as the year list's OK stores the picked row; ticked as the branch list's OK keeps the ticked rows.
+            report._reportOptData.AssignKeyValue(yearName, new ReportCMD { Id = 7 });
+            report.reportOptionsList.Single(x => x.ColumnName == "BranchId").combocheckBoxList = new List<ReportSelectionCMD> { new ReportSelectionCMD(3, "Branch 3") { Selected = true } };
+
+            Assert.Equal(7, report._reportOptData.GetCommonMstDataResultOfMember(yearName).Id);
+            Assert.Equal("3", new ReportListHelper().GetValueByType("BranchId", report));
+        }
+
         [Fact]
         public void A_date_range_option_comes_first_once_both_dates_are_options()
         {

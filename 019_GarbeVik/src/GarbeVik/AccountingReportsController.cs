@@ -37,9 +37,9 @@ namespace GarbeVik
             // The MstType id selects which master list supplies the choices for this option.
             reportOptions.Add(new LandevelReportColumnsData
             {
-                ColumnName = FCols.FinancialYear.ToString(),
+                ColumnName = FCols.FinancialYearId.ToString(),
                 Caption = "Financial Year",
-                DataType = LandevelDataTypes.Int.ToString(),
+                DataType = LandevelDataTypes.Combo.ToString(),
                 Position = reportOptions.Count,
                 MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.FinancialYear) }
             });
@@ -65,10 +65,10 @@ namespace GarbeVik
             // dates.
             reportOptions.Add(new LandevelReportColumnsData
             {
-                ColumnName = FCols.Branch.ToString(),
+                ColumnName = FCols.BranchId.ToString(),
                 IsHidden = true,
                 Caption = "Branch",
-                DataType = LandevelDataTypes.Int.ToString(),
+                DataType = LandevelDataTypes.Combo.ToString(),
                 MultiSelection = 1,
                 Position = reportOptions.Count,
                 MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.Branch) }

@@ -39,7 +39,7 @@ namespace GarbeVik
             {
                 ColumnName = FCols.FYearId.ToString(),
                 Caption = "Financial Year",
-                DataType = LandevelDataTypes.Number.ToString(),
+                DataType = LandevelDataTypes.Combo.ToString(),
                 Position = items.Count,
                 MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.Financial_Year) },
 
@@ -64,7 +64,7 @@ namespace GarbeVik
                 ColumnName = FCols.BranchId.ToString(),
                 IsHidden = true,
                 Caption = "Branch",
-                DataType = LandevelDataTypes.Number.ToString(),
+                DataType = LandevelDataTypes.Combo.ToString(),
                 MultiSelection = 1,
                 Position = items.Count,
                 MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.Branch) },

@@ -353,7 +353,7 @@ namespace GarbeVik
             {
                 DateTime asAtDate = _reportData._reportOptData.GetDateTimeResultOfMember(ReportOptionEnum.AsAtDate.ToString());
 
-                ReportCMD finYearData = _reportData._reportOptData.GetCommonMstDataResultOfMember(FCols.DBYearId.ToString());
+                ReportCMD finYearData = _reportData._reportOptData.GetCommonMstDataResultOfMember(FCols.FYearId.ToString());
 
                 // Reset on every refresh. It stays 0 unless FIFO valuation is configured and finds
                 // stock.

@@ -29,14 +29,14 @@ namespace GarbeVik
 
             // Position = parameters.Count numbers each entry by its insertion order, so reordering
             // these Add calls renumbers every filter after the moved one.
-            parameters.Add(new LandevelReportColumnsData() { ColumnName = FCols.Flag_FromYearId.ToString(), Caption = "Financial Year", DataType = LandevelDataTypes.String.ToString(), Position = parameters.Count, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.FinancialYear) } });
+            parameters.Add(new LandevelReportColumnsData() { ColumnName = FCols.FinancialYearId.ToString(), Caption = "Financial Year", DataType = LandevelDataTypes.Combo.ToString(), Position = parameters.Count, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.FinancialYear) } });
             // From and To dates are hidden, leaving the financial year as the only visible period
             // filter.
             parameters.Add(new LandevelReportColumnsData() { ColumnName = FCols.FromDate.ToString(), IsHidden = true, Caption = "From Date", DataType = LandevelDataTypes.DateTime.ToString(), Position = parameters.Count });
             parameters.Add(new LandevelReportColumnsData() { ColumnName = FCols.ToDate.ToString(), IsHidden = true, Caption = "To Date", DataType = LandevelDataTypes.DateTime.ToString(), Position = parameters.Count });
             // MultiSelection = 1 lets several branches be chosen; the filter itself is hidden like
             // the date range.
-            parameters.Add(new LandevelReportColumnsData() { ColumnName = FCols.BranchId.ToString(), IsHidden = true, Caption = "Branch", DataType = LandevelDataTypes.String.ToString(), MultiSelection = 1, Position = parameters.Count, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.Branch) } });
+            parameters.Add(new LandevelReportColumnsData() { ColumnName = FCols.BranchId.ToString(), IsHidden = true, Caption = "Branch", DataType = LandevelDataTypes.Combo.ToString(), MultiSelection = 1, Position = parameters.Count, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.Branch) } });
             // Buttons go through the same list with DataType "Button" and no caption, and their
             // Position comes after all filters.
             parameters.Add(new LandevelReportColumnsData { ColumnName = "View", DataType = "Button", Position = parameters.Count });
