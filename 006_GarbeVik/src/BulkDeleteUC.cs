@@ -318,6 +318,8 @@ namespace GarbeVik
                                                 data.MenuItemId = Convert.ToInt32(bulkDeleteList[i].MenuItemId);
                                                 data.TransId = Convert.ToInt64(bulkDeleteList[i].TransId);
                                                 data.VSNo = bulkDeleteList[i].VoucherNo;
+                                                data.VS = bulkDeleteList[i].VS;
+                                                data.VNo = Convert.ToInt32(bulkDeleteList[i].VN);
                                                 data.DoNotShowMsgWhileDelete = true;
                                                 data.VoucherBulkDelete = menuItemId;
                                                 itemData.Tag = data;
