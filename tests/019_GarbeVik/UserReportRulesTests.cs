@@ -196,6 +196,32 @@ namespace Tests.GarbeVik
         }
 
         [Fact]
+        public void With_the_report_combo_box_option_the_online_stock_search_product_list_lists_the_products()
+        {
+            LandevelUserReportData report = new global::SyvoDex.Reports.OnlineStockSearchReportDesignUC().ReportDesign();
+            DataTable types = new DataTable();
+            types.Columns.Add("TypeId", typeof(long));
+            types.Rows.Add(1119L);
+            DataTable products = new DataTable();
+            products.Columns.Add("MstId", typeof(long));
+            products.Columns.Add("Name");
+            products.Rows.Add(11L, "Tea");
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = q => q.Contains("dbo.MstType where TypeId = 1119") ? types : q.Contains("from dbo.Mst where TypeId IN ( 1119)") ? products : null;
+            global::FI_SessionLib.Constants.LoginUserOptions.EnableReportComboBox = true;
+            try
+            {
+                new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, new global::GarbeVik.ReportOptionsPanelUC(), null, 9952, null);
+            }
+            finally
+            {
+                global::FI_SessionLib.Constants.LoginUserOptions.EnableReportComboBox = false;
+            }
+
+            var list = (IEnumerable<ReportCMD>)((ReportComboBox)report.reportOptionsList.Single(x => x.ColumnName == "ProductId").UIElement).ItemsSource;
+            Assert.Equal(new[] { "11 Tea" }, list.Select(x => x.Id + " " + x.Name));
+        }
+
+        [Fact]
         public void The_authorisation_pendings_dates_and_the_batches_and_reposting_buttons_are_drawn()
         {
             LandevelUserReportData pendings = new global::GarbeVik.DynamicAddedReports.AuthorizationPendingsReportDesign().ReportDesign(0);

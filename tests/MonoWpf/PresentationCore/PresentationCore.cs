@@ -39,6 +39,8 @@ namespace System.Windows
         public event System.Windows.Input.KeyEventHandler PreviewKeyDown;
         public event System.Windows.Input.KeyEventHandler PreviewKeyUp;
         public event System.Windows.Input.TextCompositionEventHandler PreviewTextInput;
+        public event RoutedEventHandler LostFocus;
+        public event System.Windows.Input.KeyboardFocusChangedEventHandler LostKeyboardFocus;
     }
     public class ContentElement : DependencyObject { }
     public struct FontWeight { }
@@ -64,6 +66,8 @@ namespace System.Windows.Input
         public Key Key { get; }
     }
     public delegate void KeyEventHandler(object sender, KeyEventArgs e);
+    public class KeyboardFocusChangedEventArgs : KeyboardEventArgs { }
+    public delegate void KeyboardFocusChangedEventHandler(object sender, KeyboardFocusChangedEventArgs e);
     public class MouseEventArgs : InputEventArgs { }
     public class MouseButtonEventArgs : MouseEventArgs { }
     public delegate void MouseButtonEventHandler(object sender, MouseButtonEventArgs e);

@@ -117,7 +117,7 @@ namespace GarbeVik.Helpers
                 cbNewMemberGroup.Width = data.Width > 0 ? data.Width : 150;
                 cbNewMemberGroup.Name = data.ColumnName;
                 var reportParamList = _rlh.GetMastersByTypeIds(Convert.ToInt32(data.MstType.Id), data.Orderby,
-                    data.DataType);
+                    LandevelDataTypes.MasterCommon.ToString());
                 cbNewMemberGroup.ItemsSource = reportParamList;
                 AddMemberToDictionary(data, new ReportCMD(), headerDict);
                 Binding NewMemberGroupBinding = new Binding(data.ColumnName);
@@ -173,7 +173,7 @@ namespace GarbeVik.Helpers
                 // The "All" entry with id 0 is added before the loaded items so it is always the
                 // first row of the checkbox list.
                 data.combocheckBoxList.Add(new ReportSelectionCMD(0, "All"));
-                var reportParamList = _rlh.GetMastersByTypeIds(Convert.ToInt32(data.MstType.Id), data.Orderby, data.DataType);
+                var reportParamList = _rlh.GetMastersByTypeIds(Convert.ToInt32(data.MstType.Id), data.Orderby, LandevelDataTypes.MasterCommon.ToString());
                 var tempReportParamList = _rlh.GetMastersByTypeIds(reportParamList);
                 data.combocheckBoxList.AddRange(tempReportParamList);
                 cbNewMemberGroup.ItemsSource = data.combocheckBoxList;
