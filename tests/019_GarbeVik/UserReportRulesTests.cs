@@ -241,6 +241,28 @@ namespace Tests.GarbeVik
             Assert.Equal("3", new ReportListHelper().GetValueByType("BranchId", report));
         }
 
+        [Theory]
+        [InlineData(13061)]
+        [InlineData(13071)]
+        [InlineData(13062)]
+        [InlineData(13065)]
+        [InlineData(13072)]
+        public void The_statements_hidden_branch_lists_give_View_the_users_branches(int menuItemId)
+        {
+            LandevelUserReportData report = menuItemId == 13061 ? new global::GarbeVik.DynamicAddedReports.ProfitAndLossReportDesign().ReportDesign(menuItemId)
+                : menuItemId == 13071 ? new global::GarbeVik.DynamicAddedReports.BalanceSheetReportDesign().ReportDesign()
+                : menuItemId == 13062 ? new global::GarbeVik.FIProfitAndLossDesign().ReportDesign()
+                : menuItemId == 13065 ? new global::GarbeVik.FITradingAndProfitAndLossDesign().ReportDesign(menuItemId) : new global::GarbeVik.FIBalanceSheetDesign().ReportDesign(menuItemId);
+            new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, new global::GarbeVik.ReportOptionsPanelUC(), null, menuItemId, null);
+            DataTable branches = new DataTable();
+            branches.Columns.Add("MstId", typeof(long));
+            branches.Rows.Add(3L);
+            branches.Rows.Add(5L);
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => query.Contains("GetApplicableBranches(") ? branches : null;
+
+            Assert.Equal("3" + Environment.NewLine + ",5", new ReportListHelper().GetValueByType("BranchId", report));
+        }
+
         [Fact]
         public void A_date_range_option_comes_first_once_both_dates_are_options()
         {

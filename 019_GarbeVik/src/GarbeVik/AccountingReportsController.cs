@@ -71,7 +71,7 @@ namespace GarbeVik
                 DataType = LandevelDataTypes.Combo.ToString(),
                 MultiSelection = 1,
                 Position = reportOptions.Count,
-                MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.Branch) }
+                MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.USERBRANCHESLIST) }
             });
 
             // View and Pivot are buttons, not filters, and carry no Caption, so their ColumnName

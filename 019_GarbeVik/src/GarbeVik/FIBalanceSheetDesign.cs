@@ -67,7 +67,7 @@ namespace GarbeVik
                 DataType = LandevelDataTypes.Combo.ToString(),
                 MultiSelection = 1,
                 Position = items.Count,
-                MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.Branch) },
+                MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.USERBRANCHESLIST) },
 
             });
 

@@ -36,7 +36,7 @@ namespace GarbeVik
             parameters.Add(new LandevelReportColumnsData() { ColumnName = FCols.ToDate.ToString(), IsHidden = true, Caption = "To Date", DataType = LandevelDataTypes.DateTime.ToString(), Position = parameters.Count });
             // MultiSelection = 1 lets several branches be chosen; the filter itself is hidden like
             // the date range.
-            parameters.Add(new LandevelReportColumnsData() { ColumnName = FCols.BranchId.ToString(), IsHidden = true, Caption = "Branch", DataType = LandevelDataTypes.Combo.ToString(), MultiSelection = 1, Position = parameters.Count, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.Branch) } });
+            parameters.Add(new LandevelReportColumnsData() { ColumnName = FCols.BranchId.ToString(), IsHidden = true, Caption = "Branch", DataType = LandevelDataTypes.Combo.ToString(), MultiSelection = 1, Position = parameters.Count, MstType = new ReportCMD { Id = Convert.ToInt64(MstTypeId.USERBRANCHESLIST) } });
             // Buttons go through the same list with DataType "Button" and no caption, and their
             // Position comes after all filters.
             parameters.Add(new LandevelReportColumnsData { ColumnName = "View", DataType = "Button", Position = parameters.Count });

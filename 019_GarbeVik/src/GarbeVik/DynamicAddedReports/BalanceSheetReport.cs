@@ -198,7 +198,7 @@ namespace GarbeVik.DynamicAddedReports
             TmpReportOptionsList.Add(new LandevelReportColumnsData() { ColumnName = "AsAtDate", Caption = "AsAt Date", IsHidden = true, DataType = LandevelDataTypes.DateType.ToString(), Position = TmpReportOptionsList.Count });
             // The branch option is hidden but still allows multiple selection; its values arrive
             // as a comma-separated string.
-            TmpReportOptionsList.Add(new LandevelReportColumnsData() { ColumnName = FCols.BranchId.ToString(), IsHidden = true, Caption = "Branch", DataType = LandevelDataTypes.CheckComboBoxType.ToString(), MultiSelection = 1, Position = TmpReportOptionsList.Count, MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.Branches) } });
+            TmpReportOptionsList.Add(new LandevelReportColumnsData() { ColumnName = FCols.BranchId.ToString(), IsHidden = true, Caption = "Branch", DataType = LandevelDataTypes.CheckComboBoxType.ToString(), MultiSelection = 1, Position = TmpReportOptionsList.Count, MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.USERBRANCHESLIST) } });
             TmpReportOptionsList.Add(new LandevelReportColumnsData() { ColumnName = "View", Caption = "Detailed View", DataType = "Button", Position = TmpReportOptionsList.Count, Width = 120 });
             TmpReportOptionsList.Add(new LandevelReportColumnsData() { ColumnName = "Pivot", DataType = "Button", Position = TmpReportOptionsList.Count });
             return TmpReportOptionsList;

@@ -231,7 +231,7 @@ namespace GarbeVik.DynamicAddedReports
             lstOptions.Add(new LandevelReportColumnsData() { ColumnName = ((FCols)162).ToString(), IsHidden = true, Caption = "To Date", DataType = ((LandevelDataTypes)1).ToString(), Position = lstOptions.Count });
             // Branch is hidden but multi-select. Its values are read back by the View handler
             // under the "BranchId" name.
-            lstOptions.Add(new LandevelReportColumnsData() { ColumnName = ((FCols)23).ToString(), IsHidden = true, Caption = "Branch", MultiSelection = 1, DataType = ((LandevelDataTypes)8).ToString(), Position = lstOptions.Count, MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.Branch) } });
+            lstOptions.Add(new LandevelReportColumnsData() { ColumnName = ((FCols)23).ToString(), IsHidden = true, Caption = "Branch", MultiSelection = 1, DataType = ((LandevelDataTypes)8).ToString(), Position = lstOptions.Count, MstType = new ReportCMD() { Id = Convert.ToInt64(MstTypeId.USERBRANCHESLIST) } });
             lstOptions.Add(new LandevelReportColumnsData() { ColumnName = "View", DataType = "Button", Position = lstOptions.Count });
             lstOptions.Add(new LandevelReportColumnsData() { ColumnName = "Pivot", DataType = "Button", Position = lstOptions.Count });
             return lstOptions;
