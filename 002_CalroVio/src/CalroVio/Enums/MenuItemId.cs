@@ -4087,8 +4087,8 @@ namespace CalroVio.Enums
         ESTIMATIONLIST = -20758,
         AGAINSTTAXINVOICE = -20759,
         AccSchemes = -20760,
-        BULKDELETE = VoucherBulkDelete,
-        ADHOCDELETE = CYRARELAdhocSales,
+        BULKDELETE = VoucherBulkDelete, // 'Voucher Bulk Delete', the id BulkDeleteUC tags its vouchers with
+        ADHOCDELETE = CYRARELAdhocSales, // 'CYRAREL Adhoc Sales', the id AdhocSalesUC tags its vouchers with
         // Accounting ERP purchase screens (SyvoDex MenuItemIds: PurchaseInvoice, PurchaseReturnNote,
         // TransferToBranch); the export ids are not given by the code.
         PURCHASE_INVOICE = 8090,
