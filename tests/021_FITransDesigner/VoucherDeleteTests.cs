@@ -16,7 +16,7 @@ namespace Tests.FITransDesigner
             // Tagged as BulkDeleteUC.VoucherBulkDeleteProcess tags it, with the screen's menu id
             // (9911, as ViewsUCHelper opens it).
             LandevelMenuItemData fmData = new LandevelMenuItemData { MenuItemId = 6201 };
-            fmData.Tag = new FReportToTransData { MenuItemId = 6201, TransId = 41, VSNo = "SI 41", DoNotShowMsgWhileDelete = true, VoucherBulkDelete = 9911 };
+            fmData.Tag = new FReportToTransData { MenuItemId = 6201, TransId = 41, VSNo = "SI 41", VS = "SI", VNo = 41, DoNotShowMsgWhileDelete = true, VoucherBulkDelete = 9911 };
 
             V2DeleteTransWindow win = new FTransDeleteHelper().DeleteTransactionProcess(null, fmData, out long transId, false);
 
