@@ -250,15 +250,26 @@ namespace Tests.GarbeVik
             Assert.Equal("3", new ReportListHelper().GetValueByType("BranchId", report));
         }
 
+        /// <summary>
+        /// The finance statement the menu item opens, its design through the options builder.
+        /// </summary>
+        private static LandevelUserReportData Statement(int menuItemId)
+        {
+            LandevelUserReportData report = menuItemId == 13061 ? new global::GarbeVik.DynamicAddedReports.ProfitAndLossReportDesign().ReportDesign(menuItemId)
+                : menuItemId == 13071 ? new global::GarbeVik.DynamicAddedReports.BalanceSheetReportDesign().ReportDesign()
+                : menuItemId == 13062 ? new global::GarbeVik.FIProfitAndLossDesign().ReportDesign()
+                : menuItemId == 13065 ? new global::GarbeVik.FITradingAndProfitAndLossDesign().ReportDesign(menuItemId) : new global::GarbeVik.FIBalanceSheetDesign().ReportDesign(menuItemId);
+            new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, new global::GarbeVik.ReportOptionsPanelUC(), null, menuItemId, null);
+            return report;
+        }
+
         [Theory]
         [InlineData(13062, "FinancialYearId")]
         [InlineData(13065, "FinancialYearId")]
         [InlineData(13072, "FYearId")]
         public void The_statements_build_their_year_and_branch_lists_under_the_names_View_reads(int menuItemId, string yearName)
         {
-            LandevelUserReportData report = menuItemId == 13062 ? new global::GarbeVik.FIProfitAndLossDesign().ReportDesign()
-                : menuItemId == 13065 ? new global::GarbeVik.FITradingAndProfitAndLossDesign().ReportDesign(menuItemId) : new global::GarbeVik.FIBalanceSheetDesign().ReportDesign(menuItemId);
-            new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, new global::GarbeVik.ReportOptionsPanelUC(), null, menuItemId, null);
+            LandevelUserReportData report = Statement(menuItemId);
             // Picked as the year list's OK stores the picked row; ticked as the branch list's OK keeps the ticked rows.
             report._reportOptData.AssignKeyValue(yearName, new ReportCMD { Id = 7 });
             report.reportOptionsList.Single(x => x.ColumnName == "BranchId").combocheckBoxList = new List<ReportSelectionCMD> { new ReportSelectionCMD(3, "Branch 3") { Selected = true } };
@@ -275,11 +286,7 @@ namespace Tests.GarbeVik
         [InlineData(13072)]
         public void The_statements_hidden_branch_lists_give_View_the_users_branches(int menuItemId)
         {
-            LandevelUserReportData report = menuItemId == 13061 ? new global::GarbeVik.DynamicAddedReports.ProfitAndLossReportDesign().ReportDesign(menuItemId)
-                : menuItemId == 13071 ? new global::GarbeVik.DynamicAddedReports.BalanceSheetReportDesign().ReportDesign()
-                : menuItemId == 13062 ? new global::GarbeVik.FIProfitAndLossDesign().ReportDesign()
-                : menuItemId == 13065 ? new global::GarbeVik.FITradingAndProfitAndLossDesign().ReportDesign(menuItemId) : new global::GarbeVik.FIBalanceSheetDesign().ReportDesign(menuItemId);
-            new ReportDesignerHelper().ReportOptionsDesignProcessNew(report, new global::GarbeVik.ReportOptionsPanelUC(), null, menuItemId, null);
+            LandevelUserReportData report = Statement(menuItemId);
             DataTable branches = new DataTable();
             branches.Columns.Add("MstId", typeof(long));
             branches.Rows.Add(3L);
