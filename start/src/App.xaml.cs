@@ -25,6 +25,8 @@ namespace ERPStart
             MainPanel mainPanel = new MainPanel(mainWindow);
             mainWindow.Content = mainPanel;
             MainWindow = mainWindow;
+            // The print designer disables the panel's minimized windows while it is open.
+            LoginUserSession._mainWindowPanelMinimizeContainer = mainPanel.MinimizeContainer;
             // The panel's close button closes the program as the main window's close does.
             mainPanel.btnClose.Click += (s, a) => new MainScreenHelper().WindowCloseProcess(mainWindow);
 
