@@ -51,7 +51,7 @@ namespace FI_TransDesigner.Helpers
 
                     // The body tab goes in under "Body1" and also under its own tab name, both
                     // sharing the same dictionary. A layout can then bind to either name.
-                    if (bfd.address.Equals(FTabs.BODY.ToString()))
+                    if (bfd.address.Equals(FTabs.B1.ToString()) || bfd.address.Equals(FTabs.Body.ToString()))
                     {
                         list.Add(new PrintingDataObjects() { Name = "Body1", Obj = MyDict });
                     }
@@ -238,7 +238,7 @@ namespace FI_TransDesigner.Helpers
 
                     Dictionary<string, FTransValuesData> MyDict = new FIDevExpHelper().GetBodyDict(configData.BfdList[i]);
 
-                    if (bfd.address.Equals(FTabs.BODY.ToString()))
+                    if (bfd.address.Equals(FTabs.B1.ToString()) || bfd.address.Equals(FTabs.Body.ToString()))
                     {
                         list.Add(new PrintingDataObjects() { Name = "Body1", Obj = MyDict });
                     }
@@ -408,7 +408,7 @@ namespace FI_TransDesigner.Helpers
                 {
                     var rds = new FIDevExpHelper().GetBodyDataSource(configData.BfdList[i]);
 
-                    if (configData.BfdList[i].address.Equals(FTabs.BODY.ToString()))
+                    if (configData.BfdList[i].address.Equals(FTabs.B1.ToString()) || configData.BfdList[i].address.Equals(FTabs.Body.ToString()))
                     {
                         // A tab that keeps a default trailing row for entry has that last, blank
                         // row dropped so it is not printed. This happens only when a grid exists
@@ -618,7 +618,7 @@ namespace FI_TransDesigner.Helpers
                 printHelper.sendEmail = configData.SendEmail;
 
                 int cnt = 0;
-                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.BODY.ToString(), configData);
+                BFD bfd = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), configData);
 
                 ObservableCollection<FTransDynamicData> rds = new ObservableCollection<FTransDynamicData>();
                 {
@@ -647,7 +647,7 @@ namespace FI_TransDesigner.Helpers
                         }
                         for (int j = 0; j < configData.BfdList.Count(); j++)
                         {
-                            if (configData.BfdList[j].address.Equals(FTabs.BODY.ToString()))
+                            if (configData.BfdList[j].address.Equals(FTabs.B1.ToString()) || configData.BfdList[j].address.Equals(FTabs.Body.ToString()))
                             {
                                 // This runs inside the per-row loop on the shared row list, so
                                 // each pass can remove another last row while i keeps rising. The
