@@ -74,7 +74,6 @@ namespace CalroVio.Enums
         BFP3,
         BillsAdjustments,
         BLKGrid,
-        BODY,
         Body,
         Body0Tag1Grid,
         Body1,
