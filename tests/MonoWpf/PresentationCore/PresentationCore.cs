@@ -29,6 +29,8 @@ namespace System.Windows
     public class UIElement : Visual
     {
         public bool IsEnabled { get; set; }
+        public bool Focusable { get; set; }
+        public bool SnapsToDevicePixels { get; set; }
         public Visibility Visibility { get; set; }
         public bool Focus() { return false; }
         public virtual bool MoveFocus(System.Windows.Input.TraversalRequest request) { return false; }
@@ -40,6 +42,9 @@ namespace System.Windows
         public event System.Windows.Input.KeyEventHandler PreviewKeyUp;
         public event System.Windows.Input.TextCompositionEventHandler PreviewTextInput;
         public event RoutedEventHandler LostFocus;
+        public event RoutedEventHandler GotFocus;
+        public event System.Windows.Input.MouseButtonEventHandler PreviewMouseLeftButtonDown;
+        public event System.Windows.Input.MouseButtonEventHandler PreviewMouseRightButtonDown;
         public event System.Windows.Input.KeyboardFocusChangedEventHandler LostKeyboardFocus;
     }
     public class ContentElement : DependencyObject { }
@@ -87,15 +92,36 @@ namespace System.Windows.Media
 {
     public abstract class Visual : DependencyObject { }
     public abstract class Brush : DependencyObject { }
-    public sealed class SolidColorBrush : Brush { }
+    public sealed class SolidColorBrush : Brush
+    {
+        public SolidColorBrush() { }
+        public SolidColorBrush(Color color) { }
+    }
     public sealed class BrushConverter : ComponentModel.TypeConverter { }
     public abstract class ImageSource : DependencyObject { }
-    public abstract class GradientBrush : Brush { }
-    public sealed class LinearGradientBrush : GradientBrush { }
+    public abstract class GradientBrush : Brush
+    {
+        public GradientStopCollection GradientStops { get; set; } = new GradientStopCollection();
+    }
+    public sealed class LinearGradientBrush : GradientBrush
+    {
+        public Point StartPoint { get; set; }
+        public Point EndPoint { get; set; }
+    }
+    public sealed class GradientStop : DependencyObject
+    {
+        public GradientStop(Color color, double offset) { }
+    }
+    public sealed class GradientStopCollection
+    {
+        public void Add(GradientStop value) { }
+    }
     public struct Color { }
     public sealed class Colors
     {
+        public static Color AliceBlue { get; }
         public static Color Bisque { get; }
+        public static Color Cornsilk { get; }
         public static Color DarkBlue { get; }
         public static Color DarkGreen { get; }
         public static Color LightCoral { get; }
@@ -106,6 +132,8 @@ namespace System.Windows.Media
         public static Color OrangeRed { get; }
         public static Color PaleGreen { get; }
         public static Color PeachPuff { get; }
+        public static Color SkyBlue { get; }
+        public static Color SteelBlue { get; }
     }
     public class FontFamily
     {

@@ -20,6 +20,8 @@ namespace System.Windows
         public double MaxHeight { get; set; }
         public string Name { get; set; }
         public Style Style { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
         public System.Windows.Data.BindingExpressionBase SetBinding(DependencyProperty dp, System.Windows.Data.BindingBase binding) { return null; }
         public event RoutedEventHandler Loaded;
     }
@@ -89,6 +91,8 @@ namespace System.Windows.Controls
         public Thickness Padding { get; set; }
         public Brush Foreground { get; set; }
         public Brush Background { get; set; }
+        public Thickness BorderThickness { get; set; }
+        public Brush BorderBrush { get; set; }
         public HorizontalAlignment HorizontalContentAlignment { get; set; }
         public VerticalAlignment VerticalContentAlignment { get; set; }
         public event System.Windows.Input.MouseButtonEventHandler MouseDoubleClick;
@@ -109,6 +113,11 @@ namespace System.Windows.Controls
         public System.Collections.IEnumerable ItemsSource { get; set; }
         public string DisplayMemberPath { get; set; }
         public bool HasItems { get; }
+        public ItemCollection Items { get; } = new ItemCollection();
+    }
+    public sealed class ItemCollection
+    {
+        public int Add(object newItem) { return 0; }
     }
     public class HeaderedItemsControl : ItemsControl
     {
@@ -138,7 +147,35 @@ namespace System.Windows.Controls
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
     public enum ScrollBarVisibility { Disabled, Auto, Hidden, Visible }
     public class TabControl : Selector { }
-    public class DataGrid : MultiSelector { }
+    public class DataGrid : MultiSelector
+    {
+        public bool AutoGenerateColumns { get; set; }
+        public bool CanUserAddRows { get; set; }
+        public bool CanUserSortColumns { get; set; }
+        public bool CanUserResizeRows { get; set; }
+        public bool IsReadOnly { get; set; }
+        public DataGridHeadersVisibility HeadersVisibility { get; set; }
+        public double RowHeaderWidth { get; set; }
+        public double RowHeight { get; set; }
+        public Brush RowBackground { get; set; }
+        public DataGridSelectionUnit SelectionUnit { get; set; }
+        public DataGridSelectionMode SelectionMode { get; set; }
+        public event EventHandler<DataGridAutoGeneratingColumnEventArgs> AutoGeneratingColumn;
+        public event EventHandler<EventArgs> CurrentCellChanged;
+        public event DataGridSortingEventHandler Sorting;
+    }
+    public enum DataGridSelectionUnit { Cell, FullRow, CellOrRowHeader }
+    public enum DataGridSelectionMode { Single, Extended }
+    [Flags]
+    public enum DataGridHeadersVisibility { None = 0, Column = 1, Row = 2, All = 3 }
+    public class DataGridAutoGeneratingColumnEventArgs : EventArgs { }
+    public class DataGridSortingEventArgs : EventArgs { }
+    public delegate void DataGridSortingEventHandler(object sender, DataGridSortingEventArgs e);
+    public enum Dock { Left, Top, Right, Bottom }
+    public class DockPanel : Panel
+    {
+        public static void SetDock(UIElement element, Dock dock) { }
+    }
     public abstract class DataGridColumn : DependencyObject { }
     public class DataGridCell : ContentControl { }
     public abstract class DataGridBoundColumn : DataGridColumn { }
@@ -226,6 +263,16 @@ namespace System.Windows.Controls.Primitives
         public bool AcceptsReturn { get; set; }
         public ScrollBarVisibility VerticalScrollBarVisibility { get; set; }
         public void SelectAll() { }
+    }
+    public enum PlacementMode { Bottom = 2, Right = 4, Left = 9, Top = 10 }
+    public class Popup : FrameworkElement
+    {
+        public bool StaysOpen { get; set; }
+        public UIElement Child { get; set; }
+        public UIElement PlacementTarget { get; set; }
+        public PlacementMode Placement { get; set; }
+        public bool IsOpen { get; set; }
+        public event EventHandler Opened;
     }
 }
 

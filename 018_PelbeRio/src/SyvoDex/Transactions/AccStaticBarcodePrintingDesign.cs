@@ -70,7 +70,7 @@ namespace SyvoDex.Transactions
             //Body Section Columns
             BFD body = new BFD(1);
             body.TabName = "Products";
-            body.address = FTabs.BodySection.ToString();
+            body.address = FTabs.Body.ToString();
             // RequiredFooter and two row definitions are set on the products grid only.
             body.RequiredFooter = 1;
             body.RowDefinitions = 2;

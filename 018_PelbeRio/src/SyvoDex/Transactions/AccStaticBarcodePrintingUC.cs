@@ -70,7 +70,7 @@ namespace SyvoDex.Transactions
             {
                 switch (columnData.ColumnName)
                 {
-                    case "HProduct":
+                    case "Product":
                         StaticBarcodeProductFillProcess();
                         break;
                     // Changing the price list recomputes the rate for the current row.
@@ -230,12 +230,12 @@ where bu.IsSerialNoProduct =" + Convert.ToInt64(MstIdsEnum.NotApplicable).ToStri
             FTransDynamicData bodyData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(reqBfd)));
             if (ValidationForAddProducts(rowData))
             {
-                bodyData.AssignKeyValue(FCols.ProductId.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
+                bodyData.AssignKeyValue(FCols.ProductName.ToString(), rowData.GetCMDTValue(FCols.Product.ToString()));
                 bodyData.AddMemberToDict(FCols.Unit.ToString(), FDataTypes.Combobox.ToString(), rowData.GetCMDTValue(FCols.Unit.ToString()));
-                // Header quantity and rate become body Qty and SalesValue; the printer reads the
+                // Header quantity and rate become body Qty and Rate; the printer reads the
                 // body names.
                 bodyData.AssignKeyValue(FCols.Qty.ToString(), rowData.GetDecimalTValue(FCols.HQty.ToString()));
-                bodyData.AssignKeyValue(FCols.SalesValue.ToString(), rowData.GetDecimalTValue(FCols.Rate.ToString()));
+                bodyData.AssignKeyValue(FCols.Rate.ToString(), rowData.GetDecimalTValue(FCols.Rate.ToString()));
                 bodyData.AssignKeyValue(AccERPColNames.Barcodes.ToString(), rowData.GetStringTValue(AccERPColNames.HBarcodes.ToString()));
                 bodyData.AssignKeyValue(AccERPColNames.BNarration.ToString(), rowData.GetStringTValue(AccERPColNames.HNarration.ToString()));
                 SetProductAttributes(rowData, bodyData);
@@ -266,7 +266,7 @@ from dbo.MstAttributes where MstId = " + _productId.ToString();
                         bodyData.AssignKeyValue(FCols.Category.ToString(), dt.Rows[0]["CategoryId"]);
                         bodyData.AssignKeyValue(FCols.SubCategory.ToString(), dt.Rows[0]["SubCategoryId"]);
                         bodyData.AssignKeyValue(FCols.Type.ToString(), dt.Rows[i]["TypeId"]);
-                        bodyData.AssignKeyValue(FCols.ProductVariant.ToString(), dt.Rows[0]["ProductVariant"]);
+                        bodyData.AssignKeyValue(FCols.Variant.ToString(), dt.Rows[0]["ProductVariant"]);
                     }
                 }
 

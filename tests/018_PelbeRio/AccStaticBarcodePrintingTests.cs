@@ -1,0 +1,70 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Runtime.Serialization;
+using CalveRel.Constants;
+using FI_TransDesigner.Helpers;
+using FI_TransDesigner.TransData;
+using SyvoDex.Transactions;
+using Xunit;
+using static Tests.PelbeRio.TransRows;
+
+namespace Tests.PelbeRio
+{
+    /// <summary>
+    /// Static barcode printing (8153, AccStaticBarcodePrintingUC) on its own design
+    /// (AccStaticBarcodePrintingDesign), whose grid the designer's grid builder fills
+    /// (FIAdvGridControl.GetDevExpTransGridControl). The screen is compiled into the tests against
+    /// ERPSalesInvoiceAddTests' BelveLin GetDataBaseResultHelper, and is taken without its
+    /// constructor: that subscribes WPF key events, reads the shortcuts through the real database
+    /// helper (WPF's wait cursor) and lays the design out in WPF, none of which Mono has; the
+    /// constructor's own design is set as it sets it. The header holds the design's header columns
+    /// as the designer keeps them.
+    /// </summary>
+    [Collection("Cluster session")]
+    public class AccStaticBarcodePrintingTests : IDisposable
+    {
+        public void Dispose()
+        {
+            global::BelveLin.Helpers.GetDataBaseResultHelper.LastQuery = null;
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = null;
+        }
+
+        /// <summary>
+        /// Picking product 11 in the header fills its barcode; with quantity 2 and rate 50 then
+        /// entered, Add puts the header's product, quantity, rate and barcode on one grid row, with
+        /// the product's variant (the database answers the product's barcode 8901 and attributes).
+        /// </summary>
+        [Fact]
+        public void Picking_product_11_and_Add_put_one_row_of_it_at_quantity_2_and_rate_50_with_its_barcode_in_the_grid()
+        {
+            var screen = (AccStaticBarcodePrintingUC)FormatterServices.GetUninitializedObject(typeof(AccStaticBarcodePrintingUC));
+            screen._configData = new AccStaticBarcodePrintingDesign().GetSystemDefinedColumns(1);
+            BFD grid = screen._configData.BfdList.Single();
+            new FIAdvGridControl(screen).GetDevExpTransGridControl(grid, (TransDevExpGridControl)grid.DevExpGC, screen);
+            TransColumnPropertiesData Header(TransColumnPropertiesData column) => screen._configData.HeaderColsList.Single(x => x.ColumnName == column.ColumnName);
+            TransColumnPropertiesData product = Header(new AccStactProduct(0, null).colData), qty = Header(new global::TellaDex.Helpers.FHQty(0, null).colData),
+                rate = Header(new global::TellaDex.Helpers.FHeaderRate(0, null).colData), barcode = Header(new AccStaticBarcode(0, null).colData);
+            FTransDynamicData header = Row((product.ColumnName, product.DataType, new CommonMstData { Id = 11 }), (qty.ColumnName, qty.DataType, 1m),
+                (rate.ColumnName, rate.DataType, 0m), (barcode.ColumnName, barcode.DataType, string.Empty));
+            screen._configData._headerData = header;
+            var product11 = new DataTable();
+            foreach (string column in new[] { barcode.ColumnName, "BrandId", "CategoryId", "SubCategoryId", "TypeId", "ProductVariant" })
+            {
+                product11.Columns.Add(column, typeof(string));
+            }
+            product11.Rows.Add("8901", "Acme", "Shirts", "Formal", "Cotton", "Slim");
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => product11;
+
+            screen.LostKeyboardFocus(null, product, header);
+            header.AssignKeyValue(qty.ColumnName, 2m);
+            header.AssignKeyValue(rate.ColumnName, 50m);
+            screen.ButtonProcess(null, Header(new AccAddBtn(0, null).colData), header);
+
+            FTransDynamicData row = Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid));
+            Assert.Equal(11L, row.GetLongTValue(new global::TellaDex.Helpers.FIProduct(0, null).colData.ColumnName));
+            Assert.Equal((2m, 50m), (row.GetDecimalTValue(new AccFIQty(0, null).colData.ColumnName), row.GetDecimalTValue(new AccRate(0, null).colData.ColumnName)));
+            Assert.Equal(("8901", "Slim"), (row.GetStringTValue(new AccBBarcode(0, null).colData.ColumnName), row.GetStringTValue(new AccVariant(0, null).colData.ColumnName)));
+        }
+    }
+}
