@@ -31,12 +31,13 @@ namespace Tests.PelbeRio
         }
 
         /// <summary>
-        /// Picking product 11 in the header fills its barcode; with quantity 2 and rate 50 then
-        /// entered, Add puts the header's product, quantity, rate and barcode on one grid row, with
-        /// the product's variant (the database answers the product's barcode 8901 and attributes).
+        /// Picking product 11 in the header fills its barcode and unit; with quantity 2 and rate 50
+        /// then entered, Add puts the header's product, unit, quantity, rate and barcode on one grid
+        /// row, with the product's variant (the database answers the product's barcode 8901, unit 7
+        /// and attributes), and clears the header's product.
         /// </summary>
         [Fact]
-        public void Picking_product_11_and_Add_put_one_row_of_it_at_quantity_2_and_rate_50_with_its_barcode_in_the_grid()
+        public void Picking_product_11_and_Add_put_one_row_of_it_at_quantity_2_and_rate_50_with_its_barcode_and_unit_in_the_grid()
         {
             var screen = (AccStaticBarcodePrintingUC)FormatterServices.GetUninitializedObject(typeof(AccStaticBarcodePrintingUC));
             screen._configData = new AccStaticBarcodePrintingDesign().GetSystemDefinedColumns(1);
@@ -44,16 +45,19 @@ namespace Tests.PelbeRio
             new FIAdvGridControl(screen).GetDevExpTransGridControl(grid, (TransDevExpGridControl)grid.DevExpGC, screen);
             TransColumnPropertiesData Header(TransColumnPropertiesData column) => screen._configData.HeaderColsList.Single(x => x.ColumnName == column.ColumnName);
             TransColumnPropertiesData product = Header(new AccStactProduct(0, null).colData), qty = Header(new global::TellaDex.Helpers.FHQty(0, null).colData),
-                rate = Header(new global::TellaDex.Helpers.FHeaderRate(0, null).colData), barcode = Header(new AccStaticBarcode(0, null).colData);
+                rate = Header(new global::TellaDex.Helpers.FHeaderRate(0, null).colData), barcode = Header(new AccStaticBarcode(0, null).colData), unit = Header(new AccUnitId(0, null).colData);
             FTransDynamicData header = Row((product.ColumnName, product.DataType, new CommonMstData { Id = 11 }), (qty.ColumnName, qty.DataType, 1m),
-                (rate.ColumnName, rate.DataType, 0m), (barcode.ColumnName, barcode.DataType, string.Empty));
+                (rate.ColumnName, rate.DataType, 0m), (barcode.ColumnName, barcode.DataType, string.Empty), (unit.ColumnName, unit.DataType, new CommonMstData()));
             screen._configData._headerData = header;
+            // The header's unit combo as it stands once loaded, holding unit 7: the fill's id becomes that item (an id outside
+            // the list is named through the real database helper, which Mono cannot run).
+            header.GetValue(unit.ColumnName).Element = new System.Windows.Controls.ComboBox { Tag = unit, ItemsSource = new System.Collections.Generic.List<CommonMstData> { new CommonMstData { Id = 7, Name = "Pcs" } } };
             var product11 = new DataTable();
-            foreach (string column in new[] { barcode.ColumnName, "BrandId", "CategoryId", "SubCategoryId", "TypeId", "ProductVariant" })
+            foreach (string column in new[] { barcode.ColumnName, "Unit", "BrandId", "CategoryId", "SubCategoryId", "TypeId", "ProductVariant" })
             {
                 product11.Columns.Add(column, typeof(string));
             }
-            product11.Rows.Add("8901", "Acme", "Shirts", "Formal", "Cotton", "Slim");
+            product11.Rows.Add("8901", "7", "Acme", "Shirts", "Formal", "Cotton", "Slim");
             global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => product11;
 
             screen.LostKeyboardFocus(null, product, header);
@@ -65,6 +69,8 @@ namespace Tests.PelbeRio
             Assert.Equal(11L, row.GetLongTValue(new global::TellaDex.Helpers.FIProduct(0, null).colData.ColumnName));
             Assert.Equal((2m, 50m), (row.GetDecimalTValue(new AccFIQty(0, null).colData.ColumnName), row.GetDecimalTValue(new AccRate(0, null).colData.ColumnName)));
             Assert.Equal(("8901", "Slim"), (row.GetStringTValue(new AccBBarcode(0, null).colData.ColumnName), row.GetStringTValue(new AccVariant(0, null).colData.ColumnName)));
+            Assert.Equal(7L, row.GetCMDTValue("Unit").Id);
+            Assert.Equal(0L, header.GetCMDTValue(product.ColumnName).Id);
         }
     }
 }

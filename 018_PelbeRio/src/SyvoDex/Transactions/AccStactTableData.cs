@@ -6,8 +6,7 @@ using System.Collections.Generic;
 namespace SyvoDex.Transactions
 {
     /// <summary>
-    /// Required product popup in the barcode label screen. The lookup group is the customer master,
-    /// although the caption says Product.
+    /// Required product popup in the barcode label screen, looked up from the product master.
     /// </summary>
     public struct AccStactProduct
     {
@@ -21,7 +20,7 @@ namespace SyvoDex.Transactions
                 DataType = FDataTypes.Popup.ToString(),
                 MstTypeGroup = new MstType
                 {
-                    Id = Convert.ToInt64(MstTypeGroups.MstCustomer)
+                    Id = Convert.ToInt64(MstTypeGroups.MstProduct)
                 },
                 Caption = "Product",
                 Position = position,
@@ -327,8 +326,7 @@ namespace SyvoDex.Transactions
     }
 
     /// <summary>
-    /// Editable base unit combobox. It shares its column name with the hidden FIBaseUnit, so only
-    /// one of them should sit on a given screen.
+    /// Editable base unit combobox, named Unit: the name the product fill query and Add read.
     /// </summary>
     public struct AccUnitId
     {
@@ -337,7 +335,7 @@ namespace SyvoDex.Transactions
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.BaseUnitId.ToString(),
+                ColumnName = FCols.Unit.ToString(),
                 DataType = FDataTypes.Combobox.ToString(),
                 MstTypeGroup = new MstType
                 {

@@ -13,8 +13,7 @@ namespace SyvoDex.Transactions
         public TransColumnPropertiesData colData;
         public FIBaseUnit(int position, string address)
         {
-            // Hidden and read-only here; AccUnitId defines the editable, visible combobox for the
-            // same column name.
+            // Hidden and read-only here.
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.BaseUnitId.ToString(),
