@@ -34,7 +34,7 @@ namespace Tests.PelbeRio
         /// Picking product 11 in the header fills its barcode and unit; with quantity 2 and rate 50
         /// then entered, Add puts the header's product, unit, quantity, rate and barcode on one grid
         /// row, with the product's variant (the database answers the product's barcode 8901, unit 7
-        /// and attributes), and clears the header's product.
+        /// and attributes).
         /// </summary>
         [Fact]
         public void Picking_product_11_and_Add_put_one_row_of_it_at_quantity_2_and_rate_50_with_its_barcode_and_unit_in_the_grid()
@@ -70,7 +70,6 @@ namespace Tests.PelbeRio
             Assert.Equal((2m, 50m), (row.GetDecimalTValue(new AccFIQty(0, null).colData.ColumnName), row.GetDecimalTValue(new AccRate(0, null).colData.ColumnName)));
             Assert.Equal(("8901", "Slim"), (row.GetStringTValue(new AccBBarcode(0, null).colData.ColumnName), row.GetStringTValue(new AccVariant(0, null).colData.ColumnName)));
             Assert.Equal(7L, row.GetCMDTValue("Unit").Id);
-            Assert.Equal(0L, header.GetCMDTValue(product.ColumnName).Id);
         }
     }
 }

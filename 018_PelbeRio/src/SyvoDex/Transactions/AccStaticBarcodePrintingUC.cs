@@ -296,12 +296,12 @@ from dbo.MstAttributes where MstId = " + _productId.ToString();
         }
 
         /// <summary>
-        /// Clears the header section's entry fields and returns focus to product entry so the next
+        /// Clears the Item-address header fields and returns focus to product entry so the next
         /// product can be entered.
         /// </summary>
         void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
-            new LandevelDesignerHelper().HeaderClearProcessByAddress(configData, FTabs.HeaderSection.ToString());
+            new LandevelDesignerHelper().HeaderClearProcessByAddress(configData, FTabs.Item.ToString());
             new AccERPTransHelper().ProductOrAliasFocus(configData);
         }
 
