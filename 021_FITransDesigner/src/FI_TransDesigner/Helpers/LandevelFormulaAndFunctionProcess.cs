@@ -71,7 +71,7 @@ namespace FI_TransDesigner.Helpers
         /// <summary>
         /// Totals of every grid of a sub window go to the row (or header) that opened it.
         /// </summary>
-        public void CarryForwordTotals(BFD[] bfdList, FTransDynamicData rowData)
+        public void CarryForwordTotals(BFD[] bfdList, FTransDynamicData rowData, List<TransColumnPropertiesData> rowColsList = null)
         {
             if (bfdList == null)
             {
@@ -79,17 +79,19 @@ namespace FI_TransDesigner.Helpers
             }
             for (int i = 0; i < bfdList.Count(); i++)
             {
-                CalculateSummaryValues(bfdList[i], rowData);
+                CalculateSummaryValues(bfdList[i], rowData, rowColsList);
             }
         }
 
         /// <summary>
-        /// Sums the Decimal, Amount, Rate and Qty columns of the grid's rows (the columns its footer
-        /// totals) into the same-named fields of rowData. A field that rowData lacks is skipped, a
-        /// total that is unchanged is not assigned again, and an empty grid gives 0. A header design
-        /// (no grid) has no rows and is skipped.
+        /// Sums the Decimal, Amount, Rate and Qty columns of the grid's rows into the same-named
+        /// fields of rowData. A field that rowData lacks is skipped, and so is one that rowColsList
+        /// (rowData's columns, when given) holds as not read-only: a field the user types, such as
+        /// the Rate of a header's product strip that its Add reads, keeps what was typed, while the
+        /// read-only total fields get the totals. A total that is unchanged is not assigned again,
+        /// and an empty grid gives 0. A header design (no grid) has no rows and is skipped.
         /// </summary>
-        public void CalculateSummaryValues(BFD bfd, FTransDynamicData rowData)
+        public void CalculateSummaryValues(BFD bfd, FTransDynamicData rowData, List<TransColumnPropertiesData> rowColsList = null)
         {
             if (rowData == null || bfd.bodyColsList == null || bfd.IsHeaderDesign)
             {
@@ -104,7 +106,7 @@ namespace FI_TransDesigner.Helpers
             for (int i = 0; i < totalColumns.Count; i++)
             {
                 string columnName = totalColumns[i].ColumnName;
-                if (string.IsNullOrEmpty(columnName) || !rowData._MyDict.ContainsKey(columnName))
+                if (string.IsNullOrEmpty(columnName) || !rowData._MyDict.ContainsKey(columnName) || (rowColsList != null && rowColsList.Any(x => x.ColumnName == columnName && !x.IsReadOnly)))
                 {
                     continue;
                 }
@@ -122,7 +124,8 @@ namespace FI_TransDesigner.Helpers
         }
 
         /// <summary>
-        /// Totals of every body grid of the screen go to the screen's header.
+        /// Totals of every body grid of the screen go to the screen's header, to the fields its
+        /// header columns hold as read-only (see CalculateSummaryValues).
         /// </summary>
         public void CarryForwardAllBodyTotalsToHeader(FTransFeaturesData configData)
         {
@@ -130,7 +133,7 @@ namespace FI_TransDesigner.Helpers
             {
                 return;
             }
-            CarryForwordTotals(configData.BfdList.ToArray(), configData._headerData);
+            CarryForwordTotals(configData.BfdList.ToArray(), configData._headerData, configData.HeaderColsList);
         }
 
         #endregion Totals
