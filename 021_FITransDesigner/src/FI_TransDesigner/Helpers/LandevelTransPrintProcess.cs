@@ -51,7 +51,7 @@ namespace FI_TransDesigner.Helpers
 
                     // The body tab goes in under "Body1" and also under its own tab name, both
                     // sharing the same dictionary. A layout can then bind to either name.
-                    if (bfd.address.Equals(FTabs.B1.ToString()) || bfd.address.Equals(FTabs.Body.ToString()))
+                    if (IsMainGrid(bfd.address))
                     {
                         list.Add(new PrintingDataObjects() { Name = "Body1", Obj = MyDict });
                     }
@@ -238,7 +238,7 @@ namespace FI_TransDesigner.Helpers
 
                     Dictionary<string, FTransValuesData> MyDict = new FIDevExpHelper().GetBodyDict(configData.BfdList[i]);
 
-                    if (bfd.address.Equals(FTabs.B1.ToString()) || bfd.address.Equals(FTabs.Body.ToString()))
+                    if (IsMainGrid(bfd.address))
                     {
                         list.Add(new PrintingDataObjects() { Name = "Body1", Obj = MyDict });
                     }
@@ -408,7 +408,7 @@ namespace FI_TransDesigner.Helpers
                 {
                     var rds = new FIDevExpHelper().GetBodyDataSource(configData.BfdList[i]);
 
-                    if (configData.BfdList[i].address.Equals(FTabs.B1.ToString()) || configData.BfdList[i].address.Equals(FTabs.Body.ToString()))
+                    if (IsMainGrid(configData.BfdList[i].address))
                     {
                         // A tab that keeps a default trailing row for entry has that last, blank
                         // row dropped so it is not printed. This happens only when a grid exists
@@ -647,7 +647,7 @@ namespace FI_TransDesigner.Helpers
                         }
                         for (int j = 0; j < configData.BfdList.Count(); j++)
                         {
-                            if (configData.BfdList[j].address.Equals(FTabs.B1.ToString()) || configData.BfdList[j].address.Equals(FTabs.Body.ToString()))
+                            if (IsMainGrid(configData.BfdList[j].address))
                             {
                                 // This runs inside the per-row loop on the shared row list, so
                                 // each pass can remove another last row while i keeps rising. The
@@ -788,6 +788,15 @@ namespace FI_TransDesigner.Helpers
             }
 
             return list;
+        }
+
+        /// <summary>
+        /// The screen's main grid, B1 or Body (the name its design gives), which a print layout's
+        /// default body reads as "Body1".
+        /// </summary>
+        private bool IsMainGrid(string address)
+        {
+            return address.Equals(FTabs.B1.ToString()) || address.Equals(FTabs.Body.ToString());
         }
     }
 }
