@@ -124,11 +124,13 @@ namespace System.Windows.Media
         public static Color Cornsilk { get; }
         public static Color DarkBlue { get; }
         public static Color DarkGreen { get; }
+        public static Color DarkRed { get; }
         public static Color LightCoral { get; }
         public static Color LightGoldenrodYellow { get; }
         public static Color LightGreen { get; }
         public static Color LightPink { get; }
         public static Color LightYellow { get; }
+        public static Color Magenta { get; }
         public static Color OrangeRed { get; }
         public static Color PaleGreen { get; }
         public static Color PeachPuff { get; }

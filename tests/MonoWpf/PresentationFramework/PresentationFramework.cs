@@ -126,6 +126,7 @@ namespace System.Windows.Controls
     public class MenuItem : HeaderedItemsControl
     {
         public static readonly RoutedEvent ClickEvent = new RoutedEvent();
+        public event RoutedEventHandler Click;
     }
     public class ContextMenu : MenuBase { }
     public class ComboBox : Selector
@@ -248,6 +249,7 @@ namespace System.Windows.Controls.Primitives
     public abstract class ButtonBase : ContentControl
     {
         public event RoutedEventHandler Click;
+        protected virtual void OnClick() { Click?.Invoke(this, new RoutedEventArgs()); }
     }
     public class ToggleButton : ButtonBase
     {

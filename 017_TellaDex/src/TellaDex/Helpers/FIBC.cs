@@ -13,7 +13,7 @@ namespace TellaDex.Helpers
         {
             colData = new TransColumnPropertiesData
             {
-                ColumnName = FCols.Barcode.ToString(),
+                ColumnName = FCols.BC.ToString(),
                 DataType = FDataTypes.Button.ToString(),
                 Position = position,
                 Address = address,

@@ -668,7 +668,7 @@ namespace BelveRel.ERPTransactions
         }
     }
     /// <summary>
-    /// Hidden checkbox with no table mapping, used as a screen-level flag.
+    /// Hidden button with no table mapping; the purchase voucher prints the clicked row's barcodes.
     /// </summary>
     public struct ERPBCPrint
     {
@@ -678,7 +678,7 @@ namespace BelveRel.ERPTransactions
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = ERPTransCols.BCPrint.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "BC Print",
                 Position = position,
                 Address = address,

@@ -374,7 +374,7 @@ namespace WelroLor.Transactions
         {
             if (columnData != null)
             {
-                var bfd = _fdh.GetBFD(Enums.FTabs.BMain.ToString(), _configData);
+                var bfd = _fdh.GetBFD(Enums.FTabs.B1.ToString(), _configData);
 
                 // An address starting with H means a header button, and B1 means a button in the
                 // body grid. Body buttons act on a single row and do nothing when no row is given.
@@ -407,7 +407,7 @@ namespace WelroLor.Transactions
             List<FTransDynamicData> lstRowData = new List<FTransDynamicData>();
             lstRowData.Add(rowData);
 
-            var bfd = _fdh.GetBFD(Enums.FTabs.BMain.ToString(), _configData);
+            var bfd = _fdh.GetBFD(Enums.FTabs.B1.ToString(), _configData);
             // Barcodes are printed for the clicked row only.
             new BarcodePrintHelper().BarcodeFileGenerationAndPrintProcessForTransactions(_configData._headerData, null, lstRowData, -1);
         }
@@ -431,7 +431,7 @@ namespace WelroLor.Transactions
                 }
                 if (save)
                 {
-                    var bfd = _fdh.GetBFD(Enums.FTabs.BMain.ToString(), _configData);
+                    var bfd = _fdh.GetBFD(Enums.FTabs.B1.ToString(), _configData);
 
                     // The body rows are read before the form is cleared or refreshed, because
                     // those steps replace the grid data.

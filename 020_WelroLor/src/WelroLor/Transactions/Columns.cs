@@ -795,14 +795,14 @@ namespace WelroLor.Transactions
         public TransColumnPropertiesData colData;
 
         /// <summary>
-        /// Hidden checkbox with no table mapping, so its state is only held by the screen.
+        /// Hidden button with no table mapping; a click prints its row's barcodes.
         /// </summary>
         public RGFBCPrint(int position, string address)
         {
             colData = new TransColumnPropertiesData()
             {
                 ColumnName = CYRARELColNames.BCPrint.ToString(),
-                DataType = FDataTypes.CheckBox.ToString(),
+                DataType = FDataTypes.Button.ToString(),
                 Caption = "BC Print",
                 Position = position,
                 Address = address,
