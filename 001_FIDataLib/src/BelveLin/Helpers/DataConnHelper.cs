@@ -278,7 +278,7 @@ namespace BelveLin.Helpers
     {
         public Dictionary<string, object> GetDictList(Dictionary<string, object> dict)
         {
-            var avaDict = dict.Where(x => x.Value.ToString().Contains("'")).ToList();
+            var avaDict = dict.Where(x => x.Value != null && x.Value.ToString().Contains("'")).ToList();
             if (avaDict.Count > 0)
             {
                 foreach (var item in avaDict)
@@ -317,7 +317,7 @@ namespace BelveLin.Helpers
         }
         public Newtonsoft.Json.Linq.JArray GetEditDataJArray(Dictionary<string, object> maindict)
         {
-            return Newtonsoft.Json.Linq.JArray.Parse(Newtonsoft.Json.JsonConvert.SerializeObject(new { data = maindict }));
+            return Newtonsoft.Json.Linq.JArray.Parse(Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new { data = maindict } }));
         }
         public string MergeWithMainQuery(List<Dictionary<string, object>> childDict, Newtonsoft.Json.Linq.JObject mainRoot)
         {
