@@ -28,17 +28,17 @@ namespace DorbeVio
         private ToastMSGHelper _tmsgh = new ToastMSGHelper();
 
         /// <summary>
-        /// If creating or opening the service client throws, the error is swallowed and the mode is
-        /// never read. It then stays 0, so every call takes the service path, where it can hit a
+        /// If creating or opening the service client throws, the error is swallowed. The mode is
+        /// read first, so local modes still take their own path; service calls can then hit a
         /// null or faulted client.
         /// </summary>
         public HostManager()
         {
             try
             {
+                _appConfigFileMode = Convert.ToInt32(ConfigurationManager.AppSettings["Mode"]);
                 _client = new ServerServicesClient();
                 _client.Open();
-                _appConfigFileMode = Convert.ToInt32(ConfigurationManager.AppSettings["Mode"]);
             }
             catch
             {
@@ -279,7 +279,7 @@ namespace DorbeVio
                         foreach (var data in list)
                         {
                             string result = _client.UploadSyncData(data.tableResult, data.spName);
-                            if (GetMessageIfExceptionOccured(result))
+                            if (!GetMessageIfExceptionOccured(result))
                             {
                                 // Only the last failed table's message is kept here. Later tables
                                 // are still sent after a failure.
@@ -300,7 +300,7 @@ namespace DorbeVio
                             foreach (var data in list)
                             {
                                 string result = _client.UploadSyncData(data.tableResult, data.spName);
-                                if (GetMessageIfExceptionOccured(result))
+                                if (!GetMessageIfExceptionOccured(result))
                                 {
                                     output= result;
                                 }
