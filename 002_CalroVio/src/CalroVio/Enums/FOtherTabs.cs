@@ -80,12 +80,11 @@ namespace CalroVio.Enums
         RGFCV = 31,
 
         [Description("CYRAREL Adhoc Stock")]
-        CYRARELAdhocStock = 32,
+        CYRARELAdhocStock = 33,
 
         /// <summary>
-        /// This shares the value thirty-two with the adhoc stock entry above, so converting
-        /// thirty-two back to a member or label cannot tell the two apart, and thirty-three is
-        /// unused.
+        /// This keeps thirty-two, the key its saved configuration is stored under; the adhoc stock
+        /// entry above, which no screen keys by, takes thirty-three.
         /// </summary>
         [Description("CYRAREL Get Data")]
         CYRARELGetData = 32,
