@@ -41,6 +41,7 @@ namespace FI_FaceDetectionLib
             {
                 using EigenFaceRecognizer recognizer = new(80, double.PositiveInfinity);
                 int unkownCnt = 0;
+                nameCount = 0;
                 using (VideoCapture capture = new())
                 {
                     if (!capture.IsOpened)
@@ -217,8 +218,8 @@ namespace FI_FaceDetectionLib
                 }
                 else
                 {
-                    // Returns false only when no model row exists; an error during file writing or
-                    // Read is swallowed and still returns true.
+                    // Returns false when no model row exists; an error during file writing or
+                    // Read also returns false.
                     return false;
                 }
 
@@ -233,6 +234,7 @@ namespace FI_FaceDetectionLib
             }
             catch (Exception)
             {
+                return false;
             }
             return true;
         }
