@@ -74,6 +74,7 @@ namespace FI_FaceDetectionLib
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -120,7 +121,8 @@ namespace FI_FaceDetectionLib
                     {
 
                         string? username = ImagesModelResult.Rows[i]["USERNAME"].ToString();
-                        byte[]? imgDatabaseBytes = (byte[])ImagesModelResult.Rows[i]["IMAGE"];
+                        byte[]? imgDatabaseBytes = ImagesModelResult.Rows[i]["IMAGE"] as byte[];
+                        if (imgDatabaseBytes == null) continue;
                         // The result is not used; only the Imdecode below feeds training.
                         var imgDatabase = ByteArrayToBitmapImage(imgDatabaseBytes);
                         var mat = new Mat();
