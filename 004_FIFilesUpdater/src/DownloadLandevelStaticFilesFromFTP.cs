@@ -211,6 +211,7 @@ namespace FI_FilesUpdater
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
