@@ -349,6 +349,8 @@ namespace GarbeVik
             }
             catch (Exception e)
             {
+                _msgh.MessageBox(MessageType.Error, e.Message);
+                this.ViewReport();
             }
             return 0;
         }
