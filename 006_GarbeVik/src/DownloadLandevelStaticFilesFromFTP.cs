@@ -122,7 +122,7 @@ namespace GarbeVik
                     System.Windows.MessageBox.Show("No files found to replace. Please contact landevel");
             }
             catch (Exception ex)
-            { }
+            { throw; }
         }
 
 
