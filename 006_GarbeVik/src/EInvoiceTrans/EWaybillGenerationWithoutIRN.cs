@@ -102,6 +102,8 @@ namespace GarbeVik.EInvoiceTrans
         /// </summary>
         private async void GenerateEWBProcess(DataRow rowData)
         {
+            try
+            {
             if (ValidateEInv(rowData["TransId"].ToString()))
             {
                 sp.Visibility = Visibility.Visible;
@@ -143,6 +145,12 @@ namespace GarbeVik.EInvoiceTrans
                 // This runs on the UI thread once the 200 ms pause has ended, so the panel is
                 // visible only while one generation is in progress.
                 sp.Visibility = Visibility.Collapsed;
+            }
+            }
+            catch (Exception ex)
+            {
+                sp.Visibility = Visibility.Collapsed;
+                _msgh.MessageBox(CalroVio.Enums.MessageType.Error, ex.Message);
             }
         }
 
