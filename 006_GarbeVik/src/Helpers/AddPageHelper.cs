@@ -48,7 +48,7 @@ public class AddPageHelper
     /// <returns>User Master Window</returns>
     public UIElement AddUserMaster(UIElement ctrl, LandevelMenuItemData landevelMenuItemData)
     {
-        using MasterWindow win = new(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl as IMaster);
+        MasterWindow win = new(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl as IMaster);
         // Buttons are hidden only when both role checks pass; if either fails, every button stays
         // visible.
         if (new GetMstListHelper().ValidateUserRoleForInterface())
@@ -82,7 +82,7 @@ public class AddPageHelper
         // A null control yields null and no frame is built.
         if (ctrl != null)
         {
-            using FIMasterWindow win = new(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl);
+            FIMasterWindow win = new(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl);
             if (new GetMstListHelper().ValidateUserRoleForInterface())
             {
                 if (new GetMstListHelper().ValidateSuperUserRoleForInterface())
@@ -149,7 +149,7 @@ public class AddPageHelper
     /// <returns>User Control</returns>
     public UIElement AddUserReportWithSMS(UIElement ctrl, LandevelMenuItemData landevelMenuItemData, string query)
     {
-        using ReportWithSMSWindowUC reportucWin = new(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl as IReportWithSMS, ctrl as IReportWithPrograssbar);
+        ReportWithSMSWindowUC reportucWin = new(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl as IReportWithSMS, ctrl as IReportWithPrograssbar);
         if (new GetMstListHelper().ValidateUserRoleForInterface())
         {
             if (new GetMstListHelper().ValidateSuperUserRoleForInterface())
@@ -192,7 +192,7 @@ public class AddPageHelper
         // callers must handle null.
         try
         {
-            using ToolsWindow toolsWin = new(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl as ITools);
+            ToolsWindow toolsWin = new(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl as ITools);
             toolsWin.Tag = landevelMenuItemData;
             toolsWin.ContentPanel.Children.Add(ctrl);
             toolsWin.MinimizedClicked += reportWithSMSWin_MinimizedClicked;
