@@ -615,6 +615,9 @@ namespace GarbeVik.Helpers
                 ImageAwesome A = new ImageAwesome { Icon = FontAwesomeIcon.Star };
                 btnfav.Content = A;
                 btnfav.Click += (s, e) => Btnfav_Click(s, e, favioriteslist);
+                btnfav.HorizontalAlignment = HorizontalAlignment.Left;
+                btnfav.VerticalAlignment = VerticalAlignment.Bottom;
+                _mwp.mainGRID.Children.Add(btnfav);
             }
         }
 
