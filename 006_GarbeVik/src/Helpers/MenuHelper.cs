@@ -294,7 +294,7 @@ namespace GarbeVik.Helpers
                     List<FI_SessionLib.Constants.LandevelMenuItem> childTypeId = childData.Where(x => x._Data.MenuItemTypeId.Equals(0)).ToList();
                     if (childTypeId != null && childTypeId.Count > 0)
                     {
-                        isExist = ValidateMenuItem(childData);
+                        isExist = ValidateMenuItem(childData) || isExist;
                     }
                     else
                     {
