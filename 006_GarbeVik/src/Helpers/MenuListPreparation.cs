@@ -620,7 +620,7 @@ namespace GarbeVik.Helpers
 
                     fmi._Data.CanSave = Convert.ToInt32(dt.Rows[counter]["CanSave"]);
 
-                    if (dt.Rows[counter]["CanView"] != null)
+                    if (dt.Rows[counter]["CanView"] != DBNull.Value)
                     {
                         fmi._Data.CanView = Convert.ToInt32(dt.Rows[counter]["CanView"]);
                     }
@@ -746,7 +746,7 @@ namespace GarbeVik.Helpers
             LoginUserSessionForDataLib._userId = (Convert.ToInt64(dt.Rows[0]["UserId"]));
             LoginUserSessionForDataLib._userName = (dt.Rows[0]["UserName"].ToString());
             LoginUserSession._userPassword = dt.Rows[0]["UserPassword"].ToString();
-            if (dt.Rows[0]["MaxDiscountRate"] != null)
+            if (dt.Rows[0]["MaxDiscountRate"] != DBNull.Value)
             {
                 LoginUserSession._userMaxDiscRate = (Convert.ToDecimal(dt.Rows[0]["MaxDiscountRate"]));
             }
@@ -954,7 +954,7 @@ namespace GarbeVik.Helpers
                     fmi._Data.SubModule = menuXEle["SubModule"].ToString();
                 }
 
-                if (menuXEle["MenuItemHide"] != null)
+                if (menuXEle["MenuItemHide"] != DBNull.Value)
                 {
                     fmi._Data.MenuItemHide = Convert.ToInt32(menuXEle["MenuItemHide"]);
                 }
