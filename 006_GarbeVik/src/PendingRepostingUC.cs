@@ -166,9 +166,10 @@ namespace GarbeVik
                     _msgh.MessageBox(Enums.MessageType.Info, "Body should have atleast one row");
                 }
             }
-            catch (Exception )
+            catch (Exception ex)
             {
-
+                _msgh.MessageBox(Enums.MessageType.Error, ex.Message);
+                base.ViewReport();
             }
             return 0;
         }
