@@ -426,8 +426,8 @@ public class TouchHelper
             btnreporttitle.CornerRadius = new CornerRadius(25);
             btnreporttitle.Height = 100;
             btnreporttitle.Width = 140;
-            // The module of the first report row. BtnReport_Click passes it on, and it only ends
-            // up in the Return tag.
+            // The module of the first report row. BtnReport_Click passes it on, and it selects
+            // the reports shown and goes into the Return tag.
             btnreporttitle.Tag = reportsList[0].Module;
             
             var imgae = DevExpress.Xpf.Core.Native.WpfSvgRenderer.CreateImageSource(DevExpress.Xpf.Core.DXImageHelper.GetImageUri(@"SvgImages/Dashboards/ChartStackedBar.svg"));
@@ -727,11 +727,9 @@ public class TouchHelper
         _buttonsPanel.logoutGrid.Children.Clear();
         _buttonsPanel.btnsGrid.Children.Clear();
 
-        // The list is filtered on _moduleList[0], the module of the first row the menu query
-        // returned, and not on moduleName. moduleName only reaches the Return button's tag.
-        // _moduleList is not empty here because the Reports button exists only when _userMenuList
-        // holds a type 3 row.
-        List<LandevelMenuItemData> reportsMenusList = _userMenuList.Where(x => x.Module.Equals(_moduleList[0]) && x.MenuItemTypeId.Equals(3)).ToList();
+        // The list is filtered on moduleName, the module the Reports button was tagged with, and
+        // moduleName also reaches the Return button's tag.
+        List<LandevelMenuItemData> reportsMenusList = _userMenuList.Where(x => x.Module.Equals(moduleName) && x.MenuItemTypeId.Equals(3)).ToList();
         
         ScrollViewer scrollViewer = new ScrollViewer();
         scrollViewer.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
@@ -1016,7 +1014,7 @@ public class TouchHelper
     /// </summary>
     public UIElement AddUserReportWithSMS(UIElement ctrl, LandevelMenuItemData landevelMenuItemData)
     {
-        using (TouchReportWithSMSWindowUC reportWithSMS = new TouchReportWithSMSWindowUC(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl as CalroVio.Enums.IReportWithSMS))
+        TouchReportWithSMSWindowUC reportWithSMS = new TouchReportWithSMSWindowUC(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, landevelMenuItemData.MenuItemId, ctrl as CalroVio.Enums.IReportWithSMS);
         {
             reportWithSMS.btnHome.Tag = landevelMenuItemData;
             reportWithSMS.btnHome.Click += BtnHome_Click;
@@ -1071,7 +1069,7 @@ public class TouchHelper
     {
         if(ctrl != null)
         {
-            using (TouchTransWin touchTransWin = new TouchTransWin(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, ctrl))
+            TouchTransWin touchTransWin = new TouchTransWin(landevelMenuItemData.MenuItemCaption == string.Empty ? landevelMenuItemData.MenuItemName : landevelMenuItemData.MenuItemCaption, ctrl);
             {
                 touchTransWin.btnHome.Tag = landevelMenuItemData;
                 touchTransWin.btnHome.Click += BtnHome_Click;
