@@ -60,9 +60,9 @@ namespace GarbeVik.Views
                 VersionHelper versionHelper = new VersionHelper();
                 versionHelper.CheckRelNoForServerAndClient(out mainVerNo, out subVerNo);
 
-                // Each part is compared on its own, so either part alone qualifies. Server 3.0
+                // The major part decides; the minor part counts only when the majors match. Server 3.0
                 // against local 2.5 qualifies because 3 > 2.
-                if (mainVerNo > actMainVerNo || subVerNo > actSubVerNo)
+                if (mainVerNo > actMainVerNo || (mainVerNo == actMainVerNo && subVerNo > actSubVerNo))
                 {
                     XElement LoginData = new XElement("LoginData");
 
