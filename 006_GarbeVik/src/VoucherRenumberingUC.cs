@@ -27,6 +27,7 @@ namespace GarbeVik
         }
         int menuItemId;
         LandevelUserReportData _reportData;
+        private bool renumberFailed;
         public override object RestoreDefaultConfig()
         {
             return new VoucherRenumberingDesign().ReportDesign();
@@ -135,6 +136,7 @@ namespace GarbeVik
             try
             {
                 bool isProcessSuccess = false;
+                renumberFailed = false;
                 bool voucherNotExists = false;
                 string voucherNotExistsDisplayMsg = string.Empty;
                 DataTable _bodyDt = _design.GetBodyDataSource();
@@ -246,7 +248,7 @@ namespace GarbeVik
                             {
                                 // The grid is reloaded only when at least one series was
                                 // renumbered.
-                                if (isProcessSuccess)
+                                if (isProcessSuccess && !renumberFailed)
                                 {
                                     _msgh.MessageBox(MessageType.Information, voucherNotExistsDisplayMsg +
                                         " does not have vouchers for Renumbering, Remaing Vouchers are renumbered successfully.");
@@ -259,7 +261,7 @@ namespace GarbeVik
                                 }
 
                             }
-                            else if (isProcessSuccess)
+                            else if (isProcessSuccess && !renumberFailed)
                             {
                                 _msgh.MessageBox(MessageType.Information, "Vouchers are renumbered successfully.");
                                 RefreshProcess();
@@ -401,12 +403,18 @@ namespace GarbeVik
                             // The history row is written only when the update batch returns null
                             // or an empty string. rootXml holds one element per moved voucher with
                             // its old and new VN. Single quotes are doubled for the SQL literal.
-                            if (string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(dq.ToString())))
+                            string updateResult = new GetDataBaseResultHelper().ExecuteQueryFromDB(dq.ToString());
+                            if (string.IsNullOrEmpty(updateResult))
                             {
                                 //Save Process to DB
                                 string saveProcessDBQuery = string.Format("Insert Into dbo.VoucherRenumbering(MenuItemId,TransId,VoucherRenumberingData) " +
                                     "Values ({0},0,N'{1}')", _reportData._reportOptData.GetCommonMstDataResultOfMember("MenuItemId").Id, rootXml.ToString().Replace("'", "''"));
                                 new GetDataBaseResultHelper().ExecuteQueryFromDB(saveProcessDBQuery);
+                            }
+                            else
+                            {
+                                renumberFailed = true;
+                                _msgh.MessageBox(MessageType.Error, updateResult);
                             }
 
                         }
@@ -417,7 +425,8 @@ namespace GarbeVik
             catch (Exception e)
             {
                 // Errors are shown here and not passed on, so VoucherRenumberProcess carries on
-                // with the next series and still counts the run as done.
+                // with the next series but does not report the run as done.
+                renumberFailed = true;
                 _msgh.MessageBox(MessageType.Error, e.Message);
             }
 
