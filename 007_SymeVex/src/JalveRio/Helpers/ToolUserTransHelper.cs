@@ -24,7 +24,7 @@ namespace JalveRio.Helpers
 
             // The space after "dbo." is accepted by SQL Server, which allows whitespace around the
             // dot in a multipart name.
-            string queqryText = $"select *, dbo.LandevelToolMstName(FunctionId) as FunName from dbo. {nameof(Enums.FTables.FunctionMst)}" +
+            string queqryText = $"select *, dbo.LandevelToolMstName(FunctionId) as FuncitonName from dbo. {nameof(Enums.FTables.FunctionMst)}" +
                                 $"  where FunctionId ={functionId.ToString() }";
 
             DBHelper dbHelper = new DBHelper();
