@@ -290,6 +290,7 @@ namespace JalveRio.Views
             pageValues.Add("ColumnName", _pqh.GetStringValueForPosting(_headerData.InboundColName));
             pageValues.Add("TabName", _pqh.GetStringValueForPosting(_headerData.TabName));
             pageValues.Add("FunctionName", _pqh.GetStringValueForPosting(_headerData.Function.FunctionName));
+            pageValues.Add("ComponentName", _pqh.GetStringValueForPosting(_headerData.Component));
             return _pqh.PrepareUpdateQuery(FTables.FusilInboundColumn.ToString(), pageValues," Where EntityId = " + _headerData.EntityId.ToString());
         }
         #endregion
