@@ -55,8 +55,8 @@ namespace JalveRio.Views
 
         private void DeleteProcess(DataRow rowData)
         {
-            // Reads PGId from the row. The query in GetQuery selects no PGId column, so this call
-            // depends on the grid's data source supplying one.
+            // Reads PGId from the row. The query in GetQuery selects the PGId column, which the
+            // grid keeps as a hidden column.
             int PGId = Convert.ToInt32(rowData["PGId"]);
             if (PGId > 0 && _msgh.MessageBox(MessageType.OKCancel, "Are you Sure want to Delete the row?", "Delete", "Cancel"))
             {
@@ -115,7 +115,7 @@ namespace JalveRio.Views
 a.PendingTypeId as PendingTypeName, CategoryId as CategoryId, ComponentName as ComponentName,
  CASE   WHEN CategoryId = 1  THEN 'Financial Pendings' 
  WHEN CategoryId = 0 THEN 'Inventory Pendings'  END as PendingCategory,  a.EntityId as EntityId, 
- TabName as TabName, GenerationData as GenerationData  from dbo.LandevelCustomPendingGeneration a
+ TabName as TabName, GenerationData as GenerationData, a.PGId as PGId  from dbo.LandevelCustomPendingGeneration a
   order by MenuItemName";
 
             return qry;
