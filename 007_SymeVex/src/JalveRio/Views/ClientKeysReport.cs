@@ -38,7 +38,14 @@ namespace JalveRio.Views
         /// </summary>
         async void GetClientKeyData()
         {
-            await GetClientKeysList();
+            try
+            {
+                await GetClientKeysList();
+            }
+            catch (Exception ex)
+            {
+                _msgh.MessageBox(MessageType.Error, ex.Message);
+            }
         }
 
         private async Task GetClientKeysList()
