@@ -712,7 +712,7 @@ namespace JalveRio.Views
             combosysTableColumn.Visibility = Visibility.Collapsed;
             if (btnSave.Visibility == Visibility.Visible)
             {
-                if (!_headerData.DataType.Equals(FusilTransDataTypes.Currency.ToString()))
+                if (!FusilTransDataTypes.Currency.ToString().Equals(_headerData.DataType))
                 {
                     _headerData.DataType = null;                   
 
