@@ -389,6 +389,7 @@ namespace JalveRio.Views
             Dictionary<string, object> valuesPloatAndItsValue = new Dictionary<string, object>();
              valuesPloatAndItsValue.Add("SPName", "'" + EscapeLiteral(_headerData.ProcedureName) + "'");
             valuesPloatAndItsValue.Add("TypeId", 1);
+            valuesPloatAndItsValue.Add("ComponentName", "'" + EscapeLiteral(_headerData.Component) + "'");
             PrepareQueryHelper PrepareQuery = new PrepareQueryHelper();
             return PrepareQuery.PrepareInsertQuery(FTables.LandevelStoredProcedures.ToString(), valuesPloatAndItsValue);
         }
@@ -415,7 +416,7 @@ namespace JalveRio.Views
            _headerData.ProcedureCode = string.Empty;
             txtProcedureName.IsReadOnly = false;
             txtSearch.Clear();
-            treelist.Clear();
+            ListViewData();
             txtProcedureName.Focus();
         }
 
