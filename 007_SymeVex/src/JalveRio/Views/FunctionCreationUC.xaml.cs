@@ -141,6 +141,7 @@ namespace JalveRio.Views
                         // from _headerData, and Clear resets them.
                         AddFunDataToTreeAfterSave();
                         Clear();
+                        ListViewData();
                     }
                 }
                 else
@@ -291,6 +292,11 @@ namespace JalveRio.Views
                     FunctionData reData = editLvitem.Tag as FunctionData;
                     if (reData != null)
                     {
+                        if (!string.Equals(reData.FunctionName, _headerData.FunctionName) && !FunctionNameValidation(_headerData.FunctionName))
+                        {
+                            _msgh.MessageBox(MessageType.W, "Function Name Already Exists. Please Enter Another Name");
+                            return;
+                        }
                         Dictionary<string, object> _keyvalues = new Dictionary<string, object>();
                         _keyvalues.Add("FunctionName", "'" + EscapeSqlValue(_headerData.FunctionName) + "'");
                         _keyvalues.Add("FunctionCode", "'" + fncd + "'");
@@ -307,6 +313,7 @@ namespace JalveRio.Views
                         _msgh.MessageBox(MessageType.W, "Function Updated Successfully.");
                         UpdateListViewData();
                         Clear();
+                        ListViewData();
                     }
                 }
                 else
