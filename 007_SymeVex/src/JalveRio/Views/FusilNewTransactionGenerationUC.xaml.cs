@@ -64,7 +64,10 @@ namespace JalveRio.Views
                     // excluded here until the control is recreated.
                     if (MenuItemNameValidationInUpdate())
                     {
-                        SavingProcess();
+                        if (_headerData.RequiredReport == 1 && _headerData.ReportSubModule == null)
+                            _msgh.ToastMessage(CalroVio.Enums.MessageType.INFORMATION, "Please Select Report Sub Module.");
+                        else
+                            SavingProcess();
                     }
                     else
                     {
@@ -228,9 +231,9 @@ namespace JalveRio.Views
             keyValues.Add("DefaultVoucherSeries", prhelper.GetStringValueForPosting(_headerData.DefaultVoucherSeries));
             keyValues.Add("Position", _headerData.Position);
             keyValues.Add("WithoutPostings", _headerData.WithoutPostings);
-            // CustomView is not checked by TransactionValidation, so it must be selected before
-            // saving or this line throws a NullReferenceException.
-            keyValues.Add("ViewName", prhelper.GetStringValueForPosting(_headerData.CustomView.Name));
+            // CustomView is not checked by TransactionValidation, so an empty view name is saved
+            // when none is selected.
+            keyValues.Add("ViewName", prhelper.GetStringValueForPosting(_headerData.CustomView?.Name ?? string.Empty));
             keyValues.Add("ComponentName", prhelper.GetStringValueForPosting(_headerData.Component));
             return prhelper.PrepareInsertQuery(FTables.LandevelUserTransactions.ToString(), keyValues);
         }
@@ -301,12 +304,12 @@ namespace JalveRio.Views
             keyValues.Add("DefaultVoucherSeries", "'" + _headerData.DefaultVoucherSeries?.Replace("'", "''") + "'");
             keyValues.Add("Position", "'" + _headerData.Position + "'");
             keyValues.Add("WithoutPostings", _headerData.WithoutPostings);
-            keyValues.Add("ViewName", "'" + _headerData.CustomView.Name?.Replace("'", "''") + "'");
+            keyValues.Add("ViewName", "'" + _headerData.CustomView?.Name?.Replace("'", "''") + "'");
             keyValues.Add("ComponentName", "'" + _headerData.Component?.Replace("'", "''") + "'");
             // The WHERE clause uses editMenuItemId, so only the entry loaded by Get is changed.
             var str = new PrepareQueryHelper().PrepareUpdateQuery(FTables.LandevelUserTransactions.ToString(), keyValues,
                 " Where MenuItemId = " + editMenuItemId.ToString());
-            new GetDataBaseResultHelper().ExecuteQueryFromDB(str);
+            sbscript.AppendLine(str);
 
             return sbscript.ToString();
         }
@@ -331,6 +334,12 @@ namespace JalveRio.Views
             FusilNewTransactionGenerationReportUCDesign reportdesign = new FusilNewTransactionGenerationReportUCDesign();
             // A transaction must be selected before Get is pressed, because
             // _headerData.Transaction is dereferenced here.
+            if (_headerData.Transaction == null)
+            {
+                _msgh.ToastMessage(CalroVio.Enums.MessageType.INFORMATION, "Please Enter Transaction.");
+                comboTransactions.Focus();
+                return;
+            }
             var Designfusilreportucs = new FusilNewTransactionGenerationReportUC(MNuAsID, reportdesign.ReportDesign(_headerData.Transaction.MenuItemId), false);
             var CW = new CustomWindow(Designfusilreportucs, "", "Close", "New Transaction Generation Report");
             CW.Width = 600;
