@@ -208,10 +208,11 @@ namespace JalveRio.Views
         /// </summary>
         void ClearProcess()
         {
-            // Button, FillingQuery and TabName are set to null, but Headervalidation and
-            // SaveProcess read members of them directly.
-            _headerData.Button = null;
-            _headerData.FillingQuery = null;
+            // Button and FillingQuery are reset to empty instances, because Headervalidation and
+            // SaveProcess read members of them directly. TabName is set to null.
+            FPopGettingQueryData _emptyData = new FPopGettingQueryData();
+            _headerData.Button = _emptyData.Button;
+            _headerData.FillingQuery = _emptyData.FillingQuery;
             _headerData.TabName = null;
             _headerData.SPName = string.Empty;
             btnSave.Visibility = Visibility.Visible;
