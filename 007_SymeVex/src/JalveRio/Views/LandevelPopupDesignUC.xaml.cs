@@ -1069,9 +1069,9 @@ namespace JalveRio.Views
                     SaveProcess(UCDataBuilder.ToString());
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                _msgh.MessageBox(MessageType.Critical, ex.Message);
             }
         }
         /// <summary>
@@ -1087,7 +1087,7 @@ namespace JalveRio.Views
             if (bodyColsList != null && bodyColsList.Count > 0)
             {
                 // The DataType of every row is dereferenced here, so a row with a null DataType
-                // throws. btnSave_Click's catch then ends the save silently.
+                // throws. btnSave_Click's catch then ends the save and shows the error.
                 List<TransColumnPropertiesData> items = bodyColsList.Where(x => x.NonPostingColumn.Equals(0) && !x.DataType.Equals("Button") && (string.IsNullOrEmpty(x.TableName) && string.IsNullOrEmpty(x.TableColumnName))).ToList();
                 if (items != null && items.Count > 0)
                 {
