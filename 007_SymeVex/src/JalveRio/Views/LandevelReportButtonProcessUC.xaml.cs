@@ -124,8 +124,8 @@ namespace JalveRio.Views
         }
 
         /// <summary>
-        /// Resets the form to insert mode: Buttons becomes null, so the button text box has no
-        /// bound source until a record is loaded again.
+        /// Resets the form to insert mode: the button name is emptied while Buttons stays bound to
+        /// the button text box.
         /// </summary>
         private void ClearProcess()
         {
@@ -133,7 +133,7 @@ namespace JalveRio.Views
             _headerData.Module = null;
             _headerData.SubModule = null;
             _headerData.Report = null;
-            _headerData.Buttons = null;
+            _headerData.Buttons.Name = string.Empty;
             _headerData.Functions = null;
             txtButton.IsEnabled = true;
             btnSave.Visibility = Visibility.Visible;
@@ -331,6 +331,11 @@ namespace JalveRio.Views
         private void GetViewData()
         {
             int Reportmenuitemid = 0;
+            if (_headerData.SubModule == null)
+            {
+                _msgh.ToastMessage(MessageType.Success, "Please Select SubModule.");
+                return;
+            }
             CustomWindow win = new CustomWindow(new LandevelReportButtonGetViewDataUC(Reportmenuitemid, new FusiGetViewDataDesignUC().ReportDesign(Convert.ToInt32(_headerData.SubModule.Id)), false), "", "Close", "Report Button Report");
             win.Width = 780;
             win.Height = 550;
@@ -339,21 +344,20 @@ namespace JalveRio.Views
             if (win.OKClicked && win.Tag != null && win.Tag is System.Data.DataRow)
             {
                 DataRow dt = win.Tag as DataRow;
-                // EntityId is taken from the picked row, so an update targets that row even if the
-                // lookup below returns a different one.
+                // EntityId is taken from the picked row, so an update targets that row.
                 _headerData.EntityId = Convert.ToInt32(dt["EntityId"]);
 
                 editMenuItemId = Convert.ToInt32(dt["MenuItemId"]);
                                 
                 if (dt != null)
                 {
-                    // Looks up by MenuItemId alone; if a report has several buttons, Rows[0] can
-                    // be a different button than the one picked.
+                    // Looks up by MenuItemId and the picked EntityId, so Rows[0] is the picked
+                    // button row.
                     string _query = @"select dbo.MenuItemName(MenuItemId) as MenuItemName,
                                           MenuItemId as MenuItemId, ComponentName as ComponentName,
                                         ButtonName as ButtonName,
                                          FunctionName as FunctionName,
-                                        EntityId as EntityId from dbo.FI_Report_ButtonActionData  where MenuItemId = " + editMenuItemId.ToString() + " ";
+                                        EntityId as EntityId from dbo.FI_Report_ButtonActionData  where MenuItemId = " + editMenuItemId.ToString() + " and EntityId = " + _headerData.EntityId.ToString() + " ";
 
                     DataTable dtt = new GetDataBaseResultHelper().GetDataTableByQuery(_query);
 
