@@ -278,10 +278,10 @@ namespace JalveRio.Views
 
             if (fndata != null)
             {
-                // Rows are matched by the old name, not by Id, so every row with that name gets
-                // the new values.
+                // Rows are matched by the old name and type, not by Id, since names are unique
+                // only within a type.
                 string query = " Update dbo." + FTables.LandevelToolsMst.ToString() + " set Name ='" + ToSqlText(_headerData.Name) + "' , TypeId = " + _headerData.Type.TypeId + ", ComponentName ='" + ToSqlText(_headerData.Component) + "' " +
-                   "Where  Name = '" + ToSqlText(fndata.Name) + "'";
+                   "Where  Name = '" + ToSqlText(fndata.Name) + "' and TypeId = " + fndata.Type.TypeId;
 
                 if (string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(query)))
                 {
