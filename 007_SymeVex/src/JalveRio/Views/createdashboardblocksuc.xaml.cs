@@ -200,7 +200,7 @@ else
 begin
 select 0
 end", result = string.Empty;
-            result = new GetDataBaseResultHelper().ExecuteQueryFromDB(query);
+            result = new GetDataBaseResultHelper().GetResultFromDB(query);
             if (!string.IsNullOrEmpty(result) && result.Equals("1"))
             {
                 _msgh.MessageBox(MessageType.Information, "Dashboard Block Already Exist. \n Please Create Not Exist Block Name.");
