@@ -56,7 +56,7 @@ namespace RalsaZa.DataModels
         public DateTime ExpiryDate
         {
             get { return expiryDate; }
-            set { expiryDate = value; FirePropertyChanged("expiryDate"); }
+            set { expiryDate = value; FirePropertyChanged("ExpiryDate"); }
         }
         /// <summary>
         /// Computed from expiryDate on every read. In these custom formats the '-' is a literal, so
