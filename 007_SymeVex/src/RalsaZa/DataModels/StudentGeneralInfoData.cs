@@ -836,11 +836,12 @@ namespace RalsaZa.DataModels
                 }
                 else if (propertyName == "DOB")
                 {
-                    // Only calendar years are subtracted; month and day are ignored. Born 20
-                    // December 2010 and read on 10 January 2024, this gives 14 although that
-                    // birthday is still months away. Now is local time. A DOB in the future gives
+                    // Whole years are counted, less one while this year's birthday is still to
+                    // come. Born 20 December 2010 and read on 10 January 2024, this gives 13.
+                    // Now is local time. A DOB in the future gives
                     // a negative Age. Setting Age here raises its own "Age" notification.
-                    Age = System.DateTime.Now.Year - dob.Year;
+                    DateTime now = System.DateTime.Now;
+                    Age = now.Year - dob.Year - ((now.Month < dob.Month || (now.Month == dob.Month && now.Day < dob.Day)) ? 1 : 0);
                 }
             }
         }
