@@ -77,9 +77,9 @@ namespace RalsaZa.MstControls
         #region Event
         private void CustomComboBox_KeyUp(object sender, KeyEventArgs e)
         {
-            // clicked is set on Ctrl key-down and only cleared here. Pressing N any time after a
-            // Ctrl press, even once Ctrl is released, counts as Ctrl+N.
-            if (clicked && e.Key == Key.N)
+            // clicked is set on Ctrl key-down and cleared here. N counts as Ctrl+N only while Ctrl
+            // is still held.
+            if (clicked && e.Key == Key.N && (Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
             {
                 // The statics below are set even when the role or menu rights keep the screen from
                 // opening.
@@ -139,10 +139,12 @@ namespace RalsaZa.MstControls
             // calls.
             if (TypeId > 1008 && TypeId < 1100)
             { TypeId = 1002; }
-            // output[0] assumes the session menu list holds an entry for this id. An empty list
-            // throws here.
+            // The screen opens only when the session menu list holds an entry for this id.
             var output = LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemId.Equals(TypeId)).ToList();
-            new MastersHelper().AssignScreenByGivenMenu(LoginUserSession._mainWindowPanelmenuItemList, output[0].MenuItemId);
+            if (output.Count > 0)
+            {
+                new MastersHelper().AssignScreenByGivenMenu(LoginUserSession._mainWindowPanelmenuItemList, output[0].MenuItemId);
+            }
         }
         private void CustomComboBox_LostFocus(object sender, RoutedEventArgs e)
         {
@@ -302,6 +304,7 @@ namespace RalsaZa.MstControls
                     // The record id is passed to the master screen through Tag. This reads the
                     // typeId field as it stands after the line above.
                     getSelectedItem.Tag = Id;
+                    new MastersHelper().AssignScreenToContentPanel(getSelectedItem.MenuItemId, LoginUserSession._mainWindowPanelmenuItemList);
                 }
             }
         }
