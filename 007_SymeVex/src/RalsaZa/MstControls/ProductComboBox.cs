@@ -175,9 +175,8 @@ namespace RalsaZa.MstControls
                     if (commonCombotData != null)
                     {
                         id = commonCombotData.Id;
+                        typeId = commonCombotData.TypeId;
                     }
-
-                    typeId = commonCombotData.TypeId;
                 }
 
                 // Only a positive id leads to an edit; an id of zero means nothing usable was
@@ -212,9 +211,13 @@ namespace RalsaZa.MstControls
                             else
                             {
                                 // For common master data the record is reloaded by id and
-                                // selected, without replacing ItemsSource.
+                                // the list is replaced by that single item, which is selected.
                                 MstListHelper mstlHelper = new MstListHelper();
                                 commonCombotData = mstlHelper.GetMasterDataFromDataBaseUsingMstId(id.ToString());
+                                List<CommonMstData> _lstCommonCombotData = new List<CommonMstData>();
+                                _lstCommonCombotData.Add(commonCombotData);
+                                this.ItemsSource = null;
+                                this.ItemsSource = _lstCommonCombotData;
                                 this.SelectedItem = commonCombotData;
                             }
                         }
