@@ -294,7 +294,12 @@ namespace SymeVex.ToolReports
                             var res = new GetDataBaseResultHelper().ExecuteQueryFromDB(builder.ToString());
                             if (string.IsNullOrEmpty(res))
                             {
+                                new GetDataBaseResultHelper().RestoreDeletedVouchersSaveHistory(finalQuery, Convert.ToInt64(transId), Convert.ToInt32(menuItemid), Convert.ToInt32(VoucherMethod.DeletedRestore));
                                 _msgh.ToastMessage(MessageType.Message,editTransaction.VoucherSeries+" "+ editTransaction.VoucherNo  + " Voucher Restored Successfully");
+                            }
+                            else
+                            {
+                                _msgh.ToastMessage(MessageType.Message, editTransaction.VoucherSeries + " " + editTransaction.VoucherNo + " Voucher Restore Failed");
                             }
 
                         }
