@@ -268,7 +268,7 @@ namespace SymeVex.ViewModels
                 // otherwise they are left unchanged.
                 if (_defaultData.DefaultVS > 0)
                 {
-
+                    _data.AdvanceVS = 0;
                     _defaultData.VS = dataXele.Attribute("DefaultVoucherSeries").Value;
                     _defaultData.VN = dataXele.Attribute("VoucherNo").Value;
                 }
