@@ -150,6 +150,7 @@ namespace SymeVex.ViewModels
                         } 
                         break;
                 }
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
         #endregion
