@@ -88,18 +88,23 @@ namespace SymeVex.Views
                 XElement SingleData = new XElement(XName.Get("AppSettingsData"));
                 // An empty string from SaveProcess means the delete and insert ran without error;
                 // only then is the admin sync updated, the history written and the message shown.
-                if (string.IsNullOrEmpty(SaveProcess((long)_viewModel.AppSettingsData.User.Id, out SingleData)))
+                string strErr = SaveProcess((long)_viewModel.AppSettingsData.User.Id, out SingleData);
+                if (string.IsNullOrEmpty(strErr))
                 {
                     InputXEle.Add(SingleData);
                     MstListHelper mstListHelper = new MstListHelper();
                     mstListHelper.UpdateSyncAdminTasks(Convert.ToInt32(MenuItemId.MASTER_APPSETTINGSANDPREFERNCES));
                     mstListHelper.SaveFScreenSaveHistory(Convert.ToInt32(MenuItemId.MASTER_APPSETTINGSANDPREFERNCES), InputXEle, "");
                     msh.MessageBox(MessageType.Error, "Application Settings saved for User '" + _viewModel.AppSettingsData.User.Name + "'");
-                }
 
-                // The form is reset whether or not the save succeeded, so a failed save leaves the
-                // edits discarded.
-                ClearingTheApplicationSettings();
+                    // The form is reset only after a successful save, so a failed save keeps the
+                    // edits.
+                    ClearingTheApplicationSettings();
+                }
+                else
+                {
+                    msh.MessageBox(MessageType.Error, strErr);
+                }
             }
         }
 
