@@ -169,7 +169,7 @@ namespace SymeVex.Views
                             if (tvh.GetDataBaseValidation())
                             {
 
-                                string dbbackuppath = txtBackupPath.Text + txtFileName.Text;
+                                string dbbackuppath = Path.Combine(txtBackupPath.Text, txtFileName.Text);
 
                                 XElement inputXml = new XElement("BackupData",
                                new XElement("Backup",
@@ -216,8 +216,9 @@ namespace SymeVex.Views
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                msh.MessageBox(MessageType.Critical, ex.Message);
             }
         }
 
