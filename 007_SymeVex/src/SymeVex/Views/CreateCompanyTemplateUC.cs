@@ -73,6 +73,7 @@ namespace SymeVex.Views
                 // The progress list is made visible before validation, so it also appears when the
                 // required fields are missing.
                 lb.Visibility = Visibility.Visible;
+                txtCompanyName.IsEnabled = false;
 
                 StartCursor();
                 // Returning false here leads the click handler to show "Company template failed."
@@ -168,6 +169,7 @@ namespace SymeVex.Views
                 msh.MessageBox(MessageType.Information, "Company Template Created Successfully.");
                 // The form is reset only on full success. On failure, the entered values stay for
                 // another attempt.
+                txtCompanyName.IsEnabled = true;
                 ClearingProcess();
                 return true;
             }
@@ -178,6 +180,7 @@ namespace SymeVex.Views
             }
             finally
             {
+                txtCompanyName.IsEnabled = true;
                 StopCursor();
             }
             // This line is reached only after an exception has been caught and shown.
