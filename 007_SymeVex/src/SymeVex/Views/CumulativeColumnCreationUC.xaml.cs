@@ -243,14 +243,13 @@ namespace SymeVex.Views
         }
 
         /// <summary>
-        /// The query returns "0" only when a row matches both this ColumnName and this EntityId,
-        /// and the method returns true on "0". It also returns true on an empty result. When the
-        /// name is not found together with the loaded EntityId, the result is "1" and the update is
-        /// blocked.
+        /// The query returns "0" only when no other row (a different EntityId) has this ColumnName,
+        /// and the method returns true on "0". It also returns true on an empty result. When another
+        /// row already uses the name, the result is "1" and the update is blocked.
         /// </summary>
         private bool UpdateColumnNameValidation()
         {
-            string myquery = "if exists (Select * from dbo.FusilCumulative Where ColumnName='" + EscapeSqlLiteral(_headerData.ColumnName) + "'and EntityId='" + _headerData.EntityId.ToString() + "')select 0 else select 1";
+            string myquery = "if exists (Select * from dbo.FusilCumulative Where ColumnName='" + EscapeSqlLiteral(_headerData.ColumnName) + "'and EntityId<>'" + _headerData.EntityId.ToString() + "')select 1 else select 0";
             string result = new BelveLin.Helpers.GetDataBaseResultHelper().GetResultFromDB(myquery);
             if (!string.IsNullOrEmpty(result))
             {
@@ -267,8 +266,8 @@ namespace SymeVex.Views
         }
 
         /// <summary>
-        /// Reads _headerData, so it has to run before ClearProcess empties it. Only the name,
-        /// parameter and formula are copied into the new item.
+        /// Reads _headerData, so it has to run before ClearProcess empties it. All fields are
+        /// copied into the new item, and its EntityId is read back from the saved row.
         /// </summary>
         private void AddFunDataToTreeAfterSave()
         {
@@ -276,9 +275,13 @@ namespace SymeVex.Views
             lvitem.MouseDoubleClick += Lvitem_MouseDoubleClick;
             lvitem.Content = _headerData.ColumnName;
             RalsaZa.ToolModels.CumulativeColumnData functiondata = new RalsaZa.ToolModels.CumulativeColumnData();
-            functiondata.ColumnName = _headerData.ColumnName;
-            functiondata.Parameter = _headerData.Parameter;
-            functiondata.Formula = _headerData.Formula;
+            CopyHeaderData(functiondata);
+            string newId = new BelveLin.Helpers.GetDataBaseResultHelper().GetResultFromDB(new CalveRel.Constants.ParameterizedQuery("select EntityId from dbo.FusilCumulative Where ColumnName=@ColumnName") { Parameters = { { "@ColumnName", _headerData.ColumnName } } });
+            int entityId;
+            if (int.TryParse(newId, out entityId))
+            {
+                functiondata.EntityId = entityId;
+            }
             lvitem.Tag = functiondata;
             // The object is added to treelist and also set as the item's Tag, so both refer to the
             // same instance.
@@ -289,6 +292,19 @@ namespace SymeVex.Views
         private void btnClear_Click(object sender, RoutedEventArgs e)
         {
             ClearProcess();
+        }
+
+        private void CopyHeaderData(RalsaZa.ToolModels.CumulativeColumnData target)
+        {
+            target.ColumnName = _headerData.ColumnName;
+            target.Parameter = _headerData.Parameter;
+            target.Formula = _headerData.Formula;
+            target.DontCumulative = _headerData.DontCumulative;
+            target.DontAbsolute = _headerData.DontAbsolute;
+            target.PositivePrefix = _headerData.PositivePrefix;
+            target.NegativePrefix = _headerData.NegativePrefix;
+            target.PositiveSuffix = _headerData.PositiveSuffix;
+            target.NegativeSuffix = _headerData.NegativeSuffix;
         }
 
         /// <summary>
@@ -393,10 +409,19 @@ namespace SymeVex.Views
             string myQuery = UpdateQuery();
             string Executed_Status = new BelveLin.Helpers.GetDataBaseResultHelper().ExecuteQueryFromDB(myQuery);
             // As with saving, an empty status means success. On success the form is cleared back
-            // to insert mode. The list item keeps the data it was loaded with.
+            // to insert mode, after the list item is refreshed with the updated data.
             if (string.IsNullOrEmpty(Executed_Status))
             {
                 _msgh.MessageBox(CalroVio.Enums.MessageType.Error_1, "Cumulative Column Updated successfully.");
+                if (editLvitem != null)
+                {
+                    RalsaZa.ToolModels.CumulativeColumnData editdata = editLvitem.Tag as RalsaZa.ToolModels.CumulativeColumnData;
+                    if (editdata != null)
+                    {
+                        CopyHeaderData(editdata);
+                    }
+                    editLvitem.Content = _headerData.ColumnName;
+                }
                 ClearProcess();
             }
             else
