@@ -25,6 +25,7 @@ namespace SymeVex.Views
         DocumentAttachmentUpdationData _headerData;
         MSGHelper _msgh;
         CommonHelper ch;
+        string _searchedVoucherNo;
         private GarbeVik.GetDynamicUserReportDesign design;
         public DAUpdation()
         {
@@ -101,6 +102,7 @@ namespace SymeVex.Views
                     for (int i = 0; i < dtbl.Rows.Count; i++)
                     {
                         _headerData._transId = Convert.ToInt64(dtbl.Rows[i]["TransId"].ToString());
+                        _searchedVoucherNo = _headerData.VoucherNo;
                         _headerData.Document1 = dtbl.Rows[i]["DocumentPath1"].ToString();
                         _headerData.Document1FilePath = ch.ReplaceFileInDocumentLocation(_headerData.Document1, string.Empty, _headerData.DocumentLocation);
                         _headerData.Document2 = dtbl.Rows[i]["DocumentPath2"].ToString();
@@ -126,7 +128,7 @@ namespace SymeVex.Views
         }
         private void SaveProcess()
         {
-            if (_headerData._transId > 0)
+            if (_headerData._transId > 0 && _headerData.VoucherNo == _searchedVoucherNo)
             {
                 string qry = @" if exists(select TransId from dbo.FVoucherDocuments where TransId = " + _headerData._transId.ToString() + @")
                             begin
@@ -173,6 +175,7 @@ namespace SymeVex.Views
                 if (!isImage)
                 {
                     _msgh.MessageBox(MessageType.Error, "Image should be less than or equal to 3MB.");
+                    return;
                 }
                 else
                 {
