@@ -414,8 +414,9 @@ and b.UserRoleTypeId not in (" + Convert.ToInt64(MstIdsEnum.StoreAdmin).ToString
                     _msgh.MessageBox(MessageType.Error, "Please assign Rights to a User atleast Masters Or Transactions Or Reports Or Settings.");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _msgh.MessageBox(MessageType.Error, ex.Message);
             }
         }
 
