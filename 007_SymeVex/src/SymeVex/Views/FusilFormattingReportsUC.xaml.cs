@@ -505,7 +505,12 @@ namespace SymeVex.Views
                 var result = _msgh.MessageBox(MessageType.Success, "Are you sure, want to delete the Row?", "Yes", "No");
                 if (result)
                 {
+                    bool wasLast = ReferenceEquals(deleteData, _viewModel.dgReportColumnslist.Last());
                     _viewModel.dgReportColumnslist.Remove(deleteData);
+                    if (wasLast)
+                    {
+                        _viewModel.dgReportColumnslist.Add(new FusilFormattingReportsData());
+                    }
                     DataGridHelper.RefreshingDataGridRowHeaderByRowDeletion(dgReportColumns, _viewModel.dgReportColumnslist.Count);
                     _msgh.MessageBox(MessageType.Success, "Row deleted successfully.");
                 }
@@ -523,7 +528,12 @@ namespace SymeVex.Views
                 var result = _msgh.MessageBox(MessageType.Success, "Are you sure, want to delete the Row?", "Yes", "No");
                 if (result)
                 {
+                    bool wasLast = ReferenceEquals(deleteData, _viewModel.dgSheetDetailsList.Last());
                     _viewModel.dgSheetDetailsList.Remove(deleteData);
+                    if (wasLast)
+                    {
+                        _viewModel.dgSheetDetailsList.Add(new FusilFormattingReportsData());
+                    }
                     DataGridHelper.RefreshingDataGridRowHeaderByRowDeletion(dgSheetDetails, _viewModel.dgSheetDetailsList.Count);
                     _msgh.MessageBox(MessageType.Success, "Row deleted successfully.");
                 }
