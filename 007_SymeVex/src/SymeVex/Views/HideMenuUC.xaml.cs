@@ -667,13 +667,13 @@ namespace SymeVex.Views
                     }
                     else if (key.Equals("txtTModule") && var.Equals("Transactions"))
                     {
-                        headerName = ((dgTransactions.FindName("header" + key.Remove(0, 4)) as EntryDataGridTextColumn).ButtonContent);
+                        headerName = ((dgTransactions.FindName("header" + key.Remove(0, 3)) as EntryDataGridTextColumn).ButtonContent);
                         dgDataList = rfh.GetStringFilterList(headerName, dgDataList, key.Remove(0, 4), filterDict[key]).Cast<MenuConfigurationData>().ToList();
                     }
                     else if (key.Equals("txtMModule") && var.Equals("Masters"))
                     {
-                        headerName = ((dgMasters.FindName("header" + key.Remove(0, 4)) as EntryDataGridTextColumn).ButtonContent);
-                        // For "txtMModule", Remove(0, 4) gives "Module", and "header" + "Module"
+                        headerName = ((dgMasters.FindName("header" + key.Remove(0, 3)) as EntryDataGridTextColumn).ButtonContent);
+                        // For "txtMModule", Remove(0, 3) gives "MModule", and "header" + "MModule"
                         // is the name looked up to read the chosen filter character.
                         dgDataList = rfh.GetStringFilterList(headerName, dgDataList, key.Remove(0, 4), filterDict[key]).Cast<MenuConfigurationData>().ToList();
                     }
