@@ -88,16 +88,20 @@ namespace SymeVex.Views
                 MyWorker.RunWorkerAsync();
                
             }
-            catch { }
+            catch (Exception ex)
+            {
+                btnIndexRebuild.IsEnabled = true;
+                new FI_MessageLib.Helper.MSGHelper().MessageBox(CalroVio.Enums.MessageType.Error, ex.Message);
+            }
         }
          /// <summary>
          /// Runs on the UI thread, so it may touch _tableDataSource and the grid directly.
          /// </summary>
          private void UpdateMyDelegateLabel(string tablename)
         {
+            TableNamesData gi = new TableNamesData();
             try
             {
-                TableNamesData gi = new TableNamesData();
                 string status = string.Empty;
                 XElement datait = new XElement("TableData", new XAttribute("TableName", tablename));
                 // An empty result from the procedure counts as success, and any returned text
@@ -118,7 +122,15 @@ namespace SymeVex.Views
                 _tableDataSource.Add(gi);
                 Focus(gi);
             }
-            catch { }
+            catch
+            {
+                if (!_tableDataSource.Contains(gi))
+                {
+                    gi.TableName = tablename;
+                    gi.Status = "ReIndex Failed";
+                    _tableDataSource.Add(gi);
+                }
+            }
         }
         void MyWorker_RunWorkerCompleted(object Sender, RunWorkerCompletedEventArgs e)
         {
