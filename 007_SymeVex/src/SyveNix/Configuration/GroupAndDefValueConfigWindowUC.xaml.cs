@@ -470,9 +470,16 @@ namespace SyveNix.Configuration
                         }
                         else
                         {
-                            // Without a selection, the last character is removed and the shorter
-                            // text is searched again, widening the result list.
-                            text = text.Remove(text.Length - 1).ToString();
+                            // Without a selection, the character before the caret is removed and
+                            // the shorter text is searched again, widening the result list.
+                            if (selectionStart == 0)
+                            {
+                                return;
+                            }
+                            text = text.Remove(selectionStart - 1, 1).ToString();
+                            // The caret is placed one past selectionStart below, so step back two
+                            // to land just before the removed character.
+                            selectionStart -= 2;
                         }
                         // The list is re-queried with the shortened text as a prefix, restricted
                         // to the ticked groups.
