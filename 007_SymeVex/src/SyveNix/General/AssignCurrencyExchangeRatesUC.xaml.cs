@@ -281,7 +281,12 @@ namespace SyveNix.General
 
 				if (this.msh.MessageBox(MessageType.Message, "Are you sure, want to delete the Row?", "Yes", "No"))
 				{
+					bool wasLastRow = ReferenceEquals(itemToRemove, this._bodyDataSource.LastOrDefault());
 					this._bodyDataSource.Remove(itemToRemove);
+					if (wasLastRow)
+					{
+						this._bodyDataSource.Add(new AssignExchangeRatesData());
+					}
 
 					// Headers are set only as rows load, so the rows after the deleted one must be
 					// renumbered.
