@@ -498,8 +498,18 @@ namespace SyveNix.General
                                 {
                                     // Indexing [0] throws when an Id from the dialog is not in the
                                     // loaded list; the catch then shows the error.
-                                    userRoleMstTreeViewItemList.Where(x => x.UserRoleMstData.BaseData.Id.Equals(item.BaseData.Id)).ToList()[0].UserRoleMstData.BaseData.Inactive = CommonConstants.Zero;
+                                    UserRoleMstTreeViewItem reactivatedItem = userRoleMstTreeViewItemList.Where(x => x.UserRoleMstData.BaseData.Id.Equals(item.BaseData.Id)).ToList()[0];
+                                    reactivatedItem.UserRoleMstData.BaseData.Inactive = CommonConstants.Zero;
+                                    if (reactivatedItem.UserRoleMstData.BaseData.GroupId == CommonConstants.One && !_viewModel.GroupList.Any(x => x.Id.Equals(reactivatedItem.UserRoleMstData.BaseData.Id)))
+                                    {
+                                        MstType reactivatedGroup = new MstType();
+                                        reactivatedGroup.Id = reactivatedItem.UserRoleMstData.BaseData.Id;
+                                        reactivatedGroup.Name = reactivatedItem.UserRoleMstData.BaseData.Name;
+                                        _viewModel.GroupList.Add(reactivatedGroup);
+                                    }
                                 }
+                                comboGroup.ItemsSource = null;
+                                comboGroup.ItemsSource = _viewModel.GroupList;
                                 LoadingMstTreeViewByMstTreeViewItemListMechanism(masterTreeView, userRoleMstTreeViewItemList);
                             }
                         }
@@ -538,9 +548,8 @@ namespace SyveNix.General
                 }
                 else
                 {
-                    // Edit mode is cleared before the update, so a failed update leaves the next
-                    // save as an insert.
-                    editMode = false;
+                    // Edit mode is cleared by the update only when it succeeds, so a failed
+                    // update leaves the next save as an update.
                     UpdateProcessForTheEditedMst();
                 }
             }
@@ -915,15 +924,18 @@ namespace SyveNix.General
                         mstItemList.Add(mainParentInfo);
                     }
 
-                    // Parent is taken from the visual tree; with ParentId > 0 the item is expected
-                    // to be inside a UserRoleMstTreeViewItem.
-                    oldParentName = ((UserRoleMstTreeViewItem)moveMasterItem.Parent).UserRoleMstData.BaseData.Name;
-
-                    UserRoleMstTreeViewItem parentItem = (UserRoleMstTreeViewItem)moveMasterItem.Parent;
-                    List<BaseMstTreeViewItem> list = mstItemList.Where(x => x.BaseData.Id.Equals(parentItem.UserRoleMstData.BaseData.Id)).ToList();
-                    if (list.Count > CommonConstants.Zero)
+                    // Parent is taken from the visual tree; a configured root group sits in the
+                    // tree view itself even when its ParentId > 0.
+                    UserRoleMstTreeViewItem parentItem = moveMasterItem.Parent as UserRoleMstTreeViewItem;
+                    if (parentItem != null)
                     {
-                        mstItemList.Remove(list[0]);
+                        oldParentName = parentItem.UserRoleMstData.BaseData.Name;
+
+                        List<BaseMstTreeViewItem> list = mstItemList.Where(x => x.BaseData.Id.Equals(parentItem.UserRoleMstData.BaseData.Id)).ToList();
+                        if (list.Count > CommonConstants.Zero)
+                        {
+                            mstItemList.Remove(list[0]);
+                        }
                     }
                 }
 
