@@ -64,10 +64,12 @@ namespace SyveNix.Helpers
                         }
                         else
                         {
-                            // Without a selection the last character is dropped, wherever the
-                            // caret sits. An empty text makes Remove(-1) throw, and the catch
+                            // Without a selection the character before the caret is dropped, and
+                            // selIndex is moved back so the caret lands where that character was.
+                            // A caret at the start makes Remove(-1, 1) throw, and the catch
                             // swallows that too.
-                            save = save.Remove(save.Length - 1).ToString();
+                            save = save.Remove(selIndex - 1, 1).ToString();
+                            selIndex -= 2;
                         }
 
                         // The runtime type of objList decides which query runs. Only the first
