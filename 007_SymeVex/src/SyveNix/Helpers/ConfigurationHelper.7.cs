@@ -68,12 +68,12 @@ namespace SyveNix.Helpers
                             senderCB.SelectedIndex = 0;
                             txtReportName.Text = senderCB.Text.Trim();
                             txtReportName.SelectAll();
-                            txtReportName.Select(1, txtReportName.Text.Length);
+                            txtReportName.Select(caretPosition + 1, txtReportName.Text.Length);
                             txtReportName.SelectionStart = (caretPosition + 1);
                             // Marking the event handled stops WPF from inserting the character
                             // again, because the text box already holds the completed name.
                             e.Handled = true;
-                            IsFirstChar = true;
+                            IsFirstChar = text.Length == 1;
                         }
                     }
                     else
@@ -273,10 +273,10 @@ namespace SyveNix.Helpers
                             senderCB.SelectedIndex = 0;
                             txtReportName.Text = senderCB.Text.Trim();
                             txtReportName.SelectAll();
-                            txtReportName.Select(1, txtReportName.Text.Length);
+                            txtReportName.Select(caretPosition + 1, txtReportName.Text.Length);
                             txtReportName.SelectionStart = (caretPosition + 1);
                             e.Handled = true;
-                            IsFirstChar = true;
+                            IsFirstChar = text.Length == 1;
                         }
                     }
                     else
