@@ -600,9 +600,8 @@ public partial struct ConfigurationHelper
                                     else
                                     {
                                         // senderCB.Text may still hold the earlier selection when
-                                        // nothing matched, so in prefix mode the box can show text
-                                        // other than what was typed.
-                                        textBox.Text = senderCB.Text.Trim();
+                                        // nothing matched, so the typed text is kept instead.
+                                        textBox.Text = existText + e.Text;
 
                                         if (textBox.Text.Contains("ReportSelectionCommonMstData"))
                                         {
