@@ -318,11 +318,11 @@ namespace SyveNix.Helpers
                 if (!string.IsNullOrEmpty(_pagerXelementStr))
                 {
                     XElement _pagerXelement = XElement.Parse(_pagerXelementStr);
-                    // Only elements whose Inactive value differs from InactiveValues.Not_Inactive
+                    // Only elements whose Inactive value equals InactiveValues.Not_Inactive
                     // and whose GroupId differs from MstKeyMembers.Group are kept. An element
                     // missing either attribute throws here, and the catch below handles it.
                     List<XElement> _mstXelements = _pagerXelement.Elements().Where(x => Convert.ToInt32(x.Attribute(CommonConstants.Inactive).Value)
-                        != (int)InactiveValues.Not_Inactive && Convert.ToInt32(x.Attribute(CommonConstants.GroupId).Value) != (int)MstKeyMembers.Group).ToList();
+                        == (int)InactiveValues.Not_Inactive && Convert.ToInt32(x.Attribute(CommonConstants.GroupId).Value) != (int)MstKeyMembers.Group).ToList();
                     if (_mstXelements != null && _mstXelements.Count > 0)
                     {
                         // Select is deferred. Attribute lookups and number conversions run only at
