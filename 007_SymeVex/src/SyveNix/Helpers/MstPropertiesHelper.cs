@@ -631,7 +631,8 @@ namespace SyveNix.Helpers
                             /*-----To Update the data for the Master of the type Group------*/
 
                             List<MstType> mstType = groupList.Where(x => x.Id.Equals(mstItem.BaseData.Id)).ToList();
-                            mstType[0].Name = mstItem.BaseData.Name;
+                            if (mstType.Count > 0)
+                                mstType[0].Name = mstItem.BaseData.Name;
                         }
                     }
                 }
