@@ -486,7 +486,7 @@ namespace SyveNix.ViewModels
 
         private void masterTreeView_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            if (this._iMasterTreeViewProp != null && this.masterTreeView.SelectedItem != null)
+            if (this._iMasterTreeViewProp != null && this.masterTreeView.SelectedItem != null && e.Key == Key.F2)
             {
                 this.mph.MasterRenameMenuItemProcess(this, this._groupList);
                 this._iMasterTreeViewProp.RenameMaster();
