@@ -128,7 +128,7 @@ namespace SyveNix.ViewModels
                 XElement webLoginInfoData = PrepareWebLoginInfoDataXElement();
                 mstData.Add(webLoginInfoData);
             }
-            if (_partyMstData.AssessType.Id > 0)
+            if (_partyMstData.AssessType != null && _partyMstData.AssessType.Id > 0)
             {
                 XElement assessTypeData = PrepareAssessTypeDataXElement();
                 mstData.Add(assessTypeData);
@@ -270,14 +270,14 @@ namespace SyveNix.ViewModels
                         new XAttribute("MenuItemId", _partyMstData.BaseData.TypeId),
                         new XAttribute("TransId", _partyMstData.BaseData.TypeId),
                         new XAttribute("MstId", _partyMstData.BaseData.Id),
-                        new XAttribute("VehicleTypeId", _partyMstData.VehicleData.Variant.Id),
+                        new XAttribute("VehicleTypeId", _partyMstData.VehicleData.Variant != null ? _partyMstData.VehicleData.Variant.Id : 0),
                         new XAttribute("EngNo", 0),
                         new XAttribute("ChassisNo", 0),
                         new XAttribute("ManufacturerId", 0),
-                        new XAttribute("ModelId", _partyMstData.VehicleData.Model.Id),
+                        new XAttribute("ModelId", _partyMstData.VehicleData.Model != null ? _partyMstData.VehicleData.Model.Id : 0),
                         new XAttribute("CustomerId", 0),
                         new XAttribute("SubName", string.Empty),
-                        new XAttribute("ColorId", _partyMstData.VehicleData.Color.Id),
+                        new XAttribute("ColorId", _partyMstData.VehicleData.Color != null ? _partyMstData.VehicleData.Color.Id : 0),
                         new XAttribute("YearOfManufacture", 0),
                         new XAttribute("LocationOfRTA", string.Empty),
                         new XAttribute("VehicleKey", string.Empty),
@@ -723,6 +723,11 @@ namespace SyveNix.ViewModels
             _partyMstData.PreferencesData.DueDays = data.DueDays;
             _partyMstData.PreferencesData.LeadDays = data.LeadDays;
             _partyMstData.PreferencesData.BillDiscRate = data.BillDiscRate;
+            _partyMstData.PreferencesData.ReferedBy = data.ReferedBy;
+            _partyMstData.PreferencesData.DiscStructure = data.DiscStructure;
+            _partyMstData.PreferencesData.NonInventoryDisc = data.NonInventoryDisc;
+            _partyMstData.PreferencesData.InventoryDisc = data.InventoryDisc;
+            _partyMstData.PreferencesData.BranchId = data.BranchId;
         }
         /// <summary>
         /// This Function Edit Address Data Into the Controls
