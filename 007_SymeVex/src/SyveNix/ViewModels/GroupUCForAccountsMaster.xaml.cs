@@ -305,7 +305,7 @@ namespace SyveNix.ViewModels
                 {
                     // The duplicate check is keyed on name and type; in edit mode the group's own
                     // id is passed so it is not counted against itself.
-                    if (new MastersHelper().DuplicateMasterExists(_partyMstData.BaseData.Name, _partyMstData.BaseData.TypeId, _editMode, _partyMstData.BaseData.Id))
+                    if (new MastersHelper().DuplicateMasterExists(_partyMstData.BaseData.Name, _partyMstData.Type.Id, _editMode, _partyMstData.BaseData.Id))
                     {
                         txtName.Focus();
                         return false;
@@ -326,6 +326,11 @@ namespace SyveNix.ViewModels
                 {
                     msh.MessageBox(MessageType.Information, "Type Should not be Empty.");
                     comboType.Focus();
+                }
+                else
+                {
+                    msh.MessageBox(MessageType.Information, "Group Should not be Empty.");
+                    comboGroup.Focus();
                 }
             }
             catch (Exception ex)
