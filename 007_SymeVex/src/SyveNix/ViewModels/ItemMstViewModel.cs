@@ -944,6 +944,9 @@ namespace SyveNix.ViewModels
             _itemMstData.StyleNo = string.Empty;
             _itemMstData.ExpiryDate = LoginUserSession._defaultDate;
             _itemMstData.ImagePath = string.Empty;
+            _itemMstData.ImagePath2 = string.Empty;
+            _itemMstData.ImagePath3 = string.Empty;
+            _itemMstData.ImagePath4 = string.Empty;
             _itemMstData.PRate = 0;
             _itemMstData.SalesRate = 0;
             _itemMstData.MRP = 0;
