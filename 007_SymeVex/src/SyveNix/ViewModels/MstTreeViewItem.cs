@@ -35,7 +35,7 @@ namespace SyveNix.ViewModels
         {
             get
             {
-                return Header.ToString();
+                return Header != null ? Header.ToString() : mstName;
             }
             set
             {
