@@ -101,9 +101,16 @@ namespace TeltaZa.ControlFactory
                         {
                             double temp;
                             double.TryParse(Text, out temp);
+                            int caret = SelectionStart;
+                            int length = SelectionLength;
+                            bool allSelected = length > 0 && length == Text.Length;
                             // Reformats to six decimals before the key is applied, for example
                             // "12.5" becomes "12.500000". Unparsable text becomes "0.000000".
                             Text = temp.ToString("0.000000");
+                            if (allSelected)
+                                SelectAll();
+                            else
+                                Select(Math.Min(caret, Text.Length), Math.Min(length, Math.Max(0, Text.Length - caret)));
                         }
                     }
                 }
