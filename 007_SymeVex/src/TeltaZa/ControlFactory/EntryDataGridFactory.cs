@@ -443,7 +443,7 @@ namespace TeltaZa.ControlFactory
             TextBox _txtPercent = (TextBox)sender;
             Boolean validateNumber = _txtPercent.Text.All(char.IsNumber);
 
-            if (Convert.ToDecimal(_txtPercent.Text) > 100)
+            if (!string.IsNullOrEmpty(_txtPercent.Text) && Convert.ToDecimal(_txtPercent.Text) > 100)
             {
                 _txtPercent.Text = "0.00";
             }
