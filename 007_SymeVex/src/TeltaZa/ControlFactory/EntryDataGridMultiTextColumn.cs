@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using CalroVio.Enums;
@@ -123,7 +124,8 @@ namespace TeltaZa.ControlFactory
             }
             else if (this.BndMemDataTypeId == (int)DataTypeEnum.Number)
             {
-                txtBox.Text = "0";
+                if (BindingOperations.GetBindingExpression(txtBox, TextBox.TextProperty) == null)
+                    txtBox.Text = "0";
                 txtBox.TextAlignment = TextAlignment.Right;
 				txtBox.VerticalContentAlignment = VerticalAlignment.Stretch;
 				txtBox.VerticalAlignment = VerticalAlignment.Stretch;
@@ -132,7 +134,8 @@ namespace TeltaZa.ControlFactory
             else if (this.BndMemDataTypeId == (int)DataTypeEnum.Quntity || this.BndMemDataTypeId == (int)DataTypeEnum.Amount ||
                      this.BndMemDataTypeId == (int)DataTypeEnum.Rate)
             {
-                txtBox.Text = "0.00";
+                if (BindingOperations.GetBindingExpression(txtBox, TextBox.TextProperty) == null)
+                    txtBox.Text = "0.00";
                 txtBox.TextAlignment = TextAlignment.Right;
 				txtBox.VerticalContentAlignment = VerticalAlignment.Stretch;
 				txtBox.VerticalAlignment = VerticalAlignment.Stretch;
@@ -158,7 +161,8 @@ namespace TeltaZa.ControlFactory
             }
             else if (this.BndMemDataTypeId == (int)DataTypeEnum.Number)
             {
-                txtBlock.Text = "0";
+                if (BindingOperations.GetBindingExpression(txtBlock, TextBlock.TextProperty) == null)
+                    txtBlock.Text = "0";
                 txtBlock.TextAlignment = TextAlignment.Right;
                 txtBlock.VerticalAlignment = VerticalAlignment.Stretch;
                 txtBlock.Padding = new Thickness(0, 2, 0, 0);
@@ -166,7 +170,8 @@ namespace TeltaZa.ControlFactory
             else if (this.BndMemDataTypeId == (int)DataTypeEnum.Quntity || this.BndMemDataTypeId == (int)DataTypeEnum.Amount ||
                      this.BndMemDataTypeId == (int)DataTypeEnum.Rate)
             {
-                txtBlock.Text = "0.00";
+                if (BindingOperations.GetBindingExpression(txtBlock, TextBlock.TextProperty) == null)
+                    txtBlock.Text = "0.00";
                 txtBlock.TextAlignment = TextAlignment.Right;
                 txtBlock.VerticalAlignment = VerticalAlignment.Stretch;
                 txtBlock.Padding = new Thickness(0, 2, 0, 0);
@@ -268,10 +273,12 @@ namespace TeltaZa.ControlFactory
                     return;
                 }
 
-                // Convert.ToDecimal throws FormatException on text that is not a number. Left and
+                // Text that is not a number takes neither branch below. Left and
                 // Right are excluded so the caret can move through a zero value without resetting
                 // it.
-                if (Convert.ToDecimal(txtBox.Text) == 0 &&
+                decimal currentValue;
+                bool isNumber = decimal.TryParse(txtBox.Text, out currentValue);
+                if (isNumber && currentValue == 0 &&
                     e.Key != Key.Left && e.Key != Key.Right)
                 {
                     if (e.Key == Key.Decimal || e.Key == Key.OemPeriod)
@@ -301,7 +308,7 @@ namespace TeltaZa.ControlFactory
                         }
                     }
                 }
-                else if (!string.IsNullOrEmpty(txtBox.Text) && Convert.ToDecimal(txtBox.Text) != 0)
+                else if (!string.IsNullOrEmpty(txtBox.Text) && isNumber && currentValue != 0)
                 {
                     if (e.Key == Key.D0 || e.Key == Key.D1 || e.Key == Key.D2 ||
                         e.Key == Key.D3 || e.Key == Key.D4 || e.Key == Key.D5 ||
