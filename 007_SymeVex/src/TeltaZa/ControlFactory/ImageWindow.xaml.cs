@@ -17,6 +17,7 @@ namespace TeltaZa.ControlFactory
         public CustomWindow cwin;
         #region DeclareVariables
         private string _imagePath;
+        private BitmapImage _bitmapImage;
         #endregion
         #region Methods
         public ImageWindow(string imagePath)
@@ -69,6 +70,7 @@ namespace TeltaZa.ControlFactory
             {
                 if (bitmapImage != null)
                 {
+                    _bitmapImage = bitmapImage;
                     Image source = new Image();
                     source.Source = bitmapImage;
                     Grid maingrid = new Grid();
@@ -100,7 +102,7 @@ namespace TeltaZa.ControlFactory
                 PageContent pageContent = new PageContent();
                 ImageCanvas canvas = new ImageCanvas();
                 FixedPage fixedPage = new FixedPage();
-                BitmapImage originalImg = new BitmapImage(new Uri(_imagePath));
+                BitmapImage originalImg = _bitmapImage;
                 source.Source = originalImg;
                 canvas.Children.Add(source);
                 fixedPage.Children.Add(canvas);
