@@ -200,11 +200,14 @@ namespace TeltaZa.ControlFactory
                             // Save the byte array as a temporary file
                             File.WriteAllBytes(tempFilePath, imageBytes);
 
-                            // The shell opens the document asynchronously, and deleting straight
-                            // after can remove the file before the external program reads it.
+                            // The shell opens the document asynchronously, so the file is only
+                            // removed when this application exits.
                             Process.Start(tempFilePath);
 
-                            File.Delete(tempFilePath);
+                            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+                            {
+                                try { File.Delete(tempFilePath); } catch (Exception) { }
+                            };
                         }
                     }
                     else if (extension.ToLower().Equals(".txt"))
