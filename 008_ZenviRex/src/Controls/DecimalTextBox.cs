@@ -102,9 +102,16 @@ namespace ZenviRex.Controls
 
                             double result;
                             double.TryParse(this.Text, out result);
+                            int caret = this.SelectionStart;
+                            int length = this.SelectionLength;
+                            bool allSelected = length > 0 && length == this.Text.Length;
                             // Reformats the text as it was before this key, for example "12.5"
                             // becomes "12.500000"; unparsable text becomes "0.000000".
                             this.Text = result.ToString("0.000000");
+                            if (allSelected)
+                                this.SelectAll();
+                            else
+                                this.Select(Math.Min(caret, this.Text.Length), Math.Min(length, Math.Max(0, this.Text.Length - caret)));
                         }
                     }
                 }
