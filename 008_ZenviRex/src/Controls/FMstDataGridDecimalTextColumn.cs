@@ -217,7 +217,17 @@ namespace ZenviRex.Controls
                         double dValue;
                         double.TryParse(tb.Text, out dValue);
 
+                        int caretIndex = tb.SelectionStart;
+                        bool allSelected = tb.SelectionLength == tb.Text.Length;
                         tb.Text = dValue.ToString("0.000000");
+                        if (allSelected)
+                        {
+                            tb.SelectAll();
+                        }
+                        else
+                        {
+                            tb.SelectionStart = Math.Min(caretIndex, tb.Text.Length);
+                        }
                     }
                 }
             }
