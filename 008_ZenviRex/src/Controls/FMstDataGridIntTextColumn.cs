@@ -171,6 +171,7 @@ namespace ZenviRex.Controls
             if (String.IsNullOrEmpty(tb.Text))
             {
                 tb.Text = "0";
+                tb.SelectAll();
             }
         }
 
