@@ -287,7 +287,7 @@ namespace ZenviRex.Controls
             // literal stays well formed. The handle returned by sp_xml_preparedocument must keep
             // the same variable name that OPENXML uses in sqlCmd.
             string sqlText = " Begin " + Environment.NewLine +
-                             " Declare @input as xml set @input ='" + mstXEle?.ToString().Replace("'", "''") + "'" + Environment.NewLine +
+                             " Declare @input as xml set @input =N'" + mstXEle?.ToString().Replace("'", "''") + "'" + Environment.NewLine +
                              " Declare @xmlCountImportingAccountWithProperties int " + Environment.NewLine +
                              " exec sp_xml_preparedocument @xmlCountImportingAccountWithProperties output, @input " +
                              Environment.NewLine + sqlCmd + Environment.NewLine +
