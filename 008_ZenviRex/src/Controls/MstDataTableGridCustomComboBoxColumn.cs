@@ -53,6 +53,7 @@ namespace ZenviRex.Controls
             this.PreviewTextInput += new TextCompositionEventHandler(FIGridCustomComboBoxColumn_PreviewTextInput);
             this.PreviewKeyDown += new KeyEventHandler(FIGridCustomComboBoxColumn_PreviewKeyDown);
             this.PreviewKeyUp += new KeyEventHandler(FIGridCustomComboBoxColumn_PreviewKeyUp);
+            this.Loaded += new RoutedEventHandler(FIGridCustomComboBoxColumn_Loaded);
         }
 
         /// <summary>
