@@ -187,15 +187,16 @@ namespace ZenviRex.Helpers
                     {
                         colData = combo.Tag as FMstColumnPropertiesData;
                     }
-                    if (e.Key.ToString() != "\r")
+                    string keyText = GetKeyText(e.Key);
+                    if (keyText != "\r")
                     {
                         bool isBackSpaceEvent = false;
                         string textTyped = string.Empty;
-                        textTyped += e.Key.ToString();
+                        textTyped += keyText;
                         TextBox textBox = DataGridHelper.GetVisualChild<TextBox>(combo);
                         if (textBox != null)
                         {
-                            if (!string.IsNullOrEmpty(e.Key.ToString()))
+                            if (!string.IsNullOrEmpty(keyText))
                             {
                                 string text = textBox.Text;
                                 string s = textTyped.Remove(textTyped.Length - 1).ToString();
@@ -230,14 +231,14 @@ namespace ZenviRex.Helpers
                                     {
 
                                         string text1 = text.Remove(selstart);
-                                        List<CommonMstData> mstcmdList = GetMstListByName(colData, text1 + e.Key.ToString());
+                                        List<CommonMstData> mstcmdList = GetMstListByName(colData, text1 + keyText);
                                         combo.ItemsSource = mstcmdList;
                                         if (mstcmdList.Count > 0)
                                         {
                                             combo.SelectedIndex = 0;
                                             if (FI_SessionLib.Constants.LoginUserOptions.AdvMasterFiltering)
                                             {
-                                                textBox.Text = text1 + e.Key.ToString().Trim();
+                                                textBox.Text = text1 + keyText.Trim();
                                             }
                                             else
                                             {
@@ -248,7 +249,7 @@ namespace ZenviRex.Helpers
 
                                             textBox.SelectionStart = selstart + 1;
                                             e.Handled = true;
-                                            if ((text1 + e.Key.ToString()).Length == 1)
+                                            if ((text1 + keyText).Length == 1)
                                             {
                                                 isBackSpaceEvent = true;
                                             }
@@ -258,11 +259,11 @@ namespace ZenviRex.Helpers
                                             if (selstart + 1 == text.Length)
                                             {
                                                 string lstChar = text[text.Length - 1].ToString();
-                                                if (e.Key.ToString() != lstChar)
+                                                if (keyText != lstChar)
                                                 {
                                                     if (FI_SessionLib.Constants.LoginUserOptions.AdvMasterFiltering)
                                                     {
-                                                        textBox.Text = text1 + e.Key.ToString();
+                                                        textBox.Text = text1 + keyText;
                                                     }
                                                     else
                                                     {
@@ -275,11 +276,11 @@ namespace ZenviRex.Helpers
                                             else
                                             {
                                                 string txt = text.Remove(selstart + 1);
-                                                if (txt[txt.Length - 1].ToString() != e.Key.ToString())
+                                                if (txt[txt.Length - 1].ToString() != keyText)
                                                 {
                                                     if (FI_SessionLib.Constants.LoginUserOptions.AdvMasterFiltering)
                                                     {
-                                                        textBox.Text = text1 + e.Key.ToString();
+                                                        textBox.Text = text1 + keyText;
                                                     }
                                                     else
                                                     {
@@ -293,7 +294,7 @@ namespace ZenviRex.Helpers
                                     }
                                     else
                                     {
-                                        List<CommonMstData> mstcmdList = GetMstListByName(colData, text + e.Key.ToString());
+                                        List<CommonMstData> mstcmdList = GetMstListByName(colData, text + keyText);
                                         combo.ItemsSource = mstcmdList;
                                         if (mstcmdList.Count > 0)
                                         {
@@ -302,7 +303,7 @@ namespace ZenviRex.Helpers
 
                                             if (FI_SessionLib.Constants.LoginUserOptions.AdvMasterFiltering)
                                             {
-                                                textBox.Text = text + e.Key.ToString().Trim();
+                                                textBox.Text = text + keyText.Trim();
                                             }
                                             else
                                             {
@@ -318,7 +319,7 @@ namespace ZenviRex.Helpers
                                         {
                                             if (FI_SessionLib.Constants.LoginUserOptions.AdvMasterFiltering)
                                             {
-                                                textBox.Text = text + e.Key.ToString().Trim();
+                                                textBox.Text = text + keyText.Trim();
                                             }
                                             else
                                             {
@@ -1454,6 +1455,20 @@ namespace ZenviRex.Helpers
             catch
             {
             }
+        }
+
+        private static string GetKeyText(Key key)
+        {
+            if (key == Key.Return) return "\r";
+            if (key == Key.Space) return " ";
+            if (key >= Key.D0 && key <= Key.D9) return ((char)('0' + (key - Key.D0))).ToString();
+            if (key >= Key.NumPad0 && key <= Key.NumPad9) return ((char)('0' + (key - Key.NumPad0))).ToString();
+            if (key >= Key.A && key <= Key.Z)
+            {
+                bool upper = Keyboard.IsKeyToggled(Key.CapsLock) ^ ((Keyboard.Modifiers & ModifierKeys.Shift) != 0);
+                return ((char)((upper ? 'A' : 'a') + (key - Key.A))).ToString();
+            }
+            return string.Empty;
         }
 
         private FMstColumnPropertiesData GetColData(ComboBoxEdit cb)
