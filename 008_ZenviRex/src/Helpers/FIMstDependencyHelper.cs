@@ -157,7 +157,7 @@ namespace ZenviRex.Helpers
                             var valueData = rowData.GetValue(number);
                             if (valueData != null && valueData.TValue != null)
                             {
-                                value = new LandevelMstDesignerHelper().GetValueForFilling(valueData.DataType, valueData.TValue).ToString();
+                                value = new LandevelMstDesignerHelper().GetValueForFilling(valueData.DataType, valueData.TValue).ToString().Replace("'", "''");
                             }
                         }
                         query = query.Replace("@@#" + number + "@@#", value).Trim();
