@@ -1034,7 +1034,7 @@ namespace ZenviRex.Helpers
                     DataTable dt = dgc._viewModel.bodyDataSource.Clone();
                     for (int rhandle = 0; rhandle < dgc.VisibleRowCount; rhandle++)
                     {
-                        DataRowView dr = dgc.GetRow(rhandle) as DataRowView;
+                        DataRowView dr = dgc.GetRow(dgc.GetRowHandleByVisibleIndex(rhandle)) as DataRowView;
                         if (dr != null && dr != null)
                         {
                             dt.Rows.Add(dr.Row.ItemArray);
