@@ -437,9 +437,11 @@ namespace ZenviRex.Helpers
                             }
                             else
                             {
-                                // With no selection the last character goes; on an empty box
+                                // With no selection the character before the caret goes, and the
+                                // caret is moved back to where it was; with the caret at the start
                                 // Remove(-1) throws and the catch ends the handler.
-                                text = text.Remove(text.Length - 1).ToString();
+                                text = text.Remove(selectionStartIndex - 1, 1).ToString();
+                                selectionStartIndex -= 2;
                             }
 
                             List<CommonMstData> comboList = GetComboboxListByTypeId(colData, text);
