@@ -162,9 +162,9 @@ namespace ZenviRex.Helpers
                             break;
                         default:
                             {
-                                // The default case throws NullReferenceException when TValue is
-                                // null; FInboundProcess catches it and shows the message.
-                                output[j] = data.TValue.ToString();
+                                // The default case passes the value as a string; when TValue is
+                                // null the slot stays null.
+                                output[j] = data.TValue == null ? null : data.TValue.ToString();
                                 break;
                             }
                     }
