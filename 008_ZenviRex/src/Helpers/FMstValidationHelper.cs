@@ -138,7 +138,7 @@ namespace ZenviRex.Helpers
         /// <returns></returns>
         private bool HeaderValidation(List<FMstColumnPropertiesData> colsList, FMstDynamicData headerData)
         {
-            bool bl = false;
+            bool bl = true;
 
             if (colsList.Count > 0)
             {
@@ -216,8 +216,8 @@ namespace ZenviRex.Helpers
             {
                 bl = true;
             }
-            // When every column was skipped because it had no value, bl stays false and the check
-            // fails without a message.
+            // When every column was skipped because it had no value, bl stays true and the check
+            // passes.
             return bl;
         }
 
@@ -244,15 +244,15 @@ namespace ZenviRex.Helpers
                     else
                     {
                         // A DataRow indexer on a missing column throws rather than returning null,
-                        // so the header lookup below only runs for columns the row actually has.
-                        object obj = dr[parametervalue]; //Getting values from current data row  
+                        // so columns the row lacks are looked up in the header below.
+                        object obj = dr.Table.Columns.Contains(parametervalue) ? dr[parametervalue] : null; //Getting values from current data row  
                         if (obj == null)
                         {
                             FMstValuesData valData = headerData.GetValue(parametervalue); //Getting values from header
-                            // obj is already known to be null at this point, so this break always
-                            // leaves the loop; later parameters stay null and the function is
-                            // called with what was gathered so far.
-                            if (obj == null)
+                            // When the header has no value either, this break leaves the loop;
+                            // later parameters stay null and the function is called with what was
+                            // gathered so far.
+                            if (valData == null)
                                 break;
                             string fromTypeName = valData.DataType;
                             switch (fromTypeName)
@@ -282,7 +282,7 @@ namespace ZenviRex.Helpers
                                     arrayvalues[i] = new GetMstValuesOfDict().GetIntResultOfMember(valData.TValue);
                                     break;
                                 default:
-                                    arrayvalues[i] = valData.TValue.ToString();
+                                    arrayvalues[i] = valData.TValue?.ToString();
                                     break;
                             }
                         }
@@ -357,7 +357,7 @@ namespace ZenviRex.Helpers
                                 arrayvalues[i] = new GetMstValuesOfDict().GetIntResultOfMember(valData.TValue);
                                 break;
                             default:
-                                arrayvalues[i] = valData.TValue.ToString();
+                                arrayvalues[i] = valData.TValue?.ToString();
                                 break;
                         }
                     }
@@ -420,10 +420,11 @@ namespace ZenviRex.Helpers
 
             if (!bl)
             {
+                bl = true;
                 foreach (MstBFD bfd in configData.BfdList)
                 {
                     // Tabs whose key condition on the header is not met are left out of the check,
-                    // so a body with only such tabs returns false.
+                    // so a body with only such tabs passes.
                     if (KeyCondition(bfd, configData))
                     {
                         bl = BodyFieldsValidationForSave(bfd, configData._headerData);
@@ -577,7 +578,7 @@ namespace ZenviRex.Helpers
                         // a smaller count means duplicates.
                         var distictDs = bodyData.DefaultView.ToTable(true, duplicateColNames);
 
-                        if (bodyData.Rows.Count == distictDs.Rows.Count)
+                        if (bodyData.DefaultView.Count == distictDs.Rows.Count)
                         {
                             bl = true;
                         }
@@ -655,9 +656,8 @@ namespace ZenviRex.Helpers
             if (!string.IsNullOrEmpty(bfd.Key))
             {
                 FMstValuesData valObj = configData._headerData.GetValue(bfd.Key); //Getting Valu Data from headerData for the given Key
-                // A key with no header value, or an empty one, leaves the tab in the check; TValue
-                // must not be null here, or ToString throws.
-                if (valObj != null && !string.IsNullOrEmpty(valObj.TValue.ToString()))
+                // A key with no header value, or an empty or null one, leaves the tab in the check.
+                if (valObj != null && !string.IsNullOrEmpty(valObj.TValue?.ToString()))
                 {
                     // A value that fails the type check leaves the tab out of the check.
                     if (configData._headerData.CheckTValue(valObj))
