@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace ZenviRex.Helpers
 {
@@ -102,11 +103,11 @@ namespace ZenviRex.Helpers
 						// becomes "2*5".
 						if (rowData != null && rowData._MyDict.ContainsKey(array[i]))
 						{
-							formula = formula.Replace(array[i], rowData.GetTValue(array[i]).ToString());
+							formula = ReplaceOperand(formula, array[i], rowData.GetTValue(array[i]).ToString());
 						}
 						else if (headerData != null && headerData._MyDict.ContainsKey(array[i]))
 						{
-							formula = formula.Replace(array[i], headerData.GetTValue(array[i]).ToString());
+							formula = ReplaceOperand(formula, array[i], headerData.GetTValue(array[i]).ToString());
 						}
 					}
 					// DataTable.Compute evaluates the substituted text as an expression, giving 10
@@ -127,6 +128,12 @@ namespace ZenviRex.Helpers
 			catch
 			{
 			}
+		}
+
+		private static string ReplaceOperand(string formula, string name, string value)
+		{
+			// Only whole operands, bounded by operators or the ends of the formula, are replaced.
+			return Regex.Replace(formula, "(?<![^+\\-*/()])" + Regex.Escape(name) + "(?![^+\\-*/()])", (Match m) => value);
 		}
 
 		public void FusilFunctionCalculationCarryForwardHeaderToBody(FMstDynamicData rowData, List<FMstColumnPropertiesData> colsList, FMstDynamicData headerData)
@@ -297,7 +304,7 @@ namespace ZenviRex.Helpers
 								continue;
 							}
 							// Any data type not listed above is passed as the text of its value.
-							array[j] = fMstValuesData.TValue.ToString();
+							array[j] = Convert.ToString(fMstValuesData.TValue);
 						}
 					}
 					AssigningValueToFunCol(array, funColsList[i], rowData);
