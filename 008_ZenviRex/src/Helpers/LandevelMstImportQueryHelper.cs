@@ -540,12 +540,17 @@ namespace ZenviRex.Helpers
                                 DataTable dt1 = GetMstTableTypeDataTable(dt, mstTypeId);
                                 if (dt1.Rows.Count > 0)
                                 {
-                                    // The "A" tab's outcome only sets done. A failure here is
-                                    // overwritten if the XML batch below runs and succeeds.
+                                    // The "A" tab's outcome sets done. A failure here is shown
+                                    // and stops the import before the XML batch below.
                                     string importmst = new GetImportDataBaseResultHelper().MastersImportProcess(LoginUserSessionForDataLib._userId, (long)typeId, 0, mstTypeId, dt1, LoginUserSessionForDataLib._SysCode);
                                     if (string.IsNullOrEmpty(importmst))
                                     {
                                         done = true;
+                                    }
+                                    else
+                                    {
+                                        new MSGHelper().MessageBox(MessageType.Success, importmst);
+                                        return false;
                                     }
 
                                 }
@@ -1092,7 +1097,7 @@ namespace ZenviRex.Helpers
                     }
                     if (xeleTableNameData.HasAttributes)
                     {
-                        var dic12 = Regex.Replace(dt.Rows[i]["Name"].ToString(), "[^\\u0020-\\u007E]", "").Trim();
+                        var dic12 = Regex.Replace(dt.Rows[i]["Name"].ToString(), "[\\u0000-\\u001F\\u007F]", "").Trim();
 
                         xeleTableNameData.Add(new XAttribute("Name", dic12));
                         xeleTableName.Add(xeleTableNameData);
@@ -1310,6 +1315,11 @@ namespace ZenviRex.Helpers
                             }
                         }
                     }
+                }
+
+                if (!valid)
+                {
+                    return false;
                 }
 
                 // For each visible body tab, in-grid duplicates are checked first, then rates and
@@ -2262,6 +2272,8 @@ namespace ZenviRex.Helpers
                 }
 
                 bool result = false;
+                bool failed = false;
+                string failMessage = string.Empty;
                 for (int i = 0; i < queryMstList.Count; i++)
                 {
                     string finalresult = new GetDataBaseResultHelper().ExecuteQueryFromDB(queryMstList[i]);
@@ -2275,16 +2287,20 @@ namespace ZenviRex.Helpers
                     }
                     else
                     {
+                        if (!failed)
+                        {
+                            failMessage = finalresult;
+                        }
+                        failed = true;
                         MstImportFailTestCasesLogProcess("Executed in DataBase. Result : Failed");
 
                     }
 
-                    // The outcome is reported only after the last batch. result stays true once
-                    // any batch returns an empty result, so one successful batch is enough to show
-                    // the success message.
+                    // The outcome is reported only after the last batch. The success message is
+                    // shown only when every batch returned an empty result.
                     if (i + 1 == queryMstList.Count)
                     {
-                        if (result)
+                        if (result && !failed)
                         {
                             if (groupId == 0)
                             {
@@ -2298,7 +2314,7 @@ namespace ZenviRex.Helpers
                         }
                         else
                         {
-                            MessageBox.Show(finalresult);
+                            MessageBox.Show(failMessage);
                         }
                     }
                 }
