@@ -106,7 +106,7 @@ namespace ZenviRex.Helpers
                                 FArr[j] = new GetMstValuesOfDict().GetIntResultOfMember(colData.TValue);
                                 break;
                             default:
-                                FArr[j] = colData.TValue.ToString();
+                                FArr[j] = colData.TValue?.ToString();
                                 break;
                         }
                     }
