@@ -106,7 +106,7 @@ namespace ZenviRex.Helpers
                 if (colsData[0].TableName == "UniqueMstCode")
                 {
                     FMstValuesData tval = configData._headerData.GetValue(colsData[0].ColumnName);
-                    if (tval == null || string.IsNullOrEmpty(tval.TValue.ToString()))
+                    if (tval == null || tval.TValue == null || string.IsNullOrEmpty(tval.TValue.ToString()))
                     {
                         return string.Empty;
                     }
@@ -158,7 +158,7 @@ namespace ZenviRex.Helpers
                 List<FMstColumnPropertiesData> langulagesData = new List<FMstColumnPropertiesData>();
                 for (int i = 0; i < lcData.Count(); i++)
                 {
-                    langulagesData = lcData[i].LinkedColumnsList.Where(x => x.TableName.Equals(tableName)).ToList();
+                    langulagesData.AddRange(lcData[i].LinkedColumnsList.Where(x => x.TableName.Equals(tableName)));
                 }
 
                 if (langulagesData != null && langulagesData.Count() > 0)
@@ -168,7 +168,7 @@ namespace ZenviRex.Helpers
                         if (!string.IsNullOrEmpty(langulagesData[i].TableName) && !string.IsNullOrEmpty(langulagesData[i].TableColumnName))
                         {
                             FMstValuesData lData = configData._headerData.GetValue(langulagesData[i].ColumnName);
-                            if (lData.TValue != null)
+                            if (lData != null && lData.TValue != null)
                             {
                                 object value = gmvod.GetValueForPosting(lData.DataType, lData.TValue);
                                 if (!keyValuePairs.ContainsKey(langulagesData[i].TableColumnName))
