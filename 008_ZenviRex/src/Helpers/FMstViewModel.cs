@@ -44,6 +44,11 @@ namespace ZenviRex.Helpers
             // The master table update comes first and the column updates follow; the result is
             // trimmed, so an empty second part leaves no trailing newline.
             var mst2query = new LandevelMstUpdateQueryHelper().FPrepareUpdateQuery(configData, mstId, masterTypeId);
+            // A failed column update (null) drops the whole update, so nothing of it is run.
+            if (mst2query == null)
+            {
+                return string.Empty;
+            }
             updateQuery.AppendLine(mst2query);
 
             return updateQuery.ToString().Trim();

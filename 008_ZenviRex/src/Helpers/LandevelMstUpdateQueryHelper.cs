@@ -215,6 +215,7 @@ namespace ZenviRex.Helpers
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+                return null;
             }
 
             return query.ToString();
@@ -634,7 +635,7 @@ namespace ZenviRex.Helpers
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return q.ToString();
