@@ -47,7 +47,10 @@ namespace ZenviRex.Helpers
                 if (!string.IsNullOrEmpty(fileName))
                 {
                     Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-                    Microsoft.Office.Interop.Excel.Workbook workBook = excelApp.Workbooks.Open(fileName);
+                    Microsoft.Office.Interop.Excel.Workbook workBook = null;
+                    try
+                    {
+                    workBook = excelApp.Workbooks.Open(fileName);
                     foreach (Microsoft.Office.Interop.Excel.Worksheet worksheet in workBook.Worksheets)
                     {
                         string tabItemName = worksheet.Name;
@@ -83,9 +86,9 @@ namespace ZenviRex.Helpers
                                     {
                                         // This filters all header columns by table name, not only
                                         // those of the matched layout; two layouts sharing a table
-                                        // make the second Add throw on a duplicate key.
-                                        List<FMstColumnPropertiesData> list2 = configData.HeaderColsList.Where(x => x.TableName.Equals(list1[j]) && !(string.IsNullOrEmpty(x.TableColumnName))).ToList();
-                                        if (list2.Count > 0)
+                                        // yield the same list, which is added only once.
+                                        List<FMstColumnPropertiesData> list2 = configData.HeaderColsList.Where(x => list1[j].Equals(x.TableName) && !(string.IsNullOrEmpty(x.TableColumnName))).ToList();
+                                        if (list2.Count > 0 && !dict.ContainsKey(list1[j]))
                                         {
                                             dict.Add(list1[j], list2);
                                         }
@@ -104,7 +107,7 @@ namespace ZenviRex.Helpers
                                 {
                                     for (int j = 0; j < list1.Count; j++)
                                     {
-                                        List<string> list2 = bfdlist[i].bodyColsList.Where(x => x.TableName.Equals(list1[j]) && !(string.IsNullOrEmpty(x.TableColumnName))).Select(y => y.TableColumnName).Distinct().ToList();
+                                        List<string> list2 = bfdlist[i].bodyColsList.Where(x => list1[j].Equals(x.TableName) && !(string.IsNullOrEmpty(x.TableColumnName))).Select(y => y.TableColumnName).Distinct().ToList();
                                         if (list2.Count > 0)
                                         {
                                             // Body tables go into tableDict; the copy loop below
@@ -156,11 +159,11 @@ namespace ZenviRex.Helpers
                                         // gets copied. The change stays in dtb, so later tables
                                         // copying the same column see the rewritten text.
                                         dtb.AsEnumerable().Select(x => { x[colData.ColumnName] = " ISNULL((Select MstId from dbo.Mst Where Name ='" + x[colData.ColumnName]?.ToString() + "' and TypeId = " + 1003.ToString() + "),0)"; return x; }).ToList();
-                                        bulkCopy.ColumnMappings.Add(colData.ColumnName, colData.ColumnName);
+                                        bulkCopy.ColumnMappings.Add(colData.ColumnName, item.Key.Equals("Mst") ? colData.ColumnName : colData.TableColumnName);
                                     }
                                     else
                                     {
-                                        bulkCopy.ColumnMappings.Add(colData.ColumnName, colData.ColumnName);
+                                        bulkCopy.ColumnMappings.Add(colData.ColumnName, item.Key.Equals("Mst") ? colData.ColumnName : colData.TableColumnName);
                                     }
                                 }
                                 i1++;
@@ -171,10 +174,16 @@ namespace ZenviRex.Helpers
                         }
                         con.Close();
                     }
-                    // Reached only on success; an exception skips closing the workbook and
-                    // quitting Excel.
-                    workBook.Close(true);
-                    excelApp.Quit();
+                    }
+                    finally
+                    {
+                        // Runs on success and on failure, so the workbook is closed and Excel quits.
+                        if (workBook != null)
+                        {
+                            workBook.Close(true);
+                        }
+                        excelApp.Quit();
+                    }
                 }
             }
             catch (Exception ex)
