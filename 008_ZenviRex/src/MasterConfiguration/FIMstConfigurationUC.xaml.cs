@@ -52,7 +52,7 @@ namespace ZenviRex.MasterConfiguration
                 _dexph.AddContextMenuToDefaultValue(bfd, defValcontextMenu, GetDefValMenuItem(), GetGroupValMenuItem());
                 MstBFD bfd1 = _dexph.GetBFD(CalroVio.Enums.FTabs.TabItemName1.ToString(), _configData);
                 _dexph.AddContextMenuToDefaultValue(bfd1, defValcontextMenu, GetDefValMenuItem(), GetGroupValMenuItem()); }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); throw; }
         }
         private MenuItem GetGroupValMenuItem()
         {
