@@ -219,13 +219,13 @@ namespace ZenviRex.MstByDataTables
                             if (tGridControl != null && tGridControl != null && tGridControl.CurrentItem != null && tGridControl._viewModel.ComboItemsList != null && tGridControl._viewModel.ComboItemsList.ContainsKey(fTransBodyGridColumnProperties.ColumnName))
                             {
                                 FMstDynamicData tData = tGridControl.CurrentItem as FMstDynamicData;
-                                // Assumes the current item is an FMstDynamicData with a value for
-                                // the base column; a null there throws, since this handler has no
-                                // try/catch.
-                                long basedColId = tData.GetCMDTValue(fTransBodyGridColumnProperties.BaseOnColumnName).Id;
+                                // Items are filtered only when the current item has a value for
+                                // the base column; otherwise the editor's list is left as it is.
+                                var baseData = tData != null ? tData.GetCMDTValue(fTransBodyGridColumnProperties.BaseOnColumnName) : null;
+                                long basedColId = baseData != null ? baseData.Id : 0;
 
                                 ObservableCollection<CommonMstData> transDeComboItems = tGridControl._viewModel.ComboItemsList[fTransBodyGridColumnProperties.ColumnName];
-                                if (e.Editor != null)
+                                if (e.Editor != null && baseData != null)
                                 {
                                     LookUpEditBase xGCombo = e.Editor as LookUpEditBase;
                                     if (xGCombo != null)
