@@ -164,6 +164,10 @@ namespace ZenviRex.MstByDataTables
                     if (column.FieldName == "RNo")
                     {
                         var item = grdcontrol.CurrentItem;
+                        if (grdcontrol.ContextMenu != null)
+                        {
+                            grdcontrol.ContextMenu.Visibility = Visibility.Visible;
+                        }
                     }
                     else
                     {
