@@ -33,9 +33,8 @@ namespace ZenviRex.MstByDataTables
 
 
         /// <summary>
-        /// Rebuilds Columns and bodyDataSource on every call, but ComboItemsList is kept and only
-        /// added to, so a second call with the same combo column throws on the duplicate key and
-        /// the MessageBox shows that error.
+        /// Rebuilds Columns and bodyDataSource on every call, and empties ComboItemsList before
+        /// loading the combo choices again.
         /// </summary>
         public void GetGridColumnsList(List<FMstColumnPropertiesData> colsList, IFBodyControls ifcontrols, FMstFeaturesData configData)
         {
@@ -45,6 +44,7 @@ namespace ZenviRex.MstByDataTables
                 FIMstDevExpHelper fIMstDevExpHelper = new FIMstDevExpHelper();
                 Columns = new ObservableCollection<MstDTGridColumn>();
                 bodyDataSource = new DataTable();
+                ComboItemsList.Clear();
                 // Id and IsChanged are always added first, ahead of any configured column, so a
                 // configured column with either name is skipped by the Contains checks below
                 // instead of being added twice.
