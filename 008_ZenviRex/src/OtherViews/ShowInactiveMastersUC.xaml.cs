@@ -105,13 +105,13 @@ namespace ZenviRex.OtherViews
                     {
                         dt.Columns.Add("Inactive", typeof(bool));
                     }
-                    // Select is lazy; AsDataView enumerates it, which is what actually runs the
+                    // Select is lazy; ToList enumerates it, which is what actually runs the
                     // assignment for each row.
                     dt.AsEnumerable().Select(x =>
                     {
                         x["Inactive"] = false;
                         return x;
-                    }).AsDataView();
+                    }).ToList();
                     { FIMstDevExpHelper mstHelersProcess = new FIMstDevExpHelper(); mstHelersProcess.AssignMstDataTableGridControl(mstBfd, dt); }
                     return true;
                 }
