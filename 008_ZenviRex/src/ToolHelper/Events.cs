@@ -156,8 +156,9 @@ namespace ZenviRex.ToolHelper
                         }
                     }
                 }
-                catch
+                catch (Exception ee)
                 {
+                    MessageBox.Show(ee.ToString());
                 }
             }
             return obj;
