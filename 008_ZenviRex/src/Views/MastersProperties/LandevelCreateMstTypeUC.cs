@@ -175,6 +175,20 @@ namespace ZenviRex.Views.MastersProperties
             {
                 btnupdate.Visibility = Visibility.Collapsed;
             }
+            var v2 = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), FTMstCols.Manual.ToString())! as UIElement;
+            if (v2 != null && v2 is CheckBox bi)
+            {
+                bi.IsEnabled = true;
+            }
+            FMstColumnPropertiesData? cd = _dh._fdh.GetColumnDataByNameAndList(_configData.HeaderColsList, FTMstCols.Manual.ToString());
+            if (cd?.LinkedColumnsList is not null && cd.LinkedColumnsList.Count > 0)
+            {
+                FMstColumnPropertiesData? fmstCd = _dh._fdh.GetColumnDataByNameAndList(cd.LinkedColumnsList, FTMstCols.MstHTypeId.ToString());
+                if (fmstCd?.Element is not null && fmstCd.Element is TextBox ii)
+                {
+                    ii.IsReadOnly = false;
+                }
+            }
 
         }
         
