@@ -485,10 +485,9 @@ namespace ZenviRex.Views
                 }
                 else
                 {
-                    // On a miss, this clears the MstTypeId key, while the hit branch sets
-                    // HMstType. A form type that is no longer listed therefore leaves the previous
-                    // HMstType selection in place.
-                    _configData._headerData.AssignKeyValue(FTMstCols.MstTypeId.ToString(), null);
+                    // On a miss, this clears the HMstType key, the same key the hit branch sets,
+                    // so a form type that is no longer listed leaves no selection in place.
+                    _configData._headerData.AssignKeyValue(FTMstCols.HMstType.ToString(), null);
                 }
 
 
