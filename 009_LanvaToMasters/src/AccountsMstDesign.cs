@@ -143,7 +143,7 @@ namespace LanvaTo.Masters
             configData.HeaderColsList.Add(new MSTExecutive(++pfindex, pFDefinition.address).colData);
             if ((masterTypeId.Equals(1004) || masterTypeId.Equals(1003)) && isEFrisValidated)
             {
-                configData.HeaderColsList.Add(new CAgent(++hfindex, hFDefinition.address).colData);
+                configData.HeaderColsList.Add(new CAgent(++pfindex, pFDefinition.address).colData);
             }
             else
             {
@@ -207,7 +207,7 @@ namespace LanvaTo.Masters
             configData.HeaderColsList.Add(new MstDeState(++dfindex, dFDefinition.address).colData);
             if ((masterTypeId.Equals(1004) || masterTypeId.Equals(1003)) && isEFrisValidated)
             {
-                configData.HeaderColsList.Add(new CDeCountry(++hfindex, hFDefinition.address).colData);
+                configData.HeaderColsList.Add(new CDeCountry(++dfindex, dFDefinition.address).colData);
             }
             else
             {
@@ -259,6 +259,7 @@ namespace LanvaTo.Masters
                 int cfindex = 0;
                 configData.HeaderColsList.Add(new MstLoginName(++cfindex, cFDefinition.address).colData);
                 configData.HeaderColsList.Add(new MstLoginPassword(++cfindex, cFDefinition.address).colData);
+                configData.HfdList.Add(cFDefinition);
             }
 
             // The "Customer CRM Info" tab is stored under the TabCustomFields address, not
