@@ -213,7 +213,7 @@ namespace LanvaTo.Masters
             configData.HeaderColsList.Add(new MSTExecutive(++i, pfd.address).colData);
             if ((masterTypeId.Equals((int)MasterModels.FCustomer) || masterTypeId.Equals((int)MasterModels.FSupplier)) && alwaysFalse)
             {
-                configData.HeaderColsList.Add(new CAgent(++j, tabItem.address).colData);
+                configData.HeaderColsList.Add(new CAgent(++i, pfd.address).colData);
             }
             else
             {
@@ -283,7 +283,7 @@ namespace LanvaTo.Masters
 
             if ((masterTypeId.Equals((int)MasterModels.FCustomer) || masterTypeId.Equals((int)MasterModels.FSupplier)) && alwaysFalse)
             {
-                configData.HeaderColsList.Add(new CDeCountry(++j, tabItem.address).colData);
+                configData.HeaderColsList.Add(new CDeCountry(++l, deltab.address).colData);
             }
             else
             {
@@ -333,6 +333,7 @@ namespace LanvaTo.Masters
                 int f = 0;
                 configData.HeaderColsList.Add(new MstLoginName(++f, weblogintxt.address).colData);
                 configData.HeaderColsList.Add(new MstLoginPassword(++f, weblogintxt.address).colData);
+                configData.HfdList.Add(weblogintxt);
             }
 
             if (!masterTypeId.Equals((int)MasterModels.FSalesMan) && !masterTypeId.Equals((int)MasterModels.FCustomer) && !masterTypeId.Equals((int)MasterModels.FSupplier))
