@@ -110,8 +110,8 @@ namespace LanvaTo.Masters.EFRISHelper
             if (columnData!=null && rowData != null)
             {
                 var headerData = rowData as FMstDynamicData;
-                // Only buttons whose address begins with "H" (header) are handled.
-                if (columnData.Address.StartsWith("H"))
+                // Only buttons whose address is the header tab are handled.
+                if (columnData.Address == FTabs.Tab1.ToString())
                 {
                     switch (columnData.ColumnName)
                     {
