@@ -134,8 +134,10 @@ namespace LanvaTo.Masters.EFRISHelper
                         // If the reply has no taxpayer key, cj is null and the following Type
                         // check throws, which the catch below turns into a message box.
                         var cj = jH.GetJObjectByString(result)["taxpayer"];
-                        // Each field is copied only when present, so a missing key leaves that
-                        // field's earlier value in place.
+                        // The result fields are emptied first and each field is copied only when
+                        // present, so a missing key leaves that field blank.
+                        foreach (TPEnum f in new[] { TPEnum.TIN, TPEnum.ninBrn, TPEnum.legalName, TPEnum.businessName, TPEnum.contactNumber, TPEnum.contactEmail, TPEnum.address, TPEnum.taxpayerType })
+                            _configData._headerData.AssignKeyValue(f.ToString(), string.Empty);
                         if (cj.Type == JTokenType.Object && cj["tin"] != null)
                         {
                             _configData._headerData.AssignKeyValue(TPEnum.TIN.ToString(), (string)cj["tin"]);
