@@ -132,7 +132,7 @@ namespace InfinitySetup
                 }
 
             }
-            catch { }
+            catch { throw; }
         }
         public bool DownloadapachetomcatZipFolder(string installationPath)
         {
