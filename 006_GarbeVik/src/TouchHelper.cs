@@ -253,9 +253,8 @@ public class TouchHelper
 
     /// <summary>
     /// Returns true at once when no child has MenuItemTypeId 0. Otherwise it looks one level below
-    /// each child. The result comes from the last child that has children of its own, and each such
-    /// child overwrites the value set by earlier ones. When no child has children, the result is
-    /// false.
+    /// each child, and is true when any child that has children of its own passes. When no child
+    /// has children, the result is false.
     /// </summary>
     private bool ValidateMenuItem(List<LandevelMenuItem> childList)
     {
@@ -278,7 +277,7 @@ public class TouchHelper
 
                 if (childList_2 != null && childList_2.Count > 0)
                 {
-                    status = ValidateMenuItem(childList_1);
+                    status = ValidateMenuItem(childList_1) || status;
                 }
                 else
                 {
