@@ -156,6 +156,8 @@ namespace GarbeVik.EInvoiceTrans
         public async void GenerateEInvProcess(DataRow rowData)
         {
             MSGHelper _msgh = new MSGHelper();
+            try
+            {
             if(_msgh.MessageBox(MessageType.Question,"Are you sure, want to generate ?","Yes","No") 
                 == true)
             {
@@ -198,6 +200,12 @@ namespace GarbeVik.EInvoiceTrans
                     // when the awaited work doesn't throw.
                     sp.Visibility = Visibility.Collapsed;
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                sp.Visibility = Visibility.Collapsed;
+                _msgh.MessageBox(MessageType.Error, ex.Message);
             }
         }
 
