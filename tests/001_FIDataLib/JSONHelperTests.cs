@@ -21,6 +21,17 @@ namespace Tests.FIDataLib
         }
 
         [Fact]
+        public void GetDictList_KeepsAnEmptyValueBesideQuotedText()
+        {
+            var dict = new Dictionary<string, object> { { "ColumnName", "Narration" }, { "Value", null }, { "TabName", "B'1" } };
+
+            var result = new JSONHelper().GetDictList(dict);
+
+            Assert.Null(result["Value"]);
+            Assert.Equal("B''1", result["TabName"]);
+        }
+
+        [Fact]
         public void MergeWithMainQuery_PutsHeaderUnderEdataAndRowsUnderVdata()
         {
             var json = new JSONHelper();
