@@ -51,7 +51,7 @@ namespace SymeVex.ViewModels
         {
             if (PropertyChanged != null)
             {
-                string.IsNullOrEmpty(propertyName);
+                PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
         }
         #endregion
