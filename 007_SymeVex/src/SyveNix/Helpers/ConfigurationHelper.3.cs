@@ -605,11 +605,13 @@ namespace SyveNix.Helpers
                         }
                         else
                         {
-                            // With no selection the last character is removed wherever the caret
-                            // is. On empty text Remove(-1) throws ArgumentOutOfRangeException,
-                            // which the outer catch absorbs, and the key is then not marked
-                            // handled.
-                            currentText = currentText.Remove(currentText.Length - 1).ToString();
+                            // With no selection the character before the caret is removed, and
+                            // selectIndex is moved back so the caret lands where that character
+                            // was. With the caret at 0 Remove(-1, 1) throws
+                            // ArgumentOutOfRangeException, which the outer catch absorbs, and the
+                            // key is then not marked handled.
+                            currentText = currentText.Remove(selectIndex - 1, 1).ToString();
+                            selectIndex -= 2;
                         }
 
                         // Here the order is PartyMstData, then MstType, then CommonMstData, then
@@ -873,7 +875,8 @@ namespace SyveNix.Helpers
                         }
                         else
                         {
-                            currentText = currentText.Remove(currentText.Length - 1).ToString();
+                            currentText = currentText.Remove(selectIndex - 1, 1).ToString();
+                            selectIndex -= 2;
                         }
 
                         List<PartyMstData> partyMstList = objList as List<PartyMstData>;
