@@ -33,9 +33,9 @@ namespace SyveNix.Helpers
                     {
                         // When text is selected, everything from the selection start to the end is
                         // dropped, not just the selected part. For example, "Cash" with selection
-                        // start 2 becomes "Ca". With no selection, only the last character is
-                        // removed, so "Cash" becomes "Cas". The removal is from the end of the
-                        // text, not at the caret.
+                        // start 2 becomes "Ca". With no selection, only the character before the
+                        // caret is removed, so "Cash" with the caret at 2 becomes "Csh", and
+                        // selectionStart moves back so the caret lands where that character was.
                         if (!String.IsNullOrEmpty(senderCBTextbox.SelectedText))
                         {
                             // A selection starting at 0 clears the whole term.
@@ -45,8 +45,10 @@ namespace SyveNix.Helpers
                                 textTerm = string.Empty;
                         }
                         else
-
-                            textTerm = textTerm.Remove(textTerm.Length - 1).ToString();
+                        {
+                            textTerm = textTerm.Remove(selectionStart - 1, 1).ToString();
+                            selectionStart -= 2;
+                        }
 
                         // The item type of the current ItemsSource decides which lookup runs. An
                         // unlisted list type gets no reload, but the text and caret are still
