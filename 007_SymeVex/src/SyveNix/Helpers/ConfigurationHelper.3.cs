@@ -523,7 +523,8 @@ namespace SyveNix.Helpers
                                     }
                                     else
                                     {
-                                        tb.Text = senderCB.Text.Trim();
+                                        // Nothing matched, so the typed text is kept.
+                                        tb.Text = existText + e.Text;
                                     }
 
                                     tb.SelectionStart = selectIndex + 1;
