@@ -729,16 +729,15 @@ namespace SyveNix.Helpers
                                 }
                                 else
                                 {
-                                    // Unlike the branch-wise variant, the written text depends on
-                                    // the filtering mode even when nothing matched. In prefix mode
-                                    // the combo text is used.
+                                    // As in the branch-wise variant, the typed text is kept when
+                                    // nothing matched.
                                     if (LoginUserOptions.AdvMasterFiltering)
                                     {
                                         tbo.Text = existText + e.Text.Trim();
                                     }
                                     else
                                     {
-                                        tbo.Text = senderCB.Text.Trim();
+                                        tbo.Text = existText + e.Text;
                                     }
                                     tbo.SelectionStart = selectionStart + 1;
                                     e.Handled = true;
