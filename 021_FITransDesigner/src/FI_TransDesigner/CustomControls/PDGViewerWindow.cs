@@ -157,9 +157,12 @@ namespace FI_TransDesigner.CustomControls
                             var tempFilePath = Path.GetTempFileName() + ".docx";
                             File.WriteAllBytes(tempFilePath, imageBytes);
                             Process.Start(tempFilePath);
-                            // Process.Start returns without waiting for the program, so deleting
-                            // straight after can race the program opening the file.
-                            File.Delete(tempFilePath);
+                            // Process.Start returns without waiting for the program, so the file
+                            // is only removed when this application exits.
+                            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+                            {
+                                try { File.Delete(tempFilePath); } catch (Exception) { }
+                            };
                         }
                     }
                     else if (extension.ToLower().Equals(".txt"))
