@@ -96,7 +96,14 @@ namespace FI_TransDesigner.CustomControls
                     {
                         double d;
                         double.TryParse(this.Text, out d);
+                        int caret = this.SelectionStart;
+                        int length = this.SelectionLength;
+                        bool allSelected = length > 0 && length == this.Text.Length;
                         this.Text = d.ToString("0.000000");
+                        if (allSelected)
+                            this.SelectAll();
+                        else
+                            this.Select(Math.Min(caret, this.Text.Length), Math.Min(length, Math.Max(0, this.Text.Length - caret)));
                     }
                 }
             }
