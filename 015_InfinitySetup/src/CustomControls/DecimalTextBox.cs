@@ -109,9 +109,16 @@ namespace InfinitySetup.CustomControls
                     {
                         double numTemp;
                         double.TryParse(Text, out numTemp);
+                        int caret = SelectionStart;
+                        int length = SelectionLength;
+                        bool allSelected = length > 0 && length == Text.Length;
                         // Text that fails to parse becomes 0, which shows as "0.000000". Otherwise
                         // the value is shown with six decimals, so 12.5 becomes "12.500000".
                         Text = numTemp.ToString("0.000000");
+                        if (allSelected)
+                            SelectAll();
+                        else
+                            Select(Math.Min(caret, Text.Length), Math.Min(length, Math.Max(0, Text.Length - caret)));
 
                     }
                 }
