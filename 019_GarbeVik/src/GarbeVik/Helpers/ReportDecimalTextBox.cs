@@ -107,9 +107,16 @@ namespace GarbeVik.Helpers
                     {
                         double _txt;
                         var res = double.TryParse(Text, out _txt);
-                        // Reformatting to six decimals moves the caret. If the text cannot be
-                        // parsed, TryParse gives 0, so "abc" turns into "0.000000".
+                        int caret = SelectionStart;
+                        int length = SelectionLength;
+                        bool allSelected = length > 0 && length == Text.Length;
+                        // Reformatting to six decimals keeps the caret and selection. If the text
+                        // cannot be parsed, TryParse gives 0, so "abc" turns into "0.000000".
                         Text = _txt.ToString("0.000000");
+                        if (allSelected)
+                            SelectAll();
+                        else
+                            Select(Math.Min(caret, Text.Length), Math.Min(length, Math.Max(0, Text.Length - caret)));
                     }
                 }
             }
