@@ -233,8 +233,18 @@ namespace FI_TransDesigner.CustomControls
                         // 0.000000.
                         double.TryParse(tb.Text, out iValue);
 
+                        int caretIndex = tb.SelectionStart;
+                        bool allSelected = tb.SelectionLength == tb.Text.Length;
                         // The value is rewritten with six decimals, e.g. 12.5 becomes 12.500000.
                         tb.Text = iValue.ToString("0.000000");
+                        if (allSelected)
+                        {
+                            tb.SelectAll();
+                        }
+                        else
+                        {
+                            tb.SelectionStart = Math.Min(caretIndex, tb.Text.Length);
+                        }
                     }
                 }
             }
