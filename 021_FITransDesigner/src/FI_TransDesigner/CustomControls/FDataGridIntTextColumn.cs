@@ -177,6 +177,7 @@ namespace FI_TransDesigner.CustomControls
             if (string.IsNullOrEmpty(tb.Text))
             {
                 tb.Text = "0";
+                tb.SelectAll();
             }
         }
 
