@@ -161,7 +161,7 @@ namespace FI_TransDesigner.Helpers
                             FTransValuesData valueData = rowData.GetValue(word);
                             if (valueData != null && valueData.TValue != null)
                             {
-                                wordvalue = new FV2DesignerHelper().GetValueForFilling(valueData.DataType, valueData.TValue).ToString();
+                                wordvalue = new FV2DesignerHelper().GetValueForFilling(valueData.DataType, valueData.TValue).ToString().Replace("'", "''");
                             }
                         }
                         query = query.Replace("@@#" + word + "@@#", wordvalue).Trim();
