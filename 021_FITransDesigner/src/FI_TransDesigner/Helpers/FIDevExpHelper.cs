@@ -1216,7 +1216,7 @@ namespace FI_TransDesigner.Helpers
                                 // FTransDynamicData, are skipped.
                                 for (int i = 0; i < gc.VisibleRowCount; i++)
                                 {
-                                    FTransDynamicData temprowdata = gc.GetRow(i) as FTransDynamicData;
+                                    FTransDynamicData temprowdata = gc.GetRow(gc.GetRowHandleByVisibleIndex(i)) as FTransDynamicData;
                                     if (temprowdata != null)
                                     {
                                         temp.Add(temprowdata);
@@ -1703,7 +1703,7 @@ namespace FI_TransDesigner.Helpers
                         // group leave the total out.
                         for (int i = 0; i < gc.VisibleRowCount; i++)
                         {
-                            FTransDynamicData temprowdata = gc.GetRow(i) as FTransDynamicData;
+                            FTransDynamicData temprowdata = gc.GetRow(gc.GetRowHandleByVisibleIndex(i)) as FTransDynamicData;
                             if (temprowdata != null)
                             {
                                 tempDcs.Add(temprowdata);
@@ -1737,7 +1737,7 @@ namespace FI_TransDesigner.Helpers
                         List<FTransDynamicData> tempDcs = new List<FTransDynamicData>();
                         for (int i = 0; i < gc.VisibleRowCount; i++)
                         {
-                            FTransDynamicData temprowdata = gc.GetRow(i) as FTransDynamicData;
+                            FTransDynamicData temprowdata = gc.GetRow(gc.GetRowHandleByVisibleIndex(i)) as FTransDynamicData;
                             if (temprowdata != null)
                             {
                                 tempDcs.Add(temprowdata);
