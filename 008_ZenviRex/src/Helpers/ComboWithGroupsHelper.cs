@@ -392,7 +392,8 @@ namespace ZenviRex.Helpers
                             }
                             else
                             {
-                                fullText = fullText.Remove(fullText.Length - 1).ToString();
+                                fullText = fullText.Remove(startSelection - 1, 1).ToString();
+                                startSelection -= 2;
                             }
                             List<CommonMstData> mstCommonData = GetComboboxListByTypeId(columnPropData, fullText);
                             if (mstCommonData != null)
