@@ -546,7 +546,8 @@ namespace ZenviRex.Helpers
                             }
                             else
                             {
-                                text = text.Remove(text.Length - 1).ToString();
+                                text = text.Remove(selstart - 1, 1).ToString();
+                                selstart -= 2;
                             } 
                             List<CommonMstData> mstcmdList = GetMstListByName(colData, text);
                             if (mstcmdList != null)
