@@ -486,9 +486,10 @@ namespace TellaDex.Helpers
                             }
                             else
                             {
-                                // With nothing selected, the last character is dropped. An empty
-                                // box makes Remove throw, and the catch ignores it.
-                                compareText = compareText.Remove(compareText.Length - 1).ToString();
+                                // With nothing selected, the character before the caret is
+                                // dropped. With the caret at the start Remove throws, and the
+                                // catch ignores it.
+                                compareText = compareText.Remove(oldIndex - 1, 1).ToString();
                             }
                             List<CommonMstData> mstList = list.ItemsSource as List<CommonMstData>;
                             if (mstList != null)
@@ -589,7 +590,8 @@ namespace TellaDex.Helpers
                             }
                             else
                             {
-                                compareText = compareText.Remove(compareText.Length - 1).ToString();
+                                compareText = compareText.Remove(oldIndex - 1, 1).ToString();
+                                oldIndex -= 2;
                             }
                             List<CommonMstData> Matchedmstlist = GetComboboxListByTypeId(colData, compareText);
                             if (Matchedmstlist != null)
