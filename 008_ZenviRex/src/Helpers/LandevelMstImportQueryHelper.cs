@@ -300,6 +300,10 @@ namespace ZenviRex.Helpers
                                     done = true;
                                     _msgh.ToastMessage(MessageType.Success, "Groups Imported Successfully.");
                                 }
+                                else
+                                {
+                                    new MSGHelper().MessageBox(MessageType.Success, importmst);
+                                }
 
                             }
                         }
