@@ -160,8 +160,9 @@ namespace GarbeVik.Helpers
                             }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show("Check function " + funName + " " + parameters + "\n" + ex.ToString());
                     }
                 }
             }
