@@ -60,6 +60,7 @@ namespace LanvaTo.Masters
             //Header
             configData.HeaderColsList.Add(new MstLoginName(++sn, _webLogInfoHfd.address).colData);
             configData.HeaderColsList.Add(new MstLoginPassword(++sn, _webLogInfoHfd.address).colData);
+            configData.HfdList.Add(_webLogInfoHfd);
             #endregion Tabpage_LoginInfo
 
             return configData;
