@@ -34,7 +34,7 @@ namespace LanvaTo.Masters
             configData.HfdList.Add(mh);
 
             // Login fields are built under the tabContactInfo address and captioned "Web Login
-            // Info". This tab is not added to HfdList, unlike the General tab.
+            // Info".
             var mh1 = new MstHFD(0)
             {
                 RowDefinitions = 0,
@@ -47,6 +47,7 @@ namespace LanvaTo.Masters
             int s1 = 0;
             configData.HeaderColsList.Add(new MstLoginName(++s1, mh1.address).colData);
             configData.HeaderColsList.Add(new MstLoginPassword(++s1, mh1.address).colData);
+            configData.HfdList.Add(mh1);
             return configData;
         }
     }
