@@ -86,7 +86,7 @@ namespace LanvaTo.Masters
         /// </summary>
         public override int HButtonProcess(object sender, FMstColumnPropertiesData columnData, object rowData, FMstFeaturesData configData)
         {
-            if (columnData != null && rowData != null && columnData.Address.StartsWith(HDTabs.H.ToString()) && columnData.ColumnName == "EFRISSearch")
+            if (columnData != null && rowData != null && columnData.Address == FTabs.General.ToString() && columnData.ColumnName == "EFRISSearch")
             {
                 EFRISSearchButtonProcess();
             }
@@ -667,7 +667,7 @@ End", baseMstUC._configData._editMstDetails._EditMstId, baseMstUC._configData._e
 
             if (win._win.OKClicked)
             {
-                MstBFD bfd = _dexph.GetBFD(FTabs.HeaderEFRIS.ToString(), win._configData);
+                MstBFD bfd = _dexph.GetBFD(FTabs.BTab1.ToString(), win._configData);
 
                 DataRow row = _dexph.GetFocusedRow(bfd);
 
