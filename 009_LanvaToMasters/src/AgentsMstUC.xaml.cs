@@ -349,9 +349,9 @@ namespace LanvaTo.Masters
             {
                 FMstDynamicData rowdata = rowData as FMstDynamicData;
 
-                // Only header columns, whose address begins with "H", trigger the extra button
-                // handling; the base handler always runs afterwards.
-                if (columnData.Address.StartsWith("H"))
+                // Only the General tab's columns trigger the extra button handling; the base
+                // handler always runs afterwards.
+                if (columnData.Address == FTabs.FGeneralDetails.ToString())
                 {
                     switch (columnData.ColumnName)
                     {                        
