@@ -69,7 +69,7 @@ namespace LanvaTo.Masters
             if (columnData != null && rowData != null)
             {
                 FMstDynamicData hsnData = rowData as FMstDynamicData;
-                if (columnData.Address.StartsWith("H"))
+                if (columnData.Address == FTabs.General.ToString())
                 {
                     switch (columnData.ColumnName)
                     {
