@@ -90,7 +90,7 @@ namespace LanvaTo.Masters
         {
             if (columnData != null)
             {
-                if (columnData.Address.StartsWith("H"))
+                if (columnData.Address == FTabs.General.ToString())
                 {
                     switch (columnData.ColumnName)
                     {
