@@ -967,9 +967,11 @@ namespace GarbeVik.Helpers
                             }
                             else
                             {
-                                // An empty text makes Remove(-1) throw; the catch ends the key
-                                // handling without changes.
-                                text = text.Remove(text.Length - 1).ToString();
+                                // The character before the caret goes, and the caret is moved
+                                // back to where it was. A caret at the start makes Remove(-1)
+                                // throw; the catch ends the key handling without changes.
+                                text = text.Remove(selectionStartIndex - 1, 1).ToString();
+                                selectionStartIndex -= 2;
                             }
 
                             List<ReportCMD> tempList =
