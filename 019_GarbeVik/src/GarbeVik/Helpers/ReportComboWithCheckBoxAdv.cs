@@ -431,10 +431,11 @@ namespace GarbeVik.Helpers
                             }
                             else
                             {
-                                // With no selection the last character is removed whatever the
-                                // caret position. On empty text Remove(-1) throws, and the catch
-                                // swallows that.
-                                text = text.Remove(text.Length - 1).ToString();
+                                // With no selection the character before the caret is removed,
+                                // and the caret is moved back to where it was. With the caret at
+                                // the start Remove(-1) throws, and the catch swallows that.
+                                text = text.Remove(curpos - 1, 1).ToString();
+                                curpos -= 2;
                             }
 
                             var itemSource = m.ItemsSource as List<ReportSelectionCMD>;
