@@ -98,11 +98,11 @@ namespace FI_TransDesigner.Helpers
                                     }
                                     else
                                     {
-                                        // With no selection, the last character is dropped
-                                        // whatever the caret position, so "Cash" searches "Cas".
-                                        // Empty text makes Remove throw, and the outer catch
-                                        // absorbs it.
-                                        text = text.Remove(text.Length - 1).ToString();
+                                        // With no selection, the character before the caret is
+                                        // dropped, so "Cash" with the caret at the end searches
+                                        // "Cas". A caret at the start makes Remove throw, and the
+                                        // outer catch absorbs it.
+                                        text = text.Remove(TextBoxCursorPosition - 1, 1).ToString();
                                     }
                                     // The bound list is cleared and refilled in place rather than
                                     // replaced, so the lookup bound to this collection sees the
