@@ -98,9 +98,9 @@ namespace FI_TransDesigner.Helpers
                                             if (cursorPosition > 0)
                                             {
                                                 // Same as the header helper: a selection truncates
-                                                // at the caret, and no selection drops the last
-                                                // character. Backspace on empty text throws and is
-                                                // swallowed.
+                                                // at the caret, and no selection drops the
+                                                // character before the caret. Backspace with the
+                                                // caret at the start throws and is swallowed.
                                                 text = text.Remove(cursorPosition).ToString();
                                             }
                                             else
@@ -110,7 +110,7 @@ namespace FI_TransDesigner.Helpers
                                         }
                                         else
                                         {
-                                            text = text.Remove(text.Length - 1).ToString();
+                                            text = text.Remove(cursorPosition - 1, 1).ToString();
                                         }
                                         // Refilled in place so the grid column bound to the view
                                         // model's list updates.
