@@ -620,7 +620,7 @@ namespace ZenviRex.Helpers
                             // that every OPENXML in Finalquery reads. Because of that, all per-tab
                             // queries must run inside this one batch; split across batches, the
                             // handle variable would not exist.
-                            string finalQuery = " Begin " + Environment.NewLine + " Declare @input as xml set @input ='" + Mst.ToString().Replace("'", "''") + "'" + Environment.NewLine + 
+                            string finalQuery = " Begin " + Environment.NewLine + " Declare @input as xml set @input =N'" + Mst.ToString().Replace("'", "''") + "'" + Environment.NewLine + 
                                 " Declare @xmlCountImportingAccountWithProperties int " + Environment.NewLine + 
                                 " exec sp_xml_preparedocument @xmlCountImportingAccountWithProperties output, @input " + Environment.NewLine + Finalquery + Environment.NewLine + " End";
 
@@ -1409,7 +1409,7 @@ namespace ZenviRex.Helpers
                         Mst.Add(xElements);
                     }
                     string query = "declare @input as xml" +
-                        Environment.NewLine + "set @input='" + Mst.ToString().Replace("'", "''") + "'" +
+                        Environment.NewLine + "set @input=N'" + Mst.ToString().Replace("'", "''") + "'" +
                         Environment.NewLine + "select m.Name as Name,a.TaxClassId as TaxClassId, a.EffectiveFrom as EffectiveFrom" +
                         Environment.NewLine + "from dbo.MstTaxes a" +
                         Environment.NewLine + "join dbo.Mst m on a.MstId = m.MstId" +
@@ -1467,7 +1467,7 @@ namespace ZenviRex.Helpers
                         Mst.Add(xElements);
                     }
                     string query = "declare @input as xml" + Environment.NewLine + 
-                        "set @input='" + Mst.ToString().Replace("'", "''") + "'" + Environment.NewLine +
+                        "set @input=N'" + Mst.ToString().Replace("'", "''") + "'" + Environment.NewLine +
                         "select m.Name as Name,a.PriceListId as PriceListId, a.EffectiveFrom as EffectiveFrom" + Environment.NewLine + 
                         "from dbo.MstRates a" + Environment.NewLine + 
                         "join dbo.Mst m on a.MstId = m.MstId" + Environment.NewLine + 
