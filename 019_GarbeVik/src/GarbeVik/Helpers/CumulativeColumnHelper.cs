@@ -81,7 +81,7 @@ namespace GarbeVik.Helpers
                     {
                         // GetRow returns null for rows that are not data rows, such as group rows.
                         // Those rows are skipped.
-                        DataRowView dr = (DataRowView)gc.GetRow(i);
+                        DataRowView dr = (DataRowView)gc.GetRow(gc.GetRowHandleByVisibleIndex(i));
                         if (dr != null)
                         {
                             DataRow clnRow = dr.Row;
