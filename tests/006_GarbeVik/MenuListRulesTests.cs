@@ -78,8 +78,7 @@ namespace Tests.GarbeVik
             rows.Rows.Add(id, name, string.Empty, typeId, parentId, module, subModule, hide, 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0, 1, 1, System.DBNull.Value, System.DBNull.Value, 0, 0);
         }
 
-        [Fact]
-        public void The_login_rows_of_the_configured_modules_become_the_menu_list_module_groups_first_and_a_submodule_brings_its_module()
+        private static DataTable LoginTable()
         {
             var rows = new DataTable();
             foreach (string column in new[] { "MenuItemId", "MenuItemName", "MenuItemCaption", "MenuItemTypeId", "MenuItemParentId", "Module", "SubModule",
@@ -88,6 +87,13 @@ namespace Tests.GarbeVik
             {
                 rows.Columns.Add(column, column.StartsWith("MenuItemN") || column.StartsWith("MenuItemC") || column.EndsWith("Module") ? typeof(string) : typeof(int));
             }
+            return rows;
+        }
+
+        [Fact]
+        public void The_login_rows_of_the_configured_modules_become_the_menu_list_module_groups_first_and_a_submodule_brings_its_module()
+        {
+            DataTable rows = LoginTable();
             LoginRow(rows, 2010, "SalesInvoices", 2, 20, "ERP", "Sales");
             LoginRow(rows, 2011, "SalesOrders", 2, 20, "ERP", "Sales", hide: 1);
             LoginRow(rows, 1, "ERP", 0, 0, "ERP", "ERP");
@@ -106,6 +112,22 @@ namespace Tests.GarbeVik
 
             Assert.Equal(new[] { 1, 20, 2, 30, 2010, 3010 }, preparation.landevelMenuItemList.Select(x => x._Data.MenuItemId));
             Assert.Equal(new[] { 2010, 2011, 3010 }, LoginUserSession._FusilMenuItemDataList.Select(x => x.MenuItemId));
+        }
+
+        [Fact]
+        public void A_login_row_whose_MenuItemHide_is_null_stays_in_the_menu()
+        {
+            DataTable rows = LoginTable();
+            LoginRow(rows, 1, "ERP", 0, 0, "ERP", "ERP");
+            LoginRow(rows, 2010, "SalesInvoices", 2, 1, "ERP", "ERP");
+            rows.Rows[1]["MenuItemHide"] = System.DBNull.Value;
+            LoginUserSession._AppConfigModulesList.Clear();
+            LoginUserSession._AppConfigModulesList.Add("ERP");
+            var preparation = new MenuListPreparation { landevelMenuItemList = new List<LandevelMenuItem>() };
+
+            preparation.PrepareLandevelMenuItemListByLoginMenuXElement(rows, false);
+
+            Assert.Equal(new[] { 1, 2010 }, preparation.landevelMenuItemList.Select(x => x._Data.MenuItemId));
         }
     }
 }
