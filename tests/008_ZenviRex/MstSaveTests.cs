@@ -33,5 +33,31 @@ namespace Tests.ZenviRex
             Assert.Contains("MstAddress", query);
             Assert.Contains("Pune", query);
         }
+
+        [Fact]
+        public void SaveQueryTakesTheLinkedColumnsOfEveryHeaderColumn()
+        {
+            FMstFeaturesData config = new FMstFeaturesData();
+            config._headerData = new FMstDynamicData(new Dictionary<string, FMstValuesData>
+            {
+                ["Name"] = new FMstValuesData { DataType = "String", TValue = "Cash" },
+                ["ParentId"] = new FMstValuesData { DataType = "Combo", TValue = new CommonMstData { Id = 5 } },
+                ["City"] = new FMstValuesData { DataType = "String", TValue = "Pune" },
+                ["Area"] = new FMstValuesData { DataType = "String", TValue = "Kothrud" },
+                ["Pin"] = new FMstValuesData { DataType = "String", TValue = "411038" },
+            });
+            config.HeaderColsList.Add(new FMstColumnPropertiesData { ColumnName = "City", TableName = "MstAddress", TableColumnName = "City" });
+            FMstColumnPropertiesData name = new FMstColumnPropertiesData { ColumnName = "Name", TableName = string.Empty };
+            name.LinkedColumnsList.Add(new FMstColumnPropertiesData { ColumnName = "Area", TableName = "MstAddress", TableColumnName = "Area" });
+            config.HeaderColsList.Add(name);
+            FMstColumnPropertiesData code = new FMstColumnPropertiesData { ColumnName = "Code", TableName = string.Empty };
+            code.LinkedColumnsList.Add(new FMstColumnPropertiesData { ColumnName = "Pin", TableName = "MstAddress", TableColumnName = "Pin" });
+            config.HeaderColsList.Add(code);
+
+            string query = new FMstViewModel().GetMstSaveQuery(500, config, 1001);
+
+            Assert.Contains("Kothrud", query);
+            Assert.Contains("411038", query);
+        }
     }
 }
