@@ -41,7 +41,7 @@ namespace GarbeVik
                 string downloadPath = "LandevelStaticFiles";
                 FtpWebRequest reqFTP;
                 //Give IP & PORT
-                string uri1 = "ftp://203.0.113.10:2016/FIReleases/" + downloadPath + ".zip";
+                string uri1 = System.Configuration.ConfigurationManager.AppSettings["FtpReleasesUrl"] + downloadPath + ".zip";
                 reqFTP = (FtpWebRequest)FtpWebRequest.Create(uri1);
 
                 //To give user login credentials

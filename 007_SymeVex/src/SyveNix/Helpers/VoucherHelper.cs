@@ -107,7 +107,7 @@ namespace SyveNix.Helpers
             try
             {
                 string fileName = "FaceLoginFiles";
-                var request = (FtpWebRequest)WebRequest.Create("ftp://203.0.113.10:2016/FIReleases/" + fileName+ ".zip");
+                var request = (FtpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["FtpReleasesUrl"] + fileName+ ".zip");
                 request.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER"); 
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
                 request.UsePassive = true;             
