@@ -27,7 +27,6 @@ namespace GarbeVik
         }
         int menuItemId;
         LandevelUserReportData _reportData;
-        private bool renumberFailed;
         public override object RestoreDefaultConfig()
         {
             return new VoucherRenumberingDesign().ReportDesign();
@@ -136,7 +135,7 @@ namespace GarbeVik
             try
             {
                 bool isProcessSuccess = false;
-                renumberFailed = false;
+                bool renumberFailed = false;
                 bool voucherNotExists = false;
                 string voucherNotExistsDisplayMsg = string.Empty;
                 DataTable _bodyDt = _design.GetBodyDataSource();
@@ -216,7 +215,7 @@ namespace GarbeVik
                                             if (selectSave)
                                             {
                                                 isProcessSuccess = true;
-                                                DoRenumbering(deletedVNList, notExistedInDBVNList, vs, _bodyDt);
+                                                renumberFailed |= !DoRenumbering(deletedVNList, notExistedInDBVNList, vs, _bodyDt);
 
                                             }
                                             else
@@ -225,7 +224,7 @@ namespace GarbeVik
                                         }
                                         else
                                         {
-                                            DoRenumbering(deletedVNList, notExistedInDBVNList, vs, _bodyDt);
+                                            renumberFailed |= !DoRenumbering(deletedVNList, notExistedInDBVNList, vs, _bodyDt);
 
                                         }
 
@@ -299,7 +298,8 @@ namespace GarbeVik
         /// <param name="notExistedList"></param>
         /// <param name="vs"></param>
         /// <param name="dt1"></param>
-        public void DoRenumbering(List<string> deletedVNList, List<string> notExistedList, string vs, DataTable dt1)
+        /// <returns>false when the update batch or the renumbering failed (the error is shown)</returns>
+        public bool DoRenumbering(List<string> deletedVNList, List<string> notExistedList, string vs, DataTable dt1)
         {
             try
             {
@@ -413,8 +413,8 @@ namespace GarbeVik
                             }
                             else
                             {
-                                renumberFailed = true;
                                 _msgh.MessageBox(MessageType.Error, updateResult);
+                                return false;
                             }
 
                         }
@@ -426,10 +426,10 @@ namespace GarbeVik
             {
                 // Errors are shown here and not passed on, so VoucherRenumberProcess carries on
                 // with the next series but does not report the run as done.
-                renumberFailed = true;
                 _msgh.MessageBox(MessageType.Error, e.Message);
+                return false;
             }
-
+            return true;
         }
         #endregion
     }
