@@ -133,25 +133,10 @@ namespace ZenviRex.Views.MastersProperties
                         _configData._headerData.AssignKeyValue(FTMstCols.Manual.ToString(), false);
                     }
 
-                    var v = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), FTMstCols.Manual.ToString())! as UIElement;
-                    if (v != null && v is CheckBox bi)
-                    {
-                        // While editing, the Manual flag and the TypeId box are locked. The
-                        // record's ids are then not changed through this screen, because the
-                        // update statements locate rows by them.
-                        bi.IsEnabled = false;
-                    }
-                    FMstColumnPropertiesData cd = _dh._fdh.GetColumnDataByNameAndList(_configData.HeaderColsList, FTMstCols.Manual.ToString())!;
-                    // The TypeId box is reached through the Manual column's linked columns. If
-                    // Manual has no linked columns, the box stays editable.
-                    if (cd.LinkedColumnsList is not null && cd.LinkedColumnsList.Count > 0)
-                    {
-                        FMstColumnPropertiesData fmstCd = _dh._fdh.GetColumnDataByNameAndList(cd.LinkedColumnsList, FTMstCols.MstHTypeId.ToString())!;
-                        if (fmstCd.Element is not null && fmstCd.Element is TextBox ii)
-                        {
-                            ii.IsReadOnly = true;
-                        }
-                    }
+                    // While editing, the Manual flag and the TypeId box are locked. The record's ids
+                    // are then not changed through this screen, because the update statements
+                    // locate rows by them.
+                    LockManualTypeId(true);
                     // The Update button replaces Save, so the loaded record goes through
                     // UpdateProcess instead of inserting a new type.
                     SaveAndUpdateButtonsVisibilityForUpdateProcess();
@@ -175,10 +160,21 @@ namespace ZenviRex.Views.MastersProperties
             {
                 btnupdate.Visibility = Visibility.Collapsed;
             }
-            var v2 = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), FTMstCols.Manual.ToString())! as UIElement;
-            if (v2 != null && v2 is CheckBox bi)
+            LockManualTypeId(false);
+
+        }
+
+        /// <summary>
+        /// Disables the Manual flag and makes the TypeId box read-only while a type is edited, and
+        /// undoes both in create mode. The TypeId box is reached through the Manual column's linked
+        /// columns; if Manual has no linked columns, the box stays editable.
+        /// </summary>
+        private void LockManualTypeId(bool locked)
+        {
+            var v = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), FTMstCols.Manual.ToString())! as UIElement;
+            if (v != null && v is CheckBox bi)
             {
-                bi.IsEnabled = true;
+                bi.IsEnabled = !locked;
             }
             FMstColumnPropertiesData? cd = _dh._fdh.GetColumnDataByNameAndList(_configData.HeaderColsList, FTMstCols.Manual.ToString());
             if (cd?.LinkedColumnsList is not null && cd.LinkedColumnsList.Count > 0)
@@ -186,10 +182,9 @@ namespace ZenviRex.Views.MastersProperties
                 FMstColumnPropertiesData? fmstCd = _dh._fdh.GetColumnDataByNameAndList(cd.LinkedColumnsList, FTMstCols.MstHTypeId.ToString());
                 if (fmstCd?.Element is not null && fmstCd.Element is TextBox ii)
                 {
-                    ii.IsReadOnly = false;
+                    ii.IsReadOnly = locked;
                 }
             }
-
         }
         
         /// <summary>
