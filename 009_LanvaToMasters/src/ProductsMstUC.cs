@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Text;
 using System.Windows.Controls;
 using CalroVio.Enums;
@@ -253,9 +254,9 @@ namespace LanvaTo.Masters
                     Dictionary<string, object> insertingValues = new Dictionary<string, object>();
                     insertingValues.Add("BatchId", maxMstId);
                     insertingValues.Add("ProductId", maxMstId);
-                    // Weight is read as an int here but as a decimal on update, so any fraction is
-                    // dropped at creation.
-                    insertingValues.Add("CF", baseMstUC._configData._headerData.GetIntTValue(MstColNames.Weight.ToString()));
+                    // Weight is read as a decimal and written with a point, as on update, so any
+                    // fraction is kept at creation.
+                    insertingValues.Add("CF", baseMstUC._configData._headerData.GetDecimalTValue(MstColNames.Weight.ToString()).ToString(CultureInfo.InvariantCulture));
                     sb.AppendLine(_pqh.PrepareInsertQuery("Mst_FMCG_BatchesMstRates", insertingValues));
 
                 }
@@ -310,9 +311,9 @@ namespace LanvaTo.Masters
                 if (barCodeMstId > 0 && barCodeMstId == Convert.ToInt64(MstIdsEnum.DynamicGTIN))
                 {
                     sb.AppendLine("Update dbo.Mst_FMCG_BatchesMst set BatchNo ='" + barCode + "' where BatchId =" + maxId.ToString() + " ");
-                    // decimal.ToString uses the current culture, so a comma decimal separator
-                    // would end up in the SQL text.
-                    sb.AppendLine("Update dbo.Mst_FMCG_BatchesMstRates set CF = " + weight.ToString() + " where BatchId =" + maxId.ToString() + " ");
+                    // The invariant culture keeps a point as the decimal separator
+                    // in the SQL text.
+                    sb.AppendLine("Update dbo.Mst_FMCG_BatchesMstRates set CF = " + weight.ToString(CultureInfo.InvariantCulture) + " where BatchId =" + maxId.ToString() + " ");
 
                 }
 
