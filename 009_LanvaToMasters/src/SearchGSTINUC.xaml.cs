@@ -51,7 +51,7 @@ namespace LanvaTo.Masters
                 stateList = GetStatesList();
 
                 // This replaces the empty WpfClass created above. If jsonString is null or fails
-                // to deserialize, the exception is swallowed below and no dialog is shown.
+                // to deserialize, the exception is passed on to the caller and no dialog is shown.
                 _myObj = JsonConvert.DeserializeObject<WpfClass>(jsonString);
                 FillingProcessForGST();
 
@@ -64,7 +64,7 @@ namespace LanvaTo.Masters
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
         /// <summary>
