@@ -56,7 +56,7 @@ namespace GarriRex
                     {
                         argPart = arg;
                     }
-                    if (argPart.Equals("ProjectName"))
+                    if (argPart.Equals("ProjectName") && !arg.Equals("ProjectName"))
                     {
                         RelUpdaterSession.ReplaceLibsList.Add(arg);
                     }
