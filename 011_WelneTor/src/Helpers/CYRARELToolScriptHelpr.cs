@@ -215,7 +215,7 @@ namespace WelneTor.Helpers
                 "LostFocus", _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegBlncQtyCol1), _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegBlncQtyFn1)));
             // @@#TransId@@# is left in the SQL text as a literal placeholder. Nothing here
             // replaces it.
-            query.AppendLine(@"Insert into dbo.FusilTransExtViewData Values(8330,0,'B1','select p.Qty as RGFEBalQty from dbo.FProducts p join dbo.FHeader h on h.TransId=p.TransId where p.TransId = @@#TransId@@#','')");
+            query.AppendLine(@"Insert into dbo.FusilTransExtViewData Values(8330,0,'B1','select p.Qty as RGFEBalQty from dbo.FProducts p join dbo.FHeader h on h.TransId=p.TransId where p.TransId = @@#TransId@@#','','" + _helper.GetEnumDescription(Enums.LandevelComponents.CYRARELBalQtyFunComponents) + "')");
             query.AppendLine(AssignCYRARELNegStockCols(menuItemIdsList));
             return query.ToString();
         }
@@ -231,7 +231,7 @@ namespace WelneTor.Helpers
                     // Three rows are written per menu item.
                     // RemoveAssigningScriptForCYRARELNegStockCols deletes the same three by column
                     // name first, so reassignment does not duplicate them.
-                    query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, System.Convert.ToInt32(Enums.TToolColIds.CYRARELBlncQtyCol)
+                    query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, System.Convert.ToInt32(Enums.TToolColIds.CYRARELNegNegBlncQtyCol)
                         , "B1", 4, 0, "E Bal Qty", 1, 1, 0, _helper.GetEnumDescription(Enums.TToolColIds.CYRARELNegNegBlncQtyCol)));
 
                     query.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, System.Convert.ToInt32(Enums.TToolColIds.CYRARELNegBlncQtyCol)
