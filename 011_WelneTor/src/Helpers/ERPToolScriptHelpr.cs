@@ -269,7 +269,7 @@ namespace WelneTor.Helpers
             // Component names here are literal strings, not enum descriptions as in the balance
             // qty path.
             _strBldr.AppendLine(_th.GetFusilComponentScript("ERPBalanceQty"));
-            _strBldr.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(Enums.TToolColIds.ERPBalanceQtyLabel), "Decimal", "Standared",
+            _strBldr.AppendLine(_th.GetFusilColumnPropertiesScript(Convert.ToInt32(Enums.TToolColIds.ERPEBalanceQty), "Decimal", "Standared",
                 0, 0, "", "", "", 1, "RowAdd", "ERPBalanceQty", _helper.GetEnumDescription(Enums.TToolColIds.ERPEBalanceQty), ""));
 
 
@@ -335,7 +335,7 @@ namespace WelneTor.Helpers
                 {
                     _strBldr.AppendLine(RemoveAssigningScriptForERPNegStockCols(menuItemIdsList[i]));
 
-                    _strBldr.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(Enums.TToolColIds.ERPBalanceQtyLabel),
+                    _strBldr.AppendLine(_th.GetFusilUserDataStructureScript(menuItemIdsList[i], 0, Convert.ToInt32(Enums.TToolColIds.ERPEBalanceQty),
                     "B1", 4, 0, "E Bal Qty", 1, 1, 0, _helper.GetEnumDescription(Enums.TToolColIds.ERPEBalanceQty)));
 
                     //ERPBal
