@@ -515,9 +515,9 @@ namespace WelneTor.Helpers
         /// </summary>
         public string GetCYRARELMenu()
         {
-            // Two of the rows belong to 'General' (1117 Salesman and 1685 Barcode Policy), so they
-            // are inserted without a guard. GetERPMenu inserts 1685 only if it is missing, which
-            // means ERP added before CYRAREL would make this statement fail on a duplicate key.
+            // Two of the rows belong to 'General' (1117 Salesman and 1685 Barcode Policy). 1117 is
+            // inserted without a guard. 1685 is added below only if it is missing, because
+            // GetERPMenu emits the same row.
             string _cyrarelMenu = " Insert into dbo.Menu Values " + Environment.NewLine +
                 " (196, 'CYRAREL', 0, 2, 'CYRAREL', 'CYRAREL', '', 0, 0, " + Convert.ToInt32(FVersion.Version1) + "), " + Environment.NewLine +
                 " (201, 'TR Purchase', 0, 196, 'CYRAREL', 'CYRAREL', '', 0, 0, " + Convert.ToInt32(FVersion.Version1) + "), " + Environment.NewLine +
@@ -576,7 +576,6 @@ namespace WelneTor.Helpers
                 " (14368, 'CYRAREL Pending Holded Transactions Report', 3, 492, 'CYRAREL', 'Sales', '', 0, 0, " + Convert.ToInt32(FVersion.Version1) + "), " +
                 " (984, 'CYRAREL Setup', 0, 98, 'CYRAREL', 'CYRAREL', '', 0, 0, " + Convert.ToInt32(FVersion.Version1) + ")," + Environment.NewLine +
                 " (9982, 'CYRAREL Rate Conversion', 98, 984, 'CYRAREL', 'CYRAREL', '', 0, 0, " + Convert.ToInt32(FVersion.Version1) + ")," + Environment.NewLine +
-                " (1685, 'Barcode Policy', 1, 99, 'General', 'General', '', 0, '0', " + Convert.ToInt32(FVersion.Version1) + "),  " + Environment.NewLine +
                 " (9983, 'CYRAREL Settings', 98, 984, 'CYRAREL', 'CYRAREL', '', 0, 0, " + Convert.ToInt32(FVersion.Version1) + "), " + Environment.NewLine +
                 " (9984, 'CYRAREL Adhoc Sales', 98, 984, 'CYRAREL', 'CYRAREL', '', 0, 0, " + Convert.ToInt32(FVersion.Version1) + ")," + Environment.NewLine +
                 " (9985, 'Current Stock Regeneration', 98, 984, 'CYRAREL', 'CYRAREL', '', 0, 0," + Convert.ToInt32(FVersion.Version1) + ")," + Environment.NewLine +
@@ -596,7 +595,11 @@ namespace WelneTor.Helpers
                     @"Insert into dbo.Menu Values" + Environment.NewLine +
                     @" (1225,'BOM',1,103,'General','General','',0,0, " + Convert.ToInt32(FVersion.Version1) + ")";
 
-            _cyrarelMenu += Environment.NewLine + Environment.NewLine + _barcodesMenu;
+            var _barcodePolicyMenu = @"if not exists(select MenuItemId from dbo.Menu Where MenuItemId = 1685)" + Environment.NewLine +
+                    @"Insert into dbo.Menu Values" + Environment.NewLine +
+                    @" (1685, 'Barcode Policy', 1, 99, 'General', 'General', '', 0, '0', " + Convert.ToInt32(FVersion.Version1) + ")";
+
+            _cyrarelMenu += Environment.NewLine + Environment.NewLine + _barcodesMenu + Environment.NewLine + _barcodePolicyMenu;
 
             return _cyrarelMenu;
         }
@@ -710,8 +713,8 @@ namespace WelneTor.Helpers
                 " (8632,'ERP Exchange Days Setup',98,988,'ERP','ERP','',0,0, " + Convert.ToInt32(FVersion.Version1) + "),  " + Environment.NewLine +
                 " (1226,'Production Stages',1,103,'ERP','ERP','',0,1," + Convert.ToInt32(FVersion.Version1) + ")";
 
-            // This guard only skips the row if 1685 is already present. It cannot stop a later
-            // unguarded insert of 1685 from GetCYRARELMenu.
+            // This guard only skips the row if 1685 is already present. GetCYRARELMenu guards
+            // its insert of 1685 the same way.
             var _barcodePolicyMenu = @"if not exists(select MenuItemId from dbo.Menu Where MenuItemId = 1685)" + Environment.NewLine +
                 @"Insert into dbo.Menu Values" + Environment.NewLine +
                 @" (1685, 'Barcode Policy', 1, 99, 'General', 'General', '', 0, '0', " + Convert.ToInt32(FVersion.Version1) + ")";
