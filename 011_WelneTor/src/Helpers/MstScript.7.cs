@@ -62,7 +62,7 @@ namespace WelneTor.Helpers
                 $" ({Convert.ToInt64(MstIdsEnum.PriceA1)}, '{GetEnumDescription(MstIdsEnum.PriceA1)}', 1162,{Convert.ToInt64(MstIdsEnum.BarcodePriceA)}, '', '', 0, 0, 1162, 1,'{currentdate}', '{currenttime}'),\r\n" +
                 $" ({Convert.ToInt64(MstIdsEnum.BarcodePriceB)}, '{GetEnumDescription(MstIdsEnum.BarcodePriceB)}', 1163,0, '', '', 0, 1, 1163, 1,'{currentdate}', '{currenttime}'),\r\n" +
                 $" ({Convert.ToInt64(MstIdsEnum.PriceB1)}, '{GetEnumDescription(MstIdsEnum.PriceB1)}', 1163,{Convert.ToInt64(MstIdsEnum.BarcodePriceB)}, '', '', 0, 0, 1163, 1,'{currentdate}', '{currenttime}'),\r\n" +
-                $" ({Convert.ToInt64(MstIdsEnum.BarcodePriceC)}, '{GetEnumDescription(MstIdsEnum.BarcodePriceC)}', 1163,0, '', '', 0, 1, 1163, 1,'{currentdate}', '{currenttime}'),\r\n" +
+                $" ({Convert.ToInt64(MstIdsEnum.BarcodePriceC)}, '{GetEnumDescription(MstIdsEnum.BarcodePriceC)}', 1164,0, '', '', 0, 1, 1164, 1,'{currentdate}', '{currenttime}'),\r\n" +
                 $" ({Convert.ToInt64(MstIdsEnum.PriceC1)}, '{GetEnumDescription(MstIdsEnum.PriceC1)}', 1164,{Convert.ToInt64(MstIdsEnum.BarcodePriceC)}, '', '', 0, 0, 1164, 1,'{currentdate}', '{currenttime}'),\r\n" +
                 $" ({Convert.ToInt64(MstIdsEnum.Payment)}, '{GetEnumDescription(MstIdsEnum.Payment)}', 1160,0, '', '', 0, 1, 1160, 1,'{currentdate}', '{currenttime}')";
 
@@ -159,7 +159,7 @@ namespace WelneTor.Helpers
             IF NOT EXISTS (SELECT MstId FROM dbo.Mst WHERE MstId = {Convert.ToInt64(code.MstId)})
             BEGIN
                 INSERT INTO dbo.Mst(MstId, Name, TypeId, ParentId, Code, Description, Inactive, GroupId, RoleId, UserId, CreatedDate, CreatedTime) 
-                VALUES ({Convert.ToInt64(code.MstId)}, '{GetEnumDescription(code.MstId)}', 1693, {Convert.ToInt64(MstIdsEnum.ProductClassGroup)}, '{code.Code}', '{code.Description}', 0, 0, 1116, 1, '{currentdate}', '{currenttime}')
+                VALUES ({Convert.ToInt64(code.MstId)}, '{GetEnumDescription(code.MstId)}', 1693, {Convert.ToInt64(MstIdsEnum.ProductClassParent)}, '{code.Code}', '{code.Description}', 0, 0, 1116, 1, '{currentdate}', '{currenttime}')
             END");
             }
 
