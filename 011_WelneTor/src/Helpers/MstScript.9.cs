@@ -124,7 +124,7 @@ namespace WelneTor.Helpers
                 new System.Tuple<MstIdsEnum, string, string>(MstIdsEnum.GQ,"GQ","EQUATORIAL GUINEA"),
                 new System.Tuple<MstIdsEnum, string, string>(MstIdsEnum.GR,"GR","GREECE"),
                 new System.Tuple<MstIdsEnum, string, string>(MstIdsEnum.GS,"GS","S. GEORGIA AND S. SANDWICH ISLS."),
-                new System.Tuple<MstIdsEnum, string, string>(MstIdsEnum.GG,"GT","GUATEMALA"),
+                new System.Tuple<MstIdsEnum, string, string>(MstIdsEnum.Country_GUATEMALA,"GT","GUATEMALA"),
                 new System.Tuple<MstIdsEnum, string, string>(MstIdsEnum.GU,"GU","GUAM"),
                 new System.Tuple<MstIdsEnum, string, string>(MstIdsEnum.GW,"GW","GUINEA BISSAU"),
                 new System.Tuple<MstIdsEnum, string, string>(MstIdsEnum.GY,"GY","GUYANA"),
