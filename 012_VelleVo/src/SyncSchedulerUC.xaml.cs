@@ -602,7 +602,14 @@ namespace VelleVo
 
         public string GetDBResult(string connectionString, string script)
         {
-            return this.GetDBResult(connectionString, script, new SqlParameter[0]);
+            try
+            {
+                return this.GetDBResult(connectionString, script, new SqlParameter[0]);
+            }
+            catch
+            {
+                return string.Empty;
+            }
         }
 
         private string GetDBResult(string connectionString, string script, params SqlParameter[] parameters)
@@ -633,6 +640,7 @@ namespace VelleVo
                 }
                 catch
                 {
+                    throw;
                 }
             }
 
