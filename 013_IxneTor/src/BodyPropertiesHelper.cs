@@ -15,6 +15,8 @@ namespace IxneTor
     public class BodyPropertiesHelper
     {
         private int _rowMargin;
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         public BodyPropertiesHelper()
         {
         }
@@ -255,7 +257,7 @@ namespace IxneTor
             {
                 System.Globalization.CultureInfo _IndianCultureInfo = new System.Globalization.CultureInfo("hi-IN");
                 _IndianCultureInfo.NumberFormat.CurrencySymbol = "";
-                finalValue = dec_finalValue.ToString("c" + decimalPlaces, _IndianCultureInfo);
+                finalValue = dec_finalValue.ToString("c" + (decimalPlaces == null ? "" : decimalPlaces.Trim()), _IndianCultureInfo);
             }
             return finalValue; 
         }
@@ -272,7 +274,7 @@ namespace IxneTor
             nfi.CurrencySymbol = "";                
             if (decimal.TryParse(finalValue, out dec_finalValue))
             {
-                finalValue = dec_finalValue.ToString("N" + decimalPlaces, nfi);
+                finalValue = dec_finalValue.ToString("N" + (decimalPlaces == null ? "" : decimalPlaces.Trim()), nfi);
             }
             return finalValue;
 
@@ -535,8 +537,12 @@ namespace IxneTor
                     System.Drawing.Bitmap bmp2 = new System.Drawing.Bitmap(_imageToReturn);
                     // Converts the System.Drawing bitmap into a WPF ImageSource so it can sit in a
                     // WPF Image control.
-                    ImageSource img = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bmp2.GetHbitmap(), IntPtr.Zero,
+                    IntPtr hBitmap = bmp2.GetHbitmap();
+                    ImageSource img = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero,
                         System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                    DeleteObject(hBitmap);
+                    bmp2.Dispose();
+                    _imageToReturn.Dispose();
                     myimg.Source = img;
                     myimg.Stretch = Stretch.Fill;
                     return myimg;
