@@ -48,7 +48,7 @@ namespace IxneTor
             _allColumnsList = allColumnsList;
 
             // The value list must exist before SetSubTotals runs, because SetSubTotals ticks the
-            // saved values by matching ListBoxItem names.
+            // saved values by matching ListBoxItem tags.
             GetNumericValuesList(_allColumnsList);
 
             CommonPrintPropertiesLists _obj = new CommonPrintPropertiesLists();
@@ -429,7 +429,7 @@ namespace IxneTor
 
                     foreach (ListBoxItem item in valuesList.Items)
                     {
-                        if (item.Name == v)
+                        if (Equals(item.Tag, v))
                         {
                             (item.Content as CheckBox).IsChecked = true;
                         }
@@ -441,8 +441,8 @@ namespace IxneTor
 
         /// <summary>
         /// Adds one checkbox per column to the Values list. Item and checkbox both take the column
-        /// as their Name, which is how the value handlers and SetSubTotals find them. WPF rejects a
-        /// Name that is not a valid identifier, so a column with spaces or symbols throws here.
+        /// as their Tag, which is how the value handlers and SetSubTotals find them. A Tag accepts
+        /// any text, so a column with spaces or symbols is allowed.
         /// </summary>
         private void GetNumericValuesList(List<string> numericColList)
         {
@@ -453,10 +453,10 @@ namespace IxneTor
                 chbx = new CheckBox();
                 chbx.Checked += new RoutedEventHandler(chbx_Checked);
                 chbx.Unchecked += new RoutedEventHandler(chbx_Unchecked);
-                chbx.Name = g;
+                chbx.Tag = g;
                 chbx.Content = g;
                 item.Content = chbx;
-                item.Name = g;
+                item.Tag = g;
                 valuesList.Items.Add(item);
             }
         }
@@ -472,15 +472,15 @@ namespace IxneTor
 
             foreach (ListBoxItem item in valuesList.Items)
             {
-                if (cb.Name == item.Name.ToString())
+                if (Equals(cb.Tag, item.Tag) && !txtValues.Text.Contains("(" + cb.Tag + ")"))
                 {
                     if (string.IsNullOrEmpty(txtValues.Text))
                     {
-                        txtValues.Text += "(" + cb.Name + ")";
+                        txtValues.Text += "(" + cb.Tag + ")";
                     }
                     else
                     {
-                        txtValues.Text += "#" + "(" + cb.Name + ")";
+                        txtValues.Text += "#" + "(" + cb.Tag + ")";
                     }
 
                 }
@@ -497,19 +497,19 @@ namespace IxneTor
             var cb = sender as CheckBox;
             foreach (ListBoxItem item in valuesList.Items)
             {
-                if (cb.Name == item.Name.ToString())
+                if (Equals(cb.Tag, item.Tag))
                 {
-                    if (txtValues.Text.Contains("(" + cb.Name + ")" + "#"))
+                    if (txtValues.Text.Contains("(" + cb.Tag + ")" + "#"))
                     {
-                        txtValues.Text = txtValues.Text.Replace("(" + cb.Name + ")" + "#", string.Empty);
+                        txtValues.Text = txtValues.Text.Replace("(" + cb.Tag + ")" + "#", string.Empty);
                     }
-                    else if (txtValues.Text.EndsWith("#" + "(" + cb.Name + ")"))
+                    else if (txtValues.Text.EndsWith("#" + "(" + cb.Tag + ")"))
                     {
-                        txtValues.Text = txtValues.Text.Replace("#" + "(" + cb.Name + ")", string.Empty);
+                        txtValues.Text = txtValues.Text.Replace("#" + "(" + cb.Tag + ")", string.Empty);
                     }
                     else
                     {
-                        txtValues.Text = txtValues.Text.Replace("(" + cb.Name + ")", string.Empty);
+                        txtValues.Text = txtValues.Text.Replace("(" + cb.Tag + ")", string.Empty);
                     }
                 }
             }
