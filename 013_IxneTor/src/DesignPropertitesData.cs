@@ -118,7 +118,7 @@ namespace IxneTor
             set
             {
                 _mH = value;
-                FirePropertyChanged("MBF");
+                FirePropertyChanged("MH");
             }
         }
         int _mBF = 0;
