@@ -42,7 +42,7 @@ namespace IxneTor
             else
             {
                 pwgbpanel.advprintDocList.Add(pr);
-                pr.Print("");
+                pr.Print(defaultPrinter ?? "");
             }
         }
     }
