@@ -93,7 +93,7 @@ namespace IxneTor
         {
             string result = string.Empty;
             result = text;
-            if (result.Contains('_'))
+            if (!string.IsNullOrEmpty(result) && result.Contains('_'))
             {
                 string[] listItems = result.Split('_');
                 if (listItems != null && listItems.Count() > 0)
