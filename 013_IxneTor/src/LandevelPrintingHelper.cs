@@ -208,11 +208,11 @@ namespace IxneTor
                         Bands[BandKind.Detail].Controls.Add(bodyTable);
 
                         // The first table keeps its designed Left and a Top of 2. Each later table
-                        // is moved to x 0, placed below by the previous table's height plus 5. For
-                        // example, a previous HeightF of 120 puts the next one at y 125.
+                        // is moved to x 0, placed 5 below the previous table's bottom. For
+                        // example, a previous table at y 2 with HeightF 120 puts the next one at y 127.
                         if (i > 0 && lastbodyTable != null)
                         {
-                            bodyTable.LocationF = new PointF(0, lastbodyTable.HeightF + 5);
+                            bodyTable.LocationF = new PointF(0, lastbodyTable.TopF + lastbodyTable.HeightF + 5);
                         }
                         lastbodyTable = bodyTable;
                     }
@@ -1059,8 +1059,9 @@ namespace IxneTor
                     }
                     PrintableHeaderDetailsData gb = _pwgbpanel._FooterList[0];
 
-                    // This branch sorts by Top only after the offsets are computed, so the offsets
-                    // are measured from whichever label comes first in the merged list.
+                    // Sorting by Top before the offsets makes the first label the topmost, so the
+                    // offsets are measured from it.
+                    gb.headerColumnsList = gb.headerColumnsList.OrderBy(x => x.Top).ToList();
                     MyControlProperties lblData = gb.headerColumnsList[gb.headerColumnsList.Count - 1];
 
                     int minTop = Convert.ToInt32(gb.headerColumnsList[0].Top);
