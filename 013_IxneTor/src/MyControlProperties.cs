@@ -606,7 +606,7 @@ namespace IxneTor
                                             title.MyProperties.PrintMode=printMode;
                                             title.MyProperties.DraftLeft = title.MyProperties.DraftLeft + exLeft;
                                             title.MyProperties.Left  = title.MyProperties.Left + exLeft / 7.2;
-                                            DraftLeft  = title.MyProperties.Left * 7.2;
+                                            title.MyProperties.DraftLeft  = title.MyProperties.Left * 7.2;
                                             previousGBLeft = _left;
                                             title.MyProperties.Top =  title.MyProperties.Top + exTop;
                                             previousGBTop = _top;
@@ -614,7 +614,7 @@ namespace IxneTor
                                         else
                                         {
                                            title.MyProperties.Left  = title.MyProperties.Left + exLeft;
-                                            DraftLeft  =title.MyProperties.Left ;
+                                            title.MyProperties.DraftLeft  =title.MyProperties.Left ;
                                             previousGBLeft = _left;
                                            title.MyProperties.Top =title.MyProperties.Top + exTop;
                                             previousGBTop = _top;
@@ -632,7 +632,7 @@ namespace IxneTor
                                             refLabel.MyProperties.PrintMode = printMode;
                                             refLabel.MyProperties.DraftLeft = refLabel.MyProperties.DraftLeft + exLeft;
                                             refLabel.MyProperties.Left = refLabel.MyProperties.Left + exLeft / 7.2;
-                                            DraftLeft = refLabel.MyProperties.Left * 7.2;
+                                            refLabel.MyProperties.DraftLeft = refLabel.MyProperties.Left * 7.2;
                                             previousGBLeft = _left;
                                             refLabel.MyProperties.Top = refLabel.MyProperties.Top + exTop;
                                             previousGBTop = _top;
@@ -640,7 +640,7 @@ namespace IxneTor
                                         else
                                         {
                                             refLabel.MyProperties.Left = refLabel.MyProperties.Left + exLeft;
-                                            DraftLeft = refLabel.MyProperties.Left;
+                                            refLabel.MyProperties.DraftLeft = refLabel.MyProperties.Left;
                                             previousGBLeft = _left;
                                             refLabel.MyProperties.Top = refLabel.MyProperties.Top + exTop;
                                             previousGBTop = _top;
