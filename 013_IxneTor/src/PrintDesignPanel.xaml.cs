@@ -540,7 +540,7 @@ namespace IxneTor
 
         /// <summary>
         /// Adds one check box per field, sorted by key, to the given list box and shows it on the
-        /// Body tab. Keys are used unchanged as control names here.
+        /// Body tab. Keys stripped to letters and digits are used as control names here.
         /// </summary>
         public ListBox GetBodyTreeView(Object bodyobj, ListBox lb)
         {
@@ -559,10 +559,10 @@ namespace IxneTor
                         CheckBox chbx = new CheckBox();
                         chbx.Checked += ch_Checked;
                         chbx.Unchecked += ch_Unchecked;
-                        chbx.Name = asd.Key;
+                        chbx.Name = RemoveSpecialCharacters(asd.Key);
                         chbx.Content = asd.Key;
                         lbitm.Content = chbx;
-                        lbitm.Name = asd.Key;
+                        lbitm.Name = chbx.Name;
                         lb.Items.Add(lbitm);
                     }
                 }
@@ -594,10 +594,10 @@ namespace IxneTor
                         };
                         chbx.Unchecked += ch_Unchecked;
 
-                        chbx.Name = asd.Key;
+                        chbx.Name = RemoveSpecialCharacters(asd.Key);
                         chbx.Content = asd.Key;
                         lbitm.Content = chbx;
-                        lbitm.Name = asd.Key;
+                        lbitm.Name = chbx.Name;
                         lb.Items.Add(lbitm);
                     }
                 }
@@ -1368,12 +1368,13 @@ namespace IxneTor
             PrintableBodyColumnPropertiesData data;
             if (chbx.Tag != null)
             {
-                // A Tag that is not column data, for example a column left by an earlier check, is
-                // replaced with fresh data, so earlier column settings are not carried over.
+                // A column left by an earlier check gives back its column data; any other Tag that
+                // is not column data is replaced with fresh data.
                 data = chbx.Tag as PrintableBodyColumnPropertiesData;
                 if (data == null)
                 {
-                    data = new PrintableBodyColumnPropertiesData();
+                    var tagCol = chbx.Tag as PrintableDataGridTextColumn;
+                    data = tagCol != null ? tagCol._columnPropertiesData : new PrintableBodyColumnPropertiesData();
                 }
             }
             else
@@ -1537,13 +1538,13 @@ namespace IxneTor
                 {
                     if (dg.SelectedBody == 1)
                     {
-                        foreach (var item in dg.Lb.Items)
+                        // A single body's field check boxes are in tvBody1, not in its own list.
+                        foreach (var item in dg.Lb.Items.Cast<object>().Concat(tvBody1.Items.Cast<object>()))
                         {
                             var chbx = (item as ListBoxItem).Content as CheckBox;
-                            // Fields are matched by the check box text; a formula's Content is its
-                            // formula text, which is the column's Name, so formula entries are
-                            // matched too.
-                            if (chbx != null && chbx.Content.ToString() == col._columnPropertiesData.Name)
+                            // The check box that made the column keeps it in its Tag, so it is
+                            // found even when its Name is the key stripped of spaces and symbols.
+                            if (chbx != null && chbx.Tag == col)
                             {
                                 chbx.IsChecked = false;
                                 if (col._columnPropertiesData.IsFormula)
@@ -1572,9 +1573,12 @@ namespace IxneTor
                 if (requiredColl != null && requiredColl.Count > 0)
                 {
                     _dgCollection.Remove(requiredColl[0]);
-                    // Only the grid is removed from the panel held in _dgPanel, which is the panel
-                    // created most recently.
-                    _dgPanel.Children.Remove(dg);
+                    // Only the grid is removed, from the panel that holds it.
+                    var ownerPanel = dg.Parent as Panel;
+                    if (ownerPanel != null)
+                    {
+                        ownerPanel.Children.Remove(dg);
+                    }
                 }
             }
         }
