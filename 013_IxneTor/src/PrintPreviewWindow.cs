@@ -26,8 +26,8 @@ namespace IxneTor
         }
 
         /// <summary>
-        /// doc may be a preview control or a FixedDocument; both are simply placed as the group box
-        /// content.
+        /// doc may be a preview control or a FixedDocument; a FixedDocument is hosted in a DocumentViewer
+        /// inside the group box.
         /// </summary>
         void GetWindow(object doc, string windowName, string OKbtn, string Cancelbtn)
         {
@@ -48,7 +48,7 @@ namespace IxneTor
 
             //  Creating GroupBox
             GroupBox groupBox = new GroupBox();
-            groupBox.Content = doc;
+            groupBox.Content = doc is FixedDocument ? new DocumentViewer { Document = (FixedDocument)doc } : doc;
 
             //  Creating StackPanel
             StackPanel spSaveCancel = new StackPanel();
