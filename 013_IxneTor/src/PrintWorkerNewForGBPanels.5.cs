@@ -492,7 +492,7 @@ namespace IxneTor
                 decimal extValue2 = extValue1 - whole;
                 if (extValue2 != decimal.Zero)
                 {
-                    var num = extValue2.ToString().Split('.');
+                    var num = extValue2.ToString(System.Globalization.CultureInfo.InvariantCulture).Split('.');
                     if (num != null && num.Count() > 0)
                     {
                         int decValue = 0;
