@@ -180,16 +180,15 @@ namespace IxneTor
                                         {
                                             string[] _wordsSplit = transKey.Split('.');
 
-                                            if (_wordsSplit != null && _wordsSplit.Count() > 0)
+                                            if (_wordsSplit != null && _wordsSplit.Count() > 0 && dict.ContainsKey(_wordsSplit[0]))
                                             {
                                                 _key2 = _wordsSplit[0];
                                                 _check = transKey.Replace(_wordsSplit[0] + ".", "");
                                             }
                                         }
 
-                                        // The indexer throws KeyNotFoundException when only the
-                                        // full dotted key exists in dict and its first segment
-                                        // does not.
+                                        // When only the full dotted key exists in dict, that
+                                        // key is used as it is.
                                         FTransValuesData fTransValuesData = dict[_key2];
                                         if (fTransValuesData != null && fTransValuesData.TValue != null)
                                         {
@@ -404,10 +403,10 @@ namespace IxneTor
 
                                                     // Unlike the lookups above, the key must match
                                                     // exactly here, without removing special characters.
-                                                    if (dict != null && dict.Count() > 0 && dict.ContainsKey(member))
+                                                    if (dict != null && dict.Count() > 0 && dict.ContainsKey(member) && dict[member] != null)
                                                     {
-                                                        // A null value under the member key throws here,
-                                                        // since this path does not check for null.
+                                                        // A null value under the member key is skipped,
+                                                        // as in the other lookups.
                                                         Type propertyTypeofMember = dict[member].GetType();
 
                                                         dataType = propertyTypeofMember.Name.ToString();
