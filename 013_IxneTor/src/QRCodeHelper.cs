@@ -3,6 +3,7 @@ using System.Text;
 using DevExpress.BarCodes;
 using System.Drawing;
 using System.Windows.Interop;
+using System.Runtime.InteropServices;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls;
 
@@ -10,6 +11,9 @@ namespace IxneTor
 {
     public class QRCodeHelper
     {
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
         /// <summary>
         /// Always returns an Image sized from the properties; if QR generation or conversion fails,
         /// its Source is left unset.
@@ -21,12 +25,23 @@ namespace IxneTor
             {
                 image.Width = _qrCodePropertiesData.QRCodeWidth;
                 image.Height = _qrCodePropertiesData.QRCodeHeight;
-                var source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-              GenerateQRCode(qrCodeText, _qrCodePropertiesData.QRCodeHeight, _qrCodePropertiesData.QRCodeWidth, _qrCodePropertiesData.BorderWidth, _qrCodePropertiesData.BorderColor, _qrCodePropertiesData.ForeColor, _qrCodePropertiesData.BackColor).GetHbitmap(),
+                using (System.Drawing.Bitmap bitmap = GenerateQRCode(qrCodeText, _qrCodePropertiesData.QRCodeHeight, _qrCodePropertiesData.QRCodeWidth, _qrCodePropertiesData.BorderWidth, _qrCodePropertiesData.BorderColor, _qrCodePropertiesData.ForeColor, _qrCodePropertiesData.BackColor))
+                {
+                    IntPtr hBitmap = bitmap.GetHbitmap();
+                    try
+                    {
+                        var source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+              hBitmap,
               IntPtr.Zero,
               System.Windows.Int32Rect.Empty,
               System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-                image.Source = source;
+                        image.Source = source;
+                    }
+                    finally
+                    {
+                        DeleteObject(hBitmap);
+                    }
+                }
                 image.Stretch = System.Windows.Media.Stretch.Fill;
             }
             catch { }
@@ -49,7 +64,7 @@ namespace IxneTor
                 // The binary data is the text encoded with the system ANSI code page, so
                 // characters outside that page may not round-trip.
                 barCode.CodeBinaryData = Encoding.Default.GetBytes(barCode.CodeText);
-                barCode.Options.QRCode.CompactionMode = DevExpress.BarCodes.QRCodeCompactionMode.AlphaNumeric;
+                barCode.Options.QRCode.CompactionMode = DevExpress.BarCodes.QRCodeCompactionMode.Byte;
                 barCode.Options.QRCode.ErrorLevel = DevExpress.BarCodes.QRCodeErrorLevel.Q;
                 barCode.Options.QRCode.ShowCodeText = false;
                 barCode.ImageHeight = height;
