@@ -61,8 +61,12 @@ namespace FenlaTra.Designs
             Button btn = sender as Button;
             if (btn != null)
             {
-                // Runs before the success message, and the message and relogin follow even when
-                // nothing was selected and no sync ran.
+                // Runs before the success message; with nothing selected or no table, no sync runs
+                // and no message or relogin follows.
+                if (string.IsNullOrEmpty(this.GetSelectedIds(btn)))
+                {
+                    return;
+                }
                 this.SyncProcessForTools(btn);
                 string CommonMessage  = string.Empty;
                 // Any screen type other than 1 or 2 leaves the message empty, but
@@ -134,9 +138,17 @@ namespace FenlaTra.Designs
                     GetDataGridDesingByColumns(dt);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                if (LoginUserSessionForDataLib._isSchedulerSync)
+                {
+                    SyncSchedulerLog.WriteErrorLog(ex.Message);
+                }
+                else
+                {
+                    FI_MessageLib.Helper.MSGHelper msgHelper = new FI_MessageLib.Helper.MSGHelper();
+                    msgHelper.MessageBox(CalroVio.Enums.MessageType.Information, "Unable to load sync data. " + ex.Message);
+                }
             }
         }
 
