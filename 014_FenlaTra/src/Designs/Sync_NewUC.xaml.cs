@@ -231,11 +231,10 @@ namespace FenlaTra.Designs
 
                 await Task.Run(() =>
                 {
-                    // Task.Run only hops back to the dispatcher here. Dispatcher.Invoke with an
-                    // async lambda returns once the lambda reaches its first await, so the outer
-                    // await does not wait for the sync to complete, and exceptions inside it do
-                    // not reach the catch below.
-                    Dispatcher.Invoke(async () =>
+                    // Task.Run only hops back to the dispatcher here. The task returned by
+                    // Dispatcher.Invoke is handed back to Task.Run, so the outer await waits for
+                    // the sync to complete, and exceptions inside it reach the catch below.
+                    return Dispatcher.Invoke(async () =>
                     {
                         
                         // When the pre-sync validations fail, nothing else runs and every row
@@ -409,7 +408,14 @@ namespace FenlaTra.Designs
             }
             catch (Exception ex)
             {
-
+                foreach (var row in _bodySource)
+                {
+                    if (row.Status == "Processing")
+                    {
+                        await SetImageStatusAsFailed(row);
+                    }
+                }
+                new MSGHelper().MessageBox(CalroVio.Enums.MessageType.Information, ex.Message);
             }
         }
 
