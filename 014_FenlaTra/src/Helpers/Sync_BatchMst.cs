@@ -99,9 +99,8 @@ drop table #mstTemp";
             //For Upload Process
             if (uploaderesult != null && uploaderesult.Rows.Count > 0)
             {
-                // When both directions run, only the upload result decides isexecuted, because it
-                // overwrites the download result.
-                isexecuted = await InsertBarcodeTablesToUpload(uploaderesult, lb, dateAsString, time);
+                // When both directions run, isexecuted is true only if both transfers succeeded.
+                isexecuted = await InsertBarcodeTablesToUpload(uploaderesult, lb, dateAsString, time) && (downloadresult == null || downloadresult.Rows.Count == 0 || isexecuted);
             }
             // If neither side has changes the run still counts as done and the sync time moves
             // forward. If either query returns null, this stays false unless a transfer above
@@ -110,7 +109,7 @@ drop table #mstTemp";
             {
                 isexecuted = true;
             }
-            // The last sync time is saved only when the last transfer that ran succeeded; a
+            // The last sync time is saved only when every transfer that ran succeeded; a
             // failure leaves the old cutoff, so the same entries are fetched again next run.
             if (isexecuted)
             {
@@ -180,7 +179,7 @@ drop table #mstTemp";
             //For Upload Process
             if (uploaderesult != null && uploaderesult.Rows.Count > 0)
             {
-                isexecuted = await InsertBarcodeTablesToUpload(uploaderesult, lb, dateAsString, time);
+                isexecuted = await InsertBarcodeTablesToUpload(uploaderesult, lb, dateAsString, time) && (downloadresult == null || downloadresult.Rows.Count == 0 || isexecuted);
             }
             if (downloadresult!= null && downloadresult.Rows.Count == 0 && uploaderesult != null && uploaderesult.Rows.Count == 0)
             {
