@@ -99,6 +99,10 @@ namespace FenlaTra.Helpers
                             {
                                 sqlQuery = sqlQuery + ")";
                             }
+                            else if ((i + 1) % 1000 == 0)
+                            {
+                                sqlQuery = sqlQuery + ")" + Environment.NewLine + "insert into dbo." + item.TableName + " Values" + Environment.NewLine;
+                            }
                             else
                             {
                                 sqlQuery = sqlQuery + ")," + Environment.NewLine;
