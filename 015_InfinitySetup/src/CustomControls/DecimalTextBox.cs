@@ -112,9 +112,9 @@ namespace InfinitySetup.CustomControls
                         int caret = SelectionStart;
                         int length = SelectionLength;
                         bool allSelected = length > 0 && length == Text.Length;
-                        // Text that fails to parse becomes 0, which shows as "0.000000". Otherwise
-                        // the value is shown with six decimals, so 12.5 becomes "12.500000".
-                        Text = numTemp.ToString("0.000000");
+                        // Text that fails to parse becomes 0, which shows as "0.00". Otherwise
+                        // the value is shown with two decimals, so 12.5 becomes "12.50".
+                        Text = numTemp.ToString("0.00");
                         if (allSelected)
                             SelectAll();
                         else
