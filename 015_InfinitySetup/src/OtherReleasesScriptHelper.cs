@@ -77,6 +77,7 @@ namespace InfinitySetup
             {
                 foreach (var project in projectList)
                 {
+                    project.Script = string.Empty;
                     // A db_RelNo of 0 or below skips the loop, so the project adds nothing.
                     for (var rel = db_RelNo; rel > 0; rel--)
                     {
