@@ -310,9 +310,9 @@ namespace InfinitySetup
             if (this.PropertyChanged != null && string.IsNullOrEmpty(propertyName) == false)
             {
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-                // Every CompanyName notification rebuilds DataBaseName. CompanyName handlers run
-                // first and still see the previous database name.
-                if (propertyName.Equals("CompanyName") && string.IsNullOrEmpty("CompanyName") == false)
+                // Every CompanyName notification with a non-null name rebuilds DataBaseName.
+                // CompanyName handlers run first and still see the previous database name.
+                if (propertyName.Equals("CompanyName") && this.companyName != null)
                 {
                     this.AssignDBwithoutSpecialCharcters(this.companyName);
                 }
