@@ -244,6 +244,7 @@ namespace InfinitySetup
                   " C.value('@LANUsers','int') as LANUsers,    " + System.Environment.NewLine +
                   " C.value('@OnlineUsers','int') as OnlineUsers,    " + System.Environment.NewLine +
                   " C.value('@MobileUsers','int') as MobileUsers      " + System.Environment.NewLine +
+                  " From @input.nodes('/Client/ClientData') T(C)  " + System.Environment.NewLine +
                   " Update CompanyDetails  " + System.Environment.NewLine +
                   " Set CompanyName=(Select C.value('@CompanyName','nvarchar(250)') From @input.nodes('/Client/ClientData') T(C)), " + System.Environment.NewLine +
                   " ContactPerson=(Select C.value('@ContactPerson','nvarchar(250)') From @input.nodes('/Client/ClientData') T(C)), " + System.Environment.NewLine +
