@@ -318,11 +318,11 @@ namespace InfinitySetup
             x = x + ColumnDefaultConstraintValidation("[dbo].[FCurrentStock]", "BId", oldColumn3) + Environment.NewLine;
             string oldColumn4 = " Alter Table dbo.Menu Add FVersion int default(0) NOT NULL";
             x = x + ColumnDefaultConstraintValidation("[dbo].[Menu]", "FVersion", oldColumn4) + Environment.NewLine;
-            // These three ADD DEFAULT statements have no existence guard, so they run on every
-            // execution and differ from the guarded blocks above.
-            string mainScriptColumn9 = " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [Raised]  " + Environment.NewLine +
-                " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [MemberRec] " + Environment.NewLine +
-                " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [ProcessingFee] ";
+            // These three ADD DEFAULT statements are each guarded, so they run only while the
+            // column has no default yet, like the guarded blocks above.
+            string mainScriptColumn9 = ColumnDefaultConstraintValidation("[dbo].[ChitFundAuctionInfo]", "Raised", " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [Raised]  ") + Environment.NewLine +
+                ColumnDefaultConstraintValidation("[dbo].[ChitFundAuctionInfo]", "MemberRec", " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [MemberRec] ") + Environment.NewLine +
+                ColumnDefaultConstraintValidation("[dbo].[ChitFundAuctionInfo]", "ProcessingFee", " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [ProcessingFee] ");
             x = x + mainScriptColumn9 + Environment.NewLine;
             return x;
         }
