@@ -165,13 +165,13 @@ namespace InfinitySetup
         /// </summary>
         private string Get151VersionTableConstraintsUpdationScript(string script, int versionNo)
         {
-            // ISNULL turns the empty result into 0 when no Name repeats, which lets the ALTER run.
+            // The count of repeated names is 0 when no Name repeats, which lets the ALTER run.
             // Otherwise the script selects a message that includes the version number, for example
             // "...update Keys In 151".
             var input = " declare @input  as int " + Environment.NewLine +
-                        " set @input =ISNULL((Select Count(Name) from dbo.Mst  " + Environment.NewLine +
+                        " set @input =ISNULL((Select Count(*) from (Select Name from dbo.Mst  " + Environment.NewLine +
                         " Group by Name  " + Environment.NewLine +
-                        " Having Count(Name) > 1) ,0) " + Environment.NewLine +
+                        " Having Count(Name) > 1) as dupNames) ,0) " + Environment.NewLine +
                         " if(@input = 0) " + Environment.NewLine +
                         " ALTER TABLE dbo.Mst ADD UNIQUE (Name,RoleId) " + Environment.NewLine +
                         " else " + Environment.NewLine +
