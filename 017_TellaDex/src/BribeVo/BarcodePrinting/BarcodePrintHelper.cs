@@ -160,6 +160,7 @@ namespace BribeVo.BarcodePrinting
                 List<Dictionary<string, string>> barvaldictlist = new List<Dictionary<string, string>>();
                 foreach (var data1 in configurationList)
                 {
+                    barvaldictlist.Clear();
                     if (!string.IsNullOrEmpty(data1.PRNXele))
                     {
                         var prnvariabledict = GetVariablesPrintBarcode(data1.PRNXele);
@@ -231,9 +232,8 @@ namespace BribeVo.BarcodePrinting
                             }
                         }
                     }
-                    // barvaldictlist is declared outside the configuration loop and is never
-                    // cleared. Each later configuration also receives the value sets built for
-                    // earlier ones.
+                    // barvaldictlist is declared outside the configuration loop and is cleared at
+                    // the start of each configuration, so each one prints only its own value sets.
                     if (barvaldictlist.Count > 0)
                     {
                         FinalBCData bcData = new FinalBCData();
@@ -334,7 +334,7 @@ namespace BribeVo.BarcodePrinting
             }
             // Recursion depth grows with quantity divided by slots per layout. A very large
             // quantity means deep recursion.
-            if (printQty > decimal.Zero)
+            if (printQty > decimal.Zero && bcdata.printedCountList > 0)
             {
                 bcdata = PrintBarcodesRecursive(data1, bcdata, barvaldict, noOfPanels, printerName, printQty);
             }
@@ -1055,6 +1055,12 @@ namespace BribeVo.BarcodePrinting
                                 }
                             }
                         }
+                    }
+                    if (!string.IsNullOrEmpty(fileName) && totalRows != totalQty)
+                    {
+                        string lastFileContent = ReadTheTextFileForDoublePanelOddNumber(configurationData, fileName, Rrow, dgReport, focusedRowIndex);
+                        CreateFileWithGivenString(fileName, lastFileContent);
+                        RawFilePrint.SendFileToPrinter(printerName, fileName);
                     }
                 }
 
