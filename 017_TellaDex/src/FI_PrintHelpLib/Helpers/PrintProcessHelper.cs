@@ -588,7 +588,7 @@ namespace FI_PrintHelpLib.Helpers
             if (_enableDateExt)
             {
                 string time = DateTime.Now.Hour.ToString() + '.' + DateTime.Now.Minute.ToString() + '.' + DateTime.Now.Second.ToString();
-                string path = AppDomain.CurrentDomain.BaseDirectory + "ExportFiles\\" + _emailVoucherNo + "(" + DateTime.Now.ToShortDateString() + ")(" + time + ")";
+                string path = AppDomain.CurrentDomain.BaseDirectory + "ExportFiles\\" + _emailVoucherNo + "(" + DateTime.Now.ToString("dd-MM-yyyy") + ")(" + time + ")";
                 // Uniqueness is checked on the .xps name only. The PDF shares the chosen base
                 // name.
                 for (int c = 1; c > 0; c++)
@@ -598,7 +598,7 @@ namespace FI_PrintHelpLib.Helpers
                     {
                         break;
                     }
-                    path = AppDomain.CurrentDomain.BaseDirectory + "ExportFiles\\" + _emailVoucherNo + "(" + DateTime.Now.ToShortDateString() + ")(" + time + ")" + c.ToString();
+                    path = AppDomain.CurrentDomain.BaseDirectory + "ExportFiles\\" + _emailVoucherNo + "(" + DateTime.Now.ToString("dd-MM-yyyy") + ")(" + time + ")" + c.ToString();
                 }
 
                 System.Windows.Xps.Packaging.XpsDocument newXpsDocument = new System.Windows.Xps.Packaging.XpsDocument(path + ".xps",
@@ -652,7 +652,7 @@ namespace FI_PrintHelpLib.Helpers
             string timestamp = DateTime.Now.ToString("yyyyMMdd_HHmmss");
             string pathWithoutExt = Path.Combine(FolderPath, _emailVoucherNo + "_" + timestamp);
 
-            string xlsPath = pathWithoutExt + ".xps";
+            string xlsPath = pathWithoutExt + ".xls";
             string pdfPath = pathWithoutExt + ".pdf";
 
             try
@@ -721,15 +721,18 @@ namespace FI_PrintHelpLib.Helpers
                     List<XtraReport> advDocuments = new List<XtraReport>();
                     if (printOptionsDataSource.Where(x => x.DoNotShowPromptWhilePrinting.Equals(1)).ToList().Count == printOptionsDataSource.Count)
                     {
-                        for (int i = 0; i < Convert.ToInt32(printOptionsDataSource[0].NoOfCopies); i++)
+                        for (int d = 0; d < printOptionsDataSource.Count; d++)
                         {
-                            PrintWorkerNewForGBPanels pw = new PrintWorkerNewForGBPanels(headerDataObj, bodyDataObj, printVariation, i);
-                            pw.FillingProcess(printOptionsDataSource[0]);
-                            GetNoOfCopiesIsPrintedData(Convert.ToInt32(printOptionsDataSource[0].NoOfCopies), printOptionsDataSource[0].PrintFormatDataXEle, printOptionsDataSource.Count());
-                            if (i == 0)
+                            for (int i = 0; i < Convert.ToInt32(printOptionsDataSource[d].NoOfCopies); i++)
                             {
-                                printDocuments.AddRange(pw.printDocList);
-                                advDocuments.AddRange(pw.advprintDocList);
+                                PrintWorkerNewForGBPanels pw = new PrintWorkerNewForGBPanels(headerDataObj, bodyDataObj, printVariation, i);
+                                pw.FillingProcess(printOptionsDataSource[d]);
+                                GetNoOfCopiesIsPrintedData(Convert.ToInt32(printOptionsDataSource[d].NoOfCopies), printOptionsDataSource[d].PrintFormatDataXEle, printOptionsDataSource.Count());
+                                if (i == 0)
+                                {
+                                    printDocuments.AddRange(pw.printDocList);
+                                    advDocuments.AddRange(pw.advprintDocList);
+                                }
                             }
                         }
                         SendWhatsappMessageAfterPrint(printDocuments, advDocuments, headerDataObj, footerDataObj, printVariation);
@@ -1588,8 +1591,12 @@ namespace FI_PrintHelpLib.Helpers
                 else
                 {
                     // The built-in template opens an orientation dialog. Cancelling returns an
-                    // empty string, which this Parse call throws on.
-                    xele = XElement.Parse(GetDefaultPrintFormatSyntax());
+                    // empty string, which leaves the empty Data element.
+                    string defaultStr = GetDefaultPrintFormatSyntax();
+                    if (!string.IsNullOrEmpty(defaultStr))
+                    {
+                        xele = XElement.Parse(defaultStr);
+                    }
                 }
             }
             else
@@ -1879,11 +1886,11 @@ namespace FI_PrintHelpLib.Helpers
                         {
                             if (companyXele.Attribute("CompanyName") != null)
                             {
-                                // The company value is pasted into XML text, so a quote or an
-                                // ampersand in it makes XElement.Parse throw. The catch below
-                                // reports that and returns the top reached so far.
+                                // The company value is escaped and pasted into XML text. The
+                                // catch below reports any parse error and returns the top
+                                // reached so far.
                                 string xeleStr = @"<ColumnName Type='Label' Title='' Value='" +
-                                    companyXele.Attribute("CompanyName").Value + "' Left='0' Top='" + _top + "' Height='" + height + "' Width='" + width + "' FontSize='13' FontType='Tahoma' FontStyle='Bold' Alignment='Center' DecimalPlaces='' DateFormat='' IsFooterTitle='0' WordWrap='0' BLLeft='0' BLTop='0' BLRight='0' BLBottom='0' DefaultPrinting='1'/>";
+                                    System.Security.SecurityElement.Escape(companyXele.Attribute("CompanyName").Value) + "' Left='0' Top='" + _top + "' Height='" + height + "' Width='" + width + "' FontSize='13' FontType='Tahoma' FontStyle='Bold' Alignment='Center' DecimalPlaces='' DateFormat='' IsFooterTitle='0' WordWrap='0' BLLeft='0' BLTop='0' BLRight='0' BLBottom='0' DefaultPrinting='1'/>";
                                 _top = _top + height;
                                 XElement companyNameXEle = XElement.Parse(xeleStr);
                                 gbHeaderDataXele.Add(companyNameXEle);
@@ -1891,7 +1898,7 @@ namespace FI_PrintHelpLib.Helpers
                             if (companyXele.Attribute("Address1") != null)
                             {
                                 string xeleStr = @"<ColumnName Type='Label' Title='' Value='" +
-                                    companyXele.Attribute("Address1").Value + "' Left='0' Top='" + _top + "' Height='" + height + "' Width='" + width + "' FontSize='12' FontType='Tahoma' FontStyle='Regular' Alignment='Center' DecimalPlaces='' DateFormat='' IsFooterTitle='0' WordWrap='0' BLLeft='0' BLTop='0' BLRight='0' BLBottom='0' DefaultPrinting='1'/>";
+                                    System.Security.SecurityElement.Escape(companyXele.Attribute("Address1").Value) + "' Left='0' Top='" + _top + "' Height='" + height + "' Width='" + width + "' FontSize='12' FontType='Tahoma' FontStyle='Regular' Alignment='Center' DecimalPlaces='' DateFormat='' IsFooterTitle='0' WordWrap='0' BLLeft='0' BLTop='0' BLRight='0' BLBottom='0' DefaultPrinting='1'/>";
                                 _top = _top + height;
                                 XElement address1XEle = XElement.Parse(xeleStr);
                                 gbHeaderDataXele.Add(address1XEle);
@@ -1899,7 +1906,7 @@ namespace FI_PrintHelpLib.Helpers
                             if (companyXele.Attribute("Address2") != null)
                             {
                                 string xeleStr = @"<ColumnName Type='Label' Title='' Value='" +
-                                    companyXele.Attribute("Address2").Value + "' Left='0' Top='" + _top + "' Height='" + height + "' Width='" + width + "' FontSize='12' FontType='Tahoma' FontStyle='Regular' Alignment='Center' DecimalPlaces='' DateFormat='' IsFooterTitle='0' WordWrap='0' BLLeft='0' BLTop='0' BLRight='0' BLBottom='0' DefaultPrinting='1'/>";
+                                    System.Security.SecurityElement.Escape(companyXele.Attribute("Address2").Value) + "' Left='0' Top='" + _top + "' Height='" + height + "' Width='" + width + "' FontSize='12' FontType='Tahoma' FontStyle='Regular' Alignment='Center' DecimalPlaces='' DateFormat='' IsFooterTitle='0' WordWrap='0' BLLeft='0' BLTop='0' BLRight='0' BLBottom='0' DefaultPrinting='1'/>";
                                 _top = _top + height;
                                 XElement address2XEle = XElement.Parse(xeleStr);
                                 gbHeaderDataXele.Add(address2XEle);
@@ -1907,7 +1914,7 @@ namespace FI_PrintHelpLib.Helpers
                             if (companyXele.Attribute("City") != null)
                             {
                                 string xeleStr = @"<ColumnName Type='Label' Title='' Value='" +
-                                    companyXele.Attribute("City").Value + "' Left='0' Top='" + _top + "' Height='" + height + "' Width='" + width + "' FontSize='12' FontType='Tahoma' FontStyle='Regular' Alignment='Center' DecimalPlaces='' DateFormat='' IsFooterTitle='0' WordWrap='0' BLLeft='0' BLTop='0' BLRight='0' BLBottom='0' DefaultPrinting='1'/>";
+                                    System.Security.SecurityElement.Escape(companyXele.Attribute("City").Value) + "' Left='0' Top='" + _top + "' Height='" + height + "' Width='" + width + "' FontSize='12' FontType='Tahoma' FontStyle='Regular' Alignment='Center' DecimalPlaces='' DateFormat='' IsFooterTitle='0' WordWrap='0' BLLeft='0' BLTop='0' BLRight='0' BLBottom='0' DefaultPrinting='1'/>";
                                 _top = _top + height;
                                 XElement cityXEle = XElement.Parse(xeleStr);
                                 gbHeaderDataXele.Add(cityXEle);
