@@ -147,10 +147,10 @@ namespace FI_PrintHelpLib.Helpers
                             messageData = messageData.Trim();
 
                             // The gateway URI template must contain the literal tokens for message
-                            // and mobile. The values are inserted without URL encoding.
+                            // and mobile. The values are URL-encoded before insertion.
                             string sms = smsUri;
-                            sms = sms.Replace("xxxfusilmsgxxx", messageData);
-                            sms = sms.Replace("xxxfusilmobilexxx", mobileNo);
+                            sms = sms.Replace("xxxfusilmsgxxx", Uri.EscapeDataString(messageData));
+                            sms = sms.Replace("xxxfusilmobilexxx", Uri.EscapeDataString(mobileNo));
                             // An empty mobile number skips the request and only informs the user.
                             // The message is still built first.
                             if (!string.IsNullOrEmpty(mobileNo))
