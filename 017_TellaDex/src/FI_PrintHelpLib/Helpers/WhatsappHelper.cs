@@ -30,12 +30,15 @@ namespace FI_PrintHelpLib.Helpers
         /// <summary>
         /// Turns one value from a Dictionary&lt;string, object&gt; into text. It matches on the
         /// runtime type's short name only, so a class with the same name from another namespace
-        /// takes the same branch. Null is not handled here, and the caller passes the value
-        /// straight from the dictionary.
+        /// takes the same branch. Null gives an empty string.
         /// </summary>
         private string GetValueOfDict(object obj)// we have added this method for only List which contain Model classes along with names
         {
             string name = string.Empty;
+            if (obj == null)
+            {
+                return name;
+            }
             var ttype = obj.GetType();
 
             if (ttype.Name.ToString().Equals("String"))
@@ -156,11 +159,11 @@ namespace FI_PrintHelpLib.Helpers
                         case "ValidationColumn":
 
                             // Stored flags use "1" and "0". Any other value is returned unchanged.
-                            if (mm.TValue.ToString().Equals("1"))
+                            if (Convert.ToString(mm.TValue).Equals("1"))
                             {
                                 return true;
                             }
-                            else if (mm.TValue.ToString().Equals("0"))
+                            else if (Convert.ToString(mm.TValue).Equals("0"))
                             {
                                 return false;
                             }
@@ -412,27 +415,27 @@ namespace FI_PrintHelpLib.Helpers
                         {
                             if (array[i].Contains(@"@@#"))
                             {
-                                // Each placeholder in one entry adds its own path, built from the
-                                // original entry. An entry with one placeholder therefore adds
-                                // exactly one path.
+                                // All placeholders in one entry are filled into the same path, so
+                                // each entry adds exactly one path.
+                                var u = array[i];
                                 string[] columns = Regex.Split(array[i], @"@@#");
                                 if (columns != null && columns.Count() > 0)
                                 {
                                     foreach (var item in columns)
                                     {
-                                        if (array[i].Contains("@@#" + item + "@@#"))
+                                        if (u.Contains("@@#" + item + "@@#"))
                                         {
                                             var colvalue = GetValueForWhatappMsg(item, headerobj);
                                             if (colvalue != null)
                                             {
-                                                var u = array[i].Replace("@@#" + item + "@@#", colvalue.ToString()).Trim();
-                                                if (!string.IsNullOrEmpty(u))
-                                                {
-                                                    filePath.Add(u);
-                                                }
+                                                u = u.Replace("@@#" + item + "@@#", colvalue.ToString()).Trim();
                                             }
                                         }
                                     }
+                                }
+                                if (!string.IsNullOrEmpty(u))
+                                {
+                                    filePath.Add(u);
                                 }
                             }
                             else
@@ -485,7 +488,7 @@ namespace FI_PrintHelpLib.Helpers
                         {
                             // The "91" test runs before spaces are removed, so a number that
                             // starts with a space still gets the prefix.
-                            if (!phoneNumber.StartsWith("91"))
+                            if (!phoneNumber.StartsWith("91") || phoneNumber.Replace(" ", "").Length == 10)
                             {
                                 phoneNumber = "91" + phoneNumber;
                             }
@@ -678,132 +681,132 @@ namespace FI_PrintHelpLib.Helpers
                 {
                     if (!dict.ContainsKey("CompanyName"))
                     {
-                        dict.Add("CompanyName", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyName"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyName", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyName"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyName"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyName"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyName"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyName"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyGST"] != null)
                 {
                     if (!dict.ContainsKey("CompanyGST"))
                     {
-                        dict.Add("CompanyGST", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyGST"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyGST", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyGST"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyGST"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyGST"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyGST"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyGST"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyAddress1"] != null)
                 {
                     if (!dict.ContainsKey("CompanyAddress1"))
                     {
-                        dict.Add("CompanyAddress1", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyAddress1"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyAddress1", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyAddress1"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyAddress1"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyAddress1"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyAddress1"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyAddress1"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyAddress2"] != null)
                 {
                     if (!dict.ContainsKey("CompanyAddress2"))
                     {
-                        dict.Add("CompanyAddress2", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyAddress2"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyAddress2", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyAddress2"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyAddress2"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyAddress2"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyAddress2"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyAddress2"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyCity"] != null)
                 {
                     if (!dict.ContainsKey("CompanyCity"))
                     {
-                        dict.Add("CompanyCity", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyCity"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyCity", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyCity"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyCity"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyCity"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyCity"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyCity"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyPIN"] != null)
                 {
                     if (!dict.ContainsKey("CompanyPIN"))
                     {
-                        dict.Add("CompanyPIN", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyPIN"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyPIN", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyPIN"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyPIN"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyPIN"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyPIN"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyPIN"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyState"] != null)
                 {
                     if (!dict.ContainsKey("CompanyState"))
                     {
-                        dict.Add("CompanyState", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyState"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyState", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyState"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyState"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyState"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyState"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyState"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyMobileNo"] != null)
                 {
                     if (!dict.ContainsKey("CompanyMobileNo"))
                     {
-                        dict.Add("CompanyMobileNo", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyMobileNo"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyMobileNo", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyMobileNo"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyMobileNo"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyMobileNo"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyMobileNo"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyMobileNo"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyEmail"] != null)
                 {
                     if (!dict.ContainsKey("CompanyEmail"))
                     {
-                        dict.Add("CompanyEmail", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyEmail"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyEmail", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyEmail"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyEmail"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyEmail"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyEmail"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyEmail"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyTIN"] != null)
                 {
                     if (!dict.ContainsKey("CompanyTIN"))
                     {
-                        dict.Add("CompanyTIN", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyTIN"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyTIN", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyTIN"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyTIN"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyTIN"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyTIN"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyTIN"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyCurrency"] != null)
                 {
                     if (!dict.ContainsKey("CompanyCurrency"))
                     {
-                        dict.Add("CompanyCurrency", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyCurrency"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyCurrency", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyCurrency"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyCurrency"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyCurrency"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyCurrency"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyCurrency"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
                 if (dat.Rows[0]["CompanyWebSite"] != null)
                 {
                     if (!dict.ContainsKey("CompanyWebSite"))
                     {
-                        dict.Add("CompanyWebSite", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyWebSite"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() });
+                        dict.Add("CompanyWebSite", new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyWebSite"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() });
                     }
                     else
                     {
-                        dict["CompanyWebSite"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyWebSite"].ToString(), DataType = CalroVio.Enums.FDataTypes.Qty.ToString() };
+                        dict["CompanyWebSite"] = new CalveRel.Constants.FTransValuesData() { TValue = dat.Rows[0]["CompanyWebSite"].ToString(), DataType = CalroVio.Enums.FDataTypes.String.ToString() };
                     }
                 }
             }
