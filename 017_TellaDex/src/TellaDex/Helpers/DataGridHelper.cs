@@ -44,7 +44,7 @@ namespace TellaDex.Helpers
         {
 
             // This logic is to commit the current row once the tab 
-            if (dataGrid.CurrentColumn.DisplayIndex == dataGrid.Columns.Count - 1 && e.Key == System.Windows.Input.Key.Tab)
+            if (dataGrid.CurrentColumn != null && dataGrid.CurrentColumn.DisplayIndex == dataGrid.Columns.Count - 1 && e.Key == System.Windows.Input.Key.Tab)
             {
                 // The row is committed and the Tab is marked handled, so focus does not leave the
                 // grid.
@@ -128,6 +128,10 @@ namespace TellaDex.Helpers
             transactionUC.Dispatcher.BeginInvoke(new DispatcherOperationCallback(delegate (Object param)
             {
                 var cell = GetCell(dataGrid, rowIndex, colIndex);
+                if (cell == null)
+                {
+                    return null;
+                }
                 cell.Focus();
                 dataGrid.BeginEdit();
                 return null;
