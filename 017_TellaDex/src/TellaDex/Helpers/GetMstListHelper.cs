@@ -496,9 +496,9 @@ namespace TellaDex.Helpers
                     // When no direct match is found, only arr[0] is expanded through its type
                     // group. Ids later in the array are checked only by the direct comparison
                     // above.
-                    var arrType = new GetMstListHelper().GetMstTypeIds(Convert.ToInt32(arr[0]));
-                    // The check uses Contains on the comma-joined id text, so it is a substring
-                    // match. For example, "1" would match inside "12,31".
+                    var arrType = new GetMstListHelper().GetMstTypeIds(Convert.ToInt32(arr[0])).Split(',');
+                    // The check compares each member id exactly, so it is not a substring
+                    // match. For example, "1" does not match inside "12,31".
                     if (arrType.Contains(Convert.ToInt32(MstTypeId.TransitBin).ToString())
                       || arrType.Contains(Convert.ToInt32(MstTypeId.BinType).ToString())
                       || arrType.Contains(Convert.ToInt32(MstTypeId.StorageBin).ToString()))
@@ -525,9 +525,9 @@ namespace TellaDex.Helpers
             else
             {
                 // This expands the type group into its member TypeIds, joined with commas, and
-                // caps the result when a bin-related type appears in the text. It is the same
-                // substring test as the array overload.
-                var arrType = new GetMstListHelper().GetMstTypeIds(Convert.ToInt32(msttypegroupId));
+                // caps the result when a bin-related type is one of those ids. It is the same
+                // exact id test as the array overload.
+                var arrType = new GetMstListHelper().GetMstTypeIds(Convert.ToInt32(msttypegroupId)).Split(',');
                 if (arrType.Contains(Convert.ToInt32(MstTypeId.TransitBin).ToString())
                     || arrType.Contains(Convert.ToInt32(MstTypeId.BinType).ToString())
                     || arrType.Contains(Convert.ToInt32(MstTypeId.StorageBin).ToString()))
