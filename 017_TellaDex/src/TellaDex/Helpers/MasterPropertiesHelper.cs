@@ -66,22 +66,22 @@ namespace TellaDex.Helpers
                 // Only the first row is read; any further rows are ignored.
                 if (resultTable != null && resultTable.Rows.Count > 0)
                 {
-                    // DataRow indexers return DBNull rather than null for empty columns, so these
-                    // checks do not skip NULL values; Convert.ToInt32, ToDecimal and ToInt64 throw
-                    // on DBNull, while ToString gives an empty string.
+                    // DataRow indexers return DBNull rather than null for empty columns, so the
+                    // numeric columns are checked against DBNull because Convert.ToInt32, ToDecimal
+                    // and ToInt64 throw on it, while ToString on the others gives an empty string.
                     if (resultTable.Rows[0]["BaseUnitId"] != null)
                         tempMstBUD.BaseUnit = new MstListHelper().GetCommonMstData(resultTable.Rows[0]["BaseUnitId"].ToString());
 
-                    if (resultTable.Rows[0]["IsNonInventory"] != null)
+                    if (resultTable.Rows[0]["IsNonInventory"] != DBNull.Value)
                         tempMstBUD.IsNonInventory = Convert.ToInt32(resultTable.Rows[0]["IsNonInventory"]);
 
-                    if (resultTable.Rows[0]["Weight"] != null)
+                    if (resultTable.Rows[0]["Weight"] != DBNull.Value)
                         tempMstBUD.Weight = Convert.ToDecimal(resultTable.Rows[0]["Weight"]);
 
-                    if (resultTable.Rows[0]["IsSerialNoProduct"] != null)
+                    if (resultTable.Rows[0]["IsSerialNoProduct"] != DBNull.Value)
                         tempMstBUD.IsSerialNoProduct = Convert.ToInt64(resultTable.Rows[0]["IsSerialNoProduct"]);
 
-                    if (resultTable.Rows[0]["EDMRate"] != null)
+                    if (resultTable.Rows[0]["EDMRate"] != DBNull.Value)
                         tempMstBUD.EDMRate = Convert.ToDecimal(resultTable.Rows[0]["EDMRate"]);
 
                     if (resultTable.Rows[0]["HSN"] != null)
