@@ -316,7 +316,7 @@ Union all
             return new Dictionary<string, object>()
                     {
                         { "MenuItemId",menuitemId},
-                        { "MenuItemName","'" + menuitemName + "'"},
+                        { "MenuItemName", new PrepareQueryHelper().GetStringValueForPostingNew(menuitemName ?? string.Empty)},
                         { "SubModule", subModule},
                         { "Query","''"},
                         { "ReportOptions", "''" },
