@@ -58,7 +58,7 @@ namespace TellaDex.Helpers
             {
                 string valueString = string.Empty;
                 int endRow = 950;
-                for (int i = startRow; i < dictList.Count(); i++)
+                for (int i = startRow; i < dictList.Count() && (startRow <= 5500 || i - startRow < 900); i++)
                 {
                     var valueData = list(dictList[i].Values);
 
@@ -152,7 +152,7 @@ namespace TellaDex.Helpers
             {
                 string valueString = string.Empty;
                 int endRow = 950;
-                for (int i = startRow; i < dictList.Count(); i++)
+                for (int i = startRow; i < dictList.Count() && (startRow <= 5500 || i - startRow < 900); i++)
                 {
                     var valueData = list(dictList[i].Values);
 
