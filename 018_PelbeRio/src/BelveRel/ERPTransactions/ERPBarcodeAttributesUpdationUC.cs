@@ -244,14 +244,14 @@ namespace BelveRel.ERPTransactions
 
             if (_attributeTable != null && _attributeTable.Rows.Count > 0)
             {
-                // The row is read by FCols names such as Brand, but the select returns columns
-                // such as BrandId, so these names must match columns in the result.
-                _configData._headerData.AssignKeyValue(FCols.Brand.ToString(), _attributeTable.Rows[0][FCols.Brand.ToString()]);
-                _configData._headerData.AssignKeyValue(FCols.Category.ToString(), _attributeTable.Rows[0][FCols.Category.ToString()]);
-                _configData._headerData.AssignKeyValue(FCols.SubCategory.ToString(), _attributeTable.Rows[0][FCols.SubCategory.ToString()]);
-                _configData._headerData.AssignKeyValue(FCols.Type.ToString(), _attributeTable.Rows[0][FCols.Type.ToString()]);
-                _configData._headerData.AssignKeyValue(FCols.Colour.ToString(), _attributeTable.Rows[0][FCols.Colour.ToString()]);
-                _configData._headerData.AssignKeyValue(FCols.Size.ToString(), _attributeTable.Rows[0][FCols.Size.ToString()]);
+                // The select returns columns such as BrandId, so the row is read by those names
+                // and each value is assigned to the matching FCols field such as Brand.
+                _configData._headerData.AssignKeyValue(FCols.Brand.ToString(), _attributeTable.Rows[0]["BrandId"]);
+                _configData._headerData.AssignKeyValue(FCols.Category.ToString(), _attributeTable.Rows[0]["CategoryId"]);
+                _configData._headerData.AssignKeyValue(FCols.SubCategory.ToString(), _attributeTable.Rows[0]["SubCategoryId"]);
+                _configData._headerData.AssignKeyValue(FCols.Type.ToString(), _attributeTable.Rows[0]["TypeId"]);
+                _configData._headerData.AssignKeyValue(FCols.Colour.ToString(), _attributeTable.Rows[0]["ColourId"]);
+                _configData._headerData.AssignKeyValue(FCols.Size.ToString(), _attributeTable.Rows[0]["SizeId"]);
             }
 
             _configData._headerData.AssignKeyValue(FCols.PartNo.ToString(), _rowData[FCols.PartNo.ToString()]);
