@@ -410,7 +410,8 @@ namespace BelveRel.ERPTransactions
                                         " and a.TransId Not IN(Select LinkedId from dbo.FLinkedData) " + Environment.NewLine +
                                         " and b.BranchId = " + _branchId.ToString() + Environment.NewLine +
                                         " and b.Date between '" + _configData._headerData.GetDateTimeTValue(UnHoldEnum.FromDate.ToString()).ToString("yyyy-MM-dd") +
-                                        "' and '" + _configData._headerData.GetDateTimeTValue(UnHoldEnum.ToDate.ToString()).ToString("yyyy-MM-dd") + "'  order by b.Date";
+                                        "' and '" + _configData._headerData.GetDateTimeTValue(UnHoldEnum.ToDate.ToString()).ToString("yyyy-MM-dd") + "'" +
+                                        (exchangeDays > 0 ? " and DATEDIFF(Day,  b.Date, GETDATE())<= " + exchangeDays.ToString() : "") + "  order by b.Date";
                 DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                 if (dt != null && dt.Rows.Count > 0)
                 {
