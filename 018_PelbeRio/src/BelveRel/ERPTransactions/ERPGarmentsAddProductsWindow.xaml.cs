@@ -601,8 +601,8 @@ namespace BelveRel.ERPTransactions
                         if (bodySource[i].GetDecimalTValue(FCols.MRP.ToString()) > 0)
                         {
                             // For rows at or below the base, this compares the row MRP against the
-                            // running step value, not the header RSP that is then assigned.
-                            if (bodySource[i].GetDecimalTValue(FCols.MRP.ToString()) >= IncrementTempRateValue)
+                            // header RSP that is then assigned.
+                            if (bodySource[i].GetDecimalTValue(FCols.MRP.ToString()) >= GeneratedValueForAll)
                             {
                                 SetRounoffForBarcodeRates(FCols.RSP.ToString(), GeneratedValueForAll, _configData._headerData, bodySource[i]);
                                 margin = _erpHelper.MRPMarginCalculation(bodySource[i].GetDecimalTValue(FCols.Rate.ToString()), bodySource[i].GetDecimalTValue(FCols.RSP.ToString()));
