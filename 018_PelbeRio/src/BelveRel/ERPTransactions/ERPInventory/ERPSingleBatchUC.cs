@@ -233,7 +233,7 @@ namespace BelveRel.ERPTransactions.ERPInventory
         private string FBarcodeMstInsertQuery(int rno, FTransDynamicData rowData)
         {
             StringBuilder sbQuery = new StringBuilder();
-            string currentdate = DateTime.Now.ToString("yyyy -MM-dd");
+            string currentdate = DateTime.Now.ToString("yyyy-MM-dd");
             string barcode = rowData.GetStringTValue("NewBarcodeId");
             string productName = (rowData.GetCMDTValue(FCols.ProductId.ToString()).Name ?? string.Empty).Replace("'", "''");
             // The variable name carries the row number, for example @Barcode3. This keeps the
