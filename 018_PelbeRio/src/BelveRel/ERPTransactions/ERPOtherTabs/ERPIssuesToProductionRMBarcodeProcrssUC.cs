@@ -302,7 +302,7 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
             var searchSelectedRow =
                 dataSourceList.Where(x => x.GetBooleanTValue(ERPTransCols.Select.ToString()))
                     .ToList();
-            if (searchSelectedRow != null && searchSelectedRow.Count > 0 && searchSelectedRow.Count == 1)
+            if (searchSelectedRow != null && searchSelectedRow.Count > 0)
             {
                 var datIdss = searchSelectedRow.Select(x => x.GetCMDTValue(ERPTransCols.RackId.ToString()).Id)
                     .Distinct()
