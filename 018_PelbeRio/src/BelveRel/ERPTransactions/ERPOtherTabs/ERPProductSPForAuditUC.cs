@@ -336,7 +336,9 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
             if (_configHelper.AssignSubWindowConfiguration(FOtherTabs.ERPProductSPForAudit, _configData, this))
             {
                 cwin.Close();
-                new ERPProductSPForAuditUC(_dt, _menuItemId, _product);
+                var reopened = new ERPProductSPForAuditUC(_dt, _menuItemId, _product);
+                cwin = reopened.cwin;
+                _configData = reopened._configData;
             }
         }
 
