@@ -186,8 +186,8 @@ namespace BelveRel.ERPTransactions
             dataGrid.bodyColsList.Add(new FIMRP(++_cols, dataGrid.address).colData); //134
             dataGrid.bodyColsList.Add(new FIDiscRate(++_cols, dataGrid.address).colData); //134 
             dataGrid.bodyColsList.Add(new FIDisc(++_cols, dataGrid.address).colData); //134
-            dataGrid.bodyColsList.Add(new FIAddlDiscRate(_cols++, dataGrid.address).colData); //134
-            dataGrid.bodyColsList.Add(new FIAddlDisc(_cols++, dataGrid.address).colData); //134 
+            dataGrid.bodyColsList.Add(new FIAddlDiscRate(++_cols, dataGrid.address).colData); //134
+            dataGrid.bodyColsList.Add(new FIAddlDisc(++_cols, dataGrid.address).colData); //134 
             dataGrid.bodyColsList.Add(new FIGMD(++_cols, dataGrid.address).colData); //134
             dataGrid.bodyColsList.Add(new FIAV(++_cols, dataGrid.address).colData); //134
             // Each GST component has a rate column followed by its amount column, for CGST, SGST
