@@ -448,7 +448,9 @@ namespace BelveRel.ERPTransactions
             if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.ERPPVAddProductsWindow, this._configData, this))
             {
                 cwin.Close();
-                new ERPPVAddProductsWindow(_rowData, _qty, this._sizesList, this._bodyColsList);
+                ERPPVAddProductsWindow reopened = new ERPPVAddProductsWindow(_rowData, _qty, this._sizesList, this._bodyColsList);
+                cwin = reopened.cwin;
+                this._configData = reopened._configData;
             }
         }
 
