@@ -141,10 +141,10 @@ namespace BelveRel.ERPTransactions
                             // When it is on, every scan becomes its own line.
                             if (!_mainconfigData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()))
                             {
-                                // Only data[0] is raised, to the summed lastQty + 1, so with two
-                                // matching lines the first takes the combined total.
-                                data[0].AssignKeyValue(FCols.Qty.ToString(), lastQty + 1);
-                                new ERPCalculationHelper().ERPBarcodeScanCalculations(data[0], _mainconfigData._headerData, false, true, false, false, bfd);
+                                // Only data[0] is raised, by one from its own quantity, so other
+                                // matching lines keep theirs.
+                                data[0].AssignKeyValue(FCols.Qty.ToString(), Convert.ToDecimal(data[0].GetDecimalTValue(FCols.Qty.ToString())) + 1);
+                                new ERPCalculationHelper().ERPBarcodeScanCalculations(data[0], _mainconfigData._headerData, false, true, false, false, _mainbfd);
                             }
                             else
                             {
@@ -261,7 +261,7 @@ namespace BelveRel.ERPTransactions
             if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.DuplicateBarcodes, _configData, this))
             {
                 cwin.Close();
-                new ERPSIDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData);
+                new ERPPVDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData);
             }
         }
         #endregion
@@ -269,12 +269,12 @@ namespace BelveRel.ERPTransactions
         #region Windows Config Methods
         public override FTransFeaturesData GetTransConfigBtnClick(Object sender)
         {
-            return new ERPSIDuplicateBarcodesDesign().GetERPDuplicateBarcodeCols(_configData);
+            return new ERPPVDuplicateBarcodesDesign().GetERPDuplicateBarcodeCols(_configData);
         }
 
         public override FTransFeaturesData GetTransConfigRestoreClick(Object sender)
         {
-            return new ERPSIDuplicateBarcodesDesign().GetERPDuplicateBarcodeCols(_configData);
+            return new ERPPVDuplicateBarcodesDesign().GetERPDuplicateBarcodeCols(_configData);
         }
         #endregion
     }
