@@ -49,9 +49,9 @@ namespace BelveRel.ERPTransactions
             configData.DesignList.Add(new TransConfigDesignData() { Row = 0, RowHeight = 20 });
             configData.DesignList.Add(new TransConfigDesignData() { Row = 1, RowHeight = 15 });
             configData.DesignList.Add(new TransConfigDesignData() { Row = 2, RowHeight = 15 });
-            // Row 2 is listed twice, with heights 15 and 50, while the products group below asks
-            // for RowDefinitions 2.
-            configData.DesignList.Add(new TransConfigDesignData() { Row = 2, RowHeight = 50 });
+            // Row 2 holds the products group and row 3 the body grid, which takes the larger
+            // height.
+            configData.DesignList.Add(new TransConfigDesignData() { Row = 3, RowHeight = 50 });
 
             HFD hfd1 = new HFD();
             hfd1.address = FTabs.HeaderVoucher.ToString();
