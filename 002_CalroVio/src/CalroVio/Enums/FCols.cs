@@ -2364,6 +2364,7 @@ namespace CalroVio.Enums
         GetQty,
         PayAmount,
         PayInstrumentNo,
-        QtyAmount
+        QtyAmount,
+        BRewardLP
     }
 }

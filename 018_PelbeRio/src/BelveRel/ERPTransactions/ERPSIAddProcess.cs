@@ -316,7 +316,7 @@ namespace BelveRel.ERPTransactions
             bodyData.AssignKeyValue(FCols.BTaxApplicable2.ToString(), rowData.GetDecimalTValue(FCols.TaxApplicable2.ToString()));
             bodyData.AssignKeyValue(FCols.BTAX2.ToString(), rowData.GetDecimalTValue(FCols.TAX2.ToString()));
             bodyData.AssignKeyValue(FCols.BRewardCashback.ToString(), rowData.GetDecimalTValue(FCols.RewardCashback.ToString()));
-            bodyData.AssignKeyValue(FCols.BRewardCashback.ToString(), rowData.GetDecimalTValue(FCols.RewardLP.ToString()));
+            bodyData.AssignKeyValue(FCols.BRewardLP.ToString(), rowData.GetDecimalTValue(FCols.RewardLP.ToString()));
             var bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);
             // With a positive rate the first calculation flag is false; a zero or negative rate
             // sets it, so the helper handles the rate differently.
