@@ -173,10 +173,10 @@ namespace BelveRel.ERPTransactions
 
                                     if (Parts >= 0)
                                     {
-                                        // The fixed amount is charged per unit on partial lines:
-                                        // quantity × Discount. Unlike the percentage branch, a
+                                        // The fixed amount is shared per unit on partial lines:
+                                        // quantity × Discount / offer quantity. Unlike the percentage branch, a
                                         // line past the last full multiple is reset to 0 here.
-                                        row1.AssignKeyValue(FCols.SchemedDiscValue.ToString(), row1.GetDecimalTValue(FCols.Quantity.ToString()) * schemeDiscAmount);
+                                        row1.AssignKeyValue(FCols.SchemedDiscValue.ToString(), Math.Round(row1.GetDecimalTValue(FCols.Quantity.ToString()) * schemeDiscAmount / schemeQtyInBaseDiscScheme, 2));
                                     }
                                     else
                                     {
