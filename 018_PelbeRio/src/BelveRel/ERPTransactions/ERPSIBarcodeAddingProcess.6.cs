@@ -50,7 +50,7 @@ namespace BelveRel.ERPTransactions
                 }
                 else if (schemeProType == Convert.ToInt32(SchemeOffersPropertyTypes.BGPRO))
                 {
-                    avlQty = _bodyDataSource.Where(x => x.GetCMDTValue(((FCols)105).ToString()).Id.Equals(productId) && x.GetStringTValue(((FCols)116).ToString()).ToLower().Equals(eanCode.ToLower())).Sum(x => x.GetDecimalTValue(((FCols)85).ToString()) - x.GetDecimalTValue("GivenFreeQty"));
+                    avlQty = _bodyDataSource.Where(x => x.GetCMDTValue(((FCols)106).ToString()).Id.Equals(productId) && x.GetStringTValue(((FCols)116).ToString()).ToLower().Equals(eanCode.ToLower())).Sum(x => x.GetDecimalTValue(((FCols)85).ToString()) - x.GetDecimalTValue("GivenFreeQty"));
                 }
                 // Both out values are set for every scheme type in the barcode branch, including
                 // an unknown type, which still returns 0.
