@@ -450,6 +450,7 @@ namespace BelveRel.ERPTransactions
                             {
                                 _dbY[0].AssignKeyValue(FCols.Qty.ToString(), (_addedQty + decimal.One));
                             }
+                            new ERPCalculationHelper().ERPBarcodeScanCalculations(_dbY[0], configData._headerData, false, true, false, false, bfd);
                         }
                         else
                         {
