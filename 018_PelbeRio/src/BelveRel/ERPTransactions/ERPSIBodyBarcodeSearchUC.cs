@@ -211,10 +211,10 @@ namespace BelveRel.ERPTransactions
                 for (int i = 0; i < _barcodeList.Count; i++)
                 {
                     // A row counts as present only when barcode Id, BId and part number all match.
-                    // A part number that differs only by the trailing comma does not match.
+                    // A part number that equals the saved name with a trailing comma added also matches.
                     if (allbarcodeInBodyDataSource.Where(x => x.GetLongTValue(FCols.BarcodeId.ToString()) == _barcodeList[i].Id
                     && x.GetLongTValue(FCols.BId.ToString()) == _barcodeList[i].ParentId
-                        && x.GetStringTValue(FCols.PartNo.ToString()) == _barcodeList[i].Name).ToList().Count == 0)
+                        && (x.GetStringTValue(FCols.PartNo.ToString()) == _barcodeList[i].Name || x.GetStringTValue(FCols.PartNo.ToString()) == _barcodeList[i].Name + ",")).ToList().Count == 0)
                     {
                         var dynTrans = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
                         dynTrans.AssignKeyValue(FCols.Product.ToString(), _configData._headerData.GetCMDTValue(FCols.Product.ToString()));
@@ -294,8 +294,8 @@ namespace BelveRel.ERPTransactions
 
         /// <summary>
         /// Checks the selected barcodes against the other lines of the main grid whose
-        /// SelectedBarcodes contain the same BId and barcode Id. The outcome comes from the first
-        /// selected barcode found on another line. A selected barcode found on no other line does
+        /// SelectedBarcodes contain the same BId and barcode Id. Every selected barcode found on
+        /// another line must pass. A selected barcode found on no other line does
         /// not decide it.
         /// </summary>
         private bool ValidationForBarcode()
@@ -361,7 +361,7 @@ namespace BelveRel.ERPTransactions
                                 // the check always fails.
                                 if (Math.Abs(bodyQty) - stockAvailabile < spAvl && spAvl != 0)
                                 {
-                                    return true;
+                                    continue;
                                 }
                                 else
                                 {
