@@ -373,10 +373,9 @@ namespace BelveRel.ERPTransactions
             bfd.bodyColsList.Add(new FIMRPAmount(bc = bc + 1, bfd.address).colData);
             bfd.bodyColsList.Add(new FIDiscRate(bc = bc + 1, bfd.address).colData);
             bfd.bodyColsList.Add(new FIDisc(bc = bc + 1, bfd.address).colData);
-            // These two lines pass bc++, which hands over the current value and then increments,
-            // instead of bc = bc + 1.
-            bfd.bodyColsList.Add(new FIAddlDiscRate(bc++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FIAddlDisc(bc++, bfd.address).colData);
+            // These two lines pass bc = bc + 1, the same as the other body columns.
+            bfd.bodyColsList.Add(new FIAddlDiscRate(bc = bc + 1, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIAddlDisc(bc = bc + 1, bfd.address).colData);
             bfd.bodyColsList.Add(new FIGMD(bc = bc + 1, bfd.address).colData);
             bfd.bodyColsList.Add(new FIAV(bc = bc + 1, bfd.address).colData);
             bfd.bodyColsList.Add(new FICGSTRate(bc = bc + 1, bfd.address).colData);
