@@ -153,10 +153,9 @@ namespace BelveRel.ERPTransactions
             bfdProducts.bodyColsList.Add(new FIMRPAmount(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FIDiscRate(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FIDisc(++bodyColsCounter, bfdProducts.address).colData);
-            // These two use post-increment, so FIAddlDiscRate shares the position of FIDisc. For
-            // example, FIDisc is 13, FIAddlDiscRate is 13, FIAddlDisc is 14, and FIGMD is 16.
-            bfdProducts.bodyColsList.Add(new FIAddlDiscRate(bodyColsCounter++, bfdProducts.address).colData);
-            bfdProducts.bodyColsList.Add(new FIAddlDisc(bodyColsCounter++, bfdProducts.address).colData);
+            // For example, FIDisc is 13, FIAddlDiscRate is 14, FIAddlDisc is 15, and FIGMD is 16.
+            bfdProducts.bodyColsList.Add(new FIAddlDiscRate(++bodyColsCounter, bfdProducts.address).colData);
+            bfdProducts.bodyColsList.Add(new FIAddlDisc(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FIGMD(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FIAV(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FICGSTRate(++bodyColsCounter, bfdProducts.address).colData);
