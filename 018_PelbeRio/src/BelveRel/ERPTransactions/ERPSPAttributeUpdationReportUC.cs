@@ -38,8 +38,8 @@ namespace BelveRel.ERPTransactions
             DataTable bodyDataSour = _design.GetBodyDataSource();
             if (bodyDataSour != null && bodyDataSour.Rows.Count > 0)
             {
-                // Each row is sent as its own statement, and errors are not checked, so a failing
-                // row does not stop the rest and the success message still shows.
+                // Each row is sent as its own statement; a failing row stops the rest and the
+                // success message is not shown.
                 for (int i = 0; i < bodyDataSour.Rows.Count; i++)
                 {
                     var barcodeId = Convert.ToInt64(bodyDataSour.Rows[i]["BarcodeId"].ToString());
@@ -47,7 +47,11 @@ namespace BelveRel.ERPTransactions
                     // Single quotes in the part number are doubled so the value stays inside the
                     // SQL string literal; the barcode id is converted to a number first.
                     var updateQuery = "Update dbo."+ FTables.FI_Trans_ERPProductBarcodeDetails.ToString() + " Set PartNo = '"+ partNo.Replace("'", "''") + "' where BarcodeId in ( "+ barcodeId + ")";
-                    new GetDataBaseResultHelper().ExecuteQueryFromDB(updateQuery); 
+                    var errMsg = new GetDataBaseResultHelper().ExecuteQueryFromDB(updateQuery);
+                    if (!string.IsNullOrEmpty(errMsg))
+                    {
+                        return;
+                    }
                 }
 
                 _msgh.MessageBox(MessageType.Narmal, "Updated Successfully");
