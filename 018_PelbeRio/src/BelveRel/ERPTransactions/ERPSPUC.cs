@@ -167,7 +167,7 @@ namespace BelveRel.ERPTransactions
 
                 return new GetDataBaseResultHelper().TransactionSaveProcess(queryBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess(int voucherMethod)
@@ -631,8 +631,8 @@ namespace BelveRel.ERPTransactions
             }
         }
         /// <summary>
-        /// Unlike the other two modes, this handler does not call PriceListDisableProcess, so
-        /// ticking price list rates does not enable the price list control by itself.
+        /// Unlike the other two modes, this handler calls PriceListDisableProcess after clearing
+        /// the other flags, so ticking price list rates enables the price list control.
         /// </summary>
         private void GetPriceListCheckBoxProcess()
         {
@@ -640,6 +640,7 @@ namespace BelveRel.ERPTransactions
             {
                 _configData._headerData.AssignKeyValue(ERPTransCols.WtAvgRates.ToString(), 0);
                 _configData._headerData.AssignKeyValue(ERPTransCols.LastPRates.ToString(), 0);
+                PriceListDisableProcess();
                 BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                 var items = _dexph.GetBodyDataSource(bfd);
                 if (items != null && items.Count > 0)
