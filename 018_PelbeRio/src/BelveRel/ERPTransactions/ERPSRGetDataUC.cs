@@ -491,13 +491,9 @@ namespace BelveRel.ERPTransactions
         public void GetConfigData(object sender)
         {
             FConfigHelper help = new FConfigHelper();
-            if (help.AssignSubWindowConfiguration(FOtherTabs.OtherPremisesValue, _configData, this))
-            {
-                cwin.Close();
-                // After the configuration is saved, the window is closed and rebuilt as a new
-                // instance so the new settings apply.
-                new ERPSRGetDataUC(_branchId, _binId);
-            }
+            // The saved configuration applies the next time the window opens. This window stays
+            // open, since the return screen takes the picked bills from it.
+            help.AssignSubWindowConfiguration(FOtherTabs.OtherPremisesValue, _configData, this);
         }
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
