@@ -76,7 +76,7 @@ namespace BelveRel.ERPTransactions
         {
             var commonQuery = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             // Saving happens only when the transaction id passes this check. Otherwise nothing is
-            // saved, and null is returned.
+            // saved, and a non-empty message is returned.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 var query = new StringBuilder();
@@ -87,7 +87,7 @@ namespace BelveRel.ERPTransactions
                 var result = new GetDataBaseResultHelper().TransactionSaveProcess(query.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess(int voucherMethod)
