@@ -137,7 +137,7 @@ namespace BelveRel.ERPTransactions
             
             int bindex = 0;
 
-            detail.RowDefinitions = 3;
+            detail.RowDefinitions = 2;
 
             detail.bodyColsList.Add(new FIProduct(++bindex, detail.address).colData);
             detail.bodyColsList.Add(new FIBaseUnit(++bindex, detail.address).colData);
