@@ -167,7 +167,7 @@ namespace BelveRel.ERPTransactions
                 string result = new GetDataBaseResultHelper().TransactionSaveProcess(query1.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
         public virtual void TransClearProcess()
         {
@@ -441,7 +441,7 @@ namespace BelveRel.ERPTransactions
                 {
                     // Only planning records that no entry has linked yet are listed. Records
                     // already used through FLinkedData are left out.
-                    string query = "Select TransId as Id,PlanningName as Name From dbo.FI_Trans_ERP_StockPanningData  where PlanningDate >= '"+ _configData._headerData.GetDateyyyyMMddTValue(FCols.VoucherSeries.ToString())+ "' and TransId not in (select LinkedId from dbo.FLinkedData)";
+                    string query = "Select TransId as Id,PlanningName as Name From dbo.FI_Trans_ERP_StockPanningData  where PlanningDate >= '"+ _configData._headerData.GetDateyyyyMMddTValue(FCols.Date.ToString())+ "' and TransId not in (select LinkedId from dbo.FLinkedData)";
                     StringBuilder sp = new StringBuilder();
                     sp.Append(query);
                     DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(sp.ToString());
