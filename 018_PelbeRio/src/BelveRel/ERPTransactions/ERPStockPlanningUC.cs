@@ -80,8 +80,8 @@ namespace BelveRel.ERPTransactions
             return 1;
         }
         /// <summary>
-        /// Returns null when the transaction id check fails; the caller treats null the same as
-        /// success. Any other non-empty result is taken as a save error.
+        /// Returns an error text when the transaction id check fails, so the caller does not take
+        /// it as success. Any non-empty result is taken as a save error.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -99,7 +99,7 @@ namespace BelveRel.ERPTransactions
                 string _result = new GetDataBaseResultHelper().TransactionSaveProcess(fullQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return _result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace BelveRel.ERPTransactions
                         // The old planning row is deleted before the re-insert below. Without this
                         // delete the same TransId would have two rows. The delete and the rebuilt
                         // rows are sent together as one update batch.
-                        query.Append("Delete from dbo.FI_Trans_ERP_StockPanningData where TransId = " + _configData._editTransDetails._EditTransId);
+                        query.AppendLine("Delete from dbo.FI_Trans_ERP_StockPanningData where TransId = " + _configData._editTransDetails._EditTransId);
                         query.AppendLine(_etProcess.FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, _ut));
                         query.AppendLine(PreparingQueryForStockPlanning(_configData._editTransDetails._EditTransId));
                         string _result = new GetDataBaseResultHelper().TransactionUpdateProcess(query.ToString(), _configData._editTransDetails._EditTransId, FMData.MenuItemId);
