@@ -97,7 +97,7 @@ namespace BelveRel.ERPTransactions
                 string _result = new GetDataBaseResultHelper().TransactionSaveProcess(fullQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return _result;
             }
-            return null;
+            return "Invalid transaction id.";
         }
 
         public bool SaveProcess(int voucherMethod)
