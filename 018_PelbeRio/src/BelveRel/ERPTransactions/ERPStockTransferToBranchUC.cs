@@ -181,8 +181,9 @@ namespace BelveRel.ERPTransactions
                         StringBuilder stb = new StringBuilder();
                         stb.AppendLine(queryStr);
 
-                        // In the e-way bill path only the voucher query is sent; no current-stock
-                        // update is added to this batch, unlike the path in SavingTransaction.
+                        // Current stock is brought up to date in the same batch as the voucher query,
+                        // as in the path in SavingTransaction.
+                        stb.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
                         if (string.IsNullOrEmpty((new GetDataBaseResultHelper()).TransactionSaveProcess(stb.ToString(), _viewModel._transId,
                             FMData.MenuItemId, voucherMethod)))
                         {
