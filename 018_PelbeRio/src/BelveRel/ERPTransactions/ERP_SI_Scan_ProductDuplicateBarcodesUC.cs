@@ -111,7 +111,7 @@ namespace BelveRel.ERPTransactions
                                 // total of all matches plus one. Lines at 2 and 3 leave the first
                                 // at 6, the second still at 3.
                                 productBarcodeData[0].AssignKeyValue(FCols.Quantity.ToString(), ProductBarcodesDataInqty + 1);
-                                new ERPCalculationHelper().ERPBarcodeScanCalculations(productBarcodeData[0], _mainconfigData._headerData, false, true, true, false, bfd);
+                                new ERPCalculationHelper().ERPBarcodeScanCalculations(productBarcodeData[0], _mainconfigData._headerData, false, true, true, false, _mainbfd);
                             }
                             else
                             {
@@ -236,12 +236,12 @@ namespace BelveRel.ERPTransactions
 
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            return new ERPSIDuplicateBarcodesDesign().GetERPDuplicateBarcodeCols(_configData);
+            return new ERPSIDuplicateBarcodesDesign().GetERPDuplicateBarcodeCols(new FTransFeaturesData(0));
         }
 
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
         {
-            return new ERPSIDuplicateBarcodesDesign().GetERPDuplicateBarcodeCols(_configData);
+            return new ERPSIDuplicateBarcodesDesign().GetERPDuplicateBarcodeCols(new FTransFeaturesData(0));
         }
     }
 
