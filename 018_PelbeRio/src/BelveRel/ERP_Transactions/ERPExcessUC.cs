@@ -82,9 +82,9 @@ namespace BelveRel.ERP_Transactions
                 // SaveProcess.
                 return message;              
             }
-            // Null is returned when the trans id check fails, and SaveProcess reads null as
-            // success.
-            return null;
+            // A non-empty message is returned when the trans id check fails, so SaveProcess
+            // reads it as a failure.
+            return "Transaction id check failed.";
         }
         public bool SaveProcess(int voucherMethod)
         {
