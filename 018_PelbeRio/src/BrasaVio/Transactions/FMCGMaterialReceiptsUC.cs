@@ -165,7 +165,7 @@ namespace BrasaVio.Transactions
             {
                 reason = _updateHelper.UpdateTransactionReasonProcess();
                 // Both a reason code above zero and a non-empty comment are needed; if either is
-                // missing the Ref Bill message is shown.
+                // missing nothing is updated.
                 if (reason.Reason > 0 && !string.IsNullOrEmpty(reason.Comments))
                 {
                     StringBuilder strb = new StringBuilder();
@@ -187,10 +187,6 @@ namespace BrasaVio.Transactions
                     {
                         _msgh.MessageBox(MessageType.Critical, "Please check the entered values.");
                     }
-                }
-                else
-                {
-                    _msgh.MessageBox(MessageType.Critical, "Same Ref Bill Number exists for the party \nplease give another Ref Bill Number.");
                 }
             }
             return false;
