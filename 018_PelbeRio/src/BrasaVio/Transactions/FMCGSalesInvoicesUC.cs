@@ -1477,7 +1477,7 @@ namespace BrasaVio.Transactions
                                             _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, companyDetails,
                                             "SalInv", "INV"))
                     {
-                        if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, FMData.MenuItemId, voucherMethod)))
+                        if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod)))
                         {
                             _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
                             return true;
