@@ -1057,7 +1057,7 @@ namespace BrasaVio.Transactions
                         {
                             case "ProductAlias":
                                 this._fdh.ProductAliasProcessForBody(rowData);
-                                CommonMstData pcmdt = this._configData._headerData.GetCMDTValue(FCols.ProductAlias.ToString());
+                                CommonMstData pcmdt = rowData.GetCMDTValue(FCols.ProductAlias.ToString());
                                 // Batches are loaded only once the alias resolves to a product.
                                 if (pcmdt != null && pcmdt.Id > 0)
                                 {
