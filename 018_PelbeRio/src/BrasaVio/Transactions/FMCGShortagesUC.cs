@@ -138,8 +138,8 @@ namespace BrasaVio.Transactions
 
         private bool SaveProcess(int voucherMethod)
         {
-            // The bill reference check runs only on save and print. UpdateProcess does not call
-            // it. Because of &&, it runs only after ValidTransaction passes.
+            // The bill reference check runs on save, print and update. Because of &&, it runs
+            // only after ValidTransaction passes.
             if (ValidTransaction() == true && RefBillNoValidation())
             {
                 string result = SavingTransaction(voucherMethod);
@@ -259,7 +259,7 @@ namespace BrasaVio.Transactions
             FTransUpdateHelper fTransUpdateHelper = new FTransUpdateHelper();
             // The update needs an entry loaded for editing and a valid entry. Then the user must
             // give a reason above zero and non-empty comments before anything is written.
-            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction())
+            if (_configData._editTransDetails._EditTransId > 0 && ValidTransaction() && RefBillNoValidation())
             {
                 V2UpdateTransWindow uw = fTransUpdateHelper.UpdateTransactionReasonProcess();
                 if (uw.Reason > 0 && string.IsNullOrEmpty(uw.Comments) == false)
