@@ -37,11 +37,11 @@ namespace BrasaVio.Transactions
         public TransColumnPropertiesData colData;
         public FMCGGoodsMarginColumn(int position, string address)
         {
-            // The grid ColumnName and the stored TableColumnName differ here. Code that looks a
-            // column up by one name will not find it under the other.
+            // The grid ColumnName and the stored TableColumnName are the same here, so a lookup
+            // by either name finds this column.
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = FCols.ReceiptsQty.ToString(),
+                ColumnName = FMCGCols.GMD.ToString(),
                 DataType = FDataTypes.Decimal.ToString(),
                 Position = position,
                 Address = address,
