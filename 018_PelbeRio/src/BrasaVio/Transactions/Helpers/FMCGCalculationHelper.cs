@@ -496,7 +496,7 @@ namespace BrasaVio.Transactions.Helpers
                         // The inclusive discount rescales the main discount by taxable value over
                         // GMD.
                         rowData.AddMemberToDict("InclDisc", FDataTypes.Decimal.ToString(), (lVat * discount) / gmd);
-                        var disc1 = (lVat * addlDisc) + (schDisc / gmd);
+                        var disc1 = (lVat * (addlDisc + schDisc)) / gmd;
                         rowData.AssignKeyValue("InclDisc", rowData.GetDecimalTValue("InclDisc") + disc1);
                     }
                     else
