@@ -757,7 +757,7 @@ namespace BrasaVio.Transactions.Helpers
         {
             // This runs only when the header option is on. Each body row is checked against the
             // summed stock of its batch in the header bin, and every failing row gets its own
-            // message. A batch with no stock rows gets a NULL sum, is skipped, and passes.
+            // message. A batch with no stock rows counts as zero stock.
             bool success = true;
             Int64 binId = configData._headerData.GetCMDTValue(FCols.BinId.ToString()).Id;
             // _dexph is never assigned in this struct, so these calls need it to be set first.
@@ -773,7 +773,7 @@ namespace BrasaVio.Transactions.Helpers
                     {
                         Int64 batchId = lstbody[i].GetCMDTValue(FMCGCols.BatchId.ToString()).Id;
 
-                        string query = "select SUM(Qty) from dbo.FI_Trans_FMCG_CurrentStock where BatchId = " + batchId + " and BinId = " + binId;
+                        string query = "select ISNULL(SUM(Qty),0) from dbo.FI_Trans_FMCG_CurrentStock where BatchId = " + batchId + " and BinId = " + binId;
 
                         string result = new GetDataBaseResultHelper().GetResultFromDB(query);
                         if (!string.IsNullOrEmpty(result))
@@ -844,10 +844,9 @@ namespace BrasaVio.Transactions.Helpers
             List<CommonMstData> lstProductData = new List<CommonMstData>();
            
             StringBuilder sbdQuery = new StringBuilder();
-            // @@#ProductGroupId@@# is left in the text here. The data-access helper must replace
-            // it before the SQL can run. A parent of 0 means every product, and at most 50 rows
-            // are returned.
-            sbdQuery.Append("declare @parentId bigint set @parentId = @@#ProductGroupId@@#" +
+            // The parentId argument is placed into the text here. A parent of 0 means every
+            // product, and at most 50 rows are returned.
+            sbdQuery.Append("declare @parentId bigint set @parentId = " + parentId.ToString() +
                             "\r\nselect top(50)* from dbo.Mst m" +
                             "\r\nwhere TypeId = 1119 and GroupId = 0 and Inactive = 0" +
                             "\r\nand(@parentId = 0 or m.ParentId In(@parentId))");
