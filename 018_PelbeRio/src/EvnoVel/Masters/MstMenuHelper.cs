@@ -24,48 +24,48 @@ namespace EvnoVel.Masters
                 //Payroll Masters
                 case 1703:
                     // Every screen is created with the menu item data and true.
-                    using (var payLocationsUC = new PayLocationsUC(userMenuItemData, true))
-                        return payLocationsUC;
+                    var payLocationsUC = new PayLocationsUC(userMenuItemData, true);
+                    return payLocationsUC;
                 case 1705:
-                    using (var periodicitiesUC = new PeriodicitiesUC(userMenuItemData, true))
-                        return periodicitiesUC;
+                    var periodicitiesUC = new PeriodicitiesUC(userMenuItemData, true);
+                    return periodicitiesUC;
                 case 1706:
-                    using (var payPeriodsUC = new PayPeriodsUC(userMenuItemData, true))
-                        return payPeriodsUC;
+                    var payPeriodsUC = new PayPeriodsUC(userMenuItemData, true);
+                    return payPeriodsUC;
                 case 1707:
-                    using (var payrollYearsUC = new PayrollYearsUC(userMenuItemData, true))
-                        return payrollYearsUC;
+                    var payrollYearsUC = new PayrollYearsUC(userMenuItemData, true);
+                    return payrollYearsUC;
                 case 1709:
-                    using (var holidayListsUC = new HolidayListsUC(userMenuItemData, true))
-                        return holidayListsUC;
+                    var holidayListsUC = new HolidayListsUC(userMenuItemData, true);
+                    return holidayListsUC;
                 case 1712:
-                    using (var attendanceTypesUC = new AttendanceTypesUC(userMenuItemData, true))
-                        return attendanceTypesUC;
+                    var attendanceTypesUC = new AttendanceTypesUC(userMenuItemData, true);
+                    return attendanceTypesUC;
                 case 1713:
-                    using (var payRollShiftsUC = new PayRollShiftsUC(userMenuItemData, true))
-                        return payRollShiftsUC;
+                    var payRollShiftsUC = new PayRollShiftsUC(userMenuItemData, true);
+                    return payRollShiftsUC;
                 case 1716:
-                    using (var leaveTypesUC = new LeaveTypesUC(userMenuItemData, true))
-                        return leaveTypesUC;
+                    var leaveTypesUC = new LeaveTypesUC(userMenuItemData, true);
+                    return leaveTypesUC;
                 case 1717:
-                    using (var leaveEntitlementsUC = new LeaveEntitlementsUC(userMenuItemData, true))
-                        return leaveEntitlementsUC;
+                    var leaveEntitlementsUC = new LeaveEntitlementsUC(userMenuItemData, true);
+                    return leaveEntitlementsUC;
                 case 1734:
-                    using (var employeesMstUC = new EmployeesMstUC(userMenuItemData, true))
-                        return employeesMstUC;
+                    var employeesMstUC = new EmployeesMstUC(userMenuItemData, true);
+                    return employeesMstUC;
                 case 1721:
-                    using (var payComponentTypesUC = new PayComponentTypesUC(userMenuItemData, true))
-                        return payComponentTypesUC;
+                    var payComponentTypesUC = new PayComponentTypesUC(userMenuItemData, true);
+                    return payComponentTypesUC;
                 case 1722:
-                    using (var payComponentsUC = new PayComponentsUC(userMenuItemData, true))
-                        return payComponentsUC;
+                    var payComponentsUC = new PayComponentsUC(userMenuItemData, true);
+                    return payComponentsUC;
                 case 1723:
-                    using (var payStructureUC = new PayStructureUC(userMenuItemData, true))
-                        return payStructureUC;
+                    var payStructureUC = new PayStructureUC(userMenuItemData, true);
+                    return payStructureUC;
 
                 case 1730:
-                    using (var designationUC = new DesignationUC(userMenuItemData, true))
-                        return designationUC;
+                    var designationUC = new DesignationUC(userMenuItemData, true);
+                    return designationUC;
 
             }
             // An unknown id yields an empty UserControl, not null, so callers get a blank screen.
