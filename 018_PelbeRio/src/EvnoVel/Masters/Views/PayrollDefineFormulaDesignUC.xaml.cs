@@ -32,7 +32,8 @@ namespace EvnoVel.Masters.Views
         public String baseFormulsStr = string.Empty;
         /// <summary>
         /// One entry per button press, in order, so Remove can rebuild both strings. A component
-        /// entry holds "stored form,name"; any other entry holds the pressed character.
+        /// entry holds "stored form,name", the opened formula "stored form,text"; any other entry
+        /// holds the pressed character.
         /// </summary>
         List<string> arr = new List<string>();
         #endregion
@@ -41,9 +42,10 @@ namespace EvnoVel.Masters.Views
         #region Constructor
         /// <summary>
         /// Opens as a modal window, so the constructor does not return until the dialog closes. A
-        /// null or empty formula leaves DerivedFormula unchanged.
+        /// null or empty formula leaves DerivedFormula unchanged. baseFormula is the stored form of
+        /// formula, which baseFormulsStr starts from.
         /// </summary>
-        public PayrollDefineFormulaDesignUC(string formula)
+        public PayrollDefineFormulaDesignUC(string formula, string baseFormula = null)
         {
             InitializeComponent();
             _configData = new FMstFeaturesData(0);
@@ -52,7 +54,11 @@ namespace EvnoVel.Masters.Views
             AddComponentButtons(payComponentList);
             wpFormula.DataContext = _payStructureData;
             if (!string.IsNullOrEmpty(formula))
+            {
                 _payStructureData.DerivedFormula = formula;
+                baseFormulsStr = baseFormula ?? string.Empty;
+                arr.Add(baseFormulsStr + "," + formula);
+            }
             cwin = new CustomWindow(this, "Ok", "Cancel", "DerivedFormula");
             cwin.Width = 800;
             cwin.Height = 470;
