@@ -310,7 +310,7 @@ namespace WelneTor.Helpers
 
             // The @@#TransId@@# token is stored as literal text inside the inserted row.
             _strBldr.AppendLine("Insert into dbo.FusilTransExtViewData Values(8330,0,'B1','" +
-                "select p.Qty as ERPEBalQty from dbo.FProducts p join dbo.FHeader h on h.TransId=p.TransId where p.TransId = @@#TransId@@#','')");
+                "select p.Qty as ERPEBalQty from dbo.FProducts p join dbo.FHeader h on h.TransId=p.TransId where p.TransId = @@#TransId@@#','','ERPBalanceQty')");
 
             // Screen assignments are appended last, so they follow every column and function row
             // in the same batch.
