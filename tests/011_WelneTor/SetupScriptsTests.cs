@@ -27,6 +27,16 @@ namespace Tests.WelneTor
         }
 
         [Fact]
+        public void SizesScriptSeedsTheSeventeenSizes()
+        {
+            string script = new MstScript().CYRARELGetSizesScript();
+            string parent = ((long)MstIdsEnum._10010100000025).ToString();
+
+            Assert.Contains("(" + (long)MstIdsEnum._10009100000059 + ", '44', 1136, " + parent + ",", script);
+            Assert.Contains("(0," + (long)MstIdsEnum._10009100000059 + ", 17)", script);
+        }
+
+        [Fact]
         public void UserReportRowIsWrittenOnlyUpToTheSessionVersion()
         {
             var helper = new TransToolTablesHelper();
