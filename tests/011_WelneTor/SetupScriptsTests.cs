@@ -37,6 +37,15 @@ namespace Tests.WelneTor
         }
 
         [Fact]
+        public void CountryScriptSeedsGuatemalaUnderItsOwnId()
+        {
+            string script = new MstScript().GetCountryScript();
+
+            Assert.Contains("VALUES (" + (long)MstIdsEnum.Country_GUATEMALA + ", 'GUATEMALA', 1970, 'GT', 'GUATEMALA',", script);
+            Assert.Contains("VALUES (" + (long)MstIdsEnum.Country_GUERNSEY + ", 'GUERNSEY', 1970, 'GG', 'GUERNSEY',", script);
+        }
+
+        [Fact]
         public void UserReportRowIsWrittenOnlyUpToTheSessionVersion()
         {
             var helper = new TransToolTablesHelper();
