@@ -335,8 +335,8 @@ namespace FI_PrintHelpLib.Helpers
                     //load sms url
                     string sms = SMSURI(smsUriId);
 
-                    sms = sms.Replace("xxxfusilmsgxxx", msg);
-                    sms = sms.Replace("xxxfusilmobilexxx", mobileNo);
+                    sms = sms.Replace("xxxfusilmsgxxx", Uri.EscapeDataString(msg));
+                    sms = sms.Replace("xxxfusilmobilexxx", Uri.EscapeDataString(mobileNo));
                     // mobileNo is already known non-empty from the check above, so this else
                     // branch cannot be reached.
                     if (!string.IsNullOrEmpty(mobileNo))
