@@ -566,24 +566,25 @@ namespace FI_PrintHelpLib.Helpers
                             {
                                 if (array[x].Contains(@"@@#"))
                                 {
+                                    var u = array[x];
                                     string[] columns = Regex.Split(array[x], @"@@#");
                                     if (columns != null && columns.Count() > 0)
                                     {
                                         foreach (var item in columns)
                                         {
-                                            if (array[x].Contains("@@#" + item + "@@#"))
+                                            if (u.Contains("@@#" + item + "@@#"))
                                             {
                                                 var colvalue = GetDataFromDataTable(dtt.Rows[i], item);
                                                 if (colvalue != null)
                                                 {
-                                                    var u = array[x].Replace("@@#" + item + "@@#", colvalue.ToString()).Trim();
-                                                    if (!string.IsNullOrEmpty(u))
-                                                    {
-                                                        filePath.Add(u);
-                                                    }
+                                                    u = u.Replace("@@#" + item + "@@#", colvalue.ToString()).Trim();
                                                 }
                                             }
                                         }
+                                    }
+                                    if (!string.IsNullOrEmpty(u))
+                                    {
+                                        filePath.Add(u);
                                     }
                                 }
                                 else
@@ -629,7 +630,7 @@ namespace FI_PrintHelpLib.Helpers
                         {
                             try
                             {
-                                if (!phoneNumber.StartsWith("91"))
+                                if (!phoneNumber.StartsWith("91") || phoneNumber.Replace(" ", "").Length == 10)
                                 {
                                     phoneNumber = "91" + phoneNumber;
                                 }
