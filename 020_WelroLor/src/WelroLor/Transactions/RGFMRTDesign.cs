@@ -221,10 +221,9 @@ namespace WelroLor.Transactions
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIGross(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIDiscRate(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIDisc(++bfd1total, bfd1.address).colData);
-            // These two pass the counter before incrementing it. So with FIDisc at 22,
-            // AddlDiscRate also gets 22, AddlDisc gets 23, and FIGMD gets 25, leaving 24 unused.
-            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(bfd1total++, bfd1.address).colData);
-            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(bfd1total++, bfd1.address).colData);
+            // These two take the next positions after FIDisc, and FIGMD follows them with no gap.
+            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(++bfd1total, bfd1.address).colData);
+            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIGMD(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAV(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FICGSTRate(++bfd1total, bfd1.address).colData);
