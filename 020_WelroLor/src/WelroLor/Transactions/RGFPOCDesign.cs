@@ -158,10 +158,10 @@ namespace WelroLor.Transactions
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIMRP(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIDiscRate(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIDisc(++bfd1total, bfd1.address).colData);
-            // Same counter pattern as MRT. FIDisc at 15 gives AddlDiscRate 15, AddlDisc 16, and
+            // Same counter pattern as MRT. FIDisc at 15 gives AddlDiscRate 16, AddlDisc 17, and
             // FIGMD 18.
-            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(bfd1total++, bfd1.address).colData);
-            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(bfd1total++, bfd1.address).colData);
+            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(++bfd1total, bfd1.address).colData);
+            bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIGMD(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FIAV(++bfd1total, bfd1.address).colData);
             bfd1.bodyColsList.Add(new TellaDex.Helpers.FICGSTRate(++bfd1total, bfd1.address).colData);
