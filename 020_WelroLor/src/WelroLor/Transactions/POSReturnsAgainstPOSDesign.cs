@@ -213,8 +213,8 @@ namespace WelroLor.Transactions
             bfdTab1.bodyColsList.Add(new FIMRPAmount(++index22, bfdTab1.address).colData);
             bfdTab1.bodyColsList.Add(new FIDiscRate(++index22, bfdTab1.address).colData);
             bfdTab1.bodyColsList.Add(new FIDisc(++index22, bfdTab1.address).colData);
-            bfdTab1.bodyColsList.Add(new FIAddlDiscRate(index22++, bfdTab1.address).colData);
-            bfdTab1.bodyColsList.Add(new FIAddlDisc(index22++, bfdTab1.address).colData);
+            bfdTab1.bodyColsList.Add(new FIAddlDiscRate(++index22, bfdTab1.address).colData);
+            bfdTab1.bodyColsList.Add(new FIAddlDisc(++index22, bfdTab1.address).colData);
             bfdTab1.bodyColsList.Add(new FIGMD(++index22, bfdTab1.address).colData);
             bfdTab1.bodyColsList.Add(new FIAV(++index22, bfdTab1.address).colData);
             bfdTab1.bodyColsList.Add(new FICGSTRate(++index22, bfdTab1.address).colData);
