@@ -246,8 +246,8 @@ namespace WelroLor.Transactions
             bfd.bodyColsList.Add(new FIGross(++t, bfd.address).colData);
             bfd.bodyColsList.Add(new FIDiscRate(++t, bfd.address).colData);
             bfd.bodyColsList.Add(new FIDisc(++t, bfd.address).colData);
-            bfd.bodyColsList.Add(new FIAddlDiscRate(t++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FIAddlDisc(t++, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIAddlDiscRate(++t, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIAddlDisc(++t, bfd.address).colData);
             bfd.bodyColsList.Add(new FIGMD(++t, bfd.address).colData);
             bfd.bodyColsList.Add(new FIAV(++t, bfd.address).colData);
             bfd.bodyColsList.Add(new FICGSTRate(++t, bfd.address).colData);
