@@ -241,8 +241,8 @@ namespace BelveRel.ERPTransactions
             bh.bodyColsList.Add(new FIGross(++bcnt, bh.address).colData);
             bh.bodyColsList.Add(new FIDiscRate(++bcnt, bh.address).colData);
             bh.bodyColsList.Add(new FIDisc(++bcnt, bh.address).colData);
-            bh.bodyColsList.Add(new FIAddlDiscRate(bcnt++, bh.address).colData);
-            bh.bodyColsList.Add(new FIAddlDisc(bcnt++, bh.address).colData);
+            bh.bodyColsList.Add(new FIAddlDiscRate(++bcnt, bh.address).colData);
+            bh.bodyColsList.Add(new FIAddlDisc(++bcnt, bh.address).colData);
             bh.bodyColsList.Add(new FIMRP(++bcnt, bh.address).colData);
             bh.bodyColsList.Add(new FIRSP(++bcnt, bh.address, false).colData);
             bh.bodyColsList.Add(new FIGMD(++bcnt, bh.address).colData);
