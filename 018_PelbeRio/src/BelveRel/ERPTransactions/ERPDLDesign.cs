@@ -229,12 +229,8 @@ namespace BelveRel.ERPTransactions
             bodyData.bodyColsList.Add(new FIMRPAmount(++l, bodyData.address).colData);
             bodyData.bodyColsList.Add(new FIDiscRate(++l, bodyData.address).colData);
             bodyData.bodyColsList.Add(new FIDisc(++l, bodyData.address).colData);
-            // Unlike the neighbouring columns, these two calls use post-increment, so
-            // FIAddlDiscRate gets the same position number as FIDisc, FIAddlDisc gets the next
-            // one, and the later ++l calls then skip one number. Changing to pre-increment would
-            // shift every position from here down, including FIGMD and the GST columns.
-            bodyData.bodyColsList.Add(new FIAddlDiscRate(l++, bodyData.address).colData);
-            bodyData.bodyColsList.Add(new FIAddlDisc(l++, bodyData.address).colData);
+            bodyData.bodyColsList.Add(new FIAddlDiscRate(++l, bodyData.address).colData);
+            bodyData.bodyColsList.Add(new FIAddlDisc(++l, bodyData.address).colData);
             bodyData.bodyColsList.Add(new FIGMD(++l, bodyData.address).colData);
             bodyData.bodyColsList.Add(new FIAV(++l, bodyData.address).colData);
             bodyData.bodyColsList.Add(new FICGSTRate(++l, bodyData.address).colData);
