@@ -655,7 +655,9 @@ namespace WelroLor.Transactions
             if (helper.AssignSubWindowConfiguration(FOtherTabs.Transaction_Body_QuickAdd_With_Barcode, this._configData, this))
             {
                 this.cwin.Close();
-                new RGFPVAddProductsWindow(this._rowData, this._qty, this._sizesList, this._bodyColsList);
+                RGFPVAddProductsWindow reopened = new RGFPVAddProductsWindow(this._rowData, this._qty, this._sizesList, this._bodyColsList);
+                this.cwin = reopened.cwin;
+                this._configData = reopened._configData;
             }
         }
         #endregion
