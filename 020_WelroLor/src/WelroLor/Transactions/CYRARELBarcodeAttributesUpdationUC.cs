@@ -213,25 +213,25 @@ namespace WelroLor.Transactions
             // are never taken.
             if (dataTable != null && dataTable.Rows.Count > 0)
             {
-                _configData._headerData.AssignKeyValue(FCols.Brand.ToString(), dataTable.Rows[0][FCols.Brand.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Brand.ToString(), dataTable.Rows[0][FCols.BrandId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.Brand.ToString());
-                _configData._headerData.AssignKeyValue(FCols.Category.ToString(), dataTable.Rows[0][FCols.Category.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Category.ToString(), dataTable.Rows[0][FCols.CategoryId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.Category.ToString());
-                _configData._headerData.AssignKeyValue(FCols.SubCategory.ToString(), dataTable.Rows[0][FCols.SubCategory.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.SubCategory.ToString(), dataTable.Rows[0][FCols.SubCategoryId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.SubCategory.ToString());
-                _configData._headerData.AssignKeyValue(FCols.Type.ToString(), dataTable.Rows[0][FCols.Type.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Type.ToString(), dataTable.Rows[0][FCols.TypeId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.Type.ToString());
-                _configData._headerData.AssignKeyValue(FCols.Colour.ToString(), dataTable.Rows[0][FCols.Colour.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Colour.ToString(), dataTable.Rows[0][FCols.ColourId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.Colour.ToString());
-                _configData._headerData.AssignKeyValue(FCols.Size.ToString(), dataTable.Rows[0][FCols.Size.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Size.ToString(), dataTable.Rows[0][FCols.SizeId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.Size.ToString());
-                _configData._headerData.AssignKeyValue(FCols.SubType.ToString(), dataTable.Rows[0][FCols.SubType.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.SubType.ToString(), dataTable.Rows[0][FCols.SubTypeId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.SubType.ToString());
-                _configData._headerData.AssignKeyValue(FCols.Fit.ToString(), dataTable.Rows[0][FCols.Fit.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Fit.ToString(), dataTable.Rows[0][FCols.FitId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.Fit.ToString());
-                _configData._headerData.AssignKeyValue(FCols.Fashion.ToString(), dataTable.Rows[0][FCols.Fashion.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Fashion.ToString(), dataTable.Rows[0][FCols.FashionId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.Fashion.ToString());
-                _configData._headerData.AssignKeyValue(FCols.Pattern.ToString(), dataTable.Rows[0][FCols.Pattern.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Pattern.ToString(), dataTable.Rows[0][FCols.PatternId.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.Pattern.ToString());
                 _configData._headerData.AssignKeyValue(FCols.DNADisc.ToString(), dataTable.Rows[0][FCols.DNADisc.ToString()]);
                 _configData._headerData.AssignEditTValue(FCols.DNADisc.ToString());
