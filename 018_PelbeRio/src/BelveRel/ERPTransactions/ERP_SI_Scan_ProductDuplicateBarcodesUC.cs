@@ -107,10 +107,9 @@ namespace BelveRel.ERPTransactions
                             // it on, every pick becomes a separate new line.
                             if (!_mainconfigData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()))
                             {
-                                // Only the first matching line is changed, and it is set to the
-                                // total of all matches plus one. Lines at 2 and 3 leave the first
-                                // at 6, the second still at 3.
-                                productBarcodeData[0].AssignKeyValue(FCols.Quantity.ToString(), ProductBarcodesDataInqty + 1);
+                                // Only the first matching line is raised, by one from its own
+                                // quantity, so other matching lines keep theirs.
+                                productBarcodeData[0].AssignKeyValue(FCols.Quantity.ToString(), productBarcodeData[0].GetDecimalTValue(FCols.Quantity.ToString()) + 1);
                                 new ERPCalculationHelper().ERPBarcodeScanCalculations(productBarcodeData[0], _mainconfigData._headerData, false, true, true, false, _mainbfd);
                             }
                             else
