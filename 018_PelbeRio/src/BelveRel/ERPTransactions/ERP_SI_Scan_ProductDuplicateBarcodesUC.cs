@@ -229,7 +229,7 @@ namespace BelveRel.ERPTransactions
             if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.ERPTransSIDuplicateBarcodeItemBrowse, _configData, this))
             {
                 cwin.Close();
-                new ERPSIDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData);
+                new ERPSIDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData).cwin.ShowDialog();
             }
         }
 
