@@ -317,16 +317,12 @@ namespace BelveRel.ERPTransactions
         }
 
         /// <summary>
-        /// After the sub-window configuration is saved, the window is closed and a new instance is
-        /// built, so the new layout only appears through the constructor.
+        /// The saved sub-window configuration applies the next time the window opens. This window
+        /// stays open, since the calling screen takes the picked voucher from it.
         /// </summary>
         public void GetConfigData(object sender)
         {
-            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.UnHoldTransaction, _configData, this))
-            {
-                cwin.Close();
-                new ERPUnHoldTransaction(_branchId, _menuItemId);
-            }
+            new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.UnHoldTransaction, _configData, this);
         }
 
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
