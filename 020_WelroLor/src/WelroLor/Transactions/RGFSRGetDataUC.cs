@@ -625,11 +625,9 @@ namespace WelroLor.Transactions
         }
         public void GetConfigData(object sender)
         {
-            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.CYRARELGetData, _configData, this))
-            {
-                cwin.Close();
-                new RGFSRGetDataUC(_branchId,_fmData);
-            }
+            // The saved configuration applies the next time the window opens. This window stays
+            // open, since the calling screen takes the picked bills from it.
+            new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.CYRARELGetData, _configData, this);
         }
 
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
