@@ -275,11 +275,11 @@ namespace WelroLor.Transactions
         }
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            return new RGFSIDuplicateBarcodesDesign().GetCYRARELDuplicateBarcodeCols(_configData);
+            return new RGFSIDuplicateBarcodesDesign().GetCYRARELDuplicateBarcodeCols(new FTransFeaturesData());
         }
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
         {
-            return new RGFSIDuplicateBarcodesDesign().GetCYRARELDuplicateBarcodeCols(_configData);
+            return new RGFSIDuplicateBarcodesDesign().GetCYRARELDuplicateBarcodeCols(new FTransFeaturesData());
         }
     }
     public struct RGFSIDuplicateBarcodesDesign
