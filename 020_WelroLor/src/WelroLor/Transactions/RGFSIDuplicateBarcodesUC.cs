@@ -111,9 +111,9 @@ namespace WelroLor.Transactions
                             //if true qty
                             if (!_mainconfigData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))//if do not affect qty column check tick
                             {
-                                // Only the first matching row gets the extra unit, even when
-                                // several rows carry the same barcode parent.
-                                newRowData[0].AssignKeyValue(FCols.Qty.ToString(), existingTrueQty+1);
+                                // Only the first matching row gets the extra unit, raised from
+                                // its own quantity, so other matching rows keep theirs.
+                                newRowData[0].AssignKeyValue(FCols.Qty.ToString(), newRowData[0].GetDecimalTValue(FCols.Qty.ToString()) + 1);
                                 new CYRARELCalculationHelper().CYRARELCalculations(bfd, newRowData[0], _mainconfigData._headerData, false,true, false,false,FMData);
 
                                 // The index is taken from the main grid's source, so the focus
