@@ -264,14 +264,9 @@ namespace WelroLor.Transactions
         }
         public void GetConfigData(object sender)
         {
-            bool exists = new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.RGFSIDuplicateBarcodes, _configData, this);
-            if (exists)
-            {
-                // After a saved configuration the window is rebuilt from the same inputs so the
-                // new layout shows.
-                cwin.Close();
-                new RGFSIDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData, _fmData);
-            }
+            // The saved configuration applies the next time the window opens. This window stays
+            // open, since the calling screen reads the added row from it.
+            new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.RGFSIDuplicateBarcodes, _configData, this);
         }
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
