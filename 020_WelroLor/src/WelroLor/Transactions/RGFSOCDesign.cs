@@ -181,11 +181,9 @@ namespace WelroLor.Transactions
             bfdProducts.bodyColsList.Add(new FIMRPAmount(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FIDiscRate(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FIDisc(++bodyColsCounter, bfdProducts.address).colData);
-            // These two use post-increment, so they reuse positions rather than move forward.
-            // After FIDisc at 16, FIAddlDiscRate gets 16, FIAddlDisc gets 17, and FIGMD gets 19,
-            // leaving 18 unused.
-            bfdProducts.bodyColsList.Add(new FIAddlDiscRate(bodyColsCounter++, bfdProducts.address).colData);
-            bfdProducts.bodyColsList.Add(new FIAddlDisc(bodyColsCounter++, bfdProducts.address).colData);
+            // After FIDisc at 16, FIAddlDiscRate gets 17, FIAddlDisc gets 18, and FIGMD gets 19.
+            bfdProducts.bodyColsList.Add(new FIAddlDiscRate(++bodyColsCounter, bfdProducts.address).colData);
+            bfdProducts.bodyColsList.Add(new FIAddlDisc(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FIGMD(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FIAV(++bodyColsCounter, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FICGSTRate(++bodyColsCounter, bfdProducts.address).colData);
