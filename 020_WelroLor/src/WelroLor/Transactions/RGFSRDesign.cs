@@ -313,8 +313,8 @@ namespace WelroLor.Transactions
                 obj5.bodyColsList.Add(new TellaDex.Helpers.FIMRPAmount(++i, obj5.address).colData);
                 obj5.bodyColsList.Add(new TellaDex.Helpers.FIDiscRate(++i, obj5.address).colData);
                 obj5.bodyColsList.Add(new TellaDex.Helpers.FIDisc(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(i++, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(i++, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(++i, obj5.address).colData);
+                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(++i, obj5.address).colData);
                 obj5.bodyColsList.Add(new TellaDex.Helpers.FIGMD(++i, obj5.address).colData);
                 obj5.bodyColsList.Add(new TellaDex.Helpers.FIAV(++i, obj5.address).colData);
                 obj5.bodyColsList.Add(new TellaDex.Helpers.FICGSTRate(++i, obj5.address).colData);
