@@ -204,10 +204,8 @@ namespace WelroLor.Transactions
             bfd.bodyColsList.Add(new FIMRPAmount(++j1, bfd.address).colData);
             bfd.bodyColsList.Add(new FIDiscRate(++j1, bfd.address).colData);
             bfd.bodyColsList.Add(new FIDisc(++j1, bfd.address).colData);
-            // These two use post-increment, so FIAddlDiscRate gets 23 (the same number as FIDisc)
-            // and FIAddlDisc 24; FIGMD then jumps to 26, leaving 25 unused.
-            bfd.bodyColsList.Add(new FIAddlDiscRate(j1++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FIAddlDisc(j1++, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIAddlDiscRate(++j1, bfd.address).colData);
+            bfd.bodyColsList.Add(new FIAddlDisc(++j1, bfd.address).colData);
             bfd.bodyColsList.Add(new FIGMD(++j1, bfd.address).colData);
             bfd.bodyColsList.Add(new FIAV(++j1, bfd.address).colData);
             bfd.bodyColsList.Add(new FICGSTRate(++j1, bfd.address).colData);
