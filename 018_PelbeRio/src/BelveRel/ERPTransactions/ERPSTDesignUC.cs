@@ -195,8 +195,8 @@ namespace BelveRel.ERPTransactions
                 bfdTabProducts.bodyColsList.Add(new FIMRP(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
                 bfdTabProducts.bodyColsList.Add(new FIDiscRate(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
                 bfdTabProducts.bodyColsList.Add(new FIDisc(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
-                bfdTabProducts.bodyColsList.Add(new FIAddlDiscRate(cIndexbfdTabProducts++, bfdTabProducts.address).colData);
-                bfdTabProducts.bodyColsList.Add(new FIAddlDisc(cIndexbfdTabProducts++, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FIAddlDiscRate(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
+                bfdTabProducts.bodyColsList.Add(new FIAddlDisc(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
                 bfdTabProducts.bodyColsList.Add(new FIGMD(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
                 bfdTabProducts.bodyColsList.Add(new FIAV(++cIndexbfdTabProducts, bfdTabProducts.address).colData);
 
