@@ -111,8 +111,7 @@ namespace WelroLor.Transactions
             bfdProducts._menuItemsList[0] = modifyProducts;
             bfdProducts._menuItemsList[1] = deleteProducts;
             bfdProducts._menuItemsList[2] = deleteInvalidRows;
-            // Three row definitions, one more than on the transfer grid.
-            bfdProducts.RowDefinitions = 3;
+            bfdProducts.RowDefinitions = 2;
             var bodyDisplayIndex = 0;
             //Mandatory//
             bfdProducts.bodyColsList.Add(new FENLATROProduct(++bodyDisplayIndex, bfdProducts.address).colData);
