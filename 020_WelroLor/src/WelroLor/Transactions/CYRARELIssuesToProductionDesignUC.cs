@@ -114,7 +114,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(new IssuesHBarcodes(23, issuesToProductionHfBase.address).colData);
             configData.HeaderColsList.Add(new ERPBOMHAdd(24, issuesToProductionHfBase.address).colData);
             //Semi FGStage
-            configData.HeaderColsList.Add(new TotalQty(24, issuesToProductionHfBase.address).colData);
+            configData.HeaderColsList.Add(new TotalQty(25, issuesToProductionHfBase.address).colData);
             // The counter resumes here, so these two columns take positions 9 and 10.
             configData.HeaderColsList.Add(new ProIsNonInventory(++production1column, issuesToProductionHfBase.address).colData);
             configData.HeaderColsList.Add(new ProIsSerailNo(++production1column, issuesToProductionHfBase.address).colData);
