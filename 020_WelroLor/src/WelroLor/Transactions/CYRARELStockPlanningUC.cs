@@ -310,7 +310,7 @@ namespace WelroLor.Transactions
                             var query = new StringBuilder();
                             // The old planning row is deleted before the update and insert, so
                             // each TransId keeps exactly one planning row.
-                            query.Append("Delete from dbo.CYRARELStockPanningData where TransId = " + _configData._editTransDetails._EditTransId.ToString());
+                            query.AppendLine("Delete from dbo.CYRARELStockPanningData where TransId = " + _configData._editTransDetails._EditTransId.ToString());
                             query.AppendLine(new LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, vutw));
                             query.AppendLine(PreparingQueryForStockPlanning(_configData._editTransDetails._EditTransId));
                             var result = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionUpdateProcess(query.ToString(), _configData._editTransDetails._EditTransId,FMData.MenuItemId);
