@@ -55,7 +55,10 @@ namespace WelroLor.Transactions
                     string updateQry = "Update dbo." + FTables.DReceiptTable.ToString() + " Set PartNo = '" + partNoStrValue + "' where BarcodeId in ( " + barcId.ToString() + ")";
 
                     GetDataBaseResultHelper getData = new GetDataBaseResultHelper();
-                    getData.ExecuteQueryFromDB(updateQry);
+                    if (!string.IsNullOrEmpty(getData.ExecuteQueryFromDB(updateQry)))
+                    {
+                        return;
+                    }
                 }
                 _msgh.MessageBox(MessageType.Prompt, "Updated Successfully");
             }
