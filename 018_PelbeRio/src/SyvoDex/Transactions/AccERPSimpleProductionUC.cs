@@ -911,6 +911,7 @@ namespace SyvoDex.Transactions
             {
                 _configData._headerData.AssignKeyValue(AccERPColNames.WtAvgRates.ToString(), 0);
                 _configData._headerData.AssignKeyValue(AccERPColNames.LastPRates.ToString(), 0);
+                PriceListDisableProcess();
 
                 BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 ObservableCollection<FTransDynamicData> items = _dexph.GetBodyDataSource(bfd);
