@@ -120,7 +120,7 @@ namespace BelveRel.ERPTransactions
                 var retValue = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return retValue;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         private async Task<int> SaveTransactionProcessForEWB(int voucherMethod)
