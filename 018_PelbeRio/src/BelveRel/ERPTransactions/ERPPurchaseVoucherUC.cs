@@ -163,7 +163,7 @@ namespace BelveRel.ERPTransactions
                 var retValue = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return retValue;
             }
-            return null;
+            return "Transaction id check failed.";
         }
         public bool SaveProcess(int voucherMethod)
         {
