@@ -123,20 +123,16 @@ namespace BelveRel.ERPTransactions
 
                 string ErrMsg = (new GetDataBaseResultHelper()).TransactionSaveProcess(stb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
 
-                if(!string.IsNullOrEmpty(ErrMsg))
-                {
-                    return ErrMsg;
-                }
+                return ErrMsg;
             }
 
-            return null;
+            return "Transaction id check failed.";
         }
         public bool SaveProcess(int voucherMethod)
         {
             if (ValidTransaction() == true)
             {
-                // A null or empty message from SavingTransaction means success. It also returns
-                // null when CheckTransId is false and nothing was written.
+                // A null or empty message from SavingTransaction means success.
                 if(string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
