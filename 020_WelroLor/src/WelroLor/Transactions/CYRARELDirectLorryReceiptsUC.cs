@@ -89,9 +89,7 @@ namespace WelroLor.Transactions
                 string.IsNullOrEmpty(value);
                 return value;
             }
-            // Null is returned when the id check fails, and callers treat it the same as an empty
-            // success result.
-            return null;
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess(int voucherMethod)
