@@ -72,9 +72,7 @@ namespace WelroLor.Transactions
                 string msg= new GetDataBaseResultHelper().TransactionSaveProcess(fcurrentStockUpdationProcessQuery.ToString(),_viewModel._transId,FMData.MenuItemId,voucherMethod);
                 return msg;
             }
-            // Null here means the id check failed. SaveProcess reads null the same way as a
-            // successful save.
-            return null;
+            return "Transaction id check failed.";
         }
 
         bool SaveProcess(int voucherMethod)
