@@ -89,8 +89,7 @@ namespace WelroLor.Transactions
                 string.IsNullOrEmpty(value);
                 return value;
             }
-            // Null is returned when the id check fails, and the caller treats it as success.
-            return null;
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess(int voucherMethod)
