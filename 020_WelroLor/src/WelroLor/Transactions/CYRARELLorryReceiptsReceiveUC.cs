@@ -110,9 +110,8 @@ namespace WelroLor.Transactions
         {
             string transCommonQuery = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
 
-            // If the transaction id check fails, null is returned. The caller treats a null or
-            // empty result as a successful save, so nothing is sent to the database in that case
-            // and no warning is shown.
+            // If the transaction id check fails, nothing is sent to the database and an error
+            // text is returned, so the caller reports a failed save.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 StringBuilder transQuery = new StringBuilder();
@@ -124,7 +123,7 @@ namespace WelroLor.Transactions
                 return result;
             }
 
-            return null;
+            return "Transaction id check failed.";
         }
 
         /// <summary>
