@@ -74,8 +74,8 @@ namespace WelroLor.Transactions
         {
             string transCommonQuery = _viewModel.GetFTransCommonQuery(_configData, FMData,screenFunctionalityList);
 
-            // If the id check fails, null is returned. The caller reads a null or empty result as
-            // success, so a save can be reported without any query having run.
+            // If the id check fails, no query runs and an error text is returned, so the caller
+            // does not report a save.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 StringBuilder transQuery = new StringBuilder();
@@ -86,7 +86,7 @@ namespace WelroLor.Transactions
                 return result;
             }
 
-            return null;
+            return "Transaction id check failed.";
         }
 
         /// <summary>
