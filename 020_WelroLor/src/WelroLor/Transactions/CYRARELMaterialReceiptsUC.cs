@@ -128,8 +128,8 @@ namespace WelroLor.Transactions
 
 
         /// <summary>
-        /// The result is null or empty on success and holds a message on failure. When the
-        /// transaction id check fails, it returns null, which callers also read as success.
+        /// The result is null or empty on success and holds a message on failure, also when the
+        /// transaction id check fails.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -148,7 +148,7 @@ namespace WelroLor.Transactions
                 return res;
             }
 
-            return null;
+            return "Transaction id check failed.";
         }
 
 
