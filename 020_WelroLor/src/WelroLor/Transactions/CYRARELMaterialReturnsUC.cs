@@ -99,7 +99,7 @@ namespace WelroLor.Transactions
                 return res;
             }
 
-            return null;
+            return "Transaction id check failed.";
         }
 
 
