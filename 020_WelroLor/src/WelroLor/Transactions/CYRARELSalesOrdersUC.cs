@@ -57,7 +57,7 @@ namespace WelroLor.Transactions
                 saveQuery.AppendLine(transQuery);
                 return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
-            return null;
+            return "Transaction id check failed.";
         }
         bool SaveProcess(int voucherMethod)
         {
