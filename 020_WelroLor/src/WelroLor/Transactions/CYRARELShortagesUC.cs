@@ -69,7 +69,7 @@ namespace WelroLor.Transactions
                 string msg = new GetDataBaseResultHelper().TransactionSaveProcess(fcurrentStockUpdationProcessQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return msg;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         /// <summary>
@@ -80,8 +80,7 @@ namespace WelroLor.Transactions
         {
             if (ValidTransaction())
             {
-                // An empty or null result is taken as success. That includes the null returned
-                // when the id check fails.
+                // An empty or null result is taken as success.
                 if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
                 {
                     if (msgRequired)
