@@ -59,7 +59,7 @@ namespace WelroLor.Transactions
                 saveQuery.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
                 return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
-            return null;
+            return "Transaction id check failed.";
         }
         bool SaveProcess(int voucherMethod)
         {
