@@ -85,9 +85,7 @@ namespace WelroLor.Transactions
                 var result = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(queryStr.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return result;
             }
-            // A null return reads as success in SaveProcess, because it tests with
-            // string.IsNullOrEmpty.
-            return null;
+            return "Transaction id check failed.";
         }
         /// <summary>
         /// Builds the insert for the planning row. For each of the four selections: if the first
