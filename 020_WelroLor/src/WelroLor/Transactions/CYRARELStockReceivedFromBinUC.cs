@@ -99,7 +99,7 @@ namespace WelroLor.Transactions
                 var result = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(queryStr.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
         private bool SaveProcess(int voucherMethod)
         {
