@@ -83,8 +83,8 @@ namespace WelroLor.Transactions
             return 1;
         }
         /// <summary>
-        /// Returns null on success or when the trans id check fails, and a non-empty string when
-        /// the database save reports a problem.
+        /// Returns an empty string on success, and a non-empty string when the trans id check
+        /// fails or the database save reports a problem.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -107,14 +107,13 @@ namespace WelroLor.Transactions
                 return str;
             }
             else
-                return null;
+                return "Transaction id check failed.";
         }
         private bool SaveProcess(int voucherMethod)
         {         
             if (ValidTransaction())
             {
-                // An empty result means success. A null return from a failed trans id check is
-                // also treated as success here.
+                // An empty result means success.
                 if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
