@@ -136,8 +136,7 @@ namespace WelroLor.Transactions
 
         public override string SavingTransaction(int voucherMethod)
         {
-            // The common query is built before the id check, even when the check fails and null is
-            // returned.
+            // The common query is built before the id check, even when the check fails.
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             if (_fdh.CheckTransId(_viewModel._transId))
             {
@@ -151,9 +150,7 @@ namespace WelroLor.Transactions
                 string.IsNullOrEmpty(value);
                 return value;
             }
-            // Null is returned when the id check fails. The caller reads null as success, just as
-            // it reads an empty string.
-            return null;
+            return "Transaction id check failed.";
         }
 
         private bool SaveProcess(int voucherMethod)
