@@ -108,14 +108,13 @@ namespace WelroLor.Transactions
                 return str;
             }
             else
-                return null;
+                return "Transaction id check failed.";
         }
         private bool SaveProcess(int voucherMethod)
         {
             if (ValidTransaction())
             {
-                // An empty result means success. A null return from a failed trans id check is
-                // also treated as success here.
+                // An empty result means success.
                 if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
