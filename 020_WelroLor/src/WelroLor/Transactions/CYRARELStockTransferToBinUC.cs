@@ -169,7 +169,7 @@ namespace WelroLor.Transactions
                 return result;
             }
 
-            return null;
+            return "Transaction id check failed.";
         }
 
         private bool SaveProcess(int voucherMethod)
