@@ -92,9 +92,7 @@ namespace WelroLor.Transactions
 
                 return resul;
             }
-            // Null is returned when the trans id check fails, and SaveProcess treats null as
-            // success.
-            return null;
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess(int voucherMethod)
