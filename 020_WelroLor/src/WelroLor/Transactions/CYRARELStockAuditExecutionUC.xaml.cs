@@ -139,8 +139,7 @@ namespace WelroLor.Transactions
         {
             if (ValidTransaction())
             {
-                // An empty result means success. A null result, which comes back when no trans id
-                // exists, also passes this check.
+                // An empty result means success.
                 if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
@@ -165,7 +164,7 @@ namespace WelroLor.Transactions
                 string result = new GetDataBaseResultHelper().TransactionSaveProcess(transComQry1.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         #endregion SaveTransaction
