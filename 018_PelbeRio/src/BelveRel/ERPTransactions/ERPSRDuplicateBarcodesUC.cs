@@ -91,13 +91,9 @@ namespace BelveRel.ERPTransactions
 
         public void GetConfigData(object sender)
         {
-            // After the configuration is saved, the window is closed and built again with the same
-            // branch, barcode and row, so that the new layout takes effect.
-            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.DuplicateBarcodes, _configData, this))
-            {
-                cwin.Close();
-                new ERPSRDuplicateBarcodesUC(_branchId, _barcode, _rowData);
-            }
+            // The saved configuration applies the next time the window opens. This window stays
+            // open, since the calling screen fills it and takes the picked row from it.
+            new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.DuplicateBarcodes, _configData, this);
         }
 
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
