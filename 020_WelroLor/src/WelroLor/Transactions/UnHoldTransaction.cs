@@ -352,13 +352,9 @@ namespace WelroLor.Transactions
 
         public void GetConfigData(object sender)
         {
-            // When the saved configuration changes, the window is closed and a new instance is
-            // opened so the new layout is built.
-            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.UnHoldTransactionNew, this._configData, this))
-            {
-                cwin.Close();
-                new UnHoldTransaction(this._branchId, this._menuItemId, this._isSPOS);
-            }
+            // The saved configuration applies the next time the window opens. This window stays
+            // open, since the calling screen takes the picked voucher from it.
+            new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.UnHoldTransactionNew, this._configData, this);
         }
 
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
