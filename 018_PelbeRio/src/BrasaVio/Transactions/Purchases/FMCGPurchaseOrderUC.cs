@@ -192,11 +192,6 @@ namespace BrasaVio.Transactions.Purchases
                         _msgh.MessageBox(MessageType.Critical, "Please check the entered values.");
                     }
                 }
-                else
-                {
-                    _msgh.MessageBox(MessageType.Critical,
-                        "Same Ref Bill Number exists for the party \nplease give another Ref Bill Number.");
-                }
             }
             return false;
         }
