@@ -178,8 +178,8 @@ namespace EvnoVel.Masters
                 switch (basisId)
                 {
                     case 10009100000224:
-                        // The dialog is seeded with the current base formula text from the header.
-                        var win = new PayrollDefineFormulaDesignUC(baseMstUC._configData._headerData.GetStringTValue(PRColNames.BaseFormula.ToString()));
+                        // The dialog is seeded with the header's base formula text and its id form.
+                        var win = new PayrollDefineFormulaDesignUC(baseMstUC._configData._headerData.GetStringTValue(PRColNames.BaseFormula.ToString()), baseMstUC._configData._headerData.GetStringTValue(PRColNames.BaseFormulaWithId.ToString()));
                         // Header values are written only when the dialog reports OK, so cancelling
                         // leaves both formula fields unchanged.
                         if (win.cwin.OKClicked)
