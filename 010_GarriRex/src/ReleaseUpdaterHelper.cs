@@ -7,8 +7,7 @@ using System.Windows;
 using System.Data.Common;
 using System.Data;
 using Microsoft.Win32;
-using System.Reflection;
-using System.Runtime.InteropServices;
+using Microsoft.Deployment.WindowsInstaller;
 
 namespace GarriRex
 {
@@ -59,34 +58,9 @@ namespace GarriRex
         public string GetVersionOfMSIfile()
         {
             // Reads the package beside the running updater; this throws if that file is absent.
-            string msiPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FUSILINFINITYSETUP.msi");
-            if (!File.Exists(msiPath))
-                throw new FileNotFoundException(msiPath);
-            return ReadMsiProperty(msiPath, "ProductVersion");
-        }
-
-        private static string ReadMsiProperty(string msiPath, string propertyName)
-        {
-            Type installerType = Type.GetTypeFromProgID("WindowsInstaller.Installer");
-            object installer = Activator.CreateInstance(installerType);
-            object database = null;
-            object view = null;
-            try
+            using (Database db = new Database(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FUSILINFINITYSETUP.msi"), DatabaseOpenMode.ReadOnly))
             {
-                database = installerType.InvokeMember("OpenDatabase", BindingFlags.InvokeMethod, null, installer, new object[] { msiPath, 0 });
-                view = database.GetType().InvokeMember("OpenView", BindingFlags.InvokeMethod, null, database,
-                    new object[] { "SELECT `Value` FROM `Property` WHERE `Property`='" + propertyName + "'" });
-                view.GetType().InvokeMember("Execute", BindingFlags.InvokeMethod, null, view, null);
-                object record = view.GetType().InvokeMember("Fetch", BindingFlags.InvokeMethod, null, view, null);
-                string value = record == null ? null : record.GetType().InvokeMember("StringData", BindingFlags.GetProperty, null, record, new object[] { 1 }) as string;
-                view.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, view, null);
-                return value;
-            }
-            finally
-            {
-                if (view != null) Marshal.FinalReleaseComObject(view);
-                if (database != null) Marshal.FinalReleaseComObject(database);
-                Marshal.FinalReleaseComObject(installer);
+                return (string)db.ExecuteScalar("SELECT `Value` FROM `Property` WHERE `Property` = 'ProductVersion'");
             }
         }
     }
