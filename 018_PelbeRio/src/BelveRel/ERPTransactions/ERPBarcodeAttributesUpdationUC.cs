@@ -246,12 +246,12 @@ namespace BelveRel.ERPTransactions
             {
                 // The select returns columns such as BrandId, so the row is read by those names
                 // and each value is assigned to the matching FCols field such as Brand.
-                _configData._headerData.AssignKeyValue(FCols.Brand.ToString(), _attributeTable.Rows[0]["BrandId"]);
-                _configData._headerData.AssignKeyValue(FCols.Category.ToString(), _attributeTable.Rows[0]["CategoryId"]);
-                _configData._headerData.AssignKeyValue(FCols.SubCategory.ToString(), _attributeTable.Rows[0]["SubCategoryId"]);
-                _configData._headerData.AssignKeyValue(FCols.Type.ToString(), _attributeTable.Rows[0]["TypeId"]);
-                _configData._headerData.AssignKeyValue(FCols.Colour.ToString(), _attributeTable.Rows[0]["ColourId"]);
-                _configData._headerData.AssignKeyValue(FCols.Size.ToString(), _attributeTable.Rows[0]["SizeId"]);
+                _configData._headerData.AssignKeyValue(FCols.Brand.ToString(), _attributeTable.Rows[0][FCols.BrandId.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Category.ToString(), _attributeTable.Rows[0][FCols.CategoryId.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.SubCategory.ToString(), _attributeTable.Rows[0][FCols.SubCategoryId.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Type.ToString(), _attributeTable.Rows[0][FCols.TypeId.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Colour.ToString(), _attributeTable.Rows[0][FCols.ColourId.ToString()]);
+                _configData._headerData.AssignKeyValue(FCols.Size.ToString(), _attributeTable.Rows[0][FCols.SizeId.ToString()]);
             }
 
             _configData._headerData.AssignKeyValue(FCols.PartNo.ToString(), _rowData[FCols.PartNo.ToString()]);
