@@ -24,48 +24,34 @@ namespace EvnoVel.Masters
                 //Payroll Masters
                 case 1703:
                     // Every screen is created with the menu item data and true.
-                    var payLocationsUC = new PayLocationsUC(userMenuItemData, true);
-                    return payLocationsUC;
+                    return new PayLocationsUC(userMenuItemData, true);
                 case 1705:
-                    var periodicitiesUC = new PeriodicitiesUC(userMenuItemData, true);
-                    return periodicitiesUC;
+                    return new PeriodicitiesUC(userMenuItemData, true);
                 case 1706:
-                    var payPeriodsUC = new PayPeriodsUC(userMenuItemData, true);
-                    return payPeriodsUC;
+                    return new PayPeriodsUC(userMenuItemData, true);
                 case 1707:
-                    var payrollYearsUC = new PayrollYearsUC(userMenuItemData, true);
-                    return payrollYearsUC;
+                    return new PayrollYearsUC(userMenuItemData, true);
                 case 1709:
-                    var holidayListsUC = new HolidayListsUC(userMenuItemData, true);
-                    return holidayListsUC;
+                    return new HolidayListsUC(userMenuItemData, true);
                 case 1712:
-                    var attendanceTypesUC = new AttendanceTypesUC(userMenuItemData, true);
-                    return attendanceTypesUC;
+                    return new AttendanceTypesUC(userMenuItemData, true);
                 case 1713:
-                    var payRollShiftsUC = new PayRollShiftsUC(userMenuItemData, true);
-                    return payRollShiftsUC;
+                    return new PayRollShiftsUC(userMenuItemData, true);
                 case 1716:
-                    var leaveTypesUC = new LeaveTypesUC(userMenuItemData, true);
-                    return leaveTypesUC;
+                    return new LeaveTypesUC(userMenuItemData, true);
                 case 1717:
-                    var leaveEntitlementsUC = new LeaveEntitlementsUC(userMenuItemData, true);
-                    return leaveEntitlementsUC;
+                    return new LeaveEntitlementsUC(userMenuItemData, true);
                 case 1734:
-                    var employeesMstUC = new EmployeesMstUC(userMenuItemData, true);
-                    return employeesMstUC;
+                    return new EmployeesMstUC(userMenuItemData, true);
                 case 1721:
-                    var payComponentTypesUC = new PayComponentTypesUC(userMenuItemData, true);
-                    return payComponentTypesUC;
+                    return new PayComponentTypesUC(userMenuItemData, true);
                 case 1722:
-                    var payComponentsUC = new PayComponentsUC(userMenuItemData, true);
-                    return payComponentsUC;
+                    return new PayComponentsUC(userMenuItemData, true);
                 case 1723:
-                    var payStructureUC = new PayStructureUC(userMenuItemData, true);
-                    return payStructureUC;
+                    return new PayStructureUC(userMenuItemData, true);
 
                 case 1730:
-                    var designationUC = new DesignationUC(userMenuItemData, true);
-                    return designationUC;
+                    return new DesignationUC(userMenuItemData, true);
 
             }
             // An unknown id yields an empty UserControl, not null, so callers get a blank screen.
