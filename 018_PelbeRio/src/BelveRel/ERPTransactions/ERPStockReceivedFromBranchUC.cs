@@ -97,7 +97,7 @@ namespace BelveRel.ERPTransactions
                 string _result = new GetDataBaseResultHelper().TransactionSaveProcess(fullQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return _result;
             }
-            return "Invalid transaction id.";
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess(int voucherMethod)
