@@ -231,6 +231,25 @@ namespace DevExpress.Xpf.Grid
         public bool AutoWidth { get => _autoWidth; set { _autoWidth = value; Apply(); } }
         private bool _autoWidth;
         public bool UseEvenRowBackground { get; set; }
+
+        /// <summary>The column and row handle of the hosted grid's cell and row that hold d.</summary>
+        public TableViewHitInfo CalcHitInfo(DependencyObject d)
+        {
+            DataGridCell cell = null;
+            for (var e = d; e != null; e = e is Visual ? VisualTreeHelper.GetParent(e) : LogicalTreeHelper.GetParent(e))
+            {
+                if (cell == null) cell = e as DataGridCell;
+                if (e is DataGridRow row) return new TableViewHitInfo(cell?.Column as ColumnBase, row.GetIndex());
+            }
+            return new TableViewHitInfo(null, GridControl.InvalidRowHandle);
+        }
+    }
+
+    public class TableViewHitInfo
+    {
+        internal TableViewHitInfo(ColumnBase column, int rowHandle) { Column = column; RowHandle = rowHandle; }
+        public ColumnBase Column { get; }
+        public int RowHandle { get; }
     }
 
     public class TreeListView : DataViewBase
