@@ -257,8 +257,7 @@ namespace EvnoVel.Transactions
         }
         /// <summary>
         /// Looks up the year, month and employee stored on the voucher being removed, then checks
-        /// whether a payslip exists for them. Only the first row of the temp table is used, so a
-        /// voucher for several employees is checked against one employee only.
+        /// whether a payslip exists for them. Every employee in the temp table is checked.
         /// </summary>
         bool ValidatePayslipGeneratedForTransactionEmployee(long delTransId)
         {
@@ -270,9 +269,9 @@ namespace EvnoVel.Transactions
     "            where a.TransId = " + delTransId.ToString() + "If Exists(select EmployeeId From dbo.FI_Trans_PayrollPayslipBodyData a\r\n" +
     "            join dbo.FI_Trans_Payroll_Header b on a.TransId = b.TransId\r\n" +
     "            join dbo.Voucher c on a.TransId = c.TransId\r\n" +
-    "            where b.YearId in  (select top(1)YearId From #templeavestable)\r\n" +
-    "            and b.MonthId in (select top(1)MonthId From #templeavestable)\r\n" +
-    "            and a.EmployeeId in (select top(1)EmployeeId From #templeavestable)\r\n" +
+    "            where exists (select 1 From #templeavestable t where t.YearId = b.YearId\r\n" +
+    "            and t.MonthId = b.MonthId\r\n" +
+    "            and t.EmployeeId = a.EmployeeId)\r\n" +
     "            and c.MenuItemId in (select MenuItemId From dbo.GetMenuItemIds(" + Convert.ToInt32(CalroVio.Enums.MenuItemId.PayslipSalaryPaid).ToString() + ")))\r\n" +
     "            select 1\r\n" +
     "            else\r\n" +
