@@ -137,9 +137,9 @@ namespace EvnoVel.Transactions
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                System.Windows.MessageBox.Show(ex.Message, "Calc Components", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
