@@ -255,7 +255,8 @@ namespace EvnoVel.Transactions
         /// <summary>
         /// Previously saved components on the parent row take priority. Otherwise defaults are
         /// loaded for the employee and pay structure. Basic amount and formulas are then reapplied
-        /// in both cases. Any exception is swallowed, leaving the grid as far as it got.
+        /// in both cases. A formula that cannot be worked out is reported; any other exception is
+        /// swallowed, leaving the grid as far as it got.
         /// </summary>
         private void GetExisitingData(long employeeId, long payStructureId, FTransDynamicData rowData)
         {
@@ -280,6 +281,10 @@ namespace EvnoVel.Transactions
                 payrollHelper.FillBasicAmountFromMain(_configData, _rowData);
                 payrollHelper = new PayrollCalculationHelper();
                 payrollHelper.FormulaCalculationProcess(_configData);
+            }
+            catch (InvalidOperationException ex)
+            {
+                _msgh.MessageBox(MessageType.Error, ex.Message);
             }
             catch (Exception)
             {

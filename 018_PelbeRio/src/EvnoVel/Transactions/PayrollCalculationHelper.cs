@@ -198,16 +198,16 @@ namespace EvnoVel.Transactions
             {
                 DataTable table = new DataTable();
                 // A DataColumn expression does the arithmetic. Any parse or evaluation error, such
-                // as an empty operand left by an unmatched token, falls to the catch and gives 0.
+                // as an empty operand left by an unmatched token, is passed to the caller with the expression.
                 table.Columns.Add("Eval", typeof(decimal), expression);
                 table.Rows.Add(0);
 
                 decimal result = (decimal)table.Rows[0]["Eval"];
                 return result;
             }
-            catch
+            catch (Exception ex)
             {
-                return 0;
+                throw new InvalidOperationException("Pay component formula could not be evaluated: " + expression, ex);
             }
            
         }
