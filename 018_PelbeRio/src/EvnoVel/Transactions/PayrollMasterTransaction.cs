@@ -491,7 +491,7 @@ namespace EvnoVel.Transactions
                 long employeeId = rowData.GetCMDTValue(PRTansCols.EmployeeId.ToString()).Id;
                 // The header date is read in yyyyMMdd form because it is placed straight into the
                 // query text as a date literal.
-                string fromDate = _configData._headerData.GetDateyyyyMMddTValue(FCols.Series.ToString());
+                string fromDate = _configData._headerData.GetDateyyyyMMddTValue(FCols.Date.ToString());
                 BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 BFD tmncrbfd = _fdh.GetBFD(FTabs.R.ToString(), _configData);
                 // Picks the single pay position whose effective range contains the header date,
