@@ -147,6 +147,7 @@ namespace EvnoVel.Transactions
             StringBuilder sbQuery = new StringBuilder();
 
             sbQuery.AppendLine(_viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList));
+            sbQuery.AppendLine(PrepareLeavesLedgerQuery(_viewModel._transId));
 
             // The query is sent only when CheckTransId accepts the current transaction id;
             // otherwise null is returned.
