@@ -1162,11 +1162,9 @@ namespace FI_Acc_TouchLib.Transactions
         /// <param name="rowData">rowdata to work </param>
         private void AddButtonProcess(BFD bfd, FTransDynamicData rowData)
         {
-            // The scheme and bill value steps check the rowData passed in, not the row just added.
-            // When AddButtonClickProcess returns null, the scheme process receives null whenever
-            // rowData is present.
+            // The scheme and bill value steps run only when a row was actually added.
             FTransDynamicData data = AddButtonClickProcess();
-            if (rowData != null)
+            if (data != null)
             {
                 _schemesHelper.InfinitySchemeProcess(bfd, data, _configData);
                 _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
@@ -1484,9 +1482,9 @@ namespace FI_Acc_TouchLib.Transactions
             _fbsc._cwin.ShowDialog();
             if (_fbsc != null && _fbsc._cwin.OKClicked)
             {
-                // Scheme data is passed as null here, unlike the other bill value recalculations
-                // on this screen.
-                _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
+                // Scheme data is passed here, as in the other bill value recalculations on this
+                // screen.
+                _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
                 _accERPCalHelper.CalculateBV(_configData);
                 _accERPCalHelper.AssignCashCardValues(_configData);
             }
