@@ -148,8 +148,8 @@ namespace FI_Acc_TouchLib.Transactions
 
         /// <summary>
         /// Keeps the scheme list only when at least one BranchData element carries a BranchId equal
-        /// to the current header branch. If there is no match, schdata keeps its previous contents
-        /// and is not cleared. An empty or null string is ignored.
+        /// to the current header branch. If there is no match, schdata is cleared. An empty or null
+        /// string is ignored.
         /// </summary>
         public void ApplyBillwiseScheme(string schemedata)
         {
@@ -168,6 +168,10 @@ namespace FI_Acc_TouchLib.Transactions
                        // taken, not only the scheme that held the matching BranchData.
                        List<XElement> schemesresult = XMLList.Elements().Elements("SchemesData").ToList();
                         schdata = schemesresult;
+                    }
+                    else
+                    {
+                        schdata.Clear();
                     }
                 }
             }
@@ -951,10 +955,10 @@ namespace FI_Acc_TouchLib.Transactions
                 shortcuts._cwin.ShowDialog();
                 if (shortcuts != null && shortcuts._cwin.OKClicked)
                 {
-                    // Schemes are passed as null and the payment split is not assigned again on
-                    // this path, unlike the other recalculations.
-                    _accERPCalHelper.CalculateBVBfrRoundoff(bfd, this._configData, null);
+                    // The bill value and payment split are recalculated after the row changes.
+                    _accERPCalHelper.CalculateBVBfrRoundoff(bfd, this._configData, schdata);
                     _accERPCalHelper.CalculateBV(_configData);
+                    _accERPCalHelper.AssignCashCardValues(_configData);
                 }
             }
         }
