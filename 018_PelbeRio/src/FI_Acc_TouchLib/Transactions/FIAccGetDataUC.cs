@@ -394,7 +394,7 @@ namespace FI_Acc_TouchLib.Transactions
         }
         public void GetConfigData(object sender)
         {
-            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.FIAccSales, _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.GetDataExchange, _configData, this))
             {
                 cwin.Close();
                 new FIAccGetDataUC(_branchId, _binId);
