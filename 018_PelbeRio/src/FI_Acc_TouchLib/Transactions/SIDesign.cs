@@ -202,7 +202,7 @@ namespace FI_Acc_TouchLib.Transactions
             {
                 // Exchange-rate columns are added with the current header count. That count is not
                 // advanced here, so the location column below takes the next number after it.
-                configData.HeaderColsList.AddRange(_zraHelp.AddExchangeRateMultiCurColumns(hFooterDesignData.address,
+                configData.HeaderColsList.AddRange(_zraHelp.AddExchangeRateMultiCurColumns(hHeaderDesignData.address,
                     hColCount));
             }
             #endregion
