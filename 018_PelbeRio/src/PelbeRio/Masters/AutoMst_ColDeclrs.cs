@@ -583,7 +583,7 @@ namespace PelbeRio.Masters
             colData = new FMstColumnPropertiesData()
             {
                 ColumnName = AutoMstCols.InsurancePolicyNo.ToString(),
-                DataType = FDataTypes.Int.ToString(),
+                DataType = FDataTypes.TextBox.ToString(),
                 Caption = "Insurance PolicyNo",
                 TableName = AutoMstTables.MstCRMInfo.ToString(),
                 TableColumnName = AutoMstCols.InsurancePolicyNo.ToString(),
