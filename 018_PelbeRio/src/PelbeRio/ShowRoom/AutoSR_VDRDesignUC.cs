@@ -237,6 +237,7 @@ namespace PelbeRio.ShowRoom
                 };
                 pendingApplyData.address = configData.HfdList[0].address;
                 pendingApplyData._screenLevelPendingsList.Add(pendData1);
+                screenLevelFunctionality.Add(pendingApplyData);
 
                 ScreenLevelFunctionalityData qtyApplyData = new ScreenLevelFunctionalityData();
 
