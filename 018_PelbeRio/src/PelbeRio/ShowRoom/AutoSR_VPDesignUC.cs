@@ -156,7 +156,7 @@ namespace PelbeRio.ShowRoom
                 RequiredDefaultRow = 1,
                 address = FTabs.BB.ToString()
             };
-            var delFAddRow = new CustomMenuItem(_icontextMenu, "Delete") { address = vgvpBody.address };
+            var delFAddRow = new CustomMenuItem(_icontextMenu, "Delete") { address = vpfBody.address };
             vpfBody._menuItemsList = new[] { delFAddRow };
             vpfBody.RowDefinitions = 3;
             // Unlike the vehicle model grid, the products grid turns off body checking.
