@@ -163,10 +163,13 @@ namespace PelbeRio.ShowRoom
                     ASMStockLederChassisNoQuery asmStkQ = default(ASMStockLederChassisNoQuery);
                     chassisNosList = asmStkQ.GetChassisNosList(rowsList[i]);
                     MstListHelper mstHelper = default;
-                    // The starting master id is read again for every body row, then goes up by one
-                    // for each chassis inserted from that row. If it returns 500 and the row has
+                    // The starting master id is read once, for the first body row, then goes up by one
+                    // for each chassis inserted across all rows. If it returns 500 and the rows have
                     // three usable chassis numbers, they get ids 500, 501 and 502.
-                    LastChasisNo = mstHelper.GetMasterId();
+                    if (i == 0)
+                    {
+                        LastChasisNo = mstHelper.GetMasterId();
+                    }
 
                     // Only rows whose vehicle-master-pending-cash value is zero create vehicle
                     // records. Other rows add nothing.
@@ -195,7 +198,7 @@ namespace PelbeRio.ShowRoom
                             if (chassisNoId > 0)
                             {
                                 // Nothing is inserted unless the header Create Vehicle Master flag
-                                // is set. Even so, the master id is still read for every row.
+                                // is set. Even so, the master id is still read once.
                                 if (_configData._headerData.GetBooleanTValue(AutoSR_TransCols.CreateVehicleMaster.ToString()))
                                 {
                                     // The master, info and CRM inserts must share the same id, so
