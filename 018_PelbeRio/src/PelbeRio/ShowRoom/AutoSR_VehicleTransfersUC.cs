@@ -215,7 +215,7 @@ namespace PelbeRio.ShowRoom
                 {
                     return helper.CancelMechanism(this, refTransactions, _configData,
                        _viewModel._transId, cancelWindow.VoucherSeries, cancelWindow.VoucherNo, FMData, _configData._headerData.GetStringTValue(FCols.BillNo.ToString()).ToString(), screenFunctionalityList,
-                       string.Empty, cancelWindow.Reason, cancelWindow.Details, showWindow);
+                       _asmcsh.ASMUpdateFcurrentStockQueryInDelete(_viewModel._transId), cancelWindow.Reason, cancelWindow.Details, showWindow);
                 }
                 this._msgh.MessageBox(MessageType.Information, "Chassis No executed. You can not delete the transaction.");
             }
