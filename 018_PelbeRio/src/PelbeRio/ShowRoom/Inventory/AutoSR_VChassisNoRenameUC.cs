@@ -141,11 +141,12 @@ namespace PelbeRio.ShowRoom.Inventory
             StringBuilder sb = new StringBuilder();
             string query1 = "update dbo.FI_Trans_ASM_ChassisNoMst set ChassisNo ='" + EscapeSqlValue(newChassisNo) + "' where ChassisNoId = " +
                             barcodeId.ToString();
-            // The match and the replacement include the trailing comma. For example, "AB1,CD2,"
-            // with old "AB1" and new "XY9" becomes "XY9,CD2,".
+            // The list is wrapped in commas so that only whole entries match, the last one too. For
+            // example, "AB1,CD2" with old "CD2" and new "XY9" becomes "AB1,XY9".
             string query2 = "UPDATE dbo.FI_Trans_ASM_Products" +
-                            " SET ChassisNos = REPLACE(ChassisNos, '" + EscapeSqlValue(oldChassisNo) + ",', '" + EscapeSqlValue(newChassisNo) + ",')" +
-                            " WHERE ChassisNos LIKE '%" + EscapeSqlValue(oldChassisNo) + ",%'";
+                            " SET ChassisNos = STUFF(LEFT(REPLACE(',' + ChassisNos + ',', '," + EscapeSqlValue(oldChassisNo) + ",', '," + EscapeSqlValue(newChassisNo) + ",')," +
+                            " LEN(REPLACE(',' + ChassisNos + ',', '," + EscapeSqlValue(oldChassisNo) + ",', '," + EscapeSqlValue(newChassisNo) + ",')) - 1), 1, 1, '')" +
+                            " WHERE ',' + ChassisNos + ',' LIKE '%," + EscapeSqlValue(oldChassisNo) + ",%'";
             sb.AppendLine(query1);
             sb.AppendLine(query2);
             string result = new GetDataBaseResultHelper().GetResultFromDB(sb.ToString());
