@@ -102,9 +102,9 @@ namespace PelbeRio.ShowRoom.SRDesigns
             // balance quantity.
             bfd.bodyColsList.Add(new FPendingVNo(++count, bfd.address).colData);
             bfd.bodyColsList.Add(new FPendingQty(++count, bfd.address).colData);
-            bfd.bodyColsList.Add(new FPendingVNoDate(bfd.bodyColsList.Count(), bfd.address).colData);
-            bfd.bodyColsList.Add(new FPendingRefBillNo(bfd.bodyColsList.Count(), bfd.address).colData);
-            bfd.bodyColsList.Add(new FPendingRefBillDate(bfd.bodyColsList.Count(), bfd.address).colData);
+            bfd.bodyColsList.Add(new FPendingVNoDate(++count, bfd.address).colData);
+            bfd.bodyColsList.Add(new FPendingRefBillNo(++count, bfd.address).colData);
+            bfd.bodyColsList.Add(new FPendingRefBillDate(++count, bfd.address).colData);
             bfd.bodyColsList.Add(new FPendingBalanceQty(++count, bfd.address).colData);
             bfd.bodyColsList.Add(new AutoSR_BQty(++count, bfd.address, false).colData);
             bfd.bodyColsList.Add(new AutoSR_PChassisNo(++count, bfd.address, false).colData);
