@@ -86,13 +86,13 @@ namespace PelbeRio.ShowRoom.SRHelper
                                     // quote stays inside the SQL literal; a null chassis number is
                                     // searched as empty.
                                     string q = "Select ChassisNo From dbo.FI_Trans_ASM_ChassisNoMst Where ChassisNo like '" + (chassisNo ?? string.Empty).Replace("'", "''") + "'";
-                                    // A match in the stored chassis master shows a message but
-                                    // does not stop the loop, so a later chassis that passes can
-                                    // set the result back to true.
+                                    // A match in the stored chassis master shows a message and
+                                    // fails the validation at once.
                                     if (!string.IsNullOrEmpty((new GetDataBaseResultHelper()).GetResultFromDB(q)))
                                     {
                                         result = false;
                                         (new MSGHelper()).MessageBox(MessageType.Information, "'" + chassisNo + "' Chassis No alredy exixst in DataBase.");
+                                        return false;
                                     }
                                     else if(CheckChassisInBodyDataSource(chassisNo, bodyDataSource, bodyDataSource[i]))
                                     {
