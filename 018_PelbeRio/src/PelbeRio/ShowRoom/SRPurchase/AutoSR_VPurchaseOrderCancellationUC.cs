@@ -109,7 +109,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
                 string _result = _getResults.TransactionSaveProcess(_builder.ToString(),_viewModel._transId, FMData.MenuItemId,voucherMethod);
                 return _result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
         public bool SaveProcess(int voucherMethod)
         {
