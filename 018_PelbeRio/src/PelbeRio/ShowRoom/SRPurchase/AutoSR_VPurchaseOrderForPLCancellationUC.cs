@@ -102,7 +102,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
         }
         /// <summary>
         /// An empty string means saved, any other text is the error, and null means the transaction
-        /// id check failed; callers treat null as success.
+        /// id check failed; null is not treated as saved.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -127,7 +127,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
             if (ValidTransaction())
             {
                 var result = SavingTransaction(voucherMethod);
-                if (string.IsNullOrEmpty(result))
+                if (result == string.Empty)
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, base.FMData,voucherMethod);
                     return true;
