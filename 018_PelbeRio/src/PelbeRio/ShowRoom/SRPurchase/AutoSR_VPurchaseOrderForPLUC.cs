@@ -134,7 +134,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
             if (ValidTransaction())
             {
                 var result = SavingTransaction(voucherMethod);
-                if (string.IsNullOrEmpty(result))
+                if (result != null && result.Length == 0)
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, base.FMData,voucherMethod);
                     return true;
