@@ -120,8 +120,8 @@ namespace PelbeRio.ShowRoom.SRPurchase
             return 1;
         }
         /// <summary>
-        /// Returns null when the transaction id check fails. Callers treat null like an empty
-        /// string, so that case counts as success in SaveProcess.
+        /// Returns a non-empty message when the transaction id check fails, so that case counts
+        /// as a failure in SaveProcess.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -134,7 +134,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
                 string _result = _getResults.TransactionSaveProcess(_builder.ToString(),_viewModel._transId, FMData.MenuItemId,voucherMethod);
                 return _result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
         public bool SaveProcess(int voucherMethod)
         {
@@ -167,6 +167,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
                     var printHelper = new LandevelTransPrintProcess();
                     printHelper.PrintTransactionProcess(FMData, _configData, 1);
                     base.TransClearProcess();
+                    SetOSValue();
                 }
             }
             return true;
