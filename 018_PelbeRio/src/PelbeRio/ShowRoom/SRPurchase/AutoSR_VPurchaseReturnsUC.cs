@@ -95,7 +95,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
 
         /// <summary>
         /// The voucher query and the current stock update are sent as one batch in a single save
-        /// call. Returns that call's message, or null when the transaction id check fails.
+        /// call. Returns that call's message, or a message text when the transaction id check fails.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -111,7 +111,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
                 string msgString = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(totalQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return msgString;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
         {
             if (ValidTransaction())
             {
-                // A null or empty message counts as a successful save. Any text shows a general
+                // An empty message counts as a successful save. Any text shows a general
                 // prompt and leaves the entries on screen.
                 if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
                 {
