@@ -118,9 +118,10 @@ namespace PelbeRio.ShowRoom.SRPurchase
         {
             if (ValidTransaction())
             {
-                // A null or empty message means success. Any other text shows a general prompt and
+                // An empty message means success. Null or any other text shows a general prompt and
                 // keeps the entries.
-                if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
+                string msgString = SavingTransaction(voucherMethod);
+                if (msgString != null && msgString.Length == 0)
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
                     return true;
