@@ -94,7 +94,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
 
         /// <summary>
         /// The voucher query and the current stock update are sent together in one save call for
-        /// the same transaction id. Returns null when the transaction id check fails.
+        /// the same transaction id. Returns a message when the transaction id check fails.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -107,14 +107,14 @@ namespace PelbeRio.ShowRoom.SRPurchase
                 string msgString = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(totalQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return msgString;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess(int voucherMethod)
         {
             if (ValidTransaction())
             {
-                // A null or empty message is read as success. Any text shows a general prompt and
+                // An empty message is read as success. Any text shows a general prompt and
                 // keeps the entries.
                 if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
                 {
