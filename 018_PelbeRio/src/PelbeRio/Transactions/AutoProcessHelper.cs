@@ -57,7 +57,7 @@ namespace PelbeRio.Transactions
                     int menuItemId = fmdata.MenuItemId;
                     if (fmdata.BaseMenuItemId > 0)
                     {
-                        menuItemId = fmdata.MenuItemId;
+                        menuItemId = fmdata.BaseMenuItemId;
                     }
                     if (!menuItemId.Equals(Convert.ToInt32(MenuItemId.JobcardToVehicleInspection)))
                     {
@@ -84,7 +84,7 @@ namespace PelbeRio.Transactions
                     int menuItemId = fmdata.MenuItemId;
                     if (fmdata.BaseMenuItemId > 0)
                     {
-                        menuItemId = fmdata.MenuItemId;
+                        menuItemId = fmdata.BaseMenuItemId;
                     }
                     if (!menuItemId.Equals(Convert.ToInt32(MenuItemId.JobcardToVehicleInspection)))
                     {
