@@ -103,20 +103,19 @@ namespace PelbeRio.Transactions
             if (new FI_TransDesigner.Helpers.FConfigHelper().AssignSubWindowConfiguration(ENums.FOtherTabs.TransactionsConfigF, _configData, this))
             {
                 cwin.Close();
-                // After the configuration is applied, this opens the vehicle-details window rather
-                // than a new customer window.
-                new Auto_VehicleDetailsWinUC(_customerId, _rowData, _showpopUp);
+                // After the configuration is applied, this opens a new customer window.
+                new Auto_CustomerDetailsWinUC(_customerId, _rowData, _showpopUp);
             }
         }
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            Auto_VehicleDetailsDesignWinUC T_VehicleDetailsDesignWinUC = new Auto_VehicleDetailsDesignWinUC();
-            return T_VehicleDetailsDesignWinUC.GetVehicleDetailsCols();
+            Auto_CustomerDetailsDesignWinUC T_CustomerDetailsDesignWinUC = new Auto_CustomerDetailsDesignWinUC(this);
+            return T_CustomerDetailsDesignWinUC.GetCustomerDetailsCols();
         }
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
         {
-            Auto_VehicleDetailsDesignWinUC T_VehicleDetailsDesignWinUC = new Auto_VehicleDetailsDesignWinUC();
-            return T_VehicleDetailsDesignWinUC.GetVehicleDetailsCols();
+            Auto_CustomerDetailsDesignWinUC T_CustomerDetailsDesignWinUC = new Auto_CustomerDetailsDesignWinUC(this);
+            return T_CustomerDetailsDesignWinUC.GetCustomerDetailsCols();
         }
     }
 }
