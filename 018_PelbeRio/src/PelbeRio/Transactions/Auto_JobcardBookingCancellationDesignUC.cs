@@ -167,6 +167,7 @@ namespace PelbeRio.Transactions
                 transPendingsData2.PendingType = (int)PendingType.OtherSale;
                 screenLevelFunctionalityData.address = configData.HfdList[0].address;
                 screenLevelFunctionalityData._screenLevelPendingsList.Add(transPendingsData2);
+                screenLevelFunctionalityDataList.Add(screenLevelFunctionalityData);
             }
 
             return screenLevelFunctionalityDataList;
