@@ -117,6 +117,7 @@ namespace PelbeRio.Transactions
             configData.HeaderColsList.Add(new FIRoundoffType(++position2, hfdSummary.address).colData);
             configData.HeaderColsList.Add(new FIRoundoff(++position2, hfdSummary.address).colData);
             configData.HeaderColsList.Add(new FIBillValue(++position2, hfdSummary.address).colData);
+            configData.HfdList.Add(hfdSummary);
             //-------- Party -------
             HFD hfdParty = new HFD(0);
             hfdParty.address = FTabs.H2.ToString();
