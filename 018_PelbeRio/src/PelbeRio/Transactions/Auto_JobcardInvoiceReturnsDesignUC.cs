@@ -225,8 +225,8 @@ namespace PelbeRio.Transactions
 
 
             CustomMenuItem deletelabour = new CustomMenuItem(_icontextMenu, "Delete");
-            // This delete item takes the Products grid address, not bodySecond.address.
-            deletelabour.address = bodyFirst.address;
+            // This delete item takes the Labour grid address, bodySecond.address.
+            deletelabour.address = bodySecond.address;
 
             bodySecond._menuItemsList = new CustomMenuItem[]
             {
