@@ -128,8 +128,8 @@ namespace PelbeRio.Transactions
         }
 
         /// <summary>
-        /// A single advance ledger entry is built when at least one header group exists. However,
-        /// it is never added to the returned list, so the result is always empty.
+        /// A single advance ledger entry is built when at least one header group exists, and it
+        /// is added to the returned list.
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
@@ -147,6 +147,7 @@ namespace PelbeRio.Transactions
                 singleLedger.Credit = AutoTransCols.Advance.ToString();
                 singleLedger.TabId = AutoTransCols.Advance.ToString();
                 multiLedger._screenLevelLedgerList.Add(singleLedger);
+                fTransLedgerList.Add(multiLedger);
             }
 
             return fTransLedgerList;
