@@ -120,11 +120,14 @@ namespace PelbeRio.Transactions
                 // (null) and an error text reject the save.
                 if (rslt != null && string.IsNullOrEmpty(rslt))
                 {
-                    // Runs only after a successful save; unlike the other screens, this one shows
-                    // no error box when the save fails.
+                    // Runs only after a successful save.
                     _viewModel.UpdateRRP(_configData);
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
                     return true;
+                }
+                else if (!string.IsNullOrEmpty(rslt))
+                {
+                    _msgh.MessageBox(MessageType.Error, "Please check the entered values.");
                 }
             }
             return false;
