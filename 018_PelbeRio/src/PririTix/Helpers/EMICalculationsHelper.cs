@@ -1,6 +1,7 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using CalveRel.Constants;
+using FI_MessageLib.Helper;
 using PririTix.Masters;
 using System;
 using System.Collections.Generic;
@@ -219,8 +220,9 @@ namespace PririTix.Helpers
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                new MSGHelper().MessageBox(MessageType.Error, ex.Message);
             }
 
             // Any residue left by rounding on the final row is folded into its principal, so the
@@ -329,7 +331,8 @@ namespace PririTix.Helpers
                                 }
                                 else
                                 {
-                                    principalAmount = beginingBalance;
+                                    principalAmount = beginingBalance - TempDatewiseExtraAmount;
+                                    cummulativePrincB4 = 0;
                                 }
                                 principalAmount += TempDatewiseExtraAmount;
                                 double intAmount = Microsoft.VisualBasic.Financial.IPmt(tempInterestRate, Convert.ToDouble(rCount1), TotalNPer, -loanAmount, 0, Microsoft.VisualBasic.DueDate.EndOfPeriod);
@@ -391,8 +394,9 @@ namespace PririTix.Helpers
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                new MSGHelper().MessageBox(MessageType.Error, ex.Message);
             }
 
             // The closing balance left after rounding is absorbed into the last row, and its EMI
