@@ -416,16 +416,16 @@ namespace PririTix.Masters
         {
             return new XElement("DepositHeaderData",
              new XAttribute("TransId", transId),
-             new XAttribute("DepositAccId", 0),
+             new XAttribute("DepositAccId", _configData._headerData.GetCMDTValue(SocERPCols.DepositAccId.ToString()).Id),
              new XAttribute("AccountNo", rowData.GetCMDTValue(DepositOpenings.AccountNo.ToString()).Id),
              new XAttribute("IntCalulatedDate", rowData.GetDateTimeTValue(DepositOpenings.LastIntCalDate.ToString()).ToString("yyyy-MM-dd")),
              new XAttribute("Years", rowData.GetIntTValue(DepositOpenings.Years.ToString())),
              new XAttribute("Months", rowData.GetIntTValue(DepositOpenings.Months.ToString())),
              new XAttribute("Days", rowData.GetIntTValue(DepositOpenings.Days.ToString())),
              new XAttribute("InterestRate", rowData.GetDecimalTValue(DepositOpenings.InterestRate.ToString())),
-             new XAttribute("Amount", rowData.GetIntTValue(DepositOpenings.Amount.ToString())),
-             new XAttribute("MonthlyInstallments", rowData.GetIntTValue(DepositOpenings.MonthlyInstallments.ToString())),
-             new XAttribute("MaturityAmount", rowData.GetIntTValue(DepositOpenings.MaturityAmount.ToString())),
+             new XAttribute("Amount", rowData.GetDecimalTValue(DepositOpenings.Amount.ToString())),
+             new XAttribute("MonthlyInstallments", rowData.GetDecimalTValue(DepositOpenings.MonthlyInstallments.ToString())),
+             new XAttribute("MaturityAmount", rowData.GetDecimalTValue(DepositOpenings.MaturityAmount.ToString())),
              new XAttribute("MaturityDate", rowData.GetDateTimeTValue(DepositOpenings.MaturityDate.ToString()).ToString("yyyy-MM-dd")),
              new XAttribute("IntrestTypeId", _configData._headerData.GetCMDTValue(SocERPCols.IntrestTypeId.ToString()).Id),
              new XAttribute("IntCalTypeId", _configData._headerData.GetCMDTValue(SocERPCols.IntrestTypeId.ToString()).Id),
@@ -763,7 +763,7 @@ where DepositAccId = " + id;
         {
 
             // The simple formula starts from the last interest calculation date, while the
-            // compound and recurring formulas start from the header Date column.
+            // compound and recurring formulas start from the deposit date.
             DateTime d1 = headerData.GetDateTimeTValue(SocERPCols.LastIntCalDate.ToString());
             // Interest runs up to the day before maturity, so the maturity day itself earns no
             // interest.
@@ -790,7 +790,7 @@ where DepositAccId = " + id;
             // amount is still recomputed from it.
             if (amount > 0 && i > 0)
             {
-                DateTime d1 = headerData.GetDateTimeTValue(SocERPCols.Date.ToString());
+                DateTime d1 = headerData.GetDateTimeTValue(SocERPCols.DepositDate.ToString());
                 DateTime d2 = headerData.GetDateTimeTValue(SocERPCols.MaturityDate.ToString()).AddDays(-1);  //No interets calculated for today column for dd columns
                 long interestTypeId = _configData._headerData.GetCMDTValue(SocERPCols.IntrestTypeId.ToString()).Id;
 
@@ -812,7 +812,7 @@ where DepositAccId = " + id;
             decimal monthlyInstallments = headerData.GetDecimalTValue(SocERPCols.MonthlyInstallments.ToString());
             decimal i = headerData.GetDecimalTValue(SocERPCols.InterestRate.ToString());
 
-            DateTime d1 = headerData.GetDateTimeTValue(SocERPCols.Date.ToString());
+            DateTime d1 = headerData.GetDateTimeTValue(SocERPCols.DepositDate.ToString());
             DateTime depMaturityDate = headerData.GetDateTimeTValue(SocERPCols.MaturityDate.ToString());
             DateTime d2 = depMaturityDate.AddDays(-1);  //No interets calculated for today column for dd columns
             // Counts calendar months between the month of the date and the month of maturity,
@@ -877,8 +877,8 @@ where DepositAccId = " + id;
                 DateTime depDate = rowData.GetDateTimeTValue(DepositOpenings.DepositDate.ToString());
 
                 DateTime depMaturityDate = rowData.GetDateTimeTValue(DepositOpenings.MaturityDate.ToString());
-                // Uses the same calendar-month count and the same clamp to zero as the recurring
-                // formula, but measured from the deposit date instead of the header date.
+                // Uses the same calendar-month count from the deposit date and the same clamp to
+                // zero as the recurring formula.
                 int monthsCount = ((depMaturityDate.Year - depDate.Year) * 12) + depMaturityDate.Month - depDate.Month;
                 decimal amount = monthlyInstallments * monthsCount;
                 if (amount < 0)
