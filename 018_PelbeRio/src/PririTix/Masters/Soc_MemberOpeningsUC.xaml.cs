@@ -481,7 +481,7 @@ SElect TransId,RNo,AccountId,ContraAccountId,Debit,Credit,TabId,LIdentity from @
 
 End";
             String xmlText = mstXEle == null ? null : mstXEle.ToString().Replace("'", "''");
-            String finalQuery = " Begin " + Environment.NewLine + " Declare @input as xml set @input ='" + xmlText + "'" + Environment.NewLine + " Declare @xmlCountImportingAccountWithProperties int " + Environment.NewLine + " exec sp_xml_preparedocument @xmlCountImportingAccountWithProperties output, @input "
+            String finalQuery = " Begin " + Environment.NewLine + " Declare @input as xml set @input =N'" + xmlText + "'" + Environment.NewLine + " Declare @xmlCountImportingAccountWithProperties int " + Environment.NewLine + " exec sp_xml_preparedocument @xmlCountImportingAccountWithProperties output, @input "
                 + Environment.NewLine + query + Environment.NewLine + " End";
             new GetDataBaseResultHelper().ExecuteQueryFromDB(finalQuery);
         }
