@@ -225,7 +225,7 @@ End";
             // Single quotes in the XML are doubled so the document survives being embedded as a
             // T-SQL string literal. A narration containing an apostrophe therefore does not end
             // the literal early.
-            string xmlExecuteOrderXML = $@" Begin " + Environment.NewLine + @" Declare @input as xml set @input ='" + mstXEle?.ToString().Replace("'", "''") + "'" + Environment.NewLine + @" Declare @xmlCountImportingAccountWithProperties int " +
+            string xmlExecuteOrderXML = $@" Begin " + Environment.NewLine + @" Declare @input as xml set @input =N'" + mstXEle?.ToString().Replace("'", "''") + "'" + Environment.NewLine + @" Declare @xmlCountImportingAccountWithProperties int " +
    Environment.NewLine + @" exec sp_xml_preparedocument @xmlCountImportingAccountWithProperties output, @input " + Environment.NewLine +
    scriptGD + Environment.NewLine + @" End";
 
