@@ -82,8 +82,8 @@ select h.DATE AS OrderDate
 ,sh.Tenure as Tenure
 ,dbo.VoucherSeriesNo(h.TransId) as VoucherNo, sh.LoanAmount,sh.InterestRate,sh.EMIRoundoffAmt,sh.EMIDate as ActualEMIDate, a.IntrestTypeId
 ,a.PenalGraceDays,a.PenalInterestRate,a.PenalTypeId
-,0 as PaidEMIs,0 as OverDues,0 as Dues,0 as PaidPrinciple,0 as PaidInterest,0 as PaidPenalInterest,0 as PendingPrinciple, 0 as PendingInterest,
-0 as PendingOverDuePrinciple, 0 as PendingOverDueInterest,0 as EMIAmount,0 as PendingOverDuePenalInterest, 0 as PendingPenalInterest,v.TransId as LoanNo,
+,0 as PaidEMIs,0 as OverDues,0 as Dues,0.0 as PaidPrinciple,0.0 as PaidInterest,0.0 as PaidPenalInterest,0.0 as PendingPrinciple, 0.0 as PendingInterest,
+0.0 as PendingOverDuePrinciple, 0.0 as PendingOverDueInterest,0.0 as EMIAmount,0.0 as PendingOverDuePenalInterest, 0.0 as PendingPenalInterest,v.TransId as LoanNo,
  Cast((select lh.AdjustedPrinciple as PaidPrinciple, lh.AdditionalPrinciple as AdditionalPrinciple, AdjustedInterest  as PaidInterest,
 lh.EMIDate as EMIDate,lh.AdjustedPenalInterest as PaidPenalInterest
 from   dbo.FI_Trans_Soc_LRHeader h 
