@@ -329,7 +329,7 @@ namespace PririTix
         #endregion
 
         /// <summary>
-        /// Editing is also blocked when the authorisation check on the current transaction id
+        /// Editing is also blocked when the authorisation check on the edited transaction id
         /// fails.
         /// </summary>
         public override bool ValidateEditTranaction(long editTransId)
@@ -337,7 +337,7 @@ namespace PririTix
             var tempB = base.ValidateEditTranaction(editTransId);
             if (tempB)
             {
-                if (ValidationForAuthorizationEditAndDelete(_viewModel._transId))
+                if (ValidationForAuthorizationEditAndDelete(editTransId))
                 {
                     return true;
                 }
