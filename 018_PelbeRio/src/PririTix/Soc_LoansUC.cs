@@ -228,6 +228,8 @@ namespace PririTix
                                 LoanSubTypeIdProcess();
                                 CaluculateIntallmentsBody();
                                 GetChargesAccountDetails();
+                                BFD chargesBfd = _dexph.GetBFD(FTabs.B2.ToString(), _configData);
+                                _socCalHelper.CalculateLoanAmountAfterCharges(_configData._headerData, chargesBfd);
                                 break;
                             }
                         case "LoanAmount":
