@@ -72,7 +72,7 @@ namespace PririTix
             headerData2.RowDefinitions = 0;
             headerData2.ColumnDefinitions = 1;
             headerData2.address = FTabs.H1.ToString();
-            headerData.TOrientation = Orientation.Horizontal;
+            headerData2.TOrientation = Orientation.Horizontal;
             int g2 = 0;
             configData.HeaderColsList.Add(new Soc_NoticeLoanNo(g2 += 1, headerData2.address).colData);
             configData.HeaderColsList.Add(new Soc_NoticeAdd(g2 += 1, headerData2.address).colData);
