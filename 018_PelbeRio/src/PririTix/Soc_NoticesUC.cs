@@ -117,9 +117,9 @@ namespace PririTix
             {
                 int ageDays = _configData._headerData.GetIntTValue(SocERPCols.AgeDays.ToString());
                 DateTime date = _configData._headerData.GetDateTimeTValue(SocERPCols.AuctionDate.ToString()).AddDays(ageDays);
-                // This compares the loan account id, not the loan type, with the personal-loan id,
-                // so the EMI path runs only when those two ids are equal.
-                if (loanAccId == Convert.ToInt64(MstIdsEnum.LTPersonalLoanId))
+                // This compares the header loan type with the personal-loan id, so the EMI path
+                // runs for personal loans.
+                if (_configData._headerData.GetCMDTValue(SocERPCols.LoanTypeId.ToString()).Id == Convert.ToInt64(MstIdsEnum.LTPersonalLoanId))
                 {
 
                     GetEMIsPendingsData(loanAccId, date);
@@ -753,14 +753,14 @@ drop table #topuptemp
         }
 
         /// <summary>
-        /// The loan type id is passed where a loan account id is expected, so the configuration
-        /// lookup is matched on LoanAccId using the type's value.
+        /// The header loan account id is passed to the configuration lookup, which is matched on
+        /// LoanAccId.
         /// </summary>
         public override void BillValueCalculation(BFD bfd, string typeOfInterface)
         {
             base.BillValueCalculation(bfd, typeOfInterface);
-            long LoanTypeId = _configData._headerData.GetCMDTValue(SocERPCols.LoanTypeId.ToString()).Id;
-            FillLoanAccDetals(LoanTypeId);
+            long loanAccId = _configData._headerData.GetCMDTValue(SocERPCols.LoanAccId.ToString()).Id;
+            FillLoanAccDetals(loanAccId);
              
         }
 
