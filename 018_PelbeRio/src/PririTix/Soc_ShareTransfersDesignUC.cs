@@ -112,7 +112,7 @@ namespace PririTix
                 ScreenLevelFunctionalityData slflist = new ScreenLevelFunctionalityData(0);
                 // Pending entries are keyed by the receiving share account in the branch and
                 // tracked by MemberId, with ToShareValue as the amount. PendingToBranch points at
-                // ToMemberId so the entry is tied to the receiving member.
+                // BranchId, the only branch on this screen, so the entry goes to that branch.
                 TransPendingsData slpItem = new TransPendingsData(0);
                 slpItem.PendingBranch = FCols.BranchId.ToString();
                 slpItem.PendingBase = SocERPCols.ToShareAccId.ToString();
@@ -121,7 +121,7 @@ namespace PririTix
                 slpItem.ConditionValue = "0";
                 slpItem.PendingItem = SocERPCols.MemberId.ToString();
                 slpItem.PendingValue = SocERPCols.ToShareValue.ToString();
-                slpItem.PendingToBranch = SocERPCols.ToMemberId.ToString();
+                slpItem.PendingToBranch = FCols.BranchId.ToString();
                 slpItem.PendingType = Convert.ToInt32(PendingType.Add);
                 // The rule is attached to the first header group's address, which is the common
                 // header here.
