@@ -443,9 +443,10 @@ namespace PririTix.Transactions
                             SetBranchPreferences();
                             break;
                         case "AccountId":
-                            // A change to the header AccountId pushes ReceiptAcccountId into every
-                            // existing body row. This keeps the rows the same as new rows made in
-                            // DataGridRowEditEnding.
+                        case "ReceiptAcccountId":
+                            // A change to the header AccountId or ReceiptAcccountId pushes
+                            // ReceiptAcccountId into every existing body row. This keeps the rows
+                            // the same as new rows made in DataGridRowEditEnding.
                             SetHAccountIdToBody();
                             break;
                     }
