@@ -515,20 +515,22 @@ order by a.DepositNo ";
             }
         }
         /// <summary>
-        /// This lists deposits not already renewed (no live lien row) that still hold a non-zero
-        /// balance, where the sums of PCr and PDr differ. Fully settled deposits are left out.
+        /// This lists deposits not already renewed (no live lien row of another voucher) that still
+        /// hold a non-zero balance, where the sums of PCr and PDr differ. Fully settled deposits are
+        /// left out.
         /// </summary>
         private void FillDepositCombo(ComboBox cb)
         {
             List<CommonMstData> cmbList = new List<CommonMstData>();
-            string query = @"select  a.DepositNo as Id, dbo.VoucherSeriesNo(a.DepositNo) as Name  
+            ParameterizedQuery query = new ParameterizedQuery(@"select  a.DepositNo as Id, dbo.VoucherSeriesNo(a.DepositNo) as Name  
 from dbo.FI_Trans_Soc_DepositOutStandings a 
 join dbo.FI_Trans_Soc_DepositHeader b on a.DepositNo = b.TransId
-Where a.DepositNo not in(select DepositNo from dbo.FI_Trans_Soc_LeanDetails where Status = 1)
+Where a.DepositNo not in(select DepositNo from dbo.FI_Trans_Soc_LeanDetails where Status = 1 and TransId <> @EditTransId)
 --And b.MaturityDate < '" + _configData._headerData.GetDateyyyyMMddTValue(Helpers.SocERPCols.Date.ToString()) + @"'
 group by a.DepositNo 
 having sum(a.PCr) - sum(a.PDr) !=0
-order by a.DepositNo";
+order by a.DepositNo");
+            query.Parameters.Add("@EditTransId", _configData._editTransDetails._EditTransId);
             var dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
             if (dt != null && dt.Rows.Count > 0)
             {
