@@ -231,22 +231,23 @@ namespace PririTix.Transactions
                 lstSLPendingDs.Add(sLfD);
             }
             // sLfD is given an address but never added to the result. Only sLfD2 is returned, and
-            // it has no address set.
+            // it carries the installments grid address.
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData sLfD = new ScreenLevelFunctionalityData();
                 sLfD.address = CalroVio.Enums.FTabs.B.ToString();
                 ScreenLevelFunctionalityData sLfD2 = new ScreenLevelFunctionalityData();
+                sLfD2.address = CalroVio.Enums.FTabs.B.ToString();
                 // Principal and interest are each set off against their own pending id. A single
                 // installment row can therefore clear principal and interest independently.
-                var itemUnitss = new TransPendingsSettoffData
+                var itemUnitss = new TransPendingsSettoffData(0)
                 {
                     Key = SocERPCols.PrincipleAmt.ToString(),
                     PendingSetoffValue = SocERPCols.PrincipleAmt.ToString(),
                     PendingId = SocERPCols.PrinciplePendingId.ToString()
                 };
                 sLfD2._screenLevelPendingsSetoffList.Add(itemUnitss);
-                var amountData = new TransPendingsSettoffData
+                var amountData = new TransPendingsSettoffData(0)
                 {
                     Key = SocERPCols.InterestAmt.ToString(),
                     PendingSetoffValue = SocERPCols.InterestAmt.ToString(),
