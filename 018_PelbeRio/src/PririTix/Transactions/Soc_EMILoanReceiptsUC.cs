@@ -361,8 +361,8 @@ select 1";
         /// that share the same TransId and RNo. Each pending balance is the pending value minus the
         /// sum of its set-offs, or minus 0 when none exist. For example, principal 1000 with
         /// set-offs of 400 gives a PendingPrincipleBal of 600. InstrumentDate is the loan's header
-        /// date moved forward by Period months. Rows are appended to the existing source and follow
-        /// RNo order.
+        /// date moved forward by Period months. Existing body rows are cleared first, and the new
+        /// rows follow RNo order.
         /// </summary>
         private void GetLoanData(long loanNo)
         {
@@ -388,9 +388,10 @@ join dbo.FHeader sh on p.TransId = sh.TransId
 WHERE p.TransId = " + loanNo.ToString() + @"
 ORDER BY p.RNo";
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(qry);
+            BFD _bDesignData = _dexph.GetBFD(FTabs.B.ToString(), _configData);
+            _dexph.ClearBodyDataSource(_bDesignData, _configData._editTransDetails._EditTransId);
             if (dt != null && dt.Rows.Count > 0)
             {
-                BFD _bDesignData = _dexph.GetBFD(FTabs.B.ToString(), _configData);
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     FTransDynamicData rowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(_bDesignData)));
