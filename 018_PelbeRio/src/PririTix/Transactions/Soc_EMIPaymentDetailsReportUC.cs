@@ -98,8 +98,8 @@ namespace PririTix.Transactions
                 DateTime date = Convert.ToDateTime(dt.Rows[0][SocERPCols.ActualEMIDate.ToString()]);
                 double tintrestAmount = 0;
                 EMICalculationsHelper eMIHelper = new EMICalculationsHelper();
-                // This schedule is the working copy. Its paid, extra and pending figures, and even
-                // its due amounts, are changed below.
+                // This schedule is the working copy. Its paid, extra and pending figures are
+                // changed below.
                 List<EMIData> emiList = eMIHelper.CalculateEMI1((double)loanAmount, tenure, (double)interestRate, date, interestType, loanNo, 0, out tintrestAmount);
                 if (emiList.Count > 0)
                 {
@@ -201,20 +201,18 @@ Where h.LoanNo = {loanNo.ToString()}";
                                 if (xtraInterest > 0)
                                 {
                                     // If the next instalment has 300 interest due and 500 is
-                                    // carried, its interest becomes 0, PaidInterest becomes 300,
-                                    // and 200 moves on through OPPaidExtraInterest.
+                                    // carried, 300 is added to its PaidInterest and 200 moves on
+                                    // through OPPaidExtraInterest.
                                     decimal diff = (decimal)lt.IntrestAmount - xtraInterest;
                                     if (diff > 0)
                                     {
-                                        lt.PaidInterest = xtraInterest;
+                                        lt.PaidInterest += xtraInterest;
                                         xtraInterest = 0;
-                                        lt.IntrestAmount = (double)diff;
                                     }
                                     else
                                     {
                                         xtraInterest = xtraInterest - (decimal)lt.IntrestAmount;
-                                        lt.PaidInterest = (decimal)lt.IntrestAmount;
-                                        lt.IntrestAmount = 0;
+                                        lt.PaidInterest += (decimal)lt.IntrestAmount;
                                     }
 
                                 }
@@ -227,15 +225,13 @@ Where h.LoanNo = {loanNo.ToString()}";
                                     decimal diff = (decimal)lt.Principle - xtraPrincipal;
                                     if (diff > 0)
                                     {
-                                        lt.PaidPrinciple = xtraPrincipal;
+                                        lt.PaidPrinciple += xtraPrincipal;
                                         xtraPrincipal = 0;
-                                        lt.Principle = (double)diff;
                                     }
                                     else
                                     {
                                         xtraPrincipal = xtraPrincipal - (decimal)lt.Principle;
-                                        lt.PaidPrinciple = (decimal)lt.Principle;
-                                        lt.Principle = 0;
+                                        lt.PaidPrinciple += (decimal)lt.Principle;
                                     }
                                     lt.OPPaidExtraPrinciple = xtraPrincipal;
                                 }
