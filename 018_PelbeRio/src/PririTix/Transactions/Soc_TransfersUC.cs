@@ -275,9 +275,10 @@ namespace PririTix.Transactions
             {
                 BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 _socCalHelper.SetAuthValueForDirectScreens(bfd,_configData._headerData,SocERPCols.Amount.ToString());
-                // An empty result from the save helper is treated as success. Any other text shows
-                // the generic error.
-                if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
+                // An empty result from the save helper is treated as success. Null, from a failed
+                // transaction id check, or any other text shows the generic error.
+                string saveResult = SavingTransaction(voucherMethod);
+                if (saveResult != null && string.IsNullOrEmpty(saveResult))
                 {
                     _viewModel.GetMsgAfterSaveForSoc_ERP(_configData, FMData, voucherMethod);
                     return true;
