@@ -263,6 +263,8 @@ namespace SyvoDex.Transactions
                         editprocess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = editprocess.editPosibilities;
                     }
+                    else
+                        return false;
                     var genHeaderMaster = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     // The voucher is marked as having an e-way bill so that later save and print
                     // use the e-way bill path.
