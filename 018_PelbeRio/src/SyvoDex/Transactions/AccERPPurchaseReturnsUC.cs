@@ -336,6 +336,7 @@ namespace SyvoDex.Transactions
                 // print process
                 new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             // Returns false on every path, including after a successful print.
             return ret;
@@ -364,8 +365,11 @@ namespace SyvoDex.Transactions
                         editTrans.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = editTrans.editPosibilities;
                     }
-                    // The e-way bill steps still run when the edit validation fails, using
-                    // whatever header data is already loaded.
+                    else
+                    {
+                        return false;
+                    }
+                    // The e-way bill steps run only when the edit validation passes.
                     BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     // Setting this flag routes later saves and prints through the e-way bill path.
