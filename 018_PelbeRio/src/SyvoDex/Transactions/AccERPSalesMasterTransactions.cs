@@ -401,8 +401,8 @@ namespace SyvoDex.Transactions
             List<FTransDynamicData> productFTransDynamicData = _dexph.GetBodyDataSource(pbfd).ToList();
             if (productFTransDynamicData != null && productFTransDynamicData.Count > 0)
             {
-                // Only products with SerialYN above zero are carried into the body.
-                FTransDynamicData[] productTransDataList = productFTransDynamicData.Where(x => x.GetDecimalTValue(Enums.FCols.SerialYN.ToString()) > 0).ToArray();
+                // Only products with a quantity above zero are carried into the body.
+                FTransDynamicData[] productTransDataList = productFTransDynamicData.Where(x => x.GetDecimalTValue(Enums.FCols.Qty.ToString()) > 0).ToArray();
                 if (productTransDataList != null && productTransDataList.Count() > 0)
                 {
                     BFD bfd = _fdh.GetBFD(Enums.FTabs.Body.ToString(), _configData);
@@ -412,10 +412,10 @@ namespace SyvoDex.Transactions
                     for (int i = 0; i < productTransDataList.Count(); i++)
                     {
                         // Each new row starts from the body's default dictionary and then takes
-                        // its tax class and SerialYN from the picked product.
+                        // its product and quantity from the picked product.
                         FTransDynamicData rowData = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
-                        rowData.AssignKeyValue(Enums.FCols.TaxClassId.ToString(), productTransDataList[i].GetCMDTValue(Enums.FCols.TaxClassId.ToString()));
-                        rowData.AssignKeyValue(Enums.FCols.SerialYN.ToString(), productTransDataList[i].GetDecimalTValue(Enums.FCols.SerialYN.ToString()));
+                        rowData.AssignKeyValue(Enums.FCols.ProductName.ToString(), productTransDataList[i].GetCMDTValue(Enums.FCols.Product.ToString()).Id);
+                        rowData.AssignKeyValue(Enums.FCols.MainUnitQty.ToString(), productTransDataList[i].GetDecimalTValue(Enums.FCols.Qty.ToString()));
 
                         _accERPCalHelper.AccERPCalculations(bfd, rowData, _configData._headerData, true, true, true, true);
                         {//220425
