@@ -176,12 +176,12 @@ namespace SyvoDex.Transactions
         {
             if (_configData._headerData.GetBooleanTValue(FCols.EInvoice.ToString()))
             {
-                SaveTransactionProcessForEInv(voucherMethod);
+                ObserveSave(SaveTransactionProcessForEInv(voucherMethod));
             }
             else
              if (_configData._headerData.GetBooleanTValue(FCols.EWayBill.ToString()))
             {
-                SaveTransactionProcessForEWB(voucherMethod);
+                ObserveSave(SaveTransactionProcessForEWB(voucherMethod));
             }
             else
             {
@@ -191,6 +191,18 @@ namespace SyvoDex.Transactions
                 }
             }
             return 1;
+        }
+
+        private async void ObserveSave(Task task)
+        {
+            try
+            {
+                await task;
+            }
+            catch (Exception ex)
+            {
+                _msgh.MessageBox(MessageType.OnlyErrorMessage, ex.Message);
+            }
         }
 
         /// <summary>
