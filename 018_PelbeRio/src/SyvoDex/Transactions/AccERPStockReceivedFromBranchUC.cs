@@ -118,8 +118,8 @@ namespace SyvoDex.Transactions
             }
 
             query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            // Returns null when the transaction Id check fails or the smart-invoice step fails;
-            // the caller reads null as success because it only tests IsNullOrEmpty.
+            // Returns a non-empty message when the transaction Id check fails or the smart-invoice
+            // step fails, so the caller, which only tests IsNullOrEmpty, does not read it as success.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 System.Text.StringBuilder sqlQuery = new System.Text.StringBuilder();
@@ -136,7 +136,7 @@ namespace SyvoDex.Transactions
                     }
                 }
             }
-            return null;
+            return "Transaction not saved.";
         }
 
         private bool ZRAStockReceivedFromBranchProcess()
