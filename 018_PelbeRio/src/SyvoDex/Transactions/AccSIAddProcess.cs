@@ -172,7 +172,7 @@ namespace SyvoDex.Transactions
             {
                 bodyData.AssignKeyValue(AccERPColNames.UnitId.ToString(), rowData.GetCMDTValue(AccERPColNames.HUnitId.ToString()));
                 bodyData.AssignKeyValue(AccERPColNames.CF.ToString(), rowData.GetCMDTValue(AccERPColNames.HCF.ToString()));
-                bodyData.AssignKeyValue(AccERPColNames.QtyInBase.ToString(), rowData.GetCMDTValue(AccERPColNames.HQtyInBase.ToString()));
+                bodyData.AssignKeyValue(AccERPColNames.QtyInBase.ToString(), rowData.GetDecimalTValue(AccERPColNames.HQtyInBase.ToString()));
             }
             bodyData.AddMemberToDict(FCols.RefRNoByUser.ToString(), FDataTypes.INT.ToString(), refRno);
             bodyData.AssignKeyValue(FCols.Narration.ToString(), rowData.GetStringTValue(FCols.Narration.ToString()));
