@@ -342,7 +342,7 @@ namespace SyvoDex.Transactions
                                 string queryresult = CommonDynamicQueryForImport(getImportsList[i], bfd);
                                 // The local insert runs only when the smart-invoice update for
                                 // this row succeeds and a query was built. A row that fails the
-                                // remote step is skipped silently and does not change res.
+                                // remote step stops the loop and clears res.
                                 if (fzh.ZRAImportsUpdateProcess(_viewModel._transId, _configData, getImportsList[i], _viewModel.voucherNo) && !string.IsNullOrEmpty(queryresult))
                                 {
                                     GetDataBaseResultHelper dbResult = new GetDataBaseResultHelper();
@@ -360,6 +360,12 @@ namespace SyvoDex.Transactions
                                         _msgh.MessageBox(MessageType.Messages, "All Items Not Imported. \n Please Get Imports and Update Againg.");
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    res = false;
+                                    _msgh.MessageBox(MessageType.Messages, "All Items Not Imported. \n Please Get Imports and Update Againg.");
+                                    break;
                                 }
                             }
                             // res reflects the last row that reached the database step. The screen
