@@ -156,6 +156,8 @@ namespace SyvoDex.Transactions.LedgerRepost
             }
             catch (Exception ex)
             {
+                spPrograssBar.Visibility = Visibility.Hidden;
+                _msgh.MessageBox(MessageType.Error, ex.Message);
             }
         }
         /// <summary>
@@ -280,6 +282,8 @@ namespace SyvoDex.Transactions.LedgerRepost
             }
             catch (Exception ex)
             {
+                spPrograssBar.Visibility = Visibility.Hidden;
+                _msgh.MessageBox(MessageType.Error, ex.Message);
             }
         }
         /// <summary>
@@ -305,6 +309,8 @@ namespace SyvoDex.Transactions.LedgerRepost
                 "group by TransId\r\n\r\n" +
                 "delete from dbo.FLedger where TransId in(Select TransId from #finalTemp)\r\n" +
                 "And TabId in(0, 2, 5, 14, 15, 16, 17, 19, 20, 21, 22)\r\n\r\n" +
+                "delete from dbo.FLedger where TransId in(" + condition + ")\r\n" +
+                "And TabId in(2, 19, 20, 21, 22)\r\n\r\n" +
                 "-- - AV\r\n" +
                 "Insert into dbo.FLedger(TransId, RNo, AccountId, ContraAccountId, Debit, Credit, TabId, LIdentity, PryContraAccId)\r\n" +
                 "select v.TransId as TransId,0 as RNo,h.AccountId as AccountId,\r\n" +
