@@ -158,8 +158,10 @@ namespace SyvoDex.Transactions.LedgerRepost
                     txtVoucherNo.Text = null;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                spPrograssBar.Visibility = Visibility.Collapsed;
+                _msgh.MessageBox(MessageType.Information, ex.Message);
             }
         }
         private void GetQueryForSILedgerReposting(long transId)
@@ -187,6 +189,10 @@ namespace SyvoDex.Transactions.LedgerRepost
                 // shows the number that was entered.
                 _msgh.MessageBox(MessageType.Information, "'" + txtVoucherNo.Text + "' ledger reposted sucessfully.");
                 txtVoucherNo.Text = null;
+            }
+            else
+            {
+                _msgh.MessageBox(MessageType.Information, res);
             }
 
         }
@@ -278,6 +284,8 @@ and dbo.VoucherSeriesNo(TransId)= '" + (vsno ?? string.Empty).Replace("'", "''")
             }
             catch (Exception ex)
             {
+                spPrograssBar.Visibility = Visibility.Collapsed;
+                _msgh.MessageBox(MessageType.Information, ex.Message);
             }
         }
         /// <summary>
