@@ -181,6 +181,8 @@ namespace SyvoDex.Transactions.LedgerRepost
             }
             catch (Exception ex)
             {
+                spPrograssBar.Visibility = Visibility.Collapsed;
+                _msgh.MessageBox(MessageType.Information, ex.Message);
             }
         }
 
@@ -329,8 +331,10 @@ namespace SyvoDex.Transactions.LedgerRepost
 
                 spPrograssBar.Visibility = Visibility.Collapsed;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                spPrograssBar.Visibility = Visibility.Collapsed;
+                _msgh.MessageBox(MessageType.Information, ex.Message);
             }
         }
 
