@@ -433,7 +433,7 @@ namespace SyvoDex.Transactions.URAReports
                         var query = "Insert Into dbo.EFRIS_MstData Values ( " + mstId + " , '" + (EFRISGoodsId ?? string.Empty).Replace("'", "''") + "')";
                         BelveLin.Helpers.GetDataBaseResultHelper _normal = new BelveLin.Helpers.GetDataBaseResultHelper();
                         _normal.ExecuteQueryFromDB(query);
-                        rowData.AssignKeyValue("EFRISId", EFRISGoodsId.ToString());
+                        rowData.AssignKeyValue("EFRISId", EFRISGoodsId ?? string.Empty);
                         rowData.AssignKeyValue("Status", EFRISStatus.Uploaded.ToString());
                         if(isbulk == true)
                         {
@@ -484,7 +484,7 @@ namespace SyvoDex.Transactions.URAReports
                         var query = "Insert Into dbo.EFRIS_MstData Values ( " + mstId + " , '" + (EFRISGoodsId ?? string.Empty).Replace("'", "''") + "')";
                         BelveLin.Helpers.GetDataBaseResultHelper _normal = new BelveLin.Helpers.GetDataBaseResultHelper();
                         _normal.ExecuteQueryFromDB(query);
-                        rowData.AssignKeyValue("EFRISId", EFRISGoodsId.ToString());
+                        rowData.AssignKeyValue("EFRISId", EFRISGoodsId ?? string.Empty);
                         rowData.AssignKeyValue("Status", EFRISStatus.Uploaded.ToString());
                         if (isbulk == true)
                         {
