@@ -216,7 +216,7 @@ namespace SyvoDex.Transactions
                                     _detailData.AssignKeyValue(FCols.Rate.ToString(), rows.Prc);
                                     _detailData.AssignKeyValue(FCols.DiscPer.ToString(), rows.DcRt);
                                     _detailData.AssignKeyValue(FCols.DiscAmtP.ToString(), rows.DcAmt);
-                                    _detailData.AssignKeyValue(AccERPColNames.TaxRateCode.ToString(), rows.DcAmt);
+                                    _detailData.AssignKeyValue(AccERPColNames.TaxRateCode.ToString(), rows.VatCatCd);
 
                                     new AccERPCalculationHelper().AccERPCalculations(transConfig, _detailData, transconfigData._headerData, false, true, true, false);
 
