@@ -496,6 +496,7 @@ Update dbo.MstRates set UnitId = {rowData.GetCMDTValue(FCols.BaseUnitId.ToString
                     {
                         int bodySourceCount = bodyList.Count;
                         double progressValue = 0;
+                        string errorMessage = null;
                         try
                         {
                             // The caller runs on the UI thread, so this Invoke runs inline. It is
@@ -540,6 +541,7 @@ Update dbo.MstRates set UnitId = {rowData.GetCMDTValue(FCols.BaseUnitId.ToString
                         }
                         catch (Exception ex)
                         {
+                            errorMessage = "Error occurred: " + ex.Message;
                             Application.Current.Dispatcher.Invoke(() =>
                             {
                                 progressText.Text = "Error occurred: " + ex.Message;
@@ -547,14 +549,16 @@ Update dbo.MstRates set UnitId = {rowData.GetCMDTValue(FCols.BaseUnitId.ToString
                         }
                         finally
                         {
-                            // The success message is shown in finally, so it also appears after an
-                            // exception. In that case the error text is hidden together with the
-                            // progress text.
+                            // The result message is shown in finally: the error text after an
+                            // exception, otherwise the success message.
                             Application.Current.Dispatcher.Invoke(() =>
                             {
                                 progressBar.Visibility = Visibility.Collapsed;
                                 progressText.Visibility = Visibility.Collapsed;
-                                _msgh.MessageBox(MessageType.Information, "Products Properties Updated Sucessfully.");
+                                if (errorMessage != null)
+                                    _msgh.MessageBox(MessageType.Warning, errorMessage);
+                                else
+                                    _msgh.MessageBox(MessageType.Information, "Products Properties Updated Sucessfully.");
                             });
                         }
                     }
@@ -580,6 +584,7 @@ Update dbo.MstRates set UnitId = {rowData.GetCMDTValue(FCols.BaseUnitId.ToString
                             "\nelse first update products then upload in smart invoice.", "Yes", "No"))
                         {
                             List<ZRAPendingProdList> _msgDataList = new List<ZRAPendingProdList>();
+                            string errorMessage = null;
                             int bodySourceCount = bodyList.Count;
                             double progressValue = 0;
                             try
@@ -629,6 +634,7 @@ Update dbo.MstRates set UnitId = {rowData.GetCMDTValue(FCols.BaseUnitId.ToString
                             }
                             catch (Exception ex)
                             {
+                                errorMessage = "Error occurred: " + ex.Message;
                                 Application.Current.Dispatcher.Invoke(() =>
                                 {
                                     progressText.Text = "Error occurred: " + ex.Message;
@@ -648,9 +654,13 @@ Update dbo.MstRates set UnitId = {rowData.GetCMDTValue(FCols.BaseUnitId.ToString
                                     {
                                         new ZRAProductsBulkUploadHelper().NegativeBalancesListWindow(_msgDataList);
                                     }
-                                    else
+                                    else if (errorMessage == null)
                                     {
                                         _msgh.MessageBox(MessageType.Information, "Products Uploaded Sucessfully.");
+                                    }
+                                    if (errorMessage != null)
+                                    {
+                                        _msgh.MessageBox(MessageType.Warning, errorMessage);
                                     }
                                     RefreshTransaction();
                                 });
