@@ -128,10 +128,7 @@ namespace SyvoDex.Transactions
                 // Nothing is sent unless the user answers Yes.
                 if (msgh.MessageBox(MessageType.Question, $"Are you sure, want to upload all the below transactions ?", "Yes", "No"))
                 {
-                    // This call is not awaited because the method returns void, so execution moves
-                    // to the next line as soon as the first await inside it yields.
                     UploadAllVouchersOfReport(bodyList);
-                    MessageBox.Show("Transactions Uploaded successfully.");
                 }
             }
             else
@@ -190,6 +187,7 @@ namespace SyvoDex.Transactions
             // collapsing the panel happen after the upload loop has finished.
             ViewReport();
             sp.Visibility = Visibility.Collapsed;
+            MessageBox.Show("Transactions Uploaded successfully.");
         }
 
         /// <summary>
