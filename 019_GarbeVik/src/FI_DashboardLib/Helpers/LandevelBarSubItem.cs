@@ -14,8 +14,9 @@ namespace FI_DashboardLib.Helpers
 
         private void LandevelBarSubItem_Loaded(object sender, RoutedEventArgs e)
         {
-            // Each Loaded event adds another LineChart button, so repeated loads give duplicate
-            // entries.
+            // Only the first Loaded event adds the LineChart button, so repeated loads give no
+            // duplicate entries.
+            this.Loaded -= LandevelBarSubItem_Loaded;
             BarButtonItem item = new BarButtonItem();
             item.Content = "LineChart";
             item.ItemClick += Item_ItemClick;
