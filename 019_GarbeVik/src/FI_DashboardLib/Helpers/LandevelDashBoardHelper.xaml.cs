@@ -534,12 +534,11 @@ namespace FI_DashboardLib.Helpers
         #endregion
         public IEnumerable<DateTime> GetDatesOfWeek(DateTime date, CultureInfo ci)
         {
-            // Shifts the date back to the culture's first day of the week. If the first day is
-            // Monday and the date is a Sunday, start - current is 1 - 0 = 1, which moves forward
-            // one day rather than back six.
+            // Shifts the date back to the culture's first day of the week. The offset is taken
+            // modulo seven, so a Sunday with a Monday first day moves back six days.
             int start = (int)ci.DateTimeFormat.FirstDayOfWeek;
             int current = (int)date.DayOfWeek;
-            DateTime startOfWeek = date.AddDays(start - current);
+            DateTime startOfWeek = date.AddDays(-((current - start + 7) % 7));
             // DayOfWeek has seven values, 0 to 6, so this yields seven consecutive dates starting
             // at startOfWeek.
             return Enum.GetValues(typeof(DayOfWeek))
@@ -562,25 +561,28 @@ namespace FI_DashboardLib.Helpers
             string wkData = prepareQuery.list<string>(wkdates);
 
             // Builds a filter such as "Date IN ('2024-01-01', ...)" over the seven week dates, so
-            // the Date column must compare equal to those text values. CopyToDataTable throws when
-            // no row matches, so a week with no data fails here.
-            return dt.Select("Date IN (" + wkData + ")").ToList().CopyToDataTable();
+            // the Date column must compare equal to those text values. A week with no data gives
+            // an empty table with the same columns.
+            var wkRows = dt.Select("Date IN (" + wkData + ")").ToList();
+            return wkRows.Count > 0 ? wkRows.CopyToDataTable() : dt.Clone();
         }
 
         DataTable GetYearlyData(DataTable dt)
         {
             DateTimeFormatInfo dateTimeInfo = DateTimeFormatInfo.CurrentInfo;
-            // Keeps rows whose Date falls in the current calendar year. CopyToDataTable throws on
-            // an empty result, and Field<DateTime> throws if a Date cell is null.
-            return dt.AsEnumerable().Where(r => ((DateTime)r.Field<DateTime>("Date")).Year == DateTime.Now.Year).ToList().CopyToDataTable();
+            // Keeps rows whose Date falls in the current calendar year. An empty result gives an
+            // empty table with the same columns, and Field<DateTime> throws if a Date cell is null.
+            var yrRows = dt.AsEnumerable().Where(r => ((DateTime)r.Field<DateTime>("Date")).Year == DateTime.Now.Year).ToList();
+            return yrRows.Count > 0 ? yrRows.CopyToDataTable() : dt.Clone();
         }
 
         DataTable GetMonthlyData(DataTable dt)
         {
             DateTimeFormatInfo dateTimeInfo = DateTimeFormatInfo.CurrentInfo;
             // Month and year must both match, otherwise the same month of every year would be
-            // kept. CopyToDataTable throws if nothing matches.
-            return dt.AsEnumerable().Where(r => ((DateTime)r.Field<DateTime>("Date")).Month == DateTime.Now.Month && ((DateTime)r.Field<DateTime>("Date")).Year == DateTime.Now.Year).ToList().CopyToDataTable();
+            // kept. If nothing matches, an empty table with the same columns is returned.
+            var moRows = dt.AsEnumerable().Where(r => ((DateTime)r.Field<DateTime>("Date")).Month == DateTime.Now.Month && ((DateTime)r.Field<DateTime>("Date")).Year == DateTime.Now.Year).ToList();
+            return moRows.Count > 0 ? moRows.CopyToDataTable() : dt.Clone();
         }
 
         #region Export DataTable To Excel
@@ -699,7 +701,8 @@ namespace FI_DashboardLib.Helpers
                 
                 // Data starts at row 2 under the header. For 3 rows and 4 columns the range is
                 // A2:D4.
-                Worksheet.Range[Worksheet.Cells[2, 1], Worksheet.Cells[RowsCount + 1, ColumnsCount]].Value = Cells;
+                if (RowsCount > 0)
+                    Worksheet.Range[Worksheet.Cells[2, 1], Worksheet.Cells[RowsCount + 1, ColumnsCount]].Value = Cells;
 
                 // check fielpath
                 if (ExcelFilePath != null && ExcelFilePath != "")
