@@ -413,13 +413,13 @@ namespace GarbeVik.Configuration
 
             foreach (ReportColumnsAssigningWindowData x in _bodyDataSource)
             {
-                // XAttribute rejects a null value, so every field of each rule must be non-null
-                // here. ClearHeaderColumnColors sets Value1 and Value2 to string.Empty rather than
-                // null, which keeps cleared fields serialisable.
+                // XAttribute rejects a null value, so every field of each rule other than Value2 must
+                // be non-null here. ClearHeaderColumnColors sets Value1 and Value2 to string.Empty rather
+                // than null, which keeps cleared fields serialisable.
                 XElement columncolordataele = new XElement("ColumnColorData", new XAttribute("Member", x.Member),
                                                                                new XAttribute("Operator", x.Operator),
                                                                                new XAttribute("Value1", x.Value1),
-                                                                               new XAttribute("Value2", x.Value2),
+                                                                               new XAttribute("Value2", x.Value2 ?? string.Empty),
                                                                                new XAttribute("Color", x.Color));
 
                 columncolorsEle.Add(columncolordataele);
@@ -432,7 +432,7 @@ namespace GarbeVik.Configuration
                 XElement rowcolordataele = new XElement("RowColorData", new XAttribute("Member", y.Member),
                                                                            new XAttribute("Operator", y.Operator),
                                                                            new XAttribute("Value1", y.Value1),
-                                                                           new XAttribute("Value2", y.Value2),
+                                                                           new XAttribute("Value2", y.Value2 ?? string.Empty),
                                                                            new XAttribute("Color", y.Color));
 
                 rowcolorsEle.Add(rowcolordataele);
