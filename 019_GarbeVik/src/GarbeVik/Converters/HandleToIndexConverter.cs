@@ -38,7 +38,7 @@ namespace GarbeVik.Converters
                         // Stores the shown number in the row so it travels with the data; the
                         // "RNo" column is added to the underlying table the first time it is
                         // needed.
-                        DataRowView datarowview = grid.GetRowByListIndex(handle) as DataRowView;
+                        DataRowView datarowview = grid.GetRow(handle) as DataRowView;
                         if (datarowview != null)
                         {
                             DataRow row = datarowview.Row;
