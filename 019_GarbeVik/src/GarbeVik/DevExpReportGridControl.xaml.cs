@@ -151,9 +151,9 @@ namespace GarbeVik
                 EditGridCellData editGridCell = button.DataContext as EditGridCellData;
                 if (editGridCell != null && editGridCell.RowData != null && editGridCell.RowData.Row != null)
                 {
-                    // The grid row is expected to be a DataRowView. This direct cast throws for
-                    // any other row type.
-                    DataRowView drView = (DataRowView)editGridCell.RowData.Row;
+                    // The grid row is expected to be a DataRowView. Any other row type gives
+                    // null here, so the click does nothing.
+                    DataRowView drView = editGridCell.RowData.Row as DataRowView;
                     if (drView != null)
                     {
                         DataRow row = drView.Row;                        
