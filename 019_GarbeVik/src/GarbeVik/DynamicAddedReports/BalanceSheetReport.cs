@@ -169,7 +169,10 @@ namespace GarbeVik.DynamicAddedReports
                     msh.MessageBox(MessageType.Information, "Please Select Branch.");
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                msh.MessageBox(MessageType.Information, ex.Message);
+            }
         }
     }
     /// <summary>
