@@ -482,14 +482,15 @@ namespace GarbeVik.DynamicAddedReports
 
         /// <summary>
         /// The totals row is built only from the Liabilities or Assets type rows and any row whose
-        /// name is exactly "Opening Balances Control Account". Child rows are not summed.
+        /// name, without leading indentation, is "Opening Balances Control Account". Child rows are
+        /// not summed.
         /// </summary>
         public void UpdateSummaryData(List<BalanceSheetReportData> list)
         {
             //Liabilities
-            List<BalanceSheetReportData> liabilitiesList = list.Where(x => (x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities)) || (x.LiabilitiesAccountName.Equals("Opening Balances Control Account")))).ToList();
-            // The match is exact and case-sensitive against the display name. Any indentation
-            // prefix added earlier is part of that name.
+            List<BalanceSheetReportData> liabilitiesList = list.Where(x => (x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities)) || (x.LiabilitiesAccountName.TrimStart().Equals("Opening Balances Control Account")))).ToList();
+            // The match is exact and case-sensitive against the display name, once any
+            // indentation prefix added earlier is removed.
             _summaryData.LiabilitiesDebit = liabilitiesList.Sum(x => x.LiabilitiesDebit);
             _summaryData.LiabilitiesCredit = liabilitiesList.Sum(x => x.LiabilitiesCredit);
             _summaryData.LiabilitiesDebitInCC = liabilitiesList.Sum(x => x.LiabilitiesDebitInCC);
@@ -498,7 +499,7 @@ namespace GarbeVik.DynamicAddedReports
             _summaryData.LiabilitiesBalanceInCC = liabilitiesList.Sum(x => x.LiabilitiesBalanceInCC);
 
             //Assets
-            List<BalanceSheetReportData> assetList = list.Where(x => (x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets)) || (x.AssetsAccountName.Equals("Opening Balances Control Account")))).ToList();
+            List<BalanceSheetReportData> assetList = list.Where(x => (x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets)) || (x.AssetsAccountName.TrimStart().Equals("Opening Balances Control Account")))).ToList();
             // The assets totals use the balances after the Income and Expenses sign reversal, not
             // the raw Debit minus Credit.
             _summaryData.AssetsDebit = assetList.Sum(x => x.AssetsDebit);
