@@ -192,7 +192,10 @@ namespace GarbeVik.DynamicAddedReports
                     msh.MessageBox(MessageType.Worning, "Please Select atleast one branch.");
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                msh.MessageBox(MessageType.Worning, ex.Message);
+            }
         }
         /// <summary>
         /// Rebuilds the default options and columns from the design struct for this menu item.
