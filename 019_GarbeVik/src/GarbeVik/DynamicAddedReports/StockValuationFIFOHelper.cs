@@ -82,10 +82,9 @@ namespace GarbeVik.DynamicAddedReports
             // With no balance rows at all, the input list is returned unchanged and untrimmed.
             if (balanceFilterList.Count > 0)
             {
-                // The bin list comes from receipts only. A product whose balance sits in a bin
-                // that appears in no receipt is never visited, so that bin's balance is left out
-                // of the result.
-                List<string> InputProductBin = inputFilterList.Select(x => x.StorageBin).Distinct().ToList();
+                // The bin list comes from receipts and balances, so a product whose balance sits
+                // in a bin that appears in no receipt is still visited.
+                List<string> InputProductBin = inputFilterList.Select(x => x.StorageBin).Union(balanceFilterList.Select(x => x.StorageBin)).Distinct().ToList();
                 List<string> ProductModel = inputFilterList.Select(x => x.Product).Distinct().ToList();
                 List<string> BalanceList = balanceFilterList.Select(x => x.Product).Distinct().ToList();
                 // Products that have a balance but no receipts are added, so they still reach the
@@ -157,6 +156,12 @@ namespace GarbeVik.DynamicAddedReports
                                             break;
                                         }
                                     }
+                                    if (outputtempqty > 0)
+                                    {
+                                        balanceproducts.Select(x => { x.InputBalQty = outputtempqty; return x; }).ToList();
+                                        balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
+                                        FinalFilterList.Add(balanceproducts[0]);
+                                    }
                                 }
                                 else if (outputtempqty != 0)
                                 {
@@ -169,7 +174,7 @@ namespace GarbeVik.DynamicAddedReports
                         }
 
                         // A bin with no receipts for this product still appears in the output. Its
-                        // first balance row carries the full balance as its input quantity, so
+                        // balance rows carry their own quantities as input quantities, so
                         // stock without receipts keeps its value.
                         if (products.Count == 0)
                         {
@@ -177,12 +182,11 @@ namespace GarbeVik.DynamicAddedReports
 
                             if (balanceproducts != null && balanceproducts.Count > 0)
                             {
-                                // InputBalQty and then InputQty are set on every balance row, but
-                                // only the first is added. With several balance rows in one bin,
-                                // the added row carries its own Qty, not the bin total.
+                                // InputBalQty and then InputQty are set on every balance row, and
+                                // every row is added, each carrying its own Qty.
                                 balanceproducts.Select(x => { x.InputBalQty = x.Qty; return x; }).ToList();
                                 balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
-                                FinalFilterList.Add(balanceproducts[0]);
+                                FinalFilterList.AddRange(balanceproducts);
                             }
                         }
 
@@ -263,6 +267,12 @@ namespace GarbeVik.DynamicAddedReports
                                         break;
                                     }
                                 }
+                                if (outputtempqty > 0)
+                                {
+                                    balanceproducts.Select(x => { x.InputBalQty = outputtempqty; return x; }).ToList();
+                                    balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
+                                    FinalFilterList.Add(balanceproducts[0]);
+                                }
                             }
                             else if (outputtempqty != 0)
                             {
@@ -273,7 +283,7 @@ namespace GarbeVik.DynamicAddedReports
                         }
                     }
 
-                    // A product present only in the balance list is valued at its first balance
+                    // A product present only in the balance list is valued at each balance
                     // row's own Qty.
                     if (products.Count == 0)
                     {
@@ -283,7 +293,7 @@ namespace GarbeVik.DynamicAddedReports
                         {
                             balanceproducts.Select(x => { x.InputBalQty = x.Qty; return x; }).ToList();
                             balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
-                            FinalFilterList.Add(balanceproducts[0]);
+                            FinalFilterList.AddRange(balanceproducts);
                         }
                     }
                 }
