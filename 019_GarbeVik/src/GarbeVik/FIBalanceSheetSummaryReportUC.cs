@@ -2074,7 +2074,7 @@ namespace GarbeVik
                         item.AssetsBalanceInCC = 0;
                     }
                 }
-                else
+                else if (noChildCount != null && noChildCount.Count > 0)
                 {
                     item.AssetsBalance = noChildCount.Sum(x => x.AssetsBalance);
                     item.AssetsBalanceInCC = noChildCount.Sum(x => x.AssetsBalanceInCC);
@@ -2114,9 +2114,9 @@ namespace GarbeVik
                 XElement optionsXEle = new XElement("Options", new XAttribute("AsAt", asAtDate.ToString("yyyy-MM-dd")));
                 dataXEle.Add(optionsXEle);
 
-                // Unlike DataGridValuesGettingProcess, the "All" test here does not check
-                // Selected, and no branch elements are sent.
-                if (branchList[0].combocheckBoxList != null && branchList[0].combocheckBoxList.Count > 0 && branchList[0].combocheckBoxList[0].Name.Equals("All"))
+                // As in DataGridValuesGettingProcess, the "All" test checks Selected. Unlike
+                // there, no branch elements are sent.
+                if (branchList[0].combocheckBoxList != null && branchList[0].combocheckBoxList.Count > 0 && branchList[0].combocheckBoxList[0].Selected && branchList[0].combocheckBoxList[0].Name.Equals("All"))
                 {
                     strResult = dch.GetResultFromDataBase(OldSPNames.LoadGLJournalReports.ToString(), dataXEle, OldTransTypes.GetAllOpenControlAccountBalance.ToString());
                 }
