@@ -332,10 +332,9 @@ namespace GarbeVik
                     }
                     else
                     {
-                        // This branch-wise path takes its dates from the view model rather than
-                        // from dtFrom and dtTo.
-                        GetStkValue(selectedBranchany, _viewModel._reportData.FromDate.ToString("yyyy-MM-dd"), true);
-                        GetStkValue(selectedBranchany, _viewModel._reportData.ToDate.ToString("yyyy-MM-dd"), false);
+                        // This branch-wise path takes its dates from dtFrom and dtTo.
+                        GetStkValue(selectedBranchany, dtFrom.ToString("yyyy-MM-dd"), true);
+                        GetStkValue(selectedBranchany, dtTo.ToString("yyyy-MM-dd"), false);
                     }
                 }
                 else
@@ -393,6 +392,7 @@ namespace GarbeVik
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
 
             }
         }
