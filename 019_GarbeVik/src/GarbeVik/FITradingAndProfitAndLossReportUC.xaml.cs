@@ -340,13 +340,13 @@ namespace GarbeVik
                     // computed before the result is parsed.
                     if (LoginUserOptions.EnableCompanyWiseStockValuation == true)
                     {
-                        GetStkValueCompanyWise(_viewModel._reportData.FromDate.ToString("yyyy-MM-dd"), true);
-                        GetStkValueCompanyWise(_viewModel._reportData.ToDate.ToString("yyyy-MM-dd"), false);                        
+                        GetStkValueCompanyWise(fromDate.ToString("yyyy-MM-dd"), true);
+                        GetStkValueCompanyWise(toDate.ToString("yyyy-MM-dd"), false);                        
                     }
                     else
                     {
-                        GetStkValue(selBranchList, _viewModel._reportData.FromDate.ToString("yyyy-MM-dd"), true, compBranchList);
-                        GetStkValue(selBranchList, _viewModel._reportData.ToDate.ToString("yyyy-MM-dd"), false, compBranchList);
+                        GetStkValue(selBranchList, fromDate.ToString("yyyy-MM-dd"), true, compBranchList);
+                        GetStkValue(selBranchList, toDate.ToString("yyyy-MM-dd"), false, compBranchList);
                     }
 
                     if (!string.IsNullOrEmpty(result))
@@ -376,8 +376,8 @@ namespace GarbeVik
                             // tempList[Count-1] is meant to be the gross C/f row from
                             // GetNetProfitorLoss. If income and expense balanced exactly, no such
                             // row was added, and the last data row is carried forward instead. An
-                            // empty tempList throws here, and the outer catch silently swallows
-                            // that exception.
+                            // empty tempList throws here, and the outer catch shows that
+                            // exception's message.
                             AddNetProfitOrLossDataOfIncomesAndExpensesToOIandOE(openingStockList, tempList[tempList.Count() - 1]);
                             AddNetProfitOrLossDataOfIncomesAndExpensesToOIandOExpenses(closingStockList, tempList[tempList.Count() - 1]);
 
@@ -439,9 +439,9 @@ namespace GarbeVik
                     msh.MessageBox(MessageType.Information, "Please Select atleast one branch.");
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
