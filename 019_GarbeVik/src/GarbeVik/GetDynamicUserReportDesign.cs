@@ -237,6 +237,7 @@ namespace GarbeVik
         public List<Dictionary<string, object>> GetDataTableDictionaryListForPrinting(DataTable dt)
         {
             List<Dictionary<string, object>> dictionaryForSource = new List<Dictionary<string, object>>();
+            Dictionary<DataRow, int> listIndexMap = GetGridListIndexMap(dt);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 Dictionary<string, object> keyValues = new Dictionary<string, object>();
@@ -262,11 +263,14 @@ namespace GarbeVik
                     var isSmartType = _reportColsList.Where(x => x.DataType == LandevelDataTypes.SmartCombobox.ToString() || x.DataType == LandevelDataTypes.ComboBox.ToString() || x.DataType == LandevelDataTypes.MultiSelectionCombobox.ToString() || x.DataType == LandevelDataTypes.SmartLookUp.ToString()).ToList();
                     if(isSmartType != null && isSmartType.Count > 0)
                     {
+                        int rowHandle = listIndexMap != null
+                            ? (listIndexMap.TryGetValue(dt.Rows[i], out int listIndex) ? _gridControl.GetRowHandleByListIndex(listIndex) : GridControl.InvalidRowHandle)
+                            : _gridControl.GetRowHandleByVisibleIndex(i);
                         foreach(var iRow in isSmartType)
                         {
-                            // Row i of the table is passed to the grid as a row handle, so the two
-                            // line up only when grid and table rows share their order.
-                            object value = _gridControl.GetCellValue(i, iRow.ColumnName);
+                            // Row i of the table is matched to its grid row: by its position in the
+                            // grid's source when it is the bound table, else by visible order.
+                            object value = _gridControl.GetCellValue(rowHandle, iRow.ColumnName);
                             if (value != null)
                             {
                                 // A "#Err" display value is not used; the raw table value stays in
@@ -289,6 +293,20 @@ namespace GarbeVik
                 dictionaryForSource.Add(keyValues);
             }
             return dictionaryForSource;
+        }
+        private Dictionary<DataRow, int> GetGridListIndexMap(DataTable dt)
+        {
+            DataView view = _gridControl.ItemsSource as DataView ?? (_gridControl.ItemsSource as DataTable)?.DefaultView;
+            if (view == null || view.Table != dt)
+            {
+                return null;
+            }
+            var map = new Dictionary<DataRow, int>();
+            for (int k = 0; k < view.Count; k++)
+            {
+                map[view[k].Row] = k;
+            }
+            return map;
         }
         /// <summary>
         /// To pass query value to components in form. This will used directly to do some edit operations.
@@ -347,11 +365,11 @@ namespace GarbeVik
         }
         void dgReport_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (sender is GridControl gridControl)
+            if (sender is GridControl gridControl && gridControl.View is TableView tableView)
             {
-                // Discard assignment; reading View has no effect that the code uses.
-                _ = gridControl.View;
-                if (gridControl.CurrentColumn is GridColumn column)
+                // The clicked cell is found by hit test, since focus has not moved yet.
+                var hitInfo = tableView.CalcHitInfo(e.OriginalSource as DependencyObject);
+                if (hitInfo.Column is GridColumn column)
                 {
                     var infoOfFieldName = string.Empty;
                     // For a dotted field name such as "Item.Name", only the part before the first
@@ -364,10 +382,11 @@ namespace GarbeVik
                     {
                         // The row under the cursor is put into the menu's Tag, so handlers can
                         // find the clicked item.
-                        if (gridControl.CurrentItem != null)
+                        var clickedItem = gridControl.GetRow(hitInfo.RowHandle);
+                        if (clickedItem != null)
                         {
                             gridControl.ContextMenu = _contextMenu;
-                            gridControl.ContextMenu.Tag = gridControl.CurrentItem;
+                            gridControl.ContextMenu.Tag = clickedItem;
                             gridControl.ContextMenu.Visibility = System.Windows.Visibility.Visible;
                         }
                     }
