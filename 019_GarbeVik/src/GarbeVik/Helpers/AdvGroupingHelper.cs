@@ -547,8 +547,8 @@ namespace GarbeVik.Helpers
                                     }
                                 }
                             }
-                            // Columns are created on first use as untyped string columns, so sums
-                            // are stored as text.
+                            // Columns are created on first use. Text columns are untyped strings,
+                            // and header sum columns are decimal.
                             if (!finaldataTable.Columns.Contains(headerData + value.ColumnName))
                             {
                                 finaldataTable.Columns.Add(new DataColumn(headerData + value.ColumnName));
@@ -562,16 +562,15 @@ namespace GarbeVik.Helpers
                         else
                         {
                             decimal decSum = 0;
-                            // Convert.ToDecimal throws on non-numeric text. A DBNull value becomes
-                            // 0.
-                            var decList = dt.AsEnumerable().Where(r => r[valueHeader].ToString().Equals(headerData)).Select(r => Convert.ToDecimal(r[value.ColumnName])).ToList();
+                            // Non-numeric text throws. DBNull and empty text count as 0.
+                            var decList = dt.AsEnumerable().Where(r => r[valueHeader].ToString().Equals(headerData)).Select(r => ToDecimalOrZero(r[value.ColumnName])).ToList();
                             if (decList != null)
                             {
                                 decSum = decList.Sum();
                             }
                             if (!finaldataTable.Columns.Contains(headerData + value.ColumnName))
                             {
-                                finaldataTable.Columns.Add(new DataColumn(headerData + value.ColumnName));
+                                finaldataTable.Columns.Add(new DataColumn(headerData + value.ColumnName, typeof(decimal)));
                                 drForBindTable[headerData + value.ColumnName] = decSum;
                             }
                             else
@@ -592,7 +591,7 @@ namespace GarbeVik.Helpers
                             decSum = 0;
                             // The total sums every row in the group, whatever its header. It can
                             // therefore include rows whose key value matches no header.
-                            var decList = dt.AsEnumerable().Select(r => Convert.ToDecimal(r[value.ColumnName])).ToList();
+                            var decList = dt.AsEnumerable().Select(r => ToDecimalOrZero(r[value.ColumnName])).ToList();
                             if (decList != null)
                             {
                                 decSum = decList.Sum();
@@ -611,6 +610,15 @@ namespace GarbeVik.Helpers
                 }
             }
             return drForBindTable;
+        }
+
+        private static decimal ToDecimalOrZero(object cellValue)
+        {
+            if (cellValue == null || cellValue == DBNull.Value || string.IsNullOrWhiteSpace(cellValue.ToString()))
+            {
+                return 0;
+            }
+            return Convert.ToDecimal(cellValue);
         }
     }
 }
