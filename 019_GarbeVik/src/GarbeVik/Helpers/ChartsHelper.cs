@@ -32,8 +32,8 @@ namespace GarbeVik.Helpers
 
             if (dt != null && dt.Rows.Count > 0)
             {
-                // One dictionary is shared by every pie built in this call and keyed by argument
-                // text only, so the same argument in two pies keeps the colour captured first.
+                // Each pie built in this call records its slice colours in its own dictionary,
+                // keyed by argument text.
                 piePointColors = new Dictionary<string, Color>();
                 // Count number total of rows for AxisX
                 int rownum = dt.Rows.Count;
@@ -72,7 +72,12 @@ namespace GarbeVik.Helpers
                             pieChartControl.Diagram = diagram;
                             // Colours are only known once the chart draws its points; this handler
                             // records them for the legend built on Loaded.
-                            pieChartControl.CustomDrawSeriesPoint += PieChart_CustomDrawSeriesPoint;
+                            var chartColors = new Dictionary<string, Color>();
+                            pieChartControl.CustomDrawSeriesPoint += (s, e) =>
+                            {
+                                piePointColors = chartColors;
+                                PieChart_CustomDrawSeriesPoint(s, e);
+                            };
 
                             // Series
                             var pieChartSeries = new PieSeries2D
@@ -133,9 +138,9 @@ namespace GarbeVik.Helpers
                             // Build Custom Legend After Chart Loads
                             pieChartControl.Loaded += (s, e) =>
                             {
-                                if (piePointColors != null)
+                                if (chartColors != null)
                                 {
-                                    BuildLegendFromCapturedColors(piePointColors, pieData, argmember, column, legendPanel);
+                                    BuildLegendFromCapturedColors(chartColors, pieData, argmember, column, legendPanel);
                                 }
                             };
                             // Add Chart to StackPanel
