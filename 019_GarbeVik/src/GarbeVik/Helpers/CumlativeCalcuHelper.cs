@@ -513,11 +513,12 @@ namespace GarbeVik.Helpers
                                 decimal.TryParse(drList[i]["ExchangeRate"].ToString(), out exchangeRate);
 
                                 // Balance usually holds formatted text with grouping and a " Dr"
-                                // or " Cr" suffix. TryParse then fails, and the last successfully
-                                // parsed balance, or zero, is reused. A failed rate parse makes
-                                // the rate 0.
-                                decimal.TryParse(drList[i]["Balance"].ToString(), out balance);
-                                var value = ApplyCurrencyConverter((balance * exchangeRate).ToString(), preferedAmountFormatForCalc);
+                                // or " Cr" suffix. The suffix is taken off before parsing and put
+                                // back on the result. A failed rate parse makes the rate 0.
+                                string balanceText = drList[i]["Balance"].ToString().Trim();
+                                string suffix = balanceText.EndsWith(" Dr") ? " Dr" : balanceText.EndsWith(" Cr") ? " Cr" : string.Empty;
+                                decimal.TryParse(balanceText.Substring(0, balanceText.Length - suffix.Length), out balance);
+                                var value = ApplyCurrencyConverter((balance * exchangeRate).ToString(), preferedAmountFormatForCalc) + suffix;
                                 drList[i]["BalanceInCC"] = value;
                             }
                         }
@@ -1026,10 +1027,10 @@ namespace GarbeVik.Helpers
             string preferedAmountFormat = GetUserPreferedNumericFormatString(CalroVio.Enums.LoginUserSessionForDataLib._amountDecimalPlaces);
             if (dt != null && dt.Rows.Count > 0 && dt.Columns.Contains("Balance"))
             {
-                // Convert.ToDecimal throws on DBNull or on non-numeric text. Nothing catches that
-                // here.
-                decimal totalDebit = dt.AsEnumerable().Sum(x => Convert.ToDecimal(x["Debit"]));
-                decimal totalCredit = dt.AsEnumerable().Sum(x => Convert.ToDecimal(x["Credit"]));
+                // Empty cells count as zero. Convert.ToDecimal throws on non-numeric text.
+                // Nothing catches that here.
+                decimal totalDebit = dt.AsEnumerable().Sum(x => x["Debit"] == DBNull.Value ? 0 : Convert.ToDecimal(x["Debit"]));
+                decimal totalCredit = dt.AsEnumerable().Sum(x => x["Credit"] == DBNull.Value ? 0 : Convert.ToDecimal(x["Credit"]));
                 var closingblc = totalDebit - totalCredit;
                 string value1 = Math.Abs(closingblc).ToString();
                 value1 = ApplyCurrencyConverter(value1, preferedAmountFormat);
