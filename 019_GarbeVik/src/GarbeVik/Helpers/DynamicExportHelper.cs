@@ -188,7 +188,7 @@ namespace GarbeVik.Helpers
                             // Each new summary sheet is inserted after the sheet at position
                             // sheetIndex + 1, so the views follow the main sheet in the same order
                             // as the dictionary.
-                            int sheetIndex = 1;
+                            int sheetIndex = 0;
 
                             for (int svIndex = 0; svIndex < summaryViewDictList.Count; svIndex++)
                             {
@@ -288,7 +288,7 @@ namespace GarbeVik.Helpers
 
                                         this.CreateColumnsHeader(svReportCols);
                                         rowNo++;
-                                        this.WriteData(svReportCols, pair.Value, dgReport);
+                                        this.WriteData(svReportCols, pair.Value, null);
                                         sheetIndex++;
                                     }
                                 }
@@ -597,10 +597,8 @@ namespace GarbeVik.Helpers
 
                             if (resCusList.ContainsKey(reportData.ColumnName))
                             {
-                                // A key that is present but holds null throws here; the empty
-                                // catch below then stops filling the remaining rows, which stay
-                                // blank.
-                                cellVal = resCusList[reportData.ColumnName].ToString();
+                                // A key that is present but holds null gives an empty string.
+                                cellVal = Convert.ToString(resCusList[reportData.ColumnName]);
                             }
                             if (reportData.DataType.Equals(FusilDataTypes.String.ToString()))
                             {
