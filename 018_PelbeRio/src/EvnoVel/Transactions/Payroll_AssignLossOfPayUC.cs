@@ -276,8 +276,8 @@ namespace EvnoVel.Transactions
 
         /// <summary>
         /// Looks up the year, month and employee stored for the transaction, then tests for a
-        /// payslip voucher that matches them. Only the first of each is used, through top(1).
-        /// Returns true when no payslip exists.
+        /// payslip voucher for any of its employees in that year and month. Returns true when no
+        /// payslip exists.
         /// </summary>
         private bool ValidatePayslipGeneratedForTransactionEmployee(long delTransId)
         {
@@ -287,9 +287,9 @@ namespace EvnoVel.Transactions
             "where a.TransId = " + delTransId.ToString() + "If Exists(select EmployeeId From dbo.FI_Trans_PayrollPayslipBodyData a " +
             "join dbo.FI_Trans_Payroll_Header b on a.TransId = b.TransId " +
             "join dbo.Voucher c on a.TransId = c.TransId " +
-            "where b.YearId in  (select top(1)YearId From #templeavestable)" +
-            "and b.MonthId in (select top(1)MonthId From #templeavestable)" +
-            "and a.EmployeeId in (select top(1)EmployeeId From #templeavestable)" +
+            "where exists (select 1 From #templeavestable t where t.YearId = b.YearId " +
+            "and t.MonthId = b.MonthId " +
+            "and t.EmployeeId = a.EmployeeId) " +
             "and c.MenuItemId in (select MenuItemId From dbo.GetMenuItemIds(" + Convert.ToInt32(CalroVio.Enums.MenuItemId.Payslip).ToString() + ")))" +
             "select 1 " +
             "else " +
