@@ -82,7 +82,14 @@ namespace EvnoVel.Transactions
                     {
                         if (columnData.ColumnName == PRTansCols.Amount.ToString())
                         {
-                            FormulaCalculationProcess();
+                            try
+                            {
+                                FormulaCalculationProcess();
+                            }
+                            catch (InvalidOperationException ex)
+                            {
+                                _msgh.MessageBox(MessageType.Error, ex.Message);
+                            }
                         }
                     }
                 }
@@ -151,7 +158,7 @@ namespace EvnoVel.Transactions
         /// <summary>
         /// Uses a DataTable computed column as an arithmetic evaluator. The single row exists only
         /// so the expression can be read back. Any parse or conversion error, including an empty
-        /// operand left by an unmatched id, yields zero rather than failing.
+        /// operand left by an unmatched id, is passed to the caller with the expression.
         /// </summary>
         private static decimal Evaluate(string expression)
         {
@@ -163,9 +170,9 @@ namespace EvnoVel.Transactions
                 dt.Rows.Add(0);
                 return (decimal)dt.Rows[0]["Eval"];
             }
-            catch
+            catch (Exception ex)
             {
-                return decimal.Zero;
+                throw new InvalidOperationException("Pay component formula could not be evaluated: " + expression, ex);
             }
         }
 
