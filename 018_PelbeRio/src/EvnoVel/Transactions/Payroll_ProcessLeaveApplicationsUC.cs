@@ -274,6 +274,7 @@ namespace EvnoVel.Transactions
               {
                 StringBuilder sbQuery = new StringBuilder();
                 sbQuery.AppendLine(new FI_TransDesigner.Helpers.LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, updateWindow));
+                sbQuery.AppendLine(PrepareLeavesLedgerQuery(_configData._editTransDetails._EditTransId));
 
                     if (string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionUpdateProcess(sbQuery.ToString(), _configData._editTransDetails._EditTransId, FMData.MenuItemId)))
                     {
