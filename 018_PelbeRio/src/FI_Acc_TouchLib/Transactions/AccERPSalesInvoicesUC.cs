@@ -148,12 +148,16 @@ namespace FI_Acc_TouchLib.Transactions
                     {
                         // Scheme data is kept only when some scheme lists the current branch. In
                         // that case every scheme's SchemesData element is kept, not only the
-                        // matching one. Otherwise schdata keeps its previous value.
+                        // matching one. Otherwise schdata is cleared.
                         List<XElement> bdata = xmlres.Elements().Elements().Elements("BranchData").Where(x => x.Attribute("BranchId") != null && x.Attribute("BranchId").Value.Equals(_configData._headerData.GetCMDTValue(FCols.BranchId.ToString()).Id.ToString())).ToList();
                         if (bdata != null && bdata.Count > 0)
                         {
                             List<XElement> edata = xmlres.Elements().Elements("SchemesData").ToList();
                             schdata = edata;
+                        }
+                        else
+                        {
+                            schdata.Clear();
                         }
                     }
                 }
