@@ -136,8 +136,8 @@ namespace SyvoDex.Transactions {
         }
         /// <summary>
         /// Fills schdata only when the bill-wise scheme XML holds a BranchData entry whose BranchId
-        /// equals the current header branch id. Otherwise schdata keeps its previous content and is
-        /// not cleared. An empty or null string does nothing.
+        /// equals the current header branch id. Otherwise schdata is cleared. An empty or null
+        /// string does nothing.
         /// </summary>
         public void ApplyBillwiseScheme(string schemedata) {
             if (!string.IsNullOrEmpty(schemedata)) {
@@ -154,6 +154,8 @@ namespace SyvoDex.Transactions {
                         // taken, not only the ones under the matching branch.
                         List<XElement> schdatalist = xEle.Elements().Elements("SchemesData").ToList();
                         schdata = schdatalist;
+                    } else {
+                        schdata.Clear();
                     }
                 }
             }
