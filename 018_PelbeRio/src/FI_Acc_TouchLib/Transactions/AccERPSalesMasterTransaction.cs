@@ -732,13 +732,12 @@ namespace FI_Acc_TouchLib.Transactions
             return base.TextBoxPreviewKeyDown(sender, columnData, rowData, e);
         }
         /// <summary>
-        /// Recalculation depends on the incoming rowData, not on whether a row was added. A null
-        /// rowData skips the totals.
+        /// The totals are recalculated only when a row was actually added.
         /// </summary>
         private void AddButtonProcess(BFD bfd, FTransDynamicData rowData)
         {
             FTransDynamicData fdt = AddButtonClickProcess();
-            if (rowData != null)
+            if (fdt != null)
             {
                 _accERPCalHelper.CalculateBVBfrRoundoff(bfd, this._configData, schdata);
                 _accERPCalHelper.CalculateBV(_configData);
