@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using global::CalroVio.Enums;
 using global::CalveRel.Constants;
 using global::EvnoVel.Transactions;
 using global::FI_TransDesigner.TransData;
@@ -33,6 +36,17 @@ namespace Tests.PelbeRio
             var rows = new ObservableCollection<FTransDynamicData> { Component(5, 10000m) };
 
             Assert.Equal("10000+", new PayrollCalculationHelper().RecursiveString("$$5@@+$$9@@", rows));
+        }
+
+        [Fact]
+        public void A_formula_with_a_component_that_the_employee_does_not_have_is_reported_and_not_worked_out_as_nought()
+        {
+            FTransDynamicData formulaRow = Row((PRTansCols.PayComponentId.ToString(), "Combo", new CommonMstData { Id = 8 }), Amount(PRTansCols.Amount, 4000m), (PRTansCols.FormulaVariant.ToString(), "TextBoxW", "$$5@@+$$9@@"));
+            BFD body = Grid(FTabs.Body.ToString(), null, Component(5, 10000m), formulaRow);
+            var screen = default(FTransFeaturesData) with { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { body } };
+
+            Assert.Throws<InvalidOperationException>(() => new PayrollCalculationHelper().FormulaCalculationProcess(screen));
+            Assert.Equal(4000m, formulaRow.GetDecimalTValue(PRTansCols.Amount.ToString()));
         }
     }
 }
