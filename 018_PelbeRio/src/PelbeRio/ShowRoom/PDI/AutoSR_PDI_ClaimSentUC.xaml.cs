@@ -126,6 +126,10 @@ namespace PelbeRio.ShowRoom.PDI
                     return true;
 
                 }
+                else if (!string.IsNullOrEmpty(saveResult))
+                {
+                    _msgh.MessageBox(MessageType.Failure, "Please check the entered values.");
+                }
             }
             return false;
         }
