@@ -99,6 +99,10 @@ namespace PelbeRio.Transactions
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
                     return true;
                 }
+                else if (!string.IsNullOrEmpty(result))
+                {
+                    _msgh.MessageBox(MessageType.Warning, "Please check the entered values.");
+                }
             }
             return false;
         }
