@@ -108,6 +108,10 @@ namespace PelbeRio.Transactions
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
                     return true;
                 }                            
+                else
+                {
+                    _msgh.MessageBox(MessageType.Error, "Please check the entered values.");
+                }
             }
             return false;
         }
