@@ -135,6 +135,10 @@ namespace PelbeRio.Transactions
 
                     return true;
                 }
+                else if (!string.IsNullOrEmpty(returnValue))
+                {
+                    _msgh.MessageBox(MessageType.Error, "Please check the entered values.");
+                }
             }
 
             return false;
