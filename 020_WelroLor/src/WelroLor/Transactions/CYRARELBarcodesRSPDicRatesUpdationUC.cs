@@ -472,7 +472,7 @@ namespace WelroLor.Transactions
                                                     FOtherTabs.RSP_DISC_UPDATE.ToString(), this._configData, this))
             {
                 this.cwin.Close();
-                new CYRARELBarcodesExpDateUpdationUC(this._rowData);
+                new CYRARELBarcodesRSPDicRatesUpdationUC(this._rowData);
             }
         }
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
