@@ -58,5 +58,16 @@ namespace Tests.PelbeRio
             // The first rule's value is 0, so only the second posts.
             Assert.EndsWith($"Values(15,1,0,40,{(int)PendingType.VPVPending},2,5,0,100,0)", Assert.Single(Pendings(screen, rules, 15, 39)));
         }
+
+        [Fact]
+        public void A_vehicle_delivery_return_gives_its_sales_order_and_outstanding_order_pendings_as_a_header_rule()
+        {
+            var screen = default(FTransFeaturesData) with { HfdList = new List<HFD> { default(HFD) with { address = "HSecond" } }, BfdList = new List<BFD>() };
+
+            List<ScreenLevelFunctionalityData> rules = new AutoSR_VDRDesignUC(new object(), new LandevelMenuItemData()).Functionality(screen);
+
+            Assert.Equal(new[] { (int)PendingType.SalesOrder, (int)PendingType.OSOrder },
+                rules.Single(x => x.address == "HSecond")._screenLevelPendingsList.Select(x => x.PendingType));
+        }
     }
 }
