@@ -594,7 +594,7 @@ End
             // then parsed with sp_xml_preparedocument, and the handle feeds every OPENXML read in
             // the query below.
             string t = @" Begin " + Environment.NewLine +
-            @" Declare @input as xml set @input ='" + mstXEle?.ToString().Replace("'", "''") + "'" + Environment.NewLine +
+            @" Declare @input as xml set @input =N'" + mstXEle?.ToString().Replace("'", "''") + "'" + Environment.NewLine +
             @" Declare @xmlCountImportingAccountWithProperties int " + Environment.NewLine +
             @" exec sp_xml_preparedocument @xmlCountImportingAccountWithProperties output, @input " + Environment.NewLine +
             query + Environment.NewLine +
