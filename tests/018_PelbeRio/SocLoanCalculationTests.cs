@@ -87,6 +87,38 @@ namespace Tests.PelbeRio
     }
 
     /// <summary>
+    /// A reducing-balance loan's EMI schedule (EMICalculationsHelper.CalculateEMI), compiled into
+    /// the tests against ERPSalesInvoiceAddTests' BelveLin GetDataBaseResultHelper, which gives the
+    /// loan's additional principal payments.
+    /// </summary>
+    [Collection("Cluster session")]
+    public class SocEMIScheduleTests : IDisposable
+    {
+        public void Dispose()
+        {
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = null;
+        }
+
+        [Fact]
+        public void An_additional_principal_that_clears_the_balance_closes_the_schedule_at_0_with_the_balance_as_principal()
+        {
+            // 10,000 over 12 months at 12%; 9,500 more principal is paid in March, the third month.
+            var charges = new System.Data.DataTable();
+            charges.Columns.Add("ChargesCr", typeof(decimal));
+            charges.Columns.Add("Date", typeof(DateTime));
+            charges.Rows.Add(9500m, new DateTime(2024, 3, 1));
+            global::BelveLin.Helpers.GetDataBaseResultHelper.Answer = query => query.Contains("AdditionalPrinciple") ? charges : null;
+
+            var schedule = new EMICalculationsHelper().CalculateEMI(10000, 12, 12, new DateTime(2024, 1, 1),
+                Convert.ToInt64(MstIdsEnum.MI_SOC_INT_TYP_REDUCINGBALANCE), 1, 0, out double emiAmount);
+
+            Assert.Equal(3, schedule.Count);
+            Assert.Equal(schedule[2].BeginingBalance, schedule[2].Principle, 2);
+            Assert.Equal(0, schedule[2].EndingBalance);
+        }
+    }
+
+    /// <summary>
     /// A member's share dividend (SocERPCalculationHelper.DividendByMovements, which the share
     /// dividend screen runs for each member): the year is cut where the holding changed and each
     /// piece earns the rate on the value then held for its share of the year's days.
