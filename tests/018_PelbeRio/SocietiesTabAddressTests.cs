@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using CalroVio.Enums;
 using CalveRel.Constants;
@@ -32,6 +33,29 @@ namespace Tests.PelbeRio
 
             Assert.Equal(LedgerInsert +
                 "(15,0,12,71,71,500,0,159,'PRY'),(15,0,71,12,12,0,500,159,'REV')", query.Trim());
+        }
+
+        /// <summary>
+        /// The EMI loan receipt (Soc_EMILoanReceiptsDesignUC): its instalment rows' principal and
+        /// interest are set off against their own pendings, read the way the save's set-off builder
+        /// reads them (body rules by an address starting with "B", their grid by that address). The
+        /// rules had no address, so no set-off was written.
+        /// </summary>
+        [Fact]
+        public void An_EMI_loan_receipt_row_sets_off_its_principal_and_interest_against_their_pendings()
+        {
+            string b = FTabs.B.ToString();
+            TransColumnPropertiesData principlePendingId = new SocEMIPrinciplePendingId(0, b).colData;
+            TransColumnPropertiesData interestPendingId = new SocEMIInterestPendingId(1, b).colData;
+            FTransDynamicData row = Row((FCols.FRNo.ToString(), "Int", 1), (principlePendingId.ColumnName, principlePendingId.DataType, "41"), (interestPendingId.ColumnName, interestPendingId.DataType, "42"),
+                Amount(new SocEMIPrinciple(2, b).colData.ColumnName, 500m), Amount(new SocEMIIntAmount(3, b).colData.ColumnName, 50m));
+            var screen = default(FTransFeaturesData) with { _headerData = Row(), HfdList = new List<HFD>(), BfdList = new List<BFD> { Grid(b, null, row) } };
+
+            List<ScreenLevelFunctionalityData> rules = new Soc_EMILoanReceiptsDesignUC(null, new LandevelMenuItemData()).Functionality(screen);
+            string query = new LandevelQueryHelper().PendingSetoffQueryPreparation(15, screen, 0, rules);
+
+            Assert.Equal("Insert into dbo.PendingSetoff(TransId,RNo,MenuItemId,PendingId,PendingSetoffValue,TabId) Values(15,1,0,41,500,0)" + Environment.NewLine +
+                "Insert into dbo.PendingSetoff(TransId,RNo,MenuItemId,PendingId,PendingSetoffValue,TabId) Values(15,1,0,42,50,0)", query.Trim());
         }
     }
 }
