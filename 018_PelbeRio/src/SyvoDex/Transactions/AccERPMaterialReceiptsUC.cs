@@ -86,8 +86,8 @@ namespace SyvoDex.Transactions
         }
 
         /// <summary>
-        /// Returns null or empty when the save succeeds or the trans id check fails; any other
-        /// string is treated as a save error by SaveProcess.
+        /// Returns null or empty when the save succeeds; any other string, including when the trans
+        /// id check fails, is treated as a save error by SaveProcess.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -96,8 +96,8 @@ namespace SyvoDex.Transactions
             #endregion
 
             #region ...Checking TransId...
-            // Nothing is saved unless the current trans id passes the check; null is then
-            // returned, which SaveProcess also reads as success.
+            // Nothing is saved unless the current trans id passes the check; a failed check
+            // returns an error text, which SaveProcess reads as a failed save.
             if (this._fdh.CheckTransId(this._viewModel._transId))
             {
                 StringBuilder finalQuery = new StringBuilder();
@@ -108,7 +108,7 @@ namespace SyvoDex.Transactions
             }
             #endregion
 
-            return null;
+            return "Transaction id check failed.";
         }
 
         // this method is used for save the transaction before print
