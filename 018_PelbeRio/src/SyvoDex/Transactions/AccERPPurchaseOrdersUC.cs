@@ -81,8 +81,8 @@ namespace SyvoDex.Transactions
         }
 
         /// <summary>
-        /// Returns null or empty on success or when the trans id check fails; other text is treated
-        /// as an error.
+        /// Returns null or empty on success; other text, including when the trans id check fails,
+        /// is treated as an error.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -101,7 +101,7 @@ namespace SyvoDex.Transactions
             }
             #endregion
 
-            return null;
+            return "Transaction id check failed.";
         }
 
         #region Saving Mechanism
