@@ -112,7 +112,7 @@ namespace SyvoDex.Transactions
                     }
                 }
             }
-            return null;
+            return "Transaction not saved.";
         }
         private bool ZRAStockTransferToBranchProcess()
         {
@@ -147,7 +147,6 @@ namespace SyvoDex.Transactions
         {
             if (ValidTransaction())
             {
-                // Null counts as success here, as it does on the receiving screen.
                 if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
