@@ -258,8 +258,8 @@ namespace SyvoDex.Transactions
 
                 if (this._configData._editTransDetails._EditTransId > 0)
                 {
-                    // The edit is loaded only if validation allows it, but the waybill steps below
-                    // run in either case once an id is found.
+                    // The edit is loaded only if validation allows it, and the waybill steps below
+                    // run only then.
                     if (this.ValidateEditTranaction(this._configData._editTransDetails._EditTransId))
                     {
                         this.FMData.MenuItemId = menuItemId;
@@ -269,6 +269,8 @@ namespace SyvoDex.Transactions
                         _configData._editTransDetails.EditCatogery = ft.editPosibilities;
 
                     }
+                    else
+                        return false;
 
                     BFD hbfd = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
                     // IsEWB is forced to true so the waybill default values and later saves follow
