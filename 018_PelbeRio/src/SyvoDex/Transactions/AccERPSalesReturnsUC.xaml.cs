@@ -533,9 +533,9 @@ namespace SyvoDex.Transactions
             return result;
         }
         /// <summary>
-        /// Unlike the e-invoice view, the e-way bill steps run even when edit validation fails, as
-        /// long as the voucher id exists. Generation waits for the details window status to be
-        /// true. It always returns false.
+        /// Like the e-invoice view, the e-way bill steps run only when the voucher id exists and
+        /// edit validation passes. Generation waits for the details window status to be true. It
+        /// always returns false.
         /// </summary>
         public bool ViewTransactionEWB(int menuItemId, string vs, int vn)
         {
@@ -552,6 +552,8 @@ namespace SyvoDex.Transactions
                         trans.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = trans.editPosibilities;
                     }
+                    else
+                        return false;
                     BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EWayBill.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.PartyAcId.ToString());
