@@ -456,8 +456,8 @@ Where c.TransId IN(select* from dbo.SplitString(" + TransDataList[i].GetCMDTValu
                 long editTransId = 0;
                 editTransId = new TransHelpers().VoucherTransIdGetting(vs, vn, menuItemId);
                 _configData._editTransDetails._EditTransId = editTransId;
-                // Unlike the e-invoice view, the e-waybill steps below still run when the edit
-                // check fails, as long as a transaction id was found.
+                // As in the e-invoice view, the e-waybill steps below run only when a transaction
+                // id was found and the edit check passes.
                 if (_configData._editTransDetails._EditTransId > 0)
                 {
                     if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
@@ -466,6 +466,8 @@ Where c.TransId IN(select* from dbo.SplitString(" + TransDataList[i].GetCMDTValu
                         ftEditProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         this._configData._editTransDetails.EditCatogery = ftEditProcess.editPosibilities;
                     }
+                    else
+                        return false;
                     BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     _configData._headerData.AssignKeyValue(FCols.EWaybilling.ToString(), true);
