@@ -265,8 +265,7 @@ namespace SyvoDex.Transactions
                 transid = new TransHelpers().VoucherTransIdGetting(vs, vn, menuItemId);
                 _configData._editTransDetails._EditTransId = transid;
 
-                // With no transaction found nothing happens; if the edit check fails, the waybill
-                // steps still run on whatever data the screen holds.
+                // With no transaction found, or when the edit check fails, nothing happens.
                 if (_configData._editTransDetails._EditTransId > 0)
                 {//2.Check TransId exists or not
                  // Else It Should Not Be UpdateTransaction, It Should be AddNewTransaction
@@ -277,6 +276,8 @@ namespace SyvoDex.Transactions
                         fBFD.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId,vs,vn);
                         _configData._editTransDetails.EditCatogery = fBFD.editPosibilities;
                     }
+                    else
+                        return false;
                     BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
                     _configData._headerData.AssignKeyValue(FCols.IsEWB.ToString(), true);
