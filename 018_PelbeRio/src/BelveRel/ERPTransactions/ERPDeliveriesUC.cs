@@ -202,6 +202,8 @@ namespace BelveRel.ERPTransactions
                         FTEP.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs,vn);
                         _configData._editTransDetails.EditCatogery = FTEP.editPosibilities;
                     }
+                    else
+                        return false;
                     var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.IsEWBYNApplicable.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.AccountId.ToString());
