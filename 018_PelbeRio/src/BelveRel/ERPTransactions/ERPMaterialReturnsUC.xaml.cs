@@ -186,14 +186,16 @@ namespace BelveRel.ERPTransactions
                 _configData._editTransDetails._EditTransId = EditTransId;
                 if (_configData._editTransDetails._EditTransId > 0)
                 {
-                    // If edit validation fails, the voucher is not loaded for editing, but the
-                    // e-way bill step below still runs.
+                    // If edit validation fails, the voucher is not loaded and nothing further is
+                    // done.
                     if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
                     {
                         FMData.MenuItemId = menuItemId;
                         fEditProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = fEditProcess.editPosibilities;
                     }
+                    else
+                        return false;
                     BFD BillItemDetailsTFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // EWayBillGen is set before the defaults are filled, so the e-way bill details
                     // are prepared for this voucher.
