@@ -214,14 +214,15 @@ namespace BelveRel.ERPTransactions
                 // A voucher that cannot be found gives an id of 0, and nothing further is done.
                 if (_configData._editTransDetails._EditTransId > 0)
                 {
-                    // If the edit validation fails, the product grid is still read and the e-way
-                    // bill steps still run, using whatever header data is already loaded.
+                    // If the edit validation fails, nothing further is done.
                     if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
                     {
                         FMData.MenuItemId = menuItemId;
                         _editProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = _editProcess.editPosibilities;
                     }
+                    else
+                        return false;
 
                     BFD bfdData = _fdh.GetBFD(CalroVio.Enums.FTabs.B1.ToString(), _configData);
 
