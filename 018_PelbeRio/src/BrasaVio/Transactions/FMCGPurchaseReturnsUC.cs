@@ -229,6 +229,8 @@ namespace BrasaVio.Transactions
                         _configData._editTransDetails.EditCatogery
                             = ftp.editPosibilities;
                     }
+                    else
+                        return false;
                     BFD _bfdh = _fdh.GetBFD(Enums.FTabs.Body.ToString(), _configData);
 
                     _configData._headerData.AssignKeyValue(Enums.FCols.IsEInvoice.ToString(), true);
