@@ -336,8 +336,8 @@ namespace BrasaVio.Transactions
             return result;
         }
         /// <summary>
-        /// The steps after the edit check run whenever a trans id is found, even if
-        /// ValidateEditTranaction returned false. Generation happens only when the details dialog
+        /// The steps after the edit check run only when a trans id is found and
+        /// ValidateEditTranaction returns true. Generation happens only when the details dialog
         /// reports op as true.
         /// </summary>
         public bool ViewTransactionEWB(int menuItemId, string vs, int vn)
@@ -355,6 +355,8 @@ namespace BrasaVio.Transactions
                         _treh.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = _treh.editPosibilities;
                     }
+                    else
+                        return false;
                     BFD _sgfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EWayBill.ToString(), true);
                     // Defaults are filled from the party first, and the details dialog then works
