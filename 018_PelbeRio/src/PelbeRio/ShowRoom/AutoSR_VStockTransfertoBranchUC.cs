@@ -268,6 +268,8 @@ namespace PelbeRio.ShowRoom
 
                         _configData._editTransDetails.EditCatogery = _fep.editPosibilities;
                     }
+                    else
+                        return false;
                     // Row totals, the pre-roundoff value and the bill value are recalculated
                     // before the bill is generated, so the bill carries the current amounts.
                     BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
