@@ -405,8 +405,8 @@ namespace BelveRel.ERPTransactions
                 long id = 0;
                 id = new TransHelpers().VoucherTransIdGetting(vs, vn, menuItemId);
                 _configData._editTransDetails._EditTransId = id;
-                // Unlike the e-invoice view, a voucher that fails the edit check still goes on to
-                // e-waybill generation. The only difference is that it is not loaded for editing.
+                // As in the e-invoice view, a voucher that fails the edit check is not loaded and
+                // goes no further.
                 if (_configData._editTransDetails._EditTransId > 0)
                 {
                     if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
@@ -415,6 +415,8 @@ namespace BelveRel.ERPTransactions
                         fetp.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = fetp.editPosibilities;
                     }
+                    else
+                        return false;
 
                     BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.PrintWithEWaybill.ToString(), true);
