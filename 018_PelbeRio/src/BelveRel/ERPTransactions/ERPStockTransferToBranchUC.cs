@@ -225,14 +225,16 @@ namespace BelveRel.ERPTransactions
 
                 if (_configData._editTransDetails._EditTransId > 0)
                 {
-                    // The voucher is loaded into the form only when it passes edit validation. The
-                    // e-way bill steps below still run on the current form data when it does not.
+                    // The voucher is loaded into the form only when it passes edit validation, and
+                    // the e-way bill steps below run only then.
                     if (ValidateEditTranaction(_configData._editTransDetails._EditTransId) == true)
                     {
                         FMData.MenuItemId = menuItemId;
                         fteditspc.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = fteditspc.editPosibilities;
                     }
+                    else
+                        return false;
                     BFD mainBFD = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // This flag sends later Save and Print calls down the e-way bill path.
                     _configData._headerData.AssignKeyValue(FCols.IsIRNViewEWB.ToString(), true);
