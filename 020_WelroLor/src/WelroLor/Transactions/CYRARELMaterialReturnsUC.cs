@@ -221,14 +221,15 @@ namespace WelroLor.Transactions
                 _configData._editTransDetails._EditTransId = transId;
                 if (_configData._editTransDetails._EditTransId > 0)
                 {
-                    // When this edit check fails, loading is skipped, but the bill steps below
-                    // still run on the current data.
+                    // When this edit check fails, loading and the bill steps below are skipped.
                     if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
                     {
                         FMData.MenuItemId = menuItemId;
                         landevelTransEditProcess.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = landevelTransEditProcess.editPosibilities;
                     }
+                    else
+                        return false;
                     BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     _configData._headerData.AssignKeyValue(FCols.EWaybill.ToString(), true);
                     _eWaybillDict = _einHelper.EWaybillDefaultValuesFilling(_configData._headerData, FCols.PartyAccount.ToString());
