@@ -320,6 +320,8 @@ namespace WelroLor.Transactions
                         ftep.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = ftep.editPosibilities;
                     }
+                    else
+                        return false;
 
                     var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // Forcing CanPrintEWB makes later save and print calls take the transport bill
