@@ -303,14 +303,15 @@ where TaskName ='TransDownloadAndUpload' and TransId = " + editTransId.ToString(
                 // is done.
                 if (_configData._editTransDetails._EditTransId > 0)
                 {
-                    // Even if the edit validation fails, the waybill steps below still run on the
-                    // header as it stands.
+                    // If the edit validation fails, nothing further is done.
                     if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
                     {
                         FMData.MenuItemId = menuItemId;
                         fteh.DoEdit(FMData, _configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = fteh.editPosibilities;
                     }
+                    else
+                        return false;
 
                     BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     // Forcing IsEwbForm on makes any later save or print of this form take the
