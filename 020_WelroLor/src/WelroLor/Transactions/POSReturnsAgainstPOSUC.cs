@@ -382,8 +382,8 @@ namespace WelroLor.Transactions
                 transId = new TransHelpers().VoucherTransIdGetting(vs, vn, menuItemId);
                 _configData._editTransDetails._EditTransId = transId;
 
-                // The totals and e-way bill steps run for any existing id, even if the edit
-                // validation fails and the voucher is not loaded.
+                // The totals and e-way bill steps run for an existing id only when the edit
+                // validation passes and the voucher is loaded.
                 if (_configData._editTransDetails._EditTransId > 0)
                 {
                     if (ValidateEditTranaction(_configData._editTransDetails._EditTransId))
@@ -392,6 +392,8 @@ namespace WelroLor.Transactions
                         juv.DoEdit(this.FMData, this._configData, this, _configData._editTransDetails._EditTransId, vs, vn);
                         _configData._editTransDetails.EditCatogery = juv.editPosibilities;
                     }
+                    else
+                        return false;
                     BFD body = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
                     _configData._headerData.AssignKeyValue(FCols.EnableEWB.ToString(), true);
