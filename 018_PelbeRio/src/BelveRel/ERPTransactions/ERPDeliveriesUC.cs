@@ -180,6 +180,7 @@ namespace BelveRel.ERPTransactions
                     LandevelTransPrintProcess PP = new LandevelTransPrintProcess();
                     PP.PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
 
             }
