@@ -171,6 +171,7 @@ namespace BelveRel.ERPTransactions
                     LandevelTransPrintProcess printProcess = new LandevelTransPrintProcess();
                     printProcess.PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
             return result;
