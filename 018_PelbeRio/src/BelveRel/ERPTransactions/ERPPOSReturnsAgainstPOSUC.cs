@@ -394,6 +394,7 @@ namespace BelveRel.ERPTransactions
             {
                 new FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData);
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             return result;
         }
