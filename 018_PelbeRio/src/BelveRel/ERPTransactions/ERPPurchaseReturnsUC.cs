@@ -194,6 +194,7 @@ namespace BelveRel.ERPTransactions
                     FusilTransPrintProcess fTransHelp = new FusilTransPrintProcess();
                     fTransHelp.PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
             return rVal;
