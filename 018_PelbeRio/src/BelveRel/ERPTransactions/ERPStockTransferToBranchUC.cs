@@ -210,6 +210,7 @@ namespace BelveRel.ERPTransactions
                 {
                     new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             return result;
         }
