@@ -199,6 +199,7 @@ namespace BrasaVio.Transactions
                     LandevelTransPrintProcess _fp = new LandevelTransPrintProcess();
                     _fp.PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
 
                 }
             }
