@@ -1407,6 +1407,7 @@ namespace BrasaVio.Transactions
                 {
                     new FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData, (int)FusilPrintMode.Print);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
             return result;
@@ -1501,6 +1502,7 @@ namespace BrasaVio.Transactions
                 {
                     new FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData, (int)FusilPrintMode.Print);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
             return result;
