@@ -331,6 +331,7 @@ namespace BrasaVio.Transactions
                     LandevelTransPrintProcess _fpp = new LandevelTransPrintProcess();
                     _fpp.PrintTransactionProcess(FMData, _configData, (int)LandevelPrintTypes.ThermalPrint);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
             return result;
