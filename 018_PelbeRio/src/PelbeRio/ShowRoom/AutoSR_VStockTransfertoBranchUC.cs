@@ -241,6 +241,7 @@ namespace PelbeRio.ShowRoom
                     LandevelTransPrintProcess _ftp = new LandevelTransPrintProcess();
                     _ftp.PrintTransactionProcess(FMData, _configData);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
             return result;
