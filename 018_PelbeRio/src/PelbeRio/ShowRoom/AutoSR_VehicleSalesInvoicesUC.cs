@@ -307,6 +307,7 @@ namespace PelbeRio.ShowRoom
                 _print.PrintTransactionProcess(FMData, _configData, 1);
 
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
 
             return result;
@@ -416,6 +417,7 @@ namespace PelbeRio.ShowRoom
                 _print.PrintTransactionProcess(FMData, _configData, 1);
 
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
 
             return result;
