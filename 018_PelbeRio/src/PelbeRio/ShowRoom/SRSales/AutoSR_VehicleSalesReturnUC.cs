@@ -227,6 +227,7 @@ namespace PelbeRio.ShowRoom.SRSales
                     LandevelTransPrintProcess printProcess = new LandevelTransPrintProcess();
                     printProcess.PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, dynamic>();
                 }
             }
             return result;
@@ -324,6 +325,7 @@ namespace PelbeRio.ShowRoom.SRSales
                     LandevelTransPrintProcess printProcess = new LandevelTransPrintProcess();
                     printProcess.PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, dynamic>();
                 }
             }
             return result;
