@@ -229,6 +229,7 @@ namespace PelbeRio.Transactions
             {
                 new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                 this.TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             return result;
         }
@@ -322,6 +323,7 @@ namespace PelbeRio.Transactions
             {
                 new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                 this.TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             return result;
         }
