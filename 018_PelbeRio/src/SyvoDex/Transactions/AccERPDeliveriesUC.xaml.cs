@@ -236,6 +236,7 @@ namespace SyvoDex.Transactions
                 LandevelTransPrintProcess ftpp = new LandevelTransPrintProcess();
                 ftpp.PrintTransactionProcess(FMData, _configData, 1);
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
 
             return frm;
