@@ -229,6 +229,7 @@ namespace SyvoDex.Transactions
                     FusilTransPrintProcess PrintProcess;
                     PrintProcess.PrintTransactionProcess(this.FMData, this._configData);
                     this.TransClearProcess();
+                    this._eWaybillDict = new Dictionary<string, dynamic>();
                 }
             }
 
