@@ -444,6 +444,7 @@ Where c.TransId IN(select* from dbo.SplitString(" + TransDataList[i].GetCMDTValu
                 {
                     new FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
             return result;
