@@ -394,6 +394,7 @@ namespace SyvoDex.Transactions {
                 new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, (int)LandevelPrepertyType.Save);
                 //Clearing the Transaction in the Saving Mode
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             return result;
         }
@@ -488,6 +489,7 @@ namespace SyvoDex.Transactions {
                 new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, (int)LandevelPrepertyType.Save);
                 //Clearing the Transaction in the Saving Mode
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             return result;
         }
