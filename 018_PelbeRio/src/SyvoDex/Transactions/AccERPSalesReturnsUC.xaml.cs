@@ -528,6 +528,7 @@ namespace SyvoDex.Transactions
                 {
                     new FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
             return result;
