@@ -246,6 +246,7 @@ namespace SyvoDex.Transactions
                 LandevelTransPrintProcess landevelTransPrintProcess = new LandevelTransPrintProcess();
                 landevelTransPrintProcess.PrintTransactionProcess(FMData, _configData, 1);
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             return result;
         }
