@@ -182,6 +182,7 @@ namespace GalveFen.Transactions
             {
                 new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             // This value is never set to true, so callers always receive false whatever the save
             // and print outcome.
