@@ -155,6 +155,7 @@ namespace GalveFen.Transactions
             {
                 new LandevelTransPrintProcess().PrintTransactionProcess(FMData, _configData, (int)PrintTransType.Print);
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             return result;
         }
