@@ -193,6 +193,7 @@ namespace GalveFen.Transactions
                     FusilTransPrintProcess fusilTransPrintProcess = new FusilTransPrintProcess();
                     fusilTransPrintProcess.PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
             return returnValue;
