@@ -184,6 +184,7 @@ namespace GalveFen.Transactions
                 FusilTransPrintProcess ftpp = new FusilTransPrintProcess();
                 ftpp.PrintTransactionProcess(FMData, _configData, 1);
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             return result;
         }
