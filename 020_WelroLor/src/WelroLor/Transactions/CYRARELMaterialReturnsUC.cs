@@ -198,6 +198,7 @@ namespace WelroLor.Transactions
                     LandevelTransPrintProcess fsPrint = new LandevelTransPrintProcess();
                     fsPrint.PrintTransactionProcess(this.FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, dynamic>();
                 }
             }
 
