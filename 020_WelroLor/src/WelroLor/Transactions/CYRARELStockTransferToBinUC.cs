@@ -263,6 +263,7 @@ namespace WelroLor.Transactions
                 {
                     new FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
                 }
             }
 
