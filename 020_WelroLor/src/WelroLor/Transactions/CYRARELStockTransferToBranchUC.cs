@@ -249,6 +249,7 @@ namespace WelroLor.Transactions
                     LandevelTransPrintProcess loFPCP = new LandevelTransPrintProcess();
                     loFPCP.PrintTransactionProcess(FMData, _configData, (int)VoucherPrintMethod.PrintAfterSave);
                     TransClearProcess();
+                    _eWaybillDict = new Dictionary<string, object>();
 
                 }
             }
