@@ -371,6 +371,7 @@ namespace WelroLor.Transactions
             {
                 new FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                 TransClearProcess();
+                _eWaybillDict = new Dictionary<string, object>();
             }
             return ret;
         }
