@@ -584,12 +584,12 @@ namespace SyvoDex.Transactions
         {
             if (_configData._headerData.GetBooleanTValue(FCols.EInvoice.ToString()))
             {
-                PrintTransactionProcessForEInv(voucherMethod);
+                ObserveSave(PrintTransactionProcessForEInv(voucherMethod));
                 return true;
             }
             if (_configData._headerData.GetBooleanTValue(FCols.EWayBill.ToString()))
             {
-                PrintTransactionProcessForEWB(voucherMethod);
+                ObserveSave(PrintTransactionProcessForEWB(voucherMethod));
                 return true;
             }
             if (SaveProcess(voucherMethod))
