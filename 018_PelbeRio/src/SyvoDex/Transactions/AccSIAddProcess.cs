@@ -171,7 +171,7 @@ namespace SyvoDex.Transactions
             if (LoginUserFeatures.EnableMultiUnits)
             {
                 bodyData.AssignKeyValue(AccERPColNames.UnitId.ToString(), rowData.GetCMDTValue(AccERPColNames.HUnitId.ToString()));
-                bodyData.AssignKeyValue(AccERPColNames.CF.ToString(), rowData.GetCMDTValue(AccERPColNames.HCF.ToString()));
+                bodyData.AssignKeyValue(AccERPColNames.CF.ToString(), rowData.GetDecimalTValue(AccERPColNames.HCF.ToString()));
                 bodyData.AssignKeyValue(AccERPColNames.QtyInBase.ToString(), rowData.GetDecimalTValue(AccERPColNames.HQtyInBase.ToString()));
             }
             bodyData.AddMemberToDict(FCols.RefRNoByUser.ToString(), FDataTypes.INT.ToString(), refRno);
