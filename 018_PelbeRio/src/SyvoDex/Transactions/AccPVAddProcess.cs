@@ -164,8 +164,8 @@ namespace SyvoDex.Transactions
             if (LoginUserFeatures.EnableMultiUnits)
             {
                 bodyData.AssignKeyValue(AccERPColNames.UnitId.ToString(), rowData.GetCMDTValue(AccERPColNames.HUnitId.ToString()));
-                bodyData.AssignKeyValue(AccERPColNames.CF.ToString(), rowData.GetCMDTValue(AccERPColNames.HCF.ToString()));
-                bodyData.AssignKeyValue(AccERPColNames.QtyInBase.ToString(), rowData.GetCMDTValue(AccERPColNames.HQtyInBase.ToString()));
+                bodyData.AssignKeyValue(AccERPColNames.CF.ToString(), rowData.GetDecimalTValue(AccERPColNames.HCF.ToString()));
+                bodyData.AssignKeyValue(AccERPColNames.QtyInBase.ToString(), rowData.GetDecimalTValue(AccERPColNames.HQtyInBase.ToString()));
             }
             bodyData.AssignKeyValue(FCols.DESCRIPTION.ToString(), rowData.GetStringTValue(FCols.DESCRIPTION.ToString()));
             bodyData.AssignKeyValue(_qtyName, rowData.GetDecimalTValue(FCols.HQty.ToString()));
