@@ -180,8 +180,8 @@ namespace SyvoDex.Transactions.LedgerRepost
             }
             catch (Exception ex)
             {
-
-
+                spPrograssBar.Visibility = Visibility.Collapsed;
+                _msgh.MessageBox(MessageType.Information, ex.Message);
             }
 
 
@@ -215,6 +215,10 @@ namespace SyvoDex.Transactions.LedgerRepost
 
                 _msgh.MessageBox(MessageType.Information, "'" + txtVoucherNo.Text + "' ledger reposted sucessfully.");
                 txtVoucherNo.Text = null;
+            }
+            else
+            {
+                _msgh.MessageBox(MessageType.Information, re);
             }
         }
 
@@ -289,7 +293,7 @@ namespace SyvoDex.Transactions.LedgerRepost
                                 GetDataBaseResultHelper _gdh = new GetDataBaseResultHelper();
                                 string res = _gdh.ExecuteQueryFromDB(createQuery);
                                 // An empty result from ExecuteQueryFromDB is taken to mean
-                                // success; in any other case no history is written and no message
+                                // success; in any other case no history is written and the result
                                 // is shown.
                                 if (string.IsNullOrEmpty(res))
                                 {
@@ -311,6 +315,10 @@ namespace SyvoDex.Transactions.LedgerRepost
                                     _msgh.MessageBox(MessageType.Information, "All Purchase Return ledger reposted sucessfully.");
                                     txtVoucherNo.Text = null;
                                 }
+                                else
+                                {
+                                    _msgh.MessageBox(MessageType.Information, res);
+                                }
                             });
 
                         }
@@ -325,7 +333,8 @@ namespace SyvoDex.Transactions.LedgerRepost
             }
             catch (Exception ex)
             {
-
+                spPrograssBar.Visibility = Visibility.Collapsed;
+                _msgh.MessageBox(MessageType.Information, ex.Message);
             }
 
         }
