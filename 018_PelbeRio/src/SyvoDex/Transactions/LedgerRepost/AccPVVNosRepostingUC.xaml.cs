@@ -163,8 +163,7 @@ namespace SyvoDex.Transactions.LedgerRepost
         /// <summary>
         /// Runs the repost batch for one TransId. The history entry and the success message are
         /// written only when ExecuteQueryFromDB returns an empty string, which this code treats as
-        /// success; any other result is ignored without a message. Returns the SQL text that was
-        /// run.
+        /// success; any other result is shown. Returns the SQL text that was run.
         /// </summary>
         private string GetQueryForPVLedgerReposting(long transId)
         {
@@ -191,6 +190,10 @@ namespace SyvoDex.Transactions.LedgerRepost
                 }
                 _msgh.MessageBox(MessageType.Error, "'" + txtVoucherNo.Text + "' ledger reposted sucessfully.");
                 txtVoucherNo.Text = null;
+            }
+            else
+            {
+                _msgh.MessageBox(MessageType.Error, recordsCount);
             }
             return query;
         }
@@ -268,6 +271,10 @@ namespace SyvoDex.Transactions.LedgerRepost
                                     }
                                     _msgh.MessageBox(MessageType.Error, "All purchase vouchers ledger reposted sucessfully.");
                                     txtVoucherNo.Text = null;
+                                }
+                                else
+                                {
+                                    _msgh.MessageBox(MessageType.Error, recordsCount);
                                 }
                             });
                         }
