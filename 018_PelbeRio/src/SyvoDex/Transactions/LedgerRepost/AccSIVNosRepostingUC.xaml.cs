@@ -270,6 +270,10 @@ and dbo.VoucherSeriesNo(TransId)= '" + (vsno ?? string.Empty).Replace("'", "''")
                                     txtVoucherNo.Text = null;
 
                                 }
+                                else
+                                {
+                                    _msgh.MessageBox(MessageType.Information, res);
+                                }
 
                             });
                         }
