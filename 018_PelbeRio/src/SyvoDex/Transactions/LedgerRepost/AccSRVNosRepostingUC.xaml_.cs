@@ -192,8 +192,9 @@ namespace SyvoDex.Transactions.LedgerRepost
             var query = SalesReturnLedgerQuery(transId.ToString());
 
             // The history entry and the success message are written only when ExecuteQueryFromDB
-            // returns an empty result.
-            if (string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(query)))
+            // returns an empty result; any other result is shown.
+            var res = new GetDataBaseResultHelper().ExecuteQueryFromDB(query);
+            if (string.IsNullOrEmpty(res))
             {
                 var ms = new MstListHelper();
 
@@ -214,6 +215,10 @@ namespace SyvoDex.Transactions.LedgerRepost
                 _msgh.MessageBox(MessageType.Information, "'" + txtVoucherNo.Text + "' ledger reposted sucessfully.");
                 txtVoucherNo.Text = null;
 
+            }
+            else
+            {
+                _msgh.MessageBox(MessageType.Information, res);
             }
         }
 
@@ -294,9 +299,9 @@ namespace SyvoDex.Transactions.LedgerRepost
                                 var query = SalesReturnLedgerQuery(condition);
 
                                 // Only an empty result from ExecuteQueryFromDB is treated as
-                                // success; any other result skips the history entry and the
-                                // message.
-                                if (string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(query)))
+                                // success; any other result skips the history entry and is shown.
+                                var res = new GetDataBaseResultHelper().ExecuteQueryFromDB(query);
+                                if (string.IsNullOrEmpty(res))
                                 {
                                     var ms = new MstListHelper();
 
@@ -317,6 +322,10 @@ namespace SyvoDex.Transactions.LedgerRepost
                                     _msgh.MessageBox(MessageType.Information, " All sales returns ledger reposted sucessfully.");
                                     txtVoucherNo.Text = null;
 
+                                }
+                                else
+                                {
+                                    _msgh.MessageBox(MessageType.Information, res);
                                 }
                             });
                         }
