@@ -313,6 +313,8 @@ group by TransId
 
 delete from dbo.FLedger where TransId in(Select TransId from #finalTemp)
 and TabId in(0,2,5,6,7,8,9,10,14,15,16,17,19,20,21,22,28)
+delete from dbo.FLedger where TransId in(" + condition + @")
+and TabId in(2,19,20,21,22)
 
 ---CashAmount
 Insert into dbo.FLedger (TransId,RNo,AccountId,ContraAccountId,Debit,Credit,TabId,LIdentity,PryContraAccId)
