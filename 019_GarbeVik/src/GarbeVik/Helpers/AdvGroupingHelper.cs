@@ -598,7 +598,7 @@ namespace GarbeVik.Helpers
                             }
                             if (!finaldataTable.Columns.Contains("Total" + value.ColumnName))
                             {
-                                finaldataTable.Columns.Add(new DataColumn("Total" + value.ColumnName));
+                                finaldataTable.Columns.Add(new DataColumn("Total" + value.ColumnName, typeof(decimal)));
                                 drForBindTable["Total" + value.ColumnName] = decSum;
                             }
                             else
