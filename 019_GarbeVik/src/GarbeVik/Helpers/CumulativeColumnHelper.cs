@@ -42,12 +42,21 @@ namespace GarbeVik.Helpers
                                     {
                                         // Each row's values are copied into a dictionary of
                                         // strings keyed by column name. DontCumulateProcess adds
-                                        // its result only to this copy, so the table itself is not
-                                        // written to on this path.
+                                        // its result to this copy, and that result is then
+                                        // written back to the table.
                                         Dictionary<string, string> dict = dt.Rows[rwcnt].Table.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => dt.Rows[rwcnt][c].ToString());
                                         if (dict != null && dict != null)
                                         {
+                                            dict.Remove(ccData.ColumnName);
                                             DontCumulateProcess(ccData, dict);
+                                            if (dict.ContainsKey(ccData.ColumnName))
+                                            {
+                                                if (!dt.Columns.Contains(ccData.ColumnName))
+                                                {
+                                                    dt.Columns.Add(ccData.ColumnName);
+                                                }
+                                                dt.Rows[rwcnt][ccData.ColumnName] = dict[ccData.ColumnName];
+                                            }
                                         }
                                     }
                                 }
