@@ -111,7 +111,16 @@ namespace GarbeVik.Helpers
                                         Dictionary<string, string> dict = drList[rwcnt].Table.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => drList[rwcnt][c].ToString());
                                         if (dict != null && dict != null)
                                         {
+                                            dict.Remove(ccData.ColumnName);
                                             DontCumulateProcess(ccData, dict);
+                                            if (dict.ContainsKey(ccData.ColumnName))
+                                            {
+                                                if (!drList[rwcnt].Table.Columns.Contains(ccData.ColumnName))
+                                                {
+                                                    drList[rwcnt].Table.Columns.Add(ccData.ColumnName);
+                                                }
+                                                drList[rwcnt][ccData.ColumnName] = dict[ccData.ColumnName];
+                                            }
                                         }
                                     }
                                 }
