@@ -55,6 +55,55 @@ namespace Tests.Cluster
         }
 
         [Fact]
+        public void Balance_beyond_all_receipts_keeps_the_remainder_on_a_balance_row()
+        {
+            // 25 in stock against receipts of only 10 and 5: the other 10 came from an opening balance.
+            var older = Receipt("P", "B1", 10);
+            var newest = Receipt("P", "B1", 5);
+            var balance = Balance("P", "B1", 25);
+            var inputs = new List<StockValuationReportData> { older, newest };
+
+            var result = new StockValuationFIFOHelper().GetFinalListDataByBalance(inputs, new List<StockValuationReportData> { balance });
+
+            Assert.Equal(new[] { newest, older, balance }, result);
+            Assert.Equal(10m, balance.InputQty);
+        }
+
+        [Fact]
+        public void Every_balance_row_in_a_bin_without_receipts_is_kept()
+        {
+            // B2 appears in no receipt at all, and P has two balance rows there.
+            var inputs = new List<StockValuationReportData> { Receipt("P", "B1", 5) };
+            var first = Balance("P", "B2", 4);
+            var second = Balance("P", "B2", 6);
+            var balances = new List<StockValuationReportData> { Balance("P", "B1", 5), first, second };
+
+            var result = new StockValuationFIFOHelper().GetFinalListDataByBalance(inputs, balances);
+
+            Assert.Equal(3, result.Count);
+            Assert.Contains(first, result);
+            Assert.Equal(4m, first.InputQty);
+            Assert.Contains(second, result);
+            Assert.Equal(6m, second.InputQty);
+        }
+
+        [Fact]
+        public void Company_wise_keeps_every_balance_row_of_a_product_without_receipts()
+        {
+            var inputs = new List<StockValuationReportData> { Receipt("P", "B1", 5) };
+            var inB1 = Balance("Q", "B1", 3);
+            var inB2 = Balance("Q", "B2", 7);
+            var balances = new List<StockValuationReportData> { Balance("P", "B1", 5), inB1, inB2 };
+
+            var result = new StockValuationFIFOHelper().GetCompanyWiseFinalListDataByBalance(inputs, balances);
+
+            Assert.Contains(inB1, result);
+            Assert.Equal(3m, inB1.InputQty);
+            Assert.Contains(inB2, result);
+            Assert.Equal(7m, inB2.InputQty);
+        }
+
+        [Fact]
         public void Zero_balance_leaves_the_product_out_and_a_negative_balance_is_kept_as_it_is()
         {
             var inputs = new List<StockValuationReportData> { Receipt("P", "B1", 5), Receipt("N", "B1", 5) };
