@@ -314,17 +314,20 @@ namespace ZenviRex.Helpers
         }
 
         /// <summary>
-        /// Shows the default-value menu or the group-value menu only when the current column is
-        /// DefaultValue or GroupValue and a row is current. On any other column an existing menu is
+        /// Shows the default-value menu or the group-value menu only when the clicked column is
+        /// DefaultValue or GroupValue and a row is clicked. On any other column an existing menu is
         /// collapsed, not removed.
         /// </summary>
         private void Gc_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             GridControl Dvgrid = sender as GridControl;
-            if (Dvgrid != null)
+            if (Dvgrid != null && Dvgrid.View is TableView tableView)
             {
                 string columnName = string.Empty;
-                GridColumn gdcol = Dvgrid.CurrentColumn as GridColumn;
+                // The clicked cell is found by hit test, since focus has not moved yet.
+                TableViewHitInfo hitInfo = tableView.CalcHitInfo(e.OriginalSource as DependencyObject);
+                object clickedItem = Dvgrid.GetRow(hitInfo.RowHandle);
+                GridColumn gdcol = hitInfo.Column as GridColumn;
                 if (gdcol != null)
                 {
                     // A nested binding path such as "DefaultValue.Name" is matched by its first
@@ -340,26 +343,26 @@ namespace ZenviRex.Helpers
                     }
                     if (columnName.Equals("DefaultValue"))
                     {
-                        if (Dvgrid.CurrentItem != null)
+                        if (clickedItem != null)
                         {
                             // The one shared menu is refilled each time, so it holds exactly one
                             // item for whichever column was clicked.
                             _defValContextMenu.Items.Clear();
                             _defValContextMenu.Items.Add(_defValMI);
                             Dvgrid.ContextMenu = _defValContextMenu;
-                            (Dvgrid.ContextMenu).Tag = Dvgrid.CurrentItem;
+                            (Dvgrid.ContextMenu).Tag = clickedItem;
                             (Dvgrid.ContextMenu).Visibility = Visibility.Visible;
                             return;
                         }
                     }
                     else if(columnName.Equals("GroupValue"))
                     {
-                        if (Dvgrid.CurrentItem != null)
+                        if (clickedItem != null)
                         {
                             _defValContextMenu.Items.Clear();
                             _defValContextMenu.Items.Add(_groupValMI);
                             Dvgrid.ContextMenu = _defValContextMenu;
-                            (Dvgrid.ContextMenu).Tag = Dvgrid.CurrentItem;
+                            (Dvgrid.ContextMenu).Tag = clickedItem;
                             (Dvgrid.ContextMenu).Visibility = Visibility.Visible;
                             return;
                         }
