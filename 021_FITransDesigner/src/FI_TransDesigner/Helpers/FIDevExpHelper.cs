@@ -2724,10 +2724,13 @@ namespace FI_TransDesigner.Helpers
         private void Gc_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             GridControl gc = sender as GridControl;
-            if (gc != null)
+            if (gc != null && gc.View is TableView tableView)
             {
                 string colname = string.Empty;
-                GridColumn column = gc.CurrentColumn as GridColumn;
+                // The clicked cell is found by hit test, since focus has not moved yet.
+                TableViewHitInfo hitInfo = tableView.CalcHitInfo(e.OriginalSource as DependencyObject);
+                object clickedItem = gc.GetRow(hitInfo.RowHandle);
+                GridColumn column = hitInfo.Column as GridColumn;
                 if (column != null)
                 {
                     // A field such as "DefaultValue.Id" is matched on its first part.
@@ -2742,25 +2745,25 @@ namespace FI_TransDesigner.Helpers
                     }
                     if (colname.Equals("DefaultValue"))
                     {
-                        if (gc.CurrentItem != null)
+                        if (clickedItem != null)
                         {
                             _defValContextMenu.Items.Clear();
                             _defValContextMenu.Items.Add(_defValMI);
                             gc.ContextMenu = _defValContextMenu;
                             // The menu carries the clicked row in its Tag so the menu item handler
                             // knows which row to act on.
-                            gc.ContextMenu.Tag = gc.CurrentItem;
+                            gc.ContextMenu.Tag = clickedItem;
                             gc.ContextMenu.Visibility = Visibility.Visible;
                         }
                     }
                     else if (colname.Equals("GroupValue"))
                     {
-                        if (gc.CurrentItem != null)
+                        if (clickedItem != null)
                         {
                             _defValContextMenu.Items.Clear();
                             _defValContextMenu.Items.Add(_groupValMI);
                             gc.ContextMenu = _defValContextMenu;
-                            gc.ContextMenu.Tag = gc.CurrentItem;
+                            gc.ContextMenu.Tag = clickedItem;
                             gc.ContextMenu.Visibility = Visibility.Visible;
                         }
                     }
