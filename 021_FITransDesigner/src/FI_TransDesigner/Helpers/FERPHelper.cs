@@ -27,17 +27,19 @@ namespace FI_TransDesigner.Helpers
             }
         }
         /// <summary>
-        /// Shows the menu only when the current column's field, or the part before the first dot in
-        /// a dotted path such as "Barcodes.Code", is exactly "Barcodes" and a row is current; any
+        /// Shows the menu only when the clicked column's field, or the part before the first dot in
+        /// a dotted path such as "Barcodes.Code", is exactly "Barcodes" and a row is clicked; any
         /// other column collapses it.
         /// </summary>
         private void Gc_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             GridControl gc = sender as GridControl;
-            if (gc != null)
+            if (gc != null && gc.View is TableView tv)
             {
-                var tv = gc.View;
-                GridColumn gcColumn = gc.CurrentColumn as GridColumn;
+                // The clicked cell is found by hit test, since focus has not moved yet.
+                TableViewHitInfo hitInfo = tv.CalcHitInfo(e.OriginalSource as DependencyObject);
+                object clickedItem = gc.GetRow(hitInfo.RowHandle);
+                GridColumn gcColumn = hitInfo.Column as GridColumn;
                 string fieldname = string.Empty;
                 if (gcColumn != null)
                 {
@@ -52,12 +54,12 @@ namespace FI_TransDesigner.Helpers
                     }
                     if (fieldname.Equals("Barcodes"))
                     {
-                        if (gc.CurrentItem != null)
+                        if (clickedItem != null)
                         {
                             gc.ContextMenu = _erpContextMenu;
-                            // The current row goes into Tag so menu commands can tell which row
+                            // The clicked row goes into Tag so menu commands can tell which row
                             // was right-clicked.
-                            gc.ContextMenu.Tag = gc.CurrentItem;
+                            gc.ContextMenu.Tag = clickedItem;
                             gc.ContextMenu.Visibility = Visibility.Visible;
                         }
                     }
