@@ -44,9 +44,12 @@ namespace FI_TransDesigner.Helpers
         private void gc_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             GridControl gc = sender as GridControl;
-            if (gc != null)
+            if (gc != null && gc.View is TableView tableView)
             {
-                GridColumn column = gc.CurrentColumn as GridColumn;
+                // The clicked cell is found by hit test, since focus has not moved yet.
+                TableViewHitInfo hitInfo = tableView.CalcHitInfo(e.OriginalSource as DependencyObject);
+                object clickedItem = gc.GetRow(hitInfo.RowHandle);
+                GridColumn column = hitInfo.Column as GridColumn;
                 string cName = string.Empty;
                 if (column != null)
                 {
@@ -64,12 +67,12 @@ namespace FI_TransDesigner.Helpers
                     if (cName.Equals("Barcodes"))
                     {
                         //Process for showing Generate Barcode Menu ...
-                        if (gc.CurrentItem != null)
+                        if (clickedItem != null)
                         {
                             // The row under the cursor is stored in the menu's Tag so the generate
                             // action knows which item to use.
                             gc.ContextMenu = _cyrarelContextMenu;
-                            gc.ContextMenu.Tag = gc.CurrentItem;
+                            gc.ContextMenu.Tag = clickedItem;
                             gc.ContextMenu.Visibility = Visibility.Visible;
                         }
                     }
