@@ -188,15 +188,18 @@ namespace FI_TransDesigner.Helpers
         #region Methods
 
         /// <summary>
-        /// Chooses the context menu from the current column's field name. Only the part before the
+        /// Chooses the context menu from the clicked column's field name. Only the part before the
         /// first '.' is compared, so nested bindings like "AccountId.Name" match "AccountId".
         /// </summary>
         private void TransDevExpGridControl_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             GridControl ts = sender as GridControl;
-            if (ts != null)
+            if (ts != null && ts.View is TableView tableView)
             {
-                var gridCol = ts.CurrentColumn as GridColumn;
+                // The clicked cell is found by hit test, since focus has not moved yet.
+                TableViewHitInfo hitInfo = tableView.CalcHitInfo(e.OriginalSource as DependencyObject);
+                object clickedItem = ts.GetRow(hitInfo.RowHandle);
+                var gridCol = hitInfo.Column as GridColumn;
                 if (gridCol != null)
                 {
                     // String.Split always returns at least one element, so names[0] exists even
@@ -205,10 +208,10 @@ namespace FI_TransDesigner.Helpers
                     if (names != null && names.Count() > 0)
                     {
                         // The RNo column shows the shared row menu, but only when a row is
-                        // current.
+                        // clicked.
                         if (names[0] == "RNo")
                         {
-                            if (ts.CurrentItem != null)
+                            if (clickedItem != null)
                             {
                                 ts.ContextMenu = bodyContextMenu;
                                 ts.ContextMenu.Visibility = Visibility.Visible;
@@ -216,9 +219,9 @@ namespace FI_TransDesigner.Helpers
                         }
                         else if (names[0].Equals(FCols.StockLedgerMstId.ToString()))
                         {
-                            if (ts.CurrentItem != null)
+                            if (clickedItem != null)
                             {
-                                var currentRowData = ts.CurrentItem as FTransDynamicData;
+                                var currentRowData = clickedItem as FTransDynamicData;
                                 if (currentRowData != null)
                                 {
                                     // The menu appears only when a master record is chosen (Id >
@@ -237,9 +240,9 @@ namespace FI_TransDesigner.Helpers
                         }
                         else if (names[0] == FCols.VehicleModelId.ToString())
                         {
-                            if (ts.CurrentItem != null)
+                            if (clickedItem != null)
                             {
-                                var currentRowData = ts.CurrentItem as FTransDynamicData;
+                                var currentRowData = clickedItem as FTransDynamicData;
                                 if (currentRowData != null)
                                 {
                                     CommonMstData VehicleModel = currentRowData.GetCMDTValue(FCols.VehicleModelId.ToString());
@@ -255,9 +258,9 @@ namespace FI_TransDesigner.Helpers
                         }
                         else if (names[0] == FCols.ContraAccountId.ToString())
                         {
-                            if (ts.CurrentItem != null)
+                            if (clickedItem != null)
                             {
-                                var currentRowData = ts.CurrentItem as FTransDynamicData;
+                                var currentRowData = clickedItem as FTransDynamicData;
                                 if (currentRowData != null)
                                 {
                                     CommonMstData ledger = currentRowData.GetCMDTValue(FCols.ContraAccountId.ToString());
@@ -272,9 +275,9 @@ namespace FI_TransDesigner.Helpers
                         }
                         else if (names[0] == FCols.AccountId.ToString())
                         {
-                            if (ts.CurrentItem != null)
+                            if (clickedItem != null)
                             {
-                                var currentRowData = ts.CurrentItem as FTransDynamicData;
+                                var currentRowData = clickedItem as FTransDynamicData;
                                 if (currentRowData != null)
                                 {
                                     CommonMstData ledger = currentRowData.GetCMDTValue(FCols.AccountId.ToString());
@@ -290,9 +293,9 @@ namespace FI_TransDesigner.Helpers
                         }
                         else if (names[0] == FCols.BAccountId.ToString())
                         {
-                            if (ts.CurrentItem != null)
+                            if (clickedItem != null)
                             {
-                                var currentRowData = ts.CurrentItem as FTransDynamicData;
+                                var currentRowData = clickedItem as FTransDynamicData;
                                 if (currentRowData != null)
                                 {
                                     CommonMstData ledger = currentRowData.GetCMDTValue(FCols.BAccountId.ToString());
@@ -307,9 +310,9 @@ namespace FI_TransDesigner.Helpers
                         }
                         else if (names[0] == FCols.Narration.ToString())
                         {
-                            if (ts.CurrentItem != null)
+                            if (clickedItem != null)
                             {
-                                var item = ts.CurrentItem;
+                                var item = clickedItem;
                                 FTransDynamicData currentRowData = item as FTransDynamicData;
                                 if (currentRowData != null)
                                 {
@@ -337,9 +340,9 @@ namespace FI_TransDesigner.Helpers
                             var col = _bfd.bodyColsList.Where(x => x.ColumnName.Equals(names[0])).FirstOrDefault();
                             if (col != null && col.RequiredContextMenu)
                             {
-                                if (ts.CurrentItem != null)
+                                if (clickedItem != null)
                                 {
-                                    var currentRowData = ts.CurrentItem as FTransDynamicData;
+                                    var currentRowData = clickedItem as FTransDynamicData;
                                     if (currentRowData != null)
                                     {
                                         // The return is reached even when no menu is built, so the
@@ -354,7 +357,7 @@ namespace FI_TransDesigner.Helpers
                                         return;
                                     }
                                 }
-                                // Reached when no data row is current; the old menu is hidden
+                                // Reached when no data row is clicked; the old menu is hidden
                                 // instead of removed, so a later branch can make it visible again.
                                 if (ts.ContextMenu != null)
                                 {
