@@ -47,16 +47,7 @@ namespace GarbeVik.Helpers
                                         Dictionary<string, string> dict = dt.Rows[rwcnt].Table.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => dt.Rows[rwcnt][c].ToString());
                                         if (dict != null && dict != null)
                                         {
-                                            dict.Remove(ccData.ColumnName);
-                                            DontCumulateProcess(ccData, dict);
-                                            if (dict.ContainsKey(ccData.ColumnName))
-                                            {
-                                                if (!dt.Columns.Contains(ccData.ColumnName))
-                                                {
-                                                    dt.Columns.Add(ccData.ColumnName);
-                                                }
-                                                dt.Rows[rwcnt][ccData.ColumnName] = dict[ccData.ColumnName];
-                                            }
+                                            DontCumulateProcess(ccData, dict, dt.Rows[rwcnt]);
                                         }
                                     }
                                 }
@@ -111,16 +102,7 @@ namespace GarbeVik.Helpers
                                         Dictionary<string, string> dict = drList[rwcnt].Table.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => drList[rwcnt][c].ToString());
                                         if (dict != null && dict != null)
                                         {
-                                            dict.Remove(ccData.ColumnName);
-                                            DontCumulateProcess(ccData, dict);
-                                            if (dict.ContainsKey(ccData.ColumnName))
-                                            {
-                                                if (!drList[rwcnt].Table.Columns.Contains(ccData.ColumnName))
-                                                {
-                                                    drList[rwcnt].Table.Columns.Add(ccData.ColumnName);
-                                                }
-                                                drList[rwcnt][ccData.ColumnName] = dict[ccData.ColumnName];
-                                            }
+                                            DontCumulateProcess(ccData, dict, drList[rwcnt]);
                                         }
                                     }
                                 }
@@ -248,6 +230,23 @@ namespace GarbeVik.Helpers
 
                 }
 
+            }
+        }
+        /// <summary>
+        /// Works out the row's own result from its values and writes it into the row, adding the
+        /// column to the table when it lacks it.
+        /// </summary>
+        private void DontCumulateProcess(CumulativeColumnData ccData, Dictionary<string, string> dict, DataRow row)
+        {
+            dict.Remove(ccData.ColumnName);
+            DontCumulateProcess(ccData, dict);
+            if (dict.ContainsKey(ccData.ColumnName))
+            {
+                if (!row.Table.Columns.Contains(ccData.ColumnName))
+                {
+                    row.Table.Columns.Add(ccData.ColumnName);
+                }
+                row[ccData.ColumnName] = dict[ccData.ColumnName];
             }
         }
         /// <summary>
