@@ -19,9 +19,6 @@ namespace BelveRel.ERPTransactions
 
         public LandevelTransProcess _oth;
         private FIDevExpHelper _dexph;
-        private long _branchId;
-        private string _barcode;
-        private FTransDynamicData _rowData;
         private CustomGrid mainGrid;
 
         /// <summary>
@@ -30,9 +27,6 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public ERPSRDuplicateBarcodesUC(long branchId, string barcode, FTransDynamicData rowData)
         {
-            _barcode = barcode;
-            _branchId = branchId;
-            _rowData = rowData;
             _dh = new LandevelTransDesigner(this);
             _configData = new ERPDuplicateBarcodeDesign().GetERPDuplicateBarcodeCols();
 
