@@ -210,9 +210,8 @@ namespace InfinitySetup
 				" ALTER TABLE [dbo].[ESDMetaData] ADD  DEFAULT ('') FOR [MetaData]";
 			output += TableConstraintValidation("[dbo].[ESDMetaData]",sQry2024010409) + Environment.NewLine;
 
-			string sQry2024010410 = "IF NOT EXISTS (SELECT 1 FROM sys.default_constraints WHERE parent_object_id = OBJECT_ID('[dbo].[Products]') AND parent_column_id = COLUMNPROPERTY(OBJECT_ID('[dbo].[Products]'), 'ProductId', 'ColumnId'))" + Environment.NewLine +
-				" ALTER TABLE [dbo].[Products] ADD  DEFAULT ((0)) FOR [ProductId]";
-			output += sQry2024010410 + Environment.NewLine;
+			string sQry2024010410 = "ALTER TABLE [dbo].[Products] ADD  DEFAULT ((0)) FOR [ProductId]";
+			output += ColumnDefaultConstraintValidation("[dbo].[Products]", "ProductId", sQry2024010410) + Environment.NewLine;
 
 			string sQry2024010411 = " Alter table dbo.UserReports add ExistingReportMenuItemId int Default(0) NOT NULL";
 			output += ColumnDefaultConstraintValidation("[dbo].[UserReports]", "ExistingReportMenuItemId", sQry2024010411) + Environment.NewLine;
