@@ -58,7 +58,7 @@ namespace TellaDex.Helpers
             {
                 string valueString = string.Empty;
                 int endRow = 950;
-                for (int i = startRow; i < dictList.Count() && (startRow <= 5500 || i - startRow < 900); i++)
+                for (int i = startRow; i < dictList.Count(); i++)
                 {
                     var valueData = list(dictList[i].Values);
 
@@ -96,9 +96,9 @@ namespace TellaDex.Helpers
                         endRow = 4600;
                         break;
                     }
-                    if (i == 5500)
+                    if (i >= 5500 && (i - 5500) % 900 == 0)
                     {
-                        endRow = 5500;
+                        endRow = i;
                         break;
                     }
                     endRow = i;
@@ -152,7 +152,7 @@ namespace TellaDex.Helpers
             {
                 string valueString = string.Empty;
                 int endRow = 950;
-                for (int i = startRow; i < dictList.Count() && (startRow <= 5500 || i - startRow < 900); i++)
+                for (int i = startRow; i < dictList.Count(); i++)
                 {
                     var valueData = list(dictList[i].Values);
 
@@ -190,9 +190,9 @@ namespace TellaDex.Helpers
                         endRow = 4600;
                         break;
                     }
-                    if (i == 5500)
+                    if (i >= 5500 && (i - 5500) % 900 == 0)
                     {
-                        endRow = 5500;
+                        endRow = i;
                         break;
                     }
                     endRow = i;
