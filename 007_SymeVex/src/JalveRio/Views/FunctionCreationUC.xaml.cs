@@ -141,7 +141,6 @@ namespace JalveRio.Views
                         // from _headerData, and Clear resets them.
                         AddFunDataToTreeAfterSave();
                         Clear();
-                        ListViewData();
                     }
                 }
                 else
@@ -313,7 +312,6 @@ namespace JalveRio.Views
                         _msgh.MessageBox(MessageType.W, "Function Updated Successfully.");
                         UpdateListViewData();
                         Clear();
-                        ListViewData();
                     }
                 }
                 else
@@ -371,9 +369,6 @@ namespace JalveRio.Views
         private void btnClear_Click(object sender, RoutedEventArgs e)
         {
             Clear();
-            // The list is rebuilt from the database because Clear empties treelist, and Find
-            // searches only treelist.
-            ListViewData();
         }
 
         /// <summary>
@@ -387,9 +382,9 @@ namespace JalveRio.Views
             _headerData.FunctionCode = string.Empty;
             _headerData.Component = null;
             txtSearch.Clear();
-            // After this, Find returns nothing until the list is reloaded, for example through the
-            // Clear button or the constructor.
-            treelist.Clear();
+            // The list is rebuilt from the database, so Find, which searches only treelist, sees
+            // every saved function.
+            ListViewData();
             comboComponent.Focus();
             btnUpdate.Visibility = Visibility.Collapsed;
             btnSave.Visibility = Visibility.Visible;
