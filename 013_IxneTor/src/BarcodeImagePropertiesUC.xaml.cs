@@ -10,7 +10,6 @@ namespace IxneTor
     using System.Windows.Markup;
     using System.Windows.Media;
     using System.Windows.Media.Imaging;
-    using System.Runtime.InteropServices;
 
     /// <summary>
     /// Interaction logic for BarcodeImagePropertiesUC.
@@ -23,9 +22,6 @@ namespace IxneTor
         List<string> dataList;
         List<string> lableAlignmentList;
         List<string> encodingTypeList;
-
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
 
         #region constructor
         public BarcodeImagePropertiesUC()
@@ -341,15 +337,13 @@ namespace IxneTor
                     System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image);
                     // This copies the GDI bitmap into a WPF ImageSource so the Image control can
                     // show it. Passing Int32Rect.Empty converts the whole bitmap.
-                    IntPtr hBitmap = bitmap.GetHbitmap();
                     ImageSource imageSource;
                     try
                     {
-                        imageSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                        imageSource = PrintLibHelper.ToBitmapSource(bitmap);
                     }
                     finally
                     {
-                        DeleteObject(hBitmap);
                         bitmap.Dispose();
                         image.Dispose();
                     }

@@ -15,8 +15,6 @@ namespace IxneTor
     public class BodyPropertiesHelper
     {
         private int _rowMargin;
-        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
         public BodyPropertiesHelper()
         {
         }
@@ -537,10 +535,7 @@ namespace IxneTor
                     System.Drawing.Bitmap bmp2 = new System.Drawing.Bitmap(_imageToReturn);
                     // Converts the System.Drawing bitmap into a WPF ImageSource so it can sit in a
                     // WPF Image control.
-                    IntPtr hBitmap = bmp2.GetHbitmap();
-                    ImageSource img = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero,
-                        System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                    DeleteObject(hBitmap);
+                    ImageSource img = PrintLibHelper.ToBitmapSource(bmp2);
                     bmp2.Dispose();
                     _imageToReturn.Dispose();
                     myimg.Source = img;

@@ -3,7 +3,6 @@ using System.Text;
 using DevExpress.BarCodes;
 using System.Drawing;
 using System.Windows.Interop;
-using System.Runtime.InteropServices;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls;
 
@@ -11,9 +10,6 @@ namespace IxneTor
 {
     public class QRCodeHelper
     {
-        [DllImport("gdi32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        private static extern bool DeleteObject(IntPtr hObject);
         /// <summary>
         /// Always returns an Image sized from the properties; if QR generation or conversion fails,
         /// its Source is left unset.
@@ -27,20 +23,7 @@ namespace IxneTor
                 image.Height = _qrCodePropertiesData.QRCodeHeight;
                 using (System.Drawing.Bitmap bitmap = GenerateQRCode(qrCodeText, _qrCodePropertiesData.QRCodeHeight, _qrCodePropertiesData.QRCodeWidth, _qrCodePropertiesData.BorderWidth, _qrCodePropertiesData.BorderColor, _qrCodePropertiesData.ForeColor, _qrCodePropertiesData.BackColor))
                 {
-                    IntPtr hBitmap = bitmap.GetHbitmap();
-                    try
-                    {
-                        var source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-              hBitmap,
-              IntPtr.Zero,
-              System.Windows.Int32Rect.Empty,
-              System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-                        image.Source = source;
-                    }
-                    finally
-                    {
-                        DeleteObject(hBitmap);
-                    }
+                    image.Source = PrintLibHelper.ToBitmapSource(bitmap);
                 }
                 image.Stretch = System.Windows.Media.Stretch.Fill;
             }
