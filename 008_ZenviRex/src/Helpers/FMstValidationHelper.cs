@@ -212,10 +212,6 @@ namespace ZenviRex.Helpers
                     }
                 }
             }
-            else
-            {
-                bl = true;
-            }
             // When every column was skipped because it had no value, bl stays true and the check
             // passes.
             return bl;
@@ -409,29 +405,19 @@ namespace ZenviRex.Helpers
 
         public bool BodyValidation(FMstFeaturesData configData)
         {
-            bool bl = false;
+            bool bl = true;
 
-            // With no body tabs configured the body passes; otherwise bl starts false and each tab
-            // must pass.
-            if (configData.BfdList.Count == 0)
+            // With no body tabs configured the body passes; otherwise each tab must pass.
+            foreach (MstBFD bfd in configData.BfdList)
             {
-                bl = true;
-            }
-
-            if (!bl)
-            {
-                bl = true;
-                foreach (MstBFD bfd in configData.BfdList)
+                // Tabs whose key condition on the header is not met are left out of the check,
+                // so a body with only such tabs passes.
+                if (KeyCondition(bfd, configData))
                 {
-                    // Tabs whose key condition on the header is not met are left out of the check,
-                    // so a body with only such tabs passes.
-                    if (KeyCondition(bfd, configData))
+                    bl = BodyFieldsValidationForSave(bfd, configData._headerData);
+                    if (!bl)
                     {
-                        bl = BodyFieldsValidationForSave(bfd, configData._headerData);
-                        if (!bl)
-                        {
-                            return false;
-                        }
+                        return false;
                     }
                 }
             }
