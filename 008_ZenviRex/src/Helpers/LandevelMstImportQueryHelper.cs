@@ -2275,7 +2275,6 @@ namespace ZenviRex.Helpers
                     queryMst = new StringBuilder();
                 }
 
-                bool result = false;
                 bool failed = false;
                 string failMessage = string.Empty;
                 for (int i = 0; i < queryMstList.Count; i++)
@@ -2285,7 +2284,6 @@ namespace ZenviRex.Helpers
                     // treated as a failure message.
                     if (finalresult != null && string.IsNullOrEmpty(finalresult))
                     {
-                        result = true;
                         MstImportFailTestCasesLogProcess("Executed in DataBase. Result :" + finalresult.Trim() == string.Empty ? finalresult : "Masters Imported Successfully.");
 
                     }
@@ -2304,7 +2302,7 @@ namespace ZenviRex.Helpers
                     // shown only when every batch returned an empty result.
                     if (i + 1 == queryMstList.Count)
                     {
-                        if (result && !failed)
+                        if (!failed)
                         {
                             if (groupId == 0)
                             {
