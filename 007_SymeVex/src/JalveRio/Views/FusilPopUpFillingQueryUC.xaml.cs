@@ -210,9 +210,8 @@ namespace JalveRio.Views
         {
             // Button and FillingQuery are reset to empty instances, because Headervalidation and
             // SaveProcess read members of them directly. TabName is set to null.
-            FPopGettingQueryData _emptyData = new FPopGettingQueryData();
-            _headerData.Button = _emptyData.Button;
-            _headerData.FillingQuery = _emptyData.FillingQuery;
+            _headerData.Button = new FToolMstData();
+            _headerData.FillingQuery = new FToolMstData();
             _headerData.TabName = null;
             _headerData.SPName = string.Empty;
             btnSave.Visibility = Visibility.Visible;
