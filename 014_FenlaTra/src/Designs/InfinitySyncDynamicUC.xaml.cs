@@ -63,11 +63,10 @@ namespace FenlaTra.Designs
             {
                 // Runs before the success message; with nothing selected or no table, no sync runs
                 // and no message or relogin follows.
-                if (string.IsNullOrEmpty(this.GetSelectedIds(btn)))
+                if (!this.SyncProcessForTools(btn))
                 {
                     return;
                 }
-                this.SyncProcessForTools(btn);
                 string CommonMessage  = string.Empty;
                 // Any screen type other than 1 or 2 leaves the message empty, but
                 // ClosingApplication still runs.
@@ -97,16 +96,18 @@ namespace FenlaTra.Designs
             }
         }
 
-        public void SyncProcessForTools(Button btn)
+        public bool SyncProcessForTools(Button btn)
         {
             string selectedEntityIds                =         this.GetSelectedIds(btn);
             // An empty list means no rows were ticked or no table exists; the helper is never
-            // called with an empty id list.
+            // called with an empty id list, and false tells the caller that no sync ran.
             if (!string.IsNullOrEmpty(selectedEntityIds))
             {
                 Sync_ToolHelper helper              =         new Helpers.Sync_ToolHelper();
                 helper.SyncProcessForTools(selectedEntityIds,_isScreenType);
+                return true;
             }
+            return false;
         }
         #endregion
 
