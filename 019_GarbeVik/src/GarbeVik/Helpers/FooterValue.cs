@@ -14,7 +14,7 @@ namespace GarbeVik.Helpers
             string colName)
         {
             return reportcollection.Where(y => y.ContainsKey(colName))
-                .Sum(z => SumDecimalValue(z[colName].ToString()));
+                .Sum(z => SumDecimalValue(z[colName]?.ToString()));
         }
 
         /// <summary>
