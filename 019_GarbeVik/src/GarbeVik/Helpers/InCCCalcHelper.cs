@@ -20,7 +20,7 @@ namespace GarbeVik.Helpers
             {
                 // The ExchangeRate column's presence decides the path: when it is absent it is
                 // added empty, so the converted values fall back to a rate of 1; when it already
-                // exists the base values are copied unchanged.
+                // exists its rates are applied to the base values.
                 if (!gridControl._viewModel.bodyDataSource.Columns.Contains("ExchangeRate"))
                 {
                     // Added as int, so rates loaded into it later would lose any fraction.
@@ -92,9 +92,9 @@ namespace GarbeVik.Helpers
                                         {
                                             var lst = gridControl._viewModel.bodyDataSource.AsEnumerable().Select(x =>
                                             {
-                                                // In this path the base value is copied as is, with
-                                                // no rate applied.
-                                                x[collist[l].FieldName.ToString()] = x[oldColName];
+                                                // In this path the base value is multiplied by the
+                                                // row's existing exchange rate.
+                                                x[collist[l].FieldName.ToString()] = GetInCCValue(x["ExchangeRate"].ToString(), x[oldColName].ToString());
                                                 return x;
                                             }).ToList();
                                         }
