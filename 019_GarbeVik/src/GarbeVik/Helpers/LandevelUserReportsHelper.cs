@@ -2194,6 +2194,10 @@ namespace GarbeVik.Helpers
                                                 {
                                                     Int32 mstTypeId = Convert.ToInt32(MstTypeGroups.Attribute);
                                                     LandevelReportColumnsData maincolData = reportData.reportColumnsList.Where(x => x.ColumnName.Equals(FCols.ProductId.ToString())).FirstOrDefault();
+                                                    if (maincolData != null && maincolData.selectedMstPropertiesList == null)
+                                                    {
+                                                        maincolData.selectedMstPropertiesList = new List<DRMastersMetaDataClass>();
+                                                    }
 
                                                     DataTable attrDt = GetMastersMetaData(mstTypeId);
 
@@ -2216,7 +2220,7 @@ namespace GarbeVik.Helpers
                                                                 mstpropdata.Selected = 1;
                                                                 // Only properties from the attributes table are
                                                                 // attached, and each attribute is added once.
-                                                                if (mstpropdata.TableName.Equals("dbo.MstAttributes"))
+                                                                if (maincolData != null && mstpropdata.TableName.Equals("dbo.MstAttributes"))
                                                                 {
                                                                     if (maincolData.selectedMstPropertiesList.Where(x=>x.ColumnName.Equals(mstpropdata.ColumnName)).FirstOrDefault() == null)
                                                                     {
@@ -2227,7 +2231,7 @@ namespace GarbeVik.Helpers
                                                         }
                                                     }
 
-                                                    foreach (DRMastersMetaDataClass mstdata in maincolData.selectedMstPropertiesList)
+                                                    foreach (DRMastersMetaDataClass mstdata in (maincolData != null ? maincolData.selectedMstPropertiesList : new List<DRMastersMetaDataClass>()))
                                                     {
 
                                                         string datatype = mstdata.DataType;
@@ -2630,7 +2634,7 @@ namespace GarbeVik.Helpers
                 // An empty recipient shows a prompt instead of sending.
                 if (!string.IsNullOrEmpty(toMail))
                 {
-                    SendingMail(smtp, portNo, fromMail, password, toMail, cc, bcc, subject, body, filepathList);
+                    return SendingMail(smtp, portNo, fromMail, password, toMail, cc, bcc, subject, body, filepathList);
                 }
                 else
                 {
@@ -2641,8 +2645,7 @@ namespace GarbeVik.Helpers
             {
                 MessageBox.Show(ex.Message, MessageType.Critical.ToString());
             }
-            // The result of the send is not passed on, so this returns false even after a
-            // successful send.
+            // Reaching here means no send was made or it failed, so false is returned.
             return false;
         }
         public bool SendingMail(string smtp, int portNo, string fromMail, string password, string toMail, string cc, string bcc, string subject, string body, List<string> filePathList)
