@@ -137,7 +137,7 @@ namespace GarbeVik.Helpers
                 object[] values = new object[funParametersArray.Count()];
                 for (int i = 0; i < values.Count(); i++)
                 {
-                    string parameter = funParametersArray[i];
+                    string parameter = funParametersArray[i] ?? string.Empty;
                     // Parameter names are compared without regard to case, so "CS" and "cs" both
                     // give the connection string.
                     if (parameter.ToLower().Equals("cs"))
