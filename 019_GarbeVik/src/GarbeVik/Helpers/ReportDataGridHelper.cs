@@ -43,9 +43,8 @@ namespace GarbeVik.Helpers
         /// <param name="e"></param>
         public static void DataGridPreviewKeyDown_ProcessForLastCellTabKeyBehaviour(DataGrid dataGrid, System.Windows.Input.KeyEventArgs e)
         {
-            // This expects CurrentColumn to be set; with no current cell, DisplayIndex throws a
-            // NullReferenceException.
-            if (dataGrid.CurrentColumn.DisplayIndex == dataGrid.Columns.Count - 1 && e.Key == Key.Tab)
+            // Only applies to Tab while a current cell is set; otherwise the key passes through.
+            if (e.Key == Key.Tab && dataGrid.CurrentColumn != null && dataGrid.CurrentColumn.DisplayIndex == dataGrid.Columns.Count - 1)
             {
                 // Tab on the last column commits the whole row and is marked handled, so focus
                 // stays in the grid instead of leaving it.
