@@ -455,21 +455,26 @@ namespace GarbeVik.Helpers
             DevExpress.Xpf.Grid.GridControl ct = sender as DevExpress.Xpf.Grid.GridControl;
             if (ct != null)
             {
-                var column = ct.CurrentColumn as GridColumn;
+                TableView tableView = ct.View as TableView;
+                var column = (tableView != null ? tableView.CalcHitInfo(e.OriginalSource as DependencyObject).Column : ct.CurrentColumn) as GridColumn;
                 if (column != null)
                 {
                     // Right-clicking outside the RNo column hides the context menu; in RNo it
-                    // stays as it is.
+                    // is shown.
                     if (column.FieldName == "RNo")
                     {
                         var currentRow = ct.CurrentItem;
+                        if (ct.ContextMenu != null)
+                        {
+                            ct.ContextMenu.Visibility = Visibility.Visible;
+                        }
                     }
                     else
                     {
                         if (ct.ContextMenu != null)
                         {
-                            // The menu is collapsed and not restored here, so it stays hidden on
-                            // later right-clicks in RNo unless made visible elsewhere.
+                            // The menu is collapsed here and made visible again on a later
+                            // right-click in RNo.
                             ct.ContextMenu.Visibility = Visibility.Collapsed;
                         }
                     }
