@@ -309,13 +309,14 @@ namespace GarbeVik.Helpers
                         // throws here, and the exception is swallowed.
                         string input = txt.Text;
                         int index = txt.SelectionStart;
+                        int caret = index + 1;
                         if (txt != null)
                         {
                             if (!string.IsNullOrEmpty(txt.SelectedText))
                             {
                                 // With a selection, the text from the caret onward is removed.
-                                // Without one, the last character is removed, and an empty box
-                                // throws at that removal.
+                                // Without one, the character before the caret is removed, and a
+                                // caret at the start throws at that removal.
                                 if (index != 0)
                                 {
                                     input = input.Remove(index).ToString();
@@ -327,7 +328,8 @@ namespace GarbeVik.Helpers
                             }
                             else
                             {
-                                input = input.Remove(input.Length - 1).ToString();
+                                input = input.Remove(index - 1, 1).ToString();
+                                caret = index - 1;
                             }
 
                             var list = GetFilterComboList(senderCombo.ComboBoxList, input);
@@ -338,8 +340,8 @@ namespace GarbeVik.Helpers
                                 senderCombo.SelectedIndex = 0;
                                 txt.Text = input;
                                 txt.SelectAll();
-                                txt.Select(index + 1, txt.Text.Length);
-                                txt.SelectionStart = index + 1;
+                                txt.Select(caret, 0);
+                                txt.SelectionStart = caret;
                                 e.Handled = true;
                             }
                             else
@@ -347,7 +349,7 @@ namespace GarbeVik.Helpers
                                 // No match: the reduced text is kept through the combo's own Text
                                 // property, so the user can keep editing.
                                 senderCombo.Text = input;
-                                txt.SelectionStart = index + 1;
+                                txt.SelectionStart = caret;
                                 e.Handled = true;
                             }
                             senderCombo.IsDropDownOpen = true;
