@@ -32,6 +32,9 @@ namespace GarbeVik.Helpers
             // The height comes from DesiredSize measured with infinite height, so it covers every
             // entry, including those scrolled out of view.
             int legendHeight = (int)splegend.DesiredSize.Height;
+            // An empty legend has no size and cannot be rendered to a bitmap.
+            if (legendWidth <= 0 || legendHeight <= 0)
+                return null;
 
             // At 96 DPI one pixel equals one device-independent unit, so pixel offsets can be
             // compared directly with page sizes.
@@ -131,6 +134,8 @@ namespace GarbeVik.Helpers
         private void AddLegendPages(FixedDocument document, Size pageSize, StackPanel splegend)
         {
             var legendBitmap = RenderFullLegend(splegend);
+            if (legendBitmap == null)
+                return;
 
             // The 80 is the 40-unit margin above and below the image, matching Thickness(40).
             int maxContentHeight = (int)(pageSize.Height - 80);
