@@ -74,8 +74,8 @@ namespace GarbeVik.Helpers
                                 if (tb != null)
                                 {
                                     // With a selection, everything from the selection start is
-                                    // dropped. Otherwise the last character goes, and an empty
-                                    // text throws on Remove.
+                                    // dropped. Otherwise the character before the caret goes,
+                                    // if there is one.
                                     if (!string.IsNullOrEmpty(tb.SelectedText))
                                     {
                                         if (selectionStart > 0)
@@ -89,9 +89,11 @@ namespace GarbeVik.Helpers
                                     }
                                     else
                                     {
-                                        // Removes only the last character, whatever the caret
-                                        // position.
-                                        textSource = textSource.Remove(textSource.Length - 1).ToString();
+                                        // Removes only the character before the caret.
+                                        if (selectionStart > 0)
+                                        {
+                                            textSource = textSource.Remove(selectionStart - 1, 1).ToString();
+                                        }
                                     }
 
                                     // The list is cleared and refilled in place, so the same
