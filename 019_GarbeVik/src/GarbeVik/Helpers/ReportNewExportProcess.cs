@@ -83,6 +83,7 @@ namespace GarbeVik.Helpers
                     options.CustomizeSheetHeader += ( ContextEventArgs e) =>
                     {
                         IExportContext context = e.ExportContext;
+                        int titleRow = 0;
                         // Only CompanyInfoData elements add rows, and each must carry all four
                         // attributes or Value throws on a null attribute.
                         foreach (XElement excel in compInfoXEle.Elements())
@@ -97,6 +98,7 @@ namespace GarbeVik.Helpers
                                 context.AddRow(GetCellobject(address, 12));
                                 context.AddRow(GetCellobject(address2, 12));
                                 context.AddRow(GetCellobject(city, 12));
+                                titleRow += 4;
                             }
                         }
                         // The title row is always added, even when no company rows were written.
@@ -107,15 +109,13 @@ namespace GarbeVik.Helpers
                             context.AddRow(cellsList.ToArray());
                         }
                         context.AddRow(GetCellobject("", 12));//extra space
-                        // The first five header rows are merged across columns 0 to 5. With
-                        // company info these are the company and address rows; without it they are
-                        // the title, options and spacer rows.
+                        // The company, address and title rows, up to the first five header rows,
+                        // are merged across columns 0 to 5.
                         int lastColumn = 5;
-                        context.MergeCells(XlCellRange.FromLTRB(0, 0, lastColumn, 0));
-                        context.MergeCells(XlCellRange.FromLTRB(0, 1, lastColumn, 1));
-                        context.MergeCells(XlCellRange.FromLTRB(0, 2, lastColumn, 2));
-                        context.MergeCells(XlCellRange.FromLTRB(0, 3, lastColumn, 3));
-                        context.MergeCells(XlCellRange.FromLTRB(0, 4, lastColumn, 4));
+                        for (int row = 0; row <= 4 && row <= titleRow; row++)
+                        {
+                            context.MergeCells(XlCellRange.FromLTRB(0, row, lastColumn, row));
+                        }
                     };
                     // The main sheet is written first; later exports use the same path in
                     // SingleFile mode to add the summary sheets.
