@@ -421,9 +421,9 @@ namespace GarbeVik.Pivot
                 PrintModeWindow printModeWindow = new PrintModeWindow("OK", "Cancel", "Print Format");
                 printModeWindow.cwin.ShowDialog();
 
-                // printModeWindow is never null here, so the branch depends only on the Landscape
-                // choice; cancelling the dialog still prints.
-                if (printModeWindow != null)
+                // Printing runs only when OK was clicked; the Landscape choice then selects the
+                // page layout.
+                if (printModeWindow != null && printModeWindow.cwin.OKClicked)
                 {
                     if (printModeWindow._data.Landscape == 1)
                     {
