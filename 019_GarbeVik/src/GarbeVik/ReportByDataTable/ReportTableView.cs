@@ -14,6 +14,35 @@ namespace GarbeVik.ReportByDataTable
     public class ReportTableView : TableView
     {
         bool isFieldTypeInitialized;
+        readonly List<ColumnBase> watchedColumns = new List<ColumnBase>();
+        bool isWatching;
+
+        public ReportTableView()
+        {
+            Loaded += OnViewLoaded;
+            Unloaded += OnViewUnloaded;
+        }
+
+        private void OnViewLoaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (isWatching) return;
+            DependencyPropertyDescriptor descriptor = DependencyPropertyDescriptor.FromProperty(ColumnBase.FieldTypeProperty, typeof(GridColumn));
+            if (descriptor != null)
+                foreach (ColumnBase column in watchedColumns)
+                    descriptor.AddValueChanged(column, NullValueChanged);
+            isWatching = true;
+        }
+
+        private void OnViewUnloaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (!isWatching) return;
+            DependencyPropertyDescriptor descriptor = DependencyPropertyDescriptor.FromProperty(ColumnBase.FieldTypeProperty, typeof(GridColumn));
+            if (descriptor != null)
+                foreach (ColumnBase column in watchedColumns)
+                    descriptor.RemoveValueChanged(column, NullValueChanged);
+            isWatching = false;
+        }
+
         protected override void SetVisibleColumns(IList<ColumnBase> columns)
 
         {
@@ -34,9 +63,14 @@ namespace GarbeVik.ReportByDataTable
                     DependencyPropertyDescriptor descriptor = DependencyPropertyDescriptor.FromProperty(ColumnBase.FieldTypeProperty, typeof(GridColumn));
 
                     if (descriptor != null)
+                    {
                         descriptor.AddValueChanged(column, NullValueChanged);
+                        watchedColumns.Add(column);
+                    }
 
                 }
+
+                isWatching = true;
 
             }
 
