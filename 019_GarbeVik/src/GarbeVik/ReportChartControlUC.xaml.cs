@@ -280,34 +280,24 @@ namespace GarbeVik
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     txtName.Text = dt.Rows[0]["ChartName"].ToString();
-                    // Check boxes are only ever set to true here. One left checked by an earlier
-                    // setup stays checked when the next one stores 0.
+                    // Check boxes are set from the stored flags of this setup.
                     if (dt.Rows[0]["AddChartToDirectReportMenu"].ToString() != null)
                     {
                         int chbxAddChartToDirectReportMenuintvalue = 0;
                         int.TryParse(dt.Rows[0]["AddChartToDirectReportMenu"].ToString(), out chbxAddChartToDirectReportMenuintvalue);
-                        if (chbxAddChartToDirectReportMenuintvalue == 1)
-                        {
-                            chbxAddChartToDirectReportMenu.IsChecked = true;
-                        }
+                        chbxAddChartToDirectReportMenu.IsChecked = chbxAddChartToDirectReportMenuintvalue == 1;
                     }
                     if (dt.Rows[0]["ShowInDB"].ToString() != null)
                     {
                         int chbxShowInDbintvalue = 0;
                         int.TryParse(dt.Rows[0]["ShowInDB"].ToString(), out chbxShowInDbintvalue);
-                        if (chbxShowInDbintvalue == 1)
-                        {
-                            chbxShowInDB.IsChecked = true;
-                        }
+                        chbxShowInDB.IsChecked = chbxShowInDbintvalue == 1;
                     }
                     if (dt.Rows[0]["ApplyAll"].ToString() != null)
                     {
                         int chbxApplyAllintvalue = 0;
                         int.TryParse(dt.Rows[0]["ApplyAll"].ToString(), out chbxApplyAllintvalue);
-                        if (chbxApplyAllintvalue == 1)
-                        {
-                            chbxapplyall.IsChecked = true;
-                        }
+                        chbxapplyall.IsChecked = chbxApplyAllintvalue == 1;
                     }
                     // Remembering the id turns a later Save into an update offer for this setup.
                     _existChartid = Convert.ToInt32(dt.Rows[0]["ChartId"]);
@@ -360,11 +350,12 @@ namespace GarbeVik
                             PieChartGrid.Visibility = Visibility.Hidden;
                             if (selectedvaluesmembers != null && !string.IsNullOrEmpty(selectedvaluesmembers))
                             {
+                                BarChart.Children.Clear();
                                 BarChart.Visibility = Visibility.Visible;
-                                // Unlike btnbarchart_Click, the host is not cleared first, so
-                                // viewing several setups in a row stacks charts. The barcharts
-                                // field is also not set, so Print uses the previous bar chart.
+                                // As in btnbarchart_Click, the host is cleared first and the
+                                // chart is kept in the barcharts field for printing.
                                 ReportDevExpChartNew barchars = new ChartsHelper().ReturnBarChartControl(_dt, argument, selectedvaluesmembers);
+                                barcharts = barchars;
                                 if (barchars != null)
                                 {
                                     BarChart.Children.Add(barchars);
