@@ -1805,7 +1805,7 @@ namespace GarbeVik.TaxReports
         }
 
         /// <summary>
-        /// Writes the remaining HSN rows to the hsn sheet.
+        /// Writes the remaining HSN rows to a new sheet added after the hsn sheet.
         /// </summary>
         /// <param name="xeleList">The xele list.</param>
         /// <param name="workbook">The workbook.</param>
@@ -1817,9 +1817,11 @@ namespace GarbeVik.TaxReports
                 {
                     if (sheet.Name.ToLower() == "hsn")
                     {
-                        // Overflow rows are written to the "hsn" sheet from A5, over the rows
-                        // already written there, using 10 columns instead of 11.
-                        WriteDataForHSN(xeleList, sheet, 10);
+                        // Overflow rows are written from A5 of a new sheet added after the "hsn"
+                        // sheet, using the same 11 columns.
+                        Worksheet newSheet = (Worksheet)workbook.Worksheets.Add(Type.Missing, sheet, Type.Missing, Type.Missing);
+                        WriteDataForHSN(xeleList, newSheet, 11);
+                        break;
                     }
                 }
             }
@@ -2110,10 +2112,10 @@ namespace GarbeVik.TaxReports
 
                         #region Json Header
                         jsonData.gstin = comGST;
-                        // The filing period is the first selected month's id followed by the year
-                        // name. With month 4 and year 2024 this gives "42024", so a single-digit
-                        // month is not zero-padded and only the first month counts.
-                        jsonData.fp = selMonthsList[0].Id.ToString() + _headerData.Year.Name;
+                        // The filing period is the first selected month's id, zero-padded to two
+                        // digits, followed by the year name. With month 4 and year 2024 this gives
+                        // "042024", and only the first month counts.
+                        jsonData.fp = selMonthsList[0].Id.ToString("00") + _headerData.Year.Name;
                         // The version and hash are fixed values written into every file.
                         jsonData.version = "GST3.2.2";
                         jsonData.hash = "hash";
@@ -3009,9 +3011,9 @@ namespace GarbeVik.TaxReports
                 hsnData.num = count;
                 if (xE.Attribute("HSN") != null)
                 {
-                    // A leading apostrophe is added to the HSN code here as it is in the Excel
-                    // sheet, so the JSON value carries it too.
-                    hsnData.hsn_sc = "'" + xE.Attribute("HSN").Value;
+                    // The HSN code is written as returned, without the apostrophe used in the
+                    // Excel sheet.
+                    hsnData.hsn_sc = xE.Attribute("HSN").Value;
 
                 }
 
