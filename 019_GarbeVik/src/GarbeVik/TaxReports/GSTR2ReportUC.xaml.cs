@@ -118,11 +118,10 @@ namespace GarbeVik.TaxReports
                             if (!string.IsNullOrEmpty(fileNameWithExtension) && !string.IsNullOrEmpty(defaultPath))
                             {
                                 // Save file works
-                                excelObj.DefaultFilePath = defaultPath;
                                 this.Dispatcher.Invoke((Action)(() => {
                                     SetPrograssbarValue(80);
                                 }));
-                                excelWorkbook.SaveAs(fileNameWithExtension, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XL.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                                excelWorkbook.SaveAs(System.IO.Path.Combine(defaultPath, fileNameWithExtension), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XL.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                                 isExported = true;
                                 // The workbook is closed with save=true after SaveAs, so the
                                 // closing save goes to the exported file. The temp file keeps the
