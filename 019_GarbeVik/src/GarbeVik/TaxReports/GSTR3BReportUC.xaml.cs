@@ -83,9 +83,12 @@ namespace GarbeVik.TaxReports
                         });
                         //Create the Excel Interop object
                         Microsoft.Office.Interop.Excel.Application myExcelApp = _trh.GetExcelApplication();
-
+                        Microsoft.Office.Interop.Excel.Workbook excelWorkbook = null;
+                        string tempFilePath = null;
+                        try
+                        {
                         //Save as .xlsx temp file
-                        string tempFilePath = System.IO.Path.GetTempFileName();
+                        tempFilePath = System.IO.Path.GetTempFileName();
                         using (System.IO.FileStream destination = System.IO.File.Create(tempFilePath))
                         {
                             // Rewinds the stream so the copy always starts at the beginning of the
@@ -99,7 +102,7 @@ namespace GarbeVik.TaxReports
                             SetPrograssbarValue(20);
                         });
                         //Get thge Excel Work book from the Temp file path.
-                        Microsoft.Office.Interop.Excel.Workbook excelWorkbook = myExcelApp.Workbooks.Open(tempFilePath, System.Type.Missing,
+                        excelWorkbook = myExcelApp.Workbooks.Open(tempFilePath, System.Type.Missing,
                                                           System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing,
                                                           System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing,
                                                           System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing,
@@ -140,7 +143,7 @@ namespace GarbeVik.TaxReports
                                     SetPrograssbarValue(80);
                                 });
                                 //Save the Workbook as filename an path
-                                excelWorkbook.SaveAs(fileNameWithExtension, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing,
+                                excelWorkbook.SaveAs(System.IO.Path.Combine(defaultPath, fileNameWithExtension), System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing,
                                 Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
                                 // The flag is set as soon as SaveAs returns, so the success
                                 // message does not depend on Close, Quit or Delete succeeding.
@@ -176,6 +179,11 @@ namespace GarbeVik.TaxReports
                         catch (System.Exception)
                         {
                             //Catching File Creation Exception
+                        }
+                        }
+                        finally
+                        {
+                            this.ReleaseExcel(myExcelApp, excelWorkbook, tempFilePath);
                         }
                     }
 
@@ -459,7 +467,7 @@ namespace GarbeVik.TaxReports
             {
                 _msgh.MessageBox(CalroVio.Enums.MessageType.Information, "There is no Data.");
             }
-            return null;
+            return excelWorkbook;
         }
 
         /// <summary>
@@ -1295,6 +1303,21 @@ namespace GarbeVik.TaxReports
                 }
             }
             return xele;
+        }
+
+        /// <summary>
+        /// Closes the workbook, quits Excel and deletes the temp file when the normal path has not
+        /// already done so (the temp file still exists or was never created).
+        /// </summary>
+        private void ReleaseExcel(Microsoft.Office.Interop.Excel.Application excelApp, Microsoft.Office.Interop.Excel.Workbook excelWorkbook, string tempFilePath)
+        {
+            if (tempFilePath != null && !System.IO.File.Exists(tempFilePath))
+            {
+                return;
+            }
+            try { if (excelWorkbook != null) excelWorkbook.Close(false, System.Type.Missing, System.Type.Missing); } catch (System.Exception) { }
+            try { if (excelApp != null) excelApp.Quit(); } catch (System.Exception) { }
+            try { if (tempFilePath != null) System.IO.File.Delete(tempFilePath); } catch (System.Exception) { }
         }
 
         /// <summary>
