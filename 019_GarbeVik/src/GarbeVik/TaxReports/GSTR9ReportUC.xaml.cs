@@ -123,8 +123,6 @@ namespace GarbeVik.TaxReports
                             SetPrograssbarValue(70);
                         });
 
-                        try
-                        {
                             // The export path is only taken when both arguments are non-empty.
                             // BtnView_Click passes two empty strings, so viewing always ends in
                             // the else branch and discards the workbook.
@@ -143,9 +141,8 @@ namespace GarbeVik.TaxReports
                                 XlSaveAsAccessMode.xlExclusive, Missing.Value,
                                 Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 
-                                // isExported is set before Close and Quit. A failure after SaveAs
-                                // still reports success, because the inner catch swallows the
-                                // exception.
+                                // isExported is set before Close and Quit, so a failure after
+                                // SaveAs shows the error and still reports success.
                                 isExported = true;
                               
                                 excelWorkbook.Close(true, Missing.Value, Missing.Value);
@@ -168,19 +165,14 @@ namespace GarbeVik.TaxReports
                                 excelApp.Quit();
                                 File.Delete(tempFilePath);
                             }
-                        }
-                        
-                        catch (Exception)
-                        {
-                        }
                     }
                 });
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _msgh.MessageBox(MessageType.Error, ex.Message);
             }
-            // Both catch blocks are empty, so any failure simply hides the progress bar with no
-            // message. Only the export success is ever reported.
+            // Any failure is reported as an error message and the progress bar is hidden.
             spPrograssBar.Visibility = Visibility.Collapsed;
             if (isExported)
             {
