@@ -35,7 +35,7 @@ namespace GarbeVik.TaxReports
             {
                 // A whole value beyond the long range makes Convert.ToInt64 throw; in range,
                 // 12.000 is written as 12.
-                writer.WriteRawValue(Convert.ToInt64(v).ToString());
+                writer.WriteRawValue(Convert.ToInt64(v).ToString(CultureInfo.InvariantCulture));
                 return;
             }
 
