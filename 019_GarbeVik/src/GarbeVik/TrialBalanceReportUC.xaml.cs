@@ -500,8 +500,8 @@ namespace GarbeVik
                 for (int i = 0; i < resutlDt.Rows.Count; i++)
                 {
                     TrailBalanceTreeViewSampleData baseData = new TrailBalanceTreeViewSampleData();
-                    // A DBNull cell is not null, so it passes these checks. Convert.ToDecimal on
-                    // DBNull would throw.
+                    // A DBNull cell is not null, so it passes the Account and AccountId checks. The
+                    // amount checks below also skip DBNull before converting.
                     if (resutlDt.Rows[i]["Account"] is not null)
                     {
                         baseData.AccountName = resutlDt.Rows[i]["Account"].ToString();
@@ -511,12 +511,12 @@ namespace GarbeVik
                         baseData.BaseData = new MstListHelper().GetMasterDataFromDataBaseUsingMstId(resutlDt.Rows[i]["AccountId"].ToString());
                     }
 
-                    if (resutlDt.Columns.Contains("OB") && resutlDt.Rows[i]["OB"] is not null)
+                    if (resutlDt.Columns.Contains("OB") && resutlDt.Rows[i]["OB"] is not (null or DBNull))
                     {
                         baseData.OpeningBal = Convert.ToDecimal(resutlDt.Rows[i]["OB"]);
                     }
 
-                    if (resutlDt.Columns.Contains("OBInCC") && resutlDt.Rows[i]["OBInCC"] is not null)
+                    if (resutlDt.Columns.Contains("OBInCC") && resutlDt.Rows[i]["OBInCC"] is not (null or DBNull))
                     {
                         baseData.OpeningBalInCC = Convert.ToDecimal(resutlDt.Rows[i]["OBInCC"]);
                     }
@@ -534,22 +534,22 @@ namespace GarbeVik
                         baseData.OpeningBalStr = Math.Abs(baseData.OpeningBal).ToString() + " Cr";
                     }
 
-                    if (resutlDt.Rows[i]["Debit"] is not null)
+                    if (resutlDt.Rows[i]["Debit"] is not (null or DBNull))
                     {
                         baseData.Dr = Convert.ToDecimal(resutlDt.Rows[i]["Debit"]);
                     }
 
-                    if (resutlDt.Columns.Contains("DebitInCC") && resutlDt.Rows[i]["DebitInCC"] is not null)
+                    if (resutlDt.Columns.Contains("DebitInCC") && resutlDt.Rows[i]["DebitInCC"] is not (null or DBNull))
                     {
                         baseData.DebitInCC = Convert.ToDecimal(resutlDt.Rows[i]["DebitInCC"]);
                     }
 
-                    if (resutlDt.Rows[i]["Credit"] is not null)
+                    if (resutlDt.Rows[i]["Credit"] is not (null or DBNull))
                     {
                         baseData.Cr = Convert.ToDecimal(resutlDt.Rows[i]["Credit"]);
                     }
 
-                    if (resutlDt.Columns.Contains("CreditInCC") && resutlDt.Rows[i]["CreditInCC"] is not null)
+                    if (resutlDt.Columns.Contains("CreditInCC") && resutlDt.Rows[i]["CreditInCC"] is not (null or DBNull))
                     {
                         baseData.CreditInCC = Convert.ToDecimal(resutlDt.Rows[i]["CreditInCC"]);
                     }
