@@ -917,11 +917,9 @@ namespace ZalnoLix
             }
 
             ReqPlGenIRN.ValDetails valueDtls = new ReqPlGenIRN.ValDetails();
-            try
-            {
                 // Every body row must have an ExclAmount key, because indexing a missing key
-                // throws KeyNotFoundException. The catch below then shows the message and returns
-                // partly filled totals.
+                // throws KeyNotFoundException. The caller then shows the message and builds no
+                // request.
                 var assVal = (bodyDict.Sum(X => Convert.ToDecimal(X[Convert.ToString(FCols.ExclAmount)])) + chargesCalGstAssAmt).ToString("0.00");
 
                 var cgstVal = (bodyDict.Sum(X => Convert.ToDecimal(X[Convert.ToString(FCols.CgstAmount)])) + chargesCgstgstCalcAmt).ToString("0.00");
@@ -935,7 +933,7 @@ namespace ZalnoLix
                 var sgstCess = "0";
 
                 // Whether cess is summed depends only on the first row having the key. bodyDict[0]
-                // throws on an empty list, and that exception is caught below.
+                // throws on an empty list.
                 if (bodyDict[0].ContainsKey(Convert.ToString(FCols.CessAmount)))
                 {
                     var sumOfSGSTCess = bodyDict.Sum(X => Convert.ToDecimal(X[Convert.ToString(FCols.CessAmount)]));
@@ -974,8 +972,8 @@ namespace ZalnoLix
                                
                 valueDtls.OthChrg = 0.0;
 
-                // Convert.ToDecimal of an empty string throws, so a missing Round key ends in the
-                // catch, and TotInvVal is never set.
+                // Convert.ToDecimal of an empty string throws, so a missing Round key also goes to
+                // the caller.
                 var rndOff = Convert.ToDecimal(GetPropertyValue(headerDict, Convert.ToString(FCols.Round))).ToString("0.00");
                 valueDtls.RndOffAmt = Convert.ToDouble(rndOff);
 
@@ -984,11 +982,6 @@ namespace ZalnoLix
                 // rounded to two places. For example, 1000.00 + 90.00 + 90.00 + 0 + 0 + 0.40 gives
                 // 1180.40. Discount and ocVal are not part of it.
                 valueDtls.TotInvVal = Math.Round((valueDtls.AssVal + valueDtls.CgstVal + valueDtls.SgstVal + valueDtls.IgstVal + valueDtls.CesVal + valueDtls.RndOffAmt).Value, 2);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message.ToString());
-            }
             return valueDtls;
         }
 
