@@ -173,12 +173,15 @@ end", transId, transId);
             {
                 distance = GetPropertyValue(waybillDict, EInvCols.Km.ToString());
             }
-            // Not guarded: a missing date gives an empty string, and Convert.ToDateTime throws a
-            // FormatException on it. The result is fixed to day/month/year, e.g. 5 March 2024
+            // A missing date is stored as an empty string. The result is fixed to day/month/year,
+            // e.g. 5 March 2024
             // becomes "05/03/2024".
-            transDocDt = Convert.ToDateTime(GetPropertyValue(waybillDict,
-                EInvCols.TransactionDate.ToString())).ToString("dd/MM/yyyy",
-                System.Globalization.CultureInfo.InvariantCulture);
+            if (!string.IsNullOrEmpty(GetPropertyValue(waybillDict, EInvCols.TransactionDate.ToString())))
+            {
+                transDocDt = Convert.ToDateTime(GetPropertyValue(waybillDict,
+                    EInvCols.TransactionDate.ToString())).ToString("dd/MM/yyyy",
+                    System.Globalization.CultureInfo.InvariantCulture);
+            }
             if (!string.IsNullOrEmpty(GetPropertyValue(waybillDict, EInvCols.VehicleNOROReceiptOrBLOrAirwayBillNumber.ToString())))
             {
                 varserNo = GetPropertyValue(waybillDict, EInvCols.VehicleNOROReceiptOrBLOrAirwayBillNumber.ToString());
