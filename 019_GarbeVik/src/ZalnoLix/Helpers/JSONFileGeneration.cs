@@ -171,16 +171,17 @@ namespace ZalnoLix.Helpers
             return (Int16)uVar3;
         }
         /// <summary>
-        /// Sends one invoice frame and reads one reply. Success depends only on whether a fiscal
-        /// code is now set on _data, which SaveESDTransData fills from the reply.
+        /// Sends one invoice frame and reads one reply. Success needs a fiscal code set on _data,
+        /// which SaveESDTransData fills from the reply, and a reply that is not an error.
         /// </summary>
         private bool Send(byte[] hexData, long transId, string voucherNo, string ipAddress, int port)
         {
             byte[] hexString = hexData;
             string readText = null; bool isSuccess = false;
+            TcpClient client = null;
             try
             {
-                TcpClient client = new TcpClient();
+                client = new TcpClient();
                 client.Connect(ipAddress, port);
                 NetworkStream stream = client.GetStream();
                 stream.Write(hexString, 0, hexString.Length);
@@ -204,7 +205,7 @@ namespace ZalnoLix.Helpers
 
                 // _data must already be set; a null _data here throws and is reported through the
                 // catch below.
-                if (!string.IsNullOrEmpty(this._data.FiscalCode))
+                if (!string.IsNullOrEmpty(this._data.FiscalCode) && !(readText.Contains("ErrorCode") && readText.Contains("Description")))
                 {
                     isSuccess = true;
                 }
@@ -215,6 +216,13 @@ namespace ZalnoLix.Helpers
 
                 FI_MessageLib.Helper.MSGHelper msg = new FI_MessageLib.Helper.MSGHelper();
                 msg.MessageBox(CalroVio.Enums.MessageType.Information, ex.Message);
+            }
+            finally
+            {
+                if (client != null)
+                {
+                    client.Close();
+                }
             }
             return isSuccess;
         }
@@ -660,9 +668,10 @@ namespace ZalnoLix.Helpers
         {
             byte[] hexString = hexData;
             string readText = null;
+            TcpClient client = null;
             try
             {
-                TcpClient client = new TcpClient();
+                client = new TcpClient();
                 client.Connect(ipAddress, port);
                 NetworkStream stream = client.GetStream();
                 stream.Write(hexString, 0, hexString.Length);
@@ -679,6 +688,13 @@ namespace ZalnoLix.Helpers
                 msg.MessageBox(CalroVio.Enums.MessageType.Information, ex.Message);
                 // This value is what CheckFileStatus treats as offline.
                 return "Inactive";
+            }
+            finally
+            {
+                if (client != null)
+                {
+                    client.Close();
+                }
             }
             return readText;
         }
