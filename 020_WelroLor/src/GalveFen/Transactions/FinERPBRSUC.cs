@@ -119,9 +119,10 @@ namespace GalveFen.Transactions
                         decimal debit_amount = statusWiseBodyData.Sum(x => x.GetDecimalTValue(FinColNames.Debit.ToString()));
                         decimal credit_amount = statusWiseBodyData.Sum(x => x.GetDecimalTValue(FinColNames.Credit.ToString()));
                         // The bank balance is rebuilt from the figure kept in balanceAsPerBanks,
-                        // not from the text on screen. That figure is only set by
-                        // OpeningBalanceDataGetProcess. Example: bank 1000.00, reconciled debits
-                        // 300.00 and credits 500.00 gives 800.00, shown as "800.00 Dr".
+                        // not from the text on screen. That figure is set by
+                        // OpeningBalanceDataGetProcess and GetBalanceAsPerBooksInView. Example: bank
+                        // 1000.00, reconciled debits 300.00 and credits 500.00 gives 800.00, shown as
+                        // "800.00 Dr".
                         decimal balanceAsPerBooksBalc = this.balanceAsPerBanks + (debit_amount - credit_amount);
                         // Sign rule: a positive value shows with " Dr", a negative value shows as
                         // its absolute value with " Cr", and zero shows as "0.00" with no suffix.
@@ -470,6 +471,7 @@ namespace GalveFen.Transactions
                     _configData._headerData.AssignKeyValue(FinColNames.BalanceAsPerBooks.ToString(), (0.00M).ToString("0.00"));
                 }
 
+                balanceAsPerBanks = Convert.ToDecimal(dr[FinColNames.BalanceAsPerBanks.ToString()]);
             }
         }
 
