@@ -92,8 +92,8 @@ namespace GalveFen.Transactions
         {
             string _qrys = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
 
-            // When the transaction id check fails, null is returned and SaveProcess reads it as
-            // success, the same as an empty result.
+            // When the transaction id check fails, a non-empty result is returned so SaveProcess
+            // treats it as a failure.
             if(_fdh.CheckTransId(_viewModel._transId))
             {
              
@@ -104,7 +104,7 @@ namespace GalveFen.Transactions
                     return resresFinal;
             }
 
-            return null;
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess(int voucherMethod)
@@ -145,9 +145,8 @@ namespace GalveFen.Transactions
                     {
                         foreach (var item in _configData.BfdList)
                         {
-                            // Each pass replaces bodyAmount, so only the last body's total is
-                            // compared.
-                            bodyAmount = _dexph.GetBodyDataSource(item).Sum(x => x.GetDecimalTValue(nameof(FinColNames.Amount)));
+                            // Each pass adds its body's total, so all bodies are compared together.
+                            bodyAmount += _dexph.GetBodyDataSource(item).Sum(x => x.GetDecimalTValue(nameof(FinColNames.Amount)));
                         }
                     }
 
