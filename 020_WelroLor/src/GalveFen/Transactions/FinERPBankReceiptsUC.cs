@@ -63,8 +63,8 @@ namespace GalveFen.Transactions
         public override string SavingTransaction(int voucherMethod)
         {
             string _qrys = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            // When the transaction id check fails, null is returned, which SaveProcess treats like
-            // an empty result, meaning success.
+            // When the transaction id check fails, a non-empty message is returned, which SaveProcess
+            // treats as an error.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
 
@@ -76,7 +76,7 @@ namespace GalveFen.Transactions
                 return resresFinal;
             }
 
-            return null;
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess(int voucherMethod)
