@@ -422,9 +422,8 @@ namespace GalveFen.Transactions
         {
             if (ValidTransaction())
             {
-                // Null and empty are both treated as success here. That includes the null returned
-                // when CheckTransId fails, so that case also shows the after-save message.
-                if (string.IsNullOrEmpty(SavingTransaction(voucherMethod)))
+                // Only an empty result is success, not the null of a failed CheckTransId.
+                if (SavingTransaction(voucherMethod) == string.Empty)
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
                     return true;
@@ -446,6 +445,7 @@ namespace GalveFen.Transactions
                 var pt = new LandevelTransPrintProcess();
                 pt.PrintTransactionProcess(FMData, _configData, 1);
                 TransClearProcess();
+                RCMACCFILL();
             }
             return true;
         }
