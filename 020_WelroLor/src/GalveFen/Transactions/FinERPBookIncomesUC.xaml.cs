@@ -90,8 +90,8 @@ namespace GalveFen.Transactions
         public override string SavingTransaction(int voucherMethod)
         {
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            // When the transaction id check fails, null is returned, which SaveProcess treats as a
-            // successful save because it only tests for a null or empty error.
+            // When the transaction id check fails, an error text is returned, so SaveProcess does
+            // not treat it as a successful save.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 StringBuilder CommonquerySb = new StringBuilder();
@@ -100,7 +100,7 @@ namespace GalveFen.Transactions
                 string errorMsg = dbHelper.TransactionSaveProcess(CommonquerySb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return errorMsg;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         /// <summary> save process function </summary>
