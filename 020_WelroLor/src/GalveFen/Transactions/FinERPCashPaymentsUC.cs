@@ -58,7 +58,7 @@ namespace GalveFen.Transactions
         {
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             // The query is built before the transaction id check. When the check fails, nothing
-            // reaches the database and null is returned.
+            // reaches the database and a non-empty message is returned.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -67,7 +67,7 @@ namespace GalveFen.Transactions
                 string.IsNullOrEmpty(result);
                 return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
         public bool SaveProcess(int voucherMethod)
         {
