@@ -112,10 +112,9 @@ namespace GalveFen.Transactions
             hfdDataR3.address = FTabs.H1.ToString();
 
             #endregion
-            // The first summary column is indexed from l + 1 and not from the running header count
-            // like every other header column. With l at 0 this is always 1, so it does not follow
-            // the number of header columns added above it.
-            int m = l + 1;
+            // The first summary column is indexed from the running header count like every other
+            // header column.
+            int m = configData.HeaderColsList.Count();
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(m, hfdDataR3.address).colData);
             configData.HeaderColsList.Add(new FIAdjusted(configData.HeaderColsList.Count(), hfdDataR3.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(configData.HeaderColsList.Count(), hfdDataR3.address).colData);
@@ -180,10 +179,10 @@ namespace GalveFen.Transactions
             bfdData.bodyColsList.Add(new FinAccTypeId(bfdData.bodyColsList.Count(), bfdData.address).colData);
             if (_zraHelp.IntegrationTypeValidation())
             {
-                // The body columns for the tax-authority integration are built against the summary
-                // tab's address (hfdDataR3), not the body's, and they get the current body column
+                // The body columns for the tax-authority integration are built against the body
+                // tab's address, and they get the current body column
                 // list so the helper can see the columns added so far.
-                bfdData.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(hfdDataR3.address, bfdData.bodyColsList));
+                bfdData.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(bfdData.address, bfdData.bodyColsList));
             }
             configData.BfdList.Add(bfdData);
 
