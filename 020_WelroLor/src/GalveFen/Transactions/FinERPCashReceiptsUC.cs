@@ -56,7 +56,7 @@ namespace GalveFen.Transactions
         public override string SavingTransaction(int voucherMethod)
         {
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            // With no valid transaction id, nothing is saved and null is returned.
+            // With no valid transaction id, nothing is saved and a non-empty message is returned.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -65,7 +65,7 @@ namespace GalveFen.Transactions
                 string.IsNullOrEmpty(result);
                 return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
         public bool SaveProcess(int voucherMethod)
         {
