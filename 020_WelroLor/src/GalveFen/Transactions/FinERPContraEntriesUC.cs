@@ -100,7 +100,7 @@ namespace GalveFen.Transactions
         public override string SavingTransaction(int voucherMethod)
         {
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            // No database call is made without a valid transaction id; null is returned instead.
+            // No database call is made without a valid transaction id; a message is returned instead.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -109,7 +109,7 @@ namespace GalveFen.Transactions
                 string.IsNullOrEmpty(result);
                 return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
         private bool SaveProcess(int voucherMethod)
         {
