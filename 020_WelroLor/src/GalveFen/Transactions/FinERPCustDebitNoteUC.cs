@@ -103,8 +103,8 @@ namespace GalveFen.Transactions
         /// <returns></returns>
         public override string SavingTransaction(int voucherMethod)
         {
-            // The query is built before the transaction id is checked. Null is returned when the
-            // id check fails, and SaveProcess treats null the same as success.
+            // The query is built before the transaction id is checked. A non-empty result is
+            // returned when the id check fails, so SaveProcess treats it as a failure.
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             if (_fdh.CheckTransId(_viewModel._transId))
             {
@@ -113,7 +113,7 @@ namespace GalveFen.Transactions
                 var returnResult = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(stringBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return returnResult;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         /// <summary>
