@@ -233,8 +233,8 @@ namespace GalveFen.Transactions
         {
             var transactionString = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
 
-            // When the transaction id check fails, null comes back. SaveProcess reads a null or
-            // empty result as success.
+            // When the transaction id check fails, a non-empty result comes back. SaveProcess reads
+            // only a null or empty result as success.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 StringBuilder queryBuilder = new StringBuilder();
@@ -245,7 +245,7 @@ namespace GalveFen.Transactions
                 return outPut;
             }
 
-            return null;
+            return "Transaction id check failed.";
         }
 
         private bool SaveProcess(int voucherMethod)
