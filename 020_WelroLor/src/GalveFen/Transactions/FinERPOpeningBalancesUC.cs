@@ -77,8 +77,8 @@ namespace GalveFen.Transactions
         public override string SavingTransaction(int voucherMethod)
         {
             string generalQuery = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            // When CheckTransId rejects the id, null is returned and nothing is saved, which
-            // callers read as success.
+            // When CheckTransId rejects the id, a non-empty message is returned and nothing is
+            // saved, which callers read as an error.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 StringBuilder query = new StringBuilder();
@@ -88,7 +88,7 @@ namespace GalveFen.Transactions
 
                 return _value;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         private bool SaveProcess(int voucherMethod)
