@@ -127,9 +127,8 @@ namespace GalveFen.Transactions
             bfdata.bodyColsList.Add(new PPSAgainestTransId(i++, bfdata.address.ToString()).colData);
             bfdata.bodyColsList.Add(new BRSContraAccount(i++, bfdata.address.ToString(), true, "Contra Account").colData);
             bfdata.bodyColsList.Add(new BRSBDebit(i++, bfdata.address.ToString()).colData);
-            // Credit takes its position from the list count rather than i; at this point both
-            // equal 5, and i is not advanced, so instrument type also gets 5.
-            bfdata.bodyColsList.Add(new BRSBCredit(bfdata.bodyColsList.Count(), bfdata.address.ToString()).colData);
+            // Credit takes the next position from i, like the other body columns.
+            bfdata.bodyColsList.Add(new BRSBCredit(i++, bfdata.address.ToString()).colData);
             bfdata.bodyColsList.Add(new BRSInstrumentType(i++, bfdata.address.ToString(), false).colData);
             bfdata.bodyColsList.Add(new BRSInstrumentNo(i++, bfdata.address.ToString(), false).colData);
             bfdata.bodyColsList.Add(new BRSInstrumentDate(i++, bfdata.address.ToString(), false).colData);
