@@ -83,8 +83,8 @@ namespace GalveFen.Transactions
         public override string SavingTransaction(int voucherMethod)
         {
             string generalQuery = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            // A rejected trans id returns null, which SaveProcess counts as success without saving
-            // anything.
+            // A rejected trans id returns a non-empty result, which SaveProcess counts as a failed
+            // save.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
                 StringBuilder query = new StringBuilder();
@@ -94,7 +94,7 @@ namespace GalveFen.Transactions
 
                 return _value;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         private bool SaveProcess(int voucherMethod)
