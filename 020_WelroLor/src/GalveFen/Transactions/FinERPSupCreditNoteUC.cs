@@ -87,8 +87,8 @@ namespace GalveFen.Transactions
         }
 
         /// <summary>
-        /// Returns null when the transaction id check fails; callers treat a null or empty result
-        /// as success, so the id check should be kept in step with that.
+        /// Returns a non-empty message when the transaction id check fails; callers treat a null or
+        /// empty result as success.
         /// </summary>
         public override string SavingTransaction(int voucherMethod)
         {
@@ -103,7 +103,7 @@ namespace GalveFen.Transactions
                     FMData.MenuItemId, voucherMethod);
                 return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         private bool SaveProcess(int voucherMethod)
