@@ -52,6 +52,7 @@ namespace GalveFen.Transactions
             // takes position 0.
             HFD hfd = new HFD(0) { address = FTabs.H0.ToString() };
             configData.HeaderColsList.Add(new FIInclusive(configData.HeaderColsList.Count(), hfd.address).colData);
+            configData.HfdList.Add(hfd);
 
             // Every remaining column is addressed to the Header tab through hfd1, which is the HFD
             // registered in HfdList at the end.
