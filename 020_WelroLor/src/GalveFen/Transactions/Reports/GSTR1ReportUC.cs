@@ -1249,14 +1249,16 @@ namespace GalveFen.Transactions.Reports
                             List<CommonMstData> CMDataList = new List<CommonMstData>();
                             if (!string.IsNullOrEmpty(xele.Attribute("State").Value))
                             {
-                                // Unlike the other writers, this one converts with Convert.ToInt32
-                                // and takes CMDataList[0] without checking it. A non-numeric
-                                // state, or an id not in StatesList, throws and ends the whole
-                                // export through the caller's catch.
-                                if (Convert.ToInt32(xele.Attribute("State").Value) != 0)
+                                // A non-numeric state, or an id not in StatesList, is written as is.
+                                long StateId = 0;
+                                if (!long.TryParse(xele.Attribute("State").Value, out StateId))
                                 {
-                                    CMDataList = StatesList.Where(x => x.Id.Equals(Convert.ToInt64(xele.Attribute("State").Value))).ToList();
-                                    values[recRow, colCount] = CMDataList[0].Name;
+                                    values[recRow, colCount] = xele.Attribute("State").Value;
+                                }
+                                else if (StateId != 0)
+                                {
+                                    CMDataList = StatesList.Where(x => x.Id.Equals(StateId)).ToList();
+                                    values[recRow, colCount] = CMDataList.Count > 0 ? CMDataList[0].Name : xele.Attribute("State").Value;
                                 }
                                 else
                                 {
@@ -1517,11 +1519,9 @@ namespace GalveFen.Transactions.Reports
                     {
                         if (_sheet.Name.ToLower() == "hsn")
                         {
-                            // This call passes 10 columns while the main sheet passes 11, so the
-                            // last value in each row, normally CessAmount, is not written in the
-                            // spill file. values is still sized from columnCount, so an element
-                            // that carries all 11 attributes would index past the array.
-                            WriteDataForHSN(xeleList, (_Worksheet)_sheet, 10);
+                            // This call passes 11 columns, the same as the main sheet, so every
+                            // value in each row is written in the spill file.
+                            WriteDataForHSN(xeleList, (_Worksheet)_sheet, 11);
                         }
                     }
                     string filePath = AppDomain.CurrentDomain.BaseDirectory + @"ExportFiles";
