@@ -293,7 +293,7 @@ namespace GalveFen.Transactions.Reports
         }
 
         /// <summary>
-        /// This is async void, so callers cannot await it, and exceptions are not caught here. Rows
+        /// This is async void, so callers cannot await it, and exceptions are shown as a message. Rows
         /// are checked one after another.
         /// </summary>
         private async void GetValidateHSN()
@@ -303,23 +303,30 @@ namespace GalveFen.Transactions.Reports
             var bodySource = _dexph.GetBodyDataSource(bfd);
             if (bodySource != null && bodySource.Count > 0)
             {
-                for (int i = 0; i < bodySource.Count; i++)
+                try
                 {
-                    // A null HSN is treated as empty and marked invalid without a database call.
-                    string hsn = bodySource[i].GetStringTValue("HSN") ?? "";
-                    if (!string.IsNullOrEmpty(hsn))
+                    for (int i = 0; i < bodySource.Count; i++)
                     {
-                        XElement xml1 = new XElement("HSNData", new XAttribute("HSN", hsn));
-                        var result2 = await new DataConnHelper().GetXMLResultFromClientAuthDB(OldSPNames.User_HSNValidation.ToString(), xml1, OldTransTypes.User_HSNValidation.ToString());
-                        // Any non-empty result from the procedure counts as a valid HSN. An empty
-                        // or null result marks it invalid.
-                        if (!string.IsNullOrEmpty(result2))                     
-                            bodySource[i].AssignKeyValue("ValidHSN", "Valid");
+                        // A null HSN is treated as empty and marked invalid without a database call.
+                        string hsn = bodySource[i].GetStringTValue("HSN") ?? "";
+                        if (!string.IsNullOrEmpty(hsn))
+                        {
+                            XElement xml1 = new XElement("HSNData", new XAttribute("HSN", hsn));
+                            var result2 = await new DataConnHelper().GetXMLResultFromClientAuthDB(OldSPNames.User_HSNValidation.ToString(), xml1, OldTransTypes.User_HSNValidation.ToString());
+                            // Any non-empty result from the procedure counts as a valid HSN. An empty
+                            // or null result marks it invalid.
+                            if (!string.IsNullOrEmpty(result2))                     
+                                bodySource[i].AssignKeyValue("ValidHSN", "Valid");
+                            else
+                                bodySource[i].AssignKeyValue("ValidHSN", "HSN Invalid");
+                        }
                         else
                             bodySource[i].AssignKeyValue("ValidHSN", "HSN Invalid");
                     }
-                    else
-                        bodySource[i].AssignKeyValue("ValidHSN", "HSN Invalid");
+                }
+                catch (Exception ex)
+                {
+                    _msgh.MessageBox(MessageType.Error, ex.Message);
                 }
             }
             else
