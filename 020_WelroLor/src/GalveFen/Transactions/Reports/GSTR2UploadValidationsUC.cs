@@ -152,7 +152,7 @@ ISNULL(dbo.MstName(b.State),'') as State,
 ISNULL(c.GST,'') as GST,
 CASE 
         WHEN ISNULL(c.GST, '') = '' AND ISNULL(b.State, 0) = 0 THEN 'State and GST Missing'
-        WHEN ISNULL(c.GST, '') = '' and c.GSTRegTypeId != 10009100000198 THEN 'GST Missing'
+        WHEN ISNULL(c.GST, '') = '' and ISNULL(c.GSTRegTypeId, 0) != 10009100000198 THEN 'GST Missing'
         WHEN ISNULL(b.State, 0) = 0 THEN 'State Missing'
         ELSE 'Valid' 
 END AS ErrorDesc
@@ -380,7 +380,17 @@ and '" + EscapeSqlValue(tdate) + @"'";
                         DataConnHelper _dch = new DataConnHelper();
                         // Any non-empty result from the stored procedure is treated as a valid
                         // HSN. The content of the result is not examined.
-                        string strResult = await _dch.GetXMLResultFromClientAuthDB(OldSPNames.AVA_GSTRHSN.ToString(), _xele, OldTransTypes.Initial.ToString());
+                        string strResult;
+                        try
+                        {
+                            strResult = await _dch.GetXMLResultFromClientAuthDB(OldSPNames.AVA_GSTRHSN.ToString(), _xele, OldTransTypes.Initial.ToString());
+                        }
+                        catch (Exception ex)
+                        {
+                            MSGHelper _msg = new MSGHelper();
+                            _msg.MessageBox(CalroVio.Enums.MessageType.Validation, ex.Message);
+                            break;
+                        }
                         if (!string.IsNullOrEmpty(strResult))
                         {
                             bodySource[i].AssignKeyValue("ValidHSN", "Valid");
