@@ -4,6 +4,7 @@ using GarbeVik.Helpers;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using Microsoft.Win32;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -115,9 +116,17 @@ namespace WelroLor.GalveFen.Transactions.Reports
 
         private void LoadJson(string path)
         {
-            // Parse throws on malformed text or on a top-level array, so the null check below does
-            // not catch those cases; a missing file also throws here.
-            JObject json = JObject.Parse(File.ReadAllText(path));
+            // Parse throws on malformed text or on a top-level array, and a missing or unreadable
+            // file also throws here; those cases leave json null so the check below reports them.
+            JObject json = null;
+            try
+            {
+                json = JObject.Parse(File.ReadAllText(path));
+            }
+            catch (Exception ex) when (ex is JsonReaderException || ex is IOException || ex is UnauthorizedAccessException)
+            {
+                json = null;
+            }
 
             if (json == null)
             {
