@@ -304,13 +304,17 @@ namespace WelroLor.GalveFen.Transactions.Reports
                 var result = _dh.ExecuteQueryFromDB(Convert.ToString(builder));
 
                 // An empty result is taken as success. Only then is the grid cleared, so the user
-                // can retry after a failure without reloading the file. No message is shown on
-                // failure.
+                // can retry after a failure without reloading the file. On failure the returned
+                // text is shown.
                 if (string.IsNullOrEmpty(result))
                 {
                     _design.BodyClearProcess();
 
                     _msgh.MessageBox(MessageType.Info, "GSTR 2A Downloaded Data Saved Sucessfully.");
+                }
+                else
+                {
+                    _msgh.MessageBox(MessageType.Info, "GSTR 2A Downloaded Data Not Saved. " + result);
                 }
             }
             else
