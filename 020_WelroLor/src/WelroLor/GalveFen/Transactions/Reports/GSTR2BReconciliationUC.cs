@@ -101,10 +101,18 @@ namespace WelroLor.GalveFen.Transactions.Reports
 
         private void LoadJson(string path)
         {
-            // Parse throws on malformed text, so the null check after it never sees a bad file.
+            // Malformed text leaves json null, so the null check after it reports a bad file.
             // Each missing node below ("data", "docdata") gets the same message and leaves the
             // grid untouched.
-            var json = JObject.Parse(System.IO.File.ReadAllText(path));
+            JObject json;
+            try
+            {
+                json = JObject.Parse(System.IO.File.ReadAllText(path));
+            }
+            catch (Newtonsoft.Json.JsonReaderException)
+            {
+                json = null;
+            }
 
             if (json == null)
             {
