@@ -163,8 +163,9 @@ namespace WelroLor.Transactions
                     _msgh.MessageBox(MessageType.Information, "Body should have atleast one row");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _msgh.MessageBox(MessageType.Information, ex.Message);
             }
             return 0;
         }
