@@ -72,7 +72,7 @@ namespace WelroLor.Transactions
         /// <summary>
         /// For each ticked row, reposts shortage first, then removes the voucher only if the repost
         /// returned 1. For SalePack, the linked pending entries are removed as well. Any exception
-        /// is caught and swallowed, and no message is shown.
+        /// is caught, its message is shown and the report is refreshed.
         /// </summary>
         private void DeleteAndRepostShortageProcess()
         {
@@ -94,9 +94,10 @@ namespace WelroLor.Transactions
                         {
                             if (_msgh.MessageBox(MessageType.Information, "Are you sure want to Adhoc+Shortage the selected transactions ?", "Yes", "No") == true)
                             {
-                                // Holds only the status of the last call made, so success is
-                                // judged by the last removal, not by every row.
+                                // Holds the status of the current row. Removed and failed rows
+                                // are counted so success is judged over every row.
                                 int result = 0;
+                                int removed = 0, failed = 0;
                                 for (int i = 0; i < delData.Count; i++)
                                 {
                                     if (delData[i][FCols.Selector.ToString()].Equals(true))
@@ -139,6 +140,7 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                                             DataTable dt9 = new GetDataBaseResultHelper().GetDataTableByQuery(amstaAdhocquery);
                                             // Menu items not listed here are skipped without
                                             // reposting or removal.
+                                            result = 0;
                                             switch (currentTransMenuItemId)
                                             {
                                                 case (int)MenuItemId.TechnicalSalesReturn:
@@ -189,17 +191,25 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                                                     break;
 
                                             }
+                                            if (result == 1) removed++; else failed++;
                                             getmenuData.Tag = null;
                                             shortageMenuData.Tag = null;
                                         }
 
                                     }
                                 }
-                                // The report refreshes and success is shown only when the last
-                                // result is 1. Otherwise nothing is shown.
-                                if (result == 1)
+                                // The report refreshes when any voucher was removed. Success is
+                                // shown only when no row failed.
+                                if (removed > 0)
                                 {
                                     ViewReport();
+                                }
+                                if (failed > 0)
+                                {
+                                    _msgh.MessageBox(MessageType.Information, removed + " voucher(s) Adhoc, " + failed + " could not be Adhoc.");
+                                }
+                                else if (removed > 0)
+                                {
                                     _msgh.MessageBox(MessageType.Information, "Voucher Adhoc Successfully");
                                 }
                             }
@@ -219,14 +229,17 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                     _msgh.MessageBox(MessageType.Information, "Body should have atleast one row");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _msgh.MessageBox(MessageType.Information, ex.Message);
+                ViewReport();
             }
         }
 
         /// <summary>
         /// Same flow as DeleteAndRepostShortageProcess without the shortage repost and the rights
-        /// check. It always returns 0 whatever happens, and exceptions are swallowed.
+        /// check. It always returns 0 whatever happens; on an exception its message is shown and the
+        /// report is refreshed.
         /// </summary>
         int AdhocSalesDeleteProcess()
         {
@@ -243,6 +256,7 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                         if (_msgh.MessageBox(MessageType.Information, "Are you sure want to Adhoc the selected transactions ?", "Yes", "No") == true)
                         {
                             int result = 0;
+                            int removed = 0, failed = 0;
                             for (int i = 0; i < delData.Count; i++)
                             {
                                 if (delData[i][FCols.Selector.ToString()].Equals(true))
@@ -271,6 +285,7 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
  where PendingId in(
 select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nand PendingTypeId = 2042042 ";
                                         DataTable dt9 = new GetDataBaseResultHelper().GetDataTableByQuery(amstaAdhocquery);
+                                        result = 0;
                                         switch (currentTransMenuItemId)
                                         {
                                             case (int)MenuItemId.TechnicalSalesReturn:
@@ -313,15 +328,23 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                                                 break;
 
                                         }
+                                        if (result == 1) removed++; else failed++;
                                         getmenuData.Tag = null;
                                     }
 
                                 }
                             }
-                            // Judged by the last call's result only.
-                            if (result == 1)
+                            // Judged over every row's result.
+                            if (removed > 0)
                             {
                                 ViewReport();
+                            }
+                            if (failed > 0)
+                            {
+                                _msgh.MessageBox(MessageType.Information, removed + " voucher(s) Adhoc, " + failed + " could not be Adhoc.");
+                            }
+                            else if (removed > 0)
+                            {
                                 _msgh.MessageBox(MessageType.Information, "Voucher Adhoc Successfully");
                             }
                         }
@@ -336,8 +359,10 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                     _msgh.MessageBox(MessageType.Information, "Body should have atleast one row");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _msgh.MessageBox(MessageType.Information, ex.Message);
+                ViewReport();
             }
             return 0;
         }
