@@ -647,11 +647,10 @@ namespace WelroLor.Transactions
                     {
                         if ((rmtQty / maxqty) > 0)
                         {
-                            var totalqty = rd.GetDecimalTValue(FCols.Qty.ToString());
                             var Rate = rd.GetDecimalTValue(FCols.Rate.ToString());
                             if (Rate > applicableSlab.FixedRate)
                             {
-                                decimal totalamt = Rate * totalqty - (applicableSlab.FixedRate * totalqty);
+                                decimal totalamt = Rate * rmtQty - (applicableSlab.FixedRate * rmtQty);
                                 rd.AssignKeyValue(FCols.DiscAmt.ToString(), totalamt);
                                 var column = bfd.bodyColsList.Where(x => x.ColumnName.Equals(FCols.DiscAmt.ToString())).FirstOrDefault();
                                 if (column != null)
