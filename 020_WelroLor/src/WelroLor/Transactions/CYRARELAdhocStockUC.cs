@@ -76,9 +76,9 @@ namespace WelroLor.Transactions
         public void GetConfigData(object sender)
         {
 
-            // Here the sub-window configuration is saved under FOtherTabs.CashDenoms, while the
-            // constructor reads its layout from FOtherTabs.AdHocStock.
-            var isSetConfig = new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.CashDenoms, _configData, (IFConfig)this);
+            // Here the sub-window configuration is saved under FOtherTabs.AdHocStock, the same key
+            // the constructor reads its layout from.
+            var isSetConfig = new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.AdHocStock, _configData, (IFConfig)this);
             if (isSetConfig)
             {
                 // Once the configuration is saved, this window closes and a fresh instance is
