@@ -400,7 +400,7 @@ namespace WelroLor.Transactions
             dict.Add(FTableColumns.FundRate.ToString(), _configData._headerData.GetDecimalTValue(FTableColumns.FundRate.ToString()));
             dict.Add(FTableColumns.BRate.ToString(), _configData._headerData.GetDecimalTValue(FTableColumns.BRate.ToString()));
             dict.Add(FTableColumns.MRP.ToString(), _configData._headerData.GetDecimalTValue(FTableColumns.MRP.ToString()));
-            dict.Add(FTableColumns.CostAmt.ToString(), _configData._headerData.GetDecimalTValue(FTableColumns.MRP.ToString()));
+            dict.Add(FTableColumns.CostAmt.ToString(), _configData._headerData.GetDecimalTValue(FTableColumns.CostAmt.ToString()));
             // Mstid is set to the bid counter value, while BarcodeMstId links this record to the
             // barcode row.
             dict.Add(FTableColumns.Mstid.ToString(), bid);
