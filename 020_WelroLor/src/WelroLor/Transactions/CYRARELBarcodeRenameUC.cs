@@ -107,8 +107,8 @@ namespace WelroLor.Transactions
             StringBuilder qry = new StringBuilder();
             string barcodeupdate = "update dbo.FBarcodeMst set Barcode ='" + EscapeSqlText(NewValue) + "' where BarcodeId = " + BarcodeId;
             string physicalBarcodeUpdation = "declare @productId bigint set @productId =Isnull((select MstId from dbo.Mst where Name = '" + EscapeSqlText(Product) + "' and TypeId = 1119),0)\r\n" +
-                "UPDATE dbo.FI_Trans_CYRAREL_Products SET BARCodes = REPLACE(Barcodes, '" + EscapeSqlText(oldValue) + ",', '" + EscapeSqlText(NewValue) + ","
-                + "') WHERE BARCodes LIKE '%" + EscapeSqlText(oldValue) + ",%'  and ProductId = @productId";
+                "UPDATE dbo.FI_Trans_CYRAREL_Products SET BARCodes = STUFF(REPLACE(',' + Barcodes, '," + EscapeSqlText(oldValue) + ",', '," + EscapeSqlText(NewValue) + ","
+                + "'), 1, 1, '') WHERE ',' + BARCodes LIKE '%," + EscapeSqlText(oldValue) + ",%'  and ProductId = @productId";
             qry.AppendLine(barcodeupdate);
             qry.AppendLine(physicalBarcodeUpdation);
             string msg = new GetDataBaseResultHelper().GetResultFromDB(qry.ToString());
