@@ -271,7 +271,7 @@ namespace WelroLor.Transactions
                 // The column aliases match the body column keys (OfferQty, OfferAmount,
                 // RSPDiscRate, RSPDisc), so each value is assigned to its grid field by name.
                 // Renaming an alias breaks that mapping.
-                var query = " select  Qty As OfferQty,Amount as OfferAmount,DiscRate As RSPDiscRate,Disc As RSPDisc From dbo.FI_Trans_FBOffers Where BarcodeId in (" + barcodeId + ") ";
+                var query = " select  Qty As OfferQty,Amount as OfferAmount,DiscRate As RSPDiscRate,Disc As RSPDisc From dbo.FI_Trans_FBOffers Where BarcodeId in (" + barcodeId + ") and BId in (" + _configData._headerData.GetLongTValue(FCols.BId.ToString()) + ") ";
                 var data = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                 if (data != null && data.Rows.Count > 0)
                 {
