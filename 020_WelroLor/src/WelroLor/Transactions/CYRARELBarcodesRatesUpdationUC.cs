@@ -180,8 +180,8 @@ namespace WelroLor.Transactions
             decimal rsp = _configData._headerData.GetDecimalTValue(CYRARELColNames.HRSP.ToString());
             var barcodeId = Convert.ToInt64(_rowData[FCols.BarcodeId.ToString()]);
             var bId = Convert.ToInt64(_rowData[FCols.BId.ToString()]);
-            var oldRSP = Convert.ToDecimal(_rowData[FCols.PRate.ToString()]);
-            var oldMRP = Convert.ToDecimal(_rowData[FCols.RSP.ToString()]);
+            var oldRSP = Convert.ToDecimal(_rowData[FCols.RSP.ToString()]);
+            var oldMRP = Convert.ToDecimal(_rowData[FCols.MRP.ToString()]);
 
             StringBuilder sb = new StringBuilder();
             // The rate update, the edited-barcode entry and the history entry go to the database
@@ -198,14 +198,14 @@ namespace WelroLor.Transactions
                 // Update _rowData with the new MRP and RSP values
                 if (mrp > 0)
                 {
-                    // The new MRP goes into the row's RSP column and the new RSP into its PRate
-                    // column. Lines 167 and 168 read the old values from these same columns, so
+                    // The new MRP goes into the row's MRP column and the new RSP into its RSP
+                    // column. The reads above take the old values from these same columns, so
                     // the next edit of this row records these values as its old ones.
-                    _rowData[FCols.RSP.ToString()] = mrp;
+                    _rowData[FCols.MRP.ToString()] = mrp;
                 }
                 if (rsp > 0)
                 {
-                    _rowData[FCols.PRate.ToString()] = rsp;
+                    _rowData[FCols.RSP.ToString()] = rsp;
                 }
 
                 cwin.Close();
@@ -263,10 +263,10 @@ namespace WelroLor.Transactions
                 {
                     var barcodeId = _source.Rows[i][FCols.BarcodeId.ToString()].ToString();
                     var bId = _source.Rows[i][FCols.BId.ToString()].ToString();
-                    // Every row must carry PRate and RSP values that convert to decimal. Otherwise
+                    // Every row must carry RSP and MRP values that convert to decimal. Otherwise
                     // Convert throws before anything is saved.
-                    var oldRSP = Convert.ToDecimal(_source.Rows[i][FCols.PRate.ToString()].ToString());
-                    var oldMRP = Convert.ToDecimal(_source.Rows[i][FCols.RSP.ToString()].ToString());
+                    var oldRSP = Convert.ToDecimal(_source.Rows[i][FCols.RSP.ToString()].ToString());
+                    var oldMRP = Convert.ToDecimal(_source.Rows[i][FCols.MRP.ToString()].ToString());
                     // id takes the BId and bid the barcode id. Either value becomes 0 if it does
                     // not parse.
                     var id = 0L; long.TryParse(bId, out id);
@@ -428,12 +428,12 @@ namespace WelroLor.Transactions
 
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            // Both the configuration button and restore start from the multi-barcode layout.
-            return GetBarcodeRatesUpdationCols(true);
+            // Both the configuration button and restore start from the single-row layout.
+            return GetBarcodeRatesUpdationCols(false);
         }
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
         {
-            var configData = GetBarcodeRatesUpdationCols(true);
+            var configData = GetBarcodeRatesUpdationCols(false);
             configData = SetWindowHeightWidth(configData);
             return configData;
         }
