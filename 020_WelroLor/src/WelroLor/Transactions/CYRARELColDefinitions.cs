@@ -1241,6 +1241,7 @@ namespace WelroLor.Transactions
                 Address = address,
                 Caption = "P Rate",
                 Width = 100,
+                IsHidden = isHidden,
                 IsReadOnly = isReadonly,           
             };
         }
