@@ -1430,12 +1430,12 @@ namespace WelroLor.Transactions
                         }
                     }
                 }
-                // With no steps, PCost is the header Rate itself, with no discount taken off.
+                // With no steps, PCost is the header Rate less each row's Disc.
                 if (_prIncBy == 0 && _prDecBy == 0)
                 {
                     for (int i = 0; bodyDataSource.Count() > i; i++)
                     {
-                        bodyDataSource[i].AssignKeyValue(CYRARELColNames.PCost.ToString(), hPRate);
+                        bodyDataSource[i].AssignKeyValue(CYRARELColNames.PCost.ToString(), hPRate - bodyDataSource[i].GetDecimalTValue(FCols.Disc.ToString()));
                     }
                 }
                 if (baseSize.Id == 0)
