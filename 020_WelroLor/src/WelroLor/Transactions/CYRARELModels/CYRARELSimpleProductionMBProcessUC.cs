@@ -749,8 +749,8 @@ namespace WelroLor.Transactions.CYRARELModels
             string barcodeId = new GetDataBaseResultHelper().GetResultFromDB(result);
             if (!string.IsNullOrEmpty(barcodeId))
             {
-                int barId = 0;
-                int.TryParse(barcodeId, out barId);
+                long barId = 0L;
+                long.TryParse(barcodeId, out barId);
                 // A non-numeric or zero id is treated as unused.
                 if (barId > 0)
                 {
