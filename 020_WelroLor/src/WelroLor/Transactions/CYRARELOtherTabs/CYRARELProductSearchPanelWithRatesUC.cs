@@ -160,10 +160,11 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
                         decimal bodyQty = bodyData[0].GetDecimalTValue(FCols.Qty.ToString());
                         decimal avlQty = rowData.GetDecimalTValue(CYRARELColNames.SPAvlQty.ToString());
                         // The merge is allowed only when available stock is non-zero and the
-                        // absolute body quantity minus the edit-time quantity is below it.
-                        // Example: body Qty 3, edit value 1, available 5: 3 - 1 = 2 < 5, so the
-                        // row's Qty is added to 3.
-                        if ((Math.Abs(bodyQty) - tmpQty) < avlQty && avlQty != 0)
+                        // absolute body quantity minus the edit-time quantity, plus the row's Qty,
+                        // does not exceed it.
+                        // Example: body Qty 3, edit value 1, row Qty 2, available 5:
+                        // 3 - 1 + 2 = 4 <= 5, so the row's Qty is added to 3.
+                        if ((Math.Abs(bodyQty) - tmpQty + rowData.GetDecimalTValue(FCols.Qty.ToString())) <= avlQty && avlQty != 0)
                         {
                             bodyData[0].AssignKeyValue(FCols.Qty.ToString(), bodyData[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.Qty.ToString()));
                             // The existing line is recalculated, then row functions and the
