@@ -89,7 +89,7 @@ namespace WelroLor.Transactions
                                     ftdata.AssignKeyValue(FCols.Qty.ToString(), -ftdata.GetDecimalTValue(FCols.Qty.ToString()));
 
                                     new BarcodeVersion2Helper().BarcodeDetailsProcess(ftdata, ftdata);
-                                    new CYRARELCalculationHelper().CYRARELCalculations(bfdExch, ftdata, _configData._headerData, false, true, true, false, FMData);
+                                    new CYRARELCalculationHelper().CYRARELCalculations(bfd, ftdata, _configData._headerData, false, true, true, false, FMData);
                                     ftdata.AddMemberToDict("IsExchange", FDataTypes.Bool.ToString(), true);
                                     _dexph.AddItemsToSource(bfd, ftdata);
                                     // The customer, summary and bill values are worked out again
