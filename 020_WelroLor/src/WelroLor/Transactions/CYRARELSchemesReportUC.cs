@@ -46,12 +46,16 @@ namespace WelroLor.Transactions
                                 // then the voucher and TransId rows, all in one batch.
                                 string deleteVchQry = "delete from dbo.FISchemesBody where TransId = " + transId + "\r\ndelete from dbo.FISchemesHeader where TransId =" + transId + "\r\ndelete from dbo.FISchemesBuy where TransId =" + transId + "\r\ndelete from dbo.FISchemesValueBased where TransId =" + transId  + "\r\ndelete from dbo.Voucher where TransId = " + transId+ "\r\ndelete from TransId where TransId = " + transId;
                                 string resStr = new BelveLin.Helpers.GetDataBaseResultHelper().ExecuteQueryFromDB(deleteVchQry);
-                                // An empty result string is taken to mean success. Only then is
-                                // the report reloaded, so the deleted scheme disappears from the
-                                // list.
+                                // An empty result string is taken to mean success. Either way the
+                                // report is reloaded, so the list shows what is left.
                                 if (string.IsNullOrEmpty(resStr))
                                 {
                                     _msgh.MessageBox(CalroVio.Enums.MessageType.Question, "Scheme deleted successfully.");
+                                    ViewReport();
+                                }
+                                else
+                                {
+                                    _msgh.MessageBox(CalroVio.Enums.MessageType.Warning, "Scheme could not be deleted: " + resStr);
                                     ViewReport();
                                 }
                             }
