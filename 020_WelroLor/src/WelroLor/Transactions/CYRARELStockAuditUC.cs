@@ -707,7 +707,7 @@ namespace WelroLor.Transactions
             return dict;
         }
         /// <summary>
-        /// Finds the first body row whose Barcode text equals the scanned value and adds 1 to its
+        /// Finds the first body row whose Barcode text, less any trailing comma, equals the scanned value and adds 1 to its
         /// Qty. An unknown barcode only shows a message. Because of the break, duplicate matches
         /// after the first are not counted.
         /// </summary>
@@ -724,7 +724,7 @@ namespace WelroLor.Transactions
 
                     for (int i = 0; bodyItemsSource.Count > i; i++)
                     {
-                        if (bodyItemsSource[i].GetStringTValue(FCols.Barcode.ToString()).Equals(barcode))
+                        if (bodyItemsSource[i].GetStringTValue(FCols.Barcode.ToString()).TrimEnd(',').Equals(barcode))
                         {
                             // Example: Qty 4 becomes 5, and the difference fields are recalculated
                             // straight away so the surplus and shortage stay consistent.
