@@ -549,9 +549,8 @@ namespace WelroLor.Transactions
 
         public override int DeleteTransaction(bool showWindow)
         {
-            // Delete passes the configuration's functionality list. Cancel passes the combined
-            // list built in the constructor.
-            DeleteTransactionProcess(_configData.screenFunctionalityList, showWindow);
+            // Delete and cancel both pass the combined list built in the constructor.
+            DeleteTransactionProcess(screenFunctionalityList, showWindow);
             return 0;
         }
 
