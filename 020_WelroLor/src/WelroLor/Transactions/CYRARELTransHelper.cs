@@ -563,7 +563,7 @@ namespace WelroLor.Transactions
                         {
                             decimal rdBu = rowData.GetDecimalTValue(CYRARELColNames.QtyInBU.ToString());
                             decimal balQty = GetBalQtyBarcodeBalQtyByBin(barcodesList[0].Id, binId, barcodesList[0].ParentId);
-                            decimal editQty = Math.Abs(Convert.ToDecimal(rowData.GetEditTValue(FCols.Qty.ToString())));
+                            decimal editQty = Math.Abs(Convert.ToDecimal(rowData.GetEditTValue(CYRARELColNames.QtyInBU.ToString())));
                             decimal qty = Math.Abs(rdBu);
 
                             bool codn = false;
@@ -577,7 +577,7 @@ namespace WelroLor.Transactions
                                     codn = true;
                                 else
                                 {
-                                    if (rowData.GetLongTValue(FCols.LinkedTransId.ToString()) > 0 && editTransId > 0)
+                                    if (rowData.GetLongTValue(FCols.LinkedTransId.ToString()) > 0)
                                     {
                                         balQty = balQty + rdBu;
                                         codn = true;
@@ -1540,7 +1540,7 @@ values({barcodeId},{LoginUserSessionForDataLib._userId},'{date}','{time}','','{L
 
                     if (barcodesList != null && barcodesList.Count > 0)
                     {
-                        string qry = $@"select Top(1) MRP,RSP,RSPDiscRate as DiscRate,RSPDisc as Disc,PRate,WSP,OSP,dbo.MstName(b.BrandId) as BrandId,
+                        string qry = $@"select Top(1) MRP,RSP,RSPDiscRate as DiscRate,RSPDisc as Disc,PRate,WSP,OSP,a.PCost as PCost,dbo.MstName(b.BrandId) as BrandId,
 dbo.MstName(b.CategoryId) as CategoryId,dbo.MstName(b.ColourId) as ColourId,b.DesignNo ,dbo.MstName(b.FashionId) as FashionId,
 dbo.MstName(b.FitId) as FitId,b.PartNo,dbo.MstName(b.PatternId) as PatternId,dbo.MstName(b.SizeId) as SizeId,
 b.StyleNo,dbo.MstName(b.SubCategoryId) as SubCategoryId,dbo.MstName(b.SubTypeId) as SubTypeId,dbo.MstName(b.TypeId) as TypeId
