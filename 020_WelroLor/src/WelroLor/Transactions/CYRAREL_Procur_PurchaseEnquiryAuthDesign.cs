@@ -249,12 +249,8 @@ namespace WelroLor.Transactions
             dBFD_Products.bodyColsList.Add(new TellaDex.Helpers.FIMRPAmount(++icol, dBFD_Products.address).colData);
             dBFD_Products.bodyColsList.Add(new FENLATRODiscRate(++icol, dBFD_Products.address).colData);
             dBFD_Products.bodyColsList.Add(new FENLATRODisc(++icol, dBFD_Products.address).colData);
-            // These two pass icol++ rather than ++icol, so the discount rate column gets the
-            // number already used by the discount column before it, and the additional discount
-            // column then gets the next one; every later column keeps numbering from there, so
-            // changing either call shifts all following column numbers.
-            dBFD_Products.bodyColsList.Add(new FENLATROAddlDiscRate(icol++, dBFD_Products.address).colData);
-            dBFD_Products.bodyColsList.Add(new FENLATROAddlDisc(icol++, dBFD_Products.address).colData);
+            dBFD_Products.bodyColsList.Add(new FENLATROAddlDiscRate(++icol, dBFD_Products.address).colData);
+            dBFD_Products.bodyColsList.Add(new FENLATROAddlDisc(++icol, dBFD_Products.address).colData);
             dBFD_Products.bodyColsList.Add(new RGFGMD(++icol, dBFD_Products.address).colData);
             dBFD_Products.bodyColsList.Add(new RGFFIAV(++icol, dBFD_Products.address).colData);
             dBFD_Products.bodyColsList.Add(new RGFFICGSTRate(++icol, dBFD_Products.address).colData);
