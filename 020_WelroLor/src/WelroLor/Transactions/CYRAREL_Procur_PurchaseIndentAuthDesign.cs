@@ -234,8 +234,8 @@ namespace WelroLor.Transactions
             ProductsView.bodyColsList.Add(new FIMRPAmount(i = i + 1, ProductsView.address).colData);
             ProductsView.bodyColsList.Add(new FENLATRODiscRate(i = i + 1, ProductsView.address).colData);
             ProductsView.bodyColsList.Add(new FENLATRODisc(i = i + 1, ProductsView.address).colData);
-            ProductsView.bodyColsList.Add(new FENLATROAddlDiscRate(i++, ProductsView.address).colData);
-            ProductsView.bodyColsList.Add(new FENLATROAddlDisc(i++, ProductsView.address).colData);
+            ProductsView.bodyColsList.Add(new FENLATROAddlDiscRate(i = i + 1, ProductsView.address).colData);
+            ProductsView.bodyColsList.Add(new FENLATROAddlDisc(i = i + 1, ProductsView.address).colData);
             ProductsView.bodyColsList.Add(new RGFGMD(i = i + 1, ProductsView.address).colData);
             ProductsView.bodyColsList.Add(new RGFFIAV(i = i + 1, ProductsView.address).colData);
             // Each GST component is a rate column followed by its amount column, in the order
