@@ -283,8 +283,8 @@ namespace WelroLor.Transactions
             bfd.bodyColsList.Add(new FIMRPAmount(++bodycount, bfd.address).colData);
             bfd.bodyColsList.Add(new FENLATRODiscRate(++bodycount, bfd.address).colData);
             bfd.bodyColsList.Add(new FENLATRODisc(++bodycount, bfd.address).colData);
-            bfd.bodyColsList.Add(new FENLATROAddlDiscRate(bodycount++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FENLATROAddlDisc(bodycount++, bfd.address).colData);
+            bfd.bodyColsList.Add(new FENLATROAddlDiscRate(++bodycount, bfd.address).colData);
+            bfd.bodyColsList.Add(new FENLATROAddlDisc(++bodycount, bfd.address).colData);
             bfd.bodyColsList.Add(new RGFGMD(++bodycount, bfd.address).colData);
             bfd.bodyColsList.Add(new RGFFIAV(++bodycount, bfd.address).colData);
             bfd.bodyColsList.Add(new RGFFICGSTRate(++bodycount, bfd.address).colData);
