@@ -402,7 +402,7 @@ namespace WelroLor.Transactions
     }
 
     /// <summary>
-    /// IsHidden is always true regardless of the isHidden argument. IsReadOnly takes the caller's
+    /// IsHidden takes the caller's isHidden value. IsReadOnly takes the caller's
     /// isReadOnly value.
     /// </summary>
     public struct FGRRackId
@@ -420,7 +420,7 @@ namespace WelroLor.Transactions
                 Address = address,
                 Width = 120,
                 IsReadOnly = isReadOnly,
-                IsHidden = true
+                IsHidden = isHidden
 
             };
         }
