@@ -82,8 +82,8 @@ namespace WelroLor.Transactions {
 
 
         /// <summary>
-        /// Always returns 0, and any exception is swallowed, so a failure part way through leaves
-        /// earlier line updates in place with no message.
+        /// Always returns 0, and any exception is shown as a message; a failure part way through
+        /// still leaves earlier line updates in place.
         /// </summary>
         int AdhocSalesDiscRateReposting()
         {
@@ -105,6 +105,7 @@ namespace WelroLor.Transactions {
                             // with three picked lines appears three times in the saved history.
                             XElement argTran = new XElement("Reposting");
                             int finalResult = 0;
+                            bool anyReposted = false, allReposted = true;
                             for (int i = 0; i < selectedItems.Count; i++)
                             {
                                 if (selectedItems[i][FCols.Select.ToString()].Equals(true))
@@ -156,17 +157,18 @@ namespace WelroLor.Transactions {
                                         // Tag, and Tag is cleared after the call.
                                         fmData.Tag = reportToTrnsfr;
 
-                                        // Menus outside these four cases are skipped and keep
-                                        // their earlier result.
+                                        // Menus outside these four cases are skipped.
                                         switch (BaseMenuId)
                                         {
                                             case (int)MenuItemId.Acc_SalesBill_Wholesale_Invoice:
                                             case (int)MenuItemId.Acc_SalesBill_Wholesale_Invoice_CF:
                                             case (int)MenuItemId.Acc_SalesBill_Wholesale_CreditNote:
                                                  finalResult = new CYRARELMenuHelper().AdhocSalesThirdDiscReposting(fmData,BaseMenuId, AdhocSaleDiscRate, true);
+                                                if (finalResult == 1) anyReposted = true; else allReposted = false;
                                                 break;
                                             case (int)MenuItemId.Acc_SalesBill_Retail:
                                                 finalResult = new CYRARELMenuHelper().AdhocSalesThirdDiscReposting(fmData, BaseMenuId,AdhocSaleDiscRate, true);
+                                                if (finalResult == 1) anyReposted = true; else allReposted = false;
                                                 break;
 
                                         }
@@ -176,15 +178,14 @@ namespace WelroLor.Transactions {
                                 }                               
                                
                             }
-                            // Only the last voucher's result counts: history, refresh and the
-                            // success message follow it, even if earlier vouchers returned
-                            // something else.
-                            if (finalResult == 1)
+                            // History and refresh follow if any voucher was reposted; the
+                            // success message is shown only when every voucher succeeded.
+                            if (anyReposted)
                             {
                                 MstListHelper _mst = new MstListHelper();
                                 _mst.SaveFScreenSaveHistory(Convert.ToInt32(MenuItemId.TransactionScreenSaveHistory), argTran, "");
                                 base.ViewReport();
-                                _msgh.MessageBox(MessageType.Information, "Voucher Third disc reposted Successfully.");
+                                _msgh.MessageBox(MessageType.Information, allReposted ? "Voucher Third disc reposted Successfully." : "Some vouchers could not be reposted.");
 
                             }
                         }
@@ -202,9 +203,9 @@ namespace WelroLor.Transactions {
                     _msgh.MessageBox(MessageType.Information, "Body should have atleast one row");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                _msgh.MessageBox(MessageType.Information, ex.Message);
 
             }
             return 0;
