@@ -361,7 +361,8 @@ namespace WelroLor.Transactions
         }
 
         /// <summary>
-        /// Pushes branch barcodes page by page, then always runs the server-to-branch pass.
+        /// Pushes branch barcodes page by page, then runs the server-to-branch pass; a failed push
+        /// shows its full text and returns false.
         /// Progress controls may be null, in which case no count is fetched and nothing is
         /// displayed.
         /// </summary>
@@ -459,12 +460,14 @@ namespace WelroLor.Transactions
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.ToString());
+                return false;
             }
 
 
-            // Errors in the branch-to-server pass are swallowed above, so only the
+            // A failed branch-to-server pass returns false above. After a successful push, the
             // server-to-branch result decides the return value.
             if (await BarcodesSyncProcessFromServerToBranch1(isMsg, localProgressBar, localProgressText))
             {
