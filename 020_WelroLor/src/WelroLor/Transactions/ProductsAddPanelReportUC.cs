@@ -125,6 +125,7 @@ namespace WelroLor.Transactions
                                         bodyDatas[0].AssignKeyValue(FCols.FeeList.ToString(), Fees);
                                         // New Delivery item was mentioned Name assing Format 1,2,3.....................
                                         var value_ = bodyDatas[0].GetStringTValue(FCols.Name.ToString());
+                                        if (!string.IsNullOrEmpty(value_) && !value_.EndsWith(",")) value_ += ",";
                                         // Names build up as a comma-terminated list. For example,
                                         // "A," followed by pick "B" becomes "A,B,". Because of
                                         // this, cmd.Name is trimmed of commas before it is stored.
