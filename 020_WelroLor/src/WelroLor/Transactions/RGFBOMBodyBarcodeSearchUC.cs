@@ -394,7 +394,7 @@ namespace WelroLor.Transactions
                     }
                     // With a single barcode it is pre-selected at the full line quantity, so OK
                     // succeeds without further input when its stock is enough.
-                    if (dt.Rows.Count == 1)
+                    if (dt.Rows.Count == 1 && bData.GetDecimalTValue(CYRARELColNames.SPAvlQty.ToString()) >= _qty)
                     {
                         bData.AssignKeyValue(FCols.Select.ToString(), true);
                         bData.AssignKeyValue(FCols.Qty.ToString(), _qty);
