@@ -273,8 +273,8 @@ namespace WelroLor.Transactions
                 b.bodyColsList.Add(new FIMRPAmount(++index, b.address).colData);
                 b.bodyColsList.Add(new FENLATRODiscRate(++index, b.address).colData);
                 b.bodyColsList.Add(new FENLATRODisc(++index, b.address).colData);
-                b.bodyColsList.Add(new FENLATROAddlDiscRate(index++, b.address).colData);
-                b.bodyColsList.Add(new FENLATROAddlDisc(index++, b.address).colData);
+                b.bodyColsList.Add(new FENLATROAddlDiscRate(++index, b.address).colData);
+                b.bodyColsList.Add(new FENLATROAddlDisc(++index, b.address).colData);
                 b.bodyColsList.Add(new RGFGMD(++index, b.address).colData);
                 b.bodyColsList.Add(new CYRARELWinPRate(++index, b.address, true, true).colData);
                 b.bodyColsList.Add(new RGFPCost(++index, b.address, true, true).colData);
