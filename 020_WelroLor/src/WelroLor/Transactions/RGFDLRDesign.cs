@@ -257,8 +257,8 @@ namespace WelroLor.Transactions
             bfdProducts.bodyColsList.Add(new FIMRPAmount(++ind, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FENLATRODiscRate(++ind, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new FENLATRODisc(++ind, bfdProducts.address).colData);
-            bfdProducts.bodyColsList.Add(new FENLATROAddlDiscRate(ind++, bfdProducts.address).colData);
-            bfdProducts.bodyColsList.Add(new FENLATROAddlDisc(ind++, bfdProducts.address).colData);
+            bfdProducts.bodyColsList.Add(new FENLATROAddlDiscRate(++ind, bfdProducts.address).colData);
+            bfdProducts.bodyColsList.Add(new FENLATROAddlDisc(++ind, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new RGFGMD(++ind, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new CYRARELWinPRate(++ind, bfdProducts.address, true, true).colData);
             bfdProducts.bodyColsList.Add(new RGFPCost(++ind, bfdProducts.address, true, true).colData);
