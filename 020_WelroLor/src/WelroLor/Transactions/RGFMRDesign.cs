@@ -422,15 +422,8 @@ namespace WelroLor.Transactions
             body.bodyColsList.Add(new CYRARELGross(++i, body.address).colData);//51
             body.bodyColsList.Add(new FENLATRODiscRate(++i, body.address).colData);//52
             body.bodyColsList.Add(new FENLATRODisc(++i, body.address).colData);//53
-            // Unlike the columns around it, this passes i and then increments it, so it reuses the
-            // number just given to FENLATRODiscRate. FENLATROAddlDiscRate and FENLATROAddlDisc therefore
-            // get consecutive numbers one lower than a ++i chain would give, and the next ++i
-            // resumes two higher.
-            body.bodyColsList.Add(new FENLATROAddlDiscRate(i++, body.address).colData);//54
-            // Post-increment again, so this column takes the value i had after the line above. The
-            // following RGFPDiscPerQty skips one number because ++i starts from the
-            // already-advanced i.
-            body.bodyColsList.Add(new FENLATROAddlDisc(i++, body.address).colData);//55
+            body.bodyColsList.Add(new FENLATROAddlDiscRate(++i, body.address).colData);//54
+            body.bodyColsList.Add(new FENLATROAddlDisc(++i, body.address).colData);//55
 
             body.bodyColsList.Add(new RGFPDiscPerQty(++i, body.address, true, true).colData);//56
             body.bodyColsList.Add(new RGFPCost(++i, body.address).colData);//57
