@@ -247,8 +247,8 @@ namespace WelroLor.Transactions
             bfd1.bodyColsList.Add(new Helpers.FIMRPAmount(++colNumber, bfd1.address).colData);
             bfd1.bodyColsList.Add(new FENLATRODiscRate(++colNumber, bfd1.address).colData);
             bfd1.bodyColsList.Add(new FENLATRODisc(++colNumber, bfd1.address).colData);
-            bfd1.bodyColsList.Add(new FENLATROAddlDiscRate(colNumber++, bfd1.address).colData);
-            bfd1.bodyColsList.Add(new FENLATROAddlDisc(colNumber++, bfd1.address).colData);
+            bfd1.bodyColsList.Add(new FENLATROAddlDiscRate(++colNumber, bfd1.address).colData);
+            bfd1.bodyColsList.Add(new FENLATROAddlDisc(++colNumber, bfd1.address).colData);
             bfd1.bodyColsList.Add(new RGFGMD(++colNumber, bfd1.address).colData);
             bfd1.bodyColsList.Add(new RGFFIAV(++colNumber, bfd1.address).colData);
             bfd1.bodyColsList.Add(new RGFFICGSTRate(++colNumber, bfd1.address).colData);
