@@ -117,9 +117,9 @@ namespace WelroLor.Transactions
                             // flag is set, a separate row is added instead.
                             if (!_mainconfigData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))
                             {
-                                // The new value is the sum over all matching rows plus one,
+                                // The new value is the first row's own quantity plus one,
                                 // written into the first row only.
-                                FilteredList[0].AssignKeyValue(FCols.Qty.ToString(), physicalquantity + 1);
+                                FilteredList[0].AssignKeyValue(FCols.Qty.ToString(), FilteredList[0].GetDecimalTValue(FCols.Qty.ToString()) + 1);
                                 new CYRARELCalculationHelper().CYRARELCalculations(bfd, FilteredList[0], _mainconfigData._headerData, false, true, false, false, FMData);
                                 new FIDevExpHelper().RowAddFunctionsCalculations(bfd.address, FilteredList[0], _mainconfigData);
                             }
@@ -241,7 +241,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public void GetConfigData(object sender)
         {
-            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.RGFSIDuplicateBarcodes, _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.RGFPVDuplicateBarcodes, _configData, this))
             {
                 cwin.Close();
                 new RGFPVDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData);
