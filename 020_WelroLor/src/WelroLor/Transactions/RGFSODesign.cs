@@ -341,9 +341,8 @@ namespace WelroLor.Transactions
             bProductsBFD.bodyColsList.Add(new FIMRPAmount(++bosition, bProductsBFD.address).colData);
             bProductsBFD.bodyColsList.Add(new FENLATRODiscRate(++bosition, bProductsBFD.address).colData);
             bProductsBFD.bodyColsList.Add(new FENLATRODisc(++bosition, bProductsBFD.address).colData);
-            // These two columns use post-increment, unlike the surrounding columns.
-            bProductsBFD.bodyColsList.Add(new FENLATROAddlDiscRate(bosition++, bProductsBFD.address).colData);
-            bProductsBFD.bodyColsList.Add(new FENLATROAddlDisc(bosition++, bProductsBFD.address).colData);
+            bProductsBFD.bodyColsList.Add(new FENLATROAddlDiscRate(++bosition, bProductsBFD.address).colData);
+            bProductsBFD.bodyColsList.Add(new FENLATROAddlDisc(++bosition, bProductsBFD.address).colData);
             bProductsBFD.bodyColsList.Add(new RGFGMD(++bosition, bProductsBFD.address).colData);
             bProductsBFD.bodyColsList.Add(new RGFFIAV(++bosition, bProductsBFD.address).colData);
             bProductsBFD.bodyColsList.Add(new RGFFICGSTRate(++bosition, bProductsBFD.address).colData);
