@@ -36,8 +36,7 @@ namespace WelroLor.Transactions
             string QuerryString = "select distinct c.MstId Id,dbo.MstName(c.MstId) as Name  from dbo.MstBOMHeader c where c.FinishedGoodId = " + finishedGoodId;
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(QuerryString);
             List<CommonMstData> comboList = new List<CommonMstData>();
-            // The non-short-circuit & evaluates dt.Rows.Count even when dt is null.
-            if (dt != null & dt.Rows.Count > 0)
+            if (dt != null && dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
@@ -85,7 +84,7 @@ namespace WelroLor.Transactions
                                  ISNULL((Select BarcodeId from dbo.FBarcodeMst c where c.BarcodeId = a.RawMaterialId),'') as BarcodeId
                                  from dbo.MstBOMRawMaterials a join dbo.MstBaseUnit b on a.RawMaterialId = b.MstId where a.MstId =" + configData._headerData.GetCMDTValue(CYRARELColNames.BOMId.ToString()).Id.ToString();
                 DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(QuerryString);
-                if (dt != null & dt.Rows.Count > 0)
+                if (dt != null && dt.Rows.Count > 0)
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
@@ -211,7 +210,7 @@ namespace WelroLor.Transactions
 
                     string QuerryString = " select a.RawMaterialId , a.Qty, b.IsSerialNoProduct  from dbo.MstBOMRawMaterials a  join dbo.MstBaseUnit b on a.RawMaterialId = b.MstId where a.MstId =" + configData._headerData.GetCMDTValue(CYRARELColNames.BOMId.ToString()).Id.ToString();
                     DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(QuerryString);
-                    if (dt != null & dt.Rows.Count > 0)
+                    if (dt != null && dt.Rows.Count > 0)
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
