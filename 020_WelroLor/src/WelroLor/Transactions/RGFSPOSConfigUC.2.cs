@@ -573,16 +573,16 @@ namespace WelroLor.Transactions
         /// </summary>
         private void LastVoucherDetails()
         {
-            // The rows are ordered by EntityId descending into a temp table, and the top row is
-            // then read from it as the latest bill. The bill value is the amount before round-off
+            // The top row by EntityId descending is taken into a temp table and is then read
+            // from it as the latest bill. The bill value is the amount before round-off
             // plus the round-off, with null parts taken as zero. For example, 999.60 plus 0.40
             // gives 1000.
             string qry = @"Begin 
-SELECT dbo.VoucherSeriesNo(a.TransId) as VoucherNo,ISNULL(c.BVBfrRoundoff,0) as BVBfrRoundoff,
+SELECT top(1) dbo.VoucherSeriesNo(a.TransId) as VoucherNo,ISNULL(c.BVBfrRoundoff,0) as BVBfrRoundoff,
 ISNULL(c.RoundoffAmt,0) as RoundoffAmt,
 ISNULL(c.BVBfrRoundoff,0)+ISNULL(c.RoundoffAmt,0) as BillValue,
 ISNULL((select SUM(p.Qty) from dbo.FI_Trans_CYRAREL_Products p where p.TransId = a.TransId),0) as Qty,
-ISNULL(b.Refund,0) as Refund , concat(a.VS ,(Select MedicineDetails from HospDoctorPrescribedMedicines), 
+ISNULL(b.Refund,0) as Refund , concat(a.VS , 
 ((select max(VN) from Voucher v where v.VS=a.vs and v.MenuItemId = a.MenuItemId)+1)) as NextBillNo
 into #temp
 FROM DBO.Voucher a
