@@ -314,8 +314,7 @@ namespace WelroLor.Transactions
                     }
                     else
                     {
-                        // With no old or current value stored, nothing is assigned from the
-                        // dialog. Only the refund is recalculated from the header as it stands.
+                        _configData._headerData.AssignKeyValue(FCols.UPI2Paid.ToString(), tenderuc._tenderData.UPI2);
                         _cyrarelCalHelper.CalculateRefund(_configData._headerData);
                     }
 
@@ -355,6 +354,7 @@ namespace WelroLor.Transactions
                     }
                     else
                     {
+                        _configData._headerData.AssignKeyValue(FCols.DrCardPaid.ToString(), tenderuc._tenderData.UPI);
                         _cyrarelCalHelper.CalculateRefund(_configData._headerData);
                     }
 
@@ -391,8 +391,6 @@ namespace WelroLor.Transactions
                     }
                     else
                     {
-                        // Unlike the cash and UPI handlers, this path also writes the entered card
-                        // amount into the header before recalculating the refund.
                         _configData._headerData.AssignKeyValue(FCols.CrCardPaid.ToString(), tenderuc._tenderData.Card);
                         _cyrarelCalHelper.CalculateRefund(_configData._headerData);
                     }
@@ -430,6 +428,7 @@ namespace WelroLor.Transactions
                     }
                     else
                     {
+                        _configData._headerData.AssignKeyValue(FCols.CashPaid.ToString(), tenderuc._tenderData.Cash);
                         _cyrarelCalHelper.CalculateRefund(_configData._headerData);
                     }
 
