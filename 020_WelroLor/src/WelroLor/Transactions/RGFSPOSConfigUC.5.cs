@@ -243,10 +243,10 @@ namespace WelroLor.Transactions
             BFD.bodyColsList.Add(new FIMRPAmount(++b, BFD.address).colData);
             BFD.bodyColsList.Add(new FENLATRODiscRate(++b, BFD.address).colData);
             BFD.bodyColsList.Add(new FENLATRODisc(++b, BFD.address).colData);
-            BFD.bodyColsList.Add(new FENLATROAddlDiscRate(b++, BFD.address).colData);
-            BFD.bodyColsList.Add(new FENLATROAddlDisc(b++, BFD.address).colData);
-            BFD.bodyColsList.Add(new CYRARELSplDiscRate(b++, BFD.address,false).colData);
-            BFD.bodyColsList.Add(new CYRARELSplDisc(b++, BFD.address,false).colData);
+            BFD.bodyColsList.Add(new FENLATROAddlDiscRate(++b, BFD.address).colData);
+            BFD.bodyColsList.Add(new FENLATROAddlDisc(++b, BFD.address).colData);
+            BFD.bodyColsList.Add(new CYRARELSplDiscRate(++b, BFD.address,false).colData);
+            BFD.bodyColsList.Add(new CYRARELSplDisc(++b, BFD.address,false).colData);
             BFD.bodyColsList.Add(new RGFGMD(++b, BFD.address).colData);
             BFD.bodyColsList.Add(new RGFFIAV(++b, BFD.address).colData);
             BFD.bodyColsList.Add(new CYRARELWinPRate(++b, BFD.address, true,true).colData);
