@@ -101,9 +101,10 @@ namespace FI_TransDesigner.Helpers
         {
             Byte[] send_bytes = hexData;
             String data_printed = null;
+            TcpClient client = null;
             try
             {
-                TcpClient client = new TcpClient();
+                client = new TcpClient();
                 client.Connect(ipAddress, port);
                 NetworkStream stream = client.GetStream();
 
@@ -129,6 +130,13 @@ namespace FI_TransDesigner.Helpers
                 MSGHelper msgHandler = new MSGHelper();
                 msgHandler.MessageBox(CalroVio.Enums.MessageType.Warning, ex.Message);
                 return "Inactive";
+            }
+            finally
+            {
+                if (client != null)
+                {
+                    client.Close();
+                }
             }
             return data_printed;
         }
@@ -276,9 +284,10 @@ namespace FI_TransDesigner.Helpers
             Byte[] send_bytes = hexData;
             String data_printed = null;
             bool res = false;
+            TcpClient client = null;
             try
             {
-                TcpClient client = new TcpClient();
+                client = new TcpClient();
                 client.Connect(ipAddress, port);               
                 NetworkStream stream = client.GetStream();
 
@@ -321,6 +330,13 @@ namespace FI_TransDesigner.Helpers
                 MSGHelper msgHandler = new MSGHelper();
                 msgHandler.MessageBox(CalroVio.Enums.MessageType.Warning, ex.Message);
 
+            }
+            finally
+            {
+                if (client != null)
+                {
+                    client.Close();
+                }
             }
             return res;
         }
