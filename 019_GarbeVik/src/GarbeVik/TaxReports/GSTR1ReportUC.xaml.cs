@@ -185,16 +185,15 @@ namespace GarbeVik.TaxReports
                                 // strings and gets a preview only.
                                 if (!string.IsNullOrEmpty(fileNameWithExtension) && !string.IsNullOrEmpty(defaultPath))
                                 {
-                                    // SaveAs receives only a file name, so the file lands in
-                                    // Excel's DefaultFilePath, which is set to the export folder.
-                                    excelApplication.DefaultFilePath = defaultPath;
+                                    // SaveAs receives the full path, so the file lands in the
+                                    // export folder.
                                     this.Dispatcher.Invoke(() =>
                                     {
 
                                         SetPrograssbarValue(80);
 
                                     });
-                                    excelWorkbook1.SaveAs(fileNameWithExtension, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+                                    excelWorkbook1.SaveAs(Path.Combine(defaultPath, fileNameWithExtension), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                                     isExported = true;
                                     // After SaveAs the workbook refers to the exported file, so
