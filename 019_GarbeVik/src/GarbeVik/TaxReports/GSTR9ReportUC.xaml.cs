@@ -128,15 +128,11 @@ namespace GarbeVik.TaxReports
                             // the else branch and discards the workbook.
                             if (!string.IsNullOrEmpty(fileNameWithExtension) && !string.IsNullOrEmpty(defaultPath))
                             {
-                                // SaveAs is given only a file name. Setting DefaultFilePath is
-                                // what makes Excel place that file in the export folder.
-                                excelApp.DefaultFilePath = defaultPath;
-
                                 this.Dispatcher.Invoke(() =>
                                 {
                                     SetPrograssbarValue(80);
                                 });
-                                excelWorkbook.SaveAs(fileNameWithExtension, Missing.Value,
+                                excelWorkbook.SaveAs(Path.Combine(defaultPath, fileNameWithExtension), Missing.Value,
                                 Missing.Value, Missing.Value, Missing.Value,Missing.Value,
                                 XlSaveAsAccessMode.xlExclusive, Missing.Value,
                                 Missing.Value, Missing.Value, Missing.Value, Missing.Value);
