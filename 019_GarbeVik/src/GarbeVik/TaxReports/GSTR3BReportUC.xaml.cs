@@ -135,8 +135,6 @@ namespace GarbeVik.TaxReports
                             //Bring the user path to the save as excel file dialog box
                             if (!string.IsNullOrEmpty(fileNameWithExtension) && !string.IsNullOrEmpty(defaultPath))
                             {
-                                myExcelApp.DefaultFilePath = defaultPath;
-
                                 //Back to UI thread an process control.
                                 this.Dispatcher.Invoke(() =>
                                 {
