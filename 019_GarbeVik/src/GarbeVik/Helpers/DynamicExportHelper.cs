@@ -131,9 +131,6 @@ namespace GarbeVik.Helpers
                     // Always true at this point, because the catch above returns early.
                     if (exelFileCreated)
                     {
-                        // SaveAs later receives only the bare file name; the folder part of the
-                        // returned path is taken from this directory string.
-                        _excelApp.DefaultFilePath = filename;
                         _sheet.Name = "Invoice";
 
                         // Row and column cursors start at the top-left cell; every writer below
@@ -303,7 +300,7 @@ namespace GarbeVik.Helpers
                         str = filename + excelfilename;
 
                         // xlExclusive saves the workbook for exclusive access.
-                        _book.SaveAs(excelfilename, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                        _book.SaveAs(str, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                         _book.Close(true, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                         _excelApp.Quit();
                     }
@@ -1210,8 +1207,6 @@ FOR XML PATH ('') ),1,1,''),'') as Branches";
 
                     if (exelFileCreated)
                     {
-                        _excelApp.DefaultFilePath = filename;
-
                         if (reportBodySource != null && reportBodySource.Count > 0)
                         {
                             // Starts at 0 because the new workbook's first sheet is used as the
@@ -1260,7 +1255,7 @@ FOR XML PATH ('') ),1,1,''),'') as Branches";
 
                         str = filename + excelfilename;
 
-                        _book.SaveAs(excelfilename, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                        _book.SaveAs(str, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                         _book.Close(true, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                         _excelApp.Quit();
                     }
