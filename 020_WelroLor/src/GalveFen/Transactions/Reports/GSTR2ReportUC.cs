@@ -212,15 +212,10 @@ namespace GalveFen.Transactions.Reports
                             di.Create();
                         }
                         var name = @".xlsx";
-                        // savePath is a bare file name. It lands in ExportFiles only because
-                        // DefaultFilePath is set to that folder just before SaveAs.
                         string savePath = string.Format(name1 + name);
                         if (!string.IsNullOrEmpty(savePath))
                         {
-                            // This must come before SaveAs. Otherwise Excel resolves the bare file
-                            // name against its own default folder.
-                            xlApp.DefaultFilePath = excelPath;
-                            xlWorkBook.SaveAs(savePath, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlExclusive, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                            xlWorkBook.SaveAs(excelPath + savePath, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlExclusive, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                             _msgh.MessageBox(MessageType.Information, "Report Exported Successfully.");
                         }
                         // The workbook has already been saved under the new name, so closing with
