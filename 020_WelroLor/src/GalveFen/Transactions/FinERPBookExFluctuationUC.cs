@@ -194,7 +194,7 @@ namespace GalveFen.Transactions
         {
             // The common transaction queries come first and the currency-ledger inserts are
             // appended after them. Both are sent in one TransactionSaveProcess call. If
-            // CheckTransId fails, nothing is saved and null is returned.
+            // CheckTransId fails, nothing is saved and a message is returned.
             var queries = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             if (_fdh.CheckTransId(_viewModel._transId))
             {
@@ -208,7 +208,7 @@ namespace GalveFen.Transactions
                 else
                     return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         private string GetCCLedgerQuery()
