@@ -111,8 +111,8 @@ namespace GalveFen.Transactions
         /// <returns></returns>
         public override string SavingTransaction(int voucherMethod)
         {
-            // The query is built before the transaction id is checked. Null is returned when the
-            // id check fails, and SaveProcess counts null as success.
+            // The query is built before the transaction id is checked. A non-empty message is
+            // returned when the id check fails, so SaveProcess counts it as a failure.
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             if (_fdh.CheckTransId(_viewModel._transId))
             {
@@ -121,7 +121,7 @@ namespace GalveFen.Transactions
                 var returnResult = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(stringBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 return returnResult;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         /// <summary>
