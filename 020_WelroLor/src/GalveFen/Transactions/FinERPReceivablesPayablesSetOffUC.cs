@@ -260,7 +260,7 @@ Order by b.Date, b.TransId";
                 sb.AppendLine(SetOffQuery(_viewModel._transId));
                 return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         private bool SaveProcess(int voucherMethod)
