@@ -80,7 +80,7 @@ namespace GalveFen.Transactions
                 string.IsNullOrEmpty(result);
                 return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
         private bool SaveProcess(int voucherMethod)
         {
