@@ -158,7 +158,7 @@ namespace GalveFen.Transactions
                 string result = new GetDataBaseResultHelper().ExecuteQueryFromDB(scriptBuilder.ToString());
                 return result;
             }
-            return null;
+            return "Transaction id check failed.";
         }
 
         public bool SaveProcess()
