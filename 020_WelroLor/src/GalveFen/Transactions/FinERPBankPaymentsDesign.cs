@@ -196,7 +196,7 @@ namespace GalveFen.Transactions
             // indices do not depend on this check.
             if (_zraHelp.IntegrationTypeValidation())
             {
-                bfd.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(hfd.address, bfd.bodyColsList));
+                bfd.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(bfd.address, bfd.bodyColsList));
             }
             configData.BfdList.Add(bfd);
             return configData;
