@@ -152,10 +152,9 @@ namespace GalveFen.Transactions
             edb.bodyColsList.Add(new FinAccTypeId(edb.bodyColsList.Count(), edb.address).colData);  //ATypeId
             if (_zraHelp.IntegrationTypeValidation())
             {
-                // The ZRA columns are given relationForm's address, not the body address, even
-                // though they join the body list; the whole body list is passed in, unlike the
-                // header call, which only gets a count.
-                edb.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(relationForm.address, edb.bodyColsList));
+                // The ZRA columns get the body address as they join the body list; the whole body
+                // list is passed in, unlike the header call, which only gets a count.
+                edb.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(edb.address, edb.bodyColsList));
             }
             configData.BfdList.Add(edb);
 
