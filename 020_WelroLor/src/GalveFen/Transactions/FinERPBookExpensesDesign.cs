@@ -180,10 +180,10 @@ namespace GalveFen.Transactions
             bodyBfd.bodyColsList.Add(new FinAccTypeId(bodyBfd.bodyColsList.Count(), bodyBfd.address).colData);
 
 
-            // The CC columns are passed the header address, not the body address, together with
-            // the current body column list.
+            // The CC columns are passed the body address together with the current body column
+            // list.
             if (_zraHelp.IntegrationTypeValidation())
-                bodyBfd.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(headerHfd.address, bodyBfd.bodyColsList));
+                bodyBfd.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(bodyBfd.address, bodyBfd.bodyColsList));
        
             configData.BfdList.Add(bodyBfd);
 
