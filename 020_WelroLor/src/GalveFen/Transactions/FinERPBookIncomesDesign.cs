@@ -190,9 +190,9 @@ namespace GalveFen.Transactions
             //zra related hidden cols
             if (_zraHelp.IntegrationTypeValidation())
             {
-                // The ZRA columns are built from the Header1 address and the current body column
+                // The ZRA columns are built from the body address and the current body column
                 // list, so they must be added after all other body columns.
-                bfd1.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(hfd2.address, bfd1.bodyColsList));
+                bfd1.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(bfd1.address, bfd1.bodyColsList));
             }
 
             configData.BfdList.Add(bfd1);
