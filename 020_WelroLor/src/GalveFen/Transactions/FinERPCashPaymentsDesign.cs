@@ -146,9 +146,9 @@ namespace GalveFen.Transactions
             bd0.bodyColsList.Add(new FinAccTypeId(bd0.bodyColsList.Count(), bd0.address).colData);
             if (_zraHelp.IntegrationTypeValidation())
             {
-                // The body columns are added with the header address d1.address, not bd0.address,
-                // and receive the current body list so they can extend it.
-                bd0.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(d1.address, bd0.bodyColsList));
+                // The body columns are added with the body address and receive the current body
+                // list so they can extend it.
+                bd0.bodyColsList.AddRange(_zraHelp.AddZRAInCCColumns(bd0.address, bd0.bodyColsList));
             }
             configData.BfdList.Add(bd0);
             return configData;
