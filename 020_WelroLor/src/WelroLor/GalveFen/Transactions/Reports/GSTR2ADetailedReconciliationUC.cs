@@ -324,14 +324,19 @@ namespace WelroLor.GalveFen.Transactions.Reports
                 }
 
                 // The batch counts as saved only when the helper returns an empty string; any
-                // other result leaves the grid filled and shows no message, so the same rows can
-                // be saved again.
-                if (sbQuery != null && string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(sbQuery.ToString())))
+                // other result leaves the grid filled and shows the returned text, so the same
+                // rows can be saved again.
+                string result = new GetDataBaseResultHelper().ExecuteQueryFromDB(sbQuery.ToString());
+                if (string.IsNullOrEmpty(result))
                 {
                     // The grid is cleared only after a successful save, so a second click reports
                     // that there is no data rather than writing the same period twice.
                     _design.BodyClearProcess();
                     _msgh.MessageBox(MessageType.Message, "GSTR 2A Downloaded Data Saved Sucessfully.");
+                }
+                else
+                {
+                    _msgh.MessageBox(MessageType.Message, "GSTR 2A Downloaded Data Not Saved. " + result);
                 }
 
             }
