@@ -309,11 +309,16 @@ namespace WelroLor.GalveFen.Transactions.Reports
                     var dbResult = new BelveLin.Helpers.GetDataBaseResultHelper().ExecuteQueryFromDB(sb.ToString() ?? "");
 
                     // An empty result is taken as success. Only then is the grid cleared, so a
-                    // failed save leaves the rows on screen to try again.
+                    // failed save leaves the rows on screen to try again. On failure the returned
+                    // text is shown.
                     if (string.IsNullOrEmpty(dbResult))
                     {
                         _design.BodyClearProcess();
                         _msgh.MessageBox(MessageType.Information, "GSTR 2B Downloaded Data Saved Sucessfully.");
+                    }
+                    else
+                    {
+                        _msgh.MessageBox(MessageType.Information, "GSTR 2B Downloaded Data Not Saved. " + dbResult);
                     }
                 }
             }
