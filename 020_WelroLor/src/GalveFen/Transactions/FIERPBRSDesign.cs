@@ -92,7 +92,7 @@ namespace GalveFen.Transactions
             // grid.
             bfd1.bodyColsList.Add(new BRSContraAccount(k++, bfd1.address,true).colData);
             bfd1.bodyColsList.Add(new BRSBDebit(k++, bfd1.address).colData);
-            bfd1.bodyColsList.Add(new BRSBCredit(bfd1.bodyColsList.Count(), bfd1.address).colData);
+            bfd1.bodyColsList.Add(new BRSBCredit(k++, bfd1.address).colData);
             bfd1.bodyColsList.Add(new BRSInstrumentType(k++, bfd1.address,false).colData);
             bfd1.bodyColsList.Add(new BRSInstrumentNo(k++, bfd1.address,false).colData);
             bfd1.bodyColsList.Add(new BRSInstrumentDate(k++, bfd1.address,false).colData);
