@@ -127,9 +127,9 @@ namespace GalveFen.Transactions.Reports
         {
 			// DISTINCT gives one row per distinct combination of party, registration type, state,
 			// GST and error text. The first matching WHEN decides ErrorDesc, so a party lacking
-			// both state and GST gets only the combined message. A blank GST with the registration
-			// type compared on the second WHEN is not reported as "GST Missing".
-			string query = "select Distinct\r\nISNULL(dbo.MstName(AccountId),'') as Party,\r\nISNULL(dbo.MstName(c.GSTRegTypeId),'') as GSTRegType,\r\nISNULL(dbo.MstName(b.State),'') as State,\r\nISNULL(c.GST,'') as GST,\r\nCASE \r\n        WHEN ISNULL(c.GST, '') = '' AND ISNULL(b.State, 0) = 0 THEN 'State and GST Missing'\r\n        WHEN ISNULL(c.GST, '') = '' and c.GSTRegTypeId != 10009100000198 THEN 'GST Missing'\r\n        WHEN ISNULL(b.State, 0) = 0 THEN 'State Missing'\r\n        ELSE 'Valid' \r\nEND AS ErrorDesc\r\nFrom dbo.FI_Trans_GSTHeader a\r\nleft join dbo.MstAddress b on a.AccountId = b.MstId\r\nleft join dbo.MstRegistrationInfo c on a.AccountId = c.MstId\r\nwhere a.TransType in (3,4,8,9) and a.Date between '" + EscapeSqlLiteral(_configData._headerData.GetDateyyyyMMddTValue(FCols.FromDate.ToString())) + "' \r\nand '" + EscapeSqlLiteral(_configData._headerData.GetDateyyyyMMddTValue(FCols.ToDate.ToString())) + "'";
+			// both state and GST gets only the combined message. A blank GST is reported as "GST
+			// Missing" unless the registration type is the excluded id.
+			string query = "select Distinct\r\nISNULL(dbo.MstName(AccountId),'') as Party,\r\nISNULL(dbo.MstName(c.GSTRegTypeId),'') as GSTRegType,\r\nISNULL(dbo.MstName(b.State),'') as State,\r\nISNULL(c.GST,'') as GST,\r\nCASE \r\n        WHEN ISNULL(c.GST, '') = '' AND ISNULL(b.State, 0) = 0 THEN 'State and GST Missing'\r\n        WHEN ISNULL(c.GST, '') = '' and ISNULL(c.GSTRegTypeId, 0) != 10009100000198 THEN 'GST Missing'\r\n        WHEN ISNULL(b.State, 0) = 0 THEN 'State Missing'\r\n        ELSE 'Valid' \r\nEND AS ErrorDesc\r\nFrom dbo.FI_Trans_GSTHeader a\r\nleft join dbo.MstAddress b on a.AccountId = b.MstId\r\nleft join dbo.MstRegistrationInfo c on a.AccountId = c.MstId\r\nwhere a.TransType in (3,4,8,9) and a.Date between '" + EscapeSqlLiteral(_configData._headerData.GetDateyyyyMMddTValue(FCols.FromDate.ToString())) + "' \r\nand '" + EscapeSqlLiteral(_configData._headerData.GetDateyyyyMMddTValue(FCols.ToDate.ToString())) + "'";
 
             var dtbl = new GetDataBaseResultHelper().GetDataTableByQuery(query);
             if (dtbl != null && dtbl.Rows.Count > 0)
