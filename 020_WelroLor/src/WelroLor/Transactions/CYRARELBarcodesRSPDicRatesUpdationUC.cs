@@ -132,7 +132,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// Fill button: copies the header rate to every editable body row and works out each row's
-        /// amount from its MRP.
+        /// amount from its RSP.
         /// </summary>
         private void BarcodeRSPDiscFillProcess(BFD bfd)
         {
@@ -149,7 +149,7 @@ namespace WelroLor.Transactions
                 // The rate is written first because the amount below is worked out by reading that
                 // same row's rate back.
                 list[index].AssignKeyValue(CYRARELColNames.RSPDiscRate.ToString(), salesDiscRate);
-                decimal discrate = this._cyrarelHelper.RSPDiscCalculation(list[index].GetDecimalTValue(FCols.MRP.ToString()),
+                decimal discrate = this._cyrarelHelper.RSPDiscCalculation(list[index].GetDecimalTValue(FCols.RSP.ToString()),
                                                           list[index].GetDecimalTValue(CYRARELColNames.RSPDiscRate.ToString()));                
                 list[index].AssignKeyValue(CYRARELColNames.RSPDisc.ToString(), discrate);
                 // A zero header rate forces the amount to exactly zero, whatever
@@ -163,7 +163,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// DiscFill button: copies the header amount to every editable body row and works out each
-        /// row's rate from its MRP.
+        /// row's rate from its RSP.
         /// </summary>
         private void BarcodeRSPDiscRateFillProcess(BFD bfd)
         {
@@ -176,10 +176,10 @@ namespace WelroLor.Transactions
             for (int index = 0; index < list.Count; index++)
             {
                 // The amount is written first, and the row's rate is then worked out from that
-                // amount and the row's MRP.
+                // amount and the row's RSP.
                 list[index].AssignKeyValue(CYRARELColNames.RSPDisc.ToString(), salesdisc);
                 decimal discRate = this._cyrarelHelper.RSPDiscRateCalculation(list[index].GetDecimalTValue(CYRARELColNames.RSPDisc.ToString()),
-                                                         list[index].GetDecimalTValue(FCols.MRP.ToString()));
+                                                         list[index].GetDecimalTValue(FCols.RSP.ToString()));
                 list[index].AssignKeyValue(CYRARELColNames.RSPDiscRate.ToString(), discRate);
             }
         }
@@ -238,7 +238,7 @@ namespace WelroLor.Transactions
                 // header starts with the rate and amount of whichever row the database returns
                 // first.
                 string query = " select top(1) b.Barcode as Barcodes,a.BarcodeId,RSPDiscRate as HRSPDiscRate,\r\n" +
-                               "RSPDisc as HRSPDisc,PRate as HPRate,PCost,b.DNADisc\r\n" +
+                               "RSPDisc as HRSPDisc,RSP as HRSP,PRate as HPRate,PCost,b.DNADisc\r\n" +
                                "from dbo.FBRates a \r\n" +
                                "join dbo.FBarcodeMst b on a.BarcodeId = b.BarcodeId where a.BarcodeId in (" + barcodeId + ") ";
                 DataTable source = new GetDataBaseResultHelper().GetDataTableByQuery(query);
@@ -250,6 +250,9 @@ namespace WelroLor.Transactions
                         {
                             this._configData._headerData.AssignKeyValue(source.Columns[cIndex].ColumnName, source.Rows[index][source.Columns[cIndex]]);
                         }
+                        // The header has no RSP field, so the RSP its rate and amount are worked
+                        // from is added to the header data here.
+                        this._configData._headerData.AddMemberToDict(CYRARELColNames.HRSP.ToString(), FDataTypes.Decimal.ToString(), source.Rows[index]["HRSP"]);
                     }
                 }
             }
