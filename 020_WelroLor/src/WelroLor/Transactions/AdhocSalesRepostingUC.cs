@@ -77,9 +77,10 @@ namespace WelroLor.Transactions
                         if (_msgh.MessageBox(MessageType.Information, "Are you sure want to Repost the Third Disc to the selected transactions ?", "Yes", "No") == true)
                         {
                             int reportStatusId = 0;
+                            bool anyReposted = false, allReposted = true;
 
                              // Collects the voucher numbers handled in this run. It is saved to
-                             // the screen history only when the final status is 1.
+                             // the screen history only when some voucher was reposted.
                              XElement DataElements = new XElement("Reposting");
                             for (int i = 0; i < foundRows.Count; i++)
                             {
@@ -132,9 +133,11 @@ namespace WelroLor.Transactions
                                             case (int)MenuItemId.MStyleSaleInvoice:
                                             case (int)MenuItemId.WholeSaleOrder:
                                                 reportStatusId = new CYRARELMenuHelper().AdhocSalesThirdDiscReposting(fusilMenuItemData, reportMenuItemId, Discrate, false);
+                                                if (reportStatusId == 1) anyReposted = true; else allReposted = false;
                                                 break;
                                             case (int)MenuItemId.WholeSaleInvoice:
                                                 reportStatusId = new CYRARELMenuHelper().AdhocSalesThirdDiscReposting(fusilMenuItemData, reportMenuItemId, Discrate, false);
+                                                if (reportStatusId == 1) anyReposted = true; else allReposted = false;
                                                 break;
                                         }
                                         fusilMenuItemData.Tag = null;
@@ -142,14 +145,13 @@ namespace WelroLor.Transactions
                                 }
                             }// end of for
 
-                            // reportStatusId holds only the last reposted voucher's result, so
-                            // history, refresh and the success message depend on that final call
-                            // alone.
-                            if (reportStatusId == 1)
+                            // History and refresh follow if any voucher was reposted; the
+                            // success message is shown only when every voucher succeeded.
+                            if (anyReposted)
                             {
                                 new MstListHelper().SaveFScreenSaveHistory(Convert.ToInt32(MenuItemId.AdhocSalesReposting), DataElements,"");
                                 base.ViewReport();
-                                _msgh.MessageBox(MessageType.Information, "Voucher Third disc reposted Successfully.");
+                                _msgh.MessageBox(MessageType.Information, allReposted ? "Voucher Third disc reposted Successfully." : "Some vouchers could not be reposted.");
                             }
                         }
                     }
