@@ -258,7 +258,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public void GetConfigData(Object sender)
         {
-            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.DuplicateBarcodes, _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.DuplicateItemList, _configData, this))
             {
                 cwin.Close();
                 new ERPPVDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData);
