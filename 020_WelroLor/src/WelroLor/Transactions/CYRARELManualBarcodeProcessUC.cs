@@ -611,8 +611,8 @@ namespace WelroLor.Transactions
             var checkvalue = new GetDataBaseResultHelper().GetResultFromDB(query);
             if (!string.IsNullOrEmpty(checkvalue))
             {
-                int checkdata = 0;
-                int.TryParse(checkvalue, out checkdata);
+                long checkdata = 0;
+                long.TryParse(checkvalue, out checkdata);
                 if (checkdata > 0)
                 {
                     return false;
