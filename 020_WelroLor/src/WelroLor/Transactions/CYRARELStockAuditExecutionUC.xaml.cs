@@ -801,7 +801,7 @@ namespace WelroLor.Transactions
 
         /// <summary>
         /// When several rows come back for one barcode, a picker is shown only if they differ in
-        /// price fields. If every row has identical prices, nothing is added.
+        /// price fields. If every row has identical prices, the first row is added.
         /// </summary>
         private void BodyFillingProcessByBarcode(DataTable dt, BFD bfd, FTransFeaturesData configData)
         {
@@ -859,6 +859,10 @@ namespace WelroLor.Transactions
                             }
                         }
 
+                    }
+                    else
+                    {
+                        FillRow(dt.Rows[0], bfd, configData, dt);
                     }
                 }
                 else
@@ -1070,7 +1074,7 @@ namespace WelroLor.Transactions
                                     "dbo.MstName(a.FitId) as FitName,dbo.MstName(a.FashionId) as FashionName,dbo.MstName(a.PatternId) as PatternName,dbo.MstName(a.ColourId) as ColourName ,\r\n" +
                                      " dbo.MstName(a.SizeId) as SizeName,bu.BaseUnitId as BaseUnitId, dbo.MstName(bu.BaseUnitId) as BaseUnitName, bu.IsSerialNoProduct as IsSerialNoProduct,\r\n" +
                                      " bu.IsNonInventory as IsNonInventory, dbo.MstName(bu.HSN) as HSN,\r\n" +
-                                     " StyleNo as StyleNo,PartNo as PartNo,DesignNo as DesignNo,Qty ,r.BId,ISNULL(a.ExpiryDate,'')  as ExpiryDate,\r\n" +
+                                     " StyleNo as StyleNo,PartNo as PartNo,DesignNo as DesignNo,Qty ,r.BId,a.ExpiryDate  as ExpiryDate,\r\n" +
                                      " r.RSP as Rate,r.RSPDisc as Disc,r.RSPDiscRate as DiscRate,r.MRP as MRP,ISNULL(r.WSP,0) as WSP,r.RSP as RSP,r.OSP as OSP,r.PCost as PCost\r\n" +
                                      " FROM dbo.FI_Trans_CYRAREL_CurrentStock c\r\n" +
                                      "JOIN dbo.FBarcodeMst a ON c.BarcodeId = a.BarcodeId \r\n" +
@@ -1087,7 +1091,7 @@ namespace WelroLor.Transactions
                                      "dbo.MstName(a.FitId) as FitName,dbo.MstName(a.FashionId) as FashionName,dbo.MstName(a.PatternId) as PatternName,dbo.MstName(a.ColourId) as ColourName ,\r\n" +
                                      " dbo.MstName(a.SizeId) as SizeName,bu.BaseUnitId as BaseUnitId, dbo.MstName(bu.BaseUnitId) as BaseUnitName, bu.IsSerialNoProduct as IsSerialNoProduct,\r\n" +
                                      " bu.IsNonInventory as IsNonInventory, dbo.MstName(bu.HSN) as HSN,\r\n" +
-                                     " StyleNo as StyleNo,PartNo as PartNo,DesignNo as DesignNo,0 as Qty ,r.BId,ISNULL(a.ExpiryDate,'')  as ExpiryDate,\r\n" +
+                                     " StyleNo as StyleNo,PartNo as PartNo,DesignNo as DesignNo,0 as Qty ,r.BId,a.ExpiryDate  as ExpiryDate,\r\n" +
                                      " r.RSP as Rate,r.RSPDisc as Disc,r.RSPDiscRate as DiscRate,r.MRP as MRP,ISNULL(r.WSP,0) as WSP,r.RSP as RSP,r.OSP as OSP,r.PCost as PCost \r\n" +
                                      " FROM dbo.FBarcodeMst a \r\n" +
                                      "join dbo.FBRates r on r.BarcodeId =a.BarcodeId\r\n" +
@@ -1131,23 +1135,20 @@ namespace WelroLor.Transactions
                             // The query's Qty becomes SystemQty. Physical Qty stays at its default
                             // until scanned or filled.
                             dr.AssignKeyValue(CYRARELColNames.SystemQty.ToString(), Convert.ToDecimal(gdt.Rows[j]["Qty"]));
-                            // Convert.ToInt32 rounds these rates to whole numbers, so fractional
-                            // prices lose their decimals here.
-                            dr.AssignKeyValue(FCols.Rate.ToString(), Convert.ToInt32(gdt.Rows[j]["Rate"]));
-                            dr.AssignKeyValue(CYRARELColNames.PCost.ToString(), Convert.ToInt32(gdt.Rows[j]["PCost"]));
-                            dr.AssignKeyValue(FCols.RSP.ToString(), Convert.ToInt32(gdt.Rows[j]["RSP"]));
-                            dr.AssignKeyValue(CYRARELColNames.WSP.ToString(), Convert.ToInt32(gdt.Rows[j]["WSP"]));
+                            dr.AssignKeyValue(FCols.Rate.ToString(), Convert.ToDecimal(gdt.Rows[j]["Rate"]));
+                            dr.AssignKeyValue(CYRARELColNames.PCost.ToString(), Convert.ToDecimal(gdt.Rows[j]["PCost"]));
+                            dr.AssignKeyValue(FCols.RSP.ToString(), Convert.ToDecimal(gdt.Rows[j]["RSP"]));
+                            dr.AssignKeyValue(CYRARELColNames.WSP.ToString(), Convert.ToDecimal(gdt.Rows[j]["WSP"]));
                             dr.AssignKeyValue(FCols.Disc.ToString(), Convert.ToDecimal(gdt.Rows[j]["Disc"]));
-                            dr.AssignKeyValue(FCols.DiscRate.ToString(), Convert.ToInt32(gdt.Rows[j]["DiscRate"]));
+                            dr.AssignKeyValue(FCols.DiscRate.ToString(), Convert.ToDecimal(gdt.Rows[j]["DiscRate"]));
                             dr.AssignKeyValue(FCols.MRP.ToString(), Convert.ToDecimal(gdt.Rows[j]["MRP"]));
                             dr.AssignKeyValue(CYRARELColNames.BBinId.ToString(), binId);
-                            if (gdt.Columns.Contains(CYRARELColNames.OSP.ToString()))
+                            if (gdt.Columns.Contains(CYRARELColNames.OSP.ToString()) && gdt.Rows[j]["OSP"] != DBNull.Value)
                             {
-                                dr.AssignKeyValue(CYRARELColNames.OSP.ToString(), Convert.ToInt32(gdt.Rows[j]["OSP"]));
+                                dr.AssignKeyValue(CYRARELColNames.OSP.ToString(), Convert.ToDecimal(gdt.Rows[j]["OSP"]));
                             }
-                            // The query maps a null expiry to an empty string, so this check does
-                            // not skip it.
-                            if (gdt.Rows[j]["ExpiryDate"] != null)
+                            // A missing expiry (null or empty) is skipped.
+                            if (!string.IsNullOrEmpty(gdt.Rows[j]["ExpiryDate"].ToString()))
                             {
                                 dr.AssignKeyValue(CYRARELColNames.ExpiryDate.ToString(), Convert.ToDateTime(gdt.Rows[j]["ExpiryDate"]));
                             }
