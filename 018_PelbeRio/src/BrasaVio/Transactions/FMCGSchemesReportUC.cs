@@ -44,12 +44,16 @@ namespace BrasaVio.Transactions
                             // this cannot be undone from the screen.
                             string query = "Update dbo.Voucher Set Status = 3 where TransId = " + id;
                             var res1 = new GetDataBaseResultHelper().ExecuteQueryFromDB(query);
-                            // An empty result means success; on failure no message is shown and
+                            // An empty result means success; on failure a warning is shown and
                             // the report is not refreshed.
                             if (string.IsNullOrEmpty(res1))
                             {
                                 _msgh.MessageBox(MessageType.Confirmational, "Scheme Inactivated successfully.");
                                 this.ViewReport();
+                            }
+                            else
+                            {
+                                _msgh.MessageBox(MessageType.Warning, "Scheme could not be inactivated: " + res1);
                             }
                         }
                     }
