@@ -1069,7 +1069,7 @@ namespace WelroLor.Transactions
         }
         /// <summary>
         /// With several result rows, a picker dialog is shown only when their rates actually
-        /// differ. If all rows carry identical rates, nothing is added.
+        /// differ. If all rows carry identical rates, the first row is added.
         /// </summary>
         private void BodyFillingProcessByBarcode(DataTable dt, BFD bfd, FTransFeaturesData configData)
         {
@@ -1103,6 +1103,8 @@ namespace WelroLor.Transactions
                                 CalculateDiffQty(duplibarUc.addingrowData);
                         }
                     }
+                    else
+                        FillRow(dt.Rows[0], bfd, configData, dt);
                 }
                 else
                 {
