@@ -135,16 +135,19 @@ namespace WelroLor.Transactions
                         decimal tempQty = bodyList[0].GetDecimalTValue(FCols.Qty.ToString());
                         decimal sp_Aval = 0;
                         decimal.TryParse(rowData["SPAvlQty"].ToString(), out sp_Aval);
+                        decimal addQty = 0;
+                        decimal.TryParse(rowData["Qty"].ToString(), out addQty);
                         bool _isenter = false;
                         // When negative stock is allowed the stock check is skipped entirely and
                         // the scanned quantity is always added to the existing line.
                         if (!FI_SessionLib.Constants.LoginUserOptions.AllowNegativeStock)
                         {
                             // Line is accepted only while Math.Abs(current qty) minus the edit
-                            // value of the same column stays below available stock, and never when
-                            // available stock is zero. Example: current 3, edit value 0, available
-                            // 5 gives 3 < 5, so it is added; at current 5 it is refused.
-                            if (Math.Abs(tempQty) - bodyQty < sp_Aval && sp_Aval != 0)
+                            // value of the same column, plus the added "Qty", does not exceed
+                            // available stock, and never when available stock is zero. Example:
+                            // current 3, edit value 0, adding 2, available 5 gives 5 <= 5, so it
+                            // is added; adding 3 is refused.
+                            if (Math.Abs(tempQty) - bodyQty + addQty <= sp_Aval && sp_Aval != 0)
                             {
                                 _isenter = true;
                             }
@@ -156,8 +159,6 @@ namespace WelroLor.Transactions
 
                         if (_isenter)
                         {
-                            decimal addQty = 0;
-                            decimal.TryParse(rowData["Qty"].ToString(), out addQty);
                             // Adds the scanned "Qty" to the line's current Qty value; an
                             // unparsable "Qty" adds zero but still triggers recalculation.
                             bodyList[0].AssignKeyValue(FCols.Qty.ToString(), bodyList[0].GetDecimalTValue(FCols.Qty.ToString()) + addQty);
