@@ -205,6 +205,34 @@ namespace Tests.WelroLor
         }
 
         /// <summary>
+        /// The sales search panel's OK of 4 of batch 31 (5 available) onto a line of that batch
+        /// holding 3 (as a scan leaves it: barcode details and the batch's barcode): the line would
+        /// hold 7, above the 5 available, so the merge is refused (its message is a WPF box Mono
+        /// can't show) and the line keeps 3.
+        /// </summary>
+        [Fact]
+        public void A_sales_search_panel_row_whose_quantity_would_take_its_batchs_line_past_the_available_stock_is_refused()
+        {
+            var (screen, grid) = ProductGrid(Row(), new FENLATROProduct(0, "B1").colData, new FENLATROQty(1, "B1").colData,
+                new CYRARELQtyInBU(2, "B1").colData, new FENLATRORate(3, "B1").colData);
+            FTransDynamicData line = Row(Master(FCols.Product, 11), Amount(FCols.Qty, 3m), (FCols.BarCodeDetails.ToString(), "Button", null),
+                (FCols.BarcodeList.ToString(), FDataTypes.CommonMasterListData.ToString(), new List<CommonMstData> { new CommonMstData { Id = 21, ParentId = 31 } }));
+            new FIDevExpHelper().AddItemsToSource(grid, line);
+            var found = new DataTable();
+            foreach (string column in new RGFSPReportDesignUC().GetReportColumnsList().Select(x => x.ColumnName).Union(new[] { "ExpiryDate", "Dynamic15" }))
+            {
+                found.Columns.Add(column);
+            }
+            DataRow picked = found.Rows.Add();
+            (picked["Select"], picked["ProductId"], picked["Barcodes"], picked["BId"], picked["SPAvlQty"], picked["Qty"]) = (true, 11, "B11,", 31, 5, 4);
+
+            Exception refused = Assert.ThrowsAny<Exception>(() => ((RGFSPReportUC)FormatterServices.GetUninitializedObject(typeof(RGFSPReportUC))).AddAllProductsToBody(picked, screen, new LandevelMenuItemData()));
+
+            Assert.Contains("MSGHelper.MessageBox", refused.StackTrace);
+            Assert.Equal(3m, Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid)).GetDecimalTValue(FCols.Qty.ToString()));
+        }
+
+        /// <summary>
         /// The transfers' Browse of a file holding barcode B11, which the stand-in database finds in
         /// bin 6 as product 11, quantity 1, rate 50 (as Rate, as the Browse's query names it).
         /// </summary>
