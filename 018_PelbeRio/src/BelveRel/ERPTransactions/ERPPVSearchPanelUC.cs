@@ -167,14 +167,14 @@ namespace BelveRel.ERPTransactions
                     {
                         // qty is the value currently being edited in the cell and tQty is the
                         // stored quantity. (|tQty| - qty) is the amount already committed to the
-                        // row. Example: stored 5, editing 2, available 4 gives 3 < 4, so the merge
-                        // is allowed.
+                        // row. Example: stored 5, editing 2, adding 1, available 4 gives 4 <= 4, so
+                        // the merge is allowed.
                         decimal qty = Convert.ToDecimal(bodyRows[0].GetEditTValue(FCols.QTY.ToString()));
                         decimal tQty = bodyRows[0].GetDecimalTValue(FCols.QTY.ToString());
                         decimal avlQty = rowData.GetDecimalTValue("SPAvlQty");
                         // An available quantity of zero always rejects the merge, whatever the row
                         // already holds.
-                        if (((Math.Abs(tQty) - qty) < avlQty) && (avlQty != default(int)))
+                        if (((Math.Abs(tQty) - qty + rowData.GetDecimalTValue(FCols.QTY.ToString())) <= avlQty) && (avlQty != default(int)))
                         {
                             bodyRows[0].AssignKeyValue(FCols.QTY.ToString(), bodyRows[0].GetDecimalTValue(FCols.QTY.ToString()) + rowData.GetDecimalTValue(FCols.QTY.ToString()));
                             // Totals are recalculated after the quantity changes, then the grid
