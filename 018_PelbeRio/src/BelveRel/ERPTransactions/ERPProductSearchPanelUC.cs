@@ -170,16 +170,16 @@ namespace BelveRel.ERPTransactions
                     if (list != null && list.Count() > 0)
                     {
                         // The edit value of the existing line's quantity is compared with its
-                        // current decimal value, using the absolute value of the current value.
-                        // For example, body 5, edit value 2 and available 10 gives 3 < 10, so the
-                        // lines are merged.
+                        // current decimal value, using the absolute value of the current value,
+                        // plus the incoming quantity. For example, body 5, edit value 2, incoming 4
+                        // and available 10 gives 7 <= 10, so the lines are merged.
                         decimal Qty = (Convert.ToDecimal(list[0].GetEditTValue(FCols.Qty.ToString())));
                         decimal bodyQty = list[0].GetDecimalTValue(FCols.Qty.ToString());
                         decimal specifiedavlQty = rowData.GetDecimalTValue(ERPTransCols.SPAvlQty.ToString());
 
                         // An available quantity of zero always refuses merging, even when the
                         // difference is below it. The user sees the message and gets null back.
-                        if (((Math.Abs(bodyQty) - Qty) < specifiedavlQty) && specifiedavlQty != 0)
+                        if (((Math.Abs(bodyQty) - Qty + rowData.GetDecimalTValue(FCols.Qty.ToString())) <= specifiedavlQty) && specifiedavlQty != 0)
                         {
                             // Lines with a serial number are never merged. Each one gets a line of
                             // its own.
