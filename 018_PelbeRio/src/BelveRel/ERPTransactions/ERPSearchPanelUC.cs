@@ -187,11 +187,11 @@ namespace BelveRel.ERPTransactions
                         decimal qty = newdata[0].GetDecimalTValue(FCols.Qty.ToString());
                         decimal avlqty = rowData.GetDecimalTValue(ERPTransCols.SPAvlQty.ToString());
                         // The merge is allowed only while the absolute row quantity minus the Qty
-                        // edit value is below the available quantity, and the available quantity
-                        // is not zero. Example: qty 3, edit value 1, available 5 gives 2 < 5, so
-                        // the row becomes 3 plus the incoming Qty. If available is 0, the pick is
-                        // always rejected.
-                        if (Math.Abs(qty) - stkqty < avlqty && avlqty != decimal.Zero)
+                        // edit value, plus the incoming Qty, does not exceed the available
+                        // quantity, and the available quantity is not zero. Example: qty 3, edit
+                        // value 1, incoming 2, available 5 gives 4 <= 5, so the row becomes 3 plus
+                        // the incoming Qty. If available is 0, the pick is always rejected.
+                        if (Math.Abs(qty) - stkqty + rowData.GetDecimalTValue(FCols.Qty.ToString()) <= avlqty && avlqty != decimal.Zero)
                         {
                             newdata[0].AssignKeyValue(FCols.Qty.ToString(), newdata[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.Qty.ToString()));
                             ERPCalculationHelper ch = new ERPCalculationHelper();
