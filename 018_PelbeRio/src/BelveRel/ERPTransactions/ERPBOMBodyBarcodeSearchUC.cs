@@ -291,10 +291,10 @@ namespace BelveRel.ERPTransactions
                         decimal avlqty = rowData.GetDecimalTValue("SPAvlQty");
 
                         // A merge is allowed only while the quantity already taken, less the
-                        // edited quantity, stays below the available SPAvlQty and some stock is
-                        // available. Example: qty 8, edit 3 and avl 6 gives 5 < 6, which is
-                        // allowed.
-                        if (Math.Abs(qty) - editQty < avlqty && avlqty != 0)
+                        // edited quantity, plus the incoming quantity, does not exceed the
+                        // available SPAvlQty and some stock is available. Example: qty 8, edit 3,
+                        // incoming 1 and avl 6 gives 6 <= 6, which is allowed.
+                        if (Math.Abs(qty) - editQty + rowData.GetDecimalTValue(FCols.Qty.ToString()) <= avlqty && avlqty != 0)
                         {
                             // The incoming quantity is added to the row's current Qty, then the
                             // row is recalculated and the body summary refreshed.
