@@ -506,9 +506,8 @@ where TaskName ='TransDownloadAndUpload' and TransId = " + editTransId.ToString(
         //Delete(Ctrl+D)
         public override int DeleteTransaction(bool showWindow)
         {
-            // Unlike cancel, this passes the shared list from _configData and not the screen's
-            // combined list.
-            DeleteTransactionProcess(_configData.screenFunctionalityList, showWindow);
+            // Delete and cancel both pass the combined list built in the constructor.
+            DeleteTransactionProcess(screenFunctionalityList, showWindow);
             return 0;
         }
 
