@@ -340,9 +340,8 @@ namespace BelveRel.ERPTransactions
         }
         public override int DeleteTransaction(bool showWindow)
         {
-            // Deletion uses the functionality list from the config data, not the merged list built
-            // in the constructor; cancellation uses the merged list.
-            DeleteTransactionProcess(_configData.screenFunctionalityList, showWindow);
+            // Deletion and cancellation both use the merged list built in the constructor.
+            DeleteTransactionProcess(screenFunctionalityList, showWindow);
             return 0;
         }
         public override int DeleteTransactionProcess(List<ScreenLevelFunctionalityData> screenFunctionalityList, bool showWindow)
