@@ -267,9 +267,8 @@ namespace WelroLor.Transactions
             bfd_1.bodyColsList.Add(new FIMRPAmount(++_order1, bfd_1.address).colData);
             bfd_1.bodyColsList.Add(new FENLATRODiscRate(++_order1, bfd_1.address).colData);
             bfd_1.bodyColsList.Add(new FENLATRODisc(++_order1, bfd_1.address).colData);
-            // These two use postfix increments, unlike the rest of the grid columns.
-            bfd_1.bodyColsList.Add(new FENLATROAddlDiscRate(_order1++, bfd_1.address).colData);
-            bfd_1.bodyColsList.Add(new FENLATROAddlDisc(_order1++, bfd_1.address).colData);
+            bfd_1.bodyColsList.Add(new FENLATROAddlDiscRate(++_order1, bfd_1.address).colData);
+            bfd_1.bodyColsList.Add(new FENLATROAddlDisc(++_order1, bfd_1.address).colData);
             bfd_1.bodyColsList.Add(new RGFGMD(++_order1, bfd_1.address).colData);
             bfd_1.bodyColsList.Add(new RGFFIAV(++_order1, bfd_1.address).colData);
             // The CGST and SGST pairs and the IGST pair all sit in the grid, each rate followed by
