@@ -399,9 +399,9 @@ namespace WelroLor.Transactions
 
             prod.bodyColsList.Add(new FENLATRODisc(++aSNum, prod.address).colData);
 
-            prod.bodyColsList.Add(new FENLATROAddlDiscRate(aSNum++, prod.address).colData);
+            prod.bodyColsList.Add(new FENLATROAddlDiscRate(++aSNum, prod.address).colData);
 
-            prod.bodyColsList.Add(new FENLATROAddlDisc(aSNum++, prod.address).colData);
+            prod.bodyColsList.Add(new FENLATROAddlDisc(++aSNum, prod.address).colData);
 
             prod.bodyColsList.Add(new RGFGMD(++aSNum, prod.address).colData);
 
