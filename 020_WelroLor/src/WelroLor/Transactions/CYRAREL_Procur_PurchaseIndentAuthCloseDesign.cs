@@ -295,8 +295,8 @@ namespace WelroLor.Transactions
             HFDPartProduct.bodyColsList.Add(new FIMRPAmount(++i, HFDPartProduct.address).colData);
             HFDPartProduct.bodyColsList.Add(new FENLATRODiscRate(++i, HFDPartProduct.address).colData);
             HFDPartProduct.bodyColsList.Add(new FENLATRODisc(++i, HFDPartProduct.address).colData);
-            HFDPartProduct.bodyColsList.Add(new FENLATROAddlDiscRate(i++, HFDPartProduct.address).colData);
-            HFDPartProduct.bodyColsList.Add(new FENLATROAddlDisc(i++, HFDPartProduct.address).colData);
+            HFDPartProduct.bodyColsList.Add(new FENLATROAddlDiscRate(++i, HFDPartProduct.address).colData);
+            HFDPartProduct.bodyColsList.Add(new FENLATROAddlDisc(++i, HFDPartProduct.address).colData);
             HFDPartProduct.bodyColsList.Add(new RGFGMD(++i, HFDPartProduct.address).colData);
             HFDPartProduct.bodyColsList.Add(new RGFFIAV(++i, HFDPartProduct.address).colData);
             HFDPartProduct.bodyColsList.Add(new RGFFICGSTRate(++i, HFDPartProduct.address).colData);
