@@ -276,12 +276,8 @@ namespace WelroLor.Transactions
             bfd.bodyColsList.Add(new FIMRPAmount(pos += 1, bfd.address).colData);
             bfd.bodyColsList.Add(new FENLATRODiscRate(pos += 1, bfd.address).colData);
             bfd.bodyColsList.Add(new FENLATRODisc(pos += 1, bfd.address).colData);
-            // pos++ returns the old value, so the additional discount rate gets the same position
-            // as the discount column before it, and the additional discount gets the next one.
-            // With the discount at 30, both the rate and the discount column sit at 30, then 31
-            // follows.
-            bfd.bodyColsList.Add(new FENLATROAddlDiscRate(pos++, bfd.address).colData);
-            bfd.bodyColsList.Add(new FENLATROAddlDisc(pos++, bfd.address).colData);
+            bfd.bodyColsList.Add(new FENLATROAddlDiscRate(pos += 1, bfd.address).colData);
+            bfd.bodyColsList.Add(new FENLATROAddlDisc(pos += 1, bfd.address).colData);
             bfd.bodyColsList.Add(new RGFGMD(pos += 1, bfd.address).colData);
             bfd.bodyColsList.Add(new RGFFIAV(pos += 1, bfd.address).colData);
 
