@@ -220,11 +220,8 @@ namespace WelroLor.Transactions
             pos1 += 1; bfdB8.bodyColsList.Add(new TellaDex.Helpers.FIMRPAmount(pos1, bfdB8.address).colData);
             pos1 += 1; bfdB8.bodyColsList.Add(new FENLATRODiscRate(pos1, bfdB8.address).colData);
             pos1 += 1; bfdB8.bodyColsList.Add(new FENLATRODisc(pos1, bfdB8.address).colData);
-            // These two lines use post-increment, unlike the lines around them. The constructor
-            // receives pos1 before it is increased. With pos1 at 30 after FENLATRODisc, the two
-            // columns get positions 30 and 31, pos1 ends at 32, and RGFGMD then gets 33.
-            bfdB8.bodyColsList.Add(new FENLATROAddlDiscRate(pos1++, bfdB8.address).colData);
-            bfdB8.bodyColsList.Add(new FENLATROAddlDisc(pos1++, bfdB8.address).colData);
+            pos1 += 1; bfdB8.bodyColsList.Add(new FENLATROAddlDiscRate(pos1, bfdB8.address).colData);
+            pos1 += 1; bfdB8.bodyColsList.Add(new FENLATROAddlDisc(pos1, bfdB8.address).colData);
             pos1 += 1; bfdB8.bodyColsList.Add(new RGFGMD(pos1, bfdB8.address).colData);
             pos1 += 1; bfdB8.bodyColsList.Add(new CYRARELWinPRate(pos1, bfdB8.address, true, true).colData);
             pos1 += 1; bfdB8.bodyColsList.Add(new RGFPCost(pos1, bfdB8.address, true, true).colData);
