@@ -224,10 +224,8 @@ namespace WelroLor.Transactions
             _bfdBody.bodyColsList.Add(new FIMRPAmount(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
             _bfdBody.bodyColsList.Add(new FENLATRODiscRate(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
             _bfdBody.bodyColsList.Add(new FENLATRODisc(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
-            // These two columns use a post-increment, unlike the pre-increment used on the other
-            // lines.
-            _bfdBody.bodyColsList.Add(new FENLATROAddlDiscRate(_bodyIndex++, _bfdBody.address).colData);
-            _bfdBody.bodyColsList.Add(new FENLATROAddlDisc(_bodyIndex++, _bfdBody.address).colData);
+            _bfdBody.bodyColsList.Add(new FENLATROAddlDiscRate(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
+            _bfdBody.bodyColsList.Add(new FENLATROAddlDisc(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
             _bfdBody.bodyColsList.Add(new RGFGMD(_bodyIndex = _bodyIndex + 1, _bfdBody.address).colData);
             _bfdBody.bodyColsList.Add(new CYRARELWinPRate(_bodyIndex = _bodyIndex + 1, _bfdBody.address, true, true).colData);
             _bfdBody.bodyColsList.Add(new RGFPCost(_bodyIndex = _bodyIndex + 1, _bfdBody.address, true, true).colData);
