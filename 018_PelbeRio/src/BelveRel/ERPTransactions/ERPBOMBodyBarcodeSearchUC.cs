@@ -577,9 +577,9 @@ namespace BelveRel.ERPTransactions
                             }
                         }
                     }
-                        // When there is exactly one barcode, it is preselected with the full
-                        // required quantity.
-                        if (dt.Rows.Count == 1)
+                        // When there is exactly one barcode with enough stock, it is preselected
+                        // with the full required quantity.
+                        if (dt.Rows.Count == 1 && trd.GetDecimalTValue(ERPTransCols.SPAvlQty.ToString()) >= _qty)
                         {
                             trd.AssignKeyValue("Select", true);
                         trd.AssignKeyValue(FCols.Qty.ToString(), _qty);
