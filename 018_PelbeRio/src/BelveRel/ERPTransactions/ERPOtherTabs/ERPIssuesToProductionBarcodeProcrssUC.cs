@@ -165,8 +165,8 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
                         }
                     }
                     // With exactly one batch there is no choice to make, so that row is
-                    // preselected with the full required quantity.
-                    if (dt.Rows.Count == 1)
+                    // preselected with the full required quantity when its stock covers it.
+                    if (dt.Rows.Count == 1 && dynamicData.GetDecimalTValue(ERPTransCols.SPAvlQty.ToString()) >= _qty)
                     {
                         dynamicData.AssignKeyValue(ERPTransCols.Select.ToString(), true);
                         dynamicData.AssignKeyValue(FCols.Qty.ToString(), _qty);
