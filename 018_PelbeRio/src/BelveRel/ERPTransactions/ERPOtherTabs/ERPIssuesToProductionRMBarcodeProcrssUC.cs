@@ -189,9 +189,9 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
                         }
                     }
 
-                    // When only one barcode exists, it is preselected with the whole required
-                    // quantity.
-                    if (dt.Rows.Count == 1)
+                    // When only one barcode exists and its stock covers it, it is preselected with
+                    // the whole required quantity.
+                    if (dt.Rows.Count == 1 && ftd.GetDecimalTValue(ERPTransCols.SPAvlQty.ToString()) >= _qty)
                     {
                         ftd.AssignKeyValue("Select", true);
                         ftd.AssignKeyValue(FCols.Qty.ToString(), _qty);
