@@ -234,8 +234,7 @@ namespace WelroLor.Transactions
         }
     }
     /// <summary>
-    /// This column is always hidden regardless of the isHidden argument. Its rack choices come from
-    /// the Rack master type group.
+    /// Hidden as the caller asks. Its rack choices come from the Rack master type group.
     /// </summary>
     public struct CYRARELRackReadOnly
     {
@@ -252,7 +251,7 @@ namespace WelroLor.Transactions
                 Address = address,
                 Width = 120,
                 IsReadOnly = isReadOnly,
-                IsHidden = true,
+                IsHidden = isHidden,
                 TableName =FTables.FI_Trans_ProductionHeader.ToString(),
                 TableColumnName = CYRARELColNames.RackId.ToString()
             };
