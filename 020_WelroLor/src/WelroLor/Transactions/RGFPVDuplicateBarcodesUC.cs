@@ -244,7 +244,7 @@ namespace WelroLor.Transactions
             if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.RGFPVDuplicateBarcodes, _configData, this))
             {
                 cwin.Close();
-                new RGFPVDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData);
+                new RGFPVDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData).cwin.ShowDialog();
             }
         }
 
