@@ -261,7 +261,7 @@ namespace BelveRel.ERPTransactions
             if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.DuplicateItemList, _configData, this))
             {
                 cwin.Close();
-                new ERPPVDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData);
+                new ERPPVDuplicateBarcodesUC(_dt, _mainbfd, _mainconfigData).cwin.ShowDialog();
             }
         }
         #endregion
