@@ -301,10 +301,11 @@ namespace WelroLor.Transactions
                             List<FTransDynamicData> tblsrc = datasource.Where(x => x.GetCMDTValue(FCols.Product.ToString()).Id.ToString().Equals(productId) && x.GetDecimalTValue(FCols.Qty.ToString()) > 0 && x.GetStringTValue(FCols.Barcodes.ToString()).Equals(barcodes) && x.GetCMDTValue(CYRARELColNames.BBinId.ToString()).Id.Equals(hBinId)).ToList();
                             decimal totalDoneQty = tblsrc.Sum(x => Convert.ToDecimal(x.GetEditTValue(FCols.Qty.ToString())));
                             decimal actualDoneQty = tblsrc.Sum(x => x.GetDecimalTValue(FCols.Qty.ToString()));
-                            // avlBalQty must be read before any popup changes src[0].Qty. The new
-                            // Qty is avlBalQty plus the increment. When several rows match, src[0]
-                            // receives their combined quantity plus the increment.
+                            // Both are read before any popup changes src[0].Qty. avlBalQty, the
+                            // combined quantity of the matching rows, goes to the quantity popup's
+                            // check; the new Qty is src[0]'s own quantity plus the increment.
                             decimal avlBalQty = src.Sum(x => x.GetDecimalTValue(FCols.Qty.ToString()));
+                            decimal firstRowQty = src[0].GetDecimalTValue(FCols.Qty.ToString());
                             decimal bAvlQty = Convert.ToDecimal(dt.Rows[0]["BalQty"]);
                             bool isvalid = false;
                             if (dontMsg)
@@ -350,7 +351,7 @@ namespace WelroLor.Transactions
                                                     // Cancelling the popup leaves Qty unchanged. The
                                                     // recalculation and focus steps below still run, and
                                                     // the method still reports a row added.
-                                                    src[0].AssignKeyValue(FCols.Qty.ToString(), avlBalQty + s._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
+                                                    src[0].AssignKeyValue(FCols.Qty.ToString(), firstRowQty + s._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
                                                 }
                                             }
                                         }
@@ -362,17 +363,17 @@ namespace WelroLor.Transactions
                                     else if (configData._headerData.GetBooleanTValue(CYRARELColNames.ShowQty.ToString()))
                                     {
                                         // The popup writes its entry into src[0].Qty. The next
-                                        // line adds the saved avlBalQty, so the entry acts as an
+                                        // line adds the saved firstRowQty, so the entry acts as an
                                         // increment. For example, 2 already scanned and 3 entered
                                         // gives 5.
                                         QtyProcessForSTBAndSTToB(src[0]);
-                                        src[0].AssignKeyValue(FCols.Qty.ToString(), avlBalQty + src[0].GetDecimalTValue(FCols.Qty.ToString()));
+                                        src[0].AssignKeyValue(FCols.Qty.ToString(), firstRowQty + src[0].GetDecimalTValue(FCols.Qty.ToString()));
                                     }
                                     else
                                     {
                                         // The Qty column returned by the procedure is the amount
                                         // added per scan.
-                                        src[0].AssignKeyValue(FCols.Qty.ToString(), avlBalQty + Convert.ToDecimal(dt.Rows[0][FCols.Qty.ToString()].ToString()));
+                                        src[0].AssignKeyValue(FCols.Qty.ToString(), firstRowQty + Convert.ToDecimal(dt.Rows[0][FCols.Qty.ToString()].ToString()));
                                     }
 
                                     // These steps run on src[0] after all three branches,
@@ -961,15 +962,13 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
                                         {
                                             if (s.cwin.OKClicked)
                                             {
-                                                src[0].AssignKeyValue(FCols.Qty.ToString(), actualDoneQty + s._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
+                                                src[0].AssignKeyValue(FCols.Qty.ToString(), src[0].GetDecimalTValue(FCols.Qty.ToString()) + s._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        // The sum over every body row with this BId, plus one, is
-                                        // written into src[0].
-                                        src[0].AssignKeyValue(FCols.Qty.ToString(), actualDoneQty + 1);
+                                        src[0].AssignKeyValue(FCols.Qty.ToString(), src[0].GetDecimalTValue(FCols.Qty.ToString()) + 1);
                                     }
 
                                     new CYRARELCalculationHelper().CYRARELCalculations(bfd, src[0], configData._headerData, false, true, false, true, fmData);
@@ -1211,13 +1210,13 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
                                     {
                                         if (s.cwin.OKClicked)
                                         {
-                                            src[0].AssignKeyValue(FCols.Qty.ToString(), actualDoneQty + s._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
+                                            src[0].AssignKeyValue(FCols.Qty.ToString(), src[0].GetDecimalTValue(FCols.Qty.ToString()) + s._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    src[0].AssignKeyValue(FCols.Qty.ToString(), actualDoneQty + 1);
+                                    src[0].AssignKeyValue(FCols.Qty.ToString(), src[0].GetDecimalTValue(FCols.Qty.ToString()) + 1);
                                 }
                                 new CYRARELCalculationHelper().CYRARELCalculations(bfd, src[0], configData._headerData, false, true, false, true, fmData);
                                 _dexHelp.RowAddFunctionsCalculations(bfd.address, src[0], configData);
@@ -1492,14 +1491,14 @@ ENd";
                                 {
                                     if (s.cwin.OKClicked)
                                     {
-                                        src[0].AssignKeyValue(FCols.Qty.ToString(), doneQty + s._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
+                                        src[0].AssignKeyValue(FCols.Qty.ToString(), src[0].GetDecimalTValue(FCols.Qty.ToString()) + s._configData._headerData.GetDecimalTValue(FCols.Qty.ToString()));
                                         isValid = true;
                                     }
                                 }
                             }
                             else
                             {
-                                src[0].AssignKeyValue(FCols.Qty.ToString(), doneQty + 1);
+                                src[0].AssignKeyValue(FCols.Qty.ToString(), src[0].GetDecimalTValue(FCols.Qty.ToString()) + 1);
                             }
                             // DiffQty is calculated after the new count is set and before the row
                             // calculations, so the calculations see the difference.
