@@ -120,9 +120,8 @@ namespace BelveRel.ERPTransactions
                             && (x.GetStringTValue(FCols.SAEBarcodes.ToString()).Equals(barcodeIds))).ToList();
                         if (dupBarList != null && dupBarList.Count() > 0)
                         {
-                            // Quantities of every matching line are summed into the first one, and
-                            // the other lines keep their own values. For example, lines of 2 and 3
-                            // with a plain scan give the first line 6.
+                            // The first matching line is raised from its own quantity; the total of
+                            // all matching lines goes to the popup's check.
                             var totalQty = dupBarList.Sum(x => x.GetDecimalTValue(FCols.PhysicalQty.ToString()));
                             // For this marker value a popup asks for the quantity to add. If the
                             // popup is cancelled, the quantity stays unchanged but the differences
@@ -134,13 +133,13 @@ namespace BelveRel.ERPTransactions
                                     if (twin.cwin.OKClicked)
                                     {
                                         dupBarList[0].AssignKeyValue(FCols.PhysicalQty.ToString(),
-                                            totalQty + twin._configData._headerData.GetDecimalTValue(FCols.QTY.ToString()));
+                                            dupBarList[0].GetDecimalTValue(FCols.PhysicalQty.ToString()) + twin._configData._headerData.GetDecimalTValue(FCols.QTY.ToString()));
                                     }
                                 }
                             }
                             else
                             {
-                                dupBarList[0].AssignKeyValue(FCols.PhysicalQty.ToString(), totalQty + 1);
+                                dupBarList[0].AssignKeyValue(FCols.PhysicalQty.ToString(), dupBarList[0].GetDecimalTValue(FCols.PhysicalQty.ToString()) + 1);
                             }
 
                             // Surplus and shortage must follow the new quantity before the scan
