@@ -836,16 +836,16 @@ namespace WelroLor.Transactions
             bdData.bodyColsList.Add(new FENLATRODisc(++columnPosition, bdData.address).colData);
 
             /* B.42 FIAddlDiscRate */
-            bdData.bodyColsList.Add(new FENLATROAddlDiscRate(columnPosition++, bdData.address).colData);
+            bdData.bodyColsList.Add(new FENLATROAddlDiscRate(++columnPosition, bdData.address).colData);
 
             /* B.43 FIAddlDisc */
-            bdData.bodyColsList.Add(new FENLATROAddlDisc(columnPosition++, bdData.address).colData);
+            bdData.bodyColsList.Add(new FENLATROAddlDisc(++columnPosition, bdData.address).colData);
 
             /* B.44 FISplDiscRate */
-            bdData.bodyColsList.Add(new CYRARELSplDiscRate(columnPosition++, bdData.address,false).colData);
+            bdData.bodyColsList.Add(new CYRARELSplDiscRate(++columnPosition, bdData.address,false).colData);
 
             /* B.45 FISplDisc */
-            bdData.bodyColsList.Add(new CYRARELSplDisc(columnPosition++, bdData.address, false).colData);
+            bdData.bodyColsList.Add(new CYRARELSplDisc(++columnPosition, bdData.address, false).colData);
 
 
             /* B.279 FIGMD */
