@@ -358,11 +358,8 @@ namespace WelroLor.Transactions
             __b.bodyColsList.Add(new CYRARELGross(++S, __b.address).colData);
             __b.bodyColsList.Add(new FENLATRODiscRate(++S, __b.address).colData);
             __b.bodyColsList.Add(new FENLATRODisc(++S, __b.address).colData);
-            // Post-increment passes the current value of S here and on the next line, so these two
-            // columns get the number S already held rather than the next one; a following ++S then
-            // continues from the value left behind.
-            __b.bodyColsList.Add(new FENLATROAddlDiscRate(S++, __b.address).colData);
-            __b.bodyColsList.Add(new FENLATROAddlDisc(S++, __b.address).colData);
+            __b.bodyColsList.Add(new FENLATROAddlDiscRate(++S, __b.address).colData);
+            __b.bodyColsList.Add(new FENLATROAddlDisc(++S, __b.address).colData);
             __b.bodyColsList.Add(new RGFPDiscPerQty(++S, __b.address, true, true).colData);
             __b.bodyColsList.Add(new RGFPCost(++S, __b.address, true, false).colData);
             __b.bodyColsList.Add(new RGFMRPMargin(++S, __b.address, false).colData);
