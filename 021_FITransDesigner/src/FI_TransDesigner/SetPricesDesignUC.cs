@@ -124,7 +124,7 @@ namespace FI_TransDesigner
             bfdProducts.ColSpan = 2;
             int bodyProducts = 0;
             bfdProducts.bodyColsList.Add(new SPFIProduct(bodyProducts++, bfdProducts.address).colData);
-            bfdProducts.bodyColsList.Add(new SPBaseUnit(++bodyProducts, bfdProducts.address).colData);
+            bfdProducts.bodyColsList.Add(new SPBaseUnit(bodyProducts++, bfdProducts.address).colData);
             bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIBrand(bodyProducts++, bfdProducts.address, true, true).colData);
             bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FICategory(bodyProducts++, bfdProducts.address, true, true).colData);
 
