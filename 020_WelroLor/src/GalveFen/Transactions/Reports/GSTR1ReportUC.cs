@@ -315,10 +315,7 @@ namespace GalveFen.Transactions.Reports
                         string _fileName = string.Format(fileName1 + extn);
                         if (!string.IsNullOrEmpty(_fileName))
                         {
-                            // SaveAs receives only a file name. DefaultFilePath is set first so
-                            // that the file lands in ExportFiles.
-                            excel.DefaultFilePath = paths2;
-                            workbook.SaveAs(_fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                            workbook.SaveAs(paths2 + _fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                             _msgh.MessageBox(MessageType.Information, "Report Exported Successfully.");
                         }
                         // The copy was already saved, so closing with true writes nothing to the
@@ -1538,8 +1535,7 @@ namespace GalveFen.Transactions.Reports
                     string _fileName = string.Format(fileName1 + extn);
                     if (!string.IsNullOrEmpty(_fileName))
                     {
-                        excel.DefaultFilePath = paths2;
-                        workbook.SaveAs(_fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                        workbook.SaveAs(paths2 + _fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                         _msgh.MessageBox(MessageType.Information, "Report Exported Successfully.");
                     }
                     workbook.Close(true, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
