@@ -157,9 +157,9 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
 					}
 				}
 
-				// With only one barcode there is no choice to make, so it is selected and takes
-				// the whole required quantity.
-				if (dt.Rows.Count == 1)
+				// With only one barcode whose stock covers it, it is selected and takes the
+				// whole required quantity.
+				if (dt.Rows.Count == 1 && fTransDynamicData.GetDecimalTValue(CYRARELColNames.SPAvlQty.ToString()) >= _qty)
 				{
 					fTransDynamicData.AssignKeyValue("Select", true);
 					fTransDynamicData.AssignKeyValue(FCols.Qty.ToString(), _qty);
