@@ -224,18 +224,20 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
                                         // current edit, and GetDecimalTValue holds the current
                                         // value. The difference between the two is what this pass
                                         // has already added. Example: an edit value of 2, a
-                                        // current value of 5 and an available quantity of 4 gives
-                                        // 5 - 2 = 3 < 4, so the merge goes ahead.
+                                        // current value of 5, a picked quantity of 1 and an
+                                        // available quantity of 4 gives 5 - 2 + 1 = 4 <= 4, so the
+                                        // merge goes ahead.
                                         decimal qty = Convert.ToDecimal(lstBodyData[0].GetEditTValue(FCols.Qty.ToString()));
                                         decimal newQty = lstBodyData[0].GetDecimalTValue(FCols.Qty.ToString());
                                         decimal bcptQty = rowData.GetDecimalTValue("SPAvlQty");
 
                                         // Merges the picked quantity only when the line's
-                                        // quantity, net of the edit-time value, is still below the
-                                        // available stock on the picked row. A zero available
+                                        // quantity, net of the edit-time value, plus the picked
+                                        // quantity does not exceed the available stock on the
+                                        // picked row. A zero available
                                         // quantity always rejects the merge, so an item with no
                                         // stock in the bin cannot be added this way.
-                                        if (((Math.Abs(newQty)) - qty) < bcptQty && bcptQty != 0)
+                                        if (((Math.Abs(newQty)) - qty + rowData.GetDecimalTValue(FCols.Qty.ToString())) <= bcptQty && bcptQty != 0)
                                         {
                                             lstBodyData[0].AssignKeyValue(FCols.Qty.ToString(), lstBodyData[0].GetDecimalTValue(FCols.Qty.ToString()) + rowData.GetDecimalTValue(FCols.Qty.ToString()));
 
