@@ -129,6 +129,7 @@ namespace WelroLor.Transactions
             {
                 cwin.Close();                
                 RGFSRDuplicateBarcodesUC uc = new RGFSRDuplicateBarcodesUC(_branchId, _barcode, _rowData);
+                uc.cwin.ShowDialog();
             }
         }
 
