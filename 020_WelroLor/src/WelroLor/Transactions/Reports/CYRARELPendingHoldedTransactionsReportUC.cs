@@ -90,8 +90,8 @@ namespace WelroLor.Transactions.Reports
                     if (_msgh.MessageBox(MessageType.Warning, "Are you sure, want to clear ?", "Yes", "No"))
                     {
                         // Field<long> requires the TransId column in the returned table to hold
-                        // Int64 values; any other type throws, and the catch below swallows it, so
-                        // nothing is cleared and no message is shown.
+                        // Int64 values; any other type throws, and the catch below shows the error,
+                        // so nothing is cleared.
                         List<long> transIds = dt.AsEnumerable().Select(row => row.Field<long>("TransId")).Where(transId => transId > 0).Distinct().ToList();
                         if (transIds != null && transIds.Count() > 0)
                         {
@@ -124,8 +124,9 @@ namespace WelroLor.Transactions.Reports
                     msgh.MessageBox(MessageType.Warning, "Data not found for clear.");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _msgh.MessageBox(MessageType.Error, ex.Message);
             }
         }
 
