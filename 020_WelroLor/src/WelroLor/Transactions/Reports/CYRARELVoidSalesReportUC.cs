@@ -69,7 +69,7 @@ namespace WelroLor.Transactions.Reports
         /// <summary>
         /// Deletes FVoucherVoidSales rows for every distinct transaction in the grid, after one
         /// Yes/No confirmation. Each delete is its own call, so a failure stops the loop with
-        /// earlier deletes kept, and the empty catch hides the error.
+        /// earlier deletes kept, and the catch shows the error to the user.
         /// </summary>
         private void ClearVouchersProcess()
         {
@@ -101,8 +101,9 @@ namespace WelroLor.Transactions.Reports
                     msgh.MessageBox(MessageType.Warning, "Data not found for clear.");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _msgh.MessageBox(MessageType.Error, ex.Message);
             }
         }
 
