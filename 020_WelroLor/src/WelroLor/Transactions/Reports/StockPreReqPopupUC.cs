@@ -274,7 +274,7 @@ namespace WelroLor.Transactions.Reports
             if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.StockPreReqPopupUC, _configData, this))
             {
                 cwin.Close();
-                new StockPreReqPopupUC(_productId);
+                new StockPreReqPopupUC(_productId).cwin.ShowDialog();
             }
         }
 
