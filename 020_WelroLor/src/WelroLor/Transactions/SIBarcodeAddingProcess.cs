@@ -1544,8 +1544,11 @@ ENd";
                             // The difference is worked out on the picker's added row after the
                             // dialog closes.
                             w.cwin.ShowDialog();
-                            CalculateDiffQty(w.addingrowData);
-                            isValid = true;
+                            if (w.addingrowData != null)
+                            {
+                                CalculateDiffQty(w.addingrowData);
+                                isValid = true;
+                            }
                         }
                     }
                     else
