@@ -735,9 +735,9 @@ namespace WelroLor.Transactions
 
         private void rgfbarOSPUpdationMi_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            // This OSP handler checks the WSP flag, whereas the menu item itself is added under
-            // the OSP flag.
-            if (LoginUserFeatures.EnableWSP)
+            // This OSP handler checks the OSP flag, the same flag under which the menu item itself
+            // is added.
+            if (LoginUserFeatures.EnableOSP)
                 if (sender is MenuItem && _contextMenu.Tag != null && _contextMenu.Tag is DataRowView)
                 {
                     DataRowView fbar = (DataRowView)_contextMenu.Tag;
