@@ -110,12 +110,6 @@ namespace FI_TransDesigner
                     cwin.Close();
                 }
             }
-            else
-            {
-                cwin.OKClicked = true;
-                _rowData.AssignKeyValue(FCols.SubDT.ToString().ToString(), _configData);
-                cwin.Close();
-            }
         }
 
         /// <summary>
