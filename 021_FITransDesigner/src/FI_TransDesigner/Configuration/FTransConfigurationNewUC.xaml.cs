@@ -455,10 +455,9 @@ namespace FI_TransDesigner.Configuration
                     bsourceData.AssignKeyValue(FConfigCols.DonotRequiredRowModify.ToString(), _dexph.GetGCDonotRequiredRowModify(transconfigData.BfdList[i]));
                     bsourceData.AssignKeyValue(FConfigCols.RequiredDefaultRow.ToString(), _dexph.GetGCRequiredDefaultRow(transconfigData.BfdList[i]));
                     ObservableCollection<KeyValuesColumnsData> selectedKeyValues = new ObservableCollection<KeyValuesColumnsData>();
-                    // This reads _transconfigData, not the transconfigData parameter. The key
-                    // values therefore always come from the configuration that opened the window,
-                    // even when the method is called with other data.
-                    var uiProcessingHeaderList = _transconfigData.HeaderColsList.Where(y => y.DataType.Equals(FDataTypes.UiProcessing.ToString()) && y.Tag != null && y.Tag is KeyValuesColumnsData).ToArray();
+                    // This reads the transconfigData parameter, so the key values come from the
+                    // configuration being assigned.
+                    var uiProcessingHeaderList = transconfigData.HeaderColsList.Where(y => y.DataType.Equals(FDataTypes.UiProcessing.ToString()) && y.Tag != null && y.Tag is KeyValuesColumnsData).ToArray();
                     if (uiProcessingHeaderList!=null && uiProcessingHeaderList.Count()>0)
                     {
                         for (int k = 0; k < uiProcessingHeaderList.Count(); k++)
