@@ -14,11 +14,11 @@ namespace FI_TransDesigner.CustomControls
     {
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // The check allows two values, but values[2] needs a third.
+            // The check allows two values; values[2] is read only when a third is given.
             if (values.Count() >= 2)
             {
                 var uReturn = values[0].ToString();
-                if (values[2] != null && values[2] is CommonMstData)
+                if (values.Length > 2 && values[2] != null && values[2] is CommonMstData)
                 {
                     var uCom = values[2] as CommonMstData;
                     if(uCom!=null)
