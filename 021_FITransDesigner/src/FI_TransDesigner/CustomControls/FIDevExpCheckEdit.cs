@@ -61,7 +61,7 @@ namespace FI_TransDesigner.CustomControls
                                 if (Columns != null && Columns.Count > 0)
                                 {
                                     columnDetails = Columns[0].Tag as TransColumnPropertiesData;
-                                    columnNAme = columnDetails.ColumnName;
+                                    columnNAme = columnDetails != null ? columnDetails.ColumnName : string.Empty;
                                 }
                             }
 
