@@ -21,6 +21,8 @@ namespace FI_TransDesigner.CustomControls
     public class FIGridLookUpComboBoxColumn : LookUpEdit
     {
 
+        private SearchControl hookedSearchControl;
+
         public FIGridLookUpComboBoxColumn()
             : base()
         {
@@ -104,8 +106,13 @@ namespace FI_TransDesigner.CustomControls
                         {
                             LookUp.PopupWidth = totalWidth + 30;
                         }
-                        // These handlers are added every time the popup opens and are never
-                        // removed, so repeated openings add more handlers to the same search box.
+                        // These handlers are added once per search box, so repeated openings
+                        // do not add more handlers to the same search box.
+                        if (search == hookedSearchControl)
+                        {
+                            return;
+                        }
+                        hookedSearchControl = search;
                         search.PreviewTextInput += (searchSender, args) =>
                         {
                             FI_TransDesigner.Helpers.LookupComboHelperForBodyLookUp helper = new Helpers.LookupComboHelperForBodyLookUp();
