@@ -86,8 +86,7 @@ namespace FI_TransDesigner.CustomControls
 
 
     /// <summary>
-    /// Edit settings for amount cells; the display uses the amount decimal places while the mask
-    /// uses the quantity places.
+    /// Edit settings for amount cells; the display and the mask use the amount decimal places.
     /// </summary>
     public class FIGridAmountColumn : TextEditSettings
     {
@@ -96,7 +95,7 @@ namespace FI_TransDesigner.CustomControls
             this.MaskType = DevExpress.Xpf.Editors.MaskType.Numeric;
             this.MaskUseAsDisplayFormat = true;
 
-            this.Mask= "N"+LoginUserSessionForDataLib._qtyDecimalPlaces;
+            this.Mask= "N"+LoginUserSessionForDataLib._amountDecimalPlaces;
             this.DisplayTextConverter = new AmountConverter();
             this.DisplayFormat = "N"+ LoginUserSessionForDataLib._amountDecimalPlaces;
             var ss = new CultureInfo("hi-IN");
@@ -113,8 +112,7 @@ namespace FI_TransDesigner.CustomControls
     }
 
     /// <summary>
-    /// Edit settings for rate cells; the display uses the rate decimal places while the mask uses
-    /// the quantity places.
+    /// Edit settings for rate cells; the display and the mask use the rate decimal places.
     /// </summary>
     public class FIGridRateColumn : TextEditSettings
     {
@@ -123,7 +121,7 @@ namespace FI_TransDesigner.CustomControls
             this.MaskType = DevExpress.Xpf.Editors.MaskType.Numeric;
             this.MaskUseAsDisplayFormat = true;
 
-            this.Mask = "N"+LoginUserSessionForDataLib._qtyDecimalPlaces;
+            this.Mask = "N"+LoginUserSessionForDataLib._rateDecimalPlaces;
             this.DisplayTextConverter = new RateConverter();
             this.DisplayFormat = "N"+ LoginUserSessionForDataLib._rateDecimalPlaces;
             var ss = new CultureInfo("hi-IN");
