@@ -23,14 +23,15 @@ namespace FI_TransDesigner.CustomControls
         }
 
         /// <summary>
-        /// Handlers are attached on every Loaded. If the control is loaded again, each click raises
-        /// the event more than once.
+        /// Handlers are attached on every Loaded. If the control is loaded again, the earlier handlers
+        /// are removed first, so each click raises the event once.
         /// </summary>
         private void CustomComboReportTextBox_Loaded(object sender, RoutedEventArgs e)
         {
             SimpleButton PrvButton = this.GetTemplateChild("PART_PrvButton") as SimpleButton;
             if (PrvButton is not null)
             {
+                PrvButton.Click -= PrvButton_Click;
                 PrvButton.Click += PrvButton_Click;
             }
 
@@ -38,6 +39,7 @@ namespace FI_TransDesigner.CustomControls
             SimpleButton NxtButton = this.GetTemplateChild("PART_Button") as SimpleButton;
             if (NxtButton is not null)
             {
+                NxtButton.Click -= NxtButton_Click;
                 NxtButton.Click += NxtButton_Click;
             }
 
