@@ -42,6 +42,7 @@ namespace FI_TransDesigner.General
             string query = @"select MenuItemId, MenuItemName from dbo.UserReports
             WHERE ExistingTransactionId!='' and ExistingTransactionId!='0'";
             DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
+            comboexistingreportslist.Clear();
             if (dt != null && dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -52,6 +53,7 @@ namespace FI_TransDesigner.General
                     comboexistingreportslist.Add(data);
                 }
             }
+            comboExistingReport.Items.Refresh();
         }
 
         private void rbNew_Click(object sender, RoutedEventArgs e)
@@ -81,10 +83,9 @@ from dbo.UserReports  where MenuItemId = " + _headerData.ExistingReportId.Id.ToS
                     string[] Transactionidarray = Transactionid.Split(',');
                     if (Transactionidarray != null && Transactionidarray.Count() > 0)
                     {
-                        // The transaction is looked up by the whole stored id text. It is found
-                        // only when that field holds a single id that matches a menu item id
-                        // exactly.
-                        var fmdata = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemId.ToString().Equals(Transactionid)).FirstOrDefault();
+                        // The transaction is looked up by the first stored id, which must match
+                        // a menu item id exactly.
+                        var fmdata = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemId.ToString().Equals(Transactionidarray[0].Trim())).FirstOrDefault();
                         if (fmdata != null)
                         {
                             _headerData.Transaction = fmdata;
