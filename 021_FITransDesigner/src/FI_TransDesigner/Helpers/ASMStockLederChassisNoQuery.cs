@@ -144,6 +144,7 @@ namespace FI_TransDesigner.Helpers
                 long vehicleTypeId = rowData.GetLongTValue(ChassisNoCols.VehicleTypeId.ToString());
                 long vehicleColorId = rowData.GetLongTValue(ChassisNoCols.VehicleColorId.ToString());
                 long accountId = headerData.GetLongTValue(ChassisNoCols.AccountId.ToString());
+                decimal dirIpQty = ipqty, dirOpQty = opqty;
                 for (int j = 0; j < list.Count(); j++)
                 {
                     // Chassis rows are numbered from 1 inside the row.
@@ -155,9 +156,9 @@ namespace FI_TransDesigner.Helpers
                     decimal qty = list[j].GetDecimalTValue(ChassisNoCols.Qty.ToString());
                     // A positive direction takes the quantity of each chassis row, for example
                     // input 3 with chassis quantity 1 posts 1; a zero direction stays zero.
-                    if (ipqty > 0)
+                    if (dirIpQty > 0)
                     { ipqty = qty; }
-                    if (opqty > 0)
+                    if (dirOpQty > 0)
                     { opqty = qty; }
 
                     // Vehicle masters are created only on a new transaction, never while editing.
