@@ -72,14 +72,15 @@ namespace FI_TransDesigner.Helpers
                     decimal qty = list[j].GetDecimalTValue(ChassisNoCols.Qty.ToString());
                     // Quantity direction follows the ledger settings, while the amount is taken
                     // from each chassis row.
+                    decimal rowIpQty = ipqty, rowOpQty = opqty;
                     if (ipqty > 0)
-                    { ipqty = qty; }
+                    { rowIpQty = qty; }
                     if (opqty > 0)
-                    { opqty = qty; }
+                    { rowOpQty = qty; }
                     // Chassis without an id are left out.
                     if (chassisNoId > 0)
                     {
-                        query.AppendLine(_asmh.PrepareStockValuationQueryForASM(transId, rno, srno, chassisNoId, ipqty, opqty, rate, tabId, binId));
+                        query.AppendLine(_asmh.PrepareStockValuationQueryForASM(transId, rno, srno, chassisNoId, rowIpQty, rowOpQty, rate, tabId, binId));
                     }
                 }
             }
