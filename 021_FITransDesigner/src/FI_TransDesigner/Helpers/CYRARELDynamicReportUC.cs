@@ -234,11 +234,11 @@ namespace FI_TransDesigner.Helpers
                 // order. A column whose Address starts with neither "H" nor "B" gets no report
                 // column from these two passes.
                 var headerColsList = reportColsList.Where(x => x.Address.StartsWith("H")).OrderBy(x => x.Position).ToList();
-                reportConfigData.AddRange(new GenerateStatementHelper().GetReportColsList(headerColsList, 0));
+                reportConfigData.AddRange(new GenerateStatementHelper().GetReportColsList(headerColsList, reportConfigData.Count));
                 var bodyColsList = reportColsList.Where(x => x.Address.StartsWith("B")).OrderBy(x => x.Position).ToList();
                 // Body columns are passed the current list count as their starting offset, so they
                 // are numbered after the nine fixed columns and the header columns. Header columns
-                // are passed 0 instead.
+                // are likewise passed the list count, so they follow the nine fixed columns.
                 reportConfigData.AddRange(new GenerateStatementHelper().GetReportColsList(bodyColsList, reportConfigData.Count));
 
                 // The Gross column is added only when exactly two source columns match, BillAmount
