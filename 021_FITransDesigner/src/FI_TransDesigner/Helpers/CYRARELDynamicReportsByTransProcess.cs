@@ -238,10 +238,13 @@ namespace FI_TransDesigner.Helpers
             string colsStr = string.Empty;
             string productTableName = string.Empty, faccountTableName = string.Empty;
             StringBuilder bodyJoinqry = new StringBuilder();
-            // Aliases restart at b0 for each body definition, and productTableName and
-            // faccountTableName are not reset between definitions.
+            int aliasOffset = 0;
+            // Alias numbers continue across body definitions, and productTableName and
+            // faccountTableName are reset for each definition.
             for (int bfdListIndex = 0; bfdListIndex < configData.BfdList.Count; bfdListIndex++)
             {
+                productTableName = string.Empty;
+                faccountTableName = string.Empty;
                 List<string> tableNamesList = configData.BfdList[bfdListIndex].bodyColsList.Where(x => !x.Unload && !string.IsNullOrEmpty(x.TableName)
                     && !string.IsNullOrEmpty(x.TableColumnName)).Select(x => x.TableName).Distinct().ToList();
                 if (tableNamesList != null && tableNamesList.Count > 0)
@@ -252,11 +255,11 @@ namespace FI_TransDesigner.Helpers
                         {
                             // The alias is stored with a leading space, so concatenations such as
                             // productTableName + ".Qty" still form valid SQL.
-                            productTableName = " b" + tableNameIndex;
+                            productTableName = " b" + (aliasOffset + tableNameIndex);
                         }
                         if (tableNamesList[tableNameIndex].Equals(Enums.FTables.FAccounts.ToString()))
                         {
-                            faccountTableName = " b" + tableNameIndex;
+                            faccountTableName = " b" + (aliasOffset + tableNameIndex);
                         }
                         List<TransColumnPropertiesData> bodyColsList = configData.BfdList[bfdListIndex].bodyColsList.Where(x => !x.Unload && x.TableName.Equals(tableNamesList[tableNameIndex])
                              && !string.IsNullOrEmpty(x.TableColumnName)).ToList();
@@ -271,13 +274,13 @@ namespace FI_TransDesigner.Helpers
                                 // the one just before it in the list.
                                 if (tableNameIndex == 0)
                                 {
-                                    bodyJoinqry.AppendLine("Left Join dbo." + tableNamesList[tableNameIndex] + " b" + tableNameIndex
-                                        + " On v.TransId = b" + tableNameIndex + ".TransId");
+                                    bodyJoinqry.AppendLine("Left Join dbo." + tableNamesList[tableNameIndex] + " b" + (aliasOffset + tableNameIndex)
+                                        + " On v.TransId = b" + (aliasOffset + tableNameIndex) + ".TransId");
                                 }
                                 else
                                 {
-                                    bodyJoinqry.AppendLine("Left Join dbo." + tableNamesList[tableNameIndex] + " b" + tableNameIndex
-                                        + " On v.TransId = b" + tableNameIndex + ".TransId and b" + (tableNameIndex - 1) + ".RNo = " + "b" + tableNameIndex + ".RNo");
+                                    bodyJoinqry.AppendLine("Left Join dbo." + tableNamesList[tableNameIndex] + " b" + (aliasOffset + tableNameIndex)
+                                        + " On v.TransId = b" + (aliasOffset + tableNameIndex) + ".TransId and b" + (aliasOffset + tableNameIndex - 1) + ".RNo = " + "b" + (aliasOffset + tableNameIndex) + ".RNo");
                                 }
                             }
                             if (bodyColsList[bodyColsIndex].DataType.Equals(Enums.FDataTypes.Account.ToString())
@@ -286,11 +289,11 @@ namespace FI_TransDesigner.Helpers
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", dbo.MstName( b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + ") as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", dbo.MstName( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ") as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " dbo.MstName( b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + " ) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " dbo.MstName( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " ) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                             }
                             else if (bodyColsList[bodyColsIndex].DataType.Equals(Enums.FDataTypes.VoucherNoSeries.ToString())
@@ -298,11 +301,11 @@ namespace FI_TransDesigner.Helpers
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", ISNULL(dbo.MstName( b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + "), dbo.VoucherSeriesNo( b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + ")) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", ISNULL(dbo.MstName( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + "), dbo.VoucherSeriesNo( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ")) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " ISNULL(dbo.MstName( b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + "), dbo.VoucherSeriesNo( b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + ")) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " ISNULL(dbo.MstName( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + "), dbo.VoucherSeriesNo( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ")) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
 
                             }
@@ -310,33 +313,33 @@ namespace FI_TransDesigner.Helpers
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", convert(varchar, b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + " , 105) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", convert(varchar, b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " , 105) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " convert(varchar, b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + " , 105) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " convert(varchar, b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " , 105) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                             }
                             else if (bodyColsList[bodyColsIndex].DataType.Equals(Enums.FDataTypes.Bool.ToString()))
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", case when ISNULL(b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + ",0) = 0 then 'false' else 'true' end as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", case when ISNULL(b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ",0) = 0 then 'false' else 'true' end as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " case when ISNULL(b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + ",0) = 0 then 'false' else 'true' end as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " case when ISNULL(b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ",0) = 0 then 'false' else 'true' end as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                             }
                             else
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + " as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " b" + tableNameIndex + "." + bodyColsList[bodyColsIndex].TableColumnName + " as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                             }
                         }
@@ -352,7 +355,7 @@ namespace FI_TransDesigner.Helpers
                         // a header table must have been aliased.
                         if (transFmData.BaseMenuItemId == 0)
                         {
-                            string pendingSetoffTableName = "ps";
+                            string pendingSetoffTableName = "ps" + bfdListIndex;
                             string barcodesStr = "ISNULL(dbo.CYRARELBarcodesString( " + productTableName + ".TransId,  " + productTableName + ".RNo, 0, 4, " + pendingSetoffTableName + ".PendingId," + rgfheaderTableName + ".BinId), '') AS Barcodes";
                             if (!string.IsNullOrEmpty(barcodesStr) && !string.IsNullOrEmpty(colsStr))
                             {
@@ -369,6 +372,7 @@ namespace FI_TransDesigner.Helpers
                     {
                         colsStr = GetFAccountsCaluclationColumns(colsStr, configData.BfdList[bfdListIndex].bodyColsList, faccountTableName);
                     }
+                    aliasOffset += tableNamesList.Count;
                 }
             }
             tablejoinQuery = bodyJoinqry.ToString();
