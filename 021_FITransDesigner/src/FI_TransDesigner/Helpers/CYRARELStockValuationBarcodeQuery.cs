@@ -157,22 +157,17 @@ namespace FI_TransDesigner.Helpers
                 long bId = _fqh.GetBinId(slData, headerData, rowData);
                 int stkLdgerTabId = _fqh.GetStockLedgerTabId(slData);
 
-                //newly added for QCCheck
-                bool isQCCheckEnabled = rowData.GetBooleanTValue(FCols.IsQcCheck.ToString());
-                // With QC check on, each barcode carries a quantity of 1 instead of the line
-                // total. For example, an input of 5 becomes 1 per barcode. Zero and negative
-                // quantities are left as they are.
-                if (isQCCheckEnabled)
+                // A serial barcode stands for one unit, so each barcode carries a quantity of 1
+                // instead of the line total, whether or not QC check is on. For example, an input
+                // of 5 becomes 1 per barcode. Zero and negative quantities are left as they are.
+                if (inputQty > 0)
                 {
-                    if (inputQty > 0)
-                    {
-                        inputQty = 1;
-                    }
+                    inputQty = 1;
+                }
 
-                    if (outputQty > 0)
-                    {
-                        outputQty = 1;
-                    }
+                if (outputQty > 0)
+                {
+                    outputQty = 1;
                 }
 
                 for (int i = 0; i < barcodeList.Count; i++)
@@ -802,7 +797,7 @@ namespace FI_TransDesigner.Helpers
                     }
                     else
                     {
-                        query.Append(_fqh.PrepareStockValuationUpdateQueryForCYRAREL(transId, rno, editedValue[0].GroupId, editedValue[0].ParentId, barcodeList[i].Id, inputQty, stkLdgerTabId, bId, oldBId, rate, cost));
+                        query.Append(_fqh.PrepareStockValuationUpdateQueryForCYRAREL(transId, rno, editedValue[0].GroupId, editedValue[0].ParentId, barcodesList[i].Id, inputQty, stkLdgerTabId, bId, oldBId, rate, cost));
                     }
                 }
             }
