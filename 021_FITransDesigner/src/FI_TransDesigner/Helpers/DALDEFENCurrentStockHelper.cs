@@ -47,14 +47,24 @@ namespace FI_TransDesigner.Helpers
                             " declare @BintransId bigint set @BintransId = (select TransId from #Bintemp where TempRNo = @BindeleteRowNo)  " + System.Environment.NewLine +
                             " declare @BinBinId bigint set @BinBinId = (select BinId from #Bintemp where TempRNo = @BindeleteRowNo)  " + System.Environment.NewLine +
                             " declare @BinoldBinId bigint set @BinoldBinId = (select BinId from #tempStockLedger where EntityId = @BinEntityId) " + System.Environment.NewLine +
+                            " declare @BinfinalQty decimal(12,6) set @BinfinalQty = (select InputQty + OutputQty from #Bintemp where TempRNo = @BindeleteRowNo)  " + System.Environment.NewLine +
+                            " if((select OutputQty from #Bintemp where TempRNo = @BindeleteRowNo) > 0)  " + System.Environment.NewLine +
+                            " Begin  " + System.Environment.NewLine +
+                            " set @BinfinalQty = -@BinfinalQty;   " + System.Environment.NewLine +
+                            " End  " + System.Environment.NewLine +
                             " SElect Qty into #tempBinCurrentStock from dbo.FCurrentStock Where BarcodeId =@BinBarcodeId and BinId = @BinoldBinId  " + System.Environment.NewLine +
                             " if exists(select * from #tempBinCurrentStock)  " + System.Environment.NewLine +
                             " begin    " + System.Environment.NewLine +
-                            " update dbo.FCurrentStock set BinId = @BinBinId " + System.Environment.NewLine +
+                            " update dbo.FCurrentStock set Qty = Qty - @BinfinalQty " + System.Environment.NewLine +
                             " Where BarcodeId =@BinBarcodeId and BinId = @BinoldBinId  " + System.Environment.NewLine +
+                            " if exists(select * from dbo.FCurrentStock Where BarcodeId =@BinBarcodeId and BinId = @BinBinId)  " + System.Environment.NewLine +
+                            " update dbo.FCurrentStock set Qty = Qty + @BinfinalQty Where BarcodeId =@BinBarcodeId and BinId = @BinBinId  " + System.Environment.NewLine +
+                            " else  " + System.Environment.NewLine +
+                            " Insert into dbo.FCurrentStock (BarcodeId, Qty,BinId ) values (@BinBarcodeId,@BinfinalQty,@BinBinId)  " + System.Environment.NewLine +
+                            " Delete From FCurrentStock Where Qty = 0 and BarcodeId =@BinBarcodeId and BinId in (@BinoldBinId, @BinBinId)  " + System.Environment.NewLine +
+                            " end  " + System.Environment.NewLine +
                             " set @BindeleteRowNo =@BindeleteRowNo+1;  " + System.Environment.NewLine +
                             " drop table #tempBinCurrentStock  " + System.Environment.NewLine +
-                            " end  " + System.Environment.NewLine +
                             " end " + System.Environment.NewLine +
                             " end " + System.Environment.NewLine +
                             " else " + System.Environment.NewLine +
@@ -275,7 +285,8 @@ namespace FI_TransDesigner.Helpers
                                " end " + System.Environment.NewLine +
 
                                       " -------- Existed rows normal product update qty in fcurrentstock------------- " + System.Environment.NewLine +
-                                      " select * into #tempUpdateDPRowData from #tempStockLedger where RNo in (select RNo from dbo.FStockLedger where TransId = @EditTransid)  " + System.Environment.NewLine +
+                                      " select * into #tempUpdateDPRowData from #tempStockLedger a where RNo in (select RNo from dbo.FStockLedger where TransId = @EditTransid)  " + System.Environment.NewLine +
+                                      " and a.PRNo in (select PRNo from dbo.FStockLedger c where a.RNo = c.RNo and c.TransId = @EditTransid)  " + System.Environment.NewLine +
                                       " if exists(select * from #tempUpdateDPRowData) " + System.Environment.NewLine +
                                       " begin " + System.Environment.NewLine +
                                       " select ROW_NUMBER() over(order by EntityId) as TempRNo, dbo.VoucherSeriesNo(TransId) as VSNO,  " + System.Environment.NewLine +
@@ -296,9 +307,9 @@ namespace FI_TransDesigner.Helpers
                                       " declare @UDPinputQty decimal(12,6) set @UDPinputQty = (select InputQty from #UDPtemp where TempRNo = @UDPdeleteRowNo)  " + System.Environment.NewLine +
                                       " declare @UDPoutputQty decimal(12,6) set @UDPoutputQty = (select OutputQty from #UDPtemp where TempRNo = @UDPdeleteRowNo)   " + System.Environment.NewLine +
                                       " declare @UDPNewinputQty decimal(12,6) set @UDPNewinputQty = (select InputQty from dbo.FStockLedger where TransId = @EditTransid  " + System.Environment.NewLine +
-                                      " and BarcodeId = @UDPBarcodeId and RNo = @UDRNo and PRNo = @UDPPRNo and BinId = @UDPBinId)  " + System.Environment.NewLine +
+                                      " and BarcodeId = @UDPBarcodeId and RNo = @UDRNo and PRNo = @UDPPRNo)  " + System.Environment.NewLine +
                                       " declare @UDPNewoutputQty decimal(12,6) set @UDPNewoutputQty = (select OutputQty from dbo.FStockLedger where TransId = @EditTransid " + System.Environment.NewLine +
-                                      " and BarcodeId = @UDPBarcodeId and RNo = @UDRNo and PRNo = @UDPPRNo and BinId = @UDPBinId)  " + System.Environment.NewLine +
+                                      " and BarcodeId = @UDPBarcodeId and RNo = @UDRNo and PRNo = @UDPPRNo)  " + System.Environment.NewLine +
                                       " SElect Qty into #tempUDPCurrentStock from dbo.FCurrentStock Where BarcodeId =@UDPBarcodeId and BinId = @UDPBinId  " + System.Environment.NewLine +
                                       " if exists(select * from #tempUDPCurrentStock)  " + System.Environment.NewLine +
                                       " begin    " + System.Environment.NewLine +
