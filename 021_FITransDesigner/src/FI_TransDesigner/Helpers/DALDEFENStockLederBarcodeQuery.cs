@@ -443,11 +443,18 @@ namespace FI_TransDesigner.Helpers
                             int barcodeMstId = this._fqh.BarcodeExists(barcodeList[i].Name);
                             if (barcodeMstId == 0)
                             {
-                                // On this path the new master id is the counter itself, with no
-                                // prefix text in front of it.
-                                query.AppendLine(this._fqh.InsertLandevelBarcodeMst(++this.barcodeMstId, barcodeList[i].Name, barcodeId));
+                                // As on the insert path, the new master id is the prefix text
+                                // followed by the incremented counter.
+                                long id = 0;
+                                this.barcodeMstId = this.barcodeMstId + 1;
+                                Int64.TryParse(this.barcodeMstIdCombin + this.barcodeMstId.ToString(), out id);
+                                query.AppendLine(this._fqh.InsertLandevelBarcodeMst(id, barcodeList[i].Name, barcodeId));
 
-                                query.AppendLine(this._fqh.PrepareStockLedgerQuery(transId, rno, currBarcodeRefRNo, 0, this.barcodeMstId, iQty, oQty, tabType, binId, rate));
+                                query.AppendLine(this._fqh.PrepareStockLedgerQuery(transId, rno, currBarcodeRefRNo, 0, id, iQty, oQty, tabType, binId, rate));
+                            }
+                            else
+                            {
+                                query.AppendLine(this._fqh.PrepareStockLedgerQuery(transId, rno, currBarcodeRefRNo, 0, barcodeMstId, iQty, oQty, tabType, binId, rate));
                             }
                         }
                         /// Already existing rows
