@@ -6,7 +6,7 @@ namespace FI_TransDesigner.Helpers
 {
 
     /// <summary>
-    /// Builds JSON text by hand, with no escaping of quotes or backslashes in values.
+    /// Builds JSON text by hand, escaping quotes and backslashes in quoted text values.
     /// </summary>
     public struct ESDJSONPrepHelper
     {
@@ -159,7 +159,7 @@ namespace FI_TransDesigner.Helpers
                     value = "false";
                     return "\"" + attribute + "\":" + value;
                 }
-                return "\"" + attribute + "\":\"" + value + "\"";
+                return "\"" + attribute + "\":\"" + (value ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
             }
         }
 
