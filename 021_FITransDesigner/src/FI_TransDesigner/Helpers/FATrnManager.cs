@@ -194,9 +194,9 @@ namespace FI_TransDesigner.Helpers
                 {
                     int j = i + 1;
                     // Unit rate is derived from the line's net amount divided by its quantity. For
-                    // example, 150 / 3 gives 50. A quantity of 0 makes this decimal division throw
-                    // DivideByZeroException.
-                    decimal rate = listRowItem[i].GetDecimalTValue(FCols.NetAmount.ToString()) / listRowItem[i].GetDecimalTValue(FCols.Qty.ToString());
+                    // example, 150 / 3 gives 50. A quantity of 0 gives a rate of 0.
+                    decimal qty = listRowItem[i].GetDecimalTValue(FCols.Qty.ToString());
+                    decimal rate = qty == 0 ? 0 : listRowItem[i].GetDecimalTValue(FCols.NetAmount.ToString()) / qty;
 
                     decimal discountValue = 0;
                     // When the header Cost flag is set, the line's CostAmount is sent in the
@@ -297,9 +297,10 @@ namespace FI_TransDesigner.Helpers
                 for (int i = 0; i < listRowItem.Count; i++)
                 {
                     int j = i + 1;
-                    // Same derivation as the invoice: net amount divided by quantity, which throws
-                    // on a zero quantity. The sign is flipped further down, not here.
-                    decimal rate = listRowItem[i].GetDecimalTValue(FCols.NetAmount.ToString()) / listRowItem[i].GetDecimalTValue(FCols.Qty.ToString());
+                    // Same derivation as the invoice: net amount divided by quantity, with 0 for
+                    // a zero quantity. The sign is flipped further down, not here.
+                    decimal qty = listRowItem[i].GetDecimalTValue(FCols.Qty.ToString());
+                    decimal rate = qty == 0 ? 0 : listRowItem[i].GetDecimalTValue(FCols.NetAmount.ToString()) / qty;
 
                     decimal discountValue = 0;
                     if (configData._headerData.GetBooleanTValue(FCols.Cost.ToString()))
