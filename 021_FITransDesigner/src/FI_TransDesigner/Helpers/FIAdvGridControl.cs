@@ -206,6 +206,8 @@ namespace FI_TransDesigner.Helpers
 
                     tableview1.GetActiveEditorNeedsKey += TableView1_GetActiveEditorNeedsKey;
                     tableview1.FocusedRowChanged += TableView1_FocusedRowChanged;
+                    tableview1.ValidateRow += TableView1_ValidateRow;
+                    tableview1.InvalidRowException += TableView1_InvalidRowException;
                     // Editors open on mouse down only if at least one column can be edited;
                     // otherwise the default show mode is kept.
                     List<FIGridColumn> readonlyarr = degc._viewModel.Columns.Where(x => x.ReadOnly == false).ToList();
