@@ -26,17 +26,30 @@ namespace FI_TransDesigner.Helpers
                     // instance is passed again.
                     cb.ItemsSource = null;
                     cb.ItemsSource = barcodesList;
-                    // Each call attaches another handler to the same editor.
-                    cb.PreviewKeyDown += new System.Windows.Input.KeyEventHandler(this.cb_PreviewKeyDown);
+                    // Any handler attached by an earlier call is removed before the new one is attached.
+                    AttachKeyHandler(cb);
                 }
                 else if (fData.Element is System.Windows.Controls.ComboBox)
                 {
                     System.Windows.Controls.ComboBox cb = (fData.Element) as System.Windows.Controls.ComboBox;
                     cb.ItemsSource = null;
                     cb.ItemsSource = barcodesList;
-                    cb.PreviewKeyDown += new System.Windows.Input.KeyEventHandler(this.cb_PreviewKeyDown);
+                    AttachKeyHandler(cb);
                 }
             }
+        }
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<System.Windows.UIElement, System.Windows.Input.KeyEventHandler> _keyHandlers = new System.Runtime.CompilerServices.ConditionalWeakTable<System.Windows.UIElement, System.Windows.Input.KeyEventHandler>();
+        private void AttachKeyHandler(System.Windows.UIElement element)
+        {
+            System.Windows.Input.KeyEventHandler old;
+            if (_keyHandlers.TryGetValue(element, out old))
+            {
+                element.PreviewKeyDown -= old;
+                _keyHandlers.Remove(element);
+            }
+            System.Windows.Input.KeyEventHandler handler = new System.Windows.Input.KeyEventHandler(this.cb_PreviewKeyDown);
+            element.PreviewKeyDown += handler;
+            _keyHandlers.Add(element, handler);
         }
         /// <summary>
         /// Enter runs the field's own rule, taking the column properties from the editor's Tag.
