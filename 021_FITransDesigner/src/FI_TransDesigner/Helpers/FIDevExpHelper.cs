@@ -170,8 +170,9 @@ namespace FI_TransDesigner.Helpers
                 {
                     if (cb != null)
                     {
-                        // The matching item is selected before the list is assigned; ids of zero
+                        // The list is assigned before the matching item is selected; ids of zero
                         // or less leave the selection unchanged.
+                        cb.ItemsSource = comboList;
                         if (id > 0)
                         {
                             List<CommonMstData> tempList = comboList.Where(x => x.Id.Equals(id)).ToList();
@@ -180,7 +181,6 @@ namespace FI_TransDesigner.Helpers
                                 cb.SelectedItem = tempList[0];
                             }
                         }
-                        cb.ItemsSource = comboList;
                     }
                 }
                 else
