@@ -625,8 +625,8 @@ namespace FI_TransDesigner.Helpers
             }
         }
         /// <summary>
-        /// Only a UIElement is re-enabled here. Column types stay read-only, and a GridColumn just
-        /// returns to tab order.
+        /// UI elements are re-enabled. DataGrid columns and DevExpress GridColumns become editable
+        /// again, and a GridColumn also returns to tab order.
         /// </summary>
         public void GetUIElementAndSetReadOnlyFalse(object obj)
         {
@@ -645,7 +645,7 @@ namespace FI_TransDesigner.Helpers
                     var item = obj as DataGridTemplateColumn;
                     if (item != null)
                     {
-                        item.IsReadOnly = true;
+                        item.IsReadOnly = false;
                     }
                 }
                 else if (obj is DataGridTextColumn)
@@ -653,7 +653,7 @@ namespace FI_TransDesigner.Helpers
                     var item = obj as DataGridTextColumn;
                     if (item != null)
                     {
-                        item.IsReadOnly = true;
+                        item.IsReadOnly = false;
                         item.ElementStyle = ApplyStyle();
                     }
                 }
@@ -662,7 +662,7 @@ namespace FI_TransDesigner.Helpers
                     var item = obj as GridColumn;
                     if (item != null)
                     {
-                        item.ReadOnly = true;
+                        item.ReadOnly = false;
                         item.TabStop = true;
                     }
 
