@@ -179,7 +179,7 @@ namespace FI_TransDesigner.Helpers
                                                 rowData.GetDecimalTValue(FTableColumns.DiscRate1.ToString()),
                                                 rowData.GetDecimalTValue(FTableColumns.DiscAmt1.ToString()),
                                                 rowData.GetDecimalTValue(FTableColumns.PRate.ToString()),
-                                                rowData.GetDecimalTValue(FTableColumns.BId.ToString()),
+                                                rowData.GetDecimalTValue(FTableColumns.PCost.ToString()),
                                                 bId, vendor, date, rowData.GetDecimalTValue(FTableColumns.WSP.ToString()),
                                                 rowData.GetDecimalTValue(FTableColumns.TokenAmt.ToString()),
                                                 rowData.GetDecimalTValue(FTableColumns.TokenRate.ToString()),
