@@ -319,9 +319,9 @@ namespace FI_TransDesigner.Helpers
                         accId = headerData.GetCMDTValue(lData.AccountId).Id;
                         if (accId == 0)
                         {
-                            // Unlike the header-only branch below, this path calls ToString
-                            // without a null check on the raw value.
-                            long.TryParse(headerData.GetTValue(lData.AccountId).ToString(), out long acc);
+                            // Like the header-only branch below, a missing raw value leaves the
+                            // account at 0.
+                            long.TryParse(headerData.GetTValue(lData.AccountId)?.ToString(), out long acc);
                             accId = acc;
                         }
                     }
@@ -330,7 +330,7 @@ namespace FI_TransDesigner.Helpers
                         accId = rowData.GetCMDTValue(lData.AccountId).Id;
                         if (accId == 0)
                         {
-                            long.TryParse(rowData.GetTValue(lData.AccountId).ToString(), out long acc);
+                            long.TryParse(rowData.GetTValue(lData.AccountId)?.ToString(), out long acc);
                             accId = acc;
                         }
                     }
@@ -420,7 +420,7 @@ namespace FI_TransDesigner.Helpers
                         accId = headerData.GetCMDTValue(lData.ContraAccountId).Id;
                         if (accId == 0)
                         {
-                            long.TryParse(headerData.GetTValue(lData.ContraAccountId).ToString(), out long acc);
+                            long.TryParse(headerData.GetTValue(lData.ContraAccountId)?.ToString(), out long acc);
                             accId = acc;
                         }
                     }
@@ -429,7 +429,7 @@ namespace FI_TransDesigner.Helpers
                         accId = rowData.GetCMDTValue(lData.ContraAccountId).Id;
                         if (accId == 0)
                         {
-                            long.TryParse(rowData.GetTValue(lData.ContraAccountId).ToString(), out long acc);
+                            long.TryParse(rowData.GetTValue(lData.ContraAccountId)?.ToString(), out long acc);
                             accId = acc;
                         }
                     }
@@ -465,7 +465,7 @@ namespace FI_TransDesigner.Helpers
                         accId = headerData.GetCMDTValue(lData.PryContraAccId).Id;
                         if (accId == 0)
                         {
-                            long.TryParse(headerData.GetTValue(lData.PryContraAccId).ToString(), out long acc);
+                            long.TryParse(headerData.GetTValue(lData.PryContraAccId)?.ToString(), out long acc);
                             accId = acc;
                         }
                     }
@@ -474,7 +474,7 @@ namespace FI_TransDesigner.Helpers
                         accId = rowData.GetCMDTValue(lData.PryContraAccId).Id;
                         if (accId == 0)
                         {
-                            long.TryParse(rowData.GetTValue(lData.PryContraAccId).ToString(), out long acc);
+                            long.TryParse(rowData.GetTValue(lData.PryContraAccId)?.ToString(), out long acc);
                             accId = acc;
                         }
                     }
