@@ -236,9 +236,9 @@ namespace FI_TransDesigner.Helpers
                 if (!string.IsNullOrEmpty(tablejoinQuery))
                 {
                     querybuilder.AppendLine(",");
-                    querybuilder.AppendLine(tablejoinQuery);
-                    querybuilder.AppendLine(joinquery);
                     querybuilder.AppendLine(bodycolstr);
+                    querybuilder.AppendLine(joinquery);
+                    querybuilder.AppendLine(tablejoinQuery);
                     querybuilder.AppendLine(wherequery);
                     // This ORDER BY goes to headerjoinqry after joinquery has already been built
                     // from it, so the text never reaches the query and rows come back in whatever
