@@ -72,7 +72,10 @@ namespace FI_TransDesigner.Helpers
 
             if (!string.IsNullOrEmpty(getValidation) && !getValidation.Equals("0"))
             {
-                string functionId = string.Empty;
+                // ButtonValidation holds the function's id, and GetFunctionDataById finds the
+                // function by its name, so the name is read first.
+                string functionId = new GetDataBaseResultHelper().GetResultFromDB(new ParameterizedQuery("select FunctionName from dbo." + FTables.LandevelFunctions.ToString() +
+                                    " where FunctionId = @FunctionId") { Parameters = { { "@FunctionId", getValidation } } });
 
 
                 FunctionData functionData = new UserTransHelper().GetFunctionDataById(functionId);
