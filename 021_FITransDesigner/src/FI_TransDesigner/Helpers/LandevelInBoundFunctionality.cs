@@ -83,7 +83,7 @@ namespace FI_TransDesigner.Helpers
                         for (int i = 0; i < dict.Count(); i++)
                         {
                             KeyValuePair<string, FTransValuesData> pair = dict.ElementAt(i);
-                            // Each column refreshed here can start FInboundProcess for itself, so
+                            // Each column refreshed here refreshes the columns that depend on it, so
                             // dependency chains spread through the row recursively. A cycle in the
                             // configured parameters would therefore never end.
                             GetInboundValueByMember(pair, rowData);
@@ -215,8 +215,8 @@ namespace FI_TransDesigner.Helpers
                             objPara[i] = new GetValuesOfDict().GetLongValue(GetActualValue.TValue);
                             break;
                         default:
-                            // Any other type is passed as text. TValue must not be null here.
-                            objPara[i] = GetActualValue.TValue.ToString();
+                            // Any other type is passed as text. A null TValue is passed as null.
+                            objPara[i] = GetActualValue.TValue?.ToString();
                             break;
                     }
                 }
@@ -267,9 +267,9 @@ namespace FI_TransDesigner.Helpers
                     else
                     {
                         // Only a single-value result carries on the chain. A dictionary result
-                        // updates its columns without calling FInboundProcess for them.
+                        // updates its columns without refreshing their dependent columns.
                         AssignValueToMember(pair.Key, result0, rowData._MyDict, rowData);
-                        FInboundProcess(rowData, pair.Key);
+                        InboundProcess(rowData, pair.Key);
                     }
                 }
             }
