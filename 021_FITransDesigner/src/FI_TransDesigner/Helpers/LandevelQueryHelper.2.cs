@@ -419,7 +419,7 @@ namespace FI_TransDesigner.Helpers
                     if (barcodeId == 0)
                     {
                         long bId = 0;
-                        long.TryParse(rowData.GetTValue(slData.BarcodeId).ToString(), out bId);
+                        long.TryParse(rowData.GetTValue(slData.BarcodeId)?.ToString(), out bId);
                         barcodeId = bId;
                     }
                 }
