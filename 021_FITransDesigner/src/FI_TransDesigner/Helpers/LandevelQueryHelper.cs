@@ -223,11 +223,10 @@ namespace FI_TransDesigner.Helpers
                         {
                             long.TryParse(((CommonMstData)binData.TEditValue).Id.ToString(), out oldrackId);
                         }
-                        else if (binData != null)
+                        else if (binData != null && binData.TEditValue != null)
                         {
-                            // This branch is reached when the value is not a master object,
-                            // including when the value itself is null, in which case ToString
-                            // throws.
+                            // This branch is reached when the value is set but is not a master
+                            // object.
                             long.TryParse(binData.TEditValue.ToString(), out oldrackId);
                         }
 
@@ -427,9 +426,9 @@ namespace FI_TransDesigner.Helpers
             // empty, or the condition is None, the row passes unfiltered.
             if (!string.IsNullOrEmpty(slData.ConditionName) && !string.IsNullOrEmpty(slData.ConditionValue) && !string.IsNullOrEmpty(slData.Condition) && slData.Condition != FConditions.None.ToString())
             {
-                // A configured ConditionName that is missing from the row returns null here, and
-                // ToString then throws, so condition columns must exist on every row checked.
-                string result = rowData.GetTValue(slData.ConditionName).ToString();
+                // An empty condition cell returns null here, which is then compared as an empty
+                // string.
+                string result = Convert.ToString(rowData.GetTValue(slData.ConditionName));
                 return CheckStockLedgerCondition(slData.Condition, slData.ConditionValue, result);
             }
             else
