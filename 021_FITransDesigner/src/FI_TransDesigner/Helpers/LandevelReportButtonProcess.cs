@@ -284,6 +284,10 @@ namespace FI_TransDesigner.Helpers
                 ReportWinLoadProcess(reportUC, win);
                 return;
             }
+            if (reportUC.reportData.reportOptionsList == null)
+            {
+                return;
+            }
             // ColumnName and DataType are assumed non-null here; a null value throws inside the
             // Loaded handler.
             var prData = reportUC.reportData.reportOptionsList.Where(x => !x.ColumnName.Equals("DateRange") &&
