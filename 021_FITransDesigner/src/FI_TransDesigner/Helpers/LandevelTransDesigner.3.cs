@@ -160,8 +160,8 @@ namespace FI_TransDesigner.Helpers
                         // added unless the loop has already stopped.
                         if (colsList.Count > (j + 1))
                         {
-                            // FirstOrDefault can return null when no label header sits in column
-                            // j, and the next line reads address from it.
+                            // FirstOrDefault gives an empty HFD when no label header sits in
+                            // column j; such a column is added without the label check.
                             var hfd = configData.HfdList.Where(x => (x.ColumnDefinitions == j) && x.IsLabelHeader).FirstOrDefault();
                             if (!string.IsNullOrEmpty(hfd.address))
                             {
@@ -376,9 +376,9 @@ namespace FI_TransDesigner.Helpers
                 }
             }
             int _height = 0;
-            // The span cap replaces the single-row cap. It adds up the heights of the first
-            // RowSpan row entries, so a span of 0 gives a MaxHeight of 0. Example: spanning rows
-            // of 30 and 20 on a 1000-pixel work area gives 500.
+            // The span cap replaces the single-row cap. It adds up the heights of the RowSpan
+            // rows starting at the panel's own row, so a span of 0 gives a MaxHeight of 0.
+            // Example: spanning rows of 30 and 20 on a 1000-pixel work area gives 500.
             if (hfd.RowSpan >= 0)
             {
                 List<TransConfigDesignData> rowList = (from x in configData.DesignList.Where(x => x.Row >= 0)
@@ -388,7 +388,7 @@ namespace FI_TransDesigner.Helpers
                     for (int i = 0; i < rowList.Count; i++)
                     {
 
-                        if (hfd.RowSpan > i)
+                        if (rowList[i].Row >= Math.Max(hfd.RowDefinitions, 0) && rowList[i].Row < Math.Max(hfd.RowDefinitions, 0) + hfd.RowSpan)
                         {
                             _height = _height + rowList[i].RowHeight;
                         }
@@ -421,7 +421,7 @@ namespace FI_TransDesigner.Helpers
                     for (int i = 0; i < colList.Count; i++)
                     {
 
-                        if (hfd.ColSpan > i)
+                        if (colList[i].Col >= Math.Max(hfd.ColumnDefinitions, 0) && colList[i].Col < Math.Max(hfd.ColumnDefinitions, 0) + hfd.ColSpan)
                         {
                             _width = _width + colList[i].ColWidth;
                         }
