@@ -402,20 +402,10 @@ namespace FI_TransDesigner.Helpers
         {
             FrameworkElementFactory gridFactory = new FrameworkElementFactory(typeof(Grid));
 
-            FrameworkElementFactory colFactory0 = new FrameworkElementFactory(typeof(ColumnDefinition));
-            GridLengthConverter gconv = new GridLengthConverter();
             // The header template splits into 80 and 20 star columns, so the caption takes four
-            // fifths of the width and the button the rest.
-            colFactory0.SetValue(ColumnDefinition.WidthProperty, (GridLength)gconv.ConvertFrom((80).ToString() + "*"));
-
-
-
-            FrameworkElementFactory colFactory1 = new FrameworkElementFactory(typeof(ColumnDefinition));
-            colFactory1.SetValue(ColumnDefinition.WidthProperty, (GridLength)gconv.ConvertFrom((20).ToString() + "*"));
-
-
-            gridFactory.AppendChild(colFactory0);
-            gridFactory.AppendChild(colFactory1);
+            // fifths of the width and the button the rest. A grid's columns are not children, so
+            // they are added when the grid is loaded.
+            gridFactory.AddHandler(FrameworkElement.LoadedEvent, new RoutedEventHandler(HeaderGrid_Loaded));
 
             FrameworkElementFactory txtFactory = new FrameworkElementFactory(typeof(TextBlock));
 
@@ -450,6 +440,16 @@ namespace FI_TransDesigner.Helpers
             gridFactory.AppendChild(btn);
 
             return gridFactory;
+        }
+
+        private void HeaderGrid_Loaded(object sender, RoutedEventArgs e)
+        {
+            Grid grid = sender as Grid;
+            if (grid != null && grid.ColumnDefinitions.Count == 0)
+            {
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(80, GridUnitType.Star) });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(20, GridUnitType.Star) });
+            }
         }
 
         #endregion
@@ -719,7 +719,11 @@ namespace FI_TransDesigner.Helpers
                     int index = bfd.dgBody._bodyDataSource.IndexOf(item);
                     if (bfd.dgBody.dt != null && bfd.dgBody.dt.Rows.Count > 0)
                         if (bfd.dgBody.dt.Rows.Count > index)
-                            bfd.dgBody.dt.Rows.Add(bfd.dgBody.dt.Rows[index]);
+                        {
+                            var pastedRow = bfd.dgBody.dt.NewRow();
+                            pastedRow.ItemArray = bfd.dgBody.dt.Rows[index].ItemArray;
+                            bfd.dgBody.dt.Rows.InsertAt(pastedRow, index + 1);
+                        }
                     #endregion
                     // The same row object is inserted, so pasting one copy twice puts one shared
                     // instance in the grid.
