@@ -633,6 +633,12 @@ namespace FI_TransDesigner.Helpers
                         rds = new FIDevExpHelper().GetBodyDataSource(bfd);
                     }
 
+                    // The default trailing row is dropped once, before the per-row loop.
+                    if (bfd.RequiredDefaultRow == 1 && bfd.dgBody != null && rds.Count() > 0)
+                    {
+                        rds.RemoveAt(rds.Count() - 1);
+                    }
+
                     for (int i = 0; i < rds.Count; i++)
                     {
                         List<PrintingDataObjects> list = new List<PrintingDataObjects>();
@@ -640,34 +646,28 @@ namespace FI_TransDesigner.Helpers
 
                         for (int k = 0; k < bfd.bodyColsList.Count; k++)
                         {
-                            // This uses Add, not an indexer: a body column with the same name as a
-                            // header column throws. The catch then shows an error and stops the
-                            // remaining payslips.
-                            HDict.Add(bfd.bodyColsList[k].ColumnName, rds[i].GetValue(bfd.bodyColsList[k].ColumnName));
+                            // This uses the indexer: a body column with the same name as a header
+                            // column takes this row's value.
+                            HDict[bfd.bodyColsList[k].ColumnName] = rds[i].GetValue(bfd.bodyColsList[k].ColumnName);
                         }
                         for (int j = 0; j < configData.BfdList.Count(); j++)
                         {
                             if (IsMainGrid(configData.BfdList[j].address))
                             {
-                                // This runs inside the per-row loop on the shared row list, so
-                                // each pass can remove another last row while i keeps rising. The
-                                // row count seen by later passes therefore shrinks.
-                                if (configData.BfdList[j].RequiredDefaultRow == 1 && configData.BfdList[j].dgBody != null && rds.Count() > 0)
-                                {
-                                    rds.RemoveAt(rds.Count() - 1);
-                                }
-
                                 list.Add(new PrintingDataObjects() { Name = "Body1", ObjList = rds });
                                 list.Add(new PrintingDataObjects() { Name = configData.BfdList[j].TabName, ObjList = rds });
                             }
                             else
                             {
-                                if (configData.BfdList[j].RequiredDefaultRow == 1 && configData.BfdList[j].dgBody != null && rds.Count() > 0)
+                                // The tab's own rows are the grid's list, so its default trailing
+                                // row is dropped on the first pass only.
+                                var tabRds = new FIDevExpHelper().GetBodyDataSource(configData.BfdList[j]);
+                                if (i == 0 && configData.BfdList[j].RequiredDefaultRow == 1 && configData.BfdList[j].dgBody != null && tabRds.Count() > 0)
                                 {
-                                    rds.RemoveAt(rds.Count() - 1);
+                                    tabRds.RemoveAt(tabRds.Count() - 1);
                                 }
 
-                                list.Add(new PrintingDataObjects() { Name = configData.BfdList[j].TabName, ObjList = rds });
+                                list.Add(new PrintingDataObjects() { Name = configData.BfdList[j].TabName, ObjList = tabRds });
                             }
                         }
 
