@@ -706,7 +706,7 @@ namespace FI_TransDesigner.Helpers
                                     arrayvalues[i] = new GetValuesOfDict().GetLongValue(ftv.TValue);
                                     break;
                                 default:
-                                    arrayvalues[i] = ftv.TValue.ToString();
+                                    arrayvalues[i] = ftv.TValue?.ToString();
                                     break;
                             }
                         }
@@ -753,7 +753,7 @@ namespace FI_TransDesigner.Helpers
         }
         public bool BodyValidation(FTransFeaturesData configData)
         {
-            bool result = false;
+            bool result = true;
             if (configData.BfdList.Count > 0)
             {
                 foreach (var bfd in configData.BfdList)
@@ -910,7 +910,7 @@ namespace FI_TransDesigner.Helpers
                 // When the body's key column is missing from the header or its value is empty, the
                 // body is validated anyway. Only a present key whose value fails CheckTValue, or
                 // fails the condition, skips validation of that body.
-                if (ftvd != null && !string.IsNullOrEmpty(ftvd.TValue.ToString()))
+                if (ftvd != null && !string.IsNullOrEmpty(ftvd.TValue?.ToString()))
                 {
                     if (configData._headerData.CheckTValue(ftvd))
                     {
