@@ -68,13 +68,13 @@ namespace FI_TransDesigner.Helpers
                         else
                         {
                             _msgh.MessageBox(CalroVio.Enums.MessageType.Warning, "Given voucher cancelled. \n you can not view cancelled vouchers.");
-                            ViewTransactionProcess(fmData, configData, baseTrans, showWindow);
+                            return ViewTransactionProcess(fmData, configData, baseTrans, showWindow);
                         }
                     }
                     else
                     {
                         _msgh.MessageBox(CalroVio.Enums.MessageType.Info, "Please enter valid Voucher No.");
-                        ViewTransactionProcess(fmData, configData, baseTrans, showWindow);
+                        return ViewTransactionProcess(fmData, configData, baseTrans, showWindow);
                     }
                 }
             }
@@ -2308,7 +2308,7 @@ drop table #att,#rates";
                     {
                         long pId;
                         long.TryParse(dtProductProperties.Rows[0]["ProductId"].ToString(), out pId);
-                        rowData.AssignKeyValue("Barcode", new CommonMstData { Id = pId, Name = dtProductProperties.Rows[0]["ProductIdName"].ToString() });
+                        rowData.AssignKeyValue("ProductId", new CommonMstData { Id = pId, Name = dtProductProperties.Rows[0]["ProductIdName"].ToString() });
 
                         long bId;
                         long.TryParse(dtProductProperties.Rows[0]["BrandId"].ToString(), out bId);
@@ -2393,7 +2393,7 @@ from dbo.FBarcodeMst where BarcodeId = " + barcodeId.ToString();
 
                         long pId;
                         long.TryParse(dtProductProperties.Rows[0]["ProductId"].ToString(), out pId);
-                        rowData.AssignKeyValue("Barcode", new CommonMstData { Id = pId, Name = dtProductProperties.Rows[0]["ProductIdName"].ToString() });
+                        rowData.AssignKeyValue("ProductId", new CommonMstData { Id = pId, Name = dtProductProperties.Rows[0]["ProductIdName"].ToString() });
 
                         long bId;
                         long.TryParse(dtProductProperties.Rows[0]["BrandId"].ToString(), out bId);
