@@ -37,10 +37,10 @@ namespace FI_TransDesigner.Helpers
                         LookUpEdit lookUpEdit = sender as LookUpEdit;
                         if (lookUpEdit != null)
                         {
-                            // This is never null when the cell-data path runs. As a result, the
-                            // column Tag fallback further down, which requires
-                            // transColumnPropertiesData to be null, does not apply in this method.
-                            TransColumnPropertiesData transColumnPropertiesData = new TransColumnPropertiesData();
+                            // This starts as null, so the column Tag fallback further down, which
+                            // requires transColumnPropertiesData to be null, can supply the
+                            // properties when the lookup's own Tag does not.
+                            TransColumnPropertiesData transColumnPropertiesData = null;
                             if (lookUpEdit.Tag != null && lookUpEdit.Tag is TransColumnPropertiesData)
                             {
                                 transColumnPropertiesData = lookUpEdit.Tag as TransColumnPropertiesData;
@@ -73,7 +73,7 @@ namespace FI_TransDesigner.Helpers
 
                             // The Tag must be a FIAdvGridControlViewModel for this to proceed. A
                             // Tag of that type is not column properties, so the properties used
-                            // here are then the empty default instance.
+                            // here then come from the cell column.
                             if (rowData != null && transColumnPropertiesData != null && lookUpEdit.Tag != null && transColumnPropertiesData.MstTypeGroup.Id > 0 && lookUpEdit.Tag is FIAdvGridControlViewModel)
                             {
                                 ObservableCollection<CommonMstData> commonMstDataList = null;
@@ -166,14 +166,14 @@ namespace FI_TransDesigner.Helpers
                             int SelectedIndex = 0;
                             string lookupText = string.Empty;
                             SelectedIndex = lookUpEdit.SelectedIndex;
-                            TransColumnPropertiesData transColumnPropertiesData = new TransColumnPropertiesData();
+                            TransColumnPropertiesData transColumnPropertiesData = null;
                             if (lookUpEdit.Tag != null && lookUpEdit.Tag is TransColumnPropertiesData)
                             {
                                 transColumnPropertiesData = lookUpEdit.Tag as TransColumnPropertiesData;
                             }
                             // The cell Tag fallback requires transColumnPropertiesData to be null,
-                            // but it was created non-null above, so the lookup's own Tag or the
-                            // default is what is used.
+                            // so it applies only when the lookup's own Tag did not supply the
+                            // properties.
                             if (lookUpEdit.DataContext is EditGridCellData)
                             {
                                 var EditGridCelldata = lookUpEdit.DataContext as EditGridCellData;
