@@ -159,7 +159,7 @@ namespace FI_TransDesigner.Helpers
         /// <summary>
         /// Builds a query that selects each property column from its table, joining all tables on
         /// the join column and filtering on mstId. Returns an empty string when mstId is not
-        /// positive or, outside the barcode branch, when no property has both a table and a column
+        /// positive or when no property has both a table and a column
         /// name.
         /// </summary>
         private string GetMstPropQuery(TransColumnPropertiesData coldata, long mstId)
@@ -184,6 +184,7 @@ namespace FI_TransDesigner.Helpers
                     // One join entry is created per distinct table, so properties sharing a table
                     // share an alias.
                     List<DRTableJoin> dRTableJoins = PrepareJoinsForMst(proplist, joinColumnName);
+                    if (dRTableJoins.Count == 0) return string.Empty;
 
                     // Alias for the first table (join source)
                     string firstAlias = dRTableJoins.First().TableAlias;
