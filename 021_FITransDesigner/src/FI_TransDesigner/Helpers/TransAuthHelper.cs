@@ -1,6 +1,7 @@
 using BelveLin.Helpers;
 using CalroVio.Enums;
 using FI_SessionLib.Constants;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace FI_TransDesigner.Helpers
@@ -24,16 +25,16 @@ namespace FI_TransDesigner.Helpers
             if (value > 0)
             {
                 // Status 6 is the same value GetAuthStatusValue returns for amounts over the
-                // user's limit. The numbers are joined as text with the current culture's
+                // user's limit. The numbers are joined as text with invariant culture
                 // formatting.
-                string query = " Update dbo.Voucher Set Status=6 Where TransId="+ transId.ToString()+ "\r\nInsert into dbo.LandevelTransAuth (TransId,ValueOrQty) values("+ transId .ToString()+","+ value.ToString()+")";
+                string query = " Update dbo.Voucher Set Status=6 Where TransId="+ transId.ToString()+ "\r\nInsert into dbo.LandevelTransAuth (TransId,ValueOrQty) values("+ transId .ToString()+","+ value.ToString(CultureInfo.InvariantCulture)+")";
                 new GetDataBaseResultHelper().ExecuteQueryFromDB(query);
             }
         }
         public void SetAuthStatusForTransUpdateSoc_ERP(int menuItemId, long transId, decimal value)
         {
             // Unlike the insert path, this runs even for zero or negative values.
-            string query = "update dbo.LandevelTransAuth set ValueOrQty = "+value.ToString() +" where TransId =" + transId.ToString();
+            string query = "update dbo.LandevelTransAuth set ValueOrQty = "+value.ToString(CultureInfo.InvariantCulture) +" where TransId =" + transId.ToString();
             new GetDataBaseResultHelper().ExecuteQueryFromDB(query);
         }
 
