@@ -74,7 +74,7 @@ namespace FI_TransDesigner.Helpers
         public string GetTableColumnsNames(List<TransColumnPropertiesData> colsList, string tableName)
         {
             string res = string.Empty;
-            string[] resTableColNamesList = colsList.Where(x => x.TableName.Equals(tableName)).
+            string[] resTableColNamesList = colsList.Where(x => x.TableName != null && x.TableName.Equals(tableName)).
                 Where(y => !string.IsNullOrEmpty(y.TableColumnName)).
                 Select(z => z.TableColumnName).Distinct().ToArray();
             if (resTableColNamesList != null && resTableColNamesList.Count() > 0)
