@@ -232,9 +232,9 @@ namespace FI_TransDesigner.Helpers {
         private TransPendingsData PreparePendingsGenerationData(JObject obj1, TransPendingsData pData) {
             if(obj1 != null) {
                 JToken mainroot = obj1["MainRoot"];
-                // Unlike the financial reader, there is no null check on "MainRoot" here, so
-                // pending data without that object throws before any column is read.
-                if(mainroot.Type==JTokenType.Object) { 
+                // As in the financial reader, a missing "MainRoot" is skipped and the columns
+                // are still read.
+                if(mainroot != null && mainroot.Type==JTokenType.Object) { 
                     if(mainroot["Key"] != null) {
                         pData.Key = (string)mainroot["Key"];
                     }
