@@ -143,7 +143,7 @@ namespace FI_TransDesigner.Helpers
         /// </summary>
         private void Cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            if(!_showWindow)
+            if(!_showWindow && comboReason != null)
             {
                 comboReason.Focus();
             }
@@ -155,9 +155,10 @@ namespace FI_TransDesigner.Helpers
             _bodyDataSource = new List<DeleteTransactionsData>();
             headerDate = date;
             _menuItemId = menuItemId;
+            _reasonList = GetListOfReasons();
             mainGrid = MainGridForSuperMarket(voucherSeries);
             cwin = new CustomWindow(mainGrid, "Delete", "Cancel", "Delete Transaction");
-            cwin.Height = 150;
+            cwin.Height = 300;
             cwin.Width = 400;
             cwin._ButtonOkClickEvent += btnOk_Click;
         }
@@ -417,6 +418,13 @@ namespace FI_TransDesigner.Helpers
                             comboReason.Focus();
                         }
                     }
+                    else if (comboReason == null)
+                    {
+                        voucherSeries = txtVoucherSeries.Text;
+                        int.TryParse(txtVoucherNo.Text, out voucherNo);
+                        cwin.OKClicked = true;
+                        cwin.Close();
+                    }
                     else
                     {
                         msh.MessageBox(MessageType.Information, "Please enter the Reason.");
@@ -517,6 +525,12 @@ namespace FI_TransDesigner.Helpers
                         msh.MessageBox(MessageType.Information, "Please enter the Reason.");
                         comboReason.Focus();
                     }
+                }
+                else if (comboReason == null)
+                {
+                    retVal = true;
+                    voucherSeries = txtVoucherSeries.Text;
+                    int.TryParse(txtVoucherNo.Text, out voucherNo);
                 }
                 else
                 {
