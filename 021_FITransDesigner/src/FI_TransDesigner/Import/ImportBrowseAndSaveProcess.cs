@@ -119,8 +119,11 @@ namespace FI_TransDesigner.Import
 
         private DateTime GetDataTimeValue(string value)
         {
-            DateTime dtime = DateTime.Now;
-            DateTime.TryParse(value, out dtime);
+            DateTime dtime;
+            if (!DateTime.TryParse(value, out dtime))
+            {
+                dtime = DateTime.Now;
+            }
             return dtime;
         }
         private decimal GetDecimalValue(string value)
