@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using BelveLin.Helpers;
 
 namespace FI_TransDesigner.Loyalti
@@ -15,7 +16,7 @@ namespace FI_TransDesigner.Loyalti
 
             var LcardloyalityPointDefId = " select  TransId,Convert(nvarchar,EffectiveDate,105) as EffectiveDate,LCardType,ForSaleValue," +
               "Points,PointValue,MinRedimPoints,MaxRedimPoints,ByDiscRate,SaleValuesByDiscRate," +
-              " ROW_NUMBER() over(partition by EffectiveDate,LCardType  order by EffectiveDate desc) as RNo  into #temp \r\n from  dbo.FLoyalityPointDef" +
+              " ROW_NUMBER() over(partition by LCardType  order by EffectiveDate desc) as RNo  into #temp \r\n from  dbo.FLoyalityPointDef" +
               " Where EffectiveDate <= '" + (date ?? string.Empty).Replace("'", "''") + "' " +
               " order by EffectiveDate desc " +
               " select * from #temp where RNo = 1\r\ndrop table #temp";
@@ -26,10 +27,9 @@ namespace FI_TransDesigner.Loyalti
                 for (var i = 0; i < dataTable.Rows.Count; i++)
                 {
                     var loyalityCardsDefinationData = new LoyalityCardsDefinationData();
-                    // Style 105 returns the date as dd-mm-yyyy text, and Convert.ToDateTime parses
-                    // it with the current culture, so a month-first culture reads day and month
-                    // the other way round or fails.
-                    loyalityCardsDefinationData.EffectiveDate = Convert.ToDateTime(dataTable.Rows[i]["EffectiveDate"].ToString());
+                    // Style 105 returns the date as dd-mm-yyyy text, so it is parsed with that
+                    // exact format and the invariant culture.
+                    loyalityCardsDefinationData.EffectiveDate = DateTime.ParseExact(dataTable.Rows[i]["EffectiveDate"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
                     loyalityCardsDefinationData.LCardType = Convert.ToInt64(dataTable.Rows[i]["LCardType"].ToString());
                     // A NULL column gives an empty string, which makes Convert.ToDecimal throw a
                     // FormatException and stops the whole load.
@@ -48,7 +48,7 @@ namespace FI_TransDesigner.Loyalti
                     {
                         // Only the "SaleValues" property is read. Its value is parsed again as
                         // JSON, and its "SaleValuesData" array holds the bands.
-                        foreach (var item in Newtonsoft.Json.Linq.JObject.Parse(dataTable.Rows[i]["SaleValuesByDiscRate"].ToString()))
+                        foreach (var item in Newtonsoft.Json.Linq.JObject.Parse(dataTable.Rows[i]["SaleValuesByDiscRate"].ToString()).Properties())
                         {
                             var jProperty = (Newtonsoft.Json.Linq.JProperty)(object)item;
                             if (jProperty.Name.Equals("SaleValues"))
