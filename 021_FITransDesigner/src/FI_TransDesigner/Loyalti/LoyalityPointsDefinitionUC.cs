@@ -239,12 +239,14 @@ namespace FI_TransDesigner.Loyalti
                     _configData._headerData.AssignKeyValue(FCols.MinRedimPoints.ToString(), dtb.Rows[0][FCols.MinRedimPoints.ToString()]);
                     _configData._headerData.AssignKeyValue(FCols.MaxRedimPoints.ToString(), dtb.Rows[0][FCols.MaxRedimPoints.ToString()]);
                     _configData._headerData.AssignKeyValue(FTransCols.ByDiscRate.ToString(), dtb.Rows[0][FTransCols.ByDiscRate.ToString()]);
+                    ByDiscRateCheckboxProcess();
                     // The EntityId is kept on the header, where UpdateProcess reads it back to
                     // target the row.
                     _configData._headerData.AddMemberToDict(FTransCols.EntityId.ToString(), FDataTypes.String.ToString(), entityId);
                     var jsonString = dtb.Rows[0][FTransCols.SaleValuesByDiscRate.ToString()].ToString();
-                    // An empty or DBNull JSON column adds no range rows. The grid is not cleared
+                    // An empty or DBNull JSON column adds no range rows. The grid is cleared
                     // here first.
+                    _dexph.ClearBodyDataSource(_dexph.GetBFD(FTabs.Body_Loyality_By_Disc_Rate.ToString(), _configData), _configData._editTransDetails._EditTransId);
                     if (!string.IsNullOrEmpty(jsonString))
                     {
                         // Only the SaleValues property is read from the stored JSON. The col part,
@@ -386,13 +388,12 @@ namespace FI_TransDesigner.Loyalti
         /// <returns></returns>
         private bool LoyaityValidationAtUpdate(string entityId)
         {
-            string effectiveDate = _configData._headerData.GetDateddMMyyyyTValue(FCols.EffectiveDate.ToString());
+            string effectiveDate = _configData._headerData.GetDateyyyyMMddTValue(FCols.EffectiveDate.ToString());
             long lCardType = _configData._headerData.GetCMDTValue(FCols.LCardType.ToString()).Id;
             var isByDiscRate = Convert.ToInt32(_configData._headerData.GetBooleanTValue(FTransCols.ByDiscRate.ToString()));
             // At update, a duplicate is matched on date, card type and ByDiscRate, and the record
             // being edited is excluded by EntityId. This rule is narrower than the one used at
-            // save. The date here is read as ddMMyyyy, while save and the stored value use
-            // yyyyMMdd.
+            // save. The date here is read as yyyyMMdd, as at save and in the stored value.
             string loyaltyDefinationValidate = "if exists(select EffectiveDate from dbo.FLoyalityPointDef where EffectiveDate='" + (effectiveDate ?? string.Empty).Replace("'", "''") + "' and LCardType = " + lCardType + " and ByDiscRate =" + isByDiscRate + " and EntityId !=" + GetNumericSqlValue(entityId) + ")\r\n" +
                 "select 1\r\n" +
                 "else \r\n" +
