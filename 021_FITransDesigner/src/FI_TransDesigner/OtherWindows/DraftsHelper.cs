@@ -241,7 +241,7 @@ namespace FI_TransDesigner.OtherWindows
                                 // Text values arrive still wrapped in their SQL quotes, so the
                                 // first and last characters are dropped, turning 'ABC' into ABC. A
                                 // value shorter than two characters throws here.
-                                var val = att.Value.Substring(1, att.Value.Length - 2);
+                                var val = att.Value.StartsWith("N'") ? att.Value.Substring(2, att.Value.Length - 3) : att.Value.Substring(1, att.Value.Length - 2);
                                 item.AssignKeyValue(bcList[0].ColumnName, val);
                             }
                             else if (bcList[0].DataType.Equals(Enums.FDataTypes.DT.ToString()))
@@ -338,7 +338,7 @@ namespace FI_TransDesigner.OtherWindows
                             {
                                 if (bcList[0].DataType.Equals(Enums.FDataTypes.TEXT.ToString()))
                                 {
-                                    var val = att.Value.Substring(1, att.Value.Length - 2);
+                                    var val = att.Value.StartsWith("N'") ? att.Value.Substring(2, att.Value.Length - 3) : att.Value.Substring(1, att.Value.Length - 2);
                                     item.AssignKeyValue(bcList[0].ColumnName, val);
                                 }
                                 else if (bcList[0].DataType.Equals(Enums.FDataTypes.DT.ToString()))
@@ -413,7 +413,7 @@ namespace FI_TransDesigner.OtherWindows
                                 {
                                     if (bcList[0].DataType.Equals(Enums.FDataTypes.TEXT.ToString()))
                                     {
-                                        var val = att.Value.Substring(1, att.Value.Length - 2);
+                                        var val = att.Value.StartsWith("N'") ? att.Value.Substring(2, att.Value.Length - 3) : att.Value.Substring(1, att.Value.Length - 2);
                                         configData._headerData.AssignKeyValue(bcList[0].ColumnName, val);
                                     }
                                     else if (bcList[0].DataType.Equals(Enums.FDataTypes.DT.ToString()))
@@ -466,7 +466,7 @@ namespace FI_TransDesigner.OtherWindows
                         if (columns.Count() > 0)
                         {
                             // Extract values
-                            string[] values = System.Text.RegularExpressions.Regex.Match(insertQuery, @"Values((?:\([^\)]+\),? ?)+)").Groups[1].Value
+                            string[] values = System.Text.RegularExpressions.Regex.Match(insertQuery, @"Values((?:\((?:N?'[^']*'|[^'\)])+\),? ?)+)").Groups[1].Value
                             .Split(new string[] { "),(" }, StringSplitOptions.None);
 
                             if (values != null && values.Count() > 0)
@@ -620,13 +620,21 @@ namespace FI_TransDesigner.OtherWindows
                                 string resultJson = new GetDataBaseResultHelper().GetResultFromDB(selJsonQuery);
                                 if (!string.IsNullOrEmpty(resultJson))
                                 {
-                                    // The draft is marked as used (Status 1) before filling, so it
-                                    // is not offered again even if filling fails partway.
+                                    // The draft is marked as used (Status 1) before filling, and
+                                    // set back to Status 0 if filling fails.
                                     string updateQuery = "Update dbo.FI_Trans_DraftVoucher set Status = 1 where DraftId =" + draftIdValue;
                                     new GetDataBaseResultHelper().GetResultFromDB(updateQuery);
                                     // Filling uses a new helper instance, with its own grid
                                     // helper.
-                                    new DraftsHelper().DraftFillingProcess(resultJson, _transConfigData, _fbaseTrans);
+                                    try
+                                    {
+                                        new DraftsHelper().DraftFillingProcess(resultJson, _transConfigData, _fbaseTrans);
+                                    }
+                                    catch
+                                    {
+                                        new GetDataBaseResultHelper().GetResultFromDB("Update dbo.FI_Trans_DraftVoucher set Status = 0 where DraftId =" + draftIdValue);
+                                        throw;
+                                    }
                                 }
                                 // The dialog closes for exactly one selected row, even when no
                                 // draft data was found.
@@ -650,8 +658,10 @@ namespace FI_TransDesigner.OtherWindows
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MSGHelper h = new MSGHelper();
+                h.MessageBox(Enums.MessageType.WARNING, ex.Message);
             }
         }
     }
