@@ -230,12 +230,11 @@ namespace FI_TransDesigner.OtherWindows
                 classObj.Add(EInvCols.TrpMode.ToString(), TransportMode);
                 classObj.Add(EInvCols.VhclType.ToString(), VehicleType);
 
-                // Requires State to hold a number; only a positive id is looked up, and the buyer
-                // state is then taken from the first state whose MstId equals it.
-                if (Convert.ToInt64(rowData["State"].ToString()) > 0)
+                // Only a numeric, positive State id is looked up, and the buyer state is then
+                // taken from the first state whose MstId equals it.
+                long statecode = 0;
+                if (long.TryParse(rowData["State"].ToString(), out statecode) && statecode > 0)
                 {
-                    long statecode = 0;
-                    statecode = Convert.ToInt64(rowData["State"].ToString());
                     var toStates = GetStatesList().Where(x => x.Id.Equals(statecode)).ToList();
                     if (toStates != null && toStates.Count > 0)
                     {
