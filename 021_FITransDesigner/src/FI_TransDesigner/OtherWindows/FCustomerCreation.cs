@@ -12,6 +12,7 @@ using FI_TransDesigner.TransData;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows;
@@ -310,14 +311,14 @@ namespace FI_TransDesigner.OtherWindows
                         if (dt.Rows[j]["DOB"] != null)
                         {
                             var dob = DateTime.Now;
-                            DateTime.TryParse(dt.Rows[j]["DOB"].ToString(), out dob);
-                            rd.AssignKeyValue(FCols.CustDOB.ToString(), dob.ToString("dd-MM-yyyy"));
+                            if (DateTime.TryParseExact(dt.Rows[j]["DOB"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dob))
+                                rd.AssignKeyValue(FCols.CustDOB.ToString(), dob.ToString("dd-MM-yyyy"));
                         }
                         if (dt.Rows[j]["DOA"] != null)
                         {
                             var doa = DateTime.Now;
-                            DateTime.TryParse(dt.Rows[j]["DOA"].ToString(), out doa);
-                            rd.AssignKeyValue(FCols.CustDOA.ToString(), doa.ToString("dd-MM-yyyy"));
+                            if (DateTime.TryParseExact(dt.Rows[j]["DOA"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out doa))
+                                rd.AssignKeyValue(FCols.CustDOA.ToString(), doa.ToString("dd-MM-yyyy"));
                         }
                         new FIDevExpHelper().AddItemsToSource(bfd, rd);
                     }
@@ -448,14 +449,14 @@ namespace FI_TransDesigner.OtherWindows
                             if (dt.Rows[j]["DOB"] != null)
                             {
                                 var dob = DateTime.Now;
-                                DateTime.TryParse(dt.Rows[j]["DOB"].ToString(), out dob);
-                                rd.AssignKeyValue(FCols.CustDOB.ToString(), dob.ToString("dd-MM-yyyy"));
+                                if (DateTime.TryParseExact(dt.Rows[j]["DOB"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dob))
+                                    rd.AssignKeyValue(FCols.CustDOB.ToString(), dob.ToString("dd-MM-yyyy"));
                             }
                             if (dt.Rows[j]["DOA"] != null)
                             {
                                 var doa = DateTime.Now;
-                                DateTime.TryParse(dt.Rows[j]["DOA"].ToString(), out doa);
-                                rd.AssignKeyValue(FCols.CustDOA.ToString(), doa.ToString("dd-MM-yyyy"));
+                                if (DateTime.TryParseExact(dt.Rows[j]["DOA"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out doa))
+                                    rd.AssignKeyValue(FCols.CustDOA.ToString(), doa.ToString("dd-MM-yyyy"));
                             }
                             new FIDevExpHelper().AddItemsToSource(bfd, rd);
                         }
