@@ -82,7 +82,7 @@ namespace FI_TransDesigner.OtherWindows
             if (flag)
             {
                 cwin.Close();
-                new FHSNTaxSummaryButtonUC(_rowData);
+                new FHSNTaxSummaryButtonUC(_rowData).cwin.ShowDialog();
             }
         }
 
