@@ -553,7 +553,7 @@ namespace FI_TransDesigner.TouchKeyboard
                         Decimal.TryParse(((TextBox)_CurrentControl).Text, out number);
                         if (number > 0)
                         {
-                            return number.ToString("0");
+                            return Math.Truncate(number).ToString("0");
                         }
                         else
                         {
@@ -574,7 +574,7 @@ namespace FI_TransDesigner.TouchKeyboard
                     Decimal.TryParse(((DevExpress.Xpf.Editors.TextEdit)_CurrentControl).Text, out number);
                     if (number > 0)
                     {
-                        return number.ToString("0");
+                        return Math.Truncate(number).ToString("0");
                     }
                     else
                     {
