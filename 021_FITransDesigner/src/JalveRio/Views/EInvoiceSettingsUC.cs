@@ -144,7 +144,7 @@ namespace JalveRio.Views
             // The central lookup is keyed on _authkey, which GetAuthKey sets in the constructor
             // before this method is called. That order matters: if GetAuthKey ran later, the
             // lookup would use an empty key.
-            XElement gspData = new XElement("GSPData", new XAttribute("AuthorizedKey", _authkey));
+            XElement gspData = new XElement("GSPData", new XAttribute("AuthorizedKey", _authkey ?? string.Empty));
             string result = await _dch.GetXMLResultFromClientAuthDB(SPName.FI_USPGetEInvDetails.ToString(), gspData, TransType.GetDetails.ToString());
 
             // An empty result means no details are stored centrally yet. In that case Save is
@@ -614,6 +614,12 @@ namespace JalveRio.Views
                 !string.IsNullOrEmpty(_configData._headerData.GetStringTValue(EInvoiceEnums.Password.ToString())) ||
                 !string.IsNullOrEmpty(_configData._headerData.GetStringTValue(EInvoiceEnums.GSTIN.ToString())))
             {               
+
+                if (_dbName == null || _authkey == null)
+                {
+                    _msgh.MessageBox(MessageType.Information, "Company name or authorised key not found.");
+                    return;
+                }
 
                 // Status is always sent as 0. CompanyName comes from GetDataBaseName and
                 // AuthorizedKey from GetAuthKey. Both stay null if those lookups found nothing.
