@@ -83,7 +83,7 @@ namespace JalveRio.Views
 
         private async void GetDataFromLandevel()
         {
-            XElement val = new XElement("GSPData", new XAttribute("AuthorizedKey", _authkey));
+            XElement val = new XElement("GSPData", new XAttribute("AuthorizedKey", _authkey ?? string.Empty));
             string result = await _dch.GetXMLResultFromClientAuthDB(SPName.FGSP.ToString(), val, TransType.GspGetEinvoiceSettings.ToString());
             if (!string.IsNullOrEmpty(result))
             {
@@ -419,6 +419,11 @@ namespace JalveRio.Views
             && !string.IsNullOrEmpty(_configData._headerData.GetStringTValue(EWBEnums.EWBPassword.ToString()))
             && !string.IsNullOrEmpty(_configData._headerData.GetStringTValue(EWBEnums.EWBGSTIN.ToString())))
             {
+                if (_dbName == null || _authkey == null)
+                {
+                    _msgh.MessageBox(CalroVio.Enums.MessageType.Information, "Company name or authorised key not found.");
+                    return;
+                }
                 #region ClientXML
                 XElement clientXE = new XElement("GSPData",
                                       new XAttribute("CompanyName", _dbName),
