@@ -361,9 +361,11 @@ namespace JalveRio.Views
             StringBuilder _sb = new StringBuilder();
 
             string deleteStatement = DeleteTableData();
-            new GetDataBaseResultHelper().ExecuteQueryFromDB(deleteStatement);
+            _sb.AppendLine("SET XACT_ABORT ON; BEGIN TRANSACTION;");
+            _sb.AppendLine(deleteStatement);
 
             _sb.AppendLine(BodyQueryPreparation());
+            _sb.AppendLine("COMMIT TRANSACTION;");
 
             // === 执行保存
             return new GetDataBaseResultHelper().ExecuteQueryFromDB(_sb.ToString());
