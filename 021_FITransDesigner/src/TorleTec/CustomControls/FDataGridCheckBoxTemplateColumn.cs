@@ -45,6 +45,7 @@ namespace FI_TransDesigner.CustomControls
             if (data.IsReadOnly)
             {
                 this.IsReadOnly = true;
+                factory.SetValue(CheckBox.IsEnabledProperty, false);
             }
             
             factoryCombo.SetValue(ComboBox.TagProperty, data);
