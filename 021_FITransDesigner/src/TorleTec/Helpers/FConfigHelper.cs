@@ -192,9 +192,9 @@ namespace FI_TransDesigner.Helpers {
             if (!string.IsNullOrEmpty(result)) {
                 var jobject = JObject.Parse(result);
 
-                // If the JSON has no "Body" key, this indexer returns null and .Type throws. A
+                // If the JSON has no "Body" key, this indexer returns null and it is skipped. A
                 // "Body" that is not an object is skipped.
-                if (jobject["Body"].Type == JTokenType.Object) {
+                if (jobject["Body"] != null && jobject["Body"].Type == JTokenType.Object) {
 
                     var bodyToken = ((JToken)jobject).SelectToken("Body.BodyData");
                     if (bodyToken != null) {
