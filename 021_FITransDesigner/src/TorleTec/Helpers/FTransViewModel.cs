@@ -141,9 +141,9 @@ namespace FI_TransDesigner.Helpers
         /// </summary>
         private void TransSaveFailLogProcess(long transId, string vs, int vn, string type)
         {
-            // The file name uses the short date of the current culture. If that culture's short
-            // date contains '/', the path would point into subfolders.
-            string path = AppDomain.CurrentDomain.BaseDirectory + "FIVoucher" + DateTime.Now.ToShortDateString() + ".txt";
+            // The file name uses the short date of the current culture. Any '/' in that short
+            // date is replaced with '-', so the path stays in the application folder.
+            string path = AppDomain.CurrentDomain.BaseDirectory + "FIVoucher" + DateTime.Now.ToShortDateString().Replace('/', '-') + ".txt";
             if (!File.Exists(path))
             {
                 // File.Create returns an open stream, so it is disposed at once to free the file
@@ -864,7 +864,7 @@ End";
                 " Set @Rno=ISNULL((Select Max(RNo) from dbo.MstRates Where MstId=" + data.GetCMDTValue("Product").Id.ToString() + "),1) " + Environment.NewLine +
                 " If Not Exists(Select 1 from dbo.MstRates Where MstId=" + data.GetCMDTValue("Product").Id.ToString() + " and PriceListId=" + configData._headerData.GetCMDTValue("RRPPriceList").Id.ToString() + " and EffectiveFrom='" + configData._headerData.GetDateyyyyMMddTValue("Date") + "') " + Environment.NewLine +
                 " Begin " + Environment.NewLine +
-                " Insert into dbo.MstRates Values(1119,1119,@Rno," + data.GetCMDTValue("Product").Id.ToString() + "," + configData._headerData.GetCMDTValue("RRPPriceList").Id.ToString() + ",'" + data.GetDateyyyyMMddTValue("Date") + "', " + data.GetDecimalTValue("SRate").ToString() + ",0,0,0," + baseUnit.ToString() + ",0, " + data.GetDecimalTValue("RRP").ToString() + ",0) " + Environment.NewLine +
+                " Insert into dbo.MstRates Values(1119,1119,@Rno," + data.GetCMDTValue("Product").Id.ToString() + "," + configData._headerData.GetCMDTValue("RRPPriceList").Id.ToString() + ",'" + configData._headerData.GetDateyyyyMMddTValue("Date") + "', " + data.GetDecimalTValue("SRate").ToString() + ",0,0,0," + baseUnit.ToString() + ",0, " + data.GetDecimalTValue("RRP").ToString() + ",0) " + Environment.NewLine +
                 " End " + Environment.NewLine +
                 " Else If Exists(Select 1 from dbo.MstRates Where MstId=" + data.GetCMDTValue("Product").Id.ToString() + " and PriceListId=" + configData._headerData.GetCMDTValue("RRPPriceList").Id.ToString() + " and EffectiveFrom='" + configData._headerData.GetDateyyyyMMddTValue("Date") + "') " + Environment.NewLine +
                 " Begin " + Environment.NewLine +
