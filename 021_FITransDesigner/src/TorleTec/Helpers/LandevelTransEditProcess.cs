@@ -111,7 +111,7 @@ namespace FI_TransDesigner.Helpers
                         else
                         {
                             _msgh.MessageBox(MessageType.Warning, "Given voucher cancelled. \n you can not edit cancelled vouchers.");
-                            vetw = EditTransactionProcess(fmData, configData, baseTrans, out transId, showWindow);
+                            vetw = EditTransactionProcess(fmData, configData, baseTrans, out transId, true);
                         }
                     }
 
@@ -281,7 +281,9 @@ namespace FI_TransDesigner.Helpers
                 int pendingTypeId = CheckPendingsExecuted(transId, out vsNo);
                 if (pendingTypeId != 0)
                 {
-                    editPosibilities = GetPendingNatureByPendingTypeId(pendingTypeId, menuItemId);
+                    string pendingNature = GetPendingNatureByPendingTypeId(pendingTypeId, menuItemId);
+                    if (!EditCatogery.InventoryFinancial.ToString().Equals(editPosibilities))
+                        editPosibilities = pendingNature;
                     switch (editPosibilities)
                     {
                         case "Inventory":
@@ -905,7 +907,7 @@ namespace FI_TransDesigner.Helpers
                     List<TransColumnPropertiesData> list2 = new List<TransColumnPropertiesData>();
                     for (int i = 0; i < list1.Count(); i++)
                     {
-                        list2 = list1[i].LinkedColumnsList.Where(x => x.TableName.Equals(tableName)).ToList();
+                        list2.AddRange(list1[i].LinkedColumnsList.Where(x => x.TableName.Equals(tableName)));
                     }
                     if (list2 != null && list2.Count() > 0)
                     {
@@ -1079,6 +1081,8 @@ namespace FI_TransDesigner.Helpers
                             if (!string.IsNullOrEmpty(linkedColumnList[j].TableName) && !string.IsNullOrEmpty(linkedColumnList[j].TableColumnName))
                             {
                                 FTransValuesData hv = deletedRows[i].GetValue(linkedColumnList[j].ColumnName);
+                                if (hv == null)
+                                    continue;
                                 var val = _gvd.GetValueForPosting(hv.DataType, hv.TValue);
 
                                 XElement colXEle = GetUpdateColsXEleNew(linkedColumnList[j], hv.TEditValue, hv.TValue, "Delete");
