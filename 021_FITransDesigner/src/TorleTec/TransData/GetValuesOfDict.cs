@@ -1346,7 +1346,7 @@ namespace FI_TransDesigner.TransData
             {
                 if (cb != null && cb.ItemsSource != null)
                 {
-                    var stateList = cb.ItemsSource as List<CommonMstData>;
+                    var stateList = (cb.ItemsSource as IEnumerable<CommonMstData>)?.ToList();
                     if (stateList.Count > 0)
                     {
                         var selectedState = stateList.Where(x => x.Id.ToString().Equals(id.ToString())).ToList();
