@@ -49,7 +49,7 @@ namespace ReleaseUpdateLib.Helpers
             from dbo.FChargesDeductions a 
             join dbo.Voucher v on a.TransId =v.TransId
             where v.MenuItemId in (select MenuItemId from #tempSIMenu23)
-			and a.TransId not in (select TransId From dbo.FI_Trans_GSTProducts) and v.Status=0
+			and a.TransId not in (select TransId From dbo.FI_Trans_GSTProducts where IsCDTab=1) and v.Status=0
             drop table #tempSIMenu23");
                         break;
                     #endregion
@@ -130,7 +130,7 @@ select a.TransId,a.RNo,a.AccountId as ProductId,0 as Qty,a.Charges as Amount,a.A
 from dbo.FChargesDeductions a
 join dbo.Voucher v on a.TransId =v.TransId
 where v.MenuItemId in (select MenuItemId from #tempRGFPVMenu)
-and a.TransId not in (select TransId From dbo.FI_Trans_GSTProducts) and v.Status=0
+and a.TransId not in (select TransId From dbo.FI_Trans_GSTProducts where IsCDTab=1) and v.Status=0
 
 select MenuItemId into #tempRGFPRMenu From dbo.GetMultiMenuItemIds('6220')
 
@@ -178,7 +178,7 @@ select MenuItemId into #tempRGFPRMenu From dbo.GetMultiMenuItemIds('6220')
             from dbo.FChargesDeductions a 
             join dbo.Voucher v on a.TransId =v.TransId
             where v.MenuItemId in (select MenuItemId from #tempSIMenu)
-			and a.TransId not in (select TransId From dbo.FI_Trans_GSTProducts) and v.Status=0
+			and a.TransId not in (select TransId From dbo.FI_Trans_GSTProducts where IsCDTab=1) and v.Status=0
 
 
             select MenuItemId into #tempSRMenu From dbo.GetMultiMenuItemIds('6235')
@@ -203,7 +203,7 @@ select MenuItemId into #tempRGFPRMenu From dbo.GetMultiMenuItemIds('6220')
             from dbo.FChargesDeductions a 
             join dbo.Voucher v on a.TransId =v.TransId
             where v.MenuItemId in (select MenuItemId from #tempSRMenu)		
-			and a.TransId not in (select TransId From dbo.FI_Trans_GSTProducts) and v.Status=0
+			and a.TransId not in (select TransId From dbo.FI_Trans_GSTProducts where IsCDTab=1) and v.Status=0
 
             drop table #tempSIMenu,#tempSRMenu");
                         break;
