@@ -87,14 +87,14 @@ namespace ReleaseUpdateLib.Helpers
                            "\r\nValues(8504,635,'H1',0,'Get Issues')");
                         // This block declares its own variables with a trailing 1 because the
                         // whole script runs as one batch, and T-SQL does not allow a variable name
-                        // to be declared twice in a batch. It reuses 682 as the FGR body filling
-                        // query id, not the 686 it inserts.
+                        // to be declared twice in a batch. It uses the 686 it inserts as the FGR
+                        // body filling query id.
                         sb.AppendLine("Insert Into dbo.LandevelToolMst(Id,Name,TypeId) values (684,'Get Pending Plannings For FGR',207)  " +
                             "\r\nInsert Into dbo.LandevelToolMst(Id,Name,TypeId) values (685 ,'PView',209) " +
                             "\r\nInsert into dbo.LandevelToolMst(Id,Name,TypeId)Values (686,'Get FGR Body Filling query',210)\r\n" +
                             " \r\ndeclare @productionViewId1 int set @productionViewId1=(684) " +
                             "\r\ndeclare @gettingQueryId1 int set @gettingQueryId1=(685)  \r\ndeclare @proissuebodyFillingQueryId1 int" +
-                            " set @proissuebodyFillingQueryId1 =(682)\r\n\r\nInsert Into dbo.LandevelPopupViewData(Id,UCData)" +
+                            " set @proissuebodyFillingQueryId1 =(686)\r\n\r\nInsert Into dbo.LandevelPopupViewData(Id,UCData)" +
                             " Values (684,'{    \"UCData\": {    \"Id\": 684    },    \"Header\": {      \"HeaderData\": []    },    \"Body\": " +
                             "{      \"BodyData\": [        {          \"RNo\": 1,          \"ColumnName\": \"Selected\",          \"Address\": \"B1\",    " +
                             "      \"DataType\": \"CheckBox\",          \"Caption\": \"Select\",          \"Height\": 25.0,          \"Width\": 100.0,        " +
