@@ -577,9 +577,9 @@ namespace ReleaseUpdateLib.Helpers
         {
             for (int i = 0; i < moduleList.Count; i++)
             {
-                // From 2212 down to 2208, the module lookup goes through the _eth field instead of
-                // a local helper.
-                switch (this._eth.GetFIModuleEnumByDescription(moduleList[i]))
+                // From 2212 down to 2208, the module lookup builds a new helper inline instead of
+                // a named local.
+                switch (new EnumsDescHelper().GetFIModuleEnumByDescription(moduleList[i]))
                 {
                     case GALBEVIKModule.Production:
                         this._helper.UserReportsInsertOrUpdateFromFileNameAndReportName(ReportFilePath.ReportInventory_Sales, "Net Profitability Report");
@@ -597,7 +597,7 @@ namespace ReleaseUpdateLib.Helpers
         {
             for (int i = 0; i < moduleList.Count; i++)
             {
-                switch (this._eth.GetFIModuleEnumByDescription(moduleList[i]))
+                switch (new EnumsDescHelper().GetFIModuleEnumByDescription(moduleList[i]))
                 {
                     case GALBEVIKModule.Production:
                         this._helper.UserReportsInsertOrUpdateFromFileNameAndReportName(ReportFilePath.ReportInventory_Stocks, "Stock Valuation Wt Avg Report");
@@ -616,7 +616,7 @@ namespace ReleaseUpdateLib.Helpers
         {
             for (int i = 0; i < moduleList.Count; i++)
             {
-                switch (this._eth.GetFIModuleEnumByDescription(moduleList[i]))
+                switch (new EnumsDescHelper().GetFIModuleEnumByDescription(moduleList[i]))
                 {
                     case GALBEVIKModule.InventoryAccounting:
                         this._helper.UserReportsInsertOrUpdateFromFileNameAndReportName(ReportFilePath.ReportMaster_Stock,
