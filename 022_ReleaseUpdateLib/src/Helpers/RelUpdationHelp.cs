@@ -52,7 +52,7 @@ namespace ReleaseUpdateLib.Helpers
         }
         /// <summary>
         /// A non-empty company attribute marks a testing build; such builds are blocked when the
-        /// connection string has no user ID and no password.
+        /// connection string holds a user ID or a password.
         /// </summary>
         bool CheckTestingReleaseNotUpdateInCloud()
         {
@@ -61,7 +61,7 @@ namespace ReleaseUpdateLib.Helpers
                 SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(SetupDataLibProject.FISetupSession._ConnectionString);
                 var isUserIdEmpty = string.IsNullOrEmpty(sb.UserID);
                 var isPasswordEmpty = string.IsNullOrEmpty(sb.Password);
-                if (isUserIdEmpty && isPasswordEmpty)
+                if (!isUserIdEmpty || !isPasswordEmpty)
                 {
                     MessageBox.Show("Testing Release cannot updated in Cloud Databases.");
                     return false;
