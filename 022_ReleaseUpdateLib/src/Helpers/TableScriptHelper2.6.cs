@@ -264,10 +264,10 @@ namespace ReleaseUpdateLib.Helpers
 
             #region Product Id Change
 
-            // This statement is appended as is, without a validation helper, so it runs on every
-            // execution of the script. A column can hold only one default constraint.
+            // The default is added only when the column has none yet. A column can hold only one
+            // default constraint.
             string changeProductIdQuery = "ALTER TABLE [dbo].[Products] ADD  DEFAULT ((0)) FOR [ProductId]";
-            result += changeProductIdQuery + Environment.NewLine;
+            result += ColumnDefaultConstraintValidation("[dbo].[Products]", "ProductId", changeProductIdQuery) + Environment.NewLine;
             #endregion
 
             #region User Reports
