@@ -494,11 +494,11 @@ namespace ReleaseUpdateLib.Helpers
             sqlSubMainCommand = sqlSubMainCommand + ColumnDefaultConstraintValidation(@"[dbo].[Menu]", "FVersion", menuitem) + Environment.NewLine;
 
             //ChitFundAuctionInfo
-            string createsql10 = " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [Raised]  " + Environment.NewLine +
-			" ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [MemberRec] " + Environment.NewLine +
-			" ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [ProcessingFee] ";
-            // These three defaults are appended as they stand, with no existence check around
-            // them.
+            string createsql10 = ColumnDefaultConstraintValidation(@"[dbo].[ChitFundAuctionInfo]", "Raised", " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [Raised]  ") + Environment.NewLine +
+			ColumnDefaultConstraintValidation(@"[dbo].[ChitFundAuctionInfo]", "MemberRec", " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [MemberRec] ") + Environment.NewLine +
+			ColumnDefaultConstraintValidation(@"[dbo].[ChitFundAuctionInfo]", "ProcessingFee", " ALTER TABLE [dbo].[ChitFundAuctionInfo] ADD  DEFAULT ((0)) FOR [ProcessingFee] ");
+            // Each of these three defaults is added only when its column does not already carry
+            // one.
             sqlSubMainCommand = sqlSubMainCommand + createsql10 + Environment.NewLine;
             return sqlSubMainCommand;
         }
