@@ -402,11 +402,13 @@ namespace ReleaseUpdateLib.Helpers
             string tmpStr25 = "alter table dbo.FI_Trans_Soc_DepositIntCalculations add LastIntCalDate datetime default(getdate()) not null";
             returnValue.AppendLine(tsh.ColumnDefaultConstraintValidation("[dbo].[FI_Trans_Soc_DepositIntCalculations]", "LastIntCalDate", tmpStr25));
 
-            // Every AccountNo is set to '0' before the column is changed to bigint. Existing text
-            // values are therefore discarded rather than converted, so a value that is not numeric
-            // cannot make the alter fail. The default constraint is then dropped, the column is
+            // While AccountNo is still text, every value is set to '0' before the column is changed
+            // to bigint. Existing text values are therefore discarded rather than converted, so a
+            // value that is not numeric cannot make the alter fail; once the column is bigint, a
+            // rerun keeps its values. The default constraint is then dropped, the column is
             // altered and a default of 0 is re-added, the same pattern used for MstUserRoleType.
-            returnValue.AppendLine("update dbo.FI_Trans_Soc_DepositHeader set AccountNo = '0'\r\n" +
+            returnValue.AppendLine("if exists(select 1 from sys.columns where object_id = OBJECT_ID('dbo.FI_Trans_Soc_DepositHeader') and name = 'AccountNo' and TYPE_NAME(system_type_id) <> 'bigint')\r\n" +
+            "            update dbo.FI_Trans_Soc_DepositHeader set AccountNo = '0'\r\n" +
             "            DECLARE @tableNamesocd VARCHAR(MAX) = 'FI_Trans_Soc_DepositHeader'\r\n" +
             "            DECLARE @columnNamesocd VARCHAR(MAX) = 'AccountNo'\r\n" +
             "            DECLARE @ConstraintNamesocd nvarchar(200)\r\n" +
