@@ -203,7 +203,7 @@ namespace ReleaseUpdateLib.Helpers
                 "            from dbo.UserReports where MenuItemId < 7000000\r\n" +
                 "            delete from dbo.UserReports where MenuItemId < 7000000\r\n" +
                 "            End");
-            sb.AppendLine("if exists(select MenuItemId From dbo.UserReports where MenuItemId < 14079)\r\n" +
+            sb.AppendLine("if exists(select MenuItemId From dbo.SystemReports where MenuItemId = 14079)\r\n" +
                 "            Begin\r\n" +
                 "            update dbo.SystemReports set ExistingTransactionId = 8092 where MenuItemId = 14079 \r\n" +
                 "            End");
@@ -338,12 +338,12 @@ namespace ReleaseUpdateLib.Helpers
                                         "                                        declare @rownocount int set @rownocount = (select Count(UserId) from #temp1)\r\n" +
                                         "                                        while(@rowno <= @rownocount)\r\n" +
                                         "                                        begin\r\n" +
-                                        "                                        update dbo.FApplicationSettings set DateFormat = (select DateFormat from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno))\r\n" +
-                                        "                                        update dbo.FApplicationSettings set QtyDecimalPlaces = (select QtyDecimalPlaces from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno))\r\n" +
-                                        "                                        update dbo.FApplicationSettings set RateDecimalPlaces = (select RateDecimalPlaces from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno))\r\n" +
-                                        "                                        update dbo.FApplicationSettings set AmountDecimalPlaces = (select AmountDecimalPlaces from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno))\r\n" +
-                                        "                                        update dbo.FApplicationSettings set IntegrationMode = (select IntegrationMode from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno))\r\n" +
-                                        "                                        update dbo.FApplicationSettings set AmountFormat = (select AmountFormat from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno))\r\n" +
+                                        "                                        update dbo.FApplicationSettings set DateFormat = (select DateFormat from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno)) Where UserId =(select UserId from #temp1 Where RNo = @rowno)\r\n" +
+                                        "                                        update dbo.FApplicationSettings set QtyDecimalPlaces = (select QtyDecimalPlaces from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno)) Where UserId =(select UserId from #temp1 Where RNo = @rowno)\r\n" +
+                                        "                                        update dbo.FApplicationSettings set RateDecimalPlaces = (select RateDecimalPlaces from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno)) Where UserId =(select UserId from #temp1 Where RNo = @rowno)\r\n" +
+                                        "                                        update dbo.FApplicationSettings set AmountDecimalPlaces = (select AmountDecimalPlaces from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno)) Where UserId =(select UserId from #temp1 Where RNo = @rowno)\r\n" +
+                                        "                                        update dbo.FApplicationSettings set IntegrationMode = (select IntegrationMode from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno)) Where UserId =(select UserId from #temp1 Where RNo = @rowno)\r\n" +
+                                        "                                        update dbo.FApplicationSettings set AmountFormat = (select AmountFormat from dbo.Preferences Where UserId =(select UserId from #temp1 Where RNo = @rowno)) Where UserId =(select UserId from #temp1 Where RNo = @rowno)\r\n" +
                                         "                                        set @rowno = @rowno+1\r\n" +
                                         "                                        end\r\n" +
                                         "                                        drop table #temp1\r\n" +
