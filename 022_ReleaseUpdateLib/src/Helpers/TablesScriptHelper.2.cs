@@ -233,6 +233,8 @@ namespace ReleaseUpdateLib.Helpers
             // point. A larger stored value fails the statement with an arithmetic overflow.
             tablesScript += " Alter table dbo.ProductMarginDetails Alter Column Rate decimal(18,6) Not Null " + Environment.NewLine;
             tablesScript += " Alter table dbo.ProductMarginDetails Alter Column MarginAmt decimal(18,6) Not Null " + Environment.NewLine;
+            tablesScript += " ALTER TABLE [dbo].[ProductMarginDetails] ADD  DEFAULT ((0)) FOR [Rate] " + Environment.NewLine;
+            tablesScript += " ALTER TABLE [dbo].[ProductMarginDetails] ADD  DEFAULT ((0)) FOR [MarginAmt] " + Environment.NewLine;
             tablesScript += " Alter table dbo.Accounts add ChargesAccountId bigint default(0) Not Null,Charges decimal(18,6) default(0) Not Null " + Environment.NewLine;
             tablesScript += " CREATE TABLE [dbo].[BarcodeAttributes]( " + Environment.NewLine;
             tablesScript += " [EntityId] [int] IDENTITY(1,1) NOT NULL, " + Environment.NewLine;
