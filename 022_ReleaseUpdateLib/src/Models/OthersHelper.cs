@@ -254,6 +254,8 @@ namespace ReleaseUpdateLib.Models
             }
             catch (Exception ex)
             {
+                MessageBox.Show("Functions " + ex.Message);
+                return string.Empty;
             }
             return finalScript.ToString();
         }
@@ -604,6 +606,8 @@ namespace ReleaseUpdateLib.Models
             }
             catch (Exception ex)
             {
+                MessageBox.Show("Triggers" + ex.Message);
+                return string.Empty;
             }
             return finalScript.ToString();
         }
@@ -660,11 +664,11 @@ namespace ReleaseUpdateLib.Models
                   "  Declare @bucount int Set @bucount = (select Count(RNo) from dbo.#temp ) " + System.Environment.NewLine +
                   "  While (@burowNo <= @bucount) " + System.Environment.NewLine +
                   "  Begin " + System.Environment.NewLine +
-                  "  set @burowNo = @burowNo + 1; " + System.Environment.NewLine +
                   "             declare @buMstId int set @buMstId = (select MenuItemId from dbo.#temp where RNo =@burowNo) " + System.Environment.NewLine +
                   "  update dbo.Menu set MenuItemCaption = (select MenuItemCaption from dbo.#temp where MenuItemId  =@buMstId ) " + System.Environment.NewLine +
                   "  , MenuItemHide = (select MenuItemHide from dbo.#temp where  MenuItemId  =@buMstId) " + System.Environment.NewLine +
                   "  where MenuItemId = @buMstId " + System.Environment.NewLine +
+                  "  set @burowNo = @burowNo + 1; " + System.Environment.NewLine +
                   "  end " + System.Environment.NewLine +
 
                   "  select* into #temp1 from dbo.#temp where MenuItemId not in (select MenuItemId from dbo.Menu) " + System.Environment.NewLine +
