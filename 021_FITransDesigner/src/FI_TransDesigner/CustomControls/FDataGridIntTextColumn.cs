@@ -107,9 +107,7 @@ namespace FI_TransDesigner.CustomControls
             tb.VerticalAlignment = VerticalAlignment.Stretch;
             tb.Padding = new Thickness(0, 2, 0, 0);
 
-            // KeyDown is wired to the preview handler, so subscribers may receive one key twice.
-            tb.PreviewTextInput += new TextCompositionEventHandler(tb_PreviewTextInput);
-            tb.KeyDown += new KeyEventHandler(tb_PreviewKeyDown);
+            // Text input and key handlers are attached by the editing style.
 
             return tb;
         }
