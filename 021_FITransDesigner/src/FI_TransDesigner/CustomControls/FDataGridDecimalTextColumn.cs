@@ -103,8 +103,7 @@ namespace FI_TransDesigner.CustomControls
 
         #region Custom Properties from Textbox
         /// <summary>
-        /// The style above covers the editor's look; here the handlers are also attached directly
-        /// on each generated editor.
+        /// The style above covers the editor's look and its handlers.
         /// </summary>
         protected override FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem)
         {
@@ -115,10 +114,7 @@ namespace FI_TransDesigner.CustomControls
             tb.VerticalAlignment = VerticalAlignment.Stretch;
             tb.Padding = new Thickness(0, 2, 0, 0);
 
-            // KeyDown is wired to the preview handler, so a key can pass through
-            // PreviewKeyDownProcess twice, once in preview and once after the TextBox.
-            tb.PreviewTextInput += new TextCompositionEventHandler(tb_PreviewTextInput);
-            tb.KeyDown += new KeyEventHandler(tb_PreviewKeyDown);
+            // Text input and key handlers are attached by the editing style.
 
             return tb;
         }
