@@ -137,8 +137,8 @@ namespace FI_TransDesigner.CustomControls
                             cwin = new CustomWindow(mgr, "", "Ok", "View Window");
                             cwin.Height = SystemParameters.WorkArea.Height - 200;
                             cwin.Width = SystemParameters.WorkArea.Width - 200;
-                            // Clean up temporary file
-                            File.Delete(tempFilePath);
+                            // Clean up temporary file once the viewer is unloaded
+                            mgr.Unloaded += (s, e) => { try { File.Delete(tempFilePath); } catch (IOException) { } catch (UnauthorizedAccessException) { } };
                         }
                     }
                     else if (extension.ToString().ToLower().Equals(".jpg") || extension.ToString().ToLower().Equals(".png"))
