@@ -177,9 +177,9 @@ namespace TeltaZa.ControlFactory
                             cwin = new CustomWindow(grid, "", "Ok", "View Window");
                             cwin.Height = System.Windows.SystemParameters.WorkArea.Height - 200;
                             cwin.Width = System.Windows.SystemParameters.WorkArea.Width - 200;
-                            // The file is deleted right after the viewer gets its URI, so the
-                            // viewer must not need to reread it later.
-                            File.Delete(tempFilePath);
+                            // The file is deleted once the viewer is unloaded, as the viewer
+                            // reads it after the window is shown.
+                            grid.Unloaded += (s, e) => { try { File.Delete(tempFilePath); } catch (IOException) { } catch (UnauthorizedAccessException) { } };
                         }
                     }
                     else if (extension.ToString().ToLower().Equals(".jpg") || extension.ToString().ToLower().Equals(".png"))
