@@ -101,7 +101,7 @@ namespace FI_TransDesigner.Helpers
                 reportColumnsList.Add(new FusilReportColumnsData() { ColumnName = "CreatedTime", PivotTypeCMD = files.SetReportsDefaultPivotType("CreatedTime"), Caption = "Created Time", DataType = FusilDataTypes.String.ToString(), Position = ++dummyPosition, IsHidden = true });
 
                 List<TransColumnPropertiesData> headerRepColList = reportColsList.Where(x => x.Address.StartsWith("H")).OrderBy(x => x.Position).ToList();
-                reportColumnsList.AddRange(new GenerateStatementHelper().GetReportColsList(headerRepColList, 0));
+                reportColumnsList.AddRange(new GenerateStatementHelper().GetReportColsList(headerRepColList, reportColumnsList.Count));
 
                 List<TransColumnPropertiesData> bodyRepColList = reportColsList.Where(x => x.Address.StartsWith("B")).OrderBy(x => x.Position).ToList();
                 reportColumnsList.AddRange(new GenerateStatementHelper().GetReportColsList(bodyRepColList, reportColumnsList.Count));
