@@ -300,6 +300,14 @@ namespace FI_TransDesigner.Helpers
 
                 // Read the first batch of the TcpServer response bytes
                 Int32 bytes = stream.Read(receive_bytes, 0, receive_bytes.Length);
+                // Keep reading until the 7-byte header, the declared body and the 2 CRC bytes are in.
+                while (bytes > 0 && bytes < receive_bytes.Length && (bytes < 7 || bytes < 7 + FrameBodyLength(receive_bytes) + 2))
+                {
+                    int read = stream.Read(receive_bytes, bytes, receive_bytes.Length - bytes);
+                    if (read == 0)
+                        break;
+                    bytes += read;
+                }
                 data_printed = Encoding.ASCII.GetString(receive_bytes, 0, bytes);
 
                 // GetString never returns null here, so an empty reply goes through the branches
@@ -463,6 +471,12 @@ namespace FI_TransDesigner.Helpers
                 + Convert.ToInt32(type).ToString() + "," + transId.ToString() + ",'" + EscapeSqlValue(metaData) + "')";
 
             new GetDataBaseResultHelper().GetResultFromDB(query);
+        }
+
+        private static int FrameBodyLength(byte[] frame)
+        {
+            // Big-endian body length stored after the 3 header bytes.
+            return (frame[3] << 24) | (frame[4] << 16) | (frame[5] << 8) | frame[6];
         }
 
         private static string EscapeSqlValue(string value)
