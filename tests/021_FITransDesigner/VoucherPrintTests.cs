@@ -16,7 +16,9 @@ namespace Tests.FITransDesigner
     /// A saved voucher's print (LandevelTransPrintProcess.PrintTransactionProcess, as the ERP sales
     /// invoice's Print calls it): the data sets it hands the print helper, whose worker fills the
     /// layout's default body from the set named "Body1". Mono can't build the invoice design
-    /// (ERPSIDesign) or its grid, so the design's product grid (B1) holds the rows.
+    /// (ERPSIDesign) or its grid, so the design's product grid (B1) holds the rows. The bulk
+    /// payslip's print (PrintTransactionProcessForBulkPaySlip, as GenerateBulkPaySlipUC calls it)
+    /// hands the print helper one payslip a body row.
     /// </summary>
     public class VoucherPrintTests
     {
@@ -31,6 +33,33 @@ namespace Tests.FITransDesigner
 
             Assert.Equal(rows, PrintProcessHelper.Printed.OfType<PrintingDataObjects>().Single(x => x.Name == "Body1").ObjList);
         }
+
+        [Fact]
+        public void A_bulk_payslip_is_printed_for_every_employee_row_of_a_body_that_keeps_a_default_row()
+        {
+            FTransDynamicData[] rows = { Row(Amount(FCols.Qty, 1)), Row(Amount(FCols.Qty, 2)), Row(Amount(FCols.Qty, 3)), Row(Amount(FCols.Qty, 0)) };
+            BFD body = Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { new TH.FIQty(1, "Body").colData }, rows) with { RequiredDefaultRow = 1 };
+            var payslips = default(FTransFeaturesData) with { _headerData = Row(), HeaderColsList = new List<TransColumnPropertiesData>(), BfdList = new List<BFD> { body }, _editTransDetails = new EditTransDetails() };
+            PrintProcessHelper.PrintCount = 0;
+
+            new LandevelTransPrintProcess().PrintTransactionProcessForBulkPaySlip(new LandevelMenuItemData { MenuItemId = 8625 }, payslips, 0);
+
+            Assert.Equal(3, PrintProcessHelper.PrintCount);
+        }
+
+        [Fact]
+        public void A_bulk_payslip_prints_another_tab_with_its_own_rows_less_its_default_row()
+        {
+            FTransDynamicData[] rows = { Row(Amount(FCols.Qty, 1)), Row(Amount(FCols.Qty, 2)), Row(Amount(FCols.Qty, 0)) };
+            FTransDynamicData[] tabRows = { Row(Amount(FCols.Qty, 5)), Row(Amount(FCols.Qty, 6)), Row(Amount(FCols.Qty, 0)) };
+            BFD body = Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { new TH.FIQty(1, "Body").colData }, rows) with { RequiredDefaultRow = 1 };
+            BFD tab = Grid(FTabs.B2.ToString(), new List<TransColumnPropertiesData> { new TH.FIQty(1, "B2").colData }, tabRows) with { RequiredDefaultRow = 1, TabName = "Deductions" };
+            var payslips = default(FTransFeaturesData) with { _headerData = Row(), HeaderColsList = new List<TransColumnPropertiesData>(), BfdList = new List<BFD> { body, tab }, _editTransDetails = new EditTransDetails() };
+
+            new LandevelTransPrintProcess().PrintTransactionProcessForBulkPaySlip(new LandevelMenuItemData { MenuItemId = 8625 }, payslips, 0);
+
+            Assert.Equal(tabRows.Take(2), PrintProcessHelper.Printed.OfType<PrintingDataObjects>().Single(x => x.Name == "Deductions").ObjList);
+        }
     }
 }
 
@@ -44,9 +73,10 @@ namespace FI_PrintHelpLib.Helpers
     public class PrintProcessHelper
     {
         public static IEnumerable<object> Printed;
+        public static int PrintCount;
         public string _emailVoucherNo, _toMailId;
         public bool sendEmail, sendWhatsappMessage;
         public PrintProcessHelper(int menuItemId, string menuItemName) { }
-        public bool PrintProcessForAll(object headerDataObj, IEnumerable<object> bodyDataObj, object footerDataObj, int printVariation) { Printed = bodyDataObj; return true; }
+        public bool PrintProcessForAll(object headerDataObj, IEnumerable<object> bodyDataObj, object footerDataObj, int printVariation) { Printed = bodyDataObj; PrintCount++; return true; }
     }
 }
