@@ -312,7 +312,7 @@ namespace FI_TransDesigner.Helpers
                         if (columns.Count() > 0)
                         {
                             string[] vals = System.Text.RegularExpressions.Regex.Match(q,
-                                @"Values((?:\([^\)]+\),? ?)+)").Groups[1].Value
+                                @"Values((?:\((?:N?'[^']*'|[^'\)])+\),? ?)+)").Groups[1].Value
                                 .Split(new string[] { "),(" }, StringSplitOptions.None);
 
                             if (vals != null && vals.Count() > 0)
