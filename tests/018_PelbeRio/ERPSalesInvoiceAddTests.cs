@@ -350,7 +350,7 @@ namespace BelveLin.Helpers
     /// The database reads of the sources compiled into the tests that name 001's
     /// GetDataBaseResultHelper (ERPSIAddProcess, ERPCalculationHelper, RGFSIAddProcess,
     /// CYRARELCalculationHelper, RGFPVAddProductsProcess, DynamicUserReports, TransToolHelper,
-    /// SetPricesUC, LandevelTransProcess, ReportListHelper, OnlineStockSearchReportUC, CYRARELMaterialReceiptsUC, EMICalculationsHelper; the real helper
+    /// SetPricesUC, LandevelTransProcess, ReportListHelper, OnlineStockSearchReportUC, CYRARELMaterialReceiptsUC, EMICalculationsHelper, AssignLoyalityDefination; the real helper
     /// sets WPF's wait cursor and reads SQL
     /// Server): nothing found, unless Answer gives a table for the query (a single result is its
     /// first cell; a procedure's call reads as its name and parameters); the last query, and its
