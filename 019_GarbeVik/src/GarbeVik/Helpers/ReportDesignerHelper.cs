@@ -749,9 +749,11 @@ namespace GarbeVik.Helpers
 
         #endregion
 
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<DevExpress.Xpf.Editors.SearchControl, object> _hookedSearchControls = new System.Runtime.CompilerServices.ConditionalWeakTable<DevExpress.Xpf.Editors.SearchControl, object>();
+
         /// <summary>
-        /// Search handlers are added each time the popup opens, so repeated opens can attach the
-        /// same handlers more than once to a reused search control.
+        /// Search handlers are added once per search control, so repeated opens do not attach the
+        /// same handlers again to a reused search control.
         /// </summary>
         private void Lookup_PopupOpened(object sender, RoutedEventArgs e)
         {
@@ -762,8 +764,10 @@ namespace GarbeVik.Helpers
                 if (popup != null)
                 {
                     DevExpress.Xpf.Editors.SearchControl searchControl = popup.View.SearchControl;
-                    if (searchControl != null)
+                    object hooked;
+                    if (searchControl != null && !_hookedSearchControls.TryGetValue(searchControl, out hooked))
                     {
+                        _hookedSearchControls.Add(searchControl, new object());
                         searchControl.PreviewTextInput += (searchSender, args) =>
                         {
                             ReportLookupComboHelper _rlObj = new ReportLookupComboHelper();
