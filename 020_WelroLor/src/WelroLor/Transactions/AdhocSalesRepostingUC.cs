@@ -132,9 +132,6 @@ namespace WelroLor.Transactions
                                             case (int)MenuItemId.SaleInvoice:
                                             case (int)MenuItemId.MStyleSaleInvoice:
                                             case (int)MenuItemId.WholeSaleOrder:
-                                                reportStatusId = new CYRARELMenuHelper().AdhocSalesThirdDiscReposting(fusilMenuItemData, reportMenuItemId, Discrate, false);
-                                                if (reportStatusId == 1) anyReposted = true; else allReposted = false;
-                                                break;
                                             case (int)MenuItemId.WholeSaleInvoice:
                                                 reportStatusId = new CYRARELMenuHelper().AdhocSalesThirdDiscReposting(fusilMenuItemData, reportMenuItemId, Discrate, false);
                                                 if (reportStatusId == 1) anyReposted = true; else allReposted = false;
