@@ -163,11 +163,8 @@ namespace WelroLor.Transactions {
                                             case (int)MenuItemId.Acc_SalesBill_Wholesale_Invoice:
                                             case (int)MenuItemId.Acc_SalesBill_Wholesale_Invoice_CF:
                                             case (int)MenuItemId.Acc_SalesBill_Wholesale_CreditNote:
-                                                 finalResult = new CYRARELMenuHelper().AdhocSalesThirdDiscReposting(fmData,BaseMenuId, AdhocSaleDiscRate, true);
-                                                if (finalResult == 1) anyReposted = true; else allReposted = false;
-                                                break;
                                             case (int)MenuItemId.Acc_SalesBill_Retail:
-                                                finalResult = new CYRARELMenuHelper().AdhocSalesThirdDiscReposting(fmData, BaseMenuId,AdhocSaleDiscRate, true);
+                                                 finalResult = new CYRARELMenuHelper().AdhocSalesThirdDiscReposting(fmData,BaseMenuId, AdhocSaleDiscRate, true);
                                                 if (finalResult == 1) anyReposted = true; else allReposted = false;
                                                 break;
 
