@@ -94,9 +94,8 @@ namespace WelroLor.Transactions
                         {
                             if (_msgh.MessageBox(MessageType.Information, "Are you sure want to Adhoc+Shortage the selected transactions ?", "Yes", "No") == true)
                             {
-                                // Holds the status of the current row. Removed and failed rows
-                                // are counted so success is judged over every row.
-                                int result = 0;
+                                // Removed and failed rows are counted so success is judged over
+                                // every row.
                                 int removed = 0, failed = 0;
                                 for (int i = 0; i < delData.Count; i++)
                                 {
@@ -140,7 +139,7 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                                             DataTable dt9 = new GetDataBaseResultHelper().GetDataTableByQuery(amstaAdhocquery);
                                             // Menu items not listed here are skipped without
                                             // reposting or removal.
-                                            result = 0;
+                                            int result = 0;
                                             switch (currentTransMenuItemId)
                                             {
                                                 case (int)MenuItemId.TechnicalSalesReturn:
@@ -198,20 +197,7 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
 
                                     }
                                 }
-                                // The report refreshes when any voucher was removed. Success is
-                                // shown only when no row failed.
-                                if (removed > 0)
-                                {
-                                    ViewReport();
-                                }
-                                if (failed > 0)
-                                {
-                                    _msgh.MessageBox(MessageType.Information, removed + " voucher(s) Adhoc, " + failed + " could not be Adhoc.");
-                                }
-                                else if (removed > 0)
-                                {
-                                    _msgh.MessageBox(MessageType.Information, "Voucher Adhoc Successfully");
-                                }
+                                ShowAdhocOutcome(removed, failed);
                             }
                         }
                         else
@@ -255,7 +241,6 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                     {
                         if (_msgh.MessageBox(MessageType.Information, "Are you sure want to Adhoc the selected transactions ?", "Yes", "No") == true)
                         {
-                            int result = 0;
                             int removed = 0, failed = 0;
                             for (int i = 0; i < delData.Count; i++)
                             {
@@ -285,7 +270,7 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
  where PendingId in(
 select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nand PendingTypeId = 2042042 ";
                                         DataTable dt9 = new GetDataBaseResultHelper().GetDataTableByQuery(amstaAdhocquery);
-                                        result = 0;
+                                        int result = 0;
                                         switch (currentTransMenuItemId)
                                         {
                                             case (int)MenuItemId.TechnicalSalesReturn:
@@ -335,18 +320,7 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                                 }
                             }
                             // Judged over every row's result.
-                            if (removed > 0)
-                            {
-                                ViewReport();
-                            }
-                            if (failed > 0)
-                            {
-                                _msgh.MessageBox(MessageType.Information, removed + " voucher(s) Adhoc, " + failed + " could not be Adhoc.");
-                            }
-                            else if (removed > 0)
-                            {
-                                _msgh.MessageBox(MessageType.Information, "Voucher Adhoc Successfully");
-                            }
+                            ShowAdhocOutcome(removed, failed);
                         }
                     }
                     else
@@ -365,6 +339,26 @@ select PendingId from dbo.PendingSetoff where TransId = " + Trans_Id + ") \r\nan
                 ViewReport();
             }
             return 0;
+        }
+
+        /// <summary>
+        /// The report refreshes when any voucher was removed. Success is shown only when no row
+        /// failed; otherwise the removed and failed counts are shown.
+        /// </summary>
+        private void ShowAdhocOutcome(int removed, int failed)
+        {
+            if (removed > 0)
+            {
+                ViewReport();
+            }
+            if (failed > 0)
+            {
+                _msgh.MessageBox(MessageType.Information, removed + " voucher(s) Adhoc, " + failed + " could not be Adhoc.");
+            }
+            else if (removed > 0)
+            {
+                _msgh.MessageBox(MessageType.Information, "Voucher Adhoc Successfully");
+            }
         }
     }
 }
