@@ -51,13 +51,12 @@ namespace WelroLor.Transactions
                                 if (string.IsNullOrEmpty(resStr))
                                 {
                                     _msgh.MessageBox(CalroVio.Enums.MessageType.Question, "Scheme deleted successfully.");
-                                    ViewReport();
                                 }
                                 else
                                 {
                                     _msgh.MessageBox(CalroVio.Enums.MessageType.Warning, "Scheme could not be deleted: " + resStr);
-                                    ViewReport();
                                 }
+                                ViewReport();
                             }
 
 
