@@ -281,157 +281,69 @@ namespace WelroLor.Transactions
         //Tender window event methods starts
         private void TxtUPI2LostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e, RichPOSTenderUC tenderuc)
         {
+            TenderAmountLostKeyboardFocus(sender, e, tenderuc, FCols.UPI2Paid, tenderuc._tenderData.UPI2);
+        }
+
+        private void TxtUPILostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e, RichPOSTenderUC tenderuc)
+        {
+            // In the header, the UPI amount is kept in the DrCardPaid column.
+            TenderAmountLostKeyboardFocus(sender, e, tenderuc, FCols.DrCardPaid, tenderuc._tenderData.UPI);
+        }
+
+        private void TxtCardLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e, RichPOSTenderUC tenderuc)
+        {
+            // In the header, the card amount is kept in the CrCardPaid column.
+            TenderAmountLostKeyboardFocus(sender, e, tenderuc, FCols.CrCardPaid, tenderuc._tenderData.Card);
+        }
+
+        private void TxtCashLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e, RichPOSTenderUC tenderuc)
+        {
+            TenderAmountLostKeyboardFocus(sender, e, tenderuc, FCols.CashPaid, tenderuc._tenderData.Cash);
+        }
+
+        /// <summary>
+        /// Shared by the four tender amount boxes: writes the entered amount into the header's paid
+        /// column, then runs the base focus-lost processing for that column when the amount differs
+        /// from the stored old value, or only recalculates the refund otherwise.
+        /// </summary>
+        private void TenderAmountLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e, RichPOSTenderUC tenderuc, FCols paidCol, decimal enteredAmount)
+        {
             // Runs only when focus really moves to another element.
             if (e.OldFocus != e.NewFocus)
             {
-                var fct = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.UPI2Paid.ToString())).FirstOrDefault();
+                var fct = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(paidCol.ToString())).FirstOrDefault();
                 if (fct != null)
                 {
 
-                    var colValue = _configData._headerData.GetValue(FCols.UPI2Paid.ToString());
+                    var colValue = _configData._headerData.GetValue(paidCol.ToString());
+                    // The old value is compared before the entered amount is written below.
+                    bool amountChanged = false;
                     if (colValue != null && colValue.OldTValue != null && colValue.TValue != null)
                     {
                         decimal tempvalue = 0;
                         // A failed parse leaves tempvalue at 0, so a blank or non-numeric old
-                        // value counts as 0. A new UPI2 amount other than 0 then takes the full
+                        // value counts as 0. A new amount other than 0 then takes the full
                         // recalculation path.
                         decimal.TryParse(colValue.OldTValue.ToString(), out tempvalue);
+                        amountChanged = tempvalue != enteredAmount;
+                    }
 
-                        // When the entered amount differs from the stored old value, the base
-                        // focus-lost processing runs for this column. When it matches, only the
-                        // refund is recalculated, which skips the heavier base processing.
-                        if (tempvalue != tenderuc._tenderData.UPI2)
-                        {
-                            _configData._headerData.AssignKeyValue(FCols.UPI2Paid.ToString(), tenderuc._tenderData.UPI2);
-                            base.LostKeyboardFocus(sender, fct, _configData._headerData);
-                        }
-                        else
-                        {
-                            _configData._headerData.AssignKeyValue(FCols.UPI2Paid.ToString(), tenderuc._tenderData.UPI2);
-                            _cyrarelCalHelper.CalculateRefund(_configData._headerData);
-                        }
-
+                    // When the entered amount differs from the stored old value, the base
+                    // focus-lost processing runs for this column. Otherwise (including when no
+                    // old or current value is stored) only the refund is recalculated, which
+                    // skips the heavier base processing.
+                    _configData._headerData.AssignKeyValue(paidCol.ToString(), enteredAmount);
+                    if (amountChanged)
+                    {
+                        base.LostKeyboardFocus(sender, fct, _configData._headerData);
                     }
                     else
                     {
-                        _configData._headerData.AssignKeyValue(FCols.UPI2Paid.ToString(), tenderuc._tenderData.UPI2);
                         _cyrarelCalHelper.CalculateRefund(_configData._headerData);
                     }
 
                     // The dialog is refreshed from the header after every path, so it shows the
                     // refund and any values changed by the calculation.
-                    AssignValuesToTenderWindow(tenderuc._tenderData);
-                }
-            }
-        }
-
-        private void TxtUPILostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e, RichPOSTenderUC tenderuc)
-        {
-            if (e.OldFocus != e.NewFocus)
-            {
-                // In the header, the UPI amount is kept in the DrCardPaid column.
-                var fct = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.DrCardPaid.ToString())).FirstOrDefault();
-                if (fct != null)
-                {
-
-                    var colValue = _configData._headerData.GetValue(FCols.DrCardPaid.ToString());
-                    if (colValue != null && colValue.OldTValue != null && colValue.TValue != null)
-                    {
-                        decimal tempvalue = 0;
-                        decimal.TryParse(colValue.OldTValue.ToString(), out tempvalue);
-
-                        if (tempvalue != tenderuc._tenderData.UPI)
-                        {
-                            _configData._headerData.AssignKeyValue(FCols.DrCardPaid.ToString(), tenderuc._tenderData.UPI);
-                            base.LostKeyboardFocus(sender, fct, _configData._headerData);
-                        }
-                        else
-                        {
-                            _configData._headerData.AssignKeyValue(FCols.DrCardPaid.ToString(), tenderuc._tenderData.UPI);
-                            _cyrarelCalHelper.CalculateRefund(_configData._headerData);
-                        }
-
-                    }
-                    else
-                    {
-                        _configData._headerData.AssignKeyValue(FCols.DrCardPaid.ToString(), tenderuc._tenderData.UPI);
-                        _cyrarelCalHelper.CalculateRefund(_configData._headerData);
-                    }
-
-                    AssignValuesToTenderWindow(tenderuc._tenderData);
-                }
-            }
-        }
-
-        private void TxtCardLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e, RichPOSTenderUC tenderuc)
-        {
-            if (e.OldFocus != e.NewFocus)
-            {
-                // In the header, the card amount is kept in the CrCardPaid column.
-                var fct = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.CrCardPaid.ToString())).FirstOrDefault();
-                if (fct != null)
-                {
-
-                    var colValue = _configData._headerData.GetValue(FCols.CrCardPaid.ToString());
-                    if (colValue != null && colValue.OldTValue != null && colValue.TValue != null)
-                    {
-                        decimal tempvalue = 0;
-                        decimal.TryParse(colValue.OldTValue.ToString(), out tempvalue);
-
-                        if (tempvalue != tenderuc._tenderData.Card)
-                        {
-                            _configData._headerData.AssignKeyValue(FCols.CrCardPaid.ToString(), tenderuc._tenderData.Card);
-                            base.LostKeyboardFocus(sender, fct, _configData._headerData);
-                        }
-                        else
-                        {
-                            _configData._headerData.AssignKeyValue(FCols.CrCardPaid.ToString(), tenderuc._tenderData.Card);
-                            _cyrarelCalHelper.CalculateRefund(_configData._headerData);
-                        }
-                    }
-                    else
-                    {
-                        _configData._headerData.AssignKeyValue(FCols.CrCardPaid.ToString(), tenderuc._tenderData.Card);
-                        _cyrarelCalHelper.CalculateRefund(_configData._headerData);
-                    }
-                    AssignValuesToTenderWindow(tenderuc._tenderData);
-
-                }
-            }
-
-
-        }
-
-        private void TxtCashLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e, RichPOSTenderUC tenderuc)
-        {
-            if (e.OldFocus != e.NewFocus)
-            {
-                var fct = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.CashPaid.ToString())).FirstOrDefault();
-                if (fct != null)
-                {
-                    var colValue = _configData._headerData.GetValue(FCols.CashPaid.ToString());
-                    if (colValue != null && colValue.OldTValue != null && colValue.TValue != null)
-                    {
-                        decimal tempvalue = 0;
-                        decimal.TryParse(colValue.OldTValue.ToString(), out tempvalue);
-
-                        if (tempvalue != tenderuc._tenderData.Cash)
-                        {
-                            _configData._headerData.AssignKeyValue(FCols.CashPaid.ToString(), tenderuc._tenderData.Cash);
-                            base.LostKeyboardFocus(sender, fct, _configData._headerData);
-                        }
-                        else
-                        {
-                            _configData._headerData.AssignKeyValue(FCols.CashPaid.ToString(), tenderuc._tenderData.Cash);
-                            _cyrarelCalHelper.CalculateRefund(_configData._headerData);
-                        }
-                    }
-                    else
-                    {
-                        _configData._headerData.AssignKeyValue(FCols.CashPaid.ToString(), tenderuc._tenderData.Cash);
-                        _cyrarelCalHelper.CalculateRefund(_configData._headerData);
-                    }
-
                     AssignValuesToTenderWindow(tenderuc._tenderData);
                 }
             }
