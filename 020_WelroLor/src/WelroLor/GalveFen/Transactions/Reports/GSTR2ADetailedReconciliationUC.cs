@@ -118,7 +118,7 @@ namespace WelroLor.GalveFen.Transactions.Reports
         {
             // Parse throws on malformed text or on a top-level array, and a missing or unreadable
             // file also throws here; those cases leave json null so the check below reports them.
-            JObject json = null;
+            JObject json;
             try
             {
                 json = JObject.Parse(File.ReadAllText(path));
