@@ -220,6 +220,15 @@ namespace FI_TransDesigner.OtherWindows
             }
         }
 
+        /// <summary>
+        /// Drops the SQL quotes around a saved text value, with the N of an N'...' literal:
+        /// 'ABC' and N'ABC' both give ABC. A value too short for its quotes throws.
+        /// </summary>
+        private static string UnquoteSqlText(string value)
+        {
+            return value.StartsWith("N'") ? value.Substring(2, value.Length - 3) : value.Substring(1, value.Length - 2);
+        }
+
         public void BodyFilling(XElement rowXEle, BFD bfd, int tabid, FTransFeaturesData configData, LandevelBaseTrans baseTrans)
         {
             if (bfd.bodyColsList.Count() > 0)
@@ -239,9 +248,9 @@ namespace FI_TransDesigner.OtherWindows
                             if (bcList[0].DataType.Equals(Enums.FDataTypes.TEXT.ToString()))
                             {
                                 // Text values arrive still wrapped in their SQL quotes, so the
-                                // first and last characters are dropped, turning 'ABC' into ABC. A
-                                // value shorter than two characters throws here.
-                                var val = att.Value.StartsWith("N'") ? att.Value.Substring(2, att.Value.Length - 3) : att.Value.Substring(1, att.Value.Length - 2);
+                                // quotes are dropped, turning 'ABC' or N'ABC' into ABC. A value
+                                // too short for its quotes throws here.
+                                var val = UnquoteSqlText(att.Value);
                                 item.AssignKeyValue(bcList[0].ColumnName, val);
                             }
                             else if (bcList[0].DataType.Equals(Enums.FDataTypes.DT.ToString()))
@@ -338,7 +347,7 @@ namespace FI_TransDesigner.OtherWindows
                             {
                                 if (bcList[0].DataType.Equals(Enums.FDataTypes.TEXT.ToString()))
                                 {
-                                    var val = att.Value.StartsWith("N'") ? att.Value.Substring(2, att.Value.Length - 3) : att.Value.Substring(1, att.Value.Length - 2);
+                                    var val = UnquoteSqlText(att.Value);
                                     item.AssignKeyValue(bcList[0].ColumnName, val);
                                 }
                                 else if (bcList[0].DataType.Equals(Enums.FDataTypes.DT.ToString()))
@@ -413,7 +422,7 @@ namespace FI_TransDesigner.OtherWindows
                                 {
                                     if (bcList[0].DataType.Equals(Enums.FDataTypes.TEXT.ToString()))
                                     {
-                                        var val = att.Value.StartsWith("N'") ? att.Value.Substring(2, att.Value.Length - 3) : att.Value.Substring(1, att.Value.Length - 2);
+                                        var val = UnquoteSqlText(att.Value);
                                         configData._headerData.AssignKeyValue(bcList[0].ColumnName, val);
                                     }
                                     else if (bcList[0].DataType.Equals(Enums.FDataTypes.DT.ToString()))
