@@ -251,15 +251,16 @@ namespace FI_TransDesigner.Helpers
                 {
                     for (int tableNameIndex = 0; tableNameIndex < tableNamesList.Count; tableNameIndex++)
                     {
+                        int alias = aliasOffset + tableNameIndex;
                         if (tableNamesList[tableNameIndex].Equals(Enums.FTables.FProducts.ToString()))
                         {
                             // The alias is stored with a leading space, so concatenations such as
                             // productTableName + ".Qty" still form valid SQL.
-                            productTableName = " b" + (aliasOffset + tableNameIndex);
+                            productTableName = " b" + alias;
                         }
                         if (tableNamesList[tableNameIndex].Equals(Enums.FTables.FAccounts.ToString()))
                         {
-                            faccountTableName = " b" + (aliasOffset + tableNameIndex);
+                            faccountTableName = " b" + alias;
                         }
                         List<TransColumnPropertiesData> bodyColsList = configData.BfdList[bfdListIndex].bodyColsList.Where(x => !x.Unload && x.TableName.Equals(tableNamesList[tableNameIndex])
                              && !string.IsNullOrEmpty(x.TableColumnName)).ToList();
@@ -274,13 +275,13 @@ namespace FI_TransDesigner.Helpers
                                 // the one just before it in the list.
                                 if (tableNameIndex == 0)
                                 {
-                                    bodyJoinqry.AppendLine("Left Join dbo." + tableNamesList[tableNameIndex] + " b" + (aliasOffset + tableNameIndex)
-                                        + " On v.TransId = b" + (aliasOffset + tableNameIndex) + ".TransId");
+                                    bodyJoinqry.AppendLine("Left Join dbo." + tableNamesList[tableNameIndex] + " b" + alias
+                                        + " On v.TransId = b" + alias + ".TransId");
                                 }
                                 else
                                 {
-                                    bodyJoinqry.AppendLine("Left Join dbo." + tableNamesList[tableNameIndex] + " b" + (aliasOffset + tableNameIndex)
-                                        + " On v.TransId = b" + (aliasOffset + tableNameIndex) + ".TransId and b" + (aliasOffset + tableNameIndex - 1) + ".RNo = " + "b" + (aliasOffset + tableNameIndex) + ".RNo");
+                                    bodyJoinqry.AppendLine("Left Join dbo." + tableNamesList[tableNameIndex] + " b" + alias
+                                        + " On v.TransId = b" + alias + ".TransId and b" + (alias - 1) + ".RNo = " + "b" + alias + ".RNo");
                                 }
                             }
                             if (bodyColsList[bodyColsIndex].DataType.Equals(Enums.FDataTypes.Account.ToString())
@@ -289,11 +290,11 @@ namespace FI_TransDesigner.Helpers
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", dbo.MstName( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ") as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", dbo.MstName( b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + ") as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " dbo.MstName( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " ) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " dbo.MstName( b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + " ) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                             }
                             else if (bodyColsList[bodyColsIndex].DataType.Equals(Enums.FDataTypes.VoucherNoSeries.ToString())
@@ -301,11 +302,11 @@ namespace FI_TransDesigner.Helpers
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", ISNULL(dbo.MstName( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + "), dbo.VoucherSeriesNo( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ")) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", ISNULL(dbo.MstName( b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + "), dbo.VoucherSeriesNo( b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + ")) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " ISNULL(dbo.MstName( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + "), dbo.VoucherSeriesNo( b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ")) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " ISNULL(dbo.MstName( b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + "), dbo.VoucherSeriesNo( b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + ")) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
 
                             }
@@ -313,33 +314,33 @@ namespace FI_TransDesigner.Helpers
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", convert(varchar, b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " , 105) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", convert(varchar, b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + " , 105) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " convert(varchar, b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " , 105) as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " convert(varchar, b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + " , 105) as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                             }
                             else if (bodyColsList[bodyColsIndex].DataType.Equals(Enums.FDataTypes.Bool.ToString()))
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", case when ISNULL(b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ",0) = 0 then 'false' else 'true' end as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", case when ISNULL(b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + ",0) = 0 then 'false' else 'true' end as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " case when ISNULL(b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + ",0) = 0 then 'false' else 'true' end as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " case when ISNULL(b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + ",0) = 0 then 'false' else 'true' end as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                             }
                             else
                             {
                                 if (!string.IsNullOrEmpty(colsStr))
                                 {
-                                    colsStr = colsStr + ", b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = colsStr + ", b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + " as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                                 else
                                 {
-                                    colsStr = " b" + (aliasOffset + tableNameIndex) + "." + bodyColsList[bodyColsIndex].TableColumnName + " as " + bodyColsList[bodyColsIndex].ColumnName;
+                                    colsStr = " b" + alias + "." + bodyColsList[bodyColsIndex].TableColumnName + " as " + bodyColsList[bodyColsIndex].ColumnName;
                                 }
                             }
                         }
