@@ -48,9 +48,8 @@ namespace FI_TransDesigner.Loyalti
                     {
                         // Only the "SaleValues" property is read. Its value is parsed again as
                         // JSON, and its "SaleValuesData" array holds the bands.
-                        foreach (var item in Newtonsoft.Json.Linq.JObject.Parse(dataTable.Rows[i]["SaleValuesByDiscRate"].ToString()).Properties())
+                        foreach (var jProperty in Newtonsoft.Json.Linq.JObject.Parse(dataTable.Rows[i]["SaleValuesByDiscRate"].ToString()).Properties())
                         {
-                            var jProperty = (Newtonsoft.Json.Linq.JProperty)(object)item;
                             if (jProperty.Name.Equals("SaleValues"))
                             {
                                 var saleValuesListObj = (new BelveLin.Helpers.JSONHelper()).GetJObjectByString(jProperty.Value.ToString())["SaleValuesData"];
