@@ -1211,17 +1211,7 @@ namespace FI_TransDesigner.Helpers
                         {
                             if (gc._viewModel != null)
                             {
-                                // Rows are read by visible index, so the result follows the grid's
-                                // current sort and filter, and group rows, which are not
-                                // FTransDynamicData, are skipped.
-                                for (int i = 0; i < gc.VisibleRowCount; i++)
-                                {
-                                    FTransDynamicData temprowdata = gc.GetRow(gc.GetRowHandleByVisibleIndex(i)) as FTransDynamicData;
-                                    if (temprowdata != null)
-                                    {
-                                        temp.Add(temprowdata);
-                                    }
-                                }
+                                temp = new ObservableCollection<FTransDynamicData>(GetVisibleRows(gc));
                             }
                             return temp;
                         }
@@ -1229,6 +1219,24 @@ namespace FI_TransDesigner.Helpers
                 }
             }
             return new ObservableCollection<FTransDynamicData>();
+        }
+
+        /// <summary>
+        /// Rows are read by visible index, so the result follows the grid's current sort and
+        /// filter, and group rows, which are not FTransDynamicData, are skipped.
+        /// </summary>
+        private static List<FTransDynamicData> GetVisibleRows(TransDevExpGridControl gc)
+        {
+            List<FTransDynamicData> rows = new List<FTransDynamicData>();
+            for (int i = 0; i < gc.VisibleRowCount; i++)
+            {
+                FTransDynamicData temprowdata = gc.GetRow(gc.GetRowHandleByVisibleIndex(i)) as FTransDynamicData;
+                if (temprowdata != null)
+                {
+                    rows.Add(temprowdata);
+                }
+            }
+            return rows;
         }
 
         public void AssignItemSourceToDataGrid(BFD bfd)
@@ -1698,17 +1706,9 @@ namespace FI_TransDesigner.Helpers
                 {
                     if (gc != null)
                     {
-                        List<FTransDynamicData> tempDcs = new List<FTransDynamicData>();
                         // Only visible rows are summed, so rows hidden by a filter or a collapsed
                         // group leave the total out.
-                        for (int i = 0; i < gc.VisibleRowCount; i++)
-                        {
-                            FTransDynamicData temprowdata = gc.GetRow(gc.GetRowHandleByVisibleIndex(i)) as FTransDynamicData;
-                            if (temprowdata != null)
-                            {
-                                tempDcs.Add(temprowdata);
-                            }
-                        }
+                        List<FTransDynamicData> tempDcs = GetVisibleRows(gc);
                         if (tempDcs != null && tempDcs.Count() > 0)
                         {
                             return tempDcs.Sum(x => x.GetDecimalTValue(columnName));
@@ -1734,15 +1734,7 @@ namespace FI_TransDesigner.Helpers
                 {
                     if (gc != null)
                     {
-                        List<FTransDynamicData> tempDcs = new List<FTransDynamicData>();
-                        for (int i = 0; i < gc.VisibleRowCount; i++)
-                        {
-                            FTransDynamicData temprowdata = gc.GetRow(gc.GetRowHandleByVisibleIndex(i)) as FTransDynamicData;
-                            if (temprowdata != null)
-                            {
-                                tempDcs.Add(temprowdata);
-                            }
-                        }
+                        List<FTransDynamicData> tempDcs = GetVisibleRows(gc);
                         if (tempDcs != null && tempDcs.Count() > 0)
                         {
                             // Only rows with a quantity above zero count towards the total sale,
