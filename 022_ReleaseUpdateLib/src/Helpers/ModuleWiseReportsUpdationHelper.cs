@@ -8,12 +8,11 @@ namespace ReleaseUpdateLib.Helpers
 {
     /// <summary>
     /// Registers report definitions in the setup data when an update is installed. As a struct it
-    /// is copied on assignment, so the _helper and _eth fields travel with every copy.
+    /// is copied on assignment, so the _helper field travels with every copy.
     /// </summary>
     public struct ModuleWiseReportsUpdationHelper
     {
         FISetupHelper _helper;
-        EnumsDescHelper _eth;
         /// <summary>
         /// Registers every report file that belongs to the listed modules, rather than single named
         /// reports, so the whole set is refreshed and not just one release's additions.
@@ -27,8 +26,7 @@ namespace ReleaseUpdateLib.Helpers
             // twice, and the order of the list sets the order of registration.
             for (int i = 0; i < moduleList.Count; i++)
             {
-                // This local hides the _eth field for the rest of the loop body. A fresh instance
-                // is built for each entry.
+                // A fresh EnumsDescHelper is built for each entry.
                 EnumsDescHelper _eth = new EnumsDescHelper();
                 // A description that maps to none of the cases below falls through the switch with
                 // no default, so that entry registers nothing and raises no error here.
