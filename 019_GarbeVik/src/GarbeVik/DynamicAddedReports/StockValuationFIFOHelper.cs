@@ -84,7 +84,7 @@ namespace GarbeVik.DynamicAddedReports
             {
                 // The bin list comes from receipts and balances, so a product whose balance sits
                 // in a bin that appears in no receipt is still visited.
-                List<string> InputProductBin = inputFilterList.Select(x => x.StorageBin).Union(balanceFilterList.Select(x => x.StorageBin)).Distinct().ToList();
+                List<string> InputProductBin = inputFilterList.Select(x => x.StorageBin).Union(balanceFilterList.Select(x => x.StorageBin)).ToList();
                 List<string> ProductModel = inputFilterList.Select(x => x.Product).Distinct().ToList();
                 List<string> BalanceList = balanceFilterList.Select(x => x.Product).Distinct().ToList();
                 // Products that have a balance but no receipts are added, so they still reach the
@@ -139,31 +139,19 @@ namespace GarbeVik.DynamicAddedReports
                                                 FinalFilterList.Add(item);
                                             }
                                         }
-                                        else if (outputtempqty == 0)
-                                        {
-                                            break;
-                                        }
                                         else
                                         {
-                                            // This branch runs only when the remaining quantity
-                                            // has gone negative. The loop never subtracts below
-                                            // zero, so this can happen only if an InputQty is
-                                            // negative. The first balance row is then emitted with
-                                            // the leftover quantity as its input quantity.
-                                            balanceproducts.Select(x => { x.InputBalQty = outputtempqty; return x; }).ToList();
-                                            balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
-                                            FinalFilterList.Add(balanceproducts[0]);
+                                            // Reached only once the balance is used up: the
+                                            // steps above never take the remaining quantity
+                                            // below zero.
                                             break;
                                         }
                                     }
-                                    if (outputtempqty > 0)
-                                    {
-                                        balanceproducts.Select(x => { x.InputBalQty = outputtempqty; return x; }).ToList();
-                                        balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
-                                        FinalFilterList.Add(balanceproducts[0]);
-                                    }
                                 }
-                                else if (outputtempqty != 0)
+                                // A leftover (balance the receipts did not cover, or a balance
+                                // that is negative to begin with) is emitted once: the first
+                                // balance row carries it as its input quantity.
+                                if (outputtempqty != 0)
                                 {
                                     balanceproducts.Select(x => { x.InputBalQty = outputtempqty; return x; }).ToList();
                                     balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
@@ -253,28 +241,17 @@ namespace GarbeVik.DynamicAddedReports
                                             FinalFilterList.Add(item);
                                         }
                                     }
-                                    else if (outputtempqty == 0)
-                                    {
-                                        break;
-                                    }
                                     else
                                     {
-                                        // This is reached only after the quantity goes negative,
-                                        // which needs a negative receipt quantity.
-                                        balanceproducts.Select(x => { x.InputBalQty = outputtempqty; return x; }).ToList();
-                                        balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
-                                        FinalFilterList.Add(balanceproducts[0]);
+                                        // Reached only once the balance is used up, as in the
+                                        // per-bin method.
                                         break;
                                     }
                                 }
-                                if (outputtempqty > 0)
-                                {
-                                    balanceproducts.Select(x => { x.InputBalQty = outputtempqty; return x; }).ToList();
-                                    balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
-                                    FinalFilterList.Add(balanceproducts[0]);
-                                }
                             }
-                            else if (outputtempqty != 0)
+                            // Any leftover, as in the per-bin method, is emitted once on the first
+                            // balance row.
+                            if (outputtempqty != 0)
                             {
                                 balanceproducts.Select(x => { x.InputBalQty = outputtempqty; return x; }).ToList();
                                 balanceproducts.Select(x => { x.InputQty = x.InputBalQty; return x; }).ToList();
