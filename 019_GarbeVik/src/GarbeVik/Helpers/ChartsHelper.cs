@@ -18,7 +18,6 @@ namespace GarbeVik.Helpers
     public class ChartsHelper
     {
         private MSGHelper _msgh;
-        private Dictionary<string, Color> piePointColors;
         private Dictionary<string, Color> linePointColors;
         private Dictionary<string, Color> barPointColors;
         /// <summary>
@@ -32,9 +31,6 @@ namespace GarbeVik.Helpers
 
             if (dt != null && dt.Rows.Count > 0)
             {
-                // Each pie built in this call records its slice colours in its own dictionary,
-                // keyed by argument text.
-                piePointColors = new Dictionary<string, Color>();
                 // Count number total of rows for AxisX
                 int rownum = dt.Rows.Count;
                 if (string.IsNullOrEmpty(selectedvaluesmembers))
@@ -71,13 +67,10 @@ namespace GarbeVik.Helpers
                             var diagram = new SimpleDiagram2D();
                             pieChartControl.Diagram = diagram;
                             // Colours are only known once the chart draws its points; this handler
-                            // records them for the legend built on Loaded.
+                            // records them for the legend built on Loaded, in this pie's own
+                            // dictionary keyed by argument text.
                             var chartColors = new Dictionary<string, Color>();
-                            pieChartControl.CustomDrawSeriesPoint += (s, e) =>
-                            {
-                                piePointColors = chartColors;
-                                PieChart_CustomDrawSeriesPoint(s, e);
-                            };
+                            pieChartControl.CustomDrawSeriesPoint += (s, e) => PieChart_CustomDrawSeriesPoint(chartColors, e);
 
                             // Series
                             var pieChartSeries = new PieSeries2D
@@ -138,10 +131,7 @@ namespace GarbeVik.Helpers
                             // Build Custom Legend After Chart Loads
                             pieChartControl.Loaded += (s, e) =>
                             {
-                                if (chartColors != null)
-                                {
-                                    BuildLegendFromCapturedColors(chartColors, pieData, argmember, column, legendPanel);
-                                }
+                                BuildLegendFromCapturedColors(chartColors, pieData, argmember, column, legendPanel);
                             };
                             // Add Chart to StackPanel
                             PieChartData pcd = new PieChartData();
@@ -170,13 +160,8 @@ namespace GarbeVik.Helpers
         /// Keeps the first colour drawn for each argument text; later draws of the same argument do
         /// not overwrite it.
         /// </summary>
-        private void PieChart_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
+        private void PieChart_CustomDrawSeriesPoint(Dictionary<string, Color> piePointColors, CustomDrawSeriesPointEventArgs e)
         {
-            if (piePointColors == null)
-            {
-                piePointColors = new Dictionary<string, Color>();
-            }
-
             var label = Convert.ToString(e.SeriesPoint.Argument);
 
             if (!piePointColors.ContainsKey(label))
