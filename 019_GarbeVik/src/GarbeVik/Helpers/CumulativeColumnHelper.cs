@@ -41,9 +41,9 @@ namespace GarbeVik.Helpers
                                     for (int rwcnt = 0; rwcnt < dt.Rows.Count; rwcnt++)
                                     {
                                         // Each row's values are copied into a dictionary of
-                                        // strings keyed by column name. DontCumulateProcess adds
-                                        // its result to this copy, and that result is then
-                                        // written back to the table.
+                                        // strings keyed by column name. DontCumulateProcess
+                                        // works out its result from this copy and writes it
+                                        // back to the table.
                                         Dictionary<string, string> dict = dt.Rows[rwcnt].Table.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => dt.Rows[rwcnt][c].ToString());
                                         if (dict != null && dict != null)
                                         {
@@ -196,12 +196,14 @@ namespace GarbeVik.Helpers
 
         }
         /// <summary>
-        /// Per-row value. It always uses the absolute value for negatives and does not check
-        /// DontAbsolute. It only adds the column when the dictionary does not already hold that
-        /// key.
+        /// Per-row value. Works out the row's own result from its values and writes it into the
+        /// row, adding the column to the table when it lacks it. It always uses the absolute value
+        /// for negatives and does not check DontAbsolute. The target column is first removed from
+        /// the dictionary, so the formula never reads the row's old value of it.
         /// </summary>
-        private void DontCumulateProcess(CumulativeColumnData ccData, Dictionary<string, string> dict)
+        private void DontCumulateProcess(CumulativeColumnData ccData, Dictionary<string, string> dict, DataRow row)
         {
+            dict.Remove(ccData.ColumnName);
             if (ccData.parameterArray != null && ccData.parameterArray.Count() > 0)
             {
                 object result = DontCumulativeFormulaCalculation(ccData.Formula, ccData.parameterArray, dict);
@@ -223,30 +225,14 @@ namespace GarbeVik.Helpers
                         resultStr = resultDecimal.ToString("0.00");
                     }
 
-                    if (!dict.ContainsKey(ccData.ColumnName))
+                    if (!row.Table.Columns.Contains(ccData.ColumnName))
                     {
-                        dict.Add(ccData.ColumnName, resultStr);
+                        row.Table.Columns.Add(ccData.ColumnName);
                     }
+                    row[ccData.ColumnName] = resultStr;
 
                 }
 
-            }
-        }
-        /// <summary>
-        /// Works out the row's own result from its values and writes it into the row, adding the
-        /// column to the table when it lacks it.
-        /// </summary>
-        private void DontCumulateProcess(CumulativeColumnData ccData, Dictionary<string, string> dict, DataRow row)
-        {
-            dict.Remove(ccData.ColumnName);
-            DontCumulateProcess(ccData, dict);
-            if (dict.ContainsKey(ccData.ColumnName))
-            {
-                if (!row.Table.Columns.Contains(ccData.ColumnName))
-                {
-                    row.Table.Columns.Add(ccData.ColumnName);
-                }
-                row[ccData.ColumnName] = dict[ccData.ColumnName];
             }
         }
         /// <summary>
