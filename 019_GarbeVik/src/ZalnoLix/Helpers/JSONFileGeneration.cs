@@ -190,12 +190,13 @@ namespace ZalnoLix.Helpers
                 // longer reply may be cut short.
                 int bytesRead = stream.Read(inStream, 0, inStream.Length);
                 readText = Encoding.ASCII.GetString(inStream, 0, bytesRead);
+                bool isErrorReply = readText != null && readText.Contains("ErrorCode") && readText.Contains("Description");
                 if (readText == null)
                 {
                     FI_MessageLib.Helper.MSGHelper msg = new FI_MessageLib.Helper.MSGHelper();
                     msg.MessageBox(CalroVio.Enums.MessageType.Information, "ESD not responding.");
                 }
-                else if (readText != null && readText.Contains("ErrorCode") && readText.Contains("Description"))
+                else if (isErrorReply)
                 {
                     FI_MessageLib.Helper.MSGHelper msg = new FI_MessageLib.Helper.MSGHelper();
                     msg.MessageBox(CalroVio.Enums.MessageType.Information, readText);
@@ -205,7 +206,7 @@ namespace ZalnoLix.Helpers
 
                 // _data must already be set; a null _data here throws and is reported through the
                 // catch below.
-                if (!string.IsNullOrEmpty(this._data.FiscalCode) && !(readText.Contains("ErrorCode") && readText.Contains("Description")))
+                if (!string.IsNullOrEmpty(this._data.FiscalCode) && !isErrorReply)
                 {
                     isSuccess = true;
                 }
