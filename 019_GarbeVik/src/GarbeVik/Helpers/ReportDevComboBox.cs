@@ -341,7 +341,6 @@ namespace GarbeVik.Helpers
                                 txt.Text = input;
                                 txt.SelectAll();
                                 txt.Select(caret, 0);
-                                txt.SelectionStart = caret;
                                 e.Handled = true;
                             }
                             else
