@@ -354,11 +354,10 @@ namespace GarbeVik
                                 BarChart.Visibility = Visibility.Visible;
                                 // As in btnbarchart_Click, the host is cleared first and the
                                 // chart is kept in the barcharts field for printing.
-                                ReportDevExpChartNew barchars = new ChartsHelper().ReturnBarChartControl(_dt, argument, selectedvaluesmembers);
-                                barcharts = barchars;
-                                if (barchars != null)
+                                barcharts = new ChartsHelper().ReturnBarChartControl(_dt, argument, selectedvaluesmembers);
+                                if (barcharts != null)
                                 {
-                                    BarChart.Children.Add(barchars);
+                                    BarChart.Children.Add(barcharts);
                                 }
                             }
                         }
