@@ -157,19 +157,16 @@ namespace PelbeRio.ShowRoom
             var branchId = _configData._headerData.GetLongTValue(FCols.BranchId.ToString());
             if (rowsList != null && rowsList.Count > 0 && branchId > 0)
             {
+                MstListHelper mstHelper = default;
+                // The starting master id is read once, before the body rows, then goes up by one
+                // for each chassis inserted across all rows. If it returns 500 and the rows have
+                // three usable chassis numbers, they get ids 500, 501 and 502.
+                LastChasisNo = mstHelper.GetMasterId();
                 for (int i = 0; i < rowsList.Count; i++)
                 {
                     List<FTransDynamicData> chassisNosList = default;
                     ASMStockLederChassisNoQuery asmStkQ = default(ASMStockLederChassisNoQuery);
                     chassisNosList = asmStkQ.GetChassisNosList(rowsList[i]);
-                    MstListHelper mstHelper = default;
-                    // The starting master id is read once, for the first body row, then goes up by one
-                    // for each chassis inserted across all rows. If it returns 500 and the rows have
-                    // three usable chassis numbers, they get ids 500, 501 and 502.
-                    if (i == 0)
-                    {
-                        LastChasisNo = mstHelper.GetMasterId();
-                    }
 
                     // Only rows whose vehicle-master-pending-cash value is zero create vehicle
                     // records. Other rows add nothing.
