@@ -342,24 +342,15 @@ namespace SyvoDex.Transactions
                                 string queryresult = CommonDynamicQueryForImport(getImportsList[i], bfd);
                                 // The local insert runs only when the smart-invoice update for
                                 // this row succeeds and a query was built. A row that fails the
-                                // remote step stops the loop and clears res.
-                                if (fzh.ZRAImportsUpdateProcess(_viewModel._transId, _configData, getImportsList[i], _viewModel.voucherNo) && !string.IsNullOrEmpty(queryresult))
+                                // remote step or the save stops the loop and clears res.
+                                // Each selected row is saved as its own database transaction
+                                // under the same trans id. Rows saved before a failure stay
+                                // saved, which is why the message asks the user to get imports
+                                // and update again.
+                                if (fzh.ZRAImportsUpdateProcess(_viewModel._transId, _configData, getImportsList[i], _viewModel.voucherNo) && !string.IsNullOrEmpty(queryresult)
+                                    && string.IsNullOrEmpty(new GetDataBaseResultHelper().TransactionSaveProcess(queryresult, _viewModel._transId, FMData.MenuItemId, 0)))
                                 {
-                                    GetDataBaseResultHelper dbResult = new GetDataBaseResultHelper();
-                                    // Each selected row is saved as its own database transaction
-                                    // under the same trans id. Rows saved before a failure stay
-                                    // saved, which is why the message asks the user to get imports
-                                    // and update again.
-                                    if (string.IsNullOrEmpty(dbResult.TransactionSaveProcess(queryresult, _viewModel._transId, FMData.MenuItemId, 0)))
-                                    {
-                                        res = true;
-                                    }
-                                    else
-                                    {
-                                        res = false;
-                                        _msgh.MessageBox(MessageType.Messages, "All Items Not Imported. \n Please Get Imports and Update Againg.");
-                                        break;
-                                    }
+                                    res = true;
                                 }
                                 else
                                 {
