@@ -983,12 +983,12 @@ namespace FI_Acc_TouchLib.Transactions
                     switch (columnData.ColumnName)
                     {
                         case "Add":
-                            AddButtonProcess(bfd, rowData);
+                            AddButtonProcess(bfd);
                             break;
                         case "CodeAdd":
                             AccERPTransHelper accHelper = new AccERPTransHelper();
                             accHelper.CodeProductAddingProcess(columnData, _configData);
-                            AddButtonProcess(bfd, rowData);
+                            AddButtonProcess(bfd);
                             break;
                         case "GetProducts":
                             GetProductsButtonProcess(sender, columnData);
@@ -1163,8 +1163,7 @@ namespace FI_Acc_TouchLib.Transactions
         /// when clicked on the add button operation will asks here like we need to calcualte the amounts here.
         /// </summary>
         /// <param name="bfd">bfd data for producteditgrid</param>
-        /// <param name="rowData">rowdata to work </param>
-        private void AddButtonProcess(BFD bfd, FTransDynamicData rowData)
+        private void AddButtonProcess(BFD bfd)
         {
             // The scheme and bill value steps run only when a row was actually added.
             FTransDynamicData data = AddButtonClickProcess();

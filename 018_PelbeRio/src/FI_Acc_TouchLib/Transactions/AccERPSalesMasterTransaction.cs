@@ -629,12 +629,12 @@ namespace FI_Acc_TouchLib.Transactions
                     switch (columnData.ColumnName)
                     {
                         case "Add":
-                            AddButtonProcess(bfd, rowData);
+                            AddButtonProcess(bfd);
                             break;
 
                         case "CodeAdd":
                             new AccERPTransHelper().CodeProductAddingProcess(columnData, _configData);
-                            AddButtonProcess(bfd, rowData);
+                            AddButtonProcess(bfd);
                             break;
                         case "GetProducts":
                             GetProductsButtonProcess(sender, columnData);
@@ -734,7 +734,7 @@ namespace FI_Acc_TouchLib.Transactions
         /// <summary>
         /// The totals are recalculated only when a row was actually added.
         /// </summary>
-        private void AddButtonProcess(BFD bfd, FTransDynamicData rowData)
+        private void AddButtonProcess(BFD bfd)
         {
             FTransDynamicData fdt = AddButtonClickProcess();
             if (fdt != null)
