@@ -117,7 +117,7 @@ namespace EvnoVel.Transactions
                         string formula = absoluteSourceData[i].GetStringTValue(PRTansCols.FormulaVariant.ToString());
                         if (formula.Contains("$$"))
                         {
-                            decimal val = Evaluate(RecursiveString(formula, absoluteSourceData));
+                            decimal val = PayrollCalculationHelper.Evaluate(RecursiveString(formula, absoluteSourceData));
                             absoluteSourceData[i].AssignKeyValue(PRTansCols.Amount.ToString(), val);
                         }
                     }
@@ -153,27 +153,6 @@ namespace EvnoVel.Transactions
                 }
             }
             return processedFormula;
-        }
-
-        /// <summary>
-        /// Uses a DataTable computed column as an arithmetic evaluator. The single row exists only
-        /// so the expression can be read back. Any parse or conversion error, including an empty
-        /// operand left by an unmatched id, is passed to the caller with the expression.
-        /// </summary>
-        private static decimal Evaluate(string expression)
-        {
-            try
-            {
-                DataTable dt = new DataTable();
-                DataColumn dc = new DataColumn("Eval", typeof(decimal), expression);
-                dt.Columns.Add(dc);
-                dt.Rows.Add(0);
-                return (decimal)dt.Rows[0]["Eval"];
-            }
-            catch (Exception ex)
-            {
-                throw new InvalidOperationException("Pay component formula could not be evaluated: " + expression, ex);
-            }
         }
 
         /// <summary>

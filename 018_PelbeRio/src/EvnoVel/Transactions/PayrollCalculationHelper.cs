@@ -192,7 +192,7 @@ namespace EvnoVel.Transactions
             return str;
         }
 
-        static decimal Evaluate(string expression)
+        internal static decimal Evaluate(string expression)
         {
             try
             {
