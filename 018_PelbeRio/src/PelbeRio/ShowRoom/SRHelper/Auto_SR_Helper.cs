@@ -90,7 +90,6 @@ namespace PelbeRio.ShowRoom.SRHelper
                                     // fails the validation at once.
                                     if (!string.IsNullOrEmpty((new GetDataBaseResultHelper()).GetResultFromDB(q)))
                                     {
-                                        result = false;
                                         (new MSGHelper()).MessageBox(MessageType.Information, "'" + chassisNo + "' Chassis No alredy exixst in DataBase.");
                                         return false;
                                     }
