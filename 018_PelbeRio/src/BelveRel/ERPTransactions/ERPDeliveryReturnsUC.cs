@@ -260,7 +260,7 @@ namespace BelveRel.ERPTransactions
                 // The picker is disposed once ShowDialog returns. The OK handler works through the
                 // duplicateBarcodeUC field, which must point at this same instance while the
                 // dialog is open.
-                using (ERPSRDuplicateBarcodesUC dupBarwin = new ERPSRDuplicateBarcodesUC(_configData._headerData.GetCMDTValue(FCols.ProductId.ToString()).Id, _configData._headerData.GetStringTValue(FCols.BarCode.ToString()), _configData._headerData))
+                using (ERPSRDuplicateBarcodesUC dupBarwin = new ERPSRDuplicateBarcodesUC())
                 {
                     duplicateBarcodeUC = dupBarwin;
                     BFD bfdGrid = _fdh.GetBFD(FTabs.B1.ToString(), dupBarwin._configData);

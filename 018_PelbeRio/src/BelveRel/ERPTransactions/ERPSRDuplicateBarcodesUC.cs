@@ -25,7 +25,7 @@ namespace BelveRel.ERPTransactions
         /// Builds the duplicate barcode window. The header grid is built before the body so that
         /// the body can replace the default body grid.
         /// </summary>
-        public ERPSRDuplicateBarcodesUC(long branchId, string barcode, FTransDynamicData rowData)
+        public ERPSRDuplicateBarcodesUC()
         {
             _dh = new LandevelTransDesigner(this);
             _configData = new ERPDuplicateBarcodeDesign().GetERPDuplicateBarcodeCols();
