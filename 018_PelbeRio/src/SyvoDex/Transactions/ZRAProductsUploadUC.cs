@@ -544,7 +544,7 @@ Update dbo.MstRates set UnitId = {rowData.GetCMDTValue(FCols.BaseUnitId.ToString
                             errorMessage = "Error occurred: " + ex.Message;
                             Application.Current.Dispatcher.Invoke(() =>
                             {
-                                progressText.Text = "Error occurred: " + ex.Message;
+                                progressText.Text = errorMessage;
                             });
                         }
                         finally
@@ -637,7 +637,7 @@ Update dbo.MstRates set UnitId = {rowData.GetCMDTValue(FCols.BaseUnitId.ToString
                                 errorMessage = "Error occurred: " + ex.Message;
                                 Application.Current.Dispatcher.Invoke(() =>
                                 {
-                                    progressText.Text = "Error occurred: " + ex.Message;
+                                    progressText.Text = errorMessage;
                                 });
                             }
                             finally
