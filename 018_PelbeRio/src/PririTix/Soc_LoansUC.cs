@@ -91,6 +91,7 @@ namespace PririTix
             {
                 _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
             }
+            _socCalHelper.CalculateLoanAmountAfterCharges(_configData._headerData, bfd);
         }
         private void Design()
         {
@@ -228,8 +229,6 @@ namespace PririTix
                                 LoanSubTypeIdProcess();
                                 CaluculateIntallmentsBody();
                                 GetChargesAccountDetails();
-                                BFD chargesBfd = _dexph.GetBFD(FTabs.B2.ToString(), _configData);
-                                _socCalHelper.CalculateLoanAmountAfterCharges(_configData._headerData, chargesBfd);
                                 break;
                             }
                         case "LoanAmount":
