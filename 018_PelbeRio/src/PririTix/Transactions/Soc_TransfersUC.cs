@@ -278,7 +278,7 @@ namespace PririTix.Transactions
                 // An empty result from the save helper is treated as success. Null, from a failed
                 // transaction id check, or any other text shows the generic error.
                 string saveResult = SavingTransaction(voucherMethod);
-                if (saveResult != null && string.IsNullOrEmpty(saveResult))
+                if (saveResult == string.Empty)
                 {
                     _viewModel.GetMsgAfterSaveForSoc_ERP(_configData, FMData, voucherMethod);
                     return true;

@@ -134,7 +134,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
             if (ValidTransaction())
             {
                 var result = SavingTransaction(voucherMethod);
-                if (result != null && result.Length == 0)
+                if (result == string.Empty)
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, base.FMData,voucherMethod);
                     return true;

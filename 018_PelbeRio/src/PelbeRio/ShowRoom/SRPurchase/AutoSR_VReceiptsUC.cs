@@ -121,7 +121,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
                 // An empty message means success. Null or any other text shows a general prompt and
                 // keeps the entries.
                 string msgString = SavingTransaction(voucherMethod);
-                if (msgString != null && msgString.Length == 0)
+                if (msgString == string.Empty)
                 {
                     _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
                     return true;
