@@ -102,24 +102,6 @@ namespace JalveRio.Views
         }
 
         /// <summary>
-        /// Adding saved Function data to ListView
-        /// </summary>
-        private void AddFunDataToTreeAfterSave()
-        {
-            ListViewItem lvitem = new ListViewItem();
-            lvitem.MouseDoubleClick += Lvitem_MouseDoubleClick;
-            lvitem.Content = _headerData.FunctionName;
-            FunctionData funData = new FunctionData();
-            funData.FunctionName = _headerData.FunctionName;
-            funData.Component = _headerData.Component;
-            lvitem.Tag = funData;
-            // The new entry has no FunctionId or code, only the name and component.
-            // Double-clicking it later loads the parameters and code by name from the database.
-            treelist.Add(funData);
-            lvFunction.Items.Add(lvitem);
-        }
-
-        /// <summary>
         /// Save Button click logic - Used to Save Function Data into DataBase
         /// </summary>
         /// <param name="sender"></param>
@@ -137,9 +119,6 @@ namespace JalveRio.Views
                     if (string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(_sb.ToString())))
                     {
                         _msgh.MessageBox(MessageType.W, "Function Saved Succesfully.");
-                        // This must run before Clear, because it copies the name and component
-                        // from _headerData, and Clear resets them.
-                        AddFunDataToTreeAfterSave();
                         Clear();
                     }
                 }
@@ -310,7 +289,6 @@ namespace JalveRio.Views
                     if (string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(_sb.ToString())))
                     {
                         _msgh.MessageBox(MessageType.W, "Function Updated Successfully.");
-                        UpdateListViewData();
                         Clear();
                     }
                 }
@@ -341,29 +319,6 @@ namespace JalveRio.Views
                 return true;
             }
             return false;
-        }
-
-        /// <summary>
-        /// Updating the ListView
-        /// </summary>
-        private void UpdateListViewData()
-        {
-            if (editLvitem != null)
-            {
-                editLvitem.Content = _headerData.FunctionName;
-                if (editLvitem.Tag != null)
-                {
-                    FunctionData funData = editLvitem.Tag as FunctionData;
-                    if (funData != null)
-                    {
-                        funData.FunctionName = _headerData.FunctionName;
-                        // This cast assumes FunctionId holds a value. For items added through
-                        // AddFunDataToTreeAfterSave, it holds whatever was loaded on double-click.
-                        funData.FunctionId = (int)_headerData.FunctionId;
-                        funData.Component = _headerData.Component;
-                    }
-                }
-            }
         }
 
         private void btnClear_Click(object sender, RoutedEventArgs e)
