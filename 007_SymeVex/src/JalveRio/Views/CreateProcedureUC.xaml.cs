@@ -273,7 +273,6 @@ namespace JalveRio.Views
 
                     new GetDataBaseResultHelper().ExecuteQueryFromDB(sqlInsertQueryForLandevelSP);
                     _msgh.MessageBox(MessageType.Information, "Stored Procedure Saved Succesfully.");
-                    AddFunDataToTreeAfterSave();
                     Clear();
                 }
 
@@ -378,7 +377,6 @@ namespace JalveRio.Views
 
                     new GetDataBaseResultHelper().ExecuteQueryFromDB(Builder.ToString());
                     _msgh.MessageBox(MessageType.Information, "Stored Procedure Updated Succesfully.");
-                    UpdateListViewData();
                     Clear();
                 }
             }
@@ -491,38 +489,6 @@ namespace JalveRio.Views
         }
         private void NotepadCallingProcess()
         {
-        }
-
-        private void AddFunDataToTreeAfterSave()
-        {
-            ListViewItem lvitem = new ListViewItem();
-            lvitem.MouseDoubleClick += Lvitem_MouseDoubleClick;
-            lvitem.Content = DynamicSPs.cp_ + _headerData.ProcedureName;
-            FToolMstData functdata = new FToolMstData();
-            functdata.Name = DynamicSPs.cp_ + _headerData.ProcedureName;
-            lvitem.Tag = functdata;
-            treelist.Add(functdata);
-            lvFunction.Items.Add(lvitem);
-        }
-
-        private void UpdateListViewData()
-        {
-            if (editLvitem != null)
-            {
-                // Renames the item that was double-clicked for editing, both its text and the data
-                // in its Tag, so the list matches without reloading it.
-                editLvitem.Content = _headerData.ProcedureName;
-                if (editLvitem.Tag != null)
-                {
-                    FToolMstData fndata = editLvitem.Tag as FToolMstData;
-                    if (fndata != null)
-                    {
-                        fndata.Name = _headerData.ProcedureName;
-                    }
-                }
-            }
-            
-            
         }
     }
 }
