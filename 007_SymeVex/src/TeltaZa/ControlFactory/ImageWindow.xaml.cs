@@ -16,7 +16,6 @@ namespace TeltaZa.ControlFactory
     {
         public CustomWindow cwin;
         #region DeclareVariables
-        private string _imagePath;
         private BitmapImage _bitmapImage;
         #endregion
         #region Methods
