@@ -308,7 +308,7 @@ namespace TeltaZa.ControlFactory
                         }
                     }
                 }
-                else if (!string.IsNullOrEmpty(txtBox.Text) && isNumber && currentValue != 0)
+                else if (isNumber && currentValue != 0)
                 {
                     if (e.Key == Key.D0 || e.Key == Key.D1 || e.Key == Key.D2 ||
                         e.Key == Key.D3 || e.Key == Key.D4 || e.Key == Key.D5 ||
