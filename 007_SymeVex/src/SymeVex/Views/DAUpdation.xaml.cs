@@ -99,10 +99,10 @@ namespace SymeVex.Views
                 DataTable dtbl = new GetDataBaseResultHelper().GetDataTableByQuery(query);
                 if (dtbl != null && dtbl.Rows.Count > 0)
                 {
+                    _searchedVoucherNo = _headerData.VoucherNo;
                     for (int i = 0; i < dtbl.Rows.Count; i++)
                     {
                         _headerData._transId = Convert.ToInt64(dtbl.Rows[i]["TransId"].ToString());
-                        _searchedVoucherNo = _headerData.VoucherNo;
                         _headerData.Document1 = dtbl.Rows[i]["DocumentPath1"].ToString();
                         _headerData.Document1FilePath = ch.ReplaceFileInDocumentLocation(_headerData.Document1, string.Empty, _headerData.DocumentLocation);
                         _headerData.Document2 = dtbl.Rows[i]["DocumentPath2"].ToString();
