@@ -408,6 +408,9 @@ namespace FI_PrintHelpLib.Helpers
                     List<string> filePath = new List<string>();
                     filePath.AddRange(printdocList);
 
+                    // A lambda inside a struct cannot use this, so the placeholder lookups go
+                    // through a copy. The struct holds no state that a lookup changes.
+                    WhatsappHelper self = this;
                     var array = imagePath.Split(',');
                     if (array != null && array.Count() > 0)
                     {
@@ -417,22 +420,7 @@ namespace FI_PrintHelpLib.Helpers
                             {
                                 // All placeholders in one entry are filled into the same path, so
                                 // each entry adds exactly one path.
-                                var u = array[i];
-                                string[] columns = Regex.Split(array[i], @"@@#");
-                                if (columns != null && columns.Count() > 0)
-                                {
-                                    foreach (var item in columns)
-                                    {
-                                        if (u.Contains("@@#" + item + "@@#"))
-                                        {
-                                            var colvalue = GetValueForWhatappMsg(item, headerobj);
-                                            if (colvalue != null)
-                                            {
-                                                u = u.Replace("@@#" + item + "@@#", colvalue.ToString()).Trim();
-                                            }
-                                        }
-                                    }
-                                }
+                                var u = FillPlaceholders(array[i], item => self.GetValueForWhatappMsg(item, headerobj));
                                 if (!string.IsNullOrEmpty(u))
                                 {
                                     filePath.Add(u);
@@ -454,21 +442,7 @@ namespace FI_PrintHelpLib.Helpers
                     var phoneNumber = dataTable.Rows[0]["ToMobileNo"].ToString();
                     if (phoneNumber.Contains("@@#"))
                     {
-                        string[] columns = Regex.Split(phoneNumber, @"@@#");
-                        if (columns != null && columns.Count() > 0)
-                        {
-                            foreach (var item in columns)
-                            {
-                                if (phoneNumber.Contains("@@#" + item + "@@#"))
-                                {
-                                    var colvalue = GetValueForWhatappMsg(item, headerobj);
-                                    if (colvalue != null)
-                                    {
-                                        phoneNumber = phoneNumber.Replace("@@#" + item + "@@#", colvalue.ToString()).Trim();
-                                    }
-                                }
-                            }
-                        }
+                        phoneNumber = FillPlaceholders(phoneNumber, item => self.GetValueForWhatappMsg(item, headerobj));
                     }
                     // if phone number is empty then check config party mobile has any value in header data
                     if (string.IsNullOrEmpty(phoneNumber))
@@ -566,22 +540,7 @@ namespace FI_PrintHelpLib.Helpers
                             {
                                 if (array[x].Contains(@"@@#"))
                                 {
-                                    var u = array[x];
-                                    string[] columns = Regex.Split(array[x], @"@@#");
-                                    if (columns != null && columns.Count() > 0)
-                                    {
-                                        foreach (var item in columns)
-                                        {
-                                            if (u.Contains("@@#" + item + "@@#"))
-                                            {
-                                                var colvalue = GetDataFromDataTable(dtt.Rows[i], item);
-                                                if (colvalue != null)
-                                                {
-                                                    u = u.Replace("@@#" + item + "@@#", colvalue.ToString()).Trim();
-                                                }
-                                            }
-                                        }
-                                    }
+                                    var u = FillPlaceholders(array[x], item => GetDataFromDataTable(dtt.Rows[i], item));
                                     if (!string.IsNullOrEmpty(u))
                                     {
                                         filePath.Add(u);
@@ -600,21 +559,7 @@ namespace FI_PrintHelpLib.Helpers
                         var phoneNumber = dataTable.Rows[0]["ToMobileNo"].ToString();
                         if (phoneNumber.Contains("@@#"))
                         {
-                            string[] columns = Regex.Split(phoneNumber, @"@@#");
-                            if (columns != null && columns.Count() > 0)
-                            {
-                                foreach (var item in columns)
-                                {
-                                    if (phoneNumber.Contains("@@#" + item + "@@#"))
-                                    {
-                                        var colvalue = GetDataFromDataTable(dtt.Rows[i],item);
-                                        if (colvalue != null)
-                                        {
-                                            phoneNumber = phoneNumber.Replace("@@#" + item + "@@#", colvalue.ToString()).Trim();
-                                        }
-                                    }
-                                }
-                            }
+                            phoneNumber = FillPlaceholders(phoneNumber, item => GetDataFromDataTable(dtt.Rows[i], item));
                         }
                         // if phone number is empty then check config party mobile has any value in header data
                         if (string.IsNullOrEmpty(phoneNumber))
@@ -929,9 +874,33 @@ namespace FI_PrintHelpLib.Helpers
         #endregion
 
         /// <summary>
+        /// Replaces each @@#Name@@# in text with getValue(Name), trimming after each replacement.
+        /// A placeholder whose value is null stays as it is.
+        /// </summary>
+        private static string FillPlaceholders(string text, Func<string, object> getValue)
+        {
+            string[] columns = Regex.Split(text, @"@@#");
+            if (columns != null && columns.Count() > 0)
+            {
+                foreach (var item in columns)
+                {
+                    if (text.Contains("@@#" + item + "@@#"))
+                    {
+                        var colvalue = getValue(item);
+                        if (colvalue != null)
+                        {
+                            text = text.Replace("@@#" + item + "@@#", colvalue.ToString()).Trim();
+                        }
+                    }
+                }
+            }
+            return text;
+        }
+
+        /// <summary>
         /// Returns the column's text for the row. A missing column or DBNull gives an empty string.
         /// </summary>
-        private string GetDataFromDataTable(DataRow dr, string colName)
+        private static string GetDataFromDataTable(DataRow dr, string colName)
         {
             string colvalue = string.Empty;
             if (dr.Table.Columns.Contains(colName) && dr[colName] != DBNull.Value)
