@@ -595,9 +595,7 @@ namespace WelneTor.Helpers
                     @"Insert into dbo.Menu Values" + Environment.NewLine +
                     @" (1225,'BOM',1,103,'General','General','',0,0, " + Convert.ToInt32(FVersion.Version1) + ")";
 
-            var _barcodePolicyMenu = @"if not exists(select MenuItemId from dbo.Menu Where MenuItemId = 1685)" + Environment.NewLine +
-                    @"Insert into dbo.Menu Values" + Environment.NewLine +
-                    @" (1685, 'Barcode Policy', 1, 99, 'General', 'General', '', 0, '0', " + Convert.ToInt32(FVersion.Version1) + ")";
+            var _barcodePolicyMenu = GetBarcodePolicyMenu();
 
             _cyrarelMenu += Environment.NewLine + Environment.NewLine + _barcodesMenu + Environment.NewLine + _barcodePolicyMenu;
 
@@ -713,11 +711,8 @@ namespace WelneTor.Helpers
                 " (8632,'ERP Exchange Days Setup',98,988,'ERP','ERP','',0,0, " + Convert.ToInt32(FVersion.Version1) + "),  " + Environment.NewLine +
                 " (1226,'Production Stages',1,103,'ERP','ERP','',0,1," + Convert.ToInt32(FVersion.Version1) + ")";
 
-            // This guard only skips the row if 1685 is already present. GetCYRARELMenu guards
-            // its insert of 1685 the same way.
-            var _barcodePolicyMenu = @"if not exists(select MenuItemId from dbo.Menu Where MenuItemId = 1685)" + Environment.NewLine +
-                @"Insert into dbo.Menu Values" + Environment.NewLine +
-                @" (1685, 'Barcode Policy', 1, 99, 'General', 'General', '', 0, '0', " + Convert.ToInt32(FVersion.Version1) + ")";
+            // GetCYRARELMenu inserts 1685 through the same guarded statement.
+            var _barcodePolicyMenu = GetBarcodePolicyMenu();
 
             string _barcodesMenu = @"if not exists(select MenuItemId from dbo.Menu Where MenuItemId = 1225)" + Environment.NewLine +
                 @"Insert into dbo.Menu Values" + Environment.NewLine +
@@ -728,6 +723,17 @@ namespace WelneTor.Helpers
             _erpMenu += Environment.NewLine + _barcodePolicyMenu + Environment.NewLine + _barcodesMenu;
 
             return _erpMenu;
+        }
+
+        /// <summary>
+        /// Inserts 1685 Barcode Policy only if it is missing, so GetCYRARELMenu and GetERPMenu
+        /// can both emit it.
+        /// </summary>
+        private static string GetBarcodePolicyMenu()
+        {
+            return @"if not exists(select MenuItemId from dbo.Menu Where MenuItemId = 1685)" + Environment.NewLine +
+                @"Insert into dbo.Menu Values" + Environment.NewLine +
+                @" (1685, 'Barcode Policy', 1, 99, 'General', 'General', '', 0, '0', " + Convert.ToInt32(FVersion.Version1) + ")";
         }
 
         /// <summary>
