@@ -159,12 +159,8 @@ namespace ZenviRex.Helpers
                                         // gets copied. The change stays in dtb, so later tables
                                         // copying the same column see the rewritten text.
                                         dtb.AsEnumerable().Select(x => { x[colData.ColumnName] = " ISNULL((Select MstId from dbo.Mst Where Name ='" + x[colData.ColumnName]?.ToString() + "' and TypeId = " + 1003.ToString() + "),0)"; return x; }).ToList();
-                                        bulkCopy.ColumnMappings.Add(colData.ColumnName, item.Key.Equals("Mst") ? colData.ColumnName : colData.TableColumnName);
                                     }
-                                    else
-                                    {
-                                        bulkCopy.ColumnMappings.Add(colData.ColumnName, item.Key.Equals("Mst") ? colData.ColumnName : colData.TableColumnName);
-                                    }
+                                    bulkCopy.ColumnMappings.Add(colData.ColumnName, item.Key.Equals("Mst") ? colData.ColumnName : colData.TableColumnName);
                                 }
                                 i1++;
                             }
