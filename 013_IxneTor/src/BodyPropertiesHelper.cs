@@ -255,7 +255,7 @@ namespace IxneTor
             {
                 System.Globalization.CultureInfo _IndianCultureInfo = new System.Globalization.CultureInfo("hi-IN");
                 _IndianCultureInfo.NumberFormat.CurrencySymbol = "";
-                finalValue = dec_finalValue.ToString("c" + (decimalPlaces == null ? "" : decimalPlaces.Trim()), _IndianCultureInfo);
+                finalValue = dec_finalValue.ToString("c" + decimalPlaces?.Trim(), _IndianCultureInfo);
             }
             return finalValue; 
         }
@@ -272,7 +272,7 @@ namespace IxneTor
             nfi.CurrencySymbol = "";                
             if (decimal.TryParse(finalValue, out dec_finalValue))
             {
-                finalValue = dec_finalValue.ToString("N" + (decimalPlaces == null ? "" : decimalPlaces.Trim()), nfi);
+                finalValue = dec_finalValue.ToString("N" + decimalPlaces?.Trim(), nfi);
             }
             return finalValue;
 

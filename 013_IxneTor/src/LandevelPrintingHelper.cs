@@ -714,7 +714,7 @@ namespace IxneTor
                 // places, 1234567.5 is grouped in the Indian style as 12,34,567.50.
                 System.Globalization.CultureInfo indiaCI = new System.Globalization.CultureInfo("hi-IN");
                 indiaCI.NumberFormat.CurrencySymbol = string.Empty;
-                finalValue = finalvalueInDecimal.ToString("c" + (decimalPlaces == null ? "" : decimalPlaces.Trim()), indiaCI);
+                finalValue = finalvalueInDecimal.ToString("c" + decimalPlaces?.Trim(), indiaCI);
             }
             return finalValue;
         }
@@ -731,7 +731,7 @@ namespace IxneTor
 
             if (decimal.TryParse(finalValue, out finalvalueInDecimal))
             {
-                finalValue = finalvalueInDecimal.ToString("N" + (decimalPlaces == null ? "" : decimalPlaces.Trim()), currencyFormatInfo);
+                finalValue = finalvalueInDecimal.ToString("N" + decimalPlaces?.Trim(), currencyFormatInfo);
             }
 
             return finalValue;
