@@ -212,9 +212,9 @@ namespace ZenviRex.Helpers
                     }
                 }
             }
-            // When every column was skipped because it had no value, bl stays true and the check
-            // passes.
-            return bl;
+            // Every failure has returned false above, so the check passes here, also when every
+            // column was skipped because it had no value.
+            return true;
         }
 
         /// <summary>
@@ -405,8 +405,6 @@ namespace ZenviRex.Helpers
 
         public bool BodyValidation(FMstFeaturesData configData)
         {
-            bool bl = true;
-
             // With no body tabs configured the body passes; otherwise each tab must pass.
             foreach (MstBFD bfd in configData.BfdList)
             {
@@ -414,14 +412,13 @@ namespace ZenviRex.Helpers
                 // so a body with only such tabs passes.
                 if (KeyCondition(bfd, configData))
                 {
-                    bl = BodyFieldsValidationForSave(bfd, configData._headerData);
-                    if (!bl)
+                    if (!BodyFieldsValidationForSave(bfd, configData._headerData))
                     {
                         return false;
                     }
                 }
             }
-            return bl;
+            return true;
         }
         #region Body validations
 
