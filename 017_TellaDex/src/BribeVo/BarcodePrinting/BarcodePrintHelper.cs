@@ -157,10 +157,9 @@ namespace BribeVo.BarcodePrinting
             }
             if (!string.IsNullOrEmpty(printername))
             {
-                List<Dictionary<string, string>> barvaldictlist = new List<Dictionary<string, string>>();
                 foreach (var data1 in configurationList)
                 {
-                    barvaldictlist.Clear();
+                    List<Dictionary<string, string>> barvaldictlist = new List<Dictionary<string, string>>();
                     if (!string.IsNullOrEmpty(data1.PRNXele))
                     {
                         var prnvariabledict = GetVariablesPrintBarcode(data1.PRNXele);
@@ -232,8 +231,8 @@ namespace BribeVo.BarcodePrinting
                             }
                         }
                     }
-                    // barvaldictlist is declared outside the configuration loop and is cleared at
-                    // the start of each configuration, so each one prints only its own value sets.
+                    // barvaldictlist is new for each configuration, so each one prints only its own
+                    // value sets.
                     if (barvaldictlist.Count > 0)
                     {
                         FinalBCData bcData = new FinalBCData();
