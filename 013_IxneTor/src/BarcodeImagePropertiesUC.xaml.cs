@@ -334,20 +334,9 @@ namespace IxneTor
                     barcodeImage.Width = Convert.ToDouble(_barcodeImagePropertiesData.BarcodeWidth);
                     barcodeImage.Height = Convert.ToDouble(_barcodeImagePropertiesData.BarcodeHeight);
 
-                    System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image);
-                    // This copies the GDI bitmap into a WPF ImageSource so the Image control can
-                    // show it. Passing Int32Rect.Empty converts the whole bitmap.
-                    ImageSource imageSource;
-                    try
-                    {
-                        imageSource = PrintLibHelper.ToBitmapSource(bitmap);
-                    }
-                    finally
-                    {
-                        bitmap.Dispose();
-                        image.Dispose();
-                    }
-                    barcodeImage.Source = imageSource;
+                    // This copies the GDI image into a WPF ImageSource so the Image control can
+                    // show it, and disposes the GDI image.
+                    barcodeImage.Source = PrintLibHelper.ToBitmapSource(image);
                     barcodeImage.Stretch = System.Windows.Media.Stretch.Fill;
                 }
             }

@@ -532,12 +532,9 @@ namespace IxneTor
                         Width = _barcodeImagePropertiesData.BarcodeWidth,
                         Height = _barcodeImagePropertiesData.BarcodeHeight
                     };
-                    System.Drawing.Bitmap bmp2 = new System.Drawing.Bitmap(_imageToReturn);
-                    // Converts the System.Drawing bitmap into a WPF ImageSource so it can sit in a
-                    // WPF Image control.
-                    ImageSource img = PrintLibHelper.ToBitmapSource(bmp2);
-                    bmp2.Dispose();
-                    _imageToReturn.Dispose();
+                    // Converts the System.Drawing image into a WPF ImageSource so it can sit in a
+                    // WPF Image control, and disposes the System.Drawing image.
+                    ImageSource img = PrintLibHelper.ToBitmapSource(_imageToReturn);
                     myimg.Source = img;
                     myimg.Stretch = Stretch.Fill;
                     return myimg;

@@ -48,5 +48,23 @@ namespace IxneTor
                 DeleteObject(hBitmap);
             }
         }
+
+        /// <summary>
+        /// Converts the image through a Bitmap copy of it, then disposes the copy and the image,
+        /// also when the conversion throws.
+        /// </summary>
+        internal static BitmapSource ToBitmapSource(System.Drawing.Image image)
+        {
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image);
+            try
+            {
+                return ToBitmapSource(bitmap);
+            }
+            finally
+            {
+                bitmap.Dispose();
+                image.Dispose();
+            }
+        }
     }
 }
