@@ -212,21 +212,11 @@ namespace GarbeVik
                                         {
                                             bool selectSave = _msgh.MessageBox(MessageType.Information,
                                             "Are you sure, want to renumber the Vouchers?", "Yes", "No");
-                                            if (selectSave)
-                                            {
-                                                isProcessSuccess = true;
-                                                renumberFailed |= !DoRenumbering(deletedVNList, notExistedInDBVNList, vs, _bodyDt);
-
-                                            }
-                                            else
+                                            if (!selectSave)
                                                 break;
-
+                                            isProcessSuccess = true;
                                         }
-                                        else
-                                        {
-                                            renumberFailed |= !DoRenumbering(deletedVNList, notExistedInDBVNList, vs, _bodyDt);
-
-                                        }
+                                        renumberFailed |= !DoRenumbering(deletedVNList, notExistedInDBVNList, vs, _bodyDt);
 
                                     }
                                     else
