@@ -96,33 +96,28 @@ namespace GarbeVik
         }
         private void FilesCopyFromOneFolderToAnother(string sourceFolder, string desinationFolder)
         {
-            try
-            {
-                string[] Files = Directory.GetFiles(sourceFolder);
+            string[] Files = Directory.GetFiles(sourceFolder);
 
-                if (Files != null && Files.Count() > 0)
+            if (Files != null && Files.Count() > 0)
+            {
+                foreach (string file in Files)
                 {
-                    foreach (string file in Files)
+                    string name = Path.GetFileName(file);
+                    string dest = Path.Combine(desinationFolder, name);
+                    if (File.Exists(dest))
                     {
-                        string name = Path.GetFileName(file);
-                        string dest = Path.Combine(desinationFolder, name);
-                        if (File.Exists(dest))
+                        try
                         {
-                            try
-                            {
-                                File.Delete(dest);
-                            }
-                            catch (Exception e) { }
+                            File.Delete(dest);
                         }
-                        File.Copy(file, dest, true);
+                        catch (Exception e) { }
                     }
-                    Directory.Delete(sourceFolder, true);
+                    File.Copy(file, dest, true);
                 }
-                else
-                    System.Windows.MessageBox.Show("No files found to replace. Please contact landevel");
+                Directory.Delete(sourceFolder, true);
             }
-            catch (Exception ex)
-            { throw; }
+            else
+                System.Windows.MessageBox.Show("No files found to replace. Please contact landevel");
         }
 
 

@@ -618,30 +618,23 @@ namespace VelleVo
 
             if (!string.IsNullOrEmpty(connectionString))
             {
-                try
-                {
-                    SqlConnection conn = new SqlConnection(connectionString);
-                    conn.Open();
+                SqlConnection conn = new SqlConnection(connectionString);
+                conn.Open();
 
-                    using (conn)
+                using (conn)
+                {
+                    SqlCommand query = new SqlCommand(script, conn);
+                    if (parameters != null)
+                        query.Parameters.AddRange(parameters);
+                    using (SqlDataReader reader = query.ExecuteReader())
                     {
-                        SqlCommand query = new SqlCommand(script, conn);
-                        if (parameters != null)
-                            query.Parameters.AddRange(parameters);
-                        using (SqlDataReader reader = query.ExecuteReader())
+                        while (reader.Read())
                         {
-                            while (reader.Read())
-                            {
-                                dbResult += reader[0]?.ToString();
-                            }
+                            dbResult += reader[0]?.ToString();
                         }
                     }
-                    conn.Close();
                 }
-                catch
-                {
-                    throw;
-                }
+                conn.Close();
             }
 
             return dbResult;

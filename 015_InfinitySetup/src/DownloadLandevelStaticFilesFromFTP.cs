@@ -104,35 +104,30 @@ namespace InfinitySetup
         }
         private void FilesCopyFromOneFolderToAnother(string sourceFolder, string desinationFolder)
         {
-            try
+            string[] files = System.IO.Directory.GetFiles(sourceFolder);
+            if (files != null && files.Count() > 0)
             {
-                string[] files = System.IO.Directory.GetFiles(sourceFolder);
-                if (files != null && files.Count() > 0)
-                {
 
-                    foreach (string name in files)
+                foreach (string name in files)
+                {
+                    string fileName = System.IO.Path.GetFileName(name);
+                    string destFile = System.IO.Path.Combine(desinationFolder, fileName);
+                    if (System.IO.File.Exists(destFile))
                     {
-                        string fileName = System.IO.Path.GetFileName(name);
-                        string destFile = System.IO.Path.Combine(desinationFolder, fileName);
-                        if (System.IO.File.Exists(destFile))
+                        try
                         {
-                            try
-                            {
-                                System.IO.File.Delete(destFile);
-                            }
-                            catch (Exception) { }
+                            System.IO.File.Delete(destFile);
                         }
-                        System.IO.File.Copy(name, destFile, true);
+                        catch (Exception) { }
                     }
-                    System.IO.Directory.Delete(sourceFolder, true);
+                    System.IO.File.Copy(name, destFile, true);
                 }
-                else
-                {
-                    MessageBox.Show("No files found to replace. Please contact landevel");
-                }
-
+                System.IO.Directory.Delete(sourceFolder, true);
             }
-            catch { throw; }
+            else
+            {
+                MessageBox.Show("No files found to replace. Please contact landevel");
+            }
         }
         public bool DownloadapachetomcatZipFolder(string installationPath)
         {
