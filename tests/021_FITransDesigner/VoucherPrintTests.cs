@@ -35,29 +35,18 @@ namespace Tests.FITransDesigner
         }
 
         [Fact]
-        public void A_bulk_payslip_is_printed_for_every_employee_row_of_a_body_that_keeps_a_default_row()
+        public void A_bulk_payslip_is_printed_for_every_employee_row_and_another_tab_with_its_own_rows_less_its_default_row()
         {
             FTransDynamicData[] rows = { Row(Amount(FCols.Qty, 1)), Row(Amount(FCols.Qty, 2)), Row(Amount(FCols.Qty, 3)), Row(Amount(FCols.Qty, 0)) };
+            FTransDynamicData[] tabRows = { Row(Amount(FCols.Qty, 5)), Row(Amount(FCols.Qty, 6)), Row(Amount(FCols.Qty, 0)) };
             BFD body = Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { new TH.FIQty(1, "Body").colData }, rows) with { RequiredDefaultRow = 1 };
-            var payslips = default(FTransFeaturesData) with { _headerData = Row(), HeaderColsList = new List<TransColumnPropertiesData>(), BfdList = new List<BFD> { body }, _editTransDetails = new EditTransDetails() };
+            BFD tab = Grid(FTabs.B2.ToString(), new List<TransColumnPropertiesData> { new TH.FIQty(1, "B2").colData }, tabRows) with { RequiredDefaultRow = 1, TabName = "Deductions" };
+            var payslips = default(FTransFeaturesData) with { _headerData = Row(), HeaderColsList = new List<TransColumnPropertiesData>(), BfdList = new List<BFD> { body, tab }, _editTransDetails = new EditTransDetails() };
             PrintProcessHelper.PrintCount = 0;
 
             new LandevelTransPrintProcess().PrintTransactionProcessForBulkPaySlip(new LandevelMenuItemData { MenuItemId = 8625 }, payslips, 0);
 
             Assert.Equal(3, PrintProcessHelper.PrintCount);
-        }
-
-        [Fact]
-        public void A_bulk_payslip_prints_another_tab_with_its_own_rows_less_its_default_row()
-        {
-            FTransDynamicData[] rows = { Row(Amount(FCols.Qty, 1)), Row(Amount(FCols.Qty, 2)), Row(Amount(FCols.Qty, 0)) };
-            FTransDynamicData[] tabRows = { Row(Amount(FCols.Qty, 5)), Row(Amount(FCols.Qty, 6)), Row(Amount(FCols.Qty, 0)) };
-            BFD body = Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { new TH.FIQty(1, "Body").colData }, rows) with { RequiredDefaultRow = 1 };
-            BFD tab = Grid(FTabs.B2.ToString(), new List<TransColumnPropertiesData> { new TH.FIQty(1, "B2").colData }, tabRows) with { RequiredDefaultRow = 1, TabName = "Deductions" };
-            var payslips = default(FTransFeaturesData) with { _headerData = Row(), HeaderColsList = new List<TransColumnPropertiesData>(), BfdList = new List<BFD> { body, tab }, _editTransDetails = new EditTransDetails() };
-
-            new LandevelTransPrintProcess().PrintTransactionProcessForBulkPaySlip(new LandevelMenuItemData { MenuItemId = 8625 }, payslips, 0);
-
             Assert.Equal(tabRows.Take(2), PrintProcessHelper.Printed.OfType<PrintingDataObjects>().Single(x => x.Name == "Deductions").ObjList);
         }
     }
