@@ -39,10 +39,7 @@ namespace Tests.PelbeRio
         [Fact]
         public void Picking_product_11_and_Add_put_one_row_of_it_at_quantity_2_and_rate_50_with_its_barcode_and_unit_in_the_grid()
         {
-            var screen = (AccStaticBarcodePrintingUC)FormatterServices.GetUninitializedObject(typeof(AccStaticBarcodePrintingUC));
-            screen._configData = new AccStaticBarcodePrintingDesign().GetSystemDefinedColumns(1);
-            BFD grid = screen._configData.BfdList.Single();
-            new FIAdvGridControl(screen).GetDevExpTransGridControl(grid, (TransDevExpGridControl)grid.DevExpGC, screen);
+            var (screen, grid) = OnItsDesign();
             TransColumnPropertiesData Header(TransColumnPropertiesData column) => screen._configData.HeaderColsList.Single(x => x.ColumnName == column.ColumnName);
             TransColumnPropertiesData product = Header(new AccStactProduct(0, null).colData), qty = Header(new global::TellaDex.Helpers.FHQty(0, null).colData),
                 rate = Header(new global::TellaDex.Helpers.FHeaderRate(0, null).colData), barcode = Header(new AccStaticBarcode(0, null).colData), unit = Header(new AccUnitId(0, null).colData);
@@ -70,6 +67,38 @@ namespace Tests.PelbeRio
             Assert.Equal((2m, 50m), (row.GetDecimalTValue(new AccFIQty(0, null).colData.ColumnName), row.GetDecimalTValue(new AccRate(0, null).colData.ColumnName)));
             Assert.Equal(("8901", "Slim"), (row.GetStringTValue(new AccBBarcode(0, null).colData.ColumnName), row.GetStringTValue(new AccVariant(0, null).colData.ColumnName)));
             Assert.Equal(7L, row.GetCMDTValue("Unit").Id);
+        }
+
+        /// <summary>
+        /// A rate of 50 typed in the header stays 50 when the field is left, though the header's
+        /// Rate shares its name with the grid's rate column, whose totals leaving a field carries to
+        /// the header (LandevelBaseTrans.LostKeyboardFocus, CarryForwardBodyTotalsToHeader); Add
+        /// then puts it on the label row.
+        /// </summary>
+        [Fact]
+        public void A_rate_of_50_typed_in_the_header_stays_50_when_the_field_is_left_and_Add_puts_it_on_the_label_row()
+        {
+            var (screen, grid) = OnItsDesign();
+            TransColumnPropertiesData Header(TransColumnPropertiesData column) => screen._configData.HeaderColsList.Single(x => x.ColumnName == column.ColumnName);
+            TransColumnPropertiesData product = Header(new AccStactProduct(0, null).colData), qty = Header(new global::TellaDex.Helpers.FHQty(0, null).colData),
+                rate = Header(new global::TellaDex.Helpers.FHeaderRate(0, null).colData);
+            FTransDynamicData header = Row((product.ColumnName, product.DataType, new CommonMstData { Id = 11 }), (qty.ColumnName, qty.DataType, 2m), (rate.ColumnName, rate.DataType, 50m));
+            screen._configData._headerData = header;
+
+            screen.LostKeyboardFocus(null, rate, header);
+            screen.ButtonProcess(null, Header(new AccAddBtn(0, null).colData), header);
+
+            Assert.Equal(50m, Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid)).GetDecimalTValue(new AccRate(0, null).colData.ColumnName));
+        }
+
+        /// <summary>The screen with its own design, whose grid the designer's grid builder has filled.</summary>
+        private static (AccStaticBarcodePrintingUC screen, BFD grid) OnItsDesign()
+        {
+            var screen = (AccStaticBarcodePrintingUC)FormatterServices.GetUninitializedObject(typeof(AccStaticBarcodePrintingUC));
+            screen._configData = new AccStaticBarcodePrintingDesign().GetSystemDefinedColumns(1);
+            BFD grid = screen._configData.BfdList.Single();
+            new FIAdvGridControl(screen).GetDevExpTransGridControl(grid, (TransDevExpGridControl)grid.DevExpGC, screen);
+            return (screen, grid);
         }
     }
 }

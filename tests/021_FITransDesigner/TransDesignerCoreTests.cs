@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Linq;
-using System.Runtime.Serialization;
 using CalveRel.Constants;
 using FI_TransDesigner.Helpers;
 using FI_TransDesigner.TransData;
-using SyvoDex.Transactions;
 using Xunit;
 
 namespace Tests.FITransDesigner
@@ -214,36 +211,6 @@ namespace Tests.FITransDesigner
             Assert.False(helper.ConditionCheckProcess(stock, row));
             stock = new FTransStockLedgerData(0) { ConditionName = "Scheme", Condition = "EQ", ConditionValue = "NONE" };
             Assert.True(helper.ConditionCheckProcess(stock, row));
-        }
-    }
-
-    /// <summary>
-    /// The header's fields as leaving one carries the grids' totals to them
-    /// (LandevelBaseTrans.LostKeyboardFocus, CarryForwardBodyTotalsToHeader), on static barcode
-    /// printing (8153, AccStaticBarcodePrintingUC) taken on its own design as
-    /// AccStaticBarcodePrintingTests takes it: its header's typed Rate shares its name with the
-    /// grid's rate column.
-    /// </summary>
-    [Collection("Cluster session")]
-    public class HeaderTotalsTests
-    {
-        [Fact]
-        public void A_rate_of_50_typed_in_the_header_stays_50_when_the_field_is_left_and_Add_puts_it_on_the_label_row()
-        {
-            var screen = (AccStaticBarcodePrintingUC)FormatterServices.GetUninitializedObject(typeof(AccStaticBarcodePrintingUC));
-            screen._configData = new AccStaticBarcodePrintingDesign().GetSystemDefinedColumns(1);
-            BFD grid = screen._configData.BfdList.Single();
-            new FIAdvGridControl(screen).GetDevExpTransGridControl(grid, (TransDevExpGridControl)grid.DevExpGC, screen);
-            TransColumnPropertiesData Header(TransColumnPropertiesData column) => screen._configData.HeaderColsList.Single(x => x.ColumnName == column.ColumnName);
-            TransColumnPropertiesData product = Header(new AccStactProduct(0, null).colData), qty = Header(new global::TellaDex.Helpers.FHQty(0, null).colData),
-                rate = Header(new global::TellaDex.Helpers.FHeaderRate(0, null).colData);
-            FTransDynamicData header = TransRows.Data((product.ColumnName, product.DataType, new CommonMstData { Id = 11 }), (qty.ColumnName, qty.DataType, 2m), (rate.ColumnName, rate.DataType, 50m));
-            screen._configData._headerData = header;
-
-            screen.LostKeyboardFocus(null, rate, header);
-            screen.ButtonProcess(null, Header(new AccAddBtn(0, null).colData), header);
-
-            Assert.Equal(50m, Assert.Single(new FIDevExpHelper().GetBodyDataSource(grid)).GetDecimalTValue(new AccRate(0, null).colData.ColumnName));
         }
     }
 }
