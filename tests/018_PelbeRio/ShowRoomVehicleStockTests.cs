@@ -29,16 +29,8 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_vehicle_sale_takes_its_chassis_out_of_the_headers_bin()
         {
-            BFD chassis = Grid(FTabs.Body.ToString(), null,
+            FTransFeaturesData screen = VehicleRowOnBin9(out FTransDynamicData row,
                 Row((ChassisNoCols.ChassisNoId.ToString(), FDataTypes.Long.ToString(), 31L), Amount(ChassisNoCols.Qty, 1)));
-            TransColumnPropertiesData chassisNo = new AutoSR_PChassisNo(5, "Body").colData;
-            FTransDynamicData row = Row((FCols.RNo.ToString(), "Number", 1),
-                Master(new AutoSR_VehicleModelId(1, "Body", false).colData.ColumnName, 21), Master(new AutoSR_ColorId(2, "Body", false).colData.ColumnName, 4),
-                Amount(new AutoSR_BQty(3, "Body", false).colData.ColumnName, 1), Amount(new AutoSR_Rate(4, "Body", false).colData.ColumnName, 500000),
-                (chassisNo.ColumnName, FDataTypes.AddColumn.ToString(), default(FTransFeaturesData) with { BfdList = new List<BFD> { chassis } }));
-            FTransDynamicData header = Row(Master(new AutoSR_BinId(1, "Header").colData.ColumnName, 9));
-            var screen = default(FTransFeaturesData) with { _headerData = header, HfdList = new List<HFD> { default(HFD) with { address = FTabs.H0.ToString() } },
-                BfdList = new List<BFD> { Grid(FTabs.Body.ToString(), new List<TransColumnPropertiesData> { chassisNo }, row) }, _editTransDetails = new EditTransDetails() };
 
             Assert.True(new AutoSR_CurrentStockHelper().ChassisNosValidation(screen));
             FTransStockLedgerData vehicle = new AutoSR_VehicleSIDesignUC(new object(), new LandevelMenuItemData()).Functionality(screen)
@@ -52,7 +44,9 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_chassis_of_no_quantity_leaves_the_next_chassis_its_own_quantity()
         {
-            FTransFeaturesData screen = ScreenWithAChassisOfNoQuantity(out FTransDynamicData row);
+            FTransFeaturesData screen = VehicleRowOnBin9(out FTransDynamicData row,
+                Row((ChassisNoCols.ChassisNoId.ToString(), FDataTypes.Long.ToString(), 31L), Amount(ChassisNoCols.Qty, 0)),
+                Row((ChassisNoCols.ChassisNoId.ToString(), FDataTypes.Long.ToString(), 32L), Amount(ChassisNoCols.Qty, 1)));
 
             FTransStockLedgerData vehicle = new AutoSR_VehicleSIDesignUC(new object(), new LandevelMenuItemData()).Functionality(screen)
                 .Single(x => x.address == FTabs.Body.ToString() && x._screenLevelStockLedgerList.Count > 0)._screenLevelStockLedgerList.Single();
@@ -65,7 +59,9 @@ namespace Tests.PelbeRio
         [Fact]
         public void A_chassis_of_no_quantity_leaves_the_next_purchased_chassis_its_own_valuation_quantity()
         {
-            FTransFeaturesData screen = ScreenWithAChassisOfNoQuantity(out FTransDynamicData row);
+            FTransFeaturesData screen = VehicleRowOnBin9(out FTransDynamicData row,
+                Row((ChassisNoCols.ChassisNoId.ToString(), FDataTypes.Long.ToString(), 31L), Amount(ChassisNoCols.Qty, 0)),
+                Row((ChassisNoCols.ChassisNoId.ToString(), FDataTypes.Long.ToString(), 32L), Amount(ChassisNoCols.Qty, 1)));
 
             FTransStockLedgerData vehicle = new AutoSR_VehiclePVDesignUC(new object(), new LandevelMenuItemData { MenuItemId = (int)MenuItemId.ESTIMATIONLIST }).Functionality(screen)
                 .Single(x => x._screenLevelStockValuationList.Count > 0)._screenLevelStockValuationList.Single();
@@ -75,14 +71,12 @@ namespace Tests.PelbeRio
         }
 
         /// <summary>
-        /// A vehicle row of quantity 1 on a header of bin 9, whose chassis window holds chassis 31 of
-        /// no quantity before chassis 32 of quantity 1.
+        /// A vehicle row of quantity 1 and rate 500000 on a header of bin 9, whose chassis window
+        /// holds the given chassis rows.
         /// </summary>
-        private static FTransFeaturesData ScreenWithAChassisOfNoQuantity(out FTransDynamicData row)
+        private static FTransFeaturesData VehicleRowOnBin9(out FTransDynamicData row, params FTransDynamicData[] chassisRows)
         {
-            BFD chassis = Grid(FTabs.Body.ToString(), null,
-                Row((ChassisNoCols.ChassisNoId.ToString(), FDataTypes.Long.ToString(), 31L), Amount(ChassisNoCols.Qty, 0)),
-                Row((ChassisNoCols.ChassisNoId.ToString(), FDataTypes.Long.ToString(), 32L), Amount(ChassisNoCols.Qty, 1)));
+            BFD chassis = Grid(FTabs.Body.ToString(), null, chassisRows);
             TransColumnPropertiesData chassisNo = new AutoSR_PChassisNo(5, "Body").colData;
             row = Row((FCols.RNo.ToString(), "Number", 1),
                 Master(new AutoSR_VehicleModelId(1, "Body", false).colData.ColumnName, 21), Master(new AutoSR_ColorId(2, "Body", false).colData.ColumnName, 4),
