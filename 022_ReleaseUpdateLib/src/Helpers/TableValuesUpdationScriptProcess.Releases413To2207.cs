@@ -14,7 +14,7 @@ namespace ReleaseUpdateLib.Helpers
         /// incoming text comes first and the new statements follow; the result ends with a line
         /// break. A null script adds only a line break, the same as an empty one.
         /// </summary>
-        private string Get2207VersionTableValuesUpdationScript(string script) //FIN-801
+        private string Get2207VersionTableValuesUpdationScript(string script)
         {
             StringBuilder scriptBuilder = new StringBuilder();
             scriptBuilder.AppendLine(script);
@@ -96,7 +96,7 @@ namespace ReleaseUpdateLib.Helpers
         /// Adds no statements for this version. It still passes the script on, with a line break
         /// added, so the version chain stays unbroken.
         /// </summary>
-        private string Get2206VersionTableValuesUpdationScript(string script)//FIN-782
+        private string Get2206VersionTableValuesUpdationScript(string script)
         {
             StringBuilder scriptBuilder = new StringBuilder();
             scriptBuilder.AppendLine(script);
@@ -107,7 +107,7 @@ namespace ReleaseUpdateLib.Helpers
         /// Lists file names, one row each, for the static download table. The insert has no column
         /// list, so the table must have exactly one insertable column.
         /// </summary>
-        private string Get2205VersionTableValuesUpdationScript(string script)//FIN-762
+        private string Get2205VersionTableValuesUpdationScript(string script)
         {
             StringBuilder scriptBuilder = new StringBuilder();
 
@@ -126,7 +126,7 @@ namespace ReleaseUpdateLib.Helpers
         /// Inserts the default shortcut keys. Each row is (name, two flags, key, scope). The scope
         /// is 'B' or 'H', and the two flags are 0/1 in either order.
         /// </summary>
-        private string Get2204VersionTableValuesUpdationScript(string script)//FIN-764
+        private string Get2204VersionTableValuesUpdationScript(string script)
         {
             StringBuilder scriptBuilder = new StringBuilder();
 
@@ -154,7 +154,7 @@ namespace ReleaseUpdateLib.Helpers
         /// Type 1101 goes to branch preferences, 1119 to product preferences, and every other type
         /// to party preferences.
         /// </summary>
-        private string Get2201VersionTableValuesUpdationScript(string script)//FIN-760
+        private string Get2201VersionTableValuesUpdationScript(string script)
         {
             StringBuilder scriptBuilder = new StringBuilder();
 
@@ -195,7 +195,7 @@ namespace ReleaseUpdateLib.Helpers
         /// This step builds plain text and puts a line break before its statements, where the
         /// StringBuilder steps end with one. Either way, statements stay on separate lines.
         /// </summary>
-        private string Get452VersionTableValuesUpdationScript(string script) //FIN-479
+        private string Get452VersionTableValuesUpdationScript(string script)
         {
             // Sets RoleId and UserId on every Mst row whose TypeId is 1610.
             string scriptString = "update dbo.Mst set RoleId = 1610,UserId = 1 where TypeId = 1610";
@@ -207,7 +207,7 @@ namespace ReleaseUpdateLib.Helpers
         /// Several statements are sent as one batch. They are separated only by line breaks, which
         /// T-SQL accepts without semicolons.
         /// </summary>
-        private string Get450VersionTableValuesUpdationScript(string script)//FIN-534
+        private string Get450VersionTableValuesUpdationScript(string script)
         {
             // The first value of each FusilToolMstProperties row must be one of the
             // FusilToolMstTypes ids inserted above. The first value of each
@@ -272,7 +272,7 @@ namespace ReleaseUpdateLib.Helpers
             return script;
         }
 
-        private string Get447VersionTableValuesUpdationScript(string script)//FIN-506
+        private string Get447VersionTableValuesUpdationScript(string script)
         {
             // Both inserts rely on the table's column order because they have no column list.
             string scriptString = " Insert Into dbo.MstMaxDiscountRate values(9901,9901,2,99) " + Environment.NewLine +
@@ -282,7 +282,7 @@ namespace ReleaseUpdateLib.Helpers
             return script;
         }
 
-        private string Get443VersionTableValuesUpdationScript(string script)//FIN-454
+        private string Get443VersionTableValuesUpdationScript(string script)
         {
             // Each row is an id with a value of 0. The ids are not in numeric order, and the row
             // order has no effect.
@@ -308,7 +308,7 @@ namespace ReleaseUpdateLib.Helpers
             script = script + Environment.NewLine + scriptString;
             return script;
         }
-        private string Get440VersionTableValuesUpdationScript(string script)//FIN-423
+        private string Get440VersionTableValuesUpdationScript(string script)
         {
             // Each row pairs an id with a value of 0, 1 or 2.
             string scriptString = " insert into dbo.FusilAuthData values (2002,1), " + Environment.NewLine +
@@ -330,7 +330,7 @@ namespace ReleaseUpdateLib.Helpers
             script = script + Environment.NewLine + scriptString;
             return script;
         }
-        private string Get441VersionTableValuesUpdationScript(string script)//FIN-535
+        private string Get441VersionTableValuesUpdationScript(string script)
         {
             // Adds one more FusilAuthData row in the same (id, value) form as the other versions.
             string scriptString = " insert into dbo.FusilAuthData values (2056,1)";
@@ -339,7 +339,7 @@ namespace ReleaseUpdateLib.Helpers
             return script;
         }
 
-        private string Get439VersionTableValuesUpdationScript(string script)//FIN-544
+        private string Get439VersionTableValuesUpdationScript(string script)
         {
             // The first insert adds a second 'BankAccountsGroup' (101) row for type 1011,
             // alongside the defaults for 1006 and 1040. The second insert copies every MstType as
@@ -353,7 +353,7 @@ namespace ReleaseUpdateLib.Helpers
             script = script + Environment.NewLine + scriptString;
             return script;
         }
-        private string Get436VersionTableValuesUpdationScript(string script)//FIN-475
+        private string Get436VersionTableValuesUpdationScript(string script)
         {
             // The type group defaults run before the user row. Both statements go into the same
             // batch.
@@ -468,7 +468,7 @@ namespace ReleaseUpdateLib.Helpers
         /// Adds the default AccountsTree rows only when the table is empty. If any row exists, the
         /// block does nothing, so running the script again does not add the defaults twice.
         /// </summary>
-        private string Get413VersionTableValuesUpdationScript(string script)//FIN-413
+        private string Get413VersionTableValuesUpdationScript(string script)
         {
             // The default rows are placed inside the Begin/End block. That script must contain
             // only statements that are valid inside a block, and nothing that has to start a new
