@@ -26,8 +26,8 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string Get336VersionTableScript(string script)
         {
-            string get63 = Get336VersionSubTablesScript();
-            script = script + Environment.NewLine + get63;
+            string subTablesScript = Get336VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }
@@ -49,8 +49,8 @@ namespace ReleaseUpdateLib.Helpers
 
         public string Get330VersionTableScript(string script)
         {
-            string get63 = Get330VersionSubTablesScript();
-            script = script + Environment.NewLine + get63;
+            string subTablesScript = Get330VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }
@@ -82,8 +82,8 @@ namespace ReleaseUpdateLib.Helpers
 
         public string Get328VersionTableScript(string script)
         {
-            string get62 = Get328VersionSubTablesScript();
-            script = script + Environment.NewLine + get62;
+            string subTablesScript = Get328VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }
@@ -113,8 +113,8 @@ namespace ReleaseUpdateLib.Helpers
 
         public string Get326VersionTableScript(string script)
         {
-            string get63 = Get326VersionSubTablesScript();
-            script = script + Environment.NewLine + get63;
+            string subTablesScript = Get326VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }
@@ -144,8 +144,8 @@ namespace ReleaseUpdateLib.Helpers
 
         public string Get319VersionTableScript(string script)
         {
-            string get63 = Get319VersionSubTablesScript();
-            script = script + Environment.NewLine + get63;
+            string subTablesScript = Get319VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }
@@ -169,8 +169,8 @@ namespace ReleaseUpdateLib.Helpers
 
         public string Get318VersionTableScript(string script)
         {
-            string get63 = Get318VersionSubTablesScript();
-            script = script + Environment.NewLine + get63;
+            string subTablesScript = Get318VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }
@@ -195,8 +195,8 @@ namespace ReleaseUpdateLib.Helpers
 
         public string Get316VersionTableScript(string script)
         {
-            string get63 = Get316VersionSubTablesScript();
-            script = script + Environment.NewLine + get63;
+            string subTablesScript = Get316VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }
@@ -236,8 +236,8 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string Get286VersionTableScript(string script)
         {
-            string get63 = Get286VersionSubTablesScript();
-            script = script + Environment.NewLine + get63;
+            string subTablesScript = Get286VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }
@@ -372,8 +372,8 @@ namespace ReleaseUpdateLib.Helpers
 
         public string Get282VersionTableScript(string script)
         {
-            string get63 = Get282VersionSubTablesScript();
-            script = script + Environment.NewLine + get63;
+            string subTablesScript = Get282VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }
@@ -420,8 +420,8 @@ namespace ReleaseUpdateLib.Helpers
 
         public string Get272VersionTableScript(string script)
         {
-            string get63 = Get272VersionSubTablesScript();
-            script = script + Environment.NewLine + get63;
+            string subTablesScript = Get272VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
 
             return script;
         }

@@ -11,8 +11,8 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string Get436VersionTableScript(string script)
         {
-            string expressionTransInfo = Get436VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get436VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get436VersionSubTablesScript()
@@ -32,8 +32,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get433VersionTableScript(string script)
         {
-            string expressionTransInfo = Get433VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get433VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get433VersionSubTablesScript()
@@ -55,8 +55,8 @@ namespace ReleaseUpdateLib.Helpers
         }        
         public string Get430VersionTableScript(string script)
         {
-            string expressionTransInfo = Get430VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get430VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get430VersionSubTablesScript()
@@ -72,8 +72,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get423VersionTableScript(string script)
         {
-            string expressionTransInfo = Get423VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get423VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get423VersionSubTablesScript()
@@ -102,8 +102,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get406VersionTableScript(string script)
         {
-            string expressionTransInfo = Get406VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get406VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get406VersionSubTablesScript()
@@ -128,8 +128,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get400VersionTableScript(string script)
         {
-            string expressionTransInfo = Get400VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get400VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get400VersionSubTablesScript()
@@ -148,8 +148,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get395VersionTableScript(string script)
         {
-            string expressionTransInfo = Get395VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get395VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get395VersionSubTablesScript()
@@ -164,8 +164,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get384VersionTableScript(string script)
         {
-            string expressionTransInfo = Get384VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get384VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get384VersionSubTablesScript()
@@ -190,8 +190,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get381VersionTableScript(string script)
         {
-            string expressionTransInfo = Get381VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get381VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         /// <summary>
@@ -308,8 +308,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get373VersionTableScript(string script)
         {
-            string expressionTransInfo = Get373VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get373VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get373VersionSubTablesScript()
@@ -321,8 +321,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get357VersionTableScript(string script)
         {
-            string expressionTransInfo = Get357VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get357VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get357VersionSubTablesScript()
@@ -336,8 +336,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get354VersionTableScript(string script)
         {
-            string expressionTransInfo = Get354VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get354VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         /// <summary>
@@ -374,8 +374,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get353VersionTableScript(string script)
         {
-            string expressionTransInfo = Get353VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get353VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get353VersionSubTablesScript()
@@ -404,8 +404,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get350VersionTableScript(string script)
         {
-            string expressionTransInfo = Get350VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get350VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get350VersionSubTablesScript()
@@ -500,8 +500,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get343VersionTableScript(string script)
         {
-            string expressionTransInfo = Get343VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get343VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
         public string Get343VersionSubTablesScript()
@@ -525,8 +525,8 @@ namespace ReleaseUpdateLib.Helpers
         }
         public string Get348VersionTableScript(string script)
         {
-            string expressionTransInfo = Get348VersionSubTablesScript();
-            script += Environment.NewLine + expressionTransInfo;
+            string subTablesScript = Get348VersionSubTablesScript();
+            script += Environment.NewLine + subTablesScript;
             return script;
         }
     }

@@ -400,8 +400,8 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string Get440VersionTableScript(string script)
         {
-            string s = Get440VersionSubTablesScript();
-            script = script + Environment.NewLine + s;
+            string subTablesScript = Get440VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
             return script;
         }
     }

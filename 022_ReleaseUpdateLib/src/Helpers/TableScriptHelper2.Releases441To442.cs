@@ -183,8 +183,8 @@ namespace ReleaseUpdateLib.Helpers
         /// </summary>
         public string Get441VersionTableScript(string script)
         {
-            string newfilusil = Get441VersionSubTablesScript();
-            script = script + Environment.NewLine + newfilusil;
+            string subTablesScript = Get441VersionSubTablesScript();
+            script = script + Environment.NewLine + subTablesScript;
             return script;
         }
         #endregion
