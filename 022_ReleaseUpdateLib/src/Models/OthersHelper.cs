@@ -301,10 +301,10 @@ namespace ReleaseUpdateLib.Models
             {
                 if (statement.Trim() != "" && statement.Trim().ToLower().Contains(function.ToLower()))
                 {
-                    var ss = GetFunctionName(statement);
+                    var functionName = GetFunctionName(statement);
                     // The whole statement text is the key, so two identical batches in one script
                     // make Add throw. The callers' catch then reports the failure.
-                    dic.Add(statement, ss);
+                    dic.Add(statement, functionName);
                 }
             }
             return dic;
@@ -321,10 +321,10 @@ namespace ReleaseUpdateLib.Models
                 // A header without the "[dbo].[" prefix has the wrong characters removed.
                 var HeaderString = StriingName[0].Remove(0, functionString.Length).Trim();
                 var dboString = "[dbo].[";
-                var TableName = HeaderString.Remove(0, dboString.Length).Trim();
+                var functionName = HeaderString.Remove(0, dboString.Length).Trim();
                 // Only letters, digits, %, space, dot and underscore survive, so brackets and any
                 // other punctuation are stripped from the name.
-                var objName = Regex.Replace(TableName, "[^a-zA-Z0-9% ._]", string.Empty);
+                var objName = Regex.Replace(functionName, "[^a-zA-Z0-9% ._]", string.Empty);
                 return objName.ToString().Trim();
             }
 
@@ -443,8 +443,8 @@ namespace ReleaseUpdateLib.Models
                     // is treated as a procedure.
                     if (statement.Trim() != "" && statement.ToLower().Contains(function.ToLower()))
                     {
-                        var ss = GetSPName(statement).Trim();
-                        dic.Add(statement, ss);
+                        var procedureName = GetSPName(statement).Trim();
+                        dic.Add(statement, procedureName);
                     }
                 }
             }
@@ -495,10 +495,10 @@ namespace ReleaseUpdateLib.Models
             {
                 var HeaderString = StriingName[0].Remove(0, storedFunctionFile.Length).Trim();
                 var dboString = "[dbo].[";
-                var TableName = HeaderString.Remove(0, dboString.Length).Trim().Split(']');
-                if (TableName.Count() > 0)
+                var nameParts = HeaderString.Remove(0, dboString.Length).Trim().Split(']');
+                if (nameParts.Count() > 0)
                 {
-                    return TableName[0];
+                    return nameParts[0];
                 }
             }
 
@@ -509,7 +509,7 @@ namespace ReleaseUpdateLib.Models
         // triggers
         List<string> GetOldTriggerNamesList()
         {
-            var functionNamesList = new List<string>();
+            var triggerNamesList = new List<string>();
             if (!string.IsNullOrEmpty(FISetupSession._ConnectionString))
             {
                 // sys.triggers lists every trigger in the current database by bare name, with no
@@ -527,14 +527,14 @@ namespace ReleaseUpdateLib.Models
                         {
                             while (reader.Read())
                             {
-                                functionNamesList.Add(reader[0].ToString());
+                                triggerNamesList.Add(reader[0].ToString());
                             }
                         }
                     }
                     connection.Close();
                 }
             }
-            return functionNamesList;
+            return triggerNamesList;
         }
         public bool GetTriggersListAndUpdateToDataBase(string dataBaseScript)
         {
@@ -544,12 +544,12 @@ namespace ReleaseUpdateLib.Models
                 var functionFile = "Create Trigger";
                 var currentReleaseRespective = GetCureentReleaseDataBaseTriggersList(dataBaseScript, functionFile);
 
-                var oldFunctionNamesList = GetOldTriggerNamesList().OrderBy(x => x).ToList();
+                var oldTriggerNamesList = GetOldTriggerNamesList().OrderBy(x => x).ToList();
 
                 var currentFile = string.Empty;
                 foreach (var pair in currentReleaseRespective)
                 {
-                    var ListOf = oldFunctionNamesList.Where(x => x.Equals(pair.Value)).ToList();
+                    var ListOf = oldTriggerNamesList.Where(x => x.Equals(pair.Value)).ToList();
 
                     if (ListOf != null && ListOf.Count == 0)
                     {
@@ -582,12 +582,12 @@ namespace ReleaseUpdateLib.Models
                 var functionFile = "Create Trigger";
                 var currentReleaseRespective = GetCureentReleaseDataBaseTriggersList(dataBaseScript, functionFile);
 
-                var oldFunctionNamesList = GetOldTriggerNamesList().OrderBy(x => x).ToList();
+                var oldTriggerNamesList = GetOldTriggerNamesList().OrderBy(x => x).ToList();
 
                 var currentFile = string.Empty;
                 foreach (var pair in currentReleaseRespective)
                 {
-                    var ListOf = oldFunctionNamesList.Where(x => x.Equals(pair.Value)).ToList();
+                    var ListOf = oldTriggerNamesList.Where(x => x.Equals(pair.Value)).ToList();
 
                     if (ListOf != null && ListOf.Count == 0)
                     {
@@ -620,8 +620,8 @@ namespace ReleaseUpdateLib.Models
                 if (statement.Trim() != "" && statement.Trim().ToLower().Contains(function.ToLower()))
                 {
 
-                    var ss = GetObjectName(statement, function);
-                    dic.Add(statement, ss);
+                    var triggerName = GetObjectName(statement, function);
+                    dic.Add(statement, triggerName);
                 }
             }
             return dic;
