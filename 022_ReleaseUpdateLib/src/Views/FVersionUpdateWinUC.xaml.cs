@@ -60,7 +60,7 @@ namespace ReleaseUpdateLib.Views
         /// </summary>
         public List<EnumData> GetModuleVersionList()
         {
-            List<EnumData> loan = new List<EnumData>();
+            List<EnumData> moduleVersions = new List<EnumData>();
             var values = Enum.GetValues(typeof(ModuleVersion));
             foreach (ModuleVersion value in values)
             {
@@ -70,9 +70,9 @@ namespace ReleaseUpdateLib.Views
                     Name = GetEnumDescription(value),
                     Id = valueInt
                 };
-                loan.Add(data);
+                moduleVersions.Add(data);
             }
-            return loan;
+            return moduleVersions;
         }
         /// <summary>
         /// Falls back to the member name when the field has no DescriptionAttribute or the value is

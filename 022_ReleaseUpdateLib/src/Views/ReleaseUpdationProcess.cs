@@ -195,18 +195,18 @@ namespace ReleaseUpdateLib.Views
         public async System.Threading.Tasks.Task<bool> MajorReleaseUpdation()
         {
             bool releaseResult = false;
-            int ci = 0;
+            int minorRelNo = 0;
 
-            // ci receives the minor release number that is handed on with cv.
-            int cv = sh.GetLCurrentVersion(out ci);
+            // minorRelNo receives the minor release number that is handed on with releaseNo.
+            int releaseNo = sh.GetLCurrentVersion(out minorRelNo);
             // Releases up to 147 are refused; automatic update starts from 148.
-            if (cv > 147)
+            if (releaseNo > 147)
             {
-                releaseResult = await ReleaseLocationCheckandReleaseUpdation(cv, ci);
+                releaseResult = await ReleaseLocationCheckandReleaseUpdation(releaseNo, minorRelNo);
             }
             else
             {
-                System.Windows.MessageBox.Show("You can not update the release because you are in " + cv + " Release. \n Please update release up to 148 manually. Then use SetUp.");
+                System.Windows.MessageBox.Show("You can not update the release because you are in " + releaseNo + " Release. \n Please update release up to 148 manually. Then use SetUp.");
             }
             return releaseResult;
         }
