@@ -376,20 +376,16 @@ GO";
             // Runs a query immediately, before the batch executes, and may prompt for and write
             // LMode; its return value is ignored.
             GetLModeValidation();
-            string appVersionScript = ts.GetAppVersionScriptBySubRelNo(currentVersionNo, _currentSubRelNo);
-            sb.AppendLine(appVersionScript);
+            sb.AppendLine(ts.GetAppVersionScriptBySubRelNo(currentVersionNo, _currentSubRelNo));
             // Main views version records are added only when the start release is below 2208.
             if (oldVersionNoForLocal < 2208)
             {
-                string mainViewsAppVersionScript = ts.GetMainViewsAppVersionScriptBySubRelNo(currentVersionNo, _currentSubRelNo);
-                sb.AppendLine(mainViewsAppVersionScript);
+                sb.AppendLine(ts.GetMainViewsAppVersionScriptBySubRelNo(currentVersionNo, _currentSubRelNo));
             }
             sb.AppendLine("GO");
-            string minorRelNoScript = ts.GetReleaseInfoMinorRelNoScriptBySubRelNo(currentVersionNo, _currentSubRelNo);
-            sb.AppendLine(minorRelNoScript);
+            sb.AppendLine(ts.GetReleaseInfoMinorRelNoScriptBySubRelNo(currentVersionNo, _currentSubRelNo));
             sb.AppendLine("GO");
-            string updateScript = mvs.UpdateVersionNosInReleaseInfoTable(currentVersionNo, _curDateyyyymmdd, _currentSubRelNo);
-            sb.AppendLine(updateScript);
+            sb.AppendLine(mvs.UpdateVersionNosInReleaseInfoTable(currentVersionNo, _curDateyyyymmdd, _currentSubRelNo));
             sb.AppendLine("GO");
             // History row is written with sub release 0 here, unlike the same-release path, which
             // passes the current sub release.
@@ -399,8 +395,7 @@ GO";
             bool bresult = _dch.ExecuteQuery(sb.ToString());
             if (bresult)
             {
-                var utils = new ModuleWiseReportsUpdationHelper();
-                utils.CreateOrUpdatesAllReports(_moduleList);
+                new ModuleWiseReportsUpdationHelper().CreateOrUpdatesAllReports(_moduleList);
             }
             return bresult;
         }
@@ -468,8 +463,7 @@ GO";
                                 bool isfunUpdated = _oth.GetFunctionsListAndUpdateToDataBase(script);
                                 bool isSPUpdated = _oth.GetStoredProceduresListAndUpdateToDataBase(script);
                                 _oth.GetTriggersListAndUpdateToDataBase(script);
-                                string scriptForMenu = _oth.UpdationOfMenuTable(_moduleList);
-                                _dch.CommandExecution(scriptForMenu);
+                                _dch.CommandExecution(_oth.UpdationOfMenuTable(_moduleList));
                                 // Values, menus, constraints and version numbers are written only
                                 // when both functions and procedures succeeded; the closing backup
                                 // and success message follow either way.

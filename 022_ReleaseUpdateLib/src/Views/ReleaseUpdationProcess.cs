@@ -233,8 +233,7 @@ namespace ReleaseUpdateLib.Views
         }
         public async System.Threading.Tasks.Task<bool> ReleaseLocationCheckandReleaseUpdation(int oldVersionNo, int minorRelNo)
         {
-            bool result = await _rh.ReleasesUpdationProcess(_fVersion, oldVersionNo, minorRelNo);
-            return result;
+            return await _rh.ReleasesUpdationProcess(_fVersion, oldVersionNo, minorRelNo);
         }
         /// <summary>
         /// Takes MinorReleaseNo from the newest ReleaseInfo row by entityid; empty or non-numeric
