@@ -100,8 +100,7 @@ namespace GalveFen.Transactions
                 StringBuilder sb = new StringBuilder();
 
                 sb.AppendLine(_qrys);
-                var resresFinal = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                    return resresFinal;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
 
             return "Transaction id check failed.";

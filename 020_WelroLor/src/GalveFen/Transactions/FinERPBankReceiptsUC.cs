@@ -72,8 +72,7 @@ namespace GalveFen.Transactions
 
                 sb.AppendLine(_qrys);
 
-                var resresFinal = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId,voucherMethod);
-                return resresFinal;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId,voucherMethod);
             }
 
             return "Transaction id check failed.";

@@ -412,8 +412,7 @@ namespace GalveFen.Transactions
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(query);
                 sb.AppendLine(Ledgerpostingforbookexpence(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

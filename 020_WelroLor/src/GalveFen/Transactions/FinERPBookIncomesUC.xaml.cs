@@ -97,8 +97,7 @@ namespace GalveFen.Transactions
                 StringBuilder CommonquerySb = new StringBuilder();
                 CommonquerySb.AppendLine(query);
                 GetDataBaseResultHelper dbHelper = new GetDataBaseResultHelper();
-                string errorMsg = dbHelper.TransactionSaveProcess(CommonquerySb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return errorMsg;
+                return dbHelper.TransactionSaveProcess(CommonquerySb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

@@ -110,8 +110,7 @@ namespace GalveFen.Transactions
             {
                 System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
                 stringBuilder.AppendLine(query);
-                var returnResult = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(stringBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return returnResult;
+                return new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(stringBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

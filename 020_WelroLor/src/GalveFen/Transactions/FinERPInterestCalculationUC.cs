@@ -241,8 +241,7 @@ namespace GalveFen.Transactions
                 queryBuilder.AppendLine(transactionString);
                 GetDataBaseResultHelper dta = new GetDataBaseResultHelper();
 
-                string outPut = dta.TransactionSaveProcess(queryBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return outPut;
+                return dta.TransactionSaveProcess(queryBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
 
             return "Transaction id check failed.";

@@ -169,8 +169,7 @@ namespace GalveFen.Transactions
             #region Fuctionality
 
             #region Bodygridview Settings
-            List<ScreenLevelFunctionalityData> FuncList = new List<ScreenLevelFunctionalityData>();
-            return FuncList;
+            return new List<ScreenLevelFunctionalityData>();
             #endregion
             #endregion
         }

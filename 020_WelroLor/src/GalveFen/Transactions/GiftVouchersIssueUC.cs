@@ -155,8 +155,7 @@ namespace GalveFen.Transactions
                 scriptBuilder.AppendLine(GetGV_TransHeaderDataScript());
                 scriptBuilder.AppendLine(GetGiftVoucherNoScript());
                 scriptBuilder.AppendLine(GetUniqueGiftVoucherNoScript());
-                string result = new GetDataBaseResultHelper().ExecuteQueryFromDB(scriptBuilder.ToString());
-                return result;
+                return new GetDataBaseResultHelper().ExecuteQueryFromDB(scriptBuilder.ToString());
             }
             return "Transaction id check failed.";
         }

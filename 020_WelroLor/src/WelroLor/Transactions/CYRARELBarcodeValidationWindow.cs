@@ -146,8 +146,7 @@ namespace WelroLor.Transactions
         public List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             // This screen defines no screen-level functionality, so an empty list is returned.
-            var screenLBFC = new List<ScreenLevelFunctionalityData>();
-            return screenLBFC;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 

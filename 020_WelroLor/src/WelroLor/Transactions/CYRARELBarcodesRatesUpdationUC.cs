@@ -303,8 +303,7 @@ namespace WelroLor.Transactions
         private string BarcodeRatesUpdation(string barcodeId, long bId, decimal mrp, decimal rsp)
         {
             //Query
-            string barquery = $"Update dbo.FBRates set MRP ={mrp}, RSP ={rsp} where BarcodeId ={barcodeId} and BID ={bId}";
-            return barquery;
+            return $"Update dbo.FBRates set MRP ={mrp}, RSP ={rsp} where BarcodeId ={barcodeId} and BID ={bId}";
         }
         private string BarcodeRatesUpdateHistory(long barcodeId, long bId, decimal oldRSP, decimal oldMRP)
         {

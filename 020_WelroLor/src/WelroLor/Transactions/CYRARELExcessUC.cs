@@ -69,8 +69,7 @@ namespace WelroLor.Transactions
                 fcurrentStockUpdationProcessQuery.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
                 // The voucher and the stock query are sent together as one script, so they are
                 // saved in a single call. An empty or null message means success.
-                string msg= new GetDataBaseResultHelper().TransactionSaveProcess(fcurrentStockUpdationProcessQuery.ToString(),_viewModel._transId,FMData.MenuItemId,voucherMethod);
-                return msg;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(fcurrentStockUpdationProcessQuery.ToString(),_viewModel._transId,FMData.MenuItemId,voucherMethod);
             }
             return "Transaction id check failed.";
         }

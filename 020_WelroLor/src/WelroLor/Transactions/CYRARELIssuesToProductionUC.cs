@@ -623,8 +623,7 @@ drop table #temp";
                 StringBuilder sqlCommand = new StringBuilder();
                 sqlCommand.AppendLine(query);
                 sqlCommand.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
-                string stringResult = new GetDataBaseResultHelper().TransactionSaveProcess(sqlCommand.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return stringResult;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sqlCommand.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

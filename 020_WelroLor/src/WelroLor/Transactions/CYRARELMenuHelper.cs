@@ -40,8 +40,7 @@ namespace WelroLor.Transactions
                     // or "Sales " matches nothing here and falls through to the id switch.
                     if (subModule.Equals("Inventory") || subModule.Equals("Purchase") || subModule.Equals("Production") || subModule.Equals("Procurement"))
                     {
-                        CYRARELPurchaseMasterTransaction purchaseMasterTransaction = new CYRARELPurchaseMasterTransaction(userMenuItemData);
-                        return purchaseMasterTransaction;
+                        return new CYRARELPurchaseMasterTransaction(userMenuItemData);
                     }
                     else if (subModule.Equals("Sales"))
                     {
@@ -50,13 +49,11 @@ namespace WelroLor.Transactions
                         // sales master transaction.
                         if (userMenuItemData.BaseMenuItemId == 8330)
                         {
-                            CYRARELSalesInvoicesUC salesInvoicesDetailUc = new CYRARELSalesInvoicesUC(userMenuItemData);
-                            return salesInvoicesDetailUc;
+                            return new CYRARELSalesInvoicesUC(userMenuItemData);
                         }
                         else
                         {
-                            CYRARELSalesMasterTransaction salesMasterTransaction = new CYRARELSalesMasterTransaction(userMenuItemData);
-                            return salesMasterTransaction;
+                            return new CYRARELSalesMasterTransaction(userMenuItemData);
                         }
                     }
                 }
@@ -423,18 +420,15 @@ namespace WelroLor.Transactions
                     }
                 case 9982:
                     screenViewType = Enums.ScreenViewType.Details_View.ToString();
-                    CYRARELRateConversionUC RateConversionUC = new CYRARELRateConversionUC(userMenuItemData);
-                    return RateConversionUC;
+                    return new CYRARELRateConversionUC(userMenuItemData);
 
                 case 9985:
                     screenViewType = Enums.ScreenViewType.Details_View.ToString();
-                    CYRARELCurrentStockRegeneration CurrentStockRegenerationUC = new CYRARELCurrentStockRegeneration(userMenuItemData);
-                    return CurrentStockRegenerationUC;
+                    return new CYRARELCurrentStockRegeneration(userMenuItemData);
 
                 case 9983:
                     screenViewType = Enums.ScreenViewType.Details_View.ToString();
-                    CYRARELSettingsUC SettingsUC = new CYRARELSettingsUC(userMenuItemData);
-                    return SettingsUC;
+                    return new CYRARELSettingsUC(userMenuItemData);
 
                 case 9984:
                     screenViewType = Enums.ScreenViewType.Others.ToString();

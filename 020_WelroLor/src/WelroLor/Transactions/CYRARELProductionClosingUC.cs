@@ -103,8 +103,7 @@ namespace WelroLor.Transactions
             {
                 _queryBuilder.AppendLine(query);
                 _queryBuilder.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(_queryBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(_queryBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

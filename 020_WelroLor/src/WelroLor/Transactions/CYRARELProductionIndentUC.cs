@@ -575,8 +575,7 @@ drop table #temp";
                 q.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
 
                 var xh = new GetDataBaseResultHelper();
-                string msg = xh.TransactionSaveProcess(q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return msg;
+                return xh.TransactionSaveProcess(q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -94,8 +94,7 @@ namespace WelroLor.Transactions
                 // Current stock is posted in the same batch as the voucher, so the stock always
                 // matches the saved rows.
                 strBuilder.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
-                var retVal = new GetDataBaseResultHelper().TransactionSaveProcess(strBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return retVal;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(strBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             // A null result reads as success in SaveProcess, so there the _transId > 0 check is
             // what guards against the case where no id was assigned.

@@ -230,8 +230,7 @@ namespace WelroLor.Transactions
         public string DraftSaveProcess(int voucherMethod,out string dvs)
         {
             dvs = string.Empty;
-            string retVal = _viewModel.TransDraftSaveProcess(_configData, FMData, voucherMethod,out dvs);
-            return retVal;
+            return _viewModel.TransDraftSaveProcess(_configData, FMData, voucherMethod,out dvs);
         }
         #endregion
     }

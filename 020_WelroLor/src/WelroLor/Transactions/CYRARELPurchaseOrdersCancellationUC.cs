@@ -76,8 +76,7 @@ namespace WelroLor.Transactions
                 StringBuilder Q = new StringBuilder();
                 // Only the voucher query is sent; cancelling an order changes no stock.
                 Q.AppendLine(query);          
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(Q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(Q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

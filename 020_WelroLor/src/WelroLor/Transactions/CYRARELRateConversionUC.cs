@@ -175,8 +175,7 @@ namespace WelroLor.Transactions
                             new XAttribute("Key", bodyData[i].GetStringTValue("Keys")),
                       new XAttribute("Value", bodyData[i].GetStringTValue("Value"))));
             }
-            var queryString = new PrepareQueryHelper().PrepareInsertQueryForCollection(CYRARELTables.CYRARELRateConversion.ToString(), queryStrings);
-            return queryString;
+            return new PrepareQueryHelper().PrepareInsertQueryForCollection(CYRARELTables.CYRARELRateConversion.ToString(), queryStrings);
         }
         private static string EscapeSqlText(string value)
         {

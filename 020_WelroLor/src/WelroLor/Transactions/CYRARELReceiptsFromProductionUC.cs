@@ -95,8 +95,7 @@ namespace WelroLor.Transactions
                 // The stock posting goes in the same save batch, using the id assigned by the
                 // common query above.
                 strBuilder.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
-                var retVal = new GetDataBaseResultHelper().TransactionSaveProcess(strBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return retVal;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(strBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -2374,8 +2374,7 @@ namespace WelroLor.Transactions
         public string DraftSaveProcess(int voucherMethod, out string dvs)
         {
             dvs = string.Empty;
-            string res = _viewModel.TransDraftSaveProcess(_configData, FMData, voucherMethod, out dvs);
-            return res;
+            return _viewModel.TransDraftSaveProcess(_configData, FMData, voucherMethod, out dvs);
         }
         #endregion
         #endregion

@@ -66,8 +66,7 @@ namespace WelroLor.Transactions
                 // The voucher query and the current-stock query for the same id are joined into
                 // one script and sent in a single save call.
                 fcurrentStockUpdationProcessQuery.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
-                string msg = new GetDataBaseResultHelper().TransactionSaveProcess(fcurrentStockUpdationProcessQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return msg;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(fcurrentStockUpdationProcessQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

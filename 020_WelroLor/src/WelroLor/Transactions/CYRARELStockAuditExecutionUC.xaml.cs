@@ -161,8 +161,7 @@ namespace WelroLor.Transactions
                 StringBuilder transComQry1 = new StringBuilder();
                 transComQry1.AppendLine(transComQry);
                 transComQry1.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(transComQry1.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(transComQry1.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }
@@ -1687,8 +1686,7 @@ namespace WelroLor.Transactions
                 transComQry1.AppendLine(transComQry);
                 // Hold also writes a stock update, which unhold later reverses.
                 transComQry1.AppendLine(new CYRARELCurrentStockHelper().RGFFCurrentStockUpdationInHoldTransQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().ExecuteQueryFromDB(transComQry1.ToString());
-                return result;
+                return new GetDataBaseResultHelper().ExecuteQueryFromDB(transComQry1.ToString());
             }
             return null;
         }

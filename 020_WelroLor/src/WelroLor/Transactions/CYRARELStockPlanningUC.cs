@@ -82,8 +82,7 @@ namespace WelroLor.Transactions
                 // The planning row is appended after the common query and runs in the same save
                 // call, so both are written under the same TransId.
                 queryStr.AppendLine(PreparingQueryForStockPlanning(_viewModel._transId));
-                var result = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(queryStr.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(queryStr.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

@@ -199,8 +199,7 @@ where m.Barcode ='" + barcode.Replace("'","''") + "'";
 
         public List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> list = new List<ScreenLevelFunctionalityData>();
-            return list;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 

@@ -154,8 +154,7 @@ namespace GalveFen.Transactions.Reports
         public string GetBaseDirectoryPathWithFileNameForAuto(string fileName)
         {
             // BaseDirectory ends with a separator, so this is a direct string join.
-            var basePath = AppDomain.CurrentDomain.BaseDirectory + @"HelperFiles\" + fileName;
-            return basePath;
+            return AppDomain.CurrentDomain.BaseDirectory + @"HelperFiles\" + fileName;
         }
 
         /// <summary>

@@ -96,8 +96,7 @@ namespace GalveFen.Transactions.Reports
         {
             // The path is built by plain concatenation, so BaseDirectory must end in a separator,
             // which the AppDomain base directory normally does.
-            string file = AppDomain.CurrentDomain.BaseDirectory + "HelperFiles\\" + fileName;
-            return file;
+            return AppDomain.CurrentDomain.BaseDirectory + "HelperFiles\\" + fileName;
         }
 
         /// <summary>
