@@ -80,8 +80,8 @@ namespace WelroLor.Transactions
                     var dataSource = _dexph.GetBodyDataSource(existConfigData.BfdList[m]);
                     if (dataSource.Count() > 0)
                     {
-                        var cc = _fdh.GetBFD(existConfigData.BfdList[m].address, this._configData);
-                        _dexph.AssignItemSourceToDataGrid(cc, dataSource);
+                        var bfd = _fdh.GetBFD(existConfigData.BfdList[m].address, this._configData);
+                        _dexph.AssignItemSourceToDataGrid(bfd, dataSource);
                     }
                 }
             }

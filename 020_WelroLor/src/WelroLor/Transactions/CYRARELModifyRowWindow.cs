@@ -131,11 +131,11 @@ namespace WelroLor.Transactions
             // column are ignored, and columns missing from the row keep their defaults.
             for (int i = 0; i < _configData._headerData._MyDict.Count; i++)
             {
-                var vv = _configData._headerData._MyDict.ElementAt(i);
-                var fvDto = _rowData.GetValue(vv.Key);
+                var headerEntry = _configData._headerData._MyDict.ElementAt(i);
+                var fvDto = _rowData.GetValue(headerEntry.Key);
                 if (fvDto != null)
                 {
-                    _configData._headerData.AssignKeyValue(vv.Key, fvDto.TValue);
+                    _configData._headerData.AssignKeyValue(headerEntry.Key, fvDto.TValue);
                 }
             }
         }

@@ -127,13 +127,13 @@ namespace WelroLor.Transactions {
 
                           // Keeps one row per TransId so each voucher is reposted once, however
                           // many of its lines were picked.
-                          var test =  selectedItems.GroupBy(x=>x["TransId"]).Select(g=>g.First()).ToList();
-                            for (int i = 0; i < test.Count; i++)
+                          var voucherRows =  selectedItems.GroupBy(x=>x["TransId"]).Select(g=>g.First()).ToList();
+                            for (int i = 0; i < voucherRows.Count; i++)
                             {
-                                if (test[i][FCols.Select.ToString()].Equals(true))
+                                if (voucherRows[i][FCols.Select.ToString()].Equals(true))
                                 {
-                                    long transId = Convert.ToInt64(test[i][FCols.TransId.ToString()]);
-                                    int argMId = Convert.ToInt32(test[i]["MenuItemId"]);
+                                    long transId = Convert.ToInt64(voucherRows[i][FCols.TransId.ToString()]);
+                                    int argMId = Convert.ToInt32(voucherRows[i]["MenuItemId"]);
                                     FusilMenuItemData fmData = new MenuListHelper().GetTransLandevelMenuItemDataByMenuItemId(argMId.ToString());
                                     if (fmData != null)
                                     {
@@ -147,8 +147,8 @@ namespace WelroLor.Transactions {
                                         fmData.Module = LoginUserSession.GetEnumDescription(GALBEVIKModule.Accounts);
                                         FReportToTransData reportToTrnsfr = new FReportToTransData()
                                         {
-                                            VNo = Convert.ToInt32(test[i]["VN"]),
-                                            VS = test[i]["VS"].ToString(),
+                                            VNo = Convert.ToInt32(voucherRows[i]["VN"]),
+                                            VS = voucherRows[i]["VS"].ToString(),
                                             TransId = transId,
                                             DoNotShowMsgWhileDelete = true
                                         };

@@ -25,8 +25,8 @@ namespace WelroLor.Transactions
             // GetERPTransBarcodeTypes.
             if (obj is LandevelBaseTrans)
             {
-                var obj1 = (LandevelBaseTrans)obj;
-                _fmData = obj1.FMData;
+                var trans = (LandevelBaseTrans)obj;
+                _fmData = trans.FMData;
             }
             else
                 _fmData = new LandevelMenuItemData();

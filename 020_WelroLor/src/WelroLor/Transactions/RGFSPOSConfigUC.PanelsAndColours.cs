@@ -92,9 +92,9 @@ namespace WelroLor.Transactions
             // controls in this panel.
             fex3.Width = 130; fex3.Height = 50; fex3.isFormulaCol = true;
             _configData.HeaderColsList.Add(fex3);
-            var ss = new CYRARELSearchPanel(++j, H4.address).colData;
-            ss.Width = 130; ss.Height = 50; ss.IsHidden = false;
-            _configData.HeaderColsList.Add(ss);
+            var searchPanel = new CYRARELSearchPanel(++j, H4.address).colData;
+            searchPanel.Width = 130; searchPanel.Height = 50; searchPanel.IsHidden = false;
+            _configData.HeaderColsList.Add(searchPanel);
 
             _configData.HeaderColsList.Add(GetInterfaceButton(FCols.CC.ToString(), "CC", false, ++j, H4.address));
             _configData.HeaderColsList.Add(GetInterfaceButton(CYRARELColNames.Discounts.ToString(), "Discounts", true, ++j, H4.address));

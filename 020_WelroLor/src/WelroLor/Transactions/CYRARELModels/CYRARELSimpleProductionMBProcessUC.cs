@@ -522,21 +522,21 @@ namespace WelroLor.Transactions.CYRARELModels
         {
             // Reads the type the same way SetSerialNoText does; the barcodeType parameter is not
             // used for this choice.
-            long dd = 0;
+            long rowBarcodeType = 0;
             if (_rowData._MyDict.ContainsKey(FCols.BarcodeType.ToString()))
             {
-                dd = _rowData.GetLongTValue(FCols.BarcodeType.ToString());
+                rowBarcodeType = _rowData.GetLongTValue(FCols.BarcodeType.ToString());
             }
             else if (_rowData._MyDict.ContainsKey(CYRARELColNames.HIsSerialNoProduct.ToString()))
             {
-                dd = _rowData.GetLongTValue(CYRARELColNames.HIsSerialNoProduct.ToString());
+                rowBarcodeType = _rowData.GetLongTValue(CYRARELColNames.HIsSerialNoProduct.ToString());
             }
 
             bool serialNo = _configData._headerData.GetBooleanTValue(FCols.Status.ToString());
             FI_TransDesigner.TransData.BFD BFD = new LandevelDesignerHelper().GetBFD(FTabs.General.ToString(), _configData);
             int sourceCount = _dexph.GetBodyDataSource(BFD).Count();
 
-            if (dd.Equals(10009100000120) || dd.Equals(10009100000123))
+            if (rowBarcodeType.Equals(10009100000120) || rowBarcodeType.Equals(10009100000123))
             {
                 if (serialNo)
                 {
@@ -547,7 +547,7 @@ namespace WelroLor.Transactions.CYRARELModels
                     return BarchProductsAddProcess(sourceCount, BFD, barcodeId);
                 }
             }
-            else if (dd.Equals(10009100000125) || dd.Equals(10009100000128) || dd.Equals(10009100000830) || dd.Equals(10009100000829) || dd.Equals(10009100000132))
+            else if (rowBarcodeType.Equals(10009100000125) || rowBarcodeType.Equals(10009100000128) || rowBarcodeType.Equals(10009100000830) || rowBarcodeType.Equals(10009100000829) || rowBarcodeType.Equals(10009100000132))
             {
                 if (serialNo)
                 {
