@@ -2612,15 +2612,15 @@ namespace WelroLor.Transactions
             if (rowData != null)
             {
 
-                long productId = rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString());
-                if (productId.Equals((long)MstIdsEnum.SerialNoProduct) ||
-                    productId.Equals(10009100000123) || productId.Equals((long)MstIdsEnum.AltSerialNoProduct) ||
-                    productId.Equals((long)MstIdsEnum.PromotionProduct) || productId.Equals((long)MstIdsEnum.TradingProduct) ||
-                    productId.Equals(10009100000128) || productId.Equals(10009100000132))
+                long isSerialNoProduct = rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString());
+                if (isSerialNoProduct.Equals((long)MstIdsEnum.SerialNoProduct) ||
+                    isSerialNoProduct.Equals(10009100000123) || isSerialNoProduct.Equals((long)MstIdsEnum.AltSerialNoProduct) ||
+                    isSerialNoProduct.Equals((long)MstIdsEnum.PromotionProduct) || isSerialNoProduct.Equals((long)MstIdsEnum.TradingProduct) ||
+                    isSerialNoProduct.Equals(10009100000128) || isSerialNoProduct.Equals(10009100000132))
                 {
                     BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                     ObservableCollection<FTransDynamicData> rowd = new FIDevExpHelper().GetBodyDataSource(bfd);
-                    using (new CYRARELManualBarcodeProcessUC(rowData, FCols.Qty.ToString(), rowd,productId,configData._headerData))
+                    using (new CYRARELManualBarcodeProcessUC(rowData, FCols.Qty.ToString(), rowd,isSerialNoProduct,configData._headerData))
                     {
                     }
                 }
