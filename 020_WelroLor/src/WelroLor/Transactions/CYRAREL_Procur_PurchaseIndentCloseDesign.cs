@@ -81,7 +81,7 @@ namespace WelroLor.Transactions
                 GBName = "Header",
                 RowDefinitions = 0,
                 ColumnDefinitions = 0,
-                address = ((FTabs)FTabs.H2).ToString(),
+                address = FTabs.H2.ToString(),
             };
 
             int account = 0;
@@ -142,7 +142,7 @@ namespace WelroLor.Transactions
                 RowDefinitions = 0,
                 ColumnDefinitions = 1,
                 GBName = "Collection",
-                address = ((FTabs)FTabs.H3).ToString(),
+                address = FTabs.H3.ToString(),
             };
             configData.HeaderColsList.Add(new FIBVBfrRoundoff(++account, hfd3.address).colData);
             configData.HeaderColsList.Add(new FIRoundoffType(++account, hfd3.address).colData);
@@ -152,7 +152,7 @@ namespace WelroLor.Transactions
             HFD hfd2 = new HFD(0)
             {
                 GBName = "Products",
-                address = ((FTabs)FTabs.H1).ToString(),
+                address = FTabs.H1.ToString(),
                 RequiredValidation = false,
                 RowDefinitions = 1,
                 ColumnDefinitions = 0,
@@ -178,7 +178,7 @@ namespace WelroLor.Transactions
             configData.HeaderColsList.Add(fa);
 
 
-            HFD hfd4 = new HFD(0) { address = ((FTabs)FTabs.H0).ToString() };
+            HFD hfd4 = new HFD(0) { address = FTabs.H0.ToString() };
             configData.HeaderColsList.Add(new FIInclusive(++account, hfd4.address).colData);
             configData.HeaderColsList.Add(new CYRARELSearchPanel(++account, hfd4.address).colData);
             // The attachment option depends on the session flag, so footer numbering after it
@@ -215,7 +215,7 @@ namespace WelroLor.Transactions
             {
                 TabName = "Products",
                 RequiredFooter = 1,
-                address = ((FTabs)FTabs.B1).ToString(),
+                address = FTabs.B1.ToString(),
             };
 
             CustomMenuItem menuitem = new CustomMenuItem(_icontextMenu, "Modify")
@@ -327,7 +327,7 @@ namespace WelroLor.Transactions
             // Only the grid registered under the B1 address gets the pending link. If no
             // such grid exists, an empty list is returned and the screen has no pending
             // functionality.
-            BFD[] bfds = configData.BfdList.Where(x => x.address.Equals(((FTabs)FTabs.B1).ToString())).ToArray();
+            BFD[] bfds = configData.BfdList.Where(x => x.address.Equals(FTabs.B1.ToString())).ToArray();
 
             if (bfds != null && bfds.Count() > 0)
             {
