@@ -36,7 +36,7 @@ namespace EvnoVel.Masters
             // The base masters control must exist before the admin configuration and the H0 copy
             // below, because both read or write its configuration data.
             baseMstUC = new(MasterTypeId, configData, this);
-            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);              //this is added to Apply Admin Configuration - Sprint55/Issue1286
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);              //this is added to Apply Admin Configuration
             // The property columns come from the configuration just loaded, so they reflect the
             // admin configuration applied on the previous line.
             List<FMstColumnPropertiesData>? propCols = new LandevelMstDesignerHelper().GetPropertiesColsList(configData);
@@ -44,7 +44,7 @@ namespace EvnoVel.Masters
             new ModifyMasterDesign(this).GetSystemDefinedColumns(_configData, propCols, MasterTypeId);
             // Runs after the system defined columns are set, so the base masters control receives
             // the final column names.
-            conHelp.ApplyBaseMastersConfigurationForH0(_configData, baseMstUC._configData);                                             //Apply Configuration to Base Masters/Sprint44
+            conHelp.ApplyBaseMastersConfigurationForH0(_configData, baseMstUC._configData);                                             //Apply Configuration to Base Masters
             // Design is the last step; building the grid earlier would render columns before
             // configuration and system names are applied.
             Design();

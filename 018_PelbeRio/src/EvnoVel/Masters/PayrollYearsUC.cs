@@ -30,12 +30,12 @@ namespace EvnoVel.Masters
             // The base masters control must exist before admin configuration and the H0 copy,
             // since both use its configuration.
             baseMstUC = new(MasterTypeId, configData, this);
-            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);              //this is added to Apply Admin Configuration - Sprint55/Issue1286
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);              //this is added to Apply Admin Configuration
             List<FMstColumnPropertiesData>? propCols = _fdh.GetPropertiesColsList(configData);
             /// Provide the system defined names before initialize the design
             new ModifyMasterDesign(this).GetSystemDefinedColumns(_configData, propCols, MasterTypeId);
             // Runs after system defined columns are set, so the base control gets the final names.
-            conHelp.ApplyBaseMastersConfigurationForH0(_configData, baseMstUC._configData);                                             //Apply Configuration to Base Masters/Sprint44
+            conHelp.ApplyBaseMastersConfigurationForH0(_configData, baseMstUC._configData);                                             //Apply Configuration to Base Masters
             // Design comes last so the grid is built from fully configured columns.
             Design();
         }
