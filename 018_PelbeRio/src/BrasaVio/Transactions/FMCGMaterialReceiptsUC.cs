@@ -99,8 +99,7 @@ namespace BrasaVio.Transactions
                 strb.AppendLine(quary);
                 strb.AppendLine(_fmcgCalHelper.FMCGCurrentStockUpdationQuery(_viewModel._transId));
 
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(strb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(strb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             // Null means the transaction id check failed, so nothing was sent.
             return null;

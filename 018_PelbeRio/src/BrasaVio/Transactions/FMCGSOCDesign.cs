@@ -265,9 +265,7 @@ namespace BrasaVio.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> SLFD = new List<ScreenLevelFunctionalityData>();
-
-            return SLFD;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 }

@@ -85,8 +85,7 @@ namespace BrasaVio.Transactions
                 StringBuilder saveQuery = new StringBuilder();
                 saveQuery.AppendLine(query);
 
-                var msg = new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), this._viewModel._transId, this.FMData.MenuItemId, voucherMethod);
-                return msg;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), this._viewModel._transId, this.FMData.MenuItemId, voucherMethod);
 
 
             }

@@ -123,8 +123,7 @@ namespace BrasaVio.Transactions
                 q.AppendLine(query);
                 q.AppendLine(_fmcgCalHelper.FMCGCurrentStockUpdationQuery(_viewModel._transId));
                 GetDataBaseResultHelper _sqlExe = new GetDataBaseResultHelper();
-                string res = _sqlExe.TransactionSaveProcess(q.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
-                return res;
+                return _sqlExe.TransactionSaveProcess(q.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

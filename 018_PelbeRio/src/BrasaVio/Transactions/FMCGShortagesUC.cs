@@ -128,9 +128,7 @@ namespace BrasaVio.Transactions
                 StringBuilder insertQuery = new StringBuilder();
                 insertQuery.AppendLine(query);
                 insertQuery.AppendLine(_fmcgCalHelper.FMCGCurrentStockUpdationQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(insertQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(insertQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             // Null means the trans id check failed and nothing was saved.
             return null;

@@ -229,8 +229,7 @@ namespace BrasaVio.Transactions
                 // same save call, keyed by the new trans id.
                 saveQ.AppendLine(_fmcgcsh.FMCGFCurrentStockUpdationQuery(_viewModel._transId));
 
-                string ret = new GetDataBaseResultHelper().TransactionSaveProcess(saveQ.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return ret;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(saveQ.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

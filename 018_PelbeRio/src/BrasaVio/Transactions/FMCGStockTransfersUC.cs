@@ -90,8 +90,7 @@ namespace BrasaVio.Transactions
                 // The stock update is appended after the common query so that it runs on the rows
                 // that query has just saved, within the same save call.
                 queries.AppendLine(_fmcgCalHelper.FMCGCurrentStockUpdationQuery(_viewModel._transId));
-                var result = new GetDataBaseResultHelper().TransactionSaveProcess(queries.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(queries.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }
@@ -101,8 +100,7 @@ namespace BrasaVio.Transactions
             {
                 StringBuilder queries = new StringBuilder();
                 queries.AppendLine(query);
-                var result = new GetDataBaseResultHelper().TransactionSaveProcess(queries.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(queries.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }
