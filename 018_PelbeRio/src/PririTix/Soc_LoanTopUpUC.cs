@@ -242,8 +242,7 @@ namespace PririTix
                 // The gold status updates are appended to the same batch as the transaction query,
                 // so they are saved together with it in one call.
                 sbQuery.AppendLine(PrepareGoldDetailsUpdateQuery());
-                var saveresult = new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return saveresult;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

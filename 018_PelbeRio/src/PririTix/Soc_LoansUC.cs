@@ -1081,9 +1081,7 @@ namespace PririTix
             comm.AppendLine(transComm);
             if (!string.IsNullOrEmpty(comm.ToString()))
             {
-                string response = new GetDataBaseResultHelper().TransactionSaveProcess(comm.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return response;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(comm.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

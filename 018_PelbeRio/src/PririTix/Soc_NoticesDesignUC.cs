@@ -124,8 +124,7 @@ namespace PririTix
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> data = new List<ScreenLevelFunctionalityData>();
-            return data;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 }

@@ -606,8 +606,7 @@ drop table #topuptemp
             {
                 StringBuilder queryS = new StringBuilder();
                 queryS.AppendLine(query);
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(queryS.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(queryS.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
              
             return null;

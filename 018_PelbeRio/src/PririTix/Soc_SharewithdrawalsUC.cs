@@ -100,9 +100,7 @@ namespace PririTix
 
 
                 //Transaction Save Process
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(QPreparation.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(QPreparation.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
 
             return  null;

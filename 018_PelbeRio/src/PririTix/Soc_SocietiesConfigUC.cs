@@ -676,8 +676,7 @@ namespace PririTix
             values.Add(SocERPCols.EachShare.ToString(), _configData._headerData.GetIntTValue(SocERPCols.EachShare.ToString()));
             values.Add(SocERPCols.JoiningFeeAccId.ToString(), _configData._headerData.GetCMDTValue(SocERPCols.JoiningFeeAccId.ToString()).Id);
             values.Add(SocERPCols.JoiningFee.ToString(), _configData._headerData.GetIntTValue(SocERPCols.JoiningFee.ToString()));
-            string _query = (new PrepareQueryHelper()).PrepareInsertQuery(SocTables.Soc_MemberConfiguration.ToString(), values);
-            return _query;
+            return (new PrepareQueryHelper()).PrepareInsertQuery(SocTables.Soc_MemberConfiguration.ToString(), values);
         }
         /// <summary>
         /// Fields are checked in screen order, and only the first missing one is reported. Zero
@@ -771,8 +770,7 @@ namespace PririTix
             // different account while editing updates that account's row instead of the one
             // opened.
             string whereStr = "Where MemberAccId =" + _configData._headerData.GetCMDTValue(SocERPCols.MemberAccId.ToString()).Id.ToString();
-            string _query = (new PrepareQueryHelper()).PrepareUpdateQuery(SocTables.Soc_MemberConfiguration.ToString(), values, whereStr);
-            return _query;
+            return (new PrepareQueryHelper()).PrepareUpdateQuery(SocTables.Soc_MemberConfiguration.ToString(), values, whereStr);
         }
         private void EditProcressForMemberConfig(CustomMenuItem mi)
         {
@@ -1025,8 +1023,7 @@ namespace PririTix
             // The update is keyed on the loan account in the header, the same way as the member
             // update.
             string whereStr = "Where LoanAccId =" + _configData._headerData.GetCMDTValue(SocERPCols.LoanAccId.ToString()).Id.ToString();
-            string _query = (new PrepareQueryHelper()).PrepareUpdateQuery(SocTables.Soc_LoanConfiguration.ToString(), values, whereStr);
-            return _query;
+            return (new PrepareQueryHelper()).PrepareUpdateQuery(SocTables.Soc_LoanConfiguration.ToString(), values, whereStr);
         }
         private void ClearProcessforLoanConfig()
         {
@@ -1261,8 +1258,7 @@ namespace PririTix
             values.Add(SocERPCols.AfterMaturity.ToString(), Convert.ToInt32(_configData._headerData.GetBooleanTValue(SocERPCols.AfterMaturity.ToString())));
             // The update is keyed on the deposit account currently in the header.
             string whereStr = "Where DepositAccId =" + _configData._headerData.GetCMDTValue(SocERPCols.DepositAccId.ToString()).Id.ToString();
-            string _query = (new PrepareQueryHelper()).PrepareUpdateQuery(SocTables.Soc_DepositConfiguration.ToString(), values, whereStr);
-            return _query;
+            return (new PrepareQueryHelper()).PrepareUpdateQuery(SocTables.Soc_DepositConfiguration.ToString(), values, whereStr);
         }
 
         //Collapse and Update Button Methods

@@ -1130,8 +1130,7 @@ namespace PririTix.Helpers
                  "into #lltemp\r\nfrom dbo.FI_Trans_Soc_DepositOutStandings a\r\njoin Voucher v on a.TransId = v.TransId\r\njoin dbo.FHeader b on a.TransId = b.TransId \r\njoin dbo.FHeader h on a.DepositNo = h.TransId    \r\nwhere a.DepositNo = " + loanNo.ToString() + " and v.Status = 0\r\norder by b.Date,v.CreatedTime, a.EntityId\r\n\r\nselect  a.Date as Date, \r\na.MemberName as MemberName,\r\na.AccountNo as AccountNo,\r\na.VoucherNo as VoucherNo,\r\na.ContraAccountId as ContraAccountId,\r\na.Debit as Debit ,\r\na.Credit as Credit,\r\na.Payable as Payable, \r\na.Interest as Interest, \r\na.IntCalDate as IntCalDate,\r\nSUM(t2.Amount) as Balance,\r\na.Account as Account\r\ninto #finalData\r\nfrom #lltemp a\r\ninner join #lltemp t2 on a.TempRNo >= t2.TempRNo \r\n" +
                  "group by a.TempRNo, a.MemberName,a.AccountNo,a.ContraAccountId,a.Debit,a.Credit,a.Payable,a.Interest,a.IntCalDate,\r\na.Date,a.VoucherNo,a.Account\r\n" +
                  "order by a.TempRNo\r\n\r\nselect * from #finalData\r\norder by IntCalDate \r\n\r\ndrop table #lltemp,#finalData\r\nEnd";
-            DataTable dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
-            return dt;
+            return new GetDataBaseResultHelper().GetDataTableByQuery(query);
         }
         /// <summary>
         /// Balance that interest is charged on for one month. It is the smallest absolute balance
@@ -1145,13 +1144,11 @@ namespace PririTix.Helpers
             {
                 if (intMethodId.Equals(HelperData.SavingLowestBalanceId))
                 {
-                    decimal min = rocFilter.Min(d => Math.Abs(Convert.ToDecimal(d["Balance"])));
-                    return min;
+                    return rocFilter.Min(d => Math.Abs(Convert.ToDecimal(d["Balance"])));
                 }
                 else if (intMethodId.Equals(HelperData.SavingMinAmountOnMaxDayId))
                 {
-                    decimal min = rocFilter.Min(d => Math.Abs(Convert.ToDecimal(d["Balance"])));
-                    return min;
+                    return rocFilter.Min(d => Math.Abs(Convert.ToDecimal(d["Balance"])));
                 }
             }
             else

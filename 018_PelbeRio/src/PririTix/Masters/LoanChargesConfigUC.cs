@@ -74,8 +74,7 @@ namespace PririTix.Masters
 
         public override FTransDynamicData DataGridRowEditEnding(BFD bfd)
         {
-            var newRow = _dh.NewRowData(bfd);
-            return newRow;
+            return _dh.NewRowData(bfd);
         }
 
         /// <summary>

@@ -121,8 +121,7 @@ namespace PririTix.Masters
         /// <param name="sender"></param>
         public override FTransDynamicData MenuItemClick(object sender)
         {
-            FTransDynamicData ftData = MenuItemClicksProcess(sender);
-            return ftData;
+            return MenuItemClicksProcess(sender);
         }
 
         private FTransDynamicData MenuItemClicksProcess(object sender)

@@ -80,8 +80,7 @@ namespace PririTix.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> lstSLPendingDs = new List<ScreenLevelFunctionalityData>();
-            return lstSLPendingDs;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 

@@ -157,9 +157,7 @@ namespace PririTix.Transactions
         /// 
         public override FTransDynamicData MenuItemClick(object sender)
         {
-            FTransDynamicData rowData = MenuItemClicksProcess(sender);
-
-            return rowData;
+            return MenuItemClicksProcess(sender);
         }
         private FTransDynamicData MenuItemClicksProcess(object sender)
         {
@@ -297,8 +295,7 @@ namespace PririTix.Transactions
             // common query is empty.
             if (!String.IsNullOrEmpty(sb.ToString()))
             {                
-                string message = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(),_viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return message;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(),_viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

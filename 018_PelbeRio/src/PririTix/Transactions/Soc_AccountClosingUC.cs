@@ -153,8 +153,7 @@ namespace PririTix.Transactions
             {
                 StringBuilder query = new StringBuilder();
                 query.AppendLine(transQuery);
-                string result = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(query.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(query.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

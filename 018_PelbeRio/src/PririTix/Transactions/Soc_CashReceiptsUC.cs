@@ -106,8 +106,7 @@ namespace PririTix.Transactions
                 // The transaction and its outstanding-balance entries go to the database as one
                 // script, under the same transaction id.
                 sb.AppendLine(PrepareOutstandingQuery(_viewModel._transId));
-                var txtId = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return txtId;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

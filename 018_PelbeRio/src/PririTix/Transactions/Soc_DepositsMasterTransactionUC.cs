@@ -226,8 +226,7 @@ namespace PririTix.Transactions
             // returns null, which SaveProcess treats as a failure.
             if (!string.IsNullOrEmpty(queryFinal.ToString()))
             {
-                string result = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(queryFinal.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(queryFinal.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
 
             return null;

@@ -141,8 +141,7 @@ namespace PririTix.Transactions
                 sb.AppendLine(PrepareQueryForLean(_viewModel._transId));
 
                 GetDataBaseResultHelper dbm = new GetDataBaseResultHelper();
-                var result = dbm.TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return dbm.TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

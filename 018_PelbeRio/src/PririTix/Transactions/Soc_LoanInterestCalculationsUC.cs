@@ -129,8 +129,7 @@ namespace PririTix.Transactions
                 // The outstanding entries are keyed by the new transaction id, so they can only be
                 // built once CheckTransId has accepted that id.
                 finalQuery.AppendLine(PrepareOutstandingQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(finalQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(finalQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -227,8 +227,7 @@ namespace PririTix.Transactions
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(transQry);
                 sb.AppendLine(GetLastEMIDateQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -117,9 +117,7 @@ namespace PririTix.Transactions
                 // The outstanding inserts go into the same script as the voucher, so both are sent
                 // in a single save call.
                 sb.AppendLine(PrepareOutstandingQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }
