@@ -166,8 +166,7 @@ namespace PelbeRio.ShowRoom
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> FunctionalityList = new List<ScreenLevelFunctionalityData>();
-            return FunctionalityList;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 }

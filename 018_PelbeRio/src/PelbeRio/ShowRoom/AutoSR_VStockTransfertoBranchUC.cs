@@ -121,8 +121,7 @@ namespace PelbeRio.ShowRoom
                 qry.AppendLine(query);
                 qry.AppendLine(_asmcsh.ASMFCurrentStockUpdationQuery(_viewModel._transId));
 
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(qry.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(qry.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -135,8 +135,7 @@ namespace PelbeRio.ShowRoom
 
                 strB.AppendLine(_asmcsh.ASMFCurrentStockUpdationQuery(_viewModel._transId));
                 GetDataBaseResultHelper getDBResult = new GetDataBaseResultHelper();
-                var message = getDBResult.TransactionSaveProcess(strB.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return message;
+                return getDBResult.TransactionSaveProcess(strB.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

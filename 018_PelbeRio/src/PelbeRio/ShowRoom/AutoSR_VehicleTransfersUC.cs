@@ -81,9 +81,7 @@ namespace PelbeRio.ShowRoom
                 // are sent in one call.
                 queryResult.AppendLine(_asmcsh.ASMFCurrentStockUpdationQuery(_viewModel._transId));
 
-                string res = new GetDataBaseResultHelper().TransactionSaveProcess(queryResult.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return res;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(queryResult.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

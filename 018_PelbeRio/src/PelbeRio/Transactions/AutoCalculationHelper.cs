@@ -29,9 +29,7 @@ namespace PelbeRio.Transactions
         /// </summary>
         public string DeleteFStockLedgerData(long transid)
         {
-            var str = " delete from dbo.FStockLedger where TransId = " + transid.ToString();
-
-            return str;
+            return " delete from dbo.FStockLedger where TransId = " + transid.ToString();
         }
 
         #region Sales invoice calculations(F, IH)

@@ -264,8 +264,7 @@ namespace PelbeRio.Transactions
 
             if (!string.IsNullOrEmpty(query.ToString()))
             {
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(query.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(query.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -56,8 +56,7 @@ namespace PelbeRio.Transactions
         internal List<TransData.ScreenLevelFunctionalityData> GetSalesLedgerFunctionality(FTransFeaturesData configData)
         {
             // Always returns an empty list, so this screen has no ledger postings.
-            List<TransData.ScreenLevelFunctionalityData> list = new List<TransData.ScreenLevelFunctionalityData>();
-            return list;
+            return new List<TransData.ScreenLevelFunctionalityData>();
         }
     }
 }

@@ -111,9 +111,7 @@ namespace PelbeRio.Transactions
         internal List<TransData.ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
             // No functionality is defined, so saves post no ledger or stock entries.
-            List<TransData.ScreenLevelFunctionalityData> returnList = new List<TransData.ScreenLevelFunctionalityData>();
-
-            return returnList;
+            return new List<TransData.ScreenLevelFunctionalityData>();
         }
     }
 }

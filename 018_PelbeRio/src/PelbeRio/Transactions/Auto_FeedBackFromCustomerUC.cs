@@ -73,9 +73,7 @@ namespace PelbeRio.Transactions
                 StringBuilder finalquery = new StringBuilder();
                 finalquery.AppendLine(query);
 
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(finalquery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(finalquery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
 
             }
             return null;

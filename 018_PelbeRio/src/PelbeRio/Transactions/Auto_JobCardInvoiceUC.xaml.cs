@@ -138,8 +138,7 @@ namespace PelbeRio.Transactions
             {
                 StringBuilder finalComQuery = new StringBuilder();
                 finalComQuery.AppendLine(query);
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(finalComQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(finalComQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -162,8 +162,7 @@ namespace PelbeRio.Transactions
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(query);
                 GetDataBaseResultHelper gData = new GetDataBaseResultHelper();
-                string result = gData.TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return gData.TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }      
@@ -262,8 +261,7 @@ namespace PelbeRio.Transactions
 
         public override bool ValidateEditTranaction(long editTransId)
         {
-            bool validEditTransaction = base.ValidateEditTranaction(editTransId);
-            return validEditTransaction;
+            return base.ValidateEditTranaction(editTransId);
         }
 
         public override void EditTransaction(bool showWindow)

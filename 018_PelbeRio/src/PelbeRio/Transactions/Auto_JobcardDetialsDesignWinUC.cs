@@ -53,8 +53,7 @@ namespace PelbeRio.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> GetSalesLedgerFunctionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> screenLevelFunctionalityDataList = new List<ScreenLevelFunctionalityData>();
-            return screenLevelFunctionalityDataList;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 }

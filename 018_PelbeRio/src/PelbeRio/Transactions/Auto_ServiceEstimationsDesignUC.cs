@@ -177,9 +177,7 @@ namespace PelbeRio.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            var functionalityList = new List<ScreenLevelFunctionalityData>();
-
-            return functionalityList;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 }

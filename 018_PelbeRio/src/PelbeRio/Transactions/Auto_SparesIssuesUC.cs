@@ -105,8 +105,7 @@ namespace PelbeRio.Transactions
             {
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(query);
-                string msg = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return msg;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

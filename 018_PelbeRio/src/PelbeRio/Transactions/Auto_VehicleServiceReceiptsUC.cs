@@ -113,9 +113,7 @@ namespace PelbeRio.Transactions
 
                 // An empty string from the save helper means success; any other text is treated as
                 // a failure.
-                string returnvalue = new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return returnvalue;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             else
             {

@@ -110,9 +110,7 @@ namespace PelbeRio.Transactions
                 StringBuilder sbQuery = new StringBuilder();
                 sbQuery.AppendLine(query);
 
-                string returnvalue = new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return returnvalue;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             else
             {

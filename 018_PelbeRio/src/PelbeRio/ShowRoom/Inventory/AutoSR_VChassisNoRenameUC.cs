@@ -218,8 +218,7 @@ namespace PelbeRio.ShowRoom.Inventory
 
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            var configdata = this.GetBarcodeRenameCols();
-            return configdata;
+            return this.GetBarcodeRenameCols();
         }
 
         /// <summary>

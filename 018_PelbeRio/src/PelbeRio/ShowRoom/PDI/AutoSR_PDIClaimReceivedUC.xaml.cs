@@ -202,8 +202,7 @@ namespace PelbeRio.ShowRoom.PDI
             {
                 StringBuilder finalQuery = new StringBuilder();
                 finalQuery.AppendLine(query);
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(finalQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(finalQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

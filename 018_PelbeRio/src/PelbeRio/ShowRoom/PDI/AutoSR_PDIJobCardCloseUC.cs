@@ -73,8 +73,7 @@ namespace PelbeRio.ShowRoom.PDI
             {
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(query);
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -106,8 +106,7 @@ namespace PelbeRio.ShowRoom.SRCRM
         public override string SavingTransaction(int voucherMethod)
         {
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            string id = SaveMechanism(query, voucherMethod);
-            return id;
+            return SaveMechanism(query, voucherMethod);
         }
         private string SaveMechanism(string query, int voucherMethod)
         {
@@ -115,8 +114,7 @@ namespace PelbeRio.ShowRoom.SRCRM
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 sb.AppendLine(query);
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

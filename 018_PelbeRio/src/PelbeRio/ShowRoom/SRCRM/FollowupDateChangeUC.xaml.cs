@@ -162,8 +162,7 @@ namespace PelbeRio.ShowRoom.SRCRM
         /// <param name="sender"></param>
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            FTransFeaturesData _defaultdata = GetBarcodeAttributesUpdationCols(true);
-            return _defaultdata;
+            return GetBarcodeAttributesUpdationCols(true);
         }
 
         #endregion IFSubWindowConfig Members

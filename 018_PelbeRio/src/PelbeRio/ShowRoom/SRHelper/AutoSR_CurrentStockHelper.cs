@@ -109,14 +109,12 @@ namespace PelbeRio.ShowRoom.SRHelper
         /// </summary>
         public string ASMFCurrentStockUpdationQuery(long transId)
         {
-            string ret = "exec " + SPName.FAUTO_UPDATE_F_CURRENT_STOCK + " " + transId.ToString();
-            return ret;
+            return "exec " + SPName.FAUTO_UPDATE_F_CURRENT_STOCK + " " + transId.ToString();
         }
 
         public string ASMUpdateFcurrentStockQueryInDelete(long transId)
         {
-            string ret = "exec " + SPName.FAUTO_DELETE_F_CURRENT_STOCK + " " + transId.ToString();
-            return ret;
+            return "exec " + SPName.FAUTO_DELETE_F_CURRENT_STOCK + " " + transId.ToString();
         }
 
         /// <summary>

@@ -259,8 +259,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             mastrQuery.AppendLine(commonQuery);
             if (!string.IsNullOrEmpty(mastrQuery.ToString()))
             {
-                string retVal = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(mastrQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return retVal;
+                return new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(mastrQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

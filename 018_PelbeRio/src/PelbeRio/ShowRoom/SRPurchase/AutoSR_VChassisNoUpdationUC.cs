@@ -269,8 +269,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
         /// <returns></returns>
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            FTransFeaturesData _configData = GetchassisNoUpdationCols(true);
-            return _configData;
+            return GetchassisNoUpdationCols(true);
         }
         /// <summary>
         /// Restore rebuilds the default columns and applies the fallback window size when none is

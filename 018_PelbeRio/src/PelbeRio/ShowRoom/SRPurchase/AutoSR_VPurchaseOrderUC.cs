@@ -131,8 +131,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
                 StringBuilder _builder = new StringBuilder();
                 _builder.AppendLine(_query);
                 GetDataBaseResultHelper _getResults = new GetDataBaseResultHelper();
-                string _result = _getResults.TransactionSaveProcess(_builder.ToString(),_viewModel._transId, FMData.MenuItemId,voucherMethod);
-                return _result;
+                return _getResults.TransactionSaveProcess(_builder.ToString(),_viewModel._transId, FMData.MenuItemId,voucherMethod);
             }
             return "Transaction id check failed.";
         }

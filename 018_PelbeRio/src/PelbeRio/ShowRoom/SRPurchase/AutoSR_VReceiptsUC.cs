@@ -105,8 +105,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
                 StringBuilder totalQuery = new StringBuilder();
                 totalQuery.AppendLine(queryString);
                 totalQuery.AppendLine(_asmcsh.ASMFCurrentStockUpdationQuery(_viewModel._transId));
-                string msgString = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(totalQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return msgString;
+                return new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(totalQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

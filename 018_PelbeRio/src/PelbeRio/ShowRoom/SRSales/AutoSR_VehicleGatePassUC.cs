@@ -120,8 +120,7 @@ namespace PelbeRio.ShowRoom.SRSales
                 StringBuilder rptQry = new StringBuilder();
                 rptQry.AppendLine(query);
                 //Execute procedure to save
-                string output = new GetDataBaseResultHelper().TransactionSaveProcess(rptQry.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return output;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(rptQry.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }
@@ -252,8 +251,7 @@ namespace PelbeRio.ShowRoom.SRSales
                 StringBuilder sb = new StringBuilder();
                 // Both deleteAccInvTable and the builder text are empty here, so DeleteMechanism
                 // receives null and an empty string for them.
-                int retValue = fdHelp.DeleteMechanism(this, deleteAccInvTable, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()).ToString(), screenFunctionalityList, sb.ToString(), dWin, showWindow);
-                return retValue;
+                return fdHelp.DeleteMechanism(this, deleteAccInvTable, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.VoucherNo.ToString()).ToString(), screenFunctionalityList, sb.ToString(), dWin, showWindow);
             }
             return 0;
         }

@@ -110,8 +110,7 @@ namespace PelbeRio.ShowRoom.SRSales
                 StringBuilder rptQry = new StringBuilder();
                 rptQry.AppendLine(query);
                 //Execute procedure to save
-                string output = new GetDataBaseResultHelper().TransactionSaveProcess(rptQry.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return output;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(rptQry.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -116,8 +116,7 @@ namespace PelbeRio.ShowRoom.SRSales
         public override string SavingTransaction(int voucherMethod)
         {
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            string Exception = SaveMechanism(query, voucherMethod);
-            return Exception;
+            return SaveMechanism(query, voucherMethod);
         }
         private string SaveMechanism(string query, int voucherMethod)
         {
