@@ -99,9 +99,7 @@ namespace BelveRel.ERPTransactions
                 // recalculated from the rows that query has just written.
                 sbQuery.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
 
-                var dbResult = new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return dbResult;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
 
             }
             // Null here means no valid trans id was found. SaveProcess treats null like an empty

@@ -402,8 +402,7 @@ namespace BelveRel.ERPTransactions
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
             // Uses the multiple row layout (true) for the designer, whichever mode is open.
-            FTransFeaturesData configdata = GetBarcodeAttributesUpdationCols(true);
-            return configdata;
+            return GetBarcodeAttributesUpdationCols(true);
         }
         //assign single grid screen props to empty grid structure
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)

@@ -180,8 +180,7 @@ namespace BelveRel.ERPTransactions
         //used to assign empty grid structure to design screen
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            FTransFeaturesData configdata = GetBarcodeRenameCols();
-            return configdata;
+            return GetBarcodeRenameCols();
         }
         //assign single grid screen props to empty grid structure
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)

@@ -148,8 +148,7 @@ namespace BelveRel.ERPTransactions
         }
         public List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> scrLvlRulesList = new List<ScreenLevelFunctionalityData>();
-            return scrLvlRulesList;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 

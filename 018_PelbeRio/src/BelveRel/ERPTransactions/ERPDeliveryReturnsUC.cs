@@ -100,8 +100,7 @@ namespace BelveRel.ERPTransactions
                 // the stock update for this voucher's rows.
                 stringBuilder.AppendLine(PrepareFLinkedDataTableQuery(_viewModel._transId));
                 stringBuilder.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(stringBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(stringBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -25,9 +25,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public FTransFeaturesData GetERPDuplicateBarcodeCols()
         {
-            FTransFeaturesData configData = new FTransFeaturesData(0);
-
-            return configData;
+            return new FTransFeaturesData(0);
         }
 
         /// <summary>

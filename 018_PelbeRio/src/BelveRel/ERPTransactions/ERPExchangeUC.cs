@@ -479,8 +479,7 @@ namespace BelveRel.ERPTransactions
         }
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            var FERPSIData = new ERPExchangeDesign().GetERPExchangeCols();
-            return FERPSIData;
+            return new ERPExchangeDesign().GetERPExchangeCols();
         }
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
         {

@@ -89,8 +89,7 @@ namespace BelveRel.ERPTransactions
                 // The stock update is sent in the same batch as the voucher insert, so stock is
                 // never updated without the voucher being saved.
                 Q.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(Q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(Q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -85,8 +85,7 @@ namespace BelveRel.ERPTransactions
                 // The stock update is sent in the same batch as the voucher, so stock changes only
                 // if the voucher is saved.
                 Q.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));          
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(Q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(Q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -201,8 +201,7 @@ namespace BelveRel.ERPTransactions
                 sb.AppendLine(query);
                 sb.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
 
-                string result = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             // Returns null when the transaction id is rejected, and callers treat null the same as
             // an empty error string.

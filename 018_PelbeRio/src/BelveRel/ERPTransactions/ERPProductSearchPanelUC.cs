@@ -458,8 +458,7 @@ namespace BelveRel.ERPTransactions
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
             ERPProductSearchPanelDesign d = new ERPProductSearchPanelDesign();
-            FTransFeaturesData configData = d.GetSearchPanelCols();
-            return configData;
+            return d.GetSearchPanelCols();
         }
 
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)

@@ -77,8 +77,7 @@ namespace BelveRel.ERPTransactions
                 StringBuilder Q = new StringBuilder();
                 // Only the voucher query is sent; cancelling an order changes no stock.
                 Q.AppendLine(query);          
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(Q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(Q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -88,8 +88,7 @@ namespace BelveRel.ERPTransactions
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(Query);
 
-                var result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

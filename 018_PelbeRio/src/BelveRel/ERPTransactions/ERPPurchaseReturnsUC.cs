@@ -97,8 +97,7 @@ namespace BelveRel.ERPTransactions
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(Query);
                 sb.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                var result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -160,8 +160,7 @@ namespace BelveRel.ERPTransactions
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(mainQuery);
                 sb.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                var retValue = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return retValue;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

@@ -219,8 +219,7 @@ namespace BelveRel.ERPTransactions
             }
             else
             {
-                var data = AddProductsToBody(bfd, rowData, configData);
-                return data;
+                return AddProductsToBody(bfd, rowData, configData);
             }
         }
 

@@ -84,8 +84,7 @@ namespace BelveRel.ERPTransactions
                 // The stock update is sent in the same batch as the common save query and after
                 // it, so that it sees the rows this transaction has just written.
                 query.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                var result = new GetDataBaseResultHelper().TransactionSaveProcess(query.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(query.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

@@ -164,8 +164,7 @@ namespace BelveRel.ERPTransactions
                 StringBuilder query1 = new StringBuilder();
                 query1.AppendLine(query);
                 query1.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(query1.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(query1.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }
@@ -744,8 +743,7 @@ namespace BelveRel.ERPTransactions
         }
         FTransDynamicData OutAddButtonClickProcess()
         {
-            var asd = new ERPSIAddProcess().AddButtonClickProcess(_configData._headerData, new List<FTransDynamicData>(), _configData, FPropertyType.OutAdditional);
-            return asd;
+            return new ERPSIAddProcess().AddButtonClickProcess(_configData._headerData, new List<FTransDynamicData>(), _configData, FPropertyType.OutAdditional);
         }
         private void GetDataButtonClikProcss(FTransDynamicData rowData)
         {

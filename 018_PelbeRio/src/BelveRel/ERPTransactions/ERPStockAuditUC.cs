@@ -273,8 +273,7 @@ namespace BelveRel.ERPTransactions
             Dictionary<string, object> keyvaluepair = new Dictionary<string, object>();
             keyvaluepair.Add("TransId", _viewModel._transId);
             keyvaluepair.Add("LinkedId", transId);
-            string query = new PrepareQueryHelper().PrepareInsertQuery(FTables.FLinkedData.ToString(), keyvaluepair);
-            return query;
+            return new PrepareQueryHelper().PrepareInsertQuery(FTables.FLinkedData.ToString(), keyvaluepair);
         }
 
         /// <summary>
@@ -902,8 +901,7 @@ namespace BelveRel.ERPTransactions
                 StringBuilder resultantQuery = new StringBuilder();
                 resultantQuery.AppendLine(query);
                 resultantQuery.AppendLine(new ERPCurrentStockHelper().ERPFCurrentStockUpdationInHoldTransQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().ExecuteQueryFromDB(resultantQuery.ToString());
-                return result;
+                return new GetDataBaseResultHelper().ExecuteQueryFromDB(resultantQuery.ToString());
             }
             return null;
         }
@@ -1485,8 +1483,7 @@ namespace BelveRel.ERPTransactions
         public string DraftSaveProcess(int voucherMethod, out string dvs)
         {
             dvs = string.Empty;
-            string result = _viewModel.TransDraftSaveProcess(_configData, this.FMData, voucherMethod, out dvs);
-            return result;
+            return _viewModel.TransDraftSaveProcess(_configData, this.FMData, voucherMethod, out dvs);
         }
 
     }

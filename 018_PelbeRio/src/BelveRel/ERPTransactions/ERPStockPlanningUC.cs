@@ -96,8 +96,7 @@ namespace BelveRel.ERPTransactions
                 // The planning row is appended after the common query, so both go to
                 // TransactionSaveProcess together as one batch under the same transaction id.
                 fullQuery.AppendLine(PreparingQueryForStockPlanning(_viewModel._transId));
-                string _result = new GetDataBaseResultHelper().TransactionSaveProcess(fullQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return _result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(fullQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

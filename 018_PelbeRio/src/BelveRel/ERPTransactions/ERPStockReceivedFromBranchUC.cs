@@ -94,8 +94,7 @@ namespace BelveRel.ERPTransactions
                 // The current-stock update runs in the same batch as the common save query, after
                 // it, so stock changes commit or fail together with the voucher.
                 fullQuery.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                string _result = new GetDataBaseResultHelper().TransactionSaveProcess(fullQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return _result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(fullQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

@@ -121,9 +121,7 @@ namespace BelveRel.ERPTransactions
                 // stock only changes when the voucher itself is saved.
                 stb.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
 
-                string ErrMsg = (new GetDataBaseResultHelper()).TransactionSaveProcess(stb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return ErrMsg;
+                return (new GetDataBaseResultHelper()).TransactionSaveProcess(stb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
 
             return "Transaction id check failed.";

@@ -100,8 +100,7 @@ namespace BelveRel.ERPTransactions
                 fullQuery.AppendLine(query);
                 // Stock for both bins is updated in the same batch as the voucher save.
                 fullQuery.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                string _result = new GetDataBaseResultHelper().TransactionSaveProcess(fullQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return _result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(fullQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

@@ -1371,8 +1371,7 @@ namespace BelveRel.ERPTransactions
         {
             if (mrp > 0 && prate > 0)
             {
-                decimal finalMargin = ((mrp - prate) / prate) * 100;
-                return finalMargin;
+                return ((mrp - prate) / prate) * 100;
             }
 
             return 0;
@@ -1383,8 +1382,7 @@ namespace BelveRel.ERPTransactions
             {
                 // Inverse of the margin calculation. Example: prate 80 at a 25 margin gives 80 +
                 // 20 = 100.
-                decimal finalMargin = prate + ((prate * mrpMargin) / 100);
-                return finalMargin;
+                return prate + ((prate * mrpMargin) / 100);
             }
 
             return 0;
@@ -1393,8 +1391,7 @@ namespace BelveRel.ERPTransactions
         {
             if (rsp > 0 && prate > 0)
             {
-                decimal finalMargin = ((rsp - prate) / prate) * 100;
-                return finalMargin;
+                return ((rsp - prate) / prate) * 100;
             }
 
             return 0;
@@ -1459,8 +1456,7 @@ namespace BelveRel.ERPTransactions
         {
             if (wsp > 0 && prate > 0)
             {
-                decimal finalMargin = ((wsp - prate) / prate) * 100;
-                return finalMargin;
+                return ((wsp - prate) / prate) * 100;
             }
 
             return 0;

@@ -107,9 +107,7 @@ namespace BelveRel.ERPTransactions
                 // written.
                 sbQuery.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
 
-                var dbResult = new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return dbResult;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
 
             }
             return null;

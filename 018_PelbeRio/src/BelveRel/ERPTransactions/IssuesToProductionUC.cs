@@ -627,8 +627,7 @@ drop table #temp";
                 StringBuilder sqlCommand = new StringBuilder();
                 sqlCommand.AppendLine(query);
                 sqlCommand.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                string stringResult = new GetDataBaseResultHelper().TransactionSaveProcess(sqlCommand.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return stringResult;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sqlCommand.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

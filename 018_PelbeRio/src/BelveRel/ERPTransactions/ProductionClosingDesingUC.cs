@@ -122,9 +122,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            var screenLevelFunctionalityList = new List<ScreenLevelFunctionalityData>();
-
-            return screenLevelFunctionalityList;
+            return new List<ScreenLevelFunctionalityData>();
         }
 
         #endregion

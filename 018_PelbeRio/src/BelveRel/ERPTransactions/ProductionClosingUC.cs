@@ -104,8 +104,7 @@ namespace BelveRel.ERPTransactions
             {
                 _queryBuilder.AppendLine(query);
                 _queryBuilder.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(_queryBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(_queryBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -570,8 +570,7 @@ namespace BelveRel.ERPTransactions
                 savingQuery.AppendLine(PrepareIndentBarcodesQuery(_viewModel._transId));
                 savingQuery.AppendLine(est.ERPFCurrentStockUpdationQuery(_viewModel._transId));
                 // An empty result means success, which SaveProcess relies on.
-                var result = new GetDataBaseResultHelper().TransactionSaveProcess(savingQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(savingQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }
