@@ -144,8 +144,7 @@ namespace SyvoDex.Transactions
                 // null is returned and nothing is saved.
                 if (ZRADeliveriesProcess())
                 {
-                    var result = new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
-                    return result;
+                    return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
                 }
             }
             return null;

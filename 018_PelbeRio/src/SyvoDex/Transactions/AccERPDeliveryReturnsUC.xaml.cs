@@ -127,8 +127,7 @@ namespace SyvoDex.Transactions
                 // saved.
                 if (ZRADeliveriesProcess())
                 {
-                    var result = new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
-                    return result;
+                    return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
                 }
             }
             return null;

@@ -331,9 +331,7 @@ namespace SyvoDex.Transactions
 
             if (!string.IsNullOrEmpty(sbQuery.ToString()))
             {
-                string retVal = new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return retVal;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -97,8 +97,7 @@ namespace SyvoDex.Transactions
                 StringBuilder finalQuery = new StringBuilder();
                 finalQuery.AppendLine(commonQuery);
 
-                var result = new GetDataBaseResultHelper().TransactionSaveProcess(finalQuery.ToString(), this._viewModel._transId, this.FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(finalQuery.ToString(), this._viewModel._transId, this.FMData.MenuItemId, voucherMethod);
             }
             #endregion
 

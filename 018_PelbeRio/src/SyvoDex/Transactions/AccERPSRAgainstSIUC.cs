@@ -278,8 +278,7 @@ Where c.TransId IN(select* from dbo.SplitString(" + TransDataList[i].GetCMDTValu
                 // after a successful signature.
                 if (new ESDHelper().ESDInvoiceSigningProcess(Convert.ToInt32(TransactionType.SalesReturn), FMData, _configData, _viewModel._transId))
                 {
-                    string msg = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId,FMData.MenuItemId,voucherMethod);
-                    return msg;
+                    return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId,FMData.MenuItemId,voucherMethod);
                 }
                 else
                 {

@@ -155,8 +155,7 @@ namespace SyvoDex.Transactions
                 if (ZRAShortageProcess())
                 {
 
-                    string result = new GetDataBaseResultHelper().TransactionSaveProcess(_stringBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                    return result;
+                    return new GetDataBaseResultHelper().TransactionSaveProcess(_stringBuilder.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 }
             }
             return null;

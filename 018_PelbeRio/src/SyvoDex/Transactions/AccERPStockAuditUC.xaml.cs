@@ -166,8 +166,7 @@ namespace SyvoDex.Transactions
             StringBuilder sbs = new StringBuilder();
             string qStr = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             sbs.AppendLine(qStr);
-            string result = new GetDataBaseResultHelper().TransactionSaveProcess(sbs.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-            return result;
+            return new GetDataBaseResultHelper().TransactionSaveProcess(sbs.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
         }
         public virtual void TransClearProcess()
         {

@@ -218,8 +218,7 @@ namespace SyvoDex.Transactions
             string commonquery = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
             _sb.AppendLine(commonquery);
 
-            string resultmsg = new GetDataBaseResultHelper().TransactionSaveProcess(_sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-            return resultmsg;
+            return new GetDataBaseResultHelper().TransactionSaveProcess(_sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
         }
 
         /// <summary>

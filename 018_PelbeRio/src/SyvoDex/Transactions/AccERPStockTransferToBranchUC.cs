@@ -107,8 +107,7 @@ namespace SyvoDex.Transactions
                 {
                     using (GetDataBaseResultHelper dbRes = new GetDataBaseResultHelper())
                     {
-                        string ans = dbRes.TransactionSaveProcess(sqlQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                        return ans;
+                        return dbRes.TransactionSaveProcess(sqlQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                     }
                 }
             }

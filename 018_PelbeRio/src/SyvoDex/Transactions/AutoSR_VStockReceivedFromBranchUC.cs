@@ -131,8 +131,7 @@ namespace SyvoDex.Transactions
                 // The current stock update is added after the common transaction query so both run
                 // in one save call and stock reflects the newly written rows.
                 subQuery.AppendLine(_asmcsh.ASMFCurrentStockUpdationQuery(_viewModel._transId));
-                string savingFlag = new GetDataBaseResultHelper().TransactionSaveProcess(subQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return savingFlag;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(subQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -17,8 +17,7 @@ namespace SyvoDex.Transactions
     {
         private string AllInterfaceCode(long transId, string reqJson, string int_Code)
         {
-            string jData = new Int_Helper().AllInterfaceCode(transId, reqJson, int_Code);
-            return jData;
+            return new Int_Helper().AllInterfaceCode(transId, reqJson, int_Code);
         }
 
         /// <summary>

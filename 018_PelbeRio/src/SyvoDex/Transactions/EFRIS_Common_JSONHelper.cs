@@ -17,8 +17,7 @@ namespace SyvoDex.Transactions
             jsonstockQuantity.id = productId;
             jsonstockQuantity.branchId = branchId;
 
-            string Jstock = JsonConvert.SerializeObject(jsonstockQuantity);
-            return Jstock;
+            return JsonConvert.SerializeObject(jsonstockQuantity);
         }
 
         public string PrepareGoodsInquiryDataJSON(string goodsCode, string branchId)
@@ -27,8 +26,7 @@ namespace SyvoDex.Transactions
             jsonGoodsInquiry.goodsCode = goodsCode;
             jsonGoodsInquiry.branchId = branchId;
 
-            string JGoodsInquiry = JsonConvert.SerializeObject(jsonGoodsInquiry);
-            return JGoodsInquiry;
+            return JsonConvert.SerializeObject(jsonGoodsInquiry);
         }
 
         /// <summary>
@@ -39,8 +37,7 @@ namespace SyvoDex.Transactions
             GoodsInquiryByGoodsCodeData jsonGoodsInquiryByGoodsCode = new GoodsInquiryByGoodsCodeData();
             jsonGoodsInquiryByGoodsCode.goodsCode = productCodes;
 
-            string JGoodsInquiry = JsonConvert.SerializeObject(jsonGoodsInquiryByGoodsCode);
-            return JGoodsInquiry;
+            return JsonConvert.SerializeObject(jsonGoodsInquiryByGoodsCode);
         }
 
 
@@ -77,8 +74,7 @@ namespace SyvoDex.Transactions
 
             goodsList.Add(jsonGood);
 
-            string JGoodsUpload = JsonConvert.SerializeObject(goodsList);
-            return JGoodsUpload;
+            return JsonConvert.SerializeObject(goodsList);
         }
     }
 }

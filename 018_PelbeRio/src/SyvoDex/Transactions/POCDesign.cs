@@ -201,9 +201,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> screlvlfunctionalityData = new List<ScreenLevelFunctionalityData>();
-
-            return screlvlfunctionalityData;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 }

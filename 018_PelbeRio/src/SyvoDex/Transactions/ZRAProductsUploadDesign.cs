@@ -595,9 +595,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> slfd = new List<ScreenLevelFunctionalityData>();
-
-            return slfd;
+            return new List<ScreenLevelFunctionalityData>();
         }
         #endregion
     }

@@ -57,8 +57,7 @@ namespace SyvoDex.Transactions.Schemes
 
         public override bool CheckRowEditEndingData(BFD bfd, FTransDynamicData rowData, out string errorMsg)
         {
-            bool result = _dh.CheckRowEditEndingProcessValidation(bfd, rowData, out errorMsg);
-            return result;
+            return _dh.CheckRowEditEndingProcessValidation(bfd, rowData, out errorMsg);
         }
 
         public override FTransDynamicData DataGridRowEditEnding(BFD bfd)

@@ -137,8 +137,7 @@ namespace SyvoDex.Transactions.URAReports
         }
         private string JSONPreparationForGettingResult(string productCodes)
         {
-            string preJson = new EFRIS_Common_JSONHelper().PrepareGoodsInquiryByGoodsCodeDataJSON(productCodes);
-            return preJson;
+            return new EFRIS_Common_JSONHelper().PrepareGoodsInquiryByGoodsCodeDataJSON(productCodes);
         }
         /// <summary>
         /// Expects the result to be a JSON array of goods records; a malformed string makes

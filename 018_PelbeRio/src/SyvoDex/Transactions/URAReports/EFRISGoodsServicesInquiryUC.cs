@@ -162,8 +162,7 @@ namespace SyvoDex.Transactions.URAReports
         /// </summary>
         private string JSONPreparationForGettingResult()
         {
-            string str = new EFRIS_Common_JSONHelper().PrepareGoodsInquiryDataJSON(_configData._headerData.GetCMDTValue(STGIEnum.Product.ToString()).Alias, _configData._headerData.GetCMDTValue(STGIEnum.Branch.ToString()).Code);
-            return str;
+            return new EFRIS_Common_JSONHelper().PrepareGoodsInquiryDataJSON(_configData._headerData.GetCMDTValue(STGIEnum.Product.ToString()).Alias, _configData._headerData.GetCMDTValue(STGIEnum.Branch.ToString()).Code);
         }
 
         void ResultFillToBodyProcess(string result)

@@ -373,8 +373,7 @@ namespace SyvoDex.Transactions.URAReports
                         " join dbo.MstRates b on b.TransId = a.TransId  join dbo.MstProductPrefernces c on c.MstId = b.MstId"+ Environment.NewLine +
                         " where b.MstId = "+ mstId +" order by b.EffectiveFrom desc";
             BelveLin.Helpers.GetDataBaseResultHelper _normal = new BelveLin.Helpers.GetDataBaseResultHelper();
-            var response = _normal.GetDataTableByQuery(query);
-            return response;
+            return _normal.GetDataTableByQuery(query);
         }
 
         /// <summary>
@@ -405,8 +404,7 @@ namespace SyvoDex.Transactions.URAReports
             string category_id = rowData.GetStringTValue(FCols.productCode.ToString());
             string description = rowData.GetStringTValue(FCols.productDescription.ToString());
 
-            var jsonData = new EFRIS_Common_JSONHelper().PrepareGoodsUploadDataJSON(goodsName, goodsCode, category_id, description, unitCode, currency, rate, stockprewarning);
-            return jsonData;
+            return new EFRIS_Common_JSONHelper().PrepareGoodsUploadDataJSON(goodsName, goodsCode, category_id, description, unitCode, currency, rate, stockprewarning);
         }
 
         /// <summary>
