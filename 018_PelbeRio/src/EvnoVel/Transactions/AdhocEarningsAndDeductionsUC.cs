@@ -141,8 +141,7 @@ namespace EvnoVel.Transactions
             {
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(query);
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

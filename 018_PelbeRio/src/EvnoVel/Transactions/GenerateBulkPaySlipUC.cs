@@ -87,8 +87,7 @@ namespace EvnoVel.Transactions
                 // The ledger query is appended after the main voucher query, so both go to the
                 // database in a single save call.
                 sb.AppendLine(PrepareLeavesLedgerQuery(_viewModel._transId));
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

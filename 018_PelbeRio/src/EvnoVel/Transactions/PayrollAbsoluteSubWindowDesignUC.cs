@@ -64,8 +64,7 @@ namespace EvnoVel.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> GetSalesLedgerFunctionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> rules = new List<ScreenLevelFunctionalityData>();
-            return rules;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 

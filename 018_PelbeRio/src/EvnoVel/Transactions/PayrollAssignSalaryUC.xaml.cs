@@ -172,8 +172,7 @@ namespace EvnoVel.Transactions
         public override string SavingTransaction(int voucherMethod)
         {
             string query = _viewModel.GetFTransCommonQuery(_configData, FMData, screenFunctionalityList);
-            string result = SaveMechanism(query, voucherMethod);
-            return result;
+            return SaveMechanism(query, voucherMethod);
         }
 
         private string SaveMechanism(string query, int voucherMethod)

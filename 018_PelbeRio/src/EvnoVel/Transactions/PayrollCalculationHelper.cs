@@ -202,8 +202,7 @@ namespace EvnoVel.Transactions
                 table.Columns.Add("Eval", typeof(decimal), expression);
                 table.Rows.Add(0);
 
-                decimal result = (decimal)table.Rows[0]["Eval"];
-                return result;
+                return (decimal)table.Rows[0]["Eval"];
             }
             catch (Exception ex)
             {

@@ -55,9 +55,7 @@ namespace EvnoVel.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> GetSalesLedgerFunctionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> returnList = new List<ScreenLevelFunctionalityData>();
-
-            return returnList;
+            return new List<ScreenLevelFunctionalityData>();
         }   
     }
     /// <summary>

@@ -291,8 +291,7 @@ namespace EvnoVel.Transactions
             {
                 // Saves all generated queries in a single call, keyed to the view model's
                 // transaction id and the screen's own menu item id.
-                var _result = new GetDataBaseResultHelper().TransactionSaveProcess(_sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return _result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(_sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

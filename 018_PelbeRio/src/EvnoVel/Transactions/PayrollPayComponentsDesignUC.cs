@@ -61,8 +61,7 @@ namespace EvnoVel.Transactions
 
         internal List<ScreenLevelFunctionalityData> GetSalesLedgerFunctionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> rules = new List<ScreenLevelFunctionalityData>();
-            return rules;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 

@@ -139,9 +139,7 @@ namespace EvnoVel.Transactions
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(query);
 
-                string s = new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), this._viewModel._transId, this.FMData.MenuItemId, voucherMethod);
-
-                return s;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), this._viewModel._transId, this.FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

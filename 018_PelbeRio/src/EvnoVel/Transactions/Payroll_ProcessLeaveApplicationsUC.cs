@@ -153,8 +153,7 @@ namespace EvnoVel.Transactions
             // otherwise null is returned.
             if (_fdh.CheckTransId(_viewModel._transId))
             {
-                string saveRes = new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-                return saveRes;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }
