@@ -376,8 +376,7 @@ namespace FI_Acc_TouchLib.Transactions
                 builder.AppendLine(query); 
                 if (new ESDHelper().ESDInvoiceSigningProcess(Convert.ToInt32(TransactionType.Sales), FMData, this._configData, this._viewModel._transId))
                 {
-                    string result = new GetDataBaseResultHelper().TransactionSaveProcess(builder.ToString(), this._viewModel._transId, FMData.MenuItemId, voucherMethod);
-                    return result;
+                    return new GetDataBaseResultHelper().TransactionSaveProcess(builder.ToString(), this._viewModel._transId, FMData.MenuItemId, voucherMethod);
 
                 }
                 return "Error occurred in ESD";
