@@ -217,8 +217,7 @@ namespace ZendaVan.LandevelDesigner
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
             SIGetProductsDesign setConfig = new SIGetProductsDesign();
-            FTransFeaturesData configdata = setConfig.GetProductsColumns();
-            return configdata;
+            return setConfig.GetProductsColumns();
         }
 
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
