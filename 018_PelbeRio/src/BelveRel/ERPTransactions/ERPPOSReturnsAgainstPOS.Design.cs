@@ -25,8 +25,8 @@ namespace BelveRel.ERPTransactions
             // GetERPTransBarcodeTypes.
             if (obj is LandevelBaseTrans)
             {
-                var obj1 = (LandevelBaseTrans)obj;
-                _fmData = obj1.FMData;
+                var baseTrans = (LandevelBaseTrans)obj;
+                _fmData = baseTrans.FMData;
             }
             else
                 _fmData = new LandevelMenuItemData();

@@ -177,12 +177,12 @@ namespace BelveRel.ERPTransactions
         /// Dev Logic Name: PrepareInsertQuey
         /// </summary>
         /// <returns></returns>
-        private string PrepareInsertQuey(out XElement ddd)
+        private string PrepareInsertQuey(out XElement historyXml)
         {
             List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
             var bfd = _fdh.GetBFD(FTabs.BF.ToString(), _configData);
             ObservableCollection<FTransDynamicData> bodyDataSource = _dexph.GetBodyDataSource(bfd);
-            ddd = new XElement("ERPRateConversion");
+            historyXml = new XElement("ERPRateConversion");
             for (int i = 0; i < bodyDataSource.Count; i++)
             {
                 var row = new Dictionary<string, object>();
@@ -192,7 +192,7 @@ namespace BelveRel.ERPTransactions
                 row.Add("Value", "'" + (bodyDataSource[i].GetStringTValue("Value") ?? string.Empty).Replace("'", "''") + "'");
                 rows.Add(row);
                 // The history XML keeps the raw values, without quoting or escaping.
-                ddd.Add(new XElement("ERPRateConversionData",
+                historyXml.Add(new XElement("ERPRateConversionData",
                 new XAttribute("Key", bodyDataSource[i].GetStringTValue("Keys")),
                 new XAttribute("Value", bodyDataSource[i].GetStringTValue("Value"))));
             }

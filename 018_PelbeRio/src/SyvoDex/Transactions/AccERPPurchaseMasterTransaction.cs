@@ -97,8 +97,8 @@ namespace SyvoDex.Transactions
             base.BaseTransaction_Loaded(sender, e);
 
             // Focus goes to the product or alias field only after the base loaded handler has run.
-            AccERPTransHelper xyz = new AccERPTransHelper();
-            xyz.ProductOrAliasFocus(_configData);
+            AccERPTransHelper transHelper = new AccERPTransHelper();
+            transHelper.ProductOrAliasFocus(_configData);
         }
 
         /// <summary>

@@ -194,12 +194,12 @@ namespace PelbeRio.ShowRoom.SRHelper
             {
                 if (rowData.GetTValue(AutoSR_TransCols.ChassisNo.ToString()) != null)
                 {
-                    var aaa = rowData.GetTValue(AutoSR_TransCols.ChassisNo.ToString());
-                    if (aaa is FTransFeaturesData)
+                    var chassisNoValue = rowData.GetTValue(AutoSR_TransCols.ChassisNo.ToString());
+                    if (chassisNoValue is FTransFeaturesData)
                     {
-                        var ccc = (FTransFeaturesData)aaa;
-                        BFD bfddd = _dexph.GetBFD(FTabs.Body.ToString(), ccc);
-                        List<FTransDynamicData> _cdata = _dexph.GetBodyDataSource(bfddd).ToList();
+                        var chassisNoData = (FTransFeaturesData)chassisNoValue;
+                        BFD chassisBfd = _dexph.GetBFD(FTabs.Body.ToString(), chassisNoData);
+                        List<FTransDynamicData> _cdata = _dexph.GetBodyDataSource(chassisBfd).ToList();
                         for (int i = 0; i < _cdata.Count; i++)
                         {
                             Dictionary<string, object> dics = new Dictionary<string, object>();

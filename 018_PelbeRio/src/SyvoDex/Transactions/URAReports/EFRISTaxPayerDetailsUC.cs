@@ -171,10 +171,10 @@ namespace SyvoDex.Transactions.URAReports
                         // array; any other shape leaves the grid unchanged.
                         if (tokens != null && tokens.Type == JTokenType.Array)
                         {
-                            var obj1 = ((JToken)rulingDetails).SelectToken("commodityCategory");
-                            if (obj1 != null)
+                            var commodityCategory = ((JToken)rulingDetails).SelectToken("commodityCategory");
+                            if (commodityCategory != null)
                             {
-                                GetConfigPropertiesData(obj1);
+                                GetConfigPropertiesData(commodityCategory);
                             }
                         }
                     }
