@@ -185,7 +185,7 @@ namespace BrasaVio.Transactions
             {
                 if (ValidTransaction())
                 {
-                    if (new LandevelTransEditProcess().CheckTransactionBeforeUpdate((long)_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
+                    if (new LandevelTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
                     {
                         var reasonClass = new FTransUpdateHelper().UpdateTransactionReasonProcess();
                         // An update goes ahead only when the user gives both a reason code above

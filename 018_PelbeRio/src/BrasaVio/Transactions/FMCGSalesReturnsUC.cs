@@ -123,7 +123,7 @@ namespace BrasaVio.Transactions
                 q.AppendLine(query);
                 q.AppendLine(_fmcgCalHelper.FMCGCurrentStockUpdationQuery(_viewModel._transId));
                 GetDataBaseResultHelper _sqlExe = new GetDataBaseResultHelper();
-                return _sqlExe.TransactionSaveProcess(q.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
+                return _sqlExe.TransactionSaveProcess(q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }
@@ -191,7 +191,7 @@ namespace BrasaVio.Transactions
                         q.AppendLine(query);
                         q.AppendLine(_fmcgCalHelper.FMCGCurrentStockUpdationQuery(_viewModel._transId));
                         GetDataBaseResultHelper _sqlExe = new GetDataBaseResultHelper();
-                        string res = _sqlExe.TransactionSaveProcess(q.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
+                        string res = _sqlExe.TransactionSaveProcess(q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                         if (string.IsNullOrEmpty(res))
                         {
                             // Authorization status is recorded only for menu items with postings
@@ -299,7 +299,7 @@ namespace BrasaVio.Transactions
                         q.AppendLine(query);
                         q.AppendLine(_fmcgCalHelper.FMCGCurrentStockUpdationQuery(_viewModel._transId));
                         GetDataBaseResultHelper _sqlExe = new GetDataBaseResultHelper();
-                        string res = _sqlExe.TransactionSaveProcess(q.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
+                        string res = _sqlExe.TransactionSaveProcess(q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                         if (string.IsNullOrEmpty(res))
                         {
                             if (FMData.WithoutPostings == 0)

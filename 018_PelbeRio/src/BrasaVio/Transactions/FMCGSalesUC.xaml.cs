@@ -141,7 +141,7 @@ namespace BrasaVio.Transactions
             {
                 if(RefBillNoValidation())
                 {
-                    if (new LandevelTransEditProcess().CheckTransactionBeforeUpdate((long)_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
+                    if (new LandevelTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
                     {
                         var reasonClass = new FTransUpdateHelper().UpdateTransactionReasonProcess();
                         if (reasonClass.Reason > 0 && !string.IsNullOrEmpty(reasonClass.Comments))

@@ -144,7 +144,7 @@ namespace SyvoDex.Transactions
                 // null is returned and nothing is saved.
                 if (ZRADeliveriesProcess())
                 {
-                    return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
+                    return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 }
             }
             return null;
@@ -211,7 +211,7 @@ namespace SyvoDex.Transactions
                     BFD genHeaderMaster = new LandevelDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
                     if (await _einHelper.IsEWBGenerated(_configData._headerData, genHeaderMaster, _viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo, _eWaybillDict, eInvoiceData, TransTypes.DL.ToString(), TransTypes.CHL.ToString()))
                     {
-                        var result = new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
+                        var result = new GetDataBaseResultHelper().TransactionSaveProcess(query, _viewModel._transId, FMData.MenuItemId, voucherMethod);
                         if (string.IsNullOrEmpty(result))
                         {
                             _viewModel.GetMsgAfterSaveForDontPrompt(_configData, FMData, voucherMethod);
@@ -344,7 +344,7 @@ namespace SyvoDex.Transactions
                             Updatequery.AppendLine(_accERPCalHelper.DeleteFStockLedgerData(_configData._editTransDetails._EditTransId));
                             Updatequery.AppendLine(editprocess.FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, updDialog));
 
-                            var result = new GetDataBaseResultHelper().TransactionUpdateProcess(Updatequery.ToString(), _configData._editTransDetails._EditTransId, (int)FMData.MenuItemId);
+                            var result = new GetDataBaseResultHelper().TransactionUpdateProcess(Updatequery.ToString(), _configData._editTransDetails._EditTransId, FMData.MenuItemId);
                             if (string.IsNullOrEmpty(result))
                             {
                                 _viewModel.GetMsgAfterUpdate(_configData, FMData);

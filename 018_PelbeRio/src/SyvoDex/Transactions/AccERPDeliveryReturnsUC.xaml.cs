@@ -127,7 +127,7 @@ namespace SyvoDex.Transactions
                 // saved.
                 if (ZRADeliveriesProcess())
                 {
-                    return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, (int)FMData.MenuItemId, voucherMethod);
+                    return new GetDataBaseResultHelper().TransactionSaveProcess(saveQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
                 }
             }
             return null;
@@ -207,7 +207,7 @@ namespace SyvoDex.Transactions
                             Updatequery.AppendLine(_accERPCalHelper.DeleteFStockLedgerData(_configData._editTransDetails._EditTransId));
                             Updatequery.AppendLine(editprocess.FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, updDialog));
 
-                            var result = new GetDataBaseResultHelper().TransactionUpdateProcess(Updatequery.ToString(), _configData._editTransDetails._EditTransId, (int)FMData.MenuItemId);
+                            var result = new GetDataBaseResultHelper().TransactionUpdateProcess(Updatequery.ToString(), _configData._editTransDetails._EditTransId, FMData.MenuItemId);
                             if (string.IsNullOrEmpty(result))
                             {
                                 _viewModel.GetMsgAfterUpdate(_configData, FMData);
