@@ -31,15 +31,15 @@ namespace EvnoVel.Masters.Views
         {
             // Columns are loaded into a fresh features object with id 0; this result seeds both
             // the base master control and the configuration steps below.
-            FMstFeaturesData dummy = new MstScreenConfigData().GetMastersColumns(fmData, new FMstFeaturesData(0), this, MasterTypeId);
-            this.baseMstUC = new FIBaseMstUC(MasterTypeId, dummy, this);
+            FMstFeaturesData configData = new MstScreenConfigData().GetMastersColumns(fmData, new FMstFeaturesData(0), this, MasterTypeId);
+            this.baseMstUC = new FIBaseMstUC(MasterTypeId, configData, this);
 
             // This local helper shadows the conHelp field, so the field instance is never used by
             // the constructor.
             FMstApplyScreenConfigHelper conHelp = new FMstApplyScreenConfigHelper();
-            conHelp.ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, dummy, this);
+            conHelp.ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
 
-            List<FMstColumnPropertiesData> lstCols = _fdh.GetPropertiesColsList(dummy);
+            List<FMstColumnPropertiesData> lstCols = _fdh.GetPropertiesColsList(configData);
             ModifyMasterDesign mDesign = new ModifyMasterDesign(this);
             // System-defined columns must be merged into _configData before the H0 base
             // configuration is applied, and both must finish before Design reads _configData.
