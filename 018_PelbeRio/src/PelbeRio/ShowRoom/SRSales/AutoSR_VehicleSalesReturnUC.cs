@@ -29,7 +29,7 @@ namespace PelbeRio.ShowRoom.SRSales
             FMData = fmData;
             SetOSValue();
 
-            // STEP 3*** Add ListBox or TabControl In Screen Functionality List
+            // Add ListBox or TabControl In Screen Functionality List
             AutoSR_VSRDesignUC design = new AutoSR_VSRDesignUC(this, fmData);
             // The design's own list comes first; any screen functionality already held in the
             // configuration is appended after it, and a null list there is skipped.
