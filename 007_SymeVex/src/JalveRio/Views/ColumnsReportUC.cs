@@ -81,8 +81,7 @@ left  join dbo.LandevelFunctions c on b.FunctionName = c.FunctionName ";
         /// </summary>
         public List<LandevelReportColumnsData> GetReportOptionsList()
         {
-            List<LandevelReportColumnsData> _list = new List<LandevelReportColumnsData>();
-            return _list;
+            return new List<LandevelReportColumnsData>();
         }
         /// <summary>
         /// Position is taken from the list count just before each Add, so columns are numbered 0,

@@ -253,8 +253,7 @@ namespace JalveRio.Views
 
         private List<string> DataTypesList()
         {
-            List<string> dataTypes = new List<string>() { "nvarchar(max)", "Int", "bigint", "decimal", "datetime" };
-            return dataTypes;
+            return new List<string>() { "nvarchar(max)", "Int", "bigint", "decimal", "datetime" };
         }
 
         private void btnSave_Click(object sender, RoutedEventArgs e)

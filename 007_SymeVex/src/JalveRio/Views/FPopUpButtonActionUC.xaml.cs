@@ -523,13 +523,11 @@ namespace JalveRio.Views
         /// </summary>
         string GetQuery(int menuItemId)
         {
-            var query = "select dbo.MenuItemName(MenuItemId) As MenuItemName,EntityId as EntityId ,MenuItemId as MenuItemId, ButtonName as BButtonName,TabName as TabName,Position as Position, Caption as Caption,Width as Width from dbo.FusilAssignPopupBAData";
-            return query;
+            return "select dbo.MenuItemName(MenuItemId) As MenuItemName,EntityId as EntityId ,MenuItemId as MenuItemId, ButtonName as BButtonName,TabName as TabName,Position as Position, Caption as Caption,Width as Width from dbo.FusilAssignPopupBAData";
         }
         public List<FusilReportColumnsData> GetReportOptionsList()
         {
-            List<FusilReportColumnsData> reportOptionsList = new List<FusilReportColumnsData>();
-            return reportOptionsList;
+            return new List<FusilReportColumnsData>();
         }
         public List<FusilReportColumnsData> GetReportColumnsList()
         {

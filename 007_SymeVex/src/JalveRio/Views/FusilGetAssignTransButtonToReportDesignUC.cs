@@ -33,8 +33,7 @@ namespace JalveRio.Views
 
         public List<FusilReportColumnsData> GetReportOptionsList()
         {
-            List<FusilReportColumnsData> columnOptionsList = new List<FusilReportColumnsData>();
-            return columnOptionsList;
+            return new List<FusilReportColumnsData>();
         }
 
         public List<FusilReportColumnsData> GetReportColumnsList()

@@ -107,8 +107,7 @@ namespace JalveRio.Views
         private string GetQuery(int menuItemId)
         {
             TransToolHelper transToolHelper = new TransToolHelper();
-            string query = transToolHelper.GetInventoryPostingsQuery(menuItemId.ToString());
-            return query;
+            return transToolHelper.GetInventoryPostingsQuery(menuItemId.ToString());
         }
         public System.Collections.Generic.List<FusilReportColumnsData> GetReportOptionsList()
         {

@@ -108,8 +108,7 @@ namespace JalveRio.Views
             keyValue.Add("MenuItemId", this._headerData.Transaction.MenuItemId);
             keyValue.Add("ColumnName", _pq.GetStringValueForPosting(this._headerData.Column.Name));
             keyValue.Add("ComponentName", _pq.GetStringValueForPosting(this._headerData.Component));
-            string spQuery = _pq.PrepareInsertQuery(Enums.FTables.FTool_DependencyColumn.ToString(), keyValue);
-            return spQuery;
+            return _pq.PrepareInsertQuery(Enums.FTables.FTool_DependencyColumn.ToString(), keyValue);
         }
         /// <summary>
         /// Checks Transaction first, then Column, and stops at the first missing one with its own

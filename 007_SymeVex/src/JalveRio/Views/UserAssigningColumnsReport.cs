@@ -49,8 +49,7 @@ namespace JalveRio.Views
 
         public List<LandevelReportColumnsData> GetReportOptionsList()
         {
-            var reportColumnsList = new List<LandevelReportColumnsData>();
-            return reportColumnsList;
+            return new List<LandevelReportColumnsData>();
         }
         public List<LandevelReportColumnsData> GetReportColumnsList()
         {

@@ -310,8 +310,7 @@ end", result = string.Empty;
 
         public List<FusilReportColumnsData> GetReportOptionsList()
         {
-            List<FusilReportColumnsData> reportOptionsList = new List<FusilReportColumnsData>();
-            return reportOptionsList;
+            return new List<FusilReportColumnsData>();
         }
 
         public List<FusilReportColumnsData> GetReportColumnsList()

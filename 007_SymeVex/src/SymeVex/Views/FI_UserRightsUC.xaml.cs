@@ -163,8 +163,7 @@ namespace SymeVex.Views
         private List<CommonMstData> GetUserRoleList()
         {
             int userRoleTypeId = Convert.ToInt32(MstTypeId.UserRole);
-            List<CommonMstData> ddList = GetUserRolesByRoleType(userRoleTypeId);
-            return ddList;
+            return GetUserRolesByRoleType(userRoleTypeId);
         }
 
         public List<CommonMstData> GetUserRolesByRoleType(int typeId)

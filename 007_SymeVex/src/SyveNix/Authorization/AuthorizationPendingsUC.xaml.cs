@@ -554,8 +554,7 @@ namespace SyveNix.Authorization
         /// <returns>Ledger.</returns>
         public XElement GetLedgerDataXElementForPartyPayments(List<PendingAuthorizationData> selectedList)
         {
-            XElement ledgerData = new XElement("Ledger");
-            return ledgerData;
+            return new XElement("Ledger");
         }
 
         /// <summary>
@@ -565,8 +564,7 @@ namespace SyveNix.Authorization
         /// <returns>PendingAuthorizationData</returns>
         public XElement GetPendingDataXElement(List<PendingAuthorizationData> selectedList)
         {
-            XElement pendingData = new XElement("Pending");
-            return pendingData;
+            return new XElement("Pending");
         }
 
         /// <summary>
@@ -576,8 +574,7 @@ namespace SyveNix.Authorization
         /// <returns>GetPendingDataForStockXElement</returns>
         public XElement GetPendingDataForStockXElement(List<PendingAuthorizationData> selectedList)
         {
-            XElement pendingDataForStock = new XElement("Pending");
-            return pendingDataForStock;
+            return new XElement("Pending");
         }
 
         /// <summary>
@@ -587,8 +584,7 @@ namespace SyveNix.Authorization
         /// <returns>PendingAuthorizationData.</returns>
         public XElement GetPendingDataXElementForOrders(List<PendingAuthorizationData> orderList)
         {
-            XElement pendingDataOrder = new XElement("Pending");
-            return pendingDataOrder;
+            return new XElement("Pending");
         }
 
         /// <summary>

@@ -90,8 +90,7 @@ namespace SyveNix.ViewModels
         }
         List<string> GetMartialStatusList()
         {
-            List<string> MartialStatusList = new List<string>() { "Married", "UnMarried" };
-            return MartialStatusList;
+            return new List<string>() { "Married", "UnMarried" };
         }
         /// <summary>
         /// This Function Preparing Mst and Child Tables Data to XElement Variable

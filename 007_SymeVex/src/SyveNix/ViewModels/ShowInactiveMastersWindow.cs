@@ -161,8 +161,7 @@ namespace SyveNix.ViewModels
         private FrameworkElementFactory GetFrameWorkFactory()
         {
 
-            FrameworkElementFactory factory = new FrameworkElementFactory(typeof(CheckBox));
-            return factory;
+            return new FrameworkElementFactory(typeof(CheckBox));
         }
 
         /// <summary>

@@ -131,8 +131,7 @@ namespace TeltaZa.ControlFactory
         }
         FrameworkElementFactory GetFrameWorkFactoryForComboBox()
         {
-            FrameworkElementFactory frm = new FrameworkElementFactory(typeof(CheckBox));
-            return frm;
+            return new FrameworkElementFactory(typeof(CheckBox));
         }
     }
 }

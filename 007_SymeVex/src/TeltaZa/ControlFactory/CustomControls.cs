@@ -467,8 +467,7 @@ namespace TeltaZa.ControlFactory
 
         private FrameworkElementFactory GetFrameWorkFactoryForComboBox()
         {
-            FrameworkElementFactory factory = new FrameworkElementFactory(typeof(CheckBox));
-            return factory;
+            return new FrameworkElementFactory(typeof(CheckBox));
         }
 
     }
