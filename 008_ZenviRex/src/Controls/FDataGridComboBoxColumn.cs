@@ -206,14 +206,12 @@ namespace ZenviRex.Controls
 
         public FrameworkElementFactory GetFrameWorkFactoryForTextBlock()
         {
-            FrameworkElementFactory factory = new FrameworkElementFactory(typeof(TextBlock));
-            return factory;
+            return new FrameworkElementFactory(typeof(TextBlock));
         }
 
         public FrameworkElementFactory GetFrameWorkFactoryForComboBox()
         {
-            FrameworkElementFactory factory = new FrameworkElementFactory(typeof(BodyCustomComboBox));
-            return factory;
+            return new FrameworkElementFactory(typeof(BodyCustomComboBox));
         }
 
 

@@ -2368,8 +2368,7 @@ namespace ZenviRex.Helpers
             }
             else
             {
-                long id = new GetMstListHelper().GetMstIdByName(name, typeId).Id;
-                return id;
+                return new GetMstListHelper().GetMstIdByName(name, typeId).Id;
             }
         }
 

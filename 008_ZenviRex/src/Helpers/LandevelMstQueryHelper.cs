@@ -358,8 +358,7 @@ namespace ZenviRex.Helpers
                     }
                 }
 
-                string query = "Insert into dbo." + tableName + "(" + list(dictList[0].Keys) + ") Values" + valuestr;
-                return query;
+                return "Insert into dbo." + tableName + "(" + list(dictList[0].Keys) + ") Values" + valuestr;
             }
             else
             {

@@ -663,8 +663,7 @@ namespace ZenviRex.Helpers
                 dict.Add("EditedData", _pqh.GetStringValueForPostingNew(editXEle.ToString()));
                 dict.Add("MachineId", _pqh.GetStringValueForPostingNew(LoginUserSessionForDataLib._SysCode));
 
-                string query = _pqh.PrepareInsertQuery(FMstTables.FMstEdit.ToString(), dict);
-                return query;
+                return _pqh.PrepareInsertQuery(FMstTables.FMstEdit.ToString(), dict);
             }
 
             return string.Empty;

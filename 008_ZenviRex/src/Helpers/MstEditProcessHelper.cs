@@ -231,8 +231,7 @@ namespace ZenviRex.Helpers
                     break;
             }
             var get = new GetDataBaseResultHelper();
-            var dt = get.GetDataTableByQuery(qry);
-            return dt;
+            return get.GetDataTableByQuery(qry);
         }
 
         /// <summary>

@@ -125,8 +125,7 @@ namespace ZenviRex.MastersData
                         }
                     }
                     var data = new DataTable();
-                    var results = data.Compute(inboundColformula, "");
-                    return results;
+                    return data.Compute(inboundColformula, "");
                 }
             }
             catch
