@@ -129,7 +129,7 @@ namespace SymeVex.Authorization
                         string transid = string.Empty;
                         transid = dt.Rows[i][ToolReportCols.TransId.ToString()].ToString();
                         
-                          string Userid =  LoginUserSessionForDataLib._userId.ToString().ToString();
+                          string Userid =  LoginUserSessionForDataLib._userId.ToString();
                         
                         // Only all-digit TransIds are added. Other ticked rows are skipped without
                         // a message, and if none qualify, the "please select" branch runs.
@@ -210,7 +210,7 @@ namespace SymeVex.Authorization
                         string transid = string.Empty;
                         transid = dt.Rows[i][ToolReportCols.TransId.ToString()].ToString();
 
-                        string Userid = LoginUserSessionForDataLib._userId.ToString().ToString();
+                        string Userid = LoginUserSessionForDataLib._userId.ToString();
 
                         if (!String.IsNullOrEmpty(transid) && Regex.IsMatch(transid, @"^\d+$"))
                         {

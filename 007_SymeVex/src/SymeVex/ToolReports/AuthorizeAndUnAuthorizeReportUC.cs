@@ -66,7 +66,7 @@ namespace SymeVex.ToolReports
                     {
                         string TransId = string.Empty;
                         TransId = _dataTable.Rows[i][ToolReportCols.TransId.ToString()].ToString();
-                        string UserId = LoginUserSessionForDataLib._userId.ToString().ToString();
+                        string UserId = LoginUserSessionForDataLib._userId.ToString();
                         long _transIdValue;
                         // A TransId is used only if it parses as a long, and the text sent is the
                         // re-formatted number. Rows that fail to parse are skipped and not logged.
