@@ -220,24 +220,24 @@ namespace ZenviRex.Views.MastersProperties
                                 if (dr.Table.Columns.Contains("Module"))
                                 {
                                     CommonMstData cMstData = new CommonMstData();
-                                    cMstData.Name = (string)dr["Module"].ToString();
+                                    cMstData.Name = dr["Module"].ToString();
                                     // A Module column without a matching ModuleId column throws
                                     // here; the exception is caught and shown by MiEdit_Click.
-                                    cMstData.Id = (int)Convert.ToInt32(dr["ModuleId"].ToString());
+                                    cMstData.Id = Convert.ToInt32(dr["ModuleId"].ToString());
                                     _configData._headerData.AssignKeyValue("HModule", cMstData);
                                 }
                                 if (dr.Table.Columns.Contains("SubModule"))
                                 {
                                     CommonMstData cMstData = new CommonMstData();
-                                    cMstData.Name = (string)dr["SubModule"].ToString();
-                                    cMstData.Id = (int)Convert.ToInt32(dr["SubModuleId"].ToString());
+                                    cMstData.Name = dr["SubModule"].ToString();
+                                    cMstData.Id = Convert.ToInt32(dr["SubModuleId"].ToString());
                                     _configData._headerData.AssignKeyValue("HSubModule", cMstData);
                                 }
                                 if (dr.Table.Columns.Contains(FTMstCols.MstType.ToString()))
                                 {
                                     CommonMstData cMstData = new CommonMstData();
-                                    cMstData.Name = (string)dr[FTMstCols.MstType.ToString()].ToString();
-                                    cMstData.Id = (int)Convert.ToInt32(dr[FTMstCols.TypeId.ToString()].ToString());
+                                    cMstData.Name = dr[FTMstCols.MstType.ToString()].ToString();
+                                    cMstData.Id = Convert.ToInt32(dr[FTMstCols.TypeId.ToString()].ToString());
                                     _configData._headerData.AssignKeyValue(FTMstCols.HMstType.ToString(), cMstData);
                                 }
                                 // Editing a row always switches the screen to update mode, hiding
