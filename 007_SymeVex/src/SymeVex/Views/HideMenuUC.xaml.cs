@@ -101,17 +101,17 @@ namespace SymeVex.Views
             // transactions and reports grids. Each row wraps its source item, and only the
             // wrapper's Hide is edited, so MenuItemHide on the session item keeps its loaded
             // value.
-            var dwr1 = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(1)).ToList();
-            foreach (var q in dwr1)
+            var masterMenuItems = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(1)).ToList();
+            foreach (var q in masterMenuItems)
             {
-                MenuConfigurationData list = new MenuConfigurationData();
-                list.MenuItemData = q;
-                list.Name = q.MenuItemName;
-                list.Module = q.Module;
+                MenuConfigurationData row = new MenuConfigurationData();
+                row.MenuItemData = q;
+                row.Name = q.MenuItemName;
+                row.Module = q.Module;
                 // Hide is compared with 0 and 1 elsewhere, so it is held as a number rather than a
                 // bool.
-                list.Hide = q.MenuItemHide;
-                _viewModel.dgMastersDataSource.Add(list);
+                row.Hide = q.MenuItemHide;
+                _viewModel.dgMastersDataSource.Add(row);
             }
             dgMasters.ItemsSource = _viewModel.dgMastersDataSource;
 
@@ -119,15 +119,15 @@ namespace SymeVex.Views
 
             #region "dgTransactions"
 
-            var dwr2 = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2)).ToList();
-            foreach (var q in dwr2)
+            var transactionMenuItems = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2)).ToList();
+            foreach (var q in transactionMenuItems)
             {
-                MenuConfigurationData list = new MenuConfigurationData();
-                list.MenuItemData = q;
-                list.Name = q.MenuItemName;
-                list.Module = q.Module;
-                list.Hide = q.MenuItemHide;
-                _viewModel.dgTransactionsDataSource.Add(list);
+                MenuConfigurationData row = new MenuConfigurationData();
+                row.MenuItemData = q;
+                row.Name = q.MenuItemName;
+                row.Module = q.Module;
+                row.Hide = q.MenuItemHide;
+                _viewModel.dgTransactionsDataSource.Add(row);
             }
             dgTransactions.ItemsSource = _viewModel.dgTransactionsDataSource;
 
@@ -135,15 +135,15 @@ namespace SymeVex.Views
 
             #region "dgReports"
 
-            var dwr3 = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(3)).ToList();
-            foreach (var q in dwr3)
+            var reportMenuItems = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(3)).ToList();
+            foreach (var q in reportMenuItems)
             {
-                MenuConfigurationData list = new MenuConfigurationData();
-                list.MenuItemData = q;
-                list.Name = q.MenuItemName;
-                list.Module = q.Module;
-                list.Hide = q.MenuItemHide;
-                _viewModel.dgReportsDataSource.Add(list);
+                MenuConfigurationData row = new MenuConfigurationData();
+                row.MenuItemData = q;
+                row.Name = q.MenuItemName;
+                row.Module = q.Module;
+                row.Hide = q.MenuItemHide;
+                _viewModel.dgReportsDataSource.Add(row);
             }
             dgReports.ItemsSource = _viewModel.dgReportsDataSource;
 
