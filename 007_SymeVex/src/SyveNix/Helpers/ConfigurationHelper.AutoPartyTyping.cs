@@ -58,10 +58,10 @@ namespace SyveNix.Helpers
                     if (tbo != null && !string.IsNullOrEmpty(e.Text))
                     {
                         String existText = tbo.Text;
-                        // kText holds only e.Text, so ss is e.Text without its last character. For
-                        // a single typed character such as "a", ss is "". In that case the first
+                        // kText holds only e.Text, so textExceptLastChar is e.Text without its last character. For
+                        // a single typed character such as "a", textExceptLastChar is "". In that case the first
                         // branch below runs only when the box is still empty.
-                        string ss = kText.Remove(kText.Length - 1).ToString();
+                        string textExceptLastChar = kText.Remove(kText.Length - 1).ToString();
                         // The caret position is read before any text is rewritten. Every later
                         // SelectionStart is computed from this value plus one, the single
                         // character just typed.
@@ -69,7 +69,7 @@ namespace SyveNix.Helpers
 
                         // First character into an empty box: the whole search text is the typed
                         // character itself.
-                        if (ss == existText)
+                        if (textExceptLastChar == existText)
                         {
                             if (objList is List<PartyMstData> partyMstDataItemSourceList)
                             {
@@ -283,11 +283,11 @@ namespace SyveNix.Helpers
                                     }
                                     else
                                     {
-                                        // las ends with the character just after the caret. For
+                                        // textThroughCaret ends with the character just after the caret. For
                                         // example, "abcd" with the caret at 1 gives "ab", so the
                                         // compared character is "b".
-                                        string las = existText.Remove(selectionStart + 1);
-                                        if (las[las.Length - 1].ToString() != e.Text)
+                                        string textThroughCaret = existText.Remove(selectionStart + 1);
+                                        if (textThroughCaret[textThroughCaret.Length - 1].ToString() != e.Text)
                                         {
                                             // Replaces the text with prefix plus typed character,
                                             // dropping the rest. For example, "abcd" with the
@@ -432,12 +432,12 @@ namespace SyveNix.Helpers
                     if (tbo != null && !string.IsNullOrEmpty(e.Text))
                     {
                         String existText = tbo.Text;
-                        // ss is e.Text minus its last character. For a single character it is "",
+                        // textExceptLastChar is e.Text minus its last character. For a single character it is "",
                         // so this branch means the box was empty.
-                        string ss = kText.Remove(kText.Length - 1).ToString();
+                        string textExceptLastChar = kText.Remove(kText.Length - 1).ToString();
                         int selectionStart = tbo.SelectionStart;
 
-                        if (ss == existText)
+                        if (textExceptLastChar == existText)
                         {
                             if (objList is List<PartyMstData> partyMstDataItemSourceList)
                             {
@@ -634,10 +634,10 @@ namespace SyveNix.Helpers
                                     }
                                     else
                                     {
-                                        // las ends with the character just after the caret, which
+                                        // textThroughCaret ends with the character just after the caret, which
                                         // is compared with the typed one.
-                                        string las = existText.Remove(selectionStart + 1);
-                                        if (las[las.Length - 1].ToString() != e.Text)
+                                        string textThroughCaret = existText.Remove(selectionStart + 1);
+                                        if (textThroughCaret[textThroughCaret.Length - 1].ToString() != e.Text)
                                         {
                                             
                                             if (LoginUserOptions.AdvMasterFiltering)

@@ -133,8 +133,8 @@ namespace SyveNix.Helpers
                                     // left unhandled and WPF's default input proceeds.
                                     if (selectedIndex + 1 == existText.Length)
                                     {
-                                        string test = existText[existText.Length - 1].ToString();
-                                        if (e.Text != test)
+                                        string lastChar = existText[existText.Length - 1].ToString();
+                                        if (e.Text != lastChar)
                                         {
                                             senderCB.Text = filterText + e.Text;
                                             textBox.SelectionStart = selectedIndex + 1;
@@ -311,8 +311,8 @@ namespace SyveNix.Helpers
                                 // position is left to WPF's default handling.
                                 if (selectedIndex + 1 == existText.Length)
                                 {
-                                    string test = existText[existText.Length - 1].ToString();
-                                    if (e.Text != test)
+                                    string lastChar = existText[existText.Length - 1].ToString();
+                                    if (e.Text != lastChar)
                                     {
                                         senderCB.Text = filterText + e.Text;
                                         textBox.SelectionStart = selectedIndex + 1;
