@@ -46,11 +46,11 @@ namespace ZenviRex.Helpers
 
             string[] tablesList = _fqh.GetTablesList(null, bfd.bodyColsList);
 
-            DateTime dd = DateTime.Now;
+            DateTime now = DateTime.Now;
             // Both header and body paths stamp the audit rows with the local clock at build time,
             // not execution time.
-            string dates = dd.ToString("yyyy-MM-dd");
-            string times = string.Format("{0:HH:mm:ss}", dd);
+            string dates = now.ToString("yyyy-MM-dd");
+            string times = string.Format("{0:HH:mm:ss}", now);
 
             if (tablesList != null && tablesList.Count() > 0)
             {
@@ -154,9 +154,9 @@ namespace ZenviRex.Helpers
             
             if (tablesList != null)
             {
-                DateTime dd = DateTime.Now;
-                string dates = dd.ToString("yyyy-MM-dd");
-                string times = string.Format("{0:HH:mm:ss}", dd);
+                DateTime now = DateTime.Now;
+                string dates = now.ToString("yyyy-MM-dd");
+                string times = string.Format("{0:HH:mm:ss}", now);
 
                 for (int j = 0; j < tablesList.Count(); j++)
                 {
@@ -320,12 +320,12 @@ namespace ZenviRex.Helpers
         /// </summary>
         private bool GroupBodyValidation(FMstFeaturesData configData)
         {
-            bool dd = false;
+            bool valid = false;
             if (configData.BfdList.Count == 0)
             {
-                dd = true;
+                valid = true;
             }
-            if (!dd)
+            if (!valid)
             {
                 foreach (var bfd in configData.BfdList)
                 {
@@ -339,7 +339,7 @@ namespace ZenviRex.Helpers
                             {
                                 if (!string.IsNullOrEmpty(drd["Name"].ToString()))
                                 {
-                                    dd = true;
+                                    valid = true;
                                 }
                                 else
                                 {
@@ -349,13 +349,13 @@ namespace ZenviRex.Helpers
                             }
                             else
                             {
-                                dd = true;
+                                valid = true;
                             }
                         }
                     }
                 }
             }
-            return dd;
+            return valid;
         }
 
         /// <summary>
@@ -364,12 +364,12 @@ namespace ZenviRex.Helpers
         /// </summary>
         private bool ImportMastersGroupAndNameValidation(FMstFeaturesData configData)
         {
-            bool dd = false;
+            bool valid = false;
             if (configData.BfdList.Count == 0)
             {
-                dd = true;
+                valid = true;
             }
-            if (!dd)
+            if (!valid)
             {
                 foreach (var bfd in configData.BfdList)
                 {
@@ -388,7 +388,7 @@ namespace ZenviRex.Helpers
                                 {
                                     if (!string.IsNullOrEmpty(drd["Name"].ToString()))
                                     {
-                                        dd = true;
+                                        valid = true;
                                     }
                                     else
                                     {
@@ -398,14 +398,14 @@ namespace ZenviRex.Helpers
                                 }
                                 else
                                 {
-                                    dd = true;
+                                    valid = true;
                                 }
                             }
-                            if (dd)
+                            if (valid)
                             {
                                 DataTable h0dt = _dexph.GetBodyDataSource(bfd);
-                                dd = CheckParentId(h0dt);
-                                if (!dd)
+                                valid = CheckParentId(h0dt);
+                                if (!valid)
                                 {
                                     return false;
                                 }
@@ -425,7 +425,7 @@ namespace ZenviRex.Helpers
                                 {
                                     if (!string.IsNullOrEmpty(drd["Name"].ToString()))
                                     {
-                                        dd = true;
+                                        valid = true;
                                     }
                                     else
                                     {
@@ -435,14 +435,14 @@ namespace ZenviRex.Helpers
                                 }
                                 else
                                 {
-                                    dd = true;
+                                    valid = true;
                                 }
                             }
                         }
                     }
                 }
             }
-            return dd;
+            return valid;
         }
 
         /// <summary>
@@ -1192,7 +1192,7 @@ namespace ZenviRex.Helpers
 
                             // ToList forces the Select to run. Without it the lambda that clears
                             // the flags would never execute.
-                            var ddd = dt.AsEnumerable().Select(x =>
+                            var clearedRows = dt.AsEnumerable().Select(x =>
                             {
                                 x["IsDuplicateRow"] = false;
                                 return x;
@@ -1960,12 +1960,12 @@ namespace ZenviRex.Helpers
                                 x["BaseUnitId"].ToString().Equals(drData["BaseUnitId"].ToString())).ToList().Count > 0);
                         if (dupRows != null)
                         {
-                            var ddd1 = dupRows.ToList();
-                            if (ddd1 != null && ddd1.Count > 0)
+                            var dupRowList = dupRows.ToList();
+                            if (dupRowList != null && dupRowList.Count > 0)
                             {
-                                for (int i = 0; i < ddd1.Count; i++)
+                                for (int i = 0; i < dupRowList.Count; i++)
                                 {
-                                    ddd1[i]["IsDuplicateRow"] = true;
+                                    dupRowList[i]["IsDuplicateRow"] = true;
                                 }
                             }
                         }
@@ -1973,12 +1973,12 @@ namespace ZenviRex.Helpers
                         EnumerableRowCollection<DataRow> uniqueRows = dt.AsEnumerable().Where(drData => !dupRows.Contains(drData));
                         if (uniqueRows != null)
                         {
-                            var ddd2 = uniqueRows.ToList();
-                            if (ddd2 != null && ddd2.Count > 0)
+                            var uniqueRowList = uniqueRows.ToList();
+                            if (uniqueRowList != null && uniqueRowList.Count > 0)
                             {
-                                for (int i = 0; i < ddd2.Count; i++)
+                                for (int i = 0; i < uniqueRowList.Count; i++)
                                 {
-                                    ddd2[i]["IsDuplicateRow"] = false;
+                                    uniqueRowList[i]["IsDuplicateRow"] = false;
                                 }
                             }
                         }
@@ -2049,12 +2049,12 @@ namespace ZenviRex.Helpers
                                 && x["TaxRate"].ToString().Equals(drData["TaxRate"].ToString())).ToList().Count > 0);
                         if (dupRows != null)
                         {
-                            var ddd1 = dupRows.ToList();
-                            if (ddd1 != null && ddd1.Count > 0)
+                            var dupRowList = dupRows.ToList();
+                            if (dupRowList != null && dupRowList.Count > 0)
                             {
-                                for (int i = 0; i < ddd1.Count; i++)
+                                for (int i = 0; i < dupRowList.Count; i++)
                                 {
-                                    ddd1[i]["IsDuplicateRow"] = true;
+                                    dupRowList[i]["IsDuplicateRow"] = true;
                                 }
                             }
                         }
@@ -2062,12 +2062,12 @@ namespace ZenviRex.Helpers
                         EnumerableRowCollection<DataRow> uniqueRows = dt.AsEnumerable().Where(drData => !dupRows.Contains(drData));
                         if (uniqueRows != null)
                         {
-                            var ddd2 = uniqueRows.ToList();
-                            if (ddd2 != null && ddd2.Count > 0)
+                            var uniqueRowList = uniqueRows.ToList();
+                            if (uniqueRowList != null && uniqueRowList.Count > 0)
                             {
-                                for (int i = 0; i < ddd2.Count; i++)
+                                for (int i = 0; i < uniqueRowList.Count; i++)
                                 {
-                                    ddd2[i]["IsDuplicateRow"] = false;
+                                    uniqueRowList[i]["IsDuplicateRow"] = false;
                                 }
                             }
                         }
@@ -2103,9 +2103,9 @@ namespace ZenviRex.Helpers
                         if (h0dt != null && h0dt.Rows.Count > 0)
                         {
                             long mstid = new MstListHelper().GetMasterId();
-                            DateTime dd = DateTime.Now;
-                            string dates = dd.ToString("yyyy-MM-dd");
-                            string times = string.Format("{0:HH:mm:ss}", dd);
+                            DateTime now = DateTime.Now;
+                            string dates = now.ToString("yyyy-MM-dd");
+                            string times = string.Format("{0:HH:mm:ss}", now);
                             int typeId = mstTypeId;
                             if (typeId < 1100)
                             {
