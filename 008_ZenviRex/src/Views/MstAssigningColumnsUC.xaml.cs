@@ -530,20 +530,20 @@ namespace ZenviRex.Views
         /// </summary>
         private void ClearProcess()
         {
-            object obj = _dh.GetControlByColumnName(this._configData.HeaderColsList.ToArray(), FTMstCols.ColumnName.ToString());
-            if (obj != null)
+            object columnNameControl = _dh.GetControlByColumnName(this._configData.HeaderColsList.ToArray(), FTMstCols.ColumnName.ToString());
+            if (columnNameControl != null)
             {
-                if (obj is TextBox)
+                if (columnNameControl is TextBox)
                 {
-                    (obj as TextBox).IsReadOnly = false;
+                    (columnNameControl as TextBox).IsReadOnly = false;
                 }
             }
-            object obj2 = _dh.GetControlByColumnName(this._configData.HeaderColsList.ToArray(), FTMstCols.DataType.ToString());
-            if (obj2 != null)
+            object dataTypeControl = _dh.GetControlByColumnName(this._configData.HeaderColsList.ToArray(), FTMstCols.DataType.ToString());
+            if (dataTypeControl != null)
             {
-                if (obj2 is ComboBox)
+                if (dataTypeControl is ComboBox)
                 {
-                    (obj2 as ComboBox).IsEnabled = true;
+                    (dataTypeControl as ComboBox).IsEnabled = true;
                 }
             }
         }

@@ -290,12 +290,12 @@ namespace ZenviRex.Views.MastersProperties
                     // and this step is skipped.
                     if (_configData._headerData.GetIntTValue(FTMstCols.MstHMasterId.ToString()) == 0)
                     {
-                        int aa = 0;
+                        int masterId = 0;
                         System.Xml.Linq.XElement _xmlElemetToSendDB = new System.Xml.Linq.XElement("Data");
                         string gResult = new BelveLin.Helpers.DataConnHelper().GetResultFromDataBase(CalroVio.Enums.SPName.SP_FI_Mst_Details.ToString(), _xmlElemetToSendDB, CalroVio.Enums.TransType.MST_GET_MASTERID.ToString());
                         if (!string.IsNullOrEmpty(gResult))
                         {
-                            int.TryParse(gResult, out aa);
+                            int.TryParse(gResult, out masterId);
                             // This runs before ValidationForSaving, because the duplicate check
                             // falls back to MasterId when no TypeId was entered. Convert.ToInt32
                             // throws on non-numeric text, and the catch below then shows that
