@@ -24,7 +24,7 @@ namespace SyveNix.Helpers
             try
             {
                 MastersHelper mastersHelper = new MastersHelper();
-                if (Convert.ToInt32(e.Key).Equals(2)) // Check if Backspace button is pressed
+                if (Convert.ToInt32(e.Key).Equals(Convert.ToInt32(Key.Back))) // Check if Backspace button is pressed
                 {
                     var senderCBTextbox = DataGridHelper.GetVisualChild<TextBox>(senderCB);
                     string textTerm = senderCBTextbox.Text;
