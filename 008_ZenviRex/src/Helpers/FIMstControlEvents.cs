@@ -518,7 +518,7 @@ namespace ZenviRex.Helpers
         {
             try
             {
-                if (Convert.ToInt32(e.Key).Equals(2))
+                if (Convert.ToInt32(e.Key).Equals(Convert.ToInt32(Key.Back)))
                 {
                     ComboBoxEdit combo = sender as ComboBoxEdit;
                     if (combo != null)
@@ -1394,7 +1394,7 @@ namespace ZenviRex.Helpers
         {
             try
             {
-                if (Convert.ToInt32(e.Key).Equals(2))
+                if (Convert.ToInt32(e.Key).Equals(Convert.ToInt32(Key.Back)))
                 {
                     ComboBoxEdit combo = sender as ComboBoxEdit;
                     if (combo != null)
