@@ -151,12 +151,12 @@ namespace FI_TransDesigner.Helpers
         {
             StringBuilder _deletedRowqueryStrBuilder = new StringBuilder();           
             FIDevExpHelper _fidx = default;
-            var yey = _fidx.GetDeletedRowsList(bfd);
-            if (yey != null && yey.Count > 0)
+            var deletedRows = _fidx.GetDeletedRowsList(bfd);
+            if (deletedRows != null && deletedRows.Count > 0)
             {
                 // Takes RNo, not RowNo, so deleted lines that never had an RNo yield 0 and match
                 // only row number 0.
-                var v =  yey.Where(y => y.GetIntTValue(FCols.StockStatus.ToString()).Equals(0)).Select(x => x.GetIntTValue(FCols.RNo.ToString()).ToString()).ToList();
+                var v =  deletedRows.Where(y => y.GetIntTValue(FCols.StockStatus.ToString()).Equals(0)).Select(x => x.GetIntTValue(FCols.RNo.ToString()).ToString()).ToList();
 
                 if (v.Count > 0)
                 {

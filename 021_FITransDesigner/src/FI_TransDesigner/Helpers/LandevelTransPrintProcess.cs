@@ -443,12 +443,12 @@ namespace FI_TransDesigner.Helpers
                 {
                     for (int i = 0; i < SubWindowsColumn.Count(); i++)
                     {
-                        var fboot2 = configData._headerData.GetValue(SubWindowsColumn[i].ColumnName);
+                        var subWindowValue = configData._headerData.GetValue(SubWindowsColumn[i].ColumnName);
                         // Only header values that hold loaded sub-window data are merged. A
                         // sub-window never opened adds no header fields.
-                        if (fboot2 != null && fboot2.TValue is FTransFeaturesData)
+                        if (subWindowValue != null && subWindowValue.TValue is FTransFeaturesData)
                         {
-                            FTransFeaturesData fConfigData = (FTransFeaturesData)fboot2.TValue;
+                            FTransFeaturesData fConfigData = (FTransFeaturesData)subWindowValue.TValue;
 
 
                             if (fConfigData.HeaderColsList.Count > 0)
@@ -498,10 +498,10 @@ namespace FI_TransDesigner.Helpers
                         }
                     }
 
-                    var fboot = configData._headerData.GetValue(SubWindowsColumn[i].ColumnName);
-                    if (fboot != null && fboot.TValue is FTransFeaturesData)
+                    var subWindowValue = configData._headerData.GetValue(SubWindowsColumn[i].ColumnName);
+                    if (subWindowValue != null && subWindowValue.TValue is FTransFeaturesData)
                     {
-                        FTransFeaturesData fConfigData = (FTransFeaturesData)fboot.TValue;
+                        FTransFeaturesData fConfigData = (FTransFeaturesData)subWindowValue.TValue;
 
                         for (int j = 0; j < fConfigData.BfdList.Count(); j++)
                         {
@@ -523,10 +523,10 @@ namespace FI_TransDesigner.Helpers
             {
                 for (int i = 0; i < SubWindows.Count(); i++)
                 {
-                    var fboot = configData._headerData.GetValue(SubWindows[i].ColumnName);
-                    if (fboot != null && fboot.TValue is FTransFeaturesData)
+                    var subWindowValue = configData._headerData.GetValue(SubWindows[i].ColumnName);
+                    if (subWindowValue != null && subWindowValue.TValue is FTransFeaturesData)
                     {
-                        FTransFeaturesData fConfigData = (FTransFeaturesData)fboot.TValue;
+                        FTransFeaturesData fConfigData = (FTransFeaturesData)subWindowValue.TValue;
 
                         for (int j = 0; j < fConfigData.BfdList.Count(); j++)
                         {
@@ -562,10 +562,10 @@ namespace FI_TransDesigner.Helpers
                             // and add no lines.
                             for (int r = 0; r < rds.Count(); r++)
                             {
-                                var fboot = rds[r].GetValue(SubWindowsGrid[k].ColumnName);
-                                if (fboot != null && fboot.TValue is FTransFeaturesData)
+                                var subWindowValue = rds[r].GetValue(SubWindowsGrid[k].ColumnName);
+                                if (subWindowValue != null && subWindowValue.TValue is FTransFeaturesData)
                                 {
-                                    FTransFeaturesData fConfigData = (FTransFeaturesData)fboot.TValue;
+                                    FTransFeaturesData fConfigData = (FTransFeaturesData)subWindowValue.TValue;
                                     if (fConfigData.BfdList.Count() > 0)
                                     {
                                         tabName = fConfigData.BfdList[0].TabName;
@@ -680,10 +680,10 @@ namespace FI_TransDesigner.Helpers
                         {
                             for (int j = 0; j < SubWindows.Count(); j++)
                             {
-                                var fboot = configData._headerData.GetValue(SubWindows[j].ColumnName);
-                                if (fboot != null && fboot.TValue is FTransFeaturesData)
+                                var subWindowValue = configData._headerData.GetValue(SubWindows[j].ColumnName);
+                                if (subWindowValue != null && subWindowValue.TValue is FTransFeaturesData)
                                 {
-                                    FTransFeaturesData fConfigData = (FTransFeaturesData)fboot.TValue;
+                                    FTransFeaturesData fConfigData = (FTransFeaturesData)subWindowValue.TValue;
 
                                     if (fConfigData.HeaderColsList.Count > 0)
                                     {
@@ -722,10 +722,10 @@ namespace FI_TransDesigner.Helpers
             {
                 for (int i = 0; i < SubWindowsColumn.Count(); i++)
                 {
-                    var fboot = configData._headerData.GetValue(SubWindowsColumn[i].ColumnName);
-                    if (fboot != null && fboot.TValue is FTransFeaturesData)
+                    var subWindowValue = configData._headerData.GetValue(SubWindowsColumn[i].ColumnName);
+                    if (subWindowValue != null && subWindowValue.TValue is FTransFeaturesData)
                     {
-                        FTransFeaturesData fConfigData = (FTransFeaturesData)fboot.TValue;
+                        FTransFeaturesData fConfigData = (FTransFeaturesData)subWindowValue.TValue;
 
                         for (int j = 0; j < fConfigData.BfdList.Count(); j++)
                         {
@@ -750,10 +750,10 @@ namespace FI_TransDesigner.Helpers
                     {
                         for (int k = 0; k < SubWindowsGrid.Count(); k++)
                         {
-                            var fboot = rowData.GetValue(SubWindowsGrid[k].ColumnName);
-                            if (fboot != null && fboot.TValue is FTransFeaturesData)
+                            var subWindowValue = rowData.GetValue(SubWindowsGrid[k].ColumnName);
+                            if (subWindowValue != null && subWindowValue.TValue is FTransFeaturesData)
                             {
-                                FTransFeaturesData fConfigData = (FTransFeaturesData)fboot.TValue;
+                                FTransFeaturesData fConfigData = (FTransFeaturesData)subWindowValue.TValue;
 
                                 for (int j = 0; j < fConfigData.BfdList.Count(); j++)
                                 {

@@ -104,15 +104,15 @@ namespace FI_TransDesigner.Helpers
                 string _query = " Select L1ValueOrQty from dbo.AuthConfig Where UserId= " + LoginUserSessionForDataLib._userId.ToString() + " and TransactionId= " + menuItemId.ToString() + "";
                 GetDataBaseResultHelper gh = new GetDataBaseResultHelper();
 
-                var loi = gh.GetResultFromDB(_query);
+                var authLimit = gh.GetResultFromDB(_query);
 
                 // No configured row means no limit, so status stays 0.
-                if (!string.IsNullOrEmpty(loi))
+                if (!string.IsNullOrEmpty(authLimit))
                 {
                     decimal authOnValue = 0;
                     // An unparseable limit leaves authOnValue at 0, so any positive value is put
                     // on hold.
-                    decimal.TryParse(loi, out authOnValue);
+                    decimal.TryParse(authLimit, out authOnValue);
                     if (value > authOnValue)
                     {
                         status = 6;
