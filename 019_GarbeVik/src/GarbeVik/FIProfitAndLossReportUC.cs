@@ -546,9 +546,9 @@ namespace GarbeVik
                                         outputtempqty = check_insertData.OutputBalQty;
                                     }
                                 }
-                                List<StockValuationReportData> hakuna = new List<StockValuationReportData>();
-                                hakuna = _inputdata.Where(x => !x.InputBalQty.Equals(0)).ToList();
-                                if (hakuna.Count == 0)
+                                List<StockValuationReportData> lotsWithBalance = new List<StockValuationReportData>();
+                                lotsWithBalance = _inputdata.Where(x => !x.InputBalQty.Equals(0)).ToList();
+                                if (lotsWithBalance.Count == 0)
                                 {
                                     if (outputtempqty != 0)
                                     {
@@ -561,7 +561,7 @@ namespace GarbeVik
                                 }
                                 else
                                 {
-                                    finalbalList.AddRange(hakuna);
+                                    finalbalList.AddRange(lotsWithBalance);
                                 }
                             }
                             else
@@ -691,9 +691,9 @@ namespace GarbeVik
                                     outputtempqty = check_insertData.OutputBalQty;
                                 }
                             }
-                            List<StockValuationReportData> hakuna = new List<StockValuationReportData>();
-                            hakuna = _inputdata.Where(x => !x.InputBalQty.Equals(0)).ToList();
-                            if (hakuna.Count == 0)
+                            List<StockValuationReportData> lotsWithBalance = new List<StockValuationReportData>();
+                            lotsWithBalance = _inputdata.Where(x => !x.InputBalQty.Equals(0)).ToList();
+                            if (lotsWithBalance.Count == 0)
                             {
                                 if (outputtempqty != 0)
                                 {
@@ -704,7 +704,7 @@ namespace GarbeVik
                             }
                             else
                             {
-                                finalbalList.AddRange(hakuna);
+                                finalbalList.AddRange(lotsWithBalance);
                             }
                         }
                         else

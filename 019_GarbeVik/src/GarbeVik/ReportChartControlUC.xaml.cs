@@ -116,11 +116,11 @@ namespace GarbeVik
             {
                 // A checked combo exposes its selection as a sequence of objects. Any other
                 // EditValue shape fails this cast and leaves the string empty.
-                var testobject = combo.EditValue as System.Collections.Generic.IEnumerable<object>;
-                if (testobject != null && testobject.Count() > 0)
+                var checkedItems = combo.EditValue as System.Collections.Generic.IEnumerable<object>;
+                if (checkedItems != null && checkedItems.Count() > 0)
                 {
                     int i = 0;
-                    foreach (var res in testobject)
+                    foreach (var res in checkedItems)
                     {
                         if (i == 0)
                         {

@@ -834,8 +834,8 @@ namespace GarbeVik.Helpers
         /// </summary>
         private void AutoFitColumns(int rowCount, int colCount)
         {
-            string rane = "A" + (rowNo - 1).ToString();
-            _range = _sheet.get_Range(rane, _optionalValue);
+            string cellAddress = "A" + (rowNo - 1).ToString();
+            _range = _sheet.get_Range(cellAddress, _optionalValue);
             _range = _range.get_Resize(rowCount, colCount);
             _range.Columns.AutoFit();
 
@@ -1157,8 +1157,8 @@ FOR XML PATH ('') ),1,1,''),'') as Branches";
         /// </summary>
         private void AddExcelRows(int rowCount, int colCount, object values)
         {
-            string rane = "A" + rowNo.ToString();
-            _range = _sheet.get_Range(rane, _optionalValue);
+            string cellAddress = "A" + rowNo.ToString();
+            _range = _sheet.get_Range(cellAddress, _optionalValue);
             _range = _range.get_Resize(rowCount, colCount);
             _range.set_Value(_optionalValue, values);
         }

@@ -182,19 +182,19 @@ namespace GarbeVik.TaxReports
             List<CommonMstData> SelMonthsList = new List<CommonMstData>();
             if (comboMonth.EditValue != null)
             {
-                var selQty = comboMonth.EditValue as IEnumerable<object>;
-                if (selQty != null && selQty.Count() > 0)
+                var selectedMonths = comboMonth.EditValue as IEnumerable<object>;
+                if (selectedMonths != null && selectedMonths.Count() > 0)
                 {
-                    foreach (var item in selQty)
+                    foreach (var item in selectedMonths)
                     {
                         if (item != null)
                         {
-                            var nub = new CommonMstData();
+                            var selectedMonth = new CommonMstData();
                             long id = 0;
                             // An item that does not parse as a number still gets added, with Id 0.
                             long.TryParse(item.ToString(), out id);
-                            nub.Id = id;
-                            SelMonthsList.Add(nub);
+                            selectedMonth.Id = id;
+                            SelMonthsList.Add(selectedMonth);
                         }
                     }
                 }
