@@ -148,8 +148,7 @@ namespace FI_TransDesigner
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> list = new List<ScreenLevelFunctionalityData>();
-            return list;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 }

@@ -1527,8 +1527,7 @@ namespace FI_TransDesigner.Configuration
             // Single quotes in the JSON are doubled for the SQL literal; for example, It's becomes
             // It''s. The N prefix keeps Unicode text.
             string query = "delete from dbo." + FTables.TransConfiguration.ToString() + " Where MenuItemId = " + menuItemId.ToString() + " and UserRoleId = " + userRoleId.ToString() + " and Category = " + _category.ToString() + " Insert into dbo." + FTables.TransConfiguration + " values (" + menuItemId.ToString() + "," + userRoleId.ToString() + ", N'" + inputstr.Replace("'", "''") + "'," + _category.ToString() + ","+ isapplyall .ToString()+")";
-            string result = new GetDataBaseResultHelper().GetResultFromDB(query);
-            return result;
+            return new GetDataBaseResultHelper().GetResultFromDB(query);
 
         }
 
@@ -2453,8 +2452,7 @@ namespace FI_TransDesigner.Configuration
             string query = "delete from dbo." + FTables.TransConfiguration.ToString() +
                 " Where MenuItemId = " + menuItemId.ToString() + " and UserRoleId = " + userRoleId.ToString() + " and Category = " + _category.ToString() +
                 " Insert into dbo." + FTables.TransConfiguration + " values (" + menuItemId.ToString() + "," + userRoleId.ToString() + ",'" + inputstr.Replace("'", "''") + "'," + (int)ProjectCategory.Mobile + "," + isapplyall.ToString() + ")";
-            string result = new GetDataBaseResultHelper().GetResultFromDB(query);
-            return result;
+            return new GetDataBaseResultHelper().GetResultFromDB(query);
         }
 
         /// <summary>

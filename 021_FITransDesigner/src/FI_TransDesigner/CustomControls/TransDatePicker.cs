@@ -23,8 +23,7 @@ namespace FI_TransDesigner.CustomControls
             {
                 // Throws when SelectedDate is null; the change handler refills empty dates, so it
                 // normally has a value.
-                var s = SelectedDate.Value.ToString("yyyy-MM-dd");
-                return s;
+                return SelectedDate.Value.ToString("yyyy-MM-dd");
             }
 
         }

@@ -13,8 +13,7 @@ namespace FI_TransDesigner.Helpers
             // The snapshot takes every column of the ledger rows, so RNo, PRNo, BinId, EntityId
             // and both quantities can be compared later. A temp table of this name must not
             // already exist in the session, or the SELECT INTO fails.
-            string sqlText = " declare @EditTransid bigint set @EditTransid= " + transId.ToString() + System.Environment.NewLine + " select * into #tempStockLedger from dbo.FStockLedger where TransId =@EditTransid ";
-            return sqlText;
+            return " declare @EditTransid bigint set @EditTransid= " + transId.ToString() + System.Environment.NewLine + " select * into #tempStockLedger from dbo.FStockLedger where TransId =@EditTransid ";
         }
 
         public string DALDEFENCurrentStockUpdationQueryInEdit(long transId)

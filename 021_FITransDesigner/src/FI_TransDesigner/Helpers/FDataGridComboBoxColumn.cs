@@ -208,16 +208,14 @@ namespace FI_TransDesigner.Helpers
         #region GetFrameWorkFactoryForTextBlock
         public FrameworkElementFactory GetFrameWorkFactoryForTextBlock()
         {
-            FrameworkElementFactory tbFactory = new FrameworkElementFactory(typeof(TextBlock));
-            return tbFactory;
+            return new FrameworkElementFactory(typeof(TextBlock));
         }
         #endregion
         #region GetFrameWorkFactoryForComboBox
 
         public FrameworkElementFactory GetFrameWorkFactoryForComboBox()
         {
-            FrameworkElementFactory elementFactory = new FrameworkElementFactory(typeof(BodyCustomComboBox));
-            return elementFactory;
+            return new FrameworkElementFactory(typeof(BodyCustomComboBox));
         }
         #endregion
         #region GetStyleForReadOnlyTxt

@@ -1310,8 +1310,7 @@ namespace FI_TransDesigner.Helpers
 
         public TransDevExpGridControl GetDevExpGridControl()
         {
-            TransDevExpGridControl gc = new TransDevExpGridControl();
-            return gc;
+            return new TransDevExpGridControl();
         }
 
         public double GetGCMinHeight(BFD bfd)
@@ -1938,8 +1937,7 @@ namespace FI_TransDesigner.Helpers
                 object temp = configData._headerData.GetTValue(colName);
                 if (temp is FTransFeaturesData)
                 {
-                    FTransFeaturesData buttonconfigdata = (FTransFeaturesData)temp;
-                    return buttonconfigdata;
+                    return (FTransFeaturesData)temp;
                 }
             }
             return new FTransFeaturesData(0);

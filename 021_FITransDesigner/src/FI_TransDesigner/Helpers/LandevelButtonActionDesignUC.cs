@@ -24,8 +24,7 @@ namespace FI_TransDesigner.Helpers
       
         public override FTransDynamicData DataGridRowEditEnding(TransData.BFD bfd)
         {
-            var data = _dh.NewRowData(bfd);
-            return data;
+            return _dh.NewRowData(bfd);
         }
         public override FTransDynamicData MenuItemClick(object sender)
         {

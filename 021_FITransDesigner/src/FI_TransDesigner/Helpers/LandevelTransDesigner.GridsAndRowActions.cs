@@ -678,8 +678,7 @@ namespace FI_TransDesigner.Helpers
                     // Copy returns the row object itself, not a duplicate, so the paste step edits
                     // that same instance.
                     _ = bfd.dgBody.CurrentCell;
-                    var item = bfd.dgBody.CurrentCell.Item as FTransDynamicData;
-                    return item;
+                    return bfd.dgBody.CurrentCell.Item as FTransDynamicData;
                 }
             }
             else

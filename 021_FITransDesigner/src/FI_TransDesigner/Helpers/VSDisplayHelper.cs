@@ -144,8 +144,7 @@ namespace FI_TransDesigner.Helpers
         {
             // Series and number are joined with no separator, so the result cannot be split back
             // by GetVoucherSeriesAndVoucherNoBySpliting.
-            string voucherSeriesNo = voucherSeries + voucherNo.ToString();
-            return voucherSeriesNo;
+            return voucherSeries + voucherNo.ToString();
         }
         private static string EscapeSqlText(string value)
         {
@@ -481,8 +480,7 @@ namespace FI_TransDesigner.Helpers
             // Only the SQL text is built here; the caller runs it. Status is always inserted as 0
             // and the date comes from the local clock in yyyy-MM-dd form, while the time is
             // supplied by the caller.
-            string voucherDataInsertQuery = "Insert into dbo.Voucher (TransId,MenuItemId,VS,VN,UserId,Status,CreatedDate,CreatedTime,MachineId) Values(" + transId.ToString() + "," + menuItemId.ToString() + ",'" + EscapeSqlText(vs) + "'," + voucherNo.ToString() + "," + LoginUserSessionForDataLib._userId.ToString() + "," + 0.ToString() + ",'" + date + "','" + EscapeSqlText(time) + "','" + EscapeSqlText(LoginUserSessionForDataLib._SysCode) + "')";
-            return voucherDataInsertQuery;
+            return "Insert into dbo.Voucher (TransId,MenuItemId,VS,VN,UserId,Status,CreatedDate,CreatedTime,MachineId) Values(" + transId.ToString() + "," + menuItemId.ToString() + ",'" + EscapeSqlText(vs) + "'," + voucherNo.ToString() + "," + LoginUserSessionForDataLib._userId.ToString() + "," + 0.ToString() + ",'" + date + "','" + EscapeSqlText(time) + "','" + EscapeSqlText(LoginUserSessionForDataLib._SysCode) + "')";
         }
         internal void AddVSMembersToDict(string _voucherSeries, int voucherNo, FI_TransDesigner.TransData.FTransDynamicData headerData, int colorNo)
         {

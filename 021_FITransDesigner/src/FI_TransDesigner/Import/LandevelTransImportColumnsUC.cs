@@ -321,8 +321,7 @@ namespace FI_TransDesigner.Import
                 // union array values together to avoid duplicates
                 MergeArrayHandling = MergeArrayHandling.Union
             });
-            string MyTemp = mergeResults.ToString();
-            return MyTemp;
+            return mergeResults.ToString();
         }
         private void SaveQueryProcess()
         {

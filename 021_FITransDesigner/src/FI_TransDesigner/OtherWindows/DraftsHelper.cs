@@ -570,8 +570,7 @@ namespace FI_TransDesigner.OtherWindows
                         DataConnHelper dch = new DataConnHelper();
                         // The method returns the database result. It returns null when there is no
                         // branch, when the XML is null, or when an exception occurs.
-                        var result = dch.GetResultFromDataBase(Enums.SPName.UpdateDatas.ToString(), transXEle, Enums.TransType.a.ToString());
-                        return result;
+                        return dch.GetResultFromDataBase(Enums.SPName.UpdateDatas.ToString(), transXEle, Enums.TransType.a.ToString());
                     }
                 }
                 else

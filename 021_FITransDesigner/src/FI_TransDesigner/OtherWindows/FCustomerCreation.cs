@@ -705,8 +705,7 @@ namespace FI_TransDesigner.OtherWindows
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
             FCCDesign fcc = new FCCDesign();
-            FTransFeaturesData ftransConfigdata = fcc.GetCustomerCreationCols();
-            return ftransConfigdata;
+            return fcc.GetCustomerCreationCols();
         }
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
         {

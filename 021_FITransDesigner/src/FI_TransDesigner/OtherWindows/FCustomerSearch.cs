@@ -267,8 +267,7 @@ namespace FI_TransDesigner.OtherWindows
                     {
                         case "Delete":
                             {
-                                var deldata = _dh.RowDeleteProcess(menuItem, _configData, this, false);
-                                return deldata;
+                                return _dh.RowDeleteProcess(menuItem, _configData, this, false);
                             }
                         default:
                             break;

@@ -126,8 +126,7 @@ namespace FI_TransDesigner.OtherWindows
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
             var design = new FEWaybillDesign(this);
-            var _configData = design.GetEWaybillCols();
-            return _configData;
+            return design.GetEWaybillCols();
         }
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
         {

@@ -1083,8 +1083,7 @@ namespace FI_TransDesigner.TransData
                             default:
                                 if (value is List<CommonMstData>)
                                 {
-                                    var mstData = value as List<CommonMstData>;
-                                    return mstData;
+                                    return value as List<CommonMstData>;
                                 }
                                 else
                                 {
@@ -1459,8 +1458,7 @@ namespace FI_TransDesigner.TransData
             {
                 var parameters = new Dictionary<string, FTransValuesData> { { member, memberTVData } };
                 var ele = parameters.ElementAt(0);
-                var result = GetInboundValueByMember(ele, rowData, false);
-                return result;
+                return GetInboundValueByMember(ele, rowData, false);
             }
             else
             {
@@ -1645,8 +1643,7 @@ namespace FI_TransDesigner.TransData
                     }
                 }
 
-                var result = AssigningValueToFunCol(arrayValues, pair.Key, pair.Value.InboundColFunName, pair.Value.InboundColFunCode, rowData, assignKey);
-                return result;
+                return AssigningValueToFunCol(arrayValues, pair.Key, pair.Value.InboundColFunName, pair.Value.InboundColFunCode, rowData, assignKey);
             }
             return null;
         }

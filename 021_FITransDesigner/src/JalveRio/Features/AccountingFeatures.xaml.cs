@@ -211,8 +211,7 @@ namespace JalveRio.Features
                         // "Select" is compared as lower-cased text, so it matches a bool true or
                         // the strings "True" and "true". Every ticked row must hold a MenuItemId
                         // that converts to int, or the conversion throws.
-                        var check_list = table.AsEnumerable().Where(x => x["Select"].ToString().ToLower().Equals("true")).Select(y => Convert.ToInt32(y["MenuItemId"])).ToList();
-                        return check_list;
+                        return table.AsEnumerable().Where(x => x["Select"].ToString().ToLower().Equals("true")).Select(y => Convert.ToInt32(y["MenuItemId"])).ToList();
                     }
                     else
                     {
@@ -245,8 +244,7 @@ namespace JalveRio.Features
                 {
                     if (table.Rows.Count > 0)
                     {
-                        var check_list = table.AsEnumerable().Where(x => x["Select"].ToString().ToLower().Equals("true")).Select(y => Convert.ToInt32(y["MenuItemId"])).ToList();
-                        return check_list;
+                        return table.AsEnumerable().Where(x => x["Select"].ToString().ToLower().Equals("true")).Select(y => Convert.ToInt32(y["MenuItemId"])).ToList();
                     }
                 }
             }
@@ -462,8 +460,7 @@ namespace JalveRio.Features
             // non-empty even if a helper returned an empty string.
             if (!string.IsNullOrEmpty(sb.ToString()))
             {
-                var result = new DataConnectionHelper().GetResult(sb.ToString());
-                return result;
+                return new DataConnectionHelper().GetResult(sb.ToString());
             }
             return null;
         }
