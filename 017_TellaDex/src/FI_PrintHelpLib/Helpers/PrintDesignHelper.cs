@@ -160,15 +160,13 @@ namespace FI_PrintHelpLib.Helpers
             // Update and save both build the layout XML in Normal print mode, whatever
             // selectedPrintMode holds.
             NewPrintDesignXMLHelper helper = new NewPrintDesignXMLHelper(panel, _menuItemId, FusilPrintMode.Normal);
-            XElement formatXEle = helper.GetXElementForUpdate(formatName);
-            return formatXEle;
+            return helper.GetXElementForUpdate(formatName);
         }
 
         private XElement GetSaveXElement(PrintDesignPanel panel)
         {
             NewPrintDesignXMLHelper helper = new NewPrintDesignXMLHelper(panel, _menuItemId, FusilPrintMode.Normal);
-            XElement formatXEle = helper.GetXElementForSave();
-            return formatXEle;
+            return helper.GetXElementForSave();
         }
         public void PrintFormatUpdateProcess(XElement formatXEle)
         {

@@ -45,8 +45,7 @@ namespace FI_PrintHelpLib.Helpers
             string path = AppDomain.CurrentDomain.BaseDirectory + fileName;
             if (File.Exists(path))
             {
-                var _ele = XElement.Load(path);
-                return _ele;
+                return XElement.Load(path);
             }
             return null;
         }

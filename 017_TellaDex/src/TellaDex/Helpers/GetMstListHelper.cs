@@ -588,8 +588,7 @@ namespace TellaDex.Helpers
 
         public string GetTypeName(long typeId)
         {
-            var result = GetMstTypeGroupsEnumDescriptionByGivenId(Convert.ToInt32(typeId));
-            return result;
+            return GetMstTypeGroupsEnumDescriptionByGivenId(Convert.ToInt32(typeId));
         }
 
 

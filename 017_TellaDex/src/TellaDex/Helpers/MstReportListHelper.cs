@@ -221,8 +221,7 @@ Union all
             + $@" for xml raw('MstData'), root('Mst') drop table #temp ");
 
             string mstData = new GetDataBaseResultHelper().GetResultFromDB(query);
-            var mstList = PrepareMasterList(mstData);
-            return mstList;
+            return PrepareMasterList(mstData);
         }
 
         private List<ReportSelectionCommonMstData> PrepareReportMasterList(string result)

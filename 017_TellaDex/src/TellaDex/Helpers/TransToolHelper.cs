@@ -99,8 +99,7 @@ namespace TellaDex.Helpers
                                      "TableName as TableName,GenerationData as GenerationData " +
                                      " from dbo." + FTables.FusilCustomTransactionAssignTable + "  a " + selMenuItems;
 
-            DataTable dataTable = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(spQueryForTable);
-            return dataTable;
+            return new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(spQueryForTable);
         }
 
         #endregion
@@ -142,8 +141,7 @@ namespace TellaDex.Helpers
             menuItemId = SanitizeIdList(menuItemId);
             string spQueryForTable = "select distinct GenerationData ,TabName from dbo.FusilCustomFinancialPostings  \r\n" +
                                        "where MenuItemId in(" + menuItemId + ")"; // OtherTabId is not selected because it refers to an object
-            DataTable dataTable = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(spQueryForTable);
-            return dataTable;
+            return new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(spQueryForTable);
         }
 
         #endregion
@@ -252,8 +250,7 @@ namespace TellaDex.Helpers
         {
             // get inbound data using Menu Item Id
             string spQueryForTable = GetInboundcolumnPropertiesQuery(menuItemId);
-            DataTable dataTable = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(spQueryForTable);
-            return dataTable;
+            return new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(spQueryForTable);
         }
 
         #endregion
@@ -268,8 +265,7 @@ namespace TellaDex.Helpers
             string safeSpName = spName == null ? null : spName.Replace("'", "''");
             string query = " select 'Parameter_name' = name, 'Type'   = type_name(user_type_id), 'Param_order'  = parameter_id  " + System.Environment.NewLine +
                            " from sys.parameters where object_id = object_id('" + safeSpName + "') order by parameter_id";
-            DataTable reslt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query);
-            return reslt;
+            return new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query);
         }
     }
 }

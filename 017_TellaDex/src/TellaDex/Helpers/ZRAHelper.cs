@@ -28,8 +28,7 @@ namespace TellaDex.Helpers
             // position is not used.
             FICurrencyId fICurrencyId = new FICurrencyId(6, address);
             FIExchangeRate fIExchangeRate = new FIExchangeRate(6, address);
-            List<TransColumnPropertiesData> newColProps = new List<TransColumnPropertiesData>() { fICurrencyId.colData, fIExchangeRate.colData };
-            return newColProps;
+            return new List<TransColumnPropertiesData>() { fICurrencyId.colData, fIExchangeRate.colData };
         }
 
         /// <summary>
