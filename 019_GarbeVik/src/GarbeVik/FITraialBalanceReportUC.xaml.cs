@@ -901,8 +901,7 @@ namespace GarbeVik
                 // the headings.
                 if (_reportData._reportOptData.GetBooleanResultOfMember("SF"))
                 {
-                    var sivedf = finalList;
-                    var newDataList = sivedf.Select(x =>
+                    var newDataList = finalList.Select(x =>
                     {
                         // A closing-stock row under its own type is demoted to GroupId 0, so it
                         // stays in the flat list. Select changes these items in place.

@@ -19,8 +19,7 @@ namespace GarbeVik
         {
             // Stored only; neither list builder below reads it.
             _menuItemId = menuItemId;
-            FusilUserReportData reportData = new FusilUserReportData() { reportOptionsList = GetReportOptionsList(), reportColumnsList = GetReportColumnsList() };
-            return reportData;
+            return new FusilUserReportData() { reportOptionsList = GetReportOptionsList(), reportColumnsList = GetReportColumnsList() };
         }
         /// <summary>
         /// Each option's Position is the list count before it is added, so positions run 0,1,2,...

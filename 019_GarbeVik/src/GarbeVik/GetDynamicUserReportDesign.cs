@@ -200,8 +200,7 @@ namespace GarbeVik
                     }
                     filteredDataTable.Rows.Add(dataRowView.Row.ItemArray);
                 }
-                DataTable actualFilteredDataTable = filteredDataTable;
-                return actualFilteredDataTable;
+                return filteredDataTable;
             }
         }
         public DataTable GetBodyDataSourceWithoutFilter()
@@ -377,8 +376,7 @@ namespace GarbeVik
                     var columnFieldName = column.FieldName.Split('.');
                     if (columnFieldName != null && columnFieldName.Count() > 1) { infoOfFieldName = columnFieldName[0]; }
                     else { infoOfFieldName = column.FieldName; }
-                    var fieldNameCheck = infoOfFieldName;
-                    if (fieldNameCheck.Equals(_bindingMem))
+                    if (infoOfFieldName.Equals(_bindingMem))
                     {
                         // The row under the cursor is put into the menu's Tag, so handlers can
                         // find the clicked item.

@@ -17,8 +17,7 @@ namespace GarbeVik
             _menuItemId = menuItemId;
             // UseSP = 1 with SPName makes this report name the stored procedure FSP_STMTForPL for
             // its data, which the trial balance design does not set.
-            FusilUserReportData reportData = new FusilUserReportData() { reportOptionsList = GetReportOptionsList(), reportColumnsList = GetReportColumnsList(),UseSP =1,SPName= "FSP_STMTForPL" };
-            return reportData;
+            return new FusilUserReportData() { reportOptionsList = GetReportOptionsList(), reportColumnsList = GetReportColumnsList(),UseSP =1,SPName= "FSP_STMTForPL" };
         }
         /// <summary>
         /// Only dates, branch and a View button; there is no financial year or SF option and no

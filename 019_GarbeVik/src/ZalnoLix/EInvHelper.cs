@@ -63,8 +63,7 @@ namespace ZalnoLix
 
         public string GetBaseDirectoryPath()
         {
-            var basePath = AppDomain.CurrentDomain.BaseDirectory;
-            return basePath;
+            return AppDomain.CurrentDomain.BaseDirectory;
         }
 
         /// <summary>

@@ -66,8 +66,7 @@ namespace GarbeVik.Configuration
         {
             // These strings are what the user picks; Add stores them with "Formula" appended, so
             // "Amount" is saved as "AmountFormula".
-            List<string> dataTypelist = new List<string>() { "Int", "Amount", "Qty", "Rate", "String" };
-            return dataTypelist;
+            return new List<string>() { "Int", "Amount", "Qty", "Rate", "String" };
         }
 
         private void FormulaColumnUC_Loaded(object sender, RoutedEventArgs e)

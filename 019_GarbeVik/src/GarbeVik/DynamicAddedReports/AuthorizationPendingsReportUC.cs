@@ -91,8 +91,7 @@ namespace GarbeVik.DynamicAddedReports
 
         private string GetQuery()
         {
-          string Query = string.Empty;
-            return Query;
+            return string.Empty;
         }
 
         /// <summary>

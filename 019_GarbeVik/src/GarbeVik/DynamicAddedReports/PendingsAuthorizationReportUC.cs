@@ -80,8 +80,7 @@ namespace GarbeVik.DynamicAddedReports
 
         private string GetQuery()
         {
-          string Query = string.Empty;
-          return Query;
+          return string.Empty;
         }
 
         /// <summary>

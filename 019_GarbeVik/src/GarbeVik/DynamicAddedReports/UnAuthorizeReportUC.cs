@@ -80,8 +80,7 @@ namespace GarbeVik.DynamicAddedReports
         /// </summary>
         string GetQuery()
         {
-            string qry = string.Empty;
-            return qry;
+            return string.Empty;
         }
         public List<LandevelReportColumnsData> GetReportOptionsList()
         {

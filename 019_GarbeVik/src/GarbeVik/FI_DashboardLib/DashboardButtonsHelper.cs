@@ -186,8 +186,7 @@ ORDER BY TypeId, Name;";
                             // The database call runs on a worker thread so the UI stays
                             // responsive; the await resumes on the UI thread before the text is
                             // set.
-                            string nsdn = await Task.Run(() => CashAndBankAccountsBalance(mstId));
-                            return nsdn;
+                            return await Task.Run(() => CashAndBankAccountsBalance(mstId));
                         },
                         new SolidColorBrush((Color)ColorConverter.ConvertFromString(color)), type);
 

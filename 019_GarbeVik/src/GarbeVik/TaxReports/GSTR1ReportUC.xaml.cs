@@ -90,8 +90,7 @@ namespace GarbeVik.TaxReports
         /// <summary>Gets the base directory path.</summary>
         public string GetBaseDirectoryPath()
         {
-            string baseDirectoryPath = AppDomain.CurrentDomain.BaseDirectory;
-            return baseDirectoryPath;
+            return AppDomain.CurrentDomain.BaseDirectory;
         }
 
         /// <summary>
@@ -1859,8 +1858,7 @@ namespace GarbeVik.TaxReports
         {
             // For example, "INV" and 7 give "INV7". There is no padding, and a null series gives
             // just the number.
-            string combinedVoucherNo = voucherSeries + voucherNo.ToString();
-            return combinedVoucherNo;
+            return voucherSeries + voucherNo.ToString();
         }
 
         /// <summary>
