@@ -187,8 +187,7 @@ namespace FenlaTra.Helpers
 
         private string PrepareGettingQuery(DynamicSyncData data)
         {
-            string query = "Select * from dbo." + data.TableName;
-            return query;
+            return "Select * from dbo." + data.TableName;
         }
 
         private List<DynamicSyncData> GetSyncToolsList(string inputQuery)
