@@ -440,7 +440,7 @@ namespace FI_PrintHelpLib.Helpers
                                     JObject cOBJ = new JSONHelper().GetJObjectByString(p.Value.ToString());
                                     var emailObj = cOBJ["EmailProperties"];
 
-                                    JToken emailToken = ((JObject)cOBJ).SelectToken("EmailProperties.EmailPropertiesData");
+                                    JToken emailToken = cOBJ.SelectToken("EmailProperties.EmailPropertiesData");
 
 
                                     // Overrides are applied only when EmailProperties is a JSON
