@@ -1154,7 +1154,7 @@ namespace GarbeVik.Helpers
                 // fallbacks.
                 if (bitImage is BitmapImage)
                 {
-                    LoginUserSessionForDataLib._CompanyLogo = (BitmapImage)bitImage;
+                    LoginUserSessionForDataLib._CompanyLogo = bitImage;
                     _mwp.dblogo.image.Source = bitImage;
                     _mwp.dblogo.image.Height = 350;
                     _mwp.dblogo.image.Width = 350;
