@@ -843,7 +843,7 @@ namespace FI_TransDesigner.Helpers
         }
         //these methods should be used only for BatchIds
         //for fmcg
-        private CommonMstData GetBatchIdsData(long mstId, CommonMstData kkk)
+        private CommonMstData GetBatchIdsData(long mstId, CommonMstData mstData)
         {
             // Returns one row per batch, with the current stock defaulting to zero when no stock
             // row exists.
@@ -855,12 +855,12 @@ namespace FI_TransDesigner.Helpers
             {
                 // The batch number is shown as the name, and the balance quantity is kept in Code
                 // with two decimals. For example, a stock of 12.5 is stored as "12.50".
-                kkk.Name = dt.Rows[0]["BatchId"].ToString();
-                kkk.Id = Convert.ToInt64(dt.Rows[0]["MstId"].ToString());
+                mstData.Name = dt.Rows[0]["BatchId"].ToString();
+                mstData.Id = Convert.ToInt64(dt.Rows[0]["MstId"].ToString());
                 decimal balqty = 0.00m;
                 // A quantity that cannot be parsed leaves balqty at zero, so Code reads "0.00".
                 decimal.TryParse(dt.Rows[0]["BalQty"].ToString(), out balqty);
-                kkk.Code = balqty.ToString("0.00");
+                mstData.Code = balqty.ToString("0.00");
             }
             else
             {
@@ -868,19 +868,19 @@ namespace FI_TransDesigner.Helpers
                 // code are swapped so the code is shown, and the group points back to the item
                 // itself.
                 GetMstListHelper helper = new GetMstListHelper();
-                kkk = helper.GetMstNameandTypeIdById(kkk);
-                String temp = kkk.Name;
-                kkk.Name = kkk.Code;
-                kkk.Code = temp;
-                kkk.Group.Name = kkk.Name;
-                kkk.Group.Id = kkk.Id;
+                mstData = helper.GetMstNameandTypeIdById(mstData);
+                String temp = mstData.Name;
+                mstData.Name = mstData.Code;
+                mstData.Code = temp;
+                mstData.Group.Name = mstData.Name;
+                mstData.Group.Id = mstData.Id;
             }
-            return kkk;
+            return mstData;
         }
 
         //these methods should be used only for TaxClassIds
         //for finance
-        public CommonMstData GetMembersData(long mstId, CommonMstData kkk)
+        public CommonMstData GetMembersData(long mstId, CommonMstData mstData)
         {
             // The id passed in is a transaction id; the member details come from that
             // transaction's tax class.
@@ -890,26 +890,26 @@ namespace FI_TransDesigner.Helpers
             DataTable dt = DButil.GetDataTableByQuery(qry);
             if (dt != null && dt.Rows.Count > 0)
             {
-                kkk.Name = dt.Rows[0]["MemberName"].ToString();
-                kkk.Code = dt.Rows[0]["Name"].ToString();
-                kkk.Group.Name = dt.Rows[0]["MemberName"].ToString();
+                mstData.Name = dt.Rows[0]["MemberName"].ToString();
+                mstData.Code = dt.Rows[0]["Name"].ToString();
+                mstData.Group.Name = dt.Rows[0]["MemberName"].ToString();
                 // Convert.ToInt64 throws if the tax class id is DBNull.
-                kkk.Group.Id = Convert.ToInt64(dt.Rows[0]["MemberShipId"]);
-                kkk.Description = dt.Rows[0]["Description"].ToString();
+                mstData.Group.Id = Convert.ToInt64(dt.Rows[0]["MemberShipId"]);
+                mstData.Description = dt.Rows[0]["Description"].ToString();
             }
             else
             {
                 // The fallback matches the batch version: name and code are swapped and the group
                 // is set to the item itself.
                 GetMstListHelper helper = new GetMstListHelper();
-                kkk = helper.GetMstNameandTypeIdById(kkk);
-                String temp = kkk.Name;
-                kkk.Name = kkk.Code;
-                kkk.Code = temp;
-                kkk.Group.Name = kkk.Name;
-                kkk.Group.Id = kkk.Id;
+                mstData = helper.GetMstNameandTypeIdById(mstData);
+                String temp = mstData.Name;
+                mstData.Name = mstData.Code;
+                mstData.Code = temp;
+                mstData.Group.Name = mstData.Name;
+                mstData.Group.Id = mstData.Id;
             }
-            return kkk;
+            return mstData;
         }
 
         public List<CommonMstData> GetBodyComboBoxList(BFD bfd, string columnName)

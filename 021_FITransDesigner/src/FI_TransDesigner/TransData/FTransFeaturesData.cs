@@ -49,7 +49,7 @@ namespace FI_TransDesigner.TransData
         /// The int is never read; default(FTransFeaturesData) skips this and leaves every list
         /// null and HeaderLabelWidth 0.
         /// </summary>
-        public FTransFeaturesData(int test)
+        public FTransFeaturesData(int unused)
         {
             HeaderLabelWidth = 80;
             screenFunctionalityList = new List<ScreenLevelFunctionalityData>();

@@ -119,7 +119,7 @@ public struct ScreenLevelFunctionalityData
         /// The argument is ignored. It exists only so the struct gets a constructor that creates
         /// every list. With default(ScreenLevelFunctionalityData) all the lists are null.
         /// </summary>
-        public ScreenLevelFunctionalityData(object test)
+        public ScreenLevelFunctionalityData(object unused)
         {
             address = string.Empty;
             _screenLevelLedgerList = new List<FTransLedgerData>();
