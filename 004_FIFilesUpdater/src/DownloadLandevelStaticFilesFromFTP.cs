@@ -85,7 +85,7 @@ namespace FI_FilesUpdater
             return false;
         }
 
-        private void LogFileProcess(string text1)
+        private void LogFileProcess(string message)
         {
             try
             {
@@ -104,13 +104,13 @@ namespace FI_FilesUpdater
                 if (File.Exists(fileName))
                 {
 
-                    StreamWriter file2 = new StreamWriter(fileName, true);
+                    StreamWriter logWriter = new StreamWriter(fileName, true);
 
-                    file2.WriteLine(DateTime.Now.ToString());
-                    file2.WriteLine("Text : " + text1);
+                    logWriter.WriteLine(DateTime.Now.ToString());
+                    logWriter.WriteLine("Text : " + message);
 
-                    file2.Flush();
-                    file2.Close();
+                    logWriter.Flush();
+                    logWriter.Close();
 
                 }
             }
