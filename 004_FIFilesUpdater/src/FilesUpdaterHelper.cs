@@ -98,7 +98,7 @@ namespace FI_FilesUpdater
         }
         private List<string> DllNamesList(string filePath)
         {
-            List<string> status = new List<string>();
+            List<string> dllNames = new List<string>();
             try
             {
                 DirectoryInfo source = new DirectoryInfo(filePath);
@@ -106,7 +106,7 @@ namespace FI_FilesUpdater
                 FileInfo[] fileArray = source.GetFiles("*.dll");
                 foreach (FileInfo fileitem in fileArray)
                 {
-                    status.Add(fileitem.Name);
+                    dllNames.Add(fileitem.Name);
                 }
 
             }
@@ -114,7 +114,7 @@ namespace FI_FilesUpdater
             {
                 //do nothing
             }
-            return status;
+            return dllNames;
         }
         private string LocateEXEPath()
         {
