@@ -11,7 +11,7 @@ namespace InfinitySetup
         public DownloadLandevelStaticFilesFromFTP()
         { }
 
-        private void LogFileProcess(string text1)
+        private void LogFileProcess(string message)
         {
             try
             {
@@ -31,7 +31,7 @@ namespace InfinitySetup
                 {
                     StreamWriter lg = new StreamWriter(filePathName, true);
                     lg.WriteLine(DateTime.Now.ToString());
-                    lg.WriteLine("Text : " + text1);
+                    lg.WriteLine("Text : " + message);
                     lg.Flush();
                     lg.Close();
                 }
@@ -73,12 +73,12 @@ namespace InfinitySetup
                 }
 
                 string zipPath = filepath;
-                ZipFile zip1 = ZipFile.Read(File);
-                zip1.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
+                ZipFile zip = ZipFile.Read(File);
+                zip.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
 
-                zip1.ExtractAll(zipPath);
+                zip.ExtractAll(zipPath);
                 LogFileProcess("Files Extracted from zip.");
-                zip1.Dispose();
+                zip.Dispose();
                 System.IO.File.Delete(File);
 
                 string filesDirectory = installationPath + FilesName + @"\";
@@ -184,11 +184,11 @@ namespace InfinitySetup
                     if (System.IO.File.Exists(filePath))
                     {
                         string zipPath = installationPath;
-                        ZipFile zip1 = ZipFile.Read(filePath);
-                        zip1.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
+                        ZipFile zip = ZipFile.Read(filePath);
+                        zip.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
 
-                        zip1.ExtractAll(zipPath);
-                        zip1.Dispose();
+                        zip.ExtractAll(zipPath);
+                        zip.Dispose();
                         System.IO.File.Delete(filePath);
 
                         return true;
@@ -241,7 +241,7 @@ namespace InfinitySetup
             }
             return false;
         }
-        private void whatsappLogFileProcess(string text1)
+        private void whatsappLogFileProcess(string message)
         {
             try
             {
@@ -261,7 +261,7 @@ namespace InfinitySetup
                 {
                     StreamWriter lg = new StreamWriter(filePathName, true);
                     lg.WriteLine(DateTime.Now.ToString());
-                    lg.WriteLine("Text : " + text1);
+                    lg.WriteLine("Text : " + message);
                     lg.Flush();
                     lg.Close();
                 }
