@@ -54,13 +54,13 @@ namespace InfinitySetup
                 request.KeepAlive = false;
 
                 string filepath = installationPath;
-                string File = filepath + FilesName + ".zip";
+                string zipFilePath = filepath + FilesName + ".zip";
 
-                LogFileProcess(File + " Checking in ftp service.");
+                LogFileProcess(zipFilePath + " Checking in ftp service.");
                 using (Stream ftpStream = request.GetResponse().GetResponseStream())
                 {
                     LogFileProcess("Connected to FTP Service.");
-                    using (Stream fileStream = System.IO.File.Create(File))
+                    using (Stream fileStream = System.IO.File.Create(zipFilePath))
                     {
                         byte[] buffer = new byte[1048576];
 
@@ -73,13 +73,13 @@ namespace InfinitySetup
                 }
 
                 string zipPath = filepath;
-                ZipFile zip = ZipFile.Read(File);
+                ZipFile zip = ZipFile.Read(zipFilePath);
                 zip.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
 
                 zip.ExtractAll(zipPath);
                 LogFileProcess("Files Extracted from zip.");
                 zip.Dispose();
-                System.IO.File.Delete(File);
+                System.IO.File.Delete(zipFilePath);
 
                 string filesDirectory = installationPath + FilesName + @"\";
 
@@ -142,13 +142,13 @@ namespace InfinitySetup
                 request.KeepAlive = false;
 
                 string filepath = installationPath;
-                string File = filepath + FilesName + ".zip";
+                string zipFilePath = filepath + FilesName + ".zip";
 
-                LogFileProcess(File + " Checking in ftp service.");
+                LogFileProcess(zipFilePath + " Checking in ftp service.");
                 using (Stream ftpStream = request.GetResponse().GetResponseStream())
                 {
                     LogFileProcess("Connected to FTP Service.");
-                    using (Stream fileStream = System.IO.File.Create(File))
+                    using (Stream fileStream = System.IO.File.Create(zipFilePath))
                     {
                         byte[] buffer = new byte[1048576];
 
@@ -214,13 +214,13 @@ namespace InfinitySetup
                 request.KeepAlive = false;
 
                 string filepath = installationPath;
-                string File = filepath + FilesName + ".zip";
+                string zipFilePath = filepath + FilesName + ".zip";
 
-                whatsappLogFileProcess(File + " Checking in ftp service.");
+                whatsappLogFileProcess(zipFilePath + " Checking in ftp service.");
                 using (Stream ftpStream = request.GetResponse().GetResponseStream())
                 {
                     whatsappLogFileProcess("Connected to FTP Service.");
-                    using (Stream fileStream = System.IO.File.Create(File))
+                    using (Stream fileStream = System.IO.File.Create(zipFilePath))
                     {
                         byte[] buffer = new byte[1048576];
 
