@@ -102,7 +102,7 @@ namespace InfinitySetup
         /// Script. With isCreate false, the project argument is ignored and rows for every project
         /// of that release are returned, joined by newlines.
         /// </summary>
-        public string GetInsertScriptForOtherReleases(ProjectData projectId, int relNo, string currentDate, bool isCreate)
+        public string GetInsertScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool isCreate)
         {
 
            
@@ -110,27 +110,27 @@ namespace InfinitySetup
             {
 
                 case 406:
-              return  Insert406ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+              return  Insert406ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 407:
-           return      Insert407ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+           return      Insert407ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 408:
-      return Insert408ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+      return Insert408ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 409:
-      return Insert409ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+      return Insert409ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 410:
-               return Insert410ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+               return Insert410ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 411:
-               return Insert411ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+               return Insert411ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 412:
-                   return Insert412ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+                   return Insert412ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 426:
-                   return Insert426ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+                   return Insert426ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 432:
-                   return Insert432ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+                   return Insert432ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 440:
-                   return Insert440ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+                   return Insert440ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 case 451:
-                   return Insert451ScriptForOtherReleases(projectId, relNo, currentDate, isCreate);
+                   return Insert451ScriptForOtherReleases(project, relNo, currentDate, isCreate);
                 default:
                     return string.Empty;
                     
@@ -142,7 +142,7 @@ namespace InfinitySetup
         /// <summary>
         /// Release 406 covers AccountingTouch only.
         /// </summary>
-        private string Insert406ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert406ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
             int accountingprojectid = Convert.ToInt32(Project.AccountingTouch);
@@ -150,12 +150,12 @@ namespace InfinitySetup
             if (iscreate)
             {
                 
-              if (pId.Id == accountingprojectid)
+              if (project.Id == accountingprojectid)
                 {
                     // Assigning Script is what ends the downward search in GetScript for this
                     // project.
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
             }
             else
@@ -171,22 +171,22 @@ namespace InfinitySetup
         /// Releases 407 to 412 cover AccountingTouch and HotelTouch. In non-create mode the
         /// accounting row comes first.
         /// </summary>
-        private string Insert407ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert407ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
             int accountingprojectid = Convert.ToInt32(Project.AccountingTouch);
             int hotelprojectid = Convert.ToInt32(Project.HotelTouch);
             if (iscreate)
             {
-               if (pId.Id == accountingprojectid)
+               if (project.Id == accountingprojectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
-                else if (pId.Id == hotelprojectid)
+                else if (project.Id == hotelprojectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, hotelprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, hotelprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
 
             }
@@ -199,22 +199,22 @@ namespace InfinitySetup
 
             return result;
         }
-        private string Insert408ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert408ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
             int accountingprojectid = Convert.ToInt32(Project.AccountingTouch);
             int projectid = Convert.ToInt32(Project.HotelTouch);
             if (iscreate)
             {
-                if (pId.Id == accountingprojectid)
+                if (project.Id == accountingprojectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
-                else if (pId.Id == projectid)
+                else if (project.Id == projectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
 
             }
@@ -228,22 +228,22 @@ namespace InfinitySetup
             return result;
         }
 
-        private string Insert409ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert409ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
             int accountingprojectid = Convert.ToInt32(Project.AccountingTouch);
             int projectid = Convert.ToInt32(Project.HotelTouch);
             if (iscreate)
             {
-                if (pId.Id == accountingprojectid)
+                if (project.Id == accountingprojectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
-                else if (pId.Id == projectid)
+                else if (project.Id == projectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
 
             }
@@ -257,7 +257,7 @@ namespace InfinitySetup
             return result;
         }
 
-        private string Insert410ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert410ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
            
@@ -265,44 +265,15 @@ namespace InfinitySetup
             int projectid = Convert.ToInt32(Project.HotelTouch);
             if (iscreate)
             {
-                if (pId.Id == accountingprojectid)
+                if (project.Id == accountingprojectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
-                else if (pId.Id == projectid)
+                else if (project.Id == projectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
-                }
-
-            }
-            else
-            {
-
-                result += GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                result = result + Environment.NewLine + GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
-                return result;
-            }
-            return result;
-        }
-
-        private string Insert411ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
-        {
-            string result = string.Empty;
-            int accountingprojectid = Convert.ToInt32(Project.AccountingTouch);
-            int projectid = Convert.ToInt32(Project.HotelTouch);
-            if (iscreate)
-            {
-                if (pId.Id == accountingprojectid)
-                {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
-                }
-                else if (pId.Id == projectid)
-                {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
 
             }
@@ -316,22 +287,51 @@ namespace InfinitySetup
             return result;
         }
 
-        private string Insert412ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert411ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
             int accountingprojectid = Convert.ToInt32(Project.AccountingTouch);
             int projectid = Convert.ToInt32(Project.HotelTouch);
             if (iscreate)
             {
-                if (pId.Id == accountingprojectid)
+                if (project.Id == accountingprojectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
-                else if (pId.Id == projectid)
+                else if (project.Id == projectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
+                }
+
+            }
+            else
+            {
+
+                result += GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                result = result + Environment.NewLine + GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
+                return result;
+            }
+            return result;
+        }
+
+        private string Insert412ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
+        {
+            string result = string.Empty;
+            int accountingprojectid = Convert.ToInt32(Project.AccountingTouch);
+            int projectid = Convert.ToInt32(Project.HotelTouch);
+            if (iscreate)
+            {
+                if (project.Id == accountingprojectid)
+                {
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
+                }
+                else if (project.Id == projectid)
+                {
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
 
             }
@@ -346,17 +346,17 @@ namespace InfinitySetup
         /// <summary>
         /// Release 426 covers HotelTouch only.
         /// </summary>
-        private string Insert426ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert426ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
             int projectid = Convert.ToInt32(Project.HotelTouch);
             if (iscreate)
             {
                 
-                if (pId.Id == projectid)
+                if (project.Id == projectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
 
             }
@@ -368,22 +368,22 @@ namespace InfinitySetup
             }
             return result;
         }
-        private string Insert432ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert432ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
             int accountingprojectid = Convert.ToInt32(Project.AccountingTouch);
             int projectid = Convert.ToInt32(Project.HotelTouch);
             if (iscreate)
             {
-                if (pId.Id == accountingprojectid)
+                if (project.Id == accountingprojectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
-                else if (pId.Id == projectid)
+                else if (project.Id == projectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
             }
             else
@@ -400,22 +400,22 @@ namespace InfinitySetup
         /// In create mode release 440 gives rows for AccountingTouch and HotelTouch. In non-create
         /// mode it returns only the AccountingTouch row.
         /// </summary>
-        private string Insert440ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert440ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
             int accountingprojectid = Convert.ToInt32(Project.AccountingTouch);
             int projectid = Convert.ToInt32(Project.HotelTouch);
             if (iscreate)
             {
-                if (pId.Id == accountingprojectid)
+                if (project.Id == accountingprojectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
-                else if (pId.Id == projectid)
+                else if (project.Id == projectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, projectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
             }
             else
@@ -431,17 +431,17 @@ namespace InfinitySetup
         /// Release 451 uses FIAccountingTouch, not AccountingTouch. Projects matched only by
         /// earlier releases still resolve to those releases.
         /// </summary>
-        private string Insert451ScriptForOtherReleases(ProjectData pId, int relNo, string currentDate, bool iscreate)
+        private string Insert451ScriptForOtherReleases(ProjectData project, int relNo, string currentDate, bool iscreate)
         {
             string result = string.Empty;
             int accountingprojectid = Convert.ToInt32(Project.FIAccountingTouch);
 
             if (iscreate)
             {
-                if (pId.Id == accountingprojectid)
+                if (project.Id == accountingprojectid)
                 {
-                    pId.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
-                    return pId.Script;
+                    project.Script = GetInsertScriptForOtherReleasesInfo(relNo, 0, 1, accountingprojectid, "1", currentDate, dateAsString, time);
+                    return project.Script;
                 }
             }
             else
