@@ -27,7 +27,7 @@ namespace InfinitySetup
         public bool isOkClickEventDisabled = false; 
         private bool IsMaximized;
         private double _left;
-        private double _right;
+        private double _top;
 		public CustomWindow(UserControl uc, string okTitle, string cancelTitle, string title)
 		{
 			this.InitializeComponent();
@@ -133,8 +133,7 @@ namespace InfinitySetup
                 button.Content = 2;
                 button.ToolTip = "Restore Down";
                 _left = this.Left;
-                // _right holds the saved Top, not a right edge.
-                _right = this.Top;
+                _top = this.Top;
                 this.Top = 0;
                 this.Left = 0;
             }
@@ -145,7 +144,7 @@ namespace InfinitySetup
                 button.ToolTip = "Maximized";
                 this.Height = 700;
                 this.Width = 1050;
-                this.Top = this._right;
+                this.Top = this._top;
                 this.Left = this._left;
 
             }
