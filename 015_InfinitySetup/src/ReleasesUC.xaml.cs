@@ -85,19 +85,19 @@ namespace InfinitySetup
                                 return;
 
                             string destinationDirectory = AppDomain.CurrentDomain.BaseDirectory;
-                            using (Ionic.Zip.ZipFile zipFileZipfile = Ionic.Zip.ZipFile.Read(Zipfilepath))
+                            using (Ionic.Zip.ZipFile zipFile = Ionic.Zip.ZipFile.Read(Zipfilepath))
                             {
-                                zipFileZipfile.ExtractAll(destinationDirectory, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
+                                zipFile.ExtractAll(destinationDirectory, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
                             }
                             System.IO.File.Delete(Zipfilepath);
                             string JreinstallerName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "apache-tomcat-9.0.89", "jre-8u471-windows-x64.exe");
                             if (System.IO.File.Exists(JreinstallerName) == true)
                             {
-                                var process = new System.Diagnostics.ProcessStartInfo();
-                                process.FileName = JreinstallerName;
-                                process.UseShellExecute = true;
+                                var startInfo = new System.Diagnostics.ProcessStartInfo();
+                                startInfo.FileName = JreinstallerName;
+                                startInfo.UseShellExecute = true;
 
-                                using (var jreProcess = System.Diagnostics.Process.Start(process))
+                                using (var jreProcess = System.Diagnostics.Process.Start(startInfo))
                                 {
                                     jreProcess.WaitForExit();
                                 }
