@@ -693,7 +693,7 @@ namespace VelleVo
 
         #region Log File Process
 
-        private void LogFileProcess(string text1, string backupFolder, string taskName)
+        private void LogFileProcess(string message, string backupFolder, string taskName)
         {
             try
             {
@@ -705,20 +705,20 @@ namespace VelleVo
                 {
                     parentBackupDirectory.Create();
                 }
-                string text = newBackupDirectory + "\\SyncSchedulerLog.txt";
+                string logFilePath = newBackupDirectory + "\\SyncSchedulerLog.txt";
 
                 // Create the file if it does not exist yet.
-                if (!File.Exists(text))
+                if (!File.Exists(logFilePath))
                 {
-                    File.Create(text).Close();
+                    File.Create(logFilePath).Close();
                 }
 
-                if (File.Exists(text))
+                if (File.Exists(logFilePath))
                 {
-                    StreamWriter sw = new StreamWriter(text, true);
+                    StreamWriter sw = new StreamWriter(logFilePath, true);
                     sw.WriteLine(DateTime.Now.ToString());
                     sw.WriteLine("TaskName: " + taskName);
-                    sw.WriteLine("Text : " + text1);
+                    sw.WriteLine("Text : " + message);
                     sw.Flush();
                     sw.Close();
                 }
