@@ -799,7 +799,7 @@ namespace VelleVo
                             foreach (var timeStr in time)
                             {
                                 string sTime = timeStr.Trim();
-                                DateTime dt1 = DateTime.Today.Add(TimeSpan.Parse(sTime));
+                                DateTime runTime = DateTime.Today.Add(TimeSpan.Parse(sTime));
 
                                 string file = Assembly.GetExecutingAssembly().Location;
 
@@ -807,11 +807,11 @@ namespace VelleVo
                                 {
                                     TaskDefinition td = ts.NewTask();
 
-                                    string taskName = string.Format("{0}_{1:HHmm}_DB_Sync_Task", dbName, dt1).Replace(":", "").Replace(" ", "").Replace("-", "").Replace("/", "");
+                                    string taskName = string.Format("{0}_{1:HHmm}_DB_Sync_Task", dbName, runTime).Replace(":", "").Replace(" ", "").Replace("-", "").Replace("/", "");
 
                                     td.RegistrationInfo.Description = " Database Sync Task";
 
-                                    DailyTrigger dailyTrigger = new DailyTrigger(1) { StartBoundary = dt1, DaysInterval = 1 };
+                                    DailyTrigger dailyTrigger = new DailyTrigger(1) { StartBoundary = runTime, DaysInterval = 1 };
 
                                     td.Triggers.Add(dailyTrigger);
                                     string arguments = "--sync" + " " + "\"" + _cs + "\"" + " " + SSLoginSession.userName + " " + SSLoginSession.userPassword + " " + taskName + " " + sTime;
