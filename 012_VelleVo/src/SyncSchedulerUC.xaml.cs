@@ -37,8 +37,7 @@ namespace VelleVo
             this._data = new SchedulerData();
             this.spBackUp.DataContext = this._data;
             this._data.PortNo = 587;
-            List<string> daysSource = NumberList();
-            cbTakeBackUp.ItemsSource = daysSource;
+            cbTakeBackUp.ItemsSource = NumberList();
 
             dgBody.ItemsSource = bodySource;
 
@@ -88,8 +87,7 @@ namespace VelleVo
 
         public List<string> NumberList()
         {
-            List<string> lsNumbers = new List<string>() { "1", "2", "3", "4", "5", "6" };
-            return lsNumbers;
+            return new List<string>() { "1", "2", "3", "4", "5", "6" };
         }
         #endregion
 
@@ -671,8 +669,7 @@ namespace VelleVo
                         if (response.IsSuccessStatusCode)
                         {
                             // Read the response content as a string
-                            var responseData = await response.Content.ReadAsStringAsync();
-                            return responseData;
+                            return await response.Content.ReadAsStringAsync();
                         }
                         else
                         {
@@ -856,8 +853,7 @@ namespace VelleVo
             {
                 ProcessStartInfo psi = new ProcessStartInfo(AppDomain.CurrentDomain.BaseDirectory);
                 psi.FileName = filePath;
-                string arguments = "--sync " + SSLoginSession.userName + " " + SSLoginSession.userPassword + " " + SSLoginSession.taskName + " " + SSLoginSession.tasktime;
-                psi.Arguments = arguments;
+                psi.Arguments = "--sync " + SSLoginSession.userName + " " + SSLoginSession.userPassword + " " + SSLoginSession.taskName + " " + SSLoginSession.tasktime;
                 Process.Start(psi);
             }
         }
