@@ -343,8 +343,8 @@ namespace InfinitySetup
         {
             // Uses the 439 sub-table builder, not the 440 method above. The version in the name
             // decides which pieces are included.
-            string r = Get439VersionSubTablesScript();
-            script += Environment.NewLine + r;
+            string subScript = Get439VersionSubTablesScript();
+            script += Environment.NewLine + subScript;
             return script;
         }
         #endregion

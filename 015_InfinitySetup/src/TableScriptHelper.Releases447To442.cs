@@ -95,8 +95,8 @@ namespace InfinitySetup
         /// </summary>
         public string Get446VersionTableScript(string script)
         {
-            string val447 = Get446VersionSubTablesScript();
-            script = script + Environment.NewLine + val447;
+            string subScript = Get446VersionSubTablesScript();
+            script = script + Environment.NewLine + subScript;
 
             return script;
         }
@@ -267,8 +267,8 @@ namespace InfinitySetup
         /// </summary>
         public string Get445VersionTableScript(string script)
         {
-            string val446 = Get445VersionSubTablesScript();
-            script = script + Environment.NewLine + val446;
+            string subScript = Get445VersionSubTablesScript();
+            script = script + Environment.NewLine + subScript;
 
             return script;
         }
@@ -337,8 +337,8 @@ namespace InfinitySetup
         /// </summary>
         public string Get444VersionTableScript(string script)
         {
-            string val445 = Get444VersionSubTablesScript();
-            script = script + Environment.NewLine + val445;
+            string subScript = Get444VersionSubTablesScript();
+            script = script + Environment.NewLine + subScript;
 
             return script;
         }
@@ -383,8 +383,8 @@ namespace InfinitySetup
         /// </summary>
         public string Get443VersionTableScript(string script)
         {
-            string val444 = Get443VersionSubTablesScript();
-            script = script + Environment.NewLine + val444;
+            string subScript = Get443VersionSubTablesScript();
+            script = script + Environment.NewLine + subScript;
 
             return script;
         }
@@ -418,8 +418,8 @@ namespace InfinitySetup
         /// </summary>
         public string Get442VersionTableScript(string script)
         {
-            string val443 = Get442VersionSubTablesScript();
-            script = script + Environment.NewLine + val443;
+            string subScript = Get442VersionSubTablesScript();
+            script = script + Environment.NewLine + subScript;
 
             return script;
         }

@@ -99,8 +99,8 @@ namespace InfinitySetup
         {
             // Built in this order: new tables, then new columns, then default constraints rebuilt
             // on MstVoucherSeriesText.
-            string x = Get2201VersionSubTablesScript();
-            script = script + Environment.NewLine + x;
+            string subScript = Get2201VersionSubTablesScript();
+            script = script + Environment.NewLine + subScript;
             return script;
         }
 
@@ -248,8 +248,8 @@ namespace InfinitySetup
         /// </summary>
         public string Get457VersionTableScript(string script)
         {
-            string x = Get457VersionSubTablesScript();
-            script = script + Environment.NewLine + x;
+            string subScript = Get457VersionSubTablesScript();
+            script = script + Environment.NewLine + subScript;
             return script;
         }
 
@@ -331,8 +331,8 @@ namespace InfinitySetup
         /// </summary>
         public string Get456VersionTableScript(string script)
         {
-            string x = Get456VersionSubTablesScript();
-            script = script + Environment.NewLine + x;
+            string subScript = Get456VersionSubTablesScript();
+            script = script + Environment.NewLine + subScript;
             return script;
         }
     }
