@@ -2,7 +2,7 @@ namespace IxneTor
 {
     /// <summary>
     /// This class holds the data related to Image controls dynamic properties 
-    /// (Data, Member, the change notice and the QR code look are in QRCodePropertiesData.2.cs)
+    /// (Data, Member, the change notice and the QR code look are in QRCodePropertiesData.DataAndLook.cs)
     /// </summary>
     public partial class QRCodePropertiesData : System.ComponentModel.INotifyPropertyChanged
     {
