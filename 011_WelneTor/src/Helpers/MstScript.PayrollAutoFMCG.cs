@@ -39,13 +39,12 @@ namespace WelneTor.Helpers
             // This builds one multi-row INSERT. The first row is the group header: ParentId 0 and
             // GroupId 1. The Hours and Days rows are its children: ParentId is the header's MstId
             // and GroupId is 0. TypeId and RoleId are both 1716 on every row.
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                     + ",ParentId, Code, Description"
                     + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.LeaveTypesGroupAccrual) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.LeaveTypesGroupAccrual) + "', 1716, 0, '', '', 0, 1, 1716, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.LeaveTypeHours) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.LeaveTypeHours) + "', 1716, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.LeaveTypesGroupAccrual) + ", '', '', 0, 0, 1716, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.LeaveTypeDays) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.LeaveTypeDays) + "', 1716, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.LeaveTypesGroupAccrual) + ", '', '', 0, 0, 1716, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
 
         /// <summary>
@@ -60,7 +59,7 @@ namespace WelneTor.Helpers
          // MstId and ParentId come from the enum's Int64 value and are written without quotes, so
          // they go in as numbers. Name comes from the enum description and is placed inside single
          // quotes.
-         string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+         return " Insert Into dbo.Mst(MstId, Name, TypeId"
                     + ",ParentId, Code, Description"
                     + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.PayComponentGroupAddition) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.PayComponentGroupAddition) + "', 1738, 0, '', '', 0, 1, 1738, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
@@ -71,7 +70,6 @@ namespace WelneTor.Helpers
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.BenefitEmployer) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.BenefitEmployer) + "', 1738, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.PayComponentGroupAddition) + ", '', '', 0, 0, 1738, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.BenefitEmployee_Employer) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.BenefitEmployee_Employer) + "', 1738, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.PayComponentGroupAddition) + ", '', '', 0, 0, 1738, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.NonCashBenefit) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.NonCashBenefit) + "', 1738, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.PayComponentGroupAddition) + ", '', '', 0, 0, 1738, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
         /// <summary>
         /// Builds the entitlement basis rows under TypeId 1737: one header and three children that
@@ -81,14 +79,13 @@ namespace WelneTor.Helpers
         {
             string strDate = GetDateYYYYmmDD();
             string strTime = GetTimeByTimeFormat();
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                     + ",ParentId, Code, Description"
                     + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupEntitlementBasis) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupEntitlementBasis) + "', 1737, 0, '', '', 0, 1, 1737, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.EntitlementBasisAtAnyTime) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.EntitlementBasisAtAnyTime) + "', 1737, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupEntitlementBasis) + ", '', '', 0, 0, 1737, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.EntitlementBasisProRata) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.EntitlementBasisProRata) + "', 1737, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupEntitlementBasis) + ", '', '', 0, 0, 1737, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.EntitlementBasisInAdvance) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.EntitlementBasisInAdvance) + "', 1737, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupEntitlementBasis) + ", '', '', 0, 0, 1737, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
         /// <summary>
         /// This script holds two separate trees. The first is rooted at GroupBenefitCategory with
@@ -99,7 +96,7 @@ namespace WelneTor.Helpers
         {
             string strDate = GetDateYYYYmmDD();
             string strTime = GetTimeByTimeFormat();
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                     + ",ParentId, Code, Description"
                     + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupBenefitCategory) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupBenefitCategory) + "', 1735, 0, '', '', 0, 1, 1735, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
@@ -108,7 +105,6 @@ namespace WelneTor.Helpers
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.PayComponentGroupBusinessUsage) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.PayComponentGroupBusinessUsage) + "', 1736, 0, '', '', 0, 1, 1736, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.BenefitTypeMedical) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.BenefitTypeMedical) + "', 1736, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.PayComponentGroupBusinessUsage) + ", '', '', 0, 0, 1736, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                     + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.BenefitTypeTransport) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.BenefitTypeTransport) + "', 1736, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.PayComponentGroupBusinessUsage) + ", '', '', 0, 0, 1736, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
 
         /// <summary>
@@ -119,13 +115,12 @@ namespace WelneTor.Helpers
         {
             string strDate = GetDateYYYYmmDD();
             string strTime = GetTimeByTimeFormat();
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                   + ",ParentId, Code, Description"
                   + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupResignationType) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupResignationType) + "', 1724, 0, '', '', 0, 1, 1724, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.ResignationTypeResignation) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.ResignationTypeResignation) + "', 1724, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupResignationType) + ", '', '', 0, 0, 1724, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.ResignationTypeTermination) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.ResignationTypeTermination) + "', 1724, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupResignationType) + ", '', '', 0, 0, 1724, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
 
         /// <summary>
@@ -136,14 +131,13 @@ namespace WelneTor.Helpers
         {
             string strDate = GetDateYYYYmmDD();
             string strTime = GetTimeByTimeFormat();
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                   + ",ParentId, Code, Description"
                   + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupOvertimeType) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupOvertimeType) + "', 1725, 0, '', '', 0, 1, 1725, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.OTTypeNone) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.OTTypeNone) + "', 1725, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupOvertimeType) + ", '', '', 0, 0, 1725, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.OTTypeRegular) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.OTTypeRegular) + "', 1725, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupOvertimeType) + ", '', '', 0, 0, 1725, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.OTTypeDouble) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.OTTypeDouble) + "', 1725, " + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupOvertimeType) + ", '', '', 0, 0, 1725, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
         #endregion
 
@@ -156,14 +150,12 @@ namespace WelneTor.Helpers
         {
             string strDate = GetDateYYYYmmDD();
             string strTime = GetTimeByTimeFormat();
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                   + ",ParentId, Code, Description"
                   + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.MasterServiceTypeSchedule) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.MasterServiceTypeSchedule) + "', 1957, 0, '', '', 0, 0, 1957, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.MasterServiceTypeMinor) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.MasterServiceTypeMinor) + "', 1957, 0, '', '', 0, 0, 1957, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.MasterServiceTypeMajor) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.MasterServiceTypeMajor) + "', 1957, 0, '', '', 0, 0, 1957, 1,'" + strDate + "', '" + strTime + "')";
-
-            return x4;
         }
         /// <summary>
         /// GroupFuelStatus is written with GroupId 1. The four status rows after it carry ParentId
@@ -174,7 +166,7 @@ namespace WelneTor.Helpers
         {
             string strDate = GetDateYYYYmmDD();
             string strTime = GetTimeByTimeFormat();
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                   + ",ParentId, Code, Description"
                   + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupFuelStatus) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupFuelStatus) + "', 1953, 0, '', '', 0, 1, 1953, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
@@ -182,7 +174,6 @@ namespace WelneTor.Helpers
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.FuelStatusManualReceipt) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.FuelStatusManualReceipt) + "', 1953, 0, '', '', 0, 0, 1953, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.FuelStatusInHouse) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.FuelStatusInHouse) + "', 1953, 0, '', '', 0, 0, 1953, 1,'" + strDate + "', '" + strTime + "'), " + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.FuelStatusIssued) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.FuelStatusIssued) + "', 1953, 0, '', '', 0, 0, 1953, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
         /// <summary>
         /// Both rows use ParentId 0 and GroupId 0 with TypeId 1956. GroupScheduleSlot is therefore
@@ -192,12 +183,11 @@ namespace WelneTor.Helpers
         {
             string strDate = GetDateYYYYmmDD();
             string strTime = GetTimeByTimeFormat();
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                   + ",ParentId, Code, Description"
                   + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupScheduleSlot) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupScheduleSlot) + "', 1956, 0, '', '', 0, 0, 1956, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.ScheduleSlotAll) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.ScheduleSlotAll) + "', 1956, 0, '', '', 0, 0, 1956, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
         #endregion
 
@@ -212,7 +202,7 @@ namespace WelneTor.Helpers
         {
             string strDate = GetDateYYYYmmDD();
             string strTime = GetTimeByTimeFormat();
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                   + ",ParentId, Code, Description"
                   + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupCostCenter) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupCostCenter) + "', 1942, 0, '', '', 0, 1, 1942, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
@@ -223,7 +213,6 @@ namespace WelneTor.Helpers
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupTeam) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupTeam) + "', 1952, 0, '', '', 0, 1, 1952, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupMedicalProvider) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupMedicalProvider) + "', 1955, 0, '', '', 0, 1, 1955, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.GroupRole) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.GroupRole) + "', 1944, 0, '', '', 0, 1, 1944, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
         #endregion
 
@@ -238,14 +227,13 @@ namespace WelneTor.Helpers
             string strTime = GetTimeByTimeFormat();
             // UserId is fixed at 1 and Inactive at 0 on every row, so all seeded records start
             // active and owned by the same user.
-            string x4 = " Insert Into dbo.Mst(MstId, Name, TypeId"
+            return " Insert Into dbo.Mst(MstId, Name, TypeId"
                   + ",ParentId, Code, Description"
                   + ",Inactive,GroupId, RoleId, UserId, CreatedDate, CreatedTime) Values " /// Level Zero
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.Uom) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.Uom) + "', 1165, 0, '', '', 0, 0, 1165, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.PriceBand) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.PriceBand) + "', 1165, 0, '', '', 0, 0, 1165, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.Department) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.Department) + "', 1165, 0, '', '', 0, 0, 1165, 1,'" + strDate + "', '" + strTime + "')," + Environment.NewLine
                   + " (" + Convert.ToInt64(CalroVio.Enums.MstIdsEnum.Brand) + ", '" + GetEnumDescription(CalroVio.Enums.MstIdsEnum.Brand) + "', 1165, 0, '', '', 0, 0, 1165, 1,'" + strDate + "', '" + strTime + "')";
-            return x4;
         }
         #endregion
 
