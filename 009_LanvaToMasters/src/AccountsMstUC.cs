@@ -132,7 +132,7 @@ namespace LanvaTo.Masters
                 {
                     if (this.baseMstUC._configData._editMstDetails._EditMstId > 0)
                     {
-                        string qry = _viewModel.GetMstUpdateQuery((long)this.baseMstUC._configData._editMstDetails._EditMstId, baseMstUC._configData, this.MasterTypeId);
+                        string qry = _viewModel.GetMstUpdateQuery(this.baseMstUC._configData._editMstDetails._EditMstId, baseMstUC._configData, this.MasterTypeId);
                         // An empty result from ExecuteQueryFromDB is taken as success; an empty
                         // query skips execution entirely.
                         if (!string.IsNullOrEmpty(qry) && string.IsNullOrEmpty(new GetDataBaseResultHelper().ExecuteQueryFromDB(qry)))

@@ -29,7 +29,7 @@ namespace LanvaTo.Masters
 
             // The role id from the login session decides which configuration is applied, so this
             // must run before the columns are read below.
-            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, ((long)LoginUserSession._userConfigRoleId), configData, this);
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
 
             var colsList = _fdh.GetPropertiesColsList(configData);
 

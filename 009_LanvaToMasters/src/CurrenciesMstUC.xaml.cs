@@ -26,7 +26,7 @@ namespace LanvaTo.Masters
 
             // The session role id selects the configuration, so this step has to come before the
             // columns are read.
-            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, ((long)LoginUserSession._userConfigRoleId), configData, this);
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
 
             var colsList = _fdh.GetPropertiesColsList(configData);
 

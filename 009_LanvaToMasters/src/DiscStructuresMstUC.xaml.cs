@@ -25,7 +25,7 @@ namespace LanvaTo.Masters
 
             // The role id from the session picks the applied configuration, so this precedes
             // reading the columns.
-            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, ((long)LoginUserSession._userConfigRoleId), configData, this);
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
 
             var colsList = _fdh.GetPropertiesColsList(configData);
 

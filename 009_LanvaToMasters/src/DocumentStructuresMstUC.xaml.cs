@@ -26,7 +26,7 @@ namespace LanvaTo.Masters
 
             // The session role id chooses the configuration, so this must run before the columns
             // are read.
-            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, ((long)LoginUserSession._userConfigRoleId), configData, this);
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
 
             var colsList = _fdh.GetPropertiesColsList(configData);
 

@@ -33,7 +33,7 @@ namespace LanvaTo.Masters
 
             baseMstUC = new FIBaseMstUC(MasterTypeId, configData, this);
 
-            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, ((long)LoginUserSession._userConfigRoleId), configData, this);
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
 
             var colsList = _fdh.GetPropertiesColsList(configData);
 

@@ -25,7 +25,7 @@ namespace LanvaTo.Masters
             baseMstUC = new FIBaseMstUC(MasterTypeId, configData, this);
 
             // The role id from the session picks the configuration, ahead of reading the columns.
-            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, ((long)LoginUserSession._userConfigRoleId), configData, this);
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
 
             var colsList = _fdh.GetPropertiesColsList(configData);
 

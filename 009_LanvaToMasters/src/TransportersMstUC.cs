@@ -19,7 +19,7 @@ namespace LanvaTo.Masters
         {
             var configData = new MstScreenConfigData().GetMastersColumns(fmData, new FMstFeaturesData(), this, MasterTypeId);
             baseMstUC = new FIBaseMstUC(MasterTypeId, configData, this);
-            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, ((long)LoginUserSession._userConfigRoleId), configData, this);
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
             var colsList = _fdh.GetPropertiesColsList(configData);
             new ModifyMasterDesign(this).GetSystemDefinedColumns(_configData, colsList, MasterTypeId);
             conHelp.ApplyBaseMastersConfigurationForH0(_configData, baseMstUC._configData);
