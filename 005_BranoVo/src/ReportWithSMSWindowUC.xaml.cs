@@ -316,7 +316,7 @@ namespace BranoVo
         /// </summary>
         public Panel ContentPanel
         {
-            get { return (Grid)this.contentPanel; }
+            get { return this.contentPanel; }
             // A panel that is not a Grid throws InvalidCastException; null is accepted.
             set { contentPanel = (Grid)value; }
         }

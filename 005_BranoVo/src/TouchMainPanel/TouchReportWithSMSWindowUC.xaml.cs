@@ -253,7 +253,7 @@ namespace BranoVo.TouchMainPanel
         {
             ContentPanel = null;
 
-            ((object)this.Parent as Panel).Children.Remove(this);
+            (this.Parent as Panel).Children.Remove(this);
 
             // Blocks the UI thread until a full collection and its pending finalizers have run.
             GC.Collect();
