@@ -128,8 +128,7 @@ namespace WelneTor.AutoSetup
             // The single trans-procedures file path comes from the enum's description, not from a
             // literal.
             string auditPath = _helper.GetEnumDescription(FileNamePathName.FusionTransProcs);
-            var _fileArray = new List<string> { auditPath };
-            return _fileArray;
+            return new List<string> { auditPath };
         }
         public void TransProceduresInsertion()
         {

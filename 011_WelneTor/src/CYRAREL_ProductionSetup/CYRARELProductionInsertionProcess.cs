@@ -81,8 +81,7 @@ Insert into dbo.LandevelTransToReportButton (ReportId,TransactionId,Width) Value
         }
         public List<string> PivotReportFileList()
         {
-            List<string> UserReportFilePath = new List<string>() { _helper.GetEnumDescription(Enums.ReportFilePath.CYRAREL_ProductionPivotReports) };
-            return UserReportFilePath;
+            return new List<string>() { _helper.GetEnumDescription(Enums.ReportFilePath.CYRAREL_ProductionPivotReports) };
         }
         public void ProductionUserReportsInsertion()
         {
@@ -91,8 +90,7 @@ Insert into dbo.LandevelTransToReportButton (ReportId,TransactionId,Width) Value
         }
         public List<string> ReportFileList()
         {
-            List<string> UserReportFilePath = new List<string>() { _helper.GetEnumDescription(Enums.ReportFilePath.CYRAREL_ProductionReports) };
-            return UserReportFilePath;
+            return new List<string>() { _helper.GetEnumDescription(Enums.ReportFilePath.CYRAREL_ProductionReports) };
         }
         /// <summary>
         /// These are WPF pack-URI resource paths. Each text file must be compiled into WelneTor
