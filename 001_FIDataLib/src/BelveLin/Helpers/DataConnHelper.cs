@@ -205,8 +205,7 @@ namespace BelveLin.Helpers
                     var response = await httpClient.GetAsync(CalroVio.Enums.LoginUserSessionForDataLib.WebServiceURL + "getClientAuthdbresult?query=" + encodedVal);
                     if (response.IsSuccessStatusCode)
                     {
-                        var data = await response.Content.ReadAsStringAsync();
-                        return data;
+                        return await response.Content.ReadAsStringAsync();
                     }
                     else
                     {
@@ -402,8 +401,7 @@ namespace BelveLin.Helpers
         }
         public async Task<DataTable> GetAsyncDataTableByQuery(int offSet,int fetch, string query)
         {
-            var dt = await new GetDataBaseResult().GetAsyncDataTableByQuery(offSet,fetch,query);
-            return dt;
+            return await new GetDataBaseResult().GetAsyncDataTableByQuery(offSet,fetch,query);
         }
         public DataTable GetDataTableBySPName(string spName, string parameters,Dictionary<string,string> paramsDict)
         {
