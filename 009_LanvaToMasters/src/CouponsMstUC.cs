@@ -73,8 +73,7 @@ namespace LanvaTo.Masters
         public override FMstFeaturesData GetMstConfigBtnClick(object sender)
         {
             var mstScreenConfig = new MstScreenConfigData();
-            var configData = mstScreenConfig.GetMastersColumns(FMData, new FMstFeaturesData(0), this, this.MasterTypeId);
-            return configData;
+            return mstScreenConfig.GetMastersColumns(FMData, new FMstFeaturesData(0), this, this.MasterTypeId);
         }
 
         /// <summary>
@@ -83,8 +82,7 @@ namespace LanvaTo.Masters
         public override FMstFeaturesData GetMstConfigRestoreClick(object sender)
         {
             var mstScreenConfig = new MstScreenConfigData();
-            var configData = mstScreenConfig.GetMastersColumns(FMData, new FMstFeaturesData(0), this, this.MasterTypeId);
-            return configData;
+            return mstScreenConfig.GetMastersColumns(FMData, new FMstFeaturesData(0), this, this.MasterTypeId);
         }
     }
 }

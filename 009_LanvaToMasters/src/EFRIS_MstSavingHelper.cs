@@ -156,8 +156,7 @@ namespace LanvaTo.Masters
         private string UnitCodeGetting(FMstDynamicData headerData)
         {
             string unitCodeQuery = "select ISNULL(Description,'') as Description from dbo.Mst where MstId = " + headerData.GetCMDTValue(MstColNames.BaseUnitId.ToString()).Id.ToString(); ;
-            var unitCodeRes = new GetDataBaseResultHelper().GetResultFromDB(unitCodeQuery);
-            return unitCodeRes;
+            return new GetDataBaseResultHelper().GetResultFromDB(unitCodeQuery);
         }
         /// <summary>
         /// Only UGX is mapped to a service currency code. Any other company currency yields an

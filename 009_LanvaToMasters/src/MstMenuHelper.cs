@@ -187,14 +187,12 @@ namespace LanvaTo.Masters
                 // unlike the other editors.
                 case (int)MstMenuItemIds.Import:
                     screenViewType = ScreenViewType.Import.ToString();
-                    var importUcObj = new MastersImportUC();
-                    return importUcObj;
+                    return new MastersImportUC();
 
                 // Unknown ids return an empty control rather than null, so callers always get a
                 // control to place on screen.
                 default:
-                    var ucObjDefault = new UserControl();
-                    return ucObjDefault;
+                    return new UserControl();
             }
         }
         #endregion
