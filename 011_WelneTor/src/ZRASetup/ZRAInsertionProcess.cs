@@ -58,25 +58,25 @@ namespace WelneTor.ZRASetup
         /// </summary>
         private void ZRADefaultMastersInsertion()                                // FI  ZRA Vat default Master Insertion
         {
-            MstScript instance = new MstScript();
-            DataConnectionHelper instance1 = new DataConnectionHelper();
+            MstScript mstScript = new MstScript();
+            DataConnectionHelper dataConnHelper = new DataConnectionHelper();
             MenuScript menuInstance = new MenuScript();
-            instance1.GetResult(menuInstance.GetZRADeviceMenu());             // Device Menu for ZRA  
-            instance1.GetResult(menuInstance.GetMultiCurrencyMenu());         // Multi Currency Menu creation
-            instance1.GetResult(menuInstance.GetZRASmartInvoiceMenuDeviceMenu());  //Smart Invoice utility device menu
-            instance1.GetResult(instance.GetZRATaxClassesScript());           // VAT Classes Default Masters
-            instance1.GetResult(instance.GetZRATaxRatesScript());             // VAT Rates Default Masters
-            instance1.GetResult(instance.GetZRACurrenciesScript());           // Currency Default Masters
-            instance1.GetResult(instance.GetCountryScript());                 // Country Default Masters
-            instance1.GetResult(instance.GetPackagingUnitScript());           // PackagingUnit Default Masters
-            instance1.GetResult(instance.GetPaymentMethodScript());           // Payment Method Default Masters
-            instance1.GetResult(instance.GetRefundReasonScript());             // Refund Reason Default Masters
-            instance1.GetResult(instance.GetZRAUnitsScript());                 // ZRA Unit Default Masters
-            instance1.GetResult(instance.ERPProductClassScript());             // ZRA ERP Product Class Default Masters
-            instance1.GetResult(instance.GetDebitNoteMethodScript());           //ZRA DebitNote  Masters
-            instance1.GetResult(instance.GetImportStatusScript());             // ZRA Import Status Default Masters
+            dataConnHelper.GetResult(menuInstance.GetZRADeviceMenu());             // Device Menu for ZRA  
+            dataConnHelper.GetResult(menuInstance.GetMultiCurrencyMenu());         // Multi Currency Menu creation
+            dataConnHelper.GetResult(menuInstance.GetZRASmartInvoiceMenuDeviceMenu());  //Smart Invoice utility device menu
+            dataConnHelper.GetResult(mstScript.GetZRATaxClassesScript());           // VAT Classes Default Masters
+            dataConnHelper.GetResult(mstScript.GetZRATaxRatesScript());             // VAT Rates Default Masters
+            dataConnHelper.GetResult(mstScript.GetZRACurrenciesScript());           // Currency Default Masters
+            dataConnHelper.GetResult(mstScript.GetCountryScript());                 // Country Default Masters
+            dataConnHelper.GetResult(mstScript.GetPackagingUnitScript());           // PackagingUnit Default Masters
+            dataConnHelper.GetResult(mstScript.GetPaymentMethodScript());           // Payment Method Default Masters
+            dataConnHelper.GetResult(mstScript.GetRefundReasonScript());             // Refund Reason Default Masters
+            dataConnHelper.GetResult(mstScript.GetZRAUnitsScript());                 // ZRA Unit Default Masters
+            dataConnHelper.GetResult(mstScript.ERPProductClassScript());             // ZRA ERP Product Class Default Masters
+            dataConnHelper.GetResult(mstScript.GetDebitNoteMethodScript());           //ZRA DebitNote  Masters
+            dataConnHelper.GetResult(mstScript.GetImportStatusScript());             // ZRA Import Status Default Masters
             // The ext-view rows are keyed on menu item ids, so they follow the menu scripts above.
-            instance1.GetResult(InsertExtViewData());
+            dataConnHelper.GetResult(InsertExtViewData());
         }
         private void ZRAPrintFormatsScriptInsertion()
         {
