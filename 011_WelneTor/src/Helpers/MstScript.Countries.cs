@@ -17,15 +17,15 @@ namespace WelneTor.Helpers
             // hundred statements. Appending them to one StringBuilder keeps the build from
             // re-copying an ever-longer string for each entry.
             var data=new System.Text.StringBuilder();
-            // The value from GetDateYYYYmmDD is what fills the CreatedDate column (placeholder
-            // {5}) below, whatever this variable is called.
-            var time=GetDateYYYYmmDD();
+            // The value from GetDateYYYYmmDD fills the CreatedDate column (placeholder {5})
+            // below.
+            var date=GetDateYYYYmmDD();
             // The value from GetTimeByTimeFormat fills the CreatedTime column (placeholder {6}).
             // Both stamps are read once, before the loop, so every row in one script gets the same
             // date and time. That moment is when the script was built, not when it is later run
             // against the database. For example, a script built at one moment and run an hour
             // later still carries the build-time stamp on every inserted row.
-            var date=GetTimeByTimeFormat();
+            var time=GetTimeByTimeFormat();
 
             // Each entry is (enum member, code, display text). The enum member's numeric value
             // becomes MstId, and its description becomes Name. The two-letter string becomes Code,
@@ -306,7 +306,7 @@ namespace WelneTor.Helpers
             BEGIN
                 INSERT INTO dbo.Mst(MstId, Name, TypeId, Code, Description, RoleId, UserId, CreatedDate, CreatedTime) 
                 VALUES ({1}, '{2}', 1970, '{3}', '{4}', 1970, 1, '{5}', '{6}')
-            END", Convert.ToInt64(item.Item1), Convert.ToInt64(item.Item1), GetEnumDescription(item.Item1), item.Item2, item.Item3, time,date));
+            END", Convert.ToInt64(item.Item1), Convert.ToInt64(item.Item1), GetEnumDescription(item.Item1), item.Item2, item.Item3, date,time));
             }
             // The result is one plain text with no GO separators. It is meant to run as a single
             // batch, where each block's guard is checked just before its own insert. Since the
