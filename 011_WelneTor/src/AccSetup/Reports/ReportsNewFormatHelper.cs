@@ -67,7 +67,7 @@ namespace WelneTor.AccSetup.Reports
             // Unit and CF share position 30 with ProductHSN. Qty becomes 31, and GetFreeQtyCols
             // receives 31, so FreeQty shares 31 with Qty. Rate is 32. Later positions are the same
             // whether or not the optional columns appear.
-            string test = "<ReportData MenuItemId = \"14118\" MenuItemName=\"Sales Invoice Report\" SubModule=\"343\" Position=\"5\" ExistingReportMenuItemId=\"0\" ExistingTransactionId=\"0\" IsHidden=\"0\" Version=\"1\">\r\n" +
+            string salesInvoiceReport = "<ReportData MenuItemId = \"14118\" MenuItemName=\"Sales Invoice Report\" SubModule=\"343\" Position=\"5\" ExistingReportMenuItemId=\"0\" ExistingTransactionId=\"0\" IsHidden=\"0\" Version=\"1\">\r\n" +
                 "\t\t<Query>\r\n" +
                 "\t\t\t<ReportQuery Query = \"\" UseSP=\"1\" SPName=\"FSP_AccSalesInvoiceReport\" />\r\n" +
                 "\t\t</Query>\r\n" +
