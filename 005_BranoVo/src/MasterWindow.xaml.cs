@@ -211,7 +211,7 @@ namespace BranoVo
                     {
                         // e is null when this runs from a keyboard shortcut, so handlers get null
                         // args.
-                        MinimizedClicked(this, (EventArgs)e);
+                        MinimizedClicked(this, e);
                         LoginUserSession.openParentWindow = false;
                         if (!LoginUserSession.editTransactionFromReport) //if from report no need to enable these menus.
                         {
@@ -298,7 +298,7 @@ namespace BranoVo
             // Minimize is ignored while a parent window flow is open or the window is full screen.
             if (MinimizedClicked != null && !LoginUserSession.openParentWindow  && !LoginUserSession._WindowFullScreenOn)
             {
-                MinimizedClicked(this, (EventArgs)e);
+                MinimizedClicked(this, e);
             }
         }
 
