@@ -191,7 +191,7 @@ namespace LanvaTo.Masters
             string result = new GetDataBaseResultHelper().GetResultFromDB(query);
             if (result != null)
             {
-                ((FMstDynamicData)baseMstUC._configData._headerData).AssignKeyValue(MstColumns.MstColNames.BranchId.ToString(), result);
+                baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.BranchId.ToString(), result);
             }
         }
         private void BranchIdPropFillingProcess(Int64 mstId, string address)
