@@ -1036,7 +1036,7 @@ namespace IxneTor
                         gbb.Controls.Add(pagePaxOfNFP1);
                     }
 
-                    ((Band)footer).Controls.Add(gbb);
+                    footer.Controls.Add(gbb);
 
                     if (_pwgbpanel._pagePropertiesData.PrintFooterOnLastPageWhereFooterDesigned == 1)
                     {
