@@ -546,21 +546,21 @@ namespace IxneTor
         {
             if (bodyobj is Dictionary<string, Object>)
             {
-                var druvalues = bodyobj as Dictionary<string, Object>;
-                if (druvalues != null)
+                var fields = bodyobj as Dictionary<string, Object>;
+                if (fields != null)
                 {
                     // Sorting into a new dictionary only sets display order; the caller's
                     // dictionary is not changed.
-                    druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                    fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
 
-                    foreach (KeyValuePair<string, Object> asd in druvalues)
+                    foreach (KeyValuePair<string, Object> field in fields)
                     {
                         ListBoxItem lbitm = new ListBoxItem();
                         CheckBox chbx = new CheckBox();
                         chbx.Checked += ch_Checked;
                         chbx.Unchecked += ch_Unchecked;
-                        chbx.Name = RemoveSpecialCharacters(asd.Key);
-                        chbx.Content = asd.Key;
+                        chbx.Name = RemoveSpecialCharacters(field.Key);
+                        chbx.Content = field.Key;
                         lbitm.Content = chbx;
                         lbitm.Name = chbx.Name;
                         lb.Items.Add(lbitm);
@@ -569,21 +569,21 @@ namespace IxneTor
             }
             else if (bodyobj is Dictionary<string, FTransValuesData>)
             {
-                var druvalues = bodyobj as Dictionary<string, FTransValuesData>;
-                if (druvalues != null)
+                var fields = bodyobj as Dictionary<string, FTransValuesData>;
+                if (fields != null)
                 {
-                    druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                    fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
 
-                    foreach (KeyValuePair<string, FTransValuesData> asd in druvalues)
+                    foreach (KeyValuePair<string, FTransValuesData> field in fields)
                     {
                         ListBoxItem lbitm = new ListBoxItem();
                         CheckBox chbx = new CheckBox();
                         string datatype = string.Empty;
-                        if (asd.Value != null)
+                        if (field.Value != null)
                         {
-                            if (asd.Value.DataType != null)
+                            if (field.Value.DataType != null)
                             {
-                                datatype = asd.Value.DataType;
+                                datatype = field.Value.DataType;
                             }
                         }
                         // The data type is captured per field so the column built on check gets
@@ -594,8 +594,8 @@ namespace IxneTor
                         };
                         chbx.Unchecked += ch_Unchecked;
 
-                        chbx.Name = RemoveSpecialCharacters(asd.Key);
-                        chbx.Content = asd.Key;
+                        chbx.Name = RemoveSpecialCharacters(field.Key);
+                        chbx.Content = field.Key;
                         lbitm.Content = chbx;
                         lbitm.Name = chbx.Name;
                         lb.Items.Add(lbitm);
@@ -639,35 +639,35 @@ namespace IxneTor
                 tvHeader.Items.Clear();
                 if (headerobj is Dictionary<string, object>)
                 {
-                    var druvalues = headerobj as Dictionary<string, object>;
-                    if (druvalues != null)
+                    var fields = headerobj as Dictionary<string, object>;
+                    if (fields != null)
                     {
-                        druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                        fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
 
-                        foreach (KeyValuePair<string, object> asd in druvalues)
+                        foreach (KeyValuePair<string, object> field in fields)
                         {
                             TreeViewItem newChild = new TreeViewItem();
                             newChild.MouseDoubleClick += item_MouseDoubleClick;
-                            newChild.Header = asd.Key;
+                            newChild.Header = field.Key;
                             tvHeader.Items.Add(newChild);
-                            newChild.Tag = asd;
+                            newChild.Tag = field;
                             newChild.DataContext = "Header";
                         }
                     }
                 }
                 else if (headerobj is Dictionary<string, FTransValuesData>)
                 {
-                    var druvalues = headerobj as Dictionary<string, FTransValuesData>;
-                    if (druvalues != null)
+                    var fields = headerobj as Dictionary<string, FTransValuesData>;
+                    if (fields != null)
                     {
-                        druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
-                        foreach (KeyValuePair<string, FTransValuesData> asd in druvalues)
+                        fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                        foreach (KeyValuePair<string, FTransValuesData> field in fields)
                         {
                             TreeViewItem newChild = new TreeViewItem();
                             newChild.MouseDoubleClick += item_MouseDoubleClick;
-                            newChild.Header = asd.Key;
+                            newChild.Header = field.Key;
                             tvHeader.Items.Add(newChild);
-                            newChild.Tag = asd;
+                            newChild.Tag = field;
                             newChild.DataContext = "Header";
                         }
                     }
@@ -692,16 +692,16 @@ namespace IxneTor
                 {
                     if (objList[0].Obj is Dictionary<string, Object>)
                     {
-                        var druvalues = objList[0].Obj as Dictionary<string, Object>;
-                        if (druvalues != null)
+                        var fields = objList[0].Obj as Dictionary<string, Object>;
+                        if (fields != null)
                         {
-                            if (!druvalues.ContainsKey("RNo"))
+                            if (!fields.ContainsKey("RNo"))
                             {
-                                druvalues.Add("RNo", 0);
+                                fields.Add("RNo", 0);
                             }
-                            druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                            fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
 
-                            foreach (KeyValuePair<string, Object> asd in druvalues)
+                            foreach (KeyValuePair<string, Object> field in fields)
                             {
                                 ListBoxItem lbitm = new ListBoxItem();
                                 CheckBox chbx = new CheckBox();
@@ -710,9 +710,9 @@ namespace IxneTor
                                 // The stripped key is used as the control Name, which WPF accepts
                                 // only with letters and digits; the original key stays in Content
                                 // so column names keep their text.
-                                string stringVal = RemoveSpecialCharacters(asd.Key);
+                                string stringVal = RemoveSpecialCharacters(field.Key);
                                 chbx.Name = stringVal;
-                                chbx.Content = asd.Key;
+                                chbx.Content = field.Key;
                                 lbitm.Content = chbx;
                                 lbitm.Name = stringVal;
                                 tvBody1.Items.Add(lbitm);
@@ -721,25 +721,25 @@ namespace IxneTor
                     }
                     else if (objList[0].Obj is Dictionary<string, FTransValuesData>)
                     {
-                        var druvalues = objList[0].Obj as Dictionary<string, FTransValuesData>;
-                        if (druvalues != null)
+                        var fields = objList[0].Obj as Dictionary<string, FTransValuesData>;
+                        if (fields != null)
                         {
-                            if (!druvalues.ContainsKey("RNo"))
+                            if (!fields.ContainsKey("RNo"))
                             {
-                                druvalues.Add("RNo", new FTransValuesData());
+                                fields.Add("RNo", new FTransValuesData());
                             }
-                            druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                            fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
 
-                            foreach (KeyValuePair<string, FTransValuesData> asd in druvalues)
+                            foreach (KeyValuePair<string, FTransValuesData> field in fields)
                             {
                                 ListBoxItem lbitm = new ListBoxItem();
                                 CheckBox chbx = new CheckBox();
                                 string datatype = string.Empty;
-                                if (asd.Value != null)
+                                if (field.Value != null)
                                 {
-                                    if (asd.Value.DataType != null)
+                                    if (field.Value.DataType != null)
                                     {
-                                        datatype = asd.Value.DataType;
+                                        datatype = field.Value.DataType;
                                     }
                                 }
                                 chbx.Checked += delegate (System.Object s, System.Windows.RoutedEventArgs e)
@@ -747,9 +747,9 @@ namespace IxneTor
                                     CheckboxChecked(s, e, datatype);
                                 };
                                 chbx.Unchecked += ch_Unchecked;
-                                string stringVal = RemoveSpecialCharacters(asd.Key);
+                                string stringVal = RemoveSpecialCharacters(field.Key);
                                 chbx.Name = stringVal;
-                                chbx.Content = asd.Key;
+                                chbx.Content = field.Key;
                                 lbitm.Content = chbx;
                                 lbitm.Name = stringVal;
                                 tvBody1.Items.Add(lbitm);
@@ -763,24 +763,24 @@ namespace IxneTor
                         {
                             if (objList2[0].Obj is Dictionary<string, Object>)
                             {
-                                var druvalues = objList2[0].Obj as Dictionary<string, Object>;
-                                if (druvalues != null)
+                                var fields = objList2[0].Obj as Dictionary<string, Object>;
+                                if (fields != null)
                                 {
-                                    if (!druvalues.ContainsKey("RNo"))
+                                    if (!fields.ContainsKey("RNo"))
                                     {
-                                        druvalues.Add("RNo", 0);
+                                        fields.Add("RNo", 0);
                                     }
-                                    druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                                    fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
 
-                                    foreach (KeyValuePair<string, Object> asd in druvalues)
+                                    foreach (KeyValuePair<string, Object> field in fields)
                                     {
                                         ListBoxItem lbitm = new ListBoxItem();
                                         CheckBox chbx = new CheckBox();
                                         chbx.Checked += ch_Checked;
                                         chbx.Unchecked += ch_Unchecked;
-                                        string stringVal = RemoveSpecialCharacters(asd.Key);
+                                        string stringVal = RemoveSpecialCharacters(field.Key);
                                         chbx.Name = stringVal;
-                                        chbx.Content = asd.Key;
+                                        chbx.Content = field.Key;
                                         lbitm.Content = chbx;
                                         lbitm.Name = stringVal;
                                         tvBody1.Items.Add(lbitm);
@@ -789,25 +789,25 @@ namespace IxneTor
                             }
                             else if (objList2[0].Obj is Dictionary<string, FTransValuesData>)
                             {
-                                var druvalues = objList2[0].Obj as Dictionary<string, FTransValuesData>;
-                                if (druvalues != null)
+                                var fields = objList2[0].Obj as Dictionary<string, FTransValuesData>;
+                                if (fields != null)
                                 {
-                                    if (!druvalues.ContainsKey("RNo"))
+                                    if (!fields.ContainsKey("RNo"))
                                     {
-                                        druvalues.Add("RNo", new FTransValuesData());
+                                        fields.Add("RNo", new FTransValuesData());
                                     }
-                                    druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                                    fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
 
-                                    foreach (KeyValuePair<string, FTransValuesData> asd in druvalues)
+                                    foreach (KeyValuePair<string, FTransValuesData> field in fields)
                                     {
                                         ListBoxItem lbitm = new ListBoxItem();
                                         CheckBox chbx = new CheckBox();
                                         string datatype = string.Empty;
-                                        if(asd.Value!=null)
+                                        if(field.Value!=null)
                                         {
-                                            if(asd.Value.DataType!=null)
+                                            if(field.Value.DataType!=null)
                                             {
-                                                datatype = asd.Value.DataType;
+                                                datatype = field.Value.DataType;
                                             }
                                         }
                                         chbx.Checked += delegate (System.Object s, System.Windows.RoutedEventArgs e)
@@ -815,9 +815,9 @@ namespace IxneTor
                                             CheckboxChecked(s, e, datatype);
                                         }; 
                                         chbx.Unchecked += ch_Unchecked;
-                                        string stringVal = RemoveSpecialCharacters(asd.Key);
+                                        string stringVal = RemoveSpecialCharacters(field.Key);
                                         chbx.Name = stringVal;
-                                        chbx.Content = asd.Key;
+                                        chbx.Content = field.Key;
                                         lbitm.Content = chbx;
                                         lbitm.Name = stringVal;
                                         tvBody1.Items.Add(lbitm);
@@ -852,36 +852,36 @@ namespace IxneTor
                 tvFooter.Items.Clear();
                 if (footerobj is Dictionary<string, Object>)
                 {
-                    var druvalues = footerobj as Dictionary<string, Object>;
-                    if (druvalues != null)
+                    var fields = footerobj as Dictionary<string, Object>;
+                    if (fields != null)
                     {
-                        druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                        fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
 
-                        foreach (KeyValuePair<string, Object> asd in druvalues)
+                        foreach (KeyValuePair<string, Object> field in fields)
                         {
                             TreeViewItem newChild = new TreeViewItem();
                             newChild.MouseDoubleClick += item_MouseDoubleClick;
-                            newChild.Header = asd.Key;
+                            newChild.Header = field.Key;
                             tvFooter.Items.Add(newChild);
-                            newChild.Tag = asd;
+                            newChild.Tag = field;
                             newChild.DataContext = "Footer";
                         }
                     }
                 }
                 else if (footerobj is Dictionary<string, FTransValuesData>)
                 {
-                    var druvalues = footerobj as Dictionary<string, FTransValuesData>;
-                    if (druvalues != null)
+                    var fields = footerobj as Dictionary<string, FTransValuesData>;
+                    if (fields != null)
                     {
-                        druvalues = druvalues.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
+                        fields = fields.OrderBy(x => x.Key).ToDictionary(y => y.Key, y => y.Value);
 
-                        foreach (KeyValuePair<string, FTransValuesData> asd in druvalues)
+                        foreach (KeyValuePair<string, FTransValuesData> field in fields)
                         {
                             TreeViewItem newChild = new TreeViewItem();
                             newChild.MouseDoubleClick += item_MouseDoubleClick;
-                            newChild.Header = asd.Key;
+                            newChild.Header = field.Key;
                             tvFooter.Items.Add(newChild);
-                            newChild.Tag = asd;
+                            newChild.Tag = field;
                             newChild.DataContext = "Footer";
                         }
                     }
@@ -975,21 +975,21 @@ namespace IxneTor
             TreeView tv = new TreeView();
             foreach (PropertyInfo item in myPropertyInfo)
             {
-                TreeViewItem asd = new TreeViewItem();
+                TreeViewItem companyItem = new TreeViewItem();
                 if (item.Name.Equals(CompanyProp.Logo.ToString()))
                 {
-                    asd.MouseDoubleClick += CompanyLogoMouseDoubleClick;
+                    companyItem.MouseDoubleClick += CompanyLogoMouseDoubleClick;
                 }
                 else
                 {
-                    asd.MouseDoubleClick += item_MouseDoubleClick;
+                    companyItem.MouseDoubleClick += item_MouseDoubleClick;
                 }
-                asd.FontWeight = FontWeights.Regular;
-                asd.Header = item.Name;
-                asd.Tag = item;
-                asd.Width = 100;
-                asd.DataContext = "CompanyInfo";
-                tv.Items.Add(asd);
+                companyItem.FontWeight = FontWeights.Regular;
+                companyItem.Header = item.Name;
+                companyItem.Tag = item;
+                companyItem.Width = 100;
+                companyItem.DataContext = "CompanyInfo";
+                tv.Items.Add(companyItem);
             }
             stp.Children.Add(tv);
             expander.Content = stp;
@@ -1947,15 +1947,15 @@ namespace IxneTor
                 var objList = _bodyobj as List<PrintingDataObjects>;
                 if (objList != null && objList.Count() > 0)
                 {
-                    var druvalues = objList[0].Obj as List<PrintingDataObjects>;
-                    if (druvalues != null && druvalues.Count > 0)
+                    var bodies = objList[0].Obj as List<PrintingDataObjects>;
+                    if (bodies != null && bodies.Count > 0)
                     {
-                        BodySelectionWindowForBody bselection = new BodySelectionWindowForBody(druvalues);
+                        BodySelectionWindowForBody bselection = new BodySelectionWindowForBody(bodies);
                         bselection.cwin.ShowDialog();
                         if (bselection.cwin.OKClicked)
                         {
                             string objNeeded = bselection._bodySelectionData.Name;
-                            foreach (PrintingDataObjects item in druvalues)
+                            foreach (PrintingDataObjects item in bodies)
                             {
                                 PrintingDataObjects printingDataObject = item as PrintingDataObjects;
                                 if(printingDataObject != null && printingDataObject.Name.Equals(objNeeded))
