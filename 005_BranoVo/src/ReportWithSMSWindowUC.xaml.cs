@@ -713,10 +713,10 @@ namespace BranoVo
         {
             if (fmData != null)
             {
-                var ATH = new WindowClosingHelper();
+                var windowClosingHelper = new WindowClosingHelper();
                 // Loads the target menu item's screen into the content panel through a new helper
                 // instance each time.
-                ATH.AssignScreenToContentPanel(fmData.MenuItemId);
+                windowClosingHelper.AssignScreenToContentPanel(fmData.MenuItemId);
             }
         }
 
