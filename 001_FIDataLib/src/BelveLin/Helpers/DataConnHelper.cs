@@ -247,9 +247,9 @@ namespace BelveLin.Helpers
             System.Data.SqlClient.SqlConnectionStringBuilder builder = new System.Data.SqlClient.SqlConnectionStringBuilder(cs);
             var serverName = builder.DataSource;
             var initialCat = builder.InitialCatalog;
-            var iu = string.IsNullOrEmpty(builder.UserID);
-            var pwd = string.IsNullOrEmpty(builder.Password);
-            if (iu && pwd && !string.IsNullOrEmpty(serverName) && !string.IsNullOrEmpty(initialCat))
+            var noUserId = string.IsNullOrEmpty(builder.UserID);
+            var noPassword = string.IsNullOrEmpty(builder.Password);
+            if (noUserId && noPassword && !string.IsNullOrEmpty(serverName) && !string.IsNullOrEmpty(initialCat))
             {
                 XElement inputXEle = new XElement("CloudData", new XAttribute("InstanceName", serverName), new XAttribute("DatabaseName", initialCat));
                 var result = await new DataConnHelper().GetXMLResultFromClientAuthDB(CalroVio.Enums.SPName.usp_R_CloudDBDetailsForSQLAuth.ToString(), inputXEle, CalroVio.Enums.TransType.CloudDBDetailsForSQLAuth.ToString());
