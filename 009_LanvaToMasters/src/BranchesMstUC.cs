@@ -100,8 +100,8 @@ namespace LanvaTo.Masters
                     ((TextBox)objOff).PreviewTextInput += new TextCompositionEventHandler(BrMobileNo_PreviewTextInput);
                 }
 
-                ZRAHelper zrLoss = new ZRAHelper();
-                if (zrLoss.ZRAValidation())
+                ZRAHelper zraHelper = new ZRAHelper();
+                if (zraHelper.ZRAValidation())
                 {
                     baseMstUC._configData._headerData.AssignKeyValue(MstColumns.MstColNames.RoundoffTypeId.ToString(), Convert.ToInt64(MstIdsEnum.ErrorTypeNearest));
                 }

@@ -342,9 +342,9 @@ namespace LanvaTo.Masters
                     if (!string.IsNullOrEmpty(sb.ToString()))
                     {
                         bool isSaved = false;
-                        ZRAHelper zraHely = new ZRAHelper();
+                        ZRAHelper zraHelper = new ZRAHelper();
 
-                        if (zraHely.ZRASmartInvoiceValidation())
+                        if (zraHelper.ZRASmartInvoiceValidation())
                         {
 
                             // Mode 2 marks a ZRA update; no code counter is passed (0).
