@@ -13,7 +13,7 @@ namespace WelneTor.Helpers
         /// </summary>
         public string GetZRAUnitsScript()
         {
-            StringBuilder zimraScript = new StringBuilder();
+            StringBuilder zraUnitsScript = new StringBuilder();
 
             // Takes a single timestamp so every row in this script gets the same creation date and
             // time, instead of values drifting across the loop.
@@ -27,7 +27,7 @@ namespace WelneTor.Helpers
             // Each Code is the value the tax authority expects, so it must not be changed to suit
             // a Description. Pair, Litre, Metre and Bag each have two enum members with distinct
             // codes, and the suffix in the name tells them apart.
-            var zimraUnits = new[]
+            var zraUnits = new[]
             {
                 new { MstId = MstIdsEnum.Pair_4B, Code = "4B", Description = "Pair_4B" },
                 new { MstId = MstIdsEnum.CAP, Code = "AV", Description = "CAP" },
@@ -74,13 +74,13 @@ namespace WelneTor.Helpers
                 new { MstId = MstIdsEnum.Yard, Code = "YRD", Description = "Yard" }
             };
 
-            foreach (var unit in zimraUnits)
+            foreach (var unit in zraUnits)
             {
                 // Values go straight into SQL text inside single quotes, so any Code, Description
                 // or enum description must stay free of apostrophes or the script will not parse.
                 // The enum is converted to Int64 so the numeric value is emitted rather than the
                 // member name.
-                zimraScript.AppendLine($@"
+                zraUnitsScript.AppendLine($@"
             IF NOT EXISTS (SELECT MstId FROM dbo.Mst WHERE MstId = {Convert.ToInt64(unit.MstId)})
             BEGIN
                 INSERT INTO dbo.Mst(MstId, Name, TypeId, ParentId, Code, Description, Inactive, GroupId, RoleId, UserId, CreatedDate, CreatedTime) 
@@ -88,7 +88,7 @@ namespace WelneTor.Helpers
             END");
             }
 
-            return zimraScript.ToString();
+            return zraUnitsScript.ToString();
         }
 
         /// <summary>
