@@ -93,9 +93,9 @@ namespace WelneTor.Soc_ERP_Setup
         {
             try
             {
-                MstScript instance = new MstScript();
+                MstScript mstScript = new MstScript();
                 DataConnectionHelper Conhelp = new DataConnectionHelper();
-                Conhelp.GetResult(instance.Soc_GetDefaultMstScript());
+                Conhelp.GetResult(mstScript.Soc_GetDefaultMstScript());
             }
             catch (Exception)
             {
