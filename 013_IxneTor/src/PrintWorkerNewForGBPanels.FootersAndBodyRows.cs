@@ -35,14 +35,14 @@ namespace IxneTor
                     }
                     else if (_FooterList != null && _FooterList.Count > 0)
                     {
-                        MyControlProperties list = _FooterList[0].headerColumnsList.Where(x => x.Type.Equals("Image") && x.MemberValue == imageProperties.MemberValue).FirstOrDefault();
+                        MyControlProperties footerImage = _FooterList[0].headerColumnsList.Where(x => x.Type.Equals("Image") && x.MemberValue == imageProperties.MemberValue).FirstOrDefault();
                         // If no footer column matches, RenderTransform is never set and the image
                         // is drawn at the canvas origin.
-                        if (list != null)
+                        if (footerImage != null)
                         {
-                            if (list.__footerTop > 0)
+                            if (footerImage.__footerTop > 0)
                             {
-                                img.RenderTransform = new System.Windows.Media.TranslateTransform(imageProperties.Left, list.__footerTop);
+                                img.RenderTransform = new System.Windows.Media.TranslateTransform(imageProperties.Left, footerImage.__footerTop);
                             }
                             else
                             {
@@ -72,12 +72,12 @@ namespace IxneTor
                         }
                         else if (_FooterList != null && _FooterList.Count > 0)
                         {
-                            MyControlProperties list = _FooterList[0].headerColumnsList.Where(x => x.Type.Equals("Image") && x.MemberValue == imageProperties.MemberValue).FirstOrDefault();
-                            if (list != null)
+                            MyControlProperties footerImage = _FooterList[0].headerColumnsList.Where(x => x.Type.Equals("Image") && x.MemberValue == imageProperties.MemberValue).FirstOrDefault();
+                            if (footerImage != null)
                             {
-                                if (list.__footerTop > 0)
+                                if (footerImage.__footerTop > 0)
                                 {
-                                    img.RenderTransform = new System.Windows.Media.TranslateTransform(imageProperties.Left, list.__footerTop);
+                                    img.RenderTransform = new System.Windows.Media.TranslateTransform(imageProperties.Left, footerImage.__footerTop);
                                 }
                                 else
                                 {
@@ -187,13 +187,13 @@ namespace IxneTor
             {
                 if (_pagePropertiesData.PPNOfNFP == 1)
                 {
-                    MyControlProperties list = new MyControlProperties();
-                    list.Title = "PrintPageNoofNoOfPages";
-                    list.MemberValue = "Page: " + i.ToString() + " Of " + Convert.ToString(pageCount);
+                    MyControlProperties pageNoField = new MyControlProperties();
+                    pageNoField.Title = "PrintPageNoofNoOfPages";
+                    pageNoField.MemberValue = "Page: " + i.ToString() + " Of " + Convert.ToString(pageCount);
                     // The label width scales with the text length, using one seventh of the
                     // default width per character. Example: "Page: 3 Of 12" has 13 characters, so
                     // a default width of 70 becomes 13 × 70 / 7 = 130.
-                    list.Width = list.MemberValue.Length * list.Width / 7;
+                    pageNoField.Width = pageNoField.MemberValue.Length * pageNoField.Width / 7;
                     MyPrintableLabel lb;
                     double pageHeight = _pagePropertiesData.PageHeight;
                     double pageWidth = _pagePropertiesData.PageWidth;
@@ -233,17 +233,17 @@ namespace IxneTor
                     // bottom-right corner of the rotated page.
                     if (_pagePropertiesData.Landscape == 1)
                     {
-                        list.Left = pageHeight - list.Width;
-                        list.Top = pageWidth - list.Height;
+                        pageNoField.Left = pageHeight - pageNoField.Width;
+                        pageNoField.Top = pageWidth - pageNoField.Height;
                     }
                     else
                     {
-                        list.Left = pageWidth - list.Width;
-                        list.Top = pageHeight - list.Height;
+                        pageNoField.Left = pageWidth - pageNoField.Width;
+                        pageNoField.Top = pageHeight - pageNoField.Height;
                     }
 
-                    lb = new MyPrintableLabel(list, 0);
-                    new FieldPropertiesHelper().SetAdditionalPropertiesOfPrintableLabel(lb, list);
+                    lb = new MyPrintableLabel(pageNoField, 0);
+                    new FieldPropertiesHelper().SetAdditionalPropertiesOfPrintableLabel(lb, pageNoField);
 
                     panel.Children.Add(lb);
                 }
