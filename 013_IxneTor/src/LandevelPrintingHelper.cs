@@ -1410,15 +1410,11 @@ namespace IxneTor
                 {
                     // Date and time come from the moment the layout is built, in the current
                     // culture's short formats.
-                    DateTime d = DateTime.Now;
-                    string dt = d.ToShortDateString();
-                    lblData.MemberValue = dt;
+                    lblData.MemberValue = DateTime.Now.ToShortDateString();
                 }
                 if (lblData.Title.Equals("PrintTime"))
                 {
-                    DateTime d = DateTime.Now;
-                    string dt = d.ToShortTimeString();
-                    lblData.MemberValue = dt;
+                    lblData.MemberValue = DateTime.Now.ToShortTimeString();
                 }
                 if (lblData.Title.Equals("UserName"))
                 {
