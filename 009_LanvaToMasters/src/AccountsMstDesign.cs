@@ -37,7 +37,7 @@ namespace LanvaTo.Masters
             bool isEFrisValidated = false;
             // The e-invoicing validation runs only for master types 1004 and 1003. Every other
             // type skips the call and keeps the flag false.
-            if (masterTypeId.Equals(1004) || masterTypeId.Equals(1003))
+            if (masterTypeId.Equals((int)MstTypeId.SupplierAccounts) || masterTypeId.Equals((int)MstTypeId.CustomerAccounts))
             {
                 ZRAHelper helper = new ZRAHelper();
                 isEFrisValidated = helper.EFRISValidation();
@@ -66,7 +66,7 @@ namespace LanvaTo.Masters
             // When the type and validation both qualify, the compliant variant takes the same slot
             // and index the standard field would have had. The General tab then has the same
             // number of fields either way, up to the TIN slot.
-            if ((masterTypeId.Equals(1004) || masterTypeId.Equals(1003)) && isEFrisValidated)
+            if ((masterTypeId.Equals((int)MstTypeId.SupplierAccounts) || masterTypeId.Equals((int)MstTypeId.CustomerAccounts)) && isEFrisValidated)
             {
                 configData.HeaderColsList.Add(new CDescription(++hfindex, hFDefinition.address).colData);
             }
@@ -81,7 +81,7 @@ namespace LanvaTo.Masters
             configData.HeaderColsList.Add(new MstState(++hfindex, hFDefinition.address).colData);
             configData.HeaderColsList.Add(new MstCountry(++hfindex, hFDefinition.address).colData);
             configData.HeaderColsList.Add(new MstPincode(++hfindex, hFDefinition.address).colData);
-            if ((masterTypeId.Equals(1004) || masterTypeId.Equals(1003)) && isEFrisValidated)
+            if ((masterTypeId.Equals((int)MstTypeId.SupplierAccounts) || masterTypeId.Equals((int)MstTypeId.CustomerAccounts)) && isEFrisValidated)
             {
                 configData.HeaderColsList.Add(new CContactNo(++hfindex, hFDefinition.address).colData);
             }
@@ -96,7 +96,7 @@ namespace LanvaTo.Masters
             configData.HeaderColsList.Add(new FIMstContactPerson(++hfindex, hFDefinition.address).colData);
             configData.HeaderColsList.Add(new MstEmail(++hfindex, hFDefinition.address).colData);
             configData.HeaderColsList.Add(new FIMstAltEmail(++hfindex, hFDefinition.address).colData);
-            if ((masterTypeId.Equals(1004) || masterTypeId.Equals(1003)) && isEFrisValidated)
+            if ((masterTypeId.Equals((int)MstTypeId.SupplierAccounts) || masterTypeId.Equals((int)MstTypeId.CustomerAccounts)) && isEFrisValidated)
             {
                 configData.HeaderColsList.Add(new CAadhaar(++hfindex, hFDefinition.address).colData);
             }
@@ -109,7 +109,7 @@ namespace LanvaTo.Masters
             // The compliant branch adds two fields where the standard branch adds one. When
             // validation passes, every later General field, from GST onward, gets an index one
             // higher than it does otherwise.
-            if ((masterTypeId.Equals(1004) || masterTypeId.Equals(1003)) && isEFrisValidated)
+            if ((masterTypeId.Equals((int)MstTypeId.SupplierAccounts) || masterTypeId.Equals((int)MstTypeId.CustomerAccounts)) && isEFrisValidated)
             {
                 configData.HeaderColsList.Add(new CTIN(++hfindex, hFDefinition.address).colData);
                 configData.HeaderColsList.Add(new EFRISSearch(++hfindex, hFDefinition.address).colData);
@@ -141,7 +141,7 @@ namespace LanvaTo.Masters
             configData.HeaderColsList.Add(new MstReferedBy(++pfindex, pFDefinition.address).colData);
             configData.HeaderColsList.Add(new MstPriceList(++pfindex, pFDefinition.address).colData);
             configData.HeaderColsList.Add(new MSTExecutive(++pfindex, pFDefinition.address).colData);
-            if ((masterTypeId.Equals(1004) || masterTypeId.Equals(1003)) && isEFrisValidated)
+            if ((masterTypeId.Equals((int)MstTypeId.SupplierAccounts) || masterTypeId.Equals((int)MstTypeId.CustomerAccounts)) && isEFrisValidated)
             {
                 configData.HeaderColsList.Add(new CAgent(++pfindex, pFDefinition.address).colData);
             }
@@ -163,7 +163,7 @@ namespace LanvaTo.Masters
 
             // Types 1181, 1004 and 1003 get no separate Address tab. For them, address and contact
             // fields appear only on the General tab.
-            if (!masterTypeId.Equals(1181) && !masterTypeId.Equals(1004) && !masterTypeId.Equals(1003))
+            if (!masterTypeId.Equals((int)MstTypeId.Agents) && !masterTypeId.Equals((int)MstTypeId.SupplierAccounts) && !masterTypeId.Equals((int)MstTypeId.CustomerAccounts))
             {
                 MstHFD aFDefinition = new MstHFD(0);
                 aFDefinition.RowDefinitions = 1;
@@ -205,7 +205,7 @@ namespace LanvaTo.Masters
             configData.HeaderColsList.Add(new MstDeAddress3(++dfindex, dFDefinition.address).colData);
             configData.HeaderColsList.Add(new MstDeCity(++dfindex, dFDefinition.address).colData);
             configData.HeaderColsList.Add(new MstDeState(++dfindex, dFDefinition.address).colData);
-            if ((masterTypeId.Equals(1004) || masterTypeId.Equals(1003)) && isEFrisValidated)
+            if ((masterTypeId.Equals((int)MstTypeId.SupplierAccounts) || masterTypeId.Equals((int)MstTypeId.CustomerAccounts)) && isEFrisValidated)
             {
                 configData.HeaderColsList.Add(new CDeCountry(++dfindex, dFDefinition.address).colData);
             }
@@ -225,7 +225,7 @@ namespace LanvaTo.Masters
 
             // Registration Info is left out for types 1181, 1004 and 1003. For them, PAN, TIN, CST
             // and licence numbers are reached only through the General tab.
-            if (!masterTypeId.Equals(1181) && !masterTypeId.Equals(1004) && !masterTypeId.Equals(1003))
+            if (!masterTypeId.Equals((int)MstTypeId.Agents) && !masterTypeId.Equals((int)MstTypeId.SupplierAccounts) && !masterTypeId.Equals((int)MstTypeId.CustomerAccounts))
             {
                 MstHFD rFDefinition = new MstHFD(0);
                 rFDefinition.RowDefinitions = 1;
@@ -249,7 +249,7 @@ namespace LanvaTo.Masters
             // This block is skipped for types 1181, 1004 and 1003. For any other type it creates
             // the login name and password fields under the TabCRMInfo address, with the tab titled
             // "Web Login Info".
-            if (!masterTypeId.Equals(1181) && !masterTypeId.Equals(1004) && !masterTypeId.Equals(1003))
+            if (!masterTypeId.Equals((int)MstTypeId.Agents) && !masterTypeId.Equals((int)MstTypeId.SupplierAccounts) && !masterTypeId.Equals((int)MstTypeId.CustomerAccounts))
             {
                 MstHFD cFDefinition = new MstHFD(0);
                 cFDefinition.RowDefinitions = 0;
@@ -265,7 +265,7 @@ namespace LanvaTo.Masters
             // The "Customer CRM Info" tab is stored under the TabCustomFields address, not
             // TabCRMInfo. Any lookup by address has to use the enum name set here, not the display
             // title.
-            if (!masterTypeId.Equals(1181) && !masterTypeId.Equals(1004) && !masterTypeId.Equals(1003))
+            if (!masterTypeId.Equals((int)MstTypeId.Agents) && !masterTypeId.Equals((int)MstTypeId.SupplierAccounts) && !masterTypeId.Equals((int)MstTypeId.CustomerAccounts))
             {
                 MstHFD wFDefinition = new MstHFD(0);
                 wFDefinition.RowDefinitions = 1;
@@ -285,7 +285,7 @@ namespace LanvaTo.Masters
 
             // The Vehicle header tab and the Store body grid share one condition, so for a given
             // type they are either both present or both absent.
-            if (!masterTypeId.Equals(1181) && !masterTypeId.Equals(1004) && !masterTypeId.Equals(1003))
+            if (!masterTypeId.Equals((int)MstTypeId.Agents) && !masterTypeId.Equals((int)MstTypeId.SupplierAccounts) && !masterTypeId.Equals((int)MstTypeId.CustomerAccounts))
             {
                 MstHFD vFDefinition = new MstHFD(0);
                 vFDefinition.RowDefinitions = 1;
@@ -315,7 +315,7 @@ namespace LanvaTo.Masters
 
             // The Product grid follows the same exclusion as the other optional tabs, so types
             // 1181, 1004 and 1003 get neither grid.
-            if (!masterTypeId.Equals(1181) && !masterTypeId.Equals(1004) && !masterTypeId.Equals(1003))
+            if (!masterTypeId.Equals((int)MstTypeId.Agents) && !masterTypeId.Equals((int)MstTypeId.SupplierAccounts) && !masterTypeId.Equals((int)MstTypeId.CustomerAccounts))
             {
                 MstBFD productBFD = new MstBFD(0);
                 productBFD.RowDefinitions = 1;

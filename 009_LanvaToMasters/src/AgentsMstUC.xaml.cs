@@ -721,7 +721,7 @@ namespace LanvaTo.Masters
         {
             // Only master types 1004 and 1003 take part in ZRA registration; all others return
             // true so saving continues.
-            if ((this.MasterTypeId.Equals(1004)|| this.MasterTypeId.Equals(1003)))
+            if ((this.MasterTypeId.Equals((int)MstTypeId.SupplierAccounts)|| this.MasterTypeId.Equals((int)MstTypeId.CustomerAccounts)))
             {
                 if (new ZRAHelper().ZRASmartInvoiceValidation())
                 {

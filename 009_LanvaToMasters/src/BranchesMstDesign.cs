@@ -160,7 +160,7 @@ namespace LanvaTo.Masters
 
             // Master type 1101 gets no separate Address tab. For that type, address details appear
             // only on the General tab.
-            if (!masterTypeId.Equals(1101))
+            if (!masterTypeId.Equals((int)MstTypeId.Branches))
             {
                 var mh2 = new MstHFD(0)
                 {
@@ -191,7 +191,7 @@ namespace LanvaTo.Masters
             // Master type 1101 also gets no Registration Info tab. For every other type, these
             // registration fields appear both here and on the General tab, each with its own
             // position.
-            if (!masterTypeId.Equals(1101))
+            if (!masterTypeId.Equals((int)MstTypeId.Branches))
             {
                 var mh3 = new MstHFD(0)
                 {
