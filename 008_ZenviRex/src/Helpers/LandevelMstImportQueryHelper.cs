@@ -1165,7 +1165,7 @@ namespace ZenviRex.Helpers
         /// </summary>
         private bool AdvImportValidation(FMstFeaturesData configData, int mstTypeId)
         {
-            if (mstTypeId != 1119 && mstTypeId != 1101)
+            if (mstTypeId != (int)MstTypeId.Products && mstTypeId != (int)MstTypeId.Branches)
             {
                 return true;
             }
