@@ -688,15 +688,15 @@ namespace WelneTor.Helpers
 		{
 			switch (menuItemId)
 			{
-				case 8094:
-				case 8096:
-				case 8128:
-				case 8130:
+				case (int)CalroVio.Enums.MenuItemId.FIMaterialReturns:
+				case (int)CalroVio.Enums.MenuItemId.FIPurchaseReturns:
+				case (int)CalroVio.Enums.MenuItemId.FIDeliveries:
+				case (int)CalroVio.Enums.MenuItemId.FISalesInvoices:
 					return "Out";
-				case 8088:
-				case 8090:
-				case 8134:
-				case 8136:
+				case (int)CalroVio.Enums.MenuItemId.FIMaterialReceipts:
+				case (int)CalroVio.Enums.MenuItemId.FIPurchaseVouchers:
+				case (int)CalroVio.Enums.MenuItemId.FIDeliveryReturns:
+				case (int)CalroVio.Enums.MenuItemId.FISalesReturns:
 					return "In";
 				default:
 					return string.Empty;
