@@ -22,9 +22,9 @@ namespace BranoVo.Helpers
         {
             switch (menuItemId)
             {
-                case 2041: return shortCuts2041;
-                case 2090: return shortCuts2090;
-                case 2131: return shortCuts2131;
+                case (int)Enums.MenuItemId.OpeningStock: return shortCuts2041;
+                case (int)Enums.MenuItemId.PurchaseVouchers: return shortCuts2090;
+                case (int)Enums.MenuItemId.AccountingPOS: return shortCuts2131;
                 default: return null;
             }
         }
