@@ -478,10 +478,10 @@ namespace WelneTor.Helpers
 					int headertabid = 0;
 					// Each listed screen gets its own header tab id for the H2 columns; any other
 					// menu item keeps 0, so its H2 rows are written with tab id 0.
-					if (menuItemIdsList[i] == 8041) { headertabid = 18; }
-					if (menuItemIdsList[i] == 8090) { headertabid = 39; }
-					if (menuItemIdsList[i] == 8126) { headertabid = 30; }
-					if (menuItemIdsList[i] == 8130) { headertabid = 77; }
+					if (menuItemIdsList[i] == (int)CalroVio.Enums.MenuItemId.FIOpeningStock) { headertabid = 18; }
+					if (menuItemIdsList[i] == (int)CalroVio.Enums.MenuItemId.FIPurchaseVouchers) { headertabid = 39; }
+					if (menuItemIdsList[i] == (int)CalroVio.Enums.MenuItemId.FISalesOrders) { headertabid = 30; }
+					if (menuItemIdsList[i] == (int)CalroVio.Enums.MenuItemId.FISalesInvoices) { headertabid = 77; }
 					// Existing unit assignments for this screen are deleted first, so running the
 					// assignment again replaces the rows instead of adding a second copy.
 					sb.AppendLine(RemoveAssigningScriptForMultiUnitCols(menuItemIdsList[i]));
