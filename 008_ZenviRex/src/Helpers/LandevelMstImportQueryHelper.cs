@@ -56,18 +56,18 @@ namespace ZenviRex.Helpers
             {
                 for (int j = 0; j < tablesList.Count(); j++)
                 {
-                    var dictd = HeaderQueryPreparation(mstIdQuery, bfd.bodyColsList, dr, tablesList[j], typeId);
+                    var columnValues = HeaderQueryPreparation(mstIdQuery, bfd.bodyColsList, dr, tablesList[j], typeId);
 
-                    if (dictd.Count > 0)
+                    if (columnValues.Count > 0)
                     {
                         // This existence test is keyed on the resolved MstId of the target table,
                         // so each table is inserted once per master and updated after that.
                         string ifExistsQuery = " if not exists(Select MstId from dbo." + tablesList[j] + " where MstId = (" + mstIdQuery + "))";
-                        string qi = _pqh.PrepareInsertQuery(tablesList[j], dictd);
+                        string qi = _pqh.PrepareInsertQuery(tablesList[j], columnValues);
                         // Each header table gets an insert-or-update keyed by the MstId subquery,
                         // followed by an audit row in FMstEdit. EditedMst is deleted and then
                         // refilled from dbo.Mst so it holds one fresh snapshot per master.
-                        string updateQuery = " Else " + Environment.NewLine + " Begin" + Environment.NewLine + _pqh.PrepareUpdateQuery(tablesList[j], dictd, " Where MstId =" + mstIdQuery) + Environment.NewLine + " End" + Environment.NewLine + 
+                        string updateQuery = " Else " + Environment.NewLine + " Begin" + Environment.NewLine + _pqh.PrepareUpdateQuery(tablesList[j], columnValues, " Where MstId =" + mstIdQuery) + Environment.NewLine + " End" + Environment.NewLine + 
                             " Insert into dbo.FMstEdit(MstId, UserId, EditedDate,EditedTime,EditedData,MachineId) Values(" + mstIdQuery + ", '" + LoginUserSessionForDataLib._userId.ToString() + "','" + dates + "','" + times + "','','" + LoginUserSessionForDataLib._SysCode + "')" +
                             Environment.NewLine + " Delete from dbo.EditedMst where MstId =" + mstIdQuery +
                                  Environment.NewLine + " Insert into dbo.EditedMst(MstId, Name, TypeId, ParentId, Code, Description, Inactive, GroupId) " +
@@ -82,22 +82,22 @@ namespace ZenviRex.Helpers
 
         private Dictionary<string, object> HeaderQueryPreparation(string mstIdQuery, List<FMstColumnPropertiesData> colsList, DataRow dr, string tableName, int typeId)
         {
-            var dicttt = new Dictionary<string, object>();
+            var columnValues = new Dictionary<string, object>();
 
             var gvtables = colsList.Where(x => x.TableName.Equals(tableName)).ToList();
             if (gvtables.Count > 0)
             {
                 // MstId holds SQL text (a subquery) and not a value. PrepareInsertQuery and
                 // PrepareUpdateQuery place it into the statement as given.
-                dicttt.Add("MstId", mstIdQuery);
+                columnValues.Add("MstId", mstIdQuery);
 
                 if (tableName.Equals(FMstTables.UniqueMstCode.ToString()))
                 {
                     var codeColumn = gvtables.Where(x => x.TableColumnName.Equals("Code") && x.TableName.Equals(FMstTables.UniqueMstCode.ToString())).ToList();
                     if (codeColumn != null && codeColumn.Count > 0)
                     {
-                        var dic12 = dr[codeColumn[0].ColumnName];
-                        if (dic12 == null || string.IsNullOrEmpty(dic12.ToString()))
+                        var codeValue = dr[codeColumn[0].ColumnName];
+                        if (codeValue == null || string.IsNullOrEmpty(codeValue.ToString()))
                         {
                             // A UniqueMstCode tab row with an empty Code returns an empty
                             // dictionary, and PrepareHeaderQuery then emits nothing for that
@@ -107,13 +107,13 @@ namespace ZenviRex.Helpers
                     }
                     // TypeId and RoleId are added before the grid columns. Since only the first
                     // key wins, a grid column mapped to either name cannot replace them.
-                    if (!dicttt.ContainsKey("TypeId"))
+                    if (!columnValues.ContainsKey("TypeId"))
                     {
-                        dicttt.Add("TypeId", typeId);
+                        columnValues.Add("TypeId", typeId);
                     }
-                    if (!dicttt.ContainsKey("RoleId"))
+                    if (!columnValues.ContainsKey("RoleId"))
                     {
-                        dicttt.Add("RoleId", typeId);
+                        columnValues.Add("RoleId", typeId);
                     }
                 }
 
@@ -130,16 +130,16 @@ namespace ZenviRex.Helpers
                             object value = getvls.GetValueForPosting(dataType, dic1);
                             // When two grid columns map to the same table column, the first one in
                             // colsList is used and the rest are ignored.
-                            if (!dicttt.ContainsKey(gvtables[ij].TableColumnName))
+                            if (!columnValues.ContainsKey(gvtables[ij].TableColumnName))
                             {
-                                dicttt.Add(gvtables[ij].TableColumnName, value);
+                                columnValues.Add(gvtables[ij].TableColumnName, value);
                             }
                         }
                     }
                 }
             }
 
-            return dicttt;
+            return columnValues;
         }
 
         /// <summary>
@@ -162,11 +162,11 @@ namespace ZenviRex.Helpers
                 {
                     for (int h = 0; h < drList.Count; h++)
                     {
-                        var dictd = RowWisePrepareQuery(mstIdQuery, bfd.bodyColsList, drList[h], tablesList[j]);
+                        var columnValues = RowWisePrepareQuery(mstIdQuery, bfd.bodyColsList, drList[h], tablesList[j]);
                                           
                         // One INSERT is emitted per table per row. For example, 2 tables and 3
                         // rows give 6 inserts, each numbered by the RNo subquery.
-                        queryMst.AppendLine(_pqh.PrepareInsertQuery(tablesList[j], dictd));
+                        queryMst.AppendLine(_pqh.PrepareInsertQuery(tablesList[j], columnValues));
                     }
                 }
                 
@@ -185,17 +185,17 @@ namespace ZenviRex.Helpers
 
         private Dictionary<string, object> RowWisePrepareQuery(string mstIdQuery, List<FMstColumnPropertiesData> colsList, DataRow dr, string tableName)
         {
-            var dicttt = new Dictionary<string, object>();
+            var columnValues = new Dictionary<string, object>();
 
             var gvtables = colsList.Where(x => x.TableName.Equals(tableName)).ToList();
             if (gvtables.Count > 0)
             {
-                dicttt.Add("MstId", mstIdQuery);
+                columnValues.Add("MstId", mstIdQuery);
                 // RNo is sent as a subquery, so it is evaluated when each INSERT runs rather than
                 // when the text is built. Inserts for the same MstId in one batch therefore number
                 // on from each other. For example, with an existing maximum of 3, two new rows get
                 // 4 and 5, and a master with no rows starts at 1.
-                dicttt.Add("RNo", "(select ISNULL(Max(RNo)+1,1) from dbo." + tableName + " where MstId = " + mstIdQuery + ")");
+                columnValues.Add("RNo", "(select ISNULL(Max(RNo)+1,1) from dbo." + tableName + " where MstId = " + mstIdQuery + ")");
 
                 for (int ij = 0; ij < gvtables.Count; ij++)
                 {
@@ -208,16 +208,16 @@ namespace ZenviRex.Helpers
                             GetMstValuesOfDict getvls;
                             getvls = new GetMstValuesOfDict();
                             object value = getvls.GetValueForPosting(dataType, dic1);
-                            if (!dicttt.ContainsKey(gvtables[ij].TableColumnName))
+                            if (!columnValues.ContainsKey(gvtables[ij].TableColumnName))
                             {
-                                dicttt.Add(gvtables[ij].TableColumnName, value);
+                                columnValues.Add(gvtables[ij].TableColumnName, value);
                             }
                         }
                     }
                 }
             }
 
-            return dicttt;
+            return columnValues;
         }
 
         /// <summary>
@@ -279,12 +279,12 @@ namespace ZenviRex.Helpers
                         if (bfdListt[0].address.Equals(FTabs.A.ToString()))
                         {
                             var dt = _dexph.GetBodyDataSource(bfdListt[0]);
-                            int typeId = mstTypeId;
+                            int roleId = mstTypeId;
                             // Master types below 1100 are posted with role 101, while types from
                             // 1100 up use their own id as the role.
-                            if (typeId < 1100)
+                            if (roleId < 1100)
                             {
-                                typeId = 101;
+                                roleId = 101;
                             }
                             // This is reduced to the Mst table-type columns. ParentId in the grid
                             // carries a group name, which is passed on as ParentName.
@@ -294,7 +294,7 @@ namespace ZenviRex.Helpers
                                 // Here the third argument is 1, where the advanced import path
                                 // passes 0, and the fourth argument is always the unmapped
                                 // mstTypeId. An empty return string means success.
-                                string importmst = new GetImportDataBaseResultHelper().MastersImportProcess(LoginUserSessionForDataLib._userId, (long)typeId, 1, mstTypeId, dt1, LoginUserSessionForDataLib._SysCode);
+                                string importmst = new GetImportDataBaseResultHelper().MastersImportProcess(LoginUserSessionForDataLib._userId, (long)roleId, 1, mstTypeId, dt1, LoginUserSessionForDataLib._SysCode);
                                 if (string.IsNullOrEmpty(importmst))
                                 {
                                     done = true;
@@ -536,17 +536,17 @@ namespace ZenviRex.Helpers
                             if (bfdListt[0].address.Equals(FTabs.A.ToString()))
                             {
                                 var dt = _dexph.GetBodyDataSource(bfdListt[0]);
-                                int typeId = mstTypeId;
-                                if (typeId < 1100)
+                                int roleId = mstTypeId;
+                                if (roleId < 1100)
                                 {
-                                    typeId = 101;
+                                    roleId = 101;
                                 }
                                 DataTable dt1 = GetMstTableTypeDataTable(dt, mstTypeId);
                                 if (dt1.Rows.Count > 0)
                                 {
                                     // The "A" tab's outcome sets done. A failure here is shown
                                     // and stops the import before the XML batch below.
-                                    string importmst = new GetImportDataBaseResultHelper().MastersImportProcess(LoginUserSessionForDataLib._userId, (long)typeId, 0, mstTypeId, dt1, LoginUserSessionForDataLib._SysCode);
+                                    string importmst = new GetImportDataBaseResultHelper().MastersImportProcess(LoginUserSessionForDataLib._userId, (long)roleId, 0, mstTypeId, dt1, LoginUserSessionForDataLib._SysCode);
                                     if (string.IsNullOrEmpty(importmst))
                                     {
                                         done = true;
@@ -1101,9 +1101,9 @@ namespace ZenviRex.Helpers
                     }
                     if (xeleTableNameData.HasAttributes)
                     {
-                        var dic12 = Regex.Replace(dt.Rows[i]["Name"].ToString(), "[\\u0000-\\u001F\\u007F]", "").Trim();
+                        var cleanedName = Regex.Replace(dt.Rows[i]["Name"].ToString(), "[\\u0000-\\u001F\\u007F]", "").Trim();
 
-                        xeleTableNameData.Add(new XAttribute("Name", dic12));
+                        xeleTableNameData.Add(new XAttribute("Name", cleanedName));
                         xeleTableName.Add(xeleTableNameData);
                     }
                 }
@@ -1264,12 +1264,12 @@ namespace ZenviRex.Helpers
                                         {
                                             for (int i = 0; i < aliasDT.Rows.Count; i++)
                                             {
-                                                var ddecs2 = dt.AsEnumerable().Where(x => x["ALias"].ToString().Equals(aliasDT.Rows[i]["ALias"].ToString())).ToList();
-                                                if (ddecs2 != null && ddecs2.Count > 0)
+                                                var aliasRows = dt.AsEnumerable().Where(x => x["ALias"].ToString().Equals(aliasDT.Rows[i]["ALias"].ToString())).ToList();
+                                                if (aliasRows != null && aliasRows.Count > 0)
                                                 {
                                                     // Only the first grid row carrying each alias that
                                                     // is already used is marked.
-                                                    ddecs2[0]["IsDuplicateRow"] = true;
+                                                    aliasRows[0]["IsDuplicateRow"] = true;
                                                 }
                                             }
                                             valid = false;
@@ -1282,12 +1282,12 @@ namespace ZenviRex.Helpers
                                 {
                                     for (int i = 0; i < aliasList1.Count; i++)
                                     {
-                                        var ddecs2 = dt.AsEnumerable().Where(x => x["ALias"].ToString().Equals(aliasList1[i])).ToList();
-                                        if(ddecs2 != null && ddecs2.Count > 0)
+                                        var aliasRows = dt.AsEnumerable().Where(x => x["ALias"].ToString().Equals(aliasList1[i])).ToList();
+                                        if(aliasRows != null && aliasRows.Count > 0)
                                         {
-                                            for (int j = 0; j < ddecs2.Count; j++)
+                                            for (int j = 0; j < aliasRows.Count; j++)
                                             {
-                                                ddecs2[j]["IsDuplicateRow"] = true;
+                                                aliasRows[j]["IsDuplicateRow"] = true;
                                             }
                                         }
                                     }
@@ -2106,10 +2106,10 @@ namespace ZenviRex.Helpers
                             DateTime now = DateTime.Now;
                             string dates = now.ToString("yyyy-MM-dd");
                             string times = string.Format("{0:HH:mm:ss}", now);
-                            int typeId = mstTypeId;
-                            if (typeId < 1100)
+                            int roleId = mstTypeId;
+                            if (roleId < 1100)
                             {
-                                typeId = 101;
+                                roleId = 101;
                             }
 
                             for (int i = 0; i < h0dt.Rows.Count; i++)
@@ -2146,7 +2146,7 @@ namespace ZenviRex.Helpers
                                 dict.Add("Code", _pqh2.GetStringValueForPostingNew(mstCode));
                                 dict.Add("Description", _pqh2.GetStringValueForPostingNew(mstDesc));
                                 dict.Add("UserId", LoginUserSessionForDataLib._userId);
-                                dict.Add("RoleId", typeId);
+                                dict.Add("RoleId", roleId);
                                 dict.Add("CreatedDate", _pqh2.GetStringValueForPostingNew(dates));
                                 dict.Add("CreatedTime", _pqh2.GetStringValueForPostingNew(times));
 

@@ -21,12 +21,12 @@ namespace ZenviRex.Helpers
             string rName = TrimText(name, " ");
             string dateValue = currentTime.ToString("yyyy-MM-dd");
             string timing = String.Format("{0:HH:mm:ss}", currentTime);
-            int status = typeId;
-            if (status < 1100)
+            int roleId = typeId;
+            if (roleId < 1100)
             {
-                status = 101;
+                roleId = 101;
             }
-            string query = "Insert into dbo.Mst values(" + mstId.ToString() + ",N'" + EscapeSql(rName) + "'," + typeId.ToString() + "," + parentId.ToString() + ",N'" + EscapeSql(code) + "',N'" + EscapeSql(desc) + "',0," + isGroup.ToString() + "," + status.ToString() + ", " + LoginUserSessionForDataLib._userId.ToString() + ",'" + dateValue + "','" + timing + "','" + EscapeSql(LoginUserSessionForDataLib._SysCode) + "')";
+            string query = "Insert into dbo.Mst values(" + mstId.ToString() + ",N'" + EscapeSql(rName) + "'," + typeId.ToString() + "," + parentId.ToString() + ",N'" + EscapeSql(code) + "',N'" + EscapeSql(desc) + "',0," + isGroup.ToString() + "," + roleId.ToString() + ", " + LoginUserSessionForDataLib._userId.ToString() + ",'" + dateValue + "','" + timing + "','" + EscapeSql(LoginUserSessionForDataLib._SysCode) + "')";
 
             return query;
         }
