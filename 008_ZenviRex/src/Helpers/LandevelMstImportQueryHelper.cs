@@ -284,7 +284,7 @@ namespace ZenviRex.Helpers
                             // 1100 up use their own id as the role.
                             if (roleId < 1100)
                             {
-                                roleId = 101;
+                                roleId = (int)MstRoleId.AllAccounts;
                             }
                             // This is reduced to the Mst table-type columns. ParentId in the grid
                             // carries a group name, which is passed on as ParentName.
@@ -539,7 +539,7 @@ namespace ZenviRex.Helpers
                                 int roleId = mstTypeId;
                                 if (roleId < 1100)
                                 {
-                                    roleId = 101;
+                                    roleId = (int)MstRoleId.AllAccounts;
                                 }
                                 DataTable dt1 = GetMstTableTypeDataTable(dt, mstTypeId);
                                 if (dt1.Rows.Count > 0)
@@ -2109,7 +2109,7 @@ namespace ZenviRex.Helpers
                             int roleId = mstTypeId;
                             if (roleId < 1100)
                             {
-                                roleId = 101;
+                                roleId = (int)MstRoleId.AllAccounts;
                             }
 
                             for (int i = 0; i < h0dt.Rows.Count; i++)

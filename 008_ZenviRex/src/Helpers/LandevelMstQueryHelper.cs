@@ -24,7 +24,7 @@ namespace ZenviRex.Helpers
             int roleId = typeId;
             if (roleId < 1100)
             {
-                roleId = 101;
+                roleId = (int)MstRoleId.AllAccounts;
             }
             string query = "Insert into dbo.Mst values(" + mstId.ToString() + ",N'" + EscapeSql(rName) + "'," + typeId.ToString() + "," + parentId.ToString() + ",N'" + EscapeSql(code) + "',N'" + EscapeSql(desc) + "',0," + isGroup.ToString() + "," + roleId.ToString() + ", " + LoginUserSessionForDataLib._userId.ToString() + ",'" + dateValue + "','" + timing + "','" + EscapeSql(LoginUserSessionForDataLib._SysCode) + "')";
 
