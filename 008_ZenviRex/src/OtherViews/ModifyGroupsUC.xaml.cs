@@ -237,14 +237,14 @@ namespace ZenviRex.OtherViews
         {
             if (mstId > 0)
             {
-                MoveMastersUC rnm = new MoveMastersUC(mstId, parentId, this._typeId, name, 1);
-                if (rnm._win.OKClicked)
+                MoveMastersUC moveUC = new MoveMastersUC(mstId, parentId, this._typeId, name, 1);
+                if (moveUC._win.OKClicked)
                 {
                     // The database is updated before the grid row changes, so a failed update
                     // leaves the row showing its old group.
-                    if (MoveMasters(mstId, rnm._configData._headerData.GetCMDTValue(FMstCols.Group.ToString()).Id))
+                    if (MoveMasters(mstId, moveUC._configData._headerData.GetCMDTValue(FMstCols.Group.ToString()).Id))
                     {
-                        CommonMstData pcmdt = rnm._configData._headerData.GetCMDTValue(FMstCols.Group.ToString());
+                        CommonMstData pcmdt = moveUC._configData._headerData.GetCMDTValue(FMstCols.Group.ToString());
                         // A group id of 0 or less means the record was moved to the top level, so
                         // the group columns are cleared. The grid is refreshed only when the new
                         // group has a real id.
