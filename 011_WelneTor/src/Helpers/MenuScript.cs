@@ -5,6 +5,7 @@ using System.Text;
 using CalroVio.Enums;
 using WelneTor.CommonSetup;
 using CalroVio.Helpers;
+using TellaDex.Helpers;
 
 namespace WelneTor.Helpers
 {
@@ -56,7 +57,7 @@ namespace WelneTor.Helpers
                         // Integration type 4 takes the EFRIS menus. Every other positive type
                         // takes the three smart-invoice and device blocks. Zero or below adds
                         // neither set.
-                        if (SetupSession._IntegrationType > 0 && SetupSession._IntegrationType != 4)
+                        if (SetupSession._IntegrationType > 0 && SetupSession._IntegrationType != (int)FIntegration.EFRIS)
                         {
                             // The order here matters. GetZRAMenu and GetZRADeviceMenu point rows
                             // at MenuItemId 195, but 195 itself is only created inside
@@ -71,7 +72,7 @@ namespace WelneTor.Helpers
                             // exists when this script runs.
                             _sb.AppendLine(GetZRADeviceMenu());
                         }
-                        else if (SetupSession._IntegrationType == 4)
+                        else if (SetupSession._IntegrationType == (int)FIntegration.EFRIS)
                         {
                             _sb.AppendLine(GetEFRISMenu());
                         }
