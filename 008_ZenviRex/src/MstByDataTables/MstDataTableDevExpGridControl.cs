@@ -135,7 +135,7 @@ namespace ZenviRex.MstByDataTables
                 for (int i = 0; i < GetChildRowCount(e.RowHandle); i++)
                 {
                     int childRowHandle = GetChildRowHandle(e.RowHandle, i);
-                    SetCellValue(childRowHandle, "RNo", (int)i);
+                    SetCellValue(childRowHandle, "RNo", i);
                 }
             }
         }
