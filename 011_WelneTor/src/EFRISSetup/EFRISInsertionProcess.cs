@@ -86,7 +86,7 @@ namespace WelneTor.EFRISSetup
         {
             var memberBuilder = new StringBuilder();
             var imList = new List<int>();
-            imList.Add(8130);
+            imList.Add((int)MenuItemId.FISalesInvoices);
 
             memberBuilder.AppendLine(new AccToolScriptHelpr().AccBalanceQtyFunInsertion());
 
@@ -103,7 +103,7 @@ namespace WelneTor.EFRISSetup
         {
             var memberBuilder = new StringBuilder();
             var imList = new List<int>();
-            imList.Add(8130);
+            imList.Add((int)MenuItemId.FISalesInvoices);
 
             memberBuilder.AppendLine(BuyerTypeFunInsertion());
 
