@@ -363,7 +363,7 @@ namespace ZenviRex.Helpers
         {
             try
             {
-                if (Convert.ToInt32(e.Key).Equals(2)) //Backspace
+                if (Convert.ToInt32(e.Key).Equals((int)Key.Back)) //Backspace
                 {
                     ComboBox cbx = sender as ComboBox;
                     if (cbx != null)
