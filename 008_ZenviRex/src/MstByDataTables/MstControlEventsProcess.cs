@@ -172,13 +172,13 @@ namespace ZenviRex.MstByDataTables
                                 DataRowView dr = comborowData as DataRowView;
                                 if (dr != null && dr.Row != null && dr.Row != null)
                                 {
-                                    DataRow dt = dr.Row;
-                                    if (dt.Table != null && dt.Table.Columns.Contains(columnData.ColumnName) && dt.Table.Rows.Count > 0)
+                                    DataRow row = dr.Row;
+                                    if (row.Table != null && row.Table.Columns.Contains(columnData.ColumnName) && row.Table.Rows.Count > 0)
                                     {
                                         long id = 0;
                                         // Non-numeric or empty cells parse to 0 and are treated as
                                         // no value.
-                                        long.TryParse(dt[columnData.ColumnName].ToString(), out id);
+                                        long.TryParse(row[columnData.ColumnName].ToString(), out id);
                                         if (id > 0)
                                         {
                                             List<CommonMstData> splData = dataSorce.Where(x => x.Id.Equals(id)).ToList();
@@ -258,17 +258,17 @@ namespace ZenviRex.MstByDataTables
                                 DataRowView dr = comborowData as DataRowView;
                                 if (dr != null && dr.Row != null && dr.Row != null)
                                 {
-                                    DataRow dt = dr.Row;
-                                    if (dt.Table != null && dt.Table.Columns.Contains(columnData.ColumnName) && dt.Table.Rows.Count > 0)
+                                    DataRow row = dr.Row;
+                                    if (row.Table != null && row.Table.Columns.Contains(columnData.ColumnName) && row.Table.Rows.Count > 0)
                                     {
                                         long id = 0;
-                                        long.TryParse(dt[columnData.ColumnName].ToString(), out id);
+                                        long.TryParse(row[columnData.ColumnName].ToString(), out id);
                                         if (id > 0)
                                         {
                                             // Writes the parsed id back, normalising the cell to a
                                             // numeric value; a non-numeric cell becomes 0 in the
                                             // else branch.
-                                            dt[columnData.ColumnName] = id;
+                                            row[columnData.ColumnName] = id;
                                             List<CommonMstData> splData = dataSorce.Where(x => x.Id.Equals(id)).ToList();
                                             if (splData != null && splData.Count() > 0)
                                             {
@@ -284,7 +284,7 @@ namespace ZenviRex.MstByDataTables
                                         }
                                         else
                                         {
-                                            dt[columnData.ColumnName] = id;
+                                            row[columnData.ColumnName] = id;
                                         }
 
 
