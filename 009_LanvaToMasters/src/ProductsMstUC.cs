@@ -404,8 +404,8 @@ End", baseMstUC._configData._editMstDetails._EditMstId, baseMstUC._configData._e
         private bool ValidateAlternativeUnits(FMstFeaturesData baseMstUCConfigData, FMstDynamicData baseMstucheaderData)
         {
             MstBFD bfd = _dexph.GetBFD(FTabs.UnitConversion.ToString(), baseMstUCConfigData);
-            var sq = _dexph.GetBodyDataSource(bfd);
-            if (sq != null && sq.Rows.Count > 0)
+            var dt = _dexph.GetBodyDataSource(bfd);
+            if (dt != null && dt.Rows.Count > 0)
             {
                 long baseUnitId = baseMstucheaderData.GetCMDTValue(MstColNames.BaseUnitId.ToString()).Id;
                 // When the header has no base unit (for example a read-only combo), it is read
@@ -427,7 +427,7 @@ End", baseMstUC._configData._editMstDetails._EditMstId, baseMstUC._configData._e
                 // If no base unit can be resolved, the check is skipped.
                 if (baseUnitId > 0)
                 {
-                    var r = sq.AsEnumerable().Where(x => x[MstColNames.AlternativeUnitId.ToString()].ToString().Equals(baseUnitId.ToString())).ToList();
+                    var r = dt.AsEnumerable().Where(x => x[MstColNames.AlternativeUnitId.ToString()].ToString().Equals(baseUnitId.ToString())).ToList();
                     if (r != null && r.Count > 0)
                     {
                         _msgh.MessageBox(MessageType.Success, "Base Unit and Alternative Unit are should not be same.");
