@@ -107,7 +107,7 @@ namespace ReleaseUpdateLib.Helpers
             // RoundoffAmt decimal(8,4) holds at most 9999.9999 in either direction, e.g.
             // -9999.9999. DueDate defaults to getdate(), the server's local date and time when the
             // row is inserted.
-            string fehaHeader = @" CREATE TABLE [dbo].[DALDEFENHeader](
+            string daldefenHeader = @" CREATE TABLE [dbo].[DALDEFENHeader](
 	[EntityId] [int] IDENTITY(1,1) NOT NULL,
 	[TransId] [bigint] NOT NULL,
 	[LocationId] [bigint] NOT NULL,
@@ -130,7 +130,7 @@ namespace ReleaseUpdateLib.Helpers
  ALTER TABLE [dbo].[DALDEFENHeader] ADD  DEFAULT ((0)) FOR [RoundoffTypeId]
  ALTER TABLE [dbo].[DALDEFENHeader] ADD  DEFAULT ((0)) FOR [RoundoffAmt]
  ALTER TABLE [dbo].[DALDEFENHeader] ADD  DEFAULT ((0)) FOR [BillValue]";
-            query += TableConstraintValidation("[dbo].[DALDEFENHeader]", fehaHeader) + Environment.NewLine;
+            query += TableConstraintValidation("[dbo].[DALDEFENHeader]", daldefenHeader) + Environment.NewLine;
 
             // Refund is decimal(12,4), so its maximum is 99999999.9999, which is narrower than the
             // decimal(18,4) amounts around it. BillDiscRate decimal(8,4) holds up to 9999.9999.
