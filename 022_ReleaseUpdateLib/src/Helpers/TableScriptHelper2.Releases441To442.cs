@@ -22,7 +22,7 @@ namespace ReleaseUpdateLib.Helpers
 
             // Rate columns are decimal(12,6), which allows at most 999999.999999. Amount columns
             // are decimal(18,6).
-            string filusilList = " CREATE TABLE [dbo].[FChargesDeductions] " + Environment.NewLine +
+            string fChargesDeductions = " CREATE TABLE [dbo].[FChargesDeductions] " + Environment.NewLine +
                 " ( [EntityId] [int] IDENTITY(1,1) NOT NULL, " + Environment.NewLine +
                 "  [TransId] [bigint] DEFAULT(0) NOT NULL, " + Environment.NewLine +
                 "  [RNo] [int] DEFAULT(0) NOT NULL, " + Environment.NewLine +
@@ -35,13 +35,13 @@ namespace ReleaseUpdateLib.Helpers
                 "  [SGSTRate] [decimal](12, 6) DEFAULT(0) NOT NULL, " + Environment.NewLine +
                 "  [IGSTRate] [decimal](12, 6) DEFAULT(0) NOT NULL, " + Environment.NewLine +
                 "  [Narration] [nvarchar](250) DEFAULT('') NOT NULL)";
-            result += TableConstraintValidation("[dbo].[FChargesDeductions]", filusilList) + Environment.NewLine;
+            result += TableConstraintValidation("[dbo].[FChargesDeductions]", fChargesDeductions) + Environment.NewLine;
 
             // The first five columns have no inline default. Their defaults are added by the
             // ALTERs after the CREATE, so the ALTERs must follow it. They travel in the same
             // string and therefore sit under the same table check. The defaults only apply to
             // later inserts.
-            string filusilList3 = " CREATE TABLE [dbo].[LandevelCumulative]( " + Environment.NewLine +
+            string landevelCumulative = " CREATE TABLE [dbo].[LandevelCumulative]( " + Environment.NewLine +
                 " [EntityId] [int] IDENTITY(1,1) NOT NULL," + Environment.NewLine +
                 " \t[ColumnName] [varchar](150) NOT NULL, " + Environment.NewLine +
                 " \t[Parameter] [nvarchar](max) NOT NULL, " + Environment.NewLine +
@@ -57,11 +57,11 @@ namespace ReleaseUpdateLib.Helpers
                 " ALTER TABLE [dbo].[LandevelCumulative] ADD  DEFAULT ('') FOR [Formula] " + Environment.NewLine +
                 " ALTER TABLE [dbo].[LandevelCumulative] ADD  DEFAULT ('') FOR [PositiveSuffix] " + Environment.NewLine +
                 " ALTER TABLE [dbo].[LandevelCumulative] ADD  DEFAULT ('') FOR [NegativeSuffix]";
-            result += TableConstraintValidation("[dbo].[LandevelCumulative]", filusilList3) + Environment.NewLine;
+            result += TableConstraintValidation("[dbo].[LandevelCumulative]", landevelCumulative) + Environment.NewLine;
 
             // DueDate defaults to the server time at insert. RoundoffAmt is decimal(8,4), so it is
             // capped at 9999.9999.
-            string filusilList7 = " CREATE TABLE [dbo].[AccHeader]( " + Environment.NewLine +
+            string accHeader = " CREATE TABLE [dbo].[AccHeader]( " + Environment.NewLine +
                 " \t[EntityId] [int] IDENTITY(1,1) NOT NULL, " + Environment.NewLine +
                 " \t[TransId] [bigint]DEFAULT (0) NOT NULL, " + Environment.NewLine +
                 " \t[LocationId] [bigint]DEFAULT (0) NOT NULL, " + Environment.NewLine +
@@ -77,11 +77,11 @@ namespace ReleaseUpdateLib.Helpers
                 " \t[SGSTAccId] [bigint]DEFAULT (0) NOT NULL, " + Environment.NewLine +
                 " \t[IGSTAccId] [bigint]DEFAULT (0) NOT NULL, " + Environment.NewLine +
                 " \t[RoundoffAccId] [bigint]DEFAULT (0) NOT NULL) ";
-            result += TableConstraintValidation("[dbo].[AccHeader]", filusilList7) + Environment.NewLine;
+            result += TableConstraintValidation("[dbo].[AccHeader]", accHeader) + Environment.NewLine;
 
             // BillDiscRate is decimal(8,4), which allows up to 9999.9999. Refund is decimal(12,4),
             // which allows up to 99999999.9999.
-            string filusilList8 = " CREATE TABLE [dbo].[AccSalesHeader]( " + Environment.NewLine +
+            string accSalesHeader = " CREATE TABLE [dbo].[AccSalesHeader]( " + Environment.NewLine +
                 " \t\t[EntityId] [int] IDENTITY(1,1) NOT NULL, " + Environment.NewLine +
                 " \t\t[TransId] [bigint] DEFAULT (0) NOT NULL, " + Environment.NewLine +
                 " \t\t[DiscSctrAccId] [bigint] DEFAULT (0) NOT NULL, " + Environment.NewLine +
@@ -97,27 +97,27 @@ namespace ReleaseUpdateLib.Helpers
                 " \t\t[CB] [int] DEFAULT (0) NOT NULL,\t " + Environment.NewLine +
                 "    \t[UPIAccId] [bigint] DEFAULT (0) NOT NULL, " + Environment.NewLine +
                 "  \t    [UPI] [decimal](18, 4) DEFAULT (0) NOT NULL) ";
-            result += TableConstraintValidation("[dbo].[AccSalesHeader]", filusilList8) + Environment.NewLine;
+            result += TableConstraintValidation("[dbo].[AccSalesHeader]", accSalesHeader) + Environment.NewLine;
 
-            string filusilList9 = " CREATE TABLE [dbo].[LandevelUpdater]( " + Environment.NewLine +
+            string landevelUpdater = " CREATE TABLE [dbo].[LandevelUpdater]( " + Environment.NewLine +
                 "  \t     [EntityId] [int] IDENTITY(1,1) NOT NULL, " + Environment.NewLine +
                 "  \t     [TaskId] [int] DEFAULT ((0)) NOT NULL, " + Environment.NewLine +
                 "  \t     [TaskName] [nvarchar](250) DEFAULT ('') NOT NULL) ";
-            result += TableConstraintValidation("[dbo].[LandevelUpdater]", filusilList9) + Environment.NewLine;
+            result += TableConstraintValidation("[dbo].[LandevelUpdater]", landevelUpdater) + Environment.NewLine;
 
             // TaskId matches the TaskId in LandevelUpdater by value only. No foreign key is
             // declared between the two tables.
-            string filusilList10 = " CREATE TABLE [dbo].[LandevelUpdaterQuery]( " + Environment.NewLine +
+            string landevelUpdaterQuery = " CREATE TABLE [dbo].[LandevelUpdaterQuery]( " + Environment.NewLine +
                 "  \t      [EntityId] [int] IDENTITY(1,1) NOT NULL, " + Environment.NewLine +
                 "  \t      [TaskId] [int] DEFAULT ((0)) NOT NULL, " + Environment.NewLine +
                 "  \t      [Sequence] [int] DEFAULT ((0)) NOT NULL, " + Environment.NewLine +
                 "  \t      [GetQuery] [nvarchar](max) DEFAULT ('') NOT NULL, " + Environment.NewLine +
                 "  \t      [FillQuery] [nvarchar](max) DEFAULT ('') NOT NULL) ";
-            result += TableConstraintValidation("[dbo].[LandevelUpdaterQuery]", filusilList10) + Environment.NewLine;
+            result += TableConstraintValidation("[dbo].[LandevelUpdaterQuery]", landevelUpdaterQuery) + Environment.NewLine;
 
             // MenuItemId and OtherTabId have no inline default. As with LandevelCumulative, their
             // defaults come from the ALTERs that follow the CREATE in the same string.
-            string filusilList11 = " CREATE TABLE [dbo].[LandevelAssignTablePostings]( " + Environment.NewLine +
+            string landevelAssignTablePostings = " CREATE TABLE [dbo].[LandevelAssignTablePostings]( " + Environment.NewLine +
                 " \t\t[EntityId] [int] IDENTITY(1,1) NOT NULL, " + Environment.NewLine +
                 " \t\t[MenuItemId] [int] NOT NULL, " + Environment.NewLine +
                 " \t\t[OtherTabId] [int] NOT NULL, " + Environment.NewLine +
@@ -130,11 +130,11 @@ namespace ReleaseUpdateLib.Helpers
                 " \tALTER TABLE [dbo].[LandevelAssignTablePostings] ADD  DEFAULT ('') FOR [TabName] " + Environment.NewLine +
                 " \tALTER TABLE [dbo].[LandevelAssignTablePostings] ADD  DEFAULT ('') FOR [TableName] " + Environment.NewLine +
                 " \tALTER TABLE [dbo].[LandevelAssignTablePostings] ADD  DEFAULT ('') FOR [GenerationData]";
-            result += TableConstraintValidation("[dbo].[LandevelAssignTablePostings]", filusilList11) + Environment.NewLine;
+            result += TableConstraintValidation("[dbo].[LandevelAssignTablePostings]", landevelAssignTablePostings) + Environment.NewLine;
 
             // ExchangeRate is decimal(12,4), so rates carry at most 4 decimals. A rate like
             // 0.012345 is stored as 0.0123.
-            string filusilList12 = " CREATE TABLE [dbo].[FMultiCurrency]( " + Environment.NewLine +
+            string fMultiCurrency = " CREATE TABLE [dbo].[FMultiCurrency]( " + Environment.NewLine +
                 " \t\t\t[EntityId] [int] IDENTITY(1,1) NOT NULL, " + Environment.NewLine +
                 " \t\t\t[TransId] [bigint] NOT NULL, " + Environment.NewLine +
                 " \t\t\t[CurrencyId] [bigint] NOT NULL, " + Environment.NewLine +
@@ -143,7 +143,7 @@ namespace ReleaseUpdateLib.Helpers
                 " \t\tALTER TABLE [dbo].[FMultiCurrency] ADD  DEFAULT ((0)) FOR [TransId] " + Environment.NewLine +
                 " \t\tALTER TABLE [dbo].[FMultiCurrency] ADD  DEFAULT ((0)) FOR [CurrencyId] " + Environment.NewLine +
                 " \t\tALTER TABLE [dbo].[FMultiCurrency] ADD  DEFAULT ((0)) FOR [ExchangeRate]";
-            result += TableConstraintValidation("[dbo].[FMultiCurrency]", filusilList12) + Environment.NewLine;
+            result += TableConstraintValidation("[dbo].[FMultiCurrency]", fMultiCurrency) + Environment.NewLine;
 
             // This must stay after the LandevelUpdaterQuery step above. On a database without that
             // table, the column can only be added once the table exists, and the CREATE there has
@@ -154,12 +154,12 @@ namespace ReleaseUpdateLib.Helpers
             // Appended without a wrapper, so this statement is emitted every time the script is
             // built. decimal(12,4) keeps 8 digits before the point, so any existing Qty above
             // 99999999.9999 makes it fail, and extra decimals are rounded to 4 places.
-            string filusilList13 = "Alter table dbo.FProducts Alter Column Qty decimal(12,4)";
-            result += filusilList13 + Environment.NewLine;
+            string alterProductsQty = "Alter table dbo.FProducts Alter Column Qty decimal(12,4)";
+            result += alterProductsQty + Environment.NewLine;
 
             // Follows the same create-then-add-defaults pattern, with all three ALTERs kept inside
             // this one string.
-            string filusilList18 = " CREATE TABLE [dbo].[LandevelButtonActionProperties]( " + Environment.NewLine +
+            string landevelButtonActionProperties = " CREATE TABLE [dbo].[LandevelButtonActionProperties]( " + Environment.NewLine +
                                                         " \t\t\t\t[EntityId] [int] IDENTITY(1,1) NOT NULL, " + Environment.NewLine +
                                                         " \t\t\t\t[ButtonActionId] [int] NOT NULL, " + Environment.NewLine +
                                                         " \t\t\t\t\t[TabName] [varchar](150) NOT NULL, " + Environment.NewLine +
@@ -168,7 +168,7 @@ namespace ReleaseUpdateLib.Helpers
                                                         " \t\t\t\tALTER TABLE [dbo].[LandevelButtonActionProperties] ADD  DEFAULT ((0)) FOR [ButtonActionId] " + Environment.NewLine +
                                                         " \t\t\t\tALTER TABLE [dbo].[LandevelButtonActionProperties] ADD  DEFAULT ('') FOR [TabName] " + Environment.NewLine +
                                                         " \t\t\t\tALTER TABLE [dbo].[LandevelButtonActionProperties] ADD  DEFAULT ((0)) FOR [ButtonValidation]";
-            result += TableConstraintValidation("[dbo].[LandevelButtonActionProperties]", filusilList18) + Environment.NewLine;
+            result += TableConstraintValidation("[dbo].[LandevelButtonActionProperties]", landevelButtonActionProperties) + Environment.NewLine;
 
 
             return result;
