@@ -273,8 +273,7 @@ namespace ZenviRex.MastersData
             FMstValuesData data = _helper.GetValue(colName, _MyDict);
             if (data != null)
             {
-                object obj = data.TValue;
-                return _helper.GetDecimalResultOfMember(obj);
+                return _helper.GetDecimalResultOfMember(data.TValue);
             }
             return 0;
         }
@@ -284,8 +283,7 @@ namespace ZenviRex.MastersData
             FMstValuesData data = _helper.GetValue(colName, _MyDict);
             if (data != null)
             {
-                object obj = data.TValue;
-                return _helper.GetDoubleResultOfMember(obj);
+                return _helper.GetDoubleResultOfMember(data.TValue);
             }
             return 0;
         }
@@ -295,8 +293,7 @@ namespace ZenviRex.MastersData
             FMstValuesData data = _helper.GetValue(colName, _MyDict);
             if (data != null)
             {
-                object obj = data.TValue;
-                return _helper.GetIntResultOfMember(obj);
+                return _helper.GetIntResultOfMember(data.TValue);
             }
             return 0;
         }
@@ -305,8 +302,7 @@ namespace ZenviRex.MastersData
             FMstValuesData data = _helper.GetValue(colName, _MyDict);
             if (data != null)
             {
-                object obj = data.TValue;
-                return _helper.GetBooleanResultOfMember(obj);
+                return _helper.GetBooleanResultOfMember(data.TValue);
             }
             return false;
         }
@@ -316,8 +312,7 @@ namespace ZenviRex.MastersData
             FMstValuesData data = _helper.GetValue(colName, _MyDict);
             if (data != null)
             {
-                object obj = data.TValue;
-                return _helper.GetDateTimeValue(obj);
+                return _helper.GetDateTimeValue(data.TValue);
             }
             // A missing column yields the current time, not a fixed default.
             return DateTime.Now;
@@ -328,8 +323,7 @@ namespace ZenviRex.MastersData
             FMstValuesData data = _helper.GetValue(colName, _MyDict);
             if (data != null)
             {
-                object obj = data.TValue;
-                return _helper.GetCMDValue(obj);
+                return _helper.GetCMDValue(data.TValue);
             }
             // Never returns null; a missing column gives an empty lookup entry.
             return new CommonMstData();
@@ -340,8 +334,7 @@ namespace ZenviRex.MastersData
             FMstValuesData data = _helper.GetValue(colName, _MyDict);
             if (data != null)
             {
-                object obj = data.TValue;
-                return _helper.GetDateyyyyMMddOfMember(obj);
+                return _helper.GetDateyyyyMMddOfMember(data.TValue);
             }
             // A missing column yields today's date in the same yyyy-MM-dd text form.
             return DateTime.Now.ToString("yyyy-MM-dd");
