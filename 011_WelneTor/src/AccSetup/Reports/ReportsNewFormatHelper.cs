@@ -18,7 +18,7 @@ namespace WelneTor.AccSetup.Reports
         string GetUnitCols(int menuitemid, int pos)
         {
             // menuitemid is an int, so only digits go into the query text.
-            string columnChkQry = "if exists(select ColumnId from dbo.LandevelUserDataStructure where ColumnId IN(" + 566 + ") \r\n" +
+            string columnChkQry = "if exists(select ColumnId from dbo.LandevelUserDataStructure where ColumnId IN(" + (int)CalroVio.Enums.TToolColIds.UnitId + ") \r\n" +
                 "and MenuItemId in(" + menuitemid + "))\r\n" +
                 "select 1 else select 0";
             string res = new DataConnectionHelper().GetResult(columnChkQry);
@@ -39,7 +39,7 @@ namespace WelneTor.AccSetup.Reports
         /// </summary>
         string GetFreeQtyCols(int menuitemid, int pos)
         {
-            string columnChkQry = "if exists(select ColumnId from dbo.LandevelUserDataStructure where ColumnId IN(" + 573 + ") \r\n" +
+            string columnChkQry = "if exists(select ColumnId from dbo.LandevelUserDataStructure where ColumnId IN(" + (int)CalroVio.Enums.TToolColIds.FreeQty + ") \r\n" +
                 "and MenuItemId in(" + menuitemid + "))\r\n" +
                 "select 1 else select 0";
             string res = new DataConnectionHelper().GetResult(columnChkQry);
