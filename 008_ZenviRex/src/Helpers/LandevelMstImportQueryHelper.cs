@@ -1219,22 +1219,22 @@ namespace ZenviRex.Helpers
                                 // Without a BaseUnitId column, each named row must match an
                                 // existing master of type 1119 by name. LIKE is used, so % and _
                                 // in a name act as wildcards.
-                                List<DataRow> listt = dt.AsEnumerable().Where(x => x["Name"].ToString()!= "").ToList();
+                                List<DataRow> namedRows = dt.AsEnumerable().Where(x => x["Name"].ToString()!= "").ToList();
                                 if (!dt.Columns.Contains("IsDuplicateRow"))
                                 {
                                     dt.Columns.Add("IsDuplicateRow", typeof(bool));
                                 }
-                                if (listt != null && listt.Count > 0)
+                                if (namedRows != null && namedRows.Count > 0)
                                 {
-                                    for (int i = 0; i < listt.Count; i++)
+                                    for (int i = 0; i < namedRows.Count; i++)
                                     {
                                         // This existence check always uses type 1119, whatever
                                         // mstTypeId is.
-                                        string qry = "select MstId from dbo.Mst where Name like ('" + listt[i]["Name"].ToString().Replace("'", "''") + "') And TypeId = 1119";
+                                        string qry = "select MstId from dbo.Mst where Name like ('" + namedRows[i]["Name"].ToString().Replace("'", "''") + "') And TypeId = 1119";
                                         DataTable dt1 = new GetDataBaseResultHelper().GetDataTableByQuery(qry);
                                         if (dt1 == null || dt1.Rows.Count <= 0)
                                         {
-                                            listt[i]["IsDuplicateRow"] = true;
+                                            namedRows[i]["IsDuplicateRow"] = true;
                                             _dexph.AssignMstDataTableGridControl(bfdListt[0], dt);
                                             valid = false;
                                         }
