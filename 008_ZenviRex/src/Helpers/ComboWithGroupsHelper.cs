@@ -439,9 +439,9 @@ namespace ZenviRex.Helpers
                 ComboBox cbx = sender as ComboBox;
                 if ((cbx != null) && (e.Key == Key.Return))
                 {
-                    int indexx = 0;
+                    int selectedIndex = 0;
                     string displayText = string.Empty;
-                    indexx = cbx.SelectedIndex;
+                    selectedIndex = cbx.SelectedIndex;
                     FMstColumnPropertiesData columnPropData = new FMstColumnPropertiesData();
                     if ((cbx.Tag != null) && (cbx.Tag is FMstColumnPropertiesData))
                     {
@@ -469,7 +469,7 @@ namespace ZenviRex.Helpers
                     TextBox txt = DataGridHelper.GetVisualChild<TextBox>(cbx);
                     if (txt != null)
                     {
-                        cbx.SelectedIndex = indexx;
+                        cbx.SelectedIndex = selectedIndex;
                         txt.Text = displayText.Trim();
                         txt.SelectAll();
                     }

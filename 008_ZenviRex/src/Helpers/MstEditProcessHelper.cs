@@ -259,11 +259,11 @@ namespace ZenviRex.Helpers
                         {
                             // Other tables must match on both table and column name, because the
                             // same column name can occur in several tables.
-                            var arry = configData.HeaderColsList.Where(x => x.TableColumnName.Equals(dc.ColumnName) && x.TableName.Equals(tableName)).ToArray();
-                            if (arry != null && arry.Count() > 0)
+                            var matchingCols = configData.HeaderColsList.Where(x => x.TableColumnName.Equals(dc.ColumnName) && x.TableName.Equals(tableName)).ToArray();
+                            if (matchingCols != null && matchingCols.Count() > 0)
                             {
-                                configData._headerData.AssignKeyValue(arry[0].ColumnName, dt.Rows[0][dc].ToString());
-                                configData._headerData.AssignEditTValue(arry[0].ColumnName);
+                                configData._headerData.AssignKeyValue(matchingCols[0].ColumnName, dt.Rows[0][dc].ToString());
+                                configData._headerData.AssignEditTValue(matchingCols[0].ColumnName);
                             }
                             else
                             {
