@@ -2329,7 +2329,7 @@ namespace ZenviRex.Helpers
         /// This appends a timestamped line to a daily log file in the application folder. Any
         /// failure is swallowed so that logging can never interrupt an import.
         /// </summary>
-        private void MstImportFailTestCasesLogProcess(string text1)
+        private void MstImportFailTestCasesLogProcess(string text)
         {
             try
             {
@@ -2347,7 +2347,7 @@ namespace ZenviRex.Helpers
                 {
                     StreamWriter writer = new StreamWriter(path, true);
                     writer.WriteLine(DateTime.Now.ToString());
-                    writer.WriteLine("Text : " + text1);
+                    writer.WriteLine("Text : " + text);
                     writer.Flush();
                     writer.Close();
                 }
