@@ -245,164 +245,164 @@ namespace GarbeVik
         {
             switch (menuitemId)
             {
-                case 8096:
+                case (int)MenuItemId.FIPurchaseReturns:
                     using (AccERPPurchaseReturnsUC design = new AccERPPurchaseReturnsUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
-                case 8128:
+                case (int)MenuItemId.FIDeliveries:
                     using (AccERPDeliveriesUC design = new AccERPDeliveriesUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8129:
-                case 8130:
+                case (int)MenuItemId.FISalesInvoicesAgainstDeliveries:
+                case (int)MenuItemId.FISalesInvoices:
                     using (AccERPSalesInvoicesUC design = new AccERPSalesInvoicesUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8136:
-                case 8137:
+                case (int)MenuItemId.FISalesReturns:
+                case (int)MenuItemId.FISalesReturnsAgainstSalesInvoice:
                     using (AccERPSalesReturnsUC design = new AccERPSalesReturnsUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8296:
+                case (int)MenuItemId.CYRARELPurchaseReturns:
                     using (CYRARELPurchaseReturnsUC design = new CYRARELPurchaseReturnsUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8328:
+                case (int)MenuItemId.CYRARELDeliveries:
                     using (CYRARELDeliveriesUC design = new CYRARELDeliveriesUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8329:
-                case 8330:
+                case (int)MenuItemId.RGFPOSAgainstDeliveries:
+                case (int)MenuItemId.CYRARELSalesInvoices:
                     using (CYRARELSalesInvoicesUC design = new CYRARELSalesInvoicesUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8336:
-                case 8337:
+                case (int)MenuItemId.CYRARELSalesReturns:
+                case (int)MenuItemId.RGFPOSReturnsAgainstPOS:
                     using (CYRARELSalesReturnsUC design = new CYRARELSalesReturnsUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8617:
+                case (int)MenuItemId.ERPPurchaseReturns:
                     using (ERPPurchaseReturnsUC design = new ERPPurchaseReturnsUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8623:
+                case (int)MenuItemId.ERPDeliveries:
                     using (ERPDeliveriesUC design = new ERPDeliveriesUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8624:
-                case 8625:
+                case (int)MenuItemId.ERPPOSAgainstDeliveries:
+                case (int)MenuItemId.ERPSalesInvoices:
                     using (ERPSalesInvoicesUC design = new ERPSalesInvoicesUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8626:
-                case 8627:
+                case (int)MenuItemId.ERPSalesOrdersCancellation:
+                case (int)MenuItemId.ERPDeliveryReturns:
                     break;
 
-                case 8628:
-                case 8629:
+                case (int)MenuItemId.ERPSalesReturns:
+                case (int)MenuItemId.ERPPOSReturnsAgainstPOS:
                     using (ERPSalesReturnsUC design = new ERPSalesReturnsUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8022:
+                case (int)MenuItemId.FISupplierDebitNotes:
                     using (FinERPDebitNoteUC design = new FinERPDebitNoteUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8023:
+                case (int)MenuItemId.FISupplierCreditNotes:
                     using (FinERPSupCreditNoteUC design = new FinERPSupCreditNoteUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8024:
+                case (int)MenuItemId.FICustomerCreditNotes:
                     using (FinERPCreditNoteUC design = new FinERPCreditNoteUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8025:
+                case (int)MenuItemId.FICustomerDebitNotes:
                     using (FinERPCustDebitNoteUC design = new FinERPCustDebitNoteUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 8014:
+                case (int)MenuItemId.FIBookIncomes:
                     using (FinERPBookIncomesUC design = new FinERPBookIncomesUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 2961:
+                case (int)MenuItemId.Auto_JobcardInvoices:
                     using (Auto_JobCardInvoiceUC design = new Auto_JobCardInvoiceUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 2935:
+                case (int)MenuItemId.Auto_VehicleSalesInvoices:
                     using (AutoSR_VehicleSalesInvoicesUC design = new AutoSR_VehicleSalesInvoicesUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 2941:
+                case (int)MenuItemId.Auto_VehicleSalesReturns:
                     using (AutoSR_VehicleSalesReturnUC design = new AutoSR_VehicleSalesReturnUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 6227:
-                case 6230:
+                case (int)MenuItemId.FMCG_SaleInvoicesAgainstDeliveries:
+                case (int)MenuItemId.FMCG_SaleInvoices:
                     using (FMCGSalesInvoicesUC design = new FMCGSalesInvoicesUC(fmData))
                     {
                         design.CancelTransaction(false);
                     }
                     break;
 
-                case 6235:
+                case (int)MenuItemId.FMCG_SaleReturns:
                     using (FMCGSalesReturnsUC design = new FMCGSalesReturnsUC(fmData))
                     {
                         design.CancelTransaction(false);

@@ -7,6 +7,7 @@ using FI_SessionLib.Constants;
 using GarbeVik;
 using System.Data;
 using System.Threading.Tasks;
+using CalroVio.Enums;
 
 namespace GarbeVik.EInvoiceTrans
 {
@@ -209,179 +210,179 @@ namespace GarbeVik.EInvoiceTrans
         {
             switch (menuitemId)
             {
-                case 8094://MaterialReturns.
+                case (int)MenuItemId.FIMaterialReturns://MaterialReturns.
                     using (SyvoDex.Transactions.AccERPMaterialReturnsUC accERPMaterialReturnsUC = new SyvoDex.Transactions.AccERPMaterialReturnsUC(fmData))
                     {
                         accERPMaterialReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8096://PurchaseReturns.
+                case (int)MenuItemId.FIPurchaseReturns://PurchaseReturns.
                     using (SyvoDex.Transactions.AccERPPurchaseReturnsUC accERPPurchaseReturnsUC = new SyvoDex.Transactions.AccERPPurchaseReturnsUC(fmData))
                     {
                         accERPPurchaseReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8128://Deliveries.
+                case (int)MenuItemId.FIDeliveries://Deliveries.
                     using (SyvoDex.Transactions.AccERPDeliveriesUC accERPDeliveriesUC = new SyvoDex.Transactions.AccERPDeliveriesUC(fmData))
                     {
                         accERPDeliveriesUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8129://Sales Invoices.
-                case 8130://Sales Invoices.
+                case (int)MenuItemId.FISalesInvoicesAgainstDeliveries://Sales Invoices.
+                case (int)MenuItemId.FISalesInvoices://Sales Invoices.
                     using (SyvoDex.Transactions.AccERPSalesInvoicesUC accERPSalesInvoicesUC = new SyvoDex.Transactions.AccERPSalesInvoicesUC(fmData))
                     {
                         accERPSalesInvoicesUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8136://SalesReturns.
+                case (int)MenuItemId.FISalesReturns://SalesReturns.
                     using (SyvoDex.Transactions.AccERPSalesReturnsUC accERPSalesReturnsUC = new SyvoDex.Transactions.AccERPSalesReturnsUC(fmData))
                     {
                         accERPSalesReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8137://SR Against SI.
+                case (int)MenuItemId.FISalesReturnsAgainstSalesInvoice://SR Against SI.
                     using (SyvoDex.Transactions.AccERPSRAgainstSIUC accERPSRAgainstSIUC = new SyvoDex.Transactions.AccERPSRAgainstSIUC(fmData))
                     {
                         accERPSRAgainstSIUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 6227://SalesInvoices.
-                case 6230://Sales Invoices.
+                case (int)MenuItemId.FMCG_SaleInvoicesAgainstDeliveries://SalesInvoices.
+                case (int)MenuItemId.FMCG_SaleInvoices://Sales Invoices.
                     using (BrasaVio.Transactions.FMCGSalesInvoicesUC fMCGSalesInvoicesUC = new BrasaVio.Transactions.FMCGSalesInvoicesUC(fmData))
                     {
                         fMCGSalesInvoicesUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 6220://PurchaseReturns.
+                case (int)MenuItemId.FMCG_PurchaseReturns://PurchaseReturns.
                     using (BrasaVio.Transactions.FMCGPurchaseReturnsUC fMCGPurchaseReturnsUC = new BrasaVio.Transactions.FMCGPurchaseReturnsUC(fmData))
                     {
                         fMCGPurchaseReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 2961://SalesInvoices
+                case (int)MenuItemId.Auto_JobcardInvoices://SalesInvoices
                     using (PelbeRio.Transactions.Auto_JobCardInvoiceUC auto_JobCardInvoiceUC = new PelbeRio.Transactions.Auto_JobCardInvoiceUC(fmData))
                     {
                         auto_JobCardInvoiceUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 2946:// Stock transfer
+                case (int)MenuItemId.Auto_VehicleTransferToBranch:// Stock transfer
                     using (PelbeRio.ShowRoom.AutoSR_VStockTransfertoBranchUC autoSR_VStockTransfertoBranchUC = new PelbeRio.ShowRoom.AutoSR_VStockTransfertoBranchUC(fmData))
                     {
                         autoSR_VStockTransfertoBranchUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 2935:
+                case (int)MenuItemId.Auto_VehicleSalesInvoices:
                     using (PelbeRio.ShowRoom.AutoSR_VehicleSalesInvoicesUC autoSR_VehicleSalesInvoicesUC = new PelbeRio.ShowRoom.AutoSR_VehicleSalesInvoicesUC(fmData))
                     {
                         autoSR_VehicleSalesInvoicesUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 2941:
+                case (int)MenuItemId.Auto_VehicleSalesReturns:
                     using (PelbeRio.ShowRoom.SRSales.AutoSR_VehicleSalesReturnUC autoSR_VehicleSalesReturnUC = new PelbeRio.ShowRoom.SRSales.AutoSR_VehicleSalesReturnUC(fmData))
                     {
                         autoSR_VehicleSalesReturnUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 6235:
+                case (int)MenuItemId.FMCG_SaleReturns:
                     using (BrasaVio.Transactions.FMCGSalesReturnsUC fMCGSalesReturnsUC = new BrasaVio.Transactions.FMCGSalesReturnsUC(fmData))
                     {
                         fMCGSalesReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8203://StockTransferToBranch.
+                case (int)MenuItemId.FIStockTransferToBranch://StockTransferToBranch.
                     using (SyvoDex.Transactions.AccERPStockTransferToBranchUC accERPStockTransferToBranchUC = new SyvoDex.Transactions.AccERPStockTransferToBranchUC(fmData))
                     {
                         accERPStockTransferToBranchUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8251://StockTransferToBranch.
+                case (int)MenuItemId.CYRARELStockTransferToBranch://StockTransferToBranch.
                     using (WelroLor.Transactions.CYRARELStockTransferToBranchUC cyraRelStockTransferToBranchUC = new WelroLor.Transactions.CYRARELStockTransferToBranchUC(fmData))
                     {
                         cyraRelStockTransferToBranchUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8255://StockTransferToBin.
+                case (int)MenuItemId.CYRARELStockTransferToBin://StockTransferToBin.
                     using (WelroLor.Transactions.CYRARELStockTransferToBinUC cyraRelStockTransferToBinUC = new WelroLor.Transactions.CYRARELStockTransferToBinUC(fmData))
                     {
                         cyraRelStockTransferToBinUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8294://MaterialReturns.
+                case (int)MenuItemId.CYRARELMaterialReturns://MaterialReturns.
                     using (WelroLor.Transactions.CYRARELMaterialReturnsUC cyraRelMaterialReturnsUC = new WelroLor.Transactions.CYRARELMaterialReturnsUC(fmData))
                     {
                         cyraRelMaterialReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8296://PurchaseReturns.
+                case (int)MenuItemId.CYRARELPurchaseReturns://PurchaseReturns.
                     using (WelroLor.Transactions.CYRARELPurchaseReturnsUC cyraRelPurchaseReturnsUC = new WelroLor.Transactions.CYRARELPurchaseReturnsUC(fmData))
                     {
                         cyraRelPurchaseReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8328://Deliveries.
+                case (int)MenuItemId.CYRARELDeliveries://Deliveries.
                     using (WelroLor.Transactions.CYRARELDeliveriesUC cyraRelDeliveriesUC = new WelroLor.Transactions.CYRARELDeliveriesUC(fmData))
                     {
                         cyraRelDeliveriesUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8329://SalesInvoices.
-                case 8330://SalesInvoices.
+                case (int)MenuItemId.RGFPOSAgainstDeliveries://SalesInvoices.
+                case (int)MenuItemId.CYRARELSalesInvoices://SalesInvoices.
                     using (WelroLor.Transactions.CYRARELSalesInvoicesUC cyraRelSalesInvoicesUC = new WelroLor.Transactions.CYRARELSalesInvoicesUC(fmData))
                     {
                         cyraRelSalesInvoicesUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8336://SalesReturns.
+                case (int)MenuItemId.CYRARELSalesReturns://SalesReturns.
                     using (WelroLor.Transactions.CYRARELSalesReturnsUC cyraRelSalesReturnsUC = new WelroLor.Transactions.CYRARELSalesReturnsUC(fmData))
                     {
                         cyraRelSalesReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8337://SalesReturns.
+                case (int)MenuItemId.RGFPOSReturnsAgainstPOS://SalesReturns.
                     using (WelroLor.Transactions.POSReturnsAgainstPOSUC pOSReturnsAgainstPOSUC = new WelroLor.Transactions.POSReturnsAgainstPOSUC(fmData))
                     {
                         pOSReturnsAgainstPOSUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8605://StockTransferToBranch.
+                case (int)MenuItemId.ERPStockTransferToBranch://StockTransferToBranch.
                     using (BelveRel.ERPTransactions.ERPStockTransferToBranchUC eRPStockTransferToBranchUC = new BelveRel.ERPTransactions.ERPStockTransferToBranchUC(fmData))
                     {
                         eRPStockTransferToBranchUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8616://MaterialReturns.
+                case (int)MenuItemId.ERPMaterialReturns://MaterialReturns.
                     using (BelveRel.ERPTransactions.ERPMaterialReturnsUC eRPMaterialReturnsUC = new BelveRel.ERPTransactions.ERPMaterialReturnsUC(fmData))
                     {
                         eRPMaterialReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8617://PurchaseReturns.
+                case (int)MenuItemId.ERPPurchaseReturns://PurchaseReturns.
                     using (BelveRel.ERPTransactions.ERPPurchaseReturnsUC eRPPurchaseReturnsUC = new BelveRel.ERPTransactions.ERPPurchaseReturnsUC(fmData))
                     {
                         eRPPurchaseReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8623://Deliveries.
+                case (int)MenuItemId.ERPDeliveries://Deliveries.
                     using (BelveRel.ERPTransactions.ERPDeliveriesUC eRPDeliveriesUC = new BelveRel.ERPTransactions.ERPDeliveriesUC(fmData))
                     {
                         eRPDeliveriesUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8624://SalesInvoices.
-                case 8625://SalesInvoices.
+                case (int)MenuItemId.ERPPOSAgainstDeliveries://SalesInvoices.
+                case (int)MenuItemId.ERPSalesInvoices://SalesInvoices.
                     using (BelveRel.ERPTransactions.ERPSalesInvoicesUC eRPSalesInvoicesUC = new BelveRel.ERPTransactions.ERPSalesInvoicesUC(fmData))
                     {
                         eRPSalesInvoicesUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8628://SalesReturns.
+                case (int)MenuItemId.ERPSalesReturns://SalesReturns.
                     using (BelveRel.ERPTransactions.ERPSalesReturnsUC eRPSalesReturnsUC = new BelveRel.ERPTransactions.ERPSalesReturnsUC(fmData))
                     {
                         eRPSalesReturnsUC.ViewTransactionEWB(menuitemId, vs, vn);
                     }
                     break;
-                case 8629://SalesReturns.
+                case (int)MenuItemId.ERPPOSReturnsAgainstPOS://SalesReturns.
                     using (BelveRel.ERPTransactions.ERPPOSReturnsAgainstPOSUC eRPPOSReturnsAgainstPOSUC = new BelveRel.ERPTransactions.ERPPOSReturnsAgainstPOSUC(fmData))
                     {
                         eRPPOSReturnsAgainstPOSUC.ViewTransactionEWB(menuitemId, vs, vn);

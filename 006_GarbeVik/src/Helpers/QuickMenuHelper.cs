@@ -401,49 +401,49 @@ from dbo.FQuickMenu a ";
             screenViewType = ScreenViewType.Report.ToString();
             switch (userMenuItemData.MenuItemId)
             {
-                case 9906:
+                case (int)MenuItemId.EditedVouchers:
                     using (EditedVouchersUC ucIt = new EditedVouchersUC(userMenuItemData.MenuItemId, new EditedVouchersDesign().ReportDesign(userMenuItemData.MenuItemId)))
                         return ucIt;
-                case 9912:
+                case (int)MenuItemId.EditedMst:
                     using (EditedMstUC ucIt = new EditedMstUC(userMenuItemData.MenuItemId, new EditedMstDesign().ReportDesign(userMenuItemData.MenuItemId)))
                         return ucIt;
-                case 9951:
+                case (int)MenuItemId.DeleteAuthorizeAndUnAuthorizeVouchers:
                     using (AuthorizeAndUnAuthorizeReportUC ucIt = new AuthorizeAndUnAuthorizeReportUC(userMenuItemData.MenuItemId, new AuthorizeAndUnAuthorizeReportDesign().ReportDesign(userMenuItemData.MenuItemId)))
                         return ucIt;
-                case 9907:
+                case (int)MenuItemId.DeletedVouchers:
                     using (DeletedVouchersUC ucIt = new DeletedVouchersUC(userMenuItemData.MenuItemId, new DeletedVouchersDesign().ReportDesign(userMenuItemData.MenuItemId)))
                         return ucIt;
-                case 9913:
+                case (int)MenuItemId.CancelledVouchers:
                     using (CancelledVouchersUC ucIt = new CancelledVouchersUC(userMenuItemData.MenuItemId, new CancelledVouchersDesign().ReportDesign(userMenuItemData.MenuItemId)))
                         return ucIt;
-                case 9908:
+                case (int)MenuItemId.SavedVouchers:
                     using (SavedVouchersUC ucIt = new SavedVouchersUC(userMenuItemData.MenuItemId, new SavedVouchersDesign().ReportDesign(userMenuItemData.MenuItemId), true))
                         return ucIt;
-                case 9946:
+                case (int)MenuItemId.SetTransactionUDCLayout:
                     using (UserDefinedReportUC ucIt = new UserDefinedReportUC(userMenuItemData.MenuItemId, new UserDefinedReportDesign().ReportDesign(userMenuItemData.MenuItemId), true))
                         return ucIt;
-                case 9942:
+                case (int)MenuItemId.ClearLogData:
                     using (ClearLogDataUC ucIt = new ClearLogDataUC(userMenuItemData.MenuItemId, new ClearLogDataDesign().ReportDesign(userMenuItemData.MenuItemId)))
                         return ucIt;
-                case 1190:
+                case (int)MenuItemId.AssignExchangeRatesReports:
                     using (AssignExchangeRatesReportsUC ucIt = new AssignExchangeRatesReportsUC(userMenuItemData.MenuItemId, new AssignExchangeRatesReportDesign().ReportDesign(userMenuItemData.MenuItemId), userMenuItemData))
                         return ucIt;
-                case 9954://vouchers renumbering
+                case (int)MenuItemId.VoucherRenumbering://vouchers renumbering
                     screenViewType = ScreenViewType.Tools.ToString();
                     return new VoucherRenumberingUC(userMenuItemData.MenuItemId, new VoucherRenumberingDesign().ReportDesign(), false);
-                case 1676://pendings re-posting
+                case (int)MenuItemId.PendingsReposting://pendings re-posting
                     screenViewType = ScreenViewType.Tools.ToString();
                     return new PendingsRepostingUC(userMenuItemData.MenuItemId, new PendingsRepostingDesignUC().ReportDesign(), false);
-                case 9909:
+                case (int)MenuItemId.LinkedTransactions:
                     using (LinkedTransactionsUC ucIt = new LinkedTransactionsUC(userMenuItemData.MenuItemId, new LinkedTransactionsDesign().ReportDesign(userMenuItemData.MenuItemId)))
                         return ucIt;
-                case 9950:
+                case (int)MenuItemId.RestoreTheDeletedVoucher:
                     using (RestoreTheDeletedVoucherUC ucIt = new RestoreTheDeletedVoucherUC(userMenuItemData.MenuItemId, new RestoreTheDeletedVoucherDesign().ReportDesign(userMenuItemData.MenuItemId)))
                         return ucIt;
-                case 3198:
+                case (int)MenuItemId.GiftVouchersIssueReport:
                     using (GiftVouchersIssueReportUC ucIt = new GiftVouchersIssueReportUC(userMenuItemData.MenuItemId, new GiftVouchersIssueReportDesign().ReportDesign(userMenuItemData.MenuItemId)))
                         return ucIt;
-                case 9923:
+                case (int)MenuItemId.ReleaseUpation:
                     using (GarbeVik.Views.ReleaseUpdationUC ucIt = new GarbeVik.Views.ReleaseUpdationUC())
                         return ucIt;
                 default:

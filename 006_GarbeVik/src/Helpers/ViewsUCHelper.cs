@@ -51,57 +51,57 @@ public struct ViewsUCHelper
         OthersViewsHelper otherView;
         switch (menuItemId)
         {
-            case 1002:
+            case (int)MenuItemId.FIAccounts:
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
                 // Controls given userMenuItemData receive the whole record, including the original
                 // MenuItemId, not only the routing id.
                 return new LanvaTo.Masters.AccountsMstUC(userMenuItemData, true);
-            case 1108:
+            case (int)MenuItemId.FITaxRates:
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
                 return new TaxRates();
-            case 1191:
+            case (int)MenuItemId.FITaxTypes:
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
                 return new TaxTypeUC();
-            case 1189:
+            case (int)MenuItemId.AssignExchangeRates:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new AssignCurrencyExchangeRatesUC(userMenuItemData);
-            case 1685:
+            case (int)MenuItemId.BarcodePolicy:
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
                 return new BarcodePolicyOptionsUC();
-            case 1136:
+            case (int)MenuItemId.PProductSizes:
                 screenViewType = ScreenViewType.TableEntryView.ToString();
                 return new LanvaTo.Masters.ProductMstUC(userMenuItemData, true);
             case 1139:
                 screenViewType = ScreenViewType.TableEntryView.ToString();
                 return new ConversionProcessUC();
-            case 9900://CompanyInfo
+            case (int)MenuItemId.CompanyInfo://CompanyInfo
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new CompanyInfo();
-            case 9915:
+            case (int)MenuItemId.MobileReportGeneration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new MobileReportGenerationUC();
-            case 9916:
+            case (int)MenuItemId.NewReportGeneration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new NewReportGenerationUC(new CreateProcedureUC());
-            case 9914:
+            case (int)MenuItemId.UserReportCreation:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new UserReportWizardControl();
-            case 9917:
+            case (int)MenuItemId.EmailConfiguration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new UserEmailConfigurationDataUC();
-            case 9918:
+            case (int)MenuItemId.SMSConfiguration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new SMSConfiguration(userMenuItemData);
-            case 9926:
+            case (int)MenuItemId.WhatsappConfiguration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new WhatsappConfiguration(userMenuItemData);
-            case 9928:
+            case (int)MenuItemId.PendingsNotificationsConfiguration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new PendingsNotificationsUC(userMenuItemData);
-            case 9919:
+            case (int)MenuItemId.BarcodeConfiguration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new BarcodeConfiguration(userMenuItemData);
-            case 9921:
+            case (int)MenuItemId.Options:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 otherView = new OthersViewsHelper();
                 // The helper's out argument replaces the view type set above, so OthersViewsHelper
@@ -110,85 +110,85 @@ public struct ViewsUCHelper
             case 9924:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new TCSConfigUC();
-            case 9925:
+            case (int)MenuItemId.VoucherSeriesConfiguration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new AdvancedVoucherSeriesConfigurationUC();
-            case 9930:
+            case (int)MenuItemId.CreateCompanyTemplate:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new CreateCompanyTemplateUC(userMenuItemData);
-            case 9938:
+            case (int)MenuItemId.MenuConfiguration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new SymeVex.Views.MenuConfigurationUC();
-            case 9958:
+            case (int)MenuItemId.SetBranchStatus:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new SetBranchStatusUC();
-            case 9901://Users
+            case (int)MenuItemId.Users://Users
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
                 return new UsersUC();
-            case 9902://User Roles
+            case (int)MenuItemId.UserRoles://User Roles
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
                 return new UserRoleMstUC();
             case 9903:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new ClientRegistrationUC(userMenuItemData);
-            case 9920:
+            case (int)MenuItemId.TransactionTool:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new FusilNewTransactionGenerationUC();
-            case 9959:
+            case (int)MenuItemId.Features:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 otherView = new OthersViewsHelper();
                 // As for 9921, OthersViewsHelper assigns the final view type through the out
                 // argument.
                 return otherView.GetUCData(userMenuItemData, out screenViewType);
-            case 9922:
+            case (int)MenuItemId.MstInfinityCreator:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new UserMastersPropertiesUC();
-            case 9801:
+            case (int)MenuItemId.ChangePassword:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new ChangePassword();
-            case 9802:
+            case (int)MenuItemId.Backup:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new Backup(false);
-            case 9803:
+            case (int)MenuItemId.ApplicationSettings:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new ApplicationSettingsandPrefernces();
-            case 9806:
+            case (int)MenuItemId.BranchPreferences:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new BranchPreferncesUC(userMenuItemData);
-            case 9804:
+            case (int)MenuItemId.UserShortcuts:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new UserShortcuts();
-            case 9805:
+            case (int)MenuItemId.UserStartupScreen:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new UserStartUpScreen();
-            case 9956:
+            case (int)MenuItemId.DashboardConfiguration:
                 // No view type is set here; FinanceViewsHelper assigns it through the out
                 // argument.
                 FinanceViewsHelper finance = new FinanceViewsHelper();
                 return finance.GetFinanceOtherViewsData(userMenuItemData, out screenViewType);
-            case 9905://Users & Rights
+            case (int)MenuItemId.UserRights://Users & Rights
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new FI_UserRightsUC();
-            case 9960:
+            case (int)MenuItemId.Synchronization:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new InfinitySyncWindowUC();
-            case 9970:
+            case (int)MenuItemId.SMSURI:
                 screenViewType = ScreenViewType.SingleScreenView.ToString();
                 return new SMSURIUC();
-            case 9978:
+            case (int)MenuItemId.IndexRebuild:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new IndexRebuildUC();
-            case 9943:
+            case (int)MenuItemId.AuthorizationConfiguration:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new AuthorizationConfiguarationUC(userMenuItemData);
-            case 9944:
+            case (int)MenuItemId.PendingAuthorizations:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 // Uses the selected item's own MenuItemId, not the routing id, so a screen reached
                 // through BaseMenuItemId still gets the id the user picked.
                 int menuId = userMenuItemData.MenuItemId;
                 AuthorizationPendingsDesign design = new AuthorizationPendingsDesign();
                 return new AuthorizationsPendingsUC(menuId, design.ReportDesign(), true);
-            case 9910:
+            case (int)MenuItemId.DAUpdation:
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
                 return new DAUpdation();
             default:
@@ -210,32 +210,32 @@ public struct ViewsUCHelper
         // not consulted.
         switch (userMenuItemData.MenuItemId)
         {
-            case 2181:
+            case (int)MenuItemId.EInvoiceCancellation:
                 screenViewType = ScreenViewType.ReportWithPeriodView.ToString();
                 int menuId = userMenuItemData.MenuItemId;
                 EInvoiceCancelDesign design = new EInvoiceCancelDesign();
                 // The report design is built for the same menu item id the screen receives.
                 return new EInvoiceCancellationUC(menuId, design.ReportDesign(userMenuItemData.MenuItemId));
-            case 2182:
+            case (int)MenuItemId.EWaybillGenerationByIRN:
                 AccERPViewsHelper einvoiceGsp = new AccERPViewsHelper();
                 // AccERPViewsHelper assigns the view type for this id through the out argument.
                 return einvoiceGsp.GetUCData(userMenuItemData, out screenViewType);
-            case 2183:
+            case (int)MenuItemId.EWayBillCancellation:
                 screenViewType = ScreenViewType.ReportWithPeriodView.ToString();
                 int eMenuId = userMenuItemData.MenuItemId;
                 EWBCancelDesign eWBCancelDesign = new EWBCancelDesign();
                 return new EWBCancellationUC(eMenuId, eWBCancelDesign.ReportDesign(userMenuItemData.MenuItemId));
-            case 2184:
+            case (int)MenuItemId.EInvoiceGeneration:
                 screenViewType = ScreenViewType.ReportWithPeriodView.ToString();
                 int eiMenuId = userMenuItemData.MenuItemId;
                 EInvoiceGenerationDesign design1 = new EInvoiceGenerationDesign();
                 return new EInvoiceGenerationUC(eiMenuId, design1.ReportDesign(userMenuItemData.MenuItemId));
-            case 2185:
+            case (int)MenuItemId.EWaybillGenerationWithoutIRN:
                 screenViewType = ScreenViewType.ReportWithPeriodView.ToString();
                 int ewbMenuId = userMenuItemData.MenuItemId;
                 EWayBillGenDesign gendesign = new EWayBillGenDesign();
                 return new GarbeVik.EInvoiceTrans.EWaybillGenerationWithoutIRN(ewbMenuId, gendesign.ReportDesign(userMenuItemData.MenuItemId, string.Empty));
-            case 9911:
+            case (int)MenuItemId.VoucherBulkDelete:
                 // Bulk delete is framed as a master screen with period, not as a report like its
                 // neighbours here.
                 screenViewType = ScreenViewType.UserMasterWithPeriodView.ToString();
