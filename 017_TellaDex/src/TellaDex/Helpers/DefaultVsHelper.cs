@@ -1,3 +1,5 @@
+using CalroVio.Enums;
+
 namespace TellaDex.Helpers
 {
     /// <summary>
@@ -21,368 +23,368 @@ namespace TellaDex.Helpers
             {
                 // Ids in this table are not grouped by value or by code, so look up an id by
                 // searching rather than by position.
-                case 1192:
+                case (int)MenuItemId.SetPrices:
                     str = "SP";
                     break;
-                case 1189:
+                case (int)MenuItemId.AssignExchangeRates:
                     str = "EXR";
                     break;
-                case 1675:
+                case (int)MenuItemId.LoyalityPointsDefination:
                     str = "LPD";
                     break;
-                case 1222:
+                case (int)MenuItemId.SalesPriceMarkUpMarkDown:
                     str = "SPM";
                     break;
-                case 2002:
+                case (int)MenuItemId.PartyReceipts:
                     str = "PRT";
                     break;
-                case 2003:
+                case (int)MenuItemId.PartyPayments:
                     str = "PPT";
                     break;
-                case 2004:
+                case (int)MenuItemId.CashReceipts:
                     str = "CR";
                     break;
-                case 2005:
+                case (int)MenuItemId.CashPayments:
                     str = "CP";
                     break;
-                case 2008:
+                case (int)MenuItemId.BankReceipts:
                     str = "BR";
                     break;
-                case 2009:
+                case (int)MenuItemId.BankPayments:
                     str = "BP";
                     break;
-                case 2012:
+                case (int)MenuItemId.BookExpenses:
                     str = "BE";
                     break;
-                case 2013:
+                case (int)MenuItemId.BookExpensesMultiBr:
                     str = "BEM";
                     break;
-                case 2014:
+                case (int)MenuItemId.BookIncomes:
                     str = "BI";
                     break;
-                case 2015:
+                case (int)MenuItemId.BookIncomesMultiBr:
                     str = "BIM";
                     break;
-                case 2016:
+                case (int)MenuItemId.JournalEntries:
                     str = "JE";
                     break;
-                case 2018:
+                case (int)MenuItemId.ContraEntries:
                     str = "CE";
                     break;
-                case 2060:
+                case (int)MenuItemId.ClosingStockEntry:
                     str = "CLE";
                     break;
-                case 2022:
+                case (int)MenuItemId.DebitNotes:
                     str = "DN";
                     break;
-                case 2024:
+                case (int)MenuItemId.CreditNotes:
                     str = "CN";
                     break;
-                case 2025:
+                case (int)MenuItemId.PointOfSalesPartyReceipts:
                     str = "PSPRT";
                     break;
-                case 2028:
+                case (int)MenuItemId.OpeningBalances:
                     str = "OB";
                     break;
-                case 2029:
+                case (int)MenuItemId.OpeningLoyalityPoints:
                     str = "OLP";
                     break;
-                case 2030:
+                case (int)MenuItemId.BRS:
                     str = "BRS";
                     break;
-                case 2032:
+                case (int)MenuItemId.BillWiseOpeningBalance:
                     str = "BWOB";
                     break;
-                case 2034:
+                case (int)MenuItemId.BookExchangeFluctuation:
                     str = "EXF";
                     break;
-                case 2036:
+                case (int)MenuItemId.DepositPDCCheques:
                     str = "DPC";
                     break;
-                case 2038:
+                case (int)MenuItemId.ChequeReturnToCustomer:
                     str = "CRTC";
                     break;
-                case 2039:
+                case (int)MenuItemId.ReceivablesPayablesSetOff:
                     str = "RPS";
                     break;
-                case 2041:
+                case (int)MenuItemId.OpeningStock:
                     str = "OS";
                     break;
-                case 2042:
+                case (int)MenuItemId.Excess:
                     // Several ids share one code, for example 2042, 2283, 2352 and 2573 all give
                     // "EX", so a code does not identify the menu entry it came from.
                     str = "EX";
                     break;
-                case 2043:
+                case (int)MenuItemId.Shortages:
                     str = "SH";
                     break;
-                case 2044:
+                case (int)MenuItemId.InternalConsumption:
                     str = "IC";
                     break;
-                case 2045:
+                case (int)MenuItemId.StockReturnedAgainestInternalConsumption:
                     str = "SRAIC";
                     break;
-                case 2046:
+                case (int)MenuItemId.StockTransfers:
                     str = "ST";
                     break;
-                case 2048:
+                case (int)MenuItemId.StockConversion:
                     str = "SC";
                     break;
-                case 2049:
+                case (int)MenuItemId.Packaging:
                     str = "PA";
                     break;
-                case 2050:
+                case (int)MenuItemId.ShortageAdv:
                     str = "SHA";
                     break;
-                case 2052:
+                case (int)MenuItemId.ExcessAdv:
                     str = "EXA";
                     break;
-                case 2054:
+                case (int)MenuItemId.StockTransferPickList:
                     str = "STPL";
                     break;
-                case 2056:
+                case (int)MenuItemId.PhysicalStockCheck:
                     str = "PSC";
                     break;
-                case 2059:
+                case (int)MenuItemId.PhysicalStockEntry:
                     str = "PSE";
                     break;
-                case 2061:
+                case (int)MenuItemId.StockAudit:
                     str = "STA";
                     break;
-                case 2077:
+                case (int)MenuItemId.PurchaseRequisitions:
                     str = "PRQ";
                     break;
-                case 2079:
+                case (int)MenuItemId.PurchaseRequisitionsCancellation:
                     str = "PRQC";
                     break;
-                case 2083:
+                case (int)MenuItemId.ProformaPurchases:
                     str = "PP";
                     break;
-                case 2084:
+                case (int)MenuItemId.PurchaseIndents:
                     str = "PI";
                     break;
-                case 2086:
+                case (int)MenuItemId.PurchaseOrders:
                     str = "PO";
                     break;
-                case 2087:
+                case (int)MenuItemId.PurchaseOrdersAdvance:
                     str = "POA";
                     break;
-                case 2088:
+                case (int)MenuItemId.MaterialReceipts:
                     str = "MR";
                     break;
-                case 2090:
+                case (int)MenuItemId.PurchaseVouchers:
                     str = "PV";
                     break;
-                case 2092:
+                case (int)MenuItemId.PurchaseOrdersCancellation:
                     str = "POC";
                     break;
-                case 2094:
+                case (int)MenuItemId.MaterialReturns:
                     str = "MRT";
                     break;
-                case 2096:
+                case (int)MenuItemId.PurchaseReturns:
                     str = "PR";
                     break;
-                case 2098:
+                case (int)MenuItemId.DefineInventoryLevels:
                     str = "DIL";
                     break;
-                case 2100:
+                case (int)MenuItemId.DefinePurchasePrices:
                     str = "DPP";
                     break;
-                case 2102:
+                case (int)MenuItemId.DefinePreferredVendors:
                     str = "PVDR";
                     break;
-                case 2104:
+                case (int)MenuItemId.RejectedStockSentToHO:
                     str = "RSHO";
                     break;
-                case 2106:
+                case (int)MenuItemId.RejectedStockReceivedFromBranches:
                     str = "RSRB";
                     break;
-                case 2108:
+                case (int)MenuItemId.PurchaseReturnsAgainstRejectedStock:
                     str = "PRRS";
                     break;
-                case 2114:
+                case (int)MenuItemId.TokenSystem:
                     str = "TS";
                     break;
-                case 2116:
+                case (int)MenuItemId.PurchaseCFormIssues:
                     str = "CFI";
                     break;
-                case 2123:
+                case (int)MenuItemId.ProformaSales:
                     str = "PS";
                     break;
-                case 2126:
+                case (int)MenuItemId.SalesOrders:
                     str = "SO";
                     break;
-                case 2127:
+                case (int)MenuItemId.LoadSheet:
                     str = "LS";
                     break;
-                case 2128:
+                case (int)MenuItemId.Deliveries:
                     str = "DL";
                     break;
-                case 2130:
+                case (int)MenuItemId.SalesInvoices:
                     str = "SI";
                     break;
-                case 2131:
+                case (int)MenuItemId.AccountingPOS:
                     str = "POS";
                     break;
-                case 2132:
+                case (int)MenuItemId.SalesOrdersCancellation:
                     str = "SOC";
                     break;
-                case 2134:
+                case (int)MenuItemId.DeliveryReturns:
                     str = "DR";
                     break;
-                case 2136:
+                case (int)MenuItemId.SalesReturns:
                     str = "SR";
                     break;
-                case 2137:
+                case (int)MenuItemId.AccountingPOSReturns:
                     str = "POSRT";
                     break;
-                case 2138:
+                case (int)MenuItemId.TripSheet:
                     str = "RS";
                     break;
                 case 2141:
                     str = "ODE";
                     break;
-                case 2151:
+                case (int)MenuItemId.SalesInvoicesNI:
                     str = "SINI";
                     break;
-                case 2154:
+                case (int)MenuItemId.RootPlan:
                     str = "RP";
                     break;
-                case 2156:
+                case (int)MenuItemId.StockReplacement:
                     str = "SRP";
                     break;
-                case 2197:
+                case (int)MenuItemId.StockTransferRequest:
                     str = "STR";
                     break;
-                case 2198:
+                case (int)MenuItemId.ApproveStockTransferRequest:
                     str = "ASTR";
                     break;
-                case 2258:
+                case (int)MenuItemId.ShopPerformanceScoring:
                     str = "SPS";
                     break;
-                case 2259:
+                case (int)MenuItemId.MonthlyIncentives:
                     str = "MI";
                     break;
-                case 2161:
+                case (int)MenuItemId.MonthlyCommissionStructure:
                     str = "MCS";
                     break;
-                case 2171:
+                case (int)MenuItemId.AccShiftSystem:
                     str = "ASI";
                     break;
-                case 2282:
+                case (int)MenuItemId.AddSanctionedWorks:
                     str = "ASW";
                     break;
-                case 2283:
+                case (int)MenuItemId.Expenditure:
                     str = "EX";
                     break;
-                case 2285:
+                case (int)MenuItemId.CloseSanctionedWorks:
                     str = "CSW";
                     break;
-                case 2286:
+                case (int)MenuItemId.Refund:
                     str = "REX";
                     break;
-                case 2292:
+                case (int)MenuItemId.ProductionFWROpeningStock:
                     str = "OS";
                     break;
-                case 2293:
+                case (int)MenuItemId.ProductionFWRExcess:
                     str = "EXP";
                     break;
-                case 2294:
+                case (int)MenuItemId.ProductionFWRShortages:
                     str = "SH";
                     break;
                 case 2296:
                     str = "ST";
                     break;
-                case 2298:
+                case (int)MenuItemId.ProductionFWRStockTransferToBranch:
                     str = "STB";
                     break;
-                case 2299:
+                case (int)MenuItemId.ProductionFWRStockReceivedFromBranch:
                     str = "SRB";
                     break;
-                case 2300:
+                case (int)MenuItemId.ProductionFWRStockAdjustments:
                     str = "SA";
                     break;
-                case 2305:
+                case (int)MenuItemId.ProductionFWRMaterialReceipts:
                     str = "MR";
                     break;
-                case 2307:
+                case (int)MenuItemId.ProductionFWRPurchaseVoucher:
                     str = "PV";
                     break;
-                case 2310:
+                case (int)MenuItemId.ProductionFWRPurchaseReturns:
                     str = "PR";
                     break;
-                case 2316:
+                case (int)MenuItemId.ProductionPlanningPFWRSingle:
                     str = "PP";
                     break;
                 // 2316 and 2317 are adjacent ids that both give "PP"; 2083, 2358 and 2400 give it
                 // too.
-                case 2317:
+                case (int)MenuItemId.ProductionFWRProductionPlanning:
                     str = "PP";
                     break;
-                case 2319:
+                case (int)MenuItemId.ProductionFWRMaterialIssuesToProduction:
                     str = "MI";
                     break;
-                case 2321:
+                case (int)MenuItemId.ProductionFWRStagesExecution:
                     str = "SE";
                     break;
-                case 2323:
+                case (int)MenuItemId.ProductionFWRMaterialReceiptsFromProduction:
                     str = "MR";
                     break;
-                case 2331:
+                case (int)MenuItemId.ProductionFWRSalesOrder:
                     str = "SO";
                     break;
-                case 2335:
+                case (int)MenuItemId.ProductionFWRSalesInvoices:
                     str = "SI";
                     break;
-                case 2339:
+                case (int)MenuItemId.ProductionFWRSalesOrderCancellation:
                     str = "SOC";
                     break;
-                case 2343:
+                case (int)MenuItemId.ProductionFWRSalesReturns:
                     str = "SR";
                     break;
-                case 2414:
+                case (int)MenuItemId.MachineBreakDownRegister:
                     str = "MBR";
                     break;
-                case 2479:
+                case (int)MenuItemId.ImportVehicleTransferIn:
                     str = "ISTI";
                     break;
-                case 2480:
+                case (int)MenuItemId.ImportVehicleTransfer:
                     str = "IST";
                     break;
-                case 2481:
+                case (int)MenuItemId.ImportVehicleOpeningStock:
                     str = "IOP";
                     break;
-                case 2482:
+                case (int)MenuItemId.ImportMaterialReceipts:
                     str = "IMR";
                     break;
-                case 2484:
+                case (int)MenuItemId.ImportVehiclePurchaseVouchers:
                     str = "IPV";
                     break;
-                case 2487:
+                case (int)MenuItemId.ImportVehicleSalesInvoices:
                     str = "IVS";
                     break;
-                case 2489:
+                case (int)MenuItemId.ImportCustomerReceipts:
                     str = "ICR";
                     break;
-                case 2492:
+                case (int)MenuItemId.ImportSparesInvoices:
                     str = "ISI";
                     break;
-                case 2496:
+                case (int)MenuItemId.ImportServiceReceipts:
                     str = "ISR";
                     break;
-                case 2501:
+                case (int)MenuItemId.FootwearSalesInvoices:
                     str = "FSI";
                     break;
-                case 2507:
+                case (int)MenuItemId.RetailOpeningStock:
                     str = "OS";
                     break;
-                case 2510:
+                case (int)MenuItemId.RetailStockTransfer:
                     str = "ST";
                     break;
-                case 2512:
+                case (int)MenuItemId.RetailStockAdjustments:
                     str = "RSAD";
                     break;
-                case 2514:
+                case (int)MenuItemId.RetailPhysicalStockCheck:
                     str = "PSC";
                     break;
                 case 2516:
@@ -391,903 +393,903 @@ namespace TellaDex.Helpers
                 case 2518:
                     str = "RBSR";
                     break;
-                case 2506:
+                case (int)MenuItemId.RetailPurchaseVouchers:
                     str = "PV";
                     break;
-                case 2524:
+                case (int)MenuItemId.RetailPurchaseReturns:
                     str = "PRT";
                     break;
-                case 2502:
+                case (int)MenuItemId.RetailSalesInvoices:
                     str = "RSI";
                     break;
-                case 2532:
+                case (int)MenuItemId.RetailPOSUC:
                     str = "POS";
                     break;
-                case 2534:
+                case (int)MenuItemId.RetailPOSReturns:
                     str = "POSRT";
                     break;
                 case 2191:
                     str = "RP";
                     break;
-                case 2195:
+                case (int)MenuItemId.SevaServices:
                     str = "SS";
                     break;
-                case 2400:
+                case (int)MenuItemId.ProductionProductionPlanning:
                     str = "PP";
                     break;
-                case 2401:
+                case (int)MenuItemId.ProductionProductionOrder:
                     str = "PO";
                     break;
-                case 2402:
+                case (int)MenuItemId.MaterialIndentAgainstProductionOrder:
                     str = "MIAPO";
                     break;
-                case 2404:
+                case (int)MenuItemId.MaterialIssuesForProduction:
                     str = "MI";
                     break;
-                case 2405:
+                case (int)MenuItemId.MaterialReceiptsAgainstProductionOrder:
                     str = "MRAPO";
                     break;
-                case 2407:
+                case (int)MenuItemId.CloseProductionOrder:
                     str = "CPO";
                     break;
-                case 2408:
+                case (int)MenuItemId.ProductionMaterialIndentCancellation:
                     str = "CMI";
                     break;
-                case 2410:
+                case (int)MenuItemId.AssignStandardRatesToInventory:
                     str = "ASRTI";
                     break;
-                case 2412:
+                case (int)MenuItemId.AssignStandardRatesToFinishedProducts:
                     str = "ASRFG";
                     break;
-                case 2415:
+                case (int)MenuItemId.ProductionStockAdjustments:
                     str = "SA";
                     break;
-                case 2541:
+                case (int)MenuItemId.CommissionBooking:
                     str = "CB";
                     break;
-                case 2543:
+                case (int)MenuItemId.BillToCustomer:
                     str = "BTC";
                     break;
-                case 2552:
+                case (int)MenuItemId.GatePass:
                     str = "GP";
                     break;
-                case 2553:
+                case (int)MenuItemId.LorryReceipts:
                     str = "LR";
                     break;
-                case 2555:
+                case (int)MenuItemId.TransportContract:
                     str = "TC";
                     break;
-                case 2557:
+                case (int)MenuItemId.RakeHandling:
                     str = "RH";
                     break;
-                case 2559:
+                case (int)MenuItemId.LoadingAndUnloading:
                     str = "LAU";
                     break;
-                case 2561:
+                case (int)MenuItemId.SMOpeningStock:
                     str = "OS";
                     break;
-                case 2564:
+                case (int)MenuItemId.SMGoodsReceipts:
                     str = "GR";
                     break;
-                case 2565:
+                case (int)MenuItemId.SMPurchaseVouchers:
                     str = "SMPV";
                     break;
-                case 2566:
+                case (int)MenuItemId.SMPackaging:
                     str = "PA";
                     break;
-                case 2568:
+                case (int)MenuItemId.SMPOS:
                     str = "POS";
                     break;
-                case 2569:
+                case (int)MenuItemId.SMPOSReturns:
                     str = "POSRT";
                     break;
-                case 2571:
+                case (int)MenuItemId.SMPurchaseReturns:
                     str = "SMPR";
                     break;
-                case 2572:
+                case (int)MenuItemId.SMGoodsReturns:
                     str = "GRR";
                     break;
-                case 2573:
+                case (int)MenuItemId.SMExcess:
                     str = "EX";
                     break;
-                case 2574:
+                case (int)MenuItemId.SMShortages:
                     str = "SH";
                     break;
-                case 2576:
+                case (int)MenuItemId.SMStockTransferOut:
                     str = "STO";
                     break;
-                case 2577:
+                case (int)MenuItemId.SMStockTranferIN:
                     str = "STI";
                     break;
-                case 2578:
+                case (int)MenuItemId.PhysicalStockCheckForBarcodes:
                     str = "PSC";
                     break;
-                case 2591:
+                case (int)MenuItemId.VehicleIn:
                     str = "VIN";
                     break;
-                case 2593:
+                case (int)MenuItemId.VehicleOut:
                     str = "VO";
                     break;
-                case 2603:
+                case (int)MenuItemId.AdditionalFeeReceivables:
                     str = "AFS";
                     break;
-                case 2606:
+                case (int)MenuItemId.ClassTimeTable:
                     str = "CTT";
                     break;
-                case 2607:
+                case (int)MenuItemId.TeacherTimeTable:
                     str = "TTT";
                     break;
-                case 2608:
+                case (int)MenuItemId.AssignClassesforAbsentTeachers:
                     str = "ABT";
                     break;
-                case 2609:
+                case (int)MenuItemId.AssignAggregateGradeStructurestoClasses:
                     str = "AGC";
                     break;
-                case 2617:
+                case (int)MenuItemId.AssignMarksStructures:
                     str = "AMS";
                     break;
-                case 2619:
+                case (int)MenuItemId.AssignExamTimeTables:
                     str = "AETT";
                     break;
-                case 2621:
+                case (int)MenuItemId.StudentRegistrationForm:
                     str = "SRF";
                     break;
-                case 2622:
+                case (int)MenuItemId.StudentAdmission:
                     str = "SA";
                     break;
-                case 2624:
+                case (int)MenuItemId.ExamFeeCollections:
                     str = "EFC";
                     break;
-                case 2626:
+                case (int)MenuItemId.FeeCollections:
                     str = "FC";
                     break;
-                case 2628:
+                case (int)MenuItemId.SchoolMaterialIssue:
                     str = "SMI";
                     break;
-                case 2630:
+                case (int)MenuItemId.StudentClassTransfer:
                     str = "SCT";
                     break;
-                case 2631:
+                case (int)MenuItemId.IssueTC:
                     str = "ITC";
                     break;
-                case 2632:
+                case (int)MenuItemId.FeeCancellation:
                     str = "FCAN";
                     break;
-                case 2633:
+                case (int)MenuItemId.IssueBonafied:
                     str = "IBF";
                     break;
-                case 2634:
+                case (int)MenuItemId.StudentSectionTransfer:
                     str = "SST";
                     break;
-                case 2638:
+                case (int)MenuItemId.NoticeBoard:
                     str = "NB";
                     break;
-                case 2651:
+                case (int)MenuItemId.StaffAttendanceDaily:
                     str = "SFAD";
                     break;
-                case 2654:
+                case (int)MenuItemId.StudentsAttendanceDaily:
                     str = "SAD";
                     break;
-                case 2655:
+                case (int)MenuItemId.StudentsAttendancePeriodic:
                     str = "SAP";
                     break;
-                case 2658:
+                case (int)MenuItemId.ExamwiseAttendance:
                     str = "EWA";
                     break;
-                case 2666:
+                case (int)MenuItemId.IssueHallTickets:
                     str = "IHT";
                     break;
-                case 2668:
+                case (int)MenuItemId.GradesEntrySubjectWise:
                     str = "SWGE";
                     break;
-                case 2670:
+                case (int)MenuItemId.MarksEntrySubjectWise:
                     str = "SWE";
                     break;
-                case 2671:
+                case (int)MenuItemId.MarksEntryStudentWise:
                     str = "MS";
                     break;
-                case 2673:
+                case (int)MenuItemId.BooksIssuetoStudent:
                     str = "BIS";
                     break;
-                case 2674:
+                case (int)MenuItemId.BooksReceivedfromStudent:
                     str = "BRS";
                     break;
                 // Ids in the 2000000 range sit among the four-digit ids in the same switch; the
                 // int parameter holds them without overflow.
-                case 2000102:
+                case (int)MenuItemId.ECMEnquiry:
                     str = "EQ";
                     break;
-                case 2000103:
+                case (int)MenuItemId.ECMAdmissionStatus:
                     str = "AS";
                     break;
-                case 2000104:
+                case (int)MenuItemId.ECMApplication:
                     str = "ADM";
                     break;
-                case 2000106:
+                case (int)MenuItemId.ECMFeeCollection:
                     str = "FC";
                     break;
-                case 2702:
+                case (int)MenuItemId.Payroll_EmployeeOpeningInfo:
                     str = "EOI";
                     break;
-                case 2706:
+                case (int)MenuItemId.Payroll_EmploymentRevisions:
                     str = "ERS";
                     break;
                 case 2705:
                     str = "AEP";
                     break;
-                case 2721:
+                case (int)MenuItemId.Payroll_EmployeeDailyAttendance:
                     str = "EDA";
                     break;
-                case 2722:
+                case (int)MenuItemId.Payroll_PeriodicAttendanceLeaves:
                     str = "EPA";
                     break;
-                case 2726:
+                case (int)MenuItemId.Payroll_GeneratePayslip:
                     str = "GPS";
                     break;
-                case 2727:
+                case (int)MenuItemId.Payroll_GenerateBulkPayslip:
                     str = "GPSB";
                     break;
-                case 2728:
+                case (int)MenuItemId.Payroll_OverTimeAttendance:
                     str = "OTA";
                     break;
-                case 2729:
+                case (int)MenuItemId.Payroll_UnHoldPaySlip:
                     str = "UHT";
                     break;
-                case 2730:
+                case (int)MenuItemId.Payroll_AdhocEarningsAndDeductions:
                     str = "AED";
                     break;
-                case 2731:
+                case (int)MenuItemId.Payroll_OpeningLoans:
                     str = "PL";
                     break;
-                case 2734:
+                case (int)MenuItemId.Payroll_LoansPreClosure:
                     str = "LPC";
                     break;
-                case 2735:
+                case (int)MenuItemId.PayrollAdvances:
                     str = "PA";
                     break;
-                case 2755:
+                case (int)MenuItemId.KOT:
                     str = "KOT";
                     break;
-                case 2756:
+                case (int)MenuItemId.KOTCancellations:
                     // Not every code is upper-case; "Cancel", "Bill", "Coll" and "Leave" are
                     // stored in mixed case, so a comparison against these values must keep case as
                     // it is.
                     str = "Cancel";
                     break;
-                case 2758:
+                case (int)MenuItemId.ImageWiseKitchenDisplay:
                     str = "IWKD";
                     break;
-                case 2762:
+                case (int)MenuItemId.KOTBills:
                     str = "Bill";
                     break;
-                case 2763:
+                case (int)MenuItemId.KOTBillCollections:
                     str = "Coll";
                     break;
-                case 2765:
+                case (int)MenuItemId.TakeAway:
                     str = "TA";
                     break;
-                case 2766:
+                case (int)MenuItemId.HomeDelivery:
                     str = "HD";
                     break;
-                case 2767:
+                case (int)MenuItemId.StockAdjustment:
                     str = "SA";
                     break;
-                case 2768:
+                case (int)MenuItemId.TableTransfer:
                     str = "TT";
                     break;
-                case 2772:
+                case (int)MenuItemId.RoomCheckIn:
                     str = "RCI";
                     break;
-                case 2774:
+                case (int)MenuItemId.RoomCheckOut:
                     str = "RCO";
                     break;
-                case 2776:
+                case (int)MenuItemId.RoomStatusUpdation:
                     str = "RSU";
                     break;
-                case 2778:
+                case (int)MenuItemId.RoomReservation:
                     str = "RR";
                     break;
-                case 2779:
+                case (int)MenuItemId.RoomReservationCancellation:
                     str = "RRC";
                     break;
-                case 2780:
+                case (int)MenuItemId.RoomTransfer:
                     str = "RT";
                     break;
-                case 2781:
+                case (int)MenuItemId.RoomShift:
                     str = "RS";
                     break;
                 // 2781 and 2782 both give "RS", the same code as 2138.
-                case 2782:
+                case (int)MenuItemId.RoomServices:
                     str = "RS";
                     break;
-                case 2784:
+                case (int)MenuItemId.RoomReceipts:
                     str = "RRC";
                     break;
-                case 2786:
+                case (int)MenuItemId.RoomRetrieval:
                     str = "RRT";
                     break;
-                case 2787:
+                case (int)MenuItemId.GroupCheckIn:
                     str = "GCI";
                     break;
-                case 2788:
+                case (int)MenuItemId.GroupCheckOut:
                     str = "GCO";
                     break;
-                case 2789:
+                case (int)MenuItemId.GroupReservation:
                     str = "GR";
                     break;
-                case 2791:
+                case (int)MenuItemId.LaundryReceipts:
                     str = "LR";
                     break;
-                case 2792:
+                case (int)MenuItemId.LaundryCancellation:
                     str = "LC";
                     break;
-                case 2795:
+                case (int)MenuItemId.ConferenceHallBooking:
                     str = "CHB";
                     break;
-                case 2797:
+                case (int)MenuItemId.ConferenceHallCheckIn:
                     str = "CHI";
                     break;
-                case 2798:
+                case (int)MenuItemId.ConferenceHallCheckOut:
                     str = "CHO";
                     break;
-                case 2801:
+                case (int)MenuItemId.HSPAppointmentsBooking:
                     str = "HAB";
                     break;
-                case 2803:
+                case (int)MenuItemId.HSPAppointmentBookingCancellation:
                     str = "HABC";
                     break;
-                case 2804:
+                case (int)MenuItemId.HSPOutPatients:
                     str = "OP";
                     break;
                 case 2805:
                     str = "OPR";
                     break;
-                case 2806:
+                case (int)MenuItemId.HSPIPRegistration:
                     str = "IPRG";
                     break;
-                case 2808:
+                case (int)MenuItemId.HSPOPOtherServicesReceipts:
                     str = "OPOS";
                     break;
-                case 2810:
+                case (int)MenuItemId.HSPIPSearch:
                     str = "PS";
                     break;
-                case 2812:
+                case (int)MenuItemId.HSPInvestigationRequests:
                     str = "INRQ";
                     break;
-                case 2814:
+                case (int)MenuItemId.HSPInvestigationsRequestsCancellations:
                     str = "INRC";
                     break;
-                case 2816:
+                case (int)MenuItemId.HSPInvestigationReceipts:
                     str = "INRE";
                     break;
-                case 2817:
+                case (int)MenuItemId.HSPInvestigationPendingBillsCollection:
                     str = "INPB";
                     break;
-                case 2818:
+                case (int)MenuItemId.HSPInvestigationsResult:
                     str = "INR";
                     break;
-                case 2819:
+                case (int)MenuItemId.HSPMedicinesOpeningStock:
                     str = "MOS";
                     break;
-                case 2820:
+                case (int)MenuItemId.HSPMedicinesPurchaseVouchers:
                     str = "MPV";
                     break;
-                case 2821:
+                case (int)MenuItemId.HSPMedicinesPurchaseReturns:
                     str = "MPR";
                     break;
-                case 2822:
+                case (int)MenuItemId.HSPMedicinesRequests:
                     str = "MRQ";
                     break;
-                case 2824:
+                case (int)MenuItemId.HSPMedicinesRequestsCancellations:
                     str = "MRC";
                     break;
-                case 2826:
+                case (int)MenuItemId.HSPMedicinesSales:
                     str = "MRE";
                     break;
-                case 2828:
+                case (int)MenuItemId.HSPMedicinesReturn:
                     str = "MRR";
                     break;
-                case 2829:
+                case (int)MenuItemId.HSPPatientReceiptsRequest:
                     str = "PRR";
                     break;
-                case 2830:
+                case (int)MenuItemId.HSPPatientReceipts:
                     str = "HPR";
                     break;
-                case 2831:
+                case (int)MenuItemId.HSPPatientReceiptsRequestCancellations:
                     str = "PRRC";
                     break;
-                case 2832:
+                case (int)MenuItemId.HSPPatientPayment:
                     str = "HPP";
                     break;
-                case 2834:
+                case (int)MenuItemId.HSPRoomAllocation:
                     str = "HRA";
                     break;
-                case 2836:
+                case (int)MenuItemId.HSPRoomTransfer:
                     str = "HRT";
                     break;
-                case 2839:
+                case (int)MenuItemId.HSPOperationBookings:
                     str = "OB";
                     break;
-                case 2840:
+                case (int)MenuItemId.HSPOperationBookingsCancellation:
                     str = "OBC";
                     break;
-                case 2841:
+                case (int)MenuItemId.HSPOperationReceipts:
                     str = "OR";
                     break;
-                case 2843:
+                case (int)MenuItemId.HSPDoctorVisitsRequest:
                     str = "DVR";
                     break;
-                case 2844:
+                case (int)MenuItemId.HSPDoctorVisitsCancellation:
                     str = "DVC";
                     break;
-                case 2845:
+                case (int)MenuItemId.HSPDoctorVisits:
                     str = "DV";
                     break;
-                case 2848:
+                case (int)MenuItemId.HSPOtherServicesRequests:
                     str = "OSRQ";
                     break;
-                case 2850:
+                case (int)MenuItemId.HSPOtherServicesRequestsCancellations:
                     str = "OSRC";
                     break;
-                case 2852:
+                case (int)MenuItemId.HSPOtherServicesReceipts:
                     str = "OSRE";
                     break;
-                case 2855:
+                case (int)MenuItemId.HSPFinalBill:
                     str = "HFB";
                     break;
-                case 2857:
+                case (int)MenuItemId.HSPDischargeSummery:
                     str = "HDS";
                     break;
-                case 2861:
+                case (int)MenuItemId.InvestigationsRegistration:
                     str = "INV";
                     break;
-                case 2863:
+                case (int)MenuItemId.Bookings:
                     str = "BKNG";
                     break;
                 case 2865:
                     str = "JWA";
                     break;
-                case 2866:
+                case (int)MenuItemId.TmsDeliveries:
                     str = "DELV";
                     break;
-                case 2868:
+                case (int)MenuItemId.Expenses:
                     str = "EXP";
                     break;
-                case 2881:
+                case (int)MenuItemId.Agreements:
                     str = "AG";
                     break;
-                case 2882:
+                case (int)MenuItemId.FinanceReceipts:
                     str = "FR";
                     break;
-                case 2883:
+                case (int)MenuItemId.FinanceReceiptsMultiple:
                     str = "FRM";
                     break;
-                case 2887:
+                case (int)MenuItemId.AgrementsStatus:
                     str = "AS";
                     break;
-                case 2889:
+                case (int)MenuItemId.AgreementPenaltiesandCharges:
                     str = "APC";
                     break;
-                case 2891:
+                case (int)MenuItemId.FinanceReceiptsSettlement:
                     str = "FRS";
                     break;
-                case 2894:
+                case (int)MenuItemId.ChitFundopening:
                     str = "CFO";
                     break;
-                case 2895:
+                case (int)MenuItemId.ChitFundAgreements:
                     str = "CFA";
                     break;
-                case 2896:
+                case (int)MenuItemId.ChitFundAuction:
                     str = "CFAC";
                     break;
-                case 2897:
+                case (int)MenuItemId.ChitFundReceipts:
                     str = "CFR";
                     break;
-                case 2898:
+                case (int)MenuItemId.PaymentToMember:
                     str = "PTM";
                     break;
-                case 2899:
+                case (int)MenuItemId.AgentCommissionPayment:
                     str = "ACMP";
                     break;
-                case 2951:
+                case (int)MenuItemId.Auto_ServiceAppointment:
                     str = "SA";
                     break;
-                case 2953:
+                case (int)MenuItemId.Auto_ServiceEstimations:
                     str = "SE";
                     break;
-                case 2955:
+                case (int)MenuItemId.Auto_JobcardBookings:
                     str = "JB";
                     break;
-                case 2956:
+                case (int)MenuItemId.Auto_SparesRequest:
                     str = "SPR";
                     break;
-                case 2957:
+                case (int)MenuItemId.Auto_SparesIssues:
                     str = "SPI";
                     break;
-                case 2959:
+                case (int)MenuItemId.Auto_SparesReturns:
                     str = "SPRR";
                     break;
-                case 2961:
+                case (int)MenuItemId.Auto_JobcardInvoices:
                     str = "JI";
                     break;
-                case 2963:
+                case (int)MenuItemId.Auto_ServiceAppointmentsCancelation:
                     str = "SAC";
                     break;
-                case 2971:
+                case (int)MenuItemId.Auto_VehicleServiceReceipts:
                     str = "VR";
                     break;
-                case 2967:
+                case (int)MenuItemId.Auto_WarrantyClaims:
                     str = "WC";
                     break;
-                case 2969:
+                case (int)MenuItemId.Auto_WarrantyClaimsReceipts:
                     str = "WCR";
                     break;
-                case 2974:
+                case (int)MenuItemId.Auto_CustomerData:
                     str = "CD";
                     break;
-                case 2976:
+                case (int)MenuItemId.Auto_FeedBackFromCustomer:
                     str = "FBC";
                     break;
-                case 2984:
+                case (int)MenuItemId.ProductionProcessManual:
                     str = "PPM";
                     break;
-                case 2986:
+                case (int)MenuItemId.Auto_ReceiveDocuments:
                     str = "RD";
                     break;
-                case 2988:
+                case (int)MenuItemId.Auto_InsuranceCompanyEstimation:
                     str = "ICE";
                     break;
-                case 2989:
+                case (int)MenuItemId.JobWorkExecution:
                     str = "JWE";
                     break;
-                case 2990:
+                case (int)MenuItemId.Auto_JobcardProformaInvoice:
                     str = "ICPI";
                     break;
-                case 2992:
+                case (int)MenuItemId.Auto_JobcardBookingCancellation:
                     str = "JBC";
                     break;
-                case 2994:
+                case (int)MenuItemId.Auto_JobcardInvoicesReturns:
                     str = "JIR";
                     break;
-                case 2902:
+                case (int)MenuItemId.Auto_VehicleOpeningStock:
                     str = "VOS";
                     break;
-                case 2906:
+                case (int)MenuItemId.Auto_VehiclePurchaseOrders:
                     str = "VPO";
                     break;
-                case 2946:
+                case (int)MenuItemId.Auto_VehicleTransferToBranch:
                     str = "VTB";
                     break;
-                case 2947:
+                case (int)MenuItemId.Auto_VehicleReceivedFromBranch:
                     str = "VRB";
                     break;
-                case 2908:
+                case (int)MenuItemId.Auto_VehicleReceipts:
                     str = "VR";
                     break;
-                case 2910:
+                case (int)MenuItemId.Auto_VehiclePurchaseVouchers:
                     str = "VPV";
                     break;
-                case 2912:
+                case (int)MenuItemId.Auto_VehiclePurchaseOrdersCancellation:
                     str = "VPOC";
                     break;
-                case 2914:
+                case (int)MenuItemId.Auto_VehicleReceiptsReturns:
                     str = "VRT";
                     break;
-                case 2916:
+                case (int)MenuItemId.Auto_VehiclePurchaseReturns:
                     str = "VPRT";
                     break;
-                case 2920:
+                case (int)MenuItemId.Auto_PDIJobcardBookings:
                     str = "PDIJB";
                     break;
-                case 2921:
+                case (int)MenuItemId.Auto_PDISparesIssues:
                     str = "PDISI";
                     break;
-                case 2922:
+                case (int)MenuItemId.Auto_PDISparesReturns:
                     str = "PDISR";
                     break;
-                case 2923:
+                case (int)MenuItemId.Auto_ClosePDIJobcard:
                     str = "PDICLS";
                     break;
-                case 2924:
+                case (int)MenuItemId.Auto_PDIClaimSent:
                     str = "PDICS";
                     break;
-                case 2925:
+                case (int)MenuItemId.Auto_PDIClaimReceived:
                     str = "PDICR";
                     break;
-                case 2929:
+                case (int)MenuItemId.Auto_VehicleProforma:
                     str = "VP";
                     break;
-                case 2931:
+                case (int)MenuItemId.Auto_VehicleBookings:
                     str = "VB";
                     break;
-                case 2933:
+                case (int)MenuItemId.Auto_VehicleAllotment:
                     str = "VD";
                     break;
-                case 2935:
+                case (int)MenuItemId.Auto_VehicleSalesInvoices:
                     str = "VSI";
                     break;
-                case 2937:
+                case (int)MenuItemId.Auto_VehicleBookingsCancellation:
                     str = "VBC";
                     break;
-                case 2939:
+                case (int)MenuItemId.Auto_VehicleAllotmentReturns:
                     str = "VDR";
                     break;
-                case 2941:
+                case (int)MenuItemId.Auto_VehicleSalesReturns:
                     str = "VSRT";
                     break;
-                case 2201:
+                case (int)MenuItemId.StockTransfersBetweenBins:
                     str = "STBB";
                     break;
-                case 2203:
+                case (int)MenuItemId.StockTransferToBranch:
                     str = "STB";
                     break;
-                case 2205:
+                case (int)MenuItemId.StockReceivedFromBranch:
                     str = "SRB";
                     break;
-                case 2207:
+                case (int)MenuItemId.FundsTransferToBranch:
                     str = "FTB";
                     break;
-                case 2209:
+                case (int)MenuItemId.FundsReceivedFromBranch:
                     str = "FRB";
                     break;
-                case 2220:
+                case (int)MenuItemId.ChequeDepositSlip:
                     str = "CQDS";
                     break;
-                case 2222:
+                case (int)MenuItemId.CashDepositSlip:
                     str = "CDS";
                     break;
-                case 2020:
+                case (int)MenuItemId.ImportDerivedScreen:
                     str = "MJE";
                     break;
-                case 2214:
+                case (int)MenuItemId.ImportMCPControl:
                     str = "MCPC";
                     break;
-                case 2230:
+                case (int)MenuItemId.GiftVouchersIssue:
                     str = "GVI";
                     break;
-                case 2871:
+                case (int)MenuItemId.GoldFinanceAgreements:
                     str = "GFA";
                     break;
-                case 2878:
+                case (int)MenuItemId.InterestCollection:
                     str = "GFR";
                     break;
                 case 2872:
                     str = "HLR";
                     break;
-                case 2873:
+                case (int)MenuItemId.HandLoanAgreements:
                     str = "HLA";
                     break;
-                case 2874:
+                case (int)MenuItemId.HandLoanClosing:
                     str = "HLC";
                     break;
-                case 2875:
+                case (int)MenuItemId.DailyFinanceAgreements:
                     str = "DFA";
                     break;
-                case 2876:
+                case (int)MenuItemId.DailyFinanceClosing:
                     str = "DFC";
                     break;
-                case 2893:
+                case (int)MenuItemId.AgreementsSettlement:
                     str = "AGS";
                     break;
-                case 2351:
+                case (int)MenuItemId.ProductionOpeningStock:
                     str = "OS";
                     break;
-                case 2352:
+                case (int)MenuItemId.ProductionExcess:
                     str = "EX";
                     break;
-                case 2353:
+                case (int)MenuItemId.ProductionShortages:
                     str = "SH";
                     break;
-                case 2354:
+                case (int)MenuItemId.ProductionInternalConsumption:
                     str = "IC";
                     break;
-                case 2355:
+                case (int)MenuItemId.ProductionStockTransfers:
                     str = "ST";
                     break;
-                case 2356:
+                case (int)MenuItemId.ProductionStockTransferToBranch:
                     str = "STB";
                     break;
-                case 2357:
+                case (int)MenuItemId.ProductionStockReceivedFromBranch:
                     str = "SRB";
                     break;
-                case 2358:
+                case (int)MenuItemId.ProductionProformaPurchases:
                     str = "PP";
                     break;
-                case 2360:
+                case (int)MenuItemId.ProductionPurchaseEnquiry:
                     str = "PE";
                     break;
-                case 2361:
+                case (int)MenuItemId.ProductionPurchaseQuotations:
                     str = "PQ";
                     break;
-                case 2362:
+                case (int)MenuItemId.ProductionCompareQuotations:
                     str = "CQ";
                     break;
-                case 2364:
+                case (int)MenuItemId.ProductionPurchaseOrders:
                     str = "PO";
                     break;
-                case 2366:
+                case (int)MenuItemId.ProductionMaterialReceipts:
                     str = "MR";
                     break;
-                case 2368:
+                case (int)MenuItemId.ProductionPurchaseVouchers:
                     str = "PV";
                     break;
-                case 2369:
+                case (int)MenuItemId.ProductionAdditionalDiscAndPurchase:
                     str = "PADP";
                     break;
-                case 2370:
+                case (int)MenuItemId.ProductionPurchaseEnquiryCancellation:
                     str = "EC";
                     break;
-                case 2371:
+                case (int)MenuItemId.ProductionPurchaseQuotationsCancellation:
                     str = "CQ";
                     break;
-                case 2372:
+                case (int)MenuItemId.ProductionPurchaseOrderCancellation:
                     str = "POC";
                     break;
-                case 2374:
+                case (int)MenuItemId.ProductionMaterialReturns:
                     str = "MRT";
                     break;
-                case 2376:
+                case (int)MenuItemId.ProductionPurchaseReturns:
                     str = "PR";
                     break;
-                case 2377:
+                case (int)MenuItemId.AdditionalDiscountReceived:
                     str = "ADR";
                     break;
-                case 2378:
+                case (int)MenuItemId.OpeningBalanceForExciseCG:
                     str = "OBFECG";
                     break;
-                case 2380:
+                case (int)MenuItemId.OpeningBalanceMouldWise:
                     str = "OBMW";
                     break;
-                case 2383:
+                case (int)MenuItemId.ProductionProformaSales:
                     str = "PS";
                     break;
-                case 2385:
+                case (int)MenuItemId.ProductionSalesOrders:
                     str = "SO";
                     break;
-                case 2387:
+                case (int)MenuItemId.ProductionDeliveries:
                     str = "DL";
                     break;
-                case 2389:
+                case (int)MenuItemId.ProductionSalesInvoices:
                     str = "SI";
                     break;
-                case 2391:
+                case (int)MenuItemId.ProductionSalesOrdersCancellation:
                     str = "SOC";
                     break;
-                case 2393:
+                case (int)MenuItemId.ProductionDeliveryReturns:
                     str = "DR";
                     break;
-                case 2395:
+                case (int)MenuItemId.ProductionSalesReturns:
                     str = "SR";
                     break;
-                case 2397:
+                case (int)MenuItemId.CaptiveInvoices:
                     str = "SI";
                     break;
-                case 2420:
+                case (int)MenuItemId.ProductionTaxPayments:
                     str = "TP";
                     break;
-                case 2421:
+                case (int)MenuItemId.ProductionTaxAdjustments:
                     str = "TA";
                     break;
-                case 2422:
+                case (int)MenuItemId.CFormReceipts:
                     str = "CFR";
                     break;
-                case 2423:
+                case (int)MenuItemId.CFormIssues:
                     str = "CFI";
                     break;
-                case 2425:
+                case (int)MenuItemId.JobworkPlanning:
                     str = "JP";
                     break;
-                case 2426:
+                case (int)MenuItemId.MaterialIssuestoJobwork:
                     str = "MIJ";
                     break;
-                case 2427:
+                case (int)MenuItemId.MaterialReceiptsfromJobwork:
                     str = "MRJ";
                     break;
-                case 2428:
+                case (int)MenuItemId.InvoiceAgainstJobwork:
                     str = "IAJ";
                     break;
-                case 2429:
+                case (int)MenuItemId.CloseJobworkOrder:
                     str = "CJO";
                     break;
-                case 2430:
+                case (int)MenuItemId.MaterialReturnFromJobwork:
                     str = "MRFJW";
                     break;
-                case 2432:
+                case (int)MenuItemId.JobworkPlanningIn:
                     str = "JPI";
                     break;
-                case 2434:
+                case (int)MenuItemId.RMReceivedForJWIn:
                     str = "RMRJI";
                     break;
-                case 2436:
+                case (int)MenuItemId.MaterialIssuesToProductionForJWIn:
                     str = "MIPJI";
                     break;
-                case 2437:
+                case (int)MenuItemId.MaterialReceiptsFromProductionForJWIn:
                     str = "MRPJI";
                     break;
-                case 2438:
+                case (int)MenuItemId.MaterialReturnToJobwork:
                     str = "MRTJW";
                     break;
-                case 2439:
+                case (int)MenuItemId.DeliveryNoteJBIn:
                     str = "DNJI";
                     break;
-                case 2441:
+                case (int)MenuItemId.JobworkInvoice:
                     str = "IJI";
                     break;
-                case 2443:
+                case (int)MenuItemId.CloseJobworkPlanningIn:
                     str = "CJPI";
                     break;
-                case 2447:
+                case (int)MenuItemId.FFormReceiptsUC:
                     str = "FFR";
                     break;
-                case 2448:
+                case (int)MenuItemId.FFormIssuesUC:
                     str = "FFI";
                     break;
-                case 2449:
+                case (int)MenuItemId.SeviceTaxPaymentsUC:
                     str = "STP";
                     break;
-                case 2452:
+                case (int)MenuItemId.ProductionDeliveriesNewUC:
                     str = "PDS";
                     break;
-                case 2454:
+                case (int)MenuItemId.GoodsReturnedAgainestDeliveryUC:
                     str = "GRAD";
                     break;
-                case 2716:
+                case (int)MenuItemId.Payroll_ProcessLeaveApplications:
                     str = "Leave";
                     break;
                 // The 9000-range ids are looked up exactly like the others; their range has no
                 // special meaning in this method.
-                case 9211:
+                case (int)MenuItemId.LuggageBooking:
                     str = "LBK";
                     break;
-                case 9213:
+                case (int)MenuItemId.LuggageDelivery:
                     str = "LD";
                     break;
-                case 9271:
+                case (int)MenuItemId.CloakRoomAndLockerBookings:
                     str = "CRB";
                     break;
-                case 9273:
+                case (int)MenuItemId.CloakRoomAndLockerDeliveries:
                     str = "CRD";
                     break;
-                case 9948:
+                case (int)MenuItemId.FinancialYearEnd:
                     str = "FYE";
                     break;
-                case 9963:
+                case (int)MenuItemId.BonusPoints:
                     str = "BP";
                     break;
-                case 9241:
+                case (int)MenuItemId.HallIn:
                     str = "HI";
                     break;
-                case 9243:
+                case (int)MenuItemId.HallOut:
                     str = "HO";
                     break;
-                case 9301:
+                case (int)MenuItemId.JewelleryOpeningStock:
                     str = "JOS";
                     break;
-                case 9302:
+                case (int)MenuItemId.JewelleryShortages:
                     str = "JSH";
                     break;
-                case 9303:
+                case (int)MenuItemId.JewelleryPurchaseVouchers:
                     str = "JPV";
                     break;
-                case 9304:
+                case (int)MenuItemId.JewelleryStockTransfer:
                     str = "JST";
                     break;
-                case 9305:
+                case (int)MenuItemId.JewellerySalesOrders:
                     str = "JSO";
                     break;
-                case 9307:
+                case (int)MenuItemId.JewellerySalesInvoices:
                     str = "JSI";
                     break;
-                case 9310:
+                case (int)MenuItemId.JewellerySalesReturns:
                     str = "JSR";
                     break;
-                case 9313:
+                case (int)MenuItemId.JewelleryPurchaseReturns:
                     str = "JPR";
                     break;
-                case 9314:
+                case (int)MenuItemId.JewelleryOldGoldCreditVoucher:
                     str = "JOG";
                     break;
-                case 9837:
+                case (int)MenuItemId.LoyalityOpeningBalance:
                     str = "LOB";
                     break;
             }
