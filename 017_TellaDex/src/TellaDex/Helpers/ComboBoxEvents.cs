@@ -53,7 +53,7 @@ namespace TellaDex.Helpers
         {
             // Branch lists (type group 1101) are built from the branches allowed to the logged-in
             // user and filtered here, not by the general lookup.
-            if (colData.MstTypeGroup.Id.Equals(1101L))
+            if (colData.MstTypeGroup.Id.Equals((long)MstTypeGroups.Branches))
             {
                 List<CommonMstData> links = new List<CommonMstData>();
                 GetMstListHelper helper = new GetMstListHelper();
