@@ -707,7 +707,7 @@ namespace GarbeVik
                 // gathers such rows as roots. Either way the row is marked GroupId 1.
                 if (data.BaseData.ParentId == 0)
                 {
-                    if (data.BaseData.TypeId != 1000)
+                    if (data.BaseData.TypeId != (int)Enums.MstTypeId.ControlAccounts)
                     {
                         data.BaseData.ParentId = data.BaseData.TypeId;
                     }
