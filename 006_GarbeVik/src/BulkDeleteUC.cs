@@ -256,7 +256,7 @@ namespace GarbeVik
                     List<ReportCMD> itemsSource = lookUp.ItemsSource as List<ReportCMD>;
                     if (itemsSource != null && itemsSource.Count == 0)
                     {
-                        List<LandevelMenuItemData> data = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2)).ToList();
+                        List<LandevelMenuItemData> data = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Transactions)).ToList();
                         if (data != null)
                         {
                             for (int i = 0; i < data.Count; i++)

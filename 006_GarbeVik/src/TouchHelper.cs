@@ -412,7 +412,7 @@ public class TouchHelper
 
         // Reports from every module count here, so the Reports button shows even when none belong
         // to moduleName.
-        List<LandevelMenuItemData> reportsList = _userMenuList.Where(x => x.MenuItemTypeId.Equals(3)).ToList();
+        List<LandevelMenuItemData> reportsList = _userMenuList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Reports)).ToList();
         
         if (reportsList != null && reportsList.Count > 0)
         {
@@ -483,7 +483,7 @@ public class TouchHelper
             int imageIndex = 0;
 
             // Type 2 rows are transactions and type 3 rows are reports.
-            List<LandevelMenuItemData> transList = _userMenuList.Where(x => x.MenuItemTypeId.Equals(2)).ToList();
+            List<LandevelMenuItemData> transList = _userMenuList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Transactions)).ToList();
 
             for (int i = 0; i < transList.Count; i++)
             {
@@ -599,7 +599,7 @@ public class TouchHelper
                         #endregion
                     }
 
-                    if (transList[i].MenuItemTypeId == 2)
+                    if (transList[i].MenuItemTypeId == (int)MenuItemTypeId.Transactions)
                     {
                         sp.Children.Add(btn);
                     }
@@ -728,7 +728,7 @@ public class TouchHelper
 
         // The list is filtered on moduleName, the module the Reports button was tagged with, and
         // moduleName also reaches the Return button's tag.
-        List<LandevelMenuItemData> reportsMenusList = _userMenuList.Where(x => x.Module.Equals(moduleName) && x.MenuItemTypeId.Equals(3)).ToList();
+        List<LandevelMenuItemData> reportsMenusList = _userMenuList.Where(x => x.Module.Equals(moduleName) && x.MenuItemTypeId.Equals((int)MenuItemTypeId.Reports)).ToList();
         
         ScrollViewer scrollViewer = new ScrollViewer();
         scrollViewer.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
@@ -870,7 +870,7 @@ public class TouchHelper
 
                 btn.Click += UserScreenClick;
 
-                if (reportsMenusList[i].MenuItemTypeId == 3)
+                if (reportsMenusList[i].MenuItemTypeId == (int)MenuItemTypeId.Reports)
                 {
                     sp.Children.Add(btn);
                 }
@@ -942,7 +942,7 @@ public class TouchHelper
     /// </summary>
     private UIElement GetUCData(LandevelMenuItemData fmData)
     {
-        if(fmData.MenuItemTypeId == 3)
+        if(fmData.MenuItemTypeId == (int)MenuItemTypeId.Reports)
         {
             string transID = fmData.ExistingTransactionId;
             // A positive BaseMenuItemId replaces the row's ExistingTransactionId with the one

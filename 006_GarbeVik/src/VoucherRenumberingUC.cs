@@ -102,7 +102,7 @@ namespace GarbeVik
                     // items of type 2, with Module as Code and SubModule as Description.
                     if (isMenuItemIdIdsList != null && isMenuItemIdIdsList.Count == 0)
                     {
-                        List<LandevelMenuItemData> transCategoryDtls = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2)).ToList();
+                        List<LandevelMenuItemData> transCategoryDtls = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Transactions)).ToList();
                         if (transCategoryDtls != null && transCategoryDtls.Count > 0)
                         {
                             for (int item = 0; item < transCategoryDtls.Count; item++)

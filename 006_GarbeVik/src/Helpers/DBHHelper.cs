@@ -4,6 +4,7 @@ using TeltaZa.ControlFactory;
 using FI_DashboardLib.Views;
 using BelveLin.Helpers;
 using CalroVio;
+using CalroVio.Enums;
 using TellaDex.Helpers;
 using BranoVo;
 using GarbeVik;
@@ -321,7 +322,7 @@ namespace GarbeVik.Helpers
             var mainPanel = new StackPanel();
 
             // Group quickMenuList by MenuItemTypeId
-            var groupedMenus = quickMenuList.ToList().Where(x => x.MenuItemTypeId == 2);
+            var groupedMenus = quickMenuList.ToList().Where(x => x.MenuItemTypeId == (int)MenuItemTypeId.Transactions);
             // Sections are built in this order: type 2 as Transactions, type 3 as Reports, type 1
             // as Masters, and anything above 3 as Tools. Items with type 0 or below fall into no
             // section and are not shown.
@@ -334,7 +335,7 @@ namespace GarbeVik.Helpers
             {
                 menuincreament += groupedMenus.Count();
             }
-            groupedMenus = quickMenuList.ToList().Where(x => x.MenuItemTypeId == 3);
+            groupedMenus = quickMenuList.ToList().Where(x => x.MenuItemTypeId == (int)MenuItemTypeId.Reports);
             var reportsMenu = CreateMenuSection("Reports", groupedMenus, new SolidColorBrush(System.Windows.Media.Color.FromRgb(250, 244, 235)), UserShortcutslist, menuincreament);
             if (reportsMenu != null)
             {
@@ -344,7 +345,7 @@ namespace GarbeVik.Helpers
             {
                 menuincreament += groupedMenus.Count();
             }
-            groupedMenus = quickMenuList.ToList().Where(x => x.MenuItemTypeId == 1);
+            groupedMenus = quickMenuList.ToList().Where(x => x.MenuItemTypeId == (int)MenuItemTypeId.Masters);
             var mastersMenu = CreateMenuSection("Masters", groupedMenus, new SolidColorBrush(System.Windows.Media.Color.FromRgb(245, 247, 250)), UserShortcutslist, menuincreament);
             if (mastersMenu != null)
             {
@@ -498,15 +499,15 @@ namespace GarbeVik.Helpers
                         textBlockFactory.SetValue(System.Windows.FrameworkElement.ToolTipProperty, caption);
                         // Caption colour follows the menu type: red for type 3, blue for type 2,
                         // green for type 1. Other types keep the default colour.
-                        if (quickMenuList[i].MenuItemTypeId == 3)
+                        if (quickMenuList[i].MenuItemTypeId == (int)MenuItemTypeId.Reports)
                         {
                             textBlockFactory.SetValue(TextBlock.ForegroundProperty, System.Windows.Media.Brushes.Red);
                         }
-                        else if (quickMenuList[i].MenuItemTypeId == 2)
+                        else if (quickMenuList[i].MenuItemTypeId == (int)MenuItemTypeId.Transactions)
                         {
                             textBlockFactory.SetValue(TextBlock.ForegroundProperty, System.Windows.Media.Brushes.Blue);
                         }
-                        else if (quickMenuList[i].MenuItemTypeId == 1)
+                        else if (quickMenuList[i].MenuItemTypeId == (int)MenuItemTypeId.Masters)
                         {
                             textBlockFactory.SetValue(TextBlock.ForegroundProperty, System.Windows.Media.Brushes.Green);
                         }

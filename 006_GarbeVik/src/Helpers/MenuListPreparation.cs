@@ -188,7 +188,7 @@ namespace GarbeVik.Helpers
         /// </summary>
         private void SetLastVSVNoToMenus()
         {
-            var voucher = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2) && x.MenuItemHide.Equals(0)).ToList();
+            var voucher = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Transactions) && x.MenuItemHide.Equals(0)).ToList();
             if (voucher !=null && voucher.Count>0)
             {
                 var lstmenuItems = voucher.Select(x => x.MenuItemId).ToList();                

@@ -203,11 +203,11 @@ from dbo.FQuickMenu a ";
                     row["Menu"] = _menuItemList[i].MenuItemName;
                     row["MenuItemId"] = _menuItemList[i].MenuItemId;
 
-                    if (_menuItemList[i].MenuItemTypeId == 1)
+                    if (_menuItemList[i].MenuItemTypeId == (int)MenuItemTypeId.Masters)
                         row["MenuType"] = "Masters";
-                    else if (_menuItemList[i].MenuItemTypeId == 2)
+                    else if (_menuItemList[i].MenuItemTypeId == (int)MenuItemTypeId.Transactions)
                         row["MenuType"] = "Transactions";
-                    else if (_menuItemList[i].MenuItemTypeId == 3)
+                    else if (_menuItemList[i].MenuItemTypeId == (int)MenuItemTypeId.Reports)
                         row["MenuType"] = "Reports";
 
                     // With no saved rows at all, every item comes up unticked.
