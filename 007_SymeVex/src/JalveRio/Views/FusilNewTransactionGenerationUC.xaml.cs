@@ -444,7 +444,7 @@ namespace JalveRio.Views
                 MenuItemNameList = new List<FusilMenuItemData>();
                 // Only menu items of type 2 with BaseMenuItemId 0 are listed, so the same base
                 // transactions are offered whatever module is chosen.
-                MenuItemNameList = LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId == 2 && x.BaseMenuItemId == 0).ToList();
+                MenuItemNameList = LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId == (int)MenuItemTypeId.Transactions && x.BaseMenuItemId == 0).ToList();
                 comboTransactions.ItemsSource = MenuItemNameList;
             }
             else

@@ -1,6 +1,7 @@
 using TellaDex.Helpers;
 using FI_MessageLib.Default;
 using CalveRel.Constants;
+using CalroVio.Enums;
 using GarbeVik.Models;
 using FI_SessionLib.Constants;
 using System;
@@ -84,7 +85,7 @@ namespace JalveRio.Views
                 // list is empty rather than null.
                 MenuItemNameList = LoginUserSession._LandevelMenuItemDataList
                   .Where(x => x.Module.Equals(this._headerData.Module.Name) &&
-                  x.MenuItemTypeId == 2 && x.BaseMenuItemId == 0).ToList();
+                  x.MenuItemTypeId == (int)MenuItemTypeId.Transactions && x.BaseMenuItemId == 0).ToList();
                 comboTransactions.ItemsSource = MenuItemNameList;
 
             }

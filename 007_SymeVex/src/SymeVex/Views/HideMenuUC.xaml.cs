@@ -101,7 +101,7 @@ namespace SymeVex.Views
             // transactions and reports grids. Each row wraps its source item, and only the
             // wrapper's Hide is edited, so MenuItemHide on the session item keeps its loaded
             // value.
-            var masterMenuItems = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(1)).ToList();
+            var masterMenuItems = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Masters)).ToList();
             foreach (var q in masterMenuItems)
             {
                 MenuConfigurationData row = new MenuConfigurationData();
@@ -119,7 +119,7 @@ namespace SymeVex.Views
 
             #region "dgTransactions"
 
-            var transactionMenuItems = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2)).ToList();
+            var transactionMenuItems = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Transactions)).ToList();
             foreach (var q in transactionMenuItems)
             {
                 MenuConfigurationData row = new MenuConfigurationData();
@@ -135,7 +135,7 @@ namespace SymeVex.Views
 
             #region "dgReports"
 
-            var reportMenuItems = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(3)).ToList();
+            var reportMenuItems = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Reports)).ToList();
             foreach (var q in reportMenuItems)
             {
                 MenuConfigurationData row = new MenuConfigurationData();

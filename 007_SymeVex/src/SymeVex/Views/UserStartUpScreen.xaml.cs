@@ -1,6 +1,7 @@
 using TellaDex.Helpers;
 using SyveNix.Helpers;
 using SymeVex.ViewModels;
+using CalroVio.Enums;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -93,15 +94,15 @@ namespace SymeVex.Views
 
                                 // Type ids 1, 2 and 3 map to the same strings GetData compares
                                 // against. Any other id leaves MenuType unchanged.
-                                if (_viewModel._headerData.MenuItemData.MenuItemTypeId == 1)
+                                if (_viewModel._headerData.MenuItemData.MenuItemTypeId == (int)MenuItemTypeId.Masters)
                                 {
                                     _viewModel._headerData.MenuType = "Masters";
                                 }
-                                else if (_viewModel._headerData.MenuItemData.MenuItemTypeId == 2)
+                                else if (_viewModel._headerData.MenuItemData.MenuItemTypeId == (int)MenuItemTypeId.Transactions)
                                 {
                                     _viewModel._headerData.MenuType = "Transactions";
                                 }
-                                else if (_viewModel._headerData.MenuItemData.MenuItemTypeId == 3)
+                                else if (_viewModel._headerData.MenuItemData.MenuItemTypeId == (int)MenuItemTypeId.Reports)
                                 {
                                     _viewModel._headerData.MenuType = "Reports";
                                 }
