@@ -1,5 +1,6 @@
 using BelveLin.Helpers;
 using CalroVio;
+using CalroVio.Enums;
 using CalveRel.Constants;
 using FI_SessionLib.Constants;
 using System;
@@ -932,7 +933,7 @@ namespace TellaDex.Helpers
         {
             // Only menu type 3 gets a default image. For every other type this returns null, and
             // CreateOverlayIcon then returns null, so the menu item is shown without an icon.
-            if (menuItemTypeId == 3) //Reports
+            if (menuItemTypeId == (int)MenuItemTypeId.Reports) //Reports
             {
                 // Worked numbers: menuCount 1 picks report1, 15 picks report15, and 16 wraps back
                 // to report1, so the fifteen images repeat down a long list. A menuCount of 0 or
