@@ -72,11 +72,11 @@ namespace GarbeVik
                 }
                 String zipPath = installationPath;
 
-                ZipFile z1 = ZipFile.Read(downloadFilePath);
-                z1.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
-                z1.ExtractAll(zipPath);
+                ZipFile zipFile = ZipFile.Read(downloadFilePath);
+                zipFile.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
+                zipFile.ExtractAll(zipPath);
                 LogFileProcess("Files Extracted from zip.");
-                z1.Dispose();
+                zipFile.Dispose();
                 File.Delete(downloadFilePath);
 
                 string filesPath = installationPath + @downloadPath + "\\";
