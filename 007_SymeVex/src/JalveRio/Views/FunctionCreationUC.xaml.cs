@@ -705,18 +705,18 @@ namespace JalveRio.Views
         /// </summary>
         private void OnTextBoxTextChanged(object sender, TextChangedEventArgs e)
         {
-            TextBox t1 = sender as TextBox;
-            if (t1 != null)
+            TextBox textBox = sender as TextBox;
+            if (textBox != null)
             {
-                if (String.IsNullOrEmpty(t1.Text))
+                if (String.IsNullOrEmpty(textBox.Text))
                 {
                     // An emptied box is refilled with the "txtParameters" resource text.
                     // FindResource throws if that key cannot be found from this control.
-                    t1.Text = (string)this.FindResource("txtParameters");
+                    textBox.Text = (string)this.FindResource("txtParameters");
                 }
                 else
                 {
-                    t1.Background = null;
+                    textBox.Background = null;
                 }
             }
         }

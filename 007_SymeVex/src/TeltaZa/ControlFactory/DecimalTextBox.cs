@@ -115,9 +115,9 @@ namespace TeltaZa.ControlFactory
                     }
                 }
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                msh.MessageBox(MessageType.Error, eee.Message);
+                msh.MessageBox(MessageType.Error, ex.Message);
             }
         }
 

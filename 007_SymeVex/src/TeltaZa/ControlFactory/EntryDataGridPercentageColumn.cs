@@ -25,14 +25,14 @@ namespace TeltaZa.ControlFactory
 
         private void textBox_PreviewKeyUp(object sender, KeyEventArgs e)
         {
-            TextBox tt = (TextBox)sender;
+            TextBox textBox = (TextBox)sender;
             decimal percentage;
             // Only values above 100 are rejected; 100 itself and negatives pass, and text that
             // fails to parse is left as typed.
-            if (decimal.TryParse(tt.Text, out percentage) && percentage > 100)
+            if (decimal.TryParse(textBox.Text, out percentage) && percentage > 100)
             {
                 // Typing 150 resets the cell to "0.00" rather than clamping to 100.
-                tt.Text = "0.00";
+                textBox.Text = "0.00";
             }
         }
 
