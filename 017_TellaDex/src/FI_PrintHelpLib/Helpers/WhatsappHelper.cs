@@ -118,8 +118,8 @@ namespace FI_PrintHelpLib.Helpers
             {
                 if (dictObj.ContainsKey(colName))
                 {
-                    CalveRel.Constants.FTransValuesData mm = dictObj[colName];
-                    switch (mm.DataType)
+                    CalveRel.Constants.FTransValuesData transValue = dictObj[colName];
+                    switch (transValue.DataType)
                     {
                         // LookUpCombo has no body of its own and uses the combo branch below.
                         case "LookUpCombo":
@@ -130,12 +130,12 @@ namespace FI_PrintHelpLib.Helpers
                         case "ComboCheckBox":
                             // GetCMDValue never returns null. A value that is not CommonMstData
                             // gives a new empty instance, and its Name is used.
-                            return GetCMDValue(mm.TValue).Name;
+                            return GetCMDValue(transValue.TValue).Name;
 
                         case "ImportString":
-                            if (mm.TValue != null)
+                            if (transValue.TValue != null)
                             {
-                                var resData = mm.TValue as CalveRel.Constants.CommonMstData;
+                                var resData = transValue.TValue as CalveRel.Constants.CommonMstData;
                                 if (resData != null)
                                 {
                                     return resData.Name;
@@ -144,30 +144,30 @@ namespace FI_PrintHelpLib.Helpers
                             return string.Empty;
 
                         case "String":
-                            if (mm.TValue != null)
+                            if (transValue.TValue != null)
                             {
-                                return mm.TValue.ToString();
+                                return transValue.TValue.ToString();
                             }
                             return string.Empty;
 
                         case "Date":
                             // A date comes back as a DateTime object. Its text in the message then
                             // follows the current culture's ToString format.
-                            return GetDateTimeValue(mm.TValue);
+                            return GetDateTimeValue(transValue.TValue);
 
                         case "CheckBox":
                         case "ValidationColumn":
 
                             // Stored flags use "1" and "0". Any other value is returned unchanged.
-                            if (Convert.ToString(mm.TValue).Equals("1"))
+                            if (Convert.ToString(transValue.TValue).Equals("1"))
                             {
                                 return true;
                             }
-                            else if (Convert.ToString(mm.TValue).Equals("0"))
+                            else if (Convert.ToString(transValue.TValue).Equals("0"))
                             {
                                 return false;
                             }
-                            return mm.TValue;
+                            return transValue.TValue;
 
                         case "Qty":
                         case "Amount":
@@ -177,18 +177,18 @@ namespace FI_PrintHelpLib.Helpers
                                 // The value is rounded to six places and then shown with two, for
                                 // example "12.345678" gives "12.35". Text that is not a number
                                 // gives "0.00".
-                                decimal result = GetDecimalResultOfMember(mm.TValue);
+                                decimal result = GetDecimalResultOfMember(transValue.TValue);
                                 return result.ToString("0.00");
                             }
 
                         case "Int":
-                            return GetIntResultOfMember(mm.TValue);
+                            return GetIntResultOfMember(transValue.TValue);
 
                         case "Object":
-                            return mm.TValue;
+                            return transValue.TValue;
 
                         case "Long":
-                            return GetLongValue(mm.TValue);
+                            return GetLongValue(transValue.TValue);
                     }
                 }
             }

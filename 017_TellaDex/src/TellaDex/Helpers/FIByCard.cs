@@ -304,7 +304,7 @@ namespace TellaDex.Helpers
         public TransColumnPropertiesData colData;
         public FICurrencyId(int position, string address)
         {
-            var hh = new ZRAHelper();
+            var zraHelper = new ZRAHelper();
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.CurrencyId.ToString(),
@@ -318,7 +318,7 @@ namespace TellaDex.Helpers
                 IsRequired = true,
                 TableName = FTables.FMultiCurrency.ToString(),
                 TableColumnName = FTableColumns.CurrencyId.ToString(),
-                CommonMst = hh.GetCompanyCurrency(),
+                CommonMst = zraHelper.GetCompanyCurrency(),
                 Position = position,
                 Address = address,
                 EditCatogery = EditCatogery.Auto.ToString()

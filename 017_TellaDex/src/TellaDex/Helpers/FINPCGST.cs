@@ -15,7 +15,7 @@ namespace TellaDex.Helpers
 
         public FINPCGST(int position, string address)
         {
-            var hh = new ZRAHelper();
+            var zraHelper = new ZRAHelper();
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.CGST.ToString(),
@@ -29,7 +29,7 @@ namespace TellaDex.Helpers
             };
             // In that mode only the caption changes to "Excise". The column stays hidden, so
             // re-setting IsHidden to true keeps the default.
-            if (hh.ZRAValidation())
+            if (zraHelper.ZRAValidation())
             {
                 colData.Caption = "Excise";
                 colData.IsHidden = true;

@@ -15,7 +15,7 @@ namespace TellaDex.Helpers
 
         public FINPCess(int position, string address)
         {
-            var hh = new ZRAHelper();
+            var zraHelper = new ZRAHelper();
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.Cess.ToString(),
@@ -28,7 +28,7 @@ namespace TellaDex.Helpers
                 IsPopupColumn = true
             };
             // When ZRAValidation passes, the column stays hidden, the same result as the default.
-            if (hh.ZRAValidation())
+            if (zraHelper.ZRAValidation())
             {
                 colData.IsHidden = true;
             }

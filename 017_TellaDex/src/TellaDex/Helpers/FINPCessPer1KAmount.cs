@@ -15,7 +15,7 @@ namespace TellaDex.Helpers
 
         public FINPCessPer1KAmount(int position, string address)
         {
-            var hh = new ZRAHelper();
+            var zraHelper = new ZRAHelper();
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.CessPer1KAmount.ToString(),
@@ -28,7 +28,7 @@ namespace TellaDex.Helpers
                 IsPopupColumn = true
             };
             // When ZRAValidation passes, the column stays hidden, the same as without it.
-            if (hh.ZRAValidation())
+            if (zraHelper.ZRAValidation())
             {
                 colData.IsHidden = true;
             }

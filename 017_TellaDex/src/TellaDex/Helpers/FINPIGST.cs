@@ -14,7 +14,7 @@ namespace TellaDex.Helpers
 
         public FINPIGST(int position, string address)
         {
-            var hh = new ZRAHelper();
+            var zraHelper = new ZRAHelper();
             colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.IGST.ToString(),
@@ -28,7 +28,7 @@ namespace TellaDex.Helpers
             };
             // When ZRAValidation passes, IsHidden is set to true again. The column is therefore
             // hidden whether or not that mode is on.
-            if (hh.ZRAValidation())
+            if (zraHelper.ZRAValidation())
             {
                 colData.IsHidden = true;
             }

@@ -15,7 +15,7 @@ namespace TellaDex.Helpers
 
         public FINPSGST(int position, string address)
         {
-            var hh = new ZRAHelper();
+            var zraHelper = new ZRAHelper();
              colData = new TransColumnPropertiesData
             {
                 ColumnName = FCols.SGST.ToString(),
@@ -30,7 +30,7 @@ namespace TellaDex.Helpers
 
             // This is the one tax column that ZRAValidation makes visible, shown with the caption
             // "VAT". Every other case keeps it hidden.
-            if (hh.ZRAValidation())
+            if (zraHelper.ZRAValidation())
             {
                 colData.IsHidden = false;
                 colData.Caption = "VAT";
