@@ -149,8 +149,8 @@ namespace GarbeVik
                             allowSave = 1;
                         }
 
-                        ReportPivotProcess ppp = new ReportPivotProcess();
-                        ppp.PivotProcess(_menuItemId, _menuItemName, dt, allowSave, _reportData);
+                        ReportPivotProcess pivotProcess = new ReportPivotProcess();
+                        pivotProcess.PivotProcess(_menuItemId, _menuItemName, dt, allowSave, _reportData);
                     }
                     else
                     {

@@ -782,9 +782,9 @@ namespace GarbeVik
                     dt.Rows[lp]["Account"] = emptyspace + dt.Rows[lp]["Account"]?.ToString();
                 }
             }
-            catch (Exception ff)
+            catch (Exception ex)
             {
-                MessageBox.Show(ff.ToString());
+                MessageBox.Show(ex.ToString());
             }
 
         }

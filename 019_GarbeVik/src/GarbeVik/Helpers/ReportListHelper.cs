@@ -242,8 +242,8 @@ namespace GarbeVik.Helpers
             List<FI_SessionLib.Constants.LandevelMenuItem> currentMenuItem = mainpanelmenuList.Where(x => x._Data.MenuItemId == menuId).ToList();
             if (currentMenuItem != null && currentMenuItem.Count > 0)
             {
-                System.Windows.Controls.MenuItem testingMenu = currentMenuItem[0];
-                testingMenu.RaiseEvent(new RoutedEventArgs(System.Windows.Controls.MenuItem.ClickEvent));
+                System.Windows.Controls.MenuItem menuItem = currentMenuItem[0];
+                menuItem.RaiseEvent(new RoutedEventArgs(System.Windows.Controls.MenuItem.ClickEvent));
             }
         }
 

@@ -172,10 +172,10 @@ namespace GarbeVik.Helpers
                             }
                             if (bindingData != null && bindingData.MstType.Id > 0 && data.SelectedItem != null)
                             {
-                                var dd = data.SelectedItem as ReportCMD;
-                                if(dd != null)
+                                var reportCmd = data.SelectedItem as ReportCMD;
+                                if(reportCmd != null)
                                 {
-                                    dispText = dd.Name;
+                                    dispText = reportCmd.Name;
                                 }
                                 
                                 var tb = DataGridHelper.GetVisualChild<System.Windows.Controls.TextBox>(search);
@@ -342,20 +342,20 @@ namespace GarbeVik.Helpers
                                     List<ReportCMD> cmdData = _rlh.GetAllMastersByTypeIdsForCombo(bindingData.MstType, filter, bindingData.Orderby);
                                     if (cmdData.Count > 0)
                                     {
-                                        foreach (var dd in cmdData)
+                                        foreach (var cmd in cmdData)
                                         {
                                             if (lstFilter != null)
                                             {
-                                                var f = lstFilter.Where(x => x.Id.Equals(dd.Id)).ToList();
+                                                var f = lstFilter.Where(x => x.Id.Equals(cmd.Id)).ToList();
                                                 if (f != null && f.Count == 0)
                                                 {
                                                     lstFilter.Add(new ReportCMD()
                                                     {
-                                                        Id = dd.Id,
-                                                        MstId = dd.Id,
-                                                        Name = dd.Name,
-                                                        Code = dd.Code,
-                                                        Description = dd.Description
+                                                        Id = cmd.Id,
+                                                        MstId = cmd.Id,
+                                                        Name = cmd.Name,
+                                                        Code = cmd.Code,
+                                                        Description = cmd.Description
                                                     });
                                                 }
                                             }
