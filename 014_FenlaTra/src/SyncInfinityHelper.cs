@@ -271,11 +271,11 @@ namespace FenlaTra
                         // That keeps the inserts below from queueing a TransId twice.
                         string sqlToGetTransIdFormBranchTransactionsNotExistsInClient = string.Format("declare @input as xml set @input = '{0}'\r\nDeclare @xmlCountImportingAccountWithPropertiess int \r\nexec sp_xml_preparedocument @xmlCountImportingAccountWithPropertiess output, @input \r\nDECLARE @TransIdTempp TABLE\r\n(TransId bigint)\r\nINSERT INTO  @TransIdTempp(TransId)    \r\nSelect TransId\r\nFrom Openxml(@xmlCountImportingAccountWithPropertiess, '/Report/ReportData')    \r\nWith(TransId bigint)  " +
                             "\r\n\r\nselect a.TransId\r\nFrom dbo.Voucher a\r\njoin dbo.FHeader b on a.TransId = b.TransId \r\nwhere  a.TransId not in (SElect TransId from @TransIdTempp)\r\nand a.TransId not in (select TransId From dbo.VoucherSynchronizationData)\r\norder by a.EntityId", xEle);
-                        DataTable dttt = new GetDataBaseResultHelper().GetDataTableByQueryForClient(sqlToGetTransIdFormBranchTransactionsNotExistsInClient);
-                        if (dttt != null && dttt.Rows.Count > 0)
+                        DataTable transIdsNotQueued = new GetDataBaseResultHelper().GetDataTableByQueryForClient(sqlToGetTransIdFormBranchTransactionsNotExistsInClient);
+                        if (transIdsNotQueued != null && transIdsNotQueued.Rows.Count > 0)
                         {
                             StringBuilder sbInsertUploadingTransData = new StringBuilder();
-                            foreach (DataRow r in dttt.Rows)
+                            foreach (DataRow r in transIdsNotQueued.Rows)
                             {
                                 // One INSERT per TransId, all sent as a single batch. The builder
                                 // is non-empty whenever at least one row exists.
