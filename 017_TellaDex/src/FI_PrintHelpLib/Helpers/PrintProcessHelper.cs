@@ -1642,9 +1642,9 @@ namespace FI_PrintHelpLib.Helpers
                         var columnxEleList = node.Elements().Where(x => x.Name.ToString().Equals("Columns")).ToList();
                         if (columnxEleList != null && columnxEleList.Count == 0)
                         {
-                            XElement xx1 = new XElement("Columns");
-                            xx1.Add(columnXeleList);
-                            node.Add(xx1);
+                            XElement columnsXele = new XElement("Columns");
+                            columnsXele.Add(columnXeleList);
+                            node.Add(columnsXele);
 
                             continue;
                         }
