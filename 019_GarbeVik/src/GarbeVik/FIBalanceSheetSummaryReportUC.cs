@@ -1771,20 +1771,20 @@ namespace GarbeVik
         /// </summary>
         public void LiabilityListFiltering()
         {
-            List<BalanceSheetReportData> dummyList = new List<BalanceSheetReportData>();
+            List<BalanceSheetReportData> treeOrderedList = new List<BalanceSheetReportData>();
 
             foreach (var parentItem in liabilitiesList.Where(x => x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities)) || x.LiabilitiesAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets))).ToList())
             {
-                dummyList.Add(parentItem);
+                treeOrderedList.Add(parentItem);
                 var childList = liabilitiesList.Where(x => x.LiabilitiesAccount.ParentId.Equals(parentItem.LiabilitiesAccount.Id)).ToList();
                 if (childList != null && childList.Count > 0)
                 {
-                    AddingLiabilityChildItemsToParentItem(parentItem, childList, dummyList);
+                    AddingLiabilityChildItemsToParentItem(parentItem, childList, treeOrderedList);
                 }
             }
 
             liabilitiesList.Clear();
-            liabilitiesList = dummyList;
+            liabilitiesList = treeOrderedList;
             //added for openingblancecontrolaccount
             decimal blnceInCC = 0;
             // Adds a second opening control row (-999 under -99) at the end when the balance is
@@ -1810,11 +1810,11 @@ namespace GarbeVik
         /// Appends each child and then its subtree. Rows with ParentId 0 are linked through TypeId
         /// when a row has no children by ParentId. A cycle in the data would recurse without end.
         /// </summary>
-        private void AddingLiabilityChildItemsToParentItem(BalanceSheetReportData parentItem, List<BalanceSheetReportData> childList, List<BalanceSheetReportData> dummyList)
+        private void AddingLiabilityChildItemsToParentItem(BalanceSheetReportData parentItem, List<BalanceSheetReportData> childList, List<BalanceSheetReportData> treeOrderedList)
         {
             foreach (var item in childList)
             {
-                dummyList.Add(item);
+                treeOrderedList.Add(item);
 
                 var tempChildList = liabilitiesList.Where(x => x.LiabilitiesAccount.ParentId.Equals(item.LiabilitiesAccount.Id)).ToList();
                 if (tempChildList != null && tempChildList.Count == 0)
@@ -1824,7 +1824,7 @@ namespace GarbeVik
 
                 if (tempChildList != null && tempChildList.Count > 0)
                 {
-                    AddingLiabilityChildItemsToParentItem(item, tempChildList, dummyList);
+                    AddingLiabilityChildItemsToParentItem(item, tempChildList, treeOrderedList);
                 }
             }
         }
@@ -1834,22 +1834,22 @@ namespace GarbeVik
         /// </summary>
         public void AssetsListFiltering()
         {
-            List<BalanceSheetReportData> dummyList = new List<BalanceSheetReportData>();
+            List<BalanceSheetReportData> treeOrderedList = new List<BalanceSheetReportData>();
 
             foreach (var parentItem in assetsList.Where(x => x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Assets)) ||
             x.AssetsAccount.Id.Equals(Convert.ToInt32(MstTypeId.Liabilities))).OrderByDescending(x => x.AssetsAccount.Id).ToList())
             {
-                dummyList.Add(parentItem);
+                treeOrderedList.Add(parentItem);
                 var childList = assetsList.Where(x => x.AssetsAccount.ParentId.Equals(parentItem.AssetsAccount.Id)).ToList();
                 if (childList != null && childList.Count > 0)
                 {
-                    AddingAssetsChildItemsToParentItem(parentItem, childList, dummyList);
+                    AddingAssetsChildItemsToParentItem(parentItem, childList, treeOrderedList);
                 }
             }
 
             assetsList.Clear();
 
-            assetsList = dummyList;
+            assetsList = treeOrderedList;
 
             //added for openingblancecontrolaccount
             decimal blnceInCC = 0;
@@ -1869,11 +1869,11 @@ namespace GarbeVik
             }
         }
 
-        private void AddingAssetsChildItemsToParentItem(BalanceSheetReportData parentItem, List<BalanceSheetReportData> childList, List<BalanceSheetReportData> dummyList)
+        private void AddingAssetsChildItemsToParentItem(BalanceSheetReportData parentItem, List<BalanceSheetReportData> childList, List<BalanceSheetReportData> treeOrderedList)
         {
             foreach (var item in childList)
             {
-                dummyList.Add(item);
+                treeOrderedList.Add(item);
 
                 var tempChildList = assetsList.Where(x => x.AssetsAccount.ParentId.Equals(item.AssetsAccount.Id)).ToList();
                 if (tempChildList != null && tempChildList.Count == 0)
@@ -1883,7 +1883,7 @@ namespace GarbeVik
 
                 if (tempChildList != null && tempChildList.Count > 0)
                 {
-                    AddingAssetsChildItemsToParentItem(item, tempChildList, dummyList);
+                    AddingAssetsChildItemsToParentItem(item, tempChildList, treeOrderedList);
                 }
             }
         }

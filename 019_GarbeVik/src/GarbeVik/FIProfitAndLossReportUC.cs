@@ -1450,13 +1450,13 @@ namespace GarbeVik
         /// Children are visited in Id order. When an item has none, root rows whose TypeId equals
         /// its Id are taken as its children.
         /// </summary>
-        private void AddingChildItemsToParentItem(List<ProfitAndLossReportData> childList, List<ProfitAndLossReportData> dummyList)
+        private void AddingChildItemsToParentItem(List<ProfitAndLossReportData> childList, List<ProfitAndLossReportData> treeOrderedList)
         {
             foreach (var item in childList)
             {
                 if (item.Accounts.Inactive == 0)
                 {
-                    dummyList.Add(item);
+                    treeOrderedList.Add(item);
                     // Ordering by Id places the -1025 opening stock subtree before the 1025
                     // closing one.
                     var childlist = classList.Where(x => x.Accounts.ParentId.Equals(item.Accounts.Id)).OrderBy(x=>x.Accounts.Id).ToList();
@@ -1467,7 +1467,7 @@ namespace GarbeVik
                     }
                     if (childlist != null && childlist.Count > 0)
                     {
-                        AddingChildItemsToParentItem(childlist, dummyList);
+                        AddingChildItemsToParentItem(childlist, treeOrderedList);
                     }
                 }
             }

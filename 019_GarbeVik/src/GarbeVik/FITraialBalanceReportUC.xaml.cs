@@ -1025,17 +1025,17 @@ namespace GarbeVik
         /// </summary>
         public void ListFiltering(int parentId)
         {
-            List<TrailBalanceTreeViewSampleData> dummyList = new List<TrailBalanceTreeViewSampleData>();
+            List<TrailBalanceTreeViewSampleData> treeOrderedList = new List<TrailBalanceTreeViewSampleData>();
             foreach (var parentItem in accountList.Where(x => x.BaseData.Id.Equals(parentId)).ToList())
             {
-                dummyList.Add(parentItem);
+                treeOrderedList.Add(parentItem);
                 List<TrailBalanceTreeViewSampleData> chlidList = accountList.Where(x => x.BaseData.ParentId.Equals(parentItem.BaseData.Id)).ToList<TrailBalanceTreeViewSampleData>();
                 if (chlidList != null && chlidList.Count > 0)
                 {
-                    AddingChildItemsToParentItem(parentItem, chlidList, dummyList);
+                    AddingChildItemsToParentItem(parentItem, chlidList, treeOrderedList);
                 }
             }
-            finalList.AddRange(dummyList);
+            finalList.AddRange(treeOrderedList);
 
         }
         /// <summary>
@@ -1044,14 +1044,14 @@ namespace GarbeVik
         /// </summary>
         public void ListFiltering()
         {
-            List<TrailBalanceTreeViewSampleData> dummyList = new List<TrailBalanceTreeViewSampleData>();
+            List<TrailBalanceTreeViewSampleData> treeOrderedList = new List<TrailBalanceTreeViewSampleData>();
             foreach (var parentItem in accountList.Where(x => x.BaseData.ParentId.Equals(0) && x.BaseData.TypeId > 0).ToList())
             {
-                dummyList.Add(parentItem);
+                treeOrderedList.Add(parentItem);
                 List<TrailBalanceTreeViewSampleData> chlidList = accountList.Where(x => x.BaseData.ParentId.Equals(parentItem.BaseData.Id)).ToList<TrailBalanceTreeViewSampleData>();
                 if (chlidList != null && chlidList.Count > 0)
                 {
-                    AddingChildItemsToParentItem(parentItem, chlidList, dummyList);
+                    AddingChildItemsToParentItem(parentItem, chlidList, treeOrderedList);
                 }
                 else
                 {
@@ -1065,19 +1065,19 @@ namespace GarbeVik
                     child.DebitInCC = parentItem.DebitInCC;
                     child.Cr = parentItem.Cr;
                     child.CreditInCC = parentItem.CreditInCC;
-                    dummyList.Add(child);
+                    treeOrderedList.Add(child);
                 }
             }
-            finalList.AddRange(dummyList);
+            finalList.AddRange(treeOrderedList);
         }
         /// <summary>
         /// Depth-first walk that appends each child before its own children.
         /// </summary>
-        private void AddingChildItemsToParentItem(TrailBalanceTreeViewSampleData parentItem, List<TrailBalanceTreeViewSampleData> childList, List<TrailBalanceTreeViewSampleData> dummyList)
+        private void AddingChildItemsToParentItem(TrailBalanceTreeViewSampleData parentItem, List<TrailBalanceTreeViewSampleData> childList, List<TrailBalanceTreeViewSampleData> treeOrderedList)
         {
             foreach (var item in childList)
             {
-                dummyList.Add(item);
+                treeOrderedList.Add(item);
                 List<TrailBalanceTreeViewSampleData> chlidList = accountList.Where(x => x.BaseData.ParentId.Equals(item.BaseData.Id)).ToList<TrailBalanceTreeViewSampleData>();
                 // With no child by ParentId, rows with ParentId 0 whose TypeId equals this item's
                 // Id are taken as its children.
@@ -1087,7 +1087,7 @@ namespace GarbeVik
                 }
                 if (chlidList != null && chlidList.Count > 0)
                 {
-                    AddingChildItemsToParentItem(item, chlidList, dummyList);
+                    AddingChildItemsToParentItem(item, chlidList, treeOrderedList);
                 }
             }
         }

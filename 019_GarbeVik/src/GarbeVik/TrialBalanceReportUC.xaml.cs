@@ -276,18 +276,18 @@ namespace GarbeVik
         /// </summary>
         public void ListFiltering(int parentId)
         {
-            List<TrailBalanceTreeViewSampleData> dummyList = new List<TrailBalanceTreeViewSampleData>();
+            List<TrailBalanceTreeViewSampleData> treeOrderedList = new List<TrailBalanceTreeViewSampleData>();
             foreach (TrailBalanceTreeViewSampleData parentItem in accountList.Where(x => x.BaseData.Id.Equals(parentId)).ToList())
             {
-                dummyList.Add(parentItem);
+                treeOrderedList.Add(parentItem);
                 List<TrailBalanceTreeViewSampleData> childList = accountList.Where(x => x.BaseData.ParentId.Equals(parentItem.BaseData.Id)).ToList();
                 if (childList is not null && childList.Count > 0)
                 {
-                    AddingChildItemsToParentItem(parentItem, childList, dummyList);
+                    AddingChildItemsToParentItem(parentItem, childList, treeOrderedList);
 
                 }
             }
-            finalList.AddRange(dummyList);
+            finalList.AddRange(treeOrderedList);
         }
 
         /// <summary>
@@ -297,14 +297,14 @@ namespace GarbeVik
         /// </summary>
         public void ListFiltering()
         {
-            List<TrailBalanceTreeViewSampleData> dummyList = new List<TrailBalanceTreeViewSampleData>();
+            List<TrailBalanceTreeViewSampleData> treeOrderedList = new List<TrailBalanceTreeViewSampleData>();
             foreach (TrailBalanceTreeViewSampleData parentItem in accountList.Where(x => x.BaseData.ParentId.Equals(0) && x.BaseData.TypeId > 0).ToList())
             {
-                dummyList.Add(parentItem);
+                treeOrderedList.Add(parentItem);
                 List<TrailBalanceTreeViewSampleData> childList = accountList.Where(x => x.BaseData.ParentId.Equals(parentItem.BaseData.Id)).ToList();
                 if (childList is not null && childList.Count > 0)
                 {
-                    AddingChildItemsToParentItem(parentItem, childList, dummyList);
+                    AddingChildItemsToParentItem(parentItem, childList, treeOrderedList);
 
                 }
                 else
@@ -318,10 +318,10 @@ namespace GarbeVik
                         Cr = parentItem.Cr,
                         CreditInCC = parentItem.CreditInCC
                     };
-                    dummyList.Add(parentitm);
+                    treeOrderedList.Add(parentitm);
                 }
             }
-            finalList.AddRange(dummyList);
+            finalList.AddRange(treeOrderedList);
         }
 
         /// <summary>
@@ -329,11 +329,11 @@ namespace GarbeVik
         /// and TypeId equal to the item's id are treated as its children. That is how type-attached
         /// roots appear under their type row.
         /// </summary>
-        private void AddingChildItemsToParentItem(TrailBalanceTreeViewSampleData parentItem, List<TrailBalanceTreeViewSampleData> childList, List<TrailBalanceTreeViewSampleData> dummyList)
+        private void AddingChildItemsToParentItem(TrailBalanceTreeViewSampleData parentItem, List<TrailBalanceTreeViewSampleData> childList, List<TrailBalanceTreeViewSampleData> treeOrderedList)
         {
             foreach (var item in childList)
             {
-                dummyList.Add(item);
+                treeOrderedList.Add(item);
                 List<TrailBalanceTreeViewSampleData> childItemsList = accountList.Where(x => x.BaseData.ParentId.Equals(item.BaseData.Id)).ToList();
                 if (childItemsList is not null && childItemsList.Count == 0)
                 {
@@ -341,7 +341,7 @@ namespace GarbeVik
                 }
                 if (childItemsList is not null && childItemsList.Count > 0)
                 {
-                    AddingChildItemsToParentItem(item, childItemsList, dummyList);
+                    AddingChildItemsToParentItem(item, childItemsList, treeOrderedList);
 
                 }
             }
