@@ -177,8 +177,8 @@ namespace IxneTor
                     {
                         if (!string.IsNullOrEmpty(finalValue))
                         {
-                            DateTime strDT = DateTime.Now;
-                            if (DateTime.TryParse(finalValue, out strDT))
+                            DateTime parsedDate = DateTime.Now;
+                            if (DateTime.TryParse(finalValue, out parsedDate))
                             {
                                 if (!string.IsNullOrEmpty(format.Trim()))
                                 {
@@ -188,18 +188,18 @@ namespace IxneTor
                                         // instead of the current culture's date separator.
                                         if (format.Contains("/"))
                                         {
-                                            finalValue = strDT.ToString(format, DateTimeFormatInfo.InvariantInfo);
+                                            finalValue = parsedDate.ToString(format, DateTimeFormatInfo.InvariantInfo);
                                         }
                                         else
                                         {
-                                            finalValue = strDT.ToString(format);
+                                            finalValue = parsedDate.ToString(format);
                                         }
                                     }
                                     else
                                     {
                                         if (format.Equals("Hr:Min:Sec"))
                                         {
-                                            finalValue = string.Format("{0:HH:mm:ss}", strDT);
+                                            finalValue = string.Format("{0:HH:mm:ss}", parsedDate);
                                         }
                                         else
                                         {
@@ -208,11 +208,11 @@ namespace IxneTor
                                             format = format.Replace("Hr:Min:Sec", "");
                                             if (format.Contains("/"))
                                             {
-                                                finalValue = strDT.ToString(format, DateTimeFormatInfo.InvariantInfo) + " " + string.Format("{0:HH:mm:ss}", strDT);
+                                                finalValue = parsedDate.ToString(format, DateTimeFormatInfo.InvariantInfo) + " " + string.Format("{0:HH:mm:ss}", parsedDate);
                                             }
                                             else
                                             {
-                                                finalValue = strDT.ToString(format) + " " + string.Format("{0:HH:mm:ss}", strDT);
+                                                finalValue = parsedDate.ToString(format) + " " + string.Format("{0:HH:mm:ss}", parsedDate);
                                             }
                                         }
                                     }
