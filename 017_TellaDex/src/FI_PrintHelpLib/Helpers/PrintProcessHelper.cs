@@ -421,10 +421,10 @@ namespace FI_PrintHelpLib.Helpers
                     string sql = @" Select ConfigurationValues From dbo." + FTables.TransConfiguration.ToString() + @" Where MenuItemId In (" + menuItemId.ToString() + @")  And UserRoleId In (" + LoginUserSession._userConfigRoleId.ToString() + @") and Category = 0";
 
                     DBHelper helper = new DBHelper();
-                    string list = helper.GetJSONResult(sql);
-                    if (!string.IsNullOrEmpty(list))
+                    string configJson = helper.GetJSONResult(sql);
+                    if (!string.IsNullOrEmpty(configJson))
                     {
-                        foreach (JToken obj in JArray.Parse(list))
+                        foreach (JToken obj in JArray.Parse(configJson))
                         {
                             foreach (JToken x in ((JObject)obj).Properties())
                             {
