@@ -326,7 +326,7 @@ namespace IxneTor
                     // The image is encoded at 1024x512 and later stretched to the user's size, so
                     // the barcode proportions follow BarcodeWidth and BarcodeHeight, not the
                     // encoded size.
-                    image = barCode1.Encode(barCodeType, textSampleText.Text.Trim().ToString(), System.Drawing.Color.Black, System.Drawing.Color.White, 1024, 512);
+                    image = barCode1.Encode(barCodeType, textSampleText.Text.Trim(), System.Drawing.Color.Black, System.Drawing.Color.White, 1024, 512);
                 }
 
                 if (image!=null)
