@@ -883,10 +883,10 @@ namespace FI_PrintHelpLib.Helpers
                         link.PaperKind = PaperKind.A4;
                         // A4 with margins of 20 on every side.
                         var margin = new System.Drawing.Printing.Margins();
-                        margin.Left = Convert.ToInt32(20);
-                        margin.Right = Convert.ToInt32(20);
-                        margin.Top = Convert.ToInt32(20);
-                        margin.Bottom = Convert.ToInt32(20);
+                        margin.Left = 20;
+                        margin.Right = 20;
+                        margin.Top = 20;
+                        margin.Bottom = 20;
                        
                         link.Margins = margin;
                         link.ReportHeaderTemplate = headerTemplate;
