@@ -214,7 +214,7 @@ namespace GarbeVik.Helpers
                                     // character is left to the TextBox's default input.
                                     if (m.HasItems)
                                     {
-                                        textbox.Text = text.Trim().ToString();
+                                        textbox.Text = text.Trim();
                                         textbox.SelectAll();
                                         textbox.Select(1, textbox.Text.Length);
                                         textbox.SelectionStart = curpos + 1;
@@ -273,7 +273,7 @@ namespace GarbeVik.Helpers
                                         }
                                         if (m.HasItems)
                                         {
-                                            textbox.Text = mtext + e.Text.Trim().ToString();
+                                            textbox.Text = mtext + e.Text.Trim();
                                             textbox.SelectAll();
                                             textbox.Select(curpos + 1, textbox.Text.Length);
                                             textbox.SelectionStart = curpos + 1;
@@ -362,7 +362,7 @@ namespace GarbeVik.Helpers
 
                                         if (m.HasItems)
                                         {
-                                            textbox.Text = item + e.Text.Trim().ToString();
+                                            textbox.Text = item + e.Text.Trim();
                                             textbox.SelectAll();
                                             textbox.Select(curpos + 1, textbox.Text.Length);
                                             textbox.SelectionStart = curpos + 1;
@@ -370,7 +370,7 @@ namespace GarbeVik.Helpers
                                         }
                                         else
                                         {
-                                            textbox.Text = item + e.Text.Trim().ToString();
+                                            textbox.Text = item + e.Text.Trim();
                                             textbox.SelectionStart = curpos + 1;
                                             e.Handled = true;
                                         }
