@@ -116,9 +116,7 @@ namespace GarbeVik.Helpers
             XElement xEle = new XElement("LoginData", new XAttribute("UserId", CalroVio.Enums.LoginUserSessionForDataLib._userId), 
                                                         new XAttribute("UserRoleId", CalroVio.Enums.LoginUserSessionForDataLib._userRoleId));
 
-            DataTable dt = dch.GetDataTableFromDataBase(SPName.FGetUserinfo.ToString(), xEle, TransType.GetAppSettingsData.ToString());
-
-            return dt;
+            return dch.GetDataTableFromDataBase(SPName.FGetUserinfo.ToString(), xEle, TransType.GetAppSettingsData.ToString());
         }
         
         public System.Data.DataTable GetFAppSettings()
@@ -126,9 +124,7 @@ namespace GarbeVik.Helpers
             XElement xEle = new XElement("LoginData", new XAttribute("UserId", CalroVio.Enums.LoginUserSessionForDataLib._userId),
                                                         new XAttribute("UserRoleId", CalroVio.Enums.LoginUserSessionForDataLib._userRoleId));
 
-            DataTable dt = dch.GetDataTableFromDataBase(SPName.FGetUserinfo.ToString(), xEle, TransType.GetAllowedWindowsList.ToString());
-
-            return dt;
+            return dch.GetDataTableFromDataBase(SPName.FGetUserinfo.ToString(), xEle, TransType.GetAllowedWindowsList.ToString());
         }
         
         public bool SetModuleList()
