@@ -127,9 +127,7 @@ Module as Module,MenuItemTypeId as MenuItemTypeId from dbo.LandevelAssignMobileM
 
         public List<LandevelReportColumnsData> GetReportOptionsList()
         {
-            List<LandevelReportColumnsData> reportOptionsList = new List<LandevelReportColumnsData>();
-
-            return reportOptionsList;
+            return new List<LandevelReportColumnsData>();
         }
 
         public List<LandevelReportColumnsData> GetReportColumnsList()

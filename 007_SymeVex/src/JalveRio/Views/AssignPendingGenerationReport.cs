@@ -123,9 +123,7 @@ a.PendingTypeId as PendingTypeName, CategoryId as CategoryId, ComponentName as C
 
         public List<LandevelReportColumnsData> GetReportOptionsList()
         {
-            List<LandevelReportColumnsData> reportOptionsList = new List<LandevelReportColumnsData>();
-
-            return reportOptionsList;
+            return new List<LandevelReportColumnsData>();
         }
 
         /// <summary>

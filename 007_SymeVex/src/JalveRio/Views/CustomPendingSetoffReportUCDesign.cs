@@ -46,9 +46,7 @@ namespace JalveRio.Views
         /// </summary>
         public List<LandevelReportColumnsData> GetReportOptionsList()
         {
-            var reportOptionsList = new List<LandevelReportColumnsData>();
-
-            return reportOptionsList;
+            return new List<LandevelReportColumnsData>();
         }
 
         public List<LandevelReportColumnsData> GetReportColumnsList()

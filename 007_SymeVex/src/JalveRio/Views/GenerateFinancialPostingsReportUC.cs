@@ -118,9 +118,7 @@ namespace JalveRio.Views
 
         public List<LandevelReportColumnsData> GetReportOptionsList()
         {
-            List<LandevelReportColumnsData> reportOptionsList = new List<LandevelReportColumnsData>();
-
-            return reportOptionsList;
+            return new List<LandevelReportColumnsData>();
         }
 
         public List<LandevelReportColumnsData> GetReportColumnsList()

@@ -127,9 +127,7 @@ namespace JalveRio.Views
         /// </summary>
         public List<LandevelReportColumnsData> GetReportOptionsList()
         {
-            List<LandevelReportColumnsData> _reportOptions = new List<LandevelReportColumnsData>();
-
-            return _reportOptions;
+            return new List<LandevelReportColumnsData>();
         }
         /// <summary>
         /// Position takes the list count before each Add, giving 0 to 6 in insertion order.

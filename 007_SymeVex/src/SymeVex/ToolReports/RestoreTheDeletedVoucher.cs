@@ -651,9 +651,7 @@ namespace SymeVex.ToolReports
             maintakeorder.Children.Add(sp);
             maintakeorder.Children.Add(sp1);
 
-            Grid gd = new Grid() { Children = { maintakeorder } };
-
-            return gd;
+            return new Grid() { Children = { maintakeorder } };
         }
         /// <summary>
         /// Enter moves focus to the number box only when a series is present.

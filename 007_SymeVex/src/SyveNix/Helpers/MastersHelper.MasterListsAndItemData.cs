@@ -437,9 +437,7 @@ namespace SyveNix.Helpers
                                            )
                                  );
 
-            string result = new DataConnHelper().GetResultFromDataBase(OldSPNames._Auth_BranchPin.ToString(), mstXEle, OldTransTypes.UserWiseBranchesWithProperties.ToString());
-
-            return result;
+            return new DataConnHelper().GetResultFromDataBase(OldSPNames._Auth_BranchPin.ToString(), mstXEle, OldTransTypes.UserWiseBranchesWithProperties.ToString());
         }
 
         /// <summary>

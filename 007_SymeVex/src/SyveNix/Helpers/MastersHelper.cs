@@ -127,9 +127,7 @@ namespace SyveNix.Helpers
                             new XElement("MstData",
                                     new XAttribute("MstId", mstId)));
 
-            string resultStr = new DataConnHelper().GetResultFromDataBase(OldSPNames.spMstOpsWApi.ToString(), xelemValue, OldTransTypes.InactiveMastersData.ToString());
-
-            return resultStr;
+            return new DataConnHelper().GetResultFromDataBase(OldSPNames.spMstOpsWApi.ToString(), xelemValue, OldTransTypes.InactiveMastersData.ToString());
         }
 
         public String RenameDataProcess(String newName, CommonMstData baseData)
@@ -138,9 +136,7 @@ namespace SyveNix.Helpers
                             new XElement("MstData",
                                     new XAttribute("MstId", baseData.Id),
                                     new XAttribute("Name", newName)));
-            String resultStr = new DataConnHelper().GetResultFromDataBase(OldSPNames.spMstOpsWApi.ToString(), xelemValue, OldTransTypes.RenameMstData.ToString());
-
-            return resultStr;
+            return new DataConnHelper().GetResultFromDataBase(OldSPNames.spMstOpsWApi.ToString(), xelemValue, OldTransTypes.RenameMstData.ToString());
         }
 
         /// <summary>
@@ -152,9 +148,7 @@ namespace SyveNix.Helpers
                             new XElement("MstData",
                                     new XAttribute("TypeId", typeId)));
 
-            string resultStr = new DataConnHelper().GetResultFromDataBase(OldSPNames.spMstOpsWApi.ToString(), xelemValue, OldTransTypes.ActiveMastersData.ToString());
-
-            return resultStr;
+            return new DataConnHelper().GetResultFromDataBase(OldSPNames.spMstOpsWApi.ToString(), xelemValue, OldTransTypes.ActiveMastersData.ToString());
         }
         /// <summary>
         /// Sends the master id with its new parent id; the reply is returned unparsed.
@@ -165,9 +159,7 @@ namespace SyveNix.Helpers
                             new XElement("MstData",
                                           new XAttribute("MstId", mstId),
                                           new XAttribute("ParentId", parentId)));
-            String resultStr = new DataConnHelper().GetResultFromDataBase(OldSPNames.spMstOpsWApi.ToString(), xelemValue, OldTransTypes.MoveMasterData.ToString());
-
-            return resultStr;
+            return new DataConnHelper().GetResultFromDataBase(OldSPNames.spMstOpsWApi.ToString(), xelemValue, OldTransTypes.MoveMasterData.ToString());
         }
         
         /// <summary>
