@@ -446,9 +446,7 @@ namespace TellaDex.Helpers
         /// </summary>
         public CommonMstData GetCMD(DataRow dr)
         {
-            CommonMstData cMD = new CommonMstData(Convert.ToInt64(dr["MstId"]), dr["Name"].ToString()) { ParentId = Convert.ToInt64(dr["ParentId"]) };
-
-            return cMD;
+            return new CommonMstData(Convert.ToInt64(dr["MstId"]), dr["Name"].ToString()) { ParentId = Convert.ToInt64(dr["ParentId"]) };
         }
 
         /// <summary>

@@ -70,9 +70,7 @@ namespace TellaDex.Helpers
                                     "where MenuItemId in(" + menuItemId + ")"; // OtherTabId is not selected because it refers to an object
             // DISTINCT collapses rows from several menu items that share the same GenerationData,
             // TabName and DoNotPostBarcodewise.
-            DataTable dataTable = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(spQueryForTable);
-
-            return dataTable;
+            return new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(spQueryForTable);
         }
 
         #endregion
