@@ -263,9 +263,7 @@ namespace GarbeVik
         {
             FIBalanceSheetDesign design = new FIBalanceSheetDesign();
 
-            object result = design.ReportDesign(this._menuItemId);
-
-            return result;
+            return design.ReportDesign(this._menuItemId);
         }
 
         /// <summary>

@@ -28,9 +28,7 @@ namespace GarbeVik.Helpers
 
         public List<LandevelReportColumnsData> GetReportOptionsList()
         {
-            List<LandevelReportColumnsData> optionslist = new List<LandevelReportColumnsData>();
-
-            return optionslist;
+            return new List<LandevelReportColumnsData>();
         }
 
         public List<LandevelReportColumnsData> GetReportColumnsList()

@@ -737,13 +737,7 @@ namespace GarbeVik.Helpers
             context.XmlnsDictionary.Add("dxci", "http://schemas.devexpress.com/winfx/2008/xaml/core/internal");
             context.XmlnsDictionary.Add("dxmvvm", "http://schemas.devexpress.com/winfx/2008/xaml/mvvm");
 
-            ControlTemplate template = (ControlTemplate)XamlReader.Parse(xaml, context);
-
-
-
-
-
-            return template;
+            return (ControlTemplate)XamlReader.Parse(xaml, context);
 
         }
 

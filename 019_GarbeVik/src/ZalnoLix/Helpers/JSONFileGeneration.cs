@@ -506,29 +506,19 @@ namespace ZalnoLix.Helpers
         }
         private string GetESDJSONScriptForSalesInvoice(object viewModel, CalveRel.Constants.ESDJSNData jData)
         {
-            string score = string.Empty;
-
-
-
-            return score;
+            return string.Empty;
         }
         private string GetESDJSONScriptForPOS(object viewModel, CalveRel.Constants.ESDJSNData jData)
         {
-            string score = string.Empty;
-
-            return score;
+            return string.Empty;
         }
         private string GetESDJSONScriptForSalesReturn(object viewModel, CalveRel.Constants.ESDJSNData jData)
         {
-            string score = string.Empty;
-
-            return score;
+            return string.Empty;
         }
         private string GetESDJSONScriptForPOSReturn(object viewModel, CalveRel.Constants.ESDJSNData jData)
         {
-            string score = string.Empty;
-
-            return score;
+            return string.Empty;
         }
         /// <summary>
         /// The text returned ends with a comma and newline and has no closing brace, so the caller
