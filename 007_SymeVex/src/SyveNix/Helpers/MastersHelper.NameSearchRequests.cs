@@ -427,17 +427,17 @@ namespace SyveNix.Helpers
         }
 
         /// <summary>
-        /// TypeId receives the single type id despite the parameter name; GroupId is fixed at 0 and
+        /// TypeId receives the single type id; GroupId is fixed at 0 and
         /// PartyId takes parentsId as given.
         /// </summary>
-        private XElement GetInputXElementForTop50MastersBasedOnParty(int mstTypeList, int p, string name, object parentsId)
+        private XElement GetInputXElementForTop50MastersBasedOnParty(int mstType, int productsType, string name, object parentsId)
         {
             XElement xml = new XElement("Mst");
             XElement xml1 = new XElement("MstData");
             // A null parentsId or name throws here, so case 34 needs both.
             xml1.Add(
                 new XAttribute("GroupId", 0), new XAttribute("PartyId", parentsId), new XAttribute("Name", name),
-                new XAttribute("TypeId", mstTypeList));
+                new XAttribute("TypeId", mstType));
             xml.Add(xml1);
             return xml;
         }
