@@ -40,19 +40,19 @@ namespace ZalnoLix
                 // This sets TLS 1.2 for the whole process, not only for this request.
                 ServicePointManager.SecurityProtocol = (SecurityProtocolType.Tls12);
 
-                ReqPlCancelIRN reqtest1 = new ReqPlCancelIRN();
-                reqtest1.CnlRem = "Data Entry Mistake";
-                reqtest1.CnlRsn = "2";
-                reqtest1.Irn = irn;                
+                ReqPlCancelIRN cancelRequest = new ReqPlCancelIRN();
+                cancelRequest.CnlRem = "Data Entry Mistake";
+                cancelRequest.CnlRsn = "2";
+                cancelRequest.Irn = irn;                
                 // The request is logged before the portal call, so a failed or thrown call still
                 // leaves a trace of what was sent.
-                _gspH.SaveGSPMetaData(transId, (int)EGSPTransType.EInvCancel, (int)ETransStatus.Request, JsonConvert.SerializeObject(reqtest1));                
-                TxnRespWithObj<RespPlCancelIRN> txnRespWithObj = await eInvoiceAPI.CancelIRNIRNAsync(eInvSession, reqtest1, false);
+                _gspH.SaveGSPMetaData(transId, (int)EGSPTransType.EInvCancel, (int)ETransStatus.Request, JsonConvert.SerializeObject(cancelRequest));                
+                TxnRespWithObj<RespPlCancelIRN> txnRespWithObj = await eInvoiceAPI.CancelIRNIRNAsync(eInvSession, cancelRequest, false);
                 if (txnRespWithObj.IsSuccess)
                 {
                     // The local invoice status changes only after the portal reports success.
                     _gspH.UpdateEInvoiceStatus(transId);
-                    _gspH.SaveGSPTransEInvCancelData(transId, txnRespWithObj.RespObj, reqtest1);
+                    _gspH.SaveGSPTransEInvCancelData(transId, txnRespWithObj.RespObj, cancelRequest);
                     return true;
                 }
                 else

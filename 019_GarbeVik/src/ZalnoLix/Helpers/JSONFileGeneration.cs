@@ -141,34 +141,34 @@ namespace ZalnoLix.Helpers
         /// </summary>
         private unsafe short CalCRC(byte* ptr, int len)
         {
-            byte bVar2;
-            uint uVar3 = 0;
+            byte bitMask;
+            uint crc = 0;
             // Zero length returns 0.
             while (len-- != 0)
             {
-                for (bVar2 = 0x80; bVar2 != 0; bVar2 = (byte)(bVar2 / 2))
+                for (bitMask = 0x80; bitMask != 0; bitMask = (byte)(bitMask / 2))
                 {
                     // The top bit is checked before shifting, because the shift moves it out of
                     // the 16-bit range.
-                    if ((uVar3 & 0x8000) != 0)
+                    if ((crc & 0x8000) != 0)
                     {
-                        uVar3 *= 2;
-                        uVar3 ^= 0x18005;
+                        crc *= 2;
+                        crc ^= 0x18005;
                     }
                     else
                     {
-                        uVar3 *= 2;
+                        crc *= 2;
                     }
                     // The data bit is folded in after the shift, one bit per inner pass.
-                    if ((*ptr & bVar2) != 0)
+                    if ((*ptr & bitMask) != 0)
                     {
-                        uVar3 ^= 0x18005;
+                        crc ^= 0x18005;
                     }
                 }
                 ptr++;
             }
             // The cast to Int16 can make the value negative; callers only use its two low bytes.
-            return (Int16)uVar3;
+            return (Int16)crc;
         }
         /// <summary>
         /// Sends one invoice frame and reads one reply. Success needs a fiscal code set on _data,
