@@ -992,8 +992,8 @@ namespace GarbeVik
                             {
                                 // Names are compared after Trim because both lists carry depth
                                 // indentation in front of the name.
-                                var t1 = liabilitiesList.Where(x => x.LiabilitiesAccountName.Trim().Equals(tList.LiabilitiesAccountName.Trim())).ToList();
-                                if (t1 == null || t1.Count <= 0)
+                                var sameNameRows = liabilitiesList.Where(x => x.LiabilitiesAccountName.Trim().Equals(tList.LiabilitiesAccountName.Trim())).ToList();
+                                if (sameNameRows == null || sameNameRows.Count <= 0)
                                 {
                                     liabilitiesList.Add(tList);
                                 }

@@ -249,9 +249,9 @@ namespace GarbeVik.Helpers
                     cc.Width = 550;
                     DevExpress.Xpf.Charts.SimpleDiagram2D pieDiagram = new DevExpress.Xpf.Charts.SimpleDiagram2D();
                     DevExpress.Xpf.Charts.PieSeries2D series1 = new DevExpress.Xpf.Charts.PieSeries2D();
-                    DevExpress.Xpf.Charts.SeriesLabel sre = new DevExpress.Xpf.Charts.SeriesLabel();
-                    sre.TextPattern = "{A} : {V}";
-                    series1.Label = sre;
+                    DevExpress.Xpf.Charts.SeriesLabel seriesLabel = new DevExpress.Xpf.Charts.SeriesLabel();
+                    seriesLabel.TextPattern = "{A} : {V}";
+                    series1.Label = seriesLabel;
 
                     List<object> pieValuesList = new List<object>();
                     // An empty column name still adds a pie bound to the table but without
@@ -259,10 +259,10 @@ namespace GarbeVik.Helpers
                     if (!string.IsNullOrEmpty(values) && key != null && values != null)
                     {
                         series1.HoleRadiusPercent = 0;
-                        DevExpress.Xpf.Charts.Title sre2 = new DevExpress.Xpf.Charts.Title();
-                        sre2.Content = values;
-                        sre2.FontSize = 18;
-                        series1.Titles.Add(sre2);
+                        DevExpress.Xpf.Charts.Title seriesTitle = new DevExpress.Xpf.Charts.Title();
+                        seriesTitle.Content = values;
+                        seriesTitle.FontSize = 18;
+                        series1.Titles.Add(seriesTitle);
                         series1.ArgumentDataMember = key;
                         series1.ValueDataMember = values;
                         series1.LabelsVisibility = true;
