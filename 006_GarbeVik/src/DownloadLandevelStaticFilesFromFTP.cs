@@ -10,7 +10,7 @@ namespace GarbeVik
         public DownloadLandevelStaticFilesFromFTP()
         { }
 
-        private void LogFileProcess(string text1)
+        private void LogFileProcess(string message)
         {
             try
             {
@@ -26,7 +26,7 @@ namespace GarbeVik
                 {
                     StreamWriter w = new StreamWriter(path, true);
                     w.WriteLine(DateTime.Now.ToString());
-                    w.WriteLine("Text : " + text1);
+                    w.WriteLine("Text : " + message);
                     w.Flush();
                     w.Close();
                 }
