@@ -47,9 +47,9 @@ namespace BribeVo.BarcodePrinting
             // An empty body returns false with no message and no database query.
             if (bodyObj.Count() > 0)
             {
-                bool flag2 = false;
-                var bcDataList = GetBarcodeConfigurationListFromDB(out flag2);
-                if (flag2 && bcDataList.Count() > 0)
+                bool configurationFileExists = false;
+                var bcDataList = GetBarcodeConfigurationListFromDB(out configurationFileExists);
+                if (configurationFileExists && bcDataList.Count() > 0)
                 {
                     // One configuration overall is used even if its UserId belongs to another
                     // user.

@@ -24,37 +24,37 @@ namespace TellaDex.Helpers
             List<TransColumnPropertiesData> windowDesingByColumns = new List<TransColumnPropertiesData>();
             LandevelBAData landevelBaData = new LandevelBAData();
             // Only the first row of the settings table is read; any further rows are ignored.
-            string str1 = "Select * from dbo." + FTables.LandevelBA.ToString();
-            DataTable dataTableByQuery1 = new GetDataBaseResultHelper().GetDataTableByQuery(str1);
-            if (dataTableByQuery1 != null && dataTableByQuery1.Rows.Count > 0)
+            string settingsQuery = "Select * from dbo." + FTables.LandevelBA.ToString();
+            DataTable settingsTable = new GetDataBaseResultHelper().GetDataTableByQuery(settingsQuery);
+            if (settingsTable != null && settingsTable.Rows.Count > 0)
             {
-                landevelBaData.Query = dataTableByQuery1.Rows[0]["Query"].ToString();
+                landevelBaData.Query = settingsTable.Rows[0]["Query"].ToString();
                 // Convert.ToInt32 throws if MultiBranch is DBNull or not numeric. The value is
                 // read here but this method does not use it.
-                landevelBaData.MultiBranch = Convert.ToInt32(dataTableByQuery1.Rows[0]["MultiBranch"]);
+                landevelBaData.MultiBranch = Convert.ToInt32(settingsTable.Rows[0]["MultiBranch"]);
             }
             if (!string.IsNullOrEmpty(landevelBaData.Query))
             {
                 // The stored query marks placeholders as @@#name@@#. Splitting on the marker gives
                 // the pieces between markers; a piece only counts as a placeholder name when it is
                 // wrapped by markers on both sides.
-                string[] strArray = Regex.Split(landevelBaData.Query, "@@#");
-                if (strArray != null && ((IEnumerable<string>)strArray).Count<string>() > 0)
+                string[] pieces = Regex.Split(landevelBaData.Query, "@@#");
+                if (pieces != null && ((IEnumerable<string>)pieces).Count<string>() > 0)
                 {
-                    foreach (string str2 in strArray)
+                    foreach (string piece in pieces)
                     {
                         // Each placeholder is replaced with an empty SQL string literal. For
                         // example, "where Br = @@#Branch@@#" becomes "where Br = ''", so the query
                         // can run once just to get its column shape.
-                        if (landevelBaData.Query.Contains("@@#" + str2 + "@@#"))
-                            landevelBaData.Query = landevelBaData.Query.Replace("@@#" + str2 + "@@#", "''").Trim();
+                        if (landevelBaData.Query.Contains("@@#" + piece + "@@#"))
+                            landevelBaData.Query = landevelBaData.Query.Replace("@@#" + piece + "@@#", "''").Trim();
                     }
                 }
                 // The rewritten query text is sent to the database as it is; only its columns are
                 // used, not its rows.
-                DataTable dataTableByQuery2 = new GetDataBaseResultHelper().GetDataTableByQuery(landevelBaData.Query);
-                if (dataTableByQuery2 != null)
-                    windowDesingByColumns = this.GetWindowDesingByColumns(dataTableByQuery2);
+                DataTable queryResult = new GetDataBaseResultHelper().GetDataTableByQuery(landevelBaData.Query);
+                if (queryResult != null)
+                    windowDesingByColumns = this.GetWindowDesingByColumns(queryResult);
             }
             return windowDesingByColumns;
         }
