@@ -1048,7 +1048,7 @@ namespace SymeVex.Views
             int Sequence = 0;
             if (seqList.Count() > 0)
             {
-                Sequence = Convert.ToInt32(seqList.Count());
+                Sequence = seqList.Count();
             }
             // With nothing included this returns -1, which clears the combo selection.
             return Sequence - 1;
