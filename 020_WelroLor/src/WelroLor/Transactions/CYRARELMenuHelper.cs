@@ -47,7 +47,7 @@ namespace WelroLor.Transactions
                         // Among Sales user transactions, only base item 8330 gets
                         // CYRARELSalesInvoicesUC. Every other Sales base item gets the generic
                         // sales master transaction.
-                        if (userMenuItemData.BaseMenuItemId == 8330)
+                        if (userMenuItemData.BaseMenuItemId == (int)MenuItemId.CYRARELSalesInvoices)
                         {
                             return new CYRARELSalesInvoicesUC(userMenuItemData);
                         }
@@ -68,115 +68,115 @@ namespace WelroLor.Transactions
             // screenViewType left at Search_Display.
             switch (menuItemId)
             {
-                case 8241:
+                case (int)MenuItemId.CYRARELOpeningStock:
                     using (CYRARELPurchaseVoucherUC purchaseVoucherDetailUc = new CYRARELPurchaseVoucherUC(userMenuItemData))
                     {
                         return purchaseVoucherDetailUc;
                     }
 
-                case 8244:
+                case (int)MenuItemId.CYRARELExcess:
                     using (CYRARELExcessUC excessDetailUc = new CYRARELExcessUC(userMenuItemData))
                     {
                         return excessDetailUc;
                     }
 
-                case 8243:
+                case (int)MenuItemId.CYRARELShortages:
                     using (CYRARELShortagesUC shortagesDetailUc = new CYRARELShortagesUC(userMenuItemData))
                     {
                         return shortagesDetailUc;
                     }
 
-                case 8246:
+                case (int)MenuItemId.CYRARELStockTransfers:
                     using (CYRARELStockTransfersUC stockTransfersDetailUc = new CYRARELStockTransfersUC(userMenuItemData))
                     {
                         return stockTransfersDetailUc;
                     }
 
-                case 8251:
+                case (int)MenuItemId.CYRARELStockTransferToBranch:
                     using (CYRARELStockTransferToBranchUC stockTransfersToBranchDetailUc = new CYRARELStockTransferToBranchUC(userMenuItemData))
                     {
                         return stockTransfersToBranchDetailUc;
                     }
 
-                case 8253:
+                case (int)MenuItemId.CYRARELStockReceivedFromBranch:
                     using (CYRARELStockReceivedFromBranchUC stockReceviedFromBranchDetailUc = new CYRARELStockReceivedFromBranchUC(userMenuItemData))
                     {
                         return stockReceviedFromBranchDetailUc;
                     }
 
-                case 8255:
+                case (int)MenuItemId.CYRARELStockTransferToBin:
                     using (CYRARELStockTransferToBinUC stockTransfersToBinDetailUc = new CYRARELStockTransferToBinUC(userMenuItemData))
                     {
                         return stockTransfersToBinDetailUc;
                     }
 
-                case 8256:
+                case (int)MenuItemId.CYRARELStockReceivedFromBin:
                     using (CYRARELStockReceivedFromBinUC stockReceivedFromBinDetailUc = new CYRARELStockReceivedFromBinUC(userMenuItemData))
                     {
                         return stockReceivedFromBinDetailUc;
                     }
 
-                case 8260:
+                case (int)MenuItemId.CYRARELStockPlanning:
                     using (CYRARELStockPlanningUC stockPlanningMasterDetailUc = new CYRARELStockPlanningUC(userMenuItemData))
                     {
                         return stockPlanningMasterDetailUc;
                     }
 
-                case 8261:
+                case (int)MenuItemId.CYRARELStockAuditExecution:
                     using (CYRARELStockAuditExecutionUC stockAuditExecutionDetailUc = new CYRARELStockAuditExecutionUC(userMenuItemData))
                     {
                         return stockAuditExecutionDetailUc;
                     }
 
-                case 8262:
+                case (int)MenuItemId.CYRARELStockAudit:
                     using (CYRARELStockAuditUC stockAuditDetailUc = new CYRARELStockAuditUC(userMenuItemData))
                     {
                         return stockAuditDetailUc;
                     }
 
-                case 8263:
+                case (int)MenuItemId.CYRARELSimpleProduction:
                     using (var simpleProductionDetailUc = new CYRARELSimpleProductionUC(userMenuItemData))
                     {
                         return simpleProductionDetailUc;
                     }
 
-                case 8271:
+                case (int)MenuItemId.CYRARELDirectTransportReceipts:
                     using (CYRARELDirectLorryReceiptsUC DirectlorryReceiptsDetailUc = new CYRARELDirectLorryReceiptsUC(userMenuItemData))
                     {
                         return DirectlorryReceiptsDetailUc;
                     }
 
-                case 8272:
+                case (int)MenuItemId.CYRARELPurchaseVoucherWithoutInventory:
                     using (CYRARELPurchaseVoucherWithoutInventoryUC PurchaseVoucherWithoutInventoryDetailUc = new CYRARELPurchaseVoucherWithoutInventoryUC(userMenuItemData))
                     {
                         return PurchaseVoucherWithoutInventoryDetailUc;
                     }
 
-                case 8273:
+                case (int)MenuItemId.CYRARELTransportReceipts:
                     using (CYRARELLorryReceiptsUC lorryReceiptsDetailUc = new CYRARELLorryReceiptsUC(userMenuItemData))
                     {
                         return lorryReceiptsDetailUc;
                     }
 
-                case 8274:
+                case (int)MenuItemId.CYRARELTransportReceiptsApproval:
                     using (CYRARELLorryReceiptApprovalUC lorryReceiptApprovalDetailUc = new CYRARELLorryReceiptApprovalUC(userMenuItemData))
                     {
                         return lorryReceiptApprovalDetailUc;
                     }
 
-                case 8275:
+                case (int)MenuItemId.CYRARELTransportParcelReceipts:
                     using (CYRARELLorryReceiptsReceiveUC lorryReceiptReceiveDetailUc = new CYRARELLorryReceiptsReceiveUC(userMenuItemData))
                     {
                         return lorryReceiptReceiveDetailUc;
                     }
 
-                case 8276:
+                case (int)MenuItemId.RGFTRMRN:
                     using (CYRARELMaterialReceiptsUC materialReceiptsDetailUc = new CYRARELMaterialReceiptsUC(userMenuItemData))
                     {
                         return materialReceiptsDetailUc;
                     }
 
-                case 8286:
+                case (int)MenuItemId.CYRARELPurchaseOrders:
                     using (CYRARELPurchaseOrdersUC purchaseOrdersDetailUc = new CYRARELPurchaseOrdersUC(userMenuItemData))
                     {
                         return purchaseOrdersDetailUc;
@@ -184,13 +184,13 @@ namespace WelroLor.Transactions
 
                 // 8288 opens the same control type as 8276. The two ids differ only in the menu
                 // data handed to the constructor.
-                case 8288:
+                case (int)MenuItemId.CYRARELMaterialReceipts:
                     using (CYRARELMaterialReceiptsUC materialReceiptsDetailUc = new CYRARELMaterialReceiptsUC(userMenuItemData))
                     {
                         return materialReceiptsDetailUc;
                     }
 
-                case 8289:
+                case (int)MenuItemId.CYRARELPurchaseVouchersAgainstMaterialReceipts:
                     // 8241, 8289 and 8290 all open CYRARELPurchaseVoucherUC. Any difference
                     // between them comes from userMenuItemData.
                     using (CYRARELPurchaseVoucherUC directPurchaseVoucherDetailUc = new CYRARELPurchaseVoucherUC(userMenuItemData))
@@ -198,92 +198,92 @@ namespace WelroLor.Transactions
                         return directPurchaseVoucherDetailUc;
                     }
 
-                case 8290:
+                case (int)MenuItemId.CYRARELPurchseVoucher:
                     using (CYRARELPurchaseVoucherUC PurchaseVoucherDetailUc = new CYRARELPurchaseVoucherUC(userMenuItemData))
                     {
                         return PurchaseVoucherDetailUc;
                     }
 
-                case 8292:
+                case (int)MenuItemId.CYRARELPurchaseOrdersCancellation:
                     using (CYRARELPurchaseOrdersCancellationUC purchaseOrderCancellationDetailUc = new CYRARELPurchaseOrdersCancellationUC(userMenuItemData))
                     {
                         return purchaseOrderCancellationDetailUc;
                     }
 
-                case 8294:
+                case (int)MenuItemId.CYRARELMaterialReturns:
                     using (CYRARELMaterialReturnsUC materialReturnsDetailUc = new CYRARELMaterialReturnsUC(userMenuItemData))
                     {
                         return materialReturnsDetailUc;
                     }
 
-                case 8296:
+                case (int)MenuItemId.CYRARELPurchaseReturns:
                     using (CYRARELPurchaseReturnsUC purchaseReturnDetailUc = new CYRARELPurchaseReturnsUC(userMenuItemData))
                     {
                         return purchaseReturnDetailUc;
                     }
 
-                case 8301:
+                case (int)MenuItemId.CYRAREL_Production_ProductionPlanning:
                     using (CYRARELProductionPlanningUC productionPlanningDetailUc = new CYRARELProductionPlanningUC(userMenuItemData))
                     {
                         return productionPlanningDetailUc;
                     }
 
-                case 8302:
+                case (int)MenuItemId.CYRAREL_Production_ProductionIndent:
                     using (CYRARELProductionIndentUC productionIndentDetailUc = new CYRARELProductionIndentUC(userMenuItemData))
                     {
                         return productionIndentDetailUc;
                     }
 
-                case 8303:
+                case (int)MenuItemId.CYRAREL_Production_IssuesToProduction:
                     using (CYRARELIssuesToProductionUC issuesToProductionDetailUc = new CYRARELIssuesToProductionUC(userMenuItemData))
                     {
                         return issuesToProductionDetailUc;
                     }
 
-                case 8304:
+                case (int)MenuItemId.CYRAREL_Production_AdditionalIssuesAndDamageReceiptsForProduction:
                     using (CYRARELAddlIssuesAndDamageReceiptsUC additionalIssuesAndDamageReceiptsDetailUc = new CYRARELAddlIssuesAndDamageReceiptsUC(userMenuItemData))
                     {
                         return additionalIssuesAndDamageReceiptsDetailUc;
                     }
 
-                case 8305:
+                case (int)MenuItemId.CYRAREL_Production_ReceiptsFromProduction:
                     using (CYRARELReceiptsFromProductionUC receiptsFromProductionDetailUc = new CYRARELReceiptsFromProductionUC(userMenuItemData))
                     {
                         return receiptsFromProductionDetailUc;
                     }
 
-                case 8306:
+                case (int)MenuItemId.CYRAREL_Production_FinishedGoodReceipts:
                     using (CYRARELFinishedGoodReceiptsUC finishedGoodReceiptsDetailUc = new CYRARELFinishedGoodReceiptsUC(userMenuItemData))
                     {
                         return finishedGoodReceiptsDetailUc;
                     }
 
-                case 8307:
+                case (int)MenuItemId.CYRAREL_Production_ProductionClosing:
                     using (CYRARELProductionClosingUC productionClosingDetailUc = new CYRARELProductionClosingUC(userMenuItemData))
                     {
                         return productionClosingDetailUc;
                     }
 
-                case 8323:
+                case (int)MenuItemId.CYRARELProformaSales:
                     using (CYRARELSalesOrdersUC salesOrdersDetailUc = new CYRARELSalesOrdersUC(userMenuItemData))
                     {
                         return salesOrdersDetailUc;
                     }
 
                 // 8323 and 8326 share CYRARELSalesOrdersUC.
-                case 8326:
+                case (int)MenuItemId.CYRARELSalesOrders:
                     using (CYRARELSalesOrdersUC salesOrdersDetailUc = new CYRARELSalesOrdersUC(userMenuItemData))
                     {
                         return salesOrdersDetailUc;
                     }
 
-                case 8328:
+                case (int)MenuItemId.CYRARELDeliveries:
                     using (CYRARELDeliveriesUC deliveriesDetailUc = new CYRARELDeliveriesUC(userMenuItemData))
                     {
                         return deliveriesDetailUc;
                     }
 
-                case 8329:
+                case (int)MenuItemId.RGFPOSAgainstDeliveries:
                     // 8329 and 8330 share CYRARELSalesInvoicesUC. 8330 also reaches this control
                     // through the Sales sub-module branch above.
                     using (CYRARELSalesInvoicesUC salesInvoicesDetailUc = new CYRARELSalesInvoicesUC(userMenuItemData))
@@ -291,32 +291,32 @@ namespace WelroLor.Transactions
                         return salesInvoicesDetailUc;
                     }
 
-                case 8330:
+                case (int)MenuItemId.CYRARELSalesInvoices:
                     using (CYRARELSalesInvoicesUC salesInvoicesDetailUc = new CYRARELSalesInvoicesUC(userMenuItemData))
                     {
                         return salesInvoicesDetailUc;
                     }
 
-                case 8331:
+                case (int)MenuItemId.CYRARELDeliveriesAgainstPOS:
                     using (CYRARELDeliveriesAgainstPOSUC deliveryOPsDetailUc = new CYRARELDeliveriesAgainstPOSUC(userMenuItemData))
                     {
                         return deliveryOPsDetailUc;
                     }
 
-                case 8332:
+                case (int)MenuItemId.CYRARELSalesOrdersCancellation:
                     using (CYRARELSalesOrdersCancellationUC salesOrdersCancellationUc = new CYRARELSalesOrdersCancellationUC(userMenuItemData))
                     {
                         return salesOrdersCancellationUc;
                     }
 
-                case 8334:
+                case (int)MenuItemId.CYRARELDeliveryReturns:
 
                     using (CYRARELDeliveryReturnsUC deliveryReturnsDetailUc = new CYRARELDeliveryReturnsUC(userMenuItemData))
                     {
                         return deliveryReturnsDetailUc;
                     }
 
-                case 8335:
+                case (int)MenuItemId.RGFSPOS:
                     // screenViewType is set before the control is built. The value is already
                     // assigned even if the constructor throws.
                     screenViewType = Enums.ScreenViewType.Details_View.ToString();
@@ -324,70 +324,70 @@ namespace WelroLor.Transactions
                     {
                         return poescol;
                     }
-                case 8336:
+                case (int)MenuItemId.CYRARELSalesReturns:
                     using (CYRARELSalesReturnsUC salesReturnsDetailUc = new CYRARELSalesReturnsUC(userMenuItemData))
                     {
                         return salesReturnsDetailUc;
                     }
-                case 8337:
+                case (int)MenuItemId.RGFPOSReturnsAgainstPOS:
                     using (POSReturnsAgainstPOSUC salesReturnsDetailUc = new POSReturnsAgainstPOSUC(userMenuItemData))
                     {
                         return salesReturnsDetailUc;
                     }
 
-                case 8338:
+                case (int)MenuItemId.CYRARELCardAndUPISettlements:
                     using (CYRARELCardAndUPISettlementUC cardAndUPISettlementUc = new CYRARELCardAndUPISettlementUC(userMenuItemData))
                     {
                         return cardAndUPISettlementUc;
                     }
-                case 8405:
+                case (int)MenuItemId.CYRARELBarcodes:
                     // Passes false as BarcodeMstUC's second argument. The other-screens entry 9987
                     // passes true for the same control.
                     using (BarcodeMstUC barcodeMstUC = new BarcodeMstUC(userMenuItemData, false)) { screenViewType = Enums.ScreenViewType.Details_View.ToString(); return barcodeMstUC; }
 
 
-                case 8339:
+                case (int)MenuItemId.CYRARELFusilRetailPOS:
                     screenViewType = Enums.ScreenViewType.Details_View.ToString();
                     using (RichPOSConfigUC poescol = new RichPOSConfigUC(userMenuItemData))
                     {
                         return poescol;
                     }
-                case 8311:
+                case (int)MenuItemId.CYRAREL_Procurement_PurchaseIndent:
                     using (CYRAREL_Procur_PurchaseIndentUC purchaseIndentDtailUc = new CYRAREL_Procur_PurchaseIndentUC(userMenuItemData))
                     {
                         return purchaseIndentDtailUc;
                     }
-                case 8312:
+                case (int)MenuItemId.CYRAREL_Procurement_PurchaseIndentAuthorizations:
                     using (CYRAREL_Procur_PurchaseIndentAuthorizationsUC purchaseIndentAuthorizationDtailUc = new CYRAREL_Procur_PurchaseIndentAuthorizationsUC(userMenuItemData))
                     {
                         return purchaseIndentAuthorizationDtailUc;
                     }
-                case 8313:
+                case (int)MenuItemId.CYRAREL_Procurement_PurchaseIndentAuthClose:
                     using (CYRAREL_Procur_PurchaseIndentAuthCloseUC purchaseIndentAuthCloseDtailUc = new CYRAREL_Procur_PurchaseIndentAuthCloseUC(userMenuItemData))
                     {
                         return purchaseIndentAuthCloseDtailUc;
                     }
-                case 8314:
+                case (int)MenuItemId.CYRAREL_Procurement_PurchaseIndentClose:
                     using (CYRAREL_Procur_PurchaseIndentCloseUC purchaseIndentCloseDtailUc = new CYRAREL_Procur_PurchaseIndentCloseUC(userMenuItemData))
                     {
                         return purchaseIndentCloseDtailUc;
                     }
-                case 8315:
+                case (int)MenuItemId.CYRAREL_Procurement_PurchaseEnquiry:
                     using (CYRAREL_Procur_PurchaseEnquiryUC purchaseEnquiryDetailUc = new CYRAREL_Procur_PurchaseEnquiryUC(userMenuItemData))
                     {
                         return purchaseEnquiryDetailUc;
                     }
-                case 8316:
+                case (int)MenuItemId.CYRAREL_Procurement_PurchaseEnquiryAuthorizations:
                     using (CYRAREL_Procur_PurchaseEnquiryAuthorizationsUC purchaseEnquiryAuthDetailUc = new CYRAREL_Procur_PurchaseEnquiryAuthorizationsUC(userMenuItemData))
                     {
                         return purchaseEnquiryAuthDetailUc;
                     }
-                case 8317:
+                case (int)MenuItemId.CYRAREL_Procurement_PurchaseQuotation:
                     using (CYRAREL_Procur_PurchaseQuotationUC purchaseEnquiryDetailUc = new CYRAREL_Procur_PurchaseQuotationUC(userMenuItemData))
                     {
                         return purchaseEnquiryDetailUc;
                     }
-                case 8318:
+                case (int)MenuItemId.CYRAREL_Procurement_PurchaseQuotationAuthorizations:
                     using (CYRAREL_Procur_PurchaseQuotationAuthorizationsUC purchaseEnquiryAuthDetailUc = new CYRAREL_Procur_PurchaseQuotationAuthorizationsUC(userMenuItemData))
                     {
                         return purchaseEnquiryAuthDetailUc;
@@ -407,7 +407,7 @@ namespace WelroLor.Transactions
             screenViewType = string.Empty;
             switch (userMenuItemData.MenuItemId)
             {
-                case 8400:
+                case (int)MenuItemId.CYRARELStockSearchReport:
                     screenViewType = Enums.ScreenViewType.Others.ToString();
                     int menuId = userMenuItemData.MenuItemId;
                     // The report design is built from the same menu id the control receives, so
@@ -418,19 +418,19 @@ namespace WelroLor.Transactions
                     {
                         return stockSearchReportUc;
                     }
-                case 9982:
+                case (int)MenuItemId.CYRARELRateConversion:
                     screenViewType = Enums.ScreenViewType.Details_View.ToString();
                     return new CYRARELRateConversionUC(userMenuItemData);
 
-                case 9985:
+                case (int)MenuItemId.CYRAREL_CurrentStockRegenration:
                     screenViewType = Enums.ScreenViewType.Details_View.ToString();
                     return new CYRARELCurrentStockRegeneration(userMenuItemData);
 
-                case 9983:
+                case (int)MenuItemId.CYRARELSettings:
                     screenViewType = Enums.ScreenViewType.Details_View.ToString();
                     return new CYRARELSettingsUC(userMenuItemData);
 
-                case 9984:
+                case (int)MenuItemId.CYRARELAdhocSales:
                     screenViewType = Enums.ScreenViewType.Others.ToString();
                     int invPostingMenuId = userMenuItemData.MenuItemId;
                     ReportDesign designs = new AdhocSalesDesign().ReportDesign(userMenuItemData.MenuItemId);
@@ -441,7 +441,7 @@ namespace WelroLor.Transactions
                     {
                         return AdhocSalesUC;
                     }
-                case 9986:
+                case (int)MenuItemId.CYRARELAdhocReposting:
                     screenViewType = Enums.ScreenViewType.Others.ToString();
                     int salesRepostingMenuId = userMenuItemData.MenuItemId;
                     ReportDesign salesRepostingDesign = new AdhocSalesRepostingDesign().ReportDesign(userMenuItemData.MenuItemId);
@@ -452,7 +452,7 @@ namespace WelroLor.Transactions
                     {
                         return adhocSalesRepostingUc;
                     }
-                case 9988:
+                case (int)MenuItemId.CYRARELLineWiseAdhocReposting:
                     screenViewType = Enums.ScreenViewType.Others.ToString();
                     int lineWiseSalesRepostingMenuId = userMenuItemData.MenuItemId;
                     ReportDesign lineWiseSalesRepostingDesign = new LineWiseAdhocSalesRepostingDesign().ReportDesign(userMenuItemData.MenuItemId);
@@ -461,13 +461,13 @@ namespace WelroLor.Transactions
                     {
                         return adhocSalesRepostingUc;
                     }
-                case 9987:
+                case (int)MenuItemId.CYRARELCreateBatchOrBarcodeMasterDataInMainServer:
                     // Same control as menu entry 8405, but constructed with true.
                     using (BarcodeMstUC barcodeMstUC = new BarcodeMstUC(userMenuItemData, true)) { screenViewType = Enums.ScreenViewType.Details_View.ToString(); return barcodeMstUC; }
-                case 9989:
+                case (int)MenuItemId.CYRARELSchemes:
                     using (CYRARELSchemesUC schemesUC = new CYRARELSchemesUC(userMenuItemData)) { screenViewType = Enums.ScreenViewType.Details_View.ToString(); return schemesUC; }
 
-                case 14368:
+                case (int)MenuItemId.CYRARELPendingHoldedTransactionsReport:
                     screenViewType = Enums.ScreenViewType.Others.ToString();
                     int PendingHoldedMenuId = userMenuItemData.MenuItemId;
                     // Here the design object is created first and its ReportDesign called inline
@@ -479,7 +479,7 @@ namespace WelroLor.Transactions
                     {
                         return adhocSalesRepostingUc;
                     }
-                case 8403:
+                case (int)MenuItemId.CYRARELVoidStockReport:
                     screenViewType = Enums.ScreenViewType.Others.ToString();
                     int VoidSalesMenuId = userMenuItemData.MenuItemId;
                     WelroLor.Transactions.Reports.CYRARELVoidSalesReportDesign CYRARELVoidSalesReportDesign = new WelroLor.Transactions.Reports.CYRARELVoidSalesReportDesign();
@@ -488,7 +488,7 @@ namespace WelroLor.Transactions
                     {
                         return vsRepUC;
                     }
-                case 8404:
+                case (int)MenuItemId.CYRARELDetailedBarcodeHistoryReport:
                     screenViewType = Enums.ScreenViewType.Others.ToString();
                     int DetailedBarcodeHistoryMenuId = userMenuItemData.MenuItemId;
                     WelroLor.Transactions.Reports.CYRARELDetailedBarcodeHistoryDesign CYRARELDetailedBarcodeHistorysReportDesign = new WelroLor.Transactions.Reports.CYRARELDetailedBarcodeHistoryDesign();
@@ -497,7 +497,7 @@ namespace WelroLor.Transactions
                     {
                         return barcodeRepUC;
                     }
-                case 8406:
+                case (int)MenuItemId.CYRARELBinWiseCurrentStockBalancesReport:
                     screenViewType = Enums.ScreenViewType.Others.ToString();
                     int binsWiseCurrStockBalMenuId = userMenuItemData.MenuItemId;
                     WelroLor.Transactions.Reports.CYRARELBinsWiseCurrentStockBalancesDesign CYRARELBinsWiseCurrentStockBalancesReportDesign = new WelroLor.Transactions.Reports.CYRARELBinsWiseCurrentStockBalancesDesign();
@@ -523,16 +523,16 @@ namespace WelroLor.Transactions
             {
                 // The POS entries 8335 and 8339 are deleted through CYRARELSalesInvoicesUC rather
                 // than their own config controls.
-                case 8330:
-                case 8335:
-                case 8339:
+                case (int)MenuItemId.CYRARELSalesInvoices:
+                case (int)MenuItemId.RGFSPOS:
+                case (int)MenuItemId.CYRARELFusilRetailPOS:
                     using (CYRARELSalesInvoicesUC salesInvoicesUc = new CYRARELSalesInvoicesUC(fmData))
                     {
                         // false is passed to DeleteTransaction for every id in this method.
                         return (salesInvoicesUc.DeleteTransaction(false));
                     }
                 // Same handling as 8330 above, kept as a separate case.
-                case 8329:
+                case (int)MenuItemId.RGFPOSAgainstDeliveries:
                     using (CYRARELSalesInvoicesUC salesInvoicesUc = new CYRARELSalesInvoicesUC(fmData))
                     {
                         return (salesInvoicesUc.DeleteTransaction(false));
@@ -540,7 +540,7 @@ namespace WelroLor.Transactions
 
                 // The variable name says material receipts, but the control built is
                 // CYRARELDeliveriesUC.
-                case 8328:
+                case (int)MenuItemId.CYRARELDeliveries:
                     using (CYRARELDeliveriesUC materialReceiptsMainuc = new CYRARELDeliveriesUC(fmData))
                     {
                         return (materialReceiptsMainuc.DeleteTransaction(false));
@@ -560,26 +560,26 @@ namespace WelroLor.Transactions
         {
             switch (menuitemId)
             {
-                case 8330:
+                case (int)MenuItemId.CYRARELSalesInvoices:
                     using (CYRARELSalesInvoicesUC salesInvoicesUc = new CYRARELSalesInvoicesUC(fmData))
                     {
                         // fmData and menuitemId are passed both to the constructor and to the
                         // call.
                         return (salesInvoicesUc.AdhocThirdDiscReposting(fmData, menuitemId, discRate, lineWise));
                     }
-                case 8335:
+                case (int)MenuItemId.RGFSPOS:
                     // Unlike delete, 8335 and 8339 use their own POS config controls for discount
                     // reposting.
                     using (RGFSPOSConfigUC sposConfigUc = new RGFSPOSConfigUC(fmData))
                     {
                         return (sposConfigUc.AdhocThirdDiscReposting(fmData, menuitemId, discRate, lineWise));
                     }
-                case 8339:
+                case (int)MenuItemId.CYRARELFusilRetailPOS:
                     using (RichPOSConfigUC richPOSConfigUc = new RichPOSConfigUC(fmData))
                     {
                         return (richPOSConfigUc.AdhocThirdDiscReposting(fmData, menuitemId, discRate, lineWise));
                     }
-                case 8329:
+                case (int)MenuItemId.RGFPOSAgainstDeliveries:
                     using (CYRARELSalesInvoicesUC salesInvoicesUc = new CYRARELSalesInvoicesUC(fmData))
                     {
                         return (salesInvoicesUc.AdhocThirdDiscReposting(fmData, menuitemId, discRate, lineWise));
@@ -601,10 +601,10 @@ namespace WelroLor.Transactions
         {
             switch (menuitemId)
             {
-                case 8330:
-                case 8329:
-                case 8335:
-                case 8339:
+                case (int)MenuItemId.CYRARELSalesInvoices:
+                case (int)MenuItemId.RGFPOSAgainstDeliveries:
+                case (int)MenuItemId.RGFSPOS:
+                case (int)MenuItemId.CYRARELFusilRetailPOS:
                     using (CYRARELShortagesUC shortageUc = new CYRARELShortagesUC(shortageMenuItemData))
                     {
                         // fmData identifies the sales entry being reposted. shortageMenuItemData
