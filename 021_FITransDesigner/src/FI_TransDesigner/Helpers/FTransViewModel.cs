@@ -688,52 +688,52 @@ End";
             switch (MenuItemId)
             {
                 //to AL on 'amount' col for below trans
-                case 8018:
-                case 8039:
+                case (int)CalroVio.Enums.MenuItemId.FIContraEntries:
+                case (int)CalroVio.Enums.MenuItemId.FIReceivablesPayablesSetOff:
                     colName = FCols.Amount.ToString();
                     break;
-                case 8016:
-                case 8028:
+                case (int)CalroVio.Enums.MenuItemId.FIJournalEntries:
+                case (int)CalroVio.Enums.MenuItemId.FIOpeningBalances:
                     colName = FCols.DrCrSum.ToString();
                     break;
-                case 8002:
-                case 8003:
+                case (int)CalroVio.Enums.MenuItemId.FIPartyReceipts:
+                case (int)CalroVio.Enums.MenuItemId.FIPartyPayments:
                     colName = FCols.HAmount.ToString();
                     break;
-                case 8061:
+                case (int)CalroVio.Enums.MenuItemId.FIStockAudit:
                     colName = FCols.DiffValue.ToString();
                     break;
-                case 6103:
-                case 6104:
-                case 6109:
-                case 6110:
-                case 6111:
+                case (int)CalroVio.Enums.MenuItemId.Soc_BankPayments:
+                case (int)CalroVio.Enums.MenuItemId.Soc_CashPayments:
+                case (int)CalroVio.Enums.MenuItemId.Soc_BankReceipts:
+                case (int)CalroVio.Enums.MenuItemId.Soc_CashReceipts:
+                case (int)CalroVio.Enums.MenuItemId.Soc_Transfers:
                     colName = FCols.BAmount.ToString();
                     break;
 
                 //for below trans use to get value from datatable in case of key value not present
-                case 8041:
-                case 8043:
-                case 8046:
-                case 8048:
-                case 8050:
-                case 8086:
-                case 8092:
-                case 8126:
-                case 8132:
-                case 8203:
-                case 8205:
-                case 8243:
-                case 8244:
-                case 8246:
-                case 8251:
-                case 8253:
-                case 8255:
-                case 8256:
-                case 8260:
-                case 8261:
-                case 8326:
-                case 8332:
+                case (int)CalroVio.Enums.MenuItemId.FIOpeningStock:
+                case (int)CalroVio.Enums.MenuItemId.FIShortages:
+                case (int)CalroVio.Enums.MenuItemId.FIStockTransfers:
+                case (int)CalroVio.Enums.MenuItemId.FIStockConversion:
+                case (int)CalroVio.Enums.MenuItemId.FISimpleProduction:
+                case (int)CalroVio.Enums.MenuItemId.FIPurchaseOrders:
+                case (int)CalroVio.Enums.MenuItemId.FIPurchaseOrdersCancellation:
+                case (int)CalroVio.Enums.MenuItemId.FISalesOrders:
+                case (int)CalroVio.Enums.MenuItemId.FISalesOrdersCancellation:
+                case (int)CalroVio.Enums.MenuItemId.FIStockTransferToBranch:
+                case (int)CalroVio.Enums.MenuItemId.FIStockReceivedFromBranch:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELShortages:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELExcess:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELStockTransfers:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELStockTransferToBranch:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELStockReceivedFromBranch:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELStockTransferToBin:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELStockReceivedFromBin:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELStockPlanning:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELStockAuditExecution:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELSalesOrders:
+                case (int)CalroVio.Enums.MenuItemId.CYRARELSalesOrdersCancellation:
                     colName = FCols.LineTotal.ToString();
                     break;
                 default:
