@@ -1090,7 +1090,7 @@ namespace WelroLor.Transactions
                     if (productRates)
                     {
 
-                        if(rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals(10009100000123))
+                        if(rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                         {
                             if (productId > 0)
                             {
@@ -2294,7 +2294,7 @@ namespace WelroLor.Transactions
                 "and (@pendingId = 0 or" +
                 "(bu.IsSerialNoProduct not in(" +
                 Convert.ToUInt64(MstIdsEnum.SerialNoProduct).ToString() + "," + Convert.ToUInt64(MstIdsEnum.AltSerialNoProduct).ToString() + "," +
-                Convert.ToUInt64(MstIdsEnum.PromotionProduct).ToString() + "," + Convert.ToUInt64(MstIdsEnum.TradingProduct).ToString() + "," + 10009100000128 + ")" +
+                Convert.ToUInt64(MstIdsEnum.PromotionProduct).ToString() + "," + Convert.ToUInt64(MstIdsEnum.TradingProduct).ToString() + "," + (long)MstIdsEnum.BatchBarcodeWithPLU + ")" +
                 " or a.CRNo not in(select BId from dbo.CYRARELProductBarcodeDetails \r\n" +
                 "where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendingId))))";     
             var dt = new BelveLin.Helpers.GetDataBaseResultHelper().GetDataTableByQuery(query);
@@ -2367,7 +2367,7 @@ namespace WelroLor.Transactions
             " where (@pendingId = 0 or" +
             "(a.IsSerialNoProduct not in(" +
             Convert.ToUInt64(MstIdsEnum.SerialNoProduct).ToString() + "," + Convert.ToUInt64(MstIdsEnum.AltSerialNoProduct).ToString() + "," +
-            Convert.ToUInt64(MstIdsEnum.PromotionProduct).ToString() + "," + Convert.ToUInt64(MstIdsEnum.TradingProduct).ToString() + "," + 10009100000128 + ")" +
+            Convert.ToUInt64(MstIdsEnum.PromotionProduct).ToString() + "," + Convert.ToUInt64(MstIdsEnum.TradingProduct).ToString() + "," + (long)MstIdsEnum.BatchBarcodeWithPLU + ")" +
             " or a.CRNo not in(select BId from dbo.CYRARELProductBarcodeDetails \r\n" +
             " where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendingId))))\r\n" +
             " end\r\n" +
@@ -2614,9 +2614,9 @@ namespace WelroLor.Transactions
 
                 long isSerialNoProduct = rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString());
                 if (isSerialNoProduct.Equals((long)MstIdsEnum.SerialNoProduct) ||
-                    isSerialNoProduct.Equals(10009100000123) || isSerialNoProduct.Equals((long)MstIdsEnum.AltSerialNoProduct) ||
+                    isSerialNoProduct.Equals((long)MstIdsEnum.SplitableBarcodeProduct) || isSerialNoProduct.Equals((long)MstIdsEnum.AltSerialNoProduct) ||
                     isSerialNoProduct.Equals((long)MstIdsEnum.PromotionProduct) || isSerialNoProduct.Equals((long)MstIdsEnum.TradingProduct) ||
-                    isSerialNoProduct.Equals(10009100000128) || isSerialNoProduct.Equals(10009100000132))
+                    isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || isSerialNoProduct.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
                     ObservableCollection<FTransDynamicData> rowd = new FIDevExpHelper().GetBodyDataSource(bfd);

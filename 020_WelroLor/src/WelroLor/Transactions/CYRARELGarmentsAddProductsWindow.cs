@@ -1530,13 +1530,13 @@ namespace WelroLor.Transactions
                     // ids get a ReadOnlyPPrice flag (true or false); any other type adds no flag.
                     long toID = _rowData.GetLongTValue(FCols.BarCodeType.ToString());
                     dt.AddMemberToDict(FCols.BarCodeType.ToString(), FDataTypes.Long.ToString(), toID);
-                    if (toID.Equals(10009100000120L) || toID.Equals(10009100000123L))
+                    if (toID.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || toID.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                     {
                         dt.AddMemberToDict(FCols.ReadOnlyPPrice.ToString(), FDataTypes.Boolean.ToString(), true);
                     }
-                    else if (toID.Equals(10009100000125L) || toID.Equals(10009100000128L)
-                       || toID.Equals(10009100000830L) || toID.Equals(10009100000829L) ||
-                       toID.Equals(10009100000132L))
+                    else if (toID.Equals((long)MstIdsEnum.BatchBarcodeProduct) || toID.Equals((long)MstIdsEnum.BatchBarcodeWithPLU)
+                       || toID.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || toID.Equals((long)MstIdsEnum.BatchWithMultiUnits) ||
+                       toID.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                     {
                         dt.AddMemberToDict(FCols.ReadOnlyPPrice.ToString(), FDataTypes.Boolean.ToString(), false);
                     }

@@ -92,7 +92,7 @@ namespace WelroLor.Transactions
             }
             else
             {
-                if (_rowData.GetLongTValue(FCols.CmbBarcodeType.ToString()).Equals(10009100000120L))
+                if (_rowData.GetLongTValue(FCols.CmbBarcodeType.ToString()).Equals((long)MstIdsEnum.SerialNoBarcodeProduct))
                 {
                     _configData._headerData.AssignKeyValue(FCols.IsSerialNoBarcode.ToString(), true);
                 }
@@ -110,7 +110,7 @@ namespace WelroLor.Transactions
                 {
                     qtystring = qtystring.Remove(qtystring.Length - 3);
                 }
-                if (ncb.Equals(10009100000120L) || ncb.Equals(10009100000123L))
+                if (ncb.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || ncb.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     if (_configData._headerData.GetBooleanTValue(FCols.IsSerialNoBarcode.ToString()))
                     {
@@ -124,9 +124,9 @@ namespace WelroLor.Transactions
                     }
                     return;
                 }
-                else if (ncb.Equals(10009100000125L) || ncb.Equals(10009100000128L)
-                    || ncb.Equals(10009100000830L) || ncb.Equals(10009100000829L)
-                    || ncb.Equals(10009100000132L))
+                else if (ncb.Equals((long)MstIdsEnum.BatchBarcodeProduct) || ncb.Equals((long)MstIdsEnum.BatchBarcodeWithPLU)
+                    || ncb.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || ncb.Equals((long)MstIdsEnum.BatchWithMultiUnits)
+                    || ncb.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     if (!_configData._headerData.GetBooleanTValue(FCols.IsSerialNoBarcode.ToString()))
                     {
@@ -175,7 +175,7 @@ namespace WelroLor.Transactions
             _configData.HeaderColsList.Add(new CYRARELStrBarcodes(_configData.HeaderColsList.Count(), headerdesignObj.address).colData);
             _configData.HeaderColsList.Add(new CYRARELAdd(_configData.HeaderColsList.Count(), headerdesignObj.address, false).colData);
             _configData.HeaderColsList.Add(new CYRARELNoOfItems(_configData.HeaderColsList.Count(), headerdesignObj.address).colData);
-            if (isSerialNoProduct.Equals(10009100000830L))
+            if (isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry))
             {
                 _configData.HeaderColsList.Add(new RGFMBExpiryDate(_configData.HeaderColsList.Count(), headerdesignObj.address).colData);
             }
@@ -232,7 +232,7 @@ namespace WelroLor.Transactions
             if (itemscount > 0)
             {
                 var ncb = _rowData.GetLongTValue(FCols.CmbBarcodeType.ToString());
-                if (ncb.Equals(10009100000120L) || ncb.Equals(10009100000123L))
+                if (ncb.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || ncb.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     if (isserailnobarcodeflag)
                     {
@@ -243,9 +243,9 @@ namespace WelroLor.Transactions
                         return BarchBarcodeValidation(itemscount);
                     }
                 }
-                else if (ncb.Equals(10009100000125L) || ncb.Equals(10009100000128L)
-                   || ncb.Equals(10009100000830L) || ncb.Equals(10009100000829L)
-                    || ncb.Equals(10009100000132L))
+                else if (ncb.Equals((long)MstIdsEnum.BatchBarcodeProduct) || ncb.Equals((long)MstIdsEnum.BatchBarcodeWithPLU)
+                   || ncb.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || ncb.Equals((long)MstIdsEnum.BatchWithMultiUnits)
+                    || ncb.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     if (isserailnobarcodeflag)
                     {
@@ -487,7 +487,7 @@ namespace WelroLor.Transactions
             var isserialnobarocdeflag = _configData._headerData.GetBooleanTValue(FCols.IsSerialNoBarcode.ToString());
             var bfddata = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), _configData);
             var sourceCount = _dexph.GetBodyDataSource(bfddata).Count;
-            if (cbv.Equals(10009100000120L) || cbv.Equals(10009100000123L))
+            if (cbv.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || cbv.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
             {
                 if (isserialnobarocdeflag)
                 {
@@ -498,9 +498,9 @@ namespace WelroLor.Transactions
                     return BarchProductsAddProcess(sourceCount, bfddata, barcode, barcodeId);
                 }
             }
-            else if (cbv.Equals(10009100000125L) || cbv.Equals(10009100000128L)
-                || cbv.Equals(10009100000830L) || cbv.Equals(10009100000829L)
-                    || cbv.Equals(10009100000132L))
+            else if (cbv.Equals((long)MstIdsEnum.BatchBarcodeProduct) || cbv.Equals((long)MstIdsEnum.BatchBarcodeWithPLU)
+                || cbv.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || cbv.Equals((long)MstIdsEnum.BatchWithMultiUnits)
+                    || cbv.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 if (isserialnobarocdeflag)
                 {

@@ -287,14 +287,14 @@ namespace WelroLor.Transactions
             var ItemId = rowData.GetLongTValue(FCols.Int_ItemId.ToString());
             // These two item ids use the serial-number rule: the quantity must equal the number of
             // barcodes.
-            if(ItemId.Equals(10009100000120) || ItemId.Equals(10009100000123))
+            if(ItemId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || ItemId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
             {
                 return SalesSerialNoBarcodeValidation(beforeQty, modifyWinconfigData._headerData, windBodyDataSource);
                 
             }
 
             // These item ids use the batch rule. Any other item passes without a barcode check.
-            if (ItemId.Equals(10009100000125) || ItemId.Equals(10009100000829) || ItemId.Equals(10009100000830) || ItemId.Equals(10009100000128) || ItemId.Equals(10009100000132))
+            if (ItemId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || ItemId.Equals((long)MstIdsEnum.BatchWithMultiUnits) || ItemId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || ItemId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || ItemId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 // Reads the row's pending edit value for Dec_Qty, not the committed value. If it
                 // is null or cannot be parsed, it stays 0.
@@ -500,12 +500,12 @@ namespace WelroLor.Transactions
 
             var beforeQty = rowData.GetDecimalTValue(FCols.Dec_Qty.ToString());
             var ItemId = rowData.GetLongTValue(FCols.Int_ItemId.ToString());
-            if(ItemId.Equals(10009100000120) || ItemId.Equals(10009100000123))
+            if(ItemId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || ItemId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
             {
                 return PurchaseSerialNoBarcodeValidation(beforeQty, modifyWinconfigData._headerData, windBodyDataSource);                
             }
 
-            if (ItemId.Equals(10009100000125) || ItemId.Equals(10009100000829) || ItemId.Equals(10009100000830) || ItemId.Equals(10009100000128) || ItemId.Equals(10009100000132))
+            if (ItemId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || ItemId.Equals((long)MstIdsEnum.BatchWithMultiUnits) || ItemId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || ItemId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || ItemId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                return PurchaseBatchBarcodeValidation(beforeQty, modifyWinconfigData._headerData, windBodyDataSource);
              

@@ -110,7 +110,7 @@ namespace WelroLor.Transactions
                 // Only these product ids are checked against a single barcode's stock; the next
                 // branch checks the batch-allotted products. Every other product skips the stock
                 // check.
-                if (productId.Equals(10009100000120) || productId.Equals(10009100000123))
+                if (productId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || productId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     if (BarcodeValidationCheckITP(transRows[i], binId, editTransId))
                     {
@@ -121,7 +121,7 @@ namespace WelroLor.Transactions
                         return false;
                     }
                 }
-                else if (productId.Equals(10009100000125) || productId.Equals(10009100000830) || productId.Equals(10009100000829) || productId.Equals(10009100000132))
+                else if (productId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || productId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || productId.Equals((long)MstIdsEnum.BatchWithMultiUnits) || productId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     if (BarcodeValidationCheckForBatchITP(transRows[i], binId, editTransId))
                     {

@@ -193,8 +193,8 @@ namespace WelroLor.Transactions
         {
             long productId = rowData.GetLongTValue(FCols.ProductId.ToString());
             // Branch rates open only for these fixed product ids; any other product is ignored.
-            if (productId.Equals(10009100000120) || productId.Equals(10009100000123) || productId.Equals(10009100000125) || productId.Equals(10009100000830) ||
-                productId.Equals(10009100000829) || productId.Equals(10009100000128) || productId.Equals(10009100000132))
+            if (productId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || productId.Equals((long)MstIdsEnum.SplitableBarcodeProduct) || productId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || productId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) ||
+                productId.Equals((long)MstIdsEnum.BatchWithMultiUnits) || productId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || productId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 // The dialog runs entirely inside its constructor; the empty using block only
                 // disposes it afterwards.

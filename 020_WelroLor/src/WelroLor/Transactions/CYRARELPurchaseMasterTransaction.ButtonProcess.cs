@@ -342,7 +342,7 @@ drop table #temp";
 
                 // Only these three serial-number types open the manual barcode window; any other
                 // value, including zero when neither flag is present, does nothing.
-                if (isSerial.Equals(10009100000125) || isSerial.Equals(10009100000830) || isSerial.Equals(10009100000829))
+                if (isSerial.Equals((long)MstIdsEnum.BatchBarcodeProduct) || isSerial.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || isSerial.Equals((long)MstIdsEnum.BatchWithMultiUnits))
                 {
                     // The window does its work while it is being built; the empty using block only
                     // makes sure it is disposed afterwards.

@@ -202,11 +202,11 @@ namespace WelroLor.Transactions
 
                             // Only these fixed product ids trigger the virtual-barcode handling;
                             // any other product leaves the row's barcode state as it is.
-                            if (prdId.Equals(10009100000120))
+                            if (prdId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct))
                             {
                                 rowData.AssignKeyValue(FCols.HasEntry1.ToString(), true);
                             }
-                            else if ((prdId.Equals(10009100000830) || prdId.Equals(10009100000125)) && _configData._headerData.GetBooleanTValue(CYRARELColNames.DisableSystemBarcode.ToString()))
+                            else if ((prdId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || prdId.Equals((long)MstIdsEnum.BatchBarcodeProduct)) && _configData._headerData.GetBooleanTValue(CYRARELColNames.DisableSystemBarcode.ToString()))
                             {
                                 MBAddProcess(rowData);
                             }

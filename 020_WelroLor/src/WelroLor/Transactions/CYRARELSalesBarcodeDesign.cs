@@ -221,7 +221,7 @@ namespace WelroLor.Transactions
             int rowsCount = this._dexph.GetRowsCountOfBody(bfd);
             if(!this._rowData.GetStringTValue(FCols.PickingType.ToString()).Equals(Convert.ToInt64(PendingType.ProductTransfer).ToString())){
 
-            if (this._isSerialNoProduct.Equals(10009100000120L) || this._isSerialNoProduct.Equals(10009100000123L))
+            if (this._isSerialNoProduct.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || this._isSerialNoProduct.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
             {
                 // Fewer rows than the quantity is rejected; more rows than the quantity is not
                 // rejected here.
@@ -232,7 +232,7 @@ namespace WelroLor.Transactions
                     return false;
                 }
             }
-            else if (this._isSerialNoProduct.Equals(10009100000125L) || this._isSerialNoProduct.Equals(10009100000128L)|| this._isSerialNoProduct.Equals(10009100000830L)|| this._isSerialNoProduct.Equals(10009100000829L)|| this._isSerialNoProduct.Equals(10009100000132L))
+            else if (this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeProduct) || this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeWithPLU)|| this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry)|| this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchWithMultiUnits)|| this._isSerialNoProduct.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 // Zero rows and more than one row are both refused for these types.
                 if (rowsCount == 1)
@@ -297,14 +297,14 @@ namespace WelroLor.Transactions
             }
             int rowsCount = this._dexph.GetRowsCountOfBody(bfd);
 
-            if (this._isSerialNoProduct.Equals(10009100000120L) || this._isSerialNoProduct.Equals(10009100000123L))
+            if (this._isSerialNoProduct.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || this._isSerialNoProduct.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
             {
                 lbl.Text = " No of Items " + qty + " of " + rowsCount.ToString();
 
 
                 this.serialNolbl.FontWeight = System.Windows.FontWeights.Bold;
             }
-            else if (this._isSerialNoProduct.Equals(10009100000125L) || this._isSerialNoProduct.Equals(10009100000128L)|| this._isSerialNoProduct.Equals(10009100000830L)|| this._isSerialNoProduct.Equals(10009100000829L)|| this._isSerialNoProduct.Equals(10009100000132L))
+            else if (this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeProduct) || this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeWithPLU)|| this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry)|| this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchWithMultiUnits)|| this._isSerialNoProduct.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 lbl.Text = " No of Items " + 1.ToString() + " of " + rowsCount.ToString();
 
@@ -449,7 +449,7 @@ namespace WelroLor.Transactions
         {
             BFD bfd = new FusilDesignerHelper().GetBFD(FTabs.B1.ToString(), this._configData);
 
-            if (barcodeType == 10009100000120L)
+            if (barcodeType == (long)MstIdsEnum.SerialNoBarcodeProduct)
             {
                 this.AddSerialNoProducts(bfd);
             }
@@ -490,7 +490,7 @@ namespace WelroLor.Transactions
         private bool AddDataToBodyValidation(BFD bfd)
         {
             int rowsCount = this._dexph.GetRowsCountOfBody(bfd);
-            if (this._isSerialNoProduct.Equals(10009100000120L) || this._isSerialNoProduct.Equals(10009100000123L))
+            if (this._isSerialNoProduct.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || this._isSerialNoProduct.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
             {
 
                 if (rowsCount < this._rowData.GetDecimalTValue(this._qtyName))
@@ -499,7 +499,7 @@ namespace WelroLor.Transactions
                     return true;
                 }
             }
-            else if (this._isSerialNoProduct.Equals(10009100000125L) || this._isSerialNoProduct.Equals(10009100000128L)|| this._isSerialNoProduct.Equals(10009100000830L)|| this._isSerialNoProduct.Equals(10009100000829L)|| this._isSerialNoProduct.Equals(10009100000132L))
+            else if (this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeProduct) || this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeWithPLU)|| this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry)|| this._isSerialNoProduct.Equals((long)MstIdsEnum.BatchWithMultiUnits)|| this._isSerialNoProduct.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 if (rowsCount < 1)
                 {

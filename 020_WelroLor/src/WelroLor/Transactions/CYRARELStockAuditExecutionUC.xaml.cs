@@ -918,7 +918,7 @@ namespace WelroLor.Transactions
 
             // For this IsSerialNoProduct value the quantity comes from a popup, and the row is
             // added only when OK is clicked. The diff is still computed on the row either way.
-            if (rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals(10009100000132L))
+            if (rowData.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 using (CYRARELThanBarcodePopup thanPopup = new CYRARELThanBarcodePopup(rowData, 0, 0))
                 {

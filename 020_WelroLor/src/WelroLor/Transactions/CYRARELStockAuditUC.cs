@@ -1155,7 +1155,7 @@ namespace WelroLor.Transactions
 
             // Products with this serial-number flag value need a quantity entered in a popup. The
             // row is added only when that popup is confirmed.
-            if (rowdata.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals(10009100000132))
+            if (rowdata.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 using (CYRARELThanBarcodePopup thanpop = new CYRARELThanBarcodePopup(rowdata, 0, 0))
                 {

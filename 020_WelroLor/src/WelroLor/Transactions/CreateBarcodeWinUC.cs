@@ -288,7 +288,7 @@ namespace WelroLor.Transactions
                 long.TryParse(resultQueryBrokerage, out productYesNoId);
                 if (productYesNoId > 0)
                 {
-                    if (productYesNoId.Equals(10009100000830))
+                    if (productYesNoId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry))
                     {
                         if(_configData._headerData.GetDateTimeTValue(BarcodesMstEnum.ExpiryDate.ToString()) > DateTime.Now)
                         {

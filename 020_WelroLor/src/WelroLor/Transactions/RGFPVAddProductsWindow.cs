@@ -527,12 +527,12 @@ namespace WelroLor.Transactions
 
                 // Only the listed product ids set the flag, one group to true and the other to
                 // false. For any other id the existing flag is left untouched.
-                if (prodKeyId.Equals(10009100000120) || prodKeyId.Equals(10009100000123))
+                if (prodKeyId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || prodKeyId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     rowData.AddMemberToDict(FCols.IsUniqueProduct.ToString(), FDataTypes.Boolean.ToString(), true);
                 }
-                else if (prodKeyId.Equals(10009100000125) || prodKeyId.Equals(10009100000128) || prodKeyId.Equals(10009100000830)
-                    || prodKeyId.Equals(10009100000829) || prodKeyId.Equals(10009100000132))
+                else if (prodKeyId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || prodKeyId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || prodKeyId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry)
+                    || prodKeyId.Equals((long)MstIdsEnum.BatchWithMultiUnits) || prodKeyId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     rowData.AddMemberToDict(FCols.IsUniqueProduct.ToString(), FDataTypes.Boolean.ToString(), false);
                 }

@@ -340,7 +340,7 @@ namespace WelroLor.Transactions
                                     // their quantity from CYRARELThanBarcodePopup.
                                     // DNSPopupAndAppendQtyForThanBarcode skips the popup and adds
                                     // a separate row instead.
-                                    if (isSerialNoProduct.Equals(10009100000132L))
+                                    if (isSerialNoProduct.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                                     {
                                         if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNSPopupAndAppendQtyForThanBarcode.ToString()))
                                         {
@@ -956,7 +956,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
                             if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))
                             {
                                 {
-                                    if (isSerialNoProduct.Equals(10009100000132L))
+                                    if (isSerialNoProduct.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                                     {
                                         using (CYRARELThanBarcodePopup s = new CYRARELThanBarcodePopup(src[0], 0, actualDoneQty))
                                         {
@@ -1087,7 +1087,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
             newRow.AddMemberToDict(FCols.BId.ToString(), FDataTypes.Single.ToString(), product.ParentId);
             // For products flagged with this literal, the row enters the grid only when the popup
             // is confirmed. Cancelling adds nothing, yet the method still returns true.
-            if (newRow.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals(10009100000132L)
+            if (newRow.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals((long)MstIdsEnum.ThanBarcodeProduct)
                 && !configData._headerData.GetBooleanTValue(CYRARELColNames.DNSPopupAndAppendQtyForThanBarcode.ToString()))
             {
                 using (CYRARELThanBarcodePopup s = new CYRARELThanBarcodePopup(newRow, 0, 0))
@@ -1204,7 +1204,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
                         {
                             if (!configData._headerData.GetBooleanTValue(CYRARELColNames.DNAQWS.ToString()))
                             {
-                                if (isSerialNoProduct.Equals(10009100000132L))
+                                if (isSerialNoProduct.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                                 {
                                     using (CYRARELThanBarcodePopup s = new CYRARELThanBarcodePopup(src[0], 0, actualDoneQty))
                                     {
@@ -1305,7 +1305,7 @@ LEFT JOIN dbo.FI_Trans_CYRAREL_CurrentStock b ON a.ProductId = b.BarcodeId AND a
             productList.Add(product);
             newRow.AddMemberToDict(FCols.WProducts0.ToString(), FDataTypes.List.ToString(), productList);
             newRow.AddMemberToDict(FCols.BId.ToString(), FDataTypes.Single.ToString(), product.ParentId);
-            if (newRow.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals(10009100000132L))
+            if (newRow.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 using (CYRARELThanBarcodePopup s = new CYRARELThanBarcodePopup(newRow, 0, 0))
                 {
@@ -1485,7 +1485,7 @@ ENd";
                         if (src != null && src.Count() > 0)
                         {
                             decimal doneQty = src.Sum(x => x.GetDecimalTValue(FCols.Qty.ToString()));
-                            if (isSerialNoProduct.Equals(10009100000132L))
+                            if (isSerialNoProduct.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                             {
                                 using (CYRARELThanBarcodePopup s = new CYRARELThanBarcodePopup(src[0], 0, doneQty))
                                 {
@@ -1603,7 +1603,7 @@ ENd";
             productList.Add(product);
             newRow.AddMemberToDict(FCols.WProducts0.ToString(), FDataTypes.List.ToString(), productList);
             newRow.AddMemberToDict(FCols.BId.ToString(), FDataTypes.Single.ToString(), product.ParentId);
-            if (newRow.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals(10009100000132L))
+            if (newRow.GetLongTValue(FCols.IsSerialNoProduct.ToString()).Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 using (CYRARELThanBarcodePopup s = new CYRARELThanBarcodePopup(newRow, 0, 0))
                 {

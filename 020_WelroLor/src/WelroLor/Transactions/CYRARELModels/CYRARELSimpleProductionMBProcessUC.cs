@@ -138,7 +138,7 @@ namespace WelroLor.Transactions.CYRARELModels
                 // With the check box ticked the label shows the row quantity as the target;
                 // unticked, the target is one code for the whole quantity. Both groups of type
                 // values format the label the same way.
-                if (barcodeType.Equals(10009100000120) || barcodeType.Equals(10009100000123))
+                if (barcodeType.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || barcodeType.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     if (_configData._headerData.GetBooleanTValue(FCols.Status.ToString()))
                     {
@@ -151,7 +151,7 @@ namespace WelroLor.Transactions.CYRARELModels
                         serialNolbl.FontWeight = FontWeights.Bold;
                     }
                 }
-                else if (barcodeType.Equals(10009100000125) || barcodeType.Equals(10009100000128) || barcodeType.Equals(10009100000830) || barcodeType.Equals(10009100000829) || barcodeType.Equals(10009100000132))
+                else if (barcodeType.Equals((long)MstIdsEnum.BatchBarcodeProduct) || barcodeType.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || barcodeType.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || barcodeType.Equals((long)MstIdsEnum.BatchWithMultiUnits) || barcodeType.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     if (!_configData._headerData.GetBooleanTValue(FCols.Status.ToString()))
                     {
@@ -263,7 +263,7 @@ namespace WelroLor.Transactions.CYRARELModels
                     barcodeType = _rowData.GetLongTValue(CYRARELColNames.HIsSerialNoProduct.ToString());
                 }
 
-                if (barcodeType.Equals(10009100000120) || barcodeType.Equals(10009100000123))
+                if (barcodeType.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || barcodeType.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     if (serialNo)
                     {
@@ -276,7 +276,7 @@ namespace WelroLor.Transactions.CYRARELModels
                         return BarchBarcodeValidation(bodySourcecount);
                     }
                 }
-                else if (barcodeType.Equals(10009100000125) || barcodeType.Equals(10009100000128) || barcodeType.Equals(10009100000830) || barcodeType.Equals(10009100000829) || barcodeType.Equals(10009100000132))
+                else if (barcodeType.Equals((long)MstIdsEnum.BatchBarcodeProduct) || barcodeType.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || barcodeType.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || barcodeType.Equals((long)MstIdsEnum.BatchWithMultiUnits) || barcodeType.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     if (serialNo)
                     {
@@ -536,7 +536,7 @@ namespace WelroLor.Transactions.CYRARELModels
             FI_TransDesigner.TransData.BFD BFD = new LandevelDesignerHelper().GetBFD(FTabs.General.ToString(), _configData);
             int sourceCount = _dexph.GetBodyDataSource(BFD).Count();
 
-            if (rowBarcodeType.Equals(10009100000120) || rowBarcodeType.Equals(10009100000123))
+            if (rowBarcodeType.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || rowBarcodeType.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
             {
                 if (serialNo)
                 {
@@ -547,7 +547,7 @@ namespace WelroLor.Transactions.CYRARELModels
                     return BarchProductsAddProcess(sourceCount, BFD, barcodeId);
                 }
             }
-            else if (rowBarcodeType.Equals(10009100000125) || rowBarcodeType.Equals(10009100000128) || rowBarcodeType.Equals(10009100000830) || rowBarcodeType.Equals(10009100000829) || rowBarcodeType.Equals(10009100000132))
+            else if (rowBarcodeType.Equals((long)MstIdsEnum.BatchBarcodeProduct) || rowBarcodeType.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || rowBarcodeType.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || rowBarcodeType.Equals((long)MstIdsEnum.BatchWithMultiUnits) || rowBarcodeType.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 if (serialNo)
                 {
