@@ -199,15 +199,15 @@ namespace FI_TransDesigner.Helpers
                 {
                     // These product ids are matched literally. Only 10009100000120 takes the
                     // serial path here; the header path also accepts 10009100000123.
-                    if (productId.Equals(10009100000120L))
+                    if (productId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct))
                     {
                         sbr.AppendLine(SerialNoBarcodeQueryPreparation(transId, rno, slData, rowData, configData._headerData, bodysourcelist));
                     }
-                    else if (productId.Equals(10009100000125L) ||
-                             productId.Equals(10009100000128L) ||
-                             productId.Equals(10009100000830L) ||
-                             productId.Equals(10009100000829L) ||
-                             productId.Equals(10009100000132L))
+                    else if (productId.Equals((long)MstIdsEnum.BatchBarcodeProduct) ||
+                             productId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) ||
+                             productId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) ||
+                             productId.Equals((long)MstIdsEnum.BatchWithMultiUnits) ||
+                             productId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                     {
                         sbr.AppendLine(BatchBarcodePreparation(transId, rno, slData, rowData, configData,newRow,bodysourcelist));
                     }
@@ -1157,15 +1157,15 @@ namespace FI_TransDesigner.Helpers
             {
                 if(slData.DoNotPostBarcodewise==0)
                 {
-                    if (productId.Equals(10009100000120L))
+                    if (productId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct))
                     {
                         sb.AppendLine(SerialNoBarcodeQueryPreparationForSale(transId, rno, slData, barcodeList, headerData, headerData));
                     }
-                    else if (productId.Equals(10009100000125L) ||
-                             productId.Equals(10009100000128L) ||
-                             productId.Equals(10009100000830L) ||
-                             productId.Equals(10009100000829L) ||
-                             productId.Equals(10009100000132L))
+                    else if (productId.Equals((long)MstIdsEnum.BatchBarcodeProduct) ||
+                             productId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) ||
+                             productId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) ||
+                             productId.Equals((long)MstIdsEnum.BatchWithMultiUnits) ||
+                             productId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                     {
                         // A header has no grid, so an empty BFD is passed.
                         sb.AppendLine(BatchBarcodePreparationForSale(transId, rno, slData, barcodeList, headerData, headerData, default(BFD)));
@@ -1232,15 +1232,15 @@ namespace FI_TransDesigner.Helpers
             {
                 // The header path accepts 10009100000123 as a serial product in addition to
                 // 10009100000120.
-                if (productId.Equals(10009100000120L) || productId.Equals(10009100000123L))
+                if (productId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || productId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     sbr.AppendLine(SerialNoBarcodeQueryPreparationH(transId, rno, slData, headerData, headerData));
                 }
-                else if (productId.Equals(10009100000125L) ||
-                         productId.Equals(10009100000128L) ||
-                         productId.Equals(10009100000830L) ||
-                         productId.Equals(10009100000829L) ||
-                         productId.Equals(10009100000132L))
+                else if (productId.Equals((long)MstIdsEnum.BatchBarcodeProduct) ||
+                         productId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) ||
+                         productId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) ||
+                         productId.Equals((long)MstIdsEnum.BatchWithMultiUnits) ||
+                         productId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     sbr.AppendLine(BatchBarcodePreparationH(transId, rno, slData, headerData, headerData));
                 }
@@ -2140,15 +2140,15 @@ namespace FI_TransDesigner.Helpers
             {
                 if (slData.DoNotPostBarcodewise == 0)
                 {
-                    if (productId.Equals(10009100000120L))
+                    if (productId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct))
                     {
                         sbr.AppendLine(SerialNoBarcodeQueryPreparationForSale(transId, rno, slData, barcodeList, rowData, headerData));
                     }
-                    else if (productId.Equals(10009100000125L) ||
-                             productId.Equals(10009100000128L) ||
-                             productId.Equals(10009100000830L) ||
-                             productId.Equals(10009100000829L) ||
-                             productId.Equals(10009100000132L))
+                    else if (productId.Equals((long)MstIdsEnum.BatchBarcodeProduct) ||
+                             productId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) ||
+                             productId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) ||
+                             productId.Equals((long)MstIdsEnum.BatchWithMultiUnits) ||
+                             productId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                     {
                         sbr.AppendLine(BatchBarcodePreparationForSale(transId, rno, slData, barcodeList, rowData, headerData, bfd));
                     }
@@ -2477,15 +2477,15 @@ namespace FI_TransDesigner.Helpers
             long productId = rowData.GetLongTValue(FCols.XIsSerialNoProduct.ToString());
             if (rowData.GetIntTValue(FCols.XIsNonInventory.ToString()).Equals(0))
             {
-                if (productId.Equals(10009100000120L))
+                if (productId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct))
                 {
                     sbr.AppendLine(HoldSerialNoBarcodeQueryPreparationForSale(transId, rno, slData, barcodeList, rowData, headerData));
                 }
-                else if (productId.Equals(10009100000125L) ||
-                         productId.Equals(10009100000128L) ||
-                         productId.Equals(10009100000830L) ||
-                         productId.Equals(10009100000829L) ||
-                         productId.Equals(10009100000132L))
+                else if (productId.Equals((long)MstIdsEnum.BatchBarcodeProduct) ||
+                         productId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) ||
+                         productId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) ||
+                         productId.Equals((long)MstIdsEnum.BatchWithMultiUnits) ||
+                         productId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     sbr.AppendLine(HoldBatchBarcodePreparationForSale(transId, rno, slData, barcodeList, rowData, headerData, bfd));
                 }

@@ -112,12 +112,12 @@ namespace FI_TransDesigner.Helpers
                 // Only top-level lines (ParentRefID 0) get entries here. The item IDs listed below
                 // pick serial-tracked items; the next branch picks batch-tracked items. Any other
                 // item gets a single entry for the whole line.
-                if (itemId.Equals(10009100000120) || itemId.Equals(10009100000123))
+                if (itemId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || itemId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     //serial item
                     query.AppendLine(SerialNoBarcodeQueryPreparation(transId, rno, slData, rowData, headerData));
                 }
-                else if (itemId.Equals(10009100000125) || itemId.Equals(10009100000128) || itemId.Equals(10009100000830) || itemId.Equals(10009100000829) || itemId.Equals(10009100000132))
+                else if (itemId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || itemId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || itemId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || itemId.Equals((long)MstIdsEnum.BatchWithMultiUnits) || itemId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     //batch item
                     query.AppendLine(BatchBarcodePreparation(transId, rno, slData, rowData, headerData));
@@ -250,12 +250,12 @@ namespace FI_TransDesigner.Helpers
 
             if (rowData.GetIntTValue(FCols.ParentRefID.ToString()).Equals(0))
             {
-                if (itemId.Equals(10009100000120) || itemId.Equals(10009100000123))
+                if (itemId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || itemId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     //serial item
                     query.AppendLine(SerialNoBarcodeQueryPreparationInTransUpdation(transId, rno, slData, rowData, headerData, bfd));
                 }
-                else if (itemId.Equals(10009100000125) || itemId.Equals(10009100000128) || itemId.Equals(10009100000830) || itemId.Equals(10009100000829) || itemId.Equals(10009100000132))
+                else if (itemId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || itemId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || itemId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || itemId.Equals((long)MstIdsEnum.BatchWithMultiUnits) || itemId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     //batch item
                     query.AppendLine(BatchBarcodePreparationInTransUpdation(transId, rno, slData, rowData, headerData, bfd));
@@ -532,12 +532,12 @@ namespace FI_TransDesigner.Helpers
 
             if (rowData.GetIntTValue(FCols.ParentRefID.ToString()).Equals(0))
             {
-                if (itemId.Equals(10009100000120) || itemId.Equals(10009100000123))
+                if (itemId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || itemId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     //serial item
                     query.AppendLine(SerialNoBarcodeQueryPreparationForSale(transId, rno, slData, barcodeList, rowData, headerData));
                 }
-                else if (itemId.Equals(10009100000125) || itemId.Equals(10009100000128) || itemId.Equals(10009100000830) || itemId.Equals(10009100000829) || itemId.Equals(10009100000132))
+                else if (itemId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || itemId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || itemId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || itemId.Equals((long)MstIdsEnum.BatchWithMultiUnits) || itemId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     //batch item
                     query.AppendLine(BatchBarcodePreparationForSale(transId, rno, slData, barcodeList, rowData, headerData, bfd));
@@ -685,12 +685,12 @@ namespace FI_TransDesigner.Helpers
 
             if (rowData.GetIntTValue(FCols.ParentRefID.ToString()).Equals(0))
             {
-                if (itemId.Equals(10009100000120) || itemId.Equals(10009100000123))
+                if (itemId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || itemId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     //serial item
                     query.AppendLine(SerialNoBarcodeQueryPreparationForSaleInUpdation(transId, rno, slData, barcodeList, rowData, headerData, bfd));
                 }
-                else if (itemId.Equals(10009100000125) || itemId.Equals(10009100000128) || itemId.Equals(10009100000830) || itemId.Equals(10009100000829) || itemId.Equals(10009100000132))
+                else if (itemId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || itemId.Equals((long)MstIdsEnum.BatchBarcodeWithPLU) || itemId.Equals((long)MstIdsEnum.BatchBarcodeWithExpiry) || itemId.Equals((long)MstIdsEnum.BatchWithMultiUnits) || itemId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     //batch item
                     query.AppendLine(BatchBarcodePreparationForSaleForUpdation(transId, rno, slData, barcodeList, rowData, headerData));

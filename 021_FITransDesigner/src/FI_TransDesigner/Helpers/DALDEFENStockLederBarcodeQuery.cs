@@ -191,7 +191,7 @@ namespace FI_TransDesigner.Helpers
                 long id = rowData.GetLongTValue(FCols.ccId.ToString());
                 // Rows with these two ccId values go through the per-serial path, which writes one
                 // ledger row per barcode. Every other row gets a single ledger row.
-                if (id.Equals(10009100000120) || id.Equals(10009100000123))
+                if (id.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || id.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     query.AppendLine(this.SerialNoBarcodeQueryPreparation(transId, rno, slData, rowData, headerData));
                 }
@@ -292,7 +292,7 @@ namespace FI_TransDesigner.Helpers
             if (rowData.GetIntTValue(FCols.trId.ToString()).Equals(0))
             {
                 long id = rowData.GetLongTValue(FCols.ccId.ToString());
-                if (id.Equals(10009100000120) || id.Equals(10009100000123)) /// Check whether serial based product or not
+                if (id.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || id.Equals((long)MstIdsEnum.SplitableBarcodeProduct)) /// Check whether serial based product or not
                 {
                     query.AppendLine(this.SerialNoBarcodeQueryPreparationInTransUpdation(transId, rno, slData, rowData, headerData, bfd));
                 }
@@ -554,7 +554,7 @@ namespace FI_TransDesigner.Helpers
             {
                 ///Serial No Based
                 long id = rowData.GetLongTValue(FCols.ccId.ToString());
-                if (id.Equals(10009100000120) || id.Equals(10009100000123)) /// Check whether serial based product or not
+                if (id.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || id.Equals((long)MstIdsEnum.SplitableBarcodeProduct)) /// Check whether serial based product or not
                 {
 
                     query.AppendLine(this.SerialNoBarcodeQueryPreparationForSale(transId, rno, slData, barcodeList, rowData, headerData, configData));
@@ -664,8 +664,8 @@ namespace FI_TransDesigner.Helpers
             {
                 /// If serial based product
                 long id = rowData.GetLongTValue(FCols.ccId.ToString());
-                if (id.Equals(10009100000120)
-                    || id.Equals(10009100000123)) /// Check whether serial based product or not
+                if (id.Equals((long)MstIdsEnum.SerialNoBarcodeProduct)
+                    || id.Equals((long)MstIdsEnum.SplitableBarcodeProduct)) /// Check whether serial based product or not
                 {
                     query.AppendLine(this.SerialNoBarcodeQueryPreparationForSaleInUpdation(transId, rno, slData, rowData, headerData, bfd, configData));
                 }
