@@ -1146,7 +1146,7 @@ namespace FI_TransDesigner.Helpers
 
         public List<CommonMstData> GetComboboxListByTypeId(TransColumnPropertiesData colData, string text, FTransDynamicData headerData, FTransDynamicData rowData)
         {
-            if (colData.MstTypeGroup.Id.Equals(1101))
+            if (colData.MstTypeGroup.Id.Equals((int)MstTypeId.Branches))
             {
                 GetMstListHelper helper = new GetMstListHelper();
                 List<CommonMstData> list = helper.GetUserWiseBranchesListInCommonMstDataFormat();

@@ -170,7 +170,7 @@ namespace FI_TransDesigner.Helpers
                 StringBuilder FormQuery = new StringBuilder();
                 string joinColumnName = "MstId";
                 // Group 701 rows are keyed by CustomerId instead of MstId.
-                if (coldata.MstTypeGroup.Id.Equals(Convert.ToInt64(701)))
+                if (coldata.MstTypeGroup.Id.Equals(Convert.ToInt64(Enums.MstTypeGroups.CustomerMst)))
                 {
                     joinColumnName = "CustomerId";
                 }

@@ -682,7 +682,7 @@ namespace FI_TransDesigner.TransData
                                 case (int)MstTypeId.PaymentMode:
                                 case (int)MstTypeId.GSP_ModeOfTransportation:
                                 case (int)MstTypeId.GSP_VehicleType:
-                                case 917:
+                                case (int)MstTypeId.MaritalStatus:
                                     return EnumComboFilling(cb, value, data.MstTypeGroup);
                                 default:
                                     if (value is CommonMstData)
@@ -802,7 +802,7 @@ namespace FI_TransDesigner.TransData
                                 case (int)MstTypeId.PaymentMode:
                                 case (int)MstTypeId.GSP_ModeOfTransportation:
                                 case (int)MstTypeId.GSP_VehicleType:
-                                case 917:
+                                case (int)MstTypeId.MaritalStatus:
                                     // Enum-backed groups are not resolved for a LookUpEdit and
                                     // always return null.
                                     return null;
@@ -889,7 +889,7 @@ namespace FI_TransDesigner.TransData
                                 case (int)MstTypeId.PaymentMode:
                                 case (int)MstTypeId.GSP_ModeOfTransportation:
                                 case (int)MstTypeId.GSP_VehicleType:
-                                case 917:
+                                case (int)MstTypeId.MaritalStatus:
                                     return EnumComboFilling(cb, value, data.MstTypeGroup);
                                 default:
                                     if (value is CommonMstData)
