@@ -136,7 +136,7 @@ namespace JalveRio
                     // Type 2 limits the list to one kind of menu item of that module; the module
                     // is matched by its exact name.
                     menuItemList.AddRange(LoginUserSession._mainWindowPanelmenuItemList
-                        .Where(x => x._Data.Module.Equals(moduleLsit[i]) && x._Data.MenuItemTypeId == 2)
+                        .Where(x => x._Data.Module.Equals(moduleLsit[i]) && x._Data.MenuItemTypeId == (int)MenuItemTypeId.Transactions)
                         .ToList());
                 }
                 i++;
@@ -191,7 +191,7 @@ namespace JalveRio
             // The table is not cleared first, so calling again adds rows after those already
             // there.
             List<LandevelMenuItem> menuItemList = LoginUserSession._mainWindowPanelmenuItemList
-                .Where(x => x._Data.Module.Equals(module) && x._Data.MenuItemTypeId == 2)
+                .Where(x => x._Data.Module.Equals(module) && x._Data.MenuItemTypeId == (int)MenuItemTypeId.Transactions)
                 .ToList();
             var dTable = _design.GetBodyDataSource();
             if (menuItemList != null && menuItemList.Count > 0)
@@ -219,7 +219,7 @@ namespace JalveRio
             while (i < moduleLsit.Count)
             {
                 menuItemList.AddRange(LoginUserSession._mainWindowPanelmenuItemList
-                    .Where(x => x._Data.Module.Equals(moduleLsit[i]) && x._Data.MenuItemTypeId == 2)
+                    .Where(x => x._Data.Module.Equals(moduleLsit[i]) && x._Data.MenuItemTypeId == (int)MenuItemTypeId.Transactions)
                     .ToList());
                 i++;
             }

@@ -37,7 +37,7 @@ namespace GalveFen.Migration
         /// </summary>
         internal static List<LandevelMenuItemData> VoucherScreens(IEnumerable<LandevelMenuItemData> menu)
         {
-            return (menu ?? Enumerable.Empty<LandevelMenuItemData>()).Where(x => x.Module == "FI Finance" && x.MenuItemTypeId == 2 && x.CanImport == 1).ToList();
+            return (menu ?? Enumerable.Empty<LandevelMenuItemData>()).Where(x => x.Module == "FI Finance" && x.MenuItemTypeId == (int)MenuItemTypeId.Transactions && x.CanImport == 1).ToList();
         }
 
         private void Import_Click(object sender, RoutedEventArgs e)

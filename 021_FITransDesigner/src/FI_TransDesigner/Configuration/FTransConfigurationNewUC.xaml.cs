@@ -1131,7 +1131,7 @@ namespace FI_TransDesigner.Configuration
             int menuItemId = Convert.ToInt32(_configData._headerData.GetCMDTValue(FConfigCols.MenuItemId.ToString()).Id);
             if (menuItemId > 0)
             {
-                var selectedMI = LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2) && x.MenuItemId.Equals(menuItemId)).ToList()[0];
+                var selectedMI = LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Transactions) && x.MenuItemId.Equals(menuItemId)).ToList()[0];
                 TransSaveAsConfigurationUC sacuc = new TransSaveAsConfigurationUC();
                 sacuc.comboPosition.Text = selectedMI.MenuItemName;
                 CustomWindow cw = new CustomWindow(sacuc, "OK", "Cancel", "Save As") { Width = 200, Height = 200 };
@@ -1146,7 +1146,7 @@ namespace FI_TransDesigner.Configuration
                             string voucherSeries = sacuc.txtVoucherSeries.Text;
                             // The new name must differ from every type-2 menu name, compared
                             // exactly and case-sensitively.
-                            var menuList = LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2) && x.MenuItemName.Equals(menuName)).ToList();
+                            var menuList = LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)MenuItemTypeId.Transactions) && x.MenuItemName.Equals(menuName)).ToList();
                             if (menuList.Count > 0)
                             {
                                 _msgh.MessageBox(MessageType.Error, "Given Name Exists Please Select Another Name");

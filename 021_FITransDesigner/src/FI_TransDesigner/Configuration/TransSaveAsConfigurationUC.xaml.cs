@@ -19,7 +19,7 @@ namespace FI_TransDesigner.Configuration
         {
             // Keeps only session menu items whose MenuItemTypeId equals 2, copied into a new list.
             // Throws if the session list is null.
-            return LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2)).ToList();
+            return LoginUserSession._FusilMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)CalroVio.Enums.MenuItemTypeId.Transactions)).ToList();
         }
     }
 }

@@ -120,7 +120,7 @@ namespace FI_TransDesigner.Helpers {
 
                 // Prefers the session's menu item of type 2 with this id. If there is none, the
                 // passed-in name and module are used.
-                var menuItemData = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals(2)).ToList().Where(x => x.MenuItemId.Equals(menuItemId)).ToList();
+                var menuItemData = LoginUserSession._LandevelMenuItemDataList.Where(x => x.MenuItemTypeId.Equals((int)CalroVio.Enums.MenuItemTypeId.Transactions)).ToList().Where(x => x.MenuItemId.Equals(menuItemId)).ToList();
 
                 if (menuItemData != null && menuItemData.Count > 0) {
                     fConfigWindow._configData._headerData.AssignKeyValue(Enums.FConfigCols.MenuId.ToString(), new CommonMstData() { Id = (long)menuItemData[0].MenuItemId, Name = menuItemData[0].MenuItemName });

@@ -64,15 +64,15 @@ from dbo.FQuickMenu a ";
                     menuItemData.SubModule = menuItemList[i].SubModule;
                     menuItemData.Menu = menuItemList[i].MenuItemName;
                     menuItemData.MenuItemId = menuItemList[i].MenuItemId;
-                    if (menuItemList[i].MenuItemTypeId == 1)
+                    if (menuItemList[i].MenuItemTypeId == (int)MenuItemTypeId.Masters)
                     {
                         menuItemData.MenuType = "Masters";
                     }
-                    else if (menuItemList[i].MenuItemTypeId == 2)
+                    else if (menuItemList[i].MenuItemTypeId == (int)MenuItemTypeId.Transactions)
                     {
                         menuItemData.MenuType = "Transactions";
                     }
-                    else if (menuItemList[i].MenuItemTypeId == 3)
+                    else if (menuItemList[i].MenuItemTypeId == (int)MenuItemTypeId.Reports)
                     {
                         menuItemData.MenuType = "Reports";
                     }
