@@ -208,8 +208,7 @@ namespace WelroLor.Transactions.Reports
                             rowData.AssignKeyValue(CYRARELColNames.Select.ToString(), true);
                             string barcodeId = rowData.GetStringTValue(FCols.BarcodeId.ToString());
                             string Bid = rowData.GetStringTValue(FCols.BId.ToString());
-                            // This holds the product id, not a name.
-                            long productName = rowData.GetCMDTValue(FCols.ProductId.ToString()).Id;
+                            long productId = rowData.GetCMDTValue(FCols.ProductId.ToString()).Id;
                             long unitId = rowData.GetCMDTValue(CYRARELColNames.UnitId.ToString()).Id;
                             // CF is read as an int, so a conversion factor with a fractional part
                             // would not survive.
@@ -218,7 +217,7 @@ namespace WelroLor.Transactions.Reports
                             Dictionary<string, object> ipdata = new Dictionary<string, object>();
                             ipdata.Add(FCols.BarcodeId.ToString(), barcodeId);
                             ipdata.Add(FCols.BId.ToString(), Bid);
-                            ipdata.Add(FCols.ProductId.ToString(), productName);
+                            ipdata.Add(FCols.ProductId.ToString(), productId);
                             ipdata.Add(CYRARELColNames.UnitId.ToString(), unitId);
                             ipdata.Add(CYRARELColNames.CF.ToString(), cf);
                             ipdata.Add(CYRARELColNames.BinId.ToString(), binId);
