@@ -137,45 +137,45 @@ namespace WelroLor.Transactions
             _configData.HfdList.Add(H5);
             #endregion
             #region RoundOffPanel
-            // This panel is laid out horizontally, so the order of aa is the left-to-right order
+            // This panel is laid out horizontally, so the position order is the left-to-right order
             // of the bill values and tender buttons.
             var H13 = new HFD { address = FTabs.H5.ToString(), GBName = "", TOrientation = Orientation.Horizontal };
-            int aa = 0;
+            int position = 0;
 
             /// Required
-            _configData.HeaderColsList.Add(GetProductName(++aa, H13.address));
-            _configData.HeaderColsList.Add(GetProductRate(++aa, H13.address));
+            _configData.HeaderColsList.Add(GetProductName(++position, H13.address));
+            _configData.HeaderColsList.Add(GetProductRate(++position, H13.address));
 
             // Round-off is hidden while refund stays visible. Both are kept out of popup columns
             // and styled in dark green.
-            var faf18 = new FIRoundoff(++aa, H13.address).colData;
-            faf18.IsHidden = true;
-            faf18.IsPopupColumn = false;
-            faf18.FontSize = 18; faf18.FontWeight = "Bold";
-            faf18.Height = 30; faf18.Width = 150; faf18.Foreground = Brushes.DarkGreen.ToString();
-            _configData.HeaderColsList.Add(faf18);
+            var roundoff = new FIRoundoff(++position, H13.address).colData;
+            roundoff.IsHidden = true;
+            roundoff.IsPopupColumn = false;
+            roundoff.FontSize = 18; roundoff.FontWeight = "Bold";
+            roundoff.Height = 30; roundoff.Width = 150; roundoff.Foreground = Brushes.DarkGreen.ToString();
+            _configData.HeaderColsList.Add(roundoff);
 
-            var faf19 = new CYRARELRefund(++aa, H13.address).colData;
-            faf19.IsHidden = false;
-            faf19.IsPopupColumn = false;
-            faf19.FontSize = 18; faf19.FontWeight = "Bold";
-            faf19.Height = 30; faf19.Width = 200; faf19.LabelWidth = 150; faf19.Foreground = Brushes.DarkGreen.ToString();
-            _configData.HeaderColsList.Add(faf19);
+            var refund = new CYRARELRefund(++position, H13.address).colData;
+            refund.IsHidden = false;
+            refund.IsPopupColumn = false;
+            refund.FontSize = 18; refund.FontWeight = "Bold";
+            refund.Height = 30; refund.Width = 200; refund.LabelWidth = 150; refund.Foreground = Brushes.DarkGreen.ToString();
+            _configData.HeaderColsList.Add(refund);
             #region Last row with Tender Btns
             // The tender buttons are added in this order: cash, UPI, UPI3, card, UPI2, UPI4. The
-            // aa index places them in that sequence.
-            _configData.HeaderColsList.Add(BtnByCash(++aa, H13.address));
-            _configData.HeaderColsList.Add(BtnByUPI(++aa, H13.address));
-            _configData.HeaderColsList.Add(BtnByUPI3(++aa, H13.address));
-            _configData.HeaderColsList.Add(BtnByCard(++aa, H13.address));
-            _configData.HeaderColsList.Add(BtnByUPI2(++aa, H13.address));
-            _configData.HeaderColsList.Add(BtnByUPI4(++aa, H13.address));
+            // position index places them in that sequence.
+            _configData.HeaderColsList.Add(BtnByCash(++position, H13.address));
+            _configData.HeaderColsList.Add(BtnByUPI(++position, H13.address));
+            _configData.HeaderColsList.Add(BtnByUPI3(++position, H13.address));
+            _configData.HeaderColsList.Add(BtnByCard(++position, H13.address));
+            _configData.HeaderColsList.Add(BtnByUPI2(++position, H13.address));
+            _configData.HeaderColsList.Add(BtnByUPI4(++position, H13.address));
 
             // The barcode sync column is added only in offline database mode or when the login
             // type is Client.
             if (FI_SessionLib.Constants.LoginUserSession._dataBaseMode.Equals("Offline") || FI_SessionLib.Constants.LoginUserSession._LType.Equals("Client"))
             {
-                _configData.HeaderColsList.Add(SyncBarcodesDataWhileSave(++aa, H13.address));
+                _configData.HeaderColsList.Add(SyncBarcodesDataWhileSave(++position, H13.address));
             }
 
             #endregion
