@@ -13,10 +13,10 @@ namespace GalveFen.Transactions.Reports
         public GSTR3BUUserControl(LandevelMenuItemData userMenuItemData)
         {
             var menuItemId = userMenuItemData.MenuItemId;
-            var z = new GSTR3BDesign();
+            var design = new GSTR3BDesign();
             // The menu item id is passed twice, once to the control and once to build its report
             // design. Both come from the same userMenuItemData.
-            var ucs = new GSTR3BUC(menuItemId, z.ReportDesign(userMenuItemData.MenuItemId), false);
+            var ucs = new GSTR3BUC(menuItemId, design.ReportDesign(userMenuItemData.MenuItemId), false);
             var childGrid = new CustomGrid();
             childGrid.Children.Add(ucs);
             CustomGrid House = new CustomGrid();
