@@ -29,14 +29,14 @@ namespace FI_TransDesigner.CustomControls
             this.DisplayFormat = "N" + LoginUserSessionForDataLib._qtyDecimalPlaces;
             // A new CultureInfo instance is writable, so clearing its separators here does not
             // touch the shared culture.
-            var ss = new CultureInfo("hi-IN");
-            var n = ss.NumberFormat;
+            var indianCulture = new CultureInfo("hi-IN");
+            var n = indianCulture.NumberFormat;
             // Empty group separators stop digit grouping, so 1234567 shows as 1234567.00 instead
             // of 12,34,567.00.
             n.CurrencyGroupSeparator = "";
             n.NumberGroupSeparator = "";
 
-            this.MaskCulture = ss;
+            this.MaskCulture = indianCulture;
             this.MaskUseAsDisplayFormat = true;
             this.TextWrapping = TextWrapping.Wrap;
             // Turning off wheel spinning keeps a scroll over the grid from changing the value in
@@ -98,12 +98,12 @@ namespace FI_TransDesigner.CustomControls
             this.Mask= "N"+LoginUserSessionForDataLib._amountDecimalPlaces;
             this.DisplayTextConverter = new AmountConverter();
             this.DisplayFormat = "N"+ LoginUserSessionForDataLib._amountDecimalPlaces;
-            var ss = new CultureInfo("hi-IN");
-            var n = ss.NumberFormat;
+            var indianCulture = new CultureInfo("hi-IN");
+            var n = indianCulture.NumberFormat;
             n.CurrencyGroupSeparator = "";
             n.NumberGroupSeparator = "";
             
-            this.MaskCulture = ss;
+            this.MaskCulture = indianCulture;
             this.MaskUseAsDisplayFormat = true;
             this.TextWrapping = TextWrapping.Wrap;
             this.AllowSpinOnMouseWheel = false;
@@ -124,12 +124,12 @@ namespace FI_TransDesigner.CustomControls
             this.Mask = "N"+LoginUserSessionForDataLib._rateDecimalPlaces;
             this.DisplayTextConverter = new RateConverter();
             this.DisplayFormat = "N"+ LoginUserSessionForDataLib._rateDecimalPlaces;
-            var ss = new CultureInfo("hi-IN");
-            var n = ss.NumberFormat;
+            var indianCulture = new CultureInfo("hi-IN");
+            var n = indianCulture.NumberFormat;
             n.CurrencyGroupSeparator = "";
             n.NumberGroupSeparator = "";
             
-            this.MaskCulture = ss;
+            this.MaskCulture = indianCulture;
             this.MaskUseAsDisplayFormat = true;
             this.TextWrapping = TextWrapping.Wrap;
             this.AllowSpinOnMouseWheel = false;

@@ -1143,16 +1143,16 @@ namespace FI_TransDesigner.Helpers
                         {
                             // Only the first entry with a matching id is updated; any further
                             // entries with the same id and another tag stay as they are.
-                            List<CommonMstData> test = _source.Where(x => x.Id.Equals(existCMD.Id)).ToList();
-                            if (test != null && test.Count > 0)
+                            List<CommonMstData> matchingItems = _source.Where(x => x.Id.Equals(existCMD.Id)).ToList();
+                            if (matchingItems != null && matchingItems.Count > 0)
                             {
-                                test[0].Name = existCMD.Name;
-                                test[0].Id = existCMD.Id;
-                                test[0].Code = existCMD.Code;
-                                test[0].Description = existCMD.Description;
-                                test[0].Group.Id = existCMD.Group.Id;
-                                test[0].Group.Name = existCMD.Group.Name;
-                                test[0].Tag = existCMD.Tag;
+                                matchingItems[0].Name = existCMD.Name;
+                                matchingItems[0].Id = existCMD.Id;
+                                matchingItems[0].Code = existCMD.Code;
+                                matchingItems[0].Description = existCMD.Description;
+                                matchingItems[0].Group.Id = existCMD.Group.Id;
+                                matchingItems[0].Group.Name = existCMD.Group.Name;
+                                matchingItems[0].Tag = existCMD.Tag;
                             }
                         }
                     }

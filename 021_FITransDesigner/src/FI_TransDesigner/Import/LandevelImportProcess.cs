@@ -639,8 +639,8 @@ namespace FI_TransDesigner.Import
 
                             // ValidTransaction checks the header and summary state that was just
                             // built for this one voucher.
-                            bool dd = baseTrans.ValidTransaction();
-                            if (!dd)
+                            bool isValidTransaction = baseTrans.ValidTransaction();
+                            if (!isValidTransaction)
                             {
                                 // The full row set is put back before returning, so the user sees
                                 // every imported row and not just the failing voucher.
