@@ -293,11 +293,11 @@ namespace FI_TransDesigner.OtherWindows
         /// </summary>
         public List<ScreenLevelFunctionalityData> GetFunctionality(FTransFeaturesData configData, int transactionType)
         {
-            if (transactionType == 1)
+            if (transactionType == FTransType.Purchase)
             {
                 return GetPurchaseLedgerFunctionality(configData);
             }
-            if (transactionType == 2)
+            if (transactionType == FTransType.Sales)
             {
                 return GetSalesLedgerFunctionality(configData);
             }
