@@ -55,7 +55,7 @@ namespace WelroLor.Transactions
             }
             // Editing is already set up at this point, so the window's own width and height
             // settings override the 650 by 1000 defaults.
-            cwin = new FI_MessageLib.Default.CustomWindow(mainGrid as Grid, "OK", "Close", colName, false, true);
+            cwin = new FI_MessageLib.Default.CustomWindow(mainGrid, "OK", "Close", colName, false, true);
             this._configData = SetWindowHeightWidth(this._configData);
             cwin.Height = 150;
             cwin.Width = 300;

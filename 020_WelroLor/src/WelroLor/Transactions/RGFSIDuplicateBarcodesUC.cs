@@ -171,7 +171,7 @@ namespace WelroLor.Transactions
                 {
                     if (item.Value != null)
                     {
-                        var KV = item.Value as FTransValuesData;
+                        var KV = item.Value;
                         if (KV != null)
                         {
                             addingrowData.AssignKeyValue(item.Key, KV.TValue);

@@ -30,7 +30,7 @@ namespace FI_TransDesigner.CustomControls
             this.Padding = new Thickness(2, 4, 0, 0);
             var fontStyleType = LoginUserSessionForDataLib._appFontStyle;
             // The session font size replaces the 12 set just above.
-            this.FontSize = (int)LoginUserSessionForDataLib._appFontSize;
+            this.FontSize = LoginUserSessionForDataLib._appFontSize;
             if (LoginUserSessionForDataLib._appFontType != null)
             {
                 this.FontFamily = new FontFamily(LoginUserSessionForDataLib._appFontType);

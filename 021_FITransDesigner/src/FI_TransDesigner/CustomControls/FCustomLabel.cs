@@ -50,10 +50,10 @@ namespace FI_TransDesigner.CustomControls
                 switch (LoginUserSessionForDataLib._appFontSize)
                 {
                     case 13:
-                        this.FontSize = (int)LoginUserSessionForDataLib._appFontSize;
+                        this.FontSize = LoginUserSessionForDataLib._appFontSize;
                         break;
                     case 14:
-                        this.FontSize = (int)LoginUserSessionForDataLib._appFontSize;
+                        this.FontSize = LoginUserSessionForDataLib._appFontSize;
                         break;
                     default:
                         this.FontSize = 12;

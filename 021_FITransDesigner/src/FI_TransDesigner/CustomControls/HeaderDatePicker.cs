@@ -66,9 +66,9 @@ namespace FI_TransDesigner.CustomControls
             #endregion
             // Only sizes 13 and 14 are honoured; any other size falls back to 12.
             if (fontSize == 13)
-                this.FontSize = (int)fontSize;
+                this.FontSize = fontSize;
             else if (fontSize == 14)
-                this.FontSize = (int)fontSize;
+                this.FontSize = fontSize;
             else
                this.FontSize = 12;
 

@@ -150,7 +150,7 @@ namespace FI_TransDesigner.Helpers
                 {
                     foreach (var j in ((JObject)jsonToken).Properties())
                     {
-                        JProperty js = (JProperty)j;
+                        JProperty js = j;
                         if (js.Name.Equals("Design"))
                         {
                             // From The '"Design"' Obtain The Child Containers

@@ -73,7 +73,7 @@ namespace FI_TransDesigner.Helpers
                     int p = 0;
                     // The grid data source is fetched again for each child column. It is cast to
                     // ObservableCollection, so a source of another type throws here.
-                    var rowsData = (ObservableCollection<FTransDynamicData>)new FIDevExpHelper().GetBodyDataSource(_fdh.GetBFD(bodyBtnList[i].Address, configData));
+                    var rowsData = new FIDevExpHelper().GetBodyDataSource(_fdh.GetBFD(bodyBtnList[i].Address, configData));
                     for (int j = 0; j < rowsData.Count(); j++)
                     {
                         if (rowsData[j].GetTValue(bodyBtnList[i].ColumnName) != null && rowsData[j].GetTValue(bodyBtnList[i].ColumnName) is FTransFeaturesData)

@@ -104,7 +104,7 @@ namespace FI_TransDesigner.Helpers
                     if (bfdTable.bodyColsList != null && bfdTable.bodyColsList.Count > 0)
                     {
                         List<string> trnasColumnNameList = new List<string>();
-                        DataColumnCollection dc = (DataColumnCollection)datatable[0].Table.Columns;
+                        DataColumnCollection dc = datatable[0].Table.Columns;
                         foreach (DataColumn column in dc)
                         {
                             trnasColumnNameList.Add(column.ColumnName.ToString());

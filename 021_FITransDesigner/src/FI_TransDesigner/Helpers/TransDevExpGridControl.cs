@@ -661,7 +661,7 @@ namespace FI_TransDesigner.Helpers
                     {
                         if (grid.CurrentItem != null && grid.CurrentColumn != null)
                         {
-                            GridColumn gridCol = grid.CurrentColumn as GridColumn;
+                            GridColumn gridCol = grid.CurrentColumn;
                             if (gridCol != null)
                             {
                                 if (gridCol.Tag != null && gridCol.Tag is TransColumnPropertiesData)

@@ -83,11 +83,11 @@ namespace FI_TransDesigner.OtherWindows
         {
             // Only purchase and sales vouchers get ledger postings from this tab. Any other
             // transaction type gets an empty list, so this tab posts nothing to the ledger.
-            if(transactionType == (int)FTransType.Purchase)
+            if(transactionType == FTransType.Purchase)
             {
                 return GetPurchaseLedgerFunctionality(configData);
             }
-            else if(transactionType == (int)FTransType.Sales)
+            else if(transactionType == FTransType.Sales)
             {
                 return GetSalesLedgerFunctionality(configData);
             }
