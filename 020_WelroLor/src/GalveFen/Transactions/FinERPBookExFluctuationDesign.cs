@@ -150,9 +150,7 @@ namespace GalveFen.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            var screenLevelFunctionalityDataList = new List<ScreenLevelFunctionalityData>();
-
-            return screenLevelFunctionalityDataList;
+            return new List<ScreenLevelFunctionalityData>();
         }
 
     }

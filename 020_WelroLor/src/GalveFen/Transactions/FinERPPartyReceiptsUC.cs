@@ -90,9 +90,7 @@ namespace GalveFen.Transactions
                 StringBuilder query = new StringBuilder();
                 query.AppendLine(generalQuery);
 
-                string _value = new GetDataBaseResultHelper().TransactionSaveProcess(query.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return _value;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(query.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

@@ -511,9 +511,7 @@ namespace WelroLor.Transactions
             int remainingQty = totalQty % (buyQty + getQty);
 
             // Calculate free quantity for complete scheme groups
-            decimal freeQty = schemeCount * getQty;
-
-            return freeQty;
+            return schemeCount * getQty;
         }
         //Buy
         private void BOGOApplyScheme(SchemeBuyData applicableSlab, BFD bfd, LandevelBaseTrans fbs, List<FTransDynamicData> filterList)

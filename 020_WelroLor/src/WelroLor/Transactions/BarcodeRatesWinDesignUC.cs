@@ -48,10 +48,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public System.Collections.Generic.List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            System.Collections.Generic.List<ScreenLevelFunctionalityData> configValues = new System.Collections.Generic.List<ScreenLevelFunctionalityData>();
-            
-
-            return configValues;
+            return new System.Collections.Generic.List<ScreenLevelFunctionalityData>();
         }
     }
 }

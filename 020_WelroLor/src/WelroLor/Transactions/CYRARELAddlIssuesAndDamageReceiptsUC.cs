@@ -98,9 +98,7 @@ namespace WelroLor.Transactions
                 // recalculated from the rows that query has just written.
                 sbQuery.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
 
-                var dbResult = new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return dbResult;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sbQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
 
             }
             // Null here means no valid trans id was found. SaveProcess treats null like an empty

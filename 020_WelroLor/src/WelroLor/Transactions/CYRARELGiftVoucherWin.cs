@@ -413,9 +413,7 @@ namespace WelroLor.Transactions
 
         public List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            var screenLevelFunctionality = new List<ScreenLevelFunctionalityData>();
-
-            return screenLevelFunctionality;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 }

@@ -118,9 +118,7 @@ namespace WelroLor.Transactions
                 transQuery.AppendLine(transCommonQuery);
 
                 // Any non-empty string returned here is taken as a failed save by SaveProcess.
-                string result = (new GetDataBaseResultHelper()).TransactionSaveProcess(transQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return result;
+                return (new GetDataBaseResultHelper()).TransactionSaveProcess(transQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
 
             return "Transaction id check failed.";

@@ -81,9 +81,7 @@ namespace WelroLor.Transactions
                 StringBuilder transQuery = new StringBuilder();
                 transQuery.AppendLine(transCommonQuery);
 
-                string result = (new GetDataBaseResultHelper()).TransactionSaveProcess(transQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return result;
+                return (new GetDataBaseResultHelper()).TransactionSaveProcess(transQuery.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
 
             return "Transaction id check failed.";

@@ -122,9 +122,7 @@ namespace WelroLor.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            var screenLevelFunctionalityList = new List<ScreenLevelFunctionalityData>();
-
-            return screenLevelFunctionalityList;
+            return new List<ScreenLevelFunctionalityData>();
         }
 
         #endregion

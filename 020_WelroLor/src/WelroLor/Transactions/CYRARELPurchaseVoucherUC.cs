@@ -204,9 +204,7 @@ namespace WelroLor.Transactions
                 q.AppendLine(query);
                 q.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
 
-                string result = new GetDataBaseResultHelper().TransactionSaveProcess(q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return result;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(q.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -102,9 +102,7 @@ namespace WelroLor.Transactions
                 // the rows just written.
                 script.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(this._viewModel._transId));
 
-                string str = new GetDataBaseResultHelper().TransactionSaveProcess(script.ToString(), this._viewModel._transId, this.FMData.MenuItemId, voucherMethod);
-
-                return str;
+                return new GetDataBaseResultHelper().TransactionSaveProcess(script.ToString(), this._viewModel._transId, this.FMData.MenuItemId, voucherMethod);
             }
             else
                 return "Transaction id check failed.";

@@ -88,9 +88,7 @@ namespace WelroLor.Transactions
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(transcommonquery);
 
-                string resul = new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return resul;
+                return new BelveLin.Helpers.GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return "Transaction id check failed.";
         }

@@ -466,9 +466,7 @@ namespace WelroLor.Transactions
             }
 
             var h = _pqh.PrepareUpdateQuery(FTables.FBarcodeMst.ToString(), m, " Where BarcodeId =" + barcodeId.ToString());
-            string existsMinSelQuery = "if exists( select top(1) BarcodeId from dbo.FBarcodeMst Where Barcode =" + _pqh.GetStringValueForPostingNew(barcode) + " And ProductId = " + productId.ToString() + ")\r\nbegin \r\n" + h + "\r\n" + new CYRARELTransHelper().InsertEditedBarcodeMstQuery(barcodeId.ToString()) + "\r\nend\r\nelse\r\nBegin\r\n" + insertBarcodeMst + "\r\n" + insertQuerySync + "\r\nEnd";
-
-            return existsMinSelQuery;
+            return "if exists( select top(1) BarcodeId from dbo.FBarcodeMst Where Barcode =" + _pqh.GetStringValueForPostingNew(barcode) + " And ProductId = " + productId.ToString() + ")\r\nbegin \r\n" + h + "\r\n" + new CYRARELTransHelper().InsertEditedBarcodeMstQuery(barcodeId.ToString()) + "\r\nend\r\nelse\r\nBegin\r\n" + insertBarcodeMst + "\r\n" + insertQuerySync + "\r\nEnd";
 
         }
         public string PrepareFBRatesQuery(long barcodeId, long bId)
@@ -491,9 +489,7 @@ namespace WelroLor.Transactions
 
             string insertQuerydeta = _pqh.PrepareInsertQuery(FTables.FBRates.ToString(), m);
             string query = PrepareFBRatesUpdateQuery(barcodeId, bId);
-            string existsMinSelQuery = "if exists( select top(1) BarcodeId from dbo.FBRates Where BarcodeId =" + barcodeId.ToString() + " And BId = " + bId.ToString() + ")\r\nbegin \r\n" + query + "\r\nend\r\nelse\r\nBegin\r\n" + insertQuerydeta + "\r\nEnd";
-
-            return existsMinSelQuery;
+            return "if exists( select top(1) BarcodeId from dbo.FBRates Where BarcodeId =" + barcodeId.ToString() + " And BId = " + bId.ToString() + ")\r\nbegin \r\n" + query + "\r\nend\r\nelse\r\nBegin\r\n" + insertQuerydeta + "\r\nEnd";
         }
 
         private string PrepareFBRatesUpdateQuery(long barcodeId, long bId)

@@ -203,9 +203,7 @@ namespace WelroLor.Transactions
                 totQry.AppendLine(_rgfcsh.RGFFCurrentStockUpdationQuery(_viewModel._transId));
 
                 GetDataBaseResultHelper dbh = new GetDataBaseResultHelper();
-                string statusMsg = dbh.TransactionSaveProcess(totQry.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
-
-                return statusMsg;
+                return dbh.TransactionSaveProcess(totQry.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }

@@ -56,9 +56,7 @@ namespace WelroLor.Transactions
         /// </summary>
         public List<ScreenLevelFunctionalityData> GetFunctionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
-
-            return screenFunctionalityList;
+            return new List<ScreenLevelFunctionalityData>();
         }
     }
 }

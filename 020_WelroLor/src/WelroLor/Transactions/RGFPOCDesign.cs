@@ -186,9 +186,7 @@ namespace WelroLor.Transactions
         /// </summary>
         internal List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            List<ScreenLevelFunctionalityData> list = new List<ScreenLevelFunctionalityData>();
-
-            return list;
+            return new List<ScreenLevelFunctionalityData>();
         }
 
         #endregion
