@@ -93,9 +93,7 @@ namespace FI_TransDesigner.Helpers
             chassisNoProData.Add(ChassisNoCols.AutoStart.ToString(), Convert.ToInt32(chassisNorowData.GetBooleanTValue(ChassisNoCols.AutoStart.ToString())));
             chassisNoProData.Add(ChassisNoCols.Narration.ToString(), _pqh.GetStringValueForPosting(chassisNorowData.GetStringTValue(ChassisNoCols.Narration.ToString())));
 
-            string attQuery =  _pqh.PrepareUpdateQuery(FTables.FI_Trans_ASM_ChassisNoProperties.ToString(), chassisNoProData," Where ChassisNoId =" + chassisNoId); 
-          
-            return attQuery;
+            return _pqh.PrepareUpdateQuery(FTables.FI_Trans_ASM_ChassisNoProperties.ToString(), chassisNoProData," Where ChassisNoId =" + chassisNoId);
         }
 
         /// <summary>

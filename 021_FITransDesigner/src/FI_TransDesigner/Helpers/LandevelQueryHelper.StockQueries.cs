@@ -92,9 +92,7 @@ namespace FI_TransDesigner.Helpers
             // this posting.
             int prNo = rno;
             long crNo = 0;
-            string query = PrepareStockValuationQuery(transId, rno, prNo, crNo, barcodeId, inputQty, outputQty, tabId, binId, rate);
-
-            return query;
+            return PrepareStockValuationQuery(transId, rno, prNo, crNo, barcodeId, inputQty, outputQty, tabId, binId, rate);
         }
 
         internal string PrepareStockValuationQuery(long transId, int rno, int prNo, long crNo, long barcodeId, decimal inputQty, decimal outputQty, int tabId, long binId, decimal rate)

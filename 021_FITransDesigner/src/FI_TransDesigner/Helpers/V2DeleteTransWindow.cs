@@ -297,9 +297,7 @@ namespace FI_TransDesigner.Helpers
             mainSP.Children.Add(reasonsp);
             mainSP.Children.Add(commentssp);
 
-            Grid mainGrid = new Grid { Children = { mainSP } };
-
-            return mainGrid;
+            return new Grid { Children = { mainSP } };
         }
         #endregion SuperMarket Related
         #region No SuperMarket Related
@@ -348,9 +346,7 @@ namespace FI_TransDesigner.Helpers
             mainSP.Children.Add(vsSp);
             mainSP.Children.Add(vnSp);
 
-            Grid mainGrid = new Grid { Children = { mainSP } };
-
-            return mainGrid;
+            return new Grid { Children = { mainSP } };
         }
         #endregion No SuperMarket Related
         #region Events

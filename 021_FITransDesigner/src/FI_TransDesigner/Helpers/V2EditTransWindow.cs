@@ -163,9 +163,7 @@ namespace FI_TransDesigner.Helpers
             superMarketSp.Children.Add(vsSp);
             superMarketSp.Children.Add(vnSp);
 
-            Grid mainGrid = new Grid { Children = { superMarketSp } };
-
-            return mainGrid;
+            return new Grid { Children = { superMarketSp } };
         }
         private void txtVoucherSeries_PreviewKeyDown(object sender, KeyEventArgs e)
         {

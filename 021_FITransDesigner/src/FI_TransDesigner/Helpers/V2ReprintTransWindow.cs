@@ -144,9 +144,7 @@ namespace FI_TransDesigner.Helpers
             mainSP.Children.Add(vsSp);
             mainSP.Children.Add(vnSp);
 
-            Grid mainGrid = new Grid { Children = { mainSP } };
-
-            return mainGrid;
+            return new Grid { Children = { mainSP } };
         }
         /// <summary>
         /// Selecting all on focus lets a new series be typed over the old one.

@@ -676,10 +676,7 @@ namespace FI_TransDesigner.Import
             // values joined with '|'. For example, the values "INV01" and "12/03/2024" give the
             // key "INV01|12/03/2024". A value that itself contains '|' would shift the positions
             // when callers split the key back apart.
-            var groupedRows = dt.AsEnumerable().GroupBy(row => string.Join("|", criteria.Select(c => row[c].ToString()))).Select(g => new GroupedRows { Key = g.Key, Rows = g.ToList() }).ToList();
-                
-
-            return groupedRows;
+            return dt.AsEnumerable().GroupBy(row => string.Join("|", criteria.Select(c => row[c].ToString()))).Select(g => new GroupedRows { Key = g.Key, Rows = g.ToList() }).ToList();
         }
 
         void ClearValuesAfterImportSave(string result, LandevelBaseTrans baseTrans, bool refreshTransaction)

@@ -679,10 +679,7 @@ namespace  JalveRio.Views
         /// </summary>
         internal System.Collections.Generic.List<ScreenLevelFunctionalityData> Functionality(FTransFeaturesData configData)
         {
-            System.Collections.Generic.List<ScreenLevelFunctionalityData> obj = new System.Collections.Generic.List<ScreenLevelFunctionalityData>();
-
-
-            return obj;
+            return new System.Collections.Generic.List<ScreenLevelFunctionalityData>();
         }
         #endregion
     }
