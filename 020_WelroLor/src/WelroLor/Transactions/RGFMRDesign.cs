@@ -112,7 +112,7 @@ namespace WelroLor.Transactions
                 // The helper receives j but cannot advance the local counter. The next ++j
                 // continues from the value before these columns were added, so the helper's own id
                 // scheme has to keep them clear of the ids that follow.
-                configData.HeaderColsList.AddRange(_zraHelp.AddExchangeRateMultiCurColumns(header.address, j)); // 183857 - 187811 - 189354 - 189493 #customizenew
+                configData.HeaderColsList.AddRange(_zraHelp.AddExchangeRateMultiCurColumns(header.address, j));
             }
             //23~432-------ExchangeRateMulticurrency Editable
             configData.HeaderColsList.Add(new CYRARELLocation(++j, header.address).colData);
