@@ -164,9 +164,9 @@ namespace WelroLor.Transactions
                 // or rate changes keep the same percentage.
                 if (discRate == decimal.Zero && rowData.GetDecimalTValue(discName) > decimal.Zero)
                 {
-                    decimal dr = new CYRARELTransHelper().RSPDiscRateCalculation(rowData.GetDecimalTValue(discName),
+                    decimal derivedRate = new CYRARELTransHelper().RSPDiscRateCalculation(rowData.GetDecimalTValue(discName),
                     rowData.GetDecimalTValue(grossName));
-                    rowData.AssignKeyValue(discRateName, dr);
+                    rowData.AssignKeyValue(discRateName, derivedRate);
                     discRate = rowData.GetDecimalTValue(discRateName);
                 }
 
@@ -226,9 +226,9 @@ namespace WelroLor.Transactions
                 if (addlDiscRate == decimal.Zero && rowData.GetDecimalTValue(addlDiscName) > decimal.Zero)
                 {
                     decimal addlvalue = rowData.GetDecimalTValue(grossName) - rowData.GetDecimalTValue(discName);
-                    decimal dr = new CYRARELTransHelper().RSPDiscRateCalculation(rowData.GetDecimalTValue(addlDiscName),
+                    decimal derivedRate = new CYRARELTransHelper().RSPDiscRateCalculation(rowData.GetDecimalTValue(addlDiscName),
                     addlvalue);
-                    rowData.AssignKeyValue(addlDiscRateName, dr);
+                    rowData.AssignKeyValue(addlDiscRateName, derivedRate);
                     addlDiscRate = rowData.GetDecimalTValue(addlDiscRateName);
                 }
 
