@@ -68,32 +68,32 @@ namespace FI_TransDesigner.VEFD
                     var tagName = "Items";
                     var jsontagName = "\"" + tagName + "\"";
                     script += jsontagName + ": [" + Environment.NewLine;
-                    for (int rows = 0; rows < dataSource.Count; rows++)
+                    for (int rowIndex = 0; rowIndex < dataSource.Count; rowIndex++)
                     {
-                        var rno = rows + 1;
+                        var rno = rowIndex + 1;
                         // Per-unit amount, for example Amount 300 and Quantity 3 give 100. A zero
                         // quantity throws DivideByZeroException here.
-                        var totalAmt = (dataSource[rows].GetDecimalTValue(FCols.Amount.ToString()) / dataSource[rows].GetDecimalTValue(FCols.Quantity.ToString()));
+                        var totalAmt = (dataSource[rowIndex].GetDecimalTValue(FCols.Amount.ToString()) / dataSource[rowIndex].GetDecimalTValue(FCols.Quantity.ToString()));
                         decimal unitPrice;
                         // The VAT-inclusive flag selects ExAmount rather than Amount as the line
                         // value.
                         if (configData._headerData.GetBooleanTValue(FCols.IsVATInclusive.ToString()))
                         {
-                            unitPrice = dataSource[rows].GetDecimalTValue(FCols.ExAmount.ToString());
+                            unitPrice = dataSource[rowIndex].GetDecimalTValue(FCols.ExAmount.ToString());
                         }
                         else
                         {
-                            unitPrice = dataSource[rows].GetDecimalTValue(FCols.Amount.ToString());
+                            unitPrice = dataSource[rowIndex].GetDecimalTValue(FCols.Amount.ToString());
                         }
 
                         script += "{" + Environment.NewLine;
                         // The per-unit amount is passed in the unitPrice slot and the line value
                         // in the totalAmt slot, so they come out as "UnitPrice" and "TotalAmount"
                         // respectively.
-                        script = script + PrepareBodyScript(rno, dataSource[rows].GetCMDTValue(FCols.Product.ToString()).Name, dataSource[rows].GetCMDTValue(FCols.Product.ToString()).Code, 
-                            dataSource[rows].GetDecimalTValue(FCols.Quantity.ToString()), totalAmt, dataSource[rows].GetDecimalTValue(FCols.Disc.ToString()), 
-                            dataSource[rows].GetStringTValue("TaxLabel"), unitPrice, configData._headerData.GetBooleanTValue(FCols.IsVATInclusive.ToString()),
-                            dataSource[rows].GetDecimalTValue("RRP"), ExchangeRate);
+                        script = script + PrepareBodyScript(rno, dataSource[rowIndex].GetCMDTValue(FCols.Product.ToString()).Name, dataSource[rowIndex].GetCMDTValue(FCols.Product.ToString()).Code, 
+                            dataSource[rowIndex].GetDecimalTValue(FCols.Quantity.ToString()), totalAmt, dataSource[rowIndex].GetDecimalTValue(FCols.Disc.ToString()), 
+                            dataSource[rowIndex].GetStringTValue("TaxLabel"), unitPrice, configData._headerData.GetBooleanTValue(FCols.IsVATInclusive.ToString()),
+                            dataSource[rowIndex].GetDecimalTValue("RRP"), ExchangeRate);
 
                         // A comma is written after every item except the last, which keeps the
                         // array valid JSON.
@@ -146,27 +146,27 @@ namespace FI_TransDesigner.VEFD
                     var tagName = "Items";
                     var jsontagName = "\"" + tagName + "\"";
                     script += jsontagName + ": [" + Environment.NewLine;
-                    for (int rows = 0; rows < dataSource.Count; rows++)
+                    for (int rowIndex = 0; rowIndex < dataSource.Count; rowIndex++)
                     {
-                        var rno = rows + 1;
+                        var rno = rowIndex + 1;
                         // Negated per-unit amount, for example Amount 300 and Quantity 3 give
                         // -100. A zero quantity throws here.
-                        var totalAmt = -(dataSource[rows].GetDecimalTValue(FCols.Amount.ToString()) / dataSource[rows].GetDecimalTValue(FCols.Quantity.ToString()));
+                        var totalAmt = -(dataSource[rowIndex].GetDecimalTValue(FCols.Amount.ToString()) / dataSource[rowIndex].GetDecimalTValue(FCols.Quantity.ToString()));
                         decimal unitPrice;
                         if (configData._headerData.GetBooleanTValue(FCols.IsVATInclusive.ToString()))
                         {
-                            unitPrice = dataSource[rows].GetDecimalTValue(FCols.ExAmount.ToString());
+                            unitPrice = dataSource[rowIndex].GetDecimalTValue(FCols.ExAmount.ToString());
                         }
                         else
                         {
-                            unitPrice = dataSource[rows].GetDecimalTValue(FCols.Amount.ToString());
+                            unitPrice = dataSource[rowIndex].GetDecimalTValue(FCols.Amount.ToString());
                         }
 
                         script += "{" + Environment.NewLine;
-                        script = script + PrepareBodyScript(rno, dataSource[rows].GetCMDTValue(FCols.Product.ToString()).Name, dataSource[rows].GetCMDTValue(FCols.Product.ToString()).Code,
-                            dataSource[rows].GetDecimalTValue(FCols.Quantity.ToString()), totalAmt, dataSource[rows].GetDecimalTValue(FCols.Disc.ToString()),
-                            dataSource[rows].GetStringTValue("TaxLabel"), -unitPrice, configData._headerData.GetBooleanTValue(FCols.IsVATInclusive.ToString()), 
-                            dataSource[rows].GetDecimalTValue("RRP"), ExchangeRate);
+                        script = script + PrepareBodyScript(rno, dataSource[rowIndex].GetCMDTValue(FCols.Product.ToString()).Name, dataSource[rowIndex].GetCMDTValue(FCols.Product.ToString()).Code,
+                            dataSource[rowIndex].GetDecimalTValue(FCols.Quantity.ToString()), totalAmt, dataSource[rowIndex].GetDecimalTValue(FCols.Disc.ToString()),
+                            dataSource[rowIndex].GetStringTValue("TaxLabel"), -unitPrice, configData._headerData.GetBooleanTValue(FCols.IsVATInclusive.ToString()), 
+                            dataSource[rowIndex].GetDecimalTValue("RRP"), ExchangeRate);
 
                         if (rno == dataSource.Count)
                         {
