@@ -40,12 +40,12 @@ namespace WelroLor.Transactions
         public RGFSRDesign(object obj)
         {
             //GENERATION_PART_START TransGlobalAddress
-            FI_TransDesigner.Helpers.LandevelBaseTrans obj2 = obj as FI_TransDesigner.Helpers.LandevelBaseTrans; _icontextMenu = obj as FI_TransDesigner.Rules.IFContextMenu;
+            FI_TransDesigner.Helpers.LandevelBaseTrans baseObj = obj as FI_TransDesigner.Helpers.LandevelBaseTrans; _icontextMenu = obj as FI_TransDesigner.Rules.IFContextMenu;
             //GENERATION_PART_END
             //LINE_REPLACE_START TransGlobalAddress&&Configuration&&TGlobalAddresses&1
-            if (obj2 != null)
+            if (baseObj != null)
             {
-                _fmData = obj2.FMData;
+                _fmData = baseObj.FMData;
             }
             else
             {
@@ -74,263 +74,263 @@ namespace WelroLor.Transactions
             configData.DesignList.Add(new TransConfigDesignData { Col = 1, ColWidth = 44 });
             configData.DesignList.Add(new TransConfigDesignData { Col = 2, ColWidth = 28 });
             //Header
-            HFD obj = new HFD(0);
-            obj.address = FTabs.H0.ToString(); //Header
+            HFD hfdHeader = new HFD(0);
+            hfdHeader.address = FTabs.H0.ToString(); //Header
             //GENERATION_PART_END
             {
                 // Each section restarts i at 0, and ++i numbers its fields 1, 2, 3 in the order
                 // they are added. Moving a line changes the position of every field after it.
                 int i = 0;
                 //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalHeader
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIPay(++i, obj.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillsAdjustment(++i, obj.address).colData);
-                configData.HeaderColsList.Add(new CYRARELSearchPanel(++i, obj.address).colData);
-                configData.HeaderColsList.Add(new CYRARELAdhocStock(++i, obj.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIInclusive(++i, obj.address).colData);
-                configData.HeaderColsList.Add(new CYRARELDoNotAppendQty(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIPay(++i, hfdHeader.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillsAdjustment(++i, hfdHeader.address).colData);
+                configData.HeaderColsList.Add(new CYRARELSearchPanel(++i, hfdHeader.address).colData);
+                configData.HeaderColsList.Add(new CYRARELAdhocStock(++i, hfdHeader.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIInclusive(++i, hfdHeader.address).colData);
+                configData.HeaderColsList.Add(new CYRARELDoNotAppendQty(++i, hfdHeader.address).colData);
                 // The attachment field is added only when the session flag is set. With the flag
                 // off, each later header field takes a number one lower, so e-invoice is 7 instead
                 // of 8.
                 if (FI_SessionLib.Constants.LoginUserSession.DocumentStatus)
                 {
-                    configData.HeaderColsList.Add(new FI_TransDesigner.Helpers.FIDocumentAttachment(++i, obj.address).colData);
+                    configData.HeaderColsList.Add(new FI_TransDesigner.Helpers.FIDocumentAttachment(++i, hfdHeader.address).colData);
                 }
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIsEInvoice(++i, obj.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIsEWaybill(++i, obj.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FEWaybillDetails(++i, obj.address).colData);
-                configData.HeaderColsList.Add(new CYRARELGetData(++i, obj.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.SendWhatsappmsg(++i, obj.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIsEInvoice(++i, hfdHeader.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIsEWaybill(++i, hfdHeader.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FEWaybillDetails(++i, hfdHeader.address).colData);
+                configData.HeaderColsList.Add(new CYRARELGetData(++i, hfdHeader.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.SendWhatsappmsg(++i, hfdHeader.address).colData);
                 //GENERATION_PART_END
                 //LINE_REPLACE_START TransGlobalAddress&&Configuration&&TGlobalHeader&5
             }
 
             //Body
-            HFD obj2 = new HFD(0);
+            HFD hfdProducts = new HFD(0);
             {
                 ///Table Name or GroupBox Name .B For Body, T For Txn Footer	
                 //Products
-                obj2.GBName = "Products";
-                obj2.address = FTabs.H1.ToString();
-                obj2.RequiredValidation = false;
+                hfdProducts.GBName = "Products";
+                hfdProducts.address = FTabs.H1.ToString();
+                hfdProducts.RequiredValidation = false;
                 //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalBody
                 /////Minimum Row which should get displayed
-                obj2.RowDefinitions = 0;
+                hfdProducts.RowDefinitions = 0;
                 /////Minimum Col which should get displayed
-                obj2.ColumnDefinitions = 0;
+                hfdProducts.ColumnDefinitions = 0;
                 //Header                
                 /////No.Of Columns should display in body
                 int i = 0;
                 // The alias column can be null and is then left out. The ++i has already run, so
                 // the executive field is always 2 whether or not the alias column exists.
-                var prdSpec = new CYRARELTransHelper().AddProductAliasColumn(++i, obj2.address);
+                var prdSpec = new CYRARELTransHelper().AddProductAliasColumn(++i, hfdProducts.address);
                 if (prdSpec != null)
                 {
                     configData.HeaderColsList.Add(prdSpec);
                 }
 
-                configData.HeaderColsList.Add(new CYRARELExecutive(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new CYRARELProductOutBarcode(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new RGFNSBarcode(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FHeaderProduct(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FHQty(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPRate(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPGross(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPDiscRate(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPDisc(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new CYRARELOutAdd(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new CYRARELExecutive(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new CYRARELProductOutBarcode(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new RGFNSBarcode(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FHeaderProduct(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FHQty(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPRate(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPGross(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPDiscRate(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIWOPDisc(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new CYRARELOutAdd(++i, hfdProducts.address).colData);
                 //GENERATION_PART_END
             }
 
             //Header
             //Header
-            HFD obj3 = new HFD(0);
+            HFD hfdFooter = new HFD(0);
             {
-                obj3.GBName = @"Header";
-                obj3.RowDefinitions = 0;
+                hfdFooter.GBName = @"Header";
+                hfdFooter.RowDefinitions = 0;
                 // The header group uses column definition 1 and the summary group uses 2, so the
                 // two sit in different grid columns.
-                obj3.ColumnDefinitions = 1;
-                obj3.address = FTabs.H2.ToString(); //Header
+                hfdFooter.ColumnDefinitions = 1;
+                hfdFooter.address = FTabs.H2.ToString(); //Header
                 //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalHeader
                 //Header                
                 int i = 0;
 
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDate(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FITime(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBranch(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELLocation(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELStorageBin(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAccount(++i, obj3.address, true, Convert.ToInt32(MstTypeGroups.Sundry_Creditors)).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIContraAccount(++i, obj3.address, true, "Sales A/C", Convert.ToInt32(MstTypeGroups.Sales)).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FICGSTInAccount(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FISGSTInAccount(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIIGSTInAccount(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffAccount(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELCashAccount(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDate(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FITime(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBranch(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELLocation(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELStorageBin(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAccount(++i, hfdFooter.address, true, Convert.ToInt32(MstTypeGroups.Sundry_Creditors)).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIContraAccount(++i, hfdFooter.address, true, "Sales A/C", Convert.ToInt32(MstTypeGroups.Sales)).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FICGSTInAccount(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FISGSTInAccount(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIIGSTInAccount(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffAccount(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCashAccount(++i, hfdFooter.address).colData);
                 // The loyalty account, the loyalty customer and card fields, the points fields in
                 // the summary and the loyalty ledger posting all depend on this same option. Keep
                 // them switched on and off together so the loyalty posting never looks for a
                 // column the screen does not have.
                 if (FI_SessionLib.Constants.LoginUserOptions.EnableLoyalityPoints)
                 {
-                    configData.HeaderColsList.Add(new CYRARELLoyalityAccount(++i, obj3.address).colData);
+                    configData.HeaderColsList.Add(new CYRARELLoyalityAccount(++i, hfdFooter.address).colData);
                 }
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FITaxClass(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELPriceList(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscPercentage(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscPersFill(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscAmount(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscAmountFill(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscPercentage(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscPersFill(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscAmount(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscAmountFill(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIVoucherType(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIExecutive(++i, obj3.address).colData); //SalesMan
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRefBillNo(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRefBillDate(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELCustomerId(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELCustName(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELCustMobileNo(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELCustAddress1(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELCustAddress2(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELCustAddress3(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELCustGSTN(++i, obj3.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FITaxClass(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELPriceList(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscPercentage(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscPersFill(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscAmount(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIDiscAmountFill(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscPercentage(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscPersFill(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscAmount(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAddlDiscAmountFill(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIVoucherType(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIExecutive(++i, hfdFooter.address).colData); //SalesMan
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRefBillNo(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRefBillDate(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustomerId(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustName(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustMobileNo(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustAddress1(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustAddress2(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustAddress3(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELCustGSTN(++i, hfdFooter.address).colData);
                 // When loyalty is off these three fields are not added, and remarks, reason and
                 // comments each move three positions earlier.
                 if (FI_SessionLib.Constants.LoginUserOptions.EnableLoyalityPoints)
                 {
-                    configData.HeaderColsList.Add(new TellaDex.Helpers.FILCustomerId(++i, obj3.address).colData);
-                    configData.HeaderColsList.Add(new TellaDex.Helpers.FILCardNo(++i, obj3.address).colData);
-                    configData.HeaderColsList.Add(new TellaDex.Helpers.FILCardType(++i, obj3.address).colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FILCustomerId(++i, hfdFooter.address).colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FILCardNo(++i, hfdFooter.address).colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FILCardType(++i, hfdFooter.address).colData);
                 }
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRemarks(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELReason(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new CYRARELComments(++i, obj3.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNo(++i, obj2.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNoFill(++i, obj2.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRemarks(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELReason(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new CYRARELComments(++i, hfdFooter.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNo(++i, hfdProducts.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FCopyVNoFill(++i, hfdProducts.address).colData);
                 //GENERATION_PART_END
                 //LINE_REPLACE_START TransGlobalAddress&&Configuration&&TGlobalHeader&5
             }
 
             //Summary
-            HFD obj4 = new HFD(0);
+            HFD hfdSummary = new HFD(0);
             {
-                obj4.RowDefinitions = 0;
-                obj4.ColumnDefinitions = 2;
-                obj4.GBName = "Summary"; //Same in All PlugIns
-                obj4.address = FTabs.H3.ToString();
+                hfdSummary.RowDefinitions = 0;
+                hfdSummary.ColumnDefinitions = 2;
+                hfdSummary.GBName = "Summary"; //Same in All PlugIns
+                hfdSummary.address = FTabs.H3.ToString();
                 //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalSummary
                 int i = 0;
-                configData.HeaderColsList.Add(new CYRARELAmountReturn(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new CYRARELAmountReturn(++i, hfdSummary.address).colData);
                 // The points and redeem value fields exist only with loyalty enabled. The loyalty
                 // ledger posting in Functionality uses the same condition.
                 if (FI_SessionLib.Constants.LoginUserOptions.EnableLoyalityPoints)
                 {
-                    configData.HeaderColsList.Add(new TellaDex.Helpers.FIAvailablePoints(++i, obj4.address).colData);
-                    configData.HeaderColsList.Add(new TellaDex.Helpers.FIReturnRedeemPoints(++i, obj4.address).colData);
-                    configData.HeaderColsList.Add(new TellaDex.Helpers.FIReturnLoyalityPoints(++i, obj4.address).colData);
-                    configData.HeaderColsList.Add(new CYRARELRedeemValue(++i, obj4.address, "Ret Redeem Value").colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FIAvailablePoints(++i, hfdSummary.address).colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FIReturnRedeemPoints(++i, hfdSummary.address).colData);
+                    configData.HeaderColsList.Add(new TellaDex.Helpers.FIReturnLoyalityPoints(++i, hfdSummary.address).colData);
+                    configData.HeaderColsList.Add(new CYRARELRedeemValue(++i, hfdSummary.address, "Ret Redeem Value").colData);
                 }
 
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAdjusted(++i, obj4.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBVBfrRoundoff(++i, obj4.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffType(++i, obj4.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoff(++i, obj4.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillValue(++i, obj4.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FBillPayments(++i, obj4.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBalance(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIAdjusted(++i, hfdSummary.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBVBfrRoundoff(++i, hfdSummary.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoffType(++i, hfdSummary.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIRoundoff(++i, hfdSummary.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBillValue(++i, hfdSummary.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FBillPayments(++i, hfdSummary.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FIBalance(++i, hfdSummary.address).colData);
 
                 // Non Payment Controls 
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPAV(++i, obj4.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPCGST(++i, obj4.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPSGST(++i, obj4.address).colData);
-                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPIGST(++i, obj4.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPAV(++i, hfdSummary.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPCGST(++i, hfdSummary.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPSGST(++i, hfdSummary.address).colData);
+                configData.HeaderColsList.Add(new TellaDex.Helpers.FINPIGST(++i, hfdSummary.address).colData);
                 //GENERATION_PART_END
             }
 
             // All four header-level groups are registered here. Functionality creates the pending
             // and ledger rules only when HfdList is not empty.
-            configData.HfdList.Add(obj);
-            configData.HfdList.Add(obj2);
-            configData.HfdList.Add(obj3);
-            configData.HfdList.Add(obj4);
+            configData.HfdList.Add(hfdHeader);
+            configData.HfdList.Add(hfdProducts);
+            configData.HfdList.Add(hfdFooter);
+            configData.HfdList.Add(hfdSummary);
             //Entire Body
-            BFD obj5 = new BFD(1);
+            BFD bfdProducts = new BFD(1);
             {
                 ///for instance "THeader0" for header, "TBody1" for body, "TFooter2" for footer
-                obj5.TabName = "Products"; //Product Specifications
+                bfdProducts.TabName = "Products"; //Product Specifications
                 // A value of 1 binds the body grid to a footer, and 0 would leave it without one.
-                obj5.RequiredFooter = 1; //0 for No Footer binding
+                bfdProducts.RequiredFooter = 1; //0 for No Footer binding
                 //ContextMenu
                 //Products - This can also be handled at section level
-                obj5.address = FTabs.B1.ToString();
+                bfdProducts.address = FTabs.B1.ToString();
 
                 // All three menu items use the body address, so each item is tied to the product
                 // grid and not to a header section.
                 CustomMenuItem item1 = new CustomMenuItem(_icontextMenu, "Modify");
-                item1.address = obj5.address;
+                item1.address = bfdProducts.address;
 
                 CustomMenuItem item2 = new CustomMenuItem(_icontextMenu, "Delete");
-                item2.address = obj5.address;
+                item2.address = bfdProducts.address;
 
                 // The header text is set here because the default label would be the raw key
                 // without spaces.
                 CustomMenuItem item3 = new CustomMenuItem(_icontextMenu, "DeleteInvalidRows") { Header = "Delete Invalid Rows" };
-                item3.address = obj5.address;
+                item3.address = bfdProducts.address;
 
-                obj5._menuItemsList = new CustomMenuItem[] { item1, item2, item3 };
+                bfdProducts._menuItemsList = new CustomMenuItem[] { item1, item2, item3 };
 
                 //GENERATION_PART_END
                 //LINE_REPLACE_START TransGlobalAddress&&Configuration&&TGlobalBody&1
-                obj5.RowDefinitions = 1;
+                bfdProducts.RowDefinitions = 1;
                 // The body spans all three layout columns, 28 + 44 + 28 = 100 in total width.
-                obj5.ColSpan = 3;
+                bfdProducts.ColSpan = 3;
                 //Body
                 //GENERATION_PART_START TransGlobalAddress&&Configuration&&TGlobalBody
                 int i = 0;
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIProduct(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new FIBaseUnit(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(++i, obj5.address, false).colData);
-                obj5.bodyColsList.Add(new CYRARELRackReadOnly(++i, obj5.address, true, false).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIBrand(++i, obj5.address, true, true).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FICategory(++i, obj5.address, true, true).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FISubCategory(++i, obj5.address, true, true).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIType(++i, obj5.address, true, true).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIColour(++i, obj5.address, true, true).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FISize(++i, obj5.address, true, true).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIPartNo(++i, obj5.address, true, true).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIStyleNo(++i, obj5.address, false, true).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIDesignNo(++i, obj5.address, false, true).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FPendingVNo(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FPendingVNoDate(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FInvQty(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIQty(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new RGFPRateForAS(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIRate(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIGross(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIMRP(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIMRPAmount(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIDiscRate(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIDisc(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIGMD(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIAV(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FICGSTRate(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FICGST(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FISGSTRate(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FISGST(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIIGSTRate(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIIGST(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FINet(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FIBarcodes(++i, obj5.address).colData);
-                obj5.bodyColsList.Add(new TellaDex.Helpers.FINarration(++i, obj5.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIProduct(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new FIBaseUnit(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIProductHSN(++i, bfdProducts.address, false).colData);
+                bfdProducts.bodyColsList.Add(new CYRARELRackReadOnly(++i, bfdProducts.address, true, false).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIBrand(++i, bfdProducts.address, true, true).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FICategory(++i, bfdProducts.address, true, true).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FISubCategory(++i, bfdProducts.address, true, true).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIType(++i, bfdProducts.address, true, true).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIColour(++i, bfdProducts.address, true, true).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FISize(++i, bfdProducts.address, true, true).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIPartNo(++i, bfdProducts.address, true, true).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIStyleNo(++i, bfdProducts.address, false, true).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIDesignNo(++i, bfdProducts.address, false, true).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FPendingVNo(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FPendingVNoDate(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FInvQty(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIQty(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new RGFPRateForAS(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIRate(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIGross(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIMRP(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIMRPAmount(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIDiscRate(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIDisc(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIAddlDiscRate(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIAddlDisc(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIGMD(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIAV(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FICGSTRate(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FICGST(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FISGSTRate(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FISGST(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIIGSTRate(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIIGST(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FINet(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FIBarcodes(++i, bfdProducts.address).colData);
+                bfdProducts.bodyColsList.Add(new TellaDex.Helpers.FINarration(++i, bfdProducts.address).colData);
                 //GENERATION_PART_END
             }
             // Adding the body here is what makes BfdList non-empty, and Functionality needs that
             // to create the stock ledger rule.
-            configData.BfdList.Add(obj5);
+            configData.BfdList.Add(bfdProducts);
             //LINE_REPLACE_END
             return configData;
         }
