@@ -23,11 +23,11 @@ namespace WelroLor.Transactions
         /// </summary>
         public CYRARELLorryRecDesign(object obj)
         {
-            var temp = obj as LandevelBaseTrans;
+            var baseObj = obj as LandevelBaseTrans;
             _icontextMenu = obj as IFContextMenu;
-            if (temp != null)
+            if (baseObj != null)
             {
-                _fmData = temp.FMData;
+                _fmData = baseObj.FMData;
             }
             else
             {

@@ -28,10 +28,10 @@ namespace WelroLor.Transactions
         /// </summary>
         public CYRARELStockAuditDesign(object obj)
         {
-            var tmpObj = obj as LandevelBaseTrans;
+            var baseObj = obj as LandevelBaseTrans;
             this._icontextMenu = obj as IFContextMenu;
-            if (tmpObj != null)
-                this._fmData = tmpObj.FMData;
+            if (baseObj != null)
+                this._fmData = baseObj.FMData;
             else
                 this._fmData = new LandevelMenuItemData();
         }

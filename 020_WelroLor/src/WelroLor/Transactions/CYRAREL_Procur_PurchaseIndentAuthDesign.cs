@@ -26,11 +26,11 @@ namespace WelroLor.Transactions
         /// </summary>
         public CYRAREL_Procur_PurchaseIndentAuthDesign(object obj)
         {
-            var temp = obj as FI_TransDesigner.Helpers.LandevelBaseTrans;
+            var baseObj = obj as FI_TransDesigner.Helpers.LandevelBaseTrans;
             _icontextMenu = obj as IFContextMenu;
-            if (temp != null)
+            if (baseObj != null)
             {
-                _fmData = temp.FMData;
+                _fmData = baseObj.FMData;
             }
             else
             {

@@ -32,13 +32,13 @@ namespace WelroLor.Transactions
         /// </summary>
         public RGFSTDesign(object obj)
         {
-            var tmpObj = obj as LandevelBaseTrans;
+            var baseObj = obj as LandevelBaseTrans;
             // Stays null when obj does not implement IFContextMenu. The menu items built later
             // receive that null as it is.
             this._icontextMenu = obj as IFContextMenu;
 
-            if (tmpObj != null)
-                this._fmData = tmpObj.FMData;
+            if (baseObj != null)
+                this._fmData = baseObj.FMData;
             else
                 this._fmData = new LandevelMenuItemData();
         }
