@@ -57,7 +57,7 @@ namespace WelroLor.Transactions.CYRARELOtherTabs
 			RGFBOMBodySearchPanelDesign rGFBOMBodySearchPanelDesign = new RGFBOMBodySearchPanelDesign(this);
 			_configData = rGFBOMBodySearchPanelDesign.GetBOMSearchPanelCols();
 			mainGrid = _dh.GetHeaderDesignProcess(_configData);
-			_configData = new FApplyScreenConfigHelper().ApplyConfiguration(115, LoginUserSession._userConfigRoleId, _configData);
+			_configData = new FApplyScreenConfigHelper().ApplyConfiguration((int)FOtherTabs.ERPRMBarcodeSearchPanel, LoginUserSession._userConfigRoleId, _configData);
 			FI_TransDesigner.TransData.BFD bFD = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 			erpHelp.AddContextMenuToGrid(bFD, _contextMenu);
 			_configData._headerData.AddMemberToDict(FCols.binId.ToString(), FDataTypes.CMDT.ToString(), binId);
