@@ -153,11 +153,11 @@ namespace WelroLor.Transactions
                 }
             }
         }
-        private string PrepareInsertQuey(out XElement ddd)
+        private string PrepareInsertQuey(out XElement historyXml)
         {
             var queryStrings = new List<Dictionary<string, object>>();
             var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
-            ddd = new XElement("ERPRateConversion");
+            historyXml = new XElement("ERPRateConversion");
             var bodyData = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < bodyData.Count; i++)
             {
@@ -171,7 +171,7 @@ namespace WelroLor.Transactions
                 queryStrings.Add(cols);
                 // The history element keeps the raw, unescaped text, so it records what the user
                 // typed rather than the SQL form.
-                ddd.Add(new XElement("ERPRateConversionData",
+                historyXml.Add(new XElement("ERPRateConversionData",
                             new XAttribute("Key", bodyData[i].GetStringTValue("Keys")),
                       new XAttribute("Value", bodyData[i].GetStringTValue("Value"))));
             }
