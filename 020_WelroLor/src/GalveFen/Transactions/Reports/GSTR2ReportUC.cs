@@ -268,7 +268,7 @@ namespace GalveFen.Transactions.Reports
                     object[,] objVal = new object[rowCount, columnCount];
 
                     int i = 0;
-                    foreach (XElement xx in _xData.Elements())
+                    foreach (XElement xele in _xData.Elements())
                     {
                         // _rowCount is the next column to fill, not a row count. A missing
                         // attribute shifts every later value one column left rather than leaving a
@@ -276,79 +276,79 @@ namespace GalveFen.Transactions.Reports
                         // returns.
                         int _rowCount = 0;
 
-                        if (xx.Attribute("GSTNo") != null)
+                        if (xele.Attribute("GSTNo") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("GSTNo").Value;
+                            objVal[i, _rowCount] = xele.Attribute("GSTNo").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("VoucherNo") != null)
+                        if (xele.Attribute("VoucherNo") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("VoucherNo").Value;
+                            objVal[i, _rowCount] = xele.Attribute("VoucherNo").Value;
                             _rowCount = _rowCount + 1;
                         }
 
-                        if (xx.Attribute("InvoiceDate") != null)
+                        if (xele.Attribute("InvoiceDate") != null)
                         {
                             // The date is written as a DateTime so Excel stores a real date cell.
                             // A value that cannot be parsed throws, and the catch in
                             // GenerateClickProcess reports it and stops the whole export before
                             // anything is saved.
-                            objVal[i, _rowCount] = Convert.ToDateTime(xx.Attribute("InvoiceDate").Value);
+                            objVal[i, _rowCount] = Convert.ToDateTime(xele.Attribute("InvoiceDate").Value);
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("BillValue") != null)
+                        if (xele.Attribute("BillValue") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("BillValue").Value;
+                            objVal[i, _rowCount] = xele.Attribute("BillValue").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("InvoiceType") != null)
+                        if (xele.Attribute("InvoiceType") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("InvoiceType").Value;
+                            objVal[i, _rowCount] = xele.Attribute("InvoiceType").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("SerialNumber") != null)
+                        if (xele.Attribute("SerialNumber") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("SerialNumber").Value;
+                            objVal[i, _rowCount] = xele.Attribute("SerialNumber").Value;
                             _rowCount = _rowCount + 1;
                         }
 
-                        if (xx.Attribute("GST") != null)
+                        if (xele.Attribute("GST") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("GST").Value;
+                            objVal[i, _rowCount] = xele.Attribute("GST").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("TaxableValue") != null)
+                        if (xele.Attribute("TaxableValue") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("TaxableValue").Value;
+                            objVal[i, _rowCount] = xele.Attribute("TaxableValue").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("IntegratedTax") != null)
+                        if (xele.Attribute("IntegratedTax") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("IntegratedTax").Value;
+                            objVal[i, _rowCount] = xele.Attribute("IntegratedTax").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("CentralTax") != null)
+                        if (xele.Attribute("CentralTax") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("CentralTax").Value;
+                            objVal[i, _rowCount] = xele.Attribute("CentralTax").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("StateTax") != null)
+                        if (xele.Attribute("StateTax") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("StateTax").Value;
+                            objVal[i, _rowCount] = xele.Attribute("StateTax").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("CessAmount") != null)
+                        if (xele.Attribute("CessAmount") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("CessAmount").Value;
+                            objVal[i, _rowCount] = xele.Attribute("CessAmount").Value;
                             _rowCount = _rowCount + 1;
                         }
                         // State is written last. A positive numeric id is replaced by the matching
                         // name from StatesList, and an id missing from that list is written as it
                         // came. Non-numeric text is written unchanged.
-                        if (xx.Attribute("State") != null)
+                        if (xele.Attribute("State") != null)
                         {
                             long stateId = 0;
-                            if (long.TryParse(xx.Attribute("State").Value, out stateId))
+                            if (long.TryParse(xele.Attribute("State").Value, out stateId))
                             {
                                 // A parsed id of zero or below writes nothing, but the column
                                 // index still advances, so that cell stays empty.
@@ -362,13 +362,13 @@ namespace GalveFen.Transactions.Reports
                                     }
                                     else
                                     {
-                                        objVal[i, _rowCount] = xx.Attribute("State").Value;
+                                        objVal[i, _rowCount] = xele.Attribute("State").Value;
                                     }
                                 }
                             }
                             else
                             {
-                                objVal[i, _rowCount] = xx.Attribute("State").Value;
+                                objVal[i, _rowCount] = xele.Attribute("State").Value;
                             }
                             _rowCount = _rowCount + 1;
                         }
@@ -394,71 +394,71 @@ namespace GalveFen.Transactions.Reports
                     object[,] objVal = new object[rowCount, columnCount];
 
                     int i = 0;
-                    foreach (XElement xx in _xData.Elements())
+                    foreach (XElement xele in _xData.Elements())
                     {
                         int _rowCount = 0;
 
-                        if (xx.Attribute("SupplyType") != null)
+                        if (xele.Attribute("SupplyType") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("SupplyType").Value;
+                            objVal[i, _rowCount] = xele.Attribute("SupplyType").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("VoucherNo") != null)
+                        if (xele.Attribute("VoucherNo") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("VoucherNo").Value;
-                            _rowCount = _rowCount + 1;
-                        }
-
-                        if (xx.Attribute("InvoiceDate") != null)
-                        {
-                            objVal[i, _rowCount] = Convert.ToDateTime(xx.Attribute("InvoiceDate").Value);
-                            _rowCount = _rowCount + 1;
-                        }
-                        if (xx.Attribute("BillValue") != null)
-                        {
-                            objVal[i, _rowCount] = xx.Attribute("BillValue").Value;
-                            _rowCount = _rowCount + 1;
-                        }
-                        if (xx.Attribute("SerialNumber") != null)
-                        {
-                            objVal[i, _rowCount] = xx.Attribute("SerialNumber").Value;
+                            objVal[i, _rowCount] = xele.Attribute("VoucherNo").Value;
                             _rowCount = _rowCount + 1;
                         }
 
-                        if (xx.Attribute("GST") != null)
+                        if (xele.Attribute("InvoiceDate") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("GST").Value;
+                            objVal[i, _rowCount] = Convert.ToDateTime(xele.Attribute("InvoiceDate").Value);
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("TaxableValue") != null)
+                        if (xele.Attribute("BillValue") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("TaxableValue").Value;
+                            objVal[i, _rowCount] = xele.Attribute("BillValue").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("IntegratedTax") != null)
+                        if (xele.Attribute("SerialNumber") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("IntegratedTax").Value;
+                            objVal[i, _rowCount] = xele.Attribute("SerialNumber").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("CentralTax") != null)
+
+                        if (xele.Attribute("GST") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("CentralTax").Value;
+                            objVal[i, _rowCount] = xele.Attribute("GST").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("StateTax") != null)
+                        if (xele.Attribute("TaxableValue") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("StateTax").Value;
+                            objVal[i, _rowCount] = xele.Attribute("TaxableValue").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("CessAmount") != null)
+                        if (xele.Attribute("IntegratedTax") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("CessAmount").Value;
+                            objVal[i, _rowCount] = xele.Attribute("IntegratedTax").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("State") != null)
+                        if (xele.Attribute("CentralTax") != null)
+                        {
+                            objVal[i, _rowCount] = xele.Attribute("CentralTax").Value;
+                            _rowCount = _rowCount + 1;
+                        }
+                        if (xele.Attribute("StateTax") != null)
+                        {
+                            objVal[i, _rowCount] = xele.Attribute("StateTax").Value;
+                            _rowCount = _rowCount + 1;
+                        }
+                        if (xele.Attribute("CessAmount") != null)
+                        {
+                            objVal[i, _rowCount] = xele.Attribute("CessAmount").Value;
+                            _rowCount = _rowCount + 1;
+                        }
+                        if (xele.Attribute("State") != null)
                         {
                             long stateId = 0;
-                            if (long.TryParse(xx.Attribute("State").Value, out stateId))
+                            if (long.TryParse(xele.Attribute("State").Value, out stateId))
                             {
                                 if (stateId > 0)
                                 {
@@ -470,13 +470,13 @@ namespace GalveFen.Transactions.Reports
                                     }
                                     else
                                     {
-                                        objVal[i, _rowCount] = xx.Attribute("State").Value;
+                                        objVal[i, _rowCount] = xele.Attribute("State").Value;
                                     }
                                 }
                             }
                             else
                             {
-                                objVal[i, _rowCount] = xx.Attribute("State").Value;
+                                objVal[i, _rowCount] = xele.Attribute("State").Value;
                             }
                             _rowCount = _rowCount + 1;
                         }
@@ -503,18 +503,18 @@ namespace GalveFen.Transactions.Reports
                     object[,] objVal = new object[rowCount, columnCount];
 
                     int i = 0;
-                    foreach (XElement xx in _xData.Elements())
+                    foreach (XElement xele in _xData.Elements())
                     {
                         int _rowCount = 0;
 
-                        if (xx.Attribute("GSTNo") != null)
+                        if (xele.Attribute("GSTNo") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("GSTNo").Value;
+                            objVal[i, _rowCount] = xele.Attribute("GSTNo").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("VoucherNo") != null)
+                        if (xele.Attribute("VoucherNo") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("VoucherNo").Value;
+                            objVal[i, _rowCount] = xele.Attribute("VoucherNo").Value;
                             _rowCount = _rowCount + 1;
                         }
 
@@ -522,11 +522,11 @@ namespace GalveFen.Transactions.Reports
                         // a DateTime. An empty value gives an empty cell instead of a parse
                         // failure, and the column still advances so later values keep their
                         // position.
-                        if (xx.Attribute("InvoiceDate") != null)
+                        if (xele.Attribute("InvoiceDate") != null)
                         {
-                            if (!string.IsNullOrEmpty(xx.Attribute("InvoiceDate").Value))
+                            if (!string.IsNullOrEmpty(xele.Attribute("InvoiceDate").Value))
                             {
-                                DateTime _dtValue = Convert.ToDateTime(xx.Attribute("InvoiceDate").Value);
+                                DateTime _dtValue = Convert.ToDateTime(xele.Attribute("InvoiceDate").Value);
                                 objVal[i, _rowCount] = _dtValue.ToString("dd-MMM-yy");
                             }
                             else
@@ -535,72 +535,72 @@ namespace GalveFen.Transactions.Reports
                             }
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("NoteType") != null)
+                        if (xele.Attribute("NoteType") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("NoteType").Value;
+                            objVal[i, _rowCount] = xele.Attribute("NoteType").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("NoteNumber") != null)
+                        if (xele.Attribute("NoteNumber") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("NoteNumber").Value;
+                            objVal[i, _rowCount] = xele.Attribute("NoteNumber").Value;
                             _rowCount = _rowCount + 1;
                         }
                         // Unlike InvoiceDate above, NoteDate is not checked for empty, so an empty
                         // NoteDate throws and aborts the export.
-                        if (xx.Attribute("NoteDate") != null)
+                        if (xele.Attribute("NoteDate") != null)
                         {
-                            objVal[i, _rowCount] = Convert.ToDateTime(xx.Attribute("NoteDate").Value);
+                            objVal[i, _rowCount] = Convert.ToDateTime(xele.Attribute("NoteDate").Value);
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("NoteValue") != null)
+                        if (xele.Attribute("NoteValue") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("NoteValue").Value;
+                            objVal[i, _rowCount] = xele.Attribute("NoteValue").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("Reason") != null)
+                        if (xele.Attribute("Reason") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("Reason").Value;
+                            objVal[i, _rowCount] = xele.Attribute("Reason").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("PreGST") != null)
+                        if (xele.Attribute("PreGST") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("PreGST").Value;
+                            objVal[i, _rowCount] = xele.Attribute("PreGST").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("SerialNumber") != null)
+                        if (xele.Attribute("SerialNumber") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("SerialNumber").Value;
+                            objVal[i, _rowCount] = xele.Attribute("SerialNumber").Value;
                             _rowCount = _rowCount + 1;
                         }
 
-                        if (xx.Attribute("GST") != null)
+                        if (xele.Attribute("GST") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("GST").Value;
+                            objVal[i, _rowCount] = xele.Attribute("GST").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("TaxableValue") != null)
+                        if (xele.Attribute("TaxableValue") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("TaxableValue").Value;
+                            objVal[i, _rowCount] = xele.Attribute("TaxableValue").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("IntegratedTax") != null)
+                        if (xele.Attribute("IntegratedTax") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("IntegratedTax").Value;
+                            objVal[i, _rowCount] = xele.Attribute("IntegratedTax").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("CentralTax") != null)
+                        if (xele.Attribute("CentralTax") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("CentralTax").Value;
+                            objVal[i, _rowCount] = xele.Attribute("CentralTax").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("StateTax") != null)
+                        if (xele.Attribute("StateTax") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("StateTax").Value;
+                            objVal[i, _rowCount] = xele.Attribute("StateTax").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("CessAmount") != null)
+                        if (xele.Attribute("CessAmount") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("CessAmount").Value;
+                            objVal[i, _rowCount] = xele.Attribute("CessAmount").Value;
                             _rowCount = _rowCount + 1;
                         }
                         i = i + 1;
@@ -626,22 +626,22 @@ namespace GalveFen.Transactions.Reports
                     object[,] objVal = new object[rowCount, columnCount];
 
                     int i = 0;
-                    foreach (XElement xx in _xData.Elements())
+                    foreach (XElement xele in _xData.Elements())
                     {
                         int _rowCount = 0;
-                        if (xx.Attribute("SupplyType") != null)
+                        if (xele.Attribute("SupplyType") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("SupplyType").Value;
+                            objVal[i, _rowCount] = xele.Attribute("SupplyType").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("DealerSupplies") != null)
+                        if (xele.Attribute("DealerSupplies") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("DealerSupplies").Value;
+                            objVal[i, _rowCount] = xele.Attribute("DealerSupplies").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("TaxableValue") != null)
+                        if (xele.Attribute("TaxableValue") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("TaxableValue").Value;
+                            objVal[i, _rowCount] = xele.Attribute("TaxableValue").Value;
                             _rowCount = _rowCount + 1;
                         }                     
                         i = i + 1;
@@ -667,62 +667,62 @@ namespace GalveFen.Transactions.Reports
                     object[,] objVal = new object[rowCount, columnCount];
 
                     int i = 0;
-                    foreach (XElement xx in _xData.Elements())
+                    foreach (XElement xele in _xData.Elements())
                     {
                         int _rowCount = 0;
-                        if (xx.Attribute("SerialNumber") != null)
+                        if (xele.Attribute("SerialNumber") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("SerialNumber").Value;
+                            objVal[i, _rowCount] = xele.Attribute("SerialNumber").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("HSN") != null)
+                        if (xele.Attribute("HSN") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("HSN").Value;
+                            objVal[i, _rowCount] = xele.Attribute("HSN").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("Description") != null)
+                        if (xele.Attribute("Description") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("Description").Value;
+                            objVal[i, _rowCount] = xele.Attribute("Description").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("Unit") != null)
+                        if (xele.Attribute("Unit") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("Unit").Value;
+                            objVal[i, _rowCount] = xele.Attribute("Unit").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("TotalQty") != null)
+                        if (xele.Attribute("TotalQty") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("TotalQty").Value;
+                            objVal[i, _rowCount] = xele.Attribute("TotalQty").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("TotalValue") != null)
+                        if (xele.Attribute("TotalValue") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("TotalValue").Value;
+                            objVal[i, _rowCount] = xele.Attribute("TotalValue").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("TaxableValue") != null)
+                        if (xele.Attribute("TaxableValue") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("TaxableValue").Value;
+                            objVal[i, _rowCount] = xele.Attribute("TaxableValue").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("IGST") != null)
+                        if (xele.Attribute("IGST") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("IGST").Value;
+                            objVal[i, _rowCount] = xele.Attribute("IGST").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("CGST") != null)
+                        if (xele.Attribute("CGST") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("CGST").Value;
+                            objVal[i, _rowCount] = xele.Attribute("CGST").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("SGST") != null)
+                        if (xele.Attribute("SGST") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("SGST").Value;
+                            objVal[i, _rowCount] = xele.Attribute("SGST").Value;
                             _rowCount = _rowCount + 1;
                         }
-                        if (xx.Attribute("CessAmount") != null)
+                        if (xele.Attribute("CessAmount") != null)
                         {
-                            objVal[i, _rowCount] = xx.Attribute("CessAmount").Value;
+                            objVal[i, _rowCount] = xele.Attribute("CessAmount").Value;
                             _rowCount = _rowCount + 1;
                         }
                         i = i + 1;
