@@ -21,9 +21,9 @@ namespace FI_TransDesigner.Helpers {
         /// </summary>
         public FTransLedgerData GetCustomFiancialGenerationData(string gendata,FTransLedgerData pData) {
             JSONHelper _jsonHelper = new JSONHelper();
-            JObject obj1 = _jsonHelper.GetJObjectByString(gendata);
+            JObject generationData = _jsonHelper.GetJObjectByString(gendata);
 
-            pData=PrepareFGenerationData(obj1, pData);
+            pData=PrepareFGenerationData(generationData, pData);
             return pData;
         }
         /// <summary>
@@ -31,17 +31,17 @@ namespace FI_TransDesigner.Helpers {
         /// "ColumnName". Unknown names are ignored, and a later duplicate overwrites an earlier
         /// one.
         /// </summary>
-        private FTransLedgerData PrepareFGenerationData(JObject obj1, FTransLedgerData pData) {
-            if(obj1!= null) {
+        private FTransLedgerData PrepareFGenerationData(JObject generationData, FTransLedgerData pData) {
+            if(generationData!= null) {
                 string keycolumn = string.Empty;
-                JToken mainroot = obj1["MainRoot"];
+                JToken mainroot = generationData["MainRoot"];
                 if(mainroot != null) {
                     if(mainroot.Type == JTokenType.Object) {
                         if(mainroot["Key"] != null)
                             keycolumn = mainroot["Key"].ToString();
                     }
                 }
-                JToken pendingsdata = obj1["PendingsData"];
+                JToken pendingsdata = generationData["PendingsData"];
                 if(pendingsdata != null) {
                     if(pendingsdata.Type == JTokenType.Array) {
                         // The copy is only iterated. Each child is cast to JObject, so an array
@@ -121,20 +121,20 @@ namespace FI_TransDesigner.Helpers {
             JSONHelper _jsonHelper = new JSONHelper();
             // A DBNull cell becomes an empty string here, and that reaches the JSON helper the
             // same way as an empty string argument.
-            JObject obj1 = _jsonHelper.GetJObjectByString(dr["GenerationData"].ToString());
+            JObject generationData = _jsonHelper.GetJObjectByString(dr["GenerationData"].ToString());
 
-            pData = PrepareFGenerationData(obj1, pData);
+            pData = PrepareFGenerationData(generationData, pData);
             return pData;
         }
         public FOtherTablesPostingsData GetOtherTablesPostingsData(string genData, FOtherTablesPostingsData tpdata) {
             JSONHelper _jsonHelper = new JSONHelper();
-            JObject obj1 = _jsonHelper.GetJObjectByString(genData);
-            tpdata = PrepareOtherTablesPostingsData(obj1, tpdata);
+            JObject generationData = _jsonHelper.GetJObjectByString(genData);
+            tpdata = PrepareOtherTablesPostingsData(generationData, tpdata);
             return tpdata;
         }
-        private FOtherTablesPostingsData PrepareOtherTablesPostingsData(JObject obj1, FOtherTablesPostingsData tpdata) {
-            if(obj1 != null) {
-                JToken pendingsdata = obj1["PendingsData"];
+        private FOtherTablesPostingsData PrepareOtherTablesPostingsData(JObject generationData, FOtherTablesPostingsData tpdata) {
+            if(generationData != null) {
+                JToken pendingsdata = generationData["PendingsData"];
                 if(pendingsdata != null) {
                     if(pendingsdata.Type == JTokenType.Array) {
                         JArray arrayToken = JArray.FromObject(pendingsdata);
@@ -160,20 +160,20 @@ namespace FI_TransDesigner.Helpers {
 
         public FOtherTablesPostingsData GetOtherTablesPostingsData(DataRow dr, FOtherTablesPostingsData tpdata) {
             JSONHelper _jsonHelper = new JSONHelper();
-            JObject obj1 = _jsonHelper.GetJObjectByString(dr["GenerationData"].ToString());
+            JObject generationData = _jsonHelper.GetJObjectByString(dr["GenerationData"].ToString());
 
-            tpdata = PrepareOtherTablesPostingsData(obj1, tpdata);
+            tpdata = PrepareOtherTablesPostingsData(generationData, tpdata);
             return tpdata;
         }
         public FTransStockLedgerData GetCustomInventoryGenerationData(string genData, FTransStockLedgerData pData) {
             JSONHelper _jsonHelper = new JSONHelper();
-            JObject obj1 = _jsonHelper.GetJObjectByString(genData);
-            pData=PrepareInvGenerationData(obj1, pData);
+            JObject generationData = _jsonHelper.GetJObjectByString(genData);
+            pData=PrepareInvGenerationData(generationData, pData);
             return pData;
         }
-        private FTransStockLedgerData PrepareInvGenerationData(JObject obj1, FTransStockLedgerData pData) {
-            if(obj1 != null) {
-                JToken pendingsdata = obj1["PendingsData"];
+        private FTransStockLedgerData PrepareInvGenerationData(JObject generationData, FTransStockLedgerData pData) {
+            if(generationData != null) {
+                JToken pendingsdata = generationData["PendingsData"];
                 if(pendingsdata != null) {
                     if(pendingsdata.Type == JTokenType.Array) {
                         JArray arrayToken = JArray.FromObject(pendingsdata);
@@ -218,20 +218,20 @@ namespace FI_TransDesigner.Helpers {
         }
         public FTransStockLedgerData GetCustomInventoryGenerationData(DataRow dr, FTransStockLedgerData pData) {
             JSONHelper _jsonHelper = new JSONHelper();
-            JObject obj1 = _jsonHelper.GetJObjectByString(dr["GenerationData"].ToString());
-            pData = PrepareInvGenerationData(obj1, pData);
+            JObject generationData = _jsonHelper.GetJObjectByString(dr["GenerationData"].ToString());
+            pData = PrepareInvGenerationData(generationData, pData);
             return pData;
         }
 
         public TransPendingsData GetCustomPendingGenerationData(string genData,TransPendingsData pData) {
             JSONHelper _jsonHelper = new JSONHelper();
-            JObject obj1 = _jsonHelper.GetJObjectByString(genData);
-            pData=PreparePendingsGenerationData(obj1, pData);
+            JObject generationData = _jsonHelper.GetJObjectByString(genData);
+            pData=PreparePendingsGenerationData(generationData, pData);
             return pData;
         }
-        private TransPendingsData PreparePendingsGenerationData(JObject obj1, TransPendingsData pData) {
-            if(obj1 != null) {
-                JToken mainroot = obj1["MainRoot"];
+        private TransPendingsData PreparePendingsGenerationData(JObject generationData, TransPendingsData pData) {
+            if(generationData != null) {
+                JToken mainroot = generationData["MainRoot"];
                 // As in the financial reader, a missing "MainRoot" is skipped and the columns
                 // are still read.
                 if(mainroot != null && mainroot.Type==JTokenType.Object) { 
@@ -245,7 +245,7 @@ namespace FI_TransDesigner.Helpers {
                         pData.ConditionValue = (string)mainroot["ConditionValue"];
                     }
                 }
-                JToken pendingsdata = obj1["PendingsData"];
+                JToken pendingsdata = generationData["PendingsData"];
                 if(pendingsdata != null) {
                     if(pendingsdata.Type == JTokenType.Array) {
                         JArray arrayToken = JArray.FromObject(pendingsdata);
@@ -286,8 +286,8 @@ namespace FI_TransDesigner.Helpers {
         }
         public TransPendingsData GetCustomPendingGenerationData(DataRow dr,TransPendingsData pData) {
             JSONHelper _jsonHelper = new JSONHelper();
-            JObject obj1 = _jsonHelper.GetJObjectByString(dr["GenerationData"].ToString());
-            pData = PreparePendingsGenerationData(obj1, pData);
+            JObject generationData = _jsonHelper.GetJObjectByString(dr["GenerationData"].ToString());
+            pData = PreparePendingsGenerationData(generationData, pData);
             return pData;
         }
 
