@@ -32,8 +32,8 @@ namespace FI_TransDesigner.Helpers
                 if (!string.IsNullOrEmpty(tableNamesList[i]))
                 {
                     string sql = "Select * from dbo." + tableNamesList[i] + " Where TransId = " + transId;
-                    JArray obj1 = JArray.Parse(JsonConvert.SerializeObject(new GetDataBaseResultHelper().GetDataTableByQuery(sql), Formatting.Indented));
-                    DeletedData.Add(tableNamesList[i], new PrepareQueryHelper().ReplaceSingleQuoteToDoubleQuoteInAString(obj1.ToString()));
+                    JArray deletedRows = JArray.Parse(JsonConvert.SerializeObject(new GetDataBaseResultHelper().GetDataTableByQuery(sql), Formatting.Indented));
+                    DeletedData.Add(tableNamesList[i], new PrepareQueryHelper().ReplaceSingleQuoteToDoubleQuoteInAString(deletedRows.ToString()));
                     deleteQry.AppendLine("delete from dbo." + tableNamesList[i] + " where TransId = " + transId);
                 }
             }
@@ -108,8 +108,8 @@ namespace FI_TransDesigner.Helpers
                 if (!string.IsNullOrEmpty(tableNamesList[i]))
                 {
                     string sql = "Select * from dbo." + tableNamesList[i] + " Where TransId = " + transId;
-                    JArray obj1 = JArray.Parse(JsonConvert.SerializeObject(new GetDataBaseResultHelper().GetDataTableByQuery(sql), Formatting.Indented));
-                    DeletedData.Add(tableNamesList[i], new PrepareQueryHelper().ReplaceSingleQuoteToDoubleQuoteInAString(obj1.ToString()));
+                    JArray deletedRows = JArray.Parse(JsonConvert.SerializeObject(new GetDataBaseResultHelper().GetDataTableByQuery(sql), Formatting.Indented));
+                    DeletedData.Add(tableNamesList[i], new PrepareQueryHelper().ReplaceSingleQuoteToDoubleQuoteInAString(deletedRows.ToString()));
                     deleteQry.AppendLine("delete from dbo." + tableNamesList[i] + " where TransId = " + transId);
                 }
             }
