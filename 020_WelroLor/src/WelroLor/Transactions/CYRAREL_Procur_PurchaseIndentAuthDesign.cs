@@ -128,20 +128,20 @@ namespace WelroLor.Transactions
             ProductView.ColumnDefinitions = 0;
             ProductView.ColSpan = 2;
             //Product Cols
-            var temp = new CYRARELProductOutBarcode(colAddress = colAddress + 1, ProductView.address);
-            temp.colData.IsHidden = true;
-            configData.HeaderColsList.Add(temp.colData);
+            var outBarcode = new CYRARELProductOutBarcode(colAddress = colAddress + 1, ProductView.address);
+            outBarcode.colData.IsHidden = true;
+            configData.HeaderColsList.Add(outBarcode.colData);
             configData.HeaderColsList.Add(new FHeaderProduct(colAddress = colAddress + 1, ProductView.address).colData);
             configData.HeaderColsList.Add(new FHQty(colAddress = colAddress + 1, ProductView.address).colData);
             configData.HeaderColsList.Add(new FHeaderRate(colAddress = colAddress + 1, ProductView.address).colData);
             configData.HeaderColsList.Add(new FAdd(colAddress = colAddress + 1, ProductView.address).colData);
             // This one is also hidden but still given a caption and width, so both are already set
             // if it is ever shown.
-            var temp1 = new CYRARELOutAdd(colAddress = colAddress + 1, ProductView.address);
-            temp1.colData.Caption = "Barcodes Add";
-            temp1.colData.IsHidden = true;
-            temp1.colData.Width = 150;
-            configData.HeaderColsList.Add(temp1.colData);
+            var outAdd = new CYRARELOutAdd(colAddress = colAddress + 1, ProductView.address);
+            outAdd.colData.Caption = "Barcodes Add";
+            outAdd.colData.IsHidden = true;
+            outAdd.colData.Width = 150;
+            configData.HeaderColsList.Add(outAdd.colData);
             //HFD Controls
             HFD FTaB = new HFD(0);
             FTaB.address = Convert.ToString(FTabs.H0);
