@@ -51,7 +51,7 @@ namespace PelbeRio.ShowRoom
 				// configData exactly as it was passed in.
 				switch (menuItemId)
 				{
-					case 2902:
+					case (int)MenuItemId.Auto_VehicleOpeningStock:
 						configData = new AutoSR_VehicleOSDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
 					case 2903:
@@ -76,79 +76,79 @@ namespace PelbeRio.ShowRoom
 					case 2943:
 					case 2944:
 						break;
-					case 2910:
+					case (int)MenuItemId.Auto_VehiclePurchaseVouchers:
 						configData = new AutoSR_VehiclePVDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2909:
+					case (int)MenuItemId.Auto_VehiclePurchaseAgainestReceipts:
 						configData = new AutoSR_VehiclePVDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2935:
+					case (int)MenuItemId.Auto_VehicleSalesInvoices:
 						configData = new AutoSR_VehicleSIDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 6002:
+					case (int)MenuItemId.Auto_SalesEnquiries:
 						configData = new AutoSR_CRMSEDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2936:
+					case (int)MenuItemId.Auto_VehicleGatePass:
 						configData = new AutoSR_VehicleGPDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2906:
+					case (int)MenuItemId.Auto_VehiclePurchaseOrders:
 						configData = new AutoSR_VehiclePODesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2908:
+					case (int)MenuItemId.Auto_VehicleReceipts:
 						configData = new AutoSR_VReceiptsDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2912:
+					case (int)MenuItemId.Auto_VehiclePurchaseOrdersCancellation:
 						configData = new AutoSR_VehiclePOCDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2914:
+					case (int)MenuItemId.Auto_VehicleReceiptsReturns:
 						configData = new AutoSR_VReceiptsRDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2916:
+					case (int)MenuItemId.Auto_VehiclePurchaseReturns:
 						configData = new AutoSR_VehiclePRDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2929:
+					case (int)MenuItemId.Auto_VehicleProforma:
 						configData = new AutoSR_VPDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2931:
+					case (int)MenuItemId.Auto_VehicleBookings:
 						configData = new AutoSR_VBDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2937:
+					case (int)MenuItemId.Auto_VehicleBookingsCancellation:
 						configData = new AutoSR_VBCDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2933:
+					case (int)MenuItemId.Auto_VehicleAllotment:
 						configData = new AutoSR_VDDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2939:
+					case (int)MenuItemId.Auto_VehicleAllotmentReturns:
 						configData = new AutoSR_VDRDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2941:
+					case (int)MenuItemId.Auto_VehicleSalesReturns:
 						configData = new AutoSR_VSRDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2945:
+					case (int)MenuItemId.Auto_VehicleTransfers:
 						configData = new AutoSR_VTDesign(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2946:
+					case (int)MenuItemId.Auto_VehicleTransferToBranch:
 						configData = new AutoSR_VTBDesignUC(uc, fmData).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2947:
+					case (int)MenuItemId.Auto_VehicleReceivedFromBranch:
 						configData = new AutoSR_VRBDesignUC(uc).GetSystemDefinedColumns(configData);
 						break;
-					case 2920:
+					case (int)MenuItemId.Auto_PDIJobcardBookings:
 						configData = new AutoSR_PDIJBDesignUC(uc).GetSystemDefinedColumns(configData);
 						break;
-					case 2921:
+					case (int)MenuItemId.Auto_PDISparesIssues:
 						configData = new AutoSR_PDISIDesignUC(uc).GetSystemDefinedColumns(configData);
 						break;
-					case 2922:
+					case (int)MenuItemId.Auto_PDISparesReturns:
 						configData = new AutoSR_PDISRDesignUC(uc).GetSystemDefinedColumns(configData);
 						break;
-					case 2923:
+					case (int)MenuItemId.Auto_ClosePDIJobcard:
 						configData = new AutoSR_PDIJCDesignUC(uc).GetSystemDefinedColumns(configData);
 						break;
-					case 2924:
+					case (int)MenuItemId.Auto_PDIClaimSent:
 						configData = new AutoSR_PDICSDesignUC(uc).GetSystemDefinedColumns(configData, menuItemId);
 						break;
-					case 2925:
+					case (int)MenuItemId.Auto_PDIClaimReceived:
 						configData = new AutoSR_PDICRDesignUC(uc).GetSystemDefinedColumns(configData, menuItemId);
 						break;
 				}

@@ -1028,7 +1028,7 @@ namespace PelbeRio.Transactions
                 menuItemId = FMData.BaseMenuItemId;
             }
             int transType = 0;
-            if (menuItemId == 8096)
+            if (menuItemId == (int)CalroVio.Enums.MenuItemId.PURCHASE_RETURN)
             {
                 transType = Convert.ToInt32(PendingType.CustomerReceivable);
             }

@@ -52,61 +52,61 @@ namespace PelbeRio.Transactions
             {
                 switch (menuID)
                 {
-                    case 2951:
+                    case (int)MenuItemId.Auto_ServiceAppointments:
                         configData = new Auto_ServiceAppointmentsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2953:
+                    case (int)MenuItemId.Auto_ServiceEstimations:
                         configData = new Auto_ServiceEstimationsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2963:
+                    case (int)MenuItemId.Auto_ServiceAppointmentsCancelation:
                         configData = new Auto_ServiceAppointmentsCancellationDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2955:
+                    case (int)MenuItemId.Auto_JobcardBookings:
                         configData = new Auto_JobcardBookingsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2956:
+                    case (int)MenuItemId.Auto_SparesRequest:
                         configData = new Auto_SparesRequestDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2957:
+                    case (int)MenuItemId.Auto_SparesIssues:
                         configData = new Auto_SparesIssuesDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2959:
+                    case (int)MenuItemId.Auto_SparesReturns:
                         configData = new Auto_SparesReturnsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2961:
+                    case (int)MenuItemId.Auto_JobCardInvoice:
                         // Only the invoice layout receives the menu item and the resolved id. The
                         // same design class may serve several invoice menus, and it needs to tell
                         // them apart.
                         configData = new Auto_JobCardInvoiceDesignUC(uc,fmData).GetSystemDefinedColumns(configData, menuID);
                         break;
-                    case 2967:
+                    case (int)MenuItemId.Auto_WarrantyClaims:
                         configData = new Auto_WarrantyClaimsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2969:
+                    case (int)MenuItemId.Auto_WarrantyClaimsReceipts:
                         configData = new Auto_WarrantyClaimsReceiptsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2971:
+                    case (int)MenuItemId.Auto_VehicleServiceReceipts:
                         configData = new Auto_VehicleServiceReceiptsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2976:
+                    case (int)MenuItemId.Auto_FeedBackFromCustomer:
                         configData = new Auto_FeedBackFromCustomerDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2992:
+                    case (int)MenuItemId.Auto_JobcardBookingCancellation:
                         configData = new Auto_JobcardBookingCancellationDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2986:
+                    case (int)MenuItemId.Auto_ReceiveDocuments:
                         configData = new Auto_ReceiveDocumentsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2988:
+                    case (int)MenuItemId.Auto_InsuranceCompanyEstimation:
                         configData = new Auto_InsuranceCompanyEstimationDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2990:
+                    case (int)MenuItemId.Auto_JobcardProformaInvoice:
                         configData = new Auto_JobcardProformaInvoiceDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2994:
+                    case (int)MenuItemId.Auto_JobcardInvoiceReturns:
                         configData = new Auto_JobcardInvoiceReturnsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case 2974:
+                    case (int)MenuItemId.Auto_VehicleCustomerData:
                         configData = new Auto_VehicleCustomerDataDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
                 }

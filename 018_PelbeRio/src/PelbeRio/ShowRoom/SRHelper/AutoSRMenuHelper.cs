@@ -53,13 +53,13 @@ namespace PelbeRio.ShowRoom.SRHelper
             {
                 #region Inventory
 
-                case 2902: //OpeningStock
+                case (int)MenuItemId.Auto_VehicleOpeningStock: //OpeningStock
                     using (var uc = new AutoSR_VehicleOpeningStockUC(userMenuItemData))
                         return uc;
 
                 // Purchase return vouchers (2910) use the same control type as purchase vouchers
                 // (2909). Each gets the menu item data it was opened with.
-                case 2910: //PurchaseReturnVouchers
+                case (int)MenuItemId.Auto_VehiclePurchaseVouchers: //PurchaseReturnVouchers
                     using (var uc = new AutoSR_VehiclePurchaseVouchersUC(userMenuItemData))
                         return uc;
 
@@ -67,26 +67,26 @@ namespace PelbeRio.ShowRoom.SRHelper
 
                 #region Purchase
 
-                case 2906: //PurchaseOrders
+                case (int)MenuItemId.Auto_VehiclePurchaseOrders: //PurchaseOrders
                     using (var uc = new AutoSR_VPurchaseOrderUC(userMenuItemData))
                         return uc;
 
-                case 2908: //Receipts
+                case (int)MenuItemId.Auto_VehicleReceipts: //Receipts
                     using (var uc = new AutoSR_VReceiptsUC(userMenuItemData))
                         return uc;
-                case 2909: //PurchaseVouchers
+                case (int)MenuItemId.Auto_VehiclePurchaseAgainestReceipts: //PurchaseVouchers
                     using (var uc = new AutoSR_VehiclePurchaseVouchersUC(userMenuItemData))
                         return uc;
 
-                case 2912: //PurchaseOrder Cancellation
+                case (int)MenuItemId.Auto_VehiclePurchaseOrdersCancellation: //PurchaseOrder Cancellation
                     using (var uc = new AutoSR_VPurchaseOrderCancellationUC(userMenuItemData))
                         return uc;
 
-                case 2914: //Returns
+                case (int)MenuItemId.Auto_VehicleReceiptsReturns: //Returns
                     using (var uc = new AutoSR_VReturnsUC(userMenuItemData))
                         return uc;
 
-                case 2916: //Purchase Returns
+                case (int)MenuItemId.Auto_VehiclePurchaseReturns: //Purchase Returns
                     using (var uc = new AutoSR_VPurchaseReturnsUC(userMenuItemData))
                         return uc;
 
@@ -94,15 +94,15 @@ namespace PelbeRio.ShowRoom.SRHelper
 
                 #region Transfers
 
-                case 2945: //Stock Transfers
+                case (int)MenuItemId.Auto_VehicleTransfers: //Stock Transfers
                     using (var uc = new AutoSR_VehicleTransfersUC(userMenuItemData))
                         return uc;
 
-                case 2946: //Stock Transfer To Branch
+                case (int)MenuItemId.Auto_VehicleTransferToBranch: //Stock Transfer To Branch
                     using (var uc = new AutoSR_VStockTransfertoBranchUC(userMenuItemData))
                         return uc;
 
-                case 2947: //Receive Stock from Branch
+                case (int)MenuItemId.Auto_VehicleReceivedFromBranch: //Receive Stock from Branch
                     using (var uc = new AutoSR_VStockReceivedFromBranchUC(userMenuItemData))
                         return uc;
 
@@ -110,35 +110,35 @@ namespace PelbeRio.ShowRoom.SRHelper
 
                 #region Sales
 
-                case 2929: //Proforma
+                case (int)MenuItemId.Auto_VehicleProforma: //Proforma
                     using (var uc = new AutoSR_VehicleProformaUC(userMenuItemData))
                         return uc;
 
-                case 2931: //Bookings
+                case (int)MenuItemId.Auto_VehicleBookings: //Bookings
                     using (var uc = new AutoSR_VehicleBookingsUC(userMenuItemData))
                         return uc;
 
-                case 2933: //Deliveries
+                case (int)MenuItemId.Auto_VehicleAllotment: //Deliveries
                     using (var uc = new AutoSR_VehicleDeliveriesUC(userMenuItemData))
                         return uc;
 
-                case 2937: //Cancellation
+                case (int)MenuItemId.Auto_VehicleBookingsCancellation: //Cancellation
                     using (var uc = new AutoSR_VehicleBookingsCancellationUC(userMenuItemData))
                         return uc;
 
-                case 2939: //Delivery Return
+                case (int)MenuItemId.Auto_VehicleAllotmentReturns: //Delivery Return
                     using (var uc = new AutoSR_VehicleDeliveryReturnsUC(userMenuItemData))
                         return uc;
 
-                case 2941: //Vehicle Sales Return
+                case (int)MenuItemId.Auto_VehicleSalesReturns: //Vehicle Sales Return
                     using (var uc = new AutoSR_VehicleSalesReturnUC(userMenuItemData))
                         return uc;
 
-                case 2935: //Invoices
+                case (int)MenuItemId.Auto_VehicleSalesInvoices: //Invoices
                     using (var uc = new AutoSR_VehicleSalesInvoicesUC(userMenuItemData))
                         return uc;
 
-                case 2936: //Vehicle GatePass
+                case (int)MenuItemId.Auto_VehicleGatePass: //Vehicle GatePass
                     using (var uc = new AutoSR_VehicleGatePassUC(userMenuItemData))
                         return uc;
 
@@ -146,27 +146,27 @@ namespace PelbeRio.ShowRoom.SRHelper
 
                 #region PDI
 
-                case 2920: //JobCard
+                case (int)MenuItemId.Auto_PDIJobcardBookings: //JobCard
                     using (var uc = new AutoSR_PDIJobCardBookingUC(userMenuItemData))
                         return uc;
 
-                case 2921: //SparesIssue
+                case (int)MenuItemId.Auto_PDISparesIssues: //SparesIssue
                     using (var uc = new AutoSR_PDISparesIssueUC(userMenuItemData))
                         return uc;
 
-                case 2922: //SparesReturn
+                case (int)MenuItemId.Auto_PDISparesReturns: //SparesReturn
                     using (var uc = new AutoSR_PDISparesReturnUC(userMenuItemData))
                         return uc;
 
-                case 2923: //JobCard Close
+                case (int)MenuItemId.Auto_ClosePDIJobcard: //JobCard Close
                     using (var uc = new AutoSR_PDIJobCardCloseUC(userMenuItemData))
                         return uc;
 
-                case 2924: //ClaimSent
+                case (int)MenuItemId.Auto_PDIClaimSent: //ClaimSent
                     using (var uc = new AutoSR_PDIClaimSentUC(userMenuItemData))
                         return uc;
 
-                case 2925: //ClaimReceived
+                case (int)MenuItemId.Auto_PDIClaimReceived: //ClaimReceived
                     using (var uc = new AutoSR_PDIClaimReceivedUC(userMenuItemData))
                         return uc;
 
@@ -174,7 +174,7 @@ namespace PelbeRio.ShowRoom.SRHelper
 
                 #region CRM
 
-                case 6002: //SalesEnquiry.
+                case (int)MenuItemId.Auto_SalesEnquiries: //SalesEnquiry.
                     using (var uc = new AutoSR_SalesEnquiriesUC(userMenuItemData))
                         return uc;
 

@@ -39,9 +39,9 @@ namespace PelbeRio.ShowRoom.SRHelper
             bool ret = false;
             switch (menuId)
             {
-                case 2902:
-                case 2908:
-                case 2910:
+                case (int)MenuItemId.Auto_VehicleOpeningStock:
+                case (int)MenuItemId.Auto_VehicleReceipts:
+                case (int)MenuItemId.Auto_VehiclePurchaseVouchers:
                     ret = true;
                     break;
             }

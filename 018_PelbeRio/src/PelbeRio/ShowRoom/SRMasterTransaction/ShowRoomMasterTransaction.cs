@@ -1199,11 +1199,11 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             // adjusts against sales invoices, so pendingType is never empty.
             switch (id)
             {
-                case 2931:
-                case 2935:
+                case (int)CalroVio.Enums.MenuItemId.Auto_VehicleBookings:
+                case (int)CalroVio.Enums.MenuItemId.Auto_VehicleSalesInvoices:
                     pendingType = Convert.ToInt32(PendingType.AgianstProformaInvoice).ToString();
                     break;
-                case 2941:
+                case (int)CalroVio.Enums.MenuItemId.Auto_VehicleSalesReturns:
                     pendingType = Convert.ToInt32(PendingType.AgianstSalesInvoice).ToString();
                     break;
                 default:
