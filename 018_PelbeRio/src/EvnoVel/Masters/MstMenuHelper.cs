@@ -1,6 +1,7 @@
 using EvnoVel.Masters.Views;
 using FI_SessionLib.Constants;
 using System.Windows.Controls;
+using CalroVio.Enums;
 
 namespace EvnoVel.Masters
 {
@@ -22,35 +23,35 @@ namespace EvnoVel.Masters
             switch (menuItemId)
             {
                 //Payroll Masters
-                case 1703:
+                case (int)MenuItemId.Payroll_PayLocations:
                     // Every screen is created with the menu item data and true.
                     return new PayLocationsUC(userMenuItemData, true);
-                case 1705:
+                case (int)MenuItemId.Payroll_Periodicities:
                     return new PeriodicitiesUC(userMenuItemData, true);
-                case 1706:
+                case (int)MenuItemId.Payroll_PayPeriods:
                     return new PayPeriodsUC(userMenuItemData, true);
-                case 1707:
+                case (int)MenuItemId.PayrollYears:
                     return new PayrollYearsUC(userMenuItemData, true);
-                case 1709:
+                case (int)MenuItemId.Payroll_HolidayList:
                     return new HolidayListsUC(userMenuItemData, true);
-                case 1712:
+                case (int)MenuItemId.Payroll_AttendanceTypes:
                     return new AttendanceTypesUC(userMenuItemData, true);
-                case 1713:
+                case (int)MenuItemId.Payroll_Shifts:
                     return new PayRollShiftsUC(userMenuItemData, true);
-                case 1716:
+                case (int)MenuItemId.Payroll_LeaveTypes:
                     return new LeaveTypesUC(userMenuItemData, true);
-                case 1717:
+                case (int)MenuItemId.Payroll_LeaveStructure:
                     return new LeaveEntitlementsUC(userMenuItemData, true);
-                case 1734:
+                case (int)MenuItemId.Payroll_Employees:
                     return new EmployeesMstUC(userMenuItemData, true);
-                case 1721:
+                case (int)MenuItemId.Payroll_PayComponentTypes:
                     return new PayComponentTypesUC(userMenuItemData, true);
-                case 1722:
+                case (int)MenuItemId.Payroll_PayComponent:
                     return new PayComponentsUC(userMenuItemData, true);
-                case 1723:
+                case (int)MenuItemId.Payroll_PayStructures:
                     return new PayStructureUC(userMenuItemData, true);
 
-                case 1730:
+                case (int)MenuItemId.Payroll_Designations:
                     return new DesignationUC(userMenuItemData, true);
 
             }

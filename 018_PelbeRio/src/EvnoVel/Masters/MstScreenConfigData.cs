@@ -1,6 +1,7 @@
 using ZenviRex.Controls;
 using ZenviRex.MastersData;
 using FI_SessionLib.Constants;
+using CalroVio.Enums;
 
 namespace EvnoVel.Masters
 {
@@ -26,46 +27,46 @@ namespace EvnoVel.Masters
             // The ids must stay in step with MstMenuHelper.GetUCData.
             switch (menuItemId)
             {
-                case 1703:
+                case (int)MenuItemId.Payroll_PayLocations:
                     configData = new PayLocationsDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1705:
+                case (int)MenuItemId.Payroll_Periodicities:
                     configData = new PeriodicitiesDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1706:
+                case (int)MenuItemId.Payroll_PayPeriods:
                     configData = new PayPeriodsDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1707:
+                case (int)MenuItemId.PayrollYears:
                     configData = new PayrollYearsDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1709:
+                case (int)MenuItemId.Payroll_HolidayList:
                     configData = new HolidayListsDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1712:
+                case (int)MenuItemId.Payroll_AttendanceTypes:
                     configData = new AttendanceTypesDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1713:
+                case (int)MenuItemId.Payroll_Shifts:
                     configData = new PayRollShiftsDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1716:
+                case (int)MenuItemId.Payroll_LeaveTypes:
                     configData = new LeaveTypesDesing(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1717:
+                case (int)MenuItemId.Payroll_LeaveStructure:
                     configData = new LeaveEntitlementsDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1734:
+                case (int)MenuItemId.Payroll_Employees:
                     configData = new EmployeesMstDesignUc(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1721:
+                case (int)MenuItemId.Payroll_PayComponentTypes:
                     configData = new PayComponentTypesDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1722:
+                case (int)MenuItemId.Payroll_PayComponent:
                     configData = new PayComponentsDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1723:
+                case (int)MenuItemId.Payroll_PayStructures:
                     configData = new PayStructureDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
-                case 1730:
+                case (int)MenuItemId.Payroll_Designations:
                     configData = new DesignationDesign(uc as IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);
                     break;
             }
