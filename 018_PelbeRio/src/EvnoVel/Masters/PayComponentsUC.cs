@@ -102,7 +102,7 @@ namespace EvnoVel.Masters
             {
                 // Formula basis: formula fields shown, basis type hidden, and the Body_1 tab
                 // hidden as well.
-                case 10009100000224://Define Formula
+                case (long)MstIdsEnum.Payroll_BasisComputedAmount://Define Formula
                     SetColumnVisibilityVisible(baseMstUC._configData.HeaderColsList, nameof(PRColNames.DefineFormula));
                     SetColumnVisibilityVisible(baseMstUC._configData.HeaderColsList, nameof(PRColNames.BaseFormula));
                     SetColumnVisibilityCollapse(baseMstUC._configData.HeaderColsList, nameof(PRColNames.BasisTypeId));
@@ -112,7 +112,7 @@ namespace EvnoVel.Masters
                     break;
                 // Basis type basis: the basis type field and the Body_1 tab are shown, formula
                 // fields hidden.
-                case 10009100000225://Basis Type
+                case (long)MstIdsEnum.Payroll_BasisConditionalAmount://Basis Type
                     SetColumnVisibilityVisible(baseMstUC._configData.HeaderColsList, nameof(PRColNames.BasisTypeId));
                     SetColumnVisibilityCollapse(baseMstUC._configData.HeaderColsList, nameof(PRColNames.DefineFormula));
                     SetColumnVisibilityCollapse(baseMstUC._configData.HeaderColsList, nameof(PRColNames.BaseFormula));
@@ -177,7 +177,7 @@ namespace EvnoVel.Masters
             {
                 switch (basisId)
                 {
-                    case 10009100000224:
+                    case (long)MstIdsEnum.Payroll_BasisComputedAmount:
                         // The dialog is seeded with the header's base formula text and its id form.
                         var win = new PayrollDefineFormulaDesignUC(baseMstUC._configData._headerData.GetStringTValue(PRColNames.BaseFormula.ToString()), baseMstUC._configData._headerData.GetStringTValue(PRColNames.BaseFormulaWithId.ToString()));
                         // Header values are written only when the dialog reports OK, so cancelling

@@ -241,13 +241,13 @@ namespace EvnoVel.Transactions
                             int.TryParse(configData._headerData.GetCMDTValue(PRTansCols.YearId.ToString()).Name, out year);
                             switch (configData._headerData.GetCMDTValue(PRTansCols.MonthId.ToString()).Id)
                             {
-                                case 10009100000250: //JAN
+                                case (long)MstIdsEnum.January: //JAN
                                     {
                                         totalDaysInaMonth = 31;
                                         break;
                                     }
                                 
-                                case 10009100000251: //FEB
+                                case (long)MstIdsEnum.February: //FEB
                                     {
                                         // Every year divisible by 4 gets 29 days here, including
                                         // century years.
@@ -262,52 +262,52 @@ namespace EvnoVel.Transactions
                                             break;
                                         }                                    
                                     }
-                                case 10009100000252: //MAR
+                                case (long)MstIdsEnum.March: //MAR
                                     {
                                         totalDaysInaMonth = 31;
                                         break;
                                     }
-                                case 10009100000253: //APR
+                                case (long)MstIdsEnum.April: //APR
                                     {
                                         totalDaysInaMonth = 30;
                                         break;
                                     }
-                                case 10009100000254: //MAY
+                                case (long)MstIdsEnum.May: //MAY
                                     {
                                         totalDaysInaMonth = 31;
                                         break;
                                     }
-                                case 10009100000255: //JUN
+                                case (long)MstIdsEnum.June: //JUN
                                     {
                                         totalDaysInaMonth = 30;
                                         break;
                                     }
-                                case 10009100000256: //JUL
+                                case (long)MstIdsEnum.July: //JUL
                                     {
                                         totalDaysInaMonth = 31;
                                         break;
                                     }
-                                case 10009100000257: //AUG
+                                case (long)MstIdsEnum.August: //AUG
                                     {
                                         totalDaysInaMonth = 31;
                                         break;
                                     }
-                                case 10009100000258: //SEP
+                                case (long)MstIdsEnum.September: //SEP
                                     {
                                         totalDaysInaMonth = 30;
                                         break;
                                     }
-                                case 10009100000259: //OCT
+                                case (long)MstIdsEnum.October: //OCT
                                     {
                                         totalDaysInaMonth = 31;
                                         break;
                                     }
-                                case 10009100000260: //NOV
+                                case (long)MstIdsEnum.November: //NOV
                                     {
                                         totalDaysInaMonth = 30;
                                         break;
                                     }
-                                case 10009100000261: //DEC
+                                case (long)MstIdsEnum.December: //DEC
                                     {
                                         totalDaysInaMonth = 31;
                                         break;
