@@ -144,7 +144,7 @@ namespace PririTix
             if (base.ValidTransaction() && _valHel.FinancialAccountsValidation(_configData, screenFunctionalityList))
             {
 
-                if (_valHel.InventoryPostingsValidation(_configData, screenFunctionalityList) && _valHel.PendingBalanceQtyValidation(FMData, _configData, 6104, SocERPCols.Amount.ToString()))
+                if (_valHel.InventoryPostingsValidation(_configData, screenFunctionalityList) && _valHel.PendingBalanceQtyValidation(FMData, _configData, (int)CalroVio.Enums.MenuItemId.Soc_CashPayments, SocERPCols.Amount.ToString()))
                 {
 
                     if (_valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList) && _valHel.BAValuesValidation(_configData))

@@ -24,7 +24,7 @@ namespace PririTix.Masters
             }
             // Only menu item 6001 gets the member creation layout; for any other id the configData
             // passed in is returned unchanged.
-            if (menuitemId == 6001)
+            if (menuitemId == (int)MenuItemId.Soc_MembersCreation)
             {
                 // uc is cast with as, so a control that does not implement IFContextMenu passes
                 // null to the design class.

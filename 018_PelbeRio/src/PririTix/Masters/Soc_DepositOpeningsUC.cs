@@ -699,7 +699,7 @@ where DepositAccId = " + id;
                 // Only the recurring deposit type shows the monthly installments column. For any
                 // other type the value is zeroed on the first body row only, and the column is
                 // hidden.
-                if (depTypeId == 10009100000174)
+                if (depTypeId == (long)MstIdsEnum.Soc_RecurringDeposit)
                 {
                     _dexph.SetVisibilityVisibleToColumns(_bfd,
                         new string[] { DepositOpenings.MonthlyInstallments.ToString()
@@ -737,19 +737,19 @@ where DepositAccId = " + id;
                 // Before a deposit account is chosen it matches no case, so nothing is calculated.
                 switch (depTypeId)
                 {
-                    case 10009100000171: //Fixed Deposits Financial Simple Interest Formula
+                    case (long)MstIdsEnum.Soc_FixedDepositSimple: //Fixed Deposits Financial Simple Interest Formula
                         InDepositsFixedDepositSimpleFormula(headerData, buttonSourceColName, roundOffTypeId);
                         MeturityAmountCalculation(headerData);
                         break;
-                    case 10009100000172://Fixed Deposits Financial Compound Interest Formula
+                    case (long)MstIdsEnum.Soc_FixedDepositCompound://Fixed Deposits Financial Compound Interest Formula
                         InDepositsFixedDepositCompoundFormula(headerData, buttonSourceColName, roundOffTypeId);
                         MeturityAmountCalculation(headerData);
                         break;
-                    case 10009100000174://Recurring Deposits
+                    case (long)MstIdsEnum.Soc_RecurringDeposit://Recurring Deposits
                         InDepositsRecurringDepositFormula(headerData, buttonSourceColName, roundOffTypeId);
                         break;
-                    case 10009100000175:
-                    case 10009100000383://Savings Deposits
+                    case (long)MstIdsEnum.Soc_SavingsDeposit:
+                    case (long)MstIdsEnum.Soc_CurrentDeposit://Savings Deposits
                         InDepositsRSavingsDepositFormula(headerData, roundOffTypeId);
                         break;
                 }
@@ -870,7 +870,7 @@ where DepositAccId = " + id;
 
         private void RecurringDepositFormula(FTransDynamicData rowData, long depositTypeId)
         {
-            if (depositTypeId > 0 && depositTypeId == 10009100000174) //Recurring Deposits
+            if (depositTypeId > 0 && depositTypeId == (long)MstIdsEnum.Soc_RecurringDeposit) //Recurring Deposits
             {
                 decimal monthlyInstallments = rowData.GetDecimalTValue(DepositOpenings.MonthlyInstallments.ToString());
                 DateTime depDate = rowData.GetDateTimeTValue(DepositOpenings.DepositDate.ToString());
@@ -928,7 +928,7 @@ where DepositAccId = " + id;
                 // These loan types show paid principal and the interest dates and hide the pending
                 // columns. The type on the next branch does the reverse. Any other type leaves
                 // visibility unchanged.
-                if (loanTypeId == 10009100000148 || loanTypeId == 10009100000149) //non periodical,festival loan
+                if (loanTypeId == (long)MstIdsEnum.Soc_OneTimeAcural || loanTypeId == (long)MstIdsEnum.Soc_OneTimeDirect) //non periodical,festival loan
                 {
                     _dexph.SetVisibilityCollapseToColumns(_bfd,
                          new string[] {LoanOpeningEnum.PendingPrinciple.ToString(),
@@ -940,7 +940,7 @@ where DepositAccId = " + id;
                                         LoanOpeningEnum.PenalIntCalDate.ToString()
                 });
                 }
-                else if (loanTypeId == 10009100000150)
+                else if (loanTypeId == (long)MstIdsEnum.Soc_EMI)
                 {
                     _dexph.SetVisibilityCollapseToColumns(_bfd,
                          new string[] { LoanOpeningEnum.PaidPrinciple.ToString(),

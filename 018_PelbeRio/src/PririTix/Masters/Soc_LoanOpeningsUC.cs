@@ -359,7 +359,7 @@ namespace PririTix.Masters
         /// </summary>
         private XElement Soc_LastEMIDateQuery(long transId, FTransDynamicData rowData)
         {
-            if (_configData._headerData.GetCMDTValue(SocERPCols.LoanTypeId.ToString()).Id == 10009100000150)
+            if (_configData._headerData.GetCMDTValue(SocERPCols.LoanTypeId.ToString()).Id == (long)MstIdsEnum.Soc_EMI)
             {
                 return new XElement("LastEMIDateData",
                      new XAttribute("TransId", transId),
@@ -692,7 +692,7 @@ End";
         {
             BFD _bfd = _dexph.GetBFD(FTabs.Body0Tag1Grid.ToString(), _configData);
             long loanTypeId = _configData._headerData.GetCMDTValue(SocERPCols.LoanTypeId.ToString()).Id;
-            if (loanTypeId > 0 && loanTypeId == 10009100000150)
+            if (loanTypeId > 0 && loanTypeId == (long)MstIdsEnum.Soc_EMI)
             {
                 ObservableCollection<FTransDynamicData> bodyDataSourceList = _dexph.GetBodyDataSource(_bfd);
                 if (bodyDataSourceList != null && bodyDataSourceList.Count > 0)
@@ -787,7 +787,7 @@ End";
             long loanSubTypeId = _configData._headerData.GetCMDTValue(LoanSubTypeId.ToString()).Id;
             if (loanSubTypeId > 0)
             {
-                if (loanSubTypeId == 10009100000151)
+                if (loanSubTypeId == (long)MstIdsEnum.Soc_Gold)
                 {
                     _dexph.SetVisibilityVisibleToColumns(_bfd, new string[]
                     {
@@ -825,8 +825,8 @@ End";
                 BFD _bfd = _dexph.GetBFD(FTabs.Body0Tag1Grid.ToString(), _configData);
                 switch (loanTypeId)
                 {
-                    case 10009100000148:
-                    case 10009100000149:
+                    case (long)MstIdsEnum.Soc_OneTimeAcural:
+                    case (long)MstIdsEnum.Soc_OneTimeDirect:
                         _dexph.SetVisibilityCollapseToColumns(_bfd, new string[]
                         {
                             LoanOpeningEnum.PendingInterest.ToString()
@@ -837,7 +837,7 @@ End";
                             LoanOpeningEnum.PenalIntCalDate.ToString()
                         });
                         break;
-                    case 10009100000150:
+                    case (long)MstIdsEnum.Soc_EMI:
                         _dexph.SetVisibilityCollapseToColumns(_bfd, new string[]
                         {
                             LoanOpeningEnum.LastIntCalDate.ToString(),

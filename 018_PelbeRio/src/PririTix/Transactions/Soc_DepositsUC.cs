@@ -692,11 +692,11 @@ order by a.DepositNo");
                 _configData._headerData.AssignKeyValue(Helpers.SocERPCols.Days.ToString(), ucHeaderData.GetIntTValue(Helpers.SocERPCols.Days.ToString()));
                 _configData._headerData.AssignKeyValue(Helpers.SocERPCols.InterestRate.ToString(), (decimal)0.0);
                 _configData._headerData.AssignKeyValue(Helpers.SocERPCols.InterestRate.ToString(), ucHeaderData.GetDecimalTValue(Helpers.SocERPCols.InterestRate.ToString()));
-                if (depotypeid == 10009100000171)
+                if (depotypeid == (long)MstIdsEnum.Soc_FixedDepositSimple)
                 {
                     _configData._headerData.AssignKeyValue(Helpers.SocERPCols.Amount.ToString(), ucHeaderData.GetDecimalTValue(Helpers.SocERPCols.Amount.ToString()));
                 }
-                else if (depotypeid == 10009100000172)
+                else if (depotypeid == (long)MstIdsEnum.Soc_FixedDepositCompound)
                 {
                     var balInt = ucHeaderData.GetDecimalTValue(Helpers.SocERPCols.BalanceInterest.ToString());
                     // For this deposit type the renewal amount is the old principal plus the

@@ -86,7 +86,7 @@ namespace PririTix.Transactions
                     return false;
                 }
                 // Checks the pending balance on the Amount column against menu item 6110.
-                if (!_valHel.PendingBalanceQtyValidation(FMData,_configData, 6110, SocERPCols.Amount.ToString()))
+                if (!_valHel.PendingBalanceQtyValidation(FMData,_configData, (int)CalroVio.Enums.MenuItemId.Soc_CashReceipts, SocERPCols.Amount.ToString()))
                 {
                     return false;
                 }
