@@ -1241,7 +1241,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             {
                 long prodid = rowData.GetLongTValue(FCols.ProductId.ToString());
                 // Only these four fixed product ids open the manual barcode control.
-                if (prodid.Equals(10009100000120L) || prodid.Equals(10009100000123L) || prodid.Equals(10009100000125L) || prodid.Equals(10009100000132L))
+                if (prodid.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || prodid.Equals((long)MstIdsEnum.SplitableBarcodeProduct) || prodid.Equals((long)MstIdsEnum.BatchBarcodeProduct) || prodid.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     var bfd = new LandevelDesignerHelper().GetBFD(FTabs.B1.ToString(), configData);
 

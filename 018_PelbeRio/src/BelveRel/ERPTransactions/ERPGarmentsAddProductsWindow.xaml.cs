@@ -1103,11 +1103,11 @@ namespace BelveRel.ERPTransactions
                     long stockingStatusId = _rowData.GetLongTValue(FCols.StockingStatusId.ToString());
                     fddn.AddMemberToDict(FCols.StockingStatusId.ToString(), FDataTypes.LNG.ToString(), stockingStatusId);
                     // Only these four ids set IsRestricted. Any other id leaves the member unset.
-                    if (stockingStatusId.Equals(10009100000120) || stockingStatusId.Equals(10009100000123))
+                    if (stockingStatusId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || stockingStatusId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                     {
                         fddn.AddMemberToDict(FCols.IsRestricted.ToString(), FDataTypes.BLN.ToString(), true);
                     }
-                    else if (stockingStatusId.Equals(10009100000125) || stockingStatusId.Equals(10009100000132))
+                    else if (stockingStatusId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || stockingStatusId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                     {
                         fddn.AddMemberToDict(FCols.IsRestricted.ToString(), FDataTypes.BLN.ToString(), false);
                     }

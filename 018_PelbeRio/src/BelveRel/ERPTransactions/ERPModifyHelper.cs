@@ -144,11 +144,11 @@ namespace BelveRel.ERPTransactions
             long itemId = rowData.GetLongTValue(FCols.ItemId.ToString());
             // Only these four item ids get a barcode check: the first pair is checked as serial
             // items, the second pair as batch items, and every other item passes with no check.
-            if (itemId.Equals(10009100000120) || itemId.Equals(10009100000123))
+            if (itemId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || itemId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
             {
                 return SalesSerialNoBarcodeValidation(itemQty, modifyWinconfigData._headerData, windBodyDataSource);
             }
-            else if (itemId.Equals(10009100000125)  || itemId.Equals(10009100000132))
+            else if (itemId.Equals((long)MstIdsEnum.BatchBarcodeProduct)  || itemId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 // Unlike the serial branch, which passes the row's stored Qty, this reads the Qty
                 // cell's pending edit value (TEditValue).
@@ -345,11 +345,11 @@ namespace BelveRel.ERPTransactions
             long itemId = rowData.GetLongTValue(FCols.ItemId.ToString());
             // Uses the same item-id groups as the sales check, but both purchase checks receive
             // the line's stored Qty.
-            if (itemId.Equals(10009100000120) || itemId.Equals(10009100000123))
+            if (itemId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || itemId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
             {
                 return PurchaseSerialNoBarcodeValidation(itemQty, modifyWinconfigData._headerData, windBodyDataSource);
             }
-            else if (itemId.Equals(10009100000125) || itemId.Equals(10009100000132))
+            else if (itemId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || itemId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 return PurchaseBatchBarcodeValidation(itemQty, modifyWinconfigData._headerData, windBodyDataSource);
             }

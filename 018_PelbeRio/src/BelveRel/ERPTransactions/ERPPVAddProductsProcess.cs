@@ -194,7 +194,7 @@ namespace BelveRel.ERPTransactions
                     long subGroupId = configData._headerData.GetLongTValue(FCols.SubGroupId.ToString());
                     // Only these three sub groups open the garments window. Any other product is
                     // added directly from the header fields.
-                    if (subGroupId == 10009100000120L || subGroupId == 10009100000125L || subGroupId == 10009100000132L)
+                    if (subGroupId == (long)MstIdsEnum.SerialNoBarcodeProduct || subGroupId == (long)MstIdsEnum.BatchBarcodeProduct || subGroupId == (long)MstIdsEnum.ThanBarcodeProduct)
                     {
                         AddingGarmentsProductsToBody(configData);
                     }

@@ -87,7 +87,7 @@ namespace BelveRel.ERPTransactions
                     }
                     // For this one product the quantity is asked for in a popup. The row is added
                     // only when OK is clicked, so cancelling drops it.
-                    if (item.GetLongTValue(FCols.ProdMainId.ToString()).Equals(10009100000132))
+                    if (item.GetLongTValue(FCols.ProdMainId.ToString()).Equals((long)MstIdsEnum.ThanBarcodeProduct))
                     {
                         using (ERPThanBarcodePopup dr = new ERPThanBarcodePopup(item, 0, 0))
                         {

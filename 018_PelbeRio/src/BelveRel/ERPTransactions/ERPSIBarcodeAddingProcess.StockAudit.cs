@@ -126,7 +126,7 @@ namespace BelveRel.ERPTransactions
                             // For this marker value a popup asks for the quantity to add. If the
                             // popup is cancelled, the quantity stays unchanged but the differences
                             // are still worked out again.
-                            if (serialNoProduct.Equals(10009100000132))
+                            if (serialNoProduct.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                             {
                                 using (var twin= new ERPThanBarcodePopup(dupBarList[0], 0, totalQty))
                                 {
@@ -259,7 +259,7 @@ namespace BelveRel.ERPTransactions
             rowData.AddMemberToDict(FCols.BARCODEIDS.ToString(), FDataTypes.COMLIST.ToString(), cList);
             rowData.AddMemberToDict(FCols.BINID.ToString(), FDataTypes.LONG.ToString(), cData.ParentId);
             //Send the Barcode to ERPThanBarCodeuc to get qty if the product is IsSerialNoProduct
-            if (rowData.GetLongTValue(FCols.ISSERIALNOPRODUCT.ToString()).Equals(10009100000132))
+            if (rowData.GetLongTValue(FCols.ISSERIALNOPRODUCT.ToString()).Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 // If the quantity popup is cancelled, the row is never added to the grid, but the
                 // differences are still worked out on it.

@@ -83,7 +83,7 @@ namespace BelveRel.ERPTransactions
 
                                 if (!configData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()))
                                 {
-                                    if (_isserial.Equals(10009100000132))
+                                    if (_isserial.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                                     {
                                         using (ERPThanBarcodePopup win = new ERPThanBarcodePopup(_dbY[0], decimal.Zero, _addedQty))
                                         {
@@ -241,7 +241,7 @@ namespace BelveRel.ERPTransactions
 
                             if (!configData._headerData.GetBooleanTValue(ERPTransCols.DNAQWS.ToString()))
                             {
-                                if (_isserial.Equals(10009100000132))
+                                if (_isserial.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                                 {
                                     using (ERPThanBarcodePopup win = new ERPThanBarcodePopup(_dbY[0], decimal.Zero, _addedQty))
                                     {
@@ -366,7 +366,7 @@ namespace BelveRel.ERPTransactions
             _l.Add(_d);
             _data.AddMemberToDict(FCols.NewRow.ToString(), FDataTypes.ArrayCMDT.ToString(), _l);
             _data.AddMemberToDict(FCols.ParentId.ToString(), FDataTypes.LongType.ToString(), _d.ParentId);
-            if (_data.GetLongTValue(FCols.Barcodeid.ToString()).Equals(10009100000132))
+            if (_data.GetLongTValue(FCols.Barcodeid.ToString()).Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 using (ERPThanBarcodePopup win = new ERPThanBarcodePopup(_data, decimal.Zero, decimal.Zero))
                 {
@@ -436,7 +436,7 @@ namespace BelveRel.ERPTransactions
                         decimal _balqty = Convert.ToDecimal(dt.Rows[0]["BalQty"]);
                         if (Math.Abs(_addedQty) - _editQty < _balqty && (_balqty != decimal.Zero))
                         {
-                            if (_isserial.Equals(10009100000132))
+                            if (_isserial.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                             {
                                 using (ERPThanBarcodePopup win = new ERPThanBarcodePopup(_dbY[0], decimal.Zero, _addedQty))
                                 {

@@ -205,7 +205,7 @@ namespace BelveRel.ERPTransactions
                 long pcntlperId = items[i].GetLongTValue(FCols.ProductCntlPerId.ToString());
                 // Only rows whose product control type is one of these five ids must carry
                 // barcodes; rows of any other type are saved without a barcode count check.
-                if (pcntlperId.Equals(10009100000120) || pcntlperId.Equals(10009100000123) || pcntlperId.Equals(10009100000125) || pcntlperId.Equals(10009100000132) || pcntlperId.Equals(10009100000386))
+                if (pcntlperId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || pcntlperId.Equals((long)MstIdsEnum.SplitableBarcodeProduct) || pcntlperId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || pcntlperId.Equals((long)MstIdsEnum.ThanBarcodeProduct) || pcntlperId.Equals((long)MstIdsEnum.StaticBatchBarcodeProduct))
                 {
                     if (BarcodeValidationCheckForBatch(items[i], i+1) == false)
                     {

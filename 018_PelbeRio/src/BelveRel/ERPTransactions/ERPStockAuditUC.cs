@@ -1105,7 +1105,7 @@ namespace BelveRel.ERPTransactions
             rowData.AddMemberToDict(FCols.BId.ToString(), FDataTypes.long_int.ToString(), barcodeData.ParentId);
             // Rows with this unit id ask for the quantity in a popup and are added only if OK is
             // clicked. The difference is still computed on the row even when it is not added.
-            if (rowData.GetLongTValue(FCols.Unit.ToString()).Equals(10009100000132L))
+            if (rowData.GetLongTValue(FCols.Unit.ToString()).Equals((long)MstIdsEnum.ThanBarcodeProduct))
             {
                 using (ERPThanBarcodePopup popup = new ERPThanBarcodePopup(rowData, 0M, 0M))
                 {

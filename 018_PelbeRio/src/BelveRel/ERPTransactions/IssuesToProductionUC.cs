@@ -92,7 +92,7 @@ namespace BelveRel.ERPTransactions
                 // Product types 10009100000120 and 10009100000123 are checked by the
                 // single-barcode path, and 10009100000125 and 10009100000132 by the batch path.
                 // Any other type is accepted without a barcode check.
-                if (productTypeId.Equals(10009100000120L) || productTypeId.Equals(10009100000123L))
+                if (productTypeId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || productTypeId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     if (BarcodeValidationCheckITP(bodyDataList[j], binId, editTransId))
                     {
@@ -105,7 +105,7 @@ namespace BelveRel.ERPTransactions
                         return false;
                     }
                 }
-                else if (productTypeId.Equals(10009100000125L) || productTypeId.Equals(10009100000132L))
+                else if (productTypeId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || productTypeId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     if (BarcodeValidationCheckForBatchITP(bodyDataList[j], binId, editTransId))
                     {

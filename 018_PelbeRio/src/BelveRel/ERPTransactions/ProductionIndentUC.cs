@@ -115,14 +115,14 @@ namespace BelveRel.ERPTransactions
                 // The first pair of type ids gets the single-barcode check and the second pair the
                 // batch check. Any other type id, including 0, passes this row without a stock
                 // lookup.
-                if (barcodeTypeId.Equals(10009100000120L) || barcodeTypeId.Equals(10009100000123L))
+                if (barcodeTypeId.Equals((long)MstIdsEnum.SerialNoBarcodeProduct) || barcodeTypeId.Equals((long)MstIdsEnum.SplitableBarcodeProduct))
                 {
                     if (BarcodeValidationCheckITP(rowsList[i], binId, editTransId))
                         status = true;
                     else
                         return false;
                 }
-                else if (barcodeTypeId.Equals(10009100000125L) || barcodeTypeId.Equals(10009100000132L))
+                else if (barcodeTypeId.Equals((long)MstIdsEnum.BatchBarcodeProduct) || barcodeTypeId.Equals((long)MstIdsEnum.ThanBarcodeProduct))
                 {
                     if (BarcodeValidationCheckForBatchITP(rowsList[i], binId, editTransId))
                         status = true;

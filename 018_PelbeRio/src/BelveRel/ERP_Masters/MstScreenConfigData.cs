@@ -22,7 +22,7 @@ namespace BelveRel.ERP_Masters
             // Only item 1226 has a layout; any other id returns configData unchanged.
             switch (itemId)
             {
-                case 1226:
+                case (int)CalroVio.Enums.MenuItemId.Production_ProductionStages:
                     // uc is cast with as, so a control not implementing IFContextMenu gives a null
                     // context menu to the delete item.
                     configData = new ProductionStagesDesignUC(uc as ZenviRex.Controls.IFContextMenu).GetSystemDefinedColumns(configData, masterTypeId);

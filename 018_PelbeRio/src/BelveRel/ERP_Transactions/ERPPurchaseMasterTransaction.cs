@@ -1531,7 +1531,7 @@ namespace BelveRel.ERP_Transactions
                     inscKindId = rowData.GetLongTValue(ERPTransCols.HIsSerialNoProduct.ToString());
                 }
 
-                if (inscKindId.Equals(10009100000125))
+                if (inscKindId.Equals((long)MstIdsEnum.BatchBarcodeProduct))
                 {
                     using (ERPBOMManualBArcodeProcessUC fManualBarcodeProcessUC = new ERPBOMManualBArcodeProcessUC(rowData, ERPTransCols.FGQty.ToString(), new System.Collections.ObjectModel.ObservableCollection<FTransDynamicData>(), inscKindId, _configData._headerData))
                     {
