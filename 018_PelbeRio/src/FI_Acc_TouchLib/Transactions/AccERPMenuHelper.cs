@@ -4,6 +4,7 @@ using FI_TransDesigner;
 using FI_TransDesigner.Helpers;
 using System.Windows;
 using System.Windows.Controls;
+using CalroVio.Enums;
 
 namespace FI_Acc_TouchLib.Transactions
 {
@@ -27,8 +28,8 @@ namespace FI_Acc_TouchLib.Transactions
                     {
                         switch (userMenuItemData.BaseMenuItemId)
                         {
-                            case 8130: return new AccERPSalesInvoicesUC(userMenuItemData);
-                            case 8136: return new AccERPSalesReturnsUC(userMenuItemData);
+                            case (int)MenuItemId.AccSalesInvoice: return new AccERPSalesInvoicesUC(userMenuItemData);
+                            case (int)MenuItemId.AccSalesReturn: return new AccERPSalesReturnsUC(userMenuItemData);
                             default: return new AccERPSalesMasterTransaction(userMenuItemData);
                         }
                     }
@@ -42,8 +43,8 @@ namespace FI_Acc_TouchLib.Transactions
             switch (menuItemId)
             {
                 // The control is disposed as the using block exits, before the caller receives it.
-                case 8130: using (AccERPSalesInvoicesUC f = new AccERPSalesInvoicesUC(userMenuItemData)) return f;
-                case 8136: using (AccERPSalesReturnsUC f = new AccERPSalesReturnsUC(userMenuItemData)) return f;
+                case (int)MenuItemId.AccSalesInvoice: using (AccERPSalesInvoicesUC f = new AccERPSalesInvoicesUC(userMenuItemData)) return f;
+                case (int)MenuItemId.AccSalesReturn: using (AccERPSalesReturnsUC f = new AccERPSalesReturnsUC(userMenuItemData)) return f;
                 default: return new AccERPSalesMasterTransaction(userMenuItemData);
             }
         }
