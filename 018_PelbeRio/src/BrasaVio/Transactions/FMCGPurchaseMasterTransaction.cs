@@ -1599,7 +1599,7 @@ namespace BrasaVio.Transactions
 
             var pType = string.Empty;
             // Menu 8096 uses Sup2Pur pending bills, and every other menu uses Pur2Sup.
-            if (menuItemId == 8096)
+            if (menuItemId == (int)CalroVio.Enums.MenuItemId.PURCHASE_RETURN)
             {
                 pType = Convert.ToInt32(PendingType.Sup2Pur).ToString();
             }

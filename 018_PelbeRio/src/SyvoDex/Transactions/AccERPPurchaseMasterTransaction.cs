@@ -1102,7 +1102,7 @@ namespace SyvoDex.Transactions
             string PType = string.Empty;
             // The value 8096 is compared with the menu id and decides return versus invoice.
             // Anything else is treated as an invoice.
-            if (MITId == 8096)
+            if (MITId == (int)Enums.MenuItemId.PURCHASE_RETURN)
             {
                 PType = Convert.ToInt32(Enums.PendingType.PurchaseReturn).ToString();
             }
