@@ -47,12 +47,12 @@ namespace BelveRel.ERPTransactions
 
         private void SetOSValue()
         {
-            int iii = this.FMData.MenuItemId;
+            int menuItemId = this.FMData.MenuItemId;
             if (this.FMData.BaseMenuItemId > 0)
             {
-                iii = this.FMData.BaseMenuItemId;
+                menuItemId = this.FMData.BaseMenuItemId;
             }
-            if (iii.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.PurchaseOrder)))
+            if (menuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId.PurchaseOrder)))
                 _configData._headerData.AssignKeyValue(FCols.IsOSByDefault.ToString(), true);
             else
                 _configData._headerData.AssignKeyValue(FCols.IsOSByDefault.ToString(), false);
@@ -105,12 +105,12 @@ namespace BelveRel.ERPTransactions
                     {
                         if (_configData._editTransDetails._EditTransId > 0)
                         {
-                            string s1 = "if Exists( select * from dbo.FHeader h where h.AccountId = "
+                            string query = "if Exists( select * from dbo.FHeader h where h.AccountId = "
                                         + _configData._headerData.GetCMDTValue(FCols.AccountId.ToString()).Id
                                         + " and h.TransId != " + _configData._editTransDetails._EditTransId
                                         + " and h.RefBillNo = '" + _configData._headerData.GetStringTValue(FCols.RefBillNo.ToString()).Replace("'", "''")
                                         + "') select 1 else select 0";
-                            string res = new GetDataBaseResultHelper().GetResultFromDB(s1);
+                            string res = new GetDataBaseResultHelper().GetResultFromDB(query);
                             if (string.IsNullOrEmpty(res))
                                 retValue = false;
                             else if (res == "0")
@@ -120,11 +120,11 @@ namespace BelveRel.ERPTransactions
                         }
                         else
                         {
-                            string s1 = "if Exists( select * from dbo.FHeader h  where h.AccountId = "
+                            string query = "if Exists( select * from dbo.FHeader h  where h.AccountId = "
                                         + _configData._headerData.GetCMDTValue(FCols.AccountId.ToString()).Id
                                         + " and h.RefBillNo = '" + _configData._headerData.GetStringTValue(FCols.RefBillNo.ToString()).Replace("'", "''")
                                         + "') select 1 else select 0";
-                            string res = new GetDataBaseResultHelper().GetResultFromDB(s1);
+                            string res = new GetDataBaseResultHelper().GetResultFromDB(query);
                             if (!string.IsNullOrEmpty(res))
                             {
                                 if (res == "0")

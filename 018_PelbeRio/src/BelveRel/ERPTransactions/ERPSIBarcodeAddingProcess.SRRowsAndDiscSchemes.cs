@@ -60,10 +60,10 @@ namespace BelveRel.ERPTransactions
                     item.AssignKeyValue(FCols.TaxType.ToString(), configData._headerData.GetCMDTValue(FCols.AccountTaxType.ToString()));
                     // WithProducts holds just this product's id and code.
                     List<CommonMstData> withList = new List<CommonMstData>() { };
-                    CommonMstData wr = new CommonMstData();
-                    wr.Id = item.GetLongTValue(FCols.ProductId.ToString());
-                    wr.Name = item.GetStringTValue(FCols.PCode.ToString());
-                    withList.Add(wr);
+                    CommonMstData withProduct = new CommonMstData();
+                    withProduct.Id = item.GetLongTValue(FCols.ProductId.ToString());
+                    withProduct.Name = item.GetStringTValue(FCols.PCode.ToString());
+                    withList.Add(withProduct);
                     item.AddMemberToDict(FCols.WithProducts.ToString(), FDataTypes.FList.ToString(), withList);
                     // TransId is read from the first table row for every item.
                     item.AddMemberToDict("DBTransId", FDataTypes.FLong.ToString(), dt.Rows[0]["TransId"]);

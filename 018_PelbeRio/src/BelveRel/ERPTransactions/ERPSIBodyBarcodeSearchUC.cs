@@ -352,9 +352,9 @@ namespace BelveRel.ERPTransactions
 
                                 decimal bodyQty = dynSelectedRows.Sum(x => x.GetDecimalTValue(FCols.Qty.ToString()));
 
-                                var xy = allbarcodeInViewSelectedList[i];
+                                var selectedBarcodeRow = allbarcodeInViewSelectedList[i];
 
-                                decimal spAvl = Convert.ToDecimal(xy.GetDecimalTValue(ERPTransCols.SPAvlQty.ToString()));
+                                decimal spAvl = Convert.ToDecimal(selectedBarcodeRow.GetDecimalTValue(ERPTransCols.SPAvlQty.ToString()));
 
                                 // Example: bodyQty 5, edit quantity 2 and available 4 give 5 − 2 =
                                 // 3, which is less than 4, so the check passes. If available is 0,

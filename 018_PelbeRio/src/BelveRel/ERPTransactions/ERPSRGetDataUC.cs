@@ -405,8 +405,8 @@ namespace BelveRel.ERPTransactions
                     FTransDynamicData filDR = new FTransDynamicData((new FV2DesignerHelper()).GetDefaultDictionary(_dexph.GetBodyDict(df)));
                     for (int c = 0; c < dt.Columns.Count; c++)
                     {
-                        string ss = dt.Columns[c].ColumnName.ToString();
-                        filDR.AssignKeyValue(ss, dt.Rows[l][ss]);
+                        string columnName = dt.Columns[c].ColumnName.ToString();
+                        filDR.AssignKeyValue(columnName, dt.Rows[l][columnName]);
                     }
                     _dexph.AddItemsToSource(df, filDR);
                 }
@@ -468,16 +468,16 @@ namespace BelveRel.ERPTransactions
                 FTransDynamicData filDR = new FTransDynamicData((new FV2DesignerHelper()).GetDefaultDictionary(_dexph.GetBodyDict(df)));
                 for (int c = 0; c < dt.Columns.Count; c++)
                 {
-                    string ss = dt.Columns[c].ColumnName.ToString();
+                    string columnName = dt.Columns[c].ColumnName.ToString();
                     // Result columns the grid row lacks are added as string members, so extra
                     // values travel with the row.
-                    if (filDR._MyDict.ContainsKey(ss))
+                    if (filDR._MyDict.ContainsKey(columnName))
                     {
-                        filDR.AssignKeyValue(ss, dt.Rows[l][ss]);
+                        filDR.AssignKeyValue(columnName, dt.Rows[l][columnName]);
                     }
                     else
                     {
-                        filDR.AddMemberToDict(ss, FDataTypes.String.ToString(), dt.Rows[l][ss]);
+                        filDR.AddMemberToDict(columnName, FDataTypes.String.ToString(), dt.Rows[l][columnName]);
                     }
                 }
                 (new ERPCalculationHelper()).AssignERPBarcodes(filDR.GetLongTValue(ERPTransCols.LinkedTransId.ToString()), filDR.GetIntTValue(ERPTransCols.LinkedRNo.ToString()), filDR, 4, 0, FCols.Barcode.ToString(), false, _binId, string.Empty);

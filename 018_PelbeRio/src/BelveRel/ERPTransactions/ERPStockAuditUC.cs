@@ -1300,11 +1300,11 @@ namespace BelveRel.ERPTransactions
                     string[] barcodeArray = barcodeValue.Split(',');
                     if (barcodeArray != null && barcodeArray.Count() > 0)
                     {
-                        string ty = new TellaDex.Helpers.TransConfigHelper().GetERPTransBarcodeTypes(FMData);
+                        string barcodeType = new TellaDex.Helpers.TransConfigHelper().GetERPTransBarcodeTypes(FMData);
                         List<CommonMstData> barcodeDataSource = new List<CommonMstData>();
                         for (int j = 0; j < barcodeArray.Count(); j++)
                         {
-                            if (ty.Equals(TransBarcodeTypes.Eligible.ToString()))
+                            if (barcodeType.Equals(TransBarcodeTypes.Eligible.ToString()))
                             {
                                 string query = "Select Top(1) BarcodeId  from dbo.FBarcodeMst where barcode = '" + barcodeArray[j].Replace("'", "''") + "'";
                                 string barcodeId = new GetDataBaseResultHelper().GetResultFromDB(query);
@@ -1320,7 +1320,7 @@ namespace BelveRel.ERPTransactions
                                 }
                             }
 
-                            else if (ty.Equals(TransBarcodeTypes.Ineligible.ToString()))
+                            else if (barcodeType.Equals(TransBarcodeTypes.Ineligible.ToString()))
                             {
 
 

@@ -364,14 +364,14 @@ namespace BelveRel.ERPTransactions
 
         public bool PendingBalanceQtyValidationForIssues(LandevelMenuItemData fmData, FTransFeaturesData configData, int menuItemId)
         {
-            int mix = fmData.MenuItemId;
+            int screenMenuItemId = fmData.MenuItemId;
             // A base menu item, when one is set, takes the place of this menu's id, so derived
             // screens use the same pending check.
             if (fmData.BaseMenuItemId > 0)
             {
-                mix = fmData.BaseMenuItemId;
+                screenMenuItemId = fmData.BaseMenuItemId;
             }
-            if (mix.Equals(menuItemId))
+            if (screenMenuItemId.Equals(menuItemId))
             {
                 bool bookMarkBool = false;
                 BFD bfd = _dexph.GetBFD(FTabs.B1.ToString(), configData);

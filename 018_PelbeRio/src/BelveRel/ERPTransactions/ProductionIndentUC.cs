@@ -679,10 +679,10 @@ namespace BelveRel.ERPTransactions
             {
                 if (new LandevelTransEditProcess().CheckTransactionBeforeUpdate(_configData._editTransDetails._EditTransId, _configData._editTransDetails.EditCatogery))
                 {
-                    var uw = updateHelper.UpdateTransactionReasonProcess();
+                    var updateReason = updateHelper.UpdateTransactionReasonProcess();
                     // The update goes ahead only with both a reason and comments. Otherwise it
                     // stops with no message.
-                    if (uw.Reason > 0 && !string.IsNullOrEmpty(uw.Comments))
+                    if (updateReason.Reason > 0 && !string.IsNullOrEmpty(updateReason.Comments))
                     {
                         StringBuilder uptransquery = new StringBuilder();
                         // Order matters. This request's stock effect is reversed and its ledger
@@ -690,7 +690,7 @@ namespace BelveRel.ERPTransactions
                         // the stock is applied again from the new data.
                         uptransquery.AppendLine(est.ERPUpdateFcurrentStockQueryInDelete(_configData._editTransDetails._EditTransId));
                         uptransquery.AppendLine(est.DeletedAllRowsFromStockLedgerQuery(_configData._editTransDetails._EditTransId));
-                        uptransquery.AppendLine(new LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, uw));
+                        uptransquery.AppendLine(new LandevelTransEditProcess().FPrepareUpdateQuery(_configData, _configData._editTransDetails._EditTransId, screenFunctionalityList, FMData, updateReason));
                         uptransquery.AppendLine(PrepareIndentBarcodesQuery(_configData._editTransDetails._EditTransId));
                         uptransquery.AppendLine(est.ERPFCurrentStockUpdationQuery(_configData._editTransDetails._EditTransId));
                         // All steps go to the database as one batch. An empty result is success.
