@@ -30,17 +30,17 @@ namespace PelbeRio.Masters
 
                 case (int)MstTypeId.VehicleModels:
 
-                    using (var ss = new Auto_VehicleModelsMstUC(userMenuItemData, true)) { return ss; }
+                    using (var uc = new Auto_VehicleModelsMstUC(userMenuItemData, true)) { return uc; }
 
                 case (int)MstTypeId.Vehicles:
-                    using (var ss = new Auto_VehiclesMstUC(userMenuItemData, true)) { return ss; }
+                    using (var uc = new Auto_VehiclesMstUC(userMenuItemData, true)) { return uc; }
 
 
                 case (int)MstTypeId.ServiceExecutives:
-                    using (var ss = new Auto_ServiceExecutivesMstUC(userMenuItemData, true)) { return ss; }
+                    using (var uc = new Auto_ServiceExecutivesMstUC(userMenuItemData, true)) { return uc; }
 
                 case (int)MstTypeId.ServiceSchedule:
-                    using (var ss = new Auto_SereviceScheduleMstUC(userMenuItemData, true)) { return ss; }
+                    using (var uc = new Auto_SereviceScheduleMstUC(userMenuItemData, true)) { return uc; }
 
                 default: return new UserControl();
             }
@@ -83,59 +83,59 @@ namespace PelbeRio.Masters
             {
                 #region
                 case (int)MenuItemIDs.Auto_ServiceAppointments:
-                    using (var ss = new Transactions.Auto_ServiceAppointmentsUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_ServiceAppointmentsUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_ServiceEstimations:
-                    using (var ss = new Transactions.Auto_ServiceEstimationsUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_ServiceEstimationsUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_ServiceAppointmentsCancelation:
-                    using (var ss = new Transactions.Auto_ServiceAppointmentsCancelationUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_ServiceAppointmentsCancelationUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_JobcardBookings:
-                    using (var ss = new Transactions.Auto_JobcardBookingsUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_JobcardBookingsUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_SparesRequest:
-                    using (var ss = new Transactions.Auto_SparesRequestUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_SparesRequestUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_SparesIssues:
-                    using (var ss = new Transactions.Auto_SparesIssuesUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_SparesIssuesUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_SparesReturns:
-                    using (var ss = new Transactions.Auto_SparesReturnsUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_SparesReturnsUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_JobCardInvoice:
-                    using (var ss = new Transactions.Auto_JobCardInvoiceUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_JobCardInvoiceUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_WarrantyClaims:
-                    using (var ss = new Transactions.Auto_WarrantyClaimsUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_WarrantyClaimsUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_WarrantyClaimsReceipts:
-                    using (var ss = new Transactions.Auto_WarrantyClaimsReceiptsUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_WarrantyClaimsReceiptsUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_VehicleServiceReceipts:
-                    using (var ss = new Transactions.Auto_VehicleServiceReceiptsUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_VehicleServiceReceiptsUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_FeedBackFromCustomer:
-                    using (var ss = new Transactions.Auto_FeedBackFromCustomerUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_FeedBackFromCustomerUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_JobcardBookingCancellation:
-                    using (var ss = new Transactions.Auto_JobcardBookingCancellationUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_JobcardBookingCancellationUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_ReceiveDocuments:
-                    using (var ss = new Transactions.Auto_ReceiveDocumentsUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_ReceiveDocumentsUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_InsuranceCompanyEstimation:
-                    using (var ss = new Transactions.Auto_InsuranceCompanyEstimationUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_InsuranceCompanyEstimationUC(userMenuItemData)) { return uc; }
 
                 // Service Bill opens the same job card invoice screen as Auto_JobCardInvoice.
                 case (int)MenuItemIDs.Auto_ServiceBill:
-                    using (var ss = new Transactions.Auto_JobCardInvoiceUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_JobCardInvoiceUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_JobcardInvoiceReturns:
-                    using (var ss = new Transactions.Auto_JobcardInvoiceReturnsUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_JobcardInvoiceReturnsUC(userMenuItemData)) { return uc; }
 
                 case (int)MenuItemIDs.Auto_VehicleCustomerData:
-                    using (var ss = new Transactions.Auto_VehicleCustomerDataUC(userMenuItemData)) { return ss; }
+                    using (var uc = new Transactions.Auto_VehicleCustomerDataUC(userMenuItemData)) { return uc; }
                 #endregion
 
                 default: return null;

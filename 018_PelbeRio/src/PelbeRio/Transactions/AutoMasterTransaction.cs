@@ -1113,13 +1113,13 @@ namespace PelbeRio.Transactions
                                             _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
                                             for (int i = 0; i < dtSC.Rows.Count; i++)
                                             {
-                                                FTransDynamicData dd = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
+                                                FTransDynamicData bodyRow = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bfd)));
                                                 for (int j = 0; j < dtSC.Columns.Count; j++)
                                                 {
                                                     string colName = dtSC.Columns[j].ColumnName.ToString();
-                                                    dd.AssignKeyValue(colName, dtSC.Rows[i][colName]);
+                                                    bodyRow.AssignKeyValue(colName, dtSC.Rows[i][colName]);
                                                 }
-                                                _dexph.AddItemsToSource(bfd, dd);
+                                                _dexph.AddItemsToSource(bfd, bodyRow);
                                             }
                                             _dexph.AssignGridControlRowFocusByIndex(bfd, 0);
                                         }

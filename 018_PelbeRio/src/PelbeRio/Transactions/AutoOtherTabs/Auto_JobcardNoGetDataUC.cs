@@ -167,15 +167,15 @@ namespace PelbeRio.Transactions.AutoOtherTabs
                 FTransDynamicData vl = new FTransDynamicData(new FV2DesignerHelper().GetDefaultDictionary(_dexph.GetBodyDict(bodyFd)));
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
-                    CommonMstData bar = new CommonMstData();
+                    CommonMstData jobcard = new CommonMstData();
 
                     long johTransId = 0;
                     // If JobcardTransId cannot be parsed, for example when it is DBNull, the id
                     // stays 0 and no exception is thrown.
                     long.TryParse(dt.Rows[x]["JobcardTransId"].ToString(), out johTransId);
 
-                    bar.Id = johTransId;
-                    bar.Name = dt.Rows[x]["JobcardId"].ToString();
+                    jobcard.Id = johTransId;
+                    jobcard.Name = dt.Rows[x]["JobcardId"].ToString();
 
                     string colName = dt.Columns[i].ColumnName.ToString();
                     vl.AssignKeyValue(colName, dt.Rows[x][colName]);
@@ -183,7 +183,7 @@ namespace PelbeRio.Transactions.AutoOtherTabs
                     // The JobcardId key is written after the plain column copy. A raw JobcardId
                     // value from the result is therefore replaced by the id and name pair that the
                     // combo column needs.
-                    vl.AssignKeyValue(AutoGetEnums.JobcardId.ToString(), bar);
+                    vl.AssignKeyValue(AutoGetEnums.JobcardId.ToString(), jobcard);
 
 
                 }
