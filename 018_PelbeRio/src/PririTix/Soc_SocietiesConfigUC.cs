@@ -1272,84 +1272,84 @@ namespace PririTix
         {
             // Buttons are found by column name among all header columns, so these names must stay
             // unique across sections.
-            object o = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "LSave");
-            if (o != null && o is Button)
+            object saveButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "LSave");
+            if (saveButton != null && saveButton is Button)
             {
-                (o as Button).Visibility = Visibility.Visible;
+                (saveButton as Button).Visibility = Visibility.Visible;
             }
-            object o1 = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "LUpdate");
-            if (o1 != null && o1 is Button)
+            object updateButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "LUpdate");
+            if (updateButton != null && updateButton is Button)
             {
-                (o1 as Button).Visibility = Visibility.Collapsed;
+                (updateButton as Button).Visibility = Visibility.Collapsed;
             }
 
         }
         private void UpdateBtnCollapseForMemberConfig()
         {
-            object o = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "Save");
-            if (o != null && o is Button)
+            object saveButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "Save");
+            if (saveButton != null && saveButton is Button)
             {
-                (o as Button).Visibility = Visibility.Visible;
+                (saveButton as Button).Visibility = Visibility.Visible;
             }
-            object o1 = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "MemberUpdate");
-            if (o1 != null && o1 is Button)
+            object updateButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "MemberUpdate");
+            if (updateButton != null && updateButton is Button)
             {
-                (o1 as Button).Visibility = Visibility.Collapsed;
+                (updateButton as Button).Visibility = Visibility.Collapsed;
             }
 
         }
         private void UpdateBtnCollapseForDepositConfig()
         {
             BFD bfd = _fdh.GetBFD(FTabs.T22.ToString(), _configData);
-            object o = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "DepositSave");
-            if (o != null && o is Button)
+            object saveButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "DepositSave");
+            if (saveButton != null && saveButton is Button)
             {
-                (o as Button).Visibility = Visibility.Visible;
+                (saveButton as Button).Visibility = Visibility.Visible;
             }
-            object o1 = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "DepositUpdate");
-            if (o1 != null && o1 is Button)
+            object updateButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "DepositUpdate");
+            if (updateButton != null && updateButton is Button)
             {
-                (o1 as Button).Visibility = Visibility.Collapsed;
+                (updateButton as Button).Visibility = Visibility.Collapsed;
             }
         }
         private void SaveAndUpdateBtnVisibleProcessForLoanConfig()
         {
             BFD bfd = _fdh.GetBFD(FTabs.T17.ToString(), _configData);
-            object o = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "LSave");
-            if (o != null && o is Button)
+            object saveButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "LSave");
+            if (saveButton != null && saveButton is Button)
             {
-                (o as Button).Visibility = Visibility.Collapsed;
+                (saveButton as Button).Visibility = Visibility.Collapsed;
             }
-            object o1 = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "LUpdate");
-            if (o1 != null && o1 is Button)
+            object updateButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "LUpdate");
+            if (updateButton != null && updateButton is Button)
             {
-                (o1 as Button).Visibility = Visibility.Visible;
+                (updateButton as Button).Visibility = Visibility.Visible;
             }
         }
         private void SaveAndUpdateBtnVisibleProcessForMemberConfig()
         {
-            object o = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "Save");
-            if (o != null && o is Button)
+            object saveButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "Save");
+            if (saveButton != null && saveButton is Button)
             {
-                (o as Button).Visibility = Visibility.Collapsed;
+                (saveButton as Button).Visibility = Visibility.Collapsed;
             }
-            object o1 = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "MemberUpdate");
-            if (o1 != null && o1 is Button)
+            object updateButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "MemberUpdate");
+            if (updateButton != null && updateButton is Button)
             {
-                (o1 as Button).Visibility = Visibility.Visible;
+                (updateButton as Button).Visibility = Visibility.Visible;
             }
         }
         private void SaveAndUpdateBtnVisibleProcessorDepositConfig()
         {
-            object o = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "DepositSave");
-            if (o != null && o is Button)
+            object saveButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "DepositSave");
+            if (saveButton != null && saveButton is Button)
             {
-                (o as Button).Visibility = Visibility.Collapsed;
+                (saveButton as Button).Visibility = Visibility.Collapsed;
             }
-            object o1 = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "DepositUpdate");
-            if (o1 != null && o1 is Button)
+            object updateButton = _dh.GetControlByColumnName(_configData.HeaderColsList.ToArray(), "DepositUpdate");
+            if (updateButton != null && updateButton is Button)
             {
-                (o1 as Button).Visibility = Visibility.Visible;
+                (updateButton as Button).Visibility = Visibility.Visible;
             }
         }
     }

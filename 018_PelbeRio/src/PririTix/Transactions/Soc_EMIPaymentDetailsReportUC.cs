@@ -116,21 +116,21 @@ Where h.LoanNo = {loanNo.ToString()}";
                         for (int i = 0; i < dt2.Rows.Count; i++)
                         {
                             PaidEMIList paidEMIList = new PaidEMIList();
-                            decimal dummy;
+                            decimal parsedAmount;
                             // A failed parse, including an empty or null column, sets the value to
                             // 0.
-                            decimal.TryParse(dt2.Rows[i]["AdditionalPrinciple"].ToString(), out dummy);
-                            paidEMIList.AdditionalPrinciple = dummy;
-                            decimal.TryParse(dt2.Rows[i]["PaidPrinciple"].ToString(), out dummy);
-                            paidEMIList.PaidPrinciple = dummy;
-                            decimal.TryParse(dt2.Rows[i]["PaidInterest"].ToString(), out dummy);
-                            paidEMIList.PaidInterest = dummy;
+                            decimal.TryParse(dt2.Rows[i]["AdditionalPrinciple"].ToString(), out parsedAmount);
+                            paidEMIList.AdditionalPrinciple = parsedAmount;
+                            decimal.TryParse(dt2.Rows[i]["PaidPrinciple"].ToString(), out parsedAmount);
+                            paidEMIList.PaidPrinciple = parsedAmount;
+                            decimal.TryParse(dt2.Rows[i]["PaidInterest"].ToString(), out parsedAmount);
+                            paidEMIList.PaidInterest = parsedAmount;
                             // An unparseable date becomes DateTime.MinValue, so that row matches
                             // no real instalment date.
-                            DateTime.TryParse(dt2.Rows[i]["EMIDate"].ToString(), out DateTime dummyDate);
-                            paidEMIList.InstallmentDate = dummyDate;
-                            int.TryParse(dt2.Rows[i]["VoucherMethod"].ToString(), out int dummyInt);
-                            paidEMIList.VoucherMethod = dummyInt;
+                            DateTime.TryParse(dt2.Rows[i]["EMIDate"].ToString(), out DateTime emiDate);
+                            paidEMIList.InstallmentDate = emiDate;
+                            int.TryParse(dt2.Rows[i]["VoucherMethod"].ToString(), out int voucherMethod);
+                            paidEMIList.VoucherMethod = voucherMethod;
                             paidList.Add(paidEMIList);
                         }
                     }
