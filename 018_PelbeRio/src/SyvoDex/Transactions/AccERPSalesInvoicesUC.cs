@@ -1506,11 +1506,11 @@ namespace SyvoDex.Transactions {
                     }
                 }
             } else {
-                var ssss = new FIBodyShortcuts(colsList, rowData,
+                var shortcuts = new FIBodyShortcuts(colsList, rowData,
                     this, bfd, _configData._editTransDetails.EditCatogery);
-                ssss._cwin._ButtonOkClickEvent += new FIBodyShortcutHelper(ssss, _configData, bfd, this).ShortcutOkClickProcess;
-                ssss._cwin.ShowDialog();
-                if (ssss != null && ssss._cwin.OKClicked) {
+                shortcuts._cwin._ButtonOkClickEvent += new FIBodyShortcutHelper(shortcuts, _configData, bfd, this).ShortcutOkClickProcess;
+                shortcuts._cwin.ShowDialog();
+                if (shortcuts != null && shortcuts._cwin.OKClicked) {
                             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, schdata);
                             _accERPCalHelper.CalculateBV(_configData);
                             _accERPCalHelper.AssignCashCardValues(_configData, _LoyalityCardsDefination);
