@@ -326,10 +326,10 @@ namespace BelveRel.ERPTransactions
                 for (int i = 0; bodySource.Count() > i; i++)
                 {
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo > BaseSizeSequenceNo)
@@ -364,10 +364,10 @@ namespace BelveRel.ERPTransactions
                     }
 
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo < BaseSizeSequenceNo)
@@ -451,10 +451,10 @@ namespace BelveRel.ERPTransactions
                 for (int i = 0; bodySource.Count() > i; i++)
                 {
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo > BaseSizeSequenceNo)
@@ -484,10 +484,10 @@ namespace BelveRel.ERPTransactions
                     }
 
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo < BaseSizeSequenceNo)
@@ -563,10 +563,10 @@ namespace BelveRel.ERPTransactions
                 for (int i = 0; bodySource.Count() > i; i++)
                 {
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo > BaseSizeSequenceNo)
@@ -638,10 +638,10 @@ namespace BelveRel.ERPTransactions
                     }
 
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo < BaseSizeSequenceNo)
@@ -785,10 +785,10 @@ namespace BelveRel.ERPTransactions
                 for (int i = 0; bodySource.Count() > i; i++)
                 {
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo > BaseSizeSequenceNo)
@@ -817,10 +817,10 @@ namespace BelveRel.ERPTransactions
                     }
 
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo < BaseSizeSequenceNo)
@@ -892,10 +892,10 @@ namespace BelveRel.ERPTransactions
                 for (int i = 0; bodySource.Count() > i; i++)
                 {
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo > BaseSizeSequenceNo)
@@ -921,10 +921,10 @@ namespace BelveRel.ERPTransactions
                     }
 
                     int bodyListSequenceNo = 0;
-                    List<CommonMstData> temp = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
-                    if (temp != null && temp.Count > 0)
+                    List<CommonMstData> matchingSizes = sizesList.Where(x => x.Id.Equals(bodySource[i].GetCMDTValue(FCols.Size.ToString()).Id)).ToList();
+                    if (matchingSizes != null && matchingSizes.Count > 0)
                     {
-                        bodyListSequenceNo = temp[0].RoleId;
+                        bodyListSequenceNo = matchingSizes[0].RoleId;
                     }
 
                     if (bodyListSequenceNo < BaseSizeSequenceNo)

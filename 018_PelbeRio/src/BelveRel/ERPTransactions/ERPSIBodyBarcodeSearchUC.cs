@@ -465,13 +465,13 @@ namespace BelveRel.ERPTransactions
             bodyData.AddMemberToDict(FCols.BarcodeId.ToString(), FDataTypes.CommonMstData.ToString(), rowData.GetStringTValue(FCols.BarcodeId.ToString()));
             bodyData.AddMemberToDict(FCols.BId.ToString(), FDataTypes.CommonMstData.ToString(), rowData.GetStringTValue(FCols.BId.ToString()));
 
-            List<CommonMstData> temp = new List<CommonMstData>();
-            CommonMstData tempMst = new CommonMstData();
-            tempMst.Id = bodyData.GetLongTValue(FCols.BarcodeId.ToString());
-            tempMst.Name=bodyData.GetStringTValue(FCols.PartNo.ToString());
-            tempMst.ParentId = rowData.GetLongTValue(FCols.BId.ToString());
-            temp.Add(tempMst);
-            bodyData.AddMemberToDict(FCols.SelectedBarcodes.ToString(), FDataTypes.BarcodeDetails.ToString(), temp);
+            List<CommonMstData> selectedBarcodes = new List<CommonMstData>();
+            CommonMstData selectedBarcode = new CommonMstData();
+            selectedBarcode.Id = bodyData.GetLongTValue(FCols.BarcodeId.ToString());
+            selectedBarcode.Name=bodyData.GetStringTValue(FCols.PartNo.ToString());
+            selectedBarcode.ParentId = rowData.GetLongTValue(FCols.BId.ToString());
+            selectedBarcodes.Add(selectedBarcode);
+            bodyData.AddMemberToDict(FCols.SelectedBarcodes.ToString(), FDataTypes.BarcodeDetails.ToString(), selectedBarcodes);
             var bfd = _dexph.GetBFD(FTabs.Body.ToString(), configData);
             // A positive ActualQty selects a different first flag for ERPCalculations than a row
             // without one.

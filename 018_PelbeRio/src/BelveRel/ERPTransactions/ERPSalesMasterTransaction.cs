@@ -1217,9 +1217,9 @@ namespace BelveRel.ERPTransactions
                     if (!string.IsNullOrEmpty(row.GetStringTValue(FCols.PIdBarcode.ToString())))
                     {
                         List<CommonMstData> barcodeDict = new List<CommonMstData>();
-                        CommonMstData temp = new CommonMstData();
-                        temp.Name = row.GetStringTValue(FCols.PIdBarcode.ToString());
-                        barcodeDict.Add(temp);
+                        CommonMstData adhocBarcode = new CommonMstData();
+                        adhocBarcode.Name = row.GetStringTValue(FCols.PIdBarcode.ToString());
+                        barcodeDict.Add(adhocBarcode);
                         row.AddMemberToDict(FCols.ERPProductBarcodeData.ToString(), FDataTypes.ObjectList.ToString(), barcodeDict);
                     }
                     ERPCalculationHelper erpCalHelper = new ERPCalculationHelper();
