@@ -65,11 +65,11 @@ namespace PririTix.Masters
             configData.HeaderColsList.Add(new Soc_Branch(++AI, GR1.address).colData);
             // The control account lookup is limited to the DepositAccount type group, with the
             // caption "Control A/C".
-            TransColumnPropertiesData abc3 = new MOAcc(++AI, GR1.address, Convert.ToInt32(CalroVio.Enums.MstTypeGroups.DepositAccount), "Control A/C").colData;
+            TransColumnPropertiesData controlAccountCol = new MOAcc(++AI, GR1.address, Convert.ToInt32(CalroVio.Enums.MstTypeGroups.DepositAccount), "Control A/C").colData;
             // The width is set after construction and before the column is added, so the widened
             // value of 500 is the one stored.
-            abc3.Width = 500;
-            configData.HeaderColsList.Add(abc3);
+            controlAccountCol.Width = 500;
+            configData.HeaderColsList.Add(controlAccountCol);
 
             configData.HeaderColsList.Add(new PririTix.Helpers.Soc_DepositAccId(++AI, GR1.address).colData);
             // The same false flag is passed to the deposit type and to the three interest fields
