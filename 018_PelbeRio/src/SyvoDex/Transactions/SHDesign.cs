@@ -145,15 +145,15 @@ namespace SyvoDex.Transactions
             body.RowDefinitions = 2;
             // Each body column takes the current list count as its index, so the index always
             // equals its position in the grid. Product is created before any add, giving index 0.
-            var temp = new FIProduct(body.bodyColsList.Count(), body.address).colData;
+            var productCol = new FIProduct(body.bodyColsList.Count(), body.address).colData;
             // When rows can be typed into directly, the product cell becomes an editable combo box
             // instead of a read-only field.
             if (new AccERPTransHelper().ValidationForRowAdding())
             {
-                temp.DataType = FDataTypes.GridComboBoxEdit.ToString();
-                temp.IsReadOnly = false;
+                productCol.DataType = FDataTypes.GridComboBoxEdit.ToString();
+                productCol.IsReadOnly = false;
             }
-            body.bodyColsList.Add(temp);
+            body.bodyColsList.Add(productCol);
             body.bodyColsList.Add(new FIBaseUnit(body.bodyColsList.Count(), body.address).colData);
             if (LoginUserFeatures.EnableMultiUnits)
             {
