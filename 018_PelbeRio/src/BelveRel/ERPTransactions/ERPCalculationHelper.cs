@@ -458,7 +458,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                 // into the assessable value, so AV + taxes always adds back to GMD. Example:
                 // GMD 1000 at 9% + 9%: taxable 847.4576, CGST 76.27, SGST 76.27, gap 0.0024,
                 // AV 847.46, NET 1000.00.
-                decimal bvactualtax = ((decimal)totalTax) - (locAv + cgst + sgst + cess);
+                decimal bvactualtax = totalTax - (locAv + cgst + sgst + cess);
                 rowData.AssignKeyValue(FCols.AV.ToString(), Math.Round(locAv + bvactualtax, 2));
                 rowData.AssignKeyValue(FCols.NET.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.AV.ToString()) + cgst + sgst + cess, 2));
             }
@@ -477,7 +477,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
             decimal locAv = rowData.GetDecimalTValue(FCols.TTaxable.ToString());
             if (inclusive)
             {
-                decimal bvactualtax = ((decimal)totalTax) - (locAv + cgst + sgst + cess);
+                decimal bvactualtax = totalTax - (locAv + cgst + sgst + cess);
                 rowData.AssignKeyValue(FCols.WOPAV.ToString(), Math.Round(locAv + bvactualtax, 2));
                 rowData.AssignKeyValue(FCols.WOPNET.ToString(), Math.Round(rowData.GetDecimalTValue(FCols.WOPAV.ToString()) + cgst + sgst + cess, 2));
             }

@@ -441,7 +441,7 @@ namespace BelveRel.ERPTransactions
 
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            ERPPVSearchPanelDesign searchDesign = new ERPPVSearchPanelDesign((ERPPVSearchPanelUC)this);
+            ERPPVSearchPanelDesign searchDesign = new ERPPVSearchPanelDesign(this);
             return searchDesign.GetSearchPanelCols();
         }
 
@@ -451,7 +451,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)
         {
-            ERPPVSearchPanelDesign searchDesign = new ERPPVSearchPanelDesign((ERPPVSearchPanelUC)this);
+            ERPPVSearchPanelDesign searchDesign = new ERPPVSearchPanelDesign(this);
             FTransFeaturesData configdata = searchDesign.GetSearchPanelCols();
             configdata = SetWindowHeightWidth(configdata);
             return configdata;

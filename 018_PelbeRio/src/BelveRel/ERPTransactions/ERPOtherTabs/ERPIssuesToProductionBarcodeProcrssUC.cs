@@ -46,7 +46,7 @@ namespace BelveRel.ERPTransactions.ERPOtherTabs
             ERPBOMBodySearchPanelDesign pd = new ERPBOMBodySearchPanelDesign(this);
             this._configData = pd.GetBOMSearchPanelCols();
             mainGrid = _dh.GetHeaderDesignProcess(_configData);
-            this._configData = (FTransFeaturesData)new FApplyScreenConfigHelper().ApplyConfiguration(Convert.ToInt32(CalroVio.Enums.FOtherTabs.ERPIssuesToProdBarcodeProcess), LoginUserSession._userConfigRoleId, this._configData);
+            this._configData = new FApplyScreenConfigHelper().ApplyConfiguration(Convert.ToInt32(CalroVio.Enums.FOtherTabs.ERPIssuesToProdBarcodeProcess), LoginUserSession._userConfigRoleId, this._configData);
             BFD conf = _fdh.GetBFD(FTabs.Body.ToString(), this._configData);
             erpHelp.AddContextMenuToGrid(conf, _contextMenu);
             // The search procedure reads the warehouse and product from the header, so both must
