@@ -44,7 +44,7 @@ namespace BrasaVio.Transactions
             headerGroup1.ColumnDefinitions = 0;
             // Header fields find their group by this address string, so every field added for this
             // group must use the same headerGroup1.address.
-            headerGroup1.address = ((FTabs)FTabs.HeaderOne).ToString();
+            headerGroup1.address = FTabs.HeaderOne.ToString();
             // One counter runs across the header, summary and footer groups, so positions keep
             // rising across tabs instead of restarting at 1. For example, the summary fields
             // follow the last header field.
@@ -115,7 +115,7 @@ namespace BrasaVio.Transactions
             headerGroup2.RowDefinitions = 0;
             headerGroup2.ColumnDefinitions = 1;
             headerGroup2.GBName = GroupBoxNames.Summary.ToString();
-            headerGroup2.address = ((FTabs)FTabs.H0).ToString();
+            headerGroup2.address = FTabs.H0.ToString();
 
             // These run in computation order: adjusted, value before round-off, round-off type,
             // round-off, then the final bill value.
@@ -131,7 +131,7 @@ namespace BrasaVio.Transactions
             // The footer group sets only its address and leaves GBName and row/column definitions
             // at their defaults.
             HFD headerGroup3 = new HFD();
-            headerGroup3.address = ((FTabs)FTabs.H1).ToString();
+            headerGroup3.address = FTabs.H1.ToString();
 
             configData.HeaderColsList.Add(new FIBillsAdjustment(++Index, headerGroup3.address).colData);
             // The attachment field appears only when document handling is on for the session. When
@@ -151,7 +151,7 @@ namespace BrasaVio.Transactions
             // RequiredFooter and RequiredDefaultRow both set to 1 make the grid open with a totals
             // footer and one empty entry row.
             bodyGroup1.RequiredFooter = 1;
-            bodyGroup1.address = ((FTabs)FTabs.Body).ToString();
+            bodyGroup1.address = FTabs.Body.ToString();
 
             // The command names "Delete" and "DeleteInvalidRows" are passed to the context-menu
             // handler, so they must match what that handler expects. Header only sets the caption
@@ -251,23 +251,23 @@ namespace BrasaVio.Transactions
                 // used as the barcode identifier.
                 ObjSLData.Key = FMCGCols.CaseQty.ToString();
                 ObjSLData.BarcodeId = FMCGCols.BatchId.ToString();
-                ObjSLData.BarcodeIdTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.BarcodeIdTabName = FTabs.Body.ToString();
                 ObjSLData.InputQty = FMCGCols.CaseQty.ToString();
-                ObjSLData.InputQtyTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.InputQtyTabName = FTabs.Body.ToString();
                 ObjSLData.InputPieceQty = FMCGCols.PieceQty.ToString();
-                ObjSLData.InputPieceQtyTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.InputPieceQtyTabName = FTabs.Body.ToString();
                 // Stock-ledger entries from this screen are filed under the Sales tab.
-                ObjSLData.TabId = ((StockLedgerTabIds)StockLedgerTabIds.Sales).ToString();
+                ObjSLData.TabId = StockLedgerTabIds.Sales.ToString();
                 // Case and piece rates are mapped separately, so a row can be valued by either
                 // unit.
                 ObjSLData.Rate = FMCGCols.CaseRate.ToString();
-                ObjSLData.RateTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.RateTabName = FTabs.Body.ToString();
                 ObjSLData.PieceRate = FMCGCols.PieceRate.ToString();
-                ObjSLData.PieceRateTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.PieceRateTabName = FTabs.Body.ToString();
                 obj._screenLevelStockLedgerList.Add(ObjSLData);
                 // The address is set after the first add. The object was added by reference, so
                 // the later address still applies to that entry too.
-                obj.address = ((FTabs)FTabs.Body).ToString();
+                obj.address = FTabs.Body.ToString();
                 obj._screenLevelStockLedgerList.Add(ObjSLData);
 
                 list.Add(obj);

@@ -51,7 +51,7 @@ namespace BrasaVio.Transactions
             HFD headerGroup1 = new HFD();
             // The footer group is defined first, but it is never given a GBName or row
             // definitions. It is added to HfdList ahead of the header group.
-            headerGroup1.address = ((FTabs)FTabs.H0).ToString();
+            headerGroup1.address = FTabs.H0.ToString();
             // The footer and header groups each keep their own counter, so each group's positions
             // start at 1.
             int headerOneIndex = 0;
@@ -66,7 +66,7 @@ namespace BrasaVio.Transactions
             HFD headerGroup2 = new HFD();
             headerGroup2.GBName = GroupBoxNames.Header.ToString();
             headerGroup2.RowDefinitions = 0;
-            headerGroup2.address = ((FTabs)FTabs.HeaderOne).ToString();
+            headerGroup2.address = FTabs.HeaderOne.ToString();
             int headerTwoIndex = 0;
 
             configData.HeaderColsList.Add(new FIDate(++headerTwoIndex, headerGroup2.address).colData);
@@ -103,7 +103,7 @@ namespace BrasaVio.Transactions
 
             bodyGroup1.TabName = "Products";
             bodyGroup1.RequiredFooter = 1;
-            bodyGroup1.address = ((FTabs)FTabs.Body).ToString();
+            bodyGroup1.address = FTabs.Body.ToString();
             bodyGroup1.RequiredDefaultRow = 1;
             CustomMenuItem deleteRow = new CustomMenuItem(_icontextMenu, "Delete")
             {
@@ -163,7 +163,7 @@ namespace BrasaVio.Transactions
             if (configData.BfdList.Count > 0)
             {
                 ScreenLevelFunctionalityData obj = new ScreenLevelFunctionalityData(0);
-                obj.address = ((FTabs)FTabs.Body).ToString();
+                obj.address = FTabs.Body.ToString();
                 FTransStockLedgerData ObjSLData = new FTransStockLedgerData();
                 // The barcode type is taken from the voucher's menu data. This is why the
                 // constructor always gives _fmData a value.
@@ -178,17 +178,17 @@ namespace BrasaVio.Transactions
                 // combined total.
                 ObjSLData.Key = FMCGCols.TotalQty.ToString();
                 ObjSLData.BarcodeId = FMCGCols.BatchId.ToString();
-                ObjSLData.BarcodeIdTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.BarcodeIdTabName = FTabs.Body.ToString();
                 ObjSLData.InputQty = FMCGCols.CaseQty.ToString();
-                ObjSLData.InputQtyTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.InputQtyTabName = FTabs.Body.ToString();
                 ObjSLData.InputPieceQty = FMCGCols.PieceQty.ToString();
-                ObjSLData.InputPieceQtyTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.InputPieceQtyTabName = FTabs.Body.ToString();
                 // Filed under the Sales stock-ledger tab, the same as the dealer screen.
-                ObjSLData.TabId = ((StockLedgerTabIds)StockLedgerTabIds.Sales).ToString();
+                ObjSLData.TabId = StockLedgerTabIds.Sales.ToString();
                 ObjSLData.Rate = FMCGCols.CaseRate.ToString();
-                ObjSLData.RateTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.RateTabName = FTabs.Body.ToString();
                 ObjSLData.PieceRate = FMCGCols.PieceRate.ToString();
-                ObjSLData.PieceRateTabName = ((FTabs)FTabs.Body).ToString();
+                ObjSLData.PieceRateTabName = FTabs.Body.ToString();
                 obj._screenLevelStockLedgerList.Add(ObjSLData);
                 list.Add(obj);
             }
