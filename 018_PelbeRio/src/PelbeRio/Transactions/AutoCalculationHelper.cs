@@ -1164,7 +1164,7 @@ namespace PelbeRio.Transactions
 
             if (productId.Id > 0 && qty > 0)
             {
-                var schemeData = filterList.OrderByDescending(rd => rd.EffectiveFrom).OrderByDescending(rd => rd.Qty).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString())).Where(rd => (decimal)rd.Qty <= qty).Where(rd => rd.ItemId.Equals(productId.Id) || rd.ItemId.Equals(productId.ParentId));
+                var schemeData = filterList.OrderByDescending(rd => rd.EffectiveFrom).OrderByDescending(rd => rd.Qty).Where(rd => rd.EffectiveFrom.Date <= headerData.GetDateTimeTValue(FCols.Date.ToString())).Where(rd => rd.Qty <= qty).Where(rd => rd.ItemId.Equals(productId.Id) || rd.ItemId.Equals(productId.ParentId));
 
                 if (schemeData != null)
                 {

@@ -31,7 +31,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         {
             if (value > (decimal)0 && disc > (decimal)0 && value >= disc)
             {
-                return ((decimal)disc / value) * (decimal)100;
+                return (disc / value) * (decimal)100;
             }
             return (decimal)0;
         }

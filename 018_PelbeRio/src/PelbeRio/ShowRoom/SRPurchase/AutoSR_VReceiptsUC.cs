@@ -232,7 +232,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
                 // Only the current stock reversal is handed to the delete mechanism as the extra
                 // query.
                 queryString.AppendLine(_asmcsh.ASMUpdateFcurrentStockQueryInDelete(_viewModel._transId));
-                return new FTransDeleteHelper().DeleteMechanism((AutoSR_VReceiptsUC)this, withoutTranIds, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.VoucherTypeAbbr.ToString()).ToString()
+                return new FTransDeleteHelper().DeleteMechanism(this, withoutTranIds, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.VoucherTypeAbbr.ToString()).ToString()
                     , screenFunctionalityList, queryString.ToString(), deleteWindow, showWindow);
 
             }

@@ -222,7 +222,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
                 string queryString = new AutoSR_CurrentStockHelper().ASMUpdateFcurrentStockQueryInDelete(_viewModel._transId);                
                 // The series, number, reason and details come from the cancel dialog, not from the
                 // entries on screen.
-                return new FTransCancelHelper().CancelMechanism((AutoSR_VReturnsUC)this, withoutTranIds, _configData, _viewModel._transId, cancelWindow.VoucherSeries, cancelWindow.VoucherNo, FMData, _configData._headerData.GetStringTValue(FCols.VoucherTypeAbbr.ToString()).ToString()
+                return new FTransCancelHelper().CancelMechanism(this, withoutTranIds, _configData, _viewModel._transId, cancelWindow.VoucherSeries, cancelWindow.VoucherNo, FMData, _configData._headerData.GetStringTValue(FCols.VoucherTypeAbbr.ToString()).ToString()
                     , screenFunctionalityList, queryString, cancelWindow.Reason, cancelWindow.Details, showWindow);
 
             }
@@ -246,7 +246,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
             {
                 // The stock reversal is the only extra query passed to the delete mechanism.
                 string queryString = new AutoSR_CurrentStockHelper().ASMUpdateFcurrentStockQueryInDelete(_viewModel._transId);
-                return new FTransDeleteHelper().DeleteMechanism((AutoSR_VReturnsUC)this, withoutTranIds, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.VoucherTypeAbbr.ToString()).ToString()
+                return new FTransDeleteHelper().DeleteMechanism(this, withoutTranIds, _configData, _viewModel._transId, FMData, _configData._headerData.GetStringTValue(FCols.VoucherTypeAbbr.ToString()).ToString()
                     , screenFunctionalityList, queryString, deleteWindow, showWindow);
 
             }
