@@ -180,13 +180,13 @@ end";
                     // carry it back to the earlier instalment.
                     for (int j = 0; j < emiList.Count; j++)
                     {
-                        if (((decimal)emiList[j].Principle - (decimal)emiList[j].PaidPrinciple) < 0)
+                        if (((decimal)emiList[j].Principle - emiList[j].PaidPrinciple) < 0)
                         {
-                            emiList[j].ExtraPrinciple = (decimal)emiList[j].PaidPrinciple - (decimal)emiList[j].Principle;
+                            emiList[j].ExtraPrinciple = emiList[j].PaidPrinciple - (decimal)emiList[j].Principle;
                         }
-                        if (((decimal)emiList[j].IntrestAmount - (decimal)emiList[j].PaidInterest) < 0)
+                        if (((decimal)emiList[j].IntrestAmount - emiList[j].PaidInterest) < 0)
                         {
-                            emiList[j].ExtraInterest = (decimal)emiList[j].PaidInterest - (decimal)emiList[j].IntrestAmount;
+                            emiList[j].ExtraInterest = emiList[j].PaidInterest - (decimal)emiList[j].IntrestAmount;
                         }
                     }
                     // Runs from the last instalment to the first. The surplus of instalment j+1 is
@@ -210,7 +210,7 @@ end";
 
                         // The surplus of the next instalment counts as paid on this one. A
                         // shortfall becomes pending, and an excess becomes the new extra.
-                        decimal red = ((decimal)emiList[j].Principle) - ((decimal)emiList[j].PaidPrinciple + tempExtPri);
+                        decimal red = ((decimal)emiList[j].Principle) - (emiList[j].PaidPrinciple + tempExtPri);
                         if (red > 0)
                         {
                             emiList[j].PendingPrinciple = red;
@@ -220,7 +220,7 @@ end";
                             emiList[j].ExtraPrinciple = Math.Abs(red);
                         }
 
-                        decimal renInt = ((decimal)emiList[j].IntrestAmount) - ((decimal)emiList[j].PaidInterest + tempExtInt);
+                        decimal renInt = ((decimal)emiList[j].IntrestAmount) - (emiList[j].PaidInterest + tempExtInt);
                         if (renInt > 0)
                         {
                             emiList[j].PendingInterest = renInt;
