@@ -370,7 +370,7 @@ namespace SyvoDex.Transactions {
                         if (string.IsNullOrEmpty(result)) {
                             // Authorisation status is recorded only for transactions that make
                             // postings. The header's balance (HBalance) is the weight.
-                            if (FMData.WithoutPostings == (int)0) {
+                            if (FMData.WithoutPostings == 0) {
                                 decimal weight = _configData._headerData.GetDecimalTValue(FCols.HBalance.ToString());
                                 //Setting the TransHistoryData to set the authorization status in Saving mode
                                 new TransAuthHelper().SetAuthorizationStatus(FMData.MenuItemId, _viewModel._transId, weight);
@@ -465,7 +465,7 @@ namespace SyvoDex.Transactions {
                                 .TransactionSaveProcess(query, _viewModel._transId,
                                     FMData.MenuItemId, voucherMethod);
                         if (string.IsNullOrEmpty(result)) {
-                            if (FMData.WithoutPostings == (int)0) {
+                            if (FMData.WithoutPostings == 0) {
                                 decimal weight = _configData._headerData.GetDecimalTValue(FCols.HBalance.ToString());
                                 //Setting the TransHistoryData to set the authorization status in Saving mode
                                 new TransAuthHelper().SetAuthorizationStatus(FMData.MenuItemId, _viewModel._transId, weight);

@@ -154,13 +154,13 @@ namespace SyvoDex.Transactions
             // Only derived entries carry a default view selection in Tag. A FReportToTransData tag
             // contributes its VS only when VS is non-empty. Any other tag is used through its
             // ToString value.
-            if (fmData.BaseMenuItemId > 0 && (object)fmData.Tag != null)
+            if (fmData.BaseMenuItemId > 0 && fmData.Tag != null)
             {
                 // The casts through object let the pattern check run whatever the declared type of
                 // Tag is.
-                if ((object)fmData.Tag is FReportToTransData)
+                if (fmData.Tag is FReportToTransData)
                 {
-                    FReportToTransData rtData = (FReportToTransData)(object)fmData.Tag;
+                    FReportToTransData rtData = (FReportToTransData)fmData.Tag;
                     if (rtData.VS != null && !string.IsNullOrEmpty(rtData.VS))
                     {
                         configData.DefaultVS = rtData.VS;
@@ -168,7 +168,7 @@ namespace SyvoDex.Transactions
                 }
                 else
                 {
-                    configData.DefaultVS = ((object)fmData.Tag).ToString();
+                    configData.DefaultVS = fmData.Tag.ToString();
                 }
             }
             return configData;

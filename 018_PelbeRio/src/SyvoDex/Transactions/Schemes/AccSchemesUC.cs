@@ -425,7 +425,7 @@ namespace SyvoDex.Transactions.Schemes
                 List<Dictionary<string, object>> bfdList = new List<Dictionary<string, object>>();
                 for (int i = 0; i < allRows.Count; i++)
                 {
-                    FTransDynamicData row = allRows[i] as FTransDynamicData;
+                    FTransDynamicData row = allRows[i];
 
                     var dict = RowWisePrepareQuery(bfd.bodyColsList, (i + 1), row, tableName, transId);
                     bfdList.Add(dict);
