@@ -76,7 +76,7 @@ namespace FI_Acc_TouchLib.Transactions
             // Seed config with id 0 and Voucher as the category; ApplyConfigurationNew below reads
             // this category back.
             this._configData = new FTransFeaturesData(0);
-            this._configData.Category = (int)FTransType.Voucher;
+            this._configData.Category = FTransType.Voucher;
             _configData = new AccERPScreenConfigData().GetTransactionColumns(fmData, this._configData, this);
             this.screenFunctionalityList = new List<ScreenLevelFunctionalityData>();
             this.screenFunctionalityList = new SyvoDex.Transactions.AccERPScreenConfigData().GetTransactionFunctionalityForTouch(fmData, this._configData, this);
