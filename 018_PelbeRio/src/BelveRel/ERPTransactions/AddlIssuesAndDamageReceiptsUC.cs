@@ -259,8 +259,7 @@ namespace BelveRel.ERPTransactions
 
         public override FTransDynamicData ModifyRowProcess(List<TransColumnPropertiesData> colsList, FTransDynamicData rowData, string currentCellValue)
         {
-            ERPModifyHelper _erpModifyHelper = new ERPModifyHelper();
-            _erpModifyHelper.ProcessForPurchaseModifyRowProcess(colsList, rowData, currentCellValue, this, _configData);
+            new ERPModifyHelper().ProcessForPurchaseModifyRowProcess(colsList, rowData, currentCellValue, this, _configData);
             // The purchase-style row changes are applied to rowData first. The base processing
             // then runs on the modified row.
             return base.ModifyRowProcess(colsList, rowData, currentCellValue);

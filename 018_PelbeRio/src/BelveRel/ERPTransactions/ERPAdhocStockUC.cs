@@ -78,8 +78,7 @@ namespace BelveRel.ERPTransactions
                     // passed as both source and target.
                     if(columnData.ColumnName == "HProduct")
                     {
-                        ERPCalculationHelper helper = new ERPCalculationHelper();
-                        helper.ERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
+                        new ERPCalculationHelper().ERPHeaderCalculations(_configData._headerData, _configData._headerData, true, true, true);
                     }
                 }
             }

@@ -81,8 +81,7 @@ namespace BelveRel.ERPTransactions
 
         private void cwin__ButtonOkClickEvent(object sender, RoutedEventArgs e)
         {
-            FusilTransValidationHelper _thVal = new FusilTransValidationHelper();
-            if (_thVal.HeaderValidation(_configData, _configData._headerData))
+            if (new FusilTransValidationHelper().HeaderValidation(_configData, _configData._headerData))
             {
                 string barcodeName = _configData._headerData.GetStringTValue(FCols.Barcode.ToString());
 

@@ -372,8 +372,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public void GetConfigData(object sender)
         {
-            var _configHelper = new FConfigHelper();
-            if (_configHelper.AssignSubWindowConfiguration(Convert.ToInt32(FOtherTabs.BarcodeTokenUpdation),FOtherTabs.BarcodeTokenUpdation.ToString(), _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(Convert.ToInt32(FOtherTabs.BarcodeTokenUpdation),FOtherTabs.BarcodeTokenUpdation.ToString(), _configData, this))
             {
                 cwin.Close();
                new ERPBarcodesTokenUpdationUC(_rowData);

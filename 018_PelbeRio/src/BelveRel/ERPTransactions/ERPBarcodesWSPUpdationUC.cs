@@ -292,8 +292,7 @@ namespace BelveRel.ERPTransactions
 
         public void GetConfigData(object sender)
         {
-            var _configHelper = new FConfigHelper();
-            if (_configHelper.AssignSubWindowConfiguration(Convert.ToInt32(FOtherTabs.BarcodeWSPUpdation), FOtherTabs.BarcodeWSPUpdation.ToString(), _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(Convert.ToInt32(FOtherTabs.BarcodeWSPUpdation), FOtherTabs.BarcodeWSPUpdation.ToString(), _configData, this))
             {
                 cwin.Close();
                 new ERPBarcodesWSPUpdationUC(_rowData);

@@ -820,8 +820,7 @@ where TransId in(select TransId from dbo.PendingSetoff where PendingId = @pendin
                         drow.AssignKeyValue(ERPTransCols.LWIC.ToString(), lwiAmount);
                         drow.AssignKeyValue(ERPTransCols.LC.ToString(), lvCost);
                         drow.AssignKeyValue(ERPTransCols.LCPU.ToString(), nonFinalCost);
-                        var _fusilh = new LandevelDesignerHelper();
-                        _fusilh.CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.TDType.ToString()), drow);
+                        new LandevelDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.TDType.ToString()), drow);
                     }
                 }
             }

@@ -63,8 +63,7 @@ namespace BelveRel.ERPTransactions
                 {
                     {
                         long _cItemId = _configData._headerData.GetCMDTValue(FCols.AccountName.ToString()).Id;
-                        ERPTransHelper ERPHelper = new ERPTransHelper();
-                        if (ERPHelper.BarcodeValidationProcess(_configData, _cItemId)
+                        if (new ERPTransHelper().BarcodeValidationProcess(_configData, _cItemId)
                             && _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList))
                             return true;
                     }
@@ -325,8 +324,7 @@ namespace BelveRel.ERPTransactions
 
         public override FTransDynamicData ModifyRowProcess(List<TransColumnPropertiesData> colsList, FTransDynamicData rowData, string currentCellValue)
         {
-            ERPModifyHelper EMH = new ERPModifyHelper();
-            EMH.ProcessForSalesModifyRow(colsList, rowData, currentCellValue, this, _configData,_LoyalityCardsDefination);
+            new ERPModifyHelper().ProcessForSalesModifyRow(colsList, rowData, currentCellValue, this, _configData,_LoyalityCardsDefination);
             return base.ModifyRowProcess(colsList, rowData, currentCellValue);
         }
 

@@ -81,8 +81,7 @@ namespace BelveRel.ERPTransactions
 
         void cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            FControlsFocusHelper cfh = new FControlsFocusHelper();
-            cfh.ScreenOpenFirstControlGotFocus(_configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
         }
 
         /// <summary>
@@ -237,8 +236,7 @@ namespace BelveRel.ERPTransactions
                 }
                 else if (columnData.ColumnName == "MBAdd")
                 {
-                    ERPCalculationHelper erph = new ERPCalculationHelper();
-                    erph.ERPManualBarcodeProcess(rowData, _configData);
+                    new ERPCalculationHelper().ERPManualBarcodeProcess(rowData, _configData);
                 }
             }
             return base.ButtonProcess(sender, columnData, rowData);

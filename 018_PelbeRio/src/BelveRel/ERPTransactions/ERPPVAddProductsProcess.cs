@@ -132,8 +132,7 @@ namespace BelveRel.ERPTransactions
                                             // matched size record and not a value copied from the
                                             // window row.
                                             trow.AssignKeyValue(FCols.Size.ToString(), sizeId[0]);
-                                            var cellUpdate = new ERPCalculationHelper();
-                                            cellUpdate.ERPCalculations(trow, configData._headerData, false, true, true, false, bodyData);
+                                            new ERPCalculationHelper().ERPCalculations(trow, configData._headerData, false, true, true, false, bodyData);
                                             fidevp.AddItemsToSource(bodyData, trow);
                                         }
                                     }
@@ -251,8 +250,7 @@ namespace BelveRel.ERPTransactions
                         // an existing 5 plus an entered 3 gives 8. The line values are then
                         // recalculated and the grid totals refreshed.
                         existList[0].AssignKeyValue(FCols.Quantity.ToString(), existList[0].GetDecimalTValue(FCols.Quantity.ToString()) + rowData.GetDecimalTValue(FCols.Qty.ToString()));
-                        var fi_cu = new ERPCalculationHelper();
-                        fi_cu.ERPCalculations(existList[0], configData._headerData, false, true, false, false, bfd);
+                        new ERPCalculationHelper().ERPCalculations(existList[0], configData._headerData, false, true, false, false, bfd);
                         _dexph.UpdateBodySummaryData(bfd);
                     }
                     else

@@ -431,8 +431,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public void GetConfigData(object sender)
         {
-            FConfigHelper cfh = new FConfigHelper();
-            if (cfh.AssignSubWindowConfiguration(FOtherTabs.ERPPV_SEARCHPANEL, _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.ERPPV_SEARCHPANEL, _configData, this))
             {
                 cwin.Close();
                 new ERPPVSearchPanelUC(_binId, _menuItemId, _date);

@@ -447,8 +447,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public void GetConfigData(Object sender)
         {
-            FConfigHelper configHelper = new FConfigHelper();
-            if (configHelper.AssignSubWindowConfiguration(FOtherTabs.ProductSearchPanel, _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.ProductSearchPanel, _configData, this))
             {
                 cwin.Close();
                 ERPProductSearchPanelUC complayout = new ERPProductSearchPanelUC(_binId, _menuItemId, _date, _product);

@@ -339,8 +339,7 @@ namespace BelveRel.ERPTransactions
         public override bool RowDeleteValidations(FTransDynamicData rowData)
         {
 
-            ERPTransHelper erpHel = new ERPTransHelper();
-            if (erpHel.CheckBarcodesExecutedWhileDeleteRow(rowData))
+            if (new ERPTransHelper().CheckBarcodesExecutedWhileDeleteRow(rowData))
             {
                 return true;
             }

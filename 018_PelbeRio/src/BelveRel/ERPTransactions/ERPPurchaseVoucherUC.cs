@@ -332,8 +332,7 @@ namespace BelveRel.ERPTransactions
 
         public override bool RowDeleteValidations(FTransDynamicData rowData)
         {
-            ERPTransHelper transHelper = new ERPTransHelper();
-            if (transHelper.CheckBarcodesExecutedWhileDeleteRow(rowData))
+            if (new ERPTransHelper().CheckBarcodesExecutedWhileDeleteRow(rowData))
                 return true;
             _msgh.MessageBox(MessageType.Information, "You cannot delete row because barcodes executed.");
             return false;
@@ -407,8 +406,7 @@ namespace BelveRel.ERPTransactions
             {
                 if (columnData.ColumnName.Equals(FCols.BarCodeNo.ToString()))
                 {
-                    ERPHelper barcodeHelper = new ERPHelper();
-                    barcodeHelper.ProductBarcodeProcessWithoutBin(_configData);
+                    new ERPHelper().ProductBarcodeProcessWithoutBin(_configData);
                     BFD bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
                     rowData.AssignKeyValue(FCols.BarCodeNo.ToString(), string.Empty);
                     _erpCalHelper.CalculateBVBfrRoundoff(bfd, _configData);

@@ -160,11 +160,9 @@ namespace BelveRel.ERPTransactions
             // The product strip is the header group that holds the strip's product (H1 on the sales
             // invoice, H2 on the purchase voucher, whose "Header" group holds its date and party).
             string address = configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.Product.ToString())).Select(x => x.Address).FirstOrDefault();
-            LandevelDesignerHelper _fdsh = new LandevelDesignerHelper();
-            _fdsh.HeaderClearProcessByAddress(configData, address);
+            new LandevelDesignerHelper().HeaderClearProcessByAddress(configData, address);
 
-            FControlsFocusHelper _fcfh = new FControlsFocusHelper();
-            _fcfh.ScreenOpenFirstControlGotFocus(configData, address);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(configData, address);
         }
 
         #region SI AddProducts processing 
@@ -459,8 +457,7 @@ namespace BelveRel.ERPTransactions
                     // search, unlike the sales path.
                     if (productId == (long)MstIdsEnum.Serial || productId == (long)MstIdsEnum.IMEI || productId == (long)MstIdsEnum.SerialWithManfDate)
                     {
-                        ERPSIBarcodeAddingProcess _erpsBPO = new ERPSIBarcodeAddingProcess();
-                        return _erpsBPO.AddSerialNoProductsProcessForStockAudt(rowData, configData, FMData);
+                        return new ERPSIBarcodeAddingProcess().AddSerialNoProductsProcessForStockAudt(rowData, configData, FMData);
                     }
                     else
                     {

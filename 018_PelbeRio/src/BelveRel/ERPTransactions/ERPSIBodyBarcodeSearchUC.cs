@@ -671,8 +671,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public void GetConfigData(object sender)
         {
-            FConfigHelper fc = new FConfigHelper();
-            if (fc.AssignSubWindowConfiguration(Convert.ToInt32(FOtherTabs.BarcodeSearch),
+            if (new FConfigHelper().AssignSubWindowConfiguration(Convert.ToInt32(FOtherTabs.BarcodeSearch),
                 FOtherTabs.BarcodeSearch.ToString(), _configData, this))
             {
                 this.cwin.Close();

@@ -355,8 +355,7 @@ namespace BelveRel.ERPTransactions
             }
             else
             {
-                TransReprintProcess tpp = new TransReprintProcess();
-                if (tpp.ReprintTransactionProcess(FMData, _configData, this, showWindow) > 0)
+                if (new TransReprintProcess().ReprintTransactionProcess(FMData, _configData, this, showWindow) > 0)
                 {
                     _fth.GetTaxSummaryDetailsByHSN(_configData, false);
                     LandevelTransPrintProcess ftpp = new LandevelTransPrintProcess();
@@ -1222,8 +1221,7 @@ namespace BelveRel.ERPTransactions
                         barcodeDict.Add(adhocBarcode);
                         row.AddMemberToDict(FCols.ERPProductBarcodeData.ToString(), FDataTypes.ObjectList.ToString(), barcodeDict);
                     }
-                    ERPCalculationHelper erpCalHelper = new ERPCalculationHelper();
-                    erpCalHelper.ERPCalculations(row, _configData._headerData, false, true, true, false, _bfd);
+                    new ERPCalculationHelper().ERPCalculations(row, _configData._headerData, false, true, true, false, _bfd);
                     _dexph.AddItemsToSource(_bfd1, row);
                     _erpCalHelper.CalculateBVBfrRoundoff(_bfd1, _configData);
                     _erpCalHelper.CalculateBillValueAndBalance(_configData, null);

@@ -137,8 +137,7 @@ namespace BelveRel.ERPTransactions
 
         void cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            FControlsFocusHelper cfh = new FControlsFocusHelper();
-            cfh.ScreenOpenFirstControlGotFocus(_configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
         }
 
         void btnOk_Click(object sender, RoutedEventArgs e)

@@ -228,8 +228,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         private bool ValidationForSaving()
         {
-            LandevelTransValidationHelper fval = new LandevelTransValidationHelper();
-            if (fval.HeaderValidation(_configData, _configData._headerData))
+            if (new LandevelTransValidationHelper().HeaderValidation(_configData, _configData._headerData))
             {
                 var _productsData = _configData._headerData.GetTValue(FCols.ProductIds.ToString()) as List<CommonMstData>;
                 var _brandData = _configData._headerData.GetTValue(FCols.BrandIds.ToString()) as List<CommonMstData>;

@@ -305,8 +305,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public override object RestoreDefaultConfig()
         {
-            StockSearchReportDesign reportDesign = new StockSearchReportDesign();
-            return reportDesign.ReportDesign(menuItemId);
+            return new StockSearchReportDesign().ReportDesign(menuItemId);
         }
 
         #endregion

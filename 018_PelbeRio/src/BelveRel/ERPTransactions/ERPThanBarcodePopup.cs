@@ -70,8 +70,7 @@ namespace BelveRel.ERPTransactions
 
         void cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            FControlsFocusHelper h = new FControlsFocusHelper();
-            h.ScreenOpenFirstControlGotFocus(_configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
         }
         public void Dispose()
         {

@@ -1726,8 +1726,7 @@ namespace BelveRel.ERPTransactions
             // column in that case.
             if (LoginUserOptions.EnableProductAlias)
             {
-                var res = new ERPProductAlias(position, address);
-                return res.colData;
+                return new ERPProductAlias(position, address).colData;
              }
             return null;
         }

@@ -247,8 +247,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public override bool RowDeleteValidations(FTransDynamicData rowData)
         {
-            ERPTransHelper ethp = new ERPTransHelper();
-            if (ethp.CheckBarcodesExecutedWhileDeleteRow(rowData))
+            if (new ERPTransHelper().CheckBarcodesExecutedWhileDeleteRow(rowData))
             {
                 return true;
             }

@@ -404,8 +404,7 @@ end";
                             finishedGoodId);
                         fd.AssignKeyValue(Enums.FCols.Qty.ToString(),
                             bomFGQty);
-                        ERPCalculationHelper calchelper = new ERPCalculationHelper();
-                        calchelper.ERPCalculations(fd,
+                        new ERPCalculationHelper().ERPCalculations(fd,
                             configData._headerData,
                             true,
                             true,

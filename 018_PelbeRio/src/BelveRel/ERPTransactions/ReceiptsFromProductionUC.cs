@@ -292,8 +292,7 @@ namespace BelveRel.ERPTransactions
         /// </summary>
         public override bool RowDeleteValidations(FTransDynamicData rowData)
         {
-            ERPTransHelper erpTHelper = new ERPTransHelper();
-            if (erpTHelper.CheckBarcodesExecutedWhileDeleteRow(rowData))
+            if (new ERPTransHelper().CheckBarcodesExecutedWhileDeleteRow(rowData))
                 return true;
             else
                 _msgh.MessageBox(MessageType.Narmal, "You cannot delete row because barcodes executed.");

@@ -1466,8 +1466,7 @@ namespace BelveRel.ERP_Transactions
                             }
                             break;
                         case "IsEWaybill":
-                            TransReqValsHelper teaWaybillHelper = new TransReqValsHelper();
-                            teaWaybillHelper.AddEInvAndEWBColumnsToHeaderDictionary(_configData._headerData);
+                            new TransReqValsHelper().AddEInvAndEWBColumnsToHeaderDictionary(_configData._headerData);
 
                             string toBranchColumn = FCols.AccountId.ToString();
                             if (FMData.MenuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId._BranchReceipt)) || FMData.BaseMenuItemId.Equals(Convert.ToInt32(CalroVio.Enums.MenuItemId._BranchReceipt)))
