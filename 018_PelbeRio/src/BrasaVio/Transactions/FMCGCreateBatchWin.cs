@@ -81,8 +81,7 @@ namespace BrasaVio.Transactions
        
         private void cwin_Loaded(object sender, RoutedEventArgs e)
         {
-            FControlsFocusHelper _autoFocus = new FControlsFocusHelper();
-            _autoFocus.ScreenOpenFirstControlGotFocus(_configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
 
             // 1800-01-01 is put into both date fields when the window loads. The clear paths below
             // assign it again, because the header clear does not restore it.
@@ -230,8 +229,7 @@ namespace BrasaVio.Transactions
                             break;
                         case "Clear":
                             ClearProcess();
-                            FControlsFocusHelper autoFocus = new FControlsFocusHelper();
-                            autoFocus.ScreenOpenFirstControlGotFocus(_configData);
+                            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
                             break;
                     }
                 }
@@ -242,8 +240,7 @@ namespace BrasaVio.Transactions
 
         private bool Validation()
         {
-            LandevelTransValidationHelper _validHelp = new LandevelTransValidationHelper();
-            if (_validHelp.HeaderValidation(_configData, _configData._headerData))
+            if (new LandevelTransValidationHelper().HeaderValidation(_configData, _configData._headerData))
             {
                 return true;
             }
@@ -511,8 +508,7 @@ namespace BrasaVio.Transactions
         /// </summary>
         public void GetConfigData(Object sender)
         {
-            FConfigHelper _configHelper = new FConfigHelper();
-            if (_configHelper.AssignSubWindowConfiguration(FOtherTabs.SubWindow_CreateBatch, _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.SubWindow_CreateBatch, _configData, this))
             {
                 cwin.Close();
 

@@ -72,8 +72,7 @@ namespace BrasaVio.Transactions
 
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
         {
-            FMCGHSNTaxSummaryButtonUCDesign design = new FMCGHSNTaxSummaryButtonUCDesign();
-            return design.GetDesignCols();
+            return new FMCGHSNTaxSummaryButtonUCDesign().GetDesignCols();
         }
 
         public override FTransFeaturesData GetTransConfigRestoreClick(object sender)

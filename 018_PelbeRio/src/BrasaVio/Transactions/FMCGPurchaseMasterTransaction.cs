@@ -953,8 +953,7 @@ namespace BrasaVio.Transactions
                             _fmcgCalHelper.AssignCashCardValues(_configData);
                             break;
                         case nameof(FCols.AddlDiscRate):
-                            var addlDiscRte = rowData.GetDecimalTValue(FCols.AddlDiscRate.ToString());
-                            if (addlDiscRte.Equals(decimal.Zero))
+                            if (rowData.GetDecimalTValue(FCols.AddlDiscRate.ToString()).Equals(decimal.Zero))
                             {
                                 rowData.AssignKeyValue(FCols.AddlDisc.ToString(), decimal.Zero);
                             }
@@ -974,8 +973,7 @@ namespace BrasaVio.Transactions
                             break;
 
                         case nameof(FMCGCols.SchDiscRate):
-                            var schRte = rowData.GetDecimalTValue(FMCGCols.SchDiscRate.ToString());
-                            if (schRte.Equals(decimal.Zero))
+                            if (rowData.GetDecimalTValue(FMCGCols.SchDiscRate.ToString()).Equals(decimal.Zero))
                             {
                                 rowData.AssignKeyValue(FMCGCols.SchDisc.ToString(), decimal.Zero);
                             }

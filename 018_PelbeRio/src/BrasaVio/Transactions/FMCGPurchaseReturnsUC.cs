@@ -67,8 +67,7 @@ namespace BrasaVio.Transactions
                     _valHel.InventoryPostingsValidation(_configData, screenFunctionalityList) &&
                     _valHel.PendingSetoffPostingsValidation(_configData, screenFunctionalityList))
                 {
-                    FMCGTransHelper _fmcgth = new FMCGTransHelper();
-                    if (_fmcgth.NegativeStockValidation(_configData))
+                    if (new FMCGTransHelper().NegativeStockValidation(_configData))
                     {
                         return true;
                     }

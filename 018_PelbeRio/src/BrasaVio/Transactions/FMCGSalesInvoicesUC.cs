@@ -1570,8 +1570,7 @@ namespace BrasaVio.Transactions
 
         public virtual void TransClearProcess()
         {
-            TransReqValsHelper trh = new TransReqValsHelper();
-            trh.ClearEInvoiceWayBillClearProcess(_configData, _eWaybillDict, FCols.AccountId.ToString());
+            new TransReqValsHelper().ClearEInvoiceWayBillClearProcess(_configData, _eWaybillDict, FCols.AccountId.ToString());
             _viewModel.TransClearProcessAfterSave(_configData, _paramsDict);
             SetBranchPreferences();
 

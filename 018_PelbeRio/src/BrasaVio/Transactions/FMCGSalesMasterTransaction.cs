@@ -52,8 +52,7 @@ namespace BrasaVio.Transactions
         {
             this._oth.ScreenLoadingProcess(this._configData, this._configData._editTransDetails._EditTransId, this.viewClicked, this.FMData, this);
             base.BaseTransaction_Loaded(sender, e);
-            FControlsFocusHelper focus = new FControlsFocusHelper();
-            focus.ScreenOpenFirstControlGotFocus(_configData, FTabs.Headers.ToString());
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData, FTabs.Headers.ToString());
         }
         /// <summary>
         /// The designer's own row checks run first, and the case and piece rate check only runs
@@ -212,8 +211,7 @@ namespace BrasaVio.Transactions
                 // test above only chooses the flags.
                 if (transactionType.Equals("CustomPendingsFilling"))
                 {
-                    FMCGTransHelper fth = new FMCGTransHelper();
-                    fth.GetBatchesListbyProductForPendingOrders(rowData, this._configData, (int)AliasType.ProdUnit);
+                    new FMCGTransHelper().GetBatchesListbyProductForPendingOrders(rowData, this._configData, (int)AliasType.ProdUnit);
                 }
                 _fdh.ProductAliasProcessByProductForBody(rowData);
                 _fmcgCalHelper.GetLastPAndSRates(FMData, rowData);
@@ -353,8 +351,7 @@ namespace BrasaVio.Transactions
         {
             if (_configData._editTransDetails._EditTransId > 0 && this.ValidateMasterTransaction())
             {
-                FusilTransEditProcess vhel = new FusilTransEditProcess();
-                if (vhel.CheckTransactionBeforeUpdate(this._configData._editTransDetails._EditTransId, this._configData._editTransDetails.EditCatogery))
+                if (new FusilTransEditProcess().CheckTransactionBeforeUpdate(this._configData._editTransDetails._EditTransId, this._configData._editTransDetails.EditCatogery))
                 {
                     FTransUpdateHelper tUH = new FTransUpdateHelper();
                     V2UpdateTransWindow vUTW = tUH.UpdateTransactionReasonProcess();
@@ -380,8 +377,7 @@ namespace BrasaVio.Transactions
         /// </summary>
         public virtual void TransClearProcess()
         {
-            TransReqValsHelper trh = new TransReqValsHelper();
-            trh.ClearEInvoiceWayBillClearProcess(this._configData, this._eWaybillDict, FCols.AccountId.ToString());
+            new TransReqValsHelper().ClearEInvoiceWayBillClearProcess(this._configData, this._eWaybillDict, FCols.AccountId.ToString());
             this._viewModel.TransClearProcessAfterSave(this._configData, this._paramsDict);
             this.SetBranchPreferences();
             BFD bFD = new FusilDesignerHelper().GetBFD(FTabs.Body.ToString(), this._configData);
@@ -463,8 +459,7 @@ namespace BrasaVio.Transactions
             }
             else
             {
-                TransReprintProcess tReprintProcess = new TransReprintProcess();
-                if (tReprintProcess.ReprintTransactionProcess(this.FMData, this._configData, this, showWindow) > 0)
+                if (new TransReprintProcess().ReprintTransactionProcess(this.FMData, this._configData, this, showWindow) > 0)
                 {
                     this._fth.GetTaxSummaryDetailsByHSN(this._configData);
                     FusilTransPrintProcess pProcess = new FusilTransPrintProcess();
@@ -532,8 +527,7 @@ namespace BrasaVio.Transactions
         }
         public override bool ConfigureTransaction()
         {
-            FConfigHelper cHelper = new FConfigHelper();
-            cHelper.DevExpTransConfigProcess(this.FMData, this._configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(this.FMData, this._configData, this);
             return true;
         }
         public override FTransFeaturesData GetTransConfigBtnClick(object sender)
@@ -954,8 +948,7 @@ namespace BrasaVio.Transactions
         /// </summary>
         void CopyVNoFillProcess()
         {
-            FMCGCopyVoucherNoFillProcess cFVNP = new FMCGCopyVoucherNoFillProcess();
-            cFVNP.CopyVNoFillProcess(this, this._configData._headerData.GetStringTValue(default(FCols).ToString()), this.FMData, this._configData);
+            new FMCGCopyVoucherNoFillProcess().CopyVNoFillProcess(this, this._configData._headerData.GetStringTValue(default(FCols).ToString()), this.FMData, this._configData);
             var bfd = this._fdh.GetBFD(FTabs.Body.ToString(), this._configData);
             this._fmcgh.GetPartyDetails(this._configData);
             this._fmcgh.GetPartyBalance(this._configData);
@@ -1223,13 +1216,11 @@ namespace BrasaVio.Transactions
                         }
                         else
                         {
-                            TransReqValsHelper reqVals = new TransReqValsHelper();
-                            reqVals.PartyDetailsAssigningForEinvoice(this._configData._headerData, FCols.AccountId.ToString());
+                            new TransReqValsHelper().PartyDetailsAssigningForEinvoice(this._configData._headerData, FCols.AccountId.ToString());
                         }
                         break;
                     case "IsEWaybill":
-                        TransReqValsHelper _trh = new TransReqValsHelper();
-                        _trh.AddEInvAndEWBColumnsToHeaderDictionary(this._configData._headerData);
+                        new TransReqValsHelper().AddEInvAndEWBColumnsToHeaderDictionary(this._configData._headerData);
                         this._eWaybillDict = this._einHelper.EWaybillDefaultValuesFilling(this._configData._headerData, FCols.AccountId.ToString());
                         break;
                     case "CalcAllDiscByGross":

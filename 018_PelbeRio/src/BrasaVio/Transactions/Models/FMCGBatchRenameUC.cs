@@ -112,14 +112,12 @@ namespace BrasaVio.Transactions.Models
         private void cwin__ButtonOkClickEvent(object sender, RoutedEventArgs e)
         {
 
-            LandevelTransValidationHelper objValidationHelper = new LandevelTransValidationHelper();
-            if (objValidationHelper.HeaderValidation(_configData, _configData._headerData))
+            if (new LandevelTransValidationHelper().HeaderValidation(_configData, _configData._headerData))
             {
                 string batchNo = _configData._headerData.GetStringTValue(BatchMstEnum.BatchNo.ToString());
                 long batchId = Convert.ToInt64(_rowData[FMCGCols.BatchId.ToString()]);
 
-                FMCGTransHelper objFMCGTransHelper = new FMCGTransHelper();
-                if (objFMCGTransHelper.BatchMstValidation(batchNo, batchId))
+                if (new FMCGTransHelper().BatchMstValidation(batchNo, batchId))
                 {
                     RenameBatchProcess();
                 }
