@@ -246,8 +246,7 @@ namespace EvnoVel.Transactions
             }
             else
             {
-                TransReprintProcess reprintP = new TransReprintProcess();
-                if (reprintP.ReprintTransactionProcess(FMData, _configData, this, showWindow) > 0)
+                if (new TransReprintProcess().ReprintTransactionProcess(FMData, _configData, this, showWindow) > 0)
                 {
                     CalculateActualValues();
                     new LandevelTransPrintProcess().PrintTransactionProcessForBulkPaySlip(FMData, _configData, 2);

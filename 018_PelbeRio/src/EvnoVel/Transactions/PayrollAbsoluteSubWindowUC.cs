@@ -259,8 +259,7 @@ namespace EvnoVel.Transactions
                     if (_configData.BfdList.Count() > 0)
                     {
                         BFD bODConfigDetail = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
-                        PayrollDataHelper pdh = new PayrollDataHelper();
-                        pdh.AbsoluteComponentsBodyFilling(employeeId, bODConfigDetail, payStructureId);
+                        new PayrollDataHelper().AbsoluteComponentsBodyFilling(employeeId, bODConfigDetail, payStructureId);
                     }
                 }
                 PayrollCalculationHelper payrollHelper = new PayrollCalculationHelper();
@@ -331,8 +330,7 @@ namespace EvnoVel.Transactions
         /// </summary>
         public void GetConfigData(object sender)
         {
-            FConfigHelper _ch = new FConfigHelper();
-            if (_ch.AssignSubWindowConfiguration(FOtherTabs.Payroll, _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.Payroll, _configData, this))
             {
                 cwin.Close();
                 new PayrollAbsoluteSubWindowUC(_rowData, _employeeId, _payStructureId);

@@ -374,8 +374,7 @@ drop table #temp,#tempEmp";
             LandevelImportHelper importHelper = new LandevelImportHelper();
             var bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
             {
-                LandevelImportProcess importProcess = new LandevelImportProcess();
-                importProcess.GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
+                new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
                 var bodyDataSource = _dexph.GetBodyDataSource(bfd);
                 if (bodyDataSource != null && bodyDataSource.Count > 0)
                 {
@@ -531,8 +530,7 @@ drop table #temp,#tempEmp";
 
             Design();
 
-            MainWinPanelHelper m = new MainWinPanelHelper();
-            m.TransactionWindowVisibilityProcessInImport(FMData);
+            new MainWinPanelHelper().TransactionWindowVisibilityProcessInImport(FMData);
 
         }
 

@@ -132,8 +132,7 @@ namespace EvnoVel.Transactions
 
                         var bfd = _fdh.GetBFD(FTabs.B1.ToString(), _configData);
 
-                        PayrollDataHelper p = new PayrollDataHelper();
-                        p.CalculatedComponentsBodyFilling(employeeId, bfd, payStructureId);
+                        new PayrollDataHelper().CalculatedComponentsBodyFilling(employeeId, bfd, payStructureId);
                     }
                 }
             }
