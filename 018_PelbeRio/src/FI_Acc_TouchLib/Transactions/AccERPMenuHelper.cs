@@ -58,8 +58,7 @@ namespace FI_Acc_TouchLib.Transactions
             // query stays empty and null is returned.
             if (uc != null && uc is FusilBaseTrans f1 && f1.FMData != null)
             {
-                GenerateStatementHelper gs = new GenerateStatementHelper();
-                return gs.GetAccountingReportByTransMenuId(existingTransactionId, f1._configData, userMenuItemData, out query);
+                return new GenerateStatementHelper().GetAccountingReportByTransMenuId(existingTransactionId, f1._configData, userMenuItemData, out query);
             }
             return null;
         }

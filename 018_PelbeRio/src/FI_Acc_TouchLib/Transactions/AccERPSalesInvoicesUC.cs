@@ -176,8 +176,7 @@ namespace FI_Acc_TouchLib.Transactions
             // The screen loading process runs before the base loaded handler, and the fiscal
             // device status is registered before focus moves to the product or alias box.
             _oth.ScreenLoadingProcess(_configData, _configData._editTransDetails._EditTransId, viewClicked, FMData, this);
-            CheckESDStatus cp = new CheckESDStatus();
-            cp.AssignMembersToDict(_configData, 0);
+            new CheckESDStatus().AssignMembersToDict(_configData, 0);
             AccERPTransHelper accHelper = new AccERPTransHelper();
             accHelper.ProductOrAliasFocus(_configData);
             base.BaseTransaction_Loaded(sender, e);
@@ -475,8 +474,7 @@ namespace FI_Acc_TouchLib.Transactions
         /// </summary>
         private void AssignIsZRASmartInvoice()
         {
-            ZRACommonHelper zraCommonHelper = new ZRACommonHelper();
-            if (!zraCommonHelper.IsConnectedToInternet())
+            if (!new ZRACommonHelper().IsConnectedToInternet())
             {
                 _configData._headerData.AssignKeyValue(AccERPColNames.IsZRASmartInvoice.ToString(), false);
             }
@@ -722,8 +720,7 @@ namespace FI_Acc_TouchLib.Transactions
             }
             else
             {
-                TransReprintProcess _trpHelper = new TransReprintProcess();
-                if (_trpHelper.ReprintTransactionProcess(FMData, _configData, this, showWindow) > 0)
+                if (new TransReprintProcess().ReprintTransactionProcess(FMData, _configData, this, showWindow) > 0)
                 {
                     _ftpp = new LandevelTransPrintProcess();
                     _ftpp.PrintTransactionProcess(FMData, _configData, 2);// Reprint Printing
@@ -1024,8 +1021,7 @@ namespace FI_Acc_TouchLib.Transactions
                             _configData = _fth.PartyCreationProcess(_configData);
                             break;
                         case "PartyCreation":
-                            MastersCreationHelper mastersCreationHelper = new MastersCreationHelper();
-                            mastersCreationHelper.PartyCreation(Convert.ToInt32(CalroVio.Enums.MenuItemId.Customer), _configData._headerData);
+                            new MastersCreationHelper().PartyCreation(Convert.ToInt32(CalroVio.Enums.MenuItemId.Customer), _configData._headerData);
                             break;
                     }
                 }
@@ -1290,8 +1286,7 @@ namespace FI_Acc_TouchLib.Transactions
                         }
                         devgd._viewModel.Source.Remove(_rowData);
                         //Delete Scheme Process
-                        FIAccSchemesHelper _acchelper = new FIAccSchemesHelper();
-                        _acchelper.DeleteSchemeProcess(bfd, _rowData, _configData);
+                        new FIAccSchemesHelper().DeleteSchemeProcess(bfd, _rowData, _configData);
                         if (bfd.RequiredFooter == 1)
                             devgd.UpdateTotalSummary();
                     }

@@ -420,8 +420,7 @@ namespace FI_Acc_TouchLib.Transactions
             }
             else
             {
-                TransReprintProcess reprint = new TransReprintProcess();
-                if (reprint.ReprintTransactionProcess(this.FMData, this._configData, this, showWindow) > 0)
+                if (new TransReprintProcess().ReprintTransactionProcess(this.FMData, this._configData, this, showWindow) > 0)
                 {
                     new FusilTransPrintProcess().PrintTransactionProcess(this.FMData, this._configData, (int)PrintType.Reprint);
                     TransClearProcess();

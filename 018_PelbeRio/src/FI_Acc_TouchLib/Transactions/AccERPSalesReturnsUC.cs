@@ -513,8 +513,7 @@ namespace FI_Acc_TouchLib.Transactions
             }
             else
             {
-                TransReprintProcess reprintProcess = new TransReprintProcess();
-                if (reprintProcess.ReprintTransactionProcess(FMData, _configData, this, showWindow) > 0)
+                if (new TransReprintProcess().ReprintTransactionProcess(FMData, _configData, this, showWindow) > 0)
                 {
                     FusilTransPrintProcess printProcess = new FusilTransPrintProcess();
                     printProcess.PrintTransactionProcess(FMData, _configData, 2);
@@ -530,8 +529,7 @@ namespace FI_Acc_TouchLib.Transactions
         /// </summary>
         public override bool ConfigureTransaction()
         {
-            FConfigHelper cfgHelper = new FConfigHelper();
-            cfgHelper.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
 

@@ -46,8 +46,7 @@ namespace FI_Acc_TouchLib.Transactions.Models
         {
             configData._headerData.AssignKeyValue("ProductCode", string.Empty);
             configData._headerData.AssignKeyValue("HProduct", string.Empty);
-            AccERPTransHelper transh = new AccERPTransHelper();
-            transh.ProductOrAliasFocus(configData);
+            new AccERPTransHelper().ProductOrAliasFocus(configData);
         }
         /// <summary>
         /// All Products will be added to body, based on setting it will add same product again.
@@ -78,8 +77,7 @@ namespace FI_Acc_TouchLib.Transactions.Models
                         new AccERPCalculationHelper().AccERPCalculations(existedRows[0], configData._headerData, false, true, false, false);
                     }
                     //Need to modify previous Event Data to Avoid Issue
-                    FIDevExpHelper dexph = new FIDevExpHelper();
-                    dexph.RowAddFunctionsCalculations(bfdData.address, existedRows[0], configData);
+                    new FIDevExpHelper().RowAddFunctionsCalculations(bfdData.address, existedRows[0], configData);
                     _dexph.UpdateBodySummaryData(bfdData);
                     return existedRows[0];
                 }
