@@ -29,8 +29,7 @@ namespace PelbeRio.Masters
             // chosen in GetMastersColumns for this menu item.
             var configData = m.GetMastersColumns(fmData, new FMstFeaturesData(0), this, MasterTypeId);
             baseMstUC = new FIBaseMstUC(MasterTypeId, configData, this);
-            var applyHelp = new FMstApplyScreenConfigHelper();
-            applyHelp.ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, configData, this);
             var propertiesCols = _fdh.GetPropertiesColsList(configData);
             new ModifyMasterDesign(this).GetSystemDefinedColumns(_configData, propertiesCols, MasterTypeId);
             // conHelp is never assigned in this class, so this call runs on a null field unless

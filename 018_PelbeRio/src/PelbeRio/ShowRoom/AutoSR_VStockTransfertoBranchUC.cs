@@ -209,8 +209,7 @@ namespace PelbeRio.ShowRoom
                             {
                                 //Authorization Process
                                 decimal clBalance = _configData._headerData.GetDecimalTValue(FCols.CashLimitBalance.ToString());
-                                TransAuthHelper _tah = new TransAuthHelper();
-                                _tah.SetAuthorizationStatus(FMData.MenuItemId, _viewModel._transId, clBalance);
+                                new TransAuthHelper().SetAuthorizationStatus(FMData.MenuItemId, _viewModel._transId, clBalance);
                                 //End
                             }
 

@@ -82,8 +82,7 @@ namespace PelbeRio.Transactions
             {
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(query);
-                GetDataBaseResultHelper gData = new GetDataBaseResultHelper();
-                return gData.TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
+                return new GetDataBaseResultHelper().TransactionSaveProcess(sb.ToString(), _viewModel._transId, FMData.MenuItemId, voucherMethod);
             }
             return null;
         }      

@@ -103,8 +103,7 @@ namespace PelbeRio.Transactions
                 if (result == "0") return true;
                 else
                 {
-                    MSGHelper msgH = new MSGHelper();
-                    msgH.MessageBox(MessageType.Error, result);
+                    new MSGHelper().MessageBox(MessageType.Error, result);
                 }
             }
             return false;

@@ -111,14 +111,12 @@ namespace PelbeRio.ShowRoom.Inventory
 
         private void Cwin__ButtonOkClickEvent(object sender, RoutedEventArgs e)
         {
-            LandevelTransValidationHelper validationHelper = new LandevelTransValidationHelper();
-            if (validationHelper.HeaderValidation(this._configData, this._configData._headerData))
+            if (new LandevelTransValidationHelper().HeaderValidation(this._configData, this._configData._headerData))
             {
                 string barcode = this._configData._headerData.GetStringTValue(AutoSR_TransCols.NewChassisNo.ToString());
                 // The validation is given the row's id along with the new name.
                 long barcodeId = Convert.ToInt64(this._rowData[AutoSR_TransCols.ChassisNoId.ToString()]);
-                AutoSR_CalculationHelper calcHelpser = new AutoSR_CalculationHelper();
-                if (calcHelpser.ChassisNoNameValidation(barcode, barcodeId))
+                if (new AutoSR_CalculationHelper().ChassisNoNameValidation(barcode, barcodeId))
                 {
                     RenameBarcodeProcess();
                 }

@@ -86,8 +86,7 @@ namespace PelbeRio.ShowRoom.Inventory
                     {
                         if (this._valHel.PendingSetoffPostingsValidation(this._configData, this.screenFunctionalityList))
                         {
-                            var snHelper = new Auto_SR_Helper();
-                            if (snHelper.ImportChassisValidation(this._configData))
+                            if (new Auto_SR_Helper().ImportChassisValidation(this._configData))
                             {
                                 return true;
                             }
@@ -180,8 +179,7 @@ namespace PelbeRio.ShowRoom.Inventory
             // Only an entry loaded for editing (id > 0) that passes validation can be updated.
             if ((this._configData._editTransDetails._EditTransId > 0) && this.ValidTransaction())
             {
-                LandevelTransEditProcess eh = new LandevelTransEditProcess();
-                if (eh.CheckTransactionBeforeUpdate(this._configData._editTransDetails._EditTransId, this._configData._editTransDetails.EditCatogery))
+                if (new LandevelTransEditProcess().CheckTransactionBeforeUpdate(this._configData._editTransDetails._EditTransId, this._configData._editTransDetails.EditCatogery))
                 {
                     FTransUpdateHelper uh = new FTransUpdateHelper();
                     V2UpdateTransWindow updateTranswindow = uh.UpdateTransactionReasonProcess();

@@ -145,8 +145,7 @@ namespace PelbeRio.ShowRoom.SRCRM
         {
             if (SaveProcess(voucherMethod) && _viewModel.CheckTransIdBeforePrint(_viewModel._transId, _viewModel._voucherSeries, _viewModel.voucherNo) == true)
             {
-                FusilTransPrintProcess _xap = new FusilTransPrintProcess();
-                _xap.PrintTransactionProcess(FMData, _configData, 1);
+                new FusilTransPrintProcess().PrintTransactionProcess(FMData, _configData, 1);
                 TransClearProcess();
             }
             return true;

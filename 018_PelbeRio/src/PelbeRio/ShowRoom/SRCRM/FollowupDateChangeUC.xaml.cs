@@ -101,8 +101,7 @@ namespace PelbeRio.ShowRoom.SRCRM
         /// </summary>
         void cwin__ButtonOkClickEvent(object sender, RoutedEventArgs e)
         {
-            FusilTransValidationHelper _val = new FusilTransValidationHelper();
-            if (_val.HeaderValidation(_configData, _configData._headerData))
+            if (new FusilTransValidationHelper().HeaderValidation(_configData, _configData._headerData))
             {
                 AssignAttributesToWindow();
             }

@@ -117,8 +117,7 @@ namespace PelbeRio.ShowRoom.SRHelper
             BFD bodyBFD = _dexph.GetBFD(FTabs.Body.ToString(), configData);
             BFD odBFD = _dexph.GetBFD(FTabs.BB.ToString(), configData);
 
-            AutoSR_ProductCalculationHelper _pCalHelper = new AutoSR_ProductCalculationHelper();
-            _pCalHelper.AssignSPCharges(odBFD, configData._headerData);
+            new AutoSR_ProductCalculationHelper().AssignSPCharges(odBFD, configData._headerData);
 
             List<FTransDynamicData> bodyList = _dexph.GetBodyDataSource(bodyBFD).ToList();
             decimal GrandTotal = 0;
@@ -465,8 +464,7 @@ namespace PelbeRio.ShowRoom.SRHelper
         {
             #region inclusive calculation
             CalculateBodyValues(rowData, headerData, productRates, taxRates, productProperties, bfd);
-            FusilDesignerHelper fdesH = new FusilDesignerHelper();
-            fdesH.CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowData);
+            new FusilDesignerHelper().CalculateInCCColsByData(bfd, headerData.GetDecimalTValue(FCols.ExchangeRate.ToString()), rowData);
             #endregion
         }
 

@@ -477,8 +477,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
         /// </summary>
         public override bool ConfigureTransaction()
         {
-            FConfigHelper cfh = new FConfigHelper();
-            cfh.DevExpTransConfigProcess(this.FMData, this._configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(this.FMData, this._configData, this);
             return true;
         }
         #endregion

@@ -526,8 +526,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         public override bool ConfigureTransaction()
         {
-            FConfigHelper ch = new FConfigHelper();
-            ch.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
 
@@ -832,8 +831,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         private void CopyVNoFillProcess()
         {
-            CopyVoucherNoFillProcess cfwv = new CopyVoucherNoFillProcess();
-            cfwv.CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()), FMData, _configData);
+            new CopyVoucherNoFillProcess().CopyVNoFillProcess(this, _configData._headerData.GetStringTValue(FCols.CopyVNo.ToString()), FMData, _configData);
         }
 
         private void ChargesDeductionsProcess()
@@ -902,8 +900,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
 
         private void AgainstInvoiceProcess(TransColumnPropertiesData columnData)
         {
-            ASMAginstSIProcess asip = new ASMAginstSIProcess();
-            asip.ASMAgainstInvoiceFillProcess(this, _configData._headerData.GetStringTValue(AutoSR_TransCols.SIInvNo.ToString()), FMData, _configData);
+            new ASMAginstSIProcess().ASMAgainstInvoiceFillProcess(this, _configData._headerData.GetStringTValue(AutoSR_TransCols.SIInvNo.ToString()), FMData, _configData);
             // Only when an invoice was actually linked are totals refreshed and the branch,
             // account and vehicle header fields locked or hidden, so the link cannot be changed by
             // hand.
@@ -924,8 +921,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             FTransValuesData _ftVal = _configData._headerData.GetValue(colName);
             if (_ftVal != null && _ftVal.Element != null)
             {
-                FV2DesignerHelper dhns = new FV2DesignerHelper();
-                dhns.GetUIElementAndSetReadOnly(_ftVal.Element);
+                new FV2DesignerHelper().GetUIElementAndSetReadOnly(_ftVal.Element);
             }
         }
 
@@ -1123,8 +1119,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             }
             if (tabId == System.Convert.ToInt32(FOtherTabs.ChargesDeductionsTaxes))
             {
-                LandevelTransHelper th = new LandevelTransHelper();
-                th.CalculateChargesDeductionsTaxes(rowData,false, _configData._headerData);
+                new LandevelTransHelper().CalculateChargesDeductionsTaxes(rowData,false, _configData._headerData);
             }
         }
         #endregion BodyValuesFillingProperties
@@ -1173,8 +1168,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             bfd.bodyColsList.Add(new TransColumnPropertiesData() { ColumnName = AutoSR_TransCols.Disk.ToString(), DataType = FDataTypes.Bool.ToString() });
             bfd.bodyColsList.Add(new TransColumnPropertiesData() { ColumnName = AutoSR_TransCols.AutoStart.ToString(), DataType = FDataTypes.Bool.ToString() });
             bfd.bodyColsList.Add(new TransColumnPropertiesData() { ColumnName = AutoSR_TransCols.MFGDate.ToString(), DataType = FDataTypes.DateTime.ToString() });
-            LandevelImportProcess imp = new LandevelImportProcess();
-            imp.ImportColumnsProcess(FMData, _configData);
+            new LandevelImportProcess().ImportColumnsProcess(FMData, _configData);
             return 0;
         }
 
@@ -1311,8 +1305,7 @@ namespace PelbeRio.ShowRoom.SRMasterTransaction
             Design();
             _oth.SetBranchId(_configData._headerData);
             SetBranchPreferences();
-            MainWinPanelHelper lvp = new MainWinPanelHelper();
-            lvp.TransactionWindowVisibilityProcessInImport(FMData);
+            new MainWinPanelHelper().TransactionWindowVisibilityProcessInImport(FMData);
         }
 
         public override int ImportSaveTransaction()

@@ -253,8 +253,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
         /// </summary>
         public void GetConfigData(object sender)
         {
-            FConfigHelper _configHelper = new FConfigHelper();
-            if (_configHelper.AssignSubWindowConfiguration(Convert.ToInt32(FOtherTabs.CHASSISDETAILUPDATEWINDOW), FOtherTabs.CHASSISDETAILUPDATEWINDOW.ToString(), _configData, this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(Convert.ToInt32(FOtherTabs.CHASSISDETAILUPDATEWINDOW), FOtherTabs.CHASSISDETAILUPDATEWINDOW.ToString(), _configData, this))
             {
                 cwin.Close();
                 new AutoSR_VChassisNoUpdationUC(_rowData);

@@ -130,8 +130,7 @@ namespace PelbeRio.ShowRoom.SRPurchase
             {
                 StringBuilder _builder = new StringBuilder();
                 _builder.AppendLine(_query);
-                GetDataBaseResultHelper _getResults = new GetDataBaseResultHelper();
-                return _getResults.TransactionSaveProcess(_builder.ToString(),_viewModel._transId, FMData.MenuItemId,voucherMethod);
+                return new GetDataBaseResultHelper().TransactionSaveProcess(_builder.ToString(),_viewModel._transId, FMData.MenuItemId,voucherMethod);
             }
             return "Transaction id check failed.";
         }
