@@ -1264,8 +1264,7 @@ namespace PririTix
         }
         public override bool ConfigureTransaction()
         {
-            FConfigHelper confH = new FConfigHelper();
-            confH.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
 

@@ -53,14 +53,12 @@ namespace PririTix
             #endregion
 
             #region // Apply Database Master Design Configuraiton
-            FMstApplyScreenConfigHelper configHelper = new FMstApplyScreenConfigHelper();
-            configHelper.ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, mFD, this);
+            new FMstApplyScreenConfigHelper().ApplyConfiguration(MasterTypeId, LoginUserSession._userConfigRoleId, mFD, this);
             #endregion
 
 
             List<FMstColumnPropertiesData> colsProData = _fdh.GetPropertiesColsList(mFD);
-            ModifyMasterDesign mstDh = new ModifyMasterDesign(this);
-            mstDh.GetSystemDefinedColumns(_configData, colsProData, MasterTypeId);
+            new ModifyMasterDesign(this).GetSystemDefinedColumns(_configData, colsProData, MasterTypeId);
 
             #region//Hide MemberCode in master because it is taking from Series and StartNo
             MstBFD bFD = _dexph.GetBFD(FTabs.Head.ToString(), _configData);

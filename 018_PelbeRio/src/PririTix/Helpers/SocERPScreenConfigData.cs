@@ -177,8 +177,7 @@ namespace PririTix.Helpers
                 case (int)TRANS.CHARGE_AMTS:
                     // The caller's configData is discarded for this tab and replaced by the fixed
                     // charges/deductions layout.
-                    var contextMenu = new FChargesDeductionsDesign().GetChargesDeductionCols();
-                    configData = contextMenu;
+                    configData = new FChargesDeductionsDesign().GetChargesDeductionCols();
                     // Functionality is built from the new column set and depends on
                     // transactionType, so the same tab can offer different functions per
                     // transaction.

@@ -56,8 +56,7 @@ namespace PririTix.Masters
         }
         public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e)
         {
-            FControlsFocusHelper ch = new FControlsFocusHelper();
-            ch.ScreenOpenFirstControlGotFocus(this._configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(this._configData);
         }
         #endregion Datagrid Events
 

@@ -56,8 +56,7 @@ namespace PririTix.Masters
         #region Events
         public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e)
         {
-            FControlsFocusHelper fcoh = new FControlsFocusHelper();
-            fcoh.ScreenOpenFirstControlGotFocus(_configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
         }
 
         private void Design()

@@ -59,8 +59,7 @@ namespace PririTix.Masters
 
         public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e)
         {
-            FControlsFocusHelper cfoc = new FControlsFocusHelper();
-            cfoc.ScreenOpenFirstControlGotFocus(_configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
             BFD _bfd;
             _bfd = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
             // The monthly installments column starts hidden. It is shown only when a recurring
@@ -599,8 +598,7 @@ End
             query + Environment.NewLine +
             @" End";
 
-            GetDataBaseResultHelper _gdbr = new GetDataBaseResultHelper();
-            _gdbr.ExecuteQueryFromDB(t);
+            new GetDataBaseResultHelper().ExecuteQueryFromDB(t);
         }
 
         private void ClearProcess()

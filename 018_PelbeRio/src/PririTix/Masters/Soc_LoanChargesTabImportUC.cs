@@ -52,8 +52,7 @@ namespace PririTix.Masters
         public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e)
         {
             
-            FControlsFocusHelper fh = new FControlsFocusHelper();
-            fh.ScreenOpenFirstControlGotFocus(_configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
         }
         private void Design()
         {

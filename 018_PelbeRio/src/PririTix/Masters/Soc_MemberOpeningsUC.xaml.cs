@@ -46,8 +46,7 @@ namespace PririTix.Masters
         }
         public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e)
         {
-            FControlsFocusHelper controlFocus = new FControlsFocusHelper();
-            controlFocus.ScreenOpenFirstControlGotFocus(_configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
         }
 
         private void Design()
@@ -172,8 +171,7 @@ namespace PririTix.Masters
             {
                 columnsList.Add(enumColumnName.ToString());
             }
-            MstGenerateSampleFileHelper generateSampleFile = new MstGenerateSampleFileHelper();
-            generateSampleFile.GenerateSampleFileByColumnNamesList(columnsList, "Members Opening", "Members Opening");
+            new MstGenerateSampleFileHelper().GenerateSampleFileByColumnNamesList(columnsList, "Members Opening", "Members Opening");
         }
 
         private void BrowseAndImportProcess()

@@ -57,8 +57,7 @@ namespace PririTix.Masters
         }
         public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e)
         {
-            FControlsFocusHelper focus = new FControlsFocusHelper();
-            focus.ScreenOpenFirstControlGotFocus(_configData);
+            new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(_configData);
         }
         private void Design()
         {

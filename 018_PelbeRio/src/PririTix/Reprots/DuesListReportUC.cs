@@ -323,8 +323,7 @@ end";
         }
         public override object RestoreDefaultConfig()
         {
-            DuesListReportDesignUC designUC = new DuesListReportDesignUC();
-            return designUC.ReportDesign(this._menuItemId);
+            return new DuesListReportDesignUC().ReportDesign(this._menuItemId);
         }
 
         #endregion Override Methods

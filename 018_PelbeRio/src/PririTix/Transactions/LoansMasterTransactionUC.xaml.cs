@@ -342,8 +342,7 @@ namespace PririTix.Transactions
             string result = new GetDataBaseResultHelper().GetResultFromDB(query);
             if (!String.IsNullOrEmpty(result))
             {
-                MSGHelper mh = new MSGHelper();
-                mh.MessageBox(MessageType.Error, "Given voucher authorized. \n you can not access financial values.");
+                new MSGHelper().MessageBox(MessageType.Error, "Given voucher authorized. \n you can not access financial values.");
                 _configData._editTransDetails.EditCatogery = EditCatogery.TransReadOnlyAuth.ToString();
             }
             return true;
@@ -889,8 +888,7 @@ namespace PririTix.Transactions
         {
             if (columnData != null)
             {
-                LandevelDesignerHelper fdh = new LandevelDesignerHelper();
-                fdh.GetBFD(FTabs.BodyTab1.ToString(), _configData);
+                new LandevelDesignerHelper().GetBFD(FTabs.BodyTab1.ToString(), _configData);
                 if (columnData.Address.StartsWith("H"))
                 {
                 }
@@ -999,8 +997,7 @@ namespace PririTix.Transactions
         #region Import_FTransImportHelper_Members
         public override int ImportColumns()
         {
-            LandevelImportProcess importProcess = new LandevelImportProcess();
-            importProcess.ImportColumnsProcess(FMData, _configData);
+            new LandevelImportProcess().ImportColumnsProcess(FMData, _configData);
             return 0;
         }
         public override int BrowseAndImport(Window win)

@@ -751,8 +751,7 @@ where TransId =" + depositNo.ToString();
                             // since each row overwrites it.
                             _configData._headerData.AssignKeyValue(Helpers.SocERPCols.FirstMemberId.ToString(), memberid);
                         }
-                        SocERPCalculationHelper helper = new SocERPCalculationHelper();
-                        helper.GetMemberPhotoByMemberName(memberid, _configData);
+                        new SocERPCalculationHelper().GetMemberPhotoByMemberName(memberid, _configData);
                     }
                 }
                 else

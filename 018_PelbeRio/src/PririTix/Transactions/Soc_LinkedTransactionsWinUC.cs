@@ -65,8 +65,7 @@ namespace PririTix.Transactions
 
         public override bool ConfigureTransaction()
         {
-            FConfigHelper FConfig = new FConfigHelper();
-            FConfig.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
 

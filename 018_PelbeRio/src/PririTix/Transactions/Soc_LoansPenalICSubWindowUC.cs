@@ -62,8 +62,7 @@ namespace PririTix.Transactions
 
         public override bool ConfigureTransaction()
         {
-            FConfigHelper fCnfigHelper = new FConfigHelper();
-            fCnfigHelper.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
         #endregion
