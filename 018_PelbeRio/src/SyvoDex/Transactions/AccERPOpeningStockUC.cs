@@ -110,8 +110,7 @@ namespace SyvoDex.Transactions
             string query = this._viewModel.GetFTransCommonQuery(this._configData, this.FMData, this.screenFunctionalityList);
             if (this._isEFRIS)
             {
-                EFRIS_SavingHelper eREURASavingHelper = new EFRIS_SavingHelper();
-                if (eREURASavingHelper.URASavingProcess(this._viewModel._transId, this._configData, "OS"))
+                if (new EFRIS_SavingHelper().URASavingProcess(this._viewModel._transId, this._configData, "OS"))
                     return SaveMechanism(query, voucherMethod);
                 else
                     return null;
@@ -146,8 +145,7 @@ namespace SyvoDex.Transactions
                 menuItemId = this.FMData.BaseMenuItemId;
             if (menuItemId == System.Convert.ToInt32(CalroVio.Enums.MenuItemId.AccERPOpeningStockUC))
             {
-                ZRAHelper zrah = new ZRAHelper();
-                if (zrah.ZRASmartInvoiceValidation() && _configData._headerData.GetBooleanTValue("IsZRASmartInvoice"))
+                if (new ZRAHelper().ZRASmartInvoiceValidation() && _configData._headerData.GetBooleanTValue("IsZRASmartInvoice"))
                 {
                     if (new ZRACommonHelper().IsConnectedToInternet())
                     {

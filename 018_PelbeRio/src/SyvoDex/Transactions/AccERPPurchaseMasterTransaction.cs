@@ -76,8 +76,7 @@ namespace SyvoDex.Transactions
             // into header values whose UI elements Design creates.
             Design();
 
-            ZRAHelper eInvoiceHelper = new ZRAHelper();
-            if (eInvoiceHelper.EFRISValidation())
+            if (new ZRAHelper().EFRISValidation())
             {
                 _isEFRIS = true;
             }
@@ -97,8 +96,7 @@ namespace SyvoDex.Transactions
             base.BaseTransaction_Loaded(sender, e);
 
             // Focus goes to the product or alias field only after the base loaded handler has run.
-            AccERPTransHelper transHelper = new AccERPTransHelper();
-            transHelper.ProductOrAliasFocus(_configData);
+            new AccERPTransHelper().ProductOrAliasFocus(_configData);
         }
 
         /// <summary>
@@ -1230,8 +1228,7 @@ namespace SyvoDex.Transactions
 
         private FTransDynamicData AddButtonClickProcess()
         {
-            AccPVAddProcess add = new AccPVAddProcess();
-            return add.AddButtonClickProcess(_configData._headerData, new List<FTransDynamicData>(), _configData);
+            return new AccPVAddProcess().AddButtonClickProcess(_configData._headerData, new List<FTransDynamicData>(), _configData);
         }
 
         #endregion
@@ -1438,8 +1435,7 @@ namespace SyvoDex.Transactions
         private void ImportCalculationProcess()
         {
             BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
-            LandevelImportProcess imp = new LandevelImportProcess();
-            imp.GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
+            new LandevelImportProcess().GetBodyMstDataToSource(_configData.BfdList.ToArray(), _viewModel._ifd);
             ObservableCollection<FTransDynamicData> bodyData = _dexph.GetBodyDataSource(bfd);
             for (int i = 0; i < bodyData.Count(); i++)
             {
@@ -1462,8 +1458,7 @@ namespace SyvoDex.Transactions
         {
             BFD bfd = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
 
-            LandevelFormulaAndFunctionProcess formula = new LandevelFormulaAndFunctionProcess();
-            formula.CarryForwardBodyTotalsToHeader(_configData);
+            new LandevelFormulaAndFunctionProcess().CarryForwardBodyTotalsToHeader(_configData);
 
             _accERPCalHelper.CalculateBVBfrRoundoff(bfd, _configData, null);
             _accERPCalHelper.CalculateBillValueAndBalance(_configData, null);

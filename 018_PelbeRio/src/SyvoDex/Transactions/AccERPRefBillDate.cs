@@ -26,8 +26,7 @@ namespace SyvoDex.Transactions
 
             // Under EFRIS validation only the caption changes; the column name, table and date
             // type stay the same.
-            ZRAHelper _helperData = new ZRAHelper();
-            if (_helperData.EFRISValidation())
+            if (new ZRAHelper().EFRISValidation())
             {
                 colData.Caption = "FDN Date";
             }

@@ -27,8 +27,7 @@ namespace SyvoDex.Transactions
 
             // The caption swap happens after construction, so EFRIS mode relabels the same column
             // without changing where it is stored.
-            ZRAHelper _helperData = new ZRAHelper();
-            if (_helperData.EFRISValidation())
+            if (new ZRAHelper().EFRISValidation())
             {
                 colData.Caption = "FDN No";
             }

@@ -71,11 +71,9 @@ namespace SyvoDex.Transactions
 
             base.BaseTransaction_Loaded(sender, e);
 
-            CheckESDStatus ch = new CheckESDStatus();
-            ch.AssignMembersToDict(_configData, 1);
+            new CheckESDStatus().AssignMembersToDict(_configData, 1);
 
-            AccERPTransHelper transHelper = new AccERPTransHelper();
-            transHelper.ProductOrAliasFocus(_configData);
+            new AccERPTransHelper().ProductOrAliasFocus(_configData);
         }
 
         /// <summary>

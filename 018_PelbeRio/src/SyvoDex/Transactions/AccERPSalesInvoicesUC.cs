@@ -193,8 +193,7 @@ namespace SyvoDex.Transactions {
                         BFD bfd = _fdh.GetBFD(_cMenu.address, _configData);
 
                         //Append BillWise Scheme RemoveData
-                        FIAccSchemesHelper schData = new FIAccSchemesHelper();
-                        schData.DeleteSchemeProcess(bfd , removeData ,_configData);
+                        new FIAccSchemesHelper().DeleteSchemeProcess(bfd , removeData ,_configData);
 
                         // This is the recalculation order used throughout the screen: bill value
                         // before round-off, then the bill value, then the cash and card split that
@@ -596,8 +595,7 @@ namespace SyvoDex.Transactions {
             // submission returns null and no save is attempted.
             if (_isEFRIS)
             {
-                EFRIS_SavingHelper _efrhel = new EFRIS_SavingHelper();
-                if (_efrhel.URASavingProcessForSalesInvoice(_viewModel._transId, _configData,
+                if (new EFRIS_SavingHelper().URASavingProcessForSalesInvoice(_viewModel._transId, _configData,
                     _viewModel._voucherSeries + _viewModel.voucherNo.ToString(), "SI"))
                 {
                     return SaveMechanism(query, voucherMethod);

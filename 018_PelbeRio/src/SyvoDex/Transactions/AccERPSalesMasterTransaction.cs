@@ -571,8 +571,7 @@ namespace SyvoDex.Transactions
 		/// </summary>
 		public override bool ConfigureTransaction()
         {
-			FConfigHelper fconfig = new FConfigHelper();
-			fconfig.DevExpTransConfigProcess(FMData, _configData, this);
+			new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
 

@@ -62,10 +62,8 @@ namespace SyvoDex.Transactions
         {
             _oth.DisableTransWindowButtons();
             base.BaseTransaction_Loaded(sender, e);
-            CheckESDStatus ch = new CheckESDStatus();
-            ch.AssignMembersToDict(_configData, 1);
-            AccERPTransHelper th = new AccERPTransHelper();
-            th.ProductOrAliasFocus(_configData);
+            new CheckESDStatus().AssignMembersToDict(_configData, 1);
+            new AccERPTransHelper().ProductOrAliasFocus(_configData);
         }
         #region save & print & update
         /// <summary>
@@ -284,8 +282,7 @@ namespace SyvoDex.Transactions
             // saved.
             if (_isEFRIS)
             {
-                EFRIS_SavingHelper ush = new EFRIS_SavingHelper();
-                if (ush.URASavingProcessForSalesReturns(_viewModel._transId, _configData, _viewModel._voucherSeries + _viewModel.voucherNo, "SR"))
+                if (new EFRIS_SavingHelper().URASavingProcessForSalesReturns(_viewModel._transId, _configData, _viewModel._voucherSeries + _viewModel.voucherNo, "SR"))
                 {
                     return SaveMechanism(queryCommand, voucherMethod);
                 }

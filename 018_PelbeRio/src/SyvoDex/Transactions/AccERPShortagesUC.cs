@@ -130,8 +130,7 @@ namespace SyvoDex.Transactions
             // SaveProcess shows the error message.
             if (_isEFRIS)
             {
-                var helper = new EFRIS_SavingHelper();
-                if (helper.URASavingProcess(_viewModel._transId, _configData, "SH"))
+                if (new EFRIS_SavingHelper().URASavingProcess(_viewModel._transId, _configData, "SH"))
                 {
                     return SaveMechanism(query, voucherMethod);
                 }

@@ -168,8 +168,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         private void AssignIsZRASmartInvoice()
         {
-            ZRACommonHelper transactionsCommonHelper = new ZRACommonHelper();
-            if (!transactionsCommonHelper.IsConnectedToInternet())
+            if (!new ZRACommonHelper().IsConnectedToInternet())
             {
                 _configData._headerData.AssignKeyValue(AccERPColNames.IsZRASmartInvoice.ToString(), false);
             }

@@ -136,8 +136,7 @@ namespace SyvoDex.Transactions
         }
         private void AssignIsZRASmartInvoice()
         {
-            ZRACommonHelper transactionsCommonHelper = new ZRACommonHelper();
-            if (!transactionsCommonHelper.IsConnectedToInternet())
+            if (!new ZRACommonHelper().IsConnectedToInternet())
             {
                 _configData._headerData.AssignKeyValue(AccERPColNames.IsZRASmartInvoice.ToString(), false);
             }

@@ -28,8 +28,7 @@ namespace SyvoDex.Transactions
                     CMDatas.Add(data);
                 }
             }
-            FIDevExpHelper _dexph = new FIDevExpHelper();
-            _dexph.AssignListToCombobox(bfd, "UnitId", CMDatas);
+            new FIDevExpHelper().AssignListToCombobox(bfd, "UnitId", CMDatas);
         }
         #endregion GetProductWiseUnits
 
@@ -44,8 +43,7 @@ namespace SyvoDex.Transactions
             TransColumnPropertiesData product = configData.HeaderColsList.FirstOrDefault(x => x.ColumnName == FCols.ProductId.ToString());
             if (product != null)
             {
-                FControlsFocusHelper cfh = new FControlsFocusHelper();
-                cfh.ScreenOpenFirstControlGotFocus(configData, product.Address);
+                new FControlsFocusHelper().ScreenOpenFirstControlGotFocus(configData, product.Address);
             }
         }
         private void ProductComboFocus(FTransFeaturesData configData)

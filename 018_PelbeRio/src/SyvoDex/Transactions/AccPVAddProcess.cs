@@ -77,11 +77,9 @@ namespace SyvoDex.Transactions
         /// </summary>
         private void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
-            FusilDesignerHelper fhelp = new FusilDesignerHelper();
-            fhelp.HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
+            new FusilDesignerHelper().HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
 
-            AccERPTransHelper helper = new AccERPTransHelper();
-            helper.ProductOrAliasFocus(configData);
+            new AccERPTransHelper().ProductOrAliasFocus(configData);
         }
 
         /// <summary>

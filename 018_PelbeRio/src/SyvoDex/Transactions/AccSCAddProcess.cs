@@ -65,8 +65,7 @@ namespace SyvoDex.Transactions
 
         private void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
-            FusilDesignerHelper fhelp = new FusilDesignerHelper();
-            fhelp.HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
+            new FusilDesignerHelper().HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
         }
 
         /// <summary>

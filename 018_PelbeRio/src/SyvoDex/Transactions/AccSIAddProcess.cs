@@ -63,8 +63,7 @@ namespace SyvoDex.Transactions
 
         private void ClearProductsFieldsInHeader(FTransFeaturesData configData)
         {
-            LandevelDesignerHelper fdh = new LandevelDesignerHelper();
-            fdh.HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
+            new LandevelDesignerHelper().HeaderClearProcessByAddress(configData, FTabs.H1.ToString());
                             AccERPTransHelper accessHelper = new AccERPTransHelper();
                 // Focus is sent back to the product or alias field so the next item can be keyed
                 // straight away.

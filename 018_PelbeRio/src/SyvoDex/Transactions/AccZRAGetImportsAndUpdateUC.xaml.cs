@@ -305,8 +305,7 @@ namespace SyvoDex.Transactions
             ZRAHelper fzh = new ZRAHelper();
             if (fzh.ZRASmartInvoiceValidation())
             {
-                ZRACommonHelper fzum = new ZRACommonHelper();
-                fzum.ZRAImportsProcess(_configData);
+                new ZRACommonHelper().ZRAImportsProcess(_configData);
                 // After the fetched imports fill the grid, the calculations are run for all rows
                 // so that derived columns reflect the new data.
                 _accERPCalHelper.AccERPCalculationsForAllRows(bfd, _configData._headerData, false, false, false, false);

@@ -230,8 +230,7 @@ namespace SyvoDex.Transactions
 
             // Runs after the isInclusive check, so ZRA smart invoice mode forces the inclusive
             // mark even when isInclusive is false.
-            ZRAHelper _helperData = new ZRAHelper();
-            if (_helperData.ZRASmartInvoiceValidation())
+            if (new ZRAHelper().ZRASmartInvoiceValidation())
             {
                 colData.CommonMst = new CommonMstData
                 {

@@ -113,8 +113,7 @@ namespace SyvoDex.Transactions
 
         public override object RestoreDefaultConfig()
         {
-            var _data = new AccSchemesViewDataDesign();
-            return _data.ReportDesign();
+            return new AccSchemesViewDataDesign().ReportDesign();
         }
     }
 }

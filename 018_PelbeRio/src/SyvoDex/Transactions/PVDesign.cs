@@ -299,8 +299,7 @@ namespace SyvoDex.Transactions
             }
             lRhBdf.bodyColsList.Add((new FIProductHSN(lRhBdf.bodyColsList.Count(), lRhBdf.address, false)).colData);
 
-            var zr = new ZRAHelper();
-            if (zr.ZRASmartInvoiceValidation())
+            if (new ZRAHelper().ZRASmartInvoiceValidation())
             {
                 lRhBdf.bodyColsList.Add(new AccTaxRateCode(lRhBdf.bodyColsList.Count(), lRhBdf.address).colData);
             }

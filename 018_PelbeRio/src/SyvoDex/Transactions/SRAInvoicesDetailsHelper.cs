@@ -129,8 +129,7 @@ namespace SyvoDex.Transactions
                                 _dexph.AssignGridControlRowFocusByIndex(bodyFeature2, 0);
 
                                 #region ZRA
-                                ZRAHelper zHelper1 = new ZRAHelper();
-                                if (zHelper1.ZRASmartInvoiceValidation())
+                                if (new ZRAHelper().ZRASmartInvoiceValidation())
                                 {
                                     // Uses the against-invoice number that the procedure rows put
                                     // into the header. A null value is sent as an empty quoted
@@ -143,8 +142,7 @@ namespace SyvoDex.Transactions
                             // the loaded invoice.
                             ReadonlyColumn(FCols.BranchId.ToString(), _tconfigData);
                             ReadonlyColumn(FCols.AccountId.ToString(), _tconfigData);
-                            ZRAHelper zHelper2 = new ZRAHelper();
-                            if (zHelper2.ZRASmartInvoiceValidation())
+                            if (new ZRAHelper().ZRASmartInvoiceValidation())
                             {
                                 List<string> readOnlyCols = new List<string>();
                                 readOnlyCols.Add(FCols.Rate.ToString());

@@ -42,8 +42,7 @@ namespace SyvoDex.Transactions
         /// </summary>
         public void GetConfigData(object sender)
         {
-            var configHelper = new FConfigHelper();
-            if (configHelper.AssignSubWindowConfiguration(FOtherTabs.SRASIWindow, _configData, (IFConfig)this))
+            if (new FConfigHelper().AssignSubWindowConfiguration(FOtherTabs.SRASIWindow, _configData, (IFConfig)this))
             {
                 // Assumes the caller has set win before this runs.
                 win.Close();

@@ -157,8 +157,7 @@ namespace SyvoDex.Transactions.Schemes
             int mId = 0;
             AccSchemesViewDataDesign objVDD = new AccSchemesViewDataDesign();
             var viewData = objVDD.ReportDesign();
-            GetAccSchemesViewDataUC _viewDta = new GetAccSchemesViewDataUC(mId, viewData, true);
-            _viewDta.cwin.ShowDialog();
+            new GetAccSchemesViewDataUC(mId, viewData, true).cwin.ShowDialog();
         }
 
         /// <summary>
@@ -370,8 +369,7 @@ namespace SyvoDex.Transactions.Schemes
             dictFTIns.Add(FCols.CreatedTime.ToString(), "'" + currentTime + "'");
             dictFTIns.Add(FCols.MachineId.ToString(), "'" + LoginUserSessionForDataLib._SysCode + "'");
 
-            PrepareQueryHelper transDictObj = new PrepareQueryHelper();
-            return transDictObj.PrepareInsertQuery(AccERPTables.AccSchemesHeader.ToString(), dictFTIns);
+            return new PrepareQueryHelper().PrepareInsertQuery(AccERPTables.AccSchemesHeader.ToString(), dictFTIns);
         }
 
         /// <summary>

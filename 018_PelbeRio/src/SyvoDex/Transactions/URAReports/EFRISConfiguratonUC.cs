@@ -230,8 +230,7 @@ namespace SyvoDex.Transactions.URAReports
         }
         public override bool ConfigureTransaction()
         {
-            var cfgHelper = new FConfigHelper();
-            cfgHelper.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
 

@@ -57,8 +57,7 @@ namespace SyvoDex.Transactions.URAReports
 
         public override bool ConfigureTransaction()
         {
-            FConfigHelper _config = new FConfigHelper();
-            _config.DevExpTransConfigProcess(this.FMData, this._configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(this.FMData, this._configData, this);
             return true;
         }
 

@@ -57,8 +57,7 @@ namespace SyvoDex.Transactions.URAReports
         {
             // FConfigHelper is used through its default value, so this call works only if that
             // type is a struct, where default gives a usable instance.
-            var _tdh = default(FConfigHelper);
-            _tdh.DevExpTransConfigProcess(FMData, _configData, this);
+            default(FConfigHelper).DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
         /// <summary>

@@ -58,8 +58,7 @@ namespace SyvoDex.Transactions.URAReports
 
         public override bool ConfigureTransaction()
         {
-            var _config = new FConfigHelper();
-            _config.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
 

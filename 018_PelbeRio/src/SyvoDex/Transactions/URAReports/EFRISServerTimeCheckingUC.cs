@@ -116,8 +116,7 @@ namespace SyvoDex.Transactions.URAReports
 
         public override bool ConfigureTransaction()
         {
-            FConfigHelper fconfigHelper = new FConfigHelper();
-            fconfigHelper.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
 

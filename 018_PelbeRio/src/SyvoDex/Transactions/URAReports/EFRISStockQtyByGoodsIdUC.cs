@@ -56,8 +56,7 @@ namespace SyvoDex.Transactions.URAReports
         }
         public override bool ConfigureTransaction()
         {
-            FConfigHelper confighelpertrans = new FConfigHelper();
-            confighelpertrans.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
         /// <summary>

@@ -223,8 +223,7 @@ namespace SyvoDex.Transactions.URAReports
 
         public override bool ConfigureTransaction()
         {
-            FConfigHelper configHelper = new FConfigHelper();
-            configHelper.DevExpTransConfigProcess(FMData, _configData, this);
+            new FConfigHelper().DevExpTransConfigProcess(FMData, _configData, this);
             return true;
         }
 
