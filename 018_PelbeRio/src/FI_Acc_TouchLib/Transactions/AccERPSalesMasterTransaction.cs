@@ -777,14 +777,14 @@ namespace FI_Acc_TouchLib.Transactions
 
         private void BtnCustomerSearch()
         {
-            using (FCustomerSearch dd = new FCustomerSearch(_configData._headerData))
+            using (FCustomerSearch customerSearch = new FCustomerSearch(_configData._headerData))
             {
             }
         }
         private void BtnCustomerCreation()
         {
             TransColumnPropertiesData pd = _configData.HeaderColsList.Where(x => x.ColumnName.Equals(FCols.Customer.ToString())).FirstOrDefault();
-            using (FCustomerCreation dd = new FCustomerCreation(_configData._headerData, pd, _configData))
+            using (FCustomerCreation customerCreation = new FCustomerCreation(_configData._headerData, pd, _configData))
             {
             }
         }
