@@ -1597,7 +1597,7 @@ namespace BrasaVio.Transactions
 
             var pType = string.Empty;
             // Menu 8096 uses Sup2Pur pending bills, and every other menu uses Pur2Sup.
-            if (menuItemId == (int)CalroVio.Enums.MenuItemId.PURCHASE_RETURN)
+            if (menuItemId == (int)CalroVio.Enums.MenuItemId.FIPurchaseReturns)
             {
                 pType = Convert.ToInt32(PendingType.Sup2Pur).ToString();
             }

@@ -28,8 +28,8 @@ namespace FI_Acc_TouchLib.Transactions
                     {
                         switch (userMenuItemData.BaseMenuItemId)
                         {
-                            case (int)MenuItemId.AccSalesInvoice: return new AccERPSalesInvoicesUC(userMenuItemData);
-                            case (int)MenuItemId.AccSalesReturn: return new AccERPSalesReturnsUC(userMenuItemData);
+                            case (int)MenuItemId.FISalesInvoices: return new AccERPSalesInvoicesUC(userMenuItemData);
+                            case (int)MenuItemId.FISalesReturns: return new AccERPSalesReturnsUC(userMenuItemData);
                             default: return new AccERPSalesMasterTransaction(userMenuItemData);
                         }
                     }
@@ -43,8 +43,8 @@ namespace FI_Acc_TouchLib.Transactions
             switch (menuItemId)
             {
                 // The control is disposed as the using block exits, before the caller receives it.
-                case (int)MenuItemId.AccSalesInvoice: using (AccERPSalesInvoicesUC f = new AccERPSalesInvoicesUC(userMenuItemData)) return f;
-                case (int)MenuItemId.AccSalesReturn: using (AccERPSalesReturnsUC f = new AccERPSalesReturnsUC(userMenuItemData)) return f;
+                case (int)MenuItemId.FISalesInvoices: using (AccERPSalesInvoicesUC f = new AccERPSalesInvoicesUC(userMenuItemData)) return f;
+                case (int)MenuItemId.FISalesReturns: using (AccERPSalesReturnsUC f = new AccERPSalesReturnsUC(userMenuItemData)) return f;
                 default: return new AccERPSalesMasterTransaction(userMenuItemData);
             }
         }

@@ -23,8 +23,8 @@ namespace FI_Acc_TouchLib.Transactions
 
             switch (menuItemId)
             {
-                case (int)MenuItemId.AccSalesInvoice: configData = new SIDesign(uc).GetSystemDefinedColumns(configData); break;
-                case (int)MenuItemId.AccSalesReturn: configData = new SRDesign(uc).GetSystemDefinedColumns(configData); break;
+                case (int)MenuItemId.FISalesInvoices: configData = new SIDesign(uc).GetSystemDefinedColumns(configData); break;
+                case (int)MenuItemId.FISalesReturns: configData = new SRDesign(uc).GetSystemDefinedColumns(configData); break;
                 default:
                     configData = new CommonDesign(uc).GetSystemDefinedColumns(configData, fmData, uc); break;
             }

@@ -1028,7 +1028,7 @@ namespace PelbeRio.Transactions
                 menuItemId = FMData.BaseMenuItemId;
             }
             int transType = 0;
-            if (menuItemId == (int)CalroVio.Enums.MenuItemId.PURCHASE_RETURN)
+            if (menuItemId == (int)CalroVio.Enums.MenuItemId.FIPurchaseReturns)
             {
                 transType = Convert.ToInt32(PendingType.CustomerReceivable);
             }

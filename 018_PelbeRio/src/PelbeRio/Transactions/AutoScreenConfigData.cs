@@ -52,7 +52,7 @@ namespace PelbeRio.Transactions
             {
                 switch (menuID)
                 {
-                    case (int)MenuItemId.Auto_ServiceAppointments:
+                    case (int)MenuItemId.Auto_ServiceAppointment:
                         configData = new Auto_ServiceAppointmentsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
                     case (int)MenuItemId.Auto_ServiceEstimations:
@@ -73,7 +73,7 @@ namespace PelbeRio.Transactions
                     case (int)MenuItemId.Auto_SparesReturns:
                         configData = new Auto_SparesReturnsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case (int)MenuItemId.Auto_JobCardInvoice:
+                    case (int)MenuItemId.Auto_JobcardInvoices:
                         // Only the invoice layout receives the menu item and the resolved id. The
                         // same design class may serve several invoice menus, and it needs to tell
                         // them apart.
@@ -103,10 +103,10 @@ namespace PelbeRio.Transactions
                     case (int)MenuItemId.Auto_JobcardProformaInvoice:
                         configData = new Auto_JobcardProformaInvoiceDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case (int)MenuItemId.Auto_JobcardInvoiceReturns:
+                    case (int)MenuItemId.Auto_JobcardInvoicesReturns:
                         configData = new Auto_JobcardInvoiceReturnsDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
-                    case (int)MenuItemId.Auto_VehicleCustomerData:
+                    case (int)MenuItemId.Auto_CustomerData:
                         configData = new Auto_VehicleCustomerDataDesignUC(uc).GetSystemDefinedColumns(configData);
                         break;
                 }
