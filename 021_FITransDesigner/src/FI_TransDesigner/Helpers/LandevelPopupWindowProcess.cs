@@ -115,7 +115,7 @@ namespace FI_TransDesigner.Helpers
                                         }
                                         if (fImHData != null && fImHData.TValue != null)
                                         {
-                                            strValue = new FV2DesignerHelper().GetValueForFilling(fImHData.DataType, fImHData.TValue).ToString();
+                                            strValue = new FV2DesignerHelper().GetValueForFilling(fImHData.DataType, fImHData.TValue).ToString().Replace("'", "''");
                                         }
                                         if (!string.IsNullOrEmpty(strValue))
                                         {
