@@ -11,8 +11,8 @@ using DevExpress.XtraReports;
 namespace SymeVex.ToolReports
 {
     /// <summary>
-    /// Report screen whose restore-default action rebuilds the layout from EditedVouchersDesign,
-    /// not from a design of its own.
+    /// Report screen whose restore-default action rebuilds the layout from
+    /// AssignExchangeRatesReportDesign, the design QuickMenuHelper opens it with.
     /// </summary>
     public class AssignExchangeRatesReportsUC : DynamicUserReports
     {
@@ -29,7 +29,7 @@ namespace SymeVex.ToolReports
         /// </summary>
         public override object RestoreDefaultConfig()
         {
-            EditedVouchersDesign rd = new EditedVouchersDesign();
+            AssignExchangeRatesReportDesign rd = new AssignExchangeRatesReportDesign();
             return rd.ReportDesign(menuItemId);
         }
     }
