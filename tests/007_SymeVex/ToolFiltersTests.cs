@@ -3,6 +3,7 @@ using System.Linq;
 using global::CalveRel.Constants;
 using global::RalsaZa.ToolModels;
 using global::SymeVex.Helpers;
+using global::SymeVex.ToolReports;
 using global::SymeVex.Views;
 using Xunit;
 
@@ -65,6 +66,15 @@ namespace Tests.SymeVex
 
             var group = new GetMastersGridControlDesignUC().ReportDesign(0).reportColumnsList.Single(x => x.Caption == "Group");
             Assert.Equal("CanReprint", group.ColumnName);
+        }
+
+        [Fact]
+        public void Gift_voucher_issue_report_types_its_text_and_value_columns_as_text_and_amount()
+        {
+            var columns = new GiftVouchersIssueReportDesign().GetReportColumnsList();
+
+            Assert.Equal("String", columns.Single(c => c.Caption == "Voucher No").DataType);
+            Assert.Equal("Amount", columns.Single(c => c.Caption == "Value").DataType);
         }
     }
 }
