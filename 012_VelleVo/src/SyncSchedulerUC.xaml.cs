@@ -811,7 +811,7 @@ namespace VelleVo
                                     DailyTrigger dailyTrigger = new DailyTrigger(1) { StartBoundary = runTime, DaysInterval = 1 };
 
                                     td.Triggers.Add(dailyTrigger);
-                                    string arguments = "--sync" + " " + "\"" + _cs + "\"" + " " + SSLoginSession.userName + " " + SSLoginSession.userPassword + " " + taskName + " " + sTime;
+                                    string arguments = "--sync" + " " + "\"" + _cs + "\"" + " " + "\"" + SSLoginSession.userName + "\"" + " " + "\"" + SSLoginSession.userPassword + "\"" + " " + taskName + " " + sTime;
 
                                     td.Actions.Add(new ExecAction(file, arguments, System.IO.Path.GetDirectoryName(file)));
 
@@ -853,7 +853,7 @@ namespace VelleVo
             {
                 ProcessStartInfo psi = new ProcessStartInfo(AppDomain.CurrentDomain.BaseDirectory);
                 psi.FileName = filePath;
-                psi.Arguments = "--sync " + SSLoginSession.userName + " " + SSLoginSession.userPassword + " " + SSLoginSession.taskName + " " + SSLoginSession.tasktime;
+                psi.Arguments = "--sync " + "\"" + SSLoginSession.userName + "\"" + " " + "\"" + SSLoginSession.userPassword + "\"" + " " + SSLoginSession.taskName + " " + SSLoginSession.tasktime;
                 Process.Start(psi);
             }
         }
