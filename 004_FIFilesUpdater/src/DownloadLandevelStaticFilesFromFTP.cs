@@ -20,7 +20,7 @@ namespace FI_FilesUpdater
             {
                 string zipFileName = "AlexTest";
                 FtpWebRequest ftpReq = (FtpWebRequest)FtpWebRequest.Create(ConfigurationManager.AppSettings["FtpReleasesUrl"] + zipFileName + ".zip");
-                ftpReq.Credentials = new NetworkCredential("YOUR_FTP_USER", "YOUR_FTP_PASSWORD");
+                ftpReq.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpReleasesUser"], ConfigurationManager.AppSettings["FtpReleasesPassword"]);
                 ftpReq.Method = WebRequestMethods.Ftp.DownloadFile;
                 ftpReq.UsePassive = true;
                 ftpReq.KeepAlive = false;
@@ -125,7 +125,7 @@ namespace FI_FilesUpdater
             {
                 string zipFileName = "LandevelStaticFiles";
                 FtpWebRequest ftpReq = (FtpWebRequest)FtpWebRequest.Create(ConfigurationManager.AppSettings["FtpReleasesUrl"] + zipFileName + ".zip");
-                ftpReq.Credentials = new NetworkCredential("YOUR_FTP_USER", "YOUR_FTP_PASSWORD");
+                ftpReq.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpReleasesUser"], ConfigurationManager.AppSettings["FtpReleasesPassword"]);
                 ftpReq.Method = WebRequestMethods.Ftp.DownloadFile;
                 string extractpath = installationPath;
 

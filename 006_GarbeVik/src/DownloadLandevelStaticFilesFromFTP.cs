@@ -45,7 +45,7 @@ namespace GarbeVik
                 reqFTP = (FtpWebRequest)FtpWebRequest.Create(uri1);
 
                 //To give user login credentials
-                reqFTP.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
+                reqFTP.Credentials = new NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["FtpReleasesUser"], System.Configuration.ConfigurationManager.AppSettings["FtpReleasesPassword"]);
                 //Define the response connection type : Download
                 reqFTP.Method = WebRequestMethods.Ftp.DownloadFile;
 

@@ -47,7 +47,7 @@ namespace InfinitySetup
             {
                 string FilesName = "LandevelStaticFiles";
                 System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpFolder"] + FilesName + ".zip");
-                request.Credentials = new System.Net.NetworkCredential("<ftp-user>", "<ftp-password>");
+                request.Credentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpUser"], System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpPassword"]);
 
                 request.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
                 request.UsePassive = true;
@@ -135,7 +135,7 @@ namespace InfinitySetup
             {
                 string FilesName = "apache-tomcat-9.0.89";
                 System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpFolder"] + FilesName + ".zip");
-                request.Credentials = new System.Net.NetworkCredential("<ftp-user>", "<ftp-password>");
+                request.Credentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpUser"], System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpPassword"]);
 
                 request.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
                 request.UsePassive = true;
@@ -207,7 +207,7 @@ namespace InfinitySetup
             {
                 string FilesName = "LandevelWhatsapp";
                 System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpFolder"] + FilesName + ".zip");
-                request.Credentials = new System.Net.NetworkCredential("<ftp-user>", "<ftp-password>");
+                request.Credentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpUser"], System.Configuration.ConfigurationManager.AppSettings["ReleasesFtpPassword"]);
 
                 request.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
                 request.UsePassive = true;

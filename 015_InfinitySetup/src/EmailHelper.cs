@@ -9,7 +9,7 @@ namespace InfinitySetup
     public class EmailHelper
     {
         string _fromMail = "sender@mailer.example";
-        string _password = "<smtp-password>";
+        string _password = System.Configuration.ConfigurationManager.AppSettings["MailPassword"];
         string _cc = "";
         string _bcc = "";
         string _subject = " Authorised Code Verification";

@@ -108,7 +108,7 @@ namespace SyveNix.Helpers
             {
                 string fileName = "FaceLoginFiles";
                 var request = (FtpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["FtpReleasesUrl"] + fileName+ ".zip");
-                request.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER"); 
+                request.Credentials = new NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["FtpReleasesUser"], System.Configuration.ConfigurationManager.AppSettings["FtpReleasesPassword"]); 
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
                 request.UsePassive = true;             
                 request.KeepAlive = false;
