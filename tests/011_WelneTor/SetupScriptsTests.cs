@@ -63,6 +63,17 @@ namespace Tests.WelneTor
         }
 
         [Fact]
+        public void ToolScriptsDoubleTheQuoteInANameOrCaption()
+        {
+            var helper = new TransToolTablesHelper();
+
+            Assert.Contains(",'Party''s Name',0,0,0,'Party''s Bal')", helper.GetFusilUserDataStructureScript(14113, 0, 5, "H1", 6, 0, "Party's Name", 0, 0, 0, "Party's Bal"));
+            Assert.EndsWith("where ColumnName = 'Party''s Bal' And MenuItemId = 14113", helper.GetFusilUserDataStructureDeleteScript("Party's Bal", 14113));
+            Assert.EndsWith("values ( 'O''Brien Components')", helper.GetFusilComponentScript("O'Brien Components"));
+            Assert.Contains("values (100024,'O''Brien Leave Types',1702)", helper.GetCommonMasterPostingScript(100024, "O'Brien Leave Types", 1702));
+        }
+
+        [Fact]
         public void ModuleSetupMenuHoldsTheLicencesModulesOnly()
         {
             // The release updation opens the module setup on the licence's modules, then rebuilds the menu.

@@ -12,59 +12,59 @@ namespace WelneTor.Helpers
     {
         public string GetFusilToolMstScript(int id, string name, int typeId)
         {
-            return "Insert into dbo.FusilToolMst values(" + id + ",'" + name + "'," + typeId + ")";
+            return "Insert into dbo.FusilToolMst values(" + id + ",'" + EscapeSqlLiteral(name) + "'," + typeId + ")";
         }
 
         public string GetFusilFunctionsScript(int functionId, string functionName, string functionParameter, string functionCode, string componentName)
         {
-            return "Insert into dbo.FusilFunctions values(" + functionId + ",'" + functionName + "','" + functionParameter + "','" + functionCode + "','" + componentName + "')";
+            return "Insert into dbo.FusilFunctions values(" + functionId + ",'" + EscapeSqlLiteral(functionName) + "','" + functionParameter + "','" + functionCode + "','" + EscapeSqlLiteral(componentName) + "')";
         }
 
         public string GetFusilDependencysScript(int columnId, string query, string dependent, string tabName, int doNotFillTopOne, string columnName)
         {
-            return "Insert into dbo.FusilDependencyColumnProperties values(" + columnId + ",'" + query + "','" + dependent + "','" + tabName + "'," + doNotFillTopOne + ",'" + columnName + "')";
+            return "Insert into dbo.FusilDependencyColumnProperties values(" + columnId + ",'" + query + "','" + EscapeSqlLiteral(dependent) + "','" + EscapeSqlLiteral(tabName) + "'," + doNotFillTopOne + ",'" + EscapeSqlLiteral(columnName) + "')";
         }
 
         public string GetFusilColumnPropertiesScript(int columnId, string dataType, string columnType, int functionId, int mstTypeId, string formula, string tableName, string tableColumnName, int nonPostingColumn, string eventType, string componentName, string columnName, string functionName)
         {
-            return "Insert into dbo.FusilColumnProperties values(" + columnId + ",'" + dataType + "','" + columnType + "'," + functionId + "," + mstTypeId + ",'" + formula + "','" + tableName + "','" + tableColumnName + "'," + nonPostingColumn + ",'" + eventType + "','" + componentName + "','" + columnName + "','" + functionName + "')";
+            return "Insert into dbo.FusilColumnProperties values(" + columnId + ",'" + EscapeSqlLiteral(dataType) + "','" + EscapeSqlLiteral(columnType) + "'," + functionId + "," + mstTypeId + ",'" + EscapeSqlLiteral(formula) + "','" + EscapeSqlLiteral(tableName) + "','" + EscapeSqlLiteral(tableColumnName) + "'," + nonPostingColumn + ",'" + EscapeSqlLiteral(eventType) + "','" + EscapeSqlLiteral(componentName) + "','" + EscapeSqlLiteral(columnName) + "','" + EscapeSqlLiteral(functionName) + "')";
         }
 
         public string GetFusilUserDataStructureScript(int menuItemId, int userColumnId, int columnId, string tabName, int position, int width, string caption, int isHide, int isReadOnly, int sRequired, string columnName)
         {
-            return "Insert into dbo.FusilUserDataStructure values(" + menuItemId + "," + userColumnId + "," + columnId + ",'" + tabName + "'," + position + "," + width + ",'" + caption + "'," + isHide + "," + isReadOnly + "," + sRequired + ",'" + columnName + "')";
+            return "Insert into dbo.FusilUserDataStructure values(" + menuItemId + "," + userColumnId + "," + columnId + ",'" + EscapeSqlLiteral(tabName) + "'," + position + "," + width + ",'" + EscapeSqlLiteral(caption) + "'," + isHide + "," + isReadOnly + "," + sRequired + ",'" + EscapeSqlLiteral(columnName) + "')";
         }
 
         public string GetFusilUserDataStructureDeleteScript(string columnId, int menuItemId)
         {
-            return "delete from dbo.FusilUserDataStructure where ColumnName = '" + columnId + "' And MenuItemId = " + menuItemId;
+            return "delete from dbo.FusilUserDataStructure where ColumnName = '" + EscapeSqlLiteral(columnId) + "' And MenuItemId = " + menuItemId;
         }
 
         public string GetFusilAssignInboundColumnsScript(int menuItemId, int columnId, string tabName, int funId, string componentName, string columnName, string functionName)
         {
-            return "Insert into dbo.FusilAssignInboundColumns values(" + menuItemId + "," + columnId + ",'" + tabName + "'," + funId + ",'" + componentName + "','" + columnName + "','" + functionName + "')";
+            return "Insert into dbo.FusilAssignInboundColumns values(" + menuItemId + "," + columnId + ",'" + EscapeSqlLiteral(tabName) + "'," + funId + ",'" + EscapeSqlLiteral(componentName) + "','" + EscapeSqlLiteral(columnName) + "','" + EscapeSqlLiteral(functionName) + "')";
         }
 
         public string GetFusilAssignInboundColumnsDeleteScript(string columnName, int menuItemId)
         {
-            return "delete from dbo.FusilAssignInboundColumns where ColumnName = '" + columnName + "' And MenuItemId = " + menuItemId;
+            return "delete from dbo.FusilAssignInboundColumns where ColumnName = '" + EscapeSqlLiteral(columnName) + "' And MenuItemId = " + menuItemId;
         }
 
         public string GetFusilAssignDependencyColumnsScript(int menuItemId, int columnId, string componentName, string columnName)
         {
-            return "Insert into dbo.FusilAssignDependencyColumns values(" + menuItemId + "," + columnId + ",'" + componentName + "','" + columnName + "')";
+            return "Insert into dbo.FusilAssignDependencyColumns values(" + menuItemId + "," + columnId + ",'" + EscapeSqlLiteral(componentName) + "','" + EscapeSqlLiteral(columnName) + "')";
         }
 
         public string GetFusilAssignDependencyColumnsDeleteScript(string columnName, int menuItemId)
         {
-            return "delete from dbo.FusilAssignDependencyColumns where ColumnName = '" + columnName + "' And MenuItemId = " + menuItemId;
+            return "delete from dbo.FusilAssignDependencyColumns where ColumnName = '" + EscapeSqlLiteral(columnName) + "' And MenuItemId = " + menuItemId;
         }
 
         public string GetFusilComponentScript(string name)
         {
-            return "if not  exists( Select ComponentName from dbo.FusilComponents where ComponentName = ('" + name + "'))"
+            return "if not  exists( Select ComponentName from dbo.FusilComponents where ComponentName = ('" + EscapeSqlLiteral(name) + "'))"
                 + Environment.NewLine +
-                "Insert Into dbo.FusilComponents values ( '" + name + "')";
+                "Insert Into dbo.FusilComponents values ( '" + EscapeSqlLiteral(name) + "')";
 
         }
 
@@ -241,7 +241,7 @@ namespace WelneTor.Helpers
                 Environment.NewLine +
                 "Begin" + 
                 Environment.NewLine +
-                "Insert into dbo.FI_Mst_UserMasters Values(" + userMastersId + "," + toolMstId + ",'" + _1282SubMenuId + "'," + ToolTypeId + "," + slNo + "," + isSchemaTool + ")" +
+                "Insert into dbo.FI_Mst_UserMasters Values(" + userMastersId + "," + toolMstId + ",'" + EscapeSqlLiteral(_1282SubMenuId) + "'," + ToolTypeId + "," + slNo + "," + isSchemaTool + ")" +
                 Environment.NewLine + 
                 "End";
         }
@@ -251,7 +251,7 @@ namespace WelneTor.Helpers
           string returnString = string.Empty;
           if (version <= WelneTor.CommonSetup.SetupSession._Version)
           {
-              returnString = "insert into dbo.SystemReports(MenuItemId, MenuItemName, SubModule, Position, ExistingTransactionId,IsHidden,Query,ReportOptions,ReportColumns) values(" + menuItemId + ",'" + menuItemName + "'," + submodule + "," + position + ",'" + existingTransactionId + "'," + isHidden + ",'','','')";
+              returnString = "insert into dbo.SystemReports(MenuItemId, MenuItemName, SubModule, Position, ExistingTransactionId,IsHidden,Query,ReportOptions,ReportColumns) values(" + menuItemId + ",'" + EscapeSqlLiteral(menuItemName) + "'," + submodule + "," + position + ",'" + EscapeSqlLiteral(existingTransactionId) + "'," + isHidden + ",'','','')";
           }
 
             return returnString;
@@ -259,17 +259,17 @@ namespace WelneTor.Helpers
 
         public string GetFusilCustomInventoryPostingsScript(int menuItemId,int otherTabId, string tabName, string generationData)
         {
-            return "insert into  dbo.FusilCustomInventoryPostings(MenuItemId, OtherTabId, TabName, GenerationData) values(" + menuItemId + "," + otherTabId + ",'" + tabName + "','" + generationData + "')";
+            return "insert into  dbo.FusilCustomInventoryPostings(MenuItemId, OtherTabId, TabName, GenerationData) values(" + menuItemId + "," + otherTabId + ",'" + EscapeSqlLiteral(tabName) + "','" + EscapeSqlLiteral(generationData) + "')";
         }
 
         public string GetFusilCustomFinancialPostingsScript(int menuItemId, int otherTabId, string tabName, string generationData,string componentName)
         {
-            return "insert into  dbo.FusilCustomFinancialPostings(MenuItemId, OtherTabId, TabName, GenerationData,ComponentName) values(" + menuItemId + "," + otherTabId + ",'" + tabName + "','" + generationData + "','"+componentName+"')";
+            return "insert into  dbo.FusilCustomFinancialPostings(MenuItemId, OtherTabId, TabName, GenerationData,ComponentName) values(" + menuItemId + "," + otherTabId + ",'" + EscapeSqlLiteral(tabName) + "','" + EscapeSqlLiteral(generationData) + "','"+EscapeSqlLiteral(componentName)+"')";
         }
 
         public string GetFusilReportButtonToTransactionScript(int menuItemId, int reportId, string tabName, int position, int width, string caption, int isHide)
         {
-            return "insert into  dbo.FusilReportButton (MenuItemId, ReportId, TabName, Position,Width,Caption,IsHide)  values("+menuItemId+","+reportId+",'"+tabName+"',"+position+","+width+",'"+caption+"',"+isHide+")";
+            return "insert into  dbo.FusilReportButton (MenuItemId, ReportId, TabName, Position,Width,Caption,IsHide)  values("+menuItemId+","+reportId+",'"+EscapeSqlLiteral(tabName)+"',"+position+","+width+",'"+EscapeSqlLiteral(caption)+"',"+isHide+")";
         }
 
         public string GetCommonMasterPostingScript(int masterId, string masterName, int typeId)
@@ -278,7 +278,7 @@ namespace WelneTor.Helpers
                 Environment.NewLine +
                 "Begin"+
                 Environment.NewLine +
-                "Insert into dbo.FI_Mst_ToolMst(MasterId,Name,TypeId) values ("+ masterId + ",'"+masterName+ "'," + typeId + ")" +
+                "Insert into dbo.FI_Mst_ToolMst(MasterId,Name,TypeId) values ("+ masterId + ",'"+EscapeSqlLiteral(masterName)+ "'," + typeId + ")" +
                 Environment.NewLine +
                 "End";
         }
