@@ -37,7 +37,7 @@ namespace BelveRel.ERPTransactions
                 // on hand for the later surplus and shortage figures.
                 string query = @"Begin
                 SELECT fb.ProductId AS ProductId,fb.Barcode AS Barcodes,fb.BarcodeId AS BarcodeId,
-                1 AS Qty,fc.Qty AS SystemQty,mb.IsSerialNoProduct as IsSerialNoProduct,fc.BId as BId
+                1 AS Qty,fc.Qty AS SystemQty,mb.IsSerialNoProduct as IsSerialNoProduct,fc.BId as BId,ISNULL(fc.RackId,0) as RackId
                 FROM dbo.FI_Trans_ERPCurrentStock fc
                 JOIN dbo.FBarcodeMst fb ON fc.BarcodeId = fb.BarcodeId
                 JOIN dbo.MstBaseUnit mb ON fb.ProductId = mb.MstId
@@ -175,7 +175,6 @@ namespace BelveRel.ERPTransactions
             {
                 // Several stock rows in different RackId and BId pairs open the duplicate picker.
                 // When they all share one pair, quantities are checked across the rows instead.
-                // The query above selects no RackId column, so the caller's table must supply one.
                 if (dt.Rows.Count > 1)
                 {
                         var bcno = (from x in dt.AsEnumerable() select (x["RackId"] + "_" + x["BId"]).ToString()).Distinct().ToList();
