@@ -35,10 +35,10 @@ namespace ZenviRex.OtherViews
             // here, unlike the header designs, which start at 1.
             body.bodyColsList.Add(new FIMstModifyNameStr(body.bodyColsList.Count(), body.address).colData);
             body.bodyColsList.Add(new FIMstModifyGroupStr(body.bodyColsList.Count(), body.address).colData);
-            // Code and Description are both created while the list holds two columns, so each
-            // receives 2 as its index.
+            // Code and Description are both created while the list holds two columns, so Description
+            // takes the index after Code's.
             var _code = new FIMstModifyCode(body.bodyColsList.Count(), body.address).colData;
-            var _desc = new FIMstModifyDescription(body.bodyColsList.Count(), body.address).colData;
+            var _desc = new FIMstModifyDescription(body.bodyColsList.Count() + 1, body.address).colData;
             body.bodyColsList.Add(_code);
             body.bodyColsList.Add(_desc);
             configData.BfdList.Add(body);

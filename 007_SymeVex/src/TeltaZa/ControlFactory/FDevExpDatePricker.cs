@@ -45,7 +45,7 @@ namespace TeltaZa.ControlFactory
             // The changed culture is used only as the mask culture here; the thread culture stays
             // as it is, unlike TransDatePicker.
             CultureInfo originalCulture = CultureInfo.CreateSpecificCulture(CultureInfo.CurrentCulture.Name);
-            string appDateFormat = LoginUserSession.GetEnumDescription(DateFormat.dd_MM_yyyy);
+            string appDateFormat = LoginUserSession._dateFormat;
             originalCulture.DateTimeFormat.ShortDatePattern = appDateFormat;
 
             if (appFontSize == 13)

@@ -44,7 +44,7 @@ namespace TellaDex.Helpers
         public FINLC(int position, string address,bool isReadonly)
         {
             colData = new TransColumnPropertiesData()
-            { ColumnName = FCols.NLC2.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.NLC.ToString(), Position = position, Address = address, Width = 100 ,IsReadOnly=true};
+            { ColumnName = FCols.NLC2.ToString(), DataType = FDataTypes.AMOUNT.ToString(), TableName = FTables.FProducts.ToString(), TableColumnName = FTableColumns.NLC.ToString(), Position = position, Address = address, Width = 100 ,IsReadOnly=isReadonly};
         }
 
     }
