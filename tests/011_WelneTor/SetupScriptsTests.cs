@@ -1,6 +1,8 @@
+using System.Linq;
 using CalroVio.Enums;
 using ReleaseUpdateLib.Models;
 using WelneTor.CommonSetup;
+using WelneTor.CYRARELSetup;
 using WelneTor.Helpers;
 using WelneTor.PayRollSetup;
 using Xunit;
@@ -71,6 +73,14 @@ namespace Tests.WelneTor
             Assert.EndsWith("where ColumnName = 'Party''s Bal' And MenuItemId = 14113", helper.GetFusilUserDataStructureDeleteScript("Party's Bal", 14113));
             Assert.EndsWith("values ( 'O''Brien Components')", helper.GetFusilComponentScript("O'Brien Components"));
             Assert.Contains("values (100024,'O''Brien Leave Types',1702)", helper.GetCommonMasterPostingScript(100024, "O'Brien Leave Types", 1702));
+        }
+
+        [Fact]
+        public void InventoryReportsAreHandedBackWithTheAttributesUnderTheProduct()
+        {
+            var report = System.Xml.Linq.XElement.Parse(new ListingCYRARELReports().GetInventoryXMLFile(true));
+
+            Assert.Contains(report.Descendants("ReportColumnsData"), c => (string)c.Attribute("ColumnName") == "ProductId" && c.Descendants().Any(p => (string)p.Attribute("ColumnName") == "BrandId"));
         }
 
         [Fact]

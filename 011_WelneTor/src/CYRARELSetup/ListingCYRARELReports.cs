@@ -10,7 +10,7 @@ namespace WelneTor.CYRARELSetup
     public class ListingCYRARELReports
     {
         // here start CYRAREL reports
-        public void GetInventoryXMLFile(bool enableProductWiseMasterAttributes)
+        public string GetInventoryXMLFile(bool enableProductWiseMasterAttributes)
         {
             // Starts empty so that, when the flag is true, concatenating it into the Barcodes
             // blocks adds nothing. The ReportMstProp wrapper under Barcodes is still written in
@@ -952,6 +952,7 @@ namespace WelneTor.CYRARELSetup
 "		</ReportColumns>" +
 "	</ReportData>	" +
 "</Report>";
+            return inventoryStatementReportXMLFiles;
             }
         }
 }

@@ -28,8 +28,8 @@ namespace WelneTor.AccSetup.Reports
             {
                 // The two entries are joined by a line break with no trailing one. The caller's
                 // next literal starts with "\r\n" to separate them from the following column.
-                cols = "<ReportColumnsData ColumnName=\"UnitId\" Caption=\"Unit\" DataType=\"String\" TypeId=\"0\" Position=" + pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                    "<ReportColumnsData ColumnName=\"CF\" Caption=\"CF\" DataType=\"Qty\" TypeId=\"0\" Position=" + pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />";
+                cols = "<ReportColumnsData ColumnName=\"UnitId\" Caption=\"Unit\" DataType=\"String\" TypeId=\"0\" Position=\"" + pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                    "<ReportColumnsData ColumnName=\"CF\" Caption=\"CF\" DataType=\"Qty\" TypeId=\"0\" Position=\"" + pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />";
             }
             return cols;
         }
@@ -47,7 +47,7 @@ namespace WelneTor.AccSetup.Reports
             // Any result other than "1", including null or empty, yields no column.
             if (!string.IsNullOrEmpty(res) && res.Equals("1"))
             {
-                cols = "<ReportColumnsData ColumnName=\"FreeQty\" Caption=\"Free Qty\" DataType=\"Qty\" TypeId=\"0\" Position=" + pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />";
+                cols = "<ReportColumnsData ColumnName=\"FreeQty\" Caption=\"Free Qty\" DataType=\"Qty\" TypeId=\"0\" Position=\"" + pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />";
             }
             return cols;
         }
@@ -56,7 +56,7 @@ namespace WelneTor.AccSetup.Reports
         /// menuItemId is used only for the optional column checks. The MenuItemId attribute inside
         /// the layout is a fixed value.
         /// </summary>
-        private void GetSalesInvoicesReport(int menuItemId)
+        private string GetSalesInvoicesReport(int menuItemId)
         {
             #region Report7
             // Each fixed column pre-increments pos, so the first column gets position 1. C#
@@ -79,63 +79,64 @@ namespace WelneTor.AccSetup.Reports
                 "\t\t</ReportOptions>\r\n" +
                 "\t\t<ReportColumns>\r\n" +
                 "\t\t\t<ReportColumns>\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"Date\" Caption=\"Date\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"Month\" Caption=\"Month\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"VoucherNo\" Caption=\"Voucher No\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"BranchId\" Caption=\"Branch\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"LocationId\" Caption=\"Location\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"BinId\" Caption=\"Bin\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"AccountId\" Caption=\"Party\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyGroup\" Caption=\"Party Group\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyCode\" Caption=\"Party Code\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyDesc\" Caption=\"Party Desc\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyGSTN\" Caption=\"Party GSTN\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyAddress1\" Caption=\"Party Address\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyAddress2\" Caption=\"Party Address2\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"City\" Caption=\"Party City\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"120\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyState\" Caption=\"Party State\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"ContactPerson\" Caption=\"Contact Person\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyMobile\" Caption=\"Party Mobile\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"120\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyEmail\" Caption=\"Party Email\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"VoucherTypeId\" Caption=\"Voucher Type\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"ExecutiveId\" Caption=\"Executive\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"Customer\" Caption=\"Customer\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"CustMobileNo\" Caption=\"Customer MobileNo\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"RefBillNo\" Caption=\"Ref BillNo\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"RefBillDate\" Caption=\"Ref BillDate\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"Remarks\" Caption=\"Remarks\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductId\" Caption=\"Product\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"300\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductGroup\" Caption=\"Product Group\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductCode\" Caption=\"Product Code\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductDesc\" Caption=\"Product Description\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductHSN\" Caption=\"Product HSN\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"Date\" Caption=\"Date\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"Month\" Caption=\"Month\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"VoucherNo\" Caption=\"Voucher No\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"BranchId\" Caption=\"Branch\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"LocationId\" Caption=\"Location\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"BinId\" Caption=\"Bin\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"AccountId\" Caption=\"Party\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyGroup\" Caption=\"Party Group\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyCode\" Caption=\"Party Code\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyDesc\" Caption=\"Party Desc\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyGSTN\" Caption=\"Party GSTN\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyAddress1\" Caption=\"Party Address\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyAddress2\" Caption=\"Party Address2\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"City\" Caption=\"Party City\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"120\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyState\" Caption=\"Party State\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"ContactPerson\" Caption=\"Contact Person\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyMobile\" Caption=\"Party Mobile\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"120\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"PartyEmail\" Caption=\"Party Email\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"VoucherTypeId\" Caption=\"Voucher Type\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"ExecutiveId\" Caption=\"Executive\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"Customer\" Caption=\"Customer\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"CustMobileNo\" Caption=\"Customer MobileNo\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"RefBillNo\" Caption=\"Ref BillNo\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"RefBillDate\" Caption=\"Ref BillDate\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"Remarks\" Caption=\"Remarks\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductId\" Caption=\"Product\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"300\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductGroup\" Caption=\"Product Group\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"150\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductCode\" Caption=\"Product Code\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductDesc\" Caption=\"Product Description\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"ProductHSN\" Caption=\"Product HSN\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
                 GetUnitCols(menuItemId, pos) +
-                "\r\n\t\t\t\t<ReportColumnsData ColumnName=\"Qty\" Caption=\"Qty\" DataType=\"Qty\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\r\n\t\t\t\t<ReportColumnsData ColumnName=\"Qty\" Caption=\"Qty\" DataType=\"Qty\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
                 GetFreeQtyCols(menuItemId, pos) +
-                "\r\n\t\t\t\t<ReportColumnsData ColumnName=\"Rate\" Caption=\"Rate\" DataType=\"Rate\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"Gross\" Caption=\"Gross\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"DiscRate\" Caption=\"Disc Rate\" DataType=\"Rate\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"Disc\" Caption=\"Disc\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"AddlDiscRate\" Caption=\"Addl DiscRate\" DataType=\"Rate\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"AddlDisc\" Caption=\"Addl Disc\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"MRP\" Caption=\"MRP\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"GMD\" Caption=\"GMD\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"AV\" Caption=\"AV\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"CGSTRate\" Caption=\"CGST Rate\" DataType=\"Rate\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"CGST\" Caption=\"CGST\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"SGSTRate\" Caption=\"SGST Rate\" DataType=\"Rate\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"SGST\" Caption=\"SGST\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"IGSTRate\" Caption=\"IGSTRate\" DataType=\"Rate\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"IGST\" Caption=\"IGST\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"Net\" Caption=\"Net\" DataType=\"Amount\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"Narration\" Caption=\"Narration\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"UserName\" Caption=\"User Name\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"CreatedDate\" Caption=\"Created Date\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
-                "\t\t\t\t<ReportColumnsData ColumnName=\"CreatedTime\" Caption=\"Created Time\" DataType=\"String\" TypeId=\"0\" Position=" + ++pos + " Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\r\n\t\t\t\t<ReportColumnsData ColumnName=\"Rate\" Caption=\"Rate\" DataType=\"Rate\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"Gross\" Caption=\"Gross\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"DiscRate\" Caption=\"Disc Rate\" DataType=\"Rate\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"Disc\" Caption=\"Disc\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"AddlDiscRate\" Caption=\"Addl DiscRate\" DataType=\"Rate\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"AddlDisc\" Caption=\"Addl Disc\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"MRP\" Caption=\"MRP\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"GMD\" Caption=\"GMD\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"AV\" Caption=\"AV\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"CGSTRate\" Caption=\"CGST Rate\" DataType=\"Rate\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"CGST\" Caption=\"CGST\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"SGSTRate\" Caption=\"SGST Rate\" DataType=\"Rate\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"SGST\" Caption=\"SGST\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"IGSTRate\" Caption=\"IGSTRate\" DataType=\"Rate\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"IGST\" Caption=\"IGST\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"Net\" Caption=\"Net\" DataType=\"Amount\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"Narration\" Caption=\"Narration\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"0\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"UserName\" Caption=\"User Name\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"CreatedDate\" Caption=\"Created Date\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
+                "\t\t\t\t<ReportColumnsData ColumnName=\"CreatedTime\" Caption=\"Created Time\" DataType=\"String\" TypeId=\"0\" Position=\"" + ++pos + "\" Width=\"100\" Hide=\"1\" PivotType=\"2\" />\r\n" +
                 "\t\t\t</ReportColumns>\r\n" +
                 "\t\t</ReportColumns>\r\n" +
                 "\t</ReportData>";
             #endregion
+            return salesInvoiceReport;
         }
     }
 }
