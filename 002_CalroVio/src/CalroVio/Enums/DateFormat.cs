@@ -18,11 +18,17 @@ namespace CalroVio.Enums
         YearMonthDay = 2,
 
         // Named by callers in the other parts.
+        [Description("yyyy-MM-dd")]
         DateFormat_YYYYMMDD = 3,
+        [Description("dd-MM-yyyy")]
         DateMonthYear = 4,
+        [Description("dd-MMM-yyyy")]
         dd_MMM_yyyy = 5,
+        [Description("dd-MM-yyyy")]
         DD_MM_YYYY = 6,
+        [Description("dd-MM-yyyy")]
         dd_MM_yyyy = 7,
+        [Description("yyyy-MM-dd")]
         yyyy_MM_dd = 8
     }
 }
