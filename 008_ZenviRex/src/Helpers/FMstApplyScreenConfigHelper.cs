@@ -346,10 +346,10 @@ namespace ZenviRex.Helpers
                     {
                         if (!string.IsNullOrEmpty((string)prop["DefaultValue"]))
                         {
-                            // This reads MstTypeGroup.Id as it stands before the MstTypeGroup key
-                            // below is applied from the same entry. A value newly set in this
-                            // entry therefore does not affect how this DefaultValue is read.
-                            if (columnProp.MstTypeGroup.Id > 0)
+                            // The type group is the one this entry sets (its MstTypeGroup key is
+                            // applied below), else the column's current one.
+                            long typeGroupId = prop["MstTypeGroup"] != null ? (long)(int)prop["MstTypeGroup"] : columnProp.MstTypeGroup.Id;
+                            if (typeGroupId > 0)
                             {
                                 // When a type group is set, DefaultValue must be a positive id.
                                 // Text that is non-numeric or zero leaves CommonMst unchanged.
@@ -358,7 +358,7 @@ namespace ZenviRex.Helpers
                                 if (commynId > 0)
                                 {
                                     columnProp.CommonMst.Id = commynId;
-                                    columnProp.CommonMst.Name = this.DefaultValueByType(columnProp.CommonMst.Id, Convert.ToInt32(columnProp.MstTypeGroup.Id));
+                                    columnProp.CommonMst.Name = this.DefaultValueByType(columnProp.CommonMst.Id, Convert.ToInt32(typeGroupId));
                                 }
                             }
                             else
