@@ -353,10 +353,10 @@ namespace FI_TransDesigner.Helpers
 					{
 						if (!string.IsNullOrEmpty((string)jobj["DefaultValue"]))
 						{
-							// This checks the master type as it stands before MstTypeGroup is read
-							// further down, so a type set only in this same entry does not affect
-							// how its default value is read.
-							if (col.MstTypeGroup.Id > 0)
+							// The master type is the one this entry sets (its MstTypeGroup is read
+							// further down), else the column's current one.
+							long typeGroupId = jobj["MstTypeGroup"] != null ? (long)(int)jobj["MstTypeGroup"] : col.MstTypeGroup.Id;
+							if (typeGroupId > 0)
 							{
 								long mstId = 0;
 								// A value that does not parse, or is not positive, leaves the
@@ -367,7 +367,7 @@ namespace FI_TransDesigner.Helpers
 									col.CommonMst.Id = mstId;
 									if (string.IsNullOrEmpty(col.CommonMst.Name))
 									{
-										col.CommonMst.Name = DefaultValueByType(col.CommonMst.Id, Convert.ToInt32(col.MstTypeGroup.Id));
+										col.CommonMst.Name = DefaultValueByType(col.CommonMst.Id, Convert.ToInt32(typeGroupId));
 									}
 								}
 							}
