@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
 using CalroVio.Enums;
 using EvnoVel.Transactions;
 using FI_TransDesigner.Helpers;
@@ -27,6 +29,22 @@ namespace Tests.PelbeRio
             new PayrollCalculationHelper().CalculateTotalNetSalary(screen);
 
             Assert.Equal(28200m, grid._bodyDataSource[0].GetDecimalTValue(PRTansCols.NetSalary.ToString()));
+        }
+
+        [Fact]
+        public void Leaves_taken_beyond_the_monthly_ones_are_charged_to_the_opening_leaves_up_to_what_is_open()
+        {
+            var payslip = (GenerateBulkPaySlipUC)FormatterServices.GetUninitializedObject(typeof(GenerateBulkPaySlipUC));
+            payslip._configData = default(FTransFeaturesData) with { _headerData = Row(Master(LAEnum.MonthId, 12), Master(LAEnum.YearId, 2026)) };
+            MethodInfo leaveRow = typeof(GenerateBulkPaySlipUC).GetMethod("GetRowData", BindingFlags.NonPublic | BindingFlags.Instance);
+            FTransDynamicData employee = Row(Master(PRTansCols.EmployeeId, 7));
+
+            string[] charged = ((string)leaveRow.Invoke(payslip, new object[] { 1L, 1, Row(Master(LAEnum.LeaveTypeId, 3), Amount(PRTansCols.MonthlyLeaves, 2), Amount(PRTansCols.LeavesTaken, 5), Amount(PRTansCols.OpeningLeaves, 4)), employee })).Split('\n');
+            string[] capped = ((string)leaveRow.Invoke(payslip, new object[] { 1L, 1, Row(Master(LAEnum.LeaveTypeId, 3), Amount(PRTansCols.MonthlyLeaves, 2), Amount(PRTansCols.LeavesTaken, 5), Amount(PRTansCols.OpeningLeaves, 2)), employee })).Split('\n');
+
+            Assert.EndsWith("Values(1,1,7,3,0,0,0,3)", charged[0].Trim());
+            Assert.EndsWith("Values(1,1,7,3,12,2026,0,2)", charged[1].Trim());
+            Assert.EndsWith("Values(1,1,7,3,0,0,0,2)", capped[0].Trim());
         }
     }
 }

@@ -377,8 +377,7 @@ namespace EvnoVel.Masters
     }
 
     /// <summary>
-    /// This struct reuses the DesignationId key and the Department caption. Check those values
-    /// before you use it as a separate column.
+    /// Working days, read-only and not mapped to a table.
     /// </summary>
     public struct PRBWorkingDays
     {
@@ -387,9 +386,9 @@ namespace EvnoVel.Masters
         {
             colData = new TransColumnPropertiesData()
             {
-                ColumnName = PRTansCols.DesignationId.ToString(),
+                ColumnName = PRTansCols.WorkingDays.ToString(),
                 DataType = FDataTypes.NTMst.ToString(),
-                Caption = "Department",
+                Caption = "Working Days",
                 Position = position,
                 Address = address,
                 Width = 200,

@@ -172,7 +172,7 @@ namespace EvnoVel.Transactions
                         decimal openingLeaves = 0;
                         // With monthly 2, taken 5 and opening 10, the charge to opening is 3. When
                         // opening is only 2, it is capped at 2.
-                        if (rowData.GetDecimalTValue(PRTansCols.LeavesTaken.ToString()) <= rowData.GetDecimalTValue(PRTansCols.OpeningLeaves.ToString()))
+                        if (rowData.GetDecimalTValue(PRTansCols.LeavesTaken.ToString()) - rowData.GetDecimalTValue(PRTansCols.MonthlyLeaves.ToString()) <= rowData.GetDecimalTValue(PRTansCols.OpeningLeaves.ToString()))
                         {
                             openingLeaves = rowData.GetDecimalTValue(PRTansCols.LeavesTaken.ToString()) - rowData.GetDecimalTValue(PRTansCols.MonthlyLeaves.ToString());
                         }

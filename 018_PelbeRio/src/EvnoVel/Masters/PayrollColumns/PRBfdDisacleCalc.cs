@@ -4,8 +4,8 @@ using ZenviRex.MastersData;
 namespace EvnoVel.Masters.PayrollColumns
 {
     /// <summary>
-    /// Checkbox captioned Disable Calc on pay structure rows. It is bound to the PayComponentTypeId
-    /// name in MstPayStructureComponents.
+    /// Checkbox captioned Disable Calc on pay structure rows, stored as DisableCalc in
+    /// MstPayStructureComponents.
     /// </summary>
     public struct PRBfdDisacleCalc
     {
@@ -13,14 +13,12 @@ namespace EvnoVel.Masters.PayrollColumns
 
         public PRBfdDisacleCalc(int position, string address)
         {
-            // The field name and caption differ, so searches by caption will not find the column
-            // name.
             colData = new FMstColumnPropertiesData()
             {
-                ColumnName = Helpers.PRColNames.PayComponentTypeId.ToString(),
+                ColumnName = Helpers.PRColNames.DisableCalc.ToString(),
                 DataType = FDataTypes.CheckBox.ToString(),
                 TableName = Helpers.PMstTableNames.MstPayStructureComponents.ToString(),
-                TableColumnName = Helpers.PRColNames.PayComponentTypeId.ToString(),
+                TableColumnName = Helpers.PRColNames.DisableCalc.ToString(),
                 Caption = "Disable Calc",
                 Position = position,
                 Address = address,

@@ -14,12 +14,11 @@ namespace EvnoVel.Masters.PayrollColumns
         public FMstColumnPropertiesData colData;
         public PRMstAttendanceType(int position, string address)
         {
-            // The type is set to String rather than MstType, although a MstTypeGroup is given. The
-            // enum member Att_AttendaceType must be used as spelled.
+            // The enum member Att_AttendaceType must be used as spelled.
             colData = new FMstColumnPropertiesData()
             {
                 ColumnName = PRColNames.AttendanceType.ToString(),
-                DataType = FDataTypes.String.ToString(),
+                DataType = FDataTypes.ComboBox.ToString(),
                 TableName = PMstTableNames.MstShiftsAttendanceInfo.ToString(),
                 Caption = "Attendance Type",
                 MstTypeGroup = new MstType() { Id = Convert.ToInt64(MstTypeId.Att_AttendaceType) },

@@ -20,7 +20,7 @@ namespace EvnoVel.Masters.PayrollColumns
             colData = new FMstColumnPropertiesData()
             {
                 ColumnName = Helpers.PRColNames.AttendanceType.ToString(),
-                DataType = FDataTypes.TextBox.ToString(),
+                DataType = FDataTypes.ComboBox.ToString(),
                 TableName = PMstTableNames.MstShiftsHolidayInfo.ToString(),
                 Caption = "Attendance Type",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeId.AttendanceType) },

@@ -21,7 +21,7 @@ namespace EvnoVel.Masters.PayrollColumns
             colData = new FMstColumnPropertiesData()
             {
                 ColumnName = Helpers.PRColNames.AttendanceType.ToString(),
-                DataType = FDataTypes.TextBox.ToString(),
+                DataType = FDataTypes.ComboBox.ToString(),
                 TableName = PMstTableNames.MstShiftsOTInfo.ToString(),
                 Caption = "Attendance Type",
                 MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeId.AttendanceType) },
