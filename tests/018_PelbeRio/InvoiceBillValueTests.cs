@@ -130,6 +130,25 @@ namespace Tests.PelbeRio
         }
 
         [Fact]
+        public void A_touch_bill_paid_in_full_after_a_short_payment_went_to_the_local_account_refunds_nothing()
+        {
+            FTransDynamicData header = Row(Amount(FCols.BillValue, 100), Amount(FCols.Cash, 60), Amount(FCols.Card, 0), Flag(FCols.CreditTransaction, false),
+                Flag(FCols.AllowExcessAsAdvCustomer, false), Flag(FCols.AllowExcessAsWallet, false), Flag(FCols.AllowExcessAsLocalAccount, true),
+                Amount(FCols.ExAsAdClAmt, 0), Amount(FCols.ExAsAdWaAmt, 0), Amount(FCols.ExAsAdLaAmt, 0), Amount(FCols.ExAsSaCaAmt, 0), Amount(FCols.ExAsSaCdAmt, 0), Amount(FCols.Balance, 0));
+            var screen = default(FTransFeaturesData) with { _headerData = header, BfdList = new List<BFD> { Grid(FTabs.SIRBody.ToString(), null) } };
+            var calculation = new Touch.AccERPCalculationHelper();
+
+            calculation.AssignCashCardValues(screen);
+            Assert.Equal(40m, header.GetDecimalTValue(FCols.ExAsSaCaAmt.ToString()));
+
+            header.AssignKeyValue(FCols.Cash.ToString(), 100m);
+            calculation.AssignCashCardValues(screen);
+            calculation.CalculateRefund(header);
+
+            Assert.Equal((0m, 0m), (header.GetDecimalTValue(FCols.ExAsSaCaAmt.ToString()), header.GetDecimalTValue(FCols.ExAsSaCdAmt.ToString())));
+        }
+
+        [Fact]
         public void A_before_round_off_value_typed_on_the_accounting_invoice_becomes_its_bill_value_and_balance()
         {
             // The accounting invoice's summary group (SIDesign's H2); the box opens when the screen's configuration opens it.

@@ -743,6 +743,7 @@ namespace FI_Acc_TouchLib.Transactions
                     configData._headerData.AssignKeyValue(FCols.ExAsAdClAmt.ToString(), 0);
                     configData._headerData.AssignKeyValue(FCols.ExAsAdWaAmt.ToString(), 0);
                     configData._headerData.AssignKeyValue(FCols.ExAsAdLaAmt.ToString(), 0);
+                    configData._headerData.AssignKeyValue(FCols.ExAsSaCaAmt.ToString(), 0);
                     configData._headerData.AssignKeyValue(FCols.ExAsSaCdAmt.ToString(), 0);
                     configData._headerData.AssignKeyValue(FCols.Balance.ToString(), 0);
                 }
