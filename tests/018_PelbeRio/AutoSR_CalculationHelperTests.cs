@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using global::CalroVio.Enums;
 using global::CalveRel.Constants;
 using global::FI_SessionLib.Constants;
+using global::FI_TransDesigner.Helpers;
 using global::FI_TransDesigner.TransData;
+using global::PelbeRio.ShowRoom;
 using global::PelbeRio.ShowRoom.SRHelper;
 using Xunit;
 
@@ -19,11 +21,13 @@ namespace Tests.PelbeRio
     {
         private readonly long userId = LoginUserSessionForDataLib._userId;
         private readonly decimal maxDiscRate = LoginUserSession._userMaxDiscRate;
+        private readonly bool loyalityPoints = LoginUserOptions.EnableLoyalityPoints;
 
         public void Dispose()
         {
             LoginUserSessionForDataLib._userId = userId;
             LoginUserSession._userMaxDiscRate = maxDiscRate;
+            LoginUserOptions.EnableLoyalityPoints = loyalityPoints;
         }
 
         private static FTransDynamicData Row(params (string name, decimal value)[] amounts)
@@ -110,6 +114,20 @@ namespace Tests.PelbeRio
             Assert.Equal(11801m, inclusive.GetDecimalTValue(FCols.Net.ToString()));
             Assert.Equal(10000m, exclusive.GetDecimalTValue(FCols.AV.ToString()));
             Assert.Equal(11800m, exclusive.GetDecimalTValue(FCols.Net.ToString()));
+        }
+
+        [Fact]
+        public void A_reopened_bill_of_zero_keeps_its_balance_however_often_it_is_worked_out()
+        {
+            LoginUserOptions.EnableLoyalityPoints = false;
+            BFD body = TransRows.Grid(FTabs.Body.ToString(), null, SaleRow(0, 0));
+            var screen = default(FTransFeaturesData) with { _headerData = Row((FCols.BvBfrRoundoff.ToString(), 0m), (FCols.Roundoff.ToString(), 0m), (FCols.BillValue.ToString(), 0m),
+                (FCols.CA_Amt.ToString(), 500m), (FCols.BA_Amt.ToString(), 0m), (AutoSR_TransCols.FinancerAmount.ToString(), 0m), (AutoSR_TransCols.Balance.ToString(), -500m)) };
+
+            new AutoSR_CalculationHelper().BillValueAndBalanceCalculationInEditMode(body, screen);
+            new AutoSR_CalculationHelper().BillValueAndBalanceCalculationInEditMode(body, screen);
+
+            Assert.Equal(-500m, screen._headerData.GetDecimalTValue(AutoSR_TransCols.Balance.ToString()));
         }
     }
 }

@@ -1256,9 +1256,8 @@ namespace PelbeRio.Transactions
         /// <summary>
         /// In edit mode, the total for the grid just edited is refreshed: product net for Body, labour
         /// charges for Body2. The bill value is then rebuilt from the stored pre-round-off value
-        /// plus Roundoff, and the balance is taken. Advance is always part of the tendered total
-        /// here. For a bill of zero or less, the tender is subtracted from the existing Balance
-        /// rather than from the bill value.
+        /// plus Roundoff, and the balance is the bill value less the tender. Advance is always part
+        /// of the tendered total here.
         /// </summary>
         public void BillValueAndBalanceCalculationInEditMode(BFD bfd, FTransFeaturesData configData)
         {
@@ -1323,7 +1322,7 @@ namespace PelbeRio.Transactions
                 }
                 else
                 {
-                    configData._headerData.AssignKeyValue(AutoTransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(AutoTransCols.Balance.ToString()) - total);
+                    configData._headerData.AssignKeyValue(AutoTransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - total);
                 }
             }
         }

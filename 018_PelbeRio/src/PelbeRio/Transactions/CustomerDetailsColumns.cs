@@ -79,7 +79,6 @@ namespace PelbeRio.Transactions
         #region Constructor
         public Auto_CustomerVehicleNo(int position, string address)
         {
-            // The data type is set to date-time even though the caption names a vehicle number.
             colData = new TransColumnPropertiesData
             {
                 ColumnName = AutoTransCols.VehicleNo.ToString(),

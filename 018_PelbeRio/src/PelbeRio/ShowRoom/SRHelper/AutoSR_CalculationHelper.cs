@@ -709,13 +709,10 @@ namespace PelbeRio.ShowRoom.SRHelper
                 else
                     finalPayAmnt = gtcash + gtbank + fiAmt;
 
-                // When BillValue is zero or less, the new payments are subtracted from the stored
-                // Balance instead of recomputing it from BillValue, so calling this twice subtracts
-                // the payments twice.
                 if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
                     configData._headerData.AssignKeyValue(AutoSR_TransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - finalPayAmnt);
                 else
-                    configData._headerData.AssignKeyValue(AutoSR_TransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(AutoSR_TransCols.Balance.ToString()) - finalPayAmnt);
+                    configData._headerData.AssignKeyValue(AutoSR_TransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - finalPayAmnt);
             }
         }
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)

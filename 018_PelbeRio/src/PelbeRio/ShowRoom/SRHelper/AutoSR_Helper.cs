@@ -290,7 +290,7 @@ namespace PelbeRio.ShowRoom.SRHelper
                 Position = position,
                 Address = address,
                 Caption = "Vehicle Color",
-                MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeId.VehicleModel) },
+                MstTypeGroup = new MstType { Id = Convert.ToInt64(MstTypeId.VehicleColor) },
                 Width = 150,
                 IsReadOnly = IsReadOnly,
                 EditCatogery = EditCatogery.Combox.ToString(),                

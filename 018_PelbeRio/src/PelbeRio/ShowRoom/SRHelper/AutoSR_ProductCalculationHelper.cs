@@ -339,12 +339,10 @@ namespace PelbeRio.ShowRoom.SRHelper
             #region GMD
             if (productRates)
             {
-                AssignSPProductRates(rowData, headerData, AutoSR_TransCols.ProductId.ToString(), FCols.NLC.ToString(), AutoSR_TransCols.Rate.ToString(), FCols.MRP.ToString(), AutoSR_TransCols.Disc.ToString());
+                AssignSPProductRates(rowData, headerData, AutoSR_TransCols.ProductId.ToString(), FCols.NLC.ToString(), AutoSR_TransCols.Rate.ToString(), FCols.MRP.ToString(), FCols.DiscRate.ToString());
             }
             // The order matters: gross, then discount on gross, then GMD, then taxes.
             GetSPGrossValue(rowData, FCols.Qty.ToString(), FCols.Rate.ToString(), FCols.Gross.ToString());
-            // DiscRate is used here as the rate, while AssignSPProductRates writes the fetched
-            // rate into the Disc column instead.
             GetSPDiscValue(rowData, headerData, FCols.DiscRate.ToString(), FCols.Disc.ToString(), FCols.Gross.ToString());
             GetSPGMDLessAddlDiscValue(rowData, FCols.GMD.ToString(), FCols.Gross.ToString(), FCols.Disc.ToString());
             if (taxRates)
