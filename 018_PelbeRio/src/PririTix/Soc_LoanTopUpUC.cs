@@ -810,6 +810,17 @@ namespace PririTix
         private void FillGoldDetails(long loanNo)
         {
             var ornamentTab = _dexph.GetBFD(FTabs.B1.ToString(), _configData);
+            var query1 = "select SUM(PDr) - SUM(PCr) as LedgerBalance from dbo." + SocTables.FI_Trans_Soc_LoanOutStandings.ToString() + " \r\n" +
+                        "where LoanNo = " + loanNo ;
+            var dtnew = new GetDataBaseResultHelper().GetDataTableByQuery(query1);
+            if (dtnew != null && dtnew.Rows.Count > 0)
+            {
+                for (int i = 0; i < dtnew.Columns.Count; i++)
+                {
+                    var column = dtnew.Columns[i].ColumnName;
+                    _configData._headerData.AssignKeyValue(column, dtnew.Rows[0][column]);
+                }
+            }
             // Only ornaments still held (status 0) are listed; released ones drop off.
             var query = "select OrnamentId as OrnamentId, GrossWeight as GrossWeight,NetWeight as NetWeight from dbo."+SocTables.FI_Trans_Soc_GoldDetails.ToString()+" where Status = 0 and TransId = "+loanNo;
             var dt = new GetDataBaseResultHelper().GetDataTableByQuery(query);
@@ -825,27 +836,13 @@ namespace PririTix
                     }
                     _dexph.AddItemsToSource(ornamentTab, newbodyRow);
                 }
-                // The weight total must come first because the net amount uses it. The ledger
-                // balance is loaded afterwards, so this net value uses whatever balance the header
-                // held before.
+                // The weight total must come first because the net amount uses it.
                 OldOrnamentsReleaseCheckBoxProcess();
                 OranamentNetAmount();
             }
             else
             {
                 _dexph.ClearBodyDataSource(ornamentTab, _configData._editTransDetails._EditTransId);
-            }
-
-            var query1 = "select SUM(PDr) - SUM(PCr) as LedgerBalance from dbo." + SocTables.FI_Trans_Soc_LoanOutStandings.ToString() + " \r\n" +
-                        "where LoanNo = " + loanNo ;
-            var dtnew = new GetDataBaseResultHelper().GetDataTableByQuery(query1);
-            if (dtnew != null && dtnew.Rows.Count > 0)
-            {
-                for (int i = 0; i < dtnew.Columns.Count; i++)
-                {
-                    var column = dtnew.Columns[i].ColumnName;
-                    _configData._headerData.AssignKeyValue(column, dtnew.Rows[0][column]);
-                }
             }
         }
 

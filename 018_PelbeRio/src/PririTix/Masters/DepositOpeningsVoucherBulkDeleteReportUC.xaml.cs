@@ -53,8 +53,8 @@ namespace PririTix.Masters
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    // Equals(true) skips rows where Select is false or DBNull.
-                    if (dt.Rows[i][FCols.Select.ToString()].Equals(true))
+                    // Equals(true) skips rows where Selected is false or DBNull.
+                    if (dt.Rows[i][FCols.Selected.ToString()].Equals(true))
                     {
                         long parsedTransId;
                         // Only values that parse as long go into the IN list. Rows with a blank or

@@ -95,8 +95,6 @@ namespace PririTix.Transactions
             try
             {
                 String loanNo = _configData._headerData.GetStringTValue(SocERPCols.VoucherNo.ToString());
-                // _dexph is never assigned in this class, so this call depends on it being set
-                // elsewhere before the window loads.
                 BFD bfd = _dexph.GetBFD(FTabs.B.ToString(), _configData);
                 _dexph.ClearBodyDataSource(bfd, _configData._editTransDetails._EditTransId);
 

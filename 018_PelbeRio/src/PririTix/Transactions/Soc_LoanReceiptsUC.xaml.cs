@@ -894,10 +894,10 @@ namespace PririTix.Transactions
                         op_ExtraInterest = emiData[k].OPPaidExtraInterest;
                     }
 
-                    // Only the next instalment absorbs the amount, and it is reduced in place.
-                    // Example: 700 of extra interest against a next IntrestAmount of 400 sets
-                    // PaidInterest to 400 and IntrestAmount to 0, and carries 300 on. The last
-                    // instalment has no successor, so any remainder on it is dropped.
+                    // Only the next instalment absorbs the amount, adding it to what that one was
+                    // paid. Example: 700 of extra interest against a next IntrestAmount of 400 adds
+                    // 400 to its PaidInterest and carries 300 on. The last instalment has no
+                    // successor, so any remainder on it is dropped.
                     if (op_ExtraPrinciple > 0 || op_ExtraInterest > 0)
                     {
                         if (emiData.Count > k + 1)
@@ -908,15 +908,13 @@ namespace PririTix.Transactions
                                 decimal interDiff = (decimal)nextObj.IntrestAmount - op_ExtraInterest;
                                 if (interDiff > 0)
                                 {
-                                    nextObj.PaidInterest = op_ExtraInterest;
+                                    nextObj.PaidInterest += op_ExtraInterest;
                                     op_ExtraInterest = 0;
-                                    nextObj.IntrestAmount = (double)interDiff;
                                 }
                                 else
                                 {
                                     op_ExtraInterest = op_ExtraInterest - (decimal)nextObj.IntrestAmount;
-                                    nextObj.PaidInterest = (decimal)nextObj.IntrestAmount;
-                                    nextObj.IntrestAmount = 0;
+                                    nextObj.PaidInterest += (decimal)nextObj.IntrestAmount;
                                 }
                             }
                             // OPPaidExtraInterest is written even when it is zero, so a later pass
@@ -928,15 +926,13 @@ namespace PririTix.Transactions
                                 decimal princDiff = (decimal)nextObj.Principle - op_ExtraPrinciple;
                                 if (princDiff > 0)
                                 {
-                                    nextObj.PaidPrinciple = op_ExtraPrinciple;
+                                    nextObj.PaidPrinciple += op_ExtraPrinciple;
                                     op_ExtraPrinciple = 0;
-                                    nextObj.Principle = (double)princDiff;
                                 }
                                 else
                                 {
                                     op_ExtraPrinciple = op_ExtraPrinciple - (decimal)nextObj.Principle;
-                                    nextObj.PaidPrinciple = (decimal)nextObj.Principle;
-                                    nextObj.Principle = 0;
+                                    nextObj.PaidPrinciple += (decimal)nextObj.Principle;
                                 }
                                 nextObj.OPPaidExtraPrinciple = op_ExtraPrinciple;
                             }
@@ -1200,15 +1196,13 @@ namespace PririTix.Transactions
                                 decimal interDiff = (decimal)nextObj.IntrestAmount - op_ExtraInterest;
                                 if (interDiff > 0)
                                 {
-                                    nextObj.PaidInterest = op_ExtraInterest;
+                                    nextObj.PaidInterest += op_ExtraInterest;
                                     op_ExtraInterest = 0;
-                                    nextObj.IntrestAmount = (double)interDiff;
                                 }
                                 else
                                 {
                                     op_ExtraInterest = op_ExtraInterest - (decimal)nextObj.IntrestAmount;
-                                    nextObj.PaidInterest = (decimal)nextObj.IntrestAmount;
-                                    nextObj.IntrestAmount = 0;
+                                    nextObj.PaidInterest += (decimal)nextObj.IntrestAmount;
                                 }
                             }
                             nextObj.OPPaidExtraInterest = op_ExtraInterest;
@@ -1217,15 +1211,13 @@ namespace PririTix.Transactions
                                 decimal princDiff = (decimal)nextObj.Principle - op_ExtraPrinciple;
                                 if (princDiff > 0)
                                 {
-                                    nextObj.PaidPrinciple = op_ExtraPrinciple;
+                                    nextObj.PaidPrinciple += op_ExtraPrinciple;
                                     op_ExtraPrinciple = 0;
-                                    nextObj.Principle = (double)princDiff;
                                 }
                                 else
                                 {
                                     op_ExtraPrinciple = op_ExtraPrinciple - (decimal)nextObj.Principle;
-                                    nextObj.PaidPrinciple = (decimal)nextObj.Principle;
-                                    nextObj.Principle = 0;
+                                    nextObj.PaidPrinciple += (decimal)nextObj.Principle;
                                 }
                                 nextObj.OPPaidExtraPrinciple = op_ExtraPrinciple;
                             }
