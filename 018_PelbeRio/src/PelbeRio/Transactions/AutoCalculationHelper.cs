@@ -1316,14 +1316,7 @@ namespace PelbeRio.Transactions
                     total = cash + card + adv;
                 }
 
-                if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
-                {
-                    configData._headerData.AssignKeyValue(AutoTransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - total);
-                }
-                else
-                {
-                    configData._headerData.AssignKeyValue(AutoTransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - total);
-                }
+                configData._headerData.AssignKeyValue(AutoTransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - total);
             }
         }
 

@@ -709,10 +709,7 @@ namespace PelbeRio.ShowRoom.SRHelper
                 else
                     finalPayAmnt = gtcash + gtbank + fiAmt;
 
-                if (configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) > 0)
-                    configData._headerData.AssignKeyValue(AutoSR_TransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - finalPayAmnt);
-                else
-                    configData._headerData.AssignKeyValue(AutoSR_TransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - finalPayAmnt);
+                configData._headerData.AssignKeyValue(AutoSR_TransCols.Balance.ToString(), configData._headerData.GetDecimalTValue(FCols.BillValue.ToString()) - finalPayAmnt);
             }
         }
         public void CalculateBalanceForSIInEditMode(FTransFeaturesData configData)
