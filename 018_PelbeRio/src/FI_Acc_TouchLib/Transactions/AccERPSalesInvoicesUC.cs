@@ -766,10 +766,15 @@ namespace FI_Acc_TouchLib.Transactions
                 BFD bfds = _fdh.GetBFD(FTabs.Body.ToString(), _configData);
                 switch (columnData.ColumnName)
                 {
-                    // The date decides which bill-wise schemes apply, so scheme data is reapplied
-                    // before rows are recalculated. The combo panel is rebuilt only if Combo was
-                    // the last button pressed, so its offers match the new date.
+                    // The date decides which bill-wise schemes apply, so scheme data is reloaded for
+                    // it and reapplied before rows are recalculated. The combo panel is rebuilt only
+                    // if Combo was the last button pressed, so its offers match the new date.
                     case "Date":
+                        if (LoginUserOptions.EnableSchemes == true)
+                        {
+                            schdata.Clear();
+                            GetSchemesData();
+                        }
                         ApplyBillwiseScheme(schemeresult);
                         _schemesHelper.HeaderSchemeProcess(columnData.Address, _configData);
                         _accERPCalHelper.AccERPCalculationsForAllRows(bfds, _configData._headerData, true, true, false, false);

@@ -92,8 +92,7 @@ namespace FI_Acc_TouchLib.Transactions
             if (LoginUserOptions.EnableSchemes)
             {
                 // The schemes query filters on the header TransDate, so it needs the header built
-                // by Design() above. Schemes are fetched once here. A later date change only
-                // re-filters this stored result by branch and does not query again.
+                // by Design() above. A later date change fetches them again for the new date.
                 GetSchemesData();
                 ApplyBillwiseScheme(schemeresult);
             }
@@ -452,7 +451,13 @@ namespace FI_Acc_TouchLib.Transactions
                 {
                     case "Date":
                         // A new date or branch can change which schemes apply to this branch, so
-                        // schdata is re-filtered before totals.
+                        // the schemes are fetched for the new date and schdata is re-filtered
+                        // before totals.
+                        if (LoginUserOptions.EnableSchemes)
+                        {
+                            schdata.Clear();
+                            GetSchemesData();
+                        }
                         ApplyBillwiseScheme(schemeresult);
                         _accERPCalHelper.AccERPCalculationsForAllRows(bfd, _configData._headerData, true, true, false, false);
                         _accERPCalHelper.CalculateBVBfrRoundoff(bfd, this._configData, schdata);

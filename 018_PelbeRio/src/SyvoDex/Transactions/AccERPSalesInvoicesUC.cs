@@ -937,6 +937,10 @@ namespace SyvoDex.Transactions {
                     case "Date":
                         _fdh.AssignExchangeRate(_configData._headerData);
                         //Load Billwise Schemes
+                        if (LoginUserOptions.EnableSchemes) {
+                            schdata.Clear();
+                            GetSchemesData();
+                        }
                         ApplyBillwiseScheme(schemeresult);
                         new FIAccSchemesHelper().HeaderSchemeProcess(columnData.Address, _configData);
 
