@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
+using global::CalroVio.Enums;
+using global::GarbeVik.Converters;
 using global::GarbeVik.Helpers;
 using global::GarbeVik.TaxReports;
 using global::ZalnoLix.Helpers;
@@ -44,6 +46,31 @@ namespace Tests.GarbeVik
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
+        }
+
+        [Fact]
+        public void A_report_rate_in_the_US_format_keeps_the_rate_decimal_places()
+        {
+            int ratePlaces = LoginUserSessionForDataLib._rateDecimalPlaces;
+            int amountPlaces = LoginUserSessionForDataLib._amountDecimalPlaces;
+            string format = LoginUserSessionForDataLib._amountFormat;
+            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                LoginUserSessionForDataLib._rateDecimalPlaces = 4;
+                LoginUserSessionForDataLib._amountDecimalPlaces = 2;
+                LoginUserSessionForDataLib._amountFormat = "US";
+
+                Assert.Equal("1,234.5679", new ReportRateConverter().Convert(1234.56789m, typeof(string), null, CultureInfo.InvariantCulture));
+            }
+            finally
+            {
+                LoginUserSessionForDataLib._rateDecimalPlaces = ratePlaces;
+                LoginUserSessionForDataLib._amountDecimalPlaces = amountPlaces;
+                LoginUserSessionForDataLib._amountFormat = format;
                 Thread.CurrentThread.CurrentCulture = saved;
             }
         }

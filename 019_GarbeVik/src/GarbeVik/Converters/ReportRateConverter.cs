@@ -7,8 +7,8 @@ using System.Windows.Data;
 namespace GarbeVik.Converters
 {
     /// <summary>
-    /// Rounds rates to the rate decimal places, then regroups them using the amount decimal places,
-    /// so the final digit count follows the amount setting.
+    /// Rounds rates to the rate decimal places, then regroups them in the amount format, keeping the
+    /// rate decimal places.
     /// </summary>
     public class ReportRateConverter : IValueConverter
     {
@@ -33,21 +33,20 @@ namespace GarbeVik.Converters
                     if (CalroVio.Enums.LoginUserSessionForDataLib._amountFormat.Equals("US"))
                     {
                         decimal localDecimal;
-                        // With 2 rate places and 3 amount places, 12.345 becomes "12.35" and then
-                        // "12.350".
+                        // With 2 rate places, 1234.567 becomes "1234.57" and then "1,234.57".
                         if (decimal.TryParse(Value, out localDecimal))
-                            Value = localDecimal.ToString("N" + CalroVio.Enums.LoginUserSessionForDataLib._amountDecimalPlaces.ToString(), numberFormatInfo);
+                            Value = localDecimal.ToString("N" + CalroVio.Enums.LoginUserSessionForDataLib._rateDecimalPlaces.ToString(), numberFormatInfo);
                     }
                     else if (CalroVio.Enums.LoginUserSessionForDataLib._amountFormat.Equals("India"))
                     {
                         decimal localDecimal;
                         // Indian grouping comes from the hi-IN culture with its currency symbol
-                        // blanked, so 123456.7 with 2 amount places gives "1,23,456.70".
+                        // blanked, so 123456.7 with 2 rate places gives "1,23,456.70".
                         if (decimal.TryParse(Value, out localDecimal))
                         {
                             System.Globalization.CultureInfo cultureInfoIndian = new System.Globalization.CultureInfo("hi-IN");
                             cultureInfoIndian.NumberFormat.CurrencySymbol = "";
-                            Value = localDecimal.ToString("c" + CalroVio.Enums.LoginUserSessionForDataLib._amountDecimalPlaces.ToString(), cultureInfoIndian);
+                            Value = localDecimal.ToString("c" + CalroVio.Enums.LoginUserSessionForDataLib._rateDecimalPlaces.ToString(), cultureInfoIndian);
                         }
                     }
                 }
@@ -56,8 +55,8 @@ namespace GarbeVik.Converters
         }
 
         /// <summary>
-        /// Uses the amount decimal places, not the rate places, for grouped output; other formats
-        /// return the raw double, and null input throws.
+        /// Uses the rate decimal places for grouped output; other formats return the raw double, and
+        /// null input throws.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo cultuer)
         {
@@ -74,13 +73,13 @@ namespace GarbeVik.Converters
                 {
                     if (CalroVio.Enums.LoginUserSessionForDataLib._amountFormat.Equals("US"))
                     {
-                        return PreferedValue = num.ToString("N" + CalroVio.Enums.LoginUserSessionForDataLib._amountDecimalPlaces.ToString(), numberFormatInfo);
+                        return PreferedValue = num.ToString("N" + CalroVio.Enums.LoginUserSessionForDataLib._rateDecimalPlaces.ToString(), numberFormatInfo);
                     }
                     else if (CalroVio.Enums.LoginUserSessionForDataLib._amountFormat.Equals("India"))
                     {
                         System.Globalization.CultureInfo cultureInfoIndian = new System.Globalization.CultureInfo("hi-IN");
                         cultureInfoIndian.NumberFormat.CurrencySymbol = "";
-                        return PreferedValue = num.ToString("c" + CalroVio.Enums.LoginUserSessionForDataLib._amountDecimalPlaces.ToString(), cultureInfoIndian);
+                        return PreferedValue = num.ToString("c" + CalroVio.Enums.LoginUserSessionForDataLib._rateDecimalPlaces.ToString(), cultureInfoIndian);
                     }
                     else
                         return num;
