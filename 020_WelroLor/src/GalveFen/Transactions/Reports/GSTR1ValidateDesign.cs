@@ -529,7 +529,7 @@ namespace GalveFen.Transactions.Reports
         {
             return new TransColumnPropertiesData()
             {
-                ColumnName = FCols.Qty.ToString(),
+                ColumnName = FCols.AV.ToString(),
                 DataType = FDataTypes.double10_2.ToString(),
                 Position = position,
                 Address = address,

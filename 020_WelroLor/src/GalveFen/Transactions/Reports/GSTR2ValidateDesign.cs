@@ -123,8 +123,6 @@ namespace GalveFen.Transactions.Reports
             bodyInvalidtaxdataColsList.bodyColsList.Add(GetVState(bodyInvalidtaxdataColsList.bodyColsList.Count(), bodyInvalidtaxdataColsList.address));
             bodyInvalidtaxdataColsList.bodyColsList.Add(GetVProduct(bodyInvalidtaxdataColsList.bodyColsList.Count(), bodyInvalidtaxdataColsList.address));
             bodyInvalidtaxdataColsList.bodyColsList.Add(GetQty(bodyInvalidtaxdataColsList.bodyColsList.Count(), bodyInvalidtaxdataColsList.address));//qty
-            // GetAV sets its ColumnName to FCols.Qty, the same name as the column added just above
-            // it, so two columns in this grid share that name.
             bodyInvalidtaxdataColsList.bodyColsList.Add(GetAV(bodyInvalidtaxdataColsList.bodyColsList.Count(), bodyInvalidtaxdataColsList.address));//AV
             bodyInvalidtaxdataColsList.bodyColsList.Add(GetCGSTRate(bodyInvalidtaxdataColsList.bodyColsList.Count(), bodyInvalidtaxdataColsList.address));//CGST Rate
             bodyInvalidtaxdataColsList.bodyColsList.Add(GetCGST(bodyInvalidtaxdataColsList.bodyColsList.Count(), bodyInvalidtaxdataColsList.address));//CGST
@@ -501,7 +499,7 @@ namespace GalveFen.Transactions.Reports
         {
             return new TransColumnPropertiesData()
             {
-                ColumnName = FCols.Qty.ToString(),
+                ColumnName = FCols.AV.ToString(),
                 DataType = FDataTypes.DecimalBox.ToString(),
                 Position = position,
                 Address = address,
