@@ -272,12 +272,12 @@ namespace GalveFen.Transactions
         }
 
         /// <summary>
-        /// A full Qty of new codes is appended each time, so after the distinct step the count can
-        /// go above Qty; the recursion then continues while the count differs from Qty.
+        /// Only the codes still missing from Qty are appended each time; the recursion continues
+        /// while duplicates keep the count below Qty.
         /// </summary>
         private void ValidateRandomNumberListCount()
         {
-            List<string> RamdomNumber = GetRandomSeries(_configData._headerData.GetIntTValue(FGVColumns.Qty.ToString()));
+            List<string> RamdomNumber = GetRandomSeries(_configData._headerData.GetIntTValue(FGVColumns.Qty.ToString()) - GVRandomNumberList.Count);
             RamdomNumber = RamdomNumber.Distinct().ToList<string>();
             GVRandomNumberList.AddRange(RamdomNumber);
             GVRandomNumberList = GVRandomNumberList.Distinct().ToList<string>();
