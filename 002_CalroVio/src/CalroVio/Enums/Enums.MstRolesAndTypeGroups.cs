@@ -849,7 +849,6 @@ namespace CalroVio.Enums
         MstCustomer = CustomerAccounts,
         MstDiscountStructure = DiscStructures,
         MstEFRISPaymentMethod = PaymentMethod,
-        MstEFRISProductType = CountryCode,
         MstExecutive = Executives,
         MstLoyalityAccount = AccountsGroup,
         MstPriceList = PriceLists,

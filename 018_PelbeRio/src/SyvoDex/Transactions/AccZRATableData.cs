@@ -42,8 +42,7 @@ namespace SyvoDex.Transactions
     }
 
     /// <summary>
-    /// Destination country column, but the lookup group is the EFRIS product type master, not a
-    /// country list.
+    /// Destination country column, looked up from the country list.
     /// </summary>
     public struct AccCountryId
     {
@@ -57,7 +56,7 @@ namespace SyvoDex.Transactions
                 Caption = "Destn Country",
                 MstTypeGroup = new MstType
                 {
-                    Id = Convert.ToInt64(MstTypeGroups.MstEFRISProductType)
+                    Id = Convert.ToInt64(MstTypeGroups.Country)
                 },
                 TableName="FI_Trans_ZRA_Header",
                 TableColumnName="CountryId",

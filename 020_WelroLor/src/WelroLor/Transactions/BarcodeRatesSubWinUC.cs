@@ -140,8 +140,6 @@ namespace WelroLor.Transactions
         /// </summary>
         private void GetBarcodeRatesbyBarcode()
         {
-            // _dexph is never assigned in this class, so this call needs it to be set before it
-            // runs.
             BFD bodyData = _dexph.GetBFD(FTabs.Rates.ToString(), _configData);
             var barcode = _rowData["Barcode"].ToString();
             string productId = _rowData["ProductId"].ToString();

@@ -43,7 +43,6 @@ namespace SyvoDex.Transactions.URAReports
         }
         public override void BaseTransaction_Loaded(object sender, RoutedEventArgs e)
         {
-            // This uses _oth, which is never assigned in the code shown here.
             _oth.DisableTransWindowButtonsForEFRIS();
             _oth.ScreenLoadingProcess(_configData, _configData._editTransDetails._EditTransId, viewClicked, FMData, this);
         }

@@ -44,8 +44,6 @@ namespace SyvoDex.Transactions.URAReports
         }
         public override void BaseTransaction_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
-            // _oth is never assigned in this class, so it must be set by the base class or the
-            // framework before Loaded fires.
             _oth.ScreenLoadingProcess(_configData, _configData._editTransDetails._EditTransId, viewClicked, FMData, this);
             _oth.DisableTransWindowButtonsForEFRIS();
         }
